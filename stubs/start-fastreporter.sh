@@ -7,6 +7,9 @@ set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
 export MONO_IOMAP=all
+# Windows always runs the program under a user interface language; Mono takes it from LANG, and the C locale would
+# give the invariant culture, which the language lists of the wizard and the options do not hold.
+case "${LANG:-C}" in C|C.*|POSIX) export LANG=en_US.UTF-8 ;; esac
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 program="$root/010_RalsanexFastReporterHostApplicat/bin/Debug/net48/FastReporter.exe"
 if ! (exec 3<>/dev/tcp/127.0.0.1/8719) 2>/dev/null; then

@@ -678,6 +678,9 @@ namespace Ralsanex.FastReporter.HostApplication
             this.ribBtnUp.Click += this.ribBtnUp_Click;
             this.ribbonFastReporter.ExpandedChanged += this.ribbonFastReporter_ExpandedChanged;
             this.chkBoxElvoNixBrowser.CheckedChanged += this.chkBoxElvoNixBrowser_CheckBoxCheckChanged;
+            this.ribBtnFindAndReplace.Click += (s, e) => { using (var finder = new UI.Dialogs.InformationFinderForm()) finder.ShowDialog(this); };
+            this.ribBtnAutoDocumentation.Click += (s, e) => fastReporterHaService.GetService<UIConroller.ViewController>().ShowAutoDocumentationForm();
+            this.ribBtnDuplicateMeasurementTool.Click += (s, e) => fastReporterHaService.GetService<UIConroller.ViewController>().LaunchDuplicateMeasurementsTool();
             this.KeyPreview = true;
             this.ClientSize = new Size(1024, 720);
             this.Name = "MainForm";

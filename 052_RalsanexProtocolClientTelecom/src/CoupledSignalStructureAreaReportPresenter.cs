@@ -190,8 +190,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Ignore updates made by this client
-            if (connectorSetup.State == ObjectState.Current ||
-                connectorSetup.State == ObjectState.Modified)
+            if (connectorSetup.State == ObjectState.ReadWrite ||
+                connectorSetup.State == ObjectState.ReadOnly)
             {
                 // Uses the Coupled port position, so the connector names come from the coupled
                 // connector list.
@@ -210,8 +210,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Ignore updates made by this client
-            if (interfaceSetup.State == ObjectState.Current ||
-                interfaceSetup.State == ObjectState.Modified)
+            if (interfaceSetup.State == ObjectState.ReadWrite ||
+                interfaceSetup.State == ObjectState.ReadOnly)
             {
                 // Throws if this arrives after the models are disconnected, because the rate list
                 // is then null.

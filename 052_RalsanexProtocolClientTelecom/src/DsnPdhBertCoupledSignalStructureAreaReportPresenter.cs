@@ -98,8 +98,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Ignore updates made by this client
-            if (dsnPdhSetup.State == ObjectState.Current ||
-                dsnPdhSetup.State == ObjectState.Modified)
+            if (dsnPdhSetup.State == ObjectState.ReadWrite ||
+                dsnPdhSetup.State == ObjectState.ReadOnly)
             {
                 var mappingString = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetup.Mapping.Value);
 

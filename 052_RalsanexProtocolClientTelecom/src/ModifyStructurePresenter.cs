@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       // order of these checks matters.
       if (topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualPort)
       {
-        if (this.TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
+        if (this.TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
         {
           m_view.Header = Client.Telecom.Properties.LanguageResources.TransmissionDirection_Both;
           return;
@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       }
 
       if ((topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort) &&
-          (this.TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both))
+          (this.TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx))
       {
         m_view.Header = Client.Telecom.Properties.LanguageResources.TransmissionDirection_Tx;
         return;
@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // Lineloop with Tx ends here with an empty header. Lineloop with BothWay matches no rule and
       // leaves the header as it was.
-      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx && this.TransmissionDirection != Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx && this.TransmissionDirection != Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
       {
         m_view.Header = string.Empty; 
       }
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // The panel is disabled in these cases: OneWay unless BothWay, NearEnd and NearEndLoopBack
       // unless Rx, and Lineloop unless Rx.
-      if ( (Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple && TransmissionDirection != Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both) ||
+      if ( (Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple && TransmissionDirection != Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx) ||
            (Topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough && TransmissionDirection != TransmissionDirection.Rx)    ||
            (Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough && TransmissionDirection != TransmissionDirection.Rx) ||
            (Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx && TransmissionDirection != TransmissionDirection.Rx)
@@ -227,8 +227,8 @@ namespace Ralsanex.Protocol.Client.Telecom
       // test, so it is true for BothWay with any topology except NearEnd and NearEndLoopBack.
       // Outside these combinations no model arrives, and OnEndShipmentDelivery does nothing.
       if (
-          (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both && Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough &&
-           TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both && Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx && Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough &&
+           TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx && Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
           // Rx only
           (TransmissionDirection == TransmissionDirection.Rx && Topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort) ||
           // NearEnd Rx only
@@ -310,7 +310,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
           // A correlator in any state other than Completed or Default is ignored. The previous
           // one, or null, is kept, and no refresh is triggered.
-          var validObjects = new [] { ObjectState.Completed, ObjectState.Default };
+          var validObjects = new [] { ObjectState.SimLoaded, ObjectState.Default };
 
             if (validObjects.Contains(iDbConnectorInterfaceInterconnect.State))
             {

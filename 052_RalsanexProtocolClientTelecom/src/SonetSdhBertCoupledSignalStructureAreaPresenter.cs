@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
-            if (sonetSdhSetup.State == ObjectState.Existing || sonetSdhSetup.State == ObjectState.Dirty)
+            if (sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.ReadOnly)
             {
                 // Turns the stored mapping value into its display string.
                 var validListReferenceSonetSdhMapping = new ValidListReferenceSonetSdhMappings();

@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
-            if (sonetSdhSetup.State == ObjectState.Existing || sonetSdhSetup.State == ObjectState.Dirty)
+            if (sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.ReadOnly)
             {
                 var validListReferenceSonetSdhMapping = new ValidListReferenceSonetSdhMappings();
                 View.Mapping1Text = validListReferenceSonetSdhMapping.GetString(sonetSdhSetup.Mapping.Value);

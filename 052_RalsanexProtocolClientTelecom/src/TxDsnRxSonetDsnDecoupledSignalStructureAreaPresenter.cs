@@ -77,8 +77,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            if (sonetSdhSetup.State == ObjectState.Modified ||
-                sonetSdhSetup.State == ObjectState.New)
+            if (sonetSdhSetup.State == ObjectState.ReadWrite ||
+                sonetSdhSetup.State == ObjectState.ReadOnly)
             {
                 var validListReference = new ValidListReferenceSonetSdhMappings();
                 // Mapping.Value is read without a check, so a setup that reaches this point must

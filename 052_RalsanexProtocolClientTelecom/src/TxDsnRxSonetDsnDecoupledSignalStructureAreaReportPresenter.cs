@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 			// Setups that are not live or dirty leave Rx level 1 unchanged. Nothing here clears
 			// it.
-			if(sonetSdhSetup.State == ObjectState.Live || sonetSdhSetup.State == ObjectState.Dirty)
+			if(sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.ReadOnly)
 			{
 				var validList = new ValidListReferenceSonetSdhMappings();
 

@@ -75,8 +75,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Unchanged or other states are skipped, so the label changes only on new or modified
             // setups.
-            if (sonetSdhSetup.State == ObjectState.Modified ||
-                sonetSdhSetup.State == ObjectState.New)
+            if (sonetSdhSetup.State == ObjectState.ReadWrite ||
+                sonetSdhSetup.State == ObjectState.ReadOnly)
             {
                 var validListReference = new ValidListReferenceSonetSdhMappings();
                 // Mapping.Value is read unchecked, so the setup must hold a mapping whenever it is

@@ -1,13 +1,10 @@
 namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 {
-    using System;
-    using System.Runtime.CompilerServices;
-    using System.Runtime.InteropServices;
-
-    /// <summary>A summary layer of the alarm summary, as the instrument reports it and as the wrappers copy it.</summary>
-    [Serializable]
-    public abstract class ComAlarmSummaryLayer : ICloneable
+    /// <summary>
+    /// Coclass interface of AlarmSummaryLayer: a summary layer of the alarm summary, as the instrument reports it,
+    /// as 235's wrappers copy it and as 236's report queries read it.
+    /// </summary>
+    public interface ComAlarmSummaryLayer : IAlarmSummaryLayer
     {
-        public abstract object Clone();
     }
 }

@@ -86,7 +86,7 @@ namespace Ralsanex.Otdr
             // This cast keeps the raw number, so the EventStatus values must match the COM status
             // values one for one. An unmatched number is carried through as an undefined enum
             // value.
-            temp.Status = (EventStatus)subEvent.Status;
+            temp.Status = (EventStatus)(uint)subEvent.Status;
 
             temp.PositionIndex = subEvent.PositionIndex;
 
@@ -118,7 +118,7 @@ namespace Ralsanex.Otdr
             {
                 temp = new PhysicalEvent();
                 (temp as PhysicalEvent).Type = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Type;
-                (temp as PhysicalEvent).Status = (EventStatus)(otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Status;
+                (temp as PhysicalEvent).Status = (EventStatus)(uint)(otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Status;
 
                 (temp as PhysicalEvent).SubCursorAIndex = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).SubCursorA;
                 (temp as PhysicalEvent).CursorAIndex = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).CursorA;

@@ -35,7 +35,9 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// All boxes but help.
         /// </summary>
-        AllButHelp = 13
+        AllButHelp = 13,
+        // The message box of the CUIF shell (138): a plain message window with no title-bar boxes of its own.
+        Message = 16
     }
 
     /// <summary>
@@ -86,7 +88,14 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// Save and Don't Save buttons.
         /// </summary>
-        SaveDontSave = 10
+        SaveDontSave = 10,
+        // The CUIF shell's (138) button sets.
+        CancelRetryContinue = 11,
+        OkCancelRetry = 12,
+        OkCancelClose = 13,
+        CancelTryContinue = 14,
+        AbortRetry = 15,
+        SaveAsDontSave = 16
     }
 
     /// <summary>
@@ -127,7 +136,10 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// No icon.
         /// </summary>
-        None = 6
+        None = 6,
+        // The CUIF shell's (138) other and confirmation icons.
+        Other = 7,
+        Confirm = 8
     }
 
     /// <summary>
@@ -195,6 +207,15 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// Custom result.
         /// </summary>
-        Custom = 8
+        Custom = 8,
+        // The CUIF shell's (138) trial windows' results.
+        Continue = 9,
+        Alternative1 = 10,
+        Alternative2 = 11,
+        Restart = 12,
+        NoActionRequired = 13,
+        Unknown = 14,
+        Next = 15,
+        ModeChanged = 16
     }
 }

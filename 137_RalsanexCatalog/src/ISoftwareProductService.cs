@@ -72,6 +72,14 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// module option type;
         /// </summary>
-        Module
+        Module,
+        /// <summary>
+        /// option that takes effect once activated and the application restarted (138's trial windows);
+        /// </summary>
+        OptionWithActivationWithRestart,
+        /// <summary>
+        /// option denied because of a security violation (138's trial windows);
+        /// </summary>
+        DeniedDueToSecurityViolation
     };
 }

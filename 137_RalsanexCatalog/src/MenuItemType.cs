@@ -28,6 +28,8 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// Expandable item.
         /// </summary>
-        Expandable = 5
+        Expandable = 5,
+        // The CUIF shell's (138) name of a command item.
+        Action = Command
     }
 }

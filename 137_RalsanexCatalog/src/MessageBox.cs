@@ -11,6 +11,11 @@ namespace Ralsanex.Catalog
         public static string DefaultTitle { get; set; }
 
         /// <summary>
+        /// Whether message windows take keypad navigation (the CUIF shell, 138, sets it from the platform).
+        /// </summary>
+        public static bool EnabledKeypadNavigation { get; set; }
+
+        /// <summary>
         /// Displays a message box that has a message and returns a result.
         /// </summary>
         /// <param name="text">A <see cref="T:System.String"/> that specifies the text to display.</param>

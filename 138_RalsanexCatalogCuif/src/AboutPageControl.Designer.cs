@@ -4,7 +4,7 @@ namespace Ralsanex.Catalog.Cuif
 {
 
 	/// <summary>This component displays the about page</summary>
-public class AboutPageControl : global::System.Windows.Forms.UserControl, Ralsanex.Kernos.Framework.Core.IPresenterFactory
+public class AboutPageControl : global::System.Windows.Forms.UserControl, IPresenterFactory
 	{
 		#region Windows Form Designer generated code
 
@@ -60,7 +60,7 @@ public class AboutPageControl : global::System.Windows.Forms.UserControl, Ralsan
     /// Create a new presenter for a specific content control
     /// </summary>
     /// <param name="content">Parent content control of the presenter</param>
-    public Ralsanex.Kernos.Framework.Core.IPresenter CreatePresenter(object content)
+    public IPresenter CreatePresenter(object content)
     {
       return new AboutPagePresenter(this);
     }
@@ -91,7 +91,7 @@ public class AboutPageControl : global::System.Windows.Forms.UserControl, Ralsan
       this.PictureBoxTrial = new Ralsanex.Kernos.Windows.Controls.XPictureBox();
       this.LabelCopyright = new Ralsanex.Kernos.Windows.Controls.XLabel();
       this.LabelRightsReserved = new Ralsanex.Kernos.Windows.Controls.XLabel();
-      this.GroupBoxTechnicalSupport = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+      this.GroupBoxTechnicalSupport = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
       this.LinkLabelEmail = new global::System.Windows.Forms.LinkLabel();
       this.LinkLabelWebSite = new global::System.Windows.Forms.LinkLabel();
       this.LabelPhoneCaption = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -653,7 +653,7 @@ public class AboutPageControl : global::System.Windows.Forms.UserControl, Ralsan
     /// <summary>This is a required designer attribute.</summary>
     internal Ralsanex.Kernos.Windows.Controls.XLabel LabelRightsReserved;
     /// <summary>This is a required designer attribute.</summary>
-    internal Ralsanex.Kernos.Windows.Controls.XGroupBox GroupBoxTechnicalSupport;
+    internal Ralsanex.Selnerix.Windows.Controls.XGroupBox GroupBoxTechnicalSupport;
     /// <summary>This is a required designer attribute.</summary>
     internal global::System.Windows.Forms.LinkLabel LinkLabelEmail;
     /// <summary>This is a required designer attribute.</summary>

@@ -276,7 +276,7 @@ namespace Ralsanex.Catalog.Cuif
         {
             // Only an exact ratio of 1.25 picks the 125 logo variant; every other ratio uses the
             // default logo.
-            control.PictureBoxProductLogo.Image = DpiScaling.PixelRatio == 1.25f ? product.Manufacturer.VendorLogo125 : product.Manufacturer.VendorLogo;
+            control.PictureBoxProductLogo.Image = (Image)(DpiScaling.PixelRatio == 1.25f ? product.Manufacturer.VendorLogo125 : product.Manufacturer.VendorLogo);
             ResizeProductLogoPictureBox(control.PictureBoxProductLogo);
         }
 

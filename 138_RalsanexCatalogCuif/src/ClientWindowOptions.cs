@@ -433,8 +433,8 @@ namespace Ralsanex.Catalog.Cuif
 				// GetButtonText. Cancel sits second for these layouts and third for YesNoCancel;
 				// -1 means there is no cancel button.
 				if (this.Buttons == WindowButtons.Cancel
-					|| this.Buttons == WindowButtons.OkCancel
-					|| this.Buttons == WindowButtons.OkCancelApply
+					|| this.Buttons == WindowButtons.OKCancel
+					|| this.Buttons == WindowButtons.OKCancelApply
 					|| this.Buttons == WindowButtons.RetryCancel)
 				{
 					return 2;
@@ -523,9 +523,9 @@ namespace Ralsanex.Catalog.Cuif
 					case 1:
 						return this.Buttons != WindowButtons.Cancel;
 					case 2:
-						return this.Buttons != WindowButtons.Ok;
+						return this.Buttons != WindowButtons.OK;
 					case 3:
-						return this.Buttons == WindowButtons.OkCancelApply ||
+						return this.Buttons == WindowButtons.OKCancelApply ||
 							this.Buttons == WindowButtons.YesNoCancel ||
 							this.Buttons == WindowButtons.AbortRetryIgnore;
 				}
@@ -575,10 +575,10 @@ namespace Ralsanex.Catalog.Cuif
 		{
 			switch (this.Buttons)
 			{
-				case WindowButtons.Ok:
+				case WindowButtons.OK:
 				case WindowButtons.Cancel:
-				case WindowButtons.OkCancel:
-				case WindowButtons.OkCancelApply:
+				case WindowButtons.OKCancel:
+				case WindowButtons.OKCancelApply:
 					// buttonIndex is 0-based here. Any index past 1 falls to the last branch,
 					// which means Ok yields Apply for index 2 as well.
 					if (buttonIndex == 0)

@@ -4,7 +4,6 @@ using System.Threading;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
-using Ralsanex.Kernos.UI.Framework.Controls.Keypad;
 
 namespace Ralsanex.Catalog.Cuif
 {
@@ -101,7 +100,7 @@ namespace Ralsanex.Catalog.Cuif
 		/// <returns>An object that implements <see cref="IClientWindowOptions"/>.</returns>
 		public IClientWindowOptions CreateDefaultWindowOptions()
 		{
-			return new ClientWindowOptions(WindowButtons.Ok, WindowBoxes.None, string.Empty);
+			return new ClientWindowOptions(WindowButtons.OK, WindowBoxes.None, string.Empty);
 		}
 
 		/// <summary>

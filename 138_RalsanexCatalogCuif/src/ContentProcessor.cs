@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Ralsanex.Kernos.UI.Framework;
 using System.Windows.Forms;
-using Ralsanex.Catalog.Cuif.Detab;
-using Ralsanex.Catalog.Cuif.Grid;
 
 namespace Ralsanex.Catalog.Cuif
 {

@@ -223,9 +223,9 @@ namespace Ralsanex.Catalog.Cuif
 			: base(
 			new CuifContext(), 
 			new CuifApplicationInfo(settings),
+			mainFormConfig,
 			new CuifApplicationInitializer(),
-			new CuifApplicationFinalizer(),
-			mainFormConfig)
+			new CuifApplicationFinalizer())
 		{
 			CuifMainForm myMainForm = GetMainForm() as CuifMainForm;
 			// Reading Handle forces window handle creation, so the form is linked to this
@@ -259,9 +259,19 @@ namespace Ralsanex.Catalog.Cuif
 		}
 		#endregion
 
-		public class CuifApplicationFactory : IApplicationFactory, IWorkspaceControllerFactory, IWorkspaceRootFactory
+		public class CuifApplicationFactory : ApplicationFactory, IApplicationFactory, IWorkspaceControllerFactory, IWorkspaceRootFactory
 		{
 			private readonly ApplicationFactory appFactory = new ApplicationFactory();
+
+			public override Form CreateMainForm(IWorkContext workContext, IViewBuilder applicationWorkspaceBuilder)
+			{
+				return CreateMainForm(workContext, applicationWorkspaceBuilder, new PcPlatformMainFormConfiguration());
+			}
+
+			public override Form CreateMainForm(IWorkContext workContext, IViewBuilder applicationWorkspaceBuilder, IMainFormConfiguration mainFormConfiguration)
+			{
+				return new CuifMainForm(workContext, applicationWorkspaceBuilder, mainFormConfiguration);
+			}
 
 			public IMainFormView CreateMainForm()
 			{
@@ -345,7 +355,7 @@ namespace Ralsanex.Catalog.Cuif
 
 			public IWorkspaceRoot CreateWorkspaceRoot(IWorkContext workContext, WorkspaceBuilder rootWorkspaceBuilder, IZoneActivationManager zoneActivationManager)
 			{
-				IWorkspaceRoot workspaceRoot = appFactory.CreateWorkspaceRoot(workContext, rootWorkspaceBuilder, zoneActivationManager);
+				IWorkspaceRoot workspaceRoot = appFactory.CreateWorkspaceRoot(workContext, rootWorkspaceBuilder, zoneActivationManager.ParentForm);
 				if (WorkspaceRoot == null)
 				{
 					WorkspaceRoot = workspaceRoot;

@@ -1,5 +1,6 @@
 namespace Ralsanex.Catalog.Cuif
 {
+	using Ralsanex.Kernos.UI.Framework;
 	using Ralsanex.Kernos.UI.Framework.Controls;
 
 	/// <summary>

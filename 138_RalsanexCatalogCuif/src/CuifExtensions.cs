@@ -152,7 +152,7 @@ namespace Ralsanex.Catalog.Cuif
 			switch (buttons)
 			{
 				case WindowButtons.YesNo:
-				case WindowButtons.OkCancel:
+				case WindowButtons.OKCancel:
 				case WindowButtons.YesNoCancel:
 				case WindowButtons.AbortRetryIgnore:
 					{

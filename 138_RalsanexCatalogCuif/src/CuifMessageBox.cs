@@ -7,6 +7,8 @@ using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Catalog.Cuif.Properties;
+using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
+using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
  
 namespace Ralsanex.Catalog.Cuif
 {
@@ -36,7 +38,7 @@ namespace Ralsanex.Catalog.Cuif
 
             // The message text gets a further SCREEN_OFFSET of margin and loses IMAGE_WIDTH when
             // an icon is shown. At 1880 with an icon this is 1880 - 40 - 32 = 1808.
-            maxMessageWidth = maxBoxWidth - SCREEN_OFFSET - (m_iconType == MessageBoxIcon.NoIcon ?  0 : IMAGE_WIDTH);// non-scaled max width
+            maxMessageWidth = maxBoxWidth - SCREEN_OFFSET - (m_iconType == MessageBoxIcon.None ?  0 : IMAGE_WIDTH);// non-scaled max width
 
             // max height = screen Height - Title bar height - Button height - offset - offset - icon offset
             m_maxMessageBoxHeight =
@@ -284,7 +286,7 @@ namespace Ralsanex.Catalog.Cuif
 
             // This left edge must match the one used in DrawTitle so the title and the message
             // line up.
-            int messageLeftBorder = ICON_MESSAGE_OFFSET + (m_iconType == MessageBoxIcon.NoIcon ? 0 : IMAGE_WIDTH + 10);
+            int messageLeftBorder = ICON_MESSAGE_OFFSET + (m_iconType == MessageBoxIcon.None ? 0 : IMAGE_WIDTH + 10);
             // Reads m_titleSize, which DrawTitle set earlier. With no title it is zero and no
             // TITLE_MESSAGE_GAP is added.
             int messageTopBorder = ICON_MESSAGE_OFFSET + ((int) m_titleSize.Height)
@@ -292,7 +294,7 @@ namespace Ralsanex.Catalog.Cuif
 
 			// With an icon and no title, the message is pushed down by another
 			// ICON_MESSAGE_OFFSET.
-			if(m_iconType != MessageBoxIcon.NoIcon && m_titleSize.Height == 0) 
+			if(m_iconType != MessageBoxIcon.None && m_titleSize.Height == 0) 
 				messageTopBorder += ICON_MESSAGE_OFFSET; //Make the message border consistent regardless of icon images that come in different sizes
 			
 			using (SolidBrush brush = new SolidBrush (Color.Black))
@@ -319,7 +321,7 @@ namespace Ralsanex.Catalog.Cuif
 			// Scale text area against the title textFont
 			m_titleSize = graphics.MeasureAndFormatString(ref m_messageTitle, titleFont, maxMessageWidth, maxLinesInUserArea);
 
-            int messageLeftBorder = ICON_MESSAGE_OFFSET + (m_iconType == MessageBoxIcon.NoIcon ? 0 : IMAGE_WIDTH + 10);
+            int messageLeftBorder = ICON_MESSAGE_OFFSET + (m_iconType == MessageBoxIcon.None ? 0 : IMAGE_WIDTH + 10);
 			// Display message title
 		    using (Brush brush = new SolidBrush(GetTitleTextColor()))
 		    {
@@ -411,10 +413,10 @@ namespace Ralsanex.Catalog.Cuif
             // The form width is the largest of message, title, button row and caption widths, and
             // never more than maxBoxWidth.
             messageWidth = (int) m_messageSize.Width + (SCREEN_OFFSET / 2) + ICON_MESSAGE_OFFSET +
-                (m_iconType == MessageBoxIcon.NoIcon ?  0 : IMAGE_WIDTH);
+                (m_iconType == MessageBoxIcon.None ?  0 : IMAGE_WIDTH);
 
             titleWidth = (int)m_titleSize.Width + (SCREEN_OFFSET / 2) + ICON_MESSAGE_OFFSET +
-                (m_iconType == MessageBoxIcon.NoIcon ? 0 : IMAGE_WIDTH);
+                (m_iconType == MessageBoxIcon.None ? 0 : IMAGE_WIDTH);
             if (titleWidth > messageWidth)
             {
                 messageWidth = titleWidth;
@@ -441,7 +443,7 @@ namespace Ralsanex.Catalog.Cuif
             int height = (int) m_messageSize.Height + (int) m_titleSize.Height + ICON_MESSAGE_OFFSET
                          + ((int)m_titleSize.Height == 0 ? 0 : TITLE_MESSAGE_GAP);
 
-            if (m_iconType != MessageBoxIcon.NoIcon)
+            if (m_iconType != MessageBoxIcon.None)
             {
                 // An icon taller than the text decides the content height. m_iconImage is not null
                 // whenever m_iconType is not NoIcon, because GetImage covers every icon type
@@ -476,7 +478,7 @@ namespace Ralsanex.Catalog.Cuif
 			    }
 
 				DrawMessage(graphics);
-			    if (m_iconType != MessageBoxIcon.NoIcon)
+			    if (m_iconType != MessageBoxIcon.None)
 				{
 					DrawImage(graphics);
 				}

@@ -39,7 +39,7 @@ namespace Ralsanex.Catalog.Cuif
 			return this.innerController.GetViewBuilder(viewID);
 		}
 
-		void IWorkspaceController.LoadView(ViewID viewID)
+		bool IViewLoadable.LoadView(ViewID viewID)
 		{
 			ContentProcessor processor = ContentProcessor.GetContentProcessor(viewID);
 			if (processor != null)
@@ -52,14 +52,14 @@ namespace Ralsanex.Catalog.Cuif
 					SplashExtension.Capture(workspaceId.WorkspaceID);
 				}
 			}
-			this.innerController.LoadView(viewID);
+			return this.innerController.LoadView(viewID);
 		}
 
-		void IWorkspaceController.RemoveView(ViewID viewID)
+		void IViewRegistrationService.Remove(ViewID viewID)
 		{
 			// Build info is dropped only after the inner removal; the ContainsKey check keeps a
 			// view without build info from failing.
-			this.innerController.RemoveView(viewID);
+			this.innerController.Remove(viewID);
 
 			TopicsWorkspaceData topicsWorkspaceData = TopicsWorkspaceData.Get();
 
@@ -96,10 +96,39 @@ namespace Ralsanex.Catalog.Cuif
 			{
 				return this.innerController.Workspace;
 			}
-			set
+		}
+
+		void IWorkspaceController.AttachWorkspace(IWorkspace workspace)
+		{
+			this.innerController.AttachWorkspace(workspace);
+		}
+
+		IList<ViewID> IWorkspaceController.RegisteredViews
+		{
+			get
 			{
-				this.innerController.Workspace = value;
+				return this.innerController.RegisteredViews;
 			}
+		}
+
+		bool IWorkspaceController.Contains(ViewID viewID)
+		{
+			return this.innerController.Contains(viewID);
+		}
+
+		IViewInfo IWorkspaceController.GetRegisteredViewInfo(ViewID viewID)
+		{
+			return this.innerController.GetRegisteredViewInfo(viewID);
+		}
+
+		void IViewRegistrationService.Add(IViewBuilder viewBuilder, IViewInfo viewInfo)
+		{
+			this.innerController.Add(viewBuilder, viewInfo);
+		}
+
+		void IViewRegistrationService.Add(IViewBuilder viewBuilder, IViewInfo viewInfo, ViewID workspaceID)
+		{
+			this.innerController.Add(viewBuilder, viewInfo, workspaceID);
 		}
 
 		ViewID IWorkspaceController.WorkspaceID
@@ -120,20 +149,20 @@ namespace Ralsanex.Catalog.Cuif
 			((IViewInformable)this.innerController).SetViewInfo<TViewInfo>(viewID, newViewInfo);
 		}
 
-		void IViewLoadable.CreateAndShowSelectedView(ViewID viewID)
+		private void CreateAndShowSelectedView(ViewID viewID)
 		{
-			((IViewLoadable)this.innerController).CreateAndShowSelectedView(viewID);
+			((IViewLoadable)this.innerController).LoadView(viewID);
 		}
 
 		/// <summary>
 		/// No asynchronous activation is tracked here, so cancel does nothing and the query below
 		/// always answers false.
 		/// </summary>
-		void IViewLoadable.CancelWorkspaceAsynchronousActivation()
+		private void CancelWorkspaceAsynchronousActivation()
 		{
 		}
 
-		bool IViewLoadable.IsCurrentlyAsynchronouslySwitchingAwayFromChildView(ViewID viewID)
+		private bool IsCurrentlyAsynchronouslySwitchingAwayFromChildView(ViewID viewID)
 		{
 			return false;
 		}

@@ -1,6 +1,7 @@
 namespace Ralsanex.Catalog.Cuif
 {
 	using System.Windows.Forms;
+	using Ralsanex.Kernos;
 
 	/// <summary>
 	/// This class provides extension methods for the <see cref="Form"/> class.

@@ -50,7 +50,7 @@ namespace Ralsanex.Catalog.Cuif
             set { Tag = value; }
         }
 
-        void IView.UpdateViewInfo(IViewInfo displayInfo)
+        private void UpdateViewInfo(IViewInfo displayInfo)
         {
         }
 

@@ -289,14 +289,14 @@ namespace Ralsanex.Catalog.Cuif
             {
                 // In discrete mode the start button state is toggled before executing the item, so
                 // the button matches the menu.
-                if (svc.StartButtonTransitionMode == StartButtonTransitionMode.Discrete)
+                if (svc.StartButtonTransitionMode == StartButtonTransitionMode.ManualTansition)
                 {
                     IStartButtonService startButtonService = Context.Get<IStartButtonService>();
                     if (startButtonService != null && startButtonService.Enabled)
                     {
-                        startButtonService.State = startButtonService.State == StartButtonState.Up
-                            ? StartButtonState.Down
-                            : StartButtonState.Up;
+                        startButtonService.State = startButtonService.State == StartButtonState.Start
+                            ? StartButtonState.Stop
+                            : StartButtonState.Start;
                     }
                 }
                 svc.StartMenuItem.Execute();

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Ralsanex.Kernos.Windows.Controls;
-using Ralsanex.Kernos.Windows.Controls.Extensions;
 
 namespace Ralsanex.Catalog.Cuif
 {

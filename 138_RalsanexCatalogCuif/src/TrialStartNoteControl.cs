@@ -7,7 +7,6 @@ using Ralsanex.Catalog;
 using Ralsanex.Catalog.Cuif.Properties;
 
 using System.Drawing;
-using Ralsanex.Kernos.Framework.Threading;
 using System.ComponentModel.Design;
 
 namespace Ralsanex.Catalog.Cuif

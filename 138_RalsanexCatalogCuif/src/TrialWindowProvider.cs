@@ -103,7 +103,7 @@ namespace Ralsanex.Catalog.Cuif
                 Properties.Resources.AppExecutionUnauthorized,
                 Properties.Resources.TrialPeriod,
                 null,
-                new MessageBoxOptions(WindowButtons.Ok, WindowIcon.None, Properties.Resources.TrialBtnExit, null, null));
+                new MessageBoxOptions(WindowButtons.OK, WindowIcon.None, Properties.Resources.TrialBtnExit, null, null));
         }
 
         #endregion
@@ -150,7 +150,7 @@ namespace Ralsanex.Catalog.Cuif
                         // result is Yes.
                         return ShowTrialStartNoteWindow(product);
                     }
-                    if (result == WindowResult.Ok)
+                    if (result == WindowResult.OK)
                     {
                         return true;
                     }
@@ -189,7 +189,7 @@ namespace Ralsanex.Catalog.Cuif
                     product.Trial.Start();
                     return true;
                 }
-                if (result == WindowResult.Ok)
+                if (result == WindowResult.OK)
                 {
                     return true;
                 }
@@ -220,7 +220,7 @@ namespace Ralsanex.Catalog.Cuif
                     window.Options.Tag = product;
                     WindowResult result = window.Open(true);
                     DontShowStartupTrialWindow = window.TypedContent.DontDisplayMessageAgain;
-                    if (result == WindowResult.Ok)
+                    if (result == WindowResult.OK)
                     {
                         return true;
                     }
@@ -262,7 +262,7 @@ namespace Ralsanex.Catalog.Cuif
                     window.Options.Tag = product;
                     WindowResult result = window.Open(true);
                     DontShowStartupTrialWindow = window.TypedContent.DontDisplayMessageAgain;
-                    if (result == WindowResult.Ok)
+                    if (result == WindowResult.OK)
                     {
                         return true;
                     }

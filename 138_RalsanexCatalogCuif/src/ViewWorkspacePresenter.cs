@@ -4,7 +4,7 @@ using System.ComponentModel;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.Windows.Controls;
-using View = Ralsanex.Kernos.UI.Framework.View;
+using View = Ralsanex.Catalog.View;
 
 namespace Ralsanex.Catalog.Cuif
 {

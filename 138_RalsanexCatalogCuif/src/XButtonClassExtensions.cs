@@ -3,7 +3,6 @@ namespace Ralsanex.Catalog.Cuif
 	using System;
 	using System.Reflection;
 	using Kernos.Windows.Controls;
-	using Kernos.Windows.Controls.Theming;
 
 	/// <summary>
 	/// This class provides extension methods for the <see cref="XButton"/> class.
@@ -22,7 +21,7 @@ namespace Ralsanex.Catalog.Cuif
 			Type xbuttonClass = typeof(XButton);
 			FieldInfo buttonState = xbuttonClass.GetField("m_buttonState",
 				 BindingFlags.GetField | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly);
-			buttonState.SetValue(button, ButtonState.Normal);
+			buttonState.SetValue(button, System.Windows.Forms.ButtonState.Normal);
 			FieldInfo pushedDown = xbuttonClass.GetField("m_bPushedDown",
 				 BindingFlags.GetField | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.IgnoreCase | BindingFlags.DeclaredOnly);
 			pushedDown.SetValue(button, false);

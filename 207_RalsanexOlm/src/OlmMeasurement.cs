@@ -30,6 +30,7 @@ namespace Ralsanex.Olm
     [Serializable]
     [DataContract(Name = "OlmMeasurement")]
     [KnownType(typeof(ModuleInformation))]
+    [KnownType(typeof(Module7000DInformation))]
     [KnownType(typeof(OtdrFiberInformation))]
     [XmlInclude(typeof(ModuleInformation))]
     public partial class OlmMeasurement : Measure, IDeserializationCallback

@@ -987,7 +987,10 @@ namespace Ralsanex.Olm
         var settings = new JsonSerializerSettings();
         settings.TypeNameHandling = TypeNameHandling.Auto;
         var defaultSerializationBinder = new MyJsonSerializationBinder(settings.TypeNameAssemblyFormatHandling == TypeNameAssemblyFormatHandling.Full);
-        var defaultContractResolver = new MyContractResolver(defaultSerializationBinder) { IgnoreSerializableAttribute = true };
+        // The JSON is written and read by the objects' properties under their data contract names, which the binder and
+        // the resolver's renames speak: Newtonsoft's own ISerializable path (GetObjectData keys, a SerializationInfo
+        // constructor the measurements do not have) is left out, as it is for Serializable fields.
+        var defaultContractResolver = new MyContractResolver(defaultSerializationBinder) { IgnoreSerializableAttribute = true, IgnoreSerializableInterface = true };
         settings.ContractResolver = defaultContractResolver;
         settings.SerializationBinder = defaultSerializationBinder;
 

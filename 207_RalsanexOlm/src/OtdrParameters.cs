@@ -143,6 +143,7 @@ namespace Ralsanex.Olm
 		/// Gets the first avaialble physical fiber charactermetistics. If no physical fiber characteristics are defined, invariant
 		/// fiber charatericistics are returned instead.
 		/// </summary>
+		[Newtonsoft.Json.JsonIgnore]
 		public PhysicalFiberCharacteristics FirstPhysicalFiberCharacteristics
 		{
 			get

@@ -6,11 +6,12 @@ namespace Ralsanex.Otdr
     /// <summary>
     /// Flags that qualify an event of an OTDR event table: how it was found, where it stands in the
     /// span and how far its values can be trusted. Stored as its int value in the native, Bellcore and
-    /// COM formats, so members keep their bits.
+    /// COM formats, so members keep their bits; an int read back is cast through uint, so that it sets none of
+    /// bits 32-37, which only the Catalog OTDR trace manager (142) sets on the events the user modifies.
     /// </summary>
     [Flags]
     [DataContract(Name = "OtdrEventStatus")]
-    public enum EventStatus
+    public enum EventStatus : long
     {
         [EnumMember] None = 0,
         [EnumMember] SpanStart = 0x1,
@@ -46,7 +47,16 @@ namespace Ralsanex.Otdr
         // Beyond the range where the trace's figure of merit holds (068 keeps no fiber end candidate there).
         [EnumMember] NotFigureOfMeritWorkingRange = 0x40000000,
         // The fiber end event the user picked among the candidates (089's manual fiber length).
-        [EnumMember] LossThreshold = unchecked((int)0x80000000),
+        [EnumMember] LossThreshold = 0x80000000L,
+        // The user's changes to an event (142): only its position is recomputed, the event is kept where the analysis finds
+        // none, no event is expected there, no launch or receive fiber is expected at the span start or end, and an
+        // active event stands after an error.
+        [EnumMember] RecalculateOnlyDistance = 0x100000000L,
+        [EnumMember] ForceEvent = 0x200000000L,
+        [EnumMember] NoEventExpected = 0x400000000L,
+        [EnumMember] NoLaunchExpected = 0x800000000L,
+        [EnumMember] NoReceiveExpected = 0x1000000000L,
+        [EnumMember] ActiveEventWithErrorBefore = 0x2000000000L,
         /// <summary>The span start of a trace, or of both directions of a bidirectional trace.</summary>
         IsSpanStartEvent = SpanStart, BothSpanStart = SpanStart,
         /// <summary>The span end of a trace, or of both directions of a bidirectional trace.</summary>
@@ -139,8 +149,8 @@ namespace Ralsanex.Otdr
         EchoSaturated = Saturated,
         // Names the MXP OTDR export (205) reads: an event of a new measure, and the flags the analysis here never sets.
         New = Initial, Detectable = None, NoInfoAvailable = None,
-        // The MXP iOLM export (203) marks an event the analysis did not detect; no analysis of the tree marks it, and every
-        // bit is named, so it is the value with all bits set, which no event holds.
+        // The MXP iOLM export (203) marks an event the analysis did not detect; no analysis of the tree marks it, so it is
+        // the value with all bits set, which no event holds.
         NotDetected = ~None
     }
 }

@@ -111,8 +111,8 @@ namespace Ralsanex.Otdr
             return new Ralsanex.Kernos.AssemblyInformation { FileVersion = version, ProductVersion = version };
         }
 
-        /// <summary>The fiber of the first section, else the invariant fiber.</summary>
-        [XmlIgnore]
+        /// <summary>The fiber of the first section, else the invariant fiber (read-only): a view that no format stores.</summary>
+        [XmlIgnore, Newtonsoft.Json.JsonIgnore]
         public PhysicalFiberCharacteristics FirstPhysicalFiberCharacteristics
         {
             get

@@ -506,7 +506,7 @@ namespace Ralsanex.Otdr
                         bpe.Length = pe.MeanLength;
                         bpe.Loss = pe.MeanLoss;
                         bpe.Position = pe.MeanPosition;
-                        bpe.Status = (EventStatus)pe.Status;
+                        bpe.Status = (EventStatus)(uint)pe.Status;
                         bpe.Type = pe.Type;
                         ConvertOtdrData.IEventState eventState = pe as ConvertOtdrData.IEventState;
                         if (eventState != null)

@@ -85,7 +85,7 @@ namespace Ralsanex.Otdr
             newSubEvent.Type = subEvent.Type;
             // Status is cast by numeric value, so the legacy integers and the EventStatus members
             // must stay in step.
-            newSubEvent.Status = (EventStatus)subEvent.Status;
+            newSubEvent.Status = (EventStatus)(uint)subEvent.Status;
             newSubEvent.PositionIndex = subEvent.PositionIndex;
             newSubEvent.PeakPositionIndex = subEvent.PeakPositionIndex;
             newSubEvent.Loss = subEvent.Loss;
@@ -156,7 +156,7 @@ namespace Ralsanex.Otdr
                 ISubEventCollection subEventCollection = physicalEvent.SubEvents;
                 newEvent = new PhysicalEvent();
                 newEvent.Type = physicalEvent.Type;
-                newEvent.Status = (EventStatus)physicalEvent.Status;
+                newEvent.Status = (EventStatus)(uint)physicalEvent.Status;
                 ((PhysicalEvent)newEvent).SubCursorAIndex = physicalEvent.SubCursorA;
                 ((PhysicalEvent)newEvent).CursorAIndex = physicalEvent.CursorA;
                 ((PhysicalEvent)newEvent).CursorBIndex = physicalEvent.CursorB;

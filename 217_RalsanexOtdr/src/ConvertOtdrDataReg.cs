@@ -106,7 +106,7 @@ namespace Ralsanex.Otdr
 
 			if (subEvent.Read("Position", out dval)) { newSubEvent.Position = dval; }
 			if (subEvent.Read("Type", out ival)) { newSubEvent.Type = (EventType)ival; }
-			if (subEvent.Read("Status", out ival)) { newSubEvent.Status = (EventStatus)ival; }
+			if (subEvent.Read("Status", out ival)) { newSubEvent.Status = (EventStatus)(uint)ival; }
 			if (subEvent.Read("PositionIndex", out ival)) { newSubEvent.PositionIndex = ival; }
 			if (subEvent.Read("PeakPositionIndex", out ival)) { newSubEvent.PeakPositionIndex = ival; }
 			if (subEvent.Read("Loss", out dval)) { newSubEvent.Loss = dval; }
@@ -162,7 +162,7 @@ namespace Ralsanex.Otdr
 			if (physicalEvent.Read("Comment", out sval)) { newPhysicalEvent.Comment = sval; }
 
 			if (physicalEvent.Read("Type", out ival)) { newPhysicalEvent.Type = (EventType)ival; }
-			if (physicalEvent.Read("Status", out ival)) { newPhysicalEvent.Status = (EventStatus)ival; }
+			if (physicalEvent.Read("Status", out ival)) { newPhysicalEvent.Status = (EventStatus)(uint)ival; }
 			if (physicalEvent.Read("SubCursorA", out ival)) { newPhysicalEvent.SubCursorAIndex = ival; }
 			if (physicalEvent.Read("CursorA", out ival)) { newPhysicalEvent.CursorAIndex = ival;}
 			if (physicalEvent.Read("CursorB", out ival)) { newPhysicalEvent.CursorBIndex = ival; }
@@ -1677,7 +1677,7 @@ namespace Ralsanex.Otdr
 			if (physicalEvent.Read("MeanLength", out dval)) { newPhysicalEvent.Length = dval; }
 			if (physicalEvent.Read("Comment", out sval)) { newPhysicalEvent.Comment = sval; }
 			if (physicalEvent.Read("Type", out ival)) { newPhysicalEvent.Type = (EventType)ival; }
-			if (physicalEvent.Read("Status", out ival)) { newPhysicalEvent.Status = (EventStatus)ival; }
+			if (physicalEvent.Read("Status", out ival)) { newPhysicalEvent.Status = (EventStatus)(uint)ival; }
 			if (physicalEvent.Read("MeanLoss", out dval)) { newPhysicalEvent.Loss = dval; }
 			if (physicalEvent.Read("HighestReflectance", out dval)) { newPhysicalEvent.Reflectance = dval; }
 			if (physicalEvent.Read("EventChanged", out ival)) { newPhysicalEvent.Changed = (ival != 0); }

@@ -329,7 +329,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
 		private void RemoveEventStatus(PhysicalEvent e, EventStatus s) {
 			// The flag is subtracted only when it is present, so other status bits are untouched.
 			if((e.Status & s) == s)
-				e.Status	= (EventStatus)((int)e.Status - (int)s);
+				e.Status	= (EventStatus)((long)e.Status - (long)s);
 		}
 
 		private bool ShiftToNextPhysicallEvent(EventCollection table, ref PhysicalEvent currentEvent) {
@@ -450,10 +450,10 @@ namespace Ralsanex.Otdr.SignalProcessing {
 					// Seen from the other end, the end of the launch fiber is the beginning of the
 					// receive fiber, so the two flags swap. The swap happens only when the flag is
 					// set, so the subtraction cannot borrow into other bits.
-					physEvent.Status			= (EventStatus)((int)physEvent.Status - (int)EventStatus.IsEndOfLaunchFiber + (int)EventStatus.IsBeginOfReceiveFiber);
+					physEvent.Status			= (EventStatus)((long)physEvent.Status - (long)EventStatus.IsEndOfLaunchFiber + (long)EventStatus.IsBeginOfReceiveFiber);
 				}
 				else if((physEvent.Status & EventStatus.IsBeginOfReceiveFiber) == EventStatus.IsBeginOfReceiveFiber) {
-					physEvent.Status			= (EventStatus)((int)physEvent.Status - (int)EventStatus.IsBeginOfReceiveFiber + (int)EventStatus.IsEndOfLaunchFiber);
+					physEvent.Status			= (EventStatus)((long)physEvent.Status - (long)EventStatus.IsBeginOfReceiveFiber + (long)EventStatus.IsEndOfLaunchFiber);
 				}
 			}
 			return revertedEvent;
@@ -469,12 +469,12 @@ namespace Ralsanex.Otdr.SignalProcessing {
 			// After the reversal, the old end event comes first and loses its end flag. The old
 			// first event comes last and becomes the fiber end.
 			if((firstPhysicalEvent != null) && ((firstPhysicalEvent.Status & EventStatus.IsEndOfFiber) == EventStatus.IsEndOfFiber))
-				firstPhysicalEvent.Status = (EventStatus)((int)firstPhysicalEvent.Status - (int)EventStatus.IsEndOfFiber);
+				firstPhysicalEvent.Status = (EventStatus)((long)firstPhysicalEvent.Status - (long)EventStatus.IsEndOfFiber);
 
 			PhysicalEvent lastPhysicalEvent = (PhysicalEvent)revertedEventTable[table.Count - 1];
 			if(lastPhysicalEvent != null) {
 				if(((lastPhysicalEvent.Status & EventStatus.IsBeginOfFiber) == EventStatus.IsBeginOfFiber))
-					lastPhysicalEvent.Status = (EventStatus)((int)lastPhysicalEvent.Status - (int)EventStatus.IsBeginOfFiber);
+					lastPhysicalEvent.Status = (EventStatus)((long)lastPhysicalEvent.Status - (long)EventStatus.IsBeginOfFiber);
 			
 				lastPhysicalEvent.Status |= EventStatus.IsEndOfFiber;
 			}

@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 		}
 
 		//Can assume that all COM references have been realeased
-		public override object Clone()
+		public object Clone()
 		{
 			// This passes false because this is a managed object, and ReleaseComObject throws
 			// ArgumentException on non-COM objects.

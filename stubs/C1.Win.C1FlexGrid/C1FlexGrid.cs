@@ -509,6 +509,8 @@ namespace C1.Win.C1FlexGrid
             BeforeRowColChange?.Invoke(this, args);
             if (args.Cancel) return;
             bool cursorMoved = row1 != row || col1 != col;
+            // Selecting the range already selected changes nothing and raises no selection events.
+            bool changed = cursorMoved || row2 != rowSel || col2 != colSel;
             row = row1; col = col1; rowSel = row2; colSel = col2;
             syncing = true;
             try
@@ -521,6 +523,7 @@ namespace C1.Win.C1FlexGrid
             finally { syncing = false; }
             if (show && row1 >= 0) ShowCell(row1, Math.Max(col1, 0));
             if (cursorMoved) { AfterRowColChange?.Invoke(this, args); RowColChange?.Invoke(this, EventArgs.Empty); }
+            if (!changed) return;
             OnSelChange(EventArgs.Empty);
             AfterSelChange?.Invoke(this, args);
         }

@@ -27,7 +27,9 @@ namespace C1.Win.C1FlexGrid
         public bool AllowDragging { get; set; } = true;
         public bool AllowSorting { get; set; } = true;
         public string Format { get; set; }
-        public Type DataType { get; set; }
+        private Type dataType;
+        // The data type is held in the row's or column's own style, which setting it creates.
+        public Type DataType { get => dataType; set { dataType = value; _ = StyleNew; } }
         public string ComboList { get; set; }
         public IDictionary DataMap { get; set; }
         public IDictionary ImageMap { get; set; }
@@ -112,7 +114,19 @@ namespace C1.Win.C1FlexGrid
                 Changed();
             }
         }
-        public int Fixed { get => fixedCount; set { fixedCount = value; if (Count < value) Count = value; else Changed(); } }
+        // On a bound grid the fixed rows or columns come before the bound ones: fewer fixed ones leave fewer in all.
+        public int Fixed
+        {
+            get => fixedCount;
+            set
+            {
+                int old = fixedCount;
+                fixedCount = value;
+                if (Count < value) Count = value;
+                else if (value < old && grid?.DataSource != null) RemoveRange(0, Math.Min(old - value, Count));
+                else Changed();
+            }
+        }
         public int Frozen { get; set; }
         public int DefaultSize { get; set; }
         public int MinSize { get; set; }

@@ -101,12 +101,14 @@ namespace CalvaVelMonitoringService
                     Reply(context, 200, new JArray(Terminals().Where(t => t["name"].ToString().Contains(query["search"], StringComparison.OrdinalIgnoreCase)).Select(t => new JObject { ["opticalDevice"] = t })));
                 else if (request.HttpMethod == "POST" && System.Text.RegularExpressions.Regex.Match(path, @"^/api/rtus/\d+/opticalroutes/(\d+)/tests$") is { Success: true } test)
                     StartTest(context, test.Groups[1].Value, JObject.Parse(body));
-                else if (request.HttpMethod == "POST" && System.Text.RegularExpressions.Regex.Match(path, @"^/api/tests/opticalroutes/(\d+)/build$") is { Success: true } build && Routes.Any(r => r.Id.ToString() == build.Groups[1].Value))
+                else if (request.HttpMethod == "POST" && System.Text.RegularExpressions.Regex.Match(path, @"^/api/(?:tests|hrdsummary)/opticalroutes/(\d+)/build$") is { Success: true } build && Routes.Any(r => r.Id.ToString() == build.Groups[1].Value))
                     Build(context, build.Groups[1].Value, JObject.Parse(JObject.Parse(body)["testMetadata"].ToString()));
                 else if (request.HttpMethod == "POST" && path == "/api/opticaldevices")
                     CreateTerminal(context, JObject.Parse(body));
                 else if (System.Text.RegularExpressions.Regex.Match(path, @"^/api/opticaldevices/(\d+)/ports$") is { Success: true } ports && Terminals().Any(t => (int)t["id"] == int.Parse(ports.Groups[1].Value)))
                     Reply(context, 200, new JArray(Ports(Terminals().First(t => (int)t["id"] == int.Parse(ports.Groups[1].Value))).Select(p => new JObject { ["devicePort"] = p })));
+                else if (path.StartsWith("/api/opticaldevices/") && int.TryParse(path.Substring("/api/opticaldevices/".Length), out var device) && Terminals().Any(t => (int)t["id"] == device))
+                    Reply(context, 200, new JObject { ["opticalDevice"] = Terminals().First(t => (int)t["id"] == device) });
                 else if (request.HttpMethod == "PATCH" && path.StartsWith("/api/opticalroutes/") && int.TryParse(path.Substring("/api/opticalroutes/".Length), out var linked) && Routes.Any(r => r.Id == linked))
                     LinkPorts(context, linked, JArray.Parse(body));
                 else if (path == "/data" && query["$filter"] != null)
@@ -235,7 +237,7 @@ namespace CalvaVelMonitoringService
                     ["LengthVerdict"] = verdict,
                     ["Results"] = new JArray(measure.LinkResults.Cast<Ralsanex.Olm.LinkResult>().Select(r => new JObject { ["Wavelength"] = Math.Round(r.Wavelength * 1e9), ["Loss"] = r.Loss.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture), ["Orl"] = r.Orl.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ["LossVerdict"] = verdict }))
                 } },
-                ["metadata"] = new JObject { ["PromiseId"] = promise, ["AssetId"] = routeId, ["TestCategory"] = metadata["MeasurementType"], ["GeoPosition"] = metadata["GeoPosition"] }
+                ["metadata"] = new JObject { ["PromiseId"] = promise, ["AssetId"] = routeId, ["TestCategory"] = metadata["MeasurementType"], ["TestType"] = "iOLM", ["TestTime"] = DateTime.UtcNow, ["FaultStatus"] = verdict == "Fail" ? "Detected" : "None", ["GeoPosition"] = metadata["GeoPosition"] }
             };
             lock (_lock) _results[promise] = result;
             Console.WriteLine($"[service] test {metadata["MeasurementType"]} on route {routeId} at {metadata["GeoPosition"]?.ToString(Formatting.None)}: {verdict}, {measure.LinkLength} m");
@@ -262,6 +264,12 @@ namespace CalvaVelMonitoringService
             if (type is "AdHocRD" or "AnchorRD")
             {
                 HrdTest(context, routeId, metadata);
+                return;
+            }
+
+            if (type == "HRDNow")
+            {
+                HrdSummary(context, routeId);
                 return;
             }
 
@@ -326,14 +334,67 @@ namespace CalvaVelMonitoringService
             context.Response.Close();
         }
 
-        /// <summary>The results whose promise id and route the filter names.</summary>
+        /// <summary>
+        /// The route's HRD summary, a fast monitoring test of the unit: each link element of the file with its position,
+        /// highest reflectance and loss; the route's HRD ports (the ports it crosses) are the elements past the first, each
+        /// with the loss accumulated up to it and its loss's deviation from the route's previous summary.
+        /// </summary>
+        private void HrdSummary(HttpListenerContext context, string routeId)
+        {
+            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
+            var elements = Ralsanex.Olm.OlmStorage.Load(IolmFile).OlmMeasures[0].LinkElements.Cast<Ralsanex.Olm.LinkElement>().ToList();
+            var ports = RouteJson(Routes.First(r => r.Id.ToString() == routeId))["crossedOpticalDevicePorts"].ToList();
+            var promise = Guid.NewGuid().ToString();
+            string Text(double value) => value.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture);
+            JToken previous;
+            lock (_lock)
+                previous = _results.Values.Where(r => (string)r["metadata"]["AssetId"] == routeId && (string)r["metadata"]["TestCategory"] == "FastMonitoring")
+                    .OrderByDescending(r => (DateTime)r["metadata"]["TestTime"]).FirstOrDefault()?["brief"]["Measurement"]["Elements"];
+            var cumulated = 0.0;
+            var summary = new JArray(elements.Select((e, i) => new JObject
+            {
+                ["CustomElementName"] = i == 0 ? e.Type.ToString() : "RD-HRD",
+                ["PortId"] = i == 0 || i > ports.Count ? null : ports[i - 1]["id"].ToString(),
+                ["Position"] = e.Position,
+                ["ElementVerdict"] = "Pass",
+                ["Results"] = new JArray(new JObject
+                {
+                    ["Reflectance"] = Text(e.HighestReflectance),
+                    ["Loss"] = Text(e.HighestLoss),
+                    ["Deviation"] = new JObject { ["Loss"] = Text(e.HighestLoss - (double?)previous?[i]?["Results"]?[0]?["Loss"] ?? 0), ["LossVerdict"] = "Pass" }
+                }),
+                ["Hrd"] = new JObject { ["LossBudget"] = Text(cumulated += double.IsNaN(e.HighestLoss) ? 0 : e.HighestLoss), ["Status"] = "Persistent" }
+            }));
+            lock (_lock)
+                _results[promise] = new JObject
+                {
+                    ["resultid"] = Guid.NewGuid().ToString(),
+                    ["brief"] = new JObject { ["TestDateTime"] = DateTime.UtcNow, ["GlobalVerdict"] = "Pass", ["Measurement"] = new JObject { ["Elements"] = summary } },
+                    ["metadata"] = new JObject { ["PromiseId"] = promise, ["AssetId"] = routeId, ["TestCategory"] = "FastMonitoring", ["TestType"] = "iOLM", ["TestTime"] = DateTime.UtcNow, ["FaultStatus"] = "None" }
+                };
+            Console.WriteLine($"[service] HRD summary of route {routeId}: {summary.Count} elements");
+            context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(promise));
+            context.Response.Close();
+        }
+
+        /// <summary>
+        /// The results the filter names: by promise id, else the route's results whose category (or fault status) the
+        /// filter asks for and does not exclude, and of the port it names, the newest first, at most $top.
+        /// </summary>
         private void Results(HttpListenerContext context, string filter)
         {
-            var match = System.Text.RegularExpressions.Regex.Match(filter, @"metadata/PromiseId eq '([^']*)' and metadata/AssetId eq (\d+)");
-            JObject result;
-            lock (_lock) _results.TryGetValue(match.Groups[1].Value, out result);
-            var found = result != null && result["metadata"]["AssetId"].ToString() == match.Groups[2].Value;
-            Reply(context, 200, new JObject { ["results"] = found ? new JArray(result) : new JArray() });
+            string Value(string pattern) => System.Text.RegularExpressions.Regex.Match(filter, pattern).Groups[1].Value;
+            string[] Values(string pattern) => System.Text.RegularExpressions.Regex.Matches(filter, pattern).Select(m => m.Groups[1].Value).ToArray();
+            var (promise, asset, port) = (Value(@"metadata/PromiseId eq '([^']*)'"), Value(@"metadata/AssetId eq (\d+)"), Value(@"metadata/PortId eq '([^']*)'"));
+            var (categories, excluded, faults) = (Values(@"metadata/TestCategory eq '(\w+)'"), Values(@"metadata/TestCategory ne '(\w+)'"), Values(@"metadata/FaultStatus eq '(\w+)'"));
+            List<JObject> found;
+            lock (_lock)
+                found = _results.Values.Where(r => (string)r["metadata"]["AssetId"] == asset
+                        && (promise != "" ? (string)r["metadata"]["PromiseId"] == promise
+                            : (categories.Length + faults.Length == 0 || categories.Contains((string)r["metadata"]["TestCategory"]) || faults.Contains((string)r["metadata"]["FaultStatus"]))
+                              && !excluded.Contains((string)r["metadata"]["TestCategory"]) && (port == "" || (string)r["metadata"]["PortId"] == port)))
+                    .OrderByDescending(r => (DateTime?)r["metadata"]["TestTime"]).Take(int.TryParse(HttpUtility.ParseQueryString(context.Request.Url.Query)["$top"], out var top) ? top : int.MaxValue).ToList();
+            Reply(context, 200, new JObject { ["results"] = new JArray(found) });
         }
 
         private void Catalog(HttpListenerContext context, string key)

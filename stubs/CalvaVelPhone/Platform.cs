@@ -274,6 +274,7 @@ namespace CalvaVelPhone
             Set(typeof(Browser), "SetDefault", browser);
             Set(typeof(Launcher), "SetDefault", browser);
             DispatcherProvider.SetCurrent(new PhoneDispatcherProvider());
+            PhonePermissions.Install();
             Microsoft.Maui.Controls.DependencyService.Register<Microsoft.Maui.Controls.Internals.IFontNamedSizeService, PhoneFontNamedSizes>();
         }
 
@@ -296,5 +297,33 @@ namespace CalvaVelPhone
             Microsoft.Maui.Controls.NamedSize.Title => 24,
             _ => 14
         };
+    }
+}
+
+namespace CalvaVelPhone
+{
+    /// <summary>
+    /// The phone's answer to MAUI's permission checks and requests, which plain net10.0 leaves unimplemented and a device
+    /// answers: location is granted when the phone has a position (GEOLOCATION_POSITION), every other permission too.
+    /// </summary>
+    public static class PhonePermissions
+    {
+        public static void Install()
+        {
+            var harmony = new HarmonyLib.Harmony("CalvaVelPhone.Permissions");
+            var type = typeof(Microsoft.Maui.ApplicationModel.Permissions.BasePlatformPermission);
+            var answer = new HarmonyLib.HarmonyMethod(typeof(PhonePermissions), nameof(Answer));
+            harmony.Patch(type.GetMethod(nameof(Microsoft.Maui.ApplicationModel.Permissions.BasePermission.CheckStatusAsync)), prefix: answer);
+            harmony.Patch(type.GetMethod(nameof(Microsoft.Maui.ApplicationModel.Permissions.BasePermission.RequestAsync)), prefix: answer);
+        }
+
+        private static bool Answer(object __instance, ref Task<Microsoft.Maui.ApplicationModel.PermissionStatus> __result)
+        {
+            var located = Environment.GetEnvironmentVariable("GEOLOCATION_POSITION") != null;
+            var granted = __instance is not (Microsoft.Maui.ApplicationModel.Permissions.LocationWhenInUse or Microsoft.Maui.ApplicationModel.Permissions.LocationAlways) || located;
+            Console.WriteLine($"[phone] permission {__instance.GetType().Name}: {(granted ? "granted" : "denied")}");
+            __result = Task.FromResult(granted ? Microsoft.Maui.ApplicationModel.PermissionStatus.Granted : Microsoft.Maui.ApplicationModel.PermissionStatus.Denied);
+            return false;
+        }
     }
 }

@@ -33,6 +33,14 @@ namespace CalvaVelPhone
         protected override object CreatePlatformElement() => new object();
     }
 
+    /// <summary>The handler of the app itself, as the phone head sets it: the app's services, which its elements fall back to (animations).</summary>
+    public class PhoneApplicationHandler : Microsoft.Maui.Handlers.ElementHandler<IApplication, object>
+    {
+        public PhoneApplicationHandler() : base(new PropertyMapper<IApplication, PhoneApplicationHandler>()) { }
+
+        protected override object CreatePlatformElement() => new object();
+    }
+
     public static class Phone
     {
         /// <summary>Installs the app afresh and creates it through MauiProgram, as the phone head does.</summary>
@@ -50,6 +58,9 @@ namespace CalvaVelPhone
             var platform = new PhoneApplication(mauiApp);
             IPlatformApplication.Current = platform;
             var app = (Application)platform.Application;
+            var appHandler = new PhoneApplicationHandler();
+            appHandler.SetMauiContext(new MauiContext(platform.Services));
+            app.Handler = appHandler;
             var window = (Window)((IApplication)app).CreateWindow(null);
             // The window's handler carries the app's services, from which Shell creates the pages of its routes.
             var handler = new PhoneWindowHandler();
@@ -158,16 +169,18 @@ namespace CalvaVelPhone
             var disclosure = Phone.Get<PermissionDisclosureViewModel>();
             await Step("permission disclosure (shown on a first launch or after an update), its pages", async () =>
             {
-                await Shell.Current.GoToAsync("permissionDisclosure");
-                // Its last page asks for the location permission, which only a device answers.
-                while (disclosure.CurrentPosition < disclosure.Items.Count - 1)
+                // As the boot shows it, over its own page.
+                await Shell.Current.GoToAsync("//Bootstrap/permissionDisclosure");
+                // Its last page asks for the location permission, which the phone grants; the disclosure then ends.
+                while (disclosure.CurrentPosition < disclosure.Items.Count)
                 {
                     Console.WriteLine($"  page {disclosure.CurrentPosition + 1}: {disclosure.Items[disclosure.CurrentPosition].Title}");
+                    var last = disclosure.CurrentPosition == disclosure.Items.Count - 1;
                     Run(disclosure.NextCommand);
                     await Settle(200);
+                    if (last) break;
                 }
-                Console.WriteLine($"  page {disclosure.CurrentPosition + 1}: {disclosure.Items[disclosure.CurrentPosition].Title}");
-                await Shell.Current.GoToAsync("instanceSelector");
+                Console.WriteLine($"  disclosure completed: {Microsoft.Maui.Storage.Preferences.Default.Get(Ralsanex.CalvaVel.App.Resources.Localization.PREFERENCES_PERMISSION_DISCLOSURE_COMPLETED, false)}");
             });
             var instances = Phone.Get<InstanceSelectorViewModel>();
             await Step("instance selector: key \"ab\"", async () =>
@@ -199,6 +212,52 @@ namespace CalvaVelPhone
                 Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
                 await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
                 Console.WriteLine($"  result: {details.TestResult?.GlobalVerdict} at {details.TestResult?.TestTime:u}");
+            });
+            var monitoring = Phone.Get<RouteMonitoringViewModel>();
+            await Step("route monitoring (its troubleshooting measures, after the test)", async () =>
+            {
+                Run(monitoring.ReloadDataCommand);
+                await Settle();
+                Console.WriteLine($"  route {monitoring.Route.Id}: {string.Join(", ", monitoring.LatestTroubleshootingMeasures.Select(m => $"{m.TestCategory} ({m.FaultStatus})"))}; last HRD summary: {monitoring.LastFastMonitoringTestCategory}");
+            });
+            await Step("ad hoc HRD test on the route", async () =>
+            {
+                var details = Phone.Get<OpticalRouteDetailsViewModel>();
+                Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.HRD);
+                await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
+                var result = details.TestResult as Ralsanex.CalvaVel.App.Models.HrdTestResult;
+                Console.WriteLine($"  result: {result?.GlobalVerdict}, {result?.TestCategory}, {result?.HrdMeasurements.Count} element(s): {string.Join("; ", result?.HrdMeasurements.Select(e => $"port {e.PortId} at {e.Distance:0.0} m, {e.FormattedLoss} dB, {e.MeasurementStatus}") ?? Array.Empty<string>())}");
+                Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
+            });
+            await Step("HRD summary of the route: test HRD now", async () =>
+            {
+                Run(monitoring.GoToHRDSummaryDetailsCommand);
+                await Settle();
+                var summary = Phone.Get<HrdSummaryViewModel>();
+                Run(summary.TestHRDNowCommand);
+                await Settle(3000);
+                foreach (var e in summary.HRDSummaryResultsList ?? new()) Console.WriteLine($"  {e.Type} port {e.PortName}: {e.Distance:0.0} m, peak {e.FormattedPeakLevel}, loss {e.FormattedLoss}");
+                await Shell.Current.GoToAsync("..");
+                await Settle();
+                Run(monitoring.ReloadDataCommand);
+                await Settle();
+                Console.WriteLine($"  monitoring's last HRD summary: {monitoring.LastFastMonitoringTestCategory} {monitoring.LastFastMonitoringTestDate}");
+            });
+            await Step("route being built: a linked port's details, an ad hoc HRD test on it", async () =>
+            {
+                var build = Phone.Get<RouteBuildAndAdHocViewModel>();
+                foreach (var terminal in build.LinkedTerminals) Console.WriteLine($"  terminal {terminal.Id}: {terminal.Name}");
+                Run(build.DisplayLinkedTerminalPortDetailsCommand, build.LinkedTerminals.First().Id);
+                await Settle();
+                Run(build.GoToPortTestDetailsCommand, build.CurrentTerminalPortDetails.First());
+                await Settle();
+                var port = Phone.Get<OpticalTerminalPortDetailsViewModel>();
+                Console.WriteLine(Phone.Describe(Phone.CurrentPage));
+                Run(port.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.HRD);
+                await port.StartTestAsync(port.RouteId, port.TestSetupId, port.RtuId, port.OpticalDevicePort?.Id.ToString());
+                var result = port.TestResult as Ralsanex.CalvaVel.App.Models.HrdTestResult;
+                Console.WriteLine($"  result on port {port.OpticalDevicePort?.PortNumber}: {result?.GlobalVerdict}, {result?.HrdMeasurements.Count} element(s)");
+                await Shell.Current.GoToAsync("..");
             });
             await Step("feeder calibration of the route", async () =>
             {

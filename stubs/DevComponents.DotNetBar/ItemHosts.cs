@@ -65,6 +65,27 @@ namespace DevComponents.DotNetBar
             flow.BringToFront();
         }
         public override string Text { get => base.Text; set { base.Text = value; title.Text = value; } }
+
+        // A bar that no designer gave a width (the host's home tab) takes the width its items need in as many rows as
+        // its height holds, as the ribbon lays its bars out.
+        public override void RefreshItems()
+        {
+            base.RefreshItems();
+            if (Width > 1 && !sizedToItems) return;
+            int total = 0, widest = 0, tallest = 1;
+            foreach (Control view in flow.Controls)
+            {
+                total += view.Width + view.Margin.Horizontal;
+                widest = Math.Max(widest, view.Width + view.Margin.Horizontal);
+                tallest = Math.Max(tallest, view.Height + view.Margin.Vertical);
+            }
+            // Before the ribbon docks it, the bar has no height yet: the ribbon's panel height (124) stands for it.
+            int rows = Math.Max(1, ((Height > title.Height ? Height : 124) - title.Height) / tallest);
+            sizedToItems = true;
+            // A bar wider than 300 pixels scrolls its items, so that the bars after it stay in the window.
+            Width = Math.Min(300, Math.Max(TextRenderer.MeasureText(Text ?? "", title.Font).Width + 8, Math.Max(widest, (total + rows - 1) / rows) + 8));
+        }
+        private bool sizedToItems;
         public bool AutoSizeItems { get; set; }
         public bool ResizeItemsToFit { get; set; }
         public bool TitleVisible { get => title.Visible; set => title.Visible = value; }

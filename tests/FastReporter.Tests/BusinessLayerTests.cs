@@ -1,4 +1,6 @@
+using System.Linq;
 using FastReporter.BL.Classes;
+using FastReporter.BL.Repository;
 using Ralsanex.FastReporter.ContractLayer;
 using Xunit;
 
@@ -9,6 +11,35 @@ namespace FastReporter.Tests
     /// </summary>
     public class BusinessLayerTests
     {
+        // Opening a file: the repository gives each of its measurements a row of the measurement window's table that
+        // carries the measurement (the window and the project read it back from there), and closing takes it out.
+        [Fact]
+        public void AnOpenedFileGivesTheMeasurementWindowARowCarryingEachMeasurement()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-pool-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            var written = new Ralsanex.Oltsx.OltsMeasurement { Key = "fiber-7", Length = 1234.5, TestConfiguration = new Ralsanex.Oltsx.OltsTestConfiguration(), Reference = new Ralsanex.Oltsx.Reference(), WavelengthsUsed = new[] { 1310e-9 } };
+            written.ABResults.Add(new Ralsanex.Oltsx.Results { Wavelength = 1310e-9, Loss = 0.42 });
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(written);
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            try
+            {
+                ITestFile file = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path);
+
+                DataPool.AddFileToRepository(file.FileName, file);
+                var rows = DataPool.MeasurementDataTable.Rows.Cast<System.Data.DataRow>().Where(row => row["MeasurementColumn"] is IMeasurement measurement && measurement.TestFile == file).ToList();
+                var carried = rows.Select(row => (IMeasurement)row["MeasurementColumn"]).ToList();
+                DataPool.DeleteFileFromRepository(file);
+
+                Assert.Equal(file.Measurements, carried);
+                Assert.All(rows, row => Assert.Equal(System.Data.DataRowState.Detached, row.RowState));
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
         [Fact]
         public void MatchingKeepsSelectedIdentifiersAndCustomOnesOnlyWhenAsked()
         {

@@ -62,6 +62,8 @@ namespace Otdr.Tests
         public void NativeFileRoundTrip()
         {
             OtdrData measurement = TraceFactory.Measurement();
+            // The fiber end the user picked holds the top bit of the int the file stores; it reads back with none of the bits above.
+            OnlyTrace(measurement).EventTable.SpanEndEvent.Status |= EventStatus.LossThreshold;
             FileConverter converter = new FileConverter();
             string path = this.PathOf("link.trc");
 

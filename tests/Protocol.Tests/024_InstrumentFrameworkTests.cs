@@ -141,5 +141,29 @@ namespace Protocol.Tests
                 portal.ObjectShipmentManager.CloseAccount(account);
             }
         }
+
+        [Fact]
+        public void AppliedStructureCutsTheInstrumentLinksOfTheNodesItGotBackWrapped()
+        {
+            // As Modify structure's OK removes the nodes of the old structure: the children the
+            // instrument hands back wrapped are handed to it again to cut their links.
+            var node = new Instrument8100G3.TmNode(new Instrument8100G3.TmNodeId { NodeId = 1 });
+            node.AddChild(new Instrument8100G3.TmNodeId { NodeId = 2 }, Ralsanex.Protocol.Instrument.TestSetup.Interop.EDirection.eDIR_Both, 0, 0, 0, 0, 0, "Test1");
+            IProxyFactory proxyFactory = new ProxyFactory(new Ralsanex.Kernos.Framework.Core.WorkContext<Ralsanex.Kernos.Framework.Core.ServicesFactory>());
+            var wrapped = (Ralsanex.Protocol.Instrument.TestSetup.Interop.ComTmNode)proxyFactory.CreateComObjectInterceptors(
+                typeof(Ralsanex.Protocol.Instrument.TestSetup.Interop.ComTmNode), node, new ActivationContextInterceptor(proxyFactory, new NoActivationContext(), node));
+
+            Ralsanex.Protocol.Instrument.Framework.TestSetup.TestSetupUtility.CutLinkToAllChilds(
+                Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both, wrapped);
+
+            Assert.Equal(0, node.GetActiveChildren(Ralsanex.Protocol.Instrument.TestSetup.Interop.EDirection.eDIR_Upstream).Count);
+        }
+
+        private sealed class NoActivationContext : IActivationContext
+        {
+            public void Activate() { }
+            public void Deactivate() { }
+            public void Release() { }
+        }
     }
 }

@@ -91,5 +91,32 @@ namespace Protocol.Tests
                 service.Dispose();
             }
         }
+
+        [Fact]
+        public void AViewRegisteredInAShownZoneWorkspaceIsLoadedInItsFreeZone()
+        {
+            // As the modify structure form, already shown, gets the topology page and the test
+            // structure pages once the candidate test is published.
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ResizableFreeFormZoneLayout layout = new ResizableFreeFormZoneLayout();
+            layout.AddZone("Structure", new System.Drawing.Rectangle(0, 0, 100, 50), BorderStyle.None);
+            layout.AddZone("Topology", new System.Drawing.Rectangle(0, 51, 100, 50), BorderStyle.None);
+            ZoneWorkspaceBuilder zoneBuilder = new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 5), false, layout);
+            ViewID topology = new ViewID(typeof(Page), 5);
+            using (Form form = new Form())
+            {
+                PrimaryApplicationWorkspaceService service = new PrimaryApplicationWorkspaceService(workContext, zoneBuilder, form);
+                UserControlWorkspace workspace = zoneBuilder.CreateView<UserControlWorkspace>();
+                form.Controls.Add(workspace);
+                form.Show();
+                workspace.ShowView(new ViewInfo("Zone", string.Empty));
+
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, topology), new ZoneViewInfo("Topology", string.Empty, "Topology"));
+
+                Assert.NotNull(workspace.GetLoadedView(topology));
+                Assert.True(workspace.GetLoadedView(topology).GetControl().Visible);
+                service.Dispose();
+            }
+        }
     }
 }

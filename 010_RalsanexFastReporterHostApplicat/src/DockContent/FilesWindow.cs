@@ -215,7 +215,6 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             {
                 updating = false;
             }
-            SelectionChangedByUser(false);
         }
 
         /// <summary>Selects the files that hold the measurements.</summary>
@@ -289,7 +288,8 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             SelectionChangedByUser(true);
         }
 
-        /// <summary>The measurements window shows the measurements of the selected files.</summary>
+        /// <summary>The measurements window shows the measurements of the files the user selected (the callers of
+        /// SetSelectedFiles update it themselves, and the measurements window calls SetSelectedFiles).</summary>
         private static void SelectionChangedByUser(bool measurementSelectionChanged)
         {
             var services = FastReporterHaServices.CreateInstance();

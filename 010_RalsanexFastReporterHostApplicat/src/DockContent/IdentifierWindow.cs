@@ -41,6 +41,9 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             splitContainerIdentifier.Panel2.Controls.Add(lstMeasurements);
             Controls.Add(splitContainerIdentifier);
             DockWindowContextMenu = new ContextMenuStrip();
+            // The plug-ins read the state of the measurement views' "Delete" entry; measurements are deleted from the
+            // measurements window, so here it stays hidden and disabled.
+            DockWindowContextMenu.Items.Add(new ToolStripMenuItem(Properties.Resources.DeleteMeasurement) { Name = "Delete", Enabled = false, Visible = false });
             lstMeasurements.ContextMenuStrip = DockWindowContextMenu;
         }
 

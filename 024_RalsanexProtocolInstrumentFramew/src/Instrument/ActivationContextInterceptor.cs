@@ -6,7 +6,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
     /// <summary>
     /// Interceptor of a COM object: each call runs with the activation context active, and the
     /// COM interfaces it hands back are wrapped the same way, so calls on them run in the context
-    /// too. The wrapper also answers IComObjectProvider with the COM object itself.
+    /// too, and the wrapped COM objects it is handed are unwrapped. The wrapper also answers
+    /// IComObjectProvider with the COM object itself.
     /// </summary>
     public class ActivationContextInterceptor : IInterceptor
     {
@@ -27,6 +28,16 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
             {
                 invocation.ReturnValue = m_comObject;
                 return;
+            }
+
+            // A COM object handed back in is given to the COM object as itself, not as its wrapper.
+            for (int i = 0; i < invocation.Arguments.Length; i++)
+            {
+                IComObjectProvider wrapped = invocation.Arguments[i] as IComObjectProvider;
+                if (wrapped != null)
+                {
+                    invocation.SetArgumentValue(i, wrapped.GetComObject());
+                }
             }
 
             m_activationContext.Activate();

@@ -106,7 +106,7 @@ namespace NetBlazer850
             this.m_lblRevisionNo.AvsRegistrationName = null;
             this.m_lblRevisionNo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblRevisionNo.ControlIDString = "xLabel1";
-            this.m_lblRevisionNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblRevisionNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRevisionNo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblRevisionNo.Location = new System.Drawing.Point(8, 95);
             this.m_lblRevisionNo.Name = "m_lblRevisionNo";
@@ -118,7 +118,7 @@ namespace NetBlazer850
             // 
             this.m_txtRevisionNo.AvsRegistrationName = null;
             this.m_txtRevisionNo.ControlIDString = "xTextBox1";
-            this.m_txtRevisionNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtRevisionNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtRevisionNo.Label = this.m_lblRevisionNo;
             this.m_txtRevisionNo.Location = new System.Drawing.Point(145, 92);
             this.m_txtRevisionNo.Name = "m_txtRevisionNo";
@@ -132,7 +132,7 @@ namespace NetBlazer850
             // 
             this.m_txtVendorName.AvsRegistrationName = null;
             this.m_txtVendorName.ControlIDString = "m_tbVendorName";
-            this.m_txtVendorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtVendorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVendorName.Label = this.m_lblVendorName;
             this.m_txtVendorName.Location = new System.Drawing.Point(145, 29);
             this.m_txtVendorName.Name = "m_txtVendorName";
@@ -148,7 +148,7 @@ namespace NetBlazer850
             this.m_lblVendorName.AvsRegistrationName = null;
             this.m_lblVendorName.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVendorName.ControlIDString = "m_lblVendorName";
-            this.m_lblVendorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblVendorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVendorName.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVendorName.Location = new System.Drawing.Point(8, 32);
             this.m_lblVendorName.Name = "m_lblVendorName";
@@ -160,7 +160,7 @@ namespace NetBlazer850
             // 
             this.m_txtMode.AvsRegistrationName = null;
             this.m_txtMode.ControlIDString = "m_tbMode";
-            this.m_txtMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtMode.Label = this.m_lblMode;
             this.m_txtMode.Location = new System.Drawing.Point(145, 196);
             this.m_txtMode.Name = "m_txtMode";
@@ -176,7 +176,7 @@ namespace NetBlazer850
             this.m_lblMode.AvsRegistrationName = null;
             this.m_lblMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblMode.ControlIDString = "m_lblMode";
-            this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblMode.Location = new System.Drawing.Point(8, 199);
             this.m_lblMode.Name = "m_lblMode";
@@ -188,7 +188,7 @@ namespace NetBlazer850
             // 
             this.m_txtWavelength.AvsRegistrationName = null;
             this.m_txtWavelength.ControlIDString = "m_tbWavelength";
-            this.m_txtWavelength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtWavelength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtWavelength.Label = this.m_lblWavelength;
             this.m_txtWavelength.Location = new System.Drawing.Point(145, 175);
             this.m_txtWavelength.Name = "m_txtWavelength";
@@ -204,7 +204,7 @@ namespace NetBlazer850
             this.m_lblWavelength.AvsRegistrationName = null;
             this.m_lblWavelength.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblWavelength.ControlIDString = "m_lblWavelength";
-            this.m_lblWavelength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblWavelength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblWavelength.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblWavelength.Location = new System.Drawing.Point(8, 178);
             this.m_lblWavelength.Name = "m_lblWavelength";
@@ -216,7 +216,7 @@ namespace NetBlazer850
             // 
             this.m_txtType.AvsRegistrationName = null;
             this.m_txtType.ControlIDString = "m_tbType";
-            this.m_txtType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtType.Label = this.m_lblType;
             this.m_txtType.Location = new System.Drawing.Point(145, 154);
             this.m_txtType.Name = "m_txtType";
@@ -232,7 +232,7 @@ namespace NetBlazer850
             this.m_lblType.AvsRegistrationName = null;
             this.m_lblType.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblType.ControlIDString = "m_lblType";
-            this.m_lblType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblType.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblType.Location = new System.Drawing.Point(8, 157);
             this.m_lblType.Name = "m_lblType";
@@ -244,7 +244,7 @@ namespace NetBlazer850
             // 
             this.m_txtSpeed.AvsRegistrationName = null;
             this.m_txtSpeed.ControlIDString = "m_tbSpeed";
-            this.m_txtSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSpeed.Label = this.m_lblSpeed;
             this.m_txtSpeed.Location = new System.Drawing.Point(145, 133);
             this.m_txtSpeed.Name = "m_txtSpeed";
@@ -260,7 +260,7 @@ namespace NetBlazer850
             this.m_lblSpeed.AvsRegistrationName = null;
             this.m_lblSpeed.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblSpeed.ControlIDString = "m_lblSpeed";
-            this.m_lblSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSpeed.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSpeed.Location = new System.Drawing.Point(8, 136);
             this.m_lblSpeed.Name = "m_lblSpeed";
@@ -272,7 +272,7 @@ namespace NetBlazer850
             // 
             this.m_txtConnectorType.AvsRegistrationName = null;
             this.m_txtConnectorType.ControlIDString = "m_tbConnectorType";
-            this.m_txtConnectorType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtConnectorType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtConnectorType.Label = this.m_lblConnectorType;
             this.m_txtConnectorType.Location = new System.Drawing.Point(145, 113);
             this.m_txtConnectorType.Name = "m_txtConnectorType";
@@ -288,7 +288,7 @@ namespace NetBlazer850
             this.m_lblConnectorType.AvsRegistrationName = null;
             this.m_lblConnectorType.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblConnectorType.ControlIDString = "xLabel3";
-            this.m_lblConnectorType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblConnectorType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblConnectorType.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblConnectorType.Location = new System.Drawing.Point(8, 116);
             this.m_lblConnectorType.Name = "m_lblConnectorType";
@@ -300,7 +300,7 @@ namespace NetBlazer850
             // 
             this.m_txtSerialNo.AvsRegistrationName = null;
             this.m_txtSerialNo.ControlIDString = "m_tbSerialNumber";
-            this.m_txtSerialNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtSerialNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSerialNo.Label = this.m_lblSerialNumber;
             this.m_txtSerialNo.Location = new System.Drawing.Point(145, 71);
             this.m_txtSerialNo.Name = "m_txtSerialNo";
@@ -316,7 +316,7 @@ namespace NetBlazer850
             this.m_lblSerialNumber.AvsRegistrationName = null;
             this.m_lblSerialNumber.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblSerialNumber.ControlIDString = "m_lblSerialNumber";
-            this.m_lblSerialNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblSerialNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSerialNumber.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSerialNumber.Location = new System.Drawing.Point(8, 74);
             this.m_lblSerialNumber.Name = "m_lblSerialNumber";
@@ -328,7 +328,7 @@ namespace NetBlazer850
             // 
             this.m_txtPartNo.AvsRegistrationName = null;
             this.m_txtPartNo.ControlIDString = "m_tbPartNumber";
-            this.m_txtPartNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtPartNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPartNo.Label = this.m_lblPartNumber;
             this.m_txtPartNo.Location = new System.Drawing.Point(145, 50);
             this.m_txtPartNo.Name = "m_txtPartNo";
@@ -344,7 +344,7 @@ namespace NetBlazer850
             this.m_lblPartNumber.AvsRegistrationName = null;
             this.m_lblPartNumber.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblPartNumber.ControlIDString = "m_lblPartNumber";
-            this.m_lblPartNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblPartNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPartNumber.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblPartNumber.Location = new System.Drawing.Point(8, 53);
             this.m_lblPartNumber.Name = "m_lblPartNumber";
@@ -356,7 +356,7 @@ namespace NetBlazer850
             // 
             this.m_txtID.AvsRegistrationName = null;
             this.m_txtID.ControlIDString = "m_tbModuleID";
-            this.m_txtID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtID.Label = this.m_lblModuleID;
             this.m_txtID.Location = new System.Drawing.Point(145, 8);
             this.m_txtID.Name = "m_txtID";
@@ -372,7 +372,7 @@ namespace NetBlazer850
             this.m_lblModuleID.AvsRegistrationName = null;
             this.m_lblModuleID.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblModuleID.ControlIDString = "m_lblModuleID";
-            this.m_lblModuleID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblModuleID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblModuleID.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblModuleID.Location = new System.Drawing.Point(8, 9);
             this.m_lblModuleID.Name = "m_lblModuleID";

@@ -301,6 +301,11 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes
         /// </summary>
         private static void DockContentMenuItemsEnableDisable()
         {
+            // The entry exists only where GetFileWindowContextMenu added it (full mode); the host asks every plug-in.
+            if (!ServiceRepository.FilesWindowServices.DockWindowContextMenu.Items.ContainsKey("Create 24 fiber power file"))
+            {
+                return;
+            }
             List<IMeasurement> selectedMeasurements = ((IMeasurementSelectionService)ServiceRepository.MeasurementWindowService).SelectedMeasurements;
             // The 24-fibre entry is enabled only for two or more selected measurements that are
             // all of type Power_MF. A single file, or a mix containing other types, disables it.

@@ -1,11 +1,11 @@
 namespace Ralsanex.FastReporter.ProductManagement.Enums
 {
     /// <summary>
-    /// FeatureController.Mode values under this name: the manual test software edition is the
-    /// restricted one (FeatureController.FeatureMode.TrialState).
+    /// FeatureController.Mode values under this name: the manual test software edition, an edition
+    /// of its own (FeatureController.FeatureMode.ManualTestSoftware).
     /// </summary>
     public static class ApplicationMode
     {
-        public const int Manual_Test_Software = (int)FeatureController.FeatureMode.TrialState;
+        public const int Manual_Test_Software = (int)FeatureController.FeatureMode.ManualTestSoftware;
     }
 }

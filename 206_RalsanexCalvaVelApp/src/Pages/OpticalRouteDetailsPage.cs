@@ -32,9 +32,10 @@ public class OpticalRouteDetailsPage : OrientationContentPage
         error.SetBinding(IsVisibleProperty, nameof(TestViewModel.DisplayMeasurementError));
 
         var monitoring = new RouteMonitoringView();
-        monitoring.SetBinding(RouteMonitoringView.RouteProperty, nameof(OpticalRouteDetailsViewModel.Route));
+        // Each view has its own view model as binding context: the route comes from the page's.
+        monitoring.SetBinding(RouteMonitoringView.RouteProperty, new Binding(nameof(OpticalRouteDetailsViewModel.Route), source: vm));
         var build = new RouteBuildAndAdHocView();
-        build.SetBinding(RouteBuildAndAdHocView.RouteProperty, nameof(OpticalRouteDetailsViewModel.Route));
+        build.SetBinding(RouteBuildAndAdHocView.RouteProperty, new Binding(nameof(OpticalRouteDetailsViewModel.Route), source: vm));
 
         var running = new ActivityIndicator { IsRunning = true };
         running.SetBinding(IsVisibleProperty, nameof(TestViewModel.TestRunning));

@@ -7,7 +7,7 @@ namespace OtdrSharp
     /// each is the <see cref="EventStatus"/> flag the analysis sets for it (a loss it could not measure, a reflectance
     /// it could only bound or could not measure at all).
     /// </summary>
-    public enum MeasureStatus
+    public enum MeasureStatus : long
     {
         NoDrop = EventStatus.LossNotMeasurable,
         NotReflectanceValue = EventStatus.UnderEstimatedReflectance,

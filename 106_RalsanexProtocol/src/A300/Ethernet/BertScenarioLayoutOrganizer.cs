@@ -185,13 +185,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 // interface type leaves the list empty.
                 switch (adaptiveContent.CurrentInterfaceType)
                 {
-                    case EInterfaceType.eElectrical:
+                    case EInterfaceType.TestInterfaceTypeElectrical:
                         sharedUIItemToInvalidateDynamicContent.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
                         break;
-                    case EInterfaceType.eOptical:
-                    case EInterfaceType.eDWDM:
-                    case EInterfaceType.eCWDM:
-                    case EInterfaceType.eOTN:
+                    case EInterfaceType.TestInterfaceTypeOptical_100_M:
+                    case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                         sharedUIItemToInvalidateDynamicContent.Add(SharedUIItems.Port1DatacomOpticalPortStatusIndicator);
                         sharedUIItemToInvalidateDynamicContent.Add(SharedUIItems.LaserToolBarItem);
                         break;
@@ -230,7 +230,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // Half duplex is not kept: the user is told, then the model is set back to full
             // duplex, which is expected to raise a new duplex notification that falls through here
             // without a dialog.
-            if (adaptiveContent.CurrentDuplexType == EDuplex.eHalfDuplex)
+            if (adaptiveContent.CurrentDuplexType == EDuplex.DuplexHalf)
             {
                 string caption = Services.Globalization.GetString(LanguagePort.ID, "Port.Presentation.Title.Duplex");
                 string message = Services.Globalization.GetString(LanguageDesign.ID, "Design.HalfDuplex.Message.Title");
@@ -299,7 +299,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // The Alarms/Errors tab is its own tab workspace so the Ethernet and WIS pages can sit
             // as sub-tabs beneath it.
             m_resultsErrorsAlarmsPageID = new ViewID(typeof(TabWorkspace), new ViewContext(CompatibleAppScenarioLayoutOrganizer.BuildContextID(parentViewID, "ErrorsAlarms")));
-            m_resultsErrorsAlarmsWorkspaceBuilder = new TabWorkspaceBuilder(m_resultsErrorsAlarmsPageID, false, true, TabBarPosition.Top, TabBarStyle.TitleAndLabel, null, System.Windows.Forms.BorderStyle.FixedSingle);
+            m_resultsErrorsAlarmsWorkspaceBuilder = new TabWorkspaceBuilder(m_resultsErrorsAlarmsPageID, false, true, TabBarPosition.Top, TabBarStyle.Normal, null, System.Windows.Forms.BorderStyle.FixedSingle);
 
 
             // Context IDs are built under the Alarms/Errors workspace, so the Ethernet and WIS

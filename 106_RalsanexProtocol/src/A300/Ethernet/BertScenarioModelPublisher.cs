@@ -151,10 +151,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 // All optical variants, including the SFP-to-signal-integrity and SFP-to-SFP
                 // adapters, get both connector models on port 1. Any other interface type leaves
                 // both properties as they are, which is null after unpublish.
-                case EInterfaceType.OpticalSFP:
-                case EInterfaceType.OpticalQsfp:
-                case EInterfaceType.OpticalSfpToSignalIntegrity:
-                case EInterfaceType.OpticalSfpToSfp:
+                case EInterfaceType.TestInterfaceTypeOptical_100_M:
+                case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                     // Both models are taken as instances for port 1 and must later be returned
                     // through BaseObject.ReleaseInstance in UnpublishIntefaceTypeBasedModels.
                     OpticalConnectorStatisticRxModel = OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
@@ -163,7 +163,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                 case EInterfaceType.SignalIntegrity:
                 case EInterfaceType.SignalIntegrityTc:
-                case EInterfaceType.Electrical:
+                case EInterfaceType.TestInterfaceTypeElectrical:
                 case EInterfaceType.AturTc:
                 default:
                     break;
@@ -179,13 +179,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             if (OpticalConnectorStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(OpticalConnectorStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorStatisticRxModel));
                 OpticalConnectorStatisticRxModel = null;
             }
 
             if (OpticalConnectorInjectionModel != null)
             {
-                BaseObject.ReleaseInstance(OpticalConnectorInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorInjectionModel));
                 OpticalConnectorInjectionModel = null;
             }
         }
@@ -466,25 +466,25 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             if (TestStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(TestStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(TestStatisticModel));
                 TestStatisticModel = null;
             }
 
             if (AlarmSummaryModel != null)
             {
-                BaseObject.ReleaseInstance(AlarmSummaryModel);
+                BaseObject.ReleaseInstance((BaseObject)(AlarmSummaryModel));
                 AlarmSummaryModel = null;
             }
 
             if (ExpertModeStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(ExpertModeStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(ExpertModeStatisticModel));
                 ExpertModeStatisticModel = null;
             }
 
             if (TrafficStreamModel != null)
             {
-                BaseObject.ReleaseInstance(TrafficStreamModel);
+                BaseObject.ReleaseInstance((BaseObject)(TrafficStreamModel));
                 TrafficStreamModel = null;
             }
 
@@ -591,7 +591,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         public EToolSelection ToolSelection
         {
             // Always reports that no tool is activated in this scenario.
-            get { return EToolSelection.NotActivated; }
+            get { return EToolSelection.TestToolSelectionNone; }
         }
 
         /// <summary>

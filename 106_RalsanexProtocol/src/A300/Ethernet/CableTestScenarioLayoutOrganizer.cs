@@ -7,6 +7,7 @@ using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Ethernet.Framework;
+using Ralsanex.Protocol.Application.UI;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -114,7 +115,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<Features.CableTest.CableTestConfigurationPage>(setupPageID
                                                                                                        , ModelPublisher
                                                                                                        , PrimaryApplicationWorkspaceService.ZoneActivationManager
-                                                                                                       , (uint)StratumLevel.Service);
+                                                                                                       , (int)StratumLevel.Service);
             };
             DefaultScenarioLO.CreateResultSummaryPageBuilder = (resultPageID) =>
             {
@@ -124,18 +125,18 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<Features.CableTest.CableTestSummaryPage>(resultPageID
                                                                                                       , ModelPublisher
                                                                                                       , PrimaryApplicationWorkspaceService.ZoneActivationManager
-                                                                                                      , (uint)StratumLevel.Service);
+                                                                                                      , (int)StratumLevel.Service);
             };
             DefaultScenarioLO.CreatePortPageBuilder = (portPageID) =>
                                                           ProtocolViewBuilderFactory.CreateProtocolPageBuilder<Features.Port.PortPage>(portPageID
                                                                                                                  , ModelPublisher
                                                                                                                  , PrimaryApplicationWorkspaceService.ZoneActivationManager
-                                                                                                                 , (uint) StratumLevel.Service);
+                                                                                                                 , (int)StratumLevel.Service);
             DefaultScenarioLO.CreateNetworkPageBuilder = (networkPageID) =>
                                                              ProtocolViewBuilderFactory.CreateProtocolPageBuilder<Features.Port.NetworkPage>(networkPageID
                                                                                                                      , ModelPublisher
                                                                                                                      , PrimaryApplicationWorkspaceService.ZoneActivationManager
-                                                                                                                     , (uint) StratumLevel.Service);
+                                                                                                                     , (int)StratumLevel.Service);
             // There is no SFP page: the title is empty and the builder returns null.
             DefaultScenarioLO.GetSFPPageTitle = () => string.Empty;
             //Not used

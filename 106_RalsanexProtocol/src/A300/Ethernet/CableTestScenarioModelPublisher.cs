@@ -145,19 +145,19 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // prior activate, releases nothing twice.
             if( TestStatisticModel != null )
             {
-                BaseObject.ReleaseInstance( TestStatisticModel );
+                BaseObject.ReleaseInstance( (BaseObject)(TestStatisticModel) );
                 TestStatisticModel = null;
             }
 
             if( AlarmSummaryModel != null )
             {
-                BaseObject.ReleaseInstance( AlarmSummaryModel );
+                BaseObject.ReleaseInstance( (BaseObject)(AlarmSummaryModel) );
                 AlarmSummaryModel = null;
             }
 
             if( ExpertModeStatisticModel != null )
             {
-                BaseObject.ReleaseInstance( ExpertModeStatisticModel );
+                BaseObject.ReleaseInstance( (BaseObject)(ExpertModeStatisticModel) );
                 ExpertModeStatisticModel = null;
             }
 
@@ -221,7 +221,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         public EToolSelection ToolSelection
         {
             // The cable test offers no test selection tool.
-            get { return EToolSelection.eTST_NONE; }
+            get { return EToolSelection.TestToolSelectionNone; }
         }
 
         public IReportGenerator ReportGenerator { get; private set; }

@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             ISimplifiedTestConfiguration simplifiedTestConfig = baseObject as ISimplifiedTestConfiguration;
             Guard.ThrowIfParamNull(simplifiedTestConfig, "simplifiedTestConfig");
             // Only Port1's interface type is read, whichever port is active.
-            EInterfaceType newInterfaceType = simplifiedTestConfig.GetInterfaceType(EPortId.Port1);
+            EInterfaceType newInterfaceType = simplifiedTestConfig.GetInterfaceType(EPortId.PortId1);
             if (CurrentInterfaceType != newInterfaceType)
             {
                 CurrentInterfaceType = newInterfaceType;

@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             // When PowerLevel is marked not available, dashes replace the number, e.g. "-- dBm".
             // Otherwise the value is shown with its unit, e.g. "-3.2 dBm".
-            string displayString = (opticalConnectorStatisticRx.GetMemberState("PowerLevel") == EObjectState.OST_NA) ?
+            string displayString = (opticalConnectorStatisticRx.GetMemberState("PowerLevel") == EObjectState.ObjectStateUnapplicable) ?
                 string.Format("-- {0}", Globalization.GetString(LanguageDesign.ID, "Design.Unit.dBm")) :
                 string.Format("{0} {1}", opticalConnectorStatisticRx.PowerLevel, Globalization.GetString(LanguageDesign.ID, "Design.Unit.dBm"));
             m_view.PowerIndicatorText = displayString;

@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 return;
             }
             // Any port other than Port1 is shown as Port2.
-            m_view.PortNameIndicatorText = simplifiedTestConfiguration.PortId == EPortId.Port1 ?
+            m_view.PortNameIndicatorText = simplifiedTestConfiguration.PortId == EPortId.PortId1 ?
                     Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Port.Port1") :
                     Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Port.Port2");
         }
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             ESpeed portSpeed = ethernetPortConfiguration.Speed;
 
             // Indicate that whether our port speed is set to Auto or not
-            m_isSpeedAuto = (portSpeed == ESpeed.Spd_AUTO) ? true : false;
+            m_isSpeedAuto = (portSpeed == ESpeed.SpeedAuto) ? true : false;
 
             // Reset our positive 'valid negotiated speed' if we are no longer
             // setting our port speed to Auto
@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                     m_isValidNegotiatedSpeed = false;
                     // When the link goes down during auto-negotiation, the text falls back to the
                     // auto state until the link returns.
-                    UpdateViewFromPortSpeed(ESpeed.Spd_AUTO);
+                    UpdateViewFromPortSpeed(ESpeed.SpeedAuto);
                 }
             }
         }
@@ -188,37 +188,37 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // Speeds not listed here leave the previous text unchanged.
             switch (currentSpeed)
             {
-                case ESpeed.Spd_10M:
+                case ESpeed.Speed10Mbps:
                     m_view.InterfaceRateIndicatorText = Globalization.GetString(
                             LanguageInterfaceSetup.ID,
                             "InterfaceSetup.Speed.Speed10Mbps");
                     break;
 
-                case ESpeed.Spd_100M:
+                case ESpeed.Speed100Mbps:
                     m_view.InterfaceRateIndicatorText = Globalization.GetString(
                             LanguageInterfaceSetup.ID,
                             "InterfaceSetup.Speed.Speed100Mbps");
                     break;
 
-                case ESpeed.Spd_1000M:
+                case ESpeed.Speed1Gbps:
                     m_view.InterfaceRateIndicatorText = Globalization.GetString(
                             LanguageInterfaceSetup.ID,
                             "InterfaceSetup.Speed.Speed1Gbps");
                     break;
 
-                case ESpeed.Spd_10G:
+                case ESpeed.Speed10Gbps:
                     m_view.InterfaceRateIndicatorText = Globalization.GetString(
                             LanguageInterfaceSetup.ID,
                             "InterfaceSetup.Speed.Speed10Gbps");
                     break;
 
-                case ESpeed.Spd_10GWAN:
+                case ESpeed.Speed10GbpsWan:
                     m_view.InterfaceRateIndicatorText = Globalization.GetString(
                             LanguageInterfaceSetup.ID,
                             "InterfaceSetup.Speed.Speed10GbpsWan");
                     break;
 
-                case ESpeed.Spd_AUTO:
+                case ESpeed.SpeedAuto:
                     m_view.InterfaceRateIndicatorText = Globalization.GetString(
                             LanguageInterfaceSetup.ID,
                             "InterfaceSetup.AutoNeg.AutoNegState.AutoNegotiationStateNotStarted");

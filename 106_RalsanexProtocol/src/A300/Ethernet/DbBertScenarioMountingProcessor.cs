@@ -67,8 +67,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             // Mounted only when both the application type and the tool match what Mount sets;
             // either one alone is not enough.
-            return (applicationTypeSelector.ApplicationType == EApplicationType.AppDataTransmissionBert &&
-                    applicationTypeSelector.ToolSelection == EToolSelection.ToolSelectionLoopback);
+            return (applicationTypeSelector.ApplicationType == EApplicationType.ApplicationTypeBert &&
+                    applicationTypeSelector.ToolSelection == EToolSelection.TestToolSelectionNone);
         }
 
         /// <summary>
@@ -87,8 +87,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
                                                     {
                                                         try
                                                         {
-                                                            applicationTypeSelector.ApplicationType = EApplicationType.AppDataTransmissionBert;
-                                                            applicationTypeSelector.ToolSelection = EToolSelection.ToolSelectionLoopback;
+                                                            applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeBert;
+                                                            applicationTypeSelector.ToolSelection = EToolSelection.TestToolSelectionNone;
                                                         }
                                                         catch (Exception ex)
                                                         {
@@ -128,7 +128,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                 if (msgBoxResult == DialogResult.Yes)
                 {
-                    ModelProvider.EthernetPortConfigurationModel.Duplex = EDuplex.DuplexFullDuplex;
+                    ModelProvider.EthernetPortConfigurationModel.Duplex = EDuplex.DuplexFull;
                 }
                 else
                 {

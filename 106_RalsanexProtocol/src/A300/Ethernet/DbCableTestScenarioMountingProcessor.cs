@@ -8,6 +8,7 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Application.Core;
+using Action = System.Action;
 using DialogResult = System.Windows.Forms.DialogResult;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
@@ -71,8 +72,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             // Counts as mounted only when both the application type and the tool selection match
             // what Mount writes.
-            return applicationTypeSelector.ApplicationType == EApplicationType.DatacomTester
-                && applicationTypeSelector.ToolSelection == EToolSelection.DatacomTestingCableTest;
+            return applicationTypeSelector.ApplicationType == EApplicationType.ApplicationTypeCableTest
+                && applicationTypeSelector.ToolSelection == EToolSelection.TestToolSelectionNone;
         }
 
         /// <summary>
@@ -89,8 +90,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 try
                 {
-                    applicationTypeSelector.ApplicationType = EApplicationType.DatacomTester;
-                    applicationTypeSelector.ToolSelection = EToolSelection.DatacomTestingCableTest;
+                    applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeCableTest;
+                    applicationTypeSelector.ToolSelection = EToolSelection.TestToolSelectionNone;
                 }
                 catch (Exception ex)
                 {
@@ -115,7 +116,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         private bool CanActivateApplicationScenario(bool showMsgToUser)
         {
             bool canActivate = true;
-            if (ModelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.Port1) != EInterfaceType.Electrical)
+            if (ModelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) != EInterfaceType.TestInterfaceTypeElectrical)
             {
                 string message = LanguageCableTest.CableTest_Message;
                 string title = LanguageCableTest.CableTest_Message_Title;
@@ -130,7 +131,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 {
                     // This changes the port configuration before the scenario is mounted.
                     // Declining leaves the port as it was.
-                    ModelProvider.SimplifiedTestConfigurationModel.SetInterfaceType(EPortId.Port1, EInterfaceType.Electrical);
+                    ModelProvider.SimplifiedTestConfigurationModel.SetInterfaceType(EPortId.PortId1, EInterfaceType.TestInterfaceTypeElectrical);
                 }
                 else
                 {

@@ -5,6 +5,7 @@ using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -114,8 +115,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             Guard.ThrowIfParamNull(applicationTypeSelector, "applicationTypeSelector");
             // Mounted only when both values match; EtherSAM with any other tool selection counts
             // as not mounted.
-            return ((applicationTypeSelector.ApplicationType == Protocol.Instrument.Interop.EApplicationType.eatEtherSAM)
-                    && (applicationTypeSelector.ToolSelection == Protocol.Instrument.Interop.EToolSelection.etsGenerator));
+            return ((applicationTypeSelector.ApplicationType == Protocol.Instrument.Interop.EApplicationType.ApplicationTypeSat)
+                    && (applicationTypeSelector.ToolSelection == Protocol.Instrument.Interop.EToolSelection.TestToolSelectionNone));
         }
 
         /// <summary>
@@ -133,8 +134,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 {
                     // Application type is set before tool selection, matching the pair that
                     // IsMounted checks.
-                    applicationTypeSelector.ApplicationType = Protocol.Instrument.Interop.EApplicationType.eatEtherSAM;
-                    applicationTypeSelector.ToolSelection = Protocol.Instrument.Interop.EToolSelection.etsGenerator;
+                    applicationTypeSelector.ApplicationType = Protocol.Instrument.Interop.EApplicationType.ApplicationTypeSat;
+                    applicationTypeSelector.ToolSelection = Protocol.Instrument.Interop.EToolSelection.TestToolSelectionNone;
                 }
                 catch (Exception ex)
                 {
@@ -175,8 +176,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             bool canActivateAppScenario = true;
 
             // Half duplex
-            if (((ModelProvider.EthernetPortConfigurationModel.Duplex == Protocol.Instrument.Interop.EDuplex.ed_Half)
-            || (ModelProvider.EthernetPortStatisticModel.Duplex == Protocol.Instrument.Interop.EDuplex.ed_Half)))
+            if (((ModelProvider.EthernetPortConfigurationModel.Duplex == Protocol.Instrument.Interop.EDuplex.DuplexHalf)
+            || (ModelProvider.EthernetPortStatisticModel.Duplex == Protocol.Instrument.Interop.EDuplex.DuplexHalf)))
             {
                 string message = LanguageDesign.Design_HalfDuplex_Message;
                 string messageTitle = LanguageDesign.Design_HalfDuplex_Message_Title;
@@ -188,7 +189,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 {
                     // Only the configured duplex is changed, even when the half-duplex value came
                     // from the statistics model.
-                    ModelProvider.EthernetPortConfigurationModel.Duplex = Protocol.Instrument.Interop.EDuplex.ed_Full;
+                    ModelProvider.EthernetPortConfigurationModel.Duplex = Protocol.Instrument.Interop.EDuplex.DuplexFull;
                 }
                 else
                 {

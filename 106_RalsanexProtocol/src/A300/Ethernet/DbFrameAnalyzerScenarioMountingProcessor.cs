@@ -4,6 +4,7 @@ using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Ethernet.Framework;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -71,8 +72,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             // Both the application type and the tool selection must match; traffic generation with
             // a manual tool does not count as mounted.
-            return ((applicationTypeSelector.ApplicationType == EApplicationType.ApplicationTypeTrafficGeneration)
-                     && (applicationTypeSelector.ToolSelection == EToolSelection.ToolSelectionAuto));
+            return ((applicationTypeSelector.ApplicationType == EApplicationType.ApplicationTypeFrameAnalyzer)
+                     && (applicationTypeSelector.ToolSelection == EToolSelection.TestToolSelectionNone));
         }
 
         protected override void Mount(IApplicationTypeSelector applicationTypeSelector)
@@ -83,8 +84,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 try
                 {
-                    applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeTrafficGeneration;
-                    applicationTypeSelector.ToolSelection = EToolSelection.ToolSelectionAuto;
+                    applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeFrameAnalyzer;
+                    applicationTypeSelector.ToolSelection = EToolSelection.TestToolSelectionNone;
                 }
                 catch (Exception error)
                 {

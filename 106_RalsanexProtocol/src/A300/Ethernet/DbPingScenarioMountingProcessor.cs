@@ -6,6 +6,7 @@ using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.Instrument.Interop;
 using System.Diagnostics;
 using Ralsanex.Protocol.Application.Core;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -63,8 +64,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             Guard.ThrowIfParamNull(applicationTypeSelector, "applicationTypeSelector");
 
             // Mounted means TSAMII with no tool, the same pair that Mount writes.
-            return (applicationTypeSelector.ApplicationType == EApplicationType.eApplicationType_TSAMII &&
-                    applicationTypeSelector.ToolSelection == EToolSelection.eToolSelection_NoTool);
+            return (applicationTypeSelector.ApplicationType == EApplicationType.ApplicationTypeTools &&
+                    applicationTypeSelector.ToolSelection == EToolSelection.TestToolSelectionPing);
         }
 
         protected override void Mount(IApplicationTypeSelector applicationTypeSelector)
@@ -77,8 +78,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 try
 
                 {
-                    applicationTypeSelector.ApplicationType = EApplicationType.eApplicationType_TSAMII;
-                    applicationTypeSelector.ToolSelection = EToolSelection.eToolSelection_NoTool;
+                    applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeTools;
+                    applicationTypeSelector.ToolSelection = EToolSelection.TestToolSelectionPing;
                 }
                 catch (Exception ex)
                 {

@@ -61,8 +61,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			Guard.ThrowIfParamNull(appTypeConfig, "applicationTypeSelector");
 
 			return
-				appTypeConfig.ApplicationType == EApplicationType.EthernetServicePerfSf &&
-				appTypeConfig.ToolSelection == EToolSelection.Main;
+				appTypeConfig.ApplicationType == EApplicationType.ApplicationTypeRFC2544 &&
+				appTypeConfig.ToolSelection == EToolSelection.TestToolSelectionNone;
 		}
 
 		/// <summary>
@@ -75,8 +75,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			{
 				try
 				{
-					applicationTypeSelector.ApplicationType = EApplicationType.EthernetServicePerfSf;
-					applicationTypeSelector.ToolSelection = EToolSelection.Main;
+					applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeRFC2544;
+					applicationTypeSelector.ToolSelection = EToolSelection.TestToolSelectionNone;
 				}
 				catch (Exception ex)
 				{

@@ -1,3 +1,4 @@
+using Ralsanex.Protocol.Design.Presentation;
 namespace Ralsanex.Protocol.A300.Ethernet
 {
     using Ralsanex.Kernos.Framework.Core;
@@ -11,6 +12,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     using System.Diagnostics.CodeAnalysis;
     using Ralsanex.Kernos.UI.Framework.Controls;
     using System.Windows.Forms;
+    using Action = System.Action;
     using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
     using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
     using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
@@ -78,8 +80,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // IApplicationTypeScenarioConfiguration.
             var applicationTypeSelector = scenarioConfiguration as IApplicationTypeScenarioConfiguration;
             Guard.ThrowIfParamNull(applicationTypeSelector, "applicationTypeSelector");
-            return applicationTypeSelector.ApplicationType == EApplicationType.eApplicationType_SmartLoopback
-                && applicationTypeSelector.ToolSelection == EToolSelection.eToolSelection_Basic;
+            return applicationTypeSelector.ApplicationType == EApplicationType.ApplicationTypeSmartLoopback
+                && applicationTypeSelector.ToolSelection == EToolSelection.TestToolSelectionNone;
         }
 
         /// <summary>
@@ -99,8 +101,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 try
                 {
-                    applicationTypeSelector.ApplicationType = EApplicationType.eApplicationType_SmartLoopback;
-                    applicationTypeSelector.ToolSelection = EToolSelection.eToolSelection_Basic;
+                    applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeSmartLoopback;
+                    applicationTypeSelector.ToolSelection = EToolSelection.TestToolSelectionNone;
                 }
                 catch (Exception e)
                 {
@@ -126,8 +128,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             // Either the configured or the reported duplex being half is enough to raise the
             // question, but only the configured duplex is changed.
-            if (ModelProvider.EthernetPortConfigurationModel.Duplex == EDuplex.eDuplex_Half
-                || ModelProvider.EthernetPortStatisticModel.Duplex == EDuplex.eDuplex_Half)
+            if (ModelProvider.EthernetPortConfigurationModel.Duplex == EDuplex.DuplexHalf
+                || ModelProvider.EthernetPortStatisticModel.Duplex == EDuplex.DuplexHalf)
             {
                 String message = LanguageDesign.Design_HalfDuplex_Message;
                 String title = LanguageDesign.Design_HalfDuplex_Message_Title;
@@ -135,7 +137,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                 if (result == DialogResult.Yes)
                 {
-                    ModelProvider.EthernetPortConfigurationModel.Duplex = EDuplex.eDuplex_Full;
+                    ModelProvider.EthernetPortConfigurationModel.Duplex = EDuplex.DuplexFull;
                 } 
                 else
                 {

@@ -8,6 +8,7 @@ using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -59,7 +60,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			// throws here.
 			Guard.ThrowIfParamNull(applicationTypeSelector, "applicationTypeSelector");
 
-			return (applicationTypeSelector.ApplicationType == EApplicationType.Through && applicationTypeSelector.ToolSelection == EToolSelection.NoTool);
+			return (applicationTypeSelector.ApplicationType == EApplicationType.ApplicationTypeEthernetThroughmode && applicationTypeSelector.ToolSelection == EToolSelection.TestToolSelectionNone);
 		}
 
 		protected override void Mount(IApplicationTypeSelector applicationTypeSelector)
@@ -74,8 +75,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			{
 				try
 				{
-					applicationTypeSelector.ApplicationType = EApplicationType.Through;
-					applicationTypeSelector.ToolSelection = EToolSelection.NoTool;
+					applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeEthernetThroughmode;
+					applicationTypeSelector.ToolSelection = EToolSelection.TestToolSelectionNone;
 				}
 				catch (Exception exp)
 				{
@@ -103,7 +104,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			var result = true;
 			// ModelProvider must be connected first, because it is null before OnConnectModels and
 			// after OnDisconnectModels.
-			var interfaceType = ModelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.Port1);
+			var interfaceType = ModelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1);
 
 			if (interfaceType == EInterfaceType.Datacom10G || interfaceType == EInterfaceType.Datacom100G)
 			{
@@ -116,7 +117,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 					// Pumps pending messages so the closed dialog is repainted before the
 					// interface change runs.
 					System.Windows.Forms.Application.DoEvents();
-					ModelProvider.SimplifiedTestConfigurationModel.SetInterfaceType(EPortId.Port1, EInterfaceType.AirInterface);
+					ModelProvider.SimplifiedTestConfigurationModel.SetInterfaceType(EPortId.PortId1, EInterfaceType.AirInterface);
 				}
 				else
 				{

@@ -4,6 +4,7 @@ using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -57,7 +58,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // Any configuration that does not carry the application type gives an exception.
             Guard.ThrowIfParamNull(applicationTypeSelector, "applicationTypeSelector");
             
-            return (applicationTypeSelector.ApplicationType == EApplicationType.LSTEthernetTools && applicationTypeSelector.ToolSelection == EToolSelection.LSTPing);
+            return (applicationTypeSelector.ApplicationType == EApplicationType.ApplicationTypeTools && applicationTypeSelector.ToolSelection == EToolSelection.TestToolSelectionTraceRoute);
         }
 
         protected override void Mount(IApplicationTypeSelector applicationTypeSelector)
@@ -67,8 +68,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 try
                 {
-                    applicationTypeSelector.ApplicationType = EApplicationType.LSTEthernetTools;
-                    applicationTypeSelector.ToolSelection = EToolSelection.LSTPing;
+                    applicationTypeSelector.ApplicationType = EApplicationType.ApplicationTypeTools;
+                    applicationTypeSelector.ToolSelection = EToolSelection.TestToolSelectionTraceRoute;
                 }
                 catch (Exception ex)
                 {

@@ -326,14 +326,14 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			{
 				switch (adaptiveContent.CurrentInterfaceType)
 				{
-					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.ERJ45:
+					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeElectrical:
 						activateSharedUIItemPresenterBuilders.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
 						break;
 
-					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.ESfp:
-					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.EXfp:
-					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.EQSfpPlus:
-					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.ESfpSerial:
+					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_100_M:
+					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_1GIG:
+					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+					case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
 						activateSharedUIItemPresenterBuilders.Add(SharedUIItems.Port1DatacomOpticalPortStatusIndicator);
 						activateSharedUIItemPresenterBuilders.Add(SharedUIItems.LaserToolBarItem);
                         break;
@@ -365,7 +365,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
 			// Half duplex is not kept: the user is told with a message box, and then the port is
 			// set back to full duplex through the port configuration model.
-			if (adaptiveContent.CurrentDuplexType == Ralsanex.Protocol.Instrument.Interop.EDuplex.EHalf)
+			if (adaptiveContent.CurrentDuplexType == Ralsanex.Protocol.Instrument.Interop.EDuplex.DuplexHalf)
 			{
 				string title = LanguagePort.Port_Presentation_Title_Duplex;
 				string message = LanguageDesign.Design_HalfDuplex_Message_Title;
@@ -635,7 +635,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 					false,
 					true,
 					TabBarPosition.Bottom,
-					TabBarStyle.Standard,
+					TabBarStyle.Normal,
 					null,
 					System.Windows.Forms.BorderStyle.FixedSingle,
 					service.ZoneActivationManager,
@@ -721,7 +721,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 				false,
 				true,
 				TabBarPosition.Bottom,
-				TabBarStyle.Standard,
+				TabBarStyle.Normal,
 				null,
 				System.Windows.Forms.BorderStyle.FixedSingle,
 				PrimaryApplicationWorkspaceService.ZoneActivationManager,
@@ -797,7 +797,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 					false,
 					true,
 					TabBarPosition.Bottom,
-					TabBarStyle.Standard,
+					TabBarStyle.Normal,
 					null,
 					System.Windows.Forms.BorderStyle.FixedSingle,
 					PrimaryApplicationWorkspaceService.ZoneActivationManager,
@@ -846,7 +846,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 					false,
 					true,
 					TabBarPosition.Bottom,
-					TabBarStyle.Standard,
+					TabBarStyle.Normal,
 					null,
 					System.Windows.Forms.BorderStyle.FixedSingle,
 					PrimaryApplicationWorkspaceService.ZoneActivationManager,
@@ -912,8 +912,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			// The title puts alarms and errors on two lines, with the slash at the end of the
 			// first line.
 			string title = string.Format("{0}/\n{1}",
-				Design.Presentation.LanguageDesign.Design_Common_Alarms,
-				Design.Presentation.LanguageDesign.Design_Common_Errors);
+				Ralsanex.Protocol.Design.Presentation.LanguageDesign.Design_Common_Alarms,
+				Ralsanex.Protocol.Design.Presentation.LanguageDesign.Design_Common_Errors);
 
 			PrimaryApplicationWorkspaceService.WorkspaceRegistration.Add(
 				m_resultsErrorsAlarmsWorkspaceBuilder,
@@ -923,7 +923,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			PrimaryApplicationWorkspaceService.ViewRegistration.Add(
 				m_resultsErrorsAlarmsEthernetPage,
 				new TabViewInfo(
-					Design.Presentation.LanguageDesign_Ethernet.Design_Ethernet_Ethernet,
+					Ralsanex.Protocol.Design.Presentation.LanguageDesign_Ethernet.Design_Ethernet_Ethernet,
 					string.Empty,
 					true,
 					0),

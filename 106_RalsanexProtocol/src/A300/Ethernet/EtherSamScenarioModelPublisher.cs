@@ -540,27 +540,27 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // deactivating twice, or before a full activation, does not release an instance twice.
             if (EthernetPort2ConfigInstance != null)
             {
-                BaseObject.ReleaseInstance(EthernetPort2ConfigInstance);
+                BaseObject.ReleaseInstance((BaseObject)(EthernetPort2ConfigInstance));
                 EthernetPort2ConfigInstance = null;
             }
             if (TestStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(TestStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(TestStatisticModel));
                 TestStatisticModel = null;
             }
             if (AlarmSummaryModel != null)
             {
-                BaseObject.ReleaseInstance(AlarmSummaryModel);
+                BaseObject.ReleaseInstance((BaseObject)(AlarmSummaryModel));
                 AlarmSummaryModel = null;
             }
             if (ExpertModeStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(ExpertModeStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(ExpertModeStatisticModel));
                 ExpertModeStatisticModel = null;
             }
             if (TrafficStreamModel != null)
             {
-                BaseObject.ReleaseInstance(TrafficStreamModel);
+                BaseObject.ReleaseInstance((BaseObject)(TrafficStreamModel));
                 TrafficStreamModel = null;
             }
             if (ReportPopUpLauncherAction != null)
@@ -603,10 +603,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
             }
             switch (adaptiveContent.CurrentInterfaceType)
             {
-                case EInterfaceType.eInterfaceOptical:
-                case EInterfaceType.eInterfaceOpticalBasedElectrical:
-                case EInterfaceType.eInterfaceWavePlus:
-                case EInterfaceType.eInterfaceOtu4:
+                case EInterfaceType.TestInterfaceTypeOptical_100_M:
+                case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                     {
                         //Optical Connector Statistic Rx
                         OpticalConnectorStatisticRxModel = OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
@@ -624,12 +624,12 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             if (OpticalConnectorStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(OpticalConnectorStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorStatisticRxModel));
                 OpticalConnectorStatisticRxModel = null;
             }
             if (OpticalConnectorInjectionModel != null)
             {
-                BaseObject.ReleaseInstance(OpticalConnectorInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorInjectionModel));
                 OpticalConnectorInjectionModel = null;
             }
         }
@@ -727,7 +727,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         public ITestStatistic TestStatisticModel { get; private set; }
         public IAlarmSummary AlarmSummaryModel { get; private set; }
         public IExpertModeStatistic ExpertModeStatisticModel { get; private set; }
-        public EToolSelection ToolSelection { get { return EToolSelection.eToolErrored; } }
+        public EToolSelection ToolSelection { get { return EToolSelection.TestToolSelectionNone; } }
         public bool IsAlarmSupported { get { return true; } }
         public bool IsVerdictSupported
         {

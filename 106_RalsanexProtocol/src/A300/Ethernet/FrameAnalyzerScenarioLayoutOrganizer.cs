@@ -21,6 +21,7 @@ using Ralsanex.Protocol.Instrument.Interop;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Ralsanex.Kernos.UI.Framework.Controls;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -209,16 +210,16 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
           // Electrical ports show only the electrical status indicator; there is no laser toolbar
           // button for them.
-          case EInterfaceType.EInterfaceType_Electrical:
+          case EInterfaceType.TestInterfaceTypeElectrical:
             dynamicStatusIndicatorIDsToRegister.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
             break;
 
           // All optical interface types share the same optical indicator and also get the laser
           // toolbar button.
-          case EInterfaceType.EInterfaceType_SR:
-          case EInterfaceType.EInterfaceType_LR:
-          case EInterfaceType.EInterfaceType_ER:
-          case EInterfaceType.EInterfaceType_ZR:
+          case EInterfaceType.TestInterfaceTypeOptical_100_M:
+          case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+          case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+          case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
             dynamicStatusIndicatorIDsToRegister.Add(SharedUIItems.Port1DatacomOpticalPortStatusIndicator);
             dynamicStatusIndicatorIDsToRegister.Add(SharedUIItems.LaserToolBarItem);
             break;
@@ -286,25 +287,25 @@ namespace Ralsanex.Protocol.A300.Ethernet
         false,
         true,
         TabBarPosition.Top,
-        TabBarStyle.Flat,
+        TabBarStyle.Button,
         null,
         BorderStyle.FixedSingle,
         PrimaryApplicationWorkspaceService.ZoneActivationManager);
 
       m_setupBackgroundGlobalPageID = new ViewID(typeof(TrafficGenBackConfigTransmissionPage), new ViewContext(BuildContextID(m_setupBackgroundStreamPageID, "StreamProfile")));
-      m_setupBackgroundStreamGlobalPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenBackConfigTransmissionPage>(m_setupBackgroundGlobalPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_setupBackgroundStreamGlobalPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenBackConfigTransmissionPage>(m_setupBackgroundGlobalPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_setupBackgroundGlobalPageID, 3100);
 
       m_setupTestStreamMetricsPageID = new ViewID(typeof(TrafficGenConfigQosMetircsPage), new ViewContext(BuildContextID(m_setupBackgroundStreamPageID, "QoSMetrics")));
-      m_setupTestStreamMetricsPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenConfigQosMetircsPage>(m_setupTestStreamMetricsPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_setupTestStreamMetricsPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenConfigQosMetircsPage>(m_setupTestStreamMetricsPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_setupTestStreamMetricsPageID, 3200);
 
       m_setupBackgroundStreamStreamPageID = new ViewID(typeof(TrafficGenBackConfigStreamPage), new ViewContext(BuildContextID(m_setupBackgroundStreamPageID, "MACIPUDP")));
-      m_setupBackgroundStreamStreamPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenBackConfigStreamPage>(m_setupBackgroundStreamStreamPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_setupBackgroundStreamStreamPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenBackConfigStreamPage>(m_setupBackgroundStreamStreamPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_setupBackgroundStreamStreamPageID, 7300);
 
       m_setupBackgroundStreamVlanPageID = new ViewID(typeof(TrafficGenBackConfigVlanPage), new ViewContext(BuildContextID(m_setupBackgroundStreamPageID, "Vlan")));
-      m_setupBackgroundStreamVlanPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenBackConfigVlanPage>(m_setupBackgroundStreamVlanPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_setupBackgroundStreamVlanPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenBackConfigVlanPage>(m_setupBackgroundStreamVlanPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_setupBackgroundStreamVlanPageID, 7400);
     }
 
@@ -316,17 +317,17 @@ namespace Ralsanex.Protocol.A300.Ethernet
         false,
         true,
         TabBarPosition.Top,
-        TabBarStyle.Flat,
+        TabBarStyle.Button,
         null,
         BorderStyle.FixedSingle,
         PrimaryApplicationWorkspaceService.ZoneActivationManager);
 
       m_resultsStreamThroughputPageID = new ViewID(typeof(TrafficGenResultThroughputPage), new ViewContext(BuildContextID(m_resultsStreamPageID, "Throughput")));
-      m_resultsStreamThroughputPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultThroughputPage>(m_resultsStreamThroughputPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_resultsStreamThroughputPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultThroughputPage>(m_resultsStreamThroughputPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_resultsStreamThroughputPageID, 3400);
 
       m_resultsStreamFLossOOSeqPageID = new ViewID(typeof(TrafficGenResultSequencePage), new ViewContext(BuildContextID(m_resultsStreamPageID, "FLossOOSeq")));
-      m_resultsStreamFLossOOSeqPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultSequencePage>(m_resultsStreamFLossOOSeqPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_resultsStreamFLossOOSeqPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultSequencePage>(m_resultsStreamFLossOOSeqPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_resultsStreamFLossOOSeqPageID, 3500);
 
       m_resultsTrafficPageID = new ViewID(typeof(TabWorkspace), new ViewContext(BuildContextID(parentViewID, "Traffic")));
@@ -335,17 +336,17 @@ namespace Ralsanex.Protocol.A300.Ethernet
         false,
         true,
         TabBarPosition.Top,
-        TabBarStyle.Flat,
+        TabBarStyle.Button,
         null,
         BorderStyle.FixedSingle,
         PrimaryApplicationWorkspaceService.ZoneActivationManager);
 
       m_resultsTrafficStatisticsPageID = new ViewID(typeof(Page), new ViewContext(BuildContextID(m_resultsTrafficPageID, "Statistics")));
-      m_resultsTrafficStatisticsPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultStatistics>(m_resultsTrafficStatisticsPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_resultsTrafficStatisticsPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultStatistics>(m_resultsTrafficStatisticsPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_resultsTrafficStatisticsPageID, 3600);
 
       m_resultsTrafficFlowControlPageID = new ViewID(typeof(TrafficGenResultFlowControl), new ViewContext(BuildContextID(m_resultsTrafficPageID, "FlowControl")));
-      m_resultsTrafficFlowControlPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultFlowControl>(m_resultsTrafficFlowControlPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_resultsTrafficFlowControlPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultFlowControl>(m_resultsTrafficFlowControlPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_resultsTrafficFlowControlPageID, 3700);
 
       m_resultsErrorsAlarmsPageID = new ViewID(typeof(TabWorkspace), new ViewContext(BuildContextID(parentViewID, "ErrorsAlarms")));
@@ -354,29 +355,29 @@ namespace Ralsanex.Protocol.A300.Ethernet
         false,
         true,
         TabBarPosition.Top,
-        TabBarStyle.Flat,
+        TabBarStyle.Button,
         null,
         BorderStyle.FixedSingle,
         PrimaryApplicationWorkspaceService.ZoneActivationManager);
 
       m_resultsErrorsAlarmsEthernetPageID = new ViewID(typeof(EthernetRxPage), new ViewContext(BuildContextID(m_resultsErrorsAlarmsPageID, "Ethernet")));
-      m_resultsErrorsAlarmsEthernetPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<EthernetRxPage>(m_resultsErrorsAlarmsEthernetPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_resultsErrorsAlarmsEthernetPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<EthernetRxPage>(m_resultsErrorsAlarmsEthernetPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_resultsErrorsAlarmsEthernetPageID, 7500);
 
       // The WIS errors page and the WIS trace page are registered as dynamic builders rather than
       // through RegisterResultsPages; whether they appear is decided only by UpdateWisBasedLayout.
       m_resultsErrorsAlarmsWisPageID = new ViewID(typeof(WisPage), new ViewContext(BuildContextID(m_resultsErrorsAlarmsPageID, "Wis")));
-      m_resultsErrorsAlarmsWisPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<WisPage>(m_resultsErrorsAlarmsWisPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_resultsErrorsAlarmsWisPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<WisPage>(m_resultsErrorsAlarmsWisPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterDynamicPageBuilder(m_resultsErrorsAlarmsWisPage, m_wisSettingAdaptiveContentController);
       RegisterHelpPage(m_resultsErrorsAlarmsWisPageID, 7600);
 
       m_resultsWisTraceLabelPageID = new ViewID(typeof(WisTraceLabelPage), new ViewContext(BuildContextID(m_resultsErrorsAlarmsPageID, "WisTraceLabel")));
-      m_resultsWisTracePageBuilder = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<WisTraceLabelPage>(m_resultsWisTraceLabelPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_resultsWisTracePageBuilder = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<WisTraceLabelPage>(m_resultsWisTraceLabelPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterDynamicPageBuilder(m_resultsWisTracePageBuilder, m_wisSettingAdaptiveContentController);
       RegisterHelpPage(m_resultsWisTraceLabelPageID, 7700);
 
       m_resultsLoggerPageID = new ViewID(typeof(EventsPage), new ViewContext(BuildContextID(parentViewID, "Logger")));
-      m_resultsLoggerPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<EventsPage>(m_resultsLoggerPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+      m_resultsLoggerPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<EventsPage>(m_resultsLoggerPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
       RegisterHelpPage(m_resultsLoggerPageID, 7800);
     }
 
@@ -390,27 +391,27 @@ namespace Ralsanex.Protocol.A300.Ethernet
       primaryApplicationWorkspaceService.WorkspaceRegistration.Add(
         workspaceBuilder: m_setupBackgroundStreamTabWorkspaceBuilder,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageStream.ID, "Stream.TitleStream"), string.Empty, true, 3),
-        parentViewID: DefaultScenarioLO.SetupTabWorkspaceViewID);
+        parentWorkspaceID: DefaultScenarioLO.SetupTabWorkspaceViewID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_setupBackgroundStreamGlobalPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageStream.ID, "Stream.StreamProfile"), string.Empty, true, 0),
-        parentViewID: m_setupBackgroundStreamPageID);
+        workspaceID: m_setupBackgroundStreamPageID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_setupTestStreamMetricsPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageStream.ID, "Stream.QosMetrics"), string.Empty, true, 1),
-        parentViewID: m_setupBackgroundStreamPageID);
+        workspaceID: m_setupBackgroundStreamPageID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_setupBackgroundStreamStreamPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.MACIPUDP"), string.Empty, true, 2),
-        parentViewID: m_setupBackgroundStreamPageID);
+        workspaceID: m_setupBackgroundStreamPageID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_setupBackgroundStreamVlanPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Vlan"), string.Empty, true, 3),
-        parentViewID: m_setupBackgroundStreamPageID);
+        workspaceID: m_setupBackgroundStreamPageID);
     }
 
     private void RegisterResultsPages()
@@ -422,32 +423,32 @@ namespace Ralsanex.Protocol.A300.Ethernet
       primaryApplicationWorkspaceService.WorkspaceRegistration.Add(
         workspaceBuilder: m_resultsStreamTabWorkspaceBuilder,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageStream.ID, "Stream.TitleStream"), string.Empty, true, 1),
-        parentViewID: DefaultScenarioLO.ResultsTabWorkspaceID);
+        parentWorkspaceID: DefaultScenarioLO.ResultsTabWorkspaceID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_resultsStreamThroughputPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageMac.ID, "Mac.Stats.Throughput"), string.Empty, true, 0),
-        parentViewID: m_resultsStreamPageID);
+        workspaceID: m_resultsStreamPageID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_resultsStreamFLossOOSeqPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageStream.ID, "Stream.QosMetrics"), string.Empty, true, 1),
-        parentViewID: m_resultsStreamPageID);
+        workspaceID: m_resultsStreamPageID);
 
       primaryApplicationWorkspaceService.WorkspaceRegistration.Add(
         workspaceBuilder: m_resultsTrafficWorkspaceBuilder,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageTrafficAnalyzer.ID, "TrafficAnalyzer.SummaryTraffic"), string.Empty, true, 2),
-        parentViewID: DefaultScenarioLO.ResultsTabWorkspaceID);
+        parentWorkspaceID: DefaultScenarioLO.ResultsTabWorkspaceID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_resultsTrafficStatisticsPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageDesign.ID, "Design.Statistics"), string.Empty, true, 0),
-        parentViewID: m_resultsTrafficPageID);
+        workspaceID: m_resultsTrafficPageID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_resultsTrafficFlowControlPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.AutoNeg.FlowControl"), string.Empty, true, 1),
-        parentViewID: m_resultsTrafficPageID);
+        workspaceID: m_resultsTrafficPageID);
 
       // The title is split over two lines, as "Alarms/" followed by "Errors".
       String ErrorsAlarmsResultsWorkspaceTitle = string.Format("{0}/\n{1}", Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Alarms"), Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Errors"));
@@ -455,19 +456,19 @@ namespace Ralsanex.Protocol.A300.Ethernet
       primaryApplicationWorkspaceService.WorkspaceRegistration.Add(
         workspaceBuilder: m_resultsErrorsAlarmsWorkspaceBuilder,
         viewInfo: new TabViewInfo(ErrorsAlarmsResultsWorkspaceTitle, string.Empty, true, 3),
-        parentViewID: DefaultScenarioLO.ResultsTabWorkspaceID);
+        parentWorkspaceID: DefaultScenarioLO.ResultsTabWorkspaceID);
 
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_resultsErrorsAlarmsEthernetPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageDesign_Ethernet.ID, "Design.Ethernet.Ethernet"), string.Empty, true, 0),
-        parentViewID: m_resultsErrorsAlarmsPageID);
+        workspaceID: m_resultsErrorsAlarmsPageID);
 
       // The logger is a single page placed directly in the results workspace, not inside its own
       // tab workspace.
       primaryApplicationWorkspaceService.ViewRegistration.Add(
         viewBuilder: m_resultsLoggerPage,
         viewInfo: new TabViewInfo(Services.Globalization.GetString(LanguageTestCaseHandler.ID, "TestCaseHandler.Title.Logger"), string.Empty, true, 5),
-        parentViewID: DefaultScenarioLO.ResultsTabWorkspaceID);
+        workspaceID: DefaultScenarioLO.ResultsTabWorkspaceID);
     }
 
     private void UnregisterSetupPages()
@@ -503,26 +504,26 @@ namespace Ralsanex.Protocol.A300.Ethernet
           // The help page is registered when the builder is requested, using the page ID chosen by
           // the default layout.
           RegisterHelpPage(setupPageID, 3000);
-          return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenConfigGlobalPage>(setupPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+          return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenConfigGlobalPage>(setupPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
         };
 
       DefaultScenarioLO.CreateResultSummaryPageBuilder =
         delegate(ViewID resultPageID)
         {
           RegisterHelpPage(resultPageID, 3300);
-          return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultSummaryPage>(resultPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+          return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultSummaryPage>(resultPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
         };
 
       DefaultScenarioLO.CreatePortPageBuilder =
           delegate(ViewID portPageID)
           {
-            return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<PortPage>(portPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+            return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<PortPage>(portPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
           };
 
       DefaultScenarioLO.CreateNetworkPageBuilder =
         delegate(ViewID networkPageID)
         {
-          return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<NetworkPage>(networkPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+          return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<NetworkPage>(networkPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
         };
 
       DefaultScenarioLO.GetSFPPageTitle =
@@ -545,7 +546,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
       DefaultScenarioLO.CreateSFPPageBuilder =
         delegate(ViewID sfpPageID)
         {
-          return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<SfpPage>(sfpPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+          return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<SfpPage>(sfpPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
         };
     }
 

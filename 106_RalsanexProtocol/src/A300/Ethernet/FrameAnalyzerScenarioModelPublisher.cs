@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// <summary>
         /// No tool is selected for this scenario.
         /// </summary>
-        public EToolSelection ToolSelection { get { return EToolSelection.eNONE; } }
+        public EToolSelection ToolSelection { get { return EToolSelection.TestToolSelectionNone; } }
         public IReportGenerator ReportGenerator { get; private set; }
         public Kernos.Framework.Core.Action ReportPopUpLauncherAction { get; private set; }
         public ITrafficStreamInjection TrafficStreamModel { get; private set; }
@@ -370,22 +370,22 @@ namespace Ralsanex.Protocol.A300.Ethernet
             }
             if(this.TestStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(this.TestStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(this.TestStatisticModel));
                 this.TestStatisticModel = null;
             }
             if(this.AlarmSummaryModel != null)
             {
-                BaseObject.ReleaseInstance(this.AlarmSummaryModel);
+                BaseObject.ReleaseInstance((BaseObject)(this.AlarmSummaryModel));
                 this.AlarmSummaryModel = null;
             }
             if(this.ExpertModeStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(this.ExpertModeStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(this.ExpertModeStatisticModel));
                 this.ExpertModeStatisticModel = null;
             }
             if(this.TrafficStreamModel != null)
             {
-                BaseObject.ReleaseInstance(this.TrafficStreamModel);
+                BaseObject.ReleaseInstance((BaseObject)(this.TrafficStreamModel));
                 this.TrafficStreamModel = null;
             }
             // Release is skipped when the page never reached the connected state.
@@ -428,10 +428,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // an unpublish.
             switch(arg.CurrentInterfaceType)
             {
-                case EInterfaceType.eSFP_SC_SINGLEMODE:
-                case EInterfaceType.eSFP_LC_SINGLEMODE:
-                case EInterfaceType.eXFP_SC_SINGLEMODE:
-                case EInterfaceType.eXFP_LC_SINGLEMODE:
+                case EInterfaceType.TestInterfaceTypeOptical_100_M:
+                case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                     {
                         // Both optical models are bound to port 1, matching the single-port
                         // scenario.
@@ -450,13 +450,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // publish that created nothing.
             if(this.OpticalConnectorStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(this.OpticalConnectorStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(this.OpticalConnectorStatisticRxModel));
                 this.OpticalConnectorStatisticRxModel = null;
             }
 
             if(this.OpticalConnectorInjectionModel != null)
             {
-                BaseObject.ReleaseInstance(this.OpticalConnectorInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)(this.OpticalConnectorInjectionModel));
                 this.OpticalConnectorInjectionModel = null;
             }
         }

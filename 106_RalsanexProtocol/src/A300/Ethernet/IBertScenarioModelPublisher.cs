@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the BERT scenario (BertScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface IBertScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface IBertScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         IBertStartStopModelProvider, ILaserToolBarItemModelProvider, IResetToolBarItemModelProvider, IGlobalInjectionToolBarItemModelProvider
     {
     }

@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the cable test scenario (CableTestScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface ICableTestScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface ICableTestScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         ICableTestStartStopModelProvider
     {
     }

@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the EtherSAM scenario (EtherSamScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface IEtherSamScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface IEtherSamScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         IEtherSamStartStopModelProvider, ILaserToolBarItemModelProvider
     {
         ProfilePageModel ProfilePageModelLR { get; }

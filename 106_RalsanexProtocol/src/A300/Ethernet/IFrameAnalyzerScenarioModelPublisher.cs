@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the frame analyzer scenario (FrameAnalyzerScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface IFrameAnalyzerScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface IFrameAnalyzerScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         IFrameAnalyzerStartStopModelProvider, ILaserToolBarItemModelProvider, IResetToolBarItemModelProvider
     {
     }

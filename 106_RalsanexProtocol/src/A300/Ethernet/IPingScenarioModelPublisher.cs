@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the ping scenario (PingScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface IPingScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface IPingScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         IPingStartStopModelProvider, ILaserToolBarItemModelProvider
     {
     }

@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the RFC 2544 scenario (Rfc2544ScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface IRfc2544ScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface IRfc2544ScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         IRFC2544StartStopModelProvider, ILaserToolBarItemModelProvider
     {
     }

@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the smart loopback scenario (SmartLoopbackScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface ISmartLoopbackScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface ISmartLoopbackScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         ILaserToolBarItemModelProvider
     {
     }

@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the through mode scenario (ThroughModeScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface IThroughModeScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface IThroughModeScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         IThroughModeStartStopModelProvider, IThroughModeLaserToolBarItemModelProvider, IResetToolBarItemModelProvider,
         IThroughModeDatacomElectricalDualPortStatusIndicatorModelProvider, IThroughModeDatacomOpticalDualPortStatusIndicatorModelProvider
     {

@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Models of the trace route scenario (TraceRouteScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
-    internal interface ITraceRouteScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+    internal interface ITraceRouteScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         ITraceRouteStartStopModelProvider, ILaserToolBarItemModelProvider
     {
     }

@@ -117,16 +117,16 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 {
                     // An electrical interface shows only the electrical port indicator. It gets no
                     // laser control.
-                    case Instrument.Interop.EInterfaceType.eEI_Electrical:
+                    case Instrument.Interop.EInterfaceType.TestInterfaceTypeElectrical:
                         dynamicSharedUIItemList.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
                         break;
 
                     // Every optical rate shows the optical port indicator together with the laser
                     // toolbar item.
-                    case Instrument.Interop.EInterfaceType.eEI_1000BaseX:
-                    case Instrument.Interop.EInterfaceType.eEI_10G:
-                    case Instrument.Interop.EInterfaceType.eEI_40G:
-                    case Instrument.Interop.EInterfaceType.eEI_100G:
+                    case Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_100_M:
+                    case Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                    case Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
 
                         dynamicSharedUIItemList.Add(SharedUIItems.Port1DatacomOpticalPortStatusIndicator);
                         dynamicSharedUIItemList.Add(SharedUIItems.LaserToolBarItem);
@@ -159,20 +159,20 @@ namespace Ralsanex.Protocol.A300.Ethernet
             DefaultScenarioLO.CreateSetupGlobalPageBuilder = (setupPageID) =>
             {
                 RegisterHelpPage(setupPageID, 6000);
-                return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<PingGlobalPage>(setupPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+                return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<PingGlobalPage>(setupPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
             };
             DefaultScenarioLO.CreateResultSummaryPageBuilder = (resultPageID) =>
             {
                 RegisterHelpPage(resultPageID, 6100);
-                return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<PingSummaryPage>(resultPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+                return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<PingSummaryPage>(resultPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
             };
             DefaultScenarioLO.CreatePortPageBuilder = (portPageID) =>
             {
-                return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<PortPage>(portPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+                return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<PortPage>(portPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
             };
             DefaultScenarioLO.CreateNetworkPageBuilder = (networkPageID) =>
             {
-                return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<NetworkPage>(networkPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+                return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<NetworkPage>(networkPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
             };
             // The title depends on the module's transceiver capabilities. It throws if the module
             // reports no ITransceiverCapabilities.
@@ -192,7 +192,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             DefaultScenarioLO.CreateSFPPageBuilder = (sfpPageID) =>
             {
                 {
-                    return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<SfpPage>(sfpPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager);
+                    return ProtocolViewBuilderFactory.CreateProtocolPageBuilder<SfpPage>(sfpPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
                 }
             };
         }

@@ -80,10 +80,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
             }
             switch (adaptiveContent.CurrentInterfaceType)
             {
-                case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.eEI_1000BaseX:
-                case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.eEI_10G:
-                case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.eEI_40G:
-                case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.eEI_100G:
+                case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_100_M:
+                case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                     OpticalConnectorStatisticRxModel = OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
                     OpticalConnectorInjectionModel = OpticalConnectorInjection.GetInstance(FilterPortNumber.PortNumber1, Instrument);
                     break;
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         public bool IsAlarmSupported { get { return false; } }
         public bool IsVerdictSupported { get { return false; } }
-        public EToolSelection ToolSelection { get { return EToolSelection.etsPing; } } 
+        public EToolSelection ToolSelection { get { return EToolSelection.TestToolSelectionPing; } } 
         public PingPageModel PingModel { get; private set; }
         #endregion
 

@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         private void updateBacktoBackRateUnit(IRFC2544BackToBackTestThresholdInjection rfc2544BackToBackTestThresholdInjection)
         {
             BackToBackRateUnitType backtobackrateUnittype = m_backtobackUnitType;
-            if (rfc2544BackToBackTestThresholdInjection.Layer == ERFC2544Layer.L2)
+            if (rfc2544BackToBackTestThresholdInjection.Layer == ERFC2544Layer.RFC2544Layer2)
             {
                 switch (m_backtobackUnitType)
                 {
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         private void updateThroughputRateUnit(IRFC2544ThroughputTestThresholdInjection rfc2544ThroughputTestThresholdInjection)
         {
             ThroughputRateUnitType throughputrateUnittype = m_throughputUnitType;
-            if (rfc2544ThroughputTestThresholdInjection.Layer == ERFC2544Layer.L2)
+            if (rfc2544ThroughputTestThresholdInjection.Layer == ERFC2544Layer.RFC2544Layer2)
             {
                 switch (m_throughputUnitType)
                 {
@@ -889,7 +889,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 switch (CurrentInterfaceType)
                 {
                     case EInterfaceType.T_EINTERFACETYPE_MAC_CLIENT:
-                        if (CurrentSpeed == ESpeed.T_ESPEED_10G)
+                        if (CurrentSpeed == ESpeed.Speed10Gbps)
                         {
                             isEthernet = true;
                         }
@@ -908,7 +908,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                             bIschangeThroughput = true;
                         }
                         break;
-                    case EInterfaceType.T_EINTERFACETYPE_RJ45_P1:
+                    case EInterfaceType.TestInterfaceTypeElectrical:
                         isEthernet = true;
                         break;
                 }

@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // hidden when all four are off.
             var newVisibility = false;
             // Check if at least one of the sub tests is available and change the visibility in that case.
-            if (rfc2544Configuration.GetTestStatus(ERFC2544TestType.Throughput) ||
+            if (rfc2544Configuration.GetTestStatus(ERFC2544TestType.RFC2544TestTypeThroughput) ||
                 rfc2544Configuration.GetTestStatus(ERFC2544TestType.LatencyJitter) ||
                 rfc2544Configuration.GetTestStatus(ERFC2544TestType.FrameLossCoupled) ||
                 rfc2544Configuration.GetTestStatus(ERFC2544TestType.FrameLossDecoupled))

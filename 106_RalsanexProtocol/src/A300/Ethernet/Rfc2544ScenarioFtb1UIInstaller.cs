@@ -101,7 +101,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
               .Register(
                   ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher
                                                       <Rfc2544ScenarioModelPublisher>(
-                                                          ApplicationCoreUnitPresentationFamily.ApplicationModule)
+                                                          ApplicationCoreUnitPresentationFamily.Ftb1UI)
                   );
         }
 

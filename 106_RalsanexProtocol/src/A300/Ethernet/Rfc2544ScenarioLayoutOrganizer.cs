@@ -210,15 +210,15 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 {
                     // This interface type gets only the electrical status indicator and no laser
                     // button.
-                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.C1200G4_10ge:
+                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeElectrical:
                         sharedUIItemIDs.Add(Ralsanex.Protocol.Application.Core.SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
                         break;
                     // These interface types are optical, so they get the optical status indicator
                     // and the laser toolbar button.
-                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.C1200OTUXe:
-                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.C1200StlSXeExp:
-                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.C1200XeE116:
-                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.C1200_10ge:
+                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_100_M:
+                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case Ralsanex.Protocol.Instrument.Interop.EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                         sharedUIItemIDs.Add(Ralsanex.Protocol.Application.Core.SharedUIItems.Port1DatacomOpticalPortStatusIndicator);
                         sharedUIItemIDs.Add(Ralsanex.Protocol.Application.Core.SharedUIItems.LaserToolBarItem);
                         break;
@@ -304,8 +304,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             }
             // The same controller updates both the setup and results workspaces, so subtests and
             // graph tabs appear or hide together.
-            UpdateDynamicContentWorkspace(DefaultScenarioLO.SetupTabWorkspaceViewID, viewInfoList: setuptViewInfoList, adaptiveContentController: m_rfcSubTestSettingAdaptiveContentController);
-            UpdateDynamicContentWorkspace(DefaultScenarioLO.ResultsTabWorkspaceID, viewInfoList: resultViewInfoList, adaptiveContentController: m_rfcSubTestSettingAdaptiveContentController);
+            UpdateDynamicContentWorkspace(DefaultScenarioLO.SetupTabWorkspaceViewID, includedViews: setuptViewInfoList, associatedAdaptiveContent: m_rfcSubTestSettingAdaptiveContentController);
+            UpdateDynamicContentWorkspace(DefaultScenarioLO.ResultsTabWorkspaceID, includedViews: resultViewInfoList, associatedAdaptiveContent: m_rfcSubTestSettingAdaptiveContentController);
         }
 
         private void InvalidateSubTestBasedLayout()
@@ -327,10 +327,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
                     resultViewInfolist.Add(m_resultsWisTracePageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.WisResult"), string.Empty, true, 5));
                 }
             }
-            UpdateDynamicContentWorkspace(DefaultScenarioLO.ResultsTabWorkspaceID, viewInfoList: resultViewInfolist, adaptiveContentController: m_wisSettingAdaptiveContentController);
+            UpdateDynamicContentWorkspace(DefaultScenarioLO.ResultsTabWorkspaceID, includedViews: resultViewInfolist, associatedAdaptiveContent: m_wisSettingAdaptiveContentController);
             // This targets the errors/alarms workspace, which is created in InitializeResultPages,
             // so result pages must be initialized before this runs.
-            UpdateDynamicContentWorkspace(m_resultsErrorsAlarmsPageID, viewInfoList: wisViewInfolist, adaptiveContentController: m_wisSettingAdaptiveContentController);
+            UpdateDynamicContentWorkspace(m_resultsErrorsAlarmsPageID, includedViews: wisViewInfolist, associatedAdaptiveContent: m_wisSettingAdaptiveContentController);
         }
 
         private void InvalidateWisBasedLayout()
@@ -428,7 +428,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             m_resultsErrorsAlarmsPageID = new Ralsanex.Kernos.UI.Framework.ViewID(typeof(TabWorkspace), new Ralsanex.Kernos.UI.Framework.ViewContext(BuildContextID(parentViewID, "ErrorsAlarms")));
             // The errors/alarms tab workspace has its tab bar at the bottom; the Ethernet and WIS
             // pages are its children.
-            m_resultsErrorsAlarmsWorkspaceBuilder = new TabWorkspaceBuilder(m_resultsErrorsAlarmsPageID, false, true, TabBarPosition.Bottom, Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Outlook, null, System.Windows.Forms.BorderStyle.FixedSingle, PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
+            m_resultsErrorsAlarmsWorkspaceBuilder = new TabWorkspaceBuilder(m_resultsErrorsAlarmsPageID, false, true, TabBarPosition.Bottom, Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Normal, null, System.Windows.Forms.BorderStyle.FixedSingle, PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
 
             m_resultsErrorsAlarmsEthernetPageID = new Ralsanex.Kernos.UI.Framework.ViewID(typeof(EthernetRxPage), new Ralsanex.Kernos.UI.Framework.ViewContext(BuildContextID(m_resultsErrorsAlarmsPageID, "Ethernet")));
             m_resultsErrorsAlarmsEthernetPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<EthernetRxPage>(m_resultsErrorsAlarmsEthernetPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);

@@ -242,37 +242,37 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // does not release it again.
             if (TestStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(TestStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(TestStatisticModel));
                 TestStatisticModel = null;
             }
 
             if (AlarmSummaryModel != null)
             {
-                BaseObject.ReleaseInstance(AlarmSummaryModel);
+                BaseObject.ReleaseInstance((BaseObject)(AlarmSummaryModel));
                 AlarmSummaryModel = null;
             }
 
             if (ExpertModeStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(ExpertModeStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(ExpertModeStatisticModel));
                 ExpertModeStatisticModel = null;
             }
 
             if (RFC2544ConfigurationModel != null)
             {
-                BaseObject.ReleaseInstance(RFC2544ConfigurationModel);
+                BaseObject.ReleaseInstance((BaseObject)(RFC2544ConfigurationModel));
                 RFC2544ConfigurationModel = null;
             }
 
             if (RFC2544BackToBackTestThresholdInjectionModel != null)
             {
-                BaseObject.ReleaseInstance(RFC2544BackToBackTestThresholdInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)(RFC2544BackToBackTestThresholdInjectionModel));
                 RFC2544BackToBackTestThresholdInjectionModel = null;
             }
 
             if (RFC2544ThroughputTestThresholdInjectionModel != null)
             {
-                BaseObject.ReleaseInstance(RFC2544ThroughputTestThresholdInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)(RFC2544ThroughputTestThresholdInjectionModel));
                 RFC2544ThroughputTestThresholdInjectionModel = null;
             }
 
@@ -321,10 +321,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 // Only these four interface types publish the optical connector models; any other
                 // type returns and leaves both models unset (null unless published earlier).
-                case EInterfaceType.Rs:
-                case EInterfaceType.Sr:
-                case EInterfaceType.Sw:
-                case EInterfaceType.Lr:
+                case EInterfaceType.TestInterfaceTypeOptical_100_M:
+                case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                     // Both models are bound to port 1. UnpublishIntefaceTypeBasedModels releases
                     // them and sets them back to null.
                     OpticalConnectorInjectionModel = OpticalConnectorInjection.GetInstance(FilterPortNumber.PortNumber1, Instrument);
@@ -344,12 +344,12 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // non-optical interface type, where nothing was published, does nothing.
             if (OpticalConnectorInjectionModel != null)
             {
-                BaseObject.ReleaseInstance(OpticalConnectorInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorInjectionModel));
                 OpticalConnectorInjectionModel = null;
             }
             if (OpticalConnectorStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(OpticalConnectorStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorStatisticRxModel));
                 OpticalConnectorStatisticRxModel = null;
             }
         }
@@ -418,7 +418,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                         // Disable and Rsd are left as they are. Any other capability is forced to
                         // Disable only when its "RscRemoteCapability" member is read-only; a
                         // writable member keeps its value.
-                        if (RscViewConfigurationModel.GetMemberState("RscRemoteCapability") == EObjectState.eReadOnly)
+                        if (RscViewConfigurationModel.GetMemberState("RscRemoteCapability") == EObjectState.ObjectStateReadOnly)
                         {
                             RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.Disable;
                         }
@@ -509,7 +509,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         public EToolSelection ToolSelection
         {
             // Always the default tool selection for this scenario.
-            get { return EToolSelection.eDefaultToolSelection; }
+            get { return EToolSelection.TestToolSelectionNone; }
         }
 
         public IReportGenerator ReportGenerator { get; private set; }

@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                                         GetBandwidthUnitItem(BandwidthRateUnit.Mbps)
                                     };
 
-            CurrentSpeed = ESpeed.Speed1Gb;
+            CurrentSpeed = ESpeed.Speed1Gbps;
             CurrentInterfaceType = EInterfaceType.Ethernet;
 
             IsConnected = false;
@@ -398,7 +398,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// <param name="simplifiedTestConfig"></param>
         private void UpdateInterfaceType(ISimplifiedTestConfiguration simplifiedTestConfig)
         {
-            var newInterfaceType = simplifiedTestConfig.GetInterfaceType(EPortId.Primary);
+            var newInterfaceType = simplifiedTestConfig.GetInterfaceType(EPortId.PortId1);
             if (CurrentInterfaceType != newInterfaceType)
             {
                 lock (m_lock)
@@ -466,7 +466,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                     case EInterfaceType.Ethernet:
                         // On Ethernet only 10 Gb offers Gbps; slower speeds keep just Percent and
                         // Mbps.
-                        if (CurrentSpeed == ESpeed.Speed10Gb)
+                        if (CurrentSpeed == ESpeed.Speed10Gbps)
                         {                            
                             m_isGbpsNeeded = true;
 

@@ -200,15 +200,15 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 switch (adaptiveContent.CurrentInterfaceType)
                 {
                     // Copper gets only the electrical indicator and no laser button.
-                    case EInterfaceType.EInterfaceType_CopperEthernet:
+                    case EInterfaceType.TestInterfaceTypeElectrical:
                         dynamicContentList.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
                         break;
                     // Every optical or tunable type gets the optical indicator plus the laser
                     // button.
-                    case EInterfaceType.EInterfaceType_OpticalStandard:
-                    case EInterfaceType.EInterfaceType_OpticalCxT:
-                    case EInterfaceType.EInterfaceType_OpticalPcs:
-                    case EInterfaceType.EInterfaceType_Tunable:
+                    case EInterfaceType.TestInterfaceTypeOptical_100_M:
+                    case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                         dynamicContentList.Add(SharedUIItems.Port1DatacomOpticalPortStatusIndicator);
                         dynamicContentList.Add(SharedUIItems.LaserToolBarItem);
                         break;
@@ -266,7 +266,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             }
 
             // This bit of code forces the duplex back to Full duplex if the parameter gets set to Half Duplex.
-            if (adaptiveContent.CurrentDuplexType == EDuplex.EDuplex_Half)
+            if (adaptiveContent.CurrentDuplexType == EDuplex.DuplexHalf)
             {
                 string title = this.Services.Globalization.GetString(LanguagePort.ID, "Port.Presentation.Title.Duplex");
                 string displayMessage = this.Services.Globalization.GetString(LanguageDesign.ID, "Design.HalfDuplex.Message.Title");
@@ -286,7 +286,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 var entryModel = (IDatacomPortSettingsModelProvider)this.ModelPublisher;
                 // Writing Full raises a new duplex notification. That notification is not Half, so
                 // it ends here without showing the message again.
-                entryModel.EthernetPortConfigurationModel.Duplex = EDuplex.EDuplex_Full;
+                entryModel.EthernetPortConfigurationModel.Duplex = EDuplex.DuplexFull;
             }
         }
 

@@ -217,19 +217,19 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 // Each instance is released and its property nulled, so a repeated deactivate or a
                 // skipped activate does not release twice.
-                BaseObject.ReleaseInstance(TestStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(TestStatisticModel));
                 TestStatisticModel = null;
             }
 
             if (AlarmSummaryModel != null)
             {
-                BaseObject.ReleaseInstance(AlarmSummaryModel);
+                BaseObject.ReleaseInstance((BaseObject)(AlarmSummaryModel));
                 AlarmSummaryModel = null;
             }
 
             if (ExpertModeStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(ExpertModeStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(ExpertModeStatisticModel));
                 ExpertModeStatisticModel = null;
             }
         }
@@ -264,10 +264,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // connector. Any other type, electrical included, leaves both properties null.
             switch (adaptiveContent.CurrentInterfaceType)
             {
-                case EInterfaceType.Microwave:
-                case EInterfaceType.Optical:
-                case EInterfaceType.OpticalBackplane:
-                case EInterfaceType.OpticalBackplaneER:
+                case EInterfaceType.TestInterfaceTypeOptical_100_M:
+                case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                     // Both models are filtered on port number 1, which matches the single port of
                     // this scenario.
                     OpticalConnectorInjectionModel = OpticalConnectorInjection.GetInstance(FilterPortNumber.PortNumber1, Instrument);
@@ -284,13 +284,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             if (OpticalConnectorInjectionModel != null)
             {
-                BaseObject.ReleaseInstance(OpticalConnectorInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorInjectionModel));
                 OpticalConnectorInjectionModel = null;
             }
 
             if (OpticalConnectorStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(OpticalConnectorStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorStatisticRxModel));
                 OpticalConnectorStatisticRxModel = null;
             }
         }
@@ -326,7 +326,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         public EToolSelection ToolSelection
         {
-            get { return EToolSelection.Run; }
+            get { return EToolSelection.TestToolSelectionNone; }
         }
 
         /// <summary>

@@ -60,12 +60,12 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         protected override void OnSharedUIItemConnectView()
         {
-            if (m_layoutParam.PortID == EPortId.Port1)
+            if (m_layoutParam.PortID == EPortId.PortId1)
             {
                 m_view.PortNameIndicatorText =
                           Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Port.Port1");
             }
-            else if (m_layoutParam.PortID == EPortId.Port2)
+            else if (m_layoutParam.PortID == EPortId.PortId2)
             {
                 m_view.PortNameIndicatorText =
                           Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Port.Port2");
@@ -82,12 +82,12 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         protected override void OnPortRegisterBaseObjectForNotification()
         {
-            if (m_layoutParam.PortID == EPortId.Port1)
+            if (m_layoutParam.PortID == EPortId.PortId1)
             {
                 RegisterBaseObjectForNotification(
                     m_modelProvider.Port1PcsStatisticRxModel, UpdateViewFromPcsStatistics);
             }
-            else if (m_layoutParam.PortID == EPortId.Port2)
+            else if (m_layoutParam.PortID == EPortId.PortId2)
             {
                 RegisterBaseObjectForNotification(
                     m_modelProvider.Port2PcsStatisticRxModel, UpdateViewFromPcsStatistics);

@@ -57,12 +57,12 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
         protected override void OnSharedUIItemConnectView()
         {
-            if (m_layoutParam.PortID == EPortId.Port1)
+            if (m_layoutParam.PortID == EPortId.PortId1)
             {
                 m_view.PortNameIndicatorText =
                           Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Port.Port1");
             }
-            else if (m_layoutParam.PortID == EPortId.Port2)
+            else if (m_layoutParam.PortID == EPortId.PortId2)
             {
                 m_view.PortNameIndicatorText =
                           Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Port.Port2");
@@ -79,12 +79,12 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         protected override void OnPortRegisterBaseObjectForNotification()
         {
-            if (m_layoutParam.PortID == EPortId.Port1)
+            if (m_layoutParam.PortID == EPortId.PortId1)
             {
                 RegisterBaseObjectForNotification(m_modelProvider.Port1PcsStatisticRxModel, UpdateViewFromPcsStatistics);
                 RegisterBaseObjectForNotification(m_modelProvider.Port1OpticalConnectorStatisticRxModel, UpdateViewFromOpticalConnectorStatisticRx);
             }
-            else if (m_layoutParam.PortID == EPortId.Port2)
+            else if (m_layoutParam.PortID == EPortId.PortId2)
             {
                 RegisterBaseObjectForNotification(m_modelProvider.Port2PcsStatisticRxModel, UpdateViewFromPcsStatistics);
                 RegisterBaseObjectForNotification(m_modelProvider.Port2OpticalConnectorStatisticRxModel, UpdateViewFromOpticalConnectorStatisticRx);
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             Guard.ThrowIfParamNull(opticalConnectorStatisticRx, "opticalConnectorStatisticRx");
 
             // When PowerLevel is marked not available, dashes replace the number, e.g. "-- dBm".
-            string displayString = (opticalConnectorStatisticRx.GetMemberState("PowerLevel") == EObjectState.OST_NA) ?
+            string displayString = (opticalConnectorStatisticRx.GetMemberState("PowerLevel") == EObjectState.ObjectStateUnapplicable) ?
                 string.Format("-- {0}", Globalization.GetString(LanguageDesign.ID, "Design.Unit.dBm")) :
                 string.Format("{0} {1}", opticalConnectorStatisticRx.PowerLevel, Globalization.GetString(LanguageDesign.ID, "Design.Unit.dBm"));
             m_view.PowerIndicatorText = displayString;

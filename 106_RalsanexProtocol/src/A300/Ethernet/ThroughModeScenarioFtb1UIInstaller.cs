@@ -36,8 +36,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			wc.Container().Register(Component.For<IRemoteDiscoveryLayoutParam>().ImplementedBy<RemoteDiscoveryLayoutParam>());
 			// The same type is registered twice and differs only in its EPortId dependency, so
 			// each instance is bound to one port.
-			wc.Container().Register(Component.For<IThroughModeDatacomDualPortLayoutParam>().ImplementedBy<ThroughModeDatacomDualPortLayoutParam>().Named(PORT1_LAYOUT_PARAM).DependsOn(Property.ForKey<EPortId>().Eq(EPortId.Port1)));
-			wc.Container().Register(Component.For<IThroughModeDatacomDualPortLayoutParam>().ImplementedBy<ThroughModeDatacomDualPortLayoutParam>().Named(PORT2_LAYOUT_PARAM).DependsOn(Property.ForKey<EPortId>().Eq(EPortId.Port2)));
+			wc.Container().Register(Component.For<IThroughModeDatacomDualPortLayoutParam>().ImplementedBy<ThroughModeDatacomDualPortLayoutParam>().Named(PORT1_LAYOUT_PARAM).DependsOn(Property.ForKey<EPortId>().Eq(EPortId.PortId1)));
+			wc.Container().Register(Component.For<IThroughModeDatacomDualPortLayoutParam>().ImplementedBy<ThroughModeDatacomDualPortLayoutParam>().Named(PORT2_LAYOUT_PARAM).DependsOn(Property.ForKey<EPortId>().Eq(EPortId.PortId2)));
 
 			// The rate unit settings are keyed under ThroughMode names, so this scenario's rate
 			// unit choice is stored apart from other scenarios.
@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
 		protected override void InstallModelPublisher(IWorkContext wc)
 		{
-			wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ThroughModeScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.FTB1));
+			wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ThroughModeScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
 		}
 	}
 }

@@ -15,6 +15,7 @@ using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using System.Windows.Forms;
 using Ralsanex.Product86x.Instrument.ProductManager;
+using Ralsanex.Protocol.Application.UI;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -203,7 +204,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                 switch (currentInterfaceType)
                 {
-                    case EInterfaceType.Electrical:
+                    case EInterfaceType.TestInterfaceTypeElectrical:
                         sharedUIItemIDs.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
                         sharedUIItemIDs.Add(SharedUIItems.Port2DatacomElectricalPortStatusIndicator);
                         break;
@@ -345,7 +346,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // A vertical tab bar on the left, with a single fixed border, holds the traffic
             // sub-pages.
             this.m_resultsTrafficWorkspaceBuilder = new TabWorkspaceBuilder(m_resultsTrafficPageID, false, true, TabBarPosition.Left, 
-                Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Vertical, null, BorderStyle.FixedSingle, PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
+                Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Normal, null, BorderStyle.FixedSingle, PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
 
             //Results - Traffic - Statistics
             this.m_resultsTrafficStatisticsPageID = new ViewID(typeof(Page), new ViewContext(BuildContextID(m_resultsTrafficPageID, "Statistics")));
@@ -363,7 +364,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             this.m_resultsErrorsAlarmsPageID = new ViewID(typeof(TabWorkspace), new ViewContext(BuildContextID(parentViewID, "ErrorsAlarms")));
             // Same layout as the traffic workspace, used for the alarms and errors sub-pages.
             this.m_resultsErrorsAlarmsWorkspaceBuilder = new TabWorkspaceBuilder(m_resultsErrorsAlarmsPageID, false, true, TabBarPosition.Left, 
-                Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Vertical, null, BorderStyle.FixedSingle, PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
+                Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Normal, null, BorderStyle.FixedSingle, PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
 
             //Results - Alarms / Errors - Ethernet
             this.m_resultsErrorsAlarmsEthernetPageID = new ViewID(typeof(ThroughModeAlarmsErrorsPage), new ViewContext(BuildContextID(this.m_resultsErrorsAlarmsPageID, "Ethernet")));

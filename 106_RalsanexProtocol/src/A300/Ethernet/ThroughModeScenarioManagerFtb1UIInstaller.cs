@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         protected override void InstallModelPublisher(Kernos.Framework.Core.IWorkContext workContext)
 		{
-            workContext.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.FTB1));
+            workContext.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
 		}
 	}
 }

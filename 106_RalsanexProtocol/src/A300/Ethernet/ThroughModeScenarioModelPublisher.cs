@@ -156,27 +156,27 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // activate obtains fresh instances and a second deactivate does nothing.
             if (TestStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(TestStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(TestStatisticModel));
                 TestStatisticModel = null;
             }
             if (AlarmSummaryModel != null)
             {
-                BaseObject.ReleaseInstance(AlarmSummaryModel);
+                BaseObject.ReleaseInstance((BaseObject)(AlarmSummaryModel));
                 AlarmSummaryModel = null;
             }
             if (ExpertModeStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(ExpertModeStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(ExpertModeStatisticModel));
                 ExpertModeStatisticModel = null;
             }
             if (NetworkConfigurationModel != null)
             {
-                BaseObject.ReleaseInstance(NetworkConfigurationModel);
+                BaseObject.ReleaseInstance((BaseObject)(NetworkConfigurationModel));
                 NetworkConfigurationModel = null;
             }
             if (TestConditionStatisticModel != null)
             {
-                BaseObject.ReleaseInstance(TestConditionStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)(TestConditionStatisticModel));
                 TestConditionStatisticModel = null;
             }
             if (ReportPopUpLauncherAction != null)
@@ -214,7 +214,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             switch (adaptiveContent.CurrentInterfaceType)
             {
-                case EInterfaceType.ELECTRICAL:
+                case EInterfaceType.TestInterfaceTypeElectrical:
                 case EInterfaceType.OPTICAL:
                     {
                         // The port is read from the simplified test configuration rather than from
@@ -225,13 +225,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
                             // The port 1 and port 2 properties are relative to the selected port:
                             // with port 1 selected they map straight through, and with port 2
                             // selected they swap, so Port1 always refers to the selected port.
-                            case EPortId.EPORT_ID_1:
+                            case EPortId.PortId1:
                                 {
                                     Port1OpticalConnectorStatisticRxModel = OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
                                     Port2OpticalConnectorStatisticRxModel = OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
                                     break;
                                 }
-                            case EPortId.EPORT_ID_2:
+                            case EPortId.PortId2:
                                 {
                                     Port1OpticalConnectorStatisticRxModel = OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
                                     Port2OpticalConnectorStatisticRxModel = OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
@@ -259,19 +259,19 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             if (Port1OpticalConnectorStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(Port1OpticalConnectorStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(Port1OpticalConnectorStatisticRxModel));
                 Port1OpticalConnectorStatisticRxModel = null;
             }
 
             if (Port2OpticalConnectorStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(Port2OpticalConnectorStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(Port2OpticalConnectorStatisticRxModel));
                 Port2OpticalConnectorStatisticRxModel = null;
             }
 
             if (PortOpticalConnectorInjectionModel != null)
             {
-                BaseObject.ReleaseInstance(PortOpticalConnectorInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)(PortOpticalConnectorInjectionModel));
                 PortOpticalConnectorInjectionModel = null;
             }
         }
@@ -290,13 +290,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // Any other port id publishes nothing, so both PCS properties stay null.
             switch (adaptiveContent.CurrentPortID)
             {
-                case EPortId.EPORT_ID_1:
+                case EPortId.PortId1:
                     {
                         Port1PcsStatisticRxModel = PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
                         Port2PcsStatisticRxModel = PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
                         break;
                     }
-                case EPortId.EPORT_ID_2:
+                case EPortId.PortId2:
                     {
                         Port1PcsStatisticRxModel = PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
                         Port2PcsStatisticRxModel = PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
@@ -313,13 +313,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             if (Port1PcsStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(Port1PcsStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(Port1PcsStatisticRxModel));
                 Port1PcsStatisticRxModel = null;
             }
 
             if (Port2PcsStatisticRxModel != null)
             {
-                BaseObject.ReleaseInstance(Port2PcsStatisticRxModel);
+                BaseObject.ReleaseInstance((BaseObject)(Port2PcsStatisticRxModel));
                 Port2PcsStatisticRxModel = null;
             }
         }
@@ -352,7 +352,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
         public EToolSelection ToolSelection
         {
-            get { return EToolSelection.EToolSelection_MAIN; }
+            get { return EToolSelection.TestToolSelectionNone; }
         }
 
         public IReportGenerator ReportGenerator { get; private set; }

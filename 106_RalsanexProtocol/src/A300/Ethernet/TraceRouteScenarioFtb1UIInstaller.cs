@@ -5,6 +5,7 @@ using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Ping.Presentation;
+using Ralsanex.Kernos.Framework.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -19,7 +20,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 );
 
             wc.Container().Register(
-                   Component.For<object>().RegisterAdaptiveContent<DatacomInterfaceTypeSettingAdaptiveContent>()
+                   ApplicationWindsorRegistrationHelper.RegisterAdaptiveContent<DatacomInterfaceTypeSettingAdaptiveContent>()
                 );
 
 
@@ -61,14 +62,14 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallLayoutOrganizer(Kernos.Framework.Core.IWorkContext wc)
         {
             wc.Container().Register(
-                    Component.For<object>().RegisterLayoutOrganizer<TraceRouteScenarioLayoutOrganizer>()
+                    ApplicationWindsorRegistrationHelper.RegisterLayoutOrganizer<TraceRouteScenarioLayoutOrganizer>()
                 );
         }
 
         protected override void InstallModelPublisher(Kernos.Framework.Core.IWorkContext wc)
         {
             wc.Container().Register(
-                    Component.For<object>().RegisterPresentationModelPublisher<TraceRouteScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.FTB1)
+                    ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<TraceRouteScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI)
                 );
         }
     }

@@ -1,6 +1,7 @@
 using Castle.MicroKernel.Registration;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Ethernet.Framework;
+using Ralsanex.Kernos.Framework.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -19,7 +20,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallModelContainer(Kernos.Framework.Core.IWorkContext workContext)
         {
             workContext.Container().Register(
-                Component.For<object>().RegisterModelContainer<CompatibilityAppScenarioModelContainer>()
+                ApplicationWindsorRegistrationHelper.RegisterModelContainer<CompatibilityAppScenarioModelContainer>()
                 );
         }
     }

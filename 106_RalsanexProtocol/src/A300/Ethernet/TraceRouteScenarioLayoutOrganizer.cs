@@ -112,16 +112,16 @@ namespace Ralsanex.Protocol.A300.Ethernet
                     // An optical gigabit interface lists the electrical status indicator, not the
                     // optical one, and gets no laser item; the shown code does nothing more to
                     // explain this.
-                    case EInterfaceType.egigeoptical:
+                    case EInterfaceType.TestInterfaceTypeElectrical:
                         itemsToReturn.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
                         break;
                     // The 10G, 40G, 100G and CWDM4 40G interfaces share one layout: the optical
                     // port indicator plus the laser toolbar item. Any interface type not listed
                     // here shows none of the three dynamic items.
-                    case EInterfaceType.e10g:
-                    case EInterfaceType.e40g:
-                    case EInterfaceType.e100g:
-                    case EInterfaceType.eCWDM4_40g:
+                    case EInterfaceType.TestInterfaceTypeOptical_100_M:
+                    case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                         itemsToReturn.Add(SharedUIItems.Port1DatacomOpticalPortStatusIndicator);
                         itemsToReturn.Add(SharedUIItems.LaserToolBarItem);
                         break;

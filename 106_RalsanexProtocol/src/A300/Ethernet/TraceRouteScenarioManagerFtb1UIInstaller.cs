@@ -2,6 +2,7 @@ using Castle.MicroKernel.Registration;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Ethernet.Framework;
+using Ralsanex.Kernos.Framework.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -11,7 +12,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallLayoutOrganizer(Kernos.Framework.Core.IWorkContext workContext)
         {
             workContext.Container().Register(                
-                Component.For<object>().RegisterLayoutOrganizer<TraceRouteScenarioManagerLayoutOrganizer>()
+                ApplicationWindsorRegistrationHelper.RegisterLayoutOrganizer<TraceRouteScenarioManagerLayoutOrganizer>()
                 );
         }
 
@@ -19,7 +20,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             // The publisher is registered only for the FTB1 presentation family.
             workContext.Container().Register(                
-                Component.For<object>().RegisterPresentationModelPublisher<TraceRouteScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.FTB1)
+                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<TraceRouteScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI)
                 );
         }
     }       

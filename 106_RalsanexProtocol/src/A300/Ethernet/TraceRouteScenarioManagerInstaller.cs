@@ -2,6 +2,7 @@ using Castle.MicroKernel.Registration;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.Ethernet.Framework;
+using Ralsanex.Kernos.Framework.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -30,7 +31,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallModelContainer(Kernos.Framework.Core.IWorkContext workContext)
         {
             workContext.Container().Register(                
-                Component.For<object>().RegisterModelContainer<CompatibilityAppScenarioManagerModelContainer>()
+                ApplicationWindsorRegistrationHelper.RegisterModelContainer<CompatibilityAppScenarioManagerModelContainer>()
                 );
         }
 
@@ -44,7 +45,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                     Component.For<IDbScenarioManagerSelectionUnitInfoCtrlParams>().Instance(
                         new DbScenarioManagerSelectionUnitInfoCtrlParams(
                                  id,
-                                 Design.Presentation.LanguagePing.Ping_PingTool_TraceRoute,
+                                 Ralsanex.Protocol.Design.Presentation.LanguagePing.Ping_PingTool_TraceRoute,
                                  UnitType.SystemApplication,
                                  Properties.Resources.TraceRoute48x48,
                                  "EthernetTools",

@@ -123,19 +123,19 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		{
 			if (TestStatisticModel != null)
 			{
-				BaseObject.ReleaseInstance(TestStatisticModel);
+				BaseObject.ReleaseInstance((BaseObject)(TestStatisticModel));
 				TestStatisticModel = null;
 			}
 
 			if (AlarmSummaryModel != null)
 			{
-				BaseObject.ReleaseInstance(AlarmSummaryModel);
+				BaseObject.ReleaseInstance((BaseObject)(AlarmSummaryModel));
 				AlarmSummaryModel = null;
 			}
 
 			if (ExpertModeStatisticModel != null)
 			{
-				BaseObject.ReleaseInstance(ExpertModeStatisticModel);
+				BaseObject.ReleaseInstance((BaseObject)(ExpertModeStatisticModel));
 				ExpertModeStatisticModel = null;
 			}
 
@@ -200,7 +200,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
 		public EToolSelection ToolSelection
 		{
-			get { return EToolSelection.eToolTraceRoute; }
+			get { return EToolSelection.TestToolSelectionTraceRoute; }
 		}
 
 		public TraceRoutePageModel TraceRouteModel
@@ -258,10 +258,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
 			switch (adaptiveContent.CurrentInterfaceType)
 			{
-				case EInterfaceType.eUser10GBase_LR:
-				case EInterfaceType.eUser10GBase_W_LW:
-				case EInterfaceType.eUser40GBase_LR_4:
-				case EInterfaceType.eUser100GBase_LR_4:
+				case EInterfaceType.TestInterfaceTypeOptical_100_M:
+				case EInterfaceType.TestInterfaceTypeOptical_1GIG:
+				case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+				case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
 					{
 						// Bound to port number 1; unpublish releases both instances.
 						OpticalConnectorInjectionModel = OpticalConnectorInjection.GetInstance(FilterPortNumber.PortNumber1, Instrument);
@@ -275,13 +275,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		{
 			if (OpticalConnectorInjectionModel != null)
 			{
-				BaseObject.ReleaseInstance(OpticalConnectorInjectionModel);
+				BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorInjectionModel));
 				OpticalConnectorInjectionModel = null;
 			}
 
 			if (OpticalConnectorStatisticRxModel != null)
 			{
-				BaseObject.ReleaseInstance(OpticalConnectorStatisticRxModel);
+				BaseObject.ReleaseInstance((BaseObject)(OpticalConnectorStatisticRxModel));
 				OpticalConnectorStatisticRxModel = null;
 			}
 		}

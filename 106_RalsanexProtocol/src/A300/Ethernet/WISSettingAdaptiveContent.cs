@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
 			// Only the local port is checked; the interface type of any other port does not affect
 			// this flag.
-			bool wisAvailable = simplifiedTestConfig.GetInterfaceType(EPortId.Local) == EInterfaceType.Wis;
+			bool wisAvailable = simplifiedTestConfig.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN;
 			if (wisAvailable != WisAvailable)
 			{
 				WisAvailable = wisAvailable;

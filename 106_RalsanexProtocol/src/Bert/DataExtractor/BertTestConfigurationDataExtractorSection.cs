@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Bert.DataExtractor
             m_portPageModel = (EthernetPortPageModel)PageModelProvider.GetPageModel(portPageModelId);
 
             m_scenarioUIElementsProvider = scenarioUIElementsProvider;
-            m_speed = m_scenarioUIElementsProvider.CurrentSpeed;
+            m_speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
 
             // Refresh each page model so the summary reflects current values rather than whatever
             // they last cached.
@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Bert.DataExtractor
             // reports a different percentage at another speed. Its display state is passed on so a
             // disabled or hidden rate is reported as such.
             var compareValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("streamTxRatePercent", m_streamPageModel.TransmitRate.GetValue(m_speed, Design.Presentation.SuiConversion.BandwidthRateUnit.Percent));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamTxRatePercent", compareValue, true, m_streamPageModel.TransmitRate.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamTxRatePercent", compareValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_streamPageModel.TransmitRate.DisplayState));
         }
 
         private void CreateStreamPatternReportSection()
@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Bert.DataExtractor
         {
             // The user pattern is reported only while its index selector is enabled; otherwise the
             // node is removed.
-            if (m_patternPageModel.CurrentUserPatternIndex.DisplayState == DisplayState.Enabled)
+            if (m_patternPageModel.CurrentUserPatternIndex.DisplayState == DisplayState.Editable)
             {
                 var compareValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("userPattern", m_patternPageModel.UserPattern.Value);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("userPattern", compareValue, true);
@@ -162,7 +162,7 @@ namespace Ralsanex.Protocol.Bert.DataExtractor
             // The source UDP port is always written, with its display state, whichever branch ran
             // above.
             compareValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("streamSrcUDPPort", m_streamPageModel.SourceUdpPort.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcUDPPort", compareValue, true, m_streamPageModel.SourceUdpPort.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcUDPPort", compareValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_streamPageModel.SourceUdpPort.DisplayState));
         }
 
         private void CreateStreamDestinationMacReportSection()
@@ -177,8 +177,8 @@ namespace Ralsanex.Protocol.Bert.DataExtractor
             // address field is visible and enabled.
             if (m_portPageModel.IPVersion.SelectedIndex == 1)
             {
-                if (m_streamPageModel.DestinationIpV6Address.DisplayState != DisplayState.Disabled &&
-                   m_streamPageModel.DestinationIpV6Address.DisplayState != DisplayState.Hidden)
+                if (m_streamPageModel.DestinationIpV6Address.DisplayState != DisplayState.Unapplicable &&
+                   m_streamPageModel.DestinationIpV6Address.DisplayState != DisplayState.Unsupported)
                 {
                     string compareValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("streamDestIPAddress", m_streamPageModel.DestinationIpV6Address.Value);
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", compareValue, true);
@@ -198,8 +198,8 @@ namespace Ralsanex.Protocol.Bert.DataExtractor
             }
             else
             {
-                if (m_streamPageModel.DestinationIpAddress.DisplayState != DisplayState.Disabled &&
-                   m_streamPageModel.DestinationIpAddress.DisplayState != DisplayState.Hidden)
+                if (m_streamPageModel.DestinationIpAddress.DisplayState != DisplayState.Unapplicable &&
+                   m_streamPageModel.DestinationIpAddress.DisplayState != DisplayState.Unsupported)
                 {
                     string compareValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("streamDestIPAddress", m_streamPageModel.DestinationIpAddress.Value);
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", compareValue, true);

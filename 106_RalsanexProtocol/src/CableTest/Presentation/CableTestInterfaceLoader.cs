@@ -1,4 +1,5 @@
 using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Design.Presentation;
 namespace Ralsanex.Protocol.CableTest.Presentation
 {
     using Ethernet.Framework;

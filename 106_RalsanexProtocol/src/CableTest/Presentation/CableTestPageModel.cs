@@ -605,25 +605,25 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         /// </summary>
         private DisplayState GetPropDelayThresholdDisplayState()
         {
-            DisplayState displayState = GetCableTestThresholdInjectionClone().GetMemberState("PropagationDelayThreshold");
+            DisplayState displayState = (DisplayState)(GetCableTestThresholdInjectionClone().GetMemberState("PropagationDelayThreshold"));
             return displayState;
         }
 
         private DisplayState GetSkewDelayThresholdDisplayState()
         {
-            DisplayState displayState = GetCableTestThresholdInjectionClone().GetMemberState("SkewDelayThreshold");
+            DisplayState displayState = (DisplayState)(GetCableTestThresholdInjectionClone().GetMemberState("SkewDelayThreshold"));
             return displayState;
         }
 
         private DisplayState GetLengthThresholdDisplayState()
         {
-            DisplayState displayState = GetCableTestThresholdInjectionClone().GetMemberState("LengthThreshold");
+            DisplayState displayState = (DisplayState)(GetCableTestThresholdInjectionClone().GetMemberState("LengthThreshold"));
             return displayState;
         }
 
         private DisplayState GetWiringStandardDisplayState()
         {
-            DisplayState displayState = GetCableTestConfigurationClone().GetMemberState("WiringStandard");
+            DisplayState displayState = (DisplayState)(GetCableTestConfigurationClone().GetMemberState("WiringStandard"));
             return displayState;
         }
 
@@ -633,7 +633,7 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         /// </summary>
         private DisplayState GetLengthUnitDisplayState()
         {
-            DisplayState displayState = GetCableTestThresholdInjectionClone().GetMemberState("LengthThreshold");
+            DisplayState displayState = (DisplayState)(GetCableTestThresholdInjectionClone().GetMemberState("LengthThreshold"));
             return displayState;
         }
 
@@ -663,7 +663,7 @@ namespace Ralsanex.Protocol.CableTest.Presentation
 
         private ResultStatus GetSkewDelayVerdict()
         {
-            return GetCableTestStatisticClone().SkewDelayVerdict;
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestStatisticClone().SkewDelayVerdict);
         }
 
         private EPairId GetWorstWireMapPair()
@@ -673,37 +673,37 @@ namespace Ralsanex.Protocol.CableTest.Presentation
 
         private DisplayState GetWorstLengthPairDisplayState()
         {
-            DisplayState displayState = GetCableTestStatisticClone().GetMemberState("WorstLengthPair");
+            DisplayState displayState = (DisplayState)(GetCableTestStatisticClone().GetMemberState("WorstLengthPair"));
             return displayState;
         }
 
         private DisplayState GetWorstPropDelayPairDisplayState()
         {
-            DisplayState displayState = GetCableTestStatisticClone().GetMemberState("WorstPropDelayPair");
+            DisplayState displayState = (DisplayState)(GetCableTestStatisticClone().GetMemberState("WorstPropDelayPair"));
             return displayState;
         }
 
         private DisplayState GetWorstWireMapPairDisplayState()
         {
-            DisplayState displayState = GetCableTestStatisticClone().GetMemberState("WorstWireMapPair");
+            DisplayState displayState = (DisplayState)(GetCableTestStatisticClone().GetMemberState("WorstWireMapPair"));
             return displayState;
         }
 
         private DisplayState GetSkewDelayDisplayState()
         {
-            DisplayState displayState = GetCableTestStatisticClone().GetMemberState("SkewDelay");
+            DisplayState displayState = (DisplayState)(GetCableTestStatisticClone().GetMemberState("SkewDelay"));
             return displayState;
         }
 
         private DisplayState GetSkewDelayPairDisplayState()
         {
-            DisplayState displayState = GetCableTestStatisticClone().GetMemberState("SkewDelayPair");
+            DisplayState displayState = (DisplayState)(GetCableTestStatisticClone().GetMemberState("SkewDelayPair"));
             return displayState;
         }
 
         private DisplayState GetSkewDelayVerdictDisplayState()
         {
-            DisplayState displayState = GetCableTestStatisticClone().GetMemberState("SkewDelayVerdict");
+            DisplayState displayState = (DisplayState)(GetCableTestStatisticClone().GetMemberState("SkewDelayVerdict"));
             return displayState;
         }
 
@@ -732,22 +732,22 @@ namespace Ralsanex.Protocol.CableTest.Presentation
 
         private DisplayState GetWireMapPair1DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)0).GetMemberState("WireMapValue");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)0).GetMemberState("WireMapValue"));
         }
 
         private DisplayState GetWireMapPair2DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)1).GetMemberState("WireMapValue");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)1).GetMemberState("WireMapValue"));
         }
 
         private DisplayState GetWireMapPair3DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)2).GetMemberState("WireMapValue");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)2).GetMemberState("WireMapValue"));
         }
 
         private DisplayState GetWireMapPair4DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)3).GetMemberState("WireMapValue");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)3).GetMemberState("WireMapValue"));
         }
 
         private ComLength GetLengthPair1()
@@ -772,42 +772,42 @@ namespace Ralsanex.Protocol.CableTest.Presentation
 
         private DisplayState GetLengthPair1DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)0).GetMemberState("Length");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)0).GetMemberState("Length"));
         }
 
         private DisplayState GetLengthPair2DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)1).GetMemberState("Length");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)1).GetMemberState("Length"));
         }
 
         private DisplayState GetLengthPair3DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)2).GetMemberState("Length");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)2).GetMemberState("Length"));
         }
 
         private DisplayState GetLengthPair4DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)3).GetMemberState("Length");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)3).GetMemberState("Length"));
         }
 
         private DisplayState GetDistanceToFaultPair1DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)0).GetMemberState("DistanceToFault");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)0).GetMemberState("DistanceToFault"));
         }
 
         private DisplayState GetDistanceToFaultPair2DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)1).GetMemberState("DistanceToFault");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)1).GetMemberState("DistanceToFault"));
         }
 
         private DisplayState GetDistanceToFaultPair3DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)2).GetMemberState("DistanceToFault");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)2).GetMemberState("DistanceToFault"));
         }
 
         private DisplayState GetDistanceToFaultPair4DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)3).GetMemberState("DistanceToFault");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)3).GetMemberState("DistanceToFault"));
         }
 
         /// <summary>
@@ -815,7 +815,7 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         /// </summary>
         private ThresholdUnit GetLengthUnit()
         {
-            return GetCableTestThresholdInjectionClone().GetThresholdUnit("LengthThreshold");
+            return (global::Ralsanex.Protocol.CableTest.Presentation.ThresholdUnit)(GetCableTestThresholdInjectionClone().GetThresholdUnit("LengthThreshold"));
         }
 
         private int GetPropagationDelayPair1()
@@ -840,22 +840,22 @@ namespace Ralsanex.Protocol.CableTest.Presentation
 
         private DisplayState GetPropagationDelayPair1DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)0).GetMemberState("PropagationDelay");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)0).GetMemberState("PropagationDelay"));
         }
 
         private DisplayState GetPropagationDelayPair2DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)1).GetMemberState("PropagationDelay");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)1).GetMemberState("PropagationDelay"));
         }
 
         private DisplayState GetPropagationDelayPair3DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)2).GetMemberState("PropagationDelay");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)2).GetMemberState("PropagationDelay"));
         }
 
         private DisplayState GetPropagationDelayPair4DisplayState()
         {
-            return GetCableTestPairStatisticClone((EPairId)3).GetMemberState("PropagationDelay");
+            return (DisplayState)(GetCableTestPairStatisticClone((EPairId)3).GetMemberState("PropagationDelay"));
         }
 
         /// <summary>
@@ -864,46 +864,46 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         /// </summary>
         private ResultStatus GetThresholdPropagationDelayVerdictPair1()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId) 0).GetThresholdCrossingIndication(
-                "PropagationDelayThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId) 0).GetThresholdCrossingIndication(
+                "PropagationDelayThreshold"));
         }
 
         private ResultStatus GetThresholdPropagationDelayVerdictPair2()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)1).GetThresholdCrossingIndication(
-                "PropagationDelayThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)1).GetThresholdCrossingIndication(
+                "PropagationDelayThreshold"));
         }
 
         private ResultStatus GetThresholdPropagationDelayVerdictPair3()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)2).GetThresholdCrossingIndication(
-                "PropagationDelayThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)2).GetThresholdCrossingIndication(
+                "PropagationDelayThreshold"));
         }
 
         private ResultStatus GetThresholdPropagationDelayVerdictPair4()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)3).GetThresholdCrossingIndication(
-                "PropagationDelayThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)3).GetThresholdCrossingIndication(
+                "PropagationDelayThreshold"));
         }
 
         private DisplayState GetThresholdPropagationDelayPair1DisplayState()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId) 0).GetMemberState("PropagationDelayThreshold");
+            return (DisplayState)(GetCableTestPairThresholdStatisticClone((EPairId) 0).GetMemberState("PropagationDelayThreshold"));
         }
 
         private DisplayState GetThresholdPropagationDelayPair2DisplayState()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)1).GetMemberState("PropagationDelayThreshold");
+            return (DisplayState)(GetCableTestPairThresholdStatisticClone((EPairId)1).GetMemberState("PropagationDelayThreshold"));
         }
 
         private DisplayState GetThresholdPropagationDelayPair3DisplayState()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)2).GetMemberState("PropagationDelayThreshold");
+            return (DisplayState)(GetCableTestPairThresholdStatisticClone((EPairId)2).GetMemberState("PropagationDelayThreshold"));
         }
 
         private DisplayState GetThresholdPropagationDelayPair4DisplayState()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)3).GetMemberState("PropagationDelayThreshold");
+            return (DisplayState)(GetCableTestPairThresholdStatisticClone((EPairId)3).GetMemberState("PropagationDelayThreshold"));
         }
 
         /// <summary>
@@ -912,68 +912,68 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         /// </summary>
         private ResultStatus GetThresholdWireMapVerdictPair1()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId) 0).GetThresholdCrossingIndication(
-                "WireMapValueThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId) 0).GetThresholdCrossingIndication(
+                "WireMapValueThreshold"));
         }
 
         private ResultStatus GetThresholdWireMapVerdictPair2()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)1).GetThresholdCrossingIndication(
-                "WireMapValueThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)1).GetThresholdCrossingIndication(
+                "WireMapValueThreshold"));
         }
 
         private ResultStatus GetThresholdWireMapVerdictPair3()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)2).GetThresholdCrossingIndication(
-                "WireMapValueThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)2).GetThresholdCrossingIndication(
+                "WireMapValueThreshold"));
         }
 
         private ResultStatus GetThresholdWireMapVerdictPair4()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)3).GetThresholdCrossingIndication(
-                "WireMapValueThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)3).GetThresholdCrossingIndication(
+                "WireMapValueThreshold"));
         }
 
         private ResultStatus GetThresholdLengthVerdictPair1()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId) 0).GetThresholdCrossingIndication(
-                "LengthThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId) 0).GetThresholdCrossingIndication(
+                "LengthThreshold"));
         }
 
         private ResultStatus GetThresholdLengthVerdictPair2()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)1).GetThresholdCrossingIndication(
-                "LengthThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)1).GetThresholdCrossingIndication(
+                "LengthThreshold"));
         }
 
         private ResultStatus GetThresholdLengthVerdictPair3()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)2).GetThresholdCrossingIndication("LengthThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)2).GetThresholdCrossingIndication("LengthThreshold"));
         }
 
         private ResultStatus GetThresholdLengthVerdictPair4()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId)3).GetThresholdCrossingIndication("LengthThreshold");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetCableTestPairThresholdStatisticClone((EPairId)3).GetThresholdCrossingIndication("LengthThreshold"));
         }
 
         private DisplayState GetThresholdLengthPair1DisplayState()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId) 0).GetMemberState("LengthThreshold");
+            return (DisplayState)(GetCableTestPairThresholdStatisticClone((EPairId) 0).GetMemberState("LengthThreshold"));
         }
 
         private DisplayState GetThresholdLengthPair2DisplayState()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId) 1).GetMemberState("LengthThreshold");
+            return (DisplayState)(GetCableTestPairThresholdStatisticClone((EPairId) 1).GetMemberState("LengthThreshold"));
         }
 
         private DisplayState GetThresholdLengthPair3DisplayState()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId) 2).GetMemberState("LengthThreshold");
+            return (DisplayState)(GetCableTestPairThresholdStatisticClone((EPairId) 2).GetMemberState("LengthThreshold"));
         }
 
         private DisplayState GetThresholdLengthPair4DisplayState()
         {
-            return GetCableTestPairThresholdStatisticClone((EPairId) 3).GetMemberState("LengthThreshold");
+            return (DisplayState)(GetCableTestPairThresholdStatisticClone((EPairId) 3).GetMemberState("LengthThreshold"));
         }
 
         /// <summary>
@@ -1098,7 +1098,7 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         private void SetLengthThresholdUnit(ISetterArgs setterArgs)
         {
             SetterArgs<ThresholdUnit> args = (SetterArgs<ThresholdUnit>)setterArgs;
-            InterfaceLoader.CableTestThresholdInjectionInstance.SetThresholdUnit("LengthThreshold", args.Value);
+            InterfaceLoader.CableTestThresholdInjectionInstance.SetThresholdUnit("LengthThreshold", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(args.Value));
         }
     }
 }

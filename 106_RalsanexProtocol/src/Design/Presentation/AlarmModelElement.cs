@@ -138,7 +138,7 @@ namespace Ralsanex.Protocol.Design.Presentation
                     {
                         // Each read calls the getter again, so Current and History read one after
                         // the other can come from different updates.
-                        result = m_alarmGetter().CurrentState;
+                        result = (global::Ralsanex.Protocol.Design.Presentation.AlarmState)(m_alarmGetter().CurrentState);
                     }
                     return result;
                 }
@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.Design.Presentation
                     //Otherwise, there is a race condition where throughput can be lost when thread switching occurs.
                     using (new LockingMechanism(this))
                     {
-                        result = m_alarmGetter().HistoryState;
+                        result = (global::Ralsanex.Protocol.Design.Presentation.AlarmState)(m_alarmGetter().HistoryState);
                     }
                     return result;
                 }

@@ -216,7 +216,7 @@ namespace Ralsanex.Protocol.Design.Presentation
                     //Otherwise, there is a race condition where throughput can be lost when thread switching occurs.
                     using (new LockingMechanism(this))
                     {
-                        result = m_errorGetter().CurrentState;
+                        result = (global::Ralsanex.Protocol.Design.Presentation.AlarmState)(m_errorGetter().CurrentState);
                     }
                     return result;
                 }
@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.Design.Presentation
                     //Otherwise, there is a race condition where throughput can be lost when thread switching occurs.
                     using (new LockingMechanism(this))
                     {
-                        result = m_errorGetter().HistoryState;
+                        result = (global::Ralsanex.Protocol.Design.Presentation.AlarmState)(m_errorGetter().HistoryState);
                     }
                     return result;
                 }

@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Design.Presentation
         /// Returns null (as default) until a clone has arrived; throws KeyNotFoundException for a
         /// wrapper never registered.
         /// </summary>
-        protected T GetCloneForWrapper<T>(IBaseObject wrapper)
+        protected T GetCloneForWrapper<T>(T wrapper) where T : IBaseObject
         {
             object clone;
             lock ( m_wrapperInstances )

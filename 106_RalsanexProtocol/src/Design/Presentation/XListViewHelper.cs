@@ -20,11 +20,11 @@ namespace Ralsanex.Protocol.Design.Presentation
         {
             switch (bandwidthModelElement.DisplayState)
             {
-                case Services.UI.Controls.DisplayState.Unavailable_Can_Be_Changed:
+                case Services.UI.Controls.DisplayState.Pending:
                     subItem.Text = "--";
                     break;
 
-                case Services.UI.Controls.DisplayState.Available_Cannot_Be_Changed:
+                case Services.UI.Controls.DisplayState.ReadOnly:
                     subItem.Text = bandwidthModelElement.GetValue(speed, bandwidthRateUnit);
                     break;
             }

@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Design.Report
 			m_xmlNode = null;
 			IsIncludedInReport = true;
 			
-			m_state = EObjectState.Unknown;
+			m_state = EObjectState.ObjectStatePending;
 			m_isStateSet = false;
 		}
 

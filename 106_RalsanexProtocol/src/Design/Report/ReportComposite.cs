@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Design.Report
 		/// </summary>
 		private EObjectState FindMajorItemsState(bool ignoreFirstItem)
 		{
-			EObjectState majorItemState = EObjectState.Pass;
+			EObjectState majorItemState = EObjectState.ObjectStateEditable;
 
 			// First see if the state of the report compositie is already set
 			if(IsStateSet == true)
@@ -122,13 +122,13 @@ namespace Ralsanex.Protocol.Design.Report
 					else
 					{
 						// There is no majority. Use unknown
-						majorItemState = EObjectState.Unknown;
+						majorItemState = EObjectState.ObjectStatePending;
 					}
 				}
 				else
 				{
 					// Assume everything passed since there were no items with a set state
-					majorItemState = EObjectState.Pass;
+					majorItemState = EObjectState.ObjectStateEditable;
 				}
 			}
 
@@ -237,7 +237,7 @@ namespace Ralsanex.Protocol.Design.Report
 						if(component != null && component.IsIncludedInReport == true)
 						{
 						    component.GenerateOutputNode(inputData, outputDocument);
-							if (component.Node != null && component.State != EObjectState.NA)
+							if (component.Node != null && component.State != EObjectState.ObjectStateUnapplicable)
 							{
 								AppendChild(component.Node);
 							}
@@ -274,7 +274,7 @@ namespace Ralsanex.Protocol.Design.Report
                     if (component != null && component.IsIncludedInReport == true)
                     {
                         component.GenerateOutputNode(outputDocument);
-                        if (component.Node != null && component.State != EObjectState.NA)
+                        if (component.Node != null && component.State != EObjectState.ObjectStateUnapplicable)
                         {
                             AppendChild(component.Node);
                         }

@@ -202,14 +202,14 @@ namespace Ralsanex.Protocol.Design.Report
 
                 // An unapplicable table is written as a single element named after the value,
                 // holding the translated notice instead of the rows.
-                if (State == EObjectState.OBJST_Unapplicable)
+                if (State == EObjectState.ObjectStateUnapplicable)
                 {
                     string unapplicableString = this.Services.Globalization.GetString
                         (Presentation.LanguageReportGeneration.ID, "ReportGeneration.ReportGenerator.TableUnapplicable");
                     ReportLineValue unapplicable = new ReportLineValue(unapplicableString);
                     // The notice is forced to valid, so its own node is written whatever the
                     // table's state.
-                    unapplicable.State = EObjectState.OBJST_Valid;
+                    unapplicable.State = EObjectState.ObjectStateEditable;
 
                     m_xmlNode = CreateNode(outputDocument, unapplicable.Name);
                     if (m_xmlNode != null)
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.Design.Report
                         unapplicable.SetXmlState(unapplicable.CreateState(outputDocument));
                     }
                 }
-                else if (State != EObjectState.OBJST_Makeup)
+                else if (State != EObjectState.ObjectStatePending)
                 {
                     m_xmlNode = CreateNode(outputDocument, Name);
                     if (m_xmlNode != null)
@@ -230,7 +230,7 @@ namespace Ralsanex.Protocol.Design.Report
                             // The second pass appends only children that produced a node and are
                             // not makeup, so skipped or failed children leave no empty elements.
                             if (componentTemp != null && componentTemp.IsIncludedInReport == true
-                                && componentTemp.Node != null && componentTemp.State != EObjectState.OBJST_Makeup) 
+                                && componentTemp.Node != null && componentTemp.State != EObjectState.ObjectStatePending) 
                             { 
                                 AppendChild(componentTemp.Node);
                                 componentTemp.SetXmlState(componentTemp.CreateState(outputDocument));
@@ -264,12 +264,12 @@ namespace Ralsanex.Protocol.Design.Report
                 // overload.
                 SetAutoCompositeState(HasHeaderRow);
 
-                if (State == EObjectState.OBJST_Unapplicable)
+                if (State == EObjectState.ObjectStateUnapplicable)
                 {
                     string unapplicableString = this.Services.Globalization.GetString
                         (Presentation.LanguageReportGeneration.ID, "ReportGeneration.ReportGenerator.TableUnapplicable");
                     ReportLineValue unapplicable = new ReportLineValue(unapplicableString);
-                    unapplicable.State = EObjectState.OBJST_Valid;
+                    unapplicable.State = EObjectState.ObjectStateEditable;
 
                     m_xmlNode = CreateNode(outputDocument, unapplicable.Name);
                     if (m_xmlNode != null)
@@ -279,7 +279,7 @@ namespace Ralsanex.Protocol.Design.Report
                         unapplicable.SetXmlState(unapplicable.CreateState(outputDocument));
                     }
                 }
-                else if (State != EObjectState.OBJST_Makeup)
+                else if (State != EObjectState.ObjectStatePending)
                 {
                     m_xmlNode = CreateNode(outputDocument, Name);
                     if (m_xmlNode != null)
@@ -288,7 +288,7 @@ namespace Ralsanex.Protocol.Design.Report
                         {
                             ReportComponent componentTemp = (ReportComponent)m_componentList[count];
                             if (componentTemp != null && componentTemp.IsIncludedInReport == true 
-                                && componentTemp.Node != null && componentTemp.State != EObjectState.OBJST_Makeup) 
+                                && componentTemp.Node != null && componentTemp.State != EObjectState.ObjectStatePending) 
                             {
                                 AppendChild(componentTemp.Node);
                                 componentTemp.SetXmlState(componentTemp.CreateState(outputDocument));

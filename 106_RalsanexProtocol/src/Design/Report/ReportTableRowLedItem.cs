@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Design.Report
 			// it showed before.
 			switch (state)
 			{
-				case EAlarmState.ALARM_STATE_INACTIVE:
+				case EAlarmState.AlarmStateInactive:
 					{
 						this.Text = TranslatorManager.Instance.GetString(LanguageDesign.ID, "Design.State.Led.AlarmStateInactive");
 						break;
@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Design.Report
 						this.Text = TranslatorManager.Instance.GetString(LanguageDesign.ID, "Design.State.Led.AlarmStateAbsent");
 						break;
 					}
-				case EAlarmState.ALARM_STATE_PRESENT:
+				case EAlarmState.AlarmStatePresent:
 					{
 						this.Text = TranslatorManager.Instance.GetString(LanguageDesign.ID, "Design.State.Led.AlarmStatePresent");
 						break;

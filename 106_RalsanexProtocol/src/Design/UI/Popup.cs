@@ -336,7 +336,7 @@ namespace Ralsanex.Protocol.Design.UI
             m_btnHelp.ButtonBackColor = Color.FromArgb(16, 55, 124);
             m_btnHelp.ButtonBorderColor = Color.FromArgb(139, 179, 218);
             m_btnHelp.ControlIDString = "a200CompUIRoundedButton1";
-            m_btnHelp.DisplayState = DisplayState.Normal;
+            m_btnHelp.DisplayState = DisplayState.Editable;
             m_btnHelp.ForeColor = Color.White;
             m_btnHelp.Image = (Image)resources.GetObject("m_btnHelp.Image");
             m_btnHelp.Location = new Point(8, 7);
@@ -356,7 +356,7 @@ namespace Ralsanex.Protocol.Design.UI
             m_btnClose.AvsRegistrationName = null;
             m_btnClose.ControlIDString = "a200CompUIButton1";
             m_btnClose.DialogResult = DialogResult.Cancel;
-            m_btnClose.DisplayState = DisplayState.Normal;
+            m_btnClose.DisplayState = DisplayState.Editable;
             m_btnClose.ForeColor = Color.FromArgb(0, 0, 0);
             m_btnClose.Label = null;
             m_btnClose.Location = new Point(425, 7);

@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Design.UI
         {
             // Create the tab workspace
             m_tabWorkSpace = new ViewID(typeof(UI.Framework.TabWorkspace), new ViewContext("/SaveAndLoad"));
-            UI.Framework.TabWorkspaceBuilder builder = new UI.Framework.TabWorkspaceBuilder(m_tabWorkSpace, false, false, UI.Framework.TabBarPosition.Top, UI.Framework.Controls.TabBarStyle.Fixed, 
+            UI.Framework.TabWorkspaceBuilder builder = new UI.Framework.TabWorkspaceBuilder(m_tabWorkSpace, false, false, UI.Framework.TabBarPosition.Top, UI.Framework.Controls.TabBarStyle.Normal, 
                                                                                             null, System.Windows.Forms.BorderStyle.FixedSingle, WorkspaceRoot.ZoneActivationManager, 0);
             // The tab workspace is registered before the pages that name it as their parent.
             WorkspaceRoot.WorkspaceRegistration.Add(builder, new UI.Framework.ViewInfo("RemoteDiscovery", ""));

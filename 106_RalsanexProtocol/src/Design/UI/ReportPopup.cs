@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Design.UI
             // is passed to every page builder in CreateTabWorkspace.
             Guard.ThrowIfParamNull(modelPublisher, "modelPublisher");
             m_modelProvider = modelPublisher.GetModelProvider<IReportGenerationModelProvider>();
-            m_isReportSave = workContext.Services.GetService<ISettingManagerService>().GetSuiSetting("Report_IsSaved");
+            m_isReportSave = (global::Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<bool>)(workContext.Services.GetService<ISettingManagerService>().GetSuiSetting("Report_IsSaved"));
             // This writes the shared "Report_IsSaved" setting, not a field private to the popup.
             // Other code reading this setting sees the value passed here, and OnPopupFormClosing
             // reads the current value, so later changes made elsewhere also affect whether the
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Design.UI
                 false,//hide tab bar
                 false,// print/save
                 TabBarPosition.Top,//TabBarPosition
-                TabBarStyle.Default,//TabBarStyle
+                TabBarStyle.Normal,//TabBarStyle
                 null,
                 BorderStyle.FixedSingle,
                 WorkspaceRoot.ZoneActivationManager,

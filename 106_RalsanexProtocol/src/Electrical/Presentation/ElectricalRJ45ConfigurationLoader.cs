@@ -26,11 +26,11 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 
             // BoolFormatter takes the false text first, then the true text. Swapping the arguments
             // would show each choice under the wrong label.
-            pageModel.CableModeDetectionType.Formatter = new BoolFormatter(
+            ((BoolModelElement)pageModel.CableModeDetectionType).Formatter = new BoolFormatter(
                                               pageModel.StringLoader.GetAutoDetectionCableModeItem(false),
                                               pageModel.StringLoader.GetAutoDetectionCableModeItem(true));
 
-            pageModel.CableModeType.Formatter = new BoolFormatter(
+            ((BoolModelElement)pageModel.CableModeType).Formatter = new BoolFormatter(
                                               pageModel.StringLoader.GetCableModeTypeItem(false),
                                               pageModel.StringLoader.GetCableModeTypeItem(true));
         }

@@ -124,10 +124,10 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 			// The simplified test configuration must be registered before its port type is read.
 			RegisterWrapperInstance(InterfaceLoader.SimplifiedTestConfigurationInstance);
 
-			m_port1Type = InterfaceLoader.SimplifiedTestConfigurationInstance.GetPortType(EPortId.ePortIdPort1);
+			m_port1Type = InterfaceLoader.SimplifiedTestConfigurationInstance.GetPortType(EPortId.PortId1);
 			// The RJ45 wrappers are registered only when port 1 is fitted with the copper port;
 			// otherwise every element reports disabled.
-			if (m_port1Type == EPortType.ePortTypeElectricalRj45) {
+			if (m_port1Type == EPortType.TestPortTypeElectrical) {
 				RegisterElectricalRJ45WrapperInstance(false);
 			}
 		}
@@ -166,11 +166,11 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 		/// </summary>
 		private void RegisterConnectorWrapperInstances(bool registerForEvents, bool duringRequest) {
 			ISimplifiedTestConfiguration simplifiedTestConfiguration = GetSimplifiedTestConfigurationClone();
-			EPortType port1Type = simplifiedTestConfiguration.GetPortType(EPortId.ePortIdPort1);
+			EPortType port1Type = simplifiedTestConfiguration.GetPortType(EPortId.PortId1);
 
 			if (m_port1Type != port1Type) {
 				m_port1Type = port1Type;
-				if (port1Type == EPortType.ePortTypeElectricalRj45) {
+				if (port1Type == EPortType.TestPortTypeElectrical) {
 					// Interfaces are reloaded first because the RJ45 instances may not exist until
 					// the port is fitted.
 					InterfaceLoader.GetInterfaces(Instrument);
@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 				}
 			}
 			else {
-				if (duringRequest && port1Type == EPortType.ePortTypeElectricalRj45) {
+				if (duringRequest && port1Type == EPortType.TestPortTypeElectrical) {
 					InterfaceLoader.GetInterfaces(Instrument);
 					// Instances can still be null after reloading, so each is checked before
 					// registering.
@@ -264,12 +264,12 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 		}
 
 		private DisplayState GetAlarmFrequencyDisplayState() {
-			if (m_port1Type != EPortType.ePortTypeElectricalRj45) {
-				return DisplayState.eDisplayDisabled;
+			if (m_port1Type != EPortType.TestPortTypeElectrical) {
+				return DisplayState.Unapplicable;
 			}
 
 			// Member state names must match the property names on the wrapper.
-			return GetElectricalRj45StatisticRxClone().GetMemberState("AlarmFrequency");
+			return (DisplayState)(GetElectricalRj45StatisticRxClone().GetMemberState("AlarmFrequency"));
 		}
 
 		private long GetFrequency() {
@@ -278,11 +278,11 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 		}
 
 		private DisplayState GetFrequencyDisplayState() {
-			if (m_port1Type != EPortType.ePortTypeElectricalRj45) {
-				return DisplayState.eDisplayDisabled;
+			if (m_port1Type != EPortType.TestPortTypeElectrical) {
+				return DisplayState.Unapplicable;
 			}
 
-			return GetElectricalRj45StatisticRxClone().GetMemberState("Frequency");
+			return (DisplayState)(GetElectricalRj45StatisticRxClone().GetMemberState("Frequency"));
 		}
 
 		private bool GetCableModeType() {
@@ -290,11 +290,11 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 		}
 
 		private DisplayState GetCableModeTypeDisplayState() {
-			if (m_port1Type != EPortType.ePortTypeElectricalRj45) {
-				return DisplayState.eDisplayDisabled;
+			if (m_port1Type != EPortType.TestPortTypeElectrical) {
+				return DisplayState.Unapplicable;
 			}
 
-			return GetElectricalRj45ConfigurationTxClone().GetMemberState("CrossoverStatus");
+			return (DisplayState)(GetElectricalRj45ConfigurationTxClone().GetMemberState("CrossoverStatus"));
 		}
 
 		private string GetCableModeTypeAuto() {
@@ -302,11 +302,11 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 		}
 
 		private DisplayState GetCableModeTypeAutoDisplayState() {
-			if (m_port1Type != EPortType.ePortTypeElectricalRj45) {
-				return DisplayState.eDisplayDisabled;
+			if (m_port1Type != EPortType.TestPortTypeElectrical) {
+				return DisplayState.Unapplicable;
 			}
 
-			return GetElectricalRj45StatisticRxClone().GetMemberState("CablingMode");
+			return (DisplayState)(GetElectricalRj45StatisticRxClone().GetMemberState("CablingMode"));
 		}
 
 		private bool GetCableModeDetectionType() {
@@ -314,11 +314,11 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 		}
 
 		private DisplayState GetCableModeDetectionTypeDisplayState() {
-			if (m_port1Type != EPortType.ePortTypeElectricalRj45) {
-				return DisplayState.eDisplayDisabled;
+			if (m_port1Type != EPortType.TestPortTypeElectrical) {
+				return DisplayState.Unapplicable;
 			}
 
-			return GetElectricalRj45ConfigurationTxClone().GetMemberState("CrossoverMode");
+			return (DisplayState)(GetElectricalRj45ConfigurationTxClone().GetMemberState("CrossoverMode"));
 		}
 
 		private void SetCableModeDetectionType(ISetterArgs setterArgs) {

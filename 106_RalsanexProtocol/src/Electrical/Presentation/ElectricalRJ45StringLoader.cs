@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.Electrical.Presentation
         {
             // Only the Mdix value maps to the Mdix key; every other cabling mode value is shown as
             // Mdi.
-            return GetString(LanguageElectrical_Ethernet.ID, string.Format("Electrical.CableMode.{0}", cablingMode  == EElectricalRj45CablingMode.eElectricalRj45CablingModeMdix ? "Mdix" : "Mdi"));
+            return GetString(LanguageElectrical_Ethernet.ID, string.Format("Electrical.CableMode.{0}", cablingMode  == EElectricalRj45CablingMode.ElectricalRj45CablingModeMdix ? "Mdix" : "Mdi"));
         }
     }
 }

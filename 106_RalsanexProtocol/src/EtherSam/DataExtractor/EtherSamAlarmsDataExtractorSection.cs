@@ -170,15 +170,15 @@ namespace Ralsanex.Protocol.EtherSam.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode(EthersamTestMdfParameters.m_qosFrameLossAlarm, valueToSet,
                                                                false,
                                                                true,
-                                                               m_etherSamServicesTestFLossOOSeqPageModelLR[
-                                                                   servicesIndex].FrameLoss.DisplayState);
+                                                               (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[
+                                                                   servicesIndex].FrameLoss.DisplayState));
 
             valueToSet = TestSummaryHelper.GetInstance().GetValidValueFromMDF(EthersamTestMdfParameters.m_qosOoseqAlarm, m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.Seconds);
             TestSummaryHelper.GetInstance().SetTestSummaryNode(EthersamTestMdfParameters.m_qosOoseqAlarm, valueToSet,
                                                                false,
                                                                true,
-                                                               m_etherSamServicesTestFLossOOSeqPageModelLR[
-                                                                   servicesIndex].OutOfSequence.DisplayState);
+                                                               (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[
+                                                                   servicesIndex].OutOfSequence.DisplayState));
             
             //RL
             if (m_IsDualTestSetup)
@@ -196,15 +196,15 @@ namespace Ralsanex.Protocol.EtherSam.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode(EthersamTestMdfParameters.m_qosFrameLossAlarm, valueToSet,
                                                                    false,
                                                                    true,
-                                                                   m_etherSamServicesTestFLossOOSeqPageModelRL[
-                                                                       servicesIndex].FrameLoss.DisplayState);
+                                                                   (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelRL[
+                                                                       servicesIndex].FrameLoss.DisplayState));
 
                 valueToSet = TestSummaryHelper.GetInstance().GetValidValueFromMDF(EthersamTestMdfParameters.m_qosOoseqAlarm, m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].OutOfSequence.Seconds);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode(EthersamTestMdfParameters.m_qosOoseqAlarm, valueToSet,
                                                                    false,
                                                                    true,
-                                                                   m_etherSamServicesTestFLossOOSeqPageModelRL[
-                                                                       servicesIndex].OutOfSequence.DisplayState);
+                                                                   (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelRL[
+                                                                       servicesIndex].OutOfSequence.DisplayState));
             }
 
         }
@@ -241,7 +241,7 @@ namespace Ralsanex.Protocol.EtherSam.DataExtractor
 
             // PLM and UNEQ share one display state, which depends on the monitoring status read
             // below.
-            EObjectState wisPlmUneqDisplayState = EObjectState.Normal;
+            EObjectState wisPlmUneqDisplayState = EObjectState.ObjectStateEditable;
 
             // Disable PLM/Uneq display indication when its monitoring got disabled
             if (m_wisPageModel.PlmUneqMonitoringStatus.Value == true)

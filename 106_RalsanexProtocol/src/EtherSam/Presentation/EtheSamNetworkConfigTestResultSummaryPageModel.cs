@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             EObjectState objectState = GetSatOverviewOfSatSingleServiceTestStatisticBinaryMergedClone().GetObjectState();
             // The map is rebuilt only when the object holds data; in any other state the previous
             // contents stay.
-            if (objectState == EObjectState.Data || objectState == EObjectState.Updated)
+            if (objectState == EObjectState.ObjectStateReadOnly || objectState == EObjectState.ObjectStateEditable)
             {
                 // The clone is fetched again here, not reused from the state check above.
                 m_byteArray = GetSatOverviewOfSatSingleServiceTestStatisticBinaryMergedClone().GetByteArray();

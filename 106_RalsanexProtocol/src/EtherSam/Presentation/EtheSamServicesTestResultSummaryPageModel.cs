@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
     {
       EObjectState objectState = GetStreamControllerOverviewStatisticRxClone().GetObjectState();
 
-      if ((objectState == EObjectState.DATA_INCOMPLETE) || (objectState == EObjectState.DATA_READY))
+      if ((objectState == EObjectState.ObjectStatePending) || (objectState == EObjectState.ObjectStateReadOnly))
       {
         m_byteArray = GetStreamControllerOverviewStatisticRxClone().GetByteArray();
 
@@ -139,11 +139,11 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       foreach (KeyValuePair<FilterStreamNumber, TrafficStreamControllerOverviewStatisticsData> kvp in m_trafficStreamOverviewStatisticRxMap)
       {
         // Jitter and latency are multiplied by 1000 for display, for example 0.0025 becomes 2.5.
-        ResultDoubleElement jitter = new ResultDoubleElement(kvp.Value.MaximumJitter*1000.0, kvp.Value.GetMemberState("MaximumJitter"), kvp.Value.MaximumJitterVerdict, kvp.Value.GetMemberState("MaximumJitterVerdict"));
-        ResultDoubleElement latency = new ResultDoubleElement(kvp.Value.MaximumLatency * 1000.0, kvp.Value.GetMemberState("MaximumLatency"), kvp.Value.MaximumLatencyVerdict, kvp.Value.GetMemberState("MaximumLatencyVerdict"));
-        ResultDoubleElement averageBandWidth = new ResultDoubleElement(kvp.Value.AverageBandwidth, kvp.Value.GetMemberState("AverageBandwidth"), kvp.Value.AverageBandwidthVerdict, kvp.Value.GetMemberState("AverageBandwidthVerdict"));
-        ResultDoubleElement frameLossPercentage = new ResultDoubleElement(kvp.Value.FrameLossPercentage, kvp.Value.GetMemberState("FrameLossPercentage"), kvp.Value.FrameLossPercentageVerdict, kvp.Value.GetMemberState("FrameLossPercentageVerdict"));
-        ResultVerdictElement streamVerdict = new ResultVerdictElement(kvp.Value.StreamVerdict, kvp.Value.GetMemberState("StreamVerdict"));
+        ResultDoubleElement jitter = new ResultDoubleElement(kvp.Value.MaximumJitter*1000.0, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("MaximumJitter")), kvp.Value.MaximumJitterVerdict, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("MaximumJitterVerdict")));
+        ResultDoubleElement latency = new ResultDoubleElement(kvp.Value.MaximumLatency * 1000.0, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("MaximumLatency")), kvp.Value.MaximumLatencyVerdict, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("MaximumLatencyVerdict")));
+        ResultDoubleElement averageBandWidth = new ResultDoubleElement(kvp.Value.AverageBandwidth, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("AverageBandwidth")), kvp.Value.AverageBandwidthVerdict, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("AverageBandwidthVerdict")));
+        ResultDoubleElement frameLossPercentage = new ResultDoubleElement(kvp.Value.FrameLossPercentage, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("FrameLossPercentage")), kvp.Value.FrameLossPercentageVerdict, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("FrameLossPercentageVerdict")));
+        ResultVerdictElement streamVerdict = new ResultVerdictElement(kvp.Value.StreamVerdict, (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(kvp.Value.GetMemberState("StreamVerdict")));
         
 
         testSummaryRow = new ServiceResultTableElement((int)kvp.Value.StreamId, jitter, latency, averageBandWidth, frameLossPercentage, streamVerdict);

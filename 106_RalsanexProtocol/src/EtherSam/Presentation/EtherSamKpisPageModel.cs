@@ -306,37 +306,37 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             // The member name strings must exactly match the statistic's property names. A
             // mismatch would give the wrong display state and would not be caught by the compiler.
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("StreamVerdict");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("StreamVerdict"));
         }
 
         private DisplayState GetAverageThroughputVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("AverageThroughputVerdict");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("AverageThroughputVerdict"));
         }
         private DisplayState GetMaxJitterVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("MaximumJitterVerdict");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("MaximumJitterVerdict"));
         }
         private DisplayState GetMaxLatencyVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("MaximumLatencyVerdict");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("MaximumLatencyVerdict"));
         }
 
         private DisplayState GetThroughputDisplayState()
         {
-            return GetTrafficStreamThroughputStatisticRxClone().GetMemberState("MaximumUtilization");
+            return (DisplayState)(GetTrafficStreamThroughputStatisticRxClone().GetMemberState("MaximumUtilization"));
         }
         private DisplayState GetThroughputBandwidthDisplayState()
         {
-            return GetTrafficStreamThroughputStatisticRxClone().GetMemberState("MaximumBandwidth");
+            return (DisplayState)(GetTrafficStreamThroughputStatisticRxClone().GetMemberState("MaximumBandwidth"));
         }
         private DisplayState GetJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("MaximumDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("MaximumDelay"));
         }
         private DisplayState GetLatencyDisplayState()
         {
-            return GetTrafficStreamLatencyStatisticRxClone().GetMemberState("MaximumLatency");
+            return (DisplayState)(GetTrafficStreamLatencyStatisticRxClone().GetMemberState("MaximumLatency"));
         }
         private bool GetAverageThroughputVerdict()
         {

@@ -32,13 +32,13 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         void IConfigurationLoader<EtherSamMacIpUdpPageModel, ProtocolInstrument>.LoadConfiguration(EtherSamMacIpUdpPageModel pageModel)
         {
             // The false label is given first and the true label second, as BoolFormatter expects.
-            pageModel.TosDSStatus.Formatter =
+            ((MultiStreamBoolModelElement)pageModel.TosDSStatus).Formatter =
                 new BoolFormatter(pageModel.StringLoader.GetTosDsItem(false),
                 pageModel.StringLoader.GetTosDsItem(true));
             // The TOS/DS byte is shown in hexadecimal with an uppercase "0X" prefix style, as set
             // by HexStyle.Prefix0XUpper.
-            pageModel.TOSDSValue.Formatter = new HexFormatter(HexStyle.Prefix0XUpper);
-            pageModel.GatewayStatus.Formatter =
+            ((MultiStreamInt32ModelElement)pageModel.TOSDSValue).Formatter = new HexFormatter(HexStyle.Prefix0XUpper);
+            ((MultiStreamBoolModelElement)pageModel.GatewayStatus).Formatter =
                 new EnabledDisabledBoolFormatter(GlobalizationServices);
         }
     }

@@ -1293,7 +1293,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // The IPv6 mode choices are taken from stream 0 only and used for every stream. This
             // assumes all streams offer the same link-local, global and default-gateway modes.
             var trafficStreamIpv6Injection =
-                this.GetTrafficStreamIpv6InjectionClone(ETrafficStreamIdentifier.ETrafficStreamIdentifier0);
+                this.GetTrafficStreamIpv6InjectionClone(ETrafficStreamIdentifier.TrafficStreamIdentifier1);
 
             m_linkLocalMode.FillFromList(
                 trafficStreamIpv6Injection.GetAvailableIpv6LinkLocalAddressMode(),
@@ -1696,14 +1696,14 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // Runs once for each stream the loader reports, from identifier 0 up to NumberOfStream
             // - 1. The loop counts by casting the enum, so the stream identifiers must be
             // consecutive from 0.
-            for (var streamidentifier = ETrafficStreamIdentifier.ETrafficStreamIdentifier0;
+            for (var streamidentifier = ETrafficStreamIdentifier.TrafficStreamIdentifier1;
                (int)streamidentifier < this.InterfaceLoader.NumberOfStream;
                streamidentifier++)
             {
                 // Get data injection interfaces clone object for receiving model object changed notification.
                 switch (streamidentifier)
                 {
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier0:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
 
                         // Only stream 0's injection wrapper gets a change callback. It refreshes
                         // the shaping-mode list, which is shared by all streams.
@@ -1744,7 +1744,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // Reads the display state of the StreamIdentifier member on the injection object of
             // whichever stream is currently selected in the main instance.
             var trafficStreamId = GetTrafficStreamInjectionClone(GetTrafficStreamInjectionMainClone().StreamIdentifier).GetMemberState("StreamIdentifier");
-            return trafficStreamId;
+            return (DisplayState)(trafficStreamId);
         }
 
         /// <summary>
@@ -1765,7 +1765,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpLayerStatusStreamDisplayState(
             ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("TransportLayerType");
+            return (DisplayState)(GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("TransportLayerType"));
         }
 
         /// <summary>
@@ -1780,7 +1780,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetFrameTransmissionStatusDisplayState(
             ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("GenerationStatus");
+            return (DisplayState)(this.GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("GenerationStatus"));
         }
 
         /// <summary>
@@ -1809,7 +1809,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpV6LayerStatusStreamDisplayState(
             ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("TransportLayerType");
+            return (DisplayState)(GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("TransportLayerType"));
         }
 
 
@@ -1834,9 +1834,9 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             return (trafficStreamInjection.DataLinkLayerType ==
                     ETrafficStreamDataLinkLayer.ETrafficStreamDataLinkLayerEthernet
                     && trafficStreamInjection.NetworkLayerType ==
-                    ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayerIPV4
+                    ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4
                     && trafficStreamInjection.TransportLayerType ==
-                    ETrafficStreamTransportLayer.ETrafficStreamTransportLayerUDP);
+                    ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp);
         }
 
         /// <summary>
@@ -1858,9 +1858,9 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             return (trafficStreamInjection.DataLinkLayerType ==
                     ETrafficStreamDataLinkLayer.ETrafficStreamDataLinkLayerEthernet
                     && trafficStreamInjection.NetworkLayerType ==
-                    ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayerIPV6
+                    ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6
                     && trafficStreamInjection.TransportLayerType ==
-                    ETrafficStreamTransportLayer.ETrafficStreamTransportLayerUDP);
+                    ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp);
         }
 
         /// <summary>
@@ -1888,7 +1888,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetDestinationMacAddressStreamDisplayState(
             ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("DestinationAddress");
+            return (DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("DestinationAddress"));
         }
 
         /// <summary>
@@ -1936,7 +1936,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetTosDsDisplayStateStream(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("TosDs");
+            return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("TosDs"));
         }
 
         /// <summary>
@@ -1985,8 +1985,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // The member name queried here, ResolveDestinationMacAddressState, differs from the
             // property read for the value, ResolvedDestinationAddressState.
             return
-                this.GetTrafficStreamMacStatisticTxClone(streamIdentifier).GetMemberState(
-                    "ResolveDestinationMacAddressState");
+                (DisplayState)(this.GetTrafficStreamMacStatisticTxClone(streamIdentifier).GetMemberState(
+                    "ResolveDestinationMacAddressState"));
         }
 
         /// <summary>
@@ -2016,8 +2016,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState(
-                    "ResolveDestinationAddressStatus");
+                (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState(
+                    "ResolveDestinationAddressStatus"));
         }
 
         /// <summary>
@@ -2045,7 +2045,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetDestinationIPAddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("DestinationAddress");
+            return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("DestinationAddress"));
         }
 
         /// <summary>
@@ -2138,7 +2138,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetTtlStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("Ttl");
+            return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("Ttl"));
         }
 
         /// <summary>
@@ -2166,7 +2166,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetFlowLabelStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("FlowLabel");
+            return (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("FlowLabel"));
         }
 
         /// <summary>
@@ -2254,7 +2254,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetTosDsStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("TosDs");
+            return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("TosDs"));
         }
 
         /// <summary>
@@ -2304,7 +2304,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // instrument supplies their min and max as strings too, and the control uses those as
             // its range.
             DisplayState displayState =
-                this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("GatewayAddress");
+                (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("GatewayAddress"));
 
             return displayState;
         }
@@ -2363,7 +2363,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetSubnetMaskDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             DisplayState displayState =
-                this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("SubnetMask");
+                (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("SubnetMask"));
 
             return displayState;
         }
@@ -2393,7 +2393,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetGatewayStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("GatewayStatus");
+            return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("GatewayStatus"));
         }
 
         /// <summary>
@@ -2451,7 +2451,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpAddressDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             DisplayState displayState =
-                this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("SourceAddress");
+                (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("SourceAddress"));
 
             return displayState;
         }
@@ -2496,7 +2496,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetDestinationUdpStreamDisplayState(
             ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamUdpInjectionClone(streamIdentifier).GetMemberState("DestinationPort");
+            return (DisplayState)(this.GetTrafficStreamUdpInjectionClone(streamIdentifier).GetMemberState("DestinationPort"));
         }
 
         /// <summary>
@@ -2554,7 +2554,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetSourceUdpStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamUdpInjectionClone(streamIdentifier).GetMemberState("SourcePort");
+            return (DisplayState)(this.GetTrafficStreamUdpInjectionClone(streamIdentifier).GetMemberState("SourcePort"));
         }
 
         /// <summary>
@@ -2631,7 +2631,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpV6LinkAddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             DisplayState displayState =
-                this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddress");
+                (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddress"));
 
             return displayState;
         }
@@ -2694,7 +2694,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpV6GlobalAddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             DisplayState displayState =
-                this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalAddress");
+                (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalAddress"));
 
             return displayState;
         }
@@ -2757,7 +2757,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpV6PrefixMaskStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             DisplayState displayState =
-                this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalPrefixMask");
+                (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalPrefixMask"));
 
             return displayState;
         }
@@ -2788,8 +2788,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetLinkLocalModeStreamDisplayState(
             ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState(
-                "SourceLinkLocalAddressMode");
+            return (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState(
+                "SourceLinkLocalAddressMode"));
         }
 
         /// <summary>
@@ -2832,7 +2832,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetHopLimitStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("HopLimit");
+            return (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("HopLimit"));
         }
 
         /// <summary>
@@ -2877,7 +2877,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetGlobalModeStreamDisplayState(
             ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalAddressMode");
+            return (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalAddressMode"));
         }
 
         /// <summary>
@@ -2904,8 +2904,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             // Interface ID maps to GlobalToLocalAddressCoupledStatus on the IPv6 injection object.
             return
-                this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState(
-                    "GlobalToLocalAddressCoupledStatus");
+                (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState(
+                    "GlobalToLocalAddressCoupledStatus"));
         }
 
         /// <summary>
@@ -2930,8 +2930,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpV6DefaultGatewayStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState(
-                    "DefaultGatewayAddress");
+                (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState(
+                    "DefaultGatewayAddress"));
         }
 
         /// <summary>
@@ -3005,7 +3005,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </returns>
         private DisplayState GetDestinationIPV6AddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("DestinationAddress");
+            return (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("DestinationAddress"));
         }
 
         /// <summary>
@@ -3053,8 +3053,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState(
-                    "DefaultGatewayAddressMode");
+                (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState(
+                    "DefaultGatewayAddressMode"));
         }
 
         /// <summary>
@@ -3084,8 +3084,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetLinkAddressStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
-                    "SourceLinkLocalAddressState");
+                (DisplayState)(this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
+                    "SourceLinkLocalAddressState"));
         }
 
         /// <summary>
@@ -3114,8 +3114,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetGlobalAddressStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
-                    "SourceGlobalAddressState");
+                (DisplayState)(this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
+                    "SourceGlobalAddressState"));
         }
 
         /// <summary>
@@ -3144,8 +3144,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetDefaultGatewayStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
-                    "DefaultGatewayAddressState");
+                (DisplayState)(this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
+                    "DefaultGatewayAddressState"));
         }
 
         /// <summary>
@@ -3188,7 +3188,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetSourceMacAddressStreamDisplayState(
             ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("SourceAddress");
+            return (DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("SourceAddress"));
         }
 
         /// <summary>
@@ -3201,10 +3201,10 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // instead of letting the clone getter return null.
             if (InterfaceLoader.TrafficStreamInjectionMainInstance != null)
             {
-                return GetTrafficStreamInjectionMainClone().GetMemberState("ShapingMode");
+                return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("ShapingMode"));
             }
 
-            return DisplayState.DisplayStateHidden;
+            return DisplayState.Unsupported;
         }
 
         /// <summary>
@@ -3249,7 +3249,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>The is burst duty cycle available.</returns>
         private DisplayState GetBurstDutyCycleDisplayState()
         {
-            return GetTrafficStreamInjectionMainClone().GetMemberState("BurstDutyCycle");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("BurstDutyCycle"));
         }
 
         /// <summary>
@@ -3258,7 +3258,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>The is burst time available.</returns>
         private DisplayState GetBurstTimeDisplayState()
         {
-            return GetTrafficStreamInjectionMainClone().GetMemberState("BurstDuration");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("BurstDuration"));
         }
 
         /// <summary>
@@ -3296,7 +3296,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>The is step time available.</returns>
         private DisplayState GetStepTimeDisplayState()
         {
-            return this.GetTrafficStreamInjectionMainClone().GetMemberState("RampStepDuration");
+            return (DisplayState)(this.GetTrafficStreamInjectionMainClone().GetMemberState("RampStepDuration"));
         }
 
         /// <summary>
@@ -3344,7 +3344,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>The is latency status available.</returns>
         private DisplayState GetLatencyStatusDisplayState()
         {
-            return GetTrafficStreamInjectionMainClone().GetMemberState("LatencyModeStatus");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("LatencyModeStatus"));
         }
 
         /// <summary>
@@ -3368,7 +3368,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpV6PrefixMaskDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             DisplayState displayState =
-                this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalPrefixMask");
+                (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalPrefixMask"));
 
             return displayState;
         }
@@ -3431,7 +3431,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetIpV6LinkAddressDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             DisplayState displayState =
-                this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddress");
+                (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddress"));
 
             return displayState;
         }
@@ -3494,8 +3494,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetLinkAddressStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
-                    "SourceLinkLocalAddressState");
+                (DisplayState)(this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
+                    "SourceLinkLocalAddressState"));
         }
 
         /// <summary>
@@ -3524,8 +3524,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetGlobalAddressStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
-                    "SourceGlobalAddressState");
+                (DisplayState)(this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
+                    "SourceGlobalAddressState"));
         }
 
         /// <summary>
@@ -3554,8 +3554,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetDefaultGatewayStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             return
-                this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
-                    "DefaultGatewayAddressState");
+                (DisplayState)(this.GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState(
+                    "DefaultGatewayAddressState"));
         }
 
         /// <summary>
@@ -3605,14 +3605,14 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
                 // The loader is called twice, so both assignments rely on it returning the same
                 // instance for the same stream.
                 this.InterfaceLoader.TrafficStreamInjectionInstance(typedSetterArgs.StreamIdentifier).NetworkLayerType =
-                    ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayerIPV4;
+                    ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4;
                 this.InterfaceLoader.TrafficStreamInjectionInstance(typedSetterArgs.StreamIdentifier).TransportLayerType
-                    = ETrafficStreamTransportLayer.ETrafficStreamTransportLayerUDP;
+                    = ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
             }
             else
             {
                 InterfaceLoader.TrafficStreamInjectionInstance(typedSetterArgs.StreamIdentifier).NetworkLayerType =
-                    ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayerNone;
+                    ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone;
             }
         }
 
@@ -3629,16 +3629,16 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             if (typedSetterArgs.Value)
             {
                 InterfaceLoader.TrafficStreamInjectionInstance(typedSetterArgs.StreamIdentifier).NetworkLayerType =
-                    ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayerIPV6;
+                    ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6;
                 InterfaceLoader.TrafficStreamInjectionInstance(typedSetterArgs.StreamIdentifier).TransportLayerType =
-                    ETrafficStreamTransportLayer.ETrafficStreamTransportLayerUDP;
+                    ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
             }
             else
             {
                 // Clearing the IPv6 toggle sets the network layer to None. This also clears IPv4
                 // if it happened to be selected.
                 InterfaceLoader.TrafficStreamInjectionInstance(typedSetterArgs.StreamIdentifier).NetworkLayerType =
-                    ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayerNone;
+                    ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone;
             }
         }
 
@@ -4011,7 +4011,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // The argument is ignored. Every stream from 0 to NumberOfStream - 1 is reset on the
             // live instance, whichever stream is selected.
             for (ETrafficStreamIdentifier streamidentifier =
-                ETrafficStreamIdentifier.ETrafficStreamIdentifier0;
+                ETrafficStreamIdentifier.TrafficStreamIdentifier1;
                 (int)streamidentifier < InterfaceLoader.NumberOfStream;
                 streamidentifier++)
             {

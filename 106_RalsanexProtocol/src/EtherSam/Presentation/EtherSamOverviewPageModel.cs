@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetDurationDisplayState()
         {
-            DisplayState displayState = GetMultiServiceConfiguration().GetMemberState("TestDuration");
+            DisplayState displayState = (DisplayState)(GetMultiServiceConfiguration().GetMemberState("TestDuration"));
             return displayState;
         }
 
@@ -277,7 +277,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetDualTestStatusState()
         {
-            DisplayState displayState = GetRscViewConfigurationClone().GetMemberState("RscDualTestSet");
+            DisplayState displayState = (DisplayState)(GetRscViewConfigurationClone().GetMemberState("RscDualTestSet"));
             return displayState;
         }
 
@@ -289,7 +289,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetDirectionCouplingState()
         {
-            DisplayState displayState = GetSatGlobalConfigurationClone().GetMemberState("DirectionCouplingStatus");
+            DisplayState displayState = (DisplayState)(GetSatGlobalConfigurationClone().GetMemberState("DirectionCouplingStatus"));
             return displayState;
         }
 
@@ -302,7 +302,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetRemoteTestStatusState()
         {
-            DisplayState displayState = GetRscViewConfigurationClone().GetMemberState("RemoteStatus");
+            DisplayState displayState = (DisplayState)(GetRscViewConfigurationClone().GetMemberState("RemoteStatus"));
             return displayState;
         }
 
@@ -315,7 +315,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetNetworkConfigurationTestStatusState()
         {
             // The network configuration test maps to the single service test status member.
-            DisplayState displayState = GetSatGlobalConfigurationClone().GetMemberState("SingleServiceTestStatus");
+            DisplayState displayState = (DisplayState)(GetSatGlobalConfigurationClone().GetMemberState("SingleServiceTestStatus"));
             return displayState;
         }
 
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetServicesTestStatusState()
         {
             // The services test maps to the multi service test status member.
-            DisplayState displayState = GetSatGlobalConfigurationClone().GetMemberState("MultiServiceTestStatus");
+            DisplayState displayState = (DisplayState)(GetSatGlobalConfigurationClone().GetMemberState("MultiServiceTestStatus"));
             return displayState;
         }
 
@@ -342,7 +342,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             // Seconds per service is the single service test step duration of the all services,
             // all ports configuration.
-            DisplayState displayState = GetSatAllServicesAllPortsConfigurationClone().GetMemberState("SingleServiceTestStepDuration");
+            DisplayState displayState = (DisplayState)(GetSatAllServicesAllPortsConfigurationClone().GetMemberState("SingleServiceTestStepDuration"));
             return displayState;
         }
 

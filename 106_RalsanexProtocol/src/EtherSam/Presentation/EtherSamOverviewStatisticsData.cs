@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private bool IsGlobalStatusAborted()
         {
             return (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_CONF_PROBLEM) ||
-                (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_LINK_DOWN) ||
+                (m_globalStatus == ESatGlobalStatus.SatGlobalStatusAbortedLinkDown) ||
                 (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_LOCAL_MEMORY_PROBLEM) ||
                 (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_NO_STEP_DEFINED) ||
                 (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_OTHER_PROB) ||
@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private bool IsGlobalStatusCompleted()
         {
-            return (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_COMPLETED);
+            return (m_globalStatus == ESatGlobalStatus.SatGlobalStatusCompleted);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             bool returnValue = false;
             // In any other object state the sub-test 2 results are hidden.
             if((m_state == EObjectState.EObjectState_Clear) ||
-                (m_state == EObjectState.EObjectState_Run) ||
+                (m_state == EObjectState.ObjectStateEditable) ||
                 (m_state == EObjectState.EObjectState_Stop))
             {
                 // Once stopped, visibility depends only on whether sub-test 2 was enabled, not on
@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </summary>
         public bool ShowRemoteVerdict()
         {
-            return (m_dts) && (m_globalStatus != ESatGlobalStatus.ESatGlobalStatus_COMPLETED);
+            return (m_dts) && (m_globalStatus != ESatGlobalStatus.SatGlobalStatusCompleted);
         }
     }
 }

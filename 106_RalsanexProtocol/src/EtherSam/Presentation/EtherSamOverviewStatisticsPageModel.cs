@@ -424,7 +424,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             // This is the whole Rx statistics object state, shared with the services verdict
             // display state.
-            return GetSatGlobalStatisticRxClone().GetObjectState();
+            return (DisplayState)(GetSatGlobalStatisticRxClone().GetObjectState());
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>Display state of the ServicesTestResultStatus.</returns>
         private DisplayState GetServiceTestResultStatusDisplayState()
         {
-            return GetSatGlobalStatisticRxClone().GetObjectState();
+            return (DisplayState)(GetSatGlobalStatisticRxClone().GetObjectState());
         }
 
         /// <summary>

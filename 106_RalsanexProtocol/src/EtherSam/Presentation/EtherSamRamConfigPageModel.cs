@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             base.OnConnect();
 
             // ISatPerServiceAllPortsConfiguration registrations
-            for (int streamIndex = (int)ETrafficStreamIdentifier.ETSI_STREAM0; streamIndex <= (int)ETrafficStreamIdentifier.ETSI_STREAM9; streamIndex++)
+            for (int streamIndex = (int)ETrafficStreamIdentifier.TrafficStreamIdentifier1; streamIndex <= (int)ETrafficStreamIdentifier.TrafficStreamIdentifier10; streamIndex++)
             {
                 RegisterWrapperInstance(this.InterfaceLoader.SatPerServiceAllPortsConfigurationInstance((SatServiceIdentifier)streamIndex));
             }
@@ -243,7 +243,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>Display state of EIREnable.</returns>
         private DisplayState GetEIREnableDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetSatPerServiceAllPortsConfigurationClone(streamIdentifier).GetMemberState("EirStatus");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetSatPerServiceAllPortsConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier)).GetMemberState("EirStatus"));
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>The EIREnable.</returns>
         private bool GetEIREnableValue(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetSatPerServiceAllPortsConfigurationClone(streamIdentifier).EirStatus;
+            return GetSatPerServiceAllPortsConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier)).EirStatus;
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             bool isEIREnable = false;
             // The OR runs across all ten streams, so a single service with EIR enabled turns EIR
             // on for the whole ramp chart.
-            for (int streamIndex = 0; streamIndex <= (int)ETrafficStreamIdentifier.ETSI_STREAM9; streamIndex++)
+            for (int streamIndex = 0; streamIndex <= (int)ETrafficStreamIdentifier.TrafficStreamIdentifier10; streamIndex++)
             {
                 isEIREnable |= GetEIREnableValue((ETrafficStreamIdentifier)streamIndex);
             }
@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>StepTime DisplayState.</returns>
         private DisplayState GetStepTimeDisplayState()
         {
-            DisplayState displayState = GetSatAllServicesAllPortsConfigurationClone().GetMemberState("SingleServiceTestStepDuration");
+            DisplayState displayState = (DisplayState)(GetSatAllServicesAllPortsConfigurationClone().GetMemberState("SingleServiceTestStepDuration"));
             return displayState;
         }
 
@@ -306,7 +306,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>Add DisplayState.</returns>
         public DisplayState GetAddDisplayState()
         {
-            DisplayState displayState = GetSatAllServicesAllPortsConfigurationClone().GetMemberState("Add");
+            DisplayState displayState = (DisplayState)(GetSatAllServicesAllPortsConfigurationClone().GetMemberState("Add"));
             return displayState;
         }
 
@@ -316,7 +316,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>Delete DisplayState.</returns>
         public DisplayState GetDeleteDisplayState()
         {
-            DisplayState displayState = GetSatAllServicesAllPortsConfigurationClone().GetMemberState("Delete");
+            DisplayState displayState = (DisplayState)(GetSatAllServicesAllPortsConfigurationClone().GetMemberState("Delete"));
             return displayState;
         }
 
@@ -326,7 +326,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// <returns>Defaults DisplayState.</returns>
         public DisplayState GetDefaultsDisplayState()
         {
-            DisplayState displayState = GetSatAllServicesAllPortsConfigurationClone().GetMemberState("Default");
+            DisplayState displayState = (DisplayState)(GetSatAllServicesAllPortsConfigurationClone().GetMemberState("Default"));
             return displayState;
         }
 

@@ -217,12 +217,12 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
                 // Jitter and latency are scaled by 1000 before display, e.g. 0.0025 becomes 2.5;
                 // throughput and frame loss are shown unscaled. The jitter and latency variables
                 // are named average but hold the maximum values.
-                ResultDoubleElement averageJitterResult = new ResultDoubleElement(item.Value.MaximumJitter*1000, item.Value.GetMemberState("MaximumJitter"), item.Value.MaximumJitterVerdict, item.Value.GetMemberState("MaximumJitterVerdict"));
-                ResultDoubleElement averageLatencyResult = new ResultDoubleElement(item.Value.MaximumLatency*1000, item.Value.GetMemberState("MaximumLatency"), item.Value.MaximumLatencyVerdict, item.Value.GetMemberState("MaximumLatencyVerdict"));
-                ResultDoubleElement averageThroughputResult = new ResultDoubleElement(item.Value.AverageThroughput, item.Value.GetMemberState("AverageThroughput"), item.Value.AverageThroughputVerdict, item.Value.GetMemberState("AverageThroughputVerdict"));
-                ResultDoubleElement maximumThroughputResult = new ResultDoubleElement(item.Value.MaximumThroughput, item.Value.GetMemberState("MaximumThroughput"), item.Value.MaximumThroughputVerdict, item.Value.GetMemberState("MaximumThroughputVerdict"));
-                ResultDoubleElement frameLossPercentageResult = new ResultDoubleElement(item.Value.FrameLossPercentage, item.Value.GetMemberState("FrameLossPercentage"), item.Value.FrameLossPercentageVerdict, item.Value.GetMemberState("FrameLossPercentageVerdict"));
-                ResultVerdictElement satVerdictResult = new ResultVerdictElement(item.Value.SlaVerdict, item.Value.GetMemberState("SlaVerdict"));
+                ResultDoubleElement averageJitterResult = new ResultDoubleElement(item.Value.MaximumJitter*1000, (DisplayState)(item.Value.GetMemberState("MaximumJitter")), item.Value.MaximumJitterVerdict, (DisplayState)(item.Value.GetMemberState("MaximumJitterVerdict")));
+                ResultDoubleElement averageLatencyResult = new ResultDoubleElement(item.Value.MaximumLatency*1000, (DisplayState)(item.Value.GetMemberState("MaximumLatency")), item.Value.MaximumLatencyVerdict, (DisplayState)(item.Value.GetMemberState("MaximumLatencyVerdict")));
+                ResultDoubleElement averageThroughputResult = new ResultDoubleElement(item.Value.AverageThroughput, (DisplayState)(item.Value.GetMemberState("AverageThroughput")), item.Value.AverageThroughputVerdict, (DisplayState)(item.Value.GetMemberState("AverageThroughputVerdict")));
+                ResultDoubleElement maximumThroughputResult = new ResultDoubleElement(item.Value.MaximumThroughput, (DisplayState)(item.Value.GetMemberState("MaximumThroughput")), item.Value.MaximumThroughputVerdict, (DisplayState)(item.Value.GetMemberState("MaximumThroughputVerdict")));
+                ResultDoubleElement frameLossPercentageResult = new ResultDoubleElement(item.Value.FrameLossPercentage, (DisplayState)(item.Value.GetMemberState("FrameLossPercentage")), item.Value.FrameLossPercentageVerdict, (DisplayState)(item.Value.GetMemberState("FrameLossPercentageVerdict")));
+                ResultVerdictElement satVerdictResult = new ResultVerdictElement(item.Value.SlaVerdict, (DisplayState)(item.Value.GetMemberState("SlaVerdict")));
 
                 NetworkConfigurationResultTableElement row = new NetworkConfigurationResultTableElement(item.Value.Step, averageJitterResult, averageLatencyResult, averageThroughputResult, maximumThroughputResult, frameLossPercentageResult, satVerdictResult);
                 rowList.Add(row);
@@ -237,7 +237,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </summary>
         DisplayState GetServiceNameDisplayState()
         {
-            DisplayState state = GetTrafficStreamInjectionClone().GetMemberState("Name");
+            DisplayState state = (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("Name"));
             return state;
         }
 

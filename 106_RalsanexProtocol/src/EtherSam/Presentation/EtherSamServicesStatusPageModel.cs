@@ -97,12 +97,12 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetServiceVerdictDisplayState()
         {
             //Get the display state for the "service verdict"
-            return GetSatSingleServiceTestStatisticClone().GetMemberState("SlaVerdict");
+            return (DisplayState)(GetSatSingleServiceTestStatisticClone().GetMemberState("SlaVerdict"));
         }
 
         DisplayState GetServiceNameDisplayState()
         {
-            DisplayState state = GetTrafficStreamInjectionClone().GetMemberState("Name");
+            DisplayState state = (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("Name"));
             return state;
         }
 

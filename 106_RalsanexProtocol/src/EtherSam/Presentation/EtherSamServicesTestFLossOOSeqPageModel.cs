@@ -315,7 +315,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             // The display state is keyed by the member name string. It must match the interface
             // member exactly, or the state lookup will not find it.
-            return GetTrafficStreamThroughputStatisticRxClone().GetMemberState("FrameCount");
+            return (DisplayState)(GetTrafficStreamThroughputStatisticRxClone().GetMemberState("FrameCount"));
         }
 
         private long GetFrameCountRx()
@@ -329,22 +329,22 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // The count and rate verdicts are separate threshold statistics. They are selected
             // only by these name strings, which must stay in step with the display-state lookups
             // below.
-            return GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("FrameLossThresholdStatisticCount");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("FrameLossThresholdStatisticCount"));
         }
 
         private ResultStatus GetRateFrameLossVerdict()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("FrameLossThresholdStatisticRate");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("FrameLossThresholdStatisticRate"));
         }
 
         private DisplayState GetCountFrameLossVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("FrameLossThresholdStatisticCount");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("FrameLossThresholdStatisticCount"));
         }
 
         private DisplayState GetRateFrameLossVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("FrameLossThresholdStatisticRate");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("FrameLossThresholdStatisticRate"));
         }
         
         private ResultStatus GetCountOOSVerdict()
@@ -352,7 +352,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // The out-of-sequence error's Count is cast directly to ResultStatus. The numeric
             // value therefore has to map onto a member of that enum.
             return (ResultStatus)GetSatTrafficStreamSequenceStatisticRxClone().
-                                    GetError(ETrafficStreamSequenceErrorType.eTrafficStreamSequenceErrorType_OutOfSequence).Count;
+                                    GetError(ETrafficStreamSequenceErrorType.TrafficStreamSequenceErrorTypeOutOfSequence).Count;
         }
 
         private ResultStatus GetRateOOSVerdict()
@@ -360,19 +360,19 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
              // Rate is cast the same way as Count, so its value also has to map onto a
              // ResultStatus member.
              return (ResultStatus)GetSatTrafficStreamSequenceStatisticRxClone().
-                        GetError(ETrafficStreamSequenceErrorType.eTrafficStreamSequenceErrorType_OutOfSequence).Rate;
+                        GetError(ETrafficStreamSequenceErrorType.TrafficStreamSequenceErrorTypeOutOfSequence).Rate;
         }
 
         private DisplayState GetCountOOSVerdictDisplayState()
         {
             // Both out-of-sequence verdicts take their display state from the same member,
             // "OutOfSequencePercentage".
-            return GetSatTrafficStreamSequenceStatisticRxClone().GetMemberState("OutOfSequencePercentage");
+            return (DisplayState)(GetSatTrafficStreamSequenceStatisticRxClone().GetMemberState("OutOfSequencePercentage"));
         }
 
         private DisplayState GetRateOOSVerdictDisplayState()
         {
-            return GetSatTrafficStreamSequenceStatisticRxClone().GetMemberState("OutOfSequencePercentage");
+            return (DisplayState)(GetSatTrafficStreamSequenceStatisticRxClone().GetMemberState("OutOfSequencePercentage"));
         }
 
         private IError GetFrameLoss()
@@ -380,23 +380,23 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // The frame-loss error and the out-of-sequence error come from the same sequence
             // statistic and differ only in the error type passed.
             return GetSatTrafficStreamSequenceStatisticRxClone().
-                            GetError(ETrafficStreamSequenceErrorType.eTrafficStreamSequenceErrorType_FrameLoss); 
+                            GetError(ETrafficStreamSequenceErrorType.TrafficStreamSequenceErrorTypeFrameLoss); 
         }
 
         private DisplayState GetFrameLossDisplayState()
         {
-            return GetSatTrafficStreamSequenceStatisticRxClone().GetMemberState("FrameLoss");
+            return (DisplayState)(GetSatTrafficStreamSequenceStatisticRxClone().GetMemberState("FrameLoss"));
         }
 
         private IError  GetOutOfSequence()
         { 
             return GetSatTrafficStreamSequenceStatisticRxClone().
-                            GetError(ETrafficStreamSequenceErrorType.eTrafficStreamSequenceErrorType_OutOfSequence);
+                            GetError(ETrafficStreamSequenceErrorType.TrafficStreamSequenceErrorTypeOutOfSequence);
         }
 
         private DisplayState GetOutOfSequenceDisplayState()
         {
-            return GetSatTrafficStreamSequenceStatisticRxClone().GetMemberState("OutOfSequence");
+            return (DisplayState)(GetSatTrafficStreamSequenceStatisticRxClone().GetMemberState("OutOfSequence"));
         }
 
         private bool GetStreamVerdict()
@@ -415,12 +415,12 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             // Stream verdict visibility follows the "StreamVerdict" member state on the threshold
             // statistic.
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("StreamVerdict");     
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("StreamVerdict"));     
         }
 
         private DisplayState GetFrameLossVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("FrameLossPercentageVerdict");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("FrameLossPercentageVerdict"));
         }
 
         #endregion

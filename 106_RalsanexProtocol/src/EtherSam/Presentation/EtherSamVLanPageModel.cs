@@ -204,7 +204,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 		{
 			// The stacked-VLAN and VLAN-type choices are read from the first stream only and then
 			// shared by every stream. This assumes all streams offer the same available values.
-			ITrafficStreamMacInjection trafficStreamMacInjection = GetTrafficStreamMacInjectionClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier1);
+			ITrafficStreamMacInjection trafficStreamMacInjection = GetTrafficStreamMacInjectionClone(ETrafficStreamIdentifier.TrafficStreamIdentifier1);
 			// Priority choices are the fixed eight levels 0 to 7, not values queried from the
 			// instrument. The setters send them as int and the getters cast the int back, so the
 			// enum order must match the numeric priority.
@@ -241,7 +241,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // the selector's state can change when the selection changes.
             var displayState = GetTrafficStreamInjectionClone(GetTrafficStreamInjectionMainClone().StreamIdentifier).GetMemberState("StreamIdentifier");
 
-            return displayState;
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(displayState);
         }
 
         private ETrafficStreamIdentifier GetStream()
@@ -258,12 +258,12 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetVlan1EligibleBitStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanEligibleBit");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanEligibleBit"));
         }
 
         private DisplayState GetVlanStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanStatus");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanStatus"));
         }
 
 		private bool GetVlan1EligibleBitStatusStream(ETrafficStreamIdentifier streamIdentifier)
@@ -273,7 +273,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetVlan2EligibleBitStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2EligibleBit");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2EligibleBit"));
         }
 
 
@@ -297,7 +297,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetVlan1IdStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             var displayState = GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanId");
-            return displayState;
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(displayState);
         }
 
         private int GetVlanStream1Id(ETrafficStreamIdentifier streamIdentifier)
@@ -318,7 +318,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private DisplayState GetVlan2IdStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
             var displayState = GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2Id");
-            return displayState;
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(displayState);
         }
 
 		private int GetVlan2StreamId(ETrafficStreamIdentifier streamIdentifier)
@@ -330,7 +330,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             // The member names passed to GetMemberState must match the wrapper's property names
             // exactly. A renamed property silently stops matching this string.
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("CurrentStackedVlan");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("CurrentStackedVlan"));
         }
 
 		private EStackedVlan GetStackedVlanStreamSelectedValue(ETrafficStreamIdentifier streamIdentifier)
@@ -340,7 +340,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetVlan1PriorityStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanPriority");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanPriority"));
         }
 		
 		private VlanPriority GetVlan1PriorityStreamSelectedValue(ETrafficStreamIdentifier streamIdentifier)
@@ -352,7 +352,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetVlan2PriorityStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2Priority");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2Priority"));
         }
 
 		private VlanPriority GetVlan2PriorityStreamSelectedValue(ETrafficStreamIdentifier streamIdentifier)
@@ -362,7 +362,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetVlan1TypeStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanCurrentType");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanCurrentType"));
         }
 
         private EVlanTypes GetVlan1TypeStreamSelectedValue(ETrafficStreamIdentifier streamIdentifier)
@@ -372,7 +372,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
         private DisplayState GetVlan2TypeStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2CurrentType");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2CurrentType"));
         }
 
         private EVlanTypes GetVlan2TypeStreamSelectedValue(ETrafficStreamIdentifier streamIdentifier)
@@ -390,7 +390,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             // Frame generation status lives on the per-stream injection, not the MAC injection, so
             // this uses the injection clone helper.
-            return GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("GenerationStatus");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("GenerationStatus"));
         }
 
         /// <summary>
@@ -584,7 +584,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // Every stream from the first up to but not including the Max marker gets its wrappers
             // registered, so each per-stream getter can find a clone for whichever stream the view
             // asks about. The Max value is only a bound and never names a stream.
-            for (ETrafficStreamIdentifier streamID = ETrafficStreamIdentifier.eTrafficStreamIdentifier1; streamID < ETrafficStreamIdentifier.eTrafficStreamIdentifierMax; streamID++)
+            for (ETrafficStreamIdentifier streamID = ETrafficStreamIdentifier.TrafficStreamIdentifier1; streamID < ETrafficStreamIdentifier.eTrafficStreamIdentifierMax; streamID++)
             {
                 RegisterWrapperInstance(InterfaceLoader.TrafficStreamInjectionInstance(streamID));
 			    RegisterWrapperInstance(InterfaceLoader.TrafficStreamMacInjectionInstance(streamID));

@@ -466,7 +466,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       public void GetProfileVoiceCodecListItems()
       {
           // The codec list is taken from stream 1 only and used for every stream's selector.
-          ITrafficStreamVoiceProfileInjection trafficStreamVoiceProfileInjection = GetTrafficStreamVoiceProfileInjectionClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier1);
+          ITrafficStreamVoiceProfileInjection trafficStreamVoiceProfileInjection = GetTrafficStreamVoiceProfileInjectionClone(ETrafficStreamIdentifier.TrafficStreamIdentifier1);
           m_voiceCodec.FillFromList(trafficStreamVoiceProfileInjection.GetAvailableCodecs(), StringLoader.GetVoiceCodec);
       }
 
@@ -476,7 +476,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       public void GetProfileVideoCodecListItems()
       {
           // The video codec list likewise comes from stream 1.
-          ITrafficStreamVideoProfileInjection trafficStreamVideoProfileInjection = GetTrafficStreamVideoProfileInjectionClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier1);
+          ITrafficStreamVideoProfileInjection trafficStreamVideoProfileInjection = GetTrafficStreamVideoProfileInjectionClone(ETrafficStreamIdentifier.TrafficStreamIdentifier1);
           m_videoCodec.FillFromList(trafficStreamVideoProfileInjection.GetAvailableCodecs(), StringLoader.GetVideoCodec);
       }
 
@@ -677,7 +677,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
          // The loop compares the enum's underlying value with NumberOfStream. This only covers
          // every stream if the identifiers are numbered consecutively upward from
          // eTrafficStreamIdentifier1.
-         for (ETrafficStreamIdentifier streamIdentifier = ETrafficStreamIdentifier.eTrafficStreamIdentifier1; (int)streamIdentifier < InterfaceLoader.NumberOfStream; streamIdentifier++)
+         for (ETrafficStreamIdentifier streamIdentifier = ETrafficStreamIdentifier.TrafficStreamIdentifier1; (int)streamIdentifier < InterfaceLoader.NumberOfStream; streamIdentifier++)
          {
              RegisterWrapperInstance(InterfaceLoader.TrafficStreamInjectionInstance(streamIdentifier));
              RegisterWrapperInstance(InterfaceLoader.StreamProfileControllerInjectionInstance(streamIdentifier));
@@ -714,20 +714,20 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private DisplayState GetVoiceCodecDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamVoiceProfileInjection trafficStreamVoiceProfileInjection = GetTrafficStreamVoiceProfileInjectionClone(streamIdentifier);
-          DisplayState displayState = trafficStreamVoiceProfileInjection.GetMemberState("Codec");
+          DisplayState displayState = (DisplayState)(trafficStreamVoiceProfileInjection.GetMemberState("Codec"));
           return displayState;
       }
       private DisplayState GetVideoCodecDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamVideoProfileInjection trafficStreamVideoProfileInjection = GetTrafficStreamVideoProfileInjectionClone(streamIdentifier);
-          DisplayState displayState = trafficStreamVideoProfileInjection.GetMemberState("Codec");
+          DisplayState displayState = (DisplayState)(trafficStreamVideoProfileInjection.GetMemberState("Codec"));
           return displayState;
       }
 
       private DisplayState GetFramingTypeDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
-          return trafficStreamInjection.GetMemberState("NetworkLayerType");
+          return (DisplayState)(trafficStreamInjection.GetMemberState("NetworkLayerType"));
       }
 
       private ETrafficStreamNetworkLayer GetFramingType(ETrafficStreamIdentifier streamIdentifier)
@@ -739,7 +739,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private DisplayState GetNumberOfCallsDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamVoiceProfileInjection trafficStreamVoiceProfileInjection = GetTrafficStreamVoiceProfileInjectionClone(streamIdentifier);
-          DisplayState displayState = trafficStreamVoiceProfileInjection.GetMemberState("NumberOfCalls");
+          DisplayState displayState = (DisplayState)(trafficStreamVoiceProfileInjection.GetMemberState("NumberOfCalls"));
           return displayState;
       }
 
@@ -760,13 +760,13 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
       private DisplayState GetFrameTransmissionStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServiceAllPortsConfiguration satPerServiceAllPortsConfiguration = GetSatPerServiceAllPortsConfigurationClone(streamIdentifier);
-          return satPerServiceAllPortsConfiguration.GetMemberState("ServiceEnable");
+          ISatPerServiceAllPortsConfiguration satPerServiceAllPortsConfiguration = GetSatPerServiceAllPortsConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(satPerServiceAllPortsConfiguration.GetMemberState("ServiceEnable"));
       }
 
       private bool GetFrameTransmissionStatus(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServiceAllPortsConfiguration satPerServiceAllPortsConfiguration = GetSatPerServiceAllPortsConfigurationClone(streamIdentifier);
+          ISatPerServiceAllPortsConfiguration satPerServiceAllPortsConfiguration = GetSatPerServiceAllPortsConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return satPerServiceAllPortsConfiguration.ServiceEnable;
       }
 
@@ -774,17 +774,17 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       {
 
          ITrafficStreamInjection  trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
-         DisplayState maxRate = trafficStreamInjection.GetMemberState("MaximumRate");
+         DisplayState maxRate = (DisplayState)(trafficStreamInjection.GetMemberState("MaximumRate"));
 
          ETrafficStreamProfileControllerProfileType  profileType = GetProfileType(streamIdentifier);
 
-         DisplayState videoCirDisplayState = DisplayState.notVisible;
-         DisplayState voiceCirDisplayState = DisplayState.notVisible;
-         DisplayState changeToSameSettingOption = DisplayState.visible;
-         DisplayState changeToNotVisibleEditable = DisplayState.disabled;
+         DisplayState videoCirDisplayState = DisplayState.Unsupported;
+         DisplayState voiceCirDisplayState = DisplayState.Unsupported;
+         DisplayState changeToSameSettingOption = DisplayState.ReadOnly;
+         DisplayState changeToNotVisibleEditable = DisplayState.Unapplicable;
 
          // When MaximumRate is hidden, both CIR fields are hidden, whatever the profile type.
-         if (maxRate == DisplayState.notVisible)
+         if (maxRate == DisplayState.Unsupported)
          {
             changeToNotVisibleEditable = maxRate;
             changeToSameSettingOption = maxRate;
@@ -792,17 +792,17 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
          // In the custom profile, both fields take the editable-or-hidden state. An unknown
          // profile type leaves both notVisible.
-         if (profileType == ETrafficStreamProfileControllerProfileType.custom) //Custom
+         if (profileType == ETrafficStreamProfileControllerProfileType.ProfileTypeDataStream) //Custom
          {
             videoCirDisplayState = changeToNotVisibleEditable;
             voiceCirDisplayState = changeToNotVisibleEditable;
          }
-         if (profileType == ETrafficStreamProfileControllerProfileType.videoStreaming) //Video
+         if (profileType == ETrafficStreamProfileControllerProfileType.ProfileTypeVideoStream) //Video
          {
             videoCirDisplayState = changeToNotVisibleEditable;
             voiceCirDisplayState = changeToSameSettingOption;
          }
-         if (profileType == ETrafficStreamProfileControllerProfileType.voiceOverIP) //VoIP
+         if (profileType == ETrafficStreamProfileControllerProfileType.ProfileTypeVoiceStream) //VoIP
          {
             videoCirDisplayState = changeToSameSettingOption;
             voiceCirDisplayState = changeToNotVisibleEditable;
@@ -821,10 +821,10 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
          // Returns 0 unless the stream uses the video profile and the field is enabled or visible.
          // Otherwise it converts the maximum rate from bits per second to Mbps. For example,
          // 2,000,000 bps becomes 2.0.
-         if (GetProfileType(streamIdentifier) == ETrafficStreamProfileControllerProfileType.videoStreaming) //Video
+         if (GetProfileType(streamIdentifier) == ETrafficStreamProfileControllerProfileType.ProfileTypeVideoStream) //Video
          {
             DisplayState displayState = GetVideoCIRDisplayState(streamIdentifier);
-            if (displayState.Equals(DisplayState.enabled) || displayState.Equals(DisplayState.visible))
+            if (displayState.Equals(DisplayState.Editable) || displayState.Equals(DisplayState.ReadOnly))
             {
                 ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
                 return SuiConversion.ConvertBitpsToBandwidthRateUnit(trafficStreamInjection.GetMaximumRate().Bps, (int)EBandwidthRate.eMbps);
@@ -836,10 +836,10 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private double GetVoiceCIR(ETrafficStreamIdentifier streamIdentifier)
       {
          // Same rule as GetVideoCIR, applied to the voiceOverIP profile.
-         if (GetProfileType(streamIdentifier) == ETrafficStreamProfileControllerProfileType.voiceOverIP) //VoIP
+         if (GetProfileType(streamIdentifier) == ETrafficStreamProfileControllerProfileType.ProfileTypeVoiceStream) //VoIP
          {
             DisplayState displayState = GetVoiceCIRDisplayState(streamIdentifier);
-            if (displayState.Equals(DisplayState.enabled) || displayState.Equals(DisplayState.visible))
+            if (displayState.Equals(DisplayState.Editable) || displayState.Equals(DisplayState.ReadOnly))
             {               
                 ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);                
                 return SuiConversion.ConvertBitpsToBandwidthRateUnit(trafficStreamInjection.GetMaximumRate().Bps, (int)EBandwidthRate.eMbps);
@@ -851,7 +851,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private DisplayState GetNumberOfChannelsDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamVideoProfileInjection trafficStreamVideoProfileInjection = GetTrafficStreamVideoProfileInjectionClone(streamIdentifier);
-          DisplayState displayState = trafficStreamVideoProfileInjection.GetMemberState("NumberOfChannels");
+          DisplayState displayState = (DisplayState)(trafficStreamVideoProfileInjection.GetMemberState("NumberOfChannels"));
           return displayState;
       }
 
@@ -906,7 +906,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
           // The display state comes from the stream that is currently selected on the main
           // instance.
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(GetTrafficStreamInjectionMainClone().StreamIdentifier);
-          DisplayState displayState = trafficStreamInjection.GetMemberState("StreamIdentifier");
+          DisplayState displayState = (DisplayState)(trafficStreamInjection.GetMemberState("StreamIdentifier"));
 
           return displayState;
       }
@@ -920,7 +920,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private DisplayState GetIpV6LayerStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
-          return trafficStreamInjection.GetMemberState("NetworkLayerType");
+          return (DisplayState)(trafficStreamInjection.GetMemberState("NetworkLayerType"));
       }
 
       private bool GetIpV6LayerStatusStreamValue(ETrafficStreamIdentifier streamIdentifier)
@@ -928,26 +928,26 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
           // True only when all three layers match: ethernetII, IPv6 and UDP. Any other combination
           // reads as unchecked.
-          return trafficStreamInjection.DataLinkLayerType == ETrafficStreamDataLinkLayer.ethernetII && trafficStreamInjection.NetworkLayerType == ETrafficStreamNetworkLayer.iPv6 && trafficStreamInjection.TransportLayerType == ETrafficStreamTransportLayer.udp;
+          return trafficStreamInjection.DataLinkLayerType == ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII && trafficStreamInjection.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6 && trafficStreamInjection.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
       }
 
       private DisplayState GetIpLayerStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
-          return trafficStreamInjection.GetMemberState("NetworkLayerType");
+          return (DisplayState)(trafficStreamInjection.GetMemberState("NetworkLayerType"));
       }
 
       private DisplayState GetRandomFrameSizeStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
-          return trafficStreamInjection.GetMemberState("RandomFrameSizeStatus");
+          return (DisplayState)(trafficStreamInjection.GetMemberState("RandomFrameSizeStatus"));
       }
 
       private bool GetIpLayerStatusStreamValue(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
           // Same rule as the IPv6 check, but with IPv4 as the network layer.
-          return trafficStreamInjection.DataLinkLayerType == ETrafficStreamDataLinkLayer.ethernetII && trafficStreamInjection.NetworkLayerType == ETrafficStreamNetworkLayer.iPv4 && trafficStreamInjection.TransportLayerType == ETrafficStreamTransportLayer.udp;            
+          return trafficStreamInjection.DataLinkLayerType == ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII && trafficStreamInjection.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4 && trafficStreamInjection.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;            
       }
 
       private bool GetRandomFrameSizeStatusStreamValue(ETrafficStreamIdentifier streamIdentifier)
@@ -965,7 +965,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private DisplayState GetFrameSizeDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
-          return trafficStreamInjection.GetMemberState("DataLinkLayerSize");
+          return (DisplayState)(trafficStreamInjection.GetMemberState("DataLinkLayerSize"));
       }
 
       private int GetFrameSizeMin(ETrafficStreamIdentifier streamIdentifier)
@@ -984,12 +984,12 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       {
          // Falls back to custom when the controller is missing, or when its ProfileType is neither
          // enabled nor visible. So a hidden or disabled profile type is treated as custom.
-         ETrafficStreamProfileControllerProfileType profileControllerType = ETrafficStreamProfileControllerProfileType.custom;
+         ETrafficStreamProfileControllerProfileType profileControllerType = ETrafficStreamProfileControllerProfileType.ProfileTypeDataStream;
          if (GetTrafficStreamProfileControllerInjectionClone(StreamIdentifier) != null)
          {
             DisplayState profileTypeState = GetProfileTypeDisplayState(StreamIdentifier);
-            if (profileTypeState == DisplayState.enabled ||
-                profileTypeState == DisplayState.visible)
+            if (profileTypeState == DisplayState.Editable ||
+                profileTypeState == DisplayState.ReadOnly)
                 profileControllerType = GetTrafficStreamProfileControllerInjectionClone(StreamIdentifier).ProfileType;
          }
 
@@ -999,13 +999,13 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       public DisplayState GetProfileTypeDisplayState(ETrafficStreamIdentifier StreamIdentifier)
       {
           ITrafficStreamProfileControllerInjection trafficStreamProfileControllerInjection = GetTrafficStreamProfileControllerInjectionClone(StreamIdentifier);
-          return trafficStreamProfileControllerInjection.GetMemberState("ProfileType");
+          return (DisplayState)(trafficStreamProfileControllerInjection.GetMemberState("ProfileType"));
       }
 
       private DisplayState GetTotalTransmitRateDisplayState()
       {
           ISatBandwidthsStatistic satBandwidthsStatistic = GetSatBandwidthsStatisticClone();
-          DisplayState displayState = satBandwidthsStatistic.GetMemberState("TotalEnabledBandwidth");
+          DisplayState displayState = (DisplayState)(satBandwidthsStatistic.GetMemberState("TotalEnabledBandwidth"));
 
           return displayState;
       }
@@ -1033,7 +1033,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private DisplayState GetCIRDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
           ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
-          return trafficStreamInjection.GetMemberState("MaximumRate");
+          return (DisplayState)(trafficStreamInjection.GetMemberState("MaximumRate"));
       }
       private IBandwidthRate GetCIRValue(ETrafficStreamIdentifier streamIdentifier)
       {
@@ -1053,149 +1053,149 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
       private DisplayState GetMaxJitterDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
-          return trafficStreamThresholdInjection.GetMemberState("MaximumJitter");
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(trafficStreamThresholdInjection.GetMemberState("MaximumJitter"));
       }
       private double GetMaxJitterValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return trafficStreamThresholdInjection.MaximumJitter;
       }
       private double GetMaxJitterValueMin(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return Convert.ToDouble(trafficStreamThresholdInjection.GetMemberMinValue("MaximumJitter"));
       }
       private double GetMaxJitterValueMax(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return Convert.ToDouble(trafficStreamThresholdInjection.GetMemberMaxValue("MaximumJitter"));
       }
 
       private DisplayState GetRoundTripLatencyMaxDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
-          return trafficStreamThresholdInjection.GetMemberState("MaximumLatency");
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(trafficStreamThresholdInjection.GetMemberState("MaximumLatency"));
       }
       private double GetRoundTripLatencyMaxValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return trafficStreamThresholdInjection.MaximumLatency;
       }
       private double GetRoundTripLatencyMaxValueMin(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return Convert.ToDouble(trafficStreamThresholdInjection.GetMemberMinValue("MaximumLatency"));
       }
       private double GetRoundTripLatencyMaxValueMax(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return Convert.ToDouble(trafficStreamThresholdInjection.GetMemberMaxValue("MaximumLatency"));
       }
 
       private DisplayState  GetFrameLossPercentageDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
-          return trafficStreamThresholdInjection.GetMemberState("AverageFrameLossPercentage");
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(trafficStreamThresholdInjection.GetMemberState("AverageFrameLossPercentage"));
       }
       private double GetFrameLossPercentageValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return trafficStreamThresholdInjection.AverageFrameLossPercentage;
       }
       private double GetFrameLossPercentageValueMin(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return Convert.ToDouble(trafficStreamThresholdInjection.GetMemberMinValue("AverageFrameLossPercentage"));
       }
       private double GetFrameLossPercentageValueMax(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return Convert.ToDouble(trafficStreamThresholdInjection.GetMemberMaxValue("AverageFrameLossPercentage"));
       }
 
       private DisplayState GetEIREnableDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServiceAllPortsConfiguration satPerServiceAllPortsConfiguration = GetSatPerServiceAllPortsConfigurationClone(streamIdentifier);
-          return satPerServiceAllPortsConfiguration.GetMemberState("EirStatus");
+          ISatPerServiceAllPortsConfiguration satPerServiceAllPortsConfiguration = GetSatPerServiceAllPortsConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(satPerServiceAllPortsConfiguration.GetMemberState("EirStatus"));
       }
       private bool GetEIREnableValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServiceAllPortsConfiguration satPerServiceAllPortsConfiguration = GetSatPerServiceAllPortsConfigurationClone(streamIdentifier);
+          ISatPerServiceAllPortsConfiguration satPerServiceAllPortsConfiguration = GetSatPerServiceAllPortsConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return satPerServiceAllPortsConfiguration.EirStatus;
       }
 
       private DisplayState GetMaxJitterEnableDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
-          return trafficStreamThresholdInjection.GetMemberState("MaximumJitterStatus");
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(trafficStreamThresholdInjection.GetMemberState("MaximumJitterStatus"));
       }
       private bool GetMaxJitterEnableValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return trafficStreamThresholdInjection.MaximumJitterStatus;
       }
 
       private DisplayState GetFrameLossEnableDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
-          return trafficStreamThresholdInjection.GetMemberState("AverageFrameLossPercentageStatus");
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(trafficStreamThresholdInjection.GetMemberState("AverageFrameLossPercentageStatus"));
       }
       private bool GetFrameLossEnableValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return trafficStreamThresholdInjection.AverageFrameLossPercentageStatus;
       }
       private DisplayState GetRoundTripLatencyEnableDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
-          return trafficStreamThresholdInjection.GetMemberState("MaximumLatencyStatus");
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(trafficStreamThresholdInjection.GetMemberState("MaximumLatencyStatus"));
       }
       private bool GetRoundTripLatencyEnableValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone(streamIdentifier);
+          ITrafficStreamThresholdInjection trafficStreamThresholdInjection = GetTrafficStreamThresholdInjectionClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return trafficStreamThresholdInjection.MaximumLatencyStatus;
       }
 
       private DisplayState GetEIRDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone(streamIdentifier);
-          return satPerServicePerPortConfiguration.GetMemberState("EirValue");
+          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(satPerServicePerPortConfiguration.GetMemberState("EirValue"));
       }
       private IBandwidthRate GetEIRValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone(streamIdentifier);
+          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return satPerServicePerPortConfiguration.GetEirValue();
       }
       private IBandwidthRate GetEIRValueMin(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone(streamIdentifier);
+          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return (IBandwidthRate)satPerServicePerPortConfiguration.GetMemberMinValue("EirValue");
       }
       private IBandwidthRate GetEIRValueMax(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone(streamIdentifier);
+          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return (IBandwidthRate)satPerServicePerPortConfiguration.GetMemberMaxValue("EirValue");
       }
 
       private DisplayState GetOvershootDisplayState(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone(streamIdentifier);
-          return satPerServicePerPortConfiguration.GetMemberState("SingleServiceTestOvershoot");
+          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
+          return (DisplayState)(satPerServicePerPortConfiguration.GetMemberState("SingleServiceTestOvershoot"));
       }
       private IBandwidthRate GetOvershootValue(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone(streamIdentifier);
+          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return satPerServicePerPortConfiguration.GetSingleServiceTestOvershoot();
       }
       private IBandwidthRate GetOvershootValueMin(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone(streamIdentifier);
+          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return (IBandwidthRate)satPerServicePerPortConfiguration.GetMemberMinValue("SingleServiceTestOvershoot");
       }
       private IBandwidthRate GetOvershootValueMax(ETrafficStreamIdentifier streamIdentifier)
       {
-          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone(streamIdentifier);
+          ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = GetSatPerServicePerPortConfigurationClone((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
           return (IBandwidthRate)satPerServicePerPortConfiguration.GetMemberMaxValue("SingleServiceTestOvershoot");
       }
       #endregion
@@ -1235,9 +1235,9 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
          // Choosing IPv4 or IPv6 also forces UDP transport. The IP status getters require
          // ethernetII plus that network layer plus UDP, so they read true afterwards only when the
          // data link layer is ethernetII.
-         if (eNetworkLayerType.Value == ETrafficStreamNetworkLayer.iPv4 || eNetworkLayerType.Value == ETrafficStreamNetworkLayer.iPv6)
+         if (eNetworkLayerType.Value == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4 || eNetworkLayerType.Value == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6)
          {
-            InterfaceLoader.TrafficStreamInjectionInstance(eNetworkLayerType.StreamIdentifier).TransportLayerType = ETrafficStreamTransportLayer.udp;
+            InterfaceLoader.TrafficStreamInjectionInstance(eNetworkLayerType.StreamIdentifier).TransportLayerType = ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
          }
       }
 
@@ -1268,7 +1268,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private void SetFrameTransmissionStatus(ISetterArgs setterArgs)
       {
          var frameTransmissionStatus = (MultiStreamSetterArgs<bool>)setterArgs;
-         InterfaceLoader.SatPerServiceAllPortsConfigurationInstance(frameTransmissionStatus.StreamIdentifier).ServiceEnable = frameTransmissionStatus.Value;
+         InterfaceLoader.SatPerServiceAllPortsConfigurationInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(frameTransmissionStatus.StreamIdentifier)).ServiceEnable = frameTransmissionStatus.Value;
       }
 
       private void SetStream(ISetterArgs setterArgs)
@@ -1289,14 +1289,14 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
          if (ipV6LayerStatus.Value)
          {
-            InterfaceLoader.TrafficStreamInjectionInstance(ipV6LayerStatus.StreamIdentifier).NetworkLayerType = ETrafficStreamNetworkLayer.iPv6;
-            InterfaceLoader.TrafficStreamInjectionInstance(ipV6LayerStatus.StreamIdentifier).TransportLayerType = ETrafficStreamTransportLayer.udp;
+            InterfaceLoader.TrafficStreamInjectionInstance(ipV6LayerStatus.StreamIdentifier).NetworkLayerType = ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6;
+            InterfaceLoader.TrafficStreamInjectionInstance(ipV6LayerStatus.StreamIdentifier).TransportLayerType = ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
          }
          else
          {
             // Clearing the checkbox sets the network layer to none and leaves the transport layer
             // as it was.
-            InterfaceLoader.TrafficStreamInjectionInstance(ipV6LayerStatus.StreamIdentifier).NetworkLayerType = ETrafficStreamNetworkLayer.none;
+            InterfaceLoader.TrafficStreamInjectionInstance(ipV6LayerStatus.StreamIdentifier).NetworkLayerType = ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone;
          }
       }
 
@@ -1310,13 +1310,13 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 
           if (ipLayerStatus.Value)
           {
-              InterfaceLoader.TrafficStreamInjectionInstance(ipLayerStatus.StreamIdentifier).NetworkLayerType = ETrafficStreamNetworkLayer.iPv4;
-              InterfaceLoader.TrafficStreamInjectionInstance(ipLayerStatus.StreamIdentifier).TransportLayerType = ETrafficStreamTransportLayer.udp;
+              InterfaceLoader.TrafficStreamInjectionInstance(ipLayerStatus.StreamIdentifier).NetworkLayerType = ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4;
+              InterfaceLoader.TrafficStreamInjectionInstance(ipLayerStatus.StreamIdentifier).TransportLayerType = ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
         }
         else
         {
             // As with IPv6, turning the check off only clears the network layer.
-            InterfaceLoader.TrafficStreamInjectionInstance(ipLayerStatus.StreamIdentifier).NetworkLayerType = ETrafficStreamNetworkLayer.none;
+            InterfaceLoader.TrafficStreamInjectionInstance(ipLayerStatus.StreamIdentifier).NetworkLayerType = ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone;
         }
       }
 
@@ -1344,7 +1344,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       {
           // The profile type is written only when its state is enabled. In any other state the
           // call does nothing and raises no error.
-          if (GetProfileTypeDisplayState(StreamIdentifier) == DisplayState.enabled)
+          if (GetProfileTypeDisplayState(StreamIdentifier) == DisplayState.Editable)
           {
               ITrafficStreamProfileControllerInjection trafficStreamProfileControllerInjection = InterfaceLoader.StreamProfileControllerInjectionInstance(StreamIdentifier);
               trafficStreamProfileControllerInjection.ProfileType = eProfileType;
@@ -1393,7 +1393,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private void SetMaxJitter(ISetterArgs setterArgs)
       {
          var maxJitter = (MultiStreamSetterArgs<double>)setterArgs;
-         InterfaceLoader.TrafficStreamThresholdInjectionInstance(maxJitter.StreamIdentifier).MaximumJitter = maxJitter.Value;
+         InterfaceLoader.TrafficStreamThresholdInjectionInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(maxJitter.StreamIdentifier)).MaximumJitter = maxJitter.Value;
       }
 
       /// <summary>
@@ -1403,7 +1403,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private void SetFrameLossPercentage(ISetterArgs setterArgs)
       {
          var frameLossPercentage = (MultiStreamSetterArgs<double>)setterArgs;
-         InterfaceLoader.TrafficStreamThresholdInjectionInstance(frameLossPercentage.StreamIdentifier).AverageFrameLossPercentage = frameLossPercentage.Value;
+         InterfaceLoader.TrafficStreamThresholdInjectionInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(frameLossPercentage.StreamIdentifier)).AverageFrameLossPercentage = frameLossPercentage.Value;
       }
 
       /// <summary>
@@ -1413,7 +1413,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private void SetRoundTripLatency(ISetterArgs setterArgs)
       {
          var roundTripLatency = (MultiStreamSetterArgs<double>)setterArgs;
-         InterfaceLoader.TrafficStreamThresholdInjectionInstance(roundTripLatency.StreamIdentifier).MaximumLatency = roundTripLatency.Value;
+         InterfaceLoader.TrafficStreamThresholdInjectionInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(roundTripLatency.StreamIdentifier)).MaximumLatency = roundTripLatency.Value;
       }
 
       /// <summary>
@@ -1423,7 +1423,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private void SetEIREnableStatus(ISetterArgs setterArgs)
       {
          var eIREnable = (MultiStreamSetterArgs<bool>)setterArgs;
-         InterfaceLoader.SatPerServiceAllPortsConfigurationInstance(eIREnable.StreamIdentifier).EirStatus = eIREnable.Value;
+         InterfaceLoader.SatPerServiceAllPortsConfigurationInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(eIREnable.StreamIdentifier)).EirStatus = eIREnable.Value;
       }
 
       /// <summary>
@@ -1433,7 +1433,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private void SetMaxJitterEnableStatus(ISetterArgs setterArgs)
       {
           var maxJitterEnable = (MultiStreamSetterArgs<bool>)setterArgs;
-          InterfaceLoader.TrafficStreamThresholdInjectionInstance(maxJitterEnable.StreamIdentifier).MaximumJitterStatus = maxJitterEnable.Value;
+          InterfaceLoader.TrafficStreamThresholdInjectionInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(maxJitterEnable.StreamIdentifier)).MaximumJitterStatus = maxJitterEnable.Value;
       }
 
       /// <summary>
@@ -1443,7 +1443,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private void SetFrameLossPercentageEnableStatus(ISetterArgs setterArgs)
       {
          var frameLossPercentageEnable = (MultiStreamSetterArgs<bool>)setterArgs;
-         InterfaceLoader.TrafficStreamThresholdInjectionInstance(frameLossPercentageEnable.StreamIdentifier).AverageFrameLossPercentageStatus = frameLossPercentageEnable.Value;
+         InterfaceLoader.TrafficStreamThresholdInjectionInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(frameLossPercentageEnable.StreamIdentifier)).AverageFrameLossPercentageStatus = frameLossPercentageEnable.Value;
       }
 
       /// <summary>
@@ -1453,7 +1453,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       private void SetRoundTripLatencyEnableStatus(ISetterArgs setterArgs)
       {
          var roundTripLatencyEnabe = (MultiStreamSetterArgs<bool>)setterArgs;
-         InterfaceLoader.TrafficStreamThresholdInjectionInstance(roundTripLatencyEnabe.StreamIdentifier).MaximumLatencyStatus = roundTripLatencyEnabe.Value;
+         InterfaceLoader.TrafficStreamThresholdInjectionInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(roundTripLatencyEnabe.StreamIdentifier)).MaximumLatencyStatus = roundTripLatencyEnabe.Value;
       }
 
       /// <summary>
@@ -1471,7 +1471,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
          {
             try
             {
-                ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = InterfaceLoader.SatPerServicePerPortConfigurationInstance(streamIdentifier);
+                ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = InterfaceLoader.SatPerServicePerPortConfigurationInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
                 satPerServicePerPortConfiguration.SetEirValue(value, bandwidthRateUnit);
             }
             catch (COMException comException)
@@ -1501,7 +1501,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
          {
             try
             {
-                ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = InterfaceLoader.SatPerServicePerPortConfigurationInstance(streamIdentifier);
+                ISatPerServicePerPortConfiguration satPerServicePerPortConfiguration = InterfaceLoader.SatPerServicePerPortConfigurationInstance((global::Ralsanex.Protocol.EtherSam.Presentation.SatServiceIdentifier)(streamIdentifier));
                 satPerServicePerPortConfiguration.SetSingleServiceTestOvershoot(value, bandwidthRateUnit);
             }
             catch (COMException comException)

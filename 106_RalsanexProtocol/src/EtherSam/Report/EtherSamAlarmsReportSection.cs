@@ -150,11 +150,11 @@ namespace Ralsanex.Protocol.EtherSam.Report
       simplifiedTestConfigurationModel = PageModelProvider.GetModelProvider<
                                          IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
 
-      EInterfaceType configIntType = simplifiedTestConfigurationModel.GetInterfaceType(EPortId.Local);
+      EInterfaceType configIntType = simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1);
 
       // WIS alarms are reported only for this one interface type, and only when the WIS page model
       // exists.
-      if (configIntType == EInterfaceType.rta_InterfaceGbeOpticalWis1310)
+      if (configIntType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
       {
         //WIS Option == Enabled
         PageModelID modelWisId = new PageModelID(typeof(WisPageModel), 1);
@@ -225,12 +225,12 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       // Services are numbered from 1 for display. For example, index 0 is shown as "Service 1".
       serviceNumberTable[0][0] = new ReportTableRowItem(title + " " + (selectedStreamNumber + 1));
-      serviceNumberTable[0][0].State = EObjectState.oId_StateActive;
-      serviceNumberTable[0].State = EObjectState.oId_StateActive;
+      serviceNumberTable[0][0].State = EObjectState.ObjectStateEditable;
+      serviceNumberTable[0].State = EObjectState.ObjectStateEditable;
 
       serviceNumberTable[0][1] = new ReportTableRowItem(m_serviceNames[selectedStreamNumber]);
-      serviceNumberTable[0][1].State = EObjectState.oId_StateActive;
-      serviceNumberTable[0].State = EObjectState.oId_StateActive;
+      serviceNumberTable[0][1].State = EObjectState.ObjectStateEditable;
+      serviceNumberTable[0].State = EObjectState.ObjectStateEditable;
 
       //Add table to the alarms report section
       reportAlarmsSection.AddComponent(serviceNumberTable);
@@ -276,10 +276,10 @@ namespace Ralsanex.Protocol.EtherSam.Report
       // A blank first cell keeps the "Seconds" heading over the value column rather than the label
       // column.
       secondsTable[0][0] = new ReportTableRowItem(" ");
-      secondsTable[0][0].State = EObjectState.oId_StateActive;
+      secondsTable[0][0].State = EObjectState.ObjectStateEditable;
       secondsTable[0][1] = new ReportTableRowItem(title);
-      secondsTable[0][1].State = EObjectState.oId_StateActive;
-      secondsTable[0].State = EObjectState.oId_StateActive;
+      secondsTable[0][1].State = EObjectState.ObjectStateEditable;
+      secondsTable[0].State = EObjectState.ObjectStateEditable;
 
       mainSection.AddComponent(secondsTable);
 
@@ -292,17 +292,17 @@ namespace Ralsanex.Protocol.EtherSam.Report
       if (m_IsDualTestSetup)
       {
         alarmsTable[0][0] = new ReportTableRowItem(".");
-        alarmsTable[0][0].State = EObjectState.oId_StateActive;
+        alarmsTable[0][0].State = EObjectState.ObjectStateEditable;
 
         alarmsTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.LocaltoRemote"));
-        alarmsTable[0][1].State = EObjectState.oId_StateActive;
+        alarmsTable[0][1].State = EObjectState.ObjectStateEditable;
 
 
         alarmsTable[0][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.RemotetoLocal"));
 
         // Remote-to-local values come from the RL models, which exist only in dual mode.
         alarmsTable[1][2] = new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].FrameLoss.Seconds);
-        alarmsTable[1][2].State = m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].FrameLoss.DisplayState;
+        alarmsTable[1][2].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].FrameLoss.DisplayState);
 
         //Refer CQ00097019 for more details
         if (m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].FrameLoss.DisplayState == DisplayState.stText)
@@ -310,19 +310,19 @@ namespace Ralsanex.Protocol.EtherSam.Report
           alarmsTable[1][2].Text = "--";
         }
 
-        alarmsTable[1].State = EObjectState.oId_StateActive;
+        alarmsTable[1].State = EObjectState.ObjectStateEditable;
 
         // Unlike frame loss, out-of-sequence cells keep their seconds text whatever the display
         // state.
         alarmsTable[2][2] = new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].OutOfSequence.Seconds);
-        alarmsTable[2][2].State = m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].OutOfSequence.DisplayState;
+        alarmsTable[2][2].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].OutOfSequence.DisplayState);
 
-        alarmsTable[2].State = EObjectState.oId_StateActive;
+        alarmsTable[2].State = EObjectState.ObjectStateEditable;
       }
       else
       {
-        alarmsTable[0][0].State = EObjectState.oId_StateNotActivated;
-        alarmsTable[0][1].State = EObjectState.oId_StateNotActivated;
+        alarmsTable[0][0].State = EObjectState.ObjectStateUnapplicable;
+        alarmsTable[0][1].State = EObjectState.ObjectStateUnapplicable;
       }
 
       #endregion
@@ -335,7 +335,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
                                                    m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.Label + COLON_SEPRATOR);
 
         alarmsTable[1][1] = new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.Seconds);
-        alarmsTable[1][1].State = m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState;
+        alarmsTable[1][1].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState);
 
         //Refer CQ00097019 for more details
         if (m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState == DisplayState.stText)
@@ -343,15 +343,15 @@ namespace Ralsanex.Protocol.EtherSam.Report
           alarmsTable[1][1].Text = "--";
         }
 
-        alarmsTable[1].State = EObjectState.oId_StateActive;
+        alarmsTable[1].State = EObjectState.ObjectStateEditable;
 
         alarmsTable[2][0] = new ReportTableRowItem((BLANK_SPACE_ONE) +
                                                    m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.Label + COLON_SEPRATOR);
 
         alarmsTable[2][1] = new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.Seconds);
-        alarmsTable[2][1].State = m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.DisplayState;
+        alarmsTable[2][1].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.DisplayState);
 
-        alarmsTable[2].State = EObjectState.oId_StateActive;
+        alarmsTable[2].State = EObjectState.ObjectStateEditable;
 
       }
       else
@@ -360,7 +360,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
         alarmsTable[1][0] = new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.Label + COLON_SEPRATOR);
 
         alarmsTable[1][1] = new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.Seconds);
-        alarmsTable[1][1].State = m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState;
+        alarmsTable[1][1].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState);
 
         //Refer CQ00097019 for more details
         if (m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState == DisplayState.stText)
@@ -368,14 +368,14 @@ namespace Ralsanex.Protocol.EtherSam.Report
           alarmsTable[1][1].Text = "--";
         }
 
-        alarmsTable[1].State = EObjectState.oId_StateActive;
+        alarmsTable[1].State = EObjectState.ObjectStateEditable;
 
         alarmsTable[2][0] = new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.Label + COLON_SEPRATOR);
 
         alarmsTable[2][1] = new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.Seconds);
-        alarmsTable[2][1].State = m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.DisplayState;
+        alarmsTable[2][1].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].OutOfSequence.DisplayState);
 
-        alarmsTable[2].State = EObjectState.oId_StateActive;
+        alarmsTable[2].State = EObjectState.ObjectStateEditable;
       }
 
       // Add sub report section
@@ -396,7 +396,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
       // This is a two-column header row. Only the first cell holds the WIS menu title.
       ReportTableRow wisHeaderAlarmTableRow = new ReportTableRow(2, Services);
       wisHeaderAlarmTableRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.WISMenu"));
-      wisHeaderAlarmTableRow.State = EObjectState.oId_StateActive;
+      wisHeaderAlarmTableRow.State = EObjectState.ObjectStateEditable;
       m_table.AddComponent(wisHeaderAlarmTableRow);
 
       ReportTableRow wisSefAlarmTableRow = new ReportTableRow(2, Services);
@@ -405,7 +405,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
       wisSefAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.Sef.Label + " =");
       wisSefAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.Sef.Seconds);
       // The WIS alarm rows use State4, except PLM and UNEQ, which depend on monitoring.
-      wisSefAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisSefAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisSefAlarmTableRow);
 
@@ -413,7 +413,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisLofAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.Lof.Label + " =");
       wisLofAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.Lof.Seconds);
-      wisLofAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisLofAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisLofAlarmTableRow);
 
@@ -421,7 +421,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisAlsLAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.AisL.Label + " =");
       wisAlsLAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.AisL.Seconds);
-      wisAlsLAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisAlsLAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisAlsLAlarmTableRow);
 
@@ -429,7 +429,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisRdiLAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.RdiL.Label + " =");
       wisRdiLAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.RdiL.Seconds);
-      wisRdiLAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisRdiLAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisRdiLAlarmTableRow);
 
@@ -437,7 +437,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisAisPAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.AisP.Label + " =");
       wisAisPAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.AisP.Seconds);
-      wisAisPAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisAisPAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisAisPAlarmTableRow);
 
@@ -445,7 +445,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisRdiPAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.RdiP.Label + " =");
       wisRdiPAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.RdiP.Seconds);
-      wisRdiPAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisRdiPAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisRdiPAlarmTableRow);
 
@@ -453,7 +453,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisLcdPAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.LcdP.Label + " =");
       wisLcdPAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.LcdP.Seconds);
-      wisLcdPAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisLcdPAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisLcdPAlarmTableRow);
 
@@ -461,18 +461,18 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisLopPAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.LopP.Label + " =");
       wisLopPAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.LopP.Seconds);
-      wisLopPAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisLopPAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisLopPAlarmTableRow);
 
       // PLM and UNEQ rows are always written. They are marked not activated unless PLM/UNEQ
       // monitoring is on.
-      EObjectState plmPlmUneqObjStatus = EObjectState.oId_StateNotActivated;
+      EObjectState plmPlmUneqObjStatus = EObjectState.ObjectStateUnapplicable;
 
       if (m_wisPageModel.PlmUneqMonitoringStatus.Value == true)
       {
         //PLM and UNEQ Alarms are enabled
-        plmPlmUneqObjStatus = EObjectState.oId_StateState4;
+        plmPlmUneqObjStatus = EObjectState.ObjectStatePending;
       }
 
       // Both this row and the UNEQ row share the state chosen above, so they always appear
@@ -497,7 +497,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisErdiPAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.ErdiP.Label + " =");
       wisErdiPAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.ErdiP.Seconds);
-      wisErdiPAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisErdiPAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisErdiPAlarmTableRow);
 
@@ -505,7 +505,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       wisLinkAlarmTableRow[0] = new ReportTableRowItem(BLANK_SPACE + m_wisPageModel.LinkWis.Label + " =");
       wisLinkAlarmTableRow[1] = new ReportTableRowItem(m_wisPageModel.LinkWis.Seconds);
-      wisLinkAlarmTableRow.State = EObjectState.oId_StateState4;
+      wisLinkAlarmTableRow.State = EObjectState.ObjectStatePending;
 
       m_table.AddComponent(wisLinkAlarmTableRow);
     }
@@ -520,7 +520,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
       ReportTable qosTable = new ReportTable(Services, 1, 2, false, false);
 
       qosTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.Qos"));
-      qosTable[0][0].State = EObjectState.oId_StateActive;
+      qosTable[0][0].State = EObjectState.ObjectStateEditable;
       mainSection.AddComponent(qosTable);
 
       // Added after the WIS rows and before any service section, because the constructor calls

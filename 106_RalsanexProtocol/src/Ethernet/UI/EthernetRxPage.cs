@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             // Updates from the electrical model reach the shared frequency row only while port A
             // is set to RJ45. Without this check, the electrical alarm could overwrite the optical
             // value.
-            if (m_simplifiedTestConfiguration.GetInterfaceType(EPortId.ePortIdA) == EInterfaceType.eElectricalRJ45)
+            if (m_simplifiedTestConfiguration.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeElectrical)
             {
                 UpdateElectricalRJ45Controls();
             }
@@ -321,11 +321,11 @@ namespace Ralsanex.Protocol.Ethernet.UI
         /// </summary>
         private void SetMacControls()
         {
-            EInterfaceType interfaceType = m_simplifiedTestConfiguration.GetInterfaceType(EPortId.ePortIdA);
+            EInterfaceType interfaceType = m_simplifiedTestConfiguration.GetInterfaceType(EPortId.PortId1);
 
             // Alignment and collision counts are filled only for interfaces other than 10G
             // LAN/WAN. These are the same rows removed for those interfaces at initialization.
-            if (interfaceType != EInterfaceType.eOptical10GLan && interfaceType != EInterfaceType.eOptical10GWan)
+            if (interfaceType != EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN && interfaceType != EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 m_errorAlignment.FillControl(m_macPageModel.Alignment);
                 m_errorCollision.FillControl(m_macPageModel.Collision);
@@ -349,12 +349,12 @@ namespace Ralsanex.Protocol.Ethernet.UI
 
             m_alarmLinkDown.FillControl(m_pcsPageModel.LinkDown);
 
-            EInterfaceType interfaceType = m_simplifiedTestConfiguration.GetInterfaceType(EPortId.ePortIdA);
+            EInterfaceType interfaceType = m_simplifiedTestConfiguration.GetInterfaceType(EPortId.PortId1);
 
             // 10G LAN/WAN is the only case that fills the local fault, remote fault and block
             // rows. Every other interface fills the symbol row instead, which matches the rows
             // each case keeps.
-            if (interfaceType == EInterfaceType.eOptical10GLan || interfaceType == EInterfaceType.eOptical10GWan)
+            if (interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN || interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 //EthRx has Dedicated Local and Remote Faults                
                 m_alarmLocalFault.FillControl(m_pcsPageModel.LocalFault);
@@ -377,7 +377,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
         private void SetElectricalRJ45Controls()
         {
             //Electrical RJ45 has dedicated Frequency Alarm
-            if (m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.Hidden)
+            if (m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.Unsupported)
             {
                 // The frequency row is shared with the optical model. Whichever model raises an
                 // update last sets what the row shows. A model whose frequency alarm is hidden
@@ -393,7 +393,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
         {
             
             //Optical Rx has Dedicated Frequency Alarm
-             if (m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.Hidden)
+             if (m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.Unsupported)
              {
                  // The frequency row is shared with the electrical RJ45 model, so the hidden check
                  // keeps this model from overwriting it when it has nothing to show. LOS is always
@@ -453,13 +453,13 @@ namespace Ralsanex.Protocol.Ethernet.UI
         private void ResizeAlarmsErrorsGroupBoxes()
         {
             //Removes the Unneccesary Alarms/Errors from the list
-            EInterfaceType interfaceType = m_simplifiedTestConfiguration.GetInterfaceType(EPortId.ePortIdA);
+            EInterfaceType interfaceType = m_simplifiedTestConfiguration.GetInterfaceType(EPortId.PortId1);
 
             // Rows are removed from the highest index down, so each index still points at the row
             // it names. Removing 0 first would shift every later row down by one. For 10G LAN or
             // WAN, removing 9, 8, 7, 3 and 0 from ten error rows leaves five: block, FCS, jabber,
             // runt and undersize.
-            if (interfaceType == EInterfaceType.eOptical10GLan || interfaceType == EInterfaceType.eOptical10GWan)
+            if (interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN || interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 //No symbol, alignment or collision errors
                 m_errorListView.Items.RemoveAt(9);
@@ -611,7 +611,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             this.m_alarmListView.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_alarmListView.ItemHeight = 22;
             alarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem1.Enabled = true;
             alarmListViewItem1.HistoryIndicatorPresent = true;
             alarmListViewItem1.HistoryOn = true;
@@ -627,7 +627,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem1});
             alarmListViewItem1.Text = null;
             alarmListViewItem2.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem2.Enabled = true;
             alarmListViewItem2.HistoryIndicatorPresent = true;
             alarmListViewItem2.HistoryOn = true;
@@ -643,7 +643,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem2});
             alarmListViewItem2.Text = null;
             alarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem3.Enabled = true;
             alarmListViewItem3.HistoryIndicatorPresent = true;
             alarmListViewItem3.HistoryOn = true;
@@ -659,7 +659,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem3});
             alarmListViewItem3.Text = null;
             alarmListViewItem4.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem4.Enabled = true;
             alarmListViewItem4.HistoryIndicatorPresent = true;
             alarmListViewItem4.HistoryOn = true;
@@ -675,7 +675,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem4});
             alarmListViewItem4.Text = null;
             alarmListViewItem5.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem5.Enabled = true;
             alarmListViewItem5.HistoryIndicatorPresent = true;
             alarmListViewItem5.HistoryOn = true;
@@ -709,7 +709,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             this.m_contAlarmSecond.AvsRegistrationName = null;
             this.m_contAlarmSecond.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_contAlarmSecond.ControlIDString = "m_lblSecondsFL";
-            this.m_contAlarmSecond.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_contAlarmSecond.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_contAlarmSecond.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_contAlarmSecond.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_contAlarmSecond.Location = new System.Drawing.Point(141, 20);
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             this.m_errorListView.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_errorListView.ItemHeight = 22;
             alarmListViewItem6.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem6.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem6.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem6.Enabled = true;
             alarmListViewItem6.HistoryIndicatorPresent = true;
             alarmListViewItem6.HistoryOn = true;
@@ -756,7 +756,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem6});
             alarmListViewItem6.Text = null;
             alarmListViewItem7.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem7.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem7.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem7.Enabled = true;
             alarmListViewItem7.HistoryIndicatorPresent = true;
             alarmListViewItem7.HistoryOn = true;
@@ -772,7 +772,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem7});
             alarmListViewItem7.Text = null;
             alarmListViewItem8.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem8.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem8.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem8.Enabled = true;
             alarmListViewItem8.HistoryIndicatorPresent = true;
             alarmListViewItem8.HistoryOn = true;
@@ -788,7 +788,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem8});
             alarmListViewItem8.Text = null;
             alarmListViewItem9.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem9.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem9.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem9.Enabled = true;
             alarmListViewItem9.HistoryIndicatorPresent = true;
             alarmListViewItem9.HistoryOn = true;
@@ -804,7 +804,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem9});
             alarmListViewItem9.Text = null;
             alarmListViewItem10.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem10.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem10.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem10.Enabled = true;
             alarmListViewItem10.HistoryIndicatorPresent = true;
             alarmListViewItem10.HistoryOn = true;
@@ -820,7 +820,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem10});
             alarmListViewItem10.Text = null;
             alarmListViewItem11.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem11.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem11.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem11.Enabled = true;
             alarmListViewItem11.HistoryIndicatorPresent = true;
             alarmListViewItem11.HistoryOn = true;
@@ -836,7 +836,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem11});
             alarmListViewItem11.Text = null;
             alarmListViewItem12.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem12.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem12.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem12.Enabled = true;
             alarmListViewItem12.HistoryIndicatorPresent = true;
             alarmListViewItem12.HistoryOn = true;
@@ -852,7 +852,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem12});
             alarmListViewItem12.Text = null;
             alarmListViewItem13.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem13.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem13.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem13.Enabled = true;
             alarmListViewItem13.HistoryIndicatorPresent = true;
             alarmListViewItem13.HistoryOn = true;
@@ -868,7 +868,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem13});
             alarmListViewItem13.Text = null;
             alarmListViewItem14.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem14.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem14.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem14.Enabled = true;
             alarmListViewItem14.HistoryIndicatorPresent = true;
             alarmListViewItem14.HistoryOn = true;
@@ -884,7 +884,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             xAlarmListViewSubItem14});
             alarmListViewItem14.Text = null;
             alarmListViewItem15.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
-            alarmListViewItem15.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem15.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem15.Enabled = true;
             alarmListViewItem15.HistoryIndicatorPresent = true;
             alarmListViewItem15.HistoryOn = true;
@@ -923,7 +923,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             this.m_contErrorCount.AvsRegistrationName = null;
             this.m_contErrorCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_contErrorCount.ControlIDString = "m_lblSecondsFL";
-            this.m_contErrorCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_contErrorCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_contErrorCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_contErrorCount.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_contErrorCount.Location = new System.Drawing.Point(447, 20);
@@ -938,7 +938,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             this.m_lblAlarms.AvsRegistrationName = null;
             this.m_lblAlarms.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblAlarms.ControlIDString = "a200CompUILabel1";
-            this.m_lblAlarms.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblAlarms.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblAlarms.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblAlarms.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblAlarms.Location = new System.Drawing.Point(25, 20);
@@ -953,7 +953,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
             this.m_lblErrors.AvsRegistrationName = null;
             this.m_lblErrors.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblErrors.ControlIDString = "a200CompUILabel2";
-            this.m_lblErrors.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblErrors.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblErrors.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblErrors.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblErrors.Location = new System.Drawing.Point(316, 21);

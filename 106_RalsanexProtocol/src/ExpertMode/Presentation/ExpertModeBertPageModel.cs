@@ -213,7 +213,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
         {
             SetterArgs<ThresholdUnit> args = (SetterArgs<ThresholdUnit>)setterArgs;
             // "Bit" selects the bit-error member and must match the key used by the getters below.
-            InterfaceLoader.PatternThresholdInjectionInstance.SetThresholdUnit("Bit", args.Value);
+            InterfaceLoader.PatternThresholdInjectionInstance.SetThresholdUnit("Bit", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(args.Value));
         }
 
         private void SetBitErrorThreshold(ISetterArgs setterArgs)
@@ -260,7 +260,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
         private DisplayState GetPatternCriteriaStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("Pattern");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Pattern"));
         }
 
         private bool GetPortCriteriaStatus()
@@ -270,7 +270,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
         private DisplayState GetPortCriteriaStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("Port");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Port"));
         }
 
         private bool GetEthernetCriteriaStatus()
@@ -280,12 +280,12 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
         private DisplayState GetEthernetCriteriaStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("Ethernet");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Ethernet"));
         }
 
         private ThresholdUnit GetSelectedBitErrorUnit()
         {
-            return GetPatternThresholdInjectionClone().GetThresholdUnit("Bit");
+            return (global::Ralsanex.Protocol.ExpertMode.Presentation.ThresholdUnit)(GetPatternThresholdInjectionClone().GetThresholdUnit("Bit"));
         }
 
         private double GetBitErrorThreshold()
@@ -309,7 +309,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
         private DisplayState GetBitErrorThresholdDisplayState()
         {
-            return GetPatternThresholdInjectionClone().GetMemberState("Bit");
+            return (DisplayState)(GetPatternThresholdInjectionClone().GetMemberState("Bit"));
         }
 
         private AlarmState GetBitErrorThresholdVerdict()
@@ -319,7 +319,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
         private DisplayState GetBitErrorThresholdVerdictDisplayState()
         {
-            return GetPatternThresholdStatisticClone().GetMemberState("Bit");
+            return (DisplayState)(GetPatternThresholdStatisticClone().GetMemberState("Bit"));
         }
     }
 }

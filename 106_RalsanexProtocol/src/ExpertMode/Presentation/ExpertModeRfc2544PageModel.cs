@@ -175,7 +175,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 				// The member names passed to the instrument must match exactly between state,
 				// getter and setter for one test, e.g. "Back-to-Back" with hyphens but "FrameLoss"
 				// without a space.
-				return GetExpertModeInjectionClone().GetMemberState("Back-to-Back");
+				return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Back-to-Back"));
 			};
 
 			((ValueModelElement<bool>)m_backToBackStatus).ValueGetterCallback = delegate
@@ -185,17 +185,17 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
 			((ModelElement)m_backToBackVerdict).DisplayStateCallback = delegate
 			{
-				return GetExpertModeStatisticClone().GetMemberState("Back-to-Back");
+				return (DisplayState)(GetExpertModeStatisticClone().GetMemberState("Back-to-Back"));
 			};
 
 			m_backToBackVerdict.ValueGetterCallback = delegate
 			{
-				return GetExpertModeStatisticClone().GetCriteriaVerdict("Back-to-Back");
+				return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetExpertModeStatisticClone().GetCriteriaVerdict("Back-to-Back"));
 			};
 
 			((ModelElement)m_frameLossStatus).DisplayStateCallback = delegate
 			{
-				return GetExpertModeInjectionClone().GetMemberState("FrameLoss");
+				return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FrameLoss"));
 			};
 
 			((ValueModelElement<bool>)m_frameLossStatus).ValueGetterCallback = delegate
@@ -205,17 +205,17 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
             
             ((ModelElement)m_frameLossVerdict).DisplayStateCallback = delegate
 			{
-				return GetExpertModeStatisticClone().GetMemberState("FrameLoss");
+				return (DisplayState)(GetExpertModeStatisticClone().GetMemberState("FrameLoss"));
 			};
 
 			m_frameLossVerdict.ValueGetterCallback = delegate
 			{
-				return GetExpertModeStatisticClone().GetCriteriaVerdict("FrameLoss");
+				return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetExpertModeStatisticClone().GetCriteriaVerdict("FrameLoss"));
 			};
 
 			((ModelElement)m_latencyStatus).DisplayStateCallback = delegate
 			{
-				return GetExpertModeInjectionClone().GetMemberState("Latency");
+				return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Latency"));
 			};
 
 			((ValueModelElement<bool>)m_latencyStatus).ValueGetterCallback = delegate
@@ -225,17 +225,17 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
 			((ModelElement)m_latencyVerdict).DisplayStateCallback = delegate
 			{
-				return GetExpertModeStatisticClone().GetMemberState("Latency");
+				return (DisplayState)(GetExpertModeStatisticClone().GetMemberState("Latency"));
 			};
 
 			m_latencyVerdict.ValueGetterCallback = delegate
 			{
-				return GetExpertModeStatisticClone().GetCriteriaVerdict("Latency");
+				return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetExpertModeStatisticClone().GetCriteriaVerdict("Latency"));
 			};
 
 			((ModelElement)m_throughputStatus).DisplayStateCallback = delegate
 			{
-				return GetExpertModeInjectionClone().GetMemberState("Throughput");
+				return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Throughput"));
 			};
 
 			((ValueModelElement<bool>)m_throughputStatus).ValueGetterCallback = delegate
@@ -245,12 +245,12 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
 			((ModelElement)m_throughputVerdict).DisplayStateCallback = delegate
 			{
-				return GetExpertModeStatisticClone().GetMemberState("Throughput");
+				return (DisplayState)(GetExpertModeStatisticClone().GetMemberState("Throughput"));
 			};
 
 			m_throughputVerdict.ValueGetterCallback = delegate
 			{
-				return GetExpertModeStatisticClone().GetCriteriaVerdict("Throughput");
+				return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetExpertModeStatisticClone().GetCriteriaVerdict("Throughput"));
 			};
 		}
 

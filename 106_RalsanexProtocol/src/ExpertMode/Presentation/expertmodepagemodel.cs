@@ -213,7 +213,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
         {
             // The member name string has to match the wrapper's property name, which is
             // "AnalyzerStatus".
-            return GetExpertModeInjectionClone().GetMemberState("AnalyzerStatus");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("AnalyzerStatus"));
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
         /// </returns>
         private ResultStatus GetExpertModeVerdict()
         {
-            return GetExpertModeStatisticClone().GlobalVerdict;
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetExpertModeStatisticClone().GlobalVerdict);
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
         {
             // The display state is looked up under the member name "GlobalVerdict", the same name
             // as the property that GetExpertModeVerdict reads.
-            return GetExpertModeStatisticClone().GetMemberState("GlobalVerdict");
+            return (DisplayState)(GetExpertModeStatisticClone().GetMemberState("GlobalVerdict"));
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
         {
             // The display state is looked up under the criterion key "SDT", not under a property
             // name.
-            return GetExpertModeInjectionClone().GetMemberState("SDT");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("SDT"));
         }
         #endregion
 

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
       //IP Version
       //this section is common to all models
       String text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("ipVersion", PortPageModel.IPVersion.SelectedValue);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("ipVersion", text, true, PortPageModel.IPVersion.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("ipVersion", text, true, (EObjectState)(PortPageModel.IPVersion.DisplayState));
 
       //following are ipv6 specific, but not sure about the actual models as they
       //are not mentioned in the Etherexplorer handler
@@ -45,35 +45,35 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
       {
         //Local Link Address
           text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("linkLocalIPv6Address", PortPageModel.IPv6LinkLocalAddress.Value);
-          TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", text, true, PortPageModel.IPv6LinkLocalAddress.DisplayState);
+          TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", text, true, (EObjectState)(PortPageModel.IPv6LinkLocalAddress.DisplayState));
 
         //Global Address
         if (PortPageModel.InterfaceIDStatusTyped.Value == false)
         {
           text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("globalIPv6Address", "");
-          TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", text, true, EObjectState.eOS_HIDDEN);
+          TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", text, true, EObjectState.ObjectStateUnsupported);
         }
         else
         {
           text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("globalIPv6Address", PortPageModel.IPv6GlobalAddress.Value);
-          TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", text, true, PortPageModel.IPv6GlobalAddress.DisplayState);
+          TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", text, true, (EObjectState)(PortPageModel.IPv6GlobalAddress.DisplayState));
         }
       }
       else
       {
         //Source IP Address
         text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("srcIPAddress", PortPageModel.IpAddress.Value);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", text, true, PortPageModel.IpAddress.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", text, true, (EObjectState)(PortPageModel.IpAddress.DisplayState));
       }
 
       //Source UDP Port Number
-      if(trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Disabled 
+      if(trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Unapplicable 
           && trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Editable)
       {
           text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>( "srcUDPPortStatus",
                                 trafficStreamPageModel.SourceUdpPort.Value);
           TestSummaryHelper.GetInstance().SetTestSummaryNode("srcUDPPortStatus", text, true,
-                                trafficStreamPageModel.SourceUdpPort.DisplayState);
+                                (EObjectState)(trafficStreamPageModel.SourceUdpPort.DisplayState));
       }
       else
       {

@@ -93,8 +93,8 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
         protected void AddReportSectionPort()
         {
             // For CES, MEF or CBRC configuration
-            if (PortPageModel.Speed.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Disabled &&
-                PortPageModel.Speed.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden)
+            if (PortPageModel.Speed.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable &&
+                PortPageModel.Speed.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported)
             {
                 // Each value goes through GetValidValueFromMDF for its key before
                 // SetTestSummaryNode stores it under that same key, so a key must match in both
@@ -117,8 +117,8 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
                 // Without a usable speed control, the port is still reported when duplex is shown
                 // and enabled and its selection is not index 2; the speed node is not written on
                 // this path.
-                if (PortPageModel.Duplex.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Disabled &&
-                    PortPageModel.Duplex.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden &&
+                if (PortPageModel.Duplex.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable &&
+                    PortPageModel.Duplex.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported &&
                     PortPageModel.Duplex.SelectedIndex != 2)
                 {
                     m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("interfaceType", PortPageModel.Port1Type.SelectedValue);
@@ -285,7 +285,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
             string val = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("ipVersion", PortPageModel.IPVersion.SelectedValue);
             // This override passes each control's DisplayState along with its value, unlike the
             // base version.
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("ipVersion", val, true, PortPageModel.IPVersion.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("ipVersion", val, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPVersion.DisplayState));
 
             if (PortPageModel.IPVersion.SelectedIndex == 1)
             {
@@ -294,7 +294,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
                 if (streamPageModel.IpV6LayerStatus.Value == GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetVI"))
                 {
                     val = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("linkLocalIPv6Address", PortPageModel.IPv6LinkLocalAddress.Value);
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", val, true, PortPageModel.IPv6LinkLocalAddress.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", val, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPv6LinkLocalAddress.DisplayState));
                 }
                 else
                 {
@@ -310,7 +310,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
                 else if (streamPageModel.IpV6LayerStatus.Value == GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetVI"))
                 {
                     val = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("globalIPv6Address", PortPageModel.IPv6GlobalAddress.Value);
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", val, true, PortPageModel.IPv6GlobalAddress.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", val, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPv6GlobalAddress.DisplayState));
                 }
                 else
                 {
@@ -320,7 +320,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
             else if (streamPageModel.IpLayerStatus.Value == GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetIII"))
             {
                 val = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("srcIPAddress", PortPageModel.IpAddress.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", val, true, PortPageModel.IpAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", val, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IpAddress.DisplayState));
             }
             else
             {
@@ -329,7 +329,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.DataExtractor
 
             // The UDP source port status is written as the localized Enabled text only when the
             // control is neither hidden nor disabled; in every other state it is Disabled.
-            if (streamPageModel.SourceUdpPort.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden && streamPageModel.SourceUdpPort.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Disabled)
+            if (streamPageModel.SourceUdpPort.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported && streamPageModel.SourceUdpPort.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable)
             {
                 val = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("srcUDPPortStatus", GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Presentation.Enabled"));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("srcUDPPortStatus", val, true);

@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                     COLON_SEPERATOR);
             reportTable[currentRowNumber][1] =
                 new Design.Report.ReportTableRowItem(m_portPageModel.IPVersion.SelectedValue);
-            reportTable[currentRowNumber].State = m_portPageModel.IPVersion.DisplayState;
+            reportTable[currentRowNumber].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.IPVersion.DisplayState);
 
             currentRowNumber++;
             // Index 1 of the IP version selection is treated as IPv6; any other index falls
@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                 reportTable[currentRowNumber][0] =
                     new Design.Report.ReportTableRowItem(
                         (Services.Globalization.GetString(Design.Presentation.LanguageInterfaceSetup.ID, ("InterfaceSetup.Link-LocalIPv6Address")) + COLON_SEPERATOR));
-                reportTable[currentRowNumber][0].State = Instrument.Interop.EObjectState.EOBJECT_STATE_NOT_SET;
+                reportTable[currentRowNumber][0].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStatePending;
 
                 // The layer status is matched against the localized label text, so this comparison
                 // only holds while both sides use the same language resources.
@@ -47,13 +47,13 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                 {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(m_portPageModel.IPv6LinkLocalAddress.Value);
-                    reportTable[currentRowNumber][1].State = m_portPageModel.IPv6LinkLocalAddress.DisplayState;
+                    reportTable[currentRowNumber][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.IPv6LinkLocalAddress.DisplayState);
                 }
                 else
                 {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(Services.Globalization.GetString(Design.Presentation.LanguageDesign.ID, ("Design.Presentation.Disabled")));
-                    reportTable[currentRowNumber][1].State = Instrument.Interop.EObjectState.EOBJECT_STATE_INACTIVE;
+                    reportTable[currentRowNumber][1].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
                 }
 
                 currentRowNumber++;
@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                     new Design.Report.ReportTableRowItem(
                         ((Services.Globalization.GetString(Design.Presentation.LanguageInterfaceSetup.ID, ("InterfaceSetup.GlobalIPv6Address"))) +
                          COLON_SEPERATOR));
-                reportTable[currentRowNumber][0].State = Instrument.Interop.EObjectState.EOBJECT_STATE_NOT_SET;
+                reportTable[currentRowNumber][0].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStatePending;
 
                 // A false interface ID status takes precedence over the layer status, leaving the
                 // global address blank and marked as an error.
@@ -69,19 +69,19 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                 {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem("");
-                    reportTable[currentRowNumber][1].State = Instrument.Interop.EObjectState.EOBJECT_STATE_ERROR;
+                    reportTable[currentRowNumber][1].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateUnapplicable;
                 }
                 else if (trafficStreamPageModel.IpV6LayerStatus.Value == Services.Globalization.GetString(Protocol.Stream.Presentation.LanguageStream.ID, ("Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetVI")))
                 {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(m_portPageModel.IPv6GlobalAddress.Value);
-                    reportTable[currentRowNumber][1].State = m_portPageModel.IPv6GlobalAddress.DisplayState;
+                    reportTable[currentRowNumber][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.IPv6GlobalAddress.DisplayState);
                 }
                 else
                 {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(Services.Globalization.GetString(Design.Presentation.LanguageDesign.ID, ("Design.Presentation.Disabled")));
-                    reportTable[currentRowNumber][1].State = Instrument.Interop.EObjectState.EOBJECT_STATE_INACTIVE;
+                    reportTable[currentRowNumber][1].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
                 }
             }
             else //IPv4
@@ -90,36 +90,36 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                     new Design.Report.ReportTableRowItem(
                         ((Services.Globalization.GetString(Design.Presentation.LanguageInterfaceSetup.ID, ("InterfaceSetup.IpAddress"))) +
                          COLON_SEPERATOR));
-                reportTable[currentRowNumber][0].State = Instrument.Interop.EObjectState.EOBJECT_STATE_NOT_SET;
+                reportTable[currentRowNumber][0].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStatePending;
 
                 if (trafficStreamPageModel.IpLayerStatus.Value == Services.Globalization.GetString(Protocol.Stream.Presentation.LanguageStream.ID, ("Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetIII"))) {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(m_portPageModel.IpAddress.Value);
-                    reportTable[currentRowNumber][1].State = m_portPageModel.IpAddress.DisplayState;
+                    reportTable[currentRowNumber][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.IpAddress.DisplayState);
                 }
                 else
                 {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(Services.Globalization.GetString(Design.Presentation.LanguageDesign.ID, ("Design.Presentation.Disabled")));
-                    reportTable[currentRowNumber][1].State = Instrument.Interop.EObjectState.EOBJECT_STATE_INACTIVE;
+                    reportTable[currentRowNumber][1].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
                 }
                 // The IPv4 branch reserves an inactive row in place of the second IPv6 address
                 // row, so the UDP port row lands on the same row number for both IP versions.
                 currentRowNumber++;
-                reportTable[currentRowNumber].State = Instrument.Interop.EObjectState.EOBJECT_STATE_INACTIVE;
+                reportTable[currentRowNumber].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
             }
 
             currentRowNumber++;
             // The port is shown with its own label and state only when it is neither hidden nor
             // disabled; otherwise a fixed localized label and "disabled" are written.
-            if ((trafficStreamPageModel.SourceUdpPort.DisplayState != Protocol.Services.UI.Controls.DisplayState.Hidden) && (trafficStreamPageModel.SourceUdpPort.DisplayState != Protocol.Services.UI.Controls.DisplayState.Disabled))
+            if ((trafficStreamPageModel.SourceUdpPort.DisplayState != Protocol.Services.UI.Controls.DisplayState.Unsupported) && (trafficStreamPageModel.SourceUdpPort.DisplayState != Protocol.Services.UI.Controls.DisplayState.Unapplicable))
             {
                 reportTable[currentRowNumber][0] =
                     new Design.Report.ReportTableRowItem(trafficStreamPageModel.SourceUdpPort.Label +
                                                           COLON_SEPERATOR);
                 reportTable[currentRowNumber][1] =
                     new Design.Report.ReportTableRowItem(trafficStreamPageModel.SourceUdpPort.Value);
-                reportTable[currentRowNumber].State = trafficStreamPageModel.SourceUdpPort.DisplayState;
+                reportTable[currentRowNumber].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(trafficStreamPageModel.SourceUdpPort.DisplayState);
             }
             else
             {
@@ -128,7 +128,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                            (Services.Globalization.GetString(Design.Presentation.LanguageStream.ID, ("Stream.SourceUdpPort")) + COLON_SEPERATOR));
                 reportTable[currentRowNumber][1] =
                     new Design.Report.ReportTableRowItem(Services.Globalization.GetString(Design.Presentation.LanguageDesign.ID, ("Design.Presentation.Disabled")));
-                reportTable[currentRowNumber].State = Instrument.Interop.EObjectState.EOBJECT_STATE_INACTIVE;
+                reportTable[currentRowNumber].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
             }
         }
     } // End of class

@@ -1,3 +1,4 @@
+using Ralsanex.Protocol.Instrument.Interop;
 namespace Ralsanex.Protocol.InterfaceSetup.Report
 {
     using Port.Presentation;
@@ -37,41 +38,41 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report
             // The same field is reused for each summary node in turn, so after construction it
             // holds only the duplex value.
             this.m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portId", m_portPageModel.Port1Type.SelectedValue);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("portId", this.m_nodeType, true, m_portPageModel.Port1Type.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("portId", this.m_nodeType, true, (EObjectState)(m_portPageModel.Port1Type.DisplayState));
 
             // Speed index 3 is treated like the 'Auto' duplex case: the value depends on the
             // negotiation status instead of the selected item.
             if (this.m_portPageModel.Speed.SelectedIndex == 3)
             {
-                if (this.m_portPageModel.NegotiationStatus.Value.Equals(EAutoNegotiationState.Success))
+                if (this.m_portPageModel.NegotiationStatus.Value.Equals(EAutoNegotiationState.AutoNegotiationStateCompleted))
                 {
                     // After a successful negotiation the speed node is written with an empty value
                     // and no display state.
                     this.m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portSpeed", "");
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("portSpeed", this.m_nodeType, true);
                 }
-                else if (m_portPageModel.NegotiationStatus.Value.Equals(EAutoNegotiationState.Disabled))
+                else if (m_portPageModel.NegotiationStatus.Value.Equals(EAutoNegotiationState.AutoNegotiationStateNotStarted))
                 {
                     this.m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portSpeed", this.m_portPageModel.AutoSpeedStatus.Value.ToString());
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("portSpeed", this.m_nodeType, true, this.m_portPageModel.AutoSpeedStatus.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("portSpeed", this.m_nodeType, true, (EObjectState)(this.m_portPageModel.AutoSpeedStatus.DisplayState));
                 }
             }
             else
             {
                 this.m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portSpeed", this.m_portPageModel.Speed.SelectedValue);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("portSpeed", this.m_nodeType, true, m_portPageModel.Speed.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("portSpeed", this.m_nodeType, true, (EObjectState)(m_portPageModel.Speed.DisplayState));
             }
 
             // Mirrors the speed logic: once negotiation succeeds the value is blank, and other
             // statuses write nothing.
             if (this.m_portPageModel.Duplex.SelectedIndex == 2) // 2 is for 'Auto'
             {
-                if (this.m_portPageModel.NegotiationStatus.Value.Equals(EAutoNegotiationState.Success))
+                if (this.m_portPageModel.NegotiationStatus.Value.Equals(EAutoNegotiationState.AutoNegotiationStateCompleted))
                 {
                     this.m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("duplex", "");
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("duplex", this.m_nodeType, true);
                 }
-                else if (m_portPageModel.NegotiationStatus.Value.Equals(EAutoNegotiationState.Disabled))
+                else if (m_portPageModel.NegotiationStatus.Value.Equals(EAutoNegotiationState.AutoNegotiationStateNotStarted))
                 {
                     // The auto duplex status is first mapped to its duplex display item before the
                     // summary value is validated.
@@ -82,7 +83,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report
             else
             {
                 this.m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("duplex", this.m_portPageModel.Duplex.SelectedValue);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("duplex", this.m_nodeType, true, m_portPageModel.Duplex.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("duplex", this.m_nodeType, true, (EObjectState)(m_portPageModel.Duplex.DisplayState));
             }
         }
     }

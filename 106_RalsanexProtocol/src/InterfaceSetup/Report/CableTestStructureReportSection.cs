@@ -35,56 +35,56 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report
             ReportSection section = new ReportSection(Services);
             ReportTable table = new ReportTable(Services, 1, 5, false, false);
             table[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Ethernet.Title.Port") + COLON_SEPERATOR);
-            table[0][0].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Normal;
+            table[0][0].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
             table[0][1] = new ReportTableRowItem(m_portPageModel.PortId.SelectedValue);
-            table[0][1].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Normal;
+            table[0][1].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
             table[0][2] = new ReportTableRowItem(m_portPageModel.Port1Type.SelectedValue);
-            table[0][2].State = m_portPageModel.Port1Type.DisplayState;
+            table[0][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.Port1Type.DisplayState);
 
             // Only auto speed depends on negotiation; if negotiation is neither in progress nor
             // done, cell 3 is never assigned.
             if (m_portPageModel.Speed.SelectedIndex == EthernetSpeedConverter.Auto)
             {
-                if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.AutoNegotiationState_InProgress)
+                if (m_portPageModel.NegotiationStatus.Value == Ralsanex.Protocol.Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateNegotiating)
                 {
                     table[0][3] = new ReportTableRowItem(PENDING_STATE);
-                    table[0][3].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Disabled;
+                    table[0][3].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateUnapplicable;
                 }
-                else if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.AutoNegotiationState_Done)
+                else if (m_portPageModel.NegotiationStatus.Value == Ralsanex.Protocol.Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateCompleted)
                 {
                     // After negotiation the speed comes from the negotiated status, not the
                     // selector, which still reads auto.
                     table[0][3] = new ReportTableRowItem(m_portPageModel.StringLoader.GetSpeedItem(m_portPageModel.AutoSpeedStatus.Value.ToString()));
-                    table[0][3].State = m_portPageModel.AutoSpeedStatus.DisplayState;
+                    table[0][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.AutoSpeedStatus.DisplayState);
                 }
             }
             else
             {
                 table[0][3] = new ReportTableRowItem(m_portPageModel.Speed.SelectedValue);
-                table[0][3].State = m_portPageModel.Speed.DisplayState;
+                table[0][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.Speed.DisplayState);
             }
 
             // Same rule as speed: manual duplex shows the selection, auto duplex shows the pending
             // mark or the negotiated result.
             if (m_portPageModel.Duplex.SelectedIndex == EthernetDuplexConverter.Auto)
             {
-                if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.AutoNegotiationState_InProgress)
+                if (m_portPageModel.NegotiationStatus.Value == Ralsanex.Protocol.Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateNegotiating)
                 {
                     table[0][4] = new ReportTableRowItem(PENDING_STATE);
-                    table[0][4].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Disabled;
+                    table[0][4].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateUnapplicable;
                 }
-                else if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.AutoNegotiationState_Done)
+                else if (m_portPageModel.NegotiationStatus.Value == Ralsanex.Protocol.Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateCompleted)
                 {
                     table[0][4] = new ReportTableRowItem(m_portPageModel.StringLoader.GetDuplexItem(m_portPageModel.AutoDuplexStatus.Value.ToString()));
-                    table[0][4].State = m_portPageModel.AutoDuplexStatus.DisplayState;
+                    table[0][4].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.AutoDuplexStatus.DisplayState);
                 }
             }
             else
             {
                 table[0][4] = new ReportTableRowItem(m_portPageModel.Duplex.SelectedValue);
-                table[0][4].State = m_portPageModel.Duplex.DisplayState;
+                table[0][4].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.Duplex.DisplayState);
             }
             // The row takes the state of the label cell, which is always Normal.
             table[0].State = table[0][0].State;

@@ -53,11 +53,11 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report
             var reportSection = new ReportSection(Services);
             ReportTable reportTable2 = new ReportTable(Services, 1, 2, false, false);
             reportTable2[0][0] = new ReportTableRowItem(BLANK_SPACE + Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpVersion") + COLON_SEPERATOR);
-            reportTable2[0].State = EObjectState.ObjectState_STRING;
+            reportTable2[0].State = EObjectState.ObjectStateEditable;
             reportTable2[0][1] = new ReportTableRowItem(m_portPageModel.IPVersion.SelectedValue);
             // This replaces the row state set two lines above, so the row follows the IP version
             // field's display state.
-            reportTable2[0].State = (DisplayState)m_portPageModel.IPVersion.DisplayState;
+            reportTable2[0].State = (EObjectState)((DisplayState)m_portPageModel.IPVersion.DisplayState);
             reportSection.AddComponent(reportTable2);
             AddComponent(reportSection);
 
@@ -70,49 +70,49 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report
             {
                 reportTable2[0][0] = new ReportTableRowItem(BLANK_SPACE +
                       Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPERATOR);
-                reportTable2[0][0].State = EObjectState.ObjectState_STRING;
+                reportTable2[0][0].State = EObjectState.ObjectStateEditable;
                 reportTable2[0][1] = new ReportTableRowItem((m_portPageModel.IPv6LinkLocalAddress).Value);
-                reportTable2[0][1].State = (DisplayState)m_portPageModel.IPv6LinkLocalAddress.DisplayState;
+                reportTable2[0][1].State = (EObjectState)((DisplayState)m_portPageModel.IPv6LinkLocalAddress.DisplayState);
 
                 reportTable2[1][0] = new ReportTableRowItem(BLANK_SPACE + 
                     Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPERATOR);
-                reportTable2[1][0].State = EObjectState.ObjectState_STRING;
+                reportTable2[1][0].State = EObjectState.ObjectStateEditable;
                 // When the interface ID status is false, the global address cell is left empty,
                 // with native state, and the address value is not shown.
                 if (!(m_portPageModel.InterfaceIDStatusTyped.Value))
                 {
                     reportTable2[1][1] = new ReportTableRowItem("");
-                    reportTable2[1][1].State = EObjectState.ObjectState_NATIVE;
+                    reportTable2[1][1].State = EObjectState.ObjectStateEditable;
                 }
                 else
                 {
                     reportTable2[1][1] = new ReportTableRowItem((m_portPageModel.IPv6GlobalAddress).Value);
-                    reportTable2[1][1].State = (DisplayState)m_portPageModel.IPv6GlobalAddress.DisplayState;
+                    reportTable2[1][1].State = (EObjectState)((DisplayState)m_portPageModel.IPv6GlobalAddress.DisplayState);
                 }
             }
             else
             {
                 reportTable2[0][0] = new ReportTableRowItem(BLANK_SPACE + Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") + COLON_SEPERATOR);
-                reportTable2[0][0].State = EObjectState.ObjectState_STRING;
+                reportTable2[0][0].State = EObjectState.ObjectStateEditable;
                 reportTable2[0][1] = new ReportTableRowItem((m_portPageModel.IpAddress).Value);
-                reportTable2[0][1].State = (DisplayState)m_portPageModel.IpAddress.DisplayState;
-                reportTable2[1].State = EObjectState.ObjectState_HIDDEN;
+                reportTable2[0][1].State = (EObjectState)((DisplayState)m_portPageModel.IpAddress.DisplayState);
+                reportTable2[1].State = EObjectState.ObjectStateUnsupported;
 
             }
             // A visible, enabled source UDP port is reported with its own label, value and state.
             // A hidden or disabled one is still listed, as read-only and with the text for
             // disabled, so the row never drops out.
-            if (trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.HiddenComponent && trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.DisabledComponent)
+            if (trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Unsupported && trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Unapplicable)
             {
                 reportTable2[2][0] = new ReportTableRowItem(BLANK_SPACE + trafficStreamPageModel.SourceUdpPort.Label + COLON_SEPERATOR);
                 reportTable2[2][1] = new ReportTableRowItem((trafficStreamPageModel.SourceUdpPort).Value);
-                reportTable2[2].State = (DisplayState)trafficStreamPageModel.SourceUdpPort.DisplayState;
+                reportTable2[2].State = (EObjectState)((DisplayState)trafficStreamPageModel.SourceUdpPort.DisplayState);
             }
             else
             {
                 reportTable2[2][0] = new ReportTableRowItem(BLANK_SPACE + Services.Globalization.GetString(LanguageStream.ID, "Stream.SourceUdpPort") + COLON_SEPERATOR);
                 reportTable2[2][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
-                reportTable2[2].State = EObjectState.ObjectState_READONLY;
+                reportTable2[2].State = EObjectState.ObjectStateReadOnly;
 
             }
             var reportSection1 = new ReportSection(Services);

@@ -7,6 +7,7 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Wis.Presentation;
 using Microsoft.Win32;
+using Ralsanex.Protocol.Services.UI.Controls;
 using LanguageVlan = Ralsanex.Protocol.Design.Presentation.LanguageVlan;
 
 namespace Ralsanex.Protocol.InterfaceSetup.Report
@@ -50,7 +51,7 @@ public StructureReportSection(IPageModelProvider provider, ICommonServicesProvid
     // The interface type of Port1 decides the table size, the clock mode row and whether WIS rows
     // are added, so it must be read before anything is built.
     var simplifiedTestConfigurationModel = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<Ethernet.Framework.IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
-    EInterfaceType interfaceType = simplifiedTestConfigurationModel.GetInterfaceType(EPortId.Port1);
+    EInterfaceType interfaceType = simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1);
     Title = Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Interface");
 
     PageModelID id = new PageModelID(typeof(EthernetPortPageModel), 1);
@@ -133,7 +134,7 @@ public StructureReportSection(IPageModelProvider provider, ICommonServicesProvid
     // sized-up table share the state of the filled rows.
     for (int i = m_currentRowNumber + 1; i < m_reportTable.NumberOfRows; i++)
     {
-        m_reportTable[i].State = EObjectState.Enabled;
+        m_reportTable[i].State = EObjectState.ObjectStateEditable;
     }
 
     reportSection.AddComponent(m_reportTable);
@@ -147,24 +148,24 @@ protected virtual void AddReportSectionPort()
 {
     m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Ethernet.Title.Port") + COLON_SEPERATOR);
     //AUTO NEGOTIATION HEADER
-    if (!((m_portPageModel.Speed.DisplayState == DisplayState.DisplayedReadOnly) || (m_portPageModel.Speed.DisplayState == DisplayState.Hidden)))
+    if (!((m_portPageModel.Speed.DisplayState == DisplayState.ReadOnly) || (m_portPageModel.Speed.DisplayState == DisplayState.Unsupported)))
     {
         // At this speed index the port cell shows the negotiated speed, or "--" while negotiation
         // is pending. Any other negotiation state leaves the cell empty.
         if (m_portPageModel.Speed.SelectedIndex == 3)
         {
-            if (!((m_portPageModel.NegotiationStatus.DisplayState == DisplayState.DisplayedReadOnly) || (m_portPageModel.NegotiationStatus.DisplayState == DisplayState.Hidden)))
+            if (!((m_portPageModel.NegotiationStatus.DisplayState == DisplayState.ReadOnly) || (m_portPageModel.NegotiationStatus.DisplayState == DisplayState.Unsupported)))
             {
                 switch (m_portPageModel.NegotiationStatus.Value)
                 {
 
-                    case EAutoNegotiationState.Pending:
+                    case EAutoNegotiationState.AutoNegotiationStateNegotiating:
                         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(PENDING_STATE);
-                        m_reportTable[m_currentRowNumber][1].State = EObjectState.Disabled;
+                        m_reportTable[m_currentRowNumber][1].State = EObjectState.ObjectStateUnapplicable;
                         break;
-                    case EAutoNegotiationState.Completed:
+                    case EAutoNegotiationState.AutoNegotiationStateCompleted:
                         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.StringLoader.GetSpeedItem(m_portPageModel.AutoSpeedStatus.Value.ToString()));
-                        m_reportTable[m_currentRowNumber][1].State = m_portPageModel.AutoSpeedStatus.DisplayState;
+                        m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_portPageModel.AutoSpeedStatus.DisplayState);
                         break;
                 }
             }
@@ -174,47 +175,47 @@ protected virtual void AddReportSectionPort()
             // The fixed-speed layout fills port id, port type, speed and duplex across columns 1
             // to 4. It then returns at once, so the duplex block below never overwrites them.
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.PortId.SelectedValue);
-            m_reportTable[m_currentRowNumber][1].State = m_portPageModel.PortId.DisplayState;
+            m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_portPageModel.PortId.DisplayState);
             m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(m_portPageModel.Port1Type.SelectedValue);
-            m_reportTable[m_currentRowNumber][2].State = m_portPageModel.Port1Type.DisplayState;
+            m_reportTable[m_currentRowNumber][2].State = (EObjectState)(m_portPageModel.Port1Type.DisplayState);
             m_reportTable[m_currentRowNumber][3] = new ReportTableRowItem(m_portPageModel.Speed.SelectedValue);
-            m_reportTable[m_currentRowNumber][3].State = m_portPageModel.Speed.DisplayState;
+            m_reportTable[m_currentRowNumber][3].State = (EObjectState)(m_portPageModel.Speed.DisplayState);
             m_reportTable[m_currentRowNumber][4] = new ReportTableRowItem(m_portPageModel.Duplex.SelectedValue);
-            m_reportTable[m_currentRowNumber][4].State = m_portPageModel.Duplex.DisplayState;
+            m_reportTable[m_currentRowNumber][4].State = (EObjectState)(m_portPageModel.Duplex.DisplayState);
             // The row state is copied from the label cell in both exit paths.
             m_reportTable[m_currentRowNumber].State = m_reportTable[m_currentRowNumber][0].State;
             return;
         }
     }
 
-    if (!((m_portPageModel.Duplex.DisplayState == DisplayState.DisplayedReadOnly) || (m_portPageModel.Duplex.DisplayState == DisplayState.Hidden)))
+    if (!((m_portPageModel.Duplex.DisplayState == DisplayState.ReadOnly) || (m_portPageModel.Duplex.DisplayState == DisplayState.Unsupported)))
     {
         // At this duplex index, column 2 shows the negotiated duplex, or "--" while pending. Other
         // indexes rewrite the port layout with duplex in column 3.
         if (m_portPageModel.Duplex.SelectedIndex == 2)
         {
-            if (!((m_portPageModel.NegotiationStatus.DisplayState == DisplayState.DisplayedReadOnly) || (m_portPageModel.NegotiationStatus.DisplayState == DisplayState.Hidden)))
+            if (!((m_portPageModel.NegotiationStatus.DisplayState == DisplayState.ReadOnly) || (m_portPageModel.NegotiationStatus.DisplayState == DisplayState.Unsupported)))
             {
-                if (m_portPageModel.NegotiationStatus.Value == EAutoNegotiationState.Pending)
+                if (m_portPageModel.NegotiationStatus.Value == EAutoNegotiationState.AutoNegotiationStateNegotiating)
                 {
                     m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(PENDING_STATE);
-                    m_reportTable[m_currentRowNumber][2].State = EObjectState.Disabled;
+                    m_reportTable[m_currentRowNumber][2].State = EObjectState.ObjectStateUnapplicable;
                 }
-                else if (m_portPageModel.NegotiationStatus.Value == EAutoNegotiationState.Completed)
+                else if (m_portPageModel.NegotiationStatus.Value == EAutoNegotiationState.AutoNegotiationStateCompleted)
                 {
                     m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(m_portPageModel.StringLoader.GetDuplexItem(m_portPageModel.AutoDuplexStatus.Value.ToString()));
-                    m_reportTable[m_currentRowNumber][2].State = m_portPageModel.AutoDuplexStatus.DisplayState;
+                    m_reportTable[m_currentRowNumber][2].State = (EObjectState)(m_portPageModel.AutoDuplexStatus.DisplayState);
                 }
             }
         }
         else
         {
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.PortId.SelectedValue);
-            m_reportTable[m_currentRowNumber][1].State = m_portPageModel.PortId.DisplayState;
+            m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_portPageModel.PortId.DisplayState);
             m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(m_portPageModel.Port1Type.SelectedValue);
-            m_reportTable[m_currentRowNumber][2].State = m_portPageModel.Port1Type.DisplayState;
+            m_reportTable[m_currentRowNumber][2].State = (EObjectState)(m_portPageModel.Port1Type.DisplayState);
             m_reportTable[m_currentRowNumber][3] = new ReportTableRowItem(m_portPageModel.Duplex.SelectedValue);
-            m_reportTable[m_currentRowNumber][3].State = m_portPageModel.Duplex.DisplayState;
+            m_reportTable[m_currentRowNumber][3].State = (EObjectState)(m_portPageModel.Duplex.DisplayState);
         }
     }
     m_reportTable[m_currentRowNumber].State = m_reportTable[m_currentRowNumber][0].State;
@@ -238,7 +239,7 @@ protected virtual void AddReportSectionDataLink()
     m_currentRowNumber++;
     m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(m_portPageModel.StringLoader.SourceMacAddress + COLON_SEPERATOR);
     m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.MacAddress.Value);
-    m_reportTable[m_currentRowNumber].State = m_portPageModel.MacAddress.DisplayState;
+    m_reportTable[m_currentRowNumber].State = (EObjectState)(m_portPageModel.MacAddress.DisplayState);
 
 }
 
@@ -247,7 +248,7 @@ protected virtual void AddReportSectionNetwork(ref ReportTable reportTable, ref 
     m_currentRowNumber++;
     m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpVersion") + COLON_SEPERATOR);
     m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.IPVersion.SelectedValue);
-    m_reportTable[m_currentRowNumber].State = m_portPageModel.IPVersion.DisplayState;
+    m_reportTable[m_currentRowNumber].State = (EObjectState)(m_portPageModel.IPVersion.DisplayState);
     // Index 1 selects the two IPv6 rows. Otherwise there is one IPv4 address row plus an empty
     // enabled row, so both branches use three rows and the table size does not depend on the IP
     // version.
@@ -256,26 +257,26 @@ protected virtual void AddReportSectionNetwork(ref ReportTable reportTable, ref 
         m_currentRowNumber++;
         m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPERATOR);
         // The label cells are disabled, while the value cells take the model's display state.
-        m_reportTable[m_currentRowNumber][0].State = EObjectState.Disabled;
+        m_reportTable[m_currentRowNumber][0].State = EObjectState.ObjectStateUnapplicable;
         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.IPv6LinkLocalAddress.Value);
-        m_reportTable[m_currentRowNumber][1].State = m_portPageModel.IPv6LinkLocalAddress.DisplayState;
+        m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_portPageModel.IPv6LinkLocalAddress.DisplayState);
 
         m_currentRowNumber++;
         m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPERATOR);
-        m_reportTable[m_currentRowNumber][0].State = EObjectState.Disabled;
+        m_reportTable[m_currentRowNumber][0].State = EObjectState.ObjectStateUnapplicable;
         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.IPv6GlobalAddress.Value);
-        m_reportTable[m_currentRowNumber][1].State = m_portPageModel.IPv6GlobalAddress.DisplayState;
+        m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_portPageModel.IPv6GlobalAddress.DisplayState);
     }
     else
     {
         m_currentRowNumber++;
         m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") + COLON_SEPERATOR);
-        m_reportTable[m_currentRowNumber][0].State = EObjectState.Disabled;
+        m_reportTable[m_currentRowNumber][0].State = EObjectState.ObjectStateUnapplicable;
         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.IpAddress.Value);
-        m_reportTable[m_currentRowNumber][1].State = m_portPageModel.IpAddress.DisplayState;
+        m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_portPageModel.IpAddress.DisplayState);
 
         m_currentRowNumber++;
-        m_reportTable[m_currentRowNumber].State = EObjectState.Enabled;
+        m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
     }
 }
 
@@ -286,7 +287,7 @@ protected virtual void AddReportSectionVlan()
 {
     m_currentRowNumber++;
     m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.VLAN1"));
-    m_reportTable[m_currentRowNumber].State = EObjectState.StandardText;
+    m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
     // With VLAN off, the ID and priority rows still appear with the "None" text, so the row count
     // stays the same as the enabled single-tag case.
     if (m_portPageModel.VlanStatusTyped.Value == false) // disable case
@@ -294,28 +295,28 @@ protected virtual void AddReportSectionVlan()
         m_currentRowNumber++;
         m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.VLANID"));
         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageVlan.ID, "Vlan.StackedVlan.None"));
-        m_reportTable[m_currentRowNumber].State = EObjectState.StandardText;
+        m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
 
         m_currentRowNumber++;
         m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Priority"));
         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageVlan.ID, "Vlan.StackedVlan.None"));
-        m_reportTable[m_currentRowNumber].State = EObjectState.StandardText;
+        m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
     }
     else
     {
         // An empty value cell keeps the header row aligned with the ID and priority rows below it.
         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(" ");
-        m_reportTable[m_currentRowNumber].State = EObjectState.StandardText;
+        m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
 
         m_currentRowNumber++;
         m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.VLANID"));
         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.Vlan1Id.Value);
-        m_reportTable[m_currentRowNumber].State = m_portPageModel.Vlan1Id.DisplayState;
+        m_reportTable[m_currentRowNumber].State = (EObjectState)(m_portPageModel.Vlan1Id.DisplayState);
 
         m_currentRowNumber++;
         m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Priority"));
         m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.Vlan1Priority.SelectedValue);
-        m_reportTable[m_currentRowNumber].State = m_portPageModel.Vlan1Priority.DisplayState;
+        m_reportTable[m_currentRowNumber].State = (EObjectState)(m_portPageModel.Vlan1Priority.DisplayState);
 
         // Index 1 or higher adds a second tag block of three rows. This must match the
         // stacked-VLAN sizing in the constructor.
@@ -324,17 +325,17 @@ protected virtual void AddReportSectionVlan()
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.VLAN2"));
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(" ");
-            m_reportTable[m_currentRowNumber].State = EObjectState.StandardText;
+            m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
 
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.VLANID"));
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.Vlan2Id.Value);
-            m_reportTable[m_currentRowNumber].State = m_portPageModel.Vlan2Id.DisplayState;
+            m_reportTable[m_currentRowNumber].State = (EObjectState)(m_portPageModel.Vlan2Id.DisplayState);
 
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Priority"));
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.Vlan2Priority.SelectedValue);
-            m_reportTable[m_currentRowNumber].State = m_portPageModel.Vlan2Priority.DisplayState;
+            m_reportTable[m_currentRowNumber].State = (EObjectState)(m_portPageModel.Vlan2Priority.DisplayState);
         }
     }
 }
@@ -361,7 +362,7 @@ protected virtual void AddReportSectionWis()
     var strCompleteRow = string.Format("{0}     {1}", strLeftCOlumn, strContent);
     m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(strCompleteRow);
     m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(string.Empty);
-    m_reportTable[m_currentRowNumber].State = m_wisPageModel.J0Trace.DisplayState;
+    m_reportTable[m_currentRowNumber].State = (EObjectState)(m_wisPageModel.J0Trace.DisplayState);
 
     m_currentRowNumber++;
     // 1.12 J1 Trace
@@ -370,7 +371,7 @@ protected virtual void AddReportSectionWis()
     strCompleteRow = string.Format("{0}     {1}", strLeftCOlumn, strContent);
     m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(strCompleteRow);
     m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(string.Empty);
-    m_reportTable[m_currentRowNumber].State = m_wisPageModel.J1Trace.DisplayState;
+    m_reportTable[m_currentRowNumber].State = (EObjectState)(m_wisPageModel.J1Trace.DisplayState);
 
 
     m_currentRowNumber++;
@@ -381,7 +382,7 @@ protected virtual void AddReportSectionWis()
     strCompleteRow = string.Format("{0}     {1}", strLeftCOlumn, strContent);
     m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(strCompleteRow);
     m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(string.Empty);
-    m_reportTable[m_currentRowNumber].State = m_wisPageModel.PathSignalLabel.DisplayState;
+    m_reportTable[m_currentRowNumber].State = (EObjectState)(m_wisPageModel.PathSignalLabel.DisplayState);
 }
 
 private string ConvertTraceValueToText(string traceValue)

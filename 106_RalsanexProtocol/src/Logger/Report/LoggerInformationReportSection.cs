@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Logger.Report
 			//Get the value specified for the Attribute Format
 			m_reportFileType  = reportFileType;
 			//If the Report File Type is XML, use this block
-			if (m_reportFileType == EReportFileType.EReportFileTypeXML)
+			if (m_reportFileType == EReportFileType.PDF)
 			{
 				AddLoggerInformation();
 			}
@@ -84,13 +84,13 @@ namespace Ralsanex.Protocol.Logger.Report
 			ReportTable logFullTable = new ReportTable(Services, 1, 2, false, false);
 			//Add the header and content criteria
 			logFullTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.LogFull") + ":");
-			logFullTable[0].State = EObjectState.EObjectStatePass;
+			logFullTable[0].State = EObjectState.ObjectStateEditable;
 			// The log counts as full only when exactly 500 results are present. Any other count,
 			// including more than 500, shows "No".
 			logFullTable[0][1] = testResults.Count == 500 ? 
 				new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Yes")) :
 				new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "No"));
-			logFullTable[0].State = EObjectState.EObjectStatePass;
+			logFullTable[0].State = EObjectState.ObjectStateEditable;
 			reportSection.AddComponent(logFullTable);
 
 			//Logger Log Information part	
@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Logger.Report
 			recordsTable[0][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.LoggerSortMode.LoggerSortModeEvent") + " ");
 			recordsTable[0][3] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Duration") + "       ");
 			recordsTable[0][4] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Details"));
-			recordsTable[0].State = EObjectState.EObjectStatePass;
+			recordsTable[0].State = EObjectState.ObjectStateEditable;
 
 			for (int x = 0; x < (numberOfRows - 1); x++)
 			{
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Logger.Report
 				// The duration is the difference of fields 5 and 4 of the space-split time,
 				// converted by the same utility as 0 and then subtracted from that base. Days are
 				// unpadded and the rest are two digits, for example "0d 01:02:03".
-				if (m_loggerTimeMode.Value == (int)ELoggerTimeMode.E_LOGGER_TIME_DURATION)
+				if (m_loggerTimeMode.Value == (int)Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.LoggerTimeMode.LoggerTimeModeRelative)
 				{
 					DateTime startTime = Utility.ConvertInt32ToDateTime(0);
 					DateTime durationTime = Utility.ConvertInt32ToDateTime(Convert.ToInt32(arrTime[5]) - Convert.ToInt32(arrTime[4]));
@@ -125,11 +125,11 @@ namespace Ralsanex.Protocol.Logger.Report
 					string durationString = string.Format("{0}d {1}:{2}:{3}", durationSpan.Days.ToString("0"), durationSpan.Hours.ToString("00"), durationSpan.Minutes.ToString("00"), durationSpan.Seconds.ToString("00"));
 					time = durationString;
 				}
-				else if (m_loggerTimeMode.Value == (int)ELoggerTimeMode.E_LOGGER_TIME_TIMESTAMP && !(m_loggerPageModel.m_isAmPmPresent))
+				else if (m_loggerTimeMode.Value == (int)Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.LoggerTimeMode.LoggerTimeModeAbsolute && !(m_loggerPageModel.m_isAmPmPresent))
 				{
 					time = arrTime[1] + "/" + arrTime[2] + " " + arrTime[3];
 				}
-				else if (m_loggerTimeMode.Value == (int)ELoggerTimeMode.E_LOGGER_TIME_TIMESTAMP && m_loggerPageModel.m_isAmPmPresent )
+				else if (m_loggerTimeMode.Value == (int)Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.LoggerTimeMode.LoggerTimeModeAbsolute && m_loggerPageModel.m_isAmPmPresent )
 				{
 					// The first two characters of field 3 are taken as a 24-hour hour. 00 becomes
 					// 12 AM, 12 stays 12 PM and 13 becomes 1 PM. The rest of the field follows
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Logger.Report
 				// An empty duration is written as is here, while the text form shows "-" instead.
 				recordsTable[x + 1][3] = new ReportTableRowItem(row["Duration"]);
 				recordsTable[x + 1][4] = new ReportTableRowItem(eventDetails);
-				recordsTable[x + 1].State = EObjectState.EObjectStatePass;
+				recordsTable[x + 1].State = EObjectState.ObjectStateEditable;
 			}
 			reportSection.AddComponent(recordsTable);
 			AddComponent(reportSection);
@@ -238,7 +238,7 @@ namespace Ralsanex.Protocol.Logger.Report
 				// CTRF 1030 Fix - Remove blank spaces
 				string[] arrTime = row["Time"].Split(' '); 
 				
-				if (m_loggerTimeMode.Value == (int)ELoggerTimeMode.E_LOGGER_TIME_DURATION)
+				if (m_loggerTimeMode.Value == (int)Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.LoggerTimeMode.LoggerTimeModeRelative)
 				{
 					DateTime startTime = Utility.ConvertInt32ToDateTime(0);
 					DateTime durationTime = Utility.ConvertInt32ToDateTime(Convert.ToInt32(arrTime[5]) - Convert.ToInt32(arrTime[4]));
@@ -246,11 +246,11 @@ namespace Ralsanex.Protocol.Logger.Report
 					string durationString = string.Format("{0}d {1}:{2}:{3}", durationSpan.Days.ToString("0"), durationSpan.Hours.ToString("00"), durationSpan.Minutes.ToString("00"), durationSpan.Seconds.ToString("00"));
 					time = durationString;
 				}
-				else if (m_loggerTimeMode.Value == (int)ELoggerTimeMode.E_LOGGER_TIME_TIMESTAMP && !(m_loggerPageModel.m_isAmPmPresent))
+				else if (m_loggerTimeMode.Value == (int)Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.LoggerTimeMode.LoggerTimeModeAbsolute && !(m_loggerPageModel.m_isAmPmPresent))
 				{
 					time = arrTime[1] + "/" + arrTime[2] + " " + arrTime[3];
 				}
-				else if (m_loggerTimeMode.Value == (int)ELoggerTimeMode.E_LOGGER_TIME_TIMESTAMP && m_loggerPageModel.m_isAmPmPresent )
+				else if (m_loggerTimeMode.Value == (int)Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.LoggerTimeMode.LoggerTimeModeAbsolute && m_loggerPageModel.m_isAmPmPresent )
 				{
 					int hours = Convert.ToInt16(arrTime[3].Substring(0, 2));
 					if (hours >= 12)

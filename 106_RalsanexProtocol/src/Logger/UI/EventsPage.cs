@@ -13,6 +13,7 @@ using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Logger.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
 using Ralsanex.Protocol.A300.Ethernet.Properties;
+using Ralsanex.Selnerix.Windows.Controls;
 
 namespace Ralsanex.Protocol.Logger.UI
 {
@@ -161,7 +162,7 @@ namespace Ralsanex.Protocol.Logger.UI
             else if (m_record.Count >= MAX_RECORD_COUNT)
             {                                
                 m_alarmLog.Visible = true;
-                m_alarmLog.Items[0].AlarmState = XAlarmState.Failure; 
+                m_alarmLog.Items[0].AlarmState = XAlarmState.AlarmOn; 
             }
             else if (m_record.Count == 0 && m_dataGridLoggerResult.Items.Count > 0)  //log removed after reconnect
             {
@@ -574,7 +575,7 @@ namespace Ralsanex.Protocol.Logger.UI
             // 
             this.m_cbTimeMode.AvsRegistrationName = null;
             this.m_cbTimeMode.ControlIDString = "m_cbTimeMode";
-            this.m_cbTimeMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbTimeMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbTimeMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbTimeMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbTimeMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -593,7 +594,7 @@ namespace Ralsanex.Protocol.Logger.UI
             this.m_lblTimeMode.AvsRegistrationName = null;
             this.m_lblTimeMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblTimeMode.ControlIDString = "m_lblTimeMode";
-            this.m_lblTimeMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTimeMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTimeMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTimeMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblTimeMode.Location = new System.Drawing.Point(251, 12);
@@ -606,7 +607,7 @@ namespace Ralsanex.Protocol.Logger.UI
             // 
             this.m_cbSortMode.AvsRegistrationName = null;
             this.m_cbSortMode.ControlIDString = "m_cbSortMode";
-            this.m_cbSortMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbSortMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbSortMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbSortMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbSortMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -625,7 +626,7 @@ namespace Ralsanex.Protocol.Logger.UI
             this.m_lblSortBy.AvsRegistrationName = null;
             this.m_lblSortBy.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblSortBy.ControlIDString = "m_lblSortBy";
-            this.m_lblSortBy.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblSortBy.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSortBy.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSortBy.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSortBy.Location = new System.Drawing.Point(8, 12);
@@ -686,7 +687,7 @@ namespace Ralsanex.Protocol.Logger.UI
             this.m_alarmLog.HistoryIndicatorWidth = 14;
             this.m_alarmLog.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_alarmLog.ItemHeight = 20;
-            xAlarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            xAlarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             xAlarmListViewItem1.Enabled = true;
             xAlarmListViewItem1.Font = new System.Drawing.Font("Tahoma", 9F);
             xAlarmListViewItem1.HistoryIndicatorPresent = false;

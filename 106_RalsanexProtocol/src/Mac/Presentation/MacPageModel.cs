@@ -711,51 +711,51 @@ namespace Ralsanex.Protocol.Mac.Presentation
         /// </summary>
         private IError GetCollisionError()
         {
-            return GetMacStatisticTxClone().GetError(EMacErrorType.macErrorTypeCollision);
+            return GetMacStatisticTxClone().GetError(EMacErrorType.MacErrorTypeCollision);
         }
         private DisplayState GetCollisionErrorDisplayState()
         {
             // This key is a string, so renaming the statistics member gives no compile-time error
             // here. The two must be kept in step by hand.
-            return GetMacStatisticTxClone().GetMemberState("Collision");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("Collision"));
         }
 
         private IError GetLateCollision()
         {
-            return GetMacStatisticTxClone().GetError(EMacErrorType.macErrorTypeLateCollision);
+            return GetMacStatisticTxClone().GetError(EMacErrorType.MacErrorTypeLateCollision);
         }
         private DisplayState GetLateCollisionDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("LateCollision");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("LateCollision"));
         }
 
         private IError GetExcessiveCollision()
         {
-            return GetMacStatisticTxClone().GetError(EMacErrorType.macErrorTypeExcessiveCollision);
+            return GetMacStatisticTxClone().GetError(EMacErrorType.MacErrorTypeExcessiveCollision);
         }
         private DisplayState GetExcessiveCollisionDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("ExcessiveCollision");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("ExcessiveCollision"));
         }
 
         private long GetFrameCountTx()
         {
             // TotalCount is the running total. GetFrameCountRxRate reads LastSecondCount from the
             // same counter instead.
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.macCounterTotalPackets).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterFramesTotal).TotalCount);
         }
         private DisplayState GetFrameCountTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("FramesTotal");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("FramesTotal"));
         }
 
         private IError GetAlignmentError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.macErrorTypeAlignment);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeAlignment);
         }
         private DisplayState GetAlignmentErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Alignment");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Alignment"));
         }
 
         private IError GetFcsError()
@@ -764,16 +764,16 @@ namespace Ralsanex.Protocol.Mac.Presentation
         }
         private DisplayState GetFcsErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("BadFcs");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("BadFcs"));
         }
 
         private IError GetJabberError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.macErrorTypeJabber);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeJabber);
         }
         private DisplayState GetJabberErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Jabber");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Jabber"));
         }
 
         private IError GetRuntError()
@@ -783,7 +783,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
         }
         private DisplayState GetRuntErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Runt");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Runt"));
         }
 
         private IError GetUndersizeError()
@@ -792,7 +792,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
         }
         private DisplayState GetUndersizeErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Undersize");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Undersize"));
         }
 
         private double GetUtilization()
@@ -811,11 +811,11 @@ namespace Ralsanex.Protocol.Mac.Presentation
         }
         private DisplayState GetUtilizationDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Utilization");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Utilization"));
         }
         private DisplayState GetUtilizationTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("UtilizationTx");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("UtilizationTx"));
         }
         private double GetBandwidth()
         {
@@ -823,7 +823,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
         }
         private DisplayState GetBandwidthDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Bandwidth");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Bandwidth"));
         }
         private double GetBandwidthTx()
         {
@@ -831,98 +831,98 @@ namespace Ralsanex.Protocol.Mac.Presentation
         }
         private DisplayState GetBandwidthTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("BandwidthTx");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("BandwidthTx"));
         }
 
         private long GetFrameCountRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterTotalPackets).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal).TotalCount);
         }
         /// <summary>
         /// The received frame count and the frame rate take their display state from this method.
         /// </summary>
         private DisplayState GetFrameCountRxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("FramesTotal");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("FramesTotal"));
         }
 
         private long GetFrameCountRxRate()
         {
             // This is the count for the last second, so it shows a rate rather than an accumulated
             // total.
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterTotalPackets).LastSecondCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal).LastSecondCount);
         }
 
         private long GetBroadcastTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.macCounterTotalBroadcastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterBroadcastFrames).TotalCount);
         }
         private DisplayState GetBroadcastTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("BroadcastFrames");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("BroadcastFrames"));
         }
 
         private long GetMulticastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterTotalMulticastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterMulticastFrames).TotalCount);
         }
         private DisplayState GetMulticastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("MulticastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("MulticastFrames"));
         }
 
         private long GetBroadcastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterTotalBroadcastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterBroadcastFrames).TotalCount);
         }
         private DisplayState GetBroadcastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("BroadcastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("BroadcastFrames"));
         }
 
         private long GetMulticastTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.macCounterTotalMulticastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterMulticastFrames).TotalCount);
         }
         private DisplayState GetMulticastTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("MulticastFrames");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("MulticastFrames"));
         }
 
         private long GetUnicastTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.macCounterTotalUnicastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterUnicastFrames).TotalCount);
         }
         private DisplayState GetUnicastTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("UnicastFrames");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("UnicastFrames"));
         }
 
         private long GetUnicastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterTotalUnicastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterUnicastFrames).TotalCount);
         }
         private DisplayState GetUnicastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("UnicastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UnicastFrames"));
         }
 
         private long GetNUnicastTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.macCounterTotalNonUnicastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterNonUnicastFrames).TotalCount);
         }
         private DisplayState GetNUnicastTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("NonUnicastFrames");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("NonUnicastFrames"));
         }
 
         private long GetNUnicastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterTotalNonUnicastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterNonUnicastFrames).TotalCount);
         }
         private DisplayState GetNUnicastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("NonUnicastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("NonUnicastFrames"));
         }
 
         /// <summary>
@@ -930,16 +930,16 @@ namespace Ralsanex.Protocol.Mac.Presentation
         /// </summary>
         private IError GetPause()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.macErrorTypePauseFrame);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypePauseFrames);
         }
         private DisplayState GetPauseDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("PauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("PauseFrames"));
         }
 
         private DisplayState GetMaximumPauseTimeDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("MaxPauseTime");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("MaxPauseTime"));
         }
         /// <summary>
         /// The maximum and total pause times are returned as ComPauseTime values for the pause time
@@ -952,7 +952,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
 
         private DisplayState GetTotalPauseTimeDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("TotalPauseTime");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("TotalPauseTime"));
         }
         private ComPauseTime GetTotalPauseTime()
         {
@@ -961,40 +961,40 @@ namespace Ralsanex.Protocol.Mac.Presentation
 
         private DisplayState GetPauseFramesRxCountDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("NonZeroPauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("NonZeroPauseFrames"));
         }
         private long GetpauseFramesRxCount()
         {
             // This reads the total of the pause control frames counter. Its state comes from the
             // "NonZeroPauseFrames" member.
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterPauseControlFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterNonZeroPauseFrames).TotalCount);
         }
 
         private DisplayState GetAbortFramesRxCountDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("AbortPauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("AbortPauseFrames"));
         }
         private long GetAbortFramesRxCount()
         {
             // The abort frame count reads the error frames counter. Its state comes from the
             // "AbortPauseFrames" member.
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterErrorFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterAbortPauseFrames).TotalCount);
         }
 
         private DisplayState GetTotalRxCountDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("PauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("PauseFrames"));
         }
         private long GetTotalRxCount()
         {
             // This reads the total frames counter, which is a different counter from the total
             // packets counter behind TotalRxCount.
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterTotalFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterPauseFrames).TotalCount);
         }
 
         private DisplayState GetMacCounterFramesTotalOctetsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("FramesTotal");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesTotal"));
         }
         /// <summary>
         /// This returns the total packets counter as a whole, so the element can use both its total
@@ -1002,78 +1002,78 @@ namespace Ralsanex.Protocol.Mac.Presentation
         /// </summary>
         private ICounter GetMacCounterFramesTotalOctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterTotalPackets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal);
         }
 
         private DisplayState GetMacCounterFrames1519toMaxOctetsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Frames1519ToMaxOctets");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames1519ToMaxOctets"));
         }
         private ICounter GetMacCounterFrames1519toMaxOctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterO1519ToMaxOctetsFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames1519ToMaxOctets);
         }
 
         private DisplayState GetMacCounterFrames1024to1518OctetsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Frames1024To1518Octets");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames1024To1518Octets"));
         }
         private ICounter GetMacCounterFrames1024to1518OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterO1024To1518OctetsFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames1024To1518Octets);
         }
 
         private DisplayState GetMacCounterFrames512to1023OctetsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Frames512To1023Octets");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames512To1023Octets"));
         }
         private ICounter GetMacCounterFrames512to1023OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterO512To1023OctetsFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames512To1023Octets);
         }
 
         private DisplayState GetMacCounterFrames256to511OctetsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Frames256To511Octets");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames256To511Octets"));
         }
         private ICounter GetMacCounterFrames256to511OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterO256To511OctetsFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames256To511Octets);
         }
 
         private DisplayState GetMacCounterFrames128to255OctetsDisplayState()
         {
             // The state is held in a local variable before it is returned. The result matches the
             // other size-bin display state methods.
-            DisplayState displayState = GetMacStatisticRxClone().GetMemberState("Frames128To255Octets");
+            DisplayState displayState = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames128To255Octets"));
             return displayState;
         }
         private ICounter GetMacCounterFrames128to255OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterO128To255OctetsFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames128To255Octets);
         }
 
         private DisplayState GetMacCounterFrames65to127OctetsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Frames65To127Octets");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames65To127Octets"));
         }
         private ICounter GetMacCounterFrames65to127OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterO65To127OctetsFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames65To127Octets);
         }
 
         private DisplayState GetMacCounterFrames64OctetsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Frames64Octets");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames64Octets"));
         }
         private ICounter GetMacCounterFrames64OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterO64OctetsFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames64Octets);
         }
 
         private DisplayState GetMacCounterFramesLess64OctetsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("FramesLess64Octets");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesLess64Octets"));
         }
         /// <summary>
         /// The smallest size bin. Each bin reads its own EMacCounter value and its own member state
@@ -1081,12 +1081,12 @@ namespace Ralsanex.Protocol.Mac.Presentation
         /// </summary>
         private ICounter GetMacCounterFramesLess64Octets()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.macCounterLess64OctetsFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesLess64Octets);
         }
 
         private DisplayState GetTotalRXRateMbpsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("UtilizationBps");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UtilizationBps"));
         }
         private double GetTotalRXRateMbps()
         {
@@ -1096,7 +1096,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
         }
         private DisplayState GetTotalRXRateDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Utilization");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Utilization"));
         }
         private double GetTotalRXRate()
         {

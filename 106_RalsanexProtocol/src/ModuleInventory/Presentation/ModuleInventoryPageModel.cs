@@ -333,9 +333,9 @@ namespace Ralsanex.Protocol.ModuleInventory.Presentation
 		{
 			if (m_sfpDevice == null)
 			{
-				return DisplayState.MissingPreconditions;
+				return DisplayState.Unapplicable;
 			}
-			return DisplayState.InServiceMode;
+			return DisplayState.Editable;
 		}
 
         /// <summary>
@@ -460,9 +460,9 @@ namespace Ralsanex.Protocol.ModuleInventory.Presentation
 
 			if (moduleDescriptionList != null && moduleDescriptionList.Count > 0)
 			{
-				return DisplayState.InServiceMode;
+				return DisplayState.Editable;
 			}
-			return DisplayState.MissingPreconditions;			
+			return DisplayState.Unapplicable;			
 		}
 
 		/// <summary>
@@ -508,9 +508,9 @@ namespace Ralsanex.Protocol.ModuleInventory.Presentation
 			var softwarePackagelist = GetModuleInventoryClone().SoftwarePackageList;
 			if (softwarePackagelist != null && softwarePackagelist.Count > 0)
 			{
-				return DisplayState.InServiceMode;
+				return DisplayState.Editable;
 			}
-			return DisplayState.MissingPreconditions;    
+			return DisplayState.Unapplicable;    
 		}
 
 		/// <summary>

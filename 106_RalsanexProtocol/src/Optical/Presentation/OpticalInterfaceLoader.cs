@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Optical.Presentation
         {
             // All four interfaces are bound to the same first test, so they describe the same
             // test's port.
-            const FilterTestNumber testNumber = FilterTestNumber.TestNumber1;
+            FilterTestNumber testNumber = FilterTestNumber.TestNumber1;
 
             // Each interface is created only when missing, so calling this again, as the page
             // model does when port 1 turns optical, keeps the existing instances.

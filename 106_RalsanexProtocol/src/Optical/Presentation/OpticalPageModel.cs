@@ -143,11 +143,11 @@ namespace Ralsanex.Protocol.Optical.Presentation
 
             // The port type is stored here so RegisterConnectorWrapperInstances can compare
             // against it and tell when port 1 changes type.
-            m_port1Type = InterfaceLoader.SimplifiedTestConfigurationInstance.GetPortType(EPortId.Port1);
+            m_port1Type = InterfaceLoader.SimplifiedTestConfigurationInstance.GetPortType(EPortId.PortId1);
 
             // Optical wrappers are registered only when port 1 is optical; for other ports the
             // display callbacks show Unavailable.
-            if (m_port1Type == EPortType.Optical)
+            if (m_port1Type == EPortType.TestPortTypeOptical)
             {
                 RegisterOpticalWrapperInstance(false);
             }
@@ -195,13 +195,13 @@ namespace Ralsanex.Protocol.Optical.Presentation
             ISimplifiedTestConfiguration simplifiedTestConfig = GetSimplifiedTestConfigurationClone();
 
             // Do the ports need to be registered?
-            EPortType port1type = simplifiedTestConfig.GetPortType(EPortId.Port1);
+            EPortType port1type = simplifiedTestConfig.GetPortType(EPortId.PortId1);
 
             // Registration changes only when the port type changes, so repeated requests for the
             // same type register nothing again.
             if (m_port1Type != port1type)
             {
-                if (port1type == EPortType.Optical)
+                if (port1type == EPortType.TestPortTypeOptical)
                 {
                     // Interfaces are fetched again first, because they may have been released
                     // while the port was not optical.
@@ -338,13 +338,13 @@ namespace Ralsanex.Protocol.Optical.Presentation
         {
             // On a non-optical port the value shows as Unavailable and the instrument is not asked
             // for its state.
-            if (m_port1Type != EPortType.Optical)
+            if (m_port1Type != EPortType.TestPortTypeOptical)
             {
-                return DisplayState.Unavailable;
+                return DisplayState.Unapplicable;
             }
 
             // for the power level result element
-            DisplayState retVal = GetOpticalConnectorStatisticRxClone().GetMemberState("PowerLevel");
+            DisplayState retVal = (DisplayState)(GetOpticalConnectorStatisticRxClone().GetMemberState("PowerLevel"));
             return retVal;
         }
 
@@ -361,12 +361,12 @@ namespace Ralsanex.Protocol.Optical.Presentation
         /// </summary>
         private DisplayState GetAlarmFrequencyDisplayState()
         {
-            if (m_port1Type != EPortType.Optical)
+            if (m_port1Type != EPortType.TestPortTypeOptical)
             {
-                return DisplayState.Unavailable;
+                return DisplayState.Unapplicable;
             }
 
-            return GetOpticalConnectorStatisticRxClone().GetMemberState("AlarmFrequency");
+            return (DisplayState)(GetOpticalConnectorStatisticRxClone().GetMemberState("AlarmFrequency"));
         }
 
         /// <summary>
@@ -386,12 +386,12 @@ namespace Ralsanex.Protocol.Optical.Presentation
         /// <returns>DisplayState for the frequency result</returns>
         private DisplayState GetFrequencyDisplayState()
         {
-            if (m_port1Type != EPortType.Optical)
+            if (m_port1Type != EPortType.TestPortTypeOptical)
             {
-                return DisplayState.Unavailable;
+                return DisplayState.Unapplicable;
             }
 
-            return GetOpticalConnectorStatisticRxClone().GetMemberState("Frequency");
+            return (DisplayState)(GetOpticalConnectorStatisticRxClone().GetMemberState("Frequency"));
         }
 
         /// <summary>
@@ -408,12 +408,12 @@ namespace Ralsanex.Protocol.Optical.Presentation
         /// </summary>
         private DisplayState GetAlarmLosDisplayState()
         {
-            if (m_port1Type != EPortType.Optical)
+            if (m_port1Type != EPortType.TestPortTypeOptical)
             {
-                return DisplayState.Unavailable;
+                return DisplayState.Unapplicable;
             }
 
-            return GetOpticalConnectorStatisticRxClone().GetMemberState("AlarmLos");
+            return (DisplayState)(GetOpticalConnectorStatisticRxClone().GetMemberState("AlarmLos"));
         }
 
         /// <summary>
@@ -429,12 +429,12 @@ namespace Ralsanex.Protocol.Optical.Presentation
         /// </summary>
         private DisplayState GetLaserStatusDisplayState()
         {
-            if (m_port1Type != EPortType.Optical)
+            if (m_port1Type != EPortType.TestPortTypeOptical)
             {
-                return DisplayState.Unavailable;
+                return DisplayState.Unapplicable;
             }
 
-            return GetOpticalConnectorInjectionClone().GetMemberState("LaserStatus");
+            return (DisplayState)(GetOpticalConnectorInjectionClone().GetMemberState("LaserStatus"));
         }
 
         /// <summary>

@@ -49,10 +49,10 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         {
             // Shows the invert flag as localized enabled or disabled text rather than true or
             // false.
-            pageModel.InvertPattern.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.InvertPattern).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
             //initialize the hex formatter
-            pageModel.UserPattern.Formatter = new HexFormatter(HexStyle.Large);
+            ((Int32ModelElement)pageModel.UserPattern).Formatter = new HexFormatter(HexStyle.Large);
 
             // truncate the pattern bit count display
             pageModel.BitError.CountFormatter.MaxDisplayDigits = MAX_DISPLAY_BIT_COUNT;

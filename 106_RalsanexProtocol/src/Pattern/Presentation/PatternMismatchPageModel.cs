@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
 
         private IError GetMismatch0()
         {
-            return GetPatternStatisticRxClone().GetError(EPatternErrorType.ePETMismatch0);
+            return GetPatternStatisticRxClone().GetError(EPatternErrorType.PatternErrorTypeBitMismatch0);
         }
         private DisplayState GetMismatch0DisplayState()
         {
@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
 
         private IError GetMismatch1()
         {
-            return GetPatternStatisticRxClone().GetError(EPatternErrorType.ePETMismatch1);
+            return GetPatternStatisticRxClone().GetError(EPatternErrorType.PatternErrorTypeBitMismatch1);
         }
         private DisplayState GetMismatch1DisplayState()
         {

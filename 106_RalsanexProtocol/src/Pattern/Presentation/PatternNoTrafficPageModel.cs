@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         {
             // The member name must match the name the statistic object uses for this member. A
             // mismatch shows up only at run time.
-            return GetPatternStatisticRxClone().GetMemberState("AlarmNoTraffic");
+            return (DisplayState)(GetPatternStatisticRxClone().GetMemberState("AlarmNoTraffic"));
         }
         #endregion
 

@@ -398,14 +398,14 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private ResultStatus GetBitErrorVerdict()
         {
-            return this.GetPatternThresholdStatistic().GetThresholdCrossingIndication("Bit");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(this.GetPatternThresholdStatistic().GetThresholdCrossingIndication("Bit"));
         }
 
         private DisplayState GetSendManualErrorDisplayState()
         {
             // Whether the send action is enabled comes from the member state of "SendManualError"
             // on the injection wrapper.
-            return this.GetPatternInjectionClone().GetMemberState("SendManualError");
+            return (DisplayState)(this.GetPatternInjectionClone().GetMemberState("SendManualError"));
         }
 
         private double GetAutomatedErrorRateMax()
@@ -428,7 +428,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private DisplayState GetAutomatedErrorRateDisplayState()
         {
-            return this.GetPatternInjectionClone().GetMemberState("AutomatedErrorRate");
+            return (DisplayState)(this.GetPatternInjectionClone().GetMemberState("AutomatedErrorRate"));
         }
 
         private EPatternErrorType GetAutoErrorInjectionType()
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         {
             // The member name here, "AutomatedErrorType", differs from the automatic-mode error
             // type getter. Keep these strings the same as the wrapper's member names.
-            return this.GetPatternInjectionClone().GetMemberState("AutomatedErrorType");
+            return (DisplayState)(this.GetPatternInjectionClone().GetMemberState("AutomatedErrorType"));
         }
         
         private int GetAmountOfManualErrorsMax()
@@ -462,7 +462,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private DisplayState GetAmountOfManualErrorsDisplayState()
         {
-            return this.GetPatternInjectionClone().GetMemberState("AmountOfManualErrors");
+            return (DisplayState)(this.GetPatternInjectionClone().GetMemberState("AmountOfManualErrors"));
         }
 
         private EPatternErrorType GetManualErrorInjectionTypeSelectedValue()
@@ -473,7 +473,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         private DisplayState GetManualErrorInjectionTypeDisplayState()
         {
             // The manual error type state is looked up by the wrapper member "ManualErrorType".
-            return this.GetPatternInjectionClone().GetMemberState("ManualErrorType");
+            return (DisplayState)(this.GetPatternInjectionClone().GetMemberState("ManualErrorType"));
         }
 
         /// <summary>
@@ -485,7 +485,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         {
             int userPatternId = this.GetCurrentUserPatternIndex();
             string memberName = string.Format("UserPattern{0}", userPatternId);
-            return this.GetUserPatternConfigurationClone().GetMemberState(memberName);
+            return (DisplayState)(this.GetUserPatternConfigurationClone().GetMemberState(memberName));
         }
         
         private int GetUserPattern()
@@ -516,7 +516,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private DisplayState GetInvertedPatternStatusDisplayState()
         {
-            return this.GetPatternConfigurationTxClone().GetMemberState("InvertedPatternStatus");
+            return (DisplayState)(this.GetPatternConfigurationTxClone().GetMemberState("InvertedPatternStatus"));
         }
         
         private int GetCurrentUserPatternIndexMax()
@@ -536,7 +536,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private DisplayState GetCurrentUserPatternIndexDisplayState()
         {
-            return this.GetPatternConfigurationTxClone().GetMemberState("CurrentUserPatternIndex");
+            return (DisplayState)(this.GetPatternConfigurationTxClone().GetMemberState("CurrentUserPatternIndex"));
         }
         
         private EPattern GetPatternSelectedValue()
@@ -546,7 +546,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private DisplayState GetPatternDisplayState()
         {
-            return this.GetPatternConfigurationTxClone().GetMemberState("Pattern");
+            return (DisplayState)(this.GetPatternConfigurationTxClone().GetMemberState("Pattern"));
         }
         
         private IAlarm GetAlarmPatternLoss()
@@ -559,7 +559,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
             // The wrapper member names used for statistics ("AlarmLss", "ErrorBitError", and so
             // on) must match the wrapper's names exactly. A mismatched string gives the state for
             // a different member or for none.
-            return this.GetPatternStatisticRxClone().GetMemberState("AlarmLss");
+            return (DisplayState)(this.GetPatternStatisticRxClone().GetMemberState("AlarmLss"));
         }
         
         private IError GetErrorBitError()
@@ -569,27 +569,27 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private DisplayState GetErrorBitErrorDisplayState()
         {
-            return this.GetPatternStatisticRxClone().GetMemberState("ErrorBitError");
+            return (DisplayState)(this.GetPatternStatisticRxClone().GetMemberState("ErrorBitError"));
         }
 
         private IError GetMismatch0()
         {
-            return this.GetPatternStatisticRxClone().GetError(EPatternErrorType.ert_MISMATCH0);
+            return this.GetPatternStatisticRxClone().GetError(EPatternErrorType.PatternErrorTypeBitMismatch0);
         }
         
         private DisplayState GetMismatch0DisplayState()
         {
-            return this.GetPatternStatisticRxClone().GetMemberState("ErrorMismatch0");
+            return (DisplayState)(this.GetPatternStatisticRxClone().GetMemberState("ErrorMismatch0"));
         }
 
         private IError GetMismatch1()
         {
-            return this.GetPatternStatisticRxClone().GetError(EPatternErrorType.ert_MISMATCH1);
+            return this.GetPatternStatisticRxClone().GetError(EPatternErrorType.PatternErrorTypeBitMismatch1);
         }
         
         private DisplayState GetMismatch1DisplayState()
         {
-            return this.GetPatternStatisticRxClone().GetMemberState("ErrorMismatch1");
+            return (DisplayState)(this.GetPatternStatisticRxClone().GetMemberState("ErrorMismatch1"));
         }
 
         private IAlarm GetNoTraffic()
@@ -599,7 +599,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private DisplayState GetNoTrafficDisplayState()
         {
-            return this.GetPatternStatisticRxClone().GetMemberState("AlarmNoTraffic");
+            return (DisplayState)(this.GetPatternStatisticRxClone().GetMemberState("AlarmNoTraffic"));
         }
     }
 }

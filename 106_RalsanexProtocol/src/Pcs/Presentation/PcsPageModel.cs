@@ -144,7 +144,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         {
             // The GetMemberState names are matched as plain strings by the statistic object.
             // Renaming one there breaks only the display state, with no build error.
-            return GetPcsStatisticRxClone().GetMemberState("LinkDown");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("LinkDown"));
         }
         #endregion
 
@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         }
         private DisplayState GetAlarmRemoteFaultDisplayState()
         {
-            return GetPcsStatisticRxClone().GetMemberState("RemoteFault");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("RemoteFault"));
         }
         #endregion
 
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         }
         private DisplayState GetAlarmLocalFaultDisplayState()
         {
-            return GetPcsStatisticRxClone().GetMemberState("LocalFault");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("LocalFault"));
         }
         #endregion
 
@@ -182,7 +182,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         private DisplayState GetBlockErrorDisplayState()
         {
             // The member is named "Block", not "BlockError".
-            return GetPcsStatisticRxClone().GetMemberState("Block");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("Block"));
         }
         #endregion
 
@@ -193,7 +193,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         }
         private DisplayState GetSymbolDisplayState()
         {
-            return GetPcsStatisticRxClone().GetMemberState("Symbol");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("Symbol"));
         }
         #endregion
 

@@ -612,7 +612,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetTimeoutDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("Timeout");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("Timeout"));
 
             return modelState;
         }
@@ -639,7 +639,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetDestIpAddressDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("DestinationIp");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("DestinationIp"));
 
             return modelState;
         }
@@ -667,7 +667,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetAttemptDelayDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("AttemptDelay");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("AttemptDelay"));
 
             return modelState;
         }
@@ -695,7 +695,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetFrameSizeDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("DataByteCount");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("DataByteCount"));
 
             return modelState;
         }
@@ -723,7 +723,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetTimeToLiveDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("Ttl");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("Ttl"));
 
             return modelState;
         }
@@ -751,7 +751,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetTypeOfServiceDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("Tos");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("Tos"));
 
             return modelState;
         }
@@ -779,7 +779,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetAttemptCountDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("AttemptCount");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("AttemptCount"));
 
             return modelState;
         }
@@ -795,7 +795,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetContinuousModeStatusDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("ContinuousModeStatus");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("ContinuousModeStatus"));
 
             return modelState;
         }
@@ -810,7 +810,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetPacketsTransmittedDisplayState()
         {
-            DisplayState modelState = GetPingStatisticClone().GetMemberState("TxPacketCount");
+            DisplayState modelState = (DisplayState)(GetPingStatisticClone().GetMemberState("TxPacketCount"));
 
             return modelState;
         }
@@ -818,7 +818,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         Int64 GetPacketsTransmitted()
         {
-            return GetPingStatisticClone().TxPacketCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetPingStatisticClone().TxPacketCount);
         }
         #endregion
         #region Packets Received getters
@@ -826,7 +826,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetPacketsReceivedDisplayState()
         {
-            DisplayState modelState = GetPingStatisticClone().GetMemberState("RxPacketCount");
+            DisplayState modelState = (DisplayState)(GetPingStatisticClone().GetMemberState("RxPacketCount"));
 
             return modelState;
         }
@@ -834,7 +834,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         Int64 GetPacketsReceived()
         {
-            return GetPingStatisticClone().RxPacketCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetPingStatisticClone().RxPacketCount);
         }
         #endregion
         #region Percent Lost getters
@@ -842,7 +842,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetPercentageLostDisplayState()
         {
-            DisplayState modelState = GetPingStatisticClone().GetMemberState("LostPercent");
+            DisplayState modelState = (DisplayState)(GetPingStatisticClone().GetMemberState("LostPercent"));
 
             return modelState;
         }
@@ -858,7 +858,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetMinimumRoundTripTimeDisplayState()
         {
-            DisplayState modelState = GetPingStatisticClone().GetMemberState("MinRoundTrip");
+            DisplayState modelState = (DisplayState)(GetPingStatisticClone().GetMemberState("MinRoundTrip"));
 
             return modelState;
         }
@@ -874,7 +874,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetMaximumRoundTripTimeDisplayState()
         {
-            DisplayState modelState = GetPingStatisticClone().GetMemberState("MaxRoundTrip");
+            DisplayState modelState = (DisplayState)(GetPingStatisticClone().GetMemberState("MaxRoundTrip"));
 
             return modelState;
         }
@@ -890,7 +890,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetAverageRoundTripTimeDisplayState()
         {
-            DisplayState modelState = GetPingStatisticClone().GetMemberState("AvgRoundTrip");
+            DisplayState modelState = (DisplayState)(GetPingStatisticClone().GetMemberState("AvgRoundTrip"));
 
             return modelState;
         }
@@ -905,7 +905,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetResultsDisplayState()
         {
-            DisplayState modelState = GetPingStatisticClone().GetMemberState("PingRecordList");
+            DisplayState modelState = (DisplayState)(GetPingStatisticClone().GetMemberState("PingRecordList"));
 
             return modelState;
         }
@@ -913,7 +913,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetQuickPingDisplayState()
         {
-            return DisplayState.Hidden;
+            return DisplayState.Unsupported;
         }
 
         #region Quick Ping Destination IP getters
@@ -935,7 +935,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetQuickPingDestIpDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("DestinationIp");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("DestinationIp"));
 
             return modelState;
         }
@@ -963,7 +963,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetQuickPingDestIpv6DisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("DestinationIpv6");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("DestinationIpv6"));
 
             return modelState;
         }
@@ -973,7 +973,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetQuickPingStatusDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("QuickPingStatus");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("QuickPingStatus"));
 
             return modelState;
         }
@@ -1009,7 +1009,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetStreamIndexDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("StreamIndex");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("StreamIndex"));
 
             return modelState;
         }
@@ -1025,7 +1025,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetUsingInterfaceStatusDisplayState()
         {
-            DisplayState modelState = GetPingInjectionClone().GetMemberState("UsingInterface");
+            DisplayState modelState = (DisplayState)(GetPingInjectionClone().GetMemberState("UsingInterface"));
 
             return modelState;
         }
@@ -1048,7 +1048,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetFlowLabelDisplayState()
         {
-            return GetPingInjectionClone().GetMemberState("FlowLabel");
+            return (DisplayState)(GetPingInjectionClone().GetMemberState("FlowLabel"));
         }
 
         // Participant: PingPageModel
@@ -1071,7 +1071,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         // Participant: PingPageModel
         DisplayState GetDestinationIPV6AddressDisplayState()
         {
-            return GetPingInjectionClone().GetMemberState("DestinationIpv6");
+            return (DisplayState)(GetPingInjectionClone().GetMemberState("DestinationIpv6"));
         }
 
 

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         /// <summary>
         /// Defines a variable that indicates the state of the ping module.
         /// </summary>
-        private DisplayState m_quickPingState = DisplayState.Disabled;
+        private DisplayState m_quickPingState = DisplayState.Unapplicable;
 
         /// <summary>
         /// Defines an event to notify when the state of ping module occurs.
@@ -266,11 +266,11 @@ namespace Ralsanex.Protocol.Ping.Presentation
         {
             // A disabled status means the instrument stopped the ping; the state is reported once,
             // then the ping model is released.
-            if (((IModelElement)m_pingPageModel.QuickPingStatusTyped).DisplayState == DisplayState.Disabled)
+            if (((IModelElement)m_pingPageModel.QuickPingStatusTyped).DisplayState == DisplayState.Unapplicable)
             {
-                if (m_quickPingState != DisplayState.Disabled)
+                if (m_quickPingState != DisplayState.Unapplicable)
                 {
-                    m_quickPingState = DisplayState.Disabled;
+                    m_quickPingState = DisplayState.Unapplicable;
                     OnQuickPingStateChanged();
                     m_pingPageModel.ModelChanged -= new EventHandler(m_pingPageModel_ModelChanged);
                     // Quick Ping module releases its dependencies.
@@ -283,9 +283,9 @@ namespace Ralsanex.Protocol.Ping.Presentation
             }
             else
             {
-                if (m_quickPingState != DisplayState.Busy)
+                if (m_quickPingState != DisplayState.Pending)
                 {
-                    m_quickPingState = DisplayState.Busy;
+                    m_quickPingState = DisplayState.Pending;
                     OnQuickPingStateChanged();
                 }
             }
@@ -293,7 +293,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
             // and nothing is shown.
             if (!m_pingPageModelRequestedFlag)
             {
-                m_quickPingState = DisplayState.Disabled;
+                m_quickPingState = DisplayState.Unapplicable;
                 if (m_startWaitMessage != null)
                 {
                     m_startWaitMessage.Dispose();
@@ -359,7 +359,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
                     m_pingPageModel.StringLoader.QuickPingResult,
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                m_quickPingState = DisplayState.Disabled;
+                m_quickPingState = DisplayState.Unapplicable;
                 OnQuickPingStateChanged();
             }
         }

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         {
             // Both interfaces are bound to the same filter test number so injection and statistics
             // refer to one test.
-            const FilterTestNumber testNumber = FilterTestNumber.TestNumber1;
+            FilterTestNumber testNumber = FilterTestNumber.TestNumber1;
             // Instances are fetched only once and kept until OnReleaseInterfaces clears them.
             if (m_traceRouteInjection == null)
             {

@@ -279,7 +279,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
 
         private DisplayState GetTimeoutItemsDisplayState()
         {
-            return DisplayState.Disable;
+            return DisplayState.Unapplicable;
         }
 
 
@@ -306,7 +306,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
 
         private DisplayState GetMaxHopCountDisplayState()
         {
-            DisplayState value = GetTraceRouteInjectionClone().GetMemberState("MaxHopCount");
+            DisplayState value = (DisplayState)(GetTraceRouteInjectionClone().GetMemberState("MaxHopCount"));
             return value;
         }
 
@@ -330,7 +330,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
 
         private DisplayState GetTimeoutDisplayState()
         {
-            DisplayState value = GetTraceRouteInjectionClone().GetMemberState("Timeout");
+            DisplayState value = (DisplayState)(GetTraceRouteInjectionClone().GetMemberState("Timeout"));
             return value;
         }
 
@@ -364,7 +364,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         /// </summary>
         private DisplayState GetDestIpAddressDisplayState()
         {
-            DisplayState value = GetTraceRouteInjectionClone().GetMemberState("DestinationIp");
+            DisplayState value = (DisplayState)(GetTraceRouteInjectionClone().GetMemberState("DestinationIp"));
             return value;
         }
 
@@ -383,7 +383,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
         /// </summary>
         private DisplayState GetResultsDisplayState()
         {
-            return GetTraceRouteStatisticClone().GetObjectState();
+            return (DisplayState)(GetTraceRouteStatisticClone().GetObjectState());
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
 
         private DisplayState GetDestinationIPV6AddressDisplayState()
         {
-            return GetTraceRouteInjectionClone().GetMemberState("DestinationIpv6");
+            return (DisplayState)(GetTraceRouteInjectionClone().GetMemberState("DestinationIpv6"));
         }
 
 

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Ping.Report
                 Services, FileType));
             // The statistics section is added only for text reports; the data extractor path below
             // always includes statistics.
-            if (FileType == Ralsanex.Protocol.Design.Report.EReportFileType.eReportText)                                
+            if (FileType == Ralsanex.Protocol.Design.Report.EReportFileType.TXT)                                
 			{
                 ReportDocument.AddReportSection(new PingStatisticsReportSection(PageModelProvider,
                     Services, FileType));

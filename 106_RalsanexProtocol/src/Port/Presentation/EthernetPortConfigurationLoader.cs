@@ -42,11 +42,11 @@ namespace Ralsanex.Protocol.Port.Presentation
         {
             // A new formatter instance per field; they share only the globalization service.
             pageModel.InterfaceIDStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.AutoNegotiationStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.DHCPStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.GatewayStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.Vlan2EligibleBitStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.Vlan1EligibleBitStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.AutoNegotiationStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.DHCPStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.GatewayStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.Vlan2EligibleBitStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.Vlan1EligibleBitStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
         }
 
         #endregion

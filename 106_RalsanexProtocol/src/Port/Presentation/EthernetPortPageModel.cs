@@ -1061,7 +1061,7 @@ namespace Ralsanex.Protocol.Port.Presentation
         {
             // Member names are passed as strings and must match the wrapper member names exactly.
             // A renamed wrapper property is not caught by the compiler here.
-            return GetNetworkConfigurationClone().GetMemberState("Ipv6GlobalToLocalAddressCoupledStatus");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Ipv6GlobalToLocalAddressCoupledStatus"));
         }
 
         private bool GetInterfaceIdStatus()
@@ -1073,7 +1073,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetAutoNegotiationStatusDisplayState()
         {
-            return GetEthernetPortConfigurationClone().GetMemberState("AutoNegotiationStatus");
+            return (DisplayState)(GetEthernetPortConfigurationClone().GetMemberState("AutoNegotiationStatus"));
         }
 
         private bool GetAutoNegotiationStatus()
@@ -1085,7 +1085,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetDhcpStatusDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("DHCPStatus");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("DHCPStatus"));
         }
 
         private bool GetDhcpStatus()
@@ -1095,7 +1095,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlanStatusDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("VlanStatus");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("VlanStatus"));
         }
 
         private bool GetVlanStatus()
@@ -1105,7 +1105,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetGatewayStatusDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("GatewayStatus");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("GatewayStatus"));
         }
 
         private bool GetGatewayStatus()
@@ -1117,7 +1117,7 @@ namespace Ralsanex.Protocol.Port.Presentation
         {
             // VLAN 1 uses the unnumbered member names (VlanEligibleBit, VlanId, VlanPriority,
             // VlanCurrentType), while VLAN 2 and 3 carry their number.
-            return GetNetworkConfigurationClone().GetMemberState("VlanEligibleBit");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("VlanEligibleBit"));
         }
 
         private bool GetVlan1EligibleBitStatus()
@@ -1127,7 +1127,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan2EligibleBitStatusDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Vlan2EligibleBit");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Vlan2EligibleBit"));
         }
 
         private bool GetVlan2EligibleBitStatus()
@@ -1137,7 +1137,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan3EligibleBitStatusDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Vlan3EligibleBit");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Vlan3EligibleBit"));
         }
 
         private bool GetVlan3EligibleBitStatus()
@@ -1147,7 +1147,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetDhcpServerAddressDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("DHCPServerIP");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("DHCPServerIP"));
         }
 
         private string GetDhcpServerAddress()
@@ -1159,7 +1159,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetDhcpLeaseObtainedDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("DHCPLeaseStart");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("DHCPLeaseStart"));
         }
 
         private DateTime GetDhcpLeaseObtained()
@@ -1171,7 +1171,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetDhcpLeaseExpireDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("DHCPLeaseEnd");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("DHCPLeaseEnd"));
         }
 
         private DateTime GetDhcpLeaseExpire()
@@ -1195,7 +1195,7 @@ namespace Ralsanex.Protocol.Port.Presentation
         private DisplayState GetVlan1IdDisplayState()
         {
             // The state is read into a local variable and returned unchanged.
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("VlanId");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("VlanId"));
             return state;
         }
 
@@ -1216,7 +1216,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan2IdDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("Vlan2Id");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Vlan2Id"));
             return state;
         }
 
@@ -1237,7 +1237,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan3IdDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("Vlan3Id");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Vlan3Id"));
             return state;
         }
 
@@ -1260,7 +1260,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetIpAddressDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("IpAddress");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("IpAddress"));
             return state;
         }
 
@@ -1281,7 +1281,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetSubnetMaskDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("SubnetMask");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("SubnetMask"));
             return state;
         }
 
@@ -1302,7 +1302,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetGatewayAddressDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("GatewayAddress");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("GatewayAddress"));
             return state;
         }
 
@@ -1323,7 +1323,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetMacAddressDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("MacAddress");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("MacAddress"));
             return state;
         }
 
@@ -1335,12 +1335,12 @@ namespace Ralsanex.Protocol.Port.Presentation
         private DisplayState GetPort1TypeDisplayState()
         {
             // The format yields the member name "PortType0", the state of the first port.
-            return GetSimplifiedTestConfigurationClone().GetMemberState(string.Format("PortType{0}", 0));
+            return (DisplayState)(GetSimplifiedTestConfigurationClone().GetMemberState(string.Format("PortType{0}", 0)));
         }
 
         private DisplayState GetInterfaceTypeDisplayState()
         {
-            return GetSimplifiedTestConfigurationClone().GetMemberState(string.Format("InterfaceType{0}", 0));
+            return (DisplayState)(GetSimplifiedTestConfigurationClone().GetMemberState(string.Format("InterfaceType{0}", 0)));
         }
 
         private EPortType GetPort1TypeSelectedValue()
@@ -1353,7 +1353,7 @@ namespace Ralsanex.Protocol.Port.Presentation
         {
             // The format string has no placeholder, so the member name is always "PortId" and the
             // argument is ignored.
-            return GetSimplifiedTestConfigurationClone().GetMemberState(string.Format("PortId", 0));
+            return (DisplayState)(GetSimplifiedTestConfigurationClone().GetMemberState(string.Format("PortId", 0)));
         }
 
         private EPortId GetPortIdSelectedValue()
@@ -1370,7 +1370,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetClockModeDisplayState()
         {
-            return GetSimplifiedTestConfigurationClone().GetMemberState("ClockMode");
+            return (DisplayState)(GetSimplifiedTestConfigurationClone().GetMemberState("ClockMode"));
         }
 
         private EClockMode GetClockModeSelectedValue()
@@ -1380,7 +1380,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetDuplexDisplayState()
         {
-            return GetEthernetPortConfigurationClone().GetMemberState("Duplex");
+            return (DisplayState)(GetEthernetPortConfigurationClone().GetMemberState("Duplex"));
         }
 
         private EDuplex GetDuplexSelectedValue()
@@ -1390,7 +1390,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetFlowControlDisplayState()
         {
-            return GetEthernetPortConfigurationClone().GetMemberState("FlowControl");
+            return (DisplayState)(GetEthernetPortConfigurationClone().GetMemberState("FlowControl"));
         }
 
         private EFlowControl GetFlowControlSelectedValue()
@@ -1400,7 +1400,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetLocalClockDisplayState()
         {
-            return GetEthernetPortConfigurationClone().GetMemberState("LocalClock");
+            return (DisplayState)(GetEthernetPortConfigurationClone().GetMemberState("LocalClock"));
         }
 
         private ELocalClock GetLocalClockSelectedValue()
@@ -1412,12 +1412,12 @@ namespace Ralsanex.Protocol.Port.Presentation
         {
             // The display state is taken from the member "Speed2", while the value comes from the
             // Speed property.
-            return GetEthernetPortConfigurationClone().GetMemberState("Speed2");
+            return (DisplayState)(GetEthernetPortConfigurationClone().GetMemberState("Speed2"));
         }
 
          private DisplayState GetAutoSpeedDisplayState()
         {
-            return GetEthernetPortConfigurationClone().GetMemberState("AutoSpeed");
+            return (DisplayState)(GetEthernetPortConfigurationClone().GetMemberState("AutoSpeed"));
         }
 
         private ESpeed GetSpeedSelectedValue()
@@ -1432,7 +1432,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetStackedVlanDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("CurrentStackedVlan");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("CurrentStackedVlan"));
         }
 
         private EStackedVlan GetStackedVlanSelectedValue()
@@ -1444,7 +1444,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan1PriorityDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("VlanPriority");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("VlanPriority"));
         }
 
         private VlanPriority GetVlan1PrioritySelectedValue()
@@ -1456,7 +1456,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan2PriorityDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Vlan2Priority");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Vlan2Priority"));
         }
 
         private VlanPriority GetVlan2PrioritySelectedValue()
@@ -1466,7 +1466,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan3PriorityDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Vlan3Priority");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Vlan3Priority"));
         }
 
         private VlanPriority GetVlan3PrioritySelectedValue()
@@ -1476,7 +1476,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan1TypeDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("VlanCurrentType");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("VlanCurrentType"));
         }
 
         private EVlanTypes GetVlan1TypeSelectedValue()
@@ -1486,7 +1486,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan2TypeDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Vlan2CurrentType");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Vlan2CurrentType"));
         }
 
         private EVlanTypes GetVlan2TypeSelectedValue()
@@ -1496,7 +1496,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetVlan3TypeDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Vlan3CurrentType");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Vlan3CurrentType"));
         }
 
         private EVlanTypes GetVlan3TypeSelectedValue()
@@ -1506,7 +1506,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetIpVersionDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("IpVersion");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("IpVersion"));
         }
 
         private EIpVersion GetIpVersionSelectedValue()
@@ -1516,7 +1516,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetLinkLocalDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Ipv6SourceLinkLocalAddressMode");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Ipv6SourceLinkLocalAddressMode"));
         }
 
         private EIpv6LinkLocalAddressMode GetLinkLocalSelectedValue()
@@ -1526,7 +1526,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetGlobalModeDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Ipv6SourceGlobalAddressMode");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Ipv6SourceGlobalAddressMode"));
         }
 
         private EIpv6GlobalAddressMode GetGlobalModeSelectedValue()
@@ -1536,7 +1536,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetIpV6LinkAddressDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("Ipv6SourceLinkLocalAddress");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Ipv6SourceLinkLocalAddress"));
             return state;
         }
 
@@ -1557,7 +1557,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetIpV6GlobalAddressDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("Ipv6SourceGlobalAddress");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Ipv6SourceGlobalAddress"));
             return state;
         }
 
@@ -1578,7 +1578,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetIpV6PrefixMaskDisplayState()
         {
-            DisplayState state = GetNetworkConfigurationClone().GetMemberState("Ipv6SourceGlobalPrefixMask");
+            DisplayState state = (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Ipv6SourceGlobalPrefixMask"));
             return state;
         }
 
@@ -1599,7 +1599,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetIpV6DefaultGatewayDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Ipv6DefaultGatewayAddress");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Ipv6DefaultGatewayAddress"));
         }
 
         private string GetIpV6DefaultGateway()
@@ -1619,7 +1619,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetDefaultAddressModeDisplayState()
         {
-            return GetNetworkConfigurationClone().GetMemberState("Ipv6DefaultGatewayAddressMode");
+            return (DisplayState)(GetNetworkConfigurationClone().GetMemberState("Ipv6DefaultGatewayAddressMode"));
         }
 
         private EIpv6DefaultGatewayAddressMode GetDefaultAddressModeSelectedValue()
@@ -1631,7 +1631,7 @@ namespace Ralsanex.Protocol.Port.Presentation
         {
             // IPv6 address and gateway states come from the network statistic wrapper, not the
             // configuration, so they show live status.
-            return GetNetworkStatisticClone().GetMemberState("Ipv6SourceLinkLocalAddressState");
+            return (DisplayState)(GetNetworkStatisticClone().GetMemberState("Ipv6SourceLinkLocalAddressState"));
         }
 
         private EIpv6AddressState GetLinkAddressStatusValue()
@@ -1641,7 +1641,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetGlobalAddressStatusDisplayState()
         {
-            return GetNetworkStatisticClone().GetMemberState("Ipv6SourceGlobalAddressState");
+            return (DisplayState)(GetNetworkStatisticClone().GetMemberState("Ipv6SourceGlobalAddressState"));
         }
 
         private EIpv6AddressState GetGlobalAddressStatusValue()
@@ -1651,7 +1651,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetDefaultGatewayStatusDisplayState()
         {
-            return GetNetworkStatisticClone().GetMemberState("Ipv6DefaultGatewayAddressState");
+            return (DisplayState)(GetNetworkStatisticClone().GetMemberState("Ipv6DefaultGatewayAddressState"));
         }
 
         private EIpv6NeighborState GetDefaultGatewayStatusValue()
@@ -1663,7 +1663,7 @@ namespace Ralsanex.Protocol.Port.Presentation
         {
             // The live negotiated speed also uses the "Speed2" member state, but reads its value
             // from the port statistic wrapper.
-            return GetEthernetPortStatisticClone().GetMemberState("Speed2");
+            return (DisplayState)(GetEthernetPortStatisticClone().GetMemberState("Speed2"));
         }
 
         private ESpeed GetAutoSpeedStatusValue()
@@ -1673,7 +1673,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetFlowControlStatusDisplayState()
         {
-            return GetEthernetPortStatisticClone().GetMemberState("FlowControl");
+            return (DisplayState)(GetEthernetPortStatisticClone().GetMemberState("FlowControl"));
         }
 
         private EFlowControl GetFlowControlStatusValue()
@@ -1685,7 +1685,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetDuplexStatusDisplayState()
         {
-            return GetEthernetPortStatisticClone().GetMemberState("Duplex");
+            return (DisplayState)(GetEthernetPortStatisticClone().GetMemberState("Duplex"));
         }
 
         private EDuplex GetDuplexStatusValue()
@@ -1697,7 +1697,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetNegotiationStatusDisplayState()
         {
-            return GetEthernetPortStatisticClone().GetMemberState("AutoNegotiationState");
+            return (DisplayState)(GetEthernetPortStatisticClone().GetMemberState("AutoNegotiationState"));
         }
 
         private EAutoNegotiationState GetNegotiationStatusValue()
@@ -1709,7 +1709,7 @@ namespace Ralsanex.Protocol.Port.Presentation
 
         private DisplayState GetApplicationTypeDisplayState()
         {
-            return GetSimplifiedTestConfigurationClone().GetMemberState("ApplicationType");
+            return (DisplayState)(GetSimplifiedTestConfigurationClone().GetMemberState("ApplicationType"));
         }
 
         private EApplicationType GetApplicationTypeValue()

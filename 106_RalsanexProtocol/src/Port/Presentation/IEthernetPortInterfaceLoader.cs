@@ -7,7 +7,6 @@ using Ralsanex.Protocol.DetectionTypes;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Kernos.Platform;
 using Ralsanex.Protocol.Application.UI;
-using Eth1000 = Ralsanex.Protocol.Instrument._8510G2axs.Interop.SetupEthernet1000BaseT;
 
 namespace Ralsanex.Protocol.Port.Presentation
 {

@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_gbJobInformation.Controls.Add(this.m_lblCircuitID);
             this.m_gbJobInformation.Controls.Add(this.m_txtJobID);
             this.m_gbJobInformation.Controls.Add(this.m_lblJobID);
-            this.m_gbJobInformation.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbJobInformation.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbJobInformation.Location = new System.Drawing.Point(5, 3);
             this.m_gbJobInformation.Name = "m_gbJobInformation";
             this.m_gbJobInformation.Size = new System.Drawing.Size(600, 130);
@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_txtComment.AcceptsTab = true;
             this.m_txtComment.AvsRegistrationName = null;
             this.m_txtComment.ControlIDString = "Comment";
-            this.m_txtComment.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtComment.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtComment.Label = this.m_lblComment;
             this.m_txtComment.Location = new System.Drawing.Point(120, 102);
             this.m_txtComment.MaxLength = 256;
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblComment.AvsRegistrationName = null;
             this.m_lblComment.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblComment.ControlIDString = "ReportHeaderLabel";
-            this.m_lblComment.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblComment.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblComment.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblComment.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblComment.Location = new System.Drawing.Point(8, 106);
@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_btnDefault.AvsRegistrationName = null;
             this.m_btnDefault.ControlIDString = "Default";
-            this.m_btnDefault.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnDefault.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnDefault.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnDefault.Label = null;
             this.m_btnDefault.Location = new System.Drawing.Point(473, 66);
@@ -138,7 +138,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_btnChange.AvsRegistrationName = null;
             this.m_btnChange.ControlIDString = "Default";
-            this.m_btnChange.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnChange.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnChange.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnChange.Label = null;
             this.m_btnChange.Location = new System.Drawing.Point(308, 66);
@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_txtOperatorName.AvsRegistrationName = null;
             this.m_txtOperatorName.ControlIDString = "Operator Name";
-            this.m_txtOperatorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtOperatorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtOperatorName.Label = this.m_lblOperatorName;
             this.m_txtOperatorName.Location = new System.Drawing.Point(120, 69);
             this.m_txtOperatorName.MaxLength = 30;
@@ -171,7 +171,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblOperatorName.AvsRegistrationName = null;
             this.m_lblOperatorName.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblOperatorName.ControlIDString = "OperatorIDLabel";
-            this.m_lblOperatorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblOperatorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblOperatorName.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblOperatorName.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblOperatorName.Location = new System.Drawing.Point(8, 73);
@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_txtCustomerName.AvsRegistrationName = null;
             this.m_txtCustomerName.ControlIDString = "Customer Name";
-            this.m_txtCustomerName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtCustomerName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtCustomerName.Label = this.m_lblCustomerName;
             this.m_txtCustomerName.Location = new System.Drawing.Point(410, 41);
             this.m_txtCustomerName.MaxLength = 30;
@@ -200,7 +200,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblCustomerName.AvsRegistrationName = null;
             this.m_lblCustomerName.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblCustomerName.ControlIDString = "ReportHeaderLabel";
-            this.m_lblCustomerName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblCustomerName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCustomerName.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblCustomerName.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblCustomerName.Location = new System.Drawing.Point(308, 45);
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblContractorName.AvsRegistrationName = null;
             this.m_lblContractorName.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblContractorName.ControlIDString = "UserInformationLabel";
-            this.m_lblContractorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblContractorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblContractorName.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblContractorName.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblContractorName.Location = new System.Drawing.Point(8, 45);
@@ -228,7 +228,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_txtContractorName.AvsRegistrationName = null;
             this.m_txtContractorName.ControlIDString = "Contractor Name";
-            this.m_txtContractorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtContractorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtContractorName.Label = this.m_lblContractorName;
             this.m_txtContractorName.Location = new System.Drawing.Point(120, 41);
             this.m_txtContractorName.MaxLength = 30;
@@ -242,7 +242,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_txtCircuitID.AvsRegistrationName = null;
             this.m_txtCircuitID.ControlIDString = "Circuit ID";
-            this.m_txtCircuitID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtCircuitID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtCircuitID.Label = this.m_lblCircuitID;
             this.m_txtCircuitID.Location = new System.Drawing.Point(410, 14);
             this.m_txtCircuitID.MaxLength = 30;
@@ -258,7 +258,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblCircuitID.AvsRegistrationName = null;
             this.m_lblCircuitID.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblCircuitID.ControlIDString = "ReportTitleLabel";
-            this.m_lblCircuitID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblCircuitID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCircuitID.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblCircuitID.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblCircuitID.Location = new System.Drawing.Point(308, 18);
@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_txtJobID.AvsRegistrationName = null;
             this.m_txtJobID.ControlIDString = "JobID";
-            this.m_txtJobID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtJobID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtJobID.Label = this.m_lblJobID;
             this.m_txtJobID.Location = new System.Drawing.Point(120, 14);
             this.m_txtJobID.MaxLength = 30;
@@ -287,7 +287,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblJobID.AvsRegistrationName = null;
             this.m_lblJobID.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblJobID.ControlIDString = "ReportHeaderLabel";
-            this.m_lblJobID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblJobID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblJobID.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblJobID.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblJobID.Location = new System.Drawing.Point(8, 18);
@@ -306,7 +306,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_gbReportContent.Controls.Add(this.m_lblReportTitle);
             this.m_gbReportContent.Controls.Add(this.m_txtReportHeader);
             this.m_gbReportContent.Controls.Add(this.m_lblReportHeader);
-            this.m_gbReportContent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbReportContent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbReportContent.Location = new System.Drawing.Point(5, 135);
             this.m_gbReportContent.Name = "m_gbReportContent";
             this.m_gbReportContent.Size = new System.Drawing.Size(600, 69);
@@ -319,7 +319,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_chkLoggerInReport.AvsRegistrationName = null;
             this.m_chkLoggerInReport.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_chkLoggerInReport.ControlIDString = "m_chkLoggerInReport";
-            this.m_chkLoggerInReport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkLoggerInReport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkLoggerInReport.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_chkLoggerInReport.Label = null;
             this.m_chkLoggerInReport.Location = new System.Drawing.Point(328, 17);
@@ -337,7 +337,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblSourceGlobalIpv6Address.AvsRegistrationName = null;
             this.m_lblSourceGlobalIpv6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblSourceGlobalIpv6Address.ControlIDString = "m_lblSourceGlobalIpv6Address";
-            this.m_lblSourceGlobalIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblSourceGlobalIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSourceGlobalIpv6Address.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSourceGlobalIpv6Address.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblSourceGlobalIpv6Address.Location = new System.Drawing.Point(8, 60);
@@ -349,7 +349,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_txtReportTitle.AvsRegistrationName = null;
             this.m_txtReportTitle.ControlIDString = "ReportTitle";
-            this.m_txtReportTitle.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtReportTitle.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtReportTitle.Label = this.m_lblReportTitle;
             this.m_txtReportTitle.Location = new System.Drawing.Point(120, 43);
             this.m_txtReportTitle.MaxLength = 30;
@@ -365,7 +365,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblReportTitle.AvsRegistrationName = null;
             this.m_lblReportTitle.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblReportTitle.ControlIDString = "ReportTitleLabel";
-            this.m_lblReportTitle.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblReportTitle.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblReportTitle.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblReportTitle.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblReportTitle.Location = new System.Drawing.Point(8, 47);
@@ -378,7 +378,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_txtReportHeader.AvsRegistrationName = null;
             this.m_txtReportHeader.ControlIDString = "ReportHeader";
-            this.m_txtReportHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtReportHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtReportHeader.Label = this.m_lblReportHeader;
             this.m_txtReportHeader.Location = new System.Drawing.Point(120, 17);
             this.m_txtReportHeader.MaxLength = 30;
@@ -394,7 +394,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblReportHeader.AvsRegistrationName = null;
             this.m_lblReportHeader.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblReportHeader.ControlIDString = "ReportHeaderLabel";
-            this.m_lblReportHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblReportHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblReportHeader.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblReportHeader.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblReportHeader.Location = new System.Drawing.Point(8, 21);
@@ -418,7 +418,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_gbSaveReport.Controls.Add(this.m_txtFileName);
             this.m_gbSaveReport.Controls.Add(this.m_lblSaveTo);
             this.m_gbSaveReport.Controls.Add(this.m_lblFileName);
-            this.m_gbSaveReport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbSaveReport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbSaveReport.Location = new System.Drawing.Point(5, 206);
             this.m_gbSaveReport.Name = "m_gbSaveReport";
             this.m_gbSaveReport.Size = new System.Drawing.Size(600, 118);
@@ -431,7 +431,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_chkLogo.AvsRegistrationName = null;
             this.m_chkLogo.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_chkLogo.ControlIDString = "m_chkLogo";
-            this.m_chkLogo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkLogo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkLogo.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_chkLogo.Label = null;
             this.m_chkLogo.Location = new System.Drawing.Point(334, 92);
@@ -448,7 +448,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_chkReportPropmt.AvsRegistrationName = null;
             this.m_chkReportPropmt.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_chkReportPropmt.ControlIDString = "m_chkReportPropmt";
-            this.m_chkReportPropmt.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkReportPropmt.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkReportPropmt.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_chkReportPropmt.Label = null;
             this.m_chkReportPropmt.Location = new System.Drawing.Point(8, 92);
@@ -465,7 +465,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_chkViewReport.AvsRegistrationName = null;
             this.m_chkViewReport.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_chkViewReport.ControlIDString = "m_chkViewReport";
-            this.m_chkViewReport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkViewReport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkViewReport.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_chkViewReport.Label = null;
             this.m_chkViewReport.Location = new System.Drawing.Point(8, 66);
@@ -482,7 +482,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_cbLogoSelector.AvsRegistrationName = null;
             this.m_cbLogoSelector.BackColor = System.Drawing.Color.White;
             this.m_cbLogoSelector.ControlIDString = "LogoSelector";
-            this.m_cbLogoSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbLogoSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbLogoSelector.DropDownHeight = 243;
             this.m_cbLogoSelector.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbLogoSelector.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -500,7 +500,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_cbFormat.AvsRegistrationName = null;
             this.m_cbFormat.BackColor = System.Drawing.Color.White;
             this.m_cbFormat.ControlIDString = "Format";
-            this.m_cbFormat.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbFormat.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbFormat.DropDownHeight = 243;
             this.m_cbFormat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbFormat.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -519,7 +519,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblFormat.AvsRegistrationName = null;
             this.m_lblFormat.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFormat.ControlIDString = "FormatLabel";
-            this.m_lblFormat.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFormat.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFormat.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblFormat.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFormat.Location = new System.Drawing.Point(331, 65);
@@ -533,7 +533,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_cbSaveTo.AvsRegistrationName = null;
             this.m_cbSaveTo.BackColor = System.Drawing.Color.White;
             this.m_cbSaveTo.ControlIDString = "SaveTo";
-            this.m_cbSaveTo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbSaveTo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbSaveTo.DropDownHeight = 243;
             this.m_cbSaveTo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbSaveTo.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -552,7 +552,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblSaveTo.AvsRegistrationName = null;
             this.m_lblSaveTo.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblSaveTo.ControlIDString = "SaveToLabel";
-            this.m_lblSaveTo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblSaveTo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSaveTo.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblSaveTo.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblSaveTo.Location = new System.Drawing.Point(8, 44);
@@ -565,7 +565,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_btnSaveReport.AvsRegistrationName = null;
             this.m_btnSaveReport.ControlIDString = "SaveReportbutton";
-            this.m_btnSaveReport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnSaveReport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnSaveReport.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnSaveReport.Label = null;
             this.m_btnSaveReport.Location = new System.Drawing.Point(473, 14);
@@ -582,7 +582,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_txtFileName.AvsRegistrationName = null;
             this.m_txtFileName.ControlIDString = "FileName";
-            this.m_txtFileName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtFileName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFileName.Label = this.m_lblFileName;
             this.m_txtFileName.Location = new System.Drawing.Point(120, 14);
             this.m_txtFileName.Name = "m_txtFileName";
@@ -597,7 +597,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblFileName.AvsRegistrationName = null;
             this.m_lblFileName.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFileName.ControlIDString = "FileNameLabel";
-            this.m_lblFileName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFileName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFileName.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblFileName.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFileName.Location = new System.Drawing.Point(8, 18);
@@ -610,7 +610,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_editIpv6Address.AvsRegistrationName = null;
             this.m_editIpv6Address.ControlIDString = "Ipv6Address";
-            this.m_editIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editIpv6Address.Label = null;
             this.m_editIpv6Address.Location = new System.Drawing.Point(189, 90);
             this.m_editIpv6Address.Name = "m_editIpv6Address";
@@ -624,7 +624,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblIpv6Address.AvsRegistrationName = null;
             this.m_lblIpv6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblIpv6Address.ControlIDString = "lblIpv6Address";
-            this.m_lblIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblIpv6Address.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblIpv6Address.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblIpv6Address.Location = new System.Drawing.Point(8, 19);
@@ -637,7 +637,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_editFlowLabel.AvsRegistrationName = null;
             this.m_editFlowLabel.ControlIDString = "FlowLabel";
-            this.m_editFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editFlowLabel.Label = this.m_lblFlowLabel;
             this.m_editFlowLabel.Location = new System.Drawing.Point(189, 210);
             this.m_editFlowLabel.Name = "m_editFlowLabel";
@@ -650,7 +650,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblFlowLabel.AvsRegistrationName = null;
             this.m_lblFlowLabel.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFlowLabel.ControlIDString = "lblFlowLabel";
-            this.m_lblFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFlowLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblFlowLabel.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFlowLabel.Location = new System.Drawing.Point(8, 210);

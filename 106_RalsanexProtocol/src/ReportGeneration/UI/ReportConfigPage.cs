@@ -23,6 +23,7 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.DetectionTypes;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Application.Core;
+using DriveDetector = Ralsanex.Protocol.Design.Presentation.DriveDetector;
 using ReportStrings = Ralsanex.Protocol.Design.Presentation.LanguageReportGeneration;
 using CommonStrings = Ralsanex.Protocol.Design.Presentation.LanguageDesign;
 using SaveMedia = Ralsanex.Protocol.Design.Presentation.LanguageReportGeneration;
@@ -167,7 +168,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
 
 
                 if (m_modelProvider.RscViewStatisticModel.ConnectionStatus && m_modelProvider.RscViewConfigurationModel.DTSStatus && m_modelProvider.RscViewConfigurationModel.RemoteStatus
-                    && ((m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.ConditionInterrupted) || (m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.ConditionComplete)))//when connection is there and DTS and remote is enable
+                    && ((m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.TestConditionAborted) || (m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.TestConditionCompleted)))//when connection is there and DTS and remote is enable
                 {
                     // Save stays disabled while injection runs, and also while the file name is
                     // empty, even when the test has ended.
@@ -180,7 +181,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
                     // true while the button stays disabled.
                     m_isReportSave.Value = true;
                 }
-                else if ((m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.ConditionNotStarted) || (m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.ConditionRunning))
+                else if ((m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.TestConditionIdle) || (m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.TestConditionInProgress))
                 {
                     m_btnSaveReport.Enabled = false;
                     m_isReportSave.Value = false;
@@ -196,7 +197,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
                 }
                 else
                 {
-                    if ((m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.ConditionInterrupted) || (m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.ConditionComplete))
+                    if ((m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.TestConditionAborted) || (m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.TestConditionCompleted))
                     {
                         if (!m_modelProvider.TestInjectionModel.RunningStatus)
                         {
@@ -205,7 +206,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
                         }
                         m_isReportSave.Value = true;
                     }
-                    else if ((m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.ConditionNotStarted) || (m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.ConditionRunning))
+                    else if ((m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.TestConditionIdle) || (m_modelProvider.TestConditionStatisticModel.TestCondition == ETestCondition.TestConditionInProgress))
                     {
                         m_btnSaveReport.Enabled = false;
                         m_isReportSave.Value = false;
@@ -332,7 +333,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
                 m_cbSaveTo.SelectedIndex = m_saveMedia.Value;
                 // A USB item reads "<UsbKey label> E:"; removing the label and one space leaves
                 // "E:" as the directory to list.
-                m_directoryPath = m_cbSaveTo.SelectedItem.ToString().Replace(m_globalization.GetString(SaveAndLoad.ID, "SaveAndLoad.UsbKey") + ONESPACE_SEPRATOR, "");
+                m_directoryPath = m_cbSaveTo.SelectedItem.ToString().Replace(m_globalization.GetString(LanguageSaveAndLoad.ID, "SaveAndLoad.UsbKey") + ONESPACE_SEPRATOR, "");
                 m_fileUtility.SeletedMedia = 1;
             }
             List<string> filesList = m_fileUtility.GetFileNames(m_directoryPath);
@@ -409,7 +410,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
 
             
             // The selector is read-only while no logo is wanted or no image is listed.
-            m_cbLogoSelector.DisplayState = m_chkLogo.Checked && (m_cbLogoSelector.Items.Count > 0) ? DisplayState.Enabled : DisplayState.ReadOnly;
+            m_cbLogoSelector.DisplayState = m_chkLogo.Checked && (m_cbLogoSelector.Items.Count > 0) ? DisplayState.Editable : DisplayState.ReadOnly;
             m_cbLogoSelector.SelectedIndex = index;
             // Setting SelectedItem after SelectedIndex lets the stored name take priority when it
             // is in the list.
@@ -454,7 +455,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
         private void m_chkLogo_CheckedChanged(object sender, EventArgs e)
         {
             m_reportLogoEnable.Value = m_chkLogo.Checked;
-            m_cbLogoSelector.DisplayState = m_chkLogo.Checked && (m_cbLogoSelector.Items.Count > 0) ? DisplayState.Enabled : DisplayState.ReadOnly;
+            m_cbLogoSelector.DisplayState = m_chkLogo.Checked && (m_cbLogoSelector.Items.Count > 0) ? DisplayState.Editable : DisplayState.ReadOnly;
             m_cbLogoSelector.Items.Clear();
 
             FillReportLogo();
@@ -509,15 +510,15 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // cleared; the comparison uses the localized item text rather than the index.
             if ((String)m_cbFormat.SelectedItem == WorkContext.Services.GetService<IGlobalizationServices>().GetString(ReportStrings.ID, "ReportGeneration.ReportGenerator.ReportSettings.Type.Text"))
             {
-                m_cbLogoSelector.DisplayState = DisplayState.Disabled;
-                m_chkLogo.DisplayState = DisplayState.Disabled;
+                m_cbLogoSelector.DisplayState = DisplayState.Unapplicable;
+                m_chkLogo.DisplayState = DisplayState.Unapplicable;
                 m_chkLogo.Checked = false;
                 
             }
             else
             {
-               m_chkLogo.DisplayState = DisplayState.Enabled;
-               m_cbLogoSelector.DisplayState = m_chkLogo.Checked ? DisplayState.Enabled : DisplayState.Disabled;
+               m_chkLogo.DisplayState = DisplayState.Editable;
+               m_cbLogoSelector.DisplayState = m_chkLogo.Checked ? DisplayState.Editable : DisplayState.Unapplicable;
                // Switching back to PDF with an empty list turns the logo on and fills the list
                // again.
                if ((m_globalization != null) && (m_cbLogoSelector.Items.Count == 0))
@@ -596,7 +597,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
                     // text plus a trailing backslash, for example "E:\".
                     if (m_cbSaveTo.SelectedIndex != 0)
                     {
-                        selectedMedia = m_cbSaveTo.SelectedItem.ToString().Replace(m_globalization.GetString(SaveAndLoad.ID, "SaveAndLoad.UsbKey") + " ", "");
+                        selectedMedia = m_cbSaveTo.SelectedItem.ToString().Replace(m_globalization.GetString(LanguageSaveAndLoad.ID, "SaveAndLoad.UsbKey") + " ", "");
                         selectedMedia += "\\";
                     }
 
@@ -932,9 +933,9 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
         protected override void OnShowViewCompleted(IViewInfo displayInfo)
         {
             EApplicationType applicationType = m_modelProvider.SimplifiedTestConfigurationModel.ApplicationType;
-            this.m_chkLoggerInReport.Visible = (applicationType == EApplicationType.Bert ||
-                                                 applicationType  == EApplicationType.FrameDataAnalyzer ||
-                                                 applicationType == EApplicationType.Benchmark);
+            this.m_chkLoggerInReport.Visible = (applicationType == EApplicationType.ApplicationTypeBert ||
+                                                 applicationType  == EApplicationType.ApplicationTypeFrameAnalyzer ||
+                                                 applicationType == EApplicationType.ApplicationTypeRFC2544);
             SetVirtualKeyboard();
         }
 
@@ -1069,8 +1070,8 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
                 {
                     m_fileExtension = TXT_EXTENSION;
                     m_fileType = EReportFileType.TXT;
-                    m_cbLogoSelector.DisplayState = DisplayState.Disabled;
-                    m_chkLogo.DisplayState = DisplayState.Disabled;
+                    m_cbLogoSelector.DisplayState = DisplayState.Unapplicable;
+                    m_chkLogo.DisplayState = DisplayState.Unapplicable;
                     m_chkLogo.Checked = false;
                     m_reportLogoEnable.Value = false;
 
@@ -1081,7 +1082,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             m_chkLogo.CheckState = m_reportLogoEnable.Value ? CheckState.Checked : CheckState.Unchecked;
             if (!m_chkLogo.Checked)
             {
-                m_cbLogoSelector.DisplayState = DisplayState.Disabled;
+                m_cbLogoSelector.DisplayState = DisplayState.Unapplicable;
             }
             if (m_cbLogoSelector.Items.Count > 0)
             {

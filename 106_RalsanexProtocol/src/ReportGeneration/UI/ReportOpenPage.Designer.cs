@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // 
             this.m_btnOpen.AvsRegistrationName = null;
             this.m_btnOpen.ControlIDString = "SaveReportbutton";
-            this.m_btnOpen.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_btnOpen.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnOpen.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnOpen.Label = null;
             this.m_btnOpen.Location = new System.Drawing.Point(5, 279);
@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_lblMedia.AvsRegistrationName = null;
             this.m_lblMedia.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblMedia.ControlIDString = "FileNameLabel";
-            this.m_lblMedia.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblMedia.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMedia.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblMedia.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblMedia.Location = new System.Drawing.Point(5, 20);
@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             this.m_cbMediaSelector.AvsRegistrationName = null;
             this.m_cbMediaSelector.BackColor = System.Drawing.Color.White;
             this.m_cbMediaSelector.ControlIDString = "SaveTo";
-            this.m_cbMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_cbMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbMediaSelector.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbMediaSelector.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbMediaSelector.FormattingEnabled = true;

@@ -16,6 +16,8 @@ using Ralsanex.Protocol.Application.UIActivityIndicator;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Selnerix.Windows.Controls;
+using DriveDetector = Ralsanex.Protocol.Design.Presentation.DriveDetector;
 
 namespace Ralsanex.Protocol.ReportGeneration.UI
 {

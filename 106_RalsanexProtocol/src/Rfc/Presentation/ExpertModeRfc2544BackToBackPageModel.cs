@@ -523,7 +523,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
             if (thresholdStatistic != null)
             {
-                return thresholdStatistic.GetMemberState(memberName);
+                return (DisplayState)(thresholdStatistic.GetMemberState(memberName));
             }
             else
             {
@@ -541,7 +541,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
             if (thresholdStatistic != null)
             {
-                return thresholdStatistic.GetThresholdCrossingIndication(memberName);
+                return (global::Ralsanex.Protocol.Instrument.Interop.EAlarmState)(thresholdStatistic.GetThresholdCrossingIndication(memberName));
             }
             else
             {
@@ -551,12 +551,12 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         public DisplayState GetRFCBackToBackUnitDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Unit");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Unit"));
         }
 
         public DisplayState GetRFCBackToBackResultUnitDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("ResultUnit");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("ResultUnit"));
         }
         
         public ERFC2544BackToBackUnit GetRFCBackToBackUnit()
@@ -589,7 +589,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         public DisplayState GetRFCLayerDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Layer");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Layer"));
         }
 
         public ERFC2544Layer GetRFCLayer()
@@ -602,17 +602,17 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         private DisplayState GetLayerDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Layer");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Layer"));
         }
 
         private Rfc2544Layer GetLayer()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().Layer;
+            return (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544Layer)(GetRFC2544BackToBackTestThresholdInjectionClone().Layer);
         }
         
         private DisplayState GetResultTypeDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("ResultType");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("ResultType"));
         }
 
         private RfcDisplayedResults GetResultType()
@@ -626,7 +626,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         private DisplayState GetUnitDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Unit");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Unit"));
         }
 
         private Rfc2544BackToBackUnit GetUnit()
@@ -776,7 +776,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         private DisplayState GetGlobalThresholdAverageDisplayState()
         {
-            return GetRFC2544BackToBackThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average");
+            return (DisplayState)(GetRFC2544BackToBackThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average"));
         }
         /// <summary>
         /// The casts to double convert whatever GetMemberMinValue and GetMemberMaxValue return, so
@@ -803,7 +803,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetGlobalThresholdRemoteAverageDisplayState()
         {
-            return GetRFC2544BackToBackThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average");
+            return (DisplayState)(GetRFC2544BackToBackThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average"));
         }
 
         private double GetGlobalThresholdRemoteAverageMin()
@@ -823,7 +823,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetGlobalThresholdCurrentDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Current");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Current"));
         }
 
         private double GetGlobalThresholdCurrentMin()
@@ -842,12 +842,12 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         private double GetGlobalThresholdCurrent()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultTypeCurrent);
+            return GetRFC2544BackToBackTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeCurrent);
         }
 
         private DisplayState GetGlobalThresholdMinimumDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Minimum");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Minimum"));
         }
 
         private double GetGlobalThresholdMinimumMin()
@@ -863,12 +863,12 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private double GetGlobalThresholdMinimum()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultTypeMinimum);
+            return GetRFC2544BackToBackTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMinimum);
         }
 
         private DisplayState GetGlobalThresholdMaximumDisplayState()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Maximum");
+            return (DisplayState)(GetRFC2544BackToBackTestThresholdInjectionClone().GetMemberState("Maximum"));
         }
 
         private double GetGlobalThresholdMaximumMin()
@@ -883,7 +883,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private double GetGlobalThresholdMaximum()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultTypeMaximum);
+            return GetRFC2544BackToBackTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMaximum);
         }
 
         /// <summary>
@@ -893,7 +893,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private void SetLayer(ISetterArgs setterArgs)
         {
             SetterArgs<Rfc2544Layer> setter = (SetterArgs<Rfc2544Layer>)setterArgs;
-            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.Layer = setter.Value;
+            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.Layer = (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer)(setter.Value);
         }
 
         private void SetResultType(ISetterArgs setterArgs)
@@ -914,7 +914,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private void SetGlobalThresholdAverage(ISetterArgs setterArgs)
         {
             SetterArgs<double> setter = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultTypeAverage, setter.Value);
+            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeAverage, setter.Value);
         }
 
         /// <summary>
@@ -925,25 +925,25 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             SetterArgs<double> setter = (SetterArgs<double>)setterArgs;
             short FlowDirection2 = 1;
-            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValueOfFlow(FlowDirection2, ERFC2544ResultType.Rfc2544ResultTypeAverage, setter.Value);
+            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValueOfFlow(FlowDirection2, ERFC2544ResultType.RFC2544ResultTypeAverage, setter.Value);
         }
 
         private void SetGlobalThresholdCurrent(ISetterArgs setterArgs)
         {
             SetterArgs<double> setter = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultTypeCurrent, setter.Value);
+            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeCurrent, setter.Value);
         }
 
         private void SetGlobalThresholdMinimum(ISetterArgs setterArgs)
         {
             SetterArgs<double> setter = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultTypeMinimum, setter.Value);
+            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMinimum, setter.Value);
         }
 
         private void SetGlobalThresholdMaximum(ISetterArgs setterArgs)
         {
             SetterArgs<double> setter = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultTypeMaximum, setter.Value);
+            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMaximum, setter.Value);
         }
 
         /// <summary>

@@ -24,8 +24,8 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         void IConfigurationLoader<ExpertModeRfc2544FrameLossPageModel, ProtocolInstrument>.LoadConfiguration(ExpertModeRfc2544FrameLossPageModel pageModel)
         {
-            ((DoubleFormatter)pageModel.GlobalThresholdAverage.Formatter).MaxDisplayDecimal = 3;
-            ((DoubleFormatter)pageModel.GlobalThresholdAverageRemote.Formatter).MaxDisplayDecimal = 3;
+            ((DoubleFormatter)((DoubleModelElement)pageModel.GlobalThresholdAverage).Formatter).MaxDisplayDecimal = 3;
+            ((DoubleFormatter)((DoubleModelElement)pageModel.GlobalThresholdAverageRemote).Formatter).MaxDisplayDecimal = 3;
         }
 
         #endregion

@@ -356,7 +356,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 			var thresholdStatistic = GetRFC2544FrameLossThresholdStatisticClone(flowDirection, frameSizeIndex);
 			if (thresholdStatistic != null)
 			{
-				return thresholdStatistic.GetMemberState(memberName);
+				return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(thresholdStatistic.GetMemberState(memberName));
 			}
 			else
 			{
@@ -374,7 +374,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 			var thresholdStatistic = GetRFC2544FrameLossThresholdStatisticClone(flowDirection, frameSizeIndex);
 			if (thresholdStatistic != null)
 			{
-				return thresholdStatistic.GetThresholdCrossingIndication(memberName);
+				return (global::Ralsanex.Protocol.Instrument.Interop.EAlarmState)(thresholdStatistic.GetThresholdCrossingIndication(memberName));
 			}
 			else
 			{
@@ -386,9 +386,9 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// Result type and step are read from the test-level injection instance, which is the clone
         /// when one exists.
         /// </summary>
-        public Services.UI.Controls.DisplayState GetResultTypeDisplayState() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("ResultType"); }
+        public Services.UI.Controls.DisplayState GetResultTypeDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("ResultType")); }
         public RfcDisplayedResults GetResultType() { return GetRFC2544FrameLossTestThresholdInjectionClone().ResultType; }
-        public Services.UI.Controls.DisplayState GetStepDisplayState() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Step"); }
+        public Services.UI.Controls.DisplayState GetStepDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Step")); }
         public int GetStep() { return GetRFC2544FrameLossTestThresholdInjectionClone().Step; }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// as the representative value. SetGlobalThresholdAverage, however, writes every threshold
         /// of that result type.
         /// </summary>
-        private Services.UI.Controls.DisplayState GetGlobalThresholdAverageDisplayState() { return GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average"); }
+        private Services.UI.Controls.DisplayState GetGlobalThresholdAverageDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average")); }
         private double GetGlobalThresholdAverageMin() { return (double)GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberMinValue("Average"); }
         private double GetGlobalThresholdAverageMax() { return (double)GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberMaxValue("Average"); }
         private double GetGlobalThresholdAverage() { return GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetThresholdValue("Average"); }
@@ -454,7 +454,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// The remote average is displayed from the Flow2 frame size 1 instance, matching the flow
         /// that SetGlobalThresholdAverageRemote writes.
         /// </summary>
-        private Services.UI.Controls.DisplayState GetGlobalThresholdAverageRemoteDisplayState() { return GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average"); }
+        private Services.UI.Controls.DisplayState GetGlobalThresholdAverageRemoteDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average")); }
         private double GetGlobalThresholdAverageRemoteMin() { return (double)GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberMinValue("Average"); }
         private double GetGlobalThresholdAverageRemoteMax() { return (double)GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberMaxValue("Average"); }
         private double GetGlobalThresholdAverageRemote() { return GetRFC2544FrameLossThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetThresholdValue("Average"); }
@@ -463,7 +463,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// Current reads and writes the SustainableRateFps result type through the test-level
         /// instance. Its range comes from the member named "Current".
         /// </summary>
-        private Services.UI.Controls.DisplayState GetGlobalThresholdCurrentDisplayState() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Current"); }
+        private Services.UI.Controls.DisplayState GetGlobalThresholdCurrentDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Current")); }
         private double GetGlobalThresholdCurrentMin() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMinValue("Current"); }
         private double GetGlobalThresholdCurrentMax() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMaxValue("Current"); }
         private double GetGlobalThresholdCurrent() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeSustainableRateFps); }
@@ -472,7 +472,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// Minimum reads and writes the LineRatePercentage result type. Its range comes from the
         /// member named "Minimum".
         /// </summary>
-        private Services.UI.Controls.DisplayState GetGlobalThresholdMinimumDisplayState() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Minimum"); }
+        private Services.UI.Controls.DisplayState GetGlobalThresholdMinimumDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Minimum")); }
         private double GetGlobalThresholdMinimumMin() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMinValue("Minimum"); }
         private double GetGlobalThresholdMinimumMax() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMaxValue("Minimum"); }
         private double GetGlobalThresholdMinimum() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeLineRatePercentage); }
@@ -481,7 +481,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// Maximum reads and writes the UtilizationPercentage result type. Its range comes from the
         /// member named "Maximum".
         /// </summary>
-        private Services.UI.Controls.DisplayState GetGlobalThresholdMaximumDisplayState() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Maximum"); }
+        private Services.UI.Controls.DisplayState GetGlobalThresholdMaximumDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Maximum")); }
         private double GetGlobalThresholdMaximumMin() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMinValue("Maximum"); }
         private double GetGlobalThresholdMaximumMax() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMaxValue("Maximum"); }
         private double GetGlobalThresholdMaximum() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeUtilizationPercentage); }

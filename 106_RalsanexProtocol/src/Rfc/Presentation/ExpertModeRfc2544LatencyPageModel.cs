@@ -408,7 +408,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
             if (instance != null)
             {
-                return instance.GetMemberState(memberName);
+                return (DisplayState)(instance.GetMemberState(memberName));
             }
 
             // A missing instance is reported as a NullReferenceException that names the flow and
@@ -431,7 +431,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 // The member name picks which statistic's threshold-crossing alarm state is
                 // returned for this flow and frame size.
-                return instance.GetThresholdCrossingIndication(memberName);
+                return (global::Ralsanex.Protocol.Instrument.Interop.EAlarmState)(instance.GetThresholdCrossingIndication(memberName));
             }
 
             // Same failure rule as the display-state lookup, with the same message, so both paths
@@ -447,7 +447,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // The member name string must match the instance's member exactly. The state decides
             // whether the result type control is shown or enabled.
-            return GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("ResultType");
+            return (DisplayState)(GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("ResultType"));
         }
 
         /// <summary>
@@ -467,7 +467,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The DisplayState.</returns>
         public DisplayState GetModeDisplayState()
         {
-            return GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("Mode");
+            return (DisplayState)(GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("Mode"));
         }
 
         /// <summary>
@@ -634,7 +634,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // The Average state, limits and value are read from the flow 1, frame size 1 injection
             // object, not from the test-level object used by Current, Minimum and Maximum.
-            return GetRFC2544LatencyThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average");
+            return (DisplayState)(GetRFC2544LatencyThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average"));
         }
 
         /// <summary>
@@ -676,7 +676,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // Current, Minimum and Maximum take their state and limits from the test-level
             // injection object.
-            return GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("Current");
+            return (DisplayState)(GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("Current"));
         }
 
         /// <summary>
@@ -705,7 +705,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // Reads the single value the test-level object reports for Current across all frame
             // sizes.
-            return GetRFC2544LatencyTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.ErfC2544Current);
+            return GetRFC2544LatencyTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeCurrent);
         }
 
         /// <summary>
@@ -714,7 +714,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The DisplayState.</returns>
         private DisplayState GetGlobalThresholdMinimumDisplayState()
         {
-            return GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("Minimum");
+            return (DisplayState)(GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("Minimum"));
         }
 
         /// <summary>
@@ -742,7 +742,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private double GetGlobalThresholdMinimum()
         {
             // Same all-frame-size read as Current, for the Minimum result type.
-            return GetRFC2544LatencyTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.ErfC2544Minimum);
+            return GetRFC2544LatencyTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMinimum);
         }
 
         /// <summary>
@@ -751,7 +751,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The DisplayState.</returns>
         private DisplayState GetGlobalThresholdMaximumDisplayState()
         {
-            return GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("Maximum");
+            return (DisplayState)(GetRFC2544LatencyTestThresholdInjectionClone().GetMemberState("Maximum"));
         }
 
         /// <summary>
@@ -779,7 +779,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private double GetGlobalThresholdMaximum()
         {
             // Same all-frame-size read, for the Maximum result type.
-            return GetRFC2544LatencyTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.ErfC2544Maximum);
+            return GetRFC2544LatencyTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMaximum);
         }
 
         /// <summary>
@@ -823,7 +823,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
             // A single value is applied to the Average threshold of every frame size at once.
             // There is no per-frame-size setter on this page.
-            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.ErfC2544Average, args.Value);
+            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeAverage, args.Value);
         }
 
         /// <summary>
@@ -837,7 +837,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
             // The Current threshold is set to the same value for all frame sizes. The limits come
             // from GetGlobalThresholdCurrentMin and GetGlobalThresholdCurrentMax.
-            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.ErfC2544Current, args.Value);
+            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeCurrent, args.Value);
         }
 
         /// <summary>
@@ -850,7 +850,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
             // The Minimum threshold is set to the same value for all frame sizes.
-            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.ErfC2544Minimum, args.Value);
+            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMinimum, args.Value);
         }
 
         /// <summary>
@@ -863,7 +863,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
             // The Maximum threshold is set to the same value for all frame sizes.
-            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.ErfC2544Maximum, args.Value);
+            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMaximum, args.Value);
         }
     }
 }

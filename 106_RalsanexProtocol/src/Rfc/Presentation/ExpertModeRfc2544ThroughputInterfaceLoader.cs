@@ -5,6 +5,7 @@ using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEtherne
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Rfc.Instrument;
+using Ralsanex.Protocol.Design.Presentation;
 
 namespace Ralsanex.Protocol.Rfc.Presentation
 {

@@ -509,7 +509,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
             IRFC2544ThroughputThresholdStatistic stats = GetRFC2544ThroughputThresholdStatisticClone(flowDirection,frameSizeIndex);
             if (stats != null)
             {
-                return stats.GetMemberState(memberName);
+                return (DisplayState)(stats.GetMemberState(memberName));
             }
             throw new System.NullReferenceException(string.Format("RFC2544ThroughputThresholdStatistic for flow {0} and  FrameSizeIndex {1} is null.",flowDirection,frameSizeIndex));
         }
@@ -522,18 +522,18 @@ GetThresholdStatisticValueFlow2FrameSize7;
             IRFC2544ThroughputThresholdStatistic stats = GetRFC2544ThroughputThresholdStatisticClone(flowDirection, frameSizeIndex);
             if (stats != null)
             {
-                return stats.GetThresholdCrossingIndication(memberName);
+                return (global::Ralsanex.Protocol.Instrument.Interop.EAlarmState)(stats.GetThresholdCrossingIndication(memberName));
             }
             throw new System.NullReferenceException(string.Format("RFC2544ThroughputThresholdStatistic for flow {0} and  FrameSizeIndex {1} is null.", flowDirection, frameSizeIndex));
         }
 
         public DisplayState GetRFCThroughputUnitDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Unit");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Unit"));
         }
         public DisplayState GetRFCThroughputResultUnitDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("ResultUnit");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("ResultUnit"));
         }
         public ERFC2544ThroughputUnit GetRFCThroughputUnit()
         {
@@ -562,7 +562,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
         /// </summary>
         public DisplayState GetRFCLayerDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Layer");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Layer"));
         }
         public ERFC2544Layer GetRFCLayer()
         {
@@ -572,17 +572,17 @@ GetThresholdStatisticValueFlow2FrameSize7;
 
         public DisplayState GetLayerDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Layer");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Layer"));
         }
 
         public Rfc2544Layer GetLayer()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().Layer;
+            return (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544Layer)(GetRFC2544ThroughputTestThresholdInjectionClone().Layer);
         }
 
         public DisplayState GetResultTypeDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("ResultType");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("ResultType"));
         }
 
         public RfcDisplayedResults GetResultType()
@@ -592,12 +592,12 @@ GetThresholdStatisticValueFlow2FrameSize7;
 
         public DisplayState GetUnitDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Unit");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Unit"));
         }
 
         public Rfc2544ThroughputUnit GetUnit()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().Unit;
+            return (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544ThroughputUnit)(GetRFC2544ThroughputTestThresholdInjectionClone().Unit);
         }
 
         /// <summary>
@@ -745,7 +745,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
         /// </summary>
         DisplayState GetGlobalThresholdAverageFlow2DisplayState()
         {
-            return GetRfc2544ThroughputThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2,Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average");
+            return (DisplayState)(GetRfc2544ThroughputThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2,Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average"));
         }
 
         double GetGlobalThresholdAverageFlow2Min()
@@ -767,7 +767,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
 
         DisplayState GetGlobalThresholdAverageDisplayState()
         {
-            return GetRfc2544ThroughputThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average");
+            return (DisplayState)(GetRfc2544ThroughputThresholdInjectionClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetMemberState("Average"));
         }
 
         double GetGlobalThresholdAverageMin()
@@ -791,7 +791,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
         /// </summary>
         DisplayState GetGlobalThresholdCurrentDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Current");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Current"));
         }
 
         double GetGlobalThresholdCurrentMin()
@@ -806,12 +806,12 @@ GetThresholdStatisticValueFlow2FrameSize7;
 
         double GetGlobalThresholdCurrent()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultCurrent);
+            return GetRFC2544ThroughputTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeCurrent);
         }
 
         DisplayState GetGlobalThresholdMinimumDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Minimum");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Minimum"));
         }
 
         double GetGlobalThresholdMinimumMin()
@@ -826,12 +826,12 @@ GetThresholdStatisticValueFlow2FrameSize7;
 
         double GetGlobalThresholdMinimum()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultMin);
+            return GetRFC2544ThroughputTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMinimum);
         }
 
         DisplayState GetGlobalThresholdMaximumDisplayState()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Maximum");
+            return (DisplayState)(GetRFC2544ThroughputTestThresholdInjectionClone().GetMemberState("Maximum"));
         }
 
         double GetGlobalThresholdMaximumMin()
@@ -846,7 +846,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
 
         double GetGlobalThresholdMaximum()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultMax);
+            return GetRFC2544ThroughputTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMaximum);
         }   
     
         /// <summary>
@@ -858,7 +858,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
             // Throws InvalidCastException if the setter arguments do not carry an Rfc2544Layer
             // value. The registration pairs this setter only with m_layer.
             SetterArgs<Rfc2544Layer> args = (SetterArgs<Rfc2544Layer>)setterArgs;
-            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.Layer = args.Value;
+            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.Layer = (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer)(args.Value);
         }  
         void SetRFCLayer(ISetterArgs setterArgs)
         {
@@ -897,7 +897,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
         void SetGlobalThresholdAverage(ISetterArgs setterArgs)
         {
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultAverage, args.Value);
+            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeAverage, args.Value);
         }
         /// <summary>
         /// Unlike SetGlobalThresholdAverage, this sets the average only for flow index 1. Its
@@ -906,23 +906,23 @@ GetThresholdStatisticValueFlow2FrameSize7;
         void SetGlobalThresholdFlow2Average(ISetterArgs setterArgs)
         {
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValueOfFlow(1,ERFC2544ResultType.Rfc2544ResultAverage, args.Value);
+            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValueOfFlow(1,ERFC2544ResultType.RFC2544ResultTypeAverage, args.Value);
         }
 
         void SetGlobalThresholdCurrent(ISetterArgs setterArgs)
         {
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultCurrent, args.Value);
+            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeCurrent, args.Value);
         }
         void SetGlobalThresholdMinimum(ISetterArgs setterArgs)
         {
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultMin, args.Value);
+            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMinimum, args.Value);
         }
         void SetGlobalThresholdMaximum(ISetterArgs setterArgs)
         {
             SetterArgs<double> args = (SetterArgs<double>)setterArgs;
-            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.Rfc2544ResultMax, args.Value);
+            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMaximum, args.Value);
         }
         
     }

@@ -3,6 +3,7 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
 using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Design.Presentation.Ethernet;
 
 namespace Ralsanex.Protocol.Rfc.Presentation
 {
@@ -144,7 +145,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 // The Rfc2544Layer argument is assigned directly to an ERFC2544Layer local, which
                 // relies on a conversion between the two types.
-                rfc2544Layer = layer;
+                rfc2544Layer = (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer)(layer);
                 throughputresult = m_resultValueCallback(m_RfcDisplayedResultsType);
                 if (throughputresult != null)
                 {
@@ -227,7 +228,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             IRFC2544ThroughputResult throughputresult;
             using (new LockingMechanism(this))
             {
-                rfc2544Layer = layer;
+                rfc2544Layer = (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer)(layer);
                 throughputresult = m_resultValueCallback(m_RfcDisplayedResultsType);
                 if (throughputresult != null)
                 {

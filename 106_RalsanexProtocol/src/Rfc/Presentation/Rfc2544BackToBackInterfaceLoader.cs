@@ -4,6 +4,7 @@ using Ralsanex.Protocol.Rfc.Instrument;
 using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Design.Presentation.CF;
+using Ralsanex.Protocol.Design.Presentation;
 
 namespace Ralsanex.Protocol.Rfc.Presentation
 {

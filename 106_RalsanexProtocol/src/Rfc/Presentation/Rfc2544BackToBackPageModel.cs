@@ -735,7 +735,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         private DisplayState GetMaxBurstDurationState()
         {
-            DisplayState state = GetRfc2544BackToBackTestConfigurationClone().GetMemberState(@"BurstDuration");
+            DisplayState state = (DisplayState)(GetRfc2544BackToBackTestConfigurationClone().GetMemberState(@"BurstDuration"));
                 return state;
         }
 
@@ -762,7 +762,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetAccuracyFramesState()
         {
-            DisplayState state = GetRfc2544BackToBackTestConfigurationClone().GetMemberState(@"Accuracy");
+            DisplayState state = (DisplayState)(GetRfc2544BackToBackTestConfigurationClone().GetMemberState(@"Accuracy"));
             return state;
         }
 
@@ -788,7 +788,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetNumberOfTrialsState()
         {
-            DisplayState state = GetRfc2544BackToBackTestConfigurationClone().GetMemberState(@"TrialCount");
+            DisplayState state = (DisplayState)(GetRfc2544BackToBackTestConfigurationClone().GetMemberState(@"TrialCount"));
                 return state;
         }
 
@@ -803,7 +803,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         private DisplayState GetCurrentTrialState()
         {
-                DisplayState state = GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"CurrentTrial");
+                DisplayState state = (DisplayState)(GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"CurrentTrial"));
                 return state;
         }
 
@@ -814,7 +814,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetElapsedTimeDisplayState()
         {
-                DisplayState state = GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"ElapsedTime");
+                DisplayState state = (DisplayState)(GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"ElapsedTime"));
                 return state;
         }
 
@@ -830,7 +830,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetCurrentFrameSizeState()
         {
-            DisplayState state = GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"CurrentFrameIdx");
+            DisplayState state = (DisplayState)(GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"CurrentFrameIdx"));
             return state;
         }
 
@@ -845,7 +845,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         
         private DisplayState GetFramesCountRxState()
         {
-            DisplayState state = GetRfc2544FlowStatisticClone().GetMemberState(@"RxFrameCount");
+            DisplayState state = (DisplayState)(GetRfc2544FlowStatisticClone().GetMemberState(@"RxFrameCount"));
             return state;
         }
 
@@ -861,7 +861,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetFramesCountRemoteRxState()
         {
-            DisplayState state = GetRfc2544FlowStatisticRemoteClone().GetMemberState(@"RxFrameCount");
+            DisplayState state = (DisplayState)(GetRfc2544FlowStatisticRemoteClone().GetMemberState(@"RxFrameCount"));
             return state;
         }
 
@@ -872,7 +872,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetFramesCountTxState()
         {
-            DisplayState state = GetRfc2544FlowStatisticClone().GetMemberState(@"TxFrameCount");
+            DisplayState state = (DisplayState)(GetRfc2544FlowStatisticClone().GetMemberState(@"TxFrameCount"));
             return state;
         }
 
@@ -883,7 +883,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetFramesCountRemoteTxState()
         {
-            DisplayState state = GetRfc2544FlowStatisticRemoteClone().GetMemberState(@"TxFrameCount");
+            DisplayState state = (DisplayState)(GetRfc2544FlowStatisticRemoteClone().GetMemberState(@"TxFrameCount"));
             return state;
         }
 
@@ -894,7 +894,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetTestStateDisplayState()
         {
-            DisplayState state = GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"TestState");
+            DisplayState state = (DisplayState)(GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"TestState"));
             return state;
         }
 
@@ -910,7 +910,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetStatusMessageState()
         {
-            DisplayState state = GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"StatusMessage");
+            DisplayState state = (DisplayState)(GetRfc2544BackToBackTestStatisticClone().GetMemberState(@"StatusMessage"));
             return state;
         }
 
@@ -933,7 +933,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             IRFC2544BackToBackStatistic statObject = GetRfc2544BackToBackStatisticClone(flowDirection, frameSizeIndex);
             if(statObject != null)
             {
-                return statObject.GetMemberState("FrameSize");
+                return (DisplayState)(statObject.GetMemberState("FrameSize"));
             }
 
             throw new NullReferenceException(String.Format("RFC2544BackToBackStatistic for flow {0} and  FrameSizeIndex {1} is null.", flowDirection, frameSizeIndex)); 
@@ -1285,7 +1285,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                         break;
                 }
 
-                return statObject.GetMemberState(type);
+                return (DisplayState)(statObject.GetMemberState(type));
             }
 
             throw new NullReferenceException(String.Format("RFC2544BackToBackStatistic for flow {0} and  FrameSizeIndex {1} is null.", flowDirection, frameSizeIndex));

@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             // keeps it.
             if ( base.ExternalGetEnabled )
             {
-                DisplayState displayState = DisplayState.NotApplicable;
+                DisplayState displayState = DisplayState.Unapplicable;
 
                 // The lock keeps the callback from running at the same time as a value read on
                 // this element.

@@ -95,8 +95,8 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                     DisplayState state = frameLossElement.DisplayState;
                     // Unlike the back-to-back builder, frame sizes here are also shown in the
                     // Partial state, so a size label can appear while its value stays hidden.
-                    if (state.Equals(DisplayState.Error) || state.Equals(DisplayState.Complete)
-                        || state.Equals(DisplayState.Partial))        // partial results
+                    if (state.Equals(DisplayState.Error) || state.Equals(DisplayState.ReadOnly)
+                        || state.Equals(DisplayState.Pending))        // partial results
                     {
                         frameSizesOutput[i] = frameLossElement.GetFrameSizeValue(10);
                     }
@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                     // This defaults to Partial, so when the step is -1 or the display mode is
                     // unknown the point stays hidden.
                     double theValue = 0;
-                    DisplayState theDisplayState = DisplayState.Partial;
+                    DisplayState theDisplayState = DisplayState.Pending;
 
                     // This overwrites any value set through SelectedFrameSize. Slot i maps to
                     // frame size i+1, for example i=0 maps to Rfc2544UserFrameSize1.
@@ -167,7 +167,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                     }
 
                     // Partial values are never plotted, only finished or errored ones.
-                    if (theDisplayState.Equals(DisplayState.Error) || theDisplayState.Equals(DisplayState.Complete))
+                    if (theDisplayState.Equals(DisplayState.Error) || theDisplayState.Equals(DisplayState.ReadOnly))
                     {
                         frameValuesOutput[i] = theValue;
                     }

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// results array, and OnConnect casts each index in 0..NumberOfFrames-1 to
         /// Rfc2544UserFrameSize, so the two enums must line up index for index.
         /// </summary>
-        private readonly int NumberOfFrames = CF.EnumEx.GetValues(typeof(Rfc2544FrameSize)).Length;
+        private readonly int NumberOfFrames = Ralsanex.Protocol.Design.Presentation.CF.EnumEx.GetValues(typeof(Rfc2544FrameSize)).Length;
 
         #endregion members
 
@@ -702,7 +702,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetTestTimeDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossTestConfigurationClone().GetMemberState("Duration");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossTestConfigurationClone().GetMemberState("Duration"));
             return displayState;
         }
 
@@ -725,7 +725,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetMaximumRateDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossConfigurationClone().GetMemberState("MaximumRate");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossConfigurationClone().GetMemberState("MaximumRate"));
             return displayState;
         }
 
@@ -739,7 +739,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // The display state comes from the member "TxFrameCount" while the value below comes
             // from RxFrameCount; this pairing is repeated for Tx and for the remote counters.
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FlowStatisticClone().GetMemberState("TxFrameCount");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FlowStatisticClone().GetMemberState("TxFrameCount"));
             return displayState;
         }
 
@@ -751,7 +751,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetFramesCountTxDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FlowStatisticClone().GetMemberState("RxFrameCount");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FlowStatisticClone().GetMemberState("RxFrameCount"));
             return displayState;
         }
 
@@ -762,7 +762,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetFramesCountRemoteRxDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FlowStatisticRemoteClone().GetMemberState("TxFrameCount");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FlowStatisticRemoteClone().GetMemberState("TxFrameCount"));
             return displayState;
         }
 
@@ -775,7 +775,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetFramesCountRemoteTxDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FlowStatisticRemoteClone().GetMemberState("RxFrameCount");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FlowStatisticRemoteClone().GetMemberState("RxFrameCount"));
             return displayState;
         }
 
@@ -786,7 +786,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetTestStateDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossTestStatisticClone().GetMemberState("TestState");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossTestStatisticClone().GetMemberState("TestState"));
             return displayState;
         }
 
@@ -800,7 +800,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetStatusMessageDisplayState()
         {
             // The status message shares the display state of the "TestState" member.
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossTestStatisticClone().GetMemberState("TestState");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossTestStatisticClone().GetMemberState("TestState"));
             return displayState;
         }
 
@@ -812,7 +812,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetCurrentStepDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossTestStatisticClone().GetMemberState("CurrentStep");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossTestStatisticClone().GetMemberState("CurrentStep"));
             return displayState;
         }
 
@@ -824,13 +824,13 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetCurrentFrameSizeState()
         {
             // "CurrentFrameIdx" must match the member that GetCurrentFrameSize reads.
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossTestStatisticClone().GetMemberState("CurrentFrameIdx");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossTestStatisticClone().GetMemberState("CurrentFrameIdx"));
             return displayState;
         }
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetElapsedTimeDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossTestStatisticClone().GetMemberState("ElapsedTime");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossTestStatisticClone().GetMemberState("ElapsedTime"));
             return displayState;
         }
 
@@ -852,7 +852,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetDisplayedStepDisplayStateFlow1()
         {
             // "StepRatesFlow1" is the member used for the Flow1 displayed step list.
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossTestStatisticClone().GetMemberState("StepRatesFlow1");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossTestStatisticClone().GetMemberState("StepRatesFlow1"));
             return displayState;
         }
 
@@ -862,7 +862,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // Each result callback fetches a clone for its fixed flow direction and frame size.
             // The state callback and the value callback resolve it separately.
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow1FrameSize1()
@@ -872,7 +872,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow1FrameSize2()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize2).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize2).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow1FrameSize2()
@@ -882,7 +882,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow1FrameSize3()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize3).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize3).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow1FrameSize3()
@@ -892,7 +892,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow1FrameSize4()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize4).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize4).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow1FrameSize4()
@@ -902,7 +902,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow1FrameSize5()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize5).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize5).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow1FrameSize5()
@@ -912,7 +912,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow1FrameSize6()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize6).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize6).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow1FrameSize6()
@@ -922,7 +922,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow1FrameSize7()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize7).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow1, Rfc2544UserFrameSize.Rfc2544UserFrameSize7).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow1FrameSize7()
@@ -944,7 +944,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetMaximumRateRemoteDisplayState()
         {
-            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = GetRfc2544FrameLossConfigurationRemoteClone().GetMemberState("MaximumRate");
+            Ralsanex.Protocol.Services.UI.Controls.DisplayState displayState = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossConfigurationRemoteClone().GetMemberState("MaximumRate"));
             return displayState;
         }
 
@@ -955,7 +955,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow2FrameSize1()
         {
-            return GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize1).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow2FrameSize1()
@@ -965,7 +965,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow2FrameSize2()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize2).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize2).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow2FrameSize2()
@@ -975,7 +975,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow2FrameSize3()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize3).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize3).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow2FrameSize3()
@@ -985,7 +985,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow2FrameSize4()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize4).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize4).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow2FrameSize4()
@@ -995,7 +995,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow2FrameSize5()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize5).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize5).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow2FrameSize5()
@@ -1005,7 +1005,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow2FrameSize6()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize6).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize6).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow2FrameSize6()
@@ -1015,7 +1015,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Ralsanex.Protocol.Services.UI.Controls.DisplayState GetRfc2544ResultsStateFlow2FrameSize7()
         {
-            return this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize7).GetObjectState();
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetRfc2544FrameLossStatisticListClone(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, Rfc2544UserFrameSize.Rfc2544UserFrameSize7).GetObjectState());
         }
 
         private IRFC2544FrameLossStatisticList GetRfc2544ResultValueFlow2FrameSize7()

@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             if (this.ExternalGetEnabled)
             {
-                DisplayState displayState = DisplayState.Normal;
+                DisplayState displayState = DisplayState.Editable;
                 using (new LockingMechanism(this))
                 {
                     // The callback is invoked without a null check; an unassigned callback throws
@@ -128,10 +128,10 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         public DisplayState GetAverageDisplayState(int stepIndex)
         {
-            DisplayState displayState  = DisplayState.Normal;
+            DisplayState displayState  = DisplayState.Editable;
             using (new LockingMechanism(this))
             {
-                displayState = GetRFC2544FrameLossStatisticElem(stepIndex).AverageState;
+                displayState = (DisplayState)(GetRFC2544FrameLossStatisticElem(stepIndex).AverageState);
             }
             return displayState;
         }
@@ -160,10 +160,10 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         public DisplayState GetCurrentDisplayState(int stepIndex)
         {
-            DisplayState displayState = DisplayState.Normal;
+            DisplayState displayState = DisplayState.Editable;
             using (new LockingMechanism(this))
             {
-                displayState = GetRFC2544FrameLossStatisticElem(stepIndex).CurrentState;
+                displayState = (DisplayState)(GetRFC2544FrameLossStatisticElem(stepIndex).CurrentState);
             }
             return displayState;
         }
@@ -192,10 +192,10 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         public DisplayState GetMinimumDisplayState(int stepIndex)
         {
-            DisplayState displayState = DisplayState.Normal;
+            DisplayState displayState = DisplayState.Editable;
             using (new LockingMechanism(this))
             {
-                displayState = GetRFC2544FrameLossStatisticElem(stepIndex).MinimumState;
+                displayState = (DisplayState)(GetRFC2544FrameLossStatisticElem(stepIndex).MinimumState);
             }
             return displayState;
         }
@@ -224,10 +224,10 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         public DisplayState GetMaximumDisplayState(int stepIndex)
         {
-            DisplayState displayState = DisplayState.Normal;
+            DisplayState displayState = DisplayState.Editable;
             using (new LockingMechanism(this))
             {
-                displayState = GetRFC2544FrameLossStatisticElem(stepIndex).MaximumState;
+                displayState = (DisplayState)(GetRFC2544FrameLossStatisticElem(stepIndex).MaximumState);
             }
             return displayState;
         }
@@ -258,10 +258,10 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         public DisplayState GetFrameSizeDisplayState(int stepIndex)
         {
-            DisplayState displayState = DisplayState.Normal;
+            DisplayState displayState = DisplayState.Editable;
             using (new LockingMechanism(this))
             {
-                displayState = GetRFC2544FrameLossStatisticElem(stepIndex).FrameSizeState;
+                displayState = (DisplayState)(GetRFC2544FrameLossStatisticElem(stepIndex).FrameSizeState);
             }
             return displayState;
         }
@@ -282,10 +282,10 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         public DisplayState GetStepRateDisplayState(int stepIndex)
         {
-            DisplayState displayState = DisplayState.Normal;
+            DisplayState displayState = DisplayState.Editable;
             using (new LockingMechanism(this))
             {
-                displayState = GetRFC2544FrameLossStatisticElem(stepIndex).StepRateState;
+                displayState = (DisplayState)(GetRFC2544FrameLossStatisticElem(stepIndex).StepRateState);
             }
             return displayState;
         }

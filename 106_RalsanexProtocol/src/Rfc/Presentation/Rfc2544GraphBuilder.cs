@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                 }
                 else
                 {
-                    if (Ralsanex.Protocol.Instrument.Interop.ETopology.ETopology_SinglePort == m_topology)
+                    if (Ralsanex.Protocol.Instrument.Interop.ETopology.TopologySinglePort == m_topology)
                     {
                         prefix = ".SinglePort";
                     }

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         void IConfigurationLoader<Rfc2544LatencyPageModel, ProtocolInstrument>.LoadConfiguration(Rfc2544LatencyPageModel pageModel)
         {
-            ((ValueModelElement<double>)(object)pageModel.TestTime).Formatter = new DoubleTimeSpanFormatter(TimeDurationStyle.minutesSeconds);
+            ((ValueModelElement<double>)(object)pageModel.TestTime).Formatter = new DoubleTimeSpanFormatter(TimeDurationStyle.MinutesSeconds);
             ((IValueModelElementConfiguration<bool>)(object)pageModel.CopyFromThroughputTest).Formatter = new EnabledDisabledBoolFormatter(this.GlobalizationServices);
             ((BandwidthModelElement)(object)pageModel.MaximumRateGlobal).PercentFormatter = new Design.Presentation.DoubleFormatter(3, true);
         }

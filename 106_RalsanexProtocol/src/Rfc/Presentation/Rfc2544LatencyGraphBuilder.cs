@@ -94,8 +94,8 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                         // set through ModeOrLayer is replaced on the next redraw.
                         m_mode = m_expertModeRfc2544LatencyPageModel.ModeTyped.Value;                                                 
 
-                        if (frameDisplayState.Equals(DisplayState.ActivityFinal)
-                            || frameDisplayState.Equals(DisplayState.Valid))
+                        if (frameDisplayState.Equals(DisplayState.ReadOnly)
+                            || frameDisplayState.Equals(DisplayState.Editable))
                         {
                             frameSizesOutput[iFrame] = frameSize.Value;
                         }
@@ -124,8 +124,8 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                         {
                             DisplayState displayState = latencyModelElement.DisplayState;
 
-                            if (displayState.Equals(DisplayState.ActivityFinal)
-                                || displayState.Equals(DisplayState.Valid))
+                            if (displayState.Equals(DisplayState.ReadOnly)
+                                || displayState.Equals(DisplayState.Editable))
                             {
                                 frameValuesOutput[iFrame] = latencyModelElement.GetValueTyped(m_mode, m_unit);
                             }

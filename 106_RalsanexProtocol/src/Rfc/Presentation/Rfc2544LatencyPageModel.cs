@@ -486,7 +486,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
                 // The display state is read per member name, so Minimum, Maximum, Average and
                 // Current can each report a different state.
-                return statObj.GetMemberState(resultname);
+                return (DisplayState)(statObj.GetMemberState(resultname));
             }
             else
             {
@@ -554,7 +554,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 // The state of the "FrameSize" member controls whether the frame size cell is
                 // shown. The value itself comes from GetFrameSizeValue.
-                return statObj.GetMemberState("FrameSize");
+                return (DisplayState)(statObj.GetMemberState("FrameSize"));
             }
 
             throw new NullReferenceException(string.Format("RFC2544LatencyStatistic for flow {0} and  FrameSizeIndex {1} is null.",
@@ -596,7 +596,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             {
                 // The state of "BelowMeasurementThreshold" is read separately from the latency
                 // result state.
-                return statObj.GetMemberState("BelowMeasurementThreshold");
+                return (DisplayState)(statObj.GetMemberState("BelowMeasurementThreshold"));
             }
 
             throw new NullReferenceException(string.Format("RFC2544LatencyStatistic for flow {0} and  FrameSizeIndex {1} is null.",
@@ -866,7 +866,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The test time display state of the model element.</returns>
         private DisplayState GetTestTimeDisplayState()
         {
-            DisplayState displayState = GetRfc2544LatencyTestConfigurationClone().GetMemberState("Duration");
+            DisplayState displayState = (DisplayState)(GetRfc2544LatencyTestConfigurationClone().GetMemberState("Duration"));
             return displayState;
         }
 
@@ -887,7 +887,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The test state display state.</returns>
         private DisplayState GetTestStateDisplayState()
         {
-            return GetRfc2544LatencyTestStatisticClone().GetMemberState("TestState");
+            return (DisplayState)(GetRfc2544LatencyTestStatisticClone().GetMemberState("TestState"));
         }
 
         /// <summary>
@@ -907,7 +907,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The status message display state.</returns>
         private DisplayState GetStatusMessageDisplayState()
         {
-            return GetRfc2544LatencyTestStatisticClone().GetMemberState("TestState");
+            return (DisplayState)(GetRfc2544LatencyTestStatisticClone().GetMemberState("TestState"));
         }
 
         /// <summary>
@@ -946,7 +946,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The maximum transmit toward the receive display state.</returns>
         private DisplayState GetMaximumRateGlobalDisplayState()
         {
-            return GetRfc2544LatencyTestConfigurationClone().GetMemberState("SetAllToRate");
+            return (DisplayState)(GetRfc2544LatencyTestConfigurationClone().GetMemberState("SetAllToRate"));
         }
 
         /// <summary>
@@ -994,7 +994,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The maximum transmit from the receive display state.</returns>
         private DisplayState GetMaximumRateRemoteDisplayState()
         {
-            return GetRfc2544LatencyTestConfigurationClone().GetMemberState("SetAllToRate");
+            return (DisplayState)(GetRfc2544LatencyTestConfigurationClone().GetMemberState("SetAllToRate"));
         }
 
         /// <summary>
@@ -1022,7 +1022,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The number of trials display state.</returns>
         private DisplayState GetNumberOfTrialsDisplayState()
         {
-            return GetRfc2544LatencyTestConfigurationClone().GetMemberState("TrialCount");
+            return (DisplayState)(GetRfc2544LatencyTestConfigurationClone().GetMemberState("TrialCount"));
         }
 
         /// <summary>
@@ -1040,7 +1040,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The elapsed time display state.</returns>
         private DisplayState GetElapsedTimeDisplayState()
         {
-            return GetRfc2544LatencyTestStatisticClone().GetMemberState("ElapsedTime");
+            return (DisplayState)(GetRfc2544LatencyTestStatisticClone().GetMemberState("ElapsedTime"));
         }
 
         /// <summary>
@@ -1060,7 +1060,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>The copy from Throughput test display state.</returns>
         private DisplayState GetCopyFromThroughputTestDisplayState()
         {
-            return GetRfc2544LatencyTestConfigurationClone().GetMemberState("CopyFromThroughputResultStatus");
+            return (DisplayState)(GetRfc2544LatencyTestConfigurationClone().GetMemberState("CopyFromThroughputResultStatus"));
         }
 
         /// <summary>
@@ -1078,7 +1078,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// <returns>Returns the DisplayState.</returns>
         private DisplayState GetCurrentTrialDisplayState()
         {
-            return GetRfc2544LatencyTestStatisticClone().GetMemberState("CurrentTrial");
+            return (DisplayState)(GetRfc2544LatencyTestStatisticClone().GetMemberState("CurrentTrial"));
         }
 
         /// <summary>
@@ -1098,7 +1098,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // The state is keyed by "CurrentFrameIdx", the same member that GetCurrentFrameSize
             // reads.
-            return GetRfc2544LatencyTestStatisticClone().GetMemberState("CurrentFrameIdx");
+            return (DisplayState)(GetRfc2544LatencyTestStatisticClone().GetMemberState("CurrentFrameIdx"));
         }
 
         /// <summary>

@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             // Readonly value set first is overwritten once the callback returns.
             if (ExternalGetEnabled)
             {
-                displayState = DisplayState.Readonly;
+                displayState = DisplayState.ReadOnly;
                 using (new LockingMechanism(this))
                 {
                     displayState = m_resultDisplayStateCallback(m_RfcDisplayedResultsType);
@@ -147,13 +147,13 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                     // 0.
                     double thresholdValue = 0;
                     DisplayState displayState = m_belowMeasurementThresholdDisplayStateCallback();
-                    if (displayState.Equals(DisplayState.Enabled) || displayState.Equals(DisplayState.ReadWrite) )
+                    if (displayState.Equals(DisplayState.ReadOnly) || displayState.Equals(DisplayState.Editable) )
                     {
                         thresholdValue = m_belowMeasurementThresholdValueCallback();
                     }
                     // The floor is compared in seconds, before unit scaling, so the result and the
                     // floor must both come from the callbacks in seconds.
-                    if (value < thresholdValue && displayState!= DisplayState.Hidden)
+                    if (value < thresholdValue && displayState!= DisplayState.Unsupported)
                     {
                         value = thresholdValue;
                         str = "< ";

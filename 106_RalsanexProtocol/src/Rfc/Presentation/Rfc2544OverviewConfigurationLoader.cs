@@ -35,12 +35,12 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 
             // the following section maps between a boolean and the localized enabled/disable state strings
-            pageModel.ThroughputStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.ThroughputStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
             // Each status gets its own formatter instance, so none of the four shares formatter
             // state.
-            pageModel.BackToBackStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.FrameLossStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.LatencyStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.BackToBackStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.FrameLossStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.LatencyStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
         }
 
      

@@ -373,7 +373,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		{
 			// Member state is looked up by name string. The name must match the configuration
 			// member exactly, or the lookup will not find the state it expects.
-			return GetRfc2544ConfigurationClone().GetMemberState("FrameSizeDistribution");
+			return (DisplayState)(GetRfc2544ConfigurationClone().GetMemberState("FrameSizeDistribution"));
 		}
 
 		private Rfc2544FrameSizeDistribution GetFrameSizeDistribution()
@@ -383,7 +383,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetUserFrameSizeQuantityState()
 		{
-			return GetRfc2544ConfigurationClone().GetMemberState("UserFrameSizeQuantity");
+			return (DisplayState)(GetRfc2544ConfigurationClone().GetMemberState("UserFrameSizeQuantity"));
 		}
 
 		private int GetUserFrameSizeQuantity()
@@ -547,7 +547,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		/// </summary>
 		private DisplayState GetUserFrameSizeState(string memberIds)
 		{
-			return GetRfc2544ConfigurationClone().GetMemberState(memberIds);
+			return (DisplayState)(GetRfc2544ConfigurationClone().GetMemberState(memberIds));
 		}
 
 		private int GetUserFrameSize(ERFC2544UserFrameSize frameSize)
@@ -573,7 +573,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		{
 			// The dual test state is keyed by "RscDualTestSet", while its value is read from
 			// DTSStatus. The state name and the property name differ.
-			return GetRscViewConfigurationClone().GetMemberState("RscDualTestSet");
+			return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("RscDualTestSet"));
 		}
 
 		private bool GetDualTestStatus()
@@ -583,7 +583,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetRemoteTestStatusState()
 		{
-			return GetRscViewConfigurationClone().GetMemberState("RemoteStatus");
+			return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("RemoteStatus"));
 		}
 
 		private bool GetRemoteTestStatus()
@@ -593,7 +593,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetThroughputTestStatusState()
 		{
-			return GetRfc2544ConfigurationClone().GetMemberState("ThroughputTestStatus");
+			return (DisplayState)(GetRfc2544ConfigurationClone().GetMemberState("ThroughputTestStatus"));
 		}
 
 		private bool GetThroughputTestStatus()
@@ -606,7 +606,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetBackToBackTestStatusState()
 		{
-			return GetRfc2544ConfigurationClone().GetMemberState("BackToBackTestStatus");
+			return (DisplayState)(GetRfc2544ConfigurationClone().GetMemberState("BackToBackTestStatus"));
 		}
 
 		private bool GetBackToBackTestStatus()
@@ -616,7 +616,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetFrameLossTestStatusState()
 		{
-			return GetRfc2544ConfigurationClone().GetMemberState("FrameLossTestStatus");
+			return (DisplayState)(GetRfc2544ConfigurationClone().GetMemberState("FrameLossTestStatus"));
 		}
 
 		private bool GetFrameLossTestStatus()
@@ -626,7 +626,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetLatencyTestStatusState()
 		{
-			return GetRfc2544ConfigurationClone().GetMemberState("LatencyTestStatus");
+			return (DisplayState)(GetRfc2544ConfigurationClone().GetMemberState("LatencyTestStatus"));
 		}
 
 		private bool GetLatencyTestStatus()
@@ -636,12 +636,12 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetFlowState()
 		{
-			return GetRfc2544ConfigurationClone().GetMemberState("Flow");
+			return (DisplayState)(GetRfc2544ConfigurationClone().GetMemberState("Flow"));
 		}
 
 		private DisplayState GetUnitState()
 		{
-			return GetRfc2544ThroughputTestThresholdInjectionClone().GetMemberState("Unit");
+			return (DisplayState)(GetRfc2544ThroughputTestThresholdInjectionClone().GetMemberState("Unit"));
 		}
 
 		private ERFC2544FlowDirection GetFlow()
@@ -654,17 +654,17 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		{
 			// Current test and test state come from the statistic wrapper, not from the
 			// configuration, so they show run progress rather than settings.
-			return GetRfc2544StatisticClone().GetMemberState("CurrentTest");
+			return (DisplayState)(GetRfc2544StatisticClone().GetMemberState("CurrentTest"));
 		}
 
 		private RFC2544TestType GetCurrentTest()
 		{
-			return GetRfc2544StatisticClone().CurrentTest;
+			return (global::Ralsanex.Protocol.Rfc.Presentation.RFC2544TestType)(GetRfc2544StatisticClone().CurrentTest);
 		}
 
 		private DisplayState GetTestStateDisplayState()
 		{
-			return GetRfc2544StatisticClone().GetMemberState("TestState");
+			return (DisplayState)(GetRfc2544StatisticClone().GetMemberState("TestState"));
 		}
 
 		private Rfc2544TestState GetTestState()

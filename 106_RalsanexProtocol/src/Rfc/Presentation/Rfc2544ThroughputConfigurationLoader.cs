@@ -1,3 +1,4 @@
+using Ralsanex.Protocol.UI.Presentation.Ethernet.Rfc;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Instrument;
 
@@ -16,16 +17,16 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             Rfc2544ThroughputPageModel pageModel)
         {
             // Test time is shown as a duration using the normal style.
-            pageModel.TestTime.Formatter = new DoubleTimeSpanFormatter(TimeDurationStyle.Normal);
+            ((DoubleModelElement)pageModel.TestTime).Formatter = new DoubleTimeSpanFormatter(TimeDurationStyle.Normal);
 
 	        // Both flows' maximum rate percentages are displayed with 3 decimals, so the two flows
 	        // read the same way.
-	        pageModel.MaximumRate.PercentFormatter = new DoubleFormatter(3, true);
+	        ((BandwidthModelElement)pageModel.MaximumRate).PercentFormatter = new DoubleFormatter(3, true);
 
-	        pageModel.MaximumRateFlow2.PercentFormatter = new DoubleFormatter(3, true);
+	        ((BandwidthModelElement)pageModel.MaximumRateFlow2).PercentFormatter = new DoubleFormatter(3, true);
 
 	        // Accuracy percentage uses a single decimal.
-	        pageModel.Accuracy.PercentFormatter = new DoubleFormatter(1);
+	        ((RFC2544AccuracyBandwidthModelElement)pageModel.Accuracy).PercentFormatter = new DoubleFormatter(1);
         }
     }
 }

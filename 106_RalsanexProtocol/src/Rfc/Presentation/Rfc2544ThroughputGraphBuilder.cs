@@ -95,8 +95,8 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                         frameSize = m_rfc2544ThroughputPageModel.GetFrameSizeModelElementTyped(
                                         flowDirection, (Rfc2544UserFrameSize)iFrame);
                         DisplayState frameDisplayState = frameSize.DisplayState;
-                        if (frameDisplayState.Equals(DisplayState.ActivityFinal)
-                            || frameDisplayState.Equals(DisplayState.Valid))
+                        if (frameDisplayState.Equals(DisplayState.ReadOnly)
+                            || frameDisplayState.Equals(DisplayState.Editable))
                         {
                             frameSizesOutput[iFrame] = frameSize.Value;
                         }
@@ -124,8 +124,8 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                         // GetAverageResultModelElement must return an element for every frame
                         // index below m_numberFrames.
                         DisplayState displayState = throughputModelElement.DisplayState;
-                        if (displayState.Equals(DisplayState.ActivityFinal)
-                            || displayState.Equals(DisplayState.Valid))
+                        if (displayState.Equals(DisplayState.ReadOnly)
+                            || displayState.Equals(DisplayState.Editable))
                         {
                             // The layer comes from the expert model's selected index on every
                             // redraw, so m_layer set through ModeOrLayer is not used here.

@@ -391,7 +391,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                 // The member names must match the property names Minimum, Maximum, Average and
                 // Current that GetRfc2544Results reads, so that state and value describe the same
                 // member.
-                return rfc2544ThroughputStatistic.GetMemberState(displayedresults);
+                return (DisplayState)(rfc2544ThroughputStatistic.GetMemberState(displayedresults));
             }
             else
                 throw new NullReferenceException(
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             IRFC2544ThroughputStatistic rfc2544ThroughputStatistic = GetRfc2544ThroughputStatisticClone(flowDirection, frameSizeIndex);
             if (rfc2544ThroughputStatistic != null)
             {
-                return rfc2544ThroughputStatistic.GetMemberState("FrameSize");
+                return (DisplayState)(rfc2544ThroughputStatistic.GetMemberState("FrameSize"));
             }
             else
                 throw new NullReferenceException(
@@ -899,7 +899,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             var displayState = GetRfc2544ThroughputTestConfigurationClone().GetMemberState("Duration");
 
-            return displayState;
+            return (DisplayState)(displayState);
         }
 
         private double GetTestTime()
@@ -920,7 +920,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetNumberOfValidationDisplayState()
         {
-            DisplayState displayState = GetRfc2544ThroughputTestConfigurationClone().GetMemberState("ValidationCount");
+            DisplayState displayState = (DisplayState)(GetRfc2544ThroughputTestConfigurationClone().GetMemberState("ValidationCount"));
 
             return displayState;
         }
@@ -944,7 +944,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetAccuracyDisplayState()
 		{
-			DisplayState displayState = GetRfc2544ThroughputTestConfigurationClone().GetMemberState("Accuracy");
+			DisplayState displayState = (DisplayState)(GetRfc2544ThroughputTestConfigurationClone().GetMemberState("Accuracy"));
 
 			return displayState;
 		}
@@ -968,7 +968,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private DisplayState GetMaximumRateFlow2DisplayState()
         {
-            DisplayState displayState = GetRfc2544ThroughputConfigurationFlow2Clone().GetMemberState("MaximumRate");
+            DisplayState displayState = (DisplayState)(GetRfc2544ThroughputConfigurationFlow2Clone().GetMemberState("MaximumRate"));
 
             return displayState;
         }
@@ -990,7 +990,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetMaximumRateDisplayState()
 		{
-            DisplayState displayState = GetRfc2544ThroughputConfigurationClone().GetMemberState("MaximumRate");
+            DisplayState displayState = (DisplayState)(GetRfc2544ThroughputConfigurationClone().GetMemberState("MaximumRate"));
 
 			return displayState;
 		}
@@ -1002,7 +1002,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetFramesCountRxDisplayState()
 		{
-			DisplayState displayState = GetRfc2544FlowStatisticClone().GetMemberState("RxFrameCount");
+			DisplayState displayState = (DisplayState)(GetRfc2544FlowStatisticClone().GetMemberState("RxFrameCount"));
 
 			return displayState;
 		}
@@ -1016,7 +1016,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetFramesCountRemoteRxDisplayState()
 		{
-			DisplayState displayState = GetRfc2544FlowStatisticRemoteClone().GetMemberState("RxFrameCount");
+			DisplayState displayState = (DisplayState)(GetRfc2544FlowStatisticRemoteClone().GetMemberState("RxFrameCount"));
 
 			return displayState;
 		}
@@ -1028,7 +1028,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetFramesCountTxDisplayState()
 		{
-			DisplayState displayState = GetRfc2544FlowStatisticClone().GetMemberState("TxFrameCount");
+			DisplayState displayState = (DisplayState)(GetRfc2544FlowStatisticClone().GetMemberState("TxFrameCount"));
 
 			return displayState;
 		}
@@ -1040,7 +1040,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetFramesCountRemoteTxDisplayState()
 		{
-			DisplayState displayState = GetRfc2544FlowStatisticRemoteClone().GetMemberState("TxFrameCount");
+			DisplayState displayState = (DisplayState)(GetRfc2544FlowStatisticRemoteClone().GetMemberState("TxFrameCount"));
 
 			return displayState;
 		}
@@ -1052,7 +1052,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetCurrentTrialDisplayState()
 		{
-			DisplayState displayState = GetRfc2544ThroughputTestStatisticClone().GetMemberState("CurrentTrial");
+			DisplayState displayState = (DisplayState)(GetRfc2544ThroughputTestStatisticClone().GetMemberState("CurrentTrial"));
 
 			return displayState;
 		}
@@ -1064,7 +1064,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetCurrentValidationDisplayState()
 		{
-			DisplayState displayState = GetRfc2544ThroughputTestStatisticClone().GetMemberState("CurrentValidation");
+			DisplayState displayState = (DisplayState)(GetRfc2544ThroughputTestStatisticClone().GetMemberState("CurrentValidation"));
 
 			return displayState;
 		}
@@ -1076,7 +1076,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetCurrentFrameSizeState()
 		{
-			DisplayState displayState = GetRfc2544ThroughputTestStatisticClone().GetMemberState("CurrentFrameIdx");
+			DisplayState displayState = (DisplayState)(GetRfc2544ThroughputTestStatisticClone().GetMemberState("CurrentFrameIdx"));
 
 			return displayState;
 		}
@@ -1091,7 +1091,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 		
 		private DisplayState GetTestStateDisplayState()
 		{
-			DisplayState displayState = GetRfc2544ThroughputTestStatisticClone().GetMemberState("TestState");
+			DisplayState displayState = (DisplayState)(GetRfc2544ThroughputTestStatisticClone().GetMemberState("TestState"));
 
 			return displayState;
 		}
@@ -1107,7 +1107,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // The status message takes its display state from the TestState member, not from a
             // member of its own.
-            DisplayState displayState = GetRfc2544ThroughputTestStatisticClone().GetMemberState("TestState");
+            DisplayState displayState = (DisplayState)(GetRfc2544ThroughputTestStatisticClone().GetMemberState("TestState"));
 
             return displayState;
         }
@@ -1121,7 +1121,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private DisplayState GetElapsedTimeDisplayState()
 		{
-			DisplayState displayState = GetRfc2544ThroughputTestStatisticClone().GetMemberState("ElapsedTime");
+			DisplayState displayState = (DisplayState)(GetRfc2544ThroughputTestStatisticClone().GetMemberState("ElapsedTime"));
 
 			return displayState;
 		}

@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Rfc.Report
           
             // Graph and per-test sections are only added for report files; other file types get
             // just the configuration, results, alarms, errors and system information sections.
-            if (FileType == EReportFileType.Report)
+            if (FileType == EReportFileType.PDF)
             {
                 ReportDocument.AddReportSection(new Rfc2544ThroughputGraphReportSection(rdtProvider, PageModelProvider, Services));
                 var rfcThroughputGraphReportSection = new RfcThroughputGraphReportSection(rdtProvider, PageModelProvider, Services, ReportImagePath, USBDrive);
@@ -116,10 +116,10 @@ namespace Ralsanex.Protocol.Rfc.Report
             ReportDocument.AddReportSection(new EthernetErrorsReportSection(PageModelProvider, Services));
             var a300ProtocolModelProvider = ((IProtocolModelProviderProvider)this.PageModelProvider).GetModelProvider<Ethernet.Framework.IProtocolInstrumentBasedScenarioModelProvider>();
             var simplifiedTestConfigurationModel = a300ProtocolModelProvider.SimplifiedTestConfigurationModel;
-            var interfaceTypePortA = simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortA);
+            var interfaceTypePortA = simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1);
             // The WIS alarm/error section is only included when port A uses the optical WIS
             // interface.
-            if (interfaceTypePortA == EInterfaceType.OpticalInterfaceWis)
+            if (interfaceTypePortA == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                
                 ReportDocument.AddReportSection(new WisAlarmErrorReportSection(PageModelProvider, Services));
@@ -154,8 +154,8 @@ namespace Ralsanex.Protocol.Rfc.Report
 
                 var a300ProtocolModelProvider = ((IProtocolModelProviderProvider)this.PageModelProvider).GetModelProvider<Ethernet.Framework.IProtocolInstrumentBasedScenarioModelProvider>();
                 var simplifiedTestConfigurationModel = a300ProtocolModelProvider.SimplifiedTestConfigurationModel;
-                var interfaceTypePortA = simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortA);
-                if (interfaceTypePortA == EInterfaceType.OpticalInterfaceWis)
+                var interfaceTypePortA = simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1);
+                if (interfaceTypePortA == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
                 {
                     new WisAlarmErrorDataExtractorSection(PageModelProvider, Services);
                 }

@@ -473,7 +473,7 @@ namespace Ralsanex.Protocol.Rsc.Presentation
         /// </summary>
         private DisplayState GetLoopDownDisplayState()
         {
-            return GetRscViewStatisticClone().ConnectionStatus ? DisplayState.Enabled : DisplayState.Disabled;
+            return GetRscViewStatisticClone().ConnectionStatus ? DisplayState.Editable : DisplayState.Unapplicable;
         }
 
         /// <summary>
@@ -481,14 +481,14 @@ namespace Ralsanex.Protocol.Rsc.Presentation
         /// </summary>
         private DisplayState GetDisconnectDisplayState()
         {
-            return GetRscViewStatisticClone().ConnectionStatus ? DisplayState.Enabled : DisplayState.Disabled;
+            return GetRscViewStatisticClone().ConnectionStatus ? DisplayState.Editable : DisplayState.Unapplicable;
         }
 
         private DisplayState GetScanningStatusDisplayState()
         {
             // The member-name strings passed to GetMemberState, GetMemberMinValue and
             // GetMemberMaxValue must match the instrument interface's member names exactly.
-            return GetRscViewConfigurationClone().GetMemberState("ScanningStatus");
+            return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("ScanningStatus"));
         }
 
         private bool GetScanningStatus()
@@ -498,7 +498,7 @@ namespace Ralsanex.Protocol.Rsc.Presentation
 
         private DisplayState GetRemoteIdDisplayState()
         {
-            return GetRscViewConfigurationClone().GetMemberState("NetworkIdentifier");
+            return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("NetworkIdentifier"));
         }
 
         private string GetRemoteId()
@@ -508,7 +508,7 @@ namespace Ralsanex.Protocol.Rsc.Presentation
 
         private DisplayState GetUnicastDestinationDisplayState()
         {
-            return GetRscViewConfigurationClone().GetMemberState("UnicastDestinations");
+            return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("UnicastDestinations"));
         }
 
         private string GetUnicastDestination()
@@ -538,7 +538,7 @@ namespace Ralsanex.Protocol.Rsc.Presentation
 
         private DisplayState GetUnicastDestinationIpv6DisplayState()
         {
-            return GetRscViewConfigurationClone().GetMemberState("UnicastDestinationsIpv6");
+            return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("UnicastDestinationsIpv6"));
         }
 
         private string GetUnicastDestinationIpv6()
@@ -568,7 +568,7 @@ namespace Ralsanex.Protocol.Rsc.Presentation
 
         private DisplayState GetRemotesDisplayState()
         {
-            return GetRscViewStatisticClone().GetMemberState("Remotes");
+            return (DisplayState)(GetRscViewStatisticClone().GetMemberState("Remotes"));
         }
 
         private bool GetConnectionStatus()
@@ -578,12 +578,12 @@ namespace Ralsanex.Protocol.Rsc.Presentation
 
         private DisplayState GetConnectionStatusDisplayState()
         {
-            return GetRscViewStatisticClone().GetMemberState("ConnectionStatus");
+            return (DisplayState)(GetRscViewStatisticClone().GetMemberState("ConnectionStatus"));
         }
 
         private DisplayState GetRemoteCapabilityDisplayState()
         {
-            return GetRscViewConfigurationClone().GetMemberState("RscRemoteCapability");
+            return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("RscRemoteCapability"));
         }
 
         private ERemoteCapabilityType GetRemoteCapabilitySelectedValue()
@@ -607,12 +607,12 @@ namespace Ralsanex.Protocol.Rsc.Presentation
 
         private DisplayState GetRemoteStatusDisplayState()
         {
-            return GetRscViewConfigurationClone().GetMemberState("RemoteStatus");
+            return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("RemoteStatus"));
         }
 
         private DisplayState GetDTSStatusDisplayState()
         {
-            return GetRscViewConfigurationClone().GetMemberState("RscDualTestSet");
+            return (DisplayState)(GetRscViewConfigurationClone().GetMemberState("RscDualTestSet"));
         }
 
         private void SetSelectedRemoteCapability(ISetterArgs setterArgs)

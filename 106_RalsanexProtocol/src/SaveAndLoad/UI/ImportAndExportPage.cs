@@ -1,4 +1,5 @@
 using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Selnerix.Windows.Controls;
 namespace Ralsanex.Protocol.SaveAndLoad.UI
 {
     using System;
@@ -154,7 +155,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
         protected sealed override void LoadStrings()
         {
             /// load media selector display value into UI
-            SuiSetting<int> mediaSaveSettings = WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia");
+            SuiSetting<int> mediaSaveSettings = (global::Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)(WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia"));
             // The media combo is set from the shared report save-media setting, so it starts on
             // the media chosen last time.
             this.m_cbMediaSelector.SelectedIndex = mediaSaveSettings.Value;
@@ -245,7 +246,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
 
             // Both branches of the conditional yield SelectedIndex, so the selected index itself
             // is saved. Later rebuilds restore the combo from this saved index.
-            this.WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia").Value =
+            ((Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)this.WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia")).Value =
                 this.m_cbMediaSelector.SelectedIndex == 0 ? this.m_cbMediaSelector.SelectedIndex : this.m_cbMediaSelector.SelectedIndex;
             // The file list is refilled for the new folder and all checks are cleared.
             this.FillFileNameListControl();
@@ -801,7 +802,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // USB presence is refreshed first, because the media lists below depend on
             // IsUsbPresent.
             this.m_fileUtility.MediaDetection();
-            int saveMediaValue = this.WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia").Value;
+            int saveMediaValue = ((Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)this.WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia")).Value;
             // The saved media index is restored; changing the index raises SelectedIndexChanged,
             // which refills the lists.
             if (this.m_cbMediaSelector.SelectedIndex != saveMediaValue)
@@ -893,7 +894,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
                 this.m_cbFileType.Items.Clear();
                 this.m_cbFileType.Items.Add(this.m_globalization.GetString(LanguageReportGeneration.ID, "ReportGeneration.FileType.Report"));
                 this.m_cbFileType.Items.Add(this.m_globalization.GetString(LanguageReportGeneration.ID, "ReportGeneration.FileType.Image"));
-                this.m_fileType = WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_FileType");
+                this.m_fileType = (global::Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)(WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_FileType"));
                 // The saved file type index must be 0 or 1, the two items just added.
                 this.m_cbFileType.SelectedIndex = this.m_fileType.Value;
             }
@@ -903,13 +904,13 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // The file utility must exist before the media and file lists are built.
             this.m_fileUtility = new Design.Presentation.FileUtility(
                 this.WorkContext.Services.GetService<Protocol.Design.Presentation.ICommonServicesProvider>());
-            this.m_saveMedia = WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("SaveAndLoad_MediaSelector");
-            this.m_savedFileName = WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("SaveAndLoad_FileName");
+            this.m_saveMedia = (global::Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)(WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("SaveAndLoad_MediaSelector"));
+            this.m_savedFileName = (global::Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<string>)(WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("SaveAndLoad_FileName"));
             this.m_savedFileName.Value = this.m_fileUtility.GetFileToSaveDefaultName(DEFAULT_FILENAME_PREFIX, "cfg");
             this.MediaSelectionProcess();
             // The saved media index is applied again after the rebuild, because filling the lists
             // can change the selection.
-            int saveMediaValue = this.WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia").Value;
+            int saveMediaValue = ((Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)this.WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia")).Value;
             if (this.m_cbMediaSelector.SelectedIndex != saveMediaValue)
             {
                 this.m_cbMediaSelector.SelectedIndex = saveMediaValue;
@@ -944,7 +945,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
                     this.m_cbMediaSelector.Items.Add(this.m_globalization.GetString(LanguageSaveAndLoad.ID, "SaveAndLoad.UsbKey") + " " + usbDriveList[count].Replace(@"\", string.Empty));
                 }
 
-                int mediaSaveSettings = this.WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia").Value;
+                int mediaSaveSettings = ((Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)this.WorkContext.Services.GetService<ISettingManagerService>().GetSuiSetting("ReportGenerator_ReportSaveMedia")).Value;
                 if (this.m_cbMediaSelector.SelectedIndex != mediaSaveSettings)
                 {
                     this.m_cbMediaSelector.SelectedIndex = mediaSaveSettings;
@@ -1119,7 +1120,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // 
             this.m_btnSelUnselAll.AvsRegistrationName = null;
             this.m_btnSelUnselAll.ControlIDString = "SelUnselAll";
-            this.m_btnSelUnselAll.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_btnSelUnselAll.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnSelUnselAll.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnSelUnselAll.Label = null;
             this.m_btnSelUnselAll.Location = new System.Drawing.Point(496, 8);
@@ -1134,7 +1135,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // 
             this.m_cbCopyToMediaSelector.AvsRegistrationName = null;
             this.m_cbCopyToMediaSelector.ControlIDString = "MedialSelector";
-            this.m_cbCopyToMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_cbCopyToMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbCopyToMediaSelector.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbCopyToMediaSelector.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbCopyToMediaSelector.FormattingEnabled = true;
@@ -1151,7 +1152,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_lblCopyTo.AvsRegistrationName = null;
             this.m_lblCopyTo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblCopyTo.ControlIDString = "Copyto";
-            this.m_lblCopyTo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_lblCopyTo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCopyTo.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCopyTo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblCopyTo.Location = new System.Drawing.Point(5, 288);
@@ -1164,7 +1165,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // 
             this.m_btnCopy.AvsRegistrationName = null;
             this.m_btnCopy.ControlIDString = "RestoreDefault";
-            this.m_btnCopy.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_btnCopy.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnCopy.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnCopy.Label = null;
             this.m_btnCopy.Location = new System.Drawing.Point(382, 279);
@@ -1179,7 +1180,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // 
             this.m_cbMediaSelector.AvsRegistrationName = null;
             this.m_cbMediaSelector.ControlIDString = "MediaSelector";
-            this.m_cbMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_cbMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbMediaSelector.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbMediaSelector.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbMediaSelector.FormattingEnabled = true;
@@ -1196,7 +1197,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_lblMediaSelector.AvsRegistrationName = null;
             this.m_lblMediaSelector.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblMediaSelector.ControlIDString = "MedialSelectorOptions";
-            this.m_lblMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_lblMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMediaSelector.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMediaSelector.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblMediaSelector.Location = new System.Drawing.Point(5, 17);
@@ -1244,7 +1245,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // 
             this.m_btnDelete.AvsRegistrationName = null;
             this.m_btnDelete.ControlIDString = "Delete";
-            this.m_btnDelete.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_btnDelete.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnDelete.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnDelete.Label = null;
             this.m_btnDelete.Location = new System.Drawing.Point(496, 279);
@@ -1266,7 +1267,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // 
             this.m_cbFileType.AvsRegistrationName = null;
             this.m_cbFileType.ControlIDString = "MediaSelector";
-            this.m_cbFileType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_cbFileType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbFileType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbFileType.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbFileType.FormattingEnabled = true;
@@ -1283,7 +1284,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_lblFileType.AvsRegistrationName = null;
             this.m_lblFileType.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblFileType.ControlIDString = "MedialSelectorOptions";
-            this.m_lblFileType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+            this.m_lblFileType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFileType.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFileType.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblFileType.Location = new System.Drawing.Point(247, 17);

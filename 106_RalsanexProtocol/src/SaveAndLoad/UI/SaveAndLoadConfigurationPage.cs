@@ -22,6 +22,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
     using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
     using Ralsanex.Protocol.Services.UI.Controls;
     using Ralsanex.Kernos.Framework.Core;
+    using Action = System.Action;
     using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
     using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
     using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
@@ -360,7 +361,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
         /// </summary>
         private void InitializeDataGridColumns()
         {
-            Ralsanex.Kernos.Windows.Controls.XColumnHeader ch1 = new Ralsanex.Kernos.Windows.Controls.XColumnHeader(m_globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageSaveAndLoad.ID, "SaveAndLoad.FileName"));
+            Ralsanex.Selnerix.Windows.Controls.XColumnHeader ch1 = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader(m_globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageSaveAndLoad.ID, "SaveAndLoad.FileName"));
             ch1.Width = 555;
             this.m_dgvFileList.Columns.Add(ch1);
             this.m_dgvFileList.Selectable = true;
@@ -1069,7 +1070,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_gbFactoryDefault.ControlIDString = "FactoryDefaultGroup";
             this.m_gbFactoryDefault.Controls.Add(this.m_chkRestoreDefaultAtStartUp);
             this.m_gbFactoryDefault.Controls.Add(this.m_btnRestoreDefaultConfiguration);
-            this.m_gbFactoryDefault.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbFactoryDefault.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbFactoryDefault.Location = new System.Drawing.Point(5, 270);
             this.m_gbFactoryDefault.Name = "m_gbFactoryDefault";
             this.m_gbFactoryDefault.Size = new System.Drawing.Size(602, 57);
@@ -1082,7 +1083,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_chkRestoreDefaultAtStartUp.AvsRegistrationName = null;
             this.m_chkRestoreDefaultAtStartUp.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_chkRestoreDefaultAtStartUp.ControlIDString = "RestoreDefaultAtStartUpCheckBox";
-            this.m_chkRestoreDefaultAtStartUp.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkRestoreDefaultAtStartUp.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkRestoreDefaultAtStartUp.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_chkRestoreDefaultAtStartUp.Label = null;
             this.m_chkRestoreDefaultAtStartUp.Location = new System.Drawing.Point(6, 23);
@@ -1100,7 +1101,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_btnRestoreDefaultConfiguration.AnimationOnClick = false;
             this.m_btnRestoreDefaultConfiguration.AvsRegistrationName = null;
             this.m_btnRestoreDefaultConfiguration.ControlIDString = "RestoreDefaultConfiguration";
-            this.m_btnRestoreDefaultConfiguration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnRestoreDefaultConfiguration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnRestoreDefaultConfiguration.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnRestoreDefaultConfiguration.Label = null;
             this.m_btnRestoreDefaultConfiguration.Location = new System.Drawing.Point(451, 16);
@@ -1121,7 +1122,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_btnSave.AnimationOnClick = false;
             this.m_btnSave.AvsRegistrationName = null;
             this.m_btnSave.ControlIDString = "Save";
-            this.m_btnSave.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnSave.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnSave.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnSave.Label = null;
             this.m_btnSave.Location = new System.Drawing.Point(368, 35);
@@ -1142,7 +1143,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_btnLoad.AnimationOnClick = false;
             this.m_btnLoad.AvsRegistrationName = null;
             this.m_btnLoad.ControlIDString = "Load";
-            this.m_btnLoad.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnLoad.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnLoad.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnLoad.Label = null;
             this.m_btnLoad.Location = new System.Drawing.Point(489, 35);
@@ -1162,7 +1163,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_lblFileName.AvsRegistrationName = null;
             this.m_lblFileName.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblFileName.ControlIDString = "FileNameLabel";
-            this.m_lblFileName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFileName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFileName.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFileName.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblFileName.Location = new System.Drawing.Point(291, 11);
@@ -1176,7 +1177,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_cbMediaSelector.AvsRegistrationName = null;
             this.m_cbMediaSelector.BackColor = System.Drawing.Color.White;
             this.m_cbMediaSelector.ControlIDString = "MediaSelectorSelection";
-            this.m_cbMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbMediaSelector.DropDownHeight = 243;
             this.m_cbMediaSelector.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbMediaSelector.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -1184,7 +1185,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_cbMediaSelector.Label = this.m_lblMediaSelector;
             this.m_cbMediaSelector.Location = new System.Drawing.Point(97, 8);
             this.m_cbMediaSelector.Name = "m_cbMediaSelector";
-            this.m_cbMediaSelector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.StopAlways;
+            this.m_cbMediaSelector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbMediaSelector.ReadOnly = false;
             this.m_cbMediaSelector.Size = new System.Drawing.Size(188, 23);
             this.m_cbMediaSelector.TabIndex = 51;
@@ -1196,7 +1197,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             this.m_lblMediaSelector.AvsRegistrationName = null;
             this.m_lblMediaSelector.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblMediaSelector.ControlIDString = "MediaSelectorLabel";
-            this.m_lblMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblMediaSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMediaSelector.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMediaSelector.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblMediaSelector.Location = new System.Drawing.Point(5, 11);
@@ -1246,7 +1247,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             // 
             this.m_txtSave.AvsRegistrationName = null;
             this.m_txtSave.ControlIDString = "a200CompUITextBox1";
-            this.m_txtSave.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtSave.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSave.Label = this.m_lblFileName;
             this.m_txtSave.Location = new System.Drawing.Point(368, 8);
             this.m_txtSave.Name = "m_txtSave";

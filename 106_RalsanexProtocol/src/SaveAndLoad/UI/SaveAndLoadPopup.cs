@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
                                                       false,
                                                       false,
                                                       TabBarPosition.Top,
-                                                      Kernos.UI.Framework.Controls.TabBarStyle.LowerCaseLetters,
+                                                      Kernos.UI.Framework.Controls.TabBarStyle.Normal,
                                                       null,
                                                       BorderStyle.FixedSingle,
                                                       WorkspaceRoot.ZoneActivationManager);

@@ -282,7 +282,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
         // IMPORTANT: Any call to instrument interface needs to be performed on a cloned interface
         private DisplayState GetSdtNoTrafficTimeDisplaySate()
         {
-            return GetSdtConfigurationRxClone().GetMemberState("NoTrafficTime");
+            return (DisplayState)(GetSdtConfigurationRxClone().GetMemberState("NoTrafficTime"));
         }
         private int GetNoTrafficTime()
         {
@@ -305,7 +305,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
         }
         private DisplayState GetMeasurementStatusDisplayState()
         {
-            return GetSdtInjectionRxClone().GetMemberState("MeasurementStatus");
+            return (DisplayState)(GetSdtInjectionRxClone().GetMemberState("MeasurementStatus"));
         }
         private double GetSdtThreshold ()
         {
@@ -323,7 +323,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
         }
         private DisplayState GetSdtThresholdDisplayState()
         {
-            return GetSdtThresholdInjectionRxClone().GetMemberState("SdtThreshold");
+            return (DisplayState)(GetSdtThresholdInjectionRxClone().GetMemberState("SdtThreshold"));
         }
         private double GetSdtThresholdUnit()
         {
@@ -344,7 +344,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
         }
         private DisplayState GetAmountOfManualErrorsDisplayState()
         {
-            return GetPatternInjectionClone().GetMemberState("AmountOfManualErrors");
+            return (DisplayState)(GetPatternInjectionClone().GetMemberState("AmountOfManualErrors"));
         }
 
         //Bandwidth
@@ -360,7 +360,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
         }
         private DisplayState GetTransmitRateDisplayState()
         {
-            DisplayState availability = GetTrafficStreamInjectionClone().GetMemberState("MaximumRate");
+            DisplayState availability = (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("MaximumRate"));
             return availability;
         }
         private IBandwidthRate GetTransmitRate()

@@ -320,7 +320,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
 		{
             // The display state also comes by member name and follows the same naming rule as the
             // range getters.
-            return GetSdtStatisticRxClone().GetMemberState("AverageTime");
+            return (DisplayState)(GetSdtStatisticRxClone().GetMemberState("AverageTime"));
 		}
 
 
@@ -379,7 +379,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
         {
             // The verdict is the threshold crossing indication for the "LongestTime" member, so it
             // must use that exact member name.
-            return GetSdtThresholdStatisticRxClone().GetThresholdCrossingIndication("LongestTime");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetSdtThresholdStatisticRxClone().GetThresholdCrossingIndication("LongestTime"));
         }   
 
         /// <summary>
@@ -387,7 +387,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
         /// </summary>
         private DisplayState GetLongTimeVerdictDisplayState()
         {
-            return GetSdtThresholdStatisticRxClone().GetMemberState("LongestTime");
+            return (DisplayState)(GetSdtThresholdStatisticRxClone().GetMemberState("LongestTime"));
         }
 
 		/// <summary>
@@ -396,7 +396,7 @@ namespace Ralsanex.Protocol.Sdt.Presentation
 		/// <returns>The display state.</returns>
 		private DisplayState GetUtilizationDisplayState()
 		{
-			return GetMacStatisticRxClone().GetMemberState("Utilization");
+			return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Utilization"));
 		}
 
 		/// <summary>

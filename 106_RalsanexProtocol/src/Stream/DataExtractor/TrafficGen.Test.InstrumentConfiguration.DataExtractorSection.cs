@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
             // The port speed is captured once and used for every Mbps conversion below (transmit
             // rate, max rate, thresholds). A rate is converted against this speed, not the speed
             // at the time the node is written.
-            m_speed = m_scenarioUIElementsProvider.CurrentSpeed;
+            m_speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
             // The selected index is cast straight to EIpVersion, so the order of the IP version
             // list must match the enum values.
             m_ipVersion = (EIpVersion)m_portPageModel.IPVersion.SelectedIndex;
@@ -83,12 +83,12 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("tx", m_nodeValue, true, true);
 
             //Wired Framing Format
-            if (m_ipVersion == EIpVersion.Ipv4)
+            if (m_ipVersion == EIpVersion.IpVersionV4)
             {
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamFramingFormat", m_multiStreamPageModel.IpLayerStatus.GetValue(TrafficStreamIdentifier));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("streamFramingFormat", m_nodeValue, true, true,
-                    m_multiStreamPageModel.IpLayerStatus.GetDisplayState(TrafficStreamIdentifier));
+                    (EObjectState)(m_multiStreamPageModel.IpLayerStatus.GetDisplayState(TrafficStreamIdentifier)));
 
             }
             else
@@ -96,26 +96,26 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamFramingFormat", m_multiStreamPageModel.IpV6LayerStatus.GetValue(TrafficStreamIdentifier));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("streamFramingFormat", m_nodeValue, true, true,
-                    m_multiStreamPageModel.IpV6LayerStatus.GetDisplayState(TrafficStreamIdentifier));
+                    (EObjectState)(m_multiStreamPageModel.IpV6LayerStatus.GetDisplayState(TrafficStreamIdentifier)));
             }
 
             //Frame Size
             m_nodeValue = string.Empty;
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamEthernetFrameSize", m_multiStreamPageModel.FrameSize.GetValue(TrafficStreamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamEthernetFrameSize", m_nodeValue, true, true, m_multiStreamPageModel.FrameSize.GetDisplayState(TrafficStreamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamEthernetFrameSize", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.FrameSize.GetDisplayState(TrafficStreamIdentifier)));
 
             //Transmit Rate
             m_nodeValue = string.Empty;
             // The rate is asked for in Mbps against the captured port speed, so the same stored
             // setting can read differently at another speed.
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("txRateMbps", m_multiStreamPageModel.TransmitRate.GetValue(TrafficStreamIdentifier, m_speed, SuiConversion.BandwidthRateUnit.Mbps));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("txRateMbps", m_nodeValue, true, true, m_multiStreamPageModel.TransmitRate.GetDisplayState(TrafficStreamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("txRateMbps", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.TransmitRate.GetDisplayState(TrafficStreamIdentifier)));
         }
         private void CreateShapingDataExtractorSection()
         {
             m_nodeValue = string.Empty;
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("shapingMode", m_multiStreamPageModel.ShapingMode.SelectedValue);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("shapingMode", m_nodeValue, true, true, m_multiStreamPageModel.ShapingMode.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("shapingMode", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.ShapingMode.DisplayState));
 
 
             // Only indexes 1 and 2 carry extra shaping settings. Any other index writes the mode
@@ -129,7 +129,7 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
         {
             m_nodeValue = string.Empty;
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("payload", m_multiStreamPageModel.Payload.GetValue(TrafficStreamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("payload", m_nodeValue, true, true, m_multiStreamPageModel.Payload.GetDisplayState(TrafficStreamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("payload", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.Payload.GetDisplayState(TrafficStreamIdentifier)));
         }
         private void CreateDataExtractorSectionBurstRamp()
         {
@@ -141,34 +141,34 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
                 //rampNumberOfSteps
                 m_nodeValue = string.Empty; 
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("rampNumberOfSteps", m_multiStreamPageModel.RampNbOfSteps.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("rampNumberOfSteps", m_nodeValue, true, true, m_multiStreamPageModel.RampNbOfSteps.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("rampNumberOfSteps", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.RampNbOfSteps.DisplayState));
 
                 //rampStepTimeMs
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("rampStepTimeMs", m_multiStreamPageModel.StepTime.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("rampStepTimeMs", m_nodeValue, true, true, m_multiStreamPageModel.StepTime.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("rampStepTimeMs", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.StepTime.DisplayState));
 
                 //maxTxRateMbps
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("maxTxRateMbps", m_multiStreamPageModel.MaxTransmitRate.GetValue(m_speed, SuiConversion.BandwidthRateUnit.Mbps));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("maxTxRateMbps", m_nodeValue, true, true, m_multiStreamPageModel.MaxTransmitRate.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("maxTxRateMbps", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.MaxTransmitRate.DisplayState));
             }
             else if(m_multiStreamPageModel.ShapingMode.SelectedIndex == 1)
             {
                 //burstDutyCyclePercent
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("burstDutyCyclePercent", m_multiStreamPageModel.BurstDutyCycle.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("burstDutyCyclePercent", m_nodeValue, true, true, m_multiStreamPageModel.BurstDutyCycle.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("burstDutyCyclePercent", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.BurstDutyCycle.DisplayState));
 
                 //burstPeriodMs
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("burstPeriodMs", m_multiStreamPageModel.BurstTime.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("burstPeriodMs", m_nodeValue, true, true, m_multiStreamPageModel.BurstTime.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("burstPeriodMs", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.BurstTime.DisplayState));
 
                 //maxTxRateMbps
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("maxTxRateMbps", m_multiStreamPageModel.MaxTransmitRate.GetValue(m_speed, SuiConversion.BandwidthRateUnit.Mbps));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("maxTxRateMbps", m_nodeValue, true, true, m_multiStreamPageModel.MaxTransmitRate.DisplayState);               
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("maxTxRateMbps", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.MaxTransmitRate.DisplayState));               
             }
         }
 
@@ -196,7 +196,7 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
         {
             // The check compares the localized display string, not a flag. The transmit value must
             // therefore come back in the same language string that GetString returns.
-            if (streamIdentifier != ETrafficStreamIdentifier.EStream1)
+            if (streamIdentifier != ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
                 //if the current stream is not visible, do not go further
                 if (m_multiStreamPageModel.FrameTransmission.GetValue(streamIdentifier) != GetString(LanguageDesign.ID, "Design.Presentation.Enabled"))
@@ -256,20 +256,20 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
             //MAC Address
             m_nodeValue = string.Empty;
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamSrcMacAddress", m_portPageModel.MacAddress.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcMacAddress", m_nodeValue, true, true, m_portPageModel.MacAddress.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcMacAddress", m_nodeValue, true, true, (EObjectState)(m_portPageModel.MacAddress.DisplayState));
 
             // With IPv6, both link-local and global addresses are written, and the IPv4 source
             // node is left as it is.
-            if (m_ipVersion == EIpVersion.Ipv6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
             {
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamlinkLocalIPv6Address", m_portPageModel.IPv6LinkLocalAddress.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamlinkLocalIPv6Address", m_nodeValue, true, true, m_portPageModel.IPv6LinkLocalAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamlinkLocalIPv6Address", m_nodeValue, true, true, (EObjectState)(m_portPageModel.IPv6LinkLocalAddress.DisplayState));
 
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamglobalIPv6Address", m_portPageModel.IPv6GlobalAddress.Value);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("streamglobalIPv6Address", m_nodeValue,
-                                                    true, true, m_portPageModel.IPv6GlobalAddress.DisplayState);
+                                                    true, true, (EObjectState)(m_portPageModel.IPv6GlobalAddress.DisplayState));
             }
             else if (m_multiStreamPageModel.IpLayerStatus.GetValue(TrafficStreamIdentifier) == GetString(LanguageStream.ID,
                                                  "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII"))
@@ -281,37 +281,37 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
                 //IP Address
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamSrcIPAddress", m_portPageModel.IpAddress.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcIPAddress", m_nodeValue, true, true, m_portPageModel.IpAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcIPAddress", m_nodeValue, true, true, (EObjectState)(m_portPageModel.IpAddress.DisplayState));
             }
 
             //UDP Port
             m_nodeValue = string.Empty;
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamSrcUDPPort", m_multiStreamPageModel.SourceUdpPort.GetValue(TrafficStreamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcUDPPort", m_nodeValue, true, true, m_multiStreamPageModel.SourceUdpPort.GetDisplayState(TrafficStreamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcUDPPort", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.SourceUdpPort.GetDisplayState(TrafficStreamIdentifier)));
         }
         private void CreateDataExtractorSectionDestination(ETrafficStreamIdentifier TrafficStreamIdentifier)
         {           
             m_nodeValue = string.Empty;
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamDestMacAddress", m_multiStreamPageModel.DestinationMacAddress.GetValue(TrafficStreamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestMacAddress", m_nodeValue, true, true, m_multiStreamPageModel.DestinationMacAddress.GetDisplayState(TrafficStreamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestMacAddress", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.DestinationMacAddress.GetDisplayState(TrafficStreamIdentifier)));
 
             // Both IP versions write the same node name "streamDestIPAddress". Only the source
             // model changes.
-            if (m_ipVersion == EIpVersion.Ipv6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
             {
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamDestIPAddress", m_multiStreamPageModel.DestinationIpV6Address.GetValue(TrafficStreamIdentifier));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", m_nodeValue, true, true, m_multiStreamPageModel.DestinationIpV6Address.GetDisplayState(TrafficStreamIdentifier));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.DestinationIpV6Address.GetDisplayState(TrafficStreamIdentifier)));
             }
             else
             {
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamDestIPAddress", m_multiStreamPageModel.DestinationIpAddress.GetValue(TrafficStreamIdentifier));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", m_nodeValue, true, true, m_multiStreamPageModel.DestinationIpAddress.GetDisplayState(TrafficStreamIdentifier));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.DestinationIpAddress.GetDisplayState(TrafficStreamIdentifier)));
             }
             m_nodeValue = string.Empty;
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamDestUDPPort", m_multiStreamPageModel.DestinationUdpPort.GetValue(TrafficStreamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestUDPPort", m_nodeValue, true, true, m_multiStreamPageModel.DestinationUdpPort.GetDisplayState(TrafficStreamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestUDPPort", m_nodeValue, true, true, (EObjectState)(m_multiStreamPageModel.DestinationUdpPort.GetDisplayState(TrafficStreamIdentifier)));
         }
         
         /// <summary>
@@ -335,18 +335,18 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
                 //throughputPassFailVerdict
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputPassFailVerdict", m_multiStreamPageModel.ThroughputCriteria.SelectedValue);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputPassFailVerdict", m_nodeValue, true, m_multiStreamPageModel.ThroughputCriteria.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputPassFailVerdict", m_nodeValue, true, (EObjectState)(m_multiStreamPageModel.ThroughputCriteria.DisplayState));
 
                 //throughputMinThresholdMbps
                 m_nodeValue = string.Empty;
                 // Thresholds are converted to Mbps with the same captured port speed as the stream
                 // rates.
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputMinThresholdMbps", m_multiStreamPageModel.ThresholdMin.GetValue(m_speed, SuiConversion.BandwidthRateUnit.Mbps));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputMinThresholdMbps", m_nodeValue, true, m_multiStreamPageModel.ThresholdMin.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputMinThresholdMbps", m_nodeValue, true, (EObjectState)(m_multiStreamPageModel.ThresholdMin.DisplayState));
 
                 //throughputMaxThresholdMbps
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputMaxThresholdMbps", m_multiStreamPageModel.ThresholdMax.GetValue(m_speed, SuiConversion.BandwidthRateUnit.Mbps));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputMaxThresholdMbps", m_nodeValue, true, m_multiStreamPageModel.ThresholdMax.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputMaxThresholdMbps", m_nodeValue, true, (EObjectState)(m_multiStreamPageModel.ThresholdMax.DisplayState));
             }
             else
             {
@@ -370,12 +370,12 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
                 // The verdict text is looked up from the threshold unit's enum name, turned into a
                 // string, through the page's string loader.
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("framelossPassFailVerdict", m_multiStreamPageModel.StringLoader.GetVerdictItem(m_multiStreamPageModel.FrameLossThresholdUnitTyped.Value.ToString()));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("framelossPassFailVerdict", m_nodeValue, true, m_multiStreamPageModel.FrameLossThresholdUnitTyped.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("framelossPassFailVerdict", m_nodeValue, true, (EObjectState)(m_multiStreamPageModel.FrameLossThresholdUnitTyped.DisplayState));
 
                 //framelossThreshold
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("framelossThreshold", m_multiStreamPageModel.FrameLossThreshold.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("framelossThreshold", m_nodeValue, true, m_multiStreamPageModel.FrameLossThreshold.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("framelossThreshold", m_nodeValue, true, (EObjectState)(m_multiStreamPageModel.FrameLossThreshold.DisplayState));
             }
             else
             {
@@ -407,7 +407,7 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
                 //outOfSequenceThreshold
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("outOfSequenceThreshold", m_multiStreamPageModel.OutOfSequenceThreshold.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("outOfSequenceThreshold", m_nodeValue, true, m_multiStreamPageModel.OutOfSequenceThreshold.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("outOfSequenceThreshold", m_nodeValue, true, (EObjectState)(m_multiStreamPageModel.OutOfSequenceThreshold.DisplayState));
             }
             else
             {
@@ -429,7 +429,7 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
 
                 //jitterThresholdMs
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("jitterThresholdMs", m_multiStreamPageModel.JitterThreshold.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterThresholdMs", m_nodeValue, true, m_multiStreamPageModel.JitterThreshold.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterThresholdMs", m_nodeValue, true, (EObjectState)(m_multiStreamPageModel.JitterThreshold.DisplayState));
             }
             else
             {
@@ -454,7 +454,7 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
                 //latencyThresholdMs
                 m_nodeValue = string.Empty;
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("latencyThresholdMs", m_multiStreamPageModel.LatencyThreshold.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyThresholdMs", m_nodeValue, true, m_multiStreamPageModel.LatencyThreshold.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyThresholdMs", m_nodeValue, true, (EObjectState)(m_multiStreamPageModel.LatencyThreshold.DisplayState));
             }
             else
             {
@@ -492,49 +492,49 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
 
             //Transmit Stream
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("tx", m_multiStreamPageModel.FrameTransmission.GetValue(streamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("tx", node, true, true, m_multiStreamPageModel.FrameTransmission.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("tx", node, true, true, (EObjectState)(m_multiStreamPageModel.FrameTransmission.GetDisplayState(streamIdentifier)));
 
             //Wired Framing Format
-            if (m_ipVersion == EIpVersion.Ipv6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
             {
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamFramingFormat", m_multiStreamPageModel.IpV6LayerStatus.GetValue(streamIdentifier));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("streamFramingFormat", node, true, true,
-                    m_multiStreamPageModel.IpV6LayerStatus.GetDisplayState(streamIdentifier));
+                    (EObjectState)(m_multiStreamPageModel.IpV6LayerStatus.GetDisplayState(streamIdentifier)));
             }
             else
             {
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamFramingFormat", m_multiStreamPageModel.IpLayerStatus.GetValue(streamIdentifier));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("streamFramingFormat", node, true, true,
-                    m_multiStreamPageModel.IpLayerStatus.GetDisplayState(streamIdentifier));
+                    (EObjectState)(m_multiStreamPageModel.IpLayerStatus.GetDisplayState(streamIdentifier)));
             }
 
             //frame size
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamEthernetFrameSize", m_multiStreamPageModel.FrameSize.GetValue(streamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamEthernetFrameSize", node, true, true, m_multiStreamPageModel.FrameSize.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamEthernetFrameSize", node, true, true, (EObjectState)(m_multiStreamPageModel.FrameSize.GetDisplayState(streamIdentifier)));
 
             //transmit rate
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("txRateMbps", m_multiStreamPageModel.TransmitRate.GetValue(streamIdentifier, m_speed, SuiConversion.BandwidthRateUnit.Mbps));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("txRateMbps", node, true, true, m_multiStreamPageModel.TransmitRate.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("txRateMbps", node, true, true, (EObjectState)(m_multiStreamPageModel.TransmitRate.GetDisplayState(streamIdentifier)));
 
             //payload
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("payload", m_multiStreamPageModel.Payload.GetValue(streamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("payload", node, true, true, m_multiStreamPageModel.Payload.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("payload", node, true, true, (EObjectState)(m_multiStreamPageModel.Payload.GetDisplayState(streamIdentifier)));
 
             //MAC Address
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamSrcMacAddress", m_portPageModel.MacAddress.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcMacAddress", node, true, true, m_portPageModel.MacAddress.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcMacAddress", node, true, true, (EObjectState)(m_portPageModel.MacAddress.DisplayState));
 
 
-            if (m_ipVersion == EIpVersion.Ipv6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
             {
                 // Per-stream IPv6 addresses are used here, whereas the first stream's path reads
                 // them from the port page.
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamlinkLocalIPv6Address", m_multiStreamPageModel.IpV6LinkAddress.GetValue(streamIdentifier));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamlinkLocalIPv6Address", node, true, true, m_multiStreamPageModel.IpV6LinkAddress.GetDisplayState(streamIdentifier));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamlinkLocalIPv6Address", node, true, true, (EObjectState)(m_multiStreamPageModel.IpV6LinkAddress.GetDisplayState(streamIdentifier)));
 
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamglobalIPv6Address", m_multiStreamPageModel.IpV6GlobalAddress.GetValue(streamIdentifier));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("streamglobalIPv6Address", node, true, true,
-                                                    m_multiStreamPageModel.IpV6GlobalAddress.GetDisplayState(streamIdentifier));
+                                                    (EObjectState)(m_multiStreamPageModel.IpV6GlobalAddress.GetDisplayState(streamIdentifier)));
 
             }
             else if (m_multiStreamPageModel.IpLayerStatus.GetValue(streamIdentifier) == GetString(LanguageStream.ID,
@@ -548,29 +548,29 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
             {
                 //IP Address
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamSrcIPAddress", m_multiStreamPageModel.IpAddress.GetValue(streamIdentifier));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcIPAddress", node, true, true, m_multiStreamPageModel.IpAddress.GetDisplayState(streamIdentifier));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcIPAddress", node, true, true, (EObjectState)(m_multiStreamPageModel.IpAddress.GetDisplayState(streamIdentifier)));
             }
 
             //UDP Port
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamSrcUDPPort", m_multiStreamPageModel.SourceUdpPort.GetValue(streamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcUDPPort", node, true, true, m_multiStreamPageModel.SourceUdpPort.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcUDPPort", node, true, true, (EObjectState)(m_multiStreamPageModel.SourceUdpPort.GetDisplayState(streamIdentifier)));
 
             //Destination
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamDestMacAddress", m_multiStreamPageModel.DestinationMacAddress.GetValue(streamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestMacAddress", node, true, true, m_multiStreamPageModel.DestinationMacAddress.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestMacAddress", node, true, true, (EObjectState)(m_multiStreamPageModel.DestinationMacAddress.GetDisplayState(streamIdentifier)));
 
-            if (m_ipVersion == EIpVersion.Ipv6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
             {
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamDestIPAddress", m_multiStreamPageModel.DestinationIpV6Address.GetValue(streamIdentifier));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", node, true, true, m_multiStreamPageModel.DestinationIpV6Address.GetDisplayState(streamIdentifier));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", node, true, true, (EObjectState)(m_multiStreamPageModel.DestinationIpV6Address.GetDisplayState(streamIdentifier)));
             }
             else
             {
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamDestIPAddress", m_multiStreamPageModel.DestinationIpAddress.GetValue(streamIdentifier));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", node, true, true, m_multiStreamPageModel.DestinationIpAddress.GetDisplayState(streamIdentifier));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", node, true, true, (EObjectState)(m_multiStreamPageModel.DestinationIpAddress.GetDisplayState(streamIdentifier)));
             }
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamDestUDPPort", m_multiStreamPageModel.DestinationUdpPort.GetValue(streamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestUDPPort", node, true, true, m_multiStreamPageModel.DestinationUdpPort.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestUDPPort", node, true, true, (EObjectState)(m_multiStreamPageModel.DestinationUdpPort.GetDisplayState(streamIdentifier)));
 
             //Vlan                        
             if (!vlanEnabled)
@@ -581,11 +581,11 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
 
             //VLAN-ID-1
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamVlanID", m_multiStreamPageModel.Vlan1Id.GetValue(streamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamVlanID", node, true, true, m_multiStreamPageModel.Vlan1Id.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamVlanID", node, true, true, (EObjectState)(m_multiStreamPageModel.Vlan1Id.GetDisplayState(streamIdentifier)));
 
             //VLAN-Priority-1
             node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamVlanPriority", m_multiStreamPageModel.Vlan1Priority.GetSelectedValue(streamIdentifier));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamVlanPriority", node, true, true, m_multiStreamPageModel.Vlan1Priority.GetDisplayState(streamIdentifier));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamVlanPriority", node, true, true, (EObjectState)(m_multiStreamPageModel.Vlan1Priority.GetDisplayState(streamIdentifier)));
             
             // A second tag needs its own cloned VLAN group first. Otherwise VLAN-ID-2 and
             // Priority-2 would overwrite the first tag's nodes.
@@ -595,11 +595,11 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
 
                 //VLAN-ID-2
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamVlanID", m_multiStreamPageModel.Vlan2Id.GetValue(streamIdentifier));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamVlanID", node, true, true, m_multiStreamPageModel.Vlan2Id.GetDisplayState(streamIdentifier));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamVlanID", node, true, true, (EObjectState)(m_multiStreamPageModel.Vlan2Id.GetDisplayState(streamIdentifier)));
 
                 //VLAN-Priority-2
                 node = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamVlanPriority", m_multiStreamPageModel.Vlan2Priority.GetSelectedValue(streamIdentifier));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamVlanPriority", node, true, true, m_multiStreamPageModel.Vlan2Priority.GetDisplayState(streamIdentifier));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("streamVlanPriority", node, true, true, (EObjectState)(m_multiStreamPageModel.Vlan2Priority.GetDisplayState(streamIdentifier)));
             }
         }
 

@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
             if (PortPageModel.IPVersion.SelectedIndex == (int) EIPVersion.IPv6)
             {
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("linkLocalIPv6Address", PortPageModel.IPv6LinkLocalAddress.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", m_nodeValue, true, PortPageModel.IPv6LinkLocalAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPv6LinkLocalAddress.DisplayState));
 
                 // The global address node is removed when the interface ID status is off, so the
                 // report has no empty global address.
@@ -61,18 +61,18 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
                 else
                 {
                     m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("globalIPv6Address", PortPageModel.IPv6GlobalAddress.Value);
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", m_nodeValue, true, PortPageModel.IPv6GlobalAddress.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPv6GlobalAddress.DisplayState));
                 }
             }
             else
             {
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("srcIPAddress", PortPageModel.IpAddress.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", m_nodeValue, true, PortPageModel.IpAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IpAddress.DisplayState));
             }
 
             // Status is written as enabled only when the field is editable; hidden or read-only
             // removes the node instead of writing a disabled value.
-            if (trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Off && trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.ReadOnly)
+            if (trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.Unapplicable && trafficStreamPageModel.SourceUdpPort.DisplayState != DisplayState.ReadOnly)
             {
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("srcUDPPortStatus", GetString(LanguageDesign.ID, "Design.Presentation.Enabled"));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("srcUDPPortStatus", m_nodeValue, true);

@@ -48,19 +48,19 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // The rates that are shown as a percentage use 2 decimals, while the voice and video
             // CIR below use 3 decimals.
             pageModel.TotalTransmitRate.PercentFormatter = new DoubleFormatter(2, true);
-            pageModel.CIR.PercentFormatter = new DoubleFormatter(2, true);
-            pageModel.EIR.PercentFormatter = new DoubleFormatter(2, true);
-            pageModel.Overshoot.PercentFormatter = new DoubleFormatter(2, true);
-            pageModel.VoiceCIR.Formatter = new DoubleFormatter(3, true);
-            pageModel.VideoCIR.Formatter = new DoubleFormatter(3, true);
+            ((MultiStreamBandwidthModelElement)pageModel.CIR).PercentFormatter = new DoubleFormatter(2, true);
+            ((MultiStreamBandwidthModelElement)pageModel.EIR).PercentFormatter = new DoubleFormatter(2, true);
+            ((MultiStreamBandwidthModelElement)pageModel.Overshoot).PercentFormatter = new DoubleFormatter(2, true);
+            ((MultiStreamDoubleModelElement)pageModel.VoiceCIR).Formatter = new DoubleFormatter(3, true);
+            ((MultiStreamDoubleModelElement)pageModel.VideoCIR).Formatter = new DoubleFormatter(3, true);
             // With the mask "###0.0##", a value always shows at least one integer and one decimal
             // digit, and at most three decimals. For example, 12.34567 shows as 12.346 and 5 shows
             // as 5.0.
-            pageModel.RoundTripLatency.Formatter = new DoubleMaskFormatter("###0.0##");
-            pageModel.MaxJitter.Formatter = new DoubleMaskFormatter("###0.0##");
+            ((MultiStreamDoubleModelElement)pageModel.RoundTripLatency).Formatter = new DoubleMaskFormatter("###0.0##");
+            ((MultiStreamDoubleModelElement)pageModel.MaxJitter).Formatter = new DoubleMaskFormatter("###0.0##");
             // Frame loss allows one more decimal than latency and jitter, so 0.00012 shows as
             // 0.0001 and does not round to 0.0.
-            pageModel.FrameLossPercentage.Formatter = new DoubleMaskFormatter("###0.0###");
+            ((MultiStreamDoubleModelElement)pageModel.FrameLossPercentage).Formatter = new DoubleMaskFormatter("###0.0###");
 
         }
         #endregion

@@ -552,17 +552,17 @@ namespace Ralsanex.Protocol.Stream.Presentation
             switch (bandwidthRateUnit)
             {
                 case BandwidthRateUnit.Percent:
-                    containerUnit = EBandwidthRate.Percent;
+                    containerUnit = EBandwidthRate.BandwidthRatePercent;
                     containerValue = PercentFormatter.GetValue(value);
                     break;
                 case BandwidthRateUnit.Mbps:
-                    containerUnit = EBandwidthRate.Bps;
+                    containerUnit = EBandwidthRate.BandwidthRateBps;
                     // Mbps and Gbps are both passed on as Bps, so "1.5" in Mbps becomes 1,500,000
                     // and in Gbps becomes 1,500,000,000.
                     containerValue = BpsFormatter.GetValue(value) * 1e6;
                     break;
                 case BandwidthRateUnit.Gbps:
-                    containerUnit = EBandwidthRate.Bps;
+                    containerUnit = EBandwidthRate.BandwidthRateBps;
                     containerValue = BpsFormatter.GetValue(value) * 1e9;
                     break;
                 // Only Percent, Mbps and Gbps are accepted as input; fps and any other unit throw.

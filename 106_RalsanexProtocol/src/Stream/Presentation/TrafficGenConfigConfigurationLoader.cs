@@ -26,24 +26,24 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // Each boolean status or verdict field gets its own formatter instance, so the fields
             // never share a formatter object.
-            pageModel.FrameTransmission.Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
-            pageModel.SequenceTracking.Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
-            pageModel.JitterPassFailVerdictStatusTyped.Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
-            pageModel.LatencyPassFailVerdictStatusTyped.Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
-            pageModel.LatecyStatus.Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
-            pageModel.JitterStatus.Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
+            ((BoolModelElement)pageModel.FrameTransmission).Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
+            ((BoolModelElement)pageModel.SequenceTracking).Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
+            ((BoolModelElement)pageModel.JitterPassFailVerdictStatusTyped).Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
+            ((BoolModelElement)pageModel.LatencyPassFailVerdictStatusTyped).Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
+            ((BoolModelElement)pageModel.LatecyStatus).Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
+            ((BoolModelElement)pageModel.JitterStatus).Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
 
-            pageModel.Payload.Formatter = new HexFormatter(HexStyle.HexShowX);
+            ((Int32ModelElement)pageModel.Payload).Formatter = new HexFormatter(HexStyle.HexShowX);
             // The "###0.000" mask always shows three decimals and at least one integer digit, so a
             // threshold of 2.5 is shown as "2.500".
-            pageModel.LatencyThreshold.Formatter = new DoubleMaskFormatter ("###0.000");
-            pageModel.JitterThreshold.Formatter = new DoubleMaskFormatter ("###0.000");
+            ((DoubleModelElement)pageModel.LatencyThreshold).Formatter = new DoubleMaskFormatter ("###0.000");
+            ((DoubleModelElement)pageModel.JitterThreshold).Formatter = new DoubleMaskFormatter ("###0.000");
 
             // The same percent formatter settings are used for the maximum, per-stream and total
             // transmit rates, so the three values line up when compared.
-            pageModel.MaxTransmitRate.PercentFormatter = new DoubleFormatter(3, true);
-            pageModel.TransmitRate.PercentFormatter = new DoubleFormatter(3, true);
-            pageModel.TotalTransmitRate.PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.MaxTransmitRate).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.TransmitRate).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.TotalTransmitRate).PercentFormatter = new DoubleFormatter(3, true);
         }
 
         private IGlobalizationServices GlobalizationServices { get; set; }

@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// </summary>
         public ITrafficStreamInjection TrafficStreamInjectionStreamInstance (ETrafficStreamIdentifier streamNumber)
         {
-            if (streamNumber == ETrafficStreamIdentifier.E_00)
+            if (streamNumber == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
                 return m_trafficStreamInjection;
             return m_trafficStreamInjectionStreamList [(int)streamNumber - 1];
         }

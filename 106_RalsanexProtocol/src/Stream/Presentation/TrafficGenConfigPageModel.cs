@@ -684,25 +684,25 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetFrameLossPassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("FA-FrameLoss");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-FrameLoss"));
         }
 
         private DisplayState GetOutOfSequencePassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("OutOfSequence");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("OutOfSequence"));
         }
 
         private DisplayState GetThresholdMaxDisplayState()
         {
-            DisplayState displayState = GetStreamThresholdInjectionClone().GetMemberState(
-                "ThroughputThresholdInjectionMax");
+            DisplayState displayState = (DisplayState)(GetStreamThresholdInjectionClone().GetMemberState(
+                "ThroughputThresholdInjectionMax"));
             return displayState;
         }
 
         private DisplayState GetThresholdMinDisplayState()
         {
-            DisplayState displayState = GetStreamThresholdInjectionClone().GetMemberState(
-                "ThroughputThresholdInjectionMin");
+            DisplayState displayState = (DisplayState)(GetStreamThresholdInjectionClone().GetMemberState(
+                "ThroughputThresholdInjectionMin"));
 
             return displayState;
         }
@@ -739,7 +739,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetShapingModeDisplayState()
         {
-            DisplayState displayState = GetTrafficStreamInjectionClone().GetMemberState("ShapingMode");
+            DisplayState displayState = (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("ShapingMode"));
             return displayState;
         }
 
@@ -750,7 +750,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetThroughputPassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("FA-Throughput");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-Throughput"));
         }
 
         /// <summary>
@@ -759,7 +759,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// </summary>
         private DisplayState GetThroughputCriteriaDisplayState()
         {
-            DisplayState displayState = GetExpertModeInjectionClone().GetMemberState("FA-Throughput");
+            DisplayState displayState = (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-Throughput"));
             return displayState;
         }
 
@@ -775,7 +775,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetJitterPacketsDisplayState()
         {
-            DisplayState displayState = GetTrafficStreamInjectionClone().GetMemberState("JitterPacketType");
+            DisplayState displayState = (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("JitterPacketType"));
 
             return displayState;
         }
@@ -802,12 +802,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetBurstDutyCycleDisplayState()
         {
-            return GetTrafficStreamInjectionClone().GetMemberState("BurstDutyCycle");
+            return (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("BurstDutyCycle"));
         }
 
         private DisplayState GetBurstTimeDisplayState()
         {
-            return GetTrafficStreamInjectionClone().GetMemberState("BurstDuration");
+            return (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("BurstDuration"));
         }
 
         /// <summary>
@@ -836,7 +836,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetStepTimeDisplayState()
         {
-            return GetTrafficStreamInjectionClone().GetMemberState("RampStepDuration");
+            return (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("RampStepDuration"));
         }
 
         /// <summary>
@@ -860,7 +860,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetSequenceTrackingStatusDisplayState()
         {
-            return GetStreamControllerInjectionClone().GetMemberState("SequenceTagStatus");
+            return (DisplayState)(GetStreamControllerInjectionClone().GetMemberState("SequenceTagStatus"));
         }
 
         private bool GetSequenceTrackingStatus()
@@ -875,7 +875,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetRampNbOfStepsDisplayState()
         {
-            return GetTrafficStreamInjectionClone().GetMemberState("RampStepCount");
+            return (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("RampStepCount"));
         }
 
         private int GetRampNbOfStepsMin()
@@ -890,7 +890,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetJitterStatusDisplayState()
         {
-            return GetTrafficStreamInjectionClone().GetMemberState("JitterStatus");
+            return (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("JitterStatus"));
         }
 
         private bool GetJitterStatusStatus()
@@ -900,7 +900,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetFrameTransmissionStatusDisplayState()
         {
-            return GetTrafficStreamInjectionClone().GetMemberState("GenerationStatus");
+            return (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("GenerationStatus"));
         }
 
         private bool GetFrameTransmissionStatus()
@@ -915,7 +915,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetPayloadDisplayState()
         {
-            return GetTrafficStreamPayloadInjectionClone().GetMemberState("RepeatedByte");
+            return (DisplayState)(GetTrafficStreamPayloadInjectionClone().GetMemberState("RepeatedByte"));
         }
 
         private int GetPayloadMin()
@@ -942,7 +942,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetMaxTransmitRateDisplayState()
         {
-            DisplayState displayState = GetTrafficStreamInjectionClone().GetMemberState("MaximumRate");
+            DisplayState displayState = (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("MaximumRate"));
             return displayState;
         }
 
@@ -953,7 +953,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetTotalTransmitRateDisplayState()
         {
-            DisplayState displayState = GetStreamControllerStatisticsTxClone().GetMemberState("TotalEnabledBandwidth");
+            DisplayState displayState = (DisplayState)(GetStreamControllerStatisticsTxClone().GetMemberState("TotalEnabledBandwidth"));
             return displayState;
         }
 
@@ -974,7 +974,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetLatencyStatusDisplayState()
         {
-            return GetTrafficStreamInjectionClone().GetMemberState("LatencyModeStatus");
+            return (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("LatencyModeStatus"));
         }
 
         private bool GetLatencyStatusStatus()
@@ -994,7 +994,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetTransmitRateDisplayState()
         {
-            DisplayState displayState = GetTrafficStreamStatisticsTxClone().GetMemberState("AverageRate");
+            DisplayState displayState = (DisplayState)(GetTrafficStreamStatisticsTxClone().GetMemberState("AverageRate"));
             return displayState;
         }
 
@@ -1020,7 +1020,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetJitterThresholdDisplayState()
         {
-            return GetStreamThresholdInjectionClone().GetMemberState("JitterThresholdInjection");
+            return (DisplayState)(GetStreamThresholdInjectionClone().GetMemberState("JitterThresholdInjection"));
         }
 
         private double GetLatencyThreshold()
@@ -1040,12 +1040,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetLatencyThresholdDisplayState()
         {
-            return GetStreamThresholdInjectionClone().GetMemberState("LatencyThresholdInjection");
+            return (DisplayState)(GetStreamThresholdInjectionClone().GetMemberState("LatencyThresholdInjection"));
         }
 
         private DisplayState GetFrameLossThresholdDisplayState()
         {
-            return GetStreamControllerThresholdInjectionClone().GetMemberState("FrameLossThresholdInjection");
+            return (DisplayState)(GetStreamControllerThresholdInjectionClone().GetMemberState("FrameLossThresholdInjection"));
         }
 
         private double GetFrameLossThreshold()
@@ -1065,7 +1065,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetOutOfSequenceThresholdDisplayState()
         {
-            return GetStreamControllerThresholdInjectionClone().GetMemberState("OutOfSequenceThresholdInjection");
+            return (DisplayState)(GetStreamControllerThresholdInjectionClone().GetMemberState("OutOfSequenceThresholdInjection"));
         }
 
         private double GetOutOfSequenceThreshold()
@@ -1090,7 +1090,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetJitterPassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("Jitter");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Jitter"));
         }
 
         private bool GetLatencyPassFailVerdictStatus()
@@ -1100,12 +1100,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetLatencyPassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("FA-Latency");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-Latency"));
         }
 
         private TrafficGenThresholdUnit GetFrameLossPassFailVerdictUnit()
         {
-            return GetStreamControllerThresholdInjectionClone().GetThresholdUnit("FrameLossThresholdInjection");
+            return (global::Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit)(GetStreamControllerThresholdInjectionClone().GetThresholdUnit("FrameLossThresholdInjection"));
         }
 
         /// <summary>
@@ -1114,12 +1114,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// </summary>
         private DisplayState GetFrameLossPassFailVerdictUnitDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("FA-FrameLoss");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-FrameLoss"));
         }
 
         private TrafficGenThresholdUnit GetOutOfSequencePassFailVerdictUnit()
         {
-            return GetStreamControllerThresholdInjectionClone().GetThresholdUnit("OutOfSequenceThresholdInjection");
+            return (global::Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit)(GetStreamControllerThresholdInjectionClone().GetThresholdUnit("OutOfSequenceThresholdInjection"));
         }
 
         /// <summary>
@@ -1128,7 +1128,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// </summary>
         private DisplayState GetOutOfSequencePassFailVerdictUnitDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("OutOfSequence");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("OutOfSequence"));
         }
 
         /// <summary>
@@ -1137,12 +1137,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// </summary>
         private TrafficGenThresholdUnit GetThroughputPassFailVerdictUnit()
         {
-            return GetStreamThresholdInjectionClone().GetThresholdUnit("ThroughputThresholdInjectionMin");
+            return (global::Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit)(GetStreamThresholdInjectionClone().GetThresholdUnit("ThroughputThresholdInjectionMin"));
         }
 
         private DisplayState GetThroughputPassFailVerdictUnitDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("FA-Throughput");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-Throughput"));
         }
 
         private bool GetFrameLossPassFailVerdictStatus()
@@ -1184,15 +1184,15 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// </summary>
 		private void SendActionRestoreDefaults(ISetterArgs setterArgs)
 		{
-		    InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_One).RestoreDefaults();
-            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_Two).RestoreDefaults();
-            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_Three).RestoreDefaults();
-            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_Four).RestoreDefaults();
-            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_Five).RestoreDefaults();
-            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_Six).RestoreDefaults();
-            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_Seven).RestoreDefaults();
-            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_Eight).RestoreDefaults();
-            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.ETSI_Nine).RestoreDefaults();
+		    InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier1).RestoreDefaults();
+            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier2).RestoreDefaults();
+            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier3).RestoreDefaults();
+            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier4).RestoreDefaults();
+            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier5).RestoreDefaults();
+            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier6).RestoreDefaults();
+            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier7).RestoreDefaults();
+            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier8).RestoreDefaults();
+            InterfaceLoader.TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier9).RestoreDefaults();
 			// The shared injection instance is reset last, after every individual stream has been
 			// reset.
 			InterfaceLoader.TrafficStreamInjectionInstance.RestoreDefaults();
@@ -1384,22 +1384,22 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             SetterArgs<TrafficGenThresholdUnit> setter = (SetterArgs<TrafficGenThresholdUnit>)setterArgs;
 
-            InterfaceLoader.StreamThresholdInjectionInstance.SetThresholdUnit("ThroughputThresholdInjectionMin", setter.Value);
-            InterfaceLoader.StreamThresholdInjectionInstance.SetThresholdUnit("ThroughputThresholdInjectionMax", setter.Value);
+            InterfaceLoader.StreamThresholdInjectionInstance.SetThresholdUnit("ThroughputThresholdInjectionMin", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(setter.Value));
+            InterfaceLoader.StreamThresholdInjectionInstance.SetThresholdUnit("ThroughputThresholdInjectionMax", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(setter.Value));
         }
 
         private void SetFrameLossPassFailVerdictUnit(ISetterArgs setterArgs)
         {
             SetterArgs<TrafficGenThresholdUnit> setter = (SetterArgs<TrafficGenThresholdUnit>)setterArgs;
 
-            InterfaceLoader.StreamControllerThresholdInjectionInstance.SetThresholdUnit("FrameLossThresholdInjection", setter.Value);
+            InterfaceLoader.StreamControllerThresholdInjectionInstance.SetThresholdUnit("FrameLossThresholdInjection", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(setter.Value));
         }
 
         private void SetOutOfSequencePassFailVerdictUnit(ISetterArgs setterArgs)
         {
             SetterArgs<TrafficGenThresholdUnit> setter = (SetterArgs<TrafficGenThresholdUnit>)setterArgs;
 
-            InterfaceLoader.StreamControllerThresholdInjectionInstance.SetThresholdUnit("OutOfSequenceThresholdInjection", setter.Value);
+            InterfaceLoader.StreamControllerThresholdInjectionInstance.SetThresholdUnit("OutOfSequenceThresholdInjection", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(setter.Value));
         }
 
         private void SetFrameLossPassFailVerdictStatus(ISetterArgs setterArgs)

@@ -70,8 +70,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
 
             //  Loads the status checks
-            pageModel.LatecyStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.JitterStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((Design.Presentation.BoolModelElement)pageModel.LatecyStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((Design.Presentation.BoolModelElement)pageModel.JitterStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
 
 

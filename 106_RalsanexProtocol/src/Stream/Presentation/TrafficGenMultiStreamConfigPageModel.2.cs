@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
     {
       // Every stream shares one set of IPv6 mode choices, read from stream 1's interface only. If
       // streams could offer different modes, this would show stream 1's modes for all of them.
-      ITrafficStreamIpv6Injection trafficStreamIpv6Injection = GetTrafficStreamIpv6InjectionClone(ETrafficStreamIdentifier.TrafficStreamIdentifier_1);
+      ITrafficStreamIpv6Injection trafficStreamIpv6Injection = GetTrafficStreamIpv6InjectionClone(ETrafficStreamIdentifier.TrafficStreamIdentifier1);
       // IPv6 Link Local Mode
       m_linkLocalMode.FillFromList(trafficStreamIpv6Injection.GetAvailableIpv6LinkLocalAddressMode(), StringLoader.GetIpv6LinkLocalAddressModeItem);
       // IPv6 Global Mode
@@ -327,7 +327,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
     /// </summary>
     private void GetTrafficStreamMacInjectionListItems()
     {
-      var trafficStreamMacInjectionClone = GetTrafficStreamMacInjectionClone(ETrafficStreamIdentifier.TrafficStreamIdentifier_1);
+      var trafficStreamMacInjectionClone = GetTrafficStreamMacInjectionClone(ETrafficStreamIdentifier.TrafficStreamIdentifier1);
       // VLAN priorities are the fixed eight values 0 to 7 rather than a list from the instrument.
       // Both VLAN tags share this one list instance.
       List<VlanPriority> vlanPriorityList = new List<VlanPriority>() {VlanPriority.VlanPriority0, VlanPriority.VlanPriority1, VlanPriority.VlanPriority2, VlanPriority.VlanPriority3,

@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			// This takes two steps. The main clone supplies the identifier of the selected stream,
 			// and the state is then read from that stream's own injection clone. A change in the
 			// selected stream changes which clone answers.
-			return this.GetTrafficStreamInjectionClone(this.GetTrafficStreamInjectionMainClone().StreamIdentifier).GetMemberState("StreamIdentifier");
+			return (DisplayState)(this.GetTrafficStreamInjectionClone(this.GetTrafficStreamInjectionMainClone().StreamIdentifier).GetMemberState("StreamIdentifier"));
 		}
 
 		/// <summary>
@@ -113,7 +113,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		{
 			// The state comes from NetworkLayerType, the same member that the IPv6 variant reads,
 			// so the IPv4 and IPv6 controls always share one display state.
-			return this.GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("NetworkLayerType");
+			return (DisplayState)(this.GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("NetworkLayerType"));
 		}
 
 		/// <summary>
@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		{
 			// This reads the same NetworkLayerType state as GetIpLayerStatusStreamDisplayState, so
 			// both layer selectors are shown and enabled together.
-			return this.GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("NetworkLayerType");
+			return (DisplayState)(this.GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("NetworkLayerType"));
 		}
 
 		/// <summary>
@@ -141,8 +141,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			// This is true only for plain Ethernet over IPv4 with no transport layer. A stream
 			// carrying UDP over IPv4 yields false here.
 			return streamInstance.DataLinkLayerType == ETrafficStreamDataLinkLayer.Ethernet
-				&& streamInstance.NetworkLayerType == ETrafficStreamNetworkLayer.Ipv4
-				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.None;
+				&& streamInstance.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4
+				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerNone;
 		}
 
 		/// <summary>
@@ -158,8 +158,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			// This is true only for Ethernet over IPv6 with no transport layer. A UDP-over-IPv6
 			// stream yields false.
 			return streamInstance.DataLinkLayerType == ETrafficStreamDataLinkLayer.Ethernet
-				&& streamInstance.NetworkLayerType == ETrafficStreamNetworkLayer.Ipv6
-				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.None;
+				&& streamInstance.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6
+				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerNone;
 		}
 
 		/// <summary>
@@ -182,7 +182,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		{
 			// Member names are passed as strings. Renaming the DataLinkLayerSize property without
 			// updating this text breaks the lookup silently at compile time.
-			return this.GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("DataLinkLayerSize");
+			return (DisplayState)(this.GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("DataLinkLayerSize"));
 		}
 
 		/// <summary>
@@ -227,7 +227,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display status for Destination Mac address.</returns>
 		private DisplayState GetDestinationMacAddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("DestinationAddress");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("DestinationAddress"));
 		}
 
 		/// <summary>
@@ -262,7 +262,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		{
 			// This is the same member state as GetTosDsStreamDisplayState, so the two always
 			// agree.
-			return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("TosDs");
+			return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("TosDs"));
 		}
 
 		/// <summary>
@@ -299,7 +299,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		{
 			// The state is taken from the statistic clone by member name, while the value getter
 			// above reads ResolvedDestinationAddressState on the same clone.
-			return this.GetTrafficStreamMacStatisticTxClone(streamIdentifier).GetMemberState("ResolveDestinationMacAddressState");
+			return (DisplayState)(this.GetTrafficStreamMacStatisticTxClone(streamIdentifier).GetMemberState("ResolveDestinationMacAddressState"));
 		}
 
 		/// <summary>
@@ -321,7 +321,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display status for Resolve Mac Address Status.</returns>
 		private DisplayState GetResolveMacAddressStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("ResolveDestinationAddressStatus");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("ResolveDestinationAddressStatus"));
 		}
 
 		/// <summary>
@@ -341,7 +341,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Gets destination IP address display state.</returns>
 		private DisplayState GetDestinationIPAddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("DestinationAddress");
+			return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("DestinationAddress"));
 		}
 
 		/// <summary>
@@ -405,7 +405,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Gets Ttl display state.</returns>
 		private DisplayState GetTtlStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("Ttl");
+			return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("Ttl"));
 		}
 
 		/// <summary>
@@ -448,7 +448,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		private DisplayState GetTosDsStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
 			// This duplicates GetTosDsDisplayStateStream; both read the TosDs member state.
-			return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("TosDs");
+			return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("TosDs"));
 		}
 
 		/// <summary>
@@ -468,7 +468,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns Vlan 1 eligible bit display state.</returns>
 		private DisplayState GetVlan1EligibleBitStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanEligibleBit");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanEligibleBit"));
 		}
 
 		/// <summary>
@@ -478,7 +478,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns Vlan mode display state.</returns>
 		private DisplayState GetVlanStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanStatus");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanStatus"));
 		}
 
 		/// <summary>
@@ -498,7 +498,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns Vlan 2 eligible bit display state.</returns>
 		private DisplayState GetVlan2EligibleBitStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2EligibleBit");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2EligibleBit"));
 		}
 
 		/// <summary>
@@ -542,7 +542,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns Vlan 1 Id display state.</returns>
 		private DisplayState GetVlan1IdStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanId");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanId"));
 		}
 
 		/// <summary>
@@ -584,7 +584,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns Vlan 2 Id display state.</returns>
 		private DisplayState GetVlan2IdStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2Id");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2Id"));
 		}
 
 		/// <summary>
@@ -606,7 +606,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		{
 			// Stacked VLAN selection has its own member state, separate from the VLAN 1 and VLAN 2
 			// fields.
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("CurrentStackedVlan");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("CurrentStackedVlan"));
 		}
 
 		/// <summary>
@@ -626,7 +626,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display state information.</returns>
 		private DisplayState GetVlan1PriorityStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanPriority");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanPriority"));
 		}
 
 		/// <summary>
@@ -648,7 +648,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display state information.</returns>
 		private DisplayState GetVlan2PriorityStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2Priority");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2Priority"));
 		}
 
 		/// <summary>
@@ -669,7 +669,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display state information.</returns>
 		private DisplayState GetVlan1TypeStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanCurrentType");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("VlanCurrentType"));
 		}
 
 		/// <summary>
@@ -689,7 +689,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display state information.</returns>
 		private DisplayState GetVlan2TypeStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2CurrentType");
+			return (DisplayState)(this.GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("Vlan2CurrentType"));
 		}
 
 		/// <summary>
@@ -731,7 +731,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns Gateway Address display state.</returns>
 		private DisplayState GetGatewayAddressDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("GatewayAddress");
+			return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("GatewayAddress"));
 		}
 
 		/// <summary>
@@ -771,7 +771,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns Subnet Mask display state.</returns>
 		private DisplayState GetSubnetMaskDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("SubnetMask");
+			return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("SubnetMask"));
 		}
 
 		/// <summary>
@@ -791,7 +791,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns Gateway Status display state.</returns>
 		private DisplayState GetGatewayStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("GatewayStatus");
+			return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("GatewayStatus"));
 		}
 
 		/// <summary>
@@ -832,7 +832,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display state information.</returns>
 		private DisplayState GetIpAddressDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("SourceAddress");
+			return (DisplayState)(this.GetTrafficStreamIpv4InjectionClone(streamIdentifier).GetMemberState("SourceAddress"));
 		}
 
 		/// <summary>
@@ -862,7 +862,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the destination portnumber display state.</returns>
 		private DisplayState GetDestinationUdpStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamUdpInjectionClone(streamIdentifier).GetMemberState("DestinationPort");
+			return (DisplayState)(this.GetTrafficStreamUdpInjectionClone(streamIdentifier).GetMemberState("DestinationPort"));
 		}
 
 		/// <summary>
@@ -904,7 +904,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the source portnumber display state.</returns>
 		private DisplayState GetSourceUdpStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamUdpInjectionClone(streamIdentifier).GetMemberState("SourcePort");
+			return (DisplayState)(this.GetTrafficStreamUdpInjectionClone(streamIdentifier).GetMemberState("SourcePort"));
 		}
 
 		/// <summary>
@@ -955,7 +955,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display state information.</returns>
 		private DisplayState GetIpV6LinkAddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddress");
+			return (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddress"));
 		}
 
 		/// <summary>
@@ -995,7 +995,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display state information.</returns>
 		private DisplayState GetIpV6GlobalAddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalAddress");
+			return (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalAddress"));
 		}
 
 		/// <summary>
@@ -1037,7 +1037,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		/// <returns>Returns the display state information.</returns>
 		private DisplayState GetIpV6PrefixMaskStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalPrefixMask");
+			return (DisplayState)(this.GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalPrefixMask"));
 		}
 
 		/// <summary>

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // Every getter fetches a fresh clone for the given stream, so consecutive reads can
             // see different snapshots. Member state names are matched by exact string and must
             // equal the property names on the clone.
-            return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddressMode");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddressMode"));
         }
 
         private EIpv6LinkLocalAddressMode GetLinkLocalModeStreamSelectedValue(ETrafficStreamIdentifier streamIdentifier)
@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetGlobalModeStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalAddressMode");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceGlobalAddressMode"));
         }
 
         private EIpv6GlobalAddressMode GetGlobalModeStreamSelectedValue(ETrafficStreamIdentifier streamIdentifier)
@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetInterfaceIDStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("GlobalToLocalAddressCoupledStatus");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("GlobalToLocalAddressCoupledStatus"));
         }
 
         private bool GetInterfaceIDStatusStream(ETrafficStreamIdentifier streamIdentifier)
@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetIpV6DefaultGatewayStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("DefaultGatewayAddress");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("DefaultGatewayAddress"));
         }
 
         private string GetIpV6DefaultGatewayStream(ETrafficStreamIdentifier streamIdentifier)
@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetFlowLabelStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("FlowLabel");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("FlowLabel"));
         }
 
         private int GetFlowLabelStreamMin(ETrafficStreamIdentifier streamIdentifier)
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetHopLimitStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("HopLimit");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("HopLimit"));
         }
 
         private int GetHopLimitStreamMin(ETrafficStreamIdentifier streamIdentifier)
@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetDestinationIPV6AddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("DestinationAddress");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("DestinationAddress"));
         }
 
         private string GetDestinationIPV6AddressMinStream(ETrafficStreamIdentifier streamIdentifier)
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetDefaultGatewayAddressModeStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("DefaultGatewayAddressMode");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("DefaultGatewayAddressMode"));
         }
 
         private EIpv6DefaultGatewayAddressMode GetDefaultGatewayAddressModeStreamSelectedValue(ETrafficStreamIdentifier streamIdentifier)
@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // The address status comes from the per-stream transmit statistics clone, not the IPv6
             // injection clone. These values are observed state rather than settings.
-            return GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("SourceLinkLocalAddressState");
+            return (DisplayState)(GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("SourceLinkLocalAddressState"));
         }
 
         private EIpv6AddressState GetLinkAddressStatusStreamValue(ETrafficStreamIdentifier streamIdentifier)
@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetGlobalAddressStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("SourceGlobalAddressState");
+            return (DisplayState)(GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("SourceGlobalAddressState"));
         }
 
         private EIpv6AddressState GetGlobalAddressStatusStreamValue(ETrafficStreamIdentifier streamIdentifier)
@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetDefaultGatewayStatusStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("DefaultGatewayAddressState");
+            return (DisplayState)(GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("DefaultGatewayAddressState"));
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetSourceMacAddressStreamDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("SourceAddress");
+            return (DisplayState)(GetTrafficStreamMacInjectionClone(streamIdentifier).GetMemberState("SourceAddress"));
         }
 
         #region PASS/FAIL
@@ -193,26 +193,26 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // The key carries the "FA-" prefix used by the expert mode criteria. "OutOfSequence"
             // below does not.
-            return GetExpertModeInjectionClone().GetMemberState("FA-FrameLoss");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-FrameLoss"));
         }
 
         private DisplayState GetOutOfSequencePassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("OutOfSequence");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("OutOfSequence"));
         }
 
         private DisplayState GetThresholdMaxDisplayState()
         {
             var loader = GetTrafficStreamThresholdInjectionClone();
             var val = loader.GetMemberState("ThroughputThresholdInjectionMax");
-            return val;
+            return (DisplayState)(val);
         }
 
         private DisplayState GetThresholdMinDisplayState()
         {
             var loader = GetTrafficStreamThresholdInjectionClone();
             var val = loader.GetMemberState("ThroughputThresholdInjectionMin");
-            return val;
+            return (DisplayState)(val);
         }
 
         private double GetThresholdMax()
@@ -253,7 +253,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             var loader = GetTrafficStreamInjectionMainClone();
             var val = loader.GetMemberState("ShapingMode");
-            return val;
+            return (DisplayState)(val);
         }
 
         private ETrafficStreamShapingMode GetShapingMode()
@@ -263,7 +263,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetThroughputPassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("FA-Throughput");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-Throughput"));
         }
 
         private DisplayState GetThroughputCriteriaDisplayState()
@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // the criteria selector is shown only when the throughput verdict is.
             var loader = GetExpertModeInjectionClone();
             var val = loader.GetMemberState("FA-Throughput");
-            return val;
+            return (DisplayState)(val);
         }
 
         private ETrafficStreamThroughputCriteria GetThroughputCriteria()
@@ -293,7 +293,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             var loader = GetTrafficStreamInjectionMainClone();
             var val = loader.GetMemberState("JitterPacketType");
-            return val;
+            return (DisplayState)(val);
         }
 
         private ETrafficStreamJitterPacket GetJitterPackets()
@@ -320,12 +320,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetBurstDutyCycleDisplayState()
         {
-            return GetTrafficStreamInjectionMainClone().GetMemberState("BurstDutyCycle");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("BurstDutyCycle"));
         }
 
         private DisplayState GetBurstTimeDisplayState()
         {
-            return GetTrafficStreamInjectionMainClone().GetMemberState("BurstDuration");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("BurstDuration"));
         }
 
         private int GetBurstTime()
@@ -353,7 +353,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetStepTimeDisplayState()
         {
-            return GetTrafficStreamInjectionMainClone().GetMemberState("RampStepDuration");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("RampStepDuration"));
         }
 
         private int GetStepTime()
@@ -380,7 +380,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private DisplayState GetSequenceTrackingStatusDisplayState()
         {
             // Sequence tracking is a controller-wide setting, so it takes no stream identifier.
-            return GetStreamControllerInjectionClone().GetMemberState("SequenceTagStatus");
+            return (DisplayState)(GetStreamControllerInjectionClone().GetMemberState("SequenceTagStatus"));
         }
 
         private bool GetSequenceTrackingStatus()
@@ -395,7 +395,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetRampNbOfStepsDisplayState()
         {
-            return GetTrafficStreamInjectionMainClone().GetMemberState("RampStepCount");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("RampStepCount"));
         }
 
         private int GetRampNbOfStepsMin()
@@ -414,7 +414,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <returns>The Jitter Enable status display state</returns>
         private DisplayState GetJitterStatusDisplayState()
         {
-            return GetTrafficStreamInjectionMainClone().GetMemberState("JitterStatus");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("JitterStatus"));
         }
 
         /// <summary>
@@ -435,7 +435,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // The member name is "GenerationStatus", while the method is named for frame
             // transmission.
-            return GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("GenerationStatus");
+            return (DisplayState)(GetTrafficStreamInjectionClone(streamIdentifier).GetMemberState("GenerationStatus"));
         }
 
         /// <summary>
@@ -467,7 +467,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <returns>The Payload display state</returns>
         private DisplayState GetPayloadDisplayState(ETrafficStreamIdentifier streamIdentifier)
         {
-            return GetTrafficStreamPayloadInjectionClone(streamIdentifier).GetMemberState("RepeatedByte");
+            return (DisplayState)(GetTrafficStreamPayloadInjectionClone(streamIdentifier).GetMemberState("RepeatedByte"));
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             var loader = GetTrafficStreamInjectionMainClone();
             var val = loader.GetMemberState("MaximumRate");
-            return val;
+            return (DisplayState)(val);
         }
 
         /// <summary>
@@ -542,7 +542,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             var loader = GetStreamControllerStatisticsTxClone();
             var val = loader.GetMemberState("TotalEnabledBandwidth");
-            return val;
+            return (DisplayState)(val);
         }
 
         /// <summary>
@@ -574,7 +574,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // The display state is looked up under "LatencyModeStatus", while the value comes from
             // the LatencyStatus property. The two names differ and must each match the loader.
-            return GetTrafficStreamInjectionMainClone().GetMemberState("LatencyModeStatus");
+            return (DisplayState)(GetTrafficStreamInjectionMainClone().GetMemberState("LatencyModeStatus"));
         }
 
         /// <summary>
@@ -596,7 +596,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // This is the same Main/shaping-mode branch as GetTransmitRate. Changing it here alone
             // would pair an AverageRate value with a MaximumRate range.
-            if (streamIdentifier == ETrafficStreamIdentifier.Main)
+            if (streamIdentifier == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
                 if (GetShapingMode() != ETrafficStreamShapingMode.WindowBasedApplication)
                 {
@@ -616,7 +616,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // This is the same Main/shaping-mode branch as GetTransmitRate, so the lower bound
             // matches the member the value is read from.
-            if (streamIdentifier == ETrafficStreamIdentifier.Main)
+            if (streamIdentifier == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
                 if (GetShapingMode() != ETrafficStreamShapingMode.WindowBasedApplication)
                 {
@@ -639,19 +639,19 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // member. For the Main stream in any shaping mode other than WindowBasedApplication,
             // that member is the transmit statistics' AverageRate. For every other stream, and for
             // Main in WindowBasedApplication mode, it is the stream injection's MaximumRate.
-            if (streamIdentifier == ETrafficStreamIdentifier.Main)
+            if (streamIdentifier == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
                 if (GetShapingMode() != ETrafficStreamShapingMode.WindowBasedApplication)
                 {
                     var loaderTx = GetTrafficStreamStatisticsTxClone();
                     var valTx = loaderTx.GetMemberState("AverageRate");
-                    return valTx;
+                    return (DisplayState)(valTx);
                 }
             }
 
             var loader = GetTrafficStreamInjectionClone(streamIdentifier);
             var val = loader.GetMemberState("MaximumRate");
-            return val;
+            return (DisplayState)(val);
         }
 
         /// <summary>
@@ -665,7 +665,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // average rate from the transmit statistics rather than the configured rate. The same
             // branch in the Min, Max and display-state getters keeps the range and editability
             // consistent with this value.
-            if (streamIdentifier == ETrafficStreamIdentifier.Main)
+            if (streamIdentifier == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
                 if (GetShapingMode() != ETrafficStreamShapingMode.WindowBasedApplication)
                 {
@@ -709,7 +709,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetJitterThresholdDisplayState()
         {
-            return GetTrafficStreamThresholdInjectionClone().GetMemberState("JitterThresholdInjection");
+            return (DisplayState)(GetTrafficStreamThresholdInjectionClone().GetMemberState("JitterThresholdInjection"));
         }
 
         /// <summary>
@@ -742,7 +742,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         }
         private DisplayState GetLatencyThresholdDisplayState()
         {
-            return GetTrafficStreamThresholdInjectionClone().GetMemberState("LatencyThresholdInjection");
+            return (DisplayState)(GetTrafficStreamThresholdInjectionClone().GetMemberState("LatencyThresholdInjection"));
         }
         /// <summary>
         /// Retrieve the Frame Loss threshold value display state
@@ -750,7 +750,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <returns>The Frame Loss threshold value display state</returns>
         private DisplayState GetFrameLossThresholdDisplayState()
         {
-            return GetStreamControllerThresholdInjectionClone().GetMemberState("FrameLossThresholdInjection");
+            return (DisplayState)(GetStreamControllerThresholdInjectionClone().GetMemberState("FrameLossThresholdInjection"));
         }
 
         /// <summary>
@@ -788,7 +788,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <returns>The Out of Sequence threshold value display state</returns>
         private DisplayState GetOutOfSequenceThresholdDisplayState()
         {
-            return GetStreamControllerThresholdInjectionClone().GetMemberState("OutOfSequenceThresholdInjection");
+            return (DisplayState)(GetStreamControllerThresholdInjectionClone().GetMemberState("OutOfSequenceThresholdInjection"));
         }
 
         /// <summary>
@@ -838,7 +838,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <returns>The Jitter Status display state</returns>
         private DisplayState GetJitterPassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("Jitter");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("Jitter"));
         }
 
         /// <summary>
@@ -856,7 +856,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <returns>The Latency Status display state</returns>
         private DisplayState GetLatencyPassFailVerdictStatusDisplayState()
         {
-            return GetExpertModeInjectionClone().GetMemberState("FA-Latency");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-Latency"));
         }
 
         /// <summary>
@@ -865,7 +865,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <returns>The Frame Loss threshold unit</returns>
         private TrafficGenThresholdUnit GetFrameLossPassFailVerdictUnit()
         {
-            return GetStreamControllerThresholdInjectionClone().GetThresholdUnit("FrameLossThresholdInjection");
+            return (global::Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit)(GetStreamControllerThresholdInjectionClone().GetThresholdUnit("FrameLossThresholdInjection"));
         }
 
         /// <summary>
@@ -876,7 +876,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // The unit's visibility follows the frame loss pass/fail criterion, not the threshold
             // member.
-            return GetExpertModeInjectionClone().GetMemberState("FA-FrameLoss");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-FrameLoss"));
         }
 
         /// <summary>
@@ -885,7 +885,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <returns>The Out of Sequence threshold unit</returns>
         private TrafficGenThresholdUnit GetOutOfSequencePassFailVerdictUnit()
         {
-            return GetStreamControllerThresholdInjectionClone().GetThresholdUnit("OutOfSequenceThresholdInjection");
+            return (global::Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit)(GetStreamControllerThresholdInjectionClone().GetThresholdUnit("OutOfSequenceThresholdInjection"));
         }
 
         /// <summary>
@@ -896,7 +896,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // The unit's visibility follows the out-of-sequence criterion, not the threshold
             // member.
-            return GetExpertModeInjectionClone().GetMemberState("OutOfSequence");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("OutOfSequence"));
         }
 
         /// <summary>
@@ -907,7 +907,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // Throughput has two thresholds, but the unit shown is the one of the "Min" threshold.
             // The Max threshold is assumed to share it.
-            return GetTrafficStreamThresholdInjectionClone().GetThresholdUnit("ThroughputThresholdInjectionMin");
+            return (global::Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit)(GetTrafficStreamThresholdInjectionClone().GetThresholdUnit("ThroughputThresholdInjectionMin"));
         }
 
         /// <summary>
@@ -918,7 +918,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             // The unit's visibility follows the throughput pass/fail criterion ("FA-Throughput"),
             // not the threshold member itself.
-            return GetExpertModeInjectionClone().GetMemberState("FA-Throughput");
+            return (DisplayState)(GetExpertModeInjectionClone().GetMemberState("FA-Throughput"));
         }
 
         /// <summary>
@@ -950,7 +950,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             var loader = GetTrafficStreamIpv6InjectionClone(streamIdentifier);
             var val = loader.GetMemberState("SourceGlobalPrefixMask");
-            return val;
+            return (DisplayState)(val);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		private DisplayState GetIpV6LinkAddressDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
 			DisplayState ipV6LinkAddressDisplayState =
-				GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddress");
+				(DisplayState)(GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberState("SourceLinkLocalAddress"));
 
 			return ipV6LinkAddressDisplayState;
 		}
@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		{
 			// Address and gateway status come from the transmit statistics clone because they are
 			// results reported by the instrument, not values the user sets.
-			return GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("SourceLinkLocalAddressState");
+			return (DisplayState)(GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("SourceLinkLocalAddressState"));
 		}
 
 		private EIpv6AddressState GetLinkAddressStatusValue(ETrafficStreamIdentifier streamIdentifier)
@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
 		private DisplayState GetGlobalAddressStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("SourceGlobalAddressState");
+			return (DisplayState)(GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("SourceGlobalAddressState"));
 		}
 
 		private EIpv6AddressState GetGlobalAddressStatusValue(ETrafficStreamIdentifier streamIdentifier)
@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
 		private DisplayState GetDefaultGatewayStatusDisplayState(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("DefaultGatewayAddressState");
+			return (DisplayState)(GetTrafficStreamIpv6StatisticTxClone(streamIdentifier).GetMemberState("DefaultGatewayAddressState"));
 		}
 
 		private EIpv6NeighborState GetDefaultGatewayStatusValue(ETrafficStreamIdentifier streamIdentifier)
@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 		{
 			// The loop starts at SteTfId01 and stops when the cast value reaches NumberOfStream,
 			// which relies on the enum members being consecutive integers in stream order.
-			for (var streamIdentifer = ETrafficStreamIdentifier.SteTfId01;
+			for (var streamIdentifer = ETrafficStreamIdentifier.TrafficStreamIdentifier1;
 				(int)streamIdentifer < InterfaceLoader.NumberOfStream;
 				++streamIdentifer)
 			{
@@ -705,9 +705,9 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			var passFailVerdictUnitSetterArgs = (SetterArgs<TrafficGenThresholdUnit>)setterArgs;
 
 			InterfaceLoader.StreamThresholdInjectionInstance.
-			                SetThresholdUnit("ThroughputThresholdInjectionMin", passFailVerdictUnitSetterArgs.Value);
+			                SetThresholdUnit("ThroughputThresholdInjectionMin", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(passFailVerdictUnitSetterArgs.Value));
 			InterfaceLoader.StreamThresholdInjectionInstance.
-			                SetThresholdUnit("ThroughputThresholdInjectionMax", passFailVerdictUnitSetterArgs.Value);
+			                SetThresholdUnit("ThroughputThresholdInjectionMax", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(passFailVerdictUnitSetterArgs.Value));
 		}
 	}
 }

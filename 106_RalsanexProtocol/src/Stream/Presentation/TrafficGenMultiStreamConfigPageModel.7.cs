@@ -11,14 +11,14 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // another type, so the registration for this setter must supply SetterArgs of
             // TrafficGenThresholdUnit.
             SetterArgs<TrafficGenThresholdUnit> setterArgsCast = (SetterArgs<TrafficGenThresholdUnit>)setterArgs;
-            InterfaceLoader.StreamControllerThresholdInjectionInstance.SetThresholdUnit("FrameLossThresholdInjection", setterArgsCast.Value);
+            InterfaceLoader.StreamControllerThresholdInjectionInstance.SetThresholdUnit("FrameLossThresholdInjection", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(setterArgsCast.Value));
         }
 
         /// <param name="setterArgs">The arguments that the setter must be called with, containing the unit to set on the Threshold Injection layer under the OutOfSequenceThresholdInjection category.</param>
         private void SetOutOfSequencePassFailVerdictUnit(ISetterArgs setterArgs)
         {
             SetterArgs<TrafficGenThresholdUnit> setterArgsCast = (SetterArgs<TrafficGenThresholdUnit>)setterArgs;
-            InterfaceLoader.StreamControllerThresholdInjectionInstance.SetThresholdUnit("OutOfSequenceThresholdInjection", setterArgsCast.Value);
+            InterfaceLoader.StreamControllerThresholdInjectionInstance.SetThresholdUnit("OutOfSequenceThresholdInjection", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(setterArgsCast.Value));
         }
 
         /// <param name="setterArgs">The arguments that the setter must be called with, containing the state to set on the EA Mode Layer KPI.</param>

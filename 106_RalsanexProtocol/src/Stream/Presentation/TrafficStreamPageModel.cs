@@ -354,7 +354,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetTransmitRateDisplayState()
         {
-            DisplayState displayState = GetTrafficStreamInjectionClone().GetMemberState("MaximumRate");
+            DisplayState displayState = (DisplayState)(GetTrafficStreamInjectionClone().GetMemberState("MaximumRate"));
             return  displayState;
         }
         private IBandwidthRate GetTransmitRate()
@@ -370,8 +370,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             ITrafficStreamInjection interopElement = GetTrafficStreamInjectionClone();
             return interopElement.DataLinkLayerType == ETrafficStreamDataLinkLayer.ETrafficStreamDataLinkLayer_Mac
-                   && interopElement.NetworkLayerType == ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayer_Ipv4
-                   && interopElement.TransportLayerType == ETrafficStreamTransportLayer.ETrafficStreamTransportLayer_Udp;
+                   && interopElement.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4
+                   && interopElement.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private DisplayState GetIPLayerStatusDisplayState()
         {
             var displayState = GetTrafficStreamInjectionClone().GetMemberState("DataLinkLayerType");
-            return displayState;
+            return (DisplayState)(displayState);
         }
 
         /// <summary>
@@ -392,8 +392,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
         {
             ITrafficStreamInjection interopElement = GetTrafficStreamInjectionClone();
             return interopElement.DataLinkLayerType == ETrafficStreamDataLinkLayer.ETrafficStreamDataLinkLayer_Mac
-                   && interopElement.NetworkLayerType == ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayer_Ipv6
-                   && interopElement.TransportLayerType == ETrafficStreamTransportLayer.ETrafficStreamTransportLayer_Udp;
+                   && interopElement.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6
+                   && interopElement.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
         }
 
         /// <summary>
@@ -402,7 +402,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private DisplayState GetIPV6LayerStatusDisplayState()
         {
             var displayState = GetTrafficStreamInjectionClone().GetMemberState("DataLinkLayerType");
-            return displayState;
+            return (DisplayState)(displayState);
         }
 
 
@@ -413,7 +413,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private DisplayState GetFrameSizeDisplayState()
         {
             var displayState = GetTrafficStreamInjectionClone().GetMemberState("DataLinkLayerSize");
-            return displayState;
+            return (DisplayState)(displayState);
         }
         /// <summary>
         /// The range is read as object and converted with Convert.ToInt32. A null min or max
@@ -435,7 +435,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private DisplayState GetDestinationMacAddressDisplayState()
         {
             var displayState = GetTrafficStreamMacInjectionClone().GetMemberState("DestinationAddress");
-            return displayState;
+            return (DisplayState)(displayState);
         }
         /// <summary>
         /// For address strings the instrument gives the min and max as strings. A non-string value
@@ -457,7 +457,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetResolveMacAddressStatusDisplayState()
         {
-            DisplayState displayState = GetTrafficStreamMacInjectionClone().GetMemberState("ResolveDestinationAddressStatus");
+            DisplayState displayState = (DisplayState)(GetTrafficStreamMacInjectionClone().GetMemberState("ResolveDestinationAddressStatus"));
             return displayState;
         }
 
@@ -478,7 +478,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private DisplayState GetResolveMacAddressStateDisplayState()
         {
             var displayState = GetTrafficStreamMacStatisticTxClone().GetMemberState("ResolveDestinationMacAddressState");
-            return displayState;
+            return (DisplayState)(displayState);
         }
 
         private int GetTosDsValue()
@@ -498,7 +498,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetTosDsDisplayState()
         {
-            return GetTrafficStreamIpv4InjectionClone().GetMemberState("TosDs");
+            return (DisplayState)(GetTrafficStreamIpv4InjectionClone().GetMemberState("TosDs"));
         }
 
         private bool GetTosDsStatus()
@@ -523,7 +523,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetTtlDisplayState()
         {
-            return GetTrafficStreamIpv4InjectionClone().GetMemberState("Ttl");
+            return (DisplayState)(GetTrafficStreamIpv4InjectionClone().GetMemberState("Ttl"));
         }
 
         private string GetDestinationIPAddress()
@@ -532,7 +532,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         }
         private DisplayState GetDestinationIPAddressDisplayState()
         {
-            return GetTrafficStreamIpv4InjectionClone().GetMemberState("DestinationAddress");
+            return (DisplayState)(GetTrafficStreamIpv4InjectionClone().GetMemberState("DestinationAddress"));
         }
         private string GetDestinationIPAddressMin()
         {
@@ -550,7 +550,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetSourceIPAddressDisplayState()
         {
-            return GetTrafficStreamIpv4InjectionClone().GetMemberState("SourceAddress");
+            return (DisplayState)(GetTrafficStreamIpv4InjectionClone().GetMemberState("SourceAddress"));
         }
         private string GetSourceIPAddressMin()
         {
@@ -566,7 +566,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         }
         private DisplayState GetSourceUdpDisplayState()
         {
-            return GetTrafficStreamUdpInjectionClone().GetMemberState("SourcePort");
+            return (DisplayState)(GetTrafficStreamUdpInjectionClone().GetMemberState("SourcePort"));
         }
         private int GetSourceUdpPortMin()
         {
@@ -582,7 +582,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         }
         private DisplayState GetDestinationUdpDisplayState()
         {
-            return GetTrafficStreamUdpInjectionClone().GetMemberState("DestinationPort");
+            return (DisplayState)(GetTrafficStreamUdpInjectionClone().GetMemberState("DestinationPort"));
         }
         private int GetDestinationUdpPortMin()
         {
@@ -600,7 +600,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetIpV6SourceLinkAddressDisplayState()
         {
-            return GetTrafficStreamIpv6InjectionClone().GetMemberState("SourceLinkLocalAddress");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone().GetMemberState("SourceLinkLocalAddress"));
         }
         private string GetIpV6SourceLinkAddressMin()
         {
@@ -616,7 +616,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         }
         private DisplayState GetIpV6SourceGlobalAddressDisplayState()
         {
-            return GetTrafficStreamIpv6InjectionClone().GetMemberState("SourceGlobalAddress");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone().GetMemberState("SourceGlobalAddress"));
         }
         private string GetIpV6SourceGlobalAddressMin()
         {
@@ -633,7 +633,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
         private DisplayState GetDestinationIPV6AddressDisplayState()
         {
-            return GetTrafficStreamIpv6InjectionClone().GetMemberState("DestinationAddress");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone().GetMemberState("DestinationAddress"));
         }
         private string GetDestinationIPV6AddressMin()
         {
@@ -649,7 +649,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         }
         private DisplayState GetFlowLabelDisplayState()
         {
-            return GetTrafficStreamIpv6InjectionClone().GetMemberState("FlowLabel");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone().GetMemberState("FlowLabel"));
         }
         private int GetFlowLabelMin()
         {
@@ -669,7 +669,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         }
         private DisplayState GetHopLimitDisplayState()
         {
-            return GetTrafficStreamIpv6InjectionClone().GetMemberState("HopLimit");
+            return (DisplayState)(GetTrafficStreamIpv6InjectionClone().GetMemberState("HopLimit"));
         }
 
         private int GetHopLimitMin()
@@ -695,8 +695,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
             if (args.Value)
             {
-                InterfaceLoader.TrafficStreamInjectionInstance.NetworkLayerType = ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayer_Ipv6;
-                InterfaceLoader.TrafficStreamInjectionInstance.TransportLayerType = ETrafficStreamTransportLayer.ETrafficStreamTransportLayer_Udp;
+                InterfaceLoader.TrafficStreamInjectionInstance.NetworkLayerType = ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6;
+                InterfaceLoader.TrafficStreamInjectionInstance.TransportLayerType = ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
             }
             else
             {
@@ -715,8 +715,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
             if (args.Value)
             {
-                InterfaceLoader.TrafficStreamInjectionInstance.NetworkLayerType = ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayer_Ipv4;
-                InterfaceLoader.TrafficStreamInjectionInstance.TransportLayerType = ETrafficStreamTransportLayer.ETrafficStreamTransportLayer_Udp;
+                InterfaceLoader.TrafficStreamInjectionInstance.NetworkLayerType = ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4;
+                InterfaceLoader.TrafficStreamInjectionInstance.TransportLayerType = ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
             }
             else
             {

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Stream.Report
 
             // WAN-interface alarms apply only when port 1 is optical; for any other interface type
             // m_wisPageModel stays null and no WIS nodes are written.
-            if (model.GetInterfaceType(EPortId.ePortId1) == EInterfaceType.eOpticalInterface)
+            if (model.GetInterfaceType(EPortId.PortId1) == EInterfaceType.eOpticalInterface)
             {
                 PageModelID wisPageModelId = new PageModelID(typeof(WisPageModel), 1);
                 m_wisPageModel = (WisPageModel)PageModelProvider.GetPageModel(wisPageModelId);
@@ -110,13 +110,13 @@ namespace Ralsanex.Protocol.Stream.Report
         {
             // Unlike the WIS nodes, the display state is passed along with the value.
             var validValue = GetValidNumericValue(m_trafficGenResultPageModel.FrameLoss.Seconds);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameloss", validValue, true, m_trafficGenResultPageModel.FrameLoss.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameloss", validValue, true, (EObjectState)(m_trafficGenResultPageModel.FrameLoss.DisplayState));
         }
 
         protected virtual void AddReportSectionAlarmOutOfSequence()
         {
             var validValue = GetValidNumericValue(m_trafficGenResultPageModel.OutOfSequence.Seconds);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("outOfSequence", validValue, true, m_trafficGenResultPageModel.OutOfSequence.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("outOfSequence", validValue, true, (EObjectState)(m_trafficGenResultPageModel.OutOfSequence.DisplayState));
         }
     }
 }

@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Stream.Report
 
             // The WIS rows are produced only when the primary core port is configured for the WIS
             // interface; for any other interface m_wisPageModel stays null.
-            if (test.GetInterfaceType(EPortId.ePortID_Core_Primary) == EInterfaceType.eInterfaceTypeWIS)
+            if (test.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 PageModelID wisPageModelID = new PageModelID(typeof(WisPageModel), 1);
                 m_wisPageModel = (WisPageModel)PageModelProvider.GetPageModel(wisPageModelID);
@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Stream.Report
             // The title row takes the On state and leaves its second column empty, which marks it
             // as a heading among the Enabled alarm rows below.
             rowWisTitle[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.WISMenu"));
-            rowWisTitle.State = EObjectState.eObjectStateOn;
+            rowWisTitle.State = EObjectState.ObjectStateReadOnly;
             m_table.AddComponent(rowWisTitle);
 
             //SEF
@@ -96,66 +96,66 @@ namespace Ralsanex.Protocol.Stream.Report
             // the second column.
             rowWisConfigSef[0] = new ReportTableRowItem(m_wisPageModel.Sef.Label + " =");
             rowWisConfigSef[1] = new ReportTableRowItem(m_wisPageModel.Sef.Seconds);
-            rowWisConfigSef.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigSef.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigSef);
 
             //LOF
             ReportTableRow rowWisConfigLof = new ReportTableRow(2, Services);
             rowWisConfigLof[0] = new ReportTableRowItem(m_wisPageModel.Lof.Label + " =");
             rowWisConfigLof[1] = new ReportTableRowItem(m_wisPageModel.Lof.Seconds);
-            rowWisConfigLof.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigLof.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigLof);
 
             //AIS-L
             ReportTableRow rowWisConfigAisL = new ReportTableRow(2, Services);
             rowWisConfigAisL[0] = new ReportTableRowItem(m_wisPageModel.AisL.Label + " =");
             rowWisConfigAisL[1] = new ReportTableRowItem(m_wisPageModel.AisL.Seconds);
-            rowWisConfigAisL.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigAisL.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigAisL);
 
             //RDI-L
             ReportTableRow rowWisConfigRdiL = new ReportTableRow(2, Services);
             rowWisConfigRdiL[0] = new ReportTableRowItem(m_wisPageModel.RdiL.Label + " =");
             rowWisConfigRdiL[1] = new ReportTableRowItem(m_wisPageModel.RdiL.Seconds);
-            rowWisConfigRdiL.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigRdiL.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigRdiL);
 
             //AIS-P
             ReportTableRow rowWisConfigAisP = new ReportTableRow(2, Services);
             rowWisConfigAisP[0] = new ReportTableRowItem(m_wisPageModel.AisP.Label + " =");
             rowWisConfigAisP[1] = new ReportTableRowItem(m_wisPageModel.AisP.Seconds);
-            rowWisConfigAisP.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigAisP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigAisP);
 
             //RDI-P
             ReportTableRow rowWisConfigRdiP = new ReportTableRow(2, Services);
             rowWisConfigRdiP[0] = new ReportTableRowItem(m_wisPageModel.RdiP.Label + " =");
             rowWisConfigRdiP[1] = new ReportTableRowItem(m_wisPageModel.RdiP.Seconds);
-            rowWisConfigRdiP.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigRdiP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigRdiP);
 
             //LCD-P
             ReportTableRow rowWisConfigLcdP = new ReportTableRow(2, Services);
             rowWisConfigLcdP[0] = new ReportTableRowItem(m_wisPageModel.LcdP.Label + " =");
             rowWisConfigLcdP[1] = new ReportTableRowItem(m_wisPageModel.LcdP.Seconds);
-            rowWisConfigLcdP.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigLcdP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigLcdP);
 
             //LOP-P
             ReportTableRow rowWisConfigLopP = new ReportTableRow(2, Services);
             rowWisConfigLopP[0] = new ReportTableRowItem(m_wisPageModel.LopP.Label + " =");
             rowWisConfigLopP[1] = new ReportTableRowItem(m_wisPageModel.LopP.Seconds);
-            rowWisConfigLopP.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigLopP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigLopP);
 
             //Conditional rows
-            EObjectState conditionalTraceState = EObjectState.eObjectStateDisabled;
+            EObjectState conditionalTraceState = EObjectState.ObjectStateUnapplicable;
 
             // PLM-P and UNEQ-P appear enabled only while PLM/UNEQ monitoring is on; otherwise they
             // are still added, but marked disabled.
             if (((IValueModelElement<bool>)m_wisPageModel.PlmUneqMonitoringStatus).Value)
             {
-                conditionalTraceState = EObjectState.eObjectStateEnabled;
+                conditionalTraceState = EObjectState.ObjectStateEditable;
             }
 
             //PLM-P
@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.Stream.Report
             ReportTableRow rowWisConfigErdiP = new ReportTableRow(2, Services);
             rowWisConfigErdiP[0] = new ReportTableRowItem(m_wisPageModel.ErdiP.Label + " =");
             rowWisConfigErdiP[1] = new ReportTableRowItem(m_wisPageModel.ErdiP.Seconds);
-            rowWisConfigErdiP.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigErdiP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigErdiP);
 
             // LINK
@@ -186,7 +186,7 @@ namespace Ralsanex.Protocol.Stream.Report
             // The link row ends the WIS block, so in the table it sits just before the QoS title.
             rowWisConfigLinkWis[0] = new ReportTableRowItem(m_wisPageModel.LinkWis.Label + " =");
             rowWisConfigLinkWis[1] = new ReportTableRowItem(m_wisPageModel.LinkWis.Seconds);
-            rowWisConfigLinkWis.State = EObjectState.eObjectStateEnabled;
+            rowWisConfigLinkWis.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(rowWisConfigLinkWis);
         }
 
@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.Stream.Report
             // The QoS heading uses the On state, like the WIS title, to set it apart from the
             // alarm rows that follow.
             rowQos[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.Qos"));
-            rowQos.State = EObjectState.eObjectStateOn;
+            rowQos.State = EObjectState.ObjectStateReadOnly;
             m_table.AddComponent(rowQos);       
         }
         
@@ -215,8 +215,8 @@ namespace Ralsanex.Protocol.Stream.Report
             rowAlarmFrameLoss[1] = new ReportTableRowItem(m_trafficGenResultPageModel.FrameLoss.Seconds);
             // The value cell takes its own display state from the model, while the whole row is
             // always On, so only the seconds value reflects the alarm condition.
-            rowAlarmFrameLoss[1].State = m_trafficGenResultPageModel.FrameLoss.DisplayState;
-            rowAlarmFrameLoss.State = EObjectState.eObjectStateOn;
+            rowAlarmFrameLoss[1].State = (EObjectState)(m_trafficGenResultPageModel.FrameLoss.DisplayState);
+            rowAlarmFrameLoss.State = EObjectState.ObjectStateReadOnly;
             m_table.AddComponent(rowAlarmFrameLoss);
         }
         
@@ -230,8 +230,8 @@ namespace Ralsanex.Protocol.Stream.Report
             rowAlarmOutOfSequence[1] = new ReportTableRowItem(m_trafficGenResultPageModel.OutOfSequence.Seconds);
             // This follows the frame loss row: the model's display state goes on the value cell,
             // and the row itself stays On.
-            rowAlarmOutOfSequence[1].State = m_trafficGenResultPageModel.OutOfSequence.DisplayState;
-            rowAlarmOutOfSequence.State = EObjectState.eObjectStateOn;
+            rowAlarmOutOfSequence[1].State = (EObjectState)(m_trafficGenResultPageModel.OutOfSequence.DisplayState);
+            rowAlarmOutOfSequence.State = EObjectState.ObjectStateReadOnly;
             m_table.AddComponent(rowAlarmOutOfSequence);
         }
 

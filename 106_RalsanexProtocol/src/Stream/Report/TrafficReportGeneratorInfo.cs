@@ -13,6 +13,7 @@ using Ralsanex.Protocol.TestCaseHandler.DataExtractor;
 using Ralsanex.Protocol.TestCaseHandler.Report;
 using Ralsanex.Protocol.TrafficAnalyzer.DataExtractor;
 using Ralsanex.Protocol.TrafficAnalyzer.Report;
+using Ralsanex.Protocol.Services.UI.Controls;
 
 namespace Ralsanex.Protocol.Stream.Report
 {
@@ -63,9 +64,9 @@ namespace Ralsanex.Protocol.Stream.Report
             ReportTable ipVersionTable = new ReportTable(Services, 1, 2, false);
 
             ipVersionTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpVersion") + COLON_SEPERATOR);
-            ipVersionTable[0].State = EObjectState.M_NORMAL;
+            ipVersionTable[0].State = EObjectState.ObjectStateEditable;
             ipVersionTable[0][1] = new ReportTableRowItem(m_portPageModel.IPVersion.SelectedValue);
-            ipVersionTable[0].State = m_portPageModel.IPVersion.DisplayState;
+            ipVersionTable[0].State = (EObjectState)(m_portPageModel.IPVersion.DisplayState);
             ipVersion.AddComponent(ipVersionTable);
             AddComponent(ipVersion);
 
@@ -77,51 +78,51 @@ namespace Ralsanex.Protocol.Stream.Report
             if (m_portPageModel.IPVersion.SelectedIndex == 1)
             {
                 tempReportTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPERATOR);
-                tempReportTable[0][0].State = EObjectState.M_NORMAL;
+                tempReportTable[0][0].State = EObjectState.ObjectStateEditable;
                 tempReportTable[0][1] = new ReportTableRowItem(m_portPageModel.IPv6LinkLocalAddress.Value);
-                tempReportTable[0][1].State = m_portPageModel.IPv6LinkLocalAddress.DisplayState;
+                tempReportTable[0][1].State = (EObjectState)(m_portPageModel.IPv6LinkLocalAddress.DisplayState);
                 tempReportTable[1][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPERATOR);
-                tempReportTable[1][0].State = EObjectState.M_NORMAL;
+                tempReportTable[1][0].State = EObjectState.ObjectStateEditable;
 
                 // When the interface ID status is off the global address is shown as an empty,
                 // disabled cell instead of a stale value.
                 if (!m_portPageModel.InterfaceIDStatusTyped.Value)
                 {
                     tempReportTable[1][1] = new ReportTableRowItem(string.Empty);
-                    tempReportTable[1][1].State = EObjectState.M_DISABLED;
+                    tempReportTable[1][1].State = EObjectState.ObjectStateUnapplicable;
                 }
                 else
                 {
                     tempReportTable[1][1] = new ReportTableRowItem(m_portPageModel.IPv6GlobalAddress.Value);
-                    tempReportTable[1][1].State = m_portPageModel.IPv6GlobalAddress.DisplayState;
+                    tempReportTable[1][1].State = (EObjectState)(m_portPageModel.IPv6GlobalAddress.DisplayState);
                 }
             }
             else if (m_portPageModel.IPVersion.SelectedIndex == 0)
             {
                 tempReportTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") + COLON_SEPERATOR);
-                tempReportTable[0][0].State = EObjectState.M_NORMAL;
+                tempReportTable[0][0].State = EObjectState.ObjectStateEditable;
                 tempReportTable[0][1] = new ReportTableRowItem(m_portPageModel.IpAddress.Value);
-                tempReportTable[0][1].State = m_portPageModel.IpAddress.DisplayState;
+                tempReportTable[0][1].State = (EObjectState)(m_portPageModel.IpAddress.DisplayState);
                 // IPv4 has no second address, so the whole global-address row is hidden rather
                 // than left blank.
-                tempReportTable[1].State = EObjectState.M_INVISIBLE;
+                tempReportTable[1].State = EObjectState.ObjectStateUnsupported;
             }
 
             // Both Invisible and Hidden count as not shown; only then does the port fall back to
             // the localized "disabled" row below.
-            if ((streamPageModel.SourceUdpPort.DisplayState != DisplayState.Invisible) &&
-                (streamPageModel.SourceUdpPort.DisplayState != DisplayState.Hidden))
+            if ((streamPageModel.SourceUdpPort.DisplayState != DisplayState.Unsupported) &&
+                (streamPageModel.SourceUdpPort.DisplayState != DisplayState.Unapplicable))
             {
                 tempReportTable[2][0] = new ReportTableRowItem(streamPageModel.SourceUdpPort.Label + COLON_SEPERATOR);
 
                 // A disabled port keeps its label row but gets no value cell, and the row takes
                 // the disabled display state.
-                if (streamPageModel.SourceUdpPort.DisplayState != DisplayState.Disabled)
+                if (streamPageModel.SourceUdpPort.DisplayState != DisplayState.ReadOnly)
                 {
                     tempReportTable[2][1] = new ReportTableRowItem(streamPageModel.SourceUdpPort.Value);
                 }
 
-                tempReportTable[2].State = streamPageModel.SourceUdpPort.DisplayState;
+                tempReportTable[2].State = (EObjectState)(streamPageModel.SourceUdpPort.DisplayState);
             }
             else
             {
@@ -129,7 +130,7 @@ namespace Ralsanex.Protocol.Stream.Report
                 // when the field is not displayed.
                 tempReportTable[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.SourceUdpPort") + COLON_SEPERATOR);
                 tempReportTable[2][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
-                tempReportTable[2].State = EObjectState.M_NOT_USED;
+                tempReportTable[2].State = EObjectState.ObjectStateUnapplicable;
             }
 
             ReportSection networkSection = new ReportSection(Services);
@@ -205,7 +206,7 @@ namespace Ralsanex.Protocol.Stream.Report
             ISimplifiedTestConfiguration simplifiedTestConfigurationModel = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
             // WIS alarm and error data only applies when port 1 uses a WIS interface; other
             // interface types skip the section.
-            if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.M_PORT_1) == EInterfaceType.M_WIS)
+            if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.M_WIS)
             {
                 ReportDocument.AddReportSection(new Ralsanex.Protocol.Wis.Report.WisAlarmErrorReportSection(PageModelProvider, Services));
             }
@@ -249,7 +250,7 @@ namespace Ralsanex.Protocol.Stream.Report
                 // Must match the WIS condition in GenerateData so the report and the extracted
                 // data contain the same sections.
                 ISimplifiedTestConfiguration simplifiedTestConfigurationModel = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
-                if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.M_PORT_1) == EInterfaceType.M_WIS)
+                if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.M_WIS)
                 {
                     new Wis.Report.WisAlarmErrorDataExtractorSection(PageModelProvider, Services);
                 }

@@ -117,10 +117,10 @@ namespace Ralsanex.Protocol.Stream.UI
                             {
                                 switch (sourceTrafficStreamProfileControllerInjectionInstance.ProfileType)
                                 {
-                                    case ETrafficStreamProfileControllerProfileType.VIDEO:
+                                    case ETrafficStreamProfileControllerProfileType.ProfileTypeVideoStream:
                                         CopyTrafficStreamVideoProfileInjection(sourceTrafficStreamVideoProfileInjectionInstance, serviceNumber);
                                         break;
-                                    case ETrafficStreamProfileControllerProfileType.VOICE:
+                                    case ETrafficStreamProfileControllerProfileType.ProfileTypeVoiceStream:
                                         CopyTrafficStreamVoiceProfileInjection(sourceTrafficStreamVoiceProfileInjectionInstance, serviceNumber);
                                         break;
                                     default:
@@ -159,11 +159,11 @@ namespace Ralsanex.Protocol.Stream.UI
                             // still copied.
                             switch (sourceNetworkInjectionInstance.IpVersion)
                             {
-                                case EIpVersion.Ipv4:
+                                case EIpVersion.IpVersionV4:
                                     // Copy TrafficStream Ipv4 Injection
                                     CopyTrafficStreamIpv4Injection(sourceTrafficStreamIpv4InjectionInstance, streamNumber, serviceNumber, connected);
                                     break;
-                                case EIpVersion.Ipv6:
+                                case EIpVersion.IpVersionV6:
                                     // Copy TrafficStream Ipv6 Injection
                                     CopyTrafficStreamIpv6Injection(sourceTrafficStreamIpv6InjectionInstance, serviceNumber, connected);
                                     break;
@@ -305,14 +305,14 @@ namespace Ralsanex.Protocol.Stream.UI
                     {
                         // EIR and overshoot are read and written in Bps so no unit conversion can
                         // change the copied value.
-                        destinationSatPerServicePerPortConfiguration.SetEirValue(sourceObject.GetEirValue().Bps, EBandwidthRate.Bps);
+                        destinationSatPerServicePerPortConfiguration.SetEirValue(sourceObject.GetEirValue().Bps, EBandwidthRate.BandwidthRateBps);
                     }
 
                     sourceAttributeState = sourceObject.GetMemberState("SingleServiceTestOvershoot");
                     destinationAttributeState = destinationSatPerServicePerPortConfiguration.GetMemberState("SingleServiceTestOvershoot");
                     if (isAllowToCopySourceAttributeOnDestinationAttribute(sourceAttributeState, destinationAttributeState))
                     {
-                        destinationSatPerServicePerPortConfiguration.SetSingleServiceTestOvershoot(sourceObject.GetSingleServiceTestOvershoot().Bps, EBandwidthRate.Bps);
+                        destinationSatPerServicePerPortConfiguration.SetSingleServiceTestOvershoot(sourceObject.GetSingleServiceTestOvershoot().Bps, EBandwidthRate.BandwidthRateBps);
                     }
                 }
             }
@@ -375,19 +375,19 @@ namespace Ralsanex.Protocol.Stream.UI
                         // value is written even when the destination is not REQUESTED. A TARGETED
                         // source value is written only onto a REQUESTED destination. The same
                         // pattern is used for every inline check in this class.
-                        if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamInjection.GetMemberState("DataLinkLayerType") == EObjectState.MANUALLY_SET_REQUESTED))
+                        if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamInjection.GetMemberState("DataLinkLayerType") == EObjectState.ObjectStateEditable))
                         {
                             destinationTrafficStreamInjection.DataLinkLayerType = sourceObject.DataLinkLayerType;
                         }
 
                         sourceState = sourceObject.GetMemberState("NetworkLayerType");
-                        if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamInjection.GetMemberState("NetworkLayerType") == EObjectState.MANUALLY_SET_REQUESTED))
+                        if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamInjection.GetMemberState("NetworkLayerType") == EObjectState.ObjectStateEditable))
                         {
                             destinationTrafficStreamInjection.NetworkLayerType = sourceObject.NetworkLayerType;
                         }
 
                         sourceState = sourceObject.GetMemberState("TransportLayerType");
-                        if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamInjection.GetMemberState("TransportLayerType") == EObjectState.MANUALLY_SET_REQUESTED))
+                        if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamInjection.GetMemberState("TransportLayerType") == EObjectState.ObjectStateEditable))
                         {
                             destinationTrafficStreamInjection.TransportLayerType = sourceObject.TransportLayerType;
                         }
@@ -428,7 +428,7 @@ namespace Ralsanex.Protocol.Stream.UI
                     {
                         // The rate is passed in bits per second on both sides, so the units stay
                         // the same whatever unit the source was entered in.
-                        destinationTrafficStreamInjection.SetMaximumRate(EBandwidthRate.Bps, sourceObject.GetMaximumRate().Bps);
+                        destinationTrafficStreamInjection.SetMaximumRate(EBandwidthRate.BandwidthRateBps, sourceObject.GetMaximumRate().Bps);
                     }
                 }
             }
@@ -642,7 +642,7 @@ namespace Ralsanex.Protocol.Stream.UI
                         // destination state is not checked here.
                         if (destinationStreamNumber.StreamNumber == 1)
                         {
-                            if (!sourceNetworkInjectionInstance.DHCPStatus && (sourceState == EObjectState.MANUALLY_SET_REQUESTED || sourceState == EObjectState.MANUALLY_SET_TARGETED))
+                            if (!sourceNetworkInjectionInstance.DHCPStatus && (sourceState == EObjectState.ObjectStateEditable || sourceState == EObjectState.ObjectStateReadOnly))
                             {
                                 sourceNetworkInjectionInstance.IpAddress = sourceObject.SourceAddress;
                             }
@@ -653,7 +653,7 @@ namespace Ralsanex.Protocol.Stream.UI
                             // set by the user, so it is not copied onto other streams.
                             if (sourceStreamNumber != FilterStreamNumber.StreamNumber1 || !sourceObject.DHCPStatus)
                             {
-                                if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("SourceAddress") == EObjectState.MANUALLY_SET_REQUESTED))
+                                if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("SourceAddress") == EObjectState.ObjectStateEditable))
                                 {
                                     destinationTrafficStreamIpv4Injection.SourceAddress = sourceObject.SourceAddress;
                                 }
@@ -661,14 +661,14 @@ namespace Ralsanex.Protocol.Stream.UI
                         }
 
                         sourceState = sourceObject.GetMemberState("DestinationAddress");
-                        if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("DestinationAddress") == EObjectState.MANUALLY_SET_REQUESTED))
+                        if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("DestinationAddress") == EObjectState.ObjectStateEditable))
                         {
                             destinationTrafficStreamIpv4Injection.DestinationAddress = sourceObject.DestinationAddress;
                         }
                     }
 
                     sourceState = sourceObject.GetMemberState("Ttl");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("Ttl") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("Ttl") == EObjectState.ObjectStateEditable))
                     {
 
                         destinationTrafficStreamIpv4Injection.Ttl = sourceObject.Ttl;
@@ -734,61 +734,61 @@ namespace Ralsanex.Protocol.Stream.UI
                 if (destinationTrafficStreamIpv4Injection != null)
                 {
                     EObjectState sourceState = sourceObject.GetMemberState("DifferentiatedServicesStatus");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("DifferentiatedServicesStatus") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("DifferentiatedServicesStatus") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.DifferentiatedServicesStatus = sourceObject.DifferentiatedServicesStatus;
                     }
 
                     sourceState = sourceObject.GetMemberState("DsEcn");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("DsEcn") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("DsEcn") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.DsEcn = sourceObject.DsEcn;
                     }
 
                     sourceState = sourceObject.GetMemberState("DsDscpCodePoint");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("DsDscpCodePoint") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("DsDscpCodePoint") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.DsDscpCodePoint = sourceObject.DsDscpCodePoint;
                     }
 
                     sourceState = sourceObject.GetMemberState("DsDscpCodePointUser");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("DsDscpCodePointUser") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("DsDscpCodePointUser") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.DsDscpCodePointUser = sourceObject.DsDscpCodePointUser;
                     }
 
                     sourceState = sourceObject.GetMemberState("TosDelay");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("TosDelay") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("TosDelay") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.TosDelay = sourceObject.TosDelay;
                     }
 
                     sourceState = sourceObject.GetMemberState("TosMonetaryCost");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("TosMonetaryCost") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("TosMonetaryCost") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.TosMonetaryCost = sourceObject.TosMonetaryCost;
                     }
 
                     sourceState = sourceObject.GetMemberState("TosPrecedence");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("TosPrecedence") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("TosPrecedence") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.TosPrecedence = sourceObject.TosPrecedence;
                     }
 
                     sourceState = sourceObject.GetMemberState("TosReliability");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("TosReliability") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("TosReliability") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.TosReliability = sourceObject.TosReliability;
                     }
 
                     sourceState = sourceObject.GetMemberState("TosReservedBit");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("TosReservedBit") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("TosReservedBit") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.TosReservedBit = sourceObject.TosReservedBit;
                     }
 
                     sourceState = sourceObject.GetMemberState("TosThroughput");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv4Injection.GetMemberState("TosThroughput") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv4Injection.GetMemberState("TosThroughput") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv4Injection.TosThroughput = sourceObject.TosThroughput;
                     }
@@ -815,10 +815,10 @@ namespace Ralsanex.Protocol.Stream.UI
             {
                 sourceTrafficStreamProfileControllerinjectionInstance = TrafficStreamProfileControllerInjection.GetInstance(PortID, destinationStreamNumber, this.Instrument);
                 destinationTrafficStreamProfileControllerInjection    = TrafficStreamProfileControllerInjection.GetInstance(PortID, destinationStreamNumber, this.Instrument);
-                destinationTrafficStreamProfileControllerInjection.ProfileType  = ETrafficStreamProfileControllerProfileType.NONE;
+                destinationTrafficStreamProfileControllerInjection.ProfileType  = ETrafficStreamProfileControllerProfileType.ProfileTypeDataStream;
                 if (sourceTrafficStreamProfileControllerinjectionInstance != null)
                 {
-                    sourceTrafficStreamProfileControllerinjectionInstance.ProfileType = ETrafficStreamProfileControllerProfileType.NONE;
+                    sourceTrafficStreamProfileControllerinjectionInstance.ProfileType = ETrafficStreamProfileControllerProfileType.ProfileTypeDataStream;
                 }
             }
             finally
@@ -845,11 +845,11 @@ namespace Ralsanex.Protocol.Stream.UI
                 destinationTrafficStreamProfileControllerInjection = TrafficStreamProfileControllerInjection.GetInstance(PortID, destinationStreamNumber, this.Instrument);
                 // The destination is switched to the video profile before the codec and channels
                 // are copied. This happens even when no video profile object exists for it.
-                destinationTrafficStreamProfileControllerInjection.ProfileType  = ETrafficStreamProfileControllerProfileType.VIDEO;
+                destinationTrafficStreamProfileControllerInjection.ProfileType  = ETrafficStreamProfileControllerProfileType.ProfileTypeVideoStream;
                 if (destinationTrafficStreamVideoProfileInjection != null)
                 {
                     EObjectState sourceState = sourceObject.GetMemberState("Codec");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamVideoProfileInjection.GetMemberState("Codec") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamVideoProfileInjection.GetMemberState("Codec") == EObjectState.ObjectStateEditable))
                     {
                         // The codec is assigned only when it differs, so an unchanged value is not
                         // written again.
@@ -860,7 +860,7 @@ namespace Ralsanex.Protocol.Stream.UI
                     }
 
                     sourceState = sourceObject.GetMemberState("NumberOfChannels");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamVideoProfileInjection.GetMemberState("NumberOfChannels") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamVideoProfileInjection.GetMemberState("NumberOfChannels") == EObjectState.ObjectStateEditable))
                     {
                         if (destinationTrafficStreamVideoProfileInjection.NumberOfChannels != sourceObject.NumberOfChannels)
                         {
@@ -893,17 +893,17 @@ namespace Ralsanex.Protocol.Stream.UI
                 destinationTrafficStreamProfileControllerInjection   = TrafficStreamProfileControllerInjection.GetInstance(PortID, destinationStreamNumber, this.Instrument);
                 // The destination is switched to the voice profile before the codec and call count
                 // are copied.
-                destinationTrafficStreamProfileControllerInjection.ProfileType  = ETrafficStreamProfileControllerProfileType.VOICE;
+                destinationTrafficStreamProfileControllerInjection.ProfileType  = ETrafficStreamProfileControllerProfileType.ProfileTypeVoiceStream;
                 if (destinationTrafficStreamVoiceProfileInjection != null)
                 {
                     EObjectState sourceState = sourceObject.GetMemberState("Codec");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamVoiceProfileInjection.GetMemberState("Codec") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamVoiceProfileInjection.GetMemberState("Codec") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamVoiceProfileInjection.Codec = sourceObject.Codec;
                     }
 
                     sourceState = sourceObject.GetMemberState("NumberOfCalls");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamVoiceProfileInjection.GetMemberState("NumberOfCalls") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamVoiceProfileInjection.GetMemberState("NumberOfCalls") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamVoiceProfileInjection.NumberOfCalls = sourceObject.NumberOfCalls;
                     }
@@ -937,13 +937,13 @@ namespace Ralsanex.Protocol.Stream.UI
                 if (destinationTrafficStreamUdpInjection != null && PortID == FilterPortNumber.PortNumber1)
                 {
                     EObjectState sourceState = sourceObject.GetMemberState("SourcePort");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamUdpInjection.GetMemberState("SourcePort") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamUdpInjection.GetMemberState("SourcePort") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamUdpInjection.SourcePort = sourceObject.SourcePort;
                     }
 
                     sourceState = sourceObject.GetMemberState("DestinationPort");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamUdpInjection.GetMemberState("DestinationPort") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamUdpInjection.GetMemberState("DestinationPort") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamUdpInjection.DestinationPort = sourceObject.DestinationPort;
                     }
@@ -967,7 +967,7 @@ namespace Ralsanex.Protocol.Stream.UI
                 if (destinationTrafficStreamProfileControllerInjection != null)
                 {
                     EObjectState sourceState = sourceObject.GetMemberState("ProfileType");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamProfileControllerInjection.GetMemberState("ProfileType") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamProfileControllerInjection.GetMemberState("ProfileType") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamProfileControllerInjection.ProfileType = sourceObject.ProfileType;
                     }
@@ -1129,20 +1129,20 @@ namespace Ralsanex.Protocol.Stream.UI
                     // reports connected.
                     if (!connected)
                     {
-                        if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv6InjectionInstance.GetMemberState("DestinationAddress") == EObjectState.MANUALLY_SET_REQUESTED))
+                        if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv6InjectionInstance.GetMemberState("DestinationAddress") == EObjectState.ObjectStateEditable))
                         {
                             destinationTrafficStreamIpv6InjectionInstance.DestinationAddress = sourceObject.DestinationAddress;
                         }
                     }
 
                     sourceState = sourceObject.GetMemberState("FlowLabel");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv6InjectionInstance.GetMemberState("FlowLabel") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv6InjectionInstance.GetMemberState("FlowLabel") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv6InjectionInstance.FlowLabel = sourceObject.FlowLabel;
                     }
 
                     sourceState = sourceObject.GetMemberState("HopLimit");
-                    if (sourceState == EObjectState.MANUALLY_SET_REQUESTED || (sourceState == EObjectState.MANUALLY_SET_TARGETED && destinationTrafficStreamIpv6InjectionInstance.GetMemberState("HopLimit") == EObjectState.MANUALLY_SET_REQUESTED))
+                    if (sourceState == EObjectState.ObjectStateEditable || (sourceState == EObjectState.ObjectStateReadOnly && destinationTrafficStreamIpv6InjectionInstance.GetMemberState("HopLimit") == EObjectState.ObjectStateEditable))
                     {
                         destinationTrafficStreamIpv6InjectionInstance.HopLimit = sourceObject.HopLimit;
                     }
@@ -1171,9 +1171,9 @@ namespace Ralsanex.Protocol.Stream.UI
         private bool isAllowToCopySourceAttributeOnDestinationAttribute(EObjectState sourceAttributeState, EObjectState destinationAttributeState)
         {
             bool result = false;
-            if (sourceAttributeState == EObjectState.MANUALLY_SET_REQUESTED || sourceAttributeState == EObjectState.MANUALLY_SET_TARGETED)
+            if (sourceAttributeState == EObjectState.ObjectStateEditable || sourceAttributeState == EObjectState.ObjectStateReadOnly)
             {
-                if (destinationAttributeState == EObjectState.MANUALLY_SET_REQUESTED)
+                if (destinationAttributeState == EObjectState.ObjectStateEditable)
                 {
                     result = true;
                 }

@@ -48,8 +48,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         protected void AddReportSectionAlarmLOS()
         {
             // for all  application
-            if (m_opticalPageModel.LOS.DisplayState != DisplayState.NA
-                && m_opticalPageModel.LOS.DisplayState != DisplayState.NONE)
+            if (m_opticalPageModel.LOS.DisplayState != DisplayState.Unapplicable
+                && m_opticalPageModel.LOS.DisplayState != DisplayState.Unsupported)
             {
                 string lValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(TestInformation.m_Los, m_opticalPageModel.LOS.Seconds);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode(TestInformation.m_Los, lValue, true);
@@ -76,13 +76,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
             // The electrical page takes priority. If neither page applies, the node is still
             // written, with an empty value.
-            if (m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.NA
-                && m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.NONE)
+            if (m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.Unapplicable
+                && m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.Unsupported)
             {
                 lValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(TestInformation.m_Frequency, m_electricalRJ45PageModel.FrequencyAlarm.Seconds);
             }
-            else if (m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.NA
-                && m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.NONE)
+            else if (m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.Unapplicable
+                && m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.Unsupported)
             {
                 lValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(TestInformation.m_Frequency, m_opticalPageModel.FrequencyAlarm.Seconds);
             }

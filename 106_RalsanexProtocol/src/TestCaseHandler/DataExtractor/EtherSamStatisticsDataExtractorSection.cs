@@ -76,36 +76,36 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
       text = GetValidNumericValue(m_macPageModel.UnicastTxCount.Value);
       // Each count carries its own DisplayState, so a counter the MAC model hides or disables is
       // marked the same way in the summary.
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, m_macPageModel.UnicastTxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.UnicastTxCount.DisplayState));
       text = GetValidNumericValue(m_macPageModel.UnicastRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, m_macPageModel.UnicastRxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.UnicastRxCount.DisplayState));
 
       //Multicast
       TestSummaryHelper.GetInstance().CloneGroup("frameType", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.Multicast);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MulticastTxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, m_macPageModel.MulticastTxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MulticastTxCount.DisplayState));
       text = GetValidNumericValue(m_macPageModel.MulticastRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, m_macPageModel.MulticastRxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MulticastRxCount.DisplayState));
 
       //Broadcast
       TestSummaryHelper.GetInstance().CloneGroup("frameType", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.Broadcast);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
       text = GetValidNumericValue(m_macPageModel.BroadcastTxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, m_macPageModel.BroadcastTxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.BroadcastTxCount.DisplayState));
       text = GetValidNumericValue(m_macPageModel.BroadcastRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, m_macPageModel.BroadcastRxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.BroadcastRxCount.DisplayState));
 
       //Non-UnicastOP
       TestSummaryHelper.GetInstance().CloneGroup("frameType", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_macPageModel.StringLoader.NonUnicast);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
       text = GetValidNumericValue(m_macPageModel.NUnicastTxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, m_macPageModel.NUnicastTxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.NUnicastTxCount.DisplayState));
       text = GetValidNumericValue(m_macPageModel.NUnicastRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, m_macPageModel.NUnicastRxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.NUnicastRxCount.DisplayState));
 
       //Total
       TestSummaryHelper.GetInstance().CloneGroup("frameType", false, true);
@@ -114,9 +114,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameType", m_trafficGenResultPageModel.StringLoader.Total);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameType", text, false, true);
       text = GetValidNumericValue(m_macPageModel.TotalTxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, m_macPageModel.TotalTxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalTxCount.DisplayState));
       text = GetValidNumericValue(m_macPageModel.TotalRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, m_macPageModel.TotalRxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalRxCount.DisplayState));
 
       //Explicitly removing the group along with its child nodes
       TestSummaryHelper.GetInstance().RemoveGroup("TrafficFrameStatisticsTXCount");
@@ -136,91 +136,91 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
       string text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.FramesLess64);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFramesLess64Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false,  true, m_macPageModel.MacCounterFramesLess64Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false,  true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState));
       // Each range's share is its count divided by MacCounterFramesTotalOctets.Count. For example,
       // 250 frames out of 1000 gives 25 percent, formatted to two decimals.
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFramesLess64Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
       // The percentage node takes the range counter's display state, so it is hidden or disabled
       // together with the count.
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, m_macPageModel.MacCounterFramesLess64Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState));
 
       //Frames = 64 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.FramesEqual64);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFrames64Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, m_macPageModel.MacCounterFrames64Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState));
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames64Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, m_macPageModel.MacCounterFrames64Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState));
 
       //Frames 65 - 127 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames65to127);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFrames65to127Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, m_macPageModel.MacCounterFrames65to127Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState));
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames65to127Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, m_macPageModel.MacCounterFrames65to127Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState));
 
       //Frames 128 - 255 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames128to255);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFrames128to255Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, m_macPageModel.MacCounterFrames128to255Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState));
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames128to255Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, m_macPageModel.MacCounterFrames128to255Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState));
 
       //Frames 256 - 511 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames256to511);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFrames256to511Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, m_macPageModel.MacCounterFrames256to511Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState));
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames256to511Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, m_macPageModel.MacCounterFrames256to511Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState));
 
       //Frames 512 - 1023 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames512to1023);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFrames512to1023Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, m_macPageModel.MacCounterFrames512to1023Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState));
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames512to1023Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, m_macPageModel.MacCounterFrames512to1023Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState));
 
       //Frames 1024 - 1518 Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames1024to1518);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFrames1024to1518Octets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState));
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames1024to1518Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
       //Frames 1519 - Max Octets
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Frames1519toMax);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFrames1519toMaxOctets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState));
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("TrafficStatisticsFrameSizePercent"
         , GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames1519toMaxOctets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
       //Total
       TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
       text = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSize", m_macPageModel.StringLoader.Total);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", text, false, true);
       text = GetValidNumericValue(m_macPageModel.MacCounterFramesTotalOctets.Count);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, m_macPageModel.MacCounterFramesTotalOctets.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", text, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesTotalOctets.DisplayState));
 
       //Explicitly removing the group along with its child nodes.
       TestSummaryHelper.GetInstance().RemoveGroup("frameSize");
@@ -236,23 +236,23 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
       string text = GetValidNumericValue(getMaxPauseTime());
       // Unlike the grouped sections, these flow-control nodes are written once each, with no group
       // cloned, so they appear a single time.
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumRXPauseTimeMs", text, false, m_macPageModel.MaximumPauseTimeTyped.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumRXPauseTimeMs", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MaximumPauseTimeTyped.DisplayState));
 
       //Total Pause Time.
       text = GetValidNumericValue(getTotalPauseTime());
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXPauseTimeMs", text, false, m_macPageModel.TotalPauseTimeTyped.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXPauseTimeMs", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalPauseTimeTyped.DisplayState));
 
       //Pause Frames RX Count
       text = GetValidNumericValue(m_macPageModel.PauseFramesRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRXCount", text, false, m_macPageModel.PauseFramesRxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRXCount", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.PauseFramesRxCount.DisplayState));
 
       //Abort Frames RX Count
       text = GetValidNumericValue(m_macPageModel.AbortFramesRxCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRXCount", text, false, m_macPageModel.AbortFramesRxCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRXCount", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.AbortFramesRxCount.DisplayState));
 
       //Total Frames RX Count
       text = GetValidNumericValue(m_macPageModel.TotalRxFrameCount.Value);
-      TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", text, false, m_macPageModel.TotalRxFrameCount.DisplayState);
+      TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", text, false, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalRxFrameCount.DisplayState));
     }
 
     /// <summary>

@@ -129,8 +129,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
             // Both directions are given the same current port speed. The CIR and EIR conversions
             // for either direction therefore use one speed.
-            m_speed = m_scenarioUIElementsProvider.CurrentSpeed;
-            remoteSpeed = m_scenarioUIElementsProvider.CurrentSpeed;
+            m_speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
+            remoteSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
 			// This assumes the combo box index order matches the EIpVersion numbering.
 			m_ipVersion = (EIpVersion)(int)(m_portPageModel.IPVersion.SelectedIndex);
 
@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 			string strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"dualTestSetEnabled", GetTestStatusEnumString(bool.Parse(m_etherSamOverviewPageModel.DualTestStatus.Value)));
 			TestSummaryHelper.GetInstance().SetTestSummaryNode("dualTestSetEnabled", strData, false,
-													m_etherSamOverviewPageModel.DualTestStatus.DisplayState);
+													(EObjectState)(m_etherSamOverviewPageModel.DualTestStatus.DisplayState));
 		}
 
 		/// <summary>
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 			string strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"passFailVerdictEnabled", m_expertModePageModel.ExpertModeStatus.Value);
 			TestSummaryHelper.GetInstance().SetTestSummaryNode("passFailVerdictEnabled", strData, false,
-													m_expertModePageModel.ExpertModeStatus.DisplayState);
+													(EObjectState)(m_expertModePageModel.ExpertModeStatus.DisplayState));
 		}
 
 		private string GetTestStatusEnumString(bool isTrue)
@@ -208,13 +208,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 			string strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"netConfigTestEnabled", GetTestStatusEnumString(m_etherSamOverviewPageModel.NetworkConfigurationTestStatus.Value));
 			TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigTestEnabled", strData, true,
-													m_etherSamOverviewPageModel.NetworkConfigurationTestStatus.DisplayState);
+													(EObjectState)(m_etherSamOverviewPageModel.NetworkConfigurationTestStatus.DisplayState));
 			strData = intTotalTimeSeconds.ToString();
 
 			// The duration node takes its visibility from SecondsperService, not from the network
 			// configuration status.
 			TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigTestDurationSeconds", strData, true,
-													m_etherSamOverviewPageModel.SecondsperService.DisplayState);
+													(EObjectState)(m_etherSamOverviewPageModel.SecondsperService.DisplayState));
 		}
 
 		/// <summary>
@@ -225,12 +225,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 			string strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"servicesTestEnabled", GetTestStatusEnumString(m_etherSamOverviewPageModel.ServicesTestStatus.Value));
 			TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestEnabled", strData, true,
-													m_etherSamOverviewPageModel.ServicesTestStatus.DisplayState);
+													(EObjectState)(m_etherSamOverviewPageModel.ServicesTestStatus.DisplayState));
 			// TestDuration is stored as a time string and converted to a number of seconds for the
 			// report.
 			strData = DataExtractorSection.GetSecondsForDateString(m_etherSamOverviewPageModel.TestDuration.Value);
 			TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDurationSeconds", strData, true,
-													m_etherSamOverviewPageModel.TestDuration.DisplayState);
+													(EObjectState)(m_etherSamOverviewPageModel.TestDuration.DisplayState));
 		}
 
 		/// <summary>
@@ -321,7 +321,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"framing", m_profilePageModelLR.FramingType.GetSelectedValue((ETrafficStreamIdentifier)i));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("framing", strData, true, true, m_profilePageModelLR.FramingType.GetDisplayState((ETrafficStreamIdentifier)i));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("framing", strData, true, true, (EObjectState)(m_profilePageModelLR.FramingType.GetDisplayState((ETrafficStreamIdentifier)i)));
 
 			//Frame Size Type
 			bool isRandomSize = m_profilePageModelLR.RandomFrameSizeStatus.GetValue((ETrafficStreamIdentifier)i);
@@ -337,26 +337,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 					"frameSizeType", FRAME_SIZE_FIXED);
 			}
 			TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeType", strData,
-							  true, true, m_profilePageModelLR.RandomFrameSizeStatus.GetDisplayState((ETrafficStreamIdentifier)i));
+							  true, true, (EObjectState)(m_profilePageModelLR.RandomFrameSizeStatus.GetDisplayState((ETrafficStreamIdentifier)i)));
 
 			//Frame Size
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"serviceFrameSize", m_profilePageModelLR.FrameSize.GetValue((ETrafficStreamIdentifier)i));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceFrameSize", strData, true, true, m_profilePageModelLR.FrameSize.GetDisplayState((ETrafficStreamIdentifier)i));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceFrameSize", strData, true, true, (EObjectState)(m_profilePageModelLR.FrameSize.GetDisplayState((ETrafficStreamIdentifier)i)));
 
             //Max Latency
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"maxLatencyMs", m_profilePageModelLR.RoundTripLatency.GetValue((ETrafficStreamIdentifier)i));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("maxLatencyMs", strData, true, true, m_profilePageModelLR.RoundTripLatency.GetDisplayState((ETrafficStreamIdentifier)i));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("maxLatencyMs", strData, true, true, (EObjectState)(m_profilePageModelLR.RoundTripLatency.GetDisplayState((ETrafficStreamIdentifier)i)));
 
             //Max Latency Status
 
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"serviceMaxLatencyStatus", GetEnableDisableString(m_profilePageModelLR.RoundTripLatencyEnable.GetValue((ETrafficStreamIdentifier)i)));
 
-			TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceMaxLatencyStatus", strData, true, true, m_profilePageModelLR.RoundTripLatencyEnable.GetDisplayState((ETrafficStreamIdentifier)i));
+			TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceMaxLatencyStatus", strData, true, true, (EObjectState)(m_profilePageModelLR.RoundTripLatencyEnable.GetDisplayState((ETrafficStreamIdentifier)i)));
 		}
 
 		/// <summary>
@@ -385,39 +385,39 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
                     "satFlowServiceCIRMbps", m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)servicesIndex, 
                     remoteSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceCIRMbps", strData, true, true, m_profilePageModelRL.CIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceCIRMbps", strData, true, true, (EObjectState)(m_profilePageModelRL.CIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
                 //Service EIR
                 strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
                             "satFlowServiceEIRMbps", m_profilePageModelRL.EIR.GetValueHiRes((ETrafficStreamIdentifier)servicesIndex,
                             remoteSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceEIRMbps", strData, true, true, m_profilePageModelRL.EIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceEIRMbps", strData, true, true, (EObjectState)(m_profilePageModelRL.EIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
                 //Service EIR Status
                 strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
                     "serviceEIRStatus", GetEnableDisableString(m_profilePageModelRL.EIREnable.GetValue((ETrafficStreamIdentifier)servicesIndex)));
 
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceEIRStatus", strData, true, true, m_profilePageModelRL.EIREnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceEIRStatus", strData, true, true, (EObjectState)(m_profilePageModelRL.EIREnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
                 //Max Jitter
                 strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
                     "satFlowServiceMaxJitterMs", m_profilePageModelLR.MaxJitter.GetValue((ETrafficStreamIdentifier)servicesIndex));                 
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceMaxJitterMs", strData, true, true, m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceMaxJitterMs", strData, true, true, (EObjectState)(m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
                 //Max Jitter Status
                 strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<bool>(
                             "serviceMaxJitterStatus", m_profilePageModelLR.MaxJitterEnable.GetValue((ETrafficStreamIdentifier)servicesIndex));                 
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceMaxJitterStatus", strData, true, true, m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceMaxJitterStatus", strData, true, true, (EObjectState)(m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
                 
                 //Max Frame Loss Percentage
                 strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
                     "satFlowServiceFrameLossPercent", m_profilePageModelLR.FrameLossPercentage.GetValue((ETrafficStreamIdentifier)servicesIndex));                
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceFrameLossPercent", strData, true, true, m_profilePageModelLR.FrameLossPercentage.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceFrameLossPercent", strData, true, true, (EObjectState)(m_profilePageModelLR.FrameLossPercentage.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
                 //Max Frame Loss Percentage Status
                 strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
                             "serviceFrameLossPercStatus", GetEnableDisableString(m_profilePageModelLR.FrameLossPercentageEnable.GetValue((ETrafficStreamIdentifier)servicesIndex)));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceFrameLossPercStatus", strData, true, true, m_profilePageModelLR.FrameLossPercentageEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceFrameLossPercStatus", strData, true, true, (EObjectState)(m_profilePageModelLR.FrameLossPercentageEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
                 // The true flag makes source and destination report the remote unit's view, with
                 // the local-to-remote addresses mirrored.
@@ -434,19 +434,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"satFlowServiceCIRMbps", m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)servicesIndex, 
                 m_speed, m_scenarioUIElementsProvider.CurrentRateUnit));
-			TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceCIRMbps", strData, true, true, m_profilePageModelLR.CIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+			TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceCIRMbps", strData, true, true, (EObjectState)(m_profilePageModelLR.CIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
             //Service EIR
             strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
                         "satFlowServiceEIRMbps", m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)servicesIndex,
                         m_speed, m_scenarioUIElementsProvider.CurrentRateUnit));
-			TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceEIRMbps", strData, true, true, m_profilePageModelLR.EIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+			TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceEIRMbps", strData, true, true, (EObjectState)(m_profilePageModelLR.EIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
             
 			//Service EIR Status
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"serviceEIRStatus", GetEnableDisableString(m_profilePageModelLR.EIREnable.GetValue((ETrafficStreamIdentifier)servicesIndex)));
 
-			TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceEIRStatus", strData, true, true, m_profilePageModelLR.EIREnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+			TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceEIRStatus", strData, true, true, (EObjectState)(m_profilePageModelLR.EIREnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
             // In dual setup, the jitter and frame loss values below are taken from the
             // remote-to-local profile, while their display states and enable flags stay on the
@@ -459,22 +459,22 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 			//Max Jitter
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"satFlowServiceMaxJitterMs", objProfilePageModel.MaxJitter.GetValue((ETrafficStreamIdentifier)servicesIndex));
-			TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceMaxJitterMs", strData, true, true, m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+			TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceMaxJitterMs", strData, true, true, (EObjectState)(m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 			//Max Jitter Status
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"serviceMaxJitterStatus", GetEnableDisableString(m_profilePageModelLR.MaxJitterEnable.GetValue((ETrafficStreamIdentifier)servicesIndex)));
-			TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceMaxJitterStatus", strData, true, true, m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+			TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceMaxJitterStatus", strData, true, true, (EObjectState)(m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 			//Max Frame Loss Percentage
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"satFlowServiceFrameLossPercent", objProfilePageModel.FrameLossPercentage.GetValue((ETrafficStreamIdentifier)servicesIndex));
-			TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceFrameLossPercent", strData, true, true, m_profilePageModelLR.FrameLossPercentage.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+			TestSummaryHelper.GetInstance().SetTestSummaryNode("satFlowServiceFrameLossPercent", strData, true, true, (EObjectState)(m_profilePageModelLR.FrameLossPercentage.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 			//Max Frame Loss Percentage Status
 			strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 				"serviceFrameLossPercStatus", GetEnableDisableString(m_profilePageModelLR.FrameLossPercentageEnable.GetValue((ETrafficStreamIdentifier)servicesIndex)));
-			TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceFrameLossPercStatus", strData, true, true, m_profilePageModelLR.FrameLossPercentageEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+			TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceFrameLossPercStatus", strData, true, true, (EObjectState)(m_profilePageModelLR.FrameLossPercentageEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 			AddDataExtractorSectionSource(servicesIndex, false);
 			AddDataExtractorSectionDestination(servicesIndex, false);
@@ -494,23 +494,23 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 					//Src Mac Address
 					strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 						"serviceSrcMacAddress", m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcMacAddress", strData, true, true, m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcMacAddress", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 					//Src UDP port
 					strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 						"serviceSrcUdpPort", m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcUdpPort", strData, true, true, m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcUdpPort", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 					//Src IP Port IPv6
-					if (m_ipVersion == EIpVersion.IPv6)
+					if (m_ipVersion == EIpVersion.IpVersionV6)
 					{
 						strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 						"serviceLinkLocalIPv6Address", m_etherSamMacIpUdpPageModelRL.IPv6LinkLocalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceLinkLocalIPv6Address", strData, true, true, m_etherSamMacIpUdpPageModelRL.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceLinkLocalIPv6Address", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelRL.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 						
 						strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 						"serviceGlobalIPv6Address", m_etherSamMacIpUdpPageModelRL.IpV6GlobalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceGlobalIPv6Address", strData, true, true, m_etherSamMacIpUdpPageModelRL.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceGlobalIPv6Address", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelRL.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 					}					
 					//Src IP Port
 					else
@@ -523,7 +523,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 						{
 							strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 								"serviceSrcIPAddress", m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-							TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcIPAddress", strData, true, true, m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+							TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcIPAddress", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 						}
 					}
 
@@ -535,18 +535,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 				//Src Mac Address
 				strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 					"serviceSrcMacAddress", m_portPageModel.MacAddress.Value);
-				TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcMacAddress", strData, true, true, m_portPageModel.MacAddress.DisplayState);
+				TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcMacAddress", strData, true, true, (EObjectState)(m_portPageModel.MacAddress.DisplayState));
 
 				//Src IP Port IPv6
-				if (m_ipVersion == EIpVersion.IPv6)
+				if (m_ipVersion == EIpVersion.IpVersionV6)
 				{
 					strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 					"serviceLinkLocalIPv6Address", m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceLinkLocalIPv6Address", strData, true, true, m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceLinkLocalIPv6Address", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 					strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 					"serviceGlobalIPv6Address", m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceGlobalIPv6Address", strData, true, true, m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceGlobalIPv6Address", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 				}
 				//Src IP Port IPv4
 				else
@@ -558,13 +558,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 					{
 						strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 							"serviceSrcIPAddress", m_etherSamMacIpUdpPageModelLR.IpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcIPAddress", strData, true, true, m_etherSamMacIpUdpPageModelLR.IpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcIPAddress", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.IpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 					}
 				}
 				//Src UDP Port
 				strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 					"serviceSrcUdpPort", m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-				TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcUdpPort", strData, true, true, m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+				TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceSrcUdpPort", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 			}
 		}
 
@@ -582,29 +582,29 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 					//Dst Mac Address
 					strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 						"serviceDstMacAddress", m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstMacAddress", strData, true, true, m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstMacAddress", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 					//Dst IP Port IPv6
-					if (m_ipVersion == EIpVersion.IPv6)
+					if (m_ipVersion == EIpVersion.IpVersionV6)
 					{
 						// The IPv6 and IPv4 destinations are mutually exclusive. Only the node
 						// that matches m_ipVersion is written.
 						strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 							"serviceDstIPv6Address", m_etherSamMacIpUdpPageModelRL.DestinationIpV6Address.GetValue((ETrafficStreamIdentifier)servicesIndex));
-						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstIPv6Address", strData, true, true, m_etherSamMacIpUdpPageModelRL.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstIPv6Address", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelRL.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 					}
 					//Dst IP IPv4
 					else
 					{
 						strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 							"serviceDstIPAddress", m_etherSamMacIpUdpPageModelRL.DestinationIpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstIPAddress", strData, true, true, m_etherSamMacIpUdpPageModelRL.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+						TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstIPAddress", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelRL.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 					}
 
 					//Dst UDP port
 					strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 						"serviceDstUdpPort", m_etherSamMacIpUdpPageModelRL.DestinationUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstUdpPort", strData, true, true, m_etherSamMacIpUdpPageModelRL.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstUdpPort", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelRL.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 					destClonned = true;
 				}
@@ -614,27 +614,27 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 				//Dst Mac Address
 				strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 					"serviceDstMacAddress", m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-				TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstMacAddress", strData, true, true, m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+				TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstMacAddress", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 
 				//Dst IP Port IPv6
-				if (m_ipVersion == EIpVersion.IPv6)
+				if (m_ipVersion == EIpVersion.IpVersionV6)
 				{
 					strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 						"serviceDstIPv6Address", m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetValue((ETrafficStreamIdentifier)servicesIndex));
-					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstIPv6Address", strData, true, true, m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstIPv6Address", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 				}
 				//Dst IP Port
 				else
 				{
 					strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 						"serviceDstIPAddress", m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstIPAddress", strData, true, true, m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+					TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstIPAddress", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 				}
 
 				//Dst UDP Port
 				strData = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(
 					"serviceDstUdpPort", m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-				TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstUdpPort", strData, true, true, m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+				TestSummaryHelper.GetInstance().SetTestSummaryNode("serviceDstUdpPort", strData, true, true, (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex)));
 			}
 		}
 

@@ -230,16 +230,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         {
             TestSummaryHelper.GetInstance().SetTestSummaryNode("startTime", m_testStatisticsPageModel.StartTimeTyped.Value);
             string strValue = GetSecondsForDateString(m_testStatisticsPageModel.RunningTimer.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("durationSeconds", strValue, false, m_testStatisticsPageModel.RunningTimer.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("durationSeconds", strValue, false, (EObjectState)(m_testStatisticsPageModel.RunningTimer.DisplayState));
             //etherSAMTestStatus
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("etherSAMTestStatus", m_testStatisticsPageModel.TestCondition.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("etherSAMTestStatus", strValue, false, m_testStatisticsPageModel.TestCondition.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("etherSAMTestStatus", strValue, false, (EObjectState)(m_testStatisticsPageModel.TestCondition.DisplayState));
             //etherSAMGlobalVerdict
             String verdict = m_expertModePageModel.ExpertModeStatusTyped.Value ? GetResult(m_expertModePageModel.ExpertModeVerdictTyped.Value) : GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled");
             // The verdict is converted to upper case before validation, so that it matches the
             // form used by the other verdict nodes.
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("etherSAMGlobalVerdict", verdict.ToUpper());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("etherSAMGlobalVerdict", strValue, false, m_expertModePageModel.ExpertModeStatusTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("etherSAMGlobalVerdict", strValue, false, (EObjectState)(m_expertModePageModel.ExpertModeStatusTyped.DisplayState));
         }
 
         /// <summary>
@@ -288,7 +288,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         // the end of the previous iteration.
                         TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryServiceID", strValue, false, isClone);
                         // Add the MaxLatencyResult and vrdict
-                        if (m_row.MaxLatencyResult.ValueDisplayValue != (EObjectState.Disabled) && m_row.MaxLatencyResult.ValueDisplayValue != (EObjectState.NoDisplay))
+                        if (m_row.MaxLatencyResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && m_row.MaxLatencyResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
                         {
                             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigSummaryMaxRoundtripLatencyMs", m_doubleFormatter.GetString(m_row.MaxLatencyResult.Value));
                             // A maximum latency below 0.015 ms is written to the separate "Status"
@@ -348,7 +348,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
             // Each measurement is written only when its value is neither disabled nor hidden. A
             // skipped measurement leaves its node empty in this direction group.
-            if (m_row.MaxJitterResult.ValueDisplayValue != (EObjectState.Disabled) && m_row.MaxJitterResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (m_row.MaxJitterResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && m_row.MaxJitterResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigSummaryMaxJitterValueMs", m_doubleFormatter.GetString(m_row.MaxJitterResult.Value).ToString());
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryMaxJitterValueMs", strValue, false, true);
@@ -357,7 +357,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryMaxJitterVerdict", strValue, false, true);
             }
 
-            if (m_row.FrameLossResult.ValueDisplayValue != (EObjectState.Disabled) && m_row.FrameLossResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (m_row.FrameLossResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && m_row.FrameLossResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigSummaryFrameLossValuePercent", m_doubleFormatter.GetString(m_row.FrameLossResult.Value));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryFrameLossValuePercent", strValue, false, true);
@@ -366,7 +366,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryFrameLossVerdict", strValue, false, true);
             }
 
-            if (m_row.ThroughputResult.ValueDisplayValue != (EObjectState.Disabled) && m_row.ThroughputResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (m_row.ThroughputResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && m_row.ThroughputResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigSummaryMaxThroughputValueMbps", GetThroughputValueForUnit(m_row.ThroughputResult.Value));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryMaxThroughputValueMbps", strValue, false, true);
@@ -403,7 +403,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigSummaryPerDirectionServiceID", m_row.ServiceID.ToString());
             TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryPerDirectionServiceID", strValue, false, true);
 
-            if (m_row.MaxJitterResult.ValueDisplayValue != (EObjectState.Disabled) && m_row.MaxJitterResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (m_row.MaxJitterResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && m_row.MaxJitterResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigSummaryMaxJitterValueMs", m_doubleFormatter.GetString(m_row.MaxJitterResult.Value));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryMaxJitterValueMs", strValue, false, true);
@@ -412,7 +412,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryMaxJitterVerdict", strValue, false, true);
             }
 
-            if (m_row.FrameLossResult.ValueDisplayValue != (EObjectState.Disabled) && m_row.FrameLossResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (m_row.FrameLossResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && m_row.FrameLossResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigSummaryFrameLossValuePercent", m_doubleFormatter.GetString(m_row.FrameLossResult.Value));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryFrameLossValuePercent", strValue, false, true);
@@ -421,7 +421,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryFrameLossVerdict", strValue, false, true);
             }
 
-            if (m_row.ThroughputResult.ValueDisplayValue != (EObjectState.Disabled) && m_row.ThroughputResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (m_row.ThroughputResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && m_row.ThroughputResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigSummaryMaxThroughputValueMbps", GetThroughputValueForUnit(m_row.ThroughputResult.Value));
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigSummaryMaxThroughputValueMbps", strValue, false, true);
@@ -461,11 +461,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             string verdictMessage;
             if (result == true)
             {
-                verdictMessage = SetResult(ResultStatus.Pass);
+                verdictMessage = SetResult(ResultStatus.PASS);
             }
             else
             {
-                verdictMessage = SetResult(ResultStatus.Fail);
+                verdictMessage = SetResult(ResultStatus.FAIL);
             }
             return verdictMessage;
         }
@@ -479,10 +479,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             string strResult = string.Empty;
             switch (result)
             {
-                case ResultStatus.Pass:
+                case ResultStatus.PASS:
                     strResult = Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.Verdict.VerdictPass");
                     return strResult;
-                case ResultStatus.Fail:
+                case ResultStatus.FAIL:
                     strResult = Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.Verdict.VerdictFail");
                     return strResult;
                 case ResultStatus.Undefined:
@@ -533,11 +533,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         // display state of the value is still passed on, so a hidden value stays
                         // hidden.
                         if (m_row.MaxLatencyResult.Value < 0.015)
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxRoundtripLatencyStatusMs", strValue, false, isClone, m_row.MaxLatencyResult.ValueDisplayValue);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxRoundtripLatencyStatusMs", strValue, false, isClone, (EObjectState)(m_row.MaxLatencyResult.ValueDisplayValue));
                         else
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxRoundtripLatencyMs", strValue, false, isClone, m_row.MaxLatencyResult.ValueDisplayValue);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxRoundtripLatencyMs", strValue, false, isClone, (EObjectState)(m_row.MaxLatencyResult.ValueDisplayValue));
                         strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryMaxRoundtripLatencyVerdict", getVerdict(m_row.MaxLatencyResult.Verdict, m_row.MaxLatencyResult.VerdictDisplayValue));
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxRoundtripLatencyVerdict", strValue, false, isClone, m_row.MaxLatencyResult.ValueDisplayValue);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxRoundtripLatencyVerdict", strValue, false, isClone, (EObjectState)(m_row.MaxLatencyResult.ValueDisplayValue));
                         // Add the row LR data.
                         AddSubTest2SummarySectionLR(m_row, Title, isClone);
                         // Add the row RL data.
@@ -577,22 +577,22 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryPerDirectionServiceID", strValue, false, true);
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryAverageThroughputValueMbps", GetThroughputValueForUnit((subTest2row.ThroughputResult.Value)));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryAverageThroughputValueMbps", strValue, false, true, subTest2row.ThroughputResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryAverageThroughputValueMbps", strValue, false, true, (EObjectState)(subTest2row.ThroughputResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryAverageThroughputVerdict", getVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryAverageThroughputVerdict", strValue, false, true, subTest2row.ThroughputResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryAverageThroughputVerdict", strValue, false, true, (EObjectState)(subTest2row.ThroughputResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryMaxJitterValueMs", m_doubleFormatter.GetString(subTest2row.MaxJitterResult.Value).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxJitterValueMs", strValue, false, true, subTest2row.MaxJitterResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxJitterValueMs", strValue, false, true, (EObjectState)(subTest2row.MaxJitterResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryMaxJitterVerdict", getVerdict(subTest2row.MaxJitterResult.Verdict, subTest2row.MaxJitterResult.VerdictDisplayValue));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxJitterVerdict", strValue, false, true, subTest2row.MaxJitterResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxJitterVerdict", strValue, false, true, (EObjectState)(subTest2row.MaxJitterResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryFrameLossValuePercent", m_doubleFormatter.GetString(subTest2row.FrameLossResult.Value).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryFrameLossValuePercent", strValue, false, true, subTest2row.FrameLossResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryFrameLossValuePercent", strValue, false, true, (EObjectState)(subTest2row.FrameLossResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryFrameLossVerdict", getVerdict(subTest2row.FrameLossResult.Verdict, subTest2row.FrameLossResult.VerdictDisplayValue));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryFrameLossVerdict", strValue, false, true, subTest2row.FrameLossResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryFrameLossVerdict", strValue, false, true, (EObjectState)(subTest2row.FrameLossResult.ValueDisplayValue));
 
             var result = subTest2row.ServiceVerdict.Verdict;
             var verdict = SetResult(result);
@@ -617,22 +617,22 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryPerDirectionServiceID", strValue, false, true);
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryAverageThroughputValueMbps", GetThroughputValueForUnit((subTest2row.ThroughputResult.Value)));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryAverageThroughputValueMbps", strValue, false, true, subTest2row.ThroughputResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryAverageThroughputValueMbps", strValue, false, true, (EObjectState)(subTest2row.ThroughputResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryAverageThroughputVerdict", getVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryAverageThroughputVerdict", strValue, false, true, subTest2row.ThroughputResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryAverageThroughputVerdict", strValue, false, true, (EObjectState)(subTest2row.ThroughputResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryMaxJitterValueMs", m_doubleFormatter.GetString(subTest2row.MaxJitterResult.Value).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxJitterValueMs", strValue, false, true, subTest2row.MaxJitterResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxJitterValueMs", strValue, false, true, (EObjectState)(subTest2row.MaxJitterResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryMaxJitterVerdict", getVerdict(subTest2row.MaxJitterResult.Verdict, subTest2row.MaxJitterResult.VerdictDisplayValue));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxJitterVerdict", strValue, false, true, subTest2row.MaxJitterResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryMaxJitterVerdict", strValue, false, true, (EObjectState)(subTest2row.MaxJitterResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryFrameLossValuePercent", m_doubleFormatter.GetString(subTest2row.FrameLossResult.Value).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryFrameLossValuePercent", strValue, false, true, subTest2row.FrameLossResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryFrameLossValuePercent", strValue, false, true, (EObjectState)(subTest2row.FrameLossResult.ValueDisplayValue));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestSummaryFrameLossVerdict", getVerdict(subTest2row.FrameLossResult.Verdict, subTest2row.FrameLossResult.VerdictDisplayValue));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryFrameLossVerdict", strValue, false, true, subTest2row.FrameLossResult.ValueDisplayValue);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestSummaryFrameLossVerdict", strValue, false, true, (EObjectState)(subTest2row.FrameLossResult.ValueDisplayValue));
 
             var result = subTest2row.ServiceVerdict.Verdict;
             var verdict = SetResult(result);
@@ -732,12 +732,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigDetailsPreCirStepIndex", step);
                         TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsPreCirStepIndex", strValue, false, isClone);
                         // Do the outer loop only Max Latency
-                        if (subTest1row.MaxLatencyResult.ValueDisplayValue != (EObjectState.Disabled) && subTest1row.MaxLatencyResult.ValueDisplayValue != (EObjectState.NoDisplay))
+                        if (subTest1row.MaxLatencyResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && subTest1row.MaxLatencyResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
                         {
                             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigDetailsRoundtripLatencyValueMs", m_doubleFormatter.GetString(subTest1row.MaxLatencyResult.Value).ToString());
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsRoundtripLatencyValueMs", strValue, false, isClone, subTest1row.MaxLatencyResult.ValueDisplayValue);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsRoundtripLatencyValueMs", strValue, false, isClone, (EObjectState)(subTest1row.MaxLatencyResult.ValueDisplayValue));
                             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigDetailsRoundtripLatencyVerdict", getVerdict(subTest1row.MaxLatencyResult.Verdict, subTest1row.MaxLatencyResult.VerdictDisplayValue));
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsRoundtripLatencyVerdict", strValue, false, isClone, subTest1row.MaxLatencyResult.ValueDisplayValue);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsRoundtripLatencyVerdict", strValue, false, isClone, (EObjectState)(subTest1row.MaxLatencyResult.ValueDisplayValue));
                         }
 
                         string strDirection = "Local to remote";
@@ -780,7 +780,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsPerDirectionPreCirStepIndex", strValue, false, true);
             // Do the inner loop 
             // Throughput
-            if (subTest1row.ThroughputResult.ValueDisplayValue != (EObjectState.Disabled) && subTest1row.ThroughputResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (subTest1row.ThroughputResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && subTest1row.ThroughputResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
 
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigDetailsAverageThroughputValueMbps", GetThroughputValueForUnit((subTest1row.ThroughputResult.Value)));
@@ -792,7 +792,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailspAverageThroughputValueVerdict", strValue, false, true);
             }
             // Jitter
-            if (subTest1row.MaxJitterResult.ValueDisplayValue != (EObjectState.Disabled) && subTest1row.MaxJitterResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (subTest1row.MaxJitterResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && subTest1row.MaxJitterResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigDetailsMaxJitterValueMs", m_doubleFormatter.GetString(subTest1row.MaxJitterResult.Value).ToString());
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsMaxJitterValueMs", strValue, false, true);
@@ -800,7 +800,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsMaxJitterVerdict", strValue, false, true);
             }
             // Frame loss 
-            if (subTest1row.FrameLossResult.ValueDisplayValue != (EObjectState.Disabled) && subTest1row.FrameLossResult.ValueDisplayValue != (EObjectState.NoDisplay))
+            if (subTest1row.FrameLossResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnapplicable && subTest1row.FrameLossResult.ValueDisplayValue != (DisplayState)EObjectState.ObjectStateUnsupported)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("netConfigDetailsFrameLossValuePercent", m_doubleFormatter.GetString(subTest1row.FrameLossResult.Value).ToString());
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("netConfigDetailsFrameLossValuePercent", strValue, false, true);
@@ -833,13 +833,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             String strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsServiceID", serviceID);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsServiceID", strValue, false, isClone);
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsAverageRoundtripLatencyMs", m_doubleFormatter.GetString(latencyRow[0]["Average"]).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsAverageRoundtripLatencyMs", strValue, false, isClone, latencyRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsAverageRoundtripLatencyMs", strValue, false, isClone, (EObjectState)(latencyRow_DisplayState));
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsMinRoundtripLatencyMs", m_doubleFormatter.GetString(latencyRow[0]["Minimum"]).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMinRoundtripLatencyMs", strValue, false, isClone, latencyRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMinRoundtripLatencyMs", strValue, false, isClone, (EObjectState)(latencyRow_DisplayState));
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsMaxRoundtripLatencyMs", m_doubleFormatter.GetString(latencyRow[0]["Maximum"]).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxRoundtripLatencyMs", strValue, false, isClone, latencyRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxRoundtripLatencyMs", strValue, false, isClone, (EObjectState)(latencyRow_DisplayState));
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsMaxRoundtripLatencyVerdict", getVerdict(m_etherSamKpisPageModelLR[selectedStreamNumber].MaxLatencyVerdict.Value, m_etherSamKpisPageModelLR[selectedStreamNumber].MaxLatencyVerdict.DisplayState));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxRoundtripLatencyVerdict", strValue, false, isClone, latencyRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxRoundtripLatencyVerdict", strValue, false, isClone, (EObjectState)(latencyRow_DisplayState));
 
             direction = "Local to remote";
             AddServicesDetailPerDirection(throughputRow, jitterRow, direction, serviceID, selectedStreamNumber, false, isClone);
@@ -867,8 +867,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             TestSummaryHelper.GetInstance().CloneGroup("servicesTestDetailsDirection", false, true);
             // Stale is only a starting value. Both states are always replaced from the model for
             // the requested direction.
-            DisplayState throughputRow_DisplayState = DisplayState.Stale;
-            DisplayState jitterRow_DisplayState = DisplayState.Stale;
+            DisplayState throughputRow_DisplayState = DisplayState.ReadOnly;
+            DisplayState jitterRow_DisplayState = DisplayState.ReadOnly;
             if (isRemoteToLocal)
             {
                 jitterRow_DisplayState = m_etherSamKpisPageModelRL[streamNumber].ResultsJitterTable.DisplayState;
@@ -889,7 +889,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             // Throughput numbers are checked with GetValidNumericValue instead of the per-node
             // allowed values.
             strValue = GetValidNumericValue(GetThroughputValueForUnit(throughputRow[0]["Average"]));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsAverageThroughputMbps", strValue, false, true, throughputRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsAverageThroughputMbps", strValue, false, true, (EObjectState)(throughputRow_DisplayState));
             if (isRemoteToLocal)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsAverageThroughputVerdict", getVerdict(m_etherSamKpisPageModelRL[streamNumber].AverageThroughputVerdict.Value, m_etherSamKpisPageModelRL[streamNumber].AverageThroughputVerdict.DisplayState));
@@ -899,18 +899,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsAverageThroughputVerdict", getVerdict(m_etherSamKpisPageModelLR[streamNumber].AverageThroughputVerdict.Value, m_etherSamKpisPageModelLR[streamNumber].AverageThroughputVerdict.DisplayState));
             }
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsAverageThroughputVerdict", strValue, false, true, throughputRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsAverageThroughputVerdict", strValue, false, true, (EObjectState)(throughputRow_DisplayState));
             strValue = GetValidNumericValue(GetThroughputValueForUnit(throughputRow[0]["Minimum"]));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMinThroughputMbps", strValue, false, true, throughputRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMinThroughputMbps", strValue, false, true, (EObjectState)(throughputRow_DisplayState));
             strValue = GetValidNumericValue(GetThroughputValueForUnit(throughputRow[0]["Maximum"]));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxThroughputMbps", strValue, false, true, throughputRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxThroughputMbps", strValue, false, true, (EObjectState)(throughputRow_DisplayState));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsAverageJitterMs", m_doubleFormatter.GetString(jitterRow[0]["Average"]).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsAverageJitterMs", strValue, false, true, jitterRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsAverageJitterMs", strValue, false, true, (EObjectState)(jitterRow_DisplayState));
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsMinJitterMs", m_doubleFormatter.GetString(jitterRow[0]["Minimum"]).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMinJitterMs", strValue, false, true, jitterRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMinJitterMs", strValue, false, true, (EObjectState)(jitterRow_DisplayState));
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsMaxJitterMs", m_doubleFormatter.GetString(jitterRow[0]["Maximum"]).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxJitterMs", strValue, false, true, jitterRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxJitterMs", strValue, false, true, (EObjectState)(jitterRow_DisplayState));
             if (isRemoteToLocal)
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsMaxJitterVerdict", getVerdict(m_etherSamKpisPageModelRL[streamNumber].MaxJitterVerdict.Value, m_etherSamKpisPageModelRL[streamNumber].MaxJitterVerdict.DisplayState));
@@ -919,10 +919,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             {
                 strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsMaxJitterVerdict", getVerdict(m_etherSamKpisPageModelLR[streamNumber].MaxJitterVerdict.Value, m_etherSamKpisPageModelLR[streamNumber].MaxJitterVerdict.DisplayState));
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxJitterVerdict", strValue, false, true, jitterRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsMaxJitterVerdict", strValue, false, true, (EObjectState)(jitterRow_DisplayState));
 
             strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsEstimateJitterMs", m_doubleFormatter.GetString(jitterRow[0]["Estimate"]).ToString());
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsEstimateJitterMs", strValue, false, true, jitterRow_DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsEstimateJitterMs", strValue, false, true, (EObjectState)(jitterRow_DisplayState));
             // Frame loss and out-of-sequence figures are written into the same direction subgroup,
             // so this call must come before the group is removed or cloned again.
             AddDataExtractorSectionSubTest2FlossOOSeq(streamNumber, isRemoteToLocal);
@@ -959,26 +959,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 // Counts and rates go through GetValidNumericValue. Some are passed as their
                 // ToString() form and some are passed directly.
                 strValue = GetValidNumericValue(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLoss.CountInDouble);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossCount", strValue, false, true, frameLoss_displayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossCount", strValue, false, true, (EObjectState)(frameLoss_displayState));
                 strValue = GetValidNumericValue(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLoss.Rate.ToString());
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossRate", strValue, false, true, frameLoss_displayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossRate", strValue, false, true, (EObjectState)(frameLoss_displayState));
                 strValue = GetValidNumericValue(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].OutOfSequence.CountInDouble.ToString());
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSCount", strValue, false, true, outOfSequence_DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSCount", strValue, false, true, (EObjectState)(outOfSequence_DisplayState));
                 strValue = GetValidNumericValue(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].OutOfSequence.Rate.ToString());
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSRate", strValue, false, true, outOfSequence_DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSRate", strValue, false, true, (EObjectState)(outOfSequence_DisplayState));
             }
             else
             {
                 DisplayState frameLoss_displayState = m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLoss.DisplayState;
                 DisplayState outOfSequence_DisplayState = m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].OutOfSequence.DisplayState;
                 strValue = GetValidNumericValue(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLoss.CountInDouble);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossCount", strValue, false, true, frameLoss_displayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossCount", strValue, false, true, (EObjectState)(frameLoss_displayState));
                 strValue = GetValidNumericValue(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLoss.Rate.ToString());
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossRate", strValue, false, true, frameLoss_displayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossRate", strValue, false, true, (EObjectState)(frameLoss_displayState));
                 strValue = GetValidNumericValue(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].OutOfSequence.CountInDouble);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSCount", strValue, false, true, outOfSequence_DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSCount", strValue, false, true, (EObjectState)(outOfSequence_DisplayState));
                 strValue = GetValidNumericValue(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].OutOfSequence.Rate);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSRate", strValue, false, true, outOfSequence_DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSRate", strValue, false, true, (EObjectState)(outOfSequence_DisplayState));
             }
 
             // The out-of-sequence verdict reuses the frame loss verdict text but is always written
@@ -993,18 +993,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     bool result = m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLossVerdict.Value;
                     string verdict = SetResult(result);
                     strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsFrameLossVerdict", verdict.ToUpper());
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossVerdict", strValue, false, true, m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLossVerdict.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossVerdict", strValue, false, true, (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLossVerdict.DisplayState));
                     strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsOOSVerdict", verdict.ToUpper());
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSVerdict", strValue, false, true, EObjectState.NoDisplay);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSVerdict", strValue, false, true, EObjectState.ObjectStateUnsupported);
                 }  else
                 {
                     var fLossrowLR = rowLR[selectedStreamNumber];
                     bool result = m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLossVerdict.Value;
                     string verdict = SetResult(result);
                     strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsFrameLossVerdict", verdict.ToUpper());
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossVerdict", strValue, false, true, m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLossVerdict.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsFrameLossVerdict", strValue, false, true, (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLossVerdict.DisplayState));
                     strValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("servicesTestDetailsOOSVerdict", verdict.ToUpper());
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSVerdict", strValue, false, true, EObjectState.NoDisplay);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("servicesTestDetailsOOSVerdict", strValue, false, true, EObjectState.ObjectStateUnsupported);
                 }
             }
         }
@@ -1021,13 +1021,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             {
                 switch (displayState)
                 {
-                    case DisplayState.Fresh:
-                    case DisplayState.Stale:
+                    case DisplayState.Editable:
+                    case DisplayState.ReadOnly:
                         retString = verdict ? string.Empty : failVerdict;
                         break;
-                    case DisplayState.Undefined:
-                    case DisplayState.NoDisplay:
-                    case DisplayState.Disabled:
+                    case DisplayState.Pending:
+                    case DisplayState.Unsupported:
+                    case DisplayState.Unapplicable:
                         retString = string.Empty;
                         break;
                 }

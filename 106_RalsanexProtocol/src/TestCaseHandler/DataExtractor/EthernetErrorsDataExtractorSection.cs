@@ -63,13 +63,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         protected void AddErrorDataExtractorSection()
         {
             string value;
-            EObjectState displayState = m_pcsPageModel.Symbol.DisplayState;
+            EObjectState displayState = (EObjectState)(m_pcsPageModel.Symbol.DisplayState);
             // The symbol row is skipped for OC48 and OTN ports, and also when the PCS symbol
             // counter is unknown or disabled.
             if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OC48
                 && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OTN
-                && displayState != EObjectState.OBJECT_STATE_UNKNOWN
-                && displayState != EObjectState.OBJECT_STATE_DISABLED)
+                && displayState != EObjectState.ObjectStateEditable
+                && displayState != EObjectState.ObjectStateUnapplicable)
             {
                 // Clone the group first so the type and count set below land in a new row instead
                 // of overwriting the last one.
@@ -85,9 +85,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             }
 
             // FCS is listed for every port type, gated only by its own display state.
-            EObjectState mFCSDisplayState = m_macPageModel.FCS.DisplayState;
-            if (mFCSDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                && mFCSDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+            EObjectState mFCSDisplayState = (EObjectState)(m_macPageModel.FCS.DisplayState);
+            if (mFCSDisplayState != EObjectState.ObjectStateEditable
+                && mFCSDisplayState != EObjectState.ObjectStateUnapplicable)
             {
                 TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                 value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", m_macPageModel.StringLoader.FCS);
@@ -100,9 +100,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OC48
                 && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OTN)
             {
-                EObjectState mAlignmmentDisplayState = m_macPageModel.Alignment.DisplayState;
-                if (mAlignmmentDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                    && mAlignmmentDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+                EObjectState mAlignmmentDisplayState = (EObjectState)(m_macPageModel.Alignment.DisplayState);
+                if (mAlignmmentDisplayState != EObjectState.ObjectStateEditable
+                    && mAlignmmentDisplayState != EObjectState.ObjectStateUnapplicable)
                 {
                     TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                     value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", m_macPageModel.StringLoader.Alignment);
@@ -115,9 +115,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
             // The Jabber label comes from the alarms-and-errors language table, not from the MAC
             // string loader used by the other rows.
-            EObjectState mJabberDisplayState = m_macPageModel.Jabber.DisplayState;
-            if (mJabberDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                && mJabberDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+            EObjectState mJabberDisplayState = (EObjectState)(m_macPageModel.Jabber.DisplayState);
+            if (mJabberDisplayState != EObjectState.ObjectStateEditable
+                && mJabberDisplayState != EObjectState.ObjectStateUnapplicable)
             {
                 TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                 value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.JabberGiant"));
@@ -126,9 +126,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", value, false, true);
             }
 
-            EObjectState mRuntDisplayState = m_macPageModel.Runt.DisplayState;
-            if (mRuntDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                && mRuntDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+            EObjectState mRuntDisplayState = (EObjectState)(m_macPageModel.Runt.DisplayState);
+            if (mRuntDisplayState != EObjectState.ObjectStateEditable
+                && mRuntDisplayState != EObjectState.ObjectStateUnapplicable)
             {
                 TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                 value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", m_macPageModel.StringLoader.Runt);
@@ -137,9 +137,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", value, false, true);
             }
 
-            EObjectState mUndersizeDisplayState = m_macPageModel.Undersize.DisplayState;
-            if (mUndersizeDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                && mUndersizeDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+            EObjectState mUndersizeDisplayState = (EObjectState)(m_macPageModel.Undersize.DisplayState);
+            if (mUndersizeDisplayState != EObjectState.ObjectStateEditable
+                && mUndersizeDisplayState != EObjectState.ObjectStateUnapplicable)
             {
                 TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                 value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", m_macPageModel.StringLoader.Undersize);
@@ -153,9 +153,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OC48
                 && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OTN)
             {
-                EObjectState mCollisionDisplayState = m_macPageModel.Collision.DisplayState;
-                if (mCollisionDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                    && mCollisionDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+                EObjectState mCollisionDisplayState = (EObjectState)(m_macPageModel.Collision.DisplayState);
+                if (mCollisionDisplayState != EObjectState.ObjectStateEditable
+                    && mCollisionDisplayState != EObjectState.ObjectStateUnapplicable)
                 {
                     TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                     value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", m_macPageModel.StringLoader.Collision);
@@ -164,9 +164,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", value, false, true);
                 }
 
-                EObjectState mLateCollisionDisplayState = m_macPageModel.LateCollision.DisplayState;
-                if (mLateCollisionDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                    && mLateCollisionDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+                EObjectState mLateCollisionDisplayState = (EObjectState)(m_macPageModel.LateCollision.DisplayState);
+                if (mLateCollisionDisplayState != EObjectState.ObjectStateEditable
+                    && mLateCollisionDisplayState != EObjectState.ObjectStateUnapplicable)
                 {
                     TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                     value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", "Late Collision");
@@ -175,9 +175,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", value, false, true);
                 }
 
-                EObjectState mExcessiveCollisionDisplayState = m_macPageModel.ExcessiveCollision.DisplayState;
-                if (mExcessiveCollisionDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                    && mExcessiveCollisionDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+                EObjectState mExcessiveCollisionDisplayState = (EObjectState)(m_macPageModel.ExcessiveCollision.DisplayState);
+                if (mExcessiveCollisionDisplayState != EObjectState.ObjectStateEditable
+                    && mExcessiveCollisionDisplayState != EObjectState.ObjectStateUnapplicable)
                 {
                     TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                     value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", "Excessive Collision");
@@ -192,9 +192,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EEthernetPortType1.OC48
                     || m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EEthernetPortType1.OTN)
             {
-                EObjectState mBlockErrorDisplayState = m_pcsPageModel.BlockError.DisplayState;
-                if (mBlockErrorDisplayState != EObjectState.OBJECT_STATE_UNKNOWN
-                    && mBlockErrorDisplayState != EObjectState.OBJECT_STATE_DISABLED)
+                EObjectState mBlockErrorDisplayState = (EObjectState)(m_pcsPageModel.BlockError.DisplayState);
+                if (mBlockErrorDisplayState != EObjectState.ObjectStateEditable
+                    && mBlockErrorDisplayState != EObjectState.ObjectStateUnapplicable)
                 {
                     TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                     value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", m_pcsPageModel.StringLoader.BlockError);

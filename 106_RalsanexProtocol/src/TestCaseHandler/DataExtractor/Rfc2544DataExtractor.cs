@@ -41,12 +41,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             trafficStreamPageModel.Update();
 
             string nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("ipVersion", PortPageModel.IPVersion.SelectedValue); 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("ipVersion", nodeValue, true, PortPageModel.IPVersion.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("ipVersion", nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPVersion.DisplayState));
 
             if (PortPageModel.IPVersion.SelectedIndex == 1)
             {
                 nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("linkLocalIPv6Address", PortPageModel.IPv6LinkLocalAddress.Value); 
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", nodeValue, true, PortPageModel.IPv6LinkLocalAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPv6LinkLocalAddress.DisplayState));
 
                 if (!PortPageModel.InterfaceIDStatusTyped.Value)
                 {
@@ -55,18 +55,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 else
                 {
                     nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("globalIPv6Address", PortPageModel.IPv6GlobalAddress.Value); 
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", nodeValue, true, PortPageModel.IPv6GlobalAddress.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("globalIPv6Address", nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPv6GlobalAddress.DisplayState));
                 }
             }
             else
             {
                 nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("srcIPAddress", PortPageModel.IpAddress.Value); 
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", nodeValue, true, PortPageModel.IpAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("srcIPAddress", nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IpAddress.DisplayState));
             }
 
             // Report whether the Source UDP Port is enabled or disabled...
-            if (trafficStreamPageModel.SourceUdpPort.DisplayState != Services.UI.Controls.DisplayState.Disabled
-                && trafficStreamPageModel.SourceUdpPort.DisplayState != Services.UI.Controls.DisplayState.Hidden)
+            if (trafficStreamPageModel.SourceUdpPort.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable
+                && trafficStreamPageModel.SourceUdpPort.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported)
             {
                 nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("srcUDPPortStatus",
                             GetString(LanguageDesign.ID, "Design.Presentation.Enabled"));
@@ -164,7 +164,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         {
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("streamSrcMacAddress",
                                                                                        m_portPageModel.MacAddress.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcMacAddress", m_nodeValue, true, m_portPageModel.MacAddress.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcMacAddress", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.MacAddress.DisplayState));
 
             if (m_portPageModel.IPVersion.SelectedIndex != 1)
             {
@@ -180,13 +180,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("streamSrcIPAddress",
                                                                                        m_streamPageModel.SourceIpAddress.Value);
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcIPAddress", m_nodeValue, true, 
-                        m_streamPageModel.SourceIpAddress.DisplayState);
+                        (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_streamPageModel.SourceIpAddress.DisplayState));
                 }
             }
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("streamSrcUDPPort",
                                                                                        m_streamPageModel.SourceUdpPort.Value);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("streamSrcUDPPort", m_nodeValue, true,
-                m_streamPageModel.SourceUdpPort.DisplayState);
+                (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_streamPageModel.SourceUdpPort.DisplayState));
         }
 
         /// <summary>
@@ -197,14 +197,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         {
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("streamDestMacAddress",
                                                                                        m_streamPageModel.DestinationMacAddress.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestMacAddress", m_nodeValue, true, m_streamPageModel.DestinationMacAddress.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestMacAddress", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_streamPageModel.DestinationMacAddress.DisplayState));
 
             if (m_portPageModel.IPVersion.SelectedIndex == 1)
             {
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("streamDestIPAddress",
                                                                                        m_streamPageModel.DestinationIpV6Address.Value);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", m_nodeValue, true,
-                    m_streamPageModel.DestinationIpV6Address.DisplayState);
+                    (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_streamPageModel.DestinationIpV6Address.DisplayState));
 
             }
             else
@@ -212,12 +212,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("streamDestIPAddress",
                                                                                        m_streamPageModel.DestinationIpAddress.Value);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestIPAddress", m_nodeValue, true,
-                    m_streamPageModel.DestinationIpAddress.DisplayState);
+                    (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_streamPageModel.DestinationIpAddress.DisplayState));
             }
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>("streamDestUDPPort",
                                                                                        m_streamPageModel.DestinationUdpPort.Value);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("streamDestUDPPort", m_nodeValue, true,
-                m_streamPageModel.DestinationUdpPort.DisplayState);
+                (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_streamPageModel.DestinationUdpPort.DisplayState));
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
                     m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<String>(nodeName, userFrameSize);
                     TestSummaryHelper.GetInstance().SetTestSummaryNode(nodeName, m_nodeValue,
-                        m_overviewPageModel.GetUserFrameSize((Ralsanex.Protocol.Rfc.Presentation.Rfc2544FrameSize) (iFrameSizeIndex)).DisplayState);
+                        (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_overviewPageModel.GetUserFrameSize((Ralsanex.Protocol.Rfc.Presentation.Rfc2544FrameSize) (iFrameSizeIndex)).DisplayState));
                 }
 
                 // User has not defined all FrameSize's so need to remove nodes from TestSummary.

@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             // Every page model is updated before any overview flag is read. The flags and the
             // per-frame-size results below must reflect the current run, so the Update calls have
             // to stay ahead of the checks.
-            m_speed = m_rfc2544ScenarioUIElementsProvider.CurrentSpeed;
+            m_speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_rfc2544ScenarioUIElementsProvider.CurrentSpeed);
             m_expertModeBackToBackPageModel.Update();
             m_expertModeThroughputPageModel.Update();
             m_backToBackPageModel.Update();
@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             // This must run before the loop, because GetValue below reads m_rfcThroughputUnits.
             SetThroughputRateUnitToRfcUnit();
 
-            Instrument.Interop.ERFC2544Layer settingLayer = (Instrument.Interop.ERFC2544Layer)m_expertModeThroughputPageModel.RFCLayer.SelectedIndex;
+            Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer settingLayer = (Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer)m_expertModeThroughputPageModel.RFCLayer.SelectedIndex;
             string xmlNodeValueLayerSummary = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputLayer", m_expertModeBackToBackPageModel.StringLoader.GetRFCLayerItem((settingLayer).ToString()));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputLayer", xmlNodeValueLayerSummary, true);
 
@@ -142,8 +142,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     {
                         TestSummaryHelper.GetInstance().CloneGroup("frameSize1ThroughputBps", true, true);
 
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", DirectionFlow1.ToString(), XMLSectionType.suiThroughput);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", DirectionFlow2.ToString(), XMLSectionType.suiThroughput, true);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", DirectionFlow1.ToString(), XMLSectionType.VariableSection);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", DirectionFlow2.ToString(), XMLSectionType.VariableSection, true);
 
 
                         xmlNodeValueLayerSummary = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputLayer", m_expertModeBackToBackPageModel.StringLoader.GetRFCLayerItem((settingLayer).ToString()));
@@ -153,10 +153,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         TestSummaryHelper.GetInstance().SetTestSummaryNode("", xmlNodeValueLayerSummary, true, true);
 
                         xmlNodeValueLayerSummary = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputStatus", m_throughputPageModel.TestState.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputStatus", xmlNodeValueLayerSummary, true, true, m_throughputPageModel.TestState.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputStatus", xmlNodeValueLayerSummary, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.TestState.DisplayState));
 
                         xmlNodeValueLayerSummary = GetSecondsForDateString(m_throughputPageModel.ElapsedTime.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDuration", xmlNodeValueLayerSummary, true, true, m_throughputPageModel.ElapsedTime.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDuration", xmlNodeValueLayerSummary, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.ElapsedTime.DisplayState));
 
                     }
                     switch (frameSizeNumber)
@@ -185,11 +185,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     }
                     //Flow 1
                     string xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).GetValue(m_speed, m_rfcThroughputUnits, layer));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
 
                     //Flow 2
                     xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_throughputPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).GetValue(m_speed, m_rfcThroughputUnits, layer));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, true, m_throughputPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
                     
 
                 }
@@ -221,7 +221,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                             break;
                     }
                     string xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).GetValue(m_speed, m_rfcThroughputUnits, layer));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
                
                 }
             }
@@ -236,7 +236,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             // casts assume the same enum ordering.
             Rfc2544Layer layer = (Rfc2544Layer)m_expertModeBackToBackPageModel.RFCLayer.SelectedIndex;
 
-            Instrument.Interop.ERFC2544Layer settingLayer = (Instrument.Interop.ERFC2544Layer)m_expertModeBackToBackPageModel.RFCLayer.SelectedIndex;
+            Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer settingLayer = (Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer)m_expertModeBackToBackPageModel.RFCLayer.SelectedIndex;
             string xmlNodeValueLayerSummary = TestSummaryHelper.GetInstance().GetValidValueFromMDF("backToBackLayer", m_expertModeBackToBackPageModel.StringLoader.GetRFCLayerItem((settingLayer).ToString()));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackLayer", xmlNodeValueLayerSummary, true);
 
@@ -257,8 +257,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         // flagged writes.
                         TestSummaryHelper.GetInstance().CloneGroup("frameSize1BackToBackFramesPerBurst", true, true);
 
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackDirection", DirectionFlow1.ToString(), XMLSectionType.suiThroughput);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackDirection", DirectionFlow2.ToString(), XMLSectionType.suiThroughput, true);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackDirection", DirectionFlow1.ToString(), XMLSectionType.VariableSection);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackDirection", DirectionFlow2.ToString(), XMLSectionType.VariableSection, true);
 
                         xmlNodeValueLayerSummary = TestSummaryHelper.GetInstance().GetValidValueFromMDF("backToBackLayer", m_expertModeBackToBackPageModel.StringLoader.GetRFCLayerItem((settingLayer).ToString()));
                         TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackLayer", xmlNodeValueLayerSummary, true, true);
@@ -267,10 +267,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         TestSummaryHelper.GetInstance().SetTestSummaryNode("", xmlNodeValueLayerSummary, true, true);
 
                         xmlNodeValueLayerSummary = TestSummaryHelper.GetInstance().GetValidValueFromMDF("backtoBackStatus", m_backToBackPageModel.TestState.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backtoBackStatus", xmlNodeValueLayerSummary, true, true, m_backToBackPageModel.TestState.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backtoBackStatus", xmlNodeValueLayerSummary, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_backToBackPageModel.TestState.DisplayState));
 
                         xmlNodeValueLayerSummary = GetSecondsForDateString(m_backToBackPageModel.ElapsedTime.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backtoBackDuration", xmlNodeValueLayerSummary, true, true, m_backToBackPageModel.ElapsedTime.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backtoBackDuration", xmlNodeValueLayerSummary, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_backToBackPageModel.ElapsedTime.DisplayState));
 
                     }
                     switch (frameSizeNumber)
@@ -299,11 +299,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     }
                     //Flow 1
                     string xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).GetValue(m_speed, RfcUnits.FramesPerBurst, layer));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
 
                     //Flow 2
                     xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).GetValue(m_speed, RfcUnits.FramesPerBurst, layer));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, true, m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
 
 
                 }
@@ -335,7 +335,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                             break;
                     }
                     string xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).GetValue(m_speed, RfcUnits.FramesPerBurst, layer));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
 
                 }
             }
@@ -369,8 +369,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         // before any write flagged for the second copy.
                         TestSummaryHelper.GetInstance().CloneGroup("frameSize1FrameLossPercent", true, true);
 
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirection", DirectionFlow1.ToString(), XMLSectionType.suiThroughput);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirection", DirectionFlow2.ToString(), XMLSectionType.suiThroughput, true);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirection", DirectionFlow1.ToString(), XMLSectionType.VariableSection);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirection", DirectionFlow2.ToString(), XMLSectionType.VariableSection, true);
 
                         xmlNodeValueFrameLossSummary = TestSummaryHelper.GetInstance().GetValidValueFromMDF("frameLossDisplayStep", frameLossDisplayStep);
                         TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDisplayStep", xmlNodeValueFrameLossSummary, true, true);
@@ -379,10 +379,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         TestSummaryHelper.GetInstance().SetTestSummaryNode("", xmlNodeValueFrameLossSummary, true, true);
 
                         xmlNodeValueFrameLossSummary = TestSummaryHelper.GetInstance().GetValidValueFromMDF("frameLossStatus", m_frameLossPageModel.TestState.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossStatus", xmlNodeValueFrameLossSummary, true, true, m_frameLossPageModel.TestState.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossStatus", xmlNodeValueFrameLossSummary, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_frameLossPageModel.TestState.DisplayState));
 
                         xmlNodeValueFrameLossSummary = GetSecondsForDateString(m_frameLossPageModel.ElapsedTime.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDuration", xmlNodeValueFrameLossSummary, true, true, m_frameLossPageModel.ElapsedTime.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDuration", xmlNodeValueFrameLossSummary, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_frameLossPageModel.ElapsedTime.DisplayState));
 
                     }
                     switch (frameSizeNumber)
@@ -411,13 +411,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     }
                     //Flow 1 Frame Loss is always in percent
                     string xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).GetAverageValue(1));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
 
                     //Flow 2
                     xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).GetAverageValue(1));
                     // The flow 2 write passes false as its third argument, unlike flow 1 and the
                     // flow 2 writes in the other blocks.
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, false, true, m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
 
 
                 }
@@ -449,7 +449,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                             break;
                     }
                     string xmlNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF(xmlNode, m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).GetAverageValue(1));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
                 }
             }
         }
@@ -516,11 +516,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 // node, so exactly one of the two nodes is filled per frame size.
                 if (xmlNodeValue.IndexOf(@"<") > -1)
                 {
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNodeStatus, xmlNodeValue, true, m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNodeStatus, xmlNodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
                 }
                 else
                 {
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode(xmlNode, xmlNodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)frameSizeNumber).DisplayState));
                 }
 
             }

@@ -106,25 +106,25 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             // The raw test state is passed through GetValidValueFromMDF with the same key it is
             // then stored under, so key and value always match in the summary.
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputStatus", m_throughputPageModel.TestState.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputStatus", m_nodeValue, m_throughputPageModel.TestState.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputStatus", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.TestState.DisplayState));
          }
 
          if (m_overviewPageModel.BackToBackStatusTyped.Value)
          {
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("backtoBackStatus", m_backToBackPageModel.TestState.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("backtoBackStatus", m_nodeValue, m_backToBackPageModel.TestState.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("backtoBackStatus", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_backToBackPageModel.TestState.DisplayState));
          }
 
          if (m_overviewPageModel.FrameLossStatusTyped.Value)
          {
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("frameLossStatus", m_frameLossPageModel.TestState.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossStatus", m_nodeValue, m_frameLossPageModel.TestState.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossStatus", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_frameLossPageModel.TestState.DisplayState));
          }
 
          if (m_overviewPageModel.LatencyStatusTyped.Value)
          {
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("latencyStatus", m_latencyPageModel.TestState.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyStatus", m_nodeValue, m_latencyPageModel.TestState.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyStatus", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_latencyPageModel.TestState.DisplayState));
          }
       }
 
@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputVerdictDirection", m_nodeValue);
 
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputDirectionVerdict", GetVerdict(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirectionVerdict", m_nodeValue, m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirectionVerdict", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState));
 
                // CloneGroup adds the second direction group. The SetTestSummaryNode calls that
                // follow pass false, true to write into that clone, which leaves the
@@ -169,12 +169,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                // Both directions read the same ThroughputVerdictTyped value, so the two groups
                // always show the same verdict.
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputDirectionVerdict", GetVerdict(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirectionVerdict", m_nodeValue, false, true, m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirectionVerdict", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState));
             }
             else
             {
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputVerdict", GetVerdict(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputVerdict", m_nodeValue, m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputVerdict", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState));
             }
          }
 
@@ -189,7 +189,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                TestSummaryHelper.GetInstance().SetTestSummaryNode("backtToBackVerdictDirection", m_nodeValue);
 
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("backtToBackDirectionVerdict", GetVerdict(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("backtToBackDirectionVerdict", m_nodeValue, m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("backtToBackDirectionVerdict", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState));
 
                TestSummaryHelper.GetInstance().CloneGroup("backtToBackVerdictDirection", false, true);
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("backtToBackVerdictDirection", "Remote to local");
@@ -199,12 +199,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                // verdict value.
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("backtToBackDirectionVerdict",
                 GetVerdict(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("backtToBackDirectionVerdict", m_nodeValue, false, true, m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("backtToBackDirectionVerdict", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState));
             }
             else
             {
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("backToBackVerdict", GetVerdict(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackVerdict", m_nodeValue, m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackVerdict", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState));
             }
          }
 
@@ -216,7 +216,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossVerdictDirection", m_nodeValue);
 
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("frameLossDirectionVerdict", GetVerdict(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirectionVerdict", m_nodeValue, m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirectionVerdict", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState));
 
                TestSummaryHelper.GetInstance().CloneGroup("frameLossVerdictDirection", false, true);
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("frameLossVerdictDirection", "Remote to local");
@@ -225,12 +225,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                // The frame loss verdict for the second direction is also the same value as the
                // first.
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("frameLossDirectionVerdict", GetVerdict(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirectionVerdict", m_nodeValue, false, true, m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirectionVerdict", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState));
             }
             else
             {
                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("frameLossVerdict", GetVerdict(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value));
-               TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossVerdict", m_nodeValue, m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState);
+               TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossVerdict", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState));
             }
          }
 
@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
          if (m_overviewPageModel.LatencyStatusTyped.Value)
          {
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("latencyVerdict", GetVerdict(m_expertModeRfc2544PageModel.LatencyVerdictTyped.Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyVerdict", m_nodeValue, m_expertModeRfc2544PageModel.LatencyVerdictTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyVerdict", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544PageModel.LatencyVerdictTyped.DisplayState));
          }
       }
 
@@ -256,7 +256,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             // The elapsed time is converted to seconds by the base helper before it is stored; the
             // display state travels with it unchanged.
             m_nodeValue = GetSecondsForDateString(m_throughputPageModel.ElapsedTime.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDuration", m_nodeValue, m_throughputPageModel.ElapsedTime.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDuration", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.ElapsedTime.DisplayState));
          }
 
          if (m_overviewPageModel.BackToBackStatusTyped.Value)
@@ -264,19 +264,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             m_nodeValue = GetSecondsForDateString(m_backToBackPageModel.ElapsedTime.Value);
             // The key here is "backtoBackDuration" with a lower-case "to", the same as
             // "backtoBackStatus" and unlike the verdict keys.
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("backtoBackDuration", m_nodeValue, m_backToBackPageModel.ElapsedTime.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("backtoBackDuration", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_backToBackPageModel.ElapsedTime.DisplayState));
          }
 
          if (m_overviewPageModel.FrameLossStatusTyped.Value)
          {
             m_nodeValue = GetSecondsForDateString(m_frameLossPageModel.ElapsedTime.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDuration", m_nodeValue, m_frameLossPageModel.ElapsedTime.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDuration", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_frameLossPageModel.ElapsedTime.DisplayState));
          }
 
          if (m_overviewPageModel.LatencyStatusTyped.Value)
          {
             m_nodeValue = GetSecondsForDateString(m_latencyPageModel.ElapsedTime.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyDuration", m_nodeValue, m_latencyPageModel.ElapsedTime.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyDuration", m_nodeValue, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_latencyPageModel.ElapsedTime.DisplayState));
          }
       }
 

@@ -106,7 +106,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             // The port speed is read once and used for the max-rate conversions. Later calls read
             // SpeedTyped.SelectedValue again, so the port page model must not change while this
             // method runs.
-            Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed portSpeedVal = m_portPageModel.SpeedTyped.SelectedValue;
+            Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed portSpeedVal = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue);
             if (m_rfc2544OverviewPageModel != null)
             {
                 if (m_rfc2544OverviewPageModel != null && m_rfc2544OverviewPageModel.ThroughputStatus != null && m_rfc2544OverviewPageModel.ThroughputStatus.Value)
@@ -116,12 +116,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     // being stored, so the key used here must match the key given to
                     // SetTestSummaryNode.
                     m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("throughputTestTimeSeconds", m_rfc2544ThroughputPageModel.TestTime.Value);
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputTestTimeSeconds", m_nodeValue, true, m_rfc2544ThroughputPageModel.TestTime.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputTestTimeSeconds", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544ThroughputPageModel.TestTime.DisplayState));
 
 
                     m_nodeValue = string.Empty;
                     m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("throughputMaxRatePercent", m_rfc2544ThroughputPageModel.MaximumRate.GetValue(portSpeedVal, BandwidthRateUnit.Percent));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputMaxRatePercent", m_nodeValue, true, m_rfc2544ThroughputPageModel.MaximumRate.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputMaxRatePercent", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544ThroughputPageModel.MaximumRate.DisplayState));
 
 
                     m_nodeValue = string.Empty;
@@ -130,15 +130,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     // Otherwise the page model already converts it to Mbps.
                     if (m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit == BandwidthRateUnit.Percent)
                     {
-                        m_nodeValue = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent);
+                        m_nodeValue = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent);
                         m_nodeValue = GetThresholdInMbps(m_portPageModel.SpeedTyped.SelectedValue, Convert.ToDouble(m_nodeValue));
                     }
                     else
                     {
-                        m_nodeValue = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Mbps);
+                        m_nodeValue = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Mbps);
                     }
                     m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("throughputThresholdMbps", m_nodeValue);
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputThresholdMbps", m_nodeValue, true, m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.DisplayState);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputThresholdMbps", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.DisplayState));
 
 
 
@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                         if (!m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value)
                         {
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("throughputDirection", "Local to remote");
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", m_nodeValue, XMLSectionType.Config);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", m_nodeValue, XMLSectionType.ParameterSection);
 
 
                             // Cloning must happen after the local entries are written and before
@@ -159,16 +159,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                             // overwrite the local values.
                             TestSummaryHelper.GetInstance().CloneGroup("throughputTestTimeSeconds", true, true);
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("throughputTestTimeSeconds", m_rfc2544ThroughputPageModel.TestTime.Value);
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputTestTimeSeconds", m_nodeValue, true, true, m_rfc2544ThroughputPageModel.TestTime.DisplayState);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputTestTimeSeconds", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544ThroughputPageModel.TestTime.DisplayState));
 
 
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("throughputDirection", "Remote to local");
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", m_nodeValue, XMLSectionType.Config, true);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", m_nodeValue, XMLSectionType.ParameterSection, true);
 
 
                             m_nodeValue = string.Empty;
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("throughputMaxRatePercent", m_rfc2544ThroughputPageModel.MaximumRateFlow2.GetValue(portSpeedVal, BandwidthRateUnit.Percent));
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputMaxRatePercent", m_nodeValue, true, true, m_rfc2544ThroughputPageModel.MaximumRateFlow2.DisplayState);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputMaxRatePercent", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544ThroughputPageModel.MaximumRateFlow2.DisplayState));
 
 
                             m_nodeValue = string.Empty;
@@ -176,15 +176,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                             // reads the Flow2 threshold.
                             if (m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit == BandwidthRateUnit.Percent)
                             {
-                                m_nodeValue = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent);
+                                m_nodeValue = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent);
                                 m_nodeValue = GetThresholdInMbps(m_portPageModel.SpeedTyped.SelectedValue, Convert.ToDouble(m_nodeValue));
                             }
                             else
                             {
-                                m_nodeValue = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Mbps);
+                                m_nodeValue = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Mbps);
                             }
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("throughputThresholdMbps", m_nodeValue);
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputThresholdMbps", m_nodeValue, true, true, m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.DisplayState);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputThresholdMbps", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.DisplayState));
                         }
                     }
                 }
@@ -198,21 +198,21 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     {
                         m_nodeValue = string.Empty;
                         m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("backToBackMaxBurstDurationMs", m_rfc2544BackToBackPageModel.MaxBurstDuration.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackMaxBurstDurationMs", m_nodeValue, true, m_rfc2544BackToBackPageModel.MaxBurstDuration.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackMaxBurstDurationMs", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544BackToBackPageModel.MaxBurstDuration.DisplayState));
 
                         // Back-to-back thresholds are always read as a percentage and converted.
                         // Unlike throughput, this does not check CurrentRateUnit.
-                        m_nodeValue = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverage.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent);
+                        m_nodeValue = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverage.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent);
                         m_nodeValue = GetThresholdInMbps(m_portPageModel.SpeedTyped.SelectedValue, Convert.ToDouble(m_nodeValue));
 
                         m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("backToBackThresholdMbps", m_nodeValue);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackThresholdMbps", m_nodeValue, true, m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverage.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackThresholdMbps", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverage.DisplayState));
 
 
                         if (m_rfc2544OverviewPageModel.DualTestStatusTyped.Value && !m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value)
                         {
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("backToBackDirection", "Local to remote");
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackDirection", m_nodeValue, XMLSectionType.Config);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackDirection", m_nodeValue, XMLSectionType.ParameterSection);
 
                             // The clone key here is a test-time group even though back-to-back
                             // writes no test time. The remote direction, burst duration and
@@ -220,34 +220,34 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                             TestSummaryHelper.GetInstance().CloneGroup("backToBackTestTimeSeconds", true, true);
 
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("backToBackDirection", "Remote to local");
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackDirection", m_nodeValue, XMLSectionType.Config, true);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackDirection", m_nodeValue, XMLSectionType.ParameterSection, true);
 
 
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("backToBackMaxBurstDurationMs", m_rfc2544BackToBackPageModel.MaxBurstDuration.Value);
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackMaxBurstDurationMs", m_nodeValue, true, true, m_rfc2544BackToBackPageModel.MaxBurstDuration.DisplayState);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackMaxBurstDurationMs", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544BackToBackPageModel.MaxBurstDuration.DisplayState));
 
 
 
-                            m_nodeValue = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverageRemote.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent);
+                            m_nodeValue = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverageRemote.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent);
                             m_nodeValue = GetThresholdInMbps(m_portPageModel.SpeedTyped.SelectedValue, Convert.ToDouble(m_nodeValue));
                             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("backToBackThresholdMbps", m_nodeValue);
-                            TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackThresholdMbps", m_nodeValue, true, true, m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverageRemote.DisplayState);
+                            TestSummaryHelper.GetInstance().SetTestSummaryNode("backToBackThresholdMbps", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverageRemote.DisplayState));
                         }
                     }
                     if (m_rfc2544OverviewPageModel.FrameLossStatus.Value)
                     {
                         m_nodeValue = string.Empty;
                         m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossTestTimeSeconds", m_rfc2544FrameLossPageModel.TestTime.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossTestTimeSeconds", m_nodeValue, true, m_rfc2544FrameLossPageModel.TestTime.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossTestTimeSeconds", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544FrameLossPageModel.TestTime.DisplayState));
 
                         m_nodeValue = string.Empty;
-                        m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossMaxRatePercent", m_rfc2544FrameLossPageModel.MaximumRate.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent));
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossMaxRatePercent", m_nodeValue, true, m_rfc2544FrameLossPageModel.MaximumRate.DisplayState);
+                        m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossMaxRatePercent", m_rfc2544FrameLossPageModel.MaximumRate.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent));
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossMaxRatePercent", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544FrameLossPageModel.MaximumRate.DisplayState));
                         m_nodeValue = string.Empty;
                         // The frame-loss threshold is taken as its raw value and stays in percent.
                         // No speed conversion is applied.
                         m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossThresholdPercent", m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverage.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossThresholdPercent", m_nodeValue, true, m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverage.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossThresholdPercent", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverage.DisplayState));
 
 
                         if (m_rfc2544OverviewPageModel.DualTestStatusTyped.Value)
@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                             if (!m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value)
                             {
                                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossDirection", "Local to remote");
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirection", m_nodeValue, XMLSectionType.Config);
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirection", m_nodeValue, XMLSectionType.ParameterSection);
 
 
                                 // The clone is made after the local test time, max rate and
@@ -264,18 +264,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                                 TestSummaryHelper.GetInstance().CloneGroup("frameLossTestTimeSeconds", true, true);
 
                                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossTestTimeSeconds", m_rfc2544FrameLossPageModel.TestTime.Value);
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossTestTimeSeconds", m_nodeValue, true, true, m_rfc2544FrameLossPageModel.TestTime.DisplayState);
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossTestTimeSeconds", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544FrameLossPageModel.TestTime.DisplayState));
 
 
                                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossDirection", "Remote to local");
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirection", m_nodeValue, XMLSectionType.Config, true);
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossDirection", m_nodeValue, XMLSectionType.ParameterSection, true);
 
 
-                                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossMaxRatePercent", m_rfc2544FrameLossPageModel.MaximumRateRemote.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent));
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossMaxRatePercent", m_nodeValue, true, true, m_rfc2544FrameLossPageModel.MaximumRateRemote.DisplayState);
+                                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossMaxRatePercent", m_rfc2544FrameLossPageModel.MaximumRateRemote.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent));
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossMaxRatePercent", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544FrameLossPageModel.MaximumRateRemote.DisplayState));
 
                                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameLossThresholdPercent", m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverageRemote.Value);
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossThresholdPercent", m_nodeValue, true, true, m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverageRemote.DisplayState);
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("frameLossThresholdPercent", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverageRemote.DisplayState));
                             }
                         }
                     }
@@ -285,15 +285,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                     {
                         m_nodeValue = string.Empty;
                         m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyTestTimeSeconds", m_rfc2544LatencyPageModel.TestTime.Value);
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyTestTimeSeconds", m_nodeValue, true, m_rfc2544LatencyPageModel.TestTime.DisplayState);
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyTestTimeSeconds", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544LatencyPageModel.TestTime.DisplayState));
 
-                        m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyMaxRatePercent", m_rfc2544LatencyPageModel.MaximumRateGlobal.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent));
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyMaxRatePercent", m_nodeValue, true, m_rfc2544LatencyPageModel.MaximumRateGlobal.DisplayState);
+                        m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyMaxRatePercent", m_rfc2544LatencyPageModel.MaximumRateGlobal.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent));
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyMaxRatePercent", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544LatencyPageModel.MaximumRateGlobal.DisplayState));
                         m_nodeValue = string.Empty;
                         // The latency threshold is requested in milliseconds, so it needs no
                         // port-speed scaling.
-                        m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyThresholdMs", m_expertModeRfc2544LatencyPageModel.GlobalThresholdAverage.GetValue(m_portPageModel.SpeedTyped.SelectedValue, Design.Presentation.Ethernet.SuiConversionEthernet.RfcLatencyResultsUnits.ms));
-                        TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyThresholdMs", m_nodeValue, true, m_expertModeRfc2544LatencyPageModel.GlobalThresholdAverage.DisplayState);
+                        m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyThresholdMs", m_expertModeRfc2544LatencyPageModel.GlobalThresholdAverage.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), Design.Presentation.Ethernet.SuiConversionEthernet.RfcLatencyResultsUnits.ms));
+                        TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyThresholdMs", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_expertModeRfc2544LatencyPageModel.GlobalThresholdAverage.DisplayState));
 
 
                         if (m_rfc2544OverviewPageModel.DualTestStatusTyped.Value)
@@ -301,19 +301,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                             if (!m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value)
                             {
                                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyDirection", "Local to remote");
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyDirection", m_nodeValue, XMLSectionType.Config);
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyDirection", m_nodeValue, XMLSectionType.ParameterSection);
 
 
                                 // As in the other tests, the clone separates the remote-to-local
                                 // entries from the local-to-remote ones written above.
                                 TestSummaryHelper.GetInstance().CloneGroup("latencyTestTimeSeconds", true, true);
                                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyTestTimeSeconds", m_rfc2544LatencyPageModel.TestTime.Value);
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyTestTimeSeconds", m_nodeValue, true, true, m_rfc2544LatencyPageModel.TestTime.DisplayState);
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyTestTimeSeconds", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544LatencyPageModel.TestTime.DisplayState));
                                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyDirection", "Remote to local");
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyDirection", m_nodeValue, XMLSectionType.Config, true);
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyDirection", m_nodeValue, XMLSectionType.ParameterSection, true);
 
-                                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyMaxRatePercent", m_rfc2544LatencyPageModel.MaximumRateRemote.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent));
-                                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyMaxRatePercent", m_nodeValue, true, true, m_rfc2544LatencyPageModel.MaximumRateRemote.DisplayState);
+                                m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("latencyMaxRatePercent", m_rfc2544LatencyPageModel.MaximumRateRemote.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent));
+                                TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyMaxRatePercent", m_nodeValue, true, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_rfc2544LatencyPageModel.MaximumRateRemote.DisplayState));
 
                                 // A two-way latency test keeps only one threshold entry. Removing
                                 // the cloned threshold node drops the remote copy, so only the
@@ -341,19 +341,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             {
                 // eSpeed10M is scaled by 100, not 10. eSpeed10Mbps is the member that uses 10, so
                 // these two members are not interchangeable.
-                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed10M:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.Speed100Mbps:
                     threshold = (100 * percentVal) / 100;
                     break;
-                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed10G:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.Speed10Gbps:
                     threshold = (10000 * percentVal) / 100;
                     break;
-                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed10Mbps:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.Speed10Mbps:
                     threshold = (10 * percentVal) / 100;
                     break;
-                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed1Gbps:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.Speed1Gbps:
                     threshold = (1000 * percentVal) / 100;
                     break;
-                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed1G:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.SpeedAuto:
                     threshold = (1000 * percentVal) / 100;
                     break;
                 // Any speed not listed falls through unchanged, so the returned value is still the

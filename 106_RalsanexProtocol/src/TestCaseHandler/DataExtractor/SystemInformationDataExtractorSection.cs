@@ -55,13 +55,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
          string moduleId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("moduleID", moduleManifest.ModelName);
          // The display state of the matching page-model field travels with the value, so the
          // report shows the entry in the same state as the inventory page.
-         TestSummaryHelper.GetInstance().SetTestSummaryNode("moduleID", moduleId, false, m_moduleInventoryPageModel.ModuleShortName.DisplayState);
+         TestSummaryHelper.GetInstance().SetTestSummaryNode("moduleID", moduleId, false, (EObjectState)(m_moduleInventoryPageModel.ModuleShortName.DisplayState));
          // "hardwareVersion" = "Module Manifest.Revision"
          string hardwareVersion = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("hardwareVersion", m_moduleInventoryPageModel.ModuleRevision.Value);
-         TestSummaryHelper.GetInstance().SetTestSummaryNode("hardwareVersion", hardwareVersion, false, m_moduleInventoryPageModel.ModuleRevision.DisplayState);
+         TestSummaryHelper.GetInstance().SetTestSummaryNode("hardwareVersion", hardwareVersion, false, (EObjectState)(m_moduleInventoryPageModel.ModuleRevision.DisplayState));
          // "serialNumber" = "Module Manifest.SerialNumber"
          string serialNumber = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("serialNumber", moduleManifest.SerialNumber);
-         TestSummaryHelper.GetInstance().SetTestSummaryNode("serialNumber", serialNumber, false, m_moduleInventoryPageModel.ModuleSerial.DisplayState);
+         TestSummaryHelper.GetInstance().SetTestSummaryNode("serialNumber", serialNumber, false, (EObjectState)(m_moduleInventoryPageModel.ModuleSerial.DisplayState));
 
          string calibrationDate;
          try
@@ -76,14 +76,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             calibrationDate = String.Empty;
          }
 
-         TestSummaryHelper.GetInstance().SetTestSummaryNode("calibrationDate", calibrationDate, false, m_moduleInventoryPageModel.ModuleCalibrationDateTyped.DisplayState);
+         TestSummaryHelper.GetInstance().SetTestSummaryNode("calibrationDate", calibrationDate, false, (EObjectState)(m_moduleInventoryPageModel.ModuleCalibrationDateTyped.DisplayState));
          //-----------------------------------------------------
 
          // "softwareVersion" = "Product Manifest.BuildVersion"
-         // NOTE: this is essentially the full version, add the EObjectState.Valid to get that full version to the report
+         // NOTE: this is essentially the full version, add the EObjectState.ObjectStateEditable to get that full version to the report
          string softwareVersion = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("softwareVersion", productManifest.BuildVersion.ToString());
          // This entry has no page-model field to take a state from, so it is always marked valid.
-         TestSummaryHelper.GetInstance().SetTestSummaryNode("softwareVersion", softwareVersion, false, EObjectState.Valid);
+         TestSummaryHelper.GetInstance().SetTestSummaryNode("softwareVersion", softwareVersion, false, EObjectState.ObjectStateEditable);
       }
       #endregion Private Methods
 

@@ -44,11 +44,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             // extension, or none, is recorded as HTML.
             if (Path.GetExtension(localReportFilePath).ToLower() == PDF_EXTENSION)
             {
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("type", (int)ReportDataType.PDF);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("type", (int)Ralsanex.Protocol.Design.Report.EReportFileType.PDF);
             }
             else
             {
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("type", (int)ReportDataType.HTML);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("type", (int)Ralsanex.Protocol.Design.Report.EReportFileType.HTML);
             }
 
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("blob-file-path", sendBlobFilePath);

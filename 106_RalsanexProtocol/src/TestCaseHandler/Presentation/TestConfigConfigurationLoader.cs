@@ -15,7 +15,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
         void IConfigurationLoader<TestConfigurationPageModel, ProtocolInstrument>.LoadConfiguration(TestConfigurationPageModel pageModel)
         {
             // Format duration to long format hh:mm:ss
-            pageModel.Duration.Formatter = new Int32TimeSpanFormatter(TimeDurationStyle.HourMinuteSecond);
+            ((Int32ModelElement)pageModel.Duration).Formatter = new Int32TimeSpanFormatter(TimeDurationStyle.HourMinuteSecond);
         }
 
         public TestConfigConfigurationLoader(IOperationConfirmation operationConfirmation)

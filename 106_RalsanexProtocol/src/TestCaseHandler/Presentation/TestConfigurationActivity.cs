@@ -177,9 +177,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
             items.Add(ETestTimerDurationType.ETestTimerDurationType_1_Min);
             items.Add(ETestTimerDurationType.ETestTimerDurationType_5_Min);
             items.Add(ETestTimerDurationType.ETestTimerDurationType_10_Min);
-            items.Add(ETestTimerDurationType.ETestTimerDurationType_15_Min);
+            items.Add(ETestTimerDurationType.TestTimerDurationType15Min);
             items.Add(ETestTimerDurationType.ETestTimerDurationType_30_Min);
-            items.Add(ETestTimerDurationType.ETestTimerDurationType_1_H);
+            items.Add(ETestTimerDurationType.TestTimerDurationType1H);
 
             // The list order here is the order the choices appear on screen, from shortest to
             // longest.
@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
 
         private DisplayState GetDurationStatusDisplayState()
         {
-            return GetTestInjectionClone().GetMemberState("DurationStatus");
+            return (DisplayState)(GetTestInjectionClone().GetMemberState("DurationStatus"));
         }
 
         private bool GetDurationStatusValue()
@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
 
         private DisplayState GetDurationItemsDisplayState()
         {
-            return GetTestInjectionClone().GetMemberState("DurationType");
+            return (DisplayState)(GetTestInjectionClone().GetMemberState("DurationType"));
         }
 
         private ETestTimerDurationType GetDurationItemsSelectedValue()
@@ -287,7 +287,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
 
         private DisplayState GetDurationDisplayState()
         {
-            DisplayState displayState = GetTestInjectionClone().GetMemberState("Duration");
+            DisplayState displayState = (DisplayState)(GetTestInjectionClone().GetMemberState("Duration"));
             return displayState;
         }
 
@@ -303,7 +303,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
         }
         private DisplayState GetLoopBackModesDisplayState()
         {
-            DisplayState displayState = GetTestConfigClone().GetMemberState("LoopbackMode");
+            DisplayState displayState = (DisplayState)(GetTestConfigClone().GetMemberState("LoopbackMode"));
             return displayState;
         }
         /// <summary>

@@ -222,7 +222,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
         {
             // The running timer takes its display state from the start time member, so both fields
             // are shown, hidden or locked together.
-            DisplayState displayState = GetTestStatisticClone().GetMemberState("StartTime");
+            DisplayState displayState = (DisplayState)(GetTestStatisticClone().GetMemberState("StartTime"));
             return displayState;
         }
 
@@ -245,7 +245,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
 
         private DisplayState GetStartTimeDisplayState()
         {
-            DisplayState displayState = GetTestStatisticClone().GetMemberState("StartTime");
+            DisplayState displayState = (DisplayState)(GetTestStatisticClone().GetMemberState("StartTime"));
             return displayState;
         }
 
@@ -278,8 +278,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
             // not listed here fall to the default and leave reset enabled.
             switch (GetTestStatisticClone().TestState)
             {
-                case ETestState.ETestState_Starting:
-                   displayState = DisplayState.Disable;
+                case ETestState.TestStateStarting:
+                   displayState = DisplayState.Unapplicable;
                   break;
                 
                 case ETestState.ETestState_Idle:
@@ -287,11 +287,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
                 case ETestState.ETestState_InitializationFailed:
                 case ETestState.ETestState_Stopped:
                 case ETestState.ETestState_Exception:    
-                    displayState = DisplayState.Normal;
+                    displayState = DisplayState.Editable;
                     break;
 
                 case ETestState.ETestState_Running:
-                case ETestState.ETestState_Stopping:
+                case ETestState.TestStateStopping:
                 case ETestState.ETestState_PeriodicGenerationChange:
                 case ETestState.ETestState_AfterPeriodicGenerationChange:
                 case ETestState.ETestState_Current1StRateChange:
@@ -305,7 +305,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
                     break;
 
                 default:
-                    displayState = DisplayState.Normal;
+                    displayState = DisplayState.Editable;
                     break;
             }
             return displayState;
@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
 
         private DisplayState GetTestConditionDisplayState()
         {
-            DisplayState displayState = GetTestConditionStatisticClone().GetMemberState("TestConditionStatistic");
+            DisplayState displayState = (DisplayState)(GetTestConditionStatisticClone().GetMemberState("TestConditionStatistic"));
             return displayState;
         }
 

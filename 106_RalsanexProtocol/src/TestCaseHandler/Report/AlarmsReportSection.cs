@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             reportTableRow[0] = new ReportTableRowItem(m_opticalPageModel.LOS.Label);
             // A disabled or not-applicable LOS alarm gets an empty seconds cell, but the cell
             // still carries that display state.
-            if (m_opticalPageModel.LOS.DisplayState != DisplayState.Disabled && m_opticalPageModel.LOS.DisplayState != DisplayState.NotApplicable)
+            if (m_opticalPageModel.LOS.DisplayState != DisplayState.ReadOnly && m_opticalPageModel.LOS.DisplayState != DisplayState.Unapplicable)
             {
                 reportTableRow[1] = new ReportTableRowItem(m_opticalPageModel.LOS.Seconds);
             }
@@ -84,8 +84,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 reportTableRow[1] = new ReportTableRowItem(string.Empty);
             }
-            reportTableRow[1].State = m_opticalPageModel.LOS.DisplayState;            
-            reportTableRow.State = EObjectState.eOSEnabled;
+            reportTableRow[1].State = (EObjectState)(m_opticalPageModel.LOS.DisplayState);            
+            reportTableRow.State = EObjectState.ObjectStateEditable;
 
             m_table.AddComponent(reportTableRow);
         }
@@ -98,8 +98,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTableRow reportTableRow = new ReportTableRow(2, Services);
             reportTableRow[0] = new ReportTableRowItem(m_pcsPageModel.LinkDown.Label);
             reportTableRow[1] = new ReportTableRowItem(m_pcsPageModel.LinkDown.Seconds);
-            reportTableRow[1].State = m_pcsPageModel.LinkDown.DisplayState;
-            reportTableRow.State = EObjectState.eOSEnabled;
+            reportTableRow[1].State = (EObjectState)(m_pcsPageModel.LinkDown.DisplayState);
+            reportTableRow.State = EObjectState.ObjectStateEditable;
 
             m_table.AddComponent(reportTableRow);
         }
@@ -113,19 +113,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             reportTableRow[0] = new ReportTableRowItem(m_electricalRJ45PageModel.FrequencyAlarm.Label);
             // The electrical RJ45 model takes priority; the optical model is used only when the
             // electrical alarm is disabled or not applicable.
-            if (m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.Disabled && m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.NotApplicable)
+            if (m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.ReadOnly && m_electricalRJ45PageModel.FrequencyAlarm.DisplayState != DisplayState.Unapplicable)
             {
                 reportTableRow[1] = new ReportTableRowItem(m_electricalRJ45PageModel.FrequencyAlarm.Seconds);
-                reportTableRow[1].State = m_electricalRJ45PageModel.FrequencyAlarm.DisplayState;
+                reportTableRow[1].State = (EObjectState)(m_electricalRJ45PageModel.FrequencyAlarm.DisplayState);
             }
-            else if (m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.Disabled && m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.NotApplicable)
+            else if (m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.ReadOnly && m_opticalPageModel.FrequencyAlarm.DisplayState != DisplayState.Unapplicable)
             {
                 reportTableRow[1] = new ReportTableRowItem(m_opticalPageModel.FrequencyAlarm.Seconds);
-                reportTableRow[1].State = m_opticalPageModel.FrequencyAlarm.DisplayState;
+                reportTableRow[1].State = (EObjectState)(m_opticalPageModel.FrequencyAlarm.DisplayState);
             }
             // If neither model is applicable, the seconds cell is never assigned and no state is
             // set on it.
-            reportTableRow.State = EObjectState.eOSEnabled;
+            reportTableRow.State = EObjectState.ObjectStateEditable;
 
             m_table.AddComponent(reportTableRow);
         }
@@ -138,27 +138,27 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTableRow strGoodState;
             // The fault rows are added only when the local fault state is Enabled or Disabled; any
             // other state leaves them out.
-            if (m_pcsPageModel.LocalFault.DisplayState == DisplayState.Enabled || m_pcsPageModel.LocalFault.DisplayState == DisplayState.Disabled)
+            if (m_pcsPageModel.LocalFault.DisplayState == DisplayState.Editable || m_pcsPageModel.LocalFault.DisplayState == DisplayState.ReadOnly)
             {
                 strGoodState = new ReportTableRow(2, Services);
                 strGoodState[0] = new ReportTableRowItem(m_pcsPageModel.LocalFault.Label);
                 strGoodState[1] = new ReportTableRowItem(m_pcsPageModel.LocalFault.Seconds);
-                strGoodState[1].State = m_pcsPageModel.LocalFault.DisplayState;
-                strGoodState.State = EObjectState.eOSEnabled;
+                strGoodState[1].State = (EObjectState)(m_pcsPageModel.LocalFault.DisplayState);
+                strGoodState.State = EObjectState.ObjectStateEditable;
                 
                 m_table.AddComponent(strGoodState);
             }
             
             // The remote fault row is gated on the local fault state, not the remote one, so both
             // rows appear or neither does.
-            if (m_pcsPageModel.LocalFault.DisplayState == DisplayState.Enabled || m_pcsPageModel.LocalFault.DisplayState == DisplayState.Disabled)
+            if (m_pcsPageModel.LocalFault.DisplayState == DisplayState.Editable || m_pcsPageModel.LocalFault.DisplayState == DisplayState.ReadOnly)
             {
                 strGoodState = new ReportTableRow(2, Services);
                 strGoodState[0] = new ReportTableRowItem(m_pcsPageModel.RemoteFault.Label);
-                strGoodState[0].State = m_pcsPageModel.RemoteFault.DisplayState;
+                strGoodState[0].State = (EObjectState)(m_pcsPageModel.RemoteFault.DisplayState);
                 strGoodState[1] = new ReportTableRowItem(m_pcsPageModel.RemoteFault.Seconds);
-                strGoodState[1].State = m_pcsPageModel.RemoteFault.DisplayState;
-                strGoodState.State = EObjectState.eOSEnabled;
+                strGoodState[1].State = (EObjectState)(m_pcsPageModel.RemoteFault.DisplayState);
+                strGoodState.State = EObjectState.ObjectStateEditable;
 
                 m_table.AddComponent(strGoodState);            
             }

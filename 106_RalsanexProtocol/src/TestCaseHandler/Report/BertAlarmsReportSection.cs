@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // The WIS alarms are reported only when port A is configured as a WIS interface;
             // m_wisPageModel stays null otherwise.
             ISimplifiedTestConfiguration simplifiedTestConfigurationModel = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
-            if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.ePI_PortA) == EInterfaceType.eIT_WIS)
+            if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 PageModelID wisPageModelID = new PageModelID(typeof(WisPageModel), 1);
                 m_wisPageModel = (WisPageModel)PageModelProvider.GetPageModel(wisPageModelID);
@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // This heading row has no seconds cell; it groups the WIS alarm rows below it.
             ReportTableRow reportTableRow = new ReportTableRow(2, Services);
             reportTableRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.WISMenu"));
-            reportTableRow.State = EObjectState.eOSEnabled;
+            reportTableRow.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRow);
 
             ReportTableRow reportTableRowSef = new ReportTableRow(2, Services);
@@ -79,57 +79,57 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             reportTableRowSef[1] = new ReportTableRowItem(m_wisPageModel.Sef.Seconds); 
             // The WIS alarm rows take a fixed disabled row state rather than the page model's
             // display state.
-            reportTableRowSef.State = EObjectState.eOSDisabled;
+            reportTableRowSef.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowSef);
 
             ReportTableRow reportTableRowLof = new ReportTableRow(2, Services);
             reportTableRowLof[0] = new ReportTableRowItem(m_wisPageModel.Lof.Label + M_EQUAL);
             reportTableRowLof[1] = new ReportTableRowItem(m_wisPageModel.Lof.Seconds);
-            reportTableRowLof.State = EObjectState.eOSDisabled;
+            reportTableRowLof.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowLof);
 
             ReportTableRow reportTableRowAisL = new ReportTableRow(2, Services);
             reportTableRowAisL[0] = new ReportTableRowItem(m_wisPageModel.AisL.Label + M_EQUAL);
             reportTableRowAisL[1] = new ReportTableRowItem(m_wisPageModel.AisL.Seconds);
-            reportTableRowAisL.State = EObjectState.eOSDisabled;
+            reportTableRowAisL.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowAisL);
 
             ReportTableRow reportTableRowRdiL = new ReportTableRow(2, Services);
             reportTableRowRdiL[0] = new ReportTableRowItem(m_wisPageModel.RdiL.Label + M_EQUAL);
             reportTableRowRdiL[1] = new ReportTableRowItem(m_wisPageModel.RdiL.Seconds);
-            reportTableRowRdiL.State = EObjectState.eOSDisabled;
+            reportTableRowRdiL.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowRdiL);
 
             ReportTableRow reportTableRowAisP = new ReportTableRow(2, Services);
             reportTableRowAisP[0] = new ReportTableRowItem(m_wisPageModel.AisP.Label + M_EQUAL);
             reportTableRowAisP[1] = new ReportTableRowItem(m_wisPageModel.AisP.Seconds);
-            reportTableRowAisP.State = EObjectState.eOSDisabled;
+            reportTableRowAisP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowAisP);
 
             ReportTableRow reportTableRowRdiP = new ReportTableRow(2, Services);
             reportTableRowRdiP[0] = new ReportTableRowItem(m_wisPageModel.RdiP.Label + M_EQUAL);
             reportTableRowRdiP[1] = new ReportTableRowItem(m_wisPageModel.RdiP.Seconds);
-            reportTableRowRdiP.State = EObjectState.eOSDisabled;
+            reportTableRowRdiP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowRdiP);
 
             ReportTableRow reportTableRowLcdP = new ReportTableRow(2, Services);
             reportTableRowLcdP[0] = new ReportTableRowItem(m_wisPageModel.LcdP.Label + M_EQUAL);
             reportTableRowLcdP[1] = new ReportTableRowItem(m_wisPageModel.LcdP.Seconds);
-            reportTableRowLcdP.State = EObjectState.eOSDisabled;
+            reportTableRowLcdP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowLcdP);
 
             ReportTableRow reportTableRowLopP = new ReportTableRow(2, Services);
             reportTableRowLopP[0] = new ReportTableRowItem(m_wisPageModel.LopP.Label + M_EQUAL);
             reportTableRowLopP[1] = new ReportTableRowItem(m_wisPageModel.LopP.Seconds);
-            reportTableRowLopP.State = EObjectState.eOSDisabled;
+            reportTableRowLopP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowLopP);
 
             // PLM-P and UNEQ-P show as not available unless PLM/UNEQ monitoring is switched on; in
             // that case they are shown as disabled like the other WIS rows.
-            EObjectState state = EObjectState.eOSNotAvailable;
+            EObjectState state = EObjectState.ObjectStateUnapplicable;
             if (((IValueModelElement<bool>)m_wisPageModel.PlmUneqMonitoringStatus).Value)
             {
-                state = EObjectState.eOSDisabled;
+                state = EObjectState.ObjectStateEditable;
             }
 
             ReportTableRow reportTableRowPlmP = new ReportTableRow(2, Services);
@@ -147,13 +147,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTableRow reportTableRowErdiP = new ReportTableRow(2, Services);
             reportTableRowErdiP[0] = new ReportTableRowItem(m_wisPageModel.ErdiP.Label + M_EQUAL);
             reportTableRowErdiP[1] = new ReportTableRowItem(m_wisPageModel.ErdiP.Seconds);
-            reportTableRowErdiP.State = EObjectState.eOSDisabled;
+            reportTableRowErdiP.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowErdiP);
 
             ReportTableRow reportTableRowLinkWis = new ReportTableRow(2, Services);
             reportTableRowLinkWis[0] = new ReportTableRowItem(m_wisPageModel.LinkWis.Label + M_EQUAL);
             reportTableRowLinkWis[1] = new ReportTableRowItem(m_wisPageModel.LinkWis.Seconds);
-            reportTableRowLinkWis.State = EObjectState.eOSDisabled;
+            reportTableRowLinkWis.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRowLinkWis);
         }
 
@@ -164,7 +164,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         {
             ReportTableRow reportTableRow = new ReportTableRow(2, Services);
             reportTableRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguagePattern.ID, "Pattern.Abbreviate.Pattern"));
-            reportTableRow.State = EObjectState.eOSEnabled;
+            reportTableRow.State = EObjectState.ObjectStateEditable;
             m_table.AddComponent(reportTableRow);
 
             // Both branches build the same two rows, each taking its row state from the pattern
@@ -173,32 +173,32 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 ReportTableRow reportTableRowNoTraffic = new ReportTableRow(2, Services);
                 reportTableRowNoTraffic[0] = new ReportTableRowItem(m_patternPageModel.NoTraffic.Label);
-                reportTableRowNoTraffic[0].State = EObjectState.eOSEnabled;
+                reportTableRowNoTraffic[0].State = EObjectState.ObjectStateEditable;
                 reportTableRowNoTraffic[1] = new ReportTableRowItem(m_patternPageModel.NoTraffic.Seconds);
-                reportTableRowNoTraffic.State = m_patternPageModel.NoTraffic.DisplayState;
+                reportTableRowNoTraffic.State = (EObjectState)(m_patternPageModel.NoTraffic.DisplayState);
                 m_table.AddComponent(reportTableRowNoTraffic);
 
                 ReportTableRow reportTableRowPatternLoss = new ReportTableRow(2, Services);
                 reportTableRowPatternLoss[0] = new ReportTableRowItem(m_patternPageModel.PatternLoss.Label);
-                reportTableRowPatternLoss[0].State = EObjectState.eOSEnabled;
+                reportTableRowPatternLoss[0].State = EObjectState.ObjectStateEditable;
                 reportTableRowPatternLoss[1] = new ReportTableRowItem(m_patternPageModel.PatternLoss.Seconds);
-                reportTableRowPatternLoss.State = m_patternPageModel.PatternLoss.DisplayState;
+                reportTableRowPatternLoss.State = (EObjectState)(m_patternPageModel.PatternLoss.DisplayState);
                 m_table.AddComponent(reportTableRowPatternLoss);
             } 
             else
             {
                 ReportTableRow reportTableRowNoTraffic = new ReportTableRow(2, Services);
                 reportTableRowNoTraffic[0] = new ReportTableRowItem(m_patternPageModel.NoTraffic.Label);
-                reportTableRowNoTraffic[0].State = EObjectState.eOSEnabled;
+                reportTableRowNoTraffic[0].State = EObjectState.ObjectStateEditable;
                 reportTableRowNoTraffic[1] = new ReportTableRowItem(m_patternPageModel.NoTraffic.Seconds);
-                reportTableRowNoTraffic.State = m_patternPageModel.NoTraffic.DisplayState;
+                reportTableRowNoTraffic.State = (EObjectState)(m_patternPageModel.NoTraffic.DisplayState);
                 m_table.AddComponent(reportTableRowNoTraffic);
 
                 ReportTableRow reportTableRowPatternLoss = new ReportTableRow(2, Services);
                 reportTableRowPatternLoss[0] = new ReportTableRowItem(m_patternPageModel.PatternLoss.Label);
-                reportTableRowPatternLoss[0].State = EObjectState.eOSEnabled;
+                reportTableRowPatternLoss[0].State = EObjectState.ObjectStateEditable;
                 reportTableRowPatternLoss[1] = new ReportTableRowItem(m_patternPageModel.PatternLoss.Seconds);
-                reportTableRowPatternLoss.State = m_patternPageModel.PatternLoss.DisplayState;
+                reportTableRowPatternLoss.State = (EObjectState)(m_patternPageModel.PatternLoss.DisplayState);
                 m_table.AddComponent(reportTableRowPatternLoss);
             }
         }

@@ -95,8 +95,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // The value cell takes the display state of the percent utilization element whatever
             // the chosen unit.
-            macReportSectionTable[0][1].State = ((IModelElement)m_macPageModel.Utilization).DisplayState;
-            macReportSectionTable[0].State = EObjectState.eOSEnabled;
+            macReportSectionTable[0][1].State = (EObjectState)(((IModelElement)m_macPageModel.Utilization).DisplayState);
+            macReportSectionTable[0].State = EObjectState.ObjectStateEditable;
             AddComponent(macReportSectionTable);
         }
 
@@ -118,9 +118,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             
             strGoodState[1] = new ReportTableRowItem(value);
             strGoodState[2] = new ReportTableRowItem(m_patternPageModel.Mismatch0.Rate);
-            strGoodState[1].State = m_patternPageModel.Mismatch0.DisplayState;
-            strGoodState[2].State = m_patternPageModel.Mismatch0.DisplayState;
-            strGoodState.State = EObjectState.eOSEnabled;
+            strGoodState[1].State = (EObjectState)(m_patternPageModel.Mismatch0.DisplayState);
+            strGoodState[2].State = (EObjectState)(m_patternPageModel.Mismatch0.DisplayState);
+            strGoodState.State = EObjectState.ObjectStateEditable;
             patternReportSectionTable.AddComponent(strGoodState);
 
             strGoodState = new ReportTableRow(3, Services);
@@ -130,10 +130,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             value = new Int64Formatter().GetValue(m_patternPageModel.Mismatch1.Count) > 999999 ? "999999" : m_patternPageModel.Mismatch1.Count;// value greater than 999 999 can't displayed wholly
             strGoodState[1] = new ReportTableRowItem(value);
             strGoodState[2] = new ReportTableRowItem(m_patternPageModel.Mismatch1.Rate);
-            strGoodState[1].State = m_patternPageModel.Mismatch1.DisplayState;
-            strGoodState[2].State = m_patternPageModel.Mismatch1.DisplayState;
+            strGoodState[1].State = (EObjectState)(m_patternPageModel.Mismatch1.DisplayState);
+            strGoodState[2].State = (EObjectState)(m_patternPageModel.Mismatch1.DisplayState);
 
-            strGoodState.State = EObjectState.eOSEnabled;
+            strGoodState.State = EObjectState.ObjectStateEditable;
             patternReportSectionTable.AddComponent(strGoodState);
 
             AddComponent(patternReportSectionTable);

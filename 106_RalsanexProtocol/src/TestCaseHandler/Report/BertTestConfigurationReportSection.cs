@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_scenarioUIElementsProvider = scenarioUIElementsProvider;
             // The speed is captured once at construction. The transmit rate shown later is
             // converted with this value even if the current speed changes afterwards.
-            speed = m_scenarioUIElementsProvider.CurrentSpeed;
+            speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
 
             // The models are refreshed before the sections are built, because the constructor
             // reads every value once and the report is a snapshot. The stream sections read
@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // upper bound. The IPv4 path uses 13 rows and the IPv6 path uses 14. A new row added
             // without enlarging the table would index past the end.
             for (var i = m_currentRow + 1; i < m_reportTable.NumberOfRows; i++)
-                m_reportTable[i].State = EObjectState.EObjectState_NotPresent;
+                m_reportTable[i].State = EObjectState.ObjectStateUnsupported;
 
             topologyReportSection.AddComponent(m_reportTable);
             reportSection.AddComponent(topologyReportSection);
@@ -116,19 +116,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // With IPv6 the framing text comes from the IPv6 layer status; otherwise it comes from
             // the IPv4 one. The row is always drawn disabled (greyed).
-            var framingModelElement = m_ipVersion == EIpVersion.EIpVersion_IpV6 ? m_streamPageModel.IpV6LayerStatus : m_streamPageModel.IpLayerStatus;
+            var framingModelElement = m_ipVersion == EIpVersion.IpVersionV6 ? m_streamPageModel.IpV6LayerStatus : m_streamPageModel.IpLayerStatus;
             m_reportTable[m_currentRow][1] = new ReportTableRowItem(framingModelElement.Value);
-            m_reportTable[m_currentRow][1].State = framingModelElement.DisplayState;
-            m_reportTable[m_currentRow].State = EObjectState.EObjectState_Disabled;
+            m_reportTable[m_currentRow][1].State = (EObjectState)(framingModelElement.DisplayState);
+            m_reportTable[m_currentRow].State = EObjectState.ObjectStateEditable;
         }
 
         private void CreateStreamFrameSizeReportSection()
         {
             m_currentRow += 1;
             m_reportTable[m_currentRow][0] = new ReportTableRowItem(string.Format("{0} ({1})", Services.Globalization.GetString(LanguageStream.ID, "Stream.FrameSize"), Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Bytes")) + COLON_SEPERATOR);
-            m_reportTable[m_currentRow][0].State = m_streamPageModel.FrameSize.DisplayState;
+            m_reportTable[m_currentRow][0].State = (EObjectState)(m_streamPageModel.FrameSize.DisplayState);
             m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.FrameSize.Value);
-            m_reportTable[m_currentRow][1].State = m_streamPageModel.FrameSize.DisplayState;
+            m_reportTable[m_currentRow][1].State = (EObjectState)(m_streamPageModel.FrameSize.DisplayState);
             // The row takes the state of cell [0][0], which is the framing label. That cell is
             // never given a state here, so it keeps whatever default ReportTableRowItem sets. Rows
             // that copy it therefore stay in step with the framing row's label, not with their own
@@ -143,9 +143,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_unit = m_streamPageModel.StringLoader.GetBandwidthUnitItem(m_scenarioUIElementsProvider.CurrentRateUnit);
 
             m_reportTable[m_currentRow][0] = new ReportTableRowItem(string.Format("{0} ({1})", m_streamPageModel.TransmitRate.Label, m_unit) + COLON_SEPERATOR);
-            m_reportTable[m_currentRow][0].State = m_streamPageModel.TransmitRate.DisplayState;
+            m_reportTable[m_currentRow][0].State = (EObjectState)(m_streamPageModel.TransmitRate.DisplayState);
             m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.TransmitRate.GetValue(speed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            m_reportTable[m_currentRow][1].State = m_streamPageModel.TransmitRate.DisplayState;
+            m_reportTable[m_currentRow][1].State = (EObjectState)(m_streamPageModel.TransmitRate.DisplayState);
             m_reportTable[m_currentRow].State = m_reportTable[0][0].State;
         }
 
@@ -162,12 +162,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 var pattern = m_patternPageModel.TestPattern.SelectedValue == m_patternPageModel.StringLoader.UserPattern ? LanguageTestCaseHandler.TestCaseHandler_TestTimer_Duration_TestTimerDurationTypeUserDefined : m_patternPageModel.TestPattern.SelectedValue;
 
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(pattern + ", " + Services.Globalization.GetString(LanguagePattern.ID, "Pattern.Configuration.Inverted"));
-                m_reportTable[m_currentRow][1].State = m_patternPageModel.InvertPatternTyped.DisplayState;
+                m_reportTable[m_currentRow][1].State = (EObjectState)(m_patternPageModel.InvertPatternTyped.DisplayState);
             }
             else
             {
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_patternPageModel.TestPattern.SelectedValue);
-                m_reportTable[m_currentRow][1].State = m_patternPageModel.TestPattern.DisplayState;
+                m_reportTable[m_currentRow][1].State = (EObjectState)(m_patternPageModel.TestPattern.DisplayState);
             }
 
             m_reportTable[m_currentRow].State = m_reportTable[0][0].State;
@@ -181,15 +181,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // Whether the user pattern value is shown depends on the state of
             // CurrentUserPatternIndex, not of UserPattern itself. Any other state prints "Not
             // applicable", greyed out.
-            if (m_patternPageModel.CurrentUserPatternIndex.DisplayState == DisplayState.Enabled)
+            if (m_patternPageModel.CurrentUserPatternIndex.DisplayState == DisplayState.Editable)
             {
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_patternPageModel.UserPattern.Value);
-                m_reportTable[m_currentRow][1].State = m_patternPageModel.UserPattern.DisplayState;
+                m_reportTable[m_currentRow][1].State = (EObjectState)(m_patternPageModel.UserPattern.DisplayState);
             }
             else
             {
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.NotApplicable"));
-                m_reportTable[m_currentRow][1].State = EObjectState.EObjectState_Disabled;
+                m_reportTable[m_currentRow][1].State = EObjectState.ObjectStateEditable;
             }
         }
 
@@ -201,34 +201,34 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         {
             m_currentRow += 1;
             m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Source") + COLON_SEPERATOR);
-            m_reportTable[m_currentRow][0].State = m_portPageModel.MacAddress.DisplayState;
+            m_reportTable[m_currentRow][0].State = (EObjectState)(m_portPageModel.MacAddress.DisplayState);
 
             m_currentRow += 1;
             m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.MacAddress"));
-            m_reportTable[m_currentRow][0].State = m_portPageModel.MacAddress.DisplayState;
+            m_reportTable[m_currentRow][0].State = (EObjectState)(m_portPageModel.MacAddress.DisplayState);
             m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_portPageModel.MacAddress.Value);
-            m_reportTable[m_currentRow][1].State = m_portPageModel.MacAddress.DisplayState;
+            m_reportTable[m_currentRow][1].State = (EObjectState)(m_portPageModel.MacAddress.DisplayState);
             m_reportTable[m_currentRow].State = m_reportTable[0][0].State;
 
-            if (m_portPageModel.IPVersion.SelectedIndex == (int)EIpVersion.EIpVersion_IpV6)
+            if (m_portPageModel.IPVersion.SelectedIndex == (int)EIpVersion.IpVersionV6)
             {
                 m_currentRow += 1;
                 m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPERATOR);
-                m_reportTable[m_currentRow][0].State = EObjectState.EObjectState_Disabled;
+                m_reportTable[m_currentRow][0].State = EObjectState.ObjectStateEditable;
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_portPageModel.IPv6LinkLocalAddress.Value);
-                m_reportTable[m_currentRow][1].State = m_portPageModel.IPv6LinkLocalAddress.DisplayState;
+                m_reportTable[m_currentRow][1].State = (EObjectState)(m_portPageModel.IPv6LinkLocalAddress.DisplayState);
 
                 m_currentRow += 1;
                 m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPERATOR);
-                m_reportTable[m_currentRow][0].State = EObjectState.EObjectState_Disabled;
+                m_reportTable[m_currentRow][0].State = EObjectState.ObjectStateEditable;
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_portPageModel.IPv6GlobalAddress.Value);
-                m_reportTable[m_currentRow][1].State = m_portPageModel.IPv6GlobalAddress.DisplayState;
+                m_reportTable[m_currentRow][1].State = (EObjectState)(m_portPageModel.IPv6GlobalAddress.DisplayState);
             }
             else
             {
                 m_currentRow += 1;
                 m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") + COLON_SEPERATOR);
-                m_reportTable[m_currentRow][0].State = EObjectState.EObjectState_Disabled;
+                m_reportTable[m_currentRow][0].State = EObjectState.ObjectStateEditable;
 
                 // The result is compared with a localized string. With Ethernet II framing there
                 // is no IP layer, so the source IP is reported as disabled. Both sides use the
@@ -236,33 +236,33 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 if (m_streamPageModel.IpLayerStatus.Value == Services.Globalization.GetString(LanguageStream.ID, "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII"))
                 {
                     m_reportTable[m_currentRow][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
-                    m_reportTable[m_currentRow].State = EObjectState.EObjectState_Disabled;
+                    m_reportTable[m_currentRow].State = EObjectState.ObjectStateEditable;
                 }
                 else
                 {
                     m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.SourceIpAddress.Value);
-                    m_reportTable[m_currentRow][1].State = m_streamPageModel.SourceIpAddress.DisplayState;
+                    m_reportTable[m_currentRow][1].State = (EObjectState)(m_streamPageModel.SourceIpAddress.DisplayState);
                 }
             }
 
             m_currentRow += 1;
             m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.UdpPort") + COLON_SEPERATOR);
             m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.SourceUdpPort.Value);
-            m_reportTable[m_currentRow][1].State = m_streamPageModel.SourceUdpPort.DisplayState;
-            m_reportTable[m_currentRow].State = EObjectState.EObjectState_Disabled;
+            m_reportTable[m_currentRow][1].State = (EObjectState)(m_streamPageModel.SourceUdpPort.DisplayState);
+            m_reportTable[m_currentRow].State = EObjectState.ObjectStateEditable;
         }
 
         private void CreateStreamDestinationMacReportSection()
         {
             m_currentRow += 1;
             m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Destination") + COLON_SEPERATOR);
-            m_reportTable[m_currentRow][0].State = EObjectState.EObjectState_Disabled;
+            m_reportTable[m_currentRow][0].State = EObjectState.ObjectStateEditable;
 
             m_currentRow += 1;
             m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.MacAddress"));
-            m_reportTable[m_currentRow][0].State = m_streamPageModel.DestinationMacAddress.DisplayState;
+            m_reportTable[m_currentRow][0].State = (EObjectState)(m_streamPageModel.DestinationMacAddress.DisplayState);
             m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.DestinationMacAddress.Value);
-            m_reportTable[m_currentRow][1].State = m_streamPageModel.DestinationMacAddress.DisplayState;
+            m_reportTable[m_currentRow][1].State = (EObjectState)(m_streamPageModel.DestinationMacAddress.DisplayState);
             m_reportTable[m_currentRow].State = m_reportTable[0][0].State;
         }
 
@@ -272,33 +272,33 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // row count the same whether or not the destination is configured.
             m_currentRow += 1;
 
-            if (m_portPageModel.IPVersion.SelectedIndex == (int)EIpVersion.EIpVersion_IpV6)
+            if (m_portPageModel.IPVersion.SelectedIndex == (int)EIpVersion.IpVersionV6)
             {
                 m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.Ipv6Address"));
 
                 // NotPresent and Locked are treated the same as unconfigured. In that case both
                 // the address and the port read "Disabled", and their rows are set to Enabled so
                 // that text is shown normally.
-                if(m_streamPageModel.DestinationIpV6Address.DisplayState != DisplayState.NotPresent && m_streamPageModel.DestinationIpV6Address.DisplayState != DisplayState.Locked)
+                if(m_streamPageModel.DestinationIpV6Address.DisplayState != DisplayState.Unsupported && m_streamPageModel.DestinationIpV6Address.DisplayState != DisplayState.ReadOnly)
                 {
                     m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.DestinationIpV6Address.Value);
                     // The row state comes from the DisplayState of the model element, assigned
                     // straight to the row's EObjectState. Unlike the other rows, these destination
                     // rows set the state on the whole row, not on the value cell.
-                    m_reportTable[m_currentRow].State = m_streamPageModel.DestinationIpV6Address.DisplayState;
+                    m_reportTable[m_currentRow].State = (EObjectState)(m_streamPageModel.DestinationIpV6Address.DisplayState);
                     m_currentRow += 1;
                     m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.UdpPort") + COLON_SEPERATOR);
                     m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.DestinationUdpPort.Value);
-                    m_reportTable[m_currentRow].State = m_streamPageModel.DestinationUdpPort.DisplayState;
+                    m_reportTable[m_currentRow].State = (EObjectState)(m_streamPageModel.DestinationUdpPort.DisplayState);
                 }
                 else
                 {
                     m_reportTable[m_currentRow][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
-                    m_reportTable[m_currentRow].State = EObjectState.EObjectState_Enabled;
+                    m_reportTable[m_currentRow].State = EObjectState.ObjectStateEditable;
                     m_currentRow += 1;
                     m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.UdpPort") + COLON_SEPERATOR);
                     m_reportTable[m_currentRow][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
-                    m_reportTable[m_currentRow].State = EObjectState.EObjectState_Enabled;
+                    m_reportTable[m_currentRow].State = EObjectState.ObjectStateEditable;
                 }
                 // The early return stops the IPv4 destination rows from being written after the
                 // IPv6 ones.
@@ -307,23 +307,23 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress"));
 
-            if(m_streamPageModel.DestinationIpAddress.DisplayState != DisplayState.NotPresent && m_streamPageModel.DestinationIpAddress.DisplayState != DisplayState.Locked)
+            if(m_streamPageModel.DestinationIpAddress.DisplayState != DisplayState.Unsupported && m_streamPageModel.DestinationIpAddress.DisplayState != DisplayState.ReadOnly)
             {
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.DestinationIpAddress.Value);
-                m_reportTable[m_currentRow].State = m_streamPageModel.DestinationIpAddress.DisplayState;
+                m_reportTable[m_currentRow].State = (EObjectState)(m_streamPageModel.DestinationIpAddress.DisplayState);
                 m_currentRow += 1;
                 m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.UdpPort") + COLON_SEPERATOR);
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(m_streamPageModel.DestinationUdpPort.Value);
-                m_reportTable[m_currentRow].State = m_streamPageModel.DestinationUdpPort.DisplayState;
+                m_reportTable[m_currentRow].State = (EObjectState)(m_streamPageModel.DestinationUdpPort.DisplayState);
             }
             else
             {
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
-                m_reportTable[m_currentRow].State = EObjectState.EObjectState_Enabled;
+                m_reportTable[m_currentRow].State = EObjectState.ObjectStateEditable;
                 m_currentRow += 1;
                 m_reportTable[m_currentRow][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.UdpPort") + COLON_SEPERATOR);
                 m_reportTable[m_currentRow][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
-                m_reportTable[m_currentRow].State = EObjectState.EObjectState_Enabled;
+                m_reportTable[m_currentRow].State = EObjectState.ObjectStateEditable;
             }
             
         }
@@ -337,7 +337,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             var reportSection = new ReportSection(Services);
             var reportTable = new ReportTable(Services, 1, 2, false, false);
             reportTable[0][0] = new ReportTableRowItem(m_rscPageModel.RemoteId.Label);
-            reportTable[0][0].State = EObjectState.EObjectState_Disabled;
+            reportTable[0][0].State = EObjectState.ObjectStateEditable;
 
             // The remote id is shown only when connected and at least one remote is listed. Only
             // the first listed remote is reported, and the "RemoteId" column name must match the
@@ -347,7 +347,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             else
                 reportTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
 
-            reportTable[0][1].State = EObjectState.EObjectState_Disabled;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
 
             reportSection.AddComponent(reportTable);
             AddComponent(reportSection);

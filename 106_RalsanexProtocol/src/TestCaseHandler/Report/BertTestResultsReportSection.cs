@@ -116,15 +116,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportSection reportSectionTestCaseTime = new ReportSection(Services);
             ReportTable table = new ReportTable(Services, 2, 3, false, false);
             table[0][0] = new ReportTableRowItem(m_testStatisticsPageModel.StartTime.Label + COLON);
-            table[0][0].State = EObjectState.OBJ_STATE_INVALID;
+            table[0][0].State = EObjectState.ObjectStateEditable;
             // The start time is printed as hours and minutes on a 24-hour clock, without seconds
             // or a date.
             table[0][1] = new ReportTableRowItem(m_testStatisticsPageModel.StartTimeTyped.Value.ToString("HH:mm"));
-            table[0][1].State = m_testStatisticsPageModel.StartTimeTyped.DisplayState;
+            table[0][1].State = (EObjectState)(m_testStatisticsPageModel.StartTimeTyped.DisplayState);
             table[1][0] = new ReportTableRowItem(m_testStatisticsPageModel.RunningTimer.Label + COLON);
-            table[1][0].State = EObjectState.OBJ_STATE_INVALID;
+            table[1][0].State = EObjectState.ObjectStateEditable;
             table[1][1] = new ReportTableRowItem(m_testStatisticsPageModel.RunningTimer.Value);
-            table[1][1].State = m_testStatisticsPageModel.RunningTimer.DisplayState;
+            table[1][1].State = (EObjectState)(m_testStatisticsPageModel.RunningTimer.DisplayState);
             reportSectionTestCaseTime.AddComponent(table);
             AddComponent(reportSectionTestCaseTime);
         }
@@ -228,14 +228,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // first row written is row 0.
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID,"Sdt.SdtBertTitle")+ COLON);
-            m_reportTable[m_currentRowNumber][0].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][0].State = EObjectState.ObjectStateEditable;
 
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID,"Sdt.SDTPage.BertPassFailVerdictReportLabel") + COLON);
             // When expert mode is off, the cell shows the localized "disabled" text instead of a
             // pass/fail item. The same rule applies to the global and service-disruption verdicts.
             m_reportTable[m_currentRowNumber][1] = (m_expertModePageModel.ExpertModeStatusTyped.Value == false)? new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled")): new ReportTableRowPassFailItem(m_patternPageModel.BitErrorVerdict.Value, Services.Globalization);
-            m_reportTable[m_currentRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
         }
 
         private void AddReportSectionGlobalVerdict()
@@ -243,10 +243,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageTestCaseHandler.ID,"TestCaseHandler.TestSummary.TestStatus")+ COLON);
-            m_reportTable[m_currentRowNumber][0].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][0].State = EObjectState.ObjectStateEditable;
 
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_testStatisticsPageModel.TestCondition.Value);
-            m_reportTable[m_currentRowNumber][1].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][1].State = EObjectState.ObjectStateEditable;
 
 
 
@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // The row state follows the expert-mode status display state rather than being fixed
             // to invalid, unlike the other rows.
             m_reportTable[m_currentRowNumber][1] = (m_expertModePageModel.ExpertModeStatusTyped.Value == false)? new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled")): new ReportTableRowPassFailItem(m_expertModePageModel.ExpertModeVerdictTyped.Value, Services.Globalization);
-            m_reportTable[m_currentRowNumber].State = m_expertModePageModel.ExpertModeStatusTyped.DisplayState;
+            m_reportTable[m_currentRowNumber].State = (EObjectState)(m_expertModePageModel.ExpertModeStatusTyped.DisplayState);
             // Reads the rate string after LoadRateUnit has set the unit, so the value and the unit
             // label in the header below agree.
             string utilization=SetMacControls();
@@ -265,9 +265,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // a header such as "RX Rate (Mbps):".
             string bandwidthRateUnit = m_trafficStreamPageModel.StringLoader.GetBandwidthUnitItem(m_scenarioUIElementsProvider.CurrentRateUnit);
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.RXRate")+BLANK_SPACE_ONE+ "(" +bandwidthRateUnit + ")" + COLON);
-            m_reportTable[m_currentRowNumber][0].State=EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][0].State=EObjectState.ObjectStateEditable;
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(utilization);
-            m_reportTable[m_currentRowNumber][1].State=EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][1].State=EObjectState.ObjectStateEditable;
 
 
         }
@@ -279,7 +279,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         /// </summary>
         private void AddReportSectionBitError()
         {
-            m_reportTable[m_currentRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
 
             Int64Formatter numericFormatter = new Int64Formatter();
             // The bit-error total is capped for display. For example, a count of 1234567 is shown
@@ -291,52 +291,52 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // in columns 1 and 2. The two rows after it give the bit-error values, and the last
             // two give the mismatch values.
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(m_patternPageModel.BitError.CountLabel + COLON);
-            m_reportTable[m_currentRowNumber][0].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][0].State = EObjectState.ObjectStateEditable;
 
-            if (m_reportType == EReportFileType.CSV)
+            if (m_reportType == EReportFileType.TXT)
             {
                 m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtBertCount"));
-                m_reportTable[m_currentRowNumber][1].State = EObjectState.OBJ_STATE_INVALID;
+                m_reportTable[m_currentRowNumber][1].State = EObjectState.ObjectStateEditable;
                 m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtBertRate"));
-                m_reportTable[m_currentRowNumber][2].State = EObjectState.OBJ_STATE_INVALID;
+                m_reportTable[m_currentRowNumber][2].State = EObjectState.ObjectStateEditable;
             }
             else
             {
                 m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtBertCount"));
-                m_reportTable[m_currentRowNumber][1].State = EObjectState.OBJ_STATE_INVALID;
+                m_reportTable[m_currentRowNumber][1].State = EObjectState.ObjectStateEditable;
                 m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtBertRate"));
-                m_reportTable[m_currentRowNumber][2].State = EObjectState.OBJ_STATE_INVALID;
+                m_reportTable[m_currentRowNumber][2].State = EObjectState.ObjectStateEditable;
             }
 
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtBertCountTotal"));
-            m_reportTable[m_currentRowNumber][0].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][0].State = EObjectState.ObjectStateEditable;
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(bitError);
-            m_reportTable[m_currentRowNumber][1].State = m_patternPageModel.BitError.DisplayState;
-            m_reportTable[m_currentRowNumber][1].State=EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_patternPageModel.BitError.DisplayState);
+            m_reportTable[m_currentRowNumber][1].State=EObjectState.ObjectStateEditable;
             // Column 2 holds the rate string as the model provides it, and it is not capped like
             // the count.
             m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(m_patternPageModel.BitError.Rate);
-            m_reportTable[m_currentRowNumber][2].State = m_patternPageModel.BitError.DisplayState;
-            m_reportTable[m_currentRowNumber][2].State=EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][2].State = (EObjectState)(m_patternPageModel.BitError.DisplayState);
+            m_reportTable[m_currentRowNumber][2].State=EObjectState.ObjectStateEditable;
 
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtBertCountMismatch"));
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_patternPageModel.Mismatch0.Count);
-            m_reportTable[m_currentRowNumber][1].State = m_patternPageModel.Mismatch0.DisplayState;
-            m_reportTable[m_currentRowNumber][1].State=EObjectState.OBJ_STATE_INVALID;;
+            m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_patternPageModel.Mismatch0.DisplayState);
+            m_reportTable[m_currentRowNumber][1].State=EObjectState.ObjectStateEditable;;
             m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(m_patternPageModel.Mismatch0.Rate);
-            m_reportTable[m_currentRowNumber][2].State = m_patternPageModel.Mismatch0.DisplayState;
-            m_reportTable[m_currentRowNumber][2].State=EObjectState.OBJ_STATE_INVALID;;
+            m_reportTable[m_currentRowNumber][2].State = (EObjectState)(m_patternPageModel.Mismatch0.DisplayState);
+            m_reportTable[m_currentRowNumber][2].State=EObjectState.ObjectStateEditable;;
 
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtBertCountMismatch1"));
             m_reportTable[m_currentRowNumber][1] = new ReportTableRowItem(m_patternPageModel.Mismatch1.Count);
-            m_reportTable[m_currentRowNumber][1].State = m_patternPageModel.Mismatch1.DisplayState;
-            m_reportTable[m_currentRowNumber][1].State=EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][1].State = (EObjectState)(m_patternPageModel.Mismatch1.DisplayState);
+            m_reportTable[m_currentRowNumber][1].State=EObjectState.ObjectStateEditable;
             m_reportTable[m_currentRowNumber][2] = new ReportTableRowItem(m_patternPageModel.Mismatch1.Rate);
-            m_reportTable[m_currentRowNumber][2].State = m_patternPageModel.Mismatch1.DisplayState;
-            m_reportTable[m_currentRowNumber][2].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][2].State = (EObjectState)(m_patternPageModel.Mismatch1.DisplayState);
+            m_reportTable[m_currentRowNumber][2].State = EObjectState.ObjectStateEditable;
 
         }
 
@@ -348,12 +348,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtServiceDesruption") + COLON);
-            m_reportTable[m_currentRowNumber][0].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber][0].State = EObjectState.ObjectStateEditable;
 
             m_currentRowNumber++;
             m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SdtPassFailVerdict") + COLON);
             m_reportTable[m_currentRowNumber][1] = (m_expertModePageModel.ExpertModeStatusTyped.Value == false)? new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled")): new ReportTableRowPassFailItem(m_sdtStatisticsPageModel.LongestTimeVerdict.Value, Services.Globalization);
-            m_reportTable[m_currentRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_reportTable[m_currentRowNumber].State = EObjectState.ObjectStateEditable;
         }
 
         private void createReportSectionLongestServiceDisruption()
@@ -361,7 +361,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_currentSdtRowNumber++;
             m_sdtReportTable[m_currentSdtRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SDTPage.SdtLongestTimeReportLabel") + COLON);
             m_sdtReportTable[m_currentSdtRowNumber][1] = new ReportTableRowItem(ReturnMilliSeconds(Convert.ToDouble(m_sdtStatisticsPageModel.SdtLongestTime.Value)).ToString());
-            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.ObjectStateEditable;
         }
 
         private void createReportSectionShortestServiceDisruption()
@@ -369,7 +369,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_currentSdtRowNumber++;
             m_sdtReportTable[m_currentSdtRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SDTPage.SdtShortestTimeReportLabel") + COLON);
             m_sdtReportTable[m_currentSdtRowNumber][1] = new ReportTableRowItem(ReturnMilliSeconds(Convert.ToDouble(m_sdtStatisticsPageModel.SdtShortestTime.Value)).ToString());
-            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.ObjectStateEditable;
         }
         
         private void createReportSectionLastServiceDisruption()
@@ -377,7 +377,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_currentSdtRowNumber++;
             m_sdtReportTable[m_currentSdtRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SDTPage.SdtLastTimeReportLabel") + COLON);
             m_sdtReportTable[m_currentSdtRowNumber][1] = new ReportTableRowItem(ReturnMilliSeconds(Convert.ToDouble(m_sdtStatisticsPageModel.SdtLastTime.Value)).ToString());
-            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.ObjectStateEditable;
         }
         
         private void createReportSectionAverageServiceDisruption()
@@ -385,7 +385,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_currentSdtRowNumber++;
             m_sdtReportTable[m_currentSdtRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageSdt.ID, "Sdt.SDTPage.SdtAverageTimeReportLabel") + COLON);
             m_sdtReportTable[m_currentSdtRowNumber][1] = new ReportTableRowItem(ReturnMilliSeconds(Convert.ToDouble(m_sdtStatisticsPageModel.SdtAverageTime.Value)).ToString());
-            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.ObjectStateEditable;
 
         }
 
@@ -397,7 +397,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // a value of 2500000 is shown as 2.5, where the average of the same value would show
             // 2500.
             m_sdtReportTable[m_currentSdtRowNumber][1] = new ReportTableRowItem((ReturnMilliSeconds(Convert.ToDouble(m_sdtStatisticsPageModel.SdtTotalTime.Value))/1000).ToString());
-            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.ObjectStateEditable;
         }
 
         private void createReportSectionServiceDisruptionCount()
@@ -408,7 +408,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // to the nearest integer, with halves going to the even number, and throws
             // OverflowException for values below zero or above UInt64.MaxValue.
             m_sdtReportTable[m_currentSdtRowNumber][1] = new ReportTableRowItem(Convert.ToUInt64(Convert.ToDouble(m_sdtStatisticsPageModel.SdtCount.Value)).ToString());
-            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.OBJ_STATE_INVALID;
+            m_sdtReportTable[m_currentSdtRowNumber].State = EObjectState.ObjectStateEditable;
         }
         
         

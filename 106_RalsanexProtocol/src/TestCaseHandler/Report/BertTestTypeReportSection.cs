@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_table[m_currentRow][0] = new ReportTableRowItem(m_sdtConfigPageModel.SdtNoTrafficTime.Label);
             // The stored value is divided by 1000 for display, e.g. 2500 is shown as "2.5".
             m_table[m_currentRow][1] = new ReportTableRowItem(Convert.ToString(Convert.ToDouble(m_sdtConfigPageModel.SdtNoTrafficTime.Value) / 1000));
-            m_table[m_currentRow].State = m_sdtConfigPageModel.SdtNoTrafficTime.DisplayState;
+            m_table[m_currentRow].State = (EObjectState)(m_sdtConfigPageModel.SdtNoTrafficTime.DisplayState);
         }
 
         private void addBERPassFailVerdictRow()
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // The enum name is the lookup key for the localized verdict text, so renaming a
             // PassFailVerdict member changes which string is loaded.
             m_table[m_currentRow][1] = new ReportTableRowItem(m_expertModeBertPageModel.StringLoader.GetVerdictThresholdItem(((object)passFailResult).ToString()));
-            m_table[m_currentRow].State = m_expertModeBertPageModel.BitErrorThresholdUnitTyped.DisplayState;
+            m_table[m_currentRow].State = (EObjectState)(m_expertModeBertPageModel.BitErrorThresholdUnitTyped.DisplayState);
         }
 
         private void addThresholdRow()
@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_currentRow = 0;
             m_subTable[m_currentRow][0] = new ReportTableRowItem(m_expertModeBertPageModel.BitErrorThreshold.Label);
             m_subTable[m_currentRow][1] = new ReportTableRowItem(m_expertModeBertPageModel.BitErrorThreshold.Value);
-            m_subTable[m_currentRow].State = m_expertModeBertPageModel.BitErrorThreshold.DisplayState;
+            m_subTable[m_currentRow].State = (EObjectState)(m_expertModeBertPageModel.BitErrorThreshold.DisplayState);
         }
 
         private void addSDTThresholdRow()
@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_subTable[m_currentRow][0] = new ReportTableRowItem(m_sdtConfigPageModel.SdtThreshold.Label);
             m_subTable[m_currentRow][1] = new ReportTableRowItem(ReturnSDTThreshold(Convert.ToDouble(m_sdtConfigPageModel.SdtThreshold.Value)));
             // This row is always marked not-applicable, whatever the model's own display state is.
-            m_subTable[m_currentRow].State = EObjectState.ObjState_AlwaysNA;
+            m_subTable[m_currentRow].State = EObjectState.ObjectStateUnapplicable;
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             table[0][1] = new ReportTableRowItem(
                         Services.Globalization.GetString(LanguageDesign.ID, "Design.Statistics.Seconds"));
             // The heading row is always active, while the data row takes its state from the alarm.
-            table[0].State = EObjectState.AS_ACTIVE;
+            table[0].State = EObjectState.ObjectStateEditable;
             #endregion
 
             #region Link Down
@@ -62,10 +62,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             table[1][1] = new ReportTableRowItem(m_pcsPageModel.LinkDown.Seconds);
             // The row's state follows the alarm's own display state, so an active Link Down alarm
             // shows as active in the report.
-            table[1].State = m_pcsPageModel.LinkDown.DisplayState;
+            table[1].State = (EObjectState)(m_pcsPageModel.LinkDown.DisplayState);
             #endregion
 
-            table.State = EObjectState.AS_ACTIVE;
+            table.State = EObjectState.ObjectStateEditable;
 
             rs.AddComponent(table);
             AddComponent(rs);

@@ -116,43 +116,43 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // are joined with no separator, so a value such as "1 2" becomes "12". The string
             // needs at least one space, or indexing [1] throws IndexOutOfRangeException. Two
             // adjacent spaces make element 1 empty.
-            string[] pin0Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_1).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            string[] pin0Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
             TestSummaryHelper.GetInstance().CloneGroup("wireMapPair", false, true);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_1));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair1));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin0Array[0] + pin0Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPins", m_nodeType, false, true);
             // The display state of the pair's wire map element is passed with the result so the
             // node can carry the same visibility as the screen.
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testResult", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PAIRID_1).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("testResult", m_nodeType, false, true, m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PAIRID_1).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testResult", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("testResult", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).DisplayState));
             TestSummaryHelper.GetInstance().CloneGroup("wireMapPair", false, true);
 
-            string[] pin1Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_2).Value.Split(new[] { BLANK_SPACE }, System.StringSplitOptions.None);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_2));
+            string[] pin1Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new[] { BLANK_SPACE }, System.StringSplitOptions.None);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair2));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin1Array[0] + pin1Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPins", m_nodeType, false, true);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testResult", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PAIRID_2).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("testResult", m_nodeType, false, true, m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PAIRID_2).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testResult", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("testResult", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).DisplayState));
             TestSummaryHelper.GetInstance().CloneGroup("wireMapPair", false, true);
 
-            string[] pin2Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_3).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_3));
+            string[] pin2Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair3));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin2Array[0] + pin2Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPins", m_nodeType, false, true);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testResult", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PAIRID_3).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("testResult", m_nodeType, false, true, m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PAIRID_3).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testResult", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("testResult", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).DisplayState));
             TestSummaryHelper.GetInstance().CloneGroup("wireMapPair", false, true);
 
-            string[] pin3Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_4).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_4));
+            string[] pin3Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair4));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin3Array[0] + pin3Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPins", m_nodeType, false, true);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testResult", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PAIRID_4).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("testResult", m_nodeType, false, true, m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PAIRID_4).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testResult", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("testResult", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).DisplayState));
 
             // The pair selected by the model's worst wire map picks the result that decides
             // whether fault distances are written.
@@ -165,49 +165,49 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 case EWireMapResults.EWM_OC_CROSSED_PAIR:
                    // The length is read in meters and capped for display by checkLengthMeterValue.
                    // For example, 135.2 becomes ">120".
-                   m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                   TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_1).DisplayState);
-                   m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                   TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_2).DisplayState);
-                   m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_3).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                   TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_3).DisplayState);
-                   m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_4).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                   TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_4).DisplayState);
+                   m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                   TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState));
+                   m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                   TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState));
+                   m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                   TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState));
+                   m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                   TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState));
                    break;
 
                 case EWireMapResults.EWM_SC_CROSSED_PAIR:
-                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_1).DisplayState);
-                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_2).DisplayState); 
-                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_3).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_3).DisplayState);
-                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_4).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_4).DisplayState);
+                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState));
+                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState)); 
+                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState));
+                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState));
                     break;
 
                 case EWireMapResults.EWM_SPLIT_PAIR:
-                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_1).DisplayState);
-                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_2).DisplayState);
-                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_3).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_3).DisplayState);
-                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_4).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_4).DisplayState);
+                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState));
+                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState));
+                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState));
+                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState));
                     break;
             }
 
             // The four verdicts are written after all pair groups exist, in pair order 1 to 4, the
             // same order in which the pair groups were created.
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPassFailVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PAIRID_1).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PAIRID_1).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPassFailVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PAIRID_2).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PAIRID_2).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPassFailVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PAIRID_3).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PAIRID_3).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPassFailVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PAIRID_4).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PAIRID_4).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPassFailVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair1).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPassFailVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair2).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPassFailVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair3).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapPassFailVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair4).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState));
 
             // Runs after every per-pair write so that the group template does not stay in the
             // summary.
@@ -224,54 +224,54 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         {
             // Same pin string rule as above: it needs at least one space, and the first two pieces
             // are joined, so "3 6" becomes "36".
-            string[] pin0Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_1).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            string[] pin0Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
             TestSummaryHelper.GetInstance().CloneGroup("propDelayPair", false, true);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_1));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair1));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin0Array[0] + pin0Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPins", m_nodeType, false, true);
             TestSummaryHelper.GetInstance().CloneGroup("propDelayPair", false, true);
 
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_2));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair2));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPair", m_nodeType, false, true); 
-            string[] pin1Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_2).Value.Split(new[] { BLANK_SPACE }, System.StringSplitOptions.None);
+            string[] pin1Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new[] { BLANK_SPACE }, System.StringSplitOptions.None);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin1Array[0] + pin1Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPins", m_nodeType, false, true);
             TestSummaryHelper.GetInstance().CloneGroup("propDelayPair", false, true);
 
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_3));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair3));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPair", m_nodeType, false, true);     
-            string[] pin2Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_3).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            string[] pin2Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin2Array[0] + pin2Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPins", m_nodeType, false, true);
             TestSummaryHelper.GetInstance().CloneGroup("propDelayPair", false, true);
 
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_4));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair4));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPair", m_nodeType, false, true);  
-            string[] pin3Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_4).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            string[] pin3Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin3Array[0] + pin3Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPins", m_nodeType, false, true);  
 
             // Delays are written in pair order 1 to 4 after all pairs exist. checkPropDelay turns
             // any value above 1000 into ">1000".
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayValueNs", checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PAIRID_1).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayValueNs", m_nodeType, false, true, m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PAIRID_1).DisplayState); 
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayValueNs", checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PAIRID_2).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayValueNs", m_nodeType, false, true, m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PAIRID_2).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayValueNs", checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PAIRID_3).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayValueNs", m_nodeType, false, true, m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PAIRID_3).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayValueNs", checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PAIRID_4).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayValueNs", m_nodeType, false, true, m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PAIRID_4).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayValueNs", checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayValueNs", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).DisplayState)); 
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayValueNs", checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayValueNs", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayValueNs", checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayValueNs", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayValueNs", checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayValueNs", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).DisplayState));
              
             // Verdicts pass through GetResult before MDF validation, one per pair, in pair order.
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPassFailVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PAIRID_1).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PAIRID_1).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPassFailVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PAIRID_2).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PAIRID_2).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPassFailVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PAIRID_3).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PAIRID_3).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPassFailVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PAIRID_4).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PAIRID_4).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPassFailVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPassFailVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPassFailVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayPassFailVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState));
 
             // Removes the "propDelayPair" template once all four pairs and their values are
             // written.
@@ -285,53 +285,53 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         {
             // The pin string needs at least one space. The first two pieces are joined without a
             // separator.
-            string[] pin0Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_1).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            string[] pin0Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
             TestSummaryHelper.GetInstance().CloneGroup("lengthResPins", false, true);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_1));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair1));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin0Array[0] + pin0Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPins", m_nodeType, false, true);
             TestSummaryHelper.GetInstance().CloneGroup("lengthResPins", false, true);
 
-            string[] pin1Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_2).Value.Split(new[] { BLANK_SPACE }, System.StringSplitOptions.None);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_2));
+            string[] pin1Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new[] { BLANK_SPACE }, System.StringSplitOptions.None);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair2));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin1Array[0] + pin1Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPins", m_nodeType, false, true);
             TestSummaryHelper.GetInstance().CloneGroup("lengthResPins", false, true);
 
-            string[] pin2Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_3).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_3));
+            string[] pin2Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair3));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin2Array[0] + pin2Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPins", m_nodeType, false, true);
             TestSummaryHelper.GetInstance().CloneGroup("lengthResPins", false, true);
 
-            string[] pin3Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PAIRID_4).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PAIRID_4));
+            string[] pin3Array = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new[] { BLANK_SPACE }, StringSplitOptions.None);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPair", m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair4));
             TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPair", m_nodeType, false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPins", m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE + pin3Array[0] + pin3Array[1]);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPins", m_nodeType, false, true);
 
             // Lengths are read in meters, whatever unit the screen uses, and values above 120
             // become ">120".
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_1).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_2).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_3).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_3).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_4).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResValueMeter", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthModelElement(EPairId.PAIRID_4).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState));
 
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPassFailVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PAIRID_1).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PAIRID_1).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPassFailVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PAIRID_2).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PAIRID_2).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPassFailVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PAIRID_3).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PAIRID_3).DisplayState);
-            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPassFailVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PAIRID_4).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPassFailVerdict", m_nodeType, false, true, m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PAIRID_4).DisplayState);
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPassFailVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair1).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPassFailVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair2).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPassFailVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair3).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState));
+            m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthResPassFailVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair4).Value));
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthResPassFailVerdict", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState));
 
             // The group name must match the one given to CloneGroup above.
             TestSummaryHelper.GetInstance().RemoveGroup("lengthResPins");
@@ -346,14 +346,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMap", m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(m_cableTestPageModel.WireMapTyped.Value).Value));
             // This overload passes the display state as the third argument, unlike the per-pair
             // calls that pass false, true and the state.
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMap", m_nodeType, m_cableTestPageModel.WireMapTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMap", m_nodeType, (EObjectState)(m_cableTestPageModel.WireMapTyped.DisplayState));
             // The verdict is taken from the same pair as the worst wire map, so the two nodes
             // always describe one pair.
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("wireMapVerdict", GetResult(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(m_cableTestPageModel.WireMapTyped.Value).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapVerdict", m_nodeType, m_cableTestPageModel.WireMapTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("wireMapVerdict", m_nodeType, (EObjectState)(m_cableTestPageModel.WireMapTyped.DisplayState));
 
             //prop delay
-            if (m_cableTestPageModel.PropDelayTyped.DisplayState != DisplayState.Grayed && m_cableTestPageModel.PropDelayTyped.DisplayState != DisplayState.Hidden)
+            if (m_cableTestPageModel.PropDelayTyped.DisplayState != DisplayState.Unapplicable && m_cableTestPageModel.PropDelayTyped.DisplayState != DisplayState.Unsupported)
             {
                 // The value is written only when the worst delay is neither grayed nor hidden. It
                 // is the raw string, not capped by checkPropDelay, so it can exceed 1000.
@@ -364,10 +364,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // The verdict is written even when the value above was skipped. Its display state is
             // passed so the node can still be marked grayed or hidden.
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("propDelayVerdict", GetResult(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(m_cableTestPageModel.PropDelayTyped.Value).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayVerdict", m_nodeType, m_cableTestPageModel.PropDelayTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayVerdict", m_nodeType, (EObjectState)(m_cableTestPageModel.PropDelayTyped.DisplayState));
 
             //skew
-            if (m_cableTestPageModel.SkewDelayTyped.DisplayState != DisplayState.Grayed && m_cableTestPageModel.SkewDelayTyped.DisplayState != DisplayState.Hidden)
+            if (m_cableTestPageModel.SkewDelayTyped.DisplayState != DisplayState.Unapplicable && m_cableTestPageModel.SkewDelayTyped.DisplayState != DisplayState.Unsupported)
             {
                 // The worst skew is converted to an int before validation. Convert.ToInt32 throws
                 // FormatException on a string that is not an integer, and it rounds a double to
@@ -379,13 +379,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // The skew verdict is a single model element, not a per-pair lookup, and it is written
             // whether or not the skew value was written.
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("delaySkewVerdict", GetResult(m_cableTestPageModel.SkewDelayVedict.Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("delaySkewVerdict", m_nodeType, m_cableTestPageModel.SkewDelayVedict.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("delaySkewVerdict", m_nodeType, (EObjectState)(m_cableTestPageModel.SkewDelayVedict.DisplayState));
 
             // length  
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(m_cableTestPageModel.LengthTyped.Value).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthMeter", m_nodeType, m_cableTestPageModel.LengthTyped.DisplayState); 
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthMeter", m_nodeType, (EObjectState)(m_cableTestPageModel.LengthTyped.DisplayState)); 
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("lengthVerdict", GetResult(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(m_cableTestPageModel.LengthTyped.Value).Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthVerdict", m_nodeType, m_cableTestPageModel.LengthTyped.DisplayState); 
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthVerdict", m_nodeType, (EObjectState)(m_cableTestPageModel.LengthTyped.DisplayState)); 
         }
 
         private string checkPropDelay (string propDelay)

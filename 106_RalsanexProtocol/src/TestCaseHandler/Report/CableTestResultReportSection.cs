@@ -99,11 +99,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             results[0][0] = new ReportTableRowItem(m_testStatisticsPageModel.StartTime.Label + COLON);
             // Label cells are locked. Value cells take the display state of their model element
             // instead.
-            results[0][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[0][0].State = EObjectState.ObjectStateEditable;
             // Reading StartTimeTyped.Value assumes a start time exists. The format string is
             // applied to that value as is.
             results[0][1] = new ReportTableRowItem((m_testStatisticsPageModel.StartTimeTyped.Value.ToString("HH:mm")));
-            results[0][1].State = m_testStatisticsPageModel.StartTimeTyped.DisplayState;
+            results[0][1].State = (EObjectState)(m_testStatisticsPageModel.StartTimeTyped.DisplayState);
             reportSection.AddComponent(results);
             AddComponent(reportSection);
         }
@@ -116,9 +116,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportSection reportSection = new ReportSection(Services);
             ReportTable results = new ReportTable(Services, 1, 2, false, false);
             results[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageTestCaseHandler.ID,"TestCaseHandler.TestSummary.TestStatus") + COLON);
-            results[0][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[0][0].State = EObjectState.ObjectStateEditable;
             results[0][1] = new ReportTableRowItem( m_testStatisticsPageModel.TestCondition.Value);
-            results[0][1].State = m_testStatisticsPageModel.TestCondition.DisplayState;
+            results[0][1].State = (EObjectState)(m_testStatisticsPageModel.TestCondition.DisplayState);
             reportSection.AddComponent(results);
             AddComponent(reportSection);
         }
@@ -130,12 +130,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportSection reportSection = new ReportSection(Services);
             ReportTable results = new ReportTable(Services, 1, 2, false, false);
             results[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON);
-            results[0][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[0][0].State = EObjectState.ObjectStateEditable;
             // With expert mode off, the localized "disabled" text is shown instead of a verdict.
             // With it on, the expert mode verdict is rendered as a pass/fail item. The cell state
             // follows the expert mode status element in both cases.
             results[0][1] = m_expertModePageModel.ExpertModeStatusTyped.Value == false ? new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled")) : new ReportTableRowPassFailItem(m_expertModePageModel.ExpertModeVerdictTyped.Value, Services.Globalization);
-            results[0][1].State = m_expertModePageModel.ExpertModeStatusTyped.DisplayState;
+            results[0][1].State = (EObjectState)(m_expertModePageModel.ExpertModeStatusTyped.DisplayState);
             reportSection.AddComponent(results);
             AddComponent(reportSection);
         }
@@ -154,50 +154,50 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             string lengthUnit = m_cableTestPageModel.StringLoader.GetLengthUnitItem(m_lengthUnit);
 
             results[0][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Wiremap);
-            results[0][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[0][0].State = EObjectState.ObjectStateEditable;
 
             results[1][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pair);
-            results[1][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[1][0].State = EObjectState.ObjectStateEditable;
             results[1][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins);
-            results[1][1].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[1][1].State = EObjectState.ObjectStateEditable;
             results[1][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.TestResult"));
-            results[1][2].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[1][2].State = EObjectState.ObjectStateEditable;
             results[1][3] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.FaultDist);
-            results[1][3].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[1][3].State = EObjectState.ObjectStateEditable;
             results[1][4] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.PassFailVerdict"));
-            results[1][4].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[1][4].State = EObjectState.ObjectStateEditable;
 
-            results[2][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_AB));
+            results[2][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair1));
             // The pin/colour text is split on single spaces. Its first two tokens are joined with
             // no separator after the "Pins" label, and any further tokens are dropped. A value
             // with fewer than two tokens throws IndexOutOfRangeException here.
-            String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).Value.Split(new Char[] { ' ' });
+            String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new Char[] { ' ' });
             results[2][1] =  EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]);
-            results[2][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).DisplayState;
+            results[2][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState);
             // The pair result enum is mapped to its localized text by the string loader.
-            results[2][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_AB).Value));
-            results[2][2].State = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_AB).DisplayState;
+            results[2][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).Value));
+            results[2][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).DisplayState);
 
-            results[3][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_CD));
-            String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).Value.Split(new Char[] { ' ' });
+            results[3][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair2));
+            String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new Char[] { ' ' });
             results[3][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]);
-            results[3][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).DisplayState;
-            results[3][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_CD).Value));
-            results[3][2].State = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_CD).DisplayState;
+            results[3][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState);
+            results[3][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).Value));
+            results[3][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).DisplayState);
 
-            results[4][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_EF));
-            String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).Value.Split(new Char[] { ' ' });
+            results[4][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair3));
+            String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new Char[] { ' ' });
             results[4][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]);
-            results[4][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).DisplayState;
-            results[4][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_EF).Value));
-            results[4][2].State = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_EF).DisplayState;
+            results[4][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState);
+            results[4][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).Value));
+            results[4][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).DisplayState);
 
-            results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_GH));
-            String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).Value.Split(new Char[] { ' ' });
+            results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair4));
+            String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new Char[] { ' ' });
             results[5][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]);
-            results[5][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).DisplayState;
-            results[5][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_GH).Value));
-            results[5][2].State = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_GH).DisplayState;
+            results[5][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState);
+            results[5][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).Value));
+            results[5][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).DisplayState);
 
             // WireMapTyped.Value names the pair with the worst wire map result. That pair's result
             // decides whether fault distances are printed at all.
@@ -212,72 +212,72 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         // Lengths are requested from the model in the display unit and capped by
                         // the matching check, so feet are capped at 394 and metres at 120. The
                         // unit text is added in brackets after a space.
-                        results[2][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[3][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[4][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[5][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[2][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[3][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[4][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[5][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
                     }
                     else
                     {
                         // Metre branch. It is taken for any configured unit whose localized name
                         // differs from the feet name.
-                        results[2][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[3][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[4][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[5][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[2][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[3][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[4][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[5][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
                 case EWireMapResults.WireMap_SHORT:
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
-                        results[2][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[3][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[4][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[5][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[2][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[3][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[4][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[5][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
                     }
                     else
                     {
-                        results[2][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[3][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[4][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[5][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[2][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[3][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[4][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[5][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
                 case EWireMapResults.WireMap_NOT_TERMINATED:
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
-                        results[2][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[3][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[4][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[5][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[2][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[3][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[4][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[5][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
                     }
                     else
                     {
-                        results[2][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[3][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[4][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[5][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[2][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[3][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[4][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[5][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
             }
             // Column 3 states are set after the switch for all four pairs, whatever the worst
             // result was, and they follow each pair's length element.
-            results[2][3].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).DisplayState;
-            results[3][3].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).DisplayState;
-            results[4][3].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).DisplayState;
-            results[5][3].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).DisplayState;
+            results[2][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState);
+            results[3][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState);
+            results[4][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState);
+            results[5][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState);
 
             // Each per-pair verdict cell renders its verdict through the localized pass/fail item.
             // Its state is taken from the same verdict element.
-            results[2][4] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_AB).Value, Services.Globalization);
-            results[3][4] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_CD).Value, Services.Globalization);
-            results[4][4] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_EF).Value, Services.Globalization);
-            results[5][4] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_GH).Value, Services.Globalization);
+            results[2][4] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair1).Value, Services.Globalization);
+            results[3][4] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair2).Value, Services.Globalization);
+            results[4][4] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair3).Value, Services.Globalization);
+            results[5][4] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair4).Value, Services.Globalization);
 
-            results[2][4].State = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_AB).DisplayState;
-            results[3][4].State = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_CD).DisplayState;
-            results[4][4].State = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_EF).DisplayState;
-            results[5][4].State = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_GH).DisplayState;
+            results[2][4].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState);
+            results[3][4].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState);
+            results[4][4].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState);
+            results[5][4].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState);
 
             reportSection.AddComponent(results);
             AddComponent(reportSection);
@@ -295,92 +295,92 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // A single space, not an empty string, is used so the spacer row still produces a
             // visible cell.
             results[0][0] = new ReportTableRowItem(BLANK_SPACE_ONE);
-            results[0][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[0][0].State = EObjectState.ObjectStateEditable;
 
             results[1][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.PropDelay"));
-            results[1][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[1][0].State = EObjectState.ObjectStateEditable;
 
             results[2][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pair);
-            results[2][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][0].State = EObjectState.ObjectStateEditable;
             results[2][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins);
-            results[2][1].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][1].State = EObjectState.ObjectStateEditable;
             results[2][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.Values"));
-            results[2][2].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][2].State = EObjectState.ObjectStateEditable;
             // The leading space offsets the verdict label from the values column.
             results[2][3] = new ReportTableRowItem(BLANK_SPACE_ONE + Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.PassFailVerdict"));
-            results[2][3].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][3].State = EObjectState.ObjectStateEditable;
 
-            results[3][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_AB));
-            String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).Value.Split(new Char[] { ' ' });
+            results[3][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair1));
+            String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new Char[] { ' ' });
             // Unlike the wire map and length tables, there is no space between "Pins" and the pin
             // tokens here. As before, the first two space-separated tokens are required.
             results[3][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins +  pcPair1[0] + pcPair1[1]);
-            results[3][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).DisplayState;
+            results[3][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState);
 
-            results[4][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_CD));
-            String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).Value.Split(new Char[] { ' ' });
+            results[4][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair2));
+            String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new Char[] { ' ' });
             results[4][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + pcPair2[0] + pcPair2[1]);
-            results[4][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).DisplayState;
+            results[4][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState);
 
-            results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_EF));
-            String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).Value.Split(new Char[] { ' ' });
+            results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair3));
+            String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new Char[] { ' ' });
             results[5][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + pcPair3[0] + pcPair3[1]);
-            results[5][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).DisplayState;
+            results[5][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState);
 
-            results[6][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_GH));
-            String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).Value.Split(new Char[] { ' ' });
+            results[6][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair4));
+            String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new Char[] { ' ' });
             results[6][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins +  pcPair4[0] + pcPair4[1]);
-            results[6][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).DisplayState;
+            results[6][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState);
 
             // For FileType_iCERT, delay values are written without a leading space. Other file
             // types prefix one space. In both cases the value is capped at 1000 and "ns" follows
             // directly.
             if (m_fileType == EReportFileType.FileType_iCERT)
             {
-                results[3][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_AB).Value) + NS_VALUE );
-                results[4][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_CD).Value) + NS_VALUE );
-                results[5][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_EF).Value) + NS_VALUE );
-                results[6][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_GH).Value) + NS_VALUE );
+                results[3][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).Value) + NS_VALUE );
+                results[4][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).Value) + NS_VALUE );
+                results[5][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).Value) + NS_VALUE );
+                results[6][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).Value) + NS_VALUE );
 
-                results[3][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_AB).DisplayState;
-                results[4][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_CD).DisplayState;
-                results[5][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_EF).DisplayState;
-                results[6][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_GH).DisplayState;
+                results[3][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).DisplayState);
+                results[4][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).DisplayState);
+                results[5][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).DisplayState);
+                results[6][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).DisplayState);
             }
             else
             {
-                results[3][2] = new ReportTableRowItem( BLANK_SPACE_ONE + checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_AB).Value) + NS_VALUE);
-                results[4][2] = new ReportTableRowItem( BLANK_SPACE_ONE + checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_CD).Value) + NS_VALUE);
-                results[5][2] = new ReportTableRowItem( BLANK_SPACE_ONE + checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_EF).Value) + NS_VALUE);
-                results[6][2] = new ReportTableRowItem( BLANK_SPACE_ONE + checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_GH).Value) + NS_VALUE);
+                results[3][2] = new ReportTableRowItem( BLANK_SPACE_ONE + checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).Value) + NS_VALUE);
+                results[4][2] = new ReportTableRowItem( BLANK_SPACE_ONE + checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).Value) + NS_VALUE);
+                results[5][2] = new ReportTableRowItem( BLANK_SPACE_ONE + checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).Value) + NS_VALUE);
+                results[6][2] = new ReportTableRowItem( BLANK_SPACE_ONE + checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).Value) + NS_VALUE);
             }
             // These states are set for every file type after the branch, so the values hold
             // whichever file type was chosen.
-            results[3][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_AB).DisplayState;
-            results[4][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_CD).DisplayState;
-            results[5][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_EF).DisplayState;
-            results[6][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_GH).DisplayState;
+            results[3][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).DisplayState);
+            results[4][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).DisplayState);
+            results[5][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).DisplayState);
+            results[6][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).DisplayState);
 
             // Both branches build identical verdict cells. The file type has no effect on this
             // column.
             if (m_fileType == EReportFileType.FileType_iCERT)
             {
-                results[3][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_AB).Value, Services.Globalization);
-                results[4][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_CD).Value, Services.Globalization);
-                results[5][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_EF).Value, Services.Globalization);
-                results[6][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_GH).Value, Services.Globalization);
+                results[3][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).Value, Services.Globalization);
+                results[4][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).Value, Services.Globalization);
+                results[5][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).Value, Services.Globalization);
+                results[6][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).Value, Services.Globalization);
             }
             else
             {
-                results[3][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_AB).Value, Services.Globalization);
-                results[4][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_CD).Value, Services.Globalization);
-                results[5][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_EF).Value, Services.Globalization);
-                results[6][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_GH).Value, Services.Globalization);
+                results[3][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).Value, Services.Globalization);
+                results[4][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).Value, Services.Globalization);
+                results[5][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).Value, Services.Globalization);
+                results[6][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).Value, Services.Globalization);
             }
-            results[3][3].State = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_AB).DisplayState;
-            results[4][3].State = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_CD).DisplayState;
-            results[5][3].State = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_EF).DisplayState;
-            results[6][3].State = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_GH).DisplayState;
+            results[3][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState);
+            results[4][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState);
+            results[5][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState);
+            results[6][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState);
 
             reportSection.AddComponent(results);
             AddComponent(reportSection);
@@ -398,36 +398,36 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             string lengthUnit = m_cableTestPageModel.StringLoader.GetLengthUnitItem(m_lengthUnit);
 
             results[0][0] = new ReportTableRowItem(BLANK_SPACE_ONE);
-            results[0][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[0][0].State = EObjectState.ObjectStateEditable;
 
             results[1][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.Length"));
-            results[1][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[1][0].State = EObjectState.ObjectStateEditable;
 
             results[2][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pair);
-            results[2][0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][0].State = EObjectState.ObjectStateEditable;
             results[2][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins);
-            results[2][1].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][1].State = EObjectState.ObjectStateEditable;
             results[2][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.LengthValues"));
-            results[2][2].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][2].State = EObjectState.ObjectStateEditable;
             results[2][3] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.LengthPassFailVerdict"));
-            results[2][3].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][3].State = EObjectState.ObjectStateEditable;
 
-            results[3][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_AB));
-            String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).Value.Split(new Char[] { ' ' });
+            results[3][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair1));
+            String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new Char[] { ' ' });
             results[3][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]);
-            results[3][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).DisplayState;
-            results[4][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_CD));
-            String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).Value.Split(new Char[] { ' ' });
+            results[3][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState);
+            results[4][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair2));
+            String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new Char[] { ' ' });
             results[4][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]);
-            results[4][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).DisplayState;
-            results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_EF));
-            String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).Value.Split(new Char[] { ' ' });
+            results[4][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState);
+            results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair3));
+            String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new Char[] { ' ' });
             results[5][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]);
-            results[5][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).DisplayState;
-            results[6][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_GH));
-            String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).Value.Split(new Char[] { ' ' });
+            results[5][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState);
+            results[6][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair4));
+            String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new Char[] { ' ' });
             results[6][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]);
-            results[6][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).DisplayState;
+            results[6][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState);
 
             // Lengths here use the plain unit text with no brackets, which sets them apart from
             // the fault distances in the wire map table.
@@ -435,37 +435,37 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 // Each pair's length is asked for in feet and capped at 394, so 410.2 prints as
                 // ">394 " followed by the feet text.
-                results[3][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
-                results[4][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
-                results[5][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
-                results[6][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
+                results[3][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
+                results[4][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
+                results[5][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
+                results[6][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
             }
             else
             {
                 // Each pair's length is asked for in metres and capped at 120, so 125 prints as
                 // ">120 " followed by the metre text.
-                results[3][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
-                results[4][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
-                results[5][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
-                results[6][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
+                results[3][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
+                results[4][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
+                results[5][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
+                results[6][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
             }
 
-            results[3][2].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).DisplayState;
-            results[4][2].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).DisplayState;
-            results[5][2].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).DisplayState;
-            results[6][2].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).DisplayState;
+            results[3][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState);
+            results[4][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState);
+            results[5][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState);
+            results[6][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState);
 
             // Length verdicts come from the per-pair length verdict elements, which are separate
             // from the wire map verdicts.
-            results[3][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_AB).Value, Services.Globalization);
-            results[4][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_CD).Value, Services.Globalization);
-            results[5][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_EF).Value, Services.Globalization);
-            results[6][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_GH).Value, Services.Globalization);
+            results[3][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair1).Value, Services.Globalization);
+            results[4][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair2).Value, Services.Globalization);
+            results[5][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair3).Value, Services.Globalization);
+            results[6][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair4).Value, Services.Globalization);
 
-            results[3][3].State = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_AB).DisplayState;
-            results[4][3].State = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_CD).DisplayState;
-            results[5][3].State = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_EF).DisplayState;
-            results[6][3].State = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_GH).DisplayState;
+            results[3][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState);
+            results[4][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState);
+            results[5][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState);
+            results[6][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState);
 
             reportSection.AddComponent(results);
             AddComponent(reportSection);
@@ -483,52 +483,52 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTable results = new ReportTable(Services, 14, 4, false, false);
             
             string lengthUnit = m_cableTestPageModel.StringLoader.GetLengthUnitItem(m_lengthUnit);
-            results[0][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_AB));
-            results[0][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_CD));
-            results[0][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_EF));
-            results[0][3] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.ePairId_GH));
+            results[0][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair1));
+            results[0][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair2));
+            results[0][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair3));
+            results[0][3] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair4));
             // Locking row 0 locks the whole row of pair headings at once, rather than cell by
             // cell.
-            results[0].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[0].State = EObjectState.ObjectStateEditable;
             // All four pin strings are split up front. Every one needs at least two
             // space-separated tokens, because the first goes in row 1 and the second in row 2.
-            String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).Value.Split(new Char[] { ' ' });
-            String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).Value.Split(new Char[] { ' ' });
-            String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).Value.Split(new Char[] { ' ' });
-            String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).Value.Split(new Char[] { ' ' });
+            String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new Char[] { ' ' });
+            String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new Char[] { ' ' });
+            String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new Char[] { ' ' });
+            String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new Char[] { ' ' });
 
             results[1][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0]);
-            results[1][0].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).DisplayState;
+            results[1][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState);
             results[1][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0]);
-            results[1][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).DisplayState;
+            results[1][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState);
             results[1][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0]);
-            results[1][2].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).DisplayState;
+            results[1][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState);
             results[1][3] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0]);
-            results[1][3].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).DisplayState;
+            results[1][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState);
             results[2][0] = new ReportTableRowItem(pcPair1[1]);
-            results[2][0].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_AB).DisplayState;
+            results[2][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState);
             results[2][1] = new ReportTableRowItem(pcPair2[1]);
-            results[2][1].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_CD).DisplayState;
+            results[2][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState);
             results[2][2] = new ReportTableRowItem(pcPair3[1]);
-            results[2][2].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_EF).DisplayState;
+            results[2][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState);
             results[2][3] = new ReportTableRowItem(pcPair4[1]);
-            results[2][3].State = m_cableTestPageModel.GetPinColorModelElement(EPairId.ePairId_GH).DisplayState;
-            results[3].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[2][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState);
+            results[3].State = EObjectState.ObjectStateEditable;
             // The wire map heading is added straight to this section rather than to the table. It
             // therefore appears before the table, which is attached only at the end through
             // tableSection.
-            ReportLine wiremapLine = new ReportLine(m_cableTestPageModel.StringLoader.Wiremap, string.Empty, Services) { State = EObjectState.OBJECT_STATE_LOCKED };
+            ReportLine wiremapLine = new ReportLine(m_cableTestPageModel.StringLoader.Wiremap, string.Empty, Services) { State = EObjectState.ObjectStateEditable };
             AddComponent(wiremapLine);
 
             // Row 5 holds the localized wire map result for each pair.
-            results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_AB).Value));
-            results[5][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_CD).Value));
-            results[5][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_EF).Value));
-            results[5][3] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_GH).Value));
-            results[5][0].State = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_AB).DisplayState;
-            results[5][1].State = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_CD).DisplayState;
-            results[5][2].State = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_EF).DisplayState;
-            results[5][3].State = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.ePairId_GH).DisplayState;
+            results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).Value));
+            results[5][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).Value));
+            results[5][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).Value));
+            results[5][3] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).Value));
+            results[5][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).DisplayState);
+            results[5][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).DisplayState);
+            results[5][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).DisplayState);
+            results[5][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).DisplayState);
 
             // As in the wire map table, row 6 receives fault distances only when the worst pair
             // result is open, short or not terminated.
@@ -539,124 +539,124 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     //in meters or feet
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
-                        results[6][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][1] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][1] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
                     }
                     else
                     {
-                        results[6][0] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][1] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][0] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][1] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
                 case EWireMapResults.WireMap_SHORT:
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
-                        results[6][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][1] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][1] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
                     }
                     else
                     {
-                        results[6][0] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][1] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][0] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][1] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
                 case EWireMapResults.WireMap_NOT_TERMINATED:
                     //in meters or feet
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
-                        results[6][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][1] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
-                        results[6][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][1] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
+                        results[6][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
                     }
                     else
                     {
-                        results[6][0] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][1] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
-                        results[6][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][0] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][1] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
+                        results[6][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
             }
             // Row 6 states are set for all four pairs whichever case ran.
-            results[6][0].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).DisplayState;
-            results[6][1].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).DisplayState;
-            results[6][2].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).DisplayState;
-            results[6][3].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).DisplayState;
+            results[6][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState);
+            results[6][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState);
+            results[6][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState);
+            results[6][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState);
 
             // Row 7 holds the wire map verdicts. Row 8 is then locked as a separator before the
             // delay rows.
-            results[7][0] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_AB).Value, Services.Globalization);
-            results[7][1] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_CD).Value, Services.Globalization);
-            results[7][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_EF).Value, Services.Globalization);
-            results[7][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_GH).Value, Services.Globalization);
-            results[7][0].State = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_AB).DisplayState;
-            results[7][1].State = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_CD).DisplayState;
-            results[7][2].State = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_EF).DisplayState;
-            results[7][3].State = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.ePairId_GH).DisplayState;
-            results[8].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[7][0] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair1).Value, Services.Globalization);
+            results[7][1] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair2).Value, Services.Globalization);
+            results[7][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair3).Value, Services.Globalization);
+            results[7][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair4).Value, Services.Globalization);
+            results[7][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState);
+            results[7][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState);
+            results[7][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState);
+            results[7][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState);
+            results[8].State = EObjectState.ObjectStateEditable;
 
             // Delay values in this layout put a space before "ns", and each is capped at 1000.
-            results[9][0] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_AB).Value) + BLANK_SPACE_ONE + NS_VALUE);
-            results[9][1] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_CD).Value) + BLANK_SPACE_ONE + NS_VALUE);
-            results[9][2] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_EF).Value) + BLANK_SPACE_ONE + NS_VALUE);
-            results[9][3] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_GH).Value) + BLANK_SPACE_ONE + NS_VALUE);
-            results[9][0].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_AB).DisplayState;
-            results[9][1].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_CD).DisplayState;
-            results[9][2].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_EF).DisplayState;
-            results[9][3].State = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.ePairId_GH).DisplayState;
+            results[9][0] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).Value) + BLANK_SPACE_ONE + NS_VALUE);
+            results[9][1] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).Value) + BLANK_SPACE_ONE + NS_VALUE);
+            results[9][2] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).Value) + BLANK_SPACE_ONE + NS_VALUE);
+            results[9][3] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).Value) + BLANK_SPACE_ONE + NS_VALUE);
+            results[9][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).DisplayState);
+            results[9][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).DisplayState);
+            results[9][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).DisplayState);
+            results[9][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).DisplayState);
 
                 // Row 10 holds the delay verdicts. Row 11 is then locked as a separator before the
                 // length rows.
-                results[10][0] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_AB).Value, Services.Globalization);
-                results[10][1] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_CD).Value, Services.Globalization);
-                results[10][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_EF).Value, Services.Globalization);
-                results[10][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_GH).Value, Services.Globalization);
+                results[10][0] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).Value, Services.Globalization);
+                results[10][1] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).Value, Services.Globalization);
+                results[10][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).Value, Services.Globalization);
+                results[10][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).Value, Services.Globalization);
 
-            results[10][0].State = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_AB).DisplayState;
-            results[10][1].State = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_CD).DisplayState;
-            results[10][2].State = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_EF).DisplayState;
-            results[10][3].State = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.ePairId_GH).DisplayState;
-            results[11].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[10][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState);
+            results[10][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState);
+            results[10][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState);
+            results[10][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState);
+            results[11].State = EObjectState.ObjectStateEditable;
 
             // Row 12 holds the lengths in the plain unit text, capped at 394 ft or 120 m. Row 13
             // holds the length verdicts.
             if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
             {
-                results[12][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
-                results[12][1] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
-                results[12][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
-                results[12][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
+                results[12][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
+                results[12][1] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
+                results[12][2] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
+                results[12][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeet());
             }
             else
             {
-                results[12][0] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
-                results[12][1] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
-                results[12][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
-                results[12][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
+                results[12][0] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
+                results[12][1] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
+                results[12][2] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
+                results[12][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeter());
             }
 
-            results[12][0].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_AB).DisplayState;
-            results[12][1].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_CD).DisplayState;
-            results[12][2].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_EF).DisplayState;
-            results[12][3].State = m_cableTestPageModel.GetPairLengthModelElement(EPairId.ePairId_GH).DisplayState;
+            results[12][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState);
+            results[12][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState);
+            results[12][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState);
+            results[12][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState);
 
-            results[13][0] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_AB).Value, Services.Globalization);
-            results[13][1] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_CD).Value, Services.Globalization);
-            results[13][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_EF).Value, Services.Globalization);
-            results[13][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_GH).Value, Services.Globalization);
-            results[13][0].State = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_AB).DisplayState;
-            results[13][1].State = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_CD).DisplayState;
-            results[13][2].State = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_EF).DisplayState;
-            results[13][3].State = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.ePairId_GH).DisplayState;
+            results[13][0] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair1).Value, Services.Globalization);
+            results[13][1] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair2).Value, Services.Globalization);
+            results[13][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair3).Value, Services.Globalization);
+            results[13][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair4).Value, Services.Globalization);
+            results[13][0].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState);
+            results[13][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState);
+            results[13][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState);
+            results[13][3].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState);
             reportSection.AddComponent(results);
 
             // The table is wrapped in one more section with an empty title, so it sits in an
@@ -687,9 +687,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // Locking row 0 first and then setting the value and verdict states leaves only the
             // label locked. The later assignments override the row state for those cells.
-            results[0].State = EObjectState.OBJECT_STATE_LOCKED;
-            results[0][1].State = m_cableTestPageModel.WireMapTyped.DisplayState;
-            results[0][2].State = m_cableTestPageModel.WireMapTyped.DisplayState;
+            results[0].State = EObjectState.ObjectStateEditable;
+            results[0][1].State = (EObjectState)(m_cableTestPageModel.WireMapTyped.DisplayState);
+            results[0][2].State = (EObjectState)(m_cableTestPageModel.WireMapTyped.DisplayState);
 
             // The delay label has no colon, unlike the other labels. The worst delay is capped at
             // 1000 and printed without a unit.
@@ -697,9 +697,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             results[1][1] = new ReportTableRowItem(checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(m_cableTestPageModel.PropDelayTyped.Value).Value));
             results[1][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(m_cableTestPageModel.PropDelayTyped.Value).Value, Services.Globalization);
 
-            results[1].State = EObjectState.OBJECT_STATE_LOCKED;
-            results[1][1].State = m_cableTestPageModel.PropDelayTyped.DisplayState;
-            results[1][2].State = m_cableTestPageModel.PropDelayTyped.DisplayState;
+            results[1].State = EObjectState.ObjectStateEditable;
+            results[1][1].State = (EObjectState)(m_cableTestPageModel.PropDelayTyped.DisplayState);
+            results[1][2].State = (EObjectState)(m_cableTestPageModel.PropDelayTyped.DisplayState);
 
             results[2][0] = new ReportTableRowItem(m_cableTestPageModel.SkewDelayTyped.Label + COLON);
             // Convert.ToInt32 rounds fractional values to the nearest integer, with halves going
@@ -710,9 +710,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             results[2][1] = skewDelayValue > 120 ? new ReportTableRowItem(">" + BLANK_SPACE_ONE + skewDelayValue) : new ReportTableRowItem(skewDelayValue.ToString());
             results[2][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.SkewDelayVedict.Value, Services.Globalization);
 
-            results[2][0].State = EObjectState.OBJECT_STATE_LOCKED;
-            results[2][1].State = m_cableTestPageModel.SkewDelayTyped.DisplayState;
-            results[2][2].State = m_cableTestPageModel.SkewDelayVedict.DisplayState;
+            results[2][0].State = EObjectState.ObjectStateEditable;
+            results[2][1].State = (EObjectState)(m_cableTestPageModel.SkewDelayTyped.DisplayState);
+            results[2][2].State = (EObjectState)(m_cableTestPageModel.SkewDelayVedict.DisplayState);
 
             //in meters or feet
             if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
@@ -732,12 +732,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // the worst wire map or worst delay.
             results[3][2] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(m_cableTestPageModel.LengthTyped.Value).Value, Services.Globalization);
 
-            results[3][1].State = m_cableTestPageModel.LengthTyped.DisplayState;
-            results[3][2].State = m_cableTestPageModel.LengthTyped.DisplayState;
+            results[3][1].State = (EObjectState)(m_cableTestPageModel.LengthTyped.DisplayState);
+            results[3][2].State = (EObjectState)(m_cableTestPageModel.LengthTyped.DisplayState);
 
-            results[3].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[3].State = EObjectState.ObjectStateEditable;
             // Row 4 receives no cells and is only locked, which makes it an empty trailing row.
-            results[4].State = EObjectState.OBJECT_STATE_LOCKED;
+            results[4].State = EObjectState.ObjectStateEditable;
 
             reportSection.AddComponent(results);
             AddComponent(reportSection);

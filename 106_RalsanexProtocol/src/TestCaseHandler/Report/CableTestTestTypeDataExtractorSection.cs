@@ -42,18 +42,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         private void AddTestTypeSection()
         {
             string item = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("wiringStd", m_cableTestPageModel.WiringStandard.SelectedValue);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("wiringStd", item, this.m_cableTestPageModel.WiringStandard.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("wiringStd", item, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(this.m_cableTestPageModel.WiringStandard.DisplayState));
 
             // The page model's own threshold unit is reported as is; it may differ from the stored
             // setting used further down.
             item = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("lengthUnit", m_cableTestPageModel.StringLoader.GetLengthUnitItem((LengthUnit)this.m_cableTestPageModel.LengthThresholdUnitTyped.Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthUnit", item, this.m_cableTestPageModel.LengthThresholdUnitTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthUnit", item, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(this.m_cableTestPageModel.LengthThresholdUnitTyped.DisplayState));
 
             item = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("propDelayThresholdNs", m_cableTestPageModel.PropDelayThreshold.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayThresholdNs", item, this.m_cableTestPageModel.PropDelayThreshold.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("propDelayThresholdNs", item, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(this.m_cableTestPageModel.PropDelayThreshold.DisplayState));
 
             item = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("delaySkewThresholdNs", m_cableTestPageModel.SkewDelayThreshold.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("delaySkewThresholdNs", item, this.m_cableTestPageModel.SkewDelayThreshold.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("delaySkewThresholdNs", item, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(this.m_cableTestPageModel.SkewDelayThreshold.DisplayState));
 
             // Units are compared through their display strings rather than the enum values.
             if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == m_cableTestPageModel.StringLoader.GetLengthUnitItem(m_lengthUnit))
@@ -61,13 +61,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 // A feet value is converted to meters and given one decimal, e.g. 328 ft /
                 // 3.280839895 = 99.97, shown as "100.0" under the current culture's number format.
                 item = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("lengthThresholdMeter", ((Convert.ToDouble(this.m_cableTestPageModel.LengthThreshold.Value)) / M_FEET_TO_MEETER).ToString("N1"));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthThresholdMeter", item, this.m_cableTestPageModel.LengthThreshold.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthThresholdMeter", item, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(this.m_cableTestPageModel.LengthThreshold.DisplayState));
             }
             else
             {                
                 // The meter value is passed through unchanged and unrounded.
                 item = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("lengthThresholdMeter", this.m_cableTestPageModel.LengthThreshold.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthThresholdMeter", item, this.m_cableTestPageModel.LengthThreshold.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("lengthThresholdMeter", item, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(this.m_cableTestPageModel.LengthThreshold.DisplayState));
             }
         }
     }

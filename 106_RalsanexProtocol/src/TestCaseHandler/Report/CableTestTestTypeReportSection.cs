@@ -46,28 +46,28 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTable table = new ReportTable(Services, (int)RowSize.Row_5, 2, false, false);
             table[(int)Row.Wiringstandard][0] = new ReportTableRowItem(m_cableTestPageModel.WiringStandard.Label + COLON_SEPERATOR);
             table[(int)Row.Wiringstandard][1] = new ReportTableRowItem(m_cableTestPageModel.WiringStandard.SelectedValue);
-            table[(int)Row.Wiringstandard][1].State = m_cableTestPageModel.WiringStandard.DisplayState;
+            table[(int)Row.Wiringstandard][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.WiringStandard.DisplayState);
             // Every row is marked Disabled as a whole, while each value cell keeps its own display
             // state.
-            table[(int)Row.Wiringstandard].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Disabled;
+            table[(int)Row.Wiringstandard].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
             table[(int)Row.Threshold][0] = new ReportTableRowItem(m_cableTestPageModel.LengthThresholdUnitTyped.Label + COLON_SEPERATOR);
             // The threshold unit is shown from the page model's own unit field, which can differ
             // from the length unit setting used below.
             table[(int)Row.Threshold][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.
                                             GetLengthUnitItem(((SuiConversion.LengthUnit)m_cableTestPageModel.LengthThresholdUnitTyped.Value)));
-            table[(int)Row.Threshold][1].State = m_cableTestPageModel.LengthThresholdUnitTyped.DisplayState;
-            table[(int)Row.Threshold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Disabled;
+            table[(int)Row.Threshold][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.LengthThresholdUnitTyped.DisplayState);
+            table[(int)Row.Threshold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
             table[(int)Row.PropagationDelayThreShold][0] = new ReportTableRowItem(m_cableTestPageModel.PropDelayThreshold.Label + COLON_SEPERATOR);
             table[(int)Row.PropagationDelayThreShold][1] = new ReportTableRowItem(m_cableTestPageModel.PropDelayThreshold.Value);
-            table[(int)Row.PropagationDelayThreShold][1].State = m_cableTestPageModel.PropDelayThreshold.DisplayState;
-            table[(int)Row.PropagationDelayThreShold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Disabled;
+            table[(int)Row.PropagationDelayThreShold][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.PropDelayThreshold.DisplayState);
+            table[(int)Row.PropagationDelayThreShold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
             table[(int)Row.SkewDelayThreShold][0] = new ReportTableRowItem(m_cableTestPageModel.SkewDelayThreshold.Label + COLON_SEPERATOR);
             table[(int)Row.SkewDelayThreShold][1] = new ReportTableRowItem(m_cableTestPageModel.SkewDelayThreshold.Value);
-            table[(int)Row.SkewDelayThreShold][1].State = m_cableTestPageModel.SkewDelayThreshold.DisplayState;
-            table[(int)Row.SkewDelayThreShold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Disabled;
+            table[(int)Row.SkewDelayThreShold][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.SkewDelayThreshold.DisplayState);
+            table[(int)Row.SkewDelayThreShold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
             string unit = m_cableTestPageModel.StringLoader.GetLengthUnitItem(m_lengthUnit);
             // Units are compared through their display strings, so feet is chosen only when both
@@ -78,15 +78,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 // label, while the value is shown as stored.
                 table[(int)Row.LengthThreshold][0] = new ReportTableRowItem(m_cableTestPageModel.LengthThreshold.Label + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket() + COLON_SEPERATOR);
                 table[(int)Row.LengthThreshold][1] = new ReportTableRowItem(m_cableTestPageModel.LengthThreshold.Value);
-                table[(int)Row.LengthThreshold][1].State = m_cableTestPageModel.LengthThreshold.DisplayState;
-                table[(int)Row.LengthThreshold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Disabled;
+                table[(int)Row.LengthThreshold][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.LengthThreshold.DisplayState);
+                table[(int)Row.LengthThreshold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
             }
             else
             {
                 table[(int)Row.LengthThreshold][0] = new ReportTableRowItem(m_cableTestPageModel.LengthThreshold.Label + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket() + COLON_SEPERATOR);
                 table[(int)Row.LengthThreshold][1] = new ReportTableRowItem(m_cableTestPageModel.LengthThreshold.Value);
-                table[(int)Row.LengthThreshold][1].State = m_cableTestPageModel.LengthThreshold.DisplayState;
-                table[(int)Row.LengthThreshold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectState_Disabled;
+                table[(int)Row.LengthThreshold][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.LengthThreshold.DisplayState);
+                table[(int)Row.LengthThreshold].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
             }
             section.AddComponent(table);
             AddComponent(section);

@@ -78,56 +78,56 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             reportTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.FrameType") + COLON_SEPERATOR);
             // The header label cell is read-only, while the TX and RX header cells are plain
             // strings.
-            reportTable[0][0].State = EObjectState.ObjectState_READONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateReadOnly;
             reportTable[0][1] = new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.TXCount);
-            reportTable[0][1].State = EObjectState.ObjectState_STRING;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
             reportTable[0][2] = new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.RXCount);
-            reportTable[0][2].State = EObjectState.ObjectState_STRING;
-            reportTable[0].State = EObjectState.ObjectState_STRING;
+            reportTable[0][2].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             reportTable[1][0] = new ReportTableRowItem(m_macPageModel.MulticastTxCount.Label + COLON_SEPERATOR);
-            reportTable[1][0].State = EObjectState.ObjectState_STRING;
+            reportTable[1][0].State = EObjectState.ObjectStateEditable;
             reportTable[1][1] = new ReportTableRowItem(m_macPageModel.MulticastTxCount.Value);
             // The cell state comes from the counter's own display state, so a hidden or disabled
             // counter is shown the same way in the report as on the page.
-            reportTable[1][1].State = (DisplayState)m_macPageModel.MulticastTxCount.DisplayState;
+            reportTable[1][1].State = (EObjectState)((DisplayState)m_macPageModel.MulticastTxCount.DisplayState);
             reportTable[1][2] = new ReportTableRowItem(m_macPageModel.MulticastRxCount.Value);
-            reportTable[1][2].State = (DisplayState)m_macPageModel.MulticastRxCount.DisplayState;
-            reportTable[1].State = EObjectState.ObjectState_STRING;
+            reportTable[1][2].State = (EObjectState)((DisplayState)m_macPageModel.MulticastRxCount.DisplayState);
+            reportTable[1].State = EObjectState.ObjectStateEditable;
 
             reportTable[2][0] = new ReportTableRowItem(m_macPageModel.BroadcastTxCount.Label + COLON_SEPERATOR);
-            reportTable[2][0].State = EObjectState.ObjectState_STRING;
+            reportTable[2][0].State = EObjectState.ObjectStateEditable;
             reportTable[2][1] = new ReportTableRowItem(m_macPageModel.BroadcastTxCount.Value);
-            reportTable[2][1].State = (DisplayState)m_macPageModel.BroadcastTxCount.DisplayState;
+            reportTable[2][1].State = (EObjectState)((DisplayState)m_macPageModel.BroadcastTxCount.DisplayState);
             reportTable[2][2] = new ReportTableRowItem(m_macPageModel.BroadcastRxCount.Value);
-            reportTable[2][2].State = (DisplayState)m_macPageModel.BroadcastRxCount.DisplayState;
-            reportTable[2].State = EObjectState.ObjectState_STRING;
+            reportTable[2][2].State = (EObjectState)((DisplayState)m_macPageModel.BroadcastRxCount.DisplayState);
+            reportTable[2].State = EObjectState.ObjectStateEditable;
 
             reportTable[3][0] = new ReportTableRowItem(m_macPageModel.UnicastTxCount.Label + COLON_SEPERATOR);
-            reportTable[3][0].State = EObjectState.ObjectState_STRING;
+            reportTable[3][0].State = EObjectState.ObjectStateEditable;
             reportTable[3][1] = new ReportTableRowItem(m_macPageModel.UnicastTxCount.Value);
-            reportTable[3][1].State = (DisplayState)m_macPageModel.UnicastTxCount.DisplayState;
+            reportTable[3][1].State = (EObjectState)((DisplayState)m_macPageModel.UnicastTxCount.DisplayState);
             reportTable[3][2] = new ReportTableRowItem(m_macPageModel.UnicastRxCount.Value);
-            reportTable[3][2].State = (DisplayState)m_macPageModel.UnicastRxCount.DisplayState;
-            reportTable[3].State = EObjectState.ObjectState_STRING;
+            reportTable[3][2].State = (EObjectState)((DisplayState)m_macPageModel.UnicastRxCount.DisplayState);
+            reportTable[3].State = EObjectState.ObjectStateEditable;
 
             reportTable[4][0] = new ReportTableRowItem(m_macPageModel.NUnicastTxCount.Label + COLON_SEPERATOR);
-            reportTable[4][0].State = EObjectState.ObjectState_STRING;
+            reportTable[4][0].State = EObjectState.ObjectStateEditable;
             reportTable[4][1] = new ReportTableRowItem(m_macPageModel.NUnicastTxCount.Value);
-            reportTable[4][1].State = (DisplayState)m_macPageModel.NUnicastTxCount.DisplayState;
+            reportTable[4][1].State = (EObjectState)((DisplayState)m_macPageModel.NUnicastTxCount.DisplayState);
             reportTable[4][2] = new ReportTableRowItem(m_macPageModel.NUnicastRxCount.Value);
-            reportTable[4][2].State = (DisplayState)m_macPageModel.NUnicastRxCount.DisplayState;
-            reportTable[4].State = EObjectState.ObjectState_STRING;
+            reportTable[4][2].State = (EObjectState)((DisplayState)m_macPageModel.NUnicastRxCount.DisplayState);
+            reportTable[4].State = EObjectState.ObjectStateEditable;
 
             // The total label comes from the result page string loader, but the total values come
             // from the MAC page model.
             reportTable[5][0] = new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Total + COLON_SEPERATOR);
-            reportTable[5][0].State = EObjectState.ObjectState_STRING;
+            reportTable[5][0].State = EObjectState.ObjectStateEditable;
             reportTable[5][1] = new ReportTableRowItem(m_macPageModel.TotalTxCount.Value);
-            reportTable[5][1].State = (DisplayState)m_macPageModel.TotalTxCount.DisplayState;
+            reportTable[5][1].State = (EObjectState)((DisplayState)m_macPageModel.TotalTxCount.DisplayState);
             reportTable[5][2] = new ReportTableRowItem(m_macPageModel.TotalRxCount.Value);
-            reportTable[5][2].State = (DisplayState)m_macPageModel.TotalRxCount.DisplayState;
-            reportTable[5].State = EObjectState.ObjectState_STRING;
+            reportTable[5][2].State = (EObjectState)((DisplayState)m_macPageModel.TotalRxCount.DisplayState);
+            reportTable[5].State = EObjectState.ObjectStateEditable;
 
             reportSection.AddComponent(reportTable);
             AddComponent(reportSection);
@@ -145,91 +145,91 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             var reportTable = new ReportTable(Services, 10, 3, false, false);
 
             reportTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.Title.Stream.Abbreviate.FrameSize") + COLON_SEPERATOR);
-            reportTable[0][0].State = EObjectState.ObjectState_READONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateReadOnly;
             reportTable[0][1] = new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.RXCount);
-            reportTable[0][1].State = EObjectState.ObjectState_STRING;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
             // The leading space offsets the percent header from the RX count column.
             reportTable[0][2] = new ReportTableRowItem(" " + m_trafficGenResultPageModel.StringLoader.Percent);
-            reportTable[0][2].State = EObjectState.ObjectState_STRING;
-            reportTable[0].State = EObjectState.ObjectState_STRING;
+            reportTable[0][2].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             reportTable[1][0] = new ReportTableRowItem(m_macPageModel.MacCounterFramesLess64Octets.Label + COLON_SEPERATOR);
-            reportTable[1][0].State = EObjectState.ObjectState_STRING;
+            reportTable[1][0].State = EObjectState.ObjectStateEditable;
             reportTable[1][1] = new ReportTableRowItem(m_macPageModel.MacCounterFramesLess64Octets.Count);
-            reportTable[1][1].State = m_macPageModel.MacCounterFramesLess64Octets.DisplayState;
+            reportTable[1][1].State = (EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState);
             // Each percentage divides the range count by the total frame count, both converted to
             // double so the division is not integer division. For example 250 of 1000 frames gives
             // 25.
             reportTable[1][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFramesLess64Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
             // The percent cell takes the range counter's display state, so it is hidden or
             // disabled together with its count.
-            reportTable[1][2].State = m_macPageModel.MacCounterFramesLess64Octets.DisplayState;
-            reportTable[1].State = EObjectState.ObjectState_STRING;
+            reportTable[1][2].State = (EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState);
+            reportTable[1].State = EObjectState.ObjectStateEditable;
 
             reportTable[2][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames64Octets.Label + COLON_SEPERATOR);
-            reportTable[2][0].State = EObjectState.ObjectState_STRING;
+            reportTable[2][0].State = EObjectState.ObjectStateEditable;
             reportTable[2][1] = new ReportTableRowItem(m_macPageModel.MacCounterFrames64Octets.Count);
-            reportTable[2][1].State = m_macPageModel.MacCounterFrames64Octets.DisplayState;
+            reportTable[2][1].State = (EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState);
             reportTable[2][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames64Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-            reportTable[2][2].State = m_macPageModel.MacCounterFrames64Octets.DisplayState;
-            reportTable[2].State = EObjectState.ObjectState_STRING;
+            reportTable[2][2].State = (EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState);
+            reportTable[2].State = EObjectState.ObjectStateEditable;
 
             reportTable[3][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames65to127Octets.Label + COLON_SEPERATOR);
-            reportTable[3][0].State = EObjectState.ObjectState_STRING;
+            reportTable[3][0].State = EObjectState.ObjectStateEditable;
             reportTable[3][1] = new ReportTableRowItem(m_macPageModel.MacCounterFrames65to127Octets.Count);
-            reportTable[3][1].State = m_macPageModel.MacCounterFrames65to127Octets.DisplayState;
+            reportTable[3][1].State = (EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState);
             reportTable[3][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames65to127Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-            reportTable[3][2].State = m_macPageModel.MacCounterFrames65to127Octets.DisplayState;
-            reportTable[3].State = EObjectState.ObjectState_STRING;
+            reportTable[3][2].State = (EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState);
+            reportTable[3].State = EObjectState.ObjectStateEditable;
 
             reportTable[4][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames128to255Octets.Label + COLON_SEPERATOR);
-            reportTable[4][0].State = EObjectState.ObjectState_STRING;
+            reportTable[4][0].State = EObjectState.ObjectStateEditable;
             reportTable[4][1] = new ReportTableRowItem(m_macPageModel.MacCounterFrames128to255Octets.Count);
-            reportTable[4][1].State = m_macPageModel.MacCounterFrames128to255Octets.DisplayState;
+            reportTable[4][1].State = (EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState);
             reportTable[4][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames128to255Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-            reportTable[4][2].State = m_macPageModel.MacCounterFrames128to255Octets.DisplayState;
-            reportTable[4].State = EObjectState.ObjectState_STRING;
+            reportTable[4][2].State = (EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState);
+            reportTable[4].State = EObjectState.ObjectStateEditable;
 
             reportTable[5][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames256to511Octets.Label + COLON_SEPERATOR);
-            reportTable[5][0].State = EObjectState.ObjectState_STRING;
+            reportTable[5][0].State = EObjectState.ObjectStateEditable;
             reportTable[5][1] = new ReportTableRowItem(m_macPageModel.MacCounterFrames256to511Octets.Count);
-            reportTable[5][1].State = m_macPageModel.MacCounterFrames256to511Octets.DisplayState;
+            reportTable[5][1].State = (EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState);
             reportTable[5][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames256to511Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-            reportTable[5][2].State = m_macPageModel.MacCounterFrames256to511Octets.DisplayState;
-            reportTable[5].State = EObjectState.ObjectState_STRING;
+            reportTable[5][2].State = (EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState);
+            reportTable[5].State = EObjectState.ObjectStateEditable;
 
             reportTable[6][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames512to1023Octets.Label + COLON_SEPERATOR);
-            reportTable[6][0].State = EObjectState.ObjectState_STRING;
+            reportTable[6][0].State = EObjectState.ObjectStateEditable;
             reportTable[6][1] = new ReportTableRowItem(m_macPageModel.MacCounterFrames512to1023Octets.Count);
-            reportTable[6][1].State = m_macPageModel.MacCounterFrames512to1023Octets.DisplayState;
+            reportTable[6][1].State = (EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState);
             reportTable[6][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames512to1023Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-            reportTable[6][2].State = m_macPageModel.MacCounterFrames512to1023Octets.DisplayState;
-            reportTable[6].State = EObjectState.ObjectState_STRING;
+            reportTable[6][2].State = (EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState);
+            reportTable[6].State = EObjectState.ObjectStateEditable;
 
             reportTable[7][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames1024to1518Octets.Label + COLON_SEPERATOR);
-            reportTable[7][0].State = EObjectState.ObjectState_STRING;
+            reportTable[7][0].State = EObjectState.ObjectStateEditable;
             reportTable[7][1] = new ReportTableRowItem(m_macPageModel.MacCounterFrames1024to1518Octets.Count);
-            reportTable[7][1].State = m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState;
+            reportTable[7][1].State = (EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState);
             reportTable[7][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames1024to1518Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-            reportTable[7][2].State = m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState;
-            reportTable[7].State = EObjectState.ObjectState_STRING;
+            reportTable[7][2].State = (EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState);
+            reportTable[7].State = EObjectState.ObjectStateEditable;
 
             reportTable[8][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames1519toMaxOctets.Label + COLON_SEPERATOR);
-            reportTable[8][0].State = EObjectState.ObjectState_STRING;
+            reportTable[8][0].State = EObjectState.ObjectStateEditable;
             reportTable[8][1] = new ReportTableRowItem(m_macPageModel.MacCounterFrames1519toMaxOctets.Count);
-            reportTable[8][1].State = m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState;
+            reportTable[8][1].State = (EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState);
             reportTable[8][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames1519toMaxOctets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
-            reportTable[8][2].State = m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState;
-            reportTable[8].State = EObjectState.ObjectState_STRING;
+            reportTable[8][2].State = (EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+            reportTable[8].State = EObjectState.ObjectStateEditable;
 
             reportTable[9][0] = new ReportTableRowItem(m_macPageModel.MacCounterFramesTotalOctets.Label + COLON_SEPERATOR);
-            reportTable[9][0].State = EObjectState.ObjectState_STRING;
+            reportTable[9][0].State = EObjectState.ObjectStateEditable;
             reportTable[9][1] = new ReportTableRowItem(m_macPageModel.MacCounterFramesTotalOctets.Count);
-            reportTable[9][1].State = m_macPageModel.MacCounterFramesTotalOctets.DisplayState;
+            reportTable[9][1].State = (EObjectState)(m_macPageModel.MacCounterFramesTotalOctets.DisplayState);
             // The total row has an empty percent cell, since its share would always be 100.
             reportTable[9][2] = new ReportTableRowItem();
-            reportTable[9][2].State = EObjectState.ObjectState_STRING;
-            reportTable[9].State = EObjectState.ObjectState_STRING;
+            reportTable[9][2].State = EObjectState.ObjectStateEditable;
+            reportTable[9].State = EObjectState.ObjectStateEditable;
 
             reportSection.AddComponent(reportTable);
             AddComponent(reportSection);

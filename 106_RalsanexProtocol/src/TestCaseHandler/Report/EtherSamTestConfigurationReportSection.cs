@@ -141,8 +141,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_portPageModel.Update();
 
             //Speed Display Required
-            speed = m_scenarioUIElementsProvider.CurrentSpeed;
-            remoteSpeed = m_scenarioUIElementsProvider.CurrentRemoteSpeed;
+            speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
+            remoteSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed);
 
             // SelectedIndex is cast straight to EIpVersion, so the list order in the port page
             // must match the enum order. IP_VERSION_2 selects the IPv6 rows in the source and
@@ -182,8 +182,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             title = Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.TitleService1");
             
             reportTable[0][0] = new ReportTableRowItem(title);
-            reportTable[0][0].State = EObjectState.READ_ONLY;
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
             reportStreamSection.AddComponent(reportTable);
 
             AddComponent(reportStreamSection);
@@ -203,8 +203,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // The heading is 1-based. Index 0 gives "<Service> 1" and index 9 gives "<Service>
             // 10".
             reportTable[0][0] = new ReportTableRowItem(title + " " + (selectedStreamNumber + 1).ToString());
-            reportTable[0][0].State = EObjectState.READ_ONLY;
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
             reportStreamSection.AddComponent(reportTable);
             // This must run after reportStreamSection is replaced above and before it is added
             // below. Otherwise the service rows would land in the previous service's section.
@@ -237,15 +237,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTable reportTable = new ReportTable(Services, 3, 2, false, false);
 
             reportTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageModuleInventory.ID, "ModuleInventory.ModuleInformations.Remote"));
-            reportTable[0][0].State = EObjectState.READ_ONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateEditable;
 
             reportTable[1][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageModuleInventory.ID, "ModuleInventory.ModuleInformations.LocalModuleId"));
-            reportTable[1][0].State = EObjectState.READ_ONLY;
+            reportTable[1][0].State = EObjectState.ObjectStateEditable;
             reportTable[1][1] = new ReportTableRowItem(m_rscPageModel.RemoteId.Value);
-            reportTable[1][1].State = EObjectState.READ_ONLY;
+            reportTable[1][1].State = EObjectState.ObjectStateEditable;
                         
             reportTable[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageModuleInventory.ID, "ModuleInventory.ModuleInformations.RemoteModuleId"));
-            reportTable[2][0].State = EObjectState.READ_ONLY;
+            reportTable[2][0].State = EObjectState.ObjectStateEditable;
             // A remote id is shown only while connected and at least one remote is listed. Only
             // the first listed remote is reported. In any other case the cell reads the localized
             // "Disabled".
@@ -257,7 +257,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 reportTable[2][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
             }
-            reportTable[2][1].State = EObjectState.READ_ONLY;
+            reportTable[2][1].State = EObjectState.ObjectStateEditable;
 
             reportSection.AddComponent(reportTable);
             AddComponent(reportSection);
@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportSection reportSectionSub = new ReportSection(Services);
             ReportTable reportTable = new ReportTable(Services, 1, 2, false, false);
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[0][0] = new ReportTableRowItem(FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Global"));
             }
@@ -305,8 +305,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Global"));
             }
             reportTable[0][1] = new ReportTableRowItem();
-            reportTable[0][1].State = EObjectState.READ_ONLY;
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
             return reportTable;
         }
         
@@ -327,7 +327,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportSection reportSectionSub = new ReportSection(Services);
             ReportTable reportTable = new ReportTable(Services, 1, 2, false, false);
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 title = FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.DTS");
             }
@@ -337,14 +337,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             }
 
             reportTable[0][0] = new ReportTableRowItem(title);
-            reportTable[0][0].State = EObjectState.READ_ONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateEditable;
 
             // The string overload is used here. It maps only the exact texts "True" and "False";
             // any other value yields an empty cell.
             reportTable[0][1] = new ReportTableRowItem((GetEnableDisableString(m_etherSamOverviewPageModel.DualTestStatus.Value)));
-            reportTable[0][1].State = m_etherSamOverviewPageModel.DualTestStatus.DisplayState;
+            reportTable[0][1].State = (EObjectState)(m_etherSamOverviewPageModel.DualTestStatus.DisplayState);
 
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
             return reportTable;
         }
 
@@ -366,7 +366,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             //Global Rate
             //---------------------------------------------------------------------------------------------------------
             string globalRate = m_etherSamOverviewPageModel.StringLoader.GetBandwidthUnitItem(m_scenarioUIElementsProvider.CurrentRateUnit);
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 title = FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageStream.ID, "Stream.PassFailVerdict");
             }
@@ -375,15 +375,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 title = Services.Globalization.GetString(LanguageStream.ID, "Stream.PassFailVerdict");
             }
             reportTable[0][0] = new ReportTableRowItem(title);
-            reportTable[0][0].State = EObjectState.READ_ONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateEditable;
             reportTable[0][1] = new ReportTableRowItem(m_expertModePageModel.ExpertModeStatus.Value);
-            reportTable[0][1].State = m_expertModePageModel.ExpertModeStatus.DisplayState;
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0][1].State = (EObjectState)(m_expertModePageModel.ExpertModeStatus.DisplayState);
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             //---------------------------------------------------------------------------------------------------------
             //Frame Loss
             //---------------------------------------------------------------------------------------------------------
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 title = FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Rate");
             }
@@ -393,9 +393,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             }
 
             reportTable[1][0] = new ReportTableRowItem(title);
-            reportTable[1][0].State = EObjectState.READ_ONLY;
+            reportTable[1][0].State = EObjectState.ObjectStateEditable;
             reportTable[1][1] = new ReportTableRowItem(globalRate);
-            reportTable[1].State = EObjectState.READ_ONLY;
+            reportTable[1].State = EObjectState.ObjectStateEditable;
             return reportTable;
         }
 
@@ -415,7 +415,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportSection reportSectionSub = new ReportSection(Services);
             ReportTable reportTable = new ReportTable(Services, 1, 2, false, false);
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[0][0] = new ReportTableRowItem(FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Subtests"));
             }
@@ -424,8 +424,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Subtests"));
             }
             reportTable[0][1] = new ReportTableRowItem();
-            reportTable[0][1].State = EObjectState.READ_ONLY;
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
             return reportTable;
         }
   
@@ -450,7 +450,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // steps at 60 s each give 300, printed as a bare number of seconds.
             int totoalTime = (totalStepes * stepSeconds);
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 title = FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.NetworkConfig");
             }
@@ -459,21 +459,21 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 title = Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.NetworkConfig");
             }
             reportTable[0][0] = new ReportTableRowItem(title);
-            reportTable[0][0].State = EObjectState.READ_ONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateEditable;
             reportTable[0][1] = new ReportTableRowItem((GetEnableDisableString(m_etherSamOverviewPageModel.NetworkConfigurationTestStatus.Value.ToString())));
-            reportTable[0][1].State = m_etherSamOverviewPageModel.NetworkConfigurationTestStatus.DisplayState;
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0][1].State = (EObjectState)(m_etherSamOverviewPageModel.NetworkConfigurationTestStatus.DisplayState);
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             title = Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Duration");
             // The eight-space prefix indents the duration under its test row in both file types,
             // not only in CSV.
             reportTable[1][0] = new ReportTableRowItem(BLANK_SPACE + title);
-            reportTable[1][0].State = EObjectState.READ_ONLY;
+            reportTable[1][0].State = EObjectState.ObjectStateEditable;
             reportTable[1][1] = new ReportTableRowItem(totoalTime.ToString());
             // The duration cell borrows the display state of SecondsperService, not of the ramp
             // fields it is computed from.
-            reportTable[1][1].State = m_etherSamOverviewPageModel.SecondsperService.DisplayState;
-            reportTable[1].State = EObjectState.READ_ONLY;
+            reportTable[1][1].State = (EObjectState)(m_etherSamOverviewPageModel.SecondsperService.DisplayState);
+            reportTable[1].State = EObjectState.ObjectStateEditable;
 
             return reportTable;
         }
@@ -497,7 +497,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         {
             //MainTable
             ReportTable reportTable = new ReportTable(Services, 2, 2, false, false);
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 title = FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Services");
             }
@@ -508,21 +508,21 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             }
 
             reportTable[0][0] = new ReportTableRowItem(title);
-            reportTable[0][0].State = EObjectState.READ_ONLY;
+            reportTable[0][0].State = EObjectState.ObjectStateEditable;
             reportTable[0][1] = new ReportTableRowItem((GetEnableDisableString(m_etherSamOverviewPageModel.ServicesTestStatus.Value.ToString())));
-            reportTable[0][1].State = m_etherSamOverviewPageModel.ServicesTestStatus.DisplayState;
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0][1].State = (EObjectState)(m_etherSamOverviewPageModel.ServicesTestStatus.DisplayState);
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             title = Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.ServicesDuration");
             reportTable[1][0] = new ReportTableRowItem(BLANK_SPACE + title);
-            reportTable[1][0].State = EObjectState.READ_ONLY;
+            reportTable[1][0].State = EObjectState.ObjectStateEditable;
             // The user-entered duration is first normalised to seconds, then formatted back for
             // display.
             int ServiceTestDuartionSeconds = TestTimerConversion.GetSecondsFromUserDefinedDuration(m_etherSamOverviewPageModel.TestDuration.Value);
             string SdisplayTotalTime = TestTimerConversion.ConvertSecondToDayHourMinSec(ServiceTestDuartionSeconds);
             reportTable[1][1] = new ReportTableRowItem(SdisplayTotalTime);
-            reportTable[1][1].State = m_etherSamOverviewPageModel.TestDuration.DisplayState;
-            reportTable[1].State = EObjectState.READ_ONLY;
+            reportTable[1][1].State = (EObjectState)(m_etherSamOverviewPageModel.TestDuration.DisplayState);
+            reportTable[1].State = EObjectState.ObjectStateEditable;
 
             ReportSection reportSection = new ReportSection(Services);
             reportSection.AddComponent(reportTable);
@@ -551,7 +551,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // j is the next free table row. It advances only when a row is actually written.
             int j = 0;
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 title = FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Ramp");
             }
@@ -560,13 +560,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 title = Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.Ramp");
             }
             reportTable[j][0] = new ReportTableRowItem(title);
-            reportTable[j][0].State = EObjectState.READ_ONLY;
-            reportTable[j].State = EObjectState.READ_ONLY;
+            reportTable[j][0].State = EObjectState.ObjectStateEditable;
+            reportTable[j].State = EObjectState.ObjectStateEditable;
             j++;
             //---------------------------------------------------------------------------------------------------------
             //StepTime
             //---------------------------------------------------------------------------------------------------------
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 title = FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.StepTime");
             }
@@ -575,16 +575,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 title = Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.StepTime");
             }
             reportTable[j][0] = new ReportTableRowItem(title);
-            reportTable[j][0].State = EObjectState.READ_ONLY;
-            reportTable[j].State = EObjectState.READ_ONLY;
+            reportTable[j][0].State = EObjectState.ObjectStateEditable;
+            reportTable[j].State = EObjectState.ObjectStateEditable;
             reportTable[j][1] = new ReportTableRowItem(m_etherSamRamConfigPageModel.StepTime .Value);
-            reportTable[j][1].State = m_etherSamRamConfigPageModel.StepTime.DisplayState;
-            reportTable[j].State = EObjectState.READ_ONLY;
+            reportTable[j][1].State = (EObjectState)(m_etherSamRamConfigPageModel.StepTime.DisplayState);
+            reportTable[j].State = EObjectState.ObjectStateEditable;
             j++;
             //---------------------------------------------------------------------------------------------------------
             //StepValues
             //---------------------------------------------------------------------------------------------------------          
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 title = FOURSPACE_SEPRATOR + Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.StepValues");
             }
@@ -593,8 +593,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 title = Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.StepValues");
             }
             reportTable[j][0] = new ReportTableRowItem(title);
-            reportTable[j][0].State = EObjectState.READ_ONLY;
-            reportTable[j].State = EObjectState.READ_ONLY;
+            reportTable[j][0].State = EObjectState.ObjectStateEditable;
+            reportTable[j].State = EObjectState.ObjectStateEditable;
 
 
             // The ramp points come from the chart line of the ramp model. Each point's label is
@@ -613,18 +613,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     // current row is marked not applicable instead, and neither j nor i advances.
                     if (m_etherSamRamConfigPageModel.RampStepList.Line[i].Label.ToString() == m_etherSamRamConfigPageModel.StringLoader.EndOfRamp)
                     {
-                        reportTable[j][0].State = EObjectState.NOT_APPLICABLE;
-                        reportTable[j][1].State = EObjectState.NOT_APPLICABLE;
+                        reportTable[j][0].State = EObjectState.ObjectStateUnapplicable;
+                        reportTable[j][1].State = EObjectState.ObjectStateUnapplicable;
                     }
                     else
                     {
                         // The left cell holds the 0-based step number, indented by eight spaces.
                         // The right cell holds that step's label.
                         reportTable[j][0] = new ReportTableRowItem(BLANK_SPACE + i.ToString());
-                        reportTable[j][0].State = EObjectState.READ_WRITE;
+                        reportTable[j][0].State = EObjectState.ObjectStateEditable;
 
                         reportTable[j][1] = new ReportTableRowItem(m_etherSamRamConfigPageModel.RampStepList.Line[i].Label.ToString());
-                        reportTable[j][1].State = EObjectState.READ_WRITE;
+                        reportTable[j][1].State = EObjectState.ObjectStateEditable;
                         j = j + 1;
                         i++;
                     }
@@ -634,7 +634,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // the fixed 14-row table are treated as absent.
             for (int k1 = j + 1; k1 < reportTable.NumberOfRows; k1++)
             {
-                reportTable[k1].State = EObjectState.NOT_APPLICABLE;
+                reportTable[k1].State = EObjectState.ObjectStateUnapplicable;
             }
             ReportSection reportSection = new ReportSection(Services);
             reportSection.AddComponent(reportTable);
@@ -650,7 +650,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTable reportTable = new ReportTable(Services, 4, 2, false, false);
             ReportSection reportSection = new ReportSection(Services);
             string globalRate = m_etherSamOverviewPageModel.StringLoader.GetBandwidthUnitItem(m_scenarioUIElementsProvider.CurrentRateUnit);
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[0][0] = new ReportTableRowItem(m_profilePageModelLR.FrameTransmission.Label + COLON_SEPRATOR);
             }
@@ -659,16 +659,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTable[0][0] = new ReportTableRowItem(m_profilePageModelLR.FrameTransmission.Label + COLON_SEPRATOR);
             }
             reportTable[0][1] = new ReportTableRowItem(m_profilePageModelLR.FrameTransmission.GetValue((ETrafficStreamIdentifier)i));//Profile
-            reportTable[0][1].State = m_profilePageModelLR.FrameTransmission.GetDisplayState((ETrafficStreamIdentifier)i);//Profile
-            reportTable[0].State = EObjectState.READ_ONLY;
+            reportTable[0][1].State = (EObjectState)(m_profilePageModelLR.FrameTransmission.GetDisplayState((ETrafficStreamIdentifier)i));//Profile
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
-            reportTable[1][0] = EReportFileType.CSV == m_fileType ? new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Framing") + COLON_SEPRATOR) : new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Framing") + COLON_SEPRATOR);
+            reportTable[1][0] = EReportFileType.TXT == m_fileType ? new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Framing") + COLON_SEPRATOR) : new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Framing") + COLON_SEPRATOR);
             // The framing list for this service is built here, before FramingType's selected value
             // is read on the next line. Keep this order.
             m_profilePageModelLR.GetFrameTypeListItems((ETrafficStreamIdentifier)i);
             reportTable[1][1] = new ReportTableRowItem(m_profilePageModelLR.FramingType.GetSelectedValue((ETrafficStreamIdentifier)i));//Profile
-            reportTable[1][1].State = m_profilePageModelLR.FramingType.GetDisplayState((ETrafficStreamIdentifier)i);//Profile
-            reportTable[1].State = EObjectState.READ_ONLY;
+            reportTable[1][1].State = (EObjectState)(m_profilePageModelLR.FramingType.GetDisplayState((ETrafficStreamIdentifier)i));//Profile
+            reportTable[1].State = EObjectState.ObjectStateEditable;
 
             reportTable[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "Stream.FrameSize") + COLON_SEPRATOR);
             // This row shows only whether the size is random or fixed. The numeric size is in the
@@ -682,13 +682,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 reportTable[2][1] = new ReportTableRowItem(m_profilePageModelLR.StringLoader.FixedDataLinkFrameSize);
             }
-            reportTable[2][1].State = m_profilePageModelLR.RandomFrameSizeStatus.GetDisplayState((ETrafficStreamIdentifier)i);
+            reportTable[2][1].State = (EObjectState)(m_profilePageModelLR.RandomFrameSizeStatus.GetDisplayState((ETrafficStreamIdentifier)i));
 
             // The label is built as "<Frame Size> (<Bytes>):" from two localized strings.
             reportTable[3][0] = new ReportTableRowItem(string.Format("{0} ({1})", Services.Globalization.GetString(LanguageStream.ID, "Stream.FrameSize"),
                     Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Bytes")) + COLON_SEPRATOR);
             reportTable[3][1] = new ReportTableRowItem(m_profilePageModelLR.FrameSize.GetValue((ETrafficStreamIdentifier)i));//Profile
-            reportTable[3][1].State = m_profilePageModelLR.FrameSize.GetDisplayState((ETrafficStreamIdentifier)i);//Profile
+            reportTable[3][1].State = (EObjectState)(m_profilePageModelLR.FrameSize.GetDisplayState((ETrafficStreamIdentifier)i));//Profile
             return reportTable;
         }
 
@@ -707,11 +707,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTable reportTableTitle = new ReportTable(Services, 1, 2, false, false);
             title = Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.SLAParameters");
             reportTableTitle[0][0] = new ReportTableRowItem(title);
-            reportTableTitle[0][0].State = EObjectState.READ_ONLY;
+            reportTableTitle[0][0].State = EObjectState.ObjectStateEditable;
             // A single space fills the value cell so the title row is not empty.
             reportTableTitle[0][1] = new ReportTableRowItem(ONESPACE_SEPRATOR);
-            reportTableTitle[0][1].State = EObjectState.READ_ONLY;
-            reportTableTitle[0].State = EObjectState.READ_ONLY;
+            reportTableTitle[0][1].State = EObjectState.ObjectStateEditable;
+            reportTableTitle[0].State = EObjectState.ObjectStateEditable;
             sectionMain.AddComponent(reportTableTitle);
             //---------------------------------------------------------------------------------------------------------
 
@@ -723,10 +723,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 // In dual mode row 0 carries the column headings. The "." only fills the empty
                 // corner cell.
                 reportTable[0][0] = new ReportTableRowItem(".");
-                reportTable[0][0].State = EObjectState.READ_ONLY;
+                reportTable[0][0].State = EObjectState.ObjectStateEditable;
 
                 reportTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.LocaltoRemote"));
-                reportTable[0][1].State = EObjectState.READ_ONLY;
+                reportTable[0][1].State = EObjectState.ObjectStateEditable;
 
                 reportTable[0][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.RemotetoLocal"));
                 //---------------------------------------------------------------------------------------------------------
@@ -734,71 +734,71 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 //---------------------------------------------------------------------------------------------------------
                 reportTable[1][2] = new ReportTableRowItem(m_profilePageModelRL.CIR.GetValueHiRes(
                     (ETrafficStreamIdentifier)servicesIndex,remoteSpeed,m_scenarioUIElementsProvider.CurrentRateUnit));
-                reportTable[1][2].State = m_profilePageModelRL.CIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[1].State = EObjectState.READ_ONLY;
+                reportTable[1][2].State = (EObjectState)(m_profilePageModelRL.CIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[1].State = EObjectState.ObjectStateEditable;
 
                 //---------------------------------------------------------------------------------------------------------
                 //Excess Rate (CIR + EIR )
                 //---------------------------------------------------------------------------------------------------------
                 reportTable[2][2] = new ReportTableRowItem(m_profilePageModelRL.EIR.GetValueHiRes(
                     (ETrafficStreamIdentifier)servicesIndex,remoteSpeed,m_scenarioUIElementsProvider.CurrentRateUnit));
-                reportTable[2][2].State = m_profilePageModelRL.EIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[2].State = EObjectState.READ_ONLY;
+                reportTable[2][2].State = (EObjectState)(m_profilePageModelRL.EIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[2].State = EObjectState.ObjectStateEditable;
                 //---------------------------------------------------------------------------------------------------------
                 //Excess Rate Enable
                 //---------------------------------------------------------------------------------------------------------
                 reportTable[3][2] = new ReportTableRowItem((GetEnableDisableString(m_profilePageModelRL.EIREnable.GetValue((ETrafficStreamIdentifier)servicesIndex))));
-                reportTable[3][2].State = m_profilePageModelRL.EIREnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[3].State = EObjectState.READ_ONLY;
+                reportTable[3][2].State = (EObjectState)(m_profilePageModelRL.EIREnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[3].State = EObjectState.ObjectStateEditable;
                 //---------------------------------------------------------------------------------------------------------
                 //Max Jitter
                 //---------------------------------------------------------------------------------------------------------
                 reportTable[4][2] = new ReportTableRowItem(m_profilePageModelLR.MaxJitter.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                reportTable[4][2].State = m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[4].State = EObjectState.READ_ONLY;
+                reportTable[4][2].State = (EObjectState)(m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[4].State = EObjectState.ObjectStateEditable;
 
                 //---------------------------------------------------------------------------------------------------------
                 //Max Jitter Enable
                 //---------------------------------------------------------------------------------------------------------
                 reportTable[5][2] = new ReportTableRowItem((GetEnableDisableString(m_profilePageModelLR.MaxJitterEnable.GetValue((ETrafficStreamIdentifier)servicesIndex))));
-                reportTable[5][2].State = m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[5].State = EObjectState.READ_ONLY;
+                reportTable[5][2].State = (EObjectState)(m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[5].State = EObjectState.ObjectStateEditable;
                 //---------------------------------------------------------------------------------------------------------
 
                 reportTable[6][2] = new ReportTableRowItem(ONESPACE_SEPRATOR);
-                reportTable[6][2].State = EObjectState.READ_ONLY;
-                reportTable[6].State = EObjectState.READ_ONLY;
+                reportTable[6][2].State = EObjectState.ObjectStateEditable;
+                reportTable[6].State = EObjectState.ObjectStateEditable;
 
                 reportTable[7][2] = new ReportTableRowItem(ONESPACE_SEPRATOR);
-                reportTable[7][2].State = EObjectState.READ_ONLY;
-                reportTable[7].State = EObjectState.READ_ONLY;
+                reportTable[7][2].State = EObjectState.ObjectStateEditable;
+                reportTable[7].State = EObjectState.ObjectStateEditable;
 
                 //---------------------------------------------------------------------------------------------------------
                 //Frame Loss Ratio
                 //---------------------------------------------------------------------------------------------------------
                 reportTable[8][2] = new ReportTableRowItem(m_profilePageModelLR.FrameLossPercentage.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                reportTable[8][2].State = m_profilePageModelLR.FrameLossPercentage.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[8].State = EObjectState.READ_ONLY;
+                reportTable[8][2].State = (EObjectState)(m_profilePageModelLR.FrameLossPercentage.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[8].State = EObjectState.ObjectStateEditable;
                 //---------------------------------------------------------------------------------------------------------
                 //Frame Loss Ratio Enable
                 //---------------------------------------------------------------------------------------------------------
                 reportTable[9][2] = new ReportTableRowItem((GetEnableDisableString(m_profilePageModelLR.FrameLossPercentageEnable.GetValue((ETrafficStreamIdentifier)servicesIndex))));
-                reportTable[9][2].State = m_profilePageModelLR.FrameLossPercentageEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[9].State = EObjectState.READ_ONLY;
+                reportTable[9][2].State = (EObjectState)(m_profilePageModelLR.FrameLossPercentageEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[9].State = EObjectState.ObjectStateEditable;
 
             }
             else
             {
                 // Without a dual test there is no heading row, and column 2 stays unfilled
                 // throughout.
-                reportTable[0][0].State = EObjectState.NOT_APPLICABLE;
-                reportTable[0][1].State = EObjectState.NOT_APPLICABLE;
+                reportTable[0][0].State = EObjectState.ObjectStateUnapplicable;
+                reportTable[0][1].State = EObjectState.ObjectStateUnapplicable;
             }
             //---------------------------------------------------------------------------------------------------------
             //Current Rate (Mbps)
             //---------------------------------------------------------------------------------------------------------
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[1][0] = new ReportTableRowItem(m_profilePageModelLR. CIR.Label );
             }
@@ -810,14 +810,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // selected in the scenario.
             reportTable[1][1] = new ReportTableRowItem(m_profilePageModelLR.CIR.GetValueHiRes(
                 (ETrafficStreamIdentifier)servicesIndex, speed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            reportTable[1][1].State = m_profilePageModelLR.CIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-            reportTable[1].State = EObjectState.READ_ONLY;
+            reportTable[1][1].State = (EObjectState)(m_profilePageModelLR.CIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+            reportTable[1].State = EObjectState.ObjectStateEditable;
 
             //---------------------------------------------------------------------------------------------------------
             //Excess information rate
             //---------------------------------------------------------------------------------------------------------
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[2][0] = new ReportTableRowItem(m_profilePageModelLR.EIR .Label );
             }
@@ -827,13 +827,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             }
             reportTable[2][1] = new ReportTableRowItem(m_profilePageModelLR.EIR.GetValueHiRes(
                 (ETrafficStreamIdentifier)servicesIndex, speed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            reportTable[2][1].State = m_profilePageModelLR.EIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-            reportTable[2].State = EObjectState.READ_ONLY;
+            reportTable[2][1].State = (EObjectState)(m_profilePageModelLR.EIR.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+            reportTable[2].State = EObjectState.ObjectStateEditable;
             //---------------------------------------------------------------------------------------------------------
             //Excess Rate Enable
             //---------------------------------------------------------------------------------------------------------
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 // Both file-type branches build the same label here, as they do for the other SLA
                 // rows.
@@ -844,12 +844,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTable[3][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.EIRStatus"));
             }
             reportTable[3][1] = new ReportTableRowItem((GetEnableDisableString(m_profilePageModelLR.EIREnable.GetValue((ETrafficStreamIdentifier)servicesIndex))));
-            reportTable[3][1].State = m_profilePageModelLR.EIREnable. GetDisplayState((ETrafficStreamIdentifier)servicesIndex );
-            reportTable[3].State = EObjectState.READ_ONLY;
+            reportTable[3][1].State = (EObjectState)(m_profilePageModelLR.EIREnable. GetDisplayState((ETrafficStreamIdentifier)servicesIndex ));
+            reportTable[3].State = EObjectState.ObjectStateEditable;
             //---------------------------------------------------------------------------------------------------------
             //Max Jitter
             //---------------------------------------------------------------------------------------------------------
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[4][0] = new ReportTableRowItem(m_profilePageModelLR.MaxJitter.Label );
             }
@@ -866,13 +866,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 profilePageModelTemp = m_profilePageModelRL;
             }
             reportTable[4][1] = new ReportTableRowItem(profilePageModelTemp.MaxJitter.GetValue((ETrafficStreamIdentifier)servicesIndex));
-            reportTable[4][1].State = m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-            reportTable[4].State = EObjectState.READ_ONLY;
+            reportTable[4][1].State = (EObjectState)(m_profilePageModelLR.MaxJitter.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+            reportTable[4].State = EObjectState.ObjectStateEditable;
 
             //---------------------------------------------------------------------------------------------------------
             //Max Jitter Enable
             //---------------------------------------------------------------------------------------------------------
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[5][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.MaxJitterStatus"));
             }
@@ -881,12 +881,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTable[5][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.MaxJitterStatus"));
             }
             reportTable[5][1] = new ReportTableRowItem((GetEnableDisableString(m_profilePageModelLR.MaxJitterEnable.GetValue((ETrafficStreamIdentifier)servicesIndex))));
-            reportTable[5][1].State = m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-            reportTable[5].State = EObjectState.READ_ONLY;
+            reportTable[5][1].State = (EObjectState)(m_profilePageModelLR.MaxJitterEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+            reportTable[5].State = EObjectState.ObjectStateEditable;
             //---------------------------------------------------------------------------------------------------------
             //Round Trip Latency
             //---------------------------------------------------------------------------------------------------------
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[6][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.MaxLatency"));
             }
@@ -896,14 +896,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             }
             // Latency is read from the local-to-remote profile in both modes.
             reportTable[6][1] = new ReportTableRowItem(m_profilePageModelLR.RoundTripLatency.GetValue((ETrafficStreamIdentifier)servicesIndex));
-            reportTable[6][1].State = m_profilePageModelLR.RoundTripLatency.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-            reportTable[6].State = EObjectState.READ_ONLY;
+            reportTable[6][1].State = (EObjectState)(m_profilePageModelLR.RoundTripLatency.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+            reportTable[6].State = EObjectState.ObjectStateEditable;
 
 
             //---------------------------------------------------------------------------------------------------------
             //Round Trip Latency Enable
             //---------------------------------------------------------------------------------------------------------
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[7][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.MaxLatencyStatus"));
             }
@@ -912,13 +912,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTable[7][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.MaxLatencyStatus"));
             }
             reportTable[7][1] = new ReportTableRowItem(GetEnableDisableString(m_profilePageModelLR.RoundTripLatencyEnable.GetValue((ETrafficStreamIdentifier)servicesIndex)));
-            reportTable[7][1].State = m_profilePageModelLR.RoundTripLatencyEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-            reportTable[7].State = EObjectState.READ_ONLY;
+            reportTable[7][1].State = (EObjectState)(m_profilePageModelLR.RoundTripLatencyEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+            reportTable[7].State = EObjectState.ObjectStateEditable;
 
             //---------------------------------------------------------------------------------------------------------
             //Frame Loss Ratio
             //---------------------------------------------------------------------------------------------------------
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[8][0] = new ReportTableRowItem(m_profilePageModelLR.FrameLossPercentage.Label);
             }
@@ -928,12 +928,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             }
             // This uses the same profile choice as max jitter above.
             reportTable[8][1] = new ReportTableRowItem (profilePageModelTemp.FrameLossPercentage.GetValue((ETrafficStreamIdentifier)servicesIndex));
-            reportTable[8][1].State = m_profilePageModelLR.FrameLossPercentage.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-            reportTable[8].State = EObjectState.READ_ONLY;
+            reportTable[8][1].State = (EObjectState)(m_profilePageModelLR.FrameLossPercentage.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+            reportTable[8].State = EObjectState.ObjectStateEditable;
             //---------------------------------------------------------------------------------------------------------
             //Frame Loss Ratio Enable
             //---------------------------------------------------------------------------------------------------------
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTable[9][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.FrameLossStatus"));
             }
@@ -942,8 +942,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTable[9][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.FrameLossStatus"));
             }
             reportTable[9][1] = new ReportTableRowItem((GetEnableDisableString(m_profilePageModelLR.FrameLossPercentageEnable.GetValue((ETrafficStreamIdentifier)servicesIndex))));
-            reportTable[9][1].State = m_profilePageModelLR.FrameLossPercentageEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-            reportTable[9].State = EObjectState.READ_ONLY;
+            reportTable[9][1].State = (EObjectState)(m_profilePageModelLR.FrameLossPercentageEnable.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+            reportTable[9].State = EObjectState.ObjectStateEditable;
 
             reportSection.AddComponent(reportTable);
             sectionMain.AddComponent(reportSection);
@@ -963,7 +963,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             bool isReportTablePopulated = false;
 
             ReportTable reportTableTitle = new ReportTable(Services, 1, 2, false, false);
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 // In CSV the title is indented by one space.
                 reportTableTitle[0][0] = new ReportTableRowItem(ONESPACE_SEPRATOR + Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Source"));
@@ -973,8 +973,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTableTitle[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Source"));
             }
             reportTableTitle[0][1] = new ReportTableRowItem();
-            reportTableTitle[0][1].State = EObjectState.READ_ONLY;
-            reportTableTitle[0].State = EObjectState.READ_ONLY;
+            reportTableTitle[0][1].State = EObjectState.ObjectStateEditable;
+            reportTableTitle[0].State = EObjectState.ObjectStateEditable;
             reportSection.AddComponent(reportTableTitle);
 
             //---------------------------------------------------------------------------------------------------------
@@ -989,16 +989,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 {
 
                     reportTable[0][0] = new ReportTableRowItem(".");
-                    reportTable[0][0].State = EObjectState.READ_ONLY;
+                    reportTable[0][0].State = EObjectState.ObjectStateEditable;
 
                     reportTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.LocaltoRemote"));
-                    reportTable[0][1].State = EObjectState.READ_ONLY;
+                    reportTable[0][1].State = EObjectState.ObjectStateEditable;
 
                     reportTable[0][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.RemotetoLocal"));
                     //---------------------------------------------------------------------------------------------------------
                     //Mac Address
                     //---------------------------------------------------------------------------------------------------------
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         // In dual mode the remote-to-local source column shows the local-to-remote
                         // destination fields, since one end's destination is the other end's
@@ -1009,8 +1009,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     {
                         reportTable[1][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
                     }
-                    reportTable[1][2].State = m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[1].State = EObjectState.READ_ONLY;
+                    reportTable[1][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[1].State = EObjectState.ObjectStateEditable;
 
 
                     //---------------------------------------------------------------------------------------------------------
@@ -1020,25 +1020,25 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     {
                         // The state set before each assignment is replaced by the new item on the
                         // next line. The state set after it is the one that counts.
-                        reportTable[2][1].State = EObjectState.READ_ONLY;
+                        reportTable[2][1].State = EObjectState.ObjectStateEditable;
                         reportTable[2][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[2][1].State = m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                        reportTable[2][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
 
-                        reportTable[3][1].State = EObjectState.READ_ONLY;
+                        reportTable[3][1].State = EObjectState.ObjectStateEditable;
                         reportTable[3][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[3][1].State = m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                        reportTable[3][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
                     }
                     else
                     {
 
-                        reportTable[2][1].State = EObjectState.READ_ONLY;
+                        reportTable[2][1].State = EObjectState.ObjectStateEditable;
                         // When the IP layer status equals the localized Ethernet II text, the
                         // service carries no IP layer, and the address cell reads "Disabled". The
                         // comparison is against a localized string, so both sides must come from
                         // the same language.
                         if (m_etherSamMacIpUdpPageModelRL.IpLayerStatus.GetValue((ETrafficStreamIdentifier)servicesIndex) == (Services.Globalization.GetString(LanguageStream.ID, "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII")))
                         {
-                            if (EReportFileType.CSV == m_fileType)
+                            if (EReportFileType.TXT == m_fileType)
                             {
                                 reportTable[2][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
                             }
@@ -1046,26 +1046,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                             {
                                 reportTable[2][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
                             }
-                            reportTable[2].State = EObjectState.READ_ONLY;
+                            reportTable[2].State = EObjectState.ObjectStateEditable;
                         }
                         else
                         {
                             reportTable[2][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                            reportTable[2][2].State = m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                            reportTable[2][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
                         }
                         // For IPv4 there is no global IPv6 row.
-                        reportTable[3].State = EObjectState.NOT_APPLICABLE;
+                        reportTable[3].State = EObjectState.ObjectStateUnapplicable;
                     }
                     // set the values of the UDP Port
                     reportTable[4][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                    reportTable[4][2].State = m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[4].State = EObjectState.READ_ONLY;
+                    reportTable[4][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[4].State = EObjectState.ObjectStateEditable;
 
                     //---------------------------------------------------------------------------------------------------------
                     //MAIN Table either 3X3
                     //---------------------------------------------------------------------------------------------------------
                     //Mac Address
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         // In CSV, address labels get a six-space indent to sit under the Source
                         // title.
@@ -1077,15 +1077,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTable[1][0] = new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress);
                         reportTable[1][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
                     }
-                    reportTable[1][1].State = m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[1].State = EObjectState.READ_ONLY;
+                    reportTable[1][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[1].State = EObjectState.ObjectStateEditable;
                     //---------------------------------------------------------------------------------------------------------
                     //IP Address for IP V4
                     //---------------------------------------------------------------------------------------------------------
 
                     if (m_ipVersion == EIpVersion.IP_VERSION_2)
                     {
-                        if (EReportFileType.CSV == m_fileType)
+                        if (EReportFileType.TXT == m_fileType)
                         {
                             reportTable[2][0] = new ReportTableRowItem(BLANK_SPACE_ONE + Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPRATOR);
                         }
@@ -1093,13 +1093,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         {
                             reportTable[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPRATOR);
                         }
-                        reportTable[2][0].State = EObjectState.READ_ONLY;
+                        reportTable[2][0].State = EObjectState.ObjectStateEditable;
                         // In dual IPv6 mode, the remote-to-local link-local and global addresses
                         // come from instance 2.
                         reportTable[2][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.IPv6LinkLocalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[2][2].State = m_etherSamMacIpUdpPageModelRL.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                        reportTable[2][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelRL.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
 
-                        if (EReportFileType.CSV == m_fileType)
+                        if (EReportFileType.TXT == m_fileType)
                         {
                             reportTable[3][0] = new ReportTableRowItem(BLANK_SPACE_ONE + Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPRATOR);
                         }
@@ -1107,15 +1107,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         {
                             reportTable[3][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPRATOR);
                         }
-                        reportTable[3][0].State = EObjectState.READ_ONLY;
+                        reportTable[3][0].State = EObjectState.ObjectStateEditable;
                         reportTable[3][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[3][1].State = m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                        reportTable[3][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
                         reportTable[3][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.IpV6GlobalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[3][2].State = m_etherSamMacIpUdpPageModelRL.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                        reportTable[3][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelRL.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
                     }
                     else
                     {
-                        if (EReportFileType.CSV == m_fileType)
+                        if (EReportFileType.TXT == m_fileType)
                         {
                             reportTable[2][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_etherSamMacIpUdpPageModelRL.StringLoader.IpAddress);
                         }
@@ -1123,13 +1123,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         {
                             reportTable[2][0] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.StringLoader.IpAddress);
                         }
-                        reportTable[2][0].State = EObjectState.READ_ONLY;
+                        reportTable[2][0].State = EObjectState.ObjectStateEditable;
 
                         // Here the IP layer check uses the remote-to-local model, while the IPv4
                         // value below it comes from the local-to-remote model.
                         if (m_etherSamMacIpUdpPageModelRL.IpLayerStatus.GetValue((ETrafficStreamIdentifier)servicesIndex) == (Services.Globalization.GetString(LanguageStream.ID, "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII")))
                         {
-                            if (EReportFileType.CSV == m_fileType)
+                            if (EReportFileType.TXT == m_fileType)
                             {
                                 reportTable[2][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
                             }
@@ -1137,17 +1137,17 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                             {
                                 reportTable[2][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
                             }
-                            reportTable[2].State = EObjectState.READ_ONLY;
+                            reportTable[2].State = EObjectState.ObjectStateEditable;
                         }
                         else
                         {
                             reportTable[2][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.IpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                            reportTable[2][1].State = m_etherSamMacIpUdpPageModelLR.IpAddress .GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                            reportTable[2][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.IpAddress .GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
                         }
-                        reportTable[3].State = EObjectState.NOT_APPLICABLE;
+                        reportTable[3].State = EObjectState.ObjectStateUnapplicable;
                     }
 
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         reportTable[4][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_etherSamMacIpUdpPageModelRL.StringLoader.UdpPort);
                     }
@@ -1156,8 +1156,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTable[4][0] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.StringLoader.UdpPort);
                     }
                     reportTable[4][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                    reportTable[4][1].State = m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[4].State = EObjectState.READ_ONLY;
+                    reportTable[4][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[4].State = EObjectState.ObjectStateEditable;
 
                     isReportTablePopulated = true;
                 }
@@ -1165,11 +1165,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             else
             {
                 // In single mode there are no column headings and column 2 stays empty.
-                reportTable[0][0].State = EObjectState.NOT_APPLICABLE;
-                reportTable[0][1].State = EObjectState.NOT_APPLICABLE;
+                reportTable[0][0].State = EObjectState.ObjectStateUnapplicable;
+                reportTable[0][1].State = EObjectState.ObjectStateUnapplicable;
 
                 //Mac Address
-                if (EReportFileType.CSV == m_fileType)
+                if (EReportFileType.TXT == m_fileType)
                 {
                     reportTable[1][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_portPageModel.StringLoader.MacAddress);
                     // In single mode the source MAC is the port's own MAC, not the per-service
@@ -1181,13 +1181,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     reportTable[1][0] = new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress);
                     reportTable[1][1] = new ReportTableRowItem(m_portPageModel.MacAddress.Value);
                 }
-                reportTable[1][1].State = m_portPageModel.MacAddress.DisplayState;
-                reportTable[1].State = EObjectState.READ_ONLY;
+                reportTable[1][1].State = (EObjectState)(m_portPageModel.MacAddress.DisplayState);
+                reportTable[1].State = EObjectState.ObjectStateEditable;
 
                 //set value for IP V4
                 if (m_ipVersion == EIpVersion.IP_VERSION_2)
                 {
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         reportTable[2][0] = new ReportTableRowItem(BLANK_SPACE_ONE + Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPRATOR);
                     }
@@ -1196,11 +1196,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTable[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPRATOR);
                     }
 
-                    reportTable[2][0].State = EObjectState.READ_ONLY;
+                    reportTable[2][0].State = EObjectState.ObjectStateEditable;
                     reportTable[2][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                    reportTable[2][1].State = m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                    reportTable[2][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.IPv6LinkLocalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
 
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         reportTable[3][0] = new ReportTableRowItem(BLANK_SPACE_ONE + Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPRATOR);
                     }
@@ -1209,13 +1209,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTable[3][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPRATOR);
                     }
 
-                    reportTable[3][0].State = EObjectState.READ_ONLY;
+                    reportTable[3][0].State = EObjectState.ObjectStateEditable;
                     reportTable[3][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                    reportTable[3][1].State = m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                    reportTable[3][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.IpV6GlobalAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
                 }
                 else
                 {
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         reportTable[2][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_etherSamMacIpUdpPageModelLR.StringLoader.IpAddress);
                     }
@@ -1223,12 +1223,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     {
                         reportTable[2][0] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.StringLoader.IpAddress);
                     }
-                    reportTable[2][0].State = EObjectState.READ_ONLY;
+                    reportTable[2][0].State = EObjectState.ObjectStateEditable;
                     // In single mode the IP layer check uses the local-to-remote model. Ethernet
                     // II again shows "Disabled" in place of an address.
                     if (m_etherSamMacIpUdpPageModelLR.IpLayerStatus.GetValue((ETrafficStreamIdentifier)servicesIndex) == (Services.Globalization.GetString(LanguageStream.ID, "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII")))
                     {
-                        if (EReportFileType.CSV == m_fileType)
+                        if (EReportFileType.TXT == m_fileType)
                         {
                             reportTable[2][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
                         }
@@ -1236,18 +1236,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         {
                             reportTable[2][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Presentation.Disabled"));
                         }
-                        reportTable[2].State = EObjectState.READ_ONLY;
+                        reportTable[2].State = EObjectState.ObjectStateEditable;
                     }
                     else
                     {
                         reportTable[2][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.IpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[2][1].State = m_etherSamMacIpUdpPageModelLR.IpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                        reportTable[2][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.IpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
                     }
-                    reportTable[3].State = EObjectState.NOT_APPLICABLE;
+                    reportTable[3].State = EObjectState.ObjectStateUnapplicable;
                 }
 
                 // set the value for Source UDP port
-                if (EReportFileType.CSV == m_fileType)
+                if (EReportFileType.TXT == m_fileType)
                 {
                     reportTable[4][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_etherSamMacIpUdpPageModelLR.StringLoader.UdpPort);
                 }
@@ -1256,8 +1256,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     reportTable[4][0] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.StringLoader.UdpPort);
                 }
                 reportTable[4][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                reportTable[4][1].State = m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[4].State = EObjectState.READ_ONLY;
+                reportTable[4][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.SourceUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[4].State = EObjectState.ObjectStateEditable;
             }
             //---------------------------------------------------------------------------------------------------------
             reportSectionMain.AddComponent(reportTable);
@@ -1277,7 +1277,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTable reportTableTitle = new ReportTable(Services, 1, 2, false, false);
             bool isReportTablePopulated = false;
 
-            if (EReportFileType.CSV == m_fileType)
+            if (EReportFileType.TXT == m_fileType)
             {
                 reportTableTitle[0][0] = new ReportTableRowItem(ONESPACE_SEPRATOR + Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Destination"));
             }
@@ -1286,8 +1286,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTableTitle[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Destination"));
             }
             reportTableTitle[0][1] = new ReportTableRowItem();
-            reportTableTitle[0][1].State = EObjectState.READ_ONLY;
-            reportTableTitle[0].State = EObjectState.READ_ONLY;
+            reportTableTitle[0][1].State = EObjectState.ObjectStateEditable;
+            reportTableTitle[0].State = EObjectState.ObjectStateEditable;
             reportSection.AddComponent(reportTableTitle);
 
           
@@ -1302,16 +1302,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 if (!isReportTablePopulated)
                 {
                     reportTable[0][0] = new ReportTableRowItem(".");
-                    reportTable[0][0].State = EObjectState.READ_ONLY;
+                    reportTable[0][0].State = EObjectState.ObjectStateEditable;
 
                     reportTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.LocaltoRemote"));
-                    reportTable[0][1].State = EObjectState.READ_ONLY;
+                    reportTable[0][1].State = EObjectState.ObjectStateEditable;
 
                     reportTable[0][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageEtherSam.ID, "EtherSam.RemotetoLocal"));
                     //---------------------------------------------------------------------------------------------------------
                     //Mac Address
                     //---------------------------------------------------------------------------------------------------------
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         // In dual mode the remote-to-local destination column shows the
                         // local-to-remote source MAC.
@@ -1321,8 +1321,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     {
                         reportTable[1][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
                     }
-                    reportTable[1][2].State = m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[1].State = EObjectState.READ_ONLY;
+                    reportTable[1][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.SourceMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[1].State = EObjectState.ObjectStateEditable;
 
                     //---------------------------------------------------------------------------------------------------------
                     //IP Address for IP V4
@@ -1331,26 +1331,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     {
                         //Ipv6 address of remote
                         reportTable[2][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.DestinationIpV6Address.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[2][2].State = m_etherSamMacIpUdpPageModelRL.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
+                        reportTable[2][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelRL.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
 
-                        reportTable[2].State = EObjectState.READ_ONLY;
+                        reportTable[2].State = EObjectState.ObjectStateEditable;
                     }
                     else
                     {
                         //IP v4 address of remote                    
                         reportTable[2][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.DestinationIpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[2][2].State = m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                        reportTable[2].State = EObjectState.READ_ONLY;
+                        reportTable[2][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                        reportTable[2].State = EObjectState.ObjectStateEditable;
                     }
                     
                     reportTable[3][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.DestinationUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                    reportTable[3][2].State = m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[3].State = EObjectState.READ_ONLY;
+                    reportTable[3][2].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[3].State = EObjectState.ObjectStateEditable;
                     //MAIN Table either 3X3
                     //---------------------------------------------------------------------------------------------------------
                     //Mac Address
                     //---------------------------------------------------------------------------------------------------------
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         reportTable[1][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_portPageModel.StringLoader.MacAddress);
                         reportTable[1][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR. DestinationMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
@@ -1360,14 +1360,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTable[1][0] = new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress);
                         reportTable[1][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR. DestinationMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
                     }
-                    reportTable[1][1].State = m_etherSamMacIpUdpPageModelLR. DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[1].State = EObjectState.READ_ONLY;
+                    reportTable[1][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR. DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[1].State = EObjectState.ObjectStateEditable;
                     //---------------------------------------------------------------------------------------------------------
                     //IP Address for IP V6
                     //---------------------------------------------------------------------------------------------------------
                     if (m_ipVersion == EIpVersion.IP_VERSION_2)
                     {
-                        if (EReportFileType.CSV == m_fileType)
+                        if (EReportFileType.TXT == m_fileType)
                         {
                             // The IPv6 label gets no CSV indent, unlike the other address labels
                             // in this table.
@@ -1378,8 +1378,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                             reportTable[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.Ipv6Address"));
                         }
                         reportTable[2][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR. DestinationIpV6Address.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[2][1].State = m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                        reportTable[2].State = EObjectState.READ_ONLY;
+                        reportTable[2][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                        reportTable[2].State = EObjectState.ObjectStateEditable;
                     }
                     else
                     {
@@ -1387,7 +1387,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         //IP Address for IP V4
                         //---------------------------------------------------------------------------------------------------------
 
-                        if (EReportFileType.CSV == m_fileType)
+                        if (EReportFileType.TXT == m_fileType)
                         {
                             reportTable[2][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_etherSamMacIpUdpPageModelRL.StringLoader.IpAddress);
                         }
@@ -1397,14 +1397,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         }
 
                         reportTable[2][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                        reportTable[2][1].State = m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                        reportTable[2].State = EObjectState.READ_ONLY;
+                        reportTable[2][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                        reportTable[2].State = EObjectState.ObjectStateEditable;
                     }
 
                     //---------------------------------------------------------------------------------------------------------
                     //UDP Port
                     //---------------------------------------------------------------------------------------------------------
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         reportTable[3][0] = new ReportTableRowItem(BLANK_SPACE_ONE +m_etherSamMacIpUdpPageModelRL.StringLoader.UdpPort);
                     }
@@ -1413,8 +1413,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTable[3][0] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.StringLoader.UdpPort);
                     }
                     reportTable[3][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                    reportTable[3][1].State = m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[3].State = EObjectState.READ_ONLY;
+                    reportTable[3][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[3].State = EObjectState.ObjectStateEditable;
                     isReportTablePopulated = true;
                 }
             }
@@ -1422,12 +1422,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
 
                 // In single mode only column 1 is filled, from the local-to-remote model.
-                reportTable[0][0].State = EObjectState.NOT_APPLICABLE;
-                reportTable[0][1].State = EObjectState.NOT_APPLICABLE;
+                reportTable[0][0].State = EObjectState.ObjectStateUnapplicable;
+                reportTable[0][1].State = EObjectState.ObjectStateUnapplicable;
                 //---------------------------------------------------------------------------------------------------------
                 //Mac Address
                 //---------------------------------------------------------------------------------------------------------
-                if (EReportFileType.CSV == m_fileType)
+                if (EReportFileType.TXT == m_fileType)
                 {
                     reportTable[1][0] = new ReportTableRowItem(BLANK_SPACE_ONE+ m_portPageModel.StringLoader.MacAddress);
                     reportTable[1][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR. DestinationMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
@@ -1437,14 +1437,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     reportTable[1][0] = new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress);
                     reportTable[1][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR. DestinationMacAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
                 }
-                reportTable[1][1].State = m_etherSamMacIpUdpPageModelLR. DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[1].State = EObjectState.READ_ONLY;
+                reportTable[1][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR. DestinationMacAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[1].State = EObjectState.ObjectStateEditable;
                 //---------------------------------------------------------------------------------------------------------
                 //IP Address for IP V4
                 //---------------------------------------------------------------------------------------------------------
                 if (m_ipVersion == EIpVersion.IP_VERSION_2)
                 {
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         reportTable[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.Ipv6Address"));
                     }
@@ -1453,8 +1453,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTable[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageStream.ID, "Stream.Ipv6Address"));
                     }
                     reportTable[2][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR. DestinationIpV6Address.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                    reportTable[2][1].State = m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[2].State = EObjectState.READ_ONLY;
+                    reportTable[2][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpV6Address.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[2].State = EObjectState.ObjectStateEditable;
                 }
                 else
                 {
@@ -1462,7 +1462,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     //IP Address for IP V4
                     //---------------------------------------------------------------------------------------------------------
 
-                    if (EReportFileType.CSV == m_fileType)
+                    if (EReportFileType.TXT == m_fileType)
                     {
                         reportTable[2][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_etherSamMacIpUdpPageModelLR.StringLoader.IpAddress);
                     }
@@ -1471,14 +1471,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTable[2][0] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.StringLoader.IpAddress);
                     }
                     reportTable[2][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                    reportTable[2][1].State = m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                    reportTable[2].State = EObjectState.READ_ONLY;
+                    reportTable[2][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationIpAddress.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                    reportTable[2].State = EObjectState.ObjectStateEditable;
                 }
 
                 //---------------------------------------------------------------------------------------------------------
                 //UDP Port
                 //---------------------------------------------------------------------------------------------------------
-                if (EReportFileType.CSV == m_fileType)
+                if (EReportFileType.TXT == m_fileType)
                 {
                     reportTable[3][0] = new ReportTableRowItem(BLANK_SPACE_ONE + m_etherSamMacIpUdpPageModelLR.StringLoader.UdpPort);
                 }
@@ -1487,8 +1487,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     reportTable[3][0] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.StringLoader.UdpPort);
                 }
                 reportTable[3][1] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetValue((ETrafficStreamIdentifier)servicesIndex));
-                reportTable[3][1].State = m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex);
-                reportTable[3].State = EObjectState.READ_ONLY;
+                reportTable[3][1].State = (EObjectState)(m_etherSamMacIpUdpPageModelLR.DestinationUdpPort.GetDisplayState((ETrafficStreamIdentifier)servicesIndex));
+                reportTable[3].State = EObjectState.ObjectStateEditable;
             }
 
             reportSectionMain.AddComponent(reportTable);

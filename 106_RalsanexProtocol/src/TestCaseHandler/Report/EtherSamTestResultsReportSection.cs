@@ -347,8 +347,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             (m_etherSamRamConfigPageModel.RampStepList.Line);
 
               // Both speeds are read once here, before any section is built.
-              m_speed = ((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentSpeed;
-              remoteSpeed = (m_scenarioUIElementsProvider).CurrentRemoteSpeed;
+              m_speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentSpeed);
+              remoteSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)((m_scenarioUIElementsProvider).CurrentRemoteSpeed);
            
             // The header table always comes first, whatever sub-tests ran.
             AddReportSectionTimeStatusVerdict();
@@ -444,7 +444,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             reportTable[0][1] =
                 new ReportTableRowItem(m_testStatisticsPageModel.StartTimeTyped.Value.ToString("T"));
             reportTable[0][1].State =
-                m_testStatisticsPageModel.StartTimeTyped.DisplayState;
+                (EObjectState)(m_testStatisticsPageModel.StartTimeTyped.DisplayState);
 
             // Running Timer
             reportTable[1][0] =
@@ -452,8 +452,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             reportTable[1][1] =
                 new ReportTableRowItem(m_testStatisticsPageModel.RunningTimer.Value);
             reportTable[1][1].State =
-                m_testStatisticsPageModel.RunningTimer.DisplayState;
-            reportTable[1].State = EObjectState.Enabled;
+                (EObjectState)(m_testStatisticsPageModel.RunningTimer.DisplayState);
+            reportTable[1].State = EObjectState.ObjectStateEditable;
 
             // Test Status
             reportTable[2][0] =
@@ -464,7 +464,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             reportTable[2][1] =
                 new ReportTableRowItem(m_testStatisticsPageModel.TestCondition.Value);
             reportTable[2][1].State =
-                m_testStatisticsPageModel.TestCondition.DisplayState;
+                (EObjectState)(m_testStatisticsPageModel.TestCondition.DisplayState);
             
              //PassFail verdict
              reportTable[3][0] =
@@ -484,7 +484,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // The verdict row follows the expert-mode status display state, so a disabled status
             // can grey out the whole row.
             reportTable[3].State =
-                 m_expertModePageModel.ExpertModeStatusTyped.DisplayState;
+                 (EObjectState)(m_expertModePageModel.ExpertModeStatusTyped.DisplayState);
             
 
 
@@ -518,8 +518,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 new ReportTableRowItem();
 
 
-            reportTable[0][1].State = EObjectState.Enabled;
-            reportTable[0].State = EObjectState.Enabled;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             reportSectionDummy.AddComponent(reportTable);
 
@@ -585,11 +585,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         // m_serviceNames at the positional index.
                         reportTableSelectStreams[0][0] =
                                 new ReportTableRowItem(title + " " + subTest1row.ServiceID.ToString());
-                        reportTableSelectStreams[0][0].State = EObjectState.Enabled;
+                        reportTableSelectStreams[0][0].State = EObjectState.ObjectStateEditable;
                         reportTableSelectStreams[0][1] =
                             new ReportTableRowItem(m_serviceNames[index]);
-                        reportTableSelectStreams[0][1].State = EObjectState.Enabled;
-                        reportTableSelectStreams[0].State = EObjectState.Enabled;
+                        reportTableSelectStreams[0][1].State = EObjectState.ObjectStateEditable;
+                        reportTableSelectStreams[0].State = EObjectState.ObjectStateEditable;
                         reportSectionDummy.AddComponent(
                              reportTableSelectStreams);
                         // The LR CIR cell is written here, before AddNetworkConfigSummaryLR fills
@@ -599,7 +599,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         (ETrafficStreamIdentifier)index,
                         this.m_speed, ((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit));
 
-                        reportTableSubTest1[1].State = EObjectState.Enabled;
+                        reportTableSubTest1[1].State = EObjectState.ObjectStateEditable;
                         AddNetworkConfigSummaryLR(reportTableSubTest1, subTest1row);
 
 
@@ -617,7 +617,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                             (ETrafficStreamIdentifier)index,
                             this.remoteSpeed, ((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit));
 
-                            reportTableSubTest1[1].State = EObjectState.Enabled;
+                            reportTableSubTest1[1].State = EObjectState.ObjectStateEditable;
                             // Runs after the LR fill, so the RL header row overwrites row 0 cells
                             // 0 and 1 that the LR method had disabled.
                             AddNetworkConfigSummaryRL(reportTableSubTest1, subTest1row, index);
@@ -653,12 +653,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // "." is a placeholder label for the top-left corner above the two direction columns.
             m_reportTable[0][0] = new ReportTableRowItem(".");
-            m_reportTable[0][0].State = EObjectState.Enabled;
+            m_reportTable[0][0].State = EObjectState.ObjectStateEditable;
 
             m_reportTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(
                             Design.Presentation.LanguageEtherSam.ID,
                             "EtherSam.LocaltoRemote"));
-            m_reportTable[0][1].State = EObjectState.Enabled;
+            m_reportTable[0][1].State = EObjectState.ObjectStateEditable;
 
             m_reportTable[0][2] = new ReportTableRowItem(Services.Globalization.GetString(
                             Design.Presentation.LanguageEtherSam.ID,
@@ -680,18 +680,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                new ReportTableRowItem(m_doubleFormatter.GetString(m_row.MaxJitterResult.Value) +
                                appendVerdict(m_row.MaxJitterResult.Verdict, m_row.MaxJitterResult.VerdictDisplayValue));
             }
-            m_reportTable[2][2].State = m_row.MaxJitterResult.ValueDisplayValue;
-            m_reportTable[2].State = EObjectState.Enabled;
+            m_reportTable[2][2].State = (EObjectState)(m_row.MaxJitterResult.ValueDisplayValue);
+            m_reportTable[2].State = EObjectState.ObjectStateEditable;
             
             m_reportTable[3][2] =
                            new ReportTableRowItem(m_doubleFormatter.GetString(m_row.FrameLossResult.Value)+
                            appendVerdict(m_row.FrameLossResult.Verdict, m_row.FrameLossResult.VerdictDisplayValue));
-            m_reportTable[3][2].State = m_row.FrameLossResult.ValueDisplayValue;
-            m_reportTable[3].State = EObjectState.Enabled;
+            m_reportTable[3][2].State = (EObjectState)(m_row.FrameLossResult.ValueDisplayValue);
+            m_reportTable[3].State = EObjectState.ObjectStateEditable;
 
             m_reportTable[4][2] = new ReportTableRowItem(" ");
-            m_reportTable[4][2].State = EObjectState.Disabled;
-            m_reportTable[4].State = EObjectState.Disabled;
+            m_reportTable[4][2].State = EObjectState.ObjectStateUnapplicable;
+            m_reportTable[4].State = EObjectState.ObjectStateUnapplicable;
 
 
             // In Percent mode, throughput in bit/s is divided by one percent of the line rate. For
@@ -701,7 +701,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 case BandwidthRateUnit.Percent:
                     switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentSpeed)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
 
                             m_reportTable[5][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(m_row.ThroughputResult.Value / 1e6)+
@@ -710,7 +710,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                         // Half duplex uses 0.1e6 as its one-percent divisor, so 5,000,000 bit/s
                         // gives 50. That is the same scaling as a 10 Mbit/s line.
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
 
                             m_reportTable[5][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(m_row.ThroughputResult.Value / 0.1e6)+
@@ -718,7 +718,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
 
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             m_reportTable[5][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(m_row.ThroughputResult.Value / 1e7) +
                                            appendVerdict(m_row.ThroughputResult.Verdict, m_row.ThroughputResult.VerdictDisplayValue));
@@ -726,11 +726,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
 
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
+                        case ESpeed.Speed10Gbps:
                         // The enum-count sentinel is handled like gigabit. Any other speed value
                         // leaves this cell unassigned, and it then keeps whatever the table
                         // created by default.
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10GbpsWan:
                             m_reportTable[5][2] =
                                              new ReportTableRowItem(m_doubleFormatter.GetString(m_row.ThroughputResult.Value / 1e8)+
                                              appendVerdict(m_row.ThroughputResult.Verdict, m_row.ThroughputResult.VerdictDisplayValue));
@@ -761,8 +761,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // The cell state comes from the measurement's own display state, and the row is always
             // enabled.
-            m_reportTable[5][2].State = m_row.ThroughputResult.ValueDisplayValue;
-            m_reportTable[5].State = EObjectState.Enabled;
+            m_reportTable[5][2].State = (EObjectState)(m_row.ThroughputResult.ValueDisplayValue);
+            m_reportTable[5].State = EObjectState.ObjectStateEditable;
 
 
 
@@ -773,8 +773,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             string result = SetResult(flag);
             
             m_reportTable[6][2] = new ReportTableRowItem(result);
-            m_reportTable[6][2].State = m_row.ServiceVerdict.VerdictDisplayValue;
-            m_reportTable[6].State = EObjectState.Enabled;
+            m_reportTable[6][2].State = (EObjectState)(m_row.ServiceVerdict.VerdictDisplayValue);
+            m_reportTable[6].State = EObjectState.ObjectStateEditable;
 
         }
 
@@ -791,15 +791,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 ((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit));
             
             
-            m_reportTable[0][0].State = EObjectState.Disabled;
+            m_reportTable[0][0].State = EObjectState.ObjectStateUnapplicable;
 
-            m_reportTable[0][1].State = EObjectState.Disabled;
+            m_reportTable[0][1].State = EObjectState.ObjectStateUnapplicable;
 
             m_reportTable[1][0] = new ReportTableRowItem(BLANK_SPACE + m_profilePageModelLR.CIR.Label);
-            m_reportTable[1][0].State = EObjectState.Enabled;
+            m_reportTable[1][0].State = EObjectState.ObjectStateEditable;
 
             m_reportTable[2][0] = new ReportTableRowItem(BLANK_SPACE + m_networkConfigTestResultSummaryPageModelLR.StringLoader.MaxJitterHeader.ToString());
-            m_reportTable[2][0].State = EObjectState.Enabled;
+            m_reportTable[2][0].State = EObjectState.ObjectStateEditable;
           
                 if (maxJitterValue < 0.015)
                 {
@@ -814,20 +814,20 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 }
                
             
-            m_reportTable[2][1].State = m_row.MaxJitterResult.ValueDisplayValue;
-            m_reportTable[2].State = EObjectState.Enabled;
+            m_reportTable[2][1].State = (EObjectState)(m_row.MaxJitterResult.ValueDisplayValue);
+            m_reportTable[2].State = EObjectState.ObjectStateEditable;
             
             m_reportTable[3][0] = new ReportTableRowItem(BLANK_SPACE + m_networkConfigTestResultSummaryPageModelLR.StringLoader.FrameLossHeader.ToString());
-            m_reportTable[3][0].State = EObjectState.Enabled;
+            m_reportTable[3][0].State = EObjectState.ObjectStateEditable;
             m_reportTable[3][1] =
                            new ReportTableRowItem(m_doubleFormatter.GetString(m_row.FrameLossResult.Value)
                            + appendVerdict(m_row.FrameLossResult.Verdict, m_row.FrameLossResult.VerdictDisplayValue));
 
-            m_reportTable[3][1].State = m_row.FrameLossResult.ValueDisplayValue;
-            m_reportTable[3].State = EObjectState.Enabled;
+            m_reportTable[3][1].State = (EObjectState)(m_row.FrameLossResult.ValueDisplayValue);
+            m_reportTable[3].State = EObjectState.ObjectStateEditable;
 
             m_reportTable[4][0] = new ReportTableRowItem(BLANK_SPACE + m_networkConfigTestResultSummaryPageModelLR.StringLoader.RTLHeader.ToString());
-            m_reportTable[4][0].State = EObjectState.Enabled;
+            m_reportTable[4][0].State = EObjectState.ObjectStateEditable;
             
              // Latency has three bands: 0 or below shows "not measurable" with no verdict, above 0
              // but under 0.015 shows the less-than-15 µs text, and anything higher shows the
@@ -852,12 +852,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             }
             
             
-            m_reportTable[4][1].State = m_row.MaxLatencyResult.ValueDisplayValue;
-            m_reportTable[4].State = EObjectState.Enabled;
+            m_reportTable[4][1].State = (EObjectState)(m_row.MaxLatencyResult.ValueDisplayValue);
+            m_reportTable[4].State = EObjectState.ObjectStateEditable;
         
             m_reportTable[5][0] = new ReportTableRowItem(BLANK_SPACE +
                  string.Format("{0} ({1})",m_etherSamOverviewPageModel.StringLoader.ThroughputHeader,bandwidthUnit));
-            m_reportTable[5][0].State = EObjectState.Enabled;
+            m_reportTable[5][0].State = EObjectState.ObjectStateEditable;
              
             switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit)
             {
@@ -875,14 +875,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     }
                     switch (speed)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
 
                             m_reportTable[5][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(m_row.ThroughputResult.Value / 1e6)+
                                            appendVerdict(m_row.ThroughputResult.Verdict, m_row.ThroughputResult.VerdictDisplayValue));
                             break;
 
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
 
                             m_reportTable[5][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(m_row.ThroughputResult.Value / 0.1e6)+
@@ -890,7 +890,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
 
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             m_reportTable[5][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(m_row.ThroughputResult.Value / 1e7) +
                                            appendVerdict(m_row.ThroughputResult.Verdict, m_row.ThroughputResult.VerdictDisplayValue));
@@ -898,8 +898,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
 
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             m_reportTable[5][1] =
                                              new ReportTableRowItem(m_doubleFormatter.GetString(m_row.ThroughputResult.Value / 1e8)+
                                              appendVerdict(m_row.ThroughputResult.Verdict, m_row.ThroughputResult.VerdictDisplayValue));
@@ -927,20 +927,20 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     break;
             }
 
-            m_reportTable[5][1].State = m_row.ThroughputResult.ValueDisplayValue;
-            m_reportTable[5].State = EObjectState.Enabled;
+            m_reportTable[5][1].State = (EObjectState)(m_row.ThroughputResult.ValueDisplayValue);
+            m_reportTable[5].State = EObjectState.ObjectStateEditable;
 
 
 
             //Service Verdict
             m_reportTable[6][0] = new ReportTableRowItem(BLANK_SPACE +m_networkConfigTestResultSummaryPageModelLR.StringLoader.SLAVerdictHeader.ToString());
-            m_reportTable[6][0].State = EObjectState.Enabled;
+            m_reportTable[6][0].State = EObjectState.ObjectStateEditable;
             
                 Boolean flag = m_row.ServiceVerdict.Verdict;
                 string result = SetResult(flag);
                 m_reportTable[6][1] = new ReportTableRowItem(result);
-                m_reportTable[6][1].State = m_row.ServiceVerdict.VerdictDisplayValue;
-                m_reportTable[6].State = EObjectState.Enabled;
+                m_reportTable[6][1].State = (EObjectState)(m_row.ServiceVerdict.VerdictDisplayValue);
+                m_reportTable[6].State = EObjectState.ObjectStateEditable;
 
         }
 
@@ -1037,11 +1037,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                            "EtherSam.Service");
                         reportTableSelectStreams[0][0] =
                                 new ReportTableRowItem(title+ " "+subTest2row.ServiceID);
-                        reportTableSelectStreams[0][0].State = EObjectState.Enabled;
+                        reportTableSelectStreams[0][0].State = EObjectState.ObjectStateEditable;
                         reportTableSelectStreams[0][1] =
                             new ReportTableRowItem(m_serviceNames[index]);
-                        reportTableSelectStreams[0][1].State = EObjectState.Enabled;
-                        reportTableSelectStreams[0].State = EObjectState.Enabled;
+                        reportTableSelectStreams[0][1].State = EObjectState.ObjectStateEditable;
+                        reportTableSelectStreams[0].State = EObjectState.ObjectStateEditable;
                         reportSectionDummy.AddComponent(
                              reportTableSelectStreams);
                         AddSubTest2SummarySectionLR(reportTableSubTest2, subTest2row);
@@ -1089,8 +1089,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 new ReportTableRowItem();
 
 
-            reportTable[0][1].State = EObjectState.Enabled;
-            reportTable[0].State = EObjectState.Enabled;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             reportSectionDummy.AddComponent(reportTable);
 
@@ -1108,12 +1108,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             Double maxJitterValue = subTest2row.MaxJitterResult.Value;
 
             reportTableSubTest2[0][0] = new ReportTableRowItem(".");
-            reportTableSubTest2[0][0].State = EObjectState.Enabled;
+            reportTableSubTest2[0][0].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest2[0][1] = new ReportTableRowItem(Services.Globalization.GetString(
                             Design.Presentation.LanguageEtherSam.ID,
                             "EtherSam.LocaltoRemote"));
-            reportTableSubTest2[0][1].State = EObjectState.Enabled;
+            reportTableSubTest2[0][1].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest2[0][2] = new ReportTableRowItem(Services.Globalization.GetString(
                             Design.Presentation.LanguageEtherSam.ID,
@@ -1124,25 +1124,25 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 case BandwidthRateUnit.Percent:
                     switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentSpeed)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
 
                             reportTableSubTest2[1][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.ThroughputResult.Value / 1e6) + appendVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
 
                             break;
 
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
 
                             reportTableSubTest2[1][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.ThroughputResult.Value / 0.1e6) + appendVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             reportTableSubTest2[1][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.ThroughputResult.Value / 1e7) + appendVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
 
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             reportTableSubTest2[1][2] =
                                              new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.ThroughputResult.Value / 1e8) + appendVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
                             break;
@@ -1165,13 +1165,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     break;
             }
 
-            reportTableSubTest2[1][2].State = subTest2row.ThroughputResult.ValueDisplayValue;
+            reportTableSubTest2[1][2].State = (EObjectState)(subTest2row.ThroughputResult.ValueDisplayValue);
             // A throughput that cannot be measured is shown as "--" instead of a formatted number.
-            if (reportTableSubTest2[1][2].State == EObjectState.NotMeasurable)
+            if (reportTableSubTest2[1][2].State == EObjectState.ObjectStatePending)
             {
                 reportTableSubTest2[1][2].Text = "--";
             }
-            reportTableSubTest2[1].State = EObjectState.Enabled;
+            reportTableSubTest2[1].State = EObjectState.ObjectStateEditable;
 
 
             if (maxJitterValue < 0.015)
@@ -1187,26 +1187,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                appendVerdict(subTest2row.MaxJitterResult.Verdict, subTest2row.MaxJitterResult.VerdictDisplayValue));
             }
 
-            reportTableSubTest2[2][2].State = (subTest2row.MaxJitterResult).ValueDisplayValue;
-            reportTableSubTest2[2].State = EObjectState.Enabled;
+            reportTableSubTest2[2][2].State = (EObjectState)((subTest2row.MaxJitterResult).ValueDisplayValue);
+            reportTableSubTest2[2].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest2[3][2] =
                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.FrameLossResult.Value) +
                            appendVerdict(subTest2row.FrameLossResult.Verdict, subTest2row.FrameLossResult.VerdictDisplayValue));
-            reportTableSubTest2[3][2].State = subTest2row.FrameLossResult.ValueDisplayValue;
-            reportTableSubTest2[3].State = EObjectState.Enabled;
+            reportTableSubTest2[3][2].State = (EObjectState)(subTest2row.FrameLossResult.ValueDisplayValue);
+            reportTableSubTest2[3].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest2[4][2] = new ReportTableRowItem(" ");
-            reportTableSubTest2[4][2].State = EObjectState.Disabled;
-            reportTableSubTest2[4].State = EObjectState.Disabled;
+            reportTableSubTest2[4][2].State = EObjectState.ObjectStateUnapplicable;
+            reportTableSubTest2[4].State = EObjectState.ObjectStateUnapplicable;
 
             //Service Verdict
             flag = subTest2row.ServiceVerdict.Verdict;
             string result = SetResult(flag);
             reportTableSubTest2[5][2] = new ReportTableRowItem(result);
 
-            reportTableSubTest2[5][2].State = subTest2row.ServiceVerdict.VerdictDisplayValue;
-            reportTableSubTest2[5].State = EObjectState.Enabled;
+            reportTableSubTest2[5][2].State = (EObjectState)(subTest2row.ServiceVerdict.VerdictDisplayValue);
+            reportTableSubTest2[5].State = EObjectState.ObjectStateEditable;
         }
 
         /// <summary>
@@ -1223,13 +1223,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             string bandwidthUnit = (m_etherSamOverviewPageModel.StringLoader.GetBandwidthUnitItem(
                 ((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit));
 
-            reportTableSubTest2[0][0].State = EObjectState.Disabled;
+            reportTableSubTest2[0][0].State = EObjectState.ObjectStateUnapplicable;
 
-            reportTableSubTest2[0][1].State = EObjectState.Disabled;
+            reportTableSubTest2[0][1].State = EObjectState.ObjectStateUnapplicable;
 
             reportTableSubTest2[1][0] = new ReportTableRowItem(BLANK_SPACE +
                 string.Format("{0} ({1})",m_etherSamOverviewPageModel.StringLoader.AvgThroughputHeader,bandwidthUnit));
-            reportTableSubTest2[1][0].State = EObjectState.Enabled;
+            reportTableSubTest2[1][0].State = EObjectState.ObjectStateEditable;
 
             switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit)
             {
@@ -1245,27 +1245,27 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     }
                     switch (speed)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
 
                             reportTableSubTest2[1][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.ThroughputResult.Value / 1e6) +
                                            appendVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
                             break;
 
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
 
                             reportTableSubTest2[1][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.ThroughputResult.Value / 0.1e6) +
                                            appendVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             reportTableSubTest2[1][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.ThroughputResult.Value / 1e7) +
                                            appendVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
 
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             reportTableSubTest2[1][1] =
                                              new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.ThroughputResult.Value / 1e8) +
                                              appendVerdict(subTest2row.ThroughputResult.Verdict, subTest2row.ThroughputResult.VerdictDisplayValue));
@@ -1293,16 +1293,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     break;
             }
 
-            reportTableSubTest2[1][1].State = subTest2row.ThroughputResult.ValueDisplayValue;
-            if (reportTableSubTest2[1][1].State == EObjectState.NotMeasurable)
+            reportTableSubTest2[1][1].State = (EObjectState)(subTest2row.ThroughputResult.ValueDisplayValue);
+            if (reportTableSubTest2[1][1].State == EObjectState.ObjectStatePending)
             {
                 reportTableSubTest2[1][1].Text = "--";
             }
-            reportTableSubTest2[1].State = EObjectState.Enabled;
+            reportTableSubTest2[1].State = EObjectState.ObjectStateEditable;
 
 
             reportTableSubTest2[2][0] = new ReportTableRowItem(BLANK_SPACE + m_serviceTestResultSummaryPageModelLR.StringLoader.MaxJitterHeader);
-            reportTableSubTest2[2][0].State = EObjectState.Enabled;
+            reportTableSubTest2[2][0].State = EObjectState.ObjectStateEditable;
             
                
                     if (maxJitterValue < 0.015)
@@ -1317,19 +1317,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                        new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.MaxJitterResult.Value) +
                                        appendVerdict(subTest2row.MaxJitterResult.Verdict, subTest2row.MaxJitterResult.VerdictDisplayValue));
                     }
-                reportTableSubTest2[2][1].State = (subTest2row.MaxJitterResult).ValueDisplayValue;
-                reportTableSubTest2[2].State = EObjectState.Enabled;
+                reportTableSubTest2[2][1].State = (EObjectState)((subTest2row.MaxJitterResult).ValueDisplayValue);
+                reportTableSubTest2[2].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest2[3][0] = new ReportTableRowItem(BLANK_SPACE + m_serviceTestResultSummaryPageModelLR.StringLoader.FrameLossHeader);
-            reportTableSubTest2[3][0].State = EObjectState.Enabled;
+            reportTableSubTest2[3][0].State = EObjectState.ObjectStateEditable;
             reportTableSubTest2[3][1] =
                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest2row.FrameLossResult.Value) +
                            appendVerdict(subTest2row.FrameLossResult.Verdict, subTest2row.FrameLossResult.VerdictDisplayValue));
-            reportTableSubTest2[3][1].State = subTest2row.FrameLossResult.ValueDisplayValue;
-            reportTableSubTest2[3].State = EObjectState.Enabled;
+            reportTableSubTest2[3][1].State = (EObjectState)(subTest2row.FrameLossResult.ValueDisplayValue);
+            reportTableSubTest2[3].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest2[4][0] = new ReportTableRowItem(BLANK_SPACE + m_serviceTestResultSummaryPageModelLR.StringLoader.RTLHeader);
-            reportTableSubTest2[4][0].State = EObjectState.Enabled;
+            reportTableSubTest2[4][0].State = EObjectState.ObjectStateEditable;
           
                 
                     if (maxLatencyValue < 0.015)
@@ -1353,20 +1353,20 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                        appendVerdict(subTest2row.MaxLatencyResult.Verdict, subTest2row.MaxLatencyResult.VerdictDisplayValue));
                     }
                    
-                reportTableSubTest2[4][1].State = subTest2row.MaxLatencyResult.ValueDisplayValue;
-                reportTableSubTest2[4].State = EObjectState.Enabled;
+                reportTableSubTest2[4][1].State = (EObjectState)(subTest2row.MaxLatencyResult.ValueDisplayValue);
+                reportTableSubTest2[4].State = EObjectState.ObjectStateEditable;
 
                 
                 //Service Verdict
                 reportTableSubTest2[5][0] = new ReportTableRowItem(BLANK_SPACE + m_serviceTestResultSummaryPageModelLR.StringLoader.ServiceVerdictHeader);
-                reportTableSubTest2[5][0].State = EObjectState.Enabled;
+                reportTableSubTest2[5][0].State = EObjectState.ObjectStateEditable;
               
                
                     flag = subTest2row.ServiceVerdict.Verdict;
                     string result = SetResult(flag);
                     reportTableSubTest2[5][1] = new ReportTableRowItem(result);
-                    reportTableSubTest2[5][1].State = subTest2row.ServiceVerdict.VerdictDisplayValue;
-                    reportTableSubTest2[5].State = EObjectState.Enabled;
+                    reportTableSubTest2[5][1].State = (EObjectState)(subTest2row.ServiceVerdict.VerdictDisplayValue);
+                    reportTableSubTest2[5].State = EObjectState.ObjectStateEditable;
                 
 
             
@@ -1407,11 +1407,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                        "EtherSam.Service");
                     reportTableSelectStreams[0][0] =
                             new ReportTableRowItem(title + " " + (index + 1));
-                    reportTableSelectStreams[0][0].State = EObjectState.Enabled;
+                    reportTableSelectStreams[0][0].State = EObjectState.ObjectStateEditable;
                     reportTableSelectStreams[0][1] =
                         new ReportTableRowItem(m_serviceNames[index]);
-                    reportTableSelectStreams[0][1].State = EObjectState.Enabled;
-                    reportTableSelectStreams[0].State = EObjectState.Enabled;
+                    reportTableSelectStreams[0][1].State = EObjectState.ObjectStateEditable;
+                    reportTableSelectStreams[0].State = EObjectState.ObjectStateEditable;
                     reportSectionDummy.AddComponent(
                          reportTableSelectStreams);
                     
@@ -1442,8 +1442,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                            Design.Presentation.LanguageEtherSam.ID,
                           "EtherSam.Step");
                             reportTableSubTest1[0][1] = new ReportTableRowItem(subTest1row.step);
-                            reportTableSubTest1[0][1].State = EObjectState.Info;
-                            reportTableSubTest1[0].State = EObjectState.Enabled;
+                            reportTableSubTest1[0][1].State = EObjectState.ObjectStateReadOnly;
+                            reportTableSubTest1[0].State = EObjectState.ObjectStateEditable;
                             // The step kind is found by comparing the ramp label with the loader's
                             // CIR, EIR and Overshoot strings. Any other label is treated as a
                             // CIR-percentage step.
@@ -1451,7 +1451,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                             {
                                 {
                                     reportTableSubTest1[0][0] = new ReportTableRowItem(title + " " + subTest1row.step.ToString() + "," + m_etherSamRamConfigPageModel.RampStepList.Line[i].Label.ToString());
-                                    reportTableSubTest1[0][0].State = EObjectState.Enabled;
+                                    reportTableSubTest1[0][0].State = EObjectState.ObjectStateEditable;
                                     AddNetworkConfigSubTestDetailsLR(reportTableSubTest1, subTest1row, ResultTable.CIRResultTable);
 
 
@@ -1471,14 +1471,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                 if (m_IsEIREnabled[index])
                                 {
                                     reportTableSubTest1[0][0] = new ReportTableRowItem(title + " " + subTest1row.step.ToString() + "," + m_etherSamRamConfigPageModel.RampStepList.Line[i].Label.ToString());
-                                    reportTableSubTest1[0][0].State = EObjectState.Enabled;
+                                    reportTableSubTest1[0][0].State = EObjectState.ObjectStateEditable;
                                 }
                                 else
                                 {
                                     // When EIR is disabled for this service, the title takes the
                                     // next step's label instead of the EIR label.
                                     reportTableSubTest1[0][0] = new ReportTableRowItem(title + " " + subTest1row.step.ToString() + "," + m_etherSamRamConfigPageModel.RampStepList.Line[i + 1].Label.ToString());
-                                    reportTableSubTest1[0][0].State = EObjectState.Enabled;
+                                    reportTableSubTest1[0][0].State = EObjectState.ObjectStateEditable;
                                 }
                                 AddNetworkConfigSubTestDetailsLR(reportTableSubTest1, subTest1row, ResultTable.EIRResultTable);
                                 
@@ -1503,7 +1503,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                 if (m_IsEIREnabled[index]||(!(m_IsEIREnabledForAnyOfTheSelectedService)))
                                 {
                                     reportTableSubTest1[0][0] = new ReportTableRowItem(title + " " + subTest1row.step.ToString() + "," + m_etherSamRamConfigPageModel.RampStepList.Line[i].Label.ToString());
-                                    reportTableSubTest1[0][0].State = EObjectState.Enabled;
+                                    reportTableSubTest1[0][0].State = EObjectState.ObjectStateEditable;
                                     AddNetworkConfigSubTestDetailsLR(reportTableSubTest1, subTest1row, ResultTable.EIRResultTable);
                                    
                                     if (isDts)
@@ -1524,7 +1524,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                 // suffix appended to their title.
                                 reportTableSubTest1[0][0] = new ReportTableRowItem(title + " " + subTest1row.step.ToString() + "," + m_etherSamRamConfigPageModel.RampStepList.Line[i].Label.ToString()
                                     +Services.Globalization.GetString(Design.Presentation.LanguageEtherSam.ID,"EtherSam.CIRPercentage"));
-                                reportTableSubTest1[0][0].State = EObjectState.Enabled;
+                                reportTableSubTest1[0][0].State = EObjectState.ObjectStateEditable;
                                 AddNetworkConfigSubTestDetailsLR(reportTableSubTest1, subTest1row, ResultTable.CIRResultTable);
 
                                 if (isDts)
@@ -1564,8 +1564,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 new ReportTableRowItem();
 
             
-            reportTable[0][1].State = EObjectState.Enabled;
-            reportTable[0].State = EObjectState.Enabled;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             reportSectionDummy.AddComponent(reportTable);
 
@@ -1583,12 +1583,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             Double maxLatencyValue = subTest1row.MaxLatencyResult.Value;
 
             reportTableSubTest1[1][0] = new ReportTableRowItem(".");
-            reportTableSubTest1[1][0].State = EObjectState.Enabled;
+            reportTableSubTest1[1][0].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest1[1][1] = new ReportTableRowItem(Services.Globalization.GetString(
                             Design.Presentation.LanguageEtherSam.ID,
                             "EtherSam.LocaltoRemote"));
-            reportTableSubTest1[1][1].State = EObjectState.Enabled;
+            reportTableSubTest1[1][1].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest1[1][2] = new ReportTableRowItem(Services.Globalization.GetString(
                             Design.Presentation.LanguageEtherSam.ID,
@@ -1601,7 +1601,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 case BandwidthRateUnit.Percent:
                     switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentSpeed)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
                             
                             reportTableSubTest1[2][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(subTest1row.ThroughputResult.Value /1e6)+
@@ -1609,19 +1609,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                             break;
 
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
 
                             reportTableSubTest1[2][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(throughput / 0.1e6) +
                                            appendVerdict(subTest1row.ThroughputResult.Verdict, subTest1row.ThroughputResult.VerdictDisplayValue));
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             reportTableSubTest1[2][2] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(throughput / 1e7) +
                                            appendVerdict(subTest1row.ThroughputResult.Verdict, subTest1row.ThroughputResult.VerdictDisplayValue));
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             reportTableSubTest1[2][2] =
                                              new ReportTableRowItem(m_doubleFormatter.GetString(throughput / 1e8) +
                                              appendVerdict(subTest1row.ThroughputResult.Verdict, subTest1row.ThroughputResult.VerdictDisplayValue));
@@ -1648,8 +1648,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
    
                     break;
             }
-            reportTableSubTest1[2][2].State = subTest1row.ThroughputResult.ValueDisplayValue;
-            reportTableSubTest1[2].State = EObjectState.Enabled;
+            reportTableSubTest1[2][2].State = (EObjectState)(subTest1row.ThroughputResult.ValueDisplayValue);
+            reportTableSubTest1[2].State = EObjectState.ObjectStateEditable;
 
 
                 if (maxJitterValue < 0.015)
@@ -1667,20 +1667,20 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 
 
 
-                reportTableSubTest1[3][2].State = subTest1row.MaxJitterResult.ValueDisplayValue;
-                reportTableSubTest1[3].State = EObjectState.Enabled;
+                reportTableSubTest1[3][2].State = (EObjectState)(subTest1row.MaxJitterResult.ValueDisplayValue);
+                reportTableSubTest1[3].State = EObjectState.ObjectStateEditable;
 
 
                 reportTableSubTest1[4][2] =
                                new ReportTableRowItem(m_doubleFormatter.GetString(subTest1row.FrameLossResult.Value)+
                                appendVerdict(subTest1row.FrameLossResult.Verdict, subTest1row.FrameLossResult.VerdictDisplayValue));
-                reportTableSubTest1[4][2].State = subTest1row.FrameLossResult.ValueDisplayValue;
-                reportTableSubTest1[4].State = EObjectState.Enabled;
+                reportTableSubTest1[4][2].State = (EObjectState)(subTest1row.FrameLossResult.ValueDisplayValue);
+                reportTableSubTest1[4].State = EObjectState.ObjectStateEditable;
 
 
                 reportTableSubTest1[5][2] = new ReportTableRowItem(" ");
-                reportTableSubTest1[5][2].State = EObjectState.Disabled;
-                reportTableSubTest1[5].State = EObjectState.Enabled;
+                reportTableSubTest1[5][2].State = EObjectState.ObjectStateUnapplicable;
+                reportTableSubTest1[5].State = EObjectState.ObjectStateEditable;
 
 
 
@@ -1688,7 +1688,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 //Service Verdict
                 Boolean flagBase = false;
 
-                DisplayState displayState = DisplayState.Enabled;
+                DisplayState displayState = DisplayState.Unsupported;
 
 
                 flagBase = subTest1row.ServiceVerdict.Verdict;
@@ -1697,8 +1697,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 string result = SetResult(flagBase);
 
                 reportTableSubTest1[6][2] = new ReportTableRowItem(result);
-                reportTableSubTest1[6][2].State = displayState;
-                reportTableSubTest1[6].State = EObjectState.Enabled;
+                reportTableSubTest1[6][2].State = (EObjectState)(displayState);
+                reportTableSubTest1[6].State = EObjectState.ObjectStateEditable;
 
 
             
@@ -1717,15 +1717,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             string bandwidthUnit = (m_etherSamOverviewPageModel.StringLoader.GetBandwidthUnitItem(
                 ((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit));
             
-            reportTableSubTest1[1][0].State = EObjectState.Disabled;
+            reportTableSubTest1[1][0].State = EObjectState.ObjectStateUnapplicable;
 
-            reportTableSubTest1[1][1].State = EObjectState.Disabled;
+            reportTableSubTest1[1][1].State = EObjectState.ObjectStateUnapplicable;
 
             reportTableSubTest1[2][0] = new ReportTableRowItem(BLANK_SPACE + 
                 string.Format("{0} ({1})", m_etherSamOverviewPageModel.StringLoader.AvgThroughputHeader
                 , bandwidthUnit));
             double throughput = subTest1row.ThroughputResult.Value;
-            reportTableSubTest1[2][0].State = EObjectState.Enabled;
+            reportTableSubTest1[2][0].State = EObjectState.ObjectStateEditable;
             
             switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit)
             {
@@ -1741,27 +1741,27 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     }
                     switch (speed)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
 
                             reportTableSubTest1[2][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(throughput / 1e6)+
                                            appendVerdict(subTest1row.ThroughputResult.Verdict, subTest1row.ThroughputResult.VerdictDisplayValue));
                             break;
 
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
 
                             reportTableSubTest1[2][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(throughput / 0.1e6) +
                                            appendVerdict(subTest1row.ThroughputResult.Verdict, subTest1row.ThroughputResult.VerdictDisplayValue));
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             reportTableSubTest1[2][1] =
                                            new ReportTableRowItem(m_doubleFormatter.GetString(throughput / 1e7) +
                                            appendVerdict(subTest1row.ThroughputResult.Verdict, subTest1row.ThroughputResult.VerdictDisplayValue));
 
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             reportTableSubTest1[2][1] =
                                              new ReportTableRowItem(m_doubleFormatter.GetString(throughput / 1e8) +
                                              appendVerdict(subTest1row.ThroughputResult.Verdict, subTest1row.ThroughputResult.VerdictDisplayValue));
@@ -1789,15 +1789,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     break;
             }
 
-            reportTableSubTest1[2][1].State = subTest1row.ThroughputResult.ValueDisplayValue;
-            reportTableSubTest1[2].State = EObjectState.Enabled;
+            reportTableSubTest1[2][1].State = (EObjectState)(subTest1row.ThroughputResult.ValueDisplayValue);
+            reportTableSubTest1[2].State = EObjectState.ObjectStateEditable;
 
 
 
             // Labels come from the page model selected by m_streamNumber, not from the page model
             // of the service being shown.
             reportTableSubTest1[3][0] = new ReportTableRowItem(BLANK_SPACE + m_etherSamResultsNetworkConfigurationTestPageModelLR[m_streamNumber].StringLoader.MaxJitter);
-                reportTableSubTest1[3][0].State = EObjectState.Enabled;
+                reportTableSubTest1[3][0].State = EObjectState.ObjectStateEditable;
                 if (maxJitterValue < 0.015)
                 {
                     
@@ -1813,19 +1813,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 
 
 
-                reportTableSubTest1[3][1].State = subTest1row.MaxJitterResult.ValueDisplayValue;
-                reportTableSubTest1[3].State = EObjectState.Enabled;
+                reportTableSubTest1[3][1].State = (EObjectState)(subTest1row.MaxJitterResult.ValueDisplayValue);
+                reportTableSubTest1[3].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest1[4][0] = new ReportTableRowItem(BLANK_SPACE + m_etherSamResultsNetworkConfigurationTestPageModelLR[m_streamNumber].StringLoader.FrameLoss);
-                reportTableSubTest1[4][0].State = EObjectState.Enabled;
+                reportTableSubTest1[4][0].State = EObjectState.ObjectStateEditable;
                 reportTableSubTest1[4][1] =
                                new ReportTableRowItem(m_doubleFormatter.GetString(subTest1row.FrameLossResult.Value)+"" +
                                appendVerdict(subTest1row.FrameLossResult.Verdict, subTest1row.FrameLossResult.VerdictDisplayValue));
-                reportTableSubTest1[4][1].State = subTest1row.FrameLossResult.ValueDisplayValue;
-                reportTableSubTest1[4].State = EObjectState.Enabled;
+                reportTableSubTest1[4][1].State = (EObjectState)(subTest1row.FrameLossResult.ValueDisplayValue);
+                reportTableSubTest1[4].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest1[5][0] = new ReportTableRowItem(BLANK_SPACE + m_etherSamResultsNetworkConfigurationTestPageModelLR[m_streamNumber].StringLoader.MaxRTL);
-                reportTableSubTest1[5][0].State = EObjectState.Enabled;
+                reportTableSubTest1[5][0].State = EObjectState.ObjectStateEditable;
 
                 if (maxLatencyValue < 0.015)
                 {
@@ -1845,17 +1845,17 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                    new ReportTableRowItem(m_doubleFormatter.GetString(maxLatencyValue) +
                                    appendVerdict(subTest1row.MaxLatencyResult.Verdict, subTest1row.MaxLatencyResult.VerdictDisplayValue));
                 }
-                reportTableSubTest1[5][1].State = subTest1row.MaxLatencyResult.ValueDisplayValue;
-                reportTableSubTest1[5].State = EObjectState.Enabled;
+                reportTableSubTest1[5][1].State = (EObjectState)(subTest1row.MaxLatencyResult.ValueDisplayValue);
+                reportTableSubTest1[5].State = EObjectState.ObjectStateEditable;
                 
                 
                     //Service Verdict
                     reportTableSubTest1[6][0] = new ReportTableRowItem(BLANK_SPACE + m_etherSamResultsNetworkConfigurationTestPageModelLR[m_streamNumber].StringLoader.StepVerdict);
-                    reportTableSubTest1[6][0].State = EObjectState.Enabled;
+                    reportTableSubTest1[6][0].State = EObjectState.ObjectStateEditable;
                    
 
                     Boolean flagBase = false;
-                    DisplayState displayState = DisplayState.Enabled;
+                    DisplayState displayState = DisplayState.Unsupported;
 
                     flagBase = subTest1row.ServiceVerdict.Verdict;
                     displayState = subTest1row.ServiceVerdict.VerdictDisplayValue;
@@ -1863,8 +1863,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     string result = SetResult(flagBase);
 
                     reportTableSubTest1[6][1] = new ReportTableRowItem(result);
-                    reportTableSubTest1[6][1].State = displayState;
-                    reportTableSubTest1[6].State = EObjectState.Enabled;
+                    reportTableSubTest1[6][1].State = (EObjectState)(displayState);
+                    reportTableSubTest1[6].State = EObjectState.ObjectStateEditable;
               
             
         }
@@ -1891,8 +1891,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 new ReportTableRowItem();
 
 
-            reportTable[0][1].State = EObjectState.Enabled;
-            reportTable[0].State = EObjectState.Enabled;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             reportSectionDummy.AddComponent(reportTable);
 
@@ -1923,11 +1923,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                               "EtherSam.Service");
                 reportTableSubTest2[0][0] =
                         new ReportTableRowItem(title + " " + (selectedStreamNumber + 1));
-                reportTableSubTest2[0][0].State = EObjectState.Enabled;
+                reportTableSubTest2[0][0].State = EObjectState.ObjectStateEditable;
                 reportTableSubTest2[0][1] =
                     new ReportTableRowItem(m_etherSamServicesStatusPageModel[selectedStreamNumber].ServiceName.Value);
-                reportTableSubTest2[0][1].State = EObjectState.Enabled;
-                reportTableSubTest2[0].State = EObjectState.Enabled;
+                reportTableSubTest2[0][1].State = EObjectState.ObjectStateEditable;
+                reportTableSubTest2[0].State = EObjectState.ObjectStateEditable;
 
             // In a dual setup the RL column is filled first. The LR part after this block fills
             // column 1 and the labels for both setups.
@@ -1945,12 +1945,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
 
                 reportTableSubTest2[1][0] = new ReportTableRowItem(".");
-                reportTableSubTest2[1][0].State = EObjectState.Enabled;
+                reportTableSubTest2[1][0].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[1][1] = new ReportTableRowItem(Services.Globalization.GetString(
                                 Design.Presentation.LanguageEtherSam.ID,
                                 "EtherSam.LocaltoRemote"));
-                reportTableSubTest2[1][1].State = EObjectState.Enabled;
+                reportTableSubTest2[1][1].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[1][2] = new ReportTableRowItem(Services.Globalization.GetString(
                                 Design.Presentation.LanguageEtherSam.ID,
@@ -1963,7 +1963,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     case BandwidthRateUnit.Percent:
                         switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentSpeed)
                         {
-                            case ESpeed.SP_10_FULLDUPLEX:
+                            case ESpeed.Speed100Mbps:
                                 reportTableSubTest2[3][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Average"] / 1e6)+
@@ -1971,22 +1971,22 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                        m_etherSamKpisPageModelRL[selectedStreamNumber].AverageThroughputVerdict.DisplayState));
 
                                 break;
-                            case ESpeed.SP_HALFDUPLEX:
+                            case ESpeed.Speed10Mbps:
                                 reportTableSubTest2[3][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Average"]
                                        / 0.1e6) + appendVerdict(m_etherSamKpisPageModelRL[selectedStreamNumber].AverageThroughputVerdict.Value,
                                        m_etherSamKpisPageModelRL[selectedStreamNumber].AverageThroughputVerdict.DisplayState));
                                 break;
-                            case ESpeed.SP_100_FULLDUPLEX:
+                            case ESpeed.Speed1Gbps:
                                 reportTableSubTest2[3][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Average"] / 1e7) +
                                        appendVerdict(m_etherSamKpisPageModelRL[selectedStreamNumber].AverageThroughputVerdict.Value,
                                        m_etherSamKpisPageModelRL[selectedStreamNumber].AverageThroughputVerdict.DisplayState));
                                 break;
-                            case ESpeed.SP_1000_FULLDUPLEX:
-                            case ESpeed.PORT_SPEED_ENUM_COUNT:
+                            case ESpeed.Speed10Gbps:
+                            case ESpeed.Speed10GbpsWan:
                                 reportTableSubTest2[3][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Average"] / 1e8) +
@@ -2030,8 +2030,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                 // The Average, Minimum and Maximum throughput cells all share one display state:
                 // that of whichever table was last selected.
-                reportTableSubTest2[3][2].State = displayStateThroughputRL;
-                reportTableSubTest2[3].State = EObjectState.Enabled;
+                reportTableSubTest2[3][2].State = (EObjectState)(displayStateThroughputRL);
+                reportTableSubTest2[3].State = EObjectState.ObjectStateEditable;
 
 
                 //Minimum TestResult Throughput
@@ -2040,26 +2040,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     case BandwidthRateUnit.Percent:
                         switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentSpeed)
                         {
-                            case ESpeed.SP_10_FULLDUPLEX:
+                            case ESpeed.Speed100Mbps:
                                 reportTableSubTest2[4][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Minimum"]
                                        / 1e6));
 
                                 break;
-                            case ESpeed.SP_HALFDUPLEX:
+                            case ESpeed.Speed10Mbps:
                                 reportTableSubTest2[4][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Minimum"]
                                        / 0.1e6));
                                 break;
-                            case ESpeed.SP_100_FULLDUPLEX:
+                            case ESpeed.Speed1Gbps:
                                 reportTableSubTest2[4][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Minimum"]/1e7));
                                 break;
-                            case ESpeed.SP_1000_FULLDUPLEX:
-                            case ESpeed.PORT_SPEED_ENUM_COUNT:
+                            case ESpeed.Speed10Gbps:
+                            case ESpeed.Speed10GbpsWan:
                                 reportTableSubTest2[4][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Minimum"]/1e8));
@@ -2089,8 +2089,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         break;
                 }
 
-                reportTableSubTest2[4][2].State = displayStateThroughputRL;
-                reportTableSubTest2[4].State = EObjectState.Enabled;
+                reportTableSubTest2[4][2].State = (EObjectState)(displayStateThroughputRL);
+                reportTableSubTest2[4].State = EObjectState.ObjectStateEditable;
 
                 //Maximum TestResult Throughput
                 switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit)
@@ -2098,26 +2098,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     case BandwidthRateUnit.Percent:
                         switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentSpeed)
                         {
-                            case ESpeed.SP_10_FULLDUPLEX:
+                            case ESpeed.Speed100Mbps:
                                 reportTableSubTest2[5][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Maximum"]
                                        /1e6));
 
                                 break;
-                            case ESpeed.SP_HALFDUPLEX:
+                            case ESpeed.Speed10Mbps:
                                 reportTableSubTest2[5][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Maximum"] 
                                        /0.1e6));
                                 break;
-                            case ESpeed.SP_100_FULLDUPLEX:
+                            case ESpeed.Speed1Gbps:
                                 reportTableSubTest2[5][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Maximum"] / 1e7));
                                 break;
-                            case ESpeed.SP_1000_FULLDUPLEX:
-                            case ESpeed.PORT_SPEED_ENUM_COUNT:
+                            case ESpeed.Speed10Gbps:
+                            case ESpeed.Speed10GbpsWan:
                                 reportTableSubTest2[5][2] =
                                        new ReportTableRowItem(m_doubleFormatter.GetString(
                                        m_ResultsThroughputTableStatisticsRL[0]["Maximum"] / 1e8));
@@ -2146,8 +2146,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                  8)));
                         break;
                 }
-                reportTableSubTest2[5][2].State = displayStateThroughputRL;
-                reportTableSubTest2[5].State = EObjectState.Enabled;
+                reportTableSubTest2[5][2].State = (EObjectState)(displayStateThroughputRL);
+                reportTableSubTest2[5].State = EObjectState.ObjectStateEditable;
 
                 DisplayState displayStateJitterRL =
                     m_etherSamKpisPageModelRL[selectedStreamNumber].ResultsJitterTable.DisplayState;
@@ -2169,8 +2169,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                  (m_ResultsJitterTableStatisticsRL[0]["Average"]))+":");
                 }
                 
-                reportTableSubTest2[7][2].State = displayStateJitterRL;
-                reportTableSubTest2[7].State = EObjectState.Enabled;
+                reportTableSubTest2[7][2].State = (EObjectState)(displayStateJitterRL);
+                reportTableSubTest2[7].State = EObjectState.ObjectStateEditable;
 
                 //Jitter Minimum
                 if (m_ResultsJitterTableStatisticsRL[0]["Minimum"] < 0.015)
@@ -2184,8 +2184,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                   new ReportTableRowItem(m_doubleFormatter.GetString(
                                  (m_ResultsJitterTableStatisticsRL[0]["Minimum"]))+":");
                 }
-                reportTableSubTest2[8][2].State = displayStateJitterRL;
-                reportTableSubTest2[8].State = EObjectState.Enabled;
+                reportTableSubTest2[8][2].State = (EObjectState)(displayStateJitterRL);
+                reportTableSubTest2[8].State = EObjectState.ObjectStateEditable;
 
                 //JItter Maximum
                 if (m_ResultsJitterTableStatisticsRL[0]["Maximum"] < 0.015)
@@ -2210,8 +2210,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
 
 
-                reportTableSubTest2[9][2].State = displayStateJitterRL;
-                reportTableSubTest2[9].State = EObjectState.Enabled;
+                reportTableSubTest2[9][2].State = (EObjectState)(displayStateJitterRL);
+                reportTableSubTest2[9].State = EObjectState.ObjectStateEditable;
 
                 //Jitter Estimate
                 if (m_ResultsJitterTableStatisticsRL[0]["Estimate"] < 0.015)
@@ -2227,26 +2227,26 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                  (m_ResultsJitterTableStatisticsRL[0]["Estimate"]))+":");
 
                 }
-                reportTableSubTest2[10][2].State = displayStateJitterRL;
-                reportTableSubTest2[10].State = EObjectState.Enabled;
+                reportTableSubTest2[10][2].State = (EObjectState)(displayStateJitterRL);
+                reportTableSubTest2[10].State = EObjectState.ObjectStateEditable;
 
                 //Empty Row
                 reportTableSubTest2[12][2] =
                                new ReportTableRowItem(" ");
-                reportTableSubTest2[12][2].State = EObjectState.Disabled;
-                reportTableSubTest2[12].State = EObjectState.Disabled;
+                reportTableSubTest2[12][2].State = EObjectState.ObjectStateUnapplicable;
+                reportTableSubTest2[12].State = EObjectState.ObjectStateUnapplicable;
 
                 //Empty Row
                 reportTableSubTest2[13][2] =
                                new ReportTableRowItem(" ");
-                reportTableSubTest2[13][2].State = EObjectState.Disabled;
-                reportTableSubTest2[13].State = EObjectState.Disabled;
+                reportTableSubTest2[13][2].State = EObjectState.ObjectStateUnapplicable;
+                reportTableSubTest2[13].State = EObjectState.ObjectStateUnapplicable;
 
                 //Empty Row
                 reportTableSubTest2[14][2] =
                                new ReportTableRowItem(" ");
-                reportTableSubTest2[14][2].State = EObjectState.Disabled;
-                reportTableSubTest2[14].State = EObjectState.Disabled;
+                reportTableSubTest2[14][2].State = EObjectState.ObjectStateUnapplicable;
+                reportTableSubTest2[14].State = EObjectState.ObjectStateUnapplicable;
 
 
 
@@ -2256,8 +2256,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             else
             {
                 // A single setup has no direction header, so only row 1's cells are disabled.
-                reportTableSubTest2[1][0].State = EObjectState.Disabled;
-                reportTableSubTest2[1][1].State = EObjectState.Disabled;
+                reportTableSubTest2[1][0].State = EObjectState.ObjectStateUnapplicable;
+                reportTableSubTest2[1][1].State = EObjectState.ObjectStateUnapplicable;
 
             }
 
@@ -2266,8 +2266,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Throughput");
             reportTableSubTest2[2][0]=
                 new ReportTableRowItem(title);
-            reportTableSubTest2[2][0].State = EObjectState.Enabled;
-            reportTableSubTest2[2].State = EObjectState.Enabled;
+            reportTableSubTest2[2][0].State = EObjectState.ObjectStateEditable;
+            reportTableSubTest2[2].State = EObjectState.ObjectStateEditable;
 
 
             title = Services.Globalization.GetString(
@@ -2275,7 +2275,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Average");
             reportTableSubTest2[3][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[3][0].State = EObjectState.Enabled;
+            reportTableSubTest2[3][0].State = EObjectState.ObjectStateEditable;
 
             DisplayState displayStateThroughputLR =
              m_etherSamKpisPageModelLR[selectedStreamNumber].ResultsThroughputTable.DisplayState;
@@ -2301,7 +2301,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     }
                     switch (speedService)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
                             reportTableSubTest2[3][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Average"]
@@ -2311,7 +2311,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                       
                             break;
 
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
                       
                             reportTableSubTest2[3][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
@@ -2320,7 +2320,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                    appendVerdict(m_etherSamKpisPageModelLR[selectedStreamNumber].AverageThroughputVerdict.Value,
                                    m_etherSamKpisPageModelLR[selectedStreamNumber].AverageThroughputVerdict.DisplayState));
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             reportTableSubTest2[3][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Average"] 
@@ -2328,8 +2328,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                                    appendVerdict(m_etherSamKpisPageModelLR[selectedStreamNumber].AverageThroughputVerdict.Value,
                                    m_etherSamKpisPageModelLR[selectedStreamNumber].AverageThroughputVerdict.DisplayState));
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             reportTableSubTest2[3][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Average"] 
@@ -2369,8 +2369,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     break;
             }
 
-            reportTableSubTest2[3][1].State = displayStateThroughputLR;
-            reportTableSubTest2[3].State = EObjectState.Enabled;
+            reportTableSubTest2[3][1].State = (EObjectState)(displayStateThroughputLR);
+            reportTableSubTest2[3].State = EObjectState.ObjectStateEditable;
 
 
 
@@ -2380,7 +2380,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Minimum");
             reportTableSubTest2[4][0]=
                 new ReportTableRowItem(BLANK_SPACE + title+ COLON_SEPRATOR);
-            reportTableSubTest2[4][0].State = EObjectState.Enabled;
+            reportTableSubTest2[4][0].State = EObjectState.ObjectStateEditable;
             //Minimum LR Throughput
       switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit)
             {
@@ -2396,25 +2396,25 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     }
                     switch (speed)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
                             reportTableSubTest2[4][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Minimum"] / 1e6));
                             break;
 
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
 
                             reportTableSubTest2[4][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Minimum"] / 0.1e6));
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             reportTableSubTest2[4][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Minimum"] / 1e7));
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             reportTableSubTest2[4][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Minimum"] / 1e8));
@@ -2445,15 +2445,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
 
 
-            reportTableSubTest2[4][1].State = displayStateThroughputLR;
-            reportTableSubTest2[4].State = EObjectState.Enabled;
+            reportTableSubTest2[4][1].State = (EObjectState)(displayStateThroughputLR);
+            reportTableSubTest2[4].State = EObjectState.ObjectStateEditable;
 
             title = Services.Globalization.GetString(
                         Design.Presentation.LanguageEtherSam.ID,
                         "EtherSam.Maximum");
             reportTableSubTest2[5][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[5][0].State = EObjectState.Enabled;
+            reportTableSubTest2[5][0].State = EObjectState.ObjectStateEditable;
             
             //Maximum LR Throughput
       switch (((IScenarioUIElementsProvider)m_scenarioUIElementsProvider).CurrentRateUnit)
@@ -2470,25 +2470,25 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     }
                     switch (speed)
                     {
-                        case ESpeed.SP_10_FULLDUPLEX:
+                        case ESpeed.Speed100Mbps:
                             reportTableSubTest2[5][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Maximum"] / 1e6));
                             break;
 
-                        case ESpeed.SP_HALFDUPLEX:
+                        case ESpeed.Speed10Mbps:
 
                             reportTableSubTest2[5][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Maximum"] / 0.1e6));
                             break;
-                        case ESpeed.SP_100_FULLDUPLEX:
+                        case ESpeed.Speed1Gbps:
                             reportTableSubTest2[5][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Maximum"] / 1e7));
                             break;
-                        case ESpeed.SP_1000_FULLDUPLEX:
-                        case ESpeed.PORT_SPEED_ENUM_COUNT:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             reportTableSubTest2[5][1] =
                                    new ReportTableRowItem(m_doubleFormatter.GetString(
                                    m_ResultsThroughputTableStatisticsLR[0]["Maximum"] / 1e8));
@@ -2517,8 +2517,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                              8)));
                     break;
             }
-            reportTableSubTest2[5][1].State = displayStateThroughputLR;
-            reportTableSubTest2[5].State = EObjectState.Enabled;
+            reportTableSubTest2[5][1].State = (EObjectState)(displayStateThroughputLR);
+            reportTableSubTest2[5].State = EObjectState.ObjectStateEditable;
 
             //Jitter
             DisplayState displayStateJitterLR =
@@ -2529,8 +2529,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Jitter");
             reportTableSubTest2[6][0]=
                 new ReportTableRowItem(title);
-            reportTableSubTest2[6][0].State = EObjectState.Enabled;
-            reportTableSubTest2[6].State = EObjectState.Enabled;
+            reportTableSubTest2[6][0].State = EObjectState.ObjectStateEditable;
+            reportTableSubTest2[6].State = EObjectState.ObjectStateEditable;
 
             //Jitter Average LR
             title = Services.Globalization.GetString(
@@ -2538,7 +2538,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Average");
             reportTableSubTest2[7][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[7][0].State = EObjectState.Enabled;
+            reportTableSubTest2[7][0].State = EObjectState.ObjectStateEditable;
 
             if (m_ResultsJitterTableStatisticsLR[0]["Average"] < 0.015)
             {
@@ -2550,15 +2550,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                               new ReportTableRowItem(m_doubleFormatter.GetString(
                              (m_ResultsJitterTableStatisticsLR[0]["Average"])));
             }
-            reportTableSubTest2[7][1].State = displayStateJitterLR;
-            reportTableSubTest2[7].State = EObjectState.Enabled;
+            reportTableSubTest2[7][1].State = (EObjectState)(displayStateJitterLR);
+            reportTableSubTest2[7].State = EObjectState.ObjectStateEditable;
 
             title = Services.Globalization.GetString(
                         Design.Presentation.LanguageEtherSam.ID,
                         "EtherSam.Minimum");
             reportTableSubTest2[8][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[8][0].State = EObjectState.Enabled;
+            reportTableSubTest2[8][0].State = EObjectState.ObjectStateEditable;
             if (m_ResultsJitterTableStatisticsLR[0]["Minimum"] < 0.015)
             {
                 reportTableSubTest2[8][1].Text = (less15microSeconds);
@@ -2569,15 +2569,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                               new ReportTableRowItem(m_doubleFormatter.GetString(
                              (m_ResultsJitterTableStatisticsLR[0]["Minimum"])));
             }
-            reportTableSubTest2[8][1].State = displayStateJitterLR;
-            reportTableSubTest2[8].State = EObjectState.Enabled;
+            reportTableSubTest2[8][1].State = (EObjectState)(displayStateJitterLR);
+            reportTableSubTest2[8].State = EObjectState.ObjectStateEditable;
 
             title = Services.Globalization.GetString(
                         Design.Presentation.LanguageEtherSam.ID,
                         "EtherSam.Maximum");
             reportTableSubTest2[9][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[9][0].State = EObjectState.Enabled;
+            reportTableSubTest2[9][0].State = EObjectState.ObjectStateEditable;
 
             //JItter Maximum LR
             if (m_ResultsJitterTableStatisticsLR[0]["Maximum"] < 0.015)
@@ -2598,15 +2598,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                              m_etherSamKpisPageModelLR[selectedStreamNumber].MaxJitterVerdict.DisplayState));
 
             }
-            reportTableSubTest2[9][1].State = displayStateJitterLR;
-            reportTableSubTest2[9].State = EObjectState.Enabled;
+            reportTableSubTest2[9][1].State = (EObjectState)(displayStateJitterLR);
+            reportTableSubTest2[9].State = EObjectState.ObjectStateEditable;
 
             title = Services.Globalization.GetString(
                         Design.Presentation.LanguageEtherSam.ID,
                         "EtherSam.Estimate");
             reportTableSubTest2[10][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[10][0].State = EObjectState.Enabled;
+            reportTableSubTest2[10][0].State = EObjectState.ObjectStateEditable;
 
                 //Jitter Estimate
                 if (m_ResultsJitterTableStatisticsLR[0]["Estimate"] < 0.015)
@@ -2619,8 +2619,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                        new ReportTableRowItem(m_doubleFormatter.GetString(
                       (m_ResultsJitterTableStatisticsLR[0]["Estimate"])));
                 }
-                reportTableSubTest2[10][1].State = displayStateJitterLR;
-                reportTableSubTest2[10].State = EObjectState.Enabled;
+                reportTableSubTest2[10][1].State = (EObjectState)(displayStateJitterLR);
+                reportTableSubTest2[10].State = EObjectState.ObjectStateEditable;
 
             //Latency
             DisplayState displayStateLatencyLR =
@@ -2631,8 +2631,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Latency");
             reportTableSubTest2[11][0]=
                 new ReportTableRowItem(title);
-            reportTableSubTest2[11][0].State = EObjectState.Enabled;
-            reportTableSubTest2[11].State = EObjectState.Enabled;
+            reportTableSubTest2[11][0].State = EObjectState.ObjectStateEditable;
+            reportTableSubTest2[11].State = EObjectState.ObjectStateEditable;
 
             //Latency Average
             title = Services.Globalization.GetString(
@@ -2640,7 +2640,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Average");
             reportTableSubTest2[12][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[12][0].State = EObjectState.Enabled;
+            reportTableSubTest2[12][0].State = EObjectState.ObjectStateEditable;
 
             // Latency uses the same three bands as elsewhere: 0 or below is "not measurable",
             // values under 0.015 get the less-than-15 µs text, and larger values are formatted
@@ -2662,15 +2662,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                               new ReportTableRowItem(m_doubleFormatter.GetString(
                              (m_ResultsLatencyTableStatisticsLR[0]["Average"])));
             }
-            reportTableSubTest2[12][1].State = displayStateLatencyLR;
-            reportTableSubTest2[12].State = EObjectState.Enabled;
+            reportTableSubTest2[12][1].State = (EObjectState)(displayStateLatencyLR);
+            reportTableSubTest2[12].State = EObjectState.ObjectStateEditable;
 
             title = Services.Globalization.GetString(
                         Design.Presentation.LanguageEtherSam.ID,
                         "EtherSam.Minimum");
             reportTableSubTest2[13][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[13][0].State = EObjectState.Enabled;
+            reportTableSubTest2[13][0].State = EObjectState.ObjectStateEditable;
             if (m_ResultsLatencyTableStatisticsLR[0]["Minimum"] < 0.015)
             {
                 if (m_ResultsLatencyTableStatisticsLR[0]["Minimum"] <= 0)
@@ -2688,8 +2688,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                               new ReportTableRowItem(m_doubleFormatter.GetString(
                              (m_ResultsLatencyTableStatisticsLR[0]["Minimum"])));
             }
-            reportTableSubTest2[13][1].State = displayStateLatencyLR;
-            reportTableSubTest2[13].State = EObjectState.Enabled;
+            reportTableSubTest2[13][1].State = (EObjectState)(displayStateLatencyLR);
+            reportTableSubTest2[13].State = EObjectState.ObjectStateEditable;
 
             //MaximumLatency
             title = Services.Globalization.GetString(
@@ -2697,7 +2697,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Maximum");
             reportTableSubTest2[14][0]=
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[14][0].State = EObjectState.Enabled;
+            reportTableSubTest2[14][0].State = EObjectState.ObjectStateEditable;
             if (m_ResultsLatencyTableStatisticsLR[0]["Maximum"] < 0.015)
             {
                 if (m_ResultsLatencyTableStatisticsLR[0]["Maximum"] <= 0)
@@ -2722,8 +2722,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                               appendVerdict(m_etherSamKpisPageModelLR[selectedStreamNumber].MaxLatencyVerdict.Value,
                               m_etherSamKpisPageModelLR[selectedStreamNumber].MaxLatencyVerdict.DisplayState));
             }
-                reportTableSubTest2[14][1].State = displayStateLatencyLR;
-                reportTableSubTest2[14].State = EObjectState.Enabled;
+                reportTableSubTest2[14][1].State = (EObjectState)(displayStateLatencyLR);
+                reportTableSubTest2[14].State = EObjectState.ObjectStateEditable;
 
             reportSectionDummy.AddComponent(reportTableSubTest2);
 
@@ -2754,8 +2754,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 new ReportTableRowItem();
 
 
-            reportTable[0][1].State = EObjectState.Enabled;
-            reportTable[0].State = EObjectState.Enabled;
+            reportTable[0][1].State = EObjectState.ObjectStateEditable;
+            reportTable[0].State = EObjectState.ObjectStateEditable;
 
             reportSectionDummy.AddComponent(reportTable);
 
@@ -2776,22 +2776,22 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.Service");
             reportTableSubTest2[0][0] =
                 new ReportTableRowItem( title +" "+ (selectedStreamNumber + 1));
-            reportTableSubTest2[0][0].State = EObjectState.Enabled;
+            reportTableSubTest2[0][0].State = EObjectState.ObjectStateEditable;
             reportTableSubTest2[0][1] =
                 new ReportTableRowItem(
                 m_etherSamServicesStatusPageModel[selectedStreamNumber].ServiceName.Value);
-            reportTableSubTest2[0][1].State = EObjectState.Enabled;
-            reportTableSubTest2[0].State = EObjectState.Enabled;
+            reportTableSubTest2[0][1].State = EObjectState.ObjectStateEditable;
+            reportTableSubTest2[0].State = EObjectState.ObjectStateEditable;
 
             if (m_IsDualTestSetup)
             {
                 reportTableSubTest2[1][0] = new ReportTableRowItem(".");
-                reportTableSubTest2[1][0].State = EObjectState.Enabled;
+                reportTableSubTest2[1][0].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[1][1] = new ReportTableRowItem(Services.Globalization.GetString(
                                 Design.Presentation.LanguageEtherSam.ID,
                                 "EtherSam.LocaltoRemote"));
-                reportTableSubTest2[1][1].State = EObjectState.Enabled;
+                reportTableSubTest2[1][1].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[1][2] = new ReportTableRowItem(Services.Globalization.GetString(
                                 Design.Presentation.LanguageEtherSam.ID,
@@ -2809,23 +2809,23 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                  // only column 0 and column 1 in these rows.
                  reportTableSubTest2[4][2] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLoss.CountInDouble);
-                reportTableSubTest2[4][2].State = displayStateFloss;
-                reportTableSubTest2[4].State = EObjectState.Enabled;
+                reportTableSubTest2[4][2].State = (EObjectState)(displayStateFloss);
+                reportTableSubTest2[4].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[5][2] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLoss.Rate.ToString());
-                reportTableSubTest2[5][2].State = displayStateFloss;
-                reportTableSubTest2[5].State = EObjectState.Enabled;
+                reportTableSubTest2[5][2].State = (EObjectState)(displayStateFloss);
+                reportTableSubTest2[5].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[8][2] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].OutOfSequence.CountInDouble);
-                reportTableSubTest2[8][2].State = displayStateOutOfSequence;
-                reportTableSubTest2[8].State = EObjectState.Enabled;
+                reportTableSubTest2[8][2].State = (EObjectState)(displayStateOutOfSequence);
+                reportTableSubTest2[8].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[9][2] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].OutOfSequence.Rate);
-                reportTableSubTest2[9][2].State = displayStateOutOfSequence;
-                reportTableSubTest2[9].State = EObjectState.Enabled;
+                reportTableSubTest2[9][2].State = (EObjectState)(displayStateOutOfSequence);
+                reportTableSubTest2[9].State = EObjectState.ObjectStateEditable;
 
 
 
@@ -2833,8 +2833,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             else
             {
-                reportTableSubTest2[1][0].State = EObjectState.Disabled;
-                reportTableSubTest2[1][1].State = EObjectState.Disabled;
+                reportTableSubTest2[1][0].State = EObjectState.ObjectStateUnapplicable;
+                reportTableSubTest2[1][1].State = EObjectState.ObjectStateUnapplicable;
 
             }
 
@@ -2845,8 +2845,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         "EtherSam.FrameLoss");
             reportTableSubTest2[2][0] =
                 new ReportTableRowItem(title);
-            reportTableSubTest2[2][0].State = EObjectState.Enabled;
-            reportTableSubTest2[2].State = EObjectState.Enabled;
+            reportTableSubTest2[2][0].State = EObjectState.ObjectStateEditable;
+            reportTableSubTest2[2].State = EObjectState.ObjectStateEditable;
 
             #region Common_Verdict
             //Verdict
@@ -2860,12 +2860,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                      "EtherSam.PassFailVerdict");
             reportTableSubTest2[3][0] =
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-                    reportTableSubTest2[3][0].State = EObjectState.Enabled;
+                    reportTableSubTest2[3][0].State = EObjectState.ObjectStateEditable;
                     reportTableSubTest2[3][1] = new ReportTableRowItem(resultBase);
-                    reportTableSubTest2[3][1].State = ((IModelElement)m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLossVerdict).DisplayState;
+                    reportTableSubTest2[3][1].State = (EObjectState)(((IModelElement)m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLossVerdict).DisplayState);
                    
                    
-                    reportTableSubTest2[3].State = EObjectState.Enabled;
+                    reportTableSubTest2[3].State = EObjectState.ObjectStateEditable;
 
                     // Row 7 reuses the frame-loss verdict and is kept disabled. The
                     // out-of-sequence rows have no verdict of their own here.
@@ -2873,10 +2873,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     resultBase = SetResult(flagBase);
 
                     reportTableSubTest2[7][0] = new ReportTableRowItem(BLANK_SPACE + title);
-                    reportTableSubTest2[7][0].State = EObjectState.Disabled;
+                    reportTableSubTest2[7][0].State = EObjectState.ObjectStateUnapplicable;
                     reportTableSubTest2[7][1] = new ReportTableRowItem(resultBase);
-                    reportTableSubTest2[7][1].State = EObjectState.Disabled;
-                    reportTableSubTest2[7].State = EObjectState.Disabled;
+                    reportTableSubTest2[7][1].State = EObjectState.ObjectStateUnapplicable;
+                    reportTableSubTest2[7].State = EObjectState.ObjectStateUnapplicable;
 
                     if (m_IsDualTestSetup)
                     {
@@ -2888,24 +2888,24 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                          reportTableSubTest2[3][2] =
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-                            reportTableSubTest2[3][2].State = EObjectState.Enabled;
+                            reportTableSubTest2[3][2].State = EObjectState.ObjectStateEditable;
 
                             // This replaces the label item created just above, so only the verdict
                             // word stays in the cell.
                             reportTableSubTest2[3][2] = new ReportTableRowItem(resultBase);
-                            reportTableSubTest2[3][2].State = ((IModelElement)(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLossVerdict)).DisplayState;
-                            reportTableSubTest2[3].State = EObjectState.Enabled;
+                            reportTableSubTest2[3][2].State = (EObjectState)(((IModelElement)(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLossVerdict)).DisplayState);
+                            reportTableSubTest2[3].State = EObjectState.ObjectStateEditable;
 
                         flagBase = ((IValueModelElement<bool>)(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLossVerdict)).Value;
                         resultBase = SetResult(flagBase);
 
                             reportTableSubTest2[7][2] = new ReportTableRowItem(BLANK_SPACE + title);
-                            reportTableSubTest2[7][2].State = EObjectState.Disabled;
+                            reportTableSubTest2[7][2].State = EObjectState.ObjectStateUnapplicable;
                             // The label item is replaced in the same way, and the cell ends up
                             // holding only the disabled verdict word.
                             reportTableSubTest2[7][2] = new ReportTableRowItem(resultBase);
-                            reportTableSubTest2[7][2].State = EObjectState.Disabled;
-                            reportTableSubTest2[7].State = EObjectState.Disabled;
+                            reportTableSubTest2[7][2].State = EObjectState.ObjectStateUnapplicable;
+                            reportTableSubTest2[7].State = EObjectState.ObjectStateUnapplicable;
 
 
                     }
@@ -2924,12 +2924,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             //Service FrameLoss Count 
                 reportTableSubTest2[4][0] =
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[4][0].State = EObjectState.Enabled;
+            reportTableSubTest2[4][0].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[4][1] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLoss.CountInDouble);
-                reportTableSubTest2[4][1].State = displayStateFloss;
-                reportTableSubTest2[4].State = EObjectState.Enabled;
+                reportTableSubTest2[4][1].State = (EObjectState)(displayStateFloss);
+                reportTableSubTest2[4].State = EObjectState.ObjectStateEditable;
                 
                 title = Services.Globalization.GetString(
                         Design.Presentation.LanguageEtherSam.ID,
@@ -2937,20 +2937,20 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 //Service FrameLoss Framerate
                 reportTableSubTest2[5][0] =
                 new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-            reportTableSubTest2[5][0].State = EObjectState.Enabled;
+            reportTableSubTest2[5][0].State = EObjectState.ObjectStateEditable;
             
                 reportTableSubTest2[5][1] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].FrameLoss.Rate.ToString());
-                reportTableSubTest2[5][1].State = displayStateFloss;
-                reportTableSubTest2[5].State = EObjectState.Enabled;
+                reportTableSubTest2[5][1].State = (EObjectState)(displayStateFloss);
+                reportTableSubTest2[5].State = EObjectState.ObjectStateEditable;
            
                 title = Services.Globalization.GetString(
                     Design.Presentation.LanguageEtherSam.ID,
                     "EtherSam.OutOfSequence");
                 reportTableSubTest2[6][0] =
                     new ReportTableRowItem(title);
-                reportTableSubTest2[6][0].State = EObjectState.Enabled;
-                reportTableSubTest2[6].State = EObjectState.Enabled;
+                reportTableSubTest2[6][0].State = EObjectState.ObjectStateEditable;
+                reportTableSubTest2[6].State = EObjectState.ObjectStateEditable;
 
                 //Verdict
                 title = Services.Globalization.GetString(
@@ -2960,8 +2960,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 // disabled.
                 reportTableSubTest2[7][0] =
                 new ReportTableRowItem(title + COLON_SEPRATOR);
-            reportTableSubTest2[7][0].State = EObjectState.Disabled;
-            reportTableSubTest2[7].State = EObjectState.Disabled;
+            reportTableSubTest2[7][0].State = EObjectState.ObjectStateUnapplicable;
+            reportTableSubTest2[7].State = EObjectState.ObjectStateUnapplicable;
 
             title = Services.Globalization.GetString(
                     Design.Presentation.LanguageEtherSam.ID,
@@ -2970,12 +2970,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             //Service OOSeq Count 
             reportTableSubTest2[8][0] =
             new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-        reportTableSubTest2[8][0].State = EObjectState.Enabled;
+        reportTableSubTest2[8][0].State = EObjectState.ObjectStateEditable;
 
             reportTableSubTest2[8][1] =
                 new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].OutOfSequence.CountInDouble);
-                reportTableSubTest2[8][1].State = displayStateOutOfSequence;
-                reportTableSubTest2[8].State = EObjectState.Enabled;
+                reportTableSubTest2[8][1].State = (EObjectState)(displayStateOutOfSequence);
+                reportTableSubTest2[8].State = EObjectState.ObjectStateEditable;
                
                 title = Services.Globalization.GetString(
                         Design.Presentation.LanguageEtherSam.ID,
@@ -2983,12 +2983,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         //Service OOSeq Framerate
         reportTableSubTest2[9][0] =
         new ReportTableRowItem(BLANK_SPACE + title + COLON_SEPRATOR);
-    reportTableSubTest2[9][0].State = EObjectState.Enabled;
+    reportTableSubTest2[9][0].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[9][1] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelLR[selectedStreamNumber].OutOfSequence.Rate);
-                reportTableSubTest2[9][1].State = displayStateOutOfSequence;
-                reportTableSubTest2[9].State = EObjectState.Enabled;
+                reportTableSubTest2[9][1].State = (EObjectState)(displayStateOutOfSequence);
+                reportTableSubTest2[9].State = EObjectState.ObjectStateEditable;
 
             reportSectionDummy.AddComponent(reportTableSubTest2);
 
@@ -3011,13 +3011,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 switch (displayState)
                 {
-                    case DisplayState.Info:
-                    case DisplayState.Unknown:
+                    case DisplayState.ReadOnly:
+                    case DisplayState.Editable:
                         string2Show = (verdict == true) ? String.Empty : failVerdict;
              break;
-                    case DisplayState.Disabled:
-                    case DisplayState.Enabled:
-                    case DisplayState.NotMeasurable:
+                    case DisplayState.Unapplicable:
+                    case DisplayState.Unsupported:
+                    case DisplayState.Pending:
                         string2Show = String.Empty;
                         break;
                 }

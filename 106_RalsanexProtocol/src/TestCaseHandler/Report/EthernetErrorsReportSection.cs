@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             var protocolModelProvider = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>();
             // Only port A's interface type is consulted; it decides which rows appear in both
             // tables.
-            EInterfaceType simplifiedTestConfigurationEInterfaceType = protocolModelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.ePortIdA);
+            EInterfaceType simplifiedTestConfigurationEInterfaceType = protocolModelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1);
 
             Title = this.Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Errors");
 
@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // Row 1 is the column header; "." fills the label column.
             rt[m_currentRow][0] = new ReportTableRowItem(".");
             rt[m_currentRow][1] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageDesign.ID, "Design.Statistics.Count"));
-            rt[m_currentRow][1].State = EObjectState.eObjectState_InvalidOptions;
+            rt[m_currentRow][1].State = EObjectState.ObjectStateEditable;
 
             // PCS errors are not applicable for SFP modules
             // nor ethernet mode C1101DF
@@ -119,16 +119,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_pcsPageModel.Symbol.Label + COLON_SEPERATOR);
                 rt[m_currentRow][1] = new ReportTableRowItem(m_pcsPageModel.Symbol.Count);
-                rt[m_currentRow][1].State = m_pcsPageModel.Symbol.DisplayState;
-                rt.State = EObjectState.eObjectState_InvalidOptions;
+                rt[m_currentRow][1].State = (EObjectState)(m_pcsPageModel.Symbol.DisplayState);
+                rt.State = EObjectState.ObjectStateEditable;
             }
 
             m_currentRow++;
             rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.FCS.Label + COLON_SEPERATOR);
-            rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+            rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
 
             rt[m_currentRow][1] = new ReportTableRowItem(m_macPageModel.FCS.Count); 
-            rt[m_currentRow][1].State = m_macPageModel.FCS.DisplayState;
+            rt[m_currentRow][1].State = (EObjectState)(m_macPageModel.FCS.DisplayState);
             
             // Alignment error item is not applicable for SFP module
             // nor ethernet mode C1101DF
@@ -137,30 +137,30 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.Alignment.Label + COLON_SEPERATOR);
-                rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
                 rt[m_currentRow][1] = new ReportTableRowItem(m_macPageModel.Alignment.Count);
-                rt[m_currentRow].State = m_macPageModel.Alignment.DisplayState;
+                rt[m_currentRow].State = (EObjectState)(m_macPageModel.Alignment.DisplayState);
             }
 
             m_currentRow++;
             // The label comes from the globalization resources instead of the model's own Label,
             // unlike the other MAC rows.
             rt[m_currentRow][0] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.JabberGiant") + COLON_SEPERATOR);
-            rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+            rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
             rt[m_currentRow][1] = new ReportTableRowItem (m_macPageModel.Jabber.Count);
-            rt[m_currentRow].State = m_macPageModel.Jabber.DisplayState;
+            rt[m_currentRow].State = (EObjectState)(m_macPageModel.Jabber.DisplayState);
 
             m_currentRow++;
             rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.Runt.Label + COLON_SEPERATOR);
-            rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+            rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
             rt[m_currentRow][1] = new ReportTableRowItem(m_macPageModel.Runt.Count);
-            rt[m_currentRow].State = m_macPageModel.Runt.DisplayState;
+            rt[m_currentRow].State = (EObjectState)(m_macPageModel.Runt.DisplayState);
 
             m_currentRow++;
             rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.Undersize.Label + COLON_SEPERATOR);
-            rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+            rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
             rt[m_currentRow][1] = new ReportTableRowItem(m_macPageModel.Undersize.Count);
-            rt[m_currentRow].State = m_macPageModel.Undersize.DisplayState;
+            rt[m_currentRow].State = (EObjectState)(m_macPageModel.Undersize.DisplayState);
 
             // Collision item errors are not applicable for SFP module
             // nor ethernet mode C1101DF
@@ -169,21 +169,21 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.Collision.Label + COLON_SEPERATOR);
-                rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
                 rt[m_currentRow][1] = new ReportTableRowItem(m_macPageModel.Collision.Count);
-                rt[m_currentRow].State = m_macPageModel.Collision.DisplayState;
+                rt[m_currentRow].State = (EObjectState)(m_macPageModel.Collision.DisplayState);
                 
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.LateCollision.Label + COLON_SEPERATOR);
-                rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
                 rt[m_currentRow][1] = new ReportTableRowItem(m_macPageModel.LateCollision.Count);
-                rt[m_currentRow].State = m_macPageModel.LateCollision.DisplayState;
+                rt[m_currentRow].State = (EObjectState)(m_macPageModel.LateCollision.DisplayState);
 
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.ExcessiveCollision.Label + COLON_SEPERATOR);
-                rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
                 rt[m_currentRow][1] = new ReportTableRowItem(m_macPageModel.ExcessiveCollision.Count);
-                rt[m_currentRow].State = m_macPageModel.ExcessiveCollision.DisplayState;
+                rt[m_currentRow].State = (EObjectState)(m_macPageModel.ExcessiveCollision.DisplayState);
                 
             }
 
@@ -194,15 +194,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             {
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_pcsPageModel.BlockError.Label + COLON_SEPERATOR);
-                rt[m_currentRow][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt[m_currentRow][0].State = EObjectState.ObjectStateEditable;
                 rt[m_currentRow][1] = new ReportTableRowItem(m_pcsPageModel.BlockError.Count);
-                rt[m_currentRow].State = m_pcsPageModel.BlockError.DisplayState;
+                rt[m_currentRow].State = (EObjectState)(m_pcsPageModel.BlockError.DisplayState);
             }
 
             // Mask out the remaining rows.
             for (int i = m_currentRow + 1; i < rt.NumberOfRows; ++i)
             {
-                rt[i].State = EObjectState.eObjectState_Removed;
+                rt[i].State = EObjectState.ObjectStateUnsupported;
             }
 
             m_reportSection.AddComponent(rt);
@@ -228,43 +228,43 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             if(simplifiedTestConfigurationEInterfaceType == EInterfaceType.C1101DF)
             {
                 rt3[0][0] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageWis.ID, "Wis.Title"));
-                rt3[0][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[0][0].State = EObjectState.ObjectStateEditable;
 
                 rt3[1][0] = new ReportTableRowItem(".");
-                rt3[1][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[1][0].State = EObjectState.ObjectStateEditable;
                 rt3[1][1] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageDesign.ID, "Design.Statistics.Count")); ;
-                rt3[1][1].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[1][1].State = EObjectState.ObjectStateEditable;
 
                 rt3[2][0] = new ReportTableRowItem(m_wisPageModel.B1.Label + COLON_SEPERATOR);
-                rt3[2][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[2][0].State = EObjectState.ObjectStateEditable;
                 rt3[2][1] = new ReportTableRowItem(m_wisPageModel.B1.Count);
-                rt3[2][1].State = m_wisPageModel.B1.DisplayState;
-                rt3[2].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[2][1].State = (EObjectState)(m_wisPageModel.B1.DisplayState);
+                rt3[2].State = EObjectState.ObjectStateEditable;
 
                 rt3[3][0] = new ReportTableRowItem(m_wisPageModel.B2.Label + COLON_SEPERATOR);
-                rt3[3][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[3][0].State = EObjectState.ObjectStateEditable;
                 rt3[3][1] = new ReportTableRowItem(m_wisPageModel.B2.Count);
-                rt3[3][1].State = m_wisPageModel.B2.DisplayState;
-                rt3[3].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[3][1].State = (EObjectState)(m_wisPageModel.B2.DisplayState);
+                rt3[3].State = EObjectState.ObjectStateEditable;
 
                 rt3[4][0] = new ReportTableRowItem(m_wisPageModel.B3.Label + COLON_SEPERATOR);
-                rt3[4][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[4][0].State = EObjectState.ObjectStateEditable;
                 rt3[4][1] = new ReportTableRowItem(m_wisPageModel.B3.Count);
-                rt3[4][1].State = m_wisPageModel.B3.DisplayState;
-                rt3[4].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[4][1].State = (EObjectState)(m_wisPageModel.B3.DisplayState);
+                rt3[4].State = EObjectState.ObjectStateEditable;
 
                 rt3[5][0] = new ReportTableRowItem(m_wisPageModel.ReiL.Label + COLON_SEPERATOR);
-                rt3[5][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[5][0].State = EObjectState.ObjectStateEditable;
                 rt3[5][1] = new ReportTableRowItem(m_wisPageModel.ReiL.Count);
-                rt3[5][1].State = m_wisPageModel.ReiL.DisplayState;
-                rt3[5].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[5][1].State = (EObjectState)(m_wisPageModel.ReiL.DisplayState);
+                rt3[5].State = EObjectState.ObjectStateEditable;
 
                 rt3[6][0] = new ReportTableRowItem(m_wisPageModel.ReiP.Label + COLON_SEPERATOR);
-                rt3[6][0].State = EObjectState.eObjectState_InvalidOptions;
+                rt3[6][0].State = EObjectState.ObjectStateEditable;
                 rt3[6][1] = new ReportTableRowItem(m_wisPageModel.ReiP.Count);
-                rt3[6][1].State = m_wisPageModel.ReiP.DisplayState;
+                rt3[6][1].State = (EObjectState)(m_wisPageModel.ReiP.DisplayState);
 
-                rt3.State = EObjectState.eObjectState_InvalidOptions;
+                rt3.State = EObjectState.ObjectStateEditable;
             }
 
             // Added after the Ethernet errors sub-section, so the WIS table always follows it in

@@ -43,27 +43,27 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         {
             // packetsTransmitted
             m_nodeType = DataExtractorSection.GetValidNumericValue(m_pingPageModel.PacketsTransmitted.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("packetsTransmitted", m_nodeType, m_pingPageModel.PacketsTransmitted.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("packetsTransmitted", m_nodeType, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_pingPageModel.PacketsTransmitted.DisplayState));
             
             // packetsRecieved
             m_nodeType = DataExtractorSection.GetValidNumericValue(m_pingPageModel.PacketsReceived.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("packetsRecieved", m_nodeType, m_pingPageModel.PacketsReceived.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("packetsRecieved", m_nodeType, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_pingPageModel.PacketsReceived.DisplayState));
             
             // percentLoss
             m_nodeType = DataExtractorSection.GetValidNumericValue(m_pingPageModel.PercentageLost.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("percentLoss", m_nodeType, m_pingPageModel.PercentageLost.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("percentLoss", m_nodeType, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_pingPageModel.PercentageLost.DisplayState));
             
             // minRoundTripTimeMs
             m_nodeType = DataExtractorSection.GetValidNumericValue(m_pingPageModel.MinimumRoundTripTime.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("minRoundTripTimeMs", m_nodeType, m_pingPageModel.MinimumRoundTripTime.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("minRoundTripTimeMs", m_nodeType, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_pingPageModel.MinimumRoundTripTime.DisplayState));
             
             // maxRoundTripTimeMs
             m_nodeType = DataExtractorSection.GetValidNumericValue(m_pingPageModel.MaximumRoundTripTime.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("maxRoundTripTimeMs", m_nodeType, m_pingPageModel.MaximumRoundTripTime.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("maxRoundTripTimeMs", m_nodeType, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_pingPageModel.MaximumRoundTripTime.DisplayState));
             
             // avgRoundTripTimeMs
             m_nodeType = DataExtractorSection.GetValidNumericValue(m_pingPageModel.AverageRoundTripTime.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("avgRoundTripTimeMs", m_nodeType, m_pingPageModel.AverageRoundTripTime.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("avgRoundTripTimeMs", m_nodeType, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_pingPageModel.AverageRoundTripTime.DisplayState));
         }
 		#endregion
 	}

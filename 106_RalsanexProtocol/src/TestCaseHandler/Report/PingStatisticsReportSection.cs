@@ -56,37 +56,37 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportSection reportSectionStats = new ReportSection(Services);
             reportSectionStats.Title = Services.Globalization.GetString(LanguageDesign.ID, "Design.Common.Statistics");
 
-            reportTableStats[0][0] = m_fileType == EReportFileType.EXCEL ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.PacketsTransmitted.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.PacketsTransmitted.Label + COLON_SEPERATOR);
+            reportTableStats[0][0] = m_fileType == EReportFileType.TXT ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.PacketsTransmitted.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.PacketsTransmitted.Label + COLON_SEPERATOR);
             reportTableStats[0][1] = new ReportTableRowItem(m_pingPageModel.PacketsTransmitted.Value);
             // The value cell takes the element's display state, while the row itself is always
             // drawn as normal text.
-            reportTableStats[0][1].State = m_pingPageModel.PacketsTransmitted.DisplayState;
-            reportTableStats[0].State = EObjectState.Common_Text_Normal;
+            reportTableStats[0][1].State = (EObjectState)(m_pingPageModel.PacketsTransmitted.DisplayState);
+            reportTableStats[0].State = EObjectState.ObjectStateEditable;
 
-            reportTableStats[1][0] = m_fileType == EReportFileType.EXCEL ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.PacketsReceived.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.PacketsReceived.Label + COLON_SEPERATOR);
+            reportTableStats[1][0] = m_fileType == EReportFileType.TXT ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.PacketsReceived.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.PacketsReceived.Label + COLON_SEPERATOR);
             reportTableStats[1][1] = new ReportTableRowItem(m_pingPageModel.PacketsReceived.Value);
-            reportTableStats[1][1].State = m_pingPageModel.PacketsReceived.DisplayState;
-            reportTableStats[1].State = EObjectState.Common_Text_Normal;
+            reportTableStats[1][1].State = (EObjectState)(m_pingPageModel.PacketsReceived.DisplayState);
+            reportTableStats[1].State = EObjectState.ObjectStateEditable;
 
-            reportTableStats[2][0] = m_fileType == EReportFileType.EXCEL ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.PercentageLost.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.PercentageLost.Label + COLON_SEPERATOR);
+            reportTableStats[2][0] = m_fileType == EReportFileType.TXT ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.PercentageLost.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.PercentageLost.Label + COLON_SEPERATOR);
             reportTableStats[2][1] = new ReportTableRowItem(m_pingPageModel.PercentageLost.Value);
-            reportTableStats[2][1].State = m_pingPageModel.PercentageLost.DisplayState;
-            reportTableStats[2].State = EObjectState.Common_Text_Normal;
+            reportTableStats[2][1].State = (EObjectState)(m_pingPageModel.PercentageLost.DisplayState);
+            reportTableStats[2].State = EObjectState.ObjectStateEditable;
 
-            reportTableStats[3][0] = m_fileType == EReportFileType.EXCEL ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.MinimumRoundTripTime.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.MinimumRoundTripTime.Label + COLON_SEPERATOR);
+            reportTableStats[3][0] = m_fileType == EReportFileType.TXT ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.MinimumRoundTripTime.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.MinimumRoundTripTime.Label + COLON_SEPERATOR);
             reportTableStats[3][1] = new ReportTableRowItem(m_pingPageModel.MinimumRoundTripTime.Value);
-            reportTableStats[3][1].State = m_pingPageModel.MinimumRoundTripTime.DisplayState;
-            reportTableStats[3].State = EObjectState.Common_Text_Normal;
+            reportTableStats[3][1].State = (EObjectState)(m_pingPageModel.MinimumRoundTripTime.DisplayState);
+            reportTableStats[3].State = EObjectState.ObjectStateEditable;
 
-            reportTableStats[4][0] = m_fileType == EReportFileType.EXCEL ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.MaximumRoundTripTime.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.MaximumRoundTripTime.Label + COLON_SEPERATOR);
+            reportTableStats[4][0] = m_fileType == EReportFileType.TXT ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.MaximumRoundTripTime.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.MaximumRoundTripTime.Label + COLON_SEPERATOR);
             reportTableStats[4][1] = new ReportTableRowItem(m_pingPageModel.MaximumRoundTripTime.Value);
-            reportTableStats[4][1].State = m_pingPageModel.MaximumRoundTripTime.DisplayState;
-            reportTableStats[4].State = EObjectState.Common_Text_Normal;
+            reportTableStats[4][1].State = (EObjectState)(m_pingPageModel.MaximumRoundTripTime.DisplayState);
+            reportTableStats[4].State = EObjectState.ObjectStateEditable;
 
-            reportTableStats[5][0] = m_fileType == EReportFileType.EXCEL ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.AverageRoundTripTime.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.AverageRoundTripTime.Label + COLON_SEPERATOR);
+            reportTableStats[5][0] = m_fileType == EReportFileType.TXT ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.AverageRoundTripTime.Label + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.AverageRoundTripTime.Label + COLON_SEPERATOR);
             reportTableStats[5][1] = new ReportTableRowItem(m_pingPageModel.AverageRoundTripTime.Value);
-            reportTableStats[5][1].State = m_pingPageModel.AverageRoundTripTime.DisplayState;
-            reportTableStats[5].State = EObjectState.Common_Text_Normal;
+            reportTableStats[5][1].State = (EObjectState)(m_pingPageModel.AverageRoundTripTime.DisplayState);
+            reportTableStats[5].State = EObjectState.ObjectStateEditable;
 
             // The table is wrapped in its own inner section before being added under the titled
             // statistics section.

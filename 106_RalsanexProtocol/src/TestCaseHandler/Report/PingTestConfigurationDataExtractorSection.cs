@@ -50,55 +50,55 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 		protected virtual void AddReportSectionStream()
 		{
 			// Both branches write destIPAddress the same way.
-			if (m_ipVersion == EIpVersion._eIp6)
+			if (m_ipVersion == EIpVersion.IpVersionV6)
 			{
                 // destIPAddress
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("destIPAddress", m_pingPageModel.DestinationIpAddress.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("destIPAddress", m_nodeValue, true, m_pingPageModel.DestinationIpAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("destIPAddress", m_nodeValue, true, (EObjectState)(m_pingPageModel.DestinationIpAddress.DisplayState));
 			}
 			else
 			{
                 // destIPAddress
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("destIPAddress", m_pingPageModel.DestinationIpAddress.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("destIPAddress", m_nodeValue, true, m_pingPageModel.DestinationIpAddress.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("destIPAddress", m_nodeValue, true, (EObjectState)(m_pingPageModel.DestinationIpAddress.DisplayState));
 			}
 			
 			// timeoutMs
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("timeoutMs", m_pingPageModel.Timeout.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("timeoutMs", m_nodeValue, true, m_pingPageModel.Timeout.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("timeoutMs", m_nodeValue, true, (EObjectState)(m_pingPageModel.Timeout.DisplayState));
             
             // delayMs
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("delayMs", m_pingPageModel.AttemptDelay.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("delayMs", m_nodeValue, true, m_pingPageModel.AttemptDelay.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("delayMs", m_nodeValue, true, (EObjectState)(m_pingPageModel.AttemptDelay.DisplayState));
             
             // dataSizeBytes
             m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("dataSizeBytes", m_pingPageModel.DataSize.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("dataSizeBytes", m_nodeValue, true, m_pingPageModel.DataSize.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("dataSizeBytes", m_nodeValue, true, (EObjectState)(m_pingPageModel.DataSize.DisplayState));
             
             // flowLabel is written only for IPv6. ttl and ipTOSDS are written for both versions.
-            if (m_ipVersion == EIpVersion._eIp6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
 			{
 				// ttl
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("ttl", m_pingPageModel.TimeToLive.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("ttl", m_nodeValue, true, m_pingPageModel.TimeToLive.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("ttl", m_nodeValue, true, (EObjectState)(m_pingPageModel.TimeToLive.DisplayState));
                 
                 // ipTOSDS
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("ipTOSDS", m_pingPageModel.TypeOfService.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("ipTOSDS", m_nodeValue, true, m_pingPageModel.TypeOfService.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("ipTOSDS", m_nodeValue, true, (EObjectState)(m_pingPageModel.TypeOfService.DisplayState));
 
 				// flowLabel
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("flowLabel", m_pingPageModel.FlowLabel.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("flowLabel", m_nodeValue, true, m_pingPageModel.FlowLabel.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("flowLabel", m_nodeValue, true, (EObjectState)(m_pingPageModel.FlowLabel.DisplayState));
 			}
 			else
 			{
 				// ttl
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("ttl", m_pingPageModel.TimeToLive.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("ttl", m_nodeValue, true, m_pingPageModel.TimeToLive.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("ttl", m_nodeValue, true, (EObjectState)(m_pingPageModel.TimeToLive.DisplayState));
                 
                 // ipTOSDS
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("ipTOSDS", m_pingPageModel.TypeOfService.Value);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("ipTOSDS", m_nodeValue, true, m_pingPageModel.TypeOfService.DisplayState);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("ipTOSDS", m_nodeValue, true, (EObjectState)(m_pingPageModel.TypeOfService.DisplayState));
 			}
 		}
 		#endregion

@@ -80,9 +80,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // For IPv6 the label comes from the IPv6 address field and the display state from the
             // IPv6 field, yet the value is still read from DestinationIpAddress. Both branches
             // therefore show the same value under different labels.
-            if (m_ipVersion == EIpVersion.IPv6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
             {
-                testConfigTable[0][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[0][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE
                                                 + m_pingPageModel.DestinationIpV6Address.Label + COLON_SEPERATOR)
                                             : new ReportTableRowItem(m_pingPageModel.DestinationIpV6Address.Label
@@ -90,16 +90,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 testConfigTable[0][1] = new ReportTableRowItem(m_pingPageModel.DestinationIpAddress.Value)
                                             {
                                                 State =
-                                                    m_pingPageModel
+                                                    (EObjectState)(m_pingPageModel
                                                     .DestinationIpV6Address
-                                                    .DisplayState
+                                                    .DisplayState)
                                             };
 
-                testConfigTable[0].State = EObjectState.ENABLED;
+                testConfigTable[0].State = EObjectState.ObjectStateEditable;
             }
             else
             {
-                testConfigTable[0][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[0][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE
                                                 + m_pingPageModel.DestinationIpAddress.Label + COLON_SEPERATOR)
                                             : new ReportTableRowItem(m_pingPageModel.DestinationIpAddress.Label
@@ -107,104 +107,104 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 testConfigTable[0][1] = new ReportTableRowItem(m_pingPageModel.DestinationIpAddress.Value)
                                             {
                                                 State =
-                                                    m_pingPageModel
+                                                    (EObjectState)(m_pingPageModel
                                                     .DestinationIpAddress
-                                                    .DisplayState
+                                                    .DisplayState)
                                             };
 
-                testConfigTable[0].State = EObjectState.ENABLED;
+                testConfigTable[0].State = EObjectState.ObjectStateEditable;
             }
 
-            testConfigTable[1][0] = m_fileType == EReportFileType.CSV
+            testConfigTable[1][0] = m_fileType == EReportFileType.TXT
                                         ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.Timeout.Label + COLON_SEPERATOR)
                                         : new ReportTableRowItem(m_pingPageModel.Timeout.Label + COLON_SEPERATOR);
             testConfigTable[1][1] = new ReportTableRowItem(m_pingPageModel.Timeout.Value)
                                         {
-                                            State = m_pingPageModel.Timeout.DisplayState
+                                            State = (EObjectState)(m_pingPageModel.Timeout.DisplayState)
                                         };
-            testConfigTable[1].State = EObjectState.ENABLED;
+            testConfigTable[1].State = EObjectState.ObjectStateEditable;
 
-            testConfigTable[2][0] = m_fileType == EReportFileType.CSV
+            testConfigTable[2][0] = m_fileType == EReportFileType.TXT
                                         ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.AttemptDelay.Label + COLON_SEPERATOR)
                                         : new ReportTableRowItem(m_pingPageModel.AttemptDelay.Label + COLON_SEPERATOR);
             testConfigTable[2][1] = new ReportTableRowItem(m_pingPageModel.AttemptDelay.Value)
                                         {
-                                            State = m_pingPageModel.AttemptDelay.DisplayState
+                                            State = (EObjectState)(m_pingPageModel.AttemptDelay.DisplayState)
                                         };
 
-            testConfigTable[2].State = EObjectState.ENABLED;
+            testConfigTable[2].State = EObjectState.ObjectStateEditable;
 
-            testConfigTable[3][0] = m_fileType == EReportFileType.CSV
+            testConfigTable[3][0] = m_fileType == EReportFileType.TXT
                                         ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.DataSize.Label + COLON_SEPERATOR)
                                         : new ReportTableRowItem(m_pingPageModel.DataSize.Label + COLON_SEPERATOR);
             testConfigTable[3][1] = new ReportTableRowItem(m_pingPageModel.DataSize.Value)
                                         {
-                                            State = m_pingPageModel.DataSize.DisplayState
+                                            State = (EObjectState)(m_pingPageModel.DataSize.DisplayState)
                                         };
-            testConfigTable[3].State = EObjectState.ENABLED;
+            testConfigTable[3].State = EObjectState.ObjectStateEditable;
 
             // For IPv6, rows 4 and 5 reuse the TimeToLive and TypeOfService values but take their
             // labels from the hop limit and traffic class strings, so the stored setting is the
             // same while only its caption changes.
-            if (m_ipVersion == EIpVersion.IPv6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
             {
-                testConfigTable[4][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[4][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE
                                                                      + m_pingPageModel.StringLoader.HopLimit + COLON_SEPERATOR)
                                             : new ReportTableRowItem(m_pingPageModel.StringLoader.HopLimit + COLON_SEPERATOR);
                 testConfigTable[4][1] = new ReportTableRowItem(m_pingPageModel.TimeToLive.Value)
                                             {
-                                                State = m_pingPageModel.TimeToLive.DisplayState
+                                                State = (EObjectState)(m_pingPageModel.TimeToLive.DisplayState)
                                             };
-                testConfigTable[4].State = EObjectState.ENABLED;
+                testConfigTable[4].State = EObjectState.ObjectStateEditable;
 
-                testConfigTable[5][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[5][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE
                                                                      + m_pingPageModel.StringLoader.TrafficClass + COLON_SEPERATOR)
                                             : new ReportTableRowItem(m_pingPageModel.StringLoader.TrafficClass + COLON_SEPERATOR);
                 testConfigTable[5][1] = new ReportTableRowItem(m_pingPageModel.TypeOfService.Value)
                                             {
-                                                State = m_pingPageModel.TypeOfService.DisplayState
+                                                State = (EObjectState)(m_pingPageModel.TypeOfService.DisplayState)
                                             };
-                testConfigTable[5].State = EObjectState.ENABLED;
+                testConfigTable[5].State = EObjectState.ObjectStateEditable;
 
                 // Flow label exists only in the IPv6 layout, so row 6 is filled here and is left
                 // empty in the IPv4 branch.
-                testConfigTable[6][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[6][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.FlowLabel.Label
                                                 + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.FlowLabel.Label
                                                 + COLON_SEPERATOR);
                 testConfigTable[6][1] = new ReportTableRowItem(m_pingPageModel.FlowLabel.Value)
                                             {
-                                                State = m_pingPageModel.FlowLabel.DisplayState
+                                                State = (EObjectState)(m_pingPageModel.FlowLabel.DisplayState)
                                             };
-                testConfigTable[6].State = EObjectState.ENABLED;
+                testConfigTable[6].State = EObjectState.ObjectStateEditable;
             }
             else
             {
-                testConfigTable[4][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[4][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.TimeToLive.Label
                                                 + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.TimeToLive.Label
                                                 + COLON_SEPERATOR);
                 testConfigTable[4][1] = new ReportTableRowItem(m_pingPageModel.TimeToLive.Value)
                                             {
-                                                State = m_pingPageModel.TimeToLive.DisplayState
+                                                State = (EObjectState)(m_pingPageModel.TimeToLive.DisplayState)
                                             };
-                testConfigTable[4].State = EObjectState.ENABLED;
+                testConfigTable[4].State = EObjectState.ObjectStateEditable;
 
-                testConfigTable[5][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[5][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE + m_pingPageModel.TypeOfService.Label
                                                 + COLON_SEPERATOR) : new ReportTableRowItem(m_pingPageModel.TypeOfService.Label
                                                 + COLON_SEPERATOR);
                 testConfigTable[5][1] = new ReportTableRowItem(m_pingPageModel.TypeOfService.Value)
                                             {
-                                                State = m_pingPageModel.TypeOfService.DisplayState
+                                                State = (EObjectState)(m_pingPageModel.TypeOfService.DisplayState)
                                             };
-                testConfigTable[5].State = EObjectState.ENABLED;
+                testConfigTable[5].State = EObjectState.ObjectStateEditable;
 
                 // Row 6 gets no items for IPv4; it is kept in the fixed-size table and flagged
                 // NOT_AVAILABLE instead.
-                testConfigTable[6].State = EObjectState.NOT_AVAILABLE;
+                testConfigTable[6].State = EObjectState.ObjectStateUnapplicable;
             }
             testConfigSection.AddComponent(testConfigTable);
 

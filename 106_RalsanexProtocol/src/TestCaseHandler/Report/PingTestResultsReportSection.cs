@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // Non-CSV exports get one pre-padded text block followed by the statistics section.
             // The CSV export gets only the table and no statistics section.
-            if (m_fileType != EReportFileType.CSV)
+            if (m_fileType != EReportFileType.TXT)
             {
                 ReportLine pingResultSection = new ReportLine(AddTextPingResultSection(), string.Empty, false,
                                                               Services);
@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // The sixth column header reads TTL for IPv4 and hop limit for IPv6, but row data
             // always comes from Ttl.
-            if (m_ipVersion == EIpVersion.IPv4)
+            if (m_ipVersion == EIpVersion.IpVersionV4)
             {
                 testResultTable[0][5] = new ReportTableRowItem(m_pingPageModel.StringLoader.TTL);
             }
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     pingRow[3] = new ReportTableRowItem(resultRow.DataByteCount.ToString());
                     pingRow[4] = new ReportTableRowItem(resultRow.RoundTrip.ToString());
                     pingRow[5] = new ReportTableRowItem(resultRow.Ttl.ToString());
-                    pingRow.State = EObjectState.ENABLED;
+                    pingRow.State = EObjectState.ObjectStateEditable;
 
                     testResultTable.AddComponent(pingRow);
                 }
@@ -158,7 +158,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 addTabInString(m_pingPageModel.StringLoader.Number, tabStringBuilder, ID_COL_LENGHT);
                 addTabInString(m_pingPageModel.StringLoader.Status, tabStringBuilder, ID_STATUS_LENGHT);
 
-                if (m_ipVersion == EIpVersion.IPv4)
+                if (m_ipVersion == EIpVersion.IpVersionV4)
                 {
                     addTabInString(m_pingPageModel.StringLoader.RepliedFrom, tabStringBuilder, ID_REPLIER_LENGHT);
                 }
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 addTabInString(m_pingPageModel.StringLoader.Bytes, tabStringBuilder, ID_ALL_LENGHT);
                 addTabInString(m_pingPageModel.StringLoader.Time, tabStringBuilder, ID_ALL_LENGHT);
 
-                if (m_ipVersion == EIpVersion.IPv4)
+                if (m_ipVersion == EIpVersion.IpVersionV4)
                 {
                     addTabInString(m_pingPageModel.StringLoader.TTL, tabStringBuilder, ID_ALL_LENGHT);
                 }
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         addTabInString(m_pingPageModel.StringLoader.GetPingStateItem(resultRow.AttemptState.ToString()), tabStringBuilder,
                             ID_STATUS_LENGHT);
 
-                        if (m_ipVersion == EIpVersion.IPv4)
+                        if (m_ipVersion == EIpVersion.IpVersionV4)
                         {
                             addTabInString(resultRow.ReplierIp, tabStringBuilder, ID_REPLIER_LENGHT);
                         }

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_rfc2544ScenarioUIElementsProvider     = scenarioUiElementsProvider;
             // The port speed is read once and reused for every row, so all rows are converted with
             // the same speed.
-            m_speed = m_rfc2544ScenarioUIElementsProvider.CurrentSpeed;
+            m_speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_rfc2544ScenarioUIElementsProvider.CurrentSpeed);
 
             // Both models are updated before the statistic is built, so the values read below are
             // current.
@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 statisticHeaderDual[0] = new ReportTableRowItem(".");
                 statisticHeaderDual[1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.LocalToRemote"));
                 statisticHeaderDual[2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.RemoteToLocal"));
-                statisticHeaderDual.State = EObjectState.EObjectState_Visible | EObjectState.EObjectState_Normal;
+                statisticHeaderDual.State = EObjectState.ObjectStateReadOnly | EObjectState.ObjectStateEditable;
                 backToBackStatisticTable.AddComponent(statisticHeaderDual);
             }
 
@@ -113,18 +113,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     // The direction-less call gives the first direction; the second column below
                     // asks explicitly for Flow2.
                     statisticRow[1] = new ReportTableRowItem(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).GetValue(m_speed, m_rfc2544ScenarioUIElementsProvider.CurrentBackToBackRateUnit, selectedLayer));
-                    statisticRow[1].State = m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).DisplayState;
+                    statisticRow[1].State = (EObjectState)(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).DisplayState);
                     statisticRow[2] = new ReportTableRowItem(m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)k).GetValue(m_speed, m_rfc2544ScenarioUIElementsProvider.CurrentBackToBackRateUnit, selectedLayer));
-                    statisticRow[2].State = m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)k).DisplayState;
-                    statisticRow.State = EObjectState.EObjectState_Visible | EObjectState.EObjectState_Normal;
+                    statisticRow[2].State = (EObjectState)(m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)k).DisplayState);
+                    statisticRow.State = EObjectState.ObjectStateReadOnly | EObjectState.ObjectStateEditable;
                 }
                 else
                 {
                     statisticRow = new ReportTableRow(2, Services);
                     statisticRow[0] = new ReportTableRowItem(m_overviewPageModel.GetUserFrameSize((Rfc2544FrameSize)k).Value + COLON_SEPERATOR);
                     statisticRow[1] = new ReportTableRowItem(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).GetValue(m_speed, m_rfc2544ScenarioUIElementsProvider.CurrentBackToBackRateUnit, selectedLayer));
-                    statisticRow[1].State = m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).DisplayState;
-                    statisticRow.State = EObjectState.EObjectState_Visible | EObjectState.EObjectState_Normal;
+                    statisticRow[1].State = (EObjectState)(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).DisplayState);
+                    statisticRow.State = EObjectState.ObjectStateReadOnly | EObjectState.ObjectStateEditable;
                 }
 
                 // The spacer is added before each result row, so the table alternates spacer,

@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 statisticHeaderDual[0] = new ReportTableRowItem(".");
                 statisticHeaderDual[1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.LocalToRemote"));
                 statisticHeaderDual[2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.RemoteToLocal"));
-                statisticHeaderDual.State = EObjectState.EObjectState_Visible | EObjectState.EObjectState_Normal;
+                statisticHeaderDual.State = EObjectState.ObjectStateReadOnly | EObjectState.ObjectStateEditable;
                 frameLossStatisticTable.AddComponent(statisticHeaderDual);
             }
 
@@ -90,18 +90,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     // below uses the index as it stands. A stored index of 0 therefore requests
                     // step 1 and shows Items[0].
                     statisticRow[1] = new ReportTableRowItem(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)k).GetAverageValue(m_displayedStepSetting.Value + 1));
-                    statisticRow[1].State = m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)k).GetAverageDisplayState(m_displayedStepSetting.Value + 1);
+                    statisticRow[1].State = (EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)k).GetAverageDisplayState(m_displayedStepSetting.Value + 1));
                     statisticRow[2] = new ReportTableRowItem(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)k).GetAverageValue(m_displayedStepSetting.Value + 1));
-                    statisticRow[2].State = m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)k).GetAverageDisplayState(m_displayedStepSetting.Value + 1);
-                    statisticRow.State = EObjectState.EObjectState_Visible | EObjectState.EObjectState_Normal;
+                    statisticRow[2].State = (EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)k).GetAverageDisplayState(m_displayedStepSetting.Value + 1));
+                    statisticRow.State = EObjectState.ObjectStateReadOnly | EObjectState.ObjectStateEditable;
                 }
                 else
                 {
                     statisticRow = new ReportTableRow(2, Services);
                     statisticRow[0] = new ReportTableRowItem(m_overviewPageModel.GetUserFrameSize((Rfc2544FrameSize)k).Value + COLON_SEPERATOR);
                     statisticRow[1] = new ReportTableRowItem(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)k).GetAverageValue(m_displayedStepSetting.Value + 1));
-                    statisticRow[1].State = m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)k).GetAverageDisplayState(m_displayedStepSetting.Value + 1);
-                    statisticRow.State = EObjectState.EObjectState_Visible | EObjectState.EObjectState_Normal;
+                    statisticRow[1].State = (EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)k).GetAverageDisplayState(m_displayedStepSetting.Value + 1));
+                    statisticRow.State = EObjectState.ObjectStateReadOnly | EObjectState.ObjectStateEditable;
                 }
 
                 // Each frame size gives a spacer row followed by its result row.

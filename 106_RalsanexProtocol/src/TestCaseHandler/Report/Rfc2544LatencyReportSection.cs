@@ -73,8 +73,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 // The value is formatted with the mode and unit read above, so it always matches
                 // the units given in the title.
                 statisticRow[1] = new ReportTableRowItem(m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).GetValue(currentMode, currentResultsUnit));
-                statisticRow[1].State = m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).DisplayState;
-                statisticRow.State = EObjectState.EObjectState_Visible | EObjectState.EObjectState_Normal;
+                statisticRow[1].State = (EObjectState)(m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)k).DisplayState);
+                statisticRow.State = EObjectState.ObjectStateReadOnly | EObjectState.ObjectStateEditable;
                 latencyStatisticTable.AddComponent(statisticRowEmpty);
                 latencyStatisticTable.AddComponent(statisticRow);
             }

@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_expertModeBackToBackPageModel = (ExpertModeRfc2544BackToBackPageModel)PageModelProvider.GetPageModel(new PageModelID(typeof(ExpertModeRfc2544BackToBackPageModel), 1));
             m_rfc2544ScenarioUIElementsProvider = scenarioUIElementsProvider;
             m_displayedStepSetting = Services.SettingManager.GetSuiSetting("Rfc2544FrameLoss_DisplayedStep") as SuiSetting<int>;
-            speed = m_rfc2544ScenarioUIElementsProvider.CurrentSpeed;
+            speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_rfc2544ScenarioUIElementsProvider.CurrentSpeed);
 
             // All page models are refreshed before any result is read, so the tables below use
             // current values; the Add methods in the constructor depend on this order.
@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTableRowSummaryTestCase[0] = new ReportTableRowItem(".");
                 reportTableRowSummaryTestCase[1] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageRfc.ID, "Rfc.LocalToRemote"));
                 reportTableRowSummaryTestCase[2] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageRfc.ID, "Rfc.RemoteToLocal"));
-                reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                 reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
             }
@@ -164,12 +164,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     // way, so that column 1 means the same thing in both layouts.
                     reportTableRowSummaryTestCase[0] = new ReportTableRowItem(m_overviewPageModel.GetUserFrameSize((Rfc2544FrameSize)j).Value + COLON_SEPERATOR);
                     reportTableRowSummaryTestCase[1] = new ReportTableRowItem(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).GetValue(speed, m_rfcThroughputUnits, rfcLayer));
-                    reportTableRowSummaryTestCase[1].State = m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState;
+                    reportTableRowSummaryTestCase[1].State = (EObjectState)(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState);
                     // Column 2 reads the Flow2 average for the same frame size, under the
                     // Remote-to-Local heading set above.
                     reportTableRowSummaryTestCase[2] = new ReportTableRowItem(m_throughputPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)j).GetValue(speed, m_rfcThroughputUnits, rfcLayer));
-                    reportTableRowSummaryTestCase[2].State = m_throughputPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)j).DisplayState;
-                    reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                    reportTableRowSummaryTestCase[2].State = (EObjectState)(m_throughputPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)j).DisplayState);
+                    reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                     reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
                 }
@@ -179,8 +179,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                     reportTableRowSummaryTestCase[0] = new ReportTableRowItem(m_overviewPageModel.GetUserFrameSize((Rfc2544FrameSize)j).Value + COLON_SEPERATOR);
                     reportTableRowSummaryTestCase[1] = new ReportTableRowItem(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).GetValue(speed, m_rfcThroughputUnits, rfcLayer));
-                    reportTableRowSummaryTestCase[1].State = m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState;
-                    reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                    reportTableRowSummaryTestCase[1].State = (EObjectState)(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState);
+                    reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                     reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
                 }
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTableRowSummaryTestCase[0] = new ReportTableRowItem(".");
                 reportTableRowSummaryTestCase[1] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageRfc.ID, "Rfc.LocalToRemote"));
                 reportTableRowSummaryTestCase[2] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageRfc.ID, "Rfc.RemoteToLocal"));
-                reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                 reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
             }
@@ -235,10 +235,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     // Unlike throughput, the back-to-back rate unit from the scenario is passed
                     // straight through, with no conversion to RfcUnits.
                     reportTableRowSummaryTestCase[1] = new ReportTableRowItem(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).GetValue(speed, m_rfc2544ScenarioUIElementsProvider.CurrentBackToBackRateUnit, rfcLayer));
-                    reportTableRowSummaryTestCase[1].State = m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState;
+                    reportTableRowSummaryTestCase[1].State = (EObjectState)(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState);
                     reportTableRowSummaryTestCase[2] = new ReportTableRowItem(m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)j).GetValue(speed, m_rfc2544ScenarioUIElementsProvider.CurrentBackToBackRateUnit, rfcLayer));
-                    reportTableRowSummaryTestCase[2].State = m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)j).DisplayState;
-                    reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                    reportTableRowSummaryTestCase[2].State = (EObjectState)(m_backToBackPageModel.GetAverageResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)j).DisplayState);
+                    reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                     reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
                 }
@@ -248,8 +248,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                     reportTableRowSummaryTestCase[0] = new ReportTableRowItem(m_overviewPageModel.GetUserFrameSize((Rfc2544FrameSize)j).Value + COLON_SEPERATOR);
                     reportTableRowSummaryTestCase[1] = new ReportTableRowItem(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).GetValue(speed, m_rfc2544ScenarioUIElementsProvider.CurrentBackToBackRateUnit, rfcLayer));
-                    reportTableRowSummaryTestCase[1].State = m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState;
-                    reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                    reportTableRowSummaryTestCase[1].State = (EObjectState)(m_backToBackPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState);
+                    reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                     reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
                 }
@@ -282,7 +282,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTableRowSummaryTestCase[0] = new ReportTableRowItem(".");
                 reportTableRowSummaryTestCase[1] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageRfc.ID, "Rfc.LocalToRemote"));
                 reportTableRowSummaryTestCase[2] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageRfc.ID, "Rfc.RemoteToLocal"));
-                reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                 reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
             }
@@ -299,12 +299,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     reportTableRowSummaryTestCase[1] = new ReportTableRowItem(
                         m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(
                         (Rfc2544UserFrameSize)j).GetAverageValue((int)RfcFrameLossResultsUnits.PercentLoss));
-                    reportTableRowSummaryTestCase[1].State = m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)j).DisplayState;
+                    reportTableRowSummaryTestCase[1].State = (EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)j).DisplayState);
                     reportTableRowSummaryTestCase[2] = new ReportTableRowItem(
                         m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2,
                         (Rfc2544UserFrameSize)j).GetAverageValue((int)RfcFrameLossResultsUnits.PercentLoss));
-                    reportTableRowSummaryTestCase[2].State = m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)j).DisplayState;
-                    reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                    reportTableRowSummaryTestCase[2].State = (EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)j).DisplayState);
+                    reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                     reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
                 }
@@ -316,8 +316,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     reportTableRowSummaryTestCase[1] = new ReportTableRowItem(
                         m_frameLossPageModel.GetRFC2544FrameLossResultModelElement(
                         (Rfc2544UserFrameSize)j).GetAverageValue((int)RfcFrameLossResultsUnits.PercentLoss));
-                    reportTableRowSummaryTestCase[1].State = m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)j).DisplayState;
-                    reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                    reportTableRowSummaryTestCase[1].State = (EObjectState)(m_frameLossPageModel.GetRFC2544FrameLossResultModelElement((Rfc2544UserFrameSize)j).DisplayState);
+                    reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                     reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
                 }
@@ -364,8 +364,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         reportTableRowSummaryTestCase[0] = new ReportTableRowItem(m_overviewPageModel.GetUserFrameSize((Rfc2544FrameSize)j).Value + COLON_SEPERATOR);
                         reportTableRowSummaryTestCase[1] = new ReportTableRowItem(
                             m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).GetValue(latencyMode, latencyResults));
-                        reportTableRowSummaryTestCase[1].State = m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState;
-                        reportTableRowSummaryTestCase.State = EObjectState.OS_Used;
+                        reportTableRowSummaryTestCase[1].State = (EObjectState)(m_latencyPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)j).DisplayState);
+                        reportTableRowSummaryTestCase.State = EObjectState.ObjectStateEditable;
 
                         reportTableSummary.AddComponent(reportTableRowSummaryTestCase);
                     }

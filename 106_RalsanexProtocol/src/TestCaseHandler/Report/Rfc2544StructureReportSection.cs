@@ -46,45 +46,45 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             currentRowNumber = currentRowNumber+1;
             reportTable[currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpVersion"));
             reportTable[currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.IPVersion.SelectedValue);
-            reportTable[currentRowNumber].State = ((IModelElement)m_portPageModel.IPVersion).DisplayState;
+            reportTable[currentRowNumber].State = (EObjectState)(((IModelElement)m_portPageModel.IPVersion).DisplayState);
             currentRowNumber = currentRowNumber+1;
             // Index 1 of the IP version selector is taken as IPv6. Any other index falls through
             // to the single IPv4 address row.
             if (m_portPageModel.IPVersion.SelectedIndex == 1)
             {
                 reportTable[currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPERATOR);
-                reportTable[currentRowNumber][0].State = EObjectState.LastKnown;
+                reportTable[currentRowNumber][0].State = EObjectState.ObjectStateReadOnly;
                 reportTable[currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.IPv6LinkLocalAddress.Value);
-                reportTable[currentRowNumber][1].State = ((IModelElement)m_portPageModel.IPv6LinkLocalAddress).DisplayState;
+                reportTable[currentRowNumber][1].State = (EObjectState)(((IModelElement)m_portPageModel.IPv6LinkLocalAddress).DisplayState);
 
                 currentRowNumber = currentRowNumber+1;
                 reportTable[currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPERATOR);
-                reportTable[currentRowNumber][0].State = EObjectState.LastKnown;
+                reportTable[currentRowNumber][0].State = EObjectState.ObjectStateReadOnly;
                 // Unless the interface ID status flag is set, the global address is written as an
                 // empty, invalid cell rather than showing the model's value.
                 if(m_portPageModel.InterfaceIDStatusTyped.Value == false)
                 {
                     reportTable[currentRowNumber][1] = new ReportTableRowItem("");
-                    reportTable[currentRowNumber][1].State = EObjectState.Invalid;
+                    reportTable[currentRowNumber][1].State = EObjectState.ObjectStateUnapplicable;
                     
                 }
                 else
                 {
                     reportTable[currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.IPv6GlobalAddress.Value); 
-                    reportTable[currentRowNumber][1].State = ((IModelElement)m_portPageModel.IPv6GlobalAddress).DisplayState;
+                    reportTable[currentRowNumber][1].State = (EObjectState)(((IModelElement)m_portPageModel.IPv6GlobalAddress).DisplayState);
                 }
             }
             else
             {
                 reportTable[currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") + COLON_SEPERATOR);
-                reportTable[currentRowNumber][0].State = EObjectState.LastKnown;
+                reportTable[currentRowNumber][0].State = EObjectState.ObjectStateReadOnly;
                 reportTable[currentRowNumber][1] = new ReportTableRowItem(m_portPageModel.IpAddress.Value);
-                reportTable[currentRowNumber][1].State = ((IModelElement)m_portPageModel.IpAddress).DisplayState;
+                reportTable[currentRowNumber][1].State = (EObjectState)(((IModelElement)m_portPageModel.IpAddress).DisplayState);
 
                 // The IPv4 path uses one address row, so it moves past a second row and marks it
                 // Normal. This keeps the row count equal to the IPv6 path.
                 currentRowNumber = currentRowNumber+1;
-                reportTable[currentRowNumber].State = EObjectState.Normal;
+                reportTable[currentRowNumber].State = EObjectState.ObjectStateEditable;
             }
 
             //
@@ -93,18 +93,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             currentRowNumber = currentRowNumber+1;
             // A hidden or empty port control is reported as a Disabled row under a localized
             // label. Otherwise the control's own label, value and state are used.
-            if ((((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState != DisplayState.Control_Hidden) && (((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState != DisplayState.Control_Empty))
+            if ((((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState != DisplayState.Unsupported) && (((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState != DisplayState.Control_Empty))
             {
                 reportTable[currentRowNumber][0] = new ReportTableRowItem(((IModelElement)trafficStreamPageModel.SourceUdpPort).Label + COLON_SEPERATOR);
                 reportTable[currentRowNumber][1] = new ReportTableRowItem(((IValueModelElement<string>)trafficStreamPageModel.SourceUdpPort).Value);
-                reportTable[currentRowNumber].State = ((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState;
+                reportTable[currentRowNumber].State = (EObjectState)(((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState);
                 
             }
             else
             {
                 reportTable[currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.SourceUdpPort") + COLON_SEPERATOR);
                 reportTable[currentRowNumber][1] = new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Presentation.Disabled"));
-                reportTable[currentRowNumber].State = EObjectState.Disabled;
+                reportTable[currentRowNumber].State = EObjectState.ObjectStateUnapplicable;
             }
         }
     }

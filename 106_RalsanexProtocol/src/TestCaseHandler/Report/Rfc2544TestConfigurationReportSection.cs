@@ -95,10 +95,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTable sourceTitleTable = new ReportTable(Services, 1, 2, false, false);            
             // For HTML, a null label becomes a single blank. For other file types the lookup
             // result is passed through unchanged.
-            sourceTitleTable[0][0] = (m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.Source") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.Source")));
+            sourceTitleTable[0][0] = (m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.Source") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.Source")));
             sourceTitleTable[0][1] = new ReportTableRowItem();
-            sourceTitleTable[0][1].State = EObjectState.LastKnown;
-            sourceTitleTable[0].State = EObjectState.LastKnown;
+            sourceTitleTable[0][1].State = EObjectState.ObjectStateEditable;
+            sourceTitleTable[0].State = EObjectState.ObjectStateEditable;
             sectionSrcMac.AddComponent(sourceTitleTable);
             
             //
@@ -108,10 +108,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             //
             // MAC address
             //            
-            parameterSourceTable[0][0] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress ?? BLANKSPACE) : new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress);
+            parameterSourceTable[0][0] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress ?? BLANKSPACE) : new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress);
             parameterSourceTable[0][1] = new ReportTableRowItem(m_portPageModel.MacAddress.Value);
-            parameterSourceTable[0][1].State = ((IModelElement)m_portPageModel.MacAddress).DisplayState;
-            parameterSourceTable[0].State = EObjectState.LastKnown;
+            parameterSourceTable[0][1].State = (EObjectState)(((IModelElement)m_portPageModel.MacAddress).DisplayState);
+            parameterSourceTable[0].State = EObjectState.ObjectStateEditable;
 
 
             // Index 1 is treated as IPv6, filling rows 1 and 2 with the link-local and global
@@ -122,49 +122,49 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 //
                 // Link-local IPv6 address
                 //
-                parameterSourceTable[1][0] = m_fileType == EReportFileType.HTML_File ? (new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPRATOR)) : (new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPRATOR)); 
-                parameterSourceTable[1][0].State = EObjectState.LastKnown;
+                parameterSourceTable[1][0] = m_fileType == EReportFileType.HTML ? (new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPRATOR)) : (new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.Link-LocalIPv6Address") + COLON_SEPRATOR)); 
+                parameterSourceTable[1][0].State = EObjectState.ObjectStateEditable;
                 parameterSourceTable[1][1] = new ReportTableRowItem(m_portPageModel.IPv6LinkLocalAddress.Value);
-                parameterSourceTable[1][1].State = ((IModelElement)m_portPageModel.IPv6LinkLocalAddress).DisplayState;
+                parameterSourceTable[1][1].State = (EObjectState)(((IModelElement)m_portPageModel.IPv6LinkLocalAddress).DisplayState);
                 //
                 // Global IPv6 address
                 //
-                parameterSourceTable[2][0] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPRATOR) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPRATOR);
-                parameterSourceTable[2][0].State = EObjectState.LastKnown;
+                parameterSourceTable[2][0] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPRATOR) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.GlobalIPv6Address") + COLON_SEPRATOR);
+                parameterSourceTable[2][0].State = EObjectState.ObjectStateEditable;
                 parameterSourceTable[2][1] = new ReportTableRowItem(m_portPageModel.IPv6GlobalAddress.Value);                
-                parameterSourceTable[2][1].State = ((IModelElement)m_portPageModel.IPv6GlobalAddress).DisplayState;                
+                parameterSourceTable[2][1].State = (EObjectState)(((IModelElement)m_portPageModel.IPv6GlobalAddress).DisplayState);                
             }
             else
             {
                 //
                 // IP address
                 //
-                parameterSourceTable[1][0] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress"));
-                parameterSourceTable[1][0].State = EObjectState.LastKnown;
+                parameterSourceTable[1][0] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress"));
+                parameterSourceTable[1][0].State = EObjectState.ObjectStateEditable;
                 // When the stream's IP layer status matches the localized Ethernet II data-link
                 // text, no IP header is sent, so the source IP is shown as Disabled. This compares
                 // display strings, so it depends on both coming from the same language.
                 if (m_streamPageModel.IpLayerStatus.Value == Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII"))
                 {                    
-                    parameterSourceTable[1][1] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Presentation.Disabled"))  : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Presentation.Disabled"));
-                    parameterSourceTable[1].State = EObjectState.LastKnown;
+                    parameterSourceTable[1][1] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Presentation.Disabled"))  : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Presentation.Disabled"));
+                    parameterSourceTable[1].State = EObjectState.ObjectStateEditable;
                 }
                 else
                 {
                     parameterSourceTable[1][1] = new ReportTableRowItem(m_streamPageModel.SourceIpAddress.Value);
-                    parameterSourceTable[1][1].State = ((IModelElement)m_streamPageModel.SourceIpAddress).DisplayState;                    
+                    parameterSourceTable[1][1].State = (EObjectState)(((IModelElement)m_streamPageModel.SourceIpAddress).DisplayState);                    
                 }
                 
                 // In IPv4 mode row 2 has no content and is only given Normal state.
-                parameterSourceTable[2].State = EObjectState.Normal;
+                parameterSourceTable[2].State = EObjectState.ObjectStateEditable;
             }           
             //
             // Source UDP port
             //            
-            parameterSourceTable[3][0] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.UdpPort") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.UdpPort"));
+            parameterSourceTable[3][0] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.UdpPort") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.UdpPort"));
             parameterSourceTable[3][1] = new ReportTableRowItem(m_streamPageModel.SourceUdpPort.Value);
-            parameterSourceTable[3][1].State = (((IModelElement)m_streamPageModel.SourceUdpPort).DisplayState);
-            parameterSourceTable[3].State = EObjectState.LastKnown;  
+            parameterSourceTable[3][1].State = ((EObjectState)(((IModelElement)m_streamPageModel.SourceUdpPort).DisplayState));
+            parameterSourceTable[3].State = EObjectState.ObjectStateEditable;  
             parameterSourceLayer2.AddComponent(parameterSourceTable);
             sectionSrcMac.AddComponent(parameterSourceLayer2);
             m_reportSectionStream.AddComponent(sectionSrcMac);
@@ -181,10 +181,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportSection destinationLayer2Section = new ReportSection(Services);
 
             ReportTable destinationTitleTable = new ReportTable(Services, 1, 2, false, false);
-            destinationTitleTable[0][0] = (m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.Destination") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.Destination")));
+            destinationTitleTable[0][0] = (m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.Destination") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageDesign.ID, "Design.Common.Destination")));
             destinationTitleTable[0][1] = new ReportTableRowItem();
-            destinationTitleTable[0][1].State = EObjectState.LastKnown;
-            destinationTitleTable[0].State = EObjectState.LastKnown;
+            destinationTitleTable[0][1].State = EObjectState.ObjectStateEditable;
+            destinationTitleTable[0].State = EObjectState.ObjectStateEditable;
             sectionDesMac.AddComponent(destinationTitleTable);
             //
             // Destination
@@ -193,10 +193,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             //
             // MAC address
             //            
-            destinationTable[0][0] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress ?? BLANKSPACE) : new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress);
-            destinationTable[0][0].State = EObjectState.LastKnown;
+            destinationTable[0][0] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress ?? BLANKSPACE) : new ReportTableRowItem(m_portPageModel.StringLoader.MacAddress);
+            destinationTable[0][0].State = EObjectState.ObjectStateEditable;
             destinationTable[0][1] = new ReportTableRowItem(m_streamPageModel.DestinationMacAddress.Value);
-            destinationTable[0][1].State = ((IModelElement)m_streamPageModel.DestinationMacAddress).DisplayState;
+            destinationTable[0][1].State = (EObjectState)(((IModelElement)m_streamPageModel.DestinationMacAddress).DisplayState);
                         
 
             // Uses the same index-1 test as the source block, so both sides switch between IPv4
@@ -206,10 +206,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 //
                 // Destination IPv6 address
                 //
-                destinationTable[1][0] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.Abbreviate.DestinationIpv6Address") + COLON_SEPRATOR) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.Abbreviate.DestinationIpv6Address") + COLON_SEPRATOR);
-                destinationTable[1][0].State = EObjectState.LastKnown;
+                destinationTable[1][0] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.Abbreviate.DestinationIpv6Address") + COLON_SEPRATOR) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.Abbreviate.DestinationIpv6Address") + COLON_SEPRATOR);
+                destinationTable[1][0].State = EObjectState.ObjectStateEditable;
                 destinationTable[1][1] = new ReportTableRowItem(m_streamPageModel.DestinationIpV6Address.Value);
-                destinationTable[1][1].State = ((IModelElement)m_streamPageModel.DestinationIpV6Address).DisplayState;
+                destinationTable[1][1].State = (EObjectState)(((IModelElement)m_streamPageModel.DestinationIpV6Address).DisplayState);
                 
             }
             else
@@ -217,19 +217,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 //
                 // IP address
                 //
-                destinationTable[1][0] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress"));
-                destinationTable[1][0].State = EObjectState.LastKnown;
+                destinationTable[1][0] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageInterfaceSetup.ID, "InterfaceSetup.IpAddress"));
+                destinationTable[1][0].State = EObjectState.ObjectStateEditable;
                 destinationTable[1][1] = new ReportTableRowItem(m_streamPageModel.DestinationIpAddress.Value);
-                destinationTable[1][1].State = ((IModelElement)m_streamPageModel.DestinationIpAddress).DisplayState;
+                destinationTable[1][1].State = (EObjectState)(((IModelElement)m_streamPageModel.DestinationIpAddress).DisplayState);
                 
             }
             //
             // Destination UDP port
             //            
-            destinationTable[2][0] = m_fileType == EReportFileType.HTML_File ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.UdpPort") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.UdpPort"));
-            destinationTable[2][0].State = EObjectState.LastKnown;
+            destinationTable[2][0] = m_fileType == EReportFileType.HTML ? new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.UdpPort") ?? BLANKSPACE) : new ReportTableRowItem(Services.Globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.UdpPort"));
+            destinationTable[2][0].State = EObjectState.ObjectStateEditable;
             destinationTable[2][1] = new ReportTableRowItem(m_streamPageModel.DestinationUdpPort.Value);
-            destinationTable[2][1].State = ((IModelElement)m_streamPageModel.DestinationUdpPort).DisplayState;
+            destinationTable[2][1].State = (EObjectState)(((IModelElement)m_streamPageModel.DestinationUdpPort).DisplayState);
           
             destinationLayer2Section.AddComponent(destinationTable);
             sectionDesMac.AddComponent(destinationLayer2Section);
@@ -246,7 +246,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             ReportTable tableRemoteId = new ReportTable(Services, 1, 2, false, false);
 
             tableRemoteId[0][0] = new ReportTableRowItem(((IModelElement)m_rscPageModel.RemoteId).Label);
-            tableRemoteId[0][0].State = EObjectState.LastKnown;
+            tableRemoteId[0][0].State = EObjectState.ObjectStateEditable;
 
             // A remote ID is shown only when connected and at least one remote is listed, and then
             // only the first row is used. In every other case the cell reads Disabled.
@@ -261,7 +261,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
               
             }
             // The value cell is forced to LastKnown in both branches.
-            tableRemoteId[0][1].State = EObjectState.LastKnown;
+            tableRemoteId[0][1].State = EObjectState.ObjectStateEditable;
 
             sectionRemoteId.AddComponent(tableRemoteId);
             AddComponent(sectionRemoteId);

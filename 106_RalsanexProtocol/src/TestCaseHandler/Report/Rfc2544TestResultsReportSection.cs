@@ -132,11 +132,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             ReportTable table = new ReportTable(Services, 1, 2, false, false);
             table[0][0] = new ReportTableRowItem(m_testStatisticsPageModel.StartTime.Label + COLON_SEPERATOR);
-            table[0].State = m_testStatisticsPageModel.StartTimeTyped.DisplayState;
+            table[0].State = (EObjectState)(m_testStatisticsPageModel.StartTimeTyped.DisplayState);
             // Only hours and minutes in 24-hour form are shown, e.g. 14:05. The date and seconds
             // are left out.
             table[0][1] = new ReportTableRowItem(m_testStatisticsPageModel.StartTimeTyped.Value.ToString("HH:mm"));
-            table[0].State = m_testStatisticsPageModel.StartTimeTyped.DisplayState;
+            table[0].State = (EObjectState)(m_testStatisticsPageModel.StartTimeTyped.DisplayState);
 
             section.AddComponent(table);
             AddComponent(section);
@@ -162,8 +162,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 statusRow[1] = new ReportTableRowItem(m_throughputPageModel.TestState.Value);
                 // The cell's state comes from the test state, so its look follows that value. The
                 // row itself is always marked as the current test target.
-                statusRow[1].State = m_throughputPageModel.TestState.DisplayState;
-                statusRow.State = EObjectState.CurrentTestTarget;
+                statusRow[1].State = (EObjectState)(m_throughputPageModel.TestState.DisplayState);
+                statusRow.State = EObjectState.ObjectStateEditable;
                 statusTable.AddComponent(statusRow);
             }
 
@@ -172,8 +172,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 ReportTableRow statusRow = new ReportTableRow(2, Services);
                 statusRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeBackToBack"));
                 statusRow[1] = new ReportTableRowItem(m_backToBackPageModel.TestState.Value);
-                statusRow[1].State = m_backToBackPageModel.TestState.DisplayState;
-                statusRow.State = EObjectState.CurrentTestTarget;
+                statusRow[1].State = (EObjectState)(m_backToBackPageModel.TestState.DisplayState);
+                statusRow.State = EObjectState.ObjectStateEditable;
                 statusTable.AddComponent(statusRow);
             }
 
@@ -182,8 +182,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 ReportTableRow statusRow = new ReportTableRow(2, Services);
                 statusRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeFrameLoss"));
                 statusRow[1] = new ReportTableRowItem(m_frameLossPageModel.TestState.Value);
-                statusRow[1].State = m_frameLossPageModel.TestState.DisplayState;
-                statusRow.State = EObjectState.CurrentTestTarget;
+                statusRow[1].State = (EObjectState)(m_frameLossPageModel.TestState.DisplayState);
+                statusRow.State = EObjectState.ObjectStateEditable;
                 statusTable.AddComponent(statusRow);
             }
 
@@ -192,8 +192,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 ReportTableRow statusRow = new ReportTableRow(2, Services);
                 statusRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeLatency"));
                 statusRow[1] = new ReportTableRowItem(m_latencyPageModel.TestState.Value);
-                statusRow[1].State = m_latencyPageModel.TestState.DisplayState;
-                statusRow.State = EObjectState.CurrentTestTarget;
+                statusRow[1].State = (EObjectState)(m_latencyPageModel.TestState.DisplayState);
+                statusRow.State = EObjectState.ObjectStateEditable;
                 statusTable.AddComponent(statusRow);
             }
 
@@ -229,9 +229,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 // verdict columns, not above the test names.
                 verdictTable[0][0] = new ReportTableRowItem(""); // Fill in headers
                 verdictTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.LocalToRemote"));
-                verdictTable[0][1].State = EObjectState.CurrentTestTarget;
+                verdictTable[0][1].State = EObjectState.ObjectStateEditable;
                 verdictTable[0][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.RemoteToLocal"));
-                verdictTable[0][2].State = EObjectState.CurrentTestTarget;
+                verdictTable[0][2].State = EObjectState.ObjectStateEditable;
             }
             else
             {
@@ -252,9 +252,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     verdictRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeThroughput"));
                     verdictRow[1] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value, Services.Globalization);
                     verdictRow[2] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value, Services.Globalization);
-                    verdictRow[1].State = m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState;
-                    verdictRow[2].State = m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState;
-                    verdictRow.State = EObjectState.CurrentTestTarget;
+                    verdictRow[1].State = (EObjectState)(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState);
+                    verdictRow[2].State = (EObjectState)(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState);
+                    verdictRow.State = EObjectState.ObjectStateEditable;
                 }
                 else
                 {
@@ -262,8 +262,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     verdictRow = new ReportTableRow(2, Services);
                     verdictRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeThroughput"));
                     verdictRow[1] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value, Services.Globalization);
-                    verdictRow[1].State = m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState;
-                    verdictRow.State = EObjectState.CurrentTestTarget;
+                    verdictRow[1].State = (EObjectState)(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState);
+                    verdictRow.State = EObjectState.ObjectStateEditable;
                 }
 
                 // Rows are added in the same order as in the status and duration tables, so the
@@ -282,9 +282,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     verdictRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeBackToBack"));
                     verdictRow[1] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value, Services.Globalization);
                     verdictRow[2] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value, Services.Globalization);
-                    verdictRow[1].State = m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState;
-                    verdictRow[2].State = m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState;
-                    verdictRow.State = EObjectState.CurrentTestTarget;
+                    verdictRow[1].State = (EObjectState)(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState);
+                    verdictRow[2].State = (EObjectState)(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState);
+                    verdictRow.State = EObjectState.ObjectStateEditable;
                 }
                 else
                 {
@@ -292,8 +292,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     verdictRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeBackToBack"));
 
                     verdictRow[1] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value, Services.Globalization);
-                    verdictRow[1].State = m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState;
-                    verdictRow.State = EObjectState.CurrentTestTarget;
+                    verdictRow[1].State = (EObjectState)(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState);
+                    verdictRow.State = EObjectState.ObjectStateEditable;
                 }
 
                 verdictTable.AddComponent(verdictRow);
@@ -311,17 +311,17 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     verdictRow[1] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value, Services.Globalization);
                     verdictRow[2] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value, Services.Globalization);
 
-                    verdictRow[1].State = m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState;
-                    verdictRow[2].State = m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState;
-                    verdictRow.State = EObjectState.CurrentTestTarget;
+                    verdictRow[1].State = (EObjectState)(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState);
+                    verdictRow[2].State = (EObjectState)(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState);
+                    verdictRow.State = EObjectState.ObjectStateEditable;
                 }
                 else
                 {
                     verdictRow = new ReportTableRow(2, Services);
                     verdictRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeFrameLoss"));
                     verdictRow[1] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value, Services.Globalization);
-                    verdictRow[1].State = m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState;
-                    verdictRow.State = EObjectState.CurrentTestTarget;
+                    verdictRow[1].State = (EObjectState)(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState);
+                    verdictRow.State = EObjectState.ObjectStateEditable;
                 }
 
                 verdictTable.AddComponent(verdictRow);
@@ -342,23 +342,23 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     ReportTableRow verdictRow2 = new ReportTableRow(2, Services);
                     verdictRow2[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeLatency"));
                     verdictRow2[1] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.LatencyVerdictTyped.Value, Services.Globalization);
-                    verdictRow2[1].State = m_expertModeRfc2544PageModel.LatencyVerdictTyped.DisplayState;
+                    verdictRow2[1].State = (EObjectState)(m_expertModeRfc2544PageModel.LatencyVerdictTyped.DisplayState);
                     // The heading row is added before the verdict row, so the heading appears
                     // above it.
                     verdictTable.AddComponent(verdictRow);
                     verdictTable.AddComponent(verdictRow2);
                     // The row state is assigned after the row has been added to the table. This
                     // works on the same row object that the table holds.
-                    verdictRow.State = EObjectState.CurrentTestTarget;
+                    verdictRow.State = EObjectState.ObjectStateEditable;
                 }
                 else
                 {
                     verdictRow = new ReportTableRow(2, Services);
                     verdictRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeLatency"));
                     verdictRow[1] = new ReportTableRowPassFailItem(m_expertModeRfc2544PageModel.LatencyVerdictTyped.Value, Services.Globalization);
-                    verdictRow[1].State = m_expertModeRfc2544PageModel.LatencyVerdictTyped.DisplayState;
+                    verdictRow[1].State = (EObjectState)(m_expertModeRfc2544PageModel.LatencyVerdictTyped.DisplayState);
                     verdictTable.AddComponent(verdictRow);
-                    verdictRow.State = EObjectState.CurrentTestTarget;
+                    verdictRow.State = EObjectState.ObjectStateEditable;
                 }
 
                 
@@ -393,8 +393,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 // The elapsed time is shown as the model provides it. No formatting or unit
                 // conversion is done here.
                 elapsedTimeRow[1] = new ReportTableRowItem(m_throughputPageModel.ElapsedTime.Value);
-                elapsedTimeRow[1].State = m_throughputPageModel.ElapsedTime.DisplayState;
-                elapsedTimeRow.State = EObjectState.CurrentTestTarget;
+                elapsedTimeRow[1].State = (EObjectState)(m_throughputPageModel.ElapsedTime.DisplayState);
+                elapsedTimeRow.State = EObjectState.ObjectStateEditable;
                 elapsedTimeTable.AddComponent(elapsedTimeRow);
             }
 
@@ -403,8 +403,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 ReportTableRow elapsedTimeRow = new ReportTableRow(2, Services);
                 elapsedTimeRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeBackToBack"));
                 elapsedTimeRow[1] = new ReportTableRowItem(m_backToBackPageModel.ElapsedTime.Value);
-                elapsedTimeRow[1].State = m_backToBackPageModel.ElapsedTime.DisplayState;
-                elapsedTimeRow.State = EObjectState.CurrentTestTarget;
+                elapsedTimeRow[1].State = (EObjectState)(m_backToBackPageModel.ElapsedTime.DisplayState);
+                elapsedTimeRow.State = EObjectState.ObjectStateEditable;
                 elapsedTimeTable.AddComponent(elapsedTimeRow);
             }
 
@@ -413,8 +413,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 ReportTableRow elapsedTimeRow = new ReportTableRow(2, Services);
                 elapsedTimeRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeFrameLoss"));
                 elapsedTimeRow[1] = new ReportTableRowItem(m_frameLossPageModel.ElapsedTime.Value);
-                elapsedTimeRow[1].State = m_frameLossPageModel.ElapsedTime.DisplayState;
-                elapsedTimeRow.State = EObjectState.CurrentTestTarget;
+                elapsedTimeRow[1].State = (EObjectState)(m_frameLossPageModel.ElapsedTime.DisplayState);
+                elapsedTimeRow.State = EObjectState.ObjectStateEditable;
                 elapsedTimeTable.AddComponent(elapsedTimeRow);
             }
 
@@ -423,8 +423,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 ReportTableRow elapsedTimeRow = new ReportTableRow(2, Services);
                 elapsedTimeRow[0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeLatency"));
                 elapsedTimeRow[1] = new ReportTableRowItem(m_latencyPageModel.ElapsedTime.Value);
-                elapsedTimeRow[1].State = m_latencyPageModel.ElapsedTime.DisplayState;
-                elapsedTimeRow.State = EObjectState.CurrentTestTarget;
+                elapsedTimeRow[1].State = (EObjectState)(m_latencyPageModel.ElapsedTime.DisplayState);
+                elapsedTimeRow.State = EObjectState.ObjectStateEditable;
                 elapsedTimeTable.AddComponent(elapsedTimeRow);
             }
 

@@ -127,21 +127,21 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         /// </summary>
         private void AddConfigReportSection()
         {
-            PortSpeed port = m_portPageModel.SpeedTyped.SelectedValue;
+            PortSpeed port = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue);
             // The rate unit starts from the stored setting. Below, the threshold injection unit
             // overrides it, but only for Mbps and Percent; any other injection unit keeps the
             // setting's value. Only the latency maximum-rate row uses this bwUnit. The other rate
             // rows use the provider's CurrentRateUnit.
-            BandwidthRateUnit bwUnit = (BandwidthRateUnit)Services.SettingManager.GetSuiSetting("Rfc2544_RateUnit").Value;
+            BandwidthRateUnit bwUnit = (BandwidthRateUnit)((Ralsanex.Protocol.Design.Presentation.CF.SuiSetting<int>)Services.SettingManager.GetSuiSetting("Rfc2544_RateUnit")).Value;
             if (m_rfc2544OverviewPageModel != null)
             {
                 ERFC2544ThroughputUnit unit = m_rfc2544OverviewPageModel.InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.Unit;
                 switch (unit)
                 {
-                    case ERFC2544ThroughputUnit.eRFC2544ThroughputUnit_Mbps:
+                    case ERFC2544ThroughputUnit.RFC2544ThroughputUnitBps:
                         bwUnit = BandwidthRateUnit.Mbps;
                         break;
-                    case ERFC2544ThroughputUnit.eRFC2544ThroughputUnit_Percent:
+                    case ERFC2544ThroughputUnit.RFC2544ThroughputUnitPercent:
                         bwUnit = BandwidthRateUnit.Percent;
                         break;
                 }
@@ -179,11 +179,11 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     // value columns. All three cells are marked disabled.
                     ReportTable rfc2544OverviewReportTable = new ReportTable(Services, 1, 3, false,false);
                     rfc2544OverviewReportTable[0][0] = new ReportTableRowItem("");
-                    rfc2544OverviewReportTable[0].State = EObjectState.eOS_Disabled;
+                    rfc2544OverviewReportTable[0].State = EObjectState.ObjectStateReadOnly;
                     rfc2544OverviewReportTable[0][1] = new ReportTableRowItem(local);
-                    rfc2544OverviewReportTable[0][1].State = EObjectState.eOS_Disabled;
+                    rfc2544OverviewReportTable[0][1].State = EObjectState.ObjectStateReadOnly;
                     rfc2544OverviewReportTable[0][2] = new ReportTableRowItem(remote);
-                    rfc2544OverviewReportTable[0][2].State = EObjectState.eOS_Disabled;
+                    rfc2544OverviewReportTable[0][2].State = EObjectState.ObjectStateReadOnly;
                     rfc2544OverviewSection.AddComponent(rfc2544OverviewReportTable);
                     AddComponent(rfc2544OverviewSection);
                 }
@@ -197,18 +197,18 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                     // In CSV output the two-space indent sets each row label under its test
                     // heading. Other file types get the label without the indent.
-                    if (m_fileType == EReportFileType.eCSV)
+                    if (m_fileType == EReportFileType.TXT)
                         value = DOUBLEBLANKSPACE + m_rfc2544ThroughputPageModel.StringLoader.TestTime + COLON_SEPERATOR;
                     else
                         value = m_rfc2544ThroughputPageModel.StringLoader.TestTime + COLON_SEPERATOR;
                     string strColBlock1 = m_rfc2544ThroughputPageModel.TestTime.Value;
-                    EObjectState state = m_rfc2544ThroughputPageModel.TestTime.DisplayState;
+                    EObjectState state = (EObjectState)(m_rfc2544ThroughputPageModel.TestTime.DisplayState);
                     int rowIndex = 0;
                     // The test duration applies to both ends, so the same value and state fill the
                     // local and remote cells.
                     AddReportRow(rowIndex, value, strColBlock1, strColBlock1, state, state, ref throughputReportTable);
 
-                    if (m_fileType == EReportFileType.eCSV)
+                    if (m_fileType == EReportFileType.TXT)
                         value = DOUBLEBLANKSPACE + String.Format("{0} ({1})", m_rfc2544ThroughputPageModel.StringLoader.MaximumRate,
                             m_rfc2544OverviewPageModel.StringLoader.GetBandwidthUnitItem(m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit)) + COLON_SEPERATOR;
                     else
@@ -218,24 +218,24 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     // for the selected port speed and the current rate unit.
                     strColBlock1 = m_rfc2544ThroughputPageModel.MaximumRate.GetValue(port, m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
                     string strColBlock2 = m_rfc2544ThroughputPageModel.MaximumRateFlow2.GetValue(port, m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
-                    state = m_rfc2544ThroughputPageModel.MaximumRate.DisplayState;
+                    state = (EObjectState)(m_rfc2544ThroughputPageModel.MaximumRate.DisplayState);
                     var stateRemote = m_rfc2544ThroughputPageModel.MaximumRateFlow2.DisplayState;
                     rowIndex++;
-                    AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, stateRemote, ref throughputReportTable);
+                    AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, (EObjectState)(stateRemote), ref throughputReportTable);
 
-                    if (m_fileType == EReportFileType.eCSV)
+                    if (m_fileType == EReportFileType.TXT)
                         value = DOUBLEBLANKSPACE + String.Format("{0}({1})", m_expertModeRfc2544ThroughputPageModel.StringLoader.VerdictThreshold,
                             m_rfc2544OverviewPageModel.StringLoader.GetBandwidthUnitItem(m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit)) + COLON_SEPERATOR;
                     else
                         value = String.Format("{0}({1})", m_expertModeRfc2544ThroughputPageModel.StringLoader.VerdictThreshold,
                             m_rfc2544OverviewPageModel.StringLoader.GetBandwidthUnitItem(m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit)) + COLON_SEPERATOR;
 
-                    strColBlock1 = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.GetValue(m_portPageModel.SpeedTyped.SelectedValue, m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
-                    strColBlock2 = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.GetValue(m_portPageModel.SpeedTyped.SelectedValue, m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
-                    state = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.DisplayState;
+                    strColBlock1 = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
+                    strColBlock2 = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
+                    state = (EObjectState)(m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverage.DisplayState);
                     stateRemote = m_expertModeRfc2544ThroughputPageModel.GlobalThresholdAverageFlow2.DisplayState;
                     rowIndex++;
-                    AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, stateRemote, ref throughputReportTable);
+                    AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, (EObjectState)(stateRemote), ref throughputReportTable);
 
                     // Nesting order: titled section, then an untitled inner section, then the
                     // table. The titled section is attached to this section last, after it is
@@ -254,30 +254,30 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                         // The burst duration label always carries "(s)", whatever unit the value
                         // itself has.
-                        if (m_fileType == EReportFileType.eCSV)
+                        if (m_fileType == EReportFileType.TXT)
                             value = DOUBLEBLANKSPACE + String.Format("{0} (s)", m_rfc2544BackToBackPageModel.MaxBurstDuration.Label) + COLON_SEPERATOR;
                         else
                             value = String.Format("{0} (s)", m_rfc2544BackToBackPageModel.MaxBurstDuration.Label) + COLON_SEPERATOR;
 
                         string strColBlock1 = m_rfc2544BackToBackPageModel.MaxBurstDuration.Value;
-                        EObjectState state = m_rfc2544BackToBackPageModel.MaxBurstDuration.DisplayState;
+                        EObjectState state = (EObjectState)(m_rfc2544BackToBackPageModel.MaxBurstDuration.DisplayState);
                         int rowIndex = 0;
                         // As with the throughput duration, one burst duration fills both the local
                         // and remote cells.
                         AddReportRow(rowIndex, value, strColBlock1, strColBlock1, state, state, ref b2bReportTable);
 
-                        if (m_fileType == EReportFileType.eCSV)
+                        if (m_fileType == EReportFileType.TXT)
                             value = DOUBLEBLANKSPACE + String.Format("{0} (%)", m_expertModeRfc2544BackToBackPageModel.StringLoader.VerdictThreshold) + COLON_SEPERATOR;
                         else
                             value = String.Format("{0} (%)", m_expertModeRfc2544BackToBackPageModel.StringLoader.VerdictThreshold) + COLON_SEPERATOR;
                         // The back-to-back threshold is always converted to percent, independent
                         // of the selected rate unit, to match the "(%)" label.
-                        strColBlock1 = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverage.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent);//set the value from the model
-                        string strColBlock2 = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverageRemote.GetValue(m_portPageModel.SpeedTyped.SelectedValue, BandwidthRateUnit.Percent);
-                        state = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverage.DisplayState;
+                        strColBlock1 = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverage.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent);//set the value from the model
+                        string strColBlock2 = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverageRemote.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), BandwidthRateUnit.Percent);
+                        state = (EObjectState)(m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverage.DisplayState);
                         var stateRemote = m_expertModeRfc2544BackToBackPageModel.GlobalThresholdAverageRemote.DisplayState;
                         rowIndex++;
-                        AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, stateRemote, ref b2bReportTable);
+                        AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, (EObjectState)(stateRemote), ref b2bReportTable);
 
                         rfc2544Backtoback.AddComponent(rfc2544OverviewBackToBackSection);
                         rfc2544OverviewBackToBackSection.AddComponent(b2bReportTable);
@@ -291,41 +291,41 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         string value = Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeFrameLoss"); ;
                         rfc2544FLReportSection.Title = value;
 
-                        if (m_fileType == EReportFileType.eCSV)
+                        if (m_fileType == EReportFileType.TXT)
                             value = DOUBLEBLANKSPACE + String.Format("{0}", m_rfc2544FrameLossPageModel.StringLoader.TestTime + COLON_SEPERATOR);
                         else
                             value = String.Format("{0}", m_rfc2544FrameLossPageModel.StringLoader.TestTime + COLON_SEPERATOR);
 
                         string strColBlock1 = m_rfc2544FrameLossPageModel.TestTime.Value;
-                        EObjectState state = m_rfc2544FrameLossPageModel.TestTime.DisplayState;
+                        EObjectState state = (EObjectState)(m_rfc2544FrameLossPageModel.TestTime.DisplayState);
                         int rowIndex = 0;
                         AddReportRow(rowIndex, value, strColBlock1, strColBlock1, state, state, ref flReportTable);
 
-                        if (m_fileType == EReportFileType.eCSV)
+                        if (m_fileType == EReportFileType.TXT)
                             value = DOUBLEBLANKSPACE + String.Format("{0} ({1})", m_rfc2544FrameLossPageModel.MaximumRate.Label,
                                 m_rfc2544OverviewPageModel.StringLoader.GetBandwidthUnitItem(m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit)) + COLON_SEPERATOR;
                         else
                             value = String.Format("{0} ({1})", m_rfc2544FrameLossPageModel.MaximumRate.Label,
                                 m_rfc2544OverviewPageModel.StringLoader.GetBandwidthUnitItem(m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit)) + COLON_SEPERATOR;
-                        strColBlock1 = m_rfc2544FrameLossPageModel.MaximumRate.GetValue(m_portPageModel.SpeedTyped.SelectedValue,m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
-                        state = m_rfc2544FrameLossPageModel.MaximumRate.DisplayState;
-                        string strColBlock2 = m_rfc2544FrameLossPageModel.MaximumRateRemote.GetValue(m_portPageModel.SpeedTyped.SelectedValue, m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
+                        strColBlock1 = m_rfc2544FrameLossPageModel.MaximumRate.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue),m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
+                        state = (EObjectState)(m_rfc2544FrameLossPageModel.MaximumRate.DisplayState);
+                        string strColBlock2 = m_rfc2544FrameLossPageModel.MaximumRateRemote.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit);
                         var stateRemote = m_rfc2544FrameLossPageModel.MaximumRateRemote.DisplayState;
                         rowIndex++;
-                        AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, stateRemote, ref flReportTable);
+                        AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, (EObjectState)(stateRemote), ref flReportTable);
 
-                        if (m_fileType == EReportFileType.eCSV)
+                        if (m_fileType == EReportFileType.TXT)
                             value = DOUBLEBLANKSPACE + String.Format("{0} (%)", m_expertModeRfc2544FrameLossPageModel.StringLoader.VerdictThreshold) + COLON_SEPERATOR;
                         else
                             value = String.Format("{0} (%)", m_expertModeRfc2544FrameLossPageModel.StringLoader.VerdictThreshold) + COLON_SEPERATOR;
                         // The frame loss thresholds are taken as raw Value strings, without
                         // port-speed or unit conversion. The label still says "(%)".
                         strColBlock1 = m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverage.Value;
-                        state = m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverage.DisplayState;
+                        state = (EObjectState)(m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverage.DisplayState);
                         strColBlock2 = m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverageRemote.Value;
                         stateRemote = m_expertModeRfc2544FrameLossPageModel.GlobalThresholdAverageRemote.DisplayState;
                         rowIndex++;
-                        AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, stateRemote, ref flReportTable);
+                        AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, (EObjectState)(stateRemote), ref flReportTable);
 
                         rfc2544FLReportSection.AddComponent(rfc2544OverviewFLSection);
                         rfc2544OverviewFLSection.AddComponent(flReportTable);
@@ -337,16 +337,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     {
                         string value = Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeLatency");
                         rfc2544LatencyReportSection.Title = value;
-                        if (m_fileType == EReportFileType.eCSV)
+                        if (m_fileType == EReportFileType.TXT)
                             value = DOUBLEBLANKSPACE + String.Format("{0}", m_rfc2544LatencyPageModel.StringLoader.TestTime + COLON_SEPERATOR);
                         else
                             value = String.Format("{0}", m_rfc2544LatencyPageModel.StringLoader.TestTime + COLON_SEPERATOR);
                         string strColBlock1 = m_rfc2544LatencyPageModel.TestTime.Value;
-                        EObjectState state = m_rfc2544LatencyPageModel.TestTime.DisplayState;
+                        EObjectState state = (EObjectState)(m_rfc2544LatencyPageModel.TestTime.DisplayState);
                         int rowIndex = 0;
                         AddReportRow(rowIndex, value, strColBlock1, strColBlock1, state, state, ref latencyTable);
 
-                        if (m_fileType == EReportFileType.eCSV)
+                        if (m_fileType == EReportFileType.TXT)
                             value = DOUBLEBLANKSPACE + String.Format("{0} ({1})", m_rfc2544LatencyPageModel.MaximumRateGlobal.Label,
                                 m_rfc2544OverviewPageModel.StringLoader.GetBandwidthUnitItem(m_rfc2544ScenarioUIElementsProvider.CurrentRateUnit)) + COLON_SEPERATOR;
                         else
@@ -355,25 +355,25 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         // The label built above names CurrentRateUnit, but the value is converted
                         // with bwUnit from the setting or injection unit. The two agree only when
                         // those units match.
-                        strColBlock1 = m_rfc2544LatencyPageModel.MaximumRateGlobal.GetValue(m_portPageModel.SpeedTyped.SelectedValue, bwUnit);
-                        state = m_rfc2544LatencyPageModel.MaximumRateGlobal.DisplayState;
-                        string strColBlock2 = m_rfc2544LatencyPageModel.MaximumRateRemote.GetValue(m_portPageModel.SpeedTyped.SelectedValue, bwUnit);
+                        strColBlock1 = m_rfc2544LatencyPageModel.MaximumRateGlobal.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), bwUnit);
+                        state = (EObjectState)(m_rfc2544LatencyPageModel.MaximumRateGlobal.DisplayState);
+                        string strColBlock2 = m_rfc2544LatencyPageModel.MaximumRateRemote.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), bwUnit);
                         var stateRemote = m_rfc2544LatencyPageModel.MaximumRateRemote.DisplayState;
                         rowIndex++;
-                        AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, stateRemote, ref latencyTable);
+                        AddReportRow(rowIndex, value, strColBlock1, strColBlock2, state, (EObjectState)(stateRemote), ref latencyTable);
 
-                        if (m_fileType == EReportFileType.eCSV)
+                        if (m_fileType == EReportFileType.TXT)
                             value = DOUBLEBLANKSPACE + String.Format("{0} (ms)", m_expertModeRfc2544LatencyPageModel.StringLoader.VerdictThreshold) + COLON_SEPERATOR;
                         else
                             value = String.Format("{0} (ms)", m_expertModeRfc2544LatencyPageModel.StringLoader.VerdictThreshold) + COLON_SEPERATOR;
                         // The latency threshold is converted to milliseconds to match the "(ms)"
                         // label. The local value is repeated in the remote cell, with the remote
                         // state fixed to normal.
-                        strColBlock1 = m_expertModeRfc2544LatencyPageModel.GlobalThresholdAverage.GetValue(m_portPageModel.SpeedTyped.SelectedValue, SuiConversionEthernet.RfcLatencyResultsUnits.ms);
-                        state = m_expertModeRfc2544LatencyPageModel.GlobalThresholdAverage.DisplayState;
-                        stateRemote = EObjectState.eOS_Normal;
+                        strColBlock1 = m_expertModeRfc2544LatencyPageModel.GlobalThresholdAverage.GetValue((global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_portPageModel.SpeedTyped.SelectedValue), SuiConversionEthernet.RfcLatencyResultsUnits.ms);
+                        state = (EObjectState)(m_expertModeRfc2544LatencyPageModel.GlobalThresholdAverage.DisplayState);
+                        stateRemote = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(EObjectState.ObjectStateEditable);
                         rowIndex++;
-                        AddReportRow(rowIndex, value, strColBlock1, strColBlock1, state, stateRemote, ref latencyTable);
+                        AddReportRow(rowIndex, value, strColBlock1, strColBlock1, state, (EObjectState)(stateRemote), ref latencyTable);
 
                         rfc2544LatencyReportSection.AddComponent(rfc2544OverviewLatencySection);
                         rfc2544OverviewLatencySection.AddComponent(latencyTable);
@@ -394,7 +394,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         /// </summary>
         private void AddReportRow(int currentIndex, string columnName, string value, string valueRemote, EObjectState state, EObjectState stateRemote, ref ReportTable reportTable)
         {
-            reportTable[currentIndex][0] = new ReportTableRowItem(columnName) { State = Ralsanex.Protocol.Instrument.Interop.EObjectState.eOS_Greyed };
+            reportTable[currentIndex][0] = new ReportTableRowItem(columnName) { State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateUnapplicable };
             if (m_rfc2544OverviewPageModel.DualTestStatusTyped.Value && !m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value)
             {
                 reportTable[currentIndex][1] = new ReportTableRowItem(value) { State = state };

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_expertModeThroughputPageModel = (ExpertModeRfc2544ThroughputPageModel)PageModelProvider.GetPageModel(new PageModelID(typeof(ExpertModeRfc2544ThroughputPageModel), 1));
 
 			m_rfc2544ScenarioUIElementsProvider = scenarioUIElementsProvider;
-            m_speed = m_rfc2544ScenarioUIElementsProvider.CurrentSpeed;
+            m_speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_rfc2544ScenarioUIElementsProvider.CurrentSpeed);
 
             m_expertModeThroughputPageModel.Update();
             m_throughputPageModel.Update();
@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 headerRow[1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.LocalToRemote"));
                 headerRow[2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageRfc.ID, "Rfc.RemoteToLocal"));
 
-                headerRow.State = global::Ralsanex.Protocol.Instrument.Interop.EObjectState.E_OBJECTSTATE_ATTENTION;
+                headerRow.State = global::Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
                 reportTable.AddComponent(headerRow);
             }
@@ -127,13 +127,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     // The cell's display state is copied from the same result element so the value
                     // keeps the state it has on screen.
                     reportTableRow[1] = new ReportTableRowItem(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)i).GetValue(m_speed, m_rfcThroughputUnits, selectedRFCLayer));
-                    reportTableRow[1].State = (m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)i).DisplayState);
+                    reportTableRow[1].State = ((global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)i).DisplayState));
                     // The second column reads the Flow2 direction explicitly; the overload without
                     // a direction supplies the first column.
                     reportTableRow[2] = new ReportTableRowItem(m_throughputPageModel.GetAverageResultModelElement(global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)i).GetValue(m_speed, m_rfcThroughputUnits,  selectedRFCLayer));
-                    reportTableRow[2].State = (m_throughputPageModel.GetAverageResultModelElement(global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)i).DisplayState);
+                    reportTableRow[2].State = ((global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.GetAverageResultModelElement(global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, (Rfc2544UserFrameSize)i).DisplayState));
 
-                    reportTableRow.State = global::Ralsanex.Protocol.Instrument.Interop.EObjectState.E_OBJECTSTATE_ATTENTION;
+                    reportTableRow.State = global::Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
                     reportTable.AddComponent(reportTableRow);
                 }
@@ -142,9 +142,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     var reportTableRow = new ReportTableRow(2, Services);
                     reportTableRow[0] = new ReportTableRowItem(m_overviewPageModel.GetUserFrameSize((Rfc2544FrameSize)i).Value + ":");
                     reportTableRow[1] = new ReportTableRowItem(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)i).GetValue(m_speed, m_rfcThroughputUnits, selectedRFCLayer));
-                    reportTableRow[1].State = (m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)i).DisplayState);
+                    reportTableRow[1].State = ((global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughputPageModel.GetAverageResultModelElement((Rfc2544UserFrameSize)i).DisplayState));
                     
-                    reportTableRow.State = global::Ralsanex.Protocol.Instrument.Interop.EObjectState.E_OBJECTSTATE_ATTENTION;
+                    reportTableRow.State = global::Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable;
 
                     reportTable.AddComponent(reportTableRow);
                 }

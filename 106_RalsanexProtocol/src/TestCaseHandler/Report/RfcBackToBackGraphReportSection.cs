@@ -169,7 +169,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // The report component refers to the saved file by path, so the file must stay in
             // place until the report has been produced.
             var saveImage = new ReportComponentImageEx("IMAGE", imageFilePath);
-            saveImage.State = EObjectState.E_OBJECTSTATE_ATTENTION;
+            saveImage.State = EObjectState.ObjectStateEditable;
             AddComponent(saveImage);
         }  
 

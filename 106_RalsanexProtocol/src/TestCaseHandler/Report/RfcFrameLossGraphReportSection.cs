@@ -69,10 +69,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 PageModelProvider.GetPageModel(new PageModelID(typeof(Rfc2544OverviewPageModel), 1));
 
             // Get setting types for settings associated with this section.
-            m_resultUnitSelectionSettings[(int)ETestID.RFC2544FrameLoss] =
-                (SuiSetting<int>)Services.SettingManager.GetSuiSetting(EnumRfcSettingType.Rfc2544FrameLoss_ResultUnit);
+            m_resultUnitSelectionSettings[(int)ERFC2544TestType.RFC2544TestTypeFrameLoss] =
+                (SuiSetting<int>)Services.SettingManager.GetSuiSetting("Rfc2544FrameLoss_ResultUnit");
 
-            m_displayedStepSetting = (SuiSetting<int>)Services.SettingManager.GetSuiSetting(EnumRfcSettingType.Rfc2544FrameLoss_DisplayedStep);
+            m_displayedStepSetting = (SuiSetting<int>)Services.SettingManager.GetSuiSetting("Rfc2544FrameLoss_DisplayedStep");
 
             m_frameLossPageModel.Update();
             m_overviewPageModel.Update();
@@ -217,7 +217,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_currentlySelectedGraphBuilder.SetLeftAxisTitleInGraphBuilder = false;
             // The unit comes from the frame loss slot of the settings array, which the constructor
             // fills.
-            m_currentlySelectedGraphBuilder.Unit = m_resultUnitSelectionSettings[(int)ETestID.RFC2544FrameLoss].Value;
+            m_currentlySelectedGraphBuilder.Unit = m_resultUnitSelectionSettings[(int)ERFC2544TestType.RFC2544TestTypeFrameLoss].Value;
             m_currentlySelectedGraphBuilder.LegendVisible = false;
             m_currentlySelectedGraphBuilder.XAxisTitle = m_rfc2544OverviewPageModel.StringLoader.FrameSize;
             m_currentlySelectedGraphBuilder.YAxisTitle = m_frameLossPageModel.StringLoader.UnitPercent;
@@ -268,7 +268,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // The component refers to the image by path, so the file must already be saved when it
             // is added.
-            ReportComponentImageEx graphic = new ReportComponentImageEx("IMAGE", reportImagePath) { State = EObjectState.AVAILABLE };
+            ReportComponentImageEx graphic = new ReportComponentImageEx("IMAGE", reportImagePath) { State = EObjectState.ObjectStateEditable };
 
             AddComponent(graphic);
         }
@@ -320,8 +320,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 PageModelProvider.GetPageModel(new PageModelID(typeof(ExpertModeRfc2544LatencyPageModel), 1));
 
             // Get setting types for settings associated with this section.
-            m_resultUnitSelectionSettings[(int)ETestID.RFC2544Latency] =
-                (SuiSetting<int>)Services.SettingManager.GetSuiSetting(EnumRfcSettingType.Rfc2544Latency_ResultUnit);
+            m_resultUnitSelectionSettings[(int)ERFC2544TestType.RFC2544TestTypeLatency] =
+                (SuiSetting<int>)Services.SettingManager.GetSuiSetting("Rfc2544Latency_ResultUnit");
 
             // Created here so AddLatencyGraph can set its display state without a null check.
             m_lblFrameSize = new A200CompUILabel();
@@ -424,16 +424,16 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             m_currentlySelectedGraphBuilder = new Rfc2544LatencyGraphBuilder(graphControl, m_rfc2544LatencyPageModel, m_expertModeRfc2544LatencyPageModel, true);
             //Title for Latency graph
             graphControl.Header.Text = String.Format("{0} ({1})", Services.Globalization.GetString(LanguageRfc.ID, "Rfc.Graph.MaximumLatency"),
-                                                     m_rfc2544LatencyPageModel.StringLoader.GetRfcUnitItem(((SuiConversionEthernet.RfcLatencyResultsUnits)m_resultUnitSelectionSettings[(int)ETestID.RFC2544Latency].Value).ToString()));
+                                                     m_rfc2544LatencyPageModel.StringLoader.GetRfcUnitItem(((SuiConversionEthernet.RfcLatencyResultsUnits)m_resultUnitSelectionSettings[(int)ERFC2544TestType.RFC2544TestTypeLatency].Value).ToString()));
 
-            m_lblFrameSize.DisplayState = DisplayState.Hide;
+            m_lblFrameSize.DisplayState = DisplayState.Unsupported;
             m_currentlySelectedGraphBuilder.SetLeftAxisTitleInGraphBuilder = false;
             // The stored setting value is used both as the builder's unit and, cast to
             // RfcLatencyResultsUnits, as the unit text, so the two always agree.
-            m_currentlySelectedGraphBuilder.Unit = m_resultUnitSelectionSettings[(int)ETestID.RFC2544Latency].Value;
+            m_currentlySelectedGraphBuilder.Unit = m_resultUnitSelectionSettings[(int)ERFC2544TestType.RFC2544TestTypeLatency].Value;
             m_currentlySelectedGraphBuilder.LegendVisible = false;
             m_currentlySelectedGraphBuilder.XAxisTitle = m_overviewPageModel.StringLoader.FrameSize;
-            m_currentlySelectedGraphBuilder.YAxisTitle = m_rfc2544LatencyPageModel.StringLoader.GetRfcUnitItem(((SuiConversionEthernet.RfcLatencyResultsUnits)m_resultUnitSelectionSettings[(int)ETestID.RFC2544Latency].Value).ToString());
+            m_currentlySelectedGraphBuilder.YAxisTitle = m_rfc2544LatencyPageModel.StringLoader.GetRfcUnitItem(((SuiConversionEthernet.RfcLatencyResultsUnits)m_resultUnitSelectionSettings[(int)ERFC2544TestType.RFC2544TestTypeLatency].Value).ToString());
             //to update the graph.
             m_currentlySelectedGraphBuilder.UpdateGraph();
 
@@ -478,7 +478,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // The component refers to the saved file by path, so it is added only after Save
             // returns.
-            ReportComponentImageEx graphic = new ReportComponentImageEx("IMAGE", reportImagePath) { State = EObjectState.AVAILABLE };
+            ReportComponentImageEx graphic = new ReportComponentImageEx("IMAGE", reportImagePath) { State = EObjectState.ObjectStateEditable };
 
             AddComponent(graphic);
         }

@@ -185,17 +185,17 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 string rateUnit = m_rfc2544ThroughputPageModel.StringLoader.GetRfcUnitItem(m_rfc2544ScenarioUIElementsProvider.CurrentThroughputRateUnit.ToString());
                 // Casts the selected list index straight to the layer enum, so the list order must
                 // match the enum order.
-                Instrument.Interop.ERFC2544Layer layer = (Instrument.Interop.ERFC2544Layer)m_expertModeRfc2544ThroughputPageModel.RFCLayer.SelectedIndex;
+                Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer layer = (Ralsanex.Protocol.Instrument.Interop.ERFC2544Layer)m_expertModeRfc2544ThroughputPageModel.RFCLayer.SelectedIndex;
                 string rfcLayer = m_expertModeRfc2544ThroughputPageModel.StringLoader.GetRFCLayerItem(layer.ToString());
                 if (m_rfc2544OverviewPageModel != null)
                 {
                     string frameSize1 = (m_rfc2544OverviewPageModel.StringLoader.FrameSize);
                     string rateValueUnit = rateUnit;
-                    m_lblFrameSize.DisplayState = DisplayState.Visible;
+                    m_lblFrameSize.DisplayState = DisplayState.Editable;
 
                     graphControl.Header.Text = string.Format("{0} ({1},{2})", Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeThroughput"), rateUnit, rfcLayer);
 
-                    m_lblFrameSize.DisplayState = DisplayState.Visible;
+                    m_lblFrameSize.DisplayState = DisplayState.Editable;
                     // The left axis title is not set by the builder; YAxisTitle below supplies the
                     // rate unit instead.
                     m_currentlySelectedGraphBuilder.SetLeftAxisTitleInGraphBuilder = false;
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                 ReportComponentImageEx reportImage = new ReportComponentImageEx("IMAGE", reportImageFilename)
                 {
-                    State = Instrument.Interop.EObjectState.Disabled
+                    State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateUnapplicable
                 };
 
                 AddComponent(reportImage);

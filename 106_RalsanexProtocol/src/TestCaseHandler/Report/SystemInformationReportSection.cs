@@ -47,14 +47,14 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             //Product Name
             table[row][0] = new ReportTableRowItem(LanguageApplication.SystemInformation_ProductName + SEPRATOR);
             table[row][1] = new ReportTableRowItem(instrumentManifest.Name);
-            table[row].State = EObjectState.Standard;
+            table[row].State = EObjectState.ObjectStateEditable;
             row++;
 
             //Application Version
             table[row][0] = new ReportTableRowItem(LanguageApplication.SystemInformation_Version + SEPRATOR);
             table[row][1] = new ReportTableRowItem(
                 string.Format("{0} {1}", productManager.Name, productManager.BaselinePackageVersionString));
-            table[row].State = EObjectState.Standard;
+            table[row].State = EObjectState.ObjectStateEditable;
             row++;
 
             //Module Description
@@ -62,15 +62,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             table[row][1] = new ReportTableRowItem(instrumentManifest.ModelName);
             // The value comes from the manifest, but its display state comes from the page model
             // field.
-            table[row][1].State = m_moduleInventoryPageModel.ModuleShortName.DisplayState;
-            table[row].State = EObjectState.Standard;
+            table[row][1].State = (EObjectState)(m_moduleInventoryPageModel.ModuleShortName.DisplayState);
+            table[row].State = EObjectState.ObjectStateEditable;
             row++;
 
             //Software Product Number
             table[row][0] = new ReportTableRowItem(m_moduleInventoryPageModel.SoftwareProductVersion.Label + SEPRATOR);
             table[row][1] = new ReportTableRowItem(productManager.BuildVersion.ToString());
-            table[row][1].State = EObjectState.Standard;
-            table[row].State = EObjectState.Standard;
+            table[row][1].State = EObjectState.ObjectStateEditable;
+            table[row].State = EObjectState.ObjectStateEditable;
             row++;
 
             //Hardware Revesion
@@ -78,15 +78,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // Unlike the other rows, this label is looked up by key and the value comes from the
             // page model, not the manifest.
             table[row][1] = new ReportTableRowItem(m_moduleInventoryPageModel.ModuleRevision.Value);
-            table[row][1].State = m_moduleInventoryPageModel.ModuleRevision.DisplayState;
-            table[row].State = EObjectState.Standard;
+            table[row][1].State = (EObjectState)(m_moduleInventoryPageModel.ModuleRevision.DisplayState);
+            table[row].State = EObjectState.ObjectStateEditable;
             row++;
 
             //Module Serial
             table[row][0] = new ReportTableRowItem(m_moduleInventoryPageModel.ModuleSerial.Label + SEPRATOR);
             table[row][1] = new ReportTableRowItem(instrumentManifest.SerialNumber);
-            table[row][1].State = m_moduleInventoryPageModel.ModuleSerial.DisplayState;
-            table[row].State = EObjectState.Standard;
+            table[row][1].State = (EObjectState)(m_moduleInventoryPageModel.ModuleSerial.DisplayState);
+            table[row].State = EObjectState.ObjectStateEditable;
             row++;
 
             //Last calibration date
@@ -106,13 +106,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // An empty date is shown disabled rather than taking the page model's display state.
             if (string.IsNullOrEmpty(calibrationDate))
             {
-                table[row][1].State = EObjectState.Disabled;
+                table[row][1].State = EObjectState.ObjectStateUnapplicable;
             }
             else
             {
-                table[row][1].State = m_moduleInventoryPageModel.ModuleCalibrationDateTyped.DisplayState;
+                table[row][1].State = (EObjectState)(m_moduleInventoryPageModel.ModuleCalibrationDateTyped.DisplayState);
             }
-            table[row].State = EObjectState.Standard;
+            table[row].State = EObjectState.ObjectStateEditable;
 
             // The table is wrapped in its own nested section before being added to this one.
             reportModuleInformation.AddComponent(table);

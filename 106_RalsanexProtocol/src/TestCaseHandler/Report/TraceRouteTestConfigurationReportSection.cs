@@ -64,9 +64,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // The selected index is compared to the enum's numeric value, so the IP version list
             // order must match EIpVersion.
-            if (m_portPageModel.IPVersion.SelectedIndex == (int) EIpVersion.IPv6)
+            if (m_portPageModel.IPVersion.SelectedIndex == (int) EIpVersion.IpVersionV6)
             {
-                testConfigTable[0][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[0][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE
                                                                      + m_traceRoutePageModel.DestinationIpV6Address.Label
                                                                      + COLON_SEPERATOR) : new ReportTableRowItem(
@@ -77,15 +77,15 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 testConfigTable[0][1] = new ReportTableRowItem(m_traceRoutePageModel.DestinationIpAddress.Value)
                                             {
                                                 State =
-                                                    m_traceRoutePageModel.
+                                                    (EObjectState)(m_traceRoutePageModel.
                                                     DestinationIpV6Address.
-                                                    DisplayState
+                                                    DisplayState)
                                             };
-                testConfigTable[0].State = EObjectState.ENABLED;
+                testConfigTable[0].State = EObjectState.ObjectStateEditable;
             }
             else
             {
-                testConfigTable[0][0] = m_fileType == EReportFileType.CSV
+                testConfigTable[0][0] = m_fileType == EReportFileType.TXT
                                             ? new ReportTableRowItem(BLANKSPACE
                                                                      + m_traceRoutePageModel.DestinationIpAddress.Label
                                                                      + COLON_SEPERATOR) : new ReportTableRowItem(
@@ -94,31 +94,31 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 testConfigTable[0][1] = new ReportTableRowItem(m_traceRoutePageModel.DestinationIpAddress.Value)
                                             {
                                                 State =
-                                                    m_traceRoutePageModel.
+                                                    (EObjectState)(m_traceRoutePageModel.
                                                     DestinationIpAddress.
-                                                    DisplayState
+                                                    DisplayState)
                                             };
-                testConfigTable[0].State = EObjectState.ENABLED;
+                testConfigTable[0].State = EObjectState.ObjectStateEditable;
             }
-            testConfigTable[1][0] = m_fileType == EReportFileType.CSV
+            testConfigTable[1][0] = m_fileType == EReportFileType.TXT
                                         ? new ReportTableRowItem(BLANKSPACE
                                             + m_traceRoutePageModel.Timeout.Label + COLON_SEPERATOR)
                                         : new ReportTableRowItem(m_traceRoutePageModel.Timeout.Label + COLON_SEPERATOR);
             testConfigTable[1][1] = new ReportTableRowItem(m_traceRoutePageModel.Timeout.Value)
                                         {
-                                            State = m_traceRoutePageModel.Timeout.DisplayState
+                                            State = (EObjectState)(m_traceRoutePageModel.Timeout.DisplayState)
                                         };
-            testConfigTable[1].State = EObjectState.ENABLED;
+            testConfigTable[1].State = EObjectState.ObjectStateEditable;
 
-            testConfigTable[2][0] = m_fileType == EReportFileType.CSV
+            testConfigTable[2][0] = m_fileType == EReportFileType.TXT
                                         ? new ReportTableRowItem(BLANKSPACE
                                             + m_traceRoutePageModel.MaxHopCount.Label + COLON_SEPERATOR)
                                         : new ReportTableRowItem(m_traceRoutePageModel.MaxHopCount.Label + COLON_SEPERATOR);
             testConfigTable[2][1] = new ReportTableRowItem(m_traceRoutePageModel.MaxHopCount.Value)
                                         {
-                                            State = m_traceRoutePageModel.MaxHopCount.DisplayState
+                                            State = (EObjectState)(m_traceRoutePageModel.MaxHopCount.DisplayState)
                                         };
-            testConfigTable[2].State = EObjectState.ENABLED;
+            testConfigTable[2].State = EObjectState.ObjectStateEditable;
 
             testConfigSection.AddComponent(testConfigTable);
 

@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     traceRow[1] = new ReportTableRowItem(m_traceRoutePageModel.StringLoader.GetTraceRouteStateItem(resultRow.AttemptState.ToString()));
                     traceRow[2] = new ReportTableRowItem(resultRow.ReplierIp);
                     traceRow[3] = new ReportTableRowItem(resultRow.RoundTrip.ToString());
-                    traceRow.State = EObjectState.ENABLED;
+                    traceRow.State = EObjectState.ObjectStateEditable;
                     testResultTable.AddComponent(traceRow);
                 }
             }

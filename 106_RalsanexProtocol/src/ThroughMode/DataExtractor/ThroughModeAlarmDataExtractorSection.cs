@@ -82,24 +82,24 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
 
       // Seconds are written only when the alarm is neither in the Result state nor NotAvailable;
       // in either of those states the node is left as cloned.
-      if (m_throughModeOpticalPageModel.Port1LOS.DisplayState != Services.UI.Controls.DisplayState.Result && m_throughModeOpticalPageModel.Port1LOS.DisplayState != Services.UI.Controls.DisplayState.NotAvailable)
+      if (m_throughModeOpticalPageModel.Port1LOS.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported && m_throughModeOpticalPageModel.Port1LOS.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable)
       {
         m_nodeValue = GetValidNumericValue(m_throughModeOpticalPageModel.Port1LOS.Seconds);
         // The display state is passed along with the value so the summary node carries the same
         // state the page shows.
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("losAlarmSeconds", m_nodeValue, false, true, m_throughModeOpticalPageModel.Port1LOS.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("losAlarmSeconds", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughModeOpticalPageModel.Port1LOS.DisplayState));
       }
 
-      if (m_pcsPort1PageModel.LinkDown.DisplayState != Services.UI.Controls.DisplayState.Result && m_pcsPort1PageModel.LinkDown.DisplayState != Services.UI.Controls.DisplayState.NotAvailable)
+      if (m_pcsPort1PageModel.LinkDown.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported && m_pcsPort1PageModel.LinkDown.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable)
       {
         m_nodeValue = GetValidNumericValue(m_pcsPort1PageModel.LinkDown.Seconds);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("linkAlarmSeconds", m_nodeValue, false, true, m_pcsPort1PageModel.LinkDown.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("linkAlarmSeconds", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_pcsPort1PageModel.LinkDown.DisplayState));
       }
 
-      if (m_throughModeElectricalRj45PageMode.Port1FrequencyAlarm.DisplayState != Services.UI.Controls.DisplayState.Result && m_throughModeElectricalRj45PageMode.Port1FrequencyAlarm.DisplayState != Services.UI.Controls.DisplayState.NotAvailable)
+      if (m_throughModeElectricalRj45PageMode.Port1FrequencyAlarm.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported && m_throughModeElectricalRj45PageMode.Port1FrequencyAlarm.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable)
       {
         m_nodeValue = GetValidNumericValue(m_throughModeElectricalRj45PageMode.Port1FrequencyAlarm.Seconds);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("frequencyAlarmSeconds", m_nodeValue, false, true, m_throughModeElectricalRj45PageMode.Port1FrequencyAlarm.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("frequencyAlarmSeconds", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughModeElectricalRj45PageMode.Port1FrequencyAlarm.DisplayState));
       }
 
       // Second Port
@@ -108,21 +108,21 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
       m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("alarmPortId", m_macPort2PageModel.StringLoader.Port2Title);
       TestSummaryHelper.GetInstance().SetTestSummaryNode("alarmPortId", m_nodeValue, false, true);
 
-      if (m_throughModeOpticalPageModel.Port2LOS.DisplayState != Services.UI.Controls.DisplayState.Result && m_throughModeOpticalPageModel.Port2LOS.DisplayState != Services.UI.Controls.DisplayState.NotAvailable)
+      if (m_throughModeOpticalPageModel.Port2LOS.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported && m_throughModeOpticalPageModel.Port2LOS.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable)
       {
         m_nodeValue = GetValidNumericValue(m_throughModeOpticalPageModel.Port2LOS.Seconds);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("losAlarmSeconds", m_nodeValue, false, true, m_throughModeOpticalPageModel.Port2LOS.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("losAlarmSeconds", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughModeOpticalPageModel.Port2LOS.DisplayState));
       }
 
-      if (m_pcsPort2PageModel.LinkDown.DisplayState != Services.UI.Controls.DisplayState.Result && m_pcsPort2PageModel.LinkDown.DisplayState != Services.UI.Controls.DisplayState.NotAvailable)
+      if (m_pcsPort2PageModel.LinkDown.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported && m_pcsPort2PageModel.LinkDown.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable)
       {
         m_nodeValue = GetValidNumericValue(m_pcsPort2PageModel.LinkDown.Seconds);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("linkAlarmSeconds", m_nodeValue, false, true, m_pcsPort2PageModel.LinkDown.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("linkAlarmSeconds", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_pcsPort2PageModel.LinkDown.DisplayState));
       }
-      if (m_throughModeElectricalRj45PageMode.Port2FrequencyAlarm.DisplayState != Services.UI.Controls.DisplayState.Result && m_throughModeElectricalRj45PageMode.Port2FrequencyAlarm.DisplayState != Services.UI.Controls.DisplayState.NotAvailable)
+      if (m_throughModeElectricalRj45PageMode.Port2FrequencyAlarm.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported && m_throughModeElectricalRj45PageMode.Port2FrequencyAlarm.DisplayState != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable)
       {
         m_nodeValue = GetValidNumericValue(m_throughModeElectricalRj45PageMode.Port2FrequencyAlarm.Seconds);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("frequencyAlarmSeconds", m_nodeValue, false, true, m_throughModeElectricalRj45PageMode.Port2FrequencyAlarm.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("frequencyAlarmSeconds", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_throughModeElectricalRj45PageMode.Port2FrequencyAlarm.DisplayState));
       }
 
       // Drops the group used as the cloning source, leaving only the per-port copies. It must run

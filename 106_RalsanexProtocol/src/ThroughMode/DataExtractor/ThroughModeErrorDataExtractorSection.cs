@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
       // A counter is reported only when its state is neither NotAvailable nor Valid, so a port
       // with no counter in another state adds no groups at all. The same test guards every block
       // below.
-      if (m_pcsPort1PageModel.Symbol.DisplayState != EObjectState.cObjectStateNotAvailable && m_pcsPort1PageModel.Symbol.DisplayState != EObjectState.cObjectStateValid)
+      if (m_pcsPort1PageModel.Symbol.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_pcsPort1PageModel.Symbol.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         // A fresh copy of the "portErrorType" group is cloned for every reported counter, so one
         // port can yield up to six groups, each taking the nodes set right after the clone.
@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
 
       // The MAC counters follow the same pattern as the symbol block, each using its own error
       // type string and count.
-      if (m_macPort1PageModel.FCS.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort1PageModel.FCS.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort1PageModel.FCS.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort1PageModel.FCS.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort1PageModel.StringLoader.Port1Title);
@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", m_nodeValue, false, true);
       }
 
-      if (m_macPort1PageModel.Jabber.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort1PageModel.Jabber.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort1PageModel.Jabber.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort1PageModel.Jabber.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort1PageModel.StringLoader.Port1Title);
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", m_nodeValue, false, true);
       }
 
-      if (m_macPort1PageModel.Runt.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort1PageModel.Runt.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort1PageModel.Runt.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort1PageModel.Runt.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort1PageModel.StringLoader.Port1Title);
@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", m_nodeValue, false, true);
       }
 
-      if (m_macPort1PageModel.Undersize.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort1PageModel.Undersize.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort1PageModel.Undersize.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort1PageModel.Undersize.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort1PageModel.StringLoader.Port1Title);
@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", m_nodeValue, false, true);
       }
 
-      if (m_macPort1PageModel.Alignment.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort1PageModel.Alignment.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort1PageModel.Alignment.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort1PageModel.Alignment.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort1PageModel.StringLoader.Port1Title);
@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
       }
  
       // Second port Now
-      if (m_pcsPort2PageModel.Symbol.DisplayState != EObjectState.cObjectStateNotAvailable && m_pcsPort2PageModel.Symbol.DisplayState != EObjectState.cObjectStateValid)
+      if (m_pcsPort2PageModel.Symbol.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_pcsPort2PageModel.Symbol.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
 
@@ -169,7 +169,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
 
       }
 
-      if (m_macPort2PageModel.FCS.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort2PageModel.FCS.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort2PageModel.FCS.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort2PageModel.FCS.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort2PageModel.StringLoader.Port2Title);
@@ -182,7 +182,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", m_nodeValue, false, true);
       }
 
-      if (m_macPort2PageModel.Jabber.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort2PageModel.Jabber.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort2PageModel.Jabber.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort2PageModel.Jabber.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort2PageModel.StringLoader.Port2Title);
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", m_nodeValue, false, true);
       }
 
-      if (m_macPort2PageModel.Runt.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort2PageModel.Runt.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort2PageModel.Runt.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort2PageModel.Runt.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort2PageModel.StringLoader.Port2Title);
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", m_nodeValue, false, true);
       }
 
-      if (m_macPort2PageModel.Undersize.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort2PageModel.Undersize.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort2PageModel.Undersize.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort2PageModel.Undersize.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort2PageModel.StringLoader.Port2Title);
@@ -221,7 +221,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", m_nodeValue, false, true);
       }
 
-      if (m_macPort2PageModel.Alignment.DisplayState != EObjectState.cObjectStateNotAvailable && m_macPort2PageModel.Alignment.DisplayState != EObjectState.cObjectStateValid)
+      if (m_macPort2PageModel.Alignment.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateUnapplicable && m_macPort2PageModel.Alignment.DisplayState != (Ralsanex.Protocol.Services.UI.Controls.DisplayState)EObjectState.ObjectStateEditable)
       {
         TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
         var portId = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("errorPortId",m_macPort2PageModel.StringLoader.Port2Title);

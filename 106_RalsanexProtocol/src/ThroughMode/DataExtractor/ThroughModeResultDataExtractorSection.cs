@@ -87,13 +87,13 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             // direction's rates carry the state of their own port.
             DisplayState displayMode = m_macPort1PageModel.UtilizationDataHistoryInPercent.DisplayState;
             m_nodeValue = DataExtractorSection.GetValidNumericValue(Convert.ToString(average));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("avgRXRatePercent", m_nodeValue, false, true, displayMode);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("avgRXRatePercent", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(displayMode));
             
             m_nodeValue = DataExtractorSection.GetValidNumericValue(Convert.ToString(minimum));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("minRXRatePercent", m_nodeValue, false, true, displayMode);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("minRXRatePercent", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(displayMode));
             
             m_nodeValue = DataExtractorSection.GetValidNumericValue(Convert.ToString(maximum));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("maxRXRatePercent", m_nodeValue, false, true, displayMode);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("maxRXRatePercent", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(displayMode));
 
 
             average = Convert.ToDouble(
@@ -115,13 +115,13 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputDirection", m_nodeValue, false, true);
 
             m_nodeValue = DataExtractorSection.GetValidNumericValue(Convert.ToString(average));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("avgRXRatePercent", m_nodeValue, false, true, displayMode);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("avgRXRatePercent", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(displayMode));
 
             m_nodeValue = DataExtractorSection.GetValidNumericValue(Convert.ToString(minimum));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("minRXRatePercent", m_nodeValue, false, true, displayMode);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("minRXRatePercent", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(displayMode));
 
             m_nodeValue = DataExtractorSection.GetValidNumericValue(Convert.ToString(maximum));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("maxRXRatePercent", m_nodeValue, false, true, displayMode);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("maxRXRatePercent", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(displayMode));
 
             // After the two clones, the group in the summary is removed, which leaves only the two
             // per-direction copies.

@@ -95,19 +95,19 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             // Counts go through GetValidNumericValue before they are written. The node also takes
             // the counter's DisplayState, so the report follows how the page shows that field.
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MulticastRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("multicastFrames", m_nodeType, false, true, m_macPort1PageModel.MulticastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("multicastFrames", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MulticastRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.BroadcastRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("broadcastFrames", m_nodeType, false, true, m_macPort1PageModel.BroadcastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("broadcastFrames", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.BroadcastRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.UnicastRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("unicastFrames", m_nodeType, false, true, m_macPort1PageModel.UnicastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("unicastFrames", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.UnicastRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.NUnicastRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("nonunicastFrames", m_nodeType, false, true, m_macPort1PageModel.NUnicastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("nonunicastFrames", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.NUnicastRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.TotalRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameCountTotal", m_nodeType, false, true, m_macPort1PageModel.TotalRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameCountTotal", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.TotalRxCount.DisplayState));
  
             
             // The second clone holds the port 2 to port 1 direction, which is filled from the port
@@ -117,19 +117,19 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameTypeDirection", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MulticastRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("multicastFrames", m_nodeType, false, true, m_macPort2PageModel.MulticastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("multicastFrames", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MulticastRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.BroadcastRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("broadcastFrames", m_nodeType, false, true, m_macPort2PageModel.BroadcastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("broadcastFrames", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.BroadcastRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.UnicastRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("unicastFrames", m_nodeType, false, true, m_macPort2PageModel.UnicastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("unicastFrames", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.UnicastRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.NUnicastRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("nonunicastFrames", m_nodeType, false, true, m_macPort2PageModel.NUnicastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("nonunicastFrames", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.NUnicastRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.TotalRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameCountTotal", m_nodeType, false, true, m_macPort2PageModel.TotalRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameCountTotal", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.TotalRxCount.DisplayState));
 
             // group added twice to allow same direction strings to have different values on Port1 and Port2 (e.g. Both)
             TestSummaryHelper.GetInstance().RemoveGroup("frameTypeDirection");
@@ -160,7 +160,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFramesLess64Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState));
 
             // The percentage is this range's count divided by the port's total frame count. For
             // example, 25 frames out of 200 passes 12.5 to the formatter. A total of zero gives an
@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
                 // frameSizePercent before it is stored.
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -182,14 +182,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFrames64Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames64Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames64Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames64Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -199,14 +199,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFrames65to127Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames65to127Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -216,14 +216,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFrames128to255Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames128to255Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -233,14 +233,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFrames256to511Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames256to511Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -250,14 +250,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFrames512to1023Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames512to1023Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -267,14 +267,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFrames1024to1518Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames1024to1518Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -284,14 +284,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -304,7 +304,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().RemoveNode("frameSizePercent");
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.MacCounterFramesTotalOctets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort1PageModel.MacCounterFramesTotalOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFramesTotalOctets.DisplayState));
 
             // The rows for the port 2 to port 1 direction start here and read the port 2 page
             // model counters.
@@ -316,14 +316,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFramesLess64Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFramesLess64Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
@@ -333,14 +333,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFrames64Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames64Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames64Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames64Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
@@ -350,14 +350,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFrames65to127Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames65to127Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
@@ -367,14 +367,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFrames128to255Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames128to255Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
@@ -384,14 +384,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFrames256to511Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames256to511Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
@@ -401,14 +401,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFrames512to1023Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames512to1023Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
@@ -418,14 +418,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFrames1024to1518Octets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames1024to1518Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
@@ -435,14 +435,14 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSize", m_nodeType, false);
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
             framePercent = GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count));
             if (!string.IsNullOrEmpty(framePercent))
             {
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizePercent", framePercent);
             }
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
             TestSummaryHelper.GetInstance().CloneGroup("frameSize");
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
@@ -455,7 +455,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().RemoveNode("frameSizePercent");
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.MacCounterFramesTotalOctets.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, m_macPort2PageModel.MacCounterFramesTotalOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFramesTotalOctets.DisplayState));
             // All sixteen frame size rows (eight size ranges and a total for each direction) are
             // cloned from the template by this point. The template itself is then removed so it
             // does not show as an empty row.
@@ -482,22 +482,22 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             // Pause times are written in milliseconds. The helper reads the value in seconds and
             // multiplies it by 1000.
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("maximumPauseTimeMs", GetMaxPauseTime(1));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumPauseTimeMs", m_nodeType, false, true, m_macPort1PageModel.MaximumPauseTimeTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumPauseTimeMs", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MaximumPauseTimeTyped.DisplayState));
 
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("totalPauseTimeMs", getTotalPauseTime(1));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalPauseTimeMs", m_nodeType, false, true, m_macPort1PageModel.TotalPauseTimeTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalPauseTimeMs", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.TotalPauseTimeTyped.DisplayState));
 
             // Pause and abort counts are received counts on port 1 and are written with that
             // counter's own DisplayState.
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.PauseFramesRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRxCount", m_nodeType, false, true, m_macPort1PageModel.PauseFramesRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRxCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.PauseFramesRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.AbortFramesRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRxCount", m_nodeType, false, true, m_macPort1PageModel.AbortFramesRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRxCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.AbortFramesRxCount.DisplayState));
 
 
             m_nodeType = GetValidNumericValue(m_macPort1PageModel.TotalRxFrameCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", m_nodeType, false, true, m_macPort1PageModel.TotalRxFrameCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.TotalRxFrameCount.DisplayState));
   
             //PORT2P1 Direction
 
@@ -508,20 +508,20 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("flowControlDirection", m_nodeType, false);
 
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("maximumPauseTimeMs", GetMaxPauseTime(2));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumPauseTimeMs", m_nodeType, false, true, m_macPort2PageModel.MaximumPauseTimeTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumPauseTimeMs", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MaximumPauseTimeTyped.DisplayState));
 
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("totalPauseTimeMs", getTotalPauseTime(2));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalPauseTimeMs", m_nodeType, false, true, m_macPort2PageModel.TotalPauseTimeTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalPauseTimeMs", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.TotalPauseTimeTyped.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.PauseFramesRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRxCount", m_nodeType, false, true, m_macPort2PageModel.PauseFramesRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRxCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.PauseFramesRxCount.DisplayState));
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.AbortFramesRxCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRxCount", m_nodeType, false, true, m_macPort2PageModel.AbortFramesRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRxCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.AbortFramesRxCount.DisplayState));
 
 
             m_nodeType = GetValidNumericValue(m_macPort2PageModel.TotalRxFrameCount.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", m_nodeType, false, true, m_macPort2PageModel.TotalRxFrameCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.TotalRxFrameCount.DisplayState));
 
             // The template group is removed before linking, so only the two cloned direction rows
             // stay in the summary. The links then tie each row to its port the same way the frame

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             TestSummaryHelper.GetInstance().SetTestSummaryNode("portId", m_nodeValue, true,true);
 
             // Speed
-            if (m_portPageModel.Speed.DisplayState != DisplayState.Disabled && m_portPageModel.Speed.DisplayState != DisplayState.Hidden)
+            if (m_portPageModel.Speed.DisplayState != DisplayState.Unapplicable && m_portPageModel.Speed.DisplayState != DisplayState.Unsupported)
             {
                 // Index 3 of the speed list is treated as auto-negotiation, so the reported speed
                 // comes from AutoSpeedStatus instead of the selection.
@@ -61,16 +61,16 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
                 {
                     // When the negotiation status is disabled or hidden, the speed node is left as
                     // it is, neither removed nor written.
-                    if (m_portPageModel.NegotiationStatus.DisplayState != DisplayState.Disabled && m_portPageModel.NegotiationStatus.DisplayState != DisplayState.Hidden)
+                    if (m_portPageModel.NegotiationStatus.DisplayState != DisplayState.Unapplicable && m_portPageModel.NegotiationStatus.DisplayState != DisplayState.Unsupported)
                     {
                         // While negotiation is still running there is no speed to report, so both
                         // copies of the node are removed instead of holding an unfinished value.
-                        if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.eAutoNegotiationInProgress)
+                        if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateNegotiating)
                         {
                             TestSummaryHelper.GetInstance().RemoveNode("portSpeed");
                             TestSummaryHelper.GetInstance().RemoveNode("portSpeed", true);
                         }
-                        else if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.eAutoNegotiationSucceded)
+                        else if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateCompleted)
                         {
                             // Any negotiation state other than in-progress or succeeded falls
                             // through and leaves the speed node untouched.
@@ -97,22 +97,22 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
 
             // Duplex
-            if (m_portPageModel.Duplex.DisplayState != DisplayState.Disabled && m_portPageModel.Duplex.DisplayState != DisplayState.Hidden)
+            if (m_portPageModel.Duplex.DisplayState != DisplayState.Unapplicable && m_portPageModel.Duplex.DisplayState != DisplayState.Unsupported)
             {
                 // Index 2 of the duplex list is treated as auto-negotiation, in the same way as
                 // index 3 for speed.
                 if (m_portPageModel.Duplex.SelectedIndex == 2)
                 {
-                    if (m_portPageModel.NegotiationStatus.DisplayState != DisplayState.Disabled && m_portPageModel.NegotiationStatus.DisplayState != DisplayState.Hidden)
+                    if (m_portPageModel.NegotiationStatus.DisplayState != DisplayState.Unapplicable && m_portPageModel.NegotiationStatus.DisplayState != DisplayState.Unsupported)
                     {
-                        if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.eAutoNegotiationInProgress)
+                        if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateNegotiating)
                         {
                             // Both copies of the duplex node are removed while negotiation is in
                             // progress, matching the speed handling.
                             TestSummaryHelper.GetInstance().RemoveNode("duplex");
                             TestSummaryHelper.GetInstance().RemoveNode("duplex",true);
                         }
-                        else if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.eAutoNegotiationSucceded)
+                        else if (m_portPageModel.NegotiationStatus.Value == Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateCompleted)
                         {
                             // The negotiated duplex value goes through the string loader before
                             // the MDF lookup, unlike the negotiated speed, which is passed on as

@@ -33,11 +33,11 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             void IConfigurationLoader<MacPort1PageModel, ProtocolInstrument>.LoadConfiguration(MacPort1PageModel pageModel)
             {
                 // to change the format of the GroupElement input to show 7 digits after the decimal
-                pageModel.TotalPauseTimeTyped.SecondFormatter = new DoubleFormatter(7);
+                ((PauseTimeModelElement)pageModel.TotalPauseTimeTyped).SecondFormatter = new DoubleFormatter(7);
 
                 // Both pause time fields get a formatter with 7 decimal places so small values are
                 // not rounded away on screen; for example 0.0000512 still shows as 0.0000512.
-                pageModel.MaximumPauseTimeTyped.SecondFormatter = new DoubleFormatter(7);
+                ((PauseTimeModelElement)pageModel.MaximumPauseTimeTyped).SecondFormatter = new DoubleFormatter(7);
             }
 
             

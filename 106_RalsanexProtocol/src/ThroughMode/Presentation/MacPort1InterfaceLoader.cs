@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
  
             }
             // Gets the MacStatisticRx instance based on the Port Number.
-            m_macStatisticRx = m_simplifiedTestConfig.PortId == EPortId.ePort1 ? MacStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument) : MacStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
+            m_macStatisticRx = m_simplifiedTestConfig.PortId == EPortId.PortId1 ? MacStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument) : MacStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
         }
 
         /// <summary>

@@ -453,13 +453,13 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         {
             // Display-state member names are strings that must match the statistics object's
             // member names exactly. A misspelled name is not caught when compiling.
-            return GetMacStatisticRxClone().GetMemberState("UtilizationPercentHistory");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UtilizationPercentHistory"));
         }
 
 
         private DisplayState GetUtilizationDataHistoryInBpsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("UtilizationBpsHistory");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UtilizationBpsHistory"));
         }
 
 
@@ -483,20 +483,20 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         {
             // Each error element reads its own MAC error type from the same statistics snapshot as
             // the display state below it.
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emciAlignment);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeAlignment);
         }
         private DisplayState GetAlignmentErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Alignment");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Alignment"));
         }
 
         private IError GetFcsError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emciBadFcs);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeBadFcs);
         }
         private DisplayState GetFcsErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("BadFcs");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("BadFcs"));
         }
 
         private IError GetJabberError()
@@ -505,7 +505,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         }
         private DisplayState GetJabberErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Jabber");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Jabber"));
         }
 
         private IError GetRuntError()
@@ -514,16 +514,16 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         }
         private DisplayState GetRuntErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Runt");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Runt"));
         }
 
         private IError GetUndersizeError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emciUndersize);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeUndersize);
         }
         private DisplayState GetUndersizeErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Undersize");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Undersize"));
         }
 
         private double GetUtilization()
@@ -536,7 +536,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         }
         private DisplayState GetUtilizationDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Utilization");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Utilization"));
         }
 
         private double GetBandwidth()
@@ -545,75 +545,75 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         }
         private DisplayState GetBandwidthDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Bandwidth");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Bandwidth"));
         }
 
         private long GetFrameCountRx()
         {
             // TotalCount is the accumulated count since counting began, and LastSecondCount is the
             // count over the most recent second.
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesTotal).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal).TotalCount);
         }
         private DisplayState GetFrameCountRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("FramesTotal");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesTotal"));
         }
 
         private long GetFrameCountRxRate()
         {
             // This is the frame rate shown on the page: the total-frames counter's count for the
             // last second, for example 1488 frames in that second.
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesTotal).LastSecondCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal).LastSecondCount);
         }
 
         private long GetMulticastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesMulticast).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterMulticastFrames).TotalCount);
         }
         private DisplayState GetMulticastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("MulticastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("MulticastFrames"));
         }
 
         private long GetBroadcastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesBroadcast).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterBroadcastFrames).TotalCount);
         }
         private DisplayState GetBroadcastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("BroadcastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("BroadcastFrames"));
         }
 
         private long GetUnicastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesUnicast).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterUnicastFrames).TotalCount);
         }
         private DisplayState GetUnicastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("UnicastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UnicastFrames"));
         }
 
         private long GetNUnicastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesNonUnicast).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterNonUnicastFrames).TotalCount);
         }
         private DisplayState GetNUnicastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("NonUnicastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("NonUnicastFrames"));
         }
 
         private IError GetPause()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emciPauseFrame);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypePauseFrames);
         }
         private DisplayState GetPauseDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("PauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("PauseFrames"));
         }
 
         private DisplayState GetMaximumPauseTimeDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("MaxPauseTime");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("MaxPauseTime"));
         }
         private ComPauseTime GetMaximumPauseTime()
         {
@@ -624,7 +624,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetTotalPauseTimeDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("TotalPauseTime");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("TotalPauseTime"));
         }
 
         private ComPauseTime GetTotalPauseTime()
@@ -636,36 +636,36 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         {
             // The pause-frame count is the counter of pause frames with a nonzero pause time. Its
             // display state is named to match.
-            return GetMacStatisticRxClone().GetMemberState("NonZeroPauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("NonZeroPauseFrames"));
         }
 
         private long GetpauseFramesRxCount()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesNonZeroPauseFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterNonZeroPauseFrames).TotalCount);
         }
 
         private DisplayState GetAbortFramesRxCountDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("AbortPauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("AbortPauseFrames"));
         }
 
         private long GetAbortFramesRxCount()
         {
             // Abort pause frames are counted on their own counter, separate from nonzero and total
             // pause frames.
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesAbortPauseFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterAbortPauseFrames).TotalCount);
         }
 
         private DisplayState GetTotalRxCountDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("PauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("PauseFrames"));
         }
 
         private long GetTotalRxCount()
         {
             // This reads the counter of all pause frames, so it is at least the nonzero
             // pause-frame count above.
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesTotalPauseFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterPauseFrames).TotalCount);
         }
 
 
@@ -673,7 +673,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetMacCounterFramesTotalOctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("FramesTotal");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesTotal"));
 
             return state;
         }
@@ -684,96 +684,96 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private ICounter GetMacCounterFramesTotalOctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesTotal);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal);
         }
 
         private DisplayState GetMacCounterFrames1519toMaxOctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("Frames1519ToMaxOctets");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames1519ToMaxOctets"));
 
             return state;
         }
 
         private ICounter GetMacCounterFrames1519toMaxOctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFrames1519ToMaxOctets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames1519ToMaxOctets);
         }
 
         private DisplayState GetMacCounterFrames1024to1518OctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("Frames1024To1518Octets");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames1024To1518Octets"));
 
             return state;
         }
 
         private ICounter GetMacCounterFrames1024to1518OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFrames1024To1518Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames1024To1518Octets);
         }
 
         private DisplayState GetMacCounterFrames512to1023OctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("Frames512To1023Octets");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames512To1023Octets"));
 
             return state;
         }
 
         private ICounter GetMacCounterFrames512to1023OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFrames512To1023Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames512To1023Octets);
         }
 
         private DisplayState GetMacCounterFrames256to511OctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("Frames256To511Octets");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames256To511Octets"));
 
             return state;
         }
 
         private ICounter GetMacCounterFrames256to511OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFrames256To511Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames256To511Octets);
         }
 
         private DisplayState GetMacCounterFrames128to255OctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("Frames128To255Octets");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames128To255Octets"));
 
             return state;
         }
 
         private ICounter GetMacCounterFrames128to255OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFrames128To255Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames128To255Octets);
         }
 
         private DisplayState GetMacCounterFrames65to127OctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("Frames65To127Octets");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames65To127Octets"));
 
             return state;
         }
 
         private ICounter GetMacCounterFrames65to127OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFrames65To127Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames65To127Octets);
         }
 
         private DisplayState GetMacCounterFrames64OctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("Frames64Octets");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames64Octets"));
 
             return state;
         }
 
         private ICounter GetMacCounterFrames64OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFrames64Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames64Octets);
         }
 
         private DisplayState GetMacCounterFramesLess64OctetsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("FramesLess64Octets");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesLess64Octets"));
 
             return state;
         }
@@ -785,12 +785,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private ICounter GetMacCounterFramesLess64Octets()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emciFramesLess64Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesLess64Octets);
         }
 
         private DisplayState GetTotalRXRateMbpsDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("UtilizationBps");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("UtilizationBps"));
 
             return state;
         }
@@ -804,7 +804,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetTotalRXRateDisplayState()
         {
-            DisplayState state = GetMacStatisticRxClone().GetMemberState("Utilization");
+            DisplayState state = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Utilization"));
 
             return state;
         }

@@ -14,9 +14,9 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         void IConfigurationLoader<MacPort2PageModel, ProtocolInstrument>.LoadConfiguration(MacPort2PageModel pageModel)
         {
-            pageModel.TotalPauseTimeTyped.SecondFormatter = new DoubleFormatter(7);
+            ((PauseTimeModelElement)pageModel.TotalPauseTimeTyped).SecondFormatter = new DoubleFormatter(7);
 
-            pageModel.MaximumPauseTimeTyped.SecondFormatter = new DoubleFormatter(7);
+            ((PauseTimeModelElement)pageModel.MaximumPauseTimeTyped).SecondFormatter = new DoubleFormatter(7);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             }
 
 
-            m_MacStatisticRx = m_simplifiedTestConfig.PortId == Ralsanex.Protocol.Instrument.Interop.EPortId.PORT1 ? MacStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument) : MacStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
+            m_MacStatisticRx = m_simplifiedTestConfig.PortId == Ralsanex.Protocol.Instrument.Interop.EPortId.PortId1 ? MacStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument) : MacStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
         }
 
         protected override void OnReleaseInterfaces()

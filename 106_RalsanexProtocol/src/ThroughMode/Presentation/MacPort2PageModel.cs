@@ -525,52 +525,52 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private IError GetAlignmentError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emacAlignment);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeAlignment);
         }
 
         private DisplayState GetAlignmentErrorDisplayState()
         {
             // The member-state keys are plain strings and must match the statistic's member names
             // exactly. A mismatch is not caught at compile time.
-            return GetMacStatisticRxClone().GetMemberState("Alignment");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Alignment"));
         }
         private IError GetFcsError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emacBadFcs);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeBadFcs);
         }
 
         private DisplayState GetFcsErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("BadFcs");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("BadFcs"));
         }
         private IError GetJabberError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emacJabber);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeJabber);
         }
 
         private DisplayState GetJabberErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Jabber");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Jabber"));
         }
 
         private IError GetRuntError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emacRunt);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeRunt);
         }
 
         private DisplayState GetRuntErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Runt");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Runt"));
         }
 
         private IError GetUndersizeError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emacUndersize);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeUndersize);
         }
 
         private DisplayState GetUndersizeErrorDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Undersize");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Undersize"));
         }
         private double GetUtilization()
         {
@@ -584,7 +584,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetUtilizationDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Utilization");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Utilization"));
         }
 
         private double GetBandwidth()
@@ -594,7 +594,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetBandwidthDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("Bandwidth");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("Bandwidth"));
         }
 
         /// <summary>
@@ -602,8 +602,8 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private long GetFrameCountRx()
         {
-            var frames = GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames);
-            return frames.TotalCount;
+            var frames = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(frames.TotalCount);
         }
 
         /// <summary>
@@ -611,22 +611,22 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private long GetFrameCountRxRate()
         {
-            var frames = GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames);
-            return frames.LastSecondCount;
+            var frames = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(frames.LastSecondCount);
         }
 
         private DisplayState GetFrameCountRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("FramesTotal");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesTotal"));
         }
 
         private DisplayState GetUtilizationDataHistoryInPercentDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("UtilizationPercentHistory");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UtilizationPercentHistory"));
         }
         private DisplayState GetUtilizationDataHistoryInBpsDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("UtilizationBpsHistory");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UtilizationBpsHistory"));
         }
         /// <summary>
         /// The history series is requested in percent units. The bps sibling below asks for the
@@ -634,55 +634,55 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private ComDataHistory GetUtilizationDataHistoryInPercent()
         {
-            return GetMacStatisticRxClone().GetUtilizationHistoryData(EThresholdUnit.ethPercent);
+            return GetMacStatisticRxClone().GetUtilizationHistoryData(EThresholdUnit.ThresholdUnitPercent);
         }
         private ComDataHistory GetUtilizationDataHistoryInBps()
         {
-            return GetMacStatisticRxClone().GetUtilizationHistoryData(EThresholdUnit.ethBps);
+            return GetMacStatisticRxClone().GetUtilizationHistoryData(EThresholdUnit.ThresholdUnitBps);
         }
 
         private long GetMulticastRx()
         {
-            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.emacFramesMulticast);
-            return counter.TotalCount;
+            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterMulticastFrames);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(counter.TotalCount);
         }
 
         private DisplayState GetMulticastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("MulticastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("MulticastFrames"));
         }
 
         private long GetBroadcastRx()
         {
-            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.emacFramesBroadcast);
-            return counter.TotalCount;
+            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterBroadcastFrames);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(counter.TotalCount);
         }
 
         private DisplayState GetBroadcastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("BroadcastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("BroadcastFrames"));
         }
 
         private long GetUnicastRx()
         {
-            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.emacFramesUnicast);
-            return counter.TotalCount;
+            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterUnicastFrames);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(counter.TotalCount);
         }
 
         private DisplayState GetUnicastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("UnicastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UnicastFrames"));
         }
 
         private long GetNUnicastRx()
         {
-            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.emacNonUnicastFrames);
-            return counter.TotalCount;
+            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterNonUnicastFrames);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(counter.TotalCount);
         }
 
         private DisplayState GetNUnicastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("NonUnicastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("NonUnicastFrames"));
         }
 
         /// <summary>
@@ -691,18 +691,18 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private IError GetPause()
         {
-            var error = GetMacStatisticRxClone().GetError(EMacErrorType.emacPauseFrames);
+            var error = GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypePauseFrames);
             return error;
         }
 
         private DisplayState GetPauseDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("PauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("PauseFrames"));
         }
 
         private DisplayState GetMaximumPauseTimeDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("MaxPauseTime");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("MaxPauseTime"));
         }
 
         private ComPauseTime GetMaximumPauseTime()
@@ -712,7 +712,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetTotalPauseTimeDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("TotalPauseTime");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("TotalPauseTime"));
         }
         private ComPauseTime GetTotalPauseTime()
         {
@@ -725,13 +725,13 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private DisplayState GetPauseFramesRxCountDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("NonZeroPauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("NonZeroPauseFrames"));
         }
 
         private long GetpauseFramesRxCount()
         {
-            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.emacNonZeroPauseFrames);
-            return counter.TotalCount;
+            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterNonZeroPauseFrames);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(counter.TotalCount);
         }
 
 
@@ -740,12 +740,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private DisplayState GetAbortFramesRxCountDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("AbortPauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("AbortPauseFrames"));
         }
         private long GetAbortFramesRxCount()
         {
-            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.emacAbortPauseFrames);
-            return counter.TotalCount;
+            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterAbortPauseFrames);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(counter.TotalCount);
         }
 
 
@@ -756,13 +756,13 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private DisplayState GetTotalRxCountDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("PauseFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("PauseFrames"));
         }
 
         private long GetTotalRxCount()
         {
-            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.emacTotalPauseFrames);
-            return counter.TotalCount;
+            var counter = GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterPauseFrames);
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(counter.TotalCount);
         }
 
 
@@ -772,7 +772,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private DisplayState GetMacCounterFramesTotalOctetsDisplayState()
         {
-            DisplayState framesTotalStatus = GetMacStatisticRxClone().GetMemberState("FramesTotal");
+            DisplayState framesTotalStatus = (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesTotal"));
             return framesTotalStatus;
         }
 
@@ -782,86 +782,86 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private ICounter GetMacCounterFramesTotalOctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal);
         }
 
         private DisplayState GetMacCounterFrames1519toMaxOctetsDisplayState()
         {
-            DisplayState frames1519toMaxStatus = GetMacStatisticRxClone().GetMemberState("Frames1519ToMaxOctets");
+            DisplayState frames1519toMaxStatus = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames1519ToMaxOctets"));
             return frames1519toMaxStatus;
         }
         private ICounter GetMacCounterFrames1519toMaxOctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames1519toMaxOctets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames1519ToMaxOctets);
         }
 
         private DisplayState GetMacCounterFrames1024to1518OctetsDisplayState()
         {
-            DisplayState frames1024to1518Status = GetMacStatisticRxClone().GetMemberState("Frames1024To1518Octets");
+            DisplayState frames1024to1518Status = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames1024To1518Octets"));
             return frames1024to1518Status;
         }
         private ICounter GetMacCounterFrames1024to1518OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames1024To1518Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames1024To1518Octets);
         }
         private DisplayState GetMacCounterFrames512to1023OctetsDisplayState()
         {
-            DisplayState frames512to1023Status = GetMacStatisticRxClone().GetMemberState("Frames512To1023Octets");
+            DisplayState frames512to1023Status = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames512To1023Octets"));
             return frames512to1023Status;
         }
         private ICounter GetMacCounterFrames512to1023OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames512To1023Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames512To1023Octets);
         }
         private DisplayState GetMacCounterFrames256to511OctetsDisplayState()
         {
-            DisplayState framesl256to511Status = GetMacStatisticRxClone().GetMemberState("Frames256To511Octets");
+            DisplayState framesl256to511Status = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames256To511Octets"));
             return framesl256to511Status;
         }
         private ICounter GetMacCounterFrames256to511OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames256To511Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames256To511Octets);
         }
         private DisplayState GetMacCounterFrames128to255OctetsDisplayState()
         {
-            DisplayState frames128to255Status = GetMacStatisticRxClone().GetMemberState("Frames128To255Octets");
+            DisplayState frames128to255Status = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames128To255Octets"));
             return frames128to255Status;
         }
         private ICounter GetMacCounterFrames128to255OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames128To255Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames128To255Octets);
         }
         private DisplayState GetMacCounterFrames65to127OctetsDisplayState()
         {
-            DisplayState frames65to127Status = GetMacStatisticRxClone().GetMemberState("Frames65To127Octets");
+            DisplayState frames65to127Status = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames65To127Octets"));
             return frames65to127Status;
         }
         private ICounter GetMacCounterFrames65to127OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames65To127Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames65To127Octets);
         }
         private DisplayState GetMacCounterFrames64OctetsDisplayState()
         {
-            DisplayState frames64Status = GetMacStatisticRxClone().GetMemberState("Frames64Octets");
+            DisplayState frames64Status = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Frames64Octets"));
             return frames64Status;
         }
         private ICounter GetMacCounterFrames64OctetsRate()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFrames64Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFrames64Octets);
 
         }
         private DisplayState GetMacCounterFramesLess64OctetsDisplayState()
         {
-            DisplayState framesLess64Status = GetMacStatisticRxClone().GetMemberState("FramesLess64Octets");
+            DisplayState framesLess64Status = (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesLess64Octets"));
             return framesLess64Status;
         }
         private ICounter GetMacCounterFramesLess64Octets()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.emacFramesLess64Octets);
+            return GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesLess64Octets);
         }
         private DisplayState GetTotalRXRateMbpsDisplayState()
         {
-            DisplayState totalRXRateMbpsStatus = GetMacStatisticRxClone().GetMemberState("UtilizationBps");
+            DisplayState totalRXRateMbpsStatus = (DisplayState)(GetMacStatisticRxClone().GetMemberState("UtilizationBps"));
             return totalRXRateMbpsStatus;
         }
         /// <summary>
@@ -875,7 +875,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetTotalRXRateDisplayState()
         {
-            DisplayState totalRXRatePercentStatus = GetMacStatisticRxClone().GetMemberState("Utilization");
+            DisplayState totalRXRatePercentStatus = (DisplayState)(GetMacStatisticRxClone().GetMemberState("Utilization"));
             return totalRXRatePercentStatus;
         }
         /// <summary>

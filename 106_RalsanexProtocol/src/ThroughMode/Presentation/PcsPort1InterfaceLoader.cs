@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
             // The statistics object follows the selected port: port one selected gives filter port
             // 1, any other selection gives filter port 2.
-            m_pcsStatisticRx = m_simplifiedTestConfig.PortId == EPortId.ePortIdOne ? PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument)
+            m_pcsStatisticRx = m_simplifiedTestConfig.PortId == EPortId.PortId1 ? PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument)
                                                                                     : PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
         }
 

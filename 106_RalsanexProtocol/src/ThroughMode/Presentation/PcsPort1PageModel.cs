@@ -170,25 +170,25 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         #region Alarm
         private IAlarm GetLinkDown()
         {
-            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType.ePcsAlarmTypeLinkDown);
+            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType.PcsAlarmTypeLinkDown);
         }
 
         private DisplayState GetLinkDownDisplayState()
         {
             // The member names passed here must match the statistic names known to the statistics
             // object.
-            return GetPcsStatisticRxClone().GetMemberState("LinkDown");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("LinkDown"));
         }
         #endregion
 
         #region Error
         private IError GetSymbol()
         {
-            return GetPcsStatisticRxClone().GetError(EPcsErrorType.ePcsErrorTypeSymbol);
+            return GetPcsStatisticRxClone().GetError(EPcsErrorType.PcsErrorTypeSymbol);
         }
         private DisplayState GetSymbolDisplayState()
         {
-            return GetPcsStatisticRxClone().GetMemberState("Symbol");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("Symbol"));
         }
         #endregion
     }

@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
             // The mapping is the reverse of the port-1 loader: port one selected gives filter port
             // 2, otherwise filter port 1, so the two pages always show different ports.
-            m_pcsStatisticRx = m_simplifiedTestConfig.PortId == EPortId.ePortIdOne ? PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument)
+            m_pcsStatisticRx = m_simplifiedTestConfig.PortId == EPortId.PortId1 ? PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument)
                                                                                     : PcsStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
         }
 

@@ -166,24 +166,24 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         #region Alarm
         private IAlarm GetLinkDown()
         {
-            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType.ePcsAlarmTypeLinkDown);
+            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType.PcsAlarmTypeLinkDown);
         }
 
         private DisplayState GetLinkDownDisplayState()
         {
-            return GetPcsStatisticRxClone().GetMemberState("LinkDown");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("LinkDown"));
         }
         #endregion
 
         #region Error
         private IError GetSymbol()
         {
-            return GetPcsStatisticRxClone().GetError(EPcsErrorType.ePcsErrorTypeSymbol);
+            return GetPcsStatisticRxClone().GetError(EPcsErrorType.PcsErrorTypeSymbol);
         }
         private DisplayState GetSymbolDisplayState()
         {
             // The name string must match the symbol member of the statistics object.
-            return GetPcsStatisticRxClone().GetMemberState("Symbol");
+            return (DisplayState)(GetPcsStatisticRxClone().GetMemberState("Symbol"));
         }
         #endregion
     }

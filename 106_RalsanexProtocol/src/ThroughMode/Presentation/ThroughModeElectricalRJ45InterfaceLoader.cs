@@ -66,13 +66,13 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             {
                 // Selecting port one maps the first slot to filter port 1; any other selection
                 // swaps the two ports.
-                m_electricalRj45StatisticRxPort1 = m_simplifiedTestConfig.PortId == EPortId.ePortIdOne ? ElectricalRj45StatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument)
+                m_electricalRj45StatisticRxPort1 = m_simplifiedTestConfig.PortId == EPortId.PortId1 ? ElectricalRj45StatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument)
                                                                                                         : ElectricalRj45StatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
             }
 
             if (m_electricalRj45StatisticRxPort2 == null)
             {
-                m_electricalRj45StatisticRxPort2 = m_simplifiedTestConfig.PortId == EPortId.ePortIdOne ? ElectricalRj45StatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument)
+                m_electricalRj45StatisticRxPort2 = m_simplifiedTestConfig.PortId == EPortId.PortId1 ? ElectricalRj45StatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument)
                                                                                                         : ElectricalRj45StatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
             }
 

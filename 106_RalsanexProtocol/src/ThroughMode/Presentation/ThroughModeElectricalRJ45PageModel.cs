@@ -167,7 +167,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 			if (State == PageModelState.eDisconnected)
 				return;
 			m_simplifiedTestConfig = ((ThroughModeElectricalRJ45InterfaceLoader)InterfaceLoader).SimplifiedTestConfigurationInstance;
-			if (m_simplifiedTestConfig.ApplicationType != EApplicationType.eThroughMode)
+			if (m_simplifiedTestConfig.ApplicationType != EApplicationType.ApplicationTypeEthernetThroughmode)
 				return;
 
 			// The reload must run before m_portId and m_InterfaceType are updated below, because
@@ -209,12 +209,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
 		private Int64 GetPort1Frequency()
 		{
-			return GetElectricalRj45StatisticRxPort1Clone().Frequency;
+			return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetElectricalRj45StatisticRxPort1Clone().Frequency);
 		}
 
 		private Int64 GetPort2Frequency()
 		{
-			return GetElectricalRj45StatisticRxPort2Clone().Frequency;
+			return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetElectricalRj45StatisticRxPort2Clone().Frequency);
 		}
 
 		#endregion
@@ -229,20 +229,20 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 		{
 			if (m_InterfaceType != EInterfaceType.eInterfaceTypeFrameStream)
 			{
-				return DisplayState.eCanRead;
+				return DisplayState.ReadOnly;
 			}
 			// The member name string must match the member name the statistic object reports state
 			// for.
-			return GetElectricalRj45StatisticRxPort1Clone().GetMemberState("Frequency");
+			return (DisplayState)(GetElectricalRj45StatisticRxPort1Clone().GetMemberState("Frequency"));
 		}
 
 		private DisplayState GetPort2FrequencyDisplayState()
 		{
 			if (m_InterfaceType != EInterfaceType.eInterfaceTypeFrameStream)
 			{
-				return DisplayState.eCanRead;
+				return DisplayState.ReadOnly;
 			}
-			return GetElectricalRj45StatisticRxPort2Clone().GetMemberState("Frequency");
+			return (DisplayState)(GetElectricalRj45StatisticRxPort2Clone().GetMemberState("Frequency"));
 		}
 
 		private IAlarm GetPort1AlarmFrequency()
@@ -254,11 +254,11 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 		{
 			if (m_InterfaceType != EInterfaceType.eInterfaceTypeFrameStream)
 			{
-				return DisplayState.eCanRead;
+				return DisplayState.ReadOnly;
 			}
 			// The alarm state is looked up under "AlarmFrequency", not the "Frequency" name used
 			// for the value.
-			return GetElectricalRj45StatisticRxPort1Clone().GetMemberState("AlarmFrequency");
+			return (DisplayState)(GetElectricalRj45StatisticRxPort1Clone().GetMemberState("AlarmFrequency"));
 		}
 
 		private IAlarm GetPort2AlarmFrequency()
@@ -270,9 +270,9 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 		{
 			if (m_InterfaceType != EInterfaceType.eInterfaceTypeFrameStream)
 			{
-				return DisplayState.eCanRead;
+				return DisplayState.ReadOnly;
 			}
-			return GetElectricalRj45StatisticRxPort2Clone().GetMemberState("AlarmFrequency");
+			return (DisplayState)(GetElectricalRj45StatisticRxPort2Clone().GetMemberState("AlarmFrequency"));
 		}
 
 		#endregion

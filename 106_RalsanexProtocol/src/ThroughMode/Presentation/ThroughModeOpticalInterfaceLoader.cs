@@ -83,11 +83,11 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 			// port 2. Port2 is always the other one. The mapping is fixed when the field is null,
 			// so a port change only takes effect after a release.
 			if (m_opticalConnectorStatisticRxPort1 == null)
-				m_opticalConnectorStatisticRxPort1 = (m_simplifiedTestConfig.PortId == EPortId.ePortIdA)
+				m_opticalConnectorStatisticRxPort1 = (m_simplifiedTestConfig.PortId == EPortId.PortId1)
 													? OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument)
 													: OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument);
 			if (m_opticalConnectorStatisticRxPort2 == null)
-				m_opticalConnectorStatisticRxPort2 = (m_simplifiedTestConfig.PortId == EPortId.ePortIdA)
+				m_opticalConnectorStatisticRxPort2 = (m_simplifiedTestConfig.PortId == EPortId.PortId1)
 													? OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber2, Instrument)
 													: OpticalConnectorStatisticRx.GetInstance(FilterPortNumber.PortNumber1, Instrument);
 		}

@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             m_simplifiedTestConfig = (InterfaceLoader as ThroughModeOpticalInterfaceLoader).SimplifiedTestConfigurationInstance;
             // Changes made while another application type is active are ignored, leaving the
             // cached port and type as they were.
-            if (m_simplifiedTestConfig.ApplicationType != EApplicationType.EApplicationTypeThroughMode)
+            if (m_simplifiedTestConfig.ApplicationType != EApplicationType.ApplicationTypeEthernetThroughmode)
                 return;
 
             // Reloading runs before the cached port and type are updated, because
@@ -319,35 +319,35 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         private DisplayState GetPort1PowerLevelDisplayState()
         {
             if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
-                return DisplayState.FADED;
+                return DisplayState.Unapplicable;
 
             // The member name must match the property on the statistics object exactly, or the
             // state lookup will not find it.
-            return GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("PowerLevel");
+            return (DisplayState)(GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("PowerLevel"));
         }
 
         private DisplayState GetPort2PowerLevelDisplayState()
         {
             if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
-                return DisplayState.FADED;
+                return DisplayState.Unapplicable;
 
-            return GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("PowerLevel");
+            return (DisplayState)(GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("PowerLevel"));
         }
 
         private DisplayState GetPort1FrequencyDisplayState()
         {
             if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
-                return DisplayState.FADED;
+                return DisplayState.Unapplicable;
 
-            return GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("Frequency");
+            return (DisplayState)(GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("Frequency"));
         }
 
         private DisplayState GetPort2FrequencyDisplayState()
         {
             if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
-                return DisplayState.FADED;
+                return DisplayState.Unapplicable;
 
-            return GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("Frequency");
+            return (DisplayState)(GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("Frequency"));
         }
 
         private IAlarm GetPort1AlarmLos()
@@ -360,9 +360,9 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         private DisplayState GetPort1AlarmLosDisplayState()
         {
             if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
-                return DisplayState.FADED;
+                return DisplayState.Unapplicable;
 
-            return GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("AlarmLos");
+            return (DisplayState)(GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("AlarmLos"));
         }
 
         private IAlarm GetPort2AlarmLos()
@@ -373,9 +373,9 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         private DisplayState GetPort2AlarmLosDisplayState()
         {
             if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
-                return DisplayState.FADED;
+                return DisplayState.Unapplicable;
 
-            return GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("AlarmLos");
+            return (DisplayState)(GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("AlarmLos"));
         }
 
         private IAlarm GetPort1AlarmFrequency()
@@ -386,9 +386,9 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         private DisplayState GetPort1AlarmFrequencyDisplayState()
         {
             if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
-                return DisplayState.FADED;
+                return DisplayState.Unapplicable;
 
-            return GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("AlarmFrequency");
+            return (DisplayState)(GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("AlarmFrequency"));
         }
 
         private IAlarm GetPort2AlarmFrequency()
@@ -399,9 +399,9 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         private DisplayState GetPort2AlarmFrequencyDisplayState()
         {
             if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
-                return DisplayState.FADED;
+                return DisplayState.Unapplicable;
 
-            return GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("AlarmFrequency");
+            return (DisplayState)(GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("AlarmFrequency"));
         }
         #endregion
     }

@@ -76,101 +76,101 @@ namespace Ralsanex.Protocol.ThroughMode.Report
             // port 1 model still gives the correct port 2 header.
             table[0][2] = new ReportTableRowItem(m_macPort2PageModel.StringLoader.Port2Title + BLANK_SPACE + m_macPort1PageModel.StringLoader.Seconds);
             // Header and label cells are marked Good so they are never shown in an alarm state.
-            table[0].State = EObjectState.Good;
+            table[0].State = EObjectState.ObjectStateEditable;
             table[1][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.OpticalPort.Alarms.OptConnAlarmTypeRxLos")); 
-            table[1][0].State = EObjectState.Good;
+            table[1][0].State = EObjectState.ObjectStateEditable;
             table[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.LinkDown")); 
-            table[2][0].State = EObjectState.Good;
+            table[2][0].State = EObjectState.ObjectStateEditable;
             table[3][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Frequency"));
-            table[3][0].State = EObjectState.Good;
+            table[3][0].State = EObjectState.ObjectStateEditable;
 
             
             // A value is shown only when the state is neither Grayed nor NoInformation. Otherwise
             // the placeholder goes in with state Good, so an unavailable value is not shown as an
             // alarm.
-            if (m_throughModeOpticalPageModel.Port1LOS.DisplayState != DisplayState.Grayed && m_throughModeOpticalPageModel.Port1LOS.DisplayState != DisplayState.NoInformation)
+            if (m_throughModeOpticalPageModel.Port1LOS.DisplayState != DisplayState.Unapplicable && m_throughModeOpticalPageModel.Port1LOS.DisplayState != DisplayState.Pending)
             {
                 table[1][1] = new ReportTableRowItem(m_throughModeOpticalPageModel.Port1LOS.Seconds);
                 // The cell takes its state from the alarm, so a raised alarm keeps its alarm
                 // styling in the report.
-                table[1][1].State = m_throughModeOpticalPageModel.Port1LOS.DisplayState;
+                table[1][1].State = (EObjectState)(m_throughModeOpticalPageModel.Port1LOS.DisplayState);
             }
             else
             {
                 table[1][1] = new ReportTableRowItem(PENDING_STATE);
-                table[1][1].State = EObjectState.Good;
+                table[1][1].State = EObjectState.ObjectStateEditable;
             }
           
-            if (m_pcsPort1PageModel.LinkDown.DisplayState != DisplayState.Grayed && m_pcsPort1PageModel.LinkDown.DisplayState != DisplayState.NoInformation)
+            if (m_pcsPort1PageModel.LinkDown.DisplayState != DisplayState.Unapplicable && m_pcsPort1PageModel.LinkDown.DisplayState != DisplayState.Pending)
             {
                 table[2][1] = new ReportTableRowItem(m_pcsPort1PageModel.LinkDown.Seconds);
-                table[2][1].State = m_pcsPort1PageModel.LinkDown.DisplayState;
+                table[2][1].State = (EObjectState)(m_pcsPort1PageModel.LinkDown.DisplayState);
             
             }
             else
             {
                 table[2][1] = new ReportTableRowItem(PENDING_STATE);
-                table[2][1].State = EObjectState.Good;
+                table[2][1].State = EObjectState.ObjectStateEditable;
             }
 
             // The electrical RJ45 model is checked first and the optical model second. If both
             // hold usable data, the electrical value is shown. The same order is used for port 2
             // below.
-            if (m_throughModeElectricalRJ45PageMode.Port1FrequencyAlarm.DisplayState != DisplayState.Grayed && m_throughModeElectricalRJ45PageMode.Port1FrequencyAlarm.DisplayState != DisplayState.NoInformation)
+            if (m_throughModeElectricalRJ45PageMode.Port1FrequencyAlarm.DisplayState != DisplayState.Unapplicable && m_throughModeElectricalRJ45PageMode.Port1FrequencyAlarm.DisplayState != DisplayState.Pending)
             {
                 table[3][1] = new ReportTableRowItem(m_throughModeElectricalRJ45PageMode.Port1FrequencyAlarm.Seconds);
-                table[3][1].State = m_throughModeElectricalRJ45PageMode.Port1FrequencyAlarm.DisplayState;
+                table[3][1].State = (EObjectState)(m_throughModeElectricalRJ45PageMode.Port1FrequencyAlarm.DisplayState);
             }
-          else  if (m_throughModeOpticalPageModel.Port1FrequencyAlarm.DisplayState != DisplayState.Grayed && m_throughModeOpticalPageModel.Port1FrequencyAlarm.DisplayState != DisplayState.NoInformation)
+          else  if (m_throughModeOpticalPageModel.Port1FrequencyAlarm.DisplayState != DisplayState.Unapplicable && m_throughModeOpticalPageModel.Port1FrequencyAlarm.DisplayState != DisplayState.Pending)
             {
                 table[3][1] = new ReportTableRowItem(m_throughModeOpticalPageModel.Port1FrequencyAlarm.Seconds);
-                table[3][1].State = m_throughModeOpticalPageModel.Port1FrequencyAlarm.DisplayState;
+                table[3][1].State = (EObjectState)(m_throughModeOpticalPageModel.Port1FrequencyAlarm.DisplayState);
             }
             else
             {
                 table[3][1] = new ReportTableRowItem(PENDING_STATE);
-                table[3][1].State = EObjectState.Good;
+                table[3][1].State = EObjectState.ObjectStateEditable;
             }
 
             // Port 2 mirrors the port 1 logic, filling column 2 from the Port2 members of the same
             // page models.
-            if (m_throughModeOpticalPageModel.Port2LOS.DisplayState != DisplayState.Grayed && m_throughModeOpticalPageModel.Port2LOS.DisplayState != DisplayState.NoInformation)
+            if (m_throughModeOpticalPageModel.Port2LOS.DisplayState != DisplayState.Unapplicable && m_throughModeOpticalPageModel.Port2LOS.DisplayState != DisplayState.Pending)
             {
                 table[1][2] = new ReportTableRowItem(m_throughModeOpticalPageModel.Port2LOS.Seconds);
-                table[1][2].State = m_throughModeOpticalPageModel.Port2LOS.DisplayState;
+                table[1][2].State = (EObjectState)(m_throughModeOpticalPageModel.Port2LOS.DisplayState);
             }
             else
             {
                 table[1][2] = new ReportTableRowItem(PENDING_STATE);
-                table[1][2].State = EObjectState.Good;
+                table[1][2].State = EObjectState.ObjectStateEditable;
             }
 
-            if (m_pcsPort2PageModel.LinkDown.DisplayState != DisplayState.Grayed && m_pcsPort2PageModel.LinkDown.DisplayState != DisplayState.NoInformation)
+            if (m_pcsPort2PageModel.LinkDown.DisplayState != DisplayState.Unapplicable && m_pcsPort2PageModel.LinkDown.DisplayState != DisplayState.Pending)
             {
                 table[2][2] = new ReportTableRowItem(m_pcsPort2PageModel.LinkDown.Seconds);
-                table[2][2].State = m_pcsPort2PageModel.LinkDown.DisplayState;
+                table[2][2].State = (EObjectState)(m_pcsPort2PageModel.LinkDown.DisplayState);
                 
             }
             else
             {
                 table[2][2] = new ReportTableRowItem(PENDING_STATE);
-                table[2][2].State = EObjectState.Good;
+                table[2][2].State = EObjectState.ObjectStateEditable;
             }
 
-            if (m_throughModeElectricalRJ45PageMode.Port2FrequencyAlarm.DisplayState != DisplayState.Grayed && m_throughModeElectricalRJ45PageMode.Port2FrequencyAlarm.DisplayState != DisplayState.NoInformation)
+            if (m_throughModeElectricalRJ45PageMode.Port2FrequencyAlarm.DisplayState != DisplayState.Unapplicable && m_throughModeElectricalRJ45PageMode.Port2FrequencyAlarm.DisplayState != DisplayState.Pending)
             {
                 table[3][2] = new ReportTableRowItem(m_throughModeElectricalRJ45PageMode.Port2FrequencyAlarm.Seconds);
-                table[3][2].State = m_throughModeElectricalRJ45PageMode.Port2FrequencyAlarm.DisplayState;
+                table[3][2].State = (EObjectState)(m_throughModeElectricalRJ45PageMode.Port2FrequencyAlarm.DisplayState);
             }
-            else if (m_throughModeOpticalPageModel.Port2FrequencyAlarm.DisplayState != DisplayState.Grayed && m_throughModeOpticalPageModel.Port2FrequencyAlarm.DisplayState != DisplayState.NoInformation)
+            else if (m_throughModeOpticalPageModel.Port2FrequencyAlarm.DisplayState != DisplayState.Unapplicable && m_throughModeOpticalPageModel.Port2FrequencyAlarm.DisplayState != DisplayState.Pending)
             {
                 table[3][2] = new ReportTableRowItem(m_throughModeOpticalPageModel.Port2FrequencyAlarm.Seconds);
-                table[3][2].State = m_throughModeOpticalPageModel.Port2FrequencyAlarm.DisplayState;
+                table[3][2].State = (EObjectState)(m_throughModeOpticalPageModel.Port2FrequencyAlarm.DisplayState);
             }
             else
             {
                 table[3][2] = new ReportTableRowItem(PENDING_STATE);
-                table[3][2].State = EObjectState.Good;
+                table[3][2].State = EObjectState.ObjectStateEditable;
             }
 
             // The table sits inside a nested section added as a component, so the section title

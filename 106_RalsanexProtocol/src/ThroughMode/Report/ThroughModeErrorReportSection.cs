@@ -49,57 +49,57 @@ namespace Ralsanex.Protocol.ThroughMode.Report
             // prefix differs.
             table[0][1] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Port1Title + BLANK_SPACE + m_macPort1PageModel.StringLoader.Count);
             table[0][2] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Port2Title + BLANK_SPACE + m_macPort1PageModel.StringLoader.Count);
-            table[0].State = EObjectState.FIXED;
+            table[0].State = EObjectState.ObjectStateReadOnly;
             //row 1 - PCS
             table[1][0] = new ReportTableRowItem(m_pcsPort1PageModel.StringLoader.Symbol);
             // Label cells are fixed, while value cells take the counter's own display state so the
             // report shows them the way the page does.
-            table[1][0].State = EObjectState.FIXED;
+            table[1][0].State = EObjectState.ObjectStateReadOnly;
             // The symbol row comes from the PCS models; every row below it comes from the MAC
             // models.
             table[1][1] = new ReportTableRowItem(m_pcsPort1PageModel.Symbol.Count);
-            table[1][1].State = m_pcsPort1PageModel.Symbol.DisplayState;
+            table[1][1].State = (EObjectState)(m_pcsPort1PageModel.Symbol.DisplayState);
             table[1][2] = new ReportTableRowItem(m_pcsPort2PageModel.Symbol.Count);
-            table[1][2].State = m_pcsPort2PageModel.Symbol.DisplayState;
+            table[1][2].State = (EObjectState)(m_pcsPort2PageModel.Symbol.DisplayState);
             //row 2 - FCS
             table[2][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.FCS);
-            table[2][0].State = EObjectState.FIXED;
+            table[2][0].State = EObjectState.ObjectStateReadOnly;
             table[2][1] = new ReportTableRowItem(m_macPort1PageModel.FCS.Count);
-            table[2][1].State = m_macPort1PageModel.FCS.DisplayState;
+            table[2][1].State = (EObjectState)(m_macPort1PageModel.FCS.DisplayState);
             table[2][2] = new ReportTableRowItem(m_macPort2PageModel.FCS.Count);
-            table[2][2].State = m_macPort2PageModel.FCS.DisplayState;
+            table[2][2].State = (EObjectState)(m_macPort2PageModel.FCS.DisplayState);
 
             //row 3 - Alignment
             table[3][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Alignment);
-            table[3][0].State = EObjectState.FIXED;
+            table[3][0].State = EObjectState.ObjectStateReadOnly;
             table[3][1] = new ReportTableRowItem(m_macPort1PageModel.Alignment.Count);
-            table[3][1].State = m_macPort1PageModel.Alignment.DisplayState;
+            table[3][1].State = (EObjectState)(m_macPort1PageModel.Alignment.DisplayState);
             table[3][2] = new ReportTableRowItem(m_macPort2PageModel.Alignment.Count);
-            table[3][2].State = m_macPort2PageModel.Alignment.DisplayState;
+            table[3][2].State = (EObjectState)(m_macPort2PageModel.Alignment.DisplayState);
 
             //row 4 - Jabber Giant
             table[4][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.JabberGiant);
-            table[4][0].State = EObjectState.FIXED;
+            table[4][0].State = EObjectState.ObjectStateReadOnly;
             table[4][1] = new ReportTableRowItem(m_macPort1PageModel.Jabber.Count);
-            table[4][1].State = m_macPort1PageModel.Jabber.DisplayState;
+            table[4][1].State = (EObjectState)(m_macPort1PageModel.Jabber.DisplayState);
             table[4][2] = new ReportTableRowItem(m_macPort2PageModel.Jabber.Count);
-            table[4][2].State = m_macPort2PageModel.Jabber.DisplayState;
+            table[4][2].State = (EObjectState)(m_macPort2PageModel.Jabber.DisplayState);
 
             //row 5 - Runt
             table[5][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Runt);
-            table[5][0].State = EObjectState.FIXED;
+            table[5][0].State = EObjectState.ObjectStateReadOnly;
             table[5][1] = new ReportTableRowItem(m_macPort1PageModel.Runt.Count);
-            table[5][1].State = m_macPort1PageModel.Runt.DisplayState;
+            table[5][1].State = (EObjectState)(m_macPort1PageModel.Runt.DisplayState);
             table[5][2] = new ReportTableRowItem(m_macPort2PageModel.Runt.Count);
-            table[5][2].State = m_macPort2PageModel.Runt.DisplayState;
+            table[5][2].State = (EObjectState)(m_macPort2PageModel.Runt.DisplayState);
 
             //row 6 - Undersize
             table[6][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Undersize);
-            table[6][0].State = EObjectState.FIXED;
+            table[6][0].State = EObjectState.ObjectStateReadOnly;
             table[6][1] = new ReportTableRowItem(m_macPort1PageModel.Undersize.Count);
-            table[6][1].State = m_macPort1PageModel.Undersize.DisplayState;
+            table[6][1].State = (EObjectState)(m_macPort1PageModel.Undersize.DisplayState);
             table[6][2] = new ReportTableRowItem(m_macPort2PageModel.Undersize.Count);
-            table[6][2].State = m_macPort2PageModel.Undersize.DisplayState;
+            table[6][2].State = (EObjectState)(m_macPort2PageModel.Undersize.DisplayState);
 
             // The table goes into an inner section, and that section is added to this one.
             errorReport.AddComponent(table);

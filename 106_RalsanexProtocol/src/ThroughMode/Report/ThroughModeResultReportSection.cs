@@ -69,15 +69,15 @@ namespace Ralsanex.Protocol.ThroughMode.Report
             ReportTable reportTableTime = new ReportTable(Services, 2, 3, false, false);
             // Start time is shown as hours and minutes only, in 24-hour form.
             reportTableTime[0][0] = new ReportTableRowItem(m_testStatisticsPageModel.StartTime.Label + ":");
-            reportTableTime[0][0].State = EObjectState.FIXED;
+            reportTableTime[0][0].State = EObjectState.ObjectStateReadOnly;
             reportTableTime[0][1] = new ReportTableRowItem(m_testStatisticsPageModel.StartTimeTyped.Value.ToString("HH:mm"));
-            reportTableTime[0][1].State = m_testStatisticsPageModel.StartTimeTyped.DisplayState;
+            reportTableTime[0][1].State = (EObjectState)(m_testStatisticsPageModel.StartTimeTyped.DisplayState);
             reportTableTime[1][0] = new ReportTableRowItem(m_testStatisticsPageModel.RunningTimer.Label + COLON_SEPERATOR);
             // The running-time label uses the timer's display state, unlike the other label cells,
             // which are fixed.
-            reportTableTime[1][0].State = m_testStatisticsPageModel.RunningTimer.DisplayState;
+            reportTableTime[1][0].State = (EObjectState)(m_testStatisticsPageModel.RunningTimer.DisplayState);
             reportTableTime[1][1] = new ReportTableRowItem(m_testStatisticsPageModel.RunningTimer.Value);
-            reportTableTime[1][1].State = m_testStatisticsPageModel.RunningTimer.DisplayState;
+            reportTableTime[1][1].State = (EObjectState)(m_testStatisticsPageModel.RunningTimer.DisplayState);
 
             reportSectionTime.AddComponent(reportTableTime);
 
@@ -90,11 +90,11 @@ namespace Ralsanex.Protocol.ThroughMode.Report
             ReportSection reportSectionTestStatus = new ReportSection(Services);
             ReportTable reportTableTime = new ReportTable(Services, 2, 2, false, false);
             reportTableTime[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageTestCaseHandler.ID, "TestCaseHandler.TestSummary.TestStatus") + COLON_SEPERATOR);
-            reportTableTime[0][0].State = EObjectState.FIXED;
+            reportTableTime[0][0].State = EObjectState.ObjectStateReadOnly;
             reportTableTime[0][1] = new ReportTableRowItem(m_testStatisticsPageModel.TestCondition.Value);
-            reportTableTime[0][1].State = m_testStatisticsPageModel.TestCondition.DisplayState;
+            reportTableTime[0][1].State = (EObjectState)(m_testStatisticsPageModel.TestCondition.DisplayState);
             // Row 1 is left without content and marked fixed.
-            reportTableTime[1].State = EObjectState.FIXED;
+            reportTableTime[1].State = EObjectState.ObjectStateReadOnly;
 
             reportSectionTestStatus.AddComponent(reportTableTime);
 
@@ -114,19 +114,19 @@ namespace Ralsanex.Protocol.ThroughMode.Report
             ReportSection reportSectionThroughPut = new ReportSection(Services);
             ReportTable reportTableTime = new ReportTable(Services, 5, 3, false, false);
             reportTableTime[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.Tab.Throughput"));
-            reportTableTime[0].State = EObjectState.FIXED;
+            reportTableTime[0].State = EObjectState.ObjectStateReadOnly;
             // The header row names the directions: column 1 is port 1 to port 2, column 2 is port
             // 2 to port 1.
             reportTableTime[1][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.RxRate + " (" + rateUnit + ")" + COLON_SEPERATOR);
             reportTableTime[1][1] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.ReportP1ToP2);
             reportTableTime[1][2] = new ReportTableRowItem(m_macPort2PageModel.StringLoader.ReportP2ToP1);
-            reportTableTime[1].State = EObjectState.FIXED;
+            reportTableTime[1].State = EObjectState.ObjectStateReadOnly;
             reportTableTime[2][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Average + COLON_SEPERATOR);
-            reportTableTime[2].State = EObjectState.FIXED;
+            reportTableTime[2].State = EObjectState.ObjectStateReadOnly;
             reportTableTime[3][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Minimum + COLON_SEPERATOR);
-            reportTableTime[3].State = EObjectState.FIXED;
+            reportTableTime[3].State = EObjectState.ObjectStateReadOnly;
             reportTableTime[4][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Maximum + COLON_SEPERATOR);
-            reportTableTime[4].State = EObjectState.FIXED;
+            reportTableTime[4].State = EObjectState.ObjectStateReadOnly;
 
             //port 1
             DisplayState displayState = m_macPort1PageModel.UtilizationDataHistoryInPercent.DisplayState;
@@ -154,13 +154,13 @@ namespace Ralsanex.Protocol.ThroughMode.Report
             // The values are written with Convert.ToString and no format, so the current culture
             // sets the decimal separator and digit count.
             reportTableTime[2][1] = new ReportTableRowItem(Convert.ToString(avg));
-            reportTableTime[2][1].State = displayState;
+            reportTableTime[2][1].State = (EObjectState)(displayState);
 
             reportTableTime[3][1] = new ReportTableRowItem(Convert.ToString(min));
-            reportTableTime[3][1].State = displayState;
+            reportTableTime[3][1].State = (EObjectState)(displayState);
 
             reportTableTime[4][1] = new ReportTableRowItem(Convert.ToString(max));
-            reportTableTime[4][1].State = displayState;
+            reportTableTime[4][1].State = (EObjectState)(displayState);
 
 
             //port 2
@@ -183,13 +183,13 @@ namespace Ralsanex.Protocol.ThroughMode.Report
                 displayState = m_macPort2PageModel.UtilizationDataHistoryInBps.DisplayState;
             }
             reportTableTime[2][2] = new ReportTableRowItem(Convert.ToString(avg));
-            reportTableTime[2][2].State = displayState;
+            reportTableTime[2][2].State = (EObjectState)(displayState);
 
             reportTableTime[3][2] = new ReportTableRowItem(Convert.ToString(min));
-            reportTableTime[3][2].State = displayState;
+            reportTableTime[3][2].State = (EObjectState)(displayState);
 
             reportTableTime[4][2] = new ReportTableRowItem(Convert.ToString(max));
-            reportTableTime[4][2].State = displayState;
+            reportTableTime[4][2].State = (EObjectState)(displayState);
 
 
             reportSectionThroughPut.AddComponent(reportTableTime);

@@ -92,58 +92,58 @@ namespace Ralsanex.Protocol.ThroughMode.Report
 
             //First Row
             frameCountTable[0][0] = new ReportTableRowItem(this.m_macPort1PageModel.StringLoader.FrameCount);
-            frameCountTable[0][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[0][0].State = EObjectState.ObjectStateEditable;
             // The direction headers use the shared report strings, so they stay consistent with
             // the other tables.
             frameCountTable[0][1] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.ReportP1ToP2 + " " + m_macPort1PageModel.StringLoader.Count);
-            frameCountTable[0][1].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[0][1].State = EObjectState.ObjectStateEditable;
             frameCountTable[0][2] = new ReportTableRowItem(m_macPort2PageModel.StringLoader.ReportP2ToP1 + " " + m_macPort1PageModel.StringLoader.Count);
-            frameCountTable[0][2].State = EObjectState.OBJSTATE_ACTIVE;
-            frameCountTable[0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[0][2].State = EObjectState.ObjectStateEditable;
+            frameCountTable[0].State = EObjectState.ObjectStateEditable;
             //Second Row
             frameCountTable[1][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Multicast + COLON_SEPERATOR );
-            frameCountTable[1][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[1][0].State = EObjectState.ObjectStateEditable;
             frameCountTable[1][1] = new ReportTableRowItem(m_macPort1PageModel.MulticastRxCount.Value);
             // Each value cell takes the display state of its own counter, so the cell is shown in
             // the same state as that counter on the page.
-            frameCountTable[1][1].State = m_macPort1PageModel.MulticastRxCount.DisplayState;
+            frameCountTable[1][1].State = (EObjectState)(m_macPort1PageModel.MulticastRxCount.DisplayState);
             frameCountTable[1][2] = new ReportTableRowItem(m_macPort2PageModel.MulticastRxCount.Value);
-            frameCountTable[1][2].State = m_macPort2PageModel.MulticastRxCount.DisplayState;
-            frameCountTable[1].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[1][2].State = (EObjectState)(m_macPort2PageModel.MulticastRxCount.DisplayState);
+            frameCountTable[1].State = EObjectState.ObjectStateEditable;
             //Third Row
             frameCountTable[2][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Broadcast + COLON_SEPERATOR );
-            frameCountTable[2][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[2][0].State = EObjectState.ObjectStateEditable;
             frameCountTable[2][1] = new ReportTableRowItem(m_macPort1PageModel.BroadcastRxCount.Value);
-            frameCountTable[2][1].State = m_macPort1PageModel.BroadcastRxCount.DisplayState;
+            frameCountTable[2][1].State = (EObjectState)(m_macPort1PageModel.BroadcastRxCount.DisplayState);
             frameCountTable[2][2] = new ReportTableRowItem(m_macPort2PageModel.BroadcastRxCount.Value);
-            frameCountTable[2][2].State = m_macPort2PageModel.BroadcastRxCount.DisplayState;
-            frameCountTable[2].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[2][2].State = (EObjectState)(m_macPort2PageModel.BroadcastRxCount.DisplayState);
+            frameCountTable[2].State = EObjectState.ObjectStateEditable;
             //Fourth Row
             frameCountTable[3][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Unicast + COLON_SEPERATOR );
-            frameCountTable[3][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[3][0].State = EObjectState.ObjectStateEditable;
             frameCountTable[3][1] = new ReportTableRowItem(m_macPort1PageModel.UnicastRxCount.Value);
-            frameCountTable[3][1].State = m_macPort1PageModel.UnicastRxCount.DisplayState;
+            frameCountTable[3][1].State = (EObjectState)(m_macPort1PageModel.UnicastRxCount.DisplayState);
             frameCountTable[3][2] = new ReportTableRowItem(m_macPort2PageModel.UnicastRxCount.Value);
-            frameCountTable[3][2].State = m_macPort2PageModel.UnicastRxCount.DisplayState;
-            frameCountTable[3].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[3][2].State = (EObjectState)(m_macPort2PageModel.UnicastRxCount.DisplayState);
+            frameCountTable[3].State = EObjectState.ObjectStateEditable;
             //Fifth Row
             frameCountTable[4][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.NonUnicast + COLON_SEPERATOR);
-            frameCountTable[4][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[4][0].State = EObjectState.ObjectStateEditable;
             frameCountTable[4][1] = new ReportTableRowItem(m_macPort1PageModel.NUnicastRxCount.Value);
-            frameCountTable[4][1].State = m_macPort1PageModel.NUnicastRxCount.DisplayState;
+            frameCountTable[4][1].State = (EObjectState)(m_macPort1PageModel.NUnicastRxCount.DisplayState);
             frameCountTable[4][2] = new ReportTableRowItem(m_macPort2PageModel.NUnicastRxCount.Value);
-            frameCountTable[4][2].State = m_macPort2PageModel.NUnicastRxCount.DisplayState;
-            frameCountTable[4].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[4][2].State = (EObjectState)(m_macPort2PageModel.NUnicastRxCount.DisplayState);
+            frameCountTable[4].State = EObjectState.ObjectStateEditable;
             //Sixth Rows
             frameCountTable[5][0] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.Total + COLON_SEPERATOR);
-            frameCountTable[5][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[5][0].State = EObjectState.ObjectStateEditable;
             frameCountTable[5][1] = new ReportTableRowItem(m_macPort1PageModel.TotalRxCount.Value);
-            frameCountTable[5][1].State = m_macPort1PageModel.TotalRxCount.DisplayState;
+            frameCountTable[5][1].State = (EObjectState)(m_macPort1PageModel.TotalRxCount.DisplayState);
             frameCountTable[5][2] = new ReportTableRowItem(m_macPort2PageModel.TotalRxCount.Value);
-            frameCountTable[5][2].State = m_macPort2PageModel.TotalRxCount.DisplayState;
-            frameCountTable[5].State = EObjectState.OBJSTATE_ACTIVE;         
+            frameCountTable[5][2].State = (EObjectState)(m_macPort2PageModel.TotalRxCount.DisplayState);
+            frameCountTable[5].State = EObjectState.ObjectStateEditable;         
             //Seventh Row
-            frameCountTable[6].State = EObjectState.OBJSTATE_ACTIVE;
+            frameCountTable[6].State = EObjectState.ObjectStateEditable;
 
             reportSection.AddComponent(frameCountTable);
             this.AddComponent(reportSection);
@@ -163,127 +163,127 @@ namespace Ralsanex.Protocol.ThroughMode.Report
 
             //First Row
             frameSizeTable[0][0] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageStream.ID, "Stream.Title.Stream.Abbreviate.FrameSize"));
-            frameSizeTable[0][0].State = EObjectState.OBJSTATE_INACTIVE;
+            frameSizeTable[0][0].State = EObjectState.ObjectStateUnapplicable;
             frameSizeTable[0][1] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.ReportP1ToP2 + " " + m_macPort1PageModel.StringLoader.Count);
-            frameSizeTable[0][1].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[0][1].State = EObjectState.ObjectStateEditable;
             frameSizeTable[0][2] = new ReportTableRowItem(".");
-            frameSizeTable[0][2].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[0][2].State = EObjectState.ObjectStateEditable;
             frameSizeTable[0][3] = new ReportTableRowItem(m_macPort2PageModel.StringLoader.ReportP2ToP1 + " " + m_macPort1PageModel.StringLoader.Count);
-            frameSizeTable[0][3].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[0][3].State = EObjectState.ObjectStateEditable;
             frameSizeTable[0][4] = new ReportTableRowItem(""); ;
-            frameSizeTable[0][4].State = EObjectState.OBJSTATE_ACTIVE;
-            frameSizeTable[0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[0][4].State = EObjectState.ObjectStateEditable;
+            frameSizeTable[0].State = EObjectState.ObjectStateEditable;
             //Second Row
             frameSizeTable[1][0] = new ReportTableRowItem(m_macPageModel.MacCounterFramesLess64Octets.Label + COLON_SEPERATOR );
-            frameSizeTable[1][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[1][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[1][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFramesLess64Octets.Count);
-            frameSizeTable[1][1].State = m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState;
+            frameSizeTable[1][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState);
             // Each percentage is taken against the same port's total frame count, not the combined
             // total of both ports. The percent cell takes the bucket counter's display state so it
             // appears together with its count.
             frameSizeTable[1][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFramesLess64Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[1][2].State = m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState;
+            frameSizeTable[1][2].State = (EObjectState)(m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState);
             frameSizeTable[1][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFramesLess64Octets.Count);
-            frameSizeTable[1][3].State = m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState;
+            frameSizeTable[1][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState);
             frameSizeTable[1][4] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFramesLess64Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[1][4].State = m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState;
-            frameSizeTable[1].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[1][4].State = (EObjectState)(m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState);
+            frameSizeTable[1].State = EObjectState.ObjectStateEditable;
             //Third Row
             frameSizeTable[2][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames64Octets.Label + COLON_SEPERATOR);
-            frameSizeTable[2][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[2][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[2][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFrames64Octets.Count);
-            frameSizeTable[2][1].State = m_macPort1PageModel.MacCounterFrames64Octets.DisplayState;
+            frameSizeTable[2][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames64Octets.DisplayState);
             frameSizeTable[2][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames64Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[2][2].State = m_macPort1PageModel.MacCounterFrames64Octets.DisplayState;
+            frameSizeTable[2][2].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames64Octets.DisplayState);
             frameSizeTable[2][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFrames64Octets.Count);
-            frameSizeTable[2][3].State = m_macPort2PageModel.MacCounterFrames64Octets.DisplayState;
+            frameSizeTable[2][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames64Octets.DisplayState);
             frameSizeTable[2][4] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames64Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[2][4].State = m_macPort2PageModel.MacCounterFrames64Octets.DisplayState;
-            frameSizeTable[2].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[2][4].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames64Octets.DisplayState);
+            frameSizeTable[2].State = EObjectState.ObjectStateEditable;
             //Fourth Row
             frameSizeTable[3][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames65to127Octets.Label + COLON_SEPERATOR);
-            frameSizeTable[3][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[3][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[3][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFrames65to127Octets.Count);
-            frameSizeTable[3][1].State = m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState;
+            frameSizeTable[3][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState);
             frameSizeTable[3][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames65to127Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[3][2].State = m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState;
+            frameSizeTable[3][2].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState);
             frameSizeTable[3][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFrames65to127Octets.Count);
-            frameSizeTable[3][3].State = m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState;
+            frameSizeTable[3][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState);
             frameSizeTable[3][4] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames65to127Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[3][4].State = m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState;
-            frameSizeTable[3].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[3][4].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState);
+            frameSizeTable[3].State = EObjectState.ObjectStateEditable;
             //Fifth Row
             frameSizeTable[4][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames128to255Octets.Label + COLON_SEPERATOR);
-            frameSizeTable[4][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[4][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[4][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFrames128to255Octets.Count);
-            frameSizeTable[4][1].State = m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState;
+            frameSizeTable[4][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState);
             frameSizeTable[4][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames128to255Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[4][2].State = m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState;
+            frameSizeTable[4][2].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState);
             frameSizeTable[4][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFrames128to255Octets.Count);
-            frameSizeTable[4][3].State = m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState;
+            frameSizeTable[4][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState);
             frameSizeTable[4][4] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames128to255Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[4][4].State = m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState;
-            frameSizeTable[4].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[4][4].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState);
+            frameSizeTable[4].State = EObjectState.ObjectStateEditable;
             //Sixth Row
             frameSizeTable[5][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames256to511Octets.Label + COLON_SEPERATOR);
-            frameSizeTable[5][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[5][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[5][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFrames256to511Octets.Count);
-            frameSizeTable[5][1].State = m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState;
+            frameSizeTable[5][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState);
             frameSizeTable[5][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames256to511Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[5][2].State = m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState;
+            frameSizeTable[5][2].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState);
             frameSizeTable[5][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFrames256to511Octets.Count);
-            frameSizeTable[5][3].State = m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState;
+            frameSizeTable[5][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState);
             frameSizeTable[5][4] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames256to511Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[5][4].State = m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState;
-            frameSizeTable[5].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[5][4].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState);
+            frameSizeTable[5].State = EObjectState.ObjectStateEditable;
             //Seventh Row
             frameSizeTable[6][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames512to1023Octets.Label + COLON_SEPERATOR);
-            frameSizeTable[6][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[6][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[6][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFrames512to1023Octets.Count);
-            frameSizeTable[6][1].State = m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState;
+            frameSizeTable[6][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState);
             frameSizeTable[6][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames512to1023Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[6][2].State = m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState;
+            frameSizeTable[6][2].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState);
             frameSizeTable[6][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFrames512to1023Octets.Count);
-            frameSizeTable[6][3].State = m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState;
+            frameSizeTable[6][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState);
             frameSizeTable[6][4] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames512to1023Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[6][4].State = m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState;
-            frameSizeTable[6].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[6][4].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState);
+            frameSizeTable[6].State = EObjectState.ObjectStateEditable;
             //Eighth Row
             frameSizeTable[7][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames1024to1518Octets.Label + COLON_SEPERATOR);
-            frameSizeTable[7][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[7][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[7][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFrames1024to1518Octets.Count);
-            frameSizeTable[7][1].State = m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState;
+            frameSizeTable[7][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState);
             frameSizeTable[7][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames1024to1518Octets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[7][2].State = m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState;
+            frameSizeTable[7][2].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState);
             frameSizeTable[7][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFrames1024to1518Octets.Count);
-            frameSizeTable[7][3].State = m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState;
+            frameSizeTable[7][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState);
             frameSizeTable[7][4] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames1024to1518Octets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[7][4].State = m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState;
-            frameSizeTable[7].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[7][4].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState);
+            frameSizeTable[7].State = EObjectState.ObjectStateEditable;
             //Nineth Row
             frameSizeTable[8][0] = new ReportTableRowItem(m_macPageModel.MacCounterFrames1519toMaxOctets.Label + COLON_SEPERATOR);
-            frameSizeTable[8][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[8][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[8][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.Count);
-            frameSizeTable[8][1].State = m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState;
+            frameSizeTable[8][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState);
             frameSizeTable[8][2] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.Count), Convert.ToDouble(m_macPort1PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[8][2].State = m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState;
+            frameSizeTable[8][2].State = (EObjectState)(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState);
             frameSizeTable[8][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.Count);
-            frameSizeTable[8][3].State = m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState;
+            frameSizeTable[8][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState);
             frameSizeTable[8][4] = new ReportTableRowItem(GetFramePercent(Convert.ToDouble(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.Count), Convert.ToDouble(m_macPort2PageModel.MacCounterFramesTotalOctets.Count)));
-            frameSizeTable[8][4].State = m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState;
-            frameSizeTable[8].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[8][4].State = (EObjectState)(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+            frameSizeTable[8].State = EObjectState.ObjectStateEditable;
             //Tenth Row
             frameSizeTable[9][0] = new ReportTableRowItem(m_macPageModel.MacCounterFramesTotalOctets.Label + COLON_SEPERATOR);
-            frameSizeTable[9][0].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[9][0].State = EObjectState.ObjectStateEditable;
             frameSizeTable[9][1] = new ReportTableRowItem(m_macPort1PageModel.MacCounterFramesTotalOctets.Count);
-            frameSizeTable[9][1].State = m_macPort1PageModel.MacCounterFramesTotalOctets.DisplayState;
+            frameSizeTable[9][1].State = (EObjectState)(m_macPort1PageModel.MacCounterFramesTotalOctets.DisplayState);
             frameSizeTable[9][2] = new ReportTableRowItem("."); ;
-            frameSizeTable[9][2].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[9][2].State = EObjectState.ObjectStateEditable;
             frameSizeTable[9][3] = new ReportTableRowItem(m_macPort2PageModel.MacCounterFramesTotalOctets.Count);
-            frameSizeTable[9][3].State = m_macPort2PageModel.MacCounterFramesTotalOctets.DisplayState;
+            frameSizeTable[9][3].State = (EObjectState)(m_macPort2PageModel.MacCounterFramesTotalOctets.DisplayState);
             frameSizeTable[9][4] = new ReportTableRowItem();
-            frameSizeTable[9][4].State = EObjectState.OBJSTATE_ACTIVE;
-            frameSizeTable[9].State = EObjectState.OBJSTATE_ACTIVE;
+            frameSizeTable[9][4].State = EObjectState.ObjectStateEditable;
+            frameSizeTable[9].State = EObjectState.ObjectStateEditable;
 
             reportSection.AddComponent(frameSizeTable);
             this.AddComponent(reportSection);
@@ -309,28 +309,28 @@ namespace Ralsanex.Protocol.ThroughMode.Report
             // example "(ms)". This is the same unit that getMaxPauseTime and getTotalPauseTime use
             // for the values.
             fcPauseFramesTable[0][0] = new ReportTableRowItem(string.Format("{0} ({1})", m_macPageModel.StringLoader.PauseTime, (SuiConversionEthernet.PauseTimeUnit)m_pauseTimeUnit.Value) + COLON_SEPERATOR);
-            fcPauseFramesTable[0][0].State = EObjectState.OBJSTATE_INACTIVE;
+            fcPauseFramesTable[0][0].State = EObjectState.ObjectStateUnapplicable;
             fcPauseFramesTable[0][1] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.ReportP1ToP2);
-            fcPauseFramesTable[0][1].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[0][1].State = EObjectState.ObjectStateEditable;
             fcPauseFramesTable[0][2] = new ReportTableRowItem(m_macPort2PageModel.StringLoader.ReportP2ToP1);
-            fcPauseFramesTable[0][2].State = EObjectState.OBJSTATE_ACTIVE;
-            fcPauseFramesTable[0].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[0][2].State = EObjectState.ObjectStateEditable;
+            fcPauseFramesTable[0].State = EObjectState.ObjectStateEditable;
             //Second Row
             fcPauseFramesTable[1][0] = new ReportTableRowItem(m_macPageModel.StringLoader.Maximum + COLON_SEPERATOR );
             // Port numbers 1 and 2 choose the model inside the helpers. Each cell state still
             // comes from its own port's typed pause value.
             fcPauseFramesTable[1][1] = new ReportTableRowItem(getMaxPauseTime(1));
-            fcPauseFramesTable[1][1].State = m_macPort1PageModel.MaximumPauseTimeTyped.DisplayState;
+            fcPauseFramesTable[1][1].State = (EObjectState)(m_macPort1PageModel.MaximumPauseTimeTyped.DisplayState);
             fcPauseFramesTable[1][2] = new ReportTableRowItem(getMaxPauseTime(2));
-            fcPauseFramesTable[1][2].State = m_macPort2PageModel.MaximumPauseTimeTyped.DisplayState;
-            fcPauseFramesTable[1].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[1][2].State = (EObjectState)(m_macPort2PageModel.MaximumPauseTimeTyped.DisplayState);
+            fcPauseFramesTable[1].State = EObjectState.ObjectStateEditable;
             //Third Row
             fcPauseFramesTable[2][0] = new ReportTableRowItem(m_macPageModel.StringLoader.Total + COLON_SEPERATOR);
             fcPauseFramesTable[2][1] = new ReportTableRowItem(getTotalPauseTime(1));
-            fcPauseFramesTable[2][1].State = m_macPort1PageModel.TotalPauseTimeTyped.DisplayState;
+            fcPauseFramesTable[2][1].State = (EObjectState)(m_macPort1PageModel.TotalPauseTimeTyped.DisplayState);
             fcPauseFramesTable[2][2] = new ReportTableRowItem(getTotalPauseTime(2));
-            fcPauseFramesTable[2][2].State = m_macPort2PageModel.TotalPauseTimeTyped.DisplayState;
-            fcPauseFramesTable[2].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[2][2].State = (EObjectState)(m_macPort2PageModel.TotalPauseTimeTyped.DisplayState);
+            fcPauseFramesTable[2].State = EObjectState.ObjectStateEditable;
 
             // The first nested section is added before the variables are reused. Reassigning them
             // after this point does not change what has already been added.
@@ -345,35 +345,35 @@ namespace Ralsanex.Protocol.ThroughMode.Report
 
 
             fcPauseFramesTable[0][0] = new ReportTableRowItem(m_macPageModel.StringLoader.PauseFrames);
-            fcPauseFramesTable[0][0].State = EObjectState.OBJSTATE_INACTIVE;
+            fcPauseFramesTable[0][0].State = EObjectState.ObjectStateUnapplicable;
             fcPauseFramesTable[0][1] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.ReportP1ToP2);
-            fcPauseFramesTable[0][1].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[0][1].State = EObjectState.ObjectStateEditable;
             fcPauseFramesTable[0][2] = new ReportTableRowItem(m_macPort1PageModel.StringLoader.ReportP2ToP1);
-            fcPauseFramesTable[0][2].State = EObjectState.OBJSTATE_ACTIVE;
-            fcPauseFramesTable[0].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[0][2].State = EObjectState.ObjectStateEditable;
+            fcPauseFramesTable[0].State = EObjectState.ObjectStateEditable;
             fcPauseFramesTable[1][0] = new ReportTableRowItem(m_macPageModel.StringLoader.PauseFrames + COLON_SEPERATOR);
             fcPauseFramesTable[1][1] = new ReportTableRowItem(m_macPort1PageModel.PauseFramesRxCount.Value);
-            fcPauseFramesTable[1][1].State = m_macPort1PageModel.PauseFramesRxCount.DisplayState;
+            fcPauseFramesTable[1][1].State = (EObjectState)(m_macPort1PageModel.PauseFramesRxCount.DisplayState);
             fcPauseFramesTable[1][2] = new ReportTableRowItem(m_macPort2PageModel.PauseFramesRxCount.Value);
-            fcPauseFramesTable[1][2].State = m_macPort2PageModel.PauseFramesRxCount.DisplayState;
-            fcPauseFramesTable[1].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[1][2].State = (EObjectState)(m_macPort2PageModel.PauseFramesRxCount.DisplayState);
+            fcPauseFramesTable[1].State = EObjectState.ObjectStateEditable;
             //Third Row
             fcPauseFramesTable[2][0] = new ReportTableRowItem(m_macPageModel.StringLoader.AbortFrames + COLON_SEPERATOR);
             fcPauseFramesTable[2][1] = new ReportTableRowItem(m_macPort1PageModel.AbortFramesRxCount.Value);
-            fcPauseFramesTable[2][1].State = m_macPort1PageModel.AbortFramesRxCount.DisplayState;
+            fcPauseFramesTable[2][1].State = (EObjectState)(m_macPort1PageModel.AbortFramesRxCount.DisplayState);
             fcPauseFramesTable[2][2] = new ReportTableRowItem(m_macPort2PageModel.AbortFramesRxCount.Value);
-            fcPauseFramesTable[2][2].State = m_macPort2PageModel.AbortFramesRxCount.DisplayState;
-            fcPauseFramesTable[2].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[2][2].State = (EObjectState)(m_macPort2PageModel.AbortFramesRxCount.DisplayState);
+            fcPauseFramesTable[2].State = EObjectState.ObjectStateEditable;
             //Fourth Row
             fcPauseFramesTable[3][0] = new ReportTableRowItem(m_macPageModel.StringLoader.Total + COLON_SEPERATOR);
             // This total comes from TotalRxFrameCount, not from the TotalRxCount counter used in
             // the frame count table.
             fcPauseFramesTable[3][1] = new ReportTableRowItem(m_macPort1PageModel.TotalRxFrameCount.Value);
-            fcPauseFramesTable[3][1].State = m_macPort1PageModel.TotalRxFrameCount.DisplayState;
+            fcPauseFramesTable[3][1].State = (EObjectState)(m_macPort1PageModel.TotalRxFrameCount.DisplayState);
             fcPauseFramesTable[3][2] = new ReportTableRowItem(m_macPort2PageModel.TotalRxFrameCount.Value);
 
-            fcPauseFramesTable[3][2].State = m_macPort2PageModel.TotalRxFrameCount.DisplayState;
-            fcPauseFramesTable[3].State = EObjectState.OBJSTATE_ACTIVE;
+            fcPauseFramesTable[3][2].State = (EObjectState)(m_macPort2PageModel.TotalRxFrameCount.DisplayState);
+            fcPauseFramesTable[3].State = EObjectState.ObjectStateEditable;
 
             fcPauseFramesSection.AddComponent(fcPauseFramesTable);
             reportSection.AddComponent(fcPauseFramesSection);

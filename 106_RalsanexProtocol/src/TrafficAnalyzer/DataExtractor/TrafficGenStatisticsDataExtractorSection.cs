@@ -84,11 +84,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
             // is carried into the report along with its value.
             m_nodeValue = GetValidNumericValue(m_macPageModel.UnicastTxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue, false, true, m_macPageModel.UnicastTxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.UnicastTxCount.DisplayState));
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.UnicastRxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, m_macPageModel.UnicastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.UnicastRxCount.DisplayState));
 
             #endregion
 
@@ -102,11 +102,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.MulticastTxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue, false, true, m_macPageModel.MulticastTxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MulticastTxCount.DisplayState));
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.MulticastRxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, m_macPageModel.MulticastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MulticastRxCount.DisplayState));
 
             #endregion
 
@@ -120,11 +120,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.BroadcastTxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue , false, true, m_macPageModel.BroadcastTxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue , false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.BroadcastTxCount.DisplayState));
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.BroadcastRxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, m_macPageModel.BroadcastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.BroadcastRxCount.DisplayState));
 
             #endregion
 
@@ -138,11 +138,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
             // The NUnicast counters fill the Non-Unicast row.
             m_nodeValue = GetValidNumericValue(m_macPageModel.NUnicastTxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue, false, true, m_macPageModel.NUnicastTxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.NUnicastTxCount.DisplayState));
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.NUnicastRxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, m_macPageModel.NUnicastRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.NUnicastRxCount.DisplayState));
 
             #endregion
 
@@ -157,11 +157,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.TotalTxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue, false, true, m_macPageModel.TotalTxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsTXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalTxCount.DisplayState));
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.TotalRxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, m_macPageModel.TotalRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficFrameStatisticsRXCount", m_nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalRxCount.DisplayState));
 
             #endregion
 
@@ -185,13 +185,13 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFramesLess64Octets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFramesLess64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState));
 
             // The percentage is taken against MacCounterFramesTotalOctets, the same counter
             // written as the size total below, so each bucket is measured against the total row.
             nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TrafficStatisticsFrameSizePercent", GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFramesLess64Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, m_macPageModel.MacCounterFramesLess64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesLess64Octets.DisplayState));
             #endregion
 
             #region Write Frames = 64 bytes Ststistics
@@ -202,11 +202,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames64Octets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFrames64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState));
 
             nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TrafficStatisticsFrameSizePercent", GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames64Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, m_macPageModel.MacCounterFrames64Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames64Octets.DisplayState));
             #endregion
 
             #region Write Frames 65-127 bytes Ststistics
@@ -217,11 +217,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames65to127Octets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFrames65to127Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState));
 
             nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TrafficStatisticsFrameSizePercent", GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames65to127Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, m_macPageModel.MacCounterFrames65to127Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames65to127Octets.DisplayState));
             #endregion
 
             #region Write Frames 128-255 bytes Ststistics
@@ -232,11 +232,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames128to255Octets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFrames128to255Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState));
 
             nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TrafficStatisticsFrameSizePercent", GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames128to255Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, m_macPageModel.MacCounterFrames128to255Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames128to255Octets.DisplayState));
             #endregion
 
             #region Write Frames 256-511 bytes Ststistics
@@ -247,11 +247,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames256to511Octets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFrames256to511Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState));
 
             nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TrafficStatisticsFrameSizePercent", GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames256to511Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, m_macPageModel.MacCounterFrames256to511Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames256to511Octets.DisplayState));
             #endregion
 
             #region Write Frames 512-1023 bytes Ststistics
@@ -262,11 +262,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames512to1023Octets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFrames512to1023Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState));
 
             nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TrafficStatisticsFrameSizePercent", GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames512to1023Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, m_macPageModel.MacCounterFrames512to1023Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames512to1023Octets.DisplayState));
             #endregion
 
             #region Write Frames 1024-1518 bytes Ststistics
@@ -277,11 +277,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames1024to1518Octets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
             nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TrafficStatisticsFrameSizePercent", GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames1024to1518Octets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1024to1518Octets.DisplayState));
             #endregion
 
             #region Write Frames >= 1519 bytes Ststistics
@@ -292,11 +292,11 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFrames1519toMaxOctets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
             nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TrafficStatisticsFrameSizePercent", GetFramePercent(Convert.ToDouble(m_macPageModel.MacCounterFrames1519toMaxOctets.Count), Convert.ToDouble(m_macPageModel.MacCounterFramesTotalOctets.Count)));
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizePercent", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFrames1519toMaxOctets.DisplayState));
             #endregion
 
             #region Write Total Frames Ststistics
@@ -309,7 +309,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             nodeValue = GetValidNumericValue(m_macPageModel.MacCounterFramesTotalOctets.Count);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, m_macPageModel.MacCounterFramesTotalOctets.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("TrafficStatisticsFrameSizeRXCount", nodeValue, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MacCounterFramesTotalOctets.DisplayState));
             #endregion
 
             // The template "frameSize" group is removed after all buckets are written; each bucket
@@ -331,23 +331,23 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.DataExtractor
 
             // The display state comes from MaximumPauseTimeTyped, while the value comes from
             // getMaxPauseTime, which reads the same field in seconds.
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumRXPauseTimeMs", m_nodeValue, true, m_macPageModel.MaximumPauseTimeTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("maximumRXPauseTimeMs", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.MaximumPauseTimeTyped.DisplayState));
 
             m_nodeValue = GetValidNumericValue(getTotalPauseTime());
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXPauseTimeMs", m_nodeValue, true, m_macPageModel.TotalPauseTimeTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXPauseTimeMs", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalPauseTimeTyped.DisplayState));
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.PauseFramesRxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRXCount", m_nodeValue, true, m_macPageModel.PauseFramesRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("pauseFramesRXCount", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.PauseFramesRxCount.DisplayState));
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.AbortFramesRxCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRXCount", m_nodeValue, true, m_macPageModel.AbortFramesRxCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("abortFramesRXCount", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.AbortFramesRxCount.DisplayState));
 
             m_nodeValue = GetValidNumericValue(m_macPageModel.TotalRxFrameCount.Value);
 
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", m_nodeValue, true, m_macPageModel.TotalRxFrameCount.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("totalRXCount", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPageModel.TotalRxFrameCount.DisplayState));
         }
 
         /// <summary>

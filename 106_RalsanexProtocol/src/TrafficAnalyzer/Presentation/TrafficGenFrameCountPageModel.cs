@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private long GetNUnicastTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.eMacCounter_NonUnicastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterNonUnicastFrames).TotalCount);
         }
 
         /// <summary>
@@ -164,83 +164,83 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private DisplayState GetNUnicastTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("NonUnicastFrames");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("NonUnicastFrames"));
         }
 
         private long GetNUnicastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.eMacCounter_NonUnicastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterNonUnicastFrames).TotalCount);
         }
 
         private DisplayState GetNUnicastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("NonUnicastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("NonUnicastFrames"));
         }
         #endregion NonUnicast
 
         #region Unicast
         private long GetUnicastTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.eMacCounter_UnicastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterUnicastFrames).TotalCount);
         }
 
         private DisplayState GetUnicastTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("UnicastFrames");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("UnicastFrames"));
         }
 
         private long GetUnicastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.eMacCounter_UnicastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterUnicastFrames).TotalCount);
         }
 
         private DisplayState GetUnicastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("UnicastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("UnicastFrames"));
         }
         #endregion Unicast
 
         #region Multicast
         private long GetMulticastTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.eMacCounter_MulticastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterMulticastFrames).TotalCount);
         }
 
         private DisplayState GetMulticastTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("MulticastFrames");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("MulticastFrames"));
         }
 
         private long GetMulticastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.eMacCounter_MulticastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterMulticastFrames).TotalCount);
         }
 
         private DisplayState GetMulticastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("MulticastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("MulticastFrames"));
         }
         #endregion Multicast
 
         #region Broadcast
         private long GetBroadcastTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.eMacCounter_BroadcastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterBroadcastFrames).TotalCount);
         }
 
         private DisplayState GetBroadcastTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("BroadcastFrames");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("BroadcastFrames"));
         }
 
         private long GetBroadcastRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.eMacCounter_BroadcastFrames).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterBroadcastFrames).TotalCount);
         }
 
         private DisplayState GetBroadcastRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("BroadcastFrames");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("BroadcastFrames"));
         }
         #endregion Broadcast
 
@@ -250,22 +250,22 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private long GetFrameCountTx()
         {
-            return GetMacStatisticTxClone().GetCounter(EMacCounter.eMacCounter_FramesTotal).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticTxClone().GetCounter(EMacCounter.MacCounterFramesTotal).TotalCount);
         }
 
         private DisplayState GetFrameCountTxDisplayState()
         {
-            return GetMacStatisticTxClone().GetMemberState("FramesTotal");
+            return (DisplayState)(GetMacStatisticTxClone().GetMemberState("FramesTotal"));
         }
 
         private long GetFrameCountRx()
         {
-            return GetMacStatisticRxClone().GetCounter(EMacCounter.eMacCounter_FramesTotal).TotalCount;
+            return Ralsanex.Protocol.Design.Instrument.Utility.ConvertComCurrencyToInt64(GetMacStatisticRxClone().GetCounter(EMacCounter.MacCounterFramesTotal).TotalCount);
         }
 
         private DisplayState GetFrameCountRxDisplayState()
         {
-            return GetMacStatisticRxClone().GetMemberState("FramesTotal");
+            return (DisplayState)(GetMacStatisticRxClone().GetMemberState("FramesTotal"));
         }
         #endregion FramesTotal
         #endregion callbacks

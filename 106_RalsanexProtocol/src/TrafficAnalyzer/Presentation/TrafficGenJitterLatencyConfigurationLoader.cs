@@ -29,15 +29,15 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         {
             // The five jitter readings share the same formatter settings, 3 and true, so they stay
             // alike on screen.
-            pageModel.CurrentJitter.Formatter = new DoubleFormatter(3, true);
-            pageModel.AverageJitter.Formatter = new DoubleFormatter(3, true);
-            pageModel.MinimumJitter.Formatter = new DoubleFormatter(3, true);
-            pageModel.MaximumJitter.Formatter = new DoubleFormatter(3, true);
-            pageModel.EstimateJitter.Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.CurrentJitter).Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.AverageJitter).Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.MinimumJitter).Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.MaximumJitter).Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.EstimateJitter).Formatter = new DoubleFormatter(3, true);
             // The thresholds use a mask instead: at least one integer digit and always three
             // decimals, so 2.5 shows as 2.500 and 0 shows as 0.000.
-            pageModel.LatencyThreshold.Formatter = new DoubleMaskFormatter("###0.000");
-            pageModel.JitterThreshold.Formatter = new DoubleMaskFormatter("###0.000");
+            ((DoubleModelElement)pageModel.LatencyThreshold).Formatter = new DoubleMaskFormatter("###0.000");
+            ((DoubleModelElement)pageModel.JitterThreshold).Formatter = new DoubleMaskFormatter("###0.000");
 
         }
 

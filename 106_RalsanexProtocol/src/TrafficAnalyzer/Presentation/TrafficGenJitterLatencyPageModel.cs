@@ -326,27 +326,27 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private ResultStatus GetMaxJitterVerdict()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamJitterThresholdStatisticMaximum");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamJitterThresholdStatisticMaximum"));
         }
 
         private ResultStatus GetMaxLatencyVerdict()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamLatencyThresholdStatisticMaximum");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamLatencyThresholdStatisticMaximum"));
         }
 
         private DisplayState GetMaxJitterVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("TrafficStreamJitterThresholdStatisticMaximum");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("TrafficStreamJitterThresholdStatisticMaximum"));
         }
 
         private DisplayState GetMaxLatencyVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("TrafficStreamLatencyThresholdStatisticMaximum");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("TrafficStreamLatencyThresholdStatisticMaximum"));
         }
 
         private DisplayState GetCurrentJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("LastDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("LastDelay"));
         }
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         
         private DisplayState GetMaximumJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("MaximumDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("MaximumDelay"));
         }
 
         private double GetMaximumJitter()
@@ -370,7 +370,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetAverageJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("AverageDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("AverageDelay"));
         }
 
         private double GetAverageJitter()
@@ -380,7 +380,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetMinimumJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("MinimumDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("MinimumDelay"));
         }
 
         private double GetMinimumJitter()
@@ -390,7 +390,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetEstimateJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("EstimatedJitter");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("EstimatedJitter"));
         }
 
         private double GetEstimateJitter()
@@ -426,7 +426,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetLatencyResultsTableDisplayState()
         {
-            return GetTrafficStreamLatencyStatisticRxClone().GetMemberState("MaximumLatency");
+            return (DisplayState)(GetTrafficStreamLatencyStatisticRxClone().GetMemberState("MaximumLatency"));
         }
 
         private ComDataHistory GetLatency()
@@ -436,7 +436,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetLatencyDisplayState()
         {
-            return GetTrafficStreamStatisticRxClone().GetMemberState("TrafficStreamLatencyHistory");
+            return (DisplayState)(GetTrafficStreamStatisticRxClone().GetMemberState("TrafficStreamLatencyHistory"));
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetJitterThresholdDisplayState()
         {
-            return GetTrafficStreamThresholdInjectionClone().GetMemberState("JitterThresholdInjection");
+            return (DisplayState)(GetTrafficStreamThresholdInjectionClone().GetMemberState("JitterThresholdInjection"));
         }
         
         private double GetLatencyThreshold()
@@ -477,7 +477,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         }
         private DisplayState GetLatencyThresholdDisplayState()
         {
-            return GetTrafficStreamThresholdInjectionClone().GetMemberState("LatencyThresholdInjection");
+            return (DisplayState)(GetTrafficStreamThresholdInjectionClone().GetMemberState("LatencyThresholdInjection"));
         }
         
         /// <summary>
@@ -486,22 +486,22 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private ResultStatus GetCurrentMainStreamVerdict()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticCurrent");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticCurrent"));
         }
 
         private ResultStatus GetAverageMainStreamVerdict()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticAverage");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetTrafficStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticAverage"));
         }
         
         private DisplayState GetCurrentMainStreamVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("TrafficStreamThroughputThresholdStatisticCurrent");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("TrafficStreamThroughputThresholdStatisticCurrent"));
         }
 
         private DisplayState GetAverageMainStreamVerdictDisplayState()
         {
-            return GetTrafficStreamThresholdStatisticClone().GetMemberState("TrafficStreamThroughputThresholdStatisticAverage");
+            return (DisplayState)(GetTrafficStreamThresholdStatisticClone().GetMemberState("TrafficStreamThroughputThresholdStatisticAverage"));
         }
         
         /// <summary>

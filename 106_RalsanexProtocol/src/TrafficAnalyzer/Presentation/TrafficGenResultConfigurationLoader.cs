@@ -34,24 +34,24 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
             m_transmitRateMainStream_mod.PercentFormatter = new DoubleFormatter(3, true);
 
             BandwidthModelElement m_transmitRateAddStream1_mod;
-            m_transmitRateAddStream1_mod = (BandwidthModelElement)pageModel.GetTransmitRateModelElement(ETrafficStreamIdentifier.Additional1);
+            m_transmitRateAddStream1_mod = (BandwidthModelElement)pageModel.GetTransmitRateModelElement(ETrafficStreamIdentifier.TrafficStreamIdentifier2);
             m_transmitRateAddStream1_mod.PercentFormatter = new DoubleFormatter(3, true);
 
             BandwidthModelElement m_transmitRateAddStream2_mod;
-            m_transmitRateAddStream2_mod = (BandwidthModelElement)pageModel.GetTransmitRateModelElement(ETrafficStreamIdentifier.Additional2);
+            m_transmitRateAddStream2_mod = (BandwidthModelElement)pageModel.GetTransmitRateModelElement(ETrafficStreamIdentifier.TrafficStreamIdentifier3);
             m_transmitRateAddStream2_mod.PercentFormatter = new DoubleFormatter(3, true);
 
             BandwidthModelElement m_transmitRateAddStream3_mod;
-            m_transmitRateAddStream3_mod = (BandwidthModelElement)pageModel.GetTransmitRateModelElement(ETrafficStreamIdentifier.Additional3);
+            m_transmitRateAddStream3_mod = (BandwidthModelElement)pageModel.GetTransmitRateModelElement(ETrafficStreamIdentifier.TrafficStreamIdentifier4);
             m_transmitRateAddStream3_mod.PercentFormatter = new DoubleFormatter(3, true);
 
             // Jitter values already scaled by 1000 in the page model are shown to three decimals,
             // so 2.5 displays with three fractional digits.
-            pageModel.CurrentJitter.Formatter = new DoubleFormatter(3, true);
-            pageModel.AverageJitter.Formatter = new DoubleFormatter(3, true);
-            pageModel.MinimumJitter.Formatter = new DoubleFormatter(3, true);
-            pageModel.MaximumJitter.Formatter = new DoubleFormatter(3, true);
-            pageModel.EstimateJitter.Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.CurrentJitter).Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.AverageJitter).Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.MinimumJitter).Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.MaximumJitter).Formatter = new DoubleFormatter(3, true);
+            ((DoubleModelElement)pageModel.EstimateJitter).Formatter = new DoubleFormatter(3, true);
 		}
 	}
 }

@@ -576,12 +576,12 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private ResultStatus GetCountFrameLossVerdict()
         {
-            return GetStreamControllerThresholdStatisticClone().GetThresholdCrossingIndication("FrameLossThresholdStatisticCount");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetStreamControllerThresholdStatisticClone().GetThresholdCrossingIndication("FrameLossThresholdStatisticCount"));
         }
 
         private ResultStatus GetRateFrameLossVerdict()
         {
-            return GetStreamControllerThresholdStatisticClone().GetThresholdCrossingIndication("FrameLossThresholdStatisticRate");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetStreamControllerThresholdStatisticClone().GetThresholdCrossingIndication("FrameLossThresholdStatisticRate"));
         }
 
         /// <summary>
@@ -590,32 +590,32 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private DisplayState GetCountFrameLossVerdictDisplayState()
         {
-            return GetStreamControllerThresholdStatisticClone().GetMemberState("FrameLossThresholdStatisticCount");
+            return (DisplayState)(GetStreamControllerThresholdStatisticClone().GetMemberState("FrameLossThresholdStatisticCount"));
         }
 
         private DisplayState GetRateFrameLossVerdictDisplayState()
         {
-            return GetStreamControllerThresholdStatisticClone().GetMemberState("FrameLossThresholdStatisticRate");
+            return (DisplayState)(GetStreamControllerThresholdStatisticClone().GetMemberState("FrameLossThresholdStatisticRate"));
         }
 
         private ResultStatus GetCountOOSVerdict()
         {
-            return GetStreamControllerThresholdStatisticClone().GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticCount");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetStreamControllerThresholdStatisticClone().GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticCount"));
         }
 
         private ResultStatus GetRateOOSVerdict()
         {
-            return GetStreamControllerThresholdStatisticClone().GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticRate");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetStreamControllerThresholdStatisticClone().GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticRate"));
         }
 
         private DisplayState GetCountOOSVerdictDisplayState()
         {
-            return GetStreamControllerThresholdStatisticClone().GetMemberState("OutOfSequenceThresholdStatisticCount");
+            return (DisplayState)(GetStreamControllerThresholdStatisticClone().GetMemberState("OutOfSequenceThresholdStatisticCount"));
         }
 
         private DisplayState GetRateOOSVerdictDisplayState()
         {
-            return GetStreamControllerThresholdStatisticClone().GetMemberState("OutOfSequenceThresholdStatisticRate");
+            return (DisplayState)(GetStreamControllerThresholdStatisticClone().GetMemberState("OutOfSequenceThresholdStatisticRate"));
         }
 
         /// <summary>
@@ -624,47 +624,47 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private IError GetFrameLoss()
         {
-            return GetStreamControllerStatisticRxClone().GetError(EStreamControllerErrorType.FrameLoss);
+            return GetStreamControllerStatisticRxClone().GetError(EStreamControllerErrorType.StreamControllerErrorTypeFrameLoss);
         }
 
         private DisplayState GetFrameLossDisplayState()
         {
-            return GetStreamControllerStatisticRxClone().GetMemberState("FrameLoss");
+            return (DisplayState)(GetStreamControllerStatisticRxClone().GetMemberState("FrameLoss"));
         }
 
         private IError GetOutOfSequence()
         {
-            return GetStreamControllerStatisticRxClone().GetError(EStreamControllerErrorType.OutOfSequence);
+            return GetStreamControllerStatisticRxClone().GetError(EStreamControllerErrorType.StreamControllerErrorTypeOutOfSequence);
         }
 
         private DisplayState GetOutOfSequenceDisplayState()
         {
-            return GetStreamControllerStatisticRxClone().GetMemberState("OutOfSequence");
+            return (DisplayState)(GetStreamControllerStatisticRxClone().GetMemberState("OutOfSequence"));
         }
 
         private ResultStatus GetMaxJitterVerdict()
         {
-            return GetStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamJitterThresholdStatisticMaximum");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamJitterThresholdStatisticMaximum"));
         }
 
         private ResultStatus GetMaxLatencyVerdict()
         {
-            return GetStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamLatencyThresholdStatisticMaximum");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamLatencyThresholdStatisticMaximum"));
         }
 
         private DisplayState GetMaxJitterVerdictDisplayState()
         {
-            return GetStreamThresholdStatisticClone().GetMemberState("TrafficStreamJitterThresholdStatisticMaximum");
+            return (DisplayState)(GetStreamThresholdStatisticClone().GetMemberState("TrafficStreamJitterThresholdStatisticMaximum"));
         }
 
         private DisplayState GetMaxLatencyVerdictDisplayState()
         {
-            return GetStreamThresholdStatisticClone().GetMemberState("TrafficStreamLatencyThresholdStatisticMaximum");
+            return (DisplayState)(GetStreamThresholdStatisticClone().GetMemberState("TrafficStreamLatencyThresholdStatisticMaximum"));
         }
 
         private DisplayState GetCurrentJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("LastDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("LastDelay"));
         }
 
         /// <summary>
@@ -678,7 +678,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetMaximumJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("MaximumDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("MaximumDelay"));
         }
 
         private double GetMaximumJitter()
@@ -688,7 +688,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetAverageJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("AverageDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("AverageDelay"));
         }
 
         private double GetAverageJitter()
@@ -698,7 +698,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetMinimumJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("MinimumDelay");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("MinimumDelay"));
         }
 
         private double GetMinimumJitter()
@@ -708,7 +708,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetEstimateJitterDisplayState()
         {
-            return GetTrafficStreamJitterStatisticRxClone().GetMemberState("EstimatedJitter");
+            return (DisplayState)(GetTrafficStreamJitterStatisticRxClone().GetMemberState("EstimatedJitter"));
         }
 
         private double GetEstimateJitter()
@@ -732,7 +732,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetLatencyDisplayState()
         {
-            return GetTrafficStreamStatisticRxClone().GetMemberState("TrafficStreamLatencyHistory");
+            return (DisplayState)(GetTrafficStreamStatisticRxClone().GetMemberState("TrafficStreamLatencyHistory"));
         }
 
         /// <summary>
@@ -741,32 +741,32 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private DisplayState GetTransmitRateStream2DisplayState()
         {
-            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.Stream2).GetMemberState("AverageRate");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier2).GetMemberState("AverageRate"));
         }
 
         private ComBandwidthRate GetTransmitRateStream2()
         {
-            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.Stream2).AverageRate;
+            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier2).AverageRate;
         }
 
         private DisplayState GetTransmitRateStream3DisplayState()
         {
-            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.Stream3).GetMemberState("AverageRate");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier3).GetMemberState("AverageRate"));
         }
 
         private ComBandwidthRate GetTransmitRateStream3()
         {
-            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.Stream3).AverageRate;
+            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier3).AverageRate;
         }
 
         private DisplayState GetTransmitRateStream4DisplayState()
         {
-            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.Stream4).GetMemberState("AverageRate");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier4).GetMemberState("AverageRate"));
         }
 
         private ComBandwidthRate GetTransmitRateStream4()
         {
-            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.Stream4).AverageRate;
+            return GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier4).AverageRate;
         }
 
         /// <summary>
@@ -775,22 +775,22 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private ResultStatus GetCurrentMainStreamVerdict()
         {
-            return GetStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticCurrent");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticCurrent"));
         }
 
         private ResultStatus GetAverageMainStreamVerdict()
         {
-            return GetStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticAverage");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(GetStreamThresholdStatisticClone().GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticAverage"));
         }
 
         private DisplayState GetCurrentMainStreamVerdictDisplayState()
         {
-            return GetStreamThresholdStatisticClone().GetMemberState("TrafficStreamThroughputThresholdStatisticCurrent");
+            return (DisplayState)(GetStreamThresholdStatisticClone().GetMemberState("TrafficStreamThroughputThresholdStatisticCurrent"));
         }
 
         private DisplayState GetAverageMainStreamVerdictDisplayState()
         {
-            return GetStreamThresholdStatisticClone().GetMemberState("TrafficStreamThroughputThresholdStatisticAverage");
+            return (DisplayState)(GetStreamThresholdStatisticClone().GetMemberState("TrafficStreamThroughputThresholdStatisticAverage"));
         }
 
         /// <summary>
@@ -799,7 +799,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /// </summary>
         private DisplayState GetTransmitRateDisplayState()
         {
-            DisplayState tx = GetTrafficStreamStatisticTxClone().GetMemberState("AverageRate");
+            DisplayState tx = (DisplayState)(GetTrafficStreamStatisticTxClone().GetMemberState("AverageRate"));
             return tx;
         }
 

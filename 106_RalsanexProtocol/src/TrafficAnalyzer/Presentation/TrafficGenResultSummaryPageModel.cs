@@ -696,7 +696,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetTotalTransmitRateDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("TrafficStreamSummaryTotalAvailableBandwidth");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("TrafficStreamSummaryTotalAvailableBandwidth"));
         }
 
         private double GetTotalTransmitRate()
@@ -706,7 +706,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetCurrentLatencyDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("TrafficStreamSummaryCurrentLatency");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("TrafficStreamSummaryCurrentLatency"));
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetCurrentThroughputDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("TrafficStreamSummaryCurrentThroughput");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("TrafficStreamSummaryCurrentThroughput"));
         }
 
         private double GetCurrentThroughput()
@@ -729,7 +729,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetTotalRXRateMbpsDisplayState()
         {
-            DisplayState displayState = this.GetTrafficStreamSummaryStatisticClone().GetMemberState("UtilizationBps");
+            DisplayState displayState = (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("UtilizationBps"));
 
             return displayState;
         }
@@ -744,7 +744,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetTotalRXRateDisplayState()
         {
-            DisplayState displayState = this.GetTrafficStreamSummaryStatisticClone().GetMemberState("Utilization");
+            DisplayState displayState = (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("Utilization"));
 
             return displayState;
         }
@@ -756,7 +756,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetCurrentJitterDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("CurrentDelay");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("CurrentDelay"));
         }
 
         /// <summary>
@@ -775,7 +775,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetFrameLossDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("FrameLoss");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("FrameLoss"));
         }
 
         private IError GetOutOfSequence()
@@ -785,7 +785,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetOutOfSequenceDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("OutOfSequence");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("OutOfSequence"));
         }
 
         private IError GetPause()
@@ -795,7 +795,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetPauseDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("PauseFramesError");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("PauseFramesError"));
         }
 
         private bool GetCurrentLatencyValidity()
@@ -819,7 +819,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetStartTimeDisplayState()
         {
-            DisplayState displayState = this.GetTestStatisticClone().GetMemberState("StartTime");
+            DisplayState displayState = (DisplayState)(this.GetTestStatisticClone().GetMemberState("StartTime"));
 
             return displayState;
         }
@@ -845,7 +845,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetRunningTimerDisplayState()
         {
-            DisplayState displayState = this.GetTestStatisticClone().GetMemberState("StartTime");
+            DisplayState displayState = (DisplayState)(this.GetTestStatisticClone().GetMemberState("StartTime"));
 
             return displayState;
         }
@@ -870,22 +870,22 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
             switch (this.GetTestStatisticClone().TestState)
             {
                 case ETestState.ETS_FINISHED:
-                    displayState = DisplayState.DS_READ_ONLY;
+                    displayState = DisplayState.ReadOnly;
                     break;
 
                 case ETestState.ETS_NOT_INITIALIZED:
                 case ETestState.ETS_INITIALIZING:
                 case ETestState.ETS_READY:
                 case ETestState.ETS_ABORTING:
-                case ETestState.ETS_STARTING:
-                    displayState = DisplayState.DS_DEACTIVATED;
+                case ETestState.TestStateStarting:
+                    displayState = DisplayState.Unapplicable;
                     break;
 
                 case ETestState.ETS_WAITING_SYNCHRONIZE:
                 case ETestState.ETS_RUNNING:
                 case ETestState.ETS_GETTING_PARTIAL_RESULT:
                 case ETestState.ETS_NAKED_VIDEO_PLAYING:
-                case ETestState.ETS_STOPPING:
+                case ETestState.TestStateStopping:
                 case ETestState.ETS_IDLE:
                 case ETestState.ETS_WAIT_FOR_C_VLAN_PING:
                 case ETestState.ETS_WAIT_FOR_ARP:
@@ -894,7 +894,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
                 case ETestState.ETS_CONFIGURING:
                 case ETestState.ETS_WAIT_FOR_MLD:
                 case ETestState.ETS_WAIT_FOR_S_VLAN_PING:
-                    displayState = DisplayState.DS_ENABLED;
+                    displayState = DisplayState.Editable;
                     break;
             }
 
@@ -903,7 +903,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetTestConditionDisplayState()
         {
-            DisplayState displayState = this.GetTestConditionStatisticClone().GetMemberState("TestConditionStatistic");
+            DisplayState displayState = (DisplayState)(this.GetTestConditionStatisticClone().GetMemberState("TestConditionStatistic"));
 
             return displayState;
         }
@@ -933,7 +933,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetTransmitRateDisplayState()
         {
-            DisplayState displayState = this.GetTrafficStreamInjectionClone().GetMemberState("MaximumRate");
+            DisplayState displayState = (DisplayState)(this.GetTrafficStreamInjectionClone().GetMemberState("MaximumRate"));
 
             return displayState;
         }
@@ -950,7 +950,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetFrameSizeDisplayState()
         {
-            return this.GetTrafficStreamInjectionClone().GetMemberState("DataLinkLayerSize");
+            return (DisplayState)(this.GetTrafficStreamInjectionClone().GetMemberState("DataLinkLayerSize"));
         }
 
         /// <summary>
@@ -969,19 +969,19 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private ResultStatus GetExpertModeVerdict()
         {
-            return this.GetExpertModeStatisticClone().GlobalVerdict;
+            return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(this.GetExpertModeStatisticClone().GlobalVerdict);
         }
 
         private DisplayState GetExpertModeVerdictDisplayState()
         {
-            return this.GetExpertModeStatisticClone().GetMemberState("GlobalVerdict");
+            return (DisplayState)(this.GetExpertModeStatisticClone().GetMemberState("GlobalVerdict"));
         }
 
         private DisplayState GetSpeedDisplayState()
         {
             // The display state is read from the "Speed2" member, while the value comes from
             // Speed.
-            return this.GetEthernetPortConfigurationClone().GetMemberState("Speed2");
+            return (DisplayState)(this.GetEthernetPortConfigurationClone().GetMemberState("Speed2"));
         }
 
         private ESpeed GetSpeedSelectedValue()
@@ -1006,7 +1006,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetMaxTransmitRateDisplayState()
         {
-            DisplayState displayState = this.GetTrafficStreamInjectionClone().GetMemberState("MaximumRate");
+            DisplayState displayState = (DisplayState)(this.GetTrafficStreamInjectionClone().GetMemberState("MaximumRate"));
 
             return displayState;
         }
@@ -1018,7 +1018,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetShapingModeDisplayState()
         {
-            DisplayState displayState = this.GetTrafficStreamInjectionClone().GetMemberState("ShapingMode");
+            DisplayState displayState = (DisplayState)(this.GetTrafficStreamInjectionClone().GetMemberState("ShapingMode"));
 
             return displayState;
         }
@@ -1047,7 +1047,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetJitterThresholdDisplayState()
         {
-            return this.GetStreamThresholdInjectionClone().GetMemberState("JitterThresholdInjection");
+            return (DisplayState)(this.GetStreamThresholdInjectionClone().GetMemberState("JitterThresholdInjection"));
         }
 
         private double GetLatencyThreshold()
@@ -1067,12 +1067,12 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetLatencyThresholdDisplayState()
         {
-            return this.GetStreamThresholdInjectionClone().GetMemberState("LatencyThresholdInjection");
+            return (DisplayState)(this.GetStreamThresholdInjectionClone().GetMemberState("LatencyThresholdInjection"));
         }
 
         private DisplayState GetJitterStatusDisplayState()
         {
-            return this.GetTrafficStreamInjectionClone().GetMemberState("JitterStatus");
+            return (DisplayState)(this.GetTrafficStreamInjectionClone().GetMemberState("JitterStatus"));
         }
 
         private bool GetJitterStatusStatus()
@@ -1082,7 +1082,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetLatencyStatusDisplayState()
         {
-            return this.GetTrafficStreamInjectionClone().GetMemberState("LatencyModeStatus");
+            return (DisplayState)(this.GetTrafficStreamInjectionClone().GetMemberState("LatencyModeStatus"));
         }
 
         private bool GetLatencyStatusStatus()
@@ -1092,14 +1092,14 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetThresholdMaxDisplayState()
         {
-            DisplayState displayState = this.GetStreamThresholdInjectionClone().GetMemberState("ThroughputThresholdInjectionMax");
+            DisplayState displayState = (DisplayState)(this.GetStreamThresholdInjectionClone().GetMemberState("ThroughputThresholdInjectionMax"));
 
             return displayState;
         }
 
         private DisplayState GetThresholdMinDisplayState()
         {
-            DisplayState displayState = this.GetStreamThresholdInjectionClone().GetMemberState("ThroughputThresholdInjectionMin");
+            DisplayState displayState = (DisplayState)(this.GetStreamThresholdInjectionClone().GetMemberState("ThroughputThresholdInjectionMin"));
 
             return displayState;
         }
@@ -1138,7 +1138,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         {
             // Criteria keys must match the expert mode criteria names exactly, including the "FA-"
             // prefix for throughput and latency. Jitter has no prefix.
-            return this.GetExpertModeInjectionClone().GetMemberState("FA-Throughput");
+            return (DisplayState)(this.GetExpertModeInjectionClone().GetMemberState("FA-Throughput"));
         }
 
         private bool GetThroughputPassFailVerdictStatusCriteria()
@@ -1153,7 +1153,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetJitterPassFailVerdictStatusDisplayState()
         {
-            return this.GetExpertModeInjectionClone().GetMemberState("Jitter");
+            return (DisplayState)(this.GetExpertModeInjectionClone().GetMemberState("Jitter"));
         }
 
         private bool GetLatencyPassFailVerdictStatus()
@@ -1163,7 +1163,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetLatencyPassFailVerdictStatusDisplayState()
         {
-            return this.GetExpertModeInjectionClone().GetMemberState("FA-Latency");
+            return (DisplayState)(this.GetExpertModeInjectionClone().GetMemberState("FA-Latency"));
         }
 
         private Int64 GetFrameCountTx()
@@ -1175,7 +1175,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetFrameCountTxDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("FramesTotal_TX");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("FramesTotal_TX"));
         }
 
         private Int64 GetFrameCountRx()
@@ -1185,7 +1185,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private DisplayState GetFrameCountRxDisplayState()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetMemberState("FramesTotal_RX");
+            return (DisplayState)(this.GetTrafficStreamSummaryStatisticClone().GetMemberState("FramesTotal_RX"));
         }
 
         /// <summary>

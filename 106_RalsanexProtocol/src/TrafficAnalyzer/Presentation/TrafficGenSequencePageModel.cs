@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 		#region ---Coutner Module Callbacks---
 		private DisplayState GetFrameCountTxDisplayState() {
 			IMacStatisticTx interfaceClone = GetMacStatisticTxClone();
-			return interfaceClone.GetMemberState("FramesTotal");
+			return (DisplayState)(interfaceClone.GetMemberState("FramesTotal"));
 		}
 		/// <summary>
 		/// TotalCount is cast to long. Values above long.MaxValue would not fit in the element's
@@ -285,7 +285,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 
 		private DisplayState GetFrameCountRxDisplayState() {
 			IMacStatisticTx interfaceClone = GetMacStatisticTxClone();
-			return interfaceClone.GetMemberState("FramesTotal");
+			return (DisplayState)(interfaceClone.GetMemberState("FramesTotal"));
 		}
 		private long GetFrameCountRx() {
 			IMacStatisticRx interfaceClone = GetMacStatisticRxClone();
@@ -301,42 +301,42 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 			IStreamControllerThresholdStatistic interfaceClone = GetStreamControllerThresholdStatisticClone();
 			// The member-name string must match the instrument member exactly. The same key is
 			// used for the value and for its display state.
-			return interfaceClone.GetThresholdCrossingIndication("FrameLossThresholdStatisticCount");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(interfaceClone.GetThresholdCrossingIndication("FrameLossThresholdStatisticCount"));
 		}
 
 		private ResultStatus GetRateFrameLossVerdict() {
 			IStreamControllerThresholdStatistic interfaceClone = GetStreamControllerThresholdStatisticClone();
-			return interfaceClone.GetThresholdCrossingIndication("FrameLossThresholdStatisticRate");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(interfaceClone.GetThresholdCrossingIndication("FrameLossThresholdStatisticRate"));
 		}
 
 		private DisplayState GetCountFrameLossVerdictDisplayState() {
 			IStreamControllerThresholdStatistic interfaceClone = GetStreamControllerThresholdStatisticClone();
-			return interfaceClone.GetMemberState("FrameLossThresholdStatisticCount");
+			return (DisplayState)(interfaceClone.GetMemberState("FrameLossThresholdStatisticCount"));
 		}
 
 		private DisplayState GetRateFrameLossVerdictDisplayState() {
 			IStreamControllerThresholdStatistic interfaceClone = GetStreamControllerThresholdStatisticClone();
-			return interfaceClone.GetMemberState("FrameLossThresholdStatisticRate");
+			return (DisplayState)(interfaceClone.GetMemberState("FrameLossThresholdStatisticRate"));
 		}
 
 		private ResultStatus GetCountOOSVerdict() {
 			IStreamControllerThresholdStatistic interfaceClone = GetStreamControllerThresholdStatisticClone();
-			return interfaceClone.GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticCount");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(interfaceClone.GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticCount"));
 		}
 
 		private ResultStatus GetRateOOSVerdict() {
 			IStreamControllerThresholdStatistic interfaceClone = GetStreamControllerThresholdStatisticClone();
-			return interfaceClone.GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticRate");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(interfaceClone.GetThresholdCrossingIndication("OutOfSequenceThresholdStatisticRate"));
 		}
 
 		private DisplayState GetCountOOSVerdictDisplayState() {
 			IStreamControllerThresholdStatistic interfaceClone = GetStreamControllerThresholdStatisticClone();
-			return interfaceClone.GetMemberState("OutOfSequenceThresholdStatisticCount");
+			return (DisplayState)(interfaceClone.GetMemberState("OutOfSequenceThresholdStatisticCount"));
 		}
 
 		private DisplayState GetRateOOSVerdictDisplayState() {
 			IStreamControllerThresholdStatistic interfaceClone = GetStreamControllerThresholdStatisticClone();
-			return interfaceClone.GetMemberState("OutOfSequenceThresholdStatisticRate");
+			return (DisplayState)(interfaceClone.GetMemberState("OutOfSequenceThresholdStatisticRate"));
 		}
 
 		/// <summary>
@@ -345,25 +345,25 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 		/// </summary>
 		private IError GetFrameLoss() {
 			IStreamControllerStatisticRx interfaceClone = GetStreamControllerStatisticRxClone();
-			return interfaceClone.GetError(EStreamControllerErrorType.EStreamControllerErrorTypeFrameLoss);
+			return interfaceClone.GetError(EStreamControllerErrorType.StreamControllerErrorTypeFrameLoss);
 		}
 		private DisplayState GetFrameLossDisplayState() {
 			IStreamControllerStatisticRx interfaceClone = GetStreamControllerStatisticRxClone();
-			return interfaceClone.GetMemberState("FrameLoss");
+			return (DisplayState)(interfaceClone.GetMemberState("FrameLoss"));
 		}
 		private IError GetOutOfSequence() {
 			IStreamControllerStatisticRx interfaceClone = GetStreamControllerStatisticRxClone();
-			return interfaceClone.GetError(EStreamControllerErrorType.EStreamControllerErrorTypeOutOfSequence);
+			return interfaceClone.GetError(EStreamControllerErrorType.StreamControllerErrorTypeOutOfSequence);
 		}
 		private DisplayState GetOutOfSequenceDisplayState() {
 			IStreamControllerStatisticRx interfaceClone = GetStreamControllerStatisticRxClone();
-			return interfaceClone.GetMemberState("OutOfSequence");
+			return (DisplayState)(interfaceClone.GetMemberState("OutOfSequence"));
 		}
 		#endregion
 		#region ----Pass-Fail Verdict Module Callbacks---					
 		private DisplayState GetFrameLossThresholdDisplayState() {
 			IStreamControllerThresholdInjection interfaceClone = GetStreamControllerThresholdInjectionClone();
-			return interfaceClone.GetMemberState("FrameLossThresholdInjection");
+			return (DisplayState)(interfaceClone.GetMemberState("FrameLossThresholdInjection"));
 		}
 		/// <summary>
 		/// Each threshold's value, min, max and unit all come from the same injection member, so
@@ -384,7 +384,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 
 		private DisplayState GetOutOfSequenceThresholdDisplayState() {
 			IStreamControllerThresholdInjection interfaceClone = GetStreamControllerThresholdInjectionClone();
-			return interfaceClone.GetMemberState("OutOfSequenceThresholdInjection");
+			return (DisplayState)(interfaceClone.GetMemberState("OutOfSequenceThresholdInjection"));
 		}
 		private double GetOutOfSequenceThreshold() {
 			IStreamControllerThresholdInjection interfaceClone = GetStreamControllerThresholdInjectionClone();
@@ -401,12 +401,12 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 
 		private TrafficGenThresholdUnit GetFrameLossPassFailVerdictUnit() {
 			IStreamControllerThresholdInjection interfaceClone = GetStreamControllerThresholdInjectionClone();
-			return interfaceClone.GetThresholdUnit("FrameLossThresholdInjection");
+			return (global::Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit)(interfaceClone.GetThresholdUnit("FrameLossThresholdInjection"));
 		}
 
 		private TrafficGenThresholdUnit GetOutOfSequencePassFailVerdictUnit() {
 			IStreamControllerThresholdInjection interfaceClone = GetStreamControllerThresholdInjectionClone();
-			return interfaceClone.GetThresholdUnit("OutOfSequenceThresholdInjection");
+			return (global::Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit)(interfaceClone.GetThresholdUnit("OutOfSequenceThresholdInjection"));
 		}
 
 		/// <summary>
@@ -415,12 +415,12 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 		/// </summary>
 		private DisplayState GetFrameLossPassFailVerdictUnitDisplayState() {
 			IExpertModeInjection interfaceClone = GetExpertModeInjectionClone();
-			return interfaceClone.GetMemberState("FrameLoss");
+			return (DisplayState)(interfaceClone.GetMemberState("FrameLoss"));
 		}
 
 		private DisplayState GetOutOfSequencePassFailVerdictUnitDisplayState() {
 			IExpertModeInjection interfaceClone = GetExpertModeInjectionClone();
-			return interfaceClone.GetMemberState("OutOfSequence");
+			return (DisplayState)(interfaceClone.GetMemberState("OutOfSequence"));
 		}
 		#endregion
 		#region ---Setter Methods---
@@ -448,13 +448,13 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 			// wrapper notifies, which switches the threshold formatter to match.
 			SetterArgs<TrafficGenThresholdUnit> typedArgs = (SetterArgs<TrafficGenThresholdUnit>)setterArgs;
 			InterfaceLoader.StreamControllerThresholdInjectionInstance.
-				SetThresholdUnit("FrameLossThresholdInjection", typedArgs.Value);
+				SetThresholdUnit("FrameLossThresholdInjection", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(typedArgs.Value));
 		}
 
 		private void SetOutOfSequencePassFailVerdictUnit(ISetterArgs setterArgs) {
 			SetterArgs<TrafficGenThresholdUnit> typedArgs = (SetterArgs<TrafficGenThresholdUnit>)setterArgs;
 			InterfaceLoader.StreamControllerThresholdInjectionInstance.
-				SetThresholdUnit("OutOfSequenceThresholdInjection", typedArgs.Value);
+				SetThresholdUnit("OutOfSequenceThresholdInjection", (global::Ralsanex.Protocol.Instrument.Interop.EThresholdUnit)(typedArgs.Value));
 		}
 		#endregion
 	}

@@ -34,15 +34,15 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         {
             ((BandwidthModelElement)pageModel.TransmitRateMainStream).PercentFormatter = new DoubleFormatter(3, true);
 
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier1)).PercentFormatter = new DoubleFormatter(3, true);
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier2)).PercentFormatter = new DoubleFormatter(3, true);
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier3)).PercentFormatter = new DoubleFormatter(3, true);
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier4)).PercentFormatter = new DoubleFormatter(3, true);
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier5)).PercentFormatter = new DoubleFormatter(3, true);
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier6)).PercentFormatter = new DoubleFormatter(3, true);
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier7)).PercentFormatter = new DoubleFormatter(3, true);
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier8)).PercentFormatter = new DoubleFormatter(3, true);
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.StreamIdentifier9)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier1)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier2)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier3)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier4)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier5)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier6)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier7)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier8)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier9)).PercentFormatter = new DoubleFormatter(3, true);
 
             ((BandwidthModelElement)pageModel.TotalTxRate).PercentFormatter = new DoubleFormatter(3, true);
 

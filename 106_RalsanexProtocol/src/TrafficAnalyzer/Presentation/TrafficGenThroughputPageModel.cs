@@ -350,111 +350,111 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream2DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier2);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier2);
 			// The display state is keyed by the member name "AverageRate", the same member that
 			// the value getter below reads.
-			return wrapper.GetMemberState("AverageRate");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream2()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier2);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier2);
 			return wrapper.AverageRate;
 		}
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream3DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier3);
-			return wrapper.GetMemberState("AverageRate");
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier3);
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream3()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier3);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier3);
 			return wrapper.AverageRate;
 		}
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream4DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier4);
-			return wrapper.GetMemberState("AverageRate");
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier4);
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream4()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier4);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier4);
 			return wrapper.AverageRate;
 		}
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream5DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier5);
-			return wrapper.GetMemberState("AverageRate");
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier5);
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream5()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier5);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier5);
 			return wrapper.AverageRate;
 		}
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream6DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier6);
-			return wrapper.GetMemberState("AverageRate");
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier6);
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream6()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier6);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier6);
 			return wrapper.AverageRate;
 		}
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream7DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier7);
-			return wrapper.GetMemberState("AverageRate");
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier7);
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream7()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier7);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier7);
 			return wrapper.AverageRate;
 		}
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream8DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier8);
-			return wrapper.GetMemberState("AverageRate");
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier8);
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream8()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier8);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier8);
 			return wrapper.AverageRate;
 		}
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream9DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier9);
-			return wrapper.GetMemberState("AverageRate");
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier9);
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream9()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier9);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier9);
 			return wrapper.AverageRate;
 		}
 
 		private Services.UI.Controls.DisplayState GetTransmitRateStream10DisplayState()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier10);
-			return wrapper.GetMemberState("AverageRate");
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier10);
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("AverageRate"));
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRateStream10()
 		{
-			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.eTrafficStreamIdentifier10);
+			var wrapper = GetTrafficStreamStatisticTxClone(ETrafficStreamIdentifier.TrafficStreamIdentifier10);
 			return wrapper.AverageRate;
 		}
 
@@ -463,25 +463,25 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 			var wrapper = GetTrafficStreamThresholdStatisticClone();
 			// The same member name is used for the verdict and for its display state. Both strings
 			// must stay in step.
-			return wrapper.GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticCurrent");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(wrapper.GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticCurrent"));
 		}
 
 		private ResultStatus GetAverageMainStreamVerdict()
 		{
 			var wrapper = GetTrafficStreamThresholdStatisticClone();
-			return wrapper.GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticAverage");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.ResultStatus)(wrapper.GetThresholdCrossingIndication("TrafficStreamThroughputThresholdStatisticAverage"));
 		}
 
 		private Services.UI.Controls.DisplayState GetCurrentMainStreamVerdictDisplayState()
 		{
 			var wrapper = GetTrafficStreamThresholdStatisticClone();
-			return wrapper.GetMemberState("TrafficStreamThroughputThresholdStatisticCurrent");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("TrafficStreamThroughputThresholdStatisticCurrent"));
 		}
 
 		private Services.UI.Controls.DisplayState GetAverageMainStreamVerdictDisplayState()
 		{
 			var wrapper = GetTrafficStreamThresholdStatisticClone();
-			return wrapper.GetMemberState("TrafficStreamThroughputThresholdStatisticAverage");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("TrafficStreamThroughputThresholdStatisticAverage"));
 		}
 
 
@@ -490,7 +490,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 		{
 			var wrapper = GetTrafficStreamStatisticTxClone();
 			var state = wrapper.GetMemberState("AverageRate");
-			return state;
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(state);
 		}
 
 		private Instrument.Interop.ComBandwidthRate GetTransmitRate()
@@ -504,13 +504,13 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 		private Services.UI.Controls.DisplayState GetThresholdMaxDisplayState()
 		{
 			var injectionWrapper = GetTrafficStreamThresholdInjectionClone();
-			return injectionWrapper.GetMemberState("ThroughputThresholdInjectionMax");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(injectionWrapper.GetMemberState("ThroughputThresholdInjectionMax"));
 		}
 
 		private Services.UI.Controls.DisplayState GetThresholdMinDisplayState()
 		{
 			var injectionWrapper = GetTrafficStreamThresholdInjectionClone();
-			return injectionWrapper.GetMemberState("ThroughputThresholdInjectionMin");
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(injectionWrapper.GetMemberState("ThroughputThresholdInjectionMin"));
 		}
 
 		private double GetThresholdMax()
@@ -558,7 +558,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 			var ethernetPortConfigurationWrapper = GetEthernetPortConfigurationClone();
             // The display state comes from the member "Speed2", while the selected value is read
             // from Speed.
-            return ethernetPortConfigurationWrapper.GetMemberState("Speed2");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(ethernetPortConfigurationWrapper.GetMemberState("Speed2"));
 		}
 
 		private ESpeed GetSpeedSelectedValue()
@@ -634,7 +634,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 		private Services.UI.Controls.DisplayState GetTotalTransmitRateDisplayState()
 		{
 			var wrapper = GetStreamControllerStatisticsTxClone();
-			Services.UI.Controls.DisplayState retVal = wrapper.GetMemberState("TotalEnabledBandwidth");
+			Services.UI.Controls.DisplayState retVal = (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(wrapper.GetMemberState("TotalEnabledBandwidth"));
 			return retVal;
 		}
 
@@ -670,7 +670,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 		{
 			var wrapper = GetMultiStreamStatisticRxClone();
 			var retVal = wrapper.GetMemberState("TrafficStreamSummaryTotalAvailableBandwidthBps");
-			return retVal;
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(retVal);
 		}
 
 		private double GetTotalTXRateMbps()
@@ -686,7 +686,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 		{
 			var wrapper = GetMultiStreamStatisticRxClone();
 			var retVal = wrapper.GetMemberState("TrafficStreamSummaryTotalAvailableBandwidth");
-			return retVal;
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(retVal);
 		}
 
 		private double GetTotalTXRate()
@@ -700,7 +700,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 		{
 			var wrapper = GetMultiStreamStatisticRxClone();
 			var retVal = wrapper.GetMemberState("UtilizationBps");
-			return retVal;
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(retVal);
 		}
 
 		private double GetTotalRXRateMbps()
@@ -716,7 +716,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 		{
 			var wrapper = GetMultiStreamStatisticRxClone();
 			var retVal = wrapper.GetMemberState("Utilization");
-			return retVal;
+			return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(retVal);
 		}
 
 		private double GetTotalRXRate()

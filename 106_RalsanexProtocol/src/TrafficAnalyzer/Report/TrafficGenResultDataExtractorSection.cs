@@ -130,17 +130,17 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
                     {
                         switch (m_scenarioUIElementsProvider.CurrentSpeed)
                         {
-                            case ESpeed.Say10M:
+                            case ESpeed.Speed100Mbps:
                                 formattedValue = m_doubleFormatter.GetString(rawvalue / 1000000);
                                 break;
-                            case ESpeed.Say100K:
+                            case ESpeed.Speed10Mbps:
                                 formattedValue = m_doubleFormatter.GetString(rawvalue / 100000);
                                 break;
-                            case ESpeed.Say100M:
+                            case ESpeed.Speed1Gbps:
                                 formattedValue = m_doubleFormatter.GetString(rawvalue / 10000000);
                                 break;
-                            case ESpeed.Say1G:
-                            case ESpeed.Say2_5G:
+                            case ESpeed.Speed10Gbps:
+                            case ESpeed.Speed10GbpsWan:
                                 formattedValue = m_doubleFormatter.GetString(rawvalue / 100000000);
                                 break;
                         }
@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             foreach (var col in throughputRows)
             {
                 var data = (DisplayState) Convert.ToInt64(col["DisplayState"]);
-                if (data == DisplayState.Highlighted || data == DisplayState.Enabled)
+                if (data == DisplayState.Editable || data == DisplayState.Editable)
                     ++columnIndex;
             }
 
@@ -222,7 +222,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
 
                     // A disabled stream keeps its id node but has its rate nodes removed rather
                     // than left blank.
-                    if (Convert.ToInt64(throughputRows[streamCounter - 1]["DisplayState"]) == (long) DisplayState.Disabled)
+                    if (Convert.ToInt64(throughputRows[streamCounter - 1]["DisplayState"]) == (long) DisplayState.Unapplicable)
                     {
                         TestSummaryHelper.GetInstance().RemoveNode("throughputAverageRXRatePercent");
                         TestSummaryHelper.GetInstance().RemoveNode("throughputMinimumRXRatePercent");
@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
                         m_strNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputAverageRXRatePercent",
                                                                                               GetFormattedThroughputValue(throughputRows[streamCounter - 1]["Average"], SuiConversion.BandwidthRateUnit.Percent));
                         TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputAverageRXRatePercent", m_strNodeValue, true,
-                                                                           m_trafficGenThroughputPageModel.AverageMainStreamVerdictTyped.DisplayState);
+                                                                           (EObjectState)(m_trafficGenThroughputPageModel.AverageMainStreamVerdictTyped.DisplayState));
 
                         m_strNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputMinimumRXRatePercent",
                                                                                               GetFormattedThroughputValue(throughputRows[streamCounter - 1]["Minimum"], SuiConversion.BandwidthRateUnit.Percent));
@@ -254,7 +254,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
                     m_strNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("throughputStreamId", streamCounter);
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("throughputStreamId", m_strNodeValue, false, true);
 
-                    if (Convert.ToInt64(throughputRows[streamCounter - 1]["DisplayState"]) == (long) DisplayState.Disabled)
+                    if (Convert.ToInt64(throughputRows[streamCounter - 1]["DisplayState"]) == (long) DisplayState.Unapplicable)
                     {
                         // The true argument targets the cloned group, so the first stream's nodes
                         // stay untouched.
@@ -298,10 +298,10 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.FrameLoss.Count);
             // Passing the display state lets the helper treat the value the way the screen does.
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("framelossCount", m_strNodeValue, true, m_trafficGenResultPageModel.FrameLoss.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("framelossCount", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.FrameLoss.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.FrameLoss.Rate);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("framelossRate", m_strNodeValue, true, m_trafficGenResultPageModel.FrameLoss.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("framelossRate", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.FrameLoss.DisplayState));
         }
 
         private void AddReportSectionOutOfSequence()
@@ -320,29 +320,29 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             TestSummaryHelper.GetInstance().SetTestSummaryNode("streamOutOfSequencePassFailVerdict", m_strNodeValue, true);
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.OutOfSequence.Count);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("outOfSequenceCount", m_strNodeValue, true, m_trafficGenResultPageModel.OutOfSequence.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("outOfSequenceCount", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.OutOfSequence.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.OutOfSequence.Rate);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("outOfSequenceRate", m_strNodeValue, true, m_trafficGenResultPageModel.OutOfSequence.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("outOfSequenceRate", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.OutOfSequence.DisplayState));
         }
 
         private void AddReportSectionJitter()
         {
             // The jitter verdict comes from the maximum-jitter result only.
             m_strNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamJitterPassFailVerdict", GetResult(m_trafficGenResultPageModel.MaximumJitterTyped.Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamJitterPassFailVerdict", m_strNodeValue, true, m_trafficGenResultPageModel.MaximumJitterTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamJitterPassFailVerdict", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.MaximumJitterTyped.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.AverageJitter.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterAverageMs", m_strNodeValue, true, m_trafficGenResultPageModel.AverageJitter.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterAverageMs", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.AverageJitter.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.EstimateJitter.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterEstimateMs", m_strNodeValue, true, m_trafficGenResultPageModel.EstimateJitter.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterEstimateMs", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.EstimateJitter.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.MinimumJitter.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterMinimumMs", m_strNodeValue, true, m_trafficGenResultPageModel.MinimumJitter.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterMinimumMs", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.MinimumJitter.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.MaximumJitter.Value);
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterMaximumMs", m_strNodeValue, true, m_trafficGenResultPageModel.MaximumJitter.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("jitterMaximumMs", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.MaximumJitter.DisplayState));
         }
 
         private void AddReportSectionLatency()
@@ -350,16 +350,16 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             // The latency verdict comes from the maximum-latency result; the three latency values
             // below share one display state.
             m_strNodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("streamLatencyPassFailVerdict", GetResult(m_trafficGenResultPageModel.MaximumLatencyTyped.Value));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamLatencyPassFailVerdict", m_strNodeValue, true, m_trafficGenResultPageModel.MaximumLatencyTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("streamLatencyPassFailVerdict", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.MaximumLatencyTyped.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.LatencyTyped.GetValue(SuiConversionEthernet.RfcDisplayedResults.Average));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyAverageMs", m_strNodeValue, true, m_trafficGenResultPageModel.LatencyTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyAverageMs", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.LatencyTyped.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.LatencyTyped.GetValue(SuiConversionEthernet.RfcDisplayedResults.Minimum));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyMinimumMs", m_strNodeValue, true, m_trafficGenResultPageModel.LatencyTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyMinimumMs", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.LatencyTyped.DisplayState));
 
             m_strNodeValue = GetValidNumericValue(m_trafficGenResultPageModel.LatencyTyped.GetValue(SuiConversionEthernet.RfcDisplayedResults.Maximum));
-            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyMaximumMs", m_strNodeValue, true, m_trafficGenResultPageModel.LatencyTyped.DisplayState);
+            TestSummaryHelper.GetInstance().SetTestSummaryNode("latencyMaximumMs", m_strNodeValue, true, (EObjectState)(m_trafficGenResultPageModel.LatencyTyped.DisplayState));
         }
 
         /// <summary>

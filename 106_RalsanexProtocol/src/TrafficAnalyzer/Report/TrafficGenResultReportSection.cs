@@ -108,25 +108,25 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             // The start time is printed as 24-hour hours and minutes only, so seconds and the date
             // are not in the report.
             table[0][1] = new ReportTableRowItem(m_testStatisticsPageModel.StartTimeTyped.Value.ToString("HH:mm"));
-            table[0][1].State = m_testStatisticsPageModel.StartTimeTyped.DisplayState;
+            table[0][1].State = (EObjectState)(m_testStatisticsPageModel.StartTimeTyped.DisplayState);
 
             table[1][0] = new ReportTableRowItem(m_testStatisticsPageModel.RunningTimer.Label + COLON_SEPRATOR);
             table[1][1] = new ReportTableRowItem(m_testStatisticsPageModel.RunningTimer.Value);
-            table[1][1].State = m_testStatisticsPageModel.RunningTimer.DisplayState;
+            table[1][1].State = (EObjectState)(m_testStatisticsPageModel.RunningTimer.DisplayState);
 
             // Only the running-time row gets the informative state. The other rows keep whatever
             // state ReportTable gives by default.
-            table[1].State = EObjectState.UsrInformative;
+            table[1].State = EObjectState.ObjectStateReadOnly;
 
             table[2][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageTestCaseHandler.ID, "TestCaseHandler.TestSummary.TestStatus") + COLON_SEPRATOR);
             table[2][1] = new ReportTableRowItem(m_testStatisticsPageModel.TestCondition.Value);
-            table[2][1].State = m_testStatisticsPageModel.TestCondition.DisplayState;
+            table[2][1].State = (EObjectState)(m_testStatisticsPageModel.TestCondition.DisplayState);
 
             table[3][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON_SEPRATOR);
             // The pass/fail item is built only when expert mode is on. Otherwise the cell holds
             // the localized "disabled" text, and the verdict value is never read.
             table[3][1] = m_expertModePageModel.ExpertModeStatusTyped.Value ? new ReportTableRowPassFailItem(m_expertModePageModel.ExpertModeVerdictTyped.Value, Services.Globalization) : new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled"));
-            table[3].State = m_expertModePageModel.ExpertModeStatusTyped.DisplayState;
+            table[3].State = (EObjectState)(m_expertModePageModel.ExpertModeStatusTyped.DisplayState);
 
             reportSection.AddComponent(table);
             AddComponent(reportSection);
@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             ReportSection childReportSection = new ReportSection(Services);
             ReportTable rxRateRowTable = new ReportTable(Services, 1, 2, false, false);
             rxRateRowTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON_SEPRATOR);
-            rxRateRowTable[0][0].State = EObjectState.UsrControlledOption;
+            rxRateRowTable[0][0].State = EObjectState.ObjectStateEditable;
 
             // The selected criterion index picks which verdict is shown: 0 uses the current
             // main-stream verdict, 1 uses the average one. Any other index is reported as a
@@ -183,18 +183,18 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             {
                 case 0:
                     rxRateRowTable[0][1] = new ReportTableRowPassFailItem(m_trafficGenThroughputPageModel.CurrentMainStreamVerdictTyped.Value, Services.Globalization);
-                    rxRateRowTable[0][1].State = m_trafficGenThroughputPageModel.CurrentMainStreamVerdictTyped.DisplayState;
-                    rxRateRowTable[0].State = EObjectState.UsrControlledOption;
+                    rxRateRowTable[0][1].State = (EObjectState)(m_trafficGenThroughputPageModel.CurrentMainStreamVerdictTyped.DisplayState);
+                    rxRateRowTable[0].State = EObjectState.ObjectStateEditable;
                     break;
 
                 case 1:
                     rxRateRowTable[0][1] = new ReportTableRowPassFailItem(m_trafficGenThroughputPageModel.AverageMainStreamVerdictTyped.Value, Services.Globalization);
-                    rxRateRowTable[0][1].State = m_trafficGenThroughputPageModel.AverageMainStreamVerdictTyped.DisplayState;
-                    rxRateRowTable[0].State = EObjectState.UsrControlledOption;
+                    rxRateRowTable[0][1].State = (EObjectState)(m_trafficGenThroughputPageModel.AverageMainStreamVerdictTyped.DisplayState);
+                    rxRateRowTable[0].State = EObjectState.ObjectStateEditable;
                     break;
                 default:
                     rxRateRowTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled"));
-                    rxRateRowTable[0].State = EObjectState.UsrControlledOption;
+                    rxRateRowTable[0].State = EObjectState.ObjectStateEditable;
                     break;
 
             }
@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
                 // The row indexer returns a double, so the state goes through Convert.ToInt64
                 // before the enum cast.
                 DisplayState currentState = (DisplayState)Convert.ToInt64(row["DisplayState"]);
-                if (currentState == DisplayState.Active || currentState == DisplayState.Error)
+                if (currentState == DisplayState.Editable || currentState == DisplayState.Error)
                 {
                     ++correctNumberArray;
                 }
@@ -283,7 +283,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             rxRateRowTable[0][1] = new ReportTableRowItem(String.Format("{0}", m_trafficGenThroughputPageModel.StringLoader.Average));
             rxRateRowTable[0][2] = new ReportTableRowItem(String.Format("{0}", m_trafficGenThroughputPageModel.StringLoader.Minimum));
             rxRateRowTable[0][3] = new ReportTableRowItem(String.Format("{0}", m_trafficGenThroughputPageModel.StringLoader.Maximum));
-            rxRateRowTable[0].State = EObjectState.UsrInformative;
+            rxRateRowTable[0].State = EObjectState.ObjectStateReadOnly;
 
             // Table row i reads streamList[i - 1] because table row 0 is taken by the header.
             for (int i = 1; i < numberRow; i++)
@@ -306,17 +306,17 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
 
                 // Unknown rows are still printed, but they are marked as unable to execute so the
                 // report can style them apart from measured values.
-                if (Convert.ToInt64(streamList[i - 1]["DisplayState"]) == (Int64)DisplayState.Unknown)
+                if (Convert.ToInt64(streamList[i - 1]["DisplayState"]) == (Int64)DisplayState.Pending)
                 {
-                    rxRateRowTable[i][1].State = EObjectState.UsrUnableToExecute;
-                    rxRateRowTable[i][2].State = EObjectState.UsrUnableToExecute;
-                    rxRateRowTable[i][3].State = EObjectState.UsrUnableToExecute;
+                    rxRateRowTable[i][1].State = EObjectState.ObjectStateUnapplicable;
+                    rxRateRowTable[i][2].State = EObjectState.ObjectStateUnapplicable;
+                    rxRateRowTable[i][3].State = EObjectState.ObjectStateUnapplicable;
                 }
                 else
                 {
-                    rxRateRowTable[i][1].State = EObjectState.UsrControlledOption;
-                    rxRateRowTable[i][2].State = EObjectState.UsrControlledOption;
-                    rxRateRowTable[i][3].State = EObjectState.UsrControlledOption;
+                    rxRateRowTable[i][1].State = EObjectState.ObjectStateEditable;
+                    rxRateRowTable[i][2].State = EObjectState.ObjectStateEditable;
+                    rxRateRowTable[i][3].State = EObjectState.ObjectStateEditable;
                 }
             }
 
@@ -333,7 +333,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             frameLossStreamSection.Title = m_trafficGenResultPageModel.FrameLoss.Label + "(" + Services.Globalization.GetString(LanguageTrafficAnalyzer.ID, "TrafficAnalyzer.Stream1Main") + ")";
             ReportTable table = new ReportTable(Services, 1, 2, false, false);
             table[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON_SEPRATOR);
-            table[0][0].State = EObjectState.UsrInformative;
+            table[0][0].State = EObjectState.ObjectStateReadOnly;
             // The frame loss verdict follows the configured threshold unit: the count verdict for
             // Count, the rate verdict for Rate. Any other unit shows the disabled text.
             switch (m_trafficGenConfigPageModel.FrameLossThresholdUnitTyped.Value)
@@ -341,19 +341,19 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
 
                 case TrafficGenThresholdUnit.ThresholdUnitCount://Count
                     table[0][1] = new ReportTableRowPassFailItem(m_trafficGenResultPageModel.CountFrameLossTyped.Value, Services.Globalization);
-                    table[0][1].State = m_trafficGenResultPageModel.CountFrameLossTyped.DisplayState;
-                    table[0].State = EObjectState.UsrControlledOption;
+                    table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.CountFrameLossTyped.DisplayState);
+                    table[0].State = EObjectState.ObjectStateEditable;
                     break;
 
                 case TrafficGenThresholdUnit.ThresholdUnitRate://Rate
                     table[0][1] = new ReportTableRowPassFailItem(m_trafficGenResultPageModel.RateFrameLossTyped.Value, Services.Globalization);
-                    table[0][1].State = m_trafficGenResultPageModel.RateFrameLossTyped.DisplayState;
-                    table[0].State = EObjectState.UsrControlledOption;
+                    table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.RateFrameLossTyped.DisplayState);
+                    table[0].State = EObjectState.ObjectStateEditable;
                     break;
 
                 default:
                     table[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled"));
-                    table[0].State = EObjectState.UsrControlledOption;
+                    table[0].State = EObjectState.ObjectStateEditable;
                     break;
             }
             childReportSection.AddComponent(table);
@@ -363,20 +363,20 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             // loss title. Both take the display state of FrameLoss, not of the verdict.
             ReportSection signalingCountSection = new ReportSection(Services);
             table = new ReportTable(Services, 1, 2, false, false);
-            table[0][0] = m_fileType == EReportFileType.ExportCSV ? new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Count + COLON_SEPRATOR) : new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Count + COLON_SEPRATOR);
+            table[0][0] = m_fileType == EReportFileType.TXT ? new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Count + COLON_SEPRATOR) : new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Count + COLON_SEPRATOR);
             table[0][1] = new ReportTableRowItem(m_trafficGenResultPageModel.FrameLoss.Count);
-            table[0][1].State = m_trafficGenResultPageModel.FrameLoss.DisplayState;
-            table[0].State = EObjectState.UsrControlledOption;
+            table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.FrameLoss.DisplayState);
+            table[0].State = EObjectState.ObjectStateEditable;
 
             signalingCountSection.AddComponent(table);
             frameLossStreamSection.AddComponent(signalingCountSection);
 
             ReportSection signalingRateSection = new ReportSection(Services);
             table = new ReportTable(Services, 1, 2, false, false);
-            table[0][0] = (m_fileType == EReportFileType.ExportCSV) ? new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Rate + COLON_SEPRATOR) : new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Rate + COLON_SEPRATOR);
+            table[0][0] = (m_fileType == EReportFileType.TXT) ? new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Rate + COLON_SEPRATOR) : new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Rate + COLON_SEPRATOR);
             table[0][1] = new ReportTableRowItem(m_trafficGenResultPageModel.FrameLoss.Rate);
-            table[0][1].State = m_trafficGenResultPageModel.FrameLoss.DisplayState;
-            table[0].State = EObjectState.UsrControlledOption;
+            table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.FrameLoss.DisplayState);
+            table[0].State = EObjectState.ObjectStateEditable;
 
             signalingRateSection.AddComponent(table);
             frameLossStreamSection.AddComponent(signalingRateSection);
@@ -390,8 +390,8 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             outOfSquenceStreamSection.Title = m_trafficGenResultPageModel.OutOfSequence.Label + "(" + Services.Globalization.GetString(LanguageTrafficAnalyzer.ID, "TrafficAnalyzer.Stream1Main") + ")";
             ReportSection childReportSection = new ReportSection(Services);
             ReportTable table = new ReportTable(Services, 1, 2, false, false);
-            table[0][0] = m_fileType == EReportFileType.ExportCSV ? new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON_SEPRATOR) : new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON_SEPRATOR);
-            table[0][0].State = EObjectState.UsrInformative;
+            table[0][0] = m_fileType == EReportFileType.TXT ? new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON_SEPRATOR) : new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON_SEPRATOR);
+            table[0][0].State = EObjectState.ObjectStateReadOnly;
             // This mirrors the frame loss verdict selection, but is driven by the out-of-sequence
             // threshold unit.
             switch (m_trafficGenConfigPageModel.OutOfSequenceThresholdUnitTyped.Value)
@@ -399,19 +399,19 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
 
                 case TrafficGenThresholdUnit.ThresholdUnitCount://Count
                     table[0][1] = new ReportTableRowPassFailItem(m_trafficGenResultPageModel.CountOutOfSequenceTyped.Value, Services.Globalization);
-                    table[0][1].State = m_trafficGenResultPageModel.CountOutOfSequenceTyped.DisplayState;
-                    table[0].State = EObjectState.UsrControlledOption;
+                    table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.CountOutOfSequenceTyped.DisplayState);
+                    table[0].State = EObjectState.ObjectStateEditable;
                     break;
 
                 case TrafficGenThresholdUnit.ThresholdUnitRate://Rate
                     table[0][1] = new ReportTableRowPassFailItem(m_trafficGenResultPageModel.RateOutOfSequenceTyped.Value, Services.Globalization);
-                    table[0][1].State = m_trafficGenResultPageModel.RateOutOfSequenceTyped.DisplayState;
-                    table[0].State = EObjectState.UsrControlledOption;
+                    table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.RateOutOfSequenceTyped.DisplayState);
+                    table[0].State = EObjectState.ObjectStateEditable;
                     break;
 
                 default:
                     table[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict.Disabled"));
-                    table[0].State = EObjectState.UsrControlledOption;
+                    table[0].State = EObjectState.ObjectStateEditable;
                     break;
             }
             childReportSection.AddComponent(table);
@@ -421,8 +421,8 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             table = new ReportTable(Services, 1, 2, false, false);
             table[0][0] = new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Count + COLON_SEPRATOR);
             table[0][1] = new ReportTableRowItem(m_trafficGenResultPageModel.OutOfSequence.Count);
-            table[0][1].State = m_trafficGenResultPageModel.OutOfSequence.DisplayState;
-            table[0].State = EObjectState.UsrControlledOption;
+            table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.OutOfSequence.DisplayState);
+            table[0].State = EObjectState.ObjectStateEditable;
 
             signalingCountSection.AddComponent(table);
             outOfSquenceStreamSection.AddComponent(signalingCountSection);
@@ -431,8 +431,8 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             table = new ReportTable(Services, 1, 2, false, false);
             table[0][0] = new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.Rate + COLON_SEPRATOR);
             table[0][1] = new ReportTableRowItem(m_trafficGenResultPageModel.OutOfSequence.Rate);
-            table[0][1].State = m_trafficGenResultPageModel.OutOfSequence.DisplayState;
-            table[0].State = EObjectState.UsrControlledOption;
+            table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.OutOfSequence.DisplayState);
+            table[0].State = EObjectState.ObjectStateEditable;
 
             signalingRateSection.AddComponent(table);
             outOfSquenceStreamSection.AddComponent(signalingRateSection);
@@ -451,27 +451,27 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             // The jitter verdict always comes from the maximum-jitter result. No threshold unit is
             // consulted here, unlike frame loss and out of sequence.
             table[0][1] = new ReportTableRowPassFailItem(m_trafficGenResultPageModel.MaximumJitterTyped.Value, Services.Globalization);
-            table[0][1].State = m_trafficGenResultPageModel.MaximumJitterTyped.DisplayState;
-            table[0].State = EObjectState.UsrControlledOption;
+            table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.MaximumJitterTyped.DisplayState);
+            table[0].State = EObjectState.ObjectStateEditable;
             table[1][0] = new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.JitterWithUnit);
-            table[1][0].State = EObjectState.UsrControlledOption;
+            table[1][0].State = EObjectState.ObjectStateEditable;
             table[2][0] = new ReportTableRowItem(m_trafficGenResultPageModel.AverageJitter.Label + COLON_SEPRATOR);
-            table[2][0].State = EObjectState.UsrInformative;
+            table[2][0].State = EObjectState.ObjectStateReadOnly;
             table[2][1] = new ReportTableRowItem(SuiConversion.CompareToBelowMeasurementThreshold(Convert.ToDouble(m_trafficGenResultPageModel.AverageJitter.Value), 0.015));
-            table[2][1].State = m_trafficGenResultPageModel.AverageJitter.DisplayState;
-            table[2].State = EObjectState.UsrControlledOption;
+            table[2][1].State = (EObjectState)(m_trafficGenResultPageModel.AverageJitter.DisplayState);
+            table[2].State = EObjectState.ObjectStateEditable;
             table[3][0] = new ReportTableRowItem(m_trafficGenResultPageModel.EstimateJitter.Label + COLON_SEPRATOR);
             table[3][1] = new ReportTableRowItem(SuiConversion.CompareToBelowMeasurementThreshold(Convert.ToDouble(m_trafficGenResultPageModel.EstimateJitter.Value), 0.015));
-            table[3][1].State = m_trafficGenResultPageModel.EstimateJitter.DisplayState;
-            table[3].State = EObjectState.UsrControlledOption;
+            table[3][1].State = (EObjectState)(m_trafficGenResultPageModel.EstimateJitter.DisplayState);
+            table[3].State = EObjectState.ObjectStateEditable;
             table[4][0] = new ReportTableRowItem(m_trafficGenResultPageModel.MinimumJitter.Label + COLON_SEPRATOR);
             table[4][1] = new ReportTableRowItem(SuiConversion.CompareToBelowMeasurementThreshold(Convert.ToDouble(m_trafficGenResultPageModel.MinimumJitter.Value), 0.015));
-            table[4][1].State = m_trafficGenResultPageModel.MinimumJitter.DisplayState;
-            table[4].State = EObjectState.UsrControlledOption;
+            table[4][1].State = (EObjectState)(m_trafficGenResultPageModel.MinimumJitter.DisplayState);
+            table[4].State = EObjectState.ObjectStateEditable;
             table[5][0] = new ReportTableRowItem(m_trafficGenResultPageModel.MaximumJitter.Label + COLON_SEPRATOR);
             table[5][1] = new ReportTableRowItem(SuiConversion.CompareToBelowMeasurementThreshold(Convert.ToDouble(m_trafficGenResultPageModel.MaximumJitter.Value), 0.015));
-            table[5][1].State = m_trafficGenResultPageModel.MaximumJitter.DisplayState;
-            table[5].State = EObjectState.UsrControlledOption;
+            table[5][1].State = (EObjectState)(m_trafficGenResultPageModel.MaximumJitter.DisplayState);
+            table[5].State = EObjectState.ObjectStateEditable;
             childReportSection.AddComponent(table);
             jitterSection.AddComponent(childReportSection);
 
@@ -490,25 +490,25 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             table[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.PassFailVerdict") + COLON_SEPRATOR);
             // As with jitter, the latency verdict is always taken from the maximum-latency result.
             table[0][1] = new ReportTableRowPassFailItem(m_trafficGenResultPageModel.MaximumLatencyTyped.Value, Services.Globalization);
-            table[0][1].State = m_trafficGenResultPageModel.MaximumLatencyTyped.DisplayState;
-            table[0].State = EObjectState.UsrControlledOption;
+            table[0][1].State = (EObjectState)(m_trafficGenResultPageModel.MaximumLatencyTyped.DisplayState);
+            table[0].State = EObjectState.ObjectStateEditable;
             table[1][0] = new ReportTableRowItem(m_trafficGenResultPageModel.StringLoader.LatencyWithUnit);
-            table[1][0].State = EObjectState.UsrControlledOption;
+            table[1][0].State = EObjectState.ObjectStateEditable;
             table[2][0] = new ReportTableRowItem(m_trafficGenResultPageModel.AverageJitter.Label + COLON_SEPRATOR);
-            table[2][0].State = EObjectState.UsrInformative;
+            table[2][0].State = EObjectState.ObjectStateReadOnly;
             // Latency values are taken from LatencyTyped by result kind, already formatted, so no
             // threshold comparison is applied here.
             table[2][1] = new ReportTableRowItem(m_trafficGenResultPageModel.LatencyTyped.GetValue(SuiConversionEthernet.RfcDisplayedResults.Average));
-            table[2][1].State = m_trafficGenResultPageModel.LatencyTyped.DisplayState;
-            table[2][0].State = EObjectState.UsrControlledOption;
+            table[2][1].State = (EObjectState)(m_trafficGenResultPageModel.LatencyTyped.DisplayState);
+            table[2][0].State = EObjectState.ObjectStateEditable;
             table[3][0] = new ReportTableRowItem(m_trafficGenResultPageModel.MinimumJitter.Label + COLON_SEPRATOR);
             table[3][1] = new ReportTableRowItem(m_trafficGenResultPageModel.LatencyTyped.GetValue(SuiConversionEthernet.RfcDisplayedResults.Minimum));
-            table[3][1].State = m_trafficGenResultPageModel.LatencyTyped.DisplayState;
-            table[3].State = EObjectState.UsrControlledOption;
+            table[3][1].State = (EObjectState)(m_trafficGenResultPageModel.LatencyTyped.DisplayState);
+            table[3].State = EObjectState.ObjectStateEditable;
             table[4][0] = new ReportTableRowItem(m_trafficGenResultPageModel.MaximumJitter.Label + COLON_SEPRATOR);
             table[4][1] = new ReportTableRowItem(m_trafficGenResultPageModel.LatencyTyped.GetValue(SuiConversionEthernet.RfcDisplayedResults.Maximum));
-            table[4][1].State = m_trafficGenResultPageModel.LatencyTyped.DisplayState;
-            table[4].State = EObjectState.UsrControlledOption;
+            table[4][1].State = (EObjectState)(m_trafficGenResultPageModel.LatencyTyped.DisplayState);
+            table[4].State = EObjectState.ObjectStateEditable;
             childReportSection.AddComponent(table);
             latencySection.AddComponent(childReportSection);
 
@@ -525,7 +525,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
             // provider that does not implement that interface throws InvalidCastException here
             // rather than yielding false.
             ICompatibleAppScenarioPresentationModelProvider scenarioProvider = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<ICompatibleAppScenarioPresentationModelProvider>();
-            IModuleCapabilities moduleCapabilities = scenarioProvider.ModuleCapabilities;
+            Ralsanex.Protocol.Capability.FrameworkTypes.ICapabilityCatalog moduleCapabilities = scenarioProvider.ModuleCapabilities;
             IFrameAnalyzerCapabilities capabilities = moduleCapabilities.GetCapabilities<IFrameAnalyzerCapabilities>();
             // A module that reports no frame analyzer capabilities stops the whole section with an
             // exception instead of falling back to the single-stream layout.

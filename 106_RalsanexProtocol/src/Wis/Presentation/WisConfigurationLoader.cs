@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             // Makes the mismatch and unequipped monitoring status display as localized enabled or
             // disabled text rather than a raw boolean.
-            pageModel.PlmUneqMonitoringStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.PlmUneqMonitoringStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
         }
     }
 }

@@ -616,7 +616,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
             var args = (SetterArgs<string>)setterArgs;
             // The trace is passed as a Base64 string; the getters return the same form, so the
             // value round-trips without conversion here.
-            InterfaceLoader.WisInjectionInstance.SetTraceBase64(EWisTraceId.WIS_TRACE_INJECT_J0, args.Value);
+            InterfaceLoader.WisInjectionInstance.SetTraceBase64(EWisTraceId.WisTraceJ0, args.Value);
         }
 
         /// <summary>
@@ -626,7 +626,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         private void SetJ1Trace(ISetterArgs setterArgs)
         {
             var args = (SetterArgs<string>)setterArgs;
-            InterfaceLoader.WisInjectionInstance.SetTraceBase64(EWisTraceId.WIS_TRACE_INJECT_J1, args.Value);
+            InterfaceLoader.WisInjectionInstance.SetTraceBase64(EWisTraceId.WisTraceJ1, args.Value);
         }
 
         private void SetPlmUneqMonitoringStatus(ISetterArgs setterArgs)
@@ -650,7 +650,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             // The received label is read from the overhead receive statistics, while the label
             // being sent comes from the OH injection interface.
-            return GetWisOhStatisticRxClone().GetMemberState("PathSignalLabel");
+            return (DisplayState)(GetWisOhStatisticRxClone().GetMemberState("PathSignalLabel"));
         }
 
         private EPathSignalLabel GetReceivedPathSignalLabel()
@@ -667,7 +667,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             // The member name passed here must match the name the interface uses, or the state
             // lookup will not find it.
-            DisplayState readJ0TraceState = GetWisStatisticRxClone().GetMemberState("J0Trace");
+            DisplayState readJ0TraceState = (DisplayState)(GetWisStatisticRxClone().GetMemberState("J0Trace"));
             return readJ0TraceState;
         }
 
@@ -678,7 +678,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             // The received trace is selected with the inject J0 identifier on the receive
             // statistics interface.
-            return GetWisStatisticRxClone().GetTraceBase64(EWisTraceId.WIS_TRACE_INJECT_J0);
+            return GetWisStatisticRxClone().GetTraceBase64(EWisTraceId.WisTraceJ0);
         }
 
         /// <summary>
@@ -688,7 +688,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         /// <returns>The display state of the received J1 according to its validity.</returns>
         private DisplayState GetReceivedJ1TraceDisplayState()
         {
-            DisplayState readJ1TraceState = GetWisStatisticRxClone().GetMemberState("J1Trace");
+            DisplayState readJ1TraceState = (DisplayState)(GetWisStatisticRxClone().GetMemberState("J1Trace"));
             return readJ1TraceState;
         }
 
@@ -699,7 +699,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             // The received trace is selected with the inject J1 identifier on the receive
             // statistics interface.
-            return GetWisStatisticRxClone().GetTraceBase64(EWisTraceId.WIS_TRACE_INJECT_J1);
+            return GetWisStatisticRxClone().GetTraceBase64(EWisTraceId.WisTraceJ1);
         }
 
         /// <summary>
@@ -709,7 +709,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         /// <returns>The display state of the J0 according to its accessibility.</returns>
         private DisplayState GetJ0TraceDisplayState()
         {
-            DisplayState j0TraceState = GetWisInjectionClone().GetMemberState("J0Trace");
+            DisplayState j0TraceState = (DisplayState)(GetWisInjectionClone().GetMemberState("J0Trace"));
             return j0TraceState;
         }
 
@@ -727,7 +727,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
 
         private string GetJ0Trace()
         {
-            return GetWisInjectionClone().GetTraceBase64(EWisTraceId.WIS_TRACE_INJECT_J0);
+            return GetWisInjectionClone().GetTraceBase64(EWisTraceId.WisTraceJ0);
         }
 
         /// <summary>
@@ -737,7 +737,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         /// <returns>The display state of the J1 according to its accessibility.</returns>
         private DisplayState GetJ1TraceDisplayState()
         {
-            DisplayState j1TraceState = GetWisInjectionClone().GetMemberState("J1Trace");
+            DisplayState j1TraceState = (DisplayState)(GetWisInjectionClone().GetMemberState("J1Trace"));
             return j1TraceState;
         }
 
@@ -754,67 +754,67 @@ namespace Ralsanex.Protocol.Wis.Presentation
 
         private string GetJ1Trace()
         {
-            return GetWisInjectionClone().GetTraceBase64(EWisTraceId.WIS_TRACE_INJECT_J1);
+            return GetWisInjectionClone().GetTraceBase64(EWisTraceId.WisTraceJ1);
         }
 
         private IError GetErrorREIP()
         {
-            return GetWisStatisticRxClone().GetError(EWisErrorType.WIS_ERROR_TYPE_REIP);
+            return GetWisStatisticRxClone().GetError(EWisErrorType.WisErrorTypeReiP);
         }
 
         private DisplayState GetErrorREIPDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("ReiP");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("ReiP"));
         }
 
         private IError GetErrorREIL()
         {
-            return GetWisStatisticRxClone().GetError(EWisErrorType.WIS_ERROR_TYPE_REIL);
+            return GetWisStatisticRxClone().GetError(EWisErrorType.WisErrorTypeReiL);
         }
 
         private DisplayState GetErrorREILDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("ReiL");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("ReiL"));
         }
 
         private IError GetErrorB1()
         {
-            return GetWisStatisticRxClone().GetError(EWisErrorType.WIS_ERROR_TYPE_B1);
+            return GetWisStatisticRxClone().GetError(EWisErrorType.WisErrorTypeB1);
         }
 
         private DisplayState GetErrorB1DisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("B1");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("B1"));
         }
 
         private IError GetErrorB2() 
         {
-            return GetWisStatisticRxClone().GetError(EWisErrorType.WIS_ERROR_TYPE_B2);
+            return GetWisStatisticRxClone().GetError(EWisErrorType.WisErrorTypeB2);
         }
 
         private DisplayState GetErrorB2DisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("B2");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("B2"));
         }
 
         private IError GetErrorB3()
         {
-            return GetWisStatisticRxClone().GetError(EWisErrorType.WIS_ERROR_TYPE_B3);
+            return GetWisStatisticRxClone().GetError(EWisErrorType.WisErrorTypeB3);
         }
 
         private DisplayState GetErrorB3DisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("B3");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("B3"));
         }
 
         private IAlarm GetSef()
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_SEF);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeSef);
         }
 
         private DisplayState GetSefDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("Sef");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("Sef"));
         }
 
         private IAlarm GetLinkWis()
@@ -828,7 +828,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             // This member name differs from the alarm type name, so the two must be kept in step
             // separately.
-            return GetWisStatisticRxClone().GetMemberState("WisLinkDown");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("WisLinkDown"));
         }
 
         private bool GetPlmUneqMonitoringStatus()
@@ -838,77 +838,77 @@ namespace Ralsanex.Protocol.Wis.Presentation
 
         private DisplayState GetPlmUneqMonitoringStatusDisplayState()
         {
-            return GetWisInjectionRxClone().GetMemberState("PlmUneqMonitoringStatus");
+            return (DisplayState)(GetWisInjectionRxClone().GetMemberState("PlmUneqMonitoringStatus"));
         }
 
         private IAlarm GetAlarmRdiP()
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_RDI_P);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeRdiP);
         }
 
         private DisplayState GetAlarmRdiPDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("RdiP");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("RdiP"));
         }
 
         private IAlarm GetAlarmRdiL()
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_RDI_L);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeRdiL);
         }
 
         private DisplayState GetAlarmRdiLDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("RdiL");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("RdiL"));
         }
 
         private IAlarm GetPlmP()
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_PLM_P);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypePlmP);
         }
 
         private DisplayState GetPlmPDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("PlmP");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("PlmP"));
         }
 
         private IAlarm GetLopP()
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_LOP_P);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeLopP);
         }
 
         private DisplayState GetLopPDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("LopP");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("LopP"));
         }
 
         private IAlarm GetUneqP()
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_UNEQ_P);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeUneqP);
         }
 
         private DisplayState GetUneqPDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("UneqP");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("UneqP"));
         }
 
         private IAlarm GetAsiP() 
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_AIS_P);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeAisP);
         }
 
         private DisplayState GetAsiPDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("AisP");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("AisP"));
         }
 
         private IAlarm GetAisL() 
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_AIS_L);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeAisL);
         }
 
         private DisplayState GetAisLDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("AisL");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("AisL"));
         }
 
         private IAlarm GetAlarmErdiP()
@@ -920,32 +920,32 @@ namespace Ralsanex.Protocol.Wis.Presentation
 
         private DisplayState GetAlarmErdiPDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("ErdiPpd");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("ErdiPpd"));
         }
 
         private IAlarm GetAlarmLcdP()
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_LCD_P);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeLcdP);
         }
 
         private DisplayState GetAlarmLcdPDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("LcdP");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("LcdP"));
         }
 
         private IAlarm GetLof()
         {
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_LOF);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeLof);
         }
 
         private DisplayState GetLofDisplayState()
         {
-            return GetWisStatisticRxClone().GetMemberState("Lof");
+            return (DisplayState)(GetWisStatisticRxClone().GetMemberState("Lof"));
         }
 
         private DisplayState GetPathSignalLabelDisplayState()
         {
-            return GetWisOhInjectionClone().GetMemberState("PathSignalLabel");
+            return (DisplayState)(GetWisOhInjectionClone().GetMemberState("PathSignalLabel"));
         }
 
         private EPathSignalLabel GetPathSignalLabel()

@@ -68,47 +68,47 @@ namespace Ralsanex.Protocol.Wis.Report
             // For the fist row
             alarmTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageWis.ID, "Wis.WISAlarms"));
             alarmTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Statistics.Seconds"));
-            alarmTable[0].State = EObjectState.UnDefined;
+            alarmTable[0].State = EObjectState.ObjectStateEditable;
 
             
             alarmTable[1][0] = new ReportTableRowItem(m_wisPageModel.Sef.Label + EQUAL_SEPERATOR);
             alarmTable[1][1] = new ReportTableRowItem(m_wisPageModel.Sef.Seconds);
-            alarmTable[1].State = EObjectState.UnDefined;
+            alarmTable[1].State = EObjectState.ObjectStateEditable;
 
             alarmTable[2][0] = new ReportTableRowItem(m_wisPageModel.Lof.Label + EQUAL_SEPERATOR);
             alarmTable[2][1] = new ReportTableRowItem(m_wisPageModel.Lof.Seconds);
-            alarmTable[2].State = EObjectState.UnDefined;
+            alarmTable[2].State = EObjectState.ObjectStateEditable;
 
             alarmTable[3][0] = new ReportTableRowItem(m_wisPageModel.AisL.Label + EQUAL_SEPERATOR);
             alarmTable[3][1] = new ReportTableRowItem(m_wisPageModel.AisL.Seconds);
-            alarmTable[3].State = EObjectState.UnDefined;
+            alarmTable[3].State = EObjectState.ObjectStateEditable;
 
             alarmTable[4][0] = new ReportTableRowItem(m_wisPageModel.RdiL.Label + EQUAL_SEPERATOR);
             alarmTable[4][1] = new ReportTableRowItem(m_wisPageModel.RdiL.Seconds);
-            alarmTable[4].State = EObjectState.UnDefined;
+            alarmTable[4].State = EObjectState.ObjectStateEditable;
 
             alarmTable[5][0] = new ReportTableRowItem(m_wisPageModel.AisP.Label + EQUAL_SEPERATOR);
             alarmTable[5][1] = new ReportTableRowItem(m_wisPageModel.AisP.Seconds);
-            alarmTable[5].State = EObjectState.UnDefined;
+            alarmTable[5].State = EObjectState.ObjectStateEditable;
 
             alarmTable[6][0] = new ReportTableRowItem(m_wisPageModel.RdiP.Label + EQUAL_SEPERATOR);
             alarmTable[6][1] = new ReportTableRowItem(m_wisPageModel.RdiP.Seconds);
-            alarmTable[6].State = EObjectState.UnDefined;
+            alarmTable[6].State = EObjectState.ObjectStateEditable;
 
             alarmTable[7][0] = new ReportTableRowItem(m_wisPageModel.LcdP.Label + EQUAL_SEPERATOR);
             alarmTable[7][1] = new ReportTableRowItem(m_wisPageModel.LcdP.Seconds);
-            alarmTable[7].State = EObjectState.UnDefined;
+            alarmTable[7].State = EObjectState.ObjectStateEditable;
 
             alarmTable[8][0] = new ReportTableRowItem(m_wisPageModel.LopP.Label + EQUAL_SEPERATOR);
             alarmTable[8][1] = new ReportTableRowItem(m_wisPageModel.LopP.Seconds);
-            alarmTable[8].State = EObjectState.UnDefined;
+            alarmTable[8].State = EObjectState.ObjectStateEditable;
 
             // PLM-P and UNEQ-P are shown disabled unless PLM/UNEQ monitoring was on, so their
             // seconds are not presented as valid readings.
-            var displayState = EObjectState.Disabled;
+            var displayState = EObjectState.ObjectStateUnapplicable;
             if (m_wisPageModel.PlmUneqMonitoringStatus.Value)
             {
-                displayState = EObjectState.UnDefined;
+                displayState = EObjectState.ObjectStateEditable;
             }
         
             alarmTable[9][0] = new ReportTableRowItem(m_wisPageModel.PlmP.Label + EQUAL_SEPERATOR);
@@ -121,16 +121,16 @@ namespace Ralsanex.Protocol.Wis.Report
 
             alarmTable[11][0] = new ReportTableRowItem(m_wisPageModel.ErdiP.Label + EQUAL_SEPERATOR);
             alarmTable[11][1] = new ReportTableRowItem(m_wisPageModel.ErdiP.Seconds);
-            alarmTable[11].State = EObjectState.UnDefined;
+            alarmTable[11].State = EObjectState.ObjectStateEditable;
 
             alarmTable[12][0] = new ReportTableRowItem(m_wisPageModel.LinkWis.Label + EQUAL_SEPERATOR);
             alarmTable[12][1] = new ReportTableRowItem(m_wisPageModel.LinkWis.Seconds);
-            alarmTable[12].State = EObjectState.UnDefined;
+            alarmTable[12].State = EObjectState.ObjectStateEditable;
 
             // This blank row leaves space between the alarm table and whatever follows it.
             alarmTable[13][0] = new ReportTableRowItem(" ");
             alarmTable[13][1] = new ReportTableRowItem(" ");
-            alarmTable[13].State = EObjectState.UnDefined;
+            alarmTable[13].State = EObjectState.ObjectStateEditable;
 
             m_wisAlarm.AddComponent(alarmTable);
             AddComponent(m_wisAlarm);
@@ -145,28 +145,28 @@ namespace Ralsanex.Protocol.Wis.Report
             // For the fist row
             errorTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageWis.ID, "Wis.WISErrors"));
             errorTable[0][1] = new ReportTableRowItem(Services.Globalization.GetString(LanguageDesign.ID, "Design.Statistics.Count"));
-            errorTable[0].State = EObjectState.UnDefined;
+            errorTable[0].State = EObjectState.ObjectStateEditable;
 
 
             errorTable[1][0] = new ReportTableRowItem(m_wisPageModel.B1.Label + EQUAL_SEPERATOR);
             errorTable[1][1] = new ReportTableRowItem(m_wisPageModel.B1.Count);
-            errorTable[1].State = EObjectState.UnDefined;
+            errorTable[1].State = EObjectState.ObjectStateEditable;
 
             errorTable[2][0] = new ReportTableRowItem(m_wisPageModel.B2.Label + EQUAL_SEPERATOR);
             errorTable[2][1] = new ReportTableRowItem(m_wisPageModel.B2.Count);
-            errorTable[2].State = EObjectState.UnDefined;
+            errorTable[2].State = EObjectState.ObjectStateEditable;
 
             errorTable[3][0] = new ReportTableRowItem(m_wisPageModel.B3.Label + EQUAL_SEPERATOR);
             errorTable[3][1] = new ReportTableRowItem(m_wisPageModel.B3.Count);
-            errorTable[3].State = EObjectState.UnDefined;
+            errorTable[3].State = EObjectState.ObjectStateEditable;
 
             errorTable[4][0] = new ReportTableRowItem(m_wisPageModel.ReiL.Label + EQUAL_SEPERATOR);
             errorTable[4][1] = new ReportTableRowItem(m_wisPageModel.ReiL.Count);
-            errorTable[4].State = EObjectState.UnDefined;
+            errorTable[4].State = EObjectState.ObjectStateEditable;
 
             errorTable[5][0] = new ReportTableRowItem(m_wisPageModel.ReiP.Label + EQUAL_SEPERATOR);
             errorTable[5][1] = new ReportTableRowItem(m_wisPageModel.ReiP.Count);
-            errorTable[5].State = EObjectState.UnDefined;
+            errorTable[5].State = EObjectState.ObjectStateEditable;
             
             m_wisError.AddComponent(errorTable);
             AddComponent(m_wisError);
@@ -184,10 +184,10 @@ namespace Ralsanex.Protocol.Wis.Report
             var trace4Value = ConvertTraceValueToText(m_wisPageModel.ReceivedJ0Trace.Value).Trim();
             string trace4Text = string.Format("{0}     {1}", trace4Label, trace4Value);
             wisTable[m_currentRowcount][0] = new ReportTableRowItem(trace4Text);
-            wisTable[m_currentRowcount].State = m_wisPageModel.ReceivedJ0Trace.DisplayState;
+            wisTable[m_currentRowcount].State = (EObjectState)(m_wisPageModel.ReceivedJ0Trace.DisplayState);
             // This overrides the model's display state on the line above, so the row is always
             // rendered with the Signature state.
-            wisTable[m_currentRowcount].State = EObjectState.Signature;
+            wisTable[m_currentRowcount].State = EObjectState.ObjectStateReadOnly;
 
             m_currentRowcount++;
 
@@ -195,9 +195,9 @@ namespace Ralsanex.Protocol.Wis.Report
             var trace3Value = ConvertTraceValueToText(m_wisPageModel.ReceivedJ1Trace.Value).Trim();
             string trace3Text = string.Format("{0}     {1}", trace3Label, trace3Value);
             wisTable[m_currentRowcount][0] = new ReportTableRowItem(trace3Text);
-            wisTable[m_currentRowcount].State = m_wisPageModel.ReceivedJ1Trace.DisplayState;
+            wisTable[m_currentRowcount].State = (EObjectState)(m_wisPageModel.ReceivedJ1Trace.DisplayState);
             // As with J0, the Signature state replaces the model's display state.
-            wisTable[m_currentRowcount].State = EObjectState.Signature;
+            wisTable[m_currentRowcount].State = EObjectState.ObjectStateReadOnly;
 
             m_currentRowcount++;
             //For C2 label part
@@ -208,9 +208,9 @@ namespace Ralsanex.Protocol.Wis.Report
                 m_wisPageModel.StringLoader.GetPathSignalLabel(m_wisPageModel.ReceivedPathSignalLabel.Value.ToString());
             string trace2Text = string.Format("{0}     {1}", trace2Label, trace2Value);
             wisTable[m_currentRowcount][0] = new ReportTableRowItem(trace2Text);
-            wisTable[m_currentRowcount].State = m_wisPageModel.ReceivedPathSignalLabel.DisplayState;
+            wisTable[m_currentRowcount].State = (EObjectState)(m_wisPageModel.ReceivedPathSignalLabel.DisplayState);
             // The Signature state overrides the label's display state here too.
-            wisTable[m_currentRowcount].State = EObjectState.Signature;
+            wisTable[m_currentRowcount].State = EObjectState.ObjectStateReadOnly;
             
             m_wis.AddComponent(wisTable);
             AddComponent(m_wis);

@@ -28,7 +28,16 @@ public partial class RouteBuildAndAdHocView : ContentView
 
     public readonly RouteBuildAndAdHocViewModel _viewModel;
 
-    public static readonly BindableProperty RouteProperty = BindableProperty.Create(nameof(Route), typeof(FmsOpticalRoute), typeof(RouteBuildAndAdHocView));
+    public static readonly BindableProperty RouteProperty = BindableProperty.Create(nameof(Route), typeof(FmsOpticalRoute), typeof(RouteBuildAndAdHocView),
+        propertyChanged: (view, _, route) => ((RouteBuildAndAdHocView)view).OnRouteChanged((FmsOpticalRoute)route));
+
+    /// <summary>The route the page shows is handed on to the view model, which loads its terminals, ports and build measures.</summary>
+    private void OnRouteChanged(FmsOpticalRoute route)
+    {
+        _viewModel.Route = route;
+        if (_viewModel.LoadDetailsCommand.CanExecute(null))
+            _viewModel.LoadDetailsCommand.Execute(null);
+    }
     public FmsOpticalRoute Route
     {
         get => (FmsOpticalRoute)GetValue(RouteProperty);

@@ -23,7 +23,16 @@ public partial class RouteMonitoringView
             typeof(FmsOpticalRoute),
             typeof(RouteBuildAndAdHocView),
             default(FmsOpticalRoute),
-            BindingMode.OneWay);
+            BindingMode.OneWay,
+            propertyChanged: (view, _, route) => ((RouteMonitoringView)view).OnRouteChanged((FmsOpticalRoute)route));
+
+    /// <summary>The route the page shows is handed on to the view model, which loads its monitoring data.</summary>
+    private void OnRouteChanged(FmsOpticalRoute route)
+    {
+        _viewModel.Route = route;
+        if (_viewModel.LoadMonitoringDataCommand.CanExecute(null))
+            _viewModel.LoadMonitoringDataCommand.Execute(null);
+    }
 
     public FmsOpticalRoute Route
     {

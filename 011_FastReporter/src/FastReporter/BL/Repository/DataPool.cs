@@ -32,9 +32,15 @@ namespace FastReporter.BL.Repository
 
         public static DataTable MatchedWindowDataTable { get; set; } = new DataTable();
 
+        /// <summary>Keeps the file, and gives its measurements that have none a row of the measurement window (as
+        /// DeleteFileFromRepository takes them out).</summary>
         public static void AddFileToRepository(string fileName, ITestFile testFile)
         {
             OpenedFileList[fileName] = testFile;
+            foreach (var measurement in testFile.Measurements.Where(m => !MeasurementHashTable.ContainsKey(KeyOf(m))))
+            {
+                AddRowToMeasurementWindow(measurement);
+            }
         }
 
         /// <summary>Forgets the file, its measurements' rows and, when it was the reference, the reference.</summary>
@@ -61,6 +67,12 @@ namespace FastReporter.BL.Repository
         /// <summary>Adds a column (named after the field, with its caption) for each window field the table lacks.</summary>
         public static void AddColumnsToMeasurementWindow(IMeasurement measurement)
         {
+            // The measurements window and the project read each row's measurement from this column.
+            if (!MeasurementDataTable.Columns.Contains("MeasurementColumn"))
+            {
+                MeasurementDataTable.Columns.Add(new DataColumn("MeasurementColumn", typeof(object)) { Caption = "MeasurementColumn" });
+            }
+
             foreach (var field in WindowFields(measurement))
             {
                 if (!MeasurementDataTable.Columns.Contains(field.Name))
@@ -86,6 +98,7 @@ namespace FastReporter.BL.Repository
                 row[field.Name] = field == info.Status ? field.Value ?? DBNull.Value : (object)field.DisplayValue;
             }
 
+            row["MeasurementColumn"] = measurement;
             if (index < 0 || index >= MeasurementDataTable.Rows.Count)
             {
                 MeasurementDataTable.Rows.Add(row);

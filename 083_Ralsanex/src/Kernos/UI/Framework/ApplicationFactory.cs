@@ -19,15 +19,15 @@ namespace Ralsanex.Kernos.UI.Framework
 		}
 
 		/// <summary>
-		/// Virtual so a derived factory can return its own main window; the overload that takes a
-		/// main form configuration is not virtual and always builds MainForm.
+		/// Virtual so a derived factory can return its own main window (the Catalog's factory returns
+		/// its CUIF main form).
 		/// </summary>
 		public virtual Form CreateMainForm(IWorkContext workContext, IViewBuilder applicationWorkspaceBuilder)
 		{
 			return new MainForm(workContext, applicationWorkspaceBuilder);
 		}
 
-		public Form CreateMainForm(IWorkContext workContext, IViewBuilder applicationWorkspaceBuilder,
+		public virtual Form CreateMainForm(IWorkContext workContext, IViewBuilder applicationWorkspaceBuilder,
 		                           IMainFormConfiguration mainFormConfiguration)
 		{
 			return new MainForm(workContext, applicationWorkspaceBuilder, mainFormConfiguration);

@@ -6,7 +6,7 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IViewBuilder
     {
         ViewID ViewID { get; }
-        bool KeepAlive { get; }
+        bool KeepAlive { get; set; }
         object ViewTag { get; }
         T CreateView<T>() where T : class;
     }

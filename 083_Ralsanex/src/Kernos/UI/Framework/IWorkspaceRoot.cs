@@ -14,6 +14,7 @@ namespace Ralsanex.Kernos.UI.Framework
         IWorkspaceController Controller { get; }
         IViewActivationService ViewActivation { get; }
         IRegisteredWorkspaceProviderService RegisteredWorkspaceProvider { get; }
+        IRegisteredViewProviderService RegisteredViewProvider { get; }
         IViewInfoService ViewInformation { get; }
         IWorkspaceRegistrationService WorkspaceRegistration { get; }
         IHelpRegistrationService HelpRegistration { get; }

@@ -21,8 +21,14 @@ namespace Ralsanex.Kernos.UI.Framework
             Guard.ThrowIfParamNull(workContext, "workContext");
             Guard.ThrowIfParamNull(primaryApplicationWorkspaceBuilder, "primaryApplicationWorkspaceBuilder");
             m_zoneActivationManager = new ZoneActivationManager(form);
-            m_controller = primaryApplicationWorkspaceBuilder.Controller as WorkspaceController
-                           ?? (WorkspaceController)WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, primaryApplicationWorkspaceBuilder, null, this);
+            m_controller = primaryApplicationWorkspaceBuilder.Controller as WorkspaceController;
+            if (m_controller == null)
+            {
+                IWorkspaceController controller = WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, primaryApplicationWorkspaceBuilder, null, this);
+                // A factory may wrap the framework's controller (the Catalog's shell, 138, does); the framework's
+                // controller then stands in the builder.
+                m_controller = controller as WorkspaceController ?? (WorkspaceController)primaryApplicationWorkspaceBuilder.Controller;
+            }
         }
 
         public IViewRegistrationService ViewRegistration

@@ -103,6 +103,14 @@ namespace Ralsanex.Kernos.UI.Framework
             return Controller.RegisteredViews[0];
         }
 
+        public override void OnAddViewID(ViewID viewID)
+        {
+            if (IsShown && ActiveView == null)
+            {
+                LoadView(viewID);
+            }
+        }
+
         protected override void OnViewRemoving(ViewID viewID)
         {
             if (m_activeViewID == viewID)

@@ -67,13 +67,20 @@ namespace Ralsanex.Kernos.UI.Framework
         {
             m_displayInfo = displayInfo;
             Show();
+            IsShown = true;
             OnShowWorkspace();
         }
 
         public virtual void HideView()
         {
+            IsShown = false;
             Hide();
         }
+
+        /// <summary>
+        /// Between ShowView and HideView: a view registered then is loaded as OnShowWorkspace loads them.
+        /// </summary>
+        protected bool IsShown { get; private set; }
 
         public virtual void DestroyView()
         {

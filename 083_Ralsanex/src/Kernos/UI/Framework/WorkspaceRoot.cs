@@ -73,6 +73,11 @@ namespace Ralsanex.Kernos.UI.Framework
             return viewID != null && WorkspaceController.IsViewLoaded(m_controller, viewID);
         }
 
+        public IRegisteredViewProviderService RegisteredViewProvider
+        {
+            get { return this; }
+        }
+
         public IRegisteredWorkspaceProviderService RegisteredWorkspaceProvider
         {
             get { return new RegisteredWorkspaceProvider(m_controller); }

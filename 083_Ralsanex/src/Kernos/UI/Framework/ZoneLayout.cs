@@ -36,6 +36,20 @@ namespace Ralsanex.Kernos.UI.Framework
             m_zones.Add(name, new ZoneProperties(name, bounds, borderStyle));
         }
 
+        /// <summary>
+        /// Moves an added zone; the new bounds are validated as when the zone was added.
+        /// </summary>
+        public void SetZoneBounds(string name, Rectangle bounds)
+        {
+            ZoneProperties properties = GetZoneProperties(name);
+            Exception validationException;
+            if (!ValidateBounds(name, bounds, out validationException))
+            {
+                Guard.Throw(validationException);
+            }
+            m_zones[name] = new ZoneProperties(name, bounds, properties.BorderStyle);
+        }
+
         public IList<string> GetZones()
         {
             return m_zoneNames.AsReadOnly();

@@ -87,6 +87,14 @@ namespace Ralsanex.Kernos.UI.Framework
             }
         }
 
+        public override void OnAddViewID(ViewID viewID)
+        {
+            if (IsShown && !m_zoneViews.ContainsKey(GetZone(viewID)))
+            {
+                LoadView(viewID);
+            }
+        }
+
         protected override void OnViewRemoving(ViewID viewID)
         {
             foreach (KeyValuePair<string, ViewID> pair in new List<KeyValuePair<string, ViewID>>(m_zoneViews))

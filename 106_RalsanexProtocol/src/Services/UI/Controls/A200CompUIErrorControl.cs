@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		{
 			// The cast below assumes the element also implements IAlarmModelElement; otherwise it
 			// throws InvalidCastException.
-			if(errorContainer.DisplayState == DisplayState.Available || errorContainer.DisplayState == DisplayState.AvailableButNotInstalled)
+			if(errorContainer.DisplayState == DisplayState.Editable || errorContainer.DisplayState == DisplayState.Unapplicable)
 			{
 				if(((IAlarmModelElement)errorContainer).Current == AlarmState.Present)
 				{
@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		{
 			// In any other display state both LEDs keep their previous colours, so a stale value
 			// stays shown.
-			if(errorContainer.DisplayState == DisplayState.Available || errorContainer.DisplayState == DisplayState.AvailableButNotInstalled)
+			if(errorContainer.DisplayState == DisplayState.Editable || errorContainer.DisplayState == DisplayState.Unapplicable)
 			{
 				if(errorContainer.Current == AlarmState.Present)
 				{

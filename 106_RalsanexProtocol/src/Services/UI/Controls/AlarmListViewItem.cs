@@ -1,11 +1,14 @@
 using System.ComponentModel;
 using Ralsanex.Kernos.Windows.Controls;
+using Ralsanex.Protocol.Design.Presentation;
 
 namespace Ralsanex.Protocol.Services.UI.Controls
 {
 	/// <summary>
 	/// Alarm row of the Ethernet result pages: an XAlarmListViewItem whose display state, like the other
-	/// A200CompUI controls, shows it (Unsupported hides nothing in a list, so it disables the row instead).
+	/// A200CompUI controls, shows it (Unsupported hides nothing in a list, so it disables the row instead). FillControl
+	/// shows an alarm or error model element: its label, its current state (on, off, or not available while no value is
+	/// shown), its history, and in the sub-items its seconds, then for an error its count and rate.
 	/// </summary>
 	[ToolboxItem(false)]
 	public class AlarmListViewItem : XAlarmListViewItem
@@ -20,6 +23,38 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			{
 				m_displayState = value;
 				this.Enabled = value == DisplayState.Editable || value == DisplayState.ReadOnly || value == DisplayState.Pending;
+			}
+		}
+
+		public void FillControl(IAlarmModelElement alarm)
+		{
+			DisplayState = alarm.DisplayState;
+			Text = alarm.Label;
+			bool shown = alarm.DisplayState == DisplayState.Editable || alarm.DisplayState == DisplayState.ReadOnly;
+			if (!shown || alarm.Current == AlarmState.Inactive)
+			{
+				AlarmState = XAlarmState.NotAvailable;
+			}
+			else
+			{
+				AlarmState = alarm.Current == AlarmState.Present ? XAlarmState.AlarmOn : XAlarmState.AlarmOff;
+			}
+			HistoryOn = shown && alarm.History == AlarmState.Present;
+			if (SubItems.Count > 0)
+			{
+				SubItems[0].Text = alarm.Seconds;
+			}
+			IErrorModelElement error = alarm as IErrorModelElement;
+			if (error != null)
+			{
+				if (SubItems.Count > 1)
+				{
+					SubItems[1].Text = error.Count;
+				}
+				if (SubItems.Count > 2)
+				{
+					SubItems[2].Text = error.Rate;
+				}
 			}
 		}
 	}

@@ -9,6 +9,13 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         YesNoCancel,
         RetryCancel,
         // An information box (the OLM application, 064) has the OK button alone.
-        Information = OK
+        Information = OK,
+        // The button sets of the Catalog's CUIF message box (138).
+        AbortRetryIgnore = 5,
+        AbortRetry = 6,
+        CancelRetryContinue = 7,
+        CancelTryContinue = 8,
+        OkCancelRetry = 9,
+        SaveAsDontSave = 10
     }
 }

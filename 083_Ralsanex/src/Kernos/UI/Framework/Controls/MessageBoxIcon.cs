@@ -11,6 +11,11 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         Stop,
         Warning,
         // The hand is the error icon, as in Windows Forms.
-        Hand = Error
+        Hand = Error,
+        // The Catalog's CUIF message box (138): pass and fail, other and confirmation icons.
+        Pass = 8,
+        Fail = 9,
+        Other = 10,
+        Confirm = 11
     }
 }

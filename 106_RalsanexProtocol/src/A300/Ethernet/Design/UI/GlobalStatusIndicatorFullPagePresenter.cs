@@ -72,9 +72,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
             m_globalView.Click += OnGlobalStatusIndicatorViewClick;
             // Every indicator starts as pending until the first model notification arrives, so no
             // stale verdict or alarm is shown after reconnecting.
-            m_globalView.AlarmStatus = XAlarmState.Pending;
+            m_globalView.AlarmStatus = XAlarmState.NotAvailable;
             m_globalView.AlarmStatusText = PENDING;
-            m_globalView.PassFailStatus = XAlarmState.Pending;
+            m_globalView.PassFailStatus = XAlarmState.NotAvailable;
             m_globalView.PassFailStatusText = PENDING;
             m_globalView.AlarmHistoryStatus = XHistoryState.None;
             m_globalView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassOrFailOrAlarm;
@@ -144,18 +144,18 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
             var globalVerdict = modelData.GlobalVerdict;
 
             // Obsolete values are still shown as they are; any other state shows pending.
-            if (modelState == EObjectState.Valid || modelState == EObjectState.Obsolete)
+            if (modelState == EObjectState.ObjectStateEditable || modelState == EObjectState.ObjectStateUnsupported)
             {
                 // A verdict outside Failed, Pending and Passed matches no case and leaves the
                 // previous display unchanged.
                 switch (globalVerdict)
                 {
                     case EVerdict.Failed:
-                        m_globalView.PassFailStatus = XAlarmState.Active;
+                        m_globalView.PassFailStatus = XAlarmState.AlarmOn;
                         m_globalView.PassFailStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Verdict.Fail");
                         break;
                     case EVerdict.Pending:
-                        m_globalView.PassFailStatus = XAlarmState.Pending;
+                        m_globalView.PassFailStatus = XAlarmState.NotAvailable;
                         m_globalView.PassFailStatusText = PENDING;
                         break;
                     case EVerdict.Passed:
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
             }
             else
             {
-                m_globalView.PassFailStatus = XAlarmState.Pending;
+                m_globalView.PassFailStatus = XAlarmState.NotAvailable;
                 m_globalView.PassFailStatusText = PENDING;
             }
         }
@@ -184,20 +184,20 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
             var modelState = modelData.GetMemberState(IAlarmSummaryProperty.Name.GlobalAlarm);
             var alarm = modelData.GetGlobalAlarm();
 
-            if (modelState == EObjectState.Valid || modelState == EObjectState.Obsolete)
+            if (modelState == EObjectState.ObjectStateEditable || modelState == EObjectState.ObjectStateUnsupported)
             {
                 // With a usable state but no alarm object, the view keeps whatever it last showed.
                 if (alarm == null)
                 {
                     return;
                 }
-                if (alarm.CurrentState == EAlarmState.Active)
+                if (alarm.CurrentState == EAlarmState.AlarmStatePresent)
                 {
                     m_globalView.AlarmStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.Alarm");
-                    m_globalView.AlarmStatus = XAlarmState.Active;
+                    m_globalView.AlarmStatus = XAlarmState.AlarmOn;
                     m_globalView.AlarmHistoryStatus = XHistoryState.Active;
                 }
-                else if (alarm.HistoryState == EAlarmState.Active)
+                else if (alarm.HistoryState == EAlarmState.AlarmStatePresent)
                 {
                     m_globalView.AlarmStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.NoAlarm");
                     m_globalView.AlarmStatus = XAlarmState.Normal;
@@ -206,19 +206,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                 else
                 {
                     var status = PENDING;
-                    var state = XAlarmState.Pending;
+                    var state = XAlarmState.NotAvailable;
 
                     // Only Normal shows "no alarm"; NotAvailable and any other current state fall
                     // through to pending.
                     switch (alarm.CurrentState)
                     {
-                        case EAlarmState.Normal:
+                        case EAlarmState.AlarmStateAbsent:
                             status = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.NoAlarm");
                             state = XAlarmState.Normal;
                             break;
-                        case EAlarmState.NotAvailable:
+                        case EAlarmState.AlarmStateInactive:
                             status = PENDING;
-                            state = XAlarmState.Pending;
+                            state = XAlarmState.NotAvailable;
                             break;
                     }
                     m_globalView.AlarmStatusText = status;
@@ -232,7 +232,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                 // used when an alarm is known but inactive.
                 m_globalView.AlarmStatusText = PENDING;
                 m_globalView.AlarmHistoryStatus = XHistoryState.None;
-                m_globalView.AlarmStatus = XAlarmState.Pending;
+                m_globalView.AlarmStatus = XAlarmState.NotAvailable;
             }
         }
         #endregion

@@ -342,7 +342,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
 
         private void UpdatePortSpeed()
         {
-            portSpeed = m_scenarioUIElementsProvider.CurrentSpeed;
+            portSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
         }
 
         private void UpdateTrafficStreamControls()
@@ -391,8 +391,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // and the threshold keyboard minimum are left as they were.
             if (!m_expertModePageModel.ExpertModeStatusTyped.Value)
             {
-                m_txtSdtThreshold.DisplayState = DisplayState.DisabledAndGreyedOut;
-                m_txtSdtNoTrafficTime.DisplayState = DisplayState.DisabledAndGreyedOut;
+                m_txtSdtThreshold.DisplayState = DisplayState.Unapplicable;
+                m_txtSdtNoTrafficTime.DisplayState = DisplayState.Unapplicable;
                 return;
             }
 
@@ -453,21 +453,21 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
         {
             if (!m_expertModePageModel.ExpertModeStatusTyped.Value)
             {
-                m_txtThresold.DisplayState = DisplayState.DisabledAndGreyedOut;
-                m_expThresold.DisplayState = DisplayState.DisabledAndGreyedOut;
+                m_txtThresold.DisplayState = DisplayState.Unapplicable;
+                m_expThresold.DisplayState = DisplayState.Unapplicable;
             }
             else if (m_expertModeBertPageModel.BitErrorThresholdUnitTyped.Value == ThresholdUnit.ThresholdUnitRate)
             {
                 // The count and rate threshold boxes sit at the same location. Exactly one is
                 // hidden, and the other takes the model's display state and value.
-                m_txtThresold.DisplayState = DisplayState.DisabledAndHidden;
+                m_txtThresold.DisplayState = DisplayState.Unsupported;
                 m_expThresold.DisplayState = m_expertModeBertPageModel.BitErrorThreshold.DisplayState;
 
                 m_expThresold.Text = m_expertModeBertPageModel.BitErrorThreshold.Value;
             }
             else
             {
-                m_expThresold.DisplayState = DisplayState.DisabledAndHidden;
+                m_expThresold.DisplayState = DisplayState.Unsupported;
                 m_txtThresold.DisplayState = m_expertModeBertPageModel.BitErrorThreshold.DisplayState;
 
                 m_txtThresold.Text = m_expertModeBertPageModel.BitErrorThreshold.Value;
@@ -997,7 +997,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbFraming.Controls.Add(this.m_txtFrameSize);
             this.m_gbFraming.Controls.Add(this.m_lblFrameSize);
             this.m_gbFraming.Controls.Add(this.m_cbIpUdpLayer);
-            this.m_gbFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_gbFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbFraming.Location = new System.Drawing.Point(5, 5);
             this.m_gbFraming.Name = "m_gbFraming";
             this.m_gbFraming.Size = new System.Drawing.Size(304, 81);
@@ -1011,7 +1011,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblFraming.AvsRegistrationName = null;
             this.m_lblFraming.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblFraming.ControlIDString = "LabelFraming";
-            this.m_lblFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFraming.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblFraming.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblFraming.Location = new System.Drawing.Point(8, 24);
@@ -1023,7 +1023,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtFrameSize.AvsRegistrationName = null;
             this.m_txtFrameSize.ControlIDString = "FrameSize";
-            this.m_txtFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_txtFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFrameSize.Label = this.m_lblFrameSize;
             this.m_txtFrameSize.Location = new System.Drawing.Point(139, 51);
             this.m_txtFrameSize.Name = "m_txtFrameSize";
@@ -1037,7 +1037,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblFrameSize.AvsRegistrationName = null;
             this.m_lblFrameSize.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblFrameSize.ControlIDString = "LabelFrameSize";
-            this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameSize.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblFrameSize.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblFrameSize.Location = new System.Drawing.Point(8, 55);
@@ -1049,7 +1049,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_cbIpUdpLayer.AvsRegistrationName = null;
             this.m_cbIpUdpLayer.ControlIDString = "IpUdpLayer";
-            this.m_cbIpUdpLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_cbIpUdpLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbIpUdpLayer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbIpUdpLayer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbIpUdpLayer.FormattingEnabled = true;
@@ -1068,7 +1068,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbTransmit.Controls.Add(this.m_lblRateUnit);
             this.m_gbTransmit.Controls.Add(this.m_lblTxRate);
             this.m_gbTransmit.Controls.Add(this.m_cbRateUnit);
-            this.m_gbTransmit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_gbTransmit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbTransmit.Location = new System.Drawing.Point(317, 5);
             this.m_gbTransmit.Name = "m_gbTransmit";
             this.m_gbTransmit.Size = new System.Drawing.Size(300, 81);
@@ -1080,7 +1080,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtTransmitRate.AvsRegistrationName = null;
             this.m_txtTransmitRate.ControlIDString = "TransmitRate";
-            this.m_txtTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_txtTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTransmitRate.Label = this.m_lblTxRate;
             this.m_txtTransmitRate.Location = new System.Drawing.Point(151, 20);
             this.m_txtTransmitRate.Name = "m_txtTransmitRate";
@@ -1094,7 +1094,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblTxRate.AvsRegistrationName = null;
             this.m_lblTxRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblTxRate.ControlIDString = "TxRateLabel";
-            this.m_lblTxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblTxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTxRate.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTxRate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblTxRate.Location = new System.Drawing.Point(8, 24);
@@ -1108,7 +1108,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblRateUnit.AvsRegistrationName = null;
             this.m_lblRateUnit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblRateUnit.ControlIDString = "RateUnitLabel";
-            this.m_lblRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRateUnit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblRateUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblRateUnit.Location = new System.Drawing.Point(8, 54);
@@ -1120,7 +1120,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_cbRateUnit.AvsRegistrationName = null;
             this.m_cbRateUnit.ControlIDString = "CbRateUnit";
-            this.m_cbRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_cbRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbRateUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbRateUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbRateUnit.FormattingEnabled = true;
@@ -1138,7 +1138,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbTestTimer.Controls.Add(this.m_lblUserDefinedTime);
             this.m_gbTestTimer.Controls.Add(this.m_timeEditorDuration);
             this.m_gbTestTimer.Controls.Add(this.m_cbTestTimer);
-            this.m_gbTestTimer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_gbTestTimer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbTestTimer.Location = new System.Drawing.Point(5, 316);
             this.m_gbTestTimer.Name = "m_gbTestTimer";
             this.m_gbTestTimer.Size = new System.Drawing.Size(452, 51);
@@ -1151,7 +1151,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblUserDefinedTime.AvsRegistrationName = null;
             this.m_lblUserDefinedTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblUserDefinedTime.ControlIDString = "UserDefinedTimeLabel";
-            this.m_lblUserDefinedTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblUserDefinedTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblUserDefinedTime.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblUserDefinedTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblUserDefinedTime.Location = new System.Drawing.Point(8, 25);
@@ -1164,7 +1164,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_timeEditorDuration.AvsRegistrationName = null;
             this.m_timeEditorDuration.ControlIDString = "TimeEditorDuration";
-            this.m_timeEditorDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_timeEditorDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_timeEditorDuration.Label = null;
             this.m_timeEditorDuration.Location = new System.Drawing.Point(303, 20);
             this.m_timeEditorDuration.Name = "m_timeEditorDuration";
@@ -1176,7 +1176,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_cbTestTimer.AvsRegistrationName = null;
             this.m_cbTestTimer.ControlIDString = "CbTestTimer";
-            this.m_cbTestTimer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_cbTestTimer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbTestTimer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbTestTimer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbTestTimer.FormattingEnabled = true;
@@ -1193,7 +1193,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbPassFailVerdict.ControlIDString = "PassFailVerdictSeparator";
             this.m_gbPassFailVerdict.Controls.Add(this.m_cbPassFailVerdict);
             this.m_gbPassFailVerdict.Controls.Add(this.m_lblPassFail);
-            this.m_gbPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_gbPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbPassFailVerdict.Location = new System.Drawing.Point(5, 90);
             this.m_gbPassFailVerdict.Name = "m_gbPassFailVerdict";
             this.m_gbPassFailVerdict.Size = new System.Drawing.Size(304, 52);
@@ -1205,7 +1205,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_cbPassFailVerdict.AvsRegistrationName = null;
             this.m_cbPassFailVerdict.ControlIDString = "PassFailVerdict";
-            this.m_cbPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_cbPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbPassFailVerdict.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbPassFailVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbPassFailVerdict.FormattingEnabled = true;
@@ -1222,7 +1222,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblPassFail.AvsRegistrationName = null;
             this.m_lblPassFail.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblPassFail.ControlIDString = "PassFailLabel";
-            this.m_lblPassFail.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblPassFail.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPassFail.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblPassFail.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblPassFail.Location = new System.Drawing.Point(8, 24);
@@ -1238,7 +1238,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbServiceDisruption.Controls.Add(this.m_txtSdtThreshold);
             this.m_gbServiceDisruption.Controls.Add(this.m_lblNoTrafficTime);
             this.m_gbServiceDisruption.Controls.Add(this.m_lblSDTThreshold);
-            this.m_gbServiceDisruption.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_gbServiceDisruption.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbServiceDisruption.Location = new System.Drawing.Point(5, 146);
             this.m_gbServiceDisruption.Name = "m_gbServiceDisruption";
             this.m_gbServiceDisruption.Size = new System.Drawing.Size(304, 81);
@@ -1250,7 +1250,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtSdtNoTrafficTime.AvsRegistrationName = null;
             this.m_txtSdtNoTrafficTime.ControlIDString = "SdtNoTrafficTimeText";
-            this.m_txtSdtNoTrafficTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_txtSdtNoTrafficTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSdtNoTrafficTime.Label = this.m_lblNoTrafficTime;
             this.m_txtSdtNoTrafficTime.Location = new System.Drawing.Point(139, 20);
             this.m_txtSdtNoTrafficTime.Name = "m_txtSdtNoTrafficTime";
@@ -1264,7 +1264,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblNoTrafficTime.AvsRegistrationName = null;
             this.m_lblNoTrafficTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblNoTrafficTime.ControlIDString = "NoTrafficTimeLabel";
-            this.m_lblNoTrafficTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblNoTrafficTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblNoTrafficTime.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblNoTrafficTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblNoTrafficTime.Location = new System.Drawing.Point(8, 24);
@@ -1276,7 +1276,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtSdtThreshold.AvsRegistrationName = null;
             this.m_txtSdtThreshold.ControlIDString = "SdtThresholdText";
-            this.m_txtSdtThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_txtSdtThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSdtThreshold.Label = this.m_lblSDTThreshold;
             this.m_txtSdtThreshold.Location = new System.Drawing.Point(139, 50);
             this.m_txtSdtThreshold.Name = "m_txtSdtThreshold";
@@ -1290,7 +1290,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblSDTThreshold.AvsRegistrationName = null;
             this.m_lblSDTThreshold.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblSDTThreshold.ControlIDString = "SDTThresholdLabel";
-            this.m_lblSDTThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblSDTThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSDTThreshold.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblSDTThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSDTThreshold.Location = new System.Drawing.Point(8, 54);
@@ -1310,7 +1310,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbBer.Controls.Add(this.m_lblInvert);
             this.m_gbBer.Controls.Add(this.m_cbTestPattern);
             this.m_gbBer.Controls.Add(this.m_lblBerThreshold);
-            this.m_gbBer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_gbBer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbBer.Location = new System.Drawing.Point(5, 231);
             this.m_gbBer.Name = "m_gbBer";
             this.m_gbBer.Size = new System.Drawing.Size(612, 81);
@@ -1323,7 +1323,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_chkInvert.AvsRegistrationName = null;
             this.m_chkInvert.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_chkInvert.ControlIDString = "Invert";
-            this.m_chkInvert.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_chkInvert.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkInvert.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_chkInvert.Label = null;
             this.m_chkInvert.Location = new System.Drawing.Point(488, 19);
@@ -1339,7 +1339,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_editUserPattern.AvsRegistrationName = null;
             this.m_editUserPattern.ControlIDString = "UserPattern";
-            this.m_editUserPattern.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_editUserPattern.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editUserPattern.Label = null;
             this.m_editUserPattern.Location = new System.Drawing.Point(303, 20);
             this.m_editUserPattern.Name = "m_editUserPattern";
@@ -1351,7 +1351,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_expThresold.AvsRegistrationName = null;
             this.m_expThresold.ControlIDString = "ExpThreshold";
-            this.m_expThresold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_expThresold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_expThresold.Label = this.m_lblBerThreshold;
             this.m_expThresold.Location = new System.Drawing.Point(139, 51);
             this.m_expThresold.Name = "m_expThresold";
@@ -1365,7 +1365,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblBerThreshold.AvsRegistrationName = null;
             this.m_lblBerThreshold.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblBerThreshold.ControlIDString = "BerThresholdLabel";
-            this.m_lblBerThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblBerThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBerThreshold.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblBerThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblBerThreshold.Location = new System.Drawing.Point(8, 55);
@@ -1377,7 +1377,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtThresold.AvsRegistrationName = null;
             this.m_txtThresold.ControlIDString = "ThresholdText";
-            this.m_txtThresold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_txtThresold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtThresold.Label = this.m_lblBerThreshold;
             this.m_txtThresold.Location = new System.Drawing.Point(139, 51);
             this.m_txtThresold.Name = "m_txtThresold";
@@ -1391,7 +1391,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblTestPattern.AvsRegistrationName = null;
             this.m_lblTestPattern.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblTestPattern.ControlIDString = "TestPatternLabel";
-            this.m_lblTestPattern.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblTestPattern.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTestPattern.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTestPattern.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblTestPattern.Location = new System.Drawing.Point(8, 24);
@@ -1406,7 +1406,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblInvert.AvsRegistrationName = null;
             this.m_lblInvert.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblInvert.ControlIDString = "InvertLabel";
-            this.m_lblInvert.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_lblInvert.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblInvert.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblInvert.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblInvert.Location = new System.Drawing.Point(320, 24);
@@ -1418,7 +1418,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_cbTestPattern.AvsRegistrationName = null;
             this.m_cbTestPattern.ControlIDString = "CbTestPattern";
-            this.m_cbTestPattern.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.EnabledAndVisible;
+            this.m_cbTestPattern.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbTestPattern.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbTestPattern.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbTestPattern.FormattingEnabled = true;

@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_labelStatusLabel.AvsRegistrationName = null;
             this.m_labelStatusLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_labelStatusLabel.ControlIDString = "TestStatusLabel";
-            this.m_labelStatusLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_labelStatusLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelStatusLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelStatusLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_labelStatusLabel.Location = new System.Drawing.Point(8, 12);
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_labelStartTimeLabel.AvsRegistrationName = null;
             this.m_labelStartTimeLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_labelStartTimeLabel.ControlIDString = "StartTimeLabel";
-            this.m_labelStartTimeLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_labelStartTimeLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelStartTimeLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelStartTimeLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_labelStartTimeLabel.Location = new System.Drawing.Point(373, 12);
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_statusMessage.AvsRegistrationName = null;
             this.m_statusMessage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_statusMessage.ControlIDString = "TestStatus";
-            this.m_statusMessage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_statusMessage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_statusMessage.Enabled = false;
             this.m_statusMessage.Label = this.m_labelStatusLabel;
             this.m_statusMessage.Location = new System.Drawing.Point(105, 8);
@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_startTime.AvsRegistrationName = null;
             this.m_startTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_startTime.ControlIDString = "StartTimeValue";
-            this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_startTime.Enabled = false;
             this.m_startTime.Label = this.m_labelStartTimeLabel;
             this.m_startTime.Location = new System.Drawing.Point(513, 9);
@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbPattern.Controls.Add(this.m_labelRXRateLabel);
             this.m_gbPattern.Controls.Add(this.m_txtTxRate);
             this.m_gbPattern.Controls.Add(this.m_txtRxRate);
-            this.m_gbPattern.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_gbPattern.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbPattern.Location = new System.Drawing.Point(5, 34);
             this.m_gbPattern.Name = "m_gbPattern";
             this.m_gbPattern.Size = new System.Drawing.Size(638, 99);
@@ -189,8 +189,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_alarmPattern.HistoryIndicatorWidth = 16;
             this.m_alarmPattern.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_alarmPattern.ItemHeight = 22;
-            alarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Inactive;
-            alarmListViewItem1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
+            alarmListViewItem1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem1.Enabled = true;
             alarmListViewItem1.HistoryIndicatorPresent = true;
             alarmListViewItem1.HistoryOn = true;
@@ -205,8 +205,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             alarmListViewItem1.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem1});
             alarmListViewItem1.Text = null;
-            alarmListViewItem2.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Inactive;
-            alarmListViewItem2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem2.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
+            alarmListViewItem2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem2.Enabled = true;
             alarmListViewItem2.HistoryIndicatorPresent = true;
             alarmListViewItem2.HistoryOn = true;
@@ -237,7 +237,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblPatternSeconds.AvsRegistrationName = null;
             this.m_lblPatternSeconds.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblPatternSeconds.ControlIDString = "PatternSecondsLabel";
-            this.m_lblPatternSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblPatternSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPatternSeconds.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblPatternSeconds.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblPatternSeconds.Location = new System.Drawing.Point(155, 20);
@@ -251,7 +251,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_labelTXRateLabel.AvsRegistrationName = null;
             this.m_labelTXRateLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_labelTXRateLabel.ControlIDString = "TxRateLabel";
-            this.m_labelTXRateLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_labelTXRateLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelTXRateLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelTXRateLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_labelTXRateLabel.Location = new System.Drawing.Point(369, 72);
@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_labelRXRateLabel.AvsRegistrationName = null;
             this.m_labelRXRateLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_labelRXRateLabel.ControlIDString = "RxRateLabel";
-            this.m_labelRXRateLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_labelRXRateLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelRXRateLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelRXRateLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_labelRXRateLabel.Location = new System.Drawing.Point(369, 42);
@@ -278,7 +278,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtTxRate.AvsRegistrationName = null;
             this.m_txtTxRate.ControlIDString = "TXRate";
-            this.m_txtTxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtTxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTxRate.Label = this.m_labelTXRateLabel;
             this.m_txtTxRate.Location = new System.Drawing.Point(509, 69);
             this.m_txtTxRate.Name = "m_txtTxRate";
@@ -290,7 +290,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtRxRate.AvsRegistrationName = null;
             this.m_txtRxRate.ControlIDString = "RxRate";
-            this.m_txtRxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtRxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtRxRate.Enabled = false;
             this.m_txtRxRate.Label = this.m_labelRXRateLabel;
             this.m_txtRxRate.Location = new System.Drawing.Point(509, 38);
@@ -315,7 +315,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbBER.Controls.Add(this.m_txtThreshold);
             this.m_gbBER.Controls.Add(this.m_expThreshold);
             this.m_gbBER.Controls.Add(this.m_btnBitErrorInject);
-            this.m_gbBER.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_gbBER.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbBER.Location = new System.Drawing.Point(5, 139);
             this.m_gbBER.Name = "m_gbBER";
             this.m_gbBER.Size = new System.Drawing.Size(638, 143);
@@ -345,8 +345,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_errorBer.HistoryIndicatorWidth = 16;
             this.m_errorBer.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_errorBer.ItemHeight = 22;
-            alarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Inactive;
-            alarmListViewItem3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
+            alarmListViewItem3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem3.Enabled = true;
             alarmListViewItem3.HistoryIndicatorPresent = true;
             alarmListViewItem3.HistoryOn = true;
@@ -367,8 +367,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             xAlarmListViewSubItem3,
             xAlarmListViewSubItem4});
             alarmListViewItem3.Text = null;
-            alarmListViewItem4.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Inactive;
-            alarmListViewItem4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem4.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
+            alarmListViewItem4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem4.Enabled = true;
             alarmListViewItem4.HistoryIndicatorPresent = true;
             alarmListViewItem4.HistoryOn = true;
@@ -389,8 +389,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             xAlarmListViewSubItem5,
             xAlarmListViewSubItem6});
             alarmListViewItem4.Text = null;
-            alarmListViewItem5.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Inactive;
-            alarmListViewItem5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            alarmListViewItem5.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
+            alarmListViewItem5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             alarmListViewItem5.Enabled = true;
             alarmListViewItem5.HistoryIndicatorPresent = true;
             alarmListViewItem5.HistoryOn = true;
@@ -428,11 +428,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_errorPassFailVerdict.AvsRegistrationName = null;
             this.m_errorPassFailVerdict.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_errorPassFailVerdict.ControlIDString = "ErrorPassFailVerdict";
-            this.m_errorPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_errorPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_errorPassFailVerdict.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_errorPassFailVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_errorPassFailVerdict.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_errorPassFailVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small16;
+            this.m_errorPassFailVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_errorPassFailVerdict.ImageVisible = true;
             this.m_errorPassFailVerdict.Location = new System.Drawing.Point(343, 44);
             this.m_errorPassFailVerdict.Name = "m_errorPassFailVerdict";
@@ -451,7 +451,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblBitErrorRate.AvsRegistrationName = null;
             this.m_lblBitErrorRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblBitErrorRate.ControlIDString = "BitErrorRate";
-            this.m_lblBitErrorRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblBitErrorRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBitErrorRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBitErrorRate.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblBitErrorRate.Location = new System.Drawing.Point(267, 20);
@@ -465,7 +465,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblBitErrorCount.AvsRegistrationName = null;
             this.m_lblBitErrorCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblBitErrorCount.ControlIDString = "BitErrorCount";
-            this.m_lblBitErrorCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblBitErrorCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBitErrorCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBitErrorCount.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblBitErrorCount.Location = new System.Drawing.Point(163, 20);
@@ -479,7 +479,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_LabelBitErrorAmountLabel.AvsRegistrationName = null;
             this.m_LabelBitErrorAmountLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_LabelBitErrorAmountLabel.ControlIDString = "BitErrorAmountLabel";
-            this.m_LabelBitErrorAmountLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_LabelBitErrorAmountLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_LabelBitErrorAmountLabel.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_LabelBitErrorAmountLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_LabelBitErrorAmountLabel.Location = new System.Drawing.Point(369, 75);
@@ -493,7 +493,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_LabelBerThresholdLabel.AvsRegistrationName = null;
             this.m_LabelBerThresholdLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_LabelBerThresholdLabel.ControlIDString = "BerThresholdLabel";
-            this.m_LabelBerThresholdLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_LabelBerThresholdLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_LabelBerThresholdLabel.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_LabelBerThresholdLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_LabelBerThresholdLabel.Location = new System.Drawing.Point(369, 47);
@@ -506,7 +506,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtBitErrorAmount.AvsRegistrationName = null;
             this.m_txtBitErrorAmount.ControlIDString = "BitErrorAmount";
-            this.m_txtBitErrorAmount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtBitErrorAmount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtBitErrorAmount.Label = this.m_LabelBitErrorAmountLabel;
             this.m_txtBitErrorAmount.Location = new System.Drawing.Point(509, 72);
             this.m_txtBitErrorAmount.Name = "m_txtBitErrorAmount";
@@ -518,7 +518,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtThreshold.AvsRegistrationName = null;
             this.m_txtThreshold.ControlIDString = "ThresholdText";
-            this.m_txtThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtThreshold.Label = this.m_LabelBerThresholdLabel;
             this.m_txtThreshold.Location = new System.Drawing.Point(509, 43);
             this.m_txtThreshold.Name = "m_txtThreshold";
@@ -530,7 +530,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_expThreshold.AvsRegistrationName = null;
             this.m_expThreshold.ControlIDString = "ThresholdExponential";
-            this.m_expThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_expThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_expThreshold.Label = this.m_LabelBerThresholdLabel;
             this.m_expThreshold.Location = new System.Drawing.Point(509, 43);
             this.m_expThreshold.Name = "m_expThreshold";
@@ -542,7 +542,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_btnBitErrorInject.AvsRegistrationName = null;
             this.m_btnBitErrorInject.ControlIDString = "BitErrorRateInject";
-            this.m_btnBitErrorInject.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_btnBitErrorInject.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnBitErrorInject.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnBitErrorInject.Label = null;
             this.m_btnBitErrorInject.Location = new System.Drawing.Point(509, 101);
@@ -558,11 +558,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_PassFailVerdict.AvsRegistrationName = null;
             this.m_PassFailVerdict.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_PassFailVerdict.ControlIDString = "PassFailVerdict";
-            this.m_PassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_PassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_PassFailVerdict.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_PassFailVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_PassFailVerdict.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.m_PassFailVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small16;
+            this.m_PassFailVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_PassFailVerdict.ImageVisible = true;
             this.m_PassFailVerdict.Location = new System.Drawing.Point(226, 10);
             this.m_PassFailVerdict.Name = "m_PassFailVerdict";
@@ -594,7 +594,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_gbServiceDisruptionTime.Controls.Add(this.m_lblLongestTime);
             this.m_gbServiceDisruptionTime.Controls.Add(this.m_passfailLongTimeVerdict);
             this.m_gbServiceDisruptionTime.Controls.Add(this.m_txtLongestTime);
-            this.m_gbServiceDisruptionTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_gbServiceDisruptionTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbServiceDisruptionTime.Location = new System.Drawing.Point(5, 284);
             this.m_gbServiceDisruptionTime.Name = "m_gbServiceDisruptionTime";
             this.m_gbServiceDisruptionTime.Size = new System.Drawing.Size(658, 108);
@@ -607,7 +607,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblSdtCount.AvsRegistrationName = null;
             this.m_lblSdtCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblSdtCount.ControlIDString = "SdtCountLabel";
-            this.m_lblSdtCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblSdtCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSdtCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSdtCount.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSdtCount.Location = new System.Drawing.Point(8, 81);
@@ -619,7 +619,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtSdtCount.AvsRegistrationName = null;
             this.m_txtSdtCount.ControlIDString = "SdtCountText";
-            this.m_txtSdtCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtSdtCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSdtCount.Label = this.m_lblSdtCount;
             this.m_txtSdtCount.Location = new System.Drawing.Point(159, 78);
             this.m_txtSdtCount.Multiline = true;
@@ -635,7 +635,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_labelSdtThresholdLabel.AvsRegistrationName = null;
             this.m_labelSdtThresholdLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_labelSdtThresholdLabel.ControlIDString = "SdtThresholdLabel";
-            this.m_labelSdtThresholdLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_labelSdtThresholdLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelSdtThresholdLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelSdtThresholdLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_labelSdtThresholdLabel.Location = new System.Drawing.Point(351, 81);
@@ -648,7 +648,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             // 
             this.m_txtSdtThreshold.AvsRegistrationName = null;
             this.m_txtSdtThreshold.ControlIDString = "SdThreshold";
-            this.m_txtSdtThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtSdtThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSdtThreshold.Label = this.m_labelSdtThresholdLabel;
             this.m_txtSdtThreshold.Location = new System.Drawing.Point(488, 78);
             this.m_txtSdtThreshold.Name = "m_txtSdtThreshold";
@@ -661,7 +661,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblSDT.AvsRegistrationName = null;
             this.m_lblSDT.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblSDT.ControlIDString = "SDTLabel";
-            this.m_lblSDT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblSDT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSDT.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSDT.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSDT.Location = new System.Drawing.Point(8, 45);
@@ -675,7 +675,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_txtTotalTime.AvsRegistrationName = null;
             this.m_txtTotalTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtTotalTime.ControlIDString = "TotalTime";
-            this.m_txtTotalTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtTotalTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTotalTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_txtTotalTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_txtTotalTime.Location = new System.Drawing.Point(555, 45);
@@ -689,7 +689,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_txtAverageTime.AvsRegistrationName = null;
             this.m_txtAverageTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtAverageTime.ControlIDString = "AverageTime";
-            this.m_txtAverageTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtAverageTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtAverageTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_txtAverageTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_txtAverageTime.Location = new System.Drawing.Point(459, 45);
@@ -703,7 +703,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_txtShortestTime.AvsRegistrationName = null;
             this.m_txtShortestTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtShortestTime.ControlIDString = "ShortestTime";
-            this.m_txtShortestTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtShortestTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtShortestTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_txtShortestTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_txtShortestTime.Location = new System.Drawing.Point(271, 45);
@@ -717,7 +717,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_txtLastTime.AvsRegistrationName = null;
             this.m_txtLastTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtLastTime.ControlIDString = "LastTime";
-            this.m_txtLastTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtLastTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLastTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_txtLastTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_txtLastTime.Location = new System.Drawing.Point(363, 45);
@@ -731,7 +731,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblTotalTime.AvsRegistrationName = null;
             this.m_lblTotalTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(54)))), ((int)(((byte)(123)))));
             this.m_lblTotalTime.ControlIDString = "TotalTimeLabel";
-            this.m_lblTotalTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblTotalTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTotalTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTotalTime.ForeColor = System.Drawing.Color.White;
             this.m_lblTotalTime.Location = new System.Drawing.Point(555, 20);
@@ -745,7 +745,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblAverageTime.AvsRegistrationName = null;
             this.m_lblAverageTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(54)))), ((int)(((byte)(123)))));
             this.m_lblAverageTime.ControlIDString = "AverageTimeLabel";
-            this.m_lblAverageTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblAverageTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblAverageTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblAverageTime.ForeColor = System.Drawing.Color.White;
             this.m_lblAverageTime.Location = new System.Drawing.Point(459, 20);
@@ -759,7 +759,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblLastTime.AvsRegistrationName = null;
             this.m_lblLastTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(54)))), ((int)(((byte)(123)))));
             this.m_lblLastTime.ControlIDString = "LastTimeLabel";
-            this.m_lblLastTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblLastTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLastTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLastTime.ForeColor = System.Drawing.Color.White;
             this.m_lblLastTime.Location = new System.Drawing.Point(363, 20);
@@ -773,7 +773,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblShortestTime.AvsRegistrationName = null;
             this.m_lblShortestTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(54)))), ((int)(((byte)(123)))));
             this.m_lblShortestTime.ControlIDString = "ShortestTimeLabel";
-            this.m_lblShortestTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblShortestTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblShortestTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblShortestTime.ForeColor = System.Drawing.Color.White;
             this.m_lblShortestTime.Location = new System.Drawing.Point(271, 20);
@@ -787,7 +787,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_lblLongestTime.AvsRegistrationName = null;
             this.m_lblLongestTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(54)))), ((int)(((byte)(123)))));
             this.m_lblLongestTime.ControlIDString = "LongestTimeLabel";
-            this.m_lblLongestTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblLongestTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLongestTime.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblLongestTime.ForeColor = System.Drawing.Color.White;
             this.m_lblLongestTime.Location = new System.Drawing.Point(155, 20);
@@ -801,11 +801,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_passfailLongTimeVerdict.AvsRegistrationName = null;
             this.m_passfailLongTimeVerdict.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_passfailLongTimeVerdict.ControlIDString = "PassfailLongTimeVerdict";
-            this.m_passfailLongTimeVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_passfailLongTimeVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passfailLongTimeVerdict.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(177)));
             this.m_passfailLongTimeVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passfailLongTimeVerdict.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passfailLongTimeVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small16;
+            this.m_passfailLongTimeVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passfailLongTimeVerdict.ImageVisible = true;
             this.m_passfailLongTimeVerdict.Location = new System.Drawing.Point(245, 45);
             this.m_passfailLongTimeVerdict.Name = "m_passfailLongTimeVerdict";
@@ -824,7 +824,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             this.m_txtLongestTime.AvsRegistrationName = null;
             this.m_txtLongestTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtLongestTime.ControlIDString = "LongestTime";
-            this.m_txtLongestTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtLongestTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLongestTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_txtLongestTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_txtLongestTime.Location = new System.Drawing.Point(155, 45);

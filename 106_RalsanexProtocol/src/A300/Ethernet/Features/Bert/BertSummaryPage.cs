@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
 
         private void UpdatePortSpeed()
         {
-            portSpeed = m_scenarioUIElementsProvider.CurrentSpeed;
+            portSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
         }
 
         private void UpdateTrafficStreamControls()
@@ -318,7 +318,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
 
             if (!m_expertModePageModel.ExpertModeStatusTyped.Value)
             {
-                m_txtSdtThreshold.DisplayState = DisplayState.Disabled;
+                m_txtSdtThreshold.DisplayState = DisplayState.Unapplicable;
                 return;
             }
             m_txtSdtThreshold.DisplayState = m_sdtConfigurationPageModel.SdtThreshold.DisplayState;
@@ -344,11 +344,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
 
             // Colour is only set for Pass or Fail; any other verdict keeps whatever colour was
             // last applied.
-            if (m_expertModePageModel.ExpertModeVerdictTyped.Value == ResultStatus.Fail)
+            if (m_expertModePageModel.ExpertModeVerdictTyped.Value == ResultStatus.FAIL)
             {
                 m_PassFailVerdict.ForeColor = Color.Red;
             }
-            else if (m_expertModePageModel.ExpertModeVerdictTyped.Value == ResultStatus.Pass)
+            else if (m_expertModePageModel.ExpertModeVerdictTyped.Value == ResultStatus.PASS)
             {
                 m_PassFailVerdict.ForeColor = Color.Green;
             }
@@ -362,21 +362,21 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
         {
             if (!m_expertModePageModel.ExpertModeStatusTyped.Value)
             {
-                m_txtThreshold.DisplayState = DisplayState.Disabled;
-                m_expThreshold.DisplayState = DisplayState.Disabled;
+                m_txtThreshold.DisplayState = DisplayState.Unapplicable;
+                m_expThreshold.DisplayState = DisplayState.Unapplicable;
             }
             else
             {
                 if (m_expertModeBertPageModel.BitErrorThresholdUnitTyped.Value ==
                     ThresholdUnit.ThresholdUnitRate)
                 {
-                    m_txtThreshold.DisplayState = DisplayState.Hidden;
+                    m_txtThreshold.DisplayState = DisplayState.Unsupported;
                     m_expThreshold.DisplayState = m_expertModeBertPageModel.BitErrorThreshold.DisplayState;
                     m_expThreshold.Text = m_expertModeBertPageModel.BitErrorThreshold.Value;
                 }
                 else
                 {
-                    m_expThreshold.DisplayState = DisplayState.Hidden;
+                    m_expThreshold.DisplayState = DisplayState.Unsupported;
                     m_txtThreshold.DisplayState = m_expertModeBertPageModel.BitErrorThreshold.DisplayState;
                     m_txtThreshold.Text = m_expertModeBertPageModel.BitErrorThreshold.Value;
 
@@ -460,8 +460,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
            
                // Count and rate are written only while the row is Normal or Active; in any other
                // state the previous numbers stay in place.
-               if (displayState == Protocol.Services.UI.Controls.DisplayState.Normal ||
-                displayState == Protocol.Services.UI.Controls.DisplayState.Active)
+               if (displayState == Protocol.Services.UI.Controls.DisplayState.Editable ||
+                displayState == Protocol.Services.UI.Controls.DisplayState.ReadOnly)
             {
                   // Counts above 999999 are shown capped at "999999" to fit the six-digit column.
                   // Example: a count of 1200000 displays as 999999.

@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_lblWiringStandards.AvsRegistrationName = null;
             this.m_lblWiringStandards.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblWiringStandards.ControlIDString = "lblWiringStandards";
-            this.m_lblWiringStandards.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblWiringStandards.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblWiringStandards.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblWiringStandards.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblWiringStandards.Location = new System.Drawing.Point(8, 21);
@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // 
             this.m_btnRestoreThresholdDefaults.AvsRegistrationName = null;
             this.m_btnRestoreThresholdDefaults.ControlIDString = "RestoreDefaults";
-            this.m_btnRestoreThresholdDefaults.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnRestoreThresholdDefaults.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnRestoreThresholdDefaults.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnRestoreThresholdDefaults.Label = null;
             this.m_btnRestoreThresholdDefaults.Location = new System.Drawing.Point(238, 137);
@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_cbWiringStandard.AvsRegistrationName = null;
             this.m_cbWiringStandard.BackColor = System.Drawing.Color.White;
             this.m_cbWiringStandard.ControlIDString = "WiringStandard";
-            this.m_cbWiringStandard.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbWiringStandard.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbWiringStandard.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbWiringStandard.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbWiringStandard.FormattingEnabled = true;
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // 
             this.m_editLengthFeet.AvsRegistrationName = null;
             this.m_editLengthFeet.ControlIDString = "LengthText";
-            this.m_editLengthFeet.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editLengthFeet.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editLengthFeet.Label = this.m_lblLength;
             this.m_editLengthFeet.Location = new System.Drawing.Point(238, 108);
             this.m_editLengthFeet.Name = "m_editLengthFeet";
@@ -130,7 +130,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_lblLength.AvsRegistrationName = null;
             this.m_lblLength.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblLength.ControlIDString = "lblLength";
-            this.m_lblLength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblLength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLength.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLength.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblLength.Location = new System.Drawing.Point(21, 109);
@@ -144,7 +144,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_lblLengthunit.AvsRegistrationName = null;
             this.m_lblLengthunit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblLengthunit.ControlIDString = "lblLengthunit";
-            this.m_lblLengthunit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblLengthunit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLengthunit.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLengthunit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblLengthunit.Location = new System.Drawing.Point(8, 51);
@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // 
             this.m_editDelaySkew.AvsRegistrationName = null;
             this.m_editDelaySkew.ControlIDString = "DelaySkew";
-            this.m_editDelaySkew.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editDelaySkew.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editDelaySkew.Label = this.m_lblDelaySkewThreshold;
             this.m_editDelaySkew.Location = new System.Drawing.Point(238, 79);
             this.m_editDelaySkew.Name = "m_editDelaySkew";
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_lblDelaySkewThreshold.AvsRegistrationName = null;
             this.m_lblDelaySkewThreshold.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblDelaySkewThreshold.ControlIDString = "lblDelaySkewThreshold";
-            this.m_lblDelaySkewThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblDelaySkewThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDelaySkewThreshold.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDelaySkewThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblDelaySkewThreshold.Location = new System.Drawing.Point(21, 80);
@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_cbLengthUnit.AvsRegistrationName = null;
             this.m_cbLengthUnit.BackColor = System.Drawing.Color.White;
             this.m_cbLengthUnit.ControlIDString = "LengthUnit";
-            this.m_cbLengthUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbLengthUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbLengthUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbLengthUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbLengthUnit.FormattingEnabled = true;
@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // 
             this.m_editPropDelay.AvsRegistrationName = null;
             this.m_editPropDelay.ControlIDString = "PropDelay";
-            this.m_editPropDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editPropDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editPropDelay.Label = this.m_lblPropDelayThreshold;
             this.m_editPropDelay.Location = new System.Drawing.Point(238, 50);
             this.m_editPropDelay.Name = "m_editPropDelay";
@@ -212,7 +212,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_lblPropDelayThreshold.AvsRegistrationName = null;
             this.m_lblPropDelayThreshold.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblPropDelayThreshold.ControlIDString = "lblPropDelayThreshold";
-            this.m_lblPropDelayThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblPropDelayThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPropDelayThreshold.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPropDelayThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblPropDelayThreshold.Location = new System.Drawing.Point(21, 51);
@@ -226,7 +226,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_lblPassFailVerdict.AvsRegistrationName = null;
             this.m_lblPassFailVerdict.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblPassFailVerdict.ControlIDString = "lblPassFailVerdict";
-            this.m_lblPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPassFailVerdict.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPassFailVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblPassFailVerdict.Location = new System.Drawing.Point(8, 21);
@@ -240,7 +240,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_cbPassFailVerdict.AvsRegistrationName = null;
             this.m_cbPassFailVerdict.BackColor = System.Drawing.Color.White;
             this.m_cbPassFailVerdict.ControlIDString = "PassFailVerdict";
-            this.m_cbPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbPassFailVerdict.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbPassFailVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbPassFailVerdict.FormattingEnabled = true;
@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // 
             this.m_editLengthMeter.AvsRegistrationName = null;
             this.m_editLengthMeter.ControlIDString = "LengthMeterText";
-            this.m_editLengthMeter.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editLengthMeter.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editLengthMeter.Label = this.m_lblLength;
             this.m_editLengthMeter.Location = new System.Drawing.Point(238, 108);
             this.m_editLengthMeter.Name = "m_editLengthMeter";
@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_gbGlobal.Controls.Add(this.m_cbLengthUnit);
             this.m_gbGlobal.Controls.Add(this.m_lblLengthunit);
             this.m_gbGlobal.Controls.Add(this.m_cbWiringStandard);
-            this.m_gbGlobal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbGlobal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbGlobal.Location = new System.Drawing.Point(5, 5);
             this.m_gbGlobal.Name = "m_gbGlobal";
             this.m_gbGlobal.Size = new System.Drawing.Size(472, 81);
@@ -293,7 +293,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_gbPassFailVerdict.Controls.Add(this.m_editPropDelay);
             this.m_gbPassFailVerdict.Controls.Add(this.m_lblLength);
             this.m_gbPassFailVerdict.Controls.Add(this.m_editDelaySkew);
-            this.m_gbPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbPassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbPassFailVerdict.Location = new System.Drawing.Point(5, 90);
             this.m_gbPassFailVerdict.Name = "m_gbPassFailVerdict";
             this.m_gbPassFailVerdict.Size = new System.Drawing.Size(472, 177);

@@ -16,6 +16,7 @@ using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Kernos.UI.Automation;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.UI.Framework.TextInput;
+using Convert = System.Convert;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
 using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
@@ -287,14 +288,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // the two length boxes is visible at a time, and both share the same location.
             if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == m_cbLengthUnit.Text)
             {
-                m_editLengthMeter.DisplayState =  DisplayState.Hidden;
+                m_editLengthMeter.DisplayState =  DisplayState.Unsupported;
 
                 m_editLengthFeet.DisplayState = m_cableTestPageModel.LengthThreshold.DisplayState;
                 m_editLengthFeet.Text = m_cableTestPageModel.LengthThresholdFeet.Value;
             }
             else
             {
-                m_editLengthFeet.DisplayState = DisplayState.Hidden;
+                m_editLengthFeet.DisplayState = DisplayState.Unsupported;
 
                 m_editLengthMeter.DisplayState = m_cableTestPageModel.LengthThreshold.DisplayState;
                 m_editLengthMeter.Text = m_cableTestPageModel.LengthThreshold.Value;

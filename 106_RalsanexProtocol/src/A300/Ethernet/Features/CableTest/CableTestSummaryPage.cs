@@ -277,25 +277,25 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // The verdict LED shows a result only while the value itself is active (ActiveNoChange
             // or ActiveChange). In any other state it falls back to None, so the LED never shows a
             // verdict beside a value that is not shown.
-            if ((displayPropDelayState == DisplayState.ActiveNoChange) || (displayPropDelayState == DisplayState.ActiveChange))
+            if ((displayPropDelayState == DisplayState.Editable) || (displayPropDelayState == DisplayState.Editable))
             {
                 m_passFailIndicatorPropDelay.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(m_cableTestPageModel.PropDelayTyped.Value).Value);
             }
             else
             {
-                m_passFailIndicatorPropDelay.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(ResultStatus.None);
+                m_passFailIndicatorPropDelay.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(ResultStatus.NONE);
             }
 
             m_passFailIndicatorLength.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(m_cableTestPageModel.LengthTyped.Value).DisplayState;
             // Same rule as the propagation delay LED: the length verdict shows only while the
             // length value is active, otherwise None.
-            if ((displayLengthState == DisplayState.ActiveNoChange) || (displayLengthState == DisplayState.ActiveChange))
+            if ((displayLengthState == DisplayState.Editable) || (displayLengthState == DisplayState.Editable))
             {
                 m_passFailIndicatorLength.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(m_cableTestPageModel.LengthTyped.Value).Value);
             }
             else
             {
-                m_passFailIndicatorLength.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(ResultStatus.None);
+                m_passFailIndicatorLength.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(ResultStatus.NONE);
             }
             // The skew LED uses its own verdict element directly, with no display state check.
             m_passFailIndicatorDelaySkew.DisplayState = m_cableTestPageModel.SkewDelayVedict.DisplayState;
@@ -308,31 +308,31 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             #region Pair 1
 
 
-            m_txtPinsPair1.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex1).DisplayState;
-            m_txtPinsPair1.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex1).Value;
+            m_txtPinsPair1.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState;
+            m_txtPinsPair1.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value;
 
 
             #endregion //Pair 1
 
             #region Pair 2
 
-            m_txtPinsPair2.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex2).DisplayState;
-            m_txtPinsPair2.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex2).Value;
+            m_txtPinsPair2.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState;
+            m_txtPinsPair2.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value;
 
 
             #endregion //Pair 2
 
             #region Pair 3
 
-            m_txtPinsPair3.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex3).DisplayState;
-            m_txtPinsPair3.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex3).Value;
+            m_txtPinsPair3.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState;
+            m_txtPinsPair3.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value;
 
             #endregion //Pair 3
 
             #region Pair 4
 
-            m_txtPinsPair4.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex4).DisplayState;
-            m_txtPinsPair4.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex4).Value;
+            m_txtPinsPair4.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState;
+            m_txtPinsPair4.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value;
 
             #endregion //Pair 4
 
@@ -340,10 +340,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
 
             // Fault distance controls take their display state from the distance-to-fault element,
             // but their text is filled below.
-            m_txtFaultDistPair1.DisplayState = m_cableTestPageModel.GetPairDistanceToFaultModelElement(EPairId.PairIndex1).DisplayState;
-            m_txtFaultDistPair2.DisplayState = m_cableTestPageModel.GetPairDistanceToFaultModelElement(EPairId.PairIndex2).DisplayState;
-            m_txtFaultDistPair3.DisplayState = m_cableTestPageModel.GetPairDistanceToFaultModelElement(EPairId.PairIndex3).DisplayState;
-            m_txtFaultDistPair4.DisplayState = m_cableTestPageModel.GetPairDistanceToFaultModelElement(EPairId.PairIndex4).DisplayState;
+            m_txtFaultDistPair1.DisplayState = m_cableTestPageModel.GetPairDistanceToFaultModelElement(EPairId.PairIdPair1).DisplayState;
+            m_txtFaultDistPair2.DisplayState = m_cableTestPageModel.GetPairDistanceToFaultModelElement(EPairId.PairIdPair2).DisplayState;
+            m_txtFaultDistPair3.DisplayState = m_cableTestPageModel.GetPairDistanceToFaultModelElement(EPairId.PairIdPair3).DisplayState;
+            m_txtFaultDistPair4.DisplayState = m_cableTestPageModel.GetPairDistanceToFaultModelElement(EPairId.PairIdPair4).DisplayState;
 
 
             // The unit is chosen by comparing the localized feet string with the unit string. Any
@@ -352,46 +352,46 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             {
                 // Each text is capped at 394 ft; any larger value is replaced with the MoreThan394
                 // string.
-                m_txtFaultDistPair1.Text = checkFaultDistanceFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex1).GetValue(LengthUnit.ThresholdUnitFeet));
-                m_txtFaultDistPair2.Text = checkFaultDistanceFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex2).GetValue(LengthUnit.ThresholdUnitFeet));
-                m_txtFaultDistPair3.Text = checkFaultDistanceFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex3).GetValue(LengthUnit.ThresholdUnitFeet));
-                m_txtFaultDistPair4.Text = checkFaultDistanceFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex4).GetValue(LengthUnit.ThresholdUnitFeet));
+                m_txtFaultDistPair1.Text = checkFaultDistanceFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet));
+                m_txtFaultDistPair2.Text = checkFaultDistanceFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet));
+                m_txtFaultDistPair3.Text = checkFaultDistanceFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet));
+                m_txtFaultDistPair4.Text = checkFaultDistanceFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet));
             }
             else
             {
                 // Each text is capped at 120 m; any larger value is replaced with the MoreThan120
                 // string.
-                m_txtFaultDistPair1.Text = checkFaultDistanceMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex1).GetValue(LengthUnit.ThresholdUnitMeter));
-                m_txtFaultDistPair2.Text = checkFaultDistanceMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex2).GetValue(LengthUnit.ThresholdUnitMeter));
-                m_txtFaultDistPair3.Text = checkFaultDistanceMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex3).GetValue(LengthUnit.ThresholdUnitMeter));
-                m_txtFaultDistPair4.Text = checkFaultDistanceMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex4).GetValue(LengthUnit.ThresholdUnitMeter));
+                m_txtFaultDistPair1.Text = checkFaultDistanceMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter));
+                m_txtFaultDistPair2.Text = checkFaultDistanceMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter));
+                m_txtFaultDistPair3.Text = checkFaultDistanceMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter));
+                m_txtFaultDistPair4.Text = checkFaultDistanceMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter));
             }
             #endregion //Length
 
             #region WireMapDisplayResult
 
-            m_txtWireMapTestResultsPair1.DisplayState = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIndex1).DisplayState;
+            m_txtWireMapTestResultsPair1.DisplayState = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).DisplayState;
             // The raw wire map result is turned into display text by the string loader.
-            m_txtWireMapTestResultsPair1.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIndex1).Value);
-            m_txtWireMapTestResultsPair2.DisplayState = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIndex2).DisplayState;
-            m_txtWireMapTestResultsPair2.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIndex2).Value);
-            m_txtWireMapTestResultsPair3.DisplayState = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIndex3).DisplayState;
-            m_txtWireMapTestResultsPair3.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIndex3).Value);
-            m_txtWireMapTestResultsPair4.DisplayState = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIndex4).DisplayState;
-            m_txtWireMapTestResultsPair4.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIndex4).Value);
+            m_txtWireMapTestResultsPair1.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).Value);
+            m_txtWireMapTestResultsPair2.DisplayState = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).DisplayState;
+            m_txtWireMapTestResultsPair2.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).Value);
+            m_txtWireMapTestResultsPair3.DisplayState = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).DisplayState;
+            m_txtWireMapTestResultsPair3.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).Value);
+            m_txtWireMapTestResultsPair4.DisplayState = m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).DisplayState;
+            m_txtWireMapTestResultsPair4.Text = m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).Value);
 
             // LED Display on screen
-            m_passFailWireMapPair1.DisplayState = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIndex1).DisplayState;
-            m_passFailWireMapPair1.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIndex1).Value);
+            m_passFailWireMapPair1.DisplayState = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState;
+            m_passFailWireMapPair1.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair1).Value);
 
-            m_passFailWireMapPair2.DisplayState = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIndex2).DisplayState;
-            m_passFailWireMapPair2.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIndex2).Value);
+            m_passFailWireMapPair2.DisplayState = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState;
+            m_passFailWireMapPair2.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair2).Value);
 
-            m_passFailWireMapPair3.DisplayState = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIndex3).DisplayState;
-            m_passFailWireMapPair3.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIndex3).Value);
+            m_passFailWireMapPair3.DisplayState = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState;
+            m_passFailWireMapPair3.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair3).Value);
 
-            m_passFailWireMapPair4.DisplayState = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIndex4).DisplayState;
-            m_passFailWireMapPair4.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIndex4).Value);
+            m_passFailWireMapPair4.DisplayState = m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState;
+            m_passFailWireMapPair4.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairWireMapVerdictModelElementTyped(EPairId.PairIdPair4).Value);
 
             #endregion //WireMapDisplayResult
 
@@ -399,94 +399,94 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
 
             // The pin texts are written a second time here with the same values as above, so the
             // result is the same.
-            m_txtPinsPair1.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex1).DisplayState;
-            m_txtPinsPair1.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex1).Value;
+            m_txtPinsPair1.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState;
+            m_txtPinsPair1.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value;
             #endregion //Pair 1
 
             #region Pair 2
 
-            m_txtPinsPair2.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex2).DisplayState;
-            m_txtPinsPair2.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex2).Value;
+            m_txtPinsPair2.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState;
+            m_txtPinsPair2.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value;
 
             #endregion //Pair 2
 
             #region Pair 3
 
-            m_txtPinsPair3.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex3).DisplayState;
-            m_txtPinsPair3.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex3).Value;
+            m_txtPinsPair3.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState;
+            m_txtPinsPair3.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value;
 
             #endregion //Pair 3
 
             #region Pair 4
 
-            m_txtPinsPair4.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex4).DisplayState;
-            m_txtPinsPair4.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIndex4).Value;
+            m_txtPinsPair4.DisplayState = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState;
+            m_txtPinsPair4.Text = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value;
 
             #endregion //Pair 4
 
             #region Length
 
-            m_txtLengthPair1.DisplayState = m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex1).DisplayState;
-            m_txtLengthPair2.DisplayState = m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex2).DisplayState;
-            m_txtLengthPair3.DisplayState = m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex3).DisplayState;
-            m_txtLengthPair4.DisplayState = m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex4).DisplayState;
+            m_txtLengthPair1.DisplayState = m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState;
+            m_txtLengthPair2.DisplayState = m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).DisplayState;
+            m_txtLengthPair3.DisplayState = m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).DisplayState;
+            m_txtLengthPair4.DisplayState = m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState;
 
             // The same feet or metres choice as the fault distances, with the same 394 ft and 120
             // m caps.
             if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == unit)
             {
-                m_txtLengthPair1.Text = checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex1).GetValue(LengthUnit.ThresholdUnitFeet));
-                m_txtLengthPair2.Text = checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex2).GetValue(LengthUnit.ThresholdUnitFeet));
-                m_txtLengthPair3.Text = checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex3).GetValue(LengthUnit.ThresholdUnitFeet));
-                m_txtLengthPair4.Text = checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex4).GetValue(LengthUnit.ThresholdUnitFeet));
+                m_txtLengthPair1.Text = checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet));
+                m_txtLengthPair2.Text = checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitFeet));
+                m_txtLengthPair3.Text = checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitFeet));
+                m_txtLengthPair4.Text = checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitFeet));
             }
             else
             {
-                m_txtLengthPair1.Text = checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex1).GetValue(LengthUnit.ThresholdUnitMeter));
-                m_txtLengthPair2.Text = checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex2).GetValue(LengthUnit.ThresholdUnitMeter));
-                m_txtLengthPair3.Text = checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex3).GetValue(LengthUnit.ThresholdUnitMeter));
-                m_txtLengthPair4.Text = checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIndex4).GetValue(LengthUnit.ThresholdUnitMeter));
+                m_txtLengthPair1.Text = checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitMeter));
+                m_txtLengthPair2.Text = checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(LengthUnit.ThresholdUnitMeter));
+                m_txtLengthPair3.Text = checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair3).GetValue(LengthUnit.ThresholdUnitMeter));
+                m_txtLengthPair4.Text = checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter));
 
             }
 
-            m_passFailIndicatorLengthPair1.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIndex1).DisplayState;
-            m_passFailIndicatorLengthPair1.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIndex1).Value);
+            m_passFailIndicatorLengthPair1.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState;
+            m_passFailIndicatorLengthPair1.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair1).Value);
 
-            m_passFailIndicatorLengthPair2.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIndex2).DisplayState;
-            m_passFailIndicatorLengthPair2.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIndex2).Value);
+            m_passFailIndicatorLengthPair2.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState;
+            m_passFailIndicatorLengthPair2.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair2).Value);
 
-            m_passFailIndicatorLengthPair3.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIndex3).DisplayState;
-            m_passFailIndicatorLengthPair3.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIndex3).Value);
+            m_passFailIndicatorLengthPair3.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState;
+            m_passFailIndicatorLengthPair3.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair3).Value);
 
-            m_passFailIndicatorLengthPair4.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIndex4).DisplayState;
-            m_passFailIndicatorLengthPair4.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIndex4).Value);
+            m_passFailIndicatorLengthPair4.DisplayState = m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState;
+            m_passFailIndicatorLengthPair4.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairLengthVerdictModelElementTyped(EPairId.PairIdPair4).Value);
 
             #endregion //Length
             #region Prop Delay
-            m_txtPropDelayPair1.DisplayState = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIndex1).DisplayState;
+            m_txtPropDelayPair1.DisplayState = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).DisplayState;
             // Each pair delay text is capped at 1000 by checkPropDelayValue.
-            m_txtPropDelayPair1.Text = checkPropDelayValue(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIndex1).Value);
+            m_txtPropDelayPair1.Text = checkPropDelayValue(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).Value);
 
-            m_txtPropDelayPair2.DisplayState = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIndex2).DisplayState;
-            m_txtPropDelayPair2.Text = checkPropDelayValue(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIndex2).Value);
+            m_txtPropDelayPair2.DisplayState = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).DisplayState;
+            m_txtPropDelayPair2.Text = checkPropDelayValue(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).Value);
 
-            m_txtPropDelayPair3.DisplayState = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIndex3).DisplayState;
-            m_txtPropDelayPair3.Text = checkPropDelayValue(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIndex3).Value);
+            m_txtPropDelayPair3.DisplayState = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).DisplayState;
+            m_txtPropDelayPair3.Text = checkPropDelayValue(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair3).Value);
 
-            m_txtPropDelayPair4.DisplayState = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIndex4).DisplayState;
-            m_txtPropDelayPair4.Text = checkPropDelayValue(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIndex4).Value);
+            m_txtPropDelayPair4.DisplayState = m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).DisplayState;
+            m_txtPropDelayPair4.Text = checkPropDelayValue(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair4).Value);
 
-            m_passFailIndicatorPropDelayPair1.DisplayState = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIndex1).DisplayState;
-            m_passFailIndicatorPropDelayPair1.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIndex1).Value);
+            m_passFailIndicatorPropDelayPair1.DisplayState = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).DisplayState;
+            m_passFailIndicatorPropDelayPair1.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).Value);
 
-            m_passFailIndicatorPropDelayPair2.DisplayState = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIndex2).DisplayState;
-            m_passFailIndicatorPropDelayPair2.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIndex2).Value);
+            m_passFailIndicatorPropDelayPair2.DisplayState = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).DisplayState;
+            m_passFailIndicatorPropDelayPair2.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).Value);
 
-            m_passFailIndicatorPropDelayPair3.DisplayState = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIndex3).DisplayState;
-            m_passFailIndicatorPropDelayPair3.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIndex3).Value);
+            m_passFailIndicatorPropDelayPair3.DisplayState = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).DisplayState;
+            m_passFailIndicatorPropDelayPair3.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair3).Value);
 
-            m_passFailIndicatorPropDelayPair4.DisplayState = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIndex4).DisplayState;
-            m_passFailIndicatorPropDelayPair4.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIndex4).Value);
+            m_passFailIndicatorPropDelayPair4.DisplayState = m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).DisplayState;
+            m_passFailIndicatorPropDelayPair4.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair4).Value);
             #endregion //Prop Delay
             #endregion //Pairs Controls
         }
@@ -599,11 +599,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             // indicator had last, so a verdict that leaves Fail or Pass stays red or green.
             switch (m_expertModePageModel.ExpertModeVerdictTyped.Value)
             {
-                case ResultStatus.Fail:
+                case ResultStatus.FAIL:
                     {
                         m_PassFailVerdict.ForeColor = Color.Red;
                     } break;
-                case ResultStatus.Pass:
+                case ResultStatus.PASS:
                     {
                         m_PassFailVerdict.ForeColor = Color.Green;
                     } break;
@@ -641,10 +641,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             #region label & text
             // The pair id column is fixed text for the four pairs, taken from the string loader.
             m_labelPair.Text = m_cableTestPageModel.StringLoader.Pair;
-            m_txtPair1.Text = m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIndex1);
-            m_txtPair2.Text = m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIndex2);
-            m_txtPair3.Text = m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIndex3);
-            m_txtPair4.Text = m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIndex4);
+            m_txtPair1.Text = m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair1);
+            m_txtPair2.Text = m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair2);
+            m_txtPair3.Text = m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair3);
+            m_txtPair4.Text = m_cableTestPageModel.StringLoader.GetPairID(EPairId.PairIdPair4);
 
             if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == unit)
             {
@@ -865,7 +865,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_gbCable.Controls.Add(this.m_txtPropDelayValue);
             this.m_gbCable.Controls.Add(this.m_labelLength);
             this.m_gbCable.Controls.Add(this.m_txtWireMapResult);
-            this.m_gbCable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_gbCable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 
             this.m_gbCable.Location = new System.Drawing.Point(5, 34);
             this.m_gbCable.Name = "m_gbCable";
@@ -879,7 +879,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLength.AvsRegistrationName = null;
             this.m_passFailIndicatorLength.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorLength.ControlIDString = "PassFailIndicatorLength";
-            this.m_passFailIndicatorLength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorLength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorLength.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_passFailIndicatorLength.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLength.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -902,7 +902,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorDelaySkew.AvsRegistrationName = null;
             this.m_passFailIndicatorDelaySkew.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorDelaySkew.ControlIDString = "PassFailIndicatorDelaySkew";
-            this.m_passFailIndicatorDelaySkew.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorDelaySkew.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorDelaySkew.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_passFailIndicatorDelaySkew.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorDelaySkew.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -925,7 +925,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelay.AvsRegistrationName = null;
             this.m_passFailIndicatorPropDelay.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorPropDelay.ControlIDString = "PassFailIndicatorPropDelay";
-            this.m_passFailIndicatorPropDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorPropDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorPropDelay.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_passFailIndicatorPropDelay.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelay.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -948,7 +948,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorWireMap.AvsRegistrationName = null;
             this.m_passFailIndicatorWireMap.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorWireMap.ControlIDString = "PassFailIndicatorWireMap";
-            this.m_passFailIndicatorWireMap.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorWireMap.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorWireMap.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_passFailIndicatorWireMap.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorWireMap.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -972,7 +972,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtLengthValue.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtLengthValue.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtLengthValue.ControlIDString = "LengthValue";
-            this.m_txtLengthValue.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtLengthValue.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLengthValue.Label = this.m_labelLength;
             this.m_txtLengthValue.Location = new System.Drawing.Point(159, 95);
             this.m_txtLengthValue.Multiline = true;
@@ -989,7 +989,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelLength.AvsRegistrationName = null;
             this.m_labelLength.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_labelLength.ControlIDString = "LengthLabel";
-            this.m_labelLength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelLength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelLength.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelLength.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_labelLength.Location = new System.Drawing.Point(4, 95);
@@ -1003,7 +1003,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelWireMap.AvsRegistrationName = null;
             this.m_labelWireMap.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_labelWireMap.ControlIDString = "WireMapLabel";
-            this.m_labelWireMap.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelWireMap.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelWireMap.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelWireMap.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_labelWireMap.Location = new System.Drawing.Point(4, 24);
@@ -1018,7 +1018,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtDelaySkewValue.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtDelaySkewValue.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtDelaySkewValue.ControlIDString = "DelaySkewValue";
-            this.m_txtDelaySkewValue.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtDelaySkewValue.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtDelaySkewValue.Label = this.m_labelDelaySkew;
             this.m_txtDelaySkewValue.Location = new System.Drawing.Point(159, 70);
             this.m_txtDelaySkewValue.Multiline = true;
@@ -1035,7 +1035,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelDelaySkew.AvsRegistrationName = null;
             this.m_labelDelaySkew.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_labelDelaySkew.ControlIDString = "DelaySkewLabel";
-            this.m_labelDelaySkew.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelDelaySkew.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelDelaySkew.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelDelaySkew.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_labelDelaySkew.Location = new System.Drawing.Point(4, 70);
@@ -1049,7 +1049,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelPropDelay.AvsRegistrationName = null;
             this.m_labelPropDelay.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_labelPropDelay.ControlIDString = "PropDelayLabel";
-            this.m_labelPropDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelPropDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelPropDelay.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelPropDelay.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_labelPropDelay.Location = new System.Drawing.Point(4, 48);
@@ -1064,7 +1064,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPropDelayValue.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPropDelayValue.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPropDelayValue.ControlIDString = "PropDelayValue";
-            this.m_txtPropDelayValue.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPropDelayValue.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPropDelayValue.Label = this.m_labelPropDelay;
             this.m_txtPropDelayValue.Location = new System.Drawing.Point(159, 48);
             this.m_txtPropDelayValue.Multiline = true;
@@ -1082,7 +1082,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtWireMapResult.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtWireMapResult.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtWireMapResult.ControlIDString = "WireMapResult";
-            this.m_txtWireMapResult.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtWireMapResult.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtWireMapResult.Label = this.m_labelWireMap;
             this.m_txtWireMapResult.Location = new System.Drawing.Point(159, 24);
             this.m_txtWireMapResult.Multiline = true;
@@ -1140,7 +1140,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_gbPairs.Controls.Add(this.m_txtPinsPair4);
             this.m_gbPairs.Controls.Add(this.m_txtPinsPair3);
             this.m_gbPairs.Controls.Add(this.m_labelPropDelayForPairs);
-            this.m_gbPairs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_gbPairs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbPairs.Location = new System.Drawing.Point(5, 164);
             this.m_gbPairs.Name = "m_gbPairs";
             this.m_gbPairs.Size = new System.Drawing.Size(659, 144);
@@ -1153,7 +1153,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLengthPair4.AvsRegistrationName = null;
             this.m_passFailIndicatorLengthPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorLengthPair4.ControlIDString = "passFailIndicatorLengthPair4";
-            this.m_passFailIndicatorLengthPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorLengthPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorLengthPair4.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorLengthPair4.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLengthPair4.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1176,7 +1176,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelayPair4.AvsRegistrationName = null;
             this.m_passFailIndicatorPropDelayPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorPropDelayPair4.ControlIDString = "passFailIndicatorPropDelayPair4";
-            this.m_passFailIndicatorPropDelayPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorPropDelayPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorPropDelayPair4.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorPropDelayPair4.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelayPair4.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1199,7 +1199,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLengthPair3.AvsRegistrationName = null;
             this.m_passFailIndicatorLengthPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_passFailIndicatorLengthPair3.ControlIDString = "passFailIndicatorLengthPair3";
-            this.m_passFailIndicatorLengthPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorLengthPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorLengthPair3.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorLengthPair3.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLengthPair3.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1222,7 +1222,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailWireMapPair4.AvsRegistrationName = null;
             this.m_passFailWireMapPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailWireMapPair4.ControlIDString = "passFailWireMapPair4";
-            this.m_passFailWireMapPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailWireMapPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailWireMapPair4.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailWireMapPair4.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailWireMapPair4.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1245,7 +1245,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelayPair3.AvsRegistrationName = null;
             this.m_passFailIndicatorPropDelayPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_passFailIndicatorPropDelayPair3.ControlIDString = "passFailIndicatorPropDelayPair3";
-            this.m_passFailIndicatorPropDelayPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorPropDelayPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorPropDelayPair3.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorPropDelayPair3.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelayPair3.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1268,7 +1268,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailWireMapPair3.AvsRegistrationName = null;
             this.m_passFailWireMapPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_passFailWireMapPair3.ControlIDString = "passFailWireMapPair3";
-            this.m_passFailWireMapPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailWireMapPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailWireMapPair3.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailWireMapPair3.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailWireMapPair3.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1291,7 +1291,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLengthPair2.AvsRegistrationName = null;
             this.m_passFailIndicatorLengthPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorLengthPair2.ControlIDString = "passFailIndicatorLengthPair2";
-            this.m_passFailIndicatorLengthPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorLengthPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorLengthPair2.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorLengthPair2.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLengthPair2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1314,7 +1314,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelayPair2.AvsRegistrationName = null;
             this.m_passFailIndicatorPropDelayPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorPropDelayPair2.ControlIDString = "passFailIndicatorPropDelayPair2";
-            this.m_passFailIndicatorPropDelayPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorPropDelayPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorPropDelayPair2.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorPropDelayPair2.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelayPair2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1337,7 +1337,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailWireMapPair2.AvsRegistrationName = null;
             this.m_passFailWireMapPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailWireMapPair2.ControlIDString = "passFailWireMapPair2";
-            this.m_passFailWireMapPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailWireMapPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailWireMapPair2.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailWireMapPair2.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailWireMapPair2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1360,7 +1360,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelLengthForPairs.AvsRegistrationName = null;
             this.m_labelLengthForPairs.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_labelLengthForPairs.ControlIDString = "Length";
-            this.m_labelLengthForPairs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelLengthForPairs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelLengthForPairs.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelLengthForPairs.ForeColor = System.Drawing.Color.White;
             this.m_labelLengthForPairs.Location = new System.Drawing.Point(543, 22);
@@ -1374,7 +1374,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelayPair1.AvsRegistrationName = null;
             this.m_passFailIndicatorPropDelayPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_passFailIndicatorPropDelayPair1.ControlIDString = "passFailIndicatorPropDelayPair1";
-            this.m_passFailIndicatorPropDelayPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorPropDelayPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorPropDelayPair1.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorPropDelayPair1.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelayPair1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1397,7 +1397,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailWireMapPair1.AvsRegistrationName = null;
             this.m_passFailWireMapPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_passFailWireMapPair1.ControlIDString = "passFailWireMapPair1";
-            this.m_passFailWireMapPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailWireMapPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailWireMapPair1.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailWireMapPair1.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailWireMapPair1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1420,7 +1420,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLengthPair1.AvsRegistrationName = null;
             this.m_passFailIndicatorLengthPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_passFailIndicatorLengthPair1.ControlIDString = "passFailIndicatorLengthPair1";
-            this.m_passFailIndicatorLengthPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_passFailIndicatorLengthPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_passFailIndicatorLengthPair1.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorLengthPair1.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLengthPair1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1444,7 +1444,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPinsPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPinsPair2.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPinsPair2.ControlIDString = "PinsPair2";
-            this.m_txtPinsPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPinsPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPinsPair2.Label = null;
             this.m_txtPinsPair2.Location = new System.Drawing.Point(48, 67);
             this.m_txtPinsPair2.Multiline = true;
@@ -1461,7 +1461,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelPair.AvsRegistrationName = null;
             this.m_labelPair.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_labelPair.ControlIDString = "PairId";
-            this.m_labelPair.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelPair.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelPair.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelPair.ForeColor = System.Drawing.Color.White;
             this.m_labelPair.Location = new System.Drawing.Point(5, 22);
@@ -1477,7 +1477,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtLengthPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtLengthPair1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtLengthPair1.ControlIDString = "LengthPair1";
-            this.m_txtLengthPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtLengthPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLengthPair1.Label = null;
             this.m_txtLengthPair1.Location = new System.Drawing.Point(543, 45);
             this.m_txtLengthPair1.Multiline = true;
@@ -1496,7 +1496,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtLengthPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtLengthPair4.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtLengthPair4.ControlIDString = "LengthPair4";
-            this.m_txtLengthPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtLengthPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLengthPair4.Label = null;
             this.m_txtLengthPair4.Location = new System.Drawing.Point(543, 114);
             this.m_txtLengthPair4.Multiline = true;
@@ -1515,7 +1515,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtFaultDistPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtFaultDistPair4.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtFaultDistPair4.ControlIDString = "FaultDistPair4";
-            this.m_txtFaultDistPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtFaultDistPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFaultDistPair4.Label = null;
             this.m_txtFaultDistPair4.Location = new System.Drawing.Point(305, 114);
             this.m_txtFaultDistPair4.Multiline = true;
@@ -1533,7 +1533,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelPins.AvsRegistrationName = null;
             this.m_labelPins.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_labelPins.ControlIDString = "Pins";
-            this.m_labelPins.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelPins.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelPins.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelPins.ForeColor = System.Drawing.Color.White;
             this.m_labelPins.Location = new System.Drawing.Point(48, 22);
@@ -1548,7 +1548,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtLengthPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtLengthPair2.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtLengthPair2.ControlIDString = "LengthPair2";
-            this.m_txtLengthPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtLengthPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLengthPair2.Label = null;
             this.m_txtLengthPair2.Location = new System.Drawing.Point(543, 67);
             this.m_txtLengthPair2.Multiline = true;
@@ -1567,7 +1567,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtFaultDistPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtFaultDistPair3.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtFaultDistPair3.ControlIDString = "FaultDistPair3";
-            this.m_txtFaultDistPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtFaultDistPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFaultDistPair3.Label = null;
             this.m_txtFaultDistPair3.Location = new System.Drawing.Point(305, 90);
             this.m_txtFaultDistPair3.Multiline = true;
@@ -1585,7 +1585,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelWireMapTestResult.AvsRegistrationName = null;
             this.m_labelWireMapTestResult.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_labelWireMapTestResult.ControlIDString = "Length";
-            this.m_labelWireMapTestResult.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelWireMapTestResult.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelWireMapTestResult.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelWireMapTestResult.ForeColor = System.Drawing.Color.White;
             this.m_labelWireMapTestResult.Location = new System.Drawing.Point(139, 22);
@@ -1600,7 +1600,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtLengthPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtLengthPair3.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtLengthPair3.ControlIDString = "LengthPair3";
-            this.m_txtLengthPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtLengthPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLengthPair3.Label = null;
             this.m_txtLengthPair3.Location = new System.Drawing.Point(543, 90);
             this.m_txtLengthPair3.Multiline = true;
@@ -1619,7 +1619,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtFaultDistPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtFaultDistPair2.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtFaultDistPair2.ControlIDString = "FaultDistPair2";
-            this.m_txtFaultDistPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtFaultDistPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFaultDistPair2.Label = null;
             this.m_txtFaultDistPair2.Location = new System.Drawing.Point(305, 67);
             this.m_txtFaultDistPair2.Multiline = true;
@@ -1637,7 +1637,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelFaultDist.AvsRegistrationName = null;
             this.m_labelFaultDist.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_labelFaultDist.ControlIDString = "PropDelay";
-            this.m_labelFaultDist.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelFaultDist.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelFaultDist.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelFaultDist.ForeColor = System.Drawing.Color.White;
             this.m_labelFaultDist.Location = new System.Drawing.Point(305, 22);
@@ -1652,7 +1652,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPropDelayPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPropDelayPair4.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPropDelayPair4.ControlIDString = "PropDelayPair4";
-            this.m_txtPropDelayPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPropDelayPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPropDelayPair4.Label = null;
             this.m_txtPropDelayPair4.Location = new System.Drawing.Point(441, 114);
             this.m_txtPropDelayPair4.Multiline = true;
@@ -1671,7 +1671,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtFaultDistPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtFaultDistPair1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtFaultDistPair1.ControlIDString = "FaultDistPair1";
-            this.m_txtFaultDistPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtFaultDistPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFaultDistPair1.Label = null;
             this.m_txtFaultDistPair1.Location = new System.Drawing.Point(305, 45);
             this.m_txtFaultDistPair1.Multiline = true;
@@ -1690,7 +1690,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPropDelayPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtPropDelayPair3.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPropDelayPair3.ControlIDString = "PropDelayPair3";
-            this.m_txtPropDelayPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPropDelayPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPropDelayPair3.Label = null;
             this.m_txtPropDelayPair3.Location = new System.Drawing.Point(441, 90);
             this.m_txtPropDelayPair3.Multiline = true;
@@ -1709,7 +1709,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtPair1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPair1.ControlIDString = "txtPair1";
-            this.m_txtPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPair1.Label = null;
             this.m_txtPair1.Location = new System.Drawing.Point(5, 44);
             this.m_txtPair1.Multiline = true;
@@ -1727,7 +1727,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPropDelayPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPropDelayPair2.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPropDelayPair2.ControlIDString = "PropDelayPair2";
-            this.m_txtPropDelayPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPropDelayPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPropDelayPair2.Label = null;
             this.m_txtPropDelayPair2.Location = new System.Drawing.Point(441, 67);
             this.m_txtPropDelayPair2.Multiline = true;
@@ -1746,7 +1746,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtWireMapTestResultsPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtWireMapTestResultsPair4.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtWireMapTestResultsPair4.ControlIDString = "WireMapTestResultsPair4";
-            this.m_txtWireMapTestResultsPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtWireMapTestResultsPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtWireMapTestResultsPair4.Label = null;
             this.m_txtWireMapTestResultsPair4.Location = new System.Drawing.Point(139, 114);
             this.m_txtWireMapTestResultsPair4.Multiline = true;
@@ -1765,7 +1765,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPropDelayPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtPropDelayPair1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPropDelayPair1.ControlIDString = "PropDelayPair1";
-            this.m_txtPropDelayPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPropDelayPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPropDelayPair1.Label = null;
             this.m_txtPropDelayPair1.Location = new System.Drawing.Point(441, 45);
             this.m_txtPropDelayPair1.Multiline = true;
@@ -1784,7 +1784,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPair2.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPair2.ControlIDString = "Pair2";
-            this.m_txtPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPair2.Label = null;
             this.m_txtPair2.Location = new System.Drawing.Point(5, 67);
             this.m_txtPair2.Multiline = true;
@@ -1802,7 +1802,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtWireMapTestResultsPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtWireMapTestResultsPair3.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtWireMapTestResultsPair3.ControlIDString = "WireMapTestResultsPair3";
-            this.m_txtWireMapTestResultsPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtWireMapTestResultsPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtWireMapTestResultsPair3.Label = null;
             this.m_txtWireMapTestResultsPair3.Location = new System.Drawing.Point(139, 90);
             this.m_txtWireMapTestResultsPair3.Multiline = true;
@@ -1821,7 +1821,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtPair3.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPair3.ControlIDString = "Pair3";
-            this.m_txtPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPair3.Label = null;
             this.m_txtPair3.Location = new System.Drawing.Point(5, 90);
             this.m_txtPair3.Multiline = true;
@@ -1839,7 +1839,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtWireMapTestResultsPair2.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtWireMapTestResultsPair2.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtWireMapTestResultsPair2.ControlIDString = "WireMapTestResultsPair2";
-            this.m_txtWireMapTestResultsPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtWireMapTestResultsPair2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtWireMapTestResultsPair2.Label = null;
             this.m_txtWireMapTestResultsPair2.Location = new System.Drawing.Point(139, 67);
             this.m_txtWireMapTestResultsPair2.Multiline = true;
@@ -1858,7 +1858,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPair4.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPair4.ControlIDString = "Pair4";
-            this.m_txtPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPair4.Label = null;
             this.m_txtPair4.Location = new System.Drawing.Point(5, 114);
             this.m_txtPair4.Multiline = true;
@@ -1876,7 +1876,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtWireMapTestResultsPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtWireMapTestResultsPair1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtWireMapTestResultsPair1.ControlIDString = "WireMapTestResultsPair1";
-            this.m_txtWireMapTestResultsPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtWireMapTestResultsPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtWireMapTestResultsPair1.Label = null;
             this.m_txtWireMapTestResultsPair1.Location = new System.Drawing.Point(139, 45);
             this.m_txtWireMapTestResultsPair1.Multiline = true;
@@ -1895,7 +1895,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPinsPair1.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtPinsPair1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPinsPair1.ControlIDString = "PinsPair1";
-            this.m_txtPinsPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPinsPair1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPinsPair1.Label = null;
             this.m_txtPinsPair1.Location = new System.Drawing.Point(48, 45);
             this.m_txtPinsPair1.Multiline = true;
@@ -1913,7 +1913,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPinsPair4.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPinsPair4.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPinsPair4.ControlIDString = "PinsPair4";
-            this.m_txtPinsPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPinsPair4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPinsPair4.Label = null;
             this.m_txtPinsPair4.Location = new System.Drawing.Point(48, 114);
             this.m_txtPinsPair4.Multiline = true;
@@ -1931,7 +1931,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_txtPinsPair3.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtPinsPair3.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPinsPair3.ControlIDString = "PinsPair3";
-            this.m_txtPinsPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_txtPinsPair3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPinsPair3.Label = null;
             this.m_txtPinsPair3.Location = new System.Drawing.Point(48, 90);
             this.m_txtPinsPair3.Multiline = true;
@@ -1948,7 +1948,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_labelPropDelayForPairs.AvsRegistrationName = null;
             this.m_labelPropDelayForPairs.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_labelPropDelayForPairs.ControlIDString = "PropDelay";
-            this.m_labelPropDelayForPairs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_labelPropDelayForPairs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelPropDelayForPairs.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_labelPropDelayForPairs.ForeColor = System.Drawing.Color.White;
             this.m_labelPropDelayForPairs.Location = new System.Drawing.Point(441, 22);
@@ -1962,7 +1962,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_PassFailVerdict.AvsRegistrationName = null;
             this.m_PassFailVerdict.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_PassFailVerdict.ControlIDString = "PassFailVerdict";
-            this.m_PassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_PassFailVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_PassFailVerdict.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_PassFailVerdict.ForeColor = System.Drawing.Color.Black;
             this.m_PassFailVerdict.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
@@ -1983,7 +1983,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_lblStatus.AvsRegistrationName = null;
             this.m_lblStatus.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblStatus.ControlIDString = "Status";
-            this.m_lblStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_lblStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblStatus.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_lblStatus.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblStatus.Location = new System.Drawing.Point(8, 9);
@@ -1997,7 +1997,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_statusGlobal.AvsRegistrationName = null;
             this.m_statusGlobal.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_statusGlobal.ControlIDString = "TestStatus";
-            this.m_statusGlobal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ActiveNoChange;
+            this.m_statusGlobal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_statusGlobal.ForeColor = System.Drawing.SystemColors.WindowText;
             this.m_statusGlobal.Label = this.m_lblStatus;
             this.m_statusGlobal.Location = new System.Drawing.Point(91, 8);

@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_btnCopyService.AvsRegistrationName = null;
             this.m_btnCopyService.ControlIDString = "m_btnCopyService";
-            this.m_btnCopyService.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnCopyService.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnCopyService.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnCopyService.Label = null;
             this.m_btnCopyService.Location = new System.Drawing.Point(482, 2);
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtServicename.AvsRegistrationName = null;
             this.m_txtServicename.ControlIDString = "m_txtServicename";
-            this.m_txtServicename.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtServicename.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtServicename.Label = this.m_lblServicename;
             this.m_txtServicename.Location = new System.Drawing.Point(151, 4);
             this.m_txtServicename.Name = "m_txtServicename";
@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblServicename.AvsRegistrationName = null;
             this.m_lblServicename.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblServicename.ControlIDString = "m_lblServicename";
-            this.m_lblServicename.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblServicename.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblServicename.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblServicename.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblServicename.Location = new System.Drawing.Point(11, 5);
@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpslaparameters.Controls.Add(this.m_lblMaxLatency);
             this.m_gpslaparameters.Controls.Add(this.m_txtMaxLatency);
             this.m_gpslaparameters.Controls.Add(this.m_chkEIRStepEnable);
-            this.m_gpslaparameters.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpslaparameters.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpslaparameters.Location = new System.Drawing.Point(3, 124);
             this.m_gpslaparameters.Margin = new System.Windows.Forms.Padding(4);
             this.m_gpslaparameters.Name = "m_gpslaparameters";
@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtTotalTransmitRateRL.AvsRegistrationName = null;
             this.m_txtTotalTransmitRateRL.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtTotalTransmitRateRL.ControlIDString = "m_txtTotalTransmitRateRL";
-            this.m_txtTotalTransmitRateRL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtTotalTransmitRateRL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTotalTransmitRateRL.Label = this.m_lblTotalTransmitRate;
             this.m_txtTotalTransmitRateRL.Location = new System.Drawing.Point(563, 69);
             this.m_txtTotalTransmitRateRL.Margin = new System.Windows.Forms.Padding(4);
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblTotalTransmitRate.AvsRegistrationName = null;
             this.m_lblTotalTransmitRate.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTotalTransmitRate.ControlIDString = "m_lblTotalTransmitRate";
-            this.m_lblTotalTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTotalTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTotalTransmitRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTotalTransmitRate.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTotalTransmitRate.Location = new System.Drawing.Point(338, 72);
@@ -209,7 +209,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtTotalTransmitRateLR.AvsRegistrationName = null;
             this.m_txtTotalTransmitRateLR.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtTotalTransmitRateLR.ControlIDString = "m_txtTotalTransmitRateLR";
-            this.m_txtTotalTransmitRateLR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtTotalTransmitRateLR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTotalTransmitRateLR.Label = this.m_lblTotalTransmitRate;
             this.m_txtTotalTransmitRateLR.Location = new System.Drawing.Point(480, 69);
             this.m_txtTotalTransmitRateLR.Margin = new System.Windows.Forms.Padding(4);
@@ -223,7 +223,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbFrameTransmission.AvsRegistrationName = null;
             this.m_cbFrameTransmission.ControlIDString = "m_cbFrameTransmission";
-            this.m_cbFrameTransmission.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbFrameTransmission.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbFrameTransmission.DropDownHeight = 243;
             this.m_cbFrameTransmission.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbFrameTransmission.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -243,7 +243,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblFrameTransmission.AvsRegistrationName = null;
             this.m_lblFrameTransmission.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameTransmission.ControlIDString = "m_lblFrameTransmission";
-            this.m_lblFrameTransmission.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFrameTransmission.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameTransmission.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameTransmission.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameTransmission.Location = new System.Drawing.Point(33, 19);
@@ -257,7 +257,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblmaxjitterrl.AvsRegistrationName = null;
             this.m_lblmaxjitterrl.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_lblmaxjitterrl.ControlIDString = "m_lblmaxjitterrl";
-            this.m_lblmaxjitterrl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblmaxjitterrl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblmaxjitterrl.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblmaxjitterrl.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblmaxjitterrl.Image = Ralsanex.Protocol.A300.Ethernet.Properties.Resources.R_L;
@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblmaxjitterlr.AvsRegistrationName = null;
             this.m_lblmaxjitterlr.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_lblmaxjitterlr.ControlIDString = "m_lblmaxjitterlr";
-            this.m_lblmaxjitterlr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblmaxjitterlr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblmaxjitterlr.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblmaxjitterlr.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblmaxjitterlr.Image = Ralsanex.Protocol.A300.Ethernet.Properties.Resources.L_R;
@@ -287,7 +287,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblslarl.AvsRegistrationName = null;
             this.m_lblslarl.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_lblslarl.ControlIDString = "m_lblslarl";
-            this.m_lblslarl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblslarl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblslarl.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblslarl.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblslarl.Image = Ralsanex.Protocol.A300.Ethernet.Properties.Resources.R_L;
@@ -302,7 +302,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblslalr.AvsRegistrationName = null;
             this.m_lblslalr.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_lblslalr.ControlIDString = "m_lblslalr";
-            this.m_lblslalr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblslalr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblslalr.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblslalr.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblslalr.Image = Ralsanex.Protocol.A300.Ethernet.Properties.Resources.L_R;
@@ -317,7 +317,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblFrameLoss.AvsRegistrationName = null;
             this.m_lblFrameLoss.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameLoss.ControlIDString = "m_lblFrameLoss";
-            this.m_lblFrameLoss.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFrameLoss.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameLoss.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameLoss.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameLoss.Location = new System.Drawing.Point(337, 121);
@@ -330,7 +330,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblMaxJitter.AvsRegistrationName = null;
             this.m_lblMaxJitter.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblMaxJitter.ControlIDString = "m_lblMaxJitter";
-            this.m_lblMaxJitter.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblMaxJitter.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMaxJitter.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMaxJitter.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblMaxJitter.Location = new System.Drawing.Point(338, 97);
@@ -343,7 +343,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtframeLossrl.AvsRegistrationName = null;
             this.m_txtframeLossrl.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtframeLossrl.ControlIDString = "m_txtframeLossrl";
-            this.m_txtframeLossrl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtframeLossrl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtframeLossrl.Label = this.m_lblFrameLoss;
             this.m_txtframeLossrl.Location = new System.Drawing.Point(563, 119);
             this.m_txtframeLossrl.Name = "m_txtframeLossrl";
@@ -357,7 +357,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtframeLosslr.AvsRegistrationName = null;
             this.m_txtframeLosslr.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtframeLosslr.ControlIDString = "m_txtframeLosslr";
-            this.m_txtframeLosslr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtframeLosslr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtframeLosslr.Label = this.m_lblFrameLoss;
             this.m_txtframeLosslr.Location = new System.Drawing.Point(480, 119);
             this.m_txtframeLosslr.Name = "m_txtframeLosslr";
@@ -370,7 +370,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtMaxJitterrl.AvsRegistrationName = null;
             this.m_txtMaxJitterrl.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtMaxJitterrl.ControlIDString = "m_txtMaxJitterrl";
-            this.m_txtMaxJitterrl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtMaxJitterrl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtMaxJitterrl.Label = this.m_lblMaxJitter;
             this.m_txtMaxJitterrl.Location = new System.Drawing.Point(563, 94);
             this.m_txtMaxJitterrl.Name = "m_txtMaxJitterrl";
@@ -384,7 +384,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtMaxJitterlr.AvsRegistrationName = null;
             this.m_txtMaxJitterlr.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtMaxJitterlr.ControlIDString = "m_txtMaxJitterlr";
-            this.m_txtMaxJitterlr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtMaxJitterlr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtMaxJitterlr.Label = this.m_lblMaxJitter;
             this.m_txtMaxJitterlr.Location = new System.Drawing.Point(480, 94);
             this.m_txtMaxJitterlr.Name = "m_txtMaxJitterlr";
@@ -397,7 +397,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtOverShootRL.AvsRegistrationName = null;
             this.m_txtOverShootRL.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtOverShootRL.ControlIDString = "m_txtOverShootRL";
-            this.m_txtOverShootRL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtOverShootRL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtOverShootRL.Label = this.m_lblOverShoot;
             this.m_txtOverShootRL.Location = new System.Drawing.Point(231, 119);
             this.m_txtOverShootRL.Name = "m_txtOverShootRL";
@@ -411,7 +411,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblOverShoot.AvsRegistrationName = null;
             this.m_lblOverShoot.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblOverShoot.ControlIDString = "m_lblOverShoot";
-            this.m_lblOverShoot.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblOverShoot.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblOverShoot.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblOverShoot.ForeColor = System.Drawing.Color.Red;
             this.m_lblOverShoot.Location = new System.Drawing.Point(33, 120);
@@ -424,7 +424,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtOverShootLR.AvsRegistrationName = null;
             this.m_txtOverShootLR.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtOverShootLR.ControlIDString = "m_txtOverShootLR";
-            this.m_txtOverShootLR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtOverShootLR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtOverShootLR.Label = this.m_lblOverShoot;
             this.m_txtOverShootLR.Location = new System.Drawing.Point(148, 119);
             this.m_txtOverShootLR.Name = "m_txtOverShootLR";
@@ -437,7 +437,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtEIRRL.AvsRegistrationName = null;
             this.m_txtEIRRL.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtEIRRL.ControlIDString = "m_txtEIRRL";
-            this.m_txtEIRRL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtEIRRL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtEIRRL.Label = this.m_lblEir;
             this.m_txtEIRRL.Location = new System.Drawing.Point(231, 94);
             this.m_txtEIRRL.Name = "m_txtEIRRL";
@@ -451,7 +451,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblEir.AvsRegistrationName = null;
             this.m_lblEir.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblEir.ControlIDString = "m_lblEir";
-            this.m_lblEir.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblEir.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblEir.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblEir.ForeColor = System.Drawing.Color.Gold;
             this.m_lblEir.Location = new System.Drawing.Point(33, 97);
@@ -464,7 +464,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtEIRLR.AvsRegistrationName = null;
             this.m_txtEIRLR.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtEIRLR.ControlIDString = "m_txtEIRLR";
-            this.m_txtEIRLR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtEIRLR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtEIRLR.Label = this.m_lblEir;
             this.m_txtEIRLR.Location = new System.Drawing.Point(148, 94);
             this.m_txtEIRLR.Name = "m_txtEIRLR";
@@ -477,7 +477,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtCIRRL.AvsRegistrationName = null;
             this.m_txtCIRRL.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtCIRRL.ControlIDString = "m_txtCIRRL";
-            this.m_txtCIRRL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtCIRRL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtCIRRL.Label = this.m_lblCir;
             this.m_txtCIRRL.Location = new System.Drawing.Point(231, 69);
             this.m_txtCIRRL.Name = "m_txtCIRRL";
@@ -491,7 +491,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblCir.AvsRegistrationName = null;
             this.m_lblCir.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblCir.ControlIDString = "m_lblCir";
-            this.m_lblCir.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblCir.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCir.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblCir.ForeColor = System.Drawing.Color.DarkGreen;
             this.m_lblCir.Location = new System.Drawing.Point(33, 72);
@@ -504,7 +504,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtCirlr.AvsRegistrationName = null;
             this.m_txtCirlr.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtCirlr.ControlIDString = "m_txtCIRLR";
-            this.m_txtCirlr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtCirlr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtCirlr.Label = this.m_lblCir;
             this.m_txtCirlr.Location = new System.Drawing.Point(148, 69);
             this.m_txtCirlr.Name = "m_txtCirlr";
@@ -517,7 +517,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_chkMaxLatencyEnable.AvsRegistrationName = null;
             this.m_chkMaxLatencyEnable.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_chkMaxLatencyEnable.ControlIDString = "m_chkMaxLatencyEnable";
-            this.m_chkMaxLatencyEnable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkMaxLatencyEnable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkMaxLatencyEnable.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_chkMaxLatencyEnable.Label = null;
             this.m_chkMaxLatencyEnable.Location = new System.Drawing.Point(313, 147);
@@ -533,7 +533,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_chkFrameLossEnable.AvsRegistrationName = null;
             this.m_chkFrameLossEnable.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_chkFrameLossEnable.ControlIDString = "m_chkFrameLossEnable";
-            this.m_chkFrameLossEnable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkFrameLossEnable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkFrameLossEnable.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_chkFrameLossEnable.Label = null;
             this.m_chkFrameLossEnable.Location = new System.Drawing.Point(313, 121);
@@ -549,7 +549,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_chkMaxJitterEnable.AvsRegistrationName = null;
             this.m_chkMaxJitterEnable.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_chkMaxJitterEnable.ControlIDString = "m_chkMaxJitterEnable";
-            this.m_chkMaxJitterEnable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkMaxJitterEnable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkMaxJitterEnable.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_chkMaxJitterEnable.Label = null;
             this.m_chkMaxJitterEnable.Location = new System.Drawing.Point(313, 97);
@@ -566,7 +566,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblMaxLatency.AvsRegistrationName = null;
             this.m_lblMaxLatency.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblMaxLatency.ControlIDString = "m_lblMaxLatency";
-            this.m_lblMaxLatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblMaxLatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMaxLatency.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMaxLatency.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblMaxLatency.Location = new System.Drawing.Point(337, 147);
@@ -579,7 +579,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtMaxLatency.AvsRegistrationName = null;
             this.m_txtMaxLatency.BackColor = System.Drawing.SystemColors.Window;
             this.m_txtMaxLatency.ControlIDString = "m_txtframeLosslr";
-            this.m_txtMaxLatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtMaxLatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtMaxLatency.Label = this.m_lblMaxLatency;
             this.m_txtMaxLatency.Location = new System.Drawing.Point(480, 144);
             this.m_txtMaxLatency.Name = "m_txtMaxLatency";
@@ -592,7 +592,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_chkEIRStepEnable.AvsRegistrationName = null;
             this.m_chkEIRStepEnable.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_chkEIRStepEnable.ControlIDString = "m_chkEIRStepEnable";
-            this.m_chkEIRStepEnable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_chkEIRStepEnable.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkEIRStepEnable.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_chkEIRStepEnable.Label = null;
             this.m_chkEIRStepEnable.Location = new System.Drawing.Point(8, 96);
@@ -616,7 +616,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpFraming.Controls.Add(this.m_btnProfile);
             this.m_gpFraming.Controls.Add(this.m_lblFraming);
             this.m_gpFraming.Controls.Add(this.m_txtprofile);
-            this.m_gpFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpFraming.Location = new System.Drawing.Point(3, 30);
             this.m_gpFraming.Margin = new System.Windows.Forms.Padding(4);
             this.m_gpFraming.Name = "m_gpFraming";
@@ -630,7 +630,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblFrameSize.AvsRegistrationName = null;
             this.m_lblFrameSize.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameSize.ControlIDString = "a200CompUILabel1";
-            this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameSize.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameSize.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameSize.Location = new System.Drawing.Point(403, 31);
@@ -643,7 +643,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblbytes.AvsRegistrationName = null;
             this.m_lblbytes.BackColor = System.Drawing.Color.Transparent;
             this.m_lblbytes.ControlIDString = "m_lblbytes";
-            this.m_lblbytes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblbytes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblbytes.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblbytes.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblbytes.Location = new System.Drawing.Point(604, 61);
@@ -656,7 +656,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtBytes.AvsRegistrationName = null;
             this.m_txtBytes.ControlIDString = "m_txtBytes";
-            this.m_txtBytes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtBytes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtBytes.Label = null;
             this.m_txtBytes.Location = new System.Drawing.Point(480, 60);
             this.m_txtBytes.Name = "m_txtBytes";
@@ -668,7 +668,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbtype.AvsRegistrationName = null;
             this.m_cbtype.ControlIDString = "type";
-            this.m_cbtype.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbtype.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbtype.DropDownHeight = 243;
             this.m_cbtype.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbtype.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -694,7 +694,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbIpUdpLayer.AvsRegistrationName = null;
             this.m_cbIpUdpLayer.ControlIDString = "IpUdpLayer";
-            this.m_cbIpUdpLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbIpUdpLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbIpUdpLayer.DropDownHeight = 243;
             this.m_cbIpUdpLayer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbIpUdpLayer.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -712,7 +712,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_btnProfile.AvsRegistrationName = null;
             this.m_btnProfile.ControlIDString = "m_btnProfile";
-            this.m_btnProfile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnProfile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnProfile.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnProfile.Label = null;
             this.m_btnProfile.Location = new System.Drawing.Point(8, 19);
@@ -731,7 +731,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblFraming.AvsRegistrationName = null;
             this.m_lblFraming.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFraming.ControlIDString = "m_lblFraming";
-            this.m_lblFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFraming.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFraming.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFraming.Location = new System.Drawing.Point(93, 61);
@@ -745,7 +745,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtprofile.AvsRegistrationName = null;
             this.m_txtprofile.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtprofile.ControlIDString = "m_txtprofile";
-            this.m_txtprofile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtprofile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtprofile.Label = null;
             this.m_txtprofile.Location = new System.Drawing.Point(148, 29);
             this.m_txtprofile.Margin = new System.Windows.Forms.Padding(4);

@@ -724,7 +724,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
              if (speed != m_scenarioUIElementsProvider.CurrentSpeed)
              {
-                 speed = m_scenarioUIElementsProvider.CurrentSpeed;                
+                 speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);                
                  return true;
              }
              else
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
              if (remoteSpeed != m_scenarioUIElementsProvider.CurrentRemoteSpeed)
              {
-                 remoteSpeed = m_scenarioUIElementsProvider.CurrentRemoteSpeed;
+                 remoteSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed);
 
              }
          }
@@ -763,42 +763,42 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
          private void setSelectedStreamButton()
          {
              
-             for (Ralsanex.Protocol.Instrument.Interop.ETrafficStreamIdentifier stream = 0; stream <= ETrafficStreamIdentifier.TrafficStream10; stream++)
+             for (Ralsanex.Protocol.Instrument.Interop.ETrafficStreamIdentifier stream = 0; stream <= ETrafficStreamIdentifier.TrafficStreamIdentifier10; stream++)
              {
                  bool val = ((Ralsanex.Protocol.Stream.Presentation.IMultiStreamValueModelElement<bool>)m_profilePageModelLR.FrameTransmission).GetValue(stream);
 
                  switch (stream)
                  {
-                     case ETrafficStreamIdentifier.TrafficStream01:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                          m_streamSelector.StreamButton1.Highlighted = val;
                          break;
 
-                     case ETrafficStreamIdentifier.TrafficStream02:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                          m_streamSelector.StreamButton2.Highlighted = val;
                          break;
 
-                     case ETrafficStreamIdentifier.TrafficStream03:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                          m_streamSelector.StreamButton3.Highlighted = val;
                          break;
-                     case ETrafficStreamIdentifier.TrafficStream04:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                          m_streamSelector.StreamButton4.Highlighted = val;
                          break;
-                     case ETrafficStreamIdentifier.TrafficStream05:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                          m_streamSelector.StreamButton5.Highlighted = val;
                          break;
-                     case ETrafficStreamIdentifier.TrafficStream06:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                          m_streamSelector.StreamButton6.Highlighted = val;
                          break;
-                     case ETrafficStreamIdentifier.TrafficStream07:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                          m_streamSelector.StreamButton7.Highlighted = val;
                          break;
-                     case ETrafficStreamIdentifier.TrafficStream08:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                          m_streamSelector.StreamButton8.Highlighted = val;
                          break;
-                     case ETrafficStreamIdentifier.TrafficStream09:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                          m_streamSelector.StreamButton9.Highlighted = val;
                          break;
-                     case ETrafficStreamIdentifier.TrafficStream10:
+                     case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                          m_streamSelector.StreamButton10.Highlighted = val;
                          break;
                  }
@@ -827,43 +827,43 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         
              switch (streamIdentifier)
              {
-                 case ETrafficStreamIdentifier.TrafficStream01:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                      m_streamSelector.StreamButton1.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream02:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                      m_streamSelector.StreamButton2.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream03:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                      m_streamSelector.StreamButton3.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream04:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                      m_streamSelector.StreamButton4.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream05:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                      m_streamSelector.StreamButton5.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream06:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                      m_streamSelector.StreamButton6.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream07:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                      m_streamSelector.StreamButton7.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream08:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                      m_streamSelector.StreamButton8.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream09:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                      m_streamSelector.StreamButton9.Checked = true;
                      break;
 
-                 case ETrafficStreamIdentifier.TrafficStream10:
+                 case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                      m_streamSelector.StreamButton10.Checked = true;
                     break;
              }
@@ -883,11 +883,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
              ETrafficStreamProfileControllerProfileType profileType = m_profilePageModelLR.GetProfileType(SelectedStream);
              switch (profileType)
              {
-                 case ETrafficStreamProfileControllerProfileType.ETrafficStreamProfileControllerProfileTypeVideo:
+                 case ETrafficStreamProfileControllerProfileType.ProfileTypeVideoStream:
                      m_profilePageModelLR.GetProfileVideoCodecListItems();
                     break;
 
-                 case ETrafficStreamProfileControllerProfileType.ETrafficStreamProfileControllerProfileTypeVoice:
+                 case ETrafficStreamProfileControllerProfileType.ProfileTypeVoiceStream:
                      m_profilePageModelLR.GetProfileVoiceCodecListItems();
                   break;
              }
@@ -914,12 +914,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
              m_cbIpUdpLayer.SelectedIndex = m_profilePageModelLR.FramingType.GetSelectedIndex(SelectedStream);
 
 
-             if (m_profilePageModelLR.GetProfileType(SelectedStream) == ETrafficStreamProfileControllerProfileType.ETrafficStreamProfileControllerProfileTypeVoice)
+             if (m_profilePageModelLR.GetProfileType(SelectedStream) == ETrafficStreamProfileControllerProfileType.ProfileTypeVoiceStream)
              {
                  m_txtprofile.Text = m_profilePageModelLR.VoiceCodec.GetSelectedValue(SelectedStream);
                  m_pboxProfile.Image = Ralsanex.Protocol.A300.Ethernet.Properties.Resources.AudioIcon;
              }
-             else if (m_profilePageModelLR.GetProfileType(SelectedStream) == ETrafficStreamProfileControllerProfileType.ETrafficStreamProfileControllerProfileTypeVideo)
+             else if (m_profilePageModelLR.GetProfileType(SelectedStream) == ETrafficStreamProfileControllerProfileType.ProfileTypeVideoStream)
              {
                  m_txtprofile.Text = m_profilePageModelLR.VideoCodec.GetSelectedValue(SelectedStream);
                  m_pboxProfile.Image = Ralsanex.Protocol.A300.Ethernet.Properties.Resources.VideoIcon;
@@ -1312,12 +1312,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
              {
                  m_txtBytes.DisplayState = m_profilePageModelLR.FrameSize.GetDisplayState(SelectedStream);
                  m_txtBytes.Text = m_profilePageModelLR.FrameSize.GetValue(SelectedStream);
-                 m_lblbytes.DisplayState = DisplayState.Normal;
+                 m_lblbytes.DisplayState = DisplayState.Editable;
              }
              else
              {
-                 m_txtBytes.DisplayState = DisplayState.Hidden;
-                 m_lblbytes.DisplayState = DisplayState.Hidden;
+                 m_txtBytes.DisplayState = DisplayState.Unsupported;
+                 m_lblbytes.DisplayState = DisplayState.Unsupported;
              }
 
          }

@@ -14,6 +14,7 @@ using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Stream.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Kernos.UI.Framework.TextInput;
+using Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.UI;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 {
@@ -435,7 +436,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         /// </summary>
         private void ShowDirectionCombobox()
         {
-            if (m_simplifiedTestConfiguration.ApplicationType == EApplicationType.OneWay && m_isDTSEnable)
+            if (m_simplifiedTestConfiguration.ApplicationType == EApplicationType.ApplicationTypeSat && m_isDTSEnable)
             {
                 this.m_lblLocaltoRemote.Visible = true;
                 this.m_pnlSubControls.Location = new System.Drawing.Point(5, 81);
@@ -557,34 +558,34 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             switch (streamIdentifier)
             {
-                case ETrafficStreamIdentifier.TrafficStream1:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                     this.m_streamSelector.StreamButton1.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream2:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                     this.m_streamSelector.StreamButton2.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream3:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                     this.m_streamSelector.StreamButton3.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream4:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                     this.m_streamSelector.StreamButton4.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream5:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                     this.m_streamSelector.StreamButton5.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream6:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                     this.m_streamSelector.StreamButton6.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream7:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                     this.m_streamSelector.StreamButton7.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream8:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                     this.m_streamSelector.StreamButton8.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream9:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                     this.m_streamSelector.StreamButton9.Checked = true;
                     break;
-                case ETrafficStreamIdentifier.TrafficStream10:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                     this.m_streamSelector.StreamButton10.Checked = true;
                     break;
                 default:
@@ -598,40 +599,40 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         /// </summary>
         private void SetSelectedStreamButton()
         {
-            for (ETrafficStreamIdentifier streamid = ETrafficStreamIdentifier.TrafficStream1; streamid <= ETrafficStreamIdentifier.TrafficStream10; streamid++)
+            for (ETrafficStreamIdentifier streamid = ETrafficStreamIdentifier.TrafficStreamIdentifier1; streamid <= ETrafficStreamIdentifier.TrafficStreamIdentifier10; streamid++)
             {
                 
                 bool streamsNameTransmissionStatus = m_profilePageModel.FrameTransmission.GetValue(streamid);
                 switch (streamid)
                 {
-                    case ETrafficStreamIdentifier.TrafficStream1:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                         this.m_streamSelector.StreamButton1.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream2:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                         this.m_streamSelector.StreamButton2.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream3:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                         this.m_streamSelector.StreamButton3.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream4:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                         this.m_streamSelector.StreamButton4.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream5:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                         this.m_streamSelector.StreamButton5.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream6:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                         this.m_streamSelector.StreamButton6.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream7:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                         this.m_streamSelector.StreamButton7.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream8:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                         this.m_streamSelector.StreamButton8.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream9:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                         this.m_streamSelector.StreamButton9.Highlighted = streamsNameTransmissionStatus;
                         break;
-                    case ETrafficStreamIdentifier.TrafficStream10:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                         this.m_streamSelector.StreamButton10.Highlighted = streamsNameTransmissionStatus;
                         break;
                     default:
@@ -1037,7 +1038,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpVlan2.Controls.Add(this.m_lblVlan2Drop);
             this.m_gpVlan2.Controls.Add(this.m_lblVlan2Type);
             this.m_gpVlan2.Controls.Add(this.m_lblVlan2Priority);
-            this.m_gpVlan2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_gpVlan2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpVlan2.Location = new System.Drawing.Point(3, 161);
             this.m_gpVlan2.Margin = new System.Windows.Forms.Padding(2);
             this.m_gpVlan2.Name = "m_gpVlan2";
@@ -1050,7 +1051,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtVlan2Id.AvsRegistrationName = null;
             this.m_txtVlan2Id.ControlIDString = "m_txtVlan2Id";
-            this.m_txtVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVlan2Id.Label = this.m_lblVlan2Id;
             this.m_txtVlan2Id.Location = new System.Drawing.Point(117, 19);
             this.m_txtVlan2Id.Margin = new System.Windows.Forms.Padding(4);
@@ -1063,7 +1064,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan2Drop.AvsRegistrationName = null;
             this.m_cbVlan2Drop.ControlIDString = "m_cbVlan2Drop";
-            this.m_cbVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2Drop.DropDownHeight = 243;
             this.m_cbVlan2Drop.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2Drop.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1072,7 +1073,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan2Drop.Location = new System.Drawing.Point(117, 96);
             this.m_cbVlan2Drop.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan2Drop.Name = "m_cbVlan2Drop";
-            this.m_cbVlan2Drop.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan2Drop.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan2Drop.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan2Drop.TabIndex = 13;
             this.m_cbVlan2Drop.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan2Drop_SelectionChangeCommitted);
@@ -1081,7 +1082,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan2Type.AvsRegistrationName = null;
             this.m_cbVlan2Type.ControlIDString = "m_cbVlan2Type";
-            this.m_cbVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2Type.DropDownHeight = 243;
             this.m_cbVlan2Type.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2Type.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1090,7 +1091,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan2Type.Location = new System.Drawing.Point(117, 70);
             this.m_cbVlan2Type.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan2Type.Name = "m_cbVlan2Type";
-            this.m_cbVlan2Type.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan2Type.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan2Type.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan2Type.TabIndex = 12;
             this.m_cbVlan2Type.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan2Type_SelectionChangeCommitted);
@@ -1099,7 +1100,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan2Priority.AvsRegistrationName = null;
             this.m_cbVlan2Priority.ControlIDString = "m_cbVlan2Priority";
-            this.m_cbVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2Priority.DropDownHeight = 243;
             this.m_cbVlan2Priority.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2Priority.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1108,7 +1109,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan2Priority.Location = new System.Drawing.Point(117, 44);
             this.m_cbVlan2Priority.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan2Priority.Name = "m_cbVlan2Priority";
-            this.m_cbVlan2Priority.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan2Priority.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan2Priority.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan2Priority.TabIndex = 11;
             this.m_cbVlan2Priority.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan2Priority_SelectionChangeCommitted);
@@ -1118,7 +1119,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan2Id.AvsRegistrationName = null;
             this.m_lblVlan2Id.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan2Id.ControlIDString = "m_lblVlan2Id";
-            this.m_lblVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2Id.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2Id.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan2Id.Location = new System.Drawing.Point(8, 19);
@@ -1133,7 +1134,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan2Drop.AvsRegistrationName = null;
             this.m_lblVlan2Drop.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan2Drop.ControlIDString = "m_lblVlan2Drop";
-            this.m_lblVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2Drop.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2Drop.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan2Drop.Location = new System.Drawing.Point(8, 96);
@@ -1148,7 +1149,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan2Type.AvsRegistrationName = null;
             this.m_lblVlan2Type.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan2Type.ControlIDString = "m_lblVlan2Type";
-            this.m_lblVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2Type.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2Type.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan2Type.Location = new System.Drawing.Point(8, 70);
@@ -1163,7 +1164,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan2Priority.AvsRegistrationName = null;
             this.m_lblVlan2Priority.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan2Priority.ControlIDString = "m_lblVlan2Priority";
-            this.m_lblVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2Priority.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2Priority.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan2Priority.Location = new System.Drawing.Point(8, 44);
@@ -1185,7 +1186,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpVlan1.Controls.Add(this.m_lblVlan1Type);
             this.m_gpVlan1.Controls.Add(this.m_lblVlan1Priority);
             this.m_gpVlan1.Controls.Add(this.m_lblVlan1Id);
-            this.m_gpVlan1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_gpVlan1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpVlan1.Location = new System.Drawing.Point(3, 34);
             this.m_gpVlan1.Margin = new System.Windows.Forms.Padding(2);
             this.m_gpVlan1.Name = "m_gpVlan1";
@@ -1198,7 +1199,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtVlan1Id.AvsRegistrationName = null;
             this.m_txtVlan1Id.ControlIDString = "m_txtVlan1Id";
-            this.m_txtVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVlan1Id.Label = this.m_lblVlan1Id;
             this.m_txtVlan1Id.Location = new System.Drawing.Point(117, 17);
             this.m_txtVlan1Id.Margin = new System.Windows.Forms.Padding(4);
@@ -1211,7 +1212,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan1Drop.AvsRegistrationName = null;
             this.m_cbVlan1Drop.ControlIDString = "m_cbVlan1Drop";
-            this.m_cbVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1Drop.DropDownHeight = 243;
             this.m_cbVlan1Drop.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1Drop.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1220,7 +1221,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan1Drop.Location = new System.Drawing.Point(117, 96);
             this.m_cbVlan1Drop.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan1Drop.Name = "m_cbVlan1Drop";
-            this.m_cbVlan1Drop.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan1Drop.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan1Drop.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan1Drop.TabIndex = 10;
             this.m_cbVlan1Drop.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan1Drop_SelectionChangeCommitted);
@@ -1229,7 +1230,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan1Type.AvsRegistrationName = null;
             this.m_cbVlan1Type.ControlIDString = "m_cbVlan1Type";
-            this.m_cbVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1Type.DropDownHeight = 243;
             this.m_cbVlan1Type.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1Type.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1238,7 +1239,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan1Type.Location = new System.Drawing.Point(117, 69);
             this.m_cbVlan1Type.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan1Type.Name = "m_cbVlan1Type";
-            this.m_cbVlan1Type.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan1Type.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan1Type.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan1Type.TabIndex = 10;
             this.m_cbVlan1Type.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan1Type_SelectionChangeCommitted);
@@ -1247,7 +1248,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan1Priority.AvsRegistrationName = null;
             this.m_cbVlan1Priority.ControlIDString = "m_cbVlan1Priority";
-            this.m_cbVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1Priority.DropDownHeight = 243;
             this.m_cbVlan1Priority.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1Priority.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1256,7 +1257,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan1Priority.Location = new System.Drawing.Point(117, 42);
             this.m_cbVlan1Priority.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan1Priority.Name = "m_cbVlan1Priority";
-            this.m_cbVlan1Priority.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan1Priority.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan1Priority.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan1Priority.TabIndex = 9;
             this.m_cbVlan1Priority.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan1Priority_SelectionChangeCommitted);
@@ -1266,7 +1267,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan1Drop.AvsRegistrationName = null;
             this.m_lblVlan1Drop.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan1Drop.ControlIDString = "m_lblVlan1Drop";
-            this.m_lblVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1Drop.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1Drop.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan1Drop.Location = new System.Drawing.Point(8, 96);
@@ -1281,7 +1282,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan1Type.AvsRegistrationName = null;
             this.m_lblVlan1Type.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan1Type.ControlIDString = "m_lblVlan1Type";
-            this.m_lblVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1Type.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1Type.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan1Type.Location = new System.Drawing.Point(8, 69);
@@ -1296,7 +1297,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan1Priority.AvsRegistrationName = null;
             this.m_lblVlan1Priority.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan1Priority.ControlIDString = "m_lblVlan1Priority";
-            this.m_lblVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1Priority.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1Priority.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan1Priority.Location = new System.Drawing.Point(8, 42);
@@ -1311,7 +1312,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan1Id.AvsRegistrationName = null;
             this.m_lblVlan1Id.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan1Id.ControlIDString = "m_lblVlan1Id";
-            this.m_lblVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1Id.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1Id.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan1Id.Location = new System.Drawing.Point(8, 17);
@@ -1327,7 +1328,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlanMode.AvsRegistrationName = null;
             this.m_lblVlanMode.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlanMode.ControlIDString = "m_lblVlanMode";
-            this.m_lblVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlanMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlanMode.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlanMode.Location = new System.Drawing.Point(11, 0);
@@ -1341,7 +1342,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlanMode.AvsRegistrationName = null;
             this.m_cbVlanMode.ControlIDString = "m_cbVlanMode";
-            this.m_cbVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlanMode.DropDownHeight = 243;
             this.m_cbVlanMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlanMode.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1350,7 +1351,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlanMode.Location = new System.Drawing.Point(120, 0);
             this.m_cbVlanMode.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlanMode.Name = "m_cbVlanMode";
-            this.m_cbVlanMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlanMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlanMode.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlanMode.TabIndex = 76;
             this.m_cbVlanMode.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlanMode_SelectionChangeCommitted);
@@ -1360,7 +1361,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblRemotetoLocal.AvsRegistrationName = null;
             this.m_lblRemotetoLocal.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblRemotetoLocal.ControlIDString = "m_lblRemotetoLocal";
-            this.m_lblRemotetoLocal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblRemotetoLocal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRemotetoLocal.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRemotetoLocal.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblRemotetoLocal.Location = new System.Drawing.Point(341, 61);
@@ -1374,7 +1375,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblLocaltoRemote.AvsRegistrationName = null;
             this.m_lblLocaltoRemote.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblLocaltoRemote.ControlIDString = "m_lblLocaltoRemote";
-            this.m_lblLocaltoRemote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblLocaltoRemote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLocaltoRemote.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLocaltoRemote.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblLocaltoRemote.Location = new System.Drawing.Point(14, 58);
@@ -1387,7 +1388,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlanModeRtoL.AvsRegistrationName = null;
             this.m_cbVlanModeRtoL.ControlIDString = "m_cbVlanModeRtoL";
-            this.m_cbVlanModeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlanModeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlanModeRtoL.DropDownHeight = 243;
             this.m_cbVlanModeRtoL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlanModeRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1396,7 +1397,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlanModeRtoL.Location = new System.Drawing.Point(120, 9);
             this.m_cbVlanModeRtoL.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlanModeRtoL.Name = "m_cbVlanModeRtoL";
-            this.m_cbVlanModeRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlanModeRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlanModeRtoL.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlanModeRtoL.TabIndex = 76;
             this.m_cbVlanModeRtoL.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlanModeRtoL_SelectionChangeCommitted);
@@ -1407,7 +1408,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlanModeRtoL.AvsRegistrationName = null;
             this.m_lblVlanModeRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlanModeRtoL.ControlIDString = "m_lblVlanModeRtoL";
-            this.m_lblVlanModeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlanModeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlanModeRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlanModeRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlanModeRtoL.Location = new System.Drawing.Point(11, 11);
@@ -1429,7 +1430,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpVlan1RtoL.Controls.Add(this.m_lblVlan1TypeRtoL);
             this.m_gpVlan1RtoL.Controls.Add(this.m_lblVlan1PriorityRtoL);
             this.m_gpVlan1RtoL.Controls.Add(this.m_lblVlan1IdRtoL);
-            this.m_gpVlan1RtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_gpVlan1RtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpVlan1RtoL.Location = new System.Drawing.Point(3, 34);
             this.m_gpVlan1RtoL.Margin = new System.Windows.Forms.Padding(2);
             this.m_gpVlan1RtoL.Name = "m_gpVlan1RtoL";
@@ -1442,7 +1443,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtVlan1IdRtoL.AvsRegistrationName = null;
             this.m_txtVlan1IdRtoL.ControlIDString = "m_txtVlan1IdRtoL";
-            this.m_txtVlan1IdRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtVlan1IdRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVlan1IdRtoL.Label = this.m_lblVlan1IdRtoL;
             this.m_txtVlan1IdRtoL.Location = new System.Drawing.Point(117, 17);
             this.m_txtVlan1IdRtoL.Margin = new System.Windows.Forms.Padding(4);
@@ -1455,7 +1456,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan1DropRtoL.AvsRegistrationName = null;
             this.m_cbVlan1DropRtoL.ControlIDString = "m_cbVlan1DropRtoL";
-            this.m_cbVlan1DropRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan1DropRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1DropRtoL.DropDownHeight = 243;
             this.m_cbVlan1DropRtoL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1DropRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1464,7 +1465,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan1DropRtoL.Location = new System.Drawing.Point(117, 96);
             this.m_cbVlan1DropRtoL.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan1DropRtoL.Name = "m_cbVlan1DropRtoL";
-            this.m_cbVlan1DropRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan1DropRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan1DropRtoL.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan1DropRtoL.TabIndex = 10;
             this.m_cbVlan1DropRtoL.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan1DropRtoL_SelectionChangeCommitted);
@@ -1473,7 +1474,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan1TypeRtoL.AvsRegistrationName = null;
             this.m_cbVlan1TypeRtoL.ControlIDString = "m_cbVlan1TypeRtoL";
-            this.m_cbVlan1TypeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan1TypeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1TypeRtoL.DropDownHeight = 243;
             this.m_cbVlan1TypeRtoL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1TypeRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1482,7 +1483,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan1TypeRtoL.Location = new System.Drawing.Point(117, 69);
             this.m_cbVlan1TypeRtoL.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan1TypeRtoL.Name = "m_cbVlan1TypeRtoL";
-            this.m_cbVlan1TypeRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan1TypeRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan1TypeRtoL.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan1TypeRtoL.TabIndex = 10;
             this.m_cbVlan1TypeRtoL.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan1TypeRtoL_SelectionChangeCommitted);
@@ -1491,7 +1492,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan1PriorityRtoL.AvsRegistrationName = null;
             this.m_cbVlan1PriorityRtoL.ControlIDString = "m_cbVlan1PriorityRtoL";
-            this.m_cbVlan1PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan1PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1PriorityRtoL.DropDownHeight = 243;
             this.m_cbVlan1PriorityRtoL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1PriorityRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1500,7 +1501,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan1PriorityRtoL.Location = new System.Drawing.Point(117, 42);
             this.m_cbVlan1PriorityRtoL.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan1PriorityRtoL.Name = "m_cbVlan1PriorityRtoL";
-            this.m_cbVlan1PriorityRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan1PriorityRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan1PriorityRtoL.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan1PriorityRtoL.TabIndex = 9;
             this.m_cbVlan1PriorityRtoL.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan1PriorityRtoL_SelectionChangeCommitted);
@@ -1510,7 +1511,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan1DropRtoL.AvsRegistrationName = null;
             this.m_lblVlan1DropRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan1DropRtoL.ControlIDString = "m_lblVlan1DropRtoL";
-            this.m_lblVlan1DropRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan1DropRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1DropRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1DropRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan1DropRtoL.Location = new System.Drawing.Point(8, 96);
@@ -1525,7 +1526,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan1TypeRtoL.AvsRegistrationName = null;
             this.m_lblVlan1TypeRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan1TypeRtoL.ControlIDString = "m_lblVlan1TypeRtoL";
-            this.m_lblVlan1TypeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan1TypeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1TypeRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1TypeRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan1TypeRtoL.Location = new System.Drawing.Point(8, 69);
@@ -1540,7 +1541,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan1PriorityRtoL.AvsRegistrationName = null;
             this.m_lblVlan1PriorityRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan1PriorityRtoL.ControlIDString = "m_lblVlan1PriorityRtoL";
-            this.m_lblVlan1PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan1PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1PriorityRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1PriorityRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan1PriorityRtoL.Location = new System.Drawing.Point(8, 42);
@@ -1555,7 +1556,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan1IdRtoL.AvsRegistrationName = null;
             this.m_lblVlan1IdRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan1IdRtoL.ControlIDString = "m_lblVlan1IdRtoL";
-            this.m_lblVlan1IdRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan1IdRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1IdRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1IdRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan1IdRtoL.Location = new System.Drawing.Point(8, 17);
@@ -1577,7 +1578,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpVlan2RtoL.Controls.Add(this.m_lblVlan2DropRtoL);
             this.m_gpVlan2RtoL.Controls.Add(this.m_lblVlan2TypeRtoL);
             this.m_gpVlan2RtoL.Controls.Add(this.m_lblVlan2PriorityRtoL);
-            this.m_gpVlan2RtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_gpVlan2RtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpVlan2RtoL.Location = new System.Drawing.Point(3, 161);
             this.m_gpVlan2RtoL.Margin = new System.Windows.Forms.Padding(2);
             this.m_gpVlan2RtoL.Name = "m_gpVlan2RtoL";
@@ -1590,7 +1591,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtVlan2IdRtoL.AvsRegistrationName = null;
             this.m_txtVlan2IdRtoL.ControlIDString = "m_txtVlan2IdRtoL";
-            this.m_txtVlan2IdRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtVlan2IdRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVlan2IdRtoL.Label = this.m_lblVlan2IdRtoL;
             this.m_txtVlan2IdRtoL.Location = new System.Drawing.Point(117, 19);
             this.m_txtVlan2IdRtoL.Margin = new System.Windows.Forms.Padding(4);
@@ -1603,7 +1604,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan2DropRtoL.AvsRegistrationName = null;
             this.m_cbVlan2DropRtoL.ControlIDString = "m_cbVlan2DropRtoL";
-            this.m_cbVlan2DropRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan2DropRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2DropRtoL.DropDownHeight = 243;
             this.m_cbVlan2DropRtoL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2DropRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1612,7 +1613,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan2DropRtoL.Location = new System.Drawing.Point(117, 96);
             this.m_cbVlan2DropRtoL.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan2DropRtoL.Name = "m_cbVlan2DropRtoL";
-            this.m_cbVlan2DropRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan2DropRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan2DropRtoL.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan2DropRtoL.TabIndex = 13;
             this.m_cbVlan2DropRtoL.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan2DropRtoL_SelectionChangeCommitted);
@@ -1621,7 +1622,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan2TypeRtoL.AvsRegistrationName = null;
             this.m_cbVlan2TypeRtoL.ControlIDString = "m_cbVlan2TypeRtoL";
-            this.m_cbVlan2TypeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan2TypeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2TypeRtoL.DropDownHeight = 243;
             this.m_cbVlan2TypeRtoL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2TypeRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1630,7 +1631,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan2TypeRtoL.Location = new System.Drawing.Point(117, 70);
             this.m_cbVlan2TypeRtoL.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan2TypeRtoL.Name = "m_cbVlan2TypeRtoL";
-            this.m_cbVlan2TypeRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan2TypeRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan2TypeRtoL.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan2TypeRtoL.TabIndex = 12;
             this.m_cbVlan2TypeRtoL.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan2TypeRtoL_SelectionChangeCommitted);
@@ -1639,7 +1640,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVlan2PriorityRtoL.AvsRegistrationName = null;
             this.m_cbVlan2PriorityRtoL.ControlIDString = "m_cbVlan2Priority";
-            this.m_cbVlan2PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbVlan2PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2PriorityRtoL.DropDownHeight = 243;
             this.m_cbVlan2PriorityRtoL.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2PriorityRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1648,7 +1649,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVlan2PriorityRtoL.Location = new System.Drawing.Point(117, 44);
             this.m_cbVlan2PriorityRtoL.Margin = new System.Windows.Forms.Padding(4);
             this.m_cbVlan2PriorityRtoL.Name = "m_cbVlan2PriorityRtoL";
-            this.m_cbVlan2PriorityRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.EndOfList;
+            this.m_cbVlan2PriorityRtoL.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVlan2PriorityRtoL.Size = new System.Drawing.Size(191, 23);
             this.m_cbVlan2PriorityRtoL.TabIndex = 11;
             this.m_cbVlan2PriorityRtoL.SelectionChangeCommitted += new System.EventHandler(this.m_cbVlan2PriorityRtoL_SelectionChangeCommitted);
@@ -1658,7 +1659,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan2IdRtoL.AvsRegistrationName = null;
             this.m_lblVlan2IdRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan2IdRtoL.ControlIDString = "m_lblVlan2IdRtoL";
-            this.m_lblVlan2IdRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan2IdRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2IdRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2IdRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan2IdRtoL.Location = new System.Drawing.Point(8, 19);
@@ -1673,7 +1674,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan2DropRtoL.AvsRegistrationName = null;
             this.m_lblVlan2DropRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan2DropRtoL.ControlIDString = "m_lblVlan2DropRtoL";
-            this.m_lblVlan2DropRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan2DropRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2DropRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2DropRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan2DropRtoL.Location = new System.Drawing.Point(8, 96);
@@ -1688,7 +1689,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan2TypeRtoL.AvsRegistrationName = null;
             this.m_lblVlan2TypeRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan2TypeRtoL.ControlIDString = "m_lblVlan2TypeRtoL";
-            this.m_lblVlan2TypeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan2TypeRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2TypeRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2TypeRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan2TypeRtoL.Location = new System.Drawing.Point(8, 70);
@@ -1703,7 +1704,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVlan2PriorityRtoL.AvsRegistrationName = null;
             this.m_lblVlan2PriorityRtoL.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblVlan2PriorityRtoL.ControlIDString = "m_lblVlan2PriorityRtoL";
-            this.m_lblVlan2PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblVlan2PriorityRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2PriorityRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2PriorityRtoL.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblVlan2PriorityRtoL.Location = new System.Drawing.Point(8, 44);

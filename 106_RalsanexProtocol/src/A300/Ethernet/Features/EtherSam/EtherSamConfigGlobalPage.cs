@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 // below depends on this third item being present.
                 m_cbMode.Items.Add(m_etherSamOverviewPageModel.StringLoader.GetRscModeItem(ERscMode.Disabled.ToString()));
                 m_cbMode.SelectedIndex = 2;
-                m_cbMode.DisplayState = DisplayState.Disabled;
+                m_cbMode.DisplayState = DisplayState.ReadOnly;
             }
             else
             {
@@ -321,27 +321,27 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             if (m_testInjection.RunningStatus)
             {
-                m_btnDiscoverremote.DisplayState = DisplayState.Disabled;
-                m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Disabled; 
+                m_btnDiscoverremote.DisplayState = DisplayState.ReadOnly;
+                m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.ReadOnly; 
             }
             else
             {
                 if (m_etherSamOverviewPageModel.DualTestStatusTyped.Value == false)
                 {
-                    m_btnDiscoverremote.DisplayState = DisplayState.Enabled;
-                    m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Enabled;
+                    m_btnDiscoverremote.DisplayState = DisplayState.Editable;
+                    m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Editable;
                 }
                 else
                 {
                     if (m_etherSamOverviewPageModel.RemoteTestStatusTyped.Value)
                     {
-                        m_btnDiscoverremote.DisplayState = DisplayState.Disabled;
-                        m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Disabled;
+                        m_btnDiscoverremote.DisplayState = DisplayState.ReadOnly;
+                        m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.ReadOnly;
                     }
                     else
                     {
-                        m_btnDiscoverremote.DisplayState = DisplayState.Enabled;
-                        m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Enabled; 
+                        m_btnDiscoverremote.DisplayState = DisplayState.Editable;
+                        m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Editable; 
                     }
                 }
             }
@@ -420,8 +420,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 if (!m_testInjection.RunningStatus)
                 {
-                    m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Enabled;
-                    m_btnDiscoverremote.DisplayState = DisplayState.Enabled;
+                    m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Editable;
+                    m_btnDiscoverremote.DisplayState = DisplayState.Editable;
                 }
                 else
                 {
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
             if (m_etherSamOverviewPageModel.DualTestStatusTyped.Value == false)
             {
-                m_cbMode.DisplayState =DisplayState.Disabled;
+                m_cbMode.DisplayState =DisplayState.ReadOnly;
                 m_chkDualTest.Checked = false;
 
                  // The Disabled item is added back only if missing, so repeated model updates
@@ -465,8 +465,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                       {
                         m_cbMode.Items.RemoveAt(2);
                       } 
-                     m_cbPassFailVerdict.DisplayState = DisplayState.Enabled;
-                     m_cbRateUnit.DisplayState = DisplayState.Enabled;
+                     m_cbPassFailVerdict.DisplayState = DisplayState.Editable;
+                     m_cbRateUnit.DisplayState = DisplayState.Editable;
                      m_timeEditorDuration.DisplayState = m_etherSamOverviewPageModel.TestDuration.DisplayState; 
                      
                    }
@@ -481,10 +481,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
                     // In Remote mode both buttons are hidden and the verdict and rate unit boxes
                     // are disabled, overriding the states set above.
-                    m_btnDiscoverremote.DisplayState = DisplayState.Hidden;
-                    m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Hidden;
-                    m_cbPassFailVerdict.DisplayState = DisplayState.Disabled;
-                    m_cbRateUnit.DisplayState = DisplayState.Disabled;
+                    m_btnDiscoverremote.DisplayState = DisplayState.Unsupported;
+                    m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Unsupported;
+                    m_cbPassFailVerdict.DisplayState = DisplayState.ReadOnly;
+                    m_cbRateUnit.DisplayState = DisplayState.ReadOnly;
                     m_timeEditorDuration.DisplayState = m_etherSamOverviewPageModel.TestDuration.DisplayState; 
            
                    }
@@ -521,7 +521,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             checkBox.DisplayState = displayState;
            
             // XXIBEX-470 bug fix
-            if (displayState != DisplayState.Hidden || displayState != DisplayState.NotApplicable)
+            if (displayState != DisplayState.Unsupported || displayState != DisplayState.Unapplicable)
             {
                 checkBox.Checked = value;
             }
@@ -937,7 +937,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_gbDualTestSet.Controls.Add(m_lblDeleteIcon);
             m_gbDualTestSet.Controls.Add(m_lblDisabledCableIcon);
             m_gbDualTestSet.Controls.Add(m_lblEnabledSignalIcon);
-            m_gbDualTestSet.DisplayState = DisplayState.Enabled;
+            m_gbDualTestSet.DisplayState = DisplayState.Editable;
             m_gbDualTestSet.Location = new Point(4, 4);
             m_gbDualTestSet.Name = "m_gbDualTestSet";
             m_gbDualTestSet.Size = new Size(655, 104);
@@ -948,7 +948,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             m_btnDiscoverremote.AvsRegistrationName = null;
             m_btnDiscoverremote.ControlIDString = "m_btnDiscoverremote";
-            m_btnDiscoverremote.DisplayState = DisplayState.Enabled;
+            m_btnDiscoverremote.DisplayState = DisplayState.Editable;
             m_btnDiscoverremote.ForeColor = Color.FromArgb(0, 0, 0);
             m_btnDiscoverremote.Label = null;
             m_btnDiscoverremote.Location = new Point(127, 17);
@@ -965,7 +965,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_cbMode.AvsRegistrationName = null;
             m_cbMode.BackColor = Color.White;
             m_cbMode.ControlIDString = "PassFailModeAll";
-            m_cbMode.DisplayState = DisplayState.Enabled;
+            m_cbMode.DisplayState = DisplayState.Editable;
             m_cbMode.DropDownHeight = 243;
             m_cbMode.DropDownStyle = ComboBoxStyle.DropDownList;
             m_cbMode.ForeColor = Color.FromArgb(0, 0, 0);
@@ -984,7 +984,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblMode.AvsRegistrationName = null;
             m_lblMode.BackColor = Color.FromArgb(242, 242, 242);
             m_lblMode.ControlIDString = "m_lblMaxRate";
-            m_lblMode.DisplayState = DisplayState.Enabled;
+            m_lblMode.DisplayState = DisplayState.Editable;
             m_lblMode.Font = new Font("Tahoma", 9.25F);
             m_lblMode.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblMode.Location = new Point(8, 65);
@@ -997,7 +997,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblConnectedStatus.AvsRegistrationName = null;
             m_lblConnectedStatus.BackColor = Color.FromArgb(242, 242, 242);
             m_lblConnectedStatus.ControlIDString = "a200CompUILabel1";
-            m_lblConnectedStatus.DisplayState = DisplayState.Enabled;
+            m_lblConnectedStatus.DisplayState = DisplayState.Editable;
             m_lblConnectedStatus.Font = new Font("Tahoma", 9.75F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             m_lblConnectedStatus.ForeColor = Color.FromArgb(64, 64, 64);
             m_lblConnectedStatus.Location = new Point(325, 74);
@@ -1011,7 +1011,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblDualTestSetEnabled.AvsRegistrationName = null;
             m_lblDualTestSetEnabled.BackColor = Color.FromArgb(242, 242, 242);
             m_lblDualTestSetEnabled.ControlIDString = "a200CompUILabel1";
-            m_lblDualTestSetEnabled.DisplayState = DisplayState.Enabled;
+            m_lblDualTestSetEnabled.DisplayState = DisplayState.Editable;
             m_lblDualTestSetEnabled.Font = new Font("Tahoma", 11.75F, FontStyle.Bold);
             m_lblDualTestSetEnabled.ForeColor = Color.Black;
             m_lblDualTestSetEnabled.Location = new Point(528, 27);
@@ -1025,7 +1025,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_chkDualTest.AvsRegistrationName = null;
             m_chkDualTest.BackColor = Color.FromArgb(242, 242, 242);
             m_chkDualTest.ControlIDString = "a200CompUICheckBox1";
-            m_chkDualTest.DisplayState = DisplayState.Enabled;
+            m_chkDualTest.DisplayState = DisplayState.Editable;
             m_chkDualTest.ForeColor = Color.FromArgb(0, 0, 0);
             m_chkDualTest.Label = null;
             m_chkDualTest.Location = new Point(8, 20);
@@ -1041,7 +1041,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblDTSIcon1.AvsRegistrationName = null;
             m_lblDTSIcon1.BackColor = Color.FromArgb(242, 242, 242);
             m_lblDTSIcon1.ControlIDString = "a200CompUILabel1";
-            m_lblDTSIcon1.DisplayState = DisplayState.Enabled;
+            m_lblDTSIcon1.DisplayState = DisplayState.Editable;
             m_lblDTSIcon1.Font = new Font("Tahoma", 9.25F);
             m_lblDTSIcon1.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblDTSIcon1.Image = Resources.Display_Disabled;
@@ -1055,7 +1055,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblDTSIcon2.AvsRegistrationName = null;
             m_lblDTSIcon2.BackColor = Color.FromArgb(242, 242, 242);
             m_lblDTSIcon2.ControlIDString = "a200CompUILabel1";
-            m_lblDTSIcon2.DisplayState = DisplayState.Enabled;
+            m_lblDTSIcon2.DisplayState = DisplayState.Editable;
             m_lblDTSIcon2.Font = new Font("Tahoma", 9.25F);
             m_lblDTSIcon2.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblDTSIcon2.Image = Resources.Display_Disabled;
@@ -1069,7 +1069,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblDeleteIcon.AvsRegistrationName = null;
             m_lblDeleteIcon.BackColor = Color.Transparent;
             m_lblDeleteIcon.ControlIDString = "a200CompUILabel1";
-            m_lblDeleteIcon.DisplayState = DisplayState.Enabled;
+            m_lblDeleteIcon.DisplayState = DisplayState.Editable;
             m_lblDeleteIcon.Font = new Font("Tahoma", 9.25F);
             m_lblDeleteIcon.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblDeleteIcon.Image = Resources.DisabledCableDelete;
@@ -1083,7 +1083,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblDisabledCableIcon.AvsRegistrationName = null;
             m_lblDisabledCableIcon.BackColor = Color.Transparent;
             m_lblDisabledCableIcon.ControlIDString = "a200CompUILabel1";
-            m_lblDisabledCableIcon.DisplayState = DisplayState.Enabled;
+            m_lblDisabledCableIcon.DisplayState = DisplayState.Editable;
             m_lblDisabledCableIcon.Font = new Font("Tahoma", 9.25F);
             m_lblDisabledCableIcon.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblDisabledCableIcon.Image = Resources.DisabledCable;
@@ -1097,7 +1097,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblEnabledSignalIcon.AvsRegistrationName = null;
             m_lblEnabledSignalIcon.BackColor = Color.FromArgb(242, 242, 242);
             m_lblEnabledSignalIcon.ControlIDString = "a200CompUILabel1";
-            m_lblEnabledSignalIcon.DisplayState = DisplayState.Enabled;
+            m_lblEnabledSignalIcon.DisplayState = DisplayState.Editable;
             m_lblEnabledSignalIcon.Font = new Font("Tahoma", 9.25F);
             m_lblEnabledSignalIcon.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblEnabledSignalIcon.Image = Resources.EnabledSignal;
@@ -1118,7 +1118,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_gbSubtests.Controls.Add(m_lblSecondsPerService);
             m_gbSubtests.Controls.Add(m_chkNetworkConfigTest);
             m_gbSubtests.Controls.Add(m_chkServicesTest);
-            m_gbSubtests.DisplayState = DisplayState.Enabled;
+            m_gbSubtests.DisplayState = DisplayState.Editable;
             m_gbSubtests.Location = new Point(4, 112);
             m_gbSubtests.Name = "m_gbSubtests";
             m_gbSubtests.Size = new Size(500, 105);
@@ -1130,7 +1130,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_txtPerformanceTestDuration.AvsRegistrationName = null;
             m_txtPerformanceTestDuration.BackColor = Color.FromArgb(242, 242, 242);
             m_txtPerformanceTestDuration.ControlIDString = "a200CompUIReadOnlyTextBox1";
-            m_txtPerformanceTestDuration.DisplayState = DisplayState.Enabled;
+            m_txtPerformanceTestDuration.DisplayState = DisplayState.Editable;
             m_txtPerformanceTestDuration.Label = null;
             m_txtPerformanceTestDuration.Location = new Point(232, 73);
             m_txtPerformanceTestDuration.Name = "m_txtPerformanceTestDuration";
@@ -1145,7 +1145,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblPerformanceTestDuration.AvsRegistrationName = null;
             m_lblPerformanceTestDuration.BackColor = Color.FromArgb(242, 242, 242);
             m_lblPerformanceTestDuration.ControlIDString = "a200CompUILabel1";
-            m_lblPerformanceTestDuration.DisplayState = DisplayState.Enabled;
+            m_lblPerformanceTestDuration.DisplayState = DisplayState.Editable;
             m_lblPerformanceTestDuration.Font = new Font("Tahoma", 9.25F);
             m_lblPerformanceTestDuration.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblPerformanceTestDuration.Location = new Point(7, 75);
@@ -1158,7 +1158,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblTestDuration.AvsRegistrationName = null;
             m_lblTestDuration.BackColor = Color.FromArgb(242, 242, 242);
             m_lblTestDuration.ControlIDString = "a200CompUILabel1";
-            m_lblTestDuration.DisplayState = DisplayState.Enabled;
+            m_lblTestDuration.DisplayState = DisplayState.Editable;
             m_lblTestDuration.Font = new Font("Tahoma", 9.25F);
             m_lblTestDuration.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblTestDuration.Location = new Point(367, 48);
@@ -1170,7 +1170,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             m_timeEditorDuration.AvsRegistrationName = null;
             m_timeEditorDuration.ControlIDString = "TimeEditorDuration";
-            m_timeEditorDuration.DisplayState = DisplayState.Enabled;
+            m_timeEditorDuration.DisplayState = DisplayState.Editable;
             m_timeEditorDuration.Label = null;
             m_timeEditorDuration.Location = new Point(232, 46);
             m_timeEditorDuration.Name = "m_timeEditorDuration";
@@ -1183,7 +1183,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_txtSecondsperService.AvsRegistrationName = null;
             m_txtSecondsperService.BackColor = Color.FromArgb(242, 242, 242);
             m_txtSecondsperService.ControlIDString = "a200CompUIReadOnlyTextBox1";
-            m_txtSecondsperService.DisplayState = DisplayState.Enabled;
+            m_txtSecondsperService.DisplayState = DisplayState.Editable;
             m_txtSecondsperService.Label = null;
             m_txtSecondsperService.Location = new Point(232, 19);
             m_txtSecondsperService.Name = "m_txtSecondsperService";
@@ -1198,7 +1198,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblSecondsPerService.AvsRegistrationName = null;
             m_lblSecondsPerService.BackColor = Color.FromArgb(242, 242, 242);
             m_lblSecondsPerService.ControlIDString = "a200CompUILabel1";
-            m_lblSecondsPerService.DisplayState = DisplayState.Enabled;
+            m_lblSecondsPerService.DisplayState = DisplayState.Editable;
             m_lblSecondsPerService.Font = new Font("Tahoma", 9.25F);
             m_lblSecondsPerService.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblSecondsPerService.Location = new Point(367, 20);
@@ -1211,7 +1211,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_chkNetworkConfigTest.AvsRegistrationName = null;
             m_chkNetworkConfigTest.BackColor = Color.FromArgb(242, 242, 242);
             m_chkNetworkConfigTest.ControlIDString = "a200CompUICheckBox2";
-            m_chkNetworkConfigTest.DisplayState = DisplayState.Enabled;
+            m_chkNetworkConfigTest.DisplayState = DisplayState.Editable;
             m_chkNetworkConfigTest.ForeColor = Color.FromArgb(0, 0, 0);
             m_chkNetworkConfigTest.Label = null;
             m_chkNetworkConfigTest.Location = new Point(8, 20);
@@ -1227,7 +1227,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_chkServicesTest.AvsRegistrationName = null;
             m_chkServicesTest.BackColor = Color.FromArgb(242, 242, 242);
             m_chkServicesTest.ControlIDString = "a200CompUICheckBox3";
-            m_chkServicesTest.DisplayState = DisplayState.Enabled;
+            m_chkServicesTest.DisplayState = DisplayState.Editable;
             m_chkServicesTest.ForeColor = Color.FromArgb(0, 0, 0);
             m_chkServicesTest.Label = null;
             m_chkServicesTest.Location = new Point(8, 48);
@@ -1248,7 +1248,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_gbGlobalOptions.Controls.Add(m_lblPassFailVerdict);
             m_gbGlobalOptions.Controls.Add(m_cbDirectionCoupling);
             m_gbGlobalOptions.Controls.Add(m_lblDirectionCoupling);
-            m_gbGlobalOptions.DisplayState = DisplayState.Enabled;
+            m_gbGlobalOptions.DisplayState = DisplayState.Editable;
             m_gbGlobalOptions.Location = new Point(4, 220);
             m_gbGlobalOptions.Name = "m_gbGlobalOptions";
             m_gbGlobalOptions.Size = new Size(370, 109);
@@ -1260,7 +1260,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_cbRateUnit.AvsRegistrationName = null;
             m_cbRateUnit.BackColor = Color.White;
             m_cbRateUnit.ControlIDString = "PassFailModeAll";
-            m_cbRateUnit.DisplayState = DisplayState.Enabled;
+            m_cbRateUnit.DisplayState = DisplayState.Editable;
             m_cbRateUnit.DropDownHeight = 243;
             m_cbRateUnit.DropDownStyle = ComboBoxStyle.DropDownList;
             m_cbRateUnit.ForeColor = Color.FromArgb(0, 0, 0);
@@ -1279,7 +1279,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblRateUnit.AvsRegistrationName = null;
             m_lblRateUnit.BackColor = Color.FromArgb(242, 242, 242);
             m_lblRateUnit.ControlIDString = "m_lblMaxRate";
-            m_lblRateUnit.DisplayState = DisplayState.Enabled;
+            m_lblRateUnit.DisplayState = DisplayState.Editable;
             m_lblRateUnit.Font = new Font("Tahoma", 9.25F);
             m_lblRateUnit.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblRateUnit.Location = new Point(8, 82);
@@ -1292,7 +1292,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_cbPassFailVerdict.AvsRegistrationName = null;
             m_cbPassFailVerdict.BackColor = Color.White;
             m_cbPassFailVerdict.ControlIDString = "PassFailModeAll";
-            m_cbPassFailVerdict.DisplayState = DisplayState.Enabled;
+            m_cbPassFailVerdict.DisplayState = DisplayState.Editable;
             m_cbPassFailVerdict.DropDownHeight = 243;
             m_cbPassFailVerdict.DropDownStyle = ComboBoxStyle.DropDownList;
             m_cbPassFailVerdict.ForeColor = Color.FromArgb(0, 0, 0);
@@ -1311,7 +1311,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblPassFailVerdict.AvsRegistrationName = null;
             m_lblPassFailVerdict.BackColor = Color.FromArgb(242, 242, 242);
             m_lblPassFailVerdict.ControlIDString = "m_lblMaxRate";
-            m_lblPassFailVerdict.DisplayState = DisplayState.Enabled;
+            m_lblPassFailVerdict.DisplayState = DisplayState.Editable;
             m_lblPassFailVerdict.Font = new Font("Tahoma", 9.25F);
             m_lblPassFailVerdict.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblPassFailVerdict.Location = new Point(8, 51);
@@ -1324,7 +1324,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_cbDirectionCoupling.AvsRegistrationName = null;
             m_cbDirectionCoupling.BackColor = Color.White;
             m_cbDirectionCoupling.ControlIDString = "PassFailModeAll";
-            m_cbDirectionCoupling.DisplayState = DisplayState.Enabled;
+            m_cbDirectionCoupling.DisplayState = DisplayState.Editable;
             m_cbDirectionCoupling.DropDownHeight = 243;
             m_cbDirectionCoupling.DropDownStyle = ComboBoxStyle.DropDownList;
             m_cbDirectionCoupling.ForeColor = Color.FromArgb(0, 0, 0);
@@ -1347,7 +1347,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             m_lblDirectionCoupling.AvsRegistrationName = null;
             m_lblDirectionCoupling.BackColor = Color.FromArgb(242, 242, 242);
             m_lblDirectionCoupling.ControlIDString = "m_lblMaxRate";
-            m_lblDirectionCoupling.DisplayState = DisplayState.Enabled;
+            m_lblDirectionCoupling.DisplayState = DisplayState.Editable;
             m_lblDirectionCoupling.Font = new Font("Tahoma", 9.25F);
             m_lblDirectionCoupling.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblDirectionCoupling.Location = new Point(8, 20);
@@ -1359,7 +1359,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             m_btnRestoreEtherSamDefaults.AvsRegistrationName = null;
             m_btnRestoreEtherSamDefaults.ControlIDString = "a200CompUIButton1";
-            m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Enabled;
+            m_btnRestoreEtherSamDefaults.DisplayState = DisplayState.Editable;
             m_btnRestoreEtherSamDefaults.ForeColor = Color.FromArgb(0, 0, 0);
             m_btnRestoreEtherSamDefaults.Label = null;
             m_btnRestoreEtherSamDefaults.Location = new Point(4, 345);

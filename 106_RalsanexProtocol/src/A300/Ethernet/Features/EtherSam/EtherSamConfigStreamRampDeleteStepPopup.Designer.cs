@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_btnDelete.AvsRegistrationName = null;
             this.m_btnDelete.ControlIDString = "a200CompUIButton1";
-            this.m_btnDelete.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_btnDelete.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnDelete.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnDelete.Label = null;
             this.m_btnDelete.Location = new System.Drawing.Point(148, 232);

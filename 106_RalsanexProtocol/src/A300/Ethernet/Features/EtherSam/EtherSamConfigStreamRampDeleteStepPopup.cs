@@ -25,8 +25,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
         private void InitializeListView() 
         {
-            Ralsanex.Kernos.Windows.Controls.XColumnHeader columnHeader1 = new Ralsanex.Kernos.Windows.Controls.XColumnHeader(m_etherSamRamConfigPageModel.StringLoader.Step);
-            Ralsanex.Kernos.Windows.Controls.XColumnHeader columnHeader2 = new Ralsanex.Kernos.Windows.Controls.XColumnHeader(m_etherSamRamConfigPageModel.StringLoader.ValuePercentageCIR);
+            Ralsanex.Selnerix.Windows.Controls.XColumnHeader columnHeader1 = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader(m_etherSamRamConfigPageModel.StringLoader.Step);
+            Ralsanex.Selnerix.Windows.Controls.XColumnHeader columnHeader2 = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader(m_etherSamRamConfigPageModel.StringLoader.ValuePercentageCIR);
             System.Drawing.Color ColumnBackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             System.Drawing.Color ColumnForeColor = System.Drawing.Color.White;
 

@@ -611,7 +611,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_btnAddStep.AvsRegistrationName = null;
             this.m_btnAddStep.ControlIDString = "a200CompUIButton1";
-            this.m_btnAddStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_btnAddStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             this.m_btnAddStep.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnAddStep.Label = null;
             this.m_btnAddStep.Location = new System.Drawing.Point(71, 338);
@@ -628,7 +628,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_btnDeleteStep.AvsRegistrationName = null;
             this.m_btnDeleteStep.ControlIDString = "a200CompUIButton1";
-            this.m_btnDeleteStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_btnDeleteStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             this.m_btnDeleteStep.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnDeleteStep.Label = null;
             this.m_btnDeleteStep.Location = new System.Drawing.Point(172, 338);
@@ -646,7 +646,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblStepTime.AvsRegistrationName = null;
             this.m_lblStepTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblStepTime.ControlIDString = "a200CompUILabel1";
-            this.m_lblStepTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_lblStepTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             this.m_lblStepTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblStepTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblStepTime.Location = new System.Drawing.Point(398, 348);
@@ -660,7 +660,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblStepDuration.AvsRegistrationName = null;
             this.m_lblStepDuration.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblStepDuration.ControlIDString = "a200CompUILabel1";
-            this.m_lblStepDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_lblStepDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             this.m_lblStepDuration.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblStepDuration.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblStepDuration.Location = new System.Drawing.Point(398, 376);
@@ -673,7 +673,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtStepTime.AvsRegistrationName = null;
             this.m_txtStepTime.ControlIDString = "MaxBurstDuration";
-            this.m_txtStepTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_txtStepTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             this.m_txtStepTime.Label = this.m_lblStepTime;
             this.m_txtStepTime.Location = new System.Drawing.Point(521, 348);
             this.m_txtStepTime.Name = "m_txtStepTime";
@@ -687,7 +687,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtRampDuration.AvsRegistrationName = null;
             this.m_txtRampDuration.ControlIDString = "MaxBurstDuration";
-            this.m_txtRampDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_txtRampDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             this.m_txtRampDuration.Enabled = false;
             this.m_txtRampDuration.Label = this.m_lblStepDuration;
             this.m_txtRampDuration.Location = new System.Drawing.Point(521, 376);
@@ -701,7 +701,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_btnDefaults.AvsRegistrationName = null;
             this.m_btnDefaults.ControlIDString = "a200CompUIButton1";
-            this.m_btnDefaults.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_btnDefaults.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             this.m_btnDefaults.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnDefaults.Label = null;
             this.m_btnDefaults.Location = new System.Drawing.Point(71, 376);

@@ -15,6 +15,7 @@ using Ralsanex.Protocol.ExpertMode.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
+using Ralsanex.Selnerix.Windows.Controls;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 {
@@ -206,12 +207,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 this.m_lblDTSRemote.Location = new System.Drawing.Point(70, 330);
                 this.m_LockImage.Location = new System.Drawing.Point(210, 40);
-                this.m_servicesResultStatus.DisplayState = DisplayState.Disabled;
-                this.m_networkResultStatus.DisplayState = DisplayState.Disabled;
-                this.m_lblNetworkTest.DisplayState = DisplayState.Disabled;
-                this.m_lblServices.DisplayState = DisplayState.Disabled;
-                this.m_txtServices.DisplayState = DisplayState.Disabled;
-                this.m_txtNetworkConfig.DisplayState = DisplayState.Disabled;
+                this.m_servicesResultStatus.DisplayState = DisplayState.Unapplicable;
+                this.m_networkResultStatus.DisplayState = DisplayState.Unapplicable;
+                this.m_lblNetworkTest.DisplayState = DisplayState.Unapplicable;
+                this.m_lblServices.DisplayState = DisplayState.Unapplicable;
+                this.m_txtServices.DisplayState = DisplayState.Unapplicable;
+                this.m_txtNetworkConfig.DisplayState = DisplayState.Unapplicable;
                 this.m_subTestSelector.Visible = false;
                 this.m_servicesTestdataGridResult.Visible = false;
                 this.m_servicesTestdataGridScroller.Visible = false;
@@ -237,12 +238,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     // notice and image out of view.
                     this.m_lblDTSRemote.Location = new System.Drawing.Point(738, 161);
                     this.m_LockImage.Location = new System.Drawing.Point(970, 206);
-                    this.m_servicesResultStatus.DisplayState = DisplayState.Enabled;
-                    this.m_networkResultStatus.DisplayState = DisplayState.Enabled;
-                    this.m_lblNetworkTest.DisplayState = DisplayState.Enabled;
-                    this.m_lblServices.DisplayState = DisplayState.Enabled;
-                    this.m_txtServices.DisplayState = DisplayState.Enabled;
-                    this.m_txtNetworkConfig.DisplayState = DisplayState.Enabled;
+                    this.m_servicesResultStatus.DisplayState = DisplayState.Editable;
+                    this.m_networkResultStatus.DisplayState = DisplayState.Editable;
+                    this.m_lblNetworkTest.DisplayState = DisplayState.Editable;
+                    this.m_lblServices.DisplayState = DisplayState.Editable;
+                    this.m_txtServices.DisplayState = DisplayState.Editable;
+                    this.m_txtNetworkConfig.DisplayState = DisplayState.Editable;
                     this.m_subTestSelector.Visible = true;
                     this.m_servicesTestdataGridResult.Visible = true;
                     this.m_servicesTestdataGridScroller.Visible = true;
@@ -765,7 +766,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 switch (displayState)
                 {
-                    case DisplayState.Gray:
+                    case DisplayState.ReadOnly:
                         if (verdictType == VerdictType.Element)
                         {
                             result = verdict ? null : warnIcon;
@@ -775,7 +776,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             result = verdict ? passIcon : warnIcon;
                         }
                         break;
-                    case DisplayState.Enabled:
+                    case DisplayState.Editable:
                         if (verdictType == VerdictType.Element)
                         {
                             result = verdict ? null : warnIcon;
@@ -785,13 +786,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             result = verdict ? passIcon : warnIcon;
                         }
                         break;
-                    case DisplayState.Invalid:
+                    case DisplayState.Pending:
                         result = null;
                         break;
-                    case DisplayState.Hidden:
+                    case DisplayState.Unsupported:
                         result = null;
                         break;
-                    case DisplayState.Disabled:
+                    case DisplayState.Unapplicable:
                         result = null;
                         break;
                     default:
@@ -820,19 +821,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 switch (displayState)
                 {
-                    case DisplayState.Gray:
+                    case DisplayState.ReadOnly:
                         result = value;
                         break;
-                    case DisplayState.Enabled:
+                    case DisplayState.Editable:
                         result = value;
                         break;
-                    case DisplayState.Invalid:
+                    case DisplayState.Pending:
                         result = 0;
                         break;
-                    case DisplayState.Hidden:
+                    case DisplayState.Unsupported:
                         result = 0;
                         break;
-                    case DisplayState.Disabled:
+                    case DisplayState.Unapplicable:
                         result = 0;
                         break;
                     default:
@@ -860,7 +861,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 switch (displayState)
                 {
-                    case DisplayState.Gray:
+                    case DisplayState.ReadOnly:
                         if (!verdict)
                         {
                             result = Color.Red;
@@ -870,7 +871,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             result = Color.Black;
                         }
                         break;
-                    case DisplayState.Enabled:
+                    case DisplayState.Editable:
                         if (!verdict)
                         {
                             result = Color.Red;
@@ -880,13 +881,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             result = Color.Black;
                         }
                         break;
-                    case DisplayState.Invalid:
+                    case DisplayState.Pending:
                         result = Color.Black;
                         break;
-                    case DisplayState.Hidden:
+                    case DisplayState.Unsupported:
                         result = Color.Black;
                         break;
-                    case DisplayState.Disabled:
+                    case DisplayState.Unapplicable:
                         result = Color.Black;
                         break;
                     default:
@@ -909,17 +910,17 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
             switch (displayState)
             {
-                case DisplayState.Enabled:
-                case DisplayState.Gray:
+                case DisplayState.Editable:
+                case DisplayState.ReadOnly:
                     result = value;
                     break;
-                case DisplayState.Invalid:
+                case DisplayState.Pending:
                     result = "--";
                     break;
-                case DisplayState.Hidden:
+                case DisplayState.Unsupported:
                     result = string.Empty;
                     break;
-                case DisplayState.Disabled:
+                case DisplayState.Unapplicable:
                     result = string.Empty;
                     break;
                 default:
@@ -1188,7 +1189,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
                             switch (speed)
                             {
-                                case ESpeed.ES100M:
+                                case ESpeed.Speed100Mbps:
                                     // Percent mode turns bit/s into a share of line rate by
                                     // dividing by rate / 100. At 100 Mbit/s, for example,
                                     // 50,000,000 bit/s / 1,000,000 = 50 %. The other divisors
@@ -1196,14 +1197,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                                     // 10,000,000, 10 Gbit/s → 100,000,000.
                                     resultTable.Items[tableRow].SubItems[1].Text = EvaluateValue(m_doubleFormatter.GetString(row.ThroughputResult.Value / 1000000), row.ThroughputResult.ValueDisplayValue);
                                     break;
-                                case ESpeed.ES10M:
+                                case ESpeed.Speed10Mbps:
                                     resultTable.Items[tableRow].SubItems[1].Text = EvaluateValue(m_doubleFormatter.GetString(row.ThroughputResult.Value / 100000), row.ThroughputResult.ValueDisplayValue);
                                     break;
-                                case ESpeed.ES1G:
+                                case ESpeed.Speed1Gbps:
                                     resultTable.Items[tableRow].SubItems[1].Text = EvaluateValue(m_doubleFormatter.GetString(row.ThroughputResult.Value / 10000000), row.ThroughputResult.ValueDisplayValue);
                                     break;
-                                case ESpeed.ES10GLan:
-                                case ESpeed.ES10GWan:
+                                case ESpeed.Speed10Gbps:
+                                case ESpeed.Speed10GbpsWan:
                                     resultTable.Items[tableRow].SubItems[1].Text = EvaluateValue(m_doubleFormatter.GetString(row.ThroughputResult.Value / 100000000), row.ThroughputResult.ValueDisplayValue);
                                     break;
                                 // A speed not listed here leaves the throughput cell with its
@@ -1339,17 +1340,17 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             // local port speed.
                             switch (m_scenarioUIElementsProvider.CurrentSpeed)
                             {
-                                case ESpeed.ES100M:
+                                case ESpeed.Speed100Mbps:
                                     resultTable.Items[row.ServiceID - 1].SubItems[0].Text = EvaluateValue(m_doubleFormatter.GetString(row.ThroughputResult.Value / 1000000), row.ThroughputResult.ValueDisplayValue);
                                     break;
-                                case ESpeed.ES10M:
+                                case ESpeed.Speed10Mbps:
                                     resultTable.Items[row.ServiceID - 1].SubItems[0].Text = EvaluateValue(m_doubleFormatter.GetString(row.ThroughputResult.Value / 100000), row.ThroughputResult.ValueDisplayValue);
                                     break;
-                                case ESpeed.ES1G:
+                                case ESpeed.Speed1Gbps:
                                     resultTable.Items[row.ServiceID - 1].SubItems[0].Text = EvaluateValue(m_doubleFormatter.GetString(row.ThroughputResult.Value / 10000000), row.ThroughputResult.ValueDisplayValue);
                                     break;
-                                case ESpeed.ES10GLan:
-                                case ESpeed.ES10GWan:
+                                case ESpeed.Speed10Gbps:
+                                case ESpeed.Speed10GbpsWan:
                                     resultTable.Items[row.ServiceID - 1].SubItems[0].Text = EvaluateValue(m_doubleFormatter.GetString(row.ThroughputResult.Value / 100000000), row.ThroughputResult.ValueDisplayValue);
                                     break;
                                 default:
@@ -1469,7 +1470,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 // Otherwise it shows "completed" plus the verdict once the subtest finished, "--"
                 // while waiting, or the live status.
                 case ESatSubTest.e_SatAll:
-                    if (globalStatus == ESatGlobalStatus.e_SatFinished)
+                    if (globalStatus == ESatGlobalStatus.SatGlobalStatusCompleted)
                     {
                         if (m_IsSubtest1Enable == true)
                         {
@@ -1501,7 +1502,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             m_txtServices.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SubTestDisabled;
                         }
                     }
-                    else if (globalStatus == ESatGlobalStatus.e_SatFinishedHadNothingToDo)
+                    else if (globalStatus == ESatGlobalStatus.SatGlobalStatusFinishedHadNothingToDo)
                     {
                         if (m_IsSubtest1Enable == true)
                         {
@@ -1529,7 +1530,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             this.m_txtServices.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusFinishedHadNothingToDo;
                         }
                     }
-                    else if (globalStatus == ESatGlobalStatus.e_Idle)
+                    else if (globalStatus == ESatGlobalStatus.SatGlobalStatusNone)
                     {
                         if (m_IsSubtest1Enable == true)
                         {
@@ -1611,7 +1612,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     // During the single-service waiting states, the current step is appended to
                     // the configuration status as "/" plus the step caption and the number, but
                     // only when the step is above 0.
-                    if (globalStatus == ESatGlobalStatus.e_SatWaitingIterationStartStatusSingleService || globalStatus == ESatGlobalStatus.e_SatWaitingTrafficReceptionStatusSingleService || globalStatus == ESatGlobalStatus.e_SatWaitingIterationEndStatusSingleService)
+                    if (globalStatus == ESatGlobalStatus.SatGlobalStatusWaitingIterationStartSingleService || globalStatus == ESatGlobalStatus.SatGlobalStatusWaitingTrafficReceptionSingleService || globalStatus == ESatGlobalStatus.SatGlobalStatusWaitingIterationEndSingleService)
                     {
                         if (this.m_etherSamOverviewStatisticsPageModel.CurrentStep.Value > 0)
                         {
@@ -1657,81 +1658,81 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             switch (globalStatus)
             {
-                case ESatGlobalStatus.e_Idle:
+                case ESatGlobalStatus.SatGlobalStatusNone:
                     testStatusDisplay.Text = "--";
                     break;
 
-                case ESatGlobalStatus.e_SatAbortedDueToMacResolution:
+                case ESatGlobalStatus.SatGlobalStatusAbortedMacResolution:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusAbortedMacResolution;
                     break;
 
-                case ESatGlobalStatus.e_SatStarting:
+                case ESatGlobalStatus.SatGlobalStatusStartingSatStateMachine:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusStartingSatStateMachine;
                     break;
 
-                case ESatGlobalStatus.e_SatFinishedHadNothingToDo:
+                case ESatGlobalStatus.SatGlobalStatusFinishedHadNothingToDo:
                     // This state writes both status boxes, whichever box was passed in.
                     this.m_txtNetworkConfig.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusFinishedHadNothingToDo;
                     this.m_txtServices.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusFinishedHadNothingToDo;
                     break;
 
-                case ESatGlobalStatus.e_SatAbortedDueToLinkDown:
+                case ESatGlobalStatus.SatGlobalStatusAbortedLinkDown:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusAbortedLinkDown;
                     break;
 
-                case ESatGlobalStatus.e_SatAbortedDueToLossOfSignal:
+                case ESatGlobalStatus.SatGlobalStatusAbortedLossOfSignal:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusAbortedLossOfSignal;
                     break;
 
-                case ESatGlobalStatus.e_SatAbortedDueToStartIterationExpired:
+                case ESatGlobalStatus.SatGlobalStatusAbortedStartIterationExpired:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusAbortedStartIterationExpired;
                     break;
 
-                case ESatGlobalStatus.e_SatWaitingIterationStartStatusSingleService:
+                case ESatGlobalStatus.SatGlobalStatusWaitingIterationStartSingleService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusWaitingIterationStartSingleService;
                     break;
 
-                case ESatGlobalStatus.e_SatWaitingTrafficReceptionStatusSingleService:
+                case ESatGlobalStatus.SatGlobalStatusWaitingTrafficReceptionSingleService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusWaitingTrafficReceptionSingleService;
                     break;
 
-                case ESatGlobalStatus.e_SatWaitingIterationEndStatusSingleService:
+                case ESatGlobalStatus.SatGlobalStatusWaitingIterationEndSingleService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusWaitingIterationEndSingleService;
                     break;
 
-                case ESatGlobalStatus.e_SatPreConfiguringServiceSingleService:
+                case ESatGlobalStatus.SatGlobalStatusConfiguringServiceSingleService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusConfiguringServiceSingleService;
                     break;
 
-                case ESatGlobalStatus.e_SatFinished:
+                case ESatGlobalStatus.SatGlobalStatusCompleted:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusCompleted;
                     break;
 
-                case ESatGlobalStatus.e_SatConfiguringServicesMultiService:
+                case ESatGlobalStatus.SatGlobalStatusConfiguringServicesMultiService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusConfiguringServicesMultiService;
                     break;
 
-                case ESatGlobalStatus.e_SatAnalyzingServicesMultiService:
+                case ESatGlobalStatus.SatGlobalStatusAnalyzingServicesMultiService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusAnalyzingServicesMultiService;
                     break;
 
-                case ESatGlobalStatus.e_SatWaitingTrafficEndingMultiService:
+                case ESatGlobalStatus.SatGlobalStatusWaitingTrafficEndingMultiService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusWaitingTrafficEndingMultiService;
                     break;
 
-                case ESatGlobalStatus.e_SatEvaluatingServiceSingleService:
+                case ESatGlobalStatus.SatGlobalStatusEvaluatingServiceSingleService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusEvaluatingServiceSingleService;
                     break;
 
-                case ESatGlobalStatus.e_SatWaitingTransmissionMultiService:
+                case ESatGlobalStatus.SatGlobalStatusWaitingTransmissionMultiService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusWaitingTransmissionMultiService;
                     break;
 
-                case ESatGlobalStatus.e_SatAbortedDueToConnectionLoss:
+                case ESatGlobalStatus.SatGlobalStatusAbortedConnectionLoss:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusAbortedConnectionLoss;
                     break;
 
-                case ESatGlobalStatus.e_SatAborted:
+                case ESatGlobalStatus.SatGlobalStatusAbortedUserStopped:
                     // A user stop after configuration finished, or with configuration disabled,
                     // counts as completion. The box shows "completed" with the services verdict
                     // rather than "aborted".
@@ -1746,19 +1747,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     }
                     break;
 
-                case ESatGlobalStatus.e_SatLatchingStatisticsStatusSingleService:
+                case ESatGlobalStatus.SatGlobalStatusLatchingStatisticsSingleService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusLatchingStatisticsSingleService;
                     break;
 
-                case ESatGlobalStatus.e_SatLatchingStatisticsMultiService:
+                case ESatGlobalStatus.SatGlobalStatusLatchingStatisticsMultiService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusLatchingStatisticsMultiService;
                     break;
 
-                case ESatGlobalStatus.e_SatEvaluatingServicesMultiService:
+                case ESatGlobalStatus.SatGlobalStatusEvaluatingServicesMultiService:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusEvaluatingServicesMultiService;
                     break;
 
-                case ESatGlobalStatus.e_SatAbortedBecauseOfSynchronizationError:
+                case ESatGlobalStatus.SatGlobalStatusAbortedBecauseOfSynchronizationError:
                     testStatusDisplay.Text = this.m_etherSamOverviewStatisticsPageModel.StringLoader.SatGlobalStatusAbortedBecauseOfSynchronizationError;
                     break;
 
@@ -1774,7 +1775,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // Verdict code 1 maps to pass and 2 to fail. Code 0 or any other value adds nothing.
             // In dual-test setup the value comes from the DTS status, but the display state is
             // always read from the single-test status.
-            DisplayState subTestDisplayState = DisplayState.Gray;
+            DisplayState subTestDisplayState = DisplayState.ReadOnly;
             if (subTest == SubTest.NetworkConfiguration)
             {
                 if (m_IsDualTestSetup)
@@ -1784,7 +1785,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
                 subTestDisplayState = this.m_etherSamOverviewStatisticsPageModel.NetworkConfigurationTestResultStatus.DisplayState;
 
-                if ((subTestDisplayState == DisplayState.Gray) || (subTestDisplayState == DisplayState.Enabled))
+                if ((subTestDisplayState == DisplayState.ReadOnly) || (subTestDisplayState == DisplayState.Editable))
                 {
                     switch (subTestVerdictValue)
                     {
@@ -1812,7 +1813,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
                 subTestDisplayState = this.m_etherSamOverviewStatisticsPageModel.ServicesTestResultStatus.DisplayState; 
 
-                if ((subTestDisplayState == DisplayState.Gray) || (subTestDisplayState == DisplayState.Enabled))
+                if ((subTestDisplayState == DisplayState.ReadOnly) || (subTestDisplayState == DisplayState.Editable))
                 {
                     switch (subTestVerdictValue)
                     {
@@ -2206,7 +2207,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblSubTest.AvsRegistrationName = null;
             this.m_lblSubTest.BackColor = System.Drawing.Color.Transparent;
             this.m_lblSubTest.ControlIDString = "m_lblBackToBackTest";
-            this.m_lblSubTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblSubTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblSubTest.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSubTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSubTest.Location = new System.Drawing.Point(4, 9);
@@ -2245,12 +2246,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_servicesResultStatus.AvsRegistrationName = null;
             this.m_servicesResultStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_servicesResultStatus.ControlIDString = "XPassFailIndicator";
-            this.m_servicesResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_servicesResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_servicesResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_servicesResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_servicesResultStatus.Image = ((System.Drawing.Image)(resources.GetObject("m_servicesResultStatus.Image")));
             this.m_servicesResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.m_servicesResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.eImage16;
+            this.m_servicesResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_servicesResultStatus.ImageVisible = true;
             this.m_servicesResultStatus.Location = new System.Drawing.Point(426, 42);
             this.m_servicesResultStatus.Name = "m_servicesResultStatus";
@@ -2269,12 +2270,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_networkResultStatus.AvsRegistrationName = null;
             this.m_networkResultStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_networkResultStatus.ControlIDString = "XPassFailIndicator";
-            this.m_networkResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_networkResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_networkResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_networkResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_networkResultStatus.Image = ((System.Drawing.Image)(resources.GetObject("m_networkResultStatus.Image")));
             this.m_networkResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.m_networkResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.eImage16;
+            this.m_networkResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_networkResultStatus.ImageVisible = true;
             this.m_networkResultStatus.Location = new System.Drawing.Point(426, 21);
             this.m_networkResultStatus.Name = "m_networkResultStatus";
@@ -2293,7 +2294,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblNetworkTest.AvsRegistrationName = null;
             this.m_lblNetworkTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblNetworkTest.ControlIDString = "m_lblBackToBackTest";
-            this.m_lblNetworkTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblNetworkTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblNetworkTest.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblNetworkTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblNetworkTest.Location = new System.Drawing.Point(8, 20);
@@ -2306,7 +2307,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblServices.AvsRegistrationName = null;
             this.m_lblServices.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblServices.ControlIDString = "m_lblBackToBackTest";
-            this.m_lblServices.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblServices.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblServices.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblServices.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblServices.Location = new System.Drawing.Point(8, 42);
@@ -2319,7 +2320,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtServices.AvsRegistrationName = null;
             this.m_txtServices.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtServices.ControlIDString = "m_contRxFrame";
-            this.m_txtServices.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_txtServices.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtServices.Label = this.m_lblServices;
             this.m_txtServices.Location = new System.Drawing.Point(189, 41);
             this.m_txtServices.Name = "m_txtServices";
@@ -2334,7 +2335,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtNetworkConfig.AvsRegistrationName = null;
             this.m_txtNetworkConfig.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtNetworkConfig.ControlIDString = "m_contTxFrame";
-            this.m_txtNetworkConfig.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_txtNetworkConfig.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtNetworkConfig.Label = this.m_lblNetworkTest;
             this.m_txtNetworkConfig.Location = new System.Drawing.Point(189, 20);
             this.m_txtNetworkConfig.Name = "m_txtNetworkConfig";
@@ -2350,7 +2351,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblStartLabel.AvsRegistrationName = null;
             this.m_lblStartLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblStartLabel.ControlIDString = "m_lblStartLabel";
-            this.m_lblStartLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblStartLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblStartLabel.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblStartLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblStartLabel.Location = new System.Drawing.Point(461, 23);
@@ -2363,7 +2364,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_startTime.AvsRegistrationName = null;
             this.m_startTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_startTime.ControlIDString = "m_startTime";
-            this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_startTime.Enabled = false;
             this.m_startTime.Label = null;
             this.m_startTime.Location = new System.Drawing.Point(539, 20);
@@ -2378,7 +2379,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblDTSRemote.AvsRegistrationName = null;
             this.m_lblDTSRemote.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblDTSRemote.ControlIDString = "a200CompUILabel4";
-            this.m_lblDTSRemote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblDTSRemote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblDTSRemote.Font = new System.Drawing.Font("Tahoma", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
             this.m_lblDTSRemote.ForeColor = System.Drawing.Color.Black;
             this.m_lblDTSRemote.Location = new System.Drawing.Point(738, 161);
@@ -2393,7 +2394,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_LockImage.AvsRegistrationName = null;
             this.m_LockImage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_LockImage.ControlIDString = "a200CompUILabel4";
-            this.m_LockImage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_LockImage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_LockImage.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_LockImage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_LockImage.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.RfcSummaryDtsLock256x256;
@@ -2470,7 +2471,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblServiceName.AvsRegistrationName = null;
             this.m_lblServiceName.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblServiceName.ControlIDString = "a200CompUILabel6";
-            this.m_lblServiceName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblServiceName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblServiceName.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblServiceName.ForeColor = System.Drawing.Color.White;
             this.m_lblServiceName.Location = new System.Drawing.Point(5, 137);
@@ -2484,7 +2485,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblDirection.AvsRegistrationName = null;
             this.m_lblDirection.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblDirection.ControlIDString = "a200CompUILabel1";
-            this.m_lblDirection.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblDirection.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblDirection.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.m_lblDirection.ForeColor = System.Drawing.Color.White;
             this.m_lblDirection.Location = new System.Drawing.Point(110, 137);
@@ -2498,7 +2499,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblMaxJitter.AvsRegistrationName = null;
             this.m_lblMaxJitter.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblMaxJitter.ControlIDString = "a200CompUILabel2";
-            this.m_lblMaxJitter.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblMaxJitter.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblMaxJitter.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.m_lblMaxJitter.ForeColor = System.Drawing.Color.White;
             this.m_lblMaxJitter.Location = new System.Drawing.Point(190, 137);
@@ -2512,7 +2513,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblFrameLoss.AvsRegistrationName = null;
             this.m_lblFrameLoss.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblFrameLoss.ControlIDString = "a200CompUILabel3";
-            this.m_lblFrameLoss.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblFrameLoss.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblFrameLoss.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.m_lblFrameLoss.ForeColor = System.Drawing.Color.White;
             this.m_lblFrameLoss.Location = new System.Drawing.Point(280, 137);
@@ -2526,7 +2527,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblRTLatency.AvsRegistrationName = null;
             this.m_lblRTLatency.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblRTLatency.ControlIDString = "a200CompUILabel4";
-            this.m_lblRTLatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblRTLatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblRTLatency.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblRTLatency.ForeColor = System.Drawing.Color.White;
             this.m_lblRTLatency.Location = new System.Drawing.Point(370, 137);
@@ -2540,7 +2541,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblMaxThroughput.AvsRegistrationName = null;
             this.m_lblMaxThroughput.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblMaxThroughput.ControlIDString = "a200CompUILabel5";
-            this.m_lblMaxThroughput.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblMaxThroughput.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblMaxThroughput.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.m_lblMaxThroughput.ForeColor = System.Drawing.Color.White;
             this.m_lblMaxThroughput.Location = new System.Drawing.Point(460, 137);
@@ -2554,7 +2555,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblServiceVerdict.AvsRegistrationName = null;
             this.m_lblServiceVerdict.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblServiceVerdict.ControlIDString = "a200CompUILabel7";
-            this.m_lblServiceVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Gray;
+            this.m_lblServiceVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblServiceVerdict.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.m_lblServiceVerdict.ForeColor = System.Drawing.Color.White;
             this.m_lblServiceVerdict.Location = new System.Drawing.Point(550, 137);

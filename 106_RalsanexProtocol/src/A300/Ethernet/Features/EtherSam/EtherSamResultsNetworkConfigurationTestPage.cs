@@ -16,6 +16,7 @@ using Ralsanex.Protocol.ExpertMode.Presentation;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
 
 using Ralsanex.Protocol.Services.UI.Controls;
+using Ralsanex.Selnerix.Windows.Controls;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 {
@@ -284,15 +285,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         /// </summary>
         private void m_etherSamResultsNetworkConfigurationTestRL_ModelChanged(object sender, EventArgs e)
         {
-            this.updateNetworkConfigTestResult(this.m_dataGridResult, this.m_IsDualTestSetup, Direction.RL);
-            this.updateNetworkConfigTestConfig(this.m_IsDualTestSetup, Direction.RL);
+            this.updateNetworkConfigTestResult(this.m_dataGridResult, this.m_IsDualTestSetup, Direction.RemoteToLocal);
+            this.updateNetworkConfigTestConfig(this.m_IsDualTestSetup, Direction.RemoteToLocal);
             this.UpdateServiceVerdict();
         }
 
         private void m_etherSamResultsNetworkConfigurationTestLR_ModelChanged(object sender, EventArgs e)
         {
-            this.updateNetworkConfigTestResult(this.m_dataGridResult, this.m_IsDualTestSetup, Direction.LR);
-            this.updateNetworkConfigTestConfig(this.m_IsDualTestSetup, Direction.LR);
+            this.updateNetworkConfigTestResult(this.m_dataGridResult, this.m_IsDualTestSetup, Direction.LocalToRemote);
+            this.updateNetworkConfigTestConfig(this.m_IsDualTestSetup, Direction.LocalToRemote);
             this.UpdateServiceVerdict();
         }     
 
@@ -374,34 +375,34 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             switch (streamIdentifier)
             {
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier1:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                     this.m_streamSelector.StreamButton1.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier2:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                     this.m_streamSelector.StreamButton2.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier3:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                     this.m_streamSelector.StreamButton3.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier4:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                     this.m_streamSelector.StreamButton4.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier5:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                     this.m_streamSelector.StreamButton5.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier6:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                     this.m_streamSelector.StreamButton6.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier7:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                     this.m_streamSelector.StreamButton7.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier8:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                     this.m_streamSelector.StreamButton8.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier9:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                     this.m_streamSelector.StreamButton9.Checked = true;                    
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier10:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                     this.m_streamSelector.StreamButton10.Checked = true;                    
                     break;
             }
@@ -412,40 +413,40 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             bool frameStatus;
             // The loop runs from identifier value 0 up to ETrafficStreamIdentifier10, one pass per
             // service button.
-            for (ETrafficStreamIdentifier i = 0; i <= ETrafficStreamIdentifier.ETrafficStreamIdentifier10; i++)
+            for (ETrafficStreamIdentifier i = 0; i <= ETrafficStreamIdentifier.TrafficStreamIdentifier10; i++)
             {               
                 // A button is highlighted when frame transmission is on for its stream.
                 frameStatus = m_profilePageModelLR.FrameTransmission.GetValue(i);
                 switch (i)
                 {
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier1:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                         this.m_streamSelector.StreamButton1.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier2:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                         this.m_streamSelector.StreamButton2.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier3:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                         this.m_streamSelector.StreamButton3.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier4:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                         this.m_streamSelector.StreamButton4.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier5:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                         this.m_streamSelector.StreamButton5.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier6:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                         this.m_streamSelector.StreamButton6.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier7:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                         this.m_streamSelector.StreamButton7.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier8:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                         this.m_streamSelector.StreamButton8.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier9:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                         this.m_streamSelector.StreamButton9.Highlighted = frameStatus;                        
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier10:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                         this.m_streamSelector.StreamButton10.Highlighted = frameStatus;                        
                         break;
                 }                                 
@@ -553,114 +554,114 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 listItem.Item2.BackColor = inactiveContainerBackColor;
                 listItem.Item1.ForeColor = Color.Green;
                 listItem.Item2.ForeColor = Color.Green;
-                listItem[Direction.LR].StringAlignment = StringAlignment.Center;
-                listItem[Direction.RL].StringAlignment = StringAlignment.Center;
+                listItem[Direction.LocalToRemote].StringAlignment = StringAlignment.Center;
+                listItem[Direction.RemoteToLocal].StringAlignment = StringAlignment.Center;
 
-                listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.LR].SubItems[0].StringAlignment = StringAlignment.Center;
-                listItem[Direction.LR].SubItems[0].Text = "L->R";
-                listItem[Direction.LR].SubItems[0].BackColor = inactiveContainerBackColor;
-                listItem[Direction.LR].SubItems[0].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.LocalToRemote].SubItems[0].StringAlignment = StringAlignment.Center;
+                listItem[Direction.LocalToRemote].SubItems[0].Text = "L->R";
+                listItem[Direction.LocalToRemote].SubItems[0].BackColor = inactiveContainerBackColor;
+                listItem[Direction.LocalToRemote].SubItems[0].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.LR].SubItems[1].StringAlignment = StringAlignment.Center;
-                listItem[Direction.LR].SubItems[1].BackColor = inactiveContainerBackColor;
-                listItem[Direction.LR].SubItems[1].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.LocalToRemote].SubItems[1].StringAlignment = StringAlignment.Center;
+                listItem[Direction.LocalToRemote].SubItems[1].BackColor = inactiveContainerBackColor;
+                listItem[Direction.LocalToRemote].SubItems[1].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.LR].SubItems[2].StringAlignment = StringAlignment.Near;
-                listItem[Direction.LR].SubItems[2].Text = "";
-                listItem[Direction.LR].SubItems[2].BackColor = inactiveContainerBackColor;
-                listItem[Direction.LR].SubItems[2].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.LocalToRemote].SubItems[2].StringAlignment = StringAlignment.Near;
+                listItem[Direction.LocalToRemote].SubItems[2].Text = "";
+                listItem[Direction.LocalToRemote].SubItems[2].BackColor = inactiveContainerBackColor;
+                listItem[Direction.LocalToRemote].SubItems[2].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.LR].SubItems[3].StringAlignment = StringAlignment.Near;
-                listItem[Direction.LR].SubItems[3].Text = "";
-                listItem[Direction.LR].SubItems[3].BackColor = inactiveContainerBackColor;
-                listItem[Direction.LR].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.LocalToRemote].SubItems[3].StringAlignment = StringAlignment.Near;
+                listItem[Direction.LocalToRemote].SubItems[3].Text = "";
+                listItem[Direction.LocalToRemote].SubItems[3].BackColor = inactiveContainerBackColor;
+                listItem[Direction.LocalToRemote].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.LR].SubItems[4].StringAlignment = StringAlignment.Near;
-                listItem[Direction.LR].SubItems[4].Text = "";
-                listItem[Direction.LR].SubItems[4].BackColor = inactiveContainerBackColor;
-                listItem[Direction.LR].SubItems[4].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.LocalToRemote].SubItems[4].StringAlignment = StringAlignment.Near;
+                listItem[Direction.LocalToRemote].SubItems[4].Text = "";
+                listItem[Direction.LocalToRemote].SubItems[4].BackColor = inactiveContainerBackColor;
+                listItem[Direction.LocalToRemote].SubItems[4].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.LR].SubItems[5].StringAlignment = StringAlignment.Near;
-                listItem[Direction.LR].SubItems[5].Text = "";
-                listItem[Direction.LR].SubItems[5].BackColor = inactiveContainerBackColor;
-                listItem[Direction.LR].SubItems[5].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.LocalToRemote].SubItems[5].StringAlignment = StringAlignment.Near;
+                listItem[Direction.LocalToRemote].SubItems[5].Text = "";
+                listItem[Direction.LocalToRemote].SubItems[5].BackColor = inactiveContainerBackColor;
+                listItem[Direction.LocalToRemote].SubItems[5].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.LR].SubItems[6].StringAlignment = StringAlignment.Near;
-                listItem[Direction.LR].SubItems[6].Text = "";
-                listItem[Direction.LR].SubItems[6].BackColor = inactiveContainerBackColor;
-                listItem[Direction.LR].SubItems[6].IconHorizontalAlignment = HorizontalAlignment.Center;
+                listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.LocalToRemote].SubItems[6].StringAlignment = StringAlignment.Near;
+                listItem[Direction.LocalToRemote].SubItems[6].Text = "";
+                listItem[Direction.LocalToRemote].SubItems[6].BackColor = inactiveContainerBackColor;
+                listItem[Direction.LocalToRemote].SubItems[6].IconHorizontalAlignment = HorizontalAlignment.Center;
 
 
                 // EIR and overshoot steps are built here but not added. They live only in the
                 // excess table, so the main table holds only committed steps.
                 if (rampStepList[j].Label == this.stepCIR)
                 {
-                    listItem[Direction.LR].Text = this.stepCIR;
+                    listItem[Direction.LocalToRemote].Text = this.stepCIR;
                     // The L->R row is added before its R->L partner, which gives the even/odd row
                     // pairing the updaters rely on.
-                    this.m_dataGridResult.Items.Add(listItem[Direction.LR]);
+                    this.m_dataGridResult.Items.Add(listItem[Direction.LocalToRemote]);
                 }
                 else if ((rampStepList[j].Label != this.stepEIR) && (rampStepList[j].Label != this.stepOvershoot))
                 {                    
-                    this.m_dataGridResult.Items.Add(listItem[Direction.LR]);
+                    this.m_dataGridResult.Items.Add(listItem[Direction.LocalToRemote]);
                 }
 
-                listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.RL].SubItems[0].StringAlignment = StringAlignment.Center;
-                listItem[Direction.RL].SubItems[0].Text = "R->L";
-                listItem[Direction.RL].SubItems[0].BackColor = inactiveContainerBackColor;
-                listItem[Direction.RL].SubItems[0].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.RemoteToLocal].SubItems[0].StringAlignment = StringAlignment.Center;
+                listItem[Direction.RemoteToLocal].SubItems[0].Text = "R->L";
+                listItem[Direction.RemoteToLocal].SubItems[0].BackColor = inactiveContainerBackColor;
+                listItem[Direction.RemoteToLocal].SubItems[0].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.RL].SubItems[1].StringAlignment = StringAlignment.Center;
-                listItem[Direction.RL].SubItems[1].BackColor = inactiveContainerBackColor;
-                listItem[Direction.RL].SubItems[1].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.RemoteToLocal].SubItems[1].StringAlignment = StringAlignment.Center;
+                listItem[Direction.RemoteToLocal].SubItems[1].BackColor = inactiveContainerBackColor;
+                listItem[Direction.RemoteToLocal].SubItems[1].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.RL].SubItems[2].StringAlignment = StringAlignment.Near;
-                listItem[Direction.RL].SubItems[2].Text = "";
-                listItem[Direction.RL].SubItems[2].BackColor = inactiveContainerBackColor;
-                listItem[Direction.RL].SubItems[2].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.RemoteToLocal].SubItems[2].StringAlignment = StringAlignment.Near;
+                listItem[Direction.RemoteToLocal].SubItems[2].Text = "";
+                listItem[Direction.RemoteToLocal].SubItems[2].BackColor = inactiveContainerBackColor;
+                listItem[Direction.RemoteToLocal].SubItems[2].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.RL].SubItems[3].StringAlignment = StringAlignment.Near;
-                listItem[Direction.RL].SubItems[3].Text = "";
-                listItem[Direction.RL].SubItems[3].BackColor = inactiveContainerBackColor;
-                listItem[Direction.RL].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.RemoteToLocal].SubItems[3].StringAlignment = StringAlignment.Near;
+                listItem[Direction.RemoteToLocal].SubItems[3].Text = "";
+                listItem[Direction.RemoteToLocal].SubItems[3].BackColor = inactiveContainerBackColor;
+                listItem[Direction.RemoteToLocal].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.RL].SubItems[4].StringAlignment = StringAlignment.Near;
-                listItem[Direction.RL].SubItems[4].Text = " ";
-                listItem[Direction.RL].SubItems[4].BackColor = inactiveContainerBackColor;
-                listItem[Direction.RL].SubItems[4].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.RemoteToLocal].SubItems[4].StringAlignment = StringAlignment.Near;
+                listItem[Direction.RemoteToLocal].SubItems[4].Text = " ";
+                listItem[Direction.RemoteToLocal].SubItems[4].BackColor = inactiveContainerBackColor;
+                listItem[Direction.RemoteToLocal].SubItems[4].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.RL].SubItems[5].StringAlignment = StringAlignment.Near;
-                listItem[Direction.RL].SubItems[5].Text = "";
-                listItem[Direction.RL].SubItems[5].BackColor = inactiveContainerBackColor;
-                listItem[Direction.RL].SubItems[5].IconHorizontalAlignment = HorizontalAlignment.Right;
+                listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.RemoteToLocal].SubItems[5].StringAlignment = StringAlignment.Near;
+                listItem[Direction.RemoteToLocal].SubItems[5].Text = "";
+                listItem[Direction.RemoteToLocal].SubItems[5].BackColor = inactiveContainerBackColor;
+                listItem[Direction.RemoteToLocal].SubItems[5].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                listItem[Direction.RL].SubItems[6].StringAlignment = StringAlignment.Near;
-                listItem[Direction.RL].SubItems[6].Text = "";
-                listItem[Direction.RL].SubItems[6].BackColor = inactiveContainerBackColor;
-                listItem[Direction.RL].SubItems[6].IconHorizontalAlignment = HorizontalAlignment.Center;
+                listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                listItem[Direction.RemoteToLocal].SubItems[6].StringAlignment = StringAlignment.Near;
+                listItem[Direction.RemoteToLocal].SubItems[6].Text = "";
+                listItem[Direction.RemoteToLocal].SubItems[6].BackColor = inactiveContainerBackColor;
+                listItem[Direction.RemoteToLocal].SubItems[6].IconHorizontalAlignment = HorizontalAlignment.Center;
 
                 
                 if (rampStepList[j].Label == this.stepCIR)
                 {                    
-                    this.m_dataGridResult.Items.Add(listItem[Direction.RL]);
+                    this.m_dataGridResult.Items.Add(listItem[Direction.RemoteToLocal]);
                 }
                 else if ((rampStepList[j].Label != this.stepEIR) && (rampStepList[j].Label != this.stepOvershoot))
                 {
-                    this.m_dataGridResult.Items.Add(listItem[Direction.RL]);
+                    this.m_dataGridResult.Items.Add(listItem[Direction.RemoteToLocal]);
                 }
             }
         }
@@ -851,12 +852,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_EirResult.Columns.Add(columnHeaderResult);
             this.m_EirResult.Columns.Add(columnHeaderDirection);
 
-            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s2 = Convert.ToDouble(m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentRemoteSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s3 = Convert.ToDouble(m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s4 = Convert.ToDouble(m_profilePageModelRL.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentRemoteSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s5 = Convert.ToDouble(m_profilePageModelLR.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s6 = Convert.ToDouble(m_profilePageModelRL.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentRemoteSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s2 = Convert.ToDouble(m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s3 = Convert.ToDouble(m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s4 = Convert.ToDouble(m_profilePageModelRL.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s5 = Convert.ToDouble(m_profilePageModelLR.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s6 = Convert.ToDouble(m_profilePageModelRL.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
             if (this.m_EirResult.Items.Count > 0)
             {
                 this.m_EirResult.Items.Clear();
@@ -884,123 +885,123 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     DualDirectionPairedListViewItem listItem = new DualDirectionPairedListViewItem((rampStepList.IndexOf(b) + 1).ToString(), "");
                     listItem.Item1.BackColor = inactiveContainerBackColor;
                     listItem.Item2.BackColor = inactiveContainerBackColor;
-                    listItem[Direction.LR].StringAlignment = StringAlignment.Center;
-                    listItem[Direction.RL].StringAlignment = StringAlignment.Center;
+                    listItem[Direction.LocalToRemote].StringAlignment = StringAlignment.Center;
+                    listItem[Direction.RemoteToLocal].StringAlignment = StringAlignment.Center;
 
-                    listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.LR].SubItems[0].StringAlignment = StringAlignment.Center;
-                    listItem[Direction.LR].SubItems[0].Text = "L->R";
-                    listItem[Direction.LR].SubItems[0].BackColor = inactiveContainerBackColor;
-                    listItem[Direction.LR].SubItems[0].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.LocalToRemote].SubItems[0].StringAlignment = StringAlignment.Center;
+                    listItem[Direction.LocalToRemote].SubItems[0].Text = "L->R";
+                    listItem[Direction.LocalToRemote].SubItems[0].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.LocalToRemote].SubItems[0].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                    listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.LR].SubItems[1].StringAlignment = StringAlignment.Center;                    
-                    listItem[Direction.LR].SubItems[1].BackColor = inactiveContainerBackColor;
-                    listItem[Direction.LR].SubItems[1].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.LocalToRemote].SubItems[1].StringAlignment = StringAlignment.Center;                    
+                    listItem[Direction.LocalToRemote].SubItems[1].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.LocalToRemote].SubItems[1].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                    listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.LR].SubItems[2].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.LR].SubItems[2].Text = "";
-                    listItem[Direction.LR].SubItems[2].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.LR].SubItems[2].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.LocalToRemote].SubItems[2].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.LocalToRemote].SubItems[2].Text = "";
+                    listItem[Direction.LocalToRemote].SubItems[2].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.LocalToRemote].SubItems[2].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.LR].SubItems[3].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.LR].SubItems[3].Text = "";
-                    listItem[Direction.LR].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.LR].SubItems[3].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.LocalToRemote].SubItems[3].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.LocalToRemote].SubItems[3].Text = "";
+                    listItem[Direction.LocalToRemote].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.LocalToRemote].SubItems[3].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.LR].SubItems[4].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.LR].SubItems[4].Text = "";
-                    listItem[Direction.LR].SubItems[4].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.LR].SubItems[4].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.LocalToRemote].SubItems[4].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.LocalToRemote].SubItems[4].Text = "";
+                    listItem[Direction.LocalToRemote].SubItems[4].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.LocalToRemote].SubItems[4].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.LR].SubItems[5].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.LR].SubItems[5].Text = "";
-                    listItem[Direction.LR].SubItems[5].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.LR].SubItems[5].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.LocalToRemote].SubItems[5].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.LocalToRemote].SubItems[5].Text = "";
+                    listItem[Direction.LocalToRemote].SubItems[5].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.LocalToRemote].SubItems[5].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.LR].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.LR].SubItems[6].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.LR].SubItems[6].Text = "";
-                    listItem[Direction.LR].SubItems[6].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.LR].SubItems[6].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.LocalToRemote].SubItems[6].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.LocalToRemote].SubItems[6].Text = "";
+                    listItem[Direction.LocalToRemote].SubItems[6].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.LocalToRemote].SubItems[6].BackColor = inactiveContainerBackColor;
 
                     // This text is overwritten below for every row that is actually added.
-                    listItem[Direction.LR].SubItems[1].Text = b.Label+"/"+s1;
+                    listItem[Direction.LocalToRemote].SubItems[1].Text = b.Label+"/"+s1;
                     if ((b.Label == this.stepEIR) && m_profilePageModelLR.EIREnable.GetValue(m_profilePageModelLR.Stream.SelectedValue))
                     {
-                        listItem[Direction.LR].Text = this.stepEIR;
-                        listItem[Direction.LR].SubItems[1].Text = s3.ToString();
+                        listItem[Direction.LocalToRemote].Text = this.stepEIR;
+                        listItem[Direction.LocalToRemote].SubItems[1].Text = s3.ToString();
                         // Gold marks EIR and red marks overshoot. ResetResultTable restores the
                         // same colours by caption.
                         listItem.Item1.ForeColor = Color.Gold;
                         listItem.Item2.ForeColor = Color.Gold;                        
-                        this.m_EirResult.Items.Add(listItem[Direction.LR]);
+                        this.m_EirResult.Items.Add(listItem[Direction.LocalToRemote]);
                     }
                     else if (b.Label == this.stepOvershoot)
                     {
-                        listItem[Direction.LR].Text = this.stepOvershoot;
-                        listItem[Direction.LR].SubItems[1].Text = s5.ToString();
+                        listItem[Direction.LocalToRemote].Text = this.stepOvershoot;
+                        listItem[Direction.LocalToRemote].SubItems[1].Text = s5.ToString();
                         listItem.Item1.ForeColor = Color.Red;
                         listItem.Item2.ForeColor = Color.Red;                       
-                        this.m_EirResult.Items.Add(listItem[Direction.LR]);
+                        this.m_EirResult.Items.Add(listItem[Direction.LocalToRemote]);
                     }
                     
-                    listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.RL].SubItems[0].StringAlignment = StringAlignment.Center;
-                    listItem[Direction.RL].SubItems[0].Text = "R->L";
-                    listItem[Direction.RL].SubItems[0].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.RL].SubItems[0].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.RemoteToLocal].SubItems[0].StringAlignment = StringAlignment.Center;
+                    listItem[Direction.RemoteToLocal].SubItems[0].Text = "R->L";
+                    listItem[Direction.RemoteToLocal].SubItems[0].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.RemoteToLocal].SubItems[0].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.RL].SubItems[1].StringAlignment = StringAlignment.Center;                    
-                    listItem[Direction.RL].SubItems[1].BackColor = inactiveContainerBackColor;
-                    listItem[Direction.RL].SubItems[1].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.RemoteToLocal].SubItems[1].StringAlignment = StringAlignment.Center;                    
+                    listItem[Direction.RemoteToLocal].SubItems[1].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.RemoteToLocal].SubItems[1].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                    listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.RL].SubItems[2].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.RL].SubItems[2].Text = "";                    
-                    listItem[Direction.RL].SubItems[2].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.RL].SubItems[2].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.RemoteToLocal].SubItems[2].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.RemoteToLocal].SubItems[2].Text = "";                    
+                    listItem[Direction.RemoteToLocal].SubItems[2].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.RemoteToLocal].SubItems[2].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.RL].SubItems[3].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.RL].SubItems[3].Text = "";                    
-                    listItem[Direction.RL].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.RL].SubItems[3].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.RemoteToLocal].SubItems[3].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.RemoteToLocal].SubItems[3].Text = "";                    
+                    listItem[Direction.RemoteToLocal].SubItems[3].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.RemoteToLocal].SubItems[3].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.RL].SubItems[4].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.RL].SubItems[4].Text = " ";                    
-                    listItem[Direction.RL].SubItems[4].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.RL].SubItems[4].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.RemoteToLocal].SubItems[4].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.RemoteToLocal].SubItems[4].Text = " ";                    
+                    listItem[Direction.RemoteToLocal].SubItems[4].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.RemoteToLocal].SubItems[4].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.RL].SubItems[5].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.RL].SubItems[5].Text = "";
-                    listItem[Direction.RL].SubItems[5].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.RL].SubItems[5].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.RemoteToLocal].SubItems[5].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.RemoteToLocal].SubItems[5].Text = "";
+                    listItem[Direction.RemoteToLocal].SubItems[5].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.RemoteToLocal].SubItems[5].BackColor = inactiveContainerBackColor;
 
-                    listItem[Direction.RL].SubItems.Add(new XListViewSubItem());
-                    listItem[Direction.RL].SubItems[6].StringAlignment = StringAlignment.Near;
-                    listItem[Direction.RL].SubItems[6].Text = "";
-                    listItem[Direction.RL].SubItems[6].IconHorizontalAlignment = HorizontalAlignment.Right;
-                    listItem[Direction.RL].SubItems[6].BackColor = inactiveContainerBackColor;
+                    listItem[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                    listItem[Direction.RemoteToLocal].SubItems[6].StringAlignment = StringAlignment.Near;
+                    listItem[Direction.RemoteToLocal].SubItems[6].Text = "";
+                    listItem[Direction.RemoteToLocal].SubItems[6].IconHorizontalAlignment = HorizontalAlignment.Right;
+                    listItem[Direction.RemoteToLocal].SubItems[6].BackColor = inactiveContainerBackColor;
 
                     // This R->L text is likewise replaced for every row that is added.
-                    listItem[Direction.RL].SubItems[1].Text = b.Label + "/" +s2;
+                    listItem[Direction.RemoteToLocal].SubItems[1].Text = b.Label + "/" +s2;
                     if ((b.Label == this.stepEIR) && m_profilePageModelLR.EIREnable.GetValue(m_profilePageModelLR.Stream.SelectedValue))
                     {                      
-                        listItem[Direction.RL].SubItems[1].Text = s4.ToString();                       
-                        this.m_EirResult.Items.Add(listItem[Direction.RL]);
+                        listItem[Direction.RemoteToLocal].SubItems[1].Text = s4.ToString();                       
+                        this.m_EirResult.Items.Add(listItem[Direction.RemoteToLocal]);
                     }
                     else if (b.Label == this.stepOvershoot)
                     {                       
-                        listItem[Direction.RL].SubItems[1].Text = s6.ToString();                                               
-                        this.m_EirResult.Items.Add(listItem[Direction.RL]);
+                        listItem[Direction.RemoteToLocal].SubItems[1].Text = s6.ToString();                                               
+                        this.m_EirResult.Items.Add(listItem[Direction.RemoteToLocal]);
                     }
                 }               
             }
@@ -1045,9 +1046,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_EirResult.Columns.Add(columnHeaderThru);
             this.m_EirResult.Columns.Add(columnHeaderResult);
 
-            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s2 = Convert.ToDouble(m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
-            double s3 = Convert.ToDouble(m_profilePageModelLR.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s2 = Convert.ToDouble(m_profilePageModelLR.EIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s3 = Convert.ToDouble(m_profilePageModelLR.Overshoot.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
 
             if (this.m_EirResult.Items.Count > 0)
             {
@@ -1144,7 +1145,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 switch(displayState)
                 {
-                    case DisplayState.Writeable:
+                    case DisplayState.Editable:
                         switch(verdictType)
                         {
                             case VerdictType.Element:
@@ -1168,13 +1169,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                                 break;
                         }
                         break;
-                    case DisplayState.Status:
+                    case DisplayState.Pending:
                         imageResult = null;
                         break;
-                    case DisplayState.Hidden:
+                    case DisplayState.Unsupported:
                         imageResult = null;
                         break;
-                    case DisplayState.Disabled:
+                    case DisplayState.Unapplicable:
                         imageResult = null;
                         break;
                 }
@@ -1194,19 +1195,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 switch (displayState)
                 {
-                    case DisplayState.Writeable:
+                    case DisplayState.Editable:
                         resultStatus = value == true ? 1 : 2;
                         break;
                     case DisplayState.ReadOnly:
                         resultStatus = value == true ? 1 : 2;
                         break;
-                    case DisplayState.Status:
+                    case DisplayState.Pending:
                         resultStatus = 0;
                         break;
-                    case DisplayState.Hidden:
+                    case DisplayState.Unsupported:
                         resultStatus = 0;
                         break;
-                    case DisplayState.Disabled:
+                    case DisplayState.Unapplicable:
                         resultStatus = 0;
                         break;
                 }
@@ -1228,19 +1229,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 switch (displayState)
                 {
-                    case DisplayState.Writeable:
+                    case DisplayState.Editable:
                         colorResult = verdict == true ? Color.Black : Color.Red;
                         break;
                     case DisplayState.ReadOnly:
                         colorResult = verdict == true ? Color.Black : Color.Red;
                         break;
-                    case DisplayState.Status:
+                    case DisplayState.Pending:
                         colorResult = Color.Black;
                         break;
-                    case DisplayState.Hidden:
+                    case DisplayState.Unsupported:
                         colorResult = Color.Black;
                         break;
-                    case DisplayState.Disabled:
+                    case DisplayState.Unapplicable:
                         colorResult = Color.Black;
                         break;
                 }
@@ -1257,17 +1258,17 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             string results = string.Empty;
             switch (displayState)
             {
-                case DisplayState.Hidden:
+                case DisplayState.Unsupported:
                     results = string.Empty;
                     break;
-                case DisplayState.Status:
+                case DisplayState.Pending:
                     results = "--";
                     break;
-                case DisplayState.Writeable:
+                case DisplayState.Editable:
                 case DisplayState.ReadOnly:
                     results = value;
                     break;
-                case DisplayState.Disabled:
+                case DisplayState.Unapplicable:
                     results = string.Empty;
                     break; 
             }
@@ -1285,7 +1286,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             ServiceEnableStatus serviceEnableStatus)
         {
             int index;
-            if (direction == Direction.LR)
+            if (direction == Direction.LocalToRemote)
             {
                 // In the dual-direction table each ramp step has two rows, L->R then R->L. A
                 // one-based step n therefore lands at row 2n-2 for L->R and 2n-1 for R->L. Step 3,
@@ -1309,7 +1310,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                         // own row numbering. These steps start at row 0 for L->R, and R->L adds
                         // one.
                         index = 0;
-                        if (direction == Direction.RL)
+                        if (direction == Direction.RemoteToLocal)
                         {
                             index++;
                         }
@@ -1354,7 +1355,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                         if (rampStepList[row.step - 1].Label == this.stepEIR || rampStepList[row.step - 1].Label == this.stepOvershoot)
                         {
                             index = 0;
-                            if (direction == Direction.RL)
+                            if (direction == Direction.RemoteToLocal)
                             {
                                 index++;
                             }
@@ -1372,7 +1373,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                                     // Setting the flag stops later pending resets from blanking
                                     // rows that already hold results, until the next service
                                     // switch clears the flag.
-                                    if (direction == Direction.RL)
+                                    if (direction == Direction.RemoteToLocal)
                                     {
                                         m_doneFillingTable = true;
                                     }
@@ -1383,7 +1384,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                                 if (rampStepList[row.step - 1].Label == this.stepEIR)
                                 {
                                     populateDTSResultRow(this.m_EirResult, row, index, direction, ResultTable.EIRResultTable);
-                                    if (direction == Direction.RL)
+                                    if (direction == Direction.RemoteToLocal)
                                     {
                                         m_doneFillingTable = true;
                                     }
@@ -1391,7 +1392,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                                 else if (rampStepList[row.step - 1].Label == this.stepOvershoot && !m_IsEIREnabledForAnyOfTheServices)
                                 {
                                     populateDTSResultRow(this.m_EirResult, row, index, direction, ResultTable.EIRResultTable);
-                                    if (direction == Direction.RL)
+                                    if (direction == Direction.RemoteToLocal)
                                     {
                                         m_doneFillingTable = true;
                                     }
@@ -1408,7 +1409,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                         if (rampStepList[row.step - 1].Label == this.stepEIR || rampStepList[row.step - 1].Label == this.stepOvershoot)
                         {
                             index = 0;
-                            if (direction == Direction.RL)
+                            if (direction == Direction.RemoteToLocal)
                             {
                                 index++;
                             }
@@ -1462,7 +1463,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             double maxJitter = row.MaxJitterResult.Value;
             double maxLatency = row.MaxLatencyResult.Value;
 
-            if (direction == Direction.LR)
+            if (direction == Direction.LocalToRemote)
             {
                 // The value is compared in milliseconds, so 0.015 corresponds to 15 us.
                 if (maxJitter < 0.015)
@@ -1533,7 +1534,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             }
                        
             double tempThroughput;
-            DisplayState tempThroughputDisplayState = DisplayState.Writeable;
+            DisplayState tempThroughputDisplayState = DisplayState.Editable;
             resultTable.Items[index].SubItems[5].Icon = this.EvaluateVerdict(row.ThroughputResult.Verdict, row.ThroughputResult.VerdictDisplayValue, VerdictType.Element);
             resultTable.Items[index].SubItems[5].ForeColor = this.EvaluateResult(row.ThroughputResult.Verdict, row.ThroughputResult.VerdictDisplayValue);
             tempThroughput = row.ThroughputResult.Value;
@@ -1545,7 +1546,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     ESpeed portSpeed = m_scenarioUIElementsProvider.CurrentSpeed;
                     // In percent mode the L->R throughput is scaled against the remote port speed,
                     // and R->L against the local port speed.
-                    if (direction == Direction.LR)
+                    if (direction == Direction.LocalToRemote)
                     {
                         portSpeed = m_scenarioUIElementsProvider.CurrentRemoteSpeed;
                     }
@@ -1556,24 +1557,24 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     // A speed not listed here leaves the throughput cell unchanged.
                     switch (portSpeed)
                     {
-                        case ESpeed.Speed100M:
+                        case ESpeed.Speed100Mbps:
                             // In percent mode, throughput in bit/s is divided so that the result
                             // is a percentage of line rate. At 100 Mbit/s, 50,000,000 / 1,000,000
                             // gives 50.
                             resultTable.Items[index].SubItems[5].Text = this.EvaluateValue(m_doubleFormatter.GetString((tempThroughput / 1000000)), tempThroughputDisplayState);
                             break;
-                        case ESpeed.Speed10M:
+                        case ESpeed.Speed10Mbps:
                             // At 10 Mbit/s, 1 percent is 100,000 bit/s. For example, 5,000,000 /
                             // 100,000 gives 50.
                             resultTable.Items[index].SubItems[5].Text = this.EvaluateValue(m_doubleFormatter.GetString((tempThroughput / 100000)), tempThroughputDisplayState);
                             break;
-                        case ESpeed.Speed1000M:
+                        case ESpeed.Speed1Gbps:
                             // At 1000 Mbit/s, 1 percent is 10,000,000 bit/s. For example,
                             // 500,000,000 / 10,000,000 gives 50.
                             resultTable.Items[index].SubItems[5].Text = this.EvaluateValue(m_doubleFormatter.GetString((tempThroughput / 10000000)), tempThroughputDisplayState);
                             break;
-                        case ESpeed.Speed10000M:
-                        case ESpeed.Speed10G:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             // Both 10 Gbit/s identifiers use the same divisor: 1 percent is
                             // 100,000,000 bit/s.
                             resultTable.Items[index].SubItems[5].Text = this.EvaluateValue(m_doubleFormatter.GetString((tempThroughput / 100000000)), tempThroughputDisplayState);
@@ -1816,7 +1817,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 resultTable.Items[index].SubItems[3].Text = this.EvaluateValue(m_doubleFormatter.GetString(row.MaxLatencyResult.Value), row.MaxLatencyResult.ValueDisplayValue);
             }
             double tempThroughput;
-            DisplayState tempThroughputDisplayState = DisplayState.Writeable;
+            DisplayState tempThroughputDisplayState = DisplayState.Editable;
             
             resultTable.Items[index].SubItems[4].Icon = this.EvaluateVerdict(row.ThroughputResult.Verdict, row.ThroughputResult.VerdictDisplayValue, VerdictType.Element);
             resultTable.Items[index].SubItems[4].ForeColor = this.EvaluateResult(row.ThroughputResult.Verdict, row.ThroughputResult.VerdictDisplayValue);
@@ -1831,17 +1832,17 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     {
                         // The single-direction table always scales against the local port speed.
                         // For example, at 100 Mbit/s, 50,000,000 bit/s shows as 50.
-                        case ESpeed.Speed100M:
+                        case ESpeed.Speed100Mbps:
                             resultTable.Items[index].SubItems[4].Text = this.EvaluateValue(m_doubleFormatter.GetString((tempThroughput / 1000000)), tempThroughputDisplayState);
                             break;
-                        case ESpeed.Speed10M:
+                        case ESpeed.Speed10Mbps:
                             resultTable.Items[index].SubItems[4].Text = this.EvaluateValue(m_doubleFormatter.GetString((tempThroughput / 100000)), tempThroughputDisplayState);
                             break;
-                        case ESpeed.Speed1000M:
+                        case ESpeed.Speed1Gbps:
                             resultTable.Items[index].SubItems[4].Text = this.EvaluateValue(m_doubleFormatter.GetString((tempThroughput / 10000000)), tempThroughputDisplayState);
                             break;
-                        case ESpeed.Speed10000M:
-                        case ESpeed.Speed10G:
+                        case ESpeed.Speed10Gbps:
+                        case ESpeed.Speed10GbpsWan:
                             resultTable.Items[index].SubItems[4].Text = this.EvaluateValue(m_doubleFormatter.GetString((tempThroughput / 100000000)), tempThroughputDisplayState);
                             break;
                     }
@@ -1899,7 +1900,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             // leaves nothing to iterate instead of a null reference.
                             ReadOnlyCollection<NetworkConfigurationResultTableElement> rows = new ReadOnlyCollection<NetworkConfigurationResultTableElement>(new List<NetworkConfigurationResultTableElement>());
 
-                            if (direction == Direction.LR)
+                            if (direction == Direction.LocalToRemote)
                             {
                                 if (m_etherSamResultsNetworkConfigurationTestPageModelLR[this.m_streamNumber] != null)
                                 {
@@ -1962,7 +1963,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     default:
                         ReadOnlyCollection<NetworkConfigurationResultTableElement> finishedRows = new ReadOnlyCollection<NetworkConfigurationResultTableElement>(new List<NetworkConfigurationResultTableElement>());
 
-                        if (direction == Direction.LR)
+                        if (direction == Direction.LocalToRemote)
                         {
                             if (m_etherSamResultsNetworkConfigurationTestPageModelLR[this.m_streamNumber] != null)
                             {
@@ -2147,17 +2148,17 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             bool isDTS,
             Direction direction)
         {
-            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
+            double s1 = Convert.ToDouble(m_profilePageModelLR.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
             if (isDTS)
             {
-                double s2 = Convert.ToDouble(m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), m_scenarioUIElementsProvider.CurrentRemoteSpeed, m_scenarioUIElementsProvider.CurrentRateUnit));
+                double s2 = Convert.ToDouble(m_profilePageModelRL.CIR.GetValueHiRes((ETrafficStreamIdentifier)(m_streamNumber), (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit));
                 // The loop covers the committed steps up to and including index
                 // GetNumberOfPreCIRStepes. The table must already hold 2 * (that + 1) rows in DTS
                 // mode, or the item lookup fails.
                 for (int i = 0; i <= m_etherSamRamConfigPageModel.GetNumberOfPreCIRStepes(); i++)
                 {
                     XListViewItem resultSummaryRow;
-                    if (direction == Direction.LR)
+                    if (direction == Direction.LocalToRemote)
                     {
                         // L->R rows sit at even indexes and R->L rows at odd indexes, matching the
                         // builder's pairing.
@@ -2169,7 +2170,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     }
                     if (rampStepList[i].Label == this.stepCIR)
                     {
-                        if (direction == Direction.LR)
+                        if (direction == Direction.LocalToRemote)
                         {
                             resultSummaryRow.SubItems[1].Text = s1.ToString();
                         }
@@ -2180,7 +2181,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     }
                     else if ((rampStepList[i].Label != this.stepEIR) && (rampStepList[i].Label != this.stepOvershoot))
                     {
-                        if (direction == Direction.LR)
+                        if (direction == Direction.LocalToRemote)
                         {
                             // Example: a 50 ramp point on a CIR of 80 shows a TX rate of 40.
                             resultSummaryRow.SubItems[1].Text = this.CalculateTxRate(s1, rampStepList[i].YCoordinate).ToString();

@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_passFailFrameLossverdictLtoR.AvsRegistrationName = null;
             this.m_passFailFrameLossverdictLtoR.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_passFailFrameLossverdictLtoR.ControlIDString = "passFailFrameLossVerdictLtoR";
-            this.m_passFailFrameLossverdictLtoR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Insensitive;
+            this.m_passFailFrameLossverdictLtoR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
             this.m_passFailFrameLossverdictLtoR.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailFrameLossverdictLtoR.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passFailFrameLossverdictLtoR.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailFrameLossverdictLtoR.Image")));
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_passFailServiceVerdict.AvsRegistrationName = null;
             this.m_passFailServiceVerdict.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_passFailServiceVerdict.ControlIDString = "passFailServiceVerdict";
-            this.m_passFailServiceVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Insensitive;
+            this.m_passFailServiceVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
             this.m_passFailServiceVerdict.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailServiceVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passFailServiceVerdict.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailServiceVerdict.Image")));
@@ -283,7 +283,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_errorListMainStream.HistoryIndicatorWidth = 16;
             this.m_errorListMainStream.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_errorListMainStream.ItemHeight = 22;
-            this.alarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.alarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.alarmListViewItem1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.alarmListViewItem1.Enabled = true;
             this.alarmListViewItem1.HistoryIndicatorPresent = true;
@@ -318,7 +318,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             xAlarmListViewSubItem1,
             xAlarmListViewSubItem2,
             xAlarmListViewSubItem3});
-            this.alarmListViewItem2.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.alarmListViewItem2.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.alarmListViewItem2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.alarmListViewItem2.Enabled = true;
             this.alarmListViewItem2.HistoryIndicatorPresent = true;
@@ -571,7 +571,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_errorListMainStreamRtoL.HistoryIndicatorWidth = 16;
             this.m_errorListMainStreamRtoL.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_errorListMainStreamRtoL.ItemHeight = 22;
-            this.alarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.alarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.alarmListViewItem3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.alarmListViewItem3.Enabled = true;
             this.alarmListViewItem3.HistoryIndicatorPresent = true;
@@ -606,7 +606,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             xAlarmListViewSubItem7,
             xAlarmListViewSubItem8,
             xAlarmListViewSubItem9});
-            this.alarmListViewItem4.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.alarmListViewItem4.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.alarmListViewItem4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.alarmListViewItem4.Enabled = true;
             this.alarmListViewItem4.HistoryIndicatorPresent = true;
@@ -658,7 +658,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_passFailFrameLossverdictRtoL.AvsRegistrationName = null;
             this.m_passFailFrameLossverdictRtoL.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_passFailFrameLossverdictRtoL.ControlIDString = "passFailFrameLossVerdictRtoL";
-            this.m_passFailFrameLossverdictRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Insensitive;
+            this.m_passFailFrameLossverdictRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
             this.m_passFailFrameLossverdictRtoL.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailFrameLossverdictRtoL.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passFailFrameLossverdictRtoL.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailFrameLossverdictRtoL.Image")));

@@ -428,12 +428,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             }
             else
             {
-                verdictControl.DisplayState = DisplayState.Insensitive;
+                verdictControl.DisplayState = DisplayState.Unapplicable;
             }
 
             // A pass/fail value is shown only for Displayed or Editable. Any other state shows the
             // neutral None status, so a hidden verdict never shows a stale result.
-            if (verdictControl.DisplayState == DisplayState.Displayed || verdictControl.DisplayState == DisplayState.Editable)
+            if (verdictControl.DisplayState == DisplayState.ReadOnly || verdictControl.DisplayState == DisplayState.Editable)
             {
 
                 verdictControl.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(verdictValue);   
@@ -504,7 +504,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // The CIR text depends on the current local speed and rate unit, so it must be
             // refreshed when either changes.
             m_tbCIRLtoR.DisplayState = m_profilePageModelLR.CIR.GetDisplayState(SelectedStream);
-            m_tbCIRLtoR.Text = m_profilePageModelLR.CIR.GetValue(SelectedStream, m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit);
+            m_tbCIRLtoR.Text = m_profilePageModelLR.CIR.GetValue(SelectedStream, (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit);
 
             // In a dual setup the frame loss threshold text comes from the RL profile, while its
             // display state still comes from the LR profile.
@@ -524,7 +524,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
             m_tbCIRRtoL.DisplayState = m_profilePageModelRL.CIR.GetDisplayState(SelectedStream);
             // The RL CIR is formatted with the remote speed, not the local one.
-            m_tbCIRRtoL.Text = m_profilePageModelRL.CIR.GetValue(SelectedStream, m_scenarioUIElementsProvider.CurrentRemoteSpeed, m_scenarioUIElementsProvider.CurrentRateUnit);
+            m_tbCIRRtoL.Text = m_profilePageModelRL.CIR.GetValue(SelectedStream, (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit);
 
             m_tbFrameLossRtoL.DisplayState = m_profilePageModelLR.FrameLossPercentage.GetDisplayState(SelectedStream);
             m_tbFrameLossRtoL.Text = m_profilePageModelLR.FrameLossPercentage.GetValue(SelectedStream);       
@@ -559,16 +559,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             switch (displayState)
             {
                 case DisplayState.Editable:
-                case DisplayState.Displayed:
+                case DisplayState.ReadOnly:
                     result = value;
                     break;
-                case DisplayState.NotApplicable:
+                case DisplayState.Pending:
                     result = "--";
                     break;
-                case DisplayState.Insensitive:
+                case DisplayState.Unapplicable:
                     result = string.Empty;
                     break;
-                case DisplayState.Hidden:
+                case DisplayState.Unsupported:
                     result = string.Empty;
                     break;
             }
@@ -617,34 +617,34 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             switch (streamIdentifier)
             {
 
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier1:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                     (m_streamSelector.StreamButton1).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier2:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                     (m_streamSelector.StreamButton2).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier3:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                     (m_streamSelector.StreamButton3).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier4:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                     (m_streamSelector.StreamButton4).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier5:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                     (m_streamSelector.StreamButton5).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier6:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                     (m_streamSelector.StreamButton6).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier7:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                     (m_streamSelector.StreamButton7).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier8:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                     (m_streamSelector.StreamButton8).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier9:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                     (m_streamSelector.StreamButton9).Checked = true;
                     break;
-                case ETrafficStreamIdentifier.ETrafficStreamIdentifier10:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                     (m_streamSelector.StreamButton10).Checked = true;
                     break;
             }
@@ -654,7 +654,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             // Relies on the ten stream identifiers being consecutive enum values, so that ++
             // visits each one exactly once.
-            for (ETrafficStreamIdentifier currentStream = ETrafficStreamIdentifier.ETrafficStreamIdentifier1; currentStream <= ETrafficStreamIdentifier.ETrafficStreamIdentifier10; currentStream++)
+            for (ETrafficStreamIdentifier currentStream = ETrafficStreamIdentifier.TrafficStreamIdentifier1; currentStream <= ETrafficStreamIdentifier.TrafficStreamIdentifier10; currentStream++)
             {
                 // A button is highlighted when frame transmission is enabled for that stream in
                 // the LR profile.
@@ -664,34 +664,34 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 switch (currentStream)
                 {
 
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier1:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                         m_streamSelector.StreamButton1.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier2:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                         m_streamSelector.StreamButton2.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier3:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                         m_streamSelector.StreamButton3.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier4:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                         m_streamSelector.StreamButton4.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier5:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                         m_streamSelector.StreamButton5.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier6:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                         m_streamSelector.StreamButton6.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier7:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                         m_streamSelector.StreamButton7.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier8:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                         m_streamSelector.StreamButton8.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier9:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                         m_streamSelector.StreamButton9.Highlighted = highlighted;
                         break;
-                    case ETrafficStreamIdentifier.ETrafficStreamIdentifier10:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                         m_streamSelector.StreamButton10.Highlighted = highlighted;
                         break;
                 }

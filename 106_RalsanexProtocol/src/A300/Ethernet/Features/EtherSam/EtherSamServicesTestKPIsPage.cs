@@ -12,6 +12,8 @@ using Ralsanex.Protocol.ExpertMode.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Stream.Presentation;
+using Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.UI;
+using Ralsanex.Selnerix.Windows.Controls;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 {
@@ -493,8 +495,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 if (!output.StartsWith(latency))
                 {
                     DualDirectionPairedListViewItem itemDuplex = new DualDirectionPairedListViewItem(output.ToString(), "");
-                    itemDuplex[Direction.LtoR].StringAlignment = StringAlignment.Center;
-                    itemDuplex[Direction.RtoL].StringAlignment = StringAlignment.Center;
+                    itemDuplex[Direction.LocalToRemote].StringAlignment = StringAlignment.Center;
+                    itemDuplex[Direction.RemoteToLocal].StringAlignment = StringAlignment.Center;
 
                     itemDuplex.Item1.BackColor = c;
                     itemDuplex.Item2.BackColor = c;
@@ -504,32 +506,32 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     // 1..5.
                     for (int j = 0; j < 6; j++)
                     {
-                        itemDuplex[Direction.LtoR].SubItems.Add(new XListViewSubItem());
-                        itemDuplex[Direction.LtoR].SubItems[j].StringAlignment = StringAlignment.Center;
-                        itemDuplex[Direction.LtoR].SubItems[j].BackColor = c;
-                        itemDuplex[Direction.LtoR].SubItems[j].IconHorizontalAlignment = HorizontalAlignment.Right;
+                        itemDuplex[Direction.LocalToRemote].SubItems.Add(new XListViewSubItem());
+                        itemDuplex[Direction.LocalToRemote].SubItems[j].StringAlignment = StringAlignment.Center;
+                        itemDuplex[Direction.LocalToRemote].SubItems[j].BackColor = c;
+                        itemDuplex[Direction.LocalToRemote].SubItems[j].IconHorizontalAlignment = HorizontalAlignment.Right;
 
-                        itemDuplex[Direction.RtoL].SubItems.Add(new XListViewSubItem());
-                        itemDuplex[Direction.RtoL].SubItems[j].StringAlignment = StringAlignment.Center;
-                        itemDuplex[Direction.RtoL].SubItems[j].BackColor = c;
-                        itemDuplex[Direction.RtoL].SubItems[j].IconHorizontalAlignment = HorizontalAlignment.Right;
+                        itemDuplex[Direction.RemoteToLocal].SubItems.Add(new XListViewSubItem());
+                        itemDuplex[Direction.RemoteToLocal].SubItems[j].StringAlignment = StringAlignment.Center;
+                        itemDuplex[Direction.RemoteToLocal].SubItems[j].BackColor = c;
+                        itemDuplex[Direction.RemoteToLocal].SubItems[j].IconHorizontalAlignment = HorizontalAlignment.Right;
                         
                         // Sub-item 0 is the direction column, so it is the only one given text
                         // here.
                         if (j != 0)
                         {
-                            itemDuplex[Direction.LtoR].SubItems[j].Text = "";
-                            itemDuplex[Direction.RtoL].SubItems[j].Text = "";
+                            itemDuplex[Direction.LocalToRemote].SubItems[j].Text = "";
+                            itemDuplex[Direction.RemoteToLocal].SubItems[j].Text = "";
                         }
                         else
                         {
-                            itemDuplex[Direction.LtoR].SubItems[j].Text = "L->R";
-                            itemDuplex[Direction.RtoL].SubItems[j].Text = "R->L";
+                            itemDuplex[Direction.LocalToRemote].SubItems[j].Text = "L->R";
+                            itemDuplex[Direction.RemoteToLocal].SubItems[j].Text = "R->L";
                         }
                     }
 
-                    m_dataGridResult.Items.Add(itemDuplex[Direction.LtoR]);
-                    m_dataGridResult.Items.Add(itemDuplex[Direction.RtoL]);
+                    m_dataGridResult.Items.Add(itemDuplex[Direction.LocalToRemote]);
+                    m_dataGridResult.Items.Add(itemDuplex[Direction.RemoteToLocal]);
                 }
                 else
                 {
@@ -729,11 +731,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             }
             else
             {
-                m_passFailServiceVerdict.DisplayState = DisplayState.Hidden;
+                m_passFailServiceVerdict.DisplayState = DisplayState.Unsupported;
             }
             // The pass or fail value is shown only while the indicator is in a live display state
             // (Normal or LoadedActive).
-            if (m_passFailServiceVerdict.DisplayState == DisplayState.Normal || m_passFailServiceVerdict.DisplayState == DisplayState.LoadedActive)
+            if (m_passFailServiceVerdict.DisplayState == DisplayState.Editable || m_passFailServiceVerdict.DisplayState == DisplayState.ReadOnly)
             {
                 bool verdict = m_etherSamKpisPageModelLR[m_streamNumber].StreamVerdict.Value;
                 if (m_IsDualTestSetup)
@@ -899,7 +901,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                         // m_unit is stored before the call because UpdateThroughputControls
                         // converts using m_unit rather than a parameter.
                         m_unit = SuiConversion.BandwidthRateUnit.Mbps;
-                        UpdateThroughputControls(rows, Direction.LtoR, m_etherSamKpisPageModelLR[m_streamNumber].ResultsThroughputBandwidthTable.DisplayState);
+                        UpdateThroughputControls(rows, Direction.LocalToRemote, m_etherSamKpisPageModelLR[m_streamNumber].ResultsThroughputBandwidthTable.DisplayState);
                     }
                     break;
 
@@ -907,7 +909,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     {
                         rows = m_etherSamKpisPageModelLR[m_streamNumber].ResultsThroughputBandwidthTable.Rows;
                         m_unit = SuiConversion.BandwidthRateUnit.Gbps;
-                        UpdateThroughputControls(rows, Direction.LtoR, m_etherSamKpisPageModelLR[m_streamNumber].ResultsThroughputBandwidthTable.DisplayState);
+                        UpdateThroughputControls(rows, Direction.LocalToRemote, m_etherSamKpisPageModelLR[m_streamNumber].ResultsThroughputBandwidthTable.DisplayState);
                     }
                     break;
 
@@ -1110,7 +1112,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     {
                         rows = m_etherSamKpisPageModelRL[m_streamNumber].ResultsThroughputBandwidthTable.Rows;
                         m_unit = SuiConversion.BandwidthRateUnit.Mbps;
-                        UpdateThroughputControls(rows, Direction.RtoL, m_etherSamKpisPageModelRL[m_streamNumber].ResultsThroughputBandwidthTable.DisplayState);
+                        UpdateThroughputControls(rows, Direction.RemoteToLocal, m_etherSamKpisPageModelRL[m_streamNumber].ResultsThroughputBandwidthTable.DisplayState);
                     }
                     break;
 
@@ -1118,7 +1120,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     {
                         rows = m_etherSamKpisPageModelRL[m_streamNumber].ResultsThroughputBandwidthTable.Rows;
                         m_unit = SuiConversion.BandwidthRateUnit.Gbps;
-                        UpdateThroughputControls(rows, Direction.RtoL, m_etherSamKpisPageModelRL[m_streamNumber].ResultsThroughputBandwidthTable.DisplayState);
+                        UpdateThroughputControls(rows, Direction.RemoteToLocal, m_etherSamKpisPageModelRL[m_streamNumber].ResultsThroughputBandwidthTable.DisplayState);
                     }
                     break;
 
@@ -1191,7 +1193,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         private void UpdateThroughputControls(ReadOnlyCollection<TableRowDoubleModelelement> rows, Direction direction, DisplayState throughputDisplayState)
         {
             int index = 0;
-            if (direction == Direction.LtoR)
+            if (direction == Direction.LocalToRemote)
             {
                 index = 0;
                 m_dataGridResult.Items[index].SubItems[m_column + 1].Icon = EvaluateVerdict(m_etherSamKpisPageModelLR[m_streamNumber].AverageThroughputVerdict.Value, m_etherSamKpisPageModelLR[m_streamNumber].AverageThroughputVerdict.DisplayState);
@@ -1229,7 +1231,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         private void setConfiguredValuesLR(ETrafficStreamIdentifier SelectedStream)
         {
             m_txtCirLtoR.DisplayState = m_profilePageModelLR.CIR.GetDisplayState(SelectedStream);
-            m_txtCirLtoR.Text = m_profilePageModelLR.CIR.GetValue(SelectedStream, m_scenarioUIElementsProvider.CurrentSpeed, m_scenarioUIElementsProvider.CurrentRateUnit);
+            m_txtCirLtoR.Text = m_profilePageModelLR.CIR.GetValue(SelectedStream, (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed), m_scenarioUIElementsProvider.CurrentRateUnit);
 
             ProfilePageModel PageModel = m_profilePageModelLR;
             if (m_IsDualTestSetup)
@@ -1254,7 +1256,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         private void setConfiguredValuesRL(ETrafficStreamIdentifier SelectedStream)
         {
             m_txtCirRtoL.DisplayState = m_profilePageModelRL.CIR.GetDisplayState(SelectedStream);
-            m_txtCirRtoL.Text = m_profilePageModelRL.CIR.GetValue(SelectedStream, m_scenarioUIElementsProvider.CurrentRemoteSpeed, m_scenarioUIElementsProvider.CurrentRateUnit);
+            m_txtCirRtoL.Text = m_profilePageModelRL.CIR.GetValue(SelectedStream, (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed), m_scenarioUIElementsProvider.CurrentRateUnit);
 
             m_txtmaxjitterRtoL.DisplayState = m_profilePageModelLR.MaxJitter.GetDisplayState(SelectedStream);
             m_txtmaxjitterRtoL.Text = m_profilePageModelLR.MaxJitter.GetValue(SelectedStream);
@@ -1316,23 +1318,23 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 switch (displayState)
                 {
-                    case DisplayState.LoadedActive:
+                    case DisplayState.ReadOnly:
                         returnImage = verdict ? null : failIcon;
                         break;
 
-                    case DisplayState.Normal:
+                    case DisplayState.Editable:
                         returnImage = verdict ? null : failIcon;
                         break;
 
-                    case DisplayState.Deactivated:
+                    case DisplayState.Pending:
                         returnImage = null;
                         break;
 
-                    case DisplayState.Hidden:
+                    case DisplayState.Unsupported:
                         returnImage = null;
                         break;
 
-                    case DisplayState.Inactive:
+                    case DisplayState.Unapplicable:
                         returnImage = null;
                         break;
 
@@ -1354,23 +1356,23 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 switch (displayState)
                 {
-                    case DisplayState.LoadedActive:
+                    case DisplayState.ReadOnly:
                         color = verdict ? Color.Black : Color.Red;
                         break;
 
-                    case DisplayState.Normal:
+                    case DisplayState.Editable:
                         color = verdict ? Color.Black : Color.Red;
                         break;
 
-                    case DisplayState.Deactivated:
+                    case DisplayState.Pending:
                         color = Color.Black;
                         break;
 
-                    case DisplayState.Hidden:
+                    case DisplayState.Unsupported:
                         color = Color.Black;
                         break;
 
-                    case DisplayState.Inactive:
+                    case DisplayState.Unapplicable:
                         color = Color.Black;
                         break;
 
@@ -1390,19 +1392,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             string text = string.Empty;
             switch (displayState)
             {
-                case DisplayState.Normal:
+                case DisplayState.Editable:
                     text = value;
                     break;
-                case DisplayState.LoadedActive:
+                case DisplayState.ReadOnly:
                     text = value;
                     break;
-                case DisplayState.Deactivated:
+                case DisplayState.Pending:
                     text = "--";
                     break;
-                case DisplayState.Hidden:
+                case DisplayState.Unsupported:
                     text = string.Empty;
                     break;
-                case DisplayState.Inactive:
+                case DisplayState.Unapplicable:
                     text = string.Empty;
                     break;
             }
@@ -1700,7 +1702,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblserviceverdict.AvsRegistrationName = null;
             this.m_lblserviceverdict.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblserviceverdict.ControlIDString = "m_lblserviceverdict";
-            this.m_lblserviceverdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblserviceverdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblserviceverdict.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblserviceverdict.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblserviceverdict.Location = new System.Drawing.Point(12, 59);
@@ -1713,7 +1715,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtServiceverdict.AvsRegistrationName = null;
             this.m_txtServiceverdict.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtServiceverdict.ControlIDString = "m_txtServiceverdict";
-            this.m_txtServiceverdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_txtServiceverdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtServiceverdict.Label = this.m_lblserviceverdict;
             this.m_txtServiceverdict.Location = new System.Drawing.Point(110, 59);
             this.m_txtServiceverdict.Name = "m_txtServiceverdict";
@@ -1749,7 +1751,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_passFailServiceVerdict.AvsRegistrationName = null;
             this.m_passFailServiceVerdict.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailServiceVerdict.ControlIDString = "passFailServiceVerdict";
-            this.m_passFailServiceVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_passFailServiceVerdict.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             this.m_passFailServiceVerdict.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailServiceVerdict.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailServiceVerdict.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailServiceVerdict.Image")));
@@ -1782,7 +1784,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gbSlaParameters.Controls.Add(this.m_txtmaxjitterLtoR);
             this.m_gbSlaParameters.Controls.Add(this.m_txtCirRtoL);
             this.m_gbSlaParameters.Controls.Add(this.m_txtCirLtoR);
-            this.m_gbSlaParameters.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_gbSlaParameters.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_gbSlaParameters.Location = new System.Drawing.Point(6, 81);
             this.m_gbSlaParameters.Name = "m_gbSlaParameters";
             this.m_gbSlaParameters.Size = new System.Drawing.Size(431, 110);
@@ -1795,7 +1797,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblremotetolocal.AvsRegistrationName = null;
             this.m_lblremotetolocal.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_lblremotetolocal.ControlIDString = "m_lblslarl";
-            this.m_lblremotetolocal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblremotetolocal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblremotetolocal.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblremotetolocal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblremotetolocal.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.R_L;
@@ -1810,7 +1812,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lbllocaltoremote.AvsRegistrationName = null;
             this.m_lbllocaltoremote.BackColor = System.Drawing.Color.FromArgb(15, 54, 123);
             this.m_lbllocaltoremote.ControlIDString = "m_lblTotalTransmitRatelr";
-            this.m_lbllocaltoremote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lbllocaltoremote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lbllocaltoremote.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lbllocaltoremote.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lbllocaltoremote.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.L_R;
@@ -1824,7 +1826,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblmaxlatency.AvsRegistrationName = null;
             this.m_lblmaxlatency.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblmaxlatency.ControlIDString = "m_lblmaxlatency";
-            this.m_lblmaxlatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblmaxlatency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblmaxlatency.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblmaxlatency.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblmaxlatency.Location = new System.Drawing.Point(8, 82);
@@ -1837,7 +1839,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblmaxjitter.AvsRegistrationName = null;
             this.m_lblmaxjitter.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblmaxjitter.ControlIDString = "m_lblmaxjitter";
-            this.m_lblmaxjitter.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblmaxjitter.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblmaxjitter.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblmaxjitter.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblmaxjitter.Location = new System.Drawing.Point(8, 61);
@@ -1850,7 +1852,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblCIR.AvsRegistrationName = null;
             this.m_lblCIR.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblCIR.ControlIDString = "m_lblCIR";
-            this.m_lblCIR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblCIR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblCIR.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCIR.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblCIR.Location = new System.Drawing.Point(8, 40);
@@ -1863,7 +1865,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtmaxlatencyLtoR.AvsRegistrationName = null;
             this.m_txtmaxlatencyLtoR.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtmaxlatencyLtoR.ControlIDString = "m_txtmaxlatencyLtoR";
-            this.m_txtmaxlatencyLtoR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_txtmaxlatencyLtoR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtmaxlatencyLtoR.Label = this.m_lblmaxlatency;
             this.m_txtmaxlatencyLtoR.Location = new System.Drawing.Point(184, 82);
             this.m_txtmaxlatencyLtoR.Name = "m_txtmaxlatencyLtoR";
@@ -1878,7 +1880,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtmaxjitterRtoL.AvsRegistrationName = null;
             this.m_txtmaxjitterRtoL.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtmaxjitterRtoL.ControlIDString = "m_txtmaxjitterRtoL";
-            this.m_txtmaxjitterRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_txtmaxjitterRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtmaxjitterRtoL.Label = this.m_lblmaxjitter;
             this.m_txtmaxjitterRtoL.Location = new System.Drawing.Point(303, 61);
             this.m_txtmaxjitterRtoL.Name = "m_txtmaxjitterRtoL";
@@ -1893,7 +1895,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtmaxjitterLtoR.AvsRegistrationName = null;
             this.m_txtmaxjitterLtoR.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtmaxjitterLtoR.ControlIDString = "m_txtmaxjitterLtoR";
-            this.m_txtmaxjitterLtoR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_txtmaxjitterLtoR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtmaxjitterLtoR.Label = this.m_lblmaxjitter;
             this.m_txtmaxjitterLtoR.Location = new System.Drawing.Point(184, 61);
             this.m_txtmaxjitterLtoR.Name = "m_txtmaxjitterLtoR";
@@ -1908,7 +1910,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtCirRtoL.AvsRegistrationName = null;
             this.m_txtCirRtoL.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtCirRtoL.ControlIDString = "m_txtCirRtoL";
-            this.m_txtCirRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_txtCirRtoL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtCirRtoL.Label = this.m_lblserviceverdict;
             this.m_txtCirRtoL.Location = new System.Drawing.Point(303, 40);
             this.m_txtCirRtoL.Name = "m_txtCirRtoL";
@@ -1923,7 +1925,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_txtCirLtoR.AvsRegistrationName = null;
             this.m_txtCirLtoR.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtCirLtoR.ControlIDString = "m_txtCirLtoR";
-            this.m_txtCirLtoR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_txtCirLtoR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtCirLtoR.Label = this.m_lblCIR;
             this.m_txtCirLtoR.Location = new System.Drawing.Point(184, 40);
             this.m_txtCirLtoR.Name = "m_txtCirLtoR";
@@ -1938,7 +1940,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblKPIsHeader.AvsRegistrationName = null;
             this.m_lblKPIsHeader.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblKPIsHeader.ControlIDString = "m_lblKPIsHeader";
-            this.m_lblKPIsHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblKPIsHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblKPIsHeader.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblKPIsHeader.ForeColor = System.Drawing.Color.White;
             this.m_lblKPIsHeader.Location = new System.Drawing.Point(6, 200);
@@ -1952,7 +1954,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblDirectionHeader.AvsRegistrationName = null;
             this.m_lblDirectionHeader.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblDirectionHeader.ControlIDString = "m_lblDirectionHeader";
-            this.m_lblDirectionHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblDirectionHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblDirectionHeader.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDirectionHeader.ForeColor = System.Drawing.Color.White;
             this.m_lblDirectionHeader.Location = new System.Drawing.Point(0, 0);
@@ -1966,7 +1968,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblMaxValueHeader.AvsRegistrationName = null;
             this.m_lblMaxValueHeader.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblMaxValueHeader.ControlIDString = "m_lblMaxValueHeader";
-            this.m_lblMaxValueHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblMaxValueHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblMaxValueHeader.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMaxValueHeader.ForeColor = System.Drawing.Color.White;
             this.m_lblMaxValueHeader.Location = new System.Drawing.Point(0, 0);
@@ -1980,7 +1982,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblMinValueHeader.AvsRegistrationName = null;
             this.m_lblMinValueHeader.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblMinValueHeader.ControlIDString = "m_lblMinValueHeader";
-            this.m_lblMinValueHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblMinValueHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblMinValueHeader.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMinValueHeader.ForeColor = System.Drawing.Color.White;
             this.m_lblMinValueHeader.Location = new System.Drawing.Point(0, 0);
@@ -1994,7 +1996,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblCurrentValueHeader.AvsRegistrationName = null;
             this.m_lblCurrentValueHeader.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblCurrentValueHeader.ControlIDString = "m_lblCurrentValueHeader";
-            this.m_lblCurrentValueHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblCurrentValueHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblCurrentValueHeader.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCurrentValueHeader.ForeColor = System.Drawing.Color.White;
             this.m_lblCurrentValueHeader.Location = new System.Drawing.Point(0, 0);
@@ -2008,7 +2010,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblAverageValueHeader.AvsRegistrationName = null;
             this.m_lblAverageValueHeader.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblAverageValueHeader.ControlIDString = "m_lblAverageValueHeader";
-            this.m_lblAverageValueHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblAverageValueHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblAverageValueHeader.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblAverageValueHeader.ForeColor = System.Drawing.Color.White;
             this.m_lblAverageValueHeader.Location = new System.Drawing.Point(0, 0);
@@ -2022,7 +2024,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblEstimateHeader.AvsRegistrationName = null;
             this.m_lblEstimateHeader.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblEstimateHeader.ControlIDString = "m_lblEstimateHeader";
-            this.m_lblEstimateHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.LoadedActive;
+            this.m_lblEstimateHeader.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblEstimateHeader.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblEstimateHeader.ForeColor = System.Drawing.Color.White;
             this.m_lblEstimateHeader.Location = new System.Drawing.Point(0, 0);

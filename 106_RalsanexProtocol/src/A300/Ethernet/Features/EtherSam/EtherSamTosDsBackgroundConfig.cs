@@ -597,7 +597,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpTOS.Controls.Add(this.m_lblDelay);
             this.m_gpTOS.Controls.Add(this.m_cbPrecedence);
             this.m_gpTOS.Controls.Add(this.m_lblPrecedence);
-            this.m_gpTOS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpTOS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpTOS.Location = new System.Drawing.Point(4, 35);
             this.m_gpTOS.Name = "m_gpTOS";
             this.m_gpTOS.Size = new System.Drawing.Size(403, 206);
@@ -610,7 +610,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbReservedbit.AvsRegistrationName = null;
             this.m_cbReservedbit.ControlIDString = "Reservedbit";
             this.m_cbReservedbit.CurrentValue = 0;
-            this.m_cbReservedbit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbReservedbit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbReservedbit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbReservedbit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbReservedbit.FormattingEnabled = true;
@@ -626,7 +626,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblReservedbit.AvsRegistrationName = null;
             this.m_lblReservedbit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblReservedbit.ControlIDString = "Reservedbit";
-            this.m_lblReservedbit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblReservedbit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblReservedbit.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblReservedbit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblReservedbit.Location = new System.Drawing.Point(8, 175);
@@ -640,7 +640,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbMonetaryCost.AvsRegistrationName = null;
             this.m_cbMonetaryCost.ControlIDString = "MonetaryCost ";
             this.m_cbMonetaryCost.CurrentValue = 0;
-            this.m_cbMonetaryCost.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbMonetaryCost.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbMonetaryCost.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbMonetaryCost.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbMonetaryCost.FormattingEnabled = true;
@@ -656,7 +656,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblMonetaryCost.AvsRegistrationName = null;
             this.m_lblMonetaryCost.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblMonetaryCost.ControlIDString = "MonetaryCost";
-            this.m_lblMonetaryCost.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblMonetaryCost.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMonetaryCost.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMonetaryCost.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblMonetaryCost.Location = new System.Drawing.Point(8, 144);
@@ -670,7 +670,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbReliability.AvsRegistrationName = null;
             this.m_cbReliability.ControlIDString = "Reliability";
             this.m_cbReliability.CurrentValue = 0;
-            this.m_cbReliability.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbReliability.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbReliability.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbReliability.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbReliability.FormattingEnabled = true;
@@ -686,7 +686,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblReliability.AvsRegistrationName = null;
             this.m_lblReliability.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblReliability.ControlIDString = "Reliability";
-            this.m_lblReliability.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblReliability.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblReliability.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblReliability.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblReliability.Location = new System.Drawing.Point(8, 113);
@@ -700,7 +700,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbThroughput.AvsRegistrationName = null;
             this.m_cbThroughput.ControlIDString = "Throughput";
             this.m_cbThroughput.CurrentValue = 0;
-            this.m_cbThroughput.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbThroughput.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbThroughput.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbThroughput.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbThroughput.FormattingEnabled = true;
@@ -716,7 +716,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblThroughput.AvsRegistrationName = null;
             this.m_lblThroughput.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblThroughput.ControlIDString = "Throughput";
-            this.m_lblThroughput.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblThroughput.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughput.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughput.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblThroughput.Location = new System.Drawing.Point(8, 82);
@@ -730,7 +730,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbDelay.AvsRegistrationName = null;
             this.m_cbDelay.ControlIDString = "Delay";
             this.m_cbDelay.CurrentValue = 0;
-            this.m_cbDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbDelay.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbDelay.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbDelay.FormattingEnabled = true;
@@ -746,7 +746,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblDelay.AvsRegistrationName = null;
             this.m_lblDelay.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblDelay.ControlIDString = "Delay";
-            this.m_lblDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDelay.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDelay.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblDelay.Location = new System.Drawing.Point(8, 51);
@@ -760,7 +760,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbPrecedence.AvsRegistrationName = null;
             this.m_cbPrecedence.ControlIDString = "Precedence";
             this.m_cbPrecedence.CurrentValue = 0;
-            this.m_cbPrecedence.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbPrecedence.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbPrecedence.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbPrecedence.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbPrecedence.FormattingEnabled = true;
@@ -776,7 +776,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblPrecedence.AvsRegistrationName = null;
             this.m_lblPrecedence.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblPrecedence.ControlIDString = "Precedence";
-            this.m_lblPrecedence.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblPrecedence.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPrecedence.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPrecedence.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblPrecedence.Location = new System.Drawing.Point(8, 20);
@@ -793,7 +793,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpDS.Controls.Add(this.m_lblEcn);
             this.m_gpDS.Controls.Add(this.m_cbDscpCodePoints);
             this.m_gpDS.Controls.Add(this.m_lblDscpCodePoints);
-            this.m_gpDS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpDS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpDS.Location = new System.Drawing.Point(4, 35);
             this.m_gpDS.Name = "m_gpDS";
             this.m_gpDS.Size = new System.Drawing.Size(403, 82);
@@ -806,7 +806,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbEcn.AvsRegistrationName = null;
             this.m_cbEcn.ControlIDString = "ECN";
             this.m_cbEcn.CurrentValue = 0;
-            this.m_cbEcn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbEcn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbEcn.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbEcn.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbEcn.FormattingEnabled = true;
@@ -822,7 +822,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblEcn.AvsRegistrationName = null;
             this.m_lblEcn.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblEcn.ControlIDString = "ECN";
-            this.m_lblEcn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblEcn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblEcn.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblEcn.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblEcn.Location = new System.Drawing.Point(8, 51);
@@ -836,7 +836,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbDscpCodePoints.AvsRegistrationName = null;
             this.m_cbDscpCodePoints.ControlIDString = "DSCPCodePoints";
             this.m_cbDscpCodePoints.CurrentValue = 0;
-            this.m_cbDscpCodePoints.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbDscpCodePoints.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbDscpCodePoints.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbDscpCodePoints.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbDscpCodePoints.FormattingEnabled = true;
@@ -852,7 +852,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblDscpCodePoints.AvsRegistrationName = null;
             this.m_lblDscpCodePoints.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblDscpCodePoints.ControlIDString = "DSCPCodePoints";
-            this.m_lblDscpCodePoints.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblDscpCodePoints.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDscpCodePoints.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDscpCodePoints.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblDscpCodePoints.Location = new System.Drawing.Point(8, 20);
@@ -865,7 +865,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbHexBinary.AvsRegistrationName = null;
             this.m_cbHexBinary.ControlIDString = "HexBinary";
-            this.m_cbHexBinary.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbHexBinary.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbHexBinary.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbHexBinary.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbHexBinary.FormattingEnabled = true;
@@ -880,7 +880,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbDestTosDsType.AvsRegistrationName = null;
             this.m_cbDestTosDsType.ControlIDString = "TosDs";
-            this.m_cbDestTosDsType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbDestTosDsType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbDestTosDsType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbDestTosDsType.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbDestTosDsType.FormattingEnabled = true;
@@ -896,7 +896,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblTosDs.AvsRegistrationName = null;
             this.m_lblTosDs.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblTosDs.ControlIDString = "TosDs";
-            this.m_lblTosDs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTosDs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTosDs.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTosDs.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblTosDs.Location = new System.Drawing.Point(8, 8);

@@ -207,7 +207,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpFrameSize.Controls.Add(this.m_txtBytes);
             this.m_gpFrameSize.Controls.Add(this.m_cbtype);
             this.m_gpFrameSize.Controls.Add(this.m_lblType);
-            this.m_gpFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpFrameSize.Location = new System.Drawing.Point(11, 7);
             this.m_gpFrameSize.Name = "m_gpFrameSize";
             this.m_gpFrameSize.Size = new System.Drawing.Size(473, 60);
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblsize.AvsRegistrationName = null;
             this.m_lblsize.BackColor = System.Drawing.Color.Transparent;
             this.m_lblsize.ControlIDString = "m_lblsize";
-            this.m_lblsize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblsize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblsize.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblsize.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblsize.Location = new System.Drawing.Point(252, 24);
@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblbytes.AvsRegistrationName = null;
             this.m_lblbytes.BackColor = System.Drawing.Color.Transparent;
             this.m_lblbytes.ControlIDString = "m_lblbytes";
-            this.m_lblbytes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblbytes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblbytes.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblbytes.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblbytes.Location = new System.Drawing.Point(420, 26);
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txtBytes.AvsRegistrationName = null;
             this.m_txtBytes.ControlIDString = "m_txtBytes";
-            this.m_txtBytes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtBytes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtBytes.Label = this.m_lblsize;
             this.m_txtBytes.Location = new System.Drawing.Point(311, 25);
             this.m_txtBytes.Name = "m_txtBytes";
@@ -261,7 +261,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbtype.AvsRegistrationName = null;
             this.m_cbtype.ControlIDString = "m_cbVoiceCodec";
-            this.m_cbtype.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbtype.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbtype.DropDownHeight = 243;
             this.m_cbtype.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbtype.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -278,7 +278,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblType.AvsRegistrationName = null;
             this.m_lblType.BackColor = System.Drawing.Color.Transparent;
             this.m_lblType.ControlIDString = "m_lblType";
-            this.m_lblType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblType.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblType.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblType.Location = new System.Drawing.Point(16, 26);

@@ -361,7 +361,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 		private void setIPConfigControl(EIpVersion ipVersion)
 		{
 			// Anything other than Ipv6 takes the IPv4 layout.
-			if (ipVersion == EIpVersion.Ipv6)
+			if (ipVersion == EIpVersion.IpVersionV6)
 			{
 				m_pnlGlobalIPV6Address.Visible = true;
 				m_pnlLinkLocalIPV6Address.Visible = true;
@@ -432,16 +432,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 				// is shown, while the second half is shown as read-only and unavailable.
 				if (m_etherSamMacIpUdpPageModelLR.InterfaceIdStatusTyped.GetValue(SelectedStream))
 				{
-					m_editIpv6GlobalAddress.DisplayState = DisplayState.Uninitialized;
+					m_editIpv6GlobalAddress.DisplayState = DisplayState.Pending;
 					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.ReadOnly;
-					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.ReadOnlyUnavailable;
+					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.ReadOnly;
                     m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.ReadOnly;		 
 
 				}
 				else 
 				{
-					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Uninitialized;
-					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Uninitialized;
+					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Pending;
+					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Pending;
                     m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.ReadOnly;	 
 
 				}
@@ -449,8 +449,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 			else 
 			{
 				m_lblGlobalIPv6Address.DisplayState = DisplayState.ReadOnly;
-				m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Uninitialized;
-				m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Uninitialized; 
+				m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Pending;
+				m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Pending; 
 				 
 			}
 		}
@@ -633,7 +633,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
 			// m_ipVersion must already be set. The gateway box gets an IPv6 or an IPv4 keyboard,
 			// and a matching validator, based on it.
-			if (m_ipVersion == EIpVersion.Ipv6)
+			if (m_ipVersion == EIpVersion.IpVersionV6)
 			{
 				m_editDefaultGatwayAddress.TextInputManager = keyboardFactory.CreateIpv6AddressTextInputManager(m_etherSamMacIpUdpPageModelLR.GatewayAddress.GetMin(SelectedStream), m_etherSamMacIpUdpPageModelLR.GatewayAddress.GetMax(SelectedStream),
 								m_etherSamMacIpUdpPageModelLR.StringLoader.Address, m_presetSettings.DefaultGatewayAddressPresets, ValidateDefaultGatewayAddressV6);
@@ -869,7 +869,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 			m_cbGlobalInterfaceId.Label = m_lblInterfaceID;
 			m_cbGlobalInterfaceId.Location = new System.Drawing.Point(155, 75);
 			m_cbGlobalInterfaceId.Name = "m_cbGlobalInterfaceId";
-			m_cbGlobalInterfaceId.NavigationStopCriteria = NavigationStopCriteria.Enabled;
+			m_cbGlobalInterfaceId.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbGlobalInterfaceId.Size = new Size(155, 23);
 			m_cbGlobalInterfaceId.TabIndex = 36;
 			m_cbGlobalInterfaceId.SelectionChangeCommitted += new EventHandler(m_cbGlobalInterfaceId_SelectionChangeCommitted);
@@ -954,7 +954,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 			m_cbGlobalMode.Label = m_lblGlobalMode;
 			m_cbGlobalMode.Location = new System.Drawing.Point(155, 18);
 			m_cbGlobalMode.Name = "m_cbGlobalMode";
-			m_cbGlobalMode.NavigationStopCriteria = NavigationStopCriteria.Enabled;
+			m_cbGlobalMode.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbGlobalMode.Size = new Size(154, 23);
 			m_cbGlobalMode.TabIndex = 30;
 			m_cbGlobalMode.SelectionChangeCommitted += new EventHandler(m_cbGlobalMode_SelectionChangeCommitted);
@@ -1036,7 +1036,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 			m_cbLinkMode.Label = m_lblLinkMode;
 			m_cbLinkMode.Location = new System.Drawing.Point(155, 24);
 			m_cbLinkMode.Name = "m_cbLinkMode";
-			m_cbLinkMode.NavigationStopCriteria = NavigationStopCriteria.Enabled;
+			m_cbLinkMode.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbLinkMode.Size = new Size(154, 23);
 			m_cbLinkMode.TabIndex = 23;
 			m_cbLinkMode.SelectionChangeCommitted += new EventHandler(m_cbLinkMode_SelectionChangeCommitted);
@@ -1105,7 +1105,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 			m_cbMode.Label = m_lblMode;
 			m_cbMode.Location = new System.Drawing.Point(155, 20);
 			m_cbMode.Name = "m_cbMode";
-			m_cbMode.NavigationStopCriteria = NavigationStopCriteria.Enabled;
+			m_cbMode.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbMode.Size = new Size(154, 23);
 			m_cbMode.TabIndex = 25;
 			m_cbMode.SelectionChangeCommitted += new EventHandler(m_cbMode_SelectionChangeCommitted);
@@ -1163,7 +1163,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 			m_cbDefaultGateway.Label = m_lblMode;
 			m_cbDefaultGateway.Location = new System.Drawing.Point(155, 20);
 			m_cbDefaultGateway.Name = "m_cbDefaultGateway";
-			m_cbDefaultGateway.NavigationStopCriteria = NavigationStopCriteria.Enabled;
+			m_cbDefaultGateway.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbDefaultGateway.Size = new Size(154, 23);
 			m_cbDefaultGateway.TabIndex = 21;
 			m_cbDefaultGateway.SelectionChangeCommitted += new EventHandler(m_cbDefaultGateway_SelectionChangeCommitted);

@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_gpServiceProfile.Controls.Add(this.m_rdbData);
             this.m_gpServiceProfile.Controls.Add(this.m_rdbVideo);
             this.m_gpServiceProfile.Controls.Add(this.m_rdbVoice);
-            this.m_gpServiceProfile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpServiceProfile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpServiceProfile.Location = new System.Drawing.Point(8, 8);
             this.m_gpServiceProfile.Name = "m_gpServiceProfile";
             this.m_gpServiceProfile.Size = new System.Drawing.Size(539, 178);
@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblmbps1.AvsRegistrationName = null;
             this.m_lblmbps1.BackColor = System.Drawing.Color.Transparent;
             this.m_lblmbps1.ControlIDString = "m_lblmbps";
-            this.m_lblmbps1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblmbps1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblmbps1.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblmbps1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblmbps1.Location = new System.Drawing.Point(475, 95);
@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblmbps.AvsRegistrationName = null;
             this.m_lblmbps.BackColor = System.Drawing.Color.Transparent;
             this.m_lblmbps.ControlIDString = "m_lblmbps";
-            this.m_lblmbps.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblmbps.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblmbps.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblmbps.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblmbps.Location = new System.Drawing.Point(475, 44);
@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblCir1.AvsRegistrationName = null;
             this.m_lblCir1.BackColor = System.Drawing.Color.Transparent;
             this.m_lblCir1.ControlIDString = "m_lblCir1";
-            this.m_lblCir1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblCir1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCir1.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCir1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblCir1.Location = new System.Drawing.Point(360, 71);
@@ -162,7 +162,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblNumberofChannels.AvsRegistrationName = null;
             this.m_lblNumberofChannels.BackColor = System.Drawing.Color.Transparent;
             this.m_lblNumberofChannels.ControlIDString = "m_lblNumberofChannels";
-            this.m_lblNumberofChannels.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblNumberofChannels.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblNumberofChannels.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblNumberofChannels.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblNumberofChannels.Location = new System.Drawing.Point(231, 73);
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVideoCodec.AvsRegistrationName = null;
             this.m_lblVideoCodec.BackColor = System.Drawing.Color.Transparent;
             this.m_lblVideoCodec.ControlIDString = "m_lblVideoCodec";
-            this.m_lblVideoCodec.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblVideoCodec.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVideoCodec.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVideoCodec.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVideoCodec.Location = new System.Drawing.Point(113, 73);
@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblCir.AvsRegistrationName = null;
             this.m_lblCir.BackColor = System.Drawing.Color.Transparent;
             this.m_lblCir.ControlIDString = "m_lblCIR";
-            this.m_lblCir.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblCir.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCir.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCir.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblCir.Location = new System.Drawing.Point(360, 22);
@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblNumberofCalls.AvsRegistrationName = null;
             this.m_lblNumberofCalls.BackColor = System.Drawing.Color.Transparent;
             this.m_lblNumberofCalls.ControlIDString = "m_lblNumberofCalls";
-            this.m_lblNumberofCalls.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblNumberofCalls.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblNumberofCalls.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblNumberofCalls.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblNumberofCalls.Location = new System.Drawing.Point(231, 22);
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_lblVoiceCodec.AvsRegistrationName = null;
             this.m_lblVoiceCodec.BackColor = System.Drawing.Color.Transparent;
             this.m_lblVoiceCodec.ControlIDString = "m_lblVoiceCodec";
-            this.m_lblVoiceCodec.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblVoiceCodec.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVoiceCodec.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVoiceCodec.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVoiceCodec.Location = new System.Drawing.Point(113, 22);
@@ -232,7 +232,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txCIR1.AvsRegistrationName = null;
             this.m_txCIR1.ControlIDString = "m_txCIR1";
-            this.m_txCIR1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txCIR1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txCIR1.Label = null;
             this.m_txCIR1.Location = new System.Drawing.Point(370, 94);
             this.m_txCIR1.Name = "m_txCIR1";
@@ -244,7 +244,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txNumberofChannels.AvsRegistrationName = null;
             this.m_txNumberofChannels.ControlIDString = "m_txNumberofChannels";
-            this.m_txNumberofChannels.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txNumberofChannels.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txNumberofChannels.Label = null;
             this.m_txNumberofChannels.Location = new System.Drawing.Point(241, 94);
             this.m_txNumberofChannels.Name = "m_txNumberofChannels";
@@ -256,7 +256,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txCIR.AvsRegistrationName = null;
             this.m_txCIR.ControlIDString = "m_txCIR";
-            this.m_txCIR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txCIR.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txCIR.Label = null;
             this.m_txCIR.Location = new System.Drawing.Point(370, 43);
             this.m_txCIR.Name = "m_txCIR";
@@ -268,7 +268,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_txNumberofCalls.AvsRegistrationName = null;
             this.m_txNumberofCalls.ControlIDString = "m_txNumberofCalls";
-            this.m_txNumberofCalls.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txNumberofCalls.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txNumberofCalls.Label = null;
             this.m_txNumberofCalls.Location = new System.Drawing.Point(241, 43);
             this.m_txNumberofCalls.Name = "m_txNumberofCalls";
@@ -280,7 +280,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVideoCodec.AvsRegistrationName = null;
             this.m_cbVideoCodec.ControlIDString = "m_cbVideoCodec";
-            this.m_cbVideoCodec.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbVideoCodec.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVideoCodec.DropDownHeight = 243;
             this.m_cbVideoCodec.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVideoCodec.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -288,7 +288,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVideoCodec.Label = null;
             this.m_cbVideoCodec.Location = new System.Drawing.Point(113, 93);
             this.m_cbVideoCodec.Name = "m_cbVideoCodec";
-            this.m_cbVideoCodec.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AcceptChange;
+            this.m_cbVideoCodec.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVideoCodec.Size = new System.Drawing.Size(121, 23);
             this.m_cbVideoCodec.TabIndex = 25;
             this.m_cbVideoCodec.SelectionChangeCommitted += new System.EventHandler(this.m_cbVideoCodec_SelectionChangeCommitted);
@@ -297,7 +297,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // 
             this.m_cbVoiceCodec.AvsRegistrationName = null;
             this.m_cbVoiceCodec.ControlIDString = "m_cbVoiceCodec";
-            this.m_cbVoiceCodec.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbVoiceCodec.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVoiceCodec.DropDownHeight = 243;
             this.m_cbVoiceCodec.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVoiceCodec.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -305,7 +305,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_cbVoiceCodec.Label = null;
             this.m_cbVoiceCodec.Location = new System.Drawing.Point(113, 42);
             this.m_cbVoiceCodec.Name = "m_cbVoiceCodec";
-            this.m_cbVoiceCodec.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AcceptChange;
+            this.m_cbVoiceCodec.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbVoiceCodec.Size = new System.Drawing.Size(121, 23);
             this.m_cbVoiceCodec.TabIndex = 24;
             this.m_cbVoiceCodec.SelectionChangeCommitted += new System.EventHandler(this.m_cbVoiceCodec_SelectionChangeCommitted);

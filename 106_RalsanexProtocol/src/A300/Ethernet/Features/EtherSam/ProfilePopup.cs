@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // so the model is updated only by the button that became checked.
             if (((Ralsanex.Kernos.Windows.Controls.XRadioButton)sender).Checked)
             {
-                m_profilePageModel.SetProfileType(SelectedStream, ETrafficStreamProfileControllerProfileType.ProfileTypeVoice);
+                m_profilePageModel.SetProfileType(SelectedStream, ETrafficStreamProfileControllerProfileType.ProfileTypeVoiceStream);
                 m_profilePageModel.Fire_VoiceElementChange();
             }
         }
@@ -285,7 +285,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             if (m_rdbData.Checked)
             {
-                m_profilePageModel.SetProfileType(SelectedStream, ETrafficStreamProfileControllerProfileType.ProfileTypeData);
+                m_profilePageModel.SetProfileType(SelectedStream, ETrafficStreamProfileControllerProfileType.ProfileTypeDataStream);
                 m_profilePageModel.Fire_DataProfileSelected();
             }
         }
@@ -294,7 +294,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             if (m_rdbVideo.Checked)
             {
-                m_profilePageModel.SetProfileType(SelectedStream, ETrafficStreamProfileControllerProfileType.ProfileTypeVideo);
+                m_profilePageModel.SetProfileType(SelectedStream, ETrafficStreamProfileControllerProfileType.ProfileTypeVideoStream);
                 m_profilePageModel.Fire_VideoElementChange();
             }
         }
@@ -311,13 +311,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 // Radio buttons and codec lists are synced only when the profile type can be shown
                 // with a value. In any other state the buttons were already hidden by
                 // SetProfileControlsState.
-                if (state == DisplayState.Enabled || state == DisplayState.ReadOnly)
+                if (state == DisplayState.Editable || state == DisplayState.ReadOnly)
                 {
                     ETrafficStreamProfileControllerProfileType ServiceProfileType = m_profilePageModel.GetProfileType(SelectedStream);
 
                     switch (ServiceProfileType)
                     {
-                        case ETrafficStreamProfileControllerProfileType.ProfileTypeVoice:
+                        case ETrafficStreamProfileControllerProfileType.ProfileTypeVoiceStream:
                             m_profilePageModel.GetProfileVoiceCodecListItems();
                             m_cbVoiceCodec.FillFromList(m_profilePageModel.VoiceCodec.GetItems(SelectedStream));
                             // Setting Checked here raises CheckedChanged, which writes the same
@@ -326,12 +326,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                             // handler runs.
                             m_rdbVoice.Checked = true;
                             break;
-                        case ETrafficStreamProfileControllerProfileType.ProfileTypeVideo:
+                        case ETrafficStreamProfileControllerProfileType.ProfileTypeVideoStream:
                             m_profilePageModel.GetProfileVideoCodecListItems();
                             m_cbVideoCodec.FillFromList(m_profilePageModel.VideoCodec.GetItems(SelectedStream));
                             m_rdbVideo.Checked = true;
                             break;
-                        case ETrafficStreamProfileControllerProfileType.ProfileTypeData:
+                        case ETrafficStreamProfileControllerProfileType.ProfileTypeDataStream:
                             // The data profile has no codec list, so only the radio button is
                             // synced.
                             m_rdbData.Checked = true;
@@ -354,7 +354,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // next model change picks up the new masks.
             if (speed != m_scenarioUIElementsProvider.CurrentSpeed)
             {
-                speed = m_scenarioUIElementsProvider.CurrentSpeed;
+                speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
                 return true;
             }
 
@@ -368,8 +368,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             // Disabled still shows the buttons, greyed out. Only a state outside Enabled, ReadOnly
             // and Disabled hides them, and only Enabled lets the user change the profile.
-            bool bActive   = (state == DisplayState.Enabled || state == DisplayState.ReadOnly || state == DisplayState.Disabled);
-            bool bEditable = (state == DisplayState.Enabled);
+            bool bActive   = (state == DisplayState.Editable || state == DisplayState.ReadOnly || state == DisplayState.Unapplicable);
+            bool bEditable = (state == DisplayState.Editable);
 
             m_rdbVoice.Visible = bActive;
             m_rdbVoice.Enabled = bEditable;

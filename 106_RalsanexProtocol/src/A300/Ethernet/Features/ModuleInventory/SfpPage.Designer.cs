@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_gbSfp.Controls.Add(this.m_lblPartNumber);
             this.m_gbSfp.Controls.Add(this.m_lblVendorName);
             this.m_gbSfp.Controls.Add(this.m_lblModuleID);
-            this.m_gbSfp.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_gbSfp.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbSfp.Location = new System.Drawing.Point(5, 5);
             this.m_gbSfp.Name = "m_gbSfp";
             this.m_gbSfp.Size = new System.Drawing.Size(598, 317);
@@ -130,7 +130,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtVendorNameTMode.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtVendorNameTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtVendorNameTMode.ControlIDString = "m_tbVendorName";
-            this.m_txtVendorNameTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtVendorNameTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVendorNameTMode.Label = this.m_lblVendorName;
             this.m_txtVendorNameTMode.Location = new System.Drawing.Point(2, 44);
             this.m_txtVendorNameTMode.Name = "m_txtVendorNameTMode";
@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblVendorName.AvsRegistrationName = null;
             this.m_lblVendorName.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_lblVendorName.ControlIDString = "m_lblVendorName";
-            this.m_lblVendorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblVendorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVendorName.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVendorName.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblVendorName.Location = new System.Drawing.Point(4, 64);
@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtRevisionNoTMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtRevisionNoTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtRevisionNoTMode.ControlIDString = "RevisionNumber";
-            this.m_txtRevisionNoTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtRevisionNoTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtRevisionNoTMode.Label = this.m_lblRevisionNo;
             this.m_txtRevisionNoTMode.Location = new System.Drawing.Point(2, 110);
             this.m_txtRevisionNoTMode.Name = "m_txtRevisionNoTMode";
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblRevisionNo.AvsRegistrationName = null;
             this.m_lblRevisionNo.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblRevisionNo.ControlIDString = "m_lblRevisionNo";
-            this.m_lblRevisionNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblRevisionNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRevisionNo.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRevisionNo.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblRevisionNo.Location = new System.Drawing.Point(4, 130);
@@ -192,7 +192,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtPortTMode.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_txtPortTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPortTMode.ControlIDString = "m_txtPortTM";
-            this.m_txtPortTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtPortTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPortTMode.ForeColor = System.Drawing.Color.White;
             this.m_txtPortTMode.Label = this.m_lblMode;
             this.m_txtPortTMode.Location = new System.Drawing.Point(2, 0);
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblMode.AvsRegistrationName = null;
             this.m_lblMode.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_lblMode.ControlIDString = "m_lblMode";
-            this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblMode.Location = new System.Drawing.Point(4, 239);
@@ -223,7 +223,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtIDTMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtIDTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtIDTMode.ControlIDString = "m_tbModuleID";
-            this.m_txtIDTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtIDTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtIDTMode.Label = this.m_lblModuleID;
             this.m_txtIDTMode.Location = new System.Drawing.Point(2, 22);
             this.m_txtIDTMode.Name = "m_txtIDTMode";
@@ -238,7 +238,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblModuleID.AvsRegistrationName = null;
             this.m_lblModuleID.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblModuleID.ControlIDString = "m_lblModuleID";
-            this.m_lblModuleID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblModuleID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblModuleID.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblModuleID.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblModuleID.Location = new System.Drawing.Point(4, 42);
@@ -254,7 +254,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtModeTMode.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtModeTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtModeTMode.ControlIDString = "m_tbMode";
-            this.m_txtModeTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtModeTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtModeTMode.Label = this.m_lblMode;
             this.m_txtModeTMode.Location = new System.Drawing.Point(2, 219);
             this.m_txtModeTMode.Multiline = true;
@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtPartNoTMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPartNoTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPartNoTMode.ControlIDString = "m_tbPartNumber";
-            this.m_txtPartNoTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtPartNoTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPartNoTMode.Label = this.m_lblPartNumber;
             this.m_txtPartNoTMode.Location = new System.Drawing.Point(2, 66);
             this.m_txtPartNoTMode.Name = "m_txtPartNoTMode";
@@ -286,7 +286,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblPartNumber.AvsRegistrationName = null;
             this.m_lblPartNumber.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblPartNumber.ControlIDString = "m_lblPartNumber";
-            this.m_lblPartNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblPartNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPartNumber.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPartNumber.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblPartNumber.Location = new System.Drawing.Point(4, 86);
@@ -302,7 +302,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtWavelengthTMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtWavelengthTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtWavelengthTMode.ControlIDString = "m_tbWavelength";
-            this.m_txtWavelengthTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtWavelengthTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtWavelengthTMode.Label = this.m_lblWavelength;
             this.m_txtWavelengthTMode.Location = new System.Drawing.Point(2, 198);
             this.m_txtWavelengthTMode.Name = "m_txtWavelengthTMode";
@@ -317,7 +317,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblWavelength.AvsRegistrationName = null;
             this.m_lblWavelength.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblWavelength.ControlIDString = "m_lblWavelength";
-            this.m_lblWavelength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblWavelength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblWavelength.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblWavelength.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblWavelength.Location = new System.Drawing.Point(4, 218);
@@ -333,7 +333,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtSerialNoTMode.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtSerialNoTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtSerialNoTMode.ControlIDString = "m_tbSerialNumber";
-            this.m_txtSerialNoTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtSerialNoTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSerialNoTMode.Label = this.m_lblSerialNumber;
             this.m_txtSerialNoTMode.Location = new System.Drawing.Point(2, 88);
             this.m_txtSerialNoTMode.Name = "m_txtSerialNoTMode";
@@ -348,7 +348,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblSerialNumber.AvsRegistrationName = null;
             this.m_lblSerialNumber.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_lblSerialNumber.ControlIDString = "m_lblSerialNumber";
-            this.m_lblSerialNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblSerialNumber.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSerialNumber.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSerialNumber.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblSerialNumber.Location = new System.Drawing.Point(4, 108);
@@ -364,7 +364,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtTypeTMode.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtTypeTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtTypeTMode.ControlIDString = "m_tbType";
-            this.m_txtTypeTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtTypeTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTypeTMode.Label = this.m_lblType;
             this.m_txtTypeTMode.Location = new System.Drawing.Point(2, 176);
             this.m_txtTypeTMode.Name = "m_txtTypeTMode";
@@ -379,7 +379,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblType.AvsRegistrationName = null;
             this.m_lblType.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_lblType.ControlIDString = "m_lblType";
-            this.m_lblType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblType.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblType.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblType.Location = new System.Drawing.Point(4, 196);
@@ -395,7 +395,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtConnectorTypeTMode.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtConnectorTypeTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtConnectorTypeTMode.ControlIDString = "m_tbConnectorType";
-            this.m_txtConnectorTypeTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtConnectorTypeTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtConnectorTypeTMode.Label = this.m_lblConnectorType;
             this.m_txtConnectorTypeTMode.Location = new System.Drawing.Point(2, 132);
             this.m_txtConnectorTypeTMode.Name = "m_txtConnectorTypeTMode";
@@ -410,7 +410,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblConnectorType.AvsRegistrationName = null;
             this.m_lblConnectorType.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_lblConnectorType.ControlIDString = "xLabel3";
-            this.m_lblConnectorType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblConnectorType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblConnectorType.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblConnectorType.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblConnectorType.Location = new System.Drawing.Point(4, 152);
@@ -426,7 +426,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtSpeedTMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtSpeedTMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtSpeedTMode.ControlIDString = "m_tbSpeed";
-            this.m_txtSpeedTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtSpeedTMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSpeedTMode.Label = this.m_lblSpeed;
             this.m_txtSpeedTMode.Location = new System.Drawing.Point(2, 154);
             this.m_txtSpeedTMode.Name = "m_txtSpeedTMode";
@@ -441,7 +441,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblSpeed.AvsRegistrationName = null;
             this.m_lblSpeed.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblSpeed.ControlIDString = "m_lblSpeed";
-            this.m_lblSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSpeed.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSpeed.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblSpeed.Location = new System.Drawing.Point(4, 174);
@@ -457,7 +457,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtPort.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_txtPort.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPort.ControlIDString = "m_tbMode";
-            this.m_txtPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPort.ForeColor = System.Drawing.Color.White;
             this.m_txtPort.Label = this.m_lblMode;
             this.m_txtPort.Location = new System.Drawing.Point(108, 20);
@@ -473,7 +473,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_lblPort.AvsRegistrationName = null;
             this.m_lblPort.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblPort.ControlIDString = "m_lblPort";
-            this.m_lblPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_lblPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPort.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPort.ForeColor = System.Drawing.Color.White;
             this.m_lblPort.Location = new System.Drawing.Point(4, 20);
@@ -488,7 +488,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtRevisionNo.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtRevisionNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtRevisionNo.ControlIDString = "RevisionNumber";
-            this.m_txtRevisionNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtRevisionNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtRevisionNo.Label = this.m_lblRevisionNo;
             this.m_txtRevisionNo.Location = new System.Drawing.Point(108, 130);
             this.m_txtRevisionNo.Name = "m_txtRevisionNo";
@@ -504,7 +504,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtVendorName.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtVendorName.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtVendorName.ControlIDString = "m_tbVendorName";
-            this.m_txtVendorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtVendorName.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVendorName.Label = this.m_lblVendorName;
             this.m_txtVendorName.Location = new System.Drawing.Point(108, 64);
             this.m_txtVendorName.Name = "m_txtVendorName";
@@ -520,7 +520,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtMode.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtMode.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtMode.ControlIDString = "m_tbMode";
-            this.m_txtMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtMode.Label = this.m_lblMode;
             this.m_txtMode.Location = new System.Drawing.Point(108, 239);
             this.m_txtMode.Multiline = true;
@@ -537,7 +537,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtWavelength.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtWavelength.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtWavelength.ControlIDString = "m_tbWavelength";
-            this.m_txtWavelength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtWavelength.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtWavelength.Label = this.m_lblWavelength;
             this.m_txtWavelength.Location = new System.Drawing.Point(108, 218);
             this.m_txtWavelength.Name = "m_txtWavelength";
@@ -553,7 +553,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtType.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtType.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtType.ControlIDString = "m_tbType";
-            this.m_txtType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtType.Label = this.m_lblType;
             this.m_txtType.Location = new System.Drawing.Point(108, 196);
             this.m_txtType.Name = "m_txtType";
@@ -569,7 +569,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtSpeed.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtSpeed.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtSpeed.ControlIDString = "m_tbSpeed";
-            this.m_txtSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSpeed.Label = this.m_lblSpeed;
             this.m_txtSpeed.Location = new System.Drawing.Point(108, 174);
             this.m_txtSpeed.Name = "m_txtSpeed";
@@ -585,7 +585,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtConnectorType.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtConnectorType.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtConnectorType.ControlIDString = "m_tbConnectorType";
-            this.m_txtConnectorType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtConnectorType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtConnectorType.Label = this.m_lblConnectorType;
             this.m_txtConnectorType.Location = new System.Drawing.Point(108, 152);
             this.m_txtConnectorType.Name = "m_txtConnectorType";
@@ -601,7 +601,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtSerialNo.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_txtSerialNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtSerialNo.ControlIDString = "m_tbSerialNumber";
-            this.m_txtSerialNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtSerialNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSerialNo.Label = this.m_lblSerialNumber;
             this.m_txtSerialNo.Location = new System.Drawing.Point(108, 108);
             this.m_txtSerialNo.Name = "m_txtSerialNo";
@@ -617,7 +617,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtPartNo.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPartNo.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtPartNo.ControlIDString = "m_tbPartNumber";
-            this.m_txtPartNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtPartNo.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPartNo.Label = this.m_lblPartNumber;
             this.m_txtPartNo.Location = new System.Drawing.Point(108, 86);
             this.m_txtPartNo.Name = "m_txtPartNo";
@@ -633,7 +633,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             this.m_txtID.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtID.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtID.ControlIDString = "m_tbModuleID";
-            this.m_txtID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+            this.m_txtID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtID.Label = this.m_lblModuleID;
             this.m_txtID.Location = new System.Drawing.Point(108, 42);
             this.m_txtID.Name = "m_txtID";

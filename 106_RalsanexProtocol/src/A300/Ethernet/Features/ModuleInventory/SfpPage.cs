@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             // Through test shows both ports side by side. The group box is widened to 598 so the
             // extra column panel at x=347 (width 243) fits. Other modes narrow it to 355 and hide
             // the panel.
-            if (m_simplifiedTestConfiguration.ApplicationType == EApplicationType.ThroughTest)
+            if (m_simplifiedTestConfiguration.ApplicationType == EApplicationType.ApplicationTypeEthernetThroughmode)
             {
                 m_pnlSFPThroughmode.Visible = true;
                 // In through test, both column headers are fixed localized port names rather than
@@ -165,16 +165,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory
             }
             else
             {
-                m_txtID.DisplayState = DisplayState.Disable;
-                m_txtVendorName.DisplayState = DisplayState.Disable;
-                m_txtPartNo.DisplayState = DisplayState.Disable;
-                m_txtSerialNo.DisplayState = DisplayState.Disable;
-                m_txtRevisionNo.DisplayState = DisplayState.Disable;
-                m_txtConnectorType.DisplayState = DisplayState.Disable;
-                m_txtSpeed.DisplayState = DisplayState.Disable;
-                m_txtType.DisplayState = DisplayState.Disable;
-                m_txtWavelength.DisplayState = DisplayState.Disable;
-                m_txtMode.DisplayState = DisplayState.Disable;
+                m_txtID.DisplayState = DisplayState.Unapplicable;
+                m_txtVendorName.DisplayState = DisplayState.Unapplicable;
+                m_txtPartNo.DisplayState = DisplayState.Unapplicable;
+                m_txtSerialNo.DisplayState = DisplayState.Unapplicable;
+                m_txtRevisionNo.DisplayState = DisplayState.Unapplicable;
+                m_txtConnectorType.DisplayState = DisplayState.Unapplicable;
+                m_txtSpeed.DisplayState = DisplayState.Unapplicable;
+                m_txtType.DisplayState = DisplayState.Unapplicable;
+                m_txtWavelength.DisplayState = DisplayState.Unapplicable;
+                m_txtMode.DisplayState = DisplayState.Unapplicable;
                
                 SetModuleInventoryControlsForThroughMode1(ESfpPageType.SfpPort2);
                 isOnlyPort2Present = true;

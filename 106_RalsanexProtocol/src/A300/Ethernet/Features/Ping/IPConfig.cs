@@ -394,7 +394,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         /// <param name="ipVersion"></param>
         private void setIPConfigControl(EIpVersion ipVersion)
         {
-            if (ipVersion == EIpVersion.eV6)
+            if (ipVersion == EIpVersion.IpVersionV6)
             {
                 m_pnlGlobalIPV6Address.Visible = true;
                 m_pnlLinkLocalIPV6Address.Visible = true; 
@@ -465,20 +465,20 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
                     m_editIpv6GlobalAddress.DisplayState = DisplayState.Editable;
                     // Only one of the full address or the two halves is editable at a time,
                     // because both sit at the same spot in the panel.
-                    m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.NotAtThisAddress;
-                    m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Hidden;
-                    m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.NotAtThisAddress;
+                    m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Unsupported;
+                    m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Unsupported;
+                    m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Unsupported;
                 }
                 else
                 {
                     m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Editable;
                     m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Editable;
-                    m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.NotAtThisAddress;
+                    m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Unsupported;
                 }
             }
             else
             {
-                m_lblGlobalIPv6Address.DisplayState = DisplayState.NotAtThisAddress;
+                m_lblGlobalIPv6Address.DisplayState = DisplayState.Unsupported;
                 m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Editable;
                 m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Editable;
             }
@@ -687,7 +687,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
                                                                         ValidateIpv6GlobalAddressFirstHalf);
             // The gateway keyboard type is chosen once, from the IP version read at
             // initialization. Later model changes do not swap it.
-            if (m_ipVersion == EIpVersion.eV6)
+            if (m_ipVersion == EIpVersion.IpVersionV6)
             {
                 m_editDefaultGatwayAddress.TextInputManager =
                     virtualKeyboardFactory.CreateIpv6AddressTextInputManager(m_portPageModel.GatewayAddress.Min,
@@ -831,7 +831,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             // m_sepGlobal
             // 
-            this.m_sepGlobal.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_sepGlobal.DisplayState = DisplayState.Unsupported;
             this.m_sepGlobal.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_sepGlobal.Location = new System.Drawing.Point(4, 0);
             this.m_sepGlobal.Name = "m_sepGlobal";
@@ -845,7 +845,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblGlobalIPv6FullAddress.AvsRegistrationName = null;
             this.m_lblGlobalIPv6FullAddress.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblGlobalIPv6FullAddress.ControlIDString = "GlobalIPv6Address";
-            this.m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Unsupported;
             this.m_lblGlobalIPv6FullAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblGlobalIPv6FullAddress.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblGlobalIPv6FullAddress.Location = new System.Drawing.Point(12, 48);
@@ -857,7 +857,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editIpv6GlobalAddressSecondHalf.AvsRegistrationName = null;
             this.m_editIpv6GlobalAddressSecondHalf.ControlIDString = "Ipv6GlobalAddressSecondHalf";
-            this.m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Unsupported;
             this.m_editIpv6GlobalAddressSecondHalf.Label = null;
             this.m_editIpv6GlobalAddressSecondHalf.Location = new System.Drawing.Point(318, 47);
             this.m_editIpv6GlobalAddressSecondHalf.Name = "m_editIpv6GlobalAddressSecondHalf";
@@ -869,7 +869,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editIpv6GlobalAddressFirstHalf.AvsRegistrationName = null;
             this.m_editIpv6GlobalAddressFirstHalf.ControlIDString = "Ipv6GlobalAddressFirstHalf";
-            this.m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Unsupported;
             this.m_editIpv6GlobalAddressFirstHalf.Label = null;
             this.m_editIpv6GlobalAddressFirstHalf.Location = new System.Drawing.Point(155, 47);
             this.m_editIpv6GlobalAddressFirstHalf.Name = "m_editIpv6GlobalAddressFirstHalf";
@@ -881,7 +881,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editIpv6PrefixMask.AvsRegistrationName = null;
             this.m_editIpv6PrefixMask.ControlIDString = "PrefixMask";
-            this.m_editIpv6PrefixMask.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editIpv6PrefixMask.DisplayState = DisplayState.Unsupported;
             this.m_editIpv6PrefixMask.Label = this.m_lblPrefixMask;
             this.m_editIpv6PrefixMask.Location = new System.Drawing.Point(155, 104);
             this.m_editIpv6PrefixMask.Name = "m_editIpv6PrefixMask";
@@ -894,7 +894,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblPrefixMask.AvsRegistrationName = null;
             this.m_lblPrefixMask.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblPrefixMask.ControlIDString = "PrefixMask";
-            this.m_lblPrefixMask.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblPrefixMask.DisplayState = DisplayState.Unsupported;
             this.m_lblPrefixMask.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPrefixMask.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblPrefixMask.Location = new System.Drawing.Point(12, 105);
@@ -907,7 +907,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_cbGlobalInterfaceId.AvsRegistrationName = null;
             this.m_cbGlobalInterfaceId.ControlIDString = "GlobalInterfaceId";
-            this.m_cbGlobalInterfaceId.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_cbGlobalInterfaceId.DisplayState = DisplayState.Unsupported;
             this.m_cbGlobalInterfaceId.DropDownHeight = 243;
             this.m_cbGlobalInterfaceId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbGlobalInterfaceId.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -915,7 +915,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_cbGlobalInterfaceId.Label = this.m_lblInterfaceID;
             this.m_cbGlobalInterfaceId.Location = new System.Drawing.Point(155, 75);
             this.m_cbGlobalInterfaceId.Name = "m_cbGlobalInterfaceId";
-            this.m_cbGlobalInterfaceId.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ValueChanged;
+            this.m_cbGlobalInterfaceId.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbGlobalInterfaceId.Size = new System.Drawing.Size(155, 23);
             this.m_cbGlobalInterfaceId.TabIndex = 36;
             this.m_cbGlobalInterfaceId.SelectionChangeCommitted += new EventHandler(this.m_cbGlobalInterfaceId_SelectionChangeCommitted);
@@ -925,7 +925,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblInterfaceID.AvsRegistrationName = null;
             this.m_lblInterfaceID.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblInterfaceID.ControlIDString = "InterfaceID";
-            this.m_lblInterfaceID.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblInterfaceID.DisplayState = DisplayState.Unsupported;
             this.m_lblInterfaceID.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblInterfaceID.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblInterfaceID.Location = new System.Drawing.Point(12, 76);
@@ -938,7 +938,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editIpv6GlobalAddress.AvsRegistrationName = null;
             this.m_editIpv6GlobalAddress.ControlIDString = "Ipv6GlobalAddress";
-            this.m_editIpv6GlobalAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editIpv6GlobalAddress.DisplayState = DisplayState.Unsupported;
             this.m_editIpv6GlobalAddress.Label = this.m_lblGlobalIPv6FullAddress;
             this.m_editIpv6GlobalAddress.Location = new System.Drawing.Point(155, 47);
             this.m_editIpv6GlobalAddress.Name = "m_editIpv6GlobalAddress";
@@ -951,7 +951,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblGlobalIPv6Address.AvsRegistrationName = null;
             this.m_lblGlobalIPv6Address.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblGlobalIPv6Address.ControlIDString = "GlobalIPv6Address";
-            this.m_lblGlobalIPv6Address.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblGlobalIPv6Address.DisplayState = DisplayState.Unsupported;
             this.m_lblGlobalIPv6Address.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblGlobalIPv6Address.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblGlobalIPv6Address.Location = new System.Drawing.Point(13, 47);
@@ -964,7 +964,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_txtGlobalStatus.AvsRegistrationName = null;
             this.m_txtGlobalStatus.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_txtGlobalStatus.ControlIDString = "GlobalStatus";
-            this.m_txtGlobalStatus.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_txtGlobalStatus.DisplayState = DisplayState.Unsupported;
             this.m_txtGlobalStatus.Label = this.m_lblGlobalMode;
             this.m_txtGlobalStatus.Location = new System.Drawing.Point(318, 18);
             this.m_txtGlobalStatus.Name = "m_txtGlobalStatus";
@@ -979,7 +979,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblGlobalMode.AvsRegistrationName = null;
             this.m_lblGlobalMode.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblGlobalMode.ControlIDString = "GlobalIPV6Mode";
-            this.m_lblGlobalMode.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblGlobalMode.DisplayState = DisplayState.Unsupported;
             this.m_lblGlobalMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblGlobalMode.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblGlobalMode.Location = new System.Drawing.Point(12, 19);
@@ -992,7 +992,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_cbGlobalMode.AvsRegistrationName = null;
             this.m_cbGlobalMode.ControlIDString = "GlobalMode";
-            this.m_cbGlobalMode.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_cbGlobalMode.DisplayState = DisplayState.Unsupported;
             this.m_cbGlobalMode.DropDownHeight = 243;
             this.m_cbGlobalMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbGlobalMode.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1000,7 +1000,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_cbGlobalMode.Label = this.m_lblGlobalMode;
             this.m_cbGlobalMode.Location = new System.Drawing.Point(155, 18);
             this.m_cbGlobalMode.Name = "m_cbGlobalMode";
-            this.m_cbGlobalMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ValueChanged;
+            this.m_cbGlobalMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbGlobalMode.Size = new System.Drawing.Size(154, 23);
             this.m_cbGlobalMode.TabIndex = 30;
             this.m_cbGlobalMode.SelectionChangeCommitted += new EventHandler(this.m_cbGlobalMode_SelectionChangeCommitted);
@@ -1020,7 +1020,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             // m_sepLinkLocal
             // 
-            this.m_sepLinkLocal.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_sepLinkLocal.DisplayState = DisplayState.Unsupported;
             this.m_sepLinkLocal.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_sepLinkLocal.Location = new System.Drawing.Point(4, 3);
             this.m_sepLinkLocal.Name = "m_sepLinkLocal";
@@ -1033,7 +1033,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editIpv6LinkAddress.AvsRegistrationName = null;
             this.m_editIpv6LinkAddress.ControlIDString = "Ipv6LinkAddress";
-            this.m_editIpv6LinkAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editIpv6LinkAddress.DisplayState = DisplayState.Unsupported;
             this.m_editIpv6LinkAddress.Label = this.m_lblIpv6LinkAddress;
             this.m_editIpv6LinkAddress.Location = new System.Drawing.Point(155, 52);
             this.m_editIpv6LinkAddress.Name = "m_editIpv6LinkAddress";
@@ -1046,7 +1046,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblIpv6LinkAddress.AvsRegistrationName = null;
             this.m_lblIpv6LinkAddress.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblIpv6LinkAddress.ControlIDString = "Ipv6LinkAddressLabel";
-            this.m_lblIpv6LinkAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblIpv6LinkAddress.DisplayState = DisplayState.Unsupported;
             this.m_lblIpv6LinkAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblIpv6LinkAddress.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblIpv6LinkAddress.Location = new System.Drawing.Point(12, 53);
@@ -1060,7 +1060,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_txtLinkStatus.AvsRegistrationName = null;
             this.m_txtLinkStatus.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_txtLinkStatus.ControlIDString = "LinkStatus";
-            this.m_txtLinkStatus.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_txtLinkStatus.DisplayState = DisplayState.Unsupported;
             this.m_txtLinkStatus.Label = this.m_lblIpv6LinkAddress;
             this.m_txtLinkStatus.Location = new System.Drawing.Point(318, 24);
             this.m_txtLinkStatus.Name = "m_txtLinkStatus";
@@ -1074,7 +1074,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_cbLinkMode.AvsRegistrationName = null;
             this.m_cbLinkMode.ControlIDString = "LinkModeCombo";
-            this.m_cbLinkMode.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_cbLinkMode.DisplayState = DisplayState.Unsupported;
             this.m_cbLinkMode.DropDownHeight = 243;
             this.m_cbLinkMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbLinkMode.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1082,7 +1082,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_cbLinkMode.Label = this.m_lblLinkMode;
             this.m_cbLinkMode.Location = new System.Drawing.Point(155, 24);
             this.m_cbLinkMode.Name = "m_cbLinkMode";
-            this.m_cbLinkMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ValueChanged;
+            this.m_cbLinkMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbLinkMode.Size = new System.Drawing.Size(154, 23);
             this.m_cbLinkMode.TabIndex = 23;
             this.m_cbLinkMode.SelectionChangeCommitted += new EventHandler(this.m_cbLinkMode_SelectionChangeCommitted);
@@ -1092,7 +1092,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblLinkMode.AvsRegistrationName = null;
             this.m_lblLinkMode.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblLinkMode.ControlIDString = "LinkMode";
-            this.m_lblLinkMode.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblLinkMode.DisplayState = DisplayState.Unsupported;
             this.m_lblLinkMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLinkMode.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblLinkMode.Location = new System.Drawing.Point(12, 25);
@@ -1106,7 +1106,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblAddress.AvsRegistrationName = null;
             this.m_lblAddress.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblAddress.ControlIDString = "Address";
-            this.m_lblAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblAddress.DisplayState = DisplayState.Unsupported;
             this.m_lblAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblAddress.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblAddress.Location = new System.Drawing.Point(12, 49);
@@ -1130,7 +1130,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             // m_sepDegaultGateway
             // 
-            this.m_sepDegaultGateway.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_sepDegaultGateway.DisplayState = DisplayState.Unsupported;
             this.m_sepDegaultGateway.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_sepDegaultGateway.Location = new System.Drawing.Point(4, 0);
             this.m_sepDegaultGateway.Name = "m_sepDegaultGateway";
@@ -1143,7 +1143,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_cbMode.AvsRegistrationName = null;
             this.m_cbMode.ControlIDString = "Mode";
-            this.m_cbMode.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_cbMode.DisplayState = DisplayState.Unsupported;
             this.m_cbMode.DropDownHeight = 243;
             this.m_cbMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbMode.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1151,7 +1151,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_cbMode.Label = this.m_lblMode;
             this.m_cbMode.Location = new System.Drawing.Point(155, 20);
             this.m_cbMode.Name = "m_cbMode";
-            this.m_cbMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ValueChanged;
+            this.m_cbMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbMode.Size = new System.Drawing.Size(154, 23);
             this.m_cbMode.TabIndex = 25;
             this.m_cbMode.SelectionChangeCommitted += new EventHandler(this.m_cbMode_SelectionChangeCommitted);
@@ -1161,7 +1161,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblMode.AvsRegistrationName = null;
             this.m_lblMode.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblMode.ControlIDString = "ModeLabel";
-            this.m_lblMode.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblMode.DisplayState = DisplayState.Unsupported;
             this.m_lblMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMode.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblMode.Location = new System.Drawing.Point(12, 21);
@@ -1174,7 +1174,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editDefaultGatwayAddress.AvsRegistrationName = null;
             this.m_editDefaultGatwayAddress.ControlIDString = "DefaultGatwayAddress";
-            this.m_editDefaultGatwayAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editDefaultGatwayAddress.DisplayState = DisplayState.Unsupported;
             this.m_editDefaultGatwayAddress.Label = this.m_lblAddress;
             this.m_editDefaultGatwayAddress.Location = new System.Drawing.Point(155, 48);
             this.m_editDefaultGatwayAddress.Name = "m_editDefaultGatwayAddress";
@@ -1187,7 +1187,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_editDefaultGatwayStatus.AvsRegistrationName = null;
             this.m_editDefaultGatwayStatus.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_editDefaultGatwayStatus.ControlIDString = "TotalTransmitRate";
-            this.m_editDefaultGatwayStatus.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editDefaultGatwayStatus.DisplayState = DisplayState.Unsupported;
             this.m_editDefaultGatwayStatus.Label = this.m_lblAddress;
             this.m_editDefaultGatwayStatus.Location = new System.Drawing.Point(318, 20);
             this.m_editDefaultGatwayStatus.Name = "m_editDefaultGatwayStatus";
@@ -1201,7 +1201,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_cbDefaultGateway.AvsRegistrationName = null;
             this.m_cbDefaultGateway.ControlIDString = "DefaultGateway";
-            this.m_cbDefaultGateway.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_cbDefaultGateway.DisplayState = DisplayState.Unsupported;
             this.m_cbDefaultGateway.DropDownHeight = 243;
             this.m_cbDefaultGateway.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbDefaultGateway.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1209,7 +1209,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_cbDefaultGateway.Label = this.m_lblMode;
             this.m_cbDefaultGateway.Location = new System.Drawing.Point(155, 20);
             this.m_cbDefaultGateway.Name = "m_cbDefaultGateway";
-            this.m_cbDefaultGateway.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ValueChanged;
+            this.m_cbDefaultGateway.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbDefaultGateway.Size = new System.Drawing.Size(154, 23);
             this.m_cbDefaultGateway.TabIndex = 21;
             this.m_cbDefaultGateway.SelectionChangeCommitted += new EventHandler(this.m_cbDefaultGateway_SelectionChangeCommitted);
@@ -1218,7 +1218,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_gpIPV4.AvsRegistrationName = null;
             this.m_gpIPV4.ControlIDString = "IPv4Group";
-            this.m_gpIPV4.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_gpIPV4.DisplayState = DisplayState.Unsupported;
             this.m_gpIPV4.Location = new System.Drawing.Point(4, 6);
             this.m_gpIPV4.Name = "m_gpIPV4";
             this.m_gpIPV4.Size = new System.Drawing.Size(492, 262);
@@ -1249,7 +1249,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_txtDHCPSerAdd.AvsRegistrationName = null;
             this.m_txtDHCPSerAdd.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_txtDHCPSerAdd.ControlIDString = "DHCPSerAdd";
-            this.m_txtDHCPSerAdd.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_txtDHCPSerAdd.DisplayState = DisplayState.Unsupported;
             this.m_txtDHCPSerAdd.Label = this.m_lblIPv4ServerAddress;
             this.m_txtDHCPSerAdd.Location = new System.Drawing.Point(155, 33);
             this.m_txtDHCPSerAdd.Multiline = true;
@@ -1265,7 +1265,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblIPv4ServerAddress.AvsRegistrationName = null;
             this.m_lblIPv4ServerAddress.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblIPv4ServerAddress.ControlIDString = "IPv4ServerAddressLabel";
-            this.m_lblIPv4ServerAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblIPv4ServerAddress.DisplayState = DisplayState.Unsupported;
             this.m_lblIPv4ServerAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblIPv4ServerAddress.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblIPv4ServerAddress.Location = new System.Drawing.Point(12, 33);
@@ -1278,7 +1278,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editSubnetMask.AvsRegistrationName = null;
             this.m_editSubnetMask.ControlIDString = "SubnetMask";
-            this.m_editSubnetMask.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editSubnetMask.DisplayState = DisplayState.Unsupported;
             this.m_editSubnetMask.Label = this.m_lblSubNetMask;
             this.m_editSubnetMask.Location = new System.Drawing.Point(155, 137);
             this.m_editSubnetMask.Name = "m_editSubnetMask";
@@ -1291,7 +1291,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblSubNetMask.AvsRegistrationName = null;
             this.m_lblSubNetMask.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblSubNetMask.ControlIDString = "SubNetMaskLabel";
-            this.m_lblSubNetMask.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblSubNetMask.DisplayState = DisplayState.Unsupported;
             this.m_lblSubNetMask.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSubNetMask.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblSubNetMask.Location = new System.Drawing.Point(4, 137);
@@ -1304,7 +1304,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editIPAddress.AvsRegistrationName = null;
             this.m_editIPAddress.ControlIDString = "IPAddress";
-            this.m_editIPAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_editIPAddress.DisplayState = DisplayState.Unsupported;
             this.m_editIPAddress.Label = this.m_lblIPAddress;
             this.m_editIPAddress.Location = new System.Drawing.Point(155, 111);
             this.m_editIPAddress.Name = "m_editIPAddress";
@@ -1317,7 +1317,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblIPAddress.AvsRegistrationName = null;
             this.m_lblIPAddress.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblIPAddress.ControlIDString = "IPAddressLabel";
-            this.m_lblIPAddress.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblIPAddress.DisplayState = DisplayState.Unsupported;
             this.m_lblIPAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblIPAddress.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblIPAddress.Location = new System.Drawing.Point(4, 111);
@@ -1331,7 +1331,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_dtDHCPLeaseExpires.AvsRegistrationName = null;
             this.m_dtDHCPLeaseExpires.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_dtDHCPLeaseExpires.ControlIDString = "DHCPLeaseExpires";
-            this.m_dtDHCPLeaseExpires.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_dtDHCPLeaseExpires.DisplayState = DisplayState.Unsupported;
             this.m_dtDHCPLeaseExpires.Label = this.m_lblIPv4LeaseExpires;
             this.m_dtDHCPLeaseExpires.Location = new System.Drawing.Point(155, 85);
             this.m_dtDHCPLeaseExpires.Multiline = true;
@@ -1347,7 +1347,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblIPv4LeaseExpires.AvsRegistrationName = null;
             this.m_lblIPv4LeaseExpires.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblIPv4LeaseExpires.ControlIDString = "IPv4LeaseExpiresLabel";
-            this.m_lblIPv4LeaseExpires.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblIPv4LeaseExpires.DisplayState = DisplayState.Unsupported;
             this.m_lblIPv4LeaseExpires.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblIPv4LeaseExpires.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblIPv4LeaseExpires.Location = new System.Drawing.Point(12, 85);
@@ -1361,7 +1361,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_dtDHCPLeaseObtained.AvsRegistrationName = null;
             this.m_dtDHCPLeaseObtained.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_dtDHCPLeaseObtained.ControlIDString = "DHCPLeaseObtained";
-            this.m_dtDHCPLeaseObtained.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_dtDHCPLeaseObtained.DisplayState = DisplayState.Unsupported;
             this.m_dtDHCPLeaseObtained.Label = this.m_lblIPv4LeaseObtained;
             this.m_dtDHCPLeaseObtained.Location = new System.Drawing.Point(155, 59);
             this.m_dtDHCPLeaseObtained.Multiline = true;
@@ -1377,7 +1377,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblIPv4LeaseObtained.AvsRegistrationName = null;
             this.m_lblIPv4LeaseObtained.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblIPv4LeaseObtained.ControlIDString = "a200CompUILabel5";
-            this.m_lblIPv4LeaseObtained.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblIPv4LeaseObtained.DisplayState = DisplayState.Unsupported;
             this.m_lblIPv4LeaseObtained.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblIPv4LeaseObtained.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblIPv4LeaseObtained.Location = new System.Drawing.Point(12, 59);
@@ -1390,7 +1390,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_cbDhcp.AvsRegistrationName = null;
             this.m_cbDhcp.ControlIDString = "DHCP";
-            this.m_cbDhcp.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_cbDhcp.DisplayState = DisplayState.Unsupported;
             this.m_cbDhcp.DropDownHeight = 243;
             this.m_cbDhcp.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbDhcp.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
@@ -1398,7 +1398,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_cbDhcp.Label = this.m_lblDHCP;
             this.m_cbDhcp.Location = new System.Drawing.Point(155, 6);
             this.m_cbDhcp.Name = "m_cbDhcp";
-            this.m_cbDhcp.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ValueChanged;
+            this.m_cbDhcp.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbDhcp.Size = new System.Drawing.Size(154, 23);
             this.m_cbDhcp.TabIndex = 51;
             this.m_cbDhcp.SelectionChangeCommitted += new EventHandler(this.m_cbDhcp_SelectionChangeCommitted);
@@ -1408,7 +1408,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblDHCP.AvsRegistrationName = null;
             this.m_lblDHCP.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
             this.m_lblDHCP.ControlIDString = "DHCPLabel";
-            this.m_lblDHCP.DisplayState = DisplayState.NotAtThisAddress;
+            this.m_lblDHCP.DisplayState = DisplayState.Unsupported;
             this.m_lblDHCP.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDHCP.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblDHCP.Location = new System.Drawing.Point(4, 6);

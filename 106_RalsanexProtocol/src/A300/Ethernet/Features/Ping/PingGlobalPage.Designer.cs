@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             {
                 m_ipVersion = (Ralsanex.Protocol.Instrument.Interop.EIpVersion)m_portPageModel.IPVersion.SelectedIndex;
 
-                if (m_ipVersion == Ralsanex.Protocol.Instrument.Interop.EIpVersion.IPv6)
+                if (m_ipVersion == Ralsanex.Protocol.Instrument.Interop.EIpVersion.IpVersionV6)
                 {
                     m_gbIP.Controls.Add(m_lblFlowLabel);
                     m_gbIP.Controls.Add(m_editFlowLabel);
@@ -489,7 +489,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editIpv6Address.AvsRegistrationName = null;
             this.m_editIpv6Address.ControlIDString = "Ipv6Address";
-            this.m_editIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editIpv6Address.Label = this.m_lblIpAddress;
             this.m_editIpv6Address.Location = new System.Drawing.Point(189, 90);
             this.m_editIpv6Address.Name = "m_editIpv6Address";
@@ -503,7 +503,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblIpAddress.AvsRegistrationName = null;
             this.m_lblIpAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblIpAddress.ControlIDString = "IPAdderess";
-            this.m_lblIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblIpAddress.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblIpAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblIpAddress.Location = new System.Drawing.Point(8, 75);
@@ -518,7 +518,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblIpv6Address.AvsRegistrationName = null;
             this.m_lblIpv6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblIpv6Address.ControlIDString = "IPv6AddressLabel";
-            this.m_lblIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblIpv6Address.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblIpv6Address.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblIpv6Address.Location = new System.Drawing.Point(8, 19);
@@ -531,7 +531,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editFlowLabel.AvsRegistrationName = null;
             this.m_editFlowLabel.ControlIDString = "EditFlowLabel";
-            this.m_editFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editFlowLabel.Label = this.m_lblFlowLabel;
             this.m_editFlowLabel.Location = new System.Drawing.Point(189, 191);
             this.m_editFlowLabel.Name = "m_editFlowLabel";
@@ -544,7 +544,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblFlowLabel.AvsRegistrationName = null;
             this.m_lblFlowLabel.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFlowLabel.ControlIDString = "FlowLabel";
-            this.m_lblFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFlowLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblFlowLabel.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFlowLabel.Location = new System.Drawing.Point(8, 193);
@@ -563,7 +563,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_gbProcedure.Controls.Add(this.m_editTimeOutUserDefined);
             this.m_gbProcedure.Controls.Add(this.m_lblDelay);
             this.m_gbProcedure.Controls.Add(this.m_lblTimeOut);
-            this.m_gbProcedure.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbProcedure.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbProcedure.Location = new System.Drawing.Point(5, 200);
             this.m_gbProcedure.Name = "m_gbProcedure";
             this.m_gbProcedure.Size = new System.Drawing.Size(602, 106);
@@ -575,7 +575,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editAttempts.AvsRegistrationName = null;
             this.m_editAttempts.ControlIDString = "EditAttempts";
-            this.m_editAttempts.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editAttempts.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editAttempts.Label = this.m_lblAttempts;
             this.m_editAttempts.Location = new System.Drawing.Point(306, 75);
             this.m_editAttempts.Name = "m_editAttempts";
@@ -589,7 +589,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblAttempts.AvsRegistrationName = null;
             this.m_lblAttempts.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblAttempts.ControlIDString = "AttemptsLabel";
-            this.m_lblAttempts.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblAttempts.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblAttempts.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblAttempts.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblAttempts.Location = new System.Drawing.Point(8, 79);
@@ -603,7 +603,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_cbAttemptsSelector.AvsRegistrationName = null;
             this.m_cbAttemptsSelector.BackColor = System.Drawing.Color.White;
             this.m_cbAttemptsSelector.ControlIDString = "AttemptsSelectorCombo";
-            this.m_cbAttemptsSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbAttemptsSelector.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbAttemptsSelector.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbAttemptsSelector.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbAttemptsSelector.FormattingEnabled = true;
@@ -618,7 +618,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editDelay.AvsRegistrationName = null;
             this.m_editDelay.ControlIDString = "EditDelay";
-            this.m_editDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editDelay.Label = this.m_lblDelay;
             this.m_editDelay.Location = new System.Drawing.Point(189, 45);
             this.m_editDelay.Name = "m_editDelay";
@@ -632,7 +632,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblDelay.AvsRegistrationName = null;
             this.m_lblDelay.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblDelay.ControlIDString = "DelayLabel";
-            this.m_lblDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblDelay.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDelay.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblDelay.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblDelay.Location = new System.Drawing.Point(8, 49);
@@ -645,7 +645,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editTimeOutUserDefined.AvsRegistrationName = null;
             this.m_editTimeOutUserDefined.ControlIDString = "EditTimeOutUserDefined";
-            this.m_editTimeOutUserDefined.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editTimeOutUserDefined.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editTimeOutUserDefined.Label = this.m_lblTimeOut;
             this.m_editTimeOutUserDefined.Location = new System.Drawing.Point(189, 16);
             this.m_editTimeOutUserDefined.Name = "m_editTimeOutUserDefined";
@@ -659,7 +659,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblTimeOut.AvsRegistrationName = null;
             this.m_lblTimeOut.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTimeOut.ControlIDString = "TimeOutLabel";
-            this.m_lblTimeOut.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTimeOut.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTimeOut.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTimeOut.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTimeOut.Location = new System.Drawing.Point(8, 20);
@@ -686,7 +686,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_gbIP.Controls.Add(this.m_lblDataSize);
             this.m_gbIP.Controls.Add(this.m_editIPAddress);
             this.m_gbIP.Controls.Add(this.m_lblIpAddress);
-            this.m_gbIP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbIP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbIP.Location = new System.Drawing.Point(5, 5);
             this.m_gbIP.Name = "m_gbIP";
             this.m_gbIP.Size = new System.Drawing.Size(602, 191);
@@ -698,7 +698,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_btnIPConfig.AvsRegistrationName = null;
             this.m_btnIPConfig.ControlIDString = "IPConfigButton";
-            this.m_btnIPConfig.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnIPConfig.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnIPConfig.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnIPConfig.Label = null;
             this.m_btnIPConfig.Location = new System.Drawing.Point(492, 20);
@@ -714,7 +714,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_txtSourceIpAddress.AvsRegistrationName = null;
             this.m_txtSourceIpAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtSourceIpAddress.ControlIDString = "SourceIPAddress";
-            this.m_txtSourceIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtSourceIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSourceIpAddress.Label = this.m_lblSourceIpAddress;
             this.m_txtSourceIpAddress.Location = new System.Drawing.Point(189, 20);
             this.m_txtSourceIpAddress.Name = "m_txtSourceIpAddress";
@@ -730,7 +730,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblSourceIpAddress.AvsRegistrationName = null;
             this.m_lblSourceIpAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblSourceIpAddress.ControlIDString = "SourceIpAddressLabel";
-            this.m_lblSourceIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblSourceIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSourceIpAddress.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblSourceIpAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblSourceIpAddress.Location = new System.Drawing.Point(8, 23);
@@ -744,7 +744,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_editSourceLinkLocalIpv6Address.AvsRegistrationName = null;
             this.m_editSourceLinkLocalIpv6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_editSourceLinkLocalIpv6Address.ControlIDString = "Ipv6LinkAddress";
-            this.m_editSourceLinkLocalIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editSourceLinkLocalIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editSourceLinkLocalIpv6Address.Label = this.m_lblSourceIpAddress;
             this.m_editSourceLinkLocalIpv6Address.Location = new System.Drawing.Point(189, 20);
             this.m_editSourceLinkLocalIpv6Address.Name = "m_editSourceLinkLocalIpv6Address";
@@ -759,7 +759,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_editSourceGlobalIpv6Address.AvsRegistrationName = null;
             this.m_editSourceGlobalIpv6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_editSourceGlobalIpv6Address.ControlIDString = "SourceGlobalIpv6Address";
-            this.m_editSourceGlobalIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editSourceGlobalIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editSourceGlobalIpv6Address.Label = this.m_lblSourceGlobalIpv6Address;
             this.m_editSourceGlobalIpv6Address.Location = new System.Drawing.Point(189, 41);
             this.m_editSourceGlobalIpv6Address.Name = "m_editSourceGlobalIpv6Address";
@@ -775,7 +775,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblSourceGlobalIpv6Address.AvsRegistrationName = null;
             this.m_lblSourceGlobalIpv6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblSourceGlobalIpv6Address.ControlIDString = "SourceGlobalIpv6AddressLabel";
-            this.m_lblSourceGlobalIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblSourceGlobalIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSourceGlobalIpv6Address.Font = new System.Drawing.Font("Tahoma",9.25F);
             this.m_lblSourceGlobalIpv6Address.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblSourceGlobalIpv6Address.Location = new System.Drawing.Point(8, 44);
@@ -790,7 +790,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblTTL.AvsRegistrationName = null;
             this.m_lblTTL.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTTL.ControlIDString = "TitleLabel";
-            this.m_lblTTL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTTL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTTL.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTTL.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTTL.Location = new System.Drawing.Point(8, 135);
@@ -803,7 +803,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editTTL.AvsRegistrationName = null;
             this.m_editTTL.ControlIDString = "TitleEdit";
-            this.m_editTTL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editTTL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editTTL.Label = this.m_lblTTL;
             this.m_editTTL.Location = new System.Drawing.Point(189, 131);
             this.m_editTTL.Name = "m_editTTL";
@@ -815,7 +815,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editTOS.AvsRegistrationName = null;
             this.m_editTOS.ControlIDString = "TOS";
-            this.m_editTOS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editTOS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editTOS.Label = this.m_lblTOS;
             this.m_editTOS.Location = new System.Drawing.Point(189, 161);
             this.m_editTOS.Name = "m_editTOS";
@@ -829,7 +829,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblTOS.AvsRegistrationName = null;
             this.m_lblTOS.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTOS.ControlIDString = "TOSLabel";
-            this.m_lblTOS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTOS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTOS.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTOS.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTOS.Location = new System.Drawing.Point(8, 165);
@@ -842,7 +842,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editDataSize.AvsRegistrationName = null;
             this.m_editDataSize.ControlIDString = "DataSize";
-            this.m_editDataSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editDataSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editDataSize.Label = this.m_lblDataSize;
             this.m_editDataSize.Location = new System.Drawing.Point(189, 101);
             this.m_editDataSize.Name = "m_editDataSize";
@@ -856,7 +856,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             this.m_lblDataSize.AvsRegistrationName = null;
             this.m_lblDataSize.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblDataSize.ControlIDString = "DataSizeLabel";
-            this.m_lblDataSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblDataSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDataSize.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblDataSize.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblDataSize.Location = new System.Drawing.Point(8, 105);
@@ -869,7 +869,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
             // 
             this.m_editIPAddress.AvsRegistrationName = null;
             this.m_editIPAddress.ControlIDString = "IPAddress";
-            this.m_editIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editIPAddress.Label = this.m_lblIpAddress;
             this.m_editIPAddress.Location = new System.Drawing.Point(189, 71);
             this.m_editIPAddress.Name = "m_editIPAddress";

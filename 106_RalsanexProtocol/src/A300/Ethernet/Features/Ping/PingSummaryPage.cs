@@ -12,6 +12,7 @@ using Ralsanex.Protocol.Ping.Instrument;
 using Ralsanex.Protocol.Ping.Presentation;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
+using Ralsanex.Selnerix.Windows.Controls;
 
 #pragma warning disable 108
 
@@ -116,7 +117,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			XColumnHeader columnHeaderTime = new XColumnHeader(m_pingPageModel.StringLoader.Time) {Width = 45};
 			// Only IPv4 gets the TTL header. Any other version gets the hop limit header, but the
 			// cell still shows pingRecord.Ttl.
-			XColumnHeader columnHeaderTtl = (m_ipVersion == EIpVersion.EIpVersion_IPv4) ? new XColumnHeader(m_pingPageModel.StringLoader.TTL) : new XColumnHeader(m_pingPageModel.StringLoader.HopLimit);
+			XColumnHeader columnHeaderTtl = (m_ipVersion == EIpVersion.IpVersionV4) ? new XColumnHeader(m_pingPageModel.StringLoader.TTL) : new XColumnHeader(m_pingPageModel.StringLoader.HopLimit);
 			columnHeaderTtl.Width = 70;
 
 			m_dataGridPingResult.Columns.Add(columnHeaderNumber);
@@ -287,7 +288,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.a200CompUIGroupBox1.Controls.Add(this.m_lblPacketTx);
 			this.a200CompUIGroupBox1.Controls.Add(this.m_txtPackectRx);
 			this.a200CompUIGroupBox1.Controls.Add(this.m_lblPacketsRx);
-			this.a200CompUIGroupBox1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.a200CompUIGroupBox1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.a200CompUIGroupBox1.Location = new System.Drawing.Point(5, 228);
 			this.a200CompUIGroupBox1.Name = "a200CompUIGroupBox1";
 			this.a200CompUIGroupBox1.Size = new System.Drawing.Size(380, 160);
@@ -301,7 +302,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_txtAverageRTT.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtAverageRTT.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtAverageRTT.ControlIDString = "AverageRTT";
-			this.m_txtAverageRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_txtAverageRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtAverageRTT.Label = this.m_lblAverageRTT;
 			this.m_txtAverageRTT.Location = new System.Drawing.Point(248, 130);
 			this.m_txtAverageRTT.Name = "m_txtAverageRTT";
@@ -316,7 +317,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_lblAverageRTT.AvsRegistrationName = null;
 			this.m_lblAverageRTT.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblAverageRTT.ControlIDString = "AverageRTTLabel";
-			this.m_lblAverageRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_lblAverageRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblAverageRTT.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblAverageRTT.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblAverageRTT.Location = new System.Drawing.Point(8, 130);
@@ -331,7 +332,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_txtMaximumRTT.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtMaximumRTT.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtMaximumRTT.ControlIDString = "MaximumRTT";
-			this.m_txtMaximumRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_txtMaximumRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtMaximumRTT.Label = this.m_lblMaximumRTT;
 			this.m_txtMaximumRTT.Location = new System.Drawing.Point(248, 108);
 			this.m_txtMaximumRTT.Name = "m_txtMaximumRTT";
@@ -346,7 +347,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_lblMaximumRTT.AvsRegistrationName = null;
 			this.m_lblMaximumRTT.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_lblMaximumRTT.ControlIDString = "MaximumRTTLabel";
-			this.m_lblMaximumRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_lblMaximumRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblMaximumRTT.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblMaximumRTT.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblMaximumRTT.Location = new System.Drawing.Point(8, 108);
@@ -361,7 +362,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_txtMinimumRTT.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtMinimumRTT.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtMinimumRTT.ControlIDString = "MinimumRTT";
-			this.m_txtMinimumRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_txtMinimumRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtMinimumRTT.Label = this.m_lblMinimumRTT;
 			this.m_txtMinimumRTT.Location = new System.Drawing.Point(248, 86);
 			this.m_txtMinimumRTT.Name = "m_txtMinimumRTT";
@@ -376,7 +377,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_lblMinimumRTT.AvsRegistrationName = null;
 			this.m_lblMinimumRTT.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblMinimumRTT.ControlIDString = "MinimumRTTLabel";
-			this.m_lblMinimumRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_lblMinimumRTT.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblMinimumRTT.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblMinimumRTT.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblMinimumRTT.Location = new System.Drawing.Point(8, 86);
@@ -391,7 +392,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_txtPercentageLost.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtPercentageLost.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtPercentageLost.ControlIDString = "PercentageLost";
-			this.m_txtPercentageLost.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_txtPercentageLost.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtPercentageLost.Label = this.m_lblPercentageLost;
 			this.m_txtPercentageLost.Location = new System.Drawing.Point(248, 64);
 			this.m_txtPercentageLost.Name = "m_txtPercentageLost";
@@ -406,7 +407,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_lblPercentageLost.AvsRegistrationName = null;
 			this.m_lblPercentageLost.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_lblPercentageLost.ControlIDString = "PercentageLostLabel";
-			this.m_lblPercentageLost.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_lblPercentageLost.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblPercentageLost.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblPercentageLost.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblPercentageLost.Location = new System.Drawing.Point(8, 64);
@@ -421,7 +422,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_txtPackectTx.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtPackectTx.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtPackectTx.ControlIDString = "PackectTx";
-			this.m_txtPackectTx.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_txtPackectTx.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtPackectTx.Label = this.m_lblPacketTx;
 			this.m_txtPackectTx.Location = new System.Drawing.Point(248, 20);
 			this.m_txtPackectTx.Name = "m_txtPackectTx";
@@ -436,7 +437,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_lblPacketTx.AvsRegistrationName = null;
 			this.m_lblPacketTx.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_lblPacketTx.ControlIDString = "PacketTxLabel";
-			this.m_lblPacketTx.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_lblPacketTx.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblPacketTx.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblPacketTx.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblPacketTx.Location = new System.Drawing.Point(8, 20);
@@ -451,7 +452,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_txtPackectRx.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtPackectRx.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtPackectRx.ControlIDString = "PackectRx";
-			this.m_txtPackectRx.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_txtPackectRx.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtPackectRx.Label = this.m_lblPacketsRx;
 			this.m_txtPackectRx.Location = new System.Drawing.Point(248, 42);
 			this.m_txtPackectRx.Name = "m_txtPackectRx";
@@ -466,7 +467,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 			this.m_lblPacketsRx.AvsRegistrationName = null;
 			this.m_lblPacketsRx.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblPacketsRx.ControlIDString = "PacketsRxLabel";
-			this.m_lblPacketsRx.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+			this.m_lblPacketsRx.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblPacketsRx.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblPacketsRx.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblPacketsRx.Location = new System.Drawing.Point(8, 42);

@@ -120,7 +120,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         /// </summary>
         private void m_quickPing_QuickPingStateChanged(object sender, EventArgs e)
         {
-            if (m_ipVersion == EIpVersion.Ipv4)
+            if (m_ipVersion == EIpVersion.IpVersionV4)
             {
                 SetPingIpv4Controls();
             }
@@ -171,7 +171,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         {
             try
             {        
-                if (m_ipVersion == EIpVersion.Ipv4)
+                if (m_ipVersion == EIpVersion.IpVersionV4)
                 {
                     m_quickPing.QuickPingUsingInterface(m_editIPAddress.Text, FindForm());
                 }
@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         private void SetPingIpv4Controls()
         {
             m_btnQuickPing.DisplayState = m_traceRoutePageModel.DestinationIpAddress.DisplayState !=
-                                          DisplayState.Enabled
+                                          DisplayState.Editable
                                               ? m_traceRoutePageModel.DestinationIpAddress.DisplayState
                                               : m_quickPing.QuickPingState;
         }
@@ -211,7 +211,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
         private void SetPingIpv6Controls()
         {
             m_btnQuickPing.DisplayState = m_traceRoutePageModel.DestinationIpV6Address.DisplayState !=
-                                          DisplayState.Enabled
+                                          DisplayState.Editable
                                               ? m_traceRoutePageModel.DestinationIpV6Address.DisplayState
                                               : m_quickPing.QuickPingState;
         }
@@ -232,7 +232,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // The IPv4 layout uses 163-pixel-wide fields with the buttons at x = 379. The IPv6
             // layout widens the fields to 275 pixels, moves the buttons to x = 491 and enlarges
             // the IP group to fit the extra global source address row.
-            if (m_ipVersion == EIpVersion.Ipv4)
+            if (m_ipVersion == EIpVersion.IpVersionV4)
             {
                 m_editIPAddress.Visible = true;
                 m_editIpv6Address.Visible = false;
@@ -380,7 +380,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // The selected index is cast straight to EIpVersion. Every value other than Ipv4 takes
             // the IPv6 layout and ping path.
             m_ipVersion = (EIpVersion)m_portPageModel.IPVersion.SelectedIndex;
-            if (m_ipVersion == EIpVersion.Ipv4)
+            if (m_ipVersion == EIpVersion.IpVersionV4)
             {
                 SetPingIpv4Controls();
             }
@@ -465,7 +465,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblIpAddress.AvsRegistrationName = null;
             this.m_lblIpAddress.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblIpAddress.ControlIDString = "lblIpAddress";
-            this.m_lblIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblIpAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblIpAddress.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblIpAddress.Location = new System.Drawing.Point(8, 81);
@@ -478,7 +478,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editIPAddress.AvsRegistrationName = null;
             this.m_editIPAddress.ControlIDString = "IPAddress";
-            this.m_editIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editIPAddress.Label = this.m_lblIpAddress;
             this.m_editIPAddress.Location = new System.Drawing.Point(209, 80);
             this.m_editIPAddress.Name = "m_editIPAddress";
@@ -490,7 +490,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_btnQuickPing.AvsRegistrationName = null;
             this.m_btnQuickPing.ControlIDString = "QuickPing";
-            this.m_btnQuickPing.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnQuickPing.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnQuickPing.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnQuickPing.Label = null;
             this.m_btnQuickPing.Location = new System.Drawing.Point(492, 80);
@@ -508,7 +508,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblTimeOut.AvsRegistrationName = null;
             this.m_lblTimeOut.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblTimeOut.ControlIDString = "lblTimeOut";
-            this.m_lblTimeOut.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTimeOut.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTimeOut.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTimeOut.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblTimeOut.Location = new System.Drawing.Point(8, 21);
@@ -521,7 +521,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editTimeOutUserDefined.AvsRegistrationName = null;
             this.m_editTimeOutUserDefined.ControlIDString = "TimeOutUserDefined";
-            this.m_editTimeOutUserDefined.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editTimeOutUserDefined.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editTimeOutUserDefined.Label = this.m_lblTimeOut;
             this.m_editTimeOutUserDefined.Location = new System.Drawing.Point(209, 20);
             this.m_editTimeOutUserDefined.Name = "m_editTimeOutUserDefined";
@@ -534,7 +534,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblMaxHopCount.AvsRegistrationName = null;
             this.m_lblMaxHopCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblMaxHopCount.ControlIDString = "lblMaxHopCount";
-            this.m_lblMaxHopCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblMaxHopCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMaxHopCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMaxHopCount.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblMaxHopCount.Location = new System.Drawing.Point(8, 52);
@@ -547,7 +547,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editMaxHopCount.AvsRegistrationName = null;
             this.m_editMaxHopCount.ControlIDString = "MaxHopCount";
-            this.m_editMaxHopCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editMaxHopCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editMaxHopCount.Label = this.m_lblMaxHopCount;
             this.m_editMaxHopCount.Location = new System.Drawing.Point(209, 49);
             this.m_editMaxHopCount.Name = "m_editMaxHopCount";
@@ -568,7 +568,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_gbIp.Controls.Add(this.m_btnQuickPing);
             this.m_gbIp.Controls.Add(this.m_lblIpAddress);
             this.m_gbIp.Controls.Add(this.m_editIPAddress);
-            this.m_gbIp.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbIp.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbIp.Location = new System.Drawing.Point(5, 5);
             this.m_gbIp.Name = "m_gbIp";
             this.m_gbIp.Size = new System.Drawing.Size(611, 120);
@@ -582,7 +582,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblSourceGlobalIPv6Address.AvsRegistrationName = null;
             this.m_lblSourceGlobalIPv6Address.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblSourceGlobalIPv6Address.ControlIDString = "lblIpAddress";
-            this.m_lblSourceGlobalIPv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblSourceGlobalIPv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSourceGlobalIPv6Address.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSourceGlobalIPv6Address.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSourceGlobalIPv6Address.Location = new System.Drawing.Point(8, 44);
@@ -595,7 +595,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_editSourceGlobalIPv6Address.AvsRegistrationName = null;
             this.m_editSourceGlobalIPv6Address.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_editSourceGlobalIPv6Address.ControlIDString = "Ipv6GlobalAddress";
-            this.m_editSourceGlobalIPv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editSourceGlobalIPv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editSourceGlobalIPv6Address.Label = this.m_lblSourceGlobalIPv6Address;
             this.m_editSourceGlobalIPv6Address.Location = new System.Drawing.Point(209, 41);
             this.m_editSourceGlobalIPv6Address.Name = "m_editSourceGlobalIPv6Address";
@@ -609,7 +609,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_btnIPConfig.AvsRegistrationName = null;
             this.m_btnIPConfig.ControlIDString = "QuickPing";
-            this.m_btnIPConfig.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnIPConfig.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnIPConfig.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnIPConfig.Label = null;
             this.m_btnIPConfig.Location = new System.Drawing.Point(492, 20);
@@ -628,7 +628,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_lblSourceIPAddress.AvsRegistrationName = null;
             this.m_lblSourceIPAddress.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblSourceIPAddress.ControlIDString = "lblIpAddress";
-            this.m_lblSourceIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblSourceIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSourceIPAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSourceIPAddress.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSourceIPAddress.Location = new System.Drawing.Point(8, 21);
@@ -641,7 +641,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_txtSourceIPAddress.AvsRegistrationName = null;
             this.m_txtSourceIPAddress.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtSourceIPAddress.ControlIDString = "SourceIPLinkAddress";
-            this.m_txtSourceIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtSourceIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSourceIPAddress.Label = this.m_lblSourceIPAddress;
             this.m_txtSourceIPAddress.Location = new System.Drawing.Point(209, 20);
             this.m_txtSourceIPAddress.Name = "m_txtSourceIPAddress";
@@ -659,7 +659,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             this.m_gbProcedure.Controls.Add(this.m_editMaxHopCount);
             this.m_gbProcedure.Controls.Add(this.m_editTimeOutUserDefined);
             this.m_gbProcedure.Controls.Add(this.m_lblMaxHopCount);
-            this.m_gbProcedure.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbProcedure.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbProcedure.Location = new System.Drawing.Point(5, 128);
             this.m_gbProcedure.Name = "m_gbProcedure";
             this.m_gbProcedure.Size = new System.Drawing.Size(610, 79);
@@ -671,7 +671,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_editIpv6Address.AvsRegistrationName = null;
             this.m_editIpv6Address.ControlIDString = "IPAddress";
-            this.m_editIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_editIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_editIpv6Address.Label = this.m_lblIpAddress;
             this.m_editIpv6Address.Location = new System.Drawing.Point(209, 80);
             this.m_editIpv6Address.Name = "m_editIpv6Address";

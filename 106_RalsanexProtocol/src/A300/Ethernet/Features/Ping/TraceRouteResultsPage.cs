@@ -1,3 +1,4 @@
+using Ralsanex.Selnerix.Windows.Controls;
 namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 {
 	using Ralsanex.Kernos.Windows.Controls;

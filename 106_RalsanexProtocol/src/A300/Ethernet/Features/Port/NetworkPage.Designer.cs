@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblIpVersion.AvsRegistrationName = null;
 			this.m_lblIpVersion.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblIpVersion.ControlIDString = "IpVersion";
-			this.m_lblIpVersion.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblIpVersion.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblIpVersion.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblIpVersion.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblIpVersion.Location = new System.Drawing.Point(6, 18);
@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbIPv.AvsRegistrationName = null;
 			this.m_cbIPv.ControlIDString = "IPversion";
-			this.m_cbIPv.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbIPv.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbIPv.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbIPv.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbIPv.FormattingEnabled = true;
@@ -169,7 +169,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbMode.AvsRegistrationName = null;
 			this.m_cbMode.ControlIDString = "Mode";
-			this.m_cbMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbMode.FormattingEnabled = true;
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblMode.AvsRegistrationName = null;
 			this.m_lblMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblMode.ControlIDString = "xLabel8";
-			this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblMode.Location = new System.Drawing.Point(8, 211);
@@ -198,7 +198,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editIpv6GlobalAddressFirstHalf.AvsRegistrationName = null;
 			this.m_editIpv6GlobalAddressFirstHalf.ControlIDString = "Ipv6GlobalAddressFirstHalf";
-			this.m_editIpv6GlobalAddressFirstHalf.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editIpv6GlobalAddressFirstHalf.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editIpv6GlobalAddressFirstHalf.Label = this.m_lblEditIpv6GlobalAddress;
 			this.m_editIpv6GlobalAddressFirstHalf.Location = new System.Drawing.Point(83, 112);
 			this.m_editIpv6GlobalAddressFirstHalf.Name = "m_editIpv6GlobalAddressFirstHalf";
@@ -211,7 +211,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblEditIpv6GlobalAddress.AvsRegistrationName = null;
 			this.m_lblEditIpv6GlobalAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblEditIpv6GlobalAddress.ControlIDString = "xLabel3";
-			this.m_lblEditIpv6GlobalAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblEditIpv6GlobalAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblEditIpv6GlobalAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblEditIpv6GlobalAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblEditIpv6GlobalAddress.Location = new System.Drawing.Point(8, 113);
@@ -225,7 +225,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_txtStatus.AvsRegistrationName = null;
 			this.m_txtStatus.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_txtStatus.ControlIDString = "TotalTransmitRate";
-			this.m_txtStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_txtStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_txtStatus.Label = null;
 			this.m_txtStatus.Location = new System.Drawing.Point(232, 208);
 			this.m_txtStatus.Multiline = true;
@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editIpv6GlobalAddressSecondHalf.AvsRegistrationName = null;
 			this.m_editIpv6GlobalAddressSecondHalf.ControlIDString = "Ipv6GlobalAddressSecondHalf";
-			this.m_editIpv6GlobalAddressSecondHalf.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editIpv6GlobalAddressSecondHalf.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editIpv6GlobalAddressSecondHalf.Label = this.m_lblEditIpv6GlobalAddress;
 			this.m_editIpv6GlobalAddressSecondHalf.Location = new System.Drawing.Point(226, 112);
 			this.m_editIpv6GlobalAddressSecondHalf.Name = "m_editIpv6GlobalAddressSecondHalf";
@@ -251,7 +251,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editDefaultGatewayAddress.AvsRegistrationName = null;
 			this.m_editDefaultGatewayAddress.ControlIDString = "DefaultGatewayAddress";
-			this.m_editDefaultGatewayAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editDefaultGatewayAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editDefaultGatewayAddress.Label = this.m_lblDefaultGatewayAddress;
 			this.m_editDefaultGatewayAddress.Location = new System.Drawing.Point(83, 235);
 			this.m_editDefaultGatewayAddress.Name = "m_editDefaultGatewayAddress";
@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblDefaultGatewayAddress.AvsRegistrationName = null;
 			this.m_lblDefaultGatewayAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblDefaultGatewayAddress.ControlIDString = "xLabel7";
-			this.m_lblDefaultGatewayAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblDefaultGatewayAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblDefaultGatewayAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblDefaultGatewayAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblDefaultGatewayAddress.Location = new System.Drawing.Point(8, 235);
@@ -277,7 +277,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editIpv6PrefixMask.AvsRegistrationName = null;
 			this.m_editIpv6PrefixMask.ControlIDString = "PrefixMask";
-			this.m_editIpv6PrefixMask.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editIpv6PrefixMask.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editIpv6PrefixMask.Label = this.m_lblEditIpv6PrefixMask;
 			this.m_editIpv6PrefixMask.Location = new System.Drawing.Point(83, 165);
 			this.m_editIpv6PrefixMask.Name = "m_editIpv6PrefixMask";
@@ -290,7 +290,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblEditIpv6PrefixMask.AvsRegistrationName = null;
 			this.m_lblEditIpv6PrefixMask.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblEditIpv6PrefixMask.ControlIDString = "xLabel6";
-			this.m_lblEditIpv6PrefixMask.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblEditIpv6PrefixMask.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblEditIpv6PrefixMask.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblEditIpv6PrefixMask.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblEditIpv6PrefixMask.Location = new System.Drawing.Point(8, 165);
@@ -303,7 +303,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbGlobalInterfaceId.AvsRegistrationName = null;
 			this.m_cbGlobalInterfaceId.ControlIDString = "GlobalInterfaceId";
-			this.m_cbGlobalInterfaceId.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbGlobalInterfaceId.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbGlobalInterfaceId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbGlobalInterfaceId.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbGlobalInterfaceId.FormattingEnabled = true;
@@ -319,7 +319,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblGlobalInterfaceId.AvsRegistrationName = null;
 			this.m_lblGlobalInterfaceId.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblGlobalInterfaceId.ControlIDString = "xLabel5";
-			this.m_lblGlobalInterfaceId.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblGlobalInterfaceId.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblGlobalInterfaceId.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblGlobalInterfaceId.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblGlobalInterfaceId.Location = new System.Drawing.Point(8, 142);
@@ -330,7 +330,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			// m_sepDefaultGateway
 			// 
-			this.m_sepDefaultGateway.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_sepDefaultGateway.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_sepDefaultGateway.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_sepDefaultGateway.Location = new System.Drawing.Point(4, 190);
 			this.m_sepDefaultGateway.Name = "m_sepDefaultGateway";
@@ -343,7 +343,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbGlobalMode.AvsRegistrationName = null;
 			this.m_cbGlobalMode.ControlIDString = "GlobalMode";
-			this.m_cbGlobalMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbGlobalMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbGlobalMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbGlobalMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbGlobalMode.FormattingEnabled = true;
@@ -359,7 +359,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblGlobalMode.AvsRegistrationName = null;
 			this.m_lblGlobalMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblGlobalMode.ControlIDString = "xLabel4";
-			this.m_lblGlobalMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblGlobalMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblGlobalMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblGlobalMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblGlobalMode.Location = new System.Drawing.Point(8, 87);
@@ -373,7 +373,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_txtGlobalStatus.AvsRegistrationName = null;
 			this.m_txtGlobalStatus.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_txtGlobalStatus.ControlIDString = "GlobalStatus";
-			this.m_txtGlobalStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_txtGlobalStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_txtGlobalStatus.Label = null;
 			this.m_txtGlobalStatus.Location = new System.Drawing.Point(232, 85);
 			this.m_txtGlobalStatus.Multiline = true;
@@ -388,7 +388,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editIpv6GlobalAddress.AvsRegistrationName = null;
 			this.m_editIpv6GlobalAddress.ControlIDString = "Ipv6GlobalAddress";
-			this.m_editIpv6GlobalAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editIpv6GlobalAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editIpv6GlobalAddress.Label = this.m_lblEditIpv6GlobalAddress;
 			this.m_editIpv6GlobalAddress.Location = new System.Drawing.Point(83, 112);
 			this.m_editIpv6GlobalAddress.Name = "m_editIpv6GlobalAddress";
@@ -400,7 +400,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbLinkMode.AvsRegistrationName = null;
 			this.m_cbLinkMode.ControlIDString = "LinkMode";
-			this.m_cbLinkMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbLinkMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbLinkMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbLinkMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbLinkMode.FormattingEnabled = true;
@@ -416,7 +416,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblLinkMode.AvsRegistrationName = null;
 			this.m_lblLinkMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblLinkMode.ControlIDString = "xLabel1";
-			this.m_lblLinkMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblLinkMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblLinkMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblLinkMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblLinkMode.Location = new System.Drawing.Point(8, 21);
@@ -430,7 +430,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_txtLinkStatus.AvsRegistrationName = null;
 			this.m_txtLinkStatus.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_txtLinkStatus.ControlIDString = "LinkStatus";
-			this.m_txtLinkStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_txtLinkStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_txtLinkStatus.Label = null;
 			this.m_txtLinkStatus.Location = new System.Drawing.Point(232, 18);
 			this.m_txtLinkStatus.Multiline = true;
@@ -445,7 +445,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editIpv6LinkAddress.AvsRegistrationName = null;
 			this.m_editIpv6LinkAddress.ControlIDString = "Ipv6LinkAddress";
-			this.m_editIpv6LinkAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editIpv6LinkAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editIpv6LinkAddress.Label = this.m_lblEditIpv6LinkAddress;
 			this.m_editIpv6LinkAddress.Location = new System.Drawing.Point(83, 45);
 			this.m_editIpv6LinkAddress.Name = "m_editIpv6LinkAddress";
@@ -458,7 +458,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblEditIpv6LinkAddress.AvsRegistrationName = null;
 			this.m_lblEditIpv6LinkAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblEditIpv6LinkAddress.ControlIDString = "xLabel2";
-			this.m_lblEditIpv6LinkAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblEditIpv6LinkAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblEditIpv6LinkAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblEditIpv6LinkAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblEditIpv6LinkAddress.Location = new System.Drawing.Point(8, 45);
@@ -469,7 +469,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			// m_sepGlobal
 			// 
-			this.m_sepGlobal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_sepGlobal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_sepGlobal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_sepGlobal.Location = new System.Drawing.Point(4, 67);
 			this.m_sepGlobal.Name = "m_sepGlobal";
@@ -480,7 +480,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			// m_sepLinkLocal
 			// 
-			this.m_sepLinkLocal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_sepLinkLocal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_sepLinkLocal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_sepLinkLocal.Location = new System.Drawing.Point(4, 0);
 			this.m_sepLinkLocal.Name = "m_sepLinkLocal";
@@ -517,7 +517,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbDefaultGateway.AvsRegistrationName = null;
 			this.m_cbDefaultGateway.ControlIDString = "DefaultGateway";
-			this.m_cbDefaultGateway.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbDefaultGateway.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbDefaultGateway.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbDefaultGateway.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbDefaultGateway.FormattingEnabled = true;
@@ -533,7 +533,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblDefaultGatewayMode.AvsRegistrationName = null;
 			this.m_lblDefaultGatewayMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblDefaultGatewayMode.ControlIDString = "xLabel8";
-			this.m_lblDefaultGatewayMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblDefaultGatewayMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblDefaultGatewayMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblDefaultGatewayMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblDefaultGatewayMode.Location = new System.Drawing.Point(8, 185);
@@ -546,7 +546,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editDefaultGateway.AvsRegistrationName = null;
 			this.m_editDefaultGateway.ControlIDString = "DestIpAddress";
-			this.m_editDefaultGateway.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editDefaultGateway.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editDefaultGateway.Label = this.m_lblEditDefaultGatewayAddress;
 			this.m_editDefaultGateway.Location = new System.Drawing.Point(111, 212);
 			this.m_editDefaultGateway.Name = "m_editDefaultGateway";
@@ -559,7 +559,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblEditDefaultGatewayAddress.AvsRegistrationName = null;
 			this.m_lblEditDefaultGatewayAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblEditDefaultGatewayAddress.ControlIDString = "xLabel7";
-			this.m_lblEditDefaultGatewayAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblEditDefaultGatewayAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblEditDefaultGatewayAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblEditDefaultGatewayAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblEditDefaultGatewayAddress.Location = new System.Drawing.Point(8, 212);
@@ -570,7 +570,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			// m_sepIpv4DegaultGateway
 			// 
-			this.m_sepIpv4DegaultGateway.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_sepIpv4DegaultGateway.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_sepIpv4DegaultGateway.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.m_sepIpv4DegaultGateway.Location = new System.Drawing.Point(4, 163);
 			this.m_sepIpv4DegaultGateway.Name = "m_lblDegaultGateway";
@@ -584,7 +584,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_txtDHCPSerAdd.AvsRegistrationName = null;
 			this.m_txtDHCPSerAdd.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_txtDHCPSerAdd.ControlIDString = "DHCPSerAdd";
-			this.m_txtDHCPSerAdd.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_txtDHCPSerAdd.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_txtDHCPSerAdd.Label = this.m_lblIPv4ServerAddress;
 			this.m_txtDHCPSerAdd.Location = new System.Drawing.Point(111, 33);
 			this.m_txtDHCPSerAdd.Multiline = true;
@@ -600,7 +600,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblIPv4ServerAddress.AvsRegistrationName = null;
 			this.m_lblIPv4ServerAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblIPv4ServerAddress.ControlIDString = "a200CompUILabel9";
-			this.m_lblIPv4ServerAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblIPv4ServerAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblIPv4ServerAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblIPv4ServerAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblIPv4ServerAddress.Location = new System.Drawing.Point(16, 33);
@@ -613,7 +613,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editSubnetMask.AvsRegistrationName = null;
 			this.m_editSubnetMask.ControlIDString = "SubnetMask";
-			this.m_editSubnetMask.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editSubnetMask.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editSubnetMask.Label = this.m_lblSubNetMask;
 			this.m_editSubnetMask.Location = new System.Drawing.Point(111, 137);
 			this.m_editSubnetMask.Name = "m_editSubnetMask";
@@ -626,7 +626,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblSubNetMask.AvsRegistrationName = null;
 			this.m_lblSubNetMask.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblSubNetMask.ControlIDString = "a200CompUILabel4";
-			this.m_lblSubNetMask.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblSubNetMask.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblSubNetMask.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblSubNetMask.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblSubNetMask.Location = new System.Drawing.Point(8, 137);
@@ -639,7 +639,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_editIPAddress.AvsRegistrationName = null;
 			this.m_editIPAddress.ControlIDString = "IPAddress";
-			this.m_editIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_editIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_editIPAddress.Label = this.m_lblIPAddress;
 			this.m_editIPAddress.Location = new System.Drawing.Point(111, 111);
 			this.m_editIPAddress.Name = "m_editIPAddress";
@@ -652,7 +652,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblIPAddress.AvsRegistrationName = null;
 			this.m_lblIPAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblIPAddress.ControlIDString = "a200CompUILabel4";
-			this.m_lblIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblIPAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblIPAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblIPAddress.Location = new System.Drawing.Point(8, 111);
@@ -666,7 +666,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_dtDHCPLeaseExpires.AvsRegistrationName = null;
 			this.m_dtDHCPLeaseExpires.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_dtDHCPLeaseExpires.ControlIDString = "DHCPLeaseExpires";
-			this.m_dtDHCPLeaseExpires.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_dtDHCPLeaseExpires.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_dtDHCPLeaseExpires.Label = this.m_lblIPv4LeaseExpires;
 			this.m_dtDHCPLeaseExpires.Location = new System.Drawing.Point(111, 85);
 			this.m_dtDHCPLeaseExpires.Multiline = true;
@@ -682,7 +682,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblIPv4LeaseExpires.AvsRegistrationName = null;
 			this.m_lblIPv4LeaseExpires.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblIPv4LeaseExpires.ControlIDString = "xLabel3";
-			this.m_lblIPv4LeaseExpires.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblIPv4LeaseExpires.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblIPv4LeaseExpires.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblIPv4LeaseExpires.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblIPv4LeaseExpires.Location = new System.Drawing.Point(16, 85);
@@ -696,7 +696,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_dtDHCPLeaseObtained.AvsRegistrationName = null;
 			this.m_dtDHCPLeaseObtained.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_dtDHCPLeaseObtained.ControlIDString = "DHCPLeaseObtained";
-			this.m_dtDHCPLeaseObtained.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_dtDHCPLeaseObtained.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_dtDHCPLeaseObtained.Label = this.m_lblIPv4LeaseObtained;
 			this.m_dtDHCPLeaseObtained.Location = new System.Drawing.Point(111, 59);
 			this.m_dtDHCPLeaseObtained.Multiline = true;
@@ -712,7 +712,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblIPv4LeaseObtained.AvsRegistrationName = null;
 			this.m_lblIPv4LeaseObtained.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblIPv4LeaseObtained.ControlIDString = "a200CompUILabel5";
-			this.m_lblIPv4LeaseObtained.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblIPv4LeaseObtained.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblIPv4LeaseObtained.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblIPv4LeaseObtained.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblIPv4LeaseObtained.Location = new System.Drawing.Point(16, 59);
@@ -725,7 +725,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbDHCP.AvsRegistrationName = null;
 			this.m_cbDHCP.ControlIDString = "DHCP";
-			this.m_cbDHCP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbDHCP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbDHCP.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbDHCP.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbDHCP.FormattingEnabled = true;
@@ -741,7 +741,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblDHCP.AvsRegistrationName = null;
 			this.m_lblDHCP.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblDHCP.ControlIDString = "xLabel1";
-			this.m_lblDHCP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblDHCP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblDHCP.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblDHCP.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblDHCP.Location = new System.Drawing.Point(8, 6);
@@ -756,7 +756,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_gbIP.ControlIDString = "IPGroup";
 			this.m_gbIP.Controls.Add(this.m_lblIpVersion);
 			this.m_gbIP.Controls.Add(this.m_cbIPv);
-			this.m_gbIP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_gbIP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_gbIP.Location = new System.Drawing.Point(5, 52);
 			this.m_gbIP.Name = "m_gbIP";
 			this.m_gbIP.Size = new System.Drawing.Size(385, 304);
@@ -768,7 +768,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblMacAddress.AvsRegistrationName = null;
 			this.m_lblMacAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblMacAddress.ControlIDString = "m_lblMacAddress";
-			this.m_lblMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblMacAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblMacAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblMacAddress.Location = new System.Drawing.Point(8, 18);
@@ -782,7 +782,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_txtMacAddress.AvsRegistrationName = null;
 			this.m_txtMacAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_txtMacAddress.ControlIDString = "MacAddress";
-			this.m_txtMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_txtMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_txtMacAddress.Label = this.m_lblMacAddress;
 			this.m_txtMacAddress.Location = new System.Drawing.Point(111, 15);
 			this.m_txtMacAddress.Name = "m_txtMacAddress";
@@ -796,7 +796,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_gbMacAddress.ControlIDString = "MacAddress";
 			this.m_gbMacAddress.Controls.Add(this.m_lblMacAddress);
 			this.m_gbMacAddress.Controls.Add(this.m_txtMacAddress);
-			this.m_gbMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_gbMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_gbMacAddress.Location = new System.Drawing.Point(5, 5);
 			this.m_gbMacAddress.Name = "m_gbMacAddress";
 			this.m_gbMacAddress.Size = new System.Drawing.Size(385, 46);
@@ -816,7 +816,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_gpVlan1.Controls.Add(this.m_lblVlan1Type);
 			this.m_gpVlan1.Controls.Add(this.m_lblVlan1Priority);
 			this.m_gpVlan1.Controls.Add(this.m_lblVlan1Id);
-			this.m_gpVlan1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_gpVlan1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_gpVlan1.Location = new System.Drawing.Point(394, 50);
 			this.m_gpVlan1.Name = "m_gpVlan1";
 			this.m_gpVlan1.Size = new System.Drawing.Size(258, 143);
@@ -828,7 +828,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_txtVlan1Id.AvsRegistrationName = null;
 			this.m_txtVlan1Id.ControlIDString = "m_txtVlan1Id";
-			this.m_txtVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_txtVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_txtVlan1Id.Label = this.m_lblVlan1Id;
 			this.m_txtVlan1Id.Location = new System.Drawing.Point(87, 20);
 			this.m_txtVlan1Id.Name = "m_txtVlan1Id";
@@ -841,7 +841,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlan1Id.AvsRegistrationName = null;
 			this.m_lblVlan1Id.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlan1Id.ControlIDString = "m_lblVlan1Id";
-			this.m_lblVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlan1Id.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlan1Id.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlan1Id.Location = new System.Drawing.Point(8, 20);
@@ -855,7 +855,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbVlan1Drop.AvsRegistrationName = null;
 			this.m_cbVlan1Drop.ControlIDString = "m_cbVlan1Drop";
-			this.m_cbVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbVlan1Drop.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbVlan1Drop.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbVlan1Drop.FormattingEnabled = true;
@@ -871,7 +871,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlan1Drop.AvsRegistrationName = null;
 			this.m_lblVlan1Drop.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlan1Drop.ControlIDString = "m_lblVlan1Drop";
-			this.m_lblVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlan1Drop.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlan1Drop.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlan1Drop.Location = new System.Drawing.Point(8, 112);
@@ -885,7 +885,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbVlan1Type.AvsRegistrationName = null;
 			this.m_cbVlan1Type.ControlIDString = "m_cbVlan1Type";
-			this.m_cbVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbVlan1Type.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbVlan1Type.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbVlan1Type.FormattingEnabled = true;
@@ -901,7 +901,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlan1Type.AvsRegistrationName = null;
 			this.m_lblVlan1Type.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlan1Type.ControlIDString = "m_lblVlan1Type";
-			this.m_lblVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlan1Type.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlan1Type.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlan1Type.Location = new System.Drawing.Point(8, 81);
@@ -915,7 +915,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbVlan1Priority.AvsRegistrationName = null;
 			this.m_cbVlan1Priority.ControlIDString = "m_cbVlan1Priority";
-			this.m_cbVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbVlan1Priority.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbVlan1Priority.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbVlan1Priority.FormattingEnabled = true;
@@ -931,7 +931,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlan1Priority.AvsRegistrationName = null;
 			this.m_lblVlan1Priority.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlan1Priority.ControlIDString = "m_lblVlan1Priority";
-			this.m_lblVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlan1Priority.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlan1Priority.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlan1Priority.Location = new System.Drawing.Point(8, 50);
@@ -953,7 +953,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_gpVlan2.Controls.Add(this.m_lblVlan2Drop);
 			this.m_gpVlan2.Controls.Add(this.m_lblVlan2Type);
 			this.m_gpVlan2.Controls.Add(this.m_lblVlan2Priority);
-			this.m_gpVlan2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_gpVlan2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_gpVlan2.Location = new System.Drawing.Point(394, 201);
 			this.m_gpVlan2.Name = "m_gpVlan2";
 			this.m_gpVlan2.Size = new System.Drawing.Size(258, 143);
@@ -965,7 +965,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_txtVlan2Id.AvsRegistrationName = null;
 			this.m_txtVlan2Id.ControlIDString = "m_txtVlan2Id";
-			this.m_txtVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_txtVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_txtVlan2Id.Label = this.m_lblVlan2Id;
 			this.m_txtVlan2Id.Location = new System.Drawing.Point(87, 20);
 			this.m_txtVlan2Id.Name = "m_txtVlan2Id";
@@ -978,7 +978,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlan2Id.AvsRegistrationName = null;
 			this.m_lblVlan2Id.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlan2Id.ControlIDString = "m_lblVlan2Id";
-			this.m_lblVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlan2Id.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlan2Id.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlan2Id.Location = new System.Drawing.Point(8, 20);
@@ -992,7 +992,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbVlan2Drop.AvsRegistrationName = null;
 			this.m_cbVlan2Drop.ControlIDString = "m_cbVlan2Drop";
-			this.m_cbVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbVlan2Drop.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbVlan2Drop.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbVlan2Drop.FormattingEnabled = true;
@@ -1008,7 +1008,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlan2Drop.AvsRegistrationName = null;
 			this.m_lblVlan2Drop.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlan2Drop.ControlIDString = "m_lblVlan2Drop";
-			this.m_lblVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlan2Drop.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlan2Drop.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlan2Drop.Location = new System.Drawing.Point(8, 112);
@@ -1022,7 +1022,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbVlan2Type.AvsRegistrationName = null;
 			this.m_cbVlan2Type.ControlIDString = "m_cbVlan2Type";
-			this.m_cbVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbVlan2Type.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbVlan2Type.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbVlan2Type.FormattingEnabled = true;
@@ -1038,7 +1038,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlan2Type.AvsRegistrationName = null;
 			this.m_lblVlan2Type.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlan2Type.ControlIDString = "m_lblVlan2Type";
-			this.m_lblVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlan2Type.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlan2Type.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlan2Type.Location = new System.Drawing.Point(8, 81);
@@ -1052,7 +1052,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbVlan2Priority.AvsRegistrationName = null;
 			this.m_cbVlan2Priority.ControlIDString = "m_cbVlan2Priority";
-			this.m_cbVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbVlan2Priority.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbVlan2Priority.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbVlan2Priority.FormattingEnabled = true;
@@ -1068,7 +1068,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlan2Priority.AvsRegistrationName = null;
 			this.m_lblVlan2Priority.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlan2Priority.ControlIDString = "m_lblVlan2Priority";
-			this.m_lblVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlan2Priority.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlan2Priority.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlan2Priority.Location = new System.Drawing.Point(8, 50);
@@ -1083,7 +1083,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			this.m_lblVlanMode.AvsRegistrationName = null;
 			this.m_lblVlanMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lblVlanMode.ControlIDString = "m_lblVlanMode";
-			this.m_lblVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_lblVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_lblVlanMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblVlanMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_lblVlanMode.Location = new System.Drawing.Point(394, 15);
@@ -1097,7 +1097,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			// 
 			this.m_cbVlanMode.AvsRegistrationName = null;
 			this.m_cbVlanMode.ControlIDString = "m_cbVlanMode";
-			this.m_cbVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.HIDDEN;
+			this.m_cbVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
 			this.m_cbVlanMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbVlanMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			this.m_cbVlanMode.FormattingEnabled = true;

@@ -16,6 +16,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 	using System.Drawing;
 	using System.Runtime.InteropServices;
 	using System.Windows.Forms;
+	using Convert = System.Convert;
 
 	using Integer =  System.Int32;
 
@@ -222,7 +223,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			m_cbIPv.DisplayState = (DisplayState)m_portPageModel.IPVersion.DisplayState;
 			m_cbIPv.SelectedIndex = m_portPageModel.IPVersion.SelectedIndex;
 
-			m_txtMacAddress.DisplayState = DisplayState.READONLY;
+			m_txtMacAddress.DisplayState = DisplayState.ReadOnly;
 			m_txtMacAddress.Text = m_portPageModel.MacAddress.Value;
 
 			// Index 0 of the IP version list is taken as IPv4 and any other index as IPv6, but the
@@ -240,7 +241,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 				// shown read-only whatever display state the model asks for.
 				if ((m_rscPageModel.InterfaceLoader.RscViewConfigurationInstance.DTSStatus == true) && (m_rscPageModel.InterfaceLoader.RscViewStatisticInstance.ConnectionStatus == true))
 				{
-					m_editIPAddress.DisplayState = DisplayState.READONLY;
+					m_editIPAddress.DisplayState = DisplayState.ReadOnly;
 				}
 				else
 				{
@@ -820,26 +821,26 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 				// edits just the prefix groups.
 				if (m_portPageModel.InterfaceIDStatusTyped.Value)
 				{
-					m_editIpv6GlobalAddress.DisplayState = DisplayState.ENABLED;
-					if (globalAddressValue == DisplayState.HIDDEN)
+					m_editIpv6GlobalAddress.DisplayState = DisplayState.Editable;
+					if (globalAddressValue == DisplayState.Unsupported)
 					{
-						m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.HIDDEN;
+						m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Unsupported;
 					}
 					else
 					{
 						m_editIpv6GlobalAddressFirstHalf.DisplayState = globalAddressValue;
 					}
-					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.READONLY;
+					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.ReadOnly;
 				}
 				else
 				{
-					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.ENABLED;
-					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.ENABLED;
-					if (globalAddressValue == DisplayState.HIDDEN)
+					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Editable;
+					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Editable;
+					if (globalAddressValue == DisplayState.Unsupported)
 					{
 						// In the uncoupled case a hidden global address hides the shared label,
 						// not the half editors, which stay enabled as set just above.
-						m_lblEditIpv6GlobalAddress.DisplayState = DisplayState.HIDDEN;
+						m_lblEditIpv6GlobalAddress.DisplayState = DisplayState.Unsupported;
 					}
 					else
 					{
@@ -849,9 +850,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 			}
 			else
 			{
-				m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.ENABLED;
-				m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.ENABLED;
-				m_lblEditIpv6GlobalAddress.DisplayState = DisplayState.DISABLED;
+				m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Editable;
+				m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Editable;
+				m_lblEditIpv6GlobalAddress.DisplayState = DisplayState.Unapplicable;
 			}
 		}
 

@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_tbFlowControlStatus.AvsRegistrationName = null;
             this.m_tbFlowControlStatus.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_tbFlowControlStatus.ControlIDString = "FlowControlStatus";
-            this.m_tbFlowControlStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_tbFlowControlStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_tbFlowControlStatus.Label = null;
             this.m_tbFlowControlStatus.Location = new System.Drawing.Point(361, 101);
             this.m_tbFlowControlStatus.Name = "m_tbFlowControlStatus";
@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_txtSpeed.AvsRegistrationName = null;
             this.m_txtSpeed.ControlIDString = "SpeedStatus";
-            this.m_txtSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtSpeed.Label = null;
             this.m_txtSpeed.Location = new System.Drawing.Point(361, 47);
             this.m_txtSpeed.Name = "m_txtSpeed";
@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_txtDuplex.AvsRegistrationName = null;
             this.m_txtDuplex.ControlIDString = "DuplexStatus";
-            this.m_txtDuplex.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtDuplex.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtDuplex.Label = null;
             this.m_txtDuplex.Location = new System.Drawing.Point(361, 74);
             this.m_txtDuplex.Name = "m_txtDuplex";
@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbFlowControl.AvsRegistrationName = null;
             this.m_cbFlowControl.ControlIDString = "FlowControl";
-            this.m_cbFlowControl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbFlowControl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbFlowControl.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbFlowControl.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbFlowControl.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblFlowControl.AvsRegistrationName = null;
             this.m_lblFlowControl.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFlowControl.ControlIDString = "Flowcontrol";
-            this.m_lblFlowControl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFlowControl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFlowControl.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFlowControl.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFlowControl.Location = new System.Drawing.Point(6, 104);
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbDuplex.AvsRegistrationName = null;
             this.m_cbDuplex.ControlIDString = "Duplex";
-            this.m_cbDuplex.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbDuplex.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbDuplex.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbDuplex.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbDuplex.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -141,7 +141,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblDuplex.AvsRegistrationName = null;
             this.m_lblDuplex.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblDuplex.ControlIDString = "duplex";
-            this.m_lblDuplex.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblDuplex.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDuplex.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDuplex.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblDuplex.Location = new System.Drawing.Point(6, 77);
@@ -153,7 +153,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbSpeed.AvsRegistrationName = null;
             this.m_cbSpeed.ControlIDString = "Speed";
-            this.m_cbSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbSpeed.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbSpeed.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbSpeed.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblSpeed.AvsRegistrationName = null;
             this.m_lblSpeed.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblSpeed.ControlIDString = "speed";
-            this.m_lblSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblSpeed.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblSpeed.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblSpeed.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblSpeed.Location = new System.Drawing.Point(6, 50);
@@ -183,7 +183,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblFrequency.AvsRegistrationName = null;
             this.m_lblFrequency.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrequency.ControlIDString = "frequency";
-            this.m_lblFrequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFrequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrequency.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrequency.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrequency.Location = new System.Drawing.Point(361, 51);
@@ -196,7 +196,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_txtfrequency.AvsRegistrationName = null;
             this.m_txtfrequency.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtfrequency.ControlIDString = "Frequency";
-            this.m_txtfrequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtfrequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtfrequency.Label = this.m_lblFrequency;
             this.m_txtfrequency.Location = new System.Drawing.Point(476, 48);
             this.m_txtfrequency.Name = "m_txtfrequency";
@@ -209,7 +209,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbClockMode.AvsRegistrationName = null;
             this.m_cbClockMode.ControlIDString = "ClockMode";
-            this.m_cbClockMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbClockMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbClockMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbClockMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbClockMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -226,7 +226,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblClockMode.AvsRegistrationName = null;
             this.m_lblClockMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblClockMode.ControlIDString = "Clockmode";
-            this.m_lblClockMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblClockMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblClockMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblClockMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblClockMode.Location = new System.Drawing.Point(361, 23);
@@ -238,7 +238,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbCableMode.AvsRegistrationName = null;
             this.m_cbCableMode.ControlIDString = "CableModeDetection";
-            this.m_cbCableMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbCableMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbCableMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbCableMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbCableMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblCableMode.AvsRegistrationName = null;
             this.m_lblCableMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblCableMode.ControlIDString = "CableMode";
-            this.m_lblCableMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblCableMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCableMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCableMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblCableMode.Location = new System.Drawing.Point(6, 74);
@@ -267,7 +267,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbTransceiverMode.AvsRegistrationName = null;
             this.m_cbTransceiverMode.ControlIDString = "TransceiverMode";
-            this.m_cbTransceiverMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbTransceiverMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbTransceiverMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbTransceiverMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbTransceiverMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -284,7 +284,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblTransceiverMode.AvsRegistrationName = null;
             this.m_lblTransceiverMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTransceiverMode.ControlIDString = "Transceivermode";
-            this.m_lblTransceiverMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTransceiverMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTransceiverMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTransceiverMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTransceiverMode.Location = new System.Drawing.Point(6, 47);
@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbPortId.AvsRegistrationName = null;
             this.m_cbPortId.ControlIDString = "PortId";
-            this.m_cbPortId.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbPortId.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbPortId.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbPortId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbPortId.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblPortSelection.AvsRegistrationName = null;
             this.m_lblPortSelection.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblPortSelection.ControlIDString = "Portselection";
-            this.m_lblPortSelection.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblPortSelection.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPortSelection.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPortSelection.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblPortSelection.Location = new System.Drawing.Point(6, 20);
@@ -325,7 +325,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbPathSignalLabel.AvsRegistrationName = null;
             this.m_cbPathSignalLabel.ControlIDString = "PathSignalLabel";
-            this.m_cbPathSignalLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbPathSignalLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbPathSignalLabel.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbPathSignalLabel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbPathSignalLabel.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -342,7 +342,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblPathSignalLabel.AvsRegistrationName = null;
             this.m_lblPathSignalLabel.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblPathSignalLabel.ControlIDString = "m_lblPathSignalLabel";
-            this.m_lblPathSignalLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblPathSignalLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPathSignalLabel.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPathSignalLabel.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblPathSignalLabel.Location = new System.Drawing.Point(4, 72);
@@ -354,7 +354,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_txtJ1Trace.AvsRegistrationName = null;
             this.m_txtJ1Trace.ControlIDString = "J1Trace";
-            this.m_txtJ1Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtJ1Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtJ1Trace.Label = this.m_lblJ1Trace;
             this.m_txtJ1Trace.Location = new System.Drawing.Point(144, 46);
             this.m_txtJ1Trace.Name = "m_txtJ1Trace";
@@ -369,7 +369,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblJ1Trace.AvsRegistrationName = null;
             this.m_lblJ1Trace.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblJ1Trace.ControlIDString = "m_lblJ1Trace";
-            this.m_lblJ1Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblJ1Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblJ1Trace.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblJ1Trace.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblJ1Trace.Location = new System.Drawing.Point(6, 46);
@@ -381,7 +381,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_txtJ0Trace.AvsRegistrationName = null;
             this.m_txtJ0Trace.ControlIDString = "J0Trace";
-            this.m_txtJ0Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtJ0Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtJ0Trace.Label = this.m_lblJ0Trace;
             this.m_txtJ0Trace.Location = new System.Drawing.Point(144, 20);
             this.m_txtJ0Trace.Name = "m_txtJ0Trace";
@@ -396,7 +396,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblJ0Trace.AvsRegistrationName = null;
             this.m_lblJ0Trace.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblJ0Trace.ControlIDString = "m_lblJ0Trace";
-            this.m_lblJ0Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblJ0Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblJ0Trace.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblJ0Trace.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblJ0Trace.Location = new System.Drawing.Point(6, 20);
@@ -408,7 +408,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbAutoNegotiation.AvsRegistrationName = null;
             this.m_cbAutoNegotiation.ControlIDString = "AutoNegotiation";
-            this.m_cbAutoNegotiation.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbAutoNegotiation.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbAutoNegotiation.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbAutoNegotiation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbAutoNegotiation.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -428,7 +428,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblAutoNegociation.AvsRegistrationName = null;
             this.m_lblAutoNegociation.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblAutoNegociation.ControlIDString = "xLabel4";
-            this.m_lblAutoNegociation.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblAutoNegociation.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblAutoNegociation.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblAutoNegociation.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblAutoNegociation.Location = new System.Drawing.Point(6, 23);
@@ -451,7 +451,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_gbPhysicalInterface.Controls.Add(this.m_txtfrequency);
             this.m_gbPhysicalInterface.Controls.Add(this.m_cbClockMode);
             this.m_gbPhysicalInterface.Controls.Add(this.m_cbPortId);
-            this.m_gbPhysicalInterface.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbPhysicalInterface.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbPhysicalInterface.Location = new System.Drawing.Point(5, 5);
             this.m_gbPhysicalInterface.Name = "m_gbPhysicalInterface";
             this.m_gbPhysicalInterface.Size = new System.Drawing.Size(600, 105);
@@ -462,7 +462,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // 
             this.m_cbCableModeType.AvsRegistrationName = null;
             this.m_cbCableModeType.ControlIDString = "CableModeType";
-            this.m_cbCableModeType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbCableModeType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbCableModeType.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbCableModeType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbCableModeType.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -488,7 +488,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_gbLink.Controls.Add(this.m_txtDuplex);
             this.m_gbLink.Controls.Add(this.m_txtSpeed);
             this.m_gbLink.Controls.Add(this.m_tbFlowControlStatus);
-            this.m_gbLink.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbLink.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbLink.Location = new System.Drawing.Point(5, 116);
             this.m_gbLink.Name = "m_gbLink";
             this.m_gbLink.Size = new System.Drawing.Size(600, 131);
@@ -507,19 +507,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_gbWis.Controls.Add(this.m_txtJ1Trace);
             this.m_gbWis.Controls.Add(this.m_lblPadding);
             this.m_gbWis.Controls.Add(this.m_lblPathSignalLabel);
-            this.m_gbWis.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbWis.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbWis.Location = new System.Drawing.Point(5, 253);
             this.m_gbWis.Name = "m_gbWis";
             this.m_gbWis.Size = new System.Drawing.Size(651, 103);
             this.m_gbWis.TabIndex = 57;
             this.m_gbWis.TabStop = false;
-            this.m_gbWis.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Hidden;
+            this.m_gbWis.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
             // 
             // m_cbPadding
             // 
             this.m_cbPadding.AvsRegistrationName = null;
             this.m_cbPadding.ControlIDString = "PathSignalLabel";
-            this.m_cbPadding.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbPadding.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbPadding.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbPadding.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbPadding.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -536,7 +536,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             this.m_lblPadding.AvsRegistrationName = null;
             this.m_lblPadding.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblPadding.ControlIDString = "m_lblPathSignalLabel";
-            this.m_lblPadding.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblPadding.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPadding.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPadding.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblPadding.Location = new System.Drawing.Point(475, 20);

@@ -449,10 +449,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
         {
             // Cable mode controls only apply when port A is electrical; otherwise they are
             // disabled, not refreshed.
-            if (m_modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.ePortId_A) != EInterfaceType.eInterfaceType_Electrical)
+            if (m_modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) != EInterfaceType.TestInterfaceTypeElectrical)
             {
-                m_cbCableMode.DisplayState = DisplayState.Disabled;
-                m_cbCableModeType.DisplayState = DisplayState.Disabled;
+                m_cbCableMode.DisplayState = DisplayState.Unapplicable;
+                m_cbCableModeType.DisplayState = DisplayState.Unapplicable;
             }
             else
             {
@@ -601,7 +601,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             EAutoNegotiationState negotiationState = m_portPageModel.NegotiationStatus.Value;
             switch (negotiationState)
             {
-                case EAutoNegotiationState.eAutoNegotiationState_Done:
+                case EAutoNegotiationState.AutoNegotiationStateCompleted:
                     m_txtSpeed.DisplayState = m_portPageModel.AutoSpeedStatus.DisplayState;
                     m_txtSpeed.Text = m_portPageModel.StringLoader.GetSpeedItem(
                         m_portPageModel.AutoSpeedStatus.Value.ToString());
@@ -612,7 +612,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
                     break;
                 // While negotiation is outstanding, both status boxes show the negotiation state
                 // instead of a speed or duplex value.
-                case EAutoNegotiationState.eAutoNegotiationState_Outstanding:
+                case EAutoNegotiationState.AutoNegotiationStateNegotiating:
                     {
                         m_txtSpeed.DisplayState = m_portPageModel.AutoSpeedStatus.DisplayState;
                         m_txtSpeed.Text = m_portPageModel.StringLoader.GetNegotiationStateItem(
@@ -631,7 +631,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             m_cbCableMode.DisplayState = m_electricalPageModel.CableModeDetectionType.DisplayState;
             // A value is only pushed into the combo when it is visible; hidden or disabled combos
             // keep their old selection.
-            if ((m_cbCableMode.DisplayState == DisplayState.Enabled) ||
+            if ((m_cbCableMode.DisplayState == DisplayState.Editable) ||
                 (m_cbCableMode.DisplayState == DisplayState.ReadOnly))
             {
                 m_cbCableMode.SafeSelectedItem = m_electricalPageModel.CableModeDetectionType.Value;
@@ -640,7 +640,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // The cable type combo starts from the cable mode combo's state, so it can only be
             // shown when cable mode is shown. Its own state then depends on the typed flag.
             m_cbCableModeType.DisplayState = m_cbCableMode.DisplayState;
-            if ((m_cbCableModeType.DisplayState == DisplayState.Enabled) ||
+            if ((m_cbCableModeType.DisplayState == DisplayState.Editable) ||
                 (m_cbCableModeType.DisplayState == DisplayState.ReadOnly))
             {
                 // When the detection type is not typed, the configured cable type is shown;
@@ -648,7 +648,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
                 if (!m_electricalPageModel.CableModeDetectionTypeTyped.Value)
                 {
                     m_cbCableModeType.DisplayState = m_electricalPageModel.CableModeType.DisplayState;
-                    if ((m_cbCableModeType.DisplayState == DisplayState.Enabled) ||
+                    if ((m_cbCableModeType.DisplayState == DisplayState.Editable) ||
                         (m_cbCableModeType.DisplayState == DisplayState.ReadOnly))
                     {
                         m_cbCableModeType.SafeSelectedItem = m_electricalPageModel.CableModeType.Value;
@@ -657,7 +657,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
                 else
                 {
                     m_cbCableModeType.DisplayState = m_electricalPageModel.CableModeTypeAuto.DisplayState;
-                    if ((m_cbCableModeType.DisplayState == DisplayState.Enabled) ||
+                    if ((m_cbCableModeType.DisplayState == DisplayState.Editable) ||
                         (m_cbCableModeType.DisplayState == DisplayState.ReadOnly))
                     {
                         m_cbCableModeType.SafeSelectedItem = m_electricalPageModel.CableModeTypeAuto.Value;
@@ -725,7 +725,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             }
             else
             {
-                m_gbWis.DisplayState = DisplayState.Hidden;
+                m_gbWis.DisplayState = DisplayState.Unsupported;
             }
         }
        
@@ -736,8 +736,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
       
         private void SetWisControls()
         {
-            m_gbWis.DisplayState = DisplayState.Enabled;
-            m_cbPadding.DisplayState = DisplayState.Enabled;
+            m_gbWis.DisplayState = DisplayState.Editable;
+            m_cbPadding.DisplayState = DisplayState.Editable;
 
             // The padding items are added only once, on the first refresh, so the saved padding
             // index is applied once and a later user choice is not overwritten. The item order
@@ -982,10 +982,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
         private void UpdateTextControls()
         {
             UpdateEthernetPortControls();
-            if (m_modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.ePortId_A) != EInterfaceType.eInterfaceType_Electrical)
+            if (m_modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) != EInterfaceType.TestInterfaceTypeElectrical)
             {
-                m_cbCableMode.DisplayState = DisplayState.Disabled;
-                m_cbCableModeType.DisplayState = DisplayState.Disabled;
+                m_cbCableMode.DisplayState = DisplayState.Unapplicable;
+                m_cbCableModeType.DisplayState = DisplayState.Unapplicable;
             }
             else
             {

@@ -26,6 +26,7 @@ using DialogResult = System.Windows.Forms.DialogResult;
 using System.Diagnostics;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Design.Instrument;
+using Ralsanex.Selnerix.Windows.Controls;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
 {
@@ -200,7 +201,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 switch (m_cbRemoteCapability.SelectedIndex)
                 {
                     case 0:
-                        m_rscPageModel.RemoteCapability.SelectedIndex = (int)ERemoteCapabilityType.Loopup;
+                        m_rscPageModel.RemoteCapability.SelectedIndex = (int)ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack;
                         break;
 
                     case 1:
@@ -208,12 +209,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                         // 1.
                         switch (m_modelProvider.SimplifiedTestConfigurationModel.ApplicationType)
                         {
-                            case EApplicationType.Eap_Rfc2544:
-                                m_rscPageModel.RemoteCapability.SelectedIndex = (int)ERemoteCapabilityType.Rfc2544;
+                            case EApplicationType.ApplicationTypeRFC2544:
+                                m_rscPageModel.RemoteCapability.SelectedIndex = (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544;
                                 break;
 
                             case EApplicationType.Ep_EtherSAMSubtestER2544:
-                                m_rscPageModel.RemoteCapability.SelectedIndex = (int)ERemoteCapabilityType.EtherSAM;
+                                m_rscPageModel.RemoteCapability.SelectedIndex = (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat;
                                 break;
                         }
                         break;
@@ -274,7 +275,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 {
                     switch (m_rscPageModel.RemoteCapability.SelectedIndex)
                     {
-                        case (int)ERemoteCapabilityType.Rfc2544:
+                        case (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
                             if (MessageBox.ShowWithKeypadNavigation(m_rscPageModel.StringLoader.StopTestExecution,
                                 m_rscPageModel.StringLoader.ConnectModuleInUse, MessageBoxButtons.YesNo,
                                 MessageBoxIcon.None) == DialogResult.Yes)
@@ -286,7 +287,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                             }
                             break;
 
-                        case (int)ERemoteCapabilityType.EtherSAM:
+                        case (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat:
                             if (MessageBox.ShowWithKeypadNavigation(m_rscPageModel.StringLoader.StopTestExecution,
                                 m_rscPageModel.StringLoader.RemoteModuleInUse, MessageBoxButtons.YesNo,
                                 MessageBoxIcon.None) == DialogResult.Yes)
@@ -304,7 +305,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                             }
                             break;
 
-                        case (int)ERemoteCapabilityType.Loopup:
+                        case (int)ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack:
                             if (MessageBox.ShowWithKeypadNavigation(m_rscPageModel.StringLoader.StopTestExecution,
                                 m_rscPageModel.StringLoader.RemoteModuleInUse, MessageBoxButtons.YesNo,
                                 MessageBoxIcon.None) == DialogResult.Yes)
@@ -321,14 +322,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 {
                     switch (m_rscPageModel.RemoteCapability.SelectedIndex)
                     {
-                        case (int)ERemoteCapabilityType.Rfc2544:
+                        case (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
                             Trace.WriteLine("Trying to connecting RFC2544");
                             ShowWaitMessageBox(
                                 m_globalization.GetString(LanguageRsc.ID, "RSC.ConnectMessage"));
                             m_rscPageModel.ConnectAddressAction.SendAction(xListViewItem.Text);
                             break;
 
-                        case (int)ERemoteCapabilityType.EtherSAM:
+                        case (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat:
                             Trace.WriteLine("Trying to connecting EtherSAM");
                             ShowWaitMessageBox(
                                 m_globalization.GetString(LanguageRsc.ID, "RSC.ConnectMessage"));
@@ -340,7 +341,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                             m_connectionAttemptTimer.Start();
                             break;
 
-                        case (int)ERemoteCapabilityType.Loopup:
+                        case (int)ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack:
                             Trace.WriteLine("Trying to looping up");
                             ShowWaitMessageBox(
                                 m_globalization.GetString(LanguageRsc.ID, "RSC.LoopupMessage"));
@@ -351,7 +352,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
 
                 // The destination is written after the action is sent, into the IPv4 or IPv6 field
                 // that matches the port's current IP version.
-                if (m_ipVersion == EIpVersion.IPv4)
+                if (m_ipVersion == EIpVersion.IpVersionV4)
                 {
                     m_rscPageModel.UnicastDestination.Value = m_dataGridRemoteResult.SelectedItems[0].Text;
                 }
@@ -376,15 +377,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 // Each capability has its own disconnect action. An unknown index sends nothing.
                 switch (m_rscPageModel.RemoteCapability.SelectedIndex)
                 {
-                    case (int)ERemoteCapabilityType.Rfc2544:
+                    case (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
                         m_rscPageModel.DisconnectAction.SendAction();
                         break;
 
-                    case (int)ERemoteCapabilityType.EtherSAM:
+                    case (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat:
                         m_rscPageModel.DisconnectSat.SendAction();
                         break;
 
-                    case (int)ERemoteCapabilityType.Loopup:
+                    case (int)ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack:
                         m_rscPageModel.LoopDown.SendAction();
                         break;
                 }
@@ -407,7 +408,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                     {
                         m_rscPageModel.ScanningStatusTyped.Value = false;
                     }
-                    if (m_ipVersion == EIpVersion.IPv4)
+                    if (m_ipVersion == EIpVersion.IpVersionV4)
                     {
                         m_rscPageModel.UnicastDestination.Value = m_dataGridRemoteResult.SelectedItems[0].Text;
                     }
@@ -416,7 +417,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                         m_rscPageModel.UnicastDestinationIPV6.Value = m_dataGridRemoteResult.SelectedItems[0].Text;
                     }
 
-                    SetConnectButtonState(DisplayState.Enabled);
+                    SetConnectButtonState(DisplayState.Editable);
 
                     // The address is remembered so SetRscControls can reselect the same row after
                     // the list is rebuilt.
@@ -512,10 +513,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 // Loopup and any other index keep the RFC 2544 message set above as the default.
                 switch (selectedIndex)
                 {
-                    case (int)ERemoteCapabilityType.Rfc2544:
+                    case (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
                         message = m_globalization.GetString(LanguageRsc.ID, "RSC.DTSRFC2544ConfigurationSynchronizationMessage");                        
                         break;
-                    case (int)ERemoteCapabilityType.EtherSAM:
+                    case (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat:
                         message = m_globalization.GetString(LanguageRsc.ID, "RSC.DTSEtherSAMConfigurationSynchronizationMessage");                        
                         break;
                     default:
@@ -526,7 +527,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
 
                 // The wait box stays open and only its text updates until the test injection's
                 // StartEvent member reports Ready.
-                if (testInjection.GetMemberState("StartEvent") == EObjectState.Ready)
+                if (testInjection.GetMemberState("StartEvent") == EObjectState.ObjectStateEditable)
                 {
                     CloseWaitMessageBox();
                     m_rscSettingsModelProvider.RscViewConfigurationModel.DTSSynchronizationCompleted = false;
@@ -565,15 +566,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             IRscStringLoader rscStringLoader = m_rscPageModel.StringLoader;
             // Loopup is always the first item, and at most one test capability follows it,
             // according to the application type.
-            m_cbRemoteCapability.Items.Add(rscStringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof(ERemoteCapabilityType), ERemoteCapabilityType.Loopup)));
+            m_cbRemoteCapability.Items.Add(rscStringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof(ERemoteCapabilityType), ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack)));
             
             switch (eApplicationType)
             {
-                case EApplicationType.Eap_Rfc2544:
-                    m_cbRemoteCapability.Items.Add(rscStringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof(ERemoteCapabilityType), ERemoteCapabilityType.Rfc2544)));
+                case EApplicationType.ApplicationTypeRFC2544:
+                    m_cbRemoteCapability.Items.Add(rscStringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof(ERemoteCapabilityType), ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544)));
                     break;
                 case EApplicationType.Ep_EtherSAMSubtestER2544:
-                    m_cbRemoteCapability.Items.Add(rscStringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof(ERemoteCapabilityType), ERemoteCapabilityType.EtherSAM)));
+                    m_cbRemoteCapability.Items.Add(rscStringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof(ERemoteCapabilityType), ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat)));
                     break;
             }
         }
@@ -598,8 +599,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
 
                 switch ((ERemoteCapabilityType)m_rscPageModel.RemoteCapability.SelectedIndex)
                 {
-                    case ERemoteCapabilityType.Rfc2544:
-                    case ERemoteCapabilityType.EtherSAM:
+                    case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
+                    case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat:
                         // Update display status for a case the object testInjection has been modified,
                         // BEFORE remote discovery page was opened.
                         // The case when the object has been modified WHILE the page was opened, is 
@@ -609,8 +610,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
 
                     // For Loopup, an enabled disconnect button means the loop up has taken effect,
                     // so the wait box is dismissed.
-                    case ERemoteCapabilityType.Loopup:
-                         if (m_btnDisconnect.DisplayState == DisplayState.Enabled)
+                    case ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack:
+                         if (m_btnDisconnect.DisplayState == DisplayState.Editable)
                          {
                              CloseWaitMessageBox();
                          }
@@ -640,7 +641,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                         if (m_selectedIp == remoteStatus["IpAddress"])
                         {
                             m_dataGridRemoteResult.SelectedIndex = counter;
-                            SetConnectButtonState(DisplayState.Enabled);
+                            SetConnectButtonState(DisplayState.Editable);
                         }
                         counter++;
                     }
@@ -650,13 +651,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                     if (m_dataGridRemoteResult.Items.Count > 0 && m_dataGridRemoteResult.SelectedIndex == -1)
                     {                        
                         m_dataGridRemoteResult.SelectedIndex = 0;
-                        SetConnectButtonState(DisplayState.Enabled);
+                        SetConnectButtonState(DisplayState.Editable);
                         m_selectedIp = m_dataGridRemoteResult.SelectedItems[0].Text;
                     }
                 }
                 else
                 {
-                    SetConnectButtonState(DisplayState.Disabled);
+                    SetConnectButtonState(DisplayState.Unapplicable);
                 }
 
                 // While connected, or while either destination is read-only, the list is locked
@@ -664,7 +665,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 if (m_rscPageModel.ConnectionStatusTyped.Value || m_rscPageModel.UnicastDestination.DisplayState ==  DisplayState.ReadOnly || m_rscPageModel.UnicastDestinationIPV6.DisplayState == DisplayState.ReadOnly)
                 {
                     m_dataGridRemoteResult.Enabled = false;
-                    SetConnectButtonState(DisplayState.Disabled);
+                    SetConnectButtonState(DisplayState.Unapplicable);
                 }
                 else
                     m_dataGridRemoteResult.Enabled = true;
@@ -714,7 +715,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
         private void SetConnectButtonState(DisplayState displayState)
         {
             // Connect is never enabled without a selected row. Requests to disable always pass.
-            if ((displayState == DisplayState.Enabled) && m_dataGridRemoteResult.SelectedItems.Count <= 0)
+            if ((displayState == DisplayState.Editable) && m_dataGridRemoteResult.SelectedItems.Count <= 0)
                 return;
 
             // When DTS and remote status are set and a connection is up, the button follows the
@@ -752,13 +753,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             {
                 // Loopup uses the model's action labels. The test capabilities use generic Connect
                 // and Disconnect strings.
-                case ERemoteCapabilityType.Loopup:
+                case ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack:
                     m_btnDisconnect.Text = m_rscPageModel.LoopDown.Label;
                     m_btnConnect.Text = m_rscPageModel.LoopUpAddressAction.Label;
                     break;
 
-                case ERemoteCapabilityType.Rfc2544:
-                case ERemoteCapabilityType.EtherSAM:
+                case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
+                case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat:
                     m_btnDisconnect.Text = m_rscPageModel.StringLoader.Disconnect;
                     m_btnConnect.Text = m_rscPageModel.StringLoader.Connect;
                     break;
@@ -842,7 +843,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
 
                 switch (eApplicationType)
                 {
-                    case EApplicationType.Eap_Rfc2544:
+                    case EApplicationType.ApplicationTypeRFC2544:
                     case EApplicationType.Ep_EtherSAMSubtestER2544:
                         // Model index 0 (Loopup) maps to combo item 0. Model indexes 1 and 2 (the
                         // test capabilities) both map to combo item 1, which is the only other
@@ -937,7 +938,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             this.m_gbRemoteModuleDiscovery.Controls.Add(this.m_cbRemoteCapability);
             this.m_gbRemoteModuleDiscovery.Controls.Add(this.m_lblRemoteCapability);
             this.m_gbRemoteModuleDiscovery.Controls.Add(this.m_scrollerControl);
-            this.m_gbRemoteModuleDiscovery.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbRemoteModuleDiscovery.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbRemoteModuleDiscovery.Location = new System.Drawing.Point(5, 5);
             this.m_gbRemoteModuleDiscovery.Name = "m_gbRemoteModuleDiscovery";
             this.m_gbRemoteModuleDiscovery.Size = new System.Drawing.Size(615, 259);
@@ -983,7 +984,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // 
             this.m_btnConnect.AvsRegistrationName = null;
             this.m_btnConnect.ControlIDString = "LoopUp";
-            this.m_btnConnect.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Disabled;
+            this.m_btnConnect.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
             this.m_btnConnect.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnConnect.Label = null;
             this.m_btnConnect.Location = new System.Drawing.Point(358, 219);
@@ -998,7 +999,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // 
             this.m_ledBtnScanSubnet.AvsRegistrationName = null;
             this.m_ledBtnScanSubnet.ControlIDString = "ButtonScanSubnet";
-            this.m_ledBtnScanSubnet.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_ledBtnScanSubnet.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_ledBtnScanSubnet.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_ledBtnScanSubnet.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_ledBtnScanSubnet.LedAutoOnOff = true;
@@ -1019,7 +1020,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // 
             this.m_btnDisconnect.AvsRegistrationName = null;
             this.m_btnDisconnect.ControlIDString = "LoopDown";
-            this.m_btnDisconnect.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Disabled;
+            this.m_btnDisconnect.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
             this.m_btnDisconnect.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnDisconnect.Label = null;
             this.m_btnDisconnect.Location = new System.Drawing.Point(487, 219);
@@ -1034,7 +1035,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // 
             this.m_cbRemoteCapability.AvsRegistrationName = null;
             this.m_cbRemoteCapability.ControlIDString = "RemoteCapability";
-            this.m_cbRemoteCapability.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbRemoteCapability.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbRemoteCapability.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbRemoteCapability.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRemoteCapability.Label = this.m_lblRemoteCapability;
@@ -1050,7 +1051,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             this.m_lblRemoteCapability.AvsRegistrationName = null;
             this.m_lblRemoteCapability.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblRemoteCapability.ControlIDString = "RemoteCapabilityLabel";
-            this.m_lblRemoteCapability.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblRemoteCapability.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRemoteCapability.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRemoteCapability.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblRemoteCapability.Location = new System.Drawing.Point(347, 33);
@@ -1065,7 +1066,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             this.m_gbLocalModuleIdentification.ControlIDString = "LocalModuleIdentificationGroup";
             this.m_gbLocalModuleIdentification.Controls.Add(this.m_txtRemoteID);
             this.m_gbLocalModuleIdentification.Controls.Add(this.m_lblModuleId);
-            this.m_gbLocalModuleIdentification.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gbLocalModuleIdentification.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbLocalModuleIdentification.Location = new System.Drawing.Point(5, 270);
             this.m_gbLocalModuleIdentification.Name = "m_gbLocalModuleIdentification";
             this.m_gbLocalModuleIdentification.Size = new System.Drawing.Size(285, 56);
@@ -1077,7 +1078,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // 
             this.m_txtRemoteID.AvsRegistrationName = null;
             this.m_txtRemoteID.ControlIDString = "RemoteId";
-            this.m_txtRemoteID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtRemoteID.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtRemoteID.Label = this.m_lblModuleId;
             this.m_txtRemoteID.Location = new System.Drawing.Point(106, 21);
             this.m_txtRemoteID.Name = "m_txtRemoteID";
@@ -1091,7 +1092,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             this.m_lblModuleId.AvsRegistrationName = null;
             this.m_lblModuleId.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblModuleId.ControlIDString = "ModuleIdLabel";
-            this.m_lblModuleId.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblModuleId.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblModuleId.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblModuleId.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblModuleId.Location = new System.Drawing.Point(6, 24);

@@ -191,11 +191,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 if (m_cbFrameSize.SelectedIndex == 0)
                 {
                     m_cbNoOfFrames.SelectedIndex = 6;
-                    m_cbNoOfFrames.DisplayState = DisplayState.Disabled;
+                    m_cbNoOfFrames.DisplayState = DisplayState.Unapplicable;
                 }
                 else
                 {
-                    m_cbNoOfFrames.DisplayState = DisplayState.Auto;
+                    m_cbNoOfFrames.DisplayState = DisplayState.Editable;
 
                     // The saved index is applied only when it is 6 or less, because the combo
                     // holds exactly seven items (0 to 6).
@@ -258,7 +258,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             {
                 m_cbMode.Items.Add(m_rfc2544OverviewPageModel.StringLoader.GetRscModeItem(ERscMode.Disabled.ToString()));
                 m_cbMode.SelectedIndex = 2;
-                m_cbMode.DisplayState = DisplayState.Disabled;
+                m_cbMode.DisplayState = DisplayState.Unapplicable;
             }
              else
             {
@@ -441,7 +441,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             if (m_cbFrameSize.SelectedIndex == 0)
             {
                 m_cbNoOfFrames.SelectedIndex = 6; //to select 7 in combo box
-                m_cbNoOfFrames.DisplayState = DisplayState.Disabled;           
+                m_cbNoOfFrames.DisplayState = DisplayState.Unapplicable;           
             }
             else
             {
@@ -463,7 +463,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // The Disabled item is present only in the first case.
             if (!this.m_rfc2544OverviewPageModel.DualTestStatusTyped.Value)
             {
-                m_cbMode.DisplayState = DisplayState.Disabled;
+                m_cbMode.DisplayState = DisplayState.Unapplicable;
                 m_chkDualTest.Checked = false; 
                 // The item count tells whether Disabled is already in the list, so it is never
                 // added twice.
@@ -525,15 +525,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // While a test is running, or when the rate unit is locked, the restore and remote
             // buttons become read-only. Otherwise they return to Auto.
             if(m_rfc2544OverviewPageModel.TestStateTyped.Value == Rfc2544TestState.Rfc2544TestStateInProgress 
-                || m_cbRateUnit.DisplayState == DisplayState.Disabled)
+                || m_cbRateUnit.DisplayState == DisplayState.Unapplicable)
             {
                 this.m_btnRestoreRFCDefaults.DisplayState = DisplayState.ReadOnly;
                 this.m_btnRemote.DisplayState = DisplayState.ReadOnly;
             }
             else
             {
-                this.m_btnRestoreRFCDefaults.DisplayState = DisplayState.Auto;
-                this.m_btnRemote.DisplayState = DisplayState.Auto;
+                this.m_btnRestoreRFCDefaults.DisplayState = DisplayState.Editable;
+                this.m_btnRemote.DisplayState = DisplayState.Editable;
             }
         }
 
@@ -624,7 +624,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // 6) and locked, and the rate unit is reset through the provider.
                 m_rfc2544OverviewPageModel.RestoreDefaultsAction.SendAction();
                 m_cbNoOfFrames.SelectedIndex = 6;
-                m_cbNoOfFrames.DisplayState = DisplayState.Disabled;           
+                m_cbNoOfFrames.DisplayState = DisplayState.Unapplicable;           
                 m_scenarioUIElementsProvider.RestoreDefaults();
                 m_cbRateUnit.SelectedIndex = m_scenarioUIElementsProvider.RateUnitIndex;
                 // Keeps the persisted count equal to the combo, which is 6 at this point.
@@ -916,7 +916,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_gbFrameDistribution.Controls.Add(this.m_cbFrameSize);
             this.m_gbFrameDistribution.Controls.Add(this.m_lblFrameSize);
             this.m_gbFrameDistribution.Controls.Add(this.m_lblNoOfFrames);
-            this.m_gbFrameDistribution.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_gbFrameDistribution.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbFrameDistribution.Location = new System.Drawing.Point(354, 112);
             this.m_gbFrameDistribution.Name = "m_gbFrameDistribution";
             this.m_gbFrameDistribution.Size = new System.Drawing.Size(296, 290);
@@ -929,7 +929,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblFrameSizes.AvsRegistrationName = null;
             this.m_lblFrameSizes.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblFrameSizes.ControlIDString = "Frame Sizes";
-            this.m_lblFrameSizes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblFrameSizes.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameSizes.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameSizes.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblFrameSizes.Location = new System.Drawing.Point(8, 83);
@@ -943,7 +943,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbNoOfFrames.AvsRegistrationName = null;
             this.m_cbNoOfFrames.BackColor = System.Drawing.Color.White;
             this.m_cbNoOfFrames.ControlIDString = "NoOfFrame";
-            this.m_cbNoOfFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_cbNoOfFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbNoOfFrames.DropDownHeight = 243;
             this.m_cbNoOfFrames.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbNoOfFrames.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -951,7 +951,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbNoOfFrames.Label = this.m_lblNoOfFrames;
             this.m_cbNoOfFrames.Location = new System.Drawing.Point(138, 51);
             this.m_cbNoOfFrames.Name = "m_cbNoOfFrames";
-            this.m_cbNoOfFrames.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focus;
+            this.m_cbNoOfFrames.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbNoOfFrames.Size = new System.Drawing.Size(150, 23);
             this.m_cbNoOfFrames.TabIndex = 64;
             this.m_cbNoOfFrames.SelectionChangeCommitted += new System.EventHandler(this.m_cbNoOfFrames_SelectionChangeCommitted);
@@ -962,7 +962,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblNoOfFrames.AvsRegistrationName = null;
             this.m_lblNoOfFrames.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblNoOfFrames.ControlIDString = "NoOfFrames";
-            this.m_lblNoOfFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblNoOfFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblNoOfFrames.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblNoOfFrames.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblNoOfFrames.Location = new System.Drawing.Point(8, 54);
@@ -976,7 +976,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbFrameSize.AvsRegistrationName = null;
             this.m_cbFrameSize.BackColor = System.Drawing.Color.White;
             this.m_cbFrameSize.ControlIDString = "FrameSize";
-            this.m_cbFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_cbFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbFrameSize.DropDownHeight = 243;
             this.m_cbFrameSize.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbFrameSize.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -984,7 +984,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbFrameSize.Label = this.m_lblFrameSize;
             this.m_cbFrameSize.Location = new System.Drawing.Point(138, 20);
             this.m_cbFrameSize.Name = "m_cbFrameSize";
-            this.m_cbFrameSize.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focus;
+            this.m_cbFrameSize.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbFrameSize.Size = new System.Drawing.Size(150, 23);
             this.m_cbFrameSize.TabIndex = 63;
             this.m_cbFrameSize.SelectionChangeCommitted += new System.EventHandler(this.m_cbFrameSize_SelectionChangeCommitted);
@@ -995,7 +995,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblFrameSize.AvsRegistrationName = null;
             this.m_lblFrameSize.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblFrameSize.ControlIDString = "FrameSize";
-            this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameSize.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameSize.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblFrameSize.Location = new System.Drawing.Point(8, 23);
@@ -1007,7 +1007,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_btnRestoreRFCDefaults.AvsRegistrationName = null;
             this.m_btnRestoreRFCDefaults.ControlIDString = "RestoreRFCDefaults";
-            this.m_btnRestoreRFCDefaults.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_btnRestoreRFCDefaults.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnRestoreRFCDefaults.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnRestoreRFCDefaults.Label = null;
             this.m_btnRestoreRFCDefaults.Location = new System.Drawing.Point(5, 370);
@@ -1033,7 +1033,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_gbDualTestSet.Controls.Add(this.m_chkDualTest);
             this.m_gbDualTestSet.Controls.Add(this.m_lblMode);
             this.m_gbDualTestSet.Controls.Add(this.m_lblDisabledCableIcon);
-            this.m_gbDualTestSet.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_gbDualTestSet.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbDualTestSet.Location = new System.Drawing.Point(5, 5);
             this.m_gbDualTestSet.Name = "m_gbDualTestSet";
             this.m_gbDualTestSet.Size = new System.Drawing.Size(645, 104);
@@ -1044,7 +1044,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_btnRemote.AvsRegistrationName = null;
             this.m_btnRemote.ControlIDString = "Remote";
-            this.m_btnRemote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_btnRemote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnRemote.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_btnRemote.Label = null;
             this.m_btnRemote.Location = new System.Drawing.Point(127, 18);
@@ -1061,7 +1061,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbMode.AvsRegistrationName = null;
             this.m_cbMode.BackColor = System.Drawing.Color.White;
             this.m_cbMode.ControlIDString = "PassFailModeAll";
-            this.m_cbMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_cbMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbMode.DropDownHeight = 243;
             this.m_cbMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -1069,7 +1069,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbMode.Label = this.m_lblMode;
             this.m_cbMode.Location = new System.Drawing.Point(90, 62);
             this.m_cbMode.Name = "m_cbMode";
-            this.m_cbMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focus;
+            this.m_cbMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbMode.Size = new System.Drawing.Size(150, 23);
             this.m_cbMode.TabIndex = 85;
             this.m_cbMode.SelectionChangeCommitted += new System.EventHandler(this.m_cbMode_SelectionChangeCommitted);
@@ -1080,7 +1080,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblMode.AvsRegistrationName = null;
             this.m_lblMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblMode.ControlIDString = "Mode";
-            this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblMode.Location = new System.Drawing.Point(8, 65);
@@ -1094,7 +1094,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblDTSIcon2.AvsRegistrationName = null;
             this.m_lblDTSIcon2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblDTSIcon2.ControlIDString = "DTSIcon2";
-            this.m_lblDTSIcon2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblDTSIcon2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDTSIcon2.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDTSIcon2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblDTSIcon2.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.Display_Disabled;
@@ -1108,7 +1108,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblConnectedStatus.AvsRegistrationName = null;
             this.m_lblConnectedStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblConnectedStatus.ControlIDString = "ConnectedStatus";
-            this.m_lblConnectedStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblConnectedStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblConnectedStatus.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblConnectedStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
             this.m_lblConnectedStatus.Location = new System.Drawing.Point(314, 72);
@@ -1123,7 +1123,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblDTSIcon1.AvsRegistrationName = null;
             this.m_lblDTSIcon1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblDTSIcon1.ControlIDString = "DTSIcon1";
-            this.m_lblDTSIcon1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblDTSIcon1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDTSIcon1.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDTSIcon1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblDTSIcon1.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.Display_Disabled;
@@ -1137,7 +1137,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblDualTestSetEnabled.AvsRegistrationName = null;
             this.m_lblDualTestSetEnabled.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblDualTestSetEnabled.ControlIDString = "DualTestSetEnabled";
-            this.m_lblDualTestSetEnabled.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblDualTestSetEnabled.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDualTestSetEnabled.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblDualTestSetEnabled.ForeColor = System.Drawing.Color.Black;
             this.m_lblDualTestSetEnabled.Location = new System.Drawing.Point(523, 20);
@@ -1152,7 +1152,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_chkDualTest.AvsRegistrationName = null;
             this.m_chkDualTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_chkDualTest.ControlIDString = "DualTest";
-            this.m_chkDualTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_chkDualTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkDualTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_chkDualTest.Label = null;
             this.m_chkDualTest.Location = new System.Drawing.Point(8, 20);
@@ -1169,7 +1169,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblDisabledCableIcon.AvsRegistrationName = null;
             this.m_lblDisabledCableIcon.BackColor = System.Drawing.Color.Transparent;
             this.m_lblDisabledCableIcon.ControlIDString = "DisabledCableIcon";
-            this.m_lblDisabledCableIcon.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblDisabledCableIcon.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDisabledCableIcon.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDisabledCableIcon.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblDisabledCableIcon.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.DisabledCable;
@@ -1186,7 +1186,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_gbSubtests.Controls.Add(this.m_chkLatencyTest);
             this.m_gbSubtests.Controls.Add(this.m_chkFrameLostTest);
             this.m_gbSubtests.Controls.Add(this.m_chkBack2BackTest);
-            this.m_gbSubtests.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_gbSubtests.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbSubtests.Location = new System.Drawing.Point(5, 112);
             this.m_gbSubtests.Name = "m_gbSubtests";
             this.m_gbSubtests.Size = new System.Drawing.Size(343, 142);
@@ -1199,7 +1199,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_chkThroughputTest.AvsRegistrationName = null;
             this.m_chkThroughputTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_chkThroughputTest.ControlIDString = "ThroughputTest";
-            this.m_chkThroughputTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_chkThroughputTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkThroughputTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_chkThroughputTest.Label = null;
             this.m_chkThroughputTest.Location = new System.Drawing.Point(8, 20);
@@ -1216,7 +1216,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_chkLatencyTest.AvsRegistrationName = null;
             this.m_chkLatencyTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_chkLatencyTest.ControlIDString = "LatencyTest";
-            this.m_chkLatencyTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_chkLatencyTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkLatencyTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_chkLatencyTest.Label = null;
             this.m_chkLatencyTest.Location = new System.Drawing.Point(8, 104);
@@ -1233,7 +1233,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_chkFrameLostTest.AvsRegistrationName = null;
             this.m_chkFrameLostTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_chkFrameLostTest.ControlIDString = "FrameLostTest";
-            this.m_chkFrameLostTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_chkFrameLostTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkFrameLostTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_chkFrameLostTest.Label = null;
             this.m_chkFrameLostTest.Location = new System.Drawing.Point(8, 77);
@@ -1250,7 +1250,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_chkBack2BackTest.AvsRegistrationName = null;
             this.m_chkBack2BackTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_chkBack2BackTest.ControlIDString = "Back2BackTest";
-            this.m_chkBack2BackTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_chkBack2BackTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_chkBack2BackTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_chkBack2BackTest.Label = null;
             this.m_chkBack2BackTest.Location = new System.Drawing.Point(8, 48);
@@ -1270,7 +1270,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.a200CompUIGroupBox3.Controls.Add(this.m_cbPassFailMode);
             this.a200CompUIGroupBox3.Controls.Add(this.m_lblPassFailMode);
             this.a200CompUIGroupBox3.Controls.Add(this.m_lblRateUnit);
-            this.a200CompUIGroupBox3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.a200CompUIGroupBox3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.a200CompUIGroupBox3.Location = new System.Drawing.Point(5, 258);
             this.a200CompUIGroupBox3.Name = "a200CompUIGroupBox3";
             this.a200CompUIGroupBox3.Size = new System.Drawing.Size(343, 82);
@@ -1283,7 +1283,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbRateUnit.AvsRegistrationName = null;
             this.m_cbRateUnit.BackColor = System.Drawing.Color.White;
             this.m_cbRateUnit.ControlIDString = "RateUnit";
-            this.m_cbRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_cbRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbRateUnit.DropDownHeight = 243;
             this.m_cbRateUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbRateUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -1291,7 +1291,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbRateUnit.Label = this.m_lblRateUnit;
             this.m_cbRateUnit.Location = new System.Drawing.Point(185, 51);
             this.m_cbRateUnit.Name = "m_cbRateUnit";
-            this.m_cbRateUnit.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focus;
+            this.m_cbRateUnit.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRateUnit.Size = new System.Drawing.Size(150, 23);
             this.m_cbRateUnit.TabIndex = 84;
             this.m_cbRateUnit.SelectionChangeCommitted += new System.EventHandler(this.m_cbRateUnit_SelectionChangeCommitted);
@@ -1302,7 +1302,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblRateUnit.AvsRegistrationName = null;
             this.m_lblRateUnit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblRateUnit.ControlIDString = "RateUnit";
-            this.m_lblRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRateUnit.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRateUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblRateUnit.Location = new System.Drawing.Point(8, 54);
@@ -1316,7 +1316,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbPassFailMode.AvsRegistrationName = null;
             this.m_cbPassFailMode.BackColor = System.Drawing.Color.White;
             this.m_cbPassFailMode.ControlIDString = "PassFailModeAll";
-            this.m_cbPassFailMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_cbPassFailMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbPassFailMode.DropDownHeight = 243;
             this.m_cbPassFailMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbPassFailMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -1324,7 +1324,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbPassFailMode.Label = this.m_lblPassFailMode;
             this.m_cbPassFailMode.Location = new System.Drawing.Point(185, 20);
             this.m_cbPassFailMode.Name = "m_cbPassFailMode";
-            this.m_cbPassFailMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focus;
+            this.m_cbPassFailMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbPassFailMode.Size = new System.Drawing.Size(150, 23);
             this.m_cbPassFailMode.TabIndex = 83;
             this.m_cbPassFailMode.SelectionChangeCommitted += new System.EventHandler(this.m_cbPassFailMode_SelectionChangeCommitted);
@@ -1335,7 +1335,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblPassFailMode.AvsRegistrationName = null;
             this.m_lblPassFailMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblPassFailMode.ControlIDString = "PassFailMode";
-            this.m_lblPassFailMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblPassFailMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPassFailMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPassFailMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblPassFailMode.Location = new System.Drawing.Point(8, 23);
@@ -1349,7 +1349,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblEnabledSignalIcon.AvsRegistrationName = null;
             this.m_lblEnabledSignalIcon.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblEnabledSignalIcon.ControlIDString = "EnabledSignalIcon";
-            this.m_lblEnabledSignalIcon.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblEnabledSignalIcon.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblEnabledSignalIcon.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblEnabledSignalIcon.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblEnabledSignalIcon.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.EnabledSignal;
@@ -1363,7 +1363,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblDeleteIcon.AvsRegistrationName = null;
             this.m_lblDeleteIcon.BackColor = System.Drawing.Color.Transparent;
             this.m_lblDeleteIcon.ControlIDString = "DeleteIcon";
-            this.m_lblDeleteIcon.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Auto;
+            this.m_lblDeleteIcon.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblDeleteIcon.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblDeleteIcon.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblDeleteIcon.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.DisabledCableDelete;

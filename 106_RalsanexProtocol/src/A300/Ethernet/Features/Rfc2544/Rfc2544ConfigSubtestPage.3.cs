@@ -22,6 +22,7 @@ using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.DetectionTypes;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Services.UI.Controls;
+using Convert = System.Convert;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 {
@@ -282,8 +283,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // These names refer to the width of the integer field that replaces a decimal mask,
             // not to decimals actually typed. Four digits are used at 10 Gbps and three digits at
             // 1 Gbps.
-            const string accuracyFieldMask_3Decimals = MaskStrings.FourDigitsMask;
-            const string accuracyFieldMask_2Decimals = MaskStrings.ThreeDigitsMask;
+            string accuracyFieldMask_3Decimals = MaskStrings.FourDigitsMask;
+            string accuracyFieldMask_2Decimals = MaskStrings.ThreeDigitsMask;
 
             string eMask;
             bool bUseInteger = false;

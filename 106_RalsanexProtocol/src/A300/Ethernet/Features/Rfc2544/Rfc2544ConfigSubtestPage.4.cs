@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // Only runs when the scenario model provider exposes a UI elements provider;
                 // otherwise the expert-mode throughput unit keeps whatever value the page model
                 // already holds.
-                if (m_scenarioUIElementsProvider.CurrentRateUnit == SuiConversion.BandwidthRateUnit.percent)
+                if (m_scenarioUIElementsProvider.CurrentRateUnit == SuiConversion.BandwidthRateUnit.Percent)
                 {
                     // The scenario's rate unit is mapped onto the expert-mode throughput unit so
                     // the bandwidth edit fields open in the same unit the scenario uses.

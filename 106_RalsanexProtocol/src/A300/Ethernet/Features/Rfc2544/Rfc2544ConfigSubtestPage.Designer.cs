@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputTestTime.AvsRegistrationName = null;
             this.m_lblThroughputTestTime.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputTestTime.ControlIDString = "ThroughputTestTime";
-            this.m_lblThroughputTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputTestTime.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputTestTime.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputTestTime.Location = new global::System.Drawing.Point(8, 23);
@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtNoOfValidations.AvsRegistrationName = null;
             this.m_txtNoOfValidations.ControlIDString = "NumberOfValidations";
-            this.m_txtNoOfValidations.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtNoOfValidations.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtNoOfValidations.Label = this.m_lblThroughputNoOfValn;
             this.m_txtNoOfValidations.Location = new global::System.Drawing.Point(216, 80);
             this.m_txtNoOfValidations.Name = "m_txtNoOfValidations";
@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputNoOfValn.AvsRegistrationName = null;
             this.m_lblThroughputNoOfValn.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputNoOfValn.ControlIDString = "ThroughputNoOfValn";
-            this.m_lblThroughputNoOfValn.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputNoOfValn.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputNoOfValn.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputNoOfValn.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputNoOfValn.Location = new global::System.Drawing.Point(8, 83);
@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtAccuracy.AvsRegistrationName = null;
             this.m_txtAccuracy.ControlIDString = "Accuracy";
-            this.m_txtAccuracy.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtAccuracy.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtAccuracy.Label = this.m_lblThroughputAccuracy;
             this.m_txtAccuracy.Location = new global::System.Drawing.Point(216, 50);
             this.m_txtAccuracy.Name = "m_txtAccuracy";
@@ -164,7 +164,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputAccuracy.AvsRegistrationName = null;
             this.m_lblThroughputAccuracy.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputAccuracy.ControlIDString = "ThroughputAccuracy";
-            this.m_lblThroughputAccuracy.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputAccuracy.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputAccuracy.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputAccuracy.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputAccuracy.Location = new global::System.Drawing.Point(8, 53);
@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_timeEditorTestTime.AvsRegistrationName = null;
             this.m_timeEditorTestTime.ControlIDString = "TestTime";
-            this.m_timeEditorTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_timeEditorTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_timeEditorTestTime.Label = this.m_lblThroughputTestTime;
             this.m_timeEditorTestTime.Location = new global::System.Drawing.Point(216, 20);
             this.m_timeEditorTestTime.Name = "m_timeEditorTestTime";
@@ -197,7 +197,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_gbThroughput.Controls.Add(this.m_txtAccuracy);
             this.m_gbThroughput.Controls.Add(this.m_txtNoOfValidations);
             this.m_gbThroughput.Controls.Add(this.m_pnThroughputlMaxRate);
-            this.m_gbThroughput.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_gbThroughput.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbThroughput.Location = new global::System.Drawing.Point(5, 5);
             this.m_gbThroughput.Name = "m_gbThroughput";
             this.m_gbThroughput.Size = new global::System.Drawing.Size(320, 174);
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputVerdictThreshold.AvsRegistrationName = null;
             this.m_lblThroughputVerdictThreshold.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputVerdictThreshold.ControlIDString = "ThroughputVerdictThreshold";
-            this.m_lblThroughputVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputVerdictThreshold.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputVerdictThreshold.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputVerdictThreshold.Location = new global::System.Drawing.Point(8, 4);
@@ -233,7 +233,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtThroughputVerdictThreshold.AvsRegistrationName = null;
             this.m_txtThroughputVerdictThreshold.ControlIDString = "VerdictThreshold";
-            this.m_txtThroughputVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtThroughputVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtThroughputVerdictThreshold.Label = this.m_lblThroughputVerdictThreshold;
             this.m_txtThroughputVerdictThreshold.Location = new global::System.Drawing.Point(214, 1);
             this.m_txtThroughputVerdictThreshold.Name = "m_txtThroughputVerdictThreshold";
@@ -256,7 +256,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputMaxRateTemp.AvsRegistrationName = null;
             this.m_lblThroughputMaxRateTemp.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputMaxRateTemp.ControlIDString = "ThroughputMaxRateTemp";
-            this.m_lblThroughputMaxRateTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputMaxRateTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputMaxRateTemp.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputMaxRateTemp.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputMaxRateTemp.Location = new global::System.Drawing.Point(8, 4);
@@ -269,7 +269,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtThroughputMaxRate.AvsRegistrationName = null;
             this.m_txtThroughputMaxRate.ControlIDString = "ThroughputMaxRate";
-            this.m_txtThroughputMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtThroughputMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtThroughputMaxRate.Label = this.m_lblThroughputMaxRateTemp;
             this.m_txtThroughputMaxRate.Location = new global::System.Drawing.Point(214, 1);
             this.m_txtThroughputMaxRate.Name = "m_txtThroughputMaxRate";
@@ -282,7 +282,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputMaxRateRemoteToLocal.AvsRegistrationName = null;
             this.m_lblThroughputMaxRateRemoteToLocal.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputMaxRateRemoteToLocal.ControlIDString = "RemoteToLocal";
-            this.m_lblThroughputMaxRateRemoteToLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputMaxRateRemoteToLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputMaxRateRemoteToLocal.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputMaxRateRemoteToLocal.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputMaxRateRemoteToLocal.Location = new global::System.Drawing.Point(212, 2);
@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputMaxRateLocalToRemote.AvsRegistrationName = null;
             this.m_lblThroughputMaxRateLocalToRemote.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputMaxRateLocalToRemote.ControlIDString = "ThroughputMaxRateLocalToRemote";
-            this.m_lblThroughputMaxRateLocalToRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputMaxRateLocalToRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputMaxRateLocalToRemote.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputMaxRateLocalToRemote.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputMaxRateLocalToRemote.Location = new global::System.Drawing.Point(115, 2);
@@ -311,7 +311,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputMaxRate.AvsRegistrationName = null;
             this.m_lblThroughputMaxRate.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputMaxRate.ControlIDString = "ThroughputMaxRate";
-            this.m_lblThroughputMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputMaxRate.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputMaxRate.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputMaxRate.Location = new global::System.Drawing.Point(6, 20);
@@ -324,7 +324,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtThroughputMaxRateRemote.AvsRegistrationName = null;
             this.m_txtThroughputMaxRateRemote.ControlIDString = "MaximumRateRemote";
-            this.m_txtThroughputMaxRateRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtThroughputMaxRateRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtThroughputMaxRateRemote.Label = this.m_lblThroughputMaxRateRemoteToLocal;
             this.m_txtThroughputMaxRateRemote.Location = new global::System.Drawing.Point(215, 18);
             this.m_txtThroughputMaxRateRemote.Name = "m_txtThroughputMaxRateRemote";
@@ -336,7 +336,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtThroughputMaxRateLocal.AvsRegistrationName = null;
             this.m_txtThroughputMaxRateLocal.ControlIDString = "MaximumRate";
-            this.m_txtThroughputMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtThroughputMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtThroughputMaxRateLocal.Label = this.m_lblThroughputMaxRate;
             this.m_txtThroughputMaxRateLocal.Location = new global::System.Drawing.Point(119, 18);
             this.m_txtThroughputMaxRateLocal.Name = "m_txtThroughputMaxRateLocal";
@@ -372,7 +372,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblThroughputthresholdUnit.AvsRegistrationName = null;
             this.m_lblThroughputthresholdUnit.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblThroughputthresholdUnit.ControlIDString = "ThroughputthresholdUnit";
-            this.m_lblThroughputthresholdUnit.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblThroughputthresholdUnit.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblThroughputthresholdUnit.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThroughputthresholdUnit.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblThroughputthresholdUnit.Location = new global::System.Drawing.Point(6, 5);
@@ -385,7 +385,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtThroughputVerdictThresholdRemote.AvsRegistrationName = null;
             this.m_txtThroughputVerdictThresholdRemote.ControlIDString = "VerdictThresholdRemote";
-            this.m_txtThroughputVerdictThresholdRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtThroughputVerdictThresholdRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtThroughputVerdictThresholdRemote.Label = null;
             this.m_txtThroughputVerdictThresholdRemote.Location = new global::System.Drawing.Point(215, 2);
             this.m_txtThroughputVerdictThresholdRemote.Name = "m_txtThroughputVerdictThresholdRemote";
@@ -397,7 +397,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtThroughputVerdictThresholdLocal.AvsRegistrationName = null;
             this.m_txtThroughputVerdictThresholdLocal.ControlIDString = "VerdictThreshold";
-            this.m_txtThroughputVerdictThresholdLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtThroughputVerdictThresholdLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtThroughputVerdictThresholdLocal.Label = this.m_lblThroughputthresholdUnit;
             this.m_txtThroughputVerdictThresholdLocal.Location = new global::System.Drawing.Point(119, 2);
             this.m_txtThroughputVerdictThresholdLocal.Name = "m_txtThroughputVerdictThresholdLocal";
@@ -422,7 +422,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblBackToBackThresholdRemoteToLocal.AvsRegistrationName = null;
             this.m_lblBackToBackThresholdRemoteToLocal.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblBackToBackThresholdRemoteToLocal.ControlIDString = "RemoteToLocal";
-            this.m_lblBackToBackThresholdRemoteToLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblBackToBackThresholdRemoteToLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBackToBackThresholdRemoteToLocal.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBackToBackThresholdRemoteToLocal.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblBackToBackThresholdRemoteToLocal.Location = new global::System.Drawing.Point(212, 2);
@@ -436,7 +436,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblBackToBackThresholdLocalToRemote.AvsRegistrationName = null;
             this.m_lblBackToBackThresholdLocalToRemote.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblBackToBackThresholdLocalToRemote.ControlIDString = "LocalToRemote";
-            this.m_lblBackToBackThresholdLocalToRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblBackToBackThresholdLocalToRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBackToBackThresholdLocalToRemote.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBackToBackThresholdLocalToRemote.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblBackToBackThresholdLocalToRemote.Location = new global::System.Drawing.Point(115, 2);
@@ -451,7 +451,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblBackToBackThresholdUnit.AvsRegistrationName = null;
             this.m_lblBackToBackThresholdUnit.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblBackToBackThresholdUnit.ControlIDString = "BackToBackThresholdUnit";
-            this.m_lblBackToBackThresholdUnit.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblBackToBackThresholdUnit.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBackToBackThresholdUnit.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBackToBackThresholdUnit.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblBackToBackThresholdUnit.Location = new global::System.Drawing.Point(6, 21);
@@ -464,7 +464,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtBackToBackVerdictThresholdRemote.AvsRegistrationName = null;
             this.m_txtBackToBackVerdictThresholdRemote.ControlIDString = "VerdictThresholdRemote";
-            this.m_txtBackToBackVerdictThresholdRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtBackToBackVerdictThresholdRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtBackToBackVerdictThresholdRemote.Label = this.m_lblBackToBackThresholdRemoteToLocal;
             this.m_txtBackToBackVerdictThresholdRemote.Location = new global::System.Drawing.Point(215, 18);
             this.m_txtBackToBackVerdictThresholdRemote.Name = "m_txtBackToBackVerdictThresholdRemote";
@@ -476,7 +476,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtBackToBackVerdictThresholdLocal.AvsRegistrationName = null;
             this.m_txtBackToBackVerdictThresholdLocal.ControlIDString = "VerdictThreshold";
-            this.m_txtBackToBackVerdictThresholdLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtBackToBackVerdictThresholdLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtBackToBackVerdictThresholdLocal.Label = this.m_lblBackToBackThresholdUnit;
             this.m_txtBackToBackVerdictThresholdLocal.Location = new global::System.Drawing.Point(119, 18);
             this.m_txtBackToBackVerdictThresholdLocal.Name = "m_txtBackToBackVerdictThresholdLocal";
@@ -495,7 +495,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_gbBackToBack.Controls.Add(this.m_trackbarMaxBurstDuration);
             this.m_gbBackToBack.Controls.Add(this.m_txtBackToBackAccuracy);
             this.m_gbBackToBack.Controls.Add(this.m_txtNumberOfTrials);
-            this.m_gbBackToBack.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_gbBackToBack.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbBackToBack.Location = new global::System.Drawing.Point(334, 5);
             this.m_gbBackToBack.Name = "m_gbBackToBack";
             this.m_gbBackToBack.Size = new global::System.Drawing.Size(320, 174);
@@ -518,7 +518,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblBackToBackThresholdUnitTemp.AvsRegistrationName = null;
             this.m_lblBackToBackThresholdUnitTemp.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblBackToBackThresholdUnitTemp.ControlIDString = "BackToBackThresholdUnitTemp";
-            this.m_lblBackToBackThresholdUnitTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblBackToBackThresholdUnitTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBackToBackThresholdUnitTemp.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBackToBackThresholdUnitTemp.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblBackToBackThresholdUnitTemp.Location = new global::System.Drawing.Point(6, 4);
@@ -531,7 +531,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtBackToBackVerdictThreshold.AvsRegistrationName = null;
             this.m_txtBackToBackVerdictThreshold.ControlIDString = "BackToBackVerdictThreshold";
-            this.m_txtBackToBackVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtBackToBackVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtBackToBackVerdictThreshold.Label = this.m_lblBackToBackThresholdUnitTemp;
             this.m_txtBackToBackVerdictThreshold.Location = new global::System.Drawing.Point(213, 1);
             this.m_txtBackToBackVerdictThreshold.Name = "m_txtBackToBackVerdictThreshold";
@@ -545,7 +545,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lbMaxBurstDuration.AvsRegistrationName = null;
             this.m_lbMaxBurstDuration.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lbMaxBurstDuration.ControlIDString = "MaxBurstDuration";
-            this.m_lbMaxBurstDuration.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lbMaxBurstDuration.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lbMaxBurstDuration.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lbMaxBurstDuration.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lbMaxBurstDuration.Location = new global::System.Drawing.Point(8, 23);
@@ -560,7 +560,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblBackToBackAccuracy.AvsRegistrationName = null;
             this.m_lblBackToBackAccuracy.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblBackToBackAccuracy.ControlIDString = "BackToBackAccuracy";
-            this.m_lblBackToBackAccuracy.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblBackToBackAccuracy.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBackToBackAccuracy.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBackToBackAccuracy.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblBackToBackAccuracy.Location = new global::System.Drawing.Point(8, 53);
@@ -575,7 +575,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblBackToBackNoOfTrials.AvsRegistrationName = null;
             this.m_lblBackToBackNoOfTrials.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblBackToBackNoOfTrials.ControlIDString = "BackToBackNoOfTrials";
-            this.m_lblBackToBackNoOfTrials.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblBackToBackNoOfTrials.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBackToBackNoOfTrials.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBackToBackNoOfTrials.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblBackToBackNoOfTrials.Location = new global::System.Drawing.Point(8, 83);
@@ -588,7 +588,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_trackbarMaxBurstDuration.AvsRegistrationName = null;
             this.m_trackbarMaxBurstDuration.ControlIDString = "MaxBurstDuration";
-            this.m_trackbarMaxBurstDuration.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_trackbarMaxBurstDuration.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_trackbarMaxBurstDuration.Label = this.m_lbMaxBurstDuration;
             this.m_trackbarMaxBurstDuration.Location = new global::System.Drawing.Point(215, 20);
             this.m_trackbarMaxBurstDuration.Name = "m_trackbarMaxBurstDuration";
@@ -600,7 +600,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtBackToBackAccuracy.AvsRegistrationName = null;
             this.m_txtBackToBackAccuracy.ControlIDString = "BackToBackAccuracy";
-            this.m_txtBackToBackAccuracy.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtBackToBackAccuracy.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtBackToBackAccuracy.Label = this.m_lblBackToBackAccuracy;
             this.m_txtBackToBackAccuracy.Location = new global::System.Drawing.Point(215, 50);
             this.m_txtBackToBackAccuracy.Name = "m_txtBackToBackAccuracy";
@@ -612,7 +612,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtNumberOfTrials.AvsRegistrationName = null;
             this.m_txtNumberOfTrials.ControlIDString = "NumberOfTrials";
-            this.m_txtNumberOfTrials.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtNumberOfTrials.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtNumberOfTrials.Label = this.m_lblBackToBackNoOfTrials;
             this.m_txtNumberOfTrials.Location = new global::System.Drawing.Point(215, 80);
             this.m_txtNumberOfTrials.Name = "m_txtNumberOfTrials";
@@ -636,7 +636,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblFrameLossVerdictThreshold.AvsRegistrationName = null;
             this.m_lblFrameLossVerdictThreshold.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameLossVerdictThreshold.ControlIDString = "FrameLossVerdictThreshold";
-            this.m_lblFrameLossVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblFrameLossVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameLossVerdictThreshold.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameLossVerdictThreshold.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameLossVerdictThreshold.Location = new global::System.Drawing.Point(6, 5);
@@ -649,7 +649,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtFrameLossVerdictThresholdRemote.AvsRegistrationName = null;
             this.m_txtFrameLossVerdictThresholdRemote.ControlIDString = "FrameLossVerdictThresholdRemote";
-            this.m_txtFrameLossVerdictThresholdRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtFrameLossVerdictThresholdRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFrameLossVerdictThresholdRemote.Label = null;
             this.m_txtFrameLossVerdictThresholdRemote.Location = new global::System.Drawing.Point(215, 2);
             this.m_txtFrameLossVerdictThresholdRemote.Name = "m_txtFrameLossVerdictThresholdRemote";
@@ -661,7 +661,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtFrameLossVerdictThresholdLocal.AvsRegistrationName = null;
             this.m_txtFrameLossVerdictThresholdLocal.ControlIDString = "VerdictThreshold";
-            this.m_txtFrameLossVerdictThresholdLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtFrameLossVerdictThresholdLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFrameLossVerdictThresholdLocal.Label = this.m_lblFrameLossVerdictThreshold;
             this.m_txtFrameLossVerdictThresholdLocal.Location = new global::System.Drawing.Point(119, 2);
             this.m_txtFrameLossVerdictThresholdLocal.Name = "m_txtFrameLossVerdictThresholdLocal";
@@ -686,7 +686,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblFrameLossMaxRateRemoteToLocal.AvsRegistrationName = null;
             this.m_lblFrameLossMaxRateRemoteToLocal.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameLossMaxRateRemoteToLocal.ControlIDString = "RemoteToLocal";
-            this.m_lblFrameLossMaxRateRemoteToLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblFrameLossMaxRateRemoteToLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameLossMaxRateRemoteToLocal.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameLossMaxRateRemoteToLocal.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameLossMaxRateRemoteToLocal.Location = new global::System.Drawing.Point(212, 2);
@@ -701,7 +701,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lbFrameLosslMaxRateLocal.AvsRegistrationName = null;
             this.m_lbFrameLosslMaxRateLocal.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lbFrameLosslMaxRateLocal.ControlIDString = "FrameLosslMaxRateLocal";
-            this.m_lbFrameLosslMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lbFrameLosslMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lbFrameLosslMaxRateLocal.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lbFrameLosslMaxRateLocal.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lbFrameLosslMaxRateLocal.Location = new global::System.Drawing.Point(6, 23);
@@ -715,7 +715,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblFrameLossMaxRateLocalToRemote.AvsRegistrationName = null;
             this.m_lblFrameLossMaxRateLocalToRemote.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameLossMaxRateLocalToRemote.ControlIDString = "LocalToRemote";
-            this.m_lblFrameLossMaxRateLocalToRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblFrameLossMaxRateLocalToRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameLossMaxRateLocalToRemote.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameLossMaxRateLocalToRemote.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameLossMaxRateLocalToRemote.Location = new global::System.Drawing.Point(115, 2);
@@ -728,7 +728,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtFrameLossMaxRateLocal.AvsRegistrationName = null;
             this.m_txtFrameLossMaxRateLocal.ControlIDString = "MaximumRate";
-            this.m_txtFrameLossMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtFrameLossMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFrameLossMaxRateLocal.Label = this.m_lbFrameLosslMaxRateLocal;
             this.m_txtFrameLossMaxRateLocal.Location = new global::System.Drawing.Point(119, 18);
             this.m_txtFrameLossMaxRateLocal.Name = "m_txtFrameLossMaxRateLocal";
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtFrameLossMaxRateRemote.AvsRegistrationName = null;
             this.m_txtFrameLossMaxRateRemote.ControlIDString = "FrameLossMaxRateRemote";
-            this.m_txtFrameLossMaxRateRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtFrameLossMaxRateRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFrameLossMaxRateRemote.Label = this.m_lblFrameLossMaxRateRemoteToLocal;
             this.m_txtFrameLossMaxRateRemote.Location = new global::System.Drawing.Point(215, 18);
             this.m_txtFrameLossMaxRateRemote.Name = "m_txtFrameLossMaxRateRemote";
@@ -756,7 +756,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_gbFrameLoss.Controls.Add(this.m_pnlFrameLossMaxRate);
             this.m_gbFrameLoss.Controls.Add(this.m_lblFrameLossTestTime);
             this.m_gbFrameLoss.Controls.Add(this.m_timeEditorFrameLossTestTime);
-            this.m_gbFrameLoss.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_gbFrameLoss.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbFrameLoss.Location = new global::System.Drawing.Point(5, 183);
             this.m_gbFrameLoss.Name = "m_gbFrameLoss";
             this.m_gbFrameLoss.Size = new global::System.Drawing.Size(320, 174);
@@ -779,7 +779,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblFrameLossVerdictThresholdTemp.AvsRegistrationName = null;
             this.m_lblFrameLossVerdictThresholdTemp.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameLossVerdictThresholdTemp.ControlIDString = "FrameLossVerdictThresholdTemp";
-            this.m_lblFrameLossVerdictThresholdTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblFrameLossVerdictThresholdTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameLossVerdictThresholdTemp.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameLossVerdictThresholdTemp.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameLossVerdictThresholdTemp.Location = new global::System.Drawing.Point(6, 4);
@@ -792,7 +792,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtFrameLossVerdictThreshold.AvsRegistrationName = null;
             this.m_txtFrameLossVerdictThreshold.ControlIDString = "VerdictThreshold";
-            this.m_txtFrameLossVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtFrameLossVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFrameLossVerdictThreshold.Label = this.m_lblFrameLossVerdictThresholdTemp;
             this.m_txtFrameLossVerdictThreshold.Location = new global::System.Drawing.Point(214, 1);
             this.m_txtFrameLossVerdictThreshold.Name = "m_txtFrameLossVerdictThreshold";
@@ -815,7 +815,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblFrameLossMaxRateTemp.AvsRegistrationName = null;
             this.m_lblFrameLossMaxRateTemp.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameLossMaxRateTemp.ControlIDString = "FrameLossMaxRateTemp";
-            this.m_lblFrameLossMaxRateTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblFrameLossMaxRateTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameLossMaxRateTemp.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameLossMaxRateTemp.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameLossMaxRateTemp.Location = new global::System.Drawing.Point(6, 4);
@@ -828,7 +828,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtFrameLossMaxRate.AvsRegistrationName = null;
             this.m_txtFrameLossMaxRate.ControlIDString = "MaximumRate";
-            this.m_txtFrameLossMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtFrameLossMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFrameLossMaxRate.Label = this.m_lblFrameLossMaxRateTemp;
             this.m_txtFrameLossMaxRate.Location = new global::System.Drawing.Point(214, 1);
             this.m_txtFrameLossMaxRate.Name = "m_txtFrameLossMaxRate";
@@ -842,7 +842,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblFrameLossTestTime.AvsRegistrationName = null;
             this.m_lblFrameLossTestTime.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameLossTestTime.ControlIDString = "FrameLossTestTime";
-            this.m_lblFrameLossTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblFrameLossTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameLossTestTime.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameLossTestTime.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameLossTestTime.Location = new global::System.Drawing.Point(8, 23);
@@ -855,7 +855,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_timeEditorFrameLossTestTime.AvsRegistrationName = null;
             this.m_timeEditorFrameLossTestTime.ControlIDString = "TestTime";
-            this.m_timeEditorFrameLossTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_timeEditorFrameLossTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_timeEditorFrameLossTestTime.Label = this.m_lblFrameLossTestTime;
             this.m_timeEditorFrameLossTestTime.Location = new global::System.Drawing.Point(216, 20);
             this.m_timeEditorFrameLossTestTime.Name = "m_timeEditorFrameLossTestTime";
@@ -880,7 +880,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lbLatencylMaxRateRemoteToLocal.AvsRegistrationName = null;
             this.m_lbLatencylMaxRateRemoteToLocal.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lbLatencylMaxRateRemoteToLocal.ControlIDString = "RemoteToLocal";
-            this.m_lbLatencylMaxRateRemoteToLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lbLatencylMaxRateRemoteToLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lbLatencylMaxRateRemoteToLocal.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lbLatencylMaxRateRemoteToLocal.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lbLatencylMaxRateRemoteToLocal.Location = new global::System.Drawing.Point(212, 2);
@@ -895,7 +895,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lbLatencylMaxRateLocal.AvsRegistrationName = null;
             this.m_lbLatencylMaxRateLocal.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lbLatencylMaxRateLocal.ControlIDString = "LatencylMaxRateLocal";
-            this.m_lbLatencylMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lbLatencylMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lbLatencylMaxRateLocal.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lbLatencylMaxRateLocal.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lbLatencylMaxRateLocal.Location = new global::System.Drawing.Point(6, 21);
@@ -909,7 +909,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblLatencyMaxRateLocalToRemote.AvsRegistrationName = null;
             this.m_lblLatencyMaxRateLocalToRemote.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblLatencyMaxRateLocalToRemote.ControlIDString = "LocalToRemote";
-            this.m_lblLatencyMaxRateLocalToRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblLatencyMaxRateLocalToRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLatencyMaxRateLocalToRemote.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLatencyMaxRateLocalToRemote.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblLatencyMaxRateLocalToRemote.Location = new global::System.Drawing.Point(115, 2);
@@ -922,7 +922,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtLatencyMaxRateLocal.AvsRegistrationName = null;
             this.m_txtLatencyMaxRateLocal.ControlIDString = "MaximumRate";
-            this.m_txtLatencyMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtLatencyMaxRateLocal.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLatencyMaxRateLocal.Label = this.m_lbLatencylMaxRateLocal;
             this.m_txtLatencyMaxRateLocal.Location = new global::System.Drawing.Point(119, 18);
             this.m_txtLatencyMaxRateLocal.Name = "m_txtLatencyMaxRateLocal";
@@ -934,7 +934,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtLatencyMaxRateRemote.AvsRegistrationName = null;
             this.m_txtLatencyMaxRateRemote.ControlIDString = "MaximumRateRemote";
-            this.m_txtLatencyMaxRateRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtLatencyMaxRateRemote.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLatencyMaxRateRemote.Label = this.m_lbLatencylMaxRateRemoteToLocal;
             this.m_txtLatencyMaxRateRemote.Location = new global::System.Drawing.Point(215, 18);
             this.m_txtLatencyMaxRateRemote.Name = "m_txtLatencyMaxRateRemote";
@@ -955,7 +955,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_gbLatency.Controls.Add(this.m_timeEditorLatencyTestTime);
             this.m_gbLatency.Controls.Add(this.m_lblLatencyNumberOfTrials);
             this.m_gbLatency.Controls.Add(this.m_lblCopyFromThroughputTest);
-            this.m_gbLatency.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_gbLatency.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbLatency.Location = new global::System.Drawing.Point(334, 183);
             this.m_gbLatency.Name = "m_gbLatency";
             this.m_gbLatency.Size = new global::System.Drawing.Size(320, 174);
@@ -969,7 +969,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblLatencyThresholdUnitTemp.AvsRegistrationName = null;
             this.m_lblLatencyThresholdUnitTemp.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblLatencyThresholdUnitTemp.ControlIDString = "LatencyThresholdUnitTemp";
-            this.m_lblLatencyThresholdUnitTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblLatencyThresholdUnitTemp.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLatencyThresholdUnitTemp.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLatencyThresholdUnitTemp.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblLatencyThresholdUnitTemp.Location = new global::System.Drawing.Point(8, 83);
@@ -982,7 +982,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtLatencyVerdictThreshold.AvsRegistrationName = null;
             this.m_txtLatencyVerdictThreshold.ControlIDString = "VerdictThreshold";
-            this.m_txtLatencyVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtLatencyVerdictThreshold.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLatencyVerdictThreshold.Label = this.m_lblLatencyThresholdUnitTemp;
             this.m_txtLatencyVerdictThreshold.Location = new global::System.Drawing.Point(215, 80);
             this.m_txtLatencyVerdictThreshold.Name = "m_txtLatencyVerdictThreshold";
@@ -995,7 +995,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_cbCopyFromThroughputTest.AvsRegistrationName = null;
             this.m_cbCopyFromThroughputTest.BackColor = global::System.Drawing.Color.White;
             this.m_cbCopyFromThroughputTest.ControlIDString = "CopyFromThroughputTest";
-            this.m_cbCopyFromThroughputTest.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbCopyFromThroughputTest.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbCopyFromThroughputTest.DropDownStyle = global::System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbCopyFromThroughputTest.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbCopyFromThroughputTest.FormattingEnabled = true;
@@ -1012,7 +1012,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblLatencyTestTime.AvsRegistrationName = null;
             this.m_lblLatencyTestTime.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblLatencyTestTime.ControlIDString = "LatencyTestTime";
-            this.m_lblLatencyTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblLatencyTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLatencyTestTime.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLatencyTestTime.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblLatencyTestTime.Location = new global::System.Drawing.Point(8, 23);
@@ -1025,7 +1025,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtLatencyNumberOfTrials.AvsRegistrationName = null;
             this.m_txtLatencyNumberOfTrials.ControlIDString = "NumberOfTrials";
-            this.m_txtLatencyNumberOfTrials.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtLatencyNumberOfTrials.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLatencyNumberOfTrials.Label = this.m_lblLatencyNumberOfTrials;
             this.m_txtLatencyNumberOfTrials.Location = new global::System.Drawing.Point(215, 50);
             this.m_txtLatencyNumberOfTrials.Name = "m_txtLatencyNumberOfTrials";
@@ -1039,7 +1039,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblLatencyNumberOfTrials.AvsRegistrationName = null;
             this.m_lblLatencyNumberOfTrials.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblLatencyNumberOfTrials.ControlIDString = "LatencyNumberOfTrials";
-            this.m_lblLatencyNumberOfTrials.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblLatencyNumberOfTrials.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLatencyNumberOfTrials.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLatencyNumberOfTrials.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblLatencyNumberOfTrials.Location = new global::System.Drawing.Point(8, 53);
@@ -1063,7 +1063,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblLatencyMaxRate.AvsRegistrationName = null;
             this.m_lblLatencyMaxRate.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblLatencyMaxRate.ControlIDString = "LatencyMaxRate";
-            this.m_lblLatencyMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblLatencyMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLatencyMaxRate.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLatencyMaxRate.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblLatencyMaxRate.Location = new global::System.Drawing.Point(6, 4);
@@ -1076,7 +1076,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_txtLatencyMaxRate.AvsRegistrationName = null;
             this.m_txtLatencyMaxRate.ControlIDString = "MaximumRate";
-            this.m_txtLatencyMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtLatencyMaxRate.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtLatencyMaxRate.Label = this.m_lblLatencyMaxRate;
             this.m_txtLatencyMaxRate.Location = new global::System.Drawing.Point(213, 1);
             this.m_txtLatencyMaxRate.Name = "m_txtLatencyMaxRate";
@@ -1088,7 +1088,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // 
             this.m_timeEditorLatencyTestTime.AvsRegistrationName = null;
             this.m_timeEditorLatencyTestTime.ControlIDString = "TestTime";
-            this.m_timeEditorLatencyTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_timeEditorLatencyTestTime.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_timeEditorLatencyTestTime.Label = this.m_lblLatencyTestTime;
             this.m_timeEditorLatencyTestTime.Location = new global::System.Drawing.Point(215, 20);
             this.m_timeEditorLatencyTestTime.Name = "m_timeEditorLatencyTestTime";
@@ -1102,7 +1102,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             this.m_lblCopyFromThroughputTest.AvsRegistrationName = null;
             this.m_lblCopyFromThroughputTest.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblCopyFromThroughputTest.ControlIDString = "CopyFromThroughputTest";
-            this.m_lblCopyFromThroughputTest.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblCopyFromThroughputTest.DisplayState = global::Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCopyFromThroughputTest.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCopyFromThroughputTest.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblCopyFromThroughputTest.Location = new global::System.Drawing.Point(8, 114);

@@ -554,7 +554,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544 {
         private void UpdatePortSpeed() {
             // This is the only place the speed field is assigned. Every GetValue(speed, ...) call
             // on this page uses this cached value, not a fresh read.
-            speed = m_scenarioUIElementsProvider.CurrentSpeed;
+            speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
             // The virtual keyboard is reconfigured on every speed change, because limits that
             // depend on speed may shift with it.
             this.SetVirtualKeyboard();
@@ -717,16 +717,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544 {
             // Group boxes for subtests that are not selected are disabled here. Nothing in this
             // method re-enables a box whose subtest is selected later.
             if (!m_rfc2544OverviewPageModel.ThroughputStatusTyped.Value) {
-                this.m_gbThroughput.DisplayState = Services.UI.Controls.DisplayState.Disabled;
+                this.m_gbThroughput.DisplayState = Services.UI.Controls.DisplayState.Unapplicable;
             }
             if (!m_rfc2544OverviewPageModel.BackToBackStatusTyped.Value) {
-                this.m_gbBackToBack.DisplayState = Services.UI.Controls.DisplayState.Disabled;
+                this.m_gbBackToBack.DisplayState = Services.UI.Controls.DisplayState.Unapplicable;
             }
             if (!m_rfc2544OverviewPageModel.FrameLossStatusTyped.Value) {
-                this.m_gbFrameLoss.DisplayState = Services.UI.Controls.DisplayState.Disabled;
+                this.m_gbFrameLoss.DisplayState = Services.UI.Controls.DisplayState.Unapplicable;
             }
             if (!m_rfc2544OverviewPageModel.LatencyStatusTyped.Value) {
-                this.m_gbLatency.DisplayState = Services.UI.Controls.DisplayState.Disabled;
+                this.m_gbLatency.DisplayState = Services.UI.Controls.DisplayState.Unapplicable;
             }
         }
         #endregion

@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblThrouputBar.AvsRegistrationName = null;
             m_lblThrouputBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblThrouputBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblThrouputBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblThrouputBar.DisplayState = DisplayState.Pending;
             m_lblThrouputBar.Font = new Font("Tahoma", 9.25f);
             m_lblThrouputBar.ForeColor = Color.White;
             m_lblThrouputBar.Location = new Point(0x26, 0);
@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblLatencyBar.AvsRegistrationName = null;
             m_lblLatencyBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblLatencyBar.ControlIDString = "m_lblRemoteToLocal";
-            m_lblLatencyBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblLatencyBar.DisplayState = DisplayState.Pending;
             m_lblLatencyBar.Font = new Font("Tahoma", 9.25f);
             m_lblLatencyBar.ForeColor = Color.White;
             m_lblLatencyBar.Location = new Point(0x215, 0);
@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblFrameLossBar.AvsRegistrationName = null;
             m_lblFrameLossBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblFrameLossBar.ControlIDString = "m_lblRemoteToLocal";
-            m_lblFrameLossBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblFrameLossBar.DisplayState = DisplayState.Pending;
             m_lblFrameLossBar.Font = new Font("Tahoma", 9.25f);
             m_lblFrameLossBar.ForeColor = Color.White;
             m_lblFrameLossBar.Location = new Point(0x170, 0);
@@ -158,7 +158,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblBackToBackBar.AvsRegistrationName = null;
             m_lblBackToBackBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblBackToBackBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblBackToBackBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblBackToBackBar.DisplayState = DisplayState.Pending;
             m_lblBackToBackBar.Font = new Font("Tahoma", 9.25f);
             m_lblBackToBackBar.ForeColor = Color.White;
             m_lblBackToBackBar.Location = new Point(0xcb, 0);
@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             {
                 lblFrame[index].AvsRegistrationName = null;
                 lblFrame[index].ControlIDString = "Frame" + (index + 1);
-                lblFrame[index].DisplayState = DisplayState.WaitingForRequest;
+                lblFrame[index].DisplayState = DisplayState.Pending;
                 lblFrame[index].Font = new Font("Tahoma", 9.25f);
                 lblFrame[index].ForeColor = Color.FromArgb(0, 0, 0);
                 lblFrame[index].Name = "lblFrame" + (index + 1);
@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcBackToBackFrameSize[index].AvsRegistrationName = null;
                 m_rfrcBackToBackFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfrcBackToBackFrameSize[index].ControlIDString = "BackToBackFrameSize" + (index + 1);
-                m_rfrcBackToBackFrameSize[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfrcBackToBackFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcBackToBackFrameSize[index].Label = null;
                 m_rfrcBackToBackFrameSize[index].Location = new Point(0xcb, num2);
                 m_rfrcBackToBackFrameSize[index].Name = "m_rfrcBackToBackFrameSize" + (index + 1);
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcFrameLossFrameSize[index].AvsRegistrationName = null;
                 m_rfrcFrameLossFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfrcFrameLossFrameSize[index].ControlIDString = "FrameLossFrameSize" + (index + 1);
-                m_rfrcFrameLossFrameSize[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfrcFrameLossFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcFrameLossFrameSize[index].Label = null;
                 m_rfrcFrameLossFrameSize[index].Location = new Point(0x170, num2);
                 m_rfrcFrameLossFrameSize[index].Name = "m_rfrcFrameLossFrameSize" + (index + 1);
@@ -233,7 +233,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcLatencyFrameSize[index].AvsRegistrationName = null;
                 m_rfrcLatencyFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfrcLatencyFrameSize[index].ControlIDString = "LatencyFrameSize" + (index + 1);
-                m_rfrcLatencyFrameSize[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfrcLatencyFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcLatencyFrameSize[index].Label = null;
                 m_rfrcLatencyFrameSize[index].Location = new Point(0x215, num2);
                 m_rfrcLatencyFrameSize[index].Name = "m_rfrcLatencyFrameSize" + (index + 1);
@@ -250,7 +250,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcThrouResult[index].Font = new Font("Tahoma", 9.25f);
                 m_rfcThrouResult[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_rfcThrouResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcThrouResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcThrouResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcThrouResult[index].ImageVisible = true;
                 // The indicator sits at the right end of the throughput value box: 0x26 + 0x8f =
                 // 181 = 0xb5. Its text is hidden and the three result texts are empty, so only the
@@ -273,7 +273,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // the label stays behind the indicator.
                 m_lblPatchThrough[index].AvsRegistrationName = null;
                 m_lblPatchThrough[index].ControlIDString = "PatchThrough" + (index + 1);
-                m_lblPatchThrough[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblPatchThrough[index].DisplayState = DisplayState.Pending;
                 m_lblPatchThrough[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchThrough[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblPatchThrough[index].Location = new Point(0xb6, num2);
@@ -285,11 +285,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_rfcBacktoBackResult[index].AvsRegistrationName = null;
                 m_rfcBacktoBackResult[index].ControlIDString = "BacktoBackResult" + (index + 1);
-                m_rfcBacktoBackResult[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcBacktoBackResult[index].DisplayState = DisplayState.Pending;
                 m_rfcBacktoBackResult[index].Font = new Font("Tahoma", 9.25f);
                 m_rfcBacktoBackResult[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_rfcBacktoBackResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcBacktoBackResult[index].ImageVisible = true;
                 m_rfcBacktoBackResult[index].Location = new Point(0x15b, num2);
                 m_rfcBacktoBackResult[index].Name = "m_rfcBacktoBackResult" + (index + 1);
@@ -306,7 +306,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblPatchBacktoBack[index].AvsRegistrationName = null;
                 m_lblPatchBacktoBack[index].ControlIDString = "PatchBacktoBack" + (index + 1);
-                m_lblPatchBacktoBack[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblPatchBacktoBack[index].DisplayState = DisplayState.Pending;
                 m_lblPatchBacktoBack[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchBacktoBack[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblPatchBacktoBack[index].Location = new Point(0x15b, num2);
@@ -317,11 +317,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_rfcFrameLossResult[index].AvsRegistrationName = null;
                 m_rfcFrameLossResult[index].ControlIDString = "FrameLossResult" + (index + 1);
-                m_rfcFrameLossResult[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcFrameLossResult[index].DisplayState = DisplayState.Pending;
                 m_rfcFrameLossResult[index].Font = new Font("Tahoma", 9.25f);
                 m_rfcFrameLossResult[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_rfcFrameLossResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcFrameLossResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcFrameLossResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcFrameLossResult[index].ImageVisible = true;
                 m_rfcFrameLossResult[index].Location = new Point(512, num2);
                 m_rfcFrameLossResult[index].Name = "m_rfcFrameLossResult" + (index + 1);
@@ -338,7 +338,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblPatchFrameLoss[index].AvsRegistrationName = null;
                 m_lblPatchFrameLoss[index].ControlIDString = "PatchFrameLoss" + (index + 1);
-                m_lblPatchFrameLoss[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblPatchFrameLoss[index].DisplayState = DisplayState.Pending;
                 m_lblPatchFrameLoss[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchFrameLoss[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblPatchFrameLoss[index].Location = new Point(512, num2);
@@ -350,11 +350,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_rfcLatencyResult[index].AvsRegistrationName = null;
                 m_rfcLatencyResult[index].ControlIDString = "LatencyResult" + (index + 1);
-                m_rfcLatencyResult[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcLatencyResult[index].DisplayState = DisplayState.Pending;
                 m_rfcLatencyResult[index].Font = new Font("Tahoma", 9.25f);
                 m_rfcLatencyResult[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_rfcLatencyResult[index].ImageAlign = ContentAlignment.MiddleRight;
-                m_rfcLatencyResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcLatencyResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcLatencyResult[index].ImageVisible = true;
                 m_rfcLatencyResult[index].Location = new Point(0x27a, num2);
                 m_rfcLatencyResult[index].Name = "m_rfcLatencyResult" + (index + 1);
@@ -371,7 +371,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblPatchLatency[index].AvsRegistrationName = null;
                 m_lblPatchLatency[index].ControlIDString = "PatchLatency" + (index + 1);
-                m_lblPatchLatency[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblPatchLatency[index].DisplayState = DisplayState.Pending;
                 m_lblPatchLatency[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchLatency[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblPatchLatency[index].Location = new Point(0x27a, num2);
@@ -412,7 +412,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblThrouputBar.AvsRegistrationName = null;
             m_lblThrouputBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblThrouputBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblThrouputBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblThrouputBar.DisplayState = DisplayState.Pending;
             m_lblThrouputBar.Font = new Font("Tahoma", 9.25f);
             m_lblThrouputBar.ForeColor = Color.White;
             m_lblThrouputBar.Location = new Point(0x25, 0);
@@ -423,7 +423,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblFrameLossBar.AvsRegistrationName = null;
             m_lblFrameLossBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblFrameLossBar.ControlIDString = "m_lblRemoteToLocal";
-            m_lblFrameLossBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblFrameLossBar.DisplayState = DisplayState.Pending;
             m_lblFrameLossBar.Font = new Font("Tahoma", 9.25f);
             m_lblFrameLossBar.ForeColor = Color.White;
             m_lblFrameLossBar.Location = new Point(0x183, 0);
@@ -434,7 +434,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblBackToBackBar.AvsRegistrationName = null;
             m_lblBackToBackBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblBackToBackBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblBackToBackBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblBackToBackBar.DisplayState = DisplayState.Pending;
             m_lblBackToBackBar.Font = new Font("Tahoma", 9.25f);
             m_lblBackToBackBar.ForeColor = Color.White;
             m_lblBackToBackBar.Location = new Point(0xd4, 0);
@@ -445,7 +445,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblLatencyBar.AvsRegistrationName = null;
             m_lblLatencyBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblLatencyBar.ControlIDString = "m_lblRemoteToLocal";
-            m_lblLatencyBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblLatencyBar.DisplayState = DisplayState.Pending;
             m_lblLatencyBar.Font = new Font("Tahoma", 9.25f);
             m_lblLatencyBar.ForeColor = Color.White;
             m_lblLatencyBar.Location = new Point(0x232, 0);
@@ -456,7 +456,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblRtoLBackToBackBar.AvsRegistrationName = null;
             m_lblRtoLBackToBackBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblRtoLBackToBackBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblRtoLBackToBackBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblRtoLBackToBackBar.DisplayState = DisplayState.Pending;
             m_lblRtoLBackToBackBar.Font = new Font("Tahoma", 9.25f);
             m_lblRtoLBackToBackBar.ForeColor = Color.White;
             m_lblRtoLBackToBackBar.Image = Resources.R_L;
@@ -471,7 +471,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lbRtoLlFrameLossBar.AvsRegistrationName = null;
             m_lbRtoLlFrameLossBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lbRtoLlFrameLossBar.ControlIDString = "m_lblLocalToRemote";
-            m_lbRtoLlFrameLossBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lbRtoLlFrameLossBar.DisplayState = DisplayState.Pending;
             m_lbRtoLlFrameLossBar.Font = new Font("Tahoma", 9.25f);
             m_lbRtoLlFrameLossBar.ForeColor = Color.White;
             m_lbRtoLlFrameLossBar.Image = Resources.R_L;
@@ -484,7 +484,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblLtoRFrameLossBar.AvsRegistrationName = null;
             m_lblLtoRFrameLossBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblLtoRFrameLossBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblLtoRFrameLossBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblLtoRFrameLossBar.DisplayState = DisplayState.Pending;
             m_lblLtoRFrameLossBar.Font = new Font("Tahoma", 9.25f);
             m_lblLtoRFrameLossBar.ForeColor = Color.White;
             m_lblLtoRFrameLossBar.Image = Resources.L_R;
@@ -497,7 +497,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblRtoLThrouputBar.AvsRegistrationName = null;
             m_lblRtoLThrouputBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblRtoLThrouputBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblRtoLThrouputBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblRtoLThrouputBar.DisplayState = DisplayState.Pending;
             m_lblRtoLThrouputBar.Font = new Font("Tahoma", 9.25f);
             m_lblRtoLThrouputBar.ForeColor = Color.White;
             m_lblRtoLThrouputBar.Image = Resources.R_L;
@@ -510,7 +510,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblLtoRlThrouputBar.AvsRegistrationName = null;
             m_lblLtoRlThrouputBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblLtoRlThrouputBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblLtoRlThrouputBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblLtoRlThrouputBar.DisplayState = DisplayState.Pending;
             m_lblLtoRlThrouputBar.Font = new Font("Tahoma", 9.25f);
             m_lblLtoRlThrouputBar.ForeColor = Color.White;
             m_lblLtoRlThrouputBar.Image = Resources.L_R;
@@ -523,7 +523,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblLtoRBackToBackBar.AvsRegistrationName = null;
             m_lblLtoRBackToBackBar.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblLtoRBackToBackBar.ControlIDString = "m_lblLocalToRemote";
-            m_lblLtoRBackToBackBar.DisplayState = DisplayState.WaitingForRequest;
+            m_lblLtoRBackToBackBar.DisplayState = DisplayState.Pending;
             m_lblLtoRBackToBackBar.Font = new Font("Tahoma", 9.25f);
             m_lblLtoRBackToBackBar.ForeColor = Color.White;
             m_lblLtoRBackToBackBar.Image = Resources.L_R;
@@ -536,7 +536,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             m_lblRoundTrip.AvsRegistrationName = null;
             m_lblRoundTrip.BackColor = Color.FromArgb(15, 0x36, 0x7b);
             m_lblRoundTrip.ControlIDString = "m_lblLocalToRemote";
-            m_lblRoundTrip.DisplayState = DisplayState.WaitingForRequest;
+            m_lblRoundTrip.DisplayState = DisplayState.Pending;
             m_lblRoundTrip.Font = new Font("Tahoma", 9.25f);
             m_lblRoundTrip.ForeColor = Color.White;
             m_lblRoundTrip.Location = new Point(0x232, 0x17);
@@ -551,7 +551,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             {
                 lblFrame[index].AvsRegistrationName = null;
                 lblFrame[index].ControlIDString = "Frame" + (index + 1);
-                lblFrame[index].DisplayState = DisplayState.WaitingForRequest;
+                lblFrame[index].DisplayState = DisplayState.Pending;
                 lblFrame[index].Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 lblFrame[index].ForeColor = Color.FromArgb(0, 0, 0);
                 lblFrame[index].Location = new Point(0, num2);
@@ -580,7 +580,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcBackToBackFrameSize[index].AvsRegistrationName = null;
                 m_rfrcBackToBackFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfrcBackToBackFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
-                m_rfrcBackToBackFrameSize[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfrcBackToBackFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcBackToBackFrameSize[index].Label = null;
                 m_rfrcBackToBackFrameSize[index].Location = new Point(0xd3, num2);
                 m_rfrcBackToBackFrameSize[index].Name = "m_rfrcBackToBackFrameSize" + (index + 1);
@@ -594,7 +594,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcFrameLossFrameSize[index].AvsRegistrationName = null;
                 m_rfrcFrameLossFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfrcFrameLossFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
-                m_rfrcFrameLossFrameSize[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfrcFrameLossFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcFrameLossFrameSize[index].Label = null;
                 m_rfrcFrameLossFrameSize[index].Location = new Point(0x181, num2);
                 m_rfrcFrameLossFrameSize[index].Name = "m_rfrcFrameLossFrameSize" + (index + 1);
@@ -608,7 +608,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfrcLatencyFrameSize[index].AvsRegistrationName = null;
                 m_rfrcLatencyFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfrcLatencyFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
-                m_rfrcLatencyFrameSize[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfrcLatencyFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfrcLatencyFrameSize[index].Label = null;
                 m_rfrcLatencyFrameSize[index].Location = new Point(0x22f, num2);
                 m_rfrcLatencyFrameSize[index].Name = "m_rfrcLatencyFrameSize" + (index + 1);
@@ -636,7 +636,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteBackToBackFrameSize[index].AvsRegistrationName = null;
                 m_rfcRemoteBackToBackFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfcRemoteBackToBackFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
-                m_rfcRemoteBackToBackFrameSize[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcRemoteBackToBackFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfcRemoteBackToBackFrameSize[index].Label = null;
                 m_rfcRemoteBackToBackFrameSize[index].Location = new Point(0x12a, num2);
                 m_rfcRemoteBackToBackFrameSize[index].Name = "m_rfcRemoteBackToBackFrameSize" + (index + 1);
@@ -650,7 +650,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteFrameLossFrameSize[index].AvsRegistrationName = null;
                 m_rfcRemoteFrameLossFrameSize[index].BorderStyle = BorderStyle.None;
                 m_rfcRemoteFrameLossFrameSize[index].ControlIDString = "a200CompUIReadOnlyTextBox1" + (index + 1);
-                m_rfcRemoteFrameLossFrameSize[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcRemoteFrameLossFrameSize[index].DisplayState = DisplayState.Pending;
                 m_rfcRemoteFrameLossFrameSize[index].Label = null;
                 m_rfcRemoteFrameLossFrameSize[index].Location = new Point(0x1d8, num2);
                 m_rfcRemoteFrameLossFrameSize[index].Name = "m_rfcRemoteFrameLossFrameSize" + (index + 1);
@@ -666,7 +666,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcThrouResult[index].ControlIDString = "XPassFailIndicator" + (index + 1);
                 m_rfcThrouResult[index].Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 m_rfcThrouResult[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_rfcThrouResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcThrouResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcThrouResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcThrouResult[index].ImageVisible = true;
                 // The local indicator sits in the gap between the local and remote value boxes, at
@@ -688,7 +688,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblPatchThrough[index].AvsRegistrationName = null;
                 m_lblPatchThrough[index].ControlIDString = "PatchThrough" + (index + 1);
-                m_lblPatchThrough[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblPatchThrough[index].DisplayState = DisplayState.Pending;
                 m_lblPatchThrough[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchThrough[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblPatchThrough[index].Location = new Point(0x6b, num2);
@@ -700,10 +700,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_rfcBacktoBackResult[index].AvsRegistrationName = null;
                 m_rfcBacktoBackResult[index].ControlIDString = "XPassFailIndicator" + (index + 1);
-                m_rfcBacktoBackResult[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcBacktoBackResult[index].DisplayState = DisplayState.Pending;
                 m_rfcBacktoBackResult[index].Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 m_rfcBacktoBackResult[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_rfcBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcBacktoBackResult[index].ImageVisible = true;
                 m_rfcBacktoBackResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcBacktoBackResult[index].Location = new Point(0x119, num2);
@@ -722,7 +722,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblPatchBacktoBack[index].AvsRegistrationName = null;
                 m_lblPatchBacktoBack[index].ControlIDString = "PatchBacktoBack" + (index + 1);
-                m_lblPatchBacktoBack[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblPatchBacktoBack[index].DisplayState = DisplayState.Pending;
                 m_lblPatchBacktoBack[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchBacktoBack[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblPatchBacktoBack[index].Location = new Point(0x119, num2);
@@ -733,10 +733,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_rfcFrameLossResult[index].AvsRegistrationName = null;
                 m_rfcFrameLossResult[index].ControlIDString = "XPassFailIndicator" + (index + 1);
-                m_rfcFrameLossResult[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcFrameLossResult[index].DisplayState = DisplayState.Pending;
                 m_rfcFrameLossResult[index].Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 m_rfcFrameLossResult[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_rfcFrameLossResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcFrameLossResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcFrameLossResult[index].ImageVisible = true;
                 m_rfcFrameLossResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcFrameLossResult[index].Location = new Point(0x1c7, num2);
@@ -755,7 +755,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblPatchFrameLoss[index].AvsRegistrationName = null;
                 m_lblPatchFrameLoss[index].ControlIDString = "PatchFrameLoss" + (index + 1);
-                m_lblPatchFrameLoss[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblPatchFrameLoss[index].DisplayState = DisplayState.Pending;
                 m_lblPatchFrameLoss[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchFrameLoss[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblPatchFrameLoss[index].Location = new Point(0x1c7, num2);
@@ -767,10 +767,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_rfcLatencyResult[index].AvsRegistrationName = null;
                 m_rfcLatencyResult[index].ControlIDString = "XPassFailIndicator" + (index + 1);
-                m_rfcLatencyResult[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcLatencyResult[index].DisplayState = DisplayState.Pending;
                 m_rfcLatencyResult[index].Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 m_rfcLatencyResult[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_rfcLatencyResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcLatencyResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcLatencyResult[index].ImageVisible = true;
                 m_rfcLatencyResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcLatencyResult[index].Location = new Point(0x275, num2);
@@ -789,7 +789,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblPatchLatency[index].AvsRegistrationName = null;
                 m_lblPatchLatency[index].ControlIDString = "PatchLatency" + (index + 1);
-                m_lblPatchLatency[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblPatchLatency[index].DisplayState = DisplayState.Pending;
                 m_lblPatchLatency[index].Font = new Font("Tahoma", 9.25f);
                 m_lblPatchLatency[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblPatchLatency[index].Location = new Point(0x275, num2);
@@ -803,7 +803,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 m_rfcRemoteThrouResult[index].ControlIDString = "XPassFailIndicator" + (index + 1);
                 m_rfcRemoteThrouResult[index].Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 m_rfcRemoteThrouResult[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_rfcRemoteThrouResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcRemoteThrouResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcRemoteThrouResult[index].ImageVisible = true;
                 m_rfcRemoteThrouResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 // The remote indicator sits at 0xc2 = 0x7c + 70, right after the remote throughput
@@ -827,7 +827,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // strings therefore finds several controls.
                 m_lblRemotePatchThrough[index].AvsRegistrationName = null;
                 m_lblRemotePatchThrough[index].ControlIDString = "PatchLatency" + (index + 1);
-                m_lblRemotePatchThrough[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblRemotePatchThrough[index].DisplayState = DisplayState.Pending;
                 m_lblRemotePatchThrough[index].Font = new Font("Tahoma", 9.25f);
                 m_lblRemotePatchThrough[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblRemotePatchThrough[index].Location = new Point(0xc2, num2);
@@ -839,10 +839,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_rfcRemoteBacktoBackResult[index].AvsRegistrationName = null;
                 m_rfcRemoteBacktoBackResult[index].ControlIDString = "RemoteBacktoBackResult" + (index + 1);
-                m_rfcRemoteBacktoBackResult[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcRemoteBacktoBackResult[index].DisplayState = DisplayState.Pending;
                 m_rfcRemoteBacktoBackResult[index].Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 m_rfcRemoteBacktoBackResult[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_rfcRemoteBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcRemoteBacktoBackResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcRemoteBacktoBackResult[index].ImageVisible = true;
                 m_rfcRemoteBacktoBackResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcRemoteBacktoBackResult[index].Location = new Point(0x170, num2);
@@ -862,7 +862,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblRemotePatchBacktoBack[index].AvsRegistrationName = null;
                 m_lblRemotePatchBacktoBack[index].ControlIDString = "PatchLatency" + (index + 1);
-                m_lblRemotePatchBacktoBack[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblRemotePatchBacktoBack[index].DisplayState = DisplayState.Pending;
                 m_lblRemotePatchBacktoBack[index].Font = new Font("Tahoma", 9.25f);
                 m_lblRemotePatchBacktoBack[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblRemotePatchBacktoBack[index].Location = new Point(0x170, num2);
@@ -874,10 +874,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_rfcRemoteFrameLossResult[index].AvsRegistrationName = null;
                 m_rfcRemoteFrameLossResult[index].ControlIDString = "RemoteFrameLossResult" + (index + 1);
-                m_rfcRemoteFrameLossResult[index].DisplayState = DisplayState.WaitingForRequest;
+                m_rfcRemoteFrameLossResult[index].DisplayState = DisplayState.Pending;
                 m_rfcRemoteFrameLossResult[index].Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
                 m_rfcRemoteFrameLossResult[index].ForeColor = Color.FromArgb(0, 0, 0);
-                m_rfcRemoteFrameLossResult[index].ImageSize = EPassFailImageSize.Size16x16;
+                m_rfcRemoteFrameLossResult[index].ImageSize = EPassFailImageSize.Size16X16;
                 m_rfcRemoteFrameLossResult[index].ImageVisible = true;
                 m_rfcRemoteFrameLossResult[index].ImageAlign = ContentAlignment.MiddleRight;
                 m_rfcRemoteFrameLossResult[index].Location = new Point(0x21e, num2);
@@ -896,7 +896,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                 m_lblRemotePatchFrameLoss[index].AvsRegistrationName = null;
                 m_lblRemotePatchFrameLoss[index].ControlIDString = "PatchLatency" + (index + 1);
-                m_lblRemotePatchFrameLoss[index].DisplayState = DisplayState.WaitingForRequest;
+                m_lblRemotePatchFrameLoss[index].DisplayState = DisplayState.Pending;
                 m_lblRemotePatchFrameLoss[index].Font = new Font("Tahoma", 9.25f);
                 m_lblRemotePatchFrameLoss[index].ForeColor = Color.FromArgb(0, 0, 0);
                 m_lblRemotePatchFrameLoss[index].Location = new Point(0x21e, num2);
@@ -962,7 +962,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // follows the current selection.
             m_lblThrouputBar.Text = String.Format("{0} ({1})", m_rfc2544OverviewPageModel.StringLoader.ThroughputStatus, unitName);
 
-            if (m_throughputState != DisplayState.Disabled)
+            if (m_throughputState != DisplayState.Unapplicable)
             {
                 m_dualTestStatus = m_rfc2544OverviewPageModel.DualTestStatusTyped.Value;
                 m_remoteTestStatus = m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value;
@@ -988,7 +988,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                             // or available), the status message replaces the value in both
                             // columns. m_isStatusMsg then keeps a failing mark from turning that
                             // text red.
-                            if ((((frameSizeState == DisplayState.WaitingForRequest) || (frameSizeState == DisplayState.Available)) && (currentFrameSize == filter)))
+                            if ((((frameSizeState == DisplayState.Pending) || (frameSizeState == DisplayState.Editable)) && (currentFrameSize == filter)))
                             {
                                 this.SetDisplayState(m_rfcRemoteThrouFrameSize, frameSizeState, index);
                                 m_rfcRemoteThrouFrameSize[index].Text = m_rfc2544ThroughputPageModel.StatusMessage.Value;
@@ -1044,7 +1044,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                         IRFC2544ResultModelElement rfcModelElement = m_rfc2544ThroughputPageModel.GetAverageResultModelElement(filter);
                         if (rfcModelElement != null)
                         {
-                            if ((((frameSizeState == DisplayState.WaitingForRequest) || (frameSizeState == DisplayState.Available)) && (currentFrameSize == filter)))
+                            if ((((frameSizeState == DisplayState.Pending) || (frameSizeState == DisplayState.Editable)) && (currentFrameSize == filter)))
                             {
                                 this.SetDisplayState(m_rfrcThrouFrameSize, frameSizeState, index);
                                 m_rfrcThrouFrameSize[index].Text = m_rfc2544ThroughputPageModel.StatusMessage.Value;
@@ -1100,7 +1100,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             string unitName = m_rfc2544BackToBackPageModel.StringLoader.GetRfcUnitItem(Convert.ToString(m_rfcResultUnit));
             m_lblBackToBackBar.Text = String.Format("{0} ({1})", m_rfc2544OverviewPageModel.StringLoader.BackToBackStatus, unitName);
 
-            if (m_backToBackState != DisplayState.Disabled)
+            if (m_backToBackState != DisplayState.Unapplicable)
             {
                 m_dualTestStatus = m_rfc2544OverviewPageModel.DualTestStatusTyped.Value;
                 m_remoteTestStatus = m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value;
@@ -1119,7 +1119,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
                         if (rfcModelElementAverage != null && remoteRfcModelElementAverage != null)
                         {
-                            if ((((frameSizeState == DisplayState.WaitingForRequest) || (frameSizeState == DisplayState.Available)) && (currentFrameSize == filter)))
+                            if ((((frameSizeState == DisplayState.Pending) || (frameSizeState == DisplayState.Editable)) && (currentFrameSize == filter)))
                             {
                                 this.SetDisplayState(m_rfrcBackToBackFrameSize, frameSizeState, index);
                                 m_rfrcBackToBackFrameSize[index].Text = m_rfc2544BackToBackPageModel.StatusMessage.Value;
@@ -1176,7 +1176,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                         IRFC2544ResultModelElement rfcModelElement = m_rfc2544BackToBackPageModel.GetAverageResultModelElement(filter);
                         if (rfcModelElement != null)
                         {
-                            if ((((frameSizeState == DisplayState.WaitingForRequest) || (frameSizeState == DisplayState.Available)) && (currentFrameSize == filter)))
+                            if ((((frameSizeState == DisplayState.Pending) || (frameSizeState == DisplayState.Editable)) && (currentFrameSize == filter)))
                             {
                                 this.SetDisplayState(m_rfrcBackToBackFrameSize, frameSizeState, index);
                                 m_rfrcBackToBackFrameSize[index].Text = m_rfc2544BackToBackPageModel.StatusMessage.Value;
@@ -1231,7 +1231,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             string unitName = m_rfc2544FrameLossPageModel.StringLoader.UnitPercent;
             m_lblFrameLossBar.Text = String.Format("{0} ({1})", m_rfc2544OverviewPageModel.StringLoader.FrameLossStatus, unitName);
 
-            if (m_frameLossState != DisplayState.Disabled)
+            if (m_frameLossState != DisplayState.Unapplicable)
             {
                 m_dualTestStatus = m_rfc2544OverviewPageModel.DualTestStatusTyped.Value;
                 m_remoteTestStatus = m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value;
@@ -1246,7 +1246,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                         // Unlike the throughput and back-to-back methods, there is no null check
                         // on the result element here. The element is fetched again for every call
                         // that reads it.
-                        if ((((frameSizeState == DisplayState.WaitingForRequest) || (frameSizeState == DisplayState.Available)) && (currentFrameSize == filter)))
+                        if ((((frameSizeState == DisplayState.Pending) || (frameSizeState == DisplayState.Editable)) && (currentFrameSize == filter)))
                         {
                             this.SetDisplayState(m_rfcRemoteFrameLossFrameSize, frameSizeState, index);
                             m_rfcRemoteFrameLossFrameSize[index].Text = m_rfc2544FrameLossPageModel.StatusMessage.Value;
@@ -1279,7 +1279,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                     }
                     else
                     {
-                        if ((((frameSizeState == DisplayState.WaitingForRequest) || (frameSizeState == DisplayState.Available)) && (currentFrameSize == filter)))
+                        if ((((frameSizeState == DisplayState.Pending) || (frameSizeState == DisplayState.Editable)) && (currentFrameSize == filter)))
                         {
                             this.SetDisplayState(m_rfrcFrameLossFrameSize, frameSizeState, index);
                             m_rfrcFrameLossFrameSize[index].Text = m_rfc2544FrameLossPageModel.StatusMessage.Value;
@@ -1324,7 +1324,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // The round-trip caption is set on every call. m_lblRoundTrip is part of Controls only
             // in the DTS layout.
             m_lblRoundTrip.Text = m_rfc2544OverviewPageModel.StringLoader.RoundTrip;
-            if (m_latencyState != DisplayState.Disabled)
+            if (m_latencyState != DisplayState.Unapplicable)
             {
                 for (int index = 0; index < NumberOfFrames; index++)
                 {
@@ -1333,7 +1333,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                     IRFC2544LatencyResultsModelElement rfcModelElement = m_rfc2544LatencyPageModel.GetAverageResultModelElement(filter);
                     if (rfcModelElement != null)
                     {
-                        if ((((frameSizeState == DisplayState.WaitingForRequest) || (frameSizeState == DisplayState.Available)) && (currentFrameSize == filter)))
+                        if ((((frameSizeState == DisplayState.Pending) || (frameSizeState == DisplayState.Editable)) && (currentFrameSize == filter)))
                         {
                             this.SetDisplayState(m_rfrcLatencyFrameSize, frameSizeState, index);
                             m_rfrcLatencyFrameSize[index].Text = m_rfc2544LatencyPageModel.StatusMessage.Value;
@@ -1374,18 +1374,18 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 if (!isStatusMsg)
                 {
                     testFrameSize[index].ForeColor = System.Drawing.Color.Red;
-                    testResult[index].DisplayState = DisplayState.Available;
+                    testResult[index].DisplayState = DisplayState.Editable;
                 }
                 else
                 {
                     testFrameSize[index].ForeColor = Color.Black;
-                    testResult[index].DisplayState = DisplayState.Available;
+                    testResult[index].DisplayState = DisplayState.Editable;
                 }
 
             }
             else
             {
-                testResult[index].DisplayState = DisplayState.NotEnabled;
+                testResult[index].DisplayState = DisplayState.Unsupported;
                 testFrameSize[index].ForeColor = System.Drawing.Color.Black;
 
             }
@@ -1395,7 +1395,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
         {
             // The value boxes never take NotEnabled. It is shown as Unavailable instead, while
             // every other state passes through unchanged.
-            testFrameSize[index].DisplayState = (displayState == DisplayState.NotEnabled) ? DisplayState.Unavailable : displayState;
+            testFrameSize[index].DisplayState = (displayState == DisplayState.Unsupported) ? DisplayState.ReadOnly : displayState;
         }
 
         /// <summary>

@@ -9,6 +9,7 @@ using Ralsanex.Kernos.UI.Automation;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.TextInput;
 using Ralsanex.Kernos.Windows.Controls;
+using XGroupBox = Ralsanex.Selnerix.Windows.Controls.XGroupBox;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Application.UIActivityIndicator;
 using Ralsanex.Protocol.Design.Instrument;
@@ -160,7 +161,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     {
       try
       {
-        if (this.m_ipVersion == EIpVersion.eIpv4)
+        if (this.m_ipVersion == EIpVersion.IpVersionV4)
         {
           if (this.m_quickPing == null)
             return;
@@ -255,7 +256,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
 
     private void QuickPingQuickPingStateChanged(object sender, EventArgs e)
     {
-      if (this.m_ipVersion == EIpVersion.eIpv4)
+      if (this.m_ipVersion == EIpVersion.IpVersionV4)
         this.SetPingIpv4Controls();
       else
         this.SetPingIpv6Controls();
@@ -309,14 +310,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       IRscStringLoader stringLoader = this.m_rscPageModel.StringLoader;
       // Loop-up is always item 0. Only the two EtherSAM master application types add a second
       // entry, so every other application type gets a single-item list.
-      this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.eLoopUpModeRemoteCapability)));
+      this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack)));
       switch (applicationType)
       {
         case EApplicationType.eEtherSAMMaster1000BaseTEthernetApplication:
-          this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.eRFC2544ModeRemoteCapability)));
+          this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544)));
           break;
         case EApplicationType.eEtherSAMMaster1000BaseTEthernetApplicationwithOAM:
-          this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.eEtheSAMModeRemoteCapability)));
+          this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat)));
           break;
       }
     }
@@ -333,10 +334,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_btnRefreshStatus.LedValue = this.m_rscPageModel.ScanningStatusTyped.Value;
       this.m_cbRemoteCapability.DisplayState = this.m_rscPageModel.RemoteCapability.DisplayState;
       this.m_ipVersion = (EIpVersion) this.m_portPageModel.IPVersion.SelectedIndex;
-      this.ShowIPAddressControl(this.m_ipVersion == EIpVersion.eIpv4);
+      this.ShowIPAddressControl(this.m_ipVersion == EIpVersion.IpVersionV4);
       bool flag = false;
       ReadOnlyCollection<TableRowModelelement> rows = this.m_rscPageModel.RemotesTable.Rows;
-      if (this.m_ipVersion == EIpVersion.eIpv6)
+      if (this.m_ipVersion == EIpVersion.IpVersionV6)
       {
         this.m_editIpv6Address.DisplayState = this.m_rscPageModel.UnicastDestinationIPV6.DisplayState;
         this.m_editIpv6Address.Text = this.m_rscPageModel.UnicastDestinationIPV6.Value;
@@ -347,15 +348,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
           // ID and status are shown.
           if (rowModelelement["IpAddress"] == this.m_rscPageModel.UnicastDestinationIPV6.Value)
           {
-            this.m_txtRemoteId.DisplayState = DisplayState.Disable;
+            this.m_txtRemoteId.DisplayState = DisplayState.ReadOnly;
             this.m_txtRemoteId.Text = rowModelelement["RemoteId"];
-            this.m_txtStatus.DisplayState = DisplayState.Disable;
+            this.m_txtStatus.DisplayState = DisplayState.ReadOnly;
             this.m_txtStatus.Text = rowModelelement["Status"];
             flag = true;
           }
         }
-        if (this.m_rscPageModel.UnicastDestinationIPV6.DisplayState == DisplayState.Disable)
-          this.m_btnLoopUp.DisplayState = DisplayState.NA;
+        if (this.m_rscPageModel.UnicastDestinationIPV6.DisplayState == DisplayState.ReadOnly)
+          this.m_btnLoopUp.DisplayState = DisplayState.Unapplicable;
         this.SetPingIpv6Controls();
       }
       else
@@ -367,47 +368,47 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
         {
           if (rowModelelement["IpAddress"] == this.m_rscPageModel.UnicastDestination.Value)
           {
-            this.m_txtRemoteId.DisplayState = DisplayState.Disable;
+            this.m_txtRemoteId.DisplayState = DisplayState.ReadOnly;
             this.m_txtRemoteId.Text = rowModelelement["RemoteId"];
-            this.m_txtStatus.DisplayState = DisplayState.Disable;
+            this.m_txtStatus.DisplayState = DisplayState.ReadOnly;
             this.m_txtStatus.Text = rowModelelement["Status"];
             flag = true;
           }
         }
-        if (this.m_rscPageModel.UnicastDestination.DisplayState == DisplayState.Disable)
-          this.m_btnLoopUp.DisplayState = DisplayState.NA;
+        if (this.m_rscPageModel.UnicastDestination.DisplayState == DisplayState.ReadOnly)
+          this.m_btnLoopUp.DisplayState = DisplayState.Unapplicable;
         this.SetPingIpv4Controls();
       }
       // When no table row matches the entered address, the ID and status boxes are hidden rather
       // than left with stale text.
       if (!flag)
       {
-        this.m_txtRemoteId.DisplayState = DisplayState.Hidden;
-        this.m_txtStatus.DisplayState = DisplayState.Hidden;
+        this.m_txtRemoteId.DisplayState = DisplayState.Unsupported;
+        this.m_txtStatus.DisplayState = DisplayState.Unsupported;
       }
       // While a test runs, every action that could change the remote link is blocked, and the
       // refresh LED is forced off.
       if (this.m_testInjection.RunningStatus)
       {
         this.m_btnRefreshStatus.LedValue = false;
-        this.m_btnLoopDown.DisplayState = DisplayState.NA;
-        this.m_btnLoopUp.DisplayState = DisplayState.NA;
-        this.m_btnRefreshStatus.DisplayState = DisplayState.NA;
-        this.m_editIPAddress.DisplayState = DisplayState.Disable;
-        this.m_editIpv6Address.DisplayState = DisplayState.Disable;
-        this.m_cbRemoteCapability.DisplayState = DisplayState.Disable;
+        this.m_btnLoopDown.DisplayState = DisplayState.Unapplicable;
+        this.m_btnLoopUp.DisplayState = DisplayState.Unapplicable;
+        this.m_btnRefreshStatus.DisplayState = DisplayState.Unapplicable;
+        this.m_editIPAddress.DisplayState = DisplayState.ReadOnly;
+        this.m_editIpv6Address.DisplayState = DisplayState.ReadOnly;
+        this.m_cbRemoteCapability.DisplayState = DisplayState.ReadOnly;
       }
       else
       {
         this.SetDisconnectButtonState(this.m_rscPageModel.DisconnectAction.DisplayState);
         switch ((ERemoteCapabilityType) this.m_rscPageModel.RemoteCapability.SelectedIndex)
         {
-          case ERemoteCapabilityType.eRFC2544ModeRemoteCapability:
-          case ERemoteCapabilityType.eEtheSAMModeRemoteCapability:
+          case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
+          case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat:
             this.updateDTSSynchronisationStatus(this.m_testInjection);
             break;
-          case ERemoteCapabilityType.eLoopUpModeRemoteCapability:
-            if (this.m_btnLoopDown.DisplayState == DisplayState.Enable)
+          case ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack:
+            if (this.m_btnLoopDown.DisplayState == DisplayState.Editable)
             {
               this.CloseWaitMessageBox();
               break;
@@ -416,7 +417,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
         }
         // Loop-up is offered only while no connection is reported. This is the final word on its
         // state when the test is idle.
-        this.m_btnLoopUp.DisplayState = this.m_rscPageModel.ConnectionStatusTyped.Value ? DisplayState.NA : DisplayState.Enable;
+        this.m_btnLoopUp.DisplayState = this.m_rscPageModel.ConnectionStatusTyped.Value ? DisplayState.Unapplicable : DisplayState.Editable;
       }
       // A "not responding" status means no reply is coming, so any open wait indicator is closed.
       if (!(this.m_txtStatus.Text == this.m_rscPageModel.StringLoader.NotResponding))
@@ -438,7 +439,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
         else if (selectedIndex == 2)
           waitMessage = this.m_globalization.GetString(LanguageRsc.ID, "RSC.DTSEtherSAMConfigurationSynchronizationMessage");
         this.UpdateWaitMessageBox(waitMessage);
-        if (testInjection.GetMemberState("StartEvent") == EObjectState.eReady)
+        if (testInjection.GetMemberState("StartEvent") == EObjectState.ObjectStateEditable)
         {
           this.CloseWaitMessageBox();
           this.m_rscSettingsModelProvider.RscViewConfigurationModel.DTSSynchronizationCompleted = false;
@@ -482,12 +483,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     {
       switch (capabilityType)
       {
-        case ERemoteCapabilityType.eLoopUpModeRemoteCapability:
+        case ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack:
           this.m_btnLoopDown.Text = this.m_rscPageModel.LoopDown.Label;
           this.m_btnLoopUp.Text = this.m_rscPageModel.LoopUpAddressAction.Label;
           break;
-        case ERemoteCapabilityType.eRFC2544ModeRemoteCapability:
-        case ERemoteCapabilityType.eEtheSAMModeRemoteCapability:
+        case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
+        case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat:
           this.m_btnLoopDown.Text = this.m_rscPageModel.StringLoader.Disconnect;
           this.m_btnLoopUp.Text = this.m_rscPageModel.StringLoader.Connect;
           break;
@@ -562,7 +563,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     {
       if (this.m_testInjection.RunningStatus)
       {
-        this.m_btnQuickPing.DisplayState = DisplayState.Disable;
+        this.m_btnQuickPing.DisplayState = DisplayState.ReadOnly;
       }
       else
       {
@@ -570,7 +571,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
           return;
         // If the address field is not Enable, the ping button takes on its state (for example
         // Disable or Hidden). Only an enabled field lets the ping service's own state decide.
-        this.m_btnQuickPing.DisplayState = this.m_rscPageModel.UnicastDestination.DisplayState != DisplayState.Enable ? this.m_rscPageModel.UnicastDestination.DisplayState : this.m_quickPing.QuickPingState;
+        this.m_btnQuickPing.DisplayState = this.m_rscPageModel.UnicastDestination.DisplayState != DisplayState.Editable ? this.m_rscPageModel.UnicastDestination.DisplayState : this.m_quickPing.QuickPingState;
       }
     }
 
@@ -578,13 +579,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     {
       if (this.m_testInjection.RunningStatus)
       {
-        this.m_btnQuickPing.DisplayState = DisplayState.Disable;
+        this.m_btnQuickPing.DisplayState = DisplayState.ReadOnly;
       }
       else
       {
         if (this.m_quickPing == null)
           return;
-        this.m_btnQuickPing.DisplayState = this.m_rscPageModel.UnicastDestinationIPV6.DisplayState != DisplayState.Enable ? this.m_rscPageModel.UnicastDestinationIPV6.DisplayState : this.m_quickPing.QuickPingState;
+        this.m_btnQuickPing.DisplayState = this.m_rscPageModel.UnicastDestinationIPV6.DisplayState != DisplayState.Editable ? this.m_rscPageModel.UnicastDestinationIPV6.DisplayState : this.m_quickPing.QuickPingState;
       }
     }
 
@@ -605,7 +606,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     {
       if (this.m_quickPing == null)
         return;
-      if (this.m_ipVersion == EIpVersion.eIpv4)
+      if (this.m_ipVersion == EIpVersion.IpVersionV4)
         this.SetPingIpv4Controls();
       else
         this.SetPingIpv6Controls();
@@ -728,7 +729,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_pnlIPV4.TabIndex = 72;
       this.m_editIPAddress.AvsRegistrationName = (string) null;
       this.m_editIPAddress.ControlIDString = "DestIpAddress";
-      this.m_editIPAddress.DisplayState = DisplayState.Enable;
+      this.m_editIPAddress.DisplayState = DisplayState.Editable;
       this.m_editIPAddress.Label = (A200CompUILabel) null;
       this.m_editIPAddress.Location = new System.Drawing.Point(15, 2);
       this.m_editIPAddress.Name = "m_editIPAddress";
@@ -737,7 +738,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_editIPAddress.TextInputManager = (ITextInputManager) null;
       this.m_cbRemoteCapability.AvsRegistrationName = (string) null;
       this.m_cbRemoteCapability.ControlIDString = "CbRemoteCapability";
-      this.m_cbRemoteCapability.DisplayState = DisplayState.Enable;
+      this.m_cbRemoteCapability.DisplayState = DisplayState.Editable;
       this.m_cbRemoteCapability.DropDownStyle = ComboBoxStyle.DropDownList;
       this.m_cbRemoteCapability.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_cbRemoteCapability.FormattingEnabled = true;
@@ -749,7 +750,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_cbRemoteCapability.SelectionChangeCommitted += new EventHandler(this.m_cbRemoteCapability_SelectionChangeCommitted);
       this.m_btnRefreshStatus.AvsRegistrationName = (string) null;
       this.m_btnRefreshStatus.ControlIDString = "RefreshStatus";
-      this.m_btnRefreshStatus.DisplayState = DisplayState.Enable;
+      this.m_btnRefreshStatus.DisplayState = DisplayState.Editable;
       this.m_btnRefreshStatus.Font = new System.Drawing.Font("Tahoma", 9f);
       this.m_btnRefreshStatus.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_btnRefreshStatus.LedAutoOnOff = true;
@@ -767,7 +768,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_btnRefreshStatus.Click += new EventHandler(this.m_btnRefreshStatus_Click);
       this.m_txtStatus.AvsRegistrationName = (string) null;
       this.m_txtStatus.ControlIDString = "LinkStatus";
-      this.m_txtStatus.DisplayState = DisplayState.Enable;
+      this.m_txtStatus.DisplayState = DisplayState.Editable;
       this.m_txtStatus.Label = (A200CompUILabel) this.m_lblStatus;
       this.m_txtStatus.Location = new System.Drawing.Point(150, 100);
       this.m_txtStatus.Multiline = true;
@@ -779,7 +780,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_txtStatus.TextInputManager = (ITextInputManager) null;
       this.m_txtRemoteId.AvsRegistrationName = (string) null;
       this.m_txtRemoteId.ControlIDString = "RemoteId";
-      this.m_txtRemoteId.DisplayState = DisplayState.Enable;
+      this.m_txtRemoteId.DisplayState = DisplayState.Editable;
       this.m_txtRemoteId.Label = (A200CompUILabel) this.m_lblRemoteID;
       this.m_txtRemoteId.Location = new System.Drawing.Point(150, 122);
       this.m_txtRemoteId.Multiline = true;
@@ -792,7 +793,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_lblIpAddress.AutoSize = true;
       this.m_lblIpAddress.AvsRegistrationName = (string) null;
       this.m_lblIpAddress.ControlIDString = "TargetIPAddrLabel";
-      this.m_lblIpAddress.DisplayState = DisplayState.Enable;
+      this.m_lblIpAddress.DisplayState = DisplayState.Editable;
       this.m_lblIpAddress.Font = new System.Drawing.Font("Tahoma", 9.25f);
       this.m_lblIpAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_lblIpAddress.Location = new System.Drawing.Point(8, 23);
@@ -803,7 +804,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_lblStatus.AutoSize = true;
       this.m_lblStatus.AvsRegistrationName = (string) null;
       this.m_lblStatus.ControlIDString = "StatusLabel";
-      this.m_lblStatus.DisplayState = DisplayState.Enable;
+      this.m_lblStatus.DisplayState = DisplayState.Editable;
       this.m_lblStatus.Font = new System.Drawing.Font("Tahoma", 9.25f);
       this.m_lblStatus.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_lblStatus.Location = new System.Drawing.Point(8, 103);
@@ -814,7 +815,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_lblRemoteID.AutoSize = true;
       this.m_lblRemoteID.AvsRegistrationName = (string) null;
       this.m_lblRemoteID.ControlIDString = "RemoteIdLabel";
-      this.m_lblRemoteID.DisplayState = DisplayState.Enable;
+      this.m_lblRemoteID.DisplayState = DisplayState.Editable;
       this.m_lblRemoteID.Font = new System.Drawing.Font("Tahoma", 9.25f);
       this.m_lblRemoteID.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_lblRemoteID.Location = new System.Drawing.Point(8, 125);
@@ -824,7 +825,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_lblRemoteID.Text = "Remote ID";
       this.m_btnLoopDown.AvsRegistrationName = (string) null;
       this.m_btnLoopDown.ControlIDString = "LoopDown";
-      this.m_btnLoopDown.DisplayState = DisplayState.Enable;
+      this.m_btnLoopDown.DisplayState = DisplayState.Editable;
       this.m_btnLoopDown.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_btnLoopDown.Label = (A200CompUILabel) null;
       this.m_btnLoopDown.Location = new System.Drawing.Point(285, 159);
@@ -836,7 +837,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_btnLoopDown.Click += new EventHandler(this.m_btnLoopDown_Click);
       this.m_btnLoopUp.AvsRegistrationName = (string) null;
       this.m_btnLoopUp.ControlIDString = "LoopUp";
-      this.m_btnLoopUp.DisplayState = DisplayState.Enable;
+      this.m_btnLoopUp.DisplayState = DisplayState.Editable;
       this.m_btnLoopUp.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_btnLoopUp.Label = (A200CompUILabel) null;
       this.m_btnLoopUp.Location = new System.Drawing.Point(152, 159);
@@ -848,7 +849,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_btnLoopUp.Click += new EventHandler(this.m_btnLoopUp_Click);
       this.m_btnQuickPing.AvsRegistrationName = (string) null;
       this.m_btnQuickPing.ControlIDString = "QuickPing";
-      this.m_btnQuickPing.DisplayState = DisplayState.Enable;
+      this.m_btnQuickPing.DisplayState = DisplayState.Editable;
       this.m_btnQuickPing.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_btnQuickPing.Label = (A200CompUILabel) null;
       this.m_btnQuickPing.Location = new System.Drawing.Point(420, 20);
@@ -861,7 +862,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_lblRemoteCapability.AutoSize = true;
       this.m_lblRemoteCapability.AvsRegistrationName = (string) null;
       this.m_lblRemoteCapability.ControlIDString = "RemoteCapability";
-      this.m_lblRemoteCapability.DisplayState = DisplayState.Enable;
+      this.m_lblRemoteCapability.DisplayState = DisplayState.Editable;
       this.m_lblRemoteCapability.Font = new System.Drawing.Font("Tahoma", 9.25f);
       this.m_lblRemoteCapability.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_lblRemoteCapability.Location = new System.Drawing.Point(8, 63);
@@ -876,7 +877,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_pnlIPV6.TabIndex = 61;
       this.m_editIpv6Address.AvsRegistrationName = (string) null;
       this.m_editIpv6Address.ControlIDString = "DestIpV6Address";
-      this.m_editIpv6Address.DisplayState = DisplayState.Enable;
+      this.m_editIpv6Address.DisplayState = DisplayState.Editable;
       this.m_editIpv6Address.Label = (A200CompUILabel) null;
       this.m_editIpv6Address.Location = new System.Drawing.Point(18, 2);
       this.m_editIpv6Address.Name = "m_editIpv6Address";
@@ -894,7 +895,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_gbLocalModuleIdentification.Text = "Local Module Identification";
       this.m_txtModuleIdentificationNumber.AvsRegistrationName = (string) null;
       this.m_txtModuleIdentificationNumber.ControlIDString = "J0Trace";
-      this.m_txtModuleIdentificationNumber.DisplayState = DisplayState.Enable;
+      this.m_txtModuleIdentificationNumber.DisplayState = DisplayState.Editable;
       this.m_txtModuleIdentificationNumber.Label = (A200CompUILabel) this.m_lblModuleId;
       this.m_txtModuleIdentificationNumber.Location = new System.Drawing.Point(106, 21);
       this.m_txtModuleIdentificationNumber.Name = "m_txtModuleIdentificationNumber";
@@ -904,7 +905,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_lblModuleId.AutoSize = true;
       this.m_lblModuleId.AvsRegistrationName = (string) null;
       this.m_lblModuleId.ControlIDString = "ModuleId";
-      this.m_lblModuleId.DisplayState = DisplayState.Enable;
+      this.m_lblModuleId.DisplayState = DisplayState.Editable;
       this.m_lblModuleId.Font = new System.Drawing.Font("Tahoma", 9.25f);
       this.m_lblModuleId.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
       this.m_lblModuleId.Location = new System.Drawing.Point(8, 31);

@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_gpTraffic.Controls.Add(this.m_lblRate);
             this.m_gpTraffic.Controls.Add(this.m_lblTotalTX);
             this.m_gpTraffic.Controls.Add(this.m_lblTotalRX);
-            this.m_gpTraffic.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_gpTraffic.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpTraffic.Location = new System.Drawing.Point(5, 99);
             this.m_gpTraffic.Name = "m_gpTraffic";
             this.m_gpTraffic.Size = new System.Drawing.Size(340, 95);
@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_txtTotalTxFrameCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtTotalTxFrameCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtTotalTxFrameCount.ControlIDString = "TotalTxFrameCount";
-            this.m_txtTotalTxFrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_txtTotalTxFrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTotalTxFrameCount.Label = this.m_lblTotalTX;
             this.m_txtTotalTxFrameCount.Location = new System.Drawing.Point(214, 65);
             this.m_txtTotalTxFrameCount.Name = "m_txtTotalTxFrameCount";
@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_lblTotalTX.AvsRegistrationName = null;
             this.m_lblTotalTX.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblTotalTX.ControlIDString = "TotalTX";
-            this.m_lblTotalTX.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_lblTotalTX.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTotalTX.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTotalTX.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblTotalTX.Location = new System.Drawing.Point(8, 65);
@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_txtTotalRxFrameCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtTotalRxFrameCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtTotalRxFrameCount.ControlIDString = "TotalRxFrameCount";
-            this.m_txtTotalRxFrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_txtTotalRxFrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTotalRxFrameCount.Label = this.m_lblTotalRX;
             this.m_txtTotalRxFrameCount.Location = new System.Drawing.Point(214, 43);
             this.m_txtTotalRxFrameCount.Name = "m_txtTotalRxFrameCount";
@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_lblTotalRX.AvsRegistrationName = null;
             this.m_lblTotalRX.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblTotalRX.ControlIDString = "TotalRX";
-            this.m_lblTotalRX.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_lblTotalRX.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTotalRX.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTotalRX.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblTotalRX.Location = new System.Drawing.Point(8, 43);
@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_txtTxRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtTxRate.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtTxRate.ControlIDString = "TxRate";
-            this.m_txtTxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_txtTxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTxRate.Label = this.m_lblTotalTX;
             this.m_txtTxRate.Location = new System.Drawing.Point(95, 65);
             this.m_txtTxRate.Name = "m_txtTxRate";
@@ -153,7 +153,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_txtRxRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtRxRate.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtRxRate.ControlIDString = "RxRate";
-            this.m_txtRxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_txtRxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtRxRate.Label = this.m_lblTotalRX;
             this.m_txtRxRate.Location = new System.Drawing.Point(95, 43);
             this.m_txtRxRate.Name = "m_txtRxRate";
@@ -169,7 +169,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_lblCount.AvsRegistrationName = null;
             this.m_lblCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(54)))), ((int)(((byte)(123)))));
             this.m_lblCount.ControlIDString = "CountLabel";
-            this.m_lblCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_lblCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCount.ForeColor = System.Drawing.Color.White;
             this.m_lblCount.Location = new System.Drawing.Point(214, 20);
@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_lblRate.AvsRegistrationName = null;
             this.m_lblRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(15)))), ((int)(((byte)(54)))), ((int)(((byte)(123)))));
             this.m_lblRate.ControlIDString = "RateLabel";
-            this.m_lblRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_lblRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRate.ForeColor = System.Drawing.Color.White;
             this.m_lblRate.Location = new System.Drawing.Point(95, 20);
@@ -198,7 +198,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_startTime.AvsRegistrationName = null;
             this.m_startTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_startTime.ControlIDString = "StartTimeValue";
-            this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_startTime.Enabled = false;
             this.m_startTime.Label = this.m_labelStartTimeLabel;
             this.m_startTime.Location = new System.Drawing.Point(462, 10);
@@ -214,7 +214,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_labelStartTimeLabel.AvsRegistrationName = null;
             this.m_labelStartTimeLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_labelStartTimeLabel.ControlIDString = "StartTimeLabel";
-            this.m_labelStartTimeLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_labelStartTimeLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelStartTimeLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelStartTimeLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_labelStartTimeLabel.Location = new System.Drawing.Point(359, 11);
@@ -228,7 +228,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_statusMessage.AvsRegistrationName = null;
             this.m_statusMessage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_statusMessage.ControlIDString = "TestStatus";
-            this.m_statusMessage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_statusMessage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_statusMessage.Enabled = false;
             this.m_statusMessage.Label = this.m_labelStatusLabel;
             this.m_statusMessage.Location = new System.Drawing.Point(113, 10);
@@ -244,7 +244,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_labelStatusLabel.AvsRegistrationName = null;
             this.m_labelStatusLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_labelStatusLabel.ControlIDString = "TestStatusLabel";
-            this.m_labelStatusLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_labelStatusLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelStatusLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelStatusLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_labelStatusLabel.Location = new System.Drawing.Point(5, 14);
@@ -258,7 +258,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_lblRateUnit.AvsRegistrationName = null;
             this.m_lblRateUnit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblRateUnit.ControlIDString = "RateUnitLabel";
-            this.m_lblRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_lblRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRateUnit.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRateUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblRateUnit.Location = new System.Drawing.Point(5, 69);
@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             // 
             this.m_cbRateUnit.AvsRegistrationName = null;
             this.m_cbRateUnit.ControlIDString = "RateUnit";
-            this.m_cbRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_cbRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbRateUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbRateUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbRateUnit.FormattingEnabled = true;
@@ -286,7 +286,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             // 
             this.m_cbLoopBackMode.AvsRegistrationName = null;
             this.m_cbLoopBackMode.ControlIDString = "LoopBackMode";
-            this.m_cbLoopBackMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_cbLoopBackMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbLoopBackMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbLoopBackMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbLoopBackMode.FormattingEnabled = true;
@@ -302,7 +302,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             this.m_lblLoopbackMode.AvsRegistrationName = null;
             this.m_lblLoopbackMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblLoopbackMode.ControlIDString = "LoopbackModeLabel";
-            this.m_lblLoopbackMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Active;
+            this.m_lblLoopbackMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblLoopbackMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblLoopbackMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblLoopbackMode.Location = new System.Drawing.Point(5, 39);

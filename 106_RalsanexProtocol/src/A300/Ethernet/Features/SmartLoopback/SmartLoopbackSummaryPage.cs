@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
         #region Update port speed
         private void UpdatePortSpeed()
         {
-            m_portSpeed = m_scenarioUIElementsProvider.CurrentSpeed;
+            m_portSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
         }
         #endregion
 
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             m_txtTxRate.DisplayState    = m_macPageModel.UtilizationTx.DisplayState;
             // Percent shows the model's strings unchanged. Mbps and Gbps are computed from the
             // typed values. Any other unit leaves both rate boxes as they were.
-            if (m_scenarioUIElementsProvider.CurrentRateUnit == SuiConversion.BandwidthRateUnit.percent)
+            if (m_scenarioUIElementsProvider.CurrentRateUnit == SuiConversion.BandwidthRateUnit.Percent)
             {
                 m_txtRxRate.Text = m_macPageModel.Utilization.Value;
                 m_txtTxRate.Text = m_macPageModel.UtilizationTx.Value;
@@ -284,7 +284,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.SmartLoopback
             m_statusMessage.LabelText               = m_testStatisticsPageModel.TestCondition.Label;
             m_cbRateUnit.LabelText                  = m_macPageModel.StringLoader.RateUnit;
             m_cbLoopBackMode.LabelText              = m_testConfigurationPageModel.LoopbackMode.Label;
-            m_gpTraffic.Text                        = globalizationServices.GetString(Design.Presentation.LanguageTrafficAnalyzer.ID,
+            m_gpTraffic.Text                        = globalizationServices.GetString(Ralsanex.Protocol.Design.Presentation.LanguageTrafficAnalyzer.ID,
                                                       "TrafficAnalyzer.SummaryTraffic");
         }
         /// <summary>

@@ -155,9 +155,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // other stream index below NumberOfStream is read from the indexed injection instance.
             // Each stream also adds its payload instance, so the list holds two entries per stream
             // followed by three shared instances.
-            for (var i = ETrafficStreamIdentifier.Identifier1; (int)i < m_multiStreamPageModel.InterfaceLoader.NumberOfStream; i++)
+            for (var i = ETrafficStreamIdentifier.TrafficStreamIdentifier1; (int)i < m_multiStreamPageModel.InterfaceLoader.NumberOfStream; i++)
             {
-                if (i == ETrafficStreamIdentifier.Identifier1)
+                if (i == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
                 {
                     insturments.Add((IBaseObject) m_multiStreamPageModel.
                         InterfaceLoader.TrafficStreamInjectionMainInstance);
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             {
                 // The framing choice is written to the element that matches the port's current IP
                 // version, so IPv4 and IPv6 settings stay independent.
-                if (m_portPageModel.IPVersion.SelectedIndex == (int)IpVersion.IPv6)
+                if (m_portPageModel.IPVersion.SelectedIndex == (int)EIpVersion.IpVersionV6)
                 {
                     m_multiStreamPageModel.IpV6LayerStatus.SetValue(SelectedStream,
                                                                     (string)m_cbIpUdpLayer.SelectedItem);
@@ -411,7 +411,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 // per-stream read and write targets the main stream.
                 if (!m_isBackgroundStreamSupported)
                 {
-                    return ETrafficStreamIdentifier.Identifier1;
+                    return ETrafficStreamIdentifier.TrafficStreamIdentifier1;
                 }
 
                 return m_selectedStream;
@@ -436,9 +436,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 // every other condition. It is only managed when background streams exist.
                 m_btnCopyMainToAllBackgrounds.DisplayState =
                     m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition ==
-                    ETestCondition.Passed
-                        ? DisplayState.Disabled
-                        : DisplayState.Enabled;
+                    ETestCondition.TestConditionCompleted
+                        ? DisplayState.Unapplicable
+                        : DisplayState.Editable;
             }
         }
 
@@ -488,7 +488,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 // The shaping group applies only to the main stream, so it is shown only while
                 // Identifier1 is selected. Layout is suspended so the button move done in
                 // m_gpShaping_VisibleChanged happens in one layout pass.
-                m_gpShaping.Visible = SelectedStream == ETrafficStreamIdentifier.Identifier1;
+                m_gpShaping.Visible = SelectedStream == ETrafficStreamIdentifier.TrafficStreamIdentifier1;
             }
             finally
             {
@@ -498,7 +498,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
         private void updatePortSpeed()
         {
-            speed = m_scenarioUIElementsProvider.CurrentSpeed;
+            speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
         }
 
         private void updateTrafficGenBackgroundConfigControls()
@@ -527,7 +527,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // IPv6 framing is stored in a separate model element. The port's IP version decides
             // which element fills the list, and the selection and commit handlers make the same
             // choice.
-            if (m_portPageModel.IPVersion.SelectedIndex == (int)IpVersion.IPv6)
+            if (m_portPageModel.IPVersion.SelectedIndex == (int)EIpVersion.IpVersionV6)
             {
                 m_cbIpUdpLayer.Items.Add(m_multiStreamPageModel.IpV6LayerStatus.GetMax(SelectedStream));
                 m_cbIpUdpLayer.Items.Add(m_multiStreamPageModel.IpV6LayerStatus.GetMin(SelectedStream));
@@ -550,8 +550,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             // Highlights each stream button whose frame transmission is on. The loop covers
             // exactly the ten buttons the stream selector provides.
-            for (var index = ETrafficStreamIdentifier.Identifier1;
-                 index <= ETrafficStreamIdentifier.Identifier10;
+            for (var index = ETrafficStreamIdentifier.TrafficStreamIdentifier1;
+                 index <= ETrafficStreamIdentifier.TrafficStreamIdentifier10;
                  index++)
             {
                 // The cast picks the bool-typed GetValue overload, so the highlight reflects the
@@ -559,52 +559,52 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 bool isHighlighted = ((IMultiStreamValueModelElement<bool>)m_multiStreamPageModel.FrameTransmission).GetValue(index);
                 switch (index)
                 {
-                    case ETrafficStreamIdentifier.Identifier1:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                         {
                             m_streamSelector.StreamButton1.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier2:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                         {
                             m_streamSelector.StreamButton2.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier3:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                         {
                             m_streamSelector.StreamButton3.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier4:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                         {
                             m_streamSelector.StreamButton4.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier5:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                         {
                             m_streamSelector.StreamButton5.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier6:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                         {
                             m_streamSelector.StreamButton6.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier7:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                         {
                             m_streamSelector.StreamButton7.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier8:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                         {
                             m_streamSelector.StreamButton8.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier9:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                         {
                             m_streamSelector.StreamButton9.Highlighted = isHighlighted;
                             break;
                         }
-                    case ETrafficStreamIdentifier.Identifier10:
+                    case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                         {
                             m_streamSelector.StreamButton10.Highlighted = isHighlighted;
                             break;
@@ -615,7 +615,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             try
             {
                 this.SuspendLayout();
-                m_gpShaping.Visible = SelectedStream == ETrafficStreamIdentifier.Identifier1;
+                m_gpShaping.Visible = SelectedStream == ETrafficStreamIdentifier.TrafficStreamIdentifier1;
             }
             finally
             {
@@ -636,52 +636,52 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             switch (streamIdentifier)
             {
-                case ETrafficStreamIdentifier.Identifier1:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
                     {
                         m_streamSelector.StreamButton1.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier2:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
                     {
                         m_streamSelector.StreamButton2.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier3:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
                     {
                         m_streamSelector.StreamButton3.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier4:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
                     {
                         m_streamSelector.StreamButton4.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier5:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
                     {
                         m_streamSelector.StreamButton5.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier6:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
                     {
                         m_streamSelector.StreamButton6.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier7:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
                     {
                         m_streamSelector.StreamButton7.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier8:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
                     {
                         m_streamSelector.StreamButton8.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier9:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
                     {
                         m_streamSelector.StreamButton9.Checked = true;
                         break;
                     }
-                case ETrafficStreamIdentifier.Identifier10:
+                case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
                     {
                         m_streamSelector.StreamButton10.Checked = true;
                         break;
@@ -690,7 +690,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             // The profile row is only offered for the main stream, so every background stream uses
             // the compact layout.
-            if (streamIdentifier != ETrafficStreamIdentifier.Identifier1)
+            if (streamIdentifier != ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
                 this.HideProfile();
             }
@@ -732,9 +732,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             setSelectedStreamButton();
             // The profile combo box is only editable for the main stream. Background streams show
             // the main stream's profile disabled.
-            if (SelectedStream != ETrafficStreamIdentifier.Identifier1)
+            if (SelectedStream != ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
-                m_cbProfile.DisplayState = DisplayState.Disabled;
+                m_cbProfile.DisplayState = DisplayState.Unapplicable;
             }
             else
             {
@@ -753,7 +753,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             //Framing
 
-            if (m_portPageModel.IPVersion.SelectedIndex == (int)IpVersion.IPv6)
+            if (m_portPageModel.IPVersion.SelectedIndex == (int)EIpVersion.IpVersionV6)
             {
                 m_cbIpUdpLayer.SafeSelectedItem = m_multiStreamPageModel.IpV6LayerStatus.
                     GetValue(SelectedStream);
@@ -791,9 +791,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             // Set Max Transmit Rate
 
-            if (m_multiStreamPageModel.ShapingMode.SelectedIndex == (int)TrafficShapingMode.Constant)
+            if (m_multiStreamPageModel.ShapingMode.SelectedIndex == (int)ETrafficStreamShapingMode.TrafficStreamShapingModeContinuous)
             {
-                m_txtMaxTransmitRate.DisplayState = DisplayState.Disabled;
+                m_txtMaxTransmitRate.DisplayState = DisplayState.Unapplicable;
             }
             else
             {
@@ -1241,8 +1241,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             //If Traffic shaping mode of Main Stream is set to constant and the selected stream is main stream then
             //set the Transmit rate keyboard for the main stream.
-            if (m_multiStreamPageModel.ShapingMode.SelectedIndex == (int)TrafficShapingMode.Constant &&
-                selectedStreamIndex == (int)ETrafficStreamIdentifier.Identifier1)
+            if (m_multiStreamPageModel.ShapingMode.SelectedIndex == (int)ETrafficStreamShapingMode.TrafficStreamShapingModeContinuous &&
+                selectedStreamIndex == (int)ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
                 string minTxRate = m_multiStreamPageModel.
                     TransmitRate.GetMin((ETrafficStreamIdentifier)selectedStreamIndex, speed, BandwidthRateUnit.Percent);
@@ -1265,7 +1265,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 // rather than the selectedStreamIndex argument, and the main stream's previous
                 // keyboard is left in place.
                 if (m_multiStreamPageModel.Stream.SelectedIndex !=
-                        (int)ETrafficStreamIdentifier.Identifier1)
+                        (int)ETrafficStreamIdentifier.TrafficStreamIdentifier1)
                 {
                     string minTxRate = m_multiStreamPageModel.
                         TransmitRate.GetMin((ETrafficStreamIdentifier)selectedStreamIndex, speed, BandwidthRateUnit.Percent);
@@ -1296,7 +1296,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 // Under constant shaping only the TX rate limits change, since the shaping fields
                 // do not apply.
                 if (this.m_multiStreamPageModel.ShapingMode.
-                        SelectedIndex == (int)TrafficShapingMode.Constant)
+                        SelectedIndex == (int)ETrafficStreamShapingMode.TrafficStreamShapingModeContinuous)
                 {
                     // The settings are null until setVirtualKeyboard runs, so every update is
                     // skipped until then.
@@ -1312,7 +1312,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                     }
                 }
                 else if (this.m_multiStreamPageModel.ShapingMode.
-                    SelectedIndex == (int)TrafficShapingMode.BurstLoad)
+                    SelectedIndex == (int)ETrafficStreamShapingMode.TrafficStreamShapingModeBurst)
                 {
                     if (this.m_BurstDutyCycleSettings != null)
                     {
@@ -1341,7 +1341,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                     }
                 }
                 else if (this.m_multiStreamPageModel.ShapingMode.
-                    SelectedIndex == (int)TrafficShapingMode.StepLoad)
+                    SelectedIndex == (int)ETrafficStreamShapingMode.TrafficStreamShapingModeRamp)
                 {
                     if (this.m_RampNbOfStepsSettings != null)
                     {
@@ -1565,7 +1565,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_gpShaping.Controls.Add(this.m_lblPeriod);
             this.m_gpShaping.Controls.Add(this.m_lblBurstDutyCycle);
             this.m_gpShaping.Controls.Add(this.m_lblShaping);
-            this.m_gpShaping.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpShaping.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpShaping.Location = new System.Drawing.Point(3, 145);
             this.m_gpShaping.Margin = new System.Windows.Forms.Padding(2);
             this.m_gpShaping.Name = "m_gpShaping";
@@ -1580,7 +1580,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_txtMaxTransmitRate.AvsRegistrationName = null;
             this.m_txtMaxTransmitRate.ControlIDString = "MaxTransmitRate";
-            this.m_txtMaxTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtMaxTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtMaxTransmitRate.Label = this.m_lblMaxTxRate;
             this.m_txtMaxTransmitRate.Location = new System.Drawing.Point(473, 78);
             this.m_txtMaxTransmitRate.Margin = new System.Windows.Forms.Padding(4);
@@ -1595,7 +1595,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblMaxTxRate.AvsRegistrationName = null;
             this.m_lblMaxTxRate.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblMaxTxRate.ControlIDString = "m_lblMaxTxRate";
-            this.m_lblMaxTxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblMaxTxRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMaxTxRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMaxTxRate.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblMaxTxRate.Location = new System.Drawing.Point(327, 80);
@@ -1610,7 +1610,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_txtStepTime.AvsRegistrationName = null;
             this.m_txtStepTime.ControlIDString = "StepTime";
-            this.m_txtStepTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtStepTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtStepTime.Label = this.m_lblStepTime;
             this.m_txtStepTime.Location = new System.Drawing.Point(473, 47);
             this.m_txtStepTime.Margin = new System.Windows.Forms.Padding(4);
@@ -1625,7 +1625,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblStepTime.AvsRegistrationName = null;
             this.m_lblStepTime.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblStepTime.ControlIDString = "m_lblStepTime";
-            this.m_lblStepTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblStepTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblStepTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblStepTime.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblStepTime.Location = new System.Drawing.Point(327, 49);
@@ -1640,7 +1640,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_txtRampNbOfSteps.AvsRegistrationName = null;
             this.m_txtRampNbOfSteps.ControlIDString = "RampNbOfSteps";
-            this.m_txtRampNbOfSteps.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtRampNbOfSteps.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtRampNbOfSteps.Label = this.m_lblRamp;
             this.m_txtRampNbOfSteps.Location = new System.Drawing.Point(473, 16);
             this.m_txtRampNbOfSteps.Margin = new System.Windows.Forms.Padding(4);
@@ -1655,7 +1655,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblRamp.AvsRegistrationName = null;
             this.m_lblRamp.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblRamp.ControlIDString = "m_lblRamp";
-            this.m_lblRamp.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblRamp.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRamp.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRamp.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblRamp.Location = new System.Drawing.Point(327, 18);
@@ -1670,7 +1670,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_txtTime.AvsRegistrationName = null;
             this.m_txtTime.ControlIDString = "Time";
-            this.m_txtTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTime.Label = this.m_lblPeriod;
             this.m_txtTime.Location = new System.Drawing.Point(142, 78);
             this.m_txtTime.Margin = new System.Windows.Forms.Padding(4);
@@ -1685,7 +1685,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblPeriod.AvsRegistrationName = null;
             this.m_lblPeriod.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblPeriod.ControlIDString = "m_lblPeriod";
-            this.m_lblPeriod.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblPeriod.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPeriod.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPeriod.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblPeriod.Location = new System.Drawing.Point(8, 80);
@@ -1700,7 +1700,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_txtBurstDutyCycle.AvsRegistrationName = null;
             this.m_txtBurstDutyCycle.ControlIDString = "BurstDutyCycle";
-            this.m_txtBurstDutyCycle.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtBurstDutyCycle.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtBurstDutyCycle.Label = this.m_lblBurstDutyCycle;
             this.m_txtBurstDutyCycle.Location = new System.Drawing.Point(142, 47);
             this.m_txtBurstDutyCycle.Margin = new System.Windows.Forms.Padding(4);
@@ -1715,7 +1715,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblBurstDutyCycle.AvsRegistrationName = null;
             this.m_lblBurstDutyCycle.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblBurstDutyCycle.ControlIDString = "m_lblBurstDutyCycle";
-            this.m_lblBurstDutyCycle.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblBurstDutyCycle.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblBurstDutyCycle.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblBurstDutyCycle.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblBurstDutyCycle.Location = new System.Drawing.Point(8, 49);
@@ -1730,7 +1730,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_cbShaping.AvsRegistrationName = null;
             this.m_cbShaping.ControlIDString = "Shaping";
-            this.m_cbShaping.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbShaping.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbShaping.DropDownHeight = 243;
             this.m_cbShaping.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbShaping.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -1749,7 +1749,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblShaping.AvsRegistrationName = null;
             this.m_lblShaping.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblShaping.ControlIDString = "m_lblShaping";
-            this.m_lblShaping.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblShaping.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblShaping.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblShaping.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblShaping.Location = new System.Drawing.Point(8, 18);
@@ -1770,7 +1770,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_gpFraming.Controls.Add(this.m_lblPayload);
             this.m_gpFraming.Controls.Add(this.m_lblFrameSize);
             this.m_gpFraming.Controls.Add(this.m_lblIpUdpLayer);
-            this.m_gpFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpFraming.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpFraming.Location = new System.Drawing.Point(3, 36);
             this.m_gpFraming.Margin = new System.Windows.Forms.Padding(2);
             this.m_gpFraming.Name = "m_gpFraming";
@@ -1784,7 +1784,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_txtPayload.AvsRegistrationName = null;
             this.m_txtPayload.ControlIDString = "m_txtPayload";
-            this.m_txtPayload.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtPayload.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPayload.Label = this.m_lblPayload;
             this.m_txtPayload.Location = new System.Drawing.Point(142, 78);
             this.m_txtPayload.Margin = new System.Windows.Forms.Padding(4);
@@ -1799,7 +1799,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblPayload.AvsRegistrationName = null;
             this.m_lblPayload.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblPayload.ControlIDString = "m_lblPayload";
-            this.m_lblPayload.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblPayload.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPayload.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPayload.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblPayload.Location = new System.Drawing.Point(8, 81);
@@ -1813,7 +1813,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_txtFrameSize.AvsRegistrationName = null;
             this.m_txtFrameSize.ControlIDString = "m_txtFrameSize";
-            this.m_txtFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtFrameSize.Label = this.m_lblFrameSize;
             this.m_txtFrameSize.Location = new System.Drawing.Point(142, 47);
             this.m_txtFrameSize.Margin = new System.Windows.Forms.Padding(4);
@@ -1828,7 +1828,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblFrameSize.AvsRegistrationName = null;
             this.m_lblFrameSize.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameSize.ControlIDString = "m_lblFrameSize";
-            this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameSize.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameSize.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameSize.Location = new System.Drawing.Point(8, 50);
@@ -1842,7 +1842,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_cbIpUdpLayer.AvsRegistrationName = null;
             this.m_cbIpUdpLayer.ControlIDString = "m_cbIpUdpLayer";
-            this.m_cbIpUdpLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbIpUdpLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbIpUdpLayer.DropDownHeight = 243;
             this.m_cbIpUdpLayer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbIpUdpLayer.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -1861,7 +1861,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblIpUdpLayer.AvsRegistrationName = null;
             this.m_lblIpUdpLayer.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblIpUdpLayer.ControlIDString = "m_lblIpUdpLayer";
-            this.m_lblIpUdpLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblIpUdpLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblIpUdpLayer.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblIpUdpLayer.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblIpUdpLayer.Location = new System.Drawing.Point(8, 19);
@@ -1875,7 +1875,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_btnCopyMainToAllBackgrounds.AvsRegistrationName = null;
             this.m_btnCopyMainToAllBackgrounds.ControlIDString = "m_btnCopyMainToAllBackgrounds";
-            this.m_btnCopyMainToAllBackgrounds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_btnCopyMainToAllBackgrounds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_btnCopyMainToAllBackgrounds.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnCopyMainToAllBackgrounds.Label = null;
             this.m_btnCopyMainToAllBackgrounds.Location = new System.Drawing.Point(347, 262);
@@ -1899,7 +1899,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_gpTransmit.Controls.Add(this.m_lblFrameTransmission);
             this.m_gpTransmit.Controls.Add(this.m_lblTotalTransmitRate);
             this.m_gpTransmit.Controls.Add(this.m_lblTransmitRate);
-            this.m_gpTransmit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_gpTransmit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpTransmit.Location = new System.Drawing.Point(322, 5);
             this.m_gpTransmit.Margin = new System.Windows.Forms.Padding(2);
             this.m_gpTransmit.Name = "m_gpTransmit";
@@ -1913,7 +1913,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_txtTransmitRate.AvsRegistrationName = null;
             this.m_txtTransmitRate.ControlIDString = "m_txtTransmitRate";
-            this.m_txtTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTransmitRate.Label = this.m_lblTransmitRate;
             this.m_txtTransmitRate.Location = new System.Drawing.Point(154, 47);
             this.m_txtTransmitRate.Margin = new System.Windows.Forms.Padding(4);
@@ -1928,7 +1928,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblTransmitRate.AvsRegistrationName = null;
             this.m_lblTransmitRate.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTransmitRate.ControlIDString = "m_lblTransmitRate";
-            this.m_lblTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTransmitRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTransmitRate.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTransmitRate.Location = new System.Drawing.Point(8, 50);
@@ -1943,7 +1943,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_txtTotalTransmitRate.AvsRegistrationName = null;
             this.m_txtTotalTransmitRate.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtTotalTransmitRate.ControlIDString = "m_txtTotalTransmitRate";
-            this.m_txtTotalTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_txtTotalTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtTotalTransmitRate.Label = this.m_lblTotalTransmitRate;
             this.m_txtTotalTransmitRate.Location = new System.Drawing.Point(154, 109);
             this.m_txtTotalTransmitRate.Margin = new System.Windows.Forms.Padding(4);
@@ -1959,7 +1959,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblTotalTransmitRate.AvsRegistrationName = null;
             this.m_lblTotalTransmitRate.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTotalTransmitRate.ControlIDString = "m_lblTotalTransmitRate";
-            this.m_lblTotalTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblTotalTransmitRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTotalTransmitRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTotalTransmitRate.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTotalTransmitRate.Location = new System.Drawing.Point(8, 112);
@@ -1973,7 +1973,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_cbRateUnit.AvsRegistrationName = null;
             this.m_cbRateUnit.ControlIDString = "m_cbRateUnit";
-            this.m_cbRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbRateUnit.DropDownHeight = 243;
             this.m_cbRateUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbRateUnit.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -1990,7 +1990,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_cbFrameTransmission.AvsRegistrationName = null;
             this.m_cbFrameTransmission.ControlIDString = "m_cbFrameTransmission";
-            this.m_cbFrameTransmission.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbFrameTransmission.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbFrameTransmission.DropDownHeight = 243;
             this.m_cbFrameTransmission.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbFrameTransmission.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -2009,7 +2009,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblFrameTransmission.AvsRegistrationName = null;
             this.m_lblFrameTransmission.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFrameTransmission.ControlIDString = "m_lblFrameTransmission";
-            this.m_lblFrameTransmission.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblFrameTransmission.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblFrameTransmission.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblFrameTransmission.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFrameTransmission.Location = new System.Drawing.Point(8, 19);
@@ -2025,7 +2025,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblRateUnit.AvsRegistrationName = null;
             this.m_lblRateUnit.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblRateUnit.ControlIDString = "m_lblRateUnit";
-            this.m_lblRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblRateUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblRateUnit.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRateUnit.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblRateUnit.Location = new System.Drawing.Point(8, 81);
@@ -2041,7 +2041,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             this.m_lblProfile.AvsRegistrationName = null;
             this.m_lblProfile.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblProfile.ControlIDString = "m_lblProfile";
-            this.m_lblProfile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_lblProfile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblProfile.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblProfile.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblProfile.Location = new System.Drawing.Point(11, 15);
@@ -2055,7 +2055,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             this.m_cbProfile.AvsRegistrationName = null;
             this.m_cbProfile.ControlIDString = "m_cbProfile";
-            this.m_cbProfile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            this.m_cbProfile.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbProfile.DropDownHeight = 243;
             this.m_cbProfile.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbProfile.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);

@@ -300,34 +300,34 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
       switch (streamIdentifier)
       {
-        case ETrafficStreamIdentifier.Stream1:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
           m_streamSelector.StreamButton1.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream2:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
           m_streamSelector.StreamButton2.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream3:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
           m_streamSelector.StreamButton3.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream4:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
           m_streamSelector.StreamButton4.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream5:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
           m_streamSelector.StreamButton5.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream6:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
           m_streamSelector.StreamButton6.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream7:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
           m_streamSelector.StreamButton7.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream8:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
           m_streamSelector.StreamButton8.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream9:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
           m_streamSelector.StreamButton9.Checked = true;
           break;
-        case ETrafficStreamIdentifier.Stream10:
+        case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
           m_streamSelector.StreamButton10.Checked = true;
           break;
       }
@@ -341,7 +341,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         return;
       }
 
-      for (var streamId = ETrafficStreamIdentifier.Stream1; streamId <= ETrafficStreamIdentifier.Stream10; streamId++)
+      for (var streamId = ETrafficStreamIdentifier.TrafficStreamIdentifier1; streamId <= ETrafficStreamIdentifier.TrafficStreamIdentifier10; streamId++)
       {
         // This reads the transmit flag for every stream, not only the selected one, so each button
         // shows its own stream's state.
@@ -349,34 +349,34 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
         switch (streamId)
         {
-          case ETrafficStreamIdentifier.Stream1:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
             m_streamSelector.StreamButton1.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream2:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier2:
             m_streamSelector.StreamButton2.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream3:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier3:
             m_streamSelector.StreamButton3.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream4:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier4:
             m_streamSelector.StreamButton4.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream5:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier5:
             m_streamSelector.StreamButton5.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream6:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier6:
             m_streamSelector.StreamButton6.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream7:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier7:
             m_streamSelector.StreamButton7.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream8:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier8:
             m_streamSelector.StreamButton8.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream9:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier9:
             m_streamSelector.StreamButton9.Highlighted = isChecked;
             break;
-          case ETrafficStreamIdentifier.Stream10:
+          case ETrafficStreamIdentifier.TrafficStreamIdentifier10:
             m_streamSelector.StreamButton10.Highlighted = isChecked;
             break;
         }
@@ -565,7 +565,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
       {
         return m_isBackgroundStreamSupported
               ? m_multiStreamConfigPageModel.Stream.SelectedValue
-              : ETrafficStreamIdentifier.Stream1;
+              : ETrafficStreamIdentifier.TrafficStreamIdentifier1;
 
       }
     }

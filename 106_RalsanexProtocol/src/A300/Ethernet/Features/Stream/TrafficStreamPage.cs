@@ -23,6 +23,7 @@ using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Rsc.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.A300.Ethernet.Features.Ping;
+using Convert = System.Convert;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 {	
@@ -202,7 +203,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // the localized "failed" result is shown instead. With DHCP off, the ping always runs.
             if (m_dhcpStatus == true)
             {
-                if (stateIpAddress == EObjectState.EObjectState_Unknown && stateSubnetMask == EObjectState.EObjectState_Unknown)
+                if (stateIpAddress == EObjectState.ObjectStatePending && stateSubnetMask == EObjectState.ObjectStatePending)
                 {
                     Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(resultString, ICMP_Title,
                         Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
@@ -327,7 +328,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         private void m_txtDestTosDsHexaValue_Click(object sender, EventArgs e)
         {
             //When DisplayState enabled in control
-            if (m_txtDestTosDsHexaValue.DisplayState == DisplayState.Enabled)
+            if (m_txtDestTosDsHexaValue.DisplayState == DisplayState.Editable)
             {
                 // Launch the TOS/DS popup
                 DeckWorkspaceBuilder deckBuilder = new DeckWorkspaceBuilder(
@@ -411,11 +412,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
              // ping is always sent through stream 1.
              if(m_portPageModel.IPVersion.SelectedIndex==1)
              {
-                 m_quickPing.QuickPingUsingStreamInterface(m_editDestIpv6Address.Text, ETrafficStreamIdentifier.ETrafficStreamIdentifier_Stream1, FindForm());
+                 m_quickPing.QuickPingUsingStreamInterface(m_editDestIpv6Address.Text, ETrafficStreamIdentifier.TrafficStreamIdentifier1, FindForm());
              }
              else
              {
-                 m_quickPing.QuickPingUsingStreamInterface(m_editDestIpAddress.Text, ETrafficStreamIdentifier.ETrafficStreamIdentifier_Stream1, FindForm());
+                 m_quickPing.QuickPingUsingStreamInterface(m_editDestIpAddress.Text, ETrafficStreamIdentifier.TrafficStreamIdentifier1, FindForm());
                }
           }
           catch (Exception error)
@@ -538,19 +539,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // While the destination address is not editable, the buttons and labels take the
             // model's states. Once it is editable, they follow the quick ping state, so they can
             // change together while a ping runs.
-            if (m_trafficStreamPageModel.DestinationIpAddress.DisplayState != DisplayState.Enabled)
+            if (m_trafficStreamPageModel.DestinationIpAddress.DisplayState != DisplayState.Editable)
             {
                 m_btnDestQuickPing.DisplayState = m_trafficStreamPageModel.DestinationIpAddress.DisplayState;
                 // While the RSC connection is up, IP configuration is always disabled whatever the
                 // network member state.
                 if(m_rscPageModel.InterfaceLoader.RscViewStatisticInstance.ConnectionStatus)
                 {
-                    m_btnIpConfig.DisplayState = DisplayState.Disabled; // Disable IPConfig Button
+                    m_btnIpConfig.DisplayState = DisplayState.Unapplicable; // Disable IPConfig Button
                 }
                 else
                 {
                     // The network member state is used directly as the button's display state.
-                    m_btnIpConfig.DisplayState = m_networkConfiguration.GetMemberState("IpAddress");
+                    m_btnIpConfig.DisplayState = (DisplayState)(m_networkConfiguration.GetMemberState("IpAddress"));
                 }                
                 m_btnTosDs.DisplayState = m_trafficStreamPageModel.TosDsValue.DisplayState;
 
@@ -574,7 +575,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         {
             // In IPv6 mode the destination address's state alone drives every dependent control,
             // including the IP config button, with no RSC check.
-            if (m_trafficStreamPageModel.DestinationIpV6Address.DisplayState != DisplayState.Enabled)
+            if (m_trafficStreamPageModel.DestinationIpV6Address.DisplayState != DisplayState.Editable)
             {
                 m_btnDestQuickPing.DisplayState = m_trafficStreamPageModel.DestinationIpV6Address.DisplayState;
 
@@ -617,7 +618,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             {
                 if (m_trafficStreamPageModel.ResolveMacAddressState.Value ==
                     m_trafficStreamPageModel.StringLoader.GetResolveMacAddressStateItem(
-                        ETrafficStreamMacResolvedDestAddrState.ETrafficStreamMacResolvedDestAddrState_Resolved.ToString()))
+                        ETrafficStreamMacResolvedDestAddrState.TrafficStreamMacResolvedDestAddrStateResolved.ToString()))
                 {
                     m_editDestMacAddress.DisplayState = m_trafficStreamPageModel.DestinationMacAddress.DisplayState;
                     m_editDestMacAddress.Text = m_trafficStreamPageModel.DestinationMacAddress.Value;
@@ -699,7 +700,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             // The grey used when the box is not enabled matches the background the designer gives
             // the labels.
-            m_txtDestTosDsHexaValue.BackColor = (m_txtDestTosDsHexaValue.DisplayState == DisplayState.Enabled)
+            m_txtDestTosDsHexaValue.BackColor = (m_txtDestTosDsHexaValue.DisplayState == DisplayState.Editable)
             ? Color.White : Color.FromArgb(242, 242, 242);
         }
         /// <summary>
@@ -1075,7 +1076,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_gpUDP.Controls.Add(m_lblSUDPport);
             m_gpUDP.Controls.Add(m_editSourceUdpPort);
             m_gpUDP.Controls.Add(m_editDestUdpPort);
-            m_gpUDP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_gpUDP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_gpUDP.Location = new System.Drawing.Point(5, 261);
             m_gpUDP.Name = "m_gpUDP";
             m_gpUDP.Size = new System.Drawing.Size(638, 46);
@@ -1088,7 +1089,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblDUDPport.AvsRegistrationName = null;
             m_lblDUDPport.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblDUDPport.ControlIDString = "a200CompUILabel1";
-            m_lblDUDPport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblDUDPport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblDUDPport.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblDUDPport.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblDUDPport.Location = new System.Drawing.Point(361, 19);
@@ -1101,7 +1102,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblSUDPport.AvsRegistrationName = null;
             m_lblSUDPport.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblSUDPport.ControlIDString = "m_lblSDUDPport";
-            m_lblSUDPport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblSUDPport.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblSUDPport.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblSUDPport.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblSUDPport.Location = new System.Drawing.Point(8, 19);
@@ -1113,7 +1114,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_editSourceUdpPort.AvsRegistrationName = null;
             m_editSourceUdpPort.ControlIDString = "SourceUdpPort";
-            m_editSourceUdpPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editSourceUdpPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editSourceUdpPort.Label = m_lblSUDPport;
             m_editSourceUdpPort.Location = new System.Drawing.Point(192, 16);
             m_editSourceUdpPort.Name = "m_editSourceUdpPort";
@@ -1125,7 +1126,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_editDestUdpPort.AvsRegistrationName = null;
             m_editDestUdpPort.ControlIDString = "DestUdpPort";
-            m_editDestUdpPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editDestUdpPort.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editDestUdpPort.Label = m_lblDUDPport;
             m_editDestUdpPort.Location = new System.Drawing.Point(506, 16);
             m_editDestUdpPort.Name = "m_editDestUdpPort";
@@ -1157,7 +1158,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_gpIP.Controls.Add(m_lblDestIPAddress);
             m_gpIP.Controls.Add(m_txtDestTosDsHexaValue);
             m_gpIP.Controls.Add(m_lblAdvanceTOS);
-            m_gpIP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_gpIP.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_gpIP.Location = new System.Drawing.Point(5, 82);
             m_gpIP.Name = "m_gpIP";
             m_gpIP.Size = new System.Drawing.Size(638, 175);
@@ -1169,7 +1170,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_txtSourceGlobalAddress.AvsRegistrationName = null;
             m_txtSourceGlobalAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_txtSourceGlobalAddress.ControlIDString = "SourceGlobalAddress";
-            m_txtSourceGlobalAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_txtSourceGlobalAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_txtSourceGlobalAddress.Label = m_lblSourceIpAddress;
             m_txtSourceGlobalAddress.Location = new System.Drawing.Point(192, 37);
             m_txtSourceGlobalAddress.Multiline = true;
@@ -1185,7 +1186,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblSourceIpAddress.AvsRegistrationName = null;
             m_lblSourceIpAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblSourceIpAddress.ControlIDString = "SourceIpAddress";
-            m_lblSourceIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblSourceIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblSourceIpAddress.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblSourceIpAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblSourceIpAddress.Location = new System.Drawing.Point(8, 37);
@@ -1197,7 +1198,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_btnTosDs.AvsRegistrationName = null;
             m_btnTosDs.ControlIDString = "TosDs";
-            m_btnTosDs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_btnTosDs.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_btnTosDs.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_btnTosDs.Label = null;
             m_btnTosDs.Location = new System.Drawing.Point(362, 105);
@@ -1213,7 +1214,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_editHopLimt.AvsRegistrationName = null;
             m_editHopLimt.ControlIDString = "HopLimit";
-            m_editHopLimt.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editHopLimt.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editHopLimt.Label = m_lblHopLimit;
             m_editHopLimt.Location = new System.Drawing.Point(192, 145);
             m_editHopLimt.Name = "m_editHopLimt";
@@ -1227,7 +1228,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblHopLimit.AvsRegistrationName = null;
             m_lblHopLimit.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblHopLimit.ControlIDString = "HopLimit";
-            m_lblHopLimit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblHopLimit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblHopLimit.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblHopLimit.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblHopLimit.Location = new System.Drawing.Point(8, 145);
@@ -1241,7 +1242,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_txtSourceIpAddress.AvsRegistrationName = null;
             m_txtSourceIpAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_txtSourceIpAddress.ControlIDString = "SourceIpAddress";
-            m_txtSourceIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_txtSourceIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_txtSourceIpAddress.Label = m_lblSourceIpAddress;
             m_txtSourceIpAddress.Location = new System.Drawing.Point(192, 37);
             m_txtSourceIpAddress.Multiline = true;
@@ -1256,7 +1257,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_editDestIpv6Address.AvsRegistrationName = null;
             m_editDestIpv6Address.ControlIDString = "DestIpv6Address";
-            m_editDestIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editDestIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editDestIpv6Address.Label = m_lblDestIpv6Address;
             m_editDestIpv6Address.Location = new System.Drawing.Point(192, 67);
             m_editDestIpv6Address.Name = "m_editDestIpv6Address";
@@ -1270,7 +1271,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblDestIpv6Address.AvsRegistrationName = null;
             m_lblDestIpv6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblDestIpv6Address.ControlIDString = "DestIpv6Address";
-            m_lblDestIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblDestIpv6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblDestIpv6Address.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblDestIpv6Address.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblDestIpv6Address.Location = new System.Drawing.Point(8, 67);
@@ -1283,7 +1284,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_btnIpConfig.AvsRegistrationName = null;
             m_btnIpConfig.ControlIDString = "IpConfig";
-            m_btnIpConfig.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_btnIpConfig.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_btnIpConfig.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_btnIpConfig.Label = null;
             m_btnIpConfig.Location = new System.Drawing.Point(362, 16);
@@ -1300,7 +1301,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_txtSourceLocalIPV6Address.AvsRegistrationName = null;
             m_txtSourceLocalIPV6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_txtSourceLocalIPV6Address.ControlIDString = "SourceLocalIPV6Address";
-            m_txtSourceLocalIPV6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_txtSourceLocalIPV6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_txtSourceLocalIPV6Address.Label = m_lblSourceLocalIPV6Address;
             m_txtSourceLocalIPV6Address.Location = new System.Drawing.Point(192, 16);
             m_txtSourceLocalIPV6Address.Multiline = true;
@@ -1316,7 +1317,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblSourceLocalIPV6Address.AvsRegistrationName = null;
             m_lblSourceLocalIPV6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblSourceLocalIPV6Address.ControlIDString = "m_lblSourceLocalIPV6Address";
-            m_lblSourceLocalIPV6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblSourceLocalIPV6Address.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblSourceLocalIPV6Address.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblSourceLocalIPV6Address.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblSourceLocalIPV6Address.Location = new System.Drawing.Point(8, 16);
@@ -1330,7 +1331,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblFlowLabel.AvsRegistrationName = null;
             m_lblFlowLabel.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblFlowLabel.ControlIDString = "FlowLabel";
-            m_lblFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFlowLabel.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblFlowLabel.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblFlowLabel.Location = new System.Drawing.Point(361, 149);
@@ -1343,7 +1344,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_editFlowLabel.AvsRegistrationName = null;
             m_editFlowLabel.ControlIDString = "FlowLabel";
-            m_editFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editFlowLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editFlowLabel.Label = m_lblFlowLabel;
             m_editFlowLabel.Location = new System.Drawing.Point(505, 145);
             m_editFlowLabel.Name = "m_editFlowLabel";
@@ -1357,7 +1358,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblTtl.AvsRegistrationName = null;
             m_lblTtl.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblTtl.ControlIDString = "DestTTL";
-            m_lblTtl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblTtl.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblTtl.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblTtl.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblTtl.Location = new System.Drawing.Point(8, 145);
@@ -1369,7 +1370,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_editDestIpAddress.AvsRegistrationName = null;
             m_editDestIpAddress.ControlIDString = "DestIpAddress";
-            m_editDestIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editDestIpAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editDestIpAddress.Label = m_lblDestIPAddress;
             m_editDestIpAddress.Location = new System.Drawing.Point(192, 67);
             m_editDestIpAddress.Name = "m_editDestIpAddress";
@@ -1382,7 +1383,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblDestIPAddress.AvsRegistrationName = null;
             m_lblDestIPAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblDestIPAddress.ControlIDString = "DestIPAddress";
-            m_lblDestIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblDestIPAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblDestIPAddress.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblDestIPAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblDestIPAddress.Location = new System.Drawing.Point(8, 66);
@@ -1394,7 +1395,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_btnDestQuickPing.AvsRegistrationName = null;
             m_btnDestQuickPing.ControlIDString = "QuickPing";
-            m_btnDestQuickPing.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_btnDestQuickPing.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_btnDestQuickPing.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_btnDestQuickPing.Label = null;
             m_btnDestQuickPing.Location = new System.Drawing.Point(362, 57);
@@ -1410,7 +1411,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_editDestTTL.AvsRegistrationName = null;
             m_editDestTTL.ControlIDString = "DestTTL";
-            m_editDestTTL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editDestTTL.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editDestTTL.Label = m_lblTtl;
             m_editDestTTL.Location = new System.Drawing.Point(192, 145);
             m_editDestTTL.Name = "m_editDestTTL";
@@ -1423,7 +1424,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_txtDestTosDsHexaValue.AvsRegistrationName = null;
             m_txtDestTosDsHexaValue.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_txtDestTosDsHexaValue.ControlIDString = "DestTosDsHexaValue";
-            m_txtDestTosDsHexaValue.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_txtDestTosDsHexaValue.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_txtDestTosDsHexaValue.Label = m_lblAdvanceTOS;
             m_txtDestTosDsHexaValue.Location = new System.Drawing.Point(192, 105);
             m_txtDestTosDsHexaValue.Name = "m_txtDestTosDsHexaValue";
@@ -1439,7 +1440,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblAdvanceTOS.AvsRegistrationName = null;
             m_lblAdvanceTOS.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblAdvanceTOS.ControlIDString = "m_lblTTL";
-            m_lblAdvanceTOS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblAdvanceTOS.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblAdvanceTOS.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblAdvanceTOS.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblAdvanceTOS.Location = new System.Drawing.Point(8, 105);
@@ -1456,7 +1457,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_gpMac.Controls.Add(m_editSourceMacAddress);
             m_gpMac.Controls.Add(m_lblDMACAddress);
             m_gpMac.Controls.Add(m_editDestMacAddress);
-            m_gpMac.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_gpMac.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_gpMac.Location = new System.Drawing.Point(5, 5);
             m_gpMac.Name = "m_gpMac";
             m_gpMac.Size = new System.Drawing.Size(638, 75);
@@ -1468,7 +1469,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_chkResolveMacAddr.AvsRegistrationName = null;
             m_chkResolveMacAddr.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_chkResolveMacAddr.ControlIDString = "a200CompUICheckBox1";
-            m_chkResolveMacAddr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_chkResolveMacAddr.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_chkResolveMacAddr.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_chkResolveMacAddr.Label = null;
             m_chkResolveMacAddr.Location = new System.Drawing.Point(362, 46);
@@ -1484,7 +1485,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblSourceMacAddress.AvsRegistrationName = null;
             m_lblSourceMacAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblSourceMacAddress.ControlIDString = "m_lblDMACAddress";
-            m_lblSourceMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblSourceMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblSourceMacAddress.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblSourceMacAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblSourceMacAddress.Location = new System.Drawing.Point(8, 16);
@@ -1497,7 +1498,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_editSourceMacAddress.AvsRegistrationName = null;
             m_editSourceMacAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_editSourceMacAddress.ControlIDString = "SourceMacAddress";
-            m_editSourceMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editSourceMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editSourceMacAddress.Label = m_lblSourceMacAddress;
             m_editSourceMacAddress.Location = new System.Drawing.Point(192, 16);
             m_editSourceMacAddress.Name = "m_editSourceMacAddress";
@@ -1512,7 +1513,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblDMACAddress.AvsRegistrationName = null;
             m_lblDMACAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblDMACAddress.ControlIDString = "m_lblDMACAddress";
-            m_lblDMACAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_lblDMACAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblDMACAddress.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             m_lblDMACAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_lblDMACAddress.Location = new System.Drawing.Point(8, 45);
@@ -1524,7 +1525,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_editDestMacAddress.AvsRegistrationName = null;
             m_editDestMacAddress.ControlIDString = "DestMacAddress";
-            m_editDestMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Enabled;
+            m_editDestMacAddress.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_editDestMacAddress.Label = m_lblDMACAddress;
             m_editDestMacAddress.Location = new System.Drawing.Point(192, 45);
             m_editDestMacAddress.Name = "m_editDestMacAddress";

@@ -240,18 +240,18 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 		private void SetThroughModeElectricalControls()
 		{
 			// Set the alarm controls.
-			if (m_throughModeElectricalRJ45PageModel.Port1FrequencyAlarm.DisplayState != DisplayState.Invisible)
+			if (m_throughModeElectricalRJ45PageModel.Port1FrequencyAlarm.DisplayState != DisplayState.Unsupported)
 			{
 				m_alarmFrequencyP1ToP2.FillControl(m_throughModeElectricalRJ45PageModel.Port1FrequencyAlarm);
 			}
 			
-			if (m_throughModeElectricalRJ45PageModel.Port2FrequencyAlarm.DisplayState != DisplayState.Invisible)
+			if (m_throughModeElectricalRJ45PageModel.Port2FrequencyAlarm.DisplayState != DisplayState.Unsupported)
 			{
 				m_alarmFrequencyP2ToP1.FillControl(m_throughModeElectricalRJ45PageModel.Port2FrequencyAlarm);
 			}
 
-			m_alarmLosP1ToP2.DisplayState = DisplayState.Invisible;
-			m_alarmLosP2ToP1.DisplayState = DisplayState.Invisible;
+			m_alarmLosP1ToP2.DisplayState = DisplayState.Unsupported;
+			m_alarmLosP2ToP1.DisplayState = DisplayState.Unsupported;
 		}
 
 		/// <summary>
@@ -262,22 +262,22 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 		private void SetThroughModeOpticalControls()
 		{
 			// Set the alarm controls.
-			if (m_throughModeOpticalPageModel.Port1FrequencyAlarm.DisplayState != DisplayState.Invisible)
+			if (m_throughModeOpticalPageModel.Port1FrequencyAlarm.DisplayState != DisplayState.Unsupported)
 			{
 				m_alarmFrequencyP1ToP2.FillControl(m_throughModeOpticalPageModel.Port1FrequencyAlarm);
 			}
 			
-			if (m_throughModeOpticalPageModel.Port2FrequencyAlarm.DisplayState != DisplayState.Invisible)
+			if (m_throughModeOpticalPageModel.Port2FrequencyAlarm.DisplayState != DisplayState.Unsupported)
 			{
 				m_alarmFrequencyP2ToP1.FillControl(m_throughModeOpticalPageModel.Port2FrequencyAlarm);
 			}
 			
-			if (m_throughModeOpticalPageModel.Port1LOS.DisplayState != DisplayState.Invisible)
+			if (m_throughModeOpticalPageModel.Port1LOS.DisplayState != DisplayState.Unsupported)
 			{
 				m_alarmLosP1ToP2.FillControl(m_throughModeOpticalPageModel.Port1LOS);
 			}
 			
-			if (m_throughModeOpticalPageModel.Port2LOS.DisplayState != DisplayState.Invisible)
+			if (m_throughModeOpticalPageModel.Port2LOS.DisplayState != DisplayState.Unsupported)
 			{
 				m_alarmLosP2ToP1.FillControl(m_throughModeOpticalPageModel.Port2LOS);
 			}

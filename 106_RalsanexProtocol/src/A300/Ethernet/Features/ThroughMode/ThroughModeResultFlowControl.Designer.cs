@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_lblTimeP1ToP2.AvsRegistrationName = null;
 			this.m_lblTimeP1ToP2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
 			this.m_lblTimeP1ToP2.ControlIDString = "TimeP1ToP2";
-			this.m_lblTimeP1ToP2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_lblTimeP1ToP2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblTimeP1ToP2.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.m_lblTimeP1ToP2.ForeColor = System.Drawing.Color.White;
 			this.m_lblTimeP1ToP2.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P1_P2_White;
@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_lblTotalRxCount.AvsRegistrationName = null;
 			this.m_lblTotalRxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_lblTotalRxCount.ControlIDString = "TotalRxCount";
-			this.m_lblTotalRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_lblTotalRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblTotalRxCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblTotalRxCount.ForeColor = System.Drawing.Color.Black;
 			this.m_lblTotalRxCount.Location = new System.Drawing.Point(8, 85);
@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_lblAbortFrames.AvsRegistrationName = null;
 			this.m_lblAbortFrames.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblAbortFrames.ControlIDString = "AbortFrames";
-			this.m_lblAbortFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_lblAbortFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblAbortFrames.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblAbortFrames.ForeColor = System.Drawing.Color.Black;
 			this.m_lblAbortFrames.Location = new System.Drawing.Point(8, 62);
@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_lblPauseFramesRXCount.AvsRegistrationName = null;
 			this.m_lblPauseFramesRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_lblPauseFramesRXCount.ControlIDString = "PauseFrames";
-			this.m_lblPauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_lblPauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblPauseFramesRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblPauseFramesRXCount.ForeColor = System.Drawing.Color.Black;
 			this.m_lblPauseFramesRXCount.Location = new System.Drawing.Point(8, 39);
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_labelP1ToP2RxCount.AvsRegistrationName = null;
 			this.m_labelP1ToP2RxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
 			this.m_labelP1ToP2RxCount.ControlIDString = "P1ToP2RxCount";
-			this.m_labelP1ToP2RxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_labelP1ToP2RxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_labelP1ToP2RxCount.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.m_labelP1ToP2RxCount.ForeColor = System.Drawing.Color.White;
 			this.m_labelP1ToP2RxCount.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P1_P2_White;
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP1ToP2MaximumPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtP1ToP2MaximumPauseTime.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP1ToP2MaximumPauseTime.ControlIDString = "P1ToP2MaximumPauseTime";
-			this.m_txtP1ToP2MaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP1ToP2MaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP1ToP2MaximumPauseTime.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			this.m_txtP1ToP2MaximumPauseTime.Label = this.m_lblMaximumPauseTime;
 			this.m_txtP1ToP2MaximumPauseTime.Location = new System.Drawing.Point(157, 69);
@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_lblMaximumPauseTime.AvsRegistrationName = null;
 			this.m_lblMaximumPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_lblMaximumPauseTime.ControlIDString = "MaximumPauseTime";
-			this.m_lblMaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_lblMaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblMaximumPauseTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblMaximumPauseTime.ForeColor = System.Drawing.Color.Black;
 			this.m_lblMaximumPauseTime.Location = new System.Drawing.Point(8, 69);
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP1ToP2TotalPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtP1ToP2TotalPauseTime.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP1ToP2TotalPauseTime.ControlIDString = "P1ToP2TotalPauseTime";
-			this.m_txtP1ToP2TotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP1ToP2TotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP1ToP2TotalPauseTime.ForeColor = System.Drawing.Color.Black;
 			this.m_txtP1ToP2TotalPauseTime.Label = this.m_lblTotalPauseTime;
 			this.m_txtP1ToP2TotalPauseTime.Location = new System.Drawing.Point(157, 92);
@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_lblTotalPauseTime.AvsRegistrationName = null;
 			this.m_lblTotalPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblTotalPauseTime.ControlIDString = "TotalPauseTime";
-			this.m_lblTotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_lblTotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblTotalPauseTime.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblTotalPauseTime.ForeColor = System.Drawing.Color.Black;
 			this.m_lblTotalPauseTime.Location = new System.Drawing.Point(8, 92);
@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP1ToP2AbortFramesRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtP1ToP2AbortFramesRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP1ToP2AbortFramesRXCount.ControlIDString = "P1ToP2AbortFramesRXCount";
-			this.m_txtP1ToP2AbortFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP1ToP2AbortFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP1ToP2AbortFramesRXCount.ForeColor = System.Drawing.Color.Black;
 			this.m_txtP1ToP2AbortFramesRXCount.Label = this.m_lblAbortFrames;
 			this.m_txtP1ToP2AbortFramesRXCount.Location = new System.Drawing.Point(157, 62);
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP1ToP2PauseFramesRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtP1ToP2PauseFramesRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP1ToP2PauseFramesRXCount.ControlIDString = "P1ToP2PauseFramesRXCount";
-			this.m_txtP1ToP2PauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP1ToP2PauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP1ToP2PauseFramesRXCount.Label = this.m_lblPauseFramesRXCount;
 			this.m_txtP1ToP2PauseFramesRXCount.Location = new System.Drawing.Point(157, 39);
 			this.m_txtP1ToP2PauseFramesRXCount.Multiline = true;
@@ -236,7 +236,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP1ToP2TotalRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtP1ToP2TotalRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP1ToP2TotalRXCount.ControlIDString = "P1ToP2TotalRXCount";
-			this.m_txtP1ToP2TotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP1ToP2TotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP1ToP2TotalRXCount.Label = this.m_lblTotalRxCount;
 			this.m_txtP1ToP2TotalRXCount.Location = new System.Drawing.Point(157, 85);
 			this.m_txtP1ToP2TotalRXCount.Multiline = true;
@@ -253,7 +253,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_lblUnit.AvsRegistrationName = null;
 			this.m_lblUnit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblUnit.ControlIDString = "Unit";
-			this.m_lblUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_lblUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblUnit.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblUnit.Location = new System.Drawing.Point(327, 19);
@@ -267,7 +267,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_cbUnit.AvsRegistrationName = null;
 			this.m_cbUnit.BackColor = System.Drawing.Color.White;
 			this.m_cbUnit.ControlIDString = "UnitGroup";
-			this.m_cbUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_cbUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_cbUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_cbUnit.Label = this.m_lblUnit;
@@ -291,7 +291,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_gbPauseTime.Controls.Add(this.m_lblMaximumPauseTime);
 			this.m_gbPauseTime.Controls.Add(this.m_lblTotalPauseTime);
 			this.m_gbPauseTime.Controls.Add(this.m_cbUnit);
-			this.m_gbPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_gbPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_gbPauseTime.Location = new System.Drawing.Point(5, 5);
 			this.m_gbPauseTime.Name = "m_gbPauseTime";
 			this.m_gbPauseTime.Size = new System.Drawing.Size(496, 126);
@@ -304,7 +304,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_lblTimeP2ToP1.AvsRegistrationName = null;
 			this.m_lblTimeP2ToP1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
 			this.m_lblTimeP2ToP1.ControlIDString = "TxCount";
-			this.m_lblTimeP2ToP1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_lblTimeP2ToP1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblTimeP2ToP1.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblTimeP2ToP1.ForeColor = System.Drawing.Color.White;
 			this.m_lblTimeP2ToP1.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P2_P1_White;
@@ -320,7 +320,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP2ToP1MaximumPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtP2ToP1MaximumPauseTime.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP2ToP1MaximumPauseTime.ControlIDString = "P2ToP1MaximumPauseTime";
-			this.m_txtP2ToP1MaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP2ToP1MaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP2ToP1MaximumPauseTime.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			this.m_txtP2ToP1MaximumPauseTime.Label = this.m_lblMaximumPauseTime;
 			this.m_txtP2ToP1MaximumPauseTime.Location = new System.Drawing.Point(323, 69);
@@ -339,7 +339,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP2ToP1TotalPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtP2ToP1TotalPauseTime.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP2ToP1TotalPauseTime.ControlIDString = "P2ToP1TotalPauseTime";
-			this.m_txtP2ToP1TotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP2ToP1TotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP2ToP1TotalPauseTime.ForeColor = System.Drawing.Color.Black;
 			this.m_txtP2ToP1TotalPauseTime.Label = this.m_lblTotalPauseTime;
 			this.m_txtP2ToP1TotalPauseTime.Location = new System.Drawing.Point(323, 92);
@@ -367,7 +367,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_gbPauseCount.Controls.Add(this.m_txtP1ToP2AbortFramesRXCount);
 			this.m_gbPauseCount.Controls.Add(this.m_txtP1ToP2PauseFramesRXCount);
 			this.m_gbPauseCount.Controls.Add(this.m_txtP1ToP2TotalRXCount);
-			this.m_gbPauseCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_gbPauseCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_gbPauseCount.Location = new System.Drawing.Point(5, 136);
 			this.m_gbPauseCount.Name = "m_gbPauseCount";
 			this.m_gbPauseCount.Size = new System.Drawing.Size(496, 116);
@@ -380,7 +380,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_labelP2ToP1RxCount.AvsRegistrationName = null;
 			this.m_labelP2ToP1RxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
 			this.m_labelP2ToP1RxCount.ControlIDString = "P2ToP1RxCount";
-			this.m_labelP2ToP1RxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_labelP2ToP1RxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_labelP2ToP1RxCount.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.m_labelP2ToP1RxCount.ForeColor = System.Drawing.Color.White;
 			this.m_labelP2ToP1RxCount.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P2_P1_White;
@@ -397,7 +397,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP2ToP1AbortFramesRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtP2ToP1AbortFramesRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP2ToP1AbortFramesRXCount.ControlIDString = "P2ToP1AbortFramesRXCount";
-			this.m_txtP2ToP1AbortFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP2ToP1AbortFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP2ToP1AbortFramesRXCount.ForeColor = System.Drawing.Color.Black;
 			this.m_txtP2ToP1AbortFramesRXCount.Label = this.m_lblAbortFrames;
 			this.m_txtP2ToP1AbortFramesRXCount.Location = new System.Drawing.Point(323, 62);
@@ -416,7 +416,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP2ToP1PauseFramesRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtP2ToP1PauseFramesRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP2ToP1PauseFramesRXCount.ControlIDString = "P2ToP1PauseFramesRXCount";
-			this.m_txtP2ToP1PauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP2ToP1PauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP2ToP1PauseFramesRXCount.Label = this.m_lblPauseFramesRXCount;
 			this.m_txtP2ToP1PauseFramesRXCount.Location = new System.Drawing.Point(323, 39);
 			this.m_txtP2ToP1PauseFramesRXCount.Multiline = true;
@@ -434,7 +434,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			this.m_txtP2ToP1TotalRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
 			this.m_txtP2ToP1TotalRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_txtP2ToP1TotalRXCount.ControlIDString = "P2ToP1TotalRXCount";
-			this.m_txtP2ToP1TotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadWrite;
+			this.m_txtP2ToP1TotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtP2ToP1TotalRXCount.Label = this.m_lblTotalRxCount;
 			this.m_txtP2ToP1TotalRXCount.Location = new System.Drawing.Point(323, 85);
 			this.m_txtP2ToP1TotalRXCount.Multiline = true;

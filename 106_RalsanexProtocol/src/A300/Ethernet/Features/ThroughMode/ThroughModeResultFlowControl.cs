@@ -234,8 +234,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
 			// Both page models are fetched here and not in the constructor. RegisterForEvents,
 			// LoadStrings and the update methods dereference them, so they must be set before
 			// those run.
-			m_macPort1PageModel = (MacPort1PageModel)PageModelProvider.GetPageModel(new Design.Presentation.PageModelID(typeof(MacPort1PageModel), 1));
-			m_macPort2PageModel = (MacPort2PageModel)PageModelProvider.GetPageModel(new Design.Presentation.PageModelID(typeof(MacPort2PageModel), 1));
+			m_macPort1PageModel = (MacPort1PageModel)PageModelProvider.GetPageModel(new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(MacPort1PageModel), 1));
+			m_macPort2PageModel = (MacPort2PageModel)PageModelProvider.GetPageModel(new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(MacPort2PageModel), 1));
 
 			// Every Request here is paired with a Release in UnregisterForEvents.
 			m_macPort1PageModel.Request();

@@ -443,7 +443,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSize1024to1518.AvsRegistrationName = null;
          this.m_lblFrameSize1024to1518.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_lblFrameSize1024to1518.ControlIDString = "FrameSize1024to1518";
-         this.m_lblFrameSize1024to1518.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSize1024to1518.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSize1024to1518.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSize1024to1518.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSize1024to1518.Location = new System.Drawing.Point(9, 290);
@@ -456,7 +456,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSize128to255.AvsRegistrationName = null;
          this.m_lblFrameSize128to255.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_lblFrameSize128to255.ControlIDString = "FrameSize128to255";
-         this.m_lblFrameSize128to255.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSize128to255.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSize128to255.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSize128to255.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSize128to255.Location = new System.Drawing.Point(9, 225);
@@ -469,7 +469,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSize256to511.AvsRegistrationName = null;
          this.m_lblFrameSize256to511.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_lblFrameSize256to511.ControlIDString = "FrameSize256to511";
-         this.m_lblFrameSize256to511.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSize256to511.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSize256to511.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSize256to511.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSize256to511.Location = new System.Drawing.Point(9, 247);
@@ -482,7 +482,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSize512to1023.AvsRegistrationName = null;
          this.m_lblFrameSize512to1023.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_lblFrameSize512to1023.ControlIDString = "FrameSize512to1023";
-         this.m_lblFrameSize512to1023.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSize512to1023.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSize512to1023.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSize512to1023.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSize512to1023.Location = new System.Drawing.Point(9, 269);
@@ -495,7 +495,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSize64.AvsRegistrationName = null;
          this.m_lblFrameSize64.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_lblFrameSize64.ControlIDString = "FrameSize64";
-         this.m_lblFrameSize64.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSize64.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSize64.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSize64.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSize64.Location = new System.Drawing.Point(9, 181);
@@ -508,7 +508,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSize65to127.AvsRegistrationName = null;
          this.m_lblFrameSize65to127.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_lblFrameSize65to127.ControlIDString = "FrameSize65to127";
-         this.m_lblFrameSize65to127.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSize65to127.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSize65to127.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSize65to127.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSize65to127.Location = new System.Drawing.Point(9, 203);
@@ -521,7 +521,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSizeGreater1518.AvsRegistrationName = null;
          this.m_lblFrameSizeGreater1518.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_lblFrameSizeGreater1518.ControlIDString = "FrameSizeGreater1518";
-         this.m_lblFrameSizeGreater1518.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSizeGreater1518.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSizeGreater1518.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSizeGreater1518.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSizeGreater1518.Location = new System.Drawing.Point(9, 312);
@@ -534,7 +534,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSizeLess64.AvsRegistrationName = null;
          this.m_lblFrameSizeLess64.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_lblFrameSizeLess64.ControlIDString = "FrameSizeLess64";
-         this.m_lblFrameSizeLess64.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSizeLess64.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSizeLess64.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSizeLess64.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSizeLess64.Location = new System.Drawing.Point(9, 159);
@@ -547,7 +547,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblP1ToP2FrameRxCount.AvsRegistrationName = null;
          this.m_lblP1ToP2FrameRxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblP1ToP2FrameRxCount.ControlIDString = "P1ToP2FrameRxCount";
-         this.m_lblP1ToP2FrameRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblP1ToP2FrameRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblP1ToP2FrameRxCount.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
          this.m_lblP1ToP2FrameRxCount.ForeColor = System.Drawing.Color.White;
          this.m_lblP1ToP2FrameRxCount.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P1_P2_White;
@@ -563,7 +563,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSizeTotal.AvsRegistrationName = null;
          this.m_lblFrameSizeTotal.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_lblFrameSizeTotal.ControlIDString = "FrameSizeTotal";
-         this.m_lblFrameSizeTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSizeTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSizeTotal.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSizeTotal.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblFrameSizeTotal.Location = new System.Drawing.Point(9, 334);
@@ -577,7 +577,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP21024to1518Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP21024to1518Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP21024to1518Count.ControlIDString = "P1ToP21024to1518Count";
-         this.m_txtP1ToP21024to1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP21024to1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP21024to1518Count.Label = this.m_lblFrameSize1024to1518;
          this.m_txtP1ToP21024to1518Count.Location = new System.Drawing.Point(190, 290);
          this.m_txtP1ToP21024to1518Count.Multiline = true;
@@ -595,7 +595,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2128to255Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2128to255Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2128to255Count.ControlIDString = "P1ToP2128to255Count";
-         this.m_txtP1ToP2128to255Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2128to255Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2128to255Count.Label = this.m_lblFrameSize128to255;
          this.m_txtP1ToP2128to255Count.Location = new System.Drawing.Point(190, 225);
          this.m_txtP1ToP2128to255Count.Multiline = true;
@@ -613,7 +613,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2256to511Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP2256to511Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2256to511Count.ControlIDString = "P1ToP2256to511Count";
-         this.m_txtP1ToP2256to511Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2256to511Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2256to511Count.Label = this.m_lblFrameSize256to511;
          this.m_txtP1ToP2256to511Count.Location = new System.Drawing.Point(190, 247);
          this.m_txtP1ToP2256to511Count.Multiline = true;
@@ -631,7 +631,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2512to1023Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2512to1023Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2512to1023Count.ControlIDString = "P1ToP2512to1023Count";
-         this.m_txtP1ToP2512to1023Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2512to1023Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2512to1023Count.Label = this.m_lblFrameSize512to1023;
          this.m_txtP1ToP2512to1023Count.Location = new System.Drawing.Point(190, 269);
          this.m_txtP1ToP2512to1023Count.Multiline = true;
@@ -649,7 +649,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2Equals64Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2Equals64Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2Equals64Count.ControlIDString = "P1ToP2Equals64Count";
-         this.m_txtP1ToP2Equals64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2Equals64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2Equals64Count.Label = this.m_lblFrameSize64;
          this.m_txtP1ToP2Equals64Count.Location = new System.Drawing.Point(190, 181);
          this.m_txtP1ToP2Equals64Count.Multiline = true;
@@ -667,7 +667,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP265to127Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP265to127Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP265to127Count.ControlIDString = "P1ToP265to127Count";
-         this.m_txtP1ToP265to127Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP265to127Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP265to127Count.Label = this.m_lblFrameSize65to127;
          this.m_txtP1ToP265to127Count.Location = new System.Drawing.Point(190, 203);
          this.m_txtP1ToP265to127Count.Multiline = true;
@@ -685,7 +685,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2GT1518Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2GT1518Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2GT1518Count.ControlIDString = "P1ToP2GT1518Count";
-         this.m_txtP1ToP2GT1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2GT1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2GT1518Count.Label = this.m_lblFrameSizeGreater1518;
          this.m_txtP1ToP2GT1518Count.Location = new System.Drawing.Point(190, 312);
          this.m_txtP1ToP2GT1518Count.Multiline = true;
@@ -703,7 +703,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2LT64Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP2LT64Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2LT64Count.ControlIDString = "P1ToP2LT64Count";
-         this.m_txtP1ToP2LT64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2LT64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2LT64Count.Label = this.m_lblFrameSizeLess64;
          this.m_txtP1ToP2LT64Count.Location = new System.Drawing.Point(190, 159);
          this.m_txtP1ToP2LT64Count.Multiline = true;
@@ -721,7 +721,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2TotalFrameSizeCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP2TotalFrameSizeCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2TotalFrameSizeCount.ControlIDString = "P1ToP2TotalFrameSizeCount";
-         this.m_txtP1ToP2TotalFrameSizeCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2TotalFrameSizeCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2TotalFrameSizeCount.Label = this.m_lblFrameSizeTotal;
          this.m_txtP1ToP2TotalFrameSizeCount.Location = new System.Drawing.Point(190, 334);
          this.m_txtP1ToP2TotalFrameSizeCount.Multiline = true;
@@ -739,7 +739,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2LT64Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP2LT64Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2LT64Perc.ControlIDString = "P1ToP2LT64Perc";
-         this.m_txtP1ToP2LT64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2LT64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2LT64Perc.Label = null;
          this.m_txtP1ToP2LT64Perc.Location = new System.Drawing.Point(290, 159);
          this.m_txtP1ToP2LT64Perc.Multiline = true;
@@ -757,7 +757,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2GT1518Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2GT1518Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2GT1518Perc.ControlIDString = "P1ToP2GT1518Perc";
-         this.m_txtP1ToP2GT1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2GT1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2GT1518Perc.Label = null;
          this.m_txtP1ToP2GT1518Perc.Location = new System.Drawing.Point(290, 312);
          this.m_txtP1ToP2GT1518Perc.Multiline = true;
@@ -775,7 +775,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP265to127Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP265to127Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP265to127Perc.ControlIDString = "P1ToP265to127Perc";
-         this.m_txtP1ToP265to127Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP265to127Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP265to127Perc.Label = null;
          this.m_txtP1ToP265to127Perc.Location = new System.Drawing.Point(290, 203);
          this.m_txtP1ToP265to127Perc.Multiline = true;
@@ -793,7 +793,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2Equals64Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2Equals64Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2Equals64Perc.ControlIDString = "P1ToP2Equals64Perc";
-         this.m_txtP1ToP2Equals64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2Equals64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2Equals64Perc.Label = null;
          this.m_txtP1ToP2Equals64Perc.Location = new System.Drawing.Point(290, 181);
          this.m_txtP1ToP2Equals64Perc.Multiline = true;
@@ -811,7 +811,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2512to1023Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2512to1023Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2512to1023Perc.ControlIDString = "P1ToP2512to1023Perc";
-         this.m_txtP1ToP2512to1023Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2512to1023Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2512to1023Perc.Label = null;
          this.m_txtP1ToP2512to1023Perc.Location = new System.Drawing.Point(289, 269);
          this.m_txtP1ToP2512to1023Perc.Multiline = true;
@@ -829,7 +829,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2256to511Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP2256to511Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2256to511Perc.ControlIDString = "P1ToP2256to511Perc";
-         this.m_txtP1ToP2256to511Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2256to511Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2256to511Perc.Label = null;
          this.m_txtP1ToP2256to511Perc.Location = new System.Drawing.Point(290, 247);
          this.m_txtP1ToP2256to511Perc.Multiline = true;
@@ -847,7 +847,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2128to255Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2128to255Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2128to255Perc.ControlIDString = "P1ToP2128to255Perc";
-         this.m_txtP1ToP2128to255Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2128to255Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2128to255Perc.Label = null;
          this.m_txtP1ToP2128to255Perc.Location = new System.Drawing.Point(290, 225);
          this.m_txtP1ToP2128to255Perc.Multiline = true;
@@ -865,7 +865,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP21024to1518Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP21024to1518Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP21024to1518Perc.ControlIDString = "P1ToP21024to1518Perc";
-         this.m_txtP1ToP21024to1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP21024to1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP21024to1518Perc.Label = null;
          this.m_txtP1ToP21024to1518Perc.Location = new System.Drawing.Point(290, 290);
          this.m_txtP1ToP21024to1518Perc.Multiline = true;
@@ -882,7 +882,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblP2ToP1RxCount.AvsRegistrationName = null;
          this.m_lblP2ToP1RxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblP2ToP1RxCount.ControlIDString = "P2ToP1RxCount";
-         this.m_lblP2ToP1RxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblP2ToP1RxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblP2ToP1RxCount.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
          this.m_lblP2ToP1RxCount.ForeColor = System.Drawing.Color.White;
          this.m_lblP2ToP1RxCount.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P2_P1_White;
@@ -898,7 +898,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblP1ToP2RxCount.AvsRegistrationName = null;
          this.m_lblP1ToP2RxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblP1ToP2RxCount.ControlIDString = "P1ToP2RxCount";
-         this.m_lblP1ToP2RxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblP1ToP2RxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblP1ToP2RxCount.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
          this.m_lblP1ToP2RxCount.ForeColor = System.Drawing.Color.White;
          this.m_lblP1ToP2RxCount.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P1_P2_White;
@@ -915,7 +915,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2BroadcastRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2BroadcastRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2BroadcastRXCount.ControlIDString = "P1ToP2BroadcastTXCount";
-         this.m_txtP1ToP2BroadcastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2BroadcastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2BroadcastRXCount.Label = this.m_lblBroadcast;
          this.m_txtP1ToP2BroadcastRXCount.Location = new System.Drawing.Point(191, 47);
          this.m_txtP1ToP2BroadcastRXCount.Multiline = true;
@@ -932,7 +932,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblBroadcast.AvsRegistrationName = null;
          this.m_lblBroadcast.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_lblBroadcast.ControlIDString = "Broadcast";
-         this.m_lblBroadcast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblBroadcast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblBroadcast.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblBroadcast.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblBroadcast.Location = new System.Drawing.Point(10, 47);
@@ -946,7 +946,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblTotal.AvsRegistrationName = null;
          this.m_lblTotal.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_lblTotal.ControlIDString = "Total";
-         this.m_lblTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblTotal.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblTotal.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblTotal.Location = new System.Drawing.Point(10, 113);
@@ -961,7 +961,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2MulticastRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP2MulticastRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2MulticastRXCount.ControlIDString = "P1ToP2MulticastTXCount";
-         this.m_txtP1ToP2MulticastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2MulticastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2MulticastRXCount.ImeMode = System.Windows.Forms.ImeMode.NoControl;
          this.m_txtP1ToP2MulticastRXCount.Label = this.m_lblMulticast;
          this.m_txtP1ToP2MulticastRXCount.Location = new System.Drawing.Point(191, 25);
@@ -979,7 +979,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblMulticast.AvsRegistrationName = null;
          this.m_lblMulticast.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_lblMulticast.ControlIDString = "Multicast";
-         this.m_lblMulticast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblMulticast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblMulticast.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblMulticast.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblMulticast.Location = new System.Drawing.Point(10, 25);
@@ -993,7 +993,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblNonUnicast.AvsRegistrationName = null;
          this.m_lblNonUnicast.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_lblNonUnicast.ControlIDString = "NonUnicast";
-         this.m_lblNonUnicast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblNonUnicast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblNonUnicast.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblNonUnicast.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblNonUnicast.Location = new System.Drawing.Point(10, 91);
@@ -1008,7 +1008,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2NonUnicastRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP1ToP2NonUnicastRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2NonUnicastRXCount.ControlIDString = "P1ToP2NUnicastTXCount";
-         this.m_txtP1ToP2NonUnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2NonUnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2NonUnicastRXCount.Label = this.m_lblNonUnicast;
          this.m_txtP1ToP2NonUnicastRXCount.Location = new System.Drawing.Point(191, 91);
          this.m_txtP1ToP2NonUnicastRXCount.Multiline = true;
@@ -1026,7 +1026,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2TotalRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP2TotalRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2TotalRXCount.ControlIDString = "P1ToP2TotalTXCount";
-         this.m_txtP1ToP2TotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2TotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2TotalRXCount.Label = this.m_lblTotal;
          this.m_txtP1ToP2TotalRXCount.Location = new System.Drawing.Point(191, 113);
          this.m_txtP1ToP2TotalRXCount.Multiline = true;
@@ -1044,7 +1044,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP1ToP2UnicastRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP1ToP2UnicastRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP1ToP2UnicastRXCount.ControlIDString = "P1ToP2UnicastTXCount";
-         this.m_txtP1ToP2UnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP1ToP2UnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP1ToP2UnicastRXCount.Label = this.m_lblUnicast;
          this.m_txtP1ToP2UnicastRXCount.Location = new System.Drawing.Point(191, 69);
          this.m_txtP1ToP2UnicastRXCount.Multiline = true;
@@ -1061,7 +1061,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblUnicast.AvsRegistrationName = null;
          this.m_lblUnicast.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_lblUnicast.ControlIDString = "Unicast";
-         this.m_lblUnicast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblUnicast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblUnicast.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblUnicast.ForeColor = System.Drawing.SystemColors.ControlText;
          this.m_lblUnicast.Location = new System.Drawing.Point(10, 69);
@@ -1076,7 +1076,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1BroadcastRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1BroadcastRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1BroadcastRXCount.ControlIDString = "P2ToP1BroadcastRXCount";
-         this.m_txtP2ToP1BroadcastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1BroadcastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1BroadcastRXCount.Label = this.m_lblBroadcast;
          this.m_txtP2ToP1BroadcastRXCount.Location = new System.Drawing.Point(389, 47);
          this.m_txtP2ToP1BroadcastRXCount.Multiline = true;
@@ -1094,7 +1094,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1UnicastRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP1UnicastRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1UnicastRXCount.ControlIDString = "P2ToP1UnicastRXCount";
-         this.m_txtP2ToP1UnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1UnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1UnicastRXCount.Label = this.m_lblUnicast;
          this.m_txtP2ToP1UnicastRXCount.Location = new System.Drawing.Point(389, 69);
          this.m_txtP2ToP1UnicastRXCount.Multiline = true;
@@ -1112,7 +1112,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1MulticastRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP1MulticastRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1MulticastRXCount.ControlIDString = "MulticastRXCount";
-         this.m_txtP2ToP1MulticastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1MulticastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1MulticastRXCount.Label = this.m_lblMulticast;
          this.m_txtP2ToP1MulticastRXCount.Location = new System.Drawing.Point(389, 25);
          this.m_txtP2ToP1MulticastRXCount.Multiline = true;
@@ -1130,7 +1130,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1TotalRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP1TotalRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1TotalRXCount.ControlIDString = "P2ToP1TotalRXCount";
-         this.m_txtP2ToP1TotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1TotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1TotalRXCount.Label = this.m_lblTotal;
          this.m_txtP2ToP1TotalRXCount.Location = new System.Drawing.Point(389, 113);
          this.m_txtP2ToP1TotalRXCount.Multiline = true;
@@ -1148,7 +1148,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1NonUnicastRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1NonUnicastRXCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1NonUnicastRXCount.ControlIDString = "P2ToP1NUnicastRXCount";
-         this.m_txtP2ToP1NonUnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1NonUnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1NonUnicastRXCount.Label = this.m_lblNonUnicast;
          this.m_txtP2ToP1NonUnicastRXCount.Location = new System.Drawing.Point(389, 91);
          this.m_txtP2ToP1NonUnicastRXCount.Multiline = true;
@@ -1166,7 +1166,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP11024to1518Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP11024to1518Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP11024to1518Perc.ControlIDString = "P2ToP11024to1518Perc";
-         this.m_txtP2ToP11024to1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP11024to1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP11024to1518Perc.Label = null;
          this.m_txtP2ToP11024to1518Perc.Location = new System.Drawing.Point(489, 290);
          this.m_txtP2ToP11024to1518Perc.Multiline = true;
@@ -1184,7 +1184,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1128to255Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1128to255Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1128to255Perc.ControlIDString = "P2ToP1128to255Perc";
-         this.m_txtP2ToP1128to255Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1128to255Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1128to255Perc.Label = null;
          this.m_txtP2ToP1128to255Perc.Location = new System.Drawing.Point(489, 225);
          this.m_txtP2ToP1128to255Perc.Multiline = true;
@@ -1202,7 +1202,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1256to511Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP1256to511Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1256to511Perc.ControlIDString = "P2ToP1256to511Perc";
-         this.m_txtP2ToP1256to511Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1256to511Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1256to511Perc.Label = null;
          this.m_txtP2ToP1256to511Perc.Location = new System.Drawing.Point(489, 247);
          this.m_txtP2ToP1256to511Perc.Multiline = true;
@@ -1220,7 +1220,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1512to1023Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1512to1023Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1512to1023Perc.ControlIDString = "P2ToP1512to1023Perc";
-         this.m_txtP2ToP1512to1023Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1512to1023Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1512to1023Perc.Label = null;
          this.m_txtP2ToP1512to1023Perc.Location = new System.Drawing.Point(488, 269);
          this.m_txtP2ToP1512to1023Perc.Multiline = true;
@@ -1238,7 +1238,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1Equals64Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1Equals64Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1Equals64Perc.ControlIDString = "P2ToP1Equals64Perc";
-         this.m_txtP2ToP1Equals64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1Equals64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1Equals64Perc.Label = null;
          this.m_txtP2ToP1Equals64Perc.Location = new System.Drawing.Point(489, 181);
          this.m_txtP2ToP1Equals64Perc.Multiline = true;
@@ -1256,7 +1256,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP165to127Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP165to127Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP165to127Perc.ControlIDString = "P2ToP165to127Perc";
-         this.m_txtP2ToP165to127Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP165to127Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP165to127Perc.Label = null;
          this.m_txtP2ToP165to127Perc.Location = new System.Drawing.Point(489, 203);
          this.m_txtP2ToP165to127Perc.Multiline = true;
@@ -1274,7 +1274,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1GT1518Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1GT1518Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1GT1518Perc.ControlIDString = "P2ToP1GT1518Perc";
-         this.m_txtP2ToP1GT1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1GT1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1GT1518Perc.Label = null;
          this.m_txtP2ToP1GT1518Perc.Location = new System.Drawing.Point(489, 312);
          this.m_txtP2ToP1GT1518Perc.Multiline = true;
@@ -1292,7 +1292,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1LT64Perc.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP1LT64Perc.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1LT64Perc.ControlIDString = "P2ToP1LT64Perc";
-         this.m_txtP2ToP1LT64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1LT64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1LT64Perc.Label = null;
          this.m_txtP2ToP1LT64Perc.Location = new System.Drawing.Point(489, 159);
          this.m_txtP2ToP1LT64Perc.Multiline = true;
@@ -1309,7 +1309,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblP2ToP1FrameRxCount.AvsRegistrationName = null;
          this.m_lblP2ToP1FrameRxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblP2ToP1FrameRxCount.ControlIDString = "P2ToP1FrameRxCount";
-         this.m_lblP2ToP1FrameRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblP2ToP1FrameRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblP2ToP1FrameRxCount.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
          this.m_lblP2ToP1FrameRxCount.ForeColor = System.Drawing.Color.White;
          this.m_lblP2ToP1FrameRxCount.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P2_P1_White;
@@ -1326,7 +1326,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1TotalFrameSizeCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP1TotalFrameSizeCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1TotalFrameSizeCount.ControlIDString = "P2ToP1TotalFrameSizeCount";
-         this.m_txtP2ToP1TotalFrameSizeCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1TotalFrameSizeCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1TotalFrameSizeCount.Label = this.m_lblFrameSizeTotal;
          this.m_txtP2ToP1TotalFrameSizeCount.Location = new System.Drawing.Point(389, 334);
          this.m_txtP2ToP1TotalFrameSizeCount.Multiline = true;
@@ -1344,7 +1344,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP11024to1518Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP11024to1518Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP11024to1518Count.ControlIDString = "P2ToP11024to1518Count";
-         this.m_txtP2ToP11024to1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP11024to1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP11024to1518Count.Label = this.m_lblFrameSize1024to1518;
          this.m_txtP2ToP11024to1518Count.Location = new System.Drawing.Point(390, 290);
          this.m_txtP2ToP11024to1518Count.Multiline = true;
@@ -1362,7 +1362,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1LT64Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP1LT64Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1LT64Count.ControlIDString = "P2ToP1LT64Count";
-         this.m_txtP2ToP1LT64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1LT64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1LT64Count.Label = this.m_lblFrameSizeLess64;
          this.m_txtP2ToP1LT64Count.Location = new System.Drawing.Point(390, 159);
          this.m_txtP2ToP1LT64Count.Multiline = true;
@@ -1380,7 +1380,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1128to255Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1128to255Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1128to255Count.ControlIDString = "P2ToP1128to255Count";
-         this.m_txtP2ToP1128to255Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1128to255Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1128to255Count.Label = this.m_lblFrameSize128to255;
          this.m_txtP2ToP1128to255Count.Location = new System.Drawing.Point(390, 225);
          this.m_txtP2ToP1128to255Count.Multiline = true;
@@ -1398,7 +1398,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1GT1518Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1GT1518Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1GT1518Count.ControlIDString = "P2ToP1GT1518Count";
-         this.m_txtP2ToP1GT1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1GT1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1GT1518Count.Label = this.m_lblFrameSizeGreater1518;
          this.m_txtP2ToP1GT1518Count.Location = new System.Drawing.Point(390, 312);
          this.m_txtP2ToP1GT1518Count.Multiline = true;
@@ -1416,7 +1416,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1256to511Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP1256to511Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1256to511Count.ControlIDString = "P2ToP1256to511Count";
-         this.m_txtP2ToP1256to511Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1256to511Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1256to511Count.Label = this.m_lblFrameSize256to511;
          this.m_txtP2ToP1256to511Count.Location = new System.Drawing.Point(390, 247);
          this.m_txtP2ToP1256to511Count.Multiline = true;
@@ -1434,7 +1434,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP165to127Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
          this.m_txtP2ToP165to127Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP165to127Count.ControlIDString = "P2ToP165to127Count";
-         this.m_txtP2ToP165to127Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP165to127Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP165to127Count.Label = this.m_lblFrameSize65to127;
          this.m_txtP2ToP165to127Count.Location = new System.Drawing.Point(390, 203);
          this.m_txtP2ToP165to127Count.Multiline = true;
@@ -1452,7 +1452,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1512to1023Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1512to1023Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1512to1023Count.ControlIDString = "P2ToP1512to1023Count";
-         this.m_txtP2ToP1512to1023Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1512to1023Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1512to1023Count.Label = this.m_lblFrameSize512to1023;
          this.m_txtP2ToP1512to1023Count.Location = new System.Drawing.Point(390, 269);
          this.m_txtP2ToP1512to1023Count.Multiline = true;
@@ -1470,7 +1470,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_txtP2ToP1Equals64Count.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
          this.m_txtP2ToP1Equals64Count.BorderStyle = System.Windows.Forms.BorderStyle.None;
          this.m_txtP2ToP1Equals64Count.ControlIDString = "P2ToP1Equals64Count";
-         this.m_txtP2ToP1Equals64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_txtP2ToP1Equals64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_txtP2ToP1Equals64Count.Label = this.m_lblFrameSize64;
          this.m_txtP2ToP1Equals64Count.Location = new System.Drawing.Point(390, 181);
          this.m_txtP2ToP1Equals64Count.Multiline = true;
@@ -1487,7 +1487,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameType.AvsRegistrationName = null;
          this.m_lblFrameType.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblFrameType.ControlIDString = "FrameType";
-         this.m_lblFrameType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameType.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameType.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameType.ForeColor = System.Drawing.Color.White;
          this.m_lblFrameType.Location = new System.Drawing.Point(10, 5);
@@ -1501,7 +1501,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblFrameSize.AvsRegistrationName = null;
          this.m_lblFrameSize.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblFrameSize.ControlIDString = "FrameSize";
-         this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblFrameSize.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblFrameSize.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblFrameSize.ForeColor = System.Drawing.Color.White;
          this.m_lblFrameSize.Location = new System.Drawing.Point(9, 139);
@@ -1515,7 +1515,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblP1ToP2FrameRxLabelCount.AvsRegistrationName = null;
          this.m_lblP1ToP2FrameRxLabelCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblP1ToP2FrameRxLabelCount.ControlIDString = "P1ToP2FrameRxLabelCount";
-         this.m_lblP1ToP2FrameRxLabelCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblP1ToP2FrameRxLabelCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblP1ToP2FrameRxLabelCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblP1ToP2FrameRxLabelCount.ForeColor = System.Drawing.Color.White;
          this.m_lblP1ToP2FrameRxLabelCount.Location = new System.Drawing.Point(298, 139);
@@ -1529,7 +1529,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblP1ToP2RxLabelCount.AvsRegistrationName = null;
          this.m_lblP1ToP2RxLabelCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblP1ToP2RxLabelCount.ControlIDString = "P1ToP2RxLabelCount";
-         this.m_lblP1ToP2RxLabelCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblP1ToP2RxLabelCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblP1ToP2RxLabelCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblP1ToP2RxLabelCount.ForeColor = System.Drawing.Color.White;
          this.m_lblP1ToP2RxLabelCount.Location = new System.Drawing.Point(298, 5);
@@ -1543,7 +1543,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblP2ToP1FrameRxLabelCount.AvsRegistrationName = null;
          this.m_lblP2ToP1FrameRxLabelCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblP2ToP1FrameRxLabelCount.ControlIDString = "P2ToP1FrameRxLabelCount";
-         this.m_lblP2ToP1FrameRxLabelCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblP2ToP1FrameRxLabelCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblP2ToP1FrameRxLabelCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblP2ToP1FrameRxLabelCount.ForeColor = System.Drawing.Color.White;
          this.m_lblP2ToP1FrameRxLabelCount.Location = new System.Drawing.Point(495, 139);
@@ -1557,7 +1557,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
          this.m_lblP2ToP1RxLabelCount.AvsRegistrationName = null;
          this.m_lblP2ToP1RxLabelCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
          this.m_lblP2ToP1RxLabelCount.ControlIDString = "P2ToP1RxLabelCount";
-         this.m_lblP2ToP1RxLabelCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.None;
+         this.m_lblP2ToP1RxLabelCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unsupported;
          this.m_lblP2ToP1RxLabelCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
          this.m_lblP2ToP1RxLabelCount.ForeColor = System.Drawing.Color.White;
          this.m_lblP2ToP1RxLabelCount.Location = new System.Drawing.Point(496, 5);

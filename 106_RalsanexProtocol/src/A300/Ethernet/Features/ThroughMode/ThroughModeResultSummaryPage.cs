@@ -199,9 +199,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
                     // The values are refreshed at once only in the running, paused and idle
                     // conditions; in any other condition they keep their previous unit until the
                     // next model change.
-                    if (this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.etcRunning ||
+                    if (this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.TestConditionInProgress ||
                         this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.etcPaused ||
-                        this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.etcIdle)
+                        this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.TestConditionIdle)
                     {
                         UpdatePort1MacControls();
                         UpdatePort2MacControls();
@@ -316,7 +316,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             // Layout stays suspended while all five fields of the column are set.
             SuspendLayout();
             // A3000
-            DisplayState displayStateTemp = DisplayState.Hidden;
+            DisplayState displayStateTemp = DisplayState.Unsupported;
             double currentTemp = 0;
             double avgTemp = 0;
             double minTemp = 0;
@@ -381,7 +381,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             double avgTemp = 0;
             double minTemp = 0;
             double maxTemp = 0;
-            DisplayState displayStateTemp = DisplayState.Hidden;
+            DisplayState displayStateTemp = DisplayState.Unsupported;
 
             // Same unit branching as for port 1; the two methods must be kept in step, since each
             // fills one direction's column.
@@ -433,14 +433,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             m_txtP1ToP2Frequency.DisplayState = m_throughModeElectricalPageModel.Port1Frequency.DisplayState;
             // Text is written only while the field is Normal or Visible; in any other state the
             // previous text is left in place.
-            if ((m_txtP1ToP2Frequency.DisplayState == DisplayState.Normal) || (m_txtP1ToP2Frequency.DisplayState == DisplayState.Visible))
+            if ((m_txtP1ToP2Frequency.DisplayState == DisplayState.Editable) || (m_txtP1ToP2Frequency.DisplayState == DisplayState.ReadOnly))
             {
                 // The model frequency is divided by one million, so 125000000 is shown as 125.
                 m_txtP1ToP2Frequency.Text = (m_throughModeElectricalPageModel.Port1Frequency.Value / 1.0E+06).ToString();
             }
 
             m_txtP2ToP1Frequency.DisplayState = m_throughModeElectricalPageModel.Port2Frequency.DisplayState;
-            if ((m_txtP2ToP1Frequency.DisplayState == DisplayState.Normal) || (m_txtP2ToP1Frequency.DisplayState == DisplayState.Visible))
+            if ((m_txtP2ToP1Frequency.DisplayState == DisplayState.Editable) || (m_txtP2ToP1Frequency.DisplayState == DisplayState.ReadOnly))
             {
                 m_txtP2ToP1Frequency.Text = (m_throughModeElectricalPageModel.Port2Frequency.Value / 1.0E+06).ToString();
             }
@@ -454,13 +454,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             // The electrical and optical models write into the same two frequency fields, so
             // whichever model changed last decides what is shown.
             m_txtP1ToP2Frequency.DisplayState = m_throughModeOpticalPageModel.Port1Frequency.DisplayState;
-            if ((m_txtP1ToP2Frequency.DisplayState == DisplayState.Normal) || (m_txtP1ToP2Frequency.DisplayState == DisplayState.Visible))
+            if ((m_txtP1ToP2Frequency.DisplayState == DisplayState.Editable) || (m_txtP1ToP2Frequency.DisplayState == DisplayState.ReadOnly))
             {
                 m_txtP1ToP2Frequency.Text = (m_throughModeOpticalPageModel.Port1Frequency.Value / 1.0E+06).ToString();
             }
 
             m_txtP2ToP1Frequency.DisplayState = m_throughModeOpticalPageModel.Port2Frequency.DisplayState;
-            if ((m_txtP2ToP1Frequency.DisplayState == DisplayState.Normal) || (m_txtP2ToP1Frequency.DisplayState == DisplayState.Visible))
+            if ((m_txtP2ToP1Frequency.DisplayState == DisplayState.Editable) || (m_txtP2ToP1Frequency.DisplayState == DisplayState.ReadOnly))
             {
                 m_txtP2ToP1Frequency.Text = (m_throughModeOpticalPageModel.Port2Frequency.Value / 1.0E+06).ToString();
             }
@@ -676,7 +676,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             // 
             this.m_statusGlobal.AvsRegistrationName = null;
             this.m_statusGlobal.ControlIDString = "TestStatus";
-            this.m_statusGlobal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_statusGlobal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_statusGlobal.Label = this.m_lblTestStatus;
             this.m_statusGlobal.Location = new System.Drawing.Point(84, 7);
             this.m_statusGlobal.Name = "m_statusGlobal";
@@ -689,7 +689,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblTestStatus.AvsRegistrationName = null;
             this.m_lblTestStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblTestStatus.ControlIDString = "TestStatusLabel";
-            this.m_lblTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblTestStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTestStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblTestStatus.Location = new System.Drawing.Point(7, 7);
@@ -703,7 +703,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             // 
             this.m_startTime.AvsRegistrationName = null;
             this.m_startTime.ControlIDString = "StartTimeValue";
-            this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_startTime.Label = this.m_labelStartTimeLabel;
             this.m_startTime.Location = new System.Drawing.Point(411, 7);
             this.m_startTime.Name = "m_startTime";
@@ -716,7 +716,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_labelStartTimeLabel.AvsRegistrationName = null;
             this.m_labelStartTimeLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_labelStartTimeLabel.ControlIDString = "StartTimeLabel";
-            this.m_labelStartTimeLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_labelStartTimeLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_labelStartTimeLabel.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_labelStartTimeLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_labelStartTimeLabel.Location = new System.Drawing.Point(319, 7);
@@ -731,7 +731,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblUnit.AvsRegistrationName = null;
             this.m_lblUnit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblUnit.ControlIDString = "UnitLabel";
-            this.m_lblUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblUnit.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblUnit.Location = new System.Drawing.Point(319, 38);
@@ -744,7 +744,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             // 
             this.m_cbUnit.AvsRegistrationName = null;
             this.m_cbUnit.ControlIDString = "Unit";
-            this.m_cbUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_cbUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_cbUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbUnit.Label = this.m_lblUnit;
@@ -759,7 +759,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblRate.AvsRegistrationName = null;
             this.m_lblRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblRate.ControlIDString = "Rate";
-            this.m_lblRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRate.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblRate.Location = new System.Drawing.Point(7, 91);
@@ -773,7 +773,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP2ToP1FrameCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtP2ToP1FrameCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP2ToP1FrameCount.ControlIDString = "P2ToP1FrameCount";
-            this.m_txtP2ToP1FrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP2ToP1FrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP2ToP1FrameCount.Label = this.m_lblFrameCount;
             this.m_txtP2ToP1FrameCount.Location = new System.Drawing.Point(377, 183);
             this.m_txtP2ToP1FrameCount.Name = "m_txtP2ToP1FrameCount";
@@ -790,7 +790,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblFrameCount.AvsRegistrationName = null;
             this.m_lblFrameCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblFrameCount.ControlIDString = "FrameCount";
-            this.m_lblFrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblFrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblFrameCount.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblFrameCount.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblFrameCount.Location = new System.Drawing.Point(7, 183);
@@ -804,7 +804,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP2ToP1Frequency.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtP2ToP1Frequency.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP2ToP1Frequency.ControlIDString = "P2ToP1Frequency";
-            this.m_txtP2ToP1Frequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP2ToP1Frequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP2ToP1Frequency.Label = this.m_lblFrequency;
             this.m_txtP2ToP1Frequency.Location = new System.Drawing.Point(377, 206);
             this.m_txtP2ToP1Frequency.Name = "m_txtP2ToP1Frequency";
@@ -820,7 +820,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblFrequency.AvsRegistrationName = null;
             this.m_lblFrequency.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblFrequency.ControlIDString = "Frequency";
-            this.m_lblFrequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblFrequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblFrequency.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblFrequency.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblFrequency.Location = new System.Drawing.Point(7, 206);
@@ -834,7 +834,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP1ToP2FrameCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtP1ToP2FrameCount.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP1ToP2FrameCount.ControlIDString = "P1ToP2FrameCount";
-            this.m_txtP1ToP2FrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP1ToP2FrameCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP1ToP2FrameCount.Label = this.m_lblFrameCount;
             this.m_txtP1ToP2FrameCount.Location = new System.Drawing.Point(211, 183);
             this.m_txtP1ToP2FrameCount.Name = "m_txtP1ToP2FrameCount";
@@ -851,7 +851,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP1ToP2Frequency.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtP1ToP2Frequency.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP1ToP2Frequency.ControlIDString = "P1ToP2Frequency";
-            this.m_txtP1ToP2Frequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP1ToP2Frequency.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP1ToP2Frequency.Label = this.m_lblFrequency;
             this.m_txtP1ToP2Frequency.Location = new System.Drawing.Point(211, 206);
             this.m_txtP1ToP2Frequency.Name = "m_txtP1ToP2Frequency";
@@ -868,7 +868,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP2ToP1Minimum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtP2ToP1Minimum.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP2ToP1Minimum.ControlIDString = "P2ToP1Maximum";
-            this.m_txtP2ToP1Minimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP2ToP1Minimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP2ToP1Minimum.Label = this.m_lblMinimum;
             this.m_txtP2ToP1Minimum.Location = new System.Drawing.Point(377, 137);
             this.m_txtP2ToP1Minimum.Name = "m_txtP2ToP1Minimum";
@@ -885,7 +885,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblMinimum.AvsRegistrationName = null;
             this.m_lblMinimum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblMinimum.ControlIDString = "MinimumLabel";
-            this.m_lblMinimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblMinimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblMinimum.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblMinimum.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblMinimum.Location = new System.Drawing.Point(107, 137);
@@ -899,7 +899,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP2ToP1Maximum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtP2ToP1Maximum.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP2ToP1Maximum.ControlIDString = "P2ToP1Maximum";
-            this.m_txtP2ToP1Maximum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP2ToP1Maximum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP2ToP1Maximum.Label = this.m_lblMaximum;
             this.m_txtP2ToP1Maximum.Location = new System.Drawing.Point(377, 160);
             this.m_txtP2ToP1Maximum.Name = "m_txtP2ToP1Maximum";
@@ -915,7 +915,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblMaximum.AvsRegistrationName = null;
             this.m_lblMaximum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblMaximum.ControlIDString = "MaximumLabel";
-            this.m_lblMaximum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblMaximum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblMaximum.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblMaximum.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblMaximum.Location = new System.Drawing.Point(107, 160);
@@ -929,7 +929,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP1ToP2Minimum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtP1ToP2Minimum.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP1ToP2Minimum.ControlIDString = "P1ToP2Minimum";
-            this.m_txtP1ToP2Minimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP1ToP2Minimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP1ToP2Minimum.Label = this.m_lblMinimum;
             this.m_txtP1ToP2Minimum.Location = new System.Drawing.Point(211, 137);
             this.m_txtP1ToP2Minimum.Name = "m_txtP1ToP2Minimum";
@@ -946,7 +946,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP1ToP2Maximum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtP1ToP2Maximum.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP1ToP2Maximum.ControlIDString = "P1ToP2Maximum";
-            this.m_txtP1ToP2Maximum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP1ToP2Maximum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP1ToP2Maximum.Label = this.m_lblMaximum;
             this.m_txtP1ToP2Maximum.Location = new System.Drawing.Point(211, 160);
             this.m_txtP1ToP2Maximum.Name = "m_txtP1ToP2Maximum";
@@ -962,7 +962,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP2toP1.AvsRegistrationName = null;
             this.m_lblP2toP1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblP2toP1.ControlIDString = "P2toP1";
-            this.m_lblP2toP1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblP2toP1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP2toP1.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblP2toP1.ForeColor = System.Drawing.Color.White;
             this.m_lblP2toP1.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P2_P1_White;
@@ -978,7 +978,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP2ToP1Current.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtP2ToP1Current.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP2ToP1Current.ControlIDString = "P2ToP1Current";
-            this.m_txtP2ToP1Current.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP2ToP1Current.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP2ToP1Current.Label = this.m_lblCurrent;
             this.m_txtP2ToP1Current.Location = new System.Drawing.Point(377, 91);
             this.m_txtP2ToP1Current.Name = "m_txtP2ToP1Current";
@@ -995,7 +995,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblCurrent.AvsRegistrationName = null;
             this.m_lblCurrent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblCurrent.ControlIDString = "CurrentLabel";
-            this.m_lblCurrent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblCurrent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblCurrent.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblCurrent.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblCurrent.Location = new System.Drawing.Point(107, 91);
@@ -1009,7 +1009,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP2ToP1Average.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtP2ToP1Average.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP2ToP1Average.ControlIDString = "P2ToP1Average";
-            this.m_txtP2ToP1Average.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP2ToP1Average.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP2ToP1Average.Label = this.m_lblAverage;
             this.m_txtP2ToP1Average.Location = new System.Drawing.Point(377, 114);
             this.m_txtP2ToP1Average.Name = "m_txtP2ToP1Average";
@@ -1025,7 +1025,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblAverage.AvsRegistrationName = null;
             this.m_lblAverage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblAverage.ControlIDString = "AverageLabel";
-            this.m_lblAverage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblAverage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblAverage.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblAverage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblAverage.Location = new System.Drawing.Point(107, 114);
@@ -1039,7 +1039,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP1ToP2Current.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_txtP1ToP2Current.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP1ToP2Current.ControlIDString = "P1ToP2Current";
-            this.m_txtP1ToP2Current.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP1ToP2Current.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP1ToP2Current.Label = this.m_lblCurrent;
             this.m_txtP1ToP2Current.Location = new System.Drawing.Point(211, 91);
             this.m_txtP1ToP2Current.Name = "m_txtP1ToP2Current";
@@ -1056,7 +1056,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_txtP1ToP2Average.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_txtP1ToP2Average.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.m_txtP1ToP2Average.ControlIDString = "P1ToP2Average";
-            this.m_txtP1ToP2Average.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_txtP1ToP2Average.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_txtP1ToP2Average.Label = this.m_lblAverage;
             this.m_txtP1ToP2Average.Location = new System.Drawing.Point(211, 114);
             this.m_txtP1ToP2Average.Name = "m_txtP1ToP2Average";
@@ -1072,7 +1072,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP1toP2.AvsRegistrationName = null;
             this.m_lblP1toP2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblP1toP2.ControlIDString = "P1toP2";
-            this.m_lblP1toP2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Visible;
+            this.m_lblP1toP2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP1toP2.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblP1toP2.ForeColor = System.Drawing.Color.White;
             this.m_lblP1toP2.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.P1_P2_White;

@@ -285,7 +285,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblTime.AvsRegistrationName = null;
             this.m_lblTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblTime.ControlIDString = "TxCount";
-            this.m_lblTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_lblTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTime.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTime.ForeColor = System.Drawing.Color.White;
             this.m_lblTime.Location = new System.Drawing.Point(157, 16);
@@ -299,7 +299,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblTotalRxCount.AvsRegistrationName = null;
             this.m_lblTotalRxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblTotalRxCount.ControlIDString = "m_lblTotal";
-            this.m_lblTotalRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_lblTotalRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTotalRxCount.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTotalRxCount.ForeColor = System.Drawing.Color.Black;
             this.m_lblTotalRxCount.Location = new System.Drawing.Point(8, 82);
@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblAbortFrames.AvsRegistrationName = null;
             this.m_lblAbortFrames.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblAbortFrames.ControlIDString = "m_lblMulticast";
-            this.m_lblAbortFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_lblAbortFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblAbortFrames.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblAbortFrames.ForeColor = System.Drawing.Color.Black;
             this.m_lblAbortFrames.Location = new System.Drawing.Point(8, 60);
@@ -327,7 +327,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblPauseFramesRXCount.AvsRegistrationName = null;
             this.m_lblPauseFramesRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblPauseFramesRXCount.ControlIDString = "m_lblMulticast";
-            this.m_lblPauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_lblPauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPauseFramesRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblPauseFramesRXCount.ForeColor = System.Drawing.Color.Black;
             this.m_lblPauseFramesRXCount.Location = new System.Drawing.Point(8, 38);
@@ -341,7 +341,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_labelRxCount.AvsRegistrationName = null;
             this.m_labelRxCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_labelRxCount.ControlIDString = "RxCount";
-            this.m_labelRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_labelRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_labelRxCount.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelRxCount.ForeColor = System.Drawing.Color.White;
             this.m_labelRxCount.Location = new System.Drawing.Point(157, 16);
@@ -355,7 +355,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_tbMaximumPauseTime.AvsRegistrationName = null;
             this.m_tbMaximumPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_tbMaximumPauseTime.ControlIDString = "MulticastTXCount";
-            this.m_tbMaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_tbMaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_tbMaximumPauseTime.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_tbMaximumPauseTime.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_tbMaximumPauseTime.ImeMode = System.Windows.Forms.ImeMode.NoControl;
@@ -370,7 +370,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblMaximumPauseTime.AvsRegistrationName = null;
             this.m_lblMaximumPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblMaximumPauseTime.ControlIDString = "MaximumPauseTime";
-            this.m_lblMaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_lblMaximumPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblMaximumPauseTime.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblMaximumPauseTime.ForeColor = System.Drawing.Color.Black;
             this.m_lblMaximumPauseTime.Location = new System.Drawing.Point(8, 38);
@@ -384,7 +384,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_tbTotalPauseTime.AvsRegistrationName = null;
             this.m_tbTotalPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_tbTotalPauseTime.ControlIDString = "TotalPauseTime";
-            this.m_tbTotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_tbTotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_tbTotalPauseTime.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_tbTotalPauseTime.ForeColor = System.Drawing.Color.Black;
             this.m_tbTotalPauseTime.Location = new System.Drawing.Point(157, 58);
@@ -398,7 +398,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblTotalPauseTime.AvsRegistrationName = null;
             this.m_lblTotalPauseTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblTotalPauseTime.ControlIDString = "m_lblTotal";
-            this.m_lblTotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_lblTotalPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblTotalPauseTime.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTotalPauseTime.ForeColor = System.Drawing.Color.Black;
             this.m_lblTotalPauseTime.Location = new System.Drawing.Point(8, 60);
@@ -412,7 +412,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_tbAbortFramesRXCount.AvsRegistrationName = null;
             this.m_tbAbortFramesRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_tbAbortFramesRXCount.ControlIDString = "AbortFramesRXCount";
-            this.m_tbAbortFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_tbAbortFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_tbAbortFramesRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_tbAbortFramesRXCount.ForeColor = System.Drawing.Color.Black;
             this.m_tbAbortFramesRXCount.Location = new System.Drawing.Point(157, 60);
@@ -426,7 +426,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_tbPauseFramesRXCount.AvsRegistrationName = null;
             this.m_tbPauseFramesRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_tbPauseFramesRXCount.ControlIDString = "PauseFramesRXCount";
-            this.m_tbPauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_tbPauseFramesRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_tbPauseFramesRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_tbPauseFramesRXCount.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_tbPauseFramesRXCount.Location = new System.Drawing.Point(157, 38);
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_tbTotalRXCount.AvsRegistrationName = null;
             this.m_tbTotalRXCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_tbTotalRXCount.ControlIDString = "m_tbTotalRXCount";
-            this.m_tbTotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_tbTotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_tbTotalRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_tbTotalRXCount.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_tbTotalRXCount.Location = new System.Drawing.Point(157, 82);
@@ -454,7 +454,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblUnit.AvsRegistrationName = null;
             this.m_lblUnit.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblUnit.ControlIDString = "Unit";
-            this.m_lblUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_lblUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblUnit.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblUnit.Location = new System.Drawing.Point(364, 17);
@@ -468,7 +468,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_cbUnit.AvsRegistrationName = null;
             this.m_cbUnit.BackColor = System.Drawing.Color.White;
             this.m_cbUnit.ControlIDString = "Unit";
-            this.m_cbUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_cbUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbUnit.DropDownHeight = 243;
             this.m_cbUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -490,7 +490,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_gpPauseTime.Controls.Add(this.m_lblMaximumPauseTime);
             this.m_gpPauseTime.Controls.Add(this.m_lblTotalPauseTime);
             this.m_gpPauseTime.Controls.Add(this.m_cbUnit);
-            this.m_gpPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_gpPauseTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpPauseTime.Location = new System.Drawing.Point(5, 5);
             this.m_gpPauseTime.Name = "m_gpPauseTime";
             this.m_gpPauseTime.Size = new System.Drawing.Size(608, 100);
@@ -509,7 +509,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_gpPauseCount.Controls.Add(this.m_tbAbortFramesRXCount);
             this.m_gpPauseCount.Controls.Add(this.m_tbPauseFramesRXCount);
             this.m_gpPauseCount.Controls.Add(this.m_tbTotalRXCount);
-            this.m_gpPauseCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Simple;
+            this.m_gpPauseCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpPauseCount.Location = new System.Drawing.Point(5, 109);
             this.m_gpPauseCount.Name = "m_gpPauseCount";
             this.m_gpPauseCount.Size = new System.Drawing.Size(608, 135);

@@ -153,29 +153,29 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
         {
           // Threshold Configure
           if (m_trafficGenSequencePageModel.FrameLossThresholdUnitTyped.Value ==
-              Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
+              Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
           {
-              m_tbFrameLossThreshold.DisplayState = Services.UI.Controls.DisplayState.Invisible;
+              m_tbFrameLossThreshold.DisplayState = Services.UI.Controls.DisplayState.Unsupported;
               m_expFrameLossThreshold.DisplayState = m_trafficGenSequencePageModel.FrameLossThreshold.DisplayState;
               m_expFrameLossThreshold.Text = m_trafficGenSequencePageModel.FrameLossThreshold.Value;
           }
           else
           {
-              m_expFrameLossThreshold.DisplayState = Services.UI.Controls.DisplayState.Invisible;
+              m_expFrameLossThreshold.DisplayState = Services.UI.Controls.DisplayState.Unsupported;
               m_tbFrameLossThreshold.DisplayState = m_trafficGenSequencePageModel.FrameLossThreshold.DisplayState;
               m_tbFrameLossThreshold.Text = m_trafficGenSequencePageModel.FrameLossThreshold.Value;
           }
 
           if (m_trafficGenSequencePageModel.OutOfSequenceThresholdUnitTyped.Value ==
-              Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
+              Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
           {
-              m_tbOutOfSequenceThreshold.DisplayState = Services.UI.Controls.DisplayState.Invisible;
+              m_tbOutOfSequenceThreshold.DisplayState = Services.UI.Controls.DisplayState.Unsupported;
               m_expOutOfSequenceThreshold.DisplayState = m_trafficGenSequencePageModel.OutOfSequenceThreshold.DisplayState;
               m_expOutOfSequenceThreshold.Text = m_trafficGenSequencePageModel.OutOfSequenceThreshold.Value;
           }
           else
           {
-              m_expOutOfSequenceThreshold.DisplayState = Services.UI.Controls.DisplayState.Invisible;
+              m_expOutOfSequenceThreshold.DisplayState = Services.UI.Controls.DisplayState.Unsupported;
               m_tbOutOfSequenceThreshold.DisplayState = m_trafficGenSequencePageModel.OutOfSequenceThreshold.DisplayState;
               m_tbOutOfSequenceThreshold.Text = m_trafficGenSequencePageModel.OutOfSequenceThreshold.Value;
           }
@@ -190,8 +190,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           Ralsanex.Protocol.Design.Presentation.IErrorModelElement outOfSequence = m_trafficGenSequencePageModel.OutOfSequence;
           m_errorOOSeq.FillControl(outOfSequence);
           Services.UI.Controls.DisplayState outOfSequenceState = outOfSequence.DisplayState;
-          if (outOfSequenceState == Services.UI.Controls.DisplayState.Enabled ||
-              outOfSequenceState == Services.UI.Controls.DisplayState.Disabled)
+          if (outOfSequenceState == Services.UI.Controls.DisplayState.Editable ||
+              outOfSequenceState == Services.UI.Controls.DisplayState.ReadOnly)
           {
               m_errorOOSeq.SubItems[0].Text = ((Ralsanex.Protocol.Design.Presentation.IAlarmModelElement)outOfSequence).Seconds;
               m_errorOOSeq.SubItems[1].Text = (Convert.ToInt64(outOfSequence.CountInDouble) < MAX_OOSEQ_RANGE)
@@ -209,8 +209,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           // Frame Loss
           m_errorFLoss.FillControl(m_trafficGenSequencePageModel.FrameLoss);
           Services.UI.Controls.DisplayState frameLossState = m_trafficGenSequencePageModel.FrameLoss.DisplayState;
-          if (frameLossState == Services.UI.Controls.DisplayState.Enabled ||
-              frameLossState == Services.UI.Controls.DisplayState.Disabled)
+          if (frameLossState == Services.UI.Controls.DisplayState.Editable ||
+              frameLossState == Services.UI.Controls.DisplayState.ReadOnly)
           {
               m_errorFLoss.SubItems[0].Text = ((Ralsanex.Protocol.Design.Presentation.IAlarmModelElement)m_trafficGenSequencePageModel.FrameLoss).Seconds;
               if (Convert.ToInt64(m_trafficGenSequencePageModel.FrameLoss.CountInDouble) < MAX_OOSEQ_RANGE)
@@ -250,7 +250,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbJitterCurrent.Text = Convert.ToString(jtemp);
           jtemp = Convert.ToDouble(m_trafficGenJitterLatencyPageModel.AverageJitter.Value);
           m_tbJitterAverage.DisplayState = jtemp < 0
-                                           ? Services.UI.Controls.DisplayState.NotAvailable
+                                           ? Services.UI.Controls.DisplayState.Unapplicable
                                            : m_trafficGenJitterLatencyPageModel.AverageJitter.DisplayState;
           m_tbJitterAverage.Text = (jtemp < 0.015)
                                    ? m_trafficGenJitterLatencyPageModel.StringLoader.Less15Microsecond
@@ -394,10 +394,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             Ralsanex.Protocol.Design.Presentation.IRangeValueModelElement<string> outOfSequenceThreshold = m_trafficGenSequencePageModel.OutOfSequenceThreshold;
             Ralsanex.Protocol.Design.Presentation.IRangeValueModelElement<string> frameLossThreshold = m_trafficGenSequencePageModel.FrameLossThreshold;
             Kernos.UI.Framework.TextInput.VirtualKeyboardFactory textInputFactory = new Kernos.UI.Framework.TextInput.VirtualKeyboardFactory();
-            if (m_trafficGenSequencePageModel.OutOfSequenceThresholdUnitTyped.Value == Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
+            if (m_trafficGenSequencePageModel.OutOfSequenceThresholdUnitTyped.Value == Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
             {
                 if (m_expOutOfSequenceThreshold.TextInputManager == null &&
-                    m_expOutOfSequenceThreshold.DisplayState == Services.UI.Controls.DisplayState.Enabled)
+                    m_expOutOfSequenceThreshold.DisplayState == Services.UI.Controls.DisplayState.Editable)
                 {
                     m_expOutOfSequenceThreshold.TextInputManager =
                         textInputFactory.CreateFloatTextInputManager(
@@ -411,7 +411,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             {
 
                 if (m_tbOutOfSequenceThreshold.TextInputManager == null &&
-                    m_tbOutOfSequenceThreshold.DisplayState == Services.UI.Controls.DisplayState.Enabled)
+                    m_tbOutOfSequenceThreshold.DisplayState == Services.UI.Controls.DisplayState.Editable)
                 {
                     m_tbOutOfSequenceThreshold.TextInputManager =
                         textInputFactory.CreateIntegerTextInputManager(
@@ -423,10 +423,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
                 }
             }
 
-            if (m_trafficGenSequencePageModel.FrameLossThresholdUnitTyped.Value == Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
+            if (m_trafficGenSequencePageModel.FrameLossThresholdUnitTyped.Value == Ralsanex.Protocol.Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
             {
                 if (m_expFrameLossThreshold.TextInputManager == null &&
-                    m_expFrameLossThreshold.DisplayState == Services.UI.Controls.DisplayState.Enabled)
+                    m_expFrameLossThreshold.DisplayState == Services.UI.Controls.DisplayState.Editable)
                 {
                     m_expFrameLossThreshold.TextInputManager =
                         textInputFactory.CreateFloatTextInputManager(
@@ -438,7 +438,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             else
             {
                 if (m_tbFrameLossThreshold.TextInputManager == null &&
-                    m_tbFrameLossThreshold.DisplayState == Services.UI.Controls.DisplayState.Enabled)
+                    m_tbFrameLossThreshold.DisplayState == Services.UI.Controls.DisplayState.Editable)
                 {
                     m_tbFrameLossThreshold.TextInputManager =
                         textInputFactory.CreateIntegerTextInputManager(
@@ -598,7 +598,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_gpTraffic.Controls.Add(this.m_tbRX);
           this.m_gpTraffic.Controls.Add(this.m_lblTX);
           this.m_gpTraffic.Controls.Add(this.m_lblRX);
-          this.m_gpTraffic.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_gpTraffic.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_gpTraffic.Location = new System.Drawing.Point(5, 260);
           this.m_gpTraffic.Name = "m_gpTraffic";
           this.m_gpTraffic.Size = new System.Drawing.Size(608, 94);
@@ -611,7 +611,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblTotalFrameCount.AvsRegistrationName = null;
           this.m_lblTotalFrameCount.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
           this.m_lblTotalFrameCount.ControlIDString = "TotalFrameCount";
-          this.m_lblTotalFrameCount.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblTotalFrameCount.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblTotalFrameCount.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
           this.m_lblTotalFrameCount.ForeColor = System.Drawing.Color.White;
           this.m_lblTotalFrameCount.Location = new System.Drawing.Point(149, 20);
@@ -626,7 +626,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbTX.AvsRegistrationName = null;
           this.m_tbTX.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_tbTX.ControlIDString = "TX";
-          this.m_tbTX.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbTX.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbTX.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbTX.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbTX.Location = new System.Drawing.Point(149, 64);
@@ -640,7 +640,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbRX.AvsRegistrationName = null;
           this.m_tbRX.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_tbRX.ControlIDString = "RX";
-          this.m_tbRX.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbRX.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbRX.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbRX.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbRX.Location = new System.Drawing.Point(149, 42);
@@ -654,7 +654,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblTX.AvsRegistrationName = null;
           this.m_lblTX.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblTX.ControlIDString = "m_lblTX";
-          this.m_lblTX.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblTX.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblTX.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblTX.ForeColor = System.Drawing.Color.Black;
           this.m_lblTX.Location = new System.Drawing.Point(8, 64);
@@ -669,7 +669,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblRX.AvsRegistrationName = null;
           this.m_lblRX.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_lblRX.ControlIDString = "m_lblRX";
-          this.m_lblRX.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblRX.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblRX.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblRX.ForeColor = System.Drawing.Color.Black;
           this.m_lblRX.Location = new System.Drawing.Point(8, 42);
@@ -694,7 +694,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_gpFrameLossOoseq.Controls.Add(this.m_tbFrameLossThreshold);
           this.m_gpFrameLossOoseq.Controls.Add(this.m_lblThresholdOOS);
           this.m_gpFrameLossOoseq.Controls.Add(this.m_lblThresholdFL);
-          this.m_gpFrameLossOoseq.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_gpFrameLossOoseq.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_gpFrameLossOoseq.Location = new System.Drawing.Point(5, 5);
           this.m_gpFrameLossOoseq.Name = "m_gpFrameLossOoseq";
           this.m_gpFrameLossOoseq.Size = new System.Drawing.Size(608, 124);
@@ -707,7 +707,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblRateFL.AvsRegistrationName = null;
           this.m_lblRateFL.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblRateFL.ControlIDString = "m_lblRateFL";
-          this.m_lblRateFL.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblRateFL.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblRateFL.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblRateFL.ForeColor = System.Drawing.SystemColors.ControlText;
           this.m_lblRateFL.Location = new System.Drawing.Point(400, 18);
@@ -722,7 +722,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblCountFL.AvsRegistrationName = null;
           this.m_lblCountFL.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblCountFL.ControlIDString = "m_lblCountFL";
-          this.m_lblCountFL.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblCountFL.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblCountFL.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblCountFL.ForeColor = System.Drawing.SystemColors.ControlText;
           this.m_lblCountFL.Location = new System.Drawing.Point(273, 18);
@@ -737,7 +737,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblSecondsFL.AvsRegistrationName = null;
           this.m_lblSecondsFL.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblSecondsFL.ControlIDString = "m_lblSecondsFL";
-          this.m_lblSecondsFL.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblSecondsFL.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblSecondsFL.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblSecondsFL.ForeColor = System.Drawing.SystemColors.ControlText;
           this.m_lblSecondsFL.Location = new System.Drawing.Point(149, 18);
@@ -772,7 +772,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_errorListMainStream.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
           this.m_errorListMainStream.ItemHeight = 22;
           alarmListViewItem3.AlarmState = Kernos.Windows.Controls.XAlarmState.AlarmOff;
-          alarmListViewItem3.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          alarmListViewItem3.DisplayState = Services.UI.Controls.DisplayState.Editable;
           alarmListViewItem3.Enabled = true;
           alarmListViewItem3.HistoryIndicatorPresent = true;
           alarmListViewItem3.HistoryOn = true;
@@ -808,7 +808,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             xAlarmListViewSubItem11});
           alarmListViewItem3.Text = "Frame Loss";
           alarmListViewItem4.AlarmState = Kernos.Windows.Controls.XAlarmState.AlarmOff;
-          alarmListViewItem4.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          alarmListViewItem4.DisplayState = Services.UI.Controls.DisplayState.Editable;
           alarmListViewItem4.Enabled = true;
           alarmListViewItem4.HistoryIndicatorPresent = true;
           alarmListViewItem4.HistoryOn = true;
@@ -858,7 +858,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           // 
           this.m_expOutOfSequenceThreshold.AvsRegistrationName = null;
           this.m_expOutOfSequenceThreshold.ControlIDString = "OutOfSequenceThreshold";
-          this.m_expOutOfSequenceThreshold.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_expOutOfSequenceThreshold.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_expOutOfSequenceThreshold.Label = this.m_lblThresholdOOS;
           this.m_expOutOfSequenceThreshold.Location = new System.Drawing.Point(461, 93);
           this.m_expOutOfSequenceThreshold.Name = "m_expOutOfSequenceThreshold";
@@ -871,7 +871,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblThresholdOOS.AvsRegistrationName = null;
           this.m_lblThresholdOOS.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblThresholdOOS.ControlIDString = "m_lblThresholdOOS";
-          this.m_lblThresholdOOS.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblThresholdOOS.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblThresholdOOS.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblThresholdOOS.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_lblThresholdOOS.Location = new System.Drawing.Point(286, 94);
@@ -884,7 +884,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           // 
           this.m_expFrameLossThreshold.AvsRegistrationName = null;
           this.m_expFrameLossThreshold.ControlIDString = "FlowControlThreshold";
-          this.m_expFrameLossThreshold.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_expFrameLossThreshold.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_expFrameLossThreshold.Label = this.m_lblThresholdFL;
           this.m_expFrameLossThreshold.Location = new System.Drawing.Point(149, 93);
           this.m_expFrameLossThreshold.Name = "m_expFrameLossThreshold";
@@ -897,7 +897,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblThresholdFL.AvsRegistrationName = null;
           this.m_lblThresholdFL.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblThresholdFL.ControlIDString = "m_lblThresholdFL";
-          this.m_lblThresholdFL.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblThresholdFL.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblThresholdFL.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblThresholdFL.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_lblThresholdFL.Location = new System.Drawing.Point(8, 94);
@@ -910,7 +910,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           // 
           this.m_tbOutOfSequenceThreshold.AvsRegistrationName = null;
           this.m_tbOutOfSequenceThreshold.ControlIDString = "OutOfSequenceThreshold";
-          this.m_tbOutOfSequenceThreshold.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbOutOfSequenceThreshold.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbOutOfSequenceThreshold.Label = this.m_lblThresholdOOS;
           this.m_tbOutOfSequenceThreshold.Location = new System.Drawing.Point(461, 93);
           this.m_tbOutOfSequenceThreshold.Name = "m_tbOutOfSequenceThreshold";
@@ -922,7 +922,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           // 
           this.m_tbFrameLossThreshold.AvsRegistrationName = null;
           this.m_tbFrameLossThreshold.ControlIDString = "FlowControlThreshold";
-          this.m_tbFrameLossThreshold.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbFrameLossThreshold.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbFrameLossThreshold.Label = this.m_lblThresholdFL;
           this.m_tbFrameLossThreshold.Location = new System.Drawing.Point(149, 93);
           this.m_tbFrameLossThreshold.Name = "m_tbFrameLossThreshold";
@@ -957,7 +957,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_gpJiiterLatency.Controls.Add(this.m_lblJitter);
           this.m_gpJiiterLatency.Controls.Add(this.m_tbLatencyEstimate);
           this.m_gpJiiterLatency.Controls.Add(this.m_tbLatencyMinimum);
-          this.m_gpJiiterLatency.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_gpJiiterLatency.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_gpJiiterLatency.Location = new System.Drawing.Point(5, 132);
           this.m_gpJiiterLatency.Name = "m_gpJiiterLatency";
           this.m_gpJiiterLatency.Size = new System.Drawing.Size(608, 124);
@@ -970,12 +970,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_passFailJitterMax.AvsRegistrationName = null;
           this.m_passFailJitterMax.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_passFailJitterMax.ControlIDString = "passFailJitterMax";
-          this.m_passFailJitterMax.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_passFailJitterMax.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_passFailJitterMax.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_passFailJitterMax.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_passFailJitterMax.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailJitterMax.Image")));
           this.m_passFailJitterMax.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-          this.m_passFailJitterMax.ImageSize = Kernos.Windows.Controls.EPassFailImageSize.Size16x16;
+          this.m_passFailJitterMax.ImageSize = Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
           this.m_passFailJitterMax.ImageVisible = true;
           this.m_passFailJitterMax.Location = new System.Drawing.Point(484, 42);
           this.m_passFailJitterMax.Name = "m_passFailJitterMax";
@@ -994,12 +994,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_passFailLatencyMax.AvsRegistrationName = null;
           this.m_passFailLatencyMax.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_passFailLatencyMax.ControlIDString = "passFailLatencyMax";
-          this.m_passFailLatencyMax.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_passFailLatencyMax.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_passFailLatencyMax.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_passFailLatencyMax.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_passFailLatencyMax.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailLatencyMax.Image")));
           this.m_passFailLatencyMax.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-          this.m_passFailLatencyMax.ImageSize = Kernos.Windows.Controls.EPassFailImageSize.Size16x16;
+          this.m_passFailLatencyMax.ImageSize = Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
           this.m_passFailLatencyMax.ImageVisible = true;
           this.m_passFailLatencyMax.Location = new System.Drawing.Point(483, 69);
           this.m_passFailLatencyMax.Name = "m_passFailLatencyMax";
@@ -1018,7 +1018,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblLatencyThreshold.AvsRegistrationName = null;
           this.m_lblLatencyThreshold.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblLatencyThreshold.ControlIDString = "m_lblThreshold";
-          this.m_lblLatencyThreshold.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblLatencyThreshold.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblLatencyThreshold.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblLatencyThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_lblLatencyThreshold.Location = new System.Drawing.Point(286, 94);
@@ -1034,7 +1034,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbJitterMaximum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_tbJitterMaximum.BorderStyle = System.Windows.Forms.BorderStyle.None;
           this.m_tbJitterMaximum.ControlIDString = "JitterMaximum";
-          this.m_tbJitterMaximum.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbJitterMaximum.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbJitterMaximum.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbJitterMaximum.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbJitterMaximum.Location = new System.Drawing.Point(390, 42);
@@ -1048,7 +1048,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbLatencyMaximum.AvsRegistrationName = null;
           this.m_tbLatencyMaximum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_tbLatencyMaximum.ControlIDString = "LatencyMaximum";
-          this.m_tbLatencyMaximum.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbLatencyMaximum.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbLatencyMaximum.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbLatencyMaximum.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbLatencyMaximum.Location = new System.Drawing.Point(390, 64);
@@ -1062,7 +1062,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbJitterAverage.AvsRegistrationName = null;
           this.m_tbJitterAverage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_tbJitterAverage.ControlIDString = "JitterAverage";
-          this.m_tbJitterAverage.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbJitterAverage.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbJitterAverage.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbJitterAverage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbJitterAverage.Location = new System.Drawing.Point(200, 42);
@@ -1076,7 +1076,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbLatencyAverage.AvsRegistrationName = null;
           this.m_tbLatencyAverage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_tbLatencyAverage.ControlIDString = "LatencyAverage";
-          this.m_tbLatencyAverage.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbLatencyAverage.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbLatencyAverage.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbLatencyAverage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbLatencyAverage.Location = new System.Drawing.Point(200, 64);
@@ -1089,7 +1089,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           // 
           this.m_tbLatencyThreshold.AvsRegistrationName = null;
           this.m_tbLatencyThreshold.ControlIDString = "LatencyThreshold";
-          this.m_tbLatencyThreshold.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbLatencyThreshold.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbLatencyThreshold.Label = this.m_lblLatencyThreshold;
           this.m_tbLatencyThreshold.Location = new System.Drawing.Point(461, 94);
           this.m_tbLatencyThreshold.Name = "m_tbLatencyThreshold";
@@ -1101,7 +1101,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           // 
           this.m_tbJitterThreshold.AvsRegistrationName = null;
           this.m_tbJitterThreshold.ControlIDString = "JitterThreshold";
-          this.m_tbJitterThreshold.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbJitterThreshold.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbJitterThreshold.Label = this.m_lblJitterThreshold;
           this.m_tbJitterThreshold.Location = new System.Drawing.Point(150, 92);
           this.m_tbJitterThreshold.Name = "m_tbJitterThreshold";
@@ -1114,7 +1114,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblJitterThreshold.AvsRegistrationName = null;
           this.m_lblJitterThreshold.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblJitterThreshold.ControlIDString = "m_lblThreshold";
-          this.m_lblJitterThreshold.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblJitterThreshold.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblJitterThreshold.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblJitterThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_lblJitterThreshold.Location = new System.Drawing.Point(8, 92);
@@ -1129,7 +1129,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbJitterEstimate.AvsRegistrationName = null;
           this.m_tbJitterEstimate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_tbJitterEstimate.ControlIDString = "JitterEstimate";
-          this.m_tbJitterEstimate.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbJitterEstimate.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbJitterEstimate.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbJitterEstimate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbJitterEstimate.Location = new System.Drawing.Point(505, 42);
@@ -1143,7 +1143,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbJitterMinimum.AvsRegistrationName = null;
           this.m_tbJitterMinimum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_tbJitterMinimum.ControlIDString = "JitterMinimum";
-          this.m_tbJitterMinimum.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbJitterMinimum.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbJitterMinimum.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbJitterMinimum.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbJitterMinimum.Location = new System.Drawing.Point(295, 42);
@@ -1157,7 +1157,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbJitterCurrent.AvsRegistrationName = null;
           this.m_tbJitterCurrent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_tbJitterCurrent.ControlIDString = "JitterCurrent";
-          this.m_tbJitterCurrent.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbJitterCurrent.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbJitterCurrent.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbJitterCurrent.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbJitterCurrent.Location = new System.Drawing.Point(105, 42);
@@ -1171,7 +1171,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbLatencyCurrent.AvsRegistrationName = null;
           this.m_tbLatencyCurrent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_tbLatencyCurrent.ControlIDString = "LatencyCurrent";
-          this.m_tbLatencyCurrent.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbLatencyCurrent.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbLatencyCurrent.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbLatencyCurrent.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbLatencyCurrent.Location = new System.Drawing.Point(105, 64);
@@ -1185,7 +1185,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblJitterEstimate.AvsRegistrationName = null;
           this.m_lblJitterEstimate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
           this.m_lblJitterEstimate.ControlIDString = "m_lblEstimate";
-          this.m_lblJitterEstimate.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblJitterEstimate.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblJitterEstimate.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblJitterEstimate.ForeColor = System.Drawing.Color.White;
           this.m_lblJitterEstimate.Location = new System.Drawing.Point(505, 20);
@@ -1200,7 +1200,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblJitterMaximum.AvsRegistrationName = null;
           this.m_lblJitterMaximum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
           this.m_lblJitterMaximum.ControlIDString = "m_lblMaximum";
-          this.m_lblJitterMaximum.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblJitterMaximum.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblJitterMaximum.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblJitterMaximum.ForeColor = System.Drawing.Color.White;
           this.m_lblJitterMaximum.Location = new System.Drawing.Point(390, 20);
@@ -1215,7 +1215,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblJitterMinimum.AvsRegistrationName = null;
           this.m_lblJitterMinimum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
           this.m_lblJitterMinimum.ControlIDString = "m_lblMinimum";
-          this.m_lblJitterMinimum.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblJitterMinimum.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblJitterMinimum.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblJitterMinimum.ForeColor = System.Drawing.Color.White;
           this.m_lblJitterMinimum.Location = new System.Drawing.Point(295, 20);
@@ -1230,7 +1230,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblJitterAverage.AvsRegistrationName = null;
           this.m_lblJitterAverage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
           this.m_lblJitterAverage.ControlIDString = "m_lblAverage";
-          this.m_lblJitterAverage.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblJitterAverage.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblJitterAverage.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblJitterAverage.ForeColor = System.Drawing.Color.White;
           this.m_lblJitterAverage.Location = new System.Drawing.Point(200, 20);
@@ -1245,7 +1245,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblJitterCurrent.AvsRegistrationName = null;
           this.m_lblJitterCurrent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
           this.m_lblJitterCurrent.ControlIDString = "m_lblCurrent";
-          this.m_lblJitterCurrent.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblJitterCurrent.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblJitterCurrent.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblJitterCurrent.ForeColor = System.Drawing.Color.White;
           this.m_lblJitterCurrent.Location = new System.Drawing.Point(105, 20);
@@ -1260,7 +1260,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblLatency.AvsRegistrationName = null;
           this.m_lblLatency.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_lblLatency.ControlIDString = "Latency";
-          this.m_lblLatency.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblLatency.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblLatency.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblLatency.ForeColor = System.Drawing.SystemColors.ControlText;
           this.m_lblLatency.Location = new System.Drawing.Point(8, 64);
@@ -1274,7 +1274,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_lblJitter.AvsRegistrationName = null;
           this.m_lblJitter.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
           this.m_lblJitter.ControlIDString = "Jitter";
-          this.m_lblJitter.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_lblJitter.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_lblJitter.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_lblJitter.ForeColor = System.Drawing.SystemColors.ControlText;
           this.m_lblJitter.Location = new System.Drawing.Point(8, 42);
@@ -1288,7 +1288,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbLatencyEstimate.AvsRegistrationName = null;
           this.m_tbLatencyEstimate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_tbLatencyEstimate.ControlIDString = "EstimateLatency";
-          this.m_tbLatencyEstimate.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbLatencyEstimate.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbLatencyEstimate.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbLatencyEstimate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbLatencyEstimate.Location = new System.Drawing.Point(505, 63);
@@ -1302,7 +1302,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           this.m_tbLatencyMinimum.AvsRegistrationName = null;
           this.m_tbLatencyMinimum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
           this.m_tbLatencyMinimum.ControlIDString = "LatencyMinimum";
-          this.m_tbLatencyMinimum.DisplayState = Services.UI.Controls.DisplayState.Enabled;
+          this.m_tbLatencyMinimum.DisplayState = Services.UI.Controls.DisplayState.Editable;
           this.m_tbLatencyMinimum.Font = new System.Drawing.Font("Tahoma", 9.25F);
           this.m_tbLatencyMinimum.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
           this.m_tbLatencyMinimum.Location = new System.Drawing.Point(295, 64);

@@ -427,7 +427,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_cbFrameSizeTotal.AvsRegistrationName = null;
             m_cbFrameSizeTotal.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_cbFrameSizeTotal.ControlIDString = "m_txtFrameSizeTotal";
-            m_cbFrameSizeTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_cbFrameSizeTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_cbFrameSizeTotal.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_cbFrameSizeTotal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_cbFrameSizeTotal.Location = new System.Drawing.Point(385, 334);
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSize1024to1518.AvsRegistrationName = null;
             m_lblFrameSize1024to1518.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_lblFrameSize1024to1518.ControlIDString = "m_lblFrameSize1024to1518";
-            m_lblFrameSize1024to1518.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSize1024to1518.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSize1024to1518.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSize1024to1518.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSize1024to1518.Location = new System.Drawing.Point(6, 290);
@@ -454,7 +454,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSize128to255.AvsRegistrationName = null;
             m_lblFrameSize128to255.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblFrameSize128to255.ControlIDString = "m_lblFrameSize128to255";
-            m_lblFrameSize128to255.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSize128to255.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSize128to255.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSize128to255.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSize128to255.Location = new System.Drawing.Point(6, 225);
@@ -468,7 +468,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSize256to511.AvsRegistrationName = null;
             m_lblFrameSize256to511.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_lblFrameSize256to511.ControlIDString = "m_lblFrameSize256to511";
-            m_lblFrameSize256to511.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSize256to511.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSize256to511.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSize256to511.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSize256to511.Location = new System.Drawing.Point(6, 247);
@@ -482,7 +482,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSize512to1023.AvsRegistrationName = null;
             m_lblFrameSize512to1023.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblFrameSize512to1023.ControlIDString = "m_lblFrameSize512to1023";
-            m_lblFrameSize512to1023.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSize512to1023.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSize512to1023.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSize512to1023.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSize512to1023.Location = new System.Drawing.Point(6, 269);
@@ -496,7 +496,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSize64.AvsRegistrationName = null;
             m_lblFrameSize64.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblFrameSize64.ControlIDString = "m_lblFrameSize64";
-            m_lblFrameSize64.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSize64.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSize64.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSize64.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSize64.Location = new System.Drawing.Point(6, 181);
@@ -510,7 +510,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSize65to127.AvsRegistrationName = null;
             m_lblFrameSize65to127.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_lblFrameSize65to127.ControlIDString = "m_lblFrameSize65to127";
-            m_lblFrameSize65to127.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSize65to127.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSize65to127.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSize65to127.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSize65to127.Location = new System.Drawing.Point(6, 203);
@@ -524,7 +524,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSizeGreater1518.AvsRegistrationName = null;
             m_lblFrameSizeGreater1518.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblFrameSizeGreater1518.ControlIDString = "m_lblFrameSizeGreater1518";
-            m_lblFrameSizeGreater1518.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSizeGreater1518.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSizeGreater1518.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSizeGreater1518.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSizeGreater1518.Location = new System.Drawing.Point(6, 312);
@@ -538,7 +538,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSizeLess64.AvsRegistrationName = null;
             m_lblFrameSizeLess64.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_lblFrameSizeLess64.ControlIDString = "m_lblFrameSizeLess64";
-            m_lblFrameSizeLess64.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSizeLess64.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSizeLess64.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSizeLess64.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSizeLess64.Location = new System.Drawing.Point(6, 159);
@@ -552,7 +552,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameRxCount.AvsRegistrationName = null;
             m_lblFrameRxCount.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             m_lblFrameRxCount.ControlIDString = "m_lblFrameSizeRxCount";
-            m_lblFrameRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameRxCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameRxCount.ForeColor = System.Drawing.Color.White;
             m_lblFrameRxCount.Location = new System.Drawing.Point(187, 138);
@@ -567,7 +567,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSizeTotal.AvsRegistrationName = null;
             m_lblFrameSizeTotal.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_lblFrameSizeTotal.ControlIDString = "m_lblFrameSizeTotal";
-            m_lblFrameSizeTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSizeTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSizeTotal.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSizeTotal.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblFrameSizeTotal.Location = new System.Drawing.Point(6, 334);
@@ -581,7 +581,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb1024to1518Count.AvsRegistrationName = null;
             m_tb1024to1518Count.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tb1024to1518Count.ControlIDString = "1024to1518Count";
-            m_tb1024to1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb1024to1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb1024to1518Count.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb1024to1518Count.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb1024to1518Count.Location = new System.Drawing.Point(187, 290);
@@ -595,7 +595,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb128to255Count.AvsRegistrationName = null;
             m_tb128to255Count.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tb128to255Count.ControlIDString = "128to255Count";
-            m_tb128to255Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb128to255Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb128to255Count.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb128to255Count.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb128to255Count.Location = new System.Drawing.Point(187, 225);
@@ -609,7 +609,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb256to511Count.AvsRegistrationName = null;
             m_tb256to511Count.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tb256to511Count.ControlIDString = "256to511Count";
-            m_tb256to511Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb256to511Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb256to511Count.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb256to511Count.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb256to511Count.Location = new System.Drawing.Point(187, 247);
@@ -623,7 +623,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb512to1023Count.AvsRegistrationName = null;
             m_tb512to1023Count.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tb512to1023Count.ControlIDString = "512to1023Count";
-            m_tb512to1023Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb512to1023Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb512to1023Count.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb512to1023Count.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb512to1023Count.Location = new System.Drawing.Point(187, 269);
@@ -637,7 +637,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbEquals64Count.AvsRegistrationName = null;
             m_tbEquals64Count.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tbEquals64Count.ControlIDString = "Equals64Count";
-            m_tbEquals64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbEquals64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbEquals64Count.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbEquals64Count.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbEquals64Count.Location = new System.Drawing.Point(187, 181);
@@ -651,7 +651,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb65to127Count.AvsRegistrationName = null;
             m_tb65to127Count.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tb65to127Count.ControlIDString = "65to127Count";
-            m_tb65to127Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb65to127Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb65to127Count.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb65to127Count.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb65to127Count.Location = new System.Drawing.Point(187, 203);
@@ -665,7 +665,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbGT1518Count.AvsRegistrationName = null;
             m_tbGT1518Count.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tbGT1518Count.ControlIDString = "GT1518Count";
-            m_tbGT1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbGT1518Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbGT1518Count.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbGT1518Count.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbGT1518Count.Location = new System.Drawing.Point(187, 312);
@@ -679,7 +679,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbLT64Count.AvsRegistrationName = null;
             m_tbLT64Count.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbLT64Count.ControlIDString = "LT64Count";
-            m_tbLT64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbLT64Count.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbLT64Count.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbLT64Count.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbLT64Count.Location = new System.Drawing.Point(187, 159);
@@ -693,7 +693,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbTotalFrameSizeCount.AvsRegistrationName = null;
             m_tbTotalFrameSizeCount.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbTotalFrameSizeCount.ControlIDString = "TotalFrameSizeCount";
-            m_tbTotalFrameSizeCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbTotalFrameSizeCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbTotalFrameSizeCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbTotalFrameSizeCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbTotalFrameSizeCount.Location = new System.Drawing.Point(187, 334);
@@ -707,7 +707,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblPercent.AvsRegistrationName = null;
             m_lblPercent.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             m_lblPercent.ControlIDString = "Percent";
-            m_lblPercent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblPercent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblPercent.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblPercent.ForeColor = System.Drawing.Color.White;
             m_lblPercent.Location = new System.Drawing.Point(385, 138);
@@ -722,7 +722,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbLT64Perc.AvsRegistrationName = null;
             m_tbLT64Perc.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbLT64Perc.ControlIDString = "LT64Perc";
-            m_tbLT64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbLT64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbLT64Perc.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbLT64Perc.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbLT64Perc.Location = new System.Drawing.Point(385, 159);
@@ -736,7 +736,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbGT1518Perc.AvsRegistrationName = null;
             m_tbGT1518Perc.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tbGT1518Perc.ControlIDString = "GT1518Perc";
-            m_tbGT1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbGT1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbGT1518Perc.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbGT1518Perc.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbGT1518Perc.Location = new System.Drawing.Point(385, 312);
@@ -750,7 +750,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb65to127Perc.AvsRegistrationName = null;
             m_tb65to127Perc.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tb65to127Perc.ControlIDString = "65to127Perc";
-            m_tb65to127Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb65to127Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb65to127Perc.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb65to127Perc.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb65to127Perc.Location = new System.Drawing.Point(385, 203);
@@ -764,7 +764,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbEquals64Perc.AvsRegistrationName = null;
             m_tbEquals64Perc.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tbEquals64Perc.ControlIDString = "Equals64Perc";
-            m_tbEquals64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbEquals64Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbEquals64Perc.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbEquals64Perc.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbEquals64Perc.Location = new System.Drawing.Point(385, 181);
@@ -778,7 +778,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb512to1023Perc.AvsRegistrationName = null;
             m_tb512to1023Perc.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tb512to1023Perc.ControlIDString = "512to1023Perc";
-            m_tb512to1023Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb512to1023Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb512to1023Perc.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb512to1023Perc.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb512to1023Perc.Location = new System.Drawing.Point(385, 269);
@@ -792,7 +792,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb256to511Perc.AvsRegistrationName = null;
             m_tb256to511Perc.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tb256to511Perc.ControlIDString = "256to511Perc";
-            m_tb256to511Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb256to511Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb256to511Perc.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb256to511Perc.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb256to511Perc.Location = new System.Drawing.Point(385, 247);
@@ -806,7 +806,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb128to255Perc.AvsRegistrationName = null;
             m_tb128to255Perc.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tb128to255Perc.ControlIDString = "128to255Perc";
-            m_tb128to255Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb128to255Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb128to255Perc.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb128to255Perc.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb128to255Perc.Location = new System.Drawing.Point(385, 225);
@@ -820,7 +820,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tb1024to1518Perc.AvsRegistrationName = null;
             m_tb1024to1518Perc.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tb1024to1518Perc.ControlIDString = "1024to1518Perc";
-            m_tb1024to1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tb1024to1518Perc.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tb1024to1518Perc.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tb1024to1518Perc.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tb1024to1518Perc.Location = new System.Drawing.Point(385, 290);
@@ -834,7 +834,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblRxCount.AvsRegistrationName = null;
             m_lblRxCount.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             m_lblRxCount.ControlIDString = "RxCount";
-            m_lblRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblRxCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblRxCount.ForeColor = System.Drawing.Color.White;
             m_lblRxCount.Location = new System.Drawing.Point(385, 6);
@@ -849,7 +849,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_labelTxCount.AvsRegistrationName = null;
             m_labelTxCount.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             m_labelTxCount.ControlIDString = "TxCount";
-            m_labelTxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_labelTxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_labelTxCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_labelTxCount.ForeColor = System.Drawing.Color.White;
             m_labelTxCount.Location = new System.Drawing.Point(187, 6);
@@ -864,7 +864,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbBroadcastTXCount.AvsRegistrationName = null;
             m_tbBroadcastTXCount.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tbBroadcastTXCount.ControlIDString = "BroadcastTXCount";
-            m_tbBroadcastTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbBroadcastTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbBroadcastTXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbBroadcastTXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbBroadcastTXCount.Location = new System.Drawing.Point(187, 48);
@@ -878,7 +878,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblBroadcast.AvsRegistrationName = null;
             m_lblBroadcast.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblBroadcast.ControlIDString = "m_lblBroadcast";
-            m_lblBroadcast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblBroadcast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblBroadcast.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblBroadcast.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblBroadcast.Location = new System.Drawing.Point(6, 48);
@@ -893,7 +893,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblTotal.AvsRegistrationName = null;
             m_lblTotal.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_lblTotal.ControlIDString = "m_lblTotal";
-            m_lblTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblTotal.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblTotal.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblTotal.Location = new System.Drawing.Point(6, 114);
@@ -908,7 +908,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbMulticastTXCount.AvsRegistrationName = null;
             m_tbMulticastTXCount.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbMulticastTXCount.ControlIDString = "MulticastTXCount";
-            m_tbMulticastTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbMulticastTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbMulticastTXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbMulticastTXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbMulticastTXCount.ImeMode = System.Windows.Forms.ImeMode.NoControl;
@@ -923,7 +923,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblMulticast.AvsRegistrationName = null;
             m_lblMulticast.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_lblMulticast.ControlIDString = "m_lblMulticast";
-            m_lblMulticast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblMulticast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblMulticast.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblMulticast.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblMulticast.Location = new System.Drawing.Point(6, 26);
@@ -938,7 +938,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblNonUnicast.AvsRegistrationName = null;
             m_lblNonUnicast.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_lblNonUnicast.ControlIDString = "m_lblNonUnicast";
-            m_lblNonUnicast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblNonUnicast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblNonUnicast.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblNonUnicast.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblNonUnicast.Location = new System.Drawing.Point(6, 92);
@@ -953,7 +953,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbNonUnicastTXCount.AvsRegistrationName = null;
             m_tbNonUnicastTXCount.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tbNonUnicastTXCount.ControlIDString = "NUnicastTXCount";
-            m_tbNonUnicastTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbNonUnicastTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbNonUnicastTXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbNonUnicastTXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbNonUnicastTXCount.Location = new System.Drawing.Point(187, 92);
@@ -967,7 +967,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbTotalTXCount.AvsRegistrationName = null;
             m_tbTotalTXCount.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbTotalTXCount.ControlIDString = "TotalTXCount";
-            m_tbTotalTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbTotalTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbTotalTXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbTotalTXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbTotalTXCount.Location = new System.Drawing.Point(187, 114);
@@ -981,7 +981,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbUnicastTXCount.AvsRegistrationName = null;
             m_tbUnicastTXCount.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbUnicastTXCount.ControlIDString = "UnicastTXCount";
-            m_tbUnicastTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbUnicastTXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbUnicastTXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbUnicastTXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbUnicastTXCount.Location = new System.Drawing.Point(187, 70);
@@ -995,7 +995,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblUnicast.AvsRegistrationName = null;
             m_lblUnicast.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_lblUnicast.ControlIDString = "m_lblUnicast";
-            m_lblUnicast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblUnicast.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblUnicast.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblUnicast.ForeColor = System.Drawing.SystemColors.ControlText;
             m_lblUnicast.Location = new System.Drawing.Point(6, 70);
@@ -1010,7 +1010,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbBroadcastRXCount.AvsRegistrationName = null;
             m_tbBroadcastRXCount.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tbBroadcastRXCount.ControlIDString = "BroadcastRXCount";
-            m_tbBroadcastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbBroadcastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbBroadcastRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbBroadcastRXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbBroadcastRXCount.Location = new System.Drawing.Point(385, 48);
@@ -1024,7 +1024,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbUnicastRXCount.AvsRegistrationName = null;
             m_tbUnicastRXCount.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbUnicastRXCount.ControlIDString = "UnicastRXCount";
-            m_tbUnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbUnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbUnicastRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbUnicastRXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbUnicastRXCount.Location = new System.Drawing.Point(385, 70);
@@ -1038,7 +1038,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbMulticastRXCount.AvsRegistrationName = null;
             m_tbMulticastRXCount.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbMulticastRXCount.ControlIDString = "MulticastRXCount";
-            m_tbMulticastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbMulticastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbMulticastRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbMulticastRXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbMulticastRXCount.Location = new System.Drawing.Point(385, 26);
@@ -1052,7 +1052,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbTotalRXCount.AvsRegistrationName = null;
             m_tbTotalRXCount.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_tbTotalRXCount.ControlIDString = "TotalRXCount";
-            m_tbTotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbTotalRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbTotalRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbTotalRXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbTotalRXCount.Location = new System.Drawing.Point(385, 114);
@@ -1066,7 +1066,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_tbNonUnicastRXCount.AvsRegistrationName = null;
             m_tbNonUnicastRXCount.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_tbNonUnicastRXCount.ControlIDString = "NUnicastRXCount";
-            m_tbNonUnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_tbNonUnicastRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_tbNonUnicastRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_tbNonUnicastRXCount.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_tbNonUnicastRXCount.Location = new System.Drawing.Point(385, 92);
@@ -1080,7 +1080,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameSizeRxCount.AvsRegistrationName = null;
             m_lblFrameSizeRxCount.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             m_lblFrameSizeRxCount.ControlIDString = "m_lblFrameSizeRxCount";
-            m_lblFrameSizeRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameSizeRxCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameSizeRxCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameSizeRxCount.ForeColor = System.Drawing.Color.White;
             m_lblFrameSizeRxCount.Location = new System.Drawing.Point(6, 138);
@@ -1095,7 +1095,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             m_lblFrameTypeRXCount.AvsRegistrationName = null;
             m_lblFrameTypeRXCount.BackColor = System.Drawing.Color.FromArgb(16, 57, 132);
             m_lblFrameTypeRXCount.ControlIDString = "m_lblFrameSizeRxCount";
-            m_lblFrameTypeRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Valid;
+            m_lblFrameTypeRXCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             m_lblFrameTypeRXCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             m_lblFrameTypeRXCount.ForeColor = System.Drawing.Color.White;
             m_lblFrameTypeRXCount.Location = new System.Drawing.Point(6, 6);

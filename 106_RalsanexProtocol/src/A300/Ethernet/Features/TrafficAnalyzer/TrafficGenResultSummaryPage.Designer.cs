@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
 
         private void UpdatePortSpeed()
         {
-            portSpeed = m_scenarioUIElementsProvider.CurrentSpeed;
+            portSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
         }
 
         private void UpdateTrafficGenSequenceControls()
@@ -301,14 +301,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_intSpFrameSize.Text = this.m_trafficStreamPageModel.FrameSize.Value;
             if (m_trafficGenConfigPageModel.ShapingMode.SelectedIndex == 0)
             {
-                this.m_txtMaxTransmitRate.DisplayState = DisplayState.Hidden;
+                this.m_txtMaxTransmitRate.DisplayState = DisplayState.Unsupported;
                 this.m_tbTXRate.DisplayState = this.m_trafficStreamPageModel.TransmitRate.DisplayState;
                 this.m_tbTXRate.Text = this.m_trafficStreamPageModel.TransmitRate.GetValue(this.portSpeed, this.m_scenarioUIElementsProvider.CurrentRateUnit);
                 this.m_tbTXRate.LabelText = string.Format("{0} ({1})", this.m_trafficStreamPageModel.TransmitRate.Label, bandwidthRateUnitItem);
             }
             else
             {
-                this.m_tbTXRate.DisplayState = DisplayState.Hidden;
+                this.m_tbTXRate.DisplayState = DisplayState.Unsupported;
                 this.m_txtMaxTransmitRate.DisplayState = this.m_trafficGenConfigPageModel.MaxTransmitRate.DisplayState;
                 this.m_txtMaxTransmitRate.Text = this.m_trafficGenConfigPageModel.MaxTransmitRate.GetValue(this.portSpeed, this.m_scenarioUIElementsProvider.CurrentRateUnit);
                 this.m_txtMaxTransmitRate.LabelText = string.Format("{0} ({1})", this.m_trafficGenConfigPageModel.MaxTransmitRate.Label, bandwidthRateUnitItem);
@@ -339,7 +339,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             // Update Throughput
             this.m_throughputGauge.DisplayState = this.m_trafficGenResultSummaryPageModel.CurrentThroughput.DisplayState;
 
-            if (this.m_trafficGenResultSummaryPageModel.CurrentThroughput.DisplayState == DisplayState.Disabled)
+            if (this.m_trafficGenResultSummaryPageModel.CurrentThroughput.DisplayState == DisplayState.Unapplicable)
             {
                 this.m_throughputUnitLabel.Text = PENDING;
                 this.m_throughputGauge.Value = Convert.ToDouble(-1);
@@ -392,7 +392,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
 
             this.m_latencyGauge.DisplayState = this.m_trafficGenResultSummaryPageModel.CurrentLatency.DisplayState;
 
-            if (this.m_trafficGenResultSummaryPageModel.CurrentLatency.DisplayState == DisplayState.Disabled)
+            if (this.m_trafficGenResultSummaryPageModel.CurrentLatency.DisplayState == DisplayState.Unapplicable)
             {
                 this.m_latencyUnitLabel.Text = PENDING;
                 this.m_latencyGauge.Value = Convert.ToDouble(-1);
@@ -420,7 +420,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
 
             this.m_jitterGauge.DisplayState = this.m_trafficGenResultSummaryPageModel.CurrentJitter.DisplayState;
 
-            if (this.m_trafficGenResultSummaryPageModel.CurrentJitter.DisplayState == DisplayState.Disabled)
+            if (this.m_trafficGenResultSummaryPageModel.CurrentJitter.DisplayState == DisplayState.Unapplicable)
             {
                 this.m_jitterUnitLabel.Text = PENDING;
                 this.m_jitterGauge.Value = Convert.ToDouble(-1);
@@ -481,11 +481,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailIndicatorGlobal.DisplayState = m_trafficGenResultSummaryPageModel.ExpertModeVerdictTyped.DisplayState;
             this.m_passFailIndicatorGlobal.ResultStatus = global::Ralsanex.Protocol.Services.UI.Controls.A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_trafficGenResultSummaryPageModel.ExpertModeVerdictTyped.Value);
 
-            if (m_trafficGenResultSummaryPageModel.ExpertModeVerdictTyped.Value == ResultStatus.Fail)
+            if (m_trafficGenResultSummaryPageModel.ExpertModeVerdictTyped.Value == ResultStatus.FAIL)
             {
                 this.m_passFailIndicatorGlobal.ForeColor = global::System.Drawing.Color.Red;
             }
-            else if (m_trafficGenResultSummaryPageModel.ExpertModeVerdictTyped.Value == ResultStatus.Pass)
+            else if (m_trafficGenResultSummaryPageModel.ExpertModeVerdictTyped.Value == ResultStatus.PASS)
             {
                 this.m_passFailIndicatorGlobal.ForeColor = global::System.Drawing.Color.Green;
             }
@@ -851,7 +851,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailLatency.AvsRegistrationName = null;
             this.m_passFailLatency.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailLatency.ControlIDString = "Latency";
-            this.m_passFailLatency.DisplayState = DisplayState.Enabled;
+            this.m_passFailLatency.DisplayState = DisplayState.Editable;
             this.m_passFailLatency.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailLatency.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailLatency.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
@@ -874,7 +874,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailJitter.AvsRegistrationName = null;
             this.m_passFailJitter.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailJitter.ControlIDString = "Jitter";
-            this.m_passFailJitter.DisplayState = DisplayState.Enabled;
+            this.m_passFailJitter.DisplayState = DisplayState.Editable;
             this.m_passFailJitter.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailJitter.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailJitter.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
@@ -897,7 +897,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailThroughput.AvsRegistrationName = null;
             this.m_passFailThroughput.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailThroughput.ControlIDString = "Throughput";
-            this.m_passFailThroughput.DisplayState = DisplayState.Enabled;
+            this.m_passFailThroughput.DisplayState = DisplayState.Editable;
             this.m_passFailThroughput.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailThroughput.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailThroughput.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
@@ -920,7 +920,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_latencyUnitLabel.AvsRegistrationName = null;
             this.m_latencyUnitLabel.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_latencyUnitLabel.ControlIDString = "latencyUnitLabel";
-            this.m_latencyUnitLabel.DisplayState = DisplayState.Enabled;
+            this.m_latencyUnitLabel.DisplayState = DisplayState.Editable;
             this.m_latencyUnitLabel.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_latencyUnitLabel.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_latencyUnitLabel.Location = new global::System.Drawing.Point(449, 202);
@@ -934,7 +934,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_jitterUnitLabel.AvsRegistrationName = null;
             this.m_jitterUnitLabel.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_jitterUnitLabel.ControlIDString = "jitterUnitLabel";
-            this.m_jitterUnitLabel.DisplayState = DisplayState.Enabled;
+            this.m_jitterUnitLabel.DisplayState = DisplayState.Editable;
             this.m_jitterUnitLabel.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_jitterUnitLabel.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_jitterUnitLabel.Location = new global::System.Drawing.Point(245, 202);
@@ -948,7 +948,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_throughputUnitLabel.AvsRegistrationName = null;
             this.m_throughputUnitLabel.BackColor = global::System.Drawing.Color.Transparent;
             this.m_throughputUnitLabel.ControlIDString = "throughputUnitLabel";
-            this.m_throughputUnitLabel.DisplayState = DisplayState.Enabled;
+            this.m_throughputUnitLabel.DisplayState = DisplayState.Editable;
             this.m_throughputUnitLabel.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_throughputUnitLabel.ForeColor = global::System.Drawing.SystemColors.ControlText;
             this.m_throughputUnitLabel.Location = new global::System.Drawing.Point(37, 203);
@@ -962,7 +962,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_lblCount.AvsRegistrationName = null;
             this.m_lblCount.BackColor = global::System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblCount.ControlIDString = "a200CompUILabel2";
-            this.m_lblCount.DisplayState = DisplayState.Enabled;
+            this.m_lblCount.DisplayState = DisplayState.Editable;
             this.m_lblCount.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCount.ForeColor = global::System.Drawing.Color.White;
             this.m_lblCount.Location = new global::System.Drawing.Point(240, 17);
@@ -976,7 +976,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_lblRXRate.AvsRegistrationName = null;
             this.m_lblRXRate.BackColor = global::System.Drawing.Color.FromArgb(16, 57, 132);
             this.m_lblRXRate.ControlIDString = "a200CompUILabel2";
-            this.m_lblRXRate.DisplayState = DisplayState.Enabled;
+            this.m_lblRXRate.DisplayState = DisplayState.Editable;
             this.m_lblRXRate.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRXRate.ForeColor = global::System.Drawing.Color.White;
             this.m_lblRXRate.Location = new global::System.Drawing.Point(114, 17);
@@ -991,7 +991,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_tbTotalRXRateCount.BorderStyle = global::System.Windows.Forms.BorderStyle.None;
             this.m_tbTotalRXRateCount.BackColor = global::System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_tbTotalRXRateCount.ControlIDString = "m_txtTotalRxRate";
-            this.m_tbTotalRXRateCount.DisplayState = DisplayState.Enabled;
+            this.m_tbTotalRXRateCount.DisplayState = DisplayState.Editable;
             this.m_tbTotalRXRateCount.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_tbTotalRXRateCount.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_tbTotalRXRateCount.Location = new global::System.Drawing.Point(240, 39);
@@ -1006,7 +1006,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_lblTotalRXRate.AvsRegistrationName = null;
             this.m_lblTotalRXRate.BackColor = global::System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_lblTotalRXRate.ControlIDString = "m_lblTotalRxRate";
-            this.m_lblTotalRXRate.DisplayState = DisplayState.Enabled;
+            this.m_lblTotalRXRate.DisplayState = DisplayState.Editable;
             this.m_lblTotalRXRate.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTotalRXRate.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTotalRXRate.Location = new global::System.Drawing.Point(8, 39);
@@ -1019,7 +1019,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_tbTotalTXRateCount.AvsRegistrationName = null;
             this.m_tbTotalTXRateCount.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_tbTotalTXRateCount.ControlIDString = "m_txtTotalTxRate";
-            this.m_tbTotalTXRateCount.DisplayState = DisplayState.Enabled;
+            this.m_tbTotalTXRateCount.DisplayState = DisplayState.Editable;
             this.m_tbTotalTXRateCount.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_tbTotalTXRateCount.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_tbTotalTXRateCount.Location = new global::System.Drawing.Point(240, 63);
@@ -1033,7 +1033,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_lblTotalTXRate.AvsRegistrationName = null;
             this.m_lblTotalTXRate.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTotalTXRate.ControlIDString = "TotalTXRate";
-            this.m_lblTotalTXRate.DisplayState = DisplayState.Enabled;
+            this.m_lblTotalTXRate.DisplayState = DisplayState.Editable;
             this.m_lblTotalTXRate.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTotalTXRate.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTotalTXRate.Location = new global::System.Drawing.Point(8, 63);
@@ -1045,7 +1045,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             // 
             this.m_statusGlobal.AvsRegistrationName = null;
             this.m_statusGlobal.ControlIDString = "TestStatus";
-            this.m_statusGlobal.DisplayState = DisplayState.Enabled;
+            this.m_statusGlobal.DisplayState = DisplayState.Editable;
             this.m_statusGlobal.Label = this.m_lblTestStatus;
             this.m_statusGlobal.Location = new global::System.Drawing.Point(104, 8);
             this.m_statusGlobal.Name = "m_statusGlobal";
@@ -1058,7 +1058,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_lblTestStatus.AvsRegistrationName = null;
             this.m_lblTestStatus.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTestStatus.ControlIDString = "TestStatus";
-            this.m_lblTestStatus.DisplayState = DisplayState.Enabled;
+            this.m_lblTestStatus.DisplayState = DisplayState.Editable;
             this.m_lblTestStatus.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTestStatus.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTestStatus.Location = new global::System.Drawing.Point(8, 8);
@@ -1073,7 +1073,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_tbTotalRXRate.AvsRegistrationName = null;
             this.m_tbTotalRXRate.BackColor = global::System.Drawing.Color.FromArgb(216, 230, 245);
             this.m_tbTotalRXRate.ControlIDString = "TotalRXRate";
-            this.m_tbTotalRXRate.DisplayState = DisplayState.Enabled;
+            this.m_tbTotalRXRate.DisplayState = DisplayState.Editable;
             this.m_tbTotalRXRate.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_tbTotalRXRate.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_tbTotalRXRate.Location = new global::System.Drawing.Point(114, 39);
@@ -1087,7 +1087,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_tbTotalTXRate.AvsRegistrationName = null;
             this.m_tbTotalTXRate.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_tbTotalTXRate.ControlIDString = "TotalTXRate";
-            this.m_tbTotalTXRate.DisplayState = DisplayState.Enabled;
+            this.m_tbTotalTXRate.DisplayState = DisplayState.Editable;
             this.m_tbTotalTXRate.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_tbTotalTXRate.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_tbTotalTXRate.Location = new global::System.Drawing.Point(114, 63);
@@ -1100,7 +1100,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             // 
             this.m_startTime.AvsRegistrationName = null;
             this.m_startTime.ControlIDString = "StartTimeValue";
-            this.m_startTime.DisplayState = DisplayState.Enabled;
+            this.m_startTime.DisplayState = DisplayState.Editable;
             this.m_startTime.Label = this.m_labelStartTimeLabel;
             this.m_startTime.Location = new global::System.Drawing.Point(538, 7);
             this.m_startTime.Name = "m_startTime";
@@ -1113,7 +1113,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_labelStartTimeLabel.AvsRegistrationName = null;
             this.m_labelStartTimeLabel.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_labelStartTimeLabel.ControlIDString = "StartTimeLabel";
-            this.m_labelStartTimeLabel.DisplayState = DisplayState.Enabled;
+            this.m_labelStartTimeLabel.DisplayState = DisplayState.Editable;
             this.m_labelStartTimeLabel.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_labelStartTimeLabel.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_labelStartTimeLabel.Location = new global::System.Drawing.Point(412, 6);
@@ -1127,7 +1127,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_latencyGaugeLabel.AvsRegistrationName = null;
             this.m_latencyGaugeLabel.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_latencyGaugeLabel.ControlIDString = "latencyGaugeLabel";
-            this.m_latencyGaugeLabel.DisplayState = DisplayState.Enabled;
+            this.m_latencyGaugeLabel.DisplayState = DisplayState.Editable;
             this.m_latencyGaugeLabel.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_latencyGaugeLabel.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_latencyGaugeLabel.Location = new global::System.Drawing.Point(497, 17);
@@ -1140,7 +1140,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_jitterGaugeLabel.AvsRegistrationName = null;
             this.m_jitterGaugeLabel.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_jitterGaugeLabel.ControlIDString = "jitterGaugeLabel";
-            this.m_jitterGaugeLabel.DisplayState = DisplayState.Enabled;
+            this.m_jitterGaugeLabel.DisplayState = DisplayState.Editable;
             this.m_jitterGaugeLabel.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_jitterGaugeLabel.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_jitterGaugeLabel.Location = new global::System.Drawing.Point(302, 17);
@@ -1153,7 +1153,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_throughputGaugeLabel.AvsRegistrationName = null;
             this.m_throughputGaugeLabel.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_throughputGaugeLabel.ControlIDString = "throughputGaugeLabel";
-            this.m_throughputGaugeLabel.DisplayState = DisplayState.Enabled;
+            this.m_throughputGaugeLabel.DisplayState = DisplayState.Editable;
             this.m_throughputGaugeLabel.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_throughputGaugeLabel.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_throughputGaugeLabel.Location = new global::System.Drawing.Point(76, 17);
@@ -1171,7 +1171,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_latencyGauge.BackColor = global::System.Drawing.Color.FromArgb(16, 54, 123);
             this.m_latencyGauge.BodyColor = global::System.Drawing.Color.FromArgb(16, 54, 123);
             this.m_latencyGauge.DisableVerdict = false;
-            this.m_latencyGauge.DisplayState = DisplayState.Enabled;
+            this.m_latencyGauge.DisplayState = DisplayState.Editable;
             this.m_latencyGauge.Font = new global::System.Drawing.Font("Tahoma", 12F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_latencyGauge.ForeColor = global::System.Drawing.Color.White;
             this.m_latencyGauge.GaugeColorUnderThreshold = global::System.Drawing.Color.Lime;
@@ -1204,7 +1204,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_jitterGauge.BackColor = global::System.Drawing.Color.FromArgb(16, 54, 123);
             this.m_jitterGauge.BodyColor = global::System.Drawing.Color.FromArgb(16, 54, 123);
             this.m_jitterGauge.DisableVerdict = false;
-            this.m_jitterGauge.DisplayState = DisplayState.Enabled;
+            this.m_jitterGauge.DisplayState = DisplayState.Editable;
             this.m_jitterGauge.Font = new global::System.Drawing.Font("Tahoma", 14.25F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_jitterGauge.ForeColor = global::System.Drawing.Color.White;
             this.m_jitterGauge.GaugeColorUnderThreshold = global::System.Drawing.Color.Lime;
@@ -1233,7 +1233,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailIndicatorGlobal.AvsRegistrationName = null;
             this.m_passFailIndicatorGlobal.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailIndicatorGlobal.ControlIDString = "PassFailIndicatorGlobal";
-            this.m_passFailIndicatorGlobal.DisplayState = DisplayState.Enabled;
+            this.m_passFailIndicatorGlobal.DisplayState = DisplayState.Editable;
             this.m_passFailIndicatorGlobal.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailIndicatorGlobal.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorGlobal.ImageAlign = global::System.Drawing.ContentAlignment.TopLeft;
@@ -1258,7 +1258,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_throughputGauge.BackColor = global::System.Drawing.Color.FromArgb(16, 54, 123);
             this.m_throughputGauge.BodyColor = global::System.Drawing.Color.FromArgb(16, 54, 123);
             this.m_throughputGauge.DisableVerdict = false;
-            this.m_throughputGauge.DisplayState = DisplayState.Enabled;
+            this.m_throughputGauge.DisplayState = DisplayState.Editable;
             this.m_throughputGauge.Font = new global::System.Drawing.Font("Tahoma", 12F, global::System.Drawing.FontStyle.Bold, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_throughputGauge.ForeColor = global::System.Drawing.Color.White;
             this.m_throughputGauge.GaugeColorUnderThreshold = global::System.Drawing.Color.Lime;
@@ -1306,7 +1306,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_gpMainStream.Controls.Add(this.m_latencyGauge);
             this.m_gpMainStream.Controls.Add(this.m_jitterGauge);
             this.m_gpMainStream.Controls.Add(this.m_throughputGauge);
-            this.m_gpMainStream.DisplayState = DisplayState.Enabled;
+            this.m_gpMainStream.DisplayState = DisplayState.Editable;
             this.m_gpMainStream.Location = new global::System.Drawing.Point(5, 34);
             this.m_gpMainStream.Name = "m_gpMainStream";
             this.m_gpMainStream.Size = new global::System.Drawing.Size(641, 279);
@@ -1318,7 +1318,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             // 
             this.m_tbTXRate.AvsRegistrationName = null;
             this.m_tbTXRate.ControlIDString = "TXRate";
-            this.m_tbTXRate.DisplayState = DisplayState.Enabled;
+            this.m_tbTXRate.DisplayState = DisplayState.Editable;
             this.m_tbTXRate.Label = this.m_lblTxRate;
             this.m_tbTXRate.Location = new global::System.Drawing.Point(525, 223);
             this.m_tbTXRate.Name = "m_tbTXRate";
@@ -1332,7 +1332,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_lblTxRate.AvsRegistrationName = null;
             this.m_lblTxRate.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblTxRate.ControlIDString = "m_lblTxRate";
-            this.m_lblTxRate.DisplayState = DisplayState.Enabled;
+            this.m_lblTxRate.DisplayState = DisplayState.Editable;
             this.m_lblTxRate.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTxRate.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblTxRate.Location = new global::System.Drawing.Point(399, 229);
@@ -1358,8 +1358,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_alarmMainStream.HistoryIndicatorWidth = 16;
             this.m_alarmMainStream.HistoryOnColor = global::System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_alarmMainStream.ItemHeight = 22;
-            alarmListViewItem1.AlarmState = global::Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
-            alarmListViewItem1.DisplayState = DisplayState.Enabled;
+            alarmListViewItem1.AlarmState = global::Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
+            alarmListViewItem1.DisplayState = DisplayState.Editable;
             alarmListViewItem1.Enabled = true;
             alarmListViewItem1.HistoryIndicatorPresent = true;
             alarmListViewItem1.HistoryOn = true;
@@ -1367,8 +1367,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             alarmListViewItem1.InheritHistoryIndicatorPresence = true;
             alarmListViewItem1.StringAlignment = global::System.Drawing.StringAlignment.Near;
             alarmListViewItem1.Text = "Frame Loss";
-            alarmListViewItem2.AlarmState = global::Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
-            alarmListViewItem2.DisplayState = DisplayState.Enabled;
+            alarmListViewItem2.AlarmState = global::Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
+            alarmListViewItem2.DisplayState = DisplayState.Editable;
             alarmListViewItem2.Enabled = true;
             alarmListViewItem2.HistoryIndicatorPresent = true;
             alarmListViewItem2.HistoryOn = true;
@@ -1391,7 +1391,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             // 
             this.m_txtMaxTransmitRate.AvsRegistrationName = null;
             this.m_txtMaxTransmitRate.ControlIDString = "TXRate";
-            this.m_txtMaxTransmitRate.DisplayState = DisplayState.Enabled;
+            this.m_txtMaxTransmitRate.DisplayState = DisplayState.Editable;
             this.m_txtMaxTransmitRate.Label = this.m_lblTxRate;
             this.m_txtMaxTransmitRate.Location = new global::System.Drawing.Point(525, 223);
             this.m_txtMaxTransmitRate.Name = "m_txtMaxTransmitRate";
@@ -1405,7 +1405,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_lblFramesize.AvsRegistrationName = null;
             this.m_lblFramesize.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblFramesize.ControlIDString = "m_lblFramesize";
-            this.m_lblFramesize.DisplayState = DisplayState.Enabled;
+            this.m_lblFramesize.DisplayState = DisplayState.Editable;
             this.m_lblFramesize.Font = new global::System.Drawing.Font("Tahoma", 9F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblFramesize.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblFramesize.Location = new global::System.Drawing.Point(399, 256);
@@ -1418,7 +1418,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             // 
             this.m_intSpFrameSize.AvsRegistrationName = null;
             this.m_intSpFrameSize.ControlIDString = "FrameSize";
-            this.m_intSpFrameSize.DisplayState = DisplayState.Enabled;
+            this.m_intSpFrameSize.DisplayState = DisplayState.Editable;
             this.m_intSpFrameSize.Label = this.m_lblFramesize;
             this.m_intSpFrameSize.Location = new global::System.Drawing.Point(525, 251);
             this.m_intSpFrameSize.Name = "m_intSpFrameSize";
@@ -1431,7 +1431,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailOOSeq.AvsRegistrationName = null;
             this.m_passFailOOSeq.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailOOSeq.ControlIDString = "OOSeq";
-            this.m_passFailOOSeq.DisplayState = DisplayState.Enabled;
+            this.m_passFailOOSeq.DisplayState = DisplayState.Editable;
             this.m_passFailOOSeq.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailOOSeq.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailOOSeq.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
@@ -1454,7 +1454,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailFLoss.AvsRegistrationName = null;
             this.m_passFailFLoss.BackColor = global::System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_passFailFLoss.ControlIDString = "FLoss";
-            this.m_passFailFLoss.DisplayState = DisplayState.Enabled;
+            this.m_passFailFLoss.DisplayState = DisplayState.Editable;
             this.m_passFailFLoss.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailFLoss.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailFLoss.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
@@ -1485,7 +1485,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_gbTraffic.Controls.Add(this.m_tbTotalTXRate);
             this.m_gbTraffic.Controls.Add(this.m_lblTotalRXRate);
             this.m_gbTraffic.Controls.Add(this.m_lblTotalTXRate);
-            this.m_gbTraffic.DisplayState = DisplayState.Enabled;
+            this.m_gbTraffic.DisplayState = DisplayState.Editable;
             this.m_gbTraffic.Location = new global::System.Drawing.Point(5, 316);
             this.m_gbTraffic.Name = "a200CompUIGroupBox1";
             this.m_gbTraffic.Size = new global::System.Drawing.Size(641, 90);
@@ -1511,8 +1511,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_alarmTraffic.HistoryIndicatorWidth = 16;
             this.m_alarmTraffic.HistoryOnColor = global::System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_alarmTraffic.ItemHeight = 22;
-            alarmListViewItem3.AlarmState = global::Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
-            alarmListViewItem3.DisplayState = DisplayState.Enabled;
+            alarmListViewItem3.AlarmState = global::Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
+            alarmListViewItem3.DisplayState = DisplayState.Editable;
             alarmListViewItem3.Enabled = true;
             alarmListViewItem3.HistoryIndicatorPresent = true;
             alarmListViewItem3.HistoryOn = true;

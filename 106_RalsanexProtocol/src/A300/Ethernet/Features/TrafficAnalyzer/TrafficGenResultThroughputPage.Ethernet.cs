@@ -1,3 +1,4 @@
+using Ralsanex.Selnerix.Windows.Controls;
 namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
 {
     using System;
@@ -96,7 +97,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
 
         private void updatePortSpeed()
         {
-            m_speed = m_scenarioUIElementsProvider.CurrentSpeed;
+            m_speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
         }
 
         private void UpdateDependentControls()
@@ -180,14 +181,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             {
                 // Only NotAvailable and Enabled are written. Any other display state leaves the
                 // cells showing their previous text.
-                if (System.Convert.ToInt64(rows[i][DISPLAYSTATE]) == (long)DisplayState.NotAvailable)
+                if (System.Convert.ToInt64(rows[i][DISPLAYSTATE]) == (long)DisplayState.Unapplicable)
                 {
                     m_dataGridThroughputResult.Items[i].SubItems[1].Text = PENDING;
                     m_dataGridThroughputResult.Items[i].SubItems[2].Text = PENDING;
                     m_dataGridThroughputResult.Items[i].SubItems[3].Text = PENDING;
                     m_dataGridThroughputResult.Items[i].SubItems[4].Text = PENDING;
                 }
-                else if (System.Convert.ToInt64(rows[i][DISPLAYSTATE]) == (long)DisplayState.Enabled)
+                else if (System.Convert.ToInt64(rows[i][DISPLAYSTATE]) == (long)DisplayState.Editable)
                 {
                     // The Bps table holds raw bits per second. Each cell is converted to
                     // m_rfcUnit, which setTrafficGenThroughputControls must assign before calling
@@ -256,14 +257,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
                     }
                     for (int i = 0; i < numRowsInPercent; i++)
                     {
-                        if(System.Convert.ToInt64(tableRows[i][DISPLAYSTATE]) == (long)DisplayState.NotAvailable)
+                        if(System.Convert.ToInt64(tableRows[i][DISPLAYSTATE]) == (long)DisplayState.Unapplicable)
                         {
                             m_dataGridThroughputResult.Items[i].SubItems[1].Text = PENDING;
                             m_dataGridThroughputResult.Items[i].SubItems[2].Text = PENDING;
                             m_dataGridThroughputResult.Items[i].SubItems[3].Text = PENDING;
                             m_dataGridThroughputResult.Items[i].SubItems[4].Text = PENDING;
                         }
-                        else if (System.Convert.ToInt64(tableRows[i][DISPLAYSTATE]) == (long)DisplayState.Enabled)
+                        else if (System.Convert.ToInt64(tableRows[i][DISPLAYSTATE]) == (long)DisplayState.Editable)
                         {
                             // Percent values are shown as stored, formatted to
                             // c_DoubleFormatterDecimals (3) decimals.
@@ -627,7 +628,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_gpThroughPut.Controls.Add(this.m_lblCurrent);
             this.m_gpThroughPut.Controls.Add(this.m_lblRXRate);
             this.m_gpThroughPut.Controls.Add(this.m_lblTXRate);
-            this.m_gpThroughPut.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_gpThroughPut.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_gpThroughPut.Location = new System.Drawing.Point(5, 5);
             this.m_gpThroughPut.Name = "m_gpThroughPut";
             this.m_gpThroughPut.Size = new System.Drawing.Size(608, 354);
@@ -639,11 +640,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_passFailCurrent.AvsRegistrationName = null;
             this.m_passFailCurrent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_passFailCurrent.ControlIDString = "XPassFailIndicator";
-            this.m_passFailCurrent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_passFailCurrent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_passFailCurrent.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailCurrent.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passFailCurrent.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailCurrent.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16;
+            this.m_passFailCurrent.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailCurrent.ImageVisible = true;
             this.m_passFailCurrent.Location = new System.Drawing.Point(262, 69);
             this.m_passFailCurrent.Name = "m_passFailCurrent";
@@ -662,11 +663,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_passFailAverage.AvsRegistrationName = null;
             this.m_passFailAverage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_passFailAverage.ControlIDString = "XPassFailIndicator";
-            this.m_passFailAverage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_passFailAverage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_passFailAverage.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailAverage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passFailAverage.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailAverage.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16;
+            this.m_passFailAverage.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailAverage.ImageVisible = true;
             this.m_passFailAverage.Location = new System.Drawing.Point(375, 69);
             this.m_passFailAverage.Name = "m_passFailAverage";
@@ -710,7 +711,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_tbTotalCurrent.AvsRegistrationName = null;
             this.m_tbTotalCurrent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_tbTotalCurrent.ControlIDString = "m_txtTxTotal";
-            this.m_tbTotalCurrent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_tbTotalCurrent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_tbTotalCurrent.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_tbTotalCurrent.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_tbTotalCurrent.Location = new System.Drawing.Point(169, 294);
@@ -724,7 +725,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_tbTotalTXRate.AvsRegistrationName = null;
             this.m_tbTotalTXRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_tbTotalTXRate.ControlIDString = "m_txtTxTotal";
-            this.m_tbTotalTXRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_tbTotalTXRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_tbTotalTXRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_tbTotalTXRate.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_tbTotalTXRate.Location = new System.Drawing.Point(70, 294);
@@ -738,7 +739,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblTotal.AvsRegistrationName = null;
             this.m_lblTotal.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(216)))), ((int)(((byte)(230)))), ((int)(((byte)(245)))));
             this.m_lblTotal.ControlIDString = "m_lblTotal";
-            this.m_lblTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblTotal.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblTotal.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblTotal.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblTotal.Location = new System.Drawing.Point(9, 294);
@@ -753,7 +754,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblStream.AvsRegistrationName = null;
             this.m_lblStream.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblStream.ControlIDString = "m_lblStream";
-            this.m_lblStream.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblStream.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblStream.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblStream.ForeColor = System.Drawing.Color.White;
             this.m_lblStream.Location = new System.Drawing.Point(10, 20);
@@ -766,7 +767,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             // 
             this.m_tbThresoldsMin.AvsRegistrationName = null;
             this.m_tbThresoldsMin.ControlIDString = "ThresholdMin";
-            this.m_tbThresoldsMin.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_tbThresoldsMin.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_tbThresoldsMin.Label = this.m_lblThreshold;
             this.m_tbThresoldsMin.Location = new System.Drawing.Point(283, 324);
             this.m_tbThresoldsMin.Name = "m_tbThresoldsMin";
@@ -779,7 +780,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblThreshold.AvsRegistrationName = null;
             this.m_lblThreshold.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblThreshold.ControlIDString = "m_lblThresholdMin";
-            this.m_lblThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblThreshold.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblThreshold.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblThreshold.Location = new System.Drawing.Point(8, 324);
@@ -792,7 +793,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             // 
             this.m_tbThresoldsMax.AvsRegistrationName = null;
             this.m_tbThresoldsMax.ControlIDString = "ThresholdMax";
-            this.m_tbThresoldsMax.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_tbThresoldsMax.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_tbThresoldsMax.Label = null;
             this.m_tbThresoldsMax.Location = new System.Drawing.Point(396, 324);
             this.m_tbThresoldsMax.Name = "m_tbThresoldsMax";
@@ -805,7 +806,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblMaximum.AvsRegistrationName = null;
             this.m_lblMaximum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblMaximum.ControlIDString = "m_lblMaximum";
-            this.m_lblMaximum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblMaximum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblMaximum.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMaximum.ForeColor = System.Drawing.Color.White;
             this.m_lblMaximum.Location = new System.Drawing.Point(499, 43);
@@ -820,7 +821,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblMinimum.AvsRegistrationName = null;
             this.m_lblMinimum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblMinimum.ControlIDString = "m_lblMinimum";
-            this.m_lblMinimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblMinimum.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblMinimum.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblMinimum.ForeColor = System.Drawing.Color.White;
             this.m_lblMinimum.Location = new System.Drawing.Point(396, 43);
@@ -835,7 +836,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblAverage.AvsRegistrationName = null;
             this.m_lblAverage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblAverage.ControlIDString = "m_lblAverage";
-            this.m_lblAverage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblAverage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblAverage.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblAverage.ForeColor = System.Drawing.Color.White;
             this.m_lblAverage.Location = new System.Drawing.Point(283, 43);
@@ -850,7 +851,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblCurrent.AvsRegistrationName = null;
             this.m_lblCurrent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblCurrent.ControlIDString = "m_lblCurrent";
-            this.m_lblCurrent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblCurrent.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblCurrent.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblCurrent.ForeColor = System.Drawing.Color.White;
             this.m_lblCurrent.Location = new System.Drawing.Point(170, 43);
@@ -865,7 +866,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblRXRate.AvsRegistrationName = null;
             this.m_lblRXRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblRXRate.ControlIDString = "m_lblRXRate";
-            this.m_lblRXRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblRXRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblRXRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblRXRate.ForeColor = System.Drawing.Color.White;
             this.m_lblRXRate.Location = new System.Drawing.Point(170, 20);
@@ -879,7 +880,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             this.m_lblTXRate.AvsRegistrationName = null;
             this.m_lblTXRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(16)))), ((int)(((byte)(57)))), ((int)(((byte)(132)))));
             this.m_lblTXRate.ControlIDString = "m_lblTXRate";
-            this.m_lblTXRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.StandardEnabled;
+            this.m_lblTXRate.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblTXRate.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblTXRate.ForeColor = System.Drawing.Color.White;
             this.m_lblTXRate.Location = new System.Drawing.Point(71, 20);

@@ -441,7 +441,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_gpVlan2.Controls.Add(this.m_lblVlan2Drop);
             this.m_gpVlan2.Controls.Add(this.m_lblVlan2Type);
             this.m_gpVlan2.Controls.Add(this.m_lblVlan2Priority);
-            this.m_gpVlan2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_gpVlan2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpVlan2.Location = new System.Drawing.Point(4, 183);
             this.m_gpVlan2.Name = "m_gpVlan2";
             this.m_gpVlan2.Size = new System.Drawing.Size(457, 143);
@@ -453,7 +453,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_txtVlan2Id.AvsRegistrationName = null;
             this.m_txtVlan2Id.ControlIDString = "m_txtVlan2Id";
-            this.m_txtVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_txtVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVlan2Id.Label = null;
             this.m_txtVlan2Id.Location = new System.Drawing.Point(193, 20);
             this.m_txtVlan2Id.Name = "m_txtVlan2Id";
@@ -464,7 +464,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_cbVlan2Drop.AvsRegistrationName = null;
             this.m_cbVlan2Drop.ControlIDString = "m_cbVlan2Drop";
-            this.m_cbVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_cbVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2Drop.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbVlan2Drop.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2Drop.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -480,7 +480,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_cbVlan2Type.AvsRegistrationName = null;
             this.m_cbVlan2Type.ControlIDString = "m_cbVlan2Type";
-            this.m_cbVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_cbVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2Type.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbVlan2Type.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2Type.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -496,7 +496,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_cbVlan2Priority.AvsRegistrationName = null;
             this.m_cbVlan2Priority.ControlIDString = "m_cbVlan2Priority";
-            this.m_cbVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_cbVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan2Priority.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbVlan2Priority.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan2Priority.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -513,7 +513,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlan2Id.AvsRegistrationName = null;
             this.m_lblVlan2Id.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlan2Id.ControlIDString = "m_lblVlan2Id";
-            this.m_lblVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlan2Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2Id.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2Id.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlan2Id.Location = new System.Drawing.Point(8, 20);
@@ -528,7 +528,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlan2Drop.AvsRegistrationName = null;
             this.m_lblVlan2Drop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlan2Drop.ControlIDString = "m_lblVlan2Drop";
-            this.m_lblVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlan2Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2Drop.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2Drop.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlan2Drop.Location = new System.Drawing.Point(8, 112);
@@ -543,7 +543,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlan2Type.AvsRegistrationName = null;
             this.m_lblVlan2Type.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlan2Type.ControlIDString = "m_lblVlan2Type";
-            this.m_lblVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlan2Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2Type.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2Type.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlan2Type.Location = new System.Drawing.Point(8, 81);
@@ -558,7 +558,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlan2Priority.AvsRegistrationName = null;
             this.m_lblVlan2Priority.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlan2Priority.ControlIDString = "m_lblVlan2Priority";
-            this.m_lblVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlan2Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan2Priority.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan2Priority.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlan2Priority.Location = new System.Drawing.Point(8, 50);
@@ -580,7 +580,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_gpVlan1.Controls.Add(this.m_lblVlan1Type);
             this.m_gpVlan1.Controls.Add(this.m_lblVlan1Priority);
             this.m_gpVlan1.Controls.Add(this.m_lblVlan1Id);
-            this.m_gpVlan1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_gpVlan1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gpVlan1.Location = new System.Drawing.Point(4, 34);
             this.m_gpVlan1.Name = "m_gpVlan1";
             this.m_gpVlan1.Size = new System.Drawing.Size(457, 143);
@@ -592,7 +592,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_txtVlan1Id.AvsRegistrationName = null;
             this.m_txtVlan1Id.ControlIDString = "m_txtVlan1Id";
-            this.m_txtVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_txtVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtVlan1Id.Label = null;
             this.m_txtVlan1Id.Location = new System.Drawing.Point(193, 20);
             this.m_txtVlan1Id.Name = "m_txtVlan1Id";
@@ -603,7 +603,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_cbVlan1Drop.AvsRegistrationName = null;
             this.m_cbVlan1Drop.ControlIDString = "m_cbVlan1Drop";
-            this.m_cbVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_cbVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1Drop.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbVlan1Drop.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1Drop.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -619,7 +619,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_cbVlan1Type.AvsRegistrationName = null;
             this.m_cbVlan1Type.ControlIDString = "m_cbVlan1Type";
-            this.m_cbVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_cbVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1Type.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbVlan1Type.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1Type.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -635,7 +635,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_cbVlan1Priority.AvsRegistrationName = null;
             this.m_cbVlan1Priority.ControlIDString = "m_cbVlan1Priority";
-            this.m_cbVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_cbVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlan1Priority.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbVlan1Priority.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlan1Priority.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -652,7 +652,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlan1Drop.AvsRegistrationName = null;
             this.m_lblVlan1Drop.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlan1Drop.ControlIDString = "m_lblVlan1Drop";
-            this.m_lblVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlan1Drop.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1Drop.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1Drop.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlan1Drop.Location = new System.Drawing.Point(8, 112);
@@ -667,7 +667,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlan1Type.AvsRegistrationName = null;
             this.m_lblVlan1Type.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlan1Type.ControlIDString = "m_lblVlan1Type";
-            this.m_lblVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlan1Type.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1Type.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1Type.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlan1Type.Location = new System.Drawing.Point(8, 81);
@@ -682,7 +682,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlan1Priority.AvsRegistrationName = null;
             this.m_lblVlan1Priority.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlan1Priority.ControlIDString = "m_lblVlan1Priority";
-            this.m_lblVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlan1Priority.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1Priority.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1Priority.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlan1Priority.Location = new System.Drawing.Point(8, 50);
@@ -697,7 +697,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlan1Id.AvsRegistrationName = null;
             this.m_lblVlan1Id.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlan1Id.ControlIDString = "m_lblVlan1Id";
-            this.m_lblVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlan1Id.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlan1Id.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlan1Id.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlan1Id.Location = new System.Drawing.Point(8, 20);
@@ -711,7 +711,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             // 
             this.m_cbVlanMode.AvsRegistrationName = null;
             this.m_cbVlanMode.ControlIDString = "m_cbVlanMode";
-            this.m_cbVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_cbVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_cbVlanMode.DrawMode = System.Windows.Forms.DrawMode.OwnerDrawVariable;
             this.m_cbVlanMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.m_cbVlanMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -728,7 +728,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.VLAN
             this.m_lblVlanMode.AvsRegistrationName = null;
             this.m_lblVlanMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lblVlanMode.ControlIDString = "m_lblVlanMode";
-            this.m_lblVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Displayed;
+            this.m_lblVlanMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblVlanMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblVlanMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblVlanMode.Location = new System.Drawing.Point(8, 8);

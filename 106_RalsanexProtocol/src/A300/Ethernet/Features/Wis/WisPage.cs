@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             m_wisPageModel.ModelChanged += 
                 new EventHandler(m_wisPageModel_ModelChanged);
             ((WisInjectionRx)m_wisInjectionRx).BaseObjectChanged += 
-                new Design.Instrument.NotifyObjectChangedEventHandler(
+                new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(
                 m_wisInjectionRx_BaseObjectChanged);
         }//RegisterForEvents
          
@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             if (m_wisInjectionRx != null)
             {
                 ((WisInjectionRx)m_wisInjectionRx).BaseObjectChanged -=
-                    new Design.Instrument.NotifyObjectChangedEventHandler(
+                    new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(
                     m_wisInjectionRx_BaseObjectChanged);
                 m_wisInjectionRx = null;
             }
@@ -173,18 +173,18 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             // Filling from the model does not clear these two rows when their monitoring is off.
             // Without this reset, a stale On state and the last seconds value would stay visible
             // after the checkbox disables them.
-            if(m_wisPageModel.PlmP.DisplayState == DisplayState.Disabled)
+            if(m_wisPageModel.PlmP.DisplayState == DisplayState.Unapplicable)
             {
                 this.m_alarmPlmP.AlarmState 
-                    = Kernos.Windows.Controls.XAlarmState.Off;
+                    = Kernos.Windows.Controls.XAlarmState.AlarmOff;
                 // SubItems[0] is the only sub item each designer row has, the seconds or count
                 // column.
                 this.m_alarmPlmP.SubItems[0].Text = "";
             }
-            if(m_wisPageModel.UneqP.DisplayState == DisplayState.Disabled)
+            if(m_wisPageModel.UneqP.DisplayState == DisplayState.Unapplicable)
             {
                 this.m_alarmUneqP.AlarmState 
-                    = Kernos.Windows.Controls.XAlarmState.Off;
+                    = Kernos.Windows.Controls.XAlarmState.AlarmOff;
                 this.m_alarmUneqP.SubItems[0].Text = "";
             }
 

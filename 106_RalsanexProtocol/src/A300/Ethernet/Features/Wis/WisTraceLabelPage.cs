@@ -229,7 +229,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             this.m_gbWisTracesLabel.Controls.Add(this.m_lblPathSignalLabel);
             this.m_gbWisTracesLabel.Controls.Add(this.m_lblJ1Trace);
             this.m_gbWisTracesLabel.Controls.Add(this.m_lblJ0Trace);
-            this.m_gbWisTracesLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Available_Can_Be_Changed;
+            this.m_gbWisTracesLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_gbWisTracesLabel.Location = new System.Drawing.Point(5, 5);
             this.m_gbWisTracesLabel.Name = "m_gbWisTracesLabel";
             this.m_gbWisTracesLabel.Size = new System.Drawing.Size(496, 121);
@@ -242,7 +242,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             this.m_txtPathSignalLabel.AvsRegistrationName = null;
             this.m_txtPathSignalLabel.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtPathSignalLabel.ControlIDString = "PathSignal";
-            this.m_txtPathSignalLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Available_Can_Be_Changed;
+            this.m_txtPathSignalLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtPathSignalLabel.Label = this.m_lblPathSignalLabel;
             this.m_txtPathSignalLabel.Location = new System.Drawing.Point(147, 90);
             this.m_txtPathSignalLabel.Name = "m_txtPathSignalLabel";
@@ -257,7 +257,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             this.m_lblPathSignalLabel.AvsRegistrationName = null;
             this.m_lblPathSignalLabel.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblPathSignalLabel.ControlIDString = "PathSignalLabel";
-            this.m_lblPathSignalLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Available_Can_Be_Changed;
+            this.m_lblPathSignalLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblPathSignalLabel.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblPathSignalLabel.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblPathSignalLabel.Location = new System.Drawing.Point(10, 91);
@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             this.m_txtJ1Trace.Font = new System.Drawing.Font("RalsanexT50", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_txtJ1Trace.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtJ1Trace.ControlIDString = "J1Trace";
-            this.m_txtJ1Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Available_Can_Be_Changed;
+            this.m_txtJ1Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtJ1Trace.Label = this.m_lblJ1Trace;
             this.m_txtJ1Trace.Location = new System.Drawing.Point(147, 49);
             this.m_txtJ1Trace.Name = "m_txtJ1Trace";
@@ -286,7 +286,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             this.m_lblJ1Trace.AvsRegistrationName = null;
             this.m_lblJ1Trace.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblJ1Trace.ControlIDString = "J1TraceLabel";
-            this.m_lblJ1Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Available_Can_Be_Changed;
+            this.m_lblJ1Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblJ1Trace.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblJ1Trace.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblJ1Trace.Location = new System.Drawing.Point(10, 50);
@@ -300,7 +300,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             this.m_txtJ0Trace.Font = new System.Drawing.Font("RalsanexT50", 9.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_txtJ0Trace.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_txtJ0Trace.ControlIDString = "J0Trace";
-            this.m_txtJ0Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Available_Can_Be_Changed;
+            this.m_txtJ0Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_txtJ0Trace.Label = this.m_lblJ0Trace;
             this.m_txtJ0Trace.Location = new System.Drawing.Point(147, 19);
             this.m_txtJ0Trace.Name = "m_txtJ0Trace";
@@ -315,7 +315,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
             this.m_lblJ0Trace.AvsRegistrationName = null;
             this.m_lblJ0Trace.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblJ0Trace.ControlIDString = "J0TraceLabel";
-            this.m_lblJ0Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Available_Can_Be_Changed;
+            this.m_lblJ0Trace.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
             this.m_lblJ0Trace.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblJ0Trace.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_lblJ0Trace.Location = new System.Drawing.Point(10, 18);

@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_startTime = new Ralsanex.Protocol.Services.UI.Controls.A200CompUITextBox();
 			this.m_lblDTSRemote = new Ralsanex.Protocol.Services.UI.Controls.A200CompUILabel();
 			this.m_LockImage = new Ralsanex.Protocol.Services.UI.Controls.A200CompUILabel();
-			this.rfc2544ResultControl = new Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI.Rfc2544ResultControl();
+			this.rfc2544ResultControl = new Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.Rfc2544ResultControl();
 			this.m_gbLatecny.SuspendLayout();
 			this.m_gbFrameLoss.SuspendLayout();
 			this.m_gbThroughput.SuspendLayout();
@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_contAsymectricRxFrame.AvsRegistrationName = null;
 			this.m_contAsymectricRxFrame.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_contAsymectricRxFrame.ControlIDString = "ContAsymectricRxFrame";
-			this.m_contAsymectricRxFrame.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_contAsymectricRxFrame.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_contAsymectricRxFrame.Label = this.m_lblRxFrames;
 			this.m_contAsymectricRxFrame.Location = new System.Drawing.Point(217, 45);
 			this.m_contAsymectricRxFrame.Name = "m_contAsymectricRxFrame";
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblRxFrames.AvsRegistrationName = null;
 			this.m_lblRxFrames.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblRxFrames.ControlIDString = "RxFramesLabel";
-			this.m_lblRxFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblRxFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblRxFrames.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblRxFrames.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblRxFrames.Location = new System.Drawing.Point(8, 46);
@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// 
 			this.m_cbLatencyResultsIn.AvsRegistrationName = null;
 			this.m_cbLatencyResultsIn.ControlIDString = "LatencyResultsIn";
-			this.m_cbLatencyResultsIn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_cbLatencyResultsIn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_cbLatencyResultsIn.DropDownHeight = 243;
 			this.m_cbLatencyResultsIn.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbLatencyResultsIn.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -131,7 +131,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_cbLatencyResultsIn.Label = a200CompUILabel5;
 			this.m_cbLatencyResultsIn.Location = new System.Drawing.Point(70, 21);
 			this.m_cbLatencyResultsIn.Name = "m_cbLatencyResultsIn";
-			this.m_cbLatencyResultsIn.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ProcessKeys;
+			this.m_cbLatencyResultsIn.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbLatencyResultsIn.Size = new System.Drawing.Size(83, 23);
 			this.m_cbLatencyResultsIn.TabIndex = 258;
 			this.m_cbLatencyResultsIn.SelectionChangeCommitted += new System.EventHandler(this.m_cbLatencyResultsIn_SelectionChangeCommitted);
@@ -142,7 +142,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.a200CompUILabel5.AvsRegistrationName = null;
 			this.a200CompUILabel5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.a200CompUILabel5.ControlIDString = "CompUILabel";
-			this.a200CompUILabel5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.a200CompUILabel5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.a200CompUILabel5.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.a200CompUILabel5.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.a200CompUILabel5.Location = new System.Drawing.Point(4, 24);
@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblMode.AvsRegistrationName = null;
 			this.m_lblMode.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblMode.ControlIDString = "ModeLabel";
-			this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblMode.Location = new System.Drawing.Point(4, 51);
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// 
 			this.m_cbThroughputLayer.AvsRegistrationName = null;
 			this.m_cbThroughputLayer.ControlIDString = "ThroughputLayer";
-			this.m_cbThroughputLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_cbThroughputLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_cbThroughputLayer.DropDownHeight = 243;
 			this.m_cbThroughputLayer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbThroughputLayer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_cbThroughputLayer.Label = this.m_lblLayer;
 			this.m_cbThroughputLayer.Location = new System.Drawing.Point(81, 48);
 			this.m_cbThroughputLayer.Name = "m_cbThroughputLayer";
-			this.m_cbThroughputLayer.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ProcessKeys;
+			this.m_cbThroughputLayer.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbThroughputLayer.Size = new System.Drawing.Size(82, 23);
 			this.m_cbThroughputLayer.TabIndex = 144;
 			this.m_cbThroughputLayer.SelectionChangeCommitted += new System.EventHandler(this.m_cbThroughputLayer_SelectionChangeCommitted);
@@ -189,7 +189,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblLayer.AvsRegistrationName = null;
 			this.m_lblLayer.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblLayer.ControlIDString = "LayerLabel";
-			this.m_lblLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblLayer.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblLayer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblLayer.Location = new System.Drawing.Point(6, 51);
@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_txtLatencyDuration.AvsRegistrationName = null;
 			this.m_txtLatencyDuration.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtLatencyDuration.ControlIDString = "LatencyDuration";
-			this.m_txtLatencyDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_txtLatencyDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtLatencyDuration.Label = null;
 			this.m_txtLatencyDuration.Location = new System.Drawing.Point(1118, 94);
 			this.m_txtLatencyDuration.Name = "m_txtLatencyDuration";
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblLatencyTest.AvsRegistrationName = null;
 			this.m_lblLatencyTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblLatencyTest.ControlIDString = "LatencyTest";
-			this.m_lblLatencyTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblLatencyTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblLatencyTest.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblLatencyTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblLatencyTest.Location = new System.Drawing.Point(878, 98);
@@ -233,7 +233,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_txtFrameLossDuration.AvsRegistrationName = null;
 			this.m_txtFrameLossDuration.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtFrameLossDuration.ControlIDString = "FrameLossDuration";
-			this.m_txtFrameLossDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_txtFrameLossDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtFrameLossDuration.Label = null;
 			this.m_txtFrameLossDuration.Location = new System.Drawing.Point(1118, 73);
 			this.m_txtFrameLossDuration.Name = "m_txtFrameLossDuration";
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblFrameLossTest.AvsRegistrationName = null;
 			this.m_lblFrameLossTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblFrameLossTest.ControlIDString = "FrameLossTest";
-			this.m_lblFrameLossTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblFrameLossTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblFrameLossTest.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblFrameLossTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblFrameLossTest.Location = new System.Drawing.Point(878, 77);
@@ -262,7 +262,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// 
 			this.m_cbBackToBackLayer.AvsRegistrationName = null;
 			this.m_cbBackToBackLayer.ControlIDString = "BackToBackLayer";
-			this.m_cbBackToBackLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_cbBackToBackLayer.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_cbBackToBackLayer.DropDownHeight = 243;
 			this.m_cbBackToBackLayer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbBackToBackLayer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -270,7 +270,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_cbBackToBackLayer.Label = this.a200CompUILabel1;
 			this.m_cbBackToBackLayer.Location = new System.Drawing.Point(70, 48);
 			this.m_cbBackToBackLayer.Name = "m_cbBackToBackLayer";
-			this.m_cbBackToBackLayer.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ProcessKeys;
+			this.m_cbBackToBackLayer.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbBackToBackLayer.Size = new System.Drawing.Size(83, 23);
 			this.m_cbBackToBackLayer.TabIndex = 246;
 			this.m_cbBackToBackLayer.SelectionChangeCommitted += new System.EventHandler(this.m_cbBackToBackLayer_SelectionChangeCommitted);
@@ -281,7 +281,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.a200CompUILabel1.AvsRegistrationName = null;
 			this.a200CompUILabel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.a200CompUILabel1.ControlIDString = "A200CompUI";
-			this.a200CompUILabel1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.a200CompUILabel1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.a200CompUILabel1.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.a200CompUILabel1.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.a200CompUILabel1.Location = new System.Drawing.Point(6, 51);
@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.a200CompUILabel2.AvsRegistrationName = null;
 			this.a200CompUILabel2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.a200CompUILabel2.ControlIDString = "A200CompUILabel";
-			this.a200CompUILabel2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.a200CompUILabel2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.a200CompUILabel2.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.a200CompUILabel2.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.a200CompUILabel2.Location = new System.Drawing.Point(6, 24);
@@ -309,7 +309,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// 
 			this.m_cbLatencyMode.AvsRegistrationName = null;
 			this.m_cbLatencyMode.ControlIDString = "LatencyMode";
-			this.m_cbLatencyMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_cbLatencyMode.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_cbLatencyMode.DropDownHeight = 243;
 			this.m_cbLatencyMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbLatencyMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -317,7 +317,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_cbLatencyMode.Label = this.m_lblMode;
 			this.m_cbLatencyMode.Location = new System.Drawing.Point(70, 48);
 			this.m_cbLatencyMode.Name = "m_cbLatencyMode";
-			this.m_cbLatencyMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ProcessKeys;
+			this.m_cbLatencyMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbLatencyMode.Size = new System.Drawing.Size(83, 23);
 			this.m_cbLatencyMode.TabIndex = 259;
 			this.m_cbLatencyMode.SelectionChangeCommitted += new System.EventHandler(this.m_cbLatencyMode_SelectionChangeCommitted);
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_txtBackToBackDuration.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtBackToBackDuration.ControlIDString = "BackToBackDuration";
 			this.m_txtBackToBackDuration.Cursor = System.Windows.Forms.Cursors.IBeam;
-			this.m_txtBackToBackDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_txtBackToBackDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtBackToBackDuration.Label = null;
 			this.m_txtBackToBackDuration.Location = new System.Drawing.Point(1118, 52);
 			this.m_txtBackToBackDuration.Name = "m_txtBackToBackDuration";
@@ -344,7 +344,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblBackToBackTest.AvsRegistrationName = null;
 			this.m_lblBackToBackTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblBackToBackTest.ControlIDString = "BackToBackTest";
-			this.m_lblBackToBackTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblBackToBackTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblBackToBackTest.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblBackToBackTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblBackToBackTest.Location = new System.Drawing.Point(878, 56);
@@ -358,7 +358,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_txtThroughputDuration.AvsRegistrationName = null;
 			this.m_txtThroughputDuration.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtThroughputDuration.ControlIDString = "ThroughputDuration";
-			this.m_txtThroughputDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_txtThroughputDuration.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtThroughputDuration.Label = null;
 			this.m_txtThroughputDuration.Location = new System.Drawing.Point(1118, 31);
 			this.m_txtThroughputDuration.Name = "m_txtThroughputDuration";
@@ -374,7 +374,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblThroughputTest.AvsRegistrationName = null;
 			this.m_lblThroughputTest.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblThroughputTest.ControlIDString = "ThroughputTest";
-			this.m_lblThroughputTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblThroughputTest.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblThroughputTest.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblThroughputTest.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblThroughputTest.Location = new System.Drawing.Point(878, 35);
@@ -387,7 +387,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// 
 			this.m_cbThroughputResultsIn.AvsRegistrationName = null;
 			this.m_cbThroughputResultsIn.ControlIDString = "ThroughputResultsIn";
-			this.m_cbThroughputResultsIn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_cbThroughputResultsIn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_cbThroughputResultsIn.DropDownHeight = 243;
 			this.m_cbThroughputResultsIn.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbThroughputResultsIn.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -395,7 +395,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_cbThroughputResultsIn.Label = this.m_lblResultIn;
 			this.m_cbThroughputResultsIn.Location = new System.Drawing.Point(81, 21);
 			this.m_cbThroughputResultsIn.Name = "m_cbThroughputResultsIn";
-			this.m_cbThroughputResultsIn.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ProcessKeys;
+			this.m_cbThroughputResultsIn.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbThroughputResultsIn.Size = new System.Drawing.Size(82, 23);
 			this.m_cbThroughputResultsIn.TabIndex = 143;
 			this.m_cbThroughputResultsIn.SelectionChangeCommitted += new System.EventHandler(this.m_cbThroughputResultsIn_SelectionChangeCommitted);
@@ -406,7 +406,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblResultIn.AvsRegistrationName = null;
 			this.m_lblResultIn.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblResultIn.ControlIDString = "ResultIn";
-			this.m_lblResultIn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblResultIn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblResultIn.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblResultIn.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblResultIn.Location = new System.Drawing.Point(6, 24);
@@ -423,7 +423,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_gbLatecny.Controls.Add(this.m_cbLatencyResultsIn);
 			this.m_gbLatecny.Controls.Add(this.a200CompUILabel5);
 			this.m_gbLatecny.Controls.Add(this.m_lblMode);
-			this.m_gbLatecny.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_gbLatecny.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_gbLatecny.Location = new System.Drawing.Point(500, 121);
 			this.m_gbLatecny.Name = "m_gbLatecny";
 			this.m_gbLatecny.Size = new System.Drawing.Size(158, 80);
@@ -436,7 +436,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcLatencyResultStatus.AvsRegistrationName = null;
 			this.m_rfcLatencyResultStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_rfcLatencyResultStatus.ControlIDString = "LatencyResultStatus";
-			this.m_rfcLatencyResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_rfcLatencyResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_rfcLatencyResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_rfcLatencyResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_rfcLatencyResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
@@ -460,7 +460,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.a200CompUILabel3.AvsRegistrationName = null;
 			this.a200CompUILabel3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.a200CompUILabel3.ControlIDString = "ResultIn";
-			this.a200CompUILabel3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.a200CompUILabel3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.a200CompUILabel3.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.a200CompUILabel3.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.a200CompUILabel3.Location = new System.Drawing.Point(6, 24);
@@ -474,7 +474,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcFrameLossResultStatus.AvsRegistrationName = null;
 			this.m_rfcFrameLossResultStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_rfcFrameLossResultStatus.ControlIDString = "FrameLossResultStatus";
-			this.m_rfcFrameLossResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_rfcFrameLossResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_rfcFrameLossResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_rfcFrameLossResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_rfcFrameLossResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
@@ -496,7 +496,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// 
 			this.m_cbFrameLossUnit.AvsRegistrationName = null;
 			this.m_cbFrameLossUnit.ControlIDString = "FrameLossUnit";
-			this.m_cbFrameLossUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_cbFrameLossUnit.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_cbFrameLossUnit.DropDownHeight = 243;
 			this.m_cbFrameLossUnit.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbFrameLossUnit.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -504,7 +504,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_cbFrameLossUnit.Label = this.a200CompUILabel3;
 			this.m_cbFrameLossUnit.Location = new System.Drawing.Point(81, 21);
 			this.m_cbFrameLossUnit.Name = "m_cbFrameLossUnit";
-			this.m_cbFrameLossUnit.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ProcessKeys;
+			this.m_cbFrameLossUnit.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbFrameLossUnit.Size = new System.Drawing.Size(82, 23);
 			this.m_cbFrameLossUnit.TabIndex = 203;
 			// 
@@ -513,7 +513,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcBAckToBackResultStatus.AvsRegistrationName = null;
 			this.m_rfcBAckToBackResultStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_rfcBAckToBackResultStatus.ControlIDString = "BackToBackResultStatus";
-			this.m_rfcBAckToBackResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_rfcBAckToBackResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_rfcBAckToBackResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_rfcBAckToBackResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_rfcBAckToBackResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
@@ -539,7 +539,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_gbFrameLoss.Controls.Add(this.a200CompUILabel3);
 			this.m_gbFrameLoss.Controls.Add(this.m_displayedStep);
 			this.m_gbFrameLoss.Controls.Add(this.m_lblStep);
-			this.m_gbFrameLoss.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_gbFrameLoss.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_gbFrameLoss.Location = new System.Drawing.Point(329, 121);
 			this.m_gbFrameLoss.Name = "m_gbFrameLoss";
 			this.m_gbFrameLoss.Size = new System.Drawing.Size(168, 80);
@@ -551,7 +551,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// 
 			this.m_displayedStep.AvsRegistrationName = null;
 			this.m_displayedStep.ControlIDString = "DisplayedStep";
-			this.m_displayedStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_displayedStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_displayedStep.DropDownHeight = 243;
 			this.m_displayedStep.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_displayedStep.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -559,7 +559,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_displayedStep.Label = this.m_lblStep;
 			this.m_displayedStep.Location = new System.Drawing.Point(81, 48);
 			this.m_displayedStep.Name = "m_displayedStep";
-			this.m_displayedStep.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ProcessKeys;
+			this.m_displayedStep.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_displayedStep.Size = new System.Drawing.Size(82, 23);
 			this.m_displayedStep.TabIndex = 202;
 			this.m_displayedStep.SelectionChangeCommitted += new System.EventHandler(this.m_displayedStep_SelectionChangeCommitted);
@@ -570,7 +570,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblStep.AvsRegistrationName = null;
 			this.m_lblStep.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblStep.ControlIDString = "StepLabel";
-			this.m_lblStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblStep.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblStep.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblStep.Location = new System.Drawing.Point(6, 51);
@@ -587,7 +587,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_gbThroughput.Controls.Add(this.m_cbThroughputResultsIn);
 			this.m_gbThroughput.Controls.Add(this.m_lblResultIn);
 			this.m_gbThroughput.Controls.Add(this.m_lblLayer);
-			this.m_gbThroughput.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_gbThroughput.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_gbThroughput.Location = new System.Drawing.Point(329, 38);
 			this.m_gbThroughput.Name = "m_gbThroughput";
 			this.m_gbThroughput.Size = new System.Drawing.Size(168, 80);
@@ -599,7 +599,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// 
 			this.m_cbBackToBackResultsIn.AvsRegistrationName = null;
 			this.m_cbBackToBackResultsIn.ControlIDString = "BackToBackResultsIn";
-			this.m_cbBackToBackResultsIn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_cbBackToBackResultsIn.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_cbBackToBackResultsIn.DropDownHeight = 243;
 			this.m_cbBackToBackResultsIn.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_cbBackToBackResultsIn.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
@@ -607,7 +607,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_cbBackToBackResultsIn.Label = this.a200CompUILabel2;
 			this.m_cbBackToBackResultsIn.Location = new System.Drawing.Point(70, 21);
 			this.m_cbBackToBackResultsIn.Name = "m_cbBackToBackResultsIn";
-			this.m_cbBackToBackResultsIn.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.ProcessKeys;
+			this.m_cbBackToBackResultsIn.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbBackToBackResultsIn.Size = new System.Drawing.Size(83, 23);
 			this.m_cbBackToBackResultsIn.TabIndex = 245;
 			this.m_cbBackToBackResultsIn.SelectionChangeCommitted += new System.EventHandler(this.m_cbBackToBackResultsIn_SelectionChangeCommitted);
@@ -617,7 +617,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblTxFrames.AvsRegistrationName = null;
 			this.m_lblTxFrames.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblTxFrames.ControlIDString = "TxFrames";
-			this.m_lblTxFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblTxFrames.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblTxFrames.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblTxFrames.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblTxFrames.Location = new System.Drawing.Point(8, 24);
@@ -632,7 +632,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcBackToBackTestStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_rfcBackToBackTestStatus.ControlIDString = "BackToBackTestStatus";
 			this.m_rfcBackToBackTestStatus.Cursor = System.Windows.Forms.Cursors.IBeam;
-			this.m_rfcBackToBackTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_rfcBackToBackTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_rfcBackToBackTestStatus.Label = this.m_lblBackToBackTest;
 			this.m_rfcBackToBackTestStatus.Location = new System.Drawing.Point(973, 53);
 			this.m_rfcBackToBackTestStatus.Name = "m_rfcBackToBackTestStatus";
@@ -647,7 +647,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcFrameLossTestStatus.AvsRegistrationName = null;
 			this.m_rfcFrameLossTestStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_rfcFrameLossTestStatus.ControlIDString = "FrameLossTestStatus";
-			this.m_rfcFrameLossTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_rfcFrameLossTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_rfcFrameLossTestStatus.Label = this.m_lblFrameLossTest;
 			this.m_rfcFrameLossTestStatus.Location = new System.Drawing.Point(973, 74);
 			this.m_rfcFrameLossTestStatus.Name = "m_rfcFrameLossTestStatus";
@@ -677,7 +677,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblLocalToRemoteBar.AvsRegistrationName = null;
 			this.m_lblLocalToRemoteBar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblLocalToRemoteBar.ControlIDString = "LocalToRemoteBar";
-			this.m_lblLocalToRemoteBar.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblLocalToRemoteBar.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblLocalToRemoteBar.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblLocalToRemoteBar.ForeColor = System.Drawing.Color.Black;
 			this.m_lblLocalToRemoteBar.Location = new System.Drawing.Point(97, 2);
@@ -693,7 +693,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_contRxFrame.AvsRegistrationName = null;
 			this.m_contRxFrame.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_contRxFrame.ControlIDString = "ContRxFrame";
-			this.m_contRxFrame.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_contRxFrame.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_contRxFrame.Label = this.m_lblRxFrames;
 			this.m_contRxFrame.Location = new System.Drawing.Point(102, 45);
 			this.m_contRxFrame.Name = "m_contRxFrame";
@@ -708,7 +708,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblRemoteToLocalBar.AvsRegistrationName = null;
 			this.m_lblRemoteToLocalBar.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblRemoteToLocalBar.ControlIDString = "RemoteToLocalBar";
-			this.m_lblRemoteToLocalBar.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblRemoteToLocalBar.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblRemoteToLocalBar.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblRemoteToLocalBar.ForeColor = System.Drawing.Color.Black;
 			this.m_lblRemoteToLocalBar.Location = new System.Drawing.Point(208, 2);
@@ -724,7 +724,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_contAsymectricTxFrame.AvsRegistrationName = null;
 			this.m_contAsymectricTxFrame.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_contAsymectricTxFrame.ControlIDString = "AsymectricTxFrame";
-			this.m_contAsymectricTxFrame.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_contAsymectricTxFrame.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_contAsymectricTxFrame.Label = this.m_lblTxFrames;
 			this.m_contAsymectricTxFrame.Location = new System.Drawing.Point(217, 24);
 			this.m_contAsymectricTxFrame.Name = "m_contAsymectricTxFrame";
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_contTxFrame.AvsRegistrationName = null;
 			this.m_contTxFrame.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_contTxFrame.ControlIDString = "TxFrame";
-			this.m_contTxFrame.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_contTxFrame.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_contTxFrame.Label = this.m_lblTxFrames;
 			this.m_contTxFrame.Location = new System.Drawing.Point(102, 24);
 			this.m_contTxFrame.Name = "m_contTxFrame";
@@ -758,7 +758,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_gbBacktoBack.Controls.Add(this.m_cbBackToBackResultsIn);
 			this.m_gbBacktoBack.Controls.Add(this.a200CompUILabel2);
 			this.m_gbBacktoBack.Controls.Add(this.a200CompUILabel1);
-			this.m_gbBacktoBack.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_gbBacktoBack.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_gbBacktoBack.Location = new System.Drawing.Point(500, 38);
 			this.m_gbBacktoBack.Name = "m_gbBacktoBack";
 			this.m_gbBacktoBack.Size = new System.Drawing.Size(158, 80);
@@ -781,7 +781,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblTrialOrStep.AvsRegistrationName = null;
 			this.m_lblTrialOrStep.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblTrialOrStep.ControlIDString = "TrialOrStep";
-			this.m_lblTrialOrStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblTrialOrStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblTrialOrStep.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblTrialOrStep.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblTrialOrStep.Location = new System.Drawing.Point(8, 4);
@@ -795,7 +795,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_txtTrialOrValOrStep.AvsRegistrationName = null;
 			this.m_txtTrialOrValOrStep.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_txtTrialOrValOrStep.ControlIDString = "TrialOrValOrStep";
-			this.m_txtTrialOrValOrStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_txtTrialOrValOrStep.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_txtTrialOrValOrStep.Enabled = false;
 			this.m_txtTrialOrValOrStep.Label = this.m_lblTrialOrStep;
 			this.m_txtTrialOrValOrStep.Location = new System.Drawing.Point(102, 1);
@@ -810,7 +810,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcLatencyTestStatus.AvsRegistrationName = null;
 			this.m_rfcLatencyTestStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_rfcLatencyTestStatus.ControlIDString = "LatencyTestStatus";
-			this.m_rfcLatencyTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_rfcLatencyTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_rfcLatencyTestStatus.Label = this.m_lblLatencyTest;
 			this.m_rfcLatencyTestStatus.Location = new System.Drawing.Point(973, 95);
 			this.m_rfcLatencyTestStatus.Name = "m_rfcLatencyTestStatus";
@@ -825,7 +825,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcThroughPutTestStatus.AvsRegistrationName = null;
 			this.m_rfcThroughPutTestStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_rfcThroughPutTestStatus.ControlIDString = "ThroughPutTestStatus";
-			this.m_rfcThroughPutTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_rfcThroughPutTestStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_rfcThroughPutTestStatus.Label = this.m_lblThroughputTest;
 			this.m_rfcThroughPutTestStatus.Location = new System.Drawing.Point(973, 32);
 			this.m_rfcThroughPutTestStatus.Name = "m_rfcThroughPutTestStatus";
@@ -840,7 +840,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcThroughputResultStatus.AvsRegistrationName = null;
 			this.m_rfcThroughputResultStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_rfcThroughputResultStatus.ControlIDString = "ThroughputResultStatus";
-			this.m_rfcThroughputResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_rfcThroughputResultStatus.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_rfcThroughputResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_rfcThroughputResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_rfcThroughputResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
@@ -864,7 +864,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblStartLabel.AvsRegistrationName = null;
 			this.m_lblStartLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblStartLabel.ControlIDString = "StartLabel";
-			this.m_lblStartLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblStartLabel.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblStartLabel.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_lblStartLabel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_lblStartLabel.Location = new System.Drawing.Point(473, 11);
@@ -878,7 +878,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_startTime.AvsRegistrationName = null;
 			this.m_startTime.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_startTime.ControlIDString = "StartTime";
-			this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_startTime.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_startTime.Enabled = false;
 			this.m_startTime.Label = null;
 			this.m_startTime.Location = new System.Drawing.Point(548, 8);
@@ -893,7 +893,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_lblDTSRemote.AvsRegistrationName = null;
 			this.m_lblDTSRemote.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lblDTSRemote.ControlIDString = "DTSRemote";
-			this.m_lblDTSRemote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_lblDTSRemote.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_lblDTSRemote.Font = new System.Drawing.Font("Tahoma", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
 			this.m_lblDTSRemote.ForeColor = System.Drawing.Color.Black;
 			this.m_lblDTSRemote.Location = new System.Drawing.Point(937, 366);
@@ -907,7 +907,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_LockImage.AvsRegistrationName = null;
 			this.m_LockImage.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_LockImage.ControlIDString = "LockImage";
-			this.m_LockImage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Normal;
+			this.m_LockImage.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Editable;
 			this.m_LockImage.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_LockImage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_LockImage.Image = global::Ralsanex.Protocol.A300.Ethernet.Properties.Resources.RfcSummaryDtsLock256x256;

@@ -290,7 +290,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// The expert unit is written only when its control is in the Normal state. The unit is
 			// looked up by value in the model's own list and is skipped when it is not found
 			// there.
-			if (m_isThroughputAvailable && m_expertModeRfc2544ThroughputPageModel.RFCThroughputResultUnit.DisplayState == DisplayState.Normal)
+			if (m_isThroughputAvailable && m_expertModeRfc2544ThroughputPageModel.RFCThroughputResultUnit.DisplayState == DisplayState.Editable)
 			{
 				List<ERFC2544ThroughputUnit> unitList = m_expertModeRfc2544ThroughputPageModel.GetRFCThroughputResultUnitList();
 				// This cast assumes the two unit enums share numeric values for the same unit.
@@ -484,23 +484,23 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 		{
 			if (!m_isThroughputAvailable)
 			{
-				m_gbThroughput.DisplayState = DisplayState.Disabled;
-				m_throughputState = DisplayState.Disabled;
+				m_gbThroughput.DisplayState = DisplayState.Unapplicable;
+				m_throughputState = DisplayState.Unapplicable;
 			}
 			if (!m_isBackToBackAvailable)
 			{
-				m_gbBacktoBack.DisplayState = DisplayState.Disabled;
-				m_backToBackState = DisplayState.Disabled;
+				m_gbBacktoBack.DisplayState = DisplayState.Unapplicable;
+				m_backToBackState = DisplayState.Unapplicable;
 			}
 			if (!m_isFrameLossAvailable)
 			{
-				m_gbFrameLoss.DisplayState = DisplayState.Disabled;
-				m_frameLossState = DisplayState.Disabled;
+				m_gbFrameLoss.DisplayState = DisplayState.Unapplicable;
+				m_frameLossState = DisplayState.Unapplicable;
 			}
 			if (!m_isLatencyAvailable)
 			{
-				m_gbLatecny.DisplayState = DisplayState.Disabled;
-				m_latencyState = DisplayState.Disabled;
+				m_gbLatecny.DisplayState = DisplayState.Unapplicable;
+				m_latencyState = DisplayState.Unapplicable;
 			}
 			UpdateTestDisplay();
 		}
@@ -559,26 +559,26 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 		{
 			m_lblDTSRemote.Location = new Point(70, 330);
 			m_LockImage.Location = new Point(1, 31);
-			m_lblThroughputTest.DisplayState = DisplayState.Hidden;
-			m_rfcThroughPutTestStatus.DisplayState = DisplayState.Hidden;
-			m_rfcThroughputResultStatus.DisplayState = DisplayState.Hidden;
-			m_txtThroughputDuration.DisplayState = DisplayState.Hidden;
-			m_lblBackToBackTest.DisplayState = DisplayState.Hidden;
-			m_rfcBackToBackTestStatus.DisplayState = DisplayState.Hidden;
-			m_rfcBAckToBackResultStatus.DisplayState = DisplayState.Hidden;
-			m_txtBackToBackDuration.DisplayState = DisplayState.Hidden;
-			m_lblFrameLossTest.DisplayState = DisplayState.Hidden;
-			m_rfcFrameLossTestStatus.DisplayState = DisplayState.Hidden;
-			m_rfcFrameLossResultStatus.DisplayState = DisplayState.Hidden;
-			m_txtFrameLossDuration.DisplayState = DisplayState.Hidden;
-			m_lblLatencyTest.DisplayState = DisplayState.Hidden;
-			m_rfcLatencyTestStatus.DisplayState = DisplayState.Hidden;
-			m_rfcLatencyResultStatus.DisplayState = DisplayState.Hidden;
-			m_txtLatencyDuration.DisplayState = DisplayState.Hidden;
-			m_gbThroughput.DisplayState = DisplayState.Hidden;
-			m_gbBacktoBack.DisplayState = DisplayState.Hidden;
-			m_gbFrameLoss.DisplayState = DisplayState.Hidden;
-			m_gbLatecny.DisplayState = DisplayState.Hidden;
+			m_lblThroughputTest.DisplayState = DisplayState.Unsupported;
+			m_rfcThroughPutTestStatus.DisplayState = DisplayState.Unsupported;
+			m_rfcThroughputResultStatus.DisplayState = DisplayState.Unsupported;
+			m_txtThroughputDuration.DisplayState = DisplayState.Unsupported;
+			m_lblBackToBackTest.DisplayState = DisplayState.Unsupported;
+			m_rfcBackToBackTestStatus.DisplayState = DisplayState.Unsupported;
+			m_rfcBAckToBackResultStatus.DisplayState = DisplayState.Unsupported;
+			m_txtBackToBackDuration.DisplayState = DisplayState.Unsupported;
+			m_lblFrameLossTest.DisplayState = DisplayState.Unsupported;
+			m_rfcFrameLossTestStatus.DisplayState = DisplayState.Unsupported;
+			m_rfcFrameLossResultStatus.DisplayState = DisplayState.Unsupported;
+			m_txtFrameLossDuration.DisplayState = DisplayState.Unsupported;
+			m_lblLatencyTest.DisplayState = DisplayState.Unsupported;
+			m_rfcLatencyTestStatus.DisplayState = DisplayState.Unsupported;
+			m_rfcLatencyResultStatus.DisplayState = DisplayState.Unsupported;
+			m_txtLatencyDuration.DisplayState = DisplayState.Unsupported;
+			m_gbThroughput.DisplayState = DisplayState.Unsupported;
+			m_gbBacktoBack.DisplayState = DisplayState.Unsupported;
+			m_gbFrameLoss.DisplayState = DisplayState.Unsupported;
+			m_gbLatecny.DisplayState = DisplayState.Unsupported;
 			rfc2544ResultControl.Visible = false;
 		}
 
@@ -693,41 +693,41 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 		{
 			m_rfcThroughputResultStatus.DisplayState = m_expertModeRfc2544PageModel.ThroughputVerdictTyped.DisplayState;
 			m_rfcThroughputResultStatus.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value);
-			if (m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value == ResultStatus.Fail)
+			if (m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value == ResultStatus.FAIL)
 			{
 				m_rfcThroughputResultStatus.ForeColor = Color.Red;
 			}
-			else if (m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value == ResultStatus.Pass)
+			else if (m_expertModeRfc2544PageModel.ThroughputVerdictTyped.Value == ResultStatus.PASS)
 			{
 				m_rfcThroughputResultStatus.ForeColor = Color.Green;
 			}
 			m_rfcBAckToBackResultStatus.DisplayState = m_expertModeRfc2544PageModel.BackToBackVerdictTyped.DisplayState;
 			m_rfcBAckToBackResultStatus.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value);
-			if (m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value == ResultStatus.Fail)
+			if (m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value == ResultStatus.FAIL)
 			{
 				m_rfcBAckToBackResultStatus.ForeColor = Color.Red;
 			}
-			else if (m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value == ResultStatus.Pass)
+			else if (m_expertModeRfc2544PageModel.BackToBackVerdictTyped.Value == ResultStatus.PASS)
 			{
 				m_rfcBAckToBackResultStatus.ForeColor = Color.Green;
 			}
 			m_rfcFrameLossResultStatus.DisplayState = m_expertModeRfc2544PageModel.FrameLossVerdictTyped.DisplayState;
 			m_rfcFrameLossResultStatus.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value);
-			if (m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value == ResultStatus.Fail)
+			if (m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value == ResultStatus.FAIL)
 			{
 				m_rfcFrameLossResultStatus.ForeColor = Color.Red;
 			}
-			else if (m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value == ResultStatus.Pass)
+			else if (m_expertModeRfc2544PageModel.FrameLossVerdictTyped.Value == ResultStatus.PASS)
 			{
 				m_rfcFrameLossResultStatus.ForeColor = Color.Green;
 			}
 			m_rfcLatencyResultStatus.DisplayState = m_expertModeRfc2544PageModel.LatencyVerdictTyped.DisplayState;
 			m_rfcLatencyResultStatus.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_expertModeRfc2544PageModel.LatencyVerdictTyped.Value);
-			if (m_expertModeRfc2544PageModel.LatencyVerdictTyped.Value == ResultStatus.Fail)
+			if (m_expertModeRfc2544PageModel.LatencyVerdictTyped.Value == ResultStatus.FAIL)
 			{
 				m_rfcLatencyResultStatus.ForeColor = Color.Red;
 			}
-			else if (m_expertModeRfc2544PageModel.LatencyVerdictTyped.Value == ResultStatus.Pass)
+			else if (m_expertModeRfc2544PageModel.LatencyVerdictTyped.Value == ResultStatus.PASS)
 			{
 				m_rfcLatencyResultStatus.ForeColor = Color.Green;
 			}
@@ -739,7 +739,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 		/// </summary>
 		private void UpdatePortSpeed()
 		{
-			speed = m_rfc2544ScenarioUIElementsProvider.CurrentSpeed;
+			speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_rfc2544ScenarioUIElementsProvider.CurrentSpeed);
 		}
 
 		/// <summary>
@@ -969,8 +969,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			// display state.
 			if (m_rfc2544OverviewPageModel.DualTestStatusTyped.Value && m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value)
 			{
-				m_rfcThroughPutTestStatus.DisplayState = DisplayState.Hidden;
-				m_txtThroughputDuration.DisplayState = DisplayState.Hidden;
+				m_rfcThroughPutTestStatus.DisplayState = DisplayState.Unsupported;
+				m_txtThroughputDuration.DisplayState = DisplayState.Unsupported;
 			}
 			else
 			{
@@ -1051,8 +1051,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 		{
 			if (m_rfc2544OverviewPageModel.DualTestStatusTyped.Value && m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value)
 			{
-				m_rfcBackToBackTestStatus.DisplayState = DisplayState.Hidden;
-				m_txtBackToBackDuration.DisplayState = DisplayState.Hidden;
+				m_rfcBackToBackTestStatus.DisplayState = DisplayState.Unsupported;
+				m_txtBackToBackDuration.DisplayState = DisplayState.Unsupported;
 			}
 			else
 			{
@@ -1107,7 +1107,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 					backToBackUnit = SuiConversionEthernet.Rfc2544BackToBackUnit.Rfc2544BackToBackUnitFramesPerBurst;
 					break;
 			}
-			if (m_isBackToBackAvailable && m_expertModeRfc2544BackToBackPageModel.RFCBackToBackResultUnit.DisplayState == DisplayState.Normal)
+			if (m_isBackToBackAvailable && m_expertModeRfc2544BackToBackPageModel.RFCBackToBackResultUnit.DisplayState == DisplayState.Editable)
 			{
 				List<ERFC2544BackToBackUnit> unitList = m_expertModeRfc2544BackToBackPageModel.GetRFCBackToBackResultUnitList();
 				int unitIndex = unitList.IndexOf((ERFC2544BackToBackUnit)backToBackUnit);
@@ -1148,7 +1148,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			m_displayedStep.DisplayState = m_rfc2544FrameLossPageModel.GetDisplayedStep().DisplayState;
 			// The saved step is applied only when the combo is enabled and has items. Setting an
 			// index on an empty list would throw.
-			if (m_displayedStep.DisplayState != DisplayState.Disabled && m_displayedStep.Items.Count > 0)
+			if (m_displayedStep.DisplayState != DisplayState.Unapplicable && m_displayedStep.Items.Count > 0)
 			{
 				m_displayedStep.SelectedIndex = m_displayedStepSetting.Value;
 			}

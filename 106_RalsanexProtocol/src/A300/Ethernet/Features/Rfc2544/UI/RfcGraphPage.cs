@@ -271,8 +271,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 
             m_currentlySelectedGraphBuilder = new Rfc2544ThroughputGraphBuilder(graphControl, m_rfc2544ThroughputPageModel, m_expertModeRfc2544ThroughputPageModel);
             m_currentlySelectedGraphBuilder.Direction = m_eFlowdirection;
-            m_lblStep.DisplayState = DisplayState.Hidden;
-            m_cbStep.DisplayState = DisplayState.Hidden;
+            m_lblStep.DisplayState = DisplayState.Unsupported;
+            m_cbStep.DisplayState = DisplayState.Unsupported;
 
             graphControl.Header.Text = m_throughputGraphHeaderText;
             m_currentlySelectedGraphBuilder.SetLeftAxisTitleInGraphBuilder = false;
@@ -297,8 +297,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 
             m_currentlySelectedGraphBuilder = new Rfc2544BackToBackGraphBuilder(graphControl, m_rfc2544BackToBackPageModel, m_expertModeRfc2544BackToBackPageModel);
             m_currentlySelectedGraphBuilder.Direction = m_eFlowdirection;
-            m_lblStep.DisplayState = DisplayState.Hidden;
-            m_cbStep.DisplayState = DisplayState.Hidden;
+            m_lblStep.DisplayState = DisplayState.Unsupported;
+            m_cbStep.DisplayState = DisplayState.Unsupported;
 
             graphControl.Header.Text = m_backToBackGraphHeaderText;
             m_currentlySelectedGraphBuilder.SetLeftAxisTitleInGraphBuilder = false;
@@ -325,8 +325,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             const SuiConversionEthernet.Rfc2544TestType testType = SuiConversionEthernet.Rfc2544TestType.Rfc2544TestTypeFrameLoss;
             m_currentlySelectedGraphBuilder = new Rfc2544FrameLossGraphBuilder(graphControl, m_rfc2544FrameLossPageModel);
             m_currentlySelectedGraphBuilder.Direction = m_eFlowdirection;
-            m_lblStep.DisplayState = DisplayState.Enabled;
-            m_cbStep.DisplayState = DisplayState.Enabled;
+            m_lblStep.DisplayState = DisplayState.Editable;
+            m_cbStep.DisplayState = DisplayState.Editable;
             LoadSteps();
             ((Rfc2544FrameLossGraphBuilder)m_currentlySelectedGraphBuilder).SelectedStep = m_cbStep.SelectedIndex;
             graphControl.Header.Text =
@@ -364,8 +364,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
                 string.Format("{0} ({1})",
                     m_globalizationServices.GetString(LanguageRfc.ID, "Rfc.Graph.MaximumLatency"),
                     m_rfc2544LatencyPageModel.StringLoader.GetRfcUnitItem(((SuiConversionEthernet.RfcLatencyResultsUnits)m_resultUnitSelectionSettings[(int)testType].Value).ToString()));
-            m_lblStep.DisplayState = DisplayState.Hidden;
-            m_cbStep.DisplayState = DisplayState.Hidden;
+            m_lblStep.DisplayState = DisplayState.Unsupported;
+            m_cbStep.DisplayState = DisplayState.Unsupported;
             m_currentlySelectedGraphBuilder.SetLeftAxisTitleInGraphBuilder = false;
             m_currentlySelectedGraphBuilder.Unit = m_resultUnitSelectionSettings[(int)testType].Value;
             m_currentlySelectedGraphBuilder.LegendVisible = false;
@@ -794,7 +794,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             //
             m_cbStep.AvsRegistrationName = null;
             m_cbStep.ControlIDString = "Step";
-            m_cbStep.DisplayState = DisplayState.Enabled;
+            m_cbStep.DisplayState = DisplayState.Editable;
             m_cbStep.DropDownHeight = 243;
             m_cbStep.DropDownStyle = ComboBoxStyle.DropDownList;
             m_cbStep.ForeColor = Color.FromArgb(0, 0, 0);
@@ -812,7 +812,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             m_lblStep.AvsRegistrationName = null;
             m_lblStep.BackColor = Color.FromArgb(242, 242, 242);
             m_lblStep.ControlIDString = "StepLabel";
-            m_lblStep.DisplayState = DisplayState.Enabled;
+            m_lblStep.DisplayState = DisplayState.Editable;
             m_lblStep.Font = new Font("Tahoma", 9.25f);
             m_lblStep.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblStep.Location = new Point(510, 54);
@@ -839,7 +839,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             m_lblFrameLabel.AvsRegistrationName = null;
             m_lblFrameLabel.BackColor = Color.FromArgb(234, 234, 234);
             m_lblFrameLabel.ControlIDString = "FrameLabel";
-            m_lblFrameLabel.DisplayState = DisplayState.Enabled;
+            m_lblFrameLabel.DisplayState = DisplayState.Editable;
             m_lblFrameLabel.Font = new Font("Tahoma", 9.25f);
             m_lblFrameLabel.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblFrameLabel.Location = new Point(256, 190);
@@ -853,7 +853,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             m_lblSelectedStep.AvsRegistrationName = null;
             m_lblSelectedStep.BackColor = Color.FromArgb(234, 234, 234);
             m_lblSelectedStep.ControlIDString = "SelectedStep";
-            m_lblSelectedStep.DisplayState = DisplayState.Enabled;
+            m_lblSelectedStep.DisplayState = DisplayState.Editable;
             m_lblSelectedStep.Font = new Font("Tahoma", 9.25f);
             m_lblSelectedStep.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblSelectedStep.Location = new Point(293, 190);
@@ -866,7 +866,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             m_lblLtoRLegend.AvsRegistrationName = null;
             m_lblLtoRLegend.BackColor = Color.RoyalBlue;
             m_lblLtoRLegend.ControlIDString = "LtoRLegend";
-            m_lblLtoRLegend.DisplayState = DisplayState.Enabled;
+            m_lblLtoRLegend.DisplayState = DisplayState.Editable;
             m_lblLtoRLegend.Font = new Font("Tahoma", 9.25f);
             m_lblLtoRLegend.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblLtoRLegend.Image = Properties.Resources.L_R;
@@ -881,7 +881,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
             m_lblRtoLLegend.AvsRegistrationName = null;
             m_lblRtoLLegend.BackColor = Color.LightBlue;
             m_lblRtoLLegend.ControlIDString = "RtoLLegend";
-            m_lblRtoLLegend.DisplayState = DisplayState.Enabled;
+            m_lblRtoLLegend.DisplayState = DisplayState.Editable;
             m_lblRtoLLegend.Font = new Font("Tahoma", 9.25f);
             m_lblRtoLLegend.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblRtoLLegend.Image = Properties.Resources.R_L;

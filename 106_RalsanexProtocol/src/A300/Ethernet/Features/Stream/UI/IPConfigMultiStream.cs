@@ -365,7 +365,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 		{
 			// The visibility changes come before SetIPV6Controls or SetIPV4Controls, because those
 			// then set DisplayState from the model for the controls they load.
-			if (ipVersion == EIpVersion.IpV6)
+			if (ipVersion == EIpVersion.IpVersionV6)
 			{
 				//make visible
 				m_pnlGlobalIPV6Address.Visible = true;
@@ -450,28 +450,28 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 				if (m_multiStreamPageModel.InterfaceIdStatusTyped.GetValue(SelectedStream))
 				{
 					//make invisible
-					m_editIpv6GlobalAddress.DisplayState = DisplayState.Hidden;
+					m_editIpv6GlobalAddress.DisplayState = DisplayState.Unsupported;
 
 					//make visible
-					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Visible;
+					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Editable;
 					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Editable;
-                    m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Visible;
+                    m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Editable;
 
 				}
 				else
 				{
 					//make invisible
-					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Hidden;
-					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Hidden;
-					m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Visible;
+					m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Unsupported;
+					m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Unsupported;
+					m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Editable;
 				}
 			}
 			// if interface is manual
 			else
 			{
-				m_lblGlobalIPv6Address.DisplayState = DisplayState.Visible;
-				m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Hidden;
-				m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Hidden;
+				m_lblGlobalIPv6Address.DisplayState = DisplayState.Editable;
+				m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Unsupported;
+				m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Unsupported;
 			}
 		}
 		#endregion
@@ -636,7 +636,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 				ValidateIpv6GlobalAddressFirstHalf );
 
 			//if ip version is using v6
-			if (m_ipVersion == EIpVersion.IpV6)
+			if (m_ipVersion == EIpVersion.IpVersionV6)
 			{
 				m_editDefaultGatwayAddress.TextInputManager = tiff.CreateIpv6AddressTextInputManager(
 					m_multiStreamPageModel.GatewayAddress.GetMin( SelectedStream ),
@@ -788,7 +788,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			// m_sepGlobal
 			// 
-			m_sepGlobal.DisplayState = DisplayState.Visible;
+			m_sepGlobal.DisplayState = DisplayState.Editable;
 			m_sepGlobal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_sepGlobal.Location = new System.Drawing.Point(4, 0);
 			m_sepGlobal.Name = "m_sepGlobal";
@@ -802,7 +802,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblGlobalIPv6FullAddress.AvsRegistrationName = null;
 			m_lblGlobalIPv6FullAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblGlobalIPv6FullAddress.ControlIDString = "GlobalIPv6Address";
-			m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Visible;
+			m_lblGlobalIPv6FullAddress.DisplayState = DisplayState.Editable;
 			m_lblGlobalIPv6FullAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblGlobalIPv6FullAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblGlobalIPv6FullAddress.Location = new System.Drawing.Point(12, 48);
@@ -814,7 +814,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_editIpv6GlobalAddressSecondHalf.AvsRegistrationName = null;
 			m_editIpv6GlobalAddressSecondHalf.ControlIDString = "Ipv6GlobalAddressSecondHalf";
-			m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Visible;
+			m_editIpv6GlobalAddressSecondHalf.DisplayState = DisplayState.Editable;
 			m_editIpv6GlobalAddressSecondHalf.Label = null;
 			m_editIpv6GlobalAddressSecondHalf.Location = new System.Drawing.Point(318, 47);
 			m_editIpv6GlobalAddressSecondHalf.Name = "m_editIpv6GlobalAddressSecondHalf";
@@ -826,7 +826,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_editIpv6GlobalAddressFirstHalf.AvsRegistrationName = null;
 			m_editIpv6GlobalAddressFirstHalf.ControlIDString = "Ipv6GlobalAddressFirstHalf";
-			m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Visible;
+			m_editIpv6GlobalAddressFirstHalf.DisplayState = DisplayState.Editable;
 			m_editIpv6GlobalAddressFirstHalf.Label = null;
 			m_editIpv6GlobalAddressFirstHalf.Location = new System.Drawing.Point(155, 47);
 			m_editIpv6GlobalAddressFirstHalf.Name = "m_editIpv6GlobalAddressFirstHalf";
@@ -838,7 +838,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_editIpv6PrefixMask.AvsRegistrationName = null;
 			m_editIpv6PrefixMask.ControlIDString = "PrefixMask";
-			m_editIpv6PrefixMask.DisplayState = DisplayState.Visible;
+			m_editIpv6PrefixMask.DisplayState = DisplayState.Editable;
 			m_editIpv6PrefixMask.Label = m_lblPrefixMask;
 			m_editIpv6PrefixMask.Location = new System.Drawing.Point(155, 104);
 			m_editIpv6PrefixMask.Name = "m_editIpv6PrefixMask";
@@ -851,7 +851,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblPrefixMask.AvsRegistrationName = null;
 			m_lblPrefixMask.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblPrefixMask.ControlIDString = "PrefixMask";
-			m_lblPrefixMask.DisplayState = DisplayState.Visible;
+			m_lblPrefixMask.DisplayState = DisplayState.Editable;
 			m_lblPrefixMask.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblPrefixMask.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblPrefixMask.Location = new System.Drawing.Point(12, 105);
@@ -864,7 +864,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_cbGlobalInterfaceId.AvsRegistrationName = null;
 			m_cbGlobalInterfaceId.ControlIDString = "GlobalInterfaceId";
-			m_cbGlobalInterfaceId.DisplayState = DisplayState.Visible;
+			m_cbGlobalInterfaceId.DisplayState = DisplayState.Editable;
 			m_cbGlobalInterfaceId.DropDownHeight = 243;
 			m_cbGlobalInterfaceId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			m_cbGlobalInterfaceId.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -872,7 +872,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_cbGlobalInterfaceId.Label = m_lblInterfaceID;
 			m_cbGlobalInterfaceId.Location = new System.Drawing.Point(155, 75);
 			m_cbGlobalInterfaceId.Name = "m_cbGlobalInterfaceId";
-			m_cbGlobalInterfaceId.NavigationStopCriteria = NavigationStopCriteria.WhenEnabled;
+			m_cbGlobalInterfaceId.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbGlobalInterfaceId.Size = new System.Drawing.Size(155, 23);
 			m_cbGlobalInterfaceId.TabIndex = 36;
 			m_cbGlobalInterfaceId.SelectionChangeCommitted += new EventHandler(m_cbGlobalInterfaceId_SelectionChangeCommitted);
@@ -882,7 +882,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblInterfaceID.AvsRegistrationName = null;
 			m_lblInterfaceID.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblInterfaceID.ControlIDString = "InterfaceID";
-			m_lblInterfaceID.DisplayState = DisplayState.Visible;
+			m_lblInterfaceID.DisplayState = DisplayState.Editable;
 			m_lblInterfaceID.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblInterfaceID.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblInterfaceID.Location = new System.Drawing.Point(12, 76);
@@ -895,7 +895,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_editIpv6GlobalAddress.AvsRegistrationName = null;
 			m_editIpv6GlobalAddress.ControlIDString = "Ipv6GlobalAddress";
-			m_editIpv6GlobalAddress.DisplayState = DisplayState.Visible;
+			m_editIpv6GlobalAddress.DisplayState = DisplayState.Editable;
 			m_editIpv6GlobalAddress.Label = m_lblGlobalIPv6FullAddress;
 			m_editIpv6GlobalAddress.Location = new System.Drawing.Point(155, 47);
 			m_editIpv6GlobalAddress.Name = "m_editIpv6GlobalAddress";
@@ -908,7 +908,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblGlobalIPv6Address.AvsRegistrationName = null;
 			m_lblGlobalIPv6Address.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblGlobalIPv6Address.ControlIDString = "GlobalIPv6Address";
-			m_lblGlobalIPv6Address.DisplayState = DisplayState.Visible;
+			m_lblGlobalIPv6Address.DisplayState = DisplayState.Editable;
 			m_lblGlobalIPv6Address.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblGlobalIPv6Address.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblGlobalIPv6Address.Location = new System.Drawing.Point(13, 47);
@@ -921,7 +921,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_txtGlobalStatus.AvsRegistrationName = null;
 			m_txtGlobalStatus.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_txtGlobalStatus.ControlIDString = "GlobalStatus";
-			m_txtGlobalStatus.DisplayState = DisplayState.Visible;
+			m_txtGlobalStatus.DisplayState = DisplayState.Editable;
 			m_txtGlobalStatus.Label = m_lblGlobalMode;
 			m_txtGlobalStatus.Location = new System.Drawing.Point(318, 18);
 			m_txtGlobalStatus.Name = "m_txtGlobalStatus";
@@ -936,7 +936,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblGlobalMode.AvsRegistrationName = null;
 			m_lblGlobalMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblGlobalMode.ControlIDString = "GlobalIPV6Mode";
-			m_lblGlobalMode.DisplayState = DisplayState.Visible;
+			m_lblGlobalMode.DisplayState = DisplayState.Editable;
 			m_lblGlobalMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblGlobalMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblGlobalMode.Location = new System.Drawing.Point(12, 19);
@@ -949,7 +949,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_cbGlobalMode.AvsRegistrationName = null;
 			m_cbGlobalMode.ControlIDString = "GlobalMode";
-			m_cbGlobalMode.DisplayState = DisplayState.Visible;
+			m_cbGlobalMode.DisplayState = DisplayState.Editable;
 			m_cbGlobalMode.DropDownHeight = 243;
 			m_cbGlobalMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			m_cbGlobalMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -957,7 +957,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_cbGlobalMode.Label = m_lblGlobalMode;
 			m_cbGlobalMode.Location = new System.Drawing.Point(155, 18);
 			m_cbGlobalMode.Name = "m_cbGlobalMode";
-			m_cbGlobalMode.NavigationStopCriteria = NavigationStopCriteria.WhenEnabled;
+			m_cbGlobalMode.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbGlobalMode.Size = new System.Drawing.Size(154, 23);
 			m_cbGlobalMode.TabIndex = 30;
 			m_cbGlobalMode.SelectionChangeCommitted += new EventHandler(m_cbGlobalMode_SelectionChangeCommitted);
@@ -977,7 +977,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			// m_sepLinkLocal
 			// 
-			m_sepLinkLocal.DisplayState = DisplayState.Visible;
+			m_sepLinkLocal.DisplayState = DisplayState.Editable;
 			m_sepLinkLocal.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_sepLinkLocal.Location = new System.Drawing.Point(4, 3);
 			m_sepLinkLocal.Name = "m_sepLinkLocal";
@@ -990,7 +990,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_editIpv6LinkAddress.AvsRegistrationName = null;
 			m_editIpv6LinkAddress.ControlIDString = "Ipv6LinkAddress";
-			m_editIpv6LinkAddress.DisplayState = DisplayState.Visible;
+			m_editIpv6LinkAddress.DisplayState = DisplayState.Editable;
 			m_editIpv6LinkAddress.Label = m_lblIpv6LinkAddress;
 			m_editIpv6LinkAddress.Location = new System.Drawing.Point(155, 52);
 			m_editIpv6LinkAddress.Name = "m_editIpv6LinkAddress";
@@ -1003,7 +1003,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblIpv6LinkAddress.AvsRegistrationName = null;
 			m_lblIpv6LinkAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblIpv6LinkAddress.ControlIDString = "Address";
-			m_lblIpv6LinkAddress.DisplayState = DisplayState.Visible;
+			m_lblIpv6LinkAddress.DisplayState = DisplayState.Editable;
 			m_lblIpv6LinkAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblIpv6LinkAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblIpv6LinkAddress.Location = new System.Drawing.Point(12, 53);
@@ -1017,7 +1017,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_txtLinkStatus.AvsRegistrationName = null;
 			m_txtLinkStatus.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_txtLinkStatus.ControlIDString = "LinkStatus";
-			m_txtLinkStatus.DisplayState = DisplayState.Visible;
+			m_txtLinkStatus.DisplayState = DisplayState.Editable;
 			m_txtLinkStatus.Label = m_lblIpv6LinkAddress;
 			m_txtLinkStatus.Location = new System.Drawing.Point(318, 24);
 			m_txtLinkStatus.Name = "m_txtLinkStatus";
@@ -1031,7 +1031,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_cbLinkMode.AvsRegistrationName = null;
 			m_cbLinkMode.ControlIDString = "LinkMode";
-			m_cbLinkMode.DisplayState = DisplayState.Visible;
+			m_cbLinkMode.DisplayState = DisplayState.Editable;
 			m_cbLinkMode.DropDownHeight = 243;
 			m_cbLinkMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			m_cbLinkMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -1039,7 +1039,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_cbLinkMode.Label = m_lblLinkMode;
 			m_cbLinkMode.Location = new System.Drawing.Point(155, 24);
 			m_cbLinkMode.Name = "m_cbLinkMode";
-			m_cbLinkMode.NavigationStopCriteria = NavigationStopCriteria.WhenEnabled;
+			m_cbLinkMode.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbLinkMode.Size = new System.Drawing.Size(154, 23);
 			m_cbLinkMode.TabIndex = 23;
 			m_cbLinkMode.SelectionChangeCommitted += new EventHandler(m_cbLinkMode_SelectionChangeCommitted);
@@ -1049,7 +1049,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblLinkMode.AvsRegistrationName = null;
 			m_lblLinkMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblLinkMode.ControlIDString = "LinkMode";
-			m_lblLinkMode.DisplayState = DisplayState.Visible;
+			m_lblLinkMode.DisplayState = DisplayState.Editable;
 			m_lblLinkMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblLinkMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblLinkMode.Location = new System.Drawing.Point(12, 25);
@@ -1063,7 +1063,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblAddress.AvsRegistrationName = null;
 			m_lblAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblAddress.ControlIDString = "Address";
-			m_lblAddress.DisplayState = DisplayState.Visible;
+			m_lblAddress.DisplayState = DisplayState.Editable;
 			m_lblAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblAddress.Location = new System.Drawing.Point(12, 49);
@@ -1087,7 +1087,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			// m_lblDegaultGateway
 			// 
-			m_lblDegaultGateway.DisplayState = DisplayState.Visible;
+			m_lblDegaultGateway.DisplayState = DisplayState.Editable;
 			m_lblDegaultGateway.ForeColor = System.Drawing.SystemColors.ControlText;
 			m_lblDegaultGateway.Location = new System.Drawing.Point(4, 0);
 			m_lblDegaultGateway.Name = "m_lblDegaultGateway";
@@ -1100,7 +1100,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_cbMode.AvsRegistrationName = null;
 			m_cbMode.ControlIDString = "Mode";
-			m_cbMode.DisplayState = DisplayState.Visible;
+			m_cbMode.DisplayState = DisplayState.Editable;
 			m_cbMode.DropDownHeight = 243;
 			m_cbMode.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			m_cbMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -1108,7 +1108,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_cbMode.Label = m_lblMode;
 			m_cbMode.Location = new System.Drawing.Point(155, 20);
 			m_cbMode.Name = "m_cbMode";
-			m_cbMode.NavigationStopCriteria = NavigationStopCriteria.WhenEnabled;
+			m_cbMode.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbMode.Size = new System.Drawing.Size(154, 23);
 			m_cbMode.TabIndex = 25;
 			m_cbMode.SelectionChangeCommitted += new EventHandler(m_cbMode_SelectionChangeCommitted);
@@ -1118,7 +1118,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblMode.AvsRegistrationName = null;
 			m_lblMode.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblMode.ControlIDString = "Mode";
-			m_lblMode.DisplayState = DisplayState.Visible;
+			m_lblMode.DisplayState = DisplayState.Editable;
 			m_lblMode.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblMode.Location = new System.Drawing.Point(12, 21);
@@ -1131,7 +1131,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_editDefaultGatwayAddress.AvsRegistrationName = null;
 			m_editDefaultGatwayAddress.ControlIDString = "DefaultGatwayAddress";
-			m_editDefaultGatwayAddress.DisplayState = DisplayState.Visible;
+			m_editDefaultGatwayAddress.DisplayState = DisplayState.Editable;
 			m_editDefaultGatwayAddress.Label = m_lblAddress;
 			m_editDefaultGatwayAddress.Location = new System.Drawing.Point(155, 48);
 			m_editDefaultGatwayAddress.Name = "m_editDefaultGatwayAddress";
@@ -1144,7 +1144,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_editDefaultGatwayStatus.AvsRegistrationName = null;
 			m_editDefaultGatwayStatus.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_editDefaultGatwayStatus.ControlIDString = "TotalTransmitRate";
-			m_editDefaultGatwayStatus.DisplayState = DisplayState.Visible;
+			m_editDefaultGatwayStatus.DisplayState = DisplayState.Editable;
 			m_editDefaultGatwayStatus.Label = m_lblAddress;
 			m_editDefaultGatwayStatus.Location = new System.Drawing.Point(318, 20);
 			m_editDefaultGatwayStatus.Name = "m_editDefaultGatwayStatus";
@@ -1158,7 +1158,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_cbDefaultGateway.AvsRegistrationName = null;
 			m_cbDefaultGateway.ControlIDString = "DefaultGateway";
-			m_cbDefaultGateway.DisplayState = DisplayState.Visible;
+			m_cbDefaultGateway.DisplayState = DisplayState.Editable;
 			m_cbDefaultGateway.DropDownHeight = 243;
 			m_cbDefaultGateway.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			m_cbDefaultGateway.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
@@ -1166,7 +1166,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_cbDefaultGateway.Label = m_lblMode;
 			m_cbDefaultGateway.Location = new System.Drawing.Point(155, 20);
 			m_cbDefaultGateway.Name = "m_cbDefaultGateway";
-			m_cbDefaultGateway.NavigationStopCriteria = NavigationStopCriteria.WhenEnabled;
+			m_cbDefaultGateway.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
 			m_cbDefaultGateway.Size = new System.Drawing.Size(154, 23);
 			m_cbDefaultGateway.TabIndex = 21;
 			m_cbDefaultGateway.SelectionChangeCommitted += new EventHandler(m_cbDefaultGateway_SelectionChangeCommitted);
@@ -1177,7 +1177,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_gpIPV4.ControlIDString = "a200CompUIGroupBox1";
 			m_gpIPV4.Controls.Add(m_pnlDHCP);
 			m_gpIPV4.Controls.Add(m_pnlDefaultGetway);
-			m_gpIPV4.DisplayState = DisplayState.Visible;
+			m_gpIPV4.DisplayState = DisplayState.Editable;
 			m_gpIPV4.Location = new System.Drawing.Point(4, 0);
 			m_gpIPV4.Name = "m_gpIPV4";
 			m_gpIPV4.Size = new System.Drawing.Size(492, 153);
@@ -1199,7 +1199,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_editSubnetMask.AvsRegistrationName = null;
 			m_editSubnetMask.ControlIDString = "SubnetMask";
-			m_editSubnetMask.DisplayState = DisplayState.Visible;
+			m_editSubnetMask.DisplayState = DisplayState.Editable;
 			m_editSubnetMask.Label = m_lblSubNetMask;
 			m_editSubnetMask.Location = new System.Drawing.Point(155, 32);
 			m_editSubnetMask.Name = "m_editSubnetMask";
@@ -1212,7 +1212,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblSubNetMask.AvsRegistrationName = null;
 			m_lblSubNetMask.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblSubNetMask.ControlIDString = "a200CompUILabel4";
-			m_lblSubNetMask.DisplayState = DisplayState.Visible;
+			m_lblSubNetMask.DisplayState = DisplayState.Editable;
 			m_lblSubNetMask.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblSubNetMask.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblSubNetMask.Location = new System.Drawing.Point(4, 32);
@@ -1225,7 +1225,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			// 
 			m_editIPAddress.AvsRegistrationName = null;
 			m_editIPAddress.ControlIDString = "IPAddress";
-			m_editIPAddress.DisplayState = DisplayState.Visible;
+			m_editIPAddress.DisplayState = DisplayState.Editable;
 			m_editIPAddress.Label = m_lblIPAddress;
 			m_editIPAddress.Location = new System.Drawing.Point(155, 6);
 			m_editIPAddress.Name = "m_editIPAddress";
@@ -1238,7 +1238,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 			m_lblIPAddress.AvsRegistrationName = null;
 			m_lblIPAddress.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			m_lblIPAddress.ControlIDString = "a200CompUILabel4";
-			m_lblIPAddress.DisplayState = DisplayState.Visible;
+			m_lblIPAddress.DisplayState = DisplayState.Editable;
 			m_lblIPAddress.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			m_lblIPAddress.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
 			m_lblIPAddress.Location = new System.Drawing.Point(4, 6);

@@ -1,0 +1,62 @@
+extern alias CatalogOtdr;
+using System;
+using System.IO;
+using System.Linq;
+using Ralsanex.Catalog;
+using Ralsanex.Otdr;
+using Xunit;
+using Otdr = CatalogOtdr::Ralsanex.Catalog.Otdr;
+using OtdrServices = CatalogOtdr::Ralsanex.Catalog.Otdr.Services;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// The Catalog's OTDR component (142): its trace manager loads a one-way trace file, with the core services (137)
+    /// and the OTDR services registered as their component registrations register them outside TestFlow mode.
+    /// </summary>
+    public class CatalogOtdrTests
+    {
+        /// <summary>
+        /// The trace of a Bellcore file comes back with the events the file holds, under the file's name; as it carries no
+        /// trace permissions (a limited trace), it is shown whole, with the markers and cursors at fifths of its range.
+        /// </summary>
+        [Fact]
+        public void TheTraceManagerLoadsAOneWayTraceFile()
+        {
+            var loader = ComponentLoader.Create(typeof(CatalogOtdrTests).Assembly, "CatalogOtdrTests", false, new string[0]);
+            loader.RegisterComponents(new IComponentRegistration[] { new Registration(loader) }, null);
+            try
+            {
+                // The program's product, which its start adds before the components read it.
+                ISoftwareProductService products = Context.Get<ISoftwareProductService>();
+                SoftwareProduct product = products.CreateProduct();
+                product.ShortName = "OTDR";
+                products.AddProduct(product);
+                Context.Register(new OtdrServices.TraceDirectionModeService(), typeof(OtdrServices.TraceDirectionModeService), "TraceDirectionModeService");
+                var configurationStorageService = new OtdrServices.ConfigurationStorageService();
+                Context.Register(configurationStorageService, typeof(OtdrServices.ConfigurationStorageService), "ConfigurationStorageService");
+                Context.Register(new OtdrServices.ConfigurationCommonServiceOtdr(), typeof(OtdrServices.IConfigurationCommonService), "ConfigurationCommonService");
+                configurationStorageService.LoadConfiguration();
+                Context.Register(new OtdrServices.ChannelsManagerService(), typeof(OtdrServices.ChannelsManagerService), "ChannelManagerService");
+                Context.Register(new OtdrServices.PermissionService(), typeof(OtdrServices.PermissionService), "PermissionService");
+                Context.Register(new OtdrServices.InstrumentService(), typeof(OtdrServices.InstrumentService), "InstrumentService");
+                Context.Register(new OtdrServices.IdentificationService(), typeof(OtdrServices.IdentificationService), "IdentificationService");
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "a2b.sor");
+
+                Otdr.TracesFile tracesFile = new OtdrServices.TraceManagerService().LoadTracesFile(file);
+
+                SinglePulseTrace trace = tracesFile.OtdrData.SinglePulseTraces.Single();
+                Assert.Equal(new[] { 0, 298.9, 798.7 }, trace.EventTable.OfType<PhysicalEvent>().Select(e => Math.Round(e.Position, 1)));
+                Assert.Equal("a2b.sor", tracesFile.GetFilename(0));
+                Assert.True(double.IsNaN(tracesFile.CurrentSoftwareContext.ManualZoomXMax));
+                Assert.Equal(trace.Range * 2 / 5, tracesFile.CurrentSoftwareContext.CursorA);
+            }
+            finally
+            {
+                foreach (string name in new[] { "TraceDirectionModeService", "ConfigurationStorageService", "ConfigurationCommonService", "ChannelManagerService", "PermissionService", "InstrumentService", "IdentificationService" })
+                    Context.Unregister(name);
+                loader.UnregisterComponents();
+            }
+        }
+    }
+}
