@@ -127,7 +127,7 @@ namespace Ralsanex.FastReporter.HostApplication
 			}
 			else
 			{
-				foreach (var foa in applicationSupportedFoa.Where(foa => productSupportedFoa.Contains(foa.Key.ToString())))
+				foreach (var foa in applicationSupportedFoa.Where(foa => productSupportedFoa.Any(name => GetFoa(name) == foa.Key)))
 				{
 					supportedFoa.Add(foa.Key, foa.Value);
 				}
@@ -142,7 +142,7 @@ namespace Ralsanex.FastReporter.HostApplication
 			{
 				if (names[i] == str)
 				{
-					foa = (FieldOfApplication)i;
+					foa = (FieldOfApplication)Enum.Parse(typeof(FieldOfApplication), names[i]);
 				}
 			}
 			return foa;

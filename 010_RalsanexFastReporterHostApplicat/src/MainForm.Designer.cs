@@ -221,6 +221,8 @@ namespace Ralsanex.FastReporter.HostApplication
             this.ribBtnApplyFilesSort.Name = "ribBtnApplyFilesSort";
             this.cmbMainMeasurement = new ComboBoxItem();
             this.cmbMainMeasurement.Name = "cmbMainMeasurement";
+            // The OTDR and probe plug-ins find the two measurement lists by these tags (OtdrConstants, ProbeConstants).
+            this.cmbMainMeasurement.Tag = "toolStripMainMeasurement";
             this.ribBtnQuickOpenFiles = new ButtonItem();
             this.ribBtnQuickOpenFiles.Name = "ribBtnQuickOpenFiles";
             this.ribBtnQuickSaveAll = new ButtonItem();
@@ -247,6 +249,7 @@ namespace Ralsanex.FastReporter.HostApplication
             this.ribBtnOpenRecentFiles.Name = "ribBtnOpenRecentFiles";
             this.cmbReferenceMeasurement = new ComboBoxItem();
             this.cmbReferenceMeasurement.Name = "cmbReferenceMeasurement";
+            this.cmbReferenceMeasurement.Tag = "toolStripMeasurementRef";
             this.ribBtnOpenRecentProjects = new ButtonItem();
             this.ribBtnOpenRecentProjects.Name = "ribBtnOpenRecentProjects";
             this.ribBtnOpenRecentLocation = new ButtonItem();

@@ -17,8 +17,36 @@ namespace Ralsanex.Protocol.Services.UI.Controls
     /// <summary>
     /// Fixed-size button whose DisplayState is passed on to its linked label.
     /// </summary>
-    public class A200CompUIButton : XButton
+    public class A200CompUIButton : XButton, IAvsControlRegistrationEntry
     {
+        #region IAvsControlRegistrationEntry Members
+
+        // Registered once under ControlID, as XGroupBox; AvsRegistrationName is the base's.
+        bool m_isRegister;
+        System.EventHandler m_disconnectedEvent;
+        [DefaultValue(false)]
+        public bool AvsExcluded { get; set; }
+
+        void IAvsControlRegistrationEntry.Register(IAvsControlRegistration registration)
+        {
+            if (!m_isRegister)
+                registration.RegisterControl(((IAvsControl)this).ControlID, this);
+            m_isRegister = true;
+        }
+
+        void IAvsControlRegistrationEntry.Unregister(IAvsControlRegistration registration)
+        {
+            if (m_isRegister)
+                registration.UnregisterControl(((IAvsControl)this).ControlID);
+            m_isRegister = false;
+        }
+
+        bool IAvsControlRegistrationEntry.Connected { get { return m_isRegister; } }
+
+        event System.EventHandler IAvsControlRegistrationEntry.Disconnected { add { m_disconnectedEvent += value; } remove { m_disconnectedEvent -= value; } }
+
+        #endregion
+
         #region Componenet Designer OK Members
         private A200CompUILabel m_label = null;
         private DisplayState m_displayState = DisplayState.Editable;

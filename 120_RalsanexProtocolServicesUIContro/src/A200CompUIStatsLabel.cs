@@ -10,8 +10,33 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	/// <summary>
 	/// <see cref="A200CompUIStatsLabel"/> provides a label for compound-statistic values that follows a <see cref="DisplayState"/>.
 	/// </summary>
-	public class A200CompUIStatsLabel : XLabel
+	public class A200CompUIStatsLabel : XLabel, IAvsControlRegistrationEntry
 	{
+		#region IAvsControlRegistrationEntry Members
+
+		// Registered once under ControlID, as XGroupBox; AvsRegistrationName is the base's.
+		bool m_isRegister;
+		System.EventHandler m_disconnectedEvent;
+		void IAvsControlRegistrationEntry.Register(IAvsControlRegistration registration)
+		{
+			if (!m_isRegister)
+				registration.RegisterControl(((IAvsControl)this).ControlID, this);
+			m_isRegister = true;
+		}
+
+		void IAvsControlRegistrationEntry.Unregister(IAvsControlRegistration registration)
+		{
+			if (m_isRegister)
+				registration.UnregisterControl(((IAvsControl)this).ControlID);
+			m_isRegister = false;
+		}
+
+		bool IAvsControlRegistrationEntry.Connected { get { return m_isRegister; } }
+
+		event System.EventHandler IAvsControlRegistrationEntry.Disconnected { add { m_disconnectedEvent += value; } remove { m_disconnectedEvent -= value; } }
+
+		#endregion
+
 		/// <summary>
 		/// Placeholder text shown while data is pending.
 		/// </summary>

@@ -13,8 +13,36 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	/// This a special case of a text box, in that it cannot act as an edit
 	/// control.
 	/// </summary>
-	public class A200CompUIReadOnlyTextBox : XTextBox
+	public class A200CompUIReadOnlyTextBox : XTextBox, IAvsControlRegistrationEntry
 	{
+		#region IAvsControlRegistrationEntry Members
+
+		// Registered once under ControlID, as XGroupBox; AvsRegistrationName is the base's.
+		bool m_isRegister;
+		System.EventHandler m_disconnectedEvent;
+		[DefaultValue(false)]
+		public bool AvsExcluded { get; set; }
+
+		void IAvsControlRegistrationEntry.Register(IAvsControlRegistration registration)
+		{
+			if (!m_isRegister)
+				registration.RegisterControl(((IAvsControl)this).ControlID, this);
+			m_isRegister = true;
+		}
+
+		void IAvsControlRegistrationEntry.Unregister(IAvsControlRegistration registration)
+		{
+			if (m_isRegister)
+				registration.UnregisterControl(((IAvsControl)this).ControlID);
+			m_isRegister = false;
+		}
+
+		bool IAvsControlRegistrationEntry.Connected { get { return m_isRegister; } }
+
+		event System.EventHandler IAvsControlRegistrationEntry.Disconnected { add { m_disconnectedEvent += value; } remove { m_disconnectedEvent -= value; } }
+
+		#endregion
+
 		#region --- Constants
 
 	    private const string PENDING = "--";
@@ -478,8 +506,36 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	/// features provides additional support for serialization and
 	/// backwards CIMConfigTerminal compatibility.
 	/// </summary>
-	public class A200CompUIComboBox : XTouchComboBox
+	public class A200CompUIComboBox : XTouchComboBox, IAvsControlRegistrationEntry
 	{
+		#region IAvsControlRegistrationEntry Members
+
+		// Registered once under ControlID, as XGroupBox; AvsRegistrationName is the base's.
+		bool m_isRegister;
+		System.EventHandler m_disconnectedEvent;
+		[DefaultValue(false)]
+		public bool AvsExcluded { get; set; }
+
+		void IAvsControlRegistrationEntry.Register(IAvsControlRegistration registration)
+		{
+			if (!m_isRegister)
+				registration.RegisterControl(((IAvsControl)this).ControlID, this);
+			m_isRegister = true;
+		}
+
+		void IAvsControlRegistrationEntry.Unregister(IAvsControlRegistration registration)
+		{
+			if (m_isRegister)
+				registration.UnregisterControl(((IAvsControl)this).ControlID);
+			m_isRegister = false;
+		}
+
+		bool IAvsControlRegistrationEntry.Connected { get { return m_isRegister; } }
+
+		event System.EventHandler IAvsControlRegistrationEntry.Disconnected { add { m_disconnectedEvent += value; } remove { m_disconnectedEvent -= value; } }
+
+		#endregion
+
 		#region --- Data Members
 
 		/// <summary>

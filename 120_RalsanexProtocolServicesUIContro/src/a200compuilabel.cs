@@ -14,8 +14,33 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	/// Label for protocol screens with a fixed 160x21 size, Tahoma 9 font and no tab stop; shows or
 	/// hides itself by display state.
 	/// </summary>
-	public class A200CompUILabel : XLabel
+	public class A200CompUILabel : XLabel, IAvsControlRegistrationEntry
 	{
+		#region IAvsControlRegistrationEntry Members
+
+		// Registered once under ControlID, as XGroupBox; AvsRegistrationName is the base's.
+		bool m_isRegister;
+		System.EventHandler m_disconnectedEvent;
+		void IAvsControlRegistrationEntry.Register(IAvsControlRegistration registration)
+		{
+			if (!m_isRegister)
+				registration.RegisterControl(((IAvsControl)this).ControlID, this);
+			m_isRegister = true;
+		}
+
+		void IAvsControlRegistrationEntry.Unregister(IAvsControlRegistration registration)
+		{
+			if (m_isRegister)
+				registration.UnregisterControl(((IAvsControl)this).ControlID);
+			m_isRegister = false;
+		}
+
+		bool IAvsControlRegistrationEntry.Connected { get { return m_isRegister; } }
+
+		event System.EventHandler IAvsControlRegistrationEntry.Disconnected { add { m_disconnectedEvent += value; } remove { m_disconnectedEvent -= value; } }
+
+		#endregion
+
         public A200CompUILabel()
 		{
 			AutoSize = false;

@@ -17,8 +17,33 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	/// Pass/fail indicator with the common pass and fail verdict texts and the standard 160x21
 	/// size.
 	/// </summary>
-	public class A200CompUIPassFailIndicator : XPassFailIndicator
+	public class A200CompUIPassFailIndicator : XPassFailIndicator, IAvsControlRegistrationEntry
 	{
+		#region IAvsControlRegistrationEntry Members
+
+		// Registered once under ControlID, as XGroupBox; AvsRegistrationName is the base's.
+		bool m_isRegister;
+		System.EventHandler m_disconnectedEvent;
+		void IAvsControlRegistrationEntry.Register(IAvsControlRegistration registration)
+		{
+			if (!m_isRegister)
+				registration.RegisterControl(((IAvsControl)this).ControlID, this);
+			m_isRegister = true;
+		}
+
+		void IAvsControlRegistrationEntry.Unregister(IAvsControlRegistration registration)
+		{
+			if (m_isRegister)
+				registration.UnregisterControl(((IAvsControl)this).ControlID);
+			m_isRegister = false;
+		}
+
+		bool IAvsControlRegistrationEntry.Connected { get { return m_isRegister; } }
+
+		event System.EventHandler IAvsControlRegistrationEntry.Disconnected { add { m_disconnectedEvent += value; } remove { m_disconnectedEvent -= value; } }
+
+		#endregion
+
         public A200CompUIPassFailIndicator()
 		{
 			AutoSize = false;

@@ -28,8 +28,6 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// Expandable item.
         /// </summary>
-        Expandable = 5,
-        // The CUIF shell's (138) name of a command item.
-        Action = Command
+        Expandable = 5
     }
 }

@@ -26,6 +26,9 @@ namespace Ralsanex.Catalog.Cuif
 			ISoftwareProductService products = Context.Get<ISoftwareProductService>();
 			SoftwareProduct product = products.CreateProduct();
 			product.ShortName = "OTDR";
+			// The About page shows the product by its name and the program's version.
+			product.OfficialName = product.ShortName;
+			product.Version = Assembly.GetExecutingAssembly().GetName().Version;
 			products.AddProduct(product);
 			RegisterOtdrServices();
 

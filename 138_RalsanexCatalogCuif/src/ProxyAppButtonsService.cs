@@ -49,6 +49,8 @@ namespace Ralsanex.Catalog.Cuif
 
 		KFU.Action IApplicationButtonsService.InformationButtonAction
 		{
+			get { return this.cuifAppButtonsSvc.InformationButtonAction; }
+
 			set
 			{
 				// The old wrapper is detached before the new action is set, and SyncAll then wraps
@@ -66,6 +68,8 @@ namespace Ralsanex.Catalog.Cuif
 
 		KFU.Action IApplicationButtonsService.KeyboardButtonAction
 		{
+			get { return this.cuifAppButtonsSvc.KeyboardButtonAction; }
+
 			set
 			{
 				var act = appButtonsDict["MnuItmVKeyb"].Action as CuifAndCatalogAction;
@@ -169,7 +173,7 @@ namespace Ralsanex.Catalog.Cuif
 					{
 						// A button with no matching menu item gets a new default item under
 						// MnuSys.
-						menuItem = appBuilderSvc.CreateMenuItem("MnuSys", appButtonId, null, MenuItemType.Default);
+						menuItem = appBuilderSvc.CreateMenuItem("MnuSys", appButtonId, null, MenuItemType.Command);
 						appBuilderSvc.AddMenuItem(menuItem);
 					}
 

@@ -49,23 +49,25 @@ namespace Ralsanex.Catalog.Cuif
                 "MnuSys",
                 "MnuItmAbout",
                 null,
-                MenuItemType.Action);
+                MenuItemType.Command);
             item.Click += OnAboutMenuItemClicked;
             builderService.AddMenuItem(item);
             item = builderService.CreateMenuItem(
                 "MnuSys",
                 "MnuItmVKeyb",
                 null,
-                MenuItemType.Action);
+                MenuItemType.Command);
             item.Click += OnVirtualKeyboardMenuItemClicked;
             builderService.AddMenuItem(item);
             item = builderService.CreateMenuItem(
                 "MnuSys",
                 "MnuItmHelp",
                 null,
-                MenuItemType.Action);
+                MenuItemType.Command);
             item.Click += OnHelpMenuItemClicked;
             builderService.AddMenuItem(item);
+            // The system menu's items reach the host's application buttons (exit, help, information, keyboard).
+            ProxyAppButtonsService.Attach();
             IApplicationService applicationService = Context.ApplicationService;
             applicationService.ApplicationStarting += OnApplicationStarting;
             applicationService.AboutRequested += OnAboutRequested;
@@ -109,6 +111,8 @@ namespace Ralsanex.Catalog.Cuif
         /// </summary>
         void IComponentRegistration.Unregister()
         {
+            ProxyAppButtonsService.Detach();
+
             // Unregister ClientWindowService
             Context.Unregister("CliWndSvc");
 

@@ -256,7 +256,7 @@ namespace C1.Win.C1FlexGrid
             }
             if (ItemProperty(r, c) is PropertyDescriptor p) return p.GetValue(r.DataSource);
             if (r.values.TryGetValue(c, out var value)) return value;
-            if (row == Rows.Fixed - 1) return c.Caption;
+            if (row == 0 && Rows.Fixed > 0) return c.Caption;
             return null;
         }
         public bool SetData(int row, int col, object value) => SetData(row, col, value, true);
@@ -274,7 +274,7 @@ namespace C1.Win.C1FlexGrid
             if (r.DataSource is DataRowView drv && c.Name != null && drv.DataView.Table.Columns.Contains(c.Name))
                 drv.Row[c.Name] = value ?? DBNull.Value;
             else if (ItemProperty(r, c) is PropertyDescriptor p && !p.IsReadOnly) p.SetValue(r.DataSource, value);
-            else if (row == Rows.Fixed - 1 && row >= 0 && !r.values.ContainsKey(c)) c.Caption = value?.ToString();
+            else if (row == 0 && Rows.Fixed > 0 && !r.values.ContainsKey(c)) c.Caption = value?.ToString();
             else r.values[c] = value;
             CellChanged?.Invoke(this, new RowColEventArgs(row, col));
             InvalidateCell(row, col);
@@ -559,7 +559,8 @@ namespace C1.Win.C1FlexGrid
         {
             if (syncing || view.CurrentCell == null) return;
             int r = view.CurrentCell.RowIndex, c = view.CurrentCell.ColumnIndex;
-            if (r == row && c == col) return;
+            // A fixed cell takes no cursor: the view's own move onto one (its first cell on binding) selects nothing.
+            if ((r == row && c == col) || r < Rows.Fixed || c < Cols.Fixed) return;
             Select(r, c, r, c, false);
         }
         private void View_SelectionChanged(object sender, EventArgs e)

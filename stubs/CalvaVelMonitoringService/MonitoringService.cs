@@ -6,8 +6,10 @@
 // searches filter the routes of its topology by the text the app sends. A test started on a route returns a promise id;
 // its result, read back from the data API by that id, is the measurement of an iOLM file loaded by 207's OlmStorage
 // (link.iolm of tests/Olm.Tests/Data by default: its verdict, length and loss a wavelength), with the route, time and
-// GPS position the app sent; a feeder calibration is such a test. Terminals the app creates are added to the topology
-// with their ports, and the ports it links to a route (JSON Patch) are crossed by that route from then on.
+// GPS position the app sent; a feeder calibration is such a test. An HRD test's result carries the file's data as 207's
+// JSON; an HRD summary ("test HRD now") lists the file's link elements. The results are queried back by route, category,
+// fault status and port. Terminals the app creates are added to the topology with their ports, and the ports it links
+// to a route (JSON Patch) are crossed by that route from then on.
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;

@@ -336,8 +336,13 @@ namespace DevComponents.DotNetBar
 
     public enum eBubbleButtonAlignment { Top, Bottom }
 
-    public partial class BubbleBar
+    // Designers bracket its initialisation with BeginInit/EndInit (152's event type selector).
+    public partial class BubbleBar : System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { SuspendLayout(); }
+
+        public void EndInit() { ResumeLayout(); }
+
         public eBubbleButtonAlignment Alignment { get; set; }
         public bool AntiAlias { get; set; }
         public ElementStyle BackgroundStyle { get; set; } = new ElementStyle();

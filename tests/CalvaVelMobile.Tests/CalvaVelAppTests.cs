@@ -131,6 +131,101 @@ namespace CalvaVelMobile.Tests
             Assert.True(details.TestResult.TestTime?.ToUniversalTime() >= started);
         });
 
+        private static async Task<OpticalRouteDetailsViewModel> RouteDetails(string search)
+        {
+            await SignIn();
+            var routes = Phone.Get<OpticalRoutesViewModel>();
+            Run(routes.SearchCommand, search);
+            await Until(() => routes.OpticalRoutes.Count == 1);
+            await routes.GoToDetails(routes.OpticalRoutes[0]);
+            await Until(() => Phone.CurrentPage is OpticalRouteDetailsPage);
+            await Settle();
+            return Phone.Get<OpticalRouteDetailsViewModel>();
+        }
+
+        [Fact]
+        public void AnAdHocHrdTestShowsTheMeasurementTheServiceSent() => OnPhone(async () =>
+        {
+            var details = await RouteDetails("main st 01");
+            Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.HRD);
+            await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
+            // The result's measurement, 207's JSON of the file, is read back by 207's OlmStorage.Json.
+            var result = Assert.IsType<Ralsanex.CalvaVel.App.Models.HrdTestResult>(details.TestResult);
+            Assert.Equal("AdHocRD", result.TestCategory);
+            Assert.True(details.DisplayHrd);
+            Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
+        });
+
+        [Fact]
+        public void TheRouteMonitoringShowsTheTestsOfTheRouteShown() => OnPhone(async () =>
+        {
+            var details = await RouteDetails("backbone");
+            Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
+            await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
+            var monitoring = Phone.Get<RouteMonitoringViewModel>();
+            Assert.Equal(201, monitoring.Route.Id);
+            Run(monitoring.ReloadDataCommand);
+            await Until(() => monitoring.LatestTroubleshootingMeasures.Count > 0);
+            Assert.Equal("iOLM", monitoring.LatestTroubleshootingMeasures[0].TestCategory);
+        });
+
+        [Fact]
+        public void TestHrdNowListsTheLinkElementsOfTheRoute() => OnPhone(async () =>
+        {
+            await RouteDetails("main st 02");
+            Run(Phone.Get<RouteMonitoringViewModel>().GoToHRDSummaryDetailsCommand);
+            await Until(() => Phone.CurrentPage is HRDSummaryDetailsPage);
+            var summary = Phone.Get<HrdSummaryViewModel>();
+            Assert.Equal("102", summary.RouteId);
+            await Settle();
+            await Until(() => !summary.IsBusy);
+            Run(summary.TestHRDNowCommand);
+            await Until(() => summary.HRDSummaryResultsList?.Count > 0);
+            // The three link elements of the file: the start connector, then two HRDs at their positions.
+            Assert.Equal(new[] { 0.0, 298.9, 798.7 }, summary.HRDSummaryResultsList.Select(e => Math.Round(e.Distance ?? -1, 1)).OrderBy(d => d));
+            await Shell.Current.GoToAsync("..");
+        });
+
+        [Fact]
+        public void APortOfTheRouteBeingBuiltOpensItsDetailsForATest() => OnPhone(async () =>
+        {
+            await RouteDetails("backbone");
+            var build = Phone.Get<RouteBuildAndAdHocViewModel>();
+            await Until(() => build.LinkedTerminals.Count > 0);
+            Run(build.DisplayLinkedTerminalPortDetailsCommand, build.LinkedTerminals[0].Id);
+            await Until(() => build.CurrentTerminalPortDetails.Count > 0);
+            Run(build.GoToPortTestDetailsCommand, build.CurrentTerminalPortDetails[0]);
+            await Until(() => Phone.CurrentPage is OpticalTerminalPortDetailsPage);
+            var port = Phone.Get<OpticalTerminalPortDetailsViewModel>();
+            Assert.Equal(("201", 20101), (port.RouteId, port.OpticalDevicePort.Id));
+            await Shell.Current.GoToAsync("..");
+        });
+
+        [Fact]
+        public void TheDisclosureEndsWithTheLocationRequestAndTheBootGoesOnToTheRoutes() => OnPhone(async () =>
+        {
+            // Shown as the boot shows it after an update, to a technician signed in.
+            await SignIn();
+            await Settle();
+            await Shell.Current.GoToAsync("//Bootstrap/permissionDisclosure");
+            var disclosure = Phone.Get<PermissionDisclosureViewModel>();
+            while (disclosure.CurrentPosition < disclosure.Items.Count - 1) Run(disclosure.NextCommand);
+            Run(disclosure.NextCommand);
+            await Until(() => Phone.CurrentPage is not PermissionDisclosurePage);
+            Assert.True(Microsoft.Maui.Storage.Preferences.Default.Get(Ralsanex.CalvaVel.App.Resources.Localization.PREFERENCES_PERMISSION_DISCLOSURE_COMPLETED, false));
+            Assert.IsType<OpticalRoutesPage>(Phone.CurrentPage);
+        });
+
+        [Fact]
+        public void AnAnimationOutsideAnyWindowRunsOnTheAppsServices() => OnPhone(async () =>
+        {
+            // As the tone page's progress bar after the page has left the screen.
+            var bar = new ProgressBar();
+            var animation = bar.ProgressTo(1, 100, Easing.Linear);
+            await Until(() => animation.IsCompleted);
+            Assert.Equal(1, bar.Progress);
+        });
+
         [Fact]
         public void AFeederCalibrationWithoutPassingVerdictsIsNotKept() => OnPhone(async () =>
         {

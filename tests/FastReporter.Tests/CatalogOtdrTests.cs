@@ -23,24 +23,9 @@ namespace FastReporter.Tests
         [Fact]
         public void TheTraceManagerLoadsAOneWayTraceFile()
         {
-            var loader = ComponentLoader.Create(typeof(CatalogOtdrTests).Assembly, "CatalogOtdrTests", false, new string[0]);
-            loader.RegisterComponents(new IComponentRegistration[] { new Registration(loader) }, null);
+            ComponentLoader loader = RegisterOtdrServices();
             try
             {
-                // The program's product, which its start adds before the components read it.
-                ISoftwareProductService products = Context.Get<ISoftwareProductService>();
-                SoftwareProduct product = products.CreateProduct();
-                product.ShortName = "OTDR";
-                products.AddProduct(product);
-                Context.Register(new OtdrServices.TraceDirectionModeService(), typeof(OtdrServices.TraceDirectionModeService), "TraceDirectionModeService");
-                var configurationStorageService = new OtdrServices.ConfigurationStorageService();
-                Context.Register(configurationStorageService, typeof(OtdrServices.ConfigurationStorageService), "ConfigurationStorageService");
-                Context.Register(new OtdrServices.ConfigurationCommonServiceOtdr(), typeof(OtdrServices.IConfigurationCommonService), "ConfigurationCommonService");
-                configurationStorageService.LoadConfiguration();
-                Context.Register(new OtdrServices.ChannelsManagerService(), typeof(OtdrServices.ChannelsManagerService), "ChannelManagerService");
-                Context.Register(new OtdrServices.PermissionService(), typeof(OtdrServices.PermissionService), "PermissionService");
-                Context.Register(new OtdrServices.InstrumentService(), typeof(OtdrServices.InstrumentService), "InstrumentService");
-                Context.Register(new OtdrServices.IdentificationService(), typeof(OtdrServices.IdentificationService), "IdentificationService");
                 string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "a2b.sor");
 
                 Otdr.TracesFile tracesFile = new OtdrServices.TraceManagerService().LoadTracesFile(file);
@@ -53,10 +38,75 @@ namespace FastReporter.Tests
             }
             finally
             {
-                foreach (string name in new[] { "TraceDirectionModeService", "ConfigurationStorageService", "ConfigurationCommonService", "ChannelManagerService", "PermissionService", "InstrumentService", "IdentificationService" })
-                    Context.Unregister(name);
-                loader.UnregisterComponents();
+                UnregisterOtdrServices(loader);
             }
+        }
+
+        /// <summary>
+        /// A bidirectional file loads with its A-to-B and B-to-A traces; once it is the active file, its two directions
+        /// are exported as one-way Bellcore files, which load back as the traces of their direction.
+        /// </summary>
+        [Fact]
+        public void TheTraceManagerLoadsABidirectionalFileAndExportsItsDirections()
+        {
+            ComponentLoader loader = RegisterOtdrServices();
+            string folder = Path.Combine(Path.GetTempPath(), "CatalogOtdrTests");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var traceManager = new OtdrServices.TraceManagerService();
+                Otdr.TracesFileBidirectional file = traceManager.LoadTracesFileBidirectional(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.mbd"));
+                BidirectionalTrace bidirectional = file.OtdrData.BidirectionalTraces[0];
+                traceManager.AddTracesFile(file, true, true, false);
+
+                traceManager.ExportAB(Path.Combine(folder, "ab.trc"));
+                traceManager.ExportBA(Path.Combine(folder, "ba.trc"));
+
+                foreach (var export in new[] { Tuple.Create("ab.trc", bidirectional.TraceAB), Tuple.Create("ba.trc", bidirectional.TraceBA) })
+                {
+                    SinglePulseTrace trace = traceManager.LoadTracesFile(Path.Combine(folder, export.Item1)).OtdrData.SinglePulseTraces[0];
+                    Assert.Equal(((SinglePulseTrace)export.Item2).Range, trace.Range, 3);
+                    Assert.Equal(export.Item2.EventTable.OfType<PhysicalEvent>().Count(), trace.EventTable.OfType<PhysicalEvent>().Count());
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                UnregisterOtdrServices(loader);
+            }
+        }
+
+        private static readonly string[] OtdrServiceNames = { "TraceDirectionModeService", "ConfigurationStorageService", "ConfigurationCommonService", "ChannelManagerService", "PermissionService", "InstrumentService", "IdentificationService" };
+
+        /// <summary>
+        /// The core services (137) and the OTDR services, as the program's start registers them.
+        /// </summary>
+        private static ComponentLoader RegisterOtdrServices()
+        {
+            var loader = ComponentLoader.Create(typeof(CatalogOtdrTests).Assembly, "CatalogOtdrTests", false, new string[0]);
+            loader.RegisterComponents(new IComponentRegistration[] { new Registration(loader) }, null);
+            // The program's product, which its start adds before the components read it.
+            ISoftwareProductService products = Context.Get<ISoftwareProductService>();
+            SoftwareProduct product = products.CreateProduct();
+            product.ShortName = "OTDR";
+            products.AddProduct(product);
+            Context.Register(new OtdrServices.TraceDirectionModeService(), typeof(OtdrServices.TraceDirectionModeService), "TraceDirectionModeService");
+            var configurationStorageService = new OtdrServices.ConfigurationStorageService();
+            Context.Register(configurationStorageService, typeof(OtdrServices.ConfigurationStorageService), "ConfigurationStorageService");
+            Context.Register(new OtdrServices.ConfigurationCommonServiceOtdr(), typeof(OtdrServices.IConfigurationCommonService), "ConfigurationCommonService");
+            configurationStorageService.LoadConfiguration();
+            Context.Register(new OtdrServices.ChannelsManagerService(), typeof(OtdrServices.ChannelsManagerService), "ChannelManagerService");
+            Context.Register(new OtdrServices.PermissionService(), typeof(OtdrServices.PermissionService), "PermissionService");
+            Context.Register(new OtdrServices.InstrumentService(), typeof(OtdrServices.InstrumentService), "InstrumentService");
+            Context.Register(new OtdrServices.IdentificationService(), typeof(OtdrServices.IdentificationService), "IdentificationService");
+            return loader;
+        }
+
+        private static void UnregisterOtdrServices(ComponentLoader loader)
+        {
+            foreach (string name in OtdrServiceNames)
+                Context.Unregister(name);
+            loader.UnregisterComponents();
         }
     }
 }

@@ -28,6 +28,23 @@ namespace FastReporter.Tests
             Assert.IsType<OlmMeasurement>(Assert.Single(file.Measurements).MeasurementReaderObject);
         }
 
+        /// <summary>The fiber view the iOLM plug-in shows for several measurements (176's base over 209's link view) is built around its link view.</summary>
+        [Fact]
+        public void TheFiberViewIsBuiltAroundItsLinkView()
+        {
+            var services = HostServices.Create();
+            var window = new Moq.Mock<IHaViewControllerServices>();
+            window.Setup(w => w.GraphContextMenu).Returns(new System.Windows.Forms.ContextMenuStrip());
+            services.RemoveService<IHaViewControllerServices>();
+            services.AddService(window.Object);
+            new PlugServices { FastReporterHaServiceProvider = services }.InitPlug();
+
+            var view = Ralsanex.FastReporter.OLMPlug.Classes.UI.OlmFiberView.GetOlmGraphInstance();
+
+            System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control c) => System.Linq.Enumerable.SelectMany(System.Linq.Enumerable.Cast<System.Windows.Forms.Control>(c.Controls), x => System.Linq.Enumerable.Prepend(All(x), x));
+            Assert.Contains(All(view), c => c is Ralsanex.Olm.UI.LinkView.LinkFiberView);
+        }
+
         [Fact]
         public void EachAcquisitionEndHasItsOwnStatusText()
         {

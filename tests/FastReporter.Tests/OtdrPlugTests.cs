@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using FastReporter.BL;
 using FastReporter.BL.Classes;
@@ -113,6 +114,25 @@ namespace FastReporter.Tests
             ITestFile refused = null;
             Assert.Equal(LoadFileResult.RecognizedInvalid, plug.FileServices.LoadFile(notes, MeasurementDirection.None, ref refused));
             Assert.Null(refused);
+        }
+
+        /// <summary>The event table of an opened trace closes with its minimum, maximum and average rows, taken over the event and section columns only.</summary>
+        [Fact]
+        public void TheEventTableOfAnOpenedTraceEndsWithItsStatisticsRows()
+        {
+            var services = HostServices.Create();
+            services.AddService(new Mock<IFilesSelectionService>().Object);
+            services.AddService(new Mock<IMeasurementSelectionService>().Object);
+            services.AddService(new Mock<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel>().Object);
+            var host = new OtdrPlugServices { FastReporterHaServiceProvider = services };
+            host.InitPlug();
+            ITestFile file = null;
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, host.FileServices.LoadFile(Acquire("link.trc", FileFormat.Dorlerex), MeasurementDirection.None, ref file));
+
+            var table = new Ralsanex.FastReporter.OtdrPlug.Classes.Events.EventTable(new System.Collections.Generic.List<IMeasurement>(file.Measurements), false);
+
+            var rows = table.Rows.Cast<System.Data.DataRow>().ToList();
+            Assert.All(rows.Skip(rows.Count - 3), r => Assert.Equal(true, r["IsStatasticRow"]));
         }
 
         [Fact]

@@ -55,6 +55,74 @@ namespace FastReporter.Tests
         }
 
         [Fact]
+        public void AProbeImageFileOpensThroughThePlugInsTheHostTriesForItsExtension()
+        {
+            // The host hands a .cmax2 to the plug-ins that list the extension, in their load order (OLTS, PPM, probe), and
+            // matches its identifiers against those of the project (010's defaults, captions from the common resources).
+            string path = Path.Combine(Path.GetTempPath(), "fr-probe-" + Guid.NewGuid().ToString("N") + ".cmax2");
+            try
+            {
+                Assert.True(FileOperations.SaveProbeFile(new CmaxV2Measure(new Bitmap(32, 32), false).AsOpticalData(), null, path));
+                var host = new CdPmdTests.Host();
+                host.AddService(new Ralsanex.FastReporter.ProductManagement.FeatureController());
+                var resources = Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager;
+                host.AddService(resources);
+                var matching = new global::FastReporter.BL.Classes.MatchingService();
+                foreach (var (name, english, key) in new[] { ("CableID", "Cable ID", "CABLE_ID"), ("DropTerminal", "Drop Terminal", "Drop_Terminal"), ("Splitter", "Splitter", "Splitter") })
+                    matching.MatchingIdentifiers.Add(new Ralsanex.FastReporter.ContractLayer.MatchingIdentifier(name, english, resources.GetString(key), true, true, false));
+                host.AddService<Ralsanex.FastReporter.ContractLayer.IMatchingService>(matching);
+                var settings = host.GetService<Ralsanex.FastReporter.ContractLayer.IApplicationSetting>();
+                ((CdPmdTests.Host.Service)System.Runtime.Remoting.RemotingServices.GetRealProxy(host.GetService<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>())).Results["GetTabPage"] = null;
+                var plugs = new System.Collections.Generic.List<Ralsanex.FastReporter.ContractLayer.IPlugService>
+                {
+                    new Ralsanex.FastReporter.OltsPlug.PlugServices(), new Ralsanex.FastReporter.PPMPlug.PlugServices(), new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices(),
+                };
+                foreach (var plug in plugs)
+                {
+                    plug.FastReporterHaServiceProvider = host;
+                    plug.InitPlug();
+                }
+                Ralsanex.FastReporter.ContractLayer.ITestFile testFile = null;
+
+                var result = global::FastReporter.BL.FileManager.FileOperations.LoadFileUsingApplicablePlugs(path, Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB, ref testFile, plugs);
+
+                Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.LoadFileResult.LoadedSuccessfully, result);
+                Assert.Same(plugs[2], testFile.PrimaryPlugService);
+                Assert.Single(testFile.Measurements);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void TheOnlineReportOfAProbeFileIsWrittenAsMhtml()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "fr-probe-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, "connector.cmax2");
+            try
+            {
+                Assert.True(FileOperations.SaveProbeFile(new CmaxV2Measure(new Bitmap(32, 32), false).AsOpticalData(), null, path));
+                var testFile = CdPmdTests.Host.Open(new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices(), path);
+                // The FIP ribbon's online report button takes its generator, with the default sections, from StandardReport.
+                var getGenerator = typeof(Ralsanex.FastReporter.ProbePlug.Classes.PlugServices).Assembly
+                    .GetType("Ralsanex.FastReporter.ProbePlug.Classes.StandardReport").GetMethod("GetFipReportGenerator", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+                var generator = (Ralsanex.FastReporter.Common.UI.Controls.Forms.StandardReportGenerator)getGenerator.Invoke(null, new object[] { null });
+
+                generator.GenerateReport(testFile, folder, Ralsanex.FastReporter.Common.UI.Controls.Forms.StandardReportGenerator.ReportType.Mhtml);
+
+                var report = Assert.Single(Directory.GetFiles(folder).Where(file => file != path));
+                Assert.Contains("MIME-Version", File.ReadAllText(report));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void AProbeFileOpensThroughTheProbePlugIn()
         {
             string path = Path.Combine(Path.GetTempPath(), "fr-probe-" + Guid.NewGuid().ToString("N") + ".cmax2");

@@ -1280,7 +1280,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             if (tfb == null)
                 throw new InvalidOperationException("The active trace file is not a bidirectional measurement.");
 
-            tfb.ExportAB(filename, FileFormat.SorTelcordiaPortable);
+            tfb.ExportAB(filename, FileFormat.Dorlerex);
         }
 
         public void ExportBA(string filename)
@@ -1290,7 +1290,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             if (tfb == null)
                 throw new InvalidOperationException("The active trace file is not a bidirectional measurement.");
 
-            tfb.ExportBA(filename, FileFormat.SorTelcordiaPortable);
+            tfb.ExportBA(filename, FileFormat.Dorlerex);
         }
 
         [CLSCompliant(false)]

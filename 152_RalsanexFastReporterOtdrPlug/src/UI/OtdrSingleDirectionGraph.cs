@@ -173,7 +173,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             var curs = new Cursor(hCurs);
             // Note: force the cursor to own the handle so it gets released properly
             var fi = typeof(Cursor).GetField("ownHandle", BindingFlags.NonPublic | BindingFlags.Instance);
-            fi.SetValue(curs, true);
+            // Mono's Cursor has no such field (it frees no handle it was given).
+            fi?.SetValue(curs, true);
             return curs;
         }
         #endregion

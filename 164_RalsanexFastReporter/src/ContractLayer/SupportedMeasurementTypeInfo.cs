@@ -5,8 +5,10 @@ namespace Ralsanex.FastReporter.ContractLayer
 {
     /// <summary>
     /// How a plug-in describes one measurement type it reads: its name, type key, file extensions,
-    /// open-dialog filters (with the direction each gives) and fields of application.
+    /// open-dialog filters (with the direction each gives) and fields of application. The host keeps them in its
+    /// settings in binary form (CustomSettings.SupportedMeasurements).
     /// </summary>
+    [System.Serializable]
     public class SupportedMeasurementTypeInfo
     {
         public string Name { get; set; }

@@ -2,6 +2,7 @@
    CenterWindow. Mono's Windows Forms draws through X11 and creates no Win32 windows, so no CBT
    notification ever comes: a hook is recorded and handed back as a handle, and never called. */
 #include <stdlib.h>
+#include <stdio.h>
 
 typedef void *(*HOOKPROC)(int code, void *wParam, void *lParam);
 
@@ -113,6 +114,7 @@ static struct {
     int (*Sync)(void *, int);
     int (*Free)(void *);
     XErrorHandler (*SetErrorHandler)(XErrorHandler);
+    unsigned long (*CreateFontCursor)(void *, unsigned);
 } x;
 static void *display;
 static XWindow root;
@@ -133,6 +135,7 @@ static int x_load(void)
     X_CALL(GetWindowAttributes) X_CALL(FetchName) X_CALL(InternAtom) X_CALL(GetWindowProperty)
     X_CALL(GetTransientForHint) X_CALL(RaiseWindow) X_CALL(SetInputFocus) X_CALL(MapWindow)
     X_CALL(IconifyWindow) X_CALL(SendEvent) X_CALL(Sync) X_CALL(Free) X_CALL(SetErrorHandler)
+    X_CALL(CreateFontCursor)
 #undef X_CALL
     if ((display = x.OpenDisplay(getenv("DISPLAY"))) != NULL)
         root = x.DefaultRootWindow(display);
@@ -647,4 +650,42 @@ int RemoveMenu(void *menu, unsigned position, unsigned flags)
         return 0;
     m->count--;
     return 1;
+}
+
+/* 209's link view hides its panels' scroll bars natively after doing so through the controls' properties. Mono's
+   Windows Forms draws scroll bars as its own child controls, with no native bar to show or hide: the properties
+   already did it, so the call succeeds for any window. */
+int ShowScrollBar(void *hwnd, int bar, int show)
+{
+    (void)bar;
+    (void)show;
+    return hwnd != NULL;
+}
+
+/* 152's OTDR graph loads its zoom and hand cursors from .cur files beside the program. Mono's Windows Forms sets a
+   cursor handle on its X11 windows as an X cursor, so a readable cursor file (an icon directory of type 2 with at
+   least one image) gives an X cursor of the server's cursor font (a cross hair: the files' images are not drawn);
+   a missing or other file gives 0, as Windows does. The Windows path's backslashes are read as slashes. */
+void *LoadCursorFromFile(const char *path)
+{
+    char name[4096];
+    unsigned char header[6];
+    unsigned long cursor = 0;
+    size_t i;
+    FILE *file;
+    if (path == NULL || strlen(path) >= sizeof name)
+        return NULL;
+    for (i = 0; path[i] != 0; i++)
+        name[i] = path[i] == '\\' ? '/' : path[i];
+    name[i] = 0;
+    if ((file = fopen(name, "rb")) == NULL)
+        return NULL;
+    if (fread(header, 1, sizeof header, file) == sizeof header && header[0] == 0 && header[1] == 0 && header[2] == 2
+        && header[3] == 0 && (header[4] | header[5] << 8) > 0 && x_begin()) {
+        cursor = x.CreateFontCursor(display, 34);
+        x.Sync(display, 0);
+        x_end();
+    }
+    fclose(file);
+    return (void *)cursor;
 }

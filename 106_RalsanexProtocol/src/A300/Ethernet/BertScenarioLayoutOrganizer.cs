@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 var model = this.ModelPublisher;
                 // Writing the model is done after the dialog closes, so the setting stays half
                 // duplex while the message is on screen.
-                model.EthernetPortConfigurationModel.Duplex = EDuplex.eFullDuplex;
+                model.EthernetPortConfigurationModel.Duplex = EDuplex.DuplexFull;
             }
         }
 

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // 48x48 icon and unit type. The trailing "EthernetTestApplication" and 2 are passed as
             // they stand to the params type.
             workContext.Container().Register(
-                Component.For<IDbScenarioManagerSelectionUnitInfoCtrlParams>().Instance(new DbScenarioManagerSelectionUnitInfoCtrlParams(id, LanguageDesign_Ethernet.Design_Ethernet_ApplicationType_ApplicationTypeBert, UnitType.Protocol, Properties.Resources.BertIcon48x48, "EthernetTestApplication", 2)));
+                Component.For<IDbScenarioManagerSelectionUnitInfoCtrlParams>().Instance(new DbScenarioManagerSelectionUnitInfoCtrlParams(id, LanguageDesign_Ethernet.Design_Ethernet_ApplicationType_ApplicationTypeBert, UnitType.ScenarioManager, Properties.Resources.BertIcon48x48, "EthernetTestApplication", 2)));
         }
 
         #endregion

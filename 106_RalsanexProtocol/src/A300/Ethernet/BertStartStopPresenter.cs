@@ -160,7 +160,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		private bool CheckNetworkLayer()
 		{
 			// Only the Raw layer passes this check.
-			if (m_networkLayerType == ETrafficStreamNetworkLayer.Raw)
+			if (m_networkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone)
 				return true;
 
 			return false;

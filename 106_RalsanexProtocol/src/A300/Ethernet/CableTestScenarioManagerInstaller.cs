@@ -42,10 +42,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 Component.For<IDbScenarioManagerSelectionUnitInfoCtrlParams>().Instance(
                     new DbScenarioManagerSelectionUnitInfoCtrlParams(id,
                                                  LanguageCableTest.CableTest_Title,
-                                                 UnitType.EthernetTester,
+                                                 UnitType.ScenarioManager,
                                                  Properties.Resources.CableTestIcon48x48,
-                                                 ApplicationToolNames.EthernetTools.ToString(),
-                                                 (int)ApplicationToolOrder.CableTest)));
+                                                 "EthernetTools",
+                                                 2)));
         }
     }
 }

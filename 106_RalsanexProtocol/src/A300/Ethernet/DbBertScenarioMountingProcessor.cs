@@ -135,7 +135,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                     applicationNeeAutoSwitch = false;
                 }
             }
-            if (ModelProvider.EthernetPortConfigurationModel.FlowControl == EFlowControl.FlowControlYes)
+            if (ModelProvider.EthernetPortConfigurationModel.FlowControl == EFlowControl.FlowControlEnableRxAndTx)
             {
                 string messageBoxText = LanguageDesign.Design_FlowControl_Message;
                 string titleBoxMsg = LanguageDesign.Design_FlowControl_Message_Title;

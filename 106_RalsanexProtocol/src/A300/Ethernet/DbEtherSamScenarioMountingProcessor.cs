@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             // This is the remote connection type compared against in CanScenarioAvailable, so a
             // connection of this type does not hide the scenario.
-            return Protocol.Instrument.Interop.ERemoteConnectionType.erctPCDLMS;
+            return Protocol.Instrument.Interop.ERemoteConnectionType.ERemoteConnectionTypeDualTestSetSat;
         }
 
 
@@ -200,7 +200,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             }
 
             // FlowControl
-            if (ModelProvider.EthernetPortConfigurationModel.FlowControl == Protocol.Instrument.Interop.EFlowControl.ef_ON)
+            if (ModelProvider.EthernetPortConfigurationModel.FlowControl == Protocol.Instrument.Interop.EFlowControl.FlowControlEnableRxAndTx)
             {
                 string message = LanguageDesign.Design_FlowControl_Message;
                 string messageTitle = LanguageDesign.Design_FlowControl_Message_Title;
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                                                         : System.Windows.Forms.DialogResult.Yes;
                 if (res == System.Windows.Forms.DialogResult.Yes)
                 {
-                    ModelProvider.EthernetPortConfigurationModel.FlowControl = Protocol.Instrument.Interop.EFlowControl.ef_OFF;
+                    ModelProvider.EthernetPortConfigurationModel.FlowControl = Protocol.Instrument.Interop.EFlowControl.FlowControlNone;
                     // This overwrites a false left by a declined half-duplex prompt, so accepting
                     // this prompt allows activation even with half duplex still set.
                     canActivateAppScenario = true;

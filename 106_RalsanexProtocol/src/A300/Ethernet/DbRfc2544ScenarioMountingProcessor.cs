@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
 		protected override ERemoteConnectionType AssociatedRemoteConnectionType()
 		{
-			return ERemoteConnectionType.Ethernet;
+			return ERemoteConnectionType.ERemoteConnectionTypeDualTestSetRFC2544;
 		}
 
 		/// <summary>

@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
         protected override ERemoteConnectionType AssociatedRemoteConnectionType()
         {
-            return ERemoteConnectionType.eRemote;
+            return ERemoteConnectionType.ERemoteConnectionTypeSmartLoopBack;
         }
 
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "Existing design complies to layering scheme.")]
@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             // Checked on its own even after the duplex question was refused, so the user may see
             // two prompts in a row.
-            if (ModelProvider.EthernetPortConfigurationModel.FlowControl == EFlowControl.eFlowControl_On)
+            if (ModelProvider.EthernetPortConfigurationModel.FlowControl == EFlowControl.FlowControlEnableRxAndTx)
             {
                 String message = LanguageDesign.Design_FlowControl_Message;
                 String title = LanguageDesign.Design_FlowControl_Message_Title;
@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                 if (result == DialogResult.Yes)
                 {
-                    ModelProvider.EthernetPortConfigurationModel.FlowControl = EFlowControl.eFlowControl_Off;
+                    ModelProvider.EthernetPortConfigurationModel.FlowControl = EFlowControl.FlowControlNone;
                 }
                 else
                 {

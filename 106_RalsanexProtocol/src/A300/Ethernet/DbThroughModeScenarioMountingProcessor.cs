@@ -106,7 +106,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			// after OnDisconnectModels.
 			var interfaceType = ModelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1);
 
-			if (interfaceType == EInterfaceType.Datacom10G || interfaceType == EInterfaceType.Datacom100G)
+			if (interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN || interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
 			{
 				var msg = LanguageThroughMode.ThroughMode_Message;
 				var msgTitle = LanguageThroughMode.ThroughMode_Message_Title;
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 					// Pumps pending messages so the closed dialog is repainted before the
 					// interface change runs.
 					System.Windows.Forms.Application.DoEvents();
-					ModelProvider.SimplifiedTestConfigurationModel.SetInterfaceType(EPortId.PortId1, EInterfaceType.AirInterface);
+					ModelProvider.SimplifiedTestConfigurationModel.SetInterfaceType(EPortId.PortId1, EInterfaceType.TestInterfaceTypeElectrical);
 				}
 				else
 				{

@@ -375,7 +375,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 				IDatacomPortSettingsModelProvider portConfiguration = ModelPublisher;
 				// Setting the duplex to full changes the setting, which can send a new duplex
 				// notification; that one reports full duplex and does nothing, so no loop follows.
-				portConfiguration.EthernetPortConfigurationModel.Duplex = Ralsanex.Protocol.Instrument.Interop.EDuplex.EFull;
+				portConfiguration.EthernetPortConfigurationModel.Duplex = Ralsanex.Protocol.Instrument.Interop.EDuplex.DuplexFull;
 			}
 		}
 
@@ -473,7 +473,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 				if (adaptiveContent.ConnectionStatus &&
 					adaptiveContent.DTSStatus &&
 					adaptiveContent.RemoteStatus &&
-					adaptiveContent.RemoteConnectionType == Ralsanex.Protocol.Instrument.Interop.ERemoteConnectionType.EServiceOamExternalLoopUp &&
+					adaptiveContent.RemoteConnectionType == Ralsanex.Protocol.Instrument.Interop.ERemoteConnectionType.ERemoteConnectionTypeDualTestSetSat &&
 					!PrimaryApplicationWorkspaceService.ViewActivation.IsViewLoaded(DefaultScenarioLO.StartedViewIDToShow))
 				{
 					PrimaryApplicationWorkspaceService.ViewActivation.LoadView(DefaultScenarioLO.StartedViewIDToShow);

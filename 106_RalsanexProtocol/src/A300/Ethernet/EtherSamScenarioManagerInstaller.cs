@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             workContext.Container().Register(Component. For<IDbScenarioManagerSelectionUnitInfoCtrlParams>()
                 .Instance(new DbScenarioManagerSelectionUnitInfoCtrlParams(id,
                                                                            LanguageDesign_Ethernet.Design_Ethernet_ApplicationType_ApplicationTypeEtherSAMFullName,
-                                                                           UnitType.ConnectApplication,
+                                                                           UnitType.ScenarioManager,
                                                                            Resources.EtherSAM,
                                                                            "EthernetTestApplication",
                                                                            0)));

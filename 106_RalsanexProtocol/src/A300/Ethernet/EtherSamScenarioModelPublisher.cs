@@ -710,7 +710,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 {
                     // The remote capability is written only while this member is held in the
                     // exclusive state. In any other state it is left as it is.
-                    if (RscViewConfigurationModel.GetMemberState("RscRemoteCapability") == EObjectState.eExclusive)
+                    if (RscViewConfigurationModel.GetMemberState("RscRemoteCapability") == EObjectState.ObjectStateEditable)
                     {
                         RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.eRemoteNone;
                     }

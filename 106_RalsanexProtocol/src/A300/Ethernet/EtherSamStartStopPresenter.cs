@@ -175,7 +175,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
         private bool CheckNetworkLayer()
         {
-            if (m_networkLayerType == ETrafficStreamNetworkLayer.NetworkLayerTypeOff)
+            if (m_networkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone)
                 return true;
             return false;
         }

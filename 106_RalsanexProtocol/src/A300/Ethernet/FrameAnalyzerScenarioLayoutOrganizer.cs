@@ -290,7 +290,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         TabBarStyle.Button,
         null,
         BorderStyle.FixedSingle,
-        PrimaryApplicationWorkspaceService.ZoneActivationManager);
+        PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
 
       m_setupBackgroundGlobalPageID = new ViewID(typeof(TrafficGenBackConfigTransmissionPage), new ViewContext(BuildContextID(m_setupBackgroundStreamPageID, "StreamProfile")));
       m_setupBackgroundStreamGlobalPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenBackConfigTransmissionPage>(m_setupBackgroundGlobalPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
@@ -320,7 +320,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         TabBarStyle.Button,
         null,
         BorderStyle.FixedSingle,
-        PrimaryApplicationWorkspaceService.ZoneActivationManager);
+        PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
 
       m_resultsStreamThroughputPageID = new ViewID(typeof(TrafficGenResultThroughputPage), new ViewContext(BuildContextID(m_resultsStreamPageID, "Throughput")));
       m_resultsStreamThroughputPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultThroughputPage>(m_resultsStreamThroughputPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
@@ -339,7 +339,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         TabBarStyle.Button,
         null,
         BorderStyle.FixedSingle,
-        PrimaryApplicationWorkspaceService.ZoneActivationManager);
+        PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
 
       m_resultsTrafficStatisticsPageID = new ViewID(typeof(Page), new ViewContext(BuildContextID(m_resultsTrafficPageID, "Statistics")));
       m_resultsTrafficStatisticsPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<TrafficGenResultStatistics>(m_resultsTrafficStatisticsPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
@@ -358,7 +358,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         TabBarStyle.Button,
         null,
         BorderStyle.FixedSingle,
-        PrimaryApplicationWorkspaceService.ZoneActivationManager);
+        PrimaryApplicationWorkspaceService.ZoneActivationManager, 2);
 
       m_resultsErrorsAlarmsEthernetPageID = new ViewID(typeof(EthernetRxPage), new ViewContext(BuildContextID(m_resultsErrorsAlarmsPageID, "Ethernet")));
       m_resultsErrorsAlarmsEthernetPage = ProtocolViewBuilderFactory.CreateProtocolPageBuilder<EthernetRxPage>(m_resultsErrorsAlarmsEthernetPageID, ModelPublisher, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);

@@ -67,8 +67,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // unit type, the 48x48 icon and the traffic generation application ID cast to int.
             DbScenarioManagerSelectionUnitInfoCtrlParams selUnitInfoCtrlParams = new DbScenarioManagerSelectionUnitInfoCtrlParams(id,
                 LanguageStream.Stream_TrafficGenGlobalMessage , 
-                UnitType.Unknown,
-                Resources.TrafficGeneration48x48, "EthernetTestApplication", ((int)ApplicationID.AppId_TrafficGeneration));
+                UnitType.ScenarioManager,
+                Resources.TrafficGeneration48x48, "EthernetTestApplication", 3);
 
             // Registered as a fixed instance, so every resolve returns the same parameter object.
             workContext.Container().Register(Component.

@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         private bool CheckNetworkLayer()
         {
-            if (m_networkLayerType == ETrafficStreamNetworkLayer.eTrafficStreamNetworkLayer_Ethernet)
+            if (m_networkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone)
             {
                 return (true);
             }

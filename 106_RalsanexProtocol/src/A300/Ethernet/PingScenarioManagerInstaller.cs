@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // Adds the ping entry to the selection list with its title, protocol unit type, 48x48
             // icon and "EthernetTools" group. The instance is created once, here, and the
             // container hands out that same object.
-            workContext.Container().Register(Component.For<IDbScenarioManagerSelectionUnitInfoCtrlParams>().Instance(new DbScenarioManagerSelectionUnitInfoCtrlParams(id, LanguagePing.Ping_Title, UnitType.Protocol, Properties.Resources.Ping48x48, "EthernetTools", 0)));
+            workContext.Container().Register(Component.For<IDbScenarioManagerSelectionUnitInfoCtrlParams>().Instance(new DbScenarioManagerSelectionUnitInfoCtrlParams(id, LanguagePing.Ping_Title, UnitType.ScenarioManager, Properties.Resources.Ping48x48, "EthernetTools", 0)));
         }
     }
 }

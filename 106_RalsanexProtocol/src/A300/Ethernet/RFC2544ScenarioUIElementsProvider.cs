@@ -888,14 +888,14 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 // the current unit. Any other interface drops Gbps.
                 switch (CurrentInterfaceType)
                 {
-                    case EInterfaceType.T_EINTERFACETYPE_MAC_CLIENT:
+                    case EInterfaceType.TestInterfaceTypeOptical_1GIG:
                         if (CurrentSpeed == ESpeed.Speed10Gbps)
                         {
                             isEthernet = true;
                         }
                         break;
-                    case EInterfaceType.T_EINTERFACETYPE_SFP_P1:
-                    case EInterfaceType.T_EINTERFACETYPE_SFP_P2:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                         isEthernet = true;
                         // On SFP the unit is switched to Gbps unless Percent is chosen. Percent is
                         // kept because it does not depend on the link rate.
@@ -1012,8 +1012,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                 switch (CurrentInterfaceType)
                 {
-                    case EInterfaceType.T_EINTERFACETYPE_SFP_P1:
-                    case EInterfaceType.T_EINTERFACETYPE_SFP_P2:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                         isOptical = true;
                         break;
                 }

@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 // The button is put back into the StartPressed state before the dialog, so a
                 // refused start does not leave it looking like a running test.
-                View.State = StartButtonState.StartPressed;
+                View.State = StartButtonState.Start;
                 string message = Globalization.GetString(LanguageRfc.ID, "Rfc.DTS.Message");
                 string title = Globalization.GetString(LanguageRfc.ID, "Rfc.DTS.Message.Title");
 
@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
             if (!m_subtestEnabled)
             {
-                View.State = StartButtonState.StartPressed;
+                View.State = StartButtonState.Start;
                 string message = Globalization.GetString(LanguageRfc.ID, "Rfc.SUBTESTDISABLED.Msg");
                 string title = Globalization.GetString(LanguageRfc.ID, "Rfc.SUBTESTDISABLED.Title");
 
@@ -152,10 +152,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
             var rfcObject = baseobject as IRFC2544Configuration;
             Guard.ThrowIfParamNull(rfcObject, "rfc2544Configuration");
 
-            if (rfcObject.GetTestStatus(ERFC2544TestType.eRFC2544_ThroughputTest)
-                || rfcObject.GetTestStatus(ERFC2544TestType.eRFC2544_FrameLossTest)
-                || rfcObject.GetTestStatus(ERFC2544TestType.eRFC2544_LatencyTest)
-                || rfcObject.GetTestStatus(ERFC2544TestType.eRFC2544_BackToBackTest))
+            if (rfcObject.GetTestStatus(ERFC2544TestType.RFC2544TestTypeThroughput)
+                || rfcObject.GetTestStatus(ERFC2544TestType.RFC2544TestTypeFrameLoss)
+                || rfcObject.GetTestStatus(ERFC2544TestType.RFC2544TestTypeLatency)
+                || rfcObject.GetTestStatus(ERFC2544TestType.RFC2544TestTypeBackToBack))
             {
                 m_subtestEnabled = true;
                 return;

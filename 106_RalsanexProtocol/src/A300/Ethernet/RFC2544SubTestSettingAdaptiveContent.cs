@@ -43,9 +43,9 @@ namespace Ralsanex.Protocol.A300.Ethernet
             var newVisibility = false;
             // Check if at least one of the sub tests is available and change the visibility in that case.
             if (rfc2544Configuration.GetTestStatus(ERFC2544TestType.RFC2544TestTypeThroughput) ||
-                rfc2544Configuration.GetTestStatus(ERFC2544TestType.LatencyJitter) ||
-                rfc2544Configuration.GetTestStatus(ERFC2544TestType.FrameLossCoupled) ||
-                rfc2544Configuration.GetTestStatus(ERFC2544TestType.FrameLossDecoupled))
+                rfc2544Configuration.GetTestStatus(ERFC2544TestType.RFC2544TestTypeLatency) ||
+                rfc2544Configuration.GetTestStatus(ERFC2544TestType.RFC2544TestTypeFrameLoss) ||
+                rfc2544Configuration.GetTestStatus(ERFC2544TestType.RFC2544TestTypeBackToBack))
             {
                 newVisibility = true;
             }

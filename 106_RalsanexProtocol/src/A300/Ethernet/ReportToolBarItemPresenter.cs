@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		/// </summary>
 		protected override void OnToolBarItemClick(object sender, EventArgs args)
 		{
-			Ralsanex.Kernos.Framework.Core.Action action = m_modelProvider.ReportPopUpLauncherAction;
+			Ralsanex.Kernos.Framework.Core.Action action = ((Ralsanex.Protocol.Ethernet.Framework.IReportGenerationModelProvider)m_modelProvider).ReportPopUpLauncherAction;
 			Guard.ThrowIfParamNull(action, "action");
 			action.Execute();
 		}

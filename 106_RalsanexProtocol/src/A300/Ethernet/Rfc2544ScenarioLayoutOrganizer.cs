@@ -269,7 +269,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                 //To load automatically "Setup" page in case of "Use Remote" page
                 if (adaptiveContent.ConnectionStatus && adaptiveContent.DTSStatus && adaptiveContent.RemoteStatus
-                    && adaptiveContent.RemoteConnectionType == Ralsanex.Protocol.Instrument.Interop.ERemoteConnectionType.eRemoteEtherDump
+                    && adaptiveContent.RemoteConnectionType == Ralsanex.Protocol.Instrument.Interop.ERemoteConnectionType.ERemoteConnectionTypeDualTestSetRFC2544
                     && !PrimaryApplicationWorkspaceService.ViewActivation.IsViewLoaded(DefaultScenarioLO.StartedViewIDToShow))
                 {
                     PrimaryApplicationWorkspaceService.ViewActivation.LoadView(DefaultScenarioLO.StartedViewIDToShow);

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 				.For<IDbScenarioManagerSelectionUnitInfoCtrlParams>().Instance(
 				new DbScenarioManagerSelectionUnitInfoCtrlParams(id,
 					LanguageRfc.Rfc_Title_Rfc2544,
-					UnitType.EthernetServicePerfSf,
+					UnitType.ScenarioManager,
 					Properties.Resources.Rfc2544_48x48,
 					"EthernetTestApplication",
 					1))

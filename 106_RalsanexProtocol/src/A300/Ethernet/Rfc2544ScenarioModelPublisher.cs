@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // Only the RFC 2544 subtest registration is passed the DTS controller's content as its
             // third argument; the other three registrations pass null. The DTS controller's
             // Content is read here, at pre-initialization time, not at each notification.
-            RegisterAdaptiveContent(m_rfc2544SubtestSettingAdaptiveContentController, this, m_dtsSettingAdaptiveContentController.Content, m_rfc2544SubtestSettingModelListener);
+            RegisterAdaptiveContent(m_rfc2544SubtestSettingAdaptiveContentController, this, new Ralsanex.Protocol.Client.Framework.IAdaptiveContentDependency[] { m_dtsSettingAdaptiveContentController.Content }, m_rfc2544SubtestSettingModelListener);
             RegisterAdaptiveContent(m_dtsSettingAdaptiveContentController, this, null, m_dtsSettingModelListener);
             RegisterAdaptiveContent(m_wisSettingAdaptiveContentController, this, null, m_wisSettingModelListener);
         }

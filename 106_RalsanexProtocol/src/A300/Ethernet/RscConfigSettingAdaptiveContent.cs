@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 			: base(invokable)
 		{
 			// Starts as a local connection until the first statistic arrives.
-			RemoteConnectionType = ERemoteConnectionType.Local;
+			RemoteConnectionType = ERemoteConnectionType.ERemoteConnectionTypeNone;
 		}
 
 		#endregion

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                                     };
 
             CurrentSpeed = ESpeed.Speed1Gbps;
-            CurrentInterfaceType = EInterfaceType.Ethernet;
+            CurrentInterfaceType = EInterfaceType.TestInterfaceTypeElectrical;
 
             IsConnected = false;
 
@@ -126,11 +126,11 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 switch (CurrentInterfaceType)
                 {
-                    case EInterfaceType.Ethernet:
+                    case EInterfaceType.TestInterfaceTypeElectrical:
                         // Nothing
                         break;
-                    case EInterfaceType.PosOc3:
-                    case EInterfaceType.PosOc12:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                         isGbpsDefaultNeeded = true;
                         break;
                 }
@@ -463,7 +463,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 switch (CurrentInterfaceType)
                 {
-                    case EInterfaceType.Ethernet:
+                    case EInterfaceType.TestInterfaceTypeElectrical:
                         // On Ethernet only 10 Gb offers Gbps; slower speeds keep just Percent and
                         // Mbps.
                         if (CurrentSpeed == ESpeed.Speed10Gbps)
@@ -478,8 +478,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                         break;
 
-                    case EInterfaceType.PosOc3:
-                    case EInterfaceType.PosOc12:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN:
+                    case EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN:
                         m_isGbpsNeeded = true;
 
                         // On OC-3 and OC-12 Gbps becomes the default unless Percent is selected,
@@ -496,7 +496,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                         break;
 
-                    case EInterfaceType.PosOc48:
+                    case EInterfaceType.TestInterfaceTypeOptical_1GIG:
                         m_isGbpsNeeded = true;
 
                         if (m_currentRateUnit == BandwidthRateUnit.Percent)
@@ -506,7 +506,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
                         break;
 
-                    case EInterfaceType.ClockOut:
+                    case EInterfaceType.TestInterfaceTypeOptical_100_M:
                         m_isGbpsNeeded = false;
                         break;
                 }

@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void OnAppScenarioPreInitialize()
         {
             this.m_startStopButtonPresenterBuilder =
-                this.SharedUIItemPresenterBuilderFactory.CreateSharedUIItemParametrizedPresenterBuilder<SmartLoopbackStartStopPresenter, IStartStopModelProvider, IStartStopViewIDLayoutParam, IStartStopView>();
+                this.SharedUIItemPresenterBuilderFactory.CreateSharedUIItemParametrizedPresenterBuilder<SmartLoopbackStartStopPresenter, Ralsanex.Protocol.Ethernet.Framework.IStartStopModelProvider, IStartStopViewIDLayoutParam, IStartStopView>();
             // The start/stop builder is created once here but added to the shared layout only
             // while the scenario is active (see activate and deactivate).
             this.RegisterStaticBuilder(this.m_startStopButtonPresenterBuilder);
@@ -234,7 +234,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // Shows the started view when a remote connection is up, remote status is set and the
             // connection type is Remote, or when a third-party connection is up, whatever the
             // remote flags say.
-            if ((adaptiveContent.ConnectionStatus && adaptiveContent.RemoteStatus && adaptiveContent.RemoteConnectionType == ERemoteConnectionType.ERemoteConnectionType_Remote) ||
+            if ((adaptiveContent.ConnectionStatus && adaptiveContent.RemoteStatus && adaptiveContent.RemoteConnectionType == ERemoteConnectionType.ERemoteConnectionTypeSmartLoopBack) ||
                 adaptiveContent.ThirdPartyConnectionStatus)
             {
                 // Checked first so an already loaded started view is not loaded again.

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                     .Instance(new DbScenarioManagerSelectionUnitInfoCtrlParams(
                         id,
                         LanguageDesign_Ethernet.Design_Ethernet_ApplicationType_ApplicationTypeSmartLoopback,
-                        UnitType.SmartLoopback,
+                        UnitType.ScenarioManager,
                         Properties.Resources.SmartLoobackIcon48x48,
                         "EthernetTestApplication",
                         5)));

@@ -208,11 +208,11 @@ namespace Ralsanex.Protocol.A300.Ethernet
                         sharedUIItemIDs.Add(SharedUIItems.Port1DatacomElectricalPortStatusIndicator);
                         sharedUIItemIDs.Add(SharedUIItems.Port2DatacomElectricalPortStatusIndicator);
                         break;
-                    case EInterfaceType.Optical:
+                    case EInterfaceType.TestInterfaceTypeOptical_1GIG:
                     // Backplane falls through to the optical case, so it shows the optical port
                     // indicators and the laser button. The laser button is listed only in this
                     // branch, so electrical interfaces never show it.
-                    case EInterfaceType.Backplane:
+                    case EInterfaceType.TestInterfaceTypeOptical_100_M:
                         sharedUIItemIDs.Add(SharedUIItems.Port1DatacomOpticalPortStatusIndicator);
                         sharedUIItemIDs.Add(SharedUIItems.Port2DatacomOpticalPortStatusIndicator);
                         sharedUIItemIDs.Add(SharedUIItems.LaserToolBarItem);

@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             }
             if (ReportPopUpLauncherAction != null)
             {
-                m_reportToolBarItemActionCreatorFactory.Release(ReportPopUpLauncherAction);
+                m_reportToolBarItemActionCreatorFactory.Release((ReportPopUpLauncherAction)ReportPopUpLauncherAction);
                 ReportPopUpLauncherAction = null;
             }
         }
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             switch (adaptiveContent.CurrentInterfaceType)
             {
                 case EInterfaceType.TestInterfaceTypeElectrical:
-                case EInterfaceType.OPTICAL:
+                case EInterfaceType.TestInterfaceTypeOptical_1GIG:
                     {
                         // The port is read from the simplified test configuration rather than from
                         // the adaptive content argument, which is why the dependency on the port

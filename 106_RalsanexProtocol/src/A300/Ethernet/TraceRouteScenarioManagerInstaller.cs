@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                         new DbScenarioManagerSelectionUnitInfoCtrlParams(
                                  id,
                                  Ralsanex.Protocol.Design.Presentation.LanguagePing.Ping_PingTool_TraceRoute,
-                                 UnitType.SystemApplication,
+                                 UnitType.ScenarioManager,
                                  Properties.Resources.TraceRoute48x48,
                                  "EthernetTools",
                                  1)

@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Bert.Report
             ReportDocument.AddReportSection(new EthernetErrorsReportSection(PageModelProvider, Services));
             var modelProvider = PageModelProvider.GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>();
             // The WIS alarm section is added only when the first port is a PON interface.
-            if(modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.Pon)
+            if(modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
                 ReportDocument.AddReportSection(new WisAlarmErrorReportSection(PageModelProvider, Services));
 
             ReportDocument.AddReportSection(new SystemInformationReportSection(PageModelProvider, Services));
@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.Bert.Report
                 new EthernetErrorsDataExtractorSection(PageModelProvider, Services);
                 new BertStatisticsDataExtractorSection(scenario, PageModelProvider, Services);
                 var modelProvider = PageModelProvider.GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>();
-                if (modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.Pon)
+                if (modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
                     new WisAlarmErrorDataExtractorSection(PageModelProvider, Services);
 
                 new SystemInformationDataExtractorSection(PageModelProvider, Services);

@@ -983,11 +983,11 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         private string GetPinColorPair1()
         {
             PinsColor pinColor = PinsColor.Pin45colorWBLBL;
-            if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.EWiringStandardsTypesT568A)
+            if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.WiringStandardT568A)
             {
                 pinColor = PinsColor.Pin45colorWBLBL;
             }
-            else if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.EWiringStandardsTypesT568B)
+            else if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.WiringStandardT568B)
             {
                 pinColor = PinsColor.Pin45colorWBLBL;
             }
@@ -1001,11 +1001,11 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         private string GetPinColorPair2()
         {
             PinsColor pinColor = PinsColor.Pin45colorWBLBL;
-            if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.EWiringStandardsTypesT568A)
+            if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.WiringStandardT568A)
             {
                 pinColor = PinsColor.Pin36colorWOO;
             }
-            else if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.EWiringStandardsTypesT568B)
+            else if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.WiringStandardT568B)
             {
                 pinColor = PinsColor.Pin12colorWOO;
             }
@@ -1018,11 +1018,11 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         private string GetPinColorPair3()
         {
             PinsColor pinColor = PinsColor.Pin45colorWBLBL;
-            if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.EWiringStandardsTypesT568A)
+            if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.WiringStandardT568A)
             {
                 pinColor = PinsColor.Pin12colorWGG;
             }
-            else if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.EWiringStandardsTypesT568B)
+            else if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.WiringStandardT568B)
             {
                 pinColor = PinsColor.Pin36colorWGG;
             }
@@ -1035,11 +1035,11 @@ namespace Ralsanex.Protocol.CableTest.Presentation
         private string GetPinColorPair4()
         {
             PinsColor pinColor = PinsColor.Pin45colorWBLBL;
-            if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.EWiringStandardsTypesT568A)
+            if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.WiringStandardT568A)
             {
                 pinColor = PinsColor.Pin78colorWBRBR;
             }
-            else if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.EWiringStandardsTypesT568B)
+            else if (GetCableTestConfigurationClone().WiringStandard == EWiringStandardsTypes.WiringStandardT568B)
             {
                 pinColor = PinsColor.Pin78colorWBRBR;
             }

@@ -132,16 +132,16 @@ namespace Ralsanex.Protocol.Design.Presentation {
 
             switch (unit) {
                 case SuiConversion.BandwidthRateUnit.Percent:
-                    newDoubleUnit = EBandwidthRate.eBandwidthPercentFramerate;
+                    newDoubleUnit = EBandwidthRate.BandwidthRatePercent;
                     newDoubleValue = m_percentFormatter.GetValue(stringValue);
                     break;
                 case SuiConversion.BandwidthRateUnit.Mbps:
-                    newDoubleUnit = EBandwidthRate.eBandwidthBps;
+                    newDoubleUnit = EBandwidthRate.BandwidthRateBps;
                     // Converts typed Mbps back to bps, e.g. "1.5" becomes 1,500,000.
                     newDoubleValue = m_bpsFormatter.GetValue(stringValue) * 1e6;
                     break;
                 case SuiConversion.BandwidthRateUnit.Gbps:
-                    newDoubleUnit = EBandwidthRate.eBandwidthBps;
+                    newDoubleUnit = EBandwidthRate.BandwidthRateBps;
                     newDoubleValue = m_bpsFormatter.GetValue(stringValue) * 1e9;
                     break;
 

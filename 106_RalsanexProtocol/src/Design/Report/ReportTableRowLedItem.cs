@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Design.Report
 						this.Text = TranslatorManager.Instance.GetString(LanguageDesign.ID, "Design.State.Led.AlarmStateInactive");
 						break;
 					}
-				case EAlarmState.ALARM_STATE_DISABLED:
+				case EAlarmState.AlarmStateAbsent:
 					{
 						// Disabled is shown with the "absent" text, not a text of its own.
 						this.Text = TranslatorManager.Instance.GetString(LanguageDesign.ID, "Design.State.Led.AlarmStateAbsent");

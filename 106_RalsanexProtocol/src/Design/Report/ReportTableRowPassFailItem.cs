@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Design.Report
 					break;
 				// UNDEFINED borrows the "no crossing indication" text from the ExpertMode crossing
 				// keys, as there is no verdict key for it.
-				case ResultStatus.UNDEFINED:
+				case ResultStatus.NONE:
 					this.Text = m_globalizationServices.GetString(LanguageExpertMode.ID, "ExpertMode.CrossingIndication.CrossingIndicationNone");
 					break;
 				default:

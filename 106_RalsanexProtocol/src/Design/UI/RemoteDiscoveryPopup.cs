@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Design.UI
         protected override void OnHelpClick()
         {
             // Any other active view falls through both branches and opens no help.
-            UI.Framework.IView activeView = (UI.Framework.IView)WorkspaceRoot.RegisteredWorkspaceProvider.GetController(m_tabWorkSpace).Workspace.ActiveView;
+            UI.Framework.IView activeView = (UI.Framework.IView)((Ralsanex.Kernos.UI.Framework.TabWorkspace)WorkspaceRoot.RegisteredWorkspaceProvider.GetController(m_tabWorkSpace).Workspace).ActiveView;
 
             // Views are matched by ViewID against the two ids created in CreateTabWorkspace, so
             // those fields must be assigned before help can be clicked.

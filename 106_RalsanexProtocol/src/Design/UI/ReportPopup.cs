@@ -198,7 +198,7 @@ namespace Ralsanex.Protocol.Design.UI
         {
             // Help is chosen by matching the active tab's ViewID against the three IDs stored in
             // CreateTabWorkspace. If no ID matches, nothing is shown.
-            IView viewRoot = WorkspaceRoot.RegisteredWorkspaceProvider.GetController(m_tabWorkSpace).Workspace.ActiveView;
+            IView viewRoot = ((Ralsanex.Kernos.UI.Framework.TabWorkspace)WorkspaceRoot.RegisteredWorkspaceProvider.GetController(m_tabWorkSpace).Workspace).ActiveView;
             if (viewRoot.ViewID == m_reportConfigPage)
             {
                 //Display configuration page help

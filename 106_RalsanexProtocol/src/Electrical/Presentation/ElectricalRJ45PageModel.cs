@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 			// With an Invokable, the event is marshalled to the UI thread and blocks until
 			// handled; without one it is raised on the calling thread.
 			if (Invokable != null) {
-				UISafeEvents.SendBlockingSafeEvents(Invokable, OnModelChanged, EventArgs.Empty);
+				UISafeEvents.SendBlockingSafeEvents(Invokable, new UISafeEvents.ModelChangedEventHandler(OnModelChanged), EventArgs.Empty);
 			}
 			else {
 				OnModelChanged(EventArgs.Empty);
@@ -260,7 +260,7 @@ namespace Ralsanex.Protocol.Electrical.Presentation
 		#region SetterGetter methods
 
 		private IAlarm GetAlarmFrequency() {
-			return GetElectricalRj45StatisticRxClone().GetAlarm(EElectricalRj45AlarmType.eRj45AlarmTypeRxFrequency);
+			return GetElectricalRj45StatisticRxClone().GetAlarm(EElectricalRj45AlarmType.ElectricalRj45AlarmTypeFrequency);
 		}
 
 		private DisplayState GetAlarmFrequencyDisplayState() {

@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.EtherSam.DataExtractor
 
             // WIS alarms are added only for this port type. The page model may come back null, in
             // which case that whole section is skipped.
-            if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)ETransponderType.ITU_T_G_709)
+            if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 PageModelID wisPageModelID = new PageModelID(typeof(WisPageModel), 1);
 
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.EtherSam.DataExtractor
             // cloned. Doing it in a different order would overwrite the previous service's row.
             string valueToSet;
             // LR
-            TestSummaryHelper.GetInstance().CloneGroup(EthersamTestMdfParameters.m_qosDirection);
+            TestSummaryHelper.GetInstance().CloneGroup(EthersamTestMdfParameters.m_qosDirection, false, true);
             valueToSet = TestSummaryHelper.GetInstance().GetValidValueFromMDF(EthersamTestMdfParameters.m_qosDirection, "Local to remote");
             TestSummaryHelper.GetInstance().SetTestSummaryNode(EthersamTestMdfParameters.m_qosDirection, valueToSet);
             
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.EtherSam.DataExtractor
             {
                 // The remote-to-local row exists only in a dual test set. A single set writes one
                 // row per service.
-                TestSummaryHelper.GetInstance().CloneGroup(EthersamTestMdfParameters.m_qosDirection);
+                TestSummaryHelper.GetInstance().CloneGroup(EthersamTestMdfParameters.m_qosDirection, false, true);
                 valueToSet = TestSummaryHelper.GetInstance().GetValidValueFromMDF(EthersamTestMdfParameters.m_qosDirection, "Remote to local");
                 TestSummaryHelper.GetInstance().SetTestSummaryNode(EthersamTestMdfParameters.m_qosDirection, valueToSet);
 
@@ -248,7 +248,7 @@ namespace Ralsanex.Protocol.EtherSam.DataExtractor
             {
                 // The state turns OutOfRange only when the status value is true. The other WIS
                 // alarms keep their default display.
-                wisPlmUneqDisplayState = EObjectState.OutOfRange;
+                wisPlmUneqDisplayState = EObjectState.ObjectStateUnapplicable;
             }
 
             valueToSet = TestSummaryHelper.GetInstance().GetValidValueFromMDF(SecondaryOpticalPortMDFParameters.m_plmpAlarm, m_wisPageModel.PlmP.Seconds);

@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       // repeated release harmless.
       if (m_streamControllerOverviewStatisticRx != null)
       {
-        ProtocolInstrument.ReleaseInstance(m_streamControllerOverviewStatisticRx);
+        BaseObject.ReleaseInstance(m_streamControllerOverviewStatisticRx);
         m_streamControllerOverviewStatisticRx = null;
       }
     }

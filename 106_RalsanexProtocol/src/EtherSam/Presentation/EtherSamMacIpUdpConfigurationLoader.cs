@@ -4,6 +4,7 @@ using Ralsanex.Protocol.EtherSam.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Design.UI;
+using Ralsanex.Protocol.Stream.Presentation;
 
 namespace Ralsanex.Protocol.EtherSam.Presentation
 {
@@ -35,9 +36,9 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             ((MultiStreamBoolModelElement)pageModel.TosDSStatus).Formatter =
                 new BoolFormatter(pageModel.StringLoader.GetTosDsItem(false),
                 pageModel.StringLoader.GetTosDsItem(true));
-            // The TOS/DS byte is shown in hexadecimal with an uppercase "0X" prefix style, as set
-            // by HexStyle.Prefix0XUpper.
-            ((MultiStreamInt32ModelElement)pageModel.TOSDSValue).Formatter = new HexFormatter(HexStyle.Prefix0XUpper);
+            // The TOS/DS byte is shown as two hexadecimal digits (HexStyle.Hexadecimal2), as its
+            // input mask is.
+            ((MultiStreamInt32ModelElement)pageModel.TOSDSValue).Formatter = new HexFormatter(HexStyle.Hexadecimal2);
             ((MultiStreamBoolModelElement)pageModel.GatewayStatus).Formatter =
                 new EnabledDisabledBoolFormatter(GlobalizationServices);
         }

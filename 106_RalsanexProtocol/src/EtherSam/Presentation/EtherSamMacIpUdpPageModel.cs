@@ -1832,7 +1832,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // other transport or data-link layer shows it off, even when the network layer is
             // IPv4.
             return (trafficStreamInjection.DataLinkLayerType ==
-                    ETrafficStreamDataLinkLayer.ETrafficStreamDataLinkLayerEthernet
+                    ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
                     && trafficStreamInjection.NetworkLayerType ==
                     ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4
                     && trafficStreamInjection.TransportLayerType ==
@@ -1856,7 +1856,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // The same three-layer test as the IPv4 toggle, but for IPv6. At most one of the two
             // toggles can read as on for a stream.
             return (trafficStreamInjection.DataLinkLayerType ==
-                    ETrafficStreamDataLinkLayer.ETrafficStreamDataLinkLayerEthernet
+                    ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
                     && trafficStreamInjection.NetworkLayerType ==
                     ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6
                     && trafficStreamInjection.TransportLayerType ==

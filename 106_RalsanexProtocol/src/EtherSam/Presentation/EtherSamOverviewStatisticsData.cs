@@ -50,13 +50,13 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </summary>
         private bool IsGlobalStatusAborted()
         {
-            return (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_CONF_PROBLEM) ||
+            return (m_globalStatus == ESatGlobalStatus.SatGlobalStatusAbortedMacResolution) ||
                 (m_globalStatus == ESatGlobalStatus.SatGlobalStatusAbortedLinkDown) ||
-                (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_LOCAL_MEMORY_PROBLEM) ||
-                (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_NO_STEP_DEFINED) ||
-                (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_OTHER_PROB) ||
-                (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_ABORTED_SY_LOSS_DETE) ||
-                (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_NEG_ABORTED);
+                (m_globalStatus == ESatGlobalStatus.SatGlobalStatusAbortedLossOfSignal) ||
+                (m_globalStatus == ESatGlobalStatus.SatGlobalStatusAbortedStartIterationExpired) ||
+                (m_globalStatus == ESatGlobalStatus.SatGlobalStatusAbortedConnectionLoss) ||
+                (m_globalStatus == ESatGlobalStatus.SatGlobalStatusAbortedBecauseOfSynchronizationError) ||
+                (m_globalStatus == ESatGlobalStatus.SatGlobalStatusAbortedUserStopped);
         }
 
         private bool IsGlobalStatusCompleted()
@@ -115,18 +115,18 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
                 {
                     returnValue = m_subTest2Enable;
                 }
-                else if (m_subtest == ESatSubTest.ESatSubTest_SrvcPerfMS)
+                else if (m_subtest == ESatSubTest.SatSubTestMultiService)
                 {
                     if (IsGlobalStatusMultiServiceEnable())
                     {
                         returnValue = true;
                     }
                 }
-                else if(m_subtest == ESatSubTest.ESatSubTest_ServicePerfConfig)
+                else if(m_subtest == ESatSubTest.SatSubTestNone)
                 {
                     returnValue = false;
                 }
-                else if (m_subtest == ESatSubTest.ESatSubTest_SrvcPerfSS)
+                else if (m_subtest == ESatSubTest.SatSubTestSingleService)
                 {
                     // With both sub-tests enabled, sub-test 2 results appear only after the
                     // single-service part completes; with sub-test 1 disabled they appear at once.

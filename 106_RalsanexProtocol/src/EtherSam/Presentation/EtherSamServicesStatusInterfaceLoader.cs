@@ -36,12 +36,12 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
       // released and a second release does nothing.
       if (m_trafficStreamInjection != null)
       {
-        ProtocolInstrument.ReleaseInstance(m_trafficStreamInjection);
+        BaseObject.ReleaseInstance(m_trafficStreamInjection);
         m_trafficStreamInjection = null;
       }
       if (m_satSingleServiceTestStatistic != null)
       {
-        ProtocolInstrument.ReleaseInstance(m_satSingleServiceTestStatistic);
+        BaseObject.ReleaseInstance(m_satSingleServiceTestStatistic);
         m_satSingleServiceTestStatistic = null;
       }
     }

@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
           if (baseObjects[i] != null)
           {
-            ProtocolInstrument.ReleaseInstance(baseObjects[i]);
+            BaseObject.ReleaseInstance(baseObjects[i]);
             baseObjects[i] = null;
           }
         }

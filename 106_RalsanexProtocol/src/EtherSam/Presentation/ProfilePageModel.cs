@@ -827,7 +827,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             if (displayState.Equals(DisplayState.Editable) || displayState.Equals(DisplayState.ReadOnly))
             {
                 ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);
-                return SuiConversion.ConvertBitpsToBandwidthRateUnit(trafficStreamInjection.GetMaximumRate().Bps, (int)EBandwidthRate.eMbps);
+                return SuiConversion.ConvertBitpsToBandwidthRateUnit(trafficStreamInjection.GetMaximumRate().Bps, (int)Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps);
             }
          }
          return 0d;
@@ -842,7 +842,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             if (displayState.Equals(DisplayState.Editable) || displayState.Equals(DisplayState.ReadOnly))
             {               
                 ITrafficStreamInjection trafficStreamInjection = GetTrafficStreamInjectionClone(streamIdentifier);                
-                return SuiConversion.ConvertBitpsToBandwidthRateUnit(trafficStreamInjection.GetMaximumRate().Bps, (int)EBandwidthRate.eMbps);
+                return SuiConversion.ConvertBitpsToBandwidthRateUnit(trafficStreamInjection.GetMaximumRate().Bps, (int)Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps);
             }
          }
          return 0d;

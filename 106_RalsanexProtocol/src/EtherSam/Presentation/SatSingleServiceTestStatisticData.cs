@@ -11,6 +11,17 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
     public class SatSingleServiceTestStatisticData
     {
 
+        // The member names under which Deserialize keeps each state (the keys of GetMemberState).
+        public const string SatSingleServiceTestStatisticDataFrameLossPercentageMember = "FrameLossPercentage";
+        public const string SatSingleServiceTestStatisticDataFrameLossPercentageVerdictMember = "FrameLossPercentageVerdict";
+        public const string SatSingleServiceTestStatisticDataMaximumJitterMember = "MaximumJitter";
+        public const string SatSingleServiceTestStatisticDataMaximumJitterVerdictMember = "MaximumJitterVerdict";
+        public const string SatSingleServiceTestStatisticDataMaximumLatencyMember = "MaximumLatency";
+        public const string SatSingleServiceTestStatisticDataMaximumLatencyVerdictMember = "MaximumLatencyVerdict";
+        public const string SatSingleServiceTestStatisticDataMaximumThroughputMember = "MaximumThroughput";
+        public const string SatSingleServiceTestStatisticDataMaximumThroughputVerdictMember = "MaximumThroughputVerdict";
+        public const string SatSingleServiceTestStatisticDataSlaVerdictMember = "SlaVerdict";
+
         #region attributes
         private double m_frameLossPercentage;
         private bool m_frameLossPercentageVerdict;

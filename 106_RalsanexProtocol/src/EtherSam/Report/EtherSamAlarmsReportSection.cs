@@ -305,7 +305,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
         alarmsTable[1][2].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].FrameLoss.DisplayState);
 
         //Refer CQ00097019 for more details
-        if (m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].FrameLoss.DisplayState == DisplayState.stText)
+        if (m_etherSamServicesTestFLossOOSeqPageModelRL[servicesIndex].FrameLoss.DisplayState == DisplayState.Pending)
         {
           alarmsTable[1][2].Text = "--";
         }
@@ -338,7 +338,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
         alarmsTable[1][1].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState);
 
         //Refer CQ00097019 for more details
-        if (m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState == DisplayState.stText)
+        if (m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState == DisplayState.Pending)
         {
           alarmsTable[1][1].Text = "--";
         }
@@ -363,7 +363,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
         alarmsTable[1][1].State = (EObjectState)(m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState);
 
         //Refer CQ00097019 for more details
-        if (m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState == DisplayState.stText)
+        if (m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.DisplayState == DisplayState.Pending)
         {
           alarmsTable[1][1].Text = "--";
         }

@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
             // The WIS alarm and error section applies only when port 1 uses the line interface
             // type.
-            if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.eLine)
+            if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 ReportDocument.AddReportSection(new WisAlarmErrorReportSection(PageModelProvider, Services));
             }
@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
                 new EtherSamStatisticsDataExtractorSection(etherSamVisibilityProvider, PageModelProvider, Services);
                 ISimplifiedTestConfiguration simplifiedTestConfigurationModel = PageModelProvider.GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
 
-                if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.eLine)
+                if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
                 {
                     new WisAlarmErrorDataExtractorSection(PageModelProvider, Services);
                 }

@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             SharedUIItemPresenterBuilderFactory.CreateSharedUIItemParametrizedPresenterBuilder<ResultPageFolderItemPresenter, IPageFolderItemLayoutParamGetter, IPageFolderItemView>("ResultPageFolderItemLayoutParam");
          RegisterStaticBuilder(m_resultPageFolderItemPresenterBuilder);
 
-         m_saveLoadToolBarItemPresenterBuilder = SharedUIItemPresenterBuilderFactory.CreateSharedUIItemParametrizedPresenterBuilder<SaveLoadToolBarItemPresenter, ISaveLoadToolBarItemModelProvider, ISaveAndLoadLayoutParam, IToolBarItemView>();
+         m_saveLoadToolBarItemPresenterBuilder = SharedUIItemPresenterBuilderFactory.CreateSharedUIItemParametrizedPresenterBuilder<Ralsanex.Protocol.A300.Ethernet.SaveLoadToolBarItemPresenter, ISaveLoadToolBarItemModelProvider, ISaveAndLoadLayoutParam, IToolBarItemView>();
          RegisterStaticBuilder(m_saveLoadToolBarItemPresenterBuilder);
 
          m_remoteDiscoveryToolBarItemPresenterBuilder = 

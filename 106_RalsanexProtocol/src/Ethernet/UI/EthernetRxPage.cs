@@ -248,7 +248,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
                 // Receive updates from the page model.
                 m_opticalPageModel.ModelChanged += new EventHandler(m_opticalPageModel_ModelChanged);
             }
-            else if (e.NewState == PageModelState.Requested)
+            else if (e.NewState == PageModelState.Disconnecting)
             {
                 // Stop receiving updates.
                 m_opticalPageModel.ModelChanged -= new EventHandler(m_opticalPageModel_ModelChanged);
@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.Ethernet.UI
                 // Receive updates from the page model.
                 m_electricalRJ45PageModel.ModelChanged += new EventHandler(m_electricalRJ45PageModel_ModelChanged);
             }
-            else if (e.NewState == PageModelState.Requested)
+            else if (e.NewState == PageModelState.Disconnecting)
             {
                 // Stop receiving updates.
                 m_electricalRJ45PageModel.ModelChanged -= new EventHandler(m_electricalRJ45PageModel_ModelChanged);

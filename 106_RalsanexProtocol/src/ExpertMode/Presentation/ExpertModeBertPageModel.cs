@@ -314,7 +314,7 @@ namespace Ralsanex.Protocol.ExpertMode.Presentation
 
         private AlarmState GetBitErrorThresholdVerdict()
         {
-            return GetPatternThresholdStatisticClone().GetThresholdCrossingIndication("Bit");
+            return (global::Ralsanex.Protocol.Design.Presentation.AlarmState)(GetPatternThresholdStatisticClone().GetThresholdCrossingIndication("Bit"));
         }
 
         private DisplayState GetBitErrorThresholdVerdictDisplayState()

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
 
                 // The layer status is matched against the localized label text, so this comparison
                 // only holds while both sides use the same language resources.
-                if (trafficStreamPageModel.IpV6LayerStatus.Value == Services.Globalization.GetString(Protocol.Stream.Presentation.LanguageStream.ID, ("Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetVI")))
+                if (trafficStreamPageModel.IpV6LayerStatus.Value == Services.Globalization.GetString(Protocol.Design.Presentation.LanguageStream.ID, ("Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetVI")))
                 {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(m_portPageModel.IPv6LinkLocalAddress.Value);
@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                         new Design.Report.ReportTableRowItem("");
                     reportTable[currentRowNumber][1].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateUnapplicable;
                 }
-                else if (trafficStreamPageModel.IpV6LayerStatus.Value == Services.Globalization.GetString(Protocol.Stream.Presentation.LanguageStream.ID, ("Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetVI")))
+                else if (trafficStreamPageModel.IpV6LayerStatus.Value == Services.Globalization.GetString(Protocol.Design.Presentation.LanguageStream.ID, ("Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetVI")))
                 {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(m_portPageModel.IPv6GlobalAddress.Value);
@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report {
                          COLON_SEPERATOR));
                 reportTable[currentRowNumber][0].State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStatePending;
 
-                if (trafficStreamPageModel.IpLayerStatus.Value == Services.Globalization.GetString(Protocol.Stream.Presentation.LanguageStream.ID, ("Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetIII"))) {
+                if (trafficStreamPageModel.IpLayerStatus.Value == Services.Globalization.GetString(Protocol.Design.Presentation.LanguageStream.ID, ("Stream.TrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetIII"))) {
                     reportTable[currentRowNumber][1] =
                         new Design.Report.ReportTableRowItem(m_portPageModel.IpAddress.Value);
                     reportTable[currentRowNumber][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_portPageModel.IpAddress.DisplayState);

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report
 
             // Only auto speed depends on negotiation; if negotiation is neither in progress nor
             // done, cell 3 is never assigned.
-            if (m_portPageModel.Speed.SelectedIndex == EthernetSpeedConverter.Auto)
+            if (m_portPageModel.Speed.SelectedIndex == 3)
             {
                 if (m_portPageModel.NegotiationStatus.Value == Ralsanex.Protocol.Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateNegotiating)
                 {
@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Report
 
             // Same rule as speed: manual duplex shows the selection, auto duplex shows the pending
             // mark or the negotiated result.
-            if (m_portPageModel.Duplex.SelectedIndex == EthernetDuplexConverter.Auto)
+            if (m_portPageModel.Duplex.SelectedIndex == 2)
             {
                 if (m_portPageModel.NegotiationStatus.Value == Ralsanex.Protocol.Instrument.Interop.EAutoNegotiationState.AutoNegotiationStateNegotiating)
                 {

@@ -60,7 +60,7 @@ public StructureReportSection(IPageModelProvider provider, ICommonServicesProvid
     m_portPageModel.Update();
 
     // If page model is null and 100G Ethernet selected, create page model
-    if (interfaceType == EInterfaceType.Ethernet100G && m_wisPageModel == null)
+    if (interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN && m_wisPageModel == null)
     {
         PageModelID wisPageModelID = new PageModelID(typeof(WisPageModel), 1);
         m_wisPageModel = (WisPageModel)PageModelProvider.GetPageModel(wisPageModelID);
@@ -88,13 +88,13 @@ public StructureReportSection(IPageModelProvider provider, ICommonServicesProvid
     {
         if (m_portPageModel.StackedVlan.SelectedIndex >= 1)
         {
-            m_reportTable = interfaceType == EInterfaceType.Ethernet25G ?
+            m_reportTable = interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN ?
                 new ReportTable(Services, 10, 6, false, false) :
                 new ReportTable(Services, 10, 6, false, false);
         }
         else
         {
-            m_reportTable = interfaceType == EInterfaceType.Ethernet25G ?
+            m_reportTable = interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN ?
                 new ReportTable(Services, 6, 6, false, false) :
                 new ReportTable(Services, 5, 6, false, false);
         }
@@ -105,13 +105,13 @@ public StructureReportSection(IPageModelProvider provider, ICommonServicesProvid
         // example, 25G with no stacking writes 1+1+1+3+3 = 9 rows into a table of 10.
         if (m_portPageModel.StackedVlan.SelectedIndex >= 1)
         {
-            m_reportTable = interfaceType == EInterfaceType.Ethernet25G ?
+            m_reportTable = interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN ?
                 new ReportTable(Services, 13, 6, false, false) :
                 new ReportTable(Services, 12, 6, false, false);
         }
         else
         {
-            m_reportTable = interfaceType == EInterfaceType.Ethernet25G ?
+            m_reportTable = interfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN ?
                 new ReportTable(Services, 10, 6, false, false) :
                 new ReportTable(Services, 9, 6, false, false);
         }
@@ -225,7 +225,7 @@ protected virtual void AddReportSectionClockMode(EInterfaceType simplifiedTestCo
 {
     // Only 25G and 100G interfaces get a clock mode row. The constructor's row counts assume the
     // same rule.
-    if (simplifiedTestConfigurationEInterfaceType == EInterfaceType.Ethernet100G || simplifiedTestConfigurationEInterfaceType == EInterfaceType.Ethernet25G)
+    if (simplifiedTestConfigurationEInterfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN || simplifiedTestConfigurationEInterfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN)
     {
         m_currentRowNumber++;
         m_reportTable[m_currentRowNumber][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.ClockMode") + COLON_SEPERATOR);

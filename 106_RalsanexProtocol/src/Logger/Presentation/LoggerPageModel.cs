@@ -16,6 +16,9 @@ namespace Ralsanex.Protocol.Logger.Presentation
     /// </summary>
     public class LoggerPageModel : InstrumentPageModel<ILoggerStringLoader, ILoggerInterfaceLoader>
     {
+        // The instance number under which the scenario publishers register this page model.
+        public enum VoidDataKeys { View = 1 }
+
         /// <summary>
         /// Represents the maximum records that the model will store from AT-core.
         /// </summary>
@@ -422,13 +425,13 @@ namespace Ralsanex.Protocol.Logger.Presentation
                         int recordIndex = record.Identifier - 1;
                         // Duration rule: remote control has none, service disruption shows only
                         // Pending, other pending alarms show Pending, the rest show the duration.
-                        if (record.Type == ELogRecordType.lrtRemoteControl)
+                        if (record.Type == ELogRecordType.ELogRecordTypeInstant)
                         {
                             this.m_rows[recordIndex]["Duration"] = string.Empty;
                         }
                         else if (this.StringLoader.GetAlarmsAndErrorsItem(record.Field) == this.StringLoader.GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.Sdt"))
                         {
-                            if (record.Status == EAlarmState.asPending)
+                            if (record.Status == EAlarmState.AlarmStatePresent)
                             {
                                 this.m_rows[recordIndex]["Duration"] = this.StringLoader.GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.Pending");
                             }
@@ -437,7 +440,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
                                this.m_rows[recordIndex]["Duration"] = string.Empty;
                             }
                         }
-                        else if (record.Status == EAlarmState.asPending)
+                        else if (record.Status == EAlarmState.AlarmStatePresent)
                         {
                             this.m_rows[recordIndex]["Duration"] = this.StringLoader.GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.Pending");
                         }
@@ -448,7 +451,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
 
                         // Details are overwritten only for detected alarms with text, so an update
                         // with empty details keeps the earlier text.
-                        if (record.Details.Length > 0 && record.Status == EAlarmState.asDetected)
+                        if (record.Details.Length > 0 && record.Status == EAlarmState.AlarmStatePresent)
                         {
                             this.m_rows[recordIndex]["Details"] = record.Details;
                         }
@@ -463,7 +466,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
                                 eventName = this.StringLoader.GetAlarmsAndErrorsItem(arrTempAlarms[0]) + arrTempAlarms[1];
                             }
                         }
-                        else if (record.Type == ELogRecordType.lrtRemoteControl)
+                        else if (record.Type == ELogRecordType.ELogRecordTypeInstant)
                         {
                             eventName = this.StringLoader.GetAlarmsAndErrorsItem(record.Field);
                         }
@@ -545,7 +548,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
             {
                 eventName = this.StringLoader.GetAlarmsAndErrorsItem(arrTempAlarms[0]) + arrTempAlarms[1];
             }
-            else if (record.Type == ELogRecordType.lrtRemoteControl)
+            else if (record.Type == ELogRecordType.ELogRecordTypeInstant)
             {
                 eventName = this.StringLoader.GetAlarmsAndErrorsItem(record.Field);
             }
@@ -585,7 +588,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
                 {
                     eventName = this.StringLoader.GetAlarmsAndErrorsItem(arrTempAlarms1[0]) + arrTempAlarms1[1];
                 }
-                else if (record.Type == ELogRecordType.lrtRemoteControl)
+                else if (record.Type == ELogRecordType.ELogRecordTypeInstant)
                 {
                     eventName = this.StringLoader.GetAlarmsAndErrorsItem(record.Field);
                 }
@@ -597,13 +600,13 @@ namespace Ralsanex.Protocol.Logger.Presentation
                 temp.Add(eventName);
 
                 string duration;
-                if (record.Type == ELogRecordType.lrtRemoteControl)
+                if (record.Type == ELogRecordType.ELogRecordTypeInstant)
                 {
                     duration = string.Empty;
                 }
                 else if (this.StringLoader.GetAlarmsAndErrorsItem(record.Field) == this.StringLoader.GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.Sdt"))
                 {
-                    if (record.Status == EAlarmState.asPending)
+                    if (record.Status == EAlarmState.AlarmStatePresent)
                     {
                         duration = this.StringLoader.GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.Pending");
                     }
@@ -612,7 +615,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
                         duration = string.Empty;
                     }
                 }
-                else if (record.Status == EAlarmState.asPending)
+                else if (record.Status == EAlarmState.AlarmStatePresent)
                 {
                     duration = this.StringLoader.GetString(LanguageAlarmsAndErrors_Ethernet.ID, "AlarmsAndErrors.Ethernet.Pending");
                 }
@@ -623,7 +626,7 @@ namespace Ralsanex.Protocol.Logger.Presentation
                 
                 temp.Add(duration);
 
-                string specificDetails = record.Status == EAlarmState.asPending ? string.Empty : record.Details;
+                string specificDetails = record.Status == EAlarmState.AlarmStatePresent ? string.Empty : record.Details;
                 temp.Add(specificDetails);
 
                 string field = this.StringLoader.GetAlarmsAndErrorsItem(record.Field);

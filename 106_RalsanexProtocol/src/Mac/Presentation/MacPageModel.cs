@@ -760,7 +760,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
 
         private IError GetFcsError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.macErrorTypeFcs);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeBadFcs);
         }
         private DisplayState GetFcsErrorDisplayState()
         {
@@ -779,7 +779,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
         private IError GetRuntError()
         {
             // The runt element reads the fragments error type.
-            return GetMacStatisticRxClone().GetError(EMacErrorType.macErrorTypeFragments);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeRunt);
         }
         private DisplayState GetRuntErrorDisplayState()
         {
@@ -788,7 +788,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
 
         private IError GetUndersizeError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.macErrorTypeUndersizeFrames);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeUndersize);
         }
         private DisplayState GetUndersizeErrorDisplayState()
         {

@@ -197,7 +197,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Presentation
 			if (moduleInventory != null && moduleInventory.HardwareOptionList.Count > 0)
 			{
 				var hardwareOption = (IHardwareOption)moduleInventory.HardwareOptionList[0];
-				if (hardwareOption != null && hardwareOption.DeviceType == EDeviceType.eDeviceTypeSfpDevice)
+				if (hardwareOption != null && hardwareOption.DeviceType == EDeviceType.ESfpDevice)
 				{
 					// Two devices map to port 1 and port 2; any other count fills only port 1 and
 					// leaves port 2 null.

@@ -178,11 +178,11 @@ namespace Ralsanex.Protocol.Optical.Presentation
             // raised on the calling thread.
             if (Invokable != null)
             {
-                UISafeEvents.SendBlockingSafeEvents(Invokable, OnModelChanged, this, EventArgs.Empty);
+                UISafeEvents.SendBlockingSafeEvents(Invokable, new UISafeEvents.ModelChangedEventHandler(OnModelChanged), EventArgs.Empty);
             }
             else
             {
-                OnModelChanged(this, EventArgs.Empty);
+                OnModelChanged(EventArgs.Empty);
             }
         }
 
@@ -354,7 +354,7 @@ namespace Ralsanex.Protocol.Optical.Presentation
         private IAlarm GetAlarmFrequency()
         {
             //Port 1
-            return GetOpticalConnectorStatisticRxClone().GetAlarm(EOpticalConnAlarmTypeRx.Frequency);
+            return GetOpticalConnectorStatisticRxClone().GetAlarm(EOpticalConnAlarmTypeRx.OptConnAlarmTypeRxFrequency);
         }
         /// <summary>
         /// Returns the DisplayState for the frequency alarm
@@ -400,7 +400,7 @@ namespace Ralsanex.Protocol.Optical.Presentation
         private IAlarm GetAlarmLos()
         {
             //Port 1
-            return GetOpticalConnectorStatisticRxClone().GetAlarm(EOpticalConnAlarmTypeRx.Los);
+            return GetOpticalConnectorStatisticRxClone().GetAlarm(EOpticalConnAlarmTypeRx.OptConnAlarmTypeRxLos);
         }
 
         /// <summary>

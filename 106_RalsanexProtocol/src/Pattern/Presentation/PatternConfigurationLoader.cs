@@ -52,10 +52,10 @@ namespace Ralsanex.Protocol.Pattern.Presentation
             ((BoolModelElement)pageModel.InvertPattern).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
             //initialize the hex formatter
-            ((Int32ModelElement)pageModel.UserPattern).Formatter = new HexFormatter(HexStyle.Large);
+            ((Int32ModelElement)pageModel.UserPattern).Formatter = new HexFormatter(HexStyle.Hexadecimal4x2);
 
             // truncate the pattern bit count display
-            pageModel.BitError.CountFormatter.MaxDisplayDigits = MAX_DISPLAY_BIT_COUNT;
+            ((Int64Formatter)pageModel.BitError.CountFormatter).MaxDisplayDigits = MAX_DISPLAY_BIT_COUNT;
         }
         
 

@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         }
         private DisplayState GetMismatch0DisplayState()
         {
-            return GetPatternStatisticRxClone().GetMemberState(IPatternStatisticRxMembers.ErrorMismatch0);
+            return (DisplayState)(GetPatternStatisticRxClone().GetMemberState("ErrorMismatch0"));
         }
 
         private IError GetMismatch1()
@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         }
         private DisplayState GetMismatch1DisplayState()
         {
-            return GetPatternStatisticRxClone().GetMemberState(IPatternStatisticRxMembers.ErrorMismatch1);
+            return (DisplayState)(GetPatternStatisticRxClone().GetMemberState("ErrorMismatch1"));
         }        
     }
 }

@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         #region Alarms
         private IAlarm GetNoTraffic()
         {
-            return GetPatternStatisticRxClone().GetAlarm(EPatternAlarmType._ePAT_AlarmNoTraffic);
+            return GetPatternStatisticRxClone().GetAlarm(EPatternAlarmType.PatternAlarmTypeNoTraffic);
         }
         private DisplayState GetNoTrafficDisplayState()
         {

@@ -161,8 +161,8 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         private void LoadPatternInjection()
         {
             var patternInjection = this.GetPatternInjectionClone();
-            this.m_manualErrorInjectionType.FillFromList(patternInjection.GetAvailableErrorTypes(EErrorGenerationMode.egmManual), this.StringLoader.GetPatternErrorTypeItem);
-            this.m_autoErrorInjectionType.FillFromList(patternInjection.GetAvailableErrorTypes(EErrorGenerationMode.egmAutomatic), this.StringLoader.GetPatternErrorTypeItem);
+            this.m_manualErrorInjectionType.FillFromList(patternInjection.GetAvailableErrorTypes(EErrorGenerationMode.ErrorGenerationModeManual), this.StringLoader.GetPatternErrorTypeItem);
+            this.m_autoErrorInjectionType.FillFromList(patternInjection.GetAvailableErrorTypes(EErrorGenerationMode.ErrorGenerationModeAutomated), this.StringLoader.GetPatternErrorTypeItem);
         }
 
         /// <summary>
@@ -339,13 +339,13 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         private void SetSelectedManualErrorInjectionType(ISetterArgs setterArgs)
         {
             var args = (SetterArgs<EPatternErrorType>)setterArgs;
-            this.InterfaceLoader.PatternInjectionInstance.SetErrorType(EErrorGenerationMode.egmManual, args.Value);
+            this.InterfaceLoader.PatternInjectionInstance.SetErrorType(EErrorGenerationMode.ErrorGenerationModeManual, args.Value);
         }
 
         private void SetSelectedAutoErrorInjectionType(ISetterArgs setterArgs)
         {
             var args = (SetterArgs<EPatternErrorType>)setterArgs;
-            this.InterfaceLoader.PatternInjectionInstance.SetErrorType(EErrorGenerationMode.egmAutomatic, args.Value);
+            this.InterfaceLoader.PatternInjectionInstance.SetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated, args.Value);
         }
 
         private void SetUserPattern(ISetterArgs setterArgs)
@@ -393,7 +393,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         /// </summary>
         private DisplayState GetBitErrorVerdictDisplayState()
         {
-            return this.GetPatternThresholdStatistic().GetThresholdCrossingIndication("Bit");
+            return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(this.GetPatternThresholdStatistic().GetThresholdCrossingIndication("Bit"));
         }
         
         private ResultStatus GetBitErrorVerdict()
@@ -433,7 +433,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
 
         private EPatternErrorType GetAutoErrorInjectionType()
         {
-            return this.GetPatternInjectionClone().GetErrorType(EErrorGenerationMode.egmAutomatic);
+            return this.GetPatternInjectionClone().GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated);
         }
         
         private DisplayState GetAutoErrorInjectionTypeDisplayState()
@@ -467,7 +467,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
 
         private EPatternErrorType GetManualErrorInjectionTypeSelectedValue()
         {
-            return this.GetPatternInjectionClone().GetErrorType(EErrorGenerationMode.egmManual);
+            return this.GetPatternInjectionClone().GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual);
         }
         
         private DisplayState GetManualErrorInjectionTypeDisplayState()
@@ -551,7 +551,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private IAlarm GetAlarmPatternLoss()
         {
-            return this.GetPatternStatisticRxClone().GetAlarm(EPatternAlarmType.pat_LOSS);
+            return this.GetPatternStatisticRxClone().GetAlarm(EPatternAlarmType.PatternAlarmTypeLss);
         }
         
         private DisplayState GetAlarmPatternLossDisplayState()
@@ -564,7 +564,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         
         private IError GetErrorBitError()
         {
-            return this.GetPatternStatisticRxClone().GetError(EPatternErrorType.ert_BITERR);
+            return this.GetPatternStatisticRxClone().GetError(EPatternErrorType.PatternErrorTypeBitError);
         }
         
         private DisplayState GetErrorBitErrorDisplayState()
@@ -594,7 +594,7 @@ namespace Ralsanex.Protocol.Pattern.Presentation
 
         private IAlarm GetNoTraffic()
         {
-            return this.GetPatternStatisticRxClone().GetAlarm(EPatternAlarmType.pat_NOTRAF);
+            return this.GetPatternStatisticRxClone().GetAlarm(EPatternAlarmType.PatternAlarmTypeNoTraffic);
         }
         
         private DisplayState GetNoTrafficDisplayState()

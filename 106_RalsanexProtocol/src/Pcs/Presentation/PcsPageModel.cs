@@ -138,7 +138,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         #region LinkDown
         private IAlarm GetLinkDown()
         {
-            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType._ePCS_AlarmLinkDown);
+            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType.PcsAlarmTypeLinkDown);
         }
         private DisplayState GetLinkDownDisplayState()
         {
@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         #region Remote Fault
         private IAlarm GetAlarmRemoteFault()
         {
-            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType._ePCS_AlarmRemoteFault);
+            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType.PcsAlarmTypeRemoteFault);
         }
         private DisplayState GetAlarmRemoteFaultDisplayState()
         {
@@ -162,7 +162,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         #region LocalFault
         private IAlarm GetAlarmLocalFault()
         {
-            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType._ePCS_AlarmLocalFault);
+            return GetPcsStatisticRxClone().GetAlarm(EPcsAlarmType.PcsAlarmTypeLocalFault);
         }
         private DisplayState GetAlarmLocalFaultDisplayState()
         {
@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         #region BlockError
         private IError GetBlockError()
         {
-            return GetPcsStatisticRxClone().GetError(EPcsErrorType._ePCS_ErrorBlockError);
+            return GetPcsStatisticRxClone().GetError(EPcsErrorType.PcsErrorTypeBlock);
         }
         private DisplayState GetBlockErrorDisplayState()
         {
@@ -189,7 +189,7 @@ namespace Ralsanex.Protocol.Pcs.Presentation
         #region Symbol
         private IError GetSymbol()
         {
-            return GetPcsStatisticRxClone().GetError(EPcsErrorType._ePCS_ErrorSymbol);
+            return GetPcsStatisticRxClone().GetError(EPcsErrorType.PcsErrorTypeSymbol);
         }
         private DisplayState GetSymbolDisplayState()
         {

@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Port.Presentation
         void IConfigurationLoader<EthernetPortPageModel, ProtocolInstrument>.LoadConfiguration(EthernetPortPageModel pageModel)
         {
             // A new formatter instance per field; they share only the globalization service.
-            pageModel.InterfaceIDStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((BoolModelElement)pageModel.InterfaceIDStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
             ((BoolModelElement)pageModel.AutoNegotiationStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
             ((BoolModelElement)pageModel.DHCPStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
             ((BoolModelElement)pageModel.GatewayStatus).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);

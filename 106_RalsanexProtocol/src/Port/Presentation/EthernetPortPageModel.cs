@@ -1040,10 +1040,10 @@ namespace Ralsanex.Protocol.Port.Presentation
             // OnRequest runs on a non-GUI thread. When an invokable exists, the event is
             // marshalled to it and this call blocks until handlers finish. Without one, handlers
             // run on the calling thread.
-            if (ExceptionObserver.Invokable != null)
+            if (Invokable != null)
             {
                 UISafeEvents.SendBlockingSafeEvents(
-                    ExceptionObserver.Invokable, OnModelChanged, EventArgs.Empty);
+                    Invokable, new UISafeEvents.ModelChangedEventHandler(OnModelChanged), EventArgs.Empty);
             }
             else
             {

@@ -312,7 +312,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             }
             catch (IOException e)
             {
-                MessageBox.ShowWithKeypadNavigation(e.ToString());
+                MessageBox.ShowWithKeypadNavigation(e.ToString(), string.Empty);
             }
 
             finally
@@ -431,7 +431,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             Form form = Services.MainFormService.GetMainForm();
             if (!isError)
             {
-                MessageBox.ShowWithKeypadNavigation(msg, title, "", MessageBoxButtons.OK, MessageBoxIcon.OK, form);
+                MessageBox.ShowWithKeypadNavigation(msg, title, "", MessageBoxButtons.OK, MessageBoxIcon.Information, form);
             }
             else
             {

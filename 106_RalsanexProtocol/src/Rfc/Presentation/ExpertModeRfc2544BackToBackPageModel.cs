@@ -617,7 +617,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private RfcDisplayedResults GetResultType()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().ResultType;
+            return Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.ConvertToRfcDisplayedResults(GetRFC2544BackToBackTestThresholdInjectionClone().ResultType);
         }
 
         /// <summary>
@@ -631,7 +631,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         private Rfc2544BackToBackUnit GetUnit()
         {
-            return GetRFC2544BackToBackTestThresholdInjectionClone().Unit;
+            return (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544BackToBackUnit)(GetRFC2544BackToBackTestThresholdInjectionClone().Unit);
         }
 
         /// <summary>
@@ -899,13 +899,13 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private void SetResultType(ISetterArgs setterArgs)
         {
             SetterArgs<RfcDisplayedResults> setter = (SetterArgs<RfcDisplayedResults>)setterArgs;
-            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.ResultType = setter.Value;
+            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.ResultType = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.ConvertToERFC2544ResultType(setter.Value);
         }
 
         private void SetResultUnit(ISetterArgs setterArgs)
         {
             SetterArgs<Rfc2544BackToBackUnit> setter = (SetterArgs<Rfc2544BackToBackUnit>)setterArgs;
-            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.ResultUnit = setter.Value;
+            InterfaceLoader.RFC2544BackToBackTestThresholdInjectionInstance.ResultUnit = (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544BackToBackUnit)(setter.Value);
         }
 
         /// <summary>

@@ -387,7 +387,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// when one exists.
         /// </summary>
         public Services.UI.Controls.DisplayState GetResultTypeDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("ResultType")); }
-        public RfcDisplayedResults GetResultType() { return GetRFC2544FrameLossTestThresholdInjectionClone().ResultType; }
+        public RfcDisplayedResults GetResultType() { return Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.ConvertToRfcDisplayedResults(GetRFC2544FrameLossTestThresholdInjectionClone().ResultType); }
         public Services.UI.Controls.DisplayState GetStepDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Step")); }
         public int GetStep() { return GetRFC2544FrameLossTestThresholdInjectionClone().Step; }
 
@@ -466,7 +466,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private Services.UI.Controls.DisplayState GetGlobalThresholdCurrentDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Current")); }
         private double GetGlobalThresholdCurrentMin() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMinValue("Current"); }
         private double GetGlobalThresholdCurrentMax() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMaxValue("Current"); }
-        private double GetGlobalThresholdCurrent() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeSustainableRateFps); }
+        private double GetGlobalThresholdCurrent() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeCurrent); }
 
         /// <summary>
         /// Minimum reads and writes the LineRatePercentage result type. Its range comes from the
@@ -475,7 +475,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private Services.UI.Controls.DisplayState GetGlobalThresholdMinimumDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Minimum")); }
         private double GetGlobalThresholdMinimumMin() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMinValue("Minimum"); }
         private double GetGlobalThresholdMinimumMax() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMaxValue("Minimum"); }
-        private double GetGlobalThresholdMinimum() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeLineRatePercentage); }
+        private double GetGlobalThresholdMinimum() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMinimum); }
 
         /// <summary>
         /// Maximum reads and writes the UtilizationPercentage result type. Its range comes from the
@@ -484,31 +484,31 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private Services.UI.Controls.DisplayState GetGlobalThresholdMaximumDisplayState() { return (global::Ralsanex.Protocol.Services.UI.Controls.DisplayState)(GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberState("Maximum")); }
         private double GetGlobalThresholdMaximumMin() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMinValue("Maximum"); }
         private double GetGlobalThresholdMaximumMax() { return (double)GetRFC2544FrameLossTestThresholdInjectionClone().GetMemberMaxValue("Maximum"); }
-        private double GetGlobalThresholdMaximum() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeUtilizationPercentage); }
+        private double GetGlobalThresholdMaximum() { return GetRFC2544FrameLossTestThresholdInjectionClone().GetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMaximum); }
 
         /// <summary>
         /// Setters always write to the live loader instance, never to the clone, while the getters
         /// prefer the clone. A written value shows up in the display only once the clone reflects
         /// it.
         /// </summary>
-        private void SetResultType(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.ResultType = ((SetterArgs<RfcDisplayedResults>)setterArgs).Value; }
+        private void SetResultType(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.ResultType = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.ConvertToERFC2544ResultType(((SetterArgs<RfcDisplayedResults>)setterArgs).Value); }
         private void SetStep(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.Step = ((SetterArgs<int>)setterArgs).Value; }
         /// <summary>
         /// This applies one UtilizationMbps value to all thresholds at once.
         /// </summary>
-        private void SetGlobalThresholdAverage(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeUtilizationMbps, ((SetterArgs<double>)setterArgs).Value); }
+        private void SetGlobalThresholdAverage(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeAverage, ((SetterArgs<double>)setterArgs).Value); }
         /// <summary>
         /// The flow is passed as its enum value converted to short, so only Flow2 thresholds of the
         /// UtilizationMbps type change.
         /// </summary>
-        private void SetGlobalThresholdAverageRemote(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValueOfFlow((short)Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, ERFC2544ResultType.RFC2544ResultTypeUtilizationMbps, ((SetterArgs<double>)setterArgs).Value); }
+        private void SetGlobalThresholdAverageRemote(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValueOfFlow((short)Rfc2544FlowDirection.Rfc2544FlowDirectionFlow2, ERFC2544ResultType.RFC2544ResultTypeAverage, ((SetterArgs<double>)setterArgs).Value); }
         /// <summary>
         /// The setter casts the arguments to SetterArgs&lt;double&gt;. Arguments of any other type
         /// throw InvalidCastException.
         /// </summary>
-        private void SetGlobalThresholdCurrent(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeSustainableRateFps, ((SetterArgs<double>)setterArgs).Value); }
-        private void SetGlobalThresholdMinimum(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeLineRatePercentage, ((SetterArgs<double>)setterArgs).Value); }
-        private void SetGlobalThresholdMaximum(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeUtilizationPercentage, ((SetterArgs<double>)setterArgs).Value); }
+        private void SetGlobalThresholdCurrent(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeCurrent, ((SetterArgs<double>)setterArgs).Value); }
+        private void SetGlobalThresholdMinimum(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMinimum, ((SetterArgs<double>)setterArgs).Value); }
+        private void SetGlobalThresholdMaximum(ISetterArgs setterArgs) { InterfaceLoader.RFC2544FrameLossTestThresholdInjectionInstance.SetAllThresholdToValue(ERFC2544ResultType.RFC2544ResultTypeMaximum, ((SetterArgs<double>)setterArgs).Value); }
 	}
 
 	#endregion

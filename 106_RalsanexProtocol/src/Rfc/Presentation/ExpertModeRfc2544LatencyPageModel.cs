@@ -458,7 +458,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         {
             // Read through the clone when present, while SetResultType always writes to the live
             // instance.
-            return GetRFC2544LatencyTestThresholdInjectionClone().ResultType;
+            return Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.ConvertToRfcDisplayedResults(GetRFC2544LatencyTestThresholdInjectionClone().ResultType);
         }
 
         /// <summary>
@@ -477,7 +477,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         public Rfc2544LatencyMode GetMode()
         {
             // Like ResultType, reads may come from a clone while writes go to the live instance.
-            return GetRFC2544LatencyTestThresholdInjectionClone().Mode;
+            return (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544LatencyMode)(GetRFC2544LatencyTestThresholdInjectionClone().Mode);
         }      
      
         /// <summary>
@@ -795,7 +795,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             SetterArgs<RfcDisplayedResults> args = (SetterArgs<RfcDisplayedResults>)setterArgs;
             // Writes always go to the live instance, never the clone, even when reads are coming
             // from a clone.
-            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.ResultType = args.Value;
+            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.ResultType = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.ConvertToERFC2544ResultType(args.Value);
         }
 
         /// <summary>
@@ -809,7 +809,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             // Same pairing rule as SetResultType. The argument must be SetterArgs of
             // Rfc2544LatencyMode.
             SetterArgs<Rfc2544LatencyMode> args = (SetterArgs<Rfc2544LatencyMode>)setterArgs;
-            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.Mode = args.Value;
+            InterfaceLoader.RFC2544LatencyTestThresholdInjectionInstance.Mode = (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544LatencyMode)(args.Value);
         }      
         
         /// <summary>

@@ -587,7 +587,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
 
         public RfcDisplayedResults GetResultType()
         {
-            return GetRFC2544ThroughputTestThresholdInjectionClone().ResultType;
+            return Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.ConvertToRfcDisplayedResults(GetRFC2544ThroughputTestThresholdInjectionClone().ResultType);
         }
 
         public DisplayState GetUnitDisplayState()
@@ -869,7 +869,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
         void SetResultType(ISetterArgs setterArgs)
         {
             SetterArgs<RfcDisplayedResults> args = (SetterArgs<RfcDisplayedResults>)setterArgs;
-            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.ResultType=args.Value;
+            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.ResultType = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.ConvertToERFC2544ResultType(args.Value);
         }
         void SetRFC2544ThroughputUnit(ISetterArgs setterArgs)
         {
@@ -887,7 +887,7 @@ GetThresholdStatisticValueFlow2FrameSize7;
         void SetUnit(ISetterArgs setterArgs)
         {
             SetterArgs<Rfc2544ThroughputUnit> args = (SetterArgs<Rfc2544ThroughputUnit>)setterArgs;
-            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.Unit = args.Value;
+            InterfaceLoader.RFC2544ThroughputTestThresholdInjectionInstance.Unit = (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544ThroughputUnit)(args.Value);
         }
 
         /// <summary>

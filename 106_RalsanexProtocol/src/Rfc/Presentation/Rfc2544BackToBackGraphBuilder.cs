@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                     DisplayState stateFrameSizeModelElement = frameSizeModelElement.DisplayState;
                     // A frame size is shown only in the Error or Complete state; Partial keeps the
                     // blank label.
-                    if (stateFrameSizeModelElement.Equals(DisplayState.Error) || stateFrameSizeModelElement.Equals(DisplayState.ReadOnly))
+                    if (stateFrameSizeModelElement.Equals(DisplayState.Editable) || stateFrameSizeModelElement.Equals(DisplayState.ReadOnly))
                     {
                         frameSizesOutput[i] = frameSizeModelElement.Value;
                     }
@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                     }
 
                     DisplayState state = result.DisplayState;
-                    if (state.Equals(DisplayState.Error) || state.Equals(DisplayState.ReadOnly))
+                    if (state.Equals(DisplayState.Editable) || state.Equals(DisplayState.ReadOnly))
                     {
                         // The layer is read again from the expert model for each point, so a layer
                         // change takes effect on the next redraw. m_layer from ModeOrLayer is not

@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
         void dp.IConfigurationLoader<Rfc2544FrameLossPageModel, d::Instrument.ProtocolInstrument>.LoadConfiguration(Rfc2544FrameLossPageModel pageModel)
         {
-            ( (dp.ValueModelElement<double>)(object)pageModel.TestTime ).Formatter = new dp.DoubleTimeSpanFormatter ( dp.TimeDurationStyle.Seconds );
+            ( (dp.ValueModelElement<double>)(object)pageModel.TestTime ).Formatter = new dp.DoubleTimeSpanFormatter ( dp.TimeDurationStyle.HoursMinutesSeconds );
             ( (dp.BandwidthModelElement)(object)pageModel.MaximumRate ).PercentFormatter = new dp.DoubleFormatter ( 3, true );
         }
 

@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                     DisplayState state = frameLossElement.DisplayState;
                     // Unlike the back-to-back builder, frame sizes here are also shown in the
                     // Partial state, so a size label can appear while its value stays hidden.
-                    if (state.Equals(DisplayState.Error) || state.Equals(DisplayState.ReadOnly)
+                    if (state.Equals(DisplayState.Editable) || state.Equals(DisplayState.ReadOnly)
                         || state.Equals(DisplayState.Pending))        // partial results
                     {
                         frameSizesOutput[i] = frameLossElement.GetFrameSizeValue(10);
@@ -167,7 +167,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                     }
 
                     // Partial values are never plotted, only finished or errored ones.
-                    if (theDisplayState.Equals(DisplayState.Error) || theDisplayState.Equals(DisplayState.ReadOnly))
+                    if (theDisplayState.Equals(DisplayState.Editable) || theDisplayState.Equals(DisplayState.ReadOnly))
                     {
                         frameValuesOutput[i] = theValue;
                     }

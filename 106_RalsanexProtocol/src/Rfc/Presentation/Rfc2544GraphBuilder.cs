@@ -90,14 +90,14 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                 switch (selectedDirection)
                 {
                     case EFlowDirection.All:
-                        flowList.Add(Ralsanex.Protocol.Instrument.Interop.ERFC2544FlowDirection.ERFC2544FlowDirection_RFC2544EndToEnd);
-                        flowList.Add(Ralsanex.Protocol.Instrument.Interop.ERFC2544FlowDirection.ERFC2544FlowDirection_RFC2544EndToEnd_Rev);
+                        flowList.Add(Ralsanex.Protocol.Instrument.Interop.ERFC2544FlowDirection.RFC2544FlowDirectionFlow1);
+                        flowList.Add(Ralsanex.Protocol.Instrument.Interop.ERFC2544FlowDirection.RFC2544FlowDirectionFlow2);
                         break;
                     case EFlowDirection.Flow1:
-                        flowList.Add(Ralsanex.Protocol.Instrument.Interop.ERFC2544FlowDirection.ERFC2544FlowDirection_RFC2544EndToEnd);
+                        flowList.Add(Ralsanex.Protocol.Instrument.Interop.ERFC2544FlowDirection.RFC2544FlowDirectionFlow1);
                         break;
                     case EFlowDirection.Flow2:
-                        flowList.Add(Ralsanex.Protocol.Instrument.Interop.ERFC2544FlowDirection.ERFC2544FlowDirection_RFC2544EndToEnd_Rev);
+                        flowList.Add(Ralsanex.Protocol.Instrument.Interop.ERFC2544FlowDirection.RFC2544FlowDirectionFlow2);
                         break;
                     default:
                         break;

@@ -1004,7 +1004,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         private IBandwidthRate GetMaximumRateRemote()
         {
             // The remote value is read for Flow2.
-            return GetRfc2544LatencyTestConfigurationClone().GetAllRates(ERFC2544FlowDirection.FlowDirectionFlow2);
+            return GetRfc2544LatencyTestConfigurationClone().GetAllRates(ERFC2544FlowDirection.RFC2544FlowDirectionFlow2);
         }
 
         /// <summary>
@@ -1589,8 +1589,8 @@ namespace Ralsanex.Protocol.Rfc.Presentation
                 {
                     // The Flow2 rate is set first and then triggered. The trigger is the step that
                     // applies what SetAllRates stored.
-                    InterfaceLoader.Rfc2544LatencyTestConfigurationInstance.SetAllRates(unit, value, ERFC2544FlowDirection.FlowDirectionFlow2);
-                    InterfaceLoader.Rfc2544LatencyTestConfigurationInstance.TriggerAllRates(ERFC2544FlowDirection.FlowDirectionFlow2);
+                    InterfaceLoader.Rfc2544LatencyTestConfigurationInstance.SetAllRates(unit, value, ERFC2544FlowDirection.RFC2544FlowDirectionFlow2);
+                    InterfaceLoader.Rfc2544LatencyTestConfigurationInstance.TriggerAllRates(ERFC2544FlowDirection.RFC2544FlowDirectionFlow2);
                 }
                 catch (COMException ex)
                 {

@@ -378,7 +378,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private Rfc2544FrameSizeDistribution GetFrameSizeDistribution()
 		{
-			return GetRfc2544ConfigurationClone().FrameSizeDistribution;
+			return (global::Ralsanex.Protocol.Rfc.Presentation.Rfc2544FrameSizeDistribution)(GetRfc2544ConfigurationClone().FrameSizeDistribution);
 		}
 
 		private DisplayState GetUserFrameSizeQuantityState()
@@ -669,7 +669,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 
 		private Rfc2544TestState GetTestState()
 		{
-			return GetRfc2544StatisticClone().TestState;
+			return (global::Ralsanex.Protocol.Rfc.Presentation.Rfc2544TestState)(GetRfc2544StatisticClone().TestState);
 		}
 
 		private void SetSelectedFrameSizeDistribution(ISetterArgs setterArgs)
@@ -680,7 +680,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 			SetterArgs<Rfc2544FrameSizeDistribution> newSetterArgs = (SetterArgs<Rfc2544FrameSizeDistribution>)setterArgs;
 			// Writes go to the live configuration instance, not to the clone that the getters
 			// read. The displayed value follows only once the clone reflects the change.
-			InterfaceLoader.Rfc2544ConfigurationInstance.FrameSizeDistribution = newSetterArgs.Value;
+			InterfaceLoader.Rfc2544ConfigurationInstance.FrameSizeDistribution = (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544FrameSizeDistribution)(newSetterArgs.Value);
         }
 
 		private void SetUserFrameSizeQuantity(ISetterArgs setterArgs)

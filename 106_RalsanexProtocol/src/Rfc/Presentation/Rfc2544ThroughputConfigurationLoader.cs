@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
             Rfc2544ThroughputPageModel pageModel)
         {
             // Test time is shown as a duration using the normal style.
-            ((DoubleModelElement)pageModel.TestTime).Formatter = new DoubleTimeSpanFormatter(TimeDurationStyle.Normal);
+            ((DoubleModelElement)pageModel.TestTime).Formatter = new DoubleTimeSpanFormatter(TimeDurationStyle.HoursMinutesSeconds);
 
 	        // Both flows' maximum rate percentages are displayed with 3 decimals, so the two flows
 	        // read the same way.

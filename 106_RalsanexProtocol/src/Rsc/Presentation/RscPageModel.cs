@@ -425,7 +425,7 @@ namespace Ralsanex.Protocol.Rsc.Presentation
                 List<string> rowData = new List<string>();
                 rowData.Add(remote.IpAddress);
                 rowData.Add(remote.Identifier);
-                if (remote.ConnectivityStatus == EConnectivityStatus.EConnectivityStatusNotResponding)
+                if (remote.ConnectivityStatus == EConnectivityStatus.EConnectivityStatusNotConnected)
                 {
                     rowData.Add(StringLoader.NotResponding);
                 }

@@ -121,14 +121,14 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
 
             if (m_rscViewStatistic != null)
             {
-                m_rscViewStatistic.BaseObjectChanged += new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(this.SaveAndLoadConfigurationPage_rscViewStatisticBaseObjectChanged);
+                ((Ralsanex.Protocol.Design.Instrument.IBaseObjectNotification)m_rscViewStatistic).BaseObjectChanged += new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(this.SaveAndLoadConfigurationPage_rscViewStatisticBaseObjectChanged);
                 // The handler is called once by hand, so the button state reflects the current
                 // connection before any change event arrives.
                 this.SaveAndLoadConfigurationPage_rscViewStatisticBaseObjectChanged(this, new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventArgs(m_rscViewStatistic));
             }
             if (m_rscThirdPartyStatistic != null)
             {
-                m_rscThirdPartyStatistic.BaseObjectChanged += new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(this.SaveAndLoadConfigurationPage_rscThirdPartyStatisticBaseObjectChanged);
+                ((Ralsanex.Protocol.Design.Instrument.IBaseObjectNotification)m_rscThirdPartyStatistic).BaseObjectChanged += new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(this.SaveAndLoadConfigurationPage_rscThirdPartyStatisticBaseObjectChanged);
                 this.SaveAndLoadConfigurationPage_rscThirdPartyStatisticBaseObjectChanged(this, new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventArgs(m_rscThirdPartyStatistic));
             }
 
@@ -156,12 +156,12 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
         {
             if (m_rscViewStatistic != null)
             {
-                m_rscViewStatistic.BaseObjectChanged -= new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(this.SaveAndLoadConfigurationPage_rscViewStatisticBaseObjectChanged);
+                ((Ralsanex.Protocol.Design.Instrument.IBaseObjectNotification)m_rscViewStatistic).BaseObjectChanged -= new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(this.SaveAndLoadConfigurationPage_rscViewStatisticBaseObjectChanged);
                 m_rscViewStatistic = null;
             }
             if (m_rscThirdPartyStatistic != null)
             {
-                m_rscThirdPartyStatistic.BaseObjectChanged -= new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(this.SaveAndLoadConfigurationPage_rscThirdPartyStatisticBaseObjectChanged);
+                ((Ralsanex.Protocol.Design.Instrument.IBaseObjectNotification)m_rscThirdPartyStatistic).BaseObjectChanged -= new Ralsanex.Protocol.Design.Instrument.NotifyObjectChangedEventHandler(this.SaveAndLoadConfigurationPage_rscThirdPartyStatisticBaseObjectChanged);
                 m_rscThirdPartyStatistic = null;
             }
             if (this.m_usbDetector != null)
@@ -679,7 +679,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
         /// </summary>
         private void PerformLoadOperation()
         {
-            m_fileUtility.SelectedDeviceType = (m_fileUtility.SeletedMedia == 0) ? Ralsanex.Protocol.Design.Presentation.FileUtility.DeviceType.Flash : Ralsanex.Protocol.Design.Presentation.FileUtility.DeviceType.UsbDrive;
+            m_fileUtility.SelectedDeviceType = (m_fileUtility.SeletedMedia == 0) ? Ralsanex.Protocol.Design.Presentation.FileUtility.DeviceType.Flash : Ralsanex.Protocol.Design.Presentation.FileUtility.DeviceType.USB;
             // The load path always comes from DirectoryPathUsb, whichever medium is selected.
             // SelectedDeviceType is what separates flash from USB.
             m_fileUtility.FileLoadPath = m_fileUtility.DirectoryPathUsb;

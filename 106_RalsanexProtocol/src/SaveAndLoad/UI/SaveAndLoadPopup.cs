@@ -153,7 +153,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
                                                       Kernos.UI.Framework.Controls.TabBarStyle.Normal,
                                                       null,
                                                       BorderStyle.FixedSingle,
-                                                      WorkspaceRoot.ZoneActivationManager);
+                                                      WorkspaceRoot.ZoneActivationManager, 0);
 
             // The workspace is registered before the pages are added under m_tabWorkSpace, because
             // ViewRegistration refers to that workspace ID.
@@ -186,7 +186,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             var tabWorkspaceController = WorkspaceRoot.RegisteredWorkspaceProvider.GetController(m_tabWorkSpace);
             // Assumes there is always an active view, because currentView is dereferenced without
             // a check.
-            IView currentView = (IView)tabWorkspaceController.Workspace.ActiveView;
+            IView currentView = (IView)((Ralsanex.Kernos.UI.Framework.TabWorkspace)tabWorkspaceController.Workspace).ActiveView;
 
             // Each tab has its own fixed help page. The base class has already shown the page for
             // m_helpTag, if one is set, before this runs.

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Services.ReportFormats
 	{
 		public ReportFormatterCompactText()
 		{
-			Stream  xslStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Ralsanex.Protocol.A300.Ethernet.Features.Report.UI.CompactReportFormatterTxt.xsl");
+			System.IO.Stream  xslStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Ralsanex.Protocol.A300.Ethernet.Features.Report.UI.CompactReportFormatterTxt.xsl");
 			// If the resource is missing, m_xslFileString stays null and later transforms work
 			// with no stylesheet loaded.
 			if (xslStream == null)

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Stream.DataExtractor
 
             // IPv6 reports link-local and global addresses; any other version reports only the
             // IPv4 source address.
-            if (PortPageModel.IPVersion.SelectedIndex == (int) EIPVersion.IPv6)
+            if (PortPageModel.IPVersion.SelectedIndex == (int) Ralsanex.Protocol.Instrument.Interop.EIpVersion.IpVersionV6)
             {
                 m_nodeValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF("linkLocalIPv6Address", PortPageModel.IPv6LinkLocalAddress.Value);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("linkLocalIPv6Address", m_nodeValue, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(PortPageModel.IPv6LinkLocalAddress.DisplayState));

@@ -35,19 +35,19 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// </summary>
         void IConfigurationLoader<Ralsanex.Protocol.EtherSam.Presentation.ProfilePageModel, ProtocolInstrument>.LoadConfiguration(Ralsanex.Protocol.EtherSam.Presentation.ProfilePageModel pageModel)
         {
-            pageModel.FrameTransmission.Formatter =
+            ((MultiStreamBoolModelElement)pageModel.FrameTransmission).Formatter =
                 new EnabledDisabledBoolFormatter(GlobalizationServices);
             // BoolFormatter receives the text for false first and for true second; swapping the
             // arguments would invert the IPv6 framing label shown.
-            pageModel.IpV6LayerStatus.Formatter =
+            ((MultiStreamBoolModelElement)pageModel.IpV6LayerStatus).Formatter =
                 new BoolFormatter(pageModel.StringLoader.GetIpV6FramingItem(false),
                 pageModel.StringLoader.GetIpV6FramingItem(true));
-            pageModel.IpLayerStatus.Formatter =
+            ((MultiStreamBoolModelElement)pageModel.IpLayerStatus).Formatter =
                 new BoolFormatter(pageModel.StringLoader.GetFramingItem(false),
                 pageModel.StringLoader.GetFramingItem(true));
             // The rates that are shown as a percentage use 2 decimals, while the voice and video
             // CIR below use 3 decimals.
-            pageModel.TotalTransmitRate.PercentFormatter = new DoubleFormatter(2, true);
+            ((BandwidthModelElement)pageModel.TotalTransmitRate).PercentFormatter = new DoubleFormatter(2, true);
             ((MultiStreamBandwidthModelElement)pageModel.CIR).PercentFormatter = new DoubleFormatter(2, true);
             ((MultiStreamBandwidthModelElement)pageModel.EIR).PercentFormatter = new DoubleFormatter(2, true);
             ((MultiStreamBandwidthModelElement)pageModel.Overshoot).PercentFormatter = new DoubleFormatter(2, true);

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             ((BoolModelElement)pageModel.LatecyStatus).Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
             ((BoolModelElement)pageModel.JitterStatus).Formatter = new EnabledDisabledBoolFormatter (GlobalizationServices);
 
-            ((Int32ModelElement)pageModel.Payload).Formatter = new HexFormatter(HexStyle.HexShowX);
+            ((Int32ModelElement)pageModel.Payload).Formatter = new HexFormatter(HexStyle.Hexadecimal2);
             // The "###0.000" mask always shows three decimals and at least one integer digit, so a
             // threshold of 2.5 is shown as "2.500".
             ((DoubleModelElement)pageModel.LatencyThreshold).Formatter = new DoubleMaskFormatter ("###0.000");

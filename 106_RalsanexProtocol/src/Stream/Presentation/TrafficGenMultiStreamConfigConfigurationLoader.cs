@@ -53,20 +53,20 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
 
             //  Loads Frame transmission 
-            var modelElementFrametransmission = pageModel.FrameTransmission;
+            var modelElementFrametransmission = (MultiStreamBoolModelElement)pageModel.FrameTransmission;
             // This formatter is set again further down; the later assignment is the one that
             // stays.
             modelElementFrametransmission.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
 
             //  Loads Enable Sequence Tracking option
-            var modelElementEnableSequenceTracking = pageModel.SequenceTracking;
+            var modelElementEnableSequenceTracking = (Design.Presentation.BoolModelElement)pageModel.SequenceTracking;
             modelElementEnableSequenceTracking.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
 
             //  Loads the pass/fail status
-            pageModel.JitterPassFailVerdictStatusTyped.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
-            pageModel.LatencyPassFailVerdictStatusTyped.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((Design.Presentation.BoolModelElement)pageModel.JitterPassFailVerdictStatusTyped).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
+            ((Design.Presentation.BoolModelElement)pageModel.LatencyPassFailVerdictStatusTyped).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
 
             //  Loads the status checks
@@ -98,62 +98,62 @@ namespace Ralsanex.Protocol.Stream.Presentation
             modelElementJitterThesholdBase.Formatter = new DoubleMaskFormatter("###0.000");
 
             //  Maximum transmit rate
-            var modelElementMaxTransmitRate = pageModel.MaxTransmitRate;
+            var modelElementMaxTransmitRate = (Design.Presentation.BandwidthModelElement)pageModel.MaxTransmitRate;
             // Rates use a separate percent formatter with three decimals; the second argument's
             // meaning is set by DoubleFormatter.
             modelElementMaxTransmitRate.PercentFormatter = new DoubleFormatter(3, true);
 
             //  Transmit Rate
-            var modelElementTransmitRate = pageModel.TransmitRate;
+            var modelElementTransmitRate = (MultiStreamBandwidthModelElement)pageModel.TransmitRate;
             modelElementTransmitRate.PercentFormatter = new DoubleFormatter(3, true);
 
             //  Total Transmit Rate
-            var modelElementTotalTransmitRate = pageModel.TotalTransmitRate;
+            var modelElementTotalTransmitRate = (Design.Presentation.BandwidthModelElement)pageModel.TotalTransmitRate;
             modelElementTotalTransmitRate.PercentFormatter = new DoubleFormatter(3, true);
 
             //  Frametransmission
-            var modelElementFrameTransmission = pageModel.FrameTransmission;
+            var modelElementFrameTransmission = (MultiStreamBoolModelElement)pageModel.FrameTransmission;
             // Same formatter as the one set on FrameTransmission at the start of this method; this
             // assignment replaces it.
             modelElementFrameTransmission.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
             //  IP status
-            var modelElementIpStatus = pageModel.IpLayerStatus;
+            var modelElementIpStatus = (MultiStreamBoolModelElement)pageModel.IpLayerStatus;
             // BoolFormatter takes the false text first and the true text second, both from the
             // page's string loader.
             modelElementIpStatus.Formatter = new BoolFormatter(pageModel.StringLoader.GetFramingItem(false), pageModel.StringLoader.GetFramingItem(true));
 
             //  IPv6 status
-            var modelElementIpV6LayerStatus = pageModel.IpV6LayerStatus;
+            var modelElementIpV6LayerStatus = (MultiStreamBoolModelElement)pageModel.IpV6LayerStatus;
             modelElementIpV6LayerStatus.Formatter = new BoolFormatter(pageModel.StringLoader.GetIpV6FramingItem(false), pageModel.StringLoader.GetIpV6FramingItem(true));
 
             //  Resolve mac-adddress status
-            var modelElementResolveMacStatus = pageModel.ResolveMacAddressStatus;
+            var modelElementResolveMacStatus = (MultiStreamBoolModelElement)pageModel.ResolveMacAddressStatus;
             modelElementResolveMacStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
             //  Tos ds status
-            var modelElementTosDsStatus = pageModel.TosDSStatus;
+            var modelElementTosDsStatus = (MultiStreamBoolModelElement)pageModel.TosDSStatus;
             modelElementTosDsStatus.Formatter = new BoolFormatter(pageModel.StringLoader.GetTosDsItem(false), pageModel.StringLoader.GetTosDsItem(true));
 
             //  Tos ds value
-            var modelElementTosDsValue = pageModel.TOSDSValue;
+            var modelElementTosDsValue = (MultiStreamInt32ModelElement)pageModel.TOSDSValue;
             // The TOS/DS value is shown in hex, as the payload is.
             modelElementTosDsValue.Formatter = new HexFormatter();
 
             //  Gateway status
-            var modelElementGatewayStatus = pageModel.GatewayStatus;
+            var modelElementGatewayStatus = (MultiStreamBoolModelElement)pageModel.GatewayStatus;
             modelElementGatewayStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
             //  Interface id status
-            var modelElementInterfaceIdStatus = pageModel.InterfaceIdStatus;
+            var modelElementInterfaceIdStatus = (MultiStreamBoolModelElement)pageModel.InterfaceIdStatus;
             modelElementInterfaceIdStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
             //  Vlan2 eligble bit status
-            var modelElementVlan2EligibleBitStatus = pageModel.Vlan2EligibleBitStatus;
+            var modelElementVlan2EligibleBitStatus = (MultiStreamBoolModelElement)pageModel.Vlan2EligibleBitStatus;
             modelElementVlan2EligibleBitStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
 
             //  Vlan1 eligble bit status
-            var modelElementVlan1EligibleBitStatus = pageModel.Vlan1EligibleBitStatus;
+            var modelElementVlan1EligibleBitStatus = (MultiStreamBoolModelElement)pageModel.Vlan1EligibleBitStatus;
             modelElementVlan1EligibleBitStatus.Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
         }
         #endregion IConfigLoader Members

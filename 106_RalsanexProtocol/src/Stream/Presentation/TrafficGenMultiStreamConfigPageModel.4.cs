@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			ITrafficStreamInjection streamInstance = this.GetTrafficStreamInjectionClone(streamIdentifier);
 			// This is true only for plain Ethernet over IPv4 with no transport layer. A stream
 			// carrying UDP over IPv4 yields false here.
-			return streamInstance.DataLinkLayerType == ETrafficStreamDataLinkLayer.Ethernet
+			return streamInstance.DataLinkLayerType == ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
 				&& streamInstance.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4
 				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerNone;
 		}
@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			ITrafficStreamInjection streamInstance = this.GetTrafficStreamInjectionClone(streamIdentifier);
 			// This is true only for Ethernet over IPv6 with no transport layer. A UDP-over-IPv6
 			// stream yields false.
-			return streamInstance.DataLinkLayerType == ETrafficStreamDataLinkLayer.Ethernet
+			return streamInstance.DataLinkLayerType == ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
 				&& streamInstance.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6
 				&& streamInstance.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerNone;
 		}

@@ -31,12 +31,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
 		private string GetIpV6LinkAddressMax(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberMaxValue<string>("SourceLinkLocalAddress");
+			return (string)GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberMaxValue("SourceLinkLocalAddress");
 		}
 
 		private string GetIpV6LinkAddressMin(ETrafficStreamIdentifier streamIdentifier)
 		{
-			return GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberMinValue<string>("SourceLinkLocalAddress");
+			return (string)GetTrafficStreamIpv6InjectionClone(streamIdentifier).GetMemberMinValue("SourceLinkLocalAddress");
 		}
 
 		private string GetIpV6LinkAddress(ETrafficStreamIdentifier streamIdentifier)
@@ -112,14 +112,14 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			if (multiStreamSetterArgs.Value)
 			{
 				InterfaceLoader.TrafficStreamInjectionInstance(multiStreamSetterArgs.StreamIdentifier).NetworkLayerType =
-					ETrafficStreamNetworkLayer.StnIPv4;
+					ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4;
 				InterfaceLoader.TrafficStreamInjectionInstance(multiStreamSetterArgs.StreamIdentifier).TransportLayerType =
-					ETrafficStreamTransportLayer.StpUdp;
+					ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
 			}
 			else
 			{
 				InterfaceLoader.TrafficStreamInjectionInstance(multiStreamSetterArgs.StreamIdentifier).NetworkLayerType =
-					ETrafficStreamNetworkLayer.StnNone;
+					ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone;
 			}
 		}
 
@@ -132,14 +132,14 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			if (multiStreamSetterArgs.Value)
 			{
 				InterfaceLoader.TrafficStreamInjectionInstance(multiStreamSetterArgs.StreamIdentifier).NetworkLayerType =
-					ETrafficStreamNetworkLayer.StnIPv6;
+					ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6;
 				InterfaceLoader.TrafficStreamInjectionInstance(multiStreamSetterArgs.StreamIdentifier).TransportLayerType =
-					ETrafficStreamTransportLayer.StpUdp;
+					ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
 			}
 			else
 			{
 				InterfaceLoader.TrafficStreamInjectionInstance(multiStreamSetterArgs.StreamIdentifier).NetworkLayerType =
-					ETrafficStreamNetworkLayer.StnNone;
+					ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone;
 			}
 		}
 
@@ -449,7 +449,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
 			// The loop starts at SteTfIdNone and runs while the cast value stays below
 			// NumberOfStream, so every identifier from None upward in that range has its defaults
 			// restored.
-			for (var streamIdentifer = ETrafficStreamIdentifier.SteTfIdNone;
+			for (var streamIdentifer = ETrafficStreamIdentifier.TrafficStreamIdentifier1;
 				(int)streamIdentifer < InterfaceLoader.NumberOfStream;
 				++streamIdentifer)
 			{

@@ -19,7 +19,7 @@ namespace Ralsanex.Protocol.Stream.Presentation {
 			((IValueModelElementConfiguration<bool>)pageModel.IpV6LayerStatus).Formatter =
 				new BoolFormatter(pageModel.StringLoader.GetIPv6FramingItem(false), pageModel.StringLoader.GetIPv6FramingItem(true));
 			((IValueModelElementConfiguration<int>)pageModel.TosDsValue).Formatter =
-				new HexFormatter(HexStyle.PrefixedAndSpaceSeparated);
+				new HexFormatter(HexStyle.Hexadecimal2);
 			((BandwidthModelElement)(object)pageModel.TransmitRate).PercentFormatter = new DoubleFormatter(3, true);
 		}
 	}

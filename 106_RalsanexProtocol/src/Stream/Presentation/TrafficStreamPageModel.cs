@@ -369,7 +369,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private bool GetIPLayerStatus()
         {
             ITrafficStreamInjection interopElement = GetTrafficStreamInjectionClone();
-            return interopElement.DataLinkLayerType == ETrafficStreamDataLinkLayer.ETrafficStreamDataLinkLayer_Mac
+            return interopElement.DataLinkLayerType == ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
                    && interopElement.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv4
                    && interopElement.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
         }
@@ -391,7 +391,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private bool GetIPV6LayerStatus()
         {
             ITrafficStreamInjection interopElement = GetTrafficStreamInjectionClone();
-            return interopElement.DataLinkLayerType == ETrafficStreamDataLinkLayer.ETrafficStreamDataLinkLayer_Mac
+            return interopElement.DataLinkLayerType == ETrafficStreamDataLinkLayer.TrafficStreamDataLinkLayerEthernetII
                    && interopElement.NetworkLayerType == ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerIpv6
                    && interopElement.TransportLayerType == ETrafficStreamTransportLayer.TrafficStreamTransportLayerUdp;
         }
@@ -700,7 +700,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             }
             else
             {
-                InterfaceLoader.TrafficStreamInjectionInstance.NetworkLayerType = ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayer_Off;
+                InterfaceLoader.TrafficStreamInjectionInstance.NetworkLayerType = ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone;
             }
         }
 
@@ -720,7 +720,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             }
             else
             {
-                InterfaceLoader.TrafficStreamInjectionInstance.NetworkLayerType = ETrafficStreamNetworkLayer.ETrafficStreamNetworkLayer_Off;
+                InterfaceLoader.TrafficStreamInjectionInstance.NetworkLayerType = ETrafficStreamNetworkLayer.TrafficStreamNetworkLayerNone;
             }
         }
 

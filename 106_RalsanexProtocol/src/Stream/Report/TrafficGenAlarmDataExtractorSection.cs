@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Stream.Report
 
             // WAN-interface alarms apply only when port 1 is optical; for any other interface type
             // m_wisPageModel stays null and no WIS nodes are written.
-            if (model.GetInterfaceType(EPortId.PortId1) == EInterfaceType.eOpticalInterface)
+            if (model.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 PageModelID wisPageModelId = new PageModelID(typeof(WisPageModel), 1);
                 m_wisPageModel = (WisPageModel)PageModelProvider.GetPageModel(wisPageModelId);

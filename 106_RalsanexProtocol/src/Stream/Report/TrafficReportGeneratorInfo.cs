@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Stream.Report
             streamPageModel.Update();
 
             ReportSection ipVersion = new ReportSection(Services);
-            ReportTable ipVersionTable = new ReportTable(Services, 1, 2, false);
+            ReportTable ipVersionTable = new ReportTable(Services, 1, 2, false, false);
 
             ipVersionTable[0][0] = new ReportTableRowItem(Services.Globalization.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.IpVersion") + COLON_SEPERATOR);
             ipVersionTable[0].State = EObjectState.ObjectStateEditable;
@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Stream.Report
 
             // Three rows: row 0 holds the primary address, row 1 the IPv6 global address (hidden
             // for IPv4), row 2 the source UDP port.
-            ReportTable tempReportTable = new ReportTable(Services, 3, 2, false);
+            ReportTable tempReportTable = new ReportTable(Services, 3, 2, false, false);
             // Index 1 selects IPv6 and index 0 IPv4; any other index leaves rows 0 and 1 unset and
             // still visible.
             if (m_portPageModel.IPVersion.SelectedIndex == 1)
@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.Stream.Report
             ISimplifiedTestConfiguration simplifiedTestConfigurationModel = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
             // WIS alarm and error data only applies when port 1 uses a WIS interface; other
             // interface types skip the section.
-            if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.M_WIS)
+            if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 ReportDocument.AddReportSection(new Ralsanex.Protocol.Wis.Report.WisAlarmErrorReportSection(PageModelProvider, Services));
             }
@@ -250,7 +250,7 @@ namespace Ralsanex.Protocol.Stream.Report
                 // Must match the WIS condition in GenerateData so the report and the extracted
                 // data contain the same sections.
                 ISimplifiedTestConfiguration simplifiedTestConfigurationModel = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
-                if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.M_WIS)
+                if (simplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
                 {
                     new Wis.Report.WisAlarmErrorDataExtractorSection(PageModelProvider, Services);
                 }

@@ -179,7 +179,7 @@ namespace Ralsanex.Protocol.Stream.UI
                     catch (Exception)
                     {
                         string message = string.Format("Copying to service {0} failed. The service might have been copied partially.", serviceNumber.StreamNumber);
-                        MessageBox.ShowWithKeypadNavigation(message);
+                        MessageBox.ShowWithKeypadNavigation(message, string.Empty);
                     }
                 }
             }

@@ -97,13 +97,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         {
             // Faults are written only in the ALARM or MINOR state, so a fault in any other state
             // leaves no node.
-            if ((m_pcsPageModel.LocalFault.DisplayState == DisplayState.ALARM) || (m_pcsPageModel.LocalFault.DisplayState == DisplayState.MINOR))
+            if ((m_pcsPageModel.LocalFault.DisplayState == DisplayState.Editable) || (m_pcsPageModel.LocalFault.DisplayState == DisplayState.ReadOnly))
             {
                 string lValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(TestInformation.m_Localfault, m_pcsPageModel.LocalFault.Seconds);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode(TestInformation.m_Localfault, lValue, true);
             }
 
-            if ((m_pcsPageModel.RemoteFault.DisplayState == DisplayState.ALARM) || (m_pcsPageModel.RemoteFault.DisplayState == DisplayState.MINOR))
+            if ((m_pcsPageModel.RemoteFault.DisplayState == DisplayState.Editable) || (m_pcsPageModel.RemoteFault.DisplayState == DisplayState.ReadOnly))
             {
                 string lValue = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>(TestInformation.m_Remotefault, m_pcsPageModel.RemoteFault.Seconds);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode(TestInformation.m_Remotefault, lValue, true);

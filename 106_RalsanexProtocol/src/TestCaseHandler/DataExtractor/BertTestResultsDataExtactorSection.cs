@@ -103,10 +103,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 // provider's current rate unit unchanged.
                 switch (currentDisplayedThresholdUnit)
                 {
-                    case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.EBit_s:
+                    case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.ThresholdUnitBps:
                         m_scenarioUIElementsProvider.CurrentRateUnit = SuiConversion.BandwidthRateUnit.Mbps;
                         break;
-                    case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.EPercent:
+                    case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.ThresholdUnitPercent:
                         m_scenarioUIElementsProvider.CurrentRateUnit = SuiConversion.BandwidthRateUnit.Percent;
                         break;
                     default:

@@ -448,7 +448,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         private string GetThroughputValueForUnit(double throughPut)
         {
             string strValue = string.Empty;
-            strValue = m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(throughPut, BandwidthRateUnit.Mbits));
+            strValue = m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(throughPut, (int)SuiConversion.BandwidthRateUnit.Mbps));
             return strValue;
         }
 
@@ -485,7 +485,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 case ResultStatus.FAIL:
                     strResult = Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.Verdict.VerdictFail");
                     return strResult;
-                case ResultStatus.Undefined:
+                case ResultStatus.NONE:
                     strResult = Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.CrossingIndication.CrossingIndicationNone");
                     return strResult;
                 default:

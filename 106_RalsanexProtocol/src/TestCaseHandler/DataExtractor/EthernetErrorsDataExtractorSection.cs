@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
     /// <summary>
     /// Adds the error rows of the test summary report. Each row pairs a localized error type with
     /// its count, and a row is added only when its counter is neither unknown nor disabled. Rows
-    /// for the WIS error counters follow when the port is OTN.
+    /// for the WIS error counters follow when the port is 10G WAN (WIS).
     /// </summary>
     public class EthernetErrorsDataExtractorSection : DataExtractorSection
     {
@@ -39,9 +39,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             m_macPageModel.Update();
             m_pcsPageModel.Update();
             AddErrorDataExtractorSection();
-            // The WIS section is only built for an OTN port. For other port types m_wisPageModel
+            // The WIS section is only built for a 10G WAN (WIS) port. For other port types m_wisPageModel
             // is never assigned and stays null.
-            if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EEthernetPortType1.OTN)
+            if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 PageModelID wisPageModelID = new PageModelID(typeof(WisPageModel), 1);
                 m_wisPageModel = (WisPageModel)PageModelProvider.GetPageModel(wisPageModelID);
@@ -57,17 +57,17 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         }
         /// <summary>
         /// Writes one "portErrorType"/"portErrorCount" pair for each enabled counter. Which
-        /// counters apply depends on the Port1Type selection: OC48 and OTN ports get FCS, jabber,
+        /// counters apply depends on the Port1Type selection: 10G LAN and 10G WAN ports get FCS, jabber,
         /// runt, undersize and block errors only.
         /// </summary>
         protected void AddErrorDataExtractorSection()
         {
             string value;
             EObjectState displayState = (EObjectState)(m_pcsPageModel.Symbol.DisplayState);
-            // The symbol row is skipped for OC48 and OTN ports, and also when the PCS symbol
+            // The symbol row is skipped for 10G LAN and 10G WAN ports, and also when the PCS symbol
             // counter is unknown or disabled.
-            if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OC48
-                && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OTN
+            if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN
+                && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN
                 && displayState != EObjectState.ObjectStateEditable
                 && displayState != EObjectState.ObjectStateUnapplicable)
             {
@@ -76,8 +76,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().CloneGroup("portErrorType", false, true);
                 value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("portErrorType", m_pcsPageModel.StringLoader.Symbol);
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorType", value, false, true);
-                if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OC48
-                    && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OTN)
+                if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN
+                    && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
                 {
                     value = GetValidNumericValue(m_pcsPageModel.Symbol.Count);
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", value, false, true);
@@ -96,9 +96,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 TestSummaryHelper.GetInstance().SetTestSummaryNode("portErrorCount", value, false, true);
             }
 
-            // Alignment errors are omitted for OC48 and OTN ports.
-            if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OC48
-                && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OTN)
+            // Alignment errors are omitted for 10G LAN and 10G WAN ports.
+            if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN
+                && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 EObjectState mAlignmmentDisplayState = (EObjectState)(m_macPageModel.Alignment.DisplayState);
                 if (mAlignmmentDisplayState != EObjectState.ObjectStateEditable
@@ -150,8 +150,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
             // All three collision counters share this port test. Each one is still added only when
             // its own display state allows it.
-            if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OC48
-                && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EEthernetPortType1.OTN)
+            if (m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN
+                && m_ethernetPortPageModel.Port1Type.SelectedIndex != (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 EObjectState mCollisionDisplayState = (EObjectState)(m_macPageModel.Collision.DisplayState);
                 if (mCollisionDisplayState != EObjectState.ObjectStateEditable
@@ -187,10 +187,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
                 }
             }
             // This is the exact complement of the port tests at lines 76 and 125. Block errors are
-            // listed only for OC48 or OTN, while alignment and collision rows are listed only for
+            // listed only for 10G LAN or 10G WAN, while alignment and collision rows are listed only for
             // other port types.
-            if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EEthernetPortType1.OC48
-                    || m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EEthernetPortType1.OTN)
+            if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN
+                    || m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 EObjectState mBlockErrorDisplayState = (EObjectState)(m_pcsPageModel.BlockError.DisplayState);
                 if (mBlockErrorDisplayState != EObjectState.ObjectStateEditable
@@ -213,13 +213,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
 
         /// <summary>
         /// Writes five fixed WIS rows (B1, B2, B3, REI-L, REI-P). No display state is checked here,
-        /// so all five rows are added whenever the port is OTN. m_wisPageModel must be non-null
+        /// so all five rows are added whenever the port is 10G WAN (WIS). m_wisPageModel must be non-null
         /// before this is called.
         /// </summary>
         protected void AddReportSectionWisError()
         {
             string value;
-            if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EEthernetPortType1.OTN)
+            if (m_ethernetPortPageModel.Port1Type.SelectedIndex == (int)EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 value = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("wisErrorType", GetString(LanguageWis.ID, "Wis.Errors.WisErrorTypeB1"));
                 // The first WIS row fills the existing group directly, without a clone. Each later

@@ -290,13 +290,13 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
          var verdict = string.Empty;
          switch (result)
          {
-            case ResultStatus.Passed:
+            case ResultStatus.PASS:
                verdict = Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.Verdict.VerdictPass");
                break;
-            case ResultStatus.Failed:
+            case ResultStatus.FAIL:
                verdict = Services.Globalization.GetString(LanguageExpertMode.ID, "ExpertMode.Verdict.VerdictFail");
                break;
-            case ResultStatus.Invalid:
+            case ResultStatus.NONE:
                verdict = "Not available";
                break;
          }

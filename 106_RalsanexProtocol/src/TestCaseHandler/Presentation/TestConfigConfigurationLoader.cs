@@ -15,7 +15,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
         void IConfigurationLoader<TestConfigurationPageModel, ProtocolInstrument>.LoadConfiguration(TestConfigurationPageModel pageModel)
         {
             // Format duration to long format hh:mm:ss
-            ((Int32ModelElement)pageModel.Duration).Formatter = new Int32TimeSpanFormatter(TimeDurationStyle.HourMinuteSecond);
+            ((Int32ModelElement)pageModel.Duration).Formatter = new Int32TimeSpanFormatter(TimeDurationStyle.HoursMinutesSeconds);
         }
 
         public TestConfigConfigurationLoader(IOperationConfirmation operationConfirmation)

@@ -75,6 +75,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Presentation
     /// </summary>
     public class TestConfigurationPageModel : InstrumentPageModel<ITestStringLoader,ITestConfigurationInterfaceLoader>
     {
+        // The instance number under which the scenario publishers register this page model.
+        public enum DataKeys { View = 1 }
+
         #region Constructors
 
         public TestConfigurationPageModel(IExceptionObserver exceptionObserver, PageModelID pageModelID, 

@@ -185,12 +185,12 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             switch (thresholdUnit)
             {
-                case EThresholdUnit.EThrU_Mbps:
+                case EThresholdUnit.ThresholdUnitBps:
                     {
                         m_scenarioUIElementsProvider.CurrentRateUnit = BandwidthRateUnit.Mbps;
                         break;
                     }
-                case EThresholdUnit.EThrU_Percent:
+                case EThresholdUnit.ThresholdUnitPercent:
                     {
                         m_scenarioUIElementsProvider.CurrentRateUnit = BandwidthRateUnit.Percent;
                         break;

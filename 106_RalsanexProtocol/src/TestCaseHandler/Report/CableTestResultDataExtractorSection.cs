@@ -162,7 +162,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // four pairs, in pair order 1 to 4.
             switch (wireMap)
             {
-                case EWireMapResults.EWM_OC_CROSSED_PAIR:
+                case EWireMapResults.WireMapvalueOpen:
                    // The length is read in meters and capped for display by checkLengthMeterValue.
                    // For example, 135.2 becomes ">120".
                    m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
@@ -175,7 +175,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                    TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState));
                    break;
 
-                case EWireMapResults.EWM_SC_CROSSED_PAIR:
+                case EWireMapResults.WireMapvalueShortWires:
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState));
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
@@ -186,7 +186,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).DisplayState));
                     break;
 
-                case EWireMapResults.EWM_SPLIT_PAIR:
+                case EWireMapResults.WireMapvalueShortBetweenPair:
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));
                     TestSummaryHelper.GetInstance().SetTestSummaryNode("distToFaultValueMeter", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).DisplayState));
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("distToFaultValueMeter", checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair2).GetValue(SuiConversion.LengthUnit.ThresholdUnitMeter)));

@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // terminated. For every other result this switch writes nothing to column 3.
             switch (worstWiremapResult)
             {
-                case EWireMapResults.WireMap_OPEN:
+                case EWireMapResults.WireMapvalueOpen:
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
                         // Lengths are requested from the model in the display unit and capped by
@@ -227,7 +227,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         results[5][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
-                case EWireMapResults.WireMap_SHORT:
+                case EWireMapResults.WireMapvalueShortWires:
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
                         results[2][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
@@ -243,7 +243,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         results[5][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
-                case EWireMapResults.WireMap_NOT_TERMINATED:
+                case EWireMapResults.WireMapvalueShortBetweenPair:
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
                         results[2][3] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
@@ -535,7 +535,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             EWireMapResults worstWiremapResult = m_cableTestPageModel.GetPairWireMapModelElement(m_cableTestPageModel.WireMapTyped.Value).Value;
             switch (worstWiremapResult)
             {
-                case EWireMapResults.WireMap_OPEN:
+                case EWireMapResults.WireMapvalueOpen:
                     //in meters or feet
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
@@ -552,7 +552,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         results[6][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
-                case EWireMapResults.WireMap_SHORT:
+                case EWireMapResults.WireMapvalueShortWires:
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {
                         results[6][0] = new ReportTableRowItem(checkLengthFeetValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair1).GetValue(LengthUnit.ThresholdUnitFeet)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringFeetWithBracket());
@@ -568,7 +568,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                         results[6][3] = new ReportTableRowItem(checkLengthMeterValue(m_cableTestPageModel.GetPairLengthModelElement(EPairId.PairIdPair4).GetValue(LengthUnit.ThresholdUnitMeter)) + BLANK_SPACE_ONE + m_cableTestPageModel.StringLoader.GetStringMeterWithBracket());
                     }
                     break;
-                case EWireMapResults.WireMap_NOT_TERMINATED:
+                case EWireMapResults.WireMapvalueShortBetweenPair:
                     //in meters or feet
                     if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == lengthUnit)
                     {

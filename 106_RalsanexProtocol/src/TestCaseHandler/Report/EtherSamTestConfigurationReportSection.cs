@@ -1016,7 +1016,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     //---------------------------------------------------------------------------------------------------------
                     //IP Address for IP V4
                     //---------------------------------------------------------------------------------------------------------
-                    if (m_ipVersion == EIpVersion.IP_VERSION_2)
+                    if (m_ipVersion == EIpVersion.IpVersionV6)
                     {
                         // The state set before each assignment is replaced by the new item on the
                         // next line. The state set after it is the one that counts.
@@ -1083,7 +1083,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     //IP Address for IP V4
                     //---------------------------------------------------------------------------------------------------------
 
-                    if (m_ipVersion == EIpVersion.IP_VERSION_2)
+                    if (m_ipVersion == EIpVersion.IpVersionV6)
                     {
                         if (EReportFileType.TXT == m_fileType)
                         {
@@ -1185,7 +1185,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTable[1].State = EObjectState.ObjectStateEditable;
 
                 //set value for IP V4
-                if (m_ipVersion == EIpVersion.IP_VERSION_2)
+                if (m_ipVersion == EIpVersion.IpVersionV6)
                 {
                     if (EReportFileType.TXT == m_fileType)
                     {
@@ -1327,7 +1327,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     //---------------------------------------------------------------------------------------------------------
                     //IP Address for IP V4
                     //---------------------------------------------------------------------------------------------------------
-                    if (m_ipVersion == EIpVersion.IP_VERSION_2)
+                    if (m_ipVersion == EIpVersion.IpVersionV6)
                     {
                         //Ipv6 address of remote
                         reportTable[2][2] = new ReportTableRowItem(m_etherSamMacIpUdpPageModelRL.DestinationIpV6Address.GetValue((ETrafficStreamIdentifier)servicesIndex));
@@ -1365,7 +1365,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                     //---------------------------------------------------------------------------------------------------------
                     //IP Address for IP V6
                     //---------------------------------------------------------------------------------------------------------
-                    if (m_ipVersion == EIpVersion.IP_VERSION_2)
+                    if (m_ipVersion == EIpVersion.IpVersionV6)
                     {
                         if (EReportFileType.TXT == m_fileType)
                         {
@@ -1442,7 +1442,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 //---------------------------------------------------------------------------------------------------------
                 //IP Address for IP V4
                 //---------------------------------------------------------------------------------------------------------
-                if (m_ipVersion == EIpVersion.IP_VERSION_2)
+                if (m_ipVersion == EIpVersion.IpVersionV6)
                 {
                     if (EReportFileType.TXT == m_fileType)
                     {

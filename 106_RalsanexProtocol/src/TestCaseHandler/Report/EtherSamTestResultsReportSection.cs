@@ -320,7 +320,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // and speeds through this provider.
             m_scenarioUIElementsProvider = scenarioUIElementsProvider;
 
-            ((IPageModel)m_testStatisticsPageModel).Update();
+            m_testStatisticsPageModel.Update();
             m_expertModePageModel.Update();
             // Verdict suffixes are shown only when the expert-mode status equals its Max value.
             // Otherwise every appendVerdict result is empty.
@@ -952,7 +952,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             string verdict = String.Empty;
             if (result)
             {
-                verdict = SetResult(ResultStatus.OK);
+                verdict = SetResult(ResultStatus.PASS);
             }
             else
             {
@@ -969,7 +969,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             string verdictStatus = string.Empty;
             switch (result)
             {
-                case ResultStatus.OK:
+                case ResultStatus.PASS:
                     verdictStatus = Services.Globalization.GetString(
                                                Design.Presentation.LanguageExpertMode.ID,
                                                "ExpertMode.Verdict.VerdictPass");
@@ -2796,9 +2796,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                 reportTableSubTest2[1][2] = new ReportTableRowItem(Services.Globalization.GetString(
                                 Design.Presentation.LanguageEtherSam.ID,
                                 "EtherSam.RemotetoLocal"));
-                DisplayState displayStateFloss =
+                DisplayState displayStateFlossRL =
                     m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLoss.DisplayState;
-                DisplayState displayStateOutOfSequence =
+                DisplayState displayStateOutOfSequenceRL =
                     m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].OutOfSequence.DisplayState;
 
 
@@ -2809,22 +2809,22 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
                  // only column 0 and column 1 in these rows.
                  reportTableSubTest2[4][2] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLoss.CountInDouble);
-                reportTableSubTest2[4][2].State = (EObjectState)(displayStateFloss);
+                reportTableSubTest2[4][2].State = (EObjectState)(displayStateFlossRL);
                 reportTableSubTest2[4].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[5][2] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].FrameLoss.Rate.ToString());
-                reportTableSubTest2[5][2].State = (EObjectState)(displayStateFloss);
+                reportTableSubTest2[5][2].State = (EObjectState)(displayStateFlossRL);
                 reportTableSubTest2[5].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[8][2] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].OutOfSequence.CountInDouble);
-                reportTableSubTest2[8][2].State = (EObjectState)(displayStateOutOfSequence);
+                reportTableSubTest2[8][2].State = (EObjectState)(displayStateOutOfSequenceRL);
                 reportTableSubTest2[8].State = EObjectState.ObjectStateEditable;
 
                 reportTableSubTest2[9][2] =
                     new ReportTableRowItem(m_etherSamServicesTestFLossOOSeqPageModelRL[selectedStreamNumber].OutOfSequence.Rate);
-                reportTableSubTest2[9][2].State = (EObjectState)(displayStateOutOfSequence);
+                reportTableSubTest2[9][2].State = (EObjectState)(displayStateOutOfSequenceRL);
                 reportTableSubTest2[9].State = EObjectState.ObjectStateEditable;
 
 

@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             
             // m_wisPageModel stays null for every other interface type, which is why the WIS table
             // is built only inside this branch.
-            if (simplifiedTestConfigurationEInterfaceType == EInterfaceType.C1101DF)
+            if (simplifiedTestConfigurationEInterfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 PageModelID id2 = new PageModelID(typeof(WisPageModel), 1);
                 m_wisPageModel = (WisPageModel)PageModelProvider.GetPageModel(id2);
@@ -113,8 +113,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // PCS errors are not applicable for SFP modules
             // nor ethernet mode C1101DF
-            if ((simplifiedTestConfigurationEInterfaceType != EInterfaceType.SFP)
-                && (simplifiedTestConfigurationEInterfaceType != EInterfaceType.C1101DF))
+            if ((simplifiedTestConfigurationEInterfaceType != EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN)
+                && (simplifiedTestConfigurationEInterfaceType != EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN))
             {
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_pcsPageModel.Symbol.Label + COLON_SEPERATOR);
@@ -132,8 +132,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             
             // Alignment error item is not applicable for SFP module
             // nor ethernet mode C1101DF
-            if ((simplifiedTestConfigurationEInterfaceType != EInterfaceType.SFP)
-                && (simplifiedTestConfigurationEInterfaceType != EInterfaceType.C1101DF))
+            if ((simplifiedTestConfigurationEInterfaceType != EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN)
+                && (simplifiedTestConfigurationEInterfaceType != EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN))
             {
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.Alignment.Label + COLON_SEPERATOR);
@@ -164,8 +164,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // Collision item errors are not applicable for SFP module
             // nor ethernet mode C1101DF
-            if ((simplifiedTestConfigurationEInterfaceType != EInterfaceType.SFP)
-                && (simplifiedTestConfigurationEInterfaceType != EInterfaceType.C1101DF))
+            if ((simplifiedTestConfigurationEInterfaceType != EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN)
+                && (simplifiedTestConfigurationEInterfaceType != EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN))
             {
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_macPageModel.Collision.Label + COLON_SEPERATOR);
@@ -189,8 +189,8 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // This condition is the exact complement of the ones above, so the block error row
             // appears only where the Symbol, Alignment and collision rows do not.
-            if (simplifiedTestConfigurationEInterfaceType == EInterfaceType.SFP 
-                || simplifiedTestConfigurationEInterfaceType == EInterfaceType.C1101DF)
+            if (simplifiedTestConfigurationEInterfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_LAN 
+                || simplifiedTestConfigurationEInterfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 m_currentRow++;
                 rt[m_currentRow][0] = new ReportTableRowItem(m_pcsPageModel.BlockError.Label + COLON_SEPERATOR);
@@ -225,7 +225,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // m_wisPageModel is dereferenced only inside this branch, which the constructor
             // reaches only after it checks the model is not null.
-            if(simplifiedTestConfigurationEInterfaceType == EInterfaceType.C1101DF)
+            if(simplifiedTestConfigurationEInterfaceType == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 rt3[0][0] = new ReportTableRowItem(this.Services.Globalization.GetString(LanguageWis.ID, "Wis.Title"));
                 rt3[0][0].State = EObjectState.ObjectStateEditable;

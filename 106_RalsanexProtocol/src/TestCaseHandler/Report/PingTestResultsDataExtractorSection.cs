@@ -63,19 +63,19 @@ public class PingTestResultsDataExtractorSection : TestResultsDataExtractorSecti
                     // Each later attempt first gets its own copy of the group that holds
                     // "testStatus". Values are not copied, so all six fields are written again
                     // below for this attempt.
-                    TestSummaryHelper.GetInstance().CloneGroup("testStatus", copyNodeValues: false, sync: true);
+                    TestSummaryHelper.GetInstance().CloneGroup("testStatus", false, true);
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("number", item.AttemptNumber);
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("number", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("number", m_nodeType, false, true);
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testStatus", m_pingPageModel.StringLoader.GetPingStateItem(item.AttemptState.ToString()));
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("testStatus", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("testStatus", m_nodeType, false, true);
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("repliedFrom", item.ReplierIp);
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("repliedFrom", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("repliedFrom", m_nodeType, false, true);
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("bytes", item.DataByteCount.ToString());
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("bytes", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("bytes", m_nodeType, false, true);
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("time", item.RoundTrip.ToString());
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("time", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("time", m_nodeType, false, true);
                     m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("TTL", item.Ttl.ToString());
-                    TestSummaryHelper.GetInstance().SetTestSummaryNode("TTL", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                    TestSummaryHelper.GetInstance().SetTestSummaryNode("TTL", m_nodeType, false, true);
                 }
                 num++;
             }

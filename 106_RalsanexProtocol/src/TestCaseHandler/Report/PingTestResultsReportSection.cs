@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             var testResultSection = new ReportSection(Services);
 
             // Create data table
-            var testResultTable = new ReportTable(Services, 1, ID_COL_LENGHT, true);
+            var testResultTable = new ReportTable(Services, 1, ID_COL_LENGHT, false, true);
 
             // Create headers
             testResultTable[0][0] = new ReportTableRowItem(m_pingPageModel.StringLoader.Number);

@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             var testConfiguration = ((IProtocolModelProviderProvider)PageModelProvider).GetModelProvider<IProtocolInstrumentBasedScenarioModelProvider>().SimplifiedTestConfigurationModel;
             //Wis
             var interfacetype = testConfiguration.GetInterfaceType(EPortId.PortId1);
-            if (interfacetype == EInterfaceType.eEthernet_802_3)
+            if (interfacetype == EInterfaceType.TestInterfaceTypeOptical_10GIG_WAN)
             {
                 // Looks up instance 1 of the WIS page model.
                 var wispageid = new PageModelID(typeof(WisPageModel), 1);

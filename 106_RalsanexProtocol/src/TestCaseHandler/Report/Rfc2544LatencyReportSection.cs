@@ -52,9 +52,9 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         {
             // Statistic (cell) which is always visible
 
-            RfcLatencyResultsUnits currentResultsUnit = (RfcLatencyResultsUnits)((DesignSettingLatencyResultUnits)Services.SettingManager.GetSuiSetting("Rfc2544Latency_ResultUnit")).Value;
+            RfcLatencyResultsUnits currentResultsUnit = (RfcLatencyResultsUnits)((SuiSetting<int>)Services.SettingManager.GetSuiSetting("Rfc2544Latency_ResultUnit")).Value;
             
-            Rfc2544LatencyMode currentMode = (Rfc2544LatencyMode)((DesignSettingLatencyMode)Services.SettingManager.GetSuiSetting("Rfc2544Latency_Mode")).Value;
+            Rfc2544LatencyMode currentMode = (Rfc2544LatencyMode)((SuiSetting<int>)Services.SettingManager.GetSuiSetting("Rfc2544Latency_Mode")).Value;
 
             ReportSection latencyStatisticSection = new ReportSection(Services);
 

@@ -344,10 +344,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
         private void AddReportSectionLatencyStatistic()
         {
-            // The latency unit and mode are cast from the scenario values, so their numbering must
-            // match RfcLatencyResultsUnits and Rfc2544LatencyMode.
-            RfcLatencyResultsUnits latencyResults = (RfcLatencyResultsUnits)(m_rfc2544ScenarioUIElementsProvider.CurrentLatencyResultUnit);
-            Rfc2544LatencyMode latencyMode = (Rfc2544LatencyMode)(m_rfc2544ScenarioUIElementsProvider.CurrentLatencyMode);
+            // The latency unit and mode are read from the settings the data extractor section reads, so
+            // their numbering must match RfcLatencyResultsUnits and Rfc2544LatencyMode.
+            RfcLatencyResultsUnits latencyResults = (RfcLatencyResultsUnits)((SuiSetting<int>)Services.SettingManager.GetSuiSetting("Rfc2544Latency_ResultUnit")).Value;
+            Rfc2544LatencyMode latencyMode = (Rfc2544LatencyMode)((SuiSetting<int>)Services.SettingManager.GetSuiSetting("Rfc2544Latency_Mode")).Value;
 
             ReportSection reportsectionSummary = new ReportSection(Services);
 

@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             currentRowNumber = currentRowNumber+1;
             // A hidden or empty port control is reported as a Disabled row under a localized
             // label. Otherwise the control's own label, value and state are used.
-            if ((((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState != DisplayState.Unsupported) && (((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState != DisplayState.Control_Empty))
+            if ((((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState != DisplayState.Unsupported) && (((IModelElement)trafficStreamPageModel.SourceUdpPort).DisplayState != DisplayState.Unapplicable))
             {
                 reportTable[currentRowNumber][0] = new ReportTableRowItem(((IModelElement)trafficStreamPageModel.SourceUdpPort).Label + COLON_SEPERATOR);
                 reportTable[currentRowNumber][1] = new ReportTableRowItem(((IValueModelElement<string>)trafficStreamPageModel.SourceUdpPort).Value);

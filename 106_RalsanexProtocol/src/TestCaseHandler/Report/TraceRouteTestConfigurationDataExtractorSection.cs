@@ -35,10 +35,10 @@ public class TraceRouteTestConfigurationDataExtractorSection : TestConfiguration
         // Keys match TraceRouteTestMdfParameters. "timeoutMs" is the same key that the ping report
         // uses.
         m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("destIPAddress", m_traceRoutePageModel.DestinationIpAddress.Value);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("destIPAddress", m_nodeType, bUseDynamicValueAsKey: true, m_traceRoutePageModel.DestinationIpAddress.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("destIPAddress", m_nodeType, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_traceRoutePageModel.DestinationIpAddress.DisplayState));
         m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("timeoutMs", m_traceRoutePageModel.Timeout.Value);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("timeoutMs", m_nodeType, bUseDynamicValueAsKey: true, m_traceRoutePageModel.Timeout.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("timeoutMs", m_nodeType, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_traceRoutePageModel.Timeout.DisplayState));
         m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("maxHOPcount", m_traceRoutePageModel.MaxHopCount.Value);
-        TestSummaryHelper.GetInstance().SetTestSummaryNode("maxHOPcount", m_nodeType, bUseDynamicValueAsKey: true, m_traceRoutePageModel.MaxHopCount.DisplayState);
+        TestSummaryHelper.GetInstance().SetTestSummaryNode("maxHOPcount", m_nodeType, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_traceRoutePageModel.MaxHopCount.DisplayState));
     }
 }

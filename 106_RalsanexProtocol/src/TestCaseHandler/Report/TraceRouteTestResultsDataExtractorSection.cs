@@ -56,15 +56,15 @@ public class TraceRouteTestResultsDataExtractorSection : TestResultsDataExtracto
             {
                 // The clone is anchored on "testStatus" and copies no values, so all four fields
                 // are written again for each further attempt.
-                TestSummaryHelper.GetInstance().CloneGroup("testStatus", copyNodeValues: false, sync: true);
+                TestSummaryHelper.GetInstance().CloneGroup("testStatus", false, true);
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("Number", item.AttemptNumber.ToString());
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("Number", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("Number", m_nodeType, false, true);
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("testStatus", m_traceRoutePageModel.StringLoader.GetTraceRouteStateItem(item.AttemptState.ToString()));
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("testStatus", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("testStatus", m_nodeType, false, true);
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("repliedFrom", item.ReplierIp);
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("repliedFrom", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("repliedFrom", m_nodeType, false, true);
                 m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF("timeMs", item.RoundTrip.ToString());
-                TestSummaryHelper.GetInstance().SetTestSummaryNode("timeMs", m_nodeType, bUseDynamicValueAsKey: true, sync: true);
+                TestSummaryHelper.GetInstance().SetTestSummaryNode("timeMs", m_nodeType, false, true);
             }
             num++;
         }

@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             var testResultSection = new ReportSection(Services);
 
             // Create data table
-            var testResultTable = new ReportTable(Services, 1, 4, true);
+            var testResultTable = new ReportTable(Services, 1, 4, false, true);
 
             // Create headers
             testResultTable[0][0] = new ReportTableRowItem(m_traceRoutePageModel.StringLoader.Number);

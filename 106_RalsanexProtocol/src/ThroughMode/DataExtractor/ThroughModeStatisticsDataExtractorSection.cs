@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             // The template group is cloned once for each direction, and each clone receives the
             // nodes written after it. The port 1 to port 2 clone is therefore filled from the port
             // 1 page model.
-            TestSummaryHelper.GetInstance().CloneGroup("frameTypeDirection");
+            TestSummaryHelper.GetInstance().CloneGroup("frameTypeDirection", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameTypeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameTypeDirection", m_nodeType, false);
 
@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             
             // The second clone holds the port 2 to port 1 direction, which is filled from the port
             // 2 page model.
-            TestSummaryHelper.GetInstance().CloneGroup("frameTypeDirection");
+            TestSummaryHelper.GetInstance().CloneGroup("frameTypeDirection", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameTypeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameTypeDirection", m_nodeType, false);
 
@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             // Each size range becomes its own cloned row carrying a direction, a size label, a
             // count and a percentage. The port 1 to port 2 rows come first and use the port 1
             // counters.
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             //P1->P2
             
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFramesLess64Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -191,7 +191,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames64Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames65to127Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -225,7 +225,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames128to255Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -242,7 +242,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames256to511Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -259,7 +259,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames512to1023Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -293,7 +293,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort1PageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -308,7 +308,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
 
             // The rows for the port 2 to port 1 direction start here and read the port 2 page
             // model counters.
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -325,7 +325,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFramesLess64Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -342,7 +342,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames64Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -359,7 +359,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames65to127Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -376,7 +376,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames128to255Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -393,7 +393,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames256to511Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -410,7 +410,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames512to1023Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -427,7 +427,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames1024to1518Octets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -444,7 +444,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
             }
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizePercent", m_nodeType, false, true, (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_macPort2PageModel.MacCounterFrames1519toMaxOctets.DisplayState));
 
-            TestSummaryHelper.GetInstance().CloneGroup("frameSize");
+            TestSummaryHelper.GetInstance().CloneGroup("frameSize", false, true);
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("frameSizeDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);
             TestSummaryHelper.GetInstance().SetTestSummaryNode("frameSizeDirection", m_nodeType, false);
 
@@ -473,7 +473,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
         {
             //PORT1P2 Direction
 
-            TestSummaryHelper.GetInstance().CloneGroup("flowControlDirection");
+            TestSummaryHelper.GetInstance().CloneGroup("flowControlDirection", false, true);
             // The flow control clone for the port 1 to port 2 direction holds pause times and
             // receive counts, all taken from the port 1 page model.
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("flowControlDirection", m_macPort1PageModel.StringLoader.ReportP1ToP2);
@@ -501,7 +501,7 @@ namespace Ralsanex.Protocol.ThroughMode.DataExtractor
   
             //PORT2P1 Direction
 
-            TestSummaryHelper.GetInstance().CloneGroup("flowControlDirection");
+            TestSummaryHelper.GetInstance().CloneGroup("flowControlDirection", false, true);
             // The flow control clone for the port 2 to port 1 direction holds the same fields,
             // taken from the port 2 page model.
             m_nodeType = TestSummaryHelper.GetInstance().GetValidValueFromMDF<string>("flowControlDirection", m_macPort2PageModel.StringLoader.ReportP2ToP1);

@@ -261,7 +261,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         {
             // Events that arrive before the page model has left its initial state are ignored, so
             // interfaces are never loaded before OnConnect has run.
-            if (State == PageModelState.Initial)
+            if (State == PageModelState.Disconnected)
                 return;
 
             LoadInterfacesAccordingPortSelection();
@@ -468,12 +468,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         {
             // The unit argument selects which history series is returned. Percent and
             // bits-per-second data come from the same statistics object.
-            return GetMacStatisticRxClone().GetUtilizationHistoryData(EThresholdUnit.ethresholdPercent);
+            return GetMacStatisticRxClone().GetUtilizationHistoryData(EThresholdUnit.ThresholdUnitPercent);
         }
 
         private ComDataHistory GetUtilizationDataHistoryInBps()
         {
-            return GetMacStatisticRxClone().GetUtilizationHistoryData(EThresholdUnit.ethresholdBitsPerSecond);
+            return GetMacStatisticRxClone().GetUtilizationHistoryData(EThresholdUnit.ThresholdUnitBps);
         }
 
 
@@ -501,7 +501,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private IError GetJabberError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emciJabbers);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeJabber);
         }
         private DisplayState GetJabberErrorDisplayState()
         {
@@ -510,7 +510,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private IError GetRuntError()
         {
-            return GetMacStatisticRxClone().GetError(EMacErrorType.emciRunts);
+            return GetMacStatisticRxClone().GetError(EMacErrorType.MacErrorTypeRunt);
         }
         private DisplayState GetRuntErrorDisplayState()
         {

@@ -373,7 +373,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private void m_testConfig_BaseObjectChanged(object sender, Design.Instrument.NotifyObjectChangedEventArgs e)
         {
-            if (State == PageModelState.PreConnect)
+            if (State == PageModelState.Disconnected)
                 return;
             LoadInterfacesAccordingPortSelection();
         }

@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// </summary>
         private void m_testConfig_BaseObjectChanged(object sender, NotifyObjectChangedEventArgs e)
         {
-            if (State == PageModelState.Closed)
+            if (State == PageModelState.Disconnected)
                 return;
 
             LoadInterfacesAccordingPortSelection();

@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 			m_simplifiedTestConfig.BaseObjectChanged += new NotifyObjectChangedEventHandler(m_testConfig_BaseObjectChanged);
 			// Interfaces are obtained and wrappers registered only for the frame stream interface
 			// type; otherwise the getters run against whatever the loader holds.
-			if (m_InterfaceType == EInterfaceType.eInterfaceTypeFrameStream)
+			if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
 			{
 				LoadInterfacesAccordingPortSelection();
 				GetInterfaceandRegisterWrapper();
@@ -164,7 +164,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 		/// </summary>
 		private void m_testConfig_BaseObjectChanged(object sender, NotifyObjectChangedEventArgs e)
 		{
-			if (State == PageModelState.eDisconnected)
+			if (State == PageModelState.Disconnected)
 				return;
 			m_simplifiedTestConfig = ((ThroughModeElectricalRJ45InterfaceLoader)InterfaceLoader).SimplifiedTestConfigurationInstance;
 			if (m_simplifiedTestConfig.ApplicationType != EApplicationType.ApplicationTypeEthernetThroughmode)
@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
 			// The reload must run before m_portId and m_InterfaceType are updated below, because
 			// it detects a change by comparing the cached values with the current configuration.
-			if (m_simplifiedTestConfig.GetInterfaceType(m_simplifiedTestConfig.PortId) == EInterfaceType.eInterfaceTypeFrameStream)
+			if (m_simplifiedTestConfig.GetInterfaceType(m_simplifiedTestConfig.PortId) == EInterfaceType.TestInterfaceTypeElectrical)
 				LoadInterfacesAccordingPortSelection();
 			m_portId = m_simplifiedTestConfig.PortId;
 			m_InterfaceType = m_simplifiedTestConfig.GetInterfaceType(m_simplifiedTestConfig.PortId);
@@ -227,7 +227,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 		/// </summary>
 		private DisplayState GetPort1FrequencyDisplayState()
 		{
-			if (m_InterfaceType != EInterfaceType.eInterfaceTypeFrameStream)
+			if (m_InterfaceType != EInterfaceType.TestInterfaceTypeElectrical)
 			{
 				return DisplayState.ReadOnly;
 			}
@@ -238,7 +238,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
 		private DisplayState GetPort2FrequencyDisplayState()
 		{
-			if (m_InterfaceType != EInterfaceType.eInterfaceTypeFrameStream)
+			if (m_InterfaceType != EInterfaceType.TestInterfaceTypeElectrical)
 			{
 				return DisplayState.ReadOnly;
 			}
@@ -247,12 +247,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
 		private IAlarm GetPort1AlarmFrequency()
 		{
-			return GetElectricalRj45StatisticRxPort1Clone().GetAlarm(EElectricalRj45AlarmType.eElectricalRj45AlarmTypeRxFrequency);
+			return GetElectricalRj45StatisticRxPort1Clone().GetAlarm(EElectricalRj45AlarmType.ElectricalRj45AlarmTypeFrequency);
 		}
 
 		private DisplayState GetPort1AlarmFrequencyDisplayState()
 		{
-			if (m_InterfaceType != EInterfaceType.eInterfaceTypeFrameStream)
+			if (m_InterfaceType != EInterfaceType.TestInterfaceTypeElectrical)
 			{
 				return DisplayState.ReadOnly;
 			}
@@ -263,12 +263,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
 		private IAlarm GetPort2AlarmFrequency()
 		{
-			return GetElectricalRj45StatisticRxPort2Clone().GetAlarm(EElectricalRj45AlarmType.eElectricalRj45AlarmTypeRxFrequency);
+			return GetElectricalRj45StatisticRxPort2Clone().GetAlarm(EElectricalRj45AlarmType.ElectricalRj45AlarmTypeFrequency);
 		}
 
 		private DisplayState GetPort2AlarmFrequencyDisplayState()
 		{
-			if (m_InterfaceType != EInterfaceType.eInterfaceTypeFrameStream)
+			if (m_InterfaceType != EInterfaceType.TestInterfaceTypeElectrical)
 			{
 				return DisplayState.ReadOnly;
 			}

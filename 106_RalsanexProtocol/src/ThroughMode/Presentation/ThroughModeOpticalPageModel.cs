@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
             // With no interface selected nothing is fetched or registered, and every display-state
             // callback returns FADED instead of touching the port statistics.
-            if (m_InterfaceType != EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType != EInterfaceType.TestInterfaceTypeElectrical)
             {
                 // On first connect the cached port and type already match the configuration, so
                 // this call does nothing and the registration comes from the next line.
@@ -245,7 +245,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             // Reloading runs before the cached port and type are updated, because
             // LoadInterfacesAccordingPortSelection detects a change by comparing those cached
             // values with the configuration.
-            if (m_simplifiedTestConfig.GetInterfaceType(m_simplifiedTestConfig.PortId) != EInterfaceType.EInterfaceTypeNone)
+            if (m_simplifiedTestConfig.GetInterfaceType(m_simplifiedTestConfig.PortId) != EInterfaceType.TestInterfaceTypeElectrical)
                 LoadInterfacesAccordingPortSelection();
 
             // Updated even when the new type is None, so the display callbacks fade the values
@@ -318,7 +318,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetPort1PowerLevelDisplayState()
         {
-            if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
                 return DisplayState.Unapplicable;
 
             // The member name must match the property on the statistics object exactly, or the
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetPort2PowerLevelDisplayState()
         {
-            if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
                 return DisplayState.Unapplicable;
 
             return (DisplayState)(GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("PowerLevel"));
@@ -336,7 +336,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetPort1FrequencyDisplayState()
         {
-            if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
                 return DisplayState.Unapplicable;
 
             return (DisplayState)(GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("Frequency"));
@@ -344,7 +344,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private DisplayState GetPort2FrequencyDisplayState()
         {
-            if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
                 return DisplayState.Unapplicable;
 
             return (DisplayState)(GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("Frequency"));
@@ -354,12 +354,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         {
             // Has no interface-type check of its own; fading when no interface is selected is left
             // to the display-state callback.
-            return GetOpticalConnectorStatisticRxPort1Clone().GetAlarm(EOpticalConnAlarmTypeRx.EOpticalConnAlarmTypeRxLos);
+            return GetOpticalConnectorStatisticRxPort1Clone().GetAlarm(EOpticalConnAlarmTypeRx.OptConnAlarmTypeRxLos);
         }
 
         private DisplayState GetPort1AlarmLosDisplayState()
         {
-            if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
                 return DisplayState.Unapplicable;
 
             return (DisplayState)(GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("AlarmLos"));
@@ -367,12 +367,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private IAlarm GetPort2AlarmLos()
         {
-            return GetOpticalConnectorStatisticRxPort2Clone().GetAlarm(EOpticalConnAlarmTypeRx.EOpticalConnAlarmTypeRxLos);
+            return GetOpticalConnectorStatisticRxPort2Clone().GetAlarm(EOpticalConnAlarmTypeRx.OptConnAlarmTypeRxLos);
         }
 
         private DisplayState GetPort2AlarmLosDisplayState()
         {
-            if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
                 return DisplayState.Unapplicable;
 
             return (DisplayState)(GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("AlarmLos"));
@@ -380,12 +380,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private IAlarm GetPort1AlarmFrequency()
         {
-            return GetOpticalConnectorStatisticRxPort1Clone().GetAlarm(EOpticalConnAlarmTypeRx.EOpticalConnAlarmTypeRxFrequency);
+            return GetOpticalConnectorStatisticRxPort1Clone().GetAlarm(EOpticalConnAlarmTypeRx.OptConnAlarmTypeRxFrequency);
         }
 
         private DisplayState GetPort1AlarmFrequencyDisplayState()
         {
-            if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
                 return DisplayState.Unapplicable;
 
             return (DisplayState)(GetOpticalConnectorStatisticRxPort1Clone().GetMemberState("AlarmFrequency"));
@@ -393,12 +393,12 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
         private IAlarm GetPort2AlarmFrequency()
         {
-            return GetOpticalConnectorStatisticRxPort2Clone().GetAlarm(EOpticalConnAlarmTypeRx.EOpticalConnAlarmTypeRxFrequency);
+            return GetOpticalConnectorStatisticRxPort2Clone().GetAlarm(EOpticalConnAlarmTypeRx.OptConnAlarmTypeRxFrequency);
         }
 
         private DisplayState GetPort2AlarmFrequencyDisplayState()
         {
-            if (m_InterfaceType == EInterfaceType.EInterfaceTypeNone)
+            if (m_InterfaceType == EInterfaceType.TestInterfaceTypeElectrical)
                 return DisplayState.Unapplicable;
 
             return (DisplayState)(GetOpticalConnectorStatisticRxPort2Clone().GetMemberState("AlarmFrequency"));

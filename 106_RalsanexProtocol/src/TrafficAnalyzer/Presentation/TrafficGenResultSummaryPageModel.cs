@@ -770,7 +770,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private IError GetFrameLoss()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetError(EErrorType.ET_FrameLoss);
+            return this.GetTrafficStreamSummaryStatisticClone().GetError(EErrorType.ErrorTypeFrameLoss);
         }
 
         private DisplayState GetFrameLossDisplayState()
@@ -780,7 +780,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private IError GetOutOfSequence()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetError(EErrorType.ET_OutOfSequence);
+            return this.GetTrafficStreamSummaryStatisticClone().GetError(EErrorType.ErrorTypeOutOfSequence);
         }
 
         private DisplayState GetOutOfSequenceDisplayState()
@@ -790,7 +790,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private IError GetPause()
         {
-            return this.GetTrafficStreamSummaryStatisticClone().GetError(EErrorType.ET_Pause);
+            return this.GetTrafficStreamSummaryStatisticClone().GetError(EErrorType.ErrorTypePauseFrames);
         }
 
         private DisplayState GetPauseDisplayState()

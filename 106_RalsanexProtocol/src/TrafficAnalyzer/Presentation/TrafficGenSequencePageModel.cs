@@ -280,7 +280,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 		/// </summary>
 		private long GetFrameCountTx() {
 			IMacStatisticTx interfaceClone = GetMacStatisticTxClone();
-			return (long)interfaceClone.GetCounter(EMacCounter.EMacCounterLayer2).TotalCount;
+			return (long)interfaceClone.GetCounter(EMacCounter.MacCounterFramesTotal).TotalCount;
 		}
 
 		private DisplayState GetFrameCountRxDisplayState() {
@@ -289,7 +289,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 		}
 		private long GetFrameCountRx() {
 			IMacStatisticRx interfaceClone = GetMacStatisticRxClone();
-			return (long)interfaceClone.GetCounter(EMacCounter.EMacCounterLayer2).TotalCount;
+			return (long)interfaceClone.GetCounter(EMacCounter.MacCounterFramesTotal).TotalCount;
 		}				   
 		#endregion
 		#region ---Verdict Module Callbacks---								 

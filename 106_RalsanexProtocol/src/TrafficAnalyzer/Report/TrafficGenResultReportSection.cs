@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Report
                 // The row indexer returns a double, so the state goes through Convert.ToInt64
                 // before the enum cast.
                 DisplayState currentState = (DisplayState)Convert.ToInt64(row["DisplayState"]);
-                if (currentState == DisplayState.Editable || currentState == DisplayState.Error)
+                if (currentState == DisplayState.Editable || currentState == DisplayState.ReadOnly)
                 {
                     ++correctNumberArray;
                 }

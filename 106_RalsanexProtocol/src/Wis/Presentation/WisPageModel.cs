@@ -585,7 +585,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             if (Invokable != null)
             {
-                UISafeEvents.SendBlockingSafeEvents(Invokable, OnModelChanged, EventArgs.Empty);
+                UISafeEvents.SendBlockingSafeEvents(Invokable, new UISafeEvents.ModelChangedEventHandler(OnModelChanged), EventArgs.Empty);
                 return;
             }
             OnModelChanged(EventArgs.Empty);
@@ -821,7 +821,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             // The link alarm is read with the LINK_K1 type, while its state is looked up under the
             // name "WisLinkDown".
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_LINK_K1);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeLinkDown);
         }
 
         private DisplayState GetLinkWisDisplayState()
@@ -915,7 +915,7 @@ namespace Ralsanex.Protocol.Wis.Presentation
         {
             // The ERDI-P alarm uses the ERDIP_D type, and its state uses the member name
             // "ErdiPpd".
-            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WIS_ALARM_TYPE_ERDIP_D);
+            return GetWisStatisticRxClone().GetAlarm(EWisAlarmType.WisAlarmTypeErdiPpd);
         }
 
         private DisplayState GetAlarmErdiPDisplayState()

@@ -13,7 +13,7 @@ namespace Ralsanex.Kernos.Windows.Controls
     /// buttons that paint their own selection register themselves as its selection painter.
     /// </summary>
     [ToolboxItem(true)]
-    public class XButton : Button, IAvsControl, IAvsBlockingControl
+    public class XButton : Button, IAvsControl, IAvsBlockingControl, ISupportInitialize
     {
         private bool m_pushedDown;
         private bool m_hover;
@@ -372,6 +372,15 @@ namespace Ralsanex.Kernos.Windows.Controls
                 m_buttonKeypadManager = null;
             }
             base.Dispose(disposing);
+        }
+
+        // Designers bracket the control's initialisation with these; it needs nothing done at either end.
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
         }
     }
 }

@@ -9,7 +9,7 @@ namespace Ralsanex.Kernos.Windows.Controls
     /// Label seen by automation under the ID given through ControlID.
     /// </summary>
     [ToolboxItem(true)]
-    public class XLabel : Label, IAvsLabel
+    public class XLabel : Label, IAvsLabel, ISupportInitialize
     {
         private AvsControlID m_avsControlID;
 
@@ -35,6 +35,15 @@ namespace Ralsanex.Kernos.Windows.Controls
         public void Flash()
         {
             throw new NotSupportedException();
+        }
+
+        // Designers bracket the control's initialisation with these; it needs nothing done at either end.
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
         }
     }
 }

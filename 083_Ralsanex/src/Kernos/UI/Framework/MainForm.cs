@@ -50,15 +50,11 @@ namespace Ralsanex.Kernos.UI.Framework
         private FlowLayoutPanel m_pageFolder;
         private Label m_pageFolderTitle;
         private int m_pageFolderSelectedIndex = -1;
-        private Button m_informationButton;
-        private Button m_keyboardButton;
-        private Ralsanex.Kernos.Framework.Core.Action m_keyboardButtonAction;
-        private ApplicationButtonsMode m_applicationButtonsMode = ApplicationButtonsMode.InformationButtonEnabled;
+        private ApplicationButtonsManager m_applicationButtons;
         private XStatusStrip m_statusStrip;
 
         private IView m_primaryApplicationView;
         private IMessageFilter m_wndProcMessageFilter;
-        private Ralsanex.Kernos.Framework.Core.Action m_informationButtonAction;
         private Icon m_titleImage;
         private int m_zoneNavigationPriority;
         private int m_toolBarLeftMargin;
@@ -128,22 +124,6 @@ namespace Ralsanex.Kernos.UI.Framework
             m_pageFolder.Visible = false;
             m_pageFolder.Controls.Add(m_pageFolderTitle);
 
-            m_informationButton = new Button();
-            m_informationButton.Name = "m_informationButton";
-            m_informationButton.Text = "i";
-            m_informationButton.Dock = DockStyle.Bottom;
-            m_informationButton.Height = 40;
-            m_informationButton.Visible = false;
-            m_informationButton.Click += new EventHandler(OnInformationButtonClick);
-
-            m_keyboardButton = new Button();
-            m_keyboardButton.Name = "m_keyboardButton";
-            m_keyboardButton.Text = "Keyboard";
-            m_keyboardButton.Dock = DockStyle.Bottom;
-            m_keyboardButton.Height = 40;
-            m_keyboardButton.Visible = false;
-            m_keyboardButton.Click += new EventHandler(OnKeyboardButtonClick);
-
             // The side bar's items stand in this panel, whose origin is just below the title; the
             // information button is drawn over its bottom.
             m_sideBarContent = new Panel();
@@ -157,8 +137,7 @@ namespace Ralsanex.Kernos.UI.Framework
             m_sidePanel.Dock = DockStyle.Right;
             m_sidePanel.Width = SideBarWidth;
             m_sidePanel.ZoneNavigationEnabled = false;
-            m_sidePanel.Controls.Add(m_informationButton);
-            m_sidePanel.Controls.Add(m_keyboardButton);
+            m_applicationButtons = new ApplicationButtonsManager(this, m_sidePanel);
             m_sidePanel.Controls.Add(m_sideBarContent);
             m_sidePanel.Controls.Add(m_titleLabel);
             m_sidePanel.Layout += new LayoutEventHandler(OnSidePanelLayout);
@@ -235,7 +214,7 @@ namespace Ralsanex.Kernos.UI.Framework
             services.RegisterService(this, typeof(IToolBarBuilderService), ApplicationServices.ToolBarBuilderService);
             services.RegisterService(this, typeof(IToolBarLayoutConfigurationService), ApplicationServices.ToolBarLayoutConfigurationService);
             services.RegisterService(this, typeof(IStatusStripService), ApplicationServices.StatusStripService);
-            services.RegisterService(this, typeof(IApplicationButtonsService), ApplicationServices.ApplicationButtonsService);
+            services.RegisterService(m_applicationButtons, typeof(IApplicationButtonsService), ApplicationServices.ApplicationButtonsService);
             services.RegisterService(this, typeof(IPageFolderBuilderService), ApplicationServices.PageFolderBuilderService);
             services.RegisterService(this, typeof(IPageFolderItemService), ApplicationServices.PageFolderItemService);
         }
@@ -799,54 +778,20 @@ namespace Ralsanex.Kernos.UI.Framework
 
         public Ralsanex.Kernos.Framework.Core.Action InformationButtonAction
         {
-            get { return m_informationButtonAction; }
-            set
-            {
-                m_informationButtonAction = value;
-                m_informationButton.Visible = value != null;
-            }
+            get { return m_applicationButtons.InformationButtonAction; }
+            set { m_applicationButtons.InformationButtonAction = value; }
         }
 
         public Ralsanex.Kernos.Framework.Core.Action KeyboardButtonAction
         {
-            get { return m_keyboardButtonAction; }
-            set
-            {
-                m_keyboardButtonAction = value;
-                UpdateKeyboardButton();
-            }
+            get { return m_applicationButtons.KeyboardButtonAction; }
+            set { m_applicationButtons.KeyboardButtonAction = value; }
         }
 
         public ApplicationButtonsMode Mode
         {
-            get { return m_applicationButtonsMode; }
-            set
-            {
-                m_applicationButtonsMode = value;
-                UpdateKeyboardButton();
-            }
-        }
-
-        private void UpdateKeyboardButton()
-        {
-            m_keyboardButton.Visible = m_keyboardButtonAction != null &&
-                (m_applicationButtonsMode == ApplicationButtonsMode.ApplicationAndKeyboardIcons || m_applicationButtonsMode == ApplicationButtonsMode.VirtualKeyboardButtonEnabled);
-        }
-
-        private void OnKeyboardButtonClick(object sender, EventArgs e)
-        {
-            if (m_keyboardButtonAction != null)
-            {
-                m_keyboardButtonAction.Execute();
-            }
-        }
-
-        private void OnInformationButtonClick(object sender, EventArgs e)
-        {
-            if (m_informationButtonAction != null)
-            {
-                m_informationButtonAction.Execute();
-            }
+            get { return m_applicationButtons.Mode; }
+            set { m_applicationButtons.Mode = value; }
         }
 
         #endregion

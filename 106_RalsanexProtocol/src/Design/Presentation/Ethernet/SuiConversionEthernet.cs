@@ -151,6 +151,20 @@ namespace Ralsanex.Protocol.Design.Presentation.Ethernet
         };
 
         /// <summary>
+        /// The instrument's ERFC2544ResultType holds the same four results in another order (Minimum, Maximum,
+        /// Average, Current), so the two are matched by name.
+        /// </summary>
+        public static RfcDisplayedResults ConvertToRfcDisplayedResults(global::Ralsanex.Protocol.Instrument.Interop.ERFC2544ResultType resultType)
+        {
+            return (RfcDisplayedResults)System.Enum.Parse(typeof(RfcDisplayedResults), resultType.ToString().Substring("RFC2544ResultType".Length));
+        }
+
+        public static global::Ralsanex.Protocol.Instrument.Interop.ERFC2544ResultType ConvertToERFC2544ResultType(RfcDisplayedResults displayedResult)
+        {
+            return (global::Ralsanex.Protocol.Instrument.Interop.ERFC2544ResultType)System.Enum.Parse(typeof(global::Ralsanex.Protocol.Instrument.Interop.ERFC2544ResultType), "RFC2544ResultType" + displayedResult);
+        }
+
+        /// <summary>
         /// The member order differs from RfcDisplayedResults, so casting between the two by integer
         /// value changes the meaning.
         /// </summary>

@@ -31,15 +31,15 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			DisplayState = alarm.DisplayState;
 			Text = alarm.Label;
 			bool shown = alarm.DisplayState == DisplayState.Editable || alarm.DisplayState == DisplayState.ReadOnly;
-			if (!shown || alarm.Current == AlarmState.Inactive)
+			if (!shown || alarm.Current == Ralsanex.Protocol.Design.Presentation.AlarmState.Inactive)
 			{
 				AlarmState = XAlarmState.NotAvailable;
 			}
 			else
 			{
-				AlarmState = alarm.Current == AlarmState.Present ? XAlarmState.AlarmOn : XAlarmState.AlarmOff;
+				AlarmState = alarm.Current == Ralsanex.Protocol.Design.Presentation.AlarmState.Present ? XAlarmState.AlarmOn : XAlarmState.AlarmOff;
 			}
-			HistoryOn = shown && alarm.History == AlarmState.Present;
+			HistoryOn = shown && alarm.History == Ralsanex.Protocol.Design.Presentation.AlarmState.Present;
 			if (SubItems.Count > 0)
 			{
 				SubItems[0].Text = alarm.Seconds;

@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
             m_globalView.PassFailStatus = XAlarmState.NotAvailable;
             m_globalView.PassFailStatusText = PENDING;
             m_globalView.AlarmHistoryStatus = XHistoryState.None;
-            m_globalView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassOrFailOrAlarm;
+            m_globalView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarmStatus;
             // Tells the model provider the full-page indicator is on screen; it is reset to false
             // on disconnect.
             m_modelProvider.IsFullPageAlarmIndicatorLoaded = true;
@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
             var modelData = (IExpertModeStatistic)baseObject;
             Guard.ThrowIfParamNull(modelData, "expertModeStatisticModel");
 
-            var modelState = modelData.GetMemberState(IExpertModeStatisticProperty.Name.GlobalVerdict);
+            var modelState = modelData.GetMemberState("GlobalVerdict");
             var globalVerdict = modelData.GlobalVerdict;
 
             // Obsolete values are still shown as they are; any other state shows pending.
@@ -150,15 +150,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                 // previous display unchanged.
                 switch (globalVerdict)
                 {
-                    case EVerdict.Failed:
+                    case EVerdict.VerdictFail:
                         m_globalView.PassFailStatus = XAlarmState.AlarmOn;
                         m_globalView.PassFailStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Verdict.Fail");
                         break;
-                    case EVerdict.Pending:
+                    case EVerdict.VerdictNone:
                         m_globalView.PassFailStatus = XAlarmState.NotAvailable;
                         m_globalView.PassFailStatusText = PENDING;
                         break;
-                    case EVerdict.Passed:
+                    case EVerdict.VerdictPass:
                         m_globalView.PassFailStatus = XAlarmState.Normal;
                         m_globalView.PassFailStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Verdict.Pass");
                         break;
@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
             var modelData = (IAlarmSummary)baseObject;
             Guard.ThrowIfParamNull(modelData, "alarmSummaryModel");
 
-            var modelState = modelData.GetMemberState(IAlarmSummaryProperty.Name.GlobalAlarm);
+            var modelState = modelData.GetMemberState("GlobalAlarm");
             var alarm = modelData.GetGlobalAlarm();
 
             if (modelState == EObjectState.ObjectStateEditable || modelState == EObjectState.ObjectStateUnsupported)
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                 {
                     m_globalView.AlarmStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.Alarm");
                     m_globalView.AlarmStatus = XAlarmState.AlarmOn;
-                    m_globalView.AlarmHistoryStatus = XHistoryState.Active;
+                    m_globalView.AlarmHistoryStatus = XHistoryState.AlarmOn;
                 }
                 else if (alarm.HistoryState == EAlarmState.AlarmStatePresent)
                 {
@@ -223,7 +223,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                     }
                     m_globalView.AlarmStatusText = status;
                     m_globalView.AlarmStatus = state;
-                    m_globalView.AlarmHistoryStatus = XHistoryState.Pending;
+                    m_globalView.AlarmHistoryStatus = XHistoryState.HistoryOff;
                 }
             }
             else

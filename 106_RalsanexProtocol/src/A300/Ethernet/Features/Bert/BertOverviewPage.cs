@@ -744,7 +744,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
                                                             ValidateTransmitRate);
             m_txtTransmitRate.TextInputManager = m_transmitRateSettings;
             m_timeEditorDuration.TextInputManager =
-                keyboardFactory.CreateDurationTextInputManager(DurationFormatType.Standard,
+                keyboardFactory.CreateDurationTextInputManager(DurationFormatType.DurationHms,
                                                                m_testConfigurationPageModel.Duration.Min,
                                                                m_testConfigurationPageModel.Duration.Max,
                                                                m_testConfigurationPageModel.StringLoader.Duration,

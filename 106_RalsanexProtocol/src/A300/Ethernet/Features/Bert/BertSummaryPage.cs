@@ -428,13 +428,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
                 case Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps:
                     var mbps = Ralsanex.Protocol.Design.Presentation.SuiConversion.ConvertBitpsToBandwidthRateUnit(
                         m_sdtStatisticsPageModel.UtilizationBpsTyped.Value,
-                        Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps);
+                        (int)Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps);
                     m_txtRxRate.Text = doubleFormatter.GetString(mbps);
                     break;
                 case Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Gbps:
                     var gbps = Ralsanex.Protocol.Design.Presentation.SuiConversion.ConvertBitpsToBandwidthRateUnit(
                         m_sdtStatisticsPageModel.UtilizationBpsTyped.Value,
-                        Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Gbps);
+                        (int)Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Gbps);
                     m_txtRxRate.Text = doubleFormatter.GetString(gbps);
                     break;
             }
@@ -566,10 +566,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
                     .PatternThresholdInjectionInstance.GetThresholdUnit("Bit");
                 switch (injectionThresholdUnit)
                 {
-                    case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.eThresUnitMegaBps:
+                    case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.ThresholdUnitBps:
                         m_scenarioUIElementsProvider.CurrentRateUnit = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps;
                         break;
-                    case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.eThresUnitPercent:
+                    case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.ThresholdUnitPercent:
                         m_scenarioUIElementsProvider.CurrentRateUnit = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
                         break;
                 }  

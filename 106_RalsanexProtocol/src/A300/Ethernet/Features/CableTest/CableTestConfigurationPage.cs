@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             }
             // The model is always written from the stored setting, even when the index was
             // rejected. The cast assumes LengthUnit and ThresholdUnit share numeric values.
-            m_cableTestPageModel.LengthThresholdUnitTyped.Value = (ThresholdUnit)m_lengthUnit.Value;
+            m_cableTestPageModel.LengthThresholdUnitTyped.Value = (Ralsanex.Protocol.CableTest.Presentation.ThresholdUnit)m_lengthUnit.Value;
             // The label must follow the unit change, because only the box for the active unit has
             // its label set.
             setlLengthLabel();

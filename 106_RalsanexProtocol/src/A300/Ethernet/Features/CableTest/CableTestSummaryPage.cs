@@ -503,7 +503,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             m_txtWireMapResult.DisplayState = m_cableTestPageModel.WireMapTyped.DisplayState;
             // Only these three fault kinds get "at <distance> <unit>" appended. Every other wire
             // map result shows just its result text.
-            if (WireMapResult == EWireMapResults.FaultCross_3_6 || WireMapResult == EWireMapResults.FaultOpen || WireMapResult == EWireMapResults.FaultShortcircuit)
+            if (WireMapResult == EWireMapResults.WireMapvalueShortBetweenPair || WireMapResult == EWireMapResults.WireMapvalueOpen || WireMapResult == EWireMapResults.WireMapvalueShortWires)
             {
                 if (m_cableTestPageModel.StringLoader.GetLengthUnitItem(LengthUnit.ThresholdUnitFeet) == unit)
                 {

@@ -722,7 +722,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
          private bool updatePortSpeed()
          {
 
-             if (speed != m_scenarioUIElementsProvider.CurrentSpeed)
+             if (speed != (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed))
              {
                  speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);                
                  return true;
@@ -738,7 +738,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
          private void updateRemotePortSpeed()
          {
 
-             if (remoteSpeed != m_scenarioUIElementsProvider.CurrentRemoteSpeed)
+             if (remoteSpeed != (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed))
              {
                  remoteSpeed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentRemoteSpeed);
 

@@ -602,7 +602,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             for (ETrafficStreamIdentifier streamid = ETrafficStreamIdentifier.TrafficStreamIdentifier1; streamid <= ETrafficStreamIdentifier.TrafficStreamIdentifier10; streamid++)
             {
                 
-                bool streamsNameTransmissionStatus = m_profilePageModel.FrameTransmission.GetValue(streamid);
+                bool streamsNameTransmissionStatus = m_profilePageModel.FrameTransmissionTyped.GetValue(streamid);
                 switch (streamid)
                 {
                     case ETrafficStreamIdentifier.TrafficStreamIdentifier1:

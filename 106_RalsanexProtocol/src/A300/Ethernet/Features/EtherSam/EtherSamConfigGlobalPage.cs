@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         /// </summary>
         protected override void RegisterForEvents()
         {
-            m_testInjection.BaseObjectChanged +=
+            ((Ralsanex.Protocol.Design.Instrument.IBaseObjectNotification)m_testInjection).BaseObjectChanged +=
                 TestInjection_NotifyObjectChanged;
 
             m_etherSamOverviewPageModel.Request();
@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             if (m_testInjection != null)
             {
-                m_testInjection.BaseObjectChanged -=
+                ((Ralsanex.Protocol.Design.Instrument.IBaseObjectNotification)m_testInjection).BaseObjectChanged -=
                     TestInjection_NotifyObjectChanged;
             }
 
@@ -803,7 +803,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 
             m_timeEditorDuration.TextInputManager =
                 new VirtualKeyboardFactory().CreateDurationTextInputManager(
-                    DurationFormatType.dddHHmmssFormat,
+                    DurationFormatType.DurationDhms,
                     "00d:00:00:05",
                     "30d:00:00:00",
                     "Duration",

@@ -1469,7 +1469,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                 // For the overall test, each box shows "disabled" for a disabled subtest.
                 // Otherwise it shows "completed" plus the verdict once the subtest finished, "--"
                 // while waiting, or the live status.
-                case ESatSubTest.e_SatAll:
+                case ESatSubTest.SatSubTestNone:
                     if (globalStatus == ESatGlobalStatus.SatGlobalStatusCompleted)
                     {
                         if (m_IsSubtest1Enable == true)
@@ -1606,7 +1606,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     }
                     break;
 
-                case ESatSubTest.e_SatRfc2544_Throughput:
+                case ESatSubTest.SatSubTestSingleService:
                     updateTestStatus(globalStatus, networkTestCompletion, servicesTestCompletion, this.m_txtNetworkConfig);
 
                     // During the single-service waiting states, the current step is appended to
@@ -1630,7 +1630,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     }
                     break;
 
-                case ESatSubTest.e_SatServicesPerformance:
+                case ESatSubTest.SatSubTestMultiService:
                     
                     // The configuration box is rewritten only after its completion flag is set.
                     // Before that it keeps its earlier text.
@@ -2259,7 +2259,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_servicesResultStatus.ResultFailText = "";
             this.m_servicesResultStatus.ResultNoneText = "";
             this.m_servicesResultStatus.ResultPassText = "";
-            this.m_servicesResultStatus.ResultStatus = Ralsanex.Kernos.Windows.Controls.EPassFailIndicatorStatus.ePassFailUndefined;
+            this.m_servicesResultStatus.ResultStatus = Ralsanex.Kernos.Windows.Controls.EPassFailIndicatorStatus.None;
             this.m_servicesResultStatus.Size = new System.Drawing.Size(26, 21);
             this.m_servicesResultStatus.TabIndex = 323;
             this.m_servicesResultStatus.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -2283,7 +2283,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_networkResultStatus.ResultFailText = "";
             this.m_networkResultStatus.ResultNoneText = "";
             this.m_networkResultStatus.ResultPassText = "";
-            this.m_networkResultStatus.ResultStatus = Ralsanex.Kernos.Windows.Controls.EPassFailIndicatorStatus.ePassFailUndefined;
+            this.m_networkResultStatus.ResultStatus = Ralsanex.Kernos.Windows.Controls.EPassFailIndicatorStatus.None;
             this.m_networkResultStatus.Size = new System.Drawing.Size(26, 21);
             this.m_networkResultStatus.TabIndex = 322;
             this.m_networkResultStatus.TextAlign = System.Drawing.ContentAlignment.MiddleRight;

@@ -416,7 +416,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             for (ETrafficStreamIdentifier i = 0; i <= ETrafficStreamIdentifier.TrafficStreamIdentifier10; i++)
             {               
                 // A button is highlighted when frame transmission is on for its stream.
-                frameStatus = m_profilePageModelLR.FrameTransmission.GetValue(i);
+                frameStatus = m_profilePageModelLR.FrameTransmissionTyped.GetValue(i);
                 switch (i)
                 {
                     case ETrafficStreamIdentifier.TrafficStreamIdentifier1:
@@ -1582,10 +1582,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     }
                     break;
                 case SuiConversion.BandwidthRateUnit.Mbps:
-                    resultTable.Items[index].SubItems[5].Text = this.EvaluateValue(m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(tempThroughput, SuiConversion.BandwidthRateUnit.Mbps)), tempThroughputDisplayState);
+                    resultTable.Items[index].SubItems[5].Text = this.EvaluateValue(m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(tempThroughput, (int)SuiConversion.BandwidthRateUnit.Mbps)), tempThroughputDisplayState);
                     break;
                 case SuiConversion.BandwidthRateUnit.Gbps:
-                    resultTable.Items[index].SubItems[5].Text = this.EvaluateValue(m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(tempThroughput, SuiConversion.BandwidthRateUnit.Gbps)), tempThroughputDisplayState);
+                    resultTable.Items[index].SubItems[5].Text = this.EvaluateValue(m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(tempThroughput, (int)SuiConversion.BandwidthRateUnit.Gbps)), tempThroughputDisplayState);
                     break;
             }
         }
@@ -1848,10 +1848,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
                     }
                     break;
                 case SuiConversion.BandwidthRateUnit.Mbps:
-                    resultTable.Items[index].SubItems[4].Text = this.EvaluateValue(m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(tempThroughput, SuiConversion.BandwidthRateUnit.Mbps)), tempThroughputDisplayState);
+                    resultTable.Items[index].SubItems[4].Text = this.EvaluateValue(m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(tempThroughput, (int)SuiConversion.BandwidthRateUnit.Mbps)), tempThroughputDisplayState);
                     break;
                 case SuiConversion.BandwidthRateUnit.Gbps:
-                    resultTable.Items[index].SubItems[4].Text = this.EvaluateValue(m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(tempThroughput, SuiConversion.BandwidthRateUnit.Gbps)), tempThroughputDisplayState);
+                    resultTable.Items[index].SubItems[4].Text = this.EvaluateValue(m_doubleFormatter.GetString(SuiConversion.ConvertBitpsToBandwidthRateUnit(tempThroughput, (int)SuiConversion.BandwidthRateUnit.Gbps)), tempThroughputDisplayState);
                     break;                    
             }
         }              
@@ -2830,7 +2830,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_passFailServiceVerdict.ResultFailText = "";
             this.m_passFailServiceVerdict.ResultNoneText = "";
             this.m_passFailServiceVerdict.ResultPassText = "";
-            this.m_passFailServiceVerdict.ResultStatus = Ralsanex.Kernos.Windows.Controls.EPassFailIndicatorStatus.NoVerdict;
+            this.m_passFailServiceVerdict.ResultStatus = Ralsanex.Kernos.Windows.Controls.EPassFailIndicatorStatus.None;
             this.m_passFailServiceVerdict.Size = new System.Drawing.Size(23, 21);
             this.m_passFailServiceVerdict.TabIndex = 108;
             this.m_passFailServiceVerdict.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             }
             else
             {
-                verdictControl.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(DetectionResult.DetectionResult_E_NONE);
+                verdictControl.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(ResultStatus.NONE);
             }
         }
 
@@ -658,7 +658,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 // A button is highlighted when frame transmission is enabled for that stream in
                 // the LR profile.
-                bool highlighted = m_profilePageModelLR.FrameTransmission.GetValue(currentStream);
+                bool highlighted = m_profilePageModelLR.FrameTransmissionTyped.GetValue(currentStream);
                 
                             
                 switch (currentStream)

@@ -813,7 +813,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         {
             for (ETrafficStreamIdentifier streamIdentifier = ETrafficStreamIdentifier.TrafficStreamIdentifier1; streamIdentifier <= ETrafficStreamIdentifier.TrafficStreamIdentifier10; ++streamIdentifier)
             {
-                bool showStream = m_profilePageModelLR.FrameTransmission.GetValue(streamIdentifier);
+                bool showStream = m_profilePageModelLR.FrameTransmissionTyped.GetValue(streamIdentifier);
                 switch (streamIdentifier)
                 {
                     case ETrafficStreamIdentifier.TrafficStreamIdentifier1:

@@ -352,7 +352,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             // Returns true only when the speed really changed. The cached speed feeds the digit
             // masks in SetVirtualKeyboard, and a speed change alone does not rebuild them; the
             // next model change picks up the new masks.
-            if (speed != m_scenarioUIElementsProvider.CurrentSpeed)
+            if (speed != (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed))
             {
                 speed = (global::Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed)(m_scenarioUIElementsProvider.CurrentSpeed);
                 return true;

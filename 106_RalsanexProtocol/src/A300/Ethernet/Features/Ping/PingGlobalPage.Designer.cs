@@ -78,12 +78,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping {
         private void m_pingPageModel_StateChanged(object sender,
                                                   PageModelStateChangedEventArgs e)
         {
-            if (e.NewState == PageModelState.EventsRegistered)
+            if (e.NewState == PageModelState.Ready)
             {
                 m_pingPageModel.Request();
                 m_pingPageModel.ModelChanged += m_pingPageModel_ModelChanged;
             }
-            else if (e.NewState == PageModelState.EventsRegistering)
+            else if (e.NewState == PageModelState.Disconnecting)
             {
                 m_pingPageModel.ModelChanged -= m_pingPageModel_ModelChanged;
                 m_pingPageModel.Release();

@@ -87,14 +87,14 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
 		{
 			switch (e.NewState)
 			{
-				case PageModelState.Initialized:
+				case PageModelState.Ready:
 					m_pingPageModel.Request();
 					// ModelChanged is also subscribed in RegisterForEvents. If both paths run, the
 					// handler is attached twice and each model change refreshes the controls
 					// twice.
 					m_pingPageModel.ModelChanged += m_pingPageModel_ModelChanged;
 					break;
-				case PageModelState.Terminated:
+				case PageModelState.Disconnecting:
 					m_pingPageModel.ModelChanged -= m_pingPageModel_ModelChanged;
 					m_pingPageModel.Release();
 					break;

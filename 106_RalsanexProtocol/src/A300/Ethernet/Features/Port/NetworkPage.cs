@@ -383,12 +383,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
 		/// </summary>
 		protected override void LoadStrings()
 		{
-			m_gbIP.Text = m_globalizationServices.GetString(LanguageInterfaceSetup.ID, LanguageInterfaceSetup.InterfaceSetup.Title.Ip);
+			m_gbIP.Text = m_globalizationServices.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Title.Ip");
 			m_cbDefaultGateway.LabelText = m_portPageModel.StringLoader.AddressMode;
 			m_cbDHCP.LabelText = m_portPageModel.DHCPStatus.Label;
-			m_gbMacAddress.Text = m_globalizationServices.GetString(LanguageInterfaceSetup.ID, LanguageInterfaceSetup.InterfaceSetup.Title.Mac);
-			m_sepDefaultGateway.Text = m_globalizationServices.GetString(LanguageInterfaceSetup.ID, LanguageInterfaceSetup.InterfaceSetup.DefaultGateway);
-			m_sepIpv4DegaultGateway.Text = m_globalizationServices.GetString(LanguageInterfaceSetup.ID, LanguageInterfaceSetup.InterfaceSetup.DefaultGateway);
+			m_gbMacAddress.Text = m_globalizationServices.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.Title.Mac");
+			m_sepDefaultGateway.Text = m_globalizationServices.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.DefaultGateway");
+			m_sepIpv4DegaultGateway.Text = m_globalizationServices.GetString(LanguageInterfaceSetup.ID, "InterfaceSetup.DefaultGateway");
 
 			m_txtMacAddress.LabelText = m_portPageModel.MacAddress.Label;
 			m_editIPAddress.LabelText = m_portPageModel.IpAddress.Label;
@@ -412,8 +412,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             m_editDefaultGatewayAddress.LabelText = m_portPageModel.StringLoader.Address;
             m_cbMode.LabelText = m_portPageModel.StringLoader.AddressMode;
 
-			m_gpVlan1.Text = m_globalizationServices.GetString(LanguageDesign_Ethernet.ID, LanguageDesign_Ethernet.Design.Ethernet.Vlan.Vlan1Title); 
-			m_gpVlan2.Text = m_globalizationServices.GetString(LanguageDesign_Ethernet.ID, LanguageDesign_Ethernet.Design.Ethernet.Vlan.Vlan2Title); 
+			m_gpVlan1.Text = m_globalizationServices.GetString(LanguageDesign_Ethernet.ID, "Design.Ethernet.Vlan.Vlan1Title"); 
+			m_gpVlan2.Text = m_globalizationServices.GetString(LanguageDesign_Ethernet.ID, "Design.Ethernet.Vlan.Vlan2Title"); 
 			m_cbVlan1Drop.LabelText = m_portPageModel.Vlan1EligibleBitStatus.Label;
 			m_cbVlan1Priority.LabelText = m_portPageModel.Vlan1Priority.Label;
 			m_cbVlan1Type.LabelText = m_portPageModel.Vlan1Type.Label;
@@ -527,11 +527,11 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             }
             catch (COMException)
             {
-                ClientExceptionHandler.Handle(m_globalizationServices.GetString(LanguageDesign.ID, LanguageDesign.Design.ArgumentException.InvalidPrefixMask), m_globalizationServices.GetString(LanguageDesign.ID, LanguageDesign.Design.InvalidValue));
+                ClientExceptionHandler.Handle(m_globalizationServices.GetString(LanguageDesign.ID, "Design.ArgumentException.InvalidPrefixMask"), m_globalizationServices.GetString(LanguageDesign.ID, "Design.InvalidValue"));
             }
             catch (Exception)
             {
-                ClientExceptionHandler.Handle(m_globalizationServices.GetString(LanguageDesign.ID, LanguageDesign.Design.ArgumentException.InvalidPrefixMask), m_globalizationServices.GetString(LanguageDesign.ID, LanguageDesign.Design.InvalidValue));
+                ClientExceptionHandler.Handle(m_globalizationServices.GetString(LanguageDesign.ID, "Design.ArgumentException.InvalidPrefixMask"), m_globalizationServices.GetString(LanguageDesign.ID, "Design.InvalidValue"));
             }
         }
 

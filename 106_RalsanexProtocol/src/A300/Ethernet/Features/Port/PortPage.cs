@@ -474,7 +474,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
         {
             switch (e.NewState)
             {
-                case PageModelState.Requesting:
+                case PageModelState.Ready:
                     {
                         // ModelChanged is already subscribed in RegisterForEvents, so after a
                         // Requesting state the handler may be attached more than once.
@@ -482,7 +482,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
                         m_opticalPageModel.ModelChanged += m_opticalPageModel_ModelChanged;
                         break;
                     }               
-                case PageModelState.Invalid:
+                case PageModelState.Disconnecting:
                     {
                         m_opticalPageModel.ModelChanged -= m_opticalPageModel_ModelChanged;
                         m_opticalPageModel.Release();
@@ -495,13 +495,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
         {
             switch (e.NewState)
             {
-                case PageModelState.Requesting:
+                case PageModelState.Ready:
                     {
                         m_electricalPageModel.Request();
                         m_electricalPageModel.ModelChanged += m_electricalPageModel_ModelChanged;
                         break;
                     }             
-                case PageModelState.Invalid:
+                case PageModelState.Disconnecting:
                     {
                         m_electricalPageModel.ModelChanged -= m_electricalPageModel_ModelChanged;
                         m_electricalPageModel.Release();

@@ -213,7 +213,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                                 m_rscPageModel.RemoteCapability.SelectedIndex = (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544;
                                 break;
 
-                            case EApplicationType.Ep_EtherSAMSubtestER2544:
+                            case EApplicationType.ApplicationTypeSat:
                                 m_rscPageModel.RemoteCapability.SelectedIndex = (int)ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat;
                                 break;
                         }
@@ -573,7 +573,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 case EApplicationType.ApplicationTypeRFC2544:
                     m_cbRemoteCapability.Items.Add(rscStringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof(ERemoteCapabilityType), ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544)));
                     break;
-                case EApplicationType.Ep_EtherSAMSubtestER2544:
+                case EApplicationType.ApplicationTypeSat:
                     m_cbRemoteCapability.Items.Add(rscStringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof(ERemoteCapabilityType), ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat)));
                     break;
             }
@@ -844,7 +844,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 switch (eApplicationType)
                 {
                     case EApplicationType.ApplicationTypeRFC2544:
-                    case EApplicationType.Ep_EtherSAMSubtestER2544:
+                    case EApplicationType.ApplicationTypeSat:
                         // Model index 0 (Loopup) maps to combo item 0. Model indexes 1 and 2 (the
                         // test capabilities) both map to combo item 1, which is the only other
                         // item.

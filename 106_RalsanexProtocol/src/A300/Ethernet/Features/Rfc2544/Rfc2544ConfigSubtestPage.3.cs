@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             SetAccuracyKeyboard();
 
             m_timeEditorTestTime.TextInputManager = textInputManagerFactory.CreateDurationTextInputManager(
-                DurationFormatType.HHmmSS,   
+                DurationFormatType.DurationHms,   
                 m_rfc2544ThroughputPageModel.TestTime.Min, 
                 m_rfc2544ThroughputPageModel.TestTime.Max, 
                 m_rfc2544ThroughputPageModel.TestTime.Label,
@@ -173,7 +173,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // frame loss
 
             m_timeEditorFrameLossTestTime.TextInputManager = textInputManagerFactory.CreateDurationTextInputManager(
-                DurationFormatType.HHmmSS,
+                DurationFormatType.DurationHms,
                 m_rfc2544FrameLossPageModel.TestTime.Min,
                 m_rfc2544FrameLossPageModel.TestTime.Max,
                 m_rfc2544FrameLossPageModel.TestTime.Label,
@@ -227,7 +227,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 
             // latency
             m_timeEditorLatencyTestTime.TextInputManager = textInputManagerFactory.CreateDurationTextInputManager(
-                DurationFormatType.HHmmSS,
+                DurationFormatType.DurationHms,
                 m_rfc2544LatencyPageModel.TestTime.Min,
                 m_rfc2544LatencyPageModel.TestTime.Max,
                 m_rfc2544LatencyPageModel.TestTime.Label,

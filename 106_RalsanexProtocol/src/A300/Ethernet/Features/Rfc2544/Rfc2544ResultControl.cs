@@ -944,15 +944,15 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                     break;
 
                 case BandwidthRateUnit.Mbps:
-                    units = SuiConversionEthernet.RfcUnits.Mb;
+                    units = SuiConversionEthernet.RfcUnits.Mbps;
                     break;
 
                 case BandwidthRateUnit.Gbps:
-                    units = SuiConversionEthernet.RfcUnits.Gb;
+                    units = SuiConversionEthernet.RfcUnits.Gbps;
                     break;
 
                 case BandwidthRateUnit.fps:
-                    units = SuiConversionEthernet.RfcUnits.Frames;
+                    units = SuiConversionEthernet.RfcUnits.fps;
                     break;
 
             }

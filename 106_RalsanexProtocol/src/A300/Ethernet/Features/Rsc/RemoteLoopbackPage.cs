@@ -209,10 +209,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
           case 1:
             switch (this.m_modelProvider.SimplifiedTestConfigurationModel.ApplicationType)
             {
-              case EApplicationType.eEtherSAMMaster1000BaseTEthernetApplication:
+              case EApplicationType.ApplicationTypeRFC2544:
                 this.m_rscPageModel.RemoteCapability.SelectedIndex = 1;
                 break;
-              case EApplicationType.eEtherSAMMaster1000BaseTEthernetApplicationwithOAM:
+              case EApplicationType.ApplicationTypeSat:
                 this.m_rscPageModel.RemoteCapability.SelectedIndex = 2;
                 break;
             }
@@ -245,6 +245,32 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
             break;
           case 2:
             this.m_rscPageModel.DisconnectSat.SendAction();
+            break;
+        }
+      }
+      catch (Exception ex)
+      {
+        this.ClientExceptionHandler.Handle(ex);
+      }
+    }
+
+    private void m_btnLoopUp_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        // The counterpart of m_btnLoopDown_Click, on the address typed for the IP version in use (as the
+        // quick ping reads it): loop-up, RFC 2544 or EtherSAM connection by the capability index.
+        string address = this.m_ipVersion == EIpVersion.IpVersionV4 ? this.m_editIPAddress.Text : this.m_editIpv6Address.Text;
+        switch (this.m_rscPageModel.RemoteCapability.SelectedIndex)
+        {
+          case 0:
+            this.m_rscPageModel.LoopUpAddressAction.SendAction(address);
+            break;
+          case 1:
+            this.m_rscPageModel.ConnectAddressAction.SendAction(address);
+            break;
+          case 2:
+            this.m_rscPageModel.ConnectSatAddressAction.SendAction(address);
             break;
         }
       }
@@ -313,10 +339,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.ERemoteCapabilityTypeSmartLoopBack)));
       switch (applicationType)
       {
-        case EApplicationType.eEtherSAMMaster1000BaseTEthernetApplication:
+        case EApplicationType.ApplicationTypeRFC2544:
           this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544)));
           break;
-        case EApplicationType.eEtherSAMMaster1000BaseTEthernetApplicationwithOAM:
+        case EApplicationType.ApplicationTypeSat:
           this.m_cbRemoteCapability.Items.Add((object) stringLoader.GetRemoteCapabilityItem(Enum.GetName(typeof (ERemoteCapabilityType), (object) ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat)));
           break;
       }
@@ -516,7 +542,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     private void ValidateIpv6Address(object sender, TextInputValidationArgs textInputValidationArgs)
     {
       ITextInputPresets inputPresets = this.m_presetSettings.Ipv6AddressPresets;
-      this.m_virtualKbValidator.ValidateInputValue((IValueModelElement<string>) this.m_rscPageModel.UnicastDestinationIPV6, ref textInputValidationArgs, ref inputPresets);
+      this.m_virtualKbValidator.ValidateInputValue(this.m_rscPageModel.UnicastDestinationIPV6, ref textInputValidationArgs, ref inputPresets);
       // A newly validated address sets ScanningStatusTyped to true, so the remote's status is
       // looked up for it.
       this.m_rscPageModel.ScanningStatusTyped.Value = true;
@@ -525,7 +551,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
     private void ValidateIpAddress(object sender, TextInputValidationArgs textInputValidationArgs)
     {
       ITextInputPresets inputPresets = this.m_presetSettings.Ipv4AddressPresets;
-      this.m_virtualKbValidator.ValidateInputValue((IValueModelElement<string>) this.m_rscPageModel.UnicastDestination, ref textInputValidationArgs, ref inputPresets);
+      this.m_virtualKbValidator.ValidateInputValue(this.m_rscPageModel.UnicastDestination, ref textInputValidationArgs, ref inputPresets);
       this.m_rscPageModel.ScanningStatusTyped.Value = true;
     }
 
@@ -629,8 +655,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
         this.m_gbRemoteModuleSelection.Enabled = this.m_isApplicableApplicationTypeMounted = true;
         switch (applicationType)
         {
-          case EApplicationType.eEtherSAMMaster1000BaseTEthernetApplication:
-          case EApplicationType.eEtherSAMMaster1000BaseTEthernetApplicationwithOAM:
+          case EApplicationType.ApplicationTypeRFC2544:
+          case EApplicationType.ApplicationTypeSat:
             // This is the reverse of the mapping in SelectionChangeCommitted. Model indexes 1 and
             // 2 both show as combo item 1, because at most one second item is ever added.
             switch (this.m_rscPageModel.RemoteCapability.SelectedIndex)

@@ -357,7 +357,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         {
             var virtualKeyboardFactory = new Ralsanex.Kernos.UI.Framework.TextInput.VirtualKeyboardFactory();
             m_timeEditorDuration.TextInputManager = virtualKeyboardFactory.CreateDurationTextInputManager(
-                                Ralsanex.Kernos.UI.Framework.TextInput.DurationFormatType.DurationTime,
+                                Ralsanex.Kernos.UI.Framework.TextInput.DurationFormatType.DurationHms,
                                 m_testConfigurationPageModel.Duration.Min, m_testConfigurationPageModel.Duration.Max,
                                 m_cbTestTimer.LabelText, ValidateDurationTime);
         }

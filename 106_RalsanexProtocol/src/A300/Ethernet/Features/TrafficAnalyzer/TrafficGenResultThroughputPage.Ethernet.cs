@@ -300,9 +300,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             // for the main stream.
             m_averageMainStreamVerdict = m_trafficGenThroughputPageModel.AverageMainStreamVerdictTyped;
             m_passFailCurrent.DisplayState = m_currentMainStreamVerdict.DisplayState;
-            m_passFailCurrent.ResultStatus = m_currentMainStreamVerdict.Value.ConvertToEPassFailIndicatorStatus();
+            m_passFailCurrent.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_currentMainStreamVerdict.Value);
             m_passFailAverage.DisplayState = m_averageMainStreamVerdict.DisplayState;
-            m_passFailAverage.ResultStatus = m_averageMainStreamVerdict.Value.ConvertToEPassFailIndicatorStatus();
+            m_passFailAverage.ResultStatus = A200CompUIConvert.ConvertToEPassFailIndicatorStatus(m_averageMainStreamVerdict.Value);
         }
         #endregion //overrides
 
