@@ -15,6 +15,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         [DispId(50)]
         public virtual extern double GetBps([In] ERFC2544Layer layerType);
+        [DispId(51)]
+        public virtual extern double Fps { get; }
+        [DispId(53)]
+        public virtual extern double FramesPerBurst { get; }
         [DispId(0x34)]
         public virtual extern double GetPercent([In] ERFC2544Layer layerType);
         [DispId(0x36)]

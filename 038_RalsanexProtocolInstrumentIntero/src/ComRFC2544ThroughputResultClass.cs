@@ -18,6 +18,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [DispIdAttribute(25)]
         public virtual extern double GetBps([In()] ERFC2544Layer layerType);
         
+        [DispIdAttribute(26)]
+        public virtual extern double Fps { [MethodImplAttribute(MethodImplOptions.InternalCall)] get; }
+        
         /// <summary>
         /// The same result expressed as a percentage at the given layer.
         /// </summary>

@@ -19,6 +19,14 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ApplicationTypeCableTest = 7,
         ApplicationTypeEthernetThroughmode = 8,
         ApplicationTypeSat = 9,
+        ApplicationTypeEsaInitiator = 10,
+        ApplicationTypeLbmInitiator = 11,
+        ApplicationTypeIpIsuInitiatorClose = 12,
+        ApplicationTypeOpticalCutThrough = 13,
+        ApplicationTypeMplsPing = 14,
+        ApplicationTypeMplsOnTop = 15,
+        ApplicationTypeFttx = 16,
+        ApplicationTypeOltNano = 17,
         // 112's scenario activation: the application type of a tool selection.
         ApplicationType_BlankPlaceHolder = ApplicationTypeNone
     }

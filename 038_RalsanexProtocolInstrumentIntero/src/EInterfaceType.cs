@@ -18,6 +18,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
 
         TestInterfaceTypeOptical_10GIG_LAN = 3,
 
-        TestInterfaceTypeOptical_10GIG_WAN = 4
+        TestInterfaceTypeOptical_10GIG_WAN = 4,
+        
+        TestInterfaceTypeSignalIntegrity = 5,
+        
+        TestInterfaceTypeSignalIntegrityTc = 6,
+        
+        TestInterfaceTypeAturTc = 7
     }
 }

@@ -100,6 +100,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
         TestConditionCompleted,
         
         TestConditionAborted,
+        
+        // The test is paused (the through mode results page refreshes its values in this condition too).
+        TestConditionPaused,
     }
     
     
@@ -247,6 +250,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
         
         // Data to transmit is too big.
         PingStatePacketTooBig,
+        
+        // An attempt that failed with an error other than the states above.
+        PingStateError,
     }
     
     /// <summary>
@@ -352,6 +358,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ERemoteCapabilityTypeDualTestSetRFC2544,
         
         ERemoteCapabilityTypeDualTestSetSat,
+        
+        // No remote capability selected.
+        ERemoteCapabilityTypeNone,
     }
     
     /// <summary>
@@ -680,6 +689,42 @@ namespace Ralsanex.Protocol.Instrument.Interop
         
         // The instrument is in transition from the preceding state to the succeedine state.
         TestStateResetting,
+        
+        // Traffic generator test statistic states (the frame analyzer summary page), from 17 on.
+        ETS_NOT_INITIALIZED,
+        ETS_INITIALIZING,
+        ETS_READY,
+        ETS_WAITING_SYNCHRONIZE,
+        ETS_RUNNING,
+        ETS_GETTING_PARTIAL_RESULT,
+        ETS_NAKED_VIDEO_PLAYING,
+        ETS_IDLE,
+        ETS_ABORTING,
+        ETS_FINISHED,
+        ETS_CONFIGURING,
+        ETS_WAIT_FOR_C_VLAN_PING,
+        ETS_WAIT_FOR_S_VLAN_PING,
+        ETS_WAIT_FOR_ARP,
+        ETS_WAIT_FOR_DHCP,
+        ETS_WAIT_FOR_PING,
+        ETS_WAIT_FOR_MLD,
+        
+        // Test case handler statistic states (rate, generation and slot changes).
+        ETestState_Idle,
+        ETestState_Initializing,
+        ETestState_InitializationFailed,
+        ETestState_Stopped,
+        ETestState_Exception,
+        ETestState_Running,
+        ETestState_PeriodicGenerationChange,
+        ETestState_AfterPeriodicGenerationChange,
+        ETestState_Current1StRateChange,
+        ETestState_AfterCurrent1StRateChange,
+        ETestState_Current2NdRateChange,
+        ETestState_AfterCurrent2NdRateChange,
+        ETestState_ControllerBlockSlotChange,
+        ETestState_AfterControllerBlockSlotChange,
+        ETestState_Next1StRateChange,
 
         // 112's names: monitoring stopped, a test case loading (load, restore default or roll back) and the instrument
         // free again once monitoring is stopped.
@@ -711,6 +756,14 @@ namespace Ralsanex.Protocol.Instrument.Interop
         TestTimerDurationType24H,
         
         TestTimerDurationTypeUserDefined,
+        
+        // Shorter and intermediate durations, after UserDefined (7): 10 ms = 8 to 30 min = 13.
+        ETestTimerDurationType_10_MS,
+        ETestTimerDurationType_1_S,
+        ETestTimerDurationType_1_Min,
+        ETestTimerDurationType_5_Min,
+        ETestTimerDurationType_10_Min,
+        ETestTimerDurationType_30_Min,
     }
     
     
@@ -985,6 +1038,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         SatGlobalStatusLatchingStatisticsMultiService = 20,
         
         SatGlobalStatusEvaluatingServicesMultiService = 21,
+        // Multi-service verdicts: performance exceeded, not accepted, not reached.
+        SatGlobalStatusMultiServicePerfExceeded = 23,
+        SatGlobalStatusMultiServicePerfNotAccepted = 24,
+        SatGlobalStatusMultiServicePerfNotReached = 25,
     }
     
     [System.Runtime.InteropServices.GuidAttribute("1C15D261-B8A3-4DA5-9B42-0E0365859AF0")]

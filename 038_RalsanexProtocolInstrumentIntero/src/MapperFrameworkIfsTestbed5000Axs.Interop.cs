@@ -520,6 +520,13 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [DispId(50), MethodImpl(MethodImplOptions.InternalCall)]
         double GetBps([In] ERFC2544Layer layerType);
         
+        // Frames per second and frames per burst (the same at every layer).
+        [DispId(51)]
+        double Fps { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        
+        [DispId(53)]
+        double FramesPerBurst { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        
         [MethodImpl(MethodImplOptions.InternalCall), DispId(52)]
         double GetPercent([In] ERFC2544Layer layerType);
         

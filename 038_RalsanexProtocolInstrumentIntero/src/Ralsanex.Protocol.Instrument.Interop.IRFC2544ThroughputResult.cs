@@ -14,6 +14,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
     double GetBps([In] ERFC2544Layer layerType);
 
     /// <summary>
+    /// The result in frames per second (the same at every layer).
+    /// </summary>
+    [DispId(26)]
+    double Fps { get; }
+
+    /// <summary>
     /// Gives the same result as GetBps for that layer, but as a percentage instead of bits per
     /// second.
     /// </summary>

@@ -182,6 +182,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
         TrafficStreamIdentifier8,
         TrafficStreamIdentifier9,
         TrafficStreamIdentifier10,
+        // Bound of the stream loops (never a stream), then no particular stream.
+        TrafficStreamIdentifierMax,
+        TrafficStreamIdentifierNone,
     }
 
     [Guid("38B1527F-6C5E-4B7A-8ED5-8E417DEDDB06")]
@@ -278,6 +281,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         TrafficStreamShapingModeNFrame,
         TrafficStreamShapingModeNBurst,
         TrafficStreamShapingModeNRamp,
+        TrafficStreamShapingModeWindowBasedApplication,
     }
 
     [Guid("C8F92EB3-53B3-492E-BA97-CBB8CFF10298")]

@@ -68,9 +68,9 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
 
 			// Configuration can be saved; the two statistics objects are only loadable.
-			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-			SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-			SetObjectCategory(m_signalAutoDetectStatisticRxID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
+			SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+			SetObjectCategory(m_signalAutoDetectStatisticRxID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
 			// The controller is wrapped in a proxy, and callers get the proxy through
 			// ConfigurationOperation.

@@ -59,11 +59,11 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 					new DbElecConnStatisticTxBinaryFormatter(primitiveBinaryFormatterFactory, m_statisticID),
 					new DbElecConnStatisticTxTextFormatter(primitiveTextFormatterFactory))));
 
-			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
 			// Injection data is treated as savable status rather than configuration, while
 			// statistics are only loadable.
-			SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-			SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+			SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Include));
+			SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
 
 			// Configuration and injection each have their own controller bound to their own object

@@ -47,11 +47,11 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             // configuration.
             RegisterObjectAttributes(new DbObjectAttributes(m_injectionID, new DbObjectFormatterPair(new DbE2InjectionBinaryFormatter(primitiveBinaryFormatterFactory, m_injectionID), new DbE2InjectionTextFormatter(primitiveTextFormatterFactory))));
 
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             // Injection is typed as an injection object, yet it is saved and loaded with the
             // configuration, so injection settings travel with saved setups.
-            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             var pConfigurationObj = new DbE2ConfigurationTxCtrl(commander, m_configurationID);
             m_ctrlConfiguration = CreateProxy<IDbE2ConfigurationTxCtrl>(pConfigurationObj);

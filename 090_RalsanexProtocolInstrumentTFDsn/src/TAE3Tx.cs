@@ -66,17 +66,17 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             #endregion // End of Register DbObjectAttributes
 
             #region Set ObjectCategories
-            // Configuration is a Setting and injection is a Function. Neither can be saved, loaded
-            // or reported, so injection requests are not kept as stored results.
+            // Configuration is a Setting and injection is a Function. Neither can be saved or loaded,
+            // but both are reported, and injection requests are not kept as stored results.
             this.SetObjectCategory
              (
              m_configurationID,
-             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             this.SetObjectCategory
              (
              m_injectionID,
-             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             #endregion // End of Set ObjectCategories
 

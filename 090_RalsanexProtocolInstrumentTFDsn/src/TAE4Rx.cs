@@ -127,34 +127,34 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             this.SetObjectCategory
              (
              m_configurationID,
-             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             // Any new statistic record should get this same category, so it is saved and loaded
             // with the others.
             this.SetObjectCategory
              (
              m_statisticID,
-             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             this.SetObjectCategory
              (
              m_epmsStatisticG826IsmNearID,
-             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             this.SetObjectCategory
              (
              m_epmsStatisticM2100IsmNearID,
-             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             this.SetObjectCategory
              (
              m_epmsStatisticG826IsmFarID,
-             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             this.SetObjectCategory
              (
              m_epmsStatisticM2100IsmFarID,
-             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             #endregion // End of Set ObjectCategories
 

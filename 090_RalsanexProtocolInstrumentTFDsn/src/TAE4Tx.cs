@@ -65,17 +65,17 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             #endregion // End of Register DbObjectAttributes
 
             #region Set ObjectCategories
-            // Configuration is a Setting and injection is a Function. Neither is saved, loaded or
+            // Configuration is a Setting and injection is a Function. Neither is saved or loaded; both are
             // reported.
             this.SetObjectCategory
              (
              m_configurationID,
-             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             this.SetObjectCategory
              (
              m_injectionID,
-             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
+             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include)
              );
             #endregion // End of Set ObjectCategories
 

@@ -84,13 +84,13 @@ public TADs1Tx(IWorkContext workContext, IDbObjectID testAppContext) :
 
 	// Category
 
-	SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config,   SaveAndLoadCapability.Exclude,      ReportingCapability.Exclude));
-	SetObjectCategory(m_injectionID,     new ObjectCategoryContainer(DbObjectType.Inject,       SaveAndLoadCapability.Exclude,      ReportingCapability.Exclude));
-	SetObjectCategory(m_fdlInjectionID,  new ObjectCategoryContainer(DbObjectType.Inject,       SaveAndLoadCapability.Exclude,      ReportingCapability.Exclude));
+	SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config,   SaveAndLoadCapability.Exclude,      ReportingCapability.Include));
+	SetObjectCategory(m_injectionID,     new ObjectCategoryContainer(DbObjectType.Inject,       SaveAndLoadCapability.Exclude,      ReportingCapability.Include));
+	SetObjectCategory(m_fdlInjectionID,  new ObjectCategoryContainer(DbObjectType.Inject,       SaveAndLoadCapability.Exclude,      ReportingCapability.Include));
 	// Statistics are read-side objects: they get IDs, formatters and a category, but no control
 	// proxy, so callers reach them only through their ID properties.
-	SetObjectCategory(m_fdlStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats,       SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
-	SetObjectCategory(m_loopcodeStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats,  SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	SetObjectCategory(m_fdlStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats,       SaveAndLoadCapability.Include,  ReportingCapability.Include));
+	SetObjectCategory(m_loopcodeStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats,  SaveAndLoadCapability.Include,  ReportingCapability.Include));
 
 	// Create controls
 
@@ -245,18 +245,18 @@ public TADs3Rx(IWorkContext workContext, IDbObjectID testAppContext, RxApplicati
 
 	// Category
 
-	SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config,  SaveAndLoadCapability.Exclude,  ReportingCapability.Exclude));
+	SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config,  SaveAndLoadCapability.Exclude,  ReportingCapability.Include));
 	// Every receiver statistic, including the four EPMS objects and signal auto-detection, is
-	// SyncLoad with no reporting.
-	SetObjectCategory(m_statisticID,     new ObjectCategoryContainer(DbObjectType.Stats,      SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
-	SetObjectCategory(m_feacStatisticID, new ObjectCategoryContainer(DbObjectType.Stats,      SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	// SyncLoad and reported.
+	SetObjectCategory(m_statisticID,     new ObjectCategoryContainer(DbObjectType.Stats,      SaveAndLoadCapability.Include,  ReportingCapability.Include));
+	SetObjectCategory(m_feacStatisticID, new ObjectCategoryContainer(DbObjectType.Stats,      SaveAndLoadCapability.Include,  ReportingCapability.Include));
 	
-	SetObjectCategory(m_epmsStatisticG826IsmNearID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
-	SetObjectCategory(m_epmsStatisticM2100IsmNearID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
-	SetObjectCategory(m_epmsStatisticG826IsmFarID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
-	SetObjectCategory(m_epmsStatisticM2100IsmFarID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	SetObjectCategory(m_epmsStatisticG826IsmNearID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Include));
+	SetObjectCategory(m_epmsStatisticM2100IsmNearID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Include));
+	SetObjectCategory(m_epmsStatisticG826IsmFarID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Include));
+	SetObjectCategory(m_epmsStatisticM2100IsmFarID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Include));
 	
-	SetObjectCategory(m_signalAutoDetectStatisticRxID, new ObjectCategoryContainer(DbObjectType.Stats,    SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	SetObjectCategory(m_signalAutoDetectStatisticRxID, new ObjectCategoryContainer(DbObjectType.Stats,    SaveAndLoadCapability.Include,  ReportingCapability.Include));
 
 	// Create controls
 

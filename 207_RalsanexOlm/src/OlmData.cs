@@ -140,6 +140,9 @@ namespace Ralsanex.Olm
         /// OlmMeasurement is eqivalent to OpticalResult
         /// </summary>
         [XmlIgnore]
+        // This and the other views of Measures (OlmBidirectionalMeasures, FirstMeasure) are left out of the JSON: the
+        // measurements are stored once, under Measures, and a view read back would add them a second time.
+        [Newtonsoft.Json.JsonIgnore]
         public OlmMeasurementCollection OlmMeasures
         {
             get
@@ -238,6 +241,7 @@ namespace Ralsanex.Olm
         /// OlmBidirectionalMeasurement is eqivalent to BidirResult
         /// </summary>
         [XmlIgnore]
+        [Newtonsoft.Json.JsonIgnore]
         public OlmBidirectionalMeasurementCollection OlmBidirectionalMeasures
         {
             get
@@ -356,6 +360,7 @@ namespace Ralsanex.Olm
         /// <summary>
         /// Gets the first measure in the olmdata. No matter what kind of Measure it is.
         /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
         public Measure FirstMeasure
         {
             get

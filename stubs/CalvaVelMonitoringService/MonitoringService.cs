@@ -6,10 +6,10 @@
 // searches filter the routes of its topology by the text the app sends. A test started on a route returns a promise id;
 // its result, read back from the data API by that id, is the measurement of an iOLM file loaded by 207's OlmStorage
 // (link.iolm of tests/Olm.Tests/Data by default: its verdict, length and loss a wavelength), with the route, time and
-// GPS position the app sent; a feeder calibration is such a test. An HRD test's result carries the file's data as 207's
-// JSON; an HRD summary ("test HRD now") lists the file's link elements. The results are queried back by route, category,
-// fault status and port. Terminals the app creates are added to the topology with their ports, and the ports it links
-// to a route (JSON Patch) are crossed by that route from then on.
+// GPS position the app sent; a feeder calibration is such a test. An HRD test's result carries the file's data with the
+// route's HRDs, written as an .iolm by 207 and sent as 207's JSON; an HRD summary ("test HRD now") lists the file's link
+// elements. The results are queried back by route, category, fault status and port. Terminals the app creates are added
+// to the topology with their ports, and the ports it links to a route (JSON Patch) are crossed by that route from then on.
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -314,11 +314,37 @@ namespace CalvaVelMonitoringService
             context.Response.Close();
         }
 
-        /// <summary>An HRD test (ad hoc or anchor): its result carries the file's data as 207's JSON, with its verdict.</summary>
+        /// <summary>
+        /// An HRD test (ad hoc or anchor): the unit finds the route's HRDs, as the HRD summary does, at the file's link
+        /// elements past the first, one a port the route crosses, with the element's position and loss, reflecting at the
+        /// measurement's longest wavelength; volatile for an ad hoc test, persistent for an anchor. The measurement, its
+        /// type marked with the operation, is written as an .iolm by 207's OlmStorage, and its result carries that file
+        /// read back, as 207's JSON, with its verdict.
+        /// </summary>
         private void HrdTest(HttpListenerContext context, string routeId, JObject metadata)
         {
             AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
             var data = Ralsanex.Olm.OlmStorage.Load(IolmFile);
+            var measured = data.OlmMeasures[0];
+            var ports = RouteJson(Routes.First(r => r.Id.ToString() == routeId))["crossedOpticalDevicePorts"].ToList();
+            var elements = measured.LinkElements.Cast<Ralsanex.Olm.LinkElement>().ToList();
+            var operation = metadata["measurementType"]?.ToString();
+            for (var i = 1; i < elements.Count && i <= ports.Count; i++)
+                elements[i].Hrd = new Ralsanex.Olm.Hrd
+                {
+                    ID = ports[i - 1]["id"].ToString(),
+                    Position = elements[i].Position,
+                    Loss = elements[i].HighestLoss,
+                    ReflectiveWavelength = measured.LinkResults.Cast<Ralsanex.Olm.LinkResult>().Select(r => r.Wavelength).DefaultIfEmpty(0).Max(),
+                    Status = operation == Ralsanex.Olm.OlmMeasurement.OperationTypeAdHocRd ? Ralsanex.Olm.HrdStatus.Volatile : Ralsanex.Olm.HrdStatus.Persistent
+                };
+            measured.MeasurementType += $";{Ralsanex.Olm.OlmMeasurement.OperationMarker}={operation}";
+            using (var file = new MemoryStream())
+            {
+                Ralsanex.Olm.OlmStorage.Save(data, file);
+                data = Ralsanex.Olm.OlmStorage.Load(file.ToArray());
+            }
+
             var states = data.OlmMeasures[0].GetDetailedStatus().Values;
             var verdict = states.Any(s => s is Ralsanex.Kernos.MeasureState.Fail or Ralsanex.Kernos.MeasureState.FailWithRisk) ? "Fail"
                 : states.Any(s => s is Ralsanex.Kernos.MeasureState.Pass or Ralsanex.Kernos.MeasureState.PassWithRisk) ? "Pass" : "NoStatus";
@@ -331,7 +357,7 @@ namespace CalvaVelMonitoringService
                     ["metadata"] = new JObject { ["PromiseId"] = promise, ["AssetId"] = routeId, ["PortId"] = metadata["portId"], ["TestCategory"] = metadata["measurementType"], ["TestType"] = "iOLM", ["TestTime"] = DateTime.UtcNow, ["GeoPosition"] = metadata["geoPosition"] },
                     ["measurement"] = JToken.Parse(Ralsanex.Olm.OlmStorage.Json.SaveToString(data, typeof(Ralsanex.Olm.OlmData)))
                 };
-            Console.WriteLine($"[service] {metadata["measurementType"]} test on route {routeId}: {verdict}, {data.OlmMeasures[0].LinkElements.Count} link elements");
+            Console.WriteLine($"[service] {metadata["measurementType"]} test on route {routeId}: {verdict}, {data.OlmMeasures[0].LinkElements.Count} link elements, HRDs at {string.Join(", ", data.OlmMeasures[0].LinkElements.Cast<Ralsanex.Olm.LinkElement>().Where(e => e.Hrd != null).Select(e => $"port {e.Hrd.ID} {e.Hrd.Position:0.0} m"))}");
             context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(promise));
             context.Response.Close();
         }

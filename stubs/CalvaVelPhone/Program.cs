@@ -100,6 +100,10 @@ namespace CalvaVelPhone
 
         private static Page _shown;
 
+        /// <summary>A tap on the page's start button (the test drawer's).</summary>
+        public static void TapStart(Page page) =>
+            ((IButton)page.GetVisualTreeDescendants().OfType<Ralsanex.CalvaVel.App.Pages.Views.StartButton>().Single().GetVisualTreeDescendants().OfType<Button>().First()).Clicked();
+
         /// <summary>What a page shows: its title, then the texts of its visible labels, entries and buttons.</summary>
         public static string Describe(Page page)
         {
@@ -220,14 +224,19 @@ namespace CalvaVelPhone
                 await Settle();
                 Console.WriteLine($"  route {monitoring.Route.Id}: {string.Join(", ", monitoring.LatestTroubleshootingMeasures.Select(m => $"{m.TestCategory} ({m.FaultStatus})"))}; last HRD summary: {monitoring.LastFastMonitoringTestCategory}");
             });
-            await Step("ad hoc HRD test on the route", async () =>
+            await Step("ad hoc HRD test on the route, from its ad hoc page's start button", async () =>
             {
-                var details = Phone.Get<OpticalRouteDetailsViewModel>();
+                Run(Phone.Get<RouteBuildAndAdHocViewModel>().GoToAdhocTestCommand);
+                await Settle();
+                var details = (OpticalRouteDetailsViewModel)Phone.CurrentPage.BindingContext;
                 Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.HRD);
-                await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
+                Phone.TapStart(Phone.CurrentPage);
+                await Settle(3000);
                 var result = details.TestResult as Ralsanex.CalvaVel.App.Models.HrdTestResult;
                 Console.WriteLine($"  result: {result?.GlobalVerdict}, {result?.TestCategory}, {result?.HrdMeasurements.Count} element(s): {string.Join("; ", result?.HrdMeasurements.Select(e => $"port {e.PortId} at {e.Distance:0.0} m, {e.FormattedLoss} dB, {e.MeasurementStatus}") ?? Array.Empty<string>())}");
+                Console.WriteLine(Phone.Describe(Phone.CurrentPage));
                 Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
+                await Shell.Current.GoToAsync("..");
             });
             await Step("HRD summary of the route: test HRD now", async () =>
             {

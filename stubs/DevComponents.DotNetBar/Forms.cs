@@ -146,6 +146,21 @@ namespace DevComponents.DotNetBar
     {
         public DocumentDockContainer DocumentDockContainer { get; set; }
         public bool AccessibleRoleName { get; set; }
+
+        // A site at a side of the form that holds bars is resized by dragging its inner edge: a splitter docked just
+        // inside it.
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent == null || (Dock != DockStyle.Left && Dock != DockStyle.Right && Dock != DockStyle.Bottom) || Width == 0 || Height == 0) return;
+            splitter = new Splitter { Dock = Dock, MinExtra = 50, MinSize = 50 };
+            Parent.Controls.Add(splitter);
+            Parent.Controls.SetChildIndex(splitter, Parent.Controls.GetChildIndex(this));
+        }
+        private Splitter splitter;
+
+        /// <summary>A site shows while its bar shows: a hidden bar leaves no empty site or edge.</summary>
+        internal void ShowBar(bool value) { Visible = value; if (splitter != null) splitter.Visible = value; }
     }
     public partial class DocumentDockContainer { }
 
@@ -315,6 +330,7 @@ namespace DevComponents.Editors
         public string Name { get; set; }
         public object Tag { get; set; }
         public Image Image { get; set; }
-        public override string ToString() => Text;
+        // A list box shows the entry by this text, and a plain combo box takes no null text.
+        public override string ToString() => Text ?? "";
     }
 }

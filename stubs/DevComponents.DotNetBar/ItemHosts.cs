@@ -75,9 +75,12 @@ namespace DevComponents.DotNetBar
             int total = 0, widest = 0, tallest = 1;
             foreach (Control view in flow.Controls)
             {
-                total += view.Width + view.Margin.Horizontal;
-                widest = Math.Max(widest, view.Width + view.Margin.Horizontal);
-                tallest = Math.Max(tallest, view.Height + view.Margin.Vertical);
+                // Items that size themselves to their text are measured as they will be laid out (their texts may come
+                // after they are added).
+                var size = view.AutoSize ? view.GetPreferredSize(Size.Empty) : view.Size;
+                total += size.Width + view.Margin.Horizontal;
+                widest = Math.Max(widest, size.Width + view.Margin.Horizontal);
+                tallest = Math.Max(tallest, size.Height + view.Margin.Vertical);
             }
             // Before the ribbon docks it, the bar has no height yet: the ribbon's panel height (124) stands for it.
             int rows = Math.Max(1, ((Height > title.Height ? Height : 124) - title.Height) / tallest);
@@ -86,6 +89,8 @@ namespace DevComponents.DotNetBar
             Width = Math.Min(300, Math.Max(TextRenderer.MeasureText(Text ?? "", title.Font).Width + 8, Math.Max(widest, (total + rows - 1) / rows) + 8));
         }
         private bool sizedToItems;
+        // Shown for the first time, the bar measures its items again with the texts the resources gave them.
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (sizedToItems) RefreshItems(); }
         public bool AutoSizeItems { get; set; }
         public bool ResizeItemsToFit { get; set; }
         public bool TitleVisible { get => title.Visible; set => title.Visible = value; }
@@ -234,6 +239,13 @@ namespace DevComponents.DotNetBar
         public ElementStyle StyleMouseDown { get; set; } = new ElementStyle();
         public ElementStyle StyleMouseOver { get; set; } = new ElementStyle();
         public Color CanvasColor { get; set; }
+
+        // Bars whose designer leaves their place to the resources (the plug-ins' tabs) stand side by side from the left.
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is RibbonBar && e.Control.Dock == DockStyle.None) e.Control.Dock = DockStyle.Left;
+        }
     }
 }
 

@@ -127,6 +127,7 @@ namespace DevComponents.DotNetBar
         }
         private DockContainerItem selectedDock;
         public void RecalcSize() => RefreshItems();
+        protected override void SetVisibleCore(bool value) { base.SetVisibleCore(value); (Parent as DockSite)?.ShowBar(value); }
         /// <summary>Puts a floating or hidden bar back in its dock.</summary>
         public void ReDock() { BarState = eBarState.Docked; Visible = true; }
 
@@ -143,7 +144,7 @@ namespace DevComponents.DotNetBar
             dockTabs.Controls.Clear();
             foreach (var d in docks)
             {
-                if (d.Control != null && d.Control.Parent != this) { d.Control.Dock = DockStyle.Fill; Controls.Add(d.Control); d.Control.BringToFront(); }
+                if (d.Control != null) { d.Control.Dock = DockStyle.Fill; if (d.Control.Parent != this) Controls.Add(d.Control); d.Control.BringToFront(); }
                 if (docks.Count > 1)
                 {
                     var tab = new Button { Text = d.Text, AutoSize = true, FlatStyle = FlatStyle.Flat };

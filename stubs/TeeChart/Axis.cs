@@ -23,7 +23,21 @@ namespace Steema.TeeChart
         public int Separation { get; set; } = 10;
         public bool OnAxis { get; set; } = true;
         public int CustomSize { get; set; }
-        public System.Collections.Generic.List<string> Items { get; } = new System.Collections.Generic.List<string>();
+        /// <summary>Custom labels: when any is set, the axis shows the visible ones instead of its automatic labels.</summary>
+        public AxisLabelsItems Items { get; } = new AxisLabelsItems();
+    }
+
+    /// <summary>One custom axis label: its value on the axis and its text.</summary>
+    public class AxisLabelItem
+    {
+        public double Value { get; set; }
+        public string Text { get; set; }
+        public bool Visible { get; set; } = true;
+    }
+
+    public class AxisLabelsItems : System.Collections.Generic.List<AxisLabelItem>
+    {
+        public AxisLabelItem Add(double value, string text) { var item = new AxisLabelItem { Value = value, Text = text }; Add(item); return item; }
     }
 
     public class TicksPen : ChartPen

@@ -201,6 +201,18 @@ namespace Steema.TeeChart
         internal Axis[] AllAxes() => new[] { Axes.Left, Axes.Right, Axes.Top, Axes.Bottom };
         internal Color DefaultColor(Series s) => palette[Math.Max(0, Series.IndexOf(s)) % palette.Length];
 
+        /// <summary>The first palette colour no series uses (nor the panel's, if checkBackground); the first one if all are used.</summary>
+        public Color FreeSeriesColor(bool checkBackground)
+        {
+            foreach (Color c in palette)
+            {
+                bool used = checkBackground && c.ToArgb() == Panel.Color.ToArgb();
+                foreach (Series s in Series) used |= s.Color.ToArgb() == c.ToArgb();
+                if (!used) return c;
+            }
+            return palette[0];
+        }
+
         private static string Format(double v, string format) { try { return v.ToString(format); } catch (FormatException) { return v.ToString("G4"); } }
 
         private void DrawText(Graphics g, Title t, ref int y, Rectangle bounds, bool fromBottom)
@@ -273,11 +285,16 @@ namespace Steema.TeeChart
             double step = a.LabelStep(labelSize), lo = Math.Min(a.Minimum, a.Maximum), hi = Math.Max(a.Minimum, a.Maximum);
             using (var grid = a.Grid.ToPen()) using (var tick = a.Ticks.ToPen()) using (var text = new SolidBrush(a.Labels.Font.Color))
             {
-                if (step > 0 && (hi - lo) / step < 1000)
+                var labels = new System.Collections.Generic.List<AxisLabelItem>();
+                if (a.Labels.Items.Count > 0)
+                    labels.AddRange(a.Labels.Items.FindAll(item => item.Visible));
+                else if (step > 0 && (hi - lo) / step < 1000)
                     for (double v = Math.Ceiling(lo / step) * step; v <= hi + step * 1e-9; v += step)
+                        labels.Add(new AxisLabelItem { Value = v, Text = Format(Math.Abs(v) < step * 1e-9 ? 0 : v, a.Labels.ValueFormat) });
+                foreach (var label in labels)
                     {
-                        int p = a.CalcPosValue(v);
-                        string s = Format(Math.Abs(v) < step * 1e-9 ? 0 : v, a.Labels.ValueFormat);
+                        int p = a.CalcPosValue(label.Value);
+                        string s = label.Text;
                         var size = g.MeasureString(s, font);
                         if (a.Horizontal)
                         {

@@ -16,6 +16,7 @@ namespace Steema.TeeChart.Drawing
     {
         public BevelStyles Inner { get; set; }
         public BevelStyles Outer { get; set; }
+        public Color ColorOne { get; set; } = Color.White;
     }
     public enum BufferStyle { None, Buffer, DoubleBuffer, OptimizedBuffer }
 

@@ -51,7 +51,19 @@ namespace Steema.TeeChart.Styles
 
     public class SeriesMarks : TextShape
     {
-        public bool Callout { get; set; }
+        public MarksCallout Callout { get; } = new MarksCallout();
+    }
+
+    /// <summary>The pointer and arrow that join a mark to its point (the stand-in draws marks without it).</summary>
+    public class MarksCallout
+    {
+        public ArrowHeadStyles ArrowHead { get; set; } = ArrowHeadStyles.None;
+        public int ArrowHeadSize { get; set; } = 8;
+        public ChartBrush Brush { get; } = new ChartBrush();
+        public int Distance { get; set; }
+        public bool Draw3D { get; set; }
+        public int Length { get; set; } = 10;
+        public PointerStyles Style { get; set; } = PointerStyles.Rectangle;
     }
 
     /// <summary>Base of every series: X/Y values, title, colour, axes, and drawing onto the chart.</summary>

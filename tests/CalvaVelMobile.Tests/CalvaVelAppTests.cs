@@ -144,16 +144,22 @@ namespace CalvaVelMobile.Tests
         }
 
         [Fact]
-        public void AnAdHocHrdTestShowsTheMeasurementTheServiceSent() => OnPhone(async () =>
+        public void AnAdHocHrdTestStartedOnTheAdHocPageListsTheHrdsOfTheRoute() => OnPhone(async () =>
         {
             var details = await RouteDetails("main st 01");
+            Run(Phone.Get<RouteBuildAndAdHocViewModel>().GoToAdhocTestCommand);
+            await Until(() => Phone.CurrentPage is OpticalRouteAdhocPage);
             Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.HRD);
-            await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
-            // The result's measurement, 207's JSON of the file, is read back by 207's OlmStorage.Json.
+            Phone.TapStart(Phone.CurrentPage);
+            await Until(() => details.TestResult != null && !details.TestRunning);
+            // The result's measurement, the unit's .iolm as 207's JSON, is read back by 207's OlmStorage.Json: its
+            // volatile HRDs, each once, at the ports the route crosses.
             var result = Assert.IsType<Ralsanex.CalvaVel.App.Models.HrdTestResult>(details.TestResult);
             Assert.Equal("AdHocRD", result.TestCategory);
+            Assert.Equal(new[] { ("10101", 298.9), ("10102", 798.7) }, result.HrdMeasurements.Select(e => (e.PortId, Math.Round(e.Distance, 1))));
             Assert.True(details.DisplayHrd);
             Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
+            await Shell.Current.GoToAsync("..");
         });
 
         [Fact]

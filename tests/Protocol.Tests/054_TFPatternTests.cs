@@ -48,7 +48,7 @@ namespace Protocol.Tests
         }
 
         /// <summary>The test application's controllers as they are, without the instrument's interceptors.</summary>
-        private sealed class Unproxied : IProxyFactory
+        internal sealed class Unproxied : IProxyFactory
         {
             public TObject CreateClassProxyWithMixin<TObject, TMixin>(TMixin realObject, InterceptorType[] selectedInterceptors, params object[] ctorArguments) where TObject : class { throw new NotSupportedException(); }
             public TObject CreateClassProxy<TObject, TAdditionalInterface>(InterceptorType[] selectedInterceptors, params object[] ctorArguments) where TObject : class { throw new NotSupportedException(); }
@@ -58,7 +58,7 @@ namespace Protocol.Tests
             public object CreateComObjectInterceptors(Type comObjectType, object comObjectToWrap, Castle.DynamicProxy.IInterceptor interceptor) { return comObjectToWrap; }
         }
 
-        private sealed class NoCommands : IDbCommander
+        internal sealed class NoCommands : IDbCommander
         {
             public void SendCommand(ISerializedCommand serializedCommand)
             {

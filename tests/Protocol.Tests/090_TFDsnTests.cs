@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using Ralsanex.Protocol.CastleWindsorIntegration;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Ralsanex.Protocol.Instrument.Framework.Database;
 using Ralsanex.Protocol.Instrument.TFDsn;
 using Ralsanex.Protocol.Instrument.TFDsnTypes;
 using Xunit;
@@ -8,7 +11,7 @@ namespace Protocol.Tests
 {
     /// <summary>
     /// 090: the DSn/PDH setup decides whether a new channel position changes the test by comparing positions of
-    /// one mapping, level by level.
+    /// one mapping, level by level; the DS1 transmitter hands the report what its report sections read.
     /// </summary>
     public class TFDsnTests
     {
@@ -25,6 +28,23 @@ namespace Protocol.Tests
 
             TFDsnPdhPositionContainer ds3 = ((ITFDsnPdhPositionUtil)new TFDsnPdhPositionUtil(DsnPdhMapping.Ds3Ds1)).PositionContainer;
             Assert.Throws<InvalidOperationException>(() => comparer.Equals(first, ds3));
+        }
+
+        [Fact]
+        public void TheDs1TransmitterReportsTheObjectsItsReportSectionsRead()
+        {
+            using (var context = new WindsorWorkContext(new WindsorWorkContextFactory()))
+            {
+                context.Services.RegisterService(new TFPatternTests.Unproxied(), typeof(IProxyFactory));
+                context.Services.RegisterService(new TFPatternTests.NoCommands(), typeof(IDbCommander));
+                var tx = new TADs1Tx(context, new DbObjectID("", "Test1", ""));
+
+                // The framing and fractional DS0 sections of a DS1 structure's report order these from the
+                // report's database; the report waited for them while they were left out of it.
+                var reported = ((IReportElement)tx).GetReportDbObjectIds();
+                Assert.Contains(tx.ConfigurationID, reported);
+                Assert.Contains(tx.InjectionID, reported);
+            }
         }
     }
 }

@@ -738,6 +738,9 @@ namespace Ralsanex.FastReporter.HostApplication.UI
                 item.Enabled = enabled;
                 this.SetEnableDisableSubItems(item, enabled);
             }
+
+            // Mono raises this whenever a modal dialog disables and re-enables the main form, with no caller to reapply the rules.
+            this.ResetEnableDisableStates();
         }
 
         private void SetEnableDisableSubItems(BaseItem item, bool enabled)

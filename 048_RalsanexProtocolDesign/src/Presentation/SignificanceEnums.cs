@@ -14,7 +14,22 @@ namespace Ralsanex.Protocol.Design.Presentation
         /// <summary>
         /// go to the next value by adjusting (round up when it is 5,6,7,8, or 9, round down when it is 1,2,3 or 4) the digit beyond the number of significant digits.
         /// </summary>
-        StrongRoundUp
+        StrongRoundUp,
+
+        /// <summary>
+        /// no adjustment: the mask's normal rounding (the RFC 2544 threshold values).
+        /// </summary>
+        None,
+
+        /// <summary>
+        /// the mask's normal rounding of a displayed result (the RFC 2544 frame loss results).
+        /// </summary>
+        Display,
+
+        /// <summary>
+        /// the mask's normal rounding of a measured value converted to the displayed unit (the RFC 2544 back-to-back results).
+        /// </summary>
+        MeasureToDisplay
     }
 
     public enum DateTimeStyle

@@ -11,7 +11,10 @@ namespace Ralsanex.Protocol.Design.Report
         None,
         PDF,
         TXT,
-        HTML
+        HTML,
+        // The cable test certification (iCERT) file and the EtherBERT report, whose sections write some labels otherwise.
+        ICERT,
+        EthernetBERT
     }
 
     /// <summary>

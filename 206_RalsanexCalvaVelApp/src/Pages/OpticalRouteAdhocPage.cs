@@ -3,13 +3,14 @@ using Ralsanex.CalvaVel.App.ViewModels;
 namespace Ralsanex.CalvaVel.App.Pages;
 
 /// <summary>
-/// An ad hoc test of the route being built: its result, the test drawer and the test type choice.
+/// An ad hoc test of the route shown: its result, the test drawer and the test type choice. The drawer's start
+/// button is the route details' (ValidateCanStartTestCommand), which the route details page answers by starting the test.
 /// </summary>
 public partial class OpticalRouteAdhocPage : ContentPage
 {
-    private readonly RouteBuildAndAdHocViewModel _viewModel;
+    private readonly OpticalRouteDetailsViewModel _viewModel;
 
-    public OpticalRouteAdhocPage(RouteBuildAndAdHocViewModel vm)
+    public OpticalRouteAdhocPage(OpticalRouteDetailsViewModel vm)
     {
         BindingContext = _viewModel = vm;
         InitializeComponent();

@@ -454,7 +454,8 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 		private static void CloseActivityBar(ActivityBar activityBar)
 		{
 			activityBar.Close();
-			activityBar.Dispose();
+			// Called from the bar's own Shown: a bar still in ShowDialog is left to it (Mono reads its handle after Shown).
+			if (!activityBar.Modal) activityBar.Dispose();
 		}
 
 		private void BtnClose_Click(object sender, EventArgs e)

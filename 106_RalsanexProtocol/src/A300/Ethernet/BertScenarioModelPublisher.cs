@@ -161,10 +161,10 @@ namespace Ralsanex.Protocol.A300.Ethernet
                     OpticalConnectorInjectionModel = OpticalConnectorInjection.GetInstance(FilterPortNumber.PortNumber1, Instrument);
                     break;
 
-                case EInterfaceType.SignalIntegrity:
-                case EInterfaceType.SignalIntegrityTc:
+                case EInterfaceType.TestInterfaceTypeSignalIntegrity:
+                case EInterfaceType.TestInterfaceTypeSignalIntegrityTc:
                 case EInterfaceType.TestInterfaceTypeElectrical:
-                case EInterfaceType.AturTc:
+                case EInterfaceType.TestInterfaceTypeAturTc:
                 default:
                     break;
             }

@@ -528,9 +528,9 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             // When deactivating without a live remote connection, any remote capability still
             // selected is put back to none, so the next activation does not start with it.
-            if (!RscViewStatisticModel.ConnectionStatus && RscViewConfigurationModel.RemoteCapability != ERemoteCapabilityType.eRemoteNone)
+            if (!RscViewStatisticModel.ConnectionStatus && RscViewConfigurationModel.RemoteCapability != ERemoteCapabilityType.ERemoteCapabilityTypeNone)
             {
-                RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.eRemoteNone;                
+                RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.ERemoteCapabilityTypeNone;                
             }
             if (ScenarioUIElementsProvider != null)
             {
@@ -706,13 +706,13 @@ namespace Ralsanex.Protocol.A300.Ethernet
             if (RscViewConfigurationModel != null)
             {
                 var rscData = RscViewConfigurationModel.RemoteCapability;
-                if (rscData != ERemoteCapabilityType.eRemoteNone || rscData != ERemoteCapabilityType.eRemoteDTS)
+                if (rscData != ERemoteCapabilityType.ERemoteCapabilityTypeNone || rscData != ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetSat)
                 {
                     // The remote capability is written only while this member is held in the
                     // exclusive state. In any other state it is left as it is.
                     if (RscViewConfigurationModel.GetMemberState("RscRemoteCapability") == EObjectState.ObjectStateEditable)
                     {
-                        RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.eRemoteNone;
+                        RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.ERemoteCapabilityTypeNone;
                     }
                 }
             }

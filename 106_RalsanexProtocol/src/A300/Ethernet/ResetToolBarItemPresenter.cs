@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		private static bool GetResetStatisticDisplayState(ITestStatistic testStatistic)
 		{
 			ETestState testState = testStatistic.TestState;
-			return testState == ETestState.Stopped
+			return testState == ETestState.TestStateMonitoringStopped
 				? true
 				: false;
 		}

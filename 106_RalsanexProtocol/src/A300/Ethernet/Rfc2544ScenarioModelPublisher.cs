@@ -227,9 +227,9 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // If the remote capability is enabeled and there is no remote system connected then
             // disable the remote capability.
             if (RscViewStatisticModel.ConnectionStatus == false &&
-                RscViewConfigurationModel.RemoteCapability != ERemoteCapabilityType.Disable)
+                RscViewConfigurationModel.RemoteCapability != ERemoteCapabilityType.ERemoteCapabilityTypeNone)
             {
-                RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.Disable;
+                RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.ERemoteCapabilityTypeNone;
             }
 
             // Disconnects the UI elements before the models they are bound to are released below.
@@ -411,16 +411,16 @@ namespace Ralsanex.Protocol.A300.Ethernet
             {
                 switch (RscViewConfigurationModel.RemoteCapability)
                 {
-                    case ERemoteCapabilityType.Disable:
-                    case ERemoteCapabilityType.Rsd:
+                    case ERemoteCapabilityType.ERemoteCapabilityTypeNone:
+                    case ERemoteCapabilityType.ERemoteCapabilityTypeDualTestSetRFC2544:
                         break;
                     default:
-                        // Disable and Rsd are left as they are. Any other capability is forced to
-                        // Disable only when its "RscRemoteCapability" member is read-only; a
+                        // None and the DTS RFC 2544 capability are left as they are. Any other capability is forced to
+                        // none only when its "RscRemoteCapability" member is read-only; a
                         // writable member keeps its value.
                         if (RscViewConfigurationModel.GetMemberState("RscRemoteCapability") == EObjectState.ObjectStateReadOnly)
                         {
-                            RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.Disable;
+                            RscViewConfigurationModel.RemoteCapability = ERemoteCapabilityType.ERemoteCapabilityTypeNone;
                         }
                         break;
                 }

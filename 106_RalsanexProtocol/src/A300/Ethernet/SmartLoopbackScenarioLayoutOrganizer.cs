@@ -310,7 +310,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             this.DefaultScenarioLO.CreateResultSummaryPageBuilder = resultPageID =>
                 {
                     // The summary page is the only page here that registers a help page.
-                    this.RegisterHelpPage(resultPageID, (uint)HelpPageID.Result_Summary);
+                    this.RegisterHelpPage(resultPageID, (int)HelpPageID.Result_Summary);
 
                     return this.ProtocolViewBuilderFactory.CreateProtocolPageBuilder<SmartLoopbackSummaryPage>(
                         resultPageID,

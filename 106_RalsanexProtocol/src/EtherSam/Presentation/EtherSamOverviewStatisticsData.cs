@@ -70,9 +70,9 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </summary>
         private bool IsGlobalStatusMultiServiceEnable()
         {
-            return (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_MULTI_SRVC_PERF_EXCEEDED) ||
-                   (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_MULTI_SRVC_PERF_NOT_ACCEPTED) ||
-                   (m_globalStatus == ESatGlobalStatus.ESatGlobalStatus_MULTI_SRVC_PERF_NOT_REACHED) ||
+            return (m_globalStatus == ESatGlobalStatus.SatGlobalStatusMultiServicePerfExceeded) ||
+                   (m_globalStatus == ESatGlobalStatus.SatGlobalStatusMultiServicePerfNotAccepted) ||
+                   (m_globalStatus == ESatGlobalStatus.SatGlobalStatusMultiServicePerfNotReached) ||
                    IsGlobalStatusAborted() ||
                    IsGlobalStatusCompleted();
         }
@@ -105,13 +105,13 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         {
             bool returnValue = false;
             // In any other object state the sub-test 2 results are hidden.
-            if((m_state == EObjectState.EObjectState_Clear) ||
+            if((m_state == EObjectState.ObjectStatePending) ||
                 (m_state == EObjectState.ObjectStateEditable) ||
-                (m_state == EObjectState.EObjectState_Stop))
+                (m_state == EObjectState.ObjectStateReadOnly))
             {
                 // Once stopped, visibility depends only on whether sub-test 2 was enabled, not on
                 // how far it got.
-                if(m_state == EObjectState.EObjectState_Stop)
+                if(m_state == EObjectState.ObjectStateReadOnly)
                 {
                     returnValue = m_subTest2Enable;
                 }

@@ -584,7 +584,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             // Every stream from the first up to but not including the Max marker gets its wrappers
             // registered, so each per-stream getter can find a clone for whichever stream the view
             // asks about. The Max value is only a bound and never names a stream.
-            for (ETrafficStreamIdentifier streamID = ETrafficStreamIdentifier.TrafficStreamIdentifier1; streamID < ETrafficStreamIdentifier.eTrafficStreamIdentifierMax; streamID++)
+            for (ETrafficStreamIdentifier streamID = ETrafficStreamIdentifier.TrafficStreamIdentifier1; streamID < ETrafficStreamIdentifier.TrafficStreamIdentifierMax; streamID++)
             {
                 RegisterWrapperInstance(InterfaceLoader.TrafficStreamInjectionInstance(streamID));
 			    RegisterWrapperInstance(InterfaceLoader.TrafficStreamMacInjectionInstance(streamID));

@@ -329,7 +329,7 @@ namespace Ralsanex.Protocol.EtherSam.Report
 
       //Label Name's for Out of Sequence are different between 
       //EtherBERT and EtherSAM Report
-      if (m_fileType == EReportFileType.Ethernet_BERT)
+      if (m_fileType == EReportFileType.EthernetBERT)
       {
         alarmsTable[1][0] = new ReportTableRowItem((BLANK_SPACE_ONE) +
                                                    m_etherSamServicesTestFLossOOSeqPageModelLR[servicesIndex].FrameLoss.Label + COLON_SEPRATOR);

@@ -310,8 +310,8 @@ namespace Ralsanex.Protocol.Ping.Presentation
                 {
                     // States are compared through their localized abbreviations, so two states
                     // sharing the same text would be treated as equal.
-                    if (m_pingPageModel.StringLoader.GetPingStateItem(RecordList[i].AttemptState.ToString()) == m_pingPageModel.StringLoader.GetPingStateItem(EPingState.Success.ToString()) ||
-                        m_pingPageModel.StringLoader.GetPingStateItem(RecordList[i].AttemptState.ToString()) == m_pingPageModel.StringLoader.GetPingStateItem(EPingState.Error.ToString()))
+                    if (m_pingPageModel.StringLoader.GetPingStateItem(RecordList[i].AttemptState.ToString()) == m_pingPageModel.StringLoader.GetPingStateItem(EPingState.PingStateSuccessful.ToString()) ||
+                        m_pingPageModel.StringLoader.GetPingStateItem(RecordList[i].AttemptState.ToString()) == m_pingPageModel.StringLoader.GetPingStateItem(EPingState.PingStateError.ToString()))
                     {
                         waitForResult = true;
                         break;
@@ -355,7 +355,7 @@ namespace Ralsanex.Protocol.Ping.Presentation
                 // attempt did not succeed.
                 MessageBox.ShowWithKeypadNavigation(
                     m_pingPageModel.StringLoader.GetQuickPingResultItem(
-                    m_pingPageModel.StringLoader.GetPingStateItem(RecordList[RecordList.Count - 1].AttemptState.ToString()) == m_pingPageModel.StringLoader.GetPingStateItem(EPingState.Success.ToString())),
+                    m_pingPageModel.StringLoader.GetPingStateItem(RecordList[RecordList.Count - 1].AttemptState.ToString()) == m_pingPageModel.StringLoader.GetPingStateItem(EPingState.PingStateSuccessful.ToString())),
                     m_pingPageModel.StringLoader.QuickPingResult,
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
 

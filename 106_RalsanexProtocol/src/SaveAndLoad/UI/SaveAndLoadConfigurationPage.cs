@@ -750,8 +750,8 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
             {
                 switch (m_modelProvider.SimplifiedTestConfigurationModel.ApplicationType)
                 {
-                    case Ralsanex.Protocol.Instrument.Interop.EApplicationType.EAT_FTTX:
-                    case Ralsanex.Protocol.Instrument.Interop.EApplicationType.EAT_OLT_NANO:
+                    case Ralsanex.Protocol.Instrument.Interop.EApplicationType.ApplicationTypeFttx:
+                    case Ralsanex.Protocol.Instrument.Interop.EApplicationType.ApplicationTypeOltNano:
                         if (m_modelProvider.RscViewConfigurationModel.RemoteStatus)
                         {
                             m_modelProvider.RscViewConfigurationModel.RemoteStatus = false;

@@ -118,9 +118,9 @@ namespace Ralsanex.Protocol.Stream.Presentation
     public void TosDsFormater()
     {
       // The null check lets this run safely when nothing has been assigned.
-      if (ay != null)
+      if (TosDsFormatChange != null)
       {
-        ay();
+        TosDsFormatChange();
       }
     }
 

@@ -598,7 +598,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // would pair an AverageRate value with a MaximumRate range.
             if (streamIdentifier == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
-                if (GetShapingMode() != ETrafficStreamShapingMode.WindowBasedApplication)
+                if (GetShapingMode() != ETrafficStreamShapingMode.TrafficStreamShapingModeWindowBasedApplication)
                 {
                     return (IBandwidthRate)GetTrafficStreamStatisticsTxClone().GetMemberMaxValue("AverageRate");
                 }
@@ -618,7 +618,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // matches the member the value is read from.
             if (streamIdentifier == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
-                if (GetShapingMode() != ETrafficStreamShapingMode.WindowBasedApplication)
+                if (GetShapingMode() != ETrafficStreamShapingMode.TrafficStreamShapingModeWindowBasedApplication)
                 {
                     return (IBandwidthRate)GetTrafficStreamStatisticsTxClone().GetMemberMinValue("AverageRate");
                 }
@@ -641,7 +641,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // Main in WindowBasedApplication mode, it is the stream injection's MaximumRate.
             if (streamIdentifier == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
-                if (GetShapingMode() != ETrafficStreamShapingMode.WindowBasedApplication)
+                if (GetShapingMode() != ETrafficStreamShapingMode.TrafficStreamShapingModeWindowBasedApplication)
                 {
                     var loaderTx = GetTrafficStreamStatisticsTxClone();
                     var valTx = loaderTx.GetMemberState("AverageRate");
@@ -667,7 +667,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // consistent with this value.
             if (streamIdentifier == ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
-                if (GetShapingMode() != ETrafficStreamShapingMode.WindowBasedApplication)
+                if (GetShapingMode() != ETrafficStreamShapingMode.TrafficStreamShapingModeWindowBasedApplication)
                 {
                     return GetTrafficStreamStatisticsTxClone().AverageRate;
                 }

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
         readonly LengthUnit m_lengthUnit;
         /// <summary>
         /// Chooses the report file type. Only the propagation delay table formats its cells
-        /// differently for FileType_iCERT; the other places that test it build the same item on
+        /// differently for the iCERT file type (ICERT); the other places that test it build the same item on
         /// both branches.
         /// </summary>
         readonly EReportFileType m_fileType;
@@ -158,7 +158,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             results[1][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pair);
             results[1][0].State = EObjectState.ObjectStateEditable;
-            results[1][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins);
+            results[1][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins);
             results[1][1].State = EObjectState.ObjectStateEditable;
             results[1][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.TestResult"));
             results[1][2].State = EObjectState.ObjectStateEditable;
@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             // no separator after the "Pins" label, and any further tokens are dropped. A value
             // with fewer than two tokens throws IndexOutOfRangeException here.
             String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new Char[] { ' ' });
-            results[2][1] =  EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]);
+            results[2][1] =  EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]);
             results[2][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState);
             // The pair result enum is mapped to its localized text by the string loader.
             results[2][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair1).Value));
@@ -180,21 +180,21 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             results[3][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair2));
             String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new Char[] { ' ' });
-            results[3][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]);
+            results[3][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]);
             results[3][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState);
             results[3][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).Value));
             results[3][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair2).DisplayState);
 
             results[4][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair3));
             String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new Char[] { ' ' });
-            results[4][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]);
+            results[4][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]);
             results[4][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState);
             results[4][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).Value));
             results[4][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair3).DisplayState);
 
             results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair4));
             String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new Char[] { ' ' });
-            results[5][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]);
+            results[5][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]);
             results[5][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState);
             results[5][2] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetWireMapResult(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).Value));
             results[5][2].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPairWireMapModelElement(EPairId.PairIdPair4).DisplayState);
@@ -332,10 +332,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             results[6][1] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins +  pcPair4[0] + pcPair4[1]);
             results[6][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState);
 
-            // For FileType_iCERT, delay values are written without a leading space. Other file
+            // For the iCERT file type (ICERT), delay values are written without a leading space. Other file
             // types prefix one space. In both cases the value is capped at 1000 and "ns" follows
             // directly.
-            if (m_fileType == EReportFileType.FileType_iCERT)
+            if (m_fileType == EReportFileType.ICERT)
             {
                 results[3][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair1).Value) + NS_VALUE );
                 results[4][2] = new ReportTableRowItem( checkPropDelay(m_cableTestPageModel.GetPairPropagationDelayModelElement(EPairId.PairIdPair2).Value) + NS_VALUE );
@@ -363,7 +363,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             // Both branches build identical verdict cells. The file type has no effect on this
             // column.
-            if (m_fileType == EReportFileType.FileType_iCERT)
+            if (m_fileType == EReportFileType.ICERT)
             {
                 results[3][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair1).Value, Services.Globalization);
                 results[4][3] = new ReportTableRowPassFailItem(m_cableTestPageModel.GetPairPropDelayVerdictModelElementTyped(EPairId.PairIdPair2).Value, Services.Globalization);
@@ -405,7 +405,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             results[2][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pair);
             results[2][0].State = EObjectState.ObjectStateEditable;
-            results[2][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins);
+            results[2][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins);
             results[2][1].State = EObjectState.ObjectStateEditable;
             results[2][2] = new ReportTableRowItem(Services.Globalization.GetString(LanguageCableTest.ID, "CableTest.LengthValues"));
             results[2][2].State = EObjectState.ObjectStateEditable;
@@ -414,19 +414,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
             results[3][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair1));
             String[] pcPair1 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).Value.Split(new Char[] { ' ' });
-            results[3][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]);
+            results[3][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair1[0] + pcPair1[1]);
             results[3][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair1).DisplayState);
             results[4][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair2));
             String[] pcPair2 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).Value.Split(new Char[] { ' ' });
-            results[4][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]);
+            results[4][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair2[0] + pcPair2[1]);
             results[4][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair2).DisplayState);
             results[5][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair3));
             String[] pcPair3 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).Value.Split(new Char[] { ' ' });
-            results[5][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]);
+            results[5][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair3[0] + pcPair3[1]);
             results[5][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair3).DisplayState);
             results[6][0] = new ReportTableRowItem(m_cableTestPageModel.StringLoader.GetPairID (EPairId.PairIdPair4));
             String[] pcPair4 = m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).Value.Split(new Char[] { ' ' });
-            results[6][1] = EReportFileType.FileType_iCERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]);
+            results[6][1] = EReportFileType.ICERT == m_fileType ? new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]) : new ReportTableRowItem(m_cableTestPageModel.StringLoader.Pins + BLANK_SPACE_ONE + pcPair4[0] + pcPair4[1]);
             results[6][1].State = (global::Ralsanex.Protocol.Instrument.Interop.EObjectState)(m_cableTestPageModel.GetPinColorModelElement(EPairId.PairIdPair4).DisplayState);
 
             // Lengths here use the plain unit text with no brackets, which sets them apart from

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         /* getters */
         public ITrafficStreamStatisticTx TrafficStreamStatisticTxStreamInstance(ETrafficStreamIdentifier streamNumber)
         {
-            if (streamNumber == ETrafficStreamIdentifier.None)
+            if (streamNumber == ETrafficStreamIdentifier.TrafficStreamIdentifierNone)
                 return m_trafficStreamStatisticTx;
             // Stream identifiers are 1-based while the array is 0-based, so StreamIdentifier1 maps
             // to index 0 and StreamIdentifier9 to index 8. Before OnGetInterfaces runs the array

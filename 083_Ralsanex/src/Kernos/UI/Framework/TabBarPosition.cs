@@ -5,6 +5,8 @@ namespace Ralsanex.Kernos.UI.Framework {
     public enum TabBarPosition {
         Top,
         Bottom,
-        Left
+        Left,
+        // No tab bar: only the selected view is shown.
+        None
     }
 }

@@ -29,6 +29,7 @@ namespace Ralsanex.Kernos.UI.Framework
             m_tabBar.Width = TabWidth;
             m_vertical = workspaceBuilder.BarPosition == TabBarPosition.Left;
             m_tabBar.Dock = m_vertical ? DockStyle.Left : workspaceBuilder.BarPosition == TabBarPosition.Bottom ? DockStyle.Bottom : DockStyle.Top;
+            m_tabBar.Visible = workspaceBuilder.BarPosition != TabBarPosition.None;
             m_tabBar.ZonePriority = tabBarZonePriority;
             m_tabBar.ZoneActivationManager = zoneActivationManager;
             m_tabBar.ZoneNavigationEnabled = zoneActivationManager != null;

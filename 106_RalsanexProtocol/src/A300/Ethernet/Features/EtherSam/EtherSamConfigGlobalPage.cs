@@ -795,7 +795,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
         private void SetVirtualKeyboard()
         {
             ITextInputPresets durationPresets =
-                new TextInputPresets(TextInputPresetType.Duration);
+                new TextInputPresets(1);
 
             durationPresets.Add(new TextInputPreset("01d:00:00:00"));
             durationPresets.Add(new TextInputPreset("01d:02:03:00"));

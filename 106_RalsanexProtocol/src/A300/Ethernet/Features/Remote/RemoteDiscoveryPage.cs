@@ -829,9 +829,9 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // The group is disabled when the remote loop-up feature is off, or for the ESA, LBM
             // and IpIsu initiator application types.
             if (remoteDiscoveryCapability.RemoteLoopUpFeatureEnabled == false
-                || eApplicationType == EApplicationType.Eap_EsaInitiator
-                || eApplicationType == EApplicationType.Eap_LbmInitiator
-                || eApplicationType == EApplicationType.Eap_IpIsuInitiatorClose)
+                || eApplicationType == EApplicationType.ApplicationTypeEsaInitiator
+                || eApplicationType == EApplicationType.ApplicationTypeLbmInitiator
+                || eApplicationType == EApplicationType.ApplicationTypeIpIsuInitiatorClose)
             {
                 // This also clears m_isApplicableApplicationTypeMounted, which makes
                 // SetRscControls skip everything except the remote ID.

@@ -646,7 +646,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rsc
       Guard.ThrowIfParamNull((object) capabilities, "remoteDiscoveryCapability");
       // Remote selection is switched off when the loop-up feature is absent and for optical
       // cut-through and the MPLS ping applications.
-      if (!capabilities.RemoteLoopUpFeatureEnabled || applicationType == EApplicationType.eOpticalCutThroughApplication || (applicationType == EApplicationType.eMPLSPingApplication || applicationType == EApplicationType.eMPLSOnTOPApplication))
+      if (!capabilities.RemoteLoopUpFeatureEnabled || applicationType == EApplicationType.ApplicationTypeOpticalCutThrough || (applicationType == EApplicationType.ApplicationTypeMplsPing || applicationType == EApplicationType.ApplicationTypeMplsOnTop))
       {
         this.m_gbRemoteModuleSelection.Enabled = this.m_isApplicableApplicationTypeMounted = false;
       }

@@ -465,7 +465,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         {
             get
             {
-                return !m_isBackgroundStreamSupported ? ETrafficStreamIdentifier.ETrafficStreamIdentifierUnknown : m_multiStreamConfigPageModel.Stream.SelectedValue;
+                return !m_isBackgroundStreamSupported ? ETrafficStreamIdentifier.TrafficStreamIdentifierNone : m_multiStreamConfigPageModel.Stream.SelectedValue;
             }
         }
 

@@ -200,7 +200,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
                     // conditions; in any other condition they keep their previous unit until the
                     // next model change.
                     if (this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.TestConditionInProgress ||
-                        this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.etcPaused ||
+                        this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.TestConditionPaused ||
                         this.m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == Instrument.Interop.ETestCondition.TestConditionIdle)
                     {
                         UpdatePort1MacControls();

@@ -87,6 +87,16 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 			}
 		}
 
+		/// <summary>The color the LED shows now; setting it lights the LED in that color.</summary>
+		public Color LedColor
+		{
+			get { return m_value ? m_onColor : m_offColor; }
+			set { OnColor = value; Value = true; }
+		}
+
+		/// <summary>Name under which the control is registered for automation, as the other X controls.</summary>
+		public string AvsRegistrationName { get; set; }
+
 		/// <summary>Color of the border when LedBorder is FixedSingle.</summary>
 		public Color BorderColor
 		{
