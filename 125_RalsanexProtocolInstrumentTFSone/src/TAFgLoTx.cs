@@ -53,11 +53,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
           new DbObjectFormatterPair(new DbPtrStatisticTxBinaryFormatter(primitiveBinaryFormatterFactory, m_ptrAdjStatisticID),
           new DbPtrStatisticTxTextFormatter(primitiveTextFormatterFactory))));
 
-      // The injection objects are configuration without save, load or reporting support.
+      // The injection objects are configuration without save or load support; the report reads the injection and OH injection.
       SetObjectCategory(m_injectionID,
-                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
       SetObjectCategory(m_ohInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
       SetObjectCategory(m_ptrAdjInjectionID,
                         new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       // The statistic is class private and is required to be saved and loaded, unlike the

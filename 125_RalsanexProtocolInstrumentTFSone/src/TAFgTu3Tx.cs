@@ -52,11 +52,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
           new DbObjectFormatterPair(new DbPtrStatisticTxBinaryFormatter(primitiveBinaryFormatterFactory, m_ptrAdjStatisticID),
           new DbPtrStatisticTxTextFormatter(primitiveTextFormatterFactory))));
 
-      // Injection objects are configuration that is not saved, loaded or reported.
+      // Injection objects are configuration that is not saved or loaded; the report reads the injection and OH injection.
       SetObjectCategory(m_injectionID,
-                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
       SetObjectCategory(m_ohInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
       SetObjectCategory(m_ptrAdjInjectionID,
                         new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       // The statistic is class private and must be saved and loaded.

@@ -96,11 +96,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             RegisterObjectAttributes(new Framework.Database.DbObjectAttributes(m_epmsStatisticM2101IsmFarID,
                 new DatabaseTypes.DbObjectFormatterPair(new Framework.Database.DbEpmsStatisticRxBinaryFormatter(pPrimBinFact, m_epmsStatisticM2101IsmFarID),
                 new Framework.Database.DbEpmsStatisticRxTextFormatter(pPrimTextFact))));
-            // Result objects are marked loadable but not reportable.
+            // Result objects are marked loadable; those the report sections read (statistic, EPMS) are reported.
             SetObjectCategory(m_statisticID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_ohStatisticID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             SetObjectCategory(m_injectionID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Inject,
                 Framework.Database.SaveAndLoadCapability.Exclude,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_ptrAdjStatisticID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
@@ -118,19 +118,19 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             SetObjectCategory(m_epmsStatisticG828IsmNearID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_epmsStatisticM2101IsmNearID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_epmsStatisticG828IsmFarID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_epmsStatisticM2101IsmFarID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
 
             // The control works against the injection ID registered above. It is wrapped by
             // CreateProxy, and callers only ever get the proxy through InjectionOperation, never

@@ -54,11 +54,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                         new DbObjectFormatterPair(new DbTcmConfigurationRxBinaryFormatter(baf, m_tcmConfigurationID),
                                                   new DbTcmConfigurationRxTextFormatter(taf))));
 
-            SetObjectCategory(m_tcmInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_tcmInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             // Only the statistic object has full save and load capability. Injection and
             // configuration are set to none, so they are not kept across a save and load.
-            SetObjectCategory(m_tcmStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_tcmConfigurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_tcmStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_tcmConfigurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
 
             // Controllers are wrapped in proxies, and only the proxy is stored and handed out
             // through the properties. The statistic object has no controller and is reached only

@@ -45,8 +45,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
             // Neither object here can be saved or loaded. The configuration object is registered
             // as a base test object rather than a configuration object.
-            SetObjectCategory(m_tcmInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
-            SetObjectCategory(m_tcmConfigurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_tcmInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
+            SetObjectCategory(m_tcmConfigurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
 
             // Both controllers share the commander taken from the work context services.
             // Construction depends on that service being registered before this application is

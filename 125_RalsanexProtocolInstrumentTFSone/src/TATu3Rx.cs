@@ -91,14 +91,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             
             // Every statistic object here, including all EPMS ones, has full save and load
             // capability. Only the injection object is a configuration object with none.
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
             SetObjectCategory(m_ohStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             SetObjectCategory(m_ptrAdjStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_epmsStatisticG828IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_epmsStatisticM2101IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_epmsStatisticG828IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_epmsStatisticM2101IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticG828IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_epmsStatisticM2101IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_epmsStatisticG828IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_epmsStatisticM2101IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
             
             // Injection is the only object with a controller. Statistics are exposed purely as
             // IDs, so no operation in this class changes them.

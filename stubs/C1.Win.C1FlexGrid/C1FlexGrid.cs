@@ -250,10 +250,7 @@ namespace C1.Win.C1FlexGrid
             if (row < 0 || col < 0 || row >= Rows.Count || col >= Cols.Count) return null;
             Row r = Rows[row]; Column c = Cols[col];
             if (r.DataSource is DataRowView drv && c.Name != null && drv.DataView.Table.Columns.Contains(c.Name))
-            {
-                var v = drv[c.Name];
-                return v == DBNull.Value ? null : v;
-            }
+                return drv[c.Name]; // as the data row holds it: an empty field is DBNull, whose text is empty
             if (ItemProperty(r, c) is PropertyDescriptor p) return p.GetValue(r.DataSource);
             if (r.values.TryGetValue(c, out var value)) return value;
             if (row == 0 && Rows.Fixed > 0) return c.Caption;

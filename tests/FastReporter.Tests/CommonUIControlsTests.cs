@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Ralsanex.FastReporter.Common.UI.Controls;
+using Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid;
+using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.Common.UI.Controls.Services;
 using Ralsanex.FastReporter.ProductManagement;
 using Xunit;
@@ -11,7 +13,7 @@ namespace FastReporter.Tests
 {
     /// <summary>
     /// 162: the edit history the grids' undo and redo run on, the registry helper the program keeps its
-    /// values with, and the basic-mode (trial) gate of multi-file operations.
+    /// values with, the basic-mode (trial) gate of multi-file operations and the job validator's identifier grid.
     /// </summary>
     public class CommonUIControlsTests
     {
@@ -100,6 +102,25 @@ namespace FastReporter.Tests
             }
 
             Assert.Contains("FrTrialMessageDialog", shown);
+        }
+
+        [Fact]
+        public void JobValidatorIdentifierGridNumbersTheDefaultFiberIdAndFindsNoSequenceError()
+        {
+            // The job validation template's defaults (010's JobValidatorForm): Cable ID, then Fiber ID numbered
+            // 1 to 99, then rows captioned None, whose value cells are empty.
+            var fields = new FieldCollection();
+            fields.Add(new CustomIdentifierField("Identifiers0", "Cable ID", string.Empty, false, "1", "99", 1, true, true, true) { MaximumSupportedCharacters = 40 });
+            fields.Add(new CustomIdentifierField("Identifiers1", "Fiber ID", "Fiber", true, "1", "99", 1, true, true, true) { MaximumSupportedCharacters = 40 });
+            fields.Add(new CustomIdentifierField("Identifiers2", "None", string.Empty, false, "1", "99", 1, false, false, false) { MaximumSupportedCharacters = 40 });
+            var groups = new GroupCollection();
+            groups.Add(new Group("Identifiers", fields));
+            using (var grid = new CustomAutoIdentifierGrid())
+            {
+                grid.SetData(new Groups("Identifiers", groups), true, true);
+
+                Assert.True(grid.ValidateForErrors());
+            }
         }
     }
 }

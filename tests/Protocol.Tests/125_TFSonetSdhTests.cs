@@ -1,4 +1,7 @@
 using System;
+using Ralsanex.Protocol.CastleWindsorIntegration;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Ralsanex.Protocol.Instrument.Framework.Database;
 using Ralsanex.Protocol.Instrument.TFSonetSdh;
 using Ralsanex.Protocol.Instrument.TFSonetSdhTypes;
 using Xunit;
@@ -7,7 +10,8 @@ namespace Protocol.Tests
 {
     /// <summary>
     /// 125 (with 098's position util): the low-order path position the SONET/SDH setup keeps for a mapping, its
-    /// K-L-M numbering and its copy when the test setup is applied again.
+    /// K-L-M numbering and its copy when the test setup is applied again; the low-order path hands the report what
+    /// its report sections read.
     /// </summary>
     public class TFSonetSdhTests
     {
@@ -31,6 +35,29 @@ namespace Protocol.Tests
             Assert.ThrowsAny<Exception>(() => inAu3.KValue = 1);
             Assert.ThrowsAny<Exception>(() => ((ITFSonetSdhLoPositionUtil)new TFSonetSdhLoPositionUtil(HoType.Sts1, LoType.Vt6)).MValue = 1);
             Assert.ThrowsAny<Exception>(() => new TFSonetSdhLoPositionUtil(HoType.Au3, LoType.Tu3));
+        }
+
+        [Fact]
+        public void TheLowOrderPathReportsTheObjectsItsReportSectionsRead()
+        {
+            using (var context = new WindsorWorkContext(new WindsorWorkContextFactory()))
+            {
+                context.Services.RegisterService(new TFPatternTests.Unproxied(), typeof(IProxyFactory));
+                context.Services.RegisterService(new TFPatternTests.NoCommands(), typeof(IDbCommander));
+                var rx = new TALoRx(context, new DbObjectID("", "Test1", ""));
+                var tcmRx = new TATcmLoRx(context, new DbObjectID("", "Test1", ""));
+                var tx = new TAFgLoTx(context, new DbObjectID("", "Test1", ""));
+
+                // The VT/TU sections of a low-order structure's report (alarms, errors, performance, traces and
+                // interface setup) order these from the report's database; the report waited for them while they
+                // were left out of it.
+                var rxReported = ((IReportElement)rx).GetReportDbObjectIds();
+                Assert.Contains(rx.StatisticID, rxReported);
+                Assert.Contains(rx.InjectionID, rxReported);
+                Assert.Contains(rx.EpmsStatisticG828IsmNearID, rxReported);
+                Assert.Contains(tcmRx.TcmInjectionID, ((IReportElement)tcmRx).GetReportDbObjectIds());
+                Assert.Contains(tx.OhInjectionID, ((IReportElement)tx).GetReportDbObjectIds());
+            }
         }
     }
 }

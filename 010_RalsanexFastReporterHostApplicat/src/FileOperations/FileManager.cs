@@ -310,7 +310,15 @@ namespace Ralsanex.FastReporter.HostApplication.FileOperations
             var filesWindow = Services.GetService<FilesWindow>();
             filesWindow?.UpdateFileWindow();
             filesWindow?.SetSelectedFiles(selected);
-            Services.GetService<MeasurementsWindow>()?.UpdateMeasurementWindow();
+            // With no measurement left the window is emptied (its filter is built from the open measurements).
+            if (DataPool.OpenedMeasurements.Count == 0)
+            {
+                Services.GetService<MeasurementsWindow>()?.CloseAllMeasurements();
+            }
+            else
+            {
+                Services.GetService<MeasurementsWindow>()?.UpdateMeasurementWindow();
+            }
             Services.GetService<IdentifierWindow>()?.RefreshTreeView();
             Services.GetService<UIConroller.ViewController>()?.UpdateMenuItems();
             Services.GetService<UIConroller.ViewController>()?.UpdateReportMenuOptions();

@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.Design.Presentation
     /// Sends a one-shot action through the validation callback, with or without a value, and keeps
     /// no state.
     /// </summary>
-    public class ActionModelElement : ModelElement, IActionModelElement
+    public class ActionModelElement : ModelElement, IActionModelElement, ISettableModelElement
     {
         protected ValidationMethodCallback m_sendActionCallback;
 

@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.Design.Presentation
     /// A selectable list of typed values with display text. The selection is held locally, or read
     /// through SelectedValueGetterCallback when gets are managed externally.
     /// </summary>
-    public class ListValueModelElement<T> : ModelElement, IListValueModelElement, IListValueModelElementTyped<T>
+    public class ListValueModelElement<T> : ModelElement, IListValueModelElement, IListValueModelElementTyped<T>, ISettableModelElement
     {
         private List<ListValueModelElementItem<T>> m_valueList;
         private int m_selectedIndex;

@@ -19,6 +19,9 @@ namespace Ralsanex.FastReporter.ContractLayer
             AutoIncrement = autoIncrement;
             Start = ToInt(start);
             Stop = ToInt(stop);
+            // The identifier grids number the identifier from these texts.
+            AutoDocumentationStart = Convert.ToString(start);
+            AutoDocumentationStop = Convert.ToString(stop);
             Step = step;
             Validate = validate;
             IsAutoIncrementStartStopStepEditable = isAutoIncrementStartStopStepEditable;

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // The two setting names are passed by constructor parameter name, so renaming either
             // parameter in ScenarioUIElementsProvider breaks this binding; the values are
             // case-sensitive keys and differ in casing ("Bert_" vs "BERT_").
-            WorkContextExtensions.Container(wc).Register(new IRegistration[] { Component.For<IScenarioUIElementsProvider>().ImplementedBy<ScenarioUIElementsProvider>().DependsOn(new Property[] { Property.ForKey("rateUnitSuiSettingName").Eq("Bert_RateUnit"), Property.ForKey("rateUnitChangedSuiSettingName").Eq("BERT_RateUnitChanged") }) });
+            WorkContextExtensions.Container(wc).Register(new IRegistration[] { Component.For<IScenarioUIElementsProvider>().ImplementedBy<ScenarioUIElementsProvider>().DependsOn(new Dependency[] { Property.ForKey("rateUnitSuiSettingName").Eq("Bert_RateUnit"), Property.ForKey("rateUnitChangedSuiSettingName").Eq("BERT_RateUnitChanged") }) });
             WorkContextExtensions.Container(wc).Register(new IRegistration[] { Component.For<IQuickPingService>().ImplementedBy<QuickPingManager>() });
             // Typed factory as well, so the facility must be present before this registration.
             WorkContextExtensions.Container(wc).Register(new IRegistration[] { Component.For<IQuickPingCreatorTypeFactory>().AsFactory<IQuickPingCreatorTypeFactory>() });

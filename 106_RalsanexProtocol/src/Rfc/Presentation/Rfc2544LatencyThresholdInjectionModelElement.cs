@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
     /// Reads and writes the latency threshold. The instrument side always holds seconds, and the
     /// screen converts to the chosen unit on the way in and out.
     /// </summary>
-    public class Rfc2544LatencyThresholdInjectionModelElement : ModelElement, IThresholdInjectionModelElement<PortSpeed, RfcLatencyResultsUnits>
+    public class Rfc2544LatencyThresholdInjectionModelElement : ModelElement, IThresholdInjectionModelElement<PortSpeed, RfcLatencyResultsUnits>, ISettableModelElement
     {
         private GetThresholdValueCallback<double> m_getThresholdValueCallback;
         private IValueFormatter<double>[] m_lstFormatter;

@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
     /// chosen on screen. It keeps one formatter per unit for display and entry.
     /// </summary>
     public class Rfc2544ThresholdInjectionModelElement : ModelElement, 
-        IThresholdInjectionModelElement<SuiConversionEthernet.PortSpeed, SuiConversion.BandwidthRateUnit>
+        IThresholdInjectionModelElement<SuiConversionEthernet.PortSpeed, SuiConversion.BandwidthRateUnit>, ISettableModelElement
     {
         #region Members
 

@@ -34,7 +34,6 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         {
             ((BandwidthModelElement)pageModel.TransmitRateMainStream).PercentFormatter = new DoubleFormatter(3, true);
 
-            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier1)).PercentFormatter = new DoubleFormatter(3, true);
             ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier2)).PercentFormatter = new DoubleFormatter(3, true);
             ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier3)).PercentFormatter = new DoubleFormatter(3, true);
             ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier4)).PercentFormatter = new DoubleFormatter(3, true);
@@ -43,6 +42,7 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
             ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier7)).PercentFormatter = new DoubleFormatter(3, true);
             ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier8)).PercentFormatter = new DoubleFormatter(3, true);
             ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier9)).PercentFormatter = new DoubleFormatter(3, true);
+            ((BandwidthModelElement)pageModel.GetTransmitRateModelElement(Instrument.Interop.ETrafficStreamIdentifier.TrafficStreamIdentifier10)).PercentFormatter = new DoubleFormatter(3, true);
 
             ((BandwidthModelElement)pageModel.TotalTxRate).PercentFormatter = new DoubleFormatter(3, true);
 
