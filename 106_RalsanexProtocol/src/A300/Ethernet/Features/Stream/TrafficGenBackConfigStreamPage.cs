@@ -56,13 +56,21 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
     private void m_btnTosDs_Click(object sender, EventArgs e)
     {
-      ShowPopup<TosDsBackgroundConfig>(m_btnTosDs.Text, "Stream.TrafficGen.TrafficGenTOS.Description", new Size(417, 320), 9100);
+      ShowTosDsPopup(m_btnTosDs.Text);
+    }
+
+    /// <summary>
+    /// Opens the TOS/DS configuration of the selected stream (EtherSAM's page opens its own).
+    /// </summary>
+    protected virtual void ShowTosDsPopup(string title)
+    {
+      ShowPopup<TosDsBackgroundConfig>(title, "Stream.TrafficGen.TrafficGenTOS.Description", new Size(417, 320), 9100);
     }
 
     /// <summary>
     /// Shows a page of this page's model provider (instance 1) in a modal popup.
     /// </summary>
-    private void ShowPopup<TPage>(string title, string descriptionKey, Size size, int helpId) where TPage : ProtocolPage, new()
+    protected void ShowPopup<TPage>(string title, string descriptionKey, Size size, int helpId) where TPage : ProtocolPage, new()
     {
       DeckWorkspaceBuilder deckBuilder = new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), new ViewContext("Popup")), false, false);
       using (Popup popup = new Popup(WorkContext, deckBuilder))
