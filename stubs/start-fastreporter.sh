@@ -2,7 +2,8 @@
 # Starts the reporting program (010, FastReporter.exe) under Mono in a window (xvfb-run when no DISPLAY is set), after the
 # build. FastReporter3.ini beside the exe holds the product features in trial mode. The TestFlow / Dorlerex Exchange
 # sign-in servers are the stand-in stubs/FastReporter.SignInServer (started here in the background when nothing listens
-# on 127.0.0.1:8719, stopped on exit), which refuses every sign-in. Arguments are handed on (files or a project to open).
+# on 127.0.0.1:8719, stopped on exit), which refuses every sign-in; the EC vault and test unit stand-ins start the same
+# way (below). Arguments are handed on (files or a project to open).
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
@@ -12,10 +13,23 @@ export MONO_IOMAP=all
 case "${LANG:-C}" in C|C.*|POSIX) export LANG=en_US.UTF-8 ;; esac
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 program="$root/010_RalsanexFastReporterHostApplicat/bin/Debug/net48/FastReporter.exe"
+servers=()
+trap 'kill "${servers[@]}" 2>/dev/null || true' EXIT
 if ! (exec 3<>/dev/tcp/127.0.0.1/8719) 2>/dev/null; then
   mono "$root/stubs/FastReporter.SignInServer/bin/Debug/net48/FastReporter.SignInServer.exe" &
-  server=$!
-  trap 'kill $server 2>/dev/null || true' EXIT
+  servers+=($!)
+  sleep 1
+fi
+# The EC file vault (stubs/FastReporter.ElvoNixServer on 127.0.0.1:8720, files in ~/.elvonix-vault) and a test unit on
+# the network (stubs/FastReporter.InstrumentUnit: Zeroconf answers on 127.0.0.1:5353, gRPC on 127.0.0.1:49240, files in
+# ~/.instrument-unit), each started when nothing listens there yet.
+if ! (exec 3<>/dev/tcp/127.0.0.1/8720) 2>/dev/null; then
+  mono "$root/stubs/FastReporter.ElvoNixServer/bin/Debug/net48/FastReporter.ElvoNixServer.exe" &
+  servers+=($!)
+fi
+if ! (exec 3<>/dev/tcp/127.0.0.1/49240) 2>/dev/null; then
+  mono "$root/stubs/FastReporter.InstrumentUnit/bin/Debug/net48/FastReporter.InstrumentUnit.exe" &
+  servers+=($!)
   sleep 1
 fi
 cd "$(dirname "$program")"

@@ -565,7 +565,7 @@ namespace Ralsanex.FastReporter.HostApplication
             this.barMain.Text = "Main";
             this.barLeft.Text = "Left";
             this.dockSite1.Dock = DockStyle.Left;
-            this.dockSite1.Width = 0;
+            this.dockSite1.Width = 520;
             this.dockSite2.Dock = DockStyle.Right;
             this.dockSite2.Width = 320;
             this.dockSite3.Dock = DockStyle.Bottom;
@@ -712,6 +712,12 @@ namespace Ralsanex.FastReporter.HostApplication
             instrumentRibbonTab.Checked = false;
             ribbonFastReporter.Items.InsertRange(ribbonFastReporter.Items.Count - 1, new BaseItem[] { instrumentRibbonTab });
             ribbonFastReporter.Controls.Add(instrumentRibbon.ribbonPanel1);
+            // Each button of the tab opens the connected instruments dialog for its operation.
+            instrumentRibbon.btnSynchronize.Click += (s, e) => ShowConnectedInstrumentDialog(InstrumentOperation.Synchronize, false);
+            instrumentRibbon.btnUpdate.Click += (s, e) => ShowConnectedInstrumentDialog(InstrumentOperation.Update, false);
+            instrumentRibbon.btnPassFailCriteria.Click += (s, e) => ShowConnectedInstrumentDialog(InstrumentOperation.PassFailCriteria, false);
+            instrumentRibbon.btnSupportPackage.Click += (s, e) => ShowConnectedInstrumentDialog(InstrumentOperation.Packages, false);
+            instrumentRibbon.btnPushJob.Click += (s, e) => ShowConnectedInstrumentDialog(InstrumentOperation.PushJob, false);
         }
 
         private void AddReportTab()

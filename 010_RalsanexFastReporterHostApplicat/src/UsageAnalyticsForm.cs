@@ -122,19 +122,19 @@ namespace Ralsanex.FastReporter.HostApplication
                 // entry as KilometerLoss.
                 switch (this.applicationSetting.DistanceUnit)
                 {
-                    case Kernos.Unit.Kilometer:
+                    case Kernos.Unit.km:
                         this.cmbUnitsList.SelectedIndex = 0;
                         break;
-                    case Kernos.Unit.Kilofoot:
+                    case Kernos.Unit.kft:
                         this.cmbUnitsList.SelectedIndex = 1;
                         break;
-                    case Kernos.Unit.Mile:
+                    case Kernos.Unit.mi:
                         this.cmbUnitsList.SelectedIndex = 2;
                         break;
-                    case Kernos.Unit.Meter:
+                    case Kernos.Unit.m:
                         this.cmbUnitsList.SelectedIndex = 3;
                         break;
-                    case Kernos.Unit.Feet:
+                    case Kernos.Unit.ft:
                         this.cmbUnitsList.SelectedIndex = 4;
                         break;
                     default:
@@ -220,19 +220,19 @@ namespace Ralsanex.FastReporter.HostApplication
             switch (this.cmbUnitsList.SelectedIndex)
             {
                 case 0:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Kilometer;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.km;
                     break;
                 case 1:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Kilofoot;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.kft;
                     break;
                 case 2:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Mile;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.mi;
                     break;
                 case 3:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Meter;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.m;
                     break;
                 case 4:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Feet;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.ft;
                     break;
                 default:
                     break;

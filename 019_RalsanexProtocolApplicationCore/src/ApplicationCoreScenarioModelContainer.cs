@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Application.Core
     /// finder processor. It seals the lifecycle hooks and forwards each one to an OnAppCore
     /// counterpart for derived containers.
     /// </summary>
-    public abstract class ApplicationCoreScenarioModelContainer : ApplicationCoreModelContainer, IApplicationCoreScenarioModelContainer
+    public abstract class ApplicationCoreScenarioModelContainer : ApplicationCoreModelContainer, IApplicationCoreScenarioModelContainer, IApplicationCoreScenarioModelBrowser
     {
         /// <summary>
         /// These names key the objects created in OnModelContainerInitialize, and GetObjectID looks

@@ -69,7 +69,13 @@ namespace Ralsanex.Protocol.Application.Core
                                     RegistrationConfirmation(isTestChanging, currentDbTestTemplate);
                                 };
             // BeginInvoke returns at once, so the remote notifier is not held while the controller
-            // switches scenarios.
+            // switches scenarios. A notifier that calls back on this thread, inside EnableActivation's
+            // Register, is answered at once: EnableActivation must have activated a scenario on return.
+            if (!m_invoker.InvokeRequired)
+            {
+                action();
+                return;
+            }
             m_invoker.BeginInvoke(action);
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using Ralsanex.Kernos.Framework.Core;
@@ -76,19 +75,14 @@ namespace Ralsanex.Protocol.Application.Core
         {
             Control mainForm = Target;
             Guard.ThrowIfParamNull(mainForm, "mainForm");
-            // On the main form's thread the call runs at once: a listener called back inside its own registration
-            // (the test-ready notifier) must have acted before the registration returns.
-            if (!InvokeRequired)
-            {
-                return Task.FromResult(Call(method, args));
-            }
-            return mainForm.BeginInvoke(method, args);
+            // Queued on the main form's thread too, so the caller returns first (the Modify Structure form's OK
+            // returns before the apply, whose wait form the queued swap closes); Call gives an EventHandler its arguments.
+            return mainForm.BeginInvoke(new Func<object>(() => Call(method, args)));
         }
 
         public object EndInvoke(IAsyncResult result)
         {
-            var completed = result as Task<object>;
-            return completed != null ? completed.Result : Target.EndInvoke(result);
+            return Target.EndInvoke(result);
         }
 
         public object Invoke(Delegate method)

@@ -205,7 +205,8 @@ namespace Ralsanex.Protocol.Application.UIActivityIndicator
                 throw new InvalidOperationException("StartActivityIndicator OnModal");
             }
 
-            if (!SystemInformation.UserInteractive)
+            // Mono reports every session as non-interactive; there a session with a display is the interactive one.
+            if (!SystemInformation.UserInteractive && (Type.GetType("Mono.Runtime") == null || string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY"))))
             {
                 throw new InvalidOperationException("StartActivityIndicator OnNonInteractive");
             }

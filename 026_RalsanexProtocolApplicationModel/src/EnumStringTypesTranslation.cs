@@ -110,7 +110,6 @@ namespace Ralsanex.Protocol.Application.ModelServices
         PerSecond = OneTickDelayed,
         Low = OneTickDelayed,
         FastSpeed = OneTickDelayed,
-        Fast = OneTickDelayed,
         // 018's pattern presenter: with the tick.
         PerSecond0 = OneTickDelayed,
         // 107 SONET/SDH presenters: settings, injections, alarms and changes ship at once; periodic refreshes with the tick.
@@ -133,8 +132,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
         PersistReference = Instant,
         Synchronous = Instant,
         Unlimited = Instant,
+        // The BERT summary's rate, for its statistics and its client database frequency and bit error injection alike.
+        Fast = Instant,
+        // The trace label setup page's rate, for its instrument models and its client database padding settings alike.
+        EVERY_VERTICAL_RETRACE = Instant,
         Constant = OneTickDelayed,
-        EVERY_VERTICAL_RETRACE = OneTickDelayed,
         Every1 = OneTickDelayed,
         Every1Cycle = OneTickDelayed,
         EveryUiUpdateInterval = OneTickDelayed,

@@ -135,7 +135,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         /// <summary>
         /// The injection mode is purely a view choice with no model field behind it, so its data is
-        /// built locally from every reference entry and marked valid to make the list selectable.
+        /// built locally from every reference entry and marked available to make the list selectable.
         /// </summary>
         protected override void OnApplicationConnectView()
         {
@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             foreach (var injectionModeReference in new ValidListReferenceDs3FeacInjectionMode().ReferenceList)
                 injectionModeValidList.Add(injectionModeReference.Key);
             var injectionModeDbData = new DbDataValidList<Ds3InjectionMode>(injectionModeValidList);
-            injectionModeDbData.State = DataState.Valid;
+            injectionModeDbData.State = DataState.Available;
             m_injectionModeViewItemPresenter.SetDbData(injectionModeDbData);
         }
 

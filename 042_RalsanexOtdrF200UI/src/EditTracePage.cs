@@ -1122,18 +1122,18 @@ namespace Ralsanex.Otdr.F200.UI
 
                     // Convert cursors in current distance unit to maters.
                     presenter.GetMarkersPositions(ref subMarkerA, ref markerA, ref markerB, ref subMarkerB);
-                    newMarkerA = Convert.ToUnit(position, OtdrFormatter.DistanceUnit, Unit.Meter);
-                    subMarkerA = Convert.ToUnit(subMarkerA, OtdrFormatter.DistanceUnit, Unit.Meter);
-                    markerA = Convert.ToUnit(markerA, OtdrFormatter.DistanceUnit, Unit.Meter);
-                    markerB = Convert.ToUnit(markerB, OtdrFormatter.DistanceUnit, Unit.Meter);
-                    subMarkerB = Convert.ToUnit(subMarkerB, OtdrFormatter.DistanceUnit, Unit.Meter);
+                    newMarkerA = Convert.ToUnit(position, OtdrFormatter.DistanceUnit, Unit.m);
+                    subMarkerA = Convert.ToUnit(subMarkerA, OtdrFormatter.DistanceUnit, Unit.m);
+                    markerA = Convert.ToUnit(markerA, OtdrFormatter.DistanceUnit, Unit.m);
+                    markerB = Convert.ToUnit(markerB, OtdrFormatter.DistanceUnit, Unit.m);
+                    subMarkerB = Convert.ToUnit(subMarkerB, OtdrFormatter.DistanceUnit, Unit.m);
 
                     CultureInfo distanceCulture = OtdrFormatter.DistanceFormatter as CultureInfo;
                     // The start limit is rounded to the number of decimals the distance format
                     // displays. A user who types back exactly the value shown is then not
                     // rejected. For example, 12.34567 km with 4 decimals becomes 12.3457, and
                     // typing 12.3457 passes.
-                    double strictStart = RoundValue(Convert.ToUnit(startPosition, Unit.Meter, OtdrFormatter.DistanceUnit), distanceCulture.NumberFormat.NumberDecimalDigits);
+                    double strictStart = RoundValue(Convert.ToUnit(startPosition, Unit.m, OtdrFormatter.DistanceUnit), distanceCulture.NumberFormat.NumberDecimalDigits);
                     // The 1e-10 margin absorbs floating point noise left by the unit conversion
                     // and the rounding.
                     if (strictStart - 1e-10 > position)
@@ -1151,7 +1151,7 @@ namespace Ralsanex.Otdr.F200.UI
 
                     // The end limit is rounded with the same rule as the start limit, so that a
                     // displayed end value can be typed back.
-                    double strictEnd = RoundValue(Convert.ToUnit(endPosition, Unit.Meter, OtdrFormatter.DistanceUnit), distanceCulture.NumberFormat.NumberDecimalDigits);
+                    double strictEnd = RoundValue(Convert.ToUnit(endPosition, Unit.m, OtdrFormatter.DistanceUnit), distanceCulture.NumberFormat.NumberDecimalDigits);
                     if (strictEnd + 1e-10 < position)
                     {
                         e.Cancel = true;
@@ -1365,7 +1365,7 @@ namespace Ralsanex.Otdr.F200.UI
                 PhysicalEvent e = selectedEvent as PhysicalEvent;
                 // The start-of-fiber event has nothing before it. Marker A, sub marker a and the
                 // position entry are therefore removed, and only B and b can be selected.
-                if ((e.Status & EventStatus.StartOfFiber) == EventStatus.StartOfFiber)
+                if ((e.Status & EventStatus.IsFirstEvent) == EventStatus.IsFirstEvent)
                 {
                     labelPosition.Visible = false;
                     textBoxPosition.Visible = false;
@@ -1808,10 +1808,10 @@ namespace Ralsanex.Otdr.F200.UI
                 double subMarkerB = markersChangedEventArgs.SubMarkerBPosition;
                 // The event positions are in the display unit. The measurements below work in
                 // meters.
-                double subMarkerAMeters = Convert.ToUnit(subMarkerA, OtdrFormatter.DistanceUnit, Unit.Meter);
-                double markerAMeters = Convert.ToUnit(markerA, OtdrFormatter.DistanceUnit, Unit.Meter);
-                double markerBMeters = Convert.ToUnit(markerB, OtdrFormatter.DistanceUnit, Unit.Meter);
-                double subMarkerBMeters = Convert.ToUnit(subMarkerB, OtdrFormatter.DistanceUnit, Unit.Meter);
+                double subMarkerAMeters = Convert.ToUnit(subMarkerA, OtdrFormatter.DistanceUnit, Unit.m);
+                double markerAMeters = Convert.ToUnit(markerA, OtdrFormatter.DistanceUnit, Unit.m);
+                double markerBMeters = Convert.ToUnit(markerB, OtdrFormatter.DistanceUnit, Unit.m);
+                double subMarkerBMeters = Convert.ToUnit(subMarkerB, OtdrFormatter.DistanceUnit, Unit.m);
                 double markerAValue = markersChangedEventArgs.MarkerAValue;
                 double markerBValue = markersChangedEventArgs.MarkerBValue;
 

@@ -116,7 +116,7 @@ namespace Ralsanex.Otdr.F200.UI
         /// Gets or sets the marker A position.
         /// </summary>
         /// <value>The marker A position (in meter).</value>
-        [Unit(Unit.DistanceKilometer)]
+        [Unit(Unit.km)]
         public double MarkerAPosition
         {
             get

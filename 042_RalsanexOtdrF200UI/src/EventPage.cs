@@ -722,7 +722,7 @@ namespace Ralsanex.Otdr.F200.UI
                     string strReflectance = string.Empty;
                     if (se.Type == EventType.Reflective)
                     {
-                        strReflectance = OtdrFormatter.FormatReflectance(se.Reflectance, (se.Status & EventStatus.LowReflectance) == EventStatus.LowReflectance, true);
+                        strReflectance = OtdrFormatter.FormatReflectance(se.Reflectance, (se.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance, true);
                     }
                     // In reversed view, sub-event positions are measured from the span end, the
                     // same way as the table. For example, a span end of 1000 and a position of 250

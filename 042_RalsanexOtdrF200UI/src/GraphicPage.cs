@@ -105,7 +105,7 @@ namespace Ralsanex.Otdr.F200.UI
     {
       get
       {
-        return Convert.ToUnit ( this.graphic.Markers.MarkerA.XValue, this.distanceUnit, Unit.OpticalDistance );
+        return Convert.ToUnit ( this.graphic.Markers.MarkerA.XValue, this.distanceUnit, Unit.m );
       }
       set
       {
@@ -117,7 +117,7 @@ namespace Ralsanex.Otdr.F200.UI
         }
         else
         {
-          this.graphic.Markers.MarkerA.XValue = Convert.ToUnit ( value, Unit.OpticalDistance, this.distanceUnit );
+          this.graphic.Markers.MarkerA.XValue = Convert.ToUnit ( value, Unit.m, this.distanceUnit );
           this.graphic.Markers.MarkerA.Active = true;
         }
       }
@@ -135,7 +135,7 @@ namespace Ralsanex.Otdr.F200.UI
     {
       get
       {
-        return Convert.ToUnit ( this.graphic.Markers.MarkerB.XValue, this.distanceUnit, Unit.OpticalDistance );
+        return Convert.ToUnit ( this.graphic.Markers.MarkerB.XValue, this.distanceUnit, Unit.m );
       }
       set
       {
@@ -145,7 +145,7 @@ namespace Ralsanex.Otdr.F200.UI
         }
         else
         {
-          this.graphic.Markers.MarkerB.XValue = Convert.ToUnit ( value, Unit.OpticalDistance, this.distanceUnit );
+          this.graphic.Markers.MarkerB.XValue = Convert.ToUnit ( value, Unit.m, this.distanceUnit );
           this.graphic.Markers.MarkerB.Active = true;
         }
       }
@@ -163,7 +163,7 @@ namespace Ralsanex.Otdr.F200.UI
     {
       get
       {
-        return Convert.ToUnit ( this.graphic.Axes.Bottom.Maximum, this.distanceUnit, Unit.OpticalDistance );
+        return Convert.ToUnit ( this.graphic.Axes.Bottom.Maximum, this.distanceUnit, Unit.m );
       }
     }
 
@@ -179,7 +179,7 @@ namespace Ralsanex.Otdr.F200.UI
     {
       get
       {
-        return Convert.ToUnit ( this.graphic.Axes.Bottom.Minimum, this.distanceUnit, Unit.OpticalDistance );
+        return Convert.ToUnit ( this.graphic.Axes.Bottom.Minimum, this.distanceUnit, Unit.m );
       }
     }
 
@@ -213,7 +213,7 @@ namespace Ralsanex.Otdr.F200.UI
     {
       get
       {
-        return Convert.ToUnit ( this.graphic.Markers.SubMarkerA.XValue, this.distanceUnit, Unit.OpticalDistance );
+        return Convert.ToUnit ( this.graphic.Markers.SubMarkerA.XValue, this.distanceUnit, Unit.m );
       }
       set
       {
@@ -223,7 +223,7 @@ namespace Ralsanex.Otdr.F200.UI
         }
         else
         {
-          this.graphic.Markers.SubMarkerA.XValue = Convert.ToUnit ( value, Unit.OpticalDistance, this.distanceUnit );
+          this.graphic.Markers.SubMarkerA.XValue = Convert.ToUnit ( value, Unit.m, this.distanceUnit );
           this.graphic.Markers.SubMarkerA.Active = true;
         }
       }
@@ -241,7 +241,7 @@ namespace Ralsanex.Otdr.F200.UI
     {
       get
       {
-        return Convert.ToUnit ( this.graphic.Markers.SubMarkerB.XValue, this.distanceUnit, Unit.OpticalDistance );
+        return Convert.ToUnit ( this.graphic.Markers.SubMarkerB.XValue, this.distanceUnit, Unit.m );
       }
       set
       {
@@ -251,7 +251,7 @@ namespace Ralsanex.Otdr.F200.UI
         }
         else
         {
-          this.graphic.Markers.SubMarkerB.XValue = Convert.ToUnit ( value, Unit.OpticalDistance, this.distanceUnit );
+          this.graphic.Markers.SubMarkerB.XValue = Convert.ToUnit ( value, Unit.m, this.distanceUnit );
           this.graphic.Markers.SubMarkerB.Active = true;
         }
       }
@@ -557,10 +557,10 @@ namespace Ralsanex.Otdr.F200.UI
             subCursorB = cursorB;
           }
 
-          this.graphic.Markers.SetMarkersPositions ( Convert.ToUnit ( subCursorA, Unit.OpticalDistance, this.distanceUnit ),
-                                                     Convert.ToUnit ( cursorA, Unit.OpticalDistance, this.distanceUnit ),
-                                                     Convert.ToUnit ( cursorB, Unit.OpticalDistance, this.distanceUnit ),
-                                                     Convert.ToUnit ( subCursorB, Unit.OpticalDistance, this.distanceUnit ) );
+          this.graphic.Markers.SetMarkersPositions ( Convert.ToUnit ( subCursorA, Unit.m, this.distanceUnit ),
+                                                     Convert.ToUnit ( cursorA, Unit.m, this.distanceUnit ),
+                                                     Convert.ToUnit ( cursorB, Unit.m, this.distanceUnit ),
+                                                     Convert.ToUnit ( subCursorB, Unit.m, this.distanceUnit ) );
         }
         finally
         {
@@ -632,7 +632,7 @@ namespace Ralsanex.Otdr.F200.UI
 
     public void SetZoomOutLimits ( Double minX, Double maxX, Double minY, Double maxY )
     {
-      this.graphic.Chart.DisplayRange = new DisplayRange ( minY, maxY, Convert.ToUnit ( minX, Unit.OpticalDistance, this.distanceUnit ), Convert.ToUnit ( maxX, Unit.OpticalDistance, this.distanceUnit ) );
+      this.graphic.Chart.DisplayRange = new DisplayRange ( minY, maxY, Convert.ToUnit ( minX, Unit.m, this.distanceUnit ), Convert.ToUnit ( maxX, Unit.m, this.distanceUnit ) );
     }
 
     public void ShowMarkers ( Boolean subMarkerA, Boolean markerA, Boolean markerB, Boolean subMarkerB )
@@ -679,7 +679,7 @@ namespace Ralsanex.Otdr.F200.UI
 
     public void ZoomRange ( Double minX, Double maxX, Double minY, Double maxY )
     {
-      this.graphic.ZoomCustom.ZoomWithValue ( Convert.ToUnit ( minX, Unit.OpticalDistance, this.distanceUnit ), Convert.ToUnit ( maxX, Unit.OpticalDistance, this.distanceUnit ), minY, maxY );
+      this.graphic.ZoomCustom.ZoomWithValue ( Convert.ToUnit ( minX, Unit.m, this.distanceUnit ), Convert.ToUnit ( maxX, Unit.m, this.distanceUnit ), minY, maxY );
     }
     #endregion
 
@@ -1242,14 +1242,14 @@ namespace Ralsanex.Otdr.F200.UI
       // Sample positions, the step and the start offset are kept in optical distance and converted
       // to the current display unit here. SetUnit therefore has to rebuild every series whenever
       // the unit changes.
-      fastLineCustom.Add(datas, Convert.ToUnit(samplingResolution, Unit.OpticalDistance, this.distanceUnit), Convert.ToUnit(tracePosition, Unit.OpticalDistance, this.distanceUnit), 1024);
+      fastLineCustom.Add(datas, Convert.ToUnit(samplingResolution, Unit.m, this.distanceUnit), Convert.ToUnit(tracePosition, Unit.m, this.distanceUnit), 1024);
   
-      fastLineCustom.Spans.SpanStartPosition = Convert.ToUnit(spanStartPosition, Unit.OpticalDistance, this.distanceUnit);
-      fastLineCustom.Spans.SpanEndPosition = Convert.ToUnit(spanEndPosition, Unit.OpticalDistance, this.distanceUnit);
+      fastLineCustom.Spans.SpanStartPosition = Convert.ToUnit(spanStartPosition, Unit.m, this.distanceUnit);
+      fastLineCustom.Spans.SpanEndPosition = Convert.ToUnit(spanEndPosition, Unit.m, this.distanceUnit);
       // The X display range covers the first sample to the last: start at tracePosition, end at
       // (Length - 1) * step + tracePosition. Example: 1000 samples at 1 m with offset 0 gives 0 to
       // 999 m.
-      fastLineCustom.DisplayRange = new DisplayRange ( 0.0, singlePulseTrace.DisplayRange, Convert.ToUnit ( 0.0 * samplingResolution + tracePosition, Unit.OpticalDistance, this.distanceUnit ), Convert.ToUnit ( ( datas.Length - 1.0 ) * samplingResolution + tracePosition, Unit.OpticalDistance, this.distanceUnit ) );
+      fastLineCustom.DisplayRange = new DisplayRange ( 0.0, singlePulseTrace.DisplayRange, Convert.ToUnit ( 0.0 * samplingResolution + tracePosition, Unit.m, this.distanceUnit ), Convert.ToUnit ( ( datas.Length - 1.0 ) * samplingResolution + tracePosition, Unit.m, this.distanceUnit ) );
 
       fastLineCustom.TickMarks.SetTextColor(this.tickTextColor);
       // RefreshTickMarks reads SpanStartEvent and SpanEndEvent without a null check, so it needs a
@@ -1690,13 +1690,13 @@ namespace Ralsanex.Otdr.F200.UI
       {
         if (bidirectionnalTrace.EventTable.SpanStartEvent != null)
         {
-          this.graphic.SpansWhole.SpanStartPosition = Convert.ToUnit(bidirectionnalTrace.EventTable.SpanStartEvent.Position, Unit.OpticalDistance, this.distanceUnit);
+          this.graphic.SpansWhole.SpanStartPosition = Convert.ToUnit(bidirectionnalTrace.EventTable.SpanStartEvent.Position, Unit.m, this.distanceUnit);
           this.graphic.SpansWhole.SpanStartActive = true;
         }
 
         if (bidirectionnalTrace.EventTable.SpanEndEvent != null)
         {
-          this.graphic.SpansWhole.SpanEndPosition = Convert.ToUnit(bidirectionnalTrace.EventTable.SpanEndEvent.Position, Unit.OpticalDistance, this.distanceUnit);
+          this.graphic.SpansWhole.SpanEndPosition = Convert.ToUnit(bidirectionnalTrace.EventTable.SpanEndEvent.Position, Unit.m, this.distanceUnit);
           this.graphic.SpansWhole.SpanEndActive = true;
         }
       }
@@ -1746,7 +1746,7 @@ namespace Ralsanex.Otdr.F200.UI
 
           // An asterisk marks events whose status has EndOfFile or Edited set, or whose Changed
           // flag is set.
-          if ((( (Int32) physicalEvent.Status & ( (Int32) ( EventStatus.EndOfFile | EventStatus.Edited ) ) ) != 0) || physicalEvent.Changed == true)
+          if ((( (Int32) physicalEvent.Status & ( (Int32) ( EventStatus.EOT | EventStatus.Changed ) ) ) != 0) || physicalEvent.Changed == true)
           {
             tickText = tickText + "*";
           }
@@ -1756,7 +1756,7 @@ namespace Ralsanex.Otdr.F200.UI
           tickText = String.Empty;
         }
 
-        fastLineCustom.TickMarks.Add(Convert.ToUnit(distance, Unit.OpticalDistance, this.distanceUnit), tickText);
+        fastLineCustom.TickMarks.Add(Convert.ToUnit(distance, Unit.m, this.distanceUnit), tickText);
       }
     }
     private void RefreshTickMarksBidir(BidirectionalTrace bidirectionnalTrace, TraceFileInfo traceFileInfoAB, TraceFileInfo traceFileInfoBA)
@@ -1784,7 +1784,7 @@ namespace Ralsanex.Otdr.F200.UI
         {
           tickText = eventNumeral.ToString();
 
-          if ((((Int32)bidirectionnalPhysicalEvent.Status & ((Int32)(EventStatus.EndOfFile | EventStatus.Edited))) != 0) || bidirectionnalPhysicalEvent.Changed == true)
+          if ((((Int32)bidirectionnalPhysicalEvent.Status & ((Int32)(EventStatus.EOT | EventStatus.Changed))) != 0) || bidirectionnalPhysicalEvent.Changed == true)
           {
             tickText = tickText + "*";
           }
@@ -1795,7 +1795,7 @@ namespace Ralsanex.Otdr.F200.UI
           tickText = String.Empty;
         }
 
-        this.graphic.TickMarks.Add(Convert.ToUnit(distance, Unit.OpticalDistance, this.distanceUnit), tickText);
+        this.graphic.TickMarks.Add(Convert.ToUnit(distance, Unit.m, this.distanceUnit), tickText);
       }
 
       this.graphic.TickMarks.Visible = true;
@@ -2047,7 +2047,7 @@ namespace Ralsanex.Otdr.F200.UI
             Convert.ToUnit(
               this.graphic.Axes.Bottom.CalcPosPoint(e.X),
               this.distanceUnit, 
-              Unit.OpticalDistance));
+              Unit.m));
           break;
           
         case GraphicMode.ZoomIn:

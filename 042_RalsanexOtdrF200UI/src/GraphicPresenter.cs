@@ -659,7 +659,7 @@ namespace Ralsanex.Otdr.F200.UI
         /// </summary>
         /// <param name="position">The new position.</param>
         /// <param name="power">The corresponding power.</param>
-        public void UpdateMarkerAPosition(double position, [Unit(Unit.Decibel)]double power)
+        public void UpdateMarkerAPosition(double position, [Unit(Unit.dB)]double power)
         {
             // Update the spans presenter
             if (this.GetSpansPresenter() != null)

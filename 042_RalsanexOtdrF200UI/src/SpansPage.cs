@@ -501,7 +501,7 @@ namespace Ralsanex.Otdr.F200.UI
 		/// </summary>
 		/// <param name="position">Position</param>
 		/// <param name="power">Power value</param>
-		public void UpdateMarkerAPosition(double position, [Unit(Ralsanex.Kernos.Unit.Dbm)]double power)
+		public void UpdateMarkerAPosition(double position, [Unit(Ralsanex.Kernos.Unit.dBm)]double power)
 		{
 			// While the page is hidden, position updates are dropped. ShowView reloads the
 			// position when the page appears.
@@ -1007,7 +1007,7 @@ namespace Ralsanex.Otdr.F200.UI
 					// The limits are held in kilometres, while the text box holds the display
 					// unit. Each limit is converted, then rounded to the culture's decimal digits,
 					// so it matches what the user can type.
-					double minimum = RoundValue(Ralsanex.Kernos.Convert.ToUnit(min, Unit.Kilometer, OtdrFormatter.DistanceUnit), culture.NumberFormat.NumberDecimalDigits);
+					double minimum = RoundValue(Ralsanex.Kernos.Convert.ToUnit(min, Unit.km, OtdrFormatter.DistanceUnit), culture.NumberFormat.NumberDecimalDigits);
 					// The 1e-10 margin stops a value typed exactly at the rounded limit from being
 					// rejected by floating-point noise.
 					if (minimum - 1e-10 > position)
@@ -1019,7 +1019,7 @@ namespace Ralsanex.Otdr.F200.UI
 						this.presenter.MarkerAPosition = min;
 					}
 
-					double maximum = RoundValue(Ralsanex.Kernos.Convert.ToUnit(max, Unit.Kilometer, OtdrFormatter.DistanceUnit), culture.NumberFormat.NumberDecimalDigits);
+					double maximum = RoundValue(Ralsanex.Kernos.Convert.ToUnit(max, Unit.km, OtdrFormatter.DistanceUnit), culture.NumberFormat.NumberDecimalDigits);
 					if (maximum + 1e-10 < position)
 					{
 						e.Cancel = true;
@@ -1043,7 +1043,7 @@ namespace Ralsanex.Otdr.F200.UI
 				{
 					// The accepted value is converted back from the display unit to kilometres,
 					// the unit used for the limits above.
-					this.presenter.MarkerAPosition = Ralsanex.Kernos.Convert.ToUnit(position, OtdrFormatter.DistanceUnit, Unit.Kilometer);
+					this.presenter.MarkerAPosition = Ralsanex.Kernos.Convert.ToUnit(position, OtdrFormatter.DistanceUnit, Unit.km);
 				}
 			}
 			catch (Exception exception)

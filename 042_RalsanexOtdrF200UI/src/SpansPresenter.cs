@@ -85,7 +85,7 @@ namespace Ralsanex.Otdr.F200.UI
         /// <summary>
         /// The position is in metres. It returns NaN when no graphic presenter exists yet.
         /// </summary>
-        [Unit(Unit.Distance | Unit.Meter)]
+        [Unit(Unit.m)]
         public double MarkerAPosition
         {
             get
@@ -184,7 +184,7 @@ namespace Ralsanex.Otdr.F200.UI
             // This uses graphicPresenter directly, without GetGraphicPresenter. It relies on the
             // graphic presenter having been created already.
             view.UpdateMarkerAPosition(Ralsanex.Kernos.Convert.ToUnit(
-                graphicPresenter.MarkerAPosition, Unit.Distance | Unit.Meter, OtdrFormatter.DistanceUnit),
+                graphicPresenter.MarkerAPosition, Unit.m, OtdrFormatter.DistanceUnit),
                 graphicPresenter.MarkerAValue);
             view.SetConfiguration();
             view.RefreshPage();
@@ -219,7 +219,7 @@ namespace Ralsanex.Otdr.F200.UI
                 // Converts metres to the display distance unit before handing the value to the
                 // view.
                 UpdateMarkerAPosition(
-                    Ralsanex.Kernos.Convert.ToUnit(graphicPresenter.MarkerAPosition, Unit.Distance | Unit.Meter, OtdrFormatter.DistanceUnit),
+                    Ralsanex.Kernos.Convert.ToUnit(graphicPresenter.MarkerAPosition, Unit.m, OtdrFormatter.DistanceUnit),
                     double.NaN);
             }
         }

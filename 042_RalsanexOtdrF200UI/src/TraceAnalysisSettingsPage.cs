@@ -165,25 +165,25 @@ namespace Ralsanex.Otdr.F200.UI
             labelRbsTitle.Text = Resources.LabelRbs;
 
             labelRbsUnit.BackColor = BackColor;
-            labelRbsUnit.Text = Kernos.Convert.UnitToString((int)Kernos.Unit.Decibel, true);
+            labelRbsUnit.Text = Kernos.Convert.UnitToString((int)Kernos.Unit.dB, true);
 
             labelSpliceLossTitle.BackColor = BackColor;
             labelSpliceLossTitle.Text = Resources.LabelSpliceLossThreshold;
 
             labelSpliceLossUnit.BackColor = BackColor;
-            labelSpliceLossUnit.Text = Kernos.Convert.UnitToString((int)Kernos.Unit.Decibel, true);
+            labelSpliceLossUnit.Text = Kernos.Convert.UnitToString((int)Kernos.Unit.dB, true);
 
             labelReflectanceTitle.BackColor = BackColor;
             labelReflectanceTitle.Text = Resources.LabelReflectanceThreshold;
 
             labelReflectanceUnit.BackColor = BackColor;
-            labelReflectanceUnit.Text = Kernos.Convert.UnitToString((int)Kernos.Unit.Decibel, true);
+            labelReflectanceUnit.Text = Kernos.Convert.UnitToString((int)Kernos.Unit.dB, true);
 
             labelEndOfFiberTitle.BackColor = BackColor;
             labelEndOfFiberTitle.Text = Resources.LabelEndOfFiberThreshold;
 
             labelEndOfFiberUnit.BackColor = BackColor;
-            labelEndOfFiberUnit.Text = Kernos.Convert.UnitToString((int)Kernos.Unit.Decibel, true);
+            labelEndOfFiberUnit.Text = Kernos.Convert.UnitToString((int)Kernos.Unit.dB, true);
 
             radioButtonFixedLength.CheckedChanged += radioButtonFixedLength_CheckStateChanged;
             radioButtonFixedIor.CheckedChanged += radioButtonFixedIor_CheckStateChanged;
@@ -489,11 +489,11 @@ namespace Ralsanex.Otdr.F200.UI
                     length = PhysicalFiberCharacteristics.FindLengthByIor(defaultPhysicalFiberCharacteristics.Ior, timeOfFlight, physicalFiberCharacteristics.HelixFactor);
                 }
 
-                double convertedMinLength = Kernos.Convert.ToUnit(minLength, Kernos.Unit.Meter, OtdrFormatter.DistanceUnit);
+                double convertedMinLength = Kernos.Convert.ToUnit(minLength, Kernos.Unit.m, OtdrFormatter.DistanceUnit);
                 length = ValidateMinValue(length, convertedMinLength, ctr.NumberFormat.NumberDecimalDigits, ref cancel);
 
                 // validate the user input
-                double convertedMaxLength = Kernos.Convert.ToUnit(maxLength, Kernos.Unit.Meter, OtdrFormatter.DistanceUnit);
+                double convertedMaxLength = Kernos.Convert.ToUnit(maxLength, Kernos.Unit.m, OtdrFormatter.DistanceUnit);
                 length = ValidateMaxValue(length, convertedMaxLength, ctr.NumberFormat.NumberDecimalDigits, ref cancel);
             }
             catch
@@ -503,7 +503,7 @@ namespace Ralsanex.Otdr.F200.UI
             }
 
             // UpdateLength expects meters, so the value is converted back from the display unit.
-            UpdateLength(Kernos.Convert.ToUnit(length, OtdrFormatter.DistanceUnit, Kernos.Unit.Meter));
+            UpdateLength(Kernos.Convert.ToUnit(length, OtdrFormatter.DistanceUnit, Kernos.Unit.m));
 
             if (cancel)
             {
@@ -759,7 +759,7 @@ namespace Ralsanex.Otdr.F200.UI
         /// The length is in meters. The IOR is derived from the length under the current helix
         /// factor and time of flight, then clamped to the IOR limits before it is stored and shown.
         /// </summary>
-        private void UpdateLength([Kernos.UnitAttribute(Ralsanex.Kernos.Unit.Meter)] double length)
+        private void UpdateLength([Kernos.UnitAttribute(Ralsanex.Kernos.Unit.m)] double length)
         {
             textBoxLength.Text = OtdrFormatter.FormatDistance(length);
             

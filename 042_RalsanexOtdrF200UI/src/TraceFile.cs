@@ -31,7 +31,7 @@ namespace Ralsanex.Otdr.F200.UI
         {
         }
 
-        [Unit(Unit.METER)]
+        [Unit(Unit.m)]
         public double ActiveWavelength
         {
             get

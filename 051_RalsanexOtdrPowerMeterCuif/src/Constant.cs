@@ -150,7 +150,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
         /// <summary>
         /// Power Unit
         /// </summary>
-        public static readonly string POWER_UNIT = HelperClass.GetMultilingualText(Unit.POWER);
+        public static readonly string POWER_UNIT = HelperClass.GetMultilingualText(Unit.W);
         
         #endregion Public Declarations
 

@@ -218,11 +218,11 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
              String text = String.Empty;
              switch (unit)
              {
-                 case Unit.POWER:
+                 case Unit.W:
                      text = Properties.Resources.dBm;
                      break;
 
-                 case Unit.LENGTH:
+                 case Unit.m:
                      text = Properties.Resources.nm;
                      break;
              }

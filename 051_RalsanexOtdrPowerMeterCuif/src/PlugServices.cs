@@ -539,7 +539,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 			// it. Infinite loss or power values are shown with the low and high resource texts
 			// instead of the infinity symbols.
 			ServiceRepository.PMFormatter = PMFormatter.CurrentFormatter;
-			ServiceRepository.PMFormatter.PowerUnit = Unit.Dbm;
+			ServiceRepository.PMFormatter.PowerUnit = Unit.dBm;
 
 			CultureInfo lossCultureInfo = ServiceRepository.PMFormatter.Loss as CultureInfo;
 			lossCultureInfo.NumberFormat.NegativeInfinitySymbol = Properties.Resources.PMLow;
@@ -575,7 +575,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 			basicPMThreshold.MaximumPower.Applicable = true;
 			basicPMThreshold.MaximumPower.Id = "Maximum Power";
 			basicPMThreshold.MaximumPower.ThresholdValueType = Umm.Olts.OltsValueType.Value;
-			basicPMThreshold.MinimumPowerUnit = Unit.Meter;
+			basicPMThreshold.MinimumPowerUnit = Unit.m;
 			
 			return basicPMThreshold;
 		}

@@ -213,7 +213,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 
 				// Readings are always reported in decibels; StartAcquisition and quick save also
 				// force this unit on each measure.
-				return Unit.Decibel;
+				return Unit.dB;
 			}
 		}
 
@@ -292,7 +292,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 
                             foreach (PMMeasureData data in measure.Measures)
                             {
-                                data.MeasurementUnit = Unit.Decibel;
+                                data.MeasurementUnit = Unit.dB;
                             }
 							ServiceRepository.PmMeasureModel.SetPmMeasureDataObject(measure, ETraceMode.BestMode);
 						}
@@ -406,7 +406,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 						measure.Thresholds = powerMeterMeasureThresholds;
                         foreach (PMMeasureData data in measure.Measures)
                         {
-                            data.MeasurementUnit = Unit.Decibel;
+                            data.MeasurementUnit = Unit.dB;
                         }
 						// Each reading is wrapped in a new PMMeasurement, which runs the build
 						// director on it.

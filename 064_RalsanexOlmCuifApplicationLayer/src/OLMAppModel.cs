@@ -431,7 +431,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 basicThreshold.SpanOrl = defaultOlmData.OlmMeasures[0].Thresholds.Otdr[0].SpanOrl;
                 basicThreshold.MinimumSpanLoss = defaultOlmData.OlmMeasures[0].Thresholds.Otdr[0].MinimumSpanLoss;
                 basicThreshold.MaximumSpanLoss = defaultOlmData.OlmMeasures[0].Thresholds.Otdr[0].MaximumSpanLoss;
-                basicThreshold.Wavelength = Ralsanex.Kernos.Convert.ToUnit(System.Convert.ToDouble(wl), Unit.Micrometer, Unit.Nanometer);
+                basicThreshold.Wavelength = Ralsanex.Kernos.Convert.ToUnit(System.Convert.ToDouble(wl), Unit.um, Unit.nm);
                 defaultThreshold.Add(wl, basicThreshold);
             }
             // Both default link length limits are marked applicable, whatever the embedded setup
@@ -736,7 +736,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             basicPMThreshold.MaximumPower.ThresholdValueType = Umm.Olts.OltsValueType.NotDefined;
 
             //minimum power unit
-            basicPMThreshold.MinimumPowerUnit = Unit.DBM;
+            basicPMThreshold.MinimumPowerUnit = Unit.dBm;
             return basicPMThreshold;
         }
 

@@ -426,10 +426,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             customFastLine.AutoRepaint = false;
             customFastLine.DrawAllPoints = true;
             customFastLine.FlatNoise = true;
-            customFastLine.Add(samples, Convert.ToUnit(spacing, Unit.Kilometer, distanceUnit), Convert.ToUnit(spanStart, Unit.Kilometer, distanceUnit), 1024);
+            customFastLine.Add(samples, Convert.ToUnit(spacing, Unit.km, distanceUnit), Convert.ToUnit(spanStart, Unit.km, distanceUnit), 1024);
             // X range runs from spanStart to spanStart + (n-1)*spacing. For example, 1000 samples
             // at 0.002 km spacing cover 1.998 km past the start.
-            customFastLine.DisplayRange = new DisplayRange(0, yMax, Convert.ToUnit((0 * (spacing) + spanStart), Unit.Kilometer, distanceUnit), Convert.ToUnit(((samples.Length - 1) * (spacing)) + spanStart, Unit.Kilometer, distanceUnit));
+            customFastLine.DisplayRange = new DisplayRange(0, yMax, Convert.ToUnit((0 * (spacing) + spanStart), Unit.km, distanceUnit), Convert.ToUnit(((samples.Length - 1) * (spacing)) + spanStart, Unit.km, distanceUnit));
             // The Id is the series index, taken before the series is added.
             customFastLine.Id = graphic.Series.Count.ToString();
             graphic.SeriesUtilities.RefreshDisplayRange();
@@ -459,17 +459,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         {
             bool hasStartSpanEvent = false;
             bool hasEndSpanEvent = false;
-            customFastLine.Spans.SpanStartPosition = Convert.ToUnit(spanStartPositionXaxis, Unit.Kilometer, distanceUnit);
-            customFastLine.Spans.SpanEndPosition = Convert.ToUnit(spanEndPositionXaxis, Unit.Kilometer, distanceUnit);
+            customFastLine.Spans.SpanStartPosition = Convert.ToUnit(spanStartPositionXaxis, Unit.km, distanceUnit);
+            customFastLine.Spans.SpanEndPosition = Convert.ToUnit(spanEndPositionXaxis, Unit.km, distanceUnit);
             for (int i = 0; i < singlePulseTrace.PhysicalEvents.Count; i++)
             {
 
-                if (!hasStartSpanEvent && (singlePulseTrace.PhysicalEvents[i].Status & EventStatus.HasSpanStartEvent) == EventStatus.HasSpanStartEvent)
+                if (!hasStartSpanEvent && (singlePulseTrace.PhysicalEvents[i].Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                 {
                     hasStartSpanEvent = true;
                 }
 
-                if (!hasEndSpanEvent && (singlePulseTrace.PhysicalEvents[i].Status & EventStatus.HasSpanEndEvent) == EventStatus.HasSpanEndEvent)
+                if (!hasEndSpanEvent && (singlePulseTrace.PhysicalEvents[i].Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                 {
                     hasEndSpanEvent = true;
                 }
@@ -486,7 +486,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                     }
                     else
                     {
-                        customFastLine.TickMarks.Add(Convert.ToUnit(singlePulseTrace.PhysicalEvents[i].Position, Unit.Kilometer, distanceUnit), String.Empty);
+                        customFastLine.TickMarks.Add(Convert.ToUnit(singlePulseTrace.PhysicalEvents[i].Position, Unit.km, distanceUnit), String.Empty);
                     }
                 }
                 else if (hasStartSpanEvent && !hasEndSpanEvent)
@@ -498,7 +498,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                     }
                     else
                     {
-                        customFastLine.TickMarks.Add(Convert.ToUnit(singlePulseTrace.PhysicalEvents[i].Position, Unit.Kilometer, distanceUnit), String.Empty);
+                        customFastLine.TickMarks.Add(Convert.ToUnit(singlePulseTrace.PhysicalEvents[i].Position, Unit.km, distanceUnit), String.Empty);
                     }
                 }
                 setSubElements(singlePulseTrace, distanceUnit, customFastLine, i, graphic);
@@ -534,13 +534,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         void fillEventsTick(SinglePulseTrace singlePulseTrace, Unit distanceUnit, FastLineCustom customFastLine, int eventIndex, int counterForTickMarkNumbering)
         {
             // Second-reflection events are labelled with a trailing asterisk, e.g. "3*".
-            if ((singlePulseTrace.PhysicalEvents[eventIndex].Status & EventStatus.SecondReflexionLoss) != EventStatus.SecondReflexionLoss)
+            if ((singlePulseTrace.PhysicalEvents[eventIndex].Status & EventStatus.Echo) != EventStatus.Echo)
             {
-                customFastLine.TickMarks.Add(Convert.ToUnit(singlePulseTrace.PhysicalEvents[eventIndex].Position, Unit.Kilometer, distanceUnit), (counterForTickMarkNumbering + 1).ToString());
+                customFastLine.TickMarks.Add(Convert.ToUnit(singlePulseTrace.PhysicalEvents[eventIndex].Position, Unit.km, distanceUnit), (counterForTickMarkNumbering + 1).ToString());
             }
             else
             {
-                customFastLine.TickMarks.Add(Convert.ToUnit(singlePulseTrace.PhysicalEvents[eventIndex].Position, Unit.Kilometer, distanceUnit), (counterForTickMarkNumbering + 1) + "*".ToString());
+                customFastLine.TickMarks.Add(Convert.ToUnit(singlePulseTrace.PhysicalEvents[eventIndex].Position, Unit.km, distanceUnit), (counterForTickMarkNumbering + 1) + "*".ToString());
             }
         }
 
@@ -551,7 +551,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
                 foreach (SubEvent subEvent in singlePulseTrace.PhysicalEvents[eventIndex].SubEvents)
                 {
-                    Ralsanex.Otdr.Windows.Forms.Graph.TickMark tickMark = new Ralsanex.Otdr.Windows.Forms.Graph.TickMark(Convert.ToUnit(subEvent.Position, Unit.Kilometer, distanceUnit), string.Empty, graphic.Chart, customFastLine.TickMarks.AssociatedSeries);
+                    Ralsanex.Otdr.Windows.Forms.Graph.TickMark tickMark = new Ralsanex.Otdr.Windows.Forms.Graph.TickMark(Convert.ToUnit(subEvent.Position, Unit.km, distanceUnit), string.Empty, graphic.Chart, customFastLine.TickMarks.AssociatedSeries);
                     customFastLine.TickMarks.Add(tickMark);
                 }
             }

@@ -350,7 +350,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 			basicThreshold.SpanOrl.Fail = defaultOlmData.OlmMeasures[MEASUREMENT_INDEX].Thresholds.Otdr[MEASUREMENT_INDEX].SpanOrl.Fail;
 			basicThreshold.SpanOrl.Applicable = true;
 			basicThreshold.Wavelength = Ralsanex.Kernos.Convert.ToUnit(
-				System.Convert.ToDouble(wavelength), Ralsanex.Kernos.Unit.Nanometer, Ralsanex.Kernos.Unit.METER);
+				System.Convert.ToDouble(wavelength), Ralsanex.Kernos.Unit.nm, Ralsanex.Kernos.Unit.m);
 			return basicThreshold;
 		}
 

@@ -932,7 +932,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     // The PMD is shown in ps and stored in the unit given by Nano.
                     // ShowFiberThresholdsInformationCustom applies the reverse conversion, so the
                     // values round-trip.
-                    currentFiber.AcquisitionPmd.Thresholds.Pmd = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(txtPmdValue.Text), Kernos.Unit.Picosecond, Kernos.Unit.Second);
+                    currentFiber.AcquisitionPmd.Thresholds.Pmd = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(txtPmdValue.Text), Kernos.Unit.ps, Kernos.Unit.s);
                 }
             }
 
@@ -981,7 +981,7 @@ namespace Ralsanex.Otdr.MiniSeda
             txtDispersion1550Value.Text = string.Format("{0:F" + AppModel.SetupInfo.Dispersion1550NmNbrOfDec.ToString() + "}", UnitConverterTools.ConvertToPsByNm(setupThreshold.Dispersion1550));
             txtCoefficient1550Value.Text = string.Format("{0:F" + AppModel.SetupInfo.Coefficient1550NmNbrOfDec.ToString() + "}", UnitConverterTools.ConvertToPsByNmKm(setupThreshold.CdCoefficient1550));
             txtDispersionMaxValue.Text = string.Format("{0:F" + AppModel.SetupInfo.DispersionMaxNbrOfDec.ToString() + "}", UnitConverterTools.ConvertToPsByNm(setupThreshold.DispersionMax));
-            txtPmdValue.Text = string.Format("{0:F" + AppModel.SetupInfo.PmdCoefficientNbrOfDec.ToString() + "}", Ralsanex.Kernos.Convert.ToUnit(setupThreshold.Pmd, Kernos.Unit.Second, Kernos.Unit.Picosecond));
+            txtPmdValue.Text = string.Format("{0:F" + AppModel.SetupInfo.PmdCoefficientNbrOfDec.ToString() + "}", Ralsanex.Kernos.Convert.ToUnit(setupThreshold.Pmd, Kernos.Unit.s, Kernos.Unit.ps));
             txtPmdCoefficientValue.Text = string.Format("{0:F" + AppModel.SetupInfo.PmdCoefficientNbrOfDec.ToString() + "}", UnitConverterTools.ConvertToPsBySqrtKm(setupThreshold.PmdCoefficient));
         }
 
@@ -1000,7 +1000,7 @@ namespace Ralsanex.Otdr.MiniSeda
             }
             if (null != currentFiber.AcquisitionPmd && null != currentFiber.AcquisitionPmd.Thresholds)
             {
-                txtPmdValue.Text = string.Format("{0:F" + AppModel.SetupInfo.PmdCoefficientNbrOfDec.ToString() + "}", Ralsanex.Kernos.Convert.ToUnit(currentFiber.AcquisitionPmd.Thresholds.Pmd, Ralsanex.Kernos.Unit.Second, Ralsanex.Kernos.Unit.Picosecond));
+                txtPmdValue.Text = string.Format("{0:F" + AppModel.SetupInfo.PmdCoefficientNbrOfDec.ToString() + "}", Ralsanex.Kernos.Convert.ToUnit(currentFiber.AcquisitionPmd.Thresholds.Pmd, Ralsanex.Kernos.Unit.s, Ralsanex.Kernos.Unit.ps));
                 txtPmdCoefficientValue.Text = string.Format("{0:F" + AppModel.SetupInfo.PmdCoefficientNbrOfDec.ToString() + "}", UnitConverterTools.ConvertToPsBySqrtKm(currentFiber.AcquisitionPmd.Thresholds.PmdCoefficient));
             }
         }

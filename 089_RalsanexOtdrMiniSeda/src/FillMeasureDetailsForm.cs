@@ -81,19 +81,19 @@ namespace Ralsanex.Otdr.MiniSeda
             switch (AppModel.Setup.SetupApplication.LengthUnit)
             {
                 case SetupApplication.LengthUnits.feet :
-                    unit = Ralsanex.Kernos.Convert.ToString(Unit.Feet);
+                    unit = Ralsanex.Kernos.Convert.ToString(Unit.ft);
                     break;
                 case SetupApplication.LengthUnits.kilometer :
-                    unit = Ralsanex.Kernos.Convert.ToString(Unit.Kilometer);
+                    unit = Ralsanex.Kernos.Convert.ToString(Unit.km);
                     break;
                 case SetupApplication.LengthUnits.mile :
                     unit = Ralsanex.Kernos.Convert.ToString(Unit.mile);
                     break;
                 case SetupApplication.LengthUnits.NauticalMile :
-                    unit = Ralsanex.Kernos.Convert.ToString(Unit.NauticalMile);
+                    unit = Ralsanex.Kernos.Convert.ToString(Unit.kft);
                     break;
                 case SetupApplication.LengthUnits.meter :
-                    unit = Ralsanex.Kernos.Convert.ToString(Unit.Meter);
+                    unit = Ralsanex.Kernos.Convert.ToString(Unit.m);
                     break;
                 default :
                     unit = String.Empty;

@@ -641,9 +641,9 @@ namespace Ralsanex.Otdr.MiniSeda
                 // The wavelengths are converted from metres. The absolute value makes the result
                 // independent of which end of the range is larger.
                 double settingRange = Math.Abs(cdMeasure.SettingAcquisitionRangeFirstWavelength - cdMeasure.SettingAcquisitionRangeLastWavelength);
-                settingRange = Ralsanex.Kernos.Convert.ToUnit(settingRange, Unit.Meters, Unit.Nanometer);
+                settingRange = Ralsanex.Kernos.Convert.ToUnit(settingRange, Unit.m, Unit.nm);
                 double measureRange = Math.Abs(cdMeasure.AcquisitionRangeFirstWavelength - cdMeasure.AcquisitionRangeLastWavelength);
-                measureRange = Ralsanex.Kernos.Convert.ToUnit(measureRange, Unit.Meters, Unit.Nanometer);
+                measureRange = Ralsanex.Kernos.Convert.ToUnit(measureRange, Unit.m, Unit.nm);
                 // Ranges are compared in nanometres. For example, a 100 nm setting range measured
                 // as 80 nm differs by 20 nm and warns if 20 exceeds
                 // AqcuqisitionWarningDifferenceRange.
@@ -669,8 +669,8 @@ namespace Ralsanex.Otdr.MiniSeda
                 // stay in nanometres. For example, 191 THz to 196 THz is about 1569.6 nm to 1529.6
                 // nm, a range of about 40 nm. Abs is needed because higher frequency gives shorter
                 // wavelength.
-                double settingRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStart, Unit.Hertz, Unit.Nanometer) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStop, Unit.Hertz, Unit.Nanometer));
-                double measureRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStart, Unit.Hertz, Unit.Nanometer) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStop, Unit.Hertz, Unit.Nanometer));
+                double settingRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStart, Unit.Hz, Unit.nm) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStop, Unit.Hz, Unit.nm));
+                double measureRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStart, Unit.Hz, Unit.nm) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStop, Unit.Hz, Unit.nm));
                 if (settingRange - measureRange > AppModel.AppModel.SetupInfo.AqcuqisitionWarningDifferenceRange)
                 {
                     labelWarning.Text = Resources.MainFromWarningRangeHasBeenChange;

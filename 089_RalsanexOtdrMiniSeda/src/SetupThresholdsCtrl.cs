@@ -554,7 +554,7 @@ namespace Ralsanex.Otdr.MiniSeda
             if (checkBoxPmd.Checked)
             {
                 // Picoseconds to seconds, e.g. 0.5 ps is stored as 5e-13 s.
-                selectedThreshold.Pmd = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(txtBoxPmd.Text), Ralsanex.Kernos.Unit.Picosecond, Ralsanex.Kernos.Unit.Second);
+                selectedThreshold.Pmd = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(txtBoxPmd.Text), Ralsanex.Kernos.Unit.ps, Ralsanex.Kernos.Unit.s);
             }
             if (checkBoxDispersion1550.Checked)
             {

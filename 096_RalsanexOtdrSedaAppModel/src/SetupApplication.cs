@@ -61,17 +61,17 @@ namespace Ralsanex.Otdr.Seda.AppModel
                 switch (LengthUnit)
                 {
                     case LengthUnits.feet:
-                        return Kernos.Unit.feet;
+                        return Kernos.Unit.ft;
                     case LengthUnits.kilofeet:
-                        return Kernos.Unit.kilofeet;
+                        return Kernos.Unit.kft;
                     case LengthUnits.kilometer:
-                        return Kernos.Unit.kilometer;
+                        return Kernos.Unit.km;
                     case LengthUnits.meter:
-                        return Kernos.Unit.meter;
+                        return Kernos.Unit.m;
                     case LengthUnits.mile:
                         return Kernos.Unit.mile;
                 }
-                return Kernos.Unit.meter;
+                return Kernos.Unit.m;
             }
         }
 

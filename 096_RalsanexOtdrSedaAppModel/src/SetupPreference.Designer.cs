@@ -502,60 +502,60 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
         public double ConvertToPsByNm(double secondsByMeters)
         {
-            double timeCoefficient = Convert.ToUnit(1.0, Unit.Second, Unit.Picosecond);                    
-            double lengthCoefficient = Convert.ToUnit(1.0, Unit.Meter, Unit.Nanometer);                
+            double timeCoefficient = Convert.ToUnit(1.0, Unit.s, Unit.ps);                    
+            double lengthCoefficient = Convert.ToUnit(1.0, Unit.m, Unit.nm);                
             double result = secondsByMeters * (timeCoefficient / lengthCoefficient);
             return result;
         }
         
         public double ConvertToSByM(double picosecondsByNanometers)
         {
-            double timeCoefficient = Convert.ToUnit(1.0, Unit.Picosecond, Unit.Second);                            
-            double lengthCoefficient = Convert.ToUnit(1.0, Unit.Nanometer, Unit.Meter);            
+            double timeCoefficient = Convert.ToUnit(1.0, Unit.ps, Unit.s);                            
+            double lengthCoefficient = Convert.ToUnit(1.0, Unit.nm, Unit.m);            
             double result = picosecondsByNanometers * (timeCoefficient / lengthCoefficient);
             return result;
         }
 
         public double ConvertToPsByNmKm(double secondsByMetersMeters)
         {
-            double timeCoefficient = Convert.ToUnit(1.0, Unit.Second, Unit.Picosecond);                    
-            double lengthCoefficientNanometer = Convert.ToUnit(1.0, Unit.Meter, Unit.Nanometer);                
-            double lengthCoefficientKilometer = Convert.ToUnit(1.0, Unit.Meter, Unit.Kilometer);                
+            double timeCoefficient = Convert.ToUnit(1.0, Unit.s, Unit.ps);                    
+            double lengthCoefficientNanometer = Convert.ToUnit(1.0, Unit.m, Unit.nm);                
+            double lengthCoefficientKilometer = Convert.ToUnit(1.0, Unit.m, Unit.km);                
             double result = secondsByMetersMeters * (timeCoefficient / (lengthCoefficientNanometer * lengthCoefficientKilometer));
             return result;
         }
 
         public double ConvertToSByMM(double picosecondsByNanometersNanometers)
         {
-            double timeCoefficient = Convert.ToUnit(1.0, Unit.Picosecond, Unit.Second);                            
-            double lengthCoefficientNanometer = Convert.ToUnit(1.0, Unit.Nanometer, Unit.Meter);            
-            double lengthCoefficientKilometer = Convert.ToUnit(1.0, Unit.Kilometer, Unit.Meter);            
+            double timeCoefficient = Convert.ToUnit(1.0, Unit.ps, Unit.s);                            
+            double lengthCoefficientNanometer = Convert.ToUnit(1.0, Unit.nm, Unit.m);            
+            double lengthCoefficientKilometer = Convert.ToUnit(1.0, Unit.km, Unit.m);            
             double result = picosecondsByNanometersNanometers * (timeCoefficient / (lengthCoefficientNanometer * lengthCoefficientKilometer));
             return result;
         }
 
         public double ConvertToPsBySqrtKm(double secondsByMetersSqrtMeters)
         {
-            double timeCoefficient = Convert.ToUnit(1.0, Unit.Second, Unit.Picosecond);                    
-            double lengthCoefficientKilometer = Convert.ToUnit(1.0, Unit.Meter, Unit.Kilometer);                            
+            double timeCoefficient = Convert.ToUnit(1.0, Unit.s, Unit.ps);                    
+            double lengthCoefficientKilometer = Convert.ToUnit(1.0, Unit.m, Unit.km);                            
             double result = secondsByMetersSqrtMeters * (timeCoefficient / Math.Sqrt(lengthCoefficientKilometer));
             return result;
         }
        
         public double ConvertToNm(double meters)
         {
-           return Convert.ToUnit(meters, Unit.Meter, Unit.Nanometer);
+           return Convert.ToUnit(meters, Unit.m, Unit.nm);
         }
        
         public double ConvertToM(double nanometers)
         {
-           return Convert.ToUnit(nanometers, Unit.Nanometer, Unit.Meter);
+           return Convert.ToUnit(nanometers, Unit.nm, Unit.m);
         }
 
         public double ConvertToSBySqrtM(double picosecondsBySqrtKilometers)
         {
-            double timeCoefficient = Convert.ToUnit(1.0, Unit.Picosecond, Unit.Second);                            
-            double lengthCoefficientKilometer = Convert.ToUnit(1.0, Unit.Kilometer, Unit.Meter);            
+            double timeCoefficient = Convert.ToUnit(1.0, Unit.ps, Unit.s);                            
+            double lengthCoefficientKilometer = Convert.ToUnit(1.0, Unit.km, Unit.m);            
             double result = picosecondsBySqrtKilometers * (timeCoefficient / Math.Sqrt(lengthCoefficientKilometer));
             return result;
         }

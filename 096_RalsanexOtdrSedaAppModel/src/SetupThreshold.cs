@@ -67,7 +67,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
 			// The file holds Pmd in ps. This conversion must stay the inverse of ConvertToPs in
 			// SaveXml, or the value changes on each save and load.
-			Pmd = Kernos.Convert.ToUnit(double.Parse(pmdNode.SelectSingleNode("Pmd").InnerText, CultureInfo.InvariantCulture), Unit.PsValue, Unit.PsPerKmValue);
+			Pmd = Kernos.Convert.ToUnit(double.Parse(pmdNode.SelectSingleNode("Pmd").InnerText, CultureInfo.InvariantCulture), Unit.ps, Unit.PsPerKmValue);
 			PmdActive = Convert.ToBoolean(pmdNode.SelectSingleNode("PmdActive").InnerText.ToString(CultureInfo.InvariantCulture));
 
 			PmdCoefficient = AppModel.SetupInfo.ConvertToSBySqrtM(double.Parse(pmdNode.SelectSingleNode("PmdCoefficient").InnerText, CultureInfo.InvariantCulture));

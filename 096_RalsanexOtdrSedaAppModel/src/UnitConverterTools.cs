@@ -19,7 +19,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// </summary>
         public static double ConvertToPsByNm(double secondsByMeters)
         {
-            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.Pico);
+            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.ps);
             double nanometersPerMeterFactor = Convert.ToUnit(1, Unit.None, Unit.Nano);
             double returnValue = secondsByMeters * (secondsPerPsFactor / nanometersPerMeterFactor);
             return returnValue;
@@ -31,7 +31,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// </summary>
         public static double ConvertToPsByNmKm(double secondsByMetersMeters)
         {
-            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.Pico);
+            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.ps);
             double nanometersPerMeterFactor = Convert.ToUnit(1, Unit.None, Unit.Nano);
             double metersPerKilometersFactor = Convert.ToUnit(1, Unit.None, Unit.Kilo);
             double returnValue = secondsByMetersMeters * (secondsPerPsFactor / (nanometersPerMeterFactor * metersPerKilometersFactor));
@@ -43,7 +43,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// </summary>
         public static double ConvertToPsByNmNm(double secondsByMetersMeters)
         {
-            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.Pico);
+            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.ps);
             double nanometersPerMeterFactor = Convert.ToUnit(1, Unit.None, Unit.Nano);
             double returnValue = secondsByMetersMeters * (secondsPerPsFactor / (nanometersPerMeterFactor * nanometersPerMeterFactor));
             return returnValue;
@@ -55,7 +55,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// </summary>
         public static double ConvertToSlopeDisplayUnit(double slopeBaseUnit, double length)
         {
-            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.Pico);
+            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.ps);
             double nanometersPerMeterFactor = Convert.ToUnit(1, Unit.None, Unit.Nano);
             double metersPerKilometersFactor = Convert.ToUnit(1, Unit.None, Unit.Kilo);
             double returnValue = slopeBaseUnit / length * (secondsPerPsFactor / (nanometersPerMeterFactor * nanometersPerMeterFactor * metersPerKilometersFactor));
@@ -69,7 +69,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// </summary>
         public static double ConvertToPmdCoefficientDisplayUnit(double secondsBySqrtMeters, FiberCouplingType fiberCouplingType)
         {
-            double convertSecondsByPs = Convert.ToUnit(1, Unit.Micro, Unit.Pico);
+            double convertSecondsByPs = Convert.ToUnit(1, Unit.Micro, Unit.ps);
             double convertMetersByKilometers = Convert.ToUnit(1, Unit.None, Unit.Kilo);
             double returnValue;
             if (fiberCouplingType == FiberCouplingType.Telecom)
@@ -85,7 +85,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
         public static double ConvertToPsByNmSqrtKm(double secondsByMetersSqrtMeters)
         {
-            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.Pico);
+            double secondsPerPsFactor = Convert.ToUnit(1, Unit.Micro, Unit.ps);
             double nanometersPerMeterFactor = Convert.ToUnit(1, Unit.None, Unit.Nano);
             double metersPerKilometersFactor = Convert.ToUnit(1, Unit.None, Unit.Kilo);
             double returnValue = secondsByMetersSqrtMeters * (secondsPerPsFactor / (nanometersPerMeterFactor * Math.Sqrt(metersPerKilometersFactor)));
@@ -97,7 +97,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// </summary>
         public static double ConvertToPsBySqrtKm(double secondsBySqrtMeters)
         {
-            double convertSecondsByPs = Convert.ToUnit(1, Unit.Micro, Unit.Pico);
+            double convertSecondsByPs = Convert.ToUnit(1, Unit.Micro, Unit.ps);
             double convertMetersByKilometers = Convert.ToUnit(1, Unit.None, Unit.Kilo);
             double returnValue = secondsBySqrtMeters * (convertSecondsByPs / Math.Sqrt(convertMetersByKilometers));
             return returnValue;
@@ -111,7 +111,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
         public static double ConvertToPs(double meters)
         {
-            double returnValue = Convert.ToUnit(meters, Unit.Second, Unit.Pico);
+            double returnValue = Convert.ToUnit(meters, Unit.s, Unit.ps);
             return returnValue;
         }
 
@@ -127,7 +127,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// </summary>
         public static double ConvertToSByMM(double picosecondsByNanometersNanometers)
         {
-            double convertPs = Convert.ToUnit(1, Unit.Pico, Unit.Micro);
+            double convertPs = Convert.ToUnit(1, Unit.ps, Unit.Micro);
             double convertNm = Convert.ToUnit(1, Unit.Nano, Unit.None);
             double convertKm = Convert.ToUnit(1, Unit.Kilo, Unit.None);
             double returnValue = picosecondsByNanometersNanometers * (convertPs / (convertNm * convertKm));
@@ -136,7 +136,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
         public static double ConvertToDispersionBaseUnit(double picosecondsByNanometers)
         {
-            double convertPs = Convert.ToUnit(1, Unit.Pico, Unit.Micro);
+            double convertPs = Convert.ToUnit(1, Unit.ps, Unit.Micro);
             double convertNm = Convert.ToUnit(1, Unit.Nano, Unit.None);
             double returnValue = picosecondsByNanometers * (convertPs / convertNm);
             return returnValue;
@@ -147,7 +147,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         /// </summary>
         public static double ConvertToSlopeBaseUnit(double slopeDisplay)
         {
-            double convertPs = Convert.ToUnit(1, Unit.Pico, Unit.Micro);
+            double convertPs = Convert.ToUnit(1, Unit.ps, Unit.Micro);
             double convertNm = Convert.ToUnit(1, Unit.Nano, Unit.None);
             double convertKm = Convert.ToUnit(1, Unit.Kilo, Unit.None);
             double returnValue = slopeDisplay * (convertPs / (convertNm * convertNm * convertKm));

@@ -794,7 +794,7 @@ namespace Ralsanex.Olm.Instrument
     /// <param name="timeout">The timeout in seconds.</param>
     /// <exception cref="TimeoutException">The instrument did not become ready within the timeout.</exception>
     /// <exception cref="WaitForReadyException">An async error occurred on the instrument.</exception>
-    public void WaitForReady([Unit(Unit.Microseconds)] double timeout)
+    public void WaitForReady([Unit(Unit.us)] double timeout)
     {
       // Validate the parameters
       if (timeout < 0)
@@ -943,7 +943,7 @@ namespace Ralsanex.Olm.Instrument
     /// Gets the current wavelength during an acquisition.
     /// </summary>
     /// <value>The wavelength in meters.</value>
-    [Unit(Unit.Meters)]
+    [Unit(Unit.m)]
     public double CurrentWavelength
     {
       get

@@ -126,7 +126,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		NoLop = None,
 		Off = None,
 		Undefined = None,
-		VT_LESS = None,
 		Tu3Lop = Tu3,
 		Other = None,
 		PDH_OTHER = None,

@@ -179,7 +179,7 @@ namespace Ralsanex.Protocol.DetectionTypes
         /// Gets the required initial power line3.3V in ampere.
         /// </summary>
         /// <value>The required initial power line3.3V.</value>
-        [Unit(Kernos.Unit.Ampere)]
+        [Unit(Kernos.Unit.A)]
         double RequiredInitialPowerLine3_3V
         {
             get;
@@ -189,7 +189,7 @@ namespace Ralsanex.Protocol.DetectionTypes
         /// Gets the required initial power line5V in ampere.
         /// </summary>
         /// <value>The required initial power line5V.</value>
-        [Unit(Kernos.Unit.Ampere)]
+        [Unit(Kernos.Unit.A)]
         double RequiredInitialPowerLine5V
         {
             get;

@@ -128,10 +128,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                                         new PathSignalLabelValueTranslator(sonetSdhMode)
                                       );
 
-            // The lower-order label type depends on the layout. A VT_LESS layout carries a path
+            // The lower-order label type depends on the layout. A VT_LESS (TU-3) layout carries a path
             // signal label, and any other layout carries a VT signal label. TxLopOhReceivedHandler
             // casts the model using the same test, so the two places must stay in step.
-            if (m_layoutParam.LoTypeTx != LoType.VT_LESS)
+            if (m_layoutParam.LoTypeTx != LoType.Tu3)
             {
                 m_txLopOhReceivedLabelPresenter =
                                           ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<VtSignalLabel>
@@ -303,7 +303,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // This branch has to match the translator choice made in OnRegisterViewItemPresenter.
             // A VT_LESS layout delivers a base path injection, and any other layout delivers an
             // IDbLpInjection. Any other model type makes the cast throw.
-            if (m_layoutParam.LoTypeTx == LoType.VT_LESS)
+            if (m_layoutParam.LoTypeTx == LoType.Tu3)
             {
                 var dbBaseLopInjection = (IDbBasePathInjection)dataModel;
                 traceFormat = dbBaseLopInjection.TraceFormat.Value;
@@ -330,7 +330,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The cast here follows the same VT_LESS rule used when the label presenter was
             // created.
-            if (m_layoutParam.LoTypeTx == LoType.VT_LESS)
+            if (m_layoutParam.LoTypeTx == LoType.Tu3)
             {
                 var dbPathOhInjection = (IDbBasePathOhInjection)dataModel;
 

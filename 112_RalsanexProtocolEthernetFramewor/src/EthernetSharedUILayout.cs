@@ -54,6 +54,44 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 		private readonly ISharedUIItemBuilderFactory m_itemBuilderFactory;
 		private readonly ISharedUILayoutServicesProvider m_servicesProvider;
 
+		/// <summary>
+		/// Registers the items the Ethernet test applications show, each with its configuration below. The report
+		/// tool bar item is left out: its presenter asks for the test activation model (IReportToolBarItemModelProvider),
+		/// which no publisher of the datacom director provides.
+		/// </summary>
+		public EthernetSharedUILayout(ISharedUIItemConfigurationFactory itemConfigurationFactory,
+			ISharedUIItemBuilderFactory itemBuilderFactory, ISharedUILayoutServicesProvider servicesProvider)
+		{
+			m_itemConfigurationFactory = itemConfigurationFactory;
+			m_itemBuilderFactory = itemBuilderFactory;
+			m_servicesProvider = servicesProvider;
+
+			RegisterItem<GlobalStatusIndicatorSharedUIItem, GlobalStatusIndicatorItemConfiguration>(SharedUIItems.GlobalStatusIndicator, CreateGlobalStatusIndicatorItemBuilder, ConfigureGlobalStatusIndicatorItemBuilder);
+			Register<SideBarItemStartStop, StartStopButtonSideBarItemConfiguration>(SharedUIItems.StartStopButton, ConfigureStartStopButtonItemBuilder);
+			Register<PageFolderSharedUIItem, PageFolderSharedUIItemConfiguration>(SharedUIItems.PageFolder, ConfigurePageFolderBuilder);
+			Register<ToolBarSharedUIItem, ToolBarSharedUIItemConfiguration>(SharedUIItems.ToolBar, ConfigureToolBarBuilder);
+			Register<PageFolderItemSharedUIItem, PageFolderItemSharedUIItemConfiguration>(SharedUIItems.SetupPageFolderItem, ConfigureSetupPageFolderItemBuilder);
+			Register<PageFolderItemSharedUIItem, PageFolderItemSharedUIItemConfiguration>(SharedUIItems.ResultPageFolderItem, ConfigureResultPageFolderItemBuilder);
+			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.SaveLoadToolBarItem, ConfigureSaveLoadToolBarItemBuilder);
+			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.RemoteDiscoveryToolBarItem, ConfigureRemoteDiscoveryToolBarItemBuilder);
+			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.ResetToolBarItem, ConfigureResetToolBarItemBuilder);
+			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.GlobalInjectionToolBarItem, ConfigureGlobalInjectionToolBarItemBuilder);
+			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.LaserToolBarItem, ConfigureLaserToolBarItemBuilder);
+			Register<TestApplicationIndicatorSharedUIItem, ToolStripSharedUIItemConfiguration>(SharedUIItems.TestApplicationIndicator, ConfigureTestApplicationIndicatorBuilder);
+			Register<DatacomGeneralStatusIndicatorSharedUIItem, ToolStripSharedUIItemConfiguration>(SharedUIItems.DatacomGeneralStatusIndicator, ConfigureGeneralStatusIndicatorBuilder);
+			Register<DatacomElectricalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port1DatacomElectricalPortStatusIndicator, ConfigurePort1DatacomElectricalStatusIndicatorBuilder);
+			Register<DatacomOpticalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port1DatacomOpticalPortStatusIndicator, ConfigurePort1DatacomOpticalStatusIndicatorBuilder);
+			Register<DatacomElectricalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port2DatacomElectricalPortStatusIndicator, ConfigurePort2DatacomElectricalStatusIndicatorBuilder);
+			Register<DatacomOpticalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port2DatacomOpticalPortStatusIndicator, ConfigurePort2DatacomOpticalStatusIndicatorBuilder);
+		}
+
+		private void Register<TSharedUIItem, TSharedUIItemConfiguration>(ViewID id, SharedUIItemBuilderConfiguratorDelegate<TSharedUIItemConfiguration> configure)
+			where TSharedUIItem : class, ISharedUIItem<TSharedUIItemConfiguration>
+			where TSharedUIItemConfiguration : class, ISharedUIItemConfiguration
+		{
+			RegisterItem<TSharedUIItem, TSharedUIItemConfiguration>(id, m_itemBuilderFactory.CreateSharedUIItemBuilder<TSharedUIItem, TSharedUIItemConfiguration>, configure);
+		}
+
         private ISharedUIItemBuilder<GlobalStatusIndicatorSharedUIItem, GlobalStatusIndicatorItemConfiguration> CreateGlobalStatusIndicatorItemBuilder()
 		{
             return m_itemBuilderFactory.CreateSharedUIItemBuilder<GlobalStatusIndicatorSharedUIItem, GlobalStatusIndicatorItemConfiguration>();

@@ -113,7 +113,7 @@ namespace Ralsanex.Otdr.Instrument
 			set { acquisitionTime = XmlConvert.ToTimeSpan(value); }
 		}
 		
-		[Unit(Unit.dB_mW)]
+		[Unit(Unit.dBm)]
 		public double LiveFiberPower
 		{
 			get { return liveFiberPower; }
@@ -132,14 +132,14 @@ namespace Ralsanex.Otdr.Instrument
 			set { numberOfSamplesLimit = value; }
 		}
 
-		[Unit(Unit.meters)]
+		[Unit(Unit.m)]
 		public double Pulse
 		{
 			get { return pulse; }
 			set { pulse = value; }
 		}
 
-		[Unit(Unit.meters)]
+		[Unit(Unit.m)]
 		public double RepetitionPeriod
 		{
 			get { return repetitionPeriod; }

@@ -105,7 +105,7 @@ namespace Ralsanex.Otdr.Instrument
 			}
 		}
 
-		[Unit(Unit.dB_mW)]
+		[Unit(Unit.dBm)]
 		public double CorrectedInternalRbsPower
 		{
 			get { return correctedInternalRbsPower; }
@@ -119,14 +119,14 @@ namespace Ralsanex.Otdr.Instrument
 			set { fresnelError = value; }
 		}
 
-		[Unit(Unit.meters)]
+		[Unit(Unit.m)]
 		public double RangeLimit
 		{
 			get { return rangeLimit; }
 			set { rangeLimit = value; }
 		}
 
-		[Unit(Unit.meters)]
+		[Unit(Unit.m)]
 		public double RangeMemoryLimit
 		{
 			get { return rangeMemoryLimit; }
@@ -139,21 +139,21 @@ namespace Ralsanex.Otdr.Instrument
 			set { rollOffSlope = value; }
 		}
 
-		[Unit(Unit.dB_mW)]
+		[Unit(Unit.dBm)]
 		public double RmsNoiseFloor
 		{
 			get { return rmsNoiseFloor; }
 			set { rmsNoiseFloor = value; }
 		}
 
-		[Unit(Unit.dB_mW)]
+		[Unit(Unit.dBm)]
 		public double SaturationLevel
 		{
 			get { return saturationLevel; }
 			set { saturationLevel = value; }
 		}
 
-		[Unit(Unit.dB_mW)]
+		[Unit(Unit.dBm)]
 		public double FresnelSaturationLevel
 		{
 			get { return fresnelSaturationLevel; }
@@ -253,7 +253,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// Needs PipelineSettings to be set. Example: a step of 7 with RollOffSlope -1e-8 gives
 		/// 10/1e-8*1e-9 = 1 m, plus the pulse.
 		/// </summary>
-		[return: Unit(Unit.meters)]
+		[return: Unit(Unit.m)]
 		public double ComputeExpectedDeadzone(double signalStep)
 		{
 			double result = -(Math.Abs(signalStep)+3)/this.RollOffSlope*1e-9;			// meters
@@ -265,7 +265,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// Example: 30 dB link loss, SNR 10 and attenuation 0.2 give a span of 100 in the
 		/// attenuation's length unit.
 		/// </summary>
-		[return: Unit(Unit.meters)]
+		[return: Unit(Unit.m)]
 		public double ComputeMaxFiberSpan(double fiberAttenuation, double requiredSnr)
 		{
 			return (this.RmsNoiseFloorLinkLoss-requiredSnr)/fiberAttenuation;

@@ -131,7 +131,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Returns the maximal value of RxBandwidth from the specifications.
         /// </summary>
-        [Unit(Unit.Frequency)]
+        [Unit(Unit.Hz)]
         public double FindMaxBandwidthInSpecs {
             get {
                 // Starting at 0.0 means an empty collection, or one where every bandwidth is
@@ -149,7 +149,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Returns the minimal value of RxBandwidth from the specifications.
         /// </summary>
-        [Unit(Unit.Frequency)]
+        [Unit(Unit.Hz)]
         public double FindMinBandwidthInSpecs {
             get {
                 // An empty collection returns PositiveInfinity, so callers have to check for that
@@ -444,7 +444,7 @@ namespace Ralsanex.Otdr.Instrument
         /// Returns the maximal InstrumentLinkLoss value from the array passed,
         /// the returned value indicates the worst sensitivity need to meet the requirement.
         /// </summary>
-        [Unit(Unit.LinkLoss)]
+        [Unit(Unit.dB)]
         public double MaxRmsNoiseLinkLoss {
             get {
                 // An empty collection returns NegativeInfinity.
@@ -464,7 +464,7 @@ namespace Ralsanex.Otdr.Instrument
         /// Returns the minimal InstrumentLinkloss value from the array passed,
         /// the returned value indicates the worst dynamic range need to meet the requirement.
         /// </summary>
-        [Unit(Unit.LinkLoss)]
+        [Unit(Unit.dB)]
         public double MinSaturationLinkLoss {
             get {
                 // An empty collection returns PositiveInfinity.
@@ -484,7 +484,7 @@ namespace Ralsanex.Otdr.Instrument
         /// Returns the maximal Reflectance value from the array passed,
         /// the returned value indicates the worst dynamic range need to meet the requirement.
         /// </summary>
-        [Unit(Unit.LinkLoss)]
+        [Unit(Unit.dB)]
         public double HighestSaturationReflectance {
             get {
                 // An empty collection returns NegativeInfinity.

@@ -43,7 +43,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// <summary>
         /// Auto settings range value
         /// </summary>
-		[Unit(Unit.Distance)]
+		[Unit(Unit.m)]
 		public double Range {
 			get {
 				return range;
@@ -52,7 +52,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// <summary>
         /// Auto settings pulse value
         /// </summary>
-		[Unit(Unit.Time)]
+		[Unit(Unit.s)]
 		public double Pulse {
 			get {
 				return pulse;

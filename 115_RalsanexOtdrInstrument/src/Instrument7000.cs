@@ -614,7 +614,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// early. The async error is rethrown wrapped even after Ready. A zero timeout throws
         /// unless already settled.
         /// </summary>
-        public void WaitForReady([Unit(Unit.Second)] double timeout) {
+        public void WaitForReady([Unit(Unit.s)] double timeout) {
             if (timeout < 0) {
                 throw new ArgumentOutOfRangeException("timeout");
             }
@@ -1135,7 +1135,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// Reads the module temperature.
         /// </summary>
         /// <returns>Value in C° if the operation succeed. <see cref="Double.NaN"/> otherwise.</returns>
-        [return: Unit(Unit.Temperature)]
+        [return: Unit(Unit.C)]
         public double ReadModuleTemperature() {
             if (this.simulatorInternal != null)
                 return this.simulatorInternal.ReadModuleTemperature();
@@ -1152,7 +1152,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// </summary>
         /// <param name="apdPosition">Apd position. Valid values are <c>1</c> and <c>2</c>.</param>
         /// <returns>Value in C° if the operation succeed. <see cref="Double.NaN"/> otherwise.</returns>
-        [return: Unit(Unit.Temperature)]
+        [return: Unit(Unit.C)]
         public double ReadApdTemperature(int apdPosition) {
             if (this.simulatorInternal != null)
                 return this.simulatorInternal.ReadApdTemperature(apdPosition);
@@ -1169,7 +1169,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// </summary>
         /// <param name="pulsorPosition">Pulsor position. Valid values are <c>1</c> to <c>4</c>.</param>
         /// <returns>Value in C° if the operation succeed. <see cref="Double.NegativeInfinity"/> otherwise.</returns>
-        [return: Unit(Unit.Temperature)]
+        [return: Unit(Unit.C)]
         public double ReadLaserTemperature(int pulsorPosition) {
             // Failure here returns NegativeInfinity, not NaN as for the other temperatures.
             if (this.simulatorInternal != null)
@@ -2307,7 +2307,7 @@ namespace Ralsanex.Otdr.Instrument {
             return Math.Abs(saturationCurrent / apdGain.Gain / responsivity);
         }
 
-        [return: Unit(Unit.OtdrPower)]
+        [return: Unit(Unit.W)]
         public double MeasureLiveFiberPower(int outputPort) {
             if (simulatorInternal != null)
                 return simulatorInternal.MeasureLiveFiberPower(outputPort);
@@ -3434,7 +3434,7 @@ namespace Ralsanex.Otdr.Instrument {
                 get { return parent.eepromCalibration.ProductionDate; }
             }
 
-            [Unit(Unit.Temperature)]
+            [Unit(Unit.C)]
             public double ApdTemperature {
                 get { return apdTemperature; }
                 set { apdTemperature = value; }
@@ -3476,13 +3476,13 @@ namespace Ralsanex.Otdr.Instrument {
 
             }
 
-            [Unit(Unit.Temperature)]
+            [Unit(Unit.C)]
             public double ModuleTemperature {
                 get { return moduleTemperature; }
                 set { moduleTemperature = value; }
             }
 
-            [return: Unit(Unit.Temperature)]
+            [return: Unit(Unit.C)]
             public double ReadModuleTemperature() {
                 return moduleTemperature;
             }
@@ -3891,7 +3891,7 @@ namespace Ralsanex.Otdr.Instrument {
                 }
             }
 
-            [return: Unit(Unit.OtdrPower)]
+            [return: Unit(Unit.W)]
             public double MeasureLiveFiberPower(int outputPort) {
                 return parent.currentConfig.LiveFiberPower;
             }

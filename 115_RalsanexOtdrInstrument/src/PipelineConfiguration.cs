@@ -79,7 +79,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// </summary>
         protected virtual void CloneReferenceMembers() { }
 
-        [Kernos.Unit(Kernos.Unit.Metre)]
+        [Kernos.Unit(Kernos.Unit.m)]
         public double AcquisitionOffset {
             get {
               return this.acquisitionOffset;
@@ -122,25 +122,25 @@ namespace Ralsanex.Otdr.Instrument {
             set { this.apdGain = value; }
         }
 
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double Pulse {
             get { return this.pulse; }
             set { this.pulse = value; }
         }
 
-        [Kernos.Unit(Kernos.Unit.Metre)]
+        [Kernos.Unit(Kernos.Unit.m)]
         public double Range {
             get { return this.range; }
             set { this.range = value; }
         }
 
-        [Kernos.Unit(Kernos.Unit.Metre)]
+        [Kernos.Unit(Kernos.Unit.m)]
         public double RepetitionDistance {
             get { return this.repetitionDistance; }
             set { this.repetitionDistance = value; }
         }
 
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double SamplingResolution {
             get { return this.samplingResolution; }
             set { this.samplingResolution = value; }
@@ -156,7 +156,7 @@ namespace Ralsanex.Otdr.Instrument {
             set { this.vampCode = value; }
         }
 
-        [Kernos.Unit(Kernos.Unit.Metre)]
+        [Kernos.Unit(Kernos.Unit.m)]
         public double Wavelength {
             get { return this.wavelength; }
             set { this.wavelength = value; }

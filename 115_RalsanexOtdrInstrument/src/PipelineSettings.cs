@@ -148,7 +148,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// Gets or sets the acquisition offset in meters.
 		/// </summary>
 		/// <value>The acquisition offset.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double AcquisitionOffset
 		{
 			get
@@ -235,7 +235,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// Gets or sets the laser pulse width in meters.
 		/// </summary>
 		/// <value>The laser pulse width.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Pulse
 		{
 			get
@@ -253,7 +253,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// Gets or sets the range in meters.
 		/// </summary>
 		/// <value>The range.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Range
 		{
 			get
@@ -271,7 +271,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// Gets or sets the repetition period in meters.
 		/// </summary>
 		/// <value>The repetition period.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double RepetitionPeriod
 		{
 			get
@@ -289,7 +289,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// Gets or sets the sampling resolution in meters.
 		/// </summary>
 		/// <value>The sampling resolution.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double SamplingResolution
         {
             get
@@ -341,7 +341,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// Gets or sets the wavelength.
 		/// </summary>
 		/// <value>The wavelength.</value>
-		[Unit(Unit.Nanometer)]
+		[Unit(Unit.nm)]
 		public double Wavelength
 		{
 			get

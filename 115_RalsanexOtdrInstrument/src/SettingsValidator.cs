@@ -262,7 +262,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Gets/sets the range [m].
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Range
         {
             get { return range; }
@@ -272,7 +272,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Gets the recommended default ranges [m].
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [XmlIgnore]
         public IList<double> DefaultRanges
         {
@@ -308,7 +308,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Gets the recommended default ranges (multi-mode) [m].
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [XmlIgnore]
         public IList<double> DefaultRangesMultiMode
         {
@@ -362,7 +362,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <param name="wavelength">The wavelength [m].</param>
         /// <param name="fiberCode">The fiber code for the wavelength.</param>
         /// <param name="selected">True to select it, false to deselect it.</param>
-        public void SelectWavelength([Unit(Unit.Meter)] double wavelength, FiberCode fiberCode, bool selected)
+        public void SelectWavelength([Unit(Unit.m)] double wavelength, FiberCode fiberCode, bool selected)
         {
             // Only the first selected port is changed, even when several are selected, as they are
             // after construction because ports start out selected.
@@ -395,7 +395,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <param name="wavelength">The wavelength [m].</param>
         /// <param name="fiberCode">The fiber code for the wavelength.</param>
         /// <param name="pulses">The pulses.</param>
-        public void AddWavelength(int outputPortNumber, [Unit(Unit.Meter)] double wavelength, FiberCode fiberCode,
+        public void AddWavelength(int outputPortNumber, [Unit(Unit.m)] double wavelength, FiberCode fiberCode,
             IEnumerable<PulseInfo> pulses)
         {
             // Checked before any search so that a null argument never leaves a half-built entry
@@ -444,7 +444,7 @@ namespace Ralsanex.Otdr.Instrument
         /// Gets the selectable pulses.
         /// </summary>
         [XmlIgnore]
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public IList<double> Pulses
         {
             // Unique pulses of the selected wavelengths on selected ports, in the order found and
@@ -486,7 +486,7 @@ namespace Ralsanex.Otdr.Instrument
         /// Gets the valid pulses for the currently selectable wavelengths and the range.
         /// </summary>
         [XmlIgnore]
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public IList<double> ValidPulses
         {
             // Like Pulses, but keeps only pulses whose range limits include the current range,
@@ -534,7 +534,7 @@ namespace Ralsanex.Otdr.Instrument
         /// Checks if a pulse is valid.
         /// </summary>
         /// <param name="pulse">The pulse [s].</param>
-        public bool IsPulseValid([Unit(Unit.Second)] double pulse)
+        public bool IsPulseValid([Unit(Unit.s)] double pulse)
         {
             // True as soon as any selected wavelength on a selected port has a matching pulse that
             // allows the current range. This is the same test ValidPulses uses, without building
@@ -563,7 +563,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Gets the minimum range [m] for all selected wavelengths and pulses, regardless of the range selected.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MinimumRange
         {
             get
@@ -577,7 +577,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Gets the maximum range [m] for all selected wavelengths and pulses, regardless of the range selected.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MaximumRange
         {
             get
@@ -591,7 +591,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Gets the minimum range [m] for all selected wavelengths and pulses.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MinimumValidRange
         {
             get
@@ -605,7 +605,7 @@ namespace Ralsanex.Otdr.Instrument
         /// <summary>
         /// Gets the maximum range [m] for all selected wavelengths and pulses.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MaximumValidRange
         {
             get
@@ -672,7 +672,7 @@ namespace Ralsanex.Otdr.Instrument
         /// Gets the pulses [s], sorted, of a wavelength and fiber code (on any output port) whose range
         /// limits include the given range.
         /// </summary>
-        public IList<double> GetValidPulses([Unit(Unit.Meter)] double wavelength, FiberCode fiberCode, [Unit(Unit.Meter)] double range)
+        public IList<double> GetValidPulses([Unit(Unit.m)] double wavelength, FiberCode fiberCode, [Unit(Unit.m)] double range)
         {
             List<double> pulses = new List<double>();
             foreach (OutputPortInfo outputPort in outputPorts)
@@ -816,7 +816,7 @@ namespace Ralsanex.Otdr.Instrument
             /// <summary>
             /// Gets or sets the pulse [s].
             /// </summary>
-            [Unit(Unit.Second)]
+            [Unit(Unit.s)]
             public double Pulse
             {
                 get { return pulse; }
@@ -826,7 +826,7 @@ namespace Ralsanex.Otdr.Instrument
             /// <summary>
             /// Gets or sets the minimum range [m].
             /// </summary>
-            [Unit(Unit.Meter)]
+            [Unit(Unit.m)]
             public double MinimumRange
             {
                 get { return minimumRange; }
@@ -836,7 +836,7 @@ namespace Ralsanex.Otdr.Instrument
             /// <summary>
             /// Gets or sets the maximum range [m].
             /// </summary>
-            [Unit(Unit.Meter)]
+            [Unit(Unit.m)]
             public double MaximumRange
             {
                 get { return maximumRange; }
@@ -964,7 +964,7 @@ namespace Ralsanex.Otdr.Instrument
             /// <summary>
             /// Gets or sets the wavelength [m].
             /// </summary>
-            [Unit(Unit.Meter)]
+            [Unit(Unit.m)]
             public double Wavelength
             {
                 get { return wavelength; }
@@ -974,7 +974,7 @@ namespace Ralsanex.Otdr.Instrument
             /// <summary>
             /// Gets the nominal wavelength [nm].
             /// </summary>
-            [Unit(Unit.Nanometer)]
+            [Unit(Unit.nm)]
             public int NominalWavelength
             {
                 // Rounds metres to whole nanometres; for example 1.5500000001E-6 gives 1550.

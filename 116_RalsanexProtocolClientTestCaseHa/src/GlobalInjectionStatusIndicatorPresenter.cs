@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         {
             ModelDistributionOrder.Add(Distribution.Of(m_statusIndicatorModelProvider.GlobalInjectionID).
                                                                  To(GlobalInjectionReceivedHandler).
-                                                                 At(DeliveryRate.Specific));
+                                                                 At(DeliveryRate.Instant));
 
         }
 
@@ -75,9 +75,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             IDbGlobalInjection tmp = dataModel as IDbGlobalInjection;
 
 
-            // Only locally or remotely modified values change the icon; in any other data state
-            // the last icon stays as it is.
-            if (tmp.InjectionStatus.State == DataState.ModifiedLocally || tmp.InjectionStatus.State == DataState.ModifiedRemotely)
+            // Only an available status (the state the global injection controller gives it) changes the icon; in any
+            // other data state the last icon stays as it is.
+            if (tmp.InjectionStatus.State == DataState.Available)
             {
                 if (tmp.InjectionStatus.Value)
                 {

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         {
             ModelDistributionOrder.Add(Distribution.Of(m_statusIndicatorModelProvider.GlobalInjectionID).
                                                                   To(GlobalInjectionReceivedHandler).
-                                                                  At(DeliveryRate.Specific));
+                                                                  At(DeliveryRate.Instant));
 
         }
 
@@ -93,9 +93,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             IDbGlobalInjection tmp = dataModel as IDbGlobalInjection;
 
 
-            // Checked state and border color are updated only for modified values, so in other
+            // Checked state and border color are updated only for an available status, so in other
             // states the button keeps its previous look.
-            if (tmp.InjectionStatus.State == DataState.ModifiedLocally || tmp.InjectionStatus.State == DataState.ModifiedRemotely)
+            if (tmp.InjectionStatus.State == DataState.Available)
             {
                 m_injectionStatus = tmp.InjectionStatus.Value;
                 View.Checked = m_injectionStatus;
@@ -103,10 +103,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
             }
 
-            // The button is usable only while the status is ModifiedLocally or ModifiedRemotely;
-            // in every other state it is disabled.
-            View.Enabled = tmp.InjectionStatus.State == DataState.ModifiedLocally ||
-                           tmp.InjectionStatus.State == DataState.ModifiedRemotely;
+            // The button is usable only while the status is available (the state the global injection controller
+            // gives it); in every other state it is disabled.
+            View.Enabled = tmp.InjectionStatus.State == DataState.Available;
         }
 
 

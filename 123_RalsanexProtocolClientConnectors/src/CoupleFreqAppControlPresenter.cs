@@ -65,9 +65,9 @@ namespace Ralsanex.Protocol.Client.Connectors
         protected override void OnApplicationConnectModels()
         {
             // Only the receive and transmit frequency models are subscribed; offset and status
-            // arrive inside the transmit model.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID).To(OnFrequencyRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyTxID).To(OnFrequencyTxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            // arrive inside the transmit model. Both are client database models, which ship only at once.
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID).To(OnFrequencyRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyTxID).To(OnFrequencyTxReceivedHandler).At(DeliveryRate.Instant));
 
         }
 

@@ -69,16 +69,16 @@ namespace Ralsanex.Otdr.PowerMeter
 			switch(index)
 			{
 				case 1:
-					return Unit.ElectricCurrent;
+					return Unit.A;
 				case 2:
-					return Unit.Weightless;
+					return Unit.Ratio;
 				case 3:
-					return Unit.Power;
+					return Unit.W;
 				// Code 0 and any other code not listed give Unspecified, which UnitToIndex writes
 				// back as 0.
 				default:
 					System.Diagnostics.Debug.WriteLine("EEPROM_DataFormat.error",typeof(Convert).ToString() + ".IndexToUnit()", index);
-					return Unit.Unspecified;
+					return Unit.None;
 			}
 		}
 		#endregion
@@ -88,11 +88,11 @@ namespace Ralsanex.Otdr.PowerMeter
 		{
 			switch(unit)
 			{
-				case Unit.ElectricCurrent: // 電流
+				case Unit.A: // 電流
 					return 1;
-				case Unit.Weightless: // 無次元
+				case Unit.Ratio: // 無次元
 					return 2;
-				case Unit.Power: // パワー
+				case Unit.W: // パワー
 					return 3;
 				default:
 					return 0;

@@ -1170,7 +1170,7 @@ namespace Ralsanex.Otdr.PowerMeter
 
                     data.MeasurementMode = PMMeasurementMode.Loss;
 
-                    data.MeasurementUnit = Unit.Db;                    
+                    data.MeasurementUnit = Unit.dB;                    
                 }
 
                 return pmMeasures;
@@ -1206,7 +1206,7 @@ namespace Ralsanex.Otdr.PowerMeter
 
                     data.MeasurementMode = PMMeasurementMode.Loss;
 
-                    data.MeasurementUnit = Unit.Db;                    
+                    data.MeasurementUnit = Unit.dB;                    
                 }
 
                 return pmMeasures;
@@ -1711,7 +1711,7 @@ namespace Ralsanex.Otdr.PowerMeter
                     
                     // Set a single broadband measurement data.
                     PMMeasureData measureData = new PMMeasureData();
-                    measureData.MeasurementUnit = Unit.LinearWatt;
+                    measureData.MeasurementUnit = Unit.W;
                     measureData.MeasurementMode = PMMeasurementMode.Power;
                     measureData.CorrectionFactor = DefaultCorrectionFactor;
 
@@ -1746,7 +1746,7 @@ namespace Ralsanex.Otdr.PowerMeter
                         // Set a wavelength Pon measurement data.
                         PMMeasureData measureData = new PMMeasureData();
                         measureData.Wavelength = pon.Wavelength;
-                        measureData.MeasurementUnit = Unit.LinearWatt;
+                        measureData.MeasurementUnit = Unit.W;
                         measureData.MeasurementMode = PMMeasurementMode.Power;
                         measureData.CorrectionFactor = DefaultCorrectionFactor;
 
@@ -2462,7 +2462,7 @@ namespace Ralsanex.Otdr.PowerMeter
                     return double.NegativeInfinity;
                 }
 
-                return Kernos.Convert.ToUnit(value, Unit.Dbm, Unit.LinearWatt);
+                return Kernos.Convert.ToUnit(value, Unit.dBm, Unit.W);
             }
 
             /// <summary>
@@ -2477,7 +2477,7 @@ namespace Ralsanex.Otdr.PowerMeter
             {
                 double value = new Random().NextDouble() + new Random().Next(min, max) * mux;
 
-                return Kernos.Convert.ToUnit(value, Unit.Dbm, Unit.LinearWatt);
+                return Kernos.Convert.ToUnit(value, Unit.dBm, Unit.W);
             }
 #endregion
         }

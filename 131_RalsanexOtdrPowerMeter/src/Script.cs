@@ -66,7 +66,7 @@ namespace Ralsanex.Otdr.PowerMeter
 		/// <summary>
 		/// Passed straight to Thread.Sleep, which takes milliseconds.
 		/// </summary>
-		[Unit(Unit.Microsecond)]
+		[Unit(Unit.us)]
 		public int SleepTime
 		{
 			get { return sleepTime; }

@@ -52,7 +52,11 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// Ltb8 (as of v7u0)
         /// </summary>
-        Ltb8
+        Ltb8,
+        /// <summary>
+        /// MXP (the iOLM catalog, 139, leaves its slot numbers as they are)
+        /// </summary>
+        MXP
     };
 
     /// <summary>

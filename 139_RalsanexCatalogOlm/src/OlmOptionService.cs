@@ -81,7 +81,7 @@ namespace Ralsanex.Catalog.Olm
                 // no OTDR module manifest can be found for it.
                 if (simulator && !bypassSoftwareOptionsCheck)
                 {
-                    var manifest = Otdr.Detection.ModuleIdentifier.GetOtdrModuleManifest(address);
+                    var manifest = Ralsanex.Otdr.Detection.ModuleIdentifier.GetOtdrModuleManifest(address);
                     bypassSoftwareOptionsCheck = (manifest == null);
                 }
 

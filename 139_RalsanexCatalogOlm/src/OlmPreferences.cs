@@ -79,7 +79,7 @@ namespace Ralsanex.Catalog.Olm
         /// Field initializers run before any constructor body, so these are the values kept when a
         /// stored key is missing.
         /// </summary>
-        private Unit distanceUnit = Unit.Kilometer;
+        private Unit distanceUnit = Unit.km;
         private string fileSavePath = string.Empty;
         private string customElementImagePath = string.Empty;
         private string currentBidirJobFilePath = string.Empty;

@@ -35,7 +35,7 @@ namespace Ralsanex.Catalog.Olm
             SelectedWavelengthsSMLivePort = new WavelengthSelection();
             MpoMultiFiberPortsSelection = new int[0];
             ChannelsList = new ChannelCollection();
-            IncompatibleParametersReason = string.Empty;
+            IncompatibleParametersReason = new OlmMessage[0];
         }
 
         public event EventHandler PortChanged;
@@ -142,7 +142,7 @@ namespace Ralsanex.Catalog.Olm
         /// <summary>
         /// Why the multi-fiber processing does not go with the other parameters; empty when it does.
         /// </summary>
-        public string IncompatibleParametersReason { get; private set; }
+        public IEnumerable<OlmMessage> IncompatibleParametersReason { get; private set; }
 
         /// <summary>
         /// The folder of the stored test parameters and calibrations, ending with a separator (the
@@ -200,8 +200,8 @@ namespace Ralsanex.Catalog.Olm
         public void RefreshValidationOnMultiFiberProcessingParameters()
         {
             IncompatibleParametersReason = useMpoSwitch && MpoMultiFiberProcessingSelection != OlmMultiFiberProcessingEnum.NotAvailable
-                ? "The MPO switch cannot be used with a multi-fiber processing."
-                : string.Empty;
+                ? new[] { new OlmMessage("The MPO switch cannot be used with a multi-fiber processing.", OlmMessage.MessageType.Error) }
+                : new OlmMessage[0];
         }
 
         private static List<WavelengthInfo> GetPortWavelengths(Port port)

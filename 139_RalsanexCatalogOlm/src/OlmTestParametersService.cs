@@ -322,13 +322,13 @@ namespace Ralsanex.Catalog.Olm
 
             switch (calibrationType)
             {
-                case CalibrationType.CommaCalibrate:
+                case CalibrationType.LaunchFiber:
                     // The launch fiber itself is being measured, so no launch length may be
                     // assumed.
                     olmMeasurement.LaunchFiberLength = 0;
                     break;
-                case CalibrationType.CommaCalibrateLoop:
-                case CalibrationType.CommaCalibrateReceive:
+                case CalibrationType.Loop:
+                case CalibrationType.ReceiveFiber:
                     // Loop and receive calibrations reuse the calibrated launch length only in a
                     // daisy-chained setup; otherwise the launch fiber is not in the measured path.
                     olmMeasurement.LaunchFiberLength = olmCalibration != null && olmCalibration.DaisyChained && olmCalibration.LaunchFiberCalibration != null && olmCalibration.LaunchFiberCalibration.Calibrated 
@@ -354,13 +354,13 @@ namespace Ralsanex.Catalog.Olm
                 {
                     switch (calibrationType)
                     {
-                        case CalibrationType.CommaCalibrate:
+                        case CalibrationType.LaunchFiber:
                             olmMeasurement.LoopLength = Double.NaN;
                             break;
-                        case CalibrationType.CommaCalibrateLoop:
+                        case CalibrationType.Loop:
                             olmMeasurement.LoopLength = Double.NaN;
                             break;
-                        case CalibrationType.CommaCalibrateReceive:
+                        case CalibrationType.ReceiveFiber:
                             // Receive calibration with daisy chaining includes the already
                             // calibrated loop; in every other case the loop is left unknown as
                             // NaN.
@@ -473,18 +473,18 @@ namespace Ralsanex.Catalog.Olm
         {
             bool certificationModeActivated = Context.Get<IOlmOptionService>().OlmOptionCertificationActivated;
             FiberCode fiberCode = FiberCode.None; 
-            FiberTypes fiberTypes = FiberTypes.Undefined;
+            FiberTypes fiberTypes = FiberTypes.Unspecified;
             switch (TestParameters.Port)
             {
                 case Port.MM:
                     fiberCode = certificationModeActivated ? TestParameters.FiberTypesMM.ToFiberCode() : TestParameters.FiberCoreSizeMM;
-                    fiberTypes = certificationModeActivated ? TestParameters.FiberTypesMM : FiberTypes.Undefined;
+                    fiberTypes = certificationModeActivated ? TestParameters.FiberTypesMM : FiberTypes.Unspecified;
                     break;
                 case Port.SM:
                 case Port.SMLive:
                 case Port.SMPlusSMLive:
                     fiberCode = certificationModeActivated ? TestParameters.FiberTypesSM.ToFiberCode() : TestParameters.FiberCoreSizeSM;
-                    fiberTypes = certificationModeActivated ? TestParameters.FiberTypesSM : FiberTypes.Undefined;
+                    fiberTypes = certificationModeActivated ? TestParameters.FiberTypesSM : FiberTypes.Unspecified;
                     break;
             }
 
@@ -537,13 +537,13 @@ namespace Ralsanex.Catalog.Olm
             // unchanged.
             switch (e.CalibrationType)
             {
-                case CalibrationType.CommaCalibrate:
+                case CalibrationType.LaunchFiber:
                     TestParameters.SelectedLaunchTestFiber.FiberLength = calibrationLength;
                     break;
-                case CalibrationType.CommaCalibrateLoop:
+                case CalibrationType.Loop:
                     TestParameters.SelectedLoopTestFiber.FiberLength = calibrationLength;
                     break;
-                case CalibrationType.CommaCalibrateReceive:
+                case CalibrationType.ReceiveFiber:
                     TestParameters.SelectedReceiveTestFiber.FiberLength = calibrationLength;
                     break;
             }

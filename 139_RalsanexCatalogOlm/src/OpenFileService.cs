@@ -114,7 +114,7 @@ namespace Ralsanex.Catalog.Olm
                         {
                             if (!StandardsRepository.Instance.StandardKeyExists(stdKey))
                             {
-                                message = String.Format(Otdr.Globalization.Properties.Resources.MSG_MEASUREMENT_CANNOT_LOAD_BAD_STANDARDS, Path.GetFileName(fileName));
+                                message = String.Format(Ralsanex.Otdr.Globalization.Properties.Resources.MSG_MEASUREMENT_CANNOT_LOAD_BAD_STANDARDS, Path.GetFileName(fileName));
                                 return false;
                             }
                         }

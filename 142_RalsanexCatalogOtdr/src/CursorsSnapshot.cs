@@ -22,7 +22,7 @@ namespace Ralsanex.Catalog.Otdr
         /// Each position in metres is converted to a sample index once, here. The trace is kept so
         /// the indices can be turned back into positions later.
         /// </summary>
-        public CursorsSnapshot(SinglePulseTrace singlePulseTrace, [Unit(Unit.Meter)]double subCursorAPosition, [Unit(Unit.Meter)]double cursorAPosition, [Unit(Unit.Meter)]double cursorBPosition, [Unit(Unit.Meter)]double subCursorBPosition)
+        public CursorsSnapshot(SinglePulseTrace singlePulseTrace, [Unit(Unit.m)]double subCursorAPosition, [Unit(Unit.m)]double cursorAPosition, [Unit(Unit.m)]double cursorBPosition, [Unit(Unit.m)]double subCursorBPosition)
         {
             // The trace is required because every conversion below and every position getter uses
             // it.

@@ -788,7 +788,7 @@ namespace Ralsanex.Catalog.Otdr
         {
             // ActiveTraceInfo.Wavelength is in metres and is converted to nanometres before the
             // lookup. This throws when there is no active trace info.
-            var filenameUsedForAWavelength = IdentificationService.TryGetWavelengthDictionaryValue(Convert.ToUnit(ActiveTraceInfo.Wavelength, Unit.Meters, Unit.Nanometers), filenameList, false);
+            var filenameUsedForAWavelength = IdentificationService.TryGetWavelengthDictionaryValue(Convert.ToUnit(ActiveTraceInfo.Wavelength, Unit.m, Unit.nm), filenameList, false);
             this.Save(filenameUsedForAWavelength, fileFormat);
         }
 
@@ -916,8 +916,8 @@ namespace Ralsanex.Catalog.Otdr
                     if (currentTraceFilenameSplitted != null && currentTraceFilenameSplitted.Length > 1)
                     {
                         // Get the true value from kernos and not unit platform
-                        var wavelengthNanometer = Convert.ToUnit(	System.Convert.ToDouble(currentTraceFilenameSplitted[1]), Unit.Nanometers,
-						Unit.Meters);
+                        var wavelengthNanometer = Convert.ToUnit(	System.Convert.ToDouble(currentTraceFilenameSplitted[1]), Unit.nm,
+						Unit.m);
                         SetFilename(wavelengthNanometer, finalTraceFullFilename);
                     }
 

@@ -58,8 +58,8 @@ namespace Ralsanex.Compliance.OLM
                     {
                         // Only the first wavelength is passed as the single-wavelength text. The
                         // full list goes separately in wavelengthList.
-                        var wavelength = Convert.ToUnit(fileData.OlmMeasures[0].WavelengthsUsed[0], Unit.Metre,
-                            Unit.Nanometer);
+                        var wavelength = Convert.ToUnit(fileData.OlmMeasures[0].WavelengthsUsed[0], Unit.m,
+                            Unit.nm);
                         wavelengthInString = wavelength.ToString("F0");
                         // Coherent traces keep three decimals for file-name matching, since their
                         // wavelengths are finer than whole nanometres. For example, 1.5501234e-6 m
@@ -68,7 +68,7 @@ namespace Ralsanex.Compliance.OLM
                         {
                             foreach (var wavelengths in fileData.OlmMeasures[0].WavelengthsUsed)
                             {
-                                wavelength = Convert.ToUnit(wavelengths, Unit.Metre, Unit.Nanometer);
+                                wavelength = Convert.ToUnit(wavelengths, Unit.m, Unit.nm);
                                 var stringWavelength = wavelength.ToString("F3");
                                 wavelengthList.Add(stringWavelength);
                             }
@@ -77,7 +77,7 @@ namespace Ralsanex.Compliance.OLM
                         {
                             foreach (var wavelengths in fileData.OlmMeasures[0].WavelengthsUsed)
                             {
-                                wavelength = Convert.ToUnit(wavelengths, Unit.Metre, Unit.Nanometer);
+                                wavelength = Convert.ToUnit(wavelengths, Unit.m, Unit.nm);
                                 var stringWavelength = wavelength.ToString("F0");
                                 wavelengthList.Add(stringWavelength);
                             }

@@ -319,11 +319,11 @@ namespace Ralsanex.Compliance.OLM
             // All three values are rounded to 4 decimals in the display unit before comparing.
             // This keeps a length equal to the shown limit from failing because of floating-point
             // noise.
-            double fiberLengthMeasureValue = GetValueInDouble(fiberLengthValue, Unit.Meter,
+            double fiberLengthMeasureValue = GetValueInDouble(fiberLengthValue, Unit.m,
                                                               distanceUnit, "F4");
-            double upperFiberTestValue = GetValueInDouble(fiberLength.ExpectedValue + fiberLength.Tolerance, Unit.Meter,
+            double upperFiberTestValue = GetValueInDouble(fiberLength.ExpectedValue + fiberLength.Tolerance, Unit.m,
                                                           distanceUnit, "F4");
-            double lowerFiberTestValue = GetValueInDouble(fiberLength.ExpectedValue - fiberLength.Tolerance, Unit.Meter,
+            double lowerFiberTestValue = GetValueInDouble(fiberLength.ExpectedValue - fiberLength.Tolerance, Unit.m,
                                                           distanceUnit, "F4");
             if (fiberLengthMeasureValue > upperFiberTestValue || fiberLengthMeasureValue < lowerFiberTestValue)
             {

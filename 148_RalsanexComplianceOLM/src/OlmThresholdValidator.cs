@@ -355,7 +355,7 @@ namespace Ralsanex.Compliance.OLM
                                     customforWavelengthPresent = maximumLinkLossFileThreshold.Applicable && olmComplianceTemplate.ThresholdsTemplate.CustomThresholds[0].WavelengthDependentThreshold.Wavelengths[thresholdSetIndex].MaximumLinkLoss.Apply;
 		                            thresholdFromTemplate = olmComplianceTemplate.ThresholdsTemplate.CustomThresholds[0].WavelengthDependentThreshold.Wavelengths[thresholdSetIndex].MaximumLinkLoss;
 									thresholdFromFile = maximumLinkLossFileThreshold;
-				                    ValidateThresholdItem(fileName, Unit.Db, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F3");
+				                    ValidateThresholdItem(fileName, Unit.dB, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F3");
 					                
 					                tempValue = isSingleMode ? DefaultValues.DefaultSmMinimumLinkLoss : DefaultValues.DefaultMmMinimumLinkLoss;
 				                    var minimumLinkLossFileThreshold = wavelengthThreshold.MinimumSpanLoss ?? new ThresholdValue { Applicable = false };
@@ -368,7 +368,7 @@ namespace Ralsanex.Compliance.OLM
 					                customforWavelengthPresent = minimumLinkLossFileThreshold.Applicable && olmComplianceTemplate.ThresholdsTemplate.CustomThresholds[0].WavelengthDependentThreshold.Wavelengths[thresholdSetIndex].MinimumLinkLoss.Apply;
 					                thresholdFromTemplate = olmComplianceTemplate.ThresholdsTemplate.CustomThresholds[0].WavelengthDependentThreshold.Wavelengths[thresholdSetIndex].MinimumLinkLoss;
 					                thresholdFromFile = minimumLinkLossFileThreshold;
-					                ValidateThresholdItem(fileName, Unit.Db, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F3");
+					                ValidateThresholdItem(fileName, Unit.dB, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F3");
 	                            }
 
 	                            if (validateDynamic)
@@ -486,7 +486,7 @@ namespace Ralsanex.Compliance.OLM
                         thresholdFromTemplate = olmComplianceTemplate.ThresholdsTemplate.CustomThresholds[0].WavelengthIndependentThreshold.MaximumLinkLength;
                         // The decimals shown for the default length in the user's unit set the
                         // comparison precision. For example "12.500" gives 3 digits.
-                        var precision = GetSignificantDigitForLinkLength(Ralsanex.Kernos.Convert.ToUnit(tempValue, Unit.Meter, distanceUnit));
+                        var precision = GetSignificantDigitForLinkLength(Ralsanex.Kernos.Convert.ToUnit(tempValue, Unit.m, distanceUnit));
                         ValidateThresholdItem(fileName, distanceUnit, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F4", precision);
                         parameter = OlmComplianceResources.MinimumLinkLength;
 
@@ -531,7 +531,7 @@ namespace Ralsanex.Compliance.OLM
                                 thresholdFromFile = fileValue;
                                 thresholdFromTemplate = olmComplianceTemplate.ThresholdsTemplate.CustomThresholds[0].WavelengthIndependentThreshold.MaximumLinkOrl;
                                 // ORL values are compared to 4 decimals and shown with 2.
-                                ValidateThresholdItem(fileName, Unit.Db, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F2", 4);
+                                ValidateThresholdItem(fileName, Unit.dB, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F2", 4);
                             }
                         }
                     }
@@ -662,7 +662,7 @@ namespace Ralsanex.Compliance.OLM
                     thresholdFromTemplate = connectorSetting.UnidirSpliceLoss;
                     thresholdFromFile = spliceLossFileThreshold;
 
-                    ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate,
+                    ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate,
                         thresholdFromFile, failedTopic, parameter, "F3");
 
                     tempValue = isSingleMode ? DefaultValues.DefaultSmConnectorLoss : DefaultValues.DefaultMmConnectorLoss;
@@ -674,7 +674,7 @@ namespace Ralsanex.Compliance.OLM
                     thresholdFromTemplate = connectorSetting.UnidirConnectorLoss;
                     thresholdFromFile = connectorLossFileThreshold;
 
-                    ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate,
+                    ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate,
                         thresholdFromFile, failedTopic, parameter, "F3");
 
                     parameter = (isBdr && thresholds.Bidir.ApplyThresholdsOnElementsStatus ? OlmComplianceResources.FirstConnectorUnidirLoss : OlmComplianceResources.FirstConnectorLoss) + " (" + thresholdProperties.Wavelength.ToString("F0") + " nm)";
@@ -709,7 +709,7 @@ namespace Ralsanex.Compliance.OLM
                         thresholdFromFile = firstConnectorLoss;
 
                         isThresholdApplied = true;
-                        ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate,
+                        ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate,
                             thresholdFromFile, failedTopic, parameter, "F3");
                     }
 
@@ -746,7 +746,7 @@ namespace Ralsanex.Compliance.OLM
                         thresholdFromFile = firstConnectorLoss;
 
                         isThresholdApplied = true;
-                        ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate,
+                        ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate,
                             thresholdFromFile, failedTopic, parameter, "F3");
                     }
 
@@ -767,7 +767,7 @@ namespace Ralsanex.Compliance.OLM
                     thresholdFromFile = reflectanceFileThreshold;
                     // The value is compared only when isThresholdApplied is true at this point in
                     // the loop.
-                    ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1");
+                    ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1");
 
                     parameter = OlmComplianceResources.FirstConnectorReflectance + " (" + thresholdProperties.Wavelength.ToString("F0") + " nm)";
                     // Here the template's first-connector reflectance is read without a null
@@ -798,7 +798,7 @@ namespace Ralsanex.Compliance.OLM
                         thresholdFromTemplate = connectorSetting.FirstConnectorReflectance;
                         thresholdFromFile = reflectance;
                         isThresholdApplied = true;
-                        ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1");
+                        ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1");
                     }
 
                     parameter = OlmComplianceResources.LastConnectorReflectance + " (" + thresholdProperties.Wavelength.ToString("F0") + " nm)";
@@ -830,7 +830,7 @@ namespace Ralsanex.Compliance.OLM
                         thresholdFromTemplate = connectorSetting.LastConnectorReflectance;
                         thresholdFromFile = reflectance;
                         isThresholdApplied = true;
-                        ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1");
+                        ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1");
                     }
 
                     // Splitter thresholds are checked only for single-mode unidirectional data.
@@ -879,7 +879,7 @@ namespace Ralsanex.Compliance.OLM
 			var parameter = OlmComplianceResources.MaximumBidirSpliceLoss + " (" + thresholdProperties.Wavelength.ToString("F0") + " nm)";
 			var thresholdFromTemplate = elementThreshold.BidirSpliceLoss;
 			var thresholdFromFile = spliceLossFileThreshold;
-			ValidateThresholdItem(fileName, Unit.Db, results, true, thresholdFromTemplate,
+			ValidateThresholdItem(fileName, Unit.dB, results, true, thresholdFromTemplate,
 				thresholdFromFile, failedTopic, parameter, "F3");
 
 			var connectorLossFileThreshold = bidirThreshold.ConnectorLoss != null && !double.IsNaN(bidirThreshold.ConnectorLoss.Fail)
@@ -889,7 +889,7 @@ namespace Ralsanex.Compliance.OLM
 			thresholdFromTemplate = elementThreshold.BidirConnectorLoss;
 			thresholdFromFile = connectorLossFileThreshold;
 
-			ValidateThresholdItem(fileName, Unit.Db, results, true, thresholdFromTemplate,
+			ValidateThresholdItem(fileName, Unit.dB, results, true, thresholdFromTemplate,
 				thresholdFromFile, failedTopic, parameter, "F3");
 
 			parameter = OlmComplianceResources.FirstConnectorBidirLoss + " (" + thresholdProperties.Wavelength.ToString("F0") + " nm)";
@@ -916,7 +916,7 @@ namespace Ralsanex.Compliance.OLM
 				var firstConnectorLoss = bidirThreshold.FirstConnectorLoss ?? new ThresholdValue { Applicable = true, Fail = DefaultValues.DefaultFirstConnectorLoss };
 				thresholdFromTemplate = elementThreshold.FirstConnectorLossBidir;
 				thresholdFromFile = firstConnectorLoss;
-				ValidateThresholdItem(fileName, Unit.Db, results, true, thresholdFromTemplate,
+				ValidateThresholdItem(fileName, Unit.dB, results, true, thresholdFromTemplate,
 					thresholdFromFile, failedTopic, parameter, "F3");
 			}
 
@@ -946,7 +946,7 @@ namespace Ralsanex.Compliance.OLM
 			var firstConnectorLoss2 = bidirThreshold.LastConnectorLoss ?? new ThresholdValue { Applicable = true, Fail = DefaultValues.DefaultLastConnectorLoss };
 			thresholdFromTemplate = elementThreshold.LastConnectorLossBidir;
 			thresholdFromFile = firstConnectorLoss2;
-			ValidateThresholdItem(fileName, Unit.Db, results, true, thresholdFromTemplate,
+			ValidateThresholdItem(fileName, Unit.dB, results, true, thresholdFromTemplate,
 				thresholdFromFile, failedTopic, parameter, "F3");
 		}
 
@@ -980,7 +980,7 @@ namespace Ralsanex.Compliance.OLM
                     var parameter = Ralsanex.Compliance.OLM.Properties.Resources.MaximumSplitterReflectance + " (" + thresholdProperties.Wavelength.ToString("F0") + " nm)";
                     var thresholdFromTemplate = elementThreshold.SplitterReflectance;
                     var thresholdFromFile = splitterReflectance;
-                    ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1");
+                    ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1");
                 }
             }
         }
@@ -1011,7 +1011,7 @@ namespace Ralsanex.Compliance.OLM
                         var parameter = OlmComplianceResources.UnbalancedThresholdReflectance + " (" + thresholdProperties.Wavelength.ToString("F0") + " nm)";
                         var thresholdFromTemplate = elementThreshold.UnbalancedSplitterReflectance;
                         var thresholdFromFile = unbalancedSplitterReflectance;
-                        ValidateThresholdItem(fileName, Unit.Db, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1", 1, isCorrectable);
+                        ValidateThresholdItem(fileName, Unit.dB, results, isThresholdApplied, thresholdFromTemplate, thresholdFromFile, failedTopic, parameter, "F1", 1, isCorrectable);
                     }
                 }
             }
@@ -1186,7 +1186,7 @@ namespace Ralsanex.Compliance.OLM
 				}
 				// A ratio missing from the template leaves the template side null, which is
 				// reported as "not defined" and uncorrectable.
-				ValidateThresholdItem(fileName, Unit.Db, results, true, thresholdFromTemplate,
+				ValidateThresholdItem(fileName, Unit.dB, results, true, thresholdFromTemplate,
 					splitterThreshold.Loss, failedTopic, parameter, "F3");
 				items.Add(currentItem);
 			}
@@ -1212,7 +1212,7 @@ namespace Ralsanex.Compliance.OLM
                         var parameter2 = string.IsNullOrEmpty(splitterThreshold.Tag) ? OlmComplianceResources.MaximumUnbalanced + " " + unbalanceRatioInt + " " + unbalanceRatio + " " + OlmComplianceResources.Tap + "  (" + wavelengthString + " nm)" :
                                 OlmComplianceResources.MaximumUnbalanced + " " + splitterThreshold.Tag + " " + unbalanceRatio + " " + OlmComplianceResources.Tap + "  (" + wavelengthString + " nm)";
                         var file = splitterThreshold.TapLoss;
-                        ValidateThresholdItem(fileName, Unit.Db, results, true, template.TapLoss, file, failedTopic, parameter2, precisionValue: "F3", significantDigit:3, isCorrectable:isCorrectable);
+                        ValidateThresholdItem(fileName, Unit.dB, results, true, template.TapLoss, file, failedTopic, parameter2, precisionValue: "F3", significantDigit:3, isCorrectable:isCorrectable);
 
                     }
                     if (template.ThruLoss != null)
@@ -1221,7 +1221,7 @@ namespace Ralsanex.Compliance.OLM
                         var parameter2 = string.IsNullOrEmpty(splitterThreshold.Tag) ? OlmComplianceResources.MaximumUnbalanced + " " + unbalanceRatioInt + " " + unbalanceRatio + " " + OlmComplianceResources.Thru + "  (" + wavelengthString + " nm)" :
                             OlmComplianceResources.MaximumUnbalanced + " " + splitterThreshold.Tag + " " + unbalanceRatio + " " + OlmComplianceResources.Thru + "  (" + wavelengthString + " nm)";
                         var file = splitterThreshold.ThruLoss;
-                        ValidateThresholdItem(fileName, Unit.Db, results, true, template.ThruLoss, file, failedTopic, parameter2, precisionValue: "F3", significantDigit: 3, isCorrectable: isCorrectable);
+                        ValidateThresholdItem(fileName, Unit.dB, results, true, template.ThruLoss, file, failedTopic, parameter2, precisionValue: "F3", significantDigit: 3, isCorrectable: isCorrectable);
                     }
                 }
             }
@@ -1258,7 +1258,7 @@ namespace Ralsanex.Compliance.OLM
             string autocorrect = isCorrectable ? OlmComplianceCommonResource.Correctable : OlmComplianceCommonResource.Uncorrectable;
             if (thresholdFromTemplate != null)
             {
-                if (unitToConvert == Unit.Db || unitToConvert == Unit.DBPerKm)
+                if (unitToConvert == Unit.dB || unitToConvert == Unit.DBPerKm)
                 {
                     // Values are rounded before comparing. With 4 digits, 0.30004 and 0.3 count as
                     // equal.
@@ -1267,7 +1267,7 @@ namespace Ralsanex.Compliance.OLM
                 }
                 else
                 {
-                    if (Math.Round(Ralsanex.Kernos.Convert.ToUnit(thresholdFromFile.Fail, Unit.Meter, unitToConvert), significantDigit) != Math.Round(Ralsanex.Kernos.Convert.ToUnit(thresholdFromTemplate.Fail, Unit.Meter, unitToConvert), significantDigit))
+                    if (Math.Round(Ralsanex.Kernos.Convert.ToUnit(thresholdFromFile.Fail, Unit.m, unitToConvert), significantDigit) != Math.Round(Ralsanex.Kernos.Convert.ToUnit(thresholdFromTemplate.Fail, Unit.m, unitToConvert), significantDigit))
                         expectedValue = GetFormattedValue(thresholdFromTemplate.Fail, unitToConvert, precisionValue);
                 }
             }
@@ -1297,7 +1297,7 @@ namespace Ralsanex.Compliance.OLM
         {
             switch (newUnit)
             {
-                case Unit.Db:
+                case Unit.dB:
                     return inputValue.ToString(precisionFormat) + " " + newUnit;
                 case Unit.DBPerKm:
                     return inputValue.ToString(precisionFormat) + " dB/km";
@@ -1312,7 +1312,7 @@ namespace Ralsanex.Compliance.OLM
                         inputValue = 0;
                     }
 
-                    return Ralsanex.Kernos.Convert.ToUnit(inputValue, Unit.Meter, newUnit).ToString(precisionFormat) + " " +
+                    return Ralsanex.Kernos.Convert.ToUnit(inputValue, Unit.m, newUnit).ToString(precisionFormat) + " " +
                            newUnit;
                 }
             }

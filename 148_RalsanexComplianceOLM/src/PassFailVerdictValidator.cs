@@ -193,8 +193,8 @@ namespace Ralsanex.Compliance.OLM
                 if (y.Value < minimumLinkLossProfile.Fail && minimumLinkLossProfile.Applicable)
                 {
                     tempParameter = Ralsanex.Compliance.OLM.Properties.Resources.MinimumLinkLoss + " " + string.Format("({0} nm)", y.Wavelength);
-                    actualValue = y.DisplayValue + " " + Unit.Decibel;
-                    expectedValue = ">= " + GetFormattedValue(minimumLinkLossProfile.Fail, Unit.Decibel, "F3");
+                    actualValue = y.DisplayValue + " " + Unit.dB;
+                    expectedValue = ">= " + GetFormattedValue(minimumLinkLossProfile.Fail, Unit.dB, "F3");
                     tempResults = new ValidatorResults();
                     tempResults.Problem = Path.GetFileName(fileName);
                     tempResults.Type = Ralsanex.Compliance.OLM.Properties.Resources.OLM;
@@ -208,8 +208,8 @@ namespace Ralsanex.Compliance.OLM
                 else if (y.Value > maximumLinkLossProfile.Fail && maximumLinkLossProfile.Applicable)
                 {
                     tempParameter = Ralsanex.Compliance.OLM.Properties.Resources.MaximumLinkLoss + " " + string.Format("({0} nm)", y.Wavelength);
-                    actualValue = y.DisplayValue + " " + Unit.Decibel;                    
-                    expectedValue = "<= " + GetFormattedValue(maximumLinkLossProfile.Fail, Unit.Decibel, "F3");                    
+                    actualValue = y.DisplayValue + " " + Unit.dB;                    
+                    expectedValue = "<= " + GetFormattedValue(maximumLinkLossProfile.Fail, Unit.dB, "F3");                    
                     tempResults = new ValidatorResults();
                     tempResults.Problem = Path.GetFileName(fileName);
                     tempResults.Type = Ralsanex.Compliance.OLM.Properties.Resources.OLM;
@@ -231,8 +231,8 @@ namespace Ralsanex.Compliance.OLM
                     if (y.Value > getMaximumDynamicValue)
                     {
                         tempParameter = Ralsanex.Compliance.OLM.Properties.Resources.MaxDynamicLoss + " " + string.Format("({0} nm)", y.Wavelength);
-                        actualValue = y.DisplayValue + " " + Unit.Decibel;
-                        expectedValue = "<= " + GetFormattedValue(getMaximumDynamicValue, Unit.Decibel, "F3");
+                        actualValue = y.DisplayValue + " " + Unit.dB;
+                        expectedValue = "<= " + GetFormattedValue(getMaximumDynamicValue, Unit.dB, "F3");
                     }
 
                     // actualValue was reset after the min/max rows, so non-null here means only
@@ -402,8 +402,8 @@ namespace Ralsanex.Compliance.OLM
                 if (y.Value < minimumLinkOrlProfile.Fail)
                 {
                     tempParameter = Ralsanex.Compliance.OLM.Properties.Resources.MaximumLinkORL + " " + string.Format("({0} nm)", y.Wavelength);
-                    actualValue = y.DisplayValue + " " + Unit.Decibel;
-                    expectedValue = ">= " + GetFormattedValue(minimumLinkOrlProfile.Fail, Unit.Decibel, "F2");
+                    actualValue = y.DisplayValue + " " + Unit.dB;
+                    expectedValue = ">= " + GetFormattedValue(minimumLinkOrlProfile.Fail, Unit.dB, "F2");
                 }
 
                 if (actualValue != null)
@@ -669,8 +669,8 @@ namespace Ralsanex.Compliance.OLM
                     (actualRefletance > expectedReflectanceByElement))
                 {
                     tempParameter = string.Format(Ralsanex.Compliance.OLM.Properties.Resources.Element_Position, y.Position) + ", " + tempParam;
-                    actualValue = y.DisplayValueRef + " " + Unit.Decibel;
-                    expectedValue = SetExpectedValue(">", expectedReflectanceByElement, Unit.Decibel, "F1");
+                    actualValue = y.DisplayValueRef + " " + Unit.dB;
+                    expectedValue = SetExpectedValue(">", expectedReflectanceByElement, Unit.dB, "F1");
                 }
                 if (actualValue != null)
                 {
@@ -720,8 +720,8 @@ namespace Ralsanex.Compliance.OLM
                     (actualLoss > expectedLossByElement))
                 {
                     tempParameter = string.Format(Ralsanex.Compliance.OLM.Properties.Resources.Element_Position, y.Position) + ", " + tempParam;
-                    actualValue = y.DisplayValueLoss + " " + Unit.Decibel;
-                    expectedValue = SetExpectedValue("<", expectedLossByElement, Unit.Decibel, "F3");
+                    actualValue = y.DisplayValueLoss + " " + Unit.dB;
+                    expectedValue = SetExpectedValue("<", expectedLossByElement, Unit.dB, "F3");
                 }
                 if (actualValue != null)
                 {
@@ -777,10 +777,10 @@ namespace Ralsanex.Compliance.OLM
                 {
                     tempParameter = tempParam;
                     actualValue = y.DisplayValueAttenuation;
-                    expectedValue = SetExpectedValue("<", expectedLossByElement, Unit.Decibel, "F3", false);
+                    expectedValue = SetExpectedValue("<", expectedLossByElement, Unit.dB, "F3", false);
                     // The formatted value carries the decibel unit, and it is replaced so the
                     // expected value reads in dB/km like the actual value.
-                    expectedValue = expectedValue.Replace(Unit.Decibel.ToString(), "dB/km");
+                    expectedValue = expectedValue.Replace(Unit.dB.ToString(), "dB/km");
                 }
                 if (actualValue != null)
                 {
@@ -1047,7 +1047,7 @@ namespace Ralsanex.Compliance.OLM
         {
             // Decibel and dB/km values are formatted as is, so NaN shows as text. Only distances
             // are clamped at zero and converted from metres to the display unit.
-            if (newUnit == Unit.Decibel)
+            if (newUnit == Unit.dB)
             {
                 return inputValue.ToString(precisionFormat) + " " + newUnit;
             }
@@ -1063,7 +1063,7 @@ namespace Ralsanex.Compliance.OLM
             {
                 inputValue = 0;
             }
-            return Kernos.Convert.ToUnit(inputValue, Unit.Meter, newUnit).ToString(precisionFormat) + " " + newUnit;
+            return Kernos.Convert.ToUnit(inputValue, Unit.m, newUnit).ToString(precisionFormat) + " " + newUnit;
         }
 
         private static BasicThreshold GetBasicThreshold(Thresholds thresholds, double wavelength, FiberTypes fiberType)

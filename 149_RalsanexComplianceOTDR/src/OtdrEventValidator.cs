@@ -68,7 +68,7 @@ namespace Ralsanex.Compliance.OTDR
                     // An added-by-user event opens a run; every event from here on, itself
                     // included, counts towards the added-event total until a removed-by-user event
                     // closes the run.
-                    if ((physicalEvent.Status & EventStatus.AddedByUser) == EventStatus.AddedByUser)
+                    if ((physicalEvent.Status & EventStatus.Added) == EventStatus.Added)
                     {
                         userModifyStart = true;
                     }

@@ -45,14 +45,14 @@ namespace Ralsanex.Compliance.OTDR
                 // sources. For example, 1550.12e-9 m gives "1550" and "1550.12".
                 if (fileData.SinglePulseTraces.Count > 0)
                 {
-                    var wavelength = (fileData.SinglePulseTraces[0].Wavelength.ToUnit(Unit.meters, Unit.Nanometer)).ToString("F0");
+                    var wavelength = (fileData.SinglePulseTraces[0].Wavelength.ToUnit(Unit.m, Unit.nm)).ToString("F0");
                     List<string> multiWavelength = new List<string>();
                     // The first trace alone decides whether the whole file is treated as tunable.
                     if (fileData.SinglePulseTraces[0].TunableWavelength)
                     {
                         foreach (var singlePulseTrace in fileData.SinglePulseTraces)
                         {
-                            var usedWavelength = (singlePulseTrace.ExactWavelength.ToUnit(Unit.meters, Unit.Nanometer)).ToString("F2");
+                            var usedWavelength = (singlePulseTrace.ExactWavelength.ToUnit(Unit.m, Unit.nm)).ToString("F2");
                             multiWavelength.Add(usedWavelength);
                         }
 
@@ -61,7 +61,7 @@ namespace Ralsanex.Compliance.OTDR
                     {
                         foreach (var singlePulseTrace in fileData.SinglePulseTraces)
                         {
-                            var usedWavelength = (singlePulseTrace.Wavelength.ToUnit(Unit.meters, Unit.Nanometer)).ToString("F0");
+                            var usedWavelength = (singlePulseTrace.Wavelength.ToUnit(Unit.m, Unit.nm)).ToString("F0");
                             multiWavelength.Add(usedWavelength);
                         }
                        

@@ -181,7 +181,7 @@ namespace Ralsanex.Compliance.Probe
         /// </summary>
         private static string GetFipZoneDisplayData(double data)
         {
-            data = Ralsanex.Kernos.Convert.ToUnit(data, Unit.Micrometer2, Unit.Meter);
+            data = Ralsanex.Kernos.Convert.ToUnit(data, Unit.MAm, Unit.m);
             if (double.IsInfinity(data))
             {
                 return "∞";

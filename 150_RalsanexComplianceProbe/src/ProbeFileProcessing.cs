@@ -233,7 +233,7 @@ namespace Ralsanex.Compliance.Probe
         /// </summary>
         private static string GetFipZoneDisplayData(double data)
         {
-            data = Convert.ToUnit(data, Unit.Micrometer2, Unit.Meter);
+            data = Convert.ToUnit(data, Unit.MAm, Unit.m);
             if (double.IsInfinity(data))
             {
                 return "∞";
@@ -248,8 +248,8 @@ namespace Ralsanex.Compliance.Probe
         /// </summary>
         internal static string GetDiameterString(double internalDiameter, double externalDiameter)
         {
-            string internalDiameterString = string.Format("{0} {1}", Convert.ToUnit(internalDiameter, Unit.Micrometer2, Unit.Meter), "µm");
-            string externalDiameterString = string.Format("{0} {1}", Convert.ToUnit(externalDiameter, Unit.Micrometer2, Unit.Meter), "µm");
+            string internalDiameterString = string.Format("{0} {1}", Convert.ToUnit(internalDiameter, Unit.MAm, Unit.m), "µm");
+            string externalDiameterString = string.Format("{0} {1}", Convert.ToUnit(externalDiameter, Unit.MAm, Unit.m), "µm");
             return string.Format("{0} -> {1}", internalDiameterString, externalDiameterString);
         }
         #endregion

@@ -75,11 +75,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
 		private static void ClearCouplerAndSplitter(PhysicalEvent physicalEvent)
 		{
-			if ((physicalEvent.Status & EventStatus.Coupler) == EventStatus.Coupler)
+			if ((physicalEvent.Status & EventStatus.CouplerPort) == EventStatus.CouplerPort)
 			{
 				// XOR only runs after the bit is confirmed set, so it always clears the bit and
 				// never sets it.
-				physicalEvent.Status = physicalEvent.Status ^ EventStatus.Coupler;
+				physicalEvent.Status = physicalEvent.Status ^ EventStatus.CouplerPort;
 			}
 
 			if ((physicalEvent.Status & EventStatus.Splitter) == EventStatus.Splitter)
@@ -166,7 +166,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 		private static void SetEventAsCoupler(PhysicalEvent physicalEvent, EventStatus currentStatus)
 		{
 			// A coupler only adds a flag; echo flags, type and reflectance are kept.
-			physicalEvent.Status = physicalEvent.Status | EventStatus.Coupler;
+			physicalEvent.Status = physicalEvent.Status | EventStatus.CouplerPort;
 			if (!currentStatus.Equals(physicalEvent.Status))
 			{
 				physicalEvent.Changed = true;

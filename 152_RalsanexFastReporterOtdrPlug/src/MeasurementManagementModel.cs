@@ -1120,7 +1120,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             physicalEvent.SubCursorA = subMarkerAPosition;
                             physicalEvent.CursorB = markerBPosition;
                             physicalEvent.SubCursorB = subMarkerBPosition;
-                            physicalEvent.Status = EventStatus.AddedByUser;
+                            physicalEvent.Status = EventStatus.Added;
 
                             double tolerance = ToleranceUtility.GetTolerance(OtdrFileProcessing.GetPulseWithUnit(singleTrace), singleTrace);
                             analysis.EventMatchingTolerance = tolerance;
@@ -1331,7 +1331,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             try
                             {
                                 physicalEvent.CursorA = markerAPosition;
-                                physicalEvent.Status = EventStatus.AddedByUser;
+                                physicalEvent.Status = EventStatus.Added;
 
                                 double tolerance = ToleranceUtility.GetTolerance(OtdrFileProcessing.GetPulseWithUnit(singleTrace), singleTrace);
                                 analysis.EventMatchingTolerance = tolerance;
@@ -1851,7 +1851,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     physicalEvent.CursorA = OtdrBaseFileProcessing.TransformValueToMeters(cursorAPosition, ServiceRepository.ApplicationSetting.DistanceUnit);
                     physicalEvent.CursorB = OtdrBaseFileProcessing.TransformValueToMeters(cursorBPosition, ServiceRepository.ApplicationSetting.DistanceUnit);
                     physicalEvent.SubCursorB = OtdrBaseFileProcessing.TransformValueToMeters(subCursorBPosition, ServiceRepository.ApplicationSetting.DistanceUnit);
-                    physicalEvent.Status = EventStatus.AddedByUser;
+                    physicalEvent.Status = EventStatus.Added;
                     
                     PhysicalEvent eventToInsert = physicalEvent;
                     eventToInsert.Type = EventType.Event;
@@ -2433,7 +2433,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     // status of Ma plus CouplerEvent becomes CouplerEvent plus
                                     // AddedByUser.
                                     evtStatus &= ~EventStatus.Manual;
-                                    physicalEvent.Status = evtStatus | EventStatus.AddedByUser;
+                                    physicalEvent.Status = evtStatus | EventStatus.Added;
                                     try
                                     {
                                         // The event is reversed when the target direction differs
@@ -2683,7 +2683,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                                 // FiberEnd and UserMarker flags. Example: FiberEnd
                                                 // alone passes this type test, while FiberEnd
                                                 // together with UserMarker does not.
-                                                if ((physicalEvent.Status & EventStatus.FiberEnd) == EventStatus.FiberEnd
+                                                if ((physicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber
                                                     || (physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart
                                                     || (physicalEvent.Type & (EventType.FiberEnd | EventType.Event)) == (EventType.FiberEnd | EventType.Event))
 
@@ -2796,7 +2796,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                                                     analysis.Trace = singleTrace;
 
-                                                    if ((physicalEvent.Status & EventStatus.FiberEnd) == EventStatus.FiberEnd
+                                                    if ((physicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber
                                                      || (physicalEvent.Type & (EventType.FiberEnd | EventType.Event)) == (EventType.FiberEnd | EventType.Event)
                                                      || (physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                                                     {

@@ -1062,8 +1062,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                     if (!Double.IsNaN(referenceSoftwareContext.ManualZoomXMin) && !Double.IsNaN(referenceSoftwareContext.ManualZoomXMax) && !Double.IsNaN(referenceSoftwareContext.ManualZoomYMax) && !Double.IsNaN(referenceSoftwareContext.ManualZoomYMin))
                     {
-                        double refMaxXMeters = OtdrBaseFileProcessing.TransformValueToMeters(referenceSoftwareContext.ManualZoomXMax, Unit.Meters);
-                        double refMinXMeters = OtdrBaseFileProcessing.TransformValueToMeters(referenceSoftwareContext.ManualZoomXMin, Unit.Meters);
+                        double refMaxXMeters = OtdrBaseFileProcessing.TransformValueToMeters(referenceSoftwareContext.ManualZoomXMax, Unit.m);
+                        double refMinXMeters = OtdrBaseFileProcessing.TransformValueToMeters(referenceSoftwareContext.ManualZoomXMin, Unit.m);
 
                         // The zoom box must fit within the current range widened by 2000 m in X
                         // and by 2 in the sample units in Y; otherwise a warning is shown.

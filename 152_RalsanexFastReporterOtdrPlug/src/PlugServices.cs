@@ -1658,14 +1658,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // found.
             if (linkElement.SubLinkElements == null || linkElement.SubLinkElements.Count == 0)
             {
-                if (!linkElement.Hidden && (((linkElement.Status & Olm.LinkElementStatus.SpanEnd) == Olm.LinkElementStatus.SpanEnd) || ((linkElement.Status & (Olm.LinkElementStatus.SpanStart | Olm.LinkElementStatus.SpanEnd)) == (Olm.LinkElementStatus.SpanStart | Olm.LinkElementStatus.SpanEnd))))
+                if (!linkElement.Hidden && (((linkElement.Status & Olm.LinkElementStatus.LinkEnd) == Olm.LinkElementStatus.LinkEnd) || ((linkElement.Status & (Olm.LinkElementStatus.LinkStart | Olm.LinkElementStatus.LinkEnd)) == (Olm.LinkElementStatus.LinkStart | Olm.LinkElementStatus.LinkEnd))))
                 {
                     return linkElement.PhysicalEvents[0].PhysicalEvent.CursorAIndex;
                 }
             }
             else
             {
-                foreach (SubLinkElement subLinkElement in linkElement.SubLinkElements.Where(subElement => !subElement.Hidden).Where(subElement => ((subElement.Status & Olm.LinkElementStatus.SpanEnd) == Olm.LinkElementStatus.SpanEnd) || ((subElement.Status & (Olm.LinkElementStatus.SpanStart | Olm.LinkElementStatus.SpanEnd)) == (Olm.LinkElementStatus.SpanStart | Olm.LinkElementStatus.SpanEnd))))
+                foreach (SubLinkElement subLinkElement in linkElement.SubLinkElements.Where(subElement => !subElement.Hidden).Where(subElement => ((subElement.Status & Olm.LinkElementStatus.LinkEnd) == Olm.LinkElementStatus.LinkEnd) || ((subElement.Status & (Olm.LinkElementStatus.LinkStart | Olm.LinkElementStatus.LinkEnd)) == (Olm.LinkElementStatus.LinkStart | Olm.LinkElementStatus.LinkEnd))))
                 {
                     return subLinkElement.PhysicalEvents[0].PhysicalEvent.CursorAIndex;
                 }

@@ -859,6 +859,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDRZoom100.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ZoomNormal_15;
             this.ribBtnOTDRZoom100.Name = "ribBtnOTDRZoom100";
+            this.ribBtnOTDRZoom100.Tag = "ButtonZoom100";
             this.ribBtnOTDRZoom100.CanCustomize = true;
             this.ribBtnOTDRZoom100.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRZoom100.Enabled = false;
@@ -870,6 +871,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDRZoomHorizontal.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.Horizontal_15;
             this.ribBtnOTDRZoomHorizontal.Name = "ribBtnOTDRZoomHorizontal";
+            this.ribBtnOTDRZoomHorizontal.Tag = "ButtonHorizontalZoom";
             this.ribBtnOTDRZoomHorizontal.CanCustomize = true;
             this.ribBtnOTDRZoomHorizontal.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRZoomHorizontal.Enabled = false;
@@ -881,6 +883,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDRZoomVertical.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.Vertical_15;
             this.ribBtnOTDRZoomVertical.Name = "ribBtnOTDRZoomVertical";
+            this.ribBtnOTDRZoomVertical.Tag = "ButtonVerticalZoom";
             this.ribBtnOTDRZoomVertical.CanCustomize = true;
             this.ribBtnOTDRZoomVertical.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRZoomVertical.Enabled = false;
@@ -892,6 +895,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDRZoomVerticalHorizontal.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.HorizontalVertical_15;
             this.ribBtnOTDRZoomVerticalHorizontal.Name = "ribBtnOTDRZoomVerticalHorizontal";
+            this.ribBtnOTDRZoomVerticalHorizontal.Tag = "ButtonHorizontalVerticalZoom";
             this.ribBtnOTDRZoomVerticalHorizontal.CanCustomize = true;
             this.ribBtnOTDRZoomVerticalHorizontal.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRZoomVerticalHorizontal.Enabled = false;
@@ -904,6 +908,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             this.ribBtnOTDRZoomUndoZoom.Enabled = false;
             this.ribBtnOTDRZoomUndoZoom.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.Previous_zoom_15;
             this.ribBtnOTDRZoomUndoZoom.Name = "ribBtnOTDRZoomUndoZoom";
+            this.ribBtnOTDRZoomUndoZoom.Tag = "ButtonUndoZoom";
             this.ribBtnOTDRZoomUndoZoom.CanCustomize = true;
             this.ribBtnOTDRZoomUndoZoom.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRZoomUndoZoom.Enabled = false;
@@ -935,6 +940,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDRManualZoomfromFile.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ButtonZoomFromFile_Image;
             this.ribBtnOTDRManualZoomfromFile.Name = "ribBtnOTDRManualZoomfromFile";
+            this.ribBtnOTDRManualZoomfromFile.Tag = "ButtonFromFile";
             this.ribBtnOTDRManualZoomfromFile.CanCustomize = true;
             this.ribBtnOTDRManualZoomfromFile.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRManualZoomfromFile.Enabled = false;
@@ -946,6 +952,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDRZoomEventSplice.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ZoomOnEventSplice;
             this.ribBtnOTDRZoomEventSplice.Name = "ribBtnOTDRZoomEventSplice";
+            this.ribBtnOTDRZoomEventSplice.Tag = "ButtonA1";
             this.ribBtnOTDRZoomEventSplice.CanCustomize = true;
             this.ribBtnOTDRZoomEventSplice.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRZoomEventSplice.Enabled = false;
@@ -957,6 +964,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDRZoomEventReflectance.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ZoomOnEventReflectance;
             this.ribBtnOTDRZoomEventReflectance.Name = "ribBtnOTDRZoomEventReflectance";
+            this.ribBtnOTDRZoomEventReflectance.Tag = "ButtonA2";
             this.ribBtnOTDRZoomEventReflectance.CanCustomize = true;
             this.ribBtnOTDRZoomEventReflectance.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRZoomEventReflectance.Enabled = false;
@@ -968,6 +976,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDRZoom4Markers.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.All_4_marker;
             this.ribBtnOTDRZoom4Markers.Name = "ribBtnOTDRZoom4Markers";
+            this.ribBtnOTDRZoom4Markers.Tag = "Button4Markers";
             this.ribBtnOTDRZoom4Markers.CanCustomize = true;
             this.ribBtnOTDRZoom4Markers.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRZoom4Markers.Enabled = false;
@@ -979,6 +988,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             this.ribBtnOTDREventFromFile.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ButtonSelectEventFromFile_Image;
             this.ribBtnOTDREventFromFile.Name = "ribBtnOTDREventFromFile";
+            this.ribBtnOTDREventFromFile.Tag = "ButtonSelectEventFromFile";
             this.ribBtnOTDREventFromFile.CanCustomize = true;
             this.ribBtnOTDREventFromFile.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDREventFromFile.Enabled = false;
@@ -1787,6 +1797,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             this.ribBtnOTDRGraphicView.Checked = true;
             this.ribBtnOTDRGraphicView.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ButtonGraphicView_Image;
             this.ribBtnOTDRGraphicView.Name = "ribBtnOTDRGraphicView";
+            this.ribBtnOTDRGraphicView.Tag = "Graphic View";
             this.ribBtnOTDRGraphicView.CanCustomize = true;
             this.ribBtnOTDRGraphicView.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRGraphicView.Enabled = false;
@@ -1799,6 +1810,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             this.ribBtnOTDRLinearView.AutoCheckOnClick = true;
             this.ribBtnOTDRLinearView.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ButtonLinearViewEnabled_Image1;
             this.ribBtnOTDRLinearView.Name = "ribBtnOTDRLinearView";
+            this.ribBtnOTDRLinearView.Tag = "Linear View";
             this.ribBtnOTDRLinearView.CanCustomize = true;
             this.ribBtnOTDRLinearView.Category = resources.GetString("Category_OTDRTab");
             this.ribBtnOTDRLinearView.Enabled = false;

@@ -21,7 +21,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 {
 	internal static class OltsApplicationPreference
 	{
-		private static Unit oltsDistanceUnit = Unit.Kilometer;
+		private static Unit oltsDistanceUnit = Unit.km;
 		private static TimeFormat oltsTimeFormat = TimeFormat.LocalTime;
 		private static bool showTimeDiff;
 		private static string disPlayDistanceUnit = string.Empty;
@@ -155,19 +155,19 @@ namespace Ralsanex.FastReporter.OltsPlug
 			string text = string.Empty;
 			switch (oltsUnit)
 			{
-			case Unit.Kilometer:
+			case Unit.km:
 				text = Resource.RT_km;
 				break;
-			case Unit.Mile:
+			case Unit.mi:
 				text = Resource.RT_mi;
 				break;
 			case Unit.kft:
 				text = Resource.RT_kft;
 				break;
-			case Unit.Meter:
+			case Unit.m:
 				text = Resource.RT_m;
 				break;
-			case Unit.Feet:
+			case Unit.ft:
 				text = Resource.RT_ft;
 				break;
 			}

@@ -900,11 +900,11 @@ namespace Ralsanex.FastReporter.OltsPlug
 
             if (selectedPowerUnit == "dB")
             {
-                selectedDisplayPowerUnit = Kernos.Unit.Loss;
+                selectedDisplayPowerUnit = Kernos.Unit.dB;
             }
             else if (selectedPowerUnit == "dBm")
             {
-                selectedDisplayPowerUnit = Kernos.Unit.Dbm;
+                selectedDisplayPowerUnit = Kernos.Unit.dBm;
             }
 
             return selectedDisplayPowerUnit;

@@ -2134,7 +2134,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                     }
                 }
 
-                if (measure.MeasurementUnit == Unit.Loss)
+                if (measure.MeasurementUnit == Unit.dB)
                 {
                     measurementState = Kernos.MeasureState.Undefined;
                     // If no loss limit applies, the state stays Undefined rather than defaulting

@@ -753,7 +753,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     // The fail value is kept twice: in dBm for the numeric comparison and in watts
                     // for the linear text. Both come from the unit the user chose in the grid.
                     failValueDbm = Kernos.Convert.ToUnit(failValue, originalUnit, Unit.dBm);
-                    failValueWatt = Kernos.Convert.ToUnit(failValue, originalUnit, Unit.Watt, out newScaledUnit);
+                    failValueWatt = Kernos.Convert.ToUnit(failValue, originalUnit, Unit.W, out newScaledUnit);
                     if (thresholdItem.Name.Equals(Resource.MinimumPower))
                     {
                       if (opmThreshold.Min == null)
@@ -794,7 +794,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         opmThreshold.Min.Applied = measurement is Ppm1Measurement && !opticalMeasurement.Measurement.SubType.Equals("PX1") && !Ralsanex.FastReporter.Olts.OPM.OpmFileProcessing.GetSupType(opticalMeasurement).Equals("Power");
                         // Default values are always stored in dBm, so they are converted from dBm
                         // no matter which unit the grid currently shows.
-                        var defaultValueWatt = Kernos.Convert.ToUnit(thresholdItem.FailValue.DefaultValue, Unit.dBm, Unit.Watt, out newScaledUnit);
+                        var defaultValueWatt = Kernos.Convert.ToUnit(thresholdItem.FailValue.DefaultValue, Unit.dBm, Unit.W, out newScaledUnit);
                         UpdateOpmMfPowerThreshold(opmThreshold.Min, thresholdItem.FailValue.DefaultValue, defaultValueWatt, newScaledUnit);
                       }
                     }
@@ -832,7 +832,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         // not. For a Ppm1 measurement that is not PX1 and not of sub type Power,
                         // only the minimum is applied after a reset.
                         opmThreshold.Max.Applied = !(measurement is Ppm1Measurement) || opticalMeasurement.Measurement.SubType.Equals("PX1") || Ralsanex.FastReporter.Olts.OPM.OpmFileProcessing.GetSupType(opticalMeasurement).Equals("Power");
-                        var defaultValueWatt = Kernos.Convert.ToUnit(thresholdItem.FailValue.DefaultValue, Unit.dBm, Unit.Watt, out newScaledUnit);
+                        var defaultValueWatt = Kernos.Convert.ToUnit(thresholdItem.FailValue.DefaultValue, Unit.dBm, Unit.W, out newScaledUnit);
                         UpdateOpmMfPowerThreshold(opmThreshold.Max, thresholdItem.FailValue.DefaultValue, defaultValueWatt, newScaledUnit);
                       }
                     }
@@ -1072,10 +1072,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
       var powerUnit = PMFormatter.CurrentFormatter;
       // Changes the unit on the shared current formatter, not on a copy. Later users of
       // PMFormatter.CurrentFormatter will see watts.
-      powerUnit.PowerUnit = Unit.Watt;
+      powerUnit.PowerUnit = Unit.W;
       // The linear text is converted from the grid's raw fail value in its own unit, not from the
       // rounded dBm value.
-      var thresholdInWatts = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), thresholdUnit, Unit.Watt);
+      var thresholdInWatts = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), thresholdUnit, Unit.W);
       var updatedValue = powerUnit.FormatThresholdPower(thresholdInWatts, true);
       thresholds.Formatted.Linear = updatedValue.ToString(CultureInfo.InvariantCulture);
     }
@@ -1122,10 +1122,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
       maxIntencity.Log = updatedValue;
       intencity.Log = updatedValue;
       var powerUnit = PMFormatter.CurrentFormatter;
-      powerUnit.PowerUnit = Unit.Watt;
+      powerUnit.PowerUnit = Unit.W;
       // The linear text for both limits comes from the grid's fail value converted to watts, so
       // both show identical text.
-      var thresholdInWatts = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), thresholdUnit, Unit.Watt);
+      var thresholdInWatts = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), thresholdUnit, Unit.W);
       var value1 = powerUnit.FormatThresholdPower(thresholdInWatts, true);
       updatedValue = value1.ToString(CultureInfo.InvariantCulture);
       var linear = opmMeasurement.Thresholds.Min.Formatted;
@@ -1215,13 +1215,13 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 {
                   // Restores the fixed defaults: a maximum of 15 dBm and a minimum of -45 dBm,
                   // both applied, on each threshold that already exists.
-                  measureThreshold.MaximumPower.Fail = Kernos.Convert.ToUnit(15d, Unit.dBm, Unit.DecibelMilliWatt);
+                  measureThreshold.MaximumPower.Fail = Kernos.Convert.ToUnit(15d, Unit.dBm, Unit.dBm);
                   measureThreshold.MaximumPower.Applicable = true;
                 }
 
                 if (measureThreshold.MinimumPower != null)
                 {
-                  measureThreshold.MinimumPower.Fail = Kernos.Convert.ToUnit(-45d, Unit.dBm, Unit.DecibelMilliWatt);
+                  measureThreshold.MinimumPower.Fail = Kernos.Convert.ToUnit(-45d, Unit.dBm, Unit.dBm);
                   measureThreshold.MinimumPower.Applicable = true;
                 }
 
@@ -1334,7 +1334,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     {
                       // Despite the variable's name, this value is in watts. The PM file keeps
                       // fail levels in watts.
-                      maximumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.Watt);
+                      maximumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.W);
                     }
 
                     if (thresholdItem.Name == Resource.MaximumPower && measureThreshold.MaximumPower != null)
@@ -1401,7 +1401,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       {
         var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(threshold.FailValue.Unit);
         // This converts to watts, so the comparison below is also done in watts.
-        var maximumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(threshold.FailValue.Value), unitEnumValue, Unit.Watt);
+        var maximumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(threshold.FailValue.Value), unitEnumValue, Unit.W);
 
         // Reads MinimumPower without a null check. This assumes the PM threshold always has a
         // minimum entry.
@@ -1475,7 +1475,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
       {
         var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(threshold.FailValue.Unit);
-        var minimumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(threshold.FailValue.Value), unitEnumValue, Unit.Watt);
+        var minimumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(threshold.FailValue.Value), unitEnumValue, Unit.W);
         // The maximum is checked for null here, unlike the minimum in the matching maximum path.
         if (measureThreshold.MaximumPower != null && measureThreshold.MaximumPower.Applicable)
         {
@@ -1549,12 +1549,12 @@ namespace Ralsanex.FastReporter.PPMPlug350
       Unit unit;
       // Converts a dBm value to watts with automatic scaling. The unit it reports, such as µW, is
       // written into the grid along with the value.
-      newValue = Kernos.Convert.ToUnit(newValue, Unit.dBm, Unit.Watt, out unit);
+      newValue = Kernos.Convert.ToUnit(newValue, Unit.dBm, Unit.W, out unit);
       var unitEnumValue = Kernos.Convert.UnitToString((int)unit);
       foreach (var gridThreshold in from gridThreshold in grdPpmThresholds.ThresholdItems
                                     where gridThreshold.Name == thresholdName
                                           && ((string)gridThreshold.Identifier).Equals(measurement.MeasurementWindowInfo.MeasurementId.DisplayValue + measurement.TestFile.FileName)
-                                          && gridThreshold.WaveLength == Kernos.Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer)
+                                          && gridThreshold.WaveLength == Kernos.Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm)
                                     select gridThreshold)
       {
         gridThreshold.FailValue.Value = newValue;
@@ -1576,7 +1576,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       foreach (var gridThreshold in from gridThreshold in grdPpmThresholds.ThresholdItems
                                     where gridThreshold.Name == thresholdName
                                           && ((string)gridThreshold.Identifier).Equals(measurement.MeasurementWindowInfo.MeasurementId.DisplayValue + measurement.TestFile.FileName)
-                                          && gridThreshold.WaveLength == Kernos.Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer)
+                                          && gridThreshold.WaveLength == Kernos.Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm)
                                     select gridThreshold)
       {
         gridThreshold.FailValue.Value = newValue;

@@ -408,14 +408,14 @@ namespace Ralsanex.FastReporter.PPMPlug350
             foreach (PMMeasureData measureData in this.opmMeasure.Measures)
             {
                 // get the wavelength in nm
-                double measureWavelength = measureData.Wavelength.ToUnit(Unit.Meter, Unit.Nanometer);
+                double measureWavelength = measureData.Wavelength.ToUnit(Unit.m, Unit.nm);
 
                 // iterate all threshold items and get the appropriate thresholds based on wavelength
                 for (int thresholdIndex = 0; thresholdIndex < this.opmMeasure.Thresholds.Elements.Count; thresholdIndex++)
                 {
                     if (this.opmMeasure.Thresholds.Elements[thresholdIndex] != null)
                     {
-                        double atufmrWavelength = ((PMThreshold)this.opmMeasure.Thresholds.Elements[thresholdIndex]).Wavelength.ToUnit(Unit.Meter, Unit.Nanometer);
+                        double atufmrWavelength = ((PMThreshold)this.opmMeasure.Thresholds.Elements[thresholdIndex]).Wavelength.ToUnit(Unit.m, Unit.nm);
                         // This compares doubles exactly after unit conversion, so the two
                         // wavelengths must convert identically.
                         if (atufmrWavelength == measureWavelength)
@@ -712,7 +712,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     this.pmFormatter.PowerUnit = OpmPpmFileProcessing.GetAppropriateUnitForFormatter(Unit.MeterSquared);
                     if (thresholdPmMeasureData != null)
                     {
-                        double wavelengthNm = ((PMThreshold)thresholdPmMeasureData).Wavelength.ToUnit(Unit.Meter, Unit.Nanometer);
+                        double wavelengthNm = ((PMThreshold)thresholdPmMeasureData).Wavelength.ToUnit(Unit.m, Unit.nm);
                         this.CreateThresholdFields(predefinedThresholdName, thresholdPmMeasureData, wavelengthNm);
                     }
                 }

@@ -565,7 +565,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         // the unit is not amperes. An empty measure list never counts.
                         if (pmMeasure.Measures[0].MeasurementMode == PMMeasurementMode.ContinuousPower ||
                             (pmMeasure.Measures[0].MeasurementMode == PMMeasurementMode.ExternalTrigger &&
-                            pmMeasure.Measures[0].MeasurementUnit != Unit.Ampere))
+                            pmMeasure.Measures[0].MeasurementUnit != Unit.A))
                         {
                             isContainsOpmMeasurement = true;
                         }
@@ -588,7 +588,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.Watt)
             {
                 isConvert = true;
-                strUnit = " " + Ralsanex.Kernos.Convert.UnitToString((int)Unit.Watt);
+                strUnit = " " + Ralsanex.Kernos.Convert.UnitToString((int)Unit.W);
             }
 
             if (isConvert == true)
@@ -607,7 +607,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         Unit converterUnit;
                         // The converter may pick a scaled watt unit, so the unit text is taken
                         // from converterUnit rather than assumed.
-                        powerIndBm = Ralsanex.Kernos.Convert.ToUnit(powerIndBm, Unit.dBm, Unit.Watt, out converterUnit);
+                        powerIndBm = Ralsanex.Kernos.Convert.ToUnit(powerIndBm, Unit.dBm, Unit.W, out converterUnit);
                         strUnit = " " + Ralsanex.Kernos.Convert.UnitToString((int)converterUnit);
                     }
                 }
@@ -624,7 +624,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         /// <returns>measure unit.</returns>
         internal static Unit GetAppropriateUnitForFormatter(Unit measureUnit)
         {
-            Unit presentUnit = Unit.Undefined;
+            Unit presentUnit = Unit.None;
             // An unrecognized display setting leaves the unit Undefined.
             if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.FromMeasurement)
             {
@@ -636,7 +636,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             }
             else if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.Watt)
             {
-                presentUnit = Unit.Watt;
+                presentUnit = Unit.W;
             }
 
             return presentUnit;
@@ -695,7 +695,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
                 if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.Watt)
                 {
-                    powerUnitPreFormated = Ralsanex.Kernos.Convert.UnitToString((int)Unit.Watt);
+                    powerUnitPreFormated = Ralsanex.Kernos.Convert.UnitToString((int)Unit.W);
                 }
                 else if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.dBm ||
                     Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.FromMeasurement)
@@ -756,7 +756,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
                 if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.Watt)
                 {
-                    outUnit = Unit.Watt;
+                    outUnit = Unit.W;
                 }
                 else if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.dBm ||
                     Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.FromMeasurement)
@@ -803,7 +803,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             // An Undefined target unit means no conversion, and the dBm value is returned
             // unchanged.
-            if (unit != Unit.Undefined)
+            if (unit != Unit.None)
             {
                 if (double.IsInfinity(unitIndBm))
                 {
@@ -880,14 +880,14 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     // Default fail limits are used only where a wavelength has none. They are
                     // stored in watts: 15 dBm is about 31.6 mW, and -45 dBm below is about 31.6
                     // nW.
-                    threshold.Fail = Ralsanex.Kernos.Convert.ToUnit(15d, Unit.dBm, Unit.Watt);
+                    threshold.Fail = Ralsanex.Kernos.Convert.ToUnit(15d, Unit.dBm, Unit.W);
                     basicPMThreshold.MaximumPower = threshold;
                 }
 
                 if (basicPMThreshold.MinimumPower == null)
                 {
                     ThresholdValue threshold = new ThresholdValue();
-                    threshold.Fail = Ralsanex.Kernos.Convert.ToUnit(-45d, Unit.dBm, Unit.Watt);
+                    threshold.Fail = Ralsanex.Kernos.Convert.ToUnit(-45d, Unit.dBm, Unit.W);
                     basicPMThreshold.MinimumPower = threshold;
                 }
             }

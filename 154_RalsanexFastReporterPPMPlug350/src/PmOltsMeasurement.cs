@@ -697,8 +697,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 // display.
                 newRow[Resource.Wavelength] = Convert.ToUnit(
                     pMMeasureData.Wavelength,
-                    Unit.Nanometer,
-                    Unit.Nanometer);
+                    Unit.nm,
+                    Unit.nm);
 
                 // If the power cannot be formatted, the power cell stays empty but the row is
                 // still added with its verdict.

@@ -512,7 +512,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     var verdict = OpmPpmFileProcessing.SetStatus(thresholdsValidator, measureData);
                     // Wavelengths are stored in metres and converted to nanometres, because the
                     // upstream, downstream and video lists are matched in nm.
-                    var wavelengthInNm = Kernos.Convert.ToUnit(measureData.Wavelength, Unit.Meter, Unit.NanoMeter);
+                    var wavelengthInNm = Kernos.Convert.ToUnit(measureData.Wavelength, Unit.m, Unit.nm);
                     if (Constants.UpstreamWavelength.Contains(wavelengthInNm))
                     {
                         dataRow[Common.Properties.Resources.Wavelength] =
@@ -1073,8 +1073,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                             continue;
                         }
 
-                        var wavelength = Kernos.Convert.ToUnit(poMeasureData.Thresholds.Elements[k].Wavelength, Unit.Meter, Unit.NanoMeter);
-                        var dataWavelength = Kernos.Convert.ToUnit(pmMeasureData.Wavelength, Unit.Meter, Unit.NanoMeter);
+                        var wavelength = Kernos.Convert.ToUnit(poMeasureData.Thresholds.Elements[k].Wavelength, Unit.m, Unit.nm);
+                        var dataWavelength = Kernos.Convert.ToUnit(pmMeasureData.Wavelength, Unit.m, Unit.nm);
                         if (wavelength != dataWavelength)
                         {
                             continue;

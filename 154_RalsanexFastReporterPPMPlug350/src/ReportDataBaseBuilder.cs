@@ -295,7 +295,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 
                 // The wavelength is shown with its unit text appended. For example, 1310 becomes
                 // "1310 nm" when the unit prints as nm.
-                newDataRow["Wavelength1Value"] = threshold.WaveLength.Value.ToString() + " " + Unit.Nanometer.ToString();
+                newDataRow["Wavelength1Value"] = threshold.WaveLength.Value.ToString() + " " + Unit.nm.ToString();
                 newDataRow["Wavelength1"] = threshold.FailValue.Value?.ToString() + " " + threshold.FailValue.Unit;
                 dsPpm.Tables["OPMPPMThresholds"].Rows.Add(newDataRow);
             }
@@ -425,7 +425,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                  {
                      // Instrument wavelengths are in metres. They are converted to nm to match
                      // threshold wavelengths; for example, 1.31e-6 m becomes 1310 nm.
-                     ThresholdItemCollection waveLengthSpecificThresholds = GetWavelengthSpecificThresholds(measurement, Convert.ToUnit(measure.WavelengthDouble, Unit.Meter, Unit.Nanometer));
+                     ThresholdItemCollection waveLengthSpecificThresholds = GetWavelengthSpecificThresholds(measurement, Convert.ToUnit(measure.WavelengthDouble, Unit.m, Unit.nm));
 
                      if (dsPpm.Tables.Contains("OLMOPMPPMResults"))
                      {
@@ -439,7 +439,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                          {
                              foreach (DataRow oLMOPMPPMResultsRow in dsPpm.Tables["OLMOPMPPMResults"].Rows)
                              {
-                                 if (System.Convert.ToInt32(oLMOPMPPMResultsRow["MeasurementID"]) == olmMeasurementId && System.Convert.ToDouble(oLMOPMPPMResultsRow["Wavelength"]) == Convert.ToUnit(measure.WavelengthDouble, Unit.Meter, Unit.Nanometer))
+                                 if (System.Convert.ToInt32(oLMOPMPPMResultsRow["MeasurementID"]) == olmMeasurementId && System.Convert.ToDouble(oLMOPMPPMResultsRow["Wavelength"]) == Convert.ToUnit(measure.WavelengthDouble, Unit.m, Unit.nm))
                                  {
                                     this.AddPowerDataPpMforOlmReport(oLMOPMPPMResultsRow, measure, waveLengthSpecificThresholds, measurement);
                                     alreadyExist = true;
@@ -512,7 +512,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     {
                         newRow["Caption"] = "Maximum power";
                     }
-                    newRow["Wavelength1Value"] = threshold.WaveLength.Value.ToString() + " " + Unit.Nanometer.ToString();
+                    newRow["Wavelength1Value"] = threshold.WaveLength.Value.ToString() + " " + Unit.nm.ToString();
                     newRow["Wavelength1"] = threshold.FailValue.Value?.ToString() + " " + threshold.FailValue.Unit;
                     dataSet.Tables["OPMPPMThresholds"].Rows.Add(newRow);
                 }
@@ -532,7 +532,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                             }  
                              // The second-wavelength label is written on every row of this ID,
                              // even when the caption did not match the threshold type.
-                             existingDataRow["Wavelength2Value"] = threshold.WaveLength.Value.ToString() + " " + Unit.Nanometer.ToString();
+                             existingDataRow["Wavelength2Value"] = threshold.WaveLength.Value.ToString() + " " + Unit.nm.ToString();
                          }
                     }
                 }
@@ -543,7 +543,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         private void FillPpmResultDataForOlm(DataRow newDataRow, PM350C.Measure measure, ThresholdItemCollection thresholds,IMeasurement measurement,int olmMeasurementId)
         {
             newDataRow["MeasurementID"] = olmMeasurementId;
-            newDataRow["Wavelength"] = Convert.ToUnit(measure.WavelengthDouble, Unit.Meter, Unit.Nanometer);
+            newDataRow["Wavelength"] = Convert.ToUnit(measure.WavelengthDouble, Unit.m, Unit.nm);
             newDataRow["Power"] = this.CalculatePowerStringOlm(measure, measurement);
             Verdict status = this.GetPowerStatus(measure.Power, thresholds);
             newDataRow["PowerStatus"] = status;
@@ -859,10 +859,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
                 foreach (PMMeasureData measureData in measure.Measures)
                 {
-                    double wavelenthValue = Convert.ToUnit(measureData.Wavelength, Unit.Meter, Unit.Nanometer);
+                    double wavelenthValue = Convert.ToUnit(measureData.Wavelength, Unit.m, Unit.nm);
                     foreach (BasicPMThreshold threshold in measure.Thresholds.Elements)
                     {
-                        if (threshold != null && Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer) == wavelenthValue)
+                        if (threshold != null && Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm) == wavelenthValue)
                         {
                             DataRow newRow = null;
                             if (dsPpm.Tables.Contains("OLMOPMPPMResults"))
@@ -902,8 +902,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                             foreach (PMMeasureData measureData in measure.Measures)
                             {
 
-                                double measurementwavelength = Convert.ToUnit(threhsold.Wavelength, Unit.Meter, Unit.Nanometer);
-                                double resultwavelength = Convert.ToUnit(measureData.Wavelength, Unit.Meter, Unit.Nanometer);
+                                double measurementwavelength = Convert.ToUnit(threhsold.Wavelength, Unit.m, Unit.nm);
+                                double resultwavelength = Convert.ToUnit(measureData.Wavelength, Unit.m, Unit.nm);
 
                                 if (measurementwavelength == resultwavelength)
                                 {
@@ -953,7 +953,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         {
             PMFormatter measurementformatter = PMFormatter.CurrentFormatter;
             newRow["MeasurementID"] = olmMeasurementId;
-            newRow["Wavelength"] = Convert.ToUnit(measure.Wavelength, Unit.Meter, Unit.Nanometer);
+            newRow["Wavelength"] = Convert.ToUnit(measure.Wavelength, Unit.m, Unit.nm);
             // A NaN power shows "---" but still gets a verdict below.
             if (!(Double.IsNaN(measure.Power.Value)))
             {
@@ -1204,7 +1204,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 newRow["MeasurementID"] = measurementId;
                 newRow["ThresholdID"] = 0;
                 newRow["Caption"] = "Maximum power";
-                newRow["Wavelength1Value"] = (Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer).ToString() + " " + Unit.Nanometer.ToString());
+                newRow["Wavelength1Value"] = (Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm).ToString() + " " + Unit.nm.ToString());
                 if (threshold.MaximumPower.Applicable)
                 {
                     newRow["Wavelength1"] = measurementformatter.FormatThresholdPower(threshold.MaximumPower.Fail, true);
@@ -1220,7 +1220,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 // the Maximum row, which always gets it.
                 if (threshold.MinimumPower.Applicable)
                 {
-                    newRow["Wavelength1Value"] = (Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer).ToString() + " " + Unit.Nanometer.ToString());
+                    newRow["Wavelength1Value"] = (Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm).ToString() + " " + Unit.nm.ToString());
                     newRow["Wavelength1"] = measurementformatter.FormatThresholdPower(threshold.MinimumPower.Fail, true);
                 }
                 dataSet.Tables["OPMPPMThresholds"].Rows.Add(newRow);
@@ -1242,7 +1242,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                             dataRow["Wavelength2"] = measurementformatter.FormatThresholdPower(threshold.MaximumPower.Fail, true);
                         }
                         // The second-wavelength label is written on both caption rows of this ID.
-                        dataRow["Wavelength2Value"] = (Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer).ToString() + " " + Unit.Nanometer.ToString());
+                        dataRow["Wavelength2Value"] = (Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm).ToString() + " " + Unit.nm.ToString());
                     }
                 }
             }
@@ -2745,10 +2745,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
                 foreach (PMMeasureData data in measurementReaderObject.Measures)
                 {
-                    double wavelenthValue = Convert.ToUnit(data.Wavelength, Unit.Meter, Unit.Nanometer);
+                    double wavelenthValue = Convert.ToUnit(data.Wavelength, Unit.m, Unit.nm);
                     foreach (BasicPMThreshold threshold in measurementReaderObject.Thresholds.Elements)
                     {
-                        if ((threshold != null) && (Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer) == wavelenthValue) && (dsPpm.Tables.Contains("OPMResults") && dsPpm.Tables.Contains("OPMGeneralInformation")))
+                        if ((threshold != null) && (Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm) == wavelenthValue) && (dsPpm.Tables.Contains("OPMResults") && dsPpm.Tables.Contains("OPMGeneralInformation")))
                         {
                             DataRow newRow = dsPpm.Tables["OPMResults"].NewRow();
                             newRow["MeasurementID"] = olmMeasurementId;
@@ -2772,10 +2772,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
                 foreach (PMMeasureData data in measurementReaderObject.Measures)
                 {
-                    double wavelenthValue = Convert.ToUnit(data.Wavelength, Unit.Meter, Unit.Nanometer);
+                    double wavelenthValue = Convert.ToUnit(data.Wavelength, Unit.m, Unit.nm);
                     foreach (BasicPMThreshold threshold in measurementReaderObject.Thresholds.Elements)
                     {
-                        if (threshold != null && Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer) == wavelenthValue)
+                        if (threshold != null && Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm) == wavelenthValue)
                         {
                             PMFormatter measurementformatter = PMFormatter.CurrentFormatter;
                             if (dsPpm.Tables.Contains("PPMThresholds"))
@@ -2787,7 +2787,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                         // Single quotes in the file name are doubled so the name
                                         // is safe inside the quoted Select literal. Wavelength is
                                         // compared as text.
-                                        DataRow[] dRows = dsPpm.Tables["PPMThresholds"].Select("Wavelength='" + Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer).ToString() + "' and FileName = '" + measurement.TestFile.FileWindowInfo.FileName.Value?.ToString()?.Replace("'", "''") + "'");
+                                        DataRow[] dRows = dsPpm.Tables["PPMThresholds"].Select("Wavelength='" + Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm).ToString() + "' and FileName = '" + measurement.TestFile.FileWindowInfo.FileName.Value?.ToString()?.Replace("'", "''") + "'");
 
                                         if (dRows.Length > 0)
                                         {
@@ -2828,7 +2828,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                         {
                                             DataRow newRow = dsPpm.Tables["PPMThresholds"].NewRow();
                                             newRow["FileName"] = measurement.TestFile.FileWindowInfo.FileName.Value;
-                                            newRow["Wavelength"] = Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer);
+                                            newRow["Wavelength"] = Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm);
                                             if (threshold.MinimumPower.Applicable)
                                             {
                                                 if (OpmPpmFileProcessing.GetPowerWithOutUnit(measurementformatter.FormatThresholdPower(threshold.MinimumPower.Fail, true)).ToString().Equals(("---")))
@@ -2911,8 +2911,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                             foreach (PMMeasureData measureData in measure.Measures)
                             {
 
-                                double measurementwavelength = Convert.ToUnit(threhsold.Wavelength, Unit.Meter, Unit.Nanometer);
-                                double resultwavelength = Convert.ToUnit(measureData.Wavelength, Unit.Meter, Unit.Nanometer);
+                                double measurementwavelength = Convert.ToUnit(threhsold.Wavelength, Unit.m, Unit.nm);
+                                double resultwavelength = Convert.ToUnit(measureData.Wavelength, Unit.m, Unit.nm);
 
                                 if (measurementwavelength == resultwavelength)
                                 {
@@ -2946,7 +2946,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             newRow["MeasurementID"] = measurementId;
             // The wavelength is stored with its unit, for example "1490 nm", unlike the numeric
             // wavelength in the combined tables.
-            newRow["Wavelength"] = Convert.ToUnit(measure.Wavelength, Unit.Meter, Unit.Nanometer) + " " + Unit.Nanometer;
+            newRow["Wavelength"] = Convert.ToUnit(measure.Wavelength, Unit.m, Unit.nm) + " " + Unit.nm;
             newRow["Power"] = OpmPpmFileProcessing.GetPowerWithUnit(measure, measure.MeasurementUnit, ppMmeasure.DetectorType);
             if (threshold.MaximumPower.Applicable)
             {

@@ -244,10 +244,10 @@ namespace Ralsanex.FastReporter.CDPlug
             // dropped, not drawn as unused.
             foreach (var rgdData in singleEndedCd.RgdDatas.Where((RgdData rgdData) => CdXUtilities.IsRgdWavelengthInRange(measurement, singleEndedCd, rgdData)))
             {
-                var rgdDataWavelengthInNanometers = rgdData.Wavelength.ToUnit(Unit.Meter, Unit.Nanometer);
+                var rgdDataWavelengthInNanometers = rgdData.Wavelength.ToUnit(Unit.m, Unit.nm);
                 // Subtracting the reference before converting keeps the offset in seconds; the
                 // result is in ns to match the fitted RGD series.
-                var rgdDataGroupDelay = (rgdData.RelativeGroupDelay.Value - referenceGroupDelay).ToUnit(Unit.Second, Unit.Nanosecond);
+                var rgdDataGroupDelay = (rgdData.RelativeGroupDelay.Value - referenceGroupDelay).ToUnit(Unit.s, Unit.ns);
 
                 AddMarkCollection(rgdDataYes, rgdDataNo, rgdDataWavelengthInNanometers, rgdDataGroupDelay, rgdData.State == RgdState.HasMeasurement);
             }
@@ -264,13 +264,13 @@ namespace Ralsanex.FastReporter.CDPlug
             for (int i = 0; i < fittedWavelengths.Length; i++)
             {
                 //convert wavelength to nm
-                fittedWavelengthsInNanometers[i] = fittedWavelengths[i].ToUnit(Unit.Meter, Unit.Nanometer);
+                fittedWavelengthsInNanometers[i] = fittedWavelengths[i].ToUnit(Unit.m, Unit.nm);
 
                 // Convert the dispersion to ps/nm
                 var disp = ConvertDispersion(fittedChromaticDispersion[i]);
 
                 //case CD coefficient
-                var fiberLength = (singleEndedCd.FiberLength ?? double.NaN).ToUnit(Unit.Meter, Unit.Kilometer);
+                var fiberLength = (singleEndedCd.FiberLength ?? double.NaN).ToUnit(Unit.m, Unit.km);
                 // In coefficient mode the value is ps/nm divided by km, giving ps/(nm·km); a
                 // missing fiber length becomes NaN, so every dispersion point becomes NaN rather
                 // than throwing.
@@ -278,7 +278,7 @@ namespace Ralsanex.FastReporter.CDPlug
 
                 // fitted value for RGD has to be converted in nanosecond: (s to ns)
                 var fittedRgd = fittedGroupDelay[i] - referenceGroupDelay;
-                fittedRgds[i] = fittedRgd.ToUnit(Unit.Second, Unit.Nanosecond);
+                fittedRgds[i] = fittedRgd.ToUnit(Unit.s, Unit.ns);
             }
 
             return (fittedWavelengthsInNanometers, fittedDispersions, fittedRgds);
@@ -290,8 +290,8 @@ namespace Ralsanex.FastReporter.CDPlug
         /// </summary>
         private static double ConvertDispersion(double dispersion)
         {
-            var s2ps = 1.0.ToUnit(Unit.Second, Unit.Picosecond);
-            var m2nm = 1.0.ToUnit(Unit.Meter, Unit.Nanometer);
+            var s2ps = 1.0.ToUnit(Unit.s, Unit.ps);
+            var m2nm = 1.0.ToUnit(Unit.m, Unit.nm);
             return dispersion * s2ps / m2nm;
         }
 

@@ -477,9 +477,9 @@ namespace Ralsanex.FastReporter.CDPlug
         /// <returns></returns>
         public static double TransformValueByMeters(double currentValue, Unit unit)
         {
-            // Converts from meters into the given unit; for example 1500 meters into Unit.Km5
+            // Converts from meters into the given unit; for example 1500 meters into Unit.km
             // gives 1.5.
-            return Ralsanex.Kernos.Convert.ToUnit(currentValue, (int)Unit.M0, (int)unit);
+            return Ralsanex.Kernos.Convert.ToUnit(currentValue, (int)Unit.m, (int)unit);
         }
         #endregion
 
@@ -491,18 +491,18 @@ namespace Ralsanex.FastReporter.CDPlug
         /// <returns></returns>
         public static string GetFiberLengthUnit(Unit unit)
         {
-            // Unknown units fall back to "km", matching GetEnumUnit's fallback to Unit.Km5.
+            // Unknown units fall back to "km", matching GetEnumUnit's fallback to Unit.km.
             switch (unit)
             {
-                case (Unit.Km5):
+                case (Unit.km):
                     return "km";
-                case (Unit.M0):
+                case (Unit.m):
                     return "m";
-                case (Unit.Mi5):
+                case (Unit.mi):
                     return "mi";
-                case (Unit.Ft0):
+                case (Unit.ft):
                     return "ft";
-                case (Unit.Kft5):
+                case (Unit.kft):
                     return "kft";
                 default:
                     return "km";
@@ -523,15 +523,15 @@ namespace Ralsanex.FastReporter.CDPlug
             // lookups.
             switch (unit)
             {
-                case (Unit.Km5):
+                case (Unit.km):
                     return lengthSignificantNumber.LengthKilometer;
-                case (Unit.M0):
+                case (Unit.m):
                     return lengthSignificantNumber.LengthMeter;
-                case (Unit.Mi5):
+                case (Unit.mi):
                     return lengthSignificantNumber.LengthMile;
-                case (Unit.Ft0):
+                case (Unit.ft):
                     return lengthSignificantNumber.LengthFeet;
-                case (Unit.Kft5):
+                case (Unit.kft):
                     return lengthSignificantNumber.LengthKft;
                 default:
                     return lengthSignificantNumber.LengthKilometer;
@@ -548,9 +548,9 @@ namespace Ralsanex.FastReporter.CDPlug
         /// <returns></returns>
         public static double TransformValueToMeters(double currentValue, Unit unit)
         {
-            // The inverse of TransformValueByMeters; for example 1.5 in Unit.Km5 gives 1500
+            // The inverse of TransformValueByMeters; for example 1.5 in Unit.km gives 1500
             // meters.
-            return Ralsanex.Kernos.Convert.ToUnit(currentValue, (int)unit, (int)Unit.M0);
+            return Ralsanex.Kernos.Convert.ToUnit(currentValue, (int)unit, (int)Unit.m);
         }
         #endregion
 
@@ -562,21 +562,21 @@ namespace Ralsanex.FastReporter.CDPlug
         /// <returns></returns>
         public static Unit GetEnumUnit(string unit)
         {
-            // Exact, case-sensitive match; "KM" or an empty string both map to Unit.Km5.
+            // Exact, case-sensitive match; "KM" or an empty string both map to Unit.km.
             switch (unit)
             {
                 case "km":
-                    return Unit.Km5;
+                    return Unit.km;
                 case "m":
-                    return Unit.M0;
+                    return Unit.m;
                 case "mi":
-                    return Unit.Mi5;
+                    return Unit.mi;
                 case "ft":
-                    return Unit.Ft0;
+                    return Unit.ft;
                 case "kft":
-                    return Unit.Kft5;
+                    return Unit.kft;
                 default:
-                    return Unit.Km5;
+                    return Unit.km;
             }
         }
         #endregion GetEnumUnit

@@ -871,15 +871,15 @@ namespace Ralsanex.FastReporter.PMDPlug
 
             wavelengthStart =
                 Ralsanex.Kernos.Convert.ToUnit(measure.FrequencyStart,
-                    Unit.HERTZ,
-                    Unit.METER);
+                    Unit.Hz,
+                    Unit.m);
             // The meter value is multiplied by 1e9 to get nanometers.
             wavelengthStart = wavelengthStart *
                               Math.Pow(10, 9);
             wavelengthEnd =
                 Ralsanex.Kernos.Convert.ToUnit(measure.FrequencyStop,
-                    Unit.HERTZ,
-                    Unit.METER);
+                    Unit.Hz,
+                    Unit.m);
             wavelengthEnd = wavelengthEnd *
                             Math.Pow(10, 9);
 

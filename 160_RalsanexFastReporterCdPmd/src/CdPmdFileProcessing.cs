@@ -94,26 +94,26 @@ namespace Ralsanex.FastReporter.CdPmd
         /// <summary>A length in metres in the given unit.</summary>
         public static double TransformValueByMeters(double currentValue, Unit unit)
         {
-            return Kernos.Convert.ToUnit(currentValue, (int)Unit.M0, (int)unit);
+            return Kernos.Convert.ToUnit(currentValue, (int)Unit.m, (int)unit);
         }
 
         /// <summary>A length in the given unit in metres.</summary>
         public static double TransformValueToMeters(double currentValue, Unit unit)
         {
-            return Kernos.Convert.ToUnit(currentValue, (int)unit, (int)Unit.M0);
+            return Kernos.Convert.ToUnit(currentValue, (int)unit, (int)Unit.m);
         }
 
         public static string GetFiberLengthUnit(Unit unit)
         {
             switch (unit)
             {
-                case Unit.M0:
+                case Unit.m:
                     return "m";
-                case Unit.Mi5:
+                case Unit.mi:
                     return "mi";
-                case Unit.Ft0:
+                case Unit.ft:
                     return "ft";
-                case Unit.Kft5:
+                case Unit.kft:
                     return "kft";
                 default:
                     return "km";
@@ -125,13 +125,13 @@ namespace Ralsanex.FastReporter.CdPmd
         {
             switch (unit)
             {
-                case Unit.M0:
+                case Unit.m:
                     return lengthSignificantNumber.LengthMeter;
-                case Unit.Mi5:
+                case Unit.mi:
                     return lengthSignificantNumber.LengthMile;
-                case Unit.Ft0:
+                case Unit.ft:
                     return lengthSignificantNumber.LengthFeet;
-                case Unit.Kft5:
+                case Unit.kft:
                     return lengthSignificantNumber.LengthKft;
                 default:
                     return lengthSignificantNumber.LengthKilometer;
@@ -143,15 +143,15 @@ namespace Ralsanex.FastReporter.CdPmd
             switch (unit)
             {
                 case "m":
-                    return Unit.M0;
+                    return Unit.m;
                 case "mi":
-                    return Unit.Mi5;
+                    return Unit.mi;
                 case "ft":
-                    return Unit.Ft0;
+                    return Unit.ft;
                 case "kft":
-                    return Unit.Kft5;
+                    return Unit.kft;
                 default:
-                    return Unit.Km5;
+                    return Unit.km;
             }
         }
 

@@ -9,8 +9,8 @@ namespace Ralsanex.FastReporter.CdPmd
       {
          switch (distanceUnit)
          {
-            case Kernos.Unit.Kilometre:
-            case Kernos.Unit.Mile:
+            case Kernos.Unit.km:
+            case Kernos.Unit.mi:
                return 0;
             default:
                return 3;

@@ -516,15 +516,15 @@ namespace Ralsanex.FastReporter.Common
                 // Unit values not listed here fall back to kilometres.
                 switch (unit)
                 {
-                    case Unit.Kilometer:
+                    case Unit.km:
                         return "km";
-                    case Unit.Meter:
+                    case Unit.m:
                         return "m";
-                    case Unit.Mile:
+                    case Unit.mi:
                         return "mi";
-                    case Unit.Feet:
+                    case Unit.ft:
                         return "ft";
-                    case Unit.Kilofoot:
+                    case Unit.kft:
                         return "kft";
                 }
                 return "km";

@@ -3123,7 +3123,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                             
                         }
                         bool displayNaNValue = false;
-                        Unit minUnit = Unit.UNDEFINED;
+                        Unit minUnit = Unit.None;
 
                         if (rangeFields.ValueConverter != null)
                         {
@@ -3219,7 +3219,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         /// decimals. It shows a message, puts the starting text back into the editor and cancels
         /// the edit. Without SignificantDigit every number is accepted.
         /// </summary>
-        private void ValidateValues(ValidateEditEventArgs e, DataRow sourceRow, RangeField rangeFields, double minValue, double maxValue, double newValue, Unit minUnit = Unit.UNDEFINED)
+        private void ValidateValues(ValidateEditEventArgs e, DataRow sourceRow, RangeField rangeFields, double minValue, double maxValue, double newValue, Unit minUnit = Unit.None)
         {
             if (!rangeFields.SignificantDigit.HasValue)
             {
@@ -3229,15 +3229,15 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             double value = newValue;
             double range = minValue;
 
-            if (minUnit != Unit.UNDEFINED)
+            if (minUnit != Unit.None)
             {
                 // For units whose base unit is watt, the lower bound is checked after converting
-                // both the limit and the value from minUnit to Unit.WATT_DESCALED and rounding the
+                // both the limit and the value from minUnit to Unit.W and rounding the
                 // value. The upper bound always compares newValue as entered.
-                if (KernosConvert.ToBaseUnit(minUnit) == Unit.WATT)
+                if (KernosConvert.ToBaseUnit(minUnit) == Unit.W)
                 {
-                    range = KernosConvert.ToUnit(minValue, minUnit, Unit.WATT_DESCALED);
-                    value = KernosConvert.ToUnit(newValue, minUnit, Unit.WATT_DESCALED);
+                    range = KernosConvert.ToUnit(minValue, minUnit, Unit.W);
+                    value = KernosConvert.ToUnit(newValue, minUnit, Unit.W);
                     
                     value = Math.Round(value, (int)rangeFields.SignificantDigit, MidpointRounding.AwayFromZero);
                 }

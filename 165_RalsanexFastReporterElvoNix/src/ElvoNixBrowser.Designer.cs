@@ -178,6 +178,10 @@ namespace Ralsanex.FastReporter.ElvoNix
             // The grid, and the column filter drop-down shown over it.
             this.grdElvoNixTable.Dock = DockStyle.Fill;
             this.grdElvoNixTable.ContextMenuStrip = this.objGridMeniStrip;
+            // Two header rows: each identifier's caption over its Name and Value sub-headers (row 1).
+            this.grdElvoNixTable.Rows.Fixed = 2;
+            // No fixed column: every column is a named data column (the select column first).
+            this.grdElvoNixTable.Cols.Fixed = 0;
             this.grdElvoNixTable.AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.grdElvoNixTable_AfterEdit);
             this.grdElvoNixTable.AfterResizeColumn += new C1.Win.C1FlexGrid.RowColEventHandler(this.grdElvoNixTable_AfterResizeColumn);
             this.grdElvoNixTable.AfterDragColumn += new C1.Win.C1FlexGrid.DragRowColEventHandler(this.grdElvoNixTable_AfterDragColumn);

@@ -632,7 +632,7 @@ namespace Ralsanex.FastReporter.ElvoNix
 				Unit distanceUnit = ECServiceRepository.FastReporterHaService.GetService<IApplicationSetting>().DistanceUnit;
 				double result = double.NaN;
 				double.TryParse(measureFile.iolm_link_length[0].LINK_LENGTH, out result);
-				dr["LinkLength"] = Math.Round(Ralsanex.Kernos.Convert.ToUnit(result, Unit.Meter, distanceUnit), 4);
+				dr["LinkLength"] = Math.Round(Ralsanex.Kernos.Convert.ToUnit(result, Unit.m, distanceUnit), 4);
 			}
 		}
 

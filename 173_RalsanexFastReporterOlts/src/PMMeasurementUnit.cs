@@ -11,6 +11,6 @@ namespace Ralsanex.FastReporter.Olts
         public const Unit Power_dBm = Unit.dBm;
 
         /// <summary>A loss between a source and a meter (transmit/receive), in dB: what a certified loss test reads (153).</summary>
-        public const Unit TransmitReceive = Unit.Decibel;
+        public const Unit TransmitReceive = Unit.dB;
     }
 }

@@ -25,15 +25,15 @@ namespace Ralsanex.FastReporter.OtdrOlm
         {
             switch (unit)
             {
-                case Unit.Kilometer:
+                case Unit.km:
                     return OtdrOlmConstants.KILOMETER;
-                case Unit.Meter:
+                case Unit.m:
                     return OtdrOlmConstants.METERS;
-                case Unit.Mile:
+                case Unit.mi:
                     return OtdrOlmConstants.MILES;
-                case Unit.Feet:
+                case Unit.ft:
                     return OtdrOlmConstants.FEET;
-                case Unit.Kilofoot:
+                case Unit.kft:
                     return OtdrOlmConstants.KILOFEET;
                 default:
                     return OtdrOlmConstants.KILOMETER;
@@ -104,12 +104,12 @@ namespace Ralsanex.FastReporter.OtdrOlm
         {
             // Converts from the given unit to meters. TransformValueByMeters is the inverse and
             // converts from meters back to the given unit.
-            return Kernos.Convert.ToUnit(currentValue, (int)unit, (int)Unit.Meter);
+            return Kernos.Convert.ToUnit(currentValue, (int)unit, (int)Unit.m);
         }
 
         public static double TransformValueByMeters(double currentValue, Unit unit)
         {
-            return Kernos.Convert.ToUnit(currentValue, (int)Unit.Meter, (int)unit);
+            return Kernos.Convert.ToUnit(currentValue, (int)Unit.m, (int)unit);
         }
 
         /// <summary>

@@ -121,8 +121,8 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                 pmdB.PmdSecondOrder.Value = double.NaN;
             }
 
-            double conv1 = Ralsanex.Kernos.Convert.ToUnit(1.0, Unit.Picosecond, Unit.Second);
-            double conv2 = Ralsanex.Kernos.Convert.ToUnit(1.0, Unit.Kilometer, Unit.Meter);
+            double conv1 = Ralsanex.Kernos.Convert.ToUnit(1.0, Unit.ps, Unit.s);
+            double conv2 = Ralsanex.Kernos.Convert.ToUnit(1.0, Unit.km, Unit.m);
 
             // Fiber-to-chip coefficients are per square root of length and fiber-to-fiber ones per
             // length, so the divisor is sqrt(km to m) or (km to m), then scaled by 1e12.
@@ -151,8 +151,8 @@ namespace Ralsanex.Kernos.Optical.FileConverter
 
             // Frequency is inverse to wavelength, so the start frequency comes from the maximum
             // wavelength limit and the stop frequency from the minimum.
-            pmdB.FrequencyStart = Ralsanex.Kernos.Convert.ToUnit(pmdB.LimitMaxBand, Unit.Meter, Unit.Gigahertz);
-            pmdB.FrequencyStop = Ralsanex.Kernos.Convert.ToUnit(pmdB.LimitMinBand, Unit.Meter, Unit.Gigahertz);
+            pmdB.FrequencyStart = Ralsanex.Kernos.Convert.ToUnit(pmdB.LimitMaxBand, Unit.m, Unit.GHz);
+            pmdB.FrequencyStop = Ralsanex.Kernos.Convert.ToUnit(pmdB.LimitMinBand, Unit.m, Unit.GHz);
 
             pmdB.CenterBand = a*1e-9;
             pmdB.MotorSpeed = acq.MotorSpeed;

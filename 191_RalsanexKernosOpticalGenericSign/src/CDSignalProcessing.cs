@@ -448,8 +448,8 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
 
     // The bounds become frequencies, so the higher wavelength gives the lower frequency and the
     // two may need swapping below.
-    double firstLambda = Kernos.Convert.ToUnit(firstWavelength, Unit.Nanometer, Unit.Thz);
-    double secondLambda = Kernos.Convert.ToUnit(secondWavelength, Unit.Nanometer, Unit.Thz);
+    double firstLambda = Kernos.Convert.ToUnit(firstWavelength, Unit.nm, Unit.Thz);
+    double secondLambda = Kernos.Convert.ToUnit(secondWavelength, Unit.nm, Unit.Thz);
 
     // Despite its name, this is a frequency step in Hz: 50, 100 or 200 GHz. It stays 0 for any
     // other display mode, and the division below would then fail.
@@ -472,8 +472,8 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
     {
       if (firstLambda > secondLambda)
       {
-        secondLambda = Kernos.Convert.ToUnit(firstWavelength, Unit.Nanometer, Unit.Thz);
-        firstLambda = Kernos.Convert.ToUnit(secondWavelength, Unit.Nanometer, Unit.Thz);
+        secondLambda = Kernos.Convert.ToUnit(firstWavelength, Unit.nm, Unit.Thz);
+        firstLambda = Kernos.Convert.ToUnit(secondWavelength, Unit.nm, Unit.Thz);
       }
     }
 
@@ -497,7 +497,7 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
         RgdData data2 = new RgdData();
         // Each channel frequency is converted back to a wavelength before the fit is queried, and
         // a 1e-9 wide interval is used whatever the spacing.
-        data2.Wavelength = Kernos.Convert.ToUnit((double)lambdaDivided, Unit.Thz, Unit.Nanometer);
+        data2.Wavelength = Kernos.Convert.ToUnit((double)lambdaDivided, Unit.Thz, Unit.nm);
         acquisition.FittedDataGet(data2.Wavelength, (data2.Wavelength + 1e-9), 1, out RGD, out dispersion);
         data2.Dispersion.Value = dispersion[0];
         data2.FittedRelativeGroupDelay.Value = RGD[0];
@@ -666,8 +666,8 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
       analysis.SingleEndedCDData = measureNew;
       analysis.DoChromaticDispersionAnalysis();
 
-      double firstLambda = Kernos.Convert.ToUnit(firstWavelength, Unit.Nanometer, Unit.Thz);
-      double secondLambda = Kernos.Convert.ToUnit(secondWavelength, Unit.Nanometer, Unit.Thz);
+      double firstLambda = Kernos.Convert.ToUnit(firstWavelength, Unit.nm, Unit.Thz);
+      double secondLambda = Kernos.Convert.ToUnit(secondWavelength, Unit.nm, Unit.Thz);
 
       long spaceMeter = 0;
       if (cDDisplayWavelength == CDDisplayWavelength.ITU50)
@@ -686,8 +686,8 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
       {
         if (firstLambda > secondLambda)
         {
-          secondLambda = Kernos.Convert.ToUnit(firstWavelength, Unit.Nanometer, Unit.Thz);
-          firstLambda = Kernos.Convert.ToUnit(secondWavelength, Unit.Nanometer, Unit.Thz);
+          secondLambda = Kernos.Convert.ToUnit(firstWavelength, Unit.nm, Unit.Thz);
+          firstLambda = Kernos.Convert.ToUnit(secondWavelength, Unit.nm, Unit.Thz);
         }
       }
 
@@ -705,7 +705,7 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
         if (lambdaDivided >= firstLambda)
         {
           RgdData data = new RgdData();
-          data.Wavelength = Kernos.Convert.ToUnit((double)lambdaDivided, Unit.Thz, Unit.Nanometer);
+          data.Wavelength = Kernos.Convert.ToUnit((double)lambdaDivided, Unit.Thz, Unit.nm);
 
           datas.Add(data);
         }

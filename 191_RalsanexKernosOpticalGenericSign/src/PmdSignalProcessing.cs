@@ -34,8 +34,8 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
                 measure.Coefficient.Value = subInspection.PMDCoefficient;
 
                 //rapport entre CD PDisp et CD PMD
-                double ratioLengthMeter = (Convert.ToUnit(1, Unit.Meter, Unit.MeterMultiple)); //du coefficient de PMD
-                double ratioLengthKM = (Convert.ToUnit(1, Unit.Kilometer, Unit.KilometerMultiple)); //de la longueur de fibre
+                double ratioLengthMeter = (Convert.ToUnit(1, Unit.m, Unit.Tm)); //du coefficient de PMD
+                double ratioLengthKM = (Convert.ToUnit(1, Unit.km, Unit.m)); //de la longueur de fibre
 
                 // Single coupling scales with the square root of length, so the length ratio goes
                 // under Math.Sqrt; other couplings scale linearly with length.

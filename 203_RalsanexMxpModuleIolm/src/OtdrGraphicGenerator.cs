@@ -373,7 +373,7 @@ namespace Ralsanex.Mxp.Module.Iolm
                 // When a span end exists, it replaces the accumulated maximum X. The value is the
                 // span end snapped to the nearest plotted sample, plus the margin. The last trace
                 // drawn with a span end decides it.
-                maxX = series.NearestXValueLinear(Kernos.Convert.ToUnit(((Event)singleTrace.EventTable.SpanEndEvent).Position, Kernos.Unit.Meter, displayUnit)) + marginX;
+                maxX = series.NearestXValueLinear(Kernos.Convert.ToUnit(((Event)singleTrace.EventTable.SpanEndEvent).Position, Kernos.Unit.m, displayUnit)) + marginX;
             }
         }
 
@@ -406,7 +406,7 @@ namespace Ralsanex.Mxp.Module.Iolm
             }
 
             double[] samples = FixNoise(singleTrace.Samples, range);
-            double xToMeters = Ralsanex.Kernos.Convert.ToUnit(1, displayUnit, Unit.Meter);
+            double xToMeters = Ralsanex.Kernos.Convert.ToUnit(1, displayUnit, Unit.m);
             // The X margin is 2.5% of the span length. With no span length, or a zero span length,
             // 2.5% of the trace extent is used instead. For example, a 20000 m span shown in km
             // gives a margin of 0.5.
@@ -414,17 +414,17 @@ namespace Ralsanex.Mxp.Module.Iolm
             {
                 if (Math.Abs(singleTrace.SpansLength - 0d) < 1e-13)
                 {
-                    marginX = Kernos.Convert.ToUnit(singleTrace.ConvertSampleIndexToPosition(singleTrace.Samples.Length - 1), Kernos.Unit.Meter, displayUnit) * 0.025;
+                    marginX = Kernos.Convert.ToUnit(singleTrace.ConvertSampleIndexToPosition(singleTrace.Samples.Length - 1), Kernos.Unit.m, displayUnit) * 0.025;
                 }
                 else
                 {
-                    marginX = Kernos.Convert.ToUnit(singleTrace.SpansLength, Kernos.Unit.Meter, displayUnit) * 0.025;
+                    marginX = Kernos.Convert.ToUnit(singleTrace.SpansLength, Kernos.Unit.m, displayUnit) * 0.025;
                 }
             }
             else
             {
                 double traceMaxXPosition = singleTrace.Samples.Length * xStep;
-                marginX = Kernos.Convert.ToUnit(traceMaxXPosition, Kernos.Unit.Meter, displayUnit) * 0.025;
+                marginX = Kernos.Convert.ToUnit(traceMaxXPosition, Kernos.Unit.m, displayUnit) * 0.025;
             }
 
             // The launch-level position is converted from metres into the display unit and becomes
@@ -455,7 +455,7 @@ namespace Ralsanex.Mxp.Module.Iolm
             // Each averaged point covers range raw samples. For example, a 0.5 m step, range 4 and
             // km display give 0.002 km per point.
             double displayXStep = xStep * range / xToMeters;
-            string wavelengthName = Services.GetFormattedWavelength(singleTrace.Wavelength).ToString(CultureInfo.InvariantCulture) + " " + Ralsanex.Kernos.Unit.Nanometer.ToString();
+            string wavelengthName = Services.GetFormattedWavelength(singleTrace.Wavelength).ToString(CultureInfo.InvariantCulture) + " " + Ralsanex.Kernos.Unit.nm.ToString();
             GenerateSerie(graph, samples, traceColor, displayXStep, position, wavelengthName);
         }
 
@@ -491,18 +491,18 @@ namespace Ralsanex.Mxp.Module.Iolm
                     // a number in the count.
                     if (physicalEvent.Type == EventType.Reflective)
                     {
-                        t = new TickMark(Ralsanex.Kernos.Convert.ToUnit(physicalEvent.Position, Unit.Meter, displayUnit), "X", fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
+                        t = new TickMark(Ralsanex.Kernos.Convert.ToUnit(physicalEvent.Position, Unit.m, displayUnit), "X", fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
                     }
                     else
                     {
-                        t = new TickMark(Ralsanex.Kernos.Convert.ToUnit(physicalEvent.Position, Unit.Meter, displayUnit), eventNumber.ToString(CultureInfo.InvariantCulture) + GetEventTypeSuffix(physicalEvent), fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
+                        t = new TickMark(Ralsanex.Kernos.Convert.ToUnit(physicalEvent.Position, Unit.m, displayUnit), eventNumber.ToString(CultureInfo.InvariantCulture) + GetEventTypeSuffix(physicalEvent), fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
                     }
 
                     eventNumber++;
                 }
                 else
                 {
-                    t = new TickMark(Ralsanex.Kernos.Convert.ToUnit(physicalEvent.Position, Unit.Meter, displayUnit), string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
+                    t = new TickMark(Ralsanex.Kernos.Convert.ToUnit(physicalEvent.Position, Unit.m, displayUnit), string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
                 }
 
                 fastLine.TickMarks.Add(t);
@@ -582,7 +582,7 @@ namespace Ralsanex.Mxp.Module.Iolm
                         subEvent => Math.Abs(subEvent.Position - 0) < 1e-13).Select(
                             subEvent =>
                                 (new TickMark(
-                                     Ralsanex.Kernos.Convert.ToUnit(subEvent.Position, Unit.Meter, displayUnit),
+                                     Ralsanex.Kernos.Convert.ToUnit(subEvent.Position, Unit.m, displayUnit),
                                      string.Empty,
                                      fastLine.Chart,
                                      fastLine.TickMarks.AssociatedSeries))))
@@ -679,7 +679,7 @@ namespace Ralsanex.Mxp.Module.Iolm
                 return;
             }
 
-            fastLine.Spans.SpanEndPosition = Kernos.Convert.ToUnit(((Event)eventTable.SpanEndEvent).Position, Kernos.Unit.Meter, displayUnit);
+            fastLine.Spans.SpanEndPosition = Kernos.Convert.ToUnit(((Event)eventTable.SpanEndEvent).Position, Kernos.Unit.m, displayUnit);
             fastLine.Spans.SpanEndActive = true;
         }
 
@@ -718,7 +718,7 @@ namespace Ralsanex.Mxp.Module.Iolm
             // range set earlier.
             leftAxes.Automatic = false;
             leftAxes.Increment = 0.02;
-            leftAxes.Title = new AxisTitle { Text = Kernos.Unit.Decibel.ToString() };
+            leftAxes.Title = new AxisTitle { Text = Kernos.Unit.dB.ToString() };
         }
 
         /// <summary>
@@ -731,7 +731,7 @@ namespace Ralsanex.Mxp.Module.Iolm
         private static double GetTraceLength(SinglePulseTrace trace, Ralsanex.Kernos.Unit displayUnit, ICollection<double> samples)
         {
             double xStep = trace.ConvertSampleIndexToPosition(1) - trace.ConvertSampleIndexToPosition(0);
-            double xToMeters = Kernos.Convert.ToUnit(1, displayUnit, Unit.Meter);
+            double xToMeters = Kernos.Convert.ToUnit(1, displayUnit, Unit.m);
             // The length is the sample count times the sample spacing, converted from metres to
             // the display unit. For example, 1000 samples at 0.5 m shown in km give 0.5.
             return samples.Count * xStep / xToMeters;

@@ -462,15 +462,15 @@ namespace Ralsanex.Mxp.Module.Oltsx
             // Duplex blocks leave out minimumLinkOrl entirely.
             if (!excludeOrl)
             {
-                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.MinLinkOrlValue, "minimumLinkOrl", threshold.MinLinkOrlText, Unit.Decibel.ToString());
+                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.MinLinkOrlValue, "minimumLinkOrl", threshold.MinLinkOrlText, Unit.dB.ToString());
             }
             AddParameterWithFormattedValue(thresholdsGroupNode, threshold.MaxLinkLengthValue, "maximumLinkLength", threshold.MaxLinkLengthText, formatter.DistanceUnit.ToString());
             if (includeCustomDynamicLoss)
             {
-                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.SpliceLossValue, "spliceLoss", threshold.SpliceLossText, Unit.Decibel.ToString());
-                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.ConnectorLossValue, "connectorLoss", threshold.ConnectorLossText, Unit.Decibel.ToString());
-                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.FirstConnectorLossValue, "firstConnectorLoss", threshold.FirstConnectorLossText, Unit.Decibel.ToString());
-                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.LastConnectorLossValue, "lastConnectorLoss", threshold.LastConnectorLossText, Unit.Decibel.ToString());
+                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.SpliceLossValue, "spliceLoss", threshold.SpliceLossText, Unit.dB.ToString());
+                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.ConnectorLossValue, "connectorLoss", threshold.ConnectorLossText, Unit.dB.ToString());
+                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.FirstConnectorLossValue, "firstConnectorLoss", threshold.FirstConnectorLossText, Unit.dB.ToString());
+                AddParameterWithFormattedValue(thresholdsGroupNode, threshold.LastConnectorLossValue, "lastConnectorLoss", threshold.LastConnectorLossText, Unit.dB.ToString());
             }
 
             // Sort works in place on the threshold's own list, so the threshold object keeps the
@@ -488,13 +488,13 @@ namespace Ralsanex.Mxp.Module.Oltsx
             var id = Random.Next();
             var thresholdWavelengthNode = GetParameterGroupNode(thresholdsGroupNode, "thresholdWavelengthGroup", id.ToString(CultureInfo.InvariantCulture));
             AddParameterElement(thresholdWavelengthNode, thresholdWavelength.WavelengthText, "wavelength");
-            AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxLinkLossValue, "maximumLinkLoss", thresholdWavelength.MaxLinkLossText, Unit.Decibel.ToString());
-            AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinLinkLossValue, "minimumLinkLoss", thresholdWavelength.MinLinkLossText, Unit.Decibel.ToString());
+            AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxLinkLossValue, "maximumLinkLoss", thresholdWavelength.MaxLinkLossText, Unit.dB.ToString());
+            AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinLinkLossValue, "minimumLinkLoss", thresholdWavelength.MinLinkLossText, Unit.dB.ToString());
 			if (includeCustomDynamicLoss)
             {
                 // The unit is built as loss unit "/" distance unit, because attenuation is loss
                 // per length.
-                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxAttenuationValue, "maximumAttenuation", thresholdWavelength.MaxAttenuationText, Unit.Decibel.ToString() + "/" + Unit.Kilometer.ToString());
+                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxAttenuationValue, "maximumAttenuation", thresholdWavelength.MaxAttenuationText, Unit.dB.ToString() + "/" + Unit.km.ToString());
             }
         }
 
@@ -578,30 +578,30 @@ namespace Ralsanex.Mxp.Module.Oltsx
             if (isBidir)
             {
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.LinkLoss.RawValue, "rawLoss", resultWavelength.LinkLoss.RawUnit.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.LinkLoss.Value, "loss", resultWavelength.LinkLoss.ValueText, Unit.Decibel.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.LinkLoss.Value, "loss", resultWavelength.LinkLoss.ValueText, Unit.dB.ToString());
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.LinkLoss.PassFail), "lossStatus");
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.LinkLossMargin.Value, "lossMargin", resultWavelength.LinkLossMargin.ValueText, Unit.Decibel.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.LinkLossMargin.Value, "lossMargin", resultWavelength.LinkLossMargin.ValueText, Unit.dB.ToString());
 
                 // Loss and Orl are optional per wavelength; each pair is written only when
                 // present.
                 if (resultWavelength.Loss != null)
                 {
                     AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.Loss.ABResults.RawValue, "rawLossAB", resultWavelength.Loss.ABResults.RawUnit.ToString());
-                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.Loss.ABResults.Value, "lossAB", resultWavelength.Loss.ABResults.ValueText, Unit.Decibel.ToString());
+                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.Loss.ABResults.Value, "lossAB", resultWavelength.Loss.ABResults.ValueText, Unit.dB.ToString());
                     AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.Loss.ABResults.PassFail), "lossABStatus");
                     AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.Loss.BAResults.RawValue, "rawLossBA", resultWavelength.Loss.BAResults.RawUnit.ToString());
-                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.Loss.BAResults.Value, "lossBA", resultWavelength.Loss.BAResults.ValueText, Unit.Decibel.ToString());
+                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.Loss.BAResults.Value, "lossBA", resultWavelength.Loss.BAResults.ValueText, Unit.dB.ToString());
                     AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.Loss.BAResults.PassFail), "lossBAStatus");
                 }
 
                 if (resultWavelength.Orl != null)
                 {
                     AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.Orl.ABResults.RawValue, "rawOrlAB", resultWavelength.Orl.ABResults.RawUnit.ToString());
-                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.Orl.ABResults.Value, "orlAB", resultWavelength.Orl.ABResults.ValueText, Unit.Decibel.ToString());
+                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.Orl.ABResults.Value, "orlAB", resultWavelength.Orl.ABResults.ValueText, Unit.dB.ToString());
                     AddResultElement(testVariableResultsSubDetailNode, resultWavelength.Orl.ABResults.Accuracy.ToString(), "orlABAccuracy");
                     AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.Orl.ABResults.PassFail), "orlABStatus");
                     AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.Orl.BAResults.RawValue, "rawOrlBA", resultWavelength.Orl.BAResults.RawUnit.ToString());
-                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.Orl.BAResults.Value, "orlBA", resultWavelength.Orl.BAResults.ValueText, Unit.Decibel.ToString());
+                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.Orl.BAResults.Value, "orlBA", resultWavelength.Orl.BAResults.ValueText, Unit.dB.ToString());
                     AddResultElement(testVariableResultsSubDetailNode, resultWavelength.Orl.BAResults.Accuracy.ToString(), "orlBAAccuracy");
                     AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.Orl.BAResults.PassFail), "orlBAStatus");
                 }
@@ -609,9 +609,9 @@ namespace Ralsanex.Mxp.Module.Oltsx
             else
             {
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.LinkLoss.RawValue, "rawLossAB", resultWavelength.LinkLoss.RawUnit.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.LinkLoss.Value, "lossAB", resultWavelength.LinkLoss.ValueText, Unit.Decibel.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.LinkLoss.Value, "lossAB", resultWavelength.LinkLoss.ValueText, Unit.dB.ToString());
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.LinkLoss.PassFail), "lossABStatus");
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.LinkLossMargin.Value, "lossMargin", resultWavelength.LinkLossMargin.ValueText, Unit.Decibel.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.LinkLossMargin.Value, "lossMargin", resultWavelength.LinkLossMargin.ValueText, Unit.dB.ToString());
             }
             // Length is written for every wavelength of the fiber, from the measure-level length
             // result, so the same value repeats on each wavelength.
@@ -668,20 +668,20 @@ namespace Ralsanex.Mxp.Module.Oltsx
             // by the reference unit.
             if ((metadata.OutputFieldFlags & 1) != 0)
             {
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Loss.ABResults.Value, "lossReferenceAB", resultWave.Loss.ABResults.ValueText, Unit.Decibel.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Reference.ABResults.Value, "referenceAB", resultWave.Reference.ABResults.ValueText, Unit.Dbm.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Loss.ABResults.Value, "lossReferenceAB", resultWave.Loss.ABResults.ValueText, Unit.dB.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Reference.ABResults.Value, "referenceAB", resultWave.Reference.ABResults.ValueText, Unit.dBm.ToString());
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWave.Loss.ABResults.PassFail), "referenceABStatus");
             }
-            else if (metadata.FasTesTReferenceUnit == Unit.Decibel)
+            else if (metadata.FasTesTReferenceUnit == Unit.dB)
             {
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWave.Loss.ABResults.RawValue, "rawReferenceAB", resultWave.Loss.ABResults.RawUnit.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Loss.ABResults.Value, "referenceAB", resultWave.Loss.ABResults.ValueText, Unit.Decibel.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Loss.ABResults.Value, "referenceAB", resultWave.Loss.ABResults.ValueText, Unit.dB.ToString());
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWave.Loss.ABResults.PassFail), "referenceABStatus");
             }
             else
             {
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWave.Reference.ABResults.RawValue, "rawReferenceAB", resultWave.Reference.ABResults.RawUnit.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Reference.ABResults.Value, "referenceAB", resultWave.Reference.ABResults.ValueText, Unit.Dbm.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Reference.ABResults.Value, "referenceAB", resultWave.Reference.ABResults.ValueText, Unit.dBm.ToString());
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWave.Reference.ABResults.PassFail), "referenceABStatus");
             }
             // The BA side is written only when a BA reference exists.
@@ -689,31 +689,31 @@ namespace Ralsanex.Mxp.Module.Oltsx
             {
                 if ((metadata.OutputFieldFlags & 1) != 0)
                 {
-                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Loss.BAResults.Value, "lossReferenceBA", resultWave.Loss.BAResults.ValueText, Unit.Decibel.ToString());
-                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Reference.BAResults.Value, "referenceBA", resultWave.Reference.BAResults.ValueText, Unit.Dbm.ToString());
+                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Loss.BAResults.Value, "lossReferenceBA", resultWave.Loss.BAResults.ValueText, Unit.dB.ToString());
+                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Reference.BAResults.Value, "referenceBA", resultWave.Reference.BAResults.ValueText, Unit.dBm.ToString());
                     AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWave.Reference.BAResults.PassFail), "referenceBAStatus");
                 }
-                else if (metadata.FasTesTReferenceUnit == Unit.Decibel)
+                else if (metadata.FasTesTReferenceUnit == Unit.dB)
                 {
                     AddResultElementRawValue(testVariableResultsSubDetailNode, resultWave.Loss.BAResults.RawValue, "rawReferenceBA", resultWave.Loss.BAResults.RawUnit.ToString());
-                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Loss.BAResults.Value, "referenceBA", resultWave.Loss.BAResults.ValueText, Unit.Decibel.ToString());
+                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Loss.BAResults.Value, "referenceBA", resultWave.Loss.BAResults.ValueText, Unit.dB.ToString());
                     AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWave.Loss.BAResults.PassFail), "referenceBAStatus");
                 }
                 else
                 {
                     AddResultElementRawValue(testVariableResultsSubDetailNode, resultWave.Reference.BAResults.RawValue, "rawReferenceBA", resultWave.Reference.BAResults.RawUnit.ToString());
-                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Reference.BAResults.Value, "referenceBA", resultWave.Reference.BAResults.ValueText, Unit.Dbm.ToString());
+                    AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.Reference.BAResults.Value, "referenceBA", resultWave.Reference.BAResults.ValueText, Unit.dBm.ToString());
                     AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWave.Reference.BAResults.PassFail), "referenceBAStatus");
                 }
             }
 
             AddResultElementRawValue(testVariableResultsSubDetailNode, resultWave.TcVerif.ABResults.RawValue, "rawTestCordVerificationAB", resultWave.TcVerif.ABResults.RawUnit.ToString());
-            AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.TcVerif.ABResults.Value, "testCordVerificationAB", resultWave.TcVerif.ABResults.ValueText, Unit.Decibel.ToString());
+            AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.TcVerif.ABResults.Value, "testCordVerificationAB", resultWave.TcVerif.ABResults.ValueText, Unit.dB.ToString());
             AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWave.TcVerif.ABResults.PassFail), "testCordVerificationABStatus");
         	// The test-cord BA check is optional in the same way as the BA reference.
         	if(resultWave.TcVerif.BAResults != null) {
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWave.TcVerif.BAResults.RawValue, "rawTestCordVerificationBA", resultWave.TcVerif.BAResults.RawUnit.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.TcVerif.BAResults.Value, "testCordVerificationBA", resultWave.TcVerif.BAResults.ValueText, Unit.Decibel.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWave.TcVerif.BAResults.Value, "testCordVerificationBA", resultWave.TcVerif.BAResults.ValueText, Unit.dB.ToString());
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWave.TcVerif.BAResults.PassFail), "testCordVerificationBAStatus");
             }
         }
@@ -1003,13 +1003,13 @@ namespace Ralsanex.Mxp.Module.Oltsx
                     AddParameterElement(thresholdWavelengthNode, thresholdWavelength.IsMinManualPowerApplicable().ToString(CultureInfo.InvariantCulture), "applyMinAbsolutePowerThreshold");
                     if (thresholdWavelength.IsMinManualPowerApplicable())
                     {
-                        AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinManualPowerValue, "minAbsolutePowerThreshold", thresholdWavelength.MinManualPowerText, Unit.Dbm.ToString());
+                        AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinManualPowerValue, "minAbsolutePowerThreshold", thresholdWavelength.MinManualPowerText, Unit.dBm.ToString());
                     }
 
                     AddParameterElement(thresholdWavelengthNode, thresholdWavelength.IsMaxManualPowerApplicable().ToString(CultureInfo.InvariantCulture), "applyMaxAbsolutePowerThreshold");
                     if (thresholdWavelength.IsMaxManualPowerApplicable())
                     {
-                        AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxManualPowerValue, "maxAbsolutePowerThreshold", thresholdWavelength.MaxManualPowerText, Unit.Dbm.ToString());
+                        AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxManualPowerValue, "maxAbsolutePowerThreshold", thresholdWavelength.MaxManualPowerText, Unit.dBm.ToString());
                     }
                 }
                 else
@@ -1021,15 +1021,15 @@ namespace Ralsanex.Mxp.Module.Oltsx
                     AddParameterElement(thresholdWavelengthNode, thresholdWavelength.IsMaxManualLossApplicable().ToString(CultureInfo.InvariantCulture), "applyMaxAbsolutePowerThreshold");
                     if (thresholdWavelength.IsMaxManualLossApplicable())
                     {
-                        AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxManualLossValue, "maxAbsolutePowerThreshold", thresholdWavelength.MaxManualLossText, Unit.Decibel.ToString());
+                        AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxManualLossValue, "maxAbsolutePowerThreshold", thresholdWavelength.MaxManualLossText, Unit.dB.ToString());
                     }
                 }
             }
             else
             {
-                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinManualPowerValue, "minAbsolutePowerThreshold", thresholdWavelength.MinManualPowerText, Unit.Dbm.ToString());
-                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxManualPowerValue, "maxAbsolutePowerThreshold", thresholdWavelength.MaxManualPowerText, Unit.Dbm.ToString());
-                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxManualLossValue, "maxRelativePowerThreshold", thresholdWavelength.MaxManualLossText, Unit.Decibel.ToString());
+                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinManualPowerValue, "minAbsolutePowerThreshold", thresholdWavelength.MinManualPowerText, Unit.dBm.ToString());
+                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxManualPowerValue, "maxAbsolutePowerThreshold", thresholdWavelength.MaxManualPowerText, Unit.dBm.ToString());
+                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MaxManualLossValue, "maxRelativePowerThreshold", thresholdWavelength.MaxManualLossText, Unit.dB.ToString());
             }
         }
 
@@ -1085,7 +1085,7 @@ namespace Ralsanex.Mxp.Module.Oltsx
             if (resultWavelength.ManualPower != null)
             {
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.ManualPower.RawValue, "rawPowerAbsolute", resultWavelength.ManualPower.RawUnit.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualPower.Value, "powerAbsolute", resultWavelength.ManualPower.ValueText, Unit.Dbm.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualPower.Value, "powerAbsolute", resultWavelength.ManualPower.ValueText, Unit.dBm.ToString());
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.ManualPower.PassFail), "powerAbsoluteStatus");
             }
             // A loss line needs both the loss and the reference. A loss without a reference writes
@@ -1095,13 +1095,13 @@ namespace Ralsanex.Mxp.Module.Oltsx
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.ManualLoss.RawValue, "rawPowerAbsolute", resultWavelength.ManualLoss.RawUnit.ToString());
                 // The same loss is written under "powerAbsolute" for bit 1 and under
                 // "powerRelative" for bits 2 or 4, so the name differs by output mode.
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualLoss.Value, "powerAbsolute", resultWavelength.ManualLoss.ValueText, Unit.Decibel.ToString(), 1);
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualLoss.Value, "powerRelative", resultWavelength.ManualLoss.ValueText, Unit.Decibel.ToString(), 2 + 4);
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualLoss.Value, "powerAbsolute", resultWavelength.ManualLoss.ValueText, Unit.dB.ToString(), 1);
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualLoss.Value, "powerRelative", resultWavelength.ManualLoss.ValueText, Unit.dB.ToString(), 2 + 4);
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.ManualLoss.PassFail), "powerAbsoluteStatus", 1);
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.ManualLoss.PassFail), "powerRelativeStatus", 2 + 4);
 
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.ManualReference.RawValue, "rawReference", resultWavelength.ManualReference.RawUnit.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualReference.Value, "reference", resultWavelength.ManualReference.ValueText, Unit.Dbm.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualReference.Value, "reference", resultWavelength.ManualReference.ValueText, Unit.dBm.ToString());
             }
 
             AddResultElement(testVariableResultsSubDetailNode, fiberResult.Comment, "comments", 1);
@@ -1221,9 +1221,9 @@ namespace Ralsanex.Mxp.Module.Oltsx
             if (resultWavelength.ManualOrl != null)
             {
                 AddResultElementRawValue(testVariableResultsSubDetailNode, resultWavelength.ManualOrl.RawValue, "rawOrlLoss", resultWavelength.ManualOrl.RawUnit.ToString());
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualOrl.Value, "orlLoss", resultWavelength.ManualOrl.ValueText, Unit.Decibel.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualOrl.Value, "orlLoss", resultWavelength.ManualOrl.ValueText, Unit.dB.ToString());
                 AddResultElement(testVariableResultsSubDetailNode, ResultsData.PassFailToBoolString(resultWavelength.ManualOrl.PassFail), "orlStatus");
-                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualOrlSensitivity.Value, "orlSensitivity", resultWavelength.ManualOrlSensitivity.ValueText, Unit.Decibel.ToString());
+                AddResultElementWithFormattedValue(testVariableResultsSubDetailNode, resultWavelength.ManualOrlSensitivity.Value, "orlSensitivity", resultWavelength.ManualOrlSensitivity.ValueText, Unit.dB.ToString());
             }
             AddResultElement(testVariableResultsSubDetailNode, fiberResult.Comment, "comments", 1);
         }
@@ -1291,13 +1291,13 @@ namespace Ralsanex.Mxp.Module.Oltsx
                     {
                         // The text is formatted from the numeric value with FormatOrl, since no
                         // preformatted text is used here.
-                        AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinOrlLossValue, "minOrlThresholds", OltsFormatter.CurrentFormatter.FormatOrl(thresholdWavelength.MinOrlLossValue), Unit.Decibel.ToString());
+                        AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinOrlLossValue, "minOrlThresholds", OltsFormatter.CurrentFormatter.FormatOrl(thresholdWavelength.MinOrlLossValue), Unit.dB.ToString());
                     }
                 }
             }
             else
             {
-                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinOrlLossValue, "minOrlThresholds", OltsFormatter.CurrentFormatter.FormatOrl(thresholdWavelength.MinOrlLossValue), Unit.Decibel.ToString());
+                AddParameterWithFormattedValue(thresholdWavelengthNode, thresholdWavelength.MinOrlLossValue, "minOrlThresholds", OltsFormatter.CurrentFormatter.FormatOrl(thresholdWavelength.MinOrlLossValue), Unit.dB.ToString());
             }
         }
         #endregion

@@ -91,7 +91,7 @@ namespace Ralsanex.Mxp.Module.Otdr
         {
             if (!Mathematics.DoubleCompare(0, wavelength))
             {
-                wavelength = Kernos.Convert.ToUnit(wavelength, Unit.Meter, Unit.Nanometer);
+                wavelength = Kernos.Convert.ToUnit(wavelength, Unit.m, Unit.nm);
             }
             return String.Format("{0:0.###}", Mathematics.RoundValue(wavelength, 3));
         }

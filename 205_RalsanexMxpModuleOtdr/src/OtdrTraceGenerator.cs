@@ -73,11 +73,12 @@ namespace Ralsanex.Mxp.Module.Otdr
 			GenerateTrace(graph, trace, color, true, metadata, ref minX, ref maxX, ref minY, ref maxY);
 			SetGraphTitle(graph, trace);
 
-			if (metadata.TraceDisplayMode == ETraceDisplayMode.Complete)
+			// A trace that kept no zoom (NaN bounds) shows whole.
+			if (metadata.TraceDisplayMode == ETraceDisplayMode.Complete || double.IsNaN(trace.SoftwareContext.ManualZoomXMin))
 				SetGraphDisplayRange(graph, minX, maxX, 0, maxY + 2);
 			else
-				SetGraphDisplayRange(graph, Kernos.Convert.ToUnit(trace.SoftwareContext.ManualZoomXMin, (int)Unit.Kilometer, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
-												 Kernos.Convert.ToUnit(trace.SoftwareContext.ManualZoomXMax, (int)Unit.Kilometer, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
+				SetGraphDisplayRange(graph, Kernos.Convert.ToUnit(trace.SoftwareContext.ManualZoomXMin, (int)Unit.km, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
+												 Kernos.Convert.ToUnit(trace.SoftwareContext.ManualZoomXMax, (int)Unit.km, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
 												 trace.SoftwareContext.ManualZoomYMin,
 												 trace.SoftwareContext.ManualZoomYMax);
 
@@ -114,11 +115,11 @@ namespace Ralsanex.Mxp.Module.Otdr
 			FastLineCustom fastLineAB = (FastLineCustom)graph.Series[graph.Series.Count - 1];
 			SetGraphTitle(graph, ((SinglePulseTrace)trace.TraceAB));
 			
-			if (metadata.TraceDisplayMode == ETraceDisplayMode.Complete)
+			if (metadata.TraceDisplayMode == ETraceDisplayMode.Complete || double.IsNaN(trace.TraceAB.SoftwareContext.ManualZoomXMin))
 				SetGraphDisplayRange(graph, minX, maxX, 0, maxY + 2);
 			else
-				SetGraphDisplayRange(graph, Kernos.Convert.ToUnit(trace.TraceAB.SoftwareContext.ManualZoomXMin, (int)Unit.Kilometer, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
-												 Kernos.Convert.ToUnit(trace.TraceAB.SoftwareContext.ManualZoomXMax, (int)Unit.Kilometer, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
+				SetGraphDisplayRange(graph, Kernos.Convert.ToUnit(trace.TraceAB.SoftwareContext.ManualZoomXMin, (int)Unit.km, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
+												 Kernos.Convert.ToUnit(trace.TraceAB.SoftwareContext.ManualZoomXMax, (int)Unit.km, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
 												 trace.TraceAB.SoftwareContext.ManualZoomYMin,
 												 trace.TraceAB.SoftwareContext.ManualZoomYMax);
 
@@ -149,12 +150,12 @@ namespace Ralsanex.Mxp.Module.Otdr
 			// give a step of 10.
 			int range = singleTrace.Samples.Length / 1024;
 
-			if (metadata.TraceDisplayMode != ETraceDisplayMode.Complete)
+			if (metadata.TraceDisplayMode != ETraceDisplayMode.Complete && !double.IsNaN(singleTrace.SoftwareContext.ManualZoomXMin))
 			{
 				// In zoom mode the step is based only on the samples that fall inside the zoom
 				// window, so a narrow window keeps more detail. The zoom limits are in kilometres
 				// and the sample spacing is in metres.
-				double pointsCalculate = (Kernos.Convert.ToUnit(singleTrace.SoftwareContext.ManualZoomXMax, (int)Unit.Kilometer, (int)Unit.Meter) - Kernos.Convert.ToUnit(singleTrace.SoftwareContext.ManualZoomXMin, (int)Unit.Kilometer, (int)Unit.Meter)) / samplePoint;
+				double pointsCalculate = (Kernos.Convert.ToUnit(singleTrace.SoftwareContext.ManualZoomXMax, (int)Unit.km, (int)Unit.m) - Kernos.Convert.ToUnit(singleTrace.SoftwareContext.ManualZoomXMin, (int)Unit.km, (int)Unit.m)) / samplePoint;
 				double rate = singleTrace.Samples.Length / pointsCalculate;
 				// This works out to (zoom width / sample spacing) / 1024. A zoom of 2 km with 1 m
 				// sample spacing gives 2000 / 1024 = 1 after truncation.
@@ -186,7 +187,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 			}
 			double[] samples = FixNoise(singleTrace.Samples, range);
 
-			double unitConvert = Kernos.Convert.ToUnit(1, (int)Services.GetDistanceUnit(metadata.DistanceUnit), (int)Unit.Meter);
+			double unitConvert = Kernos.Convert.ToUnit(1, (int)Services.GetDistanceUnit(metadata.DistanceUnit), (int)Unit.m);
 			double firstPoint, startPoint, endPoint;
 
 			// The extra margin at each end is 2.5% of the span length when a non-zero span length
@@ -306,19 +307,19 @@ namespace Ralsanex.Mxp.Module.Otdr
 						// Fiber-type events are marked "X" and do not take a number, but label is
 						// still incremented, so the numbering of later events counts them.
 						if (physicalEvent.Type == EventType.Fiber)
-							mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.Meter, (int)displayUnit), "X", fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
+							mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.m, (int)displayUnit), "X", fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
 						else
-							mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.Meter, (int)displayUnit), label.ToString(CultureInfo.InvariantCulture) + GetEventTypeSuffix(physicalEvent), fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
+							mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.m, (int)displayUnit), label.ToString(CultureInfo.InvariantCulture) + GetEventTypeSuffix(physicalEvent), fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
 					}
 					else
-						mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.Meter, (int)displayUnit), string.Empty + GetEventTypeSuffix(physicalEvent), fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
+						mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.m, (int)displayUnit), string.Empty + GetEventTypeSuffix(physicalEvent), fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
 
 					// Numbers follow the order of the event table and count only the events that
 					// fall inside the span.
 					label++;
 				}
 				else
-					mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.Meter, (int)displayUnit), string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
+					mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.m, (int)displayUnit), string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
 
 				fastLine.TickMarks.Add(mark);
 				GetSubEventMarks(physicalEvent.SubEvents, fastLine, displayUnit);
@@ -352,7 +353,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 		{
 			foreach (SubEvent subEvent in subEventTable)
 			{
-				TickMark mark = new TickMark(Kernos.Convert.ToUnit(subEvent.Position, (int)Unit.Meter, (int)displayUnit), string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
+				TickMark mark = new TickMark(Kernos.Convert.ToUnit(subEvent.Position, (int)Unit.m, (int)displayUnit), string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);
 				fastLine.TickMarks.Add(mark);
 			}
 		}
@@ -418,14 +419,14 @@ namespace Ralsanex.Mxp.Module.Otdr
 			{
 				// The span limits are snapped to the nearest X value of the series, so they sit on
 				// a plotted point rather than at the raw event position.
-				fastLine.Spans.SpanStartPosition = fastLine.NearestXValueLinear(Kernos.Convert.ToUnit(eventTable.SpanStartEvent.Position, (int)Unit.Meter, (int)displayUnit));
+				fastLine.Spans.SpanStartPosition = fastLine.NearestXValueLinear(Kernos.Convert.ToUnit(eventTable.SpanStartEvent.Position, (int)Unit.m, (int)displayUnit));
 				fastLine.Spans.SpanStartActive = true;
 			}
 
 			if (eventTable.SpanEndEvent == null)
 				return;
 
-			fastLine.Spans.SpanEndPosition = fastLine.NearestXValueLinear(Kernos.Convert.ToUnit(eventTable.SpanEndEvent.Position, (int)Unit.Meter, (int)displayUnit));
+			fastLine.Spans.SpanEndPosition = fastLine.NearestXValueLinear(Kernos.Convert.ToUnit(eventTable.SpanEndEvent.Position, (int)Unit.m, (int)displayUnit));
 			fastLine.Spans.SpanEndActive = true;
 		}
 
@@ -471,10 +472,10 @@ namespace Ralsanex.Mxp.Module.Otdr
 			graph.Markers.MarkerA.Active = true;
 			graph.Markers.MarkerB.Active = true;
 			graph.Markers.SetMarkersPositions(
-				Kernos.Convert.ToUnit(trace.SoftwareContext.SubCursorA, (int)Unit.Meter, (int)Services.GetDistanceUnit(metadata.DistanceUnit)), 
-				Kernos.Convert.ToUnit(trace.SoftwareContext.CursorA, (int)Unit.Meter, (int)Services.GetDistanceUnit(metadata.DistanceUnit)), 
-				Kernos.Convert.ToUnit(trace.SoftwareContext.CursorB, (int)Unit.Meter, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
-				Kernos.Convert.ToUnit(trace.SoftwareContext.SubCursorB, (int)Unit.Meter, (int)Services.GetDistanceUnit(metadata.DistanceUnit)));
+				Kernos.Convert.ToUnit(trace.SoftwareContext.SubCursorA, (int)Unit.m, (int)Services.GetDistanceUnit(metadata.DistanceUnit)), 
+				Kernos.Convert.ToUnit(trace.SoftwareContext.CursorA, (int)Unit.m, (int)Services.GetDistanceUnit(metadata.DistanceUnit)), 
+				Kernos.Convert.ToUnit(trace.SoftwareContext.CursorB, (int)Unit.m, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
+				Kernos.Convert.ToUnit(trace.SoftwareContext.SubCursorB, (int)Unit.m, (int)Services.GetDistanceUnit(metadata.DistanceUnit)));
 		}
 
 		/// <summary>
@@ -541,7 +542,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 		{
 			leftAxes.Automatic = false;
 			leftAxes.Increment = 0.02;
-			leftAxes.Title = new Steema.TeeChart.AxisTitle { Text = Unit.Decibel.ToString(), Angle = 90 };
+			leftAxes.Title = new Steema.TeeChart.AxisTitle { Text = Unit.dB.ToString(), Angle = 90 };
 		}
 
 		/// <summary>
@@ -550,7 +551,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 		private static double GetTraceLength(SinglePulseTrace trace, Unit displayUnit, ICollection<double> samples)
 		{
 			double sampleDistance = trace.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(trace.SamplingPeriod);
-			double distanceUnitConversionFactor = Kernos.Convert.ToUnit(1, displayUnit, Unit.Meter); //factor that is used to transform from meter to the current distance unit
+			double distanceUnitConversionFactor = Kernos.Convert.ToUnit(1, displayUnit, Unit.m); //factor that is used to transform from meter to the current distance unit
 			// Length = sample count × distance per sample ÷ metres per display unit. 4000 samples
 			// at 0.5 m shown in km give 4000 × 0.5 / 1000 = 2.
 			double traceLength = samples.Count * sampleDistance / distanceUnitConversionFactor;

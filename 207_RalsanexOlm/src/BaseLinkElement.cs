@@ -470,7 +470,7 @@ namespace Ralsanex.Olm
 		/// Gets/sets the position of the element.
 		/// </summary>
 		/// <value>A <see cref="double"/> value specifying the position of the element.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		[DataMember(IsRequired = false)]
 		public double Position
 		{
@@ -814,7 +814,7 @@ namespace Ralsanex.Olm
 		/// The the highest loss of the element, or <see cref="double.NaN"/> if the
 		/// element does not contain any physical event.
 		/// </value>
-		[Unit(Unit.DecibelOrdinal)]
+		[Unit(Unit.dB)]
 		public double HighestLoss
 		{
 			get

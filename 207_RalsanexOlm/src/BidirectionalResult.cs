@@ -317,7 +317,7 @@ namespace Ralsanex.Olm
 		/// Gets/sets the wavelength of the measure that resulted in the result.
 		/// </summary>
 		/// <value>A <see cref="double"/> value specifying the wavelength.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		[DataMember(IsRequired = false)]
 		public double Wavelength
 		{
@@ -328,7 +328,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets/sets the loss value of the element.
 		/// </summary>
-		[Unit(Unit.DecibelOrdinal)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double Loss
 		{
@@ -349,7 +349,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets/sets the orl loss value of the element.
 		/// </summary>
-		[Unit(Unit.DecibelOrdinal)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double Orl
 		{
@@ -404,7 +404,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets/sets the average splice loss value of the element.
 		/// </summary>
-		[Unit(Unit.DecibelOrdinal)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double AverageSpliceLoss
 		{

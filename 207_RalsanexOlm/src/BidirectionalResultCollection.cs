@@ -133,7 +133,7 @@ namespace Ralsanex.Olm
 		/// The bidirectional result whose <see cref="BidirectionalResult.Wavelength"/> property equals
 		/// <paramref name="wavelength"/> or <see langword="null"/> if not found.
 		/// </returns>
-		public BidirectionalResult FindByWavelength([Unit(Unit.Meter)] double wavelength)
+		public BidirectionalResult FindByWavelength([Unit(Unit.m)] double wavelength)
 		{
 			foreach (BidirectionalResult result in this.Items)
 			{

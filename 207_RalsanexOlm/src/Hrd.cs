@@ -220,7 +220,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The nominal reflectance in dB.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Db)]
+        [Kernos.Unit(Unit.dB)]
         public double NominalOnReflectance
         {
             get { return this.nominalOnReflectance; }
@@ -232,7 +232,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The maximum off reflectance in dB.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Db)]
+        [Kernos.Unit(Unit.dB)]
         public double MaxOffReflectance
         {
             get { return this.maxOffReflectance; }
@@ -244,7 +244,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The reflective wavelength in meters.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Meter)]
+        [Kernos.Unit(Unit.m)]
         public double ReflectiveWavelength
         {
             get { return this.reflectiveWavelength; }
@@ -256,7 +256,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The position in meters.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Meter)]
+        [Kernos.Unit(Unit.m)]
         public double Position
         {
             get { return this.position; }
@@ -268,7 +268,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The total loss in dB.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Db)]
+        [Kernos.Unit(Unit.dB)]
         public double TotalLoss
         {
             get { return this.totalLoss; }
@@ -280,7 +280,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The loss in dB.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Db)]
+        [Kernos.Unit(Unit.dB)]
         public double Loss
         {
             get { return this.loss; }
@@ -292,7 +292,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The reference loss in dB.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Db)]
+        [Kernos.Unit(Unit.dB)]
         public double ReferenceLoss
         {
             get { return this.referenceLoss; }
@@ -304,7 +304,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The initial loss in dB.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Db)]
+        [Kernos.Unit(Unit.dB)]
         public double InitialLoss
         {
             get { return this.initialLoss; }
@@ -407,7 +407,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The loss budget in dB.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Db)]
+        [Kernos.Unit(Unit.dB)]
         public double LossBudget
         {
             get { return this.lossBudget; }

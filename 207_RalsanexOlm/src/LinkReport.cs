@@ -215,7 +215,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The position in meters.</value>
         [DataMember(IsRequired = false)]
-        [Kernos.Unit(Unit.Meter)]
+        [Kernos.Unit(Unit.m)]
         public double Position
         {
             get { return this.position; }

@@ -239,7 +239,7 @@ namespace Ralsanex.Olm {
 
         #endregion
 
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double Loss {
             get {
                 return loss;
@@ -249,7 +249,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double LossError {
             get {
                 return lossError;
@@ -259,7 +259,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double Orl {
             get {
                 return orl;
@@ -269,7 +269,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Distance)]
+        [DataMember(IsRequired = false), Unit(Unit.m)]
         public double Wavelength {
             get {
                 return wavelength;
@@ -279,7 +279,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [XmlIgnore, Unit(Unit.Frequency)]
+        [XmlIgnore, Unit(Unit.Hz)]
         public Frequency Frequency {
             get {
                 // Computed on every read from the stored wavelength and never serialized, so it
@@ -301,7 +301,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Distance)]
+        [DataMember(IsRequired = false), Unit(Unit.m)]
         public double OverviewLength {
             get {
                 return overviewLength;
@@ -311,7 +311,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double OverviewLoss {
             get {
                 return overviewLoss;
@@ -331,7 +331,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Time)]
+        [DataMember(IsRequired = false), Unit(Unit.s)]
         public double PropagationDelay {
             get {
                 return propagationDelay;
@@ -365,7 +365,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double TestInjectionLoss {
             get {
                 return testInjectionLoss;
@@ -375,7 +375,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double TestInjectionLossError {
             get {
                 return testInjectionLossError;
@@ -395,7 +395,7 @@ namespace Ralsanex.Olm {
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Distance)]
+        [DataMember(IsRequired = false), Unit(Unit.m)]
         public double PositionCompensationOffset {
             get {
                 return positionCompensationOffset;

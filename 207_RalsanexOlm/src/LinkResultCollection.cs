@@ -146,7 +146,7 @@ namespace Ralsanex.Olm
         /// <param name="wavelength">Wavelength to search.</param>
         /// <returns>OlmResult for wavelength, or null.</returns>
         /// <remarks>The method returns null if no OlmResult could not be found at the specified wavelength.</remarks>
-        public LinkResult FindByWavelength([Ralsanex.Kernos.Unit(Unit.Nanometer)] double wavelength)
+        public LinkResult FindByWavelength([Ralsanex.Kernos.Unit(Unit.nm)] double wavelength)
         {
             return this.FindByWavelength(wavelength, false);
         }
@@ -160,7 +160,7 @@ namespace Ralsanex.Olm
         /// <remarks>
         /// <para>The method returns null if no OlmResult could not be found at the specified wavelength and <paramref name="createIfNotFound"/> is <b>false</b>.</para>
         /// </remarks>
-        public LinkResult FindByWavelength([Ralsanex.Kernos.Unit(Unit.Nanometer)] double wavelength, bool createIfNotFound)
+        public LinkResult FindByWavelength([Ralsanex.Kernos.Unit(Unit.nm)] double wavelength, bool createIfNotFound)
         {
             foreach (LinkResult olmResult in this.Items)
             {

@@ -163,7 +163,7 @@ namespace Ralsanex.Olm {
         }
 
         /// <include file='../Doc.xml' path='metadata/object[@name="olm.power"]/member[@name="absolepower"]/*'/>
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double Loss {
             get {
                 return loss;
@@ -176,7 +176,7 @@ namespace Ralsanex.Olm {
         /// <summary>
         /// Loss error.
         /// </summary>
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double LossError {
             get {
                 return lossError;
@@ -187,7 +187,7 @@ namespace Ralsanex.Olm {
         }
 
         /// <include file='../Doc.xml' path='metadata/object[@name="olm.power"]/member[@name="absolepower"]/*'/>
-        [DataMember(IsRequired = false), Unit(Unit.Loss)]
+        [DataMember(IsRequired = false), Unit(Unit.dB)]
         public double InjectionLoss {
             get {
                 return injectionLoss;

@@ -44,69 +44,14 @@ namespace Ralsanex.Olm
         InternalEvent = 0x2000,
         [EnumMember]
         ColocalizedELement = 0x4000,
-        // An element the AXS analysis changed (the OTDR/OLM model, 175).
+        // A flag no element holds: the OTDR/OLM model (175) reads it as an element the AXS analysis changed, the OLM
+        // renderer (239) as a loss at a reflector.
         AXS = unchecked((int)0x80000000),
-        // Names the OLM analysis (208) reads and sets: the link and loop ends, added, internal and off-link elements; sixteen of the flags it alone sets have bits of their own (the most used), the others with no counterpart here are None.
-        End = LinkEnd, LinkLaunch = LinkStart, LinkReceive = LinkEnd, Start = LinkStart,
-        Superimposed = ColocalizedELement, DeviceSplitter = 0x8000, Received = LinkEnd, HandleLinkEnd = LinkEnd,
-        Launch = LinkStart, Virtual = 0x10000, FiberEnd = EndOfFiber, HandleLinkStart = LinkStart,
-        OutOfRange = NotOnLink, SelectedForFaultValidation = 0x20000, Switch = 0x40000, ValidFiberSection = 0x80000,
-        EndOfLink = LinkEnd, LoopFiber = LoopStart, BypassBackUp = 0x100000, Fail = 0x200000, Fiber = 0x400000,
-        Fault = 0x800000, LaunchCordSpan = 0x1000000, OriginElement = 0x2000000, ReceiveCordSpan = 0x4000000,
-        StartOfFiber = 0x8000000, GroupAveraged = 0x10000000, Modified = 0x20000000, SpanStart = LinkStart,
-        AddedRd = AddedByUser, Overflow = 0x40000000, BypassMain = None, Calibration = None, GroupStart = None,
-        Temporary = None, TestResultsOverride = None, Wet = None, Attenuation = None, ConnectivityModified = None,
-        LinkSpan = None, OverFiberSection = None, SendBack = None, UnbalancedSplitter = None, Undefined = None,
-        IncludeCrossSpliceLosses = None, IncludeFusionSplice = None, IncludeOpticalAmp = None,
-        InhibitEndOfFiberAlarm = None, OTDR = OtdrConnectorFail, StartLoss = None,
-        StatusIsAssignedSplitter = SpecifiedSplitterRatio, StatusIsReflective = None, StopLoss = None,
-        DirectionBackward = None, InsertedMacroBend = AddedForMacrobend, Internal = InternalEvent,
-        LaunchFiberEnd = EndOfFiber, LinkEndOfMeasurement = None, LinkEventsSpan = None, Mandatory = None,
-        Normal = None, PreserveElement = None, RIDModified = None, ShuntSts = None, SplitterRatioNotSpecified = None,
-        TapEOF = EndOfFiber, AbDisabled = None, AfterLoopCordSpan = LoopEnd, AtCuttableTail = None,
-        BeginSystem = LinkStart, CatchAll = None, ClosedSwitchFromTam = None, Deleted = None, EndOfF1 = EndOfFiber,
-        EndSystem = LinkEnd, First = LinkStart, FirstPatchCord = None, HRD = None, HasLinkElementFail = None,
-        Helper = None, Hidden = None, InitialFiberElementMasked = None, Last = LinkEnd, MissingBack = None,
-        NotDeterminable = None, OtdrConnector = OtdrConnectorFail, OtdrConnectorSpan = OtdrConnectorFail, PerFiberSplitter = None,
-        Realign = None, SpliceRejectNoise = None, SpliceRejectNotRecoverable = None, StatusIsSplitterMatched = None,
-        StatusIsUnidir = None, SwitchClosedAlmostEOF = None, Tam = None, TestCord = None, TestTo0 = None,
-        TestTo127 = None, TrafficModified = None, UseInCalculations = None, Warning = None, Zero = None,
-        looseFix = None, Added = AddedByUser, Affected = None, AutoInserted = AddedByUser, EOF = EndOfFiber,
-        Empty = None, EndOfTrees = None, Ended = LinkEnd, FirstDetectableEvent = None, ForcedH5J = None,
-        FoundInOlmSignature = SignatureStart, GroupLinkElement = None, HardwareSplitterLocation = None,
-        HasOlmLoss = None, HideDetails = None, Ignored = None, InjectionReference = None, Inserted = AddedByUser,
-        LastF1Splitter = None, LaunchFiber = LinkStart, LinkBoundary = None, LinkLengthEvent = None,
-        LoopSignature = SignatureStart, Manual = AddedByUser, MultitrackDefined = None, NonReflective = None,
-        NotOnTheLink = NotOnLink, Ok = None, OutOfMeasurementRange = NotOnLink, ReceiveFiber = LinkEnd,
-        ReflectiveEvent = None, StatusMask = None, TestInjection = None, UserAdded = AddedByUser,
-        UserInserted = AddedByUser, VirtualInserted = AddedByUser, WarningSaturatedSplitter = None,
-        // Names the OLM link view (239) reads: the elements holding the link's A and B points (its start and end), an element
-        // where the test ends at the link end (TestTo), a loss at a reflector (a flag of its own); an invalid measurement names two
-        // flags no element holds together (on the link start and off the link).
-        ContainsAPoint = LinkStart, ContainsBPoint = LinkEnd, TestTo = LinkEnd, ReflectorLoss = unchecked((int)0x80000000),
-        InvalidMeasurement = LinkStart | NotOnLink,
-        // Names the OLM instrument (097) reads and sets: the element its simulated acquisition marks as the new end of the link.
-        NewEnd = LinkEnd,
-        // Names the link view data (169) reads and sets: the link ends (extremities A and B), an element at both, the loop ends
-        // found, the end of the fiber (Stop); an element between the ends (Intermediate) carries none of these flags.
-        ExtremityA = LinkStart, ExtremityB = LinkEnd, ExtremityConnectorBoth = LinkStart | LinkEnd, LoopStartFound = LoopStart,
-        LoopEndFound = LoopEnd, Stop = EndOfFiber, Intermediate = None,
-        // Names the OLM link view builders (209) read: an element at both ends, an invalid one, one the user added; the flags
-        // with no bit here (out of range at the transmitter or the receiver, from a measure file, a return ELP, a formerly
-        // missing element) are pairs of flags no element holds together, so that they match only an element given them.
-        Both = ExtremityConnectorBoth, Invalid = InvalidMeasurement, IsAdded = AddedByUser, ManualAdded = AddedByUser,
-        OutOfRangeTransmitter = NotOnLink | LoopStart, OutOfRangeReceiver = NotOnLink | LoopEnd, IsMeasureFile = NotOnLink | SignatureStart,
-        IsReturnElp = NotOnLink | SignatureEnd, FormerMissingLinkElement = NotOnLink | NewMonitoringEvent,
-        // Names the OLM application's report (064) reads: the span end (a blind one too) and an element the user added.
-        SpanEnd = LinkEnd, BlindSpanEnd = LinkEnd, EventAdded = AddedByUser,
-        // Names the OFM model (171) reads: an element off the link, a variable optical attenuator (VOA) marker, elements
-        // duplicated at the A or B end; all bits are taken, so the last three are pairs of flags no element holds together.
-        OutOfLink = NotOnLink, VOAMarker = NotOnLink | InternalEvent, LinkElementDuplicateA = NotOnLink | ColocalizedELement,
-        LinkElementDuplicateB = NotOnLink | DeviceSplitter,
-        // An element of a fiber common to several links, which the MXP iOLM export (203) leaves out of its first connector
-        // checks; no analysis of the tree marks it, and every bit is named, so it is the value with all bits set, which no
-        // element holds.
-        CommonFiber = ~None,
+        // Flags the OLM analysis (208) sets and reads.
+        DeviceSplitter = 0x8000, Virtual = 0x10000, SelectedForFaultValidation = 0x20000, Switch = 0x40000,
+        ValidFiberSection = 0x80000, BypassBackUp = 0x100000, Fail = 0x200000, Fiber = 0x400000, Fault = 0x800000,
+        LaunchCordSpan = 0x1000000, OriginElement = 0x2000000, ReceiveCordSpan = 0x4000000, StartOfFiber = 0x8000000,
+        GroupAveraged = 0x10000000, Modified = 0x20000000, Overflow = 0x40000000,
     };
 
     /// <summary>

@@ -624,7 +624,7 @@ namespace Ralsanex.Olm
         }
 
         /// <exclude/>
-        [Unit(Ralsanex.Kernos.Unit.Kilometer)]
+        [Unit(Ralsanex.Kernos.Unit.km)]
         [System.Runtime.Serialization.DataMember(IsRequired=false)]
         public double LinkLength
         {

@@ -65,7 +65,7 @@ namespace Ralsanex.Olm
         {
         }
         
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired = false)]
         public double Length
         {

@@ -1667,7 +1667,7 @@ namespace Ralsanex.Olm
         /// Gets and sets the length of the launch fiber.
         /// </summary>
         /// <value>The length of the launch fiber in meter. When setting this property, the value has to be non-negative.</value>
-        [DataMember(IsRequired = false), Unit(Unit.Meter)]
+        [DataMember(IsRequired = false), Unit(Unit.m)]
         public double LaunchFiberLength
         {
             get
@@ -1689,7 +1689,7 @@ namespace Ralsanex.Olm
         /// Gets and sets the lengh of the receive fiber.
         /// </summary>
         /// <value>The length of the receive fiber in meter. When setting this property, the value has to be non-negative.</value>
-        [DataMember(IsRequired = false), Unit(Unit.Meter)]
+        [DataMember(IsRequired = false), Unit(Unit.m)]
         public double ReceiveFiberLength
         {
             get
@@ -1952,7 +1952,7 @@ namespace Ralsanex.Olm
         /// Gets and sets the link length.
         /// </summary>
         /// <value>The link length in meter.</value>
-        [DataMember(IsRequired = false), Unit(Unit.Meter)]
+        [DataMember(IsRequired = false), Unit(Unit.m)]
         public double LinkLength
         {
             get
@@ -1985,7 +1985,7 @@ namespace Ralsanex.Olm
         /// Gets the overview length.
         /// </summary>
         /// <value>The overview length in meter.</value>
-        [DataMember(IsRequired = false), Unit(Unit.Meter)]
+        [DataMember(IsRequired = false), Unit(Unit.m)]
         public double OverviewLength
         {
             get
@@ -2096,7 +2096,7 @@ namespace Ralsanex.Olm
             }
         }
 
-        [DataMember(IsRequired = false), Unit(Unit.Meter)]
+        [DataMember(IsRequired = false), Unit(Unit.m)]
         public double LoopLength
         {
             get
@@ -2896,7 +2896,7 @@ namespace Ralsanex.Olm
             {
                 foreach (OlmPhysicalEvent olmPhysincalEvent in linkStartCandidateElement.PhysicalEvents)
                 {
-                    if (olmPhysincalEvent.PhysicalEvent != null && (olmPhysincalEvent.PhysicalEvent.Status & EventStatus.IsLaunchLevel) == EventStatus.IsLaunchLevel)
+                    if (olmPhysincalEvent.PhysicalEvent != null && (olmPhysincalEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                     {
                         launchLevelElement = linkStartCandidateElement;
                     }
@@ -4297,7 +4297,7 @@ namespace Ralsanex.Olm
                     {
                         PhysicalEvent launchPhysicalEvent = new PhysicalEvent();
                         launchPhysicalEvent.CursorAIndex = Math.Max(0, convertedTrace.ConvertPositionToSampleIndex(olmPhysicalEvent.PhysicalEvent.Position - launchElement.Position));
-                        launchPhysicalEvent.Status = EventStatus.LinkStart;
+                        launchPhysicalEvent.Status = EventStatus.SpanStart;
                         convertedTrace.EventTable.Add(launchPhysicalEvent);
                         convertedTrace.RecalculatePositions();
                     }
@@ -4340,7 +4340,7 @@ namespace Ralsanex.Olm
                         PhysicalEvent pe = le.PhysicalEvents[0].PhysicalEvent;     // Should just be one wavelength 
                         loss = pe.Loss;
                         reflectance = pe.Reflectance;
-                        underEstimated = (pe.Status & (EventStatus.EquipmentLaunchUnderEstimated)) == (EventStatus.EquipmentLaunchUnderEstimated) || (pe.Status & (EventStatus.AdditionalLaunchUnderEstimated)) == (EventStatus.AdditionalLaunchUnderEstimated);
+                        underEstimated = (pe.Status & ((EventStatus.UnderEstimatedLoss | EventStatus.LaunchLevel))) == ((EventStatus.UnderEstimatedLoss | EventStatus.LaunchLevel)) || (pe.Status & ((EventStatus.UnderEstimatedLoss | EventStatus.IsFirstEvent))) == ((EventStatus.UnderEstimatedLoss | EventStatus.IsFirstEvent));
                     }
                 }
             }
@@ -4429,7 +4429,7 @@ namespace Ralsanex.Olm
                                     //
                                     if (element.PhysicalEvents.Count > 0 && element.PhysicalEvents[0] != null)
                                     {
-                                        if ((element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.IsLaunchLevel) != EventStatus.IsLaunchLevel)
+                                        if ((element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel)
                                         {
                                             continue;
                                         }
@@ -4446,7 +4446,7 @@ namespace Ralsanex.Olm
                                     //
                                     if (element.PhysicalEvents.Count > 0 && element.PhysicalEvents[0] != null)
                                     {
-                                        if ((element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.IsLaunchLevel) != EventStatus.IsLaunchLevel)
+                                        if ((element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel)
                                         {
                                             continue;
                                         }
@@ -4461,7 +4461,7 @@ namespace Ralsanex.Olm
                             //
                             if (element.PhysicalEvents.Count > 0 && element.PhysicalEvents[0] != null)
                             {
-                                if ((element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.IsLaunchLevel) != EventStatus.IsLaunchLevel
+                                if ((element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel
                                     && (element.Status & LinkElementStatus.EndOfFiber) != LinkElementStatus.EndOfFiber)
                                 {
                                     continue;
@@ -4524,15 +4524,15 @@ namespace Ralsanex.Olm
                                     // Reversing direction swaps the LinkStart and LinkEnd flags.
                                     // Both tests read the original status, so one flag cannot undo
                                     // the other.
-                                    if ((physicalEvent.Status & EventStatus.LinkEnd) == EventStatus.LinkEnd)
+                                    if ((physicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                                     {
-                                        newStatus &= ~EventStatus.LinkEnd;
-                                        newStatus |= EventStatus.LinkStart;
+                                        newStatus &= ~EventStatus.SpanEnd;
+                                        newStatus |= EventStatus.SpanStart;
                                     }
-                                    if ((physicalEvent.Status & EventStatus.LinkStart) == EventStatus.LinkStart)
+                                    if ((physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                                     {
-                                        newStatus &= ~EventStatus.LinkStart;
-                                        newStatus |= EventStatus.LinkEnd;
+                                        newStatus &= ~EventStatus.SpanStart;
+                                        newStatus |= EventStatus.SpanEnd;
                                     }
                                     physicalEvent.Status = newStatus;
                                 }
@@ -4559,7 +4559,7 @@ namespace Ralsanex.Olm
                                 physicalEvent.CursorB = cursorB;
                                 // Launch-level events start their sub-span at CursorA. Other
                                 // events shift their sub-span by the same offset as the cursors.
-                                if ((physicalEvent.Status & EventStatus.IsLaunchLevel) == EventStatus.IsLaunchLevel)
+                                if ((physicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                                 {
                                     physicalEvent.SubCursorA = physicalEvent.CursorA;
                                 }
@@ -4719,7 +4719,7 @@ namespace Ralsanex.Olm
                                 bool bridgeExist = true;
                                 if (physicalEvent != null)
                                 {
-                                    if ((physicalEvent.Status & EventStatus.IsLaunchLevel) == EventStatus.IsLaunchLevel)
+                                    if ((physicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                                     {
                                         bridgeExist = false;
                                     }
@@ -4770,7 +4770,7 @@ namespace Ralsanex.Olm
 
                                         PhysicalEvent physicalEventBridgeAB = new PhysicalEvent();
                                         physicalEventBridgeAB.Type = Ralsanex.Otdr.EventType.ReflectiveEvent;
-                                        physicalEventBridgeAB.Status = EventStatus.IsLaunchLevel;
+                                        physicalEventBridgeAB.Status = EventStatus.LaunchLevel;
                                         physicalEventBridgeAB.Position = physicalEventBridgeAB.Position - bridgeShift;
                                         physicalEventBridgeAB.CursorA = physicalEventBridgeAB.CursorA - bridgeShift;
                                         physicalEventBridgeAB.CursorB = physicalEventBridgeAB.CursorB - bridgeShift;
@@ -4795,7 +4795,7 @@ namespace Ralsanex.Olm
                                     if (bridgeShift != 0.0)
                                     {
                                         bridgePhysicalEvent.Type = Ralsanex.Otdr.EventType.ReflectiveEvent;
-                                        bridgePhysicalEvent.Status = EventStatus.IsLaunchLevel;
+                                        bridgePhysicalEvent.Status = EventStatus.LaunchLevel;
                                         bridgePhysicalEvent.Position = bridgePhysicalEvent.Position - bridgeShift;
                                         bridgePhysicalEvent.CursorA = bridgePhysicalEvent.CursorA - bridgeShift;
                                         bridgePhysicalEvent.CursorB = bridgePhysicalEvent.CursorB - bridgeShift;
@@ -5635,11 +5635,11 @@ namespace Ralsanex.Olm
 
             // Link-derived flags are cleared from the source status and then re-derived from the
             // element. Otherwise, stale start, end or splitter flags would survive.
-            EventStatus eventStatus = olmOtdrPhysical.Status & ~(EventStatus.AddedByUser | EventStatus.EndOfFiber | EventStatus.LinkStart | EventStatus.LinkEnd | EventStatus.Splitter | EventStatus.Coupler | EventStatus.NewMeasure);
+            EventStatus eventStatus = olmOtdrPhysical.Status & ~(EventStatus.Added | EventStatus.EndOfFiber | EventStatus.SpanStart | EventStatus.SpanEnd | EventStatus.Splitter | EventStatus.CouplerPort | EventStatus.Initial);
 
             if (linkElement.Type == LinkElementType.Coupler || linkElement.Type == LinkElementType.CouplerPort)
             {
-                eventStatus |= EventStatus.Coupler;
+                eventStatus |= EventStatus.CouplerPort;
             }
 
             if (linkElement.Type == LinkElementType.Splitter)
@@ -5650,12 +5650,12 @@ namespace Ralsanex.Olm
 
             if (linkElement.Type == LinkElementType.OutOfRange)
             {
-                eventStatus |= (EventStatus.EndOfFiber | EventStatus.LinkEnd);
+                eventStatus |= (EventStatus.EndOfFiber | EventStatus.SpanEnd);
             }
 
             if ((linkElement.Status & LinkElementStatus.AddedByUser) == LinkElementStatus.AddedByUser)
             {
-                eventStatus |= EventStatus.AddedByUser;
+                eventStatus |= EventStatus.Added;
             }
 
             if ((linkElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
@@ -5665,12 +5665,12 @@ namespace Ralsanex.Olm
 
             if ((linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
             {
-                eventStatus |= EventStatus.LinkStart;
+                eventStatus |= EventStatus.SpanStart;
             }
 
             if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
             {
-                eventStatus |= EventStatus.LinkEnd;
+                eventStatus |= EventStatus.SpanEnd;
             }
 
             // An unbalanced splitter in pass-through is reported as a coupler; otherwise, it is
@@ -5679,7 +5679,7 @@ namespace Ralsanex.Olm
             {
                 if (linkElement.UnbalancedSplitterPassThru)
                 {
-                    eventStatus |= EventStatus.Coupler;
+                    eventStatus |= EventStatus.CouplerPort;
                 }
                 else
                 {
@@ -5704,11 +5704,11 @@ namespace Ralsanex.Olm
 
         private static EventStatus ConvertLinkElementStatusToEventStatus(LinkElementType elementType, LinkElementStatus elementStatus, PhysicalEvent otdrPhysical)
         {
-            EventStatus eventStatus = otdrPhysical.Status & ~(EventStatus.AddedByUser | EventStatus.EndOfFiber | EventStatus.LinkStart | EventStatus.LinkEnd | EventStatus.Splitter | EventStatus.Coupler | EventStatus.NewMeasure);
+            EventStatus eventStatus = otdrPhysical.Status & ~(EventStatus.Added | EventStatus.EndOfFiber | EventStatus.SpanStart | EventStatus.SpanEnd | EventStatus.Splitter | EventStatus.CouplerPort | EventStatus.Initial);
 
             if ((elementType == LinkElementType.Coupler) || (elementType == LinkElementType.CouplerPort))
             {
-                eventStatus |= EventStatus.Coupler;
+                eventStatus |= EventStatus.CouplerPort;
             }
 
             if (elementType == LinkElementType.Splitter)
@@ -5718,7 +5718,7 @@ namespace Ralsanex.Olm
 
             if ((elementStatus & LinkElementStatus.AddedByUser) == LinkElementStatus.AddedByUser)
             {
-                eventStatus |= EventStatus.AddedByUser;
+                eventStatus |= EventStatus.Added;
             }
 
             if ((elementStatus & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
@@ -5728,12 +5728,12 @@ namespace Ralsanex.Olm
 
             if ((elementStatus & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
             {
-                eventStatus |= EventStatus.LinkStart;
+                eventStatus |= EventStatus.SpanStart;
             }
 
             if ((elementStatus & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
             {
-                eventStatus |= EventStatus.LinkEnd;
+                eventStatus |= EventStatus.SpanEnd;
             }
 
             return eventStatus;
@@ -5769,7 +5769,7 @@ namespace Ralsanex.Olm
 
                 case LinkElementType.OutOfRange:
                     eventType = EventType.EndOfFiberEvent;
-                    otdrPhysical.Status |= EventStatus.EndOfFiber | EventStatus.LinkEnd;
+                    otdrPhysical.Status |= EventStatus.EndOfFiber | EventStatus.SpanEnd;
                     break;
 
                 default:
@@ -5852,7 +5852,7 @@ namespace Ralsanex.Olm
         /// </summary>
         /// <value>The length of the receive fiber in meter.</value>
         /// <remarks>This property is used to force the distance at the beginning of the module when the end of fiber is an iOLM module.</remarks>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double EffectiveReceiveFiberLength
         {
             get

@@ -167,7 +167,7 @@ namespace Ralsanex.Olm
         [OptionalField] ValueAccuracy previousFiberSectionlossAccuracy;
         [OptionalField] ValueAccuracy cummulativeLossAccuracy;
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         [DataMemberAttribute(IsRequired = false)]
         public double Loss
         {
@@ -181,7 +181,7 @@ namespace Ralsanex.Olm
             }
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         [DataMemberAttribute(IsRequired = false)]
         public double Reflectance
         {
@@ -249,7 +249,7 @@ namespace Ralsanex.Olm
             }
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         [DataMemberAttribute(IsRequired = false)]
         public double LossError
         {
@@ -263,7 +263,7 @@ namespace Ralsanex.Olm
             }
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         [DataMemberAttribute(IsRequired = false)]
         public double PreviousFiberSectionLossError
         {
@@ -277,7 +277,7 @@ namespace Ralsanex.Olm
             }
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         [DataMemberAttribute(IsRequired = false)]
         public double ReflectanceError
         {
@@ -291,7 +291,7 @@ namespace Ralsanex.Olm
             }
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         [DataMemberAttribute(IsRequired = false)]
         public double CumulativeLoss
         {
@@ -305,7 +305,7 @@ namespace Ralsanex.Olm
             }
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         [DataMemberAttribute(IsRequired = false)]
         public double CumulativeLossError
         {

@@ -211,7 +211,7 @@ namespace Ralsanex.Olm
 		/// <summary>Gets or sets the wavelength.</summary>
 		/// <value>The wavelength.</value>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Wavelength
 		{
 			get { return this.wavelength; }
@@ -221,7 +221,7 @@ namespace Ralsanex.Olm
 		/// <summary>Gets the frequency.</summary>
 		/// <value>The frequency.</value>
 		[XmlIgnore]
-		[Unit(Unit.Gigahertz)]
+		[Unit(Unit.GHz)]
 		public Frequency Frequency
 		{
 			get
@@ -275,7 +275,7 @@ namespace Ralsanex.Olm
 		/// </summary>
 		/// <value>The position tolerance.</value>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double PositionTolerance
 		{
 			get { return this.positionTolerance; }

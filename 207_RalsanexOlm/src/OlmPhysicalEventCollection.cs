@@ -133,7 +133,7 @@ namespace Ralsanex.Olm
       /// An <see cref="OlmPhysicalEvent" /> object found at the specified
       /// <paramref name="wavelength" />; or <c>null</c> if none is found.
       /// </returns>
-      public OlmPhysicalEvent FindByWavelength([Unit(Unit.Nanometer)] double wavelength)
+      public OlmPhysicalEvent FindByWavelength([Unit(Unit.nm)] double wavelength)
       {
          // Wavelengths are compared with a tolerance of 1e-13 instead of ==, so that a value that
          // went through arithmetic still matches. A null element would throw here.
@@ -155,7 +155,7 @@ namespace Ralsanex.Olm
       /// <paramref name="wavelength" />; or <c>null</c> or the closest entry.
       /// </returns>
       public OlmPhysicalEvent FindByWavelength(
-         [Unit(Unit.Nanometer)] double wavelength,
+         [Unit(Unit.nm)] double wavelength,
          bool returnNullIfNotFound)
       {
          // Starting at positive infinity lets the first element always become the closest

@@ -537,7 +537,7 @@ namespace Ralsanex.Olm
               OlmPhysicalEvent ope = surrogate.OlmLineInternalReference.PhysicalEvents.FindByWavelength(spt.Wavelength);
               if (null != ope)
               {
-                ope.PhysicalEvent.Status |= EventStatus.InternalModuleReflectance;
+                ope.PhysicalEvent.Status |= (EventStatus.Reflective | EventStatus.Hidden);
                 spt.InternalModuleReflectances.Add(ope.PhysicalEvent);
               }
             }

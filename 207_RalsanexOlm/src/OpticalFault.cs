@@ -268,7 +268,7 @@ namespace Ralsanex.Olm {
 		}
 
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="LossDeviation"]/*' />
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double LossDeviation {
 			get {
@@ -280,7 +280,7 @@ namespace Ralsanex.Olm {
 		}
 		
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="LossDeviationThreshold"]/*' />
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double LossDeviationThreshold {
 			get {
@@ -292,7 +292,7 @@ namespace Ralsanex.Olm {
 		}
 		
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="MaxPosition"]/*' />
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		[DataMember(IsRequired = false)]
 		public double MaxPosition {
 			get {
@@ -304,7 +304,7 @@ namespace Ralsanex.Olm {
 		}
 		
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="MinPosition"]/*' />
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		[DataMember(IsRequired = false)]
 		public double MinPosition {
 			get {
@@ -327,7 +327,7 @@ namespace Ralsanex.Olm {
 		}
 		
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="Position"]/*' />
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		[DataMember(IsRequired = false)]
 		public double Position {
 			get {
@@ -350,7 +350,7 @@ namespace Ralsanex.Olm {
 		}
 		
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="ReflectanceDeviation"]/*' />
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double ReflectanceDeviation {
 			get {
@@ -362,7 +362,7 @@ namespace Ralsanex.Olm {
 		}
 		
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="ReflectanceDeviationThreshold"]/*' />
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double ReflectanceDeviationThreshold {
 			get {
@@ -407,7 +407,7 @@ namespace Ralsanex.Olm {
 		}
 		
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="LossDeviationError"]/*' />
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double LossDeviationError {
 			get {
@@ -419,7 +419,7 @@ namespace Ralsanex.Olm {
 		}
 		
 		/// <include file='OlmDocumentation.xml' path='Documentation/Classes/Class[@name="OpticalFault"]/Members/Member[@name="ReflectanceDeviationError"]/*' />
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double ReflectanceDeviationError {
 			get {

@@ -106,7 +106,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets or sets the wavelength that these parameters are for, in meters.
 		/// </summary>
-		[Unit (Unit.Meter)]
+		[Unit (Unit.m)]
 		[DataMember (IsRequired = false)]
 		public double Wavelength
 		{

@@ -138,7 +138,7 @@ namespace Ralsanex.Olm
 		/// </summary>
 		/// <param name="wavelength">Wavelength in meters.</param>
 		/// <returns>OtdrParameters with the given wavelength, or null if not found.</returns>
-		public OtdrParameters FindByWavelength ([Unit (Unit.Meter)] double wavelength)
+		public OtdrParameters FindByWavelength ([Unit (Unit.m)] double wavelength)
 		{
 			// Default uses a tolerance of 0.1 pm
 			foreach (OtdrParameters parameters in Items)
@@ -159,7 +159,7 @@ namespace Ralsanex.Olm
 		/// </summary>
 		/// <param name="wavelength">Wavelength in meters.</param>
 		/// <returns>OtdrParameters with similar wavelenth or null if not found.</returns>
-		public OtdrParameters FindNearestWavelength ([Unit (Unit.Meter)] double wavelength)
+		public OtdrParameters FindNearestWavelength ([Unit (Unit.m)] double wavelength)
 		{
 			// Stays null when no entry lies on the same side of 1.305e-6 m, so an empty collection
 			// returns null.
@@ -207,7 +207,7 @@ namespace Ralsanex.Olm
 		/// </summary>
 		/// <param name="wavelength">Wavelength in meters.</param>
 		/// <returns>A new OtdrParameters with the given wavelenth.</returns>
-		public OtdrParameters CreateForWavelength ([Unit (Unit.Meter)] double wavelength)
+		public OtdrParameters CreateForWavelength ([Unit (Unit.m)] double wavelength)
 		{
 			// Start with looking for exact wavelength
 			OtdrParameters source = FindByWavelength (wavelength);

@@ -127,7 +127,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets or sets the wavelength that this trace is for.
 		/// </summary>
-		[Unit (Unit.Meter)]
+		[Unit (Unit.m)]
 		[DataMember (IsRequired = false)]
 		public double Wavelength
 		{
@@ -139,7 +139,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets or sets the x-axis for the synthetic trace.
 		/// </summary>
-		[Unit (Unit.Meter)]
+		[Unit (Unit.m)]
 		[DataMember (IsRequired = false)]
 		public double [] XValues
 		{
@@ -153,7 +153,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets or sets the minimum x value.
 		/// </summary>
-		[Unit (Unit.Meter)]
+		[Unit (Unit.m)]
 		[DataMember (IsRequired = false)]
 		public double XMin
 		{
@@ -165,7 +165,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets or sets the maximum x value.
 		/// </summary>
-		[Unit (Unit.Meter)]
+		[Unit (Unit.m)]
 		[DataMember (IsRequired = false)]
 		public double XMax
 		{
@@ -177,7 +177,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets or sets the y-axis for the synthetic trace. The unit is P(t) for the relevant wavelength.
 		/// </summary>
-		[Unit (Unit.Watt)]	// P(t)
+		[Unit (Unit.W)]	// P(t)
 		[DataMember (IsRequired = false)]
 		public double [] YValues
 		{
@@ -189,7 +189,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets or sets the minimum y value. The unit is P(t) for the relevant wavelength.
 		/// </summary>
-		[Unit (Unit.Watt)]	// P(t)
+		[Unit (Unit.W)]	// P(t)
 		[DataMember (IsRequired = false)]
 		public double YMin
 		{
@@ -201,7 +201,7 @@ namespace Ralsanex.Olm
 		/// <summary>
 		/// Gets or sets the maximum y value. The unit is P(t) for the relevant wavelength.
 		/// </summary>
-		[Unit (Unit.Watt)]	// P(t)
+		[Unit (Unit.W)]	// P(t)
 		[DataMember (IsRequired = false)]
 		public double YMax
 		{

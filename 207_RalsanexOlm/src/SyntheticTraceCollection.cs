@@ -131,7 +131,7 @@ namespace Ralsanex.Olm
 		/// </summary>
 		/// <param name="wavelength">Wavelength in meters.</param>
 		/// <returns>SyntheticTrace with the given wavelength, or null if not found.</returns>
-		public SyntheticTrace FindByWavelength ([Unit (Unit.Meter)] double wavelength)
+		public SyntheticTrace FindByWavelength ([Unit (Unit.m)] double wavelength)
 		{
 			// Default uses a tolerance of 0.1 pm
 			foreach (SyntheticTrace parameters in Items)

@@ -173,7 +173,7 @@ namespace Ralsanex.Olm
 						// The underestimated flag is carried as EventStatus.Reflective, which is
 						// how FormatLoss marks the loss accuracy that the Loss overload reads
 						// later.
-						res = this.ValidateLinkLoss(Otdr.OtdrFormatter.CurrentFormatter.FormatLoss((double)value, linkResult.UnderEstimatedLoss ? EventStatus.Reflective : EventStatus.Ok));
+						res = this.ValidateLinkLoss(Otdr.OtdrFormatter.CurrentFormatter.FormatLoss((double)value, linkResult.UnderEstimatedLoss ? EventStatus.Reflective : EventStatus.None));
 					}
 				}
 			}
@@ -184,7 +184,7 @@ namespace Ralsanex.Olm
 					if (bidirectionalResult.Wavelength == wavelength)
 					{
 						Loss value = bidirectionalResult.Loss;
-						res = this.ValidateLinkLoss(Otdr.OtdrFormatter.CurrentFormatter.FormatLoss((double)value, bidirectionalResult.LossAccuracy == ValueAccuracy.Underestimated ? EventStatus.Reflective : EventStatus.Ok));
+						res = this.ValidateLinkLoss(Otdr.OtdrFormatter.CurrentFormatter.FormatLoss((double)value, bidirectionalResult.LossAccuracy == ValueAccuracy.Underestimated ? EventStatus.Reflective : EventStatus.None));
 					}
 				}
 			}
@@ -294,7 +294,7 @@ namespace Ralsanex.Olm
 		/// <returns></returns>
 		public MeasureState ValidateLinkLoss(double linkLoss, bool underEstimated)
 		{
-			return ValidateLinkLoss(OtdrFormatter.FormatLoss(linkLoss, underEstimated ? EventStatus.Reflective : EventStatus.Ok));
+			return ValidateLinkLoss(OtdrFormatter.FormatLoss(linkLoss, underEstimated ? EventStatus.Reflective : EventStatus.None));
 		}
 
 		/// <summary>
@@ -761,7 +761,7 @@ namespace Ralsanex.Olm
 			// The loss is formatted with the status of the physical event at the threshold's
 			// wavelength, so the accuracy of the Loss comes from the trace event. Without a
 			// matching event the status is Ok.
-			EventStatus lossStatus = EventStatus.Ok;
+			EventStatus lossStatus = EventStatus.None;
 			if (linkElement != null && this.otdrThresholdsValidator.OtdrThreshold != null)
 			{
 				// The cast assumes that the threshold is an OtdrThreshold. Any other
@@ -787,7 +787,7 @@ namespace Ralsanex.Olm
 		internal MeasureState ValidateLoss(LinkElement linkElement, double loss, bool passNotAllowed, ref bool globalPassNotAllowed,
 			ref bool thresholdNotApplicableForOneSub)
 		{
-			EventStatus lossStatus = EventStatus.Ok;
+			EventStatus lossStatus = EventStatus.None;
 			OlmPhysicalEvent olmPE = null;
 			if (linkElement != null && this.otdrThresholdsValidator.OtdrThreshold != null)
 			{

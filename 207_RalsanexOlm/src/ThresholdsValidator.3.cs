@@ -564,7 +564,7 @@ namespace Ralsanex.Olm
         {
             // A value known to be underestimated keeps that status. Otherwise the status of the
             // event at the threshold wavelength is used, or 0 if there is none.
-            Otdr.EventStatus eventStatus = underEstimated ? Otdr.EventStatus.UnderEstimated : 0;
+            Otdr.EventStatus eventStatus = underEstimated ? Otdr.EventStatus.UnderEstimatedLoss : 0;
             if (underEstimated == false && linkElement != null && otdrThresholdsValidator.OtdrThreshold != null)
             {
                 OlmPhysicalEvent uo = linkElement.PhysicalEvents.FindByWavelength(otdrThresholdsValidator.OtdrThreshold.Wavelength);
@@ -687,7 +687,7 @@ namespace Ralsanex.Olm
         /// <returns>The reflectance value validation status</returns>
         public MeasureState ValidateReflectance(LinkElement linkElement, SubLinkElement subLinkElement, double reflectance, bool underEstimated)
         {
-            Otdr.EventStatus eventStatus = underEstimated ? Otdr.EventStatus.UnderEstimated : 0;
+            Otdr.EventStatus eventStatus = underEstimated ? Otdr.EventStatus.UnderEstimatedLoss : 0;
             if (underEstimated == false && subLinkElement != null && otdrThresholdsValidator.OtdrThreshold != null)
             {
                 // Unlike the link-element overload, PhysicalEvents is not null-checked here.

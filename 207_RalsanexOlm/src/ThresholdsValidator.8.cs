@@ -384,12 +384,12 @@ namespace Ralsanex.Olm
 
             if ((status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
             {
-                eventStatus |= EventStatus.LinkStart;
+                eventStatus |= EventStatus.SpanStart;
             }
 
             if ((status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
             {
-                eventStatus |= EventStatus.LinkEnd;
+                eventStatus |= EventStatus.SpanEnd;
             }
 
             return eventStatus;
@@ -470,13 +470,13 @@ namespace Ralsanex.Olm
                     // When all three losses exist, a direction flagged LossNotMeasurable is
                     // distrusted and the other one is used. If the averaged event itself is
                     // flagged, the average is kept.
-                    if ((bidirectionalPhysicalEvent.Status & EventStatus.LossNotMeasurable) == 0)
+                    if ((bidirectionalPhysicalEvent.Status & EventStatus.Estimated) == 0)
                     {
-                        if ((bidirectionalPhysicalEvent.EventAB.Status & EventStatus.LossNotMeasurable) != 0)
+                        if ((bidirectionalPhysicalEvent.EventAB.Status & EventStatus.Estimated) != 0)
                         {
                             bidirectionalLossType = ThresholdsBidirectionalLossType.UnidirectionalBA;
                         }
-                        else if ((bidirectionalPhysicalEvent.EventBA.Status & EventStatus.LossNotMeasurable) != 0)
+                        else if ((bidirectionalPhysicalEvent.EventBA.Status & EventStatus.Estimated) != 0)
                         {
                             bidirectionalLossType = ThresholdsBidirectionalLossType.UnidirectionalAB;
                         }

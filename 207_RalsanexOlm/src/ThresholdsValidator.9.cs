@@ -637,7 +637,7 @@ namespace Ralsanex.Olm
 						CultureInfo culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
 						culture.NumberFormat.NumberGroupSeparator = string.Empty;
 						OtdrFormatter formatter = new OtdrFormatter(culture, culture, true);
-						formatter.DistanceUnit = Unit.M;
+						formatter.DistanceUnit = Unit.m;
 						// The fault's culture data reads the global formatter, so it is swapped to
 						// an invariant, metre-based one only while that data is built.
 						OtdrFormatter.CurrentFormatter = formatter;

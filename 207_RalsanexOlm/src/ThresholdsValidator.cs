@@ -55,7 +55,7 @@ namespace Ralsanex.Olm
       /// </summary>
       /// <param name="olmThresholds">The thresholds.</param>
       /// <param name="wavelength">The wavelength.</param>
-      public ThresholdsValidator(Thresholds olmThresholds, [Unit(Unit.Nanometer)]double wavelength)
+      public ThresholdsValidator(Thresholds olmThresholds, [Unit(Unit.nm)]double wavelength)
          : this(olmThresholds, wavelength, null)
       {
       }
@@ -66,7 +66,7 @@ namespace Ralsanex.Olm
       /// <param name="olmThresholds">The thresholds.</param>
       /// <param name="wavelength">The wavelength.</param>
       /// <param name="olmMeasurement">The measurement.</param>
-      public ThresholdsValidator(Thresholds olmThresholds, [Unit(Unit.Nanometer)] double wavelength, OlmMeasurement olmMeasurement)
+      public ThresholdsValidator(Thresholds olmThresholds, [Unit(Unit.nm)] double wavelength, OlmMeasurement olmMeasurement)
          : this(olmThresholds, wavelength, olmMeasurement, false)
       {
       }
@@ -90,7 +90,7 @@ namespace Ralsanex.Olm
       /// <param name="wavelength">The wavelength.</param>
       /// <param name="measurement">The measurement.</param>
       /// <param name="hiddenSupported">if set to <c>true</c> [hidden supported].</param>
-      public ThresholdsValidator(Thresholds thresholds, [Unit(Unit.Nanometer)] double wavelength, OlmBidirectionalMeasurement measurement, bool hiddenSupported)
+      public ThresholdsValidator(Thresholds thresholds, [Unit(Unit.nm)] double wavelength, OlmBidirectionalMeasurement measurement, bool hiddenSupported)
       {
          olmBidirectionalMeasurement = measurement;
          olmMeasurement = null;
@@ -147,7 +147,7 @@ namespace Ralsanex.Olm
       /// <param name="wavelength">The wavelength.</param>
       /// <param name="olmMeasurement">The measurement.</param>
       /// <param name="hiddenSupported">if set to <c>true</c> [hidden supported].</param>
-      public ThresholdsValidator(Thresholds olmThresholds, [Unit(Unit.Nanometer)] double wavelength, OlmMeasurement olmMeasurement, bool hiddenSupported)
+      public ThresholdsValidator(Thresholds olmThresholds, [Unit(Unit.nm)] double wavelength, OlmMeasurement olmMeasurement, bool hiddenSupported)
       {
          this.hiddenSupported = hiddenSupported;
          this.olmMeasurement = olmMeasurement;
@@ -368,7 +368,7 @@ namespace Ralsanex.Olm
       /// </summary>
       /// <param name="wavelength">The wavelength.</param>
       /// <returns>The validator.</returns>
-      public ThresholdsValidator GetValidator([Unit(Unit.Nanometer)] double wavelength)
+      public ThresholdsValidator GetValidator([Unit(Unit.nm)] double wavelength)
       {
          // A single-direction measurement takes priority over a bidirectional one when both are
          // set.
@@ -391,7 +391,7 @@ namespace Ralsanex.Olm
       /// <param name="wavelength">The wavelength.</param>
       /// <param name="measurement">The measurement.</param>
       /// <returns>The validator.</returns>
-      internal ThresholdsValidator GetValidator([Unit(Unit.Nanometer)] double wavelength, OlmMeasurement measurement)
+      internal ThresholdsValidator GetValidator([Unit(Unit.nm)] double wavelength, OlmMeasurement measurement)
       {
          ThresholdsValidator thresholdsValidator = this;
 
@@ -444,7 +444,7 @@ namespace Ralsanex.Olm
       /// <param name="wavelength">The wavelength.</param>
       /// <param name="measurement">The measurement.</param>
       /// <returns>The validator.</returns>
-      internal ThresholdsValidator GetValidator([Unit(Unit.Nanometer)] double wavelength, Ralsanex.Kernos.Optical.Measure measurement)
+      internal ThresholdsValidator GetValidator([Unit(Unit.nm)] double wavelength, Ralsanex.Kernos.Optical.Measure measurement)
       {
          ThresholdsValidator thresholdsValidator = this;
 
@@ -577,7 +577,7 @@ namespace Ralsanex.Olm
       /// </summary>
       /// <param name="wavelength">The wavelength.</param>
       /// <returns>The validator.</returns>
-      public ThresholdsValidator GetValidator(string name, [Unit(Unit.Nanometer)] double wavelength)
+      public ThresholdsValidator GetValidator(string name, [Unit(Unit.nm)] double wavelength)
       {
          ThresholdsValidator thresholdsValidator;
          // Cached by name only, not by wavelength: the first wavelength requested for a name fixes

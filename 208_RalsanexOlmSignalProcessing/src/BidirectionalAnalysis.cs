@@ -241,11 +241,11 @@ namespace Ralsanex.Olm.SignalProcessing
             LinkElement currentEndElement = null;
             foreach (LinkElement linkElement in linkElements)
             {
-                if ((linkElement.Status & LinkElementStatus.LinkLaunch) == LinkElementStatus.LinkLaunch)
+                if ((linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                 {
                     currentStartElement = linkElement;
                 }
-                if ((linkElement.Status & LinkElementStatus.LinkReceive) == LinkElementStatus.LinkReceive)
+                if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                 {
                     currentEndElement = linkElement;
 
@@ -314,8 +314,8 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = linkElements.Count - 1; i > 0; i--)
             {
                 LinkElementStatus status = linkElements[i].Status;
-                if ((status & LinkElementStatus.LinkSpan) == LinkElementStatus.LinkSpan &&
-                    (status & (LinkElementStatus.LinkLaunch | LinkElementStatus.LinkReceive | LinkElementStatus.SendBack)) == 0)
+                if ((status & LinkElementStatus.None) == LinkElementStatus.None &&
+                    (status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.None)) == 0)
                 {
                     linkElements.RemoveAt(i);
                 }
@@ -489,10 +489,10 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             foreach (BaseLinkElement linkElement in linkElements.GetLinkElementsEnumerator())
             {
-                if ((linkElement.Status == LinkElementStatus.LinkLaunch) ||
-                    (linkElement.Status == LinkElementStatus.LinkReceive))
+                if ((linkElement.Status == LinkElementStatus.LinkStart) ||
+                    (linkElement.Status == LinkElementStatus.LinkEnd))
                 {
-                    OlmAnalysis.SetLinkElementSpanStatus(linkElement, linkElement.Status & (LinkElementStatus.LinkLaunch | LinkElementStatus.LinkReceive));
+                    OlmAnalysis.SetLinkElementSpanStatus(linkElement, linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd));
                 }
             }
         }
@@ -545,8 +545,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 LinkElement baRevertedLinkElement = baRevertedLinkElements[i];
 
                 //deal with link start or end event.
-                if ((baRevertedLinkElement.Status & LinkElementStatus.LinkLaunch) != 0 ||
-                    (baMatchedLinkElement != null && (baMatchedLinkElement.Status & LinkElementStatus.LinkLaunch) != 0))
+                if ((baRevertedLinkElement.Status & LinkElementStatus.LinkStart) != 0 ||
+                    (baMatchedLinkElement != null && (baMatchedLinkElement.Status & LinkElementStatus.LinkStart) != 0))
                 {
                     startFound = true;
                 }
@@ -557,7 +557,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     InsertLinkElement(addedBaRevertedLinkElement, currentAbElements, abOlmMeasurement);
                 }
 
-                if ((baRevertedLinkElement.Status & LinkElementStatus.LinkReceive) != 0)
+                if ((baRevertedLinkElement.Status & LinkElementStatus.LinkEnd) != 0)
                 {
                     break;
                 }
@@ -572,7 +572,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 LinkElement newAbLinkElement = newAbLinkElements[i];
 
                 //deal with link start or end event.
-                if ((newAbLinkElement.Status & LinkElementStatus.LinkLaunch) != 0)
+                if ((newAbLinkElement.Status & LinkElementStatus.LinkStart) != 0)
                 {
                     startFound = true;
                 }
@@ -591,7 +591,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     LinkElement insertedLinkElement = InsertLinkElement(eventToInsert, baLinkElements, baOlmMeasurement);
                 }
 
-                if ((newAbLinkElement.Status & LinkElementStatus.LinkReceive) != 0)
+                if ((newAbLinkElement.Status & LinkElementStatus.LinkEnd) != 0)
                 {
                     break;
                 }
@@ -612,7 +612,7 @@ namespace Ralsanex.Olm.SignalProcessing
             int iLink = 0;
             for (; iLink < abLinkElements.Count; iLink++)
             {
-                if ((abLinkElements[iLink].Status & LinkElementStatus.LinkLaunch) == LinkElementStatus.LinkLaunch)
+                if ((abLinkElements[iLink].Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                 {
                     break;
                 }
@@ -621,15 +621,15 @@ namespace Ralsanex.Olm.SignalProcessing
             int iRevert = baLinkElements.Count - 1;
             for (; iRevert >= 0; iRevert--)
             {
-                if ((baLinkElements[iRevert].Status & LinkElementStatus.LinkReceive) == LinkElementStatus.LinkReceive)
+                if ((baLinkElements[iRevert].Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                 {
                     break;
                 }
             }
 
             //special case for link ref ex - link ref ex.
-            if ((abLinkElements[iLink].Status & LinkElementStatus.LinkLaunch) == 0 &&
-                (baLinkElements[iRevert].Status & LinkElementStatus.LinkReceive) == 0)
+            if ((abLinkElements[iLink].Status & LinkElementStatus.LinkStart) == 0 &&
+                (baLinkElements[iRevert].Status & LinkElementStatus.LinkEnd) == 0)
             {
                 throw new BidirectionalAnalysisException();
             }
@@ -646,8 +646,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 LinkElement currentLinkElement = abLinkElements[iLink];
                 LinkElement revertLinkElement = baLinkElements[iRevert];
 
-                if ((currentLinkElement.Status & LinkElementStatus.LinkLaunch) == LinkElementStatus.LinkLaunch ||
-                    (revertLinkElement.Status & LinkElementStatus.LinkReceive) == LinkElementStatus.LinkReceive)
+                if ((currentLinkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart ||
+                    (revertLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                 {
                     if (first)
                     {
@@ -655,24 +655,24 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     else
                     {
-                        OlmAnalysis.ClearLinkSpanStatus(currentLinkElement, LinkElementStatus.LinkLaunch);
-                        OlmAnalysis.ClearLinkSpanStatus(revertLinkElement, LinkElementStatus.LinkReceive);
+                        OlmAnalysis.ClearLinkSpanStatus(currentLinkElement, LinkElementStatus.LinkStart);
+                        OlmAnalysis.ClearLinkSpanStatus(revertLinkElement, LinkElementStatus.LinkEnd);
                     }
                 }
 
-                if ((currentLinkElement.Status & LinkElementStatus.LinkReceive) == LinkElementStatus.LinkReceive ||
-                    (revertLinkElement.Status & LinkElementStatus.LinkLaunch) == LinkElementStatus.LinkLaunch)
+                if ((currentLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd ||
+                    (revertLinkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                 {
                     currentLinLance = currentLinkElement;
                     currentLinkReception = revertLinkElement;
 
-                    OlmAnalysis.ClearLinkSpanStatus(currentLinkElement, LinkElementStatus.LinkReceive);
-                    OlmAnalysis.ClearLinkSpanStatus(revertLinkElement, LinkElementStatus.LinkLaunch);
+                    OlmAnalysis.ClearLinkSpanStatus(currentLinkElement, LinkElementStatus.LinkEnd);
+                    OlmAnalysis.ClearLinkSpanStatus(revertLinkElement, LinkElementStatus.LinkStart);
                 }
             }
 
-            OlmAnalysis.SetLinkElementSpanStatus(currentLinLance, LinkElementStatus.LinkReceive);
-            OlmAnalysis.SetLinkElementSpanStatus(currentLinkReception, LinkElementStatus.LinkLaunch);
+            OlmAnalysis.SetLinkElementSpanStatus(currentLinLance, LinkElementStatus.LinkEnd);
+            OlmAnalysis.SetLinkElementSpanStatus(currentLinkReception, LinkElementStatus.LinkStart);
 
 
             // Elements strictly between the launch and the receive lose their LinkSpan and
@@ -683,15 +683,15 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 LinkElement currentLinkElement = abLinkElements[iLink];
                 LinkElement revertLinkElement = baLinkElements[iRevert];
-                linkLaunchRemoved = linkLaunchRemoved && !((currentLinkElement.Status & LinkElementStatus.LinkReceive) == LinkElementStatus.LinkReceive);
+                linkLaunchRemoved = linkLaunchRemoved && !((currentLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd);
 
                 if (linkLaunchRemoved)
                 {
-                    currentLinkElement.Status &= ~(LinkElementStatus.LinkSpan | LinkElementStatus.SendBack);
-                    revertLinkElement.Status &= ~(LinkElementStatus.LinkSpan | LinkElementStatus.SendBack);
+                    currentLinkElement.Status &= ~(LinkElementStatus.None | LinkElementStatus.None);
+                    revertLinkElement.Status &= ~(LinkElementStatus.None | LinkElementStatus.None);
                 }
 
-                linkLaunchRemoved = linkLaunchRemoved || ((currentLinkElement.Status & LinkElementStatus.LinkLaunch) == LinkElementStatus.LinkLaunch);
+                linkLaunchRemoved = linkLaunchRemoved || ((currentLinkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart);
             }
         }
 
@@ -706,14 +706,14 @@ namespace Ralsanex.Olm.SignalProcessing
 
             foreach(LinkElement linkElement in linkElements)
             {
-                if((linkElement.Status & LinkElementStatus.LinkLaunch) != 0)
+                if((linkElement.Status & LinkElementStatus.LinkStart) != 0)
                 {
                     retVal++;
                 }
                 else
                 {
                     if (retVal > 0) retVal++;
-                    if ((linkElement.Status & LinkElementStatus.LinkReceive) != 0) break;
+                    if ((linkElement.Status & LinkElementStatus.LinkEnd) != 0) break;
                 }
             }
 
@@ -743,7 +743,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // both sides.
             for (; indexRevertedLinkElements < baRevertedLinkElements.Count; indexRevertedLinkElements++)
             {
-                if (((baRevertedLinkElements[indexRevertedLinkElements].Status & LinkElementStatus.LinkLaunch) != LinkElementStatus.Undefined)) break;
+                if (((baRevertedLinkElements[indexRevertedLinkElements].Status & LinkElementStatus.LinkStart) != LinkElementStatus.None)) break;
             }
 
             GroupElementManager groupElementManager;
@@ -757,7 +757,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 indexAbLinkElements++)
             {
                 LinkElement abLinkElement = abElements[indexAbLinkElements];
-                if ((abLinkElement.Status & LinkElementStatus.LinkLaunch) != LinkElementStatus.Undefined) startFound = true;
+                if ((abLinkElement.Status & LinkElementStatus.LinkStart) != LinkElementStatus.None) startFound = true;
                 LinkElement baLinkElement = baRevertedLinkElements[indexRevertedLinkElements];
 
                 ApplyStatusPatch(abLinkElement);
@@ -789,7 +789,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // Stops after the AB receive element; elements past the link end are left out of
                 // the bidirectional result.
-                if ((abLinkElement.Status & LinkElementStatus.LinkReceive) != LinkElementStatus.Undefined) break;
+                if ((abLinkElement.Status & LinkElementStatus.LinkEnd) != LinkElementStatus.None) break;
             }
 
             groupElementManager = new GroupElementManager(bidirLinkElements);
@@ -840,7 +840,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             if (linkElement.PhysicalEvents.Count < 2) return;
 
-            EventStatus status = EventStatus.Undefined;
+            EventStatus status = EventStatus.None;
             foreach (OlmPhysicalEvent olmEvent in linkElement.PhysicalEvents)
             {
                 status |= olmEvent.PhysicalEvent.Status & (EventStatus.OverMaximumDistance | EventStatus.Complete);
@@ -858,9 +858,9 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         private LinkElementStatus GetBidirectionalLinkElementStatus(LinkElement abLinkElement, LinkElement baLinkElement)
         {
-            LinkElementStatus retVal = (abLinkElement.Status | baLinkElement.Status) & (LinkElementStatus.LinkSpan | LinkElementStatus.LinkLaunch | LinkElementStatus.LinkReceive);
-            retVal |= abLinkElement.Status & baLinkElement.Status & (LinkElementStatus.LinkBoundary);
-            retVal |= abLinkElement.Status & (LinkElementStatus.Added | LinkElementStatus.Deleted);
+            LinkElementStatus retVal = (abLinkElement.Status | baLinkElement.Status) & (LinkElementStatus.None | LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd);
+            retVal |= abLinkElement.Status & baLinkElement.Status & (LinkElementStatus.None);
+            retVal |= abLinkElement.Status & (LinkElementStatus.AddedByUser | LinkElementStatus.None);
 
             return retVal;
         }
@@ -1406,15 +1406,15 @@ namespace Ralsanex.Olm.SignalProcessing
         private static void SwapLinkExtremity(BaseLinkElement element)
         {
             LinkElementStatus status = element.Status;
-            if ((status & LinkElementStatus.LinkLaunch) != LinkElementStatus.Undefined)
+            if ((status & LinkElementStatus.LinkStart) != LinkElementStatus.None)
             {
-                OlmAnalysis.ClearLinkSpanStatus(element, LinkElementStatus.LinkLaunch);
-                OlmAnalysis.SetLinkElementSpanStatus(element, LinkElementStatus.LinkReceive);
+                OlmAnalysis.ClearLinkSpanStatus(element, LinkElementStatus.LinkStart);
+                OlmAnalysis.SetLinkElementSpanStatus(element, LinkElementStatus.LinkEnd);
             }
-            if ((status & LinkElementStatus.LinkReceive) != LinkElementStatus.Undefined)
+            if ((status & LinkElementStatus.LinkEnd) != LinkElementStatus.None)
             {
-                OlmAnalysis.ClearLinkSpanStatus(element, LinkElementStatus.LinkReceive);
-                OlmAnalysis.SetLinkElementSpanStatus(element, LinkElementStatus.LinkLaunch);
+                OlmAnalysis.ClearLinkSpanStatus(element, LinkElementStatus.LinkEnd);
+                OlmAnalysis.SetLinkElementSpanStatus(element, LinkElementStatus.LinkStart);
             }
         }
 
@@ -1589,11 +1589,11 @@ namespace Ralsanex.Olm.SignalProcessing
             if (bidirLinkElements.Count > 0)
             {
                 LinkElement lastLinkElement = bidirLinkElements[bidirLinkElements.Count - 1];
-                lastLinkElement.Status |= LinkElementStatus.SendBack;
+                lastLinkElement.Status |= LinkElementStatus.None;
                 if (lastLinkElement.SubLinkElements.Count > 0)
                 {
                     SubLinkElement lastSubLinkElement = lastLinkElement.SubLinkElements[lastLinkElement.SubLinkElements.Count - 1];
-                    lastSubLinkElement.Status = lastSubLinkElement.Status | LinkElementStatus.SendBack;
+                    lastSubLinkElement.Status = lastSubLinkElement.Status | LinkElementStatus.None;
                 }
             }
         }

@@ -43,19 +43,19 @@ namespace Ralsanex.Olm.SignalProcessing {
 
 		#region Public Properties
 
-		[Unit(Unit.Meters)]
+		[Unit(Unit.m)]
 		public double ABLength {
 			get {return abLength;}
 		}
-		[Unit(Unit.Meters)]
+		[Unit(Unit.m)]
 		public double BALength {
 			get {return baLength;}
 		}
-		[Unit(Unit.Meters)]
+		[Unit(Unit.m)]
 		public double[] ABWavelengths {
 			get {return abWavelengths;}
 		}
-		[Unit(Unit.Meters)]
+		[Unit(Unit.m)]
 		public double[] BAWavelengths {
 			get {return baWavelengths;}
 		}

@@ -373,7 +373,7 @@ namespace Ralsanex.Olm.SignalProcessing {
             // Runs backwards so that RemoveAt does not shift the elements that are still to be
             // visited.
             for (int i = olmMeasurement.LinkElements.Count - 1; i >= 0; --i) {
-                if ((olmMeasurement.LinkElements[i].Status & LinkElementStatus.UserAdded) != 0) {
+                if ((olmMeasurement.LinkElements[i].Status & LinkElementStatus.AddedByUser) != 0) {
                     olmMeasurement.LinkElements.RemoveAt(i);
                 }
             }
@@ -429,7 +429,7 @@ namespace Ralsanex.Olm.SignalProcessing {
             // loop only keeps elements up to and including the end status, so this is the end
             // element when one was found.
             LinkElement firstSplittedMeasurementLastElement = firstSplittedMeasurement.LinkElements[firstSplittedMeasurement.LinkElements.Count - 1];
-            firstSplittedMeasurementLastElement.Status = firstSplittedMeasurementLastElement.Status | LinkElementStatus.LinkEndOfMeasurement;
+            firstSplittedMeasurementLastElement.Status = firstSplittedMeasurementLastElement.Status | LinkElementStatus.None;
 
             OlmDiagnosis.ApplyLoopRelatedDiagnosis(firstSplittedMeasurement);
 
@@ -446,7 +446,7 @@ namespace Ralsanex.Olm.SignalProcessing {
 
 
             LinkElement loopbackSplittedMeasurementLastElement = loopbackSplittedMeasurement.LinkElements[loopbackSplittedMeasurement.LinkElements.Count - 1];
-            loopbackSplittedMeasurementLastElement.Status = loopbackSplittedMeasurementLastElement.Status | LinkElementStatus.LinkEndOfMeasurement;
+            loopbackSplittedMeasurementLastElement.Status = loopbackSplittedMeasurementLastElement.Status | LinkElementStatus.None;
 
             return this.extractedOlmMeasurements;
         }
@@ -492,7 +492,7 @@ namespace Ralsanex.Olm.SignalProcessing {
             // The old link boundaries are cleared across the whole collection before the new start
             // and end are set. Otherwise the original LinkStart and LinkEnd would survive inside
             // the trimmed part and give two starts or two ends.
-            OlmAnalysis.ClearStatus(olmMeasurementElements, LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.LinkEndOfMeasurement, EventStatus.SpanMask | EventStatus.PointEvent);
+            OlmAnalysis.ClearStatus(olmMeasurementElements, LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.None, EventStatus.SpanMask | EventStatus.PointEvent);
             OlmAnalysis.SetStatus(startElementPair, LinkElementStatus.LinkStart);
             OlmAnalysis.SetLinkElementType(startElementPair.LinkElement, LinkElementType.EOTEvent);
             if (startElementPair.IsGroup) {

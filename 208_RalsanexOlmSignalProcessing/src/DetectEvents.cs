@@ -123,7 +123,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // analysis start, added only if that start lies inside the sample array.
                 PhysicalEvent EOF = new PhysicalEvent();
                 EOF.Type = EventType.Reflection;
-                EOF.Status = EventStatus.FresnelLaunch;
+                EOF.Status = EventStatus.LaunchLevel;
                 if (this.trc.AnalysisStartPosition <= this.trc.Trace.Samples.Length - 1)
                 {
                     EOF.CursorAIndex = this.trc.AnalysisStartPosition;
@@ -594,13 +594,13 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     // The first event is always the launch; the flag is added with OR so its other
                     // status bits stay.
-                    this.trc.PhysicalEvents[0].Status = this.trc.PhysicalEvents[0].Status | EventStatus.FresnelLaunch;
+                    this.trc.PhysicalEvents[0].Status = this.trc.PhysicalEvents[0].Status | EventStatus.LaunchLevel;
                 }
                 else
                 {
                     PhysicalEvent EOF = new PhysicalEvent();
                     EOF.Type = EventType.Reflection;
-                    EOF.Status = EventStatus.FresnelLaunch;
+                    EOF.Status = EventStatus.LaunchLevel;
                     if (this.trc.AnalysisStartPosition <= this.trc.Trace.Samples.Length - 1)
                     {
                         EOF.CursorAIndex = this.trc.AnalysisStartPosition;
@@ -664,7 +664,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 PhysicalEvent EOF = new PhysicalEvent();
                 EOF.Type = EventType.Reflection;
-                EOF.Status = EventStatus.FresnelLaunch;
+                EOF.Status = EventStatus.LaunchLevel;
                 if (this.trc.AnalysisStartPosition <= this.trc.Trace.Samples.Length - 1)
                 {
                     EOF.CursorAIndex = this.trc.AnalysisStartPosition;
@@ -1430,7 +1430,7 @@ namespace Ralsanex.Olm.SignalProcessing
             PhysicalEvent eofEvent = null;
             for (int i = 0; i < this.trc.PhysicalEvents.Count; i++)
             {
-                if ((int)(this.trc.PhysicalEvents[i].Status & EventStatus.FresnelLaunch) == (int)EventStatus.FresnelLaunch)
+                if ((int)(this.trc.PhysicalEvents[i].Status & EventStatus.LaunchLevel) == (int)EventStatus.LaunchLevel)
                 {
                     eofEvent = this.trc.PhysicalEvents[i];
                     break;
@@ -1454,7 +1454,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                 }
 
-                eofEvent.SubEvents[indexLaunch].Status |= EventStatus.FresnelLaunch;
+                eofEvent.SubEvents[indexLaunch].Status |= EventStatus.LaunchLevel;
             }
         }
 

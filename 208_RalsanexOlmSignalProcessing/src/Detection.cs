@@ -981,7 +981,7 @@ namespace Ralsanex.Olm.SignalProcessing
             float[] segmentSamples = this.segmentSamples;
 
             // A saturated launch-type event with collapsed cursors is left untouched.
-            if ((physicalEvent.Status & EventStatus.ApdSaturated) == EventStatus.ApdSaturated && physicalEvent.CursorAIndex == physicalEvent.CursorBIndex)
+            if ((physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated && physicalEvent.CursorAIndex == physicalEvent.CursorBIndex)
             {
                 return;
             }
@@ -3096,7 +3096,7 @@ namespace Ralsanex.Olm.SignalProcessing
             double saturationValue = this.traceLayerForAnalysis.Trace.FresnelSaturationLevel - 0.1 + 20.0;
 
             int pws_fin_tmp = idx;
-            if (physicalEvent.Status != EventStatus.ApdSaturated)
+            if (physicalEvent.Status != EventStatus.Saturated)
             {
                 // The end is where two consecutive drops are both small, or where the level falls
                 // under the fibre model from cursor A plus the noise margin.
@@ -3355,7 +3355,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             // A saturated first event means the launch was already characterised, so none is
             // added.
-            if (physicalEventsList.Count > 0 && (physicalEventsList[0].Status & EventStatus.ApdSaturated) == EventStatus.ApdSaturated)
+            if (physicalEventsList.Count > 0 && (physicalEventsList[0].Status & EventStatus.Saturated) == EventStatus.Saturated)
             {
                 return;
             }
@@ -3366,7 +3366,7 @@ namespace Ralsanex.Olm.SignalProcessing
             physicalEvent.Tag = eventParams;
 
             physicalEvent.Type = EventType.Reflective;
-            physicalEvent.Status = EventStatus.ApdSaturated;
+            physicalEvent.Status = EventStatus.Saturated;
 
             // set cursor A at the of the pulse width length
             physicalEvent.CursorAIndex = traceLayerForAnalysis.AnalysisStartPosition;

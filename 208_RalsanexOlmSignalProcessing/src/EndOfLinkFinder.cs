@@ -192,7 +192,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     int index = multiPulseAnalysis.MultiPulseEventTable.IndexOf(olmEvent);
                     // A level event that is not right-qualified has its end moved to the next
                     // event's CursorA.
-                    if (!MultiPulseEventAttribute.IsRightQualified(olmEvent) && (olmEvent.PhysicalEvent.Status & EventStatus.Level) == EventStatus.Level && multiPulseAnalysis.MultiPulseEventTable.Count > (index + 1))
+                    if (!MultiPulseEventAttribute.IsRightQualified(olmEvent) && (olmEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel && multiPulseAnalysis.MultiPulseEventTable.Count > (index + 1))
                     {
                         OlmPhysicalEvent nextOlmEvent = multiPulseAnalysis.MultiPulseEventTable[index + 1];
                         endOfLink.Position = nextOlmEvent.PhysicalEvent.CursorA;
@@ -292,7 +292,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                     // Invalid EOL
                     // Need to change the event position and add the event summary part to report
-                    if (!MultiPulseEventAttribute.IsRightQualified(olmEvent) && (olmEvent.PhysicalEvent.Status & EventStatus.Level) == EventStatus.Level 
+                    if (!MultiPulseEventAttribute.IsRightQualified(olmEvent) && (olmEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel 
                         && multiPulseAnalysis.MultiPulseEventTable.Count > (olmEventIndex + 1))
                     {
                         OlmPhysicalEvent nextOlmEvent = multiPulseAnalysis.MultiPulseEventTable[olmEventIndex + 1];
@@ -657,8 +657,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 // high-tailing units; or, on the 850 nm quad case, anything at or above -20 dB.
                 if (olmEvent.PhysicalEvent.Reflectance >= -17.0
                     || (olmEvent.PhysicalEvent.Reflectance > -23.0
-                        && (olmEvent.PhysicalEvent.Status & EventStatus.IsReflectiveEnd) == EventStatus.IsReflectiveEnd)
-                    || (ignoreSmallEventsTieToSpliceInTailing && (olmEvent.PhysicalEvent.Status & EventStatus.IsSaturated) == EventStatus.IsSaturated && olmEvent.PhysicalEvent.Reflectance > -30.0)
+                        && (olmEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber)
+                    || (ignoreSmallEventsTieToSpliceInTailing && (olmEvent.PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated && olmEvent.PhysicalEvent.Reflectance > -30.0)
                     || (lastEventShouldBeALoss && olmEvent.PhysicalEvent.Reflectance >= -20.0)) 
                 {
                     strongReflectionEventFound = true;
@@ -729,7 +729,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     && !strongReflectionEventFound)
                 {
                     // A backscatter slope well above noise is seen before the event, it is not an echo
-                    olmEvent.PhysicalEvent.Status &= ~(EventStatus.IsEcho | EventStatus.IsRbsEcho);
+                    olmEvent.PhysicalEvent.Status &= ~(EventStatus.Echo | EventStatus.Echo);
                 }
 
                 if (MultiPulseEchoFinder.IsTaggedAsAnEcho(olmEvent.PhysicalEvent))
@@ -1062,7 +1062,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // -25 dB and a group loss over 8 dB, or with no group loss, is taken as a
                     // mirror end.
                     if (olmEvent.PhysicalEvent.CursorA > 0 && olmEvent.PhysicalEvent.Reflectance > reflectanceLimit
-                        && (olmEvent.PhysicalEvent.Status & EventStatus.IsSaturated) == EventStatus.IsSaturated)
+                        && (olmEvent.PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated)
                     {
                         if (groupLoss > 8 || Double.IsNaN(groupLoss))
                         {
@@ -1417,7 +1417,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         if (eventIndex > 0)
                         {
                             PhysicalEvent previousEvent = multiPulseEventAttribute.DetectionTrace.PhysicalEvents[eventIndex - 1];
-                            performStep2 = (previousEvent.Status & EventStatus.IsSaturated) == EventStatus.IsSaturated
+                            performStep2 = (previousEvent.Status & EventStatus.Saturated) == EventStatus.Saturated
                                            || previousEvent.CurveLevel > multiPulseEventAttribute.DetectionTrace.SaturationLevel
                                            || (previousEvent.CurveLevel + previousEvent.PeakReflectionToRbs >
                                                 multiPulseEventAttribute.DetectionTrace.SaturationLevel);
@@ -1447,7 +1447,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                             eventType = subEvent.Type;
 
-                            performStep2 = ((physicalEvent.Status & EventStatus.IsSaturated) == EventStatus.IsSaturated
+                            performStep2 = ((physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated
                                             || physicalEvent.CurveLevel >
                                             multiPulseEventAttribute.DetectionTrace.SaturationLevel
                                             || (physicalEvent.CurveLevel + physicalEvent.PeakReflectionToRbs >
@@ -1458,7 +1458,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             for (int i = 0; i < parentEventIndex && !performStep2; ++i)
                             {
                                 SubEvent parentSubEvent = physicalEvent.SubEvents[i];
-                                performStep2 = (parentSubEvent.Status & EventStatus.IsSaturated) == EventStatus.IsSaturated;
+                                performStep2 = (parentSubEvent.Status & EventStatus.Saturated) == EventStatus.Saturated;
                             }
                             break;
                         }
@@ -1945,10 +1945,10 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     if (physicalEvent.Loss < 2.5 || Double.IsNaN(physicalEvent.Loss))
                     {
-                        physicalEvent.Status |= EventStatus.IsRbsEcho;
+                        physicalEvent.Status |= EventStatus.Echo;
                         if (physicalEvent.SubEvents.Count > 0)
                         {
-                            physicalEvent.SubEvents[0].Status |= EventStatus.IsRbsEcho;
+                            physicalEvent.SubEvents[0].Status |= EventStatus.Echo;
                         }
                     }
                 }
@@ -2005,7 +2005,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     double reflectanceLimit = endOfLink.RmsNoiseLevel - 3.0 - olmEvent.PhysicalEvent.CurveLevel;
                     bool reflectiveBreak = olmEvent.PhysicalEvent.Position * 2.5 > endOfLink.EndOfRbsPosition
                                            && (olmEvent.PhysicalEvent.Reflectance > reflectanceLimit
-                                               || (olmEvent.PhysicalEvent.Status & EventStatus.IsSaturated) == EventStatus.IsSaturated);
+                                               || (olmEvent.PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated);
                     if (eventBeyondEndOfRbs || reflectiveBreak)
                     {
                         endOfLink.EndOfRbsPosition = Double.NaN;
@@ -2038,7 +2038,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
             }
 
-            if (lastEvent != null && (lastEvent.PhysicalEvent.Status & EventStatus.Level) == 0)
+            if (lastEvent != null && (lastEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == 0)
             {
                 // A strong reflection (> -17 dB) on a long pulse (> 2.5 µs), with the backscatter
                 // ending within 10 pulse widths of it, is taken as the link end.
@@ -2294,7 +2294,7 @@ namespace Ralsanex.Olm.SignalProcessing
             PhysicalEvent fiberEndEvent = eventTable.FiberEndEvent;
             if (fiberEndEvent != null)
             {
-                fiberEndEvent.Status -= EventStatus.IsMacroBend;
+                fiberEndEvent.Status &= ~EventStatus.IsMacroBend;
             }
         }
 
@@ -2339,7 +2339,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // Once an event passes the launch fiber, all later events are considered. Echoes
                 // are always skipped.
                 afterLaunchFiber |= olmEvent.PhysicalEvent.Position > olmMeasurement.LaunchFiberLength;
-                if (!afterLaunchFiber || (olmEvent.PhysicalEvent.Status & EventStatus.IsEcho) == EventStatus.IsEcho)
+                if (!afterLaunchFiber || (olmEvent.PhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                 {
                     continue;
                 }
@@ -2373,7 +2373,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     double margin = 3.0;
                     if (reflectance < -14.9)
                     {
-                        if ((strongestPeakEvent.PhysicalEvent.Status & EventStatus.IsReflectiveEnd) == EventStatus.IsReflectiveEnd)
+                        if ((strongestPeakEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber)
                         {
                             reflectance = -14.7;
                             // Backscatter level for the pulse: the fiber Rbs plus 5·log10 of the
@@ -2501,7 +2501,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
                 else if (reflectiveEndEvent.PhysicalEvent.Reflectance > -16.0
                          || (reflectiveEndEvent.PhysicalEvent.Reflectance > -20.0
-                             && (reflectiveEndEvent.PhysicalEvent.Status & EventStatus.IsReflectiveEnd) == EventStatus.IsReflectiveEnd))
+                             && (reflectiveEndEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber))
                 {
                     bestEvent = reflectiveEndEvent;
                 }

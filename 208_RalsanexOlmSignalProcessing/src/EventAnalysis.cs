@@ -497,7 +497,7 @@ namespace Ralsanex.Olm.SignalProcessing
             if (launchEvent != null)
                 launchEvent.Status &= ~EventStatus.LaunchLevel;
             if (singlePulseTrace.EventTable.SpanStartEvent != null)
-                singlePulseTrace.EventTable.SpanStartEvent.Status &= ~EventStatus.MergedSpanStart;
+                singlePulseTrace.EventTable.SpanStartEvent.Status &= ~EventStatus.SpanStart;
 
             singlePulseTrace.RecalculatePositions();
 
@@ -662,7 +662,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 throw new ArgumentNullException("eventToInsert");
 
             PhysicalEvent newEvent = eventManager.InsertEvent(eventToInsert, fixSubCursor);
-            newEvent.Status |= EventStatus.Inserted;
+            newEvent.Status |= EventStatus.Added;
 
             singlePulseTrace.RecalculatePositions();
 
@@ -728,7 +728,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="fiberSection">The fiber section.</param>
         /// <param name="cursorA">The cursor position A [m].</param>
         /// <param name="cursorB">The cursor position B [m].</param>
-        public void ModifyFiberSectionLoss(FiberSection fiberSection, [Unit(Unit.Meter)] double cursorA, [Unit(Unit.Meter)] double cursorB)
+        public void ModifyFiberSectionLoss(FiberSection fiberSection, [Unit(Unit.m)] double cursorA, [Unit(Unit.m)] double cursorB)
         {
             if (fiberSection == null)
                 throw new ArgumentNullException("fiberSection");
@@ -873,13 +873,13 @@ namespace Ralsanex.Olm.SignalProcessing
                         // IncludeSpanEnd only drops that event's own loss; it still marks where
                         // the sum begins or ends. NaN losses are skipped rather than spreading
                         // through the sum.
-                        if ((physicalEvent.Status & EventStatus.MergedSpanStart) == EventStatus.MergedSpanStart)
+                        if ((physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                         {
                             passSpanStartEvent = true;
                             if (!includeSpanStart)
                                 valueToAdd = Double.NaN;
                         }
-                        if ((physicalEvent.Status & EventStatus.MergedSpanEnd) == EventStatus.MergedSpanEnd)
+                        if ((physicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                         {
                             passSpanEndEvent = true;
                             if (!includeSpanEnd)
@@ -1003,10 +1003,10 @@ namespace Ralsanex.Olm.SignalProcessing
                         if (eventToRemove.Type == EventType.Reflective)
                         {
                             eventToRemove.Loss = Double.NaN;
-                            if ((eventToRemove.Status & EventStatus.SaturationBegin) == EventStatus.SaturationBegin)
+                            if ((eventToRemove.Status & EventStatus.Saturated) == EventStatus.Saturated)
                             {
-                                eventToRemove.Status &= ~EventStatus.SaturationBegin;
-                                eventToRemove.Status |= EventStatus.IgnoreSaturationBegin;
+                                eventToRemove.Status &= ~EventStatus.Saturated;
+                                eventToRemove.Status |= EventStatus.Saturated;
                             }
                         }
                         else
@@ -1417,8 +1417,8 @@ namespace Ralsanex.Olm.SignalProcessing
             PhysicalEvent physicalEvent = eventToDelete as PhysicalEvent;
             return physicalEvent != null && (physicalEvent.Status & EventStatus.EndOfFiber) != EventStatus.EndOfFiber &&
                 (physicalEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel &&
-                (physicalEvent.Status & EventStatus.MergedSpanStart) != EventStatus.MergedSpanStart &&
-                (physicalEvent.Status & EventStatus.MergedSpanEnd) != EventStatus.MergedSpanEnd &&
+                (physicalEvent.Status & EventStatus.SpanStart) != EventStatus.SpanStart &&
+                (physicalEvent.Status & EventStatus.SpanEnd) != EventStatus.SpanEnd &&
                 physicalEvent.Type != EventType.NoFiberWithReflectionPulse &&
                 physicalEvent.Type != EventType.NoFiber;
         }
@@ -1450,8 +1450,8 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="minY">The minimum Y limit [dB].</param>
         /// <param name="maxY">The maximum Y limit [dB].</param>
         public static void GetBidirectionalZoomLimits(BidirectionalTrace bidirectionalTrace, Event eventToZoom,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX, [Unit(Unit.Decibel)] out double minY,
-            [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX, [Unit(Unit.dB)] out double minY,
+            [Unit(Unit.dB)] out double maxY)
         {
             if (bidirectionalTrace == null)
                 throw new ArgumentNullException("bidirectionalTrace");
@@ -1494,8 +1494,8 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="minY">The minimum Y limit [dB].</param>
         /// <param name="maxY">The maximum Y limit [dB].</param>
         public static void GetSinglePulseABLevel2Zoom(SinglePulseTrace singlePulseTrace, Event eventToZoom,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX, [Unit(Unit.Decibel)] out double minY,
-            [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX, [Unit(Unit.dB)] out double minY,
+            [Unit(Unit.dB)] out double maxY)
         {
             GetSinglePulseABZoom(singlePulseTrace, eventToZoom, ZoomMode.Mode2, out minX, out maxX, out minY, out maxY);
         }
@@ -1510,8 +1510,8 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="minY">The minimum Y limit [dB].</param>
         /// <param name="maxY">The maximum Y limit [dB].</param>
         public static void GetSinglePulseABZoom(SinglePulseTrace singlePulseTrace, Event eventToZoom,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX, [Unit(Unit.Decibel)] out double minY,
-            [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX, [Unit(Unit.dB)] out double minY,
+            [Unit(Unit.dB)] out double maxY)
         {
             GetSinglePulseABZoom(singlePulseTrace, eventToZoom, ZoomMode.Mode, out minX, out maxX, out minY, out maxY);
         }
@@ -1585,8 +1585,8 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="minY">The minimum Y limit [dB].</param>
         /// <param name="maxY">The maximum Y limit [dB].</param>
         public static void GetSinglePulseBAZoom(SinglePulseTrace singlePulseTrace, Event eventToZoom,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX, [Unit(Unit.Decibel)] out double minY,
-            [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX, [Unit(Unit.dB)] out double minY,
+            [Unit(Unit.dB)] out double maxY)
         {
             GetSinglePulseABZoom(singlePulseTrace, eventToZoom, out minX, out maxX, out minY, out maxY);
 
@@ -1607,8 +1607,8 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="minY">The minimum Y limit [dB].</param>
         /// <param name="maxY">The maximum Y limit [dB].</param>
         public static void GetSinglePulseBALevel2Zoom(SinglePulseTrace singlePulseTrace, Event eventToZoom,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX, [Unit(Unit.Decibel)] out double minY,
-            [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX, [Unit(Unit.dB)] out double minY,
+            [Unit(Unit.dB)] out double maxY)
         {
             GetSinglePulseABZoom(singlePulseTrace, eventToZoom, ZoomMode.Mode2, out minX, out maxX, out minY, out maxY);
 
@@ -1628,8 +1628,8 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="minY">The minimum Y limit [dB].</param>
         /// <param name="maxY">The maximum Y limit [dB].</param>
         public static void GetBidirectionalBAZoom(SinglePulseTrace singlePulseTraceBA, Event eventToZoomBA,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX,
-            [Unit(Unit.Decibel)] out double minY, [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX,
+            [Unit(Unit.dB)] out double minY, [Unit(Unit.dB)] out double maxY)
         {
             if (singlePulseTraceBA == null)
                 throw new ArgumentNullException("singlePulseTraceBA");
@@ -1679,8 +1679,8 @@ namespace Ralsanex.Olm.SignalProcessing
         }
 
         private static void GetFiberSectionZoomLimit(SinglePulseTrace singlePulseTrace, FiberSection fiberSection,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX,
-            [Unit(Unit.Decibel)] out double minY, [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX,
+            [Unit(Unit.dB)] out double minY, [Unit(Unit.dB)] out double maxY)
         {
             if (singlePulseTrace == null)
                 throw new ArgumentNullException("singlePulseTrace");
@@ -1707,8 +1707,8 @@ namespace Ralsanex.Olm.SignalProcessing
 
         private static void GetPhysicalEventZoomList(SinglePulseTrace singlePulseTrace, PhysicalEvent physicalEvent,
             ZoomMode zoomMode,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX, [Unit(Unit.Decibel)] out double minY,
-            [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX, [Unit(Unit.dB)] out double minY,
+            [Unit(Unit.dB)] out double maxY)
         {
             if (singlePulseTrace == null)
                 throw new ArgumentNullException("singlePulseTrace");
@@ -1793,7 +1793,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="eventToZoom">The event to zoom.</param>
         /// <param name="minX">The minimum X limit [m].</param>
         /// <param name="maxX">The maximum X limit [m].</param>
-        public void GetLegacyZoomList(Event eventToZoom, [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX)
+        public void GetLegacyZoomList(Event eventToZoom, [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX)
         {
             if (eventToZoom == null)
                 throw new ArgumentNullException("eventToZoom");
@@ -1833,8 +1833,8 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="minY">The minimum Y limit [dB].</param>
         /// <param name="maxY">The maximum Y limit [dB].</param>
         public static void GetBidirectionalZoomOptimum(BidirectionalTrace bidirectionalTrace,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX, [Unit(Unit.Decibel)] out double minY,
-            [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX, [Unit(Unit.dB)] out double minY,
+            [Unit(Unit.dB)] out double maxY)
         {
             minX = bidirectionalTrace.EventTable.SpanStartEvent.Position;
             maxX = bidirectionalTrace.EventTable.SpanEndEvent.Position;
@@ -1874,8 +1874,8 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <param name="minY">The minimum Y limit [dB].</param>
         /// <param name="maxY">The maximum Y limit [dB].</param>
         public static void GetBidirectionalZoomSpans(BidirectionalTrace bidirectionalTrace,
-            [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX, [Unit(Unit.Decibel)] out double minY,
-            [Unit(Unit.Decibel)] out double maxY)
+            [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX, [Unit(Unit.dB)] out double minY,
+            [Unit(Unit.dB)] out double maxY)
         {
             minX = bidirectionalTrace.EventTable.SpanStartEvent.Position;
             maxX = bidirectionalTrace.EventTable.SpanEndEvent.Position;

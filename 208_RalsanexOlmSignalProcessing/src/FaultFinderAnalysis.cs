@@ -389,7 +389,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 // In a non-final analysis, sub-elements are dropped unless the element hides its
                 // details.
-                if (!finalAnalysis && (element.Status & (int)LinkElementStatus.HideDetails) == 0)
+                if (!finalAnalysis && (element.Status & (int)LinkElementStatus.None) == 0)
                 {
                     element.SubLinkElements.Clear();
                 }
@@ -401,7 +401,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     this.potentialFaults.Add(element);
                     element.Hidden = false;
                 }
-                else if ((element.Status & (int)LinkElementStatus.Affected) == 0 && (element.PhysicalEvents[0].PhysicalEvent.Status & (int)Ralsanex.Otdr.EventStatus.DataPoint) == 0 && !doNotHidePassEvents)
+                else if ((element.Status & (int)LinkElementStatus.None) == 0 && (element.PhysicalEvents[0].PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.DataPoint) == 0 && !doNotHidePassEvents)
                 {
                     element.Hidden = true;
                 }
@@ -535,7 +535,7 @@ namespace Ralsanex.Olm.SignalProcessing
             this.SetOutOfRangePositions(linkElements, allWavelengthEndOfLinks);
 
             // Finalization
-            OlmAnalysis.ClearStatus(linkElements, LinkElementStatus.MultitrackDefined, EventStatus.HideDetails);
+            OlmAnalysis.ClearStatus(linkElements, LinkElementStatus.None, EventStatus.Hidden);
             // Span positions are set before grouping and termination, which rely on them.
             this.SetLinkSpanPositions(linkElements, true);
             

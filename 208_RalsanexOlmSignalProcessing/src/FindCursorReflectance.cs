@@ -1811,7 +1811,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // Skipped only for events flagged after saturation when the pulse sampling delay
                 // is negative.
-                if ((physicalEvent.Status & EventStatus.AfterSaturation) != EventStatus.AfterSaturation
+                if ((physicalEvent.Status & EventStatus.Saturated) != EventStatus.Saturated
                     || !(this.trc.AcquisitionData.PulseSamplingDelay < 0.0))
                 {
                     // Erase event in saturation

@@ -30,7 +30,7 @@ namespace Ralsanex.Olm.SignalProcessing
             bool foundEnd = false;
             foreach (OlmPhysicalEvent pe in linkElement.PhysicalEvents)
             {
-                if ((pe.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.End) == Ralsanex.Otdr.EventStatus.End)
+                if ((pe.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.SpanEnd) == Ralsanex.Otdr.EventStatus.SpanEnd)
                 {
                     foundEnd = true;
                     break;
@@ -51,7 +51,7 @@ namespace Ralsanex.Olm.SignalProcessing
             int splitterRatio = 1;
             float overrideRatio = 0;
             bool twoByNSplitter = false;
-            LinkElementStatus assignedSplitterStatus = LinkElementStatus.StatusIsSplitterMatched;
+            LinkElementStatus assignedSplitterStatus = LinkElementStatus.None;
             bool allBalancedSplitters = true;
             foreach (SubLinkElement se in linkElement.SubLinkElements)
             {
@@ -120,7 +120,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     linkElement.TwoByNSplitter = twoByNSplitter;
                     // Only the StatusIsSplitterMatched bit is replaced. All other status bits of
                     // the group are kept.
-                    linkElement.Status = linkElement.Status & (~(LinkElementStatus.StatusIsSplitterMatched)) | assignedSplitterStatus;
+                    linkElement.Status = linkElement.Status & (~(LinkElementStatus.None)) | assignedSplitterStatus;
                 }
 
             }
@@ -134,7 +134,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         private static void UpdateGroupStatus(LinkElement groupElement, bool isBidir)
         {
-            LinkElementStatus status = LinkElementStatus.Ok;
+            LinkElementStatus status = LinkElementStatus.None;
             for (int j = 0; j < groupElement.PhysicalEvents.Count; j++)
             {
                 OlmPhysicalEvent pe = groupElement.PhysicalEvents[j] as OlmPhysicalEvent;
@@ -142,7 +142,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 bool leftQualified = true;
                 foreach (SubLinkElement element in groupElement.SubLinkElements)
                 {
-                    status |= element.Status & LinkElementStatus.StatusMask;
+                    status |= element.Status & LinkElementStatus.None;
 
                     OlmPhysicalEvent se = element.PhysicalEvents[j] as OlmPhysicalEvent;
                     // This accumulates across sub-elements, so the group's left qualification at
@@ -161,14 +161,14 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                 }
             }
-            status = status & ~LinkElementStatus.StatusIsAssignedSplitter;
+            status = status & ~LinkElementStatus.SpecifiedSplitterRatio;
             groupElement.Status = status;
             if (isBidir)
             {
                 // In bidirectional mode, when the combined status says unidirectional, that flag
                 // is pushed back onto each sub-element that actually has a unidirectional loss at
                 // some wavelength.
-                if (((int)status & (int)LinkElementStatus.StatusIsUnidir) != 0)
+                if (((int)status & (int)LinkElementStatus.None) != 0)
                 {
                     foreach (SubLinkElement se in groupElement.SubLinkElements)
                     {
@@ -178,7 +178,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             if (losstype == BidirectionalLinkAnalysis.BidirectionalLossType.UnidirectionalAB
                                 || losstype == BidirectionalLinkAnalysis.BidirectionalLossType.UnidirectionalBA)
                             {
-                                se.Status = se.Status | LinkElementStatus.StatusIsUnidir;
+                                se.Status = se.Status | LinkElementStatus.None;
                                 // One unidirectional wavelength is enough to flag the sub-element.
                                 break;
                             }
@@ -572,7 +572,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             || MultiPulseEventAttribute.IsRightQualified(ope) == false)
                         {
                             // Assigned splitters keep their loss even when unqualified.
-                            if (((int)se.Status & (int)LinkElementStatus.StatusIsAssignedSplitter) == 0)
+                            if (((int)se.Status & (int)LinkElementStatus.SpecifiedSplitterRatio) == 0)
                             {
                                 ope.PhysicalEvent.ClearLoss();
                             }
@@ -591,13 +591,13 @@ namespace Ralsanex.Olm.SignalProcessing
                     // Reset loss on elements in the group that are unqualified
                     if (previousMATtribute == null
                         && groupElement.SubLinkElements.IndexOf(se) > 0
-                        && ((int)se.Status & (int)LinkElementStatus.StatusIsAssignedSplitter) == 0)
+                        && ((int)se.Status & (int)LinkElementStatus.SpecifiedSplitterRatio) == 0)
                     {
                         ope.PhysicalEvent.ClearLoss();
                     }
                     // For example: ope is an unqualified reflective event
                     if (previousEvent != null && attrib == null
-                        && ((int)previousSubLinkElement.Status & (int)LinkElementStatus.StatusIsAssignedSplitter) == 0)
+                        && ((int)previousSubLinkElement.Status & (int)LinkElementStatus.SpecifiedSplitterRatio) == 0)
                     {
                         previousEvent.PhysicalEvent.ClearLoss();
                     }
@@ -772,7 +772,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 return false;
             }
             // If the new element is reflective and not left qualified, group them up.
-            if (((int)element.Status & (int)LinkElementStatus.StatusIsReflective) == (int)LinkElementStatus.StatusIsReflective
+            if (((int)element.Status & (int)LinkElementStatus.None) == (int)LinkElementStatus.None
                 && groupState.IsLeftQualified == false)
             {
                 return true;
@@ -783,7 +783,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 return true;
             }
             // An attenuation element always joins an existing group.
-            if (groupElement != null && ((int)element.Status & (int)LinkElementStatus.Attenuation) == (int)LinkElementStatus.Attenuation)
+            if (groupElement != null && ((int)element.Status & (int)LinkElementStatus.None) == (int)LinkElementStatus.None)
             {
                 return true;
             }
@@ -795,20 +795,20 @@ namespace Ralsanex.Olm.SignalProcessing
                 LinkElement peElement = linkElements[j];
                 ElementQualification peState = new ElementQualification(peElement.PhysicalEvents.Count);
                 peState.Update((BaseLinkElement)peElement);
-                if (peState.IsRightQualified == true || (((int)peElement.Status & (int)LinkElementStatus.StatusIsReflective) == (int)LinkElementStatus.StatusIsReflective
+                if (peState.IsRightQualified == true || (((int)peElement.Status & (int)LinkElementStatus.None) == (int)LinkElementStatus.None
                     && peState.IsLeftQualified == false))
                 {
                     // Grouping is refused when the closing attenuation element is far ahead (this
                     // element is before 75% of its position), lies past 3000, and this element's
                     // estimated loss exceeds 3.
-                    if (((int)peElement.Status & (int)LinkElementStatus.Attenuation) != 0 && element.Position < peElement.Position * .75d
+                    if (((int)peElement.Status & (int)LinkElementStatus.None) != 0 && element.Position < peElement.Position * .75d
                         && peElement.Position > 3000 && mostLossInChain > 3f)
                     {
                         return false;
                     }
                     return true;
                 }
-                if (((int)peElement.Status & (int)LinkElementStatus.Attenuation) == (int)LinkElementStatus.Attenuation && peState.IsLeftQualified == false)
+                if (((int)peElement.Status & (int)LinkElementStatus.None) == (int)LinkElementStatus.None && peState.IsLeftQualified == false)
                 {
                     double width = 0d;
                     foreach (OlmPhysicalEvent pe in peElement.PhysicalEvents)

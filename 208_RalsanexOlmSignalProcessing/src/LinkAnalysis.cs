@@ -150,7 +150,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // An element already flagged out of range gets no hiding-end candidate, because hiding
             // would extend past the measured range.
-            if ((linkElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange)
+            if ((linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink)
             {
                 isHidingEndAllowed = false;
             }
@@ -850,7 +850,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         subLinkElementToChangeCandidate.TwoByNSplitter = newSubLinkElementToInsert.TwoByNSplitter;
                         // Only the shunt, user-added and device-splitter flags are carried over.
                         // Other analysis flags are not.
-                        subLinkElementToChangeCandidate.Status |= (newSubLinkElementToInsert.Status & (LinkElementStatus.ShuntSts | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
+                        subLinkElementToChangeCandidate.Status |= (newSubLinkElementToInsert.Status & (LinkElementStatus.None | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
                         // The physical events are shared by reference with the chosen candidate,
                         // not copied.
                         subLinkElementToChangeCandidate.PhysicalEvents = newSubLinkElementToInsert.PhysicalEvents;
@@ -950,7 +950,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         subLinkElementSplit.CustomElementName = newSubLinkElementToInsert.CustomElementName;
                         subLinkElementSplit.SplitterRatio = newSubLinkElementToInsert.SplitterRatio;
                         subLinkElementSplit.TwoByNSplitter = newSubLinkElementToInsert.TwoByNSplitter;
-                        subLinkElementSplit.Status |= (newSubLinkElementToInsert.Status & (LinkElementStatus.ShuntSts | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
+                        subLinkElementSplit.Status |= (newSubLinkElementToInsert.Status & (LinkElementStatus.None | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
                         subLinkElementSplit.PhysicalEvents = newSubLinkElementToInsert.PhysicalEvents;
                         // This uses the same position test as above, so the order of adding
                         // matches the branch that prepared the fiber sections.
@@ -1164,7 +1164,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         this.measurement.LoopbackExtract = false;
 
                         // Foward and backward with direction (but never a loopback), call ReverseDirection method to perform the reverse of a traces list.
-                        if ((LinkElementCollectionTools.GetLinkStartElement(this.measurement.LinkElements).LinkElement.Status & LinkElementStatus.DirectionBackward) != 0)
+                        if ((LinkElementCollectionTools.GetLinkStartElement(this.measurement.LinkElements).LinkElement.Status & LinkElementStatus.None) != 0)
                         {
                             OlmAnalysis.ReverseDirection(this.measurement);
                         }
@@ -1323,7 +1323,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             // not allowed if element is link start, link end, hidden or backward
-            if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.Hidden | LinkElementStatus.DirectionBackward)) != 0)
+            if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.None | LinkElementStatus.None)) != 0)
             {
                 return false;
             }
@@ -1410,7 +1410,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     {
                         SubLinkElement subLinkElementRemaining = currentParentLinkElement.SubLinkElements[0];
                         currentParentLinkElement.Comment = subLinkElementRemaining.Comment;
-                        currentParentLinkElement.Status |= (subLinkElementRemaining.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.OutOfRange | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
+                        currentParentLinkElement.Status |= (subLinkElementRemaining.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.NotOnLink | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
                         currentParentLinkElement.Type = subLinkElementRemaining.Type;
                         currentParentLinkElement.CustomElementName = subLinkElementRemaining.CustomElementName;
                         currentParentLinkElement.SplitterRatio = subLinkElementRemaining.SplitterRatio;
@@ -2378,7 +2378,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         )
                     {
                         // do not change the position of a hidden element
-                        bool hiddenElement = (parentLinkElement.PhysicalEvents.Count > 0) && ((parentLinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HiddenSection) == EventStatus.HiddenSection);
+                        bool hiddenElement = (parentLinkElement.PhysicalEvents.Count > 0) && ((parentLinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.Hidden) == EventStatus.Hidden);
 
                         if (!hiddenElement)
                         {
@@ -2426,7 +2426,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (linkEndPair.LinkElement != null && linkStartPair.LinkElement != null && linkEndPair.LinkElement.Position < linkStartPair.LinkElement.Position)
                 {
                     // link start changed
-                    OlmAnalysis.ClearStatus(linkEndPair.LinkElement, LinkElementStatus.LinkEnd, EventStatus.RbsOutOfRange | EventStatus.HiddenSection);
+                    OlmAnalysis.ClearStatus(linkEndPair.LinkElement, LinkElementStatus.LinkEnd, EventStatus.RbsOutOfRange | EventStatus.Hidden);
                 }
 
                 // offset the element position of the link element
@@ -2660,9 +2660,9 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if ((linkElement.Status & LinkElementStatus.LinkStart) != 0 ||
                  (linkElement.Status & LinkElementStatus.LinkEnd) != 0 ||
-                 (linkElement.Status & LinkElementStatus.OutOfRange) != 0 ||
-                 (linkElement.Status & LinkElementStatus.Hidden) != 0 ||
-                 (linkElement.Status & LinkElementStatus.DirectionBackward) != 0)
+                 (linkElement.Status & LinkElementStatus.NotOnLink) != 0 ||
+                 (linkElement.Status & LinkElementStatus.None) != 0 ||
+                 (linkElement.Status & LinkElementStatus.None) != 0)
             {
                 return false;
             }
@@ -3028,7 +3028,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // can be ungrouped. It must also pass the multipulse check.
             if (ValidTypeToGroup(subLink) && BaseLinkElement.IsSub(subLink))
             {
-                if ((subLink.Status & LinkElementStatus.UnbalancedSplitter) != 0)
+                if ((subLink.Status & LinkElementStatus.None) != 0)
                 {
                     LinkElementPair element = LinkElementPair.IdentifyElementInCollection(subLink, this.measurement.LinkElements);
                     SubLinkElement subLinkElement = subLink as SubLinkElement;
@@ -3121,8 +3121,8 @@ namespace Ralsanex.Olm.SignalProcessing
             // Location, shunt and user-added flags all exclude an element, whatever its type.
             if (((linkToVerify.Status & LinkElementStatus.LinkEnd) != 0) ||
                 ((linkToVerify.Status & LinkElementStatus.LinkStart) != 0) ||
-                ((linkToVerify.Status & LinkElementStatus.OutOfRange) != 0) ||
-                ((linkToVerify.Status & LinkElementStatus.ShuntSts) != 0) ||
+                ((linkToVerify.Status & LinkElementStatus.NotOnLink) != 0) ||
+                ((linkToVerify.Status & LinkElementStatus.None) != 0) ||
                 ((linkToVerify.Status & LinkElementStatus.AddedByUser) != 0))
             {
                 return false;
@@ -3461,13 +3461,13 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 foreach (SubLinkElement subLink in ((LinkElement)linkElement).SubLinkElements)
                 {
-                    subLink.Status |= LinkElementStatus.UnbalancedSplitter;
+                    subLink.Status |= LinkElementStatus.None;
                     olmDiagnosis.ApplyDiagnosisInternalEventElement(subLink);
                 }
             }
             else
             {
-                linkElement.Status |= LinkElementStatus.UnbalancedSplitter;
+                linkElement.Status |= LinkElementStatus.None;
                 olmDiagnosis.ApplyDiagnosisInternalEventElement(linkElement);
             }
         }
@@ -3485,13 +3485,13 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 foreach (SubLinkElement subLink in ((LinkElement)linkElement).SubLinkElements)
                 {
-                    subLink.Status &= ~LinkElementStatus.UnbalancedSplitter;
+                    subLink.Status &= ~LinkElementStatus.None;
                     olmDiagnosis.RemoveDiagnosisInternalEventElement(subLink);
                 }
             }
             else
             {
-                linkElement.Status &= ~LinkElementStatus.UnbalancedSplitter;
+                linkElement.Status &= ~LinkElementStatus.None;
                 olmDiagnosis.RemoveDiagnosisInternalEventElement(linkElement);
             }
         }

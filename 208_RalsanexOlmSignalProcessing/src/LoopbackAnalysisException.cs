@@ -130,7 +130,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <summary>
         /// Length of the link spliced together with a reflectance end and a start connector.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double LoopLength
         {
             get
@@ -142,7 +142,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <summary>
         /// Length of the link without start and end connectors.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double LinkLength
         {
             get { return linkLength; }

@@ -467,8 +467,8 @@ namespace Ralsanex.Olm.SignalProcessing
 				//   or if during the backward pass the loopEnd has been reached first
 				if (visible1)
 				{
-					linkElement.Status |= LinkElementStatus.EndOfLink;
-					OlmAnalysis.ClearStatus(linkElement, LinkElementStatus.LinkEnd, EventStatus.LinkEnd);
+					linkElement.Status |= LinkElementStatus.LinkEnd;
+					OlmAnalysis.ClearStatus(linkElement, LinkElementStatus.LinkEnd, EventStatus.SpanEnd);
 				}
 
 				if (!BaseLinkElement.IsSub(linkElement))
@@ -490,8 +490,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 // EndOfLink cleared and becomes part 2's link start.
                 if (!visible2)
 				{
-					linkElementCompare.Status |= LinkElementStatus.EndOfLink;
-					OlmAnalysis.ClearStatus(linkElementCompare, LinkElementStatus.LinkStart, EventStatus.LinkStart);
+					linkElementCompare.Status |= LinkElementStatus.LinkEnd;
+					OlmAnalysis.ClearStatus(linkElementCompare, LinkElementStatus.LinkStart, EventStatus.SpanStart);
 				}
 				if (!BaseLinkElement.IsGroup(linkElement))
 				{
@@ -500,8 +500,8 @@ namespace Ralsanex.Olm.SignalProcessing
 						visible1 = true;
 
 						OlmAnalysis.SetLinkElementType(linkElement, LinkElementType.LinkEnd);
-						OlmAnalysis.SetStatus(linkElement, LinkElementStatus.LinkEnd, EventStatus.LinkEnd);
-						linkElement.Status &= ~LinkElementStatus.EndOfLink;
+						OlmAnalysis.SetStatus(linkElement, LinkElementStatus.LinkEnd, EventStatus.SpanEnd);
+						linkElement.Status &= ~LinkElementStatus.LinkEnd;
 						linkElement.Hidden = false;
                         linkElementCompare.Hidden = false;
 						// When the loop start is inside a group, the parent group in both parts
@@ -509,7 +509,7 @@ namespace Ralsanex.Olm.SignalProcessing
 						if (BaseLinkElement.IsSub(linkElement))
 						{
                             linkElements1[loopIndex2].Status |= LinkElementStatus.LinkEnd;
-                            linkElements1[loopIndex2].Status &= ~LinkElementStatus.EndOfLink;
+                            linkElements1[loopIndex2].Status &= ~LinkElementStatus.LinkEnd;
 							linkElements1[loopIndex2].Hidden = false;
 							linkElements2[loopIndex2].Hidden = false;
 
@@ -521,14 +521,14 @@ namespace Ralsanex.Olm.SignalProcessing
 					{
 						visible2 = true;
 
-                        OlmAnalysis.SetStatus(linkElementCompare, LinkElementStatus.LinkStart, EventStatus.LinkStart);
-						linkElementCompare.Status &= ~LinkElementStatus.EndOfLink;
+                        OlmAnalysis.SetStatus(linkElementCompare, LinkElementStatus.LinkStart, EventStatus.SpanStart);
+						linkElementCompare.Status &= ~LinkElementStatus.LinkEnd;
 						linkElementCompare.Hidden = false;
 						linkElement.Hidden = false;
 						if (BaseLinkElement.IsSub(linkElementCompare))
 						{
                             linkElements2[loopIndex2].Status |= LinkElementStatus.LinkStart;
-                            linkElements2[loopIndex2].Status &= ~LinkElementStatus.EndOfLink;
+                            linkElements2[loopIndex2].Status &= ~LinkElementStatus.LinkEnd;
 							linkElements2[loopIndex2].Hidden = false;
 							linkElements1[loopIndex2].Hidden = false;
 						}
@@ -627,7 +627,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			double distanceMovement = loopbackMeasurement.LinkElements[0].Position;
 			OlmAnalysis.OffsetLinkElementPosition(linkElements, distanceMovement);
 			OlmAnalysis.ClearStatus(linkElements, LinkElementStatus.LinkEnd | LinkElementStatus.LinkStart,
-				EventStatus.LinkStart | EventStatus.LinkEnd);
+				EventStatus.SpanStart | EventStatus.SpanEnd);
 			// Span positions are rebuilt after link start and end flags are cleared, then
 			// positions re-adjusted and hidden flags restored.
 			olmAnalysis.SetLinkSpanPositions(linkElements, true);

@@ -46,7 +46,7 @@ namespace Ralsanex.Olm.SignalProcessing
             SubLinkElement subLinkElement = linkElement.SubLinkElements[iSubElement];
             if (subLinkElement.Type == LinkElementType.MacroBend)
             {
-              if ((subLinkElement.Status & LinkElementStatus.InsertedMacroBend) == 0)
+              if ((subLinkElement.Status & LinkElementStatus.AddedForMacrobend) == 0)
               {
                 subLinkElement.Type = LinkElementType.Splice;
               }
@@ -90,7 +90,7 @@ namespace Ralsanex.Olm.SignalProcessing
         LinkElement linkElement = linkElements[iLinkElement];
         // Elements disabled in the A-to-B direction, end-of-link and reference connector elements
         // are never examined.
-        bool disableMacroBend = (linkElement.Status & LinkElementStatus.AbDisabled) == LinkElementStatus.AbDisabled;
+        bool disableMacroBend = (linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None;
         if (disableMacroBend || linkElement.Type == LinkElementType.EndOfLink || linkElement.Type == LinkElementType.ConnectorReference)
         {
           continue;
@@ -339,14 +339,14 @@ namespace Ralsanex.Olm.SignalProcessing
     /// </summary>
     private static void InsertMacroBendSubElement(BaseLinkElement baseElement, LinkElement groupElement)
     {
-      bool isInitialFiberElementMasked = (baseElement.Status & LinkElementStatus.InitialFiberElementMasked) == LinkElementStatus.InitialFiberElementMasked;
+      bool isInitialFiberElementMasked = (baseElement.Status & LinkElementStatus.None) == LinkElementStatus.None;
       SubLinkElement macroBendSubElement = new SubLinkElement(baseElement);
       macroBendSubElement.Type = LinkElementType.MacroBend;
-      macroBendSubElement.Status = LinkElementStatus.InsertedMacroBend;
+      macroBendSubElement.Status = LinkElementStatus.AddedForMacrobend;
       // UseInCalculations is inherited only when the initial fiber is not masked.
       if (!isInitialFiberElementMasked)
       {
-        macroBendSubElement.Status |= baseElement.Status & LinkElementStatus.UseInCalculations;
+        macroBendSubElement.Status |= baseElement.Status & LinkElementStatus.None;
       }
       macroBendSubElement.SplitterRatio = 0;
       macroBendSubElement.TwoByNSplitter = false;
@@ -376,10 +376,10 @@ namespace Ralsanex.Olm.SignalProcessing
       {
         groupElement.SubLinkElements.Insert(fiberIndex, macroBendSubElement);
         ClearElementSections(fiberSubElement);
-        if ((fiberSubElement.Status & LinkElementStatus.IncludeFusionSplice) == LinkElementStatus.IncludeFusionSplice)
+        if ((fiberSubElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
         {
-          macroBendSubElement.Status |= LinkElementStatus.IncludeFusionSplice;
-          fiberSubElement.Status &= ~LinkElementStatus.IncludeFusionSplice;
+          macroBendSubElement.Status |= LinkElementStatus.None;
+          fiberSubElement.Status &= ~LinkElementStatus.None;
         }
       }
       else
@@ -393,17 +393,17 @@ namespace Ralsanex.Olm.SignalProcessing
         {
           groupElement.SubLinkElements.Add(macroBendSubElement);
         }
-        if ((fiberSubElement.Status & LinkElementStatus.IncludeOpticalAmp) == LinkElementStatus.IncludeOpticalAmp)
+        if ((fiberSubElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
         {
-          macroBendSubElement.Status |= LinkElementStatus.IncludeOpticalAmp;
+          macroBendSubElement.Status |= LinkElementStatus.None;
           // The fiber gives up UseInCalculations along with the amplifier flag, so the loss is
           // counted once, on the macrobend.
-          fiberSubElement.Status &= ~(LinkElementStatus.IncludeOpticalAmp | LinkElementStatus.UseInCalculations);
+          fiberSubElement.Status &= ~(LinkElementStatus.None | LinkElementStatus.None);
         }
-        if ((fiberSubElement.Status & LinkElementStatus.IncludeCrossSpliceLosses) == LinkElementStatus.IncludeCrossSpliceLosses)
+        if ((fiberSubElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
         {
-          macroBendSubElement.Status |= LinkElementStatus.IncludeCrossSpliceLosses;
-          fiberSubElement.Status &= ~LinkElementStatus.IncludeCrossSpliceLosses;
+          macroBendSubElement.Status |= LinkElementStatus.None;
+          fiberSubElement.Status &= ~LinkElementStatus.None;
         }
       }
     }
@@ -435,7 +435,7 @@ namespace Ralsanex.Olm.SignalProcessing
       if (macroBendSubElement.Type != LinkElementType.MacroBend)
         return false;
 
-      if ((macroBendSubElement.Status & LinkElementStatus.InsertedMacroBend) != 0)
+      if ((macroBendSubElement.Status & LinkElementStatus.AddedForMacrobend) != 0)
         return true;
 
       SubLinkElement fiberSubElement = groupElement.SubLinkElements[0];

@@ -343,7 +343,7 @@ namespace Ralsanex.Olm.SignalProcessing
       for (int ii = 0; ii < olmPhysicalEvents.Count; ii++)
       {
         OlmPhysicalEvent olmEvent = olmPhysicalEvents[ii];
-        if ((olmEvent.PhysicalEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+        if ((olmEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
         {
           MultiPulseEventAttribute eventAtt = olmEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
           // eventAtt is used without a null check, so every launch event must carry a
@@ -375,7 +375,7 @@ namespace Ralsanex.Olm.SignalProcessing
       for (int ii = 0; ii < olmPhysicalEvents.Count; ii++)
       {
         OlmPhysicalEvent olmEvent = olmPhysicalEvents[ii];
-        if ((olmEvent.PhysicalEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+        if ((olmEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
         {
           MultiPulseEventAttribute eventAtt = olmEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
           if (eventAtt != null && Double.IsNaN(olmEvent.PhysicalEvent.CurveLevel) && !Double.IsNaN(eventAtt.EstimatedCurveLevel))
@@ -420,7 +420,7 @@ namespace Ralsanex.Olm.SignalProcessing
         if (MultiPulseEchoFinder.IsTaggedAsAnEcho(physEvent))
         {
           // Echoes on the launch event are kept so the table always keeps its launch reference.
-          if ((physEvent.Status & EventStatus.LaunchOrInternalRbsStart) != EventStatus.LaunchOrInternalRbsStart)
+          if ((physEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel)
             RemoveEvent(multiPulseEventTable, ii);
         }
       }
@@ -527,7 +527,7 @@ namespace Ralsanex.Olm.SignalProcessing
       {
         OlmPhysicalEvent currentEvent = multiPulseEventTable[index];
         // Once a launch is met, all events before it are left alone.
-        afterLaunch |= (currentEvent.PhysicalEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart;
+        afterLaunch |= (currentEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel;
         if (!afterLaunch)
         {
           OlmPhysicalEvent previousEvent = multiPulseEventTable[index - 1];
@@ -680,7 +680,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
       // a connector/coupling in a short space, start to merge the coupling with the previous one
       // caution, OtdrAnalysis can detect event position far from the place it needs to be as it uses only the raw trace and not traces with various averaging)
-      if ((previousEvent.PhysicalEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+      if ((previousEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
       {
         // Right after a launch, a fit that projects 0.1 dB above the launch level over a very
         // short length is treated as a coupling inside the launch.
@@ -790,7 +790,7 @@ namespace Ralsanex.Olm.SignalProcessing
               MultiPulseEventAttribute oneEventAtt = olmEventTmp.PhysicalEvent.Tag as MultiPulseEventAttribute;
 
               // stop at the last launch to limit scanning
-              if ((olmEventTmp.PhysicalEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+              if ((olmEventTmp.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
               {
                 break;
               }
@@ -1544,7 +1544,7 @@ namespace Ralsanex.Olm.SignalProcessing
         PhysicalEvent physEvent = olmEvent.PhysicalEvent;
         bool removeIt = false;
 
-        if ((physEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+        if ((physEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
           physEvent.Type = EventType.Reflective;
 
         // clamp unrealistic gains
@@ -1559,7 +1559,7 @@ namespace Ralsanex.Olm.SignalProcessing
         }
 
         // Launch events and events at negative position are never validated away.
-        if ((physEvent.Status & EventStatus.LaunchOrInternalRbsStart) != EventStatus.LaunchOrInternalRbsStart && !(physEvent.Position < 0))
+        if ((physEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel && !(physEvent.Position < 0))
         {
           if (physEvent.Type == EventType.Not_Reflective || physEvent.Type == EventType.Loss)
           {
@@ -1733,7 +1733,7 @@ namespace Ralsanex.Olm.SignalProcessing
     {
       foreach(OlmPhysicalEvent olmEvent in multiPulseEventTable)
       {
-        ClearStatus(olmEvent, EventStatus.SpanStartFiber | EventStatus.SpanEndFiber);
+        ClearStatus(olmEvent, EventStatus.SpanStart | EventStatus.SpanEnd);
       }
     }
 
@@ -1825,15 +1825,15 @@ namespace Ralsanex.Olm.SignalProcessing
       OlmPhysicalEvent foundEvent = MultiPulseEventMatching.FindMatchingEvent(multiPulseEventTable, OlmMeasurement.LaunchFiberLength, maxPositionTolerance, out subEvent);
       if(foundEvent == null)
       {
-        foundEvent = AddAnEventForSpan(olmMeasurement.LaunchFiberLength, EventStatus.SpanStartFiber);
+        foundEvent = AddAnEventForSpan(olmMeasurement.LaunchFiberLength, EventStatus.SpanStart);
       }
       else
       {
-        foundEvent.PhysicalEvent.Status |= EventStatus.SpanStartFiber;
+        foundEvent.PhysicalEvent.Status |= EventStatus.SpanStart;
         anchorPosition = foundEvent.PhysicalEvent.CursorA;
         if(subEvent != null)
         {
-          subEvent.Status |= EventStatus.SpanStartFiber;
+          subEvent.Status |= EventStatus.SpanStart;
           anchorPosition = subEvent.Position;
         }
       }
@@ -1874,14 +1874,14 @@ namespace Ralsanex.Olm.SignalProcessing
                                                                       maxPositionTolerance + measurmentLaucnhLength/2.0, out subEvent);
       if(receiveEvent == null)
       {
-        AddAnEventForSpan(receiveFibLength, EventStatus.SpanEndFiber);
+        AddAnEventForSpan(receiveFibLength, EventStatus.SpanEnd);
         return;
       }
       else
       {
-        receiveEvent.PhysicalEvent.Status |= EventStatus.SpanEndFiber;
+        receiveEvent.PhysicalEvent.Status |= EventStatus.SpanEnd;
         if(subEvent != null)
-          subEvent.Status |= EventStatus.SpanEndFiber;
+          subEvent.Status |= EventStatus.SpanEnd;
       }
     }
 
@@ -1918,7 +1918,7 @@ namespace Ralsanex.Olm.SignalProcessing
       olmEventSpan.PhysicalEvent.Loss = 0;
       olmEventSpan.PhysicalEvent.Reflectance = Double.NaN;
       olmEventSpan.PhysicalEvent.Type = EventType.Reflective;
-      olmEventSpan.PhysicalEvent.Status = spanType | EventStatus.Masked;
+      olmEventSpan.PhysicalEvent.Status = spanType | EventStatus.Hidden;
       if(criticalEvent != null)
         olmEventSpan.PhysicalEvent.SubCursorA = criticalEvent.PhysicalEvent.CursorB;
       else
@@ -1969,9 +1969,9 @@ namespace Ralsanex.Olm.SignalProcessing
       OlmPhysicalEvent receive = null;
       foreach(OlmPhysicalEvent olmEvent in multiPulseEvents)
       {
-        if((olmEvent.PhysicalEvent.Status & EventStatus.SpanStartFiber) == EventStatus.SpanStartFiber)
+        if((olmEvent.PhysicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
           launch = olmEvent;
-        if((olmEvent.PhysicalEvent.Status & EventStatus.SpanEndFiber) == EventStatus.SpanEndFiber)
+        if((olmEvent.PhysicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
         {
           receive = olmEvent;
           break;
@@ -2057,10 +2057,10 @@ namespace Ralsanex.Olm.SignalProcessing
 
       foreach(PhysicalEvent otdrEvent in singlePulseTrace.PhysicalEvents) // consider all event even a bit long fibers simulated or wathever else.
       {
-        if ((otdrEvent.Status & EventStatus.Masked) != EventStatus.Masked)
+        if ((otdrEvent.Status & EventStatus.Hidden) != EventStatus.Hidden)
         {
           bool removeIt = false;
-          bool isUnitReflector = (otdrEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart;
+          bool isUnitReflector = (otdrEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel;
           // With an acquisition offset the unit reflector is skipped and no event is made for it.
           if (isUnitReflector && singlePulseTrace.AcquisitionOffset > 0)
           {//ignore unit reflector if we have an acquisition offset
@@ -2121,7 +2121,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             //  checks on curve level/RBS
-            if ((otdrEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+            if ((otdrEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
             {
               if (eventAtt.PreviousRbs.Lsa != null && Double.IsNaN(eventAtt.PreviousRbs.Lsa.SlopeError))
               {
@@ -2140,7 +2140,7 @@ namespace Ralsanex.Olm.SignalProcessing
             eventAtt.EstimatedCurveLevel = olmEvent.PhysicalEvent.CurveLevel;
 
             eventAtt.NextRbsSinglePulse = multiPulseEventCharacterization.BuildRbs(olmEvent.PhysicalEvent.CursorB, olmEvent.PhysicalEvent.SubCursorB, singlePulseTrace, null);
-            bool isGood = ((otdrEvent.Status & EventStatus.LaunchOrInternalRbsStart) != EventStatus.LaunchOrInternalRbsStart);
+            bool isGood = ((otdrEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel);
             bool truncatedBeginOfEvent = MultiPulseEventCharacterization.BuildPeakAttribute(eventAtt, singlePulseTrace, olmEvent.PhysicalEvent.CursorA, olmEvent.PhysicalEvent.CursorB, isGood);
             olmEvent.PhysicalEvent.Status &= ~EventStatus.Saturated;
             if (truncatedBeginOfEvent)
@@ -2153,7 +2153,7 @@ namespace Ralsanex.Olm.SignalProcessing
             bool unReliableRbs = false;
             if ((eventAtt.PreviousRbs.Lsa == null) || Double.IsNaN(eventAtt.PreviousRbs.Lsa.Slope))
             {
-              if ((otdrEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+              if ((otdrEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
               {
                 if (singlePulseTrace.AcquisitionDatas[0].PulseSamplingDelay >= 0)
                 {
@@ -2291,11 +2291,11 @@ namespace Ralsanex.Olm.SignalProcessing
 
       foreach (PhysicalEvent otdrEvent in singlePulseTrace.PhysicalEvents) // consider all event even a bit long fibers simulated or wathever else.
       {
-        if ((otdrEvent.Status & EventStatus.Masked) != EventStatus.Masked)
+        if ((otdrEvent.Status & EventStatus.Hidden) != EventStatus.Hidden)
         {
           bool is_an_echo     = false;
           bool removeIt       = false;
-          bool isUnitReflector = (otdrEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart;
+          bool isUnitReflector = (otdrEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel;
           bool isEndOfFiber    = (otdrEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber;
 
           // convert the otdr physical event in a simpler and more useful physical event for multi pulse analysis
@@ -2338,7 +2338,7 @@ namespace Ralsanex.Olm.SignalProcessing
           eventAtt.PreviousRbs = multiPulseEventCharacterization.BuildRbs(olmEvent.PhysicalEvent.SubCursorA, olmEvent.PhysicalEvent.CursorA, singlePulseTrace, otdrEvent);
 
           //  checks on curve level/RBS
-          if ((olmEvent.PhysicalEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+          if ((olmEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
           {
             if (Double.IsNaN(olmEvent.PhysicalEvent.CurveLevel) || olmEvent.PhysicalEvent.CurveLevel > singlePulseTrace.ExpectedInjection + 0.5)
             {
@@ -2349,7 +2349,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
           eventAtt.EstimatedCurveLevel = olmEvent.PhysicalEvent.CurveLevel;
           eventAtt.NextRbsSinglePulse = multiPulseEventCharacterization.BuildRbs(olmEvent.PhysicalEvent.CursorB, olmEvent.PhysicalEvent.SubCursorB, singlePulseTrace, null);
-          bool isGood = (olmEvent.PhysicalEvent.Status & EventStatus.LaunchOrInternalRbsStart) != EventStatus.LaunchOrInternalRbsStart;
+          bool isGood = (olmEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel;
           bool truncatedBeginOfEvent = MultiPulseEventCharacterization.BuildPeakAttribute(eventAtt, singlePulseTrace, olmEvent.PhysicalEvent.CursorA, olmEvent.PhysicalEvent.CursorB, isGood);
           olmEvent.PhysicalEvent.Status &= ~EventStatus.Saturated;
           if (truncatedBeginOfEvent)
@@ -2442,7 +2442,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (isUnitReflector && !launchFlagged)
                     {
                       launchFlagged = true;
-                      newOlmEvent.PhysicalEvent.Status |= EventStatus.LaunchOrInternalRbsStart;
+                      newOlmEvent.PhysicalEvent.Status |= EventStatus.LaunchLevel;
                     }
                     if (isEndOfFiber && isLastSubEvent)
                     {
@@ -2677,7 +2677,7 @@ namespace Ralsanex.Olm.SignalProcessing
       OlmPhysicalEvent result = null;
       foreach (OlmPhysicalEvent olmEvent in olmEvents)
       {
-        if ((olmEvent.PhysicalEvent.Status & EventStatus.LaunchOrInternalRbsStart) == EventStatus.LaunchOrInternalRbsStart)
+        if ((olmEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
         {
           result = olmEvent;
           break;

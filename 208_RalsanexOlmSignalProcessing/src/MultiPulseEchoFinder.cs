@@ -104,7 +104,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <remarks>Non obsolète</remarks>
         public static bool IsTaggedAsAnEcho(PhysicalEvent ev)
         {
-            return ((ev.Status & (EventStatus.Echo | EventStatus.Ghost)) != 0);
+            return ((ev.Status & (EventStatus.Echo | EventStatus.Echo)) != 0);
         }
         /// <summary>
         /// Methode liée à la methode <see cref="IdentifyEcho"/> pour identifier si un événement est marqué comme écho.
@@ -112,7 +112,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <remarks>Non obsolète</remarks>
         public static bool IsTaggedAsAnEcho(SubEvent ev)
         {
-            return ((ev.Status & (EventStatus.Echo | EventStatus.Ghost)) != 0);
+            return ((ev.Status & (EventStatus.Echo | EventStatus.Echo)) != 0);
         }
 
         internal static void ClearEchoStatus(OlmPhysicalEvent olmEvent)
@@ -122,7 +122,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         static void ClearEchoStatus(PhysicalEvent physicalEvent)
         {
-            physicalEvent.Status &= ~(EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion);
+            physicalEvent.Status &= ~(EventStatus.Echo | EventStatus.Echo | EventStatus.Echo);
 
             MultiPulseEventAttribute eventAttribute = physicalEvent.Tag as MultiPulseEventAttribute;
             if (eventAttribute != null)
@@ -132,7 +132,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             foreach (SubEvent subEvent in physicalEvent.SubEvents)
             {
-                subEvent.Status &= ~(EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion);
+                subEvent.Status &= ~(EventStatus.Echo | EventStatus.Echo | EventStatus.Echo);
                 eventAttribute = subEvent.Tag as MultiPulseEventAttribute;
                 if (eventAttribute != null)
                 {
@@ -223,7 +223,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 // A saturated event's reflectance is raised to at least -14.7 dB
                                 // before the loss correction, because its measured value is only a
                                 // lower bound.
-                                if ((chainedEvent.PhysicalEvent.Status & EventStatus.Saturation) == EventStatus.Saturation)
+                                if ((chainedEvent.PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated)
                                     chainedEvent.PhysicalEvent.Reflectance = Math.Max(chainedEvent.PhysicalEvent.Reflectance, -14.7);  // This is the tolerance given.
                                 // Example: a 3 dB loss raises each later reflectance by 6 dB.
                                 chainedEvent.PhysicalEvent.Reflectance = chainedEvent.PhysicalEvent.Reflectance + 2 * loss;
@@ -344,7 +344,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 PhysicalEvent physicalEvent = (PhysicalEvent)olmEvent.PhysicalEvent.Clone();
                                 // A saturated reflectance is only a lower bound, so it is raised
                                 // to at least -12 dB unless the measurement is MPO.
-                                if ((physicalEvent.Status & EventStatus.Saturation) == EventStatus.Saturation && !multiPulseAnalysis.OlmMeasurement.IsMPO)
+                                if ((physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated && !multiPulseAnalysis.OlmMeasurement.IsMPO)
                                     physicalEvent.Reflectance = Math.Max(physicalEvent.Reflectance, -12);
                                 dopedPhysicalEvents.Add(physicalEvent);
 
@@ -401,7 +401,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (eventAttribute != null && eventAttribute.PreviousRbs.Lsa != null && eventAttribute.NextRbs.Lsa != null && !double.IsNaN(eventAttribute.LossError))
                     {
                         // This ignores the case for first mile strong events where the RBS before the real event is too short (overlapping effect)
-                        if ((strongEvent.PhysicalEvent.Status & EventStatus.Saturation) != EventStatus.Saturation || !eventAttribute.PreviousRbs.Lsa.UseMeanLevel || !(eventAttribute.PreviousRbs.Lsa.RmsError > 0.5))
+                        if ((strongEvent.PhysicalEvent.Status & EventStatus.Saturated) != EventStatus.Saturated || !eventAttribute.PreviousRbs.Lsa.UseMeanLevel || !(eventAttribute.PreviousRbs.Lsa.RmsError > 0.5))
                         {
                             // An echo is kept unless its loss exceeds both 2 dB and four times its
                             // loss error, with clean RBS on both sides; a real loss that large
@@ -437,7 +437,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
                 // The strong-event reference is the most reflective non-echo event seen so far,
                 // starting from the first event.
-                if ((physicalEvent.Status & (EventStatus.Echo | EventStatus.Ghost)) == EventStatus.None && physicalEvent.Reflectance > strongEvent.PhysicalEvent.Reflectance)
+                if ((physicalEvent.Status & (EventStatus.Echo | EventStatus.Echo)) == EventStatus.None && physicalEvent.Reflectance > strongEvent.PhysicalEvent.Reflectance)
                     strongEvent = olmEvent;
                 if (clearExtraEchoEvents && physicalEvent.CursorA > maxExtraEchoEventsPosition)
                     clearExtraEchoEvents = false;
@@ -460,7 +460,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             maxPositionToChech = ev.CursorA;
                             break;
                         }
-                        if ((ev.Status & (EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion)) != EventStatus.None)
+                        if ((ev.Status & (EventStatus.Echo | EventStatus.Echo | EventStatus.Echo)) != EventStatus.None)
                         {
                             statusCount++;
                         }
@@ -473,8 +473,8 @@ namespace Ralsanex.Olm.SignalProcessing
                         maxExtraEchoEventsPosition = maxPositionToChech;
                     }
                 }
-                bool isEcho = ((physicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion);
-                bool isNextEventEcho = (nextEvent != null && (nextEvent.PhysicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion);
+                bool isEcho = ((physicalEvent.Status & EventStatus.Echo) == EventStatus.Echo);
+                bool isNextEventEcho = (nextEvent != null && (nextEvent.PhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo);
                 if (clearExtraEchoEvents || isEcho || (isNextEventEcho && physicalEvent.SubEvents.Count > 0))
                 {
                     // Only a weak peak (less than 2 dB above the expected level, or unknown) with
@@ -482,7 +482,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (eventAttribute.PeakPower < eventAttribute.EstimatedCurveLevel + tolerance || double.IsNaN(eventAttribute.PeakPower))
                     {
                         if (Math.Abs(physicalEvent.Loss) < 2 || double.IsNaN(physicalEvent.Loss))
-                            physicalEvent.Status |= EventStatus.Ghost;
+                            physicalEvent.Status |= EventStatus.Echo;
                     }
                 }
             }
@@ -498,7 +498,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 int index = multiPulseAnalysis.MultiPulseEventTable.IndexOf(olmEvent);
                 if (index < multiPulseAnalysis.MultiPulseEventTable.Count - 1)
                     nextPosition = multiPulseAnalysis.MultiPulseEventTable[index + 1].PhysicalEvent.CursorA;
-                EventStatus echoStatus = olmEvent.PhysicalEvent.Status & (EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion);
+                EventStatus echoStatus = olmEvent.PhysicalEvent.Status & (EventStatus.Echo | EventStatus.Echo | EventStatus.Echo);
                 if (echoStatus != EventStatus.None)
                 {
                     TagSinglePulseEchoes(singlePulseTraces, olmEvent.PhysicalEvent.CursorA, olmEvent.PositionTolerance, previousPosition, nextPosition, echoStatus);
@@ -559,7 +559,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             int subEventIndex = 0;
                             foreach (SubEvent subEvent in bestMatchingEvent.SubEvents)
                             {
-                                if ((subEvent.Status & (EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion)) == EventStatus.None)
+                                if ((subEvent.Status & (EventStatus.Echo | EventStatus.Echo | EventStatus.Echo)) == EventStatus.None)
                                     break;
                                 subEventIndex++;
                             }
@@ -658,7 +658,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 return;
 
             int reflectionIndexCount = 0;
-            bool strongEventIsSaturated = (strongEvent.PhysicalEvent.Status & EventStatus.Saturation) == EventStatus.Saturation;
+            bool strongEventIsSaturated = (strongEvent.PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated;
             double nextEventPosition = double.MaxValue;
 
             foreach (OlmPhysicalEvent olmEvent in olmEvents)
@@ -821,9 +821,9 @@ namespace Ralsanex.Olm.SignalProcessing
                 bool ignoreRealPeak = false;
                 if (eventAttribute.PreviousRbs == null || eventAttribute.PreviousRbs.Lsa == null)
                 {
-                    if (previousLastSimulatorSignalEvent != null && (previousLastSimulatorSignalEvent.PhysicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
+                    if (previousLastSimulatorSignalEvent != null && (previousLastSimulatorSignalEvent.PhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                     {
-                        physicalEvent.Status |= EventStatus.CyclicReflexion;
+                        physicalEvent.Status |= EventStatus.Echo;
                         eventAttribute.PreviousRbsIsEcho = true;
                     }
                 }
@@ -842,7 +842,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         (currentPeakLevel < 45 * rmsNoiseLevel && multiPulseStrongEvent.PhysicalEvent.CurveLevel - currentCurveLevel > 10 && (physicalEvent.Status & EventStatus.Echo) == EventStatus.Echo && !extendedFiberIsPresent)||
                         (currentPeakLevel < biDirectionalRbs + 10 * noise && currentPeakLevel < 75 * rmsNoiseLevel && multiPulseStrongEvent.PhysicalEvent.CurveLevel - currentCurveLevel > 15 && multiPulseStrongEvent.PhysicalEvent.Reflectance > -35 && !extendedFiberIsPresent && ((physicalEvent.Status & EventStatus.Echo) == EventStatus.Echo || olmEvent.PhysicalEvent.PeakReflectionToRbs < rbsPowerTolerancedB)))
                     {
-                        physicalEvent.Status |= EventStatus.CyclicReflexion;
+                        physicalEvent.Status |= EventStatus.Echo;
                         eventAttribute.PreviousRbsIsEcho = true;
                         int eventCursorAIndex = olmEvents.IndexOf(olmEvent);
                         if (eventCursorAIndex > 0)
@@ -859,7 +859,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 while (eventCursorAIndex > 0 && actualEvent.PhysicalEvent.CursorA > multiPulseStrongEvent.PhysicalEvent.CursorA && 
                                        (double.IsNaN(actualCurveLevel) || actualCurveLevel < currentCurveLevel + 2)) // This stands for low event and especially when CurveLevel was set by an unpredictable RBS.
                                 {                                    
-                                    actualEvent.PhysicalEvent.Status |= EventStatus.CyclicReflexion;                                        
+                                    actualEvent.PhysicalEvent.Status |= EventStatus.Echo;                                        
                                     MultiPulseEventAttribute actualEventAttribute = actualEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
                                     actualEventAttribute.PreviousRbsIsEcho = true;
                                     MultiPulseEventAttribute previousEvenetAttribute = olmEvents[eventCursorAIndex - 1].PhysicalEvent.Tag as MultiPulseEventAttribute;
@@ -874,7 +874,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                  }
                     
-                if ((physicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
+                if ((physicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                 {
                     int eventIndexTest = olmEvents.IndexOf(olmEvent);
 
@@ -885,7 +885,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (eventIndexTest >= 2)
                     {
                         PhysicalEvent previousPhysicalEvent = olmEvents[eventIndexTest - 1].PhysicalEvent;
-                        if ((previousPhysicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
+                        if ((previousPhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                         {
                             if (previousPhysicalEvent.Type == EventType.EndOfFiber || previousPhysicalEvent.Type == EventType.NormalEvent)
                                 previousPhysicalEvent.Status |= EventStatus.Echo;
@@ -1046,7 +1046,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             {
                                 // The NaN set above is replaced with -14 dB so that the simulator
                                 // can model the reflector.
-                                if ((physicalEvent.Status & EventStatus.Saturation) == EventStatus.Saturation && double.IsNaN(physicalEvent.Reflectance))
+                                if ((physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated && double.IsNaN(physicalEvent.Reflectance))
                                     physicalEvent.Reflectance = -14;
                                 preceedingEvents.Add(physicalEvent);
                             }
@@ -1065,7 +1065,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             int nonEchoEventIndex = -1;
                             while (index < physicalEvents.Count - 1 && !foundNonEchoEvent)
                             {
-                                foundNonEchoEvent = (physicalEvents[index].Status & EventStatus.CyclicReflexion) != EventStatus.CyclicReflexion;
+                                foundNonEchoEvent = (physicalEvents[index].Status & EventStatus.Echo) != EventStatus.Echo;
                                 if (foundNonEchoEvent)
                                     nonEchoEventIndex = index;
                                 index++;
@@ -1075,7 +1075,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             while (index >= 0)
                             {
                                 PhysicalEvent actualEvent = physicalEvents[index];
-                                if ((actualEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
+                                if ((actualEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                                 {
                                     double correctedCurveLevel = 0;
                                     if (nonEchoEventIndex > 0)
@@ -1126,7 +1126,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         double rbsRatio = Math.Pow(10, rbsToleranceDb / 5) - 1;
                         int width = Math.Max(1, (int)Math.Floor(acquisitionData.NominalPulseWidth / acquisitionData.DeltaT / 2));
                         int reflectionIndex = 0;
-                        bool strongEventIsSaturated = (physicalEvents[strongEvents[i]].Status & EventStatus.Saturation) == EventStatus.Saturation;
+                        bool strongEventIsSaturated = (physicalEvents[strongEvents[i]].Status & EventStatus.Saturated) == EventStatus.Saturated;
                         for (int eventIndex = strongEvents[i] + 1; eventIndex < physicalEvents.Count; eventIndex++)
                         {
                             PhysicalEvent currentEvent = physicalEvents[eventIndex];
@@ -1170,7 +1170,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 double noise = Math.Max(noise6, simulatedRbs * rbsRatio);
                                 if (currentLevel < simulatedRbs + noise)
                                 {
-                                    currentEvent.Status |= EventStatus.CyclicReflexion;
+                                    currentEvent.Status |= EventStatus.Echo;
                                     MultiPulseEventAttribute eventAttribute = currentEvent.Tag as MultiPulseEventAttribute;
                                     if (eventAttribute != null)
                                         eventAttribute.PreviousRbsIsEcho = true;
@@ -1185,7 +1185,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                     if (eventIndex >= 3)
                                     {
                                         PhysicalEvent olderEvent = physicalEvents[eventIndex - 2];
-                                        if ((olderEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
+                                        if ((olderEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                                         {
                                             if (olderEvent.Type == EventType.EndOfFiber || olderEvent.Type == EventType.NormalEvent)
                                                 olderEvent.Status |= EventStatus.Echo;
@@ -1198,7 +1198,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
                 int lastIndex = physicalEvents.Count - 1;
                 PhysicalEvent lastEvent = physicalEvents[lastIndex];
-                if ((lastEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion && lastEvent.Type == EventType.EndOfFiber)
+                if ((lastEvent.Status & EventStatus.Echo) == EventStatus.Echo && lastEvent.Type == EventType.EndOfFiber)
                 {
                     // A last end-of-fiber event inside an RBS echo is an echo when its loss is
                     // unknown or its level after the loss falls within 1 dB of the noise.
@@ -1221,7 +1221,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             foreach (PhysicalEvent physicalEvent in physicalEvents)
             {
-                if ((physicalEvent.Status & EventStatus.Saturation) == EventStatus.Saturation)
+                if ((physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated)
                     physicalEvent.Reflectance = double.NaN;
             }
         }
@@ -1323,7 +1323,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         }
                     }
                     double eventReference = physicalEvent.PeakReflectionToRbs + physicalEvent.CurveLevel;
-                    if ((physicalEvent.Status & EventStatus.Saturation) == EventStatus.Saturation)
+                    if ((physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated)
                     {
                         // A saturated event with unknown reflectance is always treated as strong.
                         if (double.IsNaN(physicalEvent.Reflectance))
@@ -1425,7 +1425,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     MultiPulseEventAttribute eventAttribute = physicalEvent.Tag as MultiPulseEventAttribute;
                     double eventReference = eventAttribute.PeakPower;
-                    if ((physicalEvent.Status & EventStatus.Saturation) == EventStatus.Saturation && double.IsNaN(physicalEvent.Reflectance))
+                    if ((physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated && double.IsNaN(physicalEvent.Reflectance))
                         eventReference = double.MaxValue;
                     // Same threshold as the single-pulse search: noise level minus half the summed
                     // reflectances of the two candidate reflectors, corrected by their extra

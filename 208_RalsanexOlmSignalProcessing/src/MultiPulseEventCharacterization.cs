@@ -576,7 +576,7 @@ namespace Ralsanex.Olm.SignalProcessing
 					olmEvent.PhysicalEvent.Status |= EventStatus.RbsLossNotSignificant;
 				}
 				// Or, apply a hard fix for MPO "overlapped layer" problem
-				if( ( nextOlmEvent != null && ( ( nextOlmEvent.PhysicalEvent.Status & EventStatus.OtdrSaturationPreventingAnalysis ) == EventStatus.OtdrSaturationPreventingAnalysis ) ) || 
+				if( ( nextOlmEvent != null && ( ( nextOlmEvent.PhysicalEvent.Status & EventStatus.Saturated ) == EventStatus.Saturated ) ) || 
 					attribute.NextRbsIsEcho )
 				{
 					// A saturated next event or an echo on the next RBS also makes the end level
@@ -829,13 +829,13 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         private static EventStatus UpdateReflectanceStatus(EventStatus status, OlmPhysicalEvent groupEvent, double reflectance, MultiPulseEventAttribute eventAttribute, bool isOverEstimated)
         {
-            status &= ~(EventStatus.ReflectanceNotAccurate | EventStatus.ReflectanceHasNoSignificance);
+            status &= ~(EventStatus.UnderEstimatedReflectance | EventStatus.ReflectanceHasNoSignificance);
             if (eventAttribute.PeakPower > eventAttribute.PeakSaturationLevel)
             {
-                status |= EventStatus.ReflectanceNotAccurate | EventStatus.ReflectanceHasNoSignificance;
+                status |= EventStatus.UnderEstimatedReflectance | EventStatus.ReflectanceHasNoSignificance;
             }
             EventStatus mergedMpoStatus = groupEvent.PhysicalEvent.Status;
-            if ((mergedMpoStatus & EventStatus.OtdrSaturationPreventingAnalysis) == EventStatus.OtdrSaturationPreventingAnalysis
+            if ((mergedMpoStatus & EventStatus.Saturated) == EventStatus.Saturated
                 || eventAttribute.PreviousRbsIsEcho)
             {
                 status |= EventStatus.ReflectanceHasNoSignificance;
@@ -1914,7 +1914,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
                 // The ReflectanceNotAccurate flag on the matched trace event is read as a sign
                 // that it was shifted.
-                nextEventIsShifted = (peas.physicalEvent.Status & EventStatus.ReflectanceNotAccurate) != 0;
+                nextEventIsShifted = (peas.physicalEvent.Status & EventStatus.UnderEstimatedReflectance) != 0;
                 double cursorANextEvent = peas.physicalEvent.CursorA;
                 bool nextEventHasDetectionIssue = (peas.physicalEvent.Status & EventStatus.InvalidSplicePosition) != 0;
                 bool checkIfItSHighLossPON = true;
@@ -1925,7 +1925,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // sub event bounds the span.
                     cursorANextEvent = peas.subEvent.Position;
 
-                    nextEventIsShifted = (peas.subEvent.Status & EventStatus.ReflectanceNotAccurate) != 0;
+                    nextEventIsShifted = (peas.subEvent.Status & EventStatus.UnderEstimatedReflectance) != 0;
                     nextEventHasDetectionIssue |= (peas.physicalEvent.Status & EventStatus.InvalidSplicePosition) != 0;
 
                     int index = peas.physicalEvent.SubEvents.IndexOf(peas.subEvent);

@@ -1730,8 +1730,8 @@ namespace Ralsanex.Olm.SignalProcessing
          // The element is null-checked here, but the code below this branch reads
          // element.PhysicalEvents, so it needs a non-null element.
          bool elementIsATerminatioEvent =
-             element != null && (((element.Status & LinkElementStatus.BeginSystem) != LinkElementStatus.None) || ((element.Status & LinkElementStatus.EndSystem) != LinkElementStatus.None)) ||
-             ((olmEvent.PhysicalEvent.Status & EventStatus.StartOfLink) != EventStatus.None || (olmEvent.PhysicalEvent.Status & EventStatus.EndOfLink) != EventStatus.None);
+             element != null && (((element.Status & LinkElementStatus.LinkStart) != LinkElementStatus.None) || ((element.Status & LinkElementStatus.LinkEnd) != LinkElementStatus.None)) ||
+             ((olmEvent.PhysicalEvent.Status & EventStatus.SpanStart) != EventStatus.None || (olmEvent.PhysicalEvent.Status & EventStatus.SpanEnd) != EventStatus.None);
 
          // When link ends are enforced, a terminus element or event gets a flat score of 1 or 0,
          // and position and DC scoring are skipped.
@@ -1740,16 +1740,16 @@ namespace Ralsanex.Olm.SignalProcessing
             double correlation = 1;
             if (element == null)
             {
-               if ((olmEvent.PhysicalEvent.Status & (EventStatus.StartOfLink | EventStatus.EndOfLink)) != EventStatus.None)
+               if ((olmEvent.PhysicalEvent.Status & (EventStatus.SpanStart | EventStatus.SpanEnd)) != EventStatus.None)
                {
                   correlation = 0;
                }
             }
             // link element is a terminus event
-            else if (((element.Status & LinkElementStatus.BeginSystem) == LinkElementStatus.None) ^
-                     ((olmEvent.PhysicalEvent.Status & EventStatus.StartOfLink) == EventStatus.None) ||
-                    ((element.Status & LinkElementStatus.EndSystem) == LinkElementStatus.None) ^
-                     ((olmEvent.PhysicalEvent.Status & EventStatus.EndOfLink) == EventStatus.None))
+            else if (((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.None) ^
+                     ((olmEvent.PhysicalEvent.Status & EventStatus.SpanStart) == EventStatus.None) ||
+                    ((element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.None) ^
+                     ((olmEvent.PhysicalEvent.Status & EventStatus.SpanEnd) == EventStatus.None))
             {
                // only one event is terminus event and one isn't, fail matching
                correlation = 0;

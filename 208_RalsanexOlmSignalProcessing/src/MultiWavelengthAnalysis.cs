@@ -250,8 +250,8 @@ namespace Ralsanex.Olm.SignalProcessing
 
 				// Scanning starts at the first calibration event; everything before it, and every
 				// span-added event, is left out of the fit.
-				endOfFiberFound |= (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.CalibrationEvent) == EventStatus.CalibrationEvent;
-				if (endOfFiberFound && (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.SpanAddedEvent) != EventStatus.SpanAddedEvent)
+				endOfFiberFound |= (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel;
+				if (endOfFiberFound && (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Added) != EventStatus.Added)
 				{
 					// An event counts as uncertain when a 1% position shift (4 x 0.25%) would
 					// exceed its own tolerance; only such events can reveal an index-of-refraction
@@ -343,7 +343,7 @@ namespace Ralsanex.Olm.SignalProcessing
 		{
 			foreach (OlmPhysicalEvent olmPhysicalEvent in linkElement.PhysicalEvents)
 			{
-				if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.SpanAddedEvent) == EventStatus.SpanAddedEvent)
+				if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Added) == EventStatus.Added)
 				{
 					return true;
 				}
@@ -460,7 +460,7 @@ namespace Ralsanex.Olm.SignalProcessing
 				{
 					// Once a span-added event is met the element is treated as fixed: later events
 					// in it are left unscaled and its position is not recomputed.
-					isCertainEvent |= (olmEvent.PhysicalEvent.Status & EventStatus.SpanAddedEvent) == EventStatus.SpanAddedEvent;
+					isCertainEvent |= (olmEvent.PhysicalEvent.Status & EventStatus.Added) == EventStatus.Added;
 					if (isCertainEvent)
 					{
 						break;
@@ -510,7 +510,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			foreach (OlmPhysicalEvent olmEvent in multiPulseEventTable)
 			{
 				// Span-added events keep their positions, matching the fit, which excluded them.
-				if ((olmEvent.PhysicalEvent.Status & EventStatus.SpanAddedEvent) != EventStatus.SpanAddedEvent)
+				if ((olmEvent.PhysicalEvent.Status & EventStatus.Added) != EventStatus.Added)
 				{
 					AdjustPosition(olmEvent, iorFactor);
 				}
@@ -771,7 +771,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			LinkElementCharacterization.MeasureUndetectedEvent(linkElements, linkElement, olmEvent, singlePulseTraces, this.olmMeasurement);
 			if (tagInsertedElement)
 			{
-				olmEvent.PhysicalEvent.Status |= EventStatus.AddedLinkElement;
+				olmEvent.PhysicalEvent.Status |= EventStatus.Added;
 			}
 			
 			AdjustFiberSections(linkElements, singlePulseTraces);
@@ -850,7 +850,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			{
 				// End, calibration, entry and exit flags are copied from the element's first event
 				// so that role flags agree across wavelengths.
-				result.PhysicalEvent.Status |= (linkElement.PhysicalEvents[0].PhysicalEvent.Status & (EventStatus.EndOfFiber | EventStatus.CalibrationEvent | EventStatus.ExitEvent | EventStatus.EntryEvent));
+				result.PhysicalEvent.Status |= (linkElement.PhysicalEvents[0].PhysicalEvent.Status & (EventStatus.EndOfFiber | EventStatus.LaunchLevel | EventStatus.IsLastEvent | EventStatus.IsFirstEvent));
 			}
 
 			return result;
@@ -1074,11 +1074,11 @@ namespace Ralsanex.Olm.SignalProcessing
 				OlmPhysicalEvent olmPhySicalEvent = olmPhysicalEvents[i];
 				// Events before the first calibration event are skipped, as are span-added events;
 				// the table stops after the first end-of-fiber event.
-				if ((olmPhySicalEvent.PhysicalEvent.Status & EventStatus.CalibrationEvent) == EventStatus.CalibrationEvent)
+				if ((olmPhySicalEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
 				{
 					first = true;
 				}
-				if ((olmPhySicalEvent.PhysicalEvent.Status & EventStatus.SpanAddedEvent) != EventStatus.SpanAddedEvent)
+				if ((olmPhySicalEvent.PhysicalEvent.Status & EventStatus.Added) != EventStatus.Added)
 				{
 					if (first)
 					{
@@ -1166,12 +1166,12 @@ namespace Ralsanex.Olm.SignalProcessing
 						eofElement = linkElement;
 					}
 
-					if ((eventStatus & EventStatus.EntryEvent) == EventStatus.EntryEvent)
+					if ((eventStatus & EventStatus.IsFirstEvent) == EventStatus.IsFirstEvent)
 					{
 						reflectiveElement = linkElement;
 					}
 
-					if ((eventStatus & EventStatus.ExitEvent) == EventStatus.ExitEvent && gainerOrFirstDetectableElement == null)
+					if ((eventStatus & EventStatus.IsLastEvent) == EventStatus.IsLastEvent && gainerOrFirstDetectableElement == null)
 					{
 						gainerOrFirstDetectableElement = linkElement;
 					}
@@ -1187,12 +1187,12 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			if (gainerOrFirstDetectableElement != null)
 			{
-				gainerOrFirstDetectableElement.Status |= LinkElementStatus.FirstDetectableEvent;
+				gainerOrFirstDetectableElement.Status |= LinkElementStatus.None;
 			}
 
 			if (reflectiveElement != null)
 			{
-				reflectiveElement.Status |= LinkElementStatus.ReflectiveEvent;
+				reflectiveElement.Status |= LinkElementStatus.None;
 			}
 		}
 
@@ -1204,8 +1204,8 @@ namespace Ralsanex.Olm.SignalProcessing
 			bool first = false;
 			foreach (OlmPhysicalEvent olmPhysicalEvent in multiPulseEventTable)
 			{
-				first |= (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.CalibrationEvent) == EventStatus.CalibrationEvent;
-				if (first && (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.SpanAddedEvent) != EventStatus.SpanAddedEvent)
+				first |= (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel;
+				if (first && (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Added) != EventStatus.Added)
 				{
 					subsetOfMultiPulseEventTable.Add(olmPhysicalEvent);
 
@@ -1334,7 +1334,7 @@ namespace Ralsanex.Olm.SignalProcessing
 					for (int j = 0; j < element.SubLinkElements.Count; j++)
 					{
 						double reflectance = element.SubLinkElements[j].PhysicalEvents[i].PhysicalEvent.Reflectance;
-						bool reflectanceSaturatedTmp = (element.SubLinkElements[j].PhysicalEvents[i].PhysicalEvent.Status & EventStatus.SaturatedReflectance) == EventStatus.SaturatedReflectance;
+						bool reflectanceSaturatedTmp = (element.SubLinkElements[j].PhysicalEvents[i].PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated;
 						if (reflectance > maxReflectance)
 						{
 							maxReflectance = reflectance;
@@ -1352,11 +1352,11 @@ namespace Ralsanex.Olm.SignalProcessing
 						olmEvent.PhysicalEvent.Reflectance = maxReflectance;
 						if (reflectanceSaturated)
 						{
-							olmEvent.PhysicalEvent.Status |= EventStatus.SaturatedReflectance;
+							olmEvent.PhysicalEvent.Status |= EventStatus.Saturated;
 						}
 						else
 						{
-							olmEvent.PhysicalEvent.Status &= ~EventStatus.SaturatedReflectance;
+							olmEvent.PhysicalEvent.Status &= ~EventStatus.Saturated;
 						}
 					}
 				}

@@ -67,10 +67,10 @@ namespace Ralsanex.Olm.SignalProcessing
 
 		public bool ShouldNotBeNull { get { return shouldNotBeNull; } }
 
-		[Unit(Unit.Wavelength)]
+		[Unit(Unit.m)]
 		public double ConfigWavelength { get { return configWavelength; } }
 
-		[Unit(Unit.Wavelength)]
+		[Unit(Unit.m)]
 		public double TargetWavelength { get { return targetWavelength; } }
 
 		public string[] RequiredTraces { get { return requiredTraces; } }

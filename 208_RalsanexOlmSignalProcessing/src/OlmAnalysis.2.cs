@@ -78,7 +78,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         // The distance below is counted from the last wet element seen, or from position 0 if none
         // is wet yet.
-        if ((baseLinkElement.Status & LinkElementStatus.Wet) == LinkElementStatus.Wet)
+        if ((baseLinkElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
         {
           previousWaterPosition = baseLinkElement.Position;
         }
@@ -108,8 +108,8 @@ namespace Ralsanex.Olm.SignalProcessing
       {
         // Out-of-range status is cleared from the whole link and then set again only from the
         // splitter on, so only post-splitter elements keep it.
-        ClearStatus(linkElements, LinkElementStatus.OutOfRange, EventStatus.Error);
-        SetLinkElementSpanStatus(splitterGroup, LinkElementStatus.OutOfRange, EventStatus.NoArtifact);
+        ClearStatus(linkElements, LinkElementStatus.NotOnLink, EventStatus.Error);
+        SetLinkElementSpanStatus(splitterGroup, LinkElementStatus.NotOnLink, EventStatus.NoArtifact);
 
         foreach (OlmPhysicalEvent olmPhysicalEvent in splitterGroup.GroupElement.PhysicalEvents)
         {
@@ -182,7 +182,7 @@ namespace Ralsanex.Olm.SignalProcessing
             bool keepSubSplitter = olmMeasurement.SequenceType.CompareTo("PonLastMileStep") == 0 && sub.Type == Olm.LinkElementType.Splitter;
             // Wet sub-elements, the chosen splitter sub-element and OTDR connectors stay visible;
             // every other sub-element is hidden.
-            if (sub != splitterGroup.LinkElement && (sub.Status & LinkElementStatus.Wet) == 0 && !keepSubSplitter && !IsOtdrConnector(sub))
+            if (sub != splitterGroup.LinkElement && (sub.Status & LinkElementStatus.None) == 0 && !keepSubSplitter && !IsOtdrConnector(sub))
               sub.Hidden = true;
           }
         }
@@ -322,7 +322,7 @@ namespace Ralsanex.Olm.SignalProcessing
       bool rtn = false;
       foreach (OlmPhysicalEvent olmPhysicalEvent in element.PhysicalEvents)
       {
-        rtn = rtn | double.IsNaN(olmPhysicalEvent.PhysicalEvent.Loss) | (olmPhysicalEvent.PhysicalEvent.Status & Otdr.EventStatus.SpliceLossIsEstimated) == Otdr.EventStatus.SpliceLossIsEstimated;
+        rtn = rtn | double.IsNaN(olmPhysicalEvent.PhysicalEvent.Loss) | (olmPhysicalEvent.PhysicalEvent.Status & Otdr.EventStatus.Estimated) == Otdr.EventStatus.Estimated;
         // Once any event is flagged, later events are not checked for the noise margin and do not
         // get the estimated status.
         if (!rtn && IsPonConnectMeasurement() && (linkElements.IndexOf(element) == linkElements.Count - 1))
@@ -330,7 +330,7 @@ namespace Ralsanex.Olm.SignalProcessing
           MultiPulseEventAttribute tag = olmPhysicalEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
           rtn = rtn | (tag.NextRbs.Lsa != null && tag.NextRbs.Lsa.Offset < tag.NextRbs.NoiseLevel + 6);
           if (rtn)
-            olmPhysicalEvent.PhysicalEvent.Status |= Otdr.EventStatus.SpliceLossIsEstimated;
+            olmPhysicalEvent.PhysicalEvent.Status |= Otdr.EventStatus.Estimated;
         }
       }
 
@@ -504,7 +504,7 @@ namespace Ralsanex.Olm.SignalProcessing
         return;
       LinkElementPair endElementPair = GetLinkEndUsedForMeasurement(linkElements, olmMeasurement, endOfLinks);
       BaseLinkElement endElement = endElementPair.LinkElement;
-      LinkElementPair lastFiberElementPair = LinkElementCollectionTools.GetElementByStatus(linkElements, LinkElementStatus.LaunchFiberEnd);
+      LinkElementPair lastFiberElementPair = LinkElementCollectionTools.GetElementByStatus(linkElements, LinkElementStatus.EndOfFiber);
       BaseLinkElement lastFiberElement = lastFiberElementPair.LinkElement;
 
       // Every wavelength result is reset first, so a wavelength left without an end element keeps
@@ -641,14 +641,14 @@ namespace Ralsanex.Olm.SignalProcessing
           bool endLossProcessed = false;
           // An out-of-range end element adds its own loss when it is not a group-averaged split;
           // an estimated or NaN loss makes the accuracy out of specification.
-          if ((endElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange)
+          if ((endElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink)
           {
             if ((endElement.Status & LinkElementStatus.GroupAveraged) != LinkElementStatus.GroupAveraged // last is not split
               || (!IsPonLastMileMeasurement(olmMeasurement) && endElementPair.IsGroup && (endElementPair.GroupElement.Status & LinkElementStatus.GroupAveraged) != LinkElementStatus.GroupAveraged)) // or does not group average splits (versus pon)
             {
               endLossProcessed = true;
               bool isLossRejected = false;
-              if ((endEvent.PhysicalEvent.Status & Otdr.EventStatus.SpliceLossIsEstimated) == Otdr.EventStatus.SpliceLossIsEstimated
+              if ((endEvent.PhysicalEvent.Status & Otdr.EventStatus.Estimated) == Otdr.EventStatus.Estimated
                 || double.IsNaN(endEvent.PhysicalEvent.Loss))
               {
                 linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.ParametersOutOfSpecification;
@@ -668,8 +668,8 @@ namespace Ralsanex.Olm.SignalProcessing
               }
             }
           }
-          if (!endLossProcessed && (endElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange && (endElement.Status & LinkElementStatus.Wet) == LinkElementStatus.Wet
-            && (endElement.Status & LinkElementStatus.LaunchFiberEnd) == LinkElementStatus.LaunchFiberEnd)
+          if (!endLossProcessed && (endElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink && (endElement.Status & LinkElementStatus.None) == LinkElementStatus.None
+            && (endElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
           {
             // last event in sewage is under noise level => link loss cannot be computed.
             linkResult.Loss = double.NaN;
@@ -732,7 +732,7 @@ namespace Ralsanex.Olm.SignalProcessing
       foreach (LinkElement element in olmMeasurement.LinkElements)
       {
         double tolerance = GetLoosePositionTolerance(element, false);
-        if ((element.Status & LinkElementStatus.Wet) != 0)
+        if ((element.Status & LinkElementStatus.None) != 0)
         {
           beforeServiceEvent = element;
         }

@@ -57,12 +57,12 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			foreach (LinkElement linkElement in linkElements)
 			{
-				if ((linkElement.Status & LinkElementStatus.FirstPatchCord) == LinkElementStatus.FirstPatchCord)
+				if ((linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
 				{
 					lastPatchCord = linkElement;
 				}
 
-				if ((linkElement.Status & LinkElementStatus.Launch) == LinkElementStatus.Launch && firstMeasurementElement == null)
+				if ((linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart && firstMeasurementElement == null)
 				{
 					firstMeasurementElement = linkElement;
 				}
@@ -184,7 +184,7 @@ namespace Ralsanex.Olm.SignalProcessing
 						// loop on sub elements and sum integrated reflections
 						foreach (SubLinkElement subLinkElement in linkElement.SubLinkElements)
 						{
-							if ((subLinkElement.Status & LinkElementStatus.Helper) == 0)
+							if ((subLinkElement.Status & LinkElementStatus.None) == 0)
 							{
 								PhysicalEvent helperPhysicalEvent = subLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent;
 
@@ -198,7 +198,7 @@ namespace Ralsanex.Olm.SignalProcessing
 							}
 						}
 					}
-					else if ((linkElement.Status & LinkElementStatus.Helper) == 0 && !double.IsNaN(olmPhysicalEvent.PhysicalEvent.Reflectance))
+					else if ((linkElement.Status & LinkElementStatus.None) == 0 && !double.IsNaN(olmPhysicalEvent.PhysicalEvent.Reflectance))
 					{
 						// use the next local reflectance level, between connector and other soldering disturbances
 						if (!double.IsNaN(olmPhysicalEvent.PhysicalEvent.CurveLevel))
@@ -669,7 +669,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			SetOutOfRangePositions(linkElements, endOfLinkCollection);
 			// The end-of-fiber and end-of-link flags are cleared after the out-of-range positions
 			// have been placed.
-			ClearStatus(linkElements, LinkElementStatus.EndOfFiber | LinkElementStatus.EndOfLink, EventStatus.EndOfSpan | EventStatus.FiberBreak);
+			ClearStatus(linkElements, LinkElementStatus.EndOfFiber | LinkElementStatus.LinkEnd, EventStatus.SpanEnd | EventStatus.FiberBreak);
 
 			RestoreUserModifications(linkTemplate);
 			
@@ -732,7 +732,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			foreach (OlmPhysicalEvent olmPhysicalEvent in multiPulseAnalysis.MultiPulseEventTable)
 			{
-				if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.EndOfSpan) == EventStatus.EndOfSpan)
+				if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
 				{
 					multiPulseEndOfSpanPosition = olmPhysicalEvent.PhysicalEvent.Position;
 					isEndOfSpanValidated = (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
@@ -745,7 +745,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 				foreach (SubEvent subEvent in olmPhysicalEvent.PhysicalEvent.SubEvents)
 				{
-					if ((subEvent.Status & EventStatus.EndOfSpan) == EventStatus.EndOfSpan)
+					if ((subEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
 					{
 						multiPulseEndOfSpanPosition = subEvent.Position;
 						isEndOfSpanValidated = (subEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
@@ -771,7 +771,7 @@ namespace Ralsanex.Olm.SignalProcessing
 					olmEndOfSpanPosition = linkElement.Position;
 					isEndOfSpanOlmValidated = (linkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
 				}
-				if ((linkElement.Status & LinkElementStatus.EndOfLink) == LinkElementStatus.EndOfLink)
+				if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
 				{
 					olmFiberBreakPosition = linkElement.Position;
 					isFiberBreakOlmValidated = (linkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
@@ -784,7 +784,7 @@ namespace Ralsanex.Olm.SignalProcessing
 						olmEndOfSpanPosition = subLinkElement.Position;
 						isEndOfSpanOlmValidated = (subLinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
 					}
-					if ((subLinkElement.Status & LinkElementStatus.EndOfLink) == LinkElementStatus.EndOfLink)
+					if ((subLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
 					{
 						olmFiberBreakPosition = subLinkElement.Position;
 						isFiberBreakOlmValidated = (subLinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
@@ -971,7 +971,7 @@ namespace Ralsanex.Olm.SignalProcessing
 				OlmPhysicalEvent linkElementPhysicalEvent = linkElement.PhysicalEvents.FindByWavelength(targetWavelength);
 
 				// keep the end of link closest to the splitter
-				if ((linkElementPhysicalEvent.PhysicalEvent.Status & EventStatus.EndOfLink) != 0)
+				if ((linkElementPhysicalEvent.PhysicalEvent.Status & EventStatus.SpanEnd) != 0)
 				{
 					firstEndOfLinkElement = linkElement;
 					endOfLinkPhysicalEvent = linkElementPhysicalEvent;

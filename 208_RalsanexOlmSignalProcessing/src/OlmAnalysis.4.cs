@@ -584,7 +584,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			LinkElement parentElement = null;
 			bool startFound = false;
 			// Elements carrying any of these flags are never hidden, whatever their loss.
-			LinkElementStatus statusToTest = LinkElementStatus.Ignored | LinkElementStatus.OriginElement | LinkElementStatus.Fault | LinkElementStatus.LinkEnd | LinkElementStatus.LaunchFiber | LinkElementStatus.ReceiveFiber;
+			LinkElementStatus statusToTest = LinkElementStatus.None | LinkElementStatus.OriginElement | LinkElementStatus.Fault | LinkElementStatus.LinkEnd | LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd;
 			foreach (BaseLinkElement element in linkElements.GetLinkElementsEnumerator())
 			{
 				if (element.IsGroup())
@@ -771,7 +771,7 @@ namespace Ralsanex.Olm.SignalProcessing
 		{
 			foreach (BaseLinkElement linkElement in linkElements.GetLinkElementsEnumerator())
 			{
-				linkElement.Status = linkElement.Status & ~(LinkElementStatus.EOF | LinkElementStatus.LinkEnd);
+				linkElement.Status = linkElement.Status & ~(LinkElementStatus.EndOfFiber | LinkElementStatus.LinkEnd);
 			}
 		}
 		#endregion //RemoveLinkEndAndEofStatus

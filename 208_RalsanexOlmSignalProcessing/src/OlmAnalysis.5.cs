@@ -129,7 +129,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 // Only the first element carrying the End flag is used; any later one keeps its
                 // flag.
-                if ((linkElement.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                 {
                     linkEnd = linkElement;
                     break;
@@ -143,7 +143,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     SubLinkElement linkSubEnd = null;
                     foreach (SubLinkElement subElement in linkEnd.SubLinkElements)
                     {
-                        if ((subElement.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                        if ((subElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                         {
                             linkSubEnd = subElement;
                             break;
@@ -153,7 +153,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // This assumes a group with sub-elements always has one flagged End; if none
                     // is, linkSubEnd is null and this line throws. Only the first physical event
                     // decides whether the end was inserted.
-                    if ((linkSubEnd.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.Inserted) == EventStatus.Inserted)
+                    if ((linkSubEnd.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.Added) == EventStatus.Added)
                     {
                         // An inserted end has no real event behind it, so it is removed; a
                         // detected one only loses its End and LinkSection tags.
@@ -161,7 +161,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     else
                     {
-                        linkSubEnd.Status &= ~LinkElementStatus.End;
+                        linkSubEnd.Status &= ~LinkElementStatus.LinkEnd;
                         foreach (OlmPhysicalEvent olmProperty in linkSubEnd.PhysicalEvents)
                         {
                             olmProperty.PhysicalEvent.Status &= ~EventStatus.LinkSection;
@@ -170,7 +170,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
                 else
                 {
-                    if ((linkEnd.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.Inserted) == EventStatus.Inserted)
+                    if ((linkEnd.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.Added) == EventStatus.Added)
                     {
                         // Removing a top-level element changes where fibre sections begin and end,
                         // so the sections are rebuilt from the single-pulse traces straight away.
@@ -185,7 +185,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (linkEnd != null)
                 {
                     // keep properly set
-                    linkEnd.Status &= ~LinkElementStatus.End;
+                    linkEnd.Status &= ~LinkElementStatus.LinkEnd;
                     foreach (OlmPhysicalEvent olmProperty in linkEnd.PhysicalEvents)
                     {
                         olmProperty.PhysicalEvent.Status &= ~EventStatus.LinkSection;
@@ -292,8 +292,8 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 // When the trace ends before the launch fibre does, the last element is both link
                 // start and link end, and no length is computed.
-                lastElement.Status |= LinkElementStatus.Start | LinkElementStatus.End;
-                lastGroup.Status |= LinkElementStatus.Start | LinkElementStatus.End;
+                lastElement.Status |= LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd;
+                lastGroup.Status |= LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd;
                 return;
             }
 
@@ -336,7 +336,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 measuredEofPosition,
                 launchFiberTolerance,
                 0,
-                LinkElementStatus.Start,
+                LinkElementStatus.LinkStart,
                 null,
                 strictMatchForReflectance,
                 false,
@@ -471,7 +471,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 expectedEofPosition,
                 eofTolerance,
                 ambiguityLength,
-                LinkElementStatus.End, excludedElement, strictMatchForReflectance, false, minAllowedPosition);
+                LinkElementStatus.LinkEnd, excludedElement, strictMatchForReflectance, false, minAllowedPosition);
 
             // The link length runs from the start element to the end element, both taken from the
             // tagged pair, in trace distance units.
@@ -656,9 +656,9 @@ namespace Ralsanex.Olm.SignalProcessing
                     // When the group also holds the start, the end must come after it among the
                     // sub-elements; the helper can hand back a different sub-element to keep that
                     // order.
-                    if ((foundGroup.Status & LinkElementStatus.Start) != 0 && wichOne == LinkElementStatus.End)
+                    if ((foundGroup.Status & LinkElementStatus.LinkStart) != 0 && wichOne == LinkElementStatus.LinkEnd)
                     {
-                        SubLinkElement orderFix = CheckLinkStartAndEndOrder(foundElement, foundGroup, LinkElementStatus.End);
+                        SubLinkElement orderFix = CheckLinkStartAndEndOrder(foundElement, foundGroup, LinkElementStatus.LinkEnd);
                         if (orderFix != null)
                         {
                             foundElement = orderFix;
@@ -783,7 +783,7 @@ namespace Ralsanex.Olm.SignalProcessing
             LinkElementPair elementpair = InsertAndMeasureElement(linkElements, position, type, status, allSinglePulseTraces, true);
             // The Inserted event status lets later steps tell an inserted element from a detected
             // one, for example when RemoveLinkEnd drops it.
-            SetLinkElementSpanStatus(elementpair, status, EventStatus.Inserted);
+            SetLinkElementSpanStatus(elementpair, status, EventStatus.Added);
             
             return elementpair;
         }
@@ -813,7 +813,7 @@ namespace Ralsanex.Olm.SignalProcessing
         public static BaseLinkElement Debug_InsertAndMeasureElement(OlmMeasurement olmMeasurement, LinkElement linkElement)
         {
             LinkElementPair elementpair = InsertAndMeasureElement(olmMeasurement.LinkElements, linkElement, olmMeasurement, true);
-            SetStatus(elementpair, LinkElementStatus.Manual);
+            SetStatus(elementpair, LinkElementStatus.AddedByUser);
 
             return elementpair.LinkElement;
         }

@@ -66,9 +66,9 @@ namespace Ralsanex.Olm.SignalProcessing
 					lastGroup = userElement as LinkElement;
 				}
 
-				if ( ( !BaseLinkElement.IsGroup( userElement ) ) && ( ( userElement.Status & LinkElementStatus.Superimposed ) != LinkElementStatus.Superimposed ) )
+				if ( ( !BaseLinkElement.IsGroup( userElement ) ) && ( ( userElement.Status & LinkElementStatus.ColocalizedELement ) != LinkElementStatus.ColocalizedELement ) )
 				{
-					if ( ( ( userElement.Status & LinkElementStatus.HandleLinkStart ) == LinkElementStatus.HandleLinkStart ) || ( ( userElement.Status & LinkElementStatus.HandleLinkEnd ) == LinkElementStatus.HandleLinkEnd ) )
+					if ( ( ( userElement.Status & LinkElementStatus.LinkStart ) == LinkElementStatus.LinkStart ) || ( ( userElement.Status & LinkElementStatus.LinkEnd ) == LinkElementStatus.LinkEnd ) )
 					{
 						SubLinkElement matchingSubElement;
 						LinkElement matchingElement = MultiPulseEventMatching.FindMatchingEvent( defaultLinkElements, userElement, out matchingSubElement );
@@ -80,7 +80,7 @@ namespace Ralsanex.Olm.SignalProcessing
 							}
 							else
 							{
-								matchingElement.Status |= ( userElement.Status & ( LinkElementStatus.HandleLinkStart | LinkElementStatus.HandleLinkEnd ) );
+								matchingElement.Status |= ( userElement.Status & ( LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd ) );
 							}
 							CheckLinkStartAndEndOrder( userElement, matchingElement );
 						}
@@ -90,7 +90,7 @@ namespace Ralsanex.Olm.SignalProcessing
 				// Only elements the user touched or that need identity restore are processed.
 				// These are changed, superimposed, commented, undefined connectors, or
 				// pass-through pigtails.
-				if ( userElement.Changed || ( ( userElement.Status & LinkElementStatus.Superimposed ) == LinkElementStatus.Superimposed ) || ( !string.IsNullOrEmpty( userElement.Comment ) )
+				if ( userElement.Changed || ( ( userElement.Status & LinkElementStatus.ColocalizedELement ) == LinkElementStatus.ColocalizedELement ) || ( !string.IsNullOrEmpty( userElement.Comment ) )
 				     || ( userElement.Type == LinkElementType.UndefinedConnector ) || ( userElement.Type == LinkElementType.PassThruOtdrPigtail ) )
 				{
 					bool isArtificialCreation = CheckIfElementOrWholeGroupIsAddedByUser( userElement, userModifiedElements );
@@ -122,7 +122,7 @@ namespace Ralsanex.Olm.SignalProcessing
 								continue;
 							}
 
-							if ( ( userElement.Status & LinkElementStatus.Superimposed ) == LinkElementStatus.Superimposed )
+							if ( ( userElement.Status & LinkElementStatus.ColocalizedELement ) == LinkElementStatus.ColocalizedELement )
 							{
 								if ( BaseLinkElement.IsSub( userElement ) )
 								{
@@ -156,7 +156,7 @@ namespace Ralsanex.Olm.SignalProcessing
 										int refActiveSubCount = 0;
 										foreach ( SubLinkElement sub in lastGroup.SubLinkElements )
 										{
-											if ( ( sub.Status & LinkElementStatus.Superimposed ) != LinkElementStatus.Superimposed )
+											if ( ( sub.Status & LinkElementStatus.ColocalizedELement ) != LinkElementStatus.ColocalizedELement )
 											{
 												refActiveSubCount++;
 											}
@@ -165,7 +165,7 @@ namespace Ralsanex.Olm.SignalProcessing
 										int matchingActiveSubCount = 0;
 										foreach ( SubLinkElement sub in matchingElement.SubLinkElements )
 										{
-											if ( ( sub.Status & LinkElementStatus.Superimposed ) != LinkElementStatus.Superimposed )
+											if ( ( sub.Status & LinkElementStatus.ColocalizedELement ) != LinkElementStatus.ColocalizedELement )
 											{
 												matchingActiveSubCount++;
 											}
@@ -205,10 +205,10 @@ namespace Ralsanex.Olm.SignalProcessing
 										}
 
 										//Link Start & End
-										if ( ( ( userElement.Status & LinkElementStatus.HandleLinkStart ) == LinkElementStatus.HandleLinkStart ) ||
-										     ( ( userElement.Status & LinkElementStatus.HandleLinkEnd ) == LinkElementStatus.HandleLinkEnd ) )
+										if ( ( ( userElement.Status & LinkElementStatus.LinkStart ) == LinkElementStatus.LinkStart ) ||
+										     ( ( userElement.Status & LinkElementStatus.LinkEnd ) == LinkElementStatus.LinkEnd ) )
 										{
-											matchingElement.Status |= ( userElement.Status & ( LinkElementStatus.HandleLinkStart | LinkElementStatus.HandleLinkEnd ) );
+											matchingElement.Status |= ( userElement.Status & ( LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd ) );
 										}
 										CheckLinkStartAndEndOrder( userElement, matchingElement );
 									}
@@ -256,7 +256,7 @@ namespace Ralsanex.Olm.SignalProcessing
 										//when distances from two events match:
 										//superimposed on a user event should just consider the other user event as newly superimposed
 										//events that lays on splice6 should not be added as superimposed.
-										matchingElement.Status |= LinkElementStatus.Superimposed;
+										matchingElement.Status |= LinkElementStatus.ColocalizedELement;
 									}
 									else
 									{
@@ -282,7 +282,7 @@ namespace Ralsanex.Olm.SignalProcessing
 						if ( ( userElement.Changed ) || ( !string.IsNullOrEmpty( userElement.Comment ) )
 						     || ( userElement.Type == LinkElementType.UndefinedConnector ) || ( userElement.Type == LinkElementType.PassThruOtdrPigtail ) )
 						{
-							if ( ( userElement.Status & LinkElementStatus.Superimposed ) != LinkElementStatus.Superimposed )
+							if ( ( userElement.Status & LinkElementStatus.ColocalizedELement ) != LinkElementStatus.ColocalizedELement )
 							{
 								SubLinkElement interactionEvent;
 								LinkElement matchingElement;
@@ -297,7 +297,7 @@ namespace Ralsanex.Olm.SignalProcessing
 									{
 										// The per-fibre splitter flag is copied only for a
 										// positive splitter ratio and is never cleared here.
-										interactionEvent.Status |= userElement.Status & LinkElementStatus.PerFiberSplitter;
+										interactionEvent.Status |= userElement.Status & LinkElementStatus.None;
 									}
 
 									interactionEvent.TwoByNSplitter = userElement.TwoByNSplitter;
@@ -320,7 +320,7 @@ namespace Ralsanex.Olm.SignalProcessing
 										matchingElement.SplitterRatio = userElement.SplitterRatio;
 										if ( userElement.SplitterRatio > 0 )
 										{
-											matchingElement.Status |= userElement.Status & LinkElementStatus.PerFiberSplitter;
+											matchingElement.Status |= userElement.Status & LinkElementStatus.None;
 										}
 
 										matchingElement.TwoByNSplitter = userElement.TwoByNSplitter;
@@ -377,8 +377,8 @@ namespace Ralsanex.Olm.SignalProcessing
 
 		private void ManageSubDesignatedAsLinkStartOrEnd( LinkElementPair templateElementPair, LinkElement matchingElement )
 		{
-			ManageSubDesignatedAsLinkStartOrEnd( templateElementPair, matchingElement, LinkElementStatus.HandleLinkStart );
-			ManageSubDesignatedAsLinkStartOrEnd( templateElementPair, matchingElement, LinkElementStatus.HandleLinkEnd );
+			ManageSubDesignatedAsLinkStartOrEnd( templateElementPair, matchingElement, LinkElementStatus.LinkStart );
+			ManageSubDesignatedAsLinkStartOrEnd( templateElementPair, matchingElement, LinkElementStatus.LinkEnd );
 		}
 
 		/// <summary>
@@ -406,14 +406,14 @@ namespace Ralsanex.Olm.SignalProcessing
 				// Superimposed subs must sit at nearly the same position. Analysed subs may drift
 				// by up to the splitter range window plus 1.
 				double positionTolerance = positionEpsilon;
-				if ( ( templateElement.Status & LinkElementStatus.Superimposed ) == 0 )
+				if ( ( templateElement.Status & LinkElementStatus.ColocalizedELement ) == 0 )
 				{
 					positionTolerance = olmMeasurement.SplitterRangeWindowStopOffset + olmMeasurement.SplitterRangeWindowSize + 1;
 				}
 
 				if ( foundLinkElement == null )
 				{
-					if ( ( templateElement.Status & LinkElementStatus.Superimposed ) == 0 )
+					if ( ( templateElement.Status & LinkElementStatus.ColocalizedELement ) == 0 )
 					{
 						int templateElementIndex = GetTemplateEffectiveIndex( templateElementPair.GroupElement, templateElement );
 						if ( ( templateElementIndex < matchingElement.SubLinkElements.Count ) &&
@@ -431,7 +431,7 @@ namespace Ralsanex.Olm.SignalProcessing
 					if ( Math.Abs( foundLinkElement.Position - templateElement.Position ) < positionTolerance )
 					{
 						foundLinkElement.Status &= ~status;
-						if ( ( templateElement.Status & LinkElementStatus.Superimposed ) == 0 )
+						if ( ( templateElement.Status & LinkElementStatus.ColocalizedELement ) == 0 )
 						{
 							int templateElementIndex = GetTemplateEffectiveIndex( templateElementPair.GroupElement, templateElement );
 							if ( matchingElement.SubLinkElements.Count > templateElementIndex )
@@ -451,7 +451,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 		private void CheckLinkStartAndEndOrder( BaseLinkElement templateElement, LinkElement matchingElement )
 		{
-			CheckLinkStartAndEndOrder( templateElement, matchingElement, LinkElementStatus.HandleLinkStart );
+			CheckLinkStartAndEndOrder( templateElement, matchingElement, LinkElementStatus.LinkStart );
 		}
 
 		/// <summary>
@@ -473,28 +473,28 @@ namespace Ralsanex.Olm.SignalProcessing
 						break;
 					}
 
-					if ( ( element.Status & LinkElementStatus.HandleLinkEnd ) == LinkElementStatus.HandleLinkEnd )
+					if ( ( element.Status & LinkElementStatus.LinkEnd ) == LinkElementStatus.LinkEnd )
 					{
 						leE_before_it = true;
 					}
 
 					if ( leE_before_it )
 					{
-						element.Status &= ~LinkElementStatus.HandleLinkEnd;
+						element.Status &= ~LinkElementStatus.LinkEnd;
 					}
 				}
 
 				//Link end is the last one
 				foreach ( SubLinkElement subElement in matchingElement.SubLinkElements )
 				{
-					leS_before_it |= ( ( subElement.Status & LinkElementStatus.HandleLinkStart ) == LinkElementStatus.HandleLinkStart );
+					leS_before_it |= ( ( subElement.Status & LinkElementStatus.LinkStart ) == LinkElementStatus.LinkStart );
 					if ( leE_before_it & leS_before_it )
 					{
-						subElement.Status |= LinkElementStatus.HandleLinkEnd;
+						subElement.Status |= LinkElementStatus.LinkEnd;
 						lastLinkEndSubElement = subElement;
 					}
 
-					if ( ( subElement.Status & LinkElementStatus.HandleLinkEnd ) == LinkElementStatus.HandleLinkEnd )
+					if ( ( subElement.Status & LinkElementStatus.LinkEnd ) == LinkElementStatus.LinkEnd )
 					{
 						// A link end that follows a link start in the same element is kept, and
 						// later subs are not examined.
@@ -507,7 +507,7 @@ namespace Ralsanex.Olm.SignalProcessing
 						leE_before_it = true;
 						// A link end that comes before the link start in this element is moved
 						// further down by the branch above.
-						subElement.Status &= ~LinkElementStatus.HandleLinkEnd;
+						subElement.Status &= ~LinkElementStatus.LinkEnd;
 					}
 				}
 			}
@@ -568,7 +568,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			while ( ( ( firstSimilarElementIndex - 1 ) >= 0 ) && ( Math.Abs( templateElements[ firstSimilarElementIndex - 1 ].Position - linkElement.Position ) < positionEpsilon ) )
 			{
 				firstSimilarElementIndex--;
-				if ( ( templateElements[ firstSimilarElementIndex ].Status & LinkElementStatus.HandleLinkStart ) == LinkElementStatus.HandleLinkStart )
+				if ( ( templateElements[ firstSimilarElementIndex ].Status & LinkElementStatus.LinkStart ) == LinkElementStatus.LinkStart )
 				{
 					break;
 				}
@@ -604,14 +604,14 @@ namespace Ralsanex.Olm.SignalProcessing
 			}
 			else
 			{
-				return ( ( linkElement.Status & LinkElementStatus.Superimposed ) == LinkElementStatus.Superimposed );
+				return ( ( linkElement.Status & LinkElementStatus.ColocalizedELement ) == LinkElementStatus.ColocalizedELement );
 			}
 
 			if ( group != null )
 			{
 				foreach ( SubLinkElement subElement in group.SubLinkElements )
 				{
-					if ( ( subElement.Status & LinkElementStatus.Superimposed ) == 0 )
+					if ( ( subElement.Status & LinkElementStatus.ColocalizedELement ) == 0 )
 					{
 						return false;
 					}
@@ -726,7 +726,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			linkAnalysis.UseDefaultDataManagement = false;
 			// Link start and end flags and range status are cleared before the partial analysis so
 			// that they are recomputed.
-			ClearStatus( olmMeasurement.LinkElements, LinkElementStatus.HandleLinkStart | LinkElementStatus.HandleLinkEnd, EventStatus.StartInRange | EventStatus.EndInRange );
+			ClearStatus( olmMeasurement.LinkElements, LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd, EventStatus.StartInRange | EventStatus.EndInRange );
 			linkAnalysis.ApplyPartialAnalysis();
 		}
 
@@ -760,7 +760,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			foreach ( BaseLinkElement linkElement in olmMeasurement.LinkElements.GetLinkElementsEnumerator( true ) )
 			{
-				if ( ( ( linkElement.Status & LinkElementStatus.Superimposed ) == 0 ) && ( !BaseLinkElement.IsGroup( linkElement ) ) )
+				if ( ( ( linkElement.Status & LinkElementStatus.ColocalizedELement ) == 0 ) && ( !BaseLinkElement.IsGroup( linkElement ) ) )
 				{
 					for ( int i = 0; i < linkElement.PhysicalEvents.Count; i++ )
 					{

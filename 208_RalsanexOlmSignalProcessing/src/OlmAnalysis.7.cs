@@ -151,7 +151,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 return;
 
             // A far end that is already flagged as fiber end is left unlabeled.
-            if ((termination.PhysicalEvent.Status & EventStatus.FiberEnd) == EventStatus.FiberEnd)
+            if ((termination.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber)
                 return;
 
             if (!isEndOfLink)
@@ -449,8 +449,8 @@ namespace Ralsanex.Olm.SignalProcessing
                         RBSSwitchLinkElement = new SubLinkElement(otdrConnectionElement.LinkElement);
                         // The copy inherits the connector's start/end flags and reflectance. These
                         // are removed so that only the switch role remains.
-                        ClearStatus(RBSSwitchLinkElement, LinkElementStatus.StartOfFiber, EventStatus.FiberEnd | EventStatus.EndOfFiber);
-                        ClearStatus(otdrSubElement, LinkElementStatus.Internal | LinkElementStatus.EndOfFiber, EventStatus.SwitchInternal | EventStatus.FiberBegin);
+                        ClearStatus(RBSSwitchLinkElement, LinkElementStatus.StartOfFiber, EventStatus.EndOfFiber | EventStatus.EndOfFiber);
+                        ClearStatus(otdrSubElement, LinkElementStatus.InternalEvent | LinkElementStatus.EndOfFiber, EventStatus.CouplerPort | EventStatus.IsFirstEvent);
                         foreach (OlmPhysicalEvent phys in RBSSwitchLinkElement.PhysicalEvents)
                         {
                             phys.PhysicalEvent.ClearReflectance();
@@ -505,7 +505,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // status, are then folded into it or removed.
                     int subLinkElementIndex = 0;
                     bool switchFound = false;
-                    LinkElementStatus notAllowedStatus = LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber | LinkElementStatus.Internal | LinkElementStatus.TestTo0 | LinkElementStatus.TestTo127;
+                    LinkElementStatus notAllowedStatus = LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber | LinkElementStatus.InternalEvent | LinkElementStatus.None | LinkElementStatus.None;
                     while (subLinkElementIndex < measuredSwitchElement.SubLinkElements.Count)
                     {
                         SubLinkElement subIndexed = (SubLinkElement)measuredSwitchElement.SubLinkElements[subLinkElementIndex];
@@ -585,7 +585,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             for (int subElementIndex = startSubIndex; subElementIndex < element.SubLinkElements.Count; subElementIndex++)
             {
-                if ((((SubLinkElement)element.SubLinkElements[subElementIndex]).Status & (LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber | LinkElementStatus.Internal | LinkElementStatus.TestTo0 | LinkElementStatus.TestTo127)) == 0)
+                if ((((SubLinkElement)element.SubLinkElements[subElementIndex]).Status & (LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber | LinkElementStatus.InternalEvent | LinkElementStatus.None | LinkElementStatus.None)) == 0)
                     element.SubLinkElements[subElementIndex].Hidden = true;
             }
         }
@@ -609,7 +609,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 for (int index = switchElement.GroupElement.SubLinkElements.Count - 1; index >= 0; index--)
                 {
                     SubLinkElement subElement = switchElement.GroupElement.SubLinkElements[index];
-                    if ((subElement.Status & LinkElementStatus.End) != LinkElementStatus.End
+                    if ((subElement.Status & LinkElementStatus.LinkEnd) != LinkElementStatus.LinkEnd
                         && subElement.Position > switchEndPosition
                         && subElement.Position <= switchEndPosition + switchInternalFiberLength)
                     {
@@ -700,7 +700,7 @@ namespace Ralsanex.Olm.SignalProcessing
             testCordCalibratedLengthTolerance = GetEndOfFiberPositionTolerance(olmMeasurement.LinkElements);
             // Start and end markers are cleared so that span positions are rebuilt from scratch
             // for the calibration.
-            ClearStatus(linkElements, LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber, EventStatus.FiberBegin | EventStatus.FiberEnd);
+            ClearStatus(linkElements, LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber, EventStatus.IsFirstEvent | EventStatus.EndOfFiber);
 
             SetLinkSpanPositions(linkElements, false);
      

@@ -356,10 +356,10 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             // Set span status
-            SetLinkElementSpanStatus(calibrationStartElement, LinkElementStatus.AfterLoopCordSpan);
+            SetLinkElementSpanStatus(calibrationStartElement, LinkElementStatus.LoopEnd);
             // These span calls set only the element status. Both map to NoStatus, so the events
             // get no new status bits.
-            SetLinkElementSpanStatus(fiberEndElement, LinkElementStatus.OtdrConnectorSpan);
+            SetLinkElementSpanStatus(fiberEndElement, LinkElementStatus.OtdrConnectorFail);
 
             // Correct Link length
             if (validLink)
@@ -851,12 +851,12 @@ namespace Ralsanex.Olm.SignalProcessing
 
         internal static void SetLinkElementSpanStatus(BaseLinkElement linkElement, LinkElementStatus wichSpan)
         {
-            SetLinkElementSpanStatus(linkElement, wichSpan, EventStatus.NoStatus);
+            SetLinkElementSpanStatus(linkElement, wichSpan, EventStatus.None);
         }
 
         internal static void SetLinkElementSpanStatus(LinkElementPair linkElementPair, LinkElementStatus wichSpan)
         {
-            SetLinkElementSpanStatus(linkElementPair, wichSpan, EventStatus.NoStatus);
+            SetLinkElementSpanStatus(linkElementPair, wichSpan, EventStatus.None);
         }
 
         private static void SetLinkElementSpanStatus(LinkElementPair linkElementPair, LinkElementStatus wichSpan, EventStatus extraStatus)
@@ -874,7 +874,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             if (linkElement != null)
             {
-                EventStatus pendingLinkSpanStatus = EventStatus.NoStatus;
+                EventStatus pendingLinkSpanStatus = EventStatus.None;
                 switch (wichSpan)
                 {
                     case LinkElementStatus.LaunchCordSpan:
@@ -887,10 +887,10 @@ namespace Ralsanex.Olm.SignalProcessing
                             pendingLinkSpanStatus = EventStatus.InReceiveCordSpan;
                             break;
                         }
-                    case LinkElementStatus.AfterLoopCordSpan:
-                    case LinkElementStatus.OtdrConnectorSpan:
+                    case LinkElementStatus.LoopEnd:
+                    case LinkElementStatus.OtdrConnectorFail:
                         {
-                            pendingLinkSpanStatus = EventStatus.NoStatus;
+                            pendingLinkSpanStatus = EventStatus.None;
                             break;
                         }
                     default:
@@ -944,7 +944,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         internal static void ClearStatus(BaseLinkElement linkElement, LinkElementStatus elementStatusToClear)
         {
-            ClearStatus(linkElement, elementStatusToClear, EventStatus.NoStatus);
+            ClearStatus(linkElement, elementStatusToClear, EventStatus.None);
         }
 
         internal static void ClearStatus(LinkElementPair elementPair, LinkElementStatus elementStatusToClear) 
@@ -1073,7 +1073,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if ((eventStatus & EventStatus.InFiberSpan) == EventStatus.InFiberSpan)
             {
-                elementStatus |= LinkElementStatus.LinkEventsSpan;
+                elementStatus |= LinkElementStatus.None;
             }
 
             if ((eventStatus & EventStatus.InLaunchCordSpan) == EventStatus.InLaunchCordSpan)
@@ -1091,9 +1091,9 @@ namespace Ralsanex.Olm.SignalProcessing
 
         internal static EventStatus ConvertLinkElementStatusToEventStatus(LinkElementStatus elementStatus)
         {
-            EventStatus eventStatus = EventStatus.NoStatus;
+            EventStatus eventStatus = EventStatus.None;
 
-            if ((elementStatus & LinkElementStatus.LinkEventsSpan) == LinkElementStatus.LinkEventsSpan)
+            if ((elementStatus & LinkElementStatus.None) == LinkElementStatus.None)
             {
                 eventStatus |= EventStatus.InFiberSpan;
             }

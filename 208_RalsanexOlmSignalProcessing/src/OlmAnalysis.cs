@@ -548,14 +548,14 @@ namespace Ralsanex.Olm.SignalProcessing
                             fiberEndElement.LinkElement != null)
                     {
                         GroupElementManager.ElementQualification endOfFiberQualification = GroupElementManager.GetElementQualification(fiberEndElement.LinkElement);
-                        if (((linkEndElement.GroupElement.Status & LinkElementStatus.Warning) ==
-                                LinkElementStatus.Warning) &&
+                        if (((linkEndElement.GroupElement.Status & LinkElementStatus.None) ==
+                                LinkElementStatus.None) &&
                              ((linkEndElement.GroupElement.Status & LinkElementStatus.Fail) ==
                                 LinkElementStatus.Fail) ||
                                 !endOfFiberQualification.IsLeftQualified)
                         {
                             linkEndElement.LinkElement.Status |=
-                                LinkElementStatus.OutOfRange;
+                                LinkElementStatus.NotOnLink;
                         }
                     }
                 }
@@ -580,12 +580,12 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (endElement.GroupElement != null)
                 {
                     // Clear status of END GroupElement.
-                    ClearStatus(endElement.GroupElement, LinkElementStatus.NotDeterminable);
+                    ClearStatus(endElement.GroupElement, LinkElementStatus.None);
 
                     // Clear status of each of the END Element's SubElements.
                     foreach (SubLinkElement subElement in endElement.GroupElement.SubLinkElements)
                     {
-                        ClearStatus(subElement, LinkElementStatus.NotDeterminable);
+                        ClearStatus(subElement, LinkElementStatus.None);
                         if (subElement == endElement.LinkElement)
                         {
                             // Only clear status of SubElements up to first failure.

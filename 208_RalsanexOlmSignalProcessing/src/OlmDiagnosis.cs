@@ -750,7 +750,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         // A link start that is also the receive point and has no loss at any
                         // wavelength means the launch cord connection was not seen. Splitters are
                         // excluded, because their loss is reported elsewhere.
-                        if ((noLossMeasured && ((linkStartElement.LinkElement.Status & (LinkElementStatus.Launch | LinkElementStatus.Received)) == (LinkElementStatus.Launch | LinkElementStatus.Received))) && !OlmAnalysis.IsSplitterType(linkStartElement.GroupElement)) 
+                        if ((noLossMeasured && ((linkStartElement.LinkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd))) && !OlmAnalysis.IsSplitterType(linkStartElement.GroupElement)) 
                         {
                             AddLinkReport(linkStartElement, new LaunchFiberLinkConnectionLinkReport());
                         }
@@ -775,8 +775,8 @@ namespace Ralsanex.Olm.SignalProcessing
             // bools.
             if(calibration == CalibrationType.None & finalAnalysis)
             {
-                LinkElementPair loopStartElement = GetElementByStatus(LinkElementStatus.LoopFiber);
-                LinkElementPair loopEndElement = GetElementByStatus(LinkElementStatus.FiberEnd);    // loop and start and end are needed for calculation
+                LinkElementPair loopStartElement = GetElementByStatus(LinkElementStatus.LoopStart);
+                LinkElementPair loopEndElement = GetElementByStatus(LinkElementStatus.EndOfFiber);    // loop and start and end are needed for calculation
 
                 if(loopStartElement.LinkElement != null && loopEndElement.LinkElement != null)
                 {
@@ -929,7 +929,7 @@ namespace Ralsanex.Olm.SignalProcessing
             bool reflectancePassed = true;
             
             // In normal MPO tests the receive connector is not judged on loss or reflectance.
-            if (this.OlmMeasurement.IsMPO && (calibration == CalibrationType.None) && ((connectorElement.LinkElement.Status & LinkElementStatus.Received) != 0))
+            if (this.OlmMeasurement.IsMPO && (calibration == CalibrationType.None) && ((connectorElement.LinkElement.Status & LinkElementStatus.LinkEnd) != 0))
             {
                 lossPassed = false;
                 reflectancePassed = false;
@@ -953,7 +953,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     {
                         // Launch or receive connectors in a normal test get the test cord loss
                         // report. Any other connector gets inspect-and-clean.
-                        if (calibration == CalibrationType.None && ((connectorElement.LinkElement.Status & (LinkElementStatus.Launch | LinkElementStatus.Received)) != 0))
+                        if (calibration == CalibrationType.None && ((connectorElement.LinkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) != 0))
                             AddLinkReport(connectorElement, new TestCordConnectorLossLinkReport());
                         else
                             AddLinkReport(connectorElement, new InspectAndCleanLinkReport());
@@ -968,13 +968,13 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     // The launch connector in a normal test is skipped here, because the
                     // launch-side checks already cover it.
-                    if (((connectorElement.LinkElement.Status & LinkElementStatus.Launch) == 0) || (calibration != CalibrationType.None))
+                    if (((connectorElement.LinkElement.Status & LinkElementStatus.LinkStart) == 0) || (calibration != CalibrationType.None))
                     {
                         if (isLaunchCalibration && worstEvent.Reflectance > GetOtdrConnectorStrongReflectanceThreshold())
                         {
                             AddLinkReport(connectorElement, new TestCordFirstConnectorReflectanceFailLinkReport());
                         }
-                        else if ((connectorElement.LinkElement.Status & (LinkElementStatus.LoopFiber | LinkElementStatus.Received)) != 0)
+                        else if ((connectorElement.LinkElement.Status & (LinkElementStatus.LoopStart | LinkElementStatus.LinkEnd)) != 0)
                         {
                             if (worstEvent.Reflectance > GetOtdrConnectorStrongReflectanceThreshold())
                             {
@@ -1014,7 +1014,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     else if(worstEvent.Reflectance > GetConnectorGoodReflectanceThreshold())
                     {
                         AddLinkReport(connectorElement, new TestCordTooShortLinkReport());
-                        if ((connectorElement.LinkElement.Status & (LinkElementStatus.LoopFiber | LinkElementStatus.Received)) != 0)
+                        if ((connectorElement.LinkElement.Status & (LinkElementStatus.LoopStart | LinkElementStatus.LinkEnd)) != 0)
                         {
                             AddLinkReport(connectorElement, new TestCordTooShortForReflectanceLinkReport());
                         }
@@ -1029,7 +1029,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             AddLinkReport(connectorElement, new TestCordTooShortLinkReport());
                         }
                         
-                        if(((connectorElement.LinkElement.Status & (LinkElementStatus.LoopFiber | LinkElementStatus.Received)) != 0) 
+                        if(((connectorElement.LinkElement.Status & (LinkElementStatus.LoopStart | LinkElementStatus.LinkEnd)) != 0) 
                             || calibration != CalibrationType.None)
                         {
                             AddLinkReport(connectorElement, new TestCordTooShortForReflectanceLinkReport());
@@ -1286,7 +1286,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 foreach(OlmPhysicalEvent physicalEvent in element.LinkElement.PhysicalEvents)
                 {
                     // The launch level decides which strong threshold applies.
-                    bool isLaunchLevel = (physicalEvent.PhysicalEvent.Status & EventStatus.Launch) == EventStatus.Launch;
+                    bool isLaunchLevel = (physicalEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel;
                     
                     double threshold = GetTestCordConnectorLossThreshold(element.LinkElement);
                     double connLoss = physicalEvent.PhysicalEvent.Loss;
@@ -1419,7 +1419,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     {
                         if (!BaseLinkElement.IsGroup(baseElement))
                         {
-                            if (0 != (baseElement.Status & LinkElementStatus.Launch)) break;
+                            if (0 != (baseElement.Status & LinkElementStatus.LinkStart)) break;
                         }
                         
                         if (!BaseLinkElement.IsGroup(baseElement))
@@ -1528,7 +1528,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     // A fibre end at the link start means the launch cord's far connector was
                     // never reached.
-                    if((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFibre) == EventStatus.EndOfFibre) // OTDR connector was the end of fiber
+                    if((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber) // OTDR connector was the end of fiber
                     {
                         if (!olmMeasurement.IsMPO)
                             AddLinkReportToElement(linkStartElement.LinkElement, new LaunchFiberConnectionNotFoundLinkReport(OlmAnalysis.IsOlxMeasurement(OlmMeasurement)));
@@ -1550,24 +1550,24 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if(!Double.IsNaN(olmMeasurement.LoopLength))
             {
-                LinkElementPair loopStart = GetElementByStatus(LinkElementStatus.LoopFiber);
+                LinkElementPair loopStart = GetElementByStatus(LinkElementStatus.LoopStart);
                 if(loopStart.LinkElement != null)
                 {
                     foreach(OlmPhysicalEvent physicalEvent in loopStart.LinkElement.PhysicalEvents)
                     {
-                        if((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFibre) == EventStatus.EndOfFibre) // fiber end is at the loop start
+                        if((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber) // fiber end is at the loop start
                         {
                             AddLinkReportToElement(loopStart.LinkElement, new LoopFiberConnectionNotFoundLinkReport());
                             break;
                         }
                     }
                 }                
-                LinkElementPair loopEnd = GetElementByStatus(LinkElementStatus.FiberEnd);
+                LinkElementPair loopEnd = GetElementByStatus(LinkElementStatus.EndOfFiber);
                 if(loopEnd.LinkElement != null)
                 {
                     foreach(OlmPhysicalEvent physicalEvent in loopEnd.LinkElement.PhysicalEvents)
                     {
-                        if((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFibre) == EventStatus.EndOfFibre) // fiber end is at the loop end
+                        if((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber) // fiber end is at the loop end
                         {
                             AddLinkReportToElement(loopEnd.LinkElement, new LoopFiberConnectionNotFoundLinkReport());
                             break;
@@ -1619,7 +1619,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     foreach(OlmPhysicalEvent physicalEvent in linkEndElement.LinkElement.PhysicalEvents)
                     {
-                        if((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFibre) == EventStatus.EndOfFibre) // OTDR connector was the end of fiber
+                        if((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber) // OTDR connector was the end of fiber
                         {
                             freeLengthReceivedTestedAndFail = true;
                             if (olmMeasurement.IsMPO) break;
@@ -1965,7 +1965,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
           linkReports.RemoveLinkReport(typeof(LinkLossOverEstimatedLinkReport));
 
-          const LinkElementStatus loopMask = LinkElementStatus.LoopFiber | LinkElementStatus.FiberEnd;
+          const LinkElementStatus loopMask = LinkElementStatus.LoopStart | LinkElementStatus.EndOfFiber;
           foreach (LinkElement element in linkElements)
           {
             if ((element.Status & loopMask) == loopMask)
@@ -1976,14 +1976,14 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                   // The calibration bit is cleared from those sub-elements so later checks treat
                   // them as link elements.
-                  sub.Status &= ~LinkElementStatus.Calibration;
-                  if (((sub.Status & LinkElementStatus.Received) == LinkElementStatus.Received) &&
+                  sub.Status &= ~LinkElementStatus.None;
+                  if (((sub.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd) &&
                         (element.SubLinkElements.IndexOf(sub) != element.SubLinkElements.Count - 1))
                   {
                     linkReports.AddUnique(new LinkLossOverEstimatedLinkReport());
                   }
 
-                  if (((sub.Status & LinkElementStatus.Launch) == LinkElementStatus.Launch) &&
+                  if (((sub.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart) &&
                         (element.SubLinkElements.IndexOf(sub) != 0))
                   {
                     linkReports.AddUnique(new LinkLossOverEstimatedLinkReport());
@@ -2004,14 +2004,14 @@ namespace Ralsanex.Olm.SignalProcessing
           }
 
 
-          LinkElementPair loopStart = LinkElementCollectionTools.GetElementByStatus(linkElements, LinkElementStatus.LoopFiber);
-          if (OlmAnalysis.CheckOtdrStatus(loopStart.LinkElement, EventStatus.EndOfFibre))
+          LinkElementPair loopStart = LinkElementCollectionTools.GetElementByStatus(linkElements, LinkElementStatus.LoopStart);
+          if (OlmAnalysis.CheckOtdrStatus(loopStart.LinkElement, EventStatus.EndOfFiber))
           {
             AddLinkReportToElement(loopStart, new LoopFiberConnectionNotFoundLinkReport());
           }
 
-          LinkElementPair loopEnd = LinkElementCollectionTools.GetElementByStatus(linkElements, LinkElementStatus.FiberEnd);
-          if (OlmAnalysis.CheckOtdrStatus(loopEnd.LinkElement, EventStatus.EndOfFibre))
+          LinkElementPair loopEnd = LinkElementCollectionTools.GetElementByStatus(linkElements, LinkElementStatus.EndOfFiber);
+          if (OlmAnalysis.CheckOtdrStatus(loopEnd.LinkElement, EventStatus.EndOfFiber))
           {
             AddLinkReportToElement(loopEnd, new LoopFiberConnectionNotFoundLinkReport());
           }
@@ -2052,7 +2052,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     continue;
                 }
 
-                if (0 != (test.Status & LinkElementStatus.Launch))
+                if (0 != (test.Status & LinkElementStatus.LinkStart))
                     break;
 
                 if(test.Position <= firstElement.Position)
@@ -2114,7 +2114,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 if (null != loopStart)
                 {
-                    if ((test.Status & LinkElementStatus.FiberEnd) != LinkElementStatus.FiberEnd)
+                    if ((test.Status & LinkElementStatus.EndOfFiber) != LinkElementStatus.EndOfFiber)
                         if (!test.Hidden)
                         {
                             result = true;
@@ -2125,10 +2125,10 @@ namespace Ralsanex.Olm.SignalProcessing
                             }
                         }
                 }
-                if ((test.Status & LinkElementStatus.LoopFiber) == LinkElementStatus.LoopFiber)
+                if ((test.Status & LinkElementStatus.LoopStart) == LinkElementStatus.LoopStart)
                     loopStart = test;
                 
-                if((test.Status & LinkElementStatus.FiberEnd) == LinkElementStatus.FiberEnd)
+                if((test.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
                 {
                     break;
                 }
@@ -2173,7 +2173,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             }
                         }
                 }
-                if ((test.Status & LinkElementStatus.Received) == LinkElementStatus.Received)
+                if ((test.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                 {
                     testCordStart = test;
                     List<LinkElementPair> dummy;
@@ -2304,9 +2304,9 @@ namespace Ralsanex.Olm.SignalProcessing
             // The connector of the cord being calibrated must have a free length of at least a
             // tenth of the cord. Example: a 200 m receive cord needs 20 m, while an 8.5 m cord
             // keeps the 5 m floor.
-            if (((0 != (calibMask & LinkElementStatus.Launch)) && (calibration == CalibrationType.LaunchFiber))
-              || ((0 != (calibMask & LinkElementStatus.Received)) && (calibration == CalibrationType.ReceiveFiber))
-              || ((0 != (calibMask & (LinkElementStatus.LoopFiber | LinkElementStatus.FiberEnd))) && (calibration == CalibrationType.LoopFiber)))
+            if (((0 != (calibMask & LinkElementStatus.LinkStart)) && (calibration == CalibrationType.LaunchFiber))
+              || ((0 != (calibMask & LinkElementStatus.LinkEnd)) && (calibration == CalibrationType.ReceiveFiber))
+              || ((0 != (calibMask & (LinkElementStatus.LoopStart | LinkElementStatus.EndOfFiber))) && (calibration == CalibrationType.LoopFiber)))
             {
                 minimumFreeLength = Math.Max(minLength, testCordLength * 0.1);
             }
@@ -2390,7 +2390,7 @@ namespace Ralsanex.Olm.SignalProcessing
             LinkElement group = null;
             foreach(BaseLinkElement test in linkElements.GetLinkElementsEnumerator())
             {
-                if ((((test.Status & LinkElementStatus.Launch) == LinkElementStatus.Launch) && ((calibration == CalibrationType.None) || (testedCord == TestCord.LaunchFiber)))
+                if ((((test.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart) && ((calibration == CalibrationType.None) || (testedCord == TestCord.LaunchFiber)))
                     || ((test.Status & LinkElementStatus.Overflow) == LinkElementStatus.Overflow))
                 {
                     // A group with launch status does not stop the scan, so its sub-elements are
@@ -2492,7 +2492,7 @@ namespace Ralsanex.Olm.SignalProcessing
         
         private LinkElementPair GetLinkEndElement()
         {
-            return LinkElementCollectionTools.GetElementByStatus(olmMeasurement.LinkElements, LinkElementStatus.Received);
+            return LinkElementCollectionTools.GetElementByStatus(olmMeasurement.LinkElements, LinkElementStatus.LinkEnd);
         }
 
         private LinkElementPair GetElementByStatus(LinkElementStatus status)
@@ -2606,15 +2606,15 @@ namespace Ralsanex.Olm.SignalProcessing
 
         private string GetTestCordName(BaseLinkElement element)
         {
-            if((element.Status & LinkElementStatus.Received) == LinkElementStatus.Received)
+            if((element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
             {
                 return TestFiber.ReceiveName;
             }
-            if((element.Status & (LinkElementStatus.LoopFiber | LinkElementStatus.FiberEnd)) != 0)
+            if((element.Status & (LinkElementStatus.LoopStart | LinkElementStatus.EndOfFiber)) != 0)
             {
                 return TestFiber.LoopName;
             }
-            if((element.Status & LinkElementStatus.Launch) == LinkElementStatus.Launch)
+            if((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
             {
             	return TestFiber.LaunchName;
             }
@@ -2921,7 +2921,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             if(element.Type == LinkElementType.Splitter)
             {
-                if (0 == (element.Status & LinkElementStatus.SplitterRatioNotSpecified))
+                if (0 == (element.Status & LinkElementStatus.None))
                 {
                     AddLinkReportToElement(element, new SplitterRatioNotSpecifiedLinkReport());
                 }
@@ -2936,7 +2936,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         internal static void CheckDynamicRange(LinkElement element, bool isLineMeasurement)
         {
-            if(0 == (element.Status & LinkElementStatus.Calibration) && element.Type != LinkElementType.OtdrComFault)
+            if(0 == (element.Status & LinkElementStatus.None) && element.Type != LinkElementType.OtdrComFault)
             {
                 foreach(OlmPhysicalEvent physicalEvent in element.PhysicalEvents)
                 {
@@ -2960,7 +2960,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             }
                         }
                         LinkReport report = null;
-                        if (OlmAnalysis.IsSplitterType(element) && ((element.Status & LinkElementStatus.SplitterRatioNotSpecified) == LinkElementStatus.SplitterRatioNotSpecified))
+                        if (OlmAnalysis.IsSplitterType(element) && ((element.Status & LinkElementStatus.None) == LinkElementStatus.None))
                         {
                             double maximumSplitterThreshold = TemplateMatching.GetSplitterDetectionMinLoss(element, isLineMeasurement);
                             if (physicalEvent.PhysicalEvent.Loss < maximumSplitterThreshold)
@@ -3037,7 +3037,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 LinkElement linkElement = olmMeasurement.LinkElements[i];
                 
-                if((linkElement.Status & LinkElementStatus.Calibration) == LinkElementStatus.Calibration)
+                if((linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
                     continue; 
                 
                 for(int j = linkElement.SubLinkElements.Count - 1; j >= 0; j--)
@@ -3137,8 +3137,8 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 LinkElement linkElement = olmMeasurement.LinkElements[i];
                 
-                if((linkElement.Status & LinkElementStatus.Calibration) == LinkElementStatus.Calibration
-                    && ((linkElement.Status & LinkElementStatus.Received) != LinkElementStatus.Received))
+                if((linkElement.Status & LinkElementStatus.None) == LinkElementStatus.None
+                    && ((linkElement.Status & LinkElementStatus.LinkEnd) != LinkElementStatus.LinkEnd))
                     continue; 
 
                 if(linkElement.SubLinkElements.Count > 0)

@@ -18,7 +18,7 @@ namespace Ralsanex.Olm.SignalProcessing
         SinglePulseTraceCollection singlePulseTraces = null;
         LinkElementPair linkStart;
         LinkElementCollection elementsToDelete = new LinkElementCollection();
-        LinkElementStatus undeletableStatus = LinkElementStatus.SpanStart | LinkElementStatus.Switch | LinkElementStatus.OtdrConnector | LinkElementStatus.EndOfFiber | LinkElementStatus.NonReflective;
+        LinkElementStatus undeletableStatus = LinkElementStatus.LinkStart | LinkElementStatus.Switch | LinkElementStatus.OtdrConnectorFail | LinkElementStatus.EndOfFiber | LinkElementStatus.None;
         double switchMinLossThreshold;
         double switchPosition;
 
@@ -150,14 +150,14 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (linkStart.LinkElement.Position <= lastSwitchElement.Position)
                 {
                     if (linkStart.IsGroup)
-                        OlmAnalysis.ClearLinkSpanStatus(linkStart.GroupElement, LinkElementStatus.SpanStart);
-                    OlmAnalysis.ClearLinkSpanStatus(linkStart.LinkElement, LinkElementStatus.SpanStart);
-                    OlmAnalysis.SetLinkElementSpanStatus(lastSwitchElement, LinkElementStatus.SpanStart);
+                        OlmAnalysis.ClearLinkSpanStatus(linkStart.GroupElement, LinkElementStatus.LinkStart);
+                    OlmAnalysis.ClearLinkSpanStatus(linkStart.LinkElement, LinkElementStatus.LinkStart);
+                    OlmAnalysis.SetLinkElementSpanStatus(lastSwitchElement, LinkElementStatus.LinkStart);
 
                     // Set the Groups as start of fiber
                     linkStart = LinkElementCollectionTools.GetLinkStartElement(olmMeasurement.LinkElements);
                     if (linkStart.IsGroup)
-                        OlmAnalysis.SetLinkElementSpanStatus(linkStart.GroupElement, LinkElementStatus.SpanStart);
+                        OlmAnalysis.SetLinkElementSpanStatus(linkStart.GroupElement, LinkElementStatus.LinkStart);
                 }
             }
             return true;
@@ -377,7 +377,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     // OTDR connector elements are skipped unless one is the span start, which ends
                     // the search.
-                    if ((linkElement.Status & LinkElementStatus.SpanStart) != LinkElementStatus.SpanStart)
+                    if ((linkElement.Status & LinkElementStatus.LinkStart) != LinkElementStatus.LinkStart)
                         continue;
                     break;
                 }
@@ -475,8 +475,8 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (otdrConnector.GroupElement.SubLinkElements.Count == 1 || (otdrConnector.GroupElement.SubLinkElements.Count > 1 && otdrConnector.GroupElement.SubLinkElements[1].Position > maximumSwitchPosition))
                     {
                         switchLinkElement = new SubLinkElement(otdrConnector.LinkElement);
-                        OlmAnalysis.ClearStatus(switchLinkElement, LinkElementStatus.SpanStart, EventStatus.EndOfFiber | EventStatus.EofTimeout);
-                        OlmAnalysis.ClearStatus(subOtdrConnector, LinkElementStatus.Switch | LinkElementStatus.OtdrConnector, EventStatus.OtdrConnector | EventStatus.Switch);
+                        OlmAnalysis.ClearStatus(switchLinkElement, LinkElementStatus.LinkStart, EventStatus.EndOfFiber | EventStatus.EofTimeout);
+                        OlmAnalysis.ClearStatus(subOtdrConnector, LinkElementStatus.Switch | LinkElementStatus.OtdrConnectorFail, EventStatus.OtdrConnector | EventStatus.CouplerPort);
                         foreach (OlmPhysicalEvent pe in switchLinkElement.PhysicalEvents)
                             pe.PhysicalEvent.ClearReflectance();
                         switchLinkElement.Type = LinkElementType.Switch;

@@ -326,7 +326,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			//the following calls could be integrated directly in BuildLinkElements. It has been kept here to keep the same order executing
 			//than for the the OLM (so the results are still identical.
 			this.olmMeasurement.LinkElements = this.linkElements;
-			OlmAnalysis.ClearStatus(this.olmMeasurement.LinkElements, LinkElementStatus.LinkLengthEvent, EventStatus.LossDiscontinuity | EventStatus.LossDropDiscontinuity);
+			OlmAnalysis.ClearStatus(this.olmMeasurement.LinkElements, LinkElementStatus.None, EventStatus.LossDiscontinuity | EventStatus.LossDropDiscontinuity);
 			olmAnalysis.SetLinkSpanPositions(this.olmMeasurement.LinkElements, true);
             olmAnalysis.AdjustLinkElementPositions();
             this.GroupLinkElements(this.olmMeasurement.LinkElements);
@@ -757,7 +757,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // These status bits are cleared on every event, whether it was shifted or not, so
                 // the later analysis sets them again from scratch.
-                physicalEvent.Status &= ~EventStatus.LaunchFiber;
+                physicalEvent.Status &= ~EventStatus.LaunchLevel;
                 physicalEvent.Status &= ~EventStatus.CursorB;
                 physicalEvent.Status &= ~EventStatus.LossDiscontinuity;
                 physicalEvent.Status &= ~EventStatus.LossDropDiscontinuity;
@@ -765,7 +765,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 for (int i = 0; i < physicalEvent.SubEvents.Count; i++)
                 {
                     SubEvent subevent = physicalEvent.SubEvents[i];
-                    subevent.Status &= ~EventStatus.LaunchFiber;
+                    subevent.Status &= ~EventStatus.LaunchLevel;
                     subevent.Status &= ~EventStatus.CursorB;
                     if (offset < 0.0)
                     {

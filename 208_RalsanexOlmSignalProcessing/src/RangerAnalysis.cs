@@ -518,7 +518,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         // fresnel correction.
                         crtFres.Reflectance = 2.0 * crtFres.PeakReflectionToRbs + fresnelLevel - acq.FresnelCorrection;
                         if (peak > singlePulseTrace.FresnelSaturationLevel)
-                            crtFres.Status = EventStatus.Reflective | EventStatus.Saturation;
+                            crtFres.Status = EventStatus.Reflective | EventStatus.Saturated;
                         else crtFres.Status = EventStatus.Unqualified;
                     }
 
@@ -608,7 +608,7 @@ namespace Ralsanex.Olm.SignalProcessing
             connection.PhysicalEvent.CursorA = 0.0;
             connection.PhysicalEvent.CursorB = 0.0;
             connection.PhysicalEvent.Type = EventType.ReflectionAndLoss;
-            connection.PhysicalEvent.Status = EventStatus.FarReflective;
+            connection.PhysicalEvent.Status = EventStatus.Reflective;
 
             MultiPulseEventAttribute connAttribute = new MultiPulseEventAttribute();
             connection.PhysicalEvent.Tag = connAttribute;
@@ -688,7 +688,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 bool hasPeak = MultiPulseEventCharacterization.BuildPeakAttribute(connAttribute, connTrace, connection.PhysicalEvent.CursorA, connection.PhysicalEvent.CursorB, true);
                 if (hasPeak)
                 {
-                    connection.PhysicalEvent.Status |= EventStatus.Reflective | EventStatus.Saturation;
+                    connection.PhysicalEvent.Status |= EventStatus.Reflective | EventStatus.Saturated;
                 }
             }
             else
@@ -1008,9 +1008,9 @@ namespace Ralsanex.Olm.SignalProcessing
                     // cleared on an element not already marked NotOnTheLink. Otherwise
                     // NotOnTheLink events carry no loss and no stitch gain.
                     if (endOfFiber.Position + endOfFiber.PositionTolerance < this.OlmMeasurement.LaunchFiberLength + olmMeasurement.EffectiveReceiveFiberLength
-                        && (linkElt.LinkElement.Status & LinkElementStatus.NotOnTheLink) == 0)
+                        && (linkElt.LinkElement.Status & LinkElementStatus.NotOnLink) == 0)
                     {
-                        linkElt.LinkElement.Status &= ~LinkElementStatus.OutOfMeasurementRange;
+                        linkElt.LinkElement.Status &= ~LinkElementStatus.NotOnLink;
                     }
                     else
                     {
@@ -1154,10 +1154,10 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         LinkElementPair GetLinkElementFromEvent(OlmPhysicalEvent olmEvent, LinkElementCollection linkElements)
         {
-            EventStatus status = olmEvent.PhysicalEvent.Status & (EventStatus.NotOnTheLink | EventStatus.FarReflective | EventStatus.FiberChange | EventStatus.EndOfFiber);
+            EventStatus status = olmEvent.PhysicalEvent.Status & (EventStatus.NotOnTheLink | EventStatus.Reflective | EventStatus.FiberChange | EventStatus.EndOfFiber);
             if (status == EventStatus.Unqualified)
                 throw new ArgumentException("Unexpected event status");
-            if ((status & EventStatus.FarReflective) == EventStatus.FarReflective)
+            if ((status & EventStatus.Reflective) == EventStatus.Reflective)
             {
                 return LinkElementPair.GetFirstElement(linkElements);
             }

@@ -305,11 +305,11 @@ namespace Ralsanex.Olm.SignalProcessing
                         if (this.signedDevice.Name.Equals(TestFiber.LoopName)) 
                         {
                             OlmAnalysis.SetStatus(foundStart.LinkElement,
-                                            LinkElementStatus.FoundInOlmSignature,
+                                            LinkElementStatus.SignatureStart,
                                             EventStatus.OlmFoundInSignature);
 
                             OlmAnalysis.SetStatus(foundEnd.LinkElement,
-                                            LinkElementStatus.LoopSignature,
+                                            LinkElementStatus.SignatureStart,
                                             EventStatus.OlmLoopSignature);
                         }
                     }

@@ -264,7 +264,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 BaseLinkElement element = this.BaseElements[elementIndex];
 
-                if (!BaseLinkElement.IsGroup(element) && (element.Status & LinkElementStatus.Start) == LinkElementStatus.Start)
+                if (!BaseLinkElement.IsGroup(element) && (element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                 {
                     startRank = elementIndex;
                     break;
@@ -359,9 +359,9 @@ namespace Ralsanex.Olm.SignalProcessing
                     matchedElement.linkElement = elementSub;
                     groupElement.SubLinkElements.Insert(groupElement.SubLinkElements.IndexOf(anchorSub) + 1, elementSub);
                     OlmAnalysis.MoveNextAttribute(anchorSub, elementSub);
-                    OlmAnalysis.MoveStatus(anchorSub, elementSub, LinkElementStatus.End | LinkElementStatus.ValidFiberSection, EventStatus.EventInError | EventStatus.FiberLimit);
+                    OlmAnalysis.MoveStatus(anchorSub, elementSub, LinkElementStatus.LinkEnd | LinkElementStatus.ValidFiberSection, EventStatus.EventInError | EventStatus.FiberLimit);
                     OlmAnalysis.ClearElementMeasure(matchedElement.linkElement, true, true, true, false, true);
-                    OlmAnalysis.ClearLinkSpanStatus(matchedElement.linkElement, LinkElementStatus.Start);
+                    OlmAnalysis.ClearLinkSpanStatus(matchedElement.linkElement, LinkElementStatus.LinkStart);
                 }
                 else
                 {
@@ -388,13 +388,13 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (expectedElements[rank].SplitterRatio > 0)
                 {
                     matchedElement.linkElement.SplitterRatio = expectedElements[rank].SplitterRatio;
-                    matchedElement.linkElement.Status |= LinkElementStatus.TestResultsOverride;
+                    matchedElement.linkElement.Status |= LinkElementStatus.None;
                 }
                 else
                 {
                     ElementLoss loss = matchedElement.loss;
 
-                    if (double.IsNaN(loss.value) || loss.isLowBoundValue || (matchedElement.linkElement.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                    if (double.IsNaN(loss.value) || loss.isLowBoundValue || (matchedElement.linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                     {
                         matchedElement.linkElement.SplitterRatio = 0;
                     }
@@ -403,14 +403,14 @@ namespace Ralsanex.Olm.SignalProcessing
                         matchedElement.linkElement.SplitterRatio = GetSplitterRatio(loss.value);
                     }
 
-                    matchedElement.linkElement.Status &= ~LinkElementStatus.TestResultsOverride;
+                    matchedElement.linkElement.Status &= ~LinkElementStatus.None;
                 }
 
                 // A splitter matched at the link end takes over the end. End status and the end
                 // element are removed from the rest of the link.
-                if ((matchedElement.linkElement.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                if ((matchedElement.linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                 {
-                    OlmAnalysis.ClearStatus(this.olmMeasurement.LinkElements, LinkElementStatus.End, EventStatus.EventInError);
+                    OlmAnalysis.ClearStatus(this.olmMeasurement.LinkElements, LinkElementStatus.LinkEnd, EventStatus.EventInError);
                     OlmAnalysis.RemoveLinkEnd(this.olmMeasurement);
                 }
             }
@@ -446,7 +446,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (connectorPair.GroupElement.SubLinkElements.Count == 1)
                 {
                     SubLinkElement endSub = new SubLinkElement(connectorPair.LinkElement);
-                    OlmAnalysis.ClearStatus(endSub, LinkElementStatus.Start, EventStatus.EndOfFiber | EventStatus.Valid);
+                    OlmAnalysis.ClearStatus(endSub, LinkElementStatus.LinkStart, EventStatus.EndOfFiber | EventStatus.Valid);
 
                     foreach (OlmPhysicalEvent olmPhysicalEvent in endSub.PhysicalEvents)
                     {
@@ -465,15 +465,15 @@ namespace Ralsanex.Olm.SignalProcessing
                         // index 1 to hold the splitter data.
                         connectorPair.GroupElement.SubLinkElements.Insert(1, new SubLinkElement(connectorPair.LinkElement));
                         SubLinkElement firstSub = connectorPair.GroupElement.SubLinkElements[1];
-                        firstSub.Status = firstSub.Status & ~LinkElementStatus.Start;
+                        firstSub.Status = firstSub.Status & ~LinkElementStatus.LinkStart;
                     }
 
                     SubLinkElement secondSub = connectorPair.GroupElement.SubLinkElements[1];
                     secondSub.Type = connectorPair.LinkElement.Type;
                     secondSub.SplitterRatio = connectorSub.SplitterRatio;
-                    if ((connectorSub.Status & LinkElementStatus.TestResultsOverride) == LinkElementStatus.TestResultsOverride)
+                    if ((connectorSub.Status & LinkElementStatus.None) == LinkElementStatus.None)
                     {
-                        secondSub.Status |= LinkElementStatus.TestResultsOverride;
+                        secondSub.Status |= LinkElementStatus.None;
                     }
                     secondSub.TwoByNSplitter = connectorSub.TwoByNSplitter;
                     secondSub.Ratio = connectorSub.Ratio;
@@ -486,7 +486,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 connectorSub.Type = LinkElementType.End;
                 connectorSub.SplitterRatio = 0;
-                connectorSub.Status &= ~LinkElementStatus.TestResultsOverride;
+                connectorSub.Status &= ~LinkElementStatus.None;
                 connectorSub.TwoByNSplitter = false;
                 connectorSub.TypicalLoss = double.NaN;
                 connectorSub.ID = string.Empty;
@@ -552,7 +552,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     if (!BaseLinkElement.IsGroup(linkElement))
                     {
-                        if ((linkElement.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                        if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                         {
                             break;
                         }
@@ -594,10 +594,10 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (measuredElementCount == 0 && this.olmMeasurement.EffectiveReceiveFiberLength > 0.0)
                 {
                     OlmAnalysis.RemoveLinkEnd(this.olmMeasurement);
-                    OlmAnalysis.ClearStatus(linkElements, LinkElementStatus.End, EventStatus.EventInError);
+                    OlmAnalysis.ClearStatus(linkElements, LinkElementStatus.LinkEnd, EventStatus.EventInError);
                 }
 
-                bool hasLinkEnd = (groupElement.Status & LinkElementStatus.End) == LinkElementStatus.End;
+                bool hasLinkEnd = (groupElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd;
                 bool hasConnector = (groupElement.Status & LinkElementStatus.ValidFiberSection) == LinkElementStatus.ValidFiberSection;
 
                 if (measuredElementCount < matchedElements.Count)
@@ -605,10 +605,10 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (!groupElement.IsGroup())
                     {
                         SubLinkElement startSub = new SubLinkElement(groupElement);
-                        startSub.Status &= ~LinkElementStatus.Start;
-                        startSub.Status |= LinkElementStatus.GroupStart;
+                        startSub.Status &= ~LinkElementStatus.LinkStart;
+                        startSub.Status |= LinkElementStatus.None;
 
-                        groupElement.Status |= LinkElementStatus.GroupStart;
+                        groupElement.Status |= LinkElementStatus.None;
                         groupElement.SubLinkElements.Add(startSub);
                     }
 
@@ -630,7 +630,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             // Both cursors are set to CursorA, so the virtual event has zero
                             // width.
                             unbalancedSplitterEvent.PhysicalEvent.CursorB = olmPhysicalEvent.PhysicalEvent.CursorA;
-                            unbalancedSplitterEvent.PhysicalEvent.Status = EventStatus.Virtual;
+                            unbalancedSplitterEvent.PhysicalEvent.Status = EventStatus.IsAutoGenerated;
 
                             subLinkElement.PhysicalEvents.Add(unbalancedSplitterEvent);
                         }
@@ -658,20 +658,20 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (hasLinkEnd)
                 {
                     SubLinkElement endSub = groupElement.SubLinkElements[0];
-                    endSub.Status = endSub.Status | (groupElement.Status & LinkElementStatus.Start);
+                    endSub.Status = endSub.Status | (groupElement.Status & LinkElementStatus.LinkStart);
                     OlmAnalysis.ClearLoss(groupElement);
                 }
 
                 if (hasLinkEnd && groupElement.SubLinkElements.Count > 1)
                 {
-                    groupElement.SubLinkElements[groupElement.SubLinkElements.Count - 1].Status |= LinkElementStatus.End;
-                    groupElement.SubLinkElements[0].Status &= ~LinkElementStatus.End;
+                    groupElement.SubLinkElements[groupElement.SubLinkElements.Count - 1].Status |= LinkElementStatus.LinkEnd;
+                    groupElement.SubLinkElements[0].Status &= ~LinkElementStatus.LinkEnd;
 
-                    if ((groupElement.Status & LinkElementStatus.GroupStart) == LinkElementStatus.GroupStart)
+                    if ((groupElement.Status & LinkElementStatus.None) == LinkElementStatus.None)
                     {
                         // start at start
-                        groupElement.SubLinkElements[groupElement.SubLinkElements.Count - 1].Status |= LinkElementStatus.GroupStart;
-                        groupElement.SubLinkElements[0].Status &= ~LinkElementStatus.GroupStart;
+                        groupElement.SubLinkElements[groupElement.SubLinkElements.Count - 1].Status |= LinkElementStatus.None;
+                        groupElement.SubLinkElements[0].Status &= ~LinkElementStatus.None;
                     }
 
                     if (hasConnector)
@@ -718,7 +718,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 if (subLinkElement.Type != LinkElementType.Splitter && subLinkElement.Type != LinkElementType.UnbalancedSplitterLeft)
                 {
-                    if ((subLinkElement.Status & (LinkElementStatus.Start | LinkElementStatus.End | LinkElementStatus.ValidFiberSection)) == 0)
+                    if ((subLinkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.ValidFiberSection)) == 0)
                     {
                         subLinkElement.Hidden = true;
                     }
@@ -1012,7 +1012,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         // unless the sub-element is the link end and its group has a previous
                         // backscatter level above noise.
                         if (groupLoss.value < expectedSplitter.DetectionMinLoss && !groupLoss.isLowBoundValue ||
-                            double.IsNaN(groupLoss.value) && ((candidate.Status & LinkElementStatus.End) != LinkElementStatus.End ||
+                            double.IsNaN(groupLoss.value) && ((candidate.Status & LinkElementStatus.LinkEnd) != LinkElementStatus.LinkEnd ||
                                                               !this.CheckIfElementHasValidPreviousRbs(candidate)))
                         {
                             continue; // group loss is 0 dB
@@ -1040,7 +1040,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                     // An end element that would score zero still gets 0.55, because the link end
                     // can hide loss beyond the measured trace.
-                    if (correlation == 0.0 && (candidate.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                    if (correlation == 0.0 && (candidate.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                     {
                         correlation = 0.55; // can contain dead link length, especially when distance to device end > 18
                     }
@@ -1101,7 +1101,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         // expected splitters may share one measured event.
                         foreach (MatchedElement matchedElement in bestMatchingElements)
                         {
-                            if (matchedElement == null || (matchedElement.linkElement.Status & LinkElementStatus.End) != 0)
+                            if (matchedElement == null || (matchedElement.linkElement.Status & LinkElementStatus.LinkEnd) != 0)
                             {
                                 isMergedSplitter = true;
                                 break;
@@ -1292,7 +1292,7 @@ namespace Ralsanex.Olm.SignalProcessing
             foreach (OlmPhysicalEvent olmPhysicalEvent in element.PhysicalEvents)
             {
                 if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated ||
-                    (element.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                    (element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                 {
                     saturationLoss = DspTools.Max(saturationLoss, olmPhysicalEvent.PhysicalEvent.Loss);
                 }
@@ -2084,14 +2084,14 @@ namespace Ralsanex.Olm.SignalProcessing
                         backupElement = null;      
                     }
 
-                    beginningOfOlm |= (fbtSplitterElement.Status & LinkElementStatus.Start) == LinkElementStatus.Start;
+                    beginningOfOlm |= (fbtSplitterElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart;
 
                     if (beginningOfOlm)
                     {
                         // The start element is skipped unless there is a launch fiber, since
                         // without one its loss is not a coupler's.
                         if (this.olmMeasurement.LaunchFiberLength != 0.0 ||
-                            (fbtSplitterElement.Status & LinkElementStatus.Start) != LinkElementStatus.Start)
+                            (fbtSplitterElement.Status & LinkElementStatus.LinkStart) != LinkElementStatus.LinkStart)
                         {
                             double loss = fbtSplitterElement.PhysicalEvents[0].PhysicalEvent.Loss;
                             if (double.IsNaN(loss) && backupElement != null)
@@ -2106,7 +2106,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                     // A second joint in the same group as the first needs more
                                     // than 2.4 dB. In another group, 1.2 dB is enough. The link
                                     // end is never taken here.
-                                    if ((fbtSplitterElement.Status & LinkElementStatus.End) == 0 &&
+                                    if ((fbtSplitterElement.Status & LinkElementStatus.LinkEnd) == 0 &&
                                         (backupElement == null || backupElement != firstCouplerPair.GroupElement || loss > 2.4))
                                     {
                                         couplerPair = new LinkElementPair(backupElement, fbtSplitterElement);
@@ -2120,7 +2120,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 }
                             }
 
-                            if ((fbtSplitterElement.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                            if ((fbtSplitterElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                             {
                                 backupCouplerPair = new LinkElementPair(backupElement, fbtSplitterElement);
                             }
@@ -2136,7 +2136,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if (couplerPair.LinkElement == null && backupCouplerPair.LinkElement != null)
             {
-                if (firstCouplerPair.GroupElement == null || !firstCouplerPair.IsGroup || (firstCouplerPair.GroupElement.Status & LinkElementStatus.End) != LinkElementStatus.End)
+                if (firstCouplerPair.GroupElement == null || !firstCouplerPair.IsGroup || (firstCouplerPair.GroupElement.Status & LinkElementStatus.LinkEnd) != LinkElementStatus.LinkEnd)
                 {
                     couplerPair = backupCouplerPair;
                 }
@@ -2545,7 +2545,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             double penalty = 0.0;
 
-            if ((element.Status & LinkElementStatus.End) == LinkElementStatus.End)
+            if ((element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
             {
                 DistributedTapTopology tdTopology = this.olmMeasurement.Topology as DistributedTapTopology;
                 if (tdTopology != null && unbalancedSplitterTapMeasurement && !tdTopology.InternalEventsLowDensityNet)
@@ -2558,7 +2558,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
             }
 
-            if ((element.Status & LinkElementStatus.Start) == LinkElementStatus.Start)
+            if ((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
             {
                 double typicalLoss = 0.5;
 
@@ -2566,7 +2566,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             if ((element.Status & LinkElementStatus.ValidFiberSection) == LinkElementStatus.ValidFiberSection &&
-                (element.Status & (LinkElementStatus.Start | LinkElementStatus.End)) == 0)
+                (element.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == 0)
             {
                 if (this.olmMeasurement.Topology != null && unbalancedSplitterTapMeasurement)
                 {

@@ -79,7 +79,7 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorA">The cursor A position in seconds.</param>
     /// <param name="cursorB">The cursor B position in seconds.</param>
     /// <returns>The attenuation in dB/km.</returns>
-    public double ComputeSectionAttenuation([Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorB)
+    public double ComputeSectionAttenuation([Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorB)
     {
       if (cursorA > cursorB) throw new Otdr.SignalProcessing.InvertedCursorException('A', 'B');
 
@@ -95,7 +95,7 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorA">The cursor A position in seconds.</param>
     /// <param name="cursorB">The cursor B position in seconds.</param>
     /// <returns>The attenuation in dB/km.</returns>
-    public double ComputeAttenuation([Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorB)
+    public double ComputeAttenuation([Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorB)
     {
       int cursorAIndex = this.singlePulseTrace.ConvertPositionToSampleIndex(cursorA);
       int cursorBIndex = this.singlePulseTrace.ConvertPositionToSampleIndex(cursorB);
@@ -112,8 +112,8 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorA">The cursor A position in seconds.</param>
     /// <param name="cursorB">The cursor B position in seconds.</param>
     /// <returns>The loss in dB.</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
-    public double ComputeSectionLoss([Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorB)
+    [return: Kernos.Unit(Kernos.Unit.dB)]
+    public double ComputeSectionLoss([Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorB)
     {
       int cursorAIndex = this.singlePulseTrace.ConvertPositionToSampleIndex(cursorA);
 
@@ -128,8 +128,8 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorB">The cursor B position in seconds.</param>
     /// <param name="cursorA2">The cursor for the second LSA</param>
     /// <returns>The loss in dB.</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
-    public double ComputeSectionLoss([Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorB, [Kernos.Unit(Kernos.Unit.Time)]double cursorA2)
+    [return: Kernos.Unit(Kernos.Unit.dB)]
+    public double ComputeSectionLoss([Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorB, [Kernos.Unit(Kernos.Unit.s)]double cursorA2)
     {
       return this.ComputeSectionLossIndex(this.singlePulseTrace.ConvertPositionToSampleIndex(cursorA), this.singlePulseTrace.ConvertPositionToSampleIndex(cursorB), this.singlePulseTrace.ConvertPositionToSampleIndex(cursorA2));
     }
@@ -142,8 +142,8 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorB">The cursor B position in seconds.</param>
     /// <param name="subCursorB">The cursor B + 350m position in seconds.</param>
     /// <returns>The loss in dB.</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
-    public double ComputeSpliceLoss([Kernos.Unit(Kernos.Unit.Time)]double subCursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorB, [Kernos.Unit(Kernos.Unit.Time)]double subCursorB)
+    [return: Kernos.Unit(Kernos.Unit.dB)]
+    public double ComputeSpliceLoss([Kernos.Unit(Kernos.Unit.s)]double subCursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorB, [Kernos.Unit(Kernos.Unit.s)]double subCursorB)
     {
       return this.ComputeSpliceLossIndex(this.singlePulseTrace.ConvertPositionToSampleIndex(subCursorA), this.singlePulseTrace.ConvertPositionToSampleIndex(cursorA), this.singlePulseTrace.ConvertPositionToSampleIndex(cursorB), this.singlePulseTrace.ConvertPositionToSampleIndex(subCursorB));
     }
@@ -156,8 +156,8 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorPeak">The peak position in seconds.</param>
     /// <param name="saturated">Indicates if one or more points are over the Fresnel point.</param>
     /// <returns>The reflectance in dB.</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
-    public double ComputeReflectance([Kernos.Unit(Kernos.Unit.Time)]double subCursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorPeak, out bool saturated)
+    [return: Kernos.Unit(Kernos.Unit.dB)]
+    public double ComputeReflectance([Kernos.Unit(Kernos.Unit.s)]double subCursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorPeak, out bool saturated)
     {
       return this.ComputeReflectanceIndex(this.singlePulseTrace.ConvertPositionToSampleIndex(subCursorA), this.singlePulseTrace.ConvertPositionToSampleIndex(cursorA), this.singlePulseTrace.ConvertPositionToSampleIndex(cursorPeak), int.MaxValue, out saturated);
     }
@@ -170,8 +170,8 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorB">The cursor B position in seconds.</param>
     /// <param name="saturated">Indicates if one or more points are over the Fresnel point.</param>
     /// <returns>The reflectance in dB.</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
-    public double ComputeReflectancePeak([Kernos.Unit(Kernos.Unit.Time)]double subCursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorB, out bool saturated)
+    [return: Kernos.Unit(Kernos.Unit.dB)]
+    public double ComputeReflectancePeak([Kernos.Unit(Kernos.Unit.s)]double subCursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorB, out bool saturated)
     {
       return this.ComputeReflectancePeak(this.singlePulseTrace.ConvertPositionToSampleIndex(subCursorA), this.singlePulseTrace.ConvertPositionToSampleIndex(cursorA), this.singlePulseTrace.ConvertPositionToSampleIndex(cursorB), int.MaxValue, out saturated);
     }
@@ -183,8 +183,8 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorA">The cursor A position in seconds.</param>
     /// <param name="cursorB">The cursor B position in seconds.</param>
     /// <returns>The computed ORL, in dB, or 0 if not computed.</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
-    public double ComputeOrl([Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorB)
+    [return: Kernos.Unit(Kernos.Unit.dB)]
+    public double ComputeOrl([Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorB)
     {
       return ComputeOrl(cursorA, cursorB, 0d);
     }
@@ -197,8 +197,8 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="cursorB">The cursor B position in seconds.</param>
     /// <param name="dBReference">The ORL reference.</param>
     /// <returns>The computed ORL, in dB, or 0 if not computed.</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
-    public double ComputeOrl([Kernos.Unit(Kernos.Unit.Time)]double cursorA, [Kernos.Unit(Kernos.Unit.Time)]double cursorB, double dBReference)
+    [return: Kernos.Unit(Kernos.Unit.dB)]
+    public double ComputeOrl([Kernos.Unit(Kernos.Unit.s)]double cursorA, [Kernos.Unit(Kernos.Unit.s)]double cursorB, double dBReference)
     {
       double result = 0;
       
@@ -284,7 +284,7 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="eventToAdd">Event to add</param>
     /// <param name="eventCollection">EventCollection containing the event to add</param>
     /// <returns>Cumulative loss or NaN if no cumulative loss was run or event type can't be taken into account</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
+    [return: Kernos.Unit(Kernos.Unit.dB)]
     public double AddCumulativeLoss(Otdr.Event eventToAdd, EventCollection eventCollection)
     {
 
@@ -343,8 +343,8 @@ namespace Ralsanex.Olm.SignalProcessing
       // A First element starts accumulation and a Last one stops it after being added. Elements
       // outside that window return NaN. Hidden elements and elements with no event at this
       // wavelength return the running totals unchanged.
-      bool isFirst = (elementToAdd.Status & LinkElementStatus.First) == LinkElementStatus.First;
-      bool isLast = (elementToAdd.Status & LinkElementStatus.Last) == LinkElementStatus.Last;
+      bool isFirst = (elementToAdd.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart;
+      bool isLast = (elementToAdd.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd;
 
       if (isFirst)
         linkElementCumulativeLossRunning = true;
@@ -423,7 +423,7 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="wavelength">Measurement wavelength</param>
     /// <param name="previousSectionCumulativeLoss">Cumulative loss at the end of the previous section.</param>
     /// <returns>Cumulative loss at the element or NaN if no cumulative loss was run or element type can't be taken into account</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
+    [return: Kernos.Unit(Kernos.Unit.dB)]
     public double AddCumulativeLoss(LinkElement elementToAdd, LinkElementCollection linkElementCollection, double wavelength, out double previousSectionCumulativeLoss)
     {
       double cumulative;
@@ -438,7 +438,7 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <param name="linkElementCollection">ElementCollection containing the element to add</param>
     /// <param name="wavelength">Measurement wavelength</param>
     /// <returns>Cumulative loss at the element or NaN if no cumulative loss was run or element type can't be taken into account</returns>
-    [return: Kernos.Unit(Kernos.Unit.Loss)]
+    [return: Kernos.Unit(Kernos.Unit.dB)]
     public double AddCumulativeLoss(LinkElement elementToAdd, LinkElementCollection linkElementCollection, double wavelength)
     {
       double cumulative;
@@ -718,7 +718,7 @@ namespace Ralsanex.Olm.SignalProcessing
     }
 
     // Python: App.getAutomaticInjection(sectionWidth)
-    internal double ComputeInjection([Kernos.Unit(Kernos.Unit.PulseWidth)]double sectionWidth, out bool computed)
+    internal double ComputeInjection([Kernos.Unit(Kernos.Unit.m)]double sectionWidth, out bool computed)
     {
       computed = false;
 

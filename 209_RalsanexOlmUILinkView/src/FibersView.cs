@@ -566,7 +566,7 @@ namespace Ralsanex.Olm.UI.LinkView
         #region Elements View
         private void InitializeElementsView()
         {
-            distanceUnit = Unit.Kilometers;
+            distanceUnit = Unit.km;
         }
 
         public bool FiberSectionEnabled

@@ -193,7 +193,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         private void InitializeLinkCompositeView()
         {
-            distanceUnit = Unit.Kilometer;
+            distanceUnit = Unit.km;
             innerPanel = new SmoothScrollablePanel
             {
                 Height = 1500

@@ -197,7 +197,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 // An under-estimated loss is passed to the formatter as EstimatedLoss. Every other
                 // loss is passed as Unknown.
                 lblOlmFirstWavelengthLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(linkInformation.TotalOlm[0].Loss.Value,
-                                                                                           linkInformation.TotalOlm[0].OriginalLinkResult.UnderEstimatedLoss ? EventStatus.EstimatedLoss : EventStatus.Unknown, true);
+                                                                                           linkInformation.TotalOlm[0].OriginalLinkResult.UnderEstimatedLoss ? EventStatus.Estimated : EventStatus.None, true);
                 lblOlmWavelengthFirstORL.Text = OtdrFormatter.CurrentFormatter.FormatOrl(linkInformation.TotalOlm[0].Orl.Value, true);
 
                 if (linkInformation.TotalOlm.Count > 1)
@@ -207,7 +207,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     FormatBackGroundWithStatus(linkInformation.TotalOlm[1].Loss.Status, lblOlmSecondWavelengthLoss);
                     FormatBackGroundWithStatus(linkInformation.TotalOlm[1].Orl.Status, lblOlmWavelengthSecondORL);
                     lblOlmSecondWavelengthLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(linkInformation.TotalOlm[1].Loss.Value,
-                                                                                                linkInformation.TotalOlm[1].OriginalLinkResult.UnderEstimatedLoss ? EventStatus.EstimatedLoss : EventStatus.Unknown, true);
+                                                                                                linkInformation.TotalOlm[1].OriginalLinkResult.UnderEstimatedLoss ? EventStatus.Estimated : EventStatus.None, true);
                     lblOlmWavelengthSecondORL.Text = OtdrFormatter.CurrentFormatter.FormatOrl(linkInformation.TotalOlm[1].Orl.Value, true);
                 }
 
@@ -218,7 +218,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     FormatBackGroundWithStatus(linkInformation.TotalOlm[2].Loss.Status, lblOlmThirdWavelengthLoss);
                     FormatBackGroundWithStatus(linkInformation.TotalOlm[2].Orl.Status, lblOlmWavelengthThirdORL);
                     lblOlmThirdWavelengthLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(linkInformation.TotalOlm[2].Loss.Value,
-                                                                                                linkInformation.TotalOlm[2].OriginalLinkResult.UnderEstimatedLoss ? EventStatus.EstimatedLoss : EventStatus.Unknown, true);
+                                                                                                linkInformation.TotalOlm[2].OriginalLinkResult.UnderEstimatedLoss ? EventStatus.Estimated : EventStatus.None, true);
                     lblOlmWavelengthThirdORL.Text = OtdrFormatter.CurrentFormatter.FormatOrl(linkInformation.TotalOlm[2].Orl.Value, true);
                 }
 
@@ -231,7 +231,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     FormatBackGroundWithStatus(linkInformation.TotalOlm[3].Loss.Status, lblOlmFourthWavelengthLoss);
                     FormatBackGroundWithStatus(linkInformation.TotalOlm[3].Orl.Status, lblOlmWavelengthFourthORL);
                     lblOlmFourthWavelengthLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(linkInformation.TotalOlm[3].Loss.Value,
-                                                                                                linkInformation.TotalOlm[3].OriginalLinkResult.UnderEstimatedLoss ? EventStatus.EstimatedLoss : EventStatus.Unknown, true);
+                                                                                                linkInformation.TotalOlm[3].OriginalLinkResult.UnderEstimatedLoss ? EventStatus.Estimated : EventStatus.None, true);
                     lblOlmWavelengthFourthORL.Text = OtdrFormatter.CurrentFormatter.FormatOrl(linkInformation.TotalOlm[3].Orl.Value, true);
                 }
                 else

@@ -1810,7 +1810,7 @@ namespace Ralsanex.Olm.UI.LinkView
         #endregion
         private void InitializeLinkFiberView()
         {
-            distanceUnit = Unit.feetUS;
+            distanceUnit = Unit.ft;
             Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetDistanceUnit(this.distanceUnit);
             Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetFormattingType(FormattingType.Default);
             linkView = new LinkView()

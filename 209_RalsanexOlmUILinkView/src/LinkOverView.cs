@@ -68,7 +68,7 @@ namespace Ralsanex.Olm.UI.LinkView
         public LinkOverView()
         {
             InitializeComponent();
-            this.distanceUnit = Unit.Meter;
+            this.distanceUnit = Unit.m;
             elementLocations = new Dictionary<int, ElementPoints>();
             this.elementPositions = new List<int>();
             picBoxOverView.BackColor = pnlLength.BackColor = this.BackColor = Constant.BackColor;

@@ -2225,7 +2225,7 @@ namespace Ralsanex.Olm.UI.LinkView
         private void InitializeLinkView()
         {            
             // Each new LinkView resets ValueFormatter to feet and Usable formatting.
-            this.distanceUnit = Unit.Feet;
+            this.distanceUnit = Unit.ft;
             Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetDistanceUnit(this.distanceUnit);
             Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetFormattingType(Ralsanex.FastReporter.LinkViewData.LinkViewData.FormattingType.Usable);
 

@@ -48,7 +48,7 @@ namespace Ralsanex.Olts.Cidm
             return oltsxReference;
         }
 
-        [Unit(Kernos.Unit.KilometerDistanceUnit)]
+        [Unit(Kernos.Unit.km)]
         [DataMember(IsRequired = false)]
         public double UserTc1Length 
         {
@@ -56,7 +56,7 @@ namespace Ralsanex.Olts.Cidm
             set { userTc1Length = value; }
         }
 
-        [Unit(Kernos.Unit.KilometerDistanceUnit)]
+        [Unit(Kernos.Unit.km)]
         [DataMember(IsRequired = false)]
         public double UnitATc1Length
         {
@@ -64,7 +64,7 @@ namespace Ralsanex.Olts.Cidm
             set { unitATc1Length = value; }
         }
 
-        [Unit(Kernos.Unit.KilometerDistanceUnit)]
+        [Unit(Kernos.Unit.km)]
         [DataMember(IsRequired = false)]
         public double UnitBTc1Length
         {

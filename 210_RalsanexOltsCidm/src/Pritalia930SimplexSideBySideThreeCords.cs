@@ -115,7 +115,7 @@ namespace Ralsanex.Olts.Cidm
 
         }
 
-        [Unit(Kernos.Unit.KilometerDistanceUnit)]
+        [Unit(Kernos.Unit.km)]
         [DataMember(IsRequired = false)]
         public double UserTc3Length
         {

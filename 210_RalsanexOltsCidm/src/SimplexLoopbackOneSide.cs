@@ -181,7 +181,7 @@ namespace Ralsanex.Olts.Cidm
         /// <summary>
         /// Reference power at wavelength
         /// </summary>
-        [Unit(Unit.Power)]
+        [Unit(Unit.W)]
         [DataMember(IsRequired = false)]
         public double Tc1Power
         {

@@ -87,7 +87,7 @@ namespace Ralsanex.Olts.Cidm
         /// <summary>
         /// Wavelength at which these results have been acquired.
         /// </summary>
-        [Unit(Unit.Wavelength)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double Wavelength
         {

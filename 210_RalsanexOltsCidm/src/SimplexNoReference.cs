@@ -16,7 +16,7 @@ namespace Ralsanex.Olts.Cidm
         /// <summary>
         /// Link length entered by the user
         /// </summary>
-        [Unit(Unit.RelativeEventDistance)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double UserTc1Length
         {
@@ -31,7 +31,7 @@ namespace Ralsanex.Olts.Cidm
         /// <summary>
         /// Estimated link length on side A
         /// </summary>
-        [Unit(Unit.RelativeEventDistance)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double UnitATc1Length
         {
@@ -43,7 +43,7 @@ namespace Ralsanex.Olts.Cidm
         /// <summary>
         /// Estimated link length on side B
         /// </summary>
-        [Unit(Unit.RelativeEventDistance)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double UnitBTc1Length
         {

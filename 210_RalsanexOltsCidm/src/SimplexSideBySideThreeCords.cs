@@ -136,7 +136,7 @@ namespace Ralsanex.Olts.Cidm
         /// Tc3 length entered by a user, in meters
         /// (actual Tc3 length can differ from the entered value by a few meters)
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double UserTc3Length { get; set; }
 

@@ -135,7 +135,7 @@ namespace Ralsanex.Olts.Cidm
         /// <summary>
         /// Длина волны излучения, м.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double Wavelength
         {

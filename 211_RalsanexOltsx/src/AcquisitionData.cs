@@ -182,7 +182,7 @@ namespace Ralsanex.Oltsx
 		/// Sampling period used for the acquisition. Calculated based on the shot rate and the total acquisition time.
 		/// </summary>
 		/// <value>A double representing the duration in seconds, the sample interval.</value>
-		[ Unit(Unit.Second) ]
+		[ Unit(Unit.s) ]
 		public double SamplingPeriod
 		{
 			get { return samplingPeriod; }
@@ -193,7 +193,7 @@ namespace Ralsanex.Oltsx
 		/// Time of the first sample that's used, relative to the estimated start time of the pulse.
 		/// </summary>
 		/// <value>A double representing the duration in seconds, relative to the pulse start time.</value>
-		[ Unit(Unit.Second) ]
+		[ Unit(Unit.s) ]
 		public double UsedPortionStart
 		{
 			get { return usedPortionStart; }
@@ -204,7 +204,7 @@ namespace Ralsanex.Oltsx
 		/// Time of the last sample that's used, relative to the estimated start time of the pulse.
 		/// </summary>
 		/// <value>A double representing the duration in seconds, relative to the pulse start time.</value>
-		[ Unit(Unit.Second) ]
+		[ Unit(Unit.s) ]
 		public double UsedPortionEnd
 		{
 			get { return usedPortionEnd; }
@@ -215,7 +215,7 @@ namespace Ralsanex.Oltsx
 		/// Duration of the acquisition.
 		/// </summary>
 		/// <value>A double representing the duration in seconds.</value>
-		[ Unit(Unit.Second) ]
+		[ Unit(Unit.s) ]
 		public double Duration
 		{
 			get { return duration; }
@@ -256,7 +256,7 @@ namespace Ralsanex.Oltsx
 		/// The IF detection bandwidth.
 		/// </summary>
 		/// <value>A double representing the bandwidth in Hertz.</value>
-		[ Unit(Unit.Hertz) ]
+		[ Unit(Unit.Hz) ]
 		public double Bandwidth
 		{
 			get { return bandwidth; }
@@ -278,7 +278,7 @@ namespace Ralsanex.Oltsx
 		/// Delay that was applied during the calibration to remove the zero chromatic dispersion point (which depends
 		/// on the wavelength).</summary>
 		/// <value>A double representing a delay in seconds.</value>
-		[ Unit(Unit.Second) ]
+		[ Unit(Unit.s) ]
 		public double CalibratedDelay
 		{
 			get { return calibratedDelay; }
@@ -315,7 +315,7 @@ namespace Ralsanex.Oltsx
 		/// <summary>
 		/// A delay that was applied on the sampling values to align the trace data with the expected pulse arrival time.
 		/// </summary>
-		[ Unit(Unit.Second) ]
+		[ Unit(Unit.s) ]
 		public double SamplingDelay
 		{
 			get { return this.samplingDelay; }
@@ -341,7 +341,7 @@ namespace Ralsanex.Oltsx
 		/// </summary>
 		/// <param name="sourceTime">A source time relative to the source clock.</param>
 		/// <returns>An integer indicating the position within the <see cref="Ralsanex.Oltsx.AcquisitionData.Samples">AcquisitionData.Samples</see> array of the sample located at that time.</returns>
-		public int ConvertSourceTimeToSampleIndex([ Unit(Unit.Second) ] double sourceTime)
+		public int ConvertSourceTimeToSampleIndex([ Unit(Unit.s) ] double sourceTime)
 		{
 			// Removes the sampling delay, then clamps any time before the used portion to its
 			// start. For example, with delay 1e-6, start 0 and period 1e-7, a source time of

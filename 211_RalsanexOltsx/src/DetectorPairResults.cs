@@ -219,7 +219,7 @@ namespace Ralsanex.Oltsx
 		/// Gets or sets the wavelength attribute. 
 		/// </summary>
 		/// <value>A double representing the wavelength used for the measurement in meters.</value>
-		[ Unit(Unit.Meter) ]
+		[ Unit(Unit.m) ]
 		public double Wavelength
 		{
 			get { return wavelength; }

@@ -213,7 +213,7 @@ namespace Ralsanex.Oltsx
 		/// Delay (in seconds) induced by the internal fiber box delays.
 		/// </summary>
 		/// <value>A double representing the delay in seconds.</value>
-		[ Unit(Unit.Second) ]
+		[ Unit(Unit.s) ]
 		public double CalibratedDelay
 		{
 			get { return calibratedDelay; }
@@ -224,7 +224,7 @@ namespace Ralsanex.Oltsx
 		/// Frequency shift on the physical signal.
 		/// </summary>
 		/// <value>A double representing the frequency of the physical reception.</value>
-		[ Unit(Unit.Hertz) ]
+		[ Unit(Unit.Hz) ]
 		public double FrequencyShift
 		{
 			get { return frequencyShift; }

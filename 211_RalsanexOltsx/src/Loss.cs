@@ -17,19 +17,19 @@ namespace Ralsanex.Oltsx
 
 		private ValueAccuracy accuracy;
 
-		public Loss( [UnitAttribute(Unit.Decibel)] Double value )
+		public Loss( [UnitAttribute(Unit.dB)] Double value )
 		{
 			this.value = value;
 			this.accuracy = ValueAccuracy.Normal;
 		}
 
-		public Loss( [UnitAttribute(Unit.Decibel)] Double value, ValueAccuracy accuracy )
+		public Loss( [UnitAttribute(Unit.dB)] Double value, ValueAccuracy accuracy )
 		{
 			this.value = value;
 			this.accuracy = accuracy;
 		}
 
-		[UnitAttribute(Unit.Decibel)]
+		[UnitAttribute(Unit.dB)]
 		public Double Value
 		{
 			get
@@ -179,7 +179,7 @@ namespace Ralsanex.Oltsx
 
 					// NaN and infinite values get no unit suffix.
 					if ( !Double.IsNaN( this.value ) && !Double.IsInfinity( this.value ) ) {
-						suffix = " " + Ralsanex.Kernos.Convert.ToString( Unit.Decibel, true );
+						suffix = " " + Ralsanex.Kernos.Convert.ToString( Unit.dB, true );
 					}
 
 					break;

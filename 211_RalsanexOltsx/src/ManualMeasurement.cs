@@ -256,13 +256,13 @@ namespace Ralsanex.Oltsx {
             set { separator = value; }
         }
 
-        [UnitAttribute(Unit.PowerLogDbm)]
+        [UnitAttribute(Unit.dBm)]
         public double ChannelOverRangePower {
             get { return channelOverRangePower; }
             set { channelOverRangePower = value; }
         }
 
-        [UnitAttribute(Unit.PowerLogDbm)]
+        [UnitAttribute(Unit.dBm)]
         public double ChannelUnderRangePower {
             get { return channelUnderRangePower; }
             set { channelUnderRangePower = value; }

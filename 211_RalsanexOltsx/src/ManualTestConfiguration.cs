@@ -245,7 +245,7 @@ namespace Ralsanex.Oltsx {
         [CLSCompliant(false)]
         public Unit ThresholdsPersistedUnit {
             // Thresholds are always persisted in dBm, whatever unit is displayed.
-            get { return Unit.PowerLogDbm; }
+            get { return Unit.dBm; }
         }
 
         public TestConfigWavelength Wavelength {

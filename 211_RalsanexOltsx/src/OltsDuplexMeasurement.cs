@@ -90,28 +90,28 @@ namespace Ralsanex.Oltsx
 			set { this.fiber2 = value; }
 		}
 
-		[Kernos.Unit(Kernos.Unit.Meter)]
+		[Kernos.Unit(Kernos.Unit.m)]
 		public double Length
 		{
 			get { return this.length; }
 			set { this.length = value; }
 		}
 
-		[Kernos.Unit(Kernos.Unit.Meter)]
+		[Kernos.Unit(Kernos.Unit.m)]
 		public double Tc1Length
 		{
 			get { return this.tc1Length; }
 			set { this.tc1Length = value; }
 		}
 
-		[Kernos.Unit(Kernos.Unit.Meter)]
+		[Kernos.Unit(Kernos.Unit.m)]
 		public double Tc1Tc2Length
 		{
 			get { return this.tc1Tc2Length; }
 			set { this.tc1Tc2Length = value; }
 		}
 
-		[Kernos.Unit(Kernos.Unit.Meter)]
+		[Kernos.Unit(Kernos.Unit.m)]
 		public double Tc1Tc3Tc2Length
 		{
 			get { return this.tc1Tc3Tc2Length; }

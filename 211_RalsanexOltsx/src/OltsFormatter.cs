@@ -21,7 +21,7 @@ namespace Ralsanex.Oltsx
         private IFormatProvider orl = (CultureInfo)CultureInfo.CurrentCulture.Clone();
         private IFormatProvider power = (CultureInfo)CultureInfo.CurrentCulture.Clone();
         private IFormatProvider wavelength = (CultureInfo)CultureInfo.CurrentCulture.Clone();
-        private Unit distanceUnit = Unit.Meter;
+        private Unit distanceUnit = Unit.m;
 
         /// <summary>The formatter used where none is given; never null.</summary>
         public static OltsFormatter CurrentFormatter
@@ -38,7 +38,7 @@ namespace Ralsanex.Oltsx
 
         public IFormatProvider Wavelength { get { return this.wavelength; } set { this.wavelength = value ?? CultureInfo.CurrentCulture; } }
 
-        /// <summary>Unit distances are shown in: Unit.Meter, Unit.Kilometer, Unit.Feet or Unit.Mile.</summary>
+        /// <summary>Unit distances are shown in: Unit.m, Unit.km, Unit.ft or Unit.mi.</summary>
         public Unit DistanceUnit { get { return this.distanceUnit; } set { this.distanceUnit = value; } }
 
         /// <summary>When set, a distance of 1 km or more in meters is shown in kilometers.</summary>
@@ -122,12 +122,12 @@ namespace Ralsanex.Oltsx
         public string FormatDistance(double value, bool withUnit)
         {
             Unit unit = this.distanceUnit;
-            if (this.AutoFormatDistance && unit == Unit.Meter && Math.Abs(value) >= 1000)
+            if (this.AutoFormatDistance && unit == Unit.m && Math.Abs(value) >= 1000)
             {
-                unit = Unit.Kilometer;
+                unit = Unit.km;
             }
             double shown = ToDistanceUnit(value, unit);
-            int decimals = unit == Unit.Meter || unit == Unit.Feet ? 1 : 3;
+            int decimals = unit == Unit.m || unit == Unit.ft ? 1 : 3;
             return Format(shown, decimals, CultureInfo.CurrentCulture, withUnit ? DistanceUnitText(unit) : null);
         }
 
@@ -157,7 +157,7 @@ namespace Ralsanex.Oltsx
         public double NormalizeDistance(double value)
         {
             double factor = ToDistanceUnit(1.0, this.distanceUnit);
-            int decimals = this.distanceUnit == Unit.Meter || this.distanceUnit == Unit.Feet ? 1 : 3;
+            int decimals = this.distanceUnit == Unit.m || this.distanceUnit == Unit.ft ? 1 : 3;
             return Round(value * factor, decimals) / factor;
         }
 
@@ -176,10 +176,10 @@ namespace Ralsanex.Oltsx
         {
             switch (unit)
             {
-                case Unit.Kilometer: return meters / 1000;
-                case Unit.Feet: return meters / 0.3048;
-                case Unit.Mile: return meters / 1609.344;
-                case Unit.Kilofoot: return meters / 304.8;
+                case Unit.km: return meters / 1000;
+                case Unit.ft: return meters / 0.3048;
+                case Unit.mi: return meters / 1609.344;
+                case Unit.kft: return meters / 304.8;
                 default: return meters;
             }
         }
@@ -188,10 +188,10 @@ namespace Ralsanex.Oltsx
         {
             switch (unit)
             {
-                case Unit.Kilometer: return "km";
-                case Unit.Feet: return "ft";
-                case Unit.Mile: return "mi";
-                case Unit.Kilofoot: return "kft";
+                case Unit.km: return "km";
+                case Unit.ft: return "ft";
+                case Unit.mi: return "mi";
+                case Unit.kft: return "kft";
                 default: return "m";
             }
         }

@@ -692,7 +692,7 @@ namespace Ralsanex.Oltsx
         /// <summary>
         /// The length that was used to correct the attenuation.
         /// </summary>
-		[Kernos.Unit(Kernos.Unit.Meter)]
+		[Kernos.Unit(Kernos.Unit.m)]
 		public double Length
 		{
 			get

@@ -212,7 +212,7 @@ namespace Ralsanex.Oltsx
         {
             ActivatedThreshold = false;
             Unit = Unit.None;
-            ThresholdsDisplayedUnit = Unit.Dbm;
+            ThresholdsDisplayedUnit = Unit.dBm;
             Wavelength = new TestConfigWavelength();
         }
 
@@ -624,7 +624,7 @@ namespace Ralsanex.Oltsx
             }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double PreVerifMaxLoss
         {
             get { return preVerifMaxLoss; }
@@ -637,28 +637,28 @@ namespace Ralsanex.Oltsx
         /// stored 2.0 reads back as 5.0, and setting 5.0 stores 5.0, which then reads back as 8.0.
         /// The same applies to the other OM1 properties.
         /// </summary>
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double PreVerifOM1DulexMaxLoss
         {
             get { return preVerifMaxLoss + 3.0; }
             set { preVerifMaxLoss = NormalizeLoss(value, 0.01, 100, 2.0); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double RefMaxOM1Loss
         {
             get { return refMaxLoss + 3.0; }
             set { refMaxLoss = NormalizeLoss(value, 0.01, 100, 2.0); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double RefMaxLoss
         {
             get { return refMaxLoss; }
             set { refMaxLoss = NormalizeLoss(value, 0.01, 100, 2.0); }
         }
 
-        [Unit(Unit.GeneralDistance)]
+        [Unit(Unit.m)]
         public double TcMaxLength
         {
             get { return tcMaxLength; }
@@ -669,14 +669,14 @@ namespace Ralsanex.Oltsx
             }
         }
         
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double ThreeConnRefMaxLoss
         {
             get { return threeConnRefMaxLoss; }
             set { threeConnRefMaxLoss = NormalizeLoss(value, 0.01, 100, 4.0); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double ThreeConnRefMaxOM1Loss
         {
             get { return threeConnRefMaxLoss + 3.0; }
@@ -689,28 +689,28 @@ namespace Ralsanex.Oltsx
             set { skipVerif = value; }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double RefGradeMmVerifMaxLoss
         {
             get { return refGradeMmVerifMaxLoss; }
             set { refGradeMmVerifMaxLoss = NormalizeLoss(value, 0.01, 100, 0.15); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double RefGradeSmVerifMaxLoss
         {
             get { return refGradeSmVerifMaxLoss; }
             set { refGradeSmVerifMaxLoss = NormalizeLoss(value, 0.01, 100, 0.25); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double StdGradeVerifMaxLoss
         {
             get { return stdGradeVerifMaxLoss; }
             set { stdGradeVerifMaxLoss = NormalizeLoss(value, 0.01, 100, 0.75); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double RefGradeMaxNegativeLoss
         {
             get { return refGradeMaxNegativeLoss; }
@@ -719,14 +719,14 @@ namespace Ralsanex.Oltsx
             set { refGradeMaxNegativeLoss = NormalizeLoss(value, -100, -0.01, -0.1); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double StdGradeMaxNegativeLoss
         {
             get { return stdGradeMaxNegativeLoss; }
             set { stdGradeMaxNegativeLoss = NormalizeLoss(value, -100, -0.01, -0.25); }
         }
 
-        [Unit(Unit.GeneralDistance)]
+        [Unit(Unit.m)]
         public double LengthMarginPrecision
         {
             get { return lengthMarginPrecision; }
@@ -758,7 +758,7 @@ namespace Ralsanex.Oltsx
         /// margins are. They are not saved.
         /// </summary>
         [XmlIgnore]
-        [Unit(Unit.GeneralDistance)]
+        [Unit(Unit.m)]
         public double LengthMarginPrecisionWithPritalia930
         {
             get { return 100; }
@@ -772,20 +772,20 @@ namespace Ralsanex.Oltsx
         }
 
         [XmlIgnore]
-        [Unit(Unit.GeneralDistance)]
+        [Unit(Unit.m)]
         public double TcMaxLengthWithPritalia930
         {
             get { return 100; }
         }
 
-        [Unit(Unit.GeneralDistance)]
+        [Unit(Unit.m)]
         public double MaxNegativeLength
         {
             get { return maxNegativeLength; }
             set { maxNegativeLength = NormalizeLength(value, -100, -0.01, -2); }
         }
 
-        [Unit(Unit.Hour)]
+        [Unit(Unit.h)]
         public int RefHoursWarning
         {
             get { return refHoursWarning; }
@@ -793,21 +793,21 @@ namespace Ralsanex.Oltsx
             set { refHoursWarning = Math.Min(1000, Math.Max(0, value)); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double RefMaxNegativeLoss
         {
             get { return refMaxNegativeLoss; }
             set { refMaxNegativeLoss = NormalizeLoss(value, -100, -0.01, -0.7); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double PreVerifMaxNegativeLoss
         {
             get { return preVerifMaxNegativeLoss; }
             set { preVerifMaxNegativeLoss = NormalizeLoss(value, -100, -0.01, -0.5); }
         }
 
-        [Unit(Unit.Db)]
+        [Unit(Unit.dB)]
         public double MacrobendDelta
         {
             get { return macrobendDelta; }

@@ -111,7 +111,7 @@ namespace Ralsanex.Oltsx {
 		/// <summary>
 		/// Gets or sets the wavelength.
 		/// </summary>
-		[Unit(Unit.Wavelength)]
+		[Unit(Unit.m)]
 		public double Wavelength {
 			get { return wavelength; }
 			set { wavelength = value; }

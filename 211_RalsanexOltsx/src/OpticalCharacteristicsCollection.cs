@@ -209,7 +209,7 @@ namespace Ralsanex.Oltsx
         /// when there is none.
         /// </summary>
         public OpticalCharacteristics FindByWavelength(
-            [Unit(Unit.nanometer)] double wavelength)
+            [Unit(Unit.nm)] double wavelength)
         {
             Wavelength w = new Wavelength(wavelength);
             foreach (var oc in Items)

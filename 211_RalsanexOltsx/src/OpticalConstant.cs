@@ -137,7 +137,7 @@ namespace Ralsanex.Oltsx
         /// <summary>
         /// Wavelength of the defined optical constant.
         /// </summary>
-        [Unit(Unit.nanometer)]
+        [Unit(Unit.nm)]
         public double Wavelength
         {
             get

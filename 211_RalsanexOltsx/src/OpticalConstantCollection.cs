@@ -175,7 +175,7 @@ namespace Ralsanex.Oltsx
         /// </summary>
         /// <param name="wavelength">The wavelength for which to look for.</param>
         /// <returns>The optical constant for the given wavelength.</returns>
-        public OpticalConstant FindOpticalConstant([Unit(Unit.nanometer)] double wavelength)
+        public OpticalConstant FindOpticalConstant([Unit(Unit.nm)] double wavelength)
         {
             // This overload throws KeyNotFoundException when no constant matches.
             return this.FindOpticalConstant(wavelength, true);
@@ -187,7 +187,7 @@ namespace Ralsanex.Oltsx
         /// <param name="wavelength">The wavelength for which to look for.</param>
         /// <param name="throwIfNotFound">Set to true to cause to method to throw an exception of type 'System.Collections.Generic.KeyNotFoundException' if the optical constant cannot be found for the given wavelength.</param>
         /// <returns>The optical constant for the given wavelength or null if none is defined and throwIfNotFound is false.</returns>
-        public OpticalConstant FindOpticalConstant([Unit(Unit.nanometer)] double wavelength, bool throwIfNotFound)
+        public OpticalConstant FindOpticalConstant([Unit(Unit.nm)] double wavelength, bool throwIfNotFound)
         {
             // Uses Wavelength equality, the same rule as FindByWavelength, and returns the first
             // match.

@@ -15,7 +15,7 @@ namespace Ralsanex.Oltsx
     /// Initializes a new instance of the <see cref="Orl"/> struct.
     /// </summary>
     /// <param name="value">The value (in dB)</param>
-    public Orl([Unit(Unit.Decibel)]double value)
+    public Orl([Unit(Unit.dB)]double value)
     {
       this.value = value;
       // A reading built from the value alone is treated as Normal accuracy.
@@ -27,7 +27,7 @@ namespace Ralsanex.Oltsx
     /// </summary>
     /// <param name="value">The value (in dB)</param>
     /// <param name="accuracy">Whether the value is over- or underestimated</param>
-    public Orl([Unit(Unit.Decibel)]double value, ValueAccuracy accuracy)
+    public Orl([Unit(Unit.dB)]double value, ValueAccuracy accuracy)
     {
       this.value = value;
       this.accuracy = accuracy;
@@ -39,7 +39,7 @@ namespace Ralsanex.Oltsx
     /// <value>
     /// The value.
     /// </value>
-    [Unit(Unit.Decibel)]
+    [Unit(Unit.dB)]
     public double Value
     {
       get { return this.value; }
@@ -316,7 +316,7 @@ namespace Ralsanex.Oltsx
                        !double.IsInfinity(this.value))
             
           {
-            units = " " + Ralsanex.Kernos.Convert.ToString(Unit.Decibel, true);
+            units = " " + Ralsanex.Kernos.Convert.ToString(Unit.dB, true);
           }
 
           break;

@@ -331,7 +331,7 @@ namespace Ralsanex.Oltsx {
     /// </summary>
     /// <param name="wavelength">The wavelength in meters</param>
     /// <param name="fiberTypes">The fiber types.</param>
-    public PhysicalFiberCharacteristics([Unit(Unit.Length)] double wavelength, FiberTypes fiberTypes) {
+    public PhysicalFiberCharacteristics([Unit(Unit.m)] double wavelength, FiberTypes fiberTypes) {
       // Table choice: multi-mode with no OM2 to OM5 flag uses the OM1 tables, any other multi-mode
       // type uses the OM2 tables, and everything else, including None, uses the OS1 tables.
       // startPosition and helixFactor stay at 0.
@@ -380,7 +380,7 @@ namespace Ralsanex.Oltsx {
     /// <param name="typicalFiberAttenuation"></param>
     /// <param name="minimumFiberAttenuation"></param>
     /// <param name="maximumFiberAttenuation"></param>
-    public PhysicalFiberCharacteristics([Unit(Unit.Length)] FiberTypes fiberTypes, double startPosition, double ior, double rbs, double helixfactor, double typicalFiberAttenuation, double minimumFiberAttenuation, double maximumFiberAttenuation) {
+    public PhysicalFiberCharacteristics([Unit(Unit.m)] FiberTypes fiberTypes, double startPosition, double ior, double rbs, double helixfactor, double typicalFiberAttenuation, double minimumFiberAttenuation, double maximumFiberAttenuation) {
       this.startPosition = startPosition;
       this.ior = ior;
       this.rbs = rbs;
@@ -536,7 +536,7 @@ namespace Ralsanex.Oltsx {
     /// <summary>
     /// Gets or sets the start position of the fiber in meters.
     /// </summary>
-    [Unit(Unit.Length)]
+    [Unit(Unit.m)]
     public double StartPosition {
       get {
         return this.startPosition;
@@ -658,7 +658,7 @@ namespace Ralsanex.Oltsx {
     /// <summary>
     /// Gets or sets the helix factor. 
     /// </summary>    
-    [Unit(Unit.Percentage)]
+    [Unit(Unit.Percent)]
     public double HelixFactor {
       get {
         return this.helixFactor;
@@ -673,7 +673,7 @@ namespace Ralsanex.Oltsx {
     /// <summary>
     /// Gets the minimum (default) helix factor.
     /// </summary>  
-    [Unit(Unit.Percentage)]
+    [Unit(Unit.Percent)]
     public static double MinimumHelixFactor {
       get {
         return 0;
@@ -683,7 +683,7 @@ namespace Ralsanex.Oltsx {
     /// <summary>
     /// Gets the maximum (default) helix factor. 
     /// </summary>
-    [Unit(Unit.Percentage)]
+    [Unit(Unit.Percent)]
     public static double MaximumHelixFactor {
       get {
         return 10;
@@ -786,8 +786,8 @@ namespace Ralsanex.Oltsx {
     /// </summary>
     /// <param name="distance">The distance in meters.</param>
     /// <returns>The time-of-flight in seconds.</returns>
-    [return: Unit(Unit.TimeOfFlight)]
-    public double ConvertDistanceToTimeOfFlight([Unit(Unit.Length)] double distance) {
+    [return: Unit(Unit.s)]
+    public double ConvertDistanceToTimeOfFlight([Unit(Unit.m)] double distance) {
       // Group speed = c * (100 - helix) / (100 * ior). For example, with ior 1.468 and helix 0,
       // the speed is about 2.0422E8 m/s, so 1000 m takes about 4.897E-6 s. A helix of 100 or an
       // ior of 0 makes the speed 0 or infinite.
@@ -800,8 +800,8 @@ namespace Ralsanex.Oltsx {
     /// </summary>
     /// <param name="timeOfFlight">The time-of-flight in seconds.</param>
     /// <returns>The distance in meters.</returns>
-    [return: Unit(Unit.Length)]
-    public double ConvertTimeOfFlightToDistance([Unit(Unit.TimeOfFlight)] double timeOfFlight) {
+    [return: Unit(Unit.m)]
+    public double ConvertTimeOfFlightToDistance([Unit(Unit.s)] double timeOfFlight) {
       // Uses the same speed formula as ConvertDistanceToTimeOfFlight, so the two conversions undo
       // each other.
       double speed = PhysicalFiberCharacteristics.LightSpeedInVaccum * (100 - this.helixFactor) / (100 * this.ior);

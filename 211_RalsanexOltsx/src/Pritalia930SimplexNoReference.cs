@@ -97,7 +97,7 @@ namespace Ralsanex.Oltsx
         /// <summary>
         /// User provided reference cord length.
         /// </summary>
-        [Unit(Kernos.Unit.Meter)]
+        [Unit(Kernos.Unit.m)]
         public double UserTc1Length
         {
             get
@@ -113,7 +113,7 @@ namespace Ralsanex.Oltsx
         /// <summary>
         /// Unit A reference cord length.
         /// </summary>
-        [Unit(Kernos.Unit.Meter)]
+        [Unit(Kernos.Unit.m)]
         public double UnitATc1Length
         {
             get
@@ -129,7 +129,7 @@ namespace Ralsanex.Oltsx
         /// <summary>
         /// Unit B reference cord length.
         /// </summary>
-        [Unit(Kernos.Unit.Meter)]
+        [Unit(Kernos.Unit.m)]
         public double UnitBTc1Length
         {
             get

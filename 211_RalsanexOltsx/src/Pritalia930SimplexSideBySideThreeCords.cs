@@ -541,7 +541,7 @@ namespace Ralsanex.Oltsx
         /// <summary>
         /// Length of Tc3.
         /// </summary>
-        [Unit(Kernos.Unit.Meter)]
+        [Unit(Kernos.Unit.m)]
         public double UserTc3Length
         {
             get

@@ -206,7 +206,7 @@ namespace Ralsanex.Oltsx
             set { valid = value; }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Length
         {
             get { return length; }

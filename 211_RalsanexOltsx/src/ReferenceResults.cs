@@ -103,14 +103,14 @@ namespace Ralsanex.Oltsx
 
         #region Properties
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             get { return wavelength; }
             set { wavelength = value; }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Length
         {
             get { return length; }
@@ -129,13 +129,13 @@ namespace Ralsanex.Oltsx
             set { transmittanceAtSourceConnector = value; }
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double Loss
         {
             get { return (double)Ralsanex.Oltsx.Loss.FromTransmittance(transmittance); }
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double LossAtSourceConnector
         {
             get { return (double)Ralsanex.Oltsx.Loss.FromTransmittance(transmittanceAtSourceConnector); }

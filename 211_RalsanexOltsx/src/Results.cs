@@ -136,17 +136,17 @@ namespace Ralsanex.Oltsx
         }
 
 
-        [Unit(Unit.Metre)]
+        [Unit(Unit.m)]
         public double Wavelength { get { return wavelength; } set { wavelength = value; } }
-        [Unit(Unit.Metre)]
+        [Unit(Unit.m)]
         public double Length { get { return length; } set { length = value; } }
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double Loss { get { return loss; } set { loss = value; } }
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double Orl { get { return orl; } set { orl = value; } }
         public ValueAccuracy LossAccuracy { get { return lossAccuracy; } set { lossAccuracy = value; } }
         public ValueAccuracy OrlAccuracy { get { return orlAccuracy; } set { orlAccuracy = value; } }
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double OrlSensitivity { get { return orlSensitivity; } set { orlSensitivity = value; } }
         public PassFail OrlPassFail { get { return orlPassFail; } set { orlPassFail = value; } }
 

@@ -111,7 +111,7 @@ namespace Ralsanex.Oltsx
         public TxRxCollection Tc1Tc2Length { get { return tc1Tc2Length ?? (tc1Tc2Length = new TxRxCollection()); } set { tc1Tc2Length = value; } }
         public TxRxCollection Tc1Tc2Loss { get { return tc1Tc2Loss ?? (tc1Tc2Loss = new TxRxCollection()); } set { tc1Tc2Loss = value; } }
         public ResultsCollection Tc1Results { get { return tc1Results ?? (tc1Results = new ResultsCollection()); } set { tc1Results = value; } }
-        [Unit(Unit.DecibelMilliwatt)]
+        [Unit(Unit.dBm)]
         public double Tc1Power { get { return tc1Power; } set { tc1Power = value; } }
         /// <summary>
         /// Null is stored as an empty string, so SerialNumber is never null.

@@ -98,7 +98,7 @@ namespace Ralsanex.Oltsx
                 this.loopbackResultsB = (LoopbackResults)this.loopbackResultsB.Clone();
         }
 
-        [Unit(Unit.Metre)]
+        [Unit(Unit.m)]
         public double Wavelength { get { return wavelength; } set { wavelength = value; } }
         /// <summary>
         /// Reading creates an empty LoopbackResults if none is set, so the getter changes the

@@ -43,11 +43,11 @@ namespace Ralsanex.Oltsx
             info.AddValue("unitBTc1Length", unitBTc1Length);
         }
 
-        [Unit(Unit.Metre)]
+        [Unit(Unit.m)]
         public double UserTc1Length { get { return userTc1Length; } set { userTc1Length = value; } }
-        [Unit(Unit.Metre)]
+        [Unit(Unit.m)]
         public double UnitATc1Length { get { return unitATc1Length; } set { unitATc1Length = value; } }
-        [Unit(Unit.Metre)]
+        [Unit(Unit.m)]
         public double UnitBTc1Length { get { return unitBTc1Length; } set { unitBTc1Length = value; } }
 
         public override bool IsCompleted

@@ -575,7 +575,7 @@ namespace Ralsanex.Oltsx
 		/// <summary>
 		/// Wavelength used in acquisitions
 		/// </summary> 
-		[Unit(Unit.NanoMeter)]
+		[Unit(Unit.nm)]
 		public double Wavelength
 		{
 			get { return this.wavelength; }

@@ -417,7 +417,7 @@ namespace Ralsanex.Oltsx
         /// <summary>
         /// Stored as-is without any conversion. NaN means the user has not set it.
         /// </summary>
-        [Unit(Unit.Nanometer)]
+        [Unit(Unit.nm)]
         public double UserTc3Length
         {
             get { return userTc3Length; }

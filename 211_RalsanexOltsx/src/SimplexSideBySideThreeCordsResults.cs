@@ -271,7 +271,7 @@ namespace Ralsanex.Oltsx
 
         #region Properties
 
-        [Unit(Unit.Nanometer)]
+        [Unit(Unit.nm)]
         public double Wavelength { get { return wavelength; } set { wavelength = value; } }
         public double InitialPowerReference { get { return initialPowerReference; } set { initialPowerReference = value; } }
         public double FactoryPowerAtDetector { get { return factoryPowerAtDetector; } set { factoryPowerAtDetector = value; } }

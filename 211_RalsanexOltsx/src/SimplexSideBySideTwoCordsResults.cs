@@ -166,7 +166,7 @@ namespace Ralsanex.Oltsx {
 		protected virtual void CloneReferenceMembers() {
 		}
 
-		[Unit(Unit.Micrometers)]
+		[Unit(Unit.um)]
 		public double Wavelength {
 			get { return wavelength; }
 			set { wavelength = value; }

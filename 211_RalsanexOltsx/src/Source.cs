@@ -115,7 +115,7 @@ namespace Ralsanex.Oltsx {
 				modulations = (SourceModulationCollection)modulations.Clone();
 		}
 
-		[Unit(Unit.Micrometers)]
+		[Unit(Unit.um)]
 		public double Wavelength {
 			get { return wavelength; }
 			set { wavelength = value; }
@@ -135,7 +135,7 @@ namespace Ralsanex.Oltsx {
 			get { return type; }
 			set { type = value; }
 		}
-		[Unit(Unit.Micrometers)]
+		[Unit(Unit.um)]
 		public double ExactWavelength {
 			get { return exactWavelength; }
 			set { exactWavelength = value; }
@@ -257,7 +257,7 @@ namespace Ralsanex.Oltsx {
 		/// Returns the first source whose wavelength is equal under Wavelength comparison, or null;
 		/// a null entry in the list throws here.
 		/// </summary>
-		public Source FindByWavelength([Unit(Unit.Micrometers)] double wavelength) {
+		public Source FindByWavelength([Unit(Unit.um)] double wavelength) {
 			Wavelength wl = new Wavelength(wavelength);
 			foreach (var item in Items) {
 				if (wl == (Wavelength)item.Wavelength)

@@ -115,7 +115,7 @@ namespace Ralsanex.Oltsx {
             set { this.type = value; }
         }
 
-        [Unit(Unit.Hertz)]
+        [Unit(Unit.Hz)]
         public double Frequency {
             get { return this.frequency; }
             set { this.frequency = value; }
@@ -130,13 +130,13 @@ namespace Ralsanex.Oltsx {
             set { this.maxDac = value; }
         }
 
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double StartTime {
             get { return this.startTime; }
             set { this.startTime = value; }
         }
 
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double Duration {
             get { return this.duration; }
             set { this.duration = value; }

@@ -137,7 +137,7 @@ namespace Ralsanex.Oltsx {
             set { this.results = value; }
         }
 
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double CycleDuration { 
             get { return this.cycleDuration; }
             set { this.cycleDuration = value; }
@@ -152,25 +152,25 @@ namespace Ralsanex.Oltsx {
             get { return this.numberOfDiscardedCycles; }
             set { this.numberOfDiscardedCycles = value; }
         }
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double AutoScaleDuration { 
             get { return this.autoScaleDuration; }
             set { this.autoScaleDuration = value;}
         }
 
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double AcquisitionOffset { 
             get { return this.acquisitionOffset; }
             set { this.acquisitionOffset = value; }
         }
 
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double AutoScaleUpTime { 
             get { return this.autoScaleUpTime; }
             set { this.autoScaleUpTime = value; }
         }
 
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double AutoScaleDownTime { 
             get { return this.autoScaleDownTime; }
             set { this.autoScaleDownTime = value; }

@@ -121,7 +121,7 @@ namespace Ralsanex.Oltsx {
         private double referencePower = Double.NaN;
 
         #region Properties
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength {
             get { return this.wavelength; }
             set { this.wavelength = value; }

@@ -162,7 +162,7 @@ namespace Ralsanex.Oltsx {
             set { this.results = value; }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double UserTc2Length {
             get { return this.userTc2Length; }
             set { this.userTc2Length = value; }

@@ -281,7 +281,7 @@ namespace Ralsanex.Oltsx
 		/// <summary>
 		/// Gets/Sets the user entered value for Tc3Length.
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double UserTc3Length
 		{
 			// No range check is done; the value is stored as given, including NaN.

@@ -228,7 +228,7 @@ namespace Ralsanex.Oltsx
         /// Gets or sets the value of the <c>wavelength</c> field.
         /// </summary>
         /// <value>The value of the <c>wavelength</c> field.</value>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             get { return wavelength; }

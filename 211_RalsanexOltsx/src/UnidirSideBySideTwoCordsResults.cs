@@ -175,7 +175,7 @@ namespace Ralsanex.Oltsx
 
 		#region Public properties
 
-		[UnitAttribute(Unit.Nanometer)]
+		[UnitAttribute(Unit.nm)]
 		public double Wavelength
 		{
 			get { return this.wavelength; }

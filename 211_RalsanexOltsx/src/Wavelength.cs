@@ -31,7 +31,7 @@ namespace Ralsanex.Oltsx
         /// Initializes a new instance of the <see cref="Ralsanex.Oltsx.Wavelength"/> struct.
         /// </summary>
         /// <param name="value">The value expressed in meters.</param>
-        public Wavelength([Kernos.UnitAttribute(Kernos.Unit.Length)]double value)
+        public Wavelength([Kernos.UnitAttribute(Kernos.Unit.m)]double value)
         {
             this.value = value;
         }
@@ -40,7 +40,7 @@ namespace Ralsanex.Oltsx
         /// Initializes a new instance of the <see cref="Ralsanex.Oltsx.Wavelength"/> struct.
         /// </summary>
         /// <param name="nominalValue">The value expressed in nanometers.</param>
-        public Wavelength([Kernos.UnitAttribute(Kernos.Unit.Wavelength)]int nominalValue)
+        public Wavelength([Kernos.UnitAttribute(Kernos.Unit.m)]int nominalValue)
         {
             // 1310 nm is stored as 1.31E-06 m.
             value = nominalValue / 1E09;
@@ -53,13 +53,13 @@ namespace Ralsanex.Oltsx
         /// <summary>
         /// Gets the value of the wavelength in meters.
         /// </summary>
-        [Kernos.UnitAttribute(Kernos.Unit.Length)]
+        [Kernos.UnitAttribute(Kernos.Unit.m)]
         public double Value { get { return value; } }
 
         /// <summary>
         /// Gets the nominal value of the wavelength in nanometers.
         /// </summary>
-        [Kernos.UnitAttribute(Kernos.Unit.Wavelength)]
+        [Kernos.UnitAttribute(Kernos.Unit.m)]
         public int NominalValue { get { return (int)(value * 1E09); } }
 
         #endregion
@@ -358,7 +358,7 @@ namespace Ralsanex.Oltsx
                     // NaN and infinity are printed without the unit suffix.
                     if (!double.IsNaN(value) && !double.IsInfinity(value))
                     {
-                        unit = " " + Kernos.Convert.ToString(Kernos.Unit.Wavelength, true);
+                        unit = " " + Kernos.Convert.ToString(Kernos.Unit.m, true);
                     }
                     break;
 

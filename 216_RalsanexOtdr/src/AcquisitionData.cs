@@ -221,7 +221,7 @@ namespace Ralsanex.Otdr
             return 5.0 * Math.Log10(linear * Math.Pow(2.0, this.NormalizationExponent - this.BaseSumBits));
         }
 
-        [return: Kernos.Unit(Kernos.Unit.Second)]
+        [return: Kernos.Unit(Kernos.Unit.s)]
         public double ConvertSampleIndexToTraceTime(int index)
         {
             // A negative delay only marks where the pulse is taken in the range (the OLM sequences put it on the module's

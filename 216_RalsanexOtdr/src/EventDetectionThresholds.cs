@@ -1,19 +1,66 @@
 using System;
+using System.Runtime.Serialization;
+using Ralsanex.Kernos;
 
 namespace Ralsanex.Otdr
 {
     /// <summary>
     /// Thresholds the event analysis of a trace detects events with: splice loss, reflectance and end
-    /// of fiber (dB), macrobend, splitter and coupler detection.
+    /// of fiber (dB), macrobend, splitter and coupler detection. Written, like its macrobend thresholds, through
+    /// <see cref="ISerializableInfo"/>, which the light serializers of the configurations (142's link definition) need.
     /// </summary>
     [Serializable]
-    public class EventDetectionThresholds : ICloneable
+    public class EventDetectionThresholds : ICloneable, ISerializableInfo
     {
         private MacrobendDetectionThresholdCollection macrobendDetectionThresholds = new MacrobendDetectionThresholdCollection();
 
-        public double SpliceLoss { get; set; }
-        public double Reflectance { get; set; }
-        public double EndOfFiber { get; set; }
+        public EventDetectionThresholds() { }
+
+        [CLSCompliant(false)]
+        protected EventDetectionThresholds(ISerializationInfo info, StreamingContext context)
+        {
+            if (info == null)
+            {
+                throw new ArgumentNullException("info");
+            }
+
+            this.SpliceLoss = info.GetDouble("spliceLoss");
+            this.Reflectance = info.GetDouble("reflectance");
+            this.EndOfFiber = info.GetDouble("endOfFiber");
+            this.EndOfFiberWDM = info.GetDouble("endOfFiberWDM");
+            this.MacrobendDetection = info.GetBoolean("macrobendDetection");
+            this.macrobendDetectionThresholds = (MacrobendDetectionThresholdCollection)info.GetValue("macrobendDetectionThresholds", typeof(MacrobendDetectionThresholdCollection));
+            this.SplitterDetection = info.GetBoolean("splitterDetection");
+            this.SplitterDetectionThreshold = info.GetDouble("splitterDetectionThreshold");
+            this.CouplerDetection = (CouplerDetectionType)info.GetInt32("couplerDetection");
+            this.MinimumCumulativeLoss = info.GetDouble("minimumCumulativeLoss");
+        }
+
+        [CLSCompliant(false)]
+        public virtual void GetObjectData(ISerializationInfo info, StreamingContext context)
+        {
+            if (info == null)
+            {
+                throw new ArgumentNullException("info");
+            }
+
+            info.AddValue("spliceLoss", this.SpliceLoss);
+            info.AddValue("reflectance", this.Reflectance);
+            info.AddValue("endOfFiber", this.EndOfFiber);
+            info.AddValue("endOfFiberWDM", this.EndOfFiberWDM);
+            info.AddValue("macrobendDetection", this.MacrobendDetection);
+            info.AddValue("macrobendDetectionThresholds", this.macrobendDetectionThresholds);
+            info.AddValue("splitterDetection", this.SplitterDetection);
+            info.AddValue("splitterDetectionThreshold", this.SplitterDetectionThreshold);
+            info.AddValue("couplerDetection", (int)this.CouplerDetection);
+            info.AddValue("minimumCumulativeLoss", this.MinimumCumulativeLoss);
+        }
+
+        // The factory values a new trace, an analysis and the job validation template start from (its
+        // "restore defaults" takes a fresh instance): each inside its limits below, splitter as in 152's template.
+        public double SpliceLoss { get; set; } = 0.02;
+        public double Reflectance { get; set; } = MinimumReflectance;
+        public double EndOfFiber { get; set; } = 5.0;
         public double EndOfFiberWDM { get; set; }
         public bool MacrobendDetection { get; set; }
 
@@ -24,7 +71,7 @@ namespace Ralsanex.Otdr
         }
 
         public bool SplitterDetection { get; set; }
-        public double SplitterDetectionThreshold { get; set; }
+        public double SplitterDetectionThreshold { get; set; } = 2.5;
         public CouplerDetectionType CouplerDetection { get; set; }
         public double MinimumCumulativeLoss { get; set; }
 

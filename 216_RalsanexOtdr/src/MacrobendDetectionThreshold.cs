@@ -140,7 +140,7 @@ namespace Ralsanex.Otdr
         /// <summary>
         /// Gets or sets the threshold in dB.
         /// </summary>
-        [Unit(Unit.Level_dB)]
+        [Unit(Unit.dB)]
         [DataMember(IsRequired = false)]
         public double Threshold
         {

@@ -129,7 +129,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Gets or sets the wavelength of the signal for which this analysis result is valid.
 			/// </summary>
-			[ Unit(Unit.Meter), DataMember(IsRequired = false) ]
+			[ Unit(Unit.m), DataMember(IsRequired = false) ]
 			public double Wavelength
 			{
 				// Stored in meters per the Unit attribute, so a value like 1550 nm is 1.55e-6
@@ -145,7 +145,7 @@ namespace Ralsanex.Otdr
 			/// The value is set by the OTDR in dB. It may contain Not-a-Number values if
 			/// the value could not be found.
 			/// </remarks>
-			[Unit(Unit.DecibelRatio) ]
+			[Unit(Unit.dB) ]
 			[DataMember(IsRequired = false)]
 			public double Loss {
 				get { return loss; }
@@ -159,7 +159,7 @@ namespace Ralsanex.Otdr
 			/// The value is set by the OTDR in dB. It may contain Not-a-Number values if
 			/// the value could not be found.
 			/// </remarks>
-			[ Unit(Unit.DecibelRatio), DataMember(IsRequired = false) ]
+			[ Unit(Unit.dB), DataMember(IsRequired = false) ]
 			public double Reflectance
 			{
 				get { return this.reflectance; }
@@ -409,7 +409,7 @@ namespace Ralsanex.Otdr
 			/// </summary>
 			/// <param name="wavelength">The wavelength to search for.</param>
 			/// <returns>The found <see cref="Result"/> object or null.</returns>
-			public OpticalFiber.Result FindByWavelength([Unit(Unit.Meter)] double wavelength)
+			public OpticalFiber.Result FindByWavelength([Unit(Unit.m)] double wavelength)
 			{
 				// Both sides are compared as Wavelength values rather than raw doubles, so
 				// equality follows that type's == operator, not exact double equality. The first
@@ -561,7 +561,7 @@ namespace Ralsanex.Otdr
 		/// used as the target length in length-based measurements, or by the trace acquisition
 		/// to maintain proper trace resolution.
 		/// </summary>
-		[ Unit(Unit.Meter), DataMember(IsRequired = false) ]
+		[ Unit(Unit.m), DataMember(IsRequired = false) ]
 		public double Length
 		{
 			get { return this.length; }
@@ -572,7 +572,7 @@ namespace Ralsanex.Otdr
 		/// Gets or sets the fiber length tolerance in meters used to protect the traces against
 		/// frivolous re-acquisition. The value is entered by the user.
 		/// </summary>
-		[ Unit(Unit.Meter), DataMember(IsRequired = false) ]
+		[ Unit(Unit.m), DataMember(IsRequired = false) ]
 		public double LengthTolerance
 		{
 			get { return this.lengthTolerance; }

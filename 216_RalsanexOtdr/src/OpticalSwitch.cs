@@ -165,7 +165,7 @@ namespace Ralsanex.Otdr
 		/// <summary>
 		/// Gets or sets the manufacturer-specified loss of the optical switch port in dB.
 		/// </summary>
-		[ Unit(Unit.DecibelRatio), DataMember(IsRequired = false) ]
+		[ Unit(Unit.dB), DataMember(IsRequired = false) ]
 		public double Loss
 		{
 			get { return this.loss; }
@@ -176,7 +176,7 @@ namespace Ralsanex.Otdr
 		/// Gets or sets the internal optical fiber length present in the instrument ouside the
 		/// optical switch.
 		/// </summary>
-		[ Unit(Unit.Meter), DataMember(IsRequired = false) ]
+		[ Unit(Unit.m), DataMember(IsRequired = false) ]
 		public double InternalFiberLength
 		{
 			get { return this.internalFiberLength; }
@@ -186,7 +186,7 @@ namespace Ralsanex.Otdr
 		/// <summary>
 		/// Gets or sets the optical switch port loss measured by calibration.
 		/// </summary>
-		[ Unit(Unit.DecibelRatio), DataMember(IsRequired = false) ]
+		[ Unit(Unit.dB), DataMember(IsRequired = false) ]
 		public double MeasuredLoss
 		{
 			get { return this.measuredLoss; }
@@ -199,7 +199,7 @@ namespace Ralsanex.Otdr
 		/// and ending of an optical switch are considered to be zero. The distance will vary for
 		/// different ports of the same optical switch.
 		/// </summary>
-		[ Unit(Unit.Meter), DataMember(IsRequired = false) ]
+		[ Unit(Unit.m), DataMember(IsRequired = false) ]
 		public double MeasuredPosition
 		{
 			get { return this.measuredPosition; }

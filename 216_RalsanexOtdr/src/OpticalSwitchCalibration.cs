@@ -83,7 +83,7 @@ namespace Ralsanex.Otdr
 		/// <summary>
 		/// Gets or sets the calibration measurement port position.
 		/// </summary>
-		[ Unit(Unit.Meter), DataMember(IsRequired = false) ]
+		[ Unit(Unit.m), DataMember(IsRequired = false) ]
 		public double MeasuredPosition
 		{
 			get { return this.measuredPosition; }
@@ -221,7 +221,7 @@ namespace Ralsanex.Otdr
 		/// <summary>
 		/// Gets or sets the optical switch port loss measured by calibration.
 		/// </summary>
-		[ Unit(Unit.DecibelRatio), DataMember(IsRequired = false) ]
+		[ Unit(Unit.dB), DataMember(IsRequired = false) ]
 		public double MeasuredLoss
 		{
 			get { return this.measuredLoss; }
@@ -234,7 +234,7 @@ namespace Ralsanex.Otdr
 		/// and ending of an optical switch are considered to be zero. The distance will vary for
 		/// different ports of the same optical switch.
 		/// </summary>
-		[ Unit(Unit.Meter), DataMember(IsRequired = false) ]
+		[ Unit(Unit.m), DataMember(IsRequired = false) ]
 		public double MeasuredPosition
 		{
 			get { return this.measuredPosition; }

@@ -89,7 +89,18 @@ namespace Ralsanex.Otdr
 		Individual,
 
 		[EnumMember]
-		DaisyChain
+		DaisyChain,
+
+		// How the iOLM catalog (139) had each test fiber length of a measurement calibrated: on its own or in a
+		// daisy chain (Standard), all the fibers of an MPO switch together (MultiFibers), or not at all.
+		[EnumMember]
+		Standard = 3,
+
+		[EnumMember]
+		NoCalibration = 4,
+
+		[EnumMember]
+		MultiFibers = 5
 	}
 
 	/// <summary>

@@ -215,6 +215,9 @@ namespace Ralsanex.Otdr
         Ignore = 2,
         // Names the OLM analysis (208) reads and sets.
         OnlyMono = 100, OnlyMultiCoupler = 101,
+        // The iOLM catalog (139) asks for it when both ends of the link are measured.
+        [EnumMember]
+        DoubleEnded = 3,
     }
     /// <summary>
     /// A value that indicates the types of fiber that are able to be referenced against.

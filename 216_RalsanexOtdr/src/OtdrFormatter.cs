@@ -10,7 +10,7 @@ namespace Ralsanex.Otdr
     /// Formats and parses the values of OTDR measures as the instrument shows them: a number in the
     /// formatter's culture with a fixed count of decimals per kind of value, an accuracy symbol before
     /// it ("&gt;" for an underestimated value, "&lt;" for an overestimated one), and optionally its
-    /// unit. A value that is not a number shows as "---". The value types (Distance, Power,
+    /// unit. A value that is not a number shows as "---" with its unit, as the NaN symbol without. The value types (Distance, Power,
     /// Reflectance...) find their provider here through <see cref="GetFormat"/>.
     /// </summary>
     public class OtdrFormatter : IFormatProvider
@@ -33,7 +33,7 @@ namespace Ralsanex.Otdr
         public OtdrFormatter(CultureInfo formatCulture, CultureInfo uiCulture, bool metric)
         {
             this.numberFormat = (NumberFormatInfo)(formatCulture ?? CultureInfo.InvariantCulture).NumberFormat.Clone();
-            this.Distance = new DistanceFormatProvider(this.numberFormat, metric ? Unit.Meter : Unit.Feet);
+            this.Distance = new DistanceFormatProvider(this.numberFormat, metric ? Unit.m : Unit.ft);
             this.Loss = new ValueFormatProvider(this.numberFormat);
             this.Attenuation = new ValueFormatProvider(this.numberFormat);
             this.Power = new PowerFormatProvider(this.numberFormat);
@@ -119,11 +119,12 @@ namespace Ralsanex.Otdr
 
         #region Formatting
 
-        // value with the decimals, the accuracy symbol and the unit; NoValue for NaN.
+        // value with the decimals, the accuracy symbol and the unit; for NaN, NoValue with the unit, and the bare number
+        // (which callers parse back with Convert.ToDouble) the culture's NaN symbol.
         private string Format(double value, int decimals, string accuracySymbol, string unit)
         {
             if (double.IsNaN(value))
-                return unit == null ? NoValue : NoValue + this.Loss.UnitSeparator + unit;
+                return unit == null ? this.numberFormat.NaNSymbol : NoValue + this.Loss.UnitSeparator + unit;
             string text = accuracySymbol + value.ToString("F" + decimals.ToString(CultureInfo.InvariantCulture), this.numberFormat);
             return unit == null ? text : text + this.Loss.UnitSeparator + unit;
         }
@@ -156,10 +157,10 @@ namespace Ralsanex.Otdr
             return this.FormatLoss(loss, status, false);
         }
 
-        /// <summary>A loss whose status may mark it underestimated.</summary>
+        /// <summary>A loss whose status may mark it underestimated (an OLM link loss the callers mark questionable or uncertain).</summary>
         public string FormatLoss(double loss, EventStatus status, bool withUnit)
         {
-            return this.FormatLoss(loss, (status & EventStatus.UnderEstimatedLoss) == EventStatus.UnderEstimatedLoss, withUnit);
+            return this.FormatLoss(loss, (status & (EventStatus.UnderEstimatedLoss | EventStatus.Questionable | EventStatus.Uncertain)) != 0, withUnit);
         }
 
         /// <summary>A reflectance, 1 decimal, the bare number; a saturated (underestimated) one gets "&gt;".</summary>
@@ -194,8 +195,8 @@ namespace Ralsanex.Otdr
         public string FormatDistance(double distance, bool withUnit)
         {
             Unit unit = this.Distance.Unit;
-            double value = double.IsNaN(distance) ? distance : Kernos.Convert.ToUnit(distance, Unit.Meter, unit);
-            int decimals = unit == Unit.Meter || unit == Unit.m || unit == Unit.Feet || unit == Unit.ft ? 2 : DistanceFormatterNumberOfDigit;
+            double value = double.IsNaN(distance) ? distance : Kernos.Convert.ToUnit(distance, Unit.m, unit);
+            int decimals = unit == Unit.m || unit == Unit.ft ? 2 : DistanceFormatterNumberOfDigit;
             return this.Format(value, decimals, string.Empty, withUnit ? Kernos.Convert.ToString(unit, true) : null);
         }
 
@@ -218,8 +219,8 @@ namespace Ralsanex.Otdr
         public string FormatRange(double range, bool withUnit, Mathematics.RoundType roundType)
         {
             Unit unit = this.RangeUnit;
-            int decimals = unit == Unit.Meter || unit == Unit.m || unit == Unit.Feet || unit == Unit.ft ? 2 : DistanceFormatterNumberOfDigit;
-            double value = double.IsNaN(range) ? range : Mathematics.RoundValue(Kernos.Convert.ToUnit(range, Unit.Meter, unit), decimals, roundType);
+            int decimals = unit == Unit.m || unit == Unit.ft ? 2 : DistanceFormatterNumberOfDigit;
+            double value = double.IsNaN(range) ? range : Mathematics.RoundValue(Kernos.Convert.ToUnit(range, Unit.m, unit), decimals, roundType);
             return this.Format(value, decimals, string.Empty, withUnit ? Kernos.Convert.ToString(unit, true) : null);
         }
 
@@ -266,7 +267,7 @@ namespace Ralsanex.Otdr
         /// <summary>A power given in watts, shown in dBm with 2 decimals.</summary>
         public string FormatPowerAbsolute(double watts, ValueAccuracy accuracy, bool withUnit, bool withAccuracy)
         {
-            double dbm = watts > 0 ? Kernos.Convert.ToUnit(watts, Unit.Watt, Unit.Decibel_Miliwatt) : double.NaN;
+            double dbm = watts > 0 ? Kernos.Convert.ToUnit(watts, Unit.W, Unit.dBm) : double.NaN;
             string symbol = withAccuracy ? this.Symbol(accuracy == ValueAccuracy.UnderEstimated, accuracy == ValueAccuracy.OverEstimated) : string.Empty;
             return this.Format(dbm, 2, symbol, withUnit ? "dBm" : null);
         }
@@ -309,9 +310,9 @@ namespace Ralsanex.Otdr
         /// <summary>A propagation delay (s) in ns below one microsecond, else in µs, 3 decimals; the unit used comes back.</summary>
         public string FormatPropagationDelay(double delay, bool withUnit, out Unit unit)
         {
-            unit = Math.Abs(delay) < 1e-6 ? Unit.Nanosecond : Unit.Microsecond;
-            double value = unit == Unit.Nanosecond ? delay * 1e9 : delay * 1e6;
-            return this.Format(value, 3, string.Empty, withUnit ? (unit == Unit.Nanosecond ? "ns" : "\u00b5s") : null);
+            unit = Math.Abs(delay) < 1e-6 ? Unit.ns : Unit.us;
+            double value = unit == Unit.ns ? delay * 1e9 : delay * 1e6;
+            return this.Format(value, 3, string.Empty, withUnit ? (unit == Unit.ns ? "ns" : "\u00b5s") : null);
         }
 
         /// <summary>A wavelength given in m, shown in nm without decimals and without the unit, which callers add.</summary>
@@ -498,7 +499,7 @@ namespace Ralsanex.Otdr
         public string FormatPulse(double pulse, bool withUnit, out Unit unit)
         {
             bool nanoseconds = Math.Abs(pulse) < 1e-6;
-            unit = nanoseconds ? Unit.Nanosecond : Unit.Microsecond;
+            unit = nanoseconds ? Unit.ns : Unit.us;
             return nanoseconds
                 ? this.Format(pulse * 1e9, 0, string.Empty, withUnit ? "ns" : null)
                 : this.Format(pulse * 1e6, 1, string.Empty, withUnit ? "\u00b5s" : null);

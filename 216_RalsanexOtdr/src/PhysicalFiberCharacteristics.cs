@@ -54,7 +54,7 @@ namespace Ralsanex.Otdr
         {
         }
 
-        public PhysicalFiberCharacteristics([Unit(Unit.Meter)] double wavelength, FiberCode fiberCode)
+        public PhysicalFiberCharacteristics([Unit(Unit.m)] double wavelength, FiberCode fiberCode)
         {
             this.fiberCode = fiberCode;
             this.fiberTypes = fiberCode.ToFiberTypes();
@@ -103,7 +103,7 @@ namespace Ralsanex.Otdr
             get { return invariantFiber; }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double StartPosition
         {
             get { return this.startPosition; }
@@ -196,14 +196,14 @@ namespace Ralsanex.Otdr
         }
 
         /// <summary>Round trip time of flight (s) of the distance (m): light goes there and back at c / ior, slowed by the helix factor.</summary>
-        [return: Unit(Unit.Second)]
-        public double ConvertDistanceToTimeOfFlight([Unit(Unit.Meter)] double distance)
+        [return: Unit(Unit.s)]
+        public double ConvertDistanceToTimeOfFlight([Unit(Unit.m)] double distance)
         {
             return distance / (LightSpeedInVaccum * (100.0 - this.helixFactor) / (200.0 * this.ior));
         }
 
-        [return: Unit(Unit.Meter)]
-        public double ConvertTimeOfFlightToDistance([Unit(Unit.Second)] double timeOfFlight)
+        [return: Unit(Unit.m)]
+        public double ConvertTimeOfFlightToDistance([Unit(Unit.s)] double timeOfFlight)
         {
             return timeOfFlight * LightSpeedInVaccum * (100.0 - this.helixFactor) / (200.0 * this.ior);
         }
@@ -229,26 +229,26 @@ namespace Ralsanex.Otdr
         public const double MaximumHelixFactor = 10.0;
 
         /// <summary>The lowest backscatter coefficient (dB) the user may set at the wavelength (m): 10 dB under the fiber's default.</summary>
-        public double GetMinimumRbs([Unit(Unit.Meter)] double wavelength)
+        public double GetMinimumRbs([Unit(Unit.m)] double wavelength)
         {
             return new PhysicalFiberCharacteristics(wavelength, this.fiberCode).Rbs - 10.0;
         }
 
         /// <summary>The highest backscatter coefficient (dB) the user may set at the wavelength (m): 10 dB over the fiber's default.</summary>
-        public double GetMaximumRbs([Unit(Unit.Meter)] double wavelength)
+        public double GetMaximumRbs([Unit(Unit.m)] double wavelength)
         {
             return new PhysicalFiberCharacteristics(wavelength, this.fiberCode).Rbs + 10.0;
         }
 
         /// <summary>The length (m) a round trip time of flight (s) covers in a fiber of that index and helix factor (%).</summary>
-        [return: Unit(Unit.Meter)]
-        public static double FindLengthByIor(double ior, [Unit(Unit.Second)] double timeOfFlight, double helixFactor)
+        [return: Unit(Unit.m)]
+        public static double FindLengthByIor(double ior, [Unit(Unit.s)] double timeOfFlight, double helixFactor)
         {
             return timeOfFlight * LightSpeedInVaccum * (100.0 - helixFactor) / (200.0 * ior);
         }
 
         /// <summary>The index of refraction of a fiber whose length (m) a round trip time of flight (s) covers, at that helix factor (%).</summary>
-        public static double FindIorByLength([Unit(Unit.Meter)] double length, [Unit(Unit.Second)] double timeOfFlight, double helixFactor)
+        public static double FindIorByLength([Unit(Unit.m)] double length, [Unit(Unit.s)] double timeOfFlight, double helixFactor)
         {
             return timeOfFlight * LightSpeedInVaccum * (100.0 - helixFactor) / (200.0 * length);
         }

@@ -49,7 +49,7 @@ namespace Ralsanex.Otdr {
 
     protected virtual void CloneReferenceMembers() {}
 
-    [Unit(Unit.Hertz), DataMember(IsRequired = false)]
+    [Unit(Unit.Hz), DataMember(IsRequired = false)]
     public double Pole {
       get { return pole; }
       set { pole = value; }

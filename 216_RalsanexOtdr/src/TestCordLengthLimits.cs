@@ -90,7 +90,7 @@ namespace Ralsanex.Otdr
 		/// Gets or sets the minimum length for the launch cord (Input Fiber with LEU 1).
 		/// </summary>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumLaunch
 		{
 			get { return minimumLaunch; }
@@ -101,7 +101,7 @@ namespace Ralsanex.Otdr
 		/// Gets or sets the maximum length for the launch cord (Input Fiber with LEU 1).
 		/// </summary>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumLaunch
 		{
 			get { return maximumLaunch; }
@@ -112,7 +112,7 @@ namespace Ralsanex.Otdr
 		/// Gets or sets the minimum length for the receive cord (Ouput Fiber with LEU 2).
 		/// </summary>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumReceive
 		{
 			get { return minimumReceive; }
@@ -124,7 +124,7 @@ namespace Ralsanex.Otdr
 		/// greater than a certain threshold.
 		/// </summary>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumF1AndReceive
 		{
 			get { return minimumF1AndReceive; }
@@ -135,7 +135,7 @@ namespace Ralsanex.Otdr
 		/// Gets or sets the maximum length for the receive cord (Ouput Fiber with LEU 2).
 		/// </summary>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumReceive
 		{
 			get { return maximumReceive; }
@@ -146,7 +146,7 @@ namespace Ralsanex.Otdr
 		/// Gets or sets the minimum length for the remote loop (Input and Output Fiber with LEU 3).
 		/// </summary>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumLoop
 		{
 			get { return minimumLoop; }
@@ -157,7 +157,7 @@ namespace Ralsanex.Otdr
 		/// Gets or sets the maximum length for the remote loop (Input and Output Fiber with LEU 3).
 		/// </summary>
 		[DataMember(IsRequired = false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumLoop
 		{
 			get { return maximumLoop; }

@@ -202,7 +202,7 @@ namespace Ralsanex.Otdr
 		}
 
 
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
         [DataMember(IsRequired = false)]
 		public double MaximumLength
 		{
@@ -211,7 +211,7 @@ namespace Ralsanex.Otdr
 		}
 
 
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Length
 		{
 			get
@@ -239,7 +239,7 @@ namespace Ralsanex.Otdr
 		}
 
 
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double LengthTolerance
 		{
 			get

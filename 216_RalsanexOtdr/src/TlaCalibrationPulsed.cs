@@ -176,17 +176,17 @@ namespace Ralsanex.Otdr
         /// Wavelength is left out of XML because Frequency already carries the same value.
         /// </summary>
         [XmlIgnore]
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             // Wavelength is not stored. It is converted from frequency on each get, and a set
             // overwrites Frequency.
-            get { return Ralsanex.Kernos.Convert.ToUnit(frequency, Unit.MHz, Unit.Meter); }
-            set { frequency = Ralsanex.Kernos.Convert.ToUnit(value, Unit.Meter, Unit.MHz); }
+            get { return Ralsanex.Kernos.Convert.ToUnit(frequency, Unit.MHz, Unit.m); }
+            set { frequency = Ralsanex.Kernos.Convert.ToUnit(value, Unit.m, Unit.MHz); }
         }
         
 
-        [Unit(Unit.Celsius)]
+        [Unit(Unit.C)]
         [DataMember(IsRequired = false)]
         public double LdTemp
         {
@@ -195,7 +195,7 @@ namespace Ralsanex.Otdr
         }
 
 
-        [Unit(Unit.Celsius)]
+        [Unit(Unit.C)]
         [DataMember(IsRequired = false)]
         public double FilterTemp
         {
@@ -257,7 +257,7 @@ namespace Ralsanex.Otdr
         }
 
 
-		[Unit(Unit.Nanosecond)]
+		[Unit(Unit.ns)]
         [DataMember(IsRequired = false)]
         public double PulseWidth
         {
@@ -283,7 +283,7 @@ namespace Ralsanex.Otdr
         }
 
 
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
         [DataMember(IsRequired = false)]
         public double CalibratedLdTemp
         {
@@ -317,7 +317,7 @@ namespace Ralsanex.Otdr
         }
 
 
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
         [DataMember(IsRequired = false)]
         public double ModuleTemperatureAtFilterAdjustment
         {

@@ -557,14 +557,14 @@ namespace Ralsanex.Otdr
                     for (int i = 0; i < trace2.BidirectionalPhysicalEvents.Count; i++)
                     {
                         PhysicalEvent pe = trace2.BidirectionalPhysicalEvents[i];
-                        if ((pe.Status & EventStatus.IsSpanStartEvent) == EventStatus.IsSpanStartEvent)
-                            pe.Status = pe.Status ^ EventStatus.IsSpanStartEvent;
-                        if ((pe.Status & EventStatus.IsSpanEndEvent) == EventStatus.IsSpanEndEvent)
-                            pe.Status = pe.Status ^ EventStatus.IsSpanEndEvent;
+                        if ((pe.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
+                            pe.Status = pe.Status ^ EventStatus.SpanStart;
+                        if ((pe.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
+                            pe.Status = pe.Status ^ EventStatus.SpanEnd;
                         if (i == 0)
-                            pe.Status = pe.Status | EventStatus.IsSpanStartEvent;
+                            pe.Status = pe.Status | EventStatus.SpanStart;
                         if (i == trace2.BidirectionalPhysicalEvents.Count - 1)
-                            pe.Status = pe.Status | EventStatus.IsSpanEndEvent;
+                            pe.Status = pe.Status | EventStatus.SpanEnd;
                     }
                 }
             }

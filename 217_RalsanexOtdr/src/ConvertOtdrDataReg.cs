@@ -1828,17 +1828,17 @@ namespace Ralsanex.Otdr
                     // XOR clears the flag only because this check first confirms that all its bits
                     // are set. An unconditional XOR would switch the flag on for events that
                     // lacked it.
-                    if( (pe.Status & Ralsanex.Otdr.EventStatus.BothSpanStart) == Ralsanex.Otdr.EventStatus.BothSpanStart )	{
-                        pe.Status = pe.Status ^ Ralsanex.Otdr.EventStatus.BothSpanStart;
+                    if( (pe.Status & Ralsanex.Otdr.EventStatus.SpanStart) == Ralsanex.Otdr.EventStatus.SpanStart )	{
+                        pe.Status = pe.Status ^ Ralsanex.Otdr.EventStatus.SpanStart;
                     }
-                    if( (pe.Status & Ralsanex.Otdr.EventStatus.BothSpanEnd) == Ralsanex.Otdr.EventStatus.BothSpanEnd ) {
-                        pe.Status = pe.Status ^ Ralsanex.Otdr.EventStatus.BothSpanEnd;
+                    if( (pe.Status & Ralsanex.Otdr.EventStatus.SpanEnd) == Ralsanex.Otdr.EventStatus.SpanEnd ) {
+                        pe.Status = pe.Status ^ Ralsanex.Otdr.EventStatus.SpanEnd;
                     }
                     if( i == 0 ) {
-                        pe.Status = pe.Status | Ralsanex.Otdr.EventStatus.BothSpanStart;
+                        pe.Status = pe.Status | Ralsanex.Otdr.EventStatus.SpanStart;
                     }
                     if( i == newTrace.BidirectionalPhysicalEvents.Count-1 ) {
-                        pe.Status = pe.Status | Ralsanex.Otdr.EventStatus.BothSpanEnd;
+                        pe.Status = pe.Status | Ralsanex.Otdr.EventStatus.SpanEnd;
                     }
                 }
             }

@@ -87,7 +87,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 		
 		#region Properties
 
-		[UnitAttribute(Unit.TimeSeconds)]
+		[UnitAttribute(Unit.s)]
 		public double OriginSec
 		{
 			get

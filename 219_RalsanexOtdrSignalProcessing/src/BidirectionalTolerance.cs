@@ -24,7 +24,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
     public BidirectionalTolerance() { }
 
-    public BidirectionalTolerance([UnitAttribute(Unit.ConversionPerMeter)] double pulse, [UnitAttribute(Unit.Meter)] double tolerance)
+    public BidirectionalTolerance([UnitAttribute(Unit.m)] double pulse, [UnitAttribute(Unit.m)] double tolerance)
     {
       this.pulse = pulse;
       this.tolerance = tolerance;
@@ -88,14 +88,14 @@ namespace Ralsanex.Otdr.SignalProcessing
 
     #region Public Properties
 
-    [UnitAttribute(Unit.ConversionPerMeter)]
+    [UnitAttribute(Unit.m)]
     public double Pulse
     {
       set { pulse = value; }
       get { return this.pulse; }
     }
 
-    [UnitAttribute(Unit.Meter)]
+    [UnitAttribute(Unit.m)]
     public double Tolerance
     {
       set { tolerance = value; }

@@ -86,7 +86,7 @@ namespace Ralsanex.Otdr.SignalProcessing
     /// the end marker. Returns NaN unless both markers were found and at least one loss counted,
     /// e.g. losses 0.1 and 0.3 give 0.2.
     /// </summary>
-    [UnitAttribute(Unit.DecibelPower)]
+    [UnitAttribute(Unit.dB)]
     public double AverageSpliceLoss
     {
       get
@@ -147,7 +147,7 @@ namespace Ralsanex.Otdr.SignalProcessing
     /// Same span walk as AverageSpliceLoss; NaN marks "no value yet" so the first counted loss
     /// seeds the maximum. Stays NaN if no splice in the span has a loss.
     /// </summary>
-    [UnitAttribute(Unit.DecibelPower)]
+    [UnitAttribute(Unit.dB)]
     public double MaximumSpliceLoss
     {
       get
@@ -204,7 +204,7 @@ namespace Ralsanex.Otdr.SignalProcessing
     /// Sums event and fiber section losses from the span start to the span end in table order. Both
     /// span events must exist, otherwise NaN; NaN losses are skipped rather than poisoning the sum.
     /// </summary>
-    [UnitAttribute(Unit.DecibelPower)]
+    [UnitAttribute(Unit.dB)]
     public double SpanLoss
     {
       get
@@ -272,7 +272,7 @@ namespace Ralsanex.Otdr.SignalProcessing
     /// This method will return the same cumulative loss value after the span is exceeded,
     /// so there is no point in calling beyond the span.
     /// </summary>
-    [return: UnitAttribute(Unit.DecibelPower)]
+    [return: UnitAttribute(Unit.dB)]
     public double AddCumulativeLoss(Event eventToAdd, EventCollection eventCollection)
     {
       // Events outside the span, or a missing collection or span marker, give NaN without touching
@@ -326,7 +326,7 @@ namespace Ralsanex.Otdr.SignalProcessing
     /// This is not necessarily the measured length of the span by other
     /// means.  The actual length is subject to correction factors.
     /// </summary>
-    [UnitAttribute(Unit.Meter)]
+    [UnitAttribute(Unit.m)]
     public double SpanLength
     {
       get

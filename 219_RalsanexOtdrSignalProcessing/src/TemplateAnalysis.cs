@@ -71,7 +71,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 		private bool applyRefSpans = true;
 		private bool copyJobInfo = true;
 
-		[Unit(Ralsanex.Kernos.Unit.OpticalDistance)]
+		[Unit(Ralsanex.Kernos.Unit.m)]
 		public double TolerancePosition
 		{
 			get { return tolerance; }

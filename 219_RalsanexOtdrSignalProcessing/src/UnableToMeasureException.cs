@@ -130,12 +130,12 @@ namespace Ralsanex.Otdr.SignalProcessing
             {
                if (System.Globalization.RegionInfo.CurrentRegion.IsMetric)
                {
-                  return Unit.meter;
+                  return Unit.m;
                }
                else
                {
                   // Generally the United States, Liberia and Myanmar use non-metric units
-                  return Unit.inch;
+                  return Unit.@in;
                }
             }
 
@@ -175,12 +175,12 @@ namespace Ralsanex.Otdr.SignalProcessing
       {
          if (this.autoScaleUnitOfLength)
          {
-            return Ralsanex.Kernos.Convert.ToUnit(value, Unit.meter, this.UnitOfLength, out unitUsed);
+            return Ralsanex.Kernos.Convert.ToUnit(value, Unit.m, this.UnitOfLength, out unitUsed);
          }
          else
          {
             unitUsed = this.UnitOfLength;
-            return Ralsanex.Kernos.Convert.ToUnit(value, Unit.meter, unitUsed);
+            return Ralsanex.Kernos.Convert.ToUnit(value, Unit.m, unitUsed);
          }
       }
 

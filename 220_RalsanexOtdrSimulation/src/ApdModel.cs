@@ -94,14 +94,14 @@ namespace Ralsanex.Otdr.Simulation
 
 		#region public properties
 
-		[Unit(Unit.Wavelength)]
+		[Unit(Unit.m)]
 		public double Wavelength 
 		{
 			get { return this.wavelength; }
 			set { this.wavelength = value; }
 		}
 
-		[Unit(Unit.Voltage)]
+		[Unit(Unit.V)]
 		public double Vbr 
 		{
 			get { return this.vbr; }

@@ -95,7 +95,7 @@ namespace Ralsanex.Otdr.Simulation
 
 
 		#region properties
-		[Unit(Unit.Power)]
+		[Unit(Unit.W)]
 		public double LiveFiberPower 
 		{
 			get { return this.liveFiberPower; }

@@ -315,7 +315,7 @@ namespace Ralsanex.Otdr.Simulation
 		/// Gets or sets the length of this <see cref="OpticalElement"/> in meters.
 		/// </summary>
 		/// <value>The length in meters or <see langword="null"/> if not used.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public Nullable<double> Length
 		{
 			get { return length; }
@@ -544,7 +544,7 @@ namespace Ralsanex.Otdr.Simulation
             /// Gets or sets the position of this <see cref="PhysicalEvent"/>.
             /// </summary>
             /// <value>The positon in meters.</value>
-            [Unit(Unit.Meter)]
+            [Unit(Unit.m)]
             public double Position
             {
                 get { return position; }
@@ -555,7 +555,7 @@ namespace Ralsanex.Otdr.Simulation
             /// <summary>
             /// Gets or sets the loss for this <see cref="PhysicalEvent"/>.
             /// </summary>
-            [Unit(Unit.dBPositiveScale)]
+            [Unit(Unit.dB)]
             public Nullable<double> Loss
             {
                 get { return loss; }

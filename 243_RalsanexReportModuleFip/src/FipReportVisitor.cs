@@ -230,7 +230,7 @@ namespace Ralsanex.Report.Module.Fip
             this.Reporter.FieldValue("FipInfoModel", Properties.Resources.FIPINFO_MODEL); // $NON-NLS-1
             this.Reporter.FieldValue("FipInfoSN", Properties.Resources.FIPINFO_SN); // $NON-NLS-1
             this.Reporter.FieldValue("FipInfoFirmware", Properties.Resources.FIPINFO_FIRMWARE); // $NON-NLS-1
-            this.Reporter.FieldValue("DiameterUnit", Ralsanex.Kernos.Convert.ToString(Unit.Micrometer)); // $NON-NLS-1
+            this.Reporter.FieldValue("DiameterUnit", Ralsanex.Kernos.Convert.ToString(Unit.um)); // $NON-NLS-1
             this.Reporter.FieldValue("Zones", Properties.Resources.RESULTS_ZONE); // $NON-NLS-1
             this.Reporter.FieldValue("ZonesDiameter", Properties.Resources.RESULTS_ZONEDIAMETER); // $NON-NLS-1
             this.Reporter.FieldValue("PowerMeterTitle", Properties.Resources.OPM_RESULTS_TITLE); // $NON-NLS-1
@@ -594,7 +594,7 @@ namespace Ralsanex.Report.Module.Fip
             {
                 // Process fiber cladding connector type
                 string cladDiam = string.Empty;
-                cladDiam = string.Format("{0} {1}", measure.AnalysisSetupBase.CladdingSize, Ralsanex.Kernos.Convert.ToString(Unit.Micrometer));   // $NON-NLS-1
+                cladDiam = string.Format("{0} {1}", measure.AnalysisSetupBase.CladdingSize, Ralsanex.Kernos.Convert.ToString(Unit.um));   // $NON-NLS-1
 
                 this.Reporter.FieldValue("ConnectorType", Resources.GetDescription(measure.AnalysisSetupBase.ConnectorType)); // $NON-NLS-1
                 this.Reporter.FieldValue("CladdingDiameterValue", cladDiam); // $NON-NLS-1
@@ -1225,7 +1225,7 @@ namespace Ralsanex.Report.Module.Fip
         {
             // Wavelength is stored in meters and shown as truncated whole nanometers in invariant
             // form. Example: 1.55e-6 gives "1550".
-            return ((int)Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.meter, Unit.Nanometer)).ToString(CultureInfo.InvariantCulture);
+            return ((int)Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.m, Unit.nm)).ToString(CultureInfo.InvariantCulture);
         }
 
         private string GetPowerStatus(PMMeasureData opm)
@@ -1270,7 +1270,7 @@ namespace Ralsanex.Report.Module.Fip
         /// </summary>
         private static string GetSize(Criterion<Defect> crit)
         {
-            int int1Value = (int)Ralsanex.Kernos.Convert.ToUnit(crit.MinimumSize, Unit.meter, Unit.Micrometer);
+            int int1Value = (int)Ralsanex.Kernos.Convert.ToUnit(crit.MinimumSize, Unit.m, Unit.um);
             string int2Value = string.Empty;
 
             StringBuilder stringb = new StringBuilder();
@@ -1279,7 +1279,7 @@ namespace Ralsanex.Report.Module.Fip
 
             // If criterion, maxSize is infinity
             int2Value = double.IsInfinity(crit.MaximumSize) ? Properties.Resources.SYMBOL_INFINITY :
-                ((int)Ralsanex.Kernos.Convert.ToUnit(crit.MaximumSize, Unit.meter, Unit.Micrometer)).ToString();
+                ((int)Ralsanex.Kernos.Convert.ToUnit(crit.MaximumSize, Unit.m, Unit.um)).ToString();
             stringb.Append(" ≤ "); // $NON-NLS-1
             stringb.Append(Properties.Resources.size);
             stringb.Append(" < "); // $NON-NLS-1
@@ -1290,7 +1290,7 @@ namespace Ralsanex.Report.Module.Fip
 
         private static string GetSize(Criterion<Scratch> crit)
         {
-            int int1Value = (int)Ralsanex.Kernos.Convert.ToUnit(crit.MinimumSize, Unit.meter, Unit.Micrometer);
+            int int1Value = (int)Ralsanex.Kernos.Convert.ToUnit(crit.MinimumSize, Unit.m, Unit.um);
             string int2Value = string.Empty;
             StringBuilder stringb = new StringBuilder();
 
@@ -1299,7 +1299,7 @@ namespace Ralsanex.Report.Module.Fip
             // If criterion, maxSize is infinity
             if (!double.IsInfinity(crit.MaximumSize))
             {
-                int2Value = ((int)Ralsanex.Kernos.Convert.ToUnit(crit.MaximumSize, Unit.meter, Unit.Micrometer)).ToString();
+                int2Value = ((int)Ralsanex.Kernos.Convert.ToUnit(crit.MaximumSize, Unit.m, Unit.um)).ToString();
             }
             else
             {
@@ -1368,7 +1368,7 @@ namespace Ralsanex.Report.Module.Fip
 
             if (!double.IsInfinity(diameter))
             {
-                return Ralsanex.Kernos.Convert.ToUnit(diameter, Unit.meter, Unit.Micrometer).ToString(CultureInfo.InvariantCulture);
+                return Ralsanex.Kernos.Convert.ToUnit(diameter, Unit.m, Unit.um).ToString(CultureInfo.InvariantCulture);
             }
 
             return diameter.ToString(CultureInfo.InvariantCulture);

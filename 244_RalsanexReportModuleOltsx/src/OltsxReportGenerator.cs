@@ -35,7 +35,7 @@ namespace Ralsanex.Report.Module.Oltsx
         #region Constructors
 
         public OltsxReportGenerator(byte[] rawData, Unit distanceUnit, string userFileName)
-            : this(rawData, distanceUnit, Unit.DecibelsFull, ReportFormat.PDF, userFileName, 0)
+            : this(rawData, distanceUnit, Unit.dB, ReportFormat.PDF, userFileName, 0)
         {
         }
 
@@ -69,7 +69,7 @@ namespace Ralsanex.Report.Module.Oltsx
         }
 
         public OltsxReportGenerator(OltsData data, Unit distanceUnit, string userFileName)
-            : this(data, distanceUnit, Unit.DecibelsFull, ReportFormat.PDF, userFileName, null, null, 0)
+            : this(data, distanceUnit, Unit.dB, ReportFormat.PDF, userFileName, null, null, 0)
         {
         }
 
@@ -598,15 +598,15 @@ namespace Ralsanex.Report.Module.Oltsx
         {
             switch (unit)
             {
-                case Unit.Feet:
+                case Unit.ft:
                     return EDistanceUnit.Ft;
-                case Unit.Meter:
+                case Unit.m:
                     return EDistanceUnit.M;
-                case Unit.Kilofoot:
+                case Unit.kft:
                     return EDistanceUnit.Kft;
-                case Unit.Kilometer:
+                case Unit.km:
                     return EDistanceUnit.Km;
-                case Unit.Miles:
+                case Unit.mi:
                     return EDistanceUnit.Mi;
                 default:
                     return EDistanceUnit.M;
@@ -617,15 +617,15 @@ namespace Ralsanex.Report.Module.Oltsx
         {
             switch (unit)
             {
-                case Unit.Feet:
+                case Unit.ft:
                     return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Ft;
-                case Unit.Meter:
+                case Unit.m:
                     return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.M;
-                case Unit.Kilofoot:
+                case Unit.kft:
                     return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Kft;
-                case Unit.Kilometer:
+                case Unit.km:
                     return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Km;
-                case Unit.Miles:
+                case Unit.mi:
                     return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Mi;
                 default:
                     return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.M;

@@ -55,7 +55,7 @@ namespace Ralsanex.Seda
 
         #region Properties
 
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         [DataMember(IsRequired = false)]
         public double AdcPipelinePatchDurationToApply
         {
@@ -63,7 +63,7 @@ namespace Ralsanex.Seda
             set { adcPipelinePatchDurationToApply = value; }
         }
 
-        [Unit(Unit.Hertz)]
+        [Unit(Unit.Hz)]
         [DataMember(IsRequired = false)]
         public double AdcPipelinePatchFilterBandwidth
         {

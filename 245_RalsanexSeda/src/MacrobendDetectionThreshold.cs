@@ -68,7 +68,7 @@ namespace Ralsanex.Seda
         /// <summary>
         /// Wavelengths are in metres, e.g. 1550e-9 for 1550 nm.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double FirstWavelength
         {
@@ -76,7 +76,7 @@ namespace Ralsanex.Seda
             set { firstWavelength = value; }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double SecondWavelength
         {
@@ -88,7 +88,7 @@ namespace Ralsanex.Seda
         /// The threshold is in dB. Any value is accepted, including values outside the static
         /// limits.
         /// </summary>
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         [DataMember(IsRequired = false)]
         public double Threshold
         {

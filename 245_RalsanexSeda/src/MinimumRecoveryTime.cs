@@ -55,7 +55,7 @@ namespace Ralsanex.Seda
             set { peakToRbs = value; }
         }
 
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         [DataMember(IsRequired = false)]
         public double Value
         {

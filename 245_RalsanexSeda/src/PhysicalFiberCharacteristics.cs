@@ -166,7 +166,7 @@ namespace Ralsanex.Seda
 		{
 		}		
 		
-		public PhysicalFiberCharacteristics([Kernos.Unit(Kernos.Unit.Meter)] double wavelength, Kernos.Optical.FiberCode fiberCode)
+		public PhysicalFiberCharacteristics([Kernos.Unit(Kernos.Unit.m)] double wavelength, Kernos.Optical.FiberCode fiberCode)
 		{
 			this.fiberCode = fiberCode;
 		    fiberTypes = this.fiberCode.ToFiberTypes();
@@ -210,7 +210,7 @@ namespace Ralsanex.Seda
 		/// First derives every value from the code that fiberTypes maps to, then keeps the caller's
 		/// exact fiberTypes instead of the one derived from that code.
 		/// </summary>
-		public PhysicalFiberCharacteristics([Kernos.Unit(Kernos.Unit.Meter)] double wavelength, FiberTypes fiberTypes)
+		public PhysicalFiberCharacteristics([Kernos.Unit(Kernos.Unit.m)] double wavelength, FiberTypes fiberTypes)
 			: this(wavelength, fiberTypes.ToFiberCode())
 		{
 			this.fiberTypes = fiberTypes;
@@ -258,7 +258,7 @@ namespace Ralsanex.Seda
 		#endregion
 		#region Serialization and Normal Properties
 		[DataMember(IsRequired = false)]
-		[Kernos.Unit(Kernos.Unit.Meter)]
+		[Kernos.Unit(Kernos.Unit.m)]
 		public double StartPosition
 		{
 			get
@@ -293,7 +293,7 @@ namespace Ralsanex.Seda
 
 		#region Serialization and Normal Properties
 		[DataMember(IsRequired = false)]
-		[Kernos.Unit(Kernos.Unit.AttenuationOpticalPower10log)]
+		[Kernos.Unit(Kernos.Unit.dB)]
 		public double Rbs
 		{
 			get
@@ -330,7 +330,7 @@ namespace Ralsanex.Seda
 		/// A new instance is built for the given wavelength, so this object's own Rbs is ignored.
 		/// The result is the table value minus 10 dB.
 		/// </summary>
-		[return: Kernos.Unit(Kernos.Unit.AttenuationOpticalPower10log)]
+		[return: Kernos.Unit(Kernos.Unit.dB)]
 		public double GetMinimumRbs(double wavelength)
 		{
 			PhysicalFiberCharacteristics physicalFiber = new PhysicalFiberCharacteristics(wavelength, fiberCode);
@@ -338,7 +338,7 @@ namespace Ralsanex.Seda
 			return physicalFiber.Rbs - 10.0;
 		}
 		
-		[return: Kernos.Unit(Kernos.Unit.AttenuationOpticalPower10log)]
+		[return: Kernos.Unit(Kernos.Unit.dB)]
 		public static double GetMinimumRbs(double wavelength, Kernos.Optical.FiberCode fiberCode)
 		{
 			PhysicalFiberCharacteristics physicalFiber = new PhysicalFiberCharacteristics(wavelength, fiberCode);
@@ -346,7 +346,7 @@ namespace Ralsanex.Seda
 			return physicalFiber.Rbs - 10.0;
 		}
 		
-		[return: Kernos.Unit(Kernos.Unit.AttenuationOpticalPower10log)]
+		[return: Kernos.Unit(Kernos.Unit.dB)]
 		public static double GetMinimumRbs(double wavelength, FiberTypes fiberTypes)
 		{
 			PhysicalFiberCharacteristics physicalFiber = new PhysicalFiberCharacteristics(wavelength, fiberTypes);
@@ -354,7 +354,7 @@ namespace Ralsanex.Seda
 			return physicalFiber.Rbs - 10.0;
 		}
 		
-		[return: Kernos.Unit(Kernos.Unit.AttenuationOpticalPower10log)]
+		[return: Kernos.Unit(Kernos.Unit.dB)]
 		public double GetMaximumRbs(double wavelength)
 		{
 			PhysicalFiberCharacteristics physicalFiber = new PhysicalFiberCharacteristics(wavelength, fiberCode);
@@ -362,7 +362,7 @@ namespace Ralsanex.Seda
 			return physicalFiber.Rbs + 10.0;
 		}
 		
-		[return: Kernos.Unit(Kernos.Unit.AttenuationOpticalPower10log)]
+		[return: Kernos.Unit(Kernos.Unit.dB)]
 		public static double GetMaximumRbs(double wavelength, Kernos.Optical.FiberCode fiberCode)
 		{
 			PhysicalFiberCharacteristics physicalFiber = new PhysicalFiberCharacteristics(wavelength, fiberCode);
@@ -370,7 +370,7 @@ namespace Ralsanex.Seda
 			return physicalFiber.Rbs + 10.0;
 		}
 		
-		[return: Kernos.Unit(Kernos.Unit.AttenuationOpticalPower10log)]
+		[return: Kernos.Unit(Kernos.Unit.dB)]
 		public static double GetMaximumRbs(double wavelength, FiberTypes fiberTypes)
 		{
 			PhysicalFiberCharacteristics physicalFiber = new PhysicalFiberCharacteristics(wavelength, fiberTypes);
@@ -380,7 +380,7 @@ namespace Ralsanex.Seda
 		#endregion
 		
 		#region Serialization and Normal Properties
-		[Kernos.Unit(Kernos.Unit.Percentage)]
+		[Kernos.Unit(Kernos.Unit.Percent)]
 		[DataMember(IsRequired = false)]
 		public double HelixFactor
 		{
@@ -394,9 +394,9 @@ namespace Ralsanex.Seda
 			}
 		}
 		
-		[Kernos.Unit(Kernos.Unit.Percentage)]
+		[Kernos.Unit(Kernos.Unit.Percent)]
 		public static double MinimumHelixFactor { get { return 0.0; } }
-		[Kernos.Unit(Kernos.Unit.Percentage)]
+		[Kernos.Unit(Kernos.Unit.Percent)]
 		public static double MaximumHelixFactor { get { return 10.0; } }
 		#endregion
 
@@ -600,22 +600,22 @@ namespace Ralsanex.Seda
         /// Group speed = c × (100 - helix%) / (200 × ior). The 200 combines percent (/100) with
         /// halving for the round trip.
         /// </summary>
-        [return: Kernos.Unit(Kernos.Unit.Second)]
-		public double ConvertDistanceToTimeOfFlight([Kernos.Unit(Kernos.Unit.Meter)] double distance)
+        [return: Kernos.Unit(Kernos.Unit.s)]
+		public double ConvertDistanceToTimeOfFlight([Kernos.Unit(Kernos.Unit.m)] double distance)
 		{
 			// For example, with ior 1.468 and helix 0, the speed is 299792458 / 2.936, about
 			// 1.021e8 m/s. So 1 µs corresponds to about 102.1 m.
 			return distance / (LightSpeedInVaccum * (100.0 - helixFactor) / (200.0 * ior));
 		}
 		
-		[return: Kernos.Unit(Kernos.Unit.Meter)]
-		public double ConvertTimeOfFlightToDistance([Kernos.Unit(Kernos.Unit.Second)] double timeOfFlight)
+		[return: Kernos.Unit(Kernos.Unit.m)]
+		public double ConvertTimeOfFlightToDistance([Kernos.Unit(Kernos.Unit.s)] double timeOfFlight)
         {
 			return timeOfFlight * LightSpeedInVaccum * (100.0 - helixFactor) / (200.0 * ior);
 		}
 		
-        [return: Kernos.Unit(Kernos.Unit.Meter)]
-		public static double FindLengthByIor(double ior, [Kernos.Unit(Kernos.Unit.Second)] double timeOfFlight, [Kernos.Unit(Kernos.Unit.Percentage)] double helixFactor)
+        [return: Kernos.Unit(Kernos.Unit.m)]
+		public static double FindLengthByIor(double ior, [Kernos.Unit(Kernos.Unit.s)] double timeOfFlight, [Kernos.Unit(Kernos.Unit.Percent)] double helixFactor)
 		{
 			return LightSpeedInVaccum * timeOfFlight * (100.0 - helixFactor) / (200.0 * ior);
 		}
@@ -623,7 +623,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Uses the same formula as FindLengthByIor with length in place of ior.
 		/// </summary>
-		public static double FindIorByLength([Kernos.Unit(Kernos.Unit.Meter)] double length, [Kernos.Unit(Kernos.Unit.Second)] double timeOfFlight, [Kernos.Unit(Kernos.Unit.Percentage)] double helixFactor)
+		public static double FindIorByLength([Kernos.Unit(Kernos.Unit.m)] double length, [Kernos.Unit(Kernos.Unit.s)] double timeOfFlight, [Kernos.Unit(Kernos.Unit.Percent)] double helixFactor)
         {
 			return LightSpeedInVaccum * timeOfFlight * (100.0 - helixFactor) / (200.0 * length);
 		}

@@ -65,7 +65,7 @@ namespace Ralsanex.Seda
 
         #region Properties
 
-        [Kernos.Unit(Kernos.Unit.Hertz)]
+        [Kernos.Unit(Kernos.Unit.Hz)]
         public double Frequency
         {
             get { return frequency; }
@@ -77,8 +77,8 @@ namespace Ralsanex.Seda
         /// </summary>
         public double Wavelength
         {
-            get { return Kernos.Convert.ToUnit(frequency, Kernos.Unit.Hertz, Kernos.Unit.Meter); }
-            set { frequency = Kernos.Convert.ToUnit(value, Kernos.Unit.Meter, Kernos.Unit.Hertz); }
+            get { return Kernos.Convert.ToUnit(frequency, Kernos.Unit.Hz, Kernos.Unit.m); }
+            set { frequency = Kernos.Convert.ToUnit(value, Kernos.Unit.m, Kernos.Unit.Hz); }
         }
 
         public PolarizationData Px1

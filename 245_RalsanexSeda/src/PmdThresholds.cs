@@ -17,7 +17,7 @@ namespace Ralsanex.Seda
 
         public bool? Standard { get; set; }
 
-        [Kernos.Unit(Kernos.Unit.Picosecond)]
+        [Kernos.Unit(Kernos.Unit.ps)]
         public double? PmdMax { get; set; }
 
         public bool? PmdMaxEnabled { get; set; }

@@ -16,7 +16,7 @@ namespace Ralsanex.Seda
         private double snr;
         private double wavelength;
 
-        [Kernos.Unit(Kernos.Unit.Picosecond)]
+        [Kernos.Unit(Kernos.Unit.ps)]
         public Kernos.MeasureValue RelativeGroupDelay
         {
             get
@@ -36,7 +36,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Kernos.Unit(Kernos.Unit.Picosecond)]
+        [Kernos.Unit(Kernos.Unit.ps)]
         public Kernos.MeasureValue FittedRelativeGroupDelay
         {
             get
@@ -84,7 +84,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Kernos.Unit(Kernos.Unit.LinearRatio)]
+        [Kernos.Unit(Kernos.Unit.Ratio)]
         public double Snr
         {
             get
@@ -98,7 +98,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Kernos.Unit(Kernos.Unit.Micrometer)]
+        [Kernos.Unit(Kernos.Unit.um)]
         public double Wavelength
         {
             get

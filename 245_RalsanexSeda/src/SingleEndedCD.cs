@@ -130,21 +130,21 @@ namespace Ralsanex.Seda
             set => this.minimumDispersionValue = value;
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double? AnalysisRangeFirstWavelength
         {
             get => this.analysisRangeFirstWavelength;
             set => this.analysisRangeFirstWavelength = value;
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double? AnalysisRangeLastWavelength
         {
             get => this.analysisRangeLastWavelength;
             set => this.analysisRangeLastWavelength = value;
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [Obsolete("Use CDResults[0].Wavelength instead.")]
         public double? Wavelength
         {
@@ -251,7 +251,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double? LambdaZero
         {
             get => this.lambdaZero;
@@ -280,7 +280,7 @@ namespace Ralsanex.Seda
             set => this.fit = value;
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double? FiberLength
         {
             get => this.fiberLength;
@@ -305,7 +305,7 @@ namespace Ralsanex.Seda
             set => this.automaticWavelengthRangeSelection = value;
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double? AcquisitionRangeFirstWavelength {
             get {
                 return acquisitionRangeFirstWavelength;
@@ -315,7 +315,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double? AcquisitionRangeLastWavelength {
             get {
                 return acquisitionRangeLastWavelength;
@@ -325,7 +325,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double? SettingAcquisitionRangeFirstWavelength {
             get {
                 return settingAcquisitionRangeFirstWavelength;
@@ -335,7 +335,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double? SettingAcquisitionRangeLastWavelength {
             get {
                 return settingAcquisitionRangeLastWavelength;
@@ -360,7 +360,7 @@ namespace Ralsanex.Seda
             return 0.0;
         }
 
-        [Unit(Unit.Kelvin)]
+        [Unit(Unit.K)]
         public double? TbfTemperature {
             get {
                 return tbfTemperature;
@@ -370,7 +370,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.Kelvin)]
+        [Unit(Unit.K)]
         public double? ModuleTemperature {
             get {
                 return moduleTemperature;
@@ -407,7 +407,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.GigaHertz)]
+        [Unit(Unit.GHz)]
         public double? Bandwidth {
             get {
                 return bandwidth;
@@ -417,7 +417,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? BaseClockPeriod {
             get {
                 return baseClockPeriod;
@@ -436,7 +436,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? Pulse {
             get {
                 return pulse;
@@ -449,7 +449,7 @@ namespace Ralsanex.Seda
         /// <summary>
         /// Return the delta t between two samples in picoseconds
         /// </summary>
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? DeltaT {
             get {
                 // The phase check guards the division. For example, a 10 ps base clock with a
@@ -511,7 +511,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? PulseSamplingDelay {
             get {
                 return pulseSamplingDelay;
@@ -521,7 +521,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? RangeStart {
             get {
                 return rangeStart;
@@ -531,7 +531,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? RangeEnd {
             get {
                 return rangeEnd;
@@ -541,7 +541,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? RepetitionPeriod {
             get {
                 return repetitionPeriod;
@@ -551,7 +551,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? TimeFromLaserToOutputConnector {
             get {
                 return timeFromLaserToOutputConnector;
@@ -561,7 +561,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PicoSecond)]
+        [Unit(Unit.ps)]
         public double? TimeToOutputConnector {
             get {
                 return timeToOutputConnector;
@@ -571,7 +571,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.Kelvin)]
+        [Unit(Unit.K)]
         public double? ApdTemperature {
             get {
                 return apdTemperature;
@@ -645,11 +645,11 @@ namespace Ralsanex.Seda
         /// 10 gives 10^2 = 100, which is then divided by the base-sum scale and multiplied by
         /// WattPerLsb. Throws when NormalizationExponent or either typical gain is null.
         /// </summary>
-        [return: Unit(Unit.MilliWatt)]
+        [return: Unit(Unit.mW)]
         public double? GetApdOpticalPowerValue(double value)
         {
             var baseSumExponent = Math.Pow(2, this.normalizationExponent.Value - this.baseSumBits);
-            return Ralsanex.Kernos.Convert.ToUnit(Math.Pow(10, value / 5) / baseSumExponent * this.WattPerLsb.Value, Unit.Volt, Unit.MilliWatt);
+            return Ralsanex.Kernos.Convert.ToUnit(Math.Pow(10, value / 5) / baseSumExponent * this.WattPerLsb.Value, Unit.V, Unit.mW);
         }
         #endregion
 

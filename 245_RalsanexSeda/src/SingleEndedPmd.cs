@@ -185,7 +185,7 @@ namespace Ralsanex.Seda
         /// Gets or Sets the Fiber Length used to compute the Pmd Coefficient. 
         /// If the fiber length was measured by pmd instrument this value is 0.0
         /// </summary>
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public double? FiberLength
         {
             get { return this.fiberLength; }
@@ -299,14 +299,14 @@ namespace Ralsanex.Seda
             return numerator;
         }
 
-        [Unit(Unit.Celsius)]
+        [Unit(Unit.C)]
         public double? TbfTemperature
         {
             get { return this.tbfTemperature; }
             set { this.tbfTemperature = value; }
         }
 
-        [Unit(Unit.Celsius)]
+        [Unit(Unit.C)]
         public double? ModuleTemperature
         {
             get { return this.moduleTemperature; }
@@ -398,7 +398,7 @@ namespace Ralsanex.Seda
             set { this.gainMode = value; }
         }
 
-        [Unit(Unit.PositivePowerRatio)]
+        [Unit(Unit.Ratio)]
         public double? InternalModuleReflection
         {
             get { return this.internalModuleReflection; }
@@ -492,7 +492,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.Celsius)]
+        [Unit(Unit.C)]
         public double? ApdTemperature
         {
             get { return this.apdTemperature; }
@@ -535,7 +535,7 @@ namespace Ralsanex.Seda
             }
         }
 
-        [Unit(Unit.PositivePowerRatio)]
+        [Unit(Unit.Ratio)]
         public double? PeakToAsePowerRatio
         {
             get { return this.peakToAsePowerRatio; }
@@ -592,7 +592,7 @@ namespace Ralsanex.Seda
         /// <summary>
         /// Returns null unless both gains, the exponent and the sum bits are all known.
         /// </summary>
-        [return: Unit(Unit.Dbm)]
+        [return: Unit(Unit.dBm)]
         public double? GetApdOpticalPowerValue(double value)
         {
             double ratio;
@@ -608,7 +608,7 @@ namespace Ralsanex.Seda
             // WattPerLsb before the Ampere to dBm conversion.
             value = System.Math.Pow(10.0, (value / 5.0)) / ratio;
 
-            return Kernos.Convert.ToUnit(value * this.WattPerLsb.Value, Unit.Ampere, Unit.Dbm);
+            return Kernos.Convert.ToUnit(value * this.WattPerLsb.Value, Unit.A, Unit.dBm);
         }
 
         /// <summary>

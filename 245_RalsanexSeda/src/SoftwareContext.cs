@@ -85,7 +85,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the position of sub-cursor A.
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		[DataMember(IsRequired=false)]
 		public double SubCursorA
 		{
@@ -97,7 +97,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the position of cursor A.
 		/// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
 		[DataMember(IsRequired=false)]
 		public double CursorA
 		{
@@ -109,7 +109,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the position of cursor B.
 		/// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
 		[DataMember(IsRequired=false)]
 		public double CursorB
 		{
@@ -121,7 +121,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the position of sub-cursor B.
 		/// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
 		[DataMember(IsRequired=false)]
 		public double SubCursorB
 		{
@@ -155,7 +155,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the horizontal zoom offset.
 		/// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
 		[DataMember(IsRequired=false)]
 		public double HorizontalOffset
 		{
@@ -167,7 +167,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the vertical zoom offset.
 		/// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
 		[DataMember(IsRequired=false)]
 		public double VerticalOffset
 		{
@@ -202,7 +202,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the manual zoom Xmin.
 		/// </summary>
-		[Unit(Unit.Millisecond)]
+		[Unit(Unit.ms)]
 		[DataMember(IsRequired=false)]
 		public double ManualZoomXMin
 		{
@@ -219,7 +219,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the manual zoom Xmax.
 		/// </summary>
-		[Unit(Unit.Millisecond)]
+		[Unit(Unit.ms)]
 		[DataMember(IsRequired=false)]
 		public double ManualZoomXMax
 		{
@@ -231,7 +231,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the manual zoom Ymin.
 		/// </summary>
-		[Unit(Unit.DecibelMilliWatt)]
+		[Unit(Unit.dBm)]
 		[DataMember(IsRequired=false)]
 		public double ManualZoomYMin
 		{
@@ -243,7 +243,7 @@ namespace Ralsanex.Seda
 		/// <summary>
 		/// Gets or sets the manual zoom Ymax.
 		/// </summary>
-		[Unit(Unit.DecibelMilliWatt)]
+		[Unit(Unit.dBm)]
 		[DataMember(IsRequired=false)]
 		public double ManualZoomYMax
 		{

@@ -79,7 +79,7 @@ namespace Ralsanex.Seda
 		/// Gets or sets the minimum launch fiber length.
 		/// </summary>
 		[DataMember(IsRequired=false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumLaunch
 		{
 			get { return minimumLaunch; }
@@ -91,7 +91,7 @@ namespace Ralsanex.Seda
 		/// Gets or sets the maximum launch fiber length.
 		/// </summary>
 		[DataMember(IsRequired=false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumLaunch
 		{
 			get { return maximumLaunch; }
@@ -103,7 +103,7 @@ namespace Ralsanex.Seda
 		/// Gets or sets the minimum receive fiber length.
 		/// </summary>
 		[DataMember(IsRequired=false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumReceive
 		{
 			get { return minimumReceive; }
@@ -115,7 +115,7 @@ namespace Ralsanex.Seda
         /// Gets or sets the minimum F1+Receive length.
         /// </summary>
         [DataMember(IsRequired=false)]
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MinimumF1AndReceive
         {
             get { return minimumF1AndReceive; }
@@ -127,7 +127,7 @@ namespace Ralsanex.Seda
 		/// Gets or sets the maximum receive fiber length.
 		/// </summary>
 		[DataMember(IsRequired=false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumReceive
 		{
 			get { return maximumReceive; }
@@ -139,7 +139,7 @@ namespace Ralsanex.Seda
 		/// Gets or sets the minimum loop fiber length.
 		/// </summary>
 		[DataMember(IsRequired=false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumLoop
 		{
 			get { return minimumLoop; }
@@ -151,7 +151,7 @@ namespace Ralsanex.Seda
 		/// Gets or sets the maximum Loop fiber length.
 		/// </summary>
 		[DataMember(IsRequired=false)]
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumLoop
 		{
 			get { return maximumLoop; }

@@ -46,11 +46,11 @@ namespace Ralsanex.Seda.SignalProcessing
 				{
 					if (RegionInfo.CurrentRegion.IsMetric)
 					{
-						return Unit.Meter;
+						return Unit.m;
 					}
 					else
 					{
-						return Unit.Kilofoot;
+						return Unit.kft;
 					}
 				}
 				else
@@ -84,12 +84,12 @@ namespace Ralsanex.Seda.SignalProcessing
 			{
 				// The scaled conversion may pick a different unit, which is reported through
 				// unitUsed. Values are always taken as meters.
-				return Kernos.Convert.ToUnit(value, Unit.Meter, this.UnitOfLength, out unitUsed);
+				return Kernos.Convert.ToUnit(value, Unit.m, this.UnitOfLength, out unitUsed);
 			}
 			else
 			{
 				unitUsed = this.UnitOfLength;
-				return Kernos.Convert.ToUnit(value, Unit.Meter, unitUsed);
+				return Kernos.Convert.ToUnit(value, Unit.m, unitUsed);
 			}
 
 		}
@@ -162,7 +162,7 @@ namespace Ralsanex.Seda.SignalProcessing
 		{
 		}
 
-		public UnsaturatedRXSpecificationsNotFoundException ([Unit (Unit.DecibelMilliwatt)]Double powerValue) : base()
+		public UnsaturatedRXSpecificationsNotFoundException ([Unit (Unit.dBm)]Double powerValue) : base()
 		{
 			this.powerValue = powerValue;
 		}
@@ -179,7 +179,7 @@ namespace Ralsanex.Seda.SignalProcessing
 
 		#region Public properties
 
-		[Unit (Unit.DecibelMilliwatt)]
+		[Unit (Unit.dBm)]
 		public Double PowerValue
 		{
 			get

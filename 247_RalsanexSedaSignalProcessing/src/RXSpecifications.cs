@@ -105,7 +105,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <summary>
         /// The current wavelength (m) configuration.
         /// </summary>
-        [Unit(Unit.Metres)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             get { return wavelength; }
@@ -115,7 +115,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <summary>
         /// The current pulse (s) configuration.
         /// </summary>
-        [Unit(Unit.Seconds)]
+        [Unit(Unit.s)]
         public double Pulse
         {
             get { return pulse; }
@@ -137,7 +137,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <remarks>
         /// This is a measure of the sensitivity of the receiver for the currently configured parameters. The value represents the potisitive power level (in dBm) at which the system optics could become saturated.
         /// </remarks>
-        [Unit(Unit.DecibelsMilliwatts)]
+        [Unit(Unit.dBm)]
         public double SaturationLevel
         {
             get { return saturationLevel; }
@@ -150,7 +150,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <remarks>
         /// This is a measure of the noise floor of the receiver for the currently configured parameters. The value represents the equaivelnt optical power (in dBm) on the output port of the DUT, for a single sample (i.e. average=1) acquisition.
         /// </remarks>
-        [Unit(Unit.DecibelsMilliwatts)]
+        [Unit(Unit.dBm)]
         public double ExpectedNoise
         {
             get { return expectedNoise; }
@@ -163,7 +163,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <remarks>
         /// The ADC on the receiver has 16 bits. The range of this ADC is allocated to saturation level down to saturation level plus (ExpectedNoise*(sampleAverages*sampleCounts)). Each of the values in the dataset is one of these LSBs.
         /// </remarks>
-        [Unit(Unit.WattsLsb)]
+        [Unit(Unit.W)]
         public double WattPerLsb
         {
             get { return wattPerLsb; }
@@ -173,7 +173,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <summary>
         /// The typical loss from the Laser to the output of the Receiver.
         /// </summary>
-        [Unit(Unit.DecibelsRatio)]
+        [Unit(Unit.dB)]
         public double TypicalLaserToOutputLoss
         {
             get { return typicalLaserToOutputLoss; }
@@ -183,7 +183,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <summary>
         /// The typical loss from the output of the Receiver to the APD input.
         /// </summary>
-        [Unit(Unit.DecibelsRatio)]
+        [Unit(Unit.dB)]
         public double TypicalOutputToApdLoss
         {
             get { return typicalOutputToApdLoss; }
@@ -240,8 +240,8 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <param name="rxSpec">The receiver specifications.</param>
         /// <param name="value">The value.</param>
         /// <returns>The value in the new scale.</returns>
-        [return: Unit(Unit.DecibelsMilliwatts)]
-        public double ConvetPowerValue(RXSpecifications rxSpec, [Unit(Unit.DecibelsMilliwatts)] double value)
+        [return: Unit(Unit.dBm)]
+        public double ConvetPowerValue(RXSpecifications rxSpec, [Unit(Unit.dBm)] double value)
         {
             if (rxSpec == null)
             {
@@ -278,7 +278,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <param name="numberOfAverages">The number of averages.</param>
         /// <param name="numberOfAddedSamples">The number of added samples.</param>
         /// <returns>The noise level.</returns>
-        [return: Unit(Unit.DecibelsMilliwatts)]
+        [return: Unit(Unit.dBm)]
         public double GetNoiseLevel(int numberOfAverages, int numberOfAddedSamples)
         {
             // Each doubling of averages × samples lowers the noise by 5·log10(2) ≈ 1.5 dB. For
@@ -295,8 +295,8 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <param name="numberOfAverages">The number of averages.</param>
         /// <param name="numberOfAddedSamples">The number of added samples.</param>
         /// <returns>The dynamic range.</returns>
-        [return: Unit(Unit.DecibelsRatio)]
-        public double GetDynamicRange(RXSpecifications rxSpec, [Unit(Unit.DecibelsMilliwatts)] double value, int numberOfAverages, int numberOfAddedSamples)
+        [return: Unit(Unit.dB)]
+        public double GetDynamicRange(RXSpecifications rxSpec, [Unit(Unit.dBm)] double value, int numberOfAverages, int numberOfAddedSamples)
         {
             double converted = ConvetPowerValue(rxSpec, value);
             double noise = GetNoiseLevel(numberOfAverages, numberOfAddedSamples);

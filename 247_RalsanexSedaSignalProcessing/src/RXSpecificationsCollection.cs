@@ -207,7 +207,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// <returns>
         /// The nearest matching <see cref="RXSpecifications"/>; or <see langword="null"/> if <paramref name="throwIfNotFound"/> is <see langword="false"/> and the method could not find a value.
         /// </returns>
-        public RXSpecifications FindNearestUnsaturated(RXSpecifications rxSpecification, [Unit(Unit.DecibelsMilliwatts)] double powerValue, bool throwIfNotFound)
+        public RXSpecifications FindNearestUnsaturated(RXSpecifications rxSpecification, [Unit(Unit.dBm)] double powerValue, bool throwIfNotFound)
         {
             double bestDifference = double.MaxValue;
             RXSpecifications bestSpecification = null;

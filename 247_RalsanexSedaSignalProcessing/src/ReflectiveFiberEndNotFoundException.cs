@@ -27,7 +27,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// </summary>
         /// <param name="fallInNoisePosition">The position of the fall in noise in metres.</param>
         /// <param name="fiberLengthNeedingMirror">The length of fiber requiring a mirror in metres.</param>
-        public ReflectiveFiberEndNotFoundException([Unit(Unit.Metres)] double fallInNoisePosition, [Unit(Unit.Metres)] double fiberLengthNeedingMirror)
+        public ReflectiveFiberEndNotFoundException([Unit(Unit.m)] double fallInNoisePosition, [Unit(Unit.m)] double fiberLengthNeedingMirror)
         {
             this.fallInNoisePosition = fallInNoisePosition;
             this.fiberLengthNeedingMirror = fiberLengthNeedingMirror;
@@ -50,7 +50,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// Gets the position of the fall in noise in metres.
         /// </summary>
         /// <value>The fall in noise position.</value>
-        [Unit(Unit.Metres)]
+        [Unit(Unit.m)]
         public double FallInNoisePosition
         {
             get { return fallInNoisePosition; }
@@ -60,7 +60,7 @@ namespace Ralsanex.Seda.SignalProcessing
         /// Gets the length of fiber requiring a mirror in metres.
         /// </summary>
         /// <value>The fiber length needing mirror.</value>
-        [Unit(Unit.Metres)]
+        [Unit(Unit.m)]
         public double FiberLengthNeedingMirror
         {
             get { return fiberLengthNeedingMirror; }

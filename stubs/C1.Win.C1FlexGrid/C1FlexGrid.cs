@@ -890,7 +890,8 @@ namespace C1.Win.C1FlexGrid
             {
                 var args = new OwnerDrawCellEventArgs(this, e.Graphics, r, c, style, e.CellBounds, text, image);
                 OnOwnerDrawCell(args);
-                if (args.Handled) { e.Handled = true; return; }
+                // A handler that drew part of the cell itself (its background or border) draws the rest too.
+                if (args.Handled || args.Drawn != 0) { e.Handled = true; return; }
                 style = args.Style ?? style; text = args.Text; image = args.Image;
                 PaintCell(e.Graphics, e.CellBounds, style, text, image, GetCellCheck(r, c), DrawCellFlags.All & ~args.Drawn);
             }

@@ -81,7 +81,8 @@ namespace C1.Win.C1FlexGrid
         private string caption;
         internal bool selected;
 
-        public string Name { get; set; }
+        // An unnamed column's name is empty: the grids search every column's name (fixed ones too) for a part.
+        public string Name { get; set; } = string.Empty;
         public string Caption { get => caption ?? Name; set { caption = value; grid?.Invalidate(); } }
         public int Width { get => width; set { width = value; grid?.StructureChanged(); } }
         public int WidthDisplay { get => width < 0 ? (grid?.Cols.DefaultSize ?? 80) : width; set => Width = value; }
@@ -121,9 +122,9 @@ namespace C1.Win.C1FlexGrid
             set
             {
                 int old = fixedCount;
+                if (Count >= value && value < old && grid?.DataSource != null) RemoveRange(0, Math.Min(old - value, Count));
                 fixedCount = value;
                 if (Count < value) Count = value;
-                else if (value < old && grid?.DataSource != null) RemoveRange(0, Math.Min(old - value, Count));
                 else Changed();
             }
         }
@@ -139,7 +140,12 @@ namespace C1.Win.C1FlexGrid
         public T Insert(int index) { var t = new T(); Attach(t); items.Insert(index, t); Changed(); return t; }
         public void Remove(int index) { items[index].grid = null; items.RemoveAt(index); Changed(); }
         public void Remove(T item) { if (items.Remove(item)) { item.grid = null; Changed(); } }
-        public void RemoveRange(int index, int count) { for (int i = 0; i < count && index < items.Count; i++) items.RemoveAt(index); Changed(); }
+        // Fixed rows or columns removed leave fewer fixed ones.
+        public void RemoveRange(int index, int count)
+        {
+            for (int i = 0; i < count && index < items.Count; i++) { if (index < fixedCount) fixedCount--; items.RemoveAt(index); }
+            Changed();
+        }
         public void InsertRange(int index, int count) { for (int i = 0; i < count; i++) { var t = new T(); Attach(t); items.Insert(index, t); } Changed(); }
         public void Move(int oldIndex, int newIndex) { var t = items[oldIndex]; items.RemoveAt(oldIndex); items.Insert(newIndex, t); Changed(); }
         public void MoveRange(int index, int count, int newIndex) { for (int i = 0; i < count; i++) Move(index + i, newIndex + i); }

@@ -107,6 +107,8 @@ namespace CalvaVelMonitoringService
                     Build(context, build.Groups[1].Value, JObject.Parse(JObject.Parse(body)["testMetadata"].ToString()));
                 else if (request.HttpMethod == "POST" && path == "/api/opticaldevices")
                     CreateTerminal(context, JObject.Parse(body));
+                else if (System.Text.RegularExpressions.Regex.Match(path, @"^/api/opticaldevices/(\d+)/ports/(\d+)$") is { Success: true } port && Terminals().FirstOrDefault(t => (int)t["id"] == int.Parse(port.Groups[1].Value)) is { } holder && Ports(holder).FirstOrDefault(p => (int)p["id"] == int.Parse(port.Groups[2].Value)) is { } found)
+                    Reply(context, 200, new JObject { ["devicePort"] = found });
                 else if (System.Text.RegularExpressions.Regex.Match(path, @"^/api/opticaldevices/(\d+)/ports$") is { Success: true } ports && Terminals().Any(t => (int)t["id"] == int.Parse(ports.Groups[1].Value)))
                     Reply(context, 200, new JArray(Ports(Terminals().First(t => (int)t["id"] == int.Parse(ports.Groups[1].Value))).Select(p => new JObject { ["devicePort"] = p })));
                 else if (path.StartsWith("/api/opticaldevices/") && int.TryParse(path.Substring("/api/opticaldevices/".Length), out var device) && Terminals().Any(t => (int)t["id"] == device))
@@ -134,10 +136,10 @@ namespace CalvaVelMonitoringService
             ["type"] = route.Type,
             ["attachStatus"] = "ATTACHED",
             ["testSetups"] = new JArray(route.Id * 10),
-            // Each route crosses the first two ports of its own terminal.
+            // Each route crosses the first two ports of its own terminal (whose ports are numbered as every terminal's).
             ["crossedOpticalDevicePorts"] = new JArray(Enumerable.Range(1, 2).Select(n => new JObject
             {
-                ["id"] = route.Id * 100 + n,
+                ["id"] = route.Id * 10 * 100 + n,
                 ["number"] = n,
                 ["deviceId"] = route.Id * 10,
                 ["deviceName"] = $"Terminal {route.Id}",
@@ -162,7 +164,8 @@ namespace CalvaVelMonitoringService
                     ["id"] = (int)terminal["id"] * 100 + n,
                     ["number"] = n,
                     ["deviceId"] = terminal["id"],
-                    ["crossingOpticalRoutes"] = new JArray(LinkedPorts.Where(l => l.Value.Any(p => (int)p["id"] == (int)terminal["id"] * 100 + n)).Select(l => l.Key)),
+                    ["crossingOpticalRoutes"] = new JArray(Routes.Where(r => r.Id * 10 == (int)terminal["id"] && n <= 2).Select(r => r.Id)
+                        .Concat(LinkedPorts.Where(l => l.Value.Any(p => (int)p["id"] == (int)terminal["id"] * 100 + n)).Select(l => l.Key))),
                     ["isEffective"] = true
                 }).ToList();
         }
@@ -413,14 +416,16 @@ namespace CalvaVelMonitoringService
         {
             string Value(string pattern) => System.Text.RegularExpressions.Regex.Match(filter, pattern).Groups[1].Value;
             string[] Values(string pattern) => System.Text.RegularExpressions.Regex.Matches(filter, pattern).Select(m => m.Groups[1].Value).ToArray();
-            var (promise, asset, port) = (Value(@"metadata/PromiseId eq '([^']*)'"), Value(@"metadata/AssetId eq (\d+)"), Value(@"metadata/PortId eq '([^']*)'"));
+            var (promise, asset) = (Value(@"metadata/PromiseId eq '([^']*)'"), Value(@"metadata/AssetId eq (\d+)"));
+            // A port named, even empty, keeps only the results of that port (an empty one: those of no port).
+            var port = System.Text.RegularExpressions.Regex.Match(filter, @"metadata/PortId eq '([^']*)'");
             var (categories, excluded, faults) = (Values(@"metadata/TestCategory eq '(\w+)'"), Values(@"metadata/TestCategory ne '(\w+)'"), Values(@"metadata/FaultStatus eq '(\w+)'"));
             List<JObject> found;
             lock (_lock)
                 found = _results.Values.Where(r => (string)r["metadata"]["AssetId"] == asset
                         && (promise != "" ? (string)r["metadata"]["PromiseId"] == promise
                             : (categories.Length + faults.Length == 0 || categories.Contains((string)r["metadata"]["TestCategory"]) || faults.Contains((string)r["metadata"]["FaultStatus"]))
-                              && !excluded.Contains((string)r["metadata"]["TestCategory"]) && (port == "" || (string)r["metadata"]["PortId"] == port)))
+                              && !excluded.Contains((string)r["metadata"]["TestCategory"]) && (!port.Success || ((string)r["metadata"]["PortId"] ?? "") == port.Groups[1].Value)))
                     .OrderByDescending(r => (DateTime?)r["metadata"]["TestTime"]).Take(int.TryParse(HttpUtility.ParseQueryString(context.Request.Url.Query)["$top"], out var top) ? top : int.MaxValue).ToList();
             Reply(context, 200, new JObject { ["results"] = new JArray(found) });
         }

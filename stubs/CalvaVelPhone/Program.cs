@@ -108,27 +108,39 @@ namespace CalvaVelPhone
         public static string Describe(Page page)
         {
             var lines = new List<string> { $"{page.GetType().Name}: {page.Title}" };
-            void Walk(Element element)
-            {
-                if (element is VisualElement visual && !visual.IsVisible) return;
-                var text = element switch
-                {
-                    Label label => label.Text ?? label.FormattedText?.ToString(),
-                    Entry entry => $"[{entry.Placeholder}: {entry.Text}]",
-                    Button button => $"<{button.Text}>",
-                    _ => null
-                };
-                if (!string.IsNullOrWhiteSpace(text)) lines.Add("  " + text.Trim());
-                // The rows of a list are not children of the page; the phone prints its items.
-                if (element is ItemsView items && items.ItemsSource != null)
-                    foreach (var item in items.ItemsSource) lines.Add("  - " + item);
-                if (element is ListView list && list.ItemsSource != null)
-                    foreach (var item in list.ItemsSource) lines.Add("  - " + item);
-                foreach (var child in ((IElementController)element).LogicalChildren) Walk(child);
-            }
-
-            Walk(page);
+            Walk(page, text => lines.Add("  " + text));
             return string.Join(Environment.NewLine, lines.Distinct());
+        }
+
+        /// <summary>Hands the texts of an element's visible labels, entries and buttons, and the rows of its lists, to <paramref name="add"/>.</summary>
+        private static void Walk(Element element, Action<string> add)
+        {
+            if (element is VisualElement visual && !visual.IsVisible) return;
+            var text = element switch
+            {
+                Label label => label.Text ?? label.FormattedText?.ToString(),
+                Entry entry => $"[{entry.Placeholder}: {entry.Text}]",
+                Button button => $"<{button.Text}>",
+                _ => null
+            };
+            if (!string.IsNullOrWhiteSpace(text)) add(text.Trim());
+            // The rows of a list are not children of the page; the phone draws each item with the list's template.
+            if (element is ItemsView items && items.ItemsSource != null)
+                foreach (var item in items.ItemsSource) add("- " + Row(item, items.ItemTemplate, items));
+            if (element is ListView list && list.ItemsSource != null)
+                foreach (var item in list.ItemsSource) add("- " + Row(item, list.ItemTemplate, list));
+            foreach (var child in ((IElementController)element).LogicalChildren) Walk(child, add);
+        }
+
+        /// <summary>A row of a list: the texts of the item's template bound to the item, else the item's own text.</summary>
+        private static string Row(object item, DataTemplate template, BindableObject list)
+        {
+            if (template is DataTemplateSelector selector) template = selector.SelectTemplate(item, list);
+            if (template?.CreateContent() is not BindableObject content) return item?.ToString();
+            content.BindingContext = item;
+            var texts = new List<string>();
+            Walk(content is ViewCell cell ? cell.View : (Element)content, texts.Add);
+            return texts.Count > 0 ? string.Join(" | ", texts) : item?.ToString();
         }
     }
 
@@ -205,17 +217,20 @@ namespace CalvaVelPhone
             var routes = Phone.Get<OpticalRoutesViewModel>();
             await Step("find a route: \"main\"", async () =>
             {
+                routes.RoutesSearchQuery = "main";
                 Run(routes.SearchCommand, "main");
                 await Settle();
                 foreach (var route in routes.OpticalRoutes) Console.WriteLine($"  route {route.Id}: {route.Name}");
             });
-            await Step("route details", async () => await routes.GoToDetails(routes.OpticalRoutes.First()));
+            await Step("route details (a tap on the route found, which joins the search history)", async () => Run(routes.SaveHistoryAndNavigateToRouteDetailsCommand, routes.OpticalRoutes.First()));
             await Step("remote iOLM test on the route, with its GPS fix", async () =>
             {
                 var details = Phone.Get<OpticalRouteDetailsViewModel>();
                 Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
                 await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
-                Console.WriteLine($"  result: {details.TestResult?.GlobalVerdict} at {details.TestResult?.TestTime:u}");
+                // The page's viewer (a web view) draws the brief of the result: its length and its loss a wavelength.
+                var brief = details.TestResult is Ralsanex.CalvaVel.App.Models.IolmTestResult { Json.Length: > 0 } iolm ? Newtonsoft.Json.Linq.JObject.Parse(iolm.Json) : null;
+                Console.WriteLine($"  result: {details.TestResult?.GlobalVerdict} at {details.TestResult?.TestTime:u}, {brief?["LinkResults"]?["Length"]} m, {string.Join(", ", brief?["LinkResults"]?["Results"]?.Select(r => $"{r["Wavelength"]} nm loss {r["Loss"]} dB") ?? Array.Empty<string>())}");
             });
             var monitoring = Phone.Get<RouteMonitoringViewModel>();
             await Step("route monitoring (its troubleshooting measures, after the test)", async () =>
@@ -246,6 +261,7 @@ namespace CalvaVelPhone
                 Run(summary.TestHRDNowCommand);
                 await Settle(3000);
                 foreach (var e in summary.HRDSummaryResultsList ?? new()) Console.WriteLine($"  {e.Type} port {e.PortName}: {e.Distance:0.0} m, peak {e.FormattedPeakLevel}, loss {e.FormattedLoss}");
+                Console.WriteLine(Phone.Describe(Phone.CurrentPage));
                 await Shell.Current.GoToAsync("..");
                 await Settle();
                 Run(monitoring.ReloadDataCommand);
@@ -266,6 +282,10 @@ namespace CalvaVelPhone
                 await port.StartTestAsync(port.RouteId, port.TestSetupId, port.RtuId, port.OpticalDevicePort?.Id.ToString());
                 var result = port.TestResult as Ralsanex.CalvaVel.App.Models.HrdTestResult;
                 Console.WriteLine($"  result on port {port.OpticalDevicePort?.PortNumber}: {result?.GlobalVerdict}, {result?.HrdMeasurements.Count} element(s)");
+                // Shown again, the page loads the port's last result: only the HRD at this port.
+                Run(port.LoadDetailsCommand);
+                await Settle();
+                Console.WriteLine(Phone.Describe(Phone.CurrentPage));
                 await Shell.Current.GoToAsync("..");
             });
             await Step("feeder calibration of the route", async () =>
@@ -299,6 +319,7 @@ namespace CalvaVelPhone
             await Step("terminal inventory: find \"terminal 10\"", async () =>
             {
                 await Shell.Current.GoToAsync("//terminals");
+                terminals.TerminalsSearchQuery = "terminal 10";
                 Run(terminals.SearchCommand, "terminal 10");
                 await Settle();
                 foreach (var terminal in terminals.OpticalTerminals) Console.WriteLine($"  terminal {terminal.Id}: {terminal.Name}, {terminal.PortCount} ports");
@@ -321,6 +342,7 @@ namespace CalvaVelPhone
             {
                 await Shell.Current.GoToAsync("LinkRouteToOpticalTerminal?routename=Feeder%20Main%20St%2001&routeid=101");
                 var link = Phone.Get<LinkRouteToOpticalTerminalViewModel>();
+                link.TerminalsSearchQuery = "cabinet";
                 Run(link.SearchCommand, "cabinet");
                 await Settle();
                 Run(link.NavigateToTerminalPortSelectionCommand, link.OpticalTerminals.First());
@@ -350,6 +372,12 @@ namespace CalvaVelPhone
             await Step("licence agreement", async () => await Shell.Current.GoToAsync("licenseAgreement"));
             await Step("logout", async () => Run(((MainPageShell)Shell.Current).ExecuteLogout));
             await Step("sign in again", async () => Run(Phone.Get<BootViewModel>().AuthenticateCommand));
+            await Step("search history (the query cleared at logout): its route opened again", async () =>
+            {
+                foreach (var item in routes.OpticalRoutesHistory) Console.WriteLine($"  history: {item.Name}");
+                Run(routes.NavigateToSearchHistoryItemCommand, routes.OpticalRoutesHistory.First());
+                await Task.CompletedTask;
+            });
             Console.WriteLine($"{failures} step(s) failed");
             return failures == 0 ? 0 : 1;
         }

@@ -42,7 +42,7 @@ namespace DevComponents.DotNetBar
         public bool Visible
         {
             get => visible;
-            set { if (visible == value) return; visible = value; Owner?.RefreshItems(); }
+            set { if (visible == value) return; visible = value; if (Parent is IItemHost container) container.RefreshItems(); else Owner?.RefreshItems(); }
         }
         public bool Enabled
         {
@@ -82,6 +82,7 @@ namespace DevComponents.DotNetBar
             }
         }
 
+        internal void ResetView() { view = null; }
         protected virtual Control CreateView() => new Label { AutoSize = true };
         protected virtual void UpdateView(Control control) { control.Text = text; }
 

@@ -43,6 +43,29 @@ namespace DevComponents.DotNetBar
             if (e.Control != flow) flow.SendToBack();
         }
 
+        // The panel lays its items out once shown, also where a designer resumed its layout without performing it.
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); PerformLayout(); }
+
+        // Sized to its contents (AutoSize), the panel takes the room of the controls placed on it and of its items.
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int width = 0, height = 0, itemsWidth = 0, itemsHeight = 0;
+            foreach (Control c in Controls)
+            {
+                if (c == flow) continue;
+                var size = c.AutoSize ? c.GetPreferredSize(Size.Empty) : c.Size;
+                width = Math.Max(width, c.Left + size.Width + c.Margin.Right);
+                height = Math.Max(height, c.Top + size.Height + c.Margin.Bottom);
+            }
+            foreach (Control c in flow.Controls)
+            {
+                var size = (c.AutoSize ? c.GetPreferredSize(Size.Empty) : c.Size) + c.Margin.Size;
+                if (flow.FlowDirection == FlowDirection.TopDown) { itemsWidth = Math.Max(itemsWidth, size.Width); itemsHeight += size.Height; }
+                else { itemsWidth += size.Width; itemsHeight = Math.Max(itemsHeight, size.Height); }
+            }
+            return new Size(Math.Max(width, itemsWidth), Math.Max(height, itemsHeight));
+        }
+
         public void BeginUpdate() { layoutSuspended = true; }
         public void EndUpdate() { layoutSuspended = false; RefreshItems(); }
         public void RecalcLayout() => RefreshItems();
@@ -104,6 +127,9 @@ namespace DevComponents.DotNetBar
     /// <summary>A panel of items in rows or columns.</summary>
     public partial class ItemPanel : ItemControl
     {
+        // A panel takes a panel's size until it is docked or sized (a scrolling table docked in a panel of no size
+        // makes Mono's scroll bars throw).
+        protected override Size DefaultSize => new Size(200, 100);
         public bool MultiLine { get => flow.WrapContents; set => flow.WrapContents = value; }
         public new bool AutoScroll { get => flow.AutoScroll; set => flow.AutoScroll = value; }
     }
@@ -234,6 +260,8 @@ namespace DevComponents.DotNetBar
     /// <summary>The panel of a ribbon tab: it holds ribbon bars side by side.</summary>
     public partial class RibbonPanel : Panel
     {
+        // Bars wider together than the window scroll sideways, so that the last ones (the plug-ins' tools) stay reachable.
+        public RibbonPanel() { AutoScroll = true; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public ElementStyle Style { get; set; } = new ElementStyle();
         public ElementStyle StyleMouseDown { get; set; } = new ElementStyle();

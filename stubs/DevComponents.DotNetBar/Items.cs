@@ -77,7 +77,7 @@ namespace DevComponents.DotNetBar
         public void Popup(Point screenPoint)
         {
             var menu = new ContextMenuStrip();
-            foreach (BaseItem item in SubItems) if (item.Visible) menu.Items.Add(MenuEntry(item));
+            AddEntries(menu.Items, SubItems);
             var open = new PopupOpenEventArgs();
             PopupShowingRaise();
             PopupOpen?.Invoke(this, open);
@@ -89,12 +89,27 @@ namespace DevComponents.DotNetBar
 
         internal static ToolStripItem MenuEntry(BaseItem item)
         {
-            var entry = new ToolStripMenuItem(item.Text) { Enabled = item.Enabled, Name = item.Name };
+            // Texts marked up for the item's own look (a line break, a grey path) show as plain text.
+            var text = System.Text.RegularExpressions.Regex.Replace(item.Text.Replace("<br/>", "  "), "<[^>]+>", "");
+            var entry = new ToolStripMenuItem(text) { Enabled = item.Enabled, Name = item.Name };
             if (item is ButtonItem b) { entry.Image = b.Image; entry.Checked = b.Checked; }
             if (item is CheckBoxItem c) entry.Checked = c.Checked;
-            foreach (BaseItem sub in item.SubItems) if (sub.Visible) entry.DropDownItems.Add(MenuEntry(sub));
+            // Resting on an entry is hovering over the item (the host fills its recent-file lists then); a sub-menu
+            // shows the sub-items the item holds when it opens.
+            entry.MouseHover += (s, e) => item.RaiseMouseHover();
+            AddEntries(entry.DropDownItems, item.SubItems);
             if (item.SubItems.Count == 0) entry.Click += (s, e) => item.RaiseClick();
+            else entry.DropDownOpening += (s, e) => { entry.DropDownItems.Clear(); AddEntries(entry.DropDownItems, item.SubItems); };
             return entry;
+        }
+
+        // A container (a gallery of recent files) lays its items out in the menu itself.
+        private static void AddEntries(ToolStripItemCollection entries, SubItemsCollection items)
+        {
+            foreach (BaseItem sub in items)
+                if (!sub.Visible) continue;
+                else if (sub is ItemContainer) AddEntries(entries, sub.SubItems);
+                else entries.Add(MenuEntry(sub));
         }
     }
 
@@ -208,7 +223,12 @@ namespace DevComponents.DotNetBar
         private Control control;
         public ControlContainerItem() { }
         public ControlContainerItem(string name) { Name = name; }
-        public Control Control { get => control; set { control = value; Owner?.RefreshItems(); } }
+        // A control given after the item was laid out replaces the empty place the item showed until then.
+        public Control Control
+        {
+            get => control;
+            set { control = value; ResetView(); if (Parent is IItemHost container) container.RefreshItems(); else Owner?.RefreshItems(); }
+        }
         public bool AllowItemResize { get; set; }
         public eMenuVisibility MenuVisibility { get; set; }
         protected override Control CreateView() => control ?? new Panel { Size = Size.Empty };

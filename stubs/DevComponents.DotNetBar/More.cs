@@ -20,7 +20,9 @@ namespace DevComponents.DotNetBar
         public bool IsMouseOver => view != null && view.ClientRectangle.Contains(view.PointToClient(Control.MousePosition));
         public bool Focused => view != null && view.Focused;
         public void Focus() { view?.Focus(); }
-        public event EventHandler MouseHover { add => View.MouseHover += value; remove => View.MouseHover -= value; }
+        private EventHandler mouseHover;
+        public event EventHandler MouseHover { add { mouseHover += value; View.MouseHover += value; } remove { mouseHover -= value; View.MouseHover -= value; } }
+        internal void RaiseMouseHover() => mouseHover?.Invoke(this, EventArgs.Empty);
         public event MouseEventHandler MouseDown { add => View.MouseDown += value; remove => View.MouseDown -= value; }
         public event MouseEventHandler MouseUp { add => View.MouseUp += value; remove => View.MouseUp -= value; }
         public event EventHandler EnabledChanged { add => View.EnabledChanged += value; remove => View.EnabledChanged -= value; }
@@ -127,7 +129,9 @@ namespace DevComponents.DotNetBar
         }
         private DockContainerItem selectedDock;
         public void RecalcSize() => RefreshItems();
-        protected override void SetVisibleCore(bool value) { base.SetVisibleCore(value); (Parent as DockSite)?.ShowBar(value); }
+        protected override void SetVisibleCore(bool value) { shown = value; base.SetVisibleCore(value); (Parent as DockSite)?.ShowBar(value); }
+        private bool shown = true;
+        private readonly HashSet<DockContainerItem> shownDocks = new HashSet<DockContainerItem>();
         /// <summary>Puts a floating or hidden bar back in its dock.</summary>
         public void ReDock() { BarState = eBarState.Docked; Visible = true; }
 
@@ -139,6 +143,17 @@ namespace DevComponents.DotNetBar
         {
             var docks = new List<DockContainerItem>();
             foreach (BaseItem i in Items) if (i is DockContainerItem d && d.Visible) docks.Add(d);
+            // A dock bar shows while one of its tabs does, as the library's bars do: a hidden bar shows again when a tab
+            // of it is made visible (the host ticks a window back as a tab of the right bar), and hides with its last tab.
+            bool tabShown = docks.Exists(d => !shownDocks.Contains(d)), lastTabHidden = docks.Count == 0 && shownDocks.Count > 0;
+            shownDocks.Clear();
+            shownDocks.UnionWith(docks);
+            if (tabShown && !shown) Show();
+            if (lastTabHidden)
+            {
+                foreach (BaseItem i in Items) if (i is DockContainerItem d && d.Control != null) d.Control.Visible = false;
+                Hide();
+            }
             if (docks.Count == 0) { base.RefreshItems(); return; }
             flow.Visible = false;
             dockTabs.Controls.Clear();

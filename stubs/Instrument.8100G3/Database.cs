@@ -6,7 +6,8 @@
 // the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and
 // the chronometer, whose running time counts the seconds of the test, and the logger, which records the test's
 // start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
-// registered for notification.
+// registered for notification. The DSn/PDH persistent settings' user loop codes start as the shortest code the client
+// takes ("000") and are set by the client's user loop code command (101).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +19,7 @@ using Ralsanex.Protocol.Instrument.Framework.BaseApplication;
 using Ralsanex.Protocol.Instrument.Framework.Database;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.Database;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
+using Ralsanex.Protocol.Instrument.TFDsnTypes;
 
 namespace Instrument8100G3
 {
@@ -25,6 +27,7 @@ namespace Instrument8100G3
     {
         private const string TestCaseHandler = "TA_TestCaseHandler";
         private const char NameSeparator = '\u00A7';
+        private const uint SetUserLoopcode = 101;
 
         private sealed class Typed
         {
@@ -210,6 +213,12 @@ namespace Instrument8100G3
         public void SendCommand(string commandName, byte[] data, ComSerializationConfiguration serializationConfiguration)
         {
             uint command = BitConverter.ToUInt32(data, 0);
+            if (TestCaseHandlerObject(commandName) == null)
+            {
+                if (command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data))
+                    Notify(commandName);
+                return;
+            }
             lock (m_lock)
             {
                 Typed typed = TestCaseHandlerObject(commandName);
@@ -410,10 +419,58 @@ namespace Instrument8100G3
             IDbObjectBinaryFormatter formatter = Formatter(objectID);
             if (formatter == null)
                 return;
-            byte[] bytes = Write(new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter }, true);
+            var created = (IDbObject)Filled(formatter.CreateDbObject());
+            var settings = created as DbDsnPdhPersistentSettings;
+            if (settings != null)
+                foreach (LoopCodeContainer code in settings.Loopcodes.Value.Values)
+                {
+                    SetCode(code.LoopUpCodeValue, 0, 3);
+                    SetCode(code.LoopDownCodeValue, 0, 3);
+                }
+            byte[] bytes = Write(new Typed { Object = created, Formatter = formatter }, true);
             lock (m_lock)
                 if (!m_held.ContainsKey(objectID))
                     m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, true);
+        }
+
+        /// <summary>
+        /// The DSn/PDH persistent settings' command 101 stores one user loop code: after the command id come the code's
+        /// id (a byte), its name (string formatter), then the loop-up code and its size in bits and the loop-down code
+        /// and its size (ushorts). False when the object is no such settings or holds no such code.
+        /// </summary>
+        private bool OnUserLoopcodeCommand(string objectID, byte[] data)
+        {
+            HoldDefault(objectID);
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            KeyValuePair<byte[], bool> held;
+            lock (m_lock)
+                if (formatter == null || !m_held.TryGetValue(objectID, out held))
+                    return false;
+            var typed = new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter };
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(held.Key)))
+                formatter.Deserialize(typed.Object, reader, Configuration(held.Value), null);
+            var settings = typed.Object as DbDsnPdhPersistentSettings;
+            LoopCodeContainer code;
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(data, 4, data.Length - 4)))
+            {
+                if (settings == null || !settings.Loopcodes.Value.TryGetValue((LoopcodeIdPersistent)reader.ReadByte(), out code))
+                    return false;
+                code.UserDefinedLoopcodeName = Primitives.CreateStringBinaryFormatter().Read(reader);
+                SetCode(code.LoopUpCodeValue, reader.ReadUInt16(), reader.ReadUInt16());
+                SetCode(code.LoopDownCodeValue, reader.ReadUInt16(), reader.ReadUInt16());
+            }
+            byte[] bytes = Write(typed, held.Value);
+            lock (m_lock)
+                m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, held.Value);
+            return true;
+        }
+
+        /// <summary>A loop code of the given bits, written in binary over that many digits (leading zeros kept).</summary>
+        private static void SetCode(LoopCodeValue code, ushort value, ushort size)
+        {
+            code.Value = value;
+            code.Size = size;
+            code.BinaryString = Convert.ToString(value, 2).PadLeft(size, '0');
         }
 
         /// <summary>The formatter of the type that the client's database registers under the id; null if none.</summary>

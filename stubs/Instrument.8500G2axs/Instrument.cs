@@ -3,7 +3,7 @@
 // initialization to Ready and reports each state; it keeps the configuration the client saves and restores
 // (SerializeToDataModel / RestoreFromDataModel) and forgets it on a factory reset; suspend and resume change its
 // state. A module address (Initialize with card, link, unit and slot) finds no hardware here: the instrument ends
-// defective. It serves no feature object (GetInterfaceInstance answers null) and knows no data path.
+// defective. Its objects (the test's configurations, statistics and commands) are in Objects.cs.
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -19,6 +19,7 @@ namespace Instrument8500G2axs
         private EInstrumentState m_state = EInstrumentState.Uninitialized;
         private byte[] m_savedConfiguration = new byte[0];
         private int m_criticalOperations;
+        private readonly Objects m_objects = new Objects();
 
         public event IInstrumentEvents_EvStateChangedEventHandler EvStateChanged;
         public event IProtocolInstrumentEvents_NotifyFwUpdateProgressEventHandler NotifyFwUpdateProgress;
@@ -67,10 +68,9 @@ namespace Instrument8500G2axs
                 handler(state);
         }
 
-        /// <summary>The stand-in exposes no feature object.</summary>
         public object GetInterfaceInstance(string interfaceKey)
         {
-            return null;
+            return m_objects.Get(interfaceKey);
         }
 
         public void StartCriticalOperation()
@@ -83,10 +83,9 @@ namespace Instrument8500G2axs
             lock (m_lock) if (m_criticalOperations > 0) m_criticalOperations--;
         }
 
-        /// <summary>The stand-in knows no data path.</summary>
         public ComDatapathKeyList GetDatapathsForType(Guid guid)
         {
-            return null;
+            return m_objects.GetDatapathsForType(guid);
         }
 
         public void ResetToFactoryDefaults()
@@ -99,6 +98,7 @@ namespace Instrument8500G2axs
         public void ResetToFactoryDefaultsWithoutRestart()
         {
             lock (m_lock) m_savedConfiguration = new byte[0];
+            m_objects.Reset();
         }
 
         public byte[] SerializeToDataModel()

@@ -59,7 +59,9 @@ namespace Steema.TeeChart
         public bool Automatic { get; set; } = true;
         public bool AutomaticMinimum { get; set; } = true;
         public bool AutomaticMaximum { get; set; } = true;
-        public double Increment { get; set; }
+        private double increment, step;
+        /// <summary>The step between labels: set, the smallest one; read, the one the last drawing used (not below the one set).</summary>
+        public double Increment { get => Math.Max(increment, step); set { increment = value; chart?.Invalidate(); } }
         public double MinimumOffset { get; set; }
         public double MaximumOffset { get; set; }
         public double Minimum { get => minimum; set { minimum = value; Automatic = AutomaticMinimum = false; chart?.Invalidate(); } }
@@ -145,13 +147,12 @@ namespace Steema.TeeChart
         /// <summary>The step between labels: a round value that keeps labels Separation apart.</summary>
         internal double LabelStep(int labelSize)
         {
-            if (Increment > 0) return Increment;
             double range = Math.Abs(maximum - minimum);
-            if (range == 0) return 1;
+            if (range == 0) return increment > 0 ? increment : 1;
             int count = Math.Max(1, IAxisSize / Math.Max(1, labelSize + Labels.Separation * 2));
-            double raw = range / count, mag = Math.Pow(10, Math.Floor(Math.Log10(raw)));
-            foreach (double m in new[] { 1, 2, 5, 10 }) if (m * mag >= raw) return m * mag;
-            return 10 * mag;
+            double raw = range / count, mag = Math.Pow(10, Math.Floor(Math.Log10(raw))), round = 10 * mag;
+            foreach (double m in new[] { 1, 2, 5, 10 }) if (m * mag >= raw) { round = m * mag; break; }
+            return step = Math.Max(increment, round);
         }
     }
 

@@ -156,7 +156,7 @@ namespace CalvaVelMobile.Tests
             // volatile HRDs, each once, at the ports the route crosses.
             var result = Assert.IsType<Ralsanex.CalvaVel.App.Models.HrdTestResult>(details.TestResult);
             Assert.Equal("AdHocRD", result.TestCategory);
-            Assert.Equal(new[] { ("10101", 298.9), ("10102", 798.7) }, result.HrdMeasurements.Select(e => (e.PortId, Math.Round(e.Distance, 1))));
+            Assert.Equal(new[] { ("101001", 298.9), ("101002", 798.7) }, result.HrdMeasurements.Select(e => (e.PortId, Math.Round(e.Distance, 1))));
             Assert.True(details.DisplayHrd);
             Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
             await Shell.Current.GoToAsync("..");
@@ -179,6 +179,8 @@ namespace CalvaVelMobile.Tests
         public void TestHrdNowListsTheLinkElementsOfTheRoute() => OnPhone(async () =>
         {
             await RouteDetails("main st 02");
+            // The ports the route crosses, loaded by its build view, name its HRDs.
+            await Until(() => Phone.Get<RouteBuildAndAdHocViewModel>().LinkedTerminals.Count > 0);
             Run(Phone.Get<RouteMonitoringViewModel>().GoToHRDSummaryDetailsCommand);
             await Until(() => Phone.CurrentPage is HRDSummaryDetailsPage);
             var summary = Phone.Get<HrdSummaryViewModel>();
@@ -189,11 +191,12 @@ namespace CalvaVelMobile.Tests
             await Until(() => summary.HRDSummaryResultsList?.Count > 0);
             // The three link elements of the file: the start connector, then two HRDs at their positions.
             Assert.Equal(new[] { 0.0, 298.9, 798.7 }, summary.HRDSummaryResultsList.Select(e => Math.Round(e.Distance ?? -1, 1)).OrderBy(d => d));
+            Assert.Equal(new[] { "-", "Terminal 102-1", "Terminal 102-2" }, summary.HRDSummaryResultsList.OrderBy(e => e.Distance).Select(e => e.PortName));
             await Shell.Current.GoToAsync("..");
         });
 
         [Fact]
-        public void APortOfTheRouteBeingBuiltOpensItsDetailsForATest() => OnPhone(async () =>
+        public void APortOfTheRouteBeingBuiltShowsTheLastHrdTestAtThatPortOnly() => OnPhone(async () =>
         {
             await RouteDetails("backbone");
             var build = Phone.Get<RouteBuildAndAdHocViewModel>();
@@ -203,7 +206,20 @@ namespace CalvaVelMobile.Tests
             Run(build.GoToPortTestDetailsCommand, build.CurrentTerminalPortDetails[0]);
             await Until(() => Phone.CurrentPage is OpticalTerminalPortDetailsPage);
             var port = Phone.Get<OpticalTerminalPortDetailsViewModel>();
-            Assert.Equal(("201", 20101), (port.RouteId, port.OpticalDevicePort.Id));
+            Assert.Equal(("201", 201001), (port.RouteId, port.OpticalDevicePort.Id));
+            await Until(() => !port.TestResultLoading && !port.TestRunning);
+
+            Run(port.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.HRD);
+            await port.StartTestAsync(port.RouteId, port.TestSetupId, port.RtuId, port.OpticalDevicePort.Id.ToString());
+            Assert.Equal(2, Assert.IsType<Ralsanex.CalvaVel.App.Models.HrdTestResult>(port.TestResult).HrdMeasurements.Count);
+            await Shell.Current.GoToAsync("..");
+
+            // Opened again, the page loads the port's last result and keeps the HRD at this port.
+            Run(build.GoToPortTestDetailsCommand, build.CurrentTerminalPortDetails[0]);
+            await Until(() => Phone.CurrentPage is OpticalTerminalPortDetailsPage && port.TestResult is Ralsanex.CalvaVel.App.Models.HrdTestResult { HrdMeasurements.Count: 1 });
+            var result = Assert.IsType<Ralsanex.CalvaVel.App.Models.HrdTestResult>(port.TestResult);
+            Assert.Equal("201001", Assert.Single(result.HrdMeasurements).PortId);
+            Assert.True(port.DisplayHrd);
             await Shell.Current.GoToAsync("..");
         });
 

@@ -76,6 +76,44 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>
+        /// The configuration is saved to the user's application data (its link definition with its event detection
+        /// thresholds and their macrobend thresholds) and a new storage service loads it back from there.
+        /// </summary>
+        [Fact]
+        public void TheConfigurationIsSavedToTheUsersApplicationDataAndLoadsBack()
+        {
+            ComponentLoader loader = RegisterOtdrServices();
+            string file = Path.Combine(EnvironmentHelper.GetLegacyAwareApplicationDataFolderPath(), @"Ralsanex\OTDR\OtdrExtension.cfgotdr");
+            byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            try
+            {
+                var storage = Context.Get<OtdrServices.ConfigurationStorageService>();
+                EventDetectionThresholds thresholds = storage.MainConfiguration.LinkDefinition.EventDetectionThresholds;
+                thresholds.SpliceLoss = 0.25;
+                thresholds.CouplerDetection = CouplerDetectionType.Ignore;
+                thresholds.MacrobendDetectionThresholds.Add(new MacrobendDetectionThreshold { FirstWavelength = 1310, SecondWavelength = 1550, Threshold = 0.7 });
+                storage.MainConfiguration.LinkDefinition.ReflectiveEndOfFiber = true;
+                storage.SaveConfiguration();
+
+                var loaded = new OtdrServices.ConfigurationStorageService();
+                loaded.LoadConfiguration();
+                Assert.True(loaded.MainConfiguration.LinkDefinition.ReflectiveEndOfFiber);
+                EventDetectionThresholds loadedThresholds = loaded.MainConfiguration.LinkDefinition.EventDetectionThresholds;
+                Assert.Equal(0.25, loadedThresholds.SpliceLoss);
+                Assert.Equal(CouplerDetectionType.Ignore, loadedThresholds.CouplerDetection);
+                Assert.Equal(0.7, Assert.Single(loadedThresholds.MacrobendDetectionThresholds).Threshold);
+            }
+            finally
+            {
+                if (kept != null)
+                    File.WriteAllBytes(file, kept);
+                else
+                    File.Delete(file);
+                UnregisterOtdrServices(loader);
+            }
+        }
+
         private static readonly string[] OtdrServiceNames = { "TraceDirectionModeService", "ConfigurationStorageService", "ConfigurationCommonService", "ChannelManagerService", "PermissionService", "InstrumentService", "IdentificationService" };
 
         /// <summary>

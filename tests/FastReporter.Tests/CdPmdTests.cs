@@ -66,7 +66,7 @@ namespace FastReporter.Tests
             var template = new XmlDocument();
             template.LoadXml("<Project><Pmd><Apply>true</Apply><pmd>0.5</pmd><CoefficientApply>false</CoefficientApply><Warning/><pmdCoefficient>0.1</pmdCoefficient></Pmd></Project>");
             ((Host.Service)RemotingServices.GetRealProxy(settings)).Results["GetProjectTemplate"] = template;
-            settings.DistanceUnit = Unit.Kilometer;
+            settings.DistanceUnit = Unit.km;
             var plug = new Ralsanex.FastReporter.PMDPlug.PlugServices { FastReporterHaServiceProvider = host };
             plug.InitPlug();
             foreach (var info in plug.SupportedMeasurementInfo)
@@ -104,7 +104,7 @@ namespace FastReporter.Tests
                 host.AddService(new Ralsanex.FastReporter.ProductManagement.FeatureController());
                 host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
                 var settings = host.GetService<IApplicationSetting>();
-                settings.DistanceUnit = Unit.Kilometer;
+                settings.DistanceUnit = Unit.km;
                 // The result window holds no tab page yet.
                 ((Service)RemotingServices.GetRealProxy(host.GetService<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>())).Results["GetTabPage"] = null;
                 plug.FastReporterHaServiceProvider = host;

@@ -28,7 +28,7 @@ namespace FastReporter.Tests
             var data = new OlmData();
             data.Measures.Add(new OlmMeasurement { WavelengthsUsed = new[] { 1550e-9 } });
 
-            var results = new OlmJobCompliance(template).Validate(data, "a.iolm", "iOLM", Unit.Meter, false, new List<ImageValidatorResults>(), "iOLM");
+            var results = new OlmJobCompliance(template).Validate(data, "a.iolm", "iOLM", Unit.m, false, new List<ImageValidatorResults>(), "iOLM");
 
             var wavelengths = Assert.Single(results.Where(r => r.Parameter == CommonResources.ResourceManager.GetString("Wavelength")));
             Assert.Equal("1310 nm;1550 nm", wavelengths.ExpectedValue);

@@ -47,7 +47,7 @@ namespace FastReporter.Tests
             var compliance = new OtdrJobCompliance(template);
             var (data, trace) = File(1550e-9, 0.8);
 
-            var results = compliance.Validate(data, "a.sor", "OTDR", Unit.Meter);
+            var results = compliance.Validate(data, "a.sor", "OTDR", Unit.m);
 
             var fail = Assert.Single(results.Where(r => r.FailedTopic == OtdrResources.Thresholds));
             Assert.Equal(OtdrResources.SpliceLoss + " - " + OtdrResources.Fail + " (1550 nm)", fail.Parameter);
@@ -58,7 +58,7 @@ namespace FastReporter.Tests
             compliance.AutoCorrect(results, data, 0);
 
             Assert.Equal(0.5, trace.Thresholds.SpliceLoss.Fail);
-            Assert.Empty(compliance.Validate(data, "a.sor", "OTDR", Unit.Meter).Where(r => r.FailedTopic == OtdrResources.Thresholds));
+            Assert.Empty(compliance.Validate(data, "a.sor", "OTDR", Unit.m).Where(r => r.FailedTopic == OtdrResources.Thresholds));
         }
 
         [Fact]
@@ -68,7 +68,7 @@ namespace FastReporter.Tests
             template.LoadXml(Template);
             var (data, _) = File(1625e-9, 0.5);
 
-            var results = new OtdrJobCompliance(template).Validate(data, "a.sor", "OTDR", Unit.Meter);
+            var results = new OtdrJobCompliance(template).Validate(data, "a.sor", "OTDR", Unit.m);
 
             var wavelengths = Assert.Single(results.Where(r => r.Parameter == CommonResources.ResourceManager.GetString("Wavelength")));
             Assert.Equal("1310 nm;1550 nm", wavelengths.ExpectedValue);

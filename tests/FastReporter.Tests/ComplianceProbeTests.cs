@@ -28,7 +28,7 @@ namespace FastReporter.Tests
             var data = measure.AsOpticalData();
             var compliance = new ProbeJobCompliance(template);
 
-            var results = compliance.Validate(data, "a.cmax2", "FIP", Unit.Meter, string.Empty, string.Empty);
+            var results = compliance.Validate(data, "a.cmax2", "FIP", Unit.m, string.Empty, string.Empty);
 
             var jobId = Assert.Single(results.Where(r => r.Parameter == CommonResources.JobID));
             Assert.Equal("JOB-1", jobId.ExpectedValue);

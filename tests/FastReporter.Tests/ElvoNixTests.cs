@@ -1,6 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Ralsanex.FastReporter.ElvoNix.Classes;
 using Ralsanex.FastReporter.ElvoNix.Services;
 using Xunit;
 
@@ -8,7 +14,7 @@ namespace FastReporter.Tests
 {
     /// <summary>
     /// 165: the EC cloud vault's sign-in, against a server on this machine that refuses every sign-in (as the
-    /// sign-in stand-in does).
+    /// sign-in stand-in does), and the vault's jobs against the vault stand-in (stubs/FastReporter.ElvoNixServer).
     /// </summary>
     public class ElvoNixTests
     {
@@ -40,6 +46,69 @@ namespace FastReporter.Tests
                 Assert.False(information.IsLoggedIn);
                 Assert.NotEqual("0", response.Code);
                 Assert.False(string.IsNullOrEmpty(response.Text));
+            }
+        }
+
+        /// <summary>Starts a program of the tree beside the tests and waits until it listens on the TCP port.</summary>
+        internal static Process StartServer(string exe, int port, params string[] args)
+        {
+            var process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + "\" " + string.Join(" ", args))
+            {
+                UseShellExecute = false, RedirectStandardOutput = true
+            });
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port))
+                    {
+                        return process;
+                    }
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            process.Kill();
+            throw new TimeoutException(exe + " does not listen on " + port);
+        }
+
+        [Fact]
+        public void AFileUploadedToTheVaultIsCheckedOutWithItsContentAndItsCheckOutDiscarded()
+        {
+            string vault = Path.Combine(Path.GetTempPath(), "fr-vault-" + Guid.NewGuid().ToString("N"));
+            string local = vault + "-local";
+            Directory.CreateDirectory(local);
+            string measurement = Path.Combine(local, "feeder.iolm");
+            File.WriteAllBytes(measurement, new byte[] { 1, 2, 3, 4, 5 });
+            const int port = 18721;
+            Process server = StartServer("FastReporter.ElvoNixServer.exe", port, "http://127.0.0.1:" + port + "/", vault);
+            try
+            {
+                Assert.Equal("0", new AuthenticationService().Login("tech1", "secret", false, "http://127.0.0.1:" + port).Code);
+                var operations = new ECOperations();
+                var checkInCheckOut = CheckInCheckOutOperations.GetInstance();
+
+                Assert.True(operations.UploadFile(measurement, "first", out string error, "1"), error);
+                Assert.False(checkInCheckOut.IsFileCheckOut("feeder.iolm"));
+                string checkedOut = Path.Combine(local, "out");
+                Directory.CreateDirectory(checkedOut);
+                Assert.True(operations.CheckOutFile("feeder.iolm", checkedOut, out error, string.Empty), error);
+                Assert.Equal(File.ReadAllBytes(measurement), File.ReadAllBytes(Path.Combine(checkedOut, "feeder.iolm")));
+                Assert.True(checkInCheckOut.IsFileCheckOut("feeder.iolm"));
+                Assert.True(checkInCheckOut.AllowCheckIn("feeder.iolm"));
+                string instance = checkInCheckOut.GetInstanceId("feeder.iolm");
+                Assert.False(string.IsNullOrEmpty(instance));
+
+                Assert.True(operations.DiscardCheckOutFile("feeder.iolm", checkedOut, out error, instance), error);
+                Assert.False(checkInCheckOut.IsFileCheckOut("feeder.iolm"));
+            }
+            finally
+            {
+                server.Kill();
+                Directory.Delete(vault, true);
+                Directory.Delete(local, true);
             }
         }
     }

@@ -1,8 +1,13 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using Moq;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
+using Ralsanex.FastReporter.HostApplication.Dialogs;
+using Ralsanex.FastReporter.HostApplication.DockContent;
 using Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool;
 using Ralsanex.FastReporter.HostApplication.UI.Dialogs;
 using Xunit;
@@ -10,8 +15,8 @@ using Xunit;
 namespace FastReporter.Tests
 {
     /// <summary>
-    /// 010's host jobs that run without a window: the duplicates tool's search, the JSON export's dialog filter and the
-    /// find and replace form's layout.
+    /// 010's host jobs that run without a window: the duplicates tool's search, the JSON export's dialog filter, the
+    /// find and replace form's and the job validation template's layout, the template lists' first click.
     /// </summary>
     public class HostApplicationJobsTests
     {
@@ -55,6 +60,47 @@ namespace FastReporter.Tests
             var places = new HashSet<object>();
             foreach (var name in names) Assert.True(places.Add(resources.GetObject(name + ".Location")), name);
             Assert.DoesNotContain(null, places);
+        }
+
+        // The job validation template's general and identification tabs lay their fields out in item panels that take
+        // their room from the resources: a panel without a size has none and shows none of its fields.
+        [Fact]
+        public void JobValidationTemplatePanelsHaveRoomForTheirFields()
+        {
+            var resources = new ComponentResourceManager(typeof(JobValidatorForm));
+
+            foreach (var name in new[] { "itemPanel2", "itemPanel3", "itemPanel5", "itemPanel1", "itemPanel8", "itemPanel9" })
+            {
+                var size = (Size)resources.GetObject(name + ".Size");
+                Assert.True(size.Width > 0 && size.Height > 0, name);
+            }
+        }
+
+        // The measurements window, ticked back into the right dock, fills it: its filter above, its grid in the rest.
+        [Fact]
+        public void MeasurementsWindowFillsItsDock()
+        {
+            var resources = new ComponentResourceManager(typeof(MeasurementsWindow));
+
+            Assert.Equal(DockStyle.Fill, resources.GetObject("measurementWindowSplitContainer.Dock"));
+            Assert.Equal(DockStyle.Fill, resources.GetObject("grdMeasurements.Dock"));
+        }
+
+        // The template lists (Select, Export, Delete) are extended grids: a first click on a row, before any drag was
+        // armed, arms one at that cell instead of failing.
+        [Fact]
+        public void FirstClickOnATemplateListArmsADragAtTheCell()
+        {
+            using (var grid = new ExtendedGrid())
+            {
+                grid.Rows.Count = 3;
+                var press = typeof(ExtendedGrid).GetMethod("HandleMouseDown", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                press.Invoke(grid, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+
+                var armed = (C1.Win.C1FlexGrid.CellRange)typeof(ExtendedGrid).GetField("DragRange", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
+                Assert.Equal(grid.HitTest(5, 5).Row, armed.r1);
+            }
         }
     }
 }

@@ -28,6 +28,64 @@ namespace FastReporter.Tests
             Assert.IsType<OlmMeasurement>(Assert.Single(file.Measurements).MeasurementReaderObject);
         }
 
+        private static ITestFile Open(PlugServices plug, Ralsanex.Olm.OlmData data, string extension)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "olm-plug-" + System.Guid.NewGuid().ToString("N") + extension);
+            Ralsanex.Olm.OlmStorage.Save(data, path);
+            try
+            {
+                ITestFile file = null;
+                Assert.Equal(LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(path, MeasurementDirection.None, ref file));
+                return file;
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        private static Ralsanex.Olm.OlmData TrialData()
+        {
+            return Ralsanex.Olm.OlmStorage.Load(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm"));
+        }
+
+        /// <summary>
+        /// A measurement that found no link length (NaN, as the OLM simulator's measurements of an undefined link give) opens:
+        /// its receive fiber field parses the formatted length back.
+        /// </summary>
+        [Fact]
+        public void AMeasurementWithoutLinkLengthOpens()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var data = TrialData();
+            data.OlmMeasures[0].LinkLength = double.NaN;
+
+            Assert.True(double.IsNaN(((OlmMeasurement)Assert.Single(Open(plug, data, ".iolm").Measurements).MeasurementReaderObject).LinkLength));
+        }
+
+        /// <summary>
+        /// A bidirectional file (207's measurement over both directions) opens as iOLM BDR, and a test configuration (a measure
+        /// without link elements) as the configuration type the plug-in's pages compare with the common resources.
+        /// </summary>
+        [Fact]
+        public void BidirectionalAndConfigurationFilesOpen()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var bidir = new Ralsanex.Olm.OlmData();
+            bidir.OlmBidirectionalMeasures.Add(new Ralsanex.Olm.OlmBidirectionalMeasurement(TrialData().OlmMeasures[0], TrialData().OlmMeasures[0]) { LinkLength = 800 });
+            var config = TrialData();
+            config.OlmMeasures[0].LinkElements.Clear();
+
+            var bdr = Open(plug, bidir, ".iolmbdr");
+            var cfg = Open(plug, config, ".iolmcfg");
+
+            Assert.Equal("iOLM BDR", bdr.FileType);
+            Assert.IsType<Ralsanex.Olm.OlmBidirectionalMeasurement>(Assert.Single(bdr.Measurements).MeasurementReaderObject);
+            Assert.Equal(Ralsanex.FastReporter.Common.Properties.Resources.MeasurementTypeIOLM_Config, Assert.Single(cfg.Measurements).MeasurementType);
+        }
+
         /// <summary>The fiber view the iOLM plug-in shows for several measurements (176's base over 209's link view) is built around its link view.</summary>
         [Fact]
         public void TheFiberViewIsBuiltAroundItsLinkView()

@@ -121,6 +121,9 @@ namespace FastReporter.Tests
 
                 Assert.Equal("Loss", opened.MeasurementType);
                 Assert.NotEmpty(opened.MeasurementData);
+                // The link length is shown in the distance unit of the settings, under its own name.
+                var linkLength = opened.MeasurementData.SelectMany(groups => groups.GroupsList).SelectMany(group => group.Fields).First(field => field.Name == "LinkLength");
+                Assert.Equal("km", linkLength.Unit);
             }
             finally
             {

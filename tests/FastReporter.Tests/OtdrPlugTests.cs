@@ -135,6 +135,24 @@ namespace FastReporter.Tests
             Assert.All(rows.Skip(rows.Count - 3), r => Assert.Equal(true, r["IsStatasticRow"]));
         }
 
+        /// <summary>
+        /// The online report draws the trace in the optimum view the OTDR plug-in asks for (205); a trace
+        /// that kept no zoom of its own is drawn whole, with its trace image.
+        /// </summary>
+        [Fact]
+        public void TheOnlineReportOfATraceThatKeptNoZoomHasItsTraceImage()
+        {
+            var metadata = new Ralsanex.Mxp.Module.Otdr.OtdrMetadata { FileName = "link.trc", TraceDisplayMode = Ralsanex.Mxp.Module.Otdr.ETraceDisplayMode.Optimum };
+
+            System.Collections.Generic.Dictionary<string, byte[]> artifacts;
+            using (var aggregator = new Ralsanex.Mxp.Module.Common.ArtifactsAggregator(new Ralsanex.Mxp.Module.Otdr.OtdrFileBuilder(File.ReadAllBytes(Acquire("link.trc", FileFormat.Dorlerex)), metadata.AsDictionary())))
+            {
+                artifacts = aggregator.Artifacts;
+            }
+
+            Assert.Contains(artifacts, a => a.Key.StartsWith("link_trc") && a.Key.EndsWith(".png") && a.Value.Length > 0);
+        }
+
         [Fact]
         public void BothDirectionsMakeABidirectionalFileThatOpens()
         {
@@ -149,6 +167,30 @@ namespace FastReporter.Tests
 
             var bdr = Open(path, MeasurementDirection.None);
             Assert.Contains(bdr.Measurements, m => m.MeasurementReaderObject is BidirectionalTrace);
+        }
+
+        /// <summary>
+        /// The event table of an opened trace keeps the span type as the status' flag names (152 parses it back and looks
+        /// for "SpanStart" / "SpanEnd"), and names a plain non-reflective loss as a non-reflective fault, not a coupler.
+        /// </summary>
+        [Fact]
+        public void TheEventTableNamesTheSpanEndsAndANonReflectiveLoss()
+        {
+            var trace = Simulate();
+            int index = trace.EventTable.IndexOf(trace.EventTable.OfType<PhysicalEvent>().Last());
+            trace.EventTable.Insert(index, new PhysicalEvent { Position = 300, Loss = 1.2, Reflectance = double.NaN, Type = EventType.NegativeSplice });
+            var data = new OtdrData();
+            data.Measures.Add(trace);
+            string path = Path.Combine(folder, "splice.trc");
+            new FileConverter().Save(data, path, FileFormat.Dorlerex, true);
+
+            var rows = Assert.Single(Open(path, MeasurementDirection.None).Measurements).MeasurementResultData["Measurement Events Table"].Rows.Cast<System.Data.DataRow>().ToList();
+
+            Assert.Equal("SpanStart, Reflective", rows.First()["Span Type"]);
+            Assert.Equal("SpanEnd, Reflective", rows.Last()["Span Type"]);
+            var splice = rows[1];
+            Assert.Equal(EventType.NegativeSplice, ((PhysicalEvent)splice["Event_Object"]).Type);
+            Assert.Equal(OtdrEnums.EventTypeName.NonReflectiveFault, (OtdrEnums.EventTypeName)Convert.ToInt32(splice["Event Type"]));
         }
     }
 }

@@ -216,6 +216,8 @@ namespace MiniToolbox.Tests
             using (ToolBoxApplication app = new ToolBoxApplication())
             using (Form form = Start(app))
             {
+                int exits = 0;
+                MainView.Get(app.WorkContext).AppLauncher.ApplicationExited += (sender, e) => Interlocked.Increment(ref exits);
                 Ralsanex.Kernos.Framework.Core.Action fiberScope = (Ralsanex.Kernos.Framework.Core.Action)Activator.CreateInstance(typeof(FiberScopeAction), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { app.WorkContext }, null);
                 fiberScope.Execute();
                 WaitFor(() => File.ReadAllLines(record).Length == 1);
@@ -225,8 +227,8 @@ namespace MiniToolbox.Tests
                 powerMeter.Execute();
                 WaitFor(() => File.ReadAllLines(record).Length == 2);
                 Assert.Equal("/URL:rallelix:0.0.1.0", File.ReadAllLines(record)[1].Trim());
-                // The toolbox's page hears of the exits; it must still stand then.
-                WaitFor(() => MainView.Get(app.WorkContext).AppLauncher.RunningApplications.Count == 0);
+                // The toolbox's page hears of the exits (before this test's handler); it must still stand then.
+                WaitFor(() => exits == 2);
             }
         }
 
@@ -236,12 +238,14 @@ namespace MiniToolbox.Tests
             using (ToolBoxApplication app = new ToolBoxApplication())
             using (Form form = Start(app))
             {
+                int exits = 0;
+                MainView.Get(app.WorkContext).AppLauncher.ApplicationExited += (sender, e) => Interlocked.Increment(ref exits);
                 IMenuItemService menu = (IMenuItemService)app.WorkContext.Services.GetService<IMenuBuilderService>(ApplicationServices.MenuBuilderService);
                 Button powerMeter = (Button)menu.GetMenuItem(MenuIds.MenuItemPowerMeterId);
                 powerMeter.PerformClick();
                 WaitFor(() => File.ReadAllLines(record).Length == 1);
                 Assert.Equal("/URL:COM1", File.ReadAllLines(record)[0].Trim());
-                WaitFor(() => MainView.Get(app.WorkContext).AppLauncher.RunningApplications.Count == 0);
+                WaitFor(() => exits == 1);
             }
         }
     }

@@ -82,7 +82,7 @@ namespace Olm.Tests
             IWorkContext workContext = Context();
             OlmAppPreferenceModel preferences = (OlmAppPreferenceModel)workContext.Services.GetService<IAppPreferenceModel>();
             preferences.Company = "ACME";
-            preferences.DistanceUnit = Unit.Feet;
+            preferences.DistanceUnit = Unit.ft;
 
             Assert.True(preferences.SavePreferenceSetup());
             Settings.Default.Reload();
@@ -90,7 +90,7 @@ namespace Olm.Tests
             reloaded.SetData();
 
             Assert.Equal("ACME", reloaded.Company);
-            Assert.Equal(Unit.Feet, reloaded.DistanceUnit);
+            Assert.Equal(Unit.ft, reloaded.DistanceUnit);
         }
 
         [Fact]

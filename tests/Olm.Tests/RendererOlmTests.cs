@@ -44,13 +44,13 @@ namespace Olm.Tests
             int second = 0;
             int third = 0;
 
-            using (var image = (Bitmap)LinkViewReport.GetImage(data, validator, new Size(740, 100), Unit.Meter, true, true, measurement.LinkElements[1], ref second))
+            using (var image = (Bitmap)LinkViewReport.GetImage(data, validator, new Size(740, 100), Unit.m, true, true, measurement.LinkElements[1], ref second))
             {
                 Assert.Equal(740 + 60, image.Width);
                 Assert.True(RendererTests.HasDarkPixel(image, new Rectangle(30, 57, 740, image.Height - 57)), "the link is drawn");
             }
 
-            using (LinkViewReport.GetImage(data, validator, new Size(740, 100), Unit.Meter, true, true, measurement.LinkElements[2], ref third))
+            using (LinkViewReport.GetImage(data, validator, new Size(740, 100), Unit.m, true, true, measurement.LinkElements[2], ref third))
             {
             }
 

@@ -262,6 +262,8 @@ namespace OtdrF200.Tests
             mode.ApplicationView = ApplicationView.Bidirectional;
             application.WorkContext.Services.RegisterService(mode, typeof(ApplicationMode), "ApplicationModeService");
             extension.Load(application.WorkContext);
+            // The default setup, not one that a run of the program left in $HOME/OTDR/Configuration.
+            application.WorkContext.Services.GetService<ConfigurationStorage>("ConfigurationStorageService").LoadDefault();
             application.GetMainForm().Show();
             TraceManager manager = application.WorkContext.Services.GetService<TraceManager>("TraceManagerService");
             manager.LoadBidirectionalTraceFile(Data("link.mbd"));

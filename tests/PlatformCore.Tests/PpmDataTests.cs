@@ -37,5 +37,18 @@ namespace PlatformCore.Tests
             Assert.Equal(Unit.mW, scaled);
             Assert.Throws<ImpossibleConvertException>(() => KernosConvert.ToUnit(1, Unit.m, Unit.g));
         }
+
+        [Fact]
+        public void EachUnitPrintsAndParsesAsItsOwnName()
+        {
+            // The views print a unit by its name (Convert.ToString) and read it back (UnitParse): two names on one code
+            // would print as either.
+            foreach (var name in Enum.GetNames(typeof(Unit)))
+            {
+                var unit = (Unit)Enum.Parse(typeof(Unit), name);
+                Assert.Equal(name, unit.ToString());
+                Assert.Equal(unit, KernosConvert.UnitParse(KernosConvert.ToString(unit)));
+            }
+        }
     }
 }

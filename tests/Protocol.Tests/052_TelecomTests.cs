@@ -1,3 +1,4 @@
+using System.Linq;
 using System.IO;
 using Ralsanex.Kernos.Platform.Detection;
 using Ralsanex.Product81x880.Instrument.ProductManager;
@@ -10,7 +11,7 @@ namespace Protocol.Tests
 {
     /// <summary>
     /// 052: the telecom test applications as the module's options offer them; the dual receive BERT takes the DSn
-    /// mappings its pages show (DS3, DS1, DS1 and E1 in DS3).
+    /// mappings its pages show (DS3, DS1, DS1 and E1 in DS3); the DS1 loop code page's entries.
     /// </summary>
     [Collection("DemoOptionStores")]
     public class TelecomTests
@@ -75,6 +76,39 @@ namespace Protocol.Tests
                 foreach (System.Type modelProvider in modelProviders)
                     Assert.True(container.Kernel.HasComponent(modelProvider), typeof(TPublisher).Name + " serves " + modelProvider.Name);
             }
+        }
+    
+        [Fact]
+        public void TheDs1LoopCodePageHandsItsLoopUpAndDownCodesToEditableEntries()
+        {
+            var entry = new ConnectorsTests.Recorder();
+            var view = new ConnectorsTests.Recorder();
+            var textItem = ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.FrameworkTypes.ITextViewItem>(new ConnectorsTests.Recorder());
+            for (int n = 1; n <= 10; n++)
+                foreach (string name in new[] { "CodeName", "LoopUpEntry", "LoopDownEntry" })
+                    view.Answers["get_" + name + n] = textItem;
+            var items = new ConnectorsTests.Recorder();
+            items.Answers["CreateDbDataStringBinaryTextViewItemPresenter"] =
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.ModelServices.IDbDataStringTextViewItemPresenter>(entry);
+            var models = new ConnectorsTests.Recorder();
+            models.Answers["get_DsnPdhPersistentSettingsID"] = ConnectorsTests.Id("DsnPdhPersistentSettings");
+            var distribution = new ConnectorsTests.Distribution();
+            Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new Ralsanex.Protocol.Client.DsnPdh.Ds1LoopCodeConfigPresenter(
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Client.DsnPdh.IDs1LoopCodeConfigPageView>(view),
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Client.DsnPdh.IDs1LoopbackModelProvider>(models), distribution,
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.ModelServices.IViewItemPresenterFactory>(items));
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            var settings = new DbDsnPdhPersistentSettings();
+            foreach (LoopcodeIdPersistent id in System.Enum.GetValues(typeof(LoopcodeIdPersistent)))
+                settings.Loopcodes.Value[id] = new LoopCodeContainer();
+            distribution.Deliver(ConnectorsTests.Id("DsnPdhPersistentSettings"), settings);
+
+            // Ten loop-up and ten loop-down entries, in the state the view items enable (Available) for the user to edit.
+            var handed = entry.Calls.Where(c => c.Method.Name == "SetDbData").Select(c => ((Ralsanex.Protocol.Instrument.DatabaseTypes.IDbDataState)c.Arguments[0]).State).ToList();
+            Assert.Equal(20, handed.Count);
+            Assert.All(handed, state => Assert.Equal(Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Available, state));
         }
     }
 }

@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using Ralsanex.Kernos.Instrument;
 using Ralsanex.Protocol.Design.Instrument;
+using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Rsc.Instrument;
+using Ralsanex.Protocol.TestManager.Instrument.Ethernet;
 using Xunit;
 
 namespace Protocol.Tests
@@ -32,6 +35,61 @@ namespace Protocol.Tests
                 Assert.Same(instrument, ProtocolInstrument.Instance);
                 Assert.Equal("/Instrument8500G2axs/", Instrument850.ObjectPath);
                 Assert.Equal(new[] { "InitializeInProgress", "Ready" }, states);
+            }
+        }
+
+        /// <summary>
+        /// The datacom director's models (112) are found on the demo instrument, and choosing BERT (112's
+        /// ApplicationTypeSelector sets the test's application type) reaches the object every other view of test 1 reads.
+        /// </summary>
+        [Fact]
+        public void DemoMode_ServesTheDirectorsModels_AndKeepsTheTestApplicationChosen()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+
+                Assert.NotNull(RscViewConfiguration.GetInstance(instrument));
+                Assert.NotNull(RscViewStatistic.GetInstance(instrument));
+                SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeBert;
+
+                Assert.Equal(EApplicationType.ApplicationTypeBert, SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType);
+            }
+        }
+
+        /// <summary>
+        /// Save and Load (106 through 112): the demo instrument gives back the configuration restored into it, and its test
+        /// reads as stopped, which the director waits for before it restores one or resets to the factory defaults.
+        /// </summary>
+        [Fact]
+        public void DemoMode_GivesBackARestoredConfiguration_AndItsTestReadsAsStopped()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                byte[] saved = System.Text.Encoding.ASCII.GetBytes("<Test id=\"1\"/>");
+
+                instrument.RestoreFromDataModel(saved);
+
+                Assert.Equal(saved, instrument.SerializeToDataModel());
+                Assert.Equal(ETestState.TestStateMonitoringStopped,
+                    Ralsanex.Protocol.TestCaseHandler.Instrument.TestState.GetInstance(FilterTestNumber.TestNumber1, instrument).TestStateValue);
+            }
+        }
+
+        /// <summary>
+        /// RFC 2544 (106's pages): a test type's flow statistics and a frame size's frame loss list are found on the demo
+        /// instrument under the node names the factory filters for.
+        /// </summary>
+        [Fact]
+        public void DemoMode_ServesTheRfc2544Objects()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+
+                Assert.NotNull(Ralsanex.Protocol.Rfc.Instrument.Rfc2544FlowStatistic.GetInstance(FilterRfc2544TestType.Throughput, FilterFlowNumber.Flow2, instrument));
+                Assert.NotNull(Ralsanex.Protocol.Rfc.Instrument.Rfc2544FrameLossStatisticList.GetInstance(new FilterFlowNumber(1), new FilterFrameSize(2), instrument));
             }
         }
     }

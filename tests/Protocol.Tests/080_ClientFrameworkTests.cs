@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Castle.Facilities.TypedFactory;
 using Castle.MicroKernel.Registration;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Application.FrameworkTypes;
@@ -103,6 +104,25 @@ namespace Protocol.Tests
         public void Dispose()
         {
             Directory.Delete(ProxyFolder, true);
+        }
+
+        /// <summary>
+        /// A scenario installer scans its assembly for typed factories (019) and then registers one of them again itself
+        /// (106's scenario installers): both stand, and its own registration serves.
+        /// </summary>
+        [Fact]
+        public void ATypedFactoryRegisteredAgainAfterTheScanIsTheOneResolved()
+        {
+            using (var container = new Castle.Windsor.WindsorContainer())
+            {
+                container.AddFacility<Castle.Facilities.TypedFactory.TypedFactoryFacility>();
+                container.Register(AllTypedFactories.FromThisAssembly().IncludeNonPublicTypes().BasedOn<ITypedFactory>());
+
+                container.Register(Component.For<IGreetingFactory>().AsFactory());
+
+                Assert.Equal(typeof(IGreetingFactory).FullName, container.Kernel.GetHandler(typeof(IGreetingFactory)).ComponentModel.Name);
+                Assert.NotNull(container.Resolve<IGreetingFactory>());
+            }
         }
 
         [Fact]

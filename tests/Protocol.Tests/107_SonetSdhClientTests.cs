@@ -1,4 +1,5 @@
 using System.Linq;
+using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Client.SonetSdh;
 using Ralsanex.Protocol.Client.SonetSdh.Properties;
@@ -10,7 +11,7 @@ namespace Protocol.Tests
 {
     /// <summary>
     /// The SONET/SDH client (107): the signal label lists of its trace and label setup, and the way it shows a
-    /// received trace in the results and the report.
+    /// received trace in the results and the report; the traces and labels setup section of a TU-3 structure's report.
     /// </summary>
     public class SonetSdhClientTests
     {
@@ -88,6 +89,46 @@ namespace Protocol.Tests
                 Assert.True(container.Kernel.HasComponent(typeof(ILopPerformanceMonitoringLayerButtonLayoutParam)));
                 Assert.True(container.Kernel.HasComponent(typeof(IPointerAdjustLayoutParam)));
             }
+        }
+    
+        private sealed class TxLayout : ITraceLabelTxLayoutParam
+        {
+            public SonetSdhMode SonetSdhModeTx { get { return SonetSdhMode.Sdh; } }
+            public LoType LoTypeTx { get { return LoType.Tu3; } }
+        }
+
+        [Fact]
+        public void ATu3StructuresTracesAndLabelsSetupSectionTakesItsPathInjectionsAndSynchronizes()
+        {
+            // The report waits for each section to take every model it orders. A TU-3 low-order path is transmitted
+            // by the same path injection objects as the high-order path (125's TAFgTu3Tx), not the VT/TU ones.
+            var models = new ConnectorsTests.Recorder();
+            foreach (string id in new[] { "TcmConfigurationTxID", "SonetSdhSetupTxID", "RsInjectionTxID", "HopInjectionTxID", "HopOhInjectionTxID",
+                                          "LopInjectionTxID", "LopOhInjectionTxID" })
+                models.Answers["get_" + id] = ConnectorsTests.Id(id);
+            var items = new ConnectorsTests.Recorder();
+            items.Answers["CreateDbDataT50ValueTextViewItemPresenter"] = ConnectorsTests.Recorder.For<IDbDataT50ValueTextViewItemPresenter>(new ConnectorsTests.Recorder());
+            items.Answers["CreateDbDataValueTextViewItemPresenter"] = ConnectorsTests.Recorder.For<IDbDataValueTextViewItemPresenter>(new ConnectorsTests.Recorder());
+            var distribution = new ConnectorsTests.Distribution();
+            Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new TracesLabelsSetupReportSectionPresenter(
+                ConnectorsTests.Recorder.For<ITracesLabelsSetupReportSectionView>(new ConnectorsTests.Recorder()),
+                ConnectorsTests.Recorder.For<ITracesLabelsSetupReportSectionModelProvider>(models),
+                distribution, ConnectorsTests.Recorder.For<IViewItemPresenterFactory>(items), new TxLayout());
+            bool synchronized = false;
+            presenter.ViewSynchronizedWithModelsEvent += (sender, args) => synchronized = true;
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            var setup = new DbSonetSdhSetup();
+            setup.Lo.Value = LoType.Tu3;
+            distribution.Deliver(ConnectorsTests.Id("SonetSdhSetupTxID"), setup);
+            var injection = new DbBasePathInjection();
+            injection.TraceMessages[TraceFormat._16Bytes] = new DbData<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.StringContainerT50>();
+            distribution.Deliver(ConnectorsTests.Id("LopInjectionTxID"), injection);
+            distribution.Deliver(ConnectorsTests.Id("LopOhInjectionTxID"), new DbBasePathOhInjection());
+            ((Ralsanex.Protocol.Application.ModelServices.IModelDistributionNotificationListener)presenter).OnAllModelsDeliveredOnce();
+
+            Assert.True(synchronized);
         }
     }
 }

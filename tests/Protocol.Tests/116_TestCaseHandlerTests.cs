@@ -21,7 +21,7 @@ namespace Protocol.Tests
     /// <summary>
     /// The test case handler feature (116): the start/stop button and the reset tool bar item on the test activation,
     /// the test timer between its presets and the instrument's delayed stop duration, and the event logger that lists
-    /// the instrument's log. The models reach the presenters and controllers as the model distribution hands them on.
+    /// the instrument's log, the tool bar's Inject on the global injection. The models reach the presenters and controllers as the model distribution hands them on.
     /// </summary>
     public class TestCaseHandlerTests
     {
@@ -52,6 +52,7 @@ namespace Protocol.Tests
             }
 
             public void AllDeliveredOnce() { m_listener.OnAllModelsDeliveredOnce(); }
+            public IList<IDistributionDescription> Orders { get { return m_orders; } }
         }
 
         /// <summary>Holds the models the controllers are built on, as the client database does.</summary>
@@ -243,6 +244,41 @@ namespace Protocol.Tests
 
             view.Click();
             Assert.Equal(new[] { "reset" }, providers.Ctrl.Commands);
+        }
+
+        private sealed class GlobalInjectionProvider : IGlobalInjectionStatusIndicatorModelProvider
+        {
+            public IModelID GlobalInjectionID { get { return Id("GlobalInjection"); } }
+            public IDbGlobalInjectionProcessor GlobalInjectionOperation { get; set; }
+        }
+
+        [Fact]
+        public void InjectToolBarItem_TakesTheClientDatabasesGlobalInjection_AndStartsThenStopsTheInjection()
+        {
+            var view = new ToolBarItemView();
+            var global = new ConnectorsTests.Recorder();
+            var provider = new GlobalInjectionProvider { GlobalInjectionOperation = ConnectorsTests.Recorder.For<IDbGlobalInjectionProcessor>(global) };
+            var distribution = new Distribution();
+            IApplicationViewPresenter presenter = new GlobalInjectionToolBarItemPresenter(view, provider, new Host(), distribution,
+                new ViewItemPresenterFactory(null, null));
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            // The global injection is a model of the client database, which opens accounts for instant deliveries only.
+            foreach (IDistributionDescription order in distribution.Orders)
+                Assert.Equal(Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery.ObjectShipmentConfigurationMode.InstantDelivery,
+                    WarehouseConfiguration.CreateFromDeliveryDescription(order.DeliveryDescription).ShipmentConfiguration.Mode);
+
+            // Its status is available, as the global injection controller gives it: the button can be used.
+            var model = new DbGlobalInjection();
+            model.InjectionStatus.State = DataState.Available;
+            distribution.Deliver(provider.GlobalInjectionID, model);
+            Assert.True(view.Enabled);
+            view.Click();
+            model.InjectionStatus.Value = true;
+            distribution.Deliver(provider.GlobalInjectionID, model);
+            view.Click();
+            Assert.Equal(new[] { "StartInjection", "StopInjection" }, global.Calls.Select(c => c.Method.Name));
         }
 
         private static DbTestTimerCtrl TestTimer(Providers providers, Distribution distribution, ClientDb clientDb)

@@ -220,22 +220,31 @@ namespace Protocol.Tests
         }
 
         [Fact]
-        public void AnEventHandlerInvokedWithNoArgumentsGetsTheMainFormAndEmptyArgs()
+        public void ACallBegunOnTheMainThreadIsQueuedAndAnEventHandlerGetsTheMainFormAndEmptyArgs()
         {
-            // As the Modify Structure form's Cancel and OK queue the candidate test's cancel and apply.
+            // As the Modify Structure form's Cancel and OK queue the candidate test's cancel and apply: the click
+            // handler returns first, and the apply's wait form is shown before the queued swap closes it.
             var invoker = new MainUIThreadInvoker();
             invoker.Initialize();
             object sender = null;
             EventArgs args = null;
+            bool ranBeforeReturn;
             try
             {
-                invoker.EndInvoke(invoker.BeginInvoke(new EventHandler((s, e) => { sender = s; args = e; })));
+                IAsyncResult result = invoker.BeginInvoke(new EventHandler((s, e) => { sender = s; args = e; }));
+                ranBeforeReturn = args != null;
+                while (!result.IsCompleted)
+                {
+                    Application.DoEvents();
+                }
+                invoker.EndInvoke(result);
             }
             finally
             {
                 invoker.Uninitialize();
             }
 
+            Assert.False(ranBeforeReturn);
             Assert.NotNull(sender);
             Assert.Same(EventArgs.Empty, args);
         }

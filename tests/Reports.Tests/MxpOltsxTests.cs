@@ -37,7 +37,7 @@ namespace Reports.Tests
                 OltsStorage.Save(NewOltsData(), stream);
                 file = stream.ToArray();
             }
-            var metadata = new OltsxMetadata { FileName = "link.oltsx", GenerateSplitMeasures = true, FasTesTReferenceUnit = Unit.DecibelsFull };
+            var metadata = new OltsxMetadata { FileName = "link.oltsx", GenerateSplitMeasures = true, FasTesTReferenceUnit = Unit.dB };
 
             Dictionary<string, byte[]> artifacts;
             using (var aggregator = new ArtifactsAggregator(new OltsxFileBuilder(file, metadata.AsDictionary())))

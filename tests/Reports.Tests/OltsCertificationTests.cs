@@ -14,7 +14,7 @@ namespace Reports.Tests
     {
         private static ThresholdResult Analyse(double powerWatt)
         {
-            var measure = new Ralsanex.CertificationOlts.PMMeasureData { Wavelength = 1310e-9, MeasurementUnit = Unit.DBm };
+            var measure = new Ralsanex.CertificationOlts.PMMeasureData { Wavelength = 1310e-9, MeasurementUnit = Unit.dBm };
             measure.ReferencePower = new PMMeasureValue { Value = 1e-3, CorrectedValue = 1e-3 };
             measure.Power = new PMMeasureValue { Value = powerWatt, CorrectedValue = powerWatt };
             var threshold = new BasicPMThreshold { Wavelength = 1310e-9, MaximumLoss = new ThresholdValue { Applicable = true, Fail = 2.0 } };

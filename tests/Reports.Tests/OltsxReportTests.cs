@@ -24,7 +24,7 @@ namespace Reports.Tests
         [Fact]
         public void AnOltsFileGivesItsPdfReport()
         {
-            var generator = new OltsxReportGenerator(MxpOltsxTests.NewOltsData(), Unit.Meter, "link.oltsx");
+            var generator = new OltsxReportGenerator(MxpOltsxTests.NewOltsData(), Unit.m, "link.oltsx");
 
             Assert.Equal(FileErrorCode.NoError, generator.GenerateReports(file));
 

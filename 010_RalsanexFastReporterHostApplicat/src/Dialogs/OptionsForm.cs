@@ -424,16 +424,16 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             switch (cmbUnits.SelectedIndex)
             {
                 case 0:
-                    applicationSetting.DistanceUnit = Unit.Inch;
+                    applicationSetting.DistanceUnit = Unit.@in;
                     break;
                 case 1:
-                    applicationSetting.DistanceUnit = Unit.Meter;
+                    applicationSetting.DistanceUnit = Unit.m;
                     break;
                 case 2:
-                    applicationSetting.DistanceUnit = Unit.Feet;
+                    applicationSetting.DistanceUnit = Unit.ft;
                     break;
                 case 3:
-                    applicationSetting.DistanceUnit = Unit.Centimeter;
+                    applicationSetting.DistanceUnit = Unit.cm;
                     break;
                 case 4:
                     applicationSetting.DistanceUnit = Unit.mm;
@@ -452,16 +452,16 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             switch (selectedIndex)
             {
                 case 0:
-                    unit = Unit.Inch;
+                    unit = Unit.@in;
                     break;
                 case 1:
-                    unit = Unit.Meter;
+                    unit = Unit.m;
                     break;
                 case 2:
-                    unit = Unit.Feet;
+                    unit = Unit.ft;
                     break;
                 case 3:
-                    unit = Unit.Centimeter;
+                    unit = Unit.cm;
                     break;
                 case 4:
                     unit = Unit.mm;
@@ -471,7 +471,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
         }
 
         /// <summary>
-        /// This is the reverse of GetUnit. For example, Unit.Feet gives 2. A unit not listed gives
+        /// This is the reverse of GetUnit. For example, Unit.ft gives 2. A unit not listed gives
         /// 0, which is the Inch entry.
         /// </summary>
         private static int GetUnitId(Unit selectedUnit)
@@ -479,16 +479,16 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             var unit = 0;
             switch (selectedUnit)
             {
-                case Unit.Inch:
+                case Unit.@in:
                     unit = 0;
                     break;
-                case Unit.Meter:
+                case Unit.m:
                     unit = 1;
                     break;
-                case Unit.Feet:
+                case Unit.ft:
                     unit = 2;
                     break;
-                case Unit.Centimeter:
+                case Unit.cm:
                     unit = 3;
                     break;
                 case Unit.mm:

@@ -12,7 +12,9 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
     {
         private CellRange draggingAllowedCellRange;
         private Point mouseDownPoint;
-        protected CellRange DragRange;
+        // The grid library's cell range is a value and never null; the stand-in's is a class, so the first press
+        // starts from the range that arms no drag.
+        protected CellRange DragRange = new CellRange();
         protected CellRange DropRange;
         protected bool AllowRowDragging = true;
         private int highlightDropRow = -1;

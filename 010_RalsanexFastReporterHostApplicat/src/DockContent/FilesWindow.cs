@@ -52,6 +52,8 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             grdFiles.Columns.Add("colFolder", Properties.Resources.Folder);
             grdFiles.Columns[0].FillWeight = 8;
             grdFiles.SelectionChanged += grdFiles_SelectionChanged;
+            ElvoNix.Services.ECInformation.GetInstance().EcLoggedIn += (sender, e) => UpdateEcOperations(selectedFiles);
+            ElvoNix.Services.ECInformation.GetInstance().EcLoggedOut += (sender, e) => UpdateEcOperations(selectedFiles);
             // Held in the container the view controller finds by name to accept dropped files.
             var filesWindowSplitContainer = new SplitContainer { Name = "filesWindowSplitContainer", Dock = DockStyle.Fill, Panel2Collapsed = true };
             filesWindowSplitContainer.Panel1.Controls.Add(grdFiles);
@@ -215,6 +217,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             {
                 updating = false;
             }
+            UpdateEcOperations(selectedFiles);
         }
 
         /// <summary>Selects the files that hold the measurements.</summary>
@@ -294,6 +297,17 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         {
             var services = FastReporterHaServices.CreateInstance();
             services.GetService<MeasurementsWindow>()?.SetSelectedMeasurements(services.GetService<FilesWindow>().SelectedFiles, measurementSelectionChanged);
+            UpdateEcOperations(services.GetService<FilesWindow>().SelectedFiles);
+        }
+
+        /// <summary>While signed in to the EC vault, the cloud tab uploads the selected files and checks in those of
+        /// them that were checked out from it.</summary>
+        private static void UpdateEcOperations(List<ITestFile> files)
+        {
+            var viewController = FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>();
+            bool signedIn = !string.IsNullOrEmpty(ElvoNix.Services.ECInformation.GetInstance().AuthenticationToken);
+            viewController?.EnableDisableEC_Operations(ECOperationsFormat.Upload, signedIn && files.Count > 0);
+            viewController?.EnableDisableEC_Operations(ECOperationsFormat.CheckIn, signedIn && files.Any(file => file.EcState == ServerState.Checkout));
         }
     }
 }

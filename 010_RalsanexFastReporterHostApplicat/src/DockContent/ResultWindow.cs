@@ -46,6 +46,14 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             tabLayoutPanel.Controls.Add(lblMeasurementType, 0, 0);
             Controls.Add(resultsTabControl);
             Controls.Add(tabLayoutPanel);
+            // A plug-in page left to be built when it is shown (IsUpdateRequired) is built once chosen.
+            resultsTabControl.SelectedIndexChanged += (sender, e) =>
+            {
+                if (CurrentTabPage != null && CurrentTabPage.IsUpdateRequired)
+                {
+                    CurrentTabPage.UpdateTabPage(FastReporterHaServices.CreateInstance().GetService<IMeasurementWindowServices>().SelectedMeasurements);
+                }
+            };
         }
 
         public List<TabPage> TabPages => resultsTabControl.TabPages.Cast<TabPage>().ToList();

@@ -262,7 +262,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileOperations
         {
             foreach (var byPlug in Services.GetService<IFileWindowServices>().SelectedFiles.GroupBy(file => file.PrimaryPlugService as IUiPlugService))
             {
-                byPlug.Key?.SaveFileServices?.SaveFileAs(byPlug.ToList());
+                byPlug.Key?.SaveFileServices?.ExportFileAs(byPlug.ToList());
             }
         }
 

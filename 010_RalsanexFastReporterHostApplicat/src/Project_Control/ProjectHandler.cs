@@ -1017,15 +1017,15 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
             var unitId = 0;
             switch (selectedUnit)
             {
-                case Kernos.Unit.Kilometer: unitId = 0;
+                case Kernos.Unit.km: unitId = 0;
                     break;
-                case Kernos.Unit.Kilofoot: unitId = 1;
+                case Kernos.Unit.kft: unitId = 1;
                     break;
-                case Kernos.Unit.Meter: unitId = 2;
+                case Kernos.Unit.m: unitId = 2;
                     break;
-                case Kernos.Unit.Mile: unitId = 3;
+                case Kernos.Unit.mi: unitId = 3;
                     break;
-                case Kernos.Unit.Feet: unitId = 4;
+                case Kernos.Unit.ft: unitId = 4;
                     break;
             }
 
@@ -1075,23 +1075,23 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                 switch (id)
                 {
                     case 0:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.Kilometer;// Unit Value 15003
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.km;// Unit Value 15003
                         break;
 
                     case 1:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.Kilofoot;//Unit Value 100000
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.kft;//Unit Value 100000
                         break;
 
                     case 2:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.Meter;//Unit Value 95003
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.m;//Unit Value 95003
                         break;
 
                     case 3:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.Mile;//Unit Value 10000
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.mi;//Unit Value 10000
                         break;
 
                     case 4:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.Feet;//Unit Value 90000
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.ft;//Unit Value 90000
                         break;
                 }
             }

@@ -190,7 +190,7 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Kilometer")]
+        [global::System.Configuration.DefaultSettingValueAttribute("km")]
         public global::Ralsanex.Kernos.Unit DistanceUnit
         {
             get { return ((global::Ralsanex.Kernos.Unit)(this["DistanceUnit"])); }
@@ -1213,7 +1213,7 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8719")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8720")]
         public string URL
         {
             get { return ((string)(this["URL"])); }

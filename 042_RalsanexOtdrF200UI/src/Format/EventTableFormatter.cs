@@ -149,7 +149,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                         // leave this cell empty.
                         if (currentPhysicalEvent.Type == EventType.ReflectiveFault)
                         {
-                            cellData.Text = OtdrFormatter.FormatReflectance(currentPhysicalEvent.Reflectance, ((currentPhysicalEvent.Status & EventStatus.ReflectanceLowDR) == EventStatus.ReflectanceLowDR));
+                            cellData.Text = OtdrFormatter.FormatReflectance(currentPhysicalEvent.Reflectance, ((currentPhysicalEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance));
                             // Validation rounds to the decimal digits the reflectance formatter
                             // displays, so the status matches the shown number.
                             cellData.Status = threshold.ValidateReflectance(bidirTrace, currentPhysicalEvent, traceMeasurements.IncludeSpanStart, traceMeasurements.IncludeSpanEnd, OtdrFormatter.ReflectanceFormatter.NumberFormat.NumberDecimalDigits);
@@ -257,7 +257,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
 
                         if (currentPhysicalEvent.Type == EventType.ReflectiveFault)
                         {
-                            cellData.Text = OtdrFormatter.FormatReflectance(currentPhysicalEvent.Reflectance, ((currentPhysicalEvent.Status & EventStatus.ReflectanceLowDR) == EventStatus.ReflectanceLowDR));
+                            cellData.Text = OtdrFormatter.FormatReflectance(currentPhysicalEvent.Reflectance, ((currentPhysicalEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance));
                             cellData.Status = threshold.ValidateReflectance(trace, currentPhysicalEvent, traceMeasurements.IncludeSpanStart, traceMeasurements.IncludeSpanEnd, OtdrFormatter.ReflectanceFormatter.NumberFormat.NumberDecimalDigits);
                         }
 

@@ -79,7 +79,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 EventType eventType = physicalEvent.Type;
                 // NaturalEvent and ReflectanceLowDR are cleared from the status so that events
                 // differing only in them share one image.
-                EventStatus eventStatus = physicalEvent.Status & (~(EventStatus.NaturalEvent | EventStatus.ReflectanceLowDR));
+                EventStatus eventStatus = physicalEvent.Status & (~(EventStatus.None | EventStatus.UnderEstimatedReflectance));
 
                 for (int i = 0; i < eventImageDone.Count; ++i)
                 {
@@ -95,15 +95,15 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 }
 
                 Bitmap statusImage;
-                if ((eventStatus & EventStatus.SpanStartSpanEnd) == EventStatus.SpanStartSpanEnd)
+                if ((eventStatus & (EventStatus.SpanStart | EventStatus.SpanEnd)) == (EventStatus.SpanStart | EventStatus.SpanEnd))
                 {
                     statusImage = Ralsanex.Otdr.F200.UI.Properties.Resources.EventSpanStartSpanEnd;
                 }
-                else if ((eventStatus & EventStatus.StartOfAnalysis) == EventStatus.StartOfAnalysis)
+                else if ((eventStatus & EventStatus.SpanStart) == EventStatus.SpanStart)
                 {
                     statusImage = Ralsanex.Otdr.F200.UI.Properties.Resources.SpanStart;
                 }
-                else if ((eventStatus & EventStatus.EndOfAnalysis) == EventStatus.EndOfAnalysis)
+                else if ((eventStatus & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                 {
                     statusImage = Ralsanex.Otdr.F200.UI.Properties.Resources.SpanEnd;
                 }
@@ -127,12 +127,12 @@ namespace Ralsanex.Otdr.F200.UI.Format
                                 typeImage = Ralsanex.Otdr.F200.UI.Properties.Resources.Total;
 
                             }
-                            else if ((eventStatus & EventStatus.Echo1) == EventStatus.Echo1)
+                            else if ((eventStatus & EventStatus.Echo) == EventStatus.Echo)
                             {
                                 typeImage = Ralsanex.Otdr.F200.UI.Properties.Resources.Echo;
 
                             }
-                            else if ((eventStatus & EventStatus.Echo2) == EventStatus.Echo2)
+                            else if ((eventStatus & EventStatus.EchoOfEcho) == EventStatus.EchoOfEcho)
                             {
                                 typeImage = Ralsanex.Otdr.F200.UI.Properties.Resources.ReflectiveFaultEcho;
 

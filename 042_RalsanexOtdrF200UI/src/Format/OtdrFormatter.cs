@@ -63,9 +63,9 @@ namespace Ralsanex.Otdr.F200.UI.Format
         static CultureInfo Wavelength;
 
         /// <summary>The distance unit to convert to when formatting.</summary>
-        static Unit DistanceUnitLocal = Unit.Kilometer;
+        static Unit DistanceUnitLocal = Unit.km;
         /// <summary>The duration unit to convert to when formatting.</summary>
-        static Unit DurationUnitLocal = Unit.Nanosecond;
+        static Unit DurationUnitLocal = Unit.ns;
 
         /// <summary>Static constructor to provide culturs with special behaviors.</summary>
         static OtdrFormatter()
@@ -330,9 +330,9 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 // ArgumentException before any state changes. This keeps both Distance and
                 // DistanceUnitLocal unchanged when the value is rejected.
                 switch (value) {
-                    case Unit.Feet:
-                    case Unit.Kilometer:
-                    case Unit.Mile:
+                    case Unit.ft:
+                    case Unit.km:
+                    case Unit.mi:
                         break;
                     default:
                         throw new ArgumentException();
@@ -342,13 +342,13 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 // between these two steps would use the new digit count with the old unit.
                 Unit distanceUnit = value;
                 switch (distanceUnit) {
-                    case Unit.Meter:
+                    case Unit.m:
                         Distance.NumberFormat.NumberDecimalDigits = 3;
                         break;
 
-                    case Unit.Kilometer:
-                    case Unit.Feet:
-                    case Unit.Mile:
+                    case Unit.km:
+                    case Unit.ft:
+                    case Unit.mi:
                         // Four places keep metre-level detail in the accepted units: 1234.5 m is
                         // shown as "1.2345" km.
                         Distance.NumberFormat.NumberDecimalDigits = 4;
@@ -396,8 +396,8 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // NaN text instead of being followed by "dB/km".
             if (includeUnit && !double.IsNaN(attenuation) && !double.IsInfinity(attenuation))
                 return string.Format(Attenuation, "{0:F} {1}/{2}", attenuation * 1000d,
-                                     Convert.UnitToString((int)Unit.Decibel, true),
-                                     Convert.UnitToString((int)Unit.Kilometer, true));
+                                     Convert.UnitToString((int)Unit.dB, true),
+                                     Convert.UnitToString((int)Unit.km, true));
             return string.Format(Attenuation, "{0:F}", attenuation * 1000d);
         }
 
@@ -425,12 +425,12 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 // turn into infinity.
                 if (averageLoss == 0)
                     return string.Format(Attenuation, "{0:F} {1}/{2}", 0,
-                                         Convert.UnitToString((int)Unit.Decibel, true),
+                                         Convert.UnitToString((int)Unit.dB, true),
                                          Convert.UnitToString((int)DistanceUnit, true));
                 else
                     return string.Format(Attenuation, "{0:F} {1}/{2}",
-                                         1d / Convert.ToUnit(1d / averageLoss, Unit.Meter, DistanceUnit),
-                                         Convert.UnitToString((int)Unit.Decibel, true),
+                                         1d / Convert.ToUnit(1d / averageLoss, Unit.m, DistanceUnit),
+                                         Convert.UnitToString((int)Unit.dB, true),
                                          Convert.UnitToString((int)DistanceUnit, true));
             }
 
@@ -439,7 +439,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             if (averageLoss == 0)
                 return string.Format(Attenuation, "{0:F}", 0);
             else
-                return string.Format(Attenuation, "{0:F}", 1d / Convert.ToUnit(1d / averageLoss, Unit.Meter, DistanceUnit));
+                return string.Format(Attenuation, "{0:F}", 1d / Convert.ToUnit(1d / averageLoss, Unit.m, DistanceUnit));
         }
 
         /// <summary>Formats the connector loss value to a number-only string.</summary>
@@ -462,7 +462,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // left out so the dash stands alone.
             if (includeUnit && !double.IsNaN(connectorLoss) && !double.IsInfinity(connectorLoss))
                 return string.Format(ConnectorLoss, "{0:F} {1}", connectorLoss,
-                                     Convert.UnitToString((int)Unit.Decibel, true));
+                                     Convert.UnitToString((int)Unit.dB, true));
             return string.Format(ConnectorLoss, "{0:F}", connectorLoss);
         }
 
@@ -482,7 +482,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatDelta(double delta, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(delta) && !double.IsInfinity(delta))
-                return string.Format(Delta, "{0:F} {1}", delta, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(Delta, "{0:F} {1}", delta, Convert.UnitToString((int)Unit.dB, true));
             return string.Format(Delta, "{0:F}", delta);
         }
 
@@ -505,11 +505,11 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // The input is in metres and is converted to the current DistanceUnit before
             // formatting, with the digit count set by that unit's setter.
             if (includeUnit && !double.IsNaN(distance) && !double.IsInfinity(distance))
-                return string.Format(Distance, "{0:F} {1}", Convert.ToUnit(distance, Unit.Meter, DistanceUnitLocal),
+                return string.Format(Distance, "{0:F} {1}", Convert.ToUnit(distance, Unit.m, DistanceUnitLocal),
                                      Convert.UnitToString((int)DistanceUnitLocal, true));
             // Without a unit, the number is still converted, so the bare number depends on the
             // current DistanceUnit.
-            return string.Format(Distance, "{0:F}", Convert.ToUnit(distance, Unit.Meter, DistanceUnitLocal));
+            return string.Format(Distance, "{0:F}", Convert.ToUnit(distance, Unit.m, DistanceUnitLocal));
         }
         /// <summary>	
         /// Formats a distance value assuming that the current value is already in the specified unit
@@ -607,16 +607,16 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // The Hours, Minutes and Seconds components are used, not the totals. Whole days are
             // therefore dropped: 1 day 2 hours prints the same as 2 hours.
             if (duration.Hours > 0)
-                return string.Format("{0} {1} {2} {3} {4} {5}", duration.Hours, Convert.UnitToString((int)Unit.Hour),
-                                     duration.Minutes, Convert.UnitToString((int)Unit.Minute),
-                                     duration.Seconds, Convert.UnitToString((int)Unit.Nanosecond));
+                return string.Format("{0} {1} {2} {3} {4} {5}", duration.Hours, Convert.UnitToString((int)Unit.h),
+                                     duration.Minutes, Convert.UnitToString((int)Unit.min),
+                                     duration.Seconds, Convert.UnitToString((int)Unit.ns));
             else if (duration.Minutes > 0)
-                return string.Format("{0} {1} {2} {3}", duration.Minutes, Convert.UnitToString((int)Unit.Minute),
-                                     duration.Seconds, Convert.UnitToString((int)Unit.Nanosecond));
+                return string.Format("{0} {1} {2} {3}", duration.Minutes, Convert.UnitToString((int)Unit.min),
+                                     duration.Seconds, Convert.UnitToString((int)Unit.ns));
 
             // Under one minute only the seconds part is printed, so a duration of zero prints "0"
             // followed by the label.
-            return string.Format("{0} {1}", duration.Seconds, Convert.UnitToString((int)Unit.Nanosecond));
+            return string.Format("{0} {1}", duration.Seconds, Convert.UnitToString((int)Unit.ns));
         }
 
         /// <summary>Formats the end of fiber value (power loss) to a number-only string.</summary>
@@ -635,7 +635,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatEndOfFiber(double endOfFiber, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(endOfFiber) && !double.IsInfinity(endOfFiber))
-                return string.Format(EndOfFiber, "{0:F} {1}", endOfFiber, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(EndOfFiber, "{0:F} {1}", endOfFiber, Convert.UnitToString((int)Unit.dB, true));
 
             return string.Format(EndOfFiber, "{0:F}", endOfFiber);
         }
@@ -658,8 +658,8 @@ namespace Ralsanex.Otdr.F200.UI.Format
         {
             if (includeUnit && !double.IsNaN(fiberSectionAttenuation) && !double.IsInfinity(fiberSectionAttenuation))
                 return string.Format(FiberSectionAttenuation, "{0:F} {1}/{2}", fiberSectionAttenuation * 1000d,
-                                     Convert.UnitToString((int)Unit.Decibel, true),
-                                     Convert.UnitToString((int)Unit.Kilometer, true));
+                                     Convert.UnitToString((int)Unit.dB, true),
+                                     Convert.UnitToString((int)Unit.km, true));
             return string.Format(FiberSectionAttenuation, "{0:F}", fiberSectionAttenuation * 1000d);
         }
 
@@ -706,7 +706,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatLoss(double loss, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(loss) && !double.IsInfinity(loss))
-                return string.Format(Loss, "{0:F} {1}", loss, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(Loss, "{0:F} {1}", loss, Convert.UnitToString((int)Unit.dB, true));
 
             return string.Format(Loss, "{0:F}", loss);
         }
@@ -728,7 +728,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatOrl(double orl, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(orl) && !double.IsInfinity(orl))
-                return string.Format(Orl, "{0:F} {1}", orl, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(Orl, "{0:F} {1}", orl, Convert.UnitToString((int)Unit.dB, true));
 
             return string.Format(Orl, "{0:F}", orl);
         }
@@ -784,7 +784,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // The conversion may choose a different scale from DurationUnitLocal and reports the
             // unit it used in scaledUnit. The label printed below comes from that out value, not
             // from the requested unit.
-            double value = Convert.ToUnit(pulse, Unit.Nanosecond, DurationUnitLocal, out scaledUnit);
+            double value = Convert.ToUnit(pulse, Unit.ns, DurationUnitLocal, out scaledUnit);
 
             // The finite check tests the raw input, not the converted value.
             if (includeUnit && !double.IsNaN(pulse) && !double.IsInfinity(pulse))
@@ -838,8 +838,8 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatPulseWidth(double pulseWidth, bool includeUnit, out Unit scaledUnit)
         {
             // The input in metres is converted toward kilometres, and scaledUnit reports the unit
-            // actually applied. This method uses Unit.Kilometer, not DistanceUnit.
-            double value = Convert.ToUnit(pulseWidth, Unit.Meter, Unit.Kilometer, out scaledUnit);
+            // actually applied. This method uses Unit.km, not DistanceUnit.
+            double value = Convert.ToUnit(pulseWidth, Unit.m, Unit.km, out scaledUnit);
 
             if (includeUnit && !double.IsNaN(pulseWidth) && !double.IsInfinity(pulseWidth)) {
                 // Values below one keep up to four optional decimals so they do not round to "0":
@@ -877,9 +877,9 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // This follows the same path as FormatDistance: metres are converted to
             // DistanceUnitLocal and formatted with the shared Distance digits.
             if (includeUnit && !double.IsNaN(range) && !double.IsInfinity(range))
-                return string.Format(Distance, "{0:F} {1}", Convert.ToUnit(range, Unit.Meter, DistanceUnitLocal),
+                return string.Format(Distance, "{0:F} {1}", Convert.ToUnit(range, Unit.m, DistanceUnitLocal),
                                      Convert.UnitToString((int)DistanceUnitLocal, true));
-            return string.Format(Distance, "{0:F}", Convert.ToUnit(range, Unit.Meter, DistanceUnitLocal));
+            return string.Format(Distance, "{0:F}", Convert.ToUnit(range, Unit.m, DistanceUnitLocal));
         }
 
         /// <summary>	
@@ -899,7 +899,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatRbs(double rbs, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(rbs) && !double.IsInfinity(rbs))
-                return string.Format(Rbs, "{0:F} {1}", rbs, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(Rbs, "{0:F} {1}", rbs, Convert.UnitToString((int)Unit.dB, true));
 
             return string.Format(Rbs, "{0:F}", rbs);
         }
@@ -939,7 +939,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // appended after it, giving for example ">-40.0 dB".
             if (includeUnit && !double.IsNaN(reflectance) && !double.IsInfinity(reflectance))
                 return output.AppendFormat(Reflectance, "{0:F} {1}", reflectance,
-                                    Convert.UnitToString((int)Unit.Decibel, true)).ToString();
+                                    Convert.UnitToString((int)Unit.dB, true)).ToString();
 
             // With one decimal, -55.26 prints as "-55.3". NaN and infinity print the dash.
             return output.AppendFormat(Reflectance, "{0:F}", reflectance).ToString();
@@ -967,9 +967,9 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatSpanLength(double spanLength, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(spanLength) && !double.IsInfinity(spanLength))
-                return string.Format(SpanLength, "{0:F} {1}", Convert.ToUnit(spanLength, Unit.Meter, DistanceUnitLocal),
+                return string.Format(SpanLength, "{0:F} {1}", Convert.ToUnit(spanLength, Unit.m, DistanceUnitLocal),
                                      Convert.UnitToString((int)DistanceUnitLocal, true));
-            return string.Format(SpanLength, "{0:F}", Convert.ToUnit(spanLength, Unit.Meter, DistanceUnitLocal));
+            return string.Format(SpanLength, "{0:F}", Convert.ToUnit(spanLength, Unit.m, DistanceUnitLocal));
         }
 
         /// <summary>Formats the span loss value to a number-only string.</summary>
@@ -987,7 +987,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatSpanLoss(double spanLoss, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(spanLoss) && !double.IsInfinity(spanLoss))
-                return string.Format(SpanLoss, "{0:F} {1}", spanLoss, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(SpanLoss, "{0:F} {1}", spanLoss, Convert.UnitToString((int)Unit.dB, true));
 
             return string.Format(SpanLoss, "{0:F}", spanLoss);
         }
@@ -1009,7 +1009,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatSpanOrl(double spanOrl, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(spanOrl) && !double.IsInfinity(spanOrl))
-                return string.Format(SpanOrl, "{0:F} {1}", spanOrl, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(SpanOrl, "{0:F} {1}", spanOrl, Convert.UnitToString((int)Unit.dB, true));
 
             return string.Format(SpanOrl, "{0:F}", spanOrl);
         }
@@ -1029,7 +1029,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatSpliceLoss(double spliceLoss, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(spliceLoss) && !double.IsInfinity(spliceLoss))
-                return string.Format(SpliceLoss, "{0:F} {1}", spliceLoss, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(SpliceLoss, "{0:F} {1}", spliceLoss, Convert.UnitToString((int)Unit.dB, true));
 
             return string.Format(SpliceLoss, "{0:F}", spliceLoss);
         }
@@ -1051,9 +1051,9 @@ namespace Ralsanex.Otdr.F200.UI.Format
         public static string FormatWavelength(double wavelength, bool includeUnit)
         {
             if (includeUnit && !double.IsNaN(wavelength) && !double.IsInfinity(wavelength))
-                return string.Format(Wavelength, "{0:F} {1}", Convert.ToUnit(wavelength, Unit.Meter, Unit.Nanometer),
-                                     Convert.UnitToString((int)Unit.Nanometer, true));
-            return string.Format(Wavelength, "{0:F}", Convert.ToUnit(wavelength, Unit.Meter, Unit.Nanometer));
+                return string.Format(Wavelength, "{0:F} {1}", Convert.ToUnit(wavelength, Unit.m, Unit.nm),
+                                     Convert.UnitToString((int)Unit.nm, true));
+            return string.Format(Wavelength, "{0:F}", Convert.ToUnit(wavelength, Unit.m, Unit.nm));
         }
 
         /// <summary>	
@@ -1113,7 +1113,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // prints as "62.5 µm" and 9 as "9 µm".
             if (includeUnit)
                 return string.Format(GetFiberCodeFormatter(fiberCode), "{0:F} {1}", value,
-                                     Convert.UnitToString((int)Unit.Microns));
+                                     Convert.UnitToString((int)Unit.um));
             // Without a unit, "{0}" uses the general format and ignores the digit count, so the
             // value prints in its shortest form.
             return string.Format(GetFiberCodeFormatter(fiberCode), "{0}", value);
@@ -1258,7 +1258,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // the empty NaN symbol, a missing value prints as "@" alone.
             if (includeUnit && !double.IsNaN(injectionLevel) && !double.IsInfinity(injectionLevel))
                 return string.Format(InjectionLevelForAttenuation, "@{0:F} {1}", injectionLevel,
-                                     Convert.UnitToString((int)Unit.Decibel, true));
+                                     Convert.UnitToString((int)Unit.dB, true));
             return string.Format(InjectionLevelForAttenuation, "@{0:F}", injectionLevel);
         }
 
@@ -1280,7 +1280,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // This culture does not set the dash, so NaN prints as an empty string instead of "- -
             // -".
             if (includeUnit && !double.IsNaN(power) && !double.IsInfinity(power))
-                return string.Format(Power, "{0:F} {1}", power, Convert.UnitToString((int)Unit.Decibel, true));
+                return string.Format(Power, "{0:F} {1}", power, Convert.UnitToString((int)Unit.dB, true));
 
             return string.Format(Power, "{0:F}", power);
         }

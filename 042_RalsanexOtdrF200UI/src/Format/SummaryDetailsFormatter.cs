@@ -151,8 +151,8 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 tmpDetails.EventNumber = Resources.SummaryDetailsEventTrace;
                 // The stored span length is in the display distance unit; it is converted back to
                 // meters, which the span length formatter takes, so both columns use the same scale.
-                tmpDetails.Measurement = OtdrFormatter.FormatSpanLength(Ralsanex.Kernos.Convert.ToUnit(traceFileInfo.ThresholdInfoSpanLength.Measurement, OtdrFormatter.DistanceUnit, Unit.Meter), true);
-                tmpDetails.Threshold = OtdrFormatter.FormatSpanLength(Ralsanex.Kernos.Convert.ToUnit(traceFileInfo.ThresholdInfoSpanLength.Threshold, OtdrFormatter.DistanceUnit, Unit.Meter), true);
+                tmpDetails.Measurement = OtdrFormatter.FormatSpanLength(Ralsanex.Kernos.Convert.ToUnit(traceFileInfo.ThresholdInfoSpanLength.Measurement, OtdrFormatter.DistanceUnit, Unit.m), true);
+                tmpDetails.Threshold = OtdrFormatter.FormatSpanLength(Ralsanex.Kernos.Convert.ToUnit(traceFileInfo.ThresholdInfoSpanLength.Threshold, OtdrFormatter.DistanceUnit, Unit.m), true);
                 tmpDetails.ThresholdName = Resources.SummaryDetailsEventTypeSpanLength;
 
                 details.Add(tmpDetails.Clone() as SummaryDetailsItem);

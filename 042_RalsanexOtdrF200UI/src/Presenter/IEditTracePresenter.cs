@@ -15,7 +15,7 @@ namespace Ralsanex.Otdr.F200.UI.Presenter
         /// <summary>
         /// Position on the time axis, per the unit attribute, not a distance.
         /// </summary>
-        [Kernos.Unit(Kernos.Unit.Time)]
+        [Kernos.Unit(Kernos.Unit.s)]
         double MarkerAPosition { get; set; }
         SinglePulseTrace SinglePulseTrace { get; }
         TraceMeasurements TraceMeasurements { get; }

@@ -16,30 +16,30 @@ namespace Ralsanex.Otdr.F200.UI.Presenter
         /// <summary>
         /// Marker positions are on the time axis, per the unit attributes.
         /// </summary>
-        [Unit(Kernos.Unit.Time)]
+        [Unit(Kernos.Unit.s)]
         double MarkerAPosition { get; set; }
         /// <summary>
         /// Trace value under marker A.
         /// </summary>
         double MarkerAValue { get; }
-        [Unit(Kernos.Unit.Time)]
+        [Unit(Kernos.Unit.s)]
         double MarkerBPosition { get; set; }
         double MarkerBValue { get; }
-        [Unit(Kernos.Unit.Time)]
+        [Unit(Kernos.Unit.s)]
         double MaxX { get; }
         /// <summary>
         /// The vertical limits are optical power; the horizontal limits are time.
         /// </summary>
         [Unit(Unit.OpticPower)]
         double MaxY { get; }
-        [Unit(Kernos.Unit.Time)]
+        [Unit(Kernos.Unit.s)]
         double MinX { get; }
         [Unit(Unit.OpticPower)]
         double MinY { get; }
-        [Unit(Kernos.Unit.Time)]
+        [Unit(Kernos.Unit.s)]
         double SubMarkerAPosition { get; set; }
         double SubMarkerAValue { get; }
-        [Unit(Kernos.Unit.Time)]
+        [Unit(Kernos.Unit.s)]
         double SubMarkerBPosition { get; set; }
         double SubMarkerBValue { get; }
         bool ZoomOnEvent { get; set; }

@@ -13,7 +13,7 @@ namespace Ralsanex.Otdr.F200.UI.Presenter
         /// <summary>
         /// Position on the time axis, per the unit attribute.
         /// </summary>
-        [Kernos.Unit(Kernos.Unit.Time)]
+        [Kernos.Unit(Kernos.Unit.s)]
         double MarkerAPosition { get; set; }
         SinglePulseTrace SinglePulseTrace { get; }
         bool ZoomOnEventOnFeatureActivation { get; set; }

@@ -830,7 +830,7 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
                                                            EventStatus.HasLaunchLevelProblem);
 
                 // Is the event the launch level?
-                if ((cleanStatus & EventStatus.IsLaunch) == EventStatus.IsLaunch)
+                if ((cleanStatus & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                 {
                     buffer.Append(Resources.ToolTipLaunchLevel);
                 }
@@ -845,11 +845,11 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
                             {
                                 buffer.Append(Resources.ToolTipReflectiveFault);
                             }
-                            else if ((cleanStatus & EventStatus.IsEcho) == EventStatus.IsEcho)
+                            else if ((cleanStatus & EventStatus.Echo) == EventStatus.Echo)
                             {
                                 buffer.Append(Resources.ToolTipEcho);
                             }
-                            else if ((cleanStatus & EventStatus.IsPossibleEcho) == EventStatus.IsPossibleEcho)
+                            else if ((cleanStatus & EventStatus.PossibleEcho) == EventStatus.PossibleEcho)
                             {
                                 buffer.Append(Resources.ToolTipPossibleEcho);
                             }
@@ -886,8 +886,8 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
 
                 // The changed marker is appended after the type label, so a modified splice reads
                 // as the splice label followed by EventChanged.
-                if ((physicalEvent.Status & (EventStatus.IsAdded |
-                                             EventStatus.IsModified)) != 0 ||
+                if ((physicalEvent.Status & (EventStatus.Added |
+                                             EventStatus.Changed)) != 0 ||
                     physicalEvent.Changed)
                 {
                     buffer.Append(ReportingResources.EventChanged);

@@ -208,8 +208,8 @@ namespace Ralsanex.Otdr.F200.UI.Service
 
         internal static readonly int[] ThresholdWavelengths = new int[] { 1310, 1383, 1390, 1410, 1490, 1550, 1625, 1650 };
 
-        internal const Ralsanex.Kernos.Unit UnitDistance = Ralsanex.Kernos.Unit.Kilometre;
-        internal static readonly List<Ralsanex.Kernos.Unit> UnitDistances = new List<Ralsanex.Kernos.Unit>(new Ralsanex.Kernos.Unit[] { Ralsanex.Kernos.Unit.Kilometre, Ralsanex.Kernos.Unit.Feet, Ralsanex.Kernos.Unit.Miles });
+        internal const Ralsanex.Kernos.Unit UnitDistance = Ralsanex.Kernos.Unit.km;
+        internal static readonly List<Ralsanex.Kernos.Unit> UnitDistances = new List<Ralsanex.Kernos.Unit>(new Ralsanex.Kernos.Unit[] { Ralsanex.Kernos.Unit.km, Ralsanex.Kernos.Unit.ft, Ralsanex.Kernos.Unit.mi });
         internal const Ralsanex.Otdr.F200.UI.Configuration.PulseWidth PulseWidth = Ralsanex.Otdr.F200.UI.Configuration.PulseWidth.Time;
         internal static readonly List<Ralsanex.Otdr.F200.UI.Configuration.PulseWidth> PulseWidths = new List<Ralsanex.Otdr.F200.UI.Configuration.PulseWidth>(new Ralsanex.Otdr.F200.UI.Configuration.PulseWidth[] { Ralsanex.Otdr.F200.UI.Configuration.PulseWidth.Time, Ralsanex.Otdr.F200.UI.Configuration.PulseWidth.Distance });
         internal static readonly List<Ralsanex.Otdr.F200.UI.Configuration.TraceDisplayMode> TraceDisplayModes = new List<Ralsanex.Otdr.F200.UI.Configuration.TraceDisplayMode>(new Ralsanex.Otdr.F200.UI.Configuration.TraceDisplayMode[] { Ralsanex.Otdr.F200.UI.Configuration.TraceDisplayMode.Complete, Ralsanex.Otdr.F200.UI.Configuration.TraceDisplayMode.Span });

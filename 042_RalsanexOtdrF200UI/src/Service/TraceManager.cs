@@ -308,7 +308,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				if(eventConfiguration.ShowFiberSections)
 				{
 					thresholdInfo = new ThresholdInfo();
-					thresholdInfo.Status = threshold.ValidateFiberSectionAttenuation(measure, eventMeasurement, Unit.Meter, OtdrFormatter.AttenuationFormatter.NumberFormat.NumberDecimalDigits, out measurement, out valueThreshold);
+					thresholdInfo.Status = threshold.ValidateFiberSectionAttenuation(measure, eventMeasurement, Unit.m, OtdrFormatter.AttenuationFormatter.NumberFormat.NumberDecimalDigits, out measurement, out valueThreshold);
 					thresholdInfo.Measurement = measurement;
 					thresholdInfo.Threshold = valueThreshold;
 					status = UpdateThresholdStatus(status, thresholdInfo.Status);
@@ -333,7 +333,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				{
 					// Flags that the reflectance reading went beyond the measurable range. The
 					// pass/fail status still comes only from ValidateReflectance.
-					thresholdInfo.Saturated = (physicalEvent.Status & EventStatus.ReflectanceAboveFacilityRange) == EventStatus.ReflectanceAboveFacilityRange;
+					thresholdInfo.Saturated = (physicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated;
 				}
 				status = UpdateThresholdStatus(status, thresholdInfo.Status);
 				eventThresholdInfo.Reflectance = thresholdInfo;
@@ -1204,8 +1204,8 @@ namespace Ralsanex.Otdr.F200.UI.Service
 
 			// The context stores distances in meters, while the graph uses the customer's distance
 			// unit.
-			double xmin = Kernos.Convert.ToUnit(softwareContext.ManualZoomXMin, Unit.Meter, OtdrFormatter.DistanceUnit);
-			double xmax = Kernos.Convert.ToUnit(softwareContext.ManualZoomXMax, Unit.Meter, OtdrFormatter.DistanceUnit);
+			double xmin = Kernos.Convert.ToUnit(softwareContext.ManualZoomXMin, Unit.m, OtdrFormatter.DistanceUnit);
+			double xmax = Kernos.Convert.ToUnit(softwareContext.ManualZoomXMax, Unit.m, OtdrFormatter.DistanceUnit);
 			double ymin = softwareContext.ManualZoomYMin;
 			double ymax = softwareContext.ManualZoomYMax;
 
@@ -1237,8 +1237,8 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				return;
 			}
 
-			double xmin = Kernos.Convert.ToUnit(graphicPresenter.MinX, OtdrFormatter.DistanceUnit, Unit.Meter);
-			double xmax = Kernos.Convert.ToUnit(graphicPresenter.MaxX, OtdrFormatter.DistanceUnit, Unit.Meter);
+			double xmin = Kernos.Convert.ToUnit(graphicPresenter.MinX, OtdrFormatter.DistanceUnit, Unit.m);
+			double xmax = Kernos.Convert.ToUnit(graphicPresenter.MaxX, OtdrFormatter.DistanceUnit, Unit.m);
 			double ymin = graphicPresenter.MinY;
 			double ymax = graphicPresenter.MaxY;
 			double subMarkerAPosition = graphicPresenter.SubMarkerAPosition;

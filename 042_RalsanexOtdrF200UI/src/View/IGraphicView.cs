@@ -25,17 +25,17 @@ namespace Ralsanex.Otdr.F200.UI.View
         double MarkerAValue { get; }
         double MarkerBPosition { get; set; }
         double MarkerBValue { get; }
-        [Kernos.Unit(Kernos.Unit.Time)]
+        [Kernos.Unit(Kernos.Unit.s)]
         double MaxX { get; }
         /// <summary>
         /// The vertical limits are marked as time here, while the presenter marks them as optical
         /// power.
         /// </summary>
-        [Kernos.Unit(Kernos.Unit.Time)]
+        [Kernos.Unit(Kernos.Unit.s)]
         double MaxY { get; }
-        [Kernos.Unit(Kernos.Unit.Time)]
+        [Kernos.Unit(Kernos.Unit.s)]
         double MinX { get; }
-        [Kernos.Unit(Kernos.Unit.Time)]
+        [Kernos.Unit(Kernos.Unit.s)]
         double MinY { get; }
         double SubMarkerAPosition { get; set; }
         double SubMarkerAValue { get; }

@@ -901,7 +901,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// <summary>
         /// Recomputes only the statuses, the changed marker and the diagnostics for the rows
         /// already in the grid. Positions and values are not rewritten. Each row's wavelength is
-        /// recovered by parsing its Wavelength text and converting it from Unit.M to Unit.Nanometer, so
+        /// recovered by parsing its Wavelength text and converting it from Unit.m to Unit.nm, so
         /// that text must stay parseable by Double.Parse.
         /// </summary>
         public void UpdateLossReflectanceStatus(FastReporter.LinkViewData.Interfaces.IElement linkElement)
@@ -911,7 +911,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
             foreach (DataRow dataRow in this.elementDataTable.Rows)
             {
-                double wavelength = Ralsanex.Kernos.Convert.ToUnit(Double.Parse(dataRow["Wavelength"].ToString()), Unit.M, Unit.Nanometer);
+                double wavelength = Ralsanex.Kernos.Convert.ToUnit(Double.Parse(dataRow["Wavelength"].ToString()), Unit.m, Unit.nm);
                 OlmPhysicalEvent physicalEvent = linkElement.OriginalLinkElement.PhysicalEvents.FindByWavelength(wavelength);
 
                 // Only cells holding text are rechecked. "---" counts as text.

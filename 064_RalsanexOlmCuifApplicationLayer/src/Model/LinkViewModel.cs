@@ -175,7 +175,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             currentSplitterRatio = new VariableDataElement<string>(String.Empty, String.Empty);
             currentElement = new VariableDataElement<string>(String.Empty, String.Empty);
             currentElementChanged = new VariableDataElement<bool>(false, false);
-            distancesUnit = new VariableDataElement<Kernos.Unit>(Kernos.Unit.Meter, Kernos.Unit.Meter);
+            distancesUnit = new VariableDataElement<Kernos.Unit>(Kernos.Unit.m, Kernos.Unit.m);
             preserveLastSelected = new VariableDataElement<bool>(false, false);
         }
 

@@ -656,12 +656,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         private void createDistanceUnit()
         {
             Dictionary<Unit, object> selectableUnits = new Dictionary<Unit, object>();
-            selectableUnits.Add(Unit.M, Resources.UNIT_M_Description);
-            selectableUnits.Add(Unit.Kilometer, Resources.UNIT_KM_Description);
-            selectableUnits.Add(Unit.Feet, Resources.UNIT_FT_Description);
-            selectableUnits.Add(Unit.Kilofoot, Resources.UNIT_KFT_Description);
-            selectableUnits.Add(Unit.Mile, Resources.UNIT_MILES_Description);
-            this.distanceUnit = new FixedDataElement<Unit>("DISTANCE_UNIT", Unit.Kilometer, Unit.Kilometer, EDataElementState.Normal, selectableUnits);
+            selectableUnits.Add(Unit.m, Resources.UNIT_M_Description);
+            selectableUnits.Add(Unit.km, Resources.UNIT_KM_Description);
+            selectableUnits.Add(Unit.ft, Resources.UNIT_FT_Description);
+            selectableUnits.Add(Unit.kft, Resources.UNIT_KFT_Description);
+            selectableUnits.Add(Unit.mi, Resources.UNIT_MILES_Description);
+            this.distanceUnit = new FixedDataElement<Unit>("DISTANCE_UNIT", Unit.km, Unit.km, EDataElementState.Normal, selectableUnits);
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 olmWavelength = new FixedDataElement<string>("OLMWavelength", olmWavelengthElement, olmWavelengthElement, EDataElementState.ReadWrite, olmWavelengthsLivePort);
             }
 
-            distancesUnit = new VariableDataElement<Unit>(Unit.Meter, Unit.Meter, EDataElementState.ReadWrite, Unit.Meter, Unit.Meter);
+            distancesUnit = new VariableDataElement<Unit>(Unit.m, Unit.m, EDataElementState.ReadWrite, Unit.m, Unit.m);
 
             // When a fibre is switched off, its length element is read-only but keeps the stored
             // value. Lengths are bounded to the range 0 to 5000.
@@ -331,7 +331,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                   // Each part must parse as an integer number of nanometres; otherwise Convert
                   // throws. For example, 1310 becomes 1.31e-6 m.
                   int metricWavengthValue = System.Convert.ToInt32(wavelength);
-                  tempWavelengths.Add(Kernos.Convert.ToUnit(metricWavengthValue, Unit.Nanometer, Unit.Meter));
+                  tempWavelengths.Add(Kernos.Convert.ToUnit(metricWavengthValue, Unit.nm, Unit.m));
                 }
               }
               appModel.OlmData.OlmMeasures[0].WavelengthsUsed = tempWavelengths.ToArray();

@@ -591,7 +591,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // Keys are wavelength texts in nanometres, parsed with the current culture and
                 // stored in metres. For example, "1310" becomes 1.31e-6. A key that does not parse
                 // throws here.
-                basicThreshold.Wavelength = Convert.ToUnit(System.Convert.ToDouble(wavelength), Unit.Nanometer, Unit.Meter);
+                basicThreshold.Wavelength = Convert.ToUnit(System.Convert.ToDouble(wavelength), Unit.nm, Unit.m);
                 this.insertMinimumSpanLength(basicThreshold);
                 this.insertMaximumSpanLength(basicThreshold);
                 this.insertLinkOrl(wavelength, basicThreshold);

@@ -1200,7 +1200,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             foreach (string wavelength in this.model.BackupThresholds.Keys)
             {
                 threshold = new BasicThreshold();
-                threshold.Wavelength = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(wavelength), Ralsanex.Kernos.Unit.Nanometer, Ralsanex.Kernos.Unit.Meter);
+                threshold.Wavelength = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(wavelength), Ralsanex.Kernos.Unit.nm, Ralsanex.Kernos.Unit.m);
 
                 insertMinimumSpanLength(threshold);
                 insertMaximumSpanLength(threshold);

@@ -726,10 +726,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     double newValue;                    
                     if (double.TryParse(str, System.Globalization.NumberStyles.AllowDecimalPoint, Application.CurrentCulture.NumberFormat, out newValue))
                     {
-                        double convertedValueInCalibrationUnit = Kernos.Convert.ToUnit(newValue, GetCurrentUnit(), Kernos.Unit.Meters);                        
+                        double convertedValueInCalibrationUnit = Kernos.Convert.ToUnit(newValue, GetCurrentUnit(), Kernos.Unit.m);                        
                         double valueInCurrentAndCalibrationUnit = convertedValueInCalibrationUnit;
 
-                        if (GetCurrentUnit() == Kernos.Unit.Feet)
+                        if (GetCurrentUnit() == Kernos.Unit.ft)
                         {
                             valueInCurrentAndCalibrationUnit = System.Math.Round(valueInCurrentAndCalibrationUnit, 1);
                         }
@@ -752,7 +752,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                             // The double.Parse call parses with the current culture, unlike the
                             // TryParse above. It should still give the same number for any input
                             // that reached this point.
-                            if (GetCurrentUnit() == Kernos.Unit.Feet && double.Parse(str) == MAX_LINK_LENGTH_IN_FEET)
+                            if (GetCurrentUnit() == Kernos.Unit.ft && double.Parse(str) == MAX_LINK_LENGTH_IN_FEET)
                             {
                                 linkLength.Value = linkLength.MaxValue;
                             }
@@ -1161,7 +1161,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // The wavelength key is parsed as a number in nanometers, with the current
                 // culture, and stored in meters. Example: key "1310" becomes 1.31e-6. A key that
                 // is not numeric throws here.
-                threshold.Wavelength = Kernos.Convert.ToUnit(System.Convert.ToDouble(wavelength), Kernos.Unit.Nano, Kernos.Unit.Meters);
+                threshold.Wavelength = Kernos.Convert.ToUnit(System.Convert.ToDouble(wavelength), Kernos.Unit.Nano, Kernos.Unit.m);
                 insertMinimumSpanLength(threshold);
                 insertMaximumSpanLength(threshold);
                 insertLinkOrl(threshold);

@@ -179,17 +179,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     if (Double.TryParse(parseableData, NumberStyles.AllowDecimalPoint, Application.CurrentCulture.NumberFormat, out length))
                     {
                         //Convert the input in particular format to correspoinding meters based on Unit selection
-                        double meters = Ralsanex.Kernos.Convert.ToUnit(length, GetCurrentUnit(), Unit.Meter);
+                        double meters = Ralsanex.Kernos.Convert.ToUnit(length, GetCurrentUnit(), Unit.m);
 
                         #region VERIFICATION OF ROUNDED VALUE
                         double roundTrip = meters;
                         // Meters are rounded to one decimal only when the unit is feet or miles.
                         // In other units the exact conversion is range-checked.
-                        if (GetCurrentUnit() == Unit.Feet)
+                        if (GetCurrentUnit() == Unit.ft)
                         {
                             roundTrip = Math.Round(roundTrip, 1);
                         }
-                        if (GetCurrentUnit() == Unit.Miles)
+                        if (GetCurrentUnit() == Unit.mi)
                         {
                             roundTrip = Math.Round(roundTrip, 1);
                         }
@@ -208,7 +208,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                             // of roundTrip is overwritten here.
                             vd.Value = meters;
 
-                            if (GetCurrentUnit() == Unit.Feet)
+                            if (GetCurrentUnit() == Unit.ft)
                             {
                                 // In feet, typing exactly MAX_LENGTH_IN_FEET stores MaxValue
                                 // itself instead of its converted metre value. Double.Parse here

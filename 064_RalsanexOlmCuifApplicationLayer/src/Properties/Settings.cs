@@ -21,7 +21,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Kilometer")]
+        [global::System.Configuration.DefaultSettingValueAttribute("km")]
         public global::Ralsanex.Kernos.Unit DistanceUnit {
             get { return ((global::Ralsanex.Kernos.Unit)(this["DistanceUnit"])); }
             set { this["DistanceUnit"] = value; }

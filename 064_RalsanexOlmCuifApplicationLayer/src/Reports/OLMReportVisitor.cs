@@ -1073,7 +1073,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
             // This changes the shared PMFormatter.CurrentFormatter. Its power unit and
             // number-format symbols then stay in effect for every later user of that formatter,
             // not only for this report.
-            this.pmFormatter.PowerUnit = Unit.Dbm;
+            this.pmFormatter.PowerUnit = Unit.dBm;
             // Power readings of negative or positive infinity are printed with the localized low
             // and high texts instead of infinity symbols.
             System.Globalization.CultureInfo cultureInfo = this.pmFormatter.Power as System.Globalization.CultureInfo;
@@ -3167,7 +3167,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
 
             // Status is a flag set, so EventAdded is tested by bit mask. A row with that flag gets
             // "*" after its number, for example "3*".
-            if (((int)linkElement.Status & (int)LinkElementStatus.EventAdded) == (int)LinkElementStatus.EventAdded)
+            if (((int)linkElement.Status & (int)LinkElementStatus.AddedByUser) == (int)LinkElementStatus.AddedByUser)
             {
                 OLMElementNumber = this.elementCounter.ToString() + "*";
             }
@@ -3183,9 +3183,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
             // An element flagged SpanStart that is also SpanEnd or BlindSpanEnd becomes both the
             // start and the end. The return prevents the SpanEnd-only branch from running for a
             // start element.
-            if (((int)linkElement.Status & (int)LinkElementStatus.SpanStart) == (int)LinkElementStatus.SpanStart)
+            if (((int)linkElement.Status & (int)LinkElementStatus.LinkStart) == (int)LinkElementStatus.LinkStart)
             {
-                if (((int)linkElement.Status & (int)LinkElementStatus.SpanEnd) == (int)LinkElementStatus.SpanEnd || ((int)linkElement.Status & (int)LinkElementStatus.BlindSpanEnd) == (int)LinkElementStatus.BlindSpanEnd)
+                if (((int)linkElement.Status & (int)LinkElementStatus.LinkEnd) == (int)LinkElementStatus.LinkEnd || ((int)linkElement.Status & (int)LinkElementStatus.LinkEnd) == (int)LinkElementStatus.LinkEnd)
                 {
                     this.spanEndElement = linkElement;                   
                 }
@@ -3193,7 +3193,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                 this.spanStartElement = linkElement;
                 return;
             }
-            else if (((int)linkElement.Status & (int)LinkElementStatus.SpanEnd) == (int)LinkElementStatus.SpanEnd)
+            else if (((int)linkElement.Status & (int)LinkElementStatus.LinkEnd) == (int)LinkElementStatus.LinkEnd)
             {
                 this.spanEndElement = linkElement;
             }
@@ -3207,9 +3207,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
             // This applies the same rule as initializeLinkSpanStartAndSpanEnd, but it reads the
             // flags from the sub-element. It still stores the parent linkElement, so that the
             // parent's row carries the number.
-            if (((int)sub.Status & (int)LinkElementStatus.SpanStart) == (int)LinkElementStatus.SpanStart)
+            if (((int)sub.Status & (int)LinkElementStatus.LinkStart) == (int)LinkElementStatus.LinkStart)
             {
-                if (((int)sub.Status & (int)LinkElementStatus.SpanEnd) == (int)LinkElementStatus.SpanEnd || ((int)sub.Status & (int)LinkElementStatus.BlindSpanEnd) == (int)LinkElementStatus.BlindSpanEnd)
+                if (((int)sub.Status & (int)LinkElementStatus.LinkEnd) == (int)LinkElementStatus.LinkEnd || ((int)sub.Status & (int)LinkElementStatus.LinkEnd) == (int)LinkElementStatus.LinkEnd)
                 {
                     this.spanEndElement = linkElement;
                 }
@@ -3217,7 +3217,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                 this.spanStartElement = linkElement;
                 return;
             }
-            else if (((int)sub.Status & (int)LinkElementStatus.SpanEnd) == (int)LinkElementStatus.SpanEnd)
+            else if (((int)sub.Status & (int)LinkElementStatus.LinkEnd) == (int)LinkElementStatus.LinkEnd)
             {
                 this.spanEndElement = linkElement;
             }

@@ -976,13 +976,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             int maxValue = 0;
             switch (unit)
             {
-                case Unit.Meter:
-                case Unit.Kilofoot:
+                case Unit.m:
                 case Unit.kft:
                     maxValue = 6;
                     break;
-                case Unit.Mile:
-                case Unit.Kilometer:
+                case Unit.mi:
+                case Unit.km:
                     maxValue = 7;
                     break;
             }

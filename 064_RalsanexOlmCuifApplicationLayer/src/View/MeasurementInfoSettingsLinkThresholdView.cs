@@ -379,9 +379,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             int maxLength = 0;
             switch (unit)
             {
-                case Unit.Kilometer:
-                case Unit.Kilofoot:
-                case Unit.Mile:
+                case Unit.km:
+                case Unit.kft:
+                case Unit.mi:
                     {
                         // Kilometre, kilofoot and mile values use larger units and so need fewer
                         // characters than metre or foot values. Six characters includes any
@@ -390,8 +390,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                         break;
                     }
 
-                case Unit.Meter:
-                case Unit.Feet:
+                case Unit.m:
+                case Unit.ft:
                     {
                         // Metre and foot values get one more character than the larger units.
                         maxLength = 7;

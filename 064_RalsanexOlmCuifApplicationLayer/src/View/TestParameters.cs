@@ -453,13 +453,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             int maxLength = 0;
             switch (unit)
             {
-                case Unit.Feet:
-                case Unit.Meter:
-                case Unit.Mile:
+                case Unit.ft:
+                case Unit.m:
+                case Unit.mi:
                     maxLength = 6;
                     break;
-                case Unit.Kilofoot:
-                case Unit.Kilometer:
+                case Unit.kft:
+                case Unit.km:
                     maxLength = 7;
                     break;
             }

@@ -129,27 +129,27 @@ namespace Ralsanex.Otdr.Instrument
 			}
 		}
 
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumWavelength	{ get { return this.minimumWavelength; } }
 
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumWavelength	{ get { return this.maximumWavelength; } }
 
 		/// <summary>
 		/// Frequency falls as wavelength rises, so the minimum frequency comes from the maximum
 		/// wavelength and the maximum frequency from the minimum one.
 		/// </summary>
-		[Unit(Unit.Hertz)]
-		public double MinimumFrequency	{ get { return Kernos.Convert.ToUnit(this.maximumWavelength, Unit.Meter, Unit.Hertz); } }
+		[Unit(Unit.Hz)]
+		public double MinimumFrequency	{ get { return Kernos.Convert.ToUnit(this.maximumWavelength, Unit.m, Unit.Hz); } }
 
-		[Unit(Unit.Hertz)]
-		public double MaximumFrequency	{ get { return Kernos.Convert.ToUnit(this.minimumWavelength, Unit.Meter, Unit.Hertz); } }
+		[Unit(Unit.Hz)]
+		public double MaximumFrequency	{ get { return Kernos.Convert.ToUnit(this.minimumWavelength, Unit.m, Unit.Hz); } }
 
 		/// <summary>
 		/// Both ends must be finite, with min &lt;= max. Equal ends give a single-point range. Zero
 		/// and negative values are not rejected, and AutomaticWavelengthRange is left unchanged.
 		/// </summary>
-		public void SetWavelengthRange([Unit(Unit.Meter)] double minimumWavelength, [Unit(Unit.Meter)] double maximumWavelength)
+		public void SetWavelengthRange([Unit(Unit.m)] double minimumWavelength, [Unit(Unit.m)] double maximumWavelength)
 		{
 			if(Double.IsInfinity(minimumWavelength) || Double.IsNaN(minimumWavelength))
 			{
@@ -172,7 +172,7 @@ namespace Ralsanex.Otdr.Instrument
 		/// kept, so a value read back through MinimumFrequency has been converted twice and may
 		/// differ in its last digits.
 		/// </summary>
-		public void SetFrequencyRange([Unit(Unit.Hertz)] double minimumFrequency, [Unit(Unit.Hertz)] double maximumFrequency)
+		public void SetFrequencyRange([Unit(Unit.Hz)] double minimumFrequency, [Unit(Unit.Hz)] double maximumFrequency)
 		{
 			if(Double.IsInfinity(minimumFrequency) || Double.IsNaN(minimumFrequency))
 			{
@@ -187,8 +187,8 @@ namespace Ralsanex.Otdr.Instrument
 				throw new ArgumentException("minimumFrequency must be less or equal to maximumFrequency.");
 			}
 			// The ends swap here: the highest frequency becomes the shortest wavelength.
-			this.minimumWavelength = Kernos.Convert.ToUnit(maximumFrequency, Unit.Hertz, Unit.Meter);
-			this.maximumWavelength = Kernos.Convert.ToUnit(minimumFrequency, Unit.Hertz, Unit.Meter);
+			this.minimumWavelength = Kernos.Convert.ToUnit(maximumFrequency, Unit.Hz, Unit.m);
+			this.maximumWavelength = Kernos.Convert.ToUnit(minimumFrequency, Unit.Hz, Unit.m);
 		}
 
 		/// <summary>
@@ -365,21 +365,21 @@ namespace Ralsanex.Otdr.Instrument
 				set { this.mode = value; }
 			}
 
-			[Unit(Unit.Second)]
+			[Unit(Unit.s)]
 			public double Pulse
 			{
 				get { return this.pulse; }
 				set { this.pulse = value; }
 			}
 
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double Length
 			{
 				get { return this.length; }
 				set { this.length = value; }
 			}
 
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double FiberLength
 			{
 				get { return this.fiberLength; }
@@ -441,14 +441,14 @@ namespace Ralsanex.Otdr.Instrument
 			/// <summary>
 			/// The analysis range is not checked for order, nor against the outer wavelength range.
 			/// </summary>
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double AnalysisRangeFirstWavelength
 			{
 				get { return this.analysisRangeFirstWavelength; }
 				set { this.analysisRangeFirstWavelength = value; }
 			}
 
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double AnalysisRangeLastWavelength
 			{
 				get { return this.analysisRangeLastWavelength; }
@@ -590,7 +590,7 @@ namespace Ralsanex.Otdr.Instrument
 			/// <summary>
 			/// The step is stored as given, with no sign or range check.
 			/// </summary>
-			[Unit(Unit.Hertz)]
+			[Unit(Unit.Hz)]
 			public double FrequencyStep
 			{
 				get { return this.frequencyStep; }
@@ -603,21 +603,21 @@ namespace Ralsanex.Otdr.Instrument
 				set { this.mode = value; }
 			}
 
-			[Unit(Unit.Second)]
+			[Unit(Unit.s)]
 			public double Pulse
 			{
 				get { return this.pulse; }
 				set { this.pulse = value; }
 			}
 
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double Length
 			{
 				get { return this.length; }
 				set { this.length = value; }
 			}
 
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double FiberLength
 			{
 				get { return this.fiberLength; }

@@ -25,7 +25,7 @@ namespace Ralsanex.Otdr.Instrument
 			this.GetObjectData(new SerializationInfoWrapper(info), context);
 		}
 
-		public FiberLengthFoundEventArgs([Unit(Unit.Meter)] double fiberLength, bool lowInjectionLevel)
+		public FiberLengthFoundEventArgs([Unit(Unit.m)] double fiberLength, bool lowInjectionLevel)
 		{
 			this.fiberLength		= fiberLength;
 			this.lowInjectionLevel	= lowInjectionLevel;
@@ -52,7 +52,7 @@ namespace Ralsanex.Otdr.Instrument
 
 		#region Public Methods
 
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double FiberLength		{ get { return this.fiberLength; } }
 		public bool LowInjectionLevel	{ get { return this.lowInjectionLevel; } }
 

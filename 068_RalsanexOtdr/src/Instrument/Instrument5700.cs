@@ -567,7 +567,7 @@ namespace Ralsanex.Otdr.Instrument
         /// TimeoutException. Once ready, a stored asynchronous error is rethrown as the inner
         /// exception of WaitForReadyException, even when no wait was needed.
         /// </summary>
-        public void WaitForReady([Unit(Unit.Second)] double timeout)
+        public void WaitForReady([Unit(Unit.s)] double timeout)
         {
             if (timeout < 0)
             {
@@ -809,7 +809,7 @@ namespace Ralsanex.Otdr.Instrument
 
         #region Configuration
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double[] Wavelengths
         {
             get
@@ -823,8 +823,8 @@ namespace Ralsanex.Otdr.Instrument
             }
         }
 
-        [return: Unit(Unit.Second)]
-        public double[] ValidPulses([Unit(Unit.Meter)] double wavelength, [Unit(Unit.Meter)] double range)
+        [return: Unit(Unit.s)]
+        public double[] ValidPulses([Unit(Unit.m)] double wavelength, [Unit(Unit.m)] double range)
         {
             lock (this.SyncRoot)
             {
@@ -834,7 +834,7 @@ namespace Ralsanex.Otdr.Instrument
             }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MinimumWavelength
         {
             get
@@ -849,7 +849,7 @@ namespace Ralsanex.Otdr.Instrument
             }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MaximumWavelength
         {
             get
@@ -862,27 +862,27 @@ namespace Ralsanex.Otdr.Instrument
             }
         }
 
-        [Unit(Unit.Hertz)]
+        [Unit(Unit.Hz)]
         public double MinimumFrequency
         {
             get
             {
                 // Frequency falls as wavelength grows, so the minimum frequency comes from the
                 // maximum wavelength.
-                return Convert.ToUnit(MaximumWavelength, Unit.Meter, Unit.Hertz);
+                return Convert.ToUnit(MaximumWavelength, Unit.m, Unit.Hz);
             }
         }
 
-        [Unit(Unit.Hertz)]
+        [Unit(Unit.Hz)]
         public double MaximumFrequency
         {
             get
             {
-                return Convert.ToUnit(MinimumWavelength, Unit.Meter, Unit.Hertz);
+                return Convert.ToUnit(MinimumWavelength, Unit.m, Unit.Hz);
             }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MinimumWavelengthSuitableForMeasurement
         {
             get
@@ -895,7 +895,7 @@ namespace Ralsanex.Otdr.Instrument
             }
         }
 
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MaximumWavelengthSuitableForMeasurement
         {
             get
@@ -908,21 +908,21 @@ namespace Ralsanex.Otdr.Instrument
             }
         }
 
-        [Unit(Unit.Hertz)]
+        [Unit(Unit.Hz)]
         public double MinimumFrequencySuitableForMeasurement
         {
             get
             {
-                return Convert.ToUnit(MaximumWavelengthSuitableForMeasurement, Unit.Meter, Unit.Hertz);
+                return Convert.ToUnit(MaximumWavelengthSuitableForMeasurement, Unit.m, Unit.Hz);
             }
         }
 
-        [Unit(Unit.Hertz)]
+        [Unit(Unit.Hz)]
         public double MaximumFrequencySuitableForMeasurement
         {
             get
             {
-                return Convert.ToUnit(MinimumWavelengthSuitableForMeasurement, Unit.Meter, Unit.Hertz);
+                return Convert.ToUnit(MinimumWavelengthSuitableForMeasurement, Unit.m, Unit.Hz);
             }
         }
 
@@ -1874,7 +1874,7 @@ namespace Ralsanex.Otdr.Instrument
 
         #region Temperatures
 
-        [Unit(Unit.Celsius)]
+        [Unit(Unit.C)]
         public double ModuleTemperature
         {
             get
@@ -1888,7 +1888,7 @@ namespace Ralsanex.Otdr.Instrument
             }
         }
 
-        [Unit(Unit.Celsius)]
+        [Unit(Unit.C)]
         public double TbfTemperature
         {
             get
@@ -2327,10 +2327,10 @@ namespace Ralsanex.Otdr.Instrument
             rxSpec.GainMode = gainMode;
             rxSpec.SaturationLevel = Convert.ToUnit(
                 saturationValueWatt * wattPerLsb,
-                Unit.Watt, Unit.DecibelsMilliwatts);
+                Unit.W, Unit.dBm);
             rxSpec.ExpectedNoise = Convert.ToUnit(
                 noiseRmsWatt * wattPerLsb,
-                Unit.Watt, Unit.DecibelsMilliwatts);
+                Unit.W, Unit.dBm);
             rxSpec.WattPerLsb = wattPerLsb;
             rxSpec.TypicalLaserToOutputLoss = typicalLaserToOutputLoss;
             rxSpec.TypicalOutputToApdLoss = typicalOutputToApdLoss;
@@ -2578,7 +2578,7 @@ namespace Ralsanex.Otdr.Instrument
                     }
                     pmdAcqData.ExpectedInjectionLinear = acqData1.ExpectedInjectionLinear;
                     pmdAcqData.Frequency = Convert.ToUnit(acqData1.ExactWavelength,
-                        Unit.Meter, Unit.Hertz);
+                        Unit.m, Unit.Hz);
                     pmdAcqData.NumberOfAverages = acqData1.NumberOfAverages;
                     pmdAcqData.RawDataRmsNoise = acqData1.UnfilteredRawDataRmsNoise;
                     pmdAcqData.SaturationLevelLinear = acqData1.SaturationLevelLinear;
@@ -2628,7 +2628,7 @@ namespace Ralsanex.Otdr.Instrument
                 {
                     MultiAcquisitionStep multiAcquisitionStep = new MultiAcquisitionStepClass();
                     // PMD data is kept as frequency, while module steps take a wavelength.
-                    double wavelength = Convert.ToUnit(pmdAcqData.Frequency, Unit.Hertz, Unit.Meter);
+                    double wavelength = Convert.ToUnit(pmdAcqData.Frequency, Unit.Hz, Unit.m);
                     multiAcquisitionStep.Wavelength = wavelength;
                     multiAcquisitionStep.NumberOfAverages = pmdAcqData.NumberOfAverages;
                     multiAcquisitionStep.ChangePolarization = firstStepOfSequence;

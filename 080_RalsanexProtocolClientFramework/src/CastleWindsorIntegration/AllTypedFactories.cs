@@ -44,11 +44,14 @@ namespace Ralsanex.Protocol.CastleWindsorIntegration
             }
 
             /// <summary>
-            /// Each interface based on T becomes a typed factory for itself.
+            /// Each interface based on T becomes a typed factory for itself, under a name of its own and as a
+            /// fallback: an installer that registers one of them again (106's scenario installers register their
+            /// factories after 019's scan of their assembly) adds its own component, which then serves.
             /// </summary>
             public BasedOnDescriptor BasedOn<T>()
             {
-                return m_types.BasedOn<T>().If(type => type.IsInterface).WithServiceSelf().Configure(c => c.AsFactory());
+                return m_types.BasedOn<T>().If(type => type.IsInterface).WithServiceSelf()
+                    .Configure(c => c.Named(typeof(AllTypedFactories).Name + ":" + c.Implementation.FullName).IsFallback().AsFactory());
             }
         }
     }

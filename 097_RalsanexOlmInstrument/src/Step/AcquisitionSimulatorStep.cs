@@ -133,15 +133,15 @@ namespace Ralsanex.Olm.Instrument.Step
 						int wlIndex = CheckWavelengthPresent(olmPhysicalEvent.Wavelength, maxIndexWave);
 						if (wlIndex != -1 
 							&& (wlIndex < maxIndexWave 
-							|| (linkElementClone.Status & LinkElementStatus.End) == LinkElementStatus.End
+							|| (linkElementClone.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd
 							|| (! Double.IsNaN(olmPhysicalEvent.PhysicalEvent.Loss) && olmPhysicalEvent.PhysicalEvent.Loss > loss)))
 							linkElementClone.PhysicalEvents.Add(olmPhysicalEvent);
 					}
 					Measure.LinkElements.Add(linkElementClone);
-					if ((linkElementClone.Status & LinkElementStatus.End) == LinkElementStatus.End)
+					if ((linkElementClone.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
 						end = linkElementClone;
 					if (!endFound)
-						endFound = (linkElementClone.Status & LinkElementStatus.NewEnd) == LinkElementStatus.NewEnd;
+						endFound = (linkElementClone.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd;
 				}
 			}
 			// If the shown part lacks a new end, the last element is marked as one and the length
@@ -149,7 +149,7 @@ namespace Ralsanex.Olm.Instrument.Step
 			if (end != null && !endFound && Measure.LinkElements.Count > 0)
 			{
 				LinkElement last = Measure.LinkElements[Measure.LinkElements.Count - 1];
-				last.Status |= LinkElementStatus.NewEnd;
+				last.Status |= LinkElementStatus.LinkEnd;
 				Measure.LinkLength = last.Position - end.Position;
 				Measure.OverviewLength = Measure.LinkLength + 500;
 			}

@@ -136,7 +136,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <remarks>
 		/// Resolution: 10 ns.
 		/// </remarks>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double Width
 		{
 			get {return width;}
@@ -150,7 +150,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <remarks>
 		/// Resolution: 1 pW.
 		/// </remarks>
-		[Unit(Unit.Watt)]
+		[Unit(Unit.W)]
 		public double IncidentApdPower
 		{
 			get {return incidentApdPower;}
@@ -172,7 +172,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <remarks>
 		/// Resolution: 0.1 &#181;m.
 		/// </remarks>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double MinimumRange
 		{
 			get {return minimumRange;}
@@ -185,7 +185,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <remarks>
 		/// Resolution: 0.1 &#181;m.
 		/// </remarks>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double MaximumRange
 		{
 			get {return maximumRange;}
@@ -196,7 +196,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// Gets or sets the maximum reflectance level to display.
 		/// </summary>
 		/// <remarks>Resolution: 1 dB.</remarks>
-		[Unit(Unit.dB__mW)]
+		[Unit(Unit.dBm)]
 		public double MaximumReflectanceLevelToDisplay
 		{
 			get {return maximumReflectanceLevelToDisplay;}
@@ -209,7 +209,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <remarks>
 		/// Resolution: 1 pW.
 		/// </remarks>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double OpticalPulseCalibration
 		{
 			get { return opticalPulseCalibration; }
@@ -539,7 +539,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <param name="pulseBefore">Previous pulse.</param>
 		/// <param name="pulseAfter">Next pulse.</param>
 		/// <param name="exactPulse">An exact pulse (if found).</param>
-		public void FindAdjacentPulses([Unit(Unit.Second)]double pulseWidth, out Pulse pulseBefore, out Pulse pulseAfter, out Pulse exactPulse)
+		public void FindAdjacentPulses([Unit(Unit.s)]double pulseWidth, out Pulse pulseBefore, out Pulse pulseAfter, out Pulse exactPulse)
 		{
 			// All outputs start as null, so a missing neighbour, such as nothing shorter than the
 			// shortest pulse, comes back as null.

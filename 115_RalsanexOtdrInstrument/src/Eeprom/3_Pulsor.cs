@@ -136,7 +136,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <remarks>
 		/// Resolution: 10 ns.
 		/// </remarks>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double TimeToOutputConnector
 		{
 			get {return timeToOutputConnector;}

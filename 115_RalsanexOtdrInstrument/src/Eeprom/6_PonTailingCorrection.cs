@@ -95,7 +95,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <remarks>
 		/// Resolution: 0.1 Hz.
 		/// </remarks>
-		[Unit(Unit.Hertz)]
+		[Unit(Unit.Hz)]
 		public double Pole
 		{
 			get{return pole;}

@@ -101,7 +101,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 			}
 		}
 		private double linearityCurrentLimit = 1.0;
-		[Unit(Ralsanex.Kernos.Unit.Ampere)]
+		[Unit(Ralsanex.Kernos.Unit.A)]
 		public double LinearityCurrentLimit {
 			get {
 				return this.linearityCurrentLimit;
@@ -120,7 +120,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 			}
 		}
 		private double fresnelLinearityCurrentLimit = 1.0;
-		[Unit(Ralsanex.Kernos.Unit.Ampere)]
+		[Unit(Ralsanex.Kernos.Unit.A)]
 		public double FresnelLinearityCurrentLimit {
 			get {
 				return this.fresnelLinearityCurrentLimit;

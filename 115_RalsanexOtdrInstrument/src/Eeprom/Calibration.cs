@@ -727,7 +727,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// <remarks>
         /// Should always be set on instruments that have <see cref="Thermistor"/>.
         /// </remarks>
-        [Unit(Unit.Microvolt)]
+        [Unit(Unit.uV)]
         public double PeripheralAdcC0
         {
             get
@@ -818,7 +818,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             return this.rxSection.ApdList.FindApd(position, throwIfNotFound);
         }
 
-        public Pulsor FindPulsor([Unit(Unit.Nanometer)] double wavelength)
+        public Pulsor FindPulsor([Unit(Unit.nm)] double wavelength)
         {
             return FindPulsor(wavelength, true);
         }
@@ -828,7 +828,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// ==, so a requested wavelength that differs only by floating-point rounding still finds
         /// its laser. The first match in list order wins.
         /// </summary>
-        public Pulsor FindPulsor([Unit(Unit.Nanometer)] double wavelength, bool throwIfNotFound)
+        public Pulsor FindPulsor([Unit(Unit.nm)] double wavelength, bool throwIfNotFound)
         {
             foreach (Pulsor pulsor in this.txSection.PulsorList)
             {
@@ -854,7 +854,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             return null;
         }
 
-        public Pulsor FindPulsor([Unit(Unit.Nanometer)] double wavelength, Kernos.Optical.FiberCode fiberCode)
+        public Pulsor FindPulsor([Unit(Unit.nm)] double wavelength, Kernos.Optical.FiberCode fiberCode)
         {
             return FindPulsor(wavelength, fiberCode, true);
         }
@@ -865,7 +865,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// dispersion shifted with the reduced-slope codes. When nothing qualifies, this throws or
         /// returns null.
         /// </summary>
-        public Pulsor FindPulsor([Unit(Unit.Nanometer)] double wavelength, Kernos.Optical.FiberCode fiberCode, bool throwIfNotFound)
+        public Pulsor FindPulsor([Unit(Unit.nm)] double wavelength, Kernos.Optical.FiberCode fiberCode, bool throwIfNotFound)
         {
             Pulsor compatiblePulsor = null;
             Pulsor bestCompatiblePulsor = null;
@@ -977,7 +977,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             return null;
         }
 
-        public RxGainMode FindRxGainMode([Unit(Unit.Nanometer)] double wavelength, [Unit(Unit.Nanosecond)] double pulseWidth, GainMode gainMode)
+        public RxGainMode FindRxGainMode([Unit(Unit.nm)] double wavelength, [Unit(Unit.ns)] double pulseWidth, GainMode gainMode)
         {
             return FindRxGainMode(wavelength, pulseWidth, gainMode, true);
         }
@@ -987,7 +987,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// mode gives null. With true, the first missing level throws its own exception before the
         /// combined message below is reached.
         /// </summary>
-        public RxGainMode FindRxGainMode([Unit(Unit.Nanometer)] double wavelength, [Unit(Unit.Nanosecond)] double pulseWidth, GainMode gainMode, bool throwIfNotFound)
+        public RxGainMode FindRxGainMode([Unit(Unit.nm)] double wavelength, [Unit(Unit.ns)] double pulseWidth, GainMode gainMode, bool throwIfNotFound)
         {
             RxGainMode rxGainMode = null;
 
@@ -1035,8 +1035,8 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             }
         }
 
-        [return: Unit(Unit.Kilometer)]
-        public double GetTypicalBandwidth([Unit(Unit.Nanometer)] double wavelength, [Unit(Unit.Nanosecond)] double pulseWidth, GainMode gainMode)
+        [return: Unit(Unit.km)]
+        public double GetTypicalBandwidth([Unit(Unit.nm)] double wavelength, [Unit(Unit.ns)] double pulseWidth, GainMode gainMode)
         {
             // This uses the throwing lookup, so rxGainMode is never null on the next line.
             RxGainMode rxGainMode = FindRxGainMode(wavelength, pulseWidth, gainMode);
@@ -1048,8 +1048,8 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// amplifier and the inverting amplifier. For example, with values of 20, 15 and 30, the
         /// result is 15. The wavelength and pulse width are not used in this overload.
         /// </summary>
-        [return: Unit(Unit.Kilometer)]
-        public double GetTypicalBandwidth([Unit(Unit.Nanometer)] double wavelength, [Unit(Unit.Nanosecond)] double pulseWidth, byte tzCode, byte vampCode)
+        [return: Unit(Unit.km)]
+        public double GetTypicalBandwidth([Unit(Unit.nm)] double wavelength, [Unit(Unit.ns)] double pulseWidth, byte tzCode, byte vampCode)
         {
             Tz tz = this.RxSection.TzList.FindTz(tzCode);
             double bandwidth = tz.TypicalBandwidth;

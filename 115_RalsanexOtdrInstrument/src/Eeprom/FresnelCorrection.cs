@@ -55,7 +55,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             set { this.vampCode = value; }
         }
 
-        [Unit(Unit.VoltageDb)]
+        [Unit(Unit.dBV)]
         public double Value {
             get { return this.value; }
             set { this.value = value; }

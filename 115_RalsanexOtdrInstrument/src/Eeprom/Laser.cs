@@ -324,7 +324,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the nominal wavelength of the laser.
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double NominalWavelength
 		{
 			get
@@ -370,7 +370,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the laser CW Mode Pulse (9.3.3).
 		/// </summary>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double CwModePulse
 		{
 			get
@@ -386,7 +386,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the laser Current max output (Imax) (9.3.3).
 		/// </summary>
-		[Unit(Unit.Ampere)]
+		[Unit(Unit.A)]
 		public double Iop
 		{
 			get
@@ -402,7 +402,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the laser exact wavelength (9.3.3).
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double ExactWavelength
 		{
 			get
@@ -418,7 +418,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the laser forward voltage, Vf (9.3.3).
 		/// </summary>
-		[Unit(Unit.Volt)]
+		[Unit(Unit.V)]
 		public double VFoward
 		{
 			get
@@ -449,7 +449,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the laser peak power (9.3.3).
 		/// </summary>
-		[Unit(Unit.Watt)]
+		[Unit(Unit.W)]
 		public double PeakPower
 		{
 			get
@@ -465,7 +465,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the typical laser reflectance.
 		/// </summary>
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		public double TypicalLaserReflectance
 		{
 			get
@@ -543,7 +543,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the laser diode rise time.  See section 9.8.4c.
 		/// </summary>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double PulseRiseTime
 		{
 			get
@@ -560,7 +560,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// Gets or sets the laser diode fall time. (rise time in opposite direction,
 		/// same as diode rise time).  See section 9.8.4c.
 		/// </summary>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double PulseFallTime
 		{
 			get
@@ -579,7 +579,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// is as follows:  All variations from the true curve that are less than 1.5 dB in 10 meters are considered speckle
 		/// noise.  We use 5 meters in the variable computations and allow variations up to 3 dB in power.
 		/// </summary>
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		public double TypicalSpeckleNoise
 		{
 			get
@@ -595,7 +595,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the maximum pulse width (9.3.3).
 		/// </summary>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double MaxPulseWidth
 		{
 			get
@@ -674,7 +674,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// because in our implementation, the fragment is to be used for internal fiber length, whereas
 		/// this value will be used to determine length to output connector.
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double FiberLengthToOutputConnector
 		{
 			get
@@ -750,7 +750,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets the Ith.
 		/// </summary>
-		[Unit(Unit.Ampere)]
+		[Unit(Unit.A)]
 		public double Ith
 		{
 			get
@@ -765,7 +765,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
 
 		/// <summary>Gets or sets the current reference pulse width (sec).</summary>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double CurrentReferencePulseWidth
 		{
 			get
@@ -805,7 +805,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		}
 
 		/// <summary>Gets or sets the maximum iop.</summary>
-		[Unit(Unit.Ampere)]
+		[Unit(Unit.A)]
 		public double MaximumIop
 		{
 			get
@@ -821,7 +821,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Gets or sets The full-launch to encircled flux launch (%dB).
 		/// </summary>
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		public double FiberCInjectionLevelCorrection
 		{
 			get
@@ -849,7 +849,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		}
 
 		/// <summary>Gets or sets the thermistor nominal temperature.</summary>
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
 		public double ThermistorNominalTemperature
 		{
 			get
@@ -876,7 +876,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		}
 
 		/// <summary>Gets or sets the temperature dither start point.</summary>
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
 		public double TemperatureDitherStartPoint
 		{
 			get
@@ -890,7 +890,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		}
 
 		/// <summary>Gets or sets the temperature dither step size.</summary>
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
 		public double TemperatureDitherStepSize
 		{
 			get
@@ -917,7 +917,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		}
 
 		/// <summary>Gets or sets the temperature dither step time.</summary>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double TemperatureDitherStepTime
 		{
 			get
@@ -1036,7 +1036,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 			}
 		}
 
-		[Unit(Unit.Watt)]
+		[Unit(Unit.W)]
 		public double PowerCheckupValue
 		{
 			get
@@ -1049,7 +1049,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 			}
 		}
 
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double PowerCheckupPulse
 		{
 			get
@@ -1062,7 +1062,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 			}
 		}
 
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		public double SpeckleNoise1ns
 		{
 			get
@@ -1086,7 +1086,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// the iop.</param>
 		/// <param name="laserDithering">Whether the laser is (or will be) dithering.</param>
 		/// <returns>The Ip value (current) for the laser pulse.</returns>
-		public double ComputeIopForGivenPulse([Unit(Unit.Second)]double pulseWidth, bool laserDithering)
+		public double ComputeIopForGivenPulse([Unit(Unit.s)]double pulseWidth, bool laserDithering)
 		{
 			// First, compute the laser's current based on this pulse.
 			double	laserCurrent = this.Ith + 

@@ -283,7 +283,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
         // Numeric.MaxResolution
         //
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double MaxResolution
         {
             get { return this.maxResolution; }
@@ -295,7 +295,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
         // Numeric.PwcPeriod
         //
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double PwcPeriod
         {
             get { return this.pwcPeriod; }
@@ -307,7 +307,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
         // Numeric.PwfC0
         //
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double PwfC0
         {
             get { return this.pwfC0; }
@@ -363,7 +363,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
         // Numeric.DcmStepMeanSetupTime
         //
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double DcmStepMeanSetupTime
         {
             get { return dcmStepMeanSetupTime; }
@@ -375,7 +375,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
         // Numeric.DacAdcDitherAccessTime
         //
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double DacAdcDitherAccessTime
         {
             get { return this.dacAdcDitherAccessTime; }

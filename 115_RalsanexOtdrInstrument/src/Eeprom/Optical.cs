@@ -150,7 +150,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         }
 
         /// <summary>Gets or sets the typical loss from laser to output port.</summary>
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double TypicalLaserToOutputLoss
         {
             get { return typicalLaserToOutputLoss; }
@@ -158,7 +158,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         }
 
         /// <summary>Gets or sets the typical loss from output port to APD.</summary>
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double TypicalOutputToApdLoss
         {
             get { return typicalOutputToApdLoss; }
@@ -166,7 +166,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         }
 
         /// <summary>Gets or sets the minimum length of the internal fiber.</summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double InternalFiberMinimumLength
         {
             get { return internalFiberMinimumLength; }
@@ -246,7 +246,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         // RefFresnelValue
         //
         /// <summary>Gets or sets the value of the Fresnel reflection of the connector.</summary>
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double RefFresnelValue
         {
             get { return refFresnelValue; }
@@ -256,7 +256,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         // RefFresnelRelativePosition
         //
         /// <summary>Gets or sets the measured position of the reference Fresnel peak of the connector.</summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double RefFresnelRelativePosition
         {
             get { return refFresnelRelativePosition; }

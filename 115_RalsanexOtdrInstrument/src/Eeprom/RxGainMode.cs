@@ -139,14 +139,14 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             set { this.apdGain = value; }
         }
 
-        [Unit(Unit.Frequency)]
+        [Unit(Unit.Hz)]
         public double HighBandwidthFilter
         {
             get { return this.highBandwidthFilter; }
             set { this.highBandwidthFilter = value; }
         }
 
-        [Unit(Unit.Frequency)]
+        [Unit(Unit.Hz)]
         public double LowBandwidthFilter
         {
             get { return this.lowBandwidthFilter; }
@@ -159,7 +159,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             set { this.fresnelCalibrationStatus = value; }
         }
 
-        [Unit(Unit.LogarithmicRatioDbRe)]
+        [Unit(Unit.dB)]
         public double FresnelCorrection
         {
             get { return this.fresnelCorrection; }
@@ -179,7 +179,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// <summary>
         /// Only valid in 1550 nm gain mode.
         /// </summary>
-        [Unit(Unit.OpticalPowerDbRefOneMilliWatt)]
+        [Unit(Unit.dBm)]
         public double SaturationLevel
         {
             get { return this.saturationLevel; }
@@ -189,7 +189,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// <summary>
         /// Only valid in 1550 nm gain mode.
         /// </summary>
-        [Unit(Unit.OpticalPowerDbRefOneMilliWatt)]
+        [Unit(Unit.dBm)]
         public double Nep1Average
         {
             get { return this.nep1Average; }

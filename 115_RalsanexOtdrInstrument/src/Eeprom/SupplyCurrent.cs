@@ -91,7 +91,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// Gets or sets the current12 p.
         /// </summary>
         /// <value>The current12 p.</value>
-        [Unit(Unit.Ampere)]
+        [Unit(Unit.A)]
         public double Current12P
         {
             get
@@ -108,7 +108,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// Gets or sets the current12 n.
         /// </summary>
         /// <value>The current12 n.</value>
-        [Unit(Unit.Ampere)]
+        [Unit(Unit.A)]
         public double Current12N
         {
             get
@@ -125,7 +125,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// Gets or sets the current5.
         /// </summary>
         /// <value>The current5.</value>
-        [Unit(Unit.Ampere)]
+        [Unit(Unit.A)]
         public double Current5
         {
             get
@@ -142,7 +142,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// Gets or sets the current3.
         /// </summary>
         /// <value>The current3.</value>
-        [Unit(Unit.Ampere)]
+        [Unit(Unit.A)]
         public double Current3
         {
             get

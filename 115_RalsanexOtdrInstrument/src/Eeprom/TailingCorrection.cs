@@ -71,7 +71,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// Gets or sets the enable from pulse width.
         /// </summary>
         /// <value>The enable from pulse width.</value>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double EnableFromPulseWidth
         {
             get

@@ -90,7 +90,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// Gets or sets the temperature.
         /// </summary>
         /// <value>The temperature.</value>
-        [Unit(Unit.Celsius)]
+        [Unit(Unit.C)]
         public double Temperature
         {
             get

@@ -96,7 +96,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
 		/// <summary>Gets or sets the nominal temperature at which the given nominal resistance is at (B-constant).</summary>
 		/// <value>The nominal temperature in degree Celsius. The default value is <b>0</b>.</value>
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
 		public double NominalTemperature
 		{
 			get { return nominalTemperature; }
@@ -105,7 +105,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
 		/// <summary>Gets or sets the B-constant (<b>Beta</b>) of the thermistor.</summary>
 		/// <value>The B-constant (in K). The default value is <b>0</b>.</value>
-		[Unit(Unit.Kelvin)]
+		[Unit(Unit.K)]
 		public double Beta
 		{
 			get { return beta; }

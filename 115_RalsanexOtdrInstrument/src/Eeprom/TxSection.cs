@@ -213,7 +213,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
 		/// <summary>Gets or sets the coefficient C0 for the VLAS DAC conversion function.</summary>
 		/// <value>The C0 Coefficient (in V). The default value is <b>0</b>.</value>
-		[Unit(Unit.Volt)]
+		[Unit(Unit.V)]
 		public double VlasDacC0
 		{
 			get { return vlasDacC0; }
@@ -222,7 +222,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
 		/// <summary>Gets or sets the coefficient C1 for the VLAS DAC conversion function.</summary>
 		/// <value>The C1 Coefficient (in V). The default value is <b>0</b>.</value>
-		[Unit(Unit.Volt)]
+		[Unit(Unit.V)]
 		public double VlasDacC1
 		{
 			get { return vlasDacC1; }
@@ -239,7 +239,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
 		/// <summary>Gets or sets the period of time between two consecutives voltage adjustment events in s.</summary>
 		/// <value>The delay of the VLAS DAC (in s). The default value is <b>1 &micro;s</b>.</value>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double VlasDacDelayPeriod
 		{
 			get { return vlasDacDelayPeriod; }
@@ -249,7 +249,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>Gets or sets the laser bleed delay after a pulse in s.</summary>
 		/// <value>The laser bleed delay (in s). The default value is <b>0</b>.</value>
 		/// <remarks>The laser bleed delay is the time after which the laser can be bleeded after a pulse. This attribute was added to the OTDR starting in version 3 of the EEPROM.</remarks>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double VlasBleedDelay
 		{
 			get { return vlasBleedDelay; }
@@ -306,7 +306,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 
 		/// <summary>Gets or sets the TEC current limit in A.</summary>
 		/// <value>The TEC current limit (in A). The default value is <b>0</b>.</value>
-		[Unit(Unit.Ampere)]
+		[Unit(Unit.A)]
 		public double TecSupplyCurrentLimit
 		{
 			get { return tecSupplyCurrentLimit; }

@@ -120,7 +120,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 			set { feedbackResistor = value; }
 		}
 
-		[Unit(Unit.Ampere)]
+		[Unit(Unit.A)]
 		public double Saturation {
 			get { return saturation; }
 			set { saturation = value; }
@@ -128,7 +128,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 
 		/// <summary>The typical optical bandwidth.</summary>
 		/// <returns>The typical bandwidth at the maximum gain.</returns>
-		[Unit(Unit.Hertz)]
+		[Unit(Unit.Hz)]
 		public double TypicalBandwidth {
 			get { return typicalBandwidth; }
 			set { typicalBandwidth = value; }
@@ -145,7 +145,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 			set { minimumdEPP = value; }
 		}
 
-		[Unit(Unit.Ampere)]
+		[Unit(Unit.A)]
 		public double ApdNodeOffsetVoltage {
 			get { return apdNodeOffsetVoltage; }
 			set { apdNodeOffsetVoltage = value; }
@@ -169,7 +169,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 		/// This might not be found on all instruments.  If so it will zero, and a
 		/// channel codes value should be used instead.
 		/// </remarks>
-		[Unit(Unit.AmpereRms)]
+		[Unit(Unit.A)]
 		public double RawInputRmsNoise {
 			get { return rawInputRmsNoise; }
 			set { rawInputRmsNoise = value; }

@@ -68,21 +68,21 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
 		}
 
 		/// <summary>Reverse-biased current the APD can draw before saturation.</summary>
-		[Unit(Unit.Ampere)]
+		[Unit(Unit.A)]
 		public double Saturation {
 			get { return saturation; }
 			set { saturation = value; }
 		}
 
 		/// <summary>The optical bandwidth.</summary>
-		[Unit(Unit.Hertz)]
+		[Unit(Unit.Hz)]
 		public double TypicalBandwidth {
 			get { return typicalBandwidth; }
 			set { typicalBandwidth = value; }
 		}
 
 		/// <remarks>Not currently used by the Ferre software.</remarks>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double Delay {
 			get { return delay; }
 			set { delay = value; }

@@ -285,7 +285,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// Get or set the minimum monitoring frequency,.
 		/// </summary>
 		/// <value>Minimum frequency in Hertz</value>
-		[Unit(Unit.Hertz)]
+		[Unit(Unit.Hz)]
 		public double MinimumMonitoringFrequency
 		{
 		    get { return minimumMonitoringFrequency;	}
@@ -325,7 +325,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// Get or set the monitoring power offset.
 		/// </summary>
 		/// <value>Offset in decibels</value>
-		[Unit(Unit.Decibels)]
+		[Unit(Unit.dB)]
 		public double PowerMeterOffsetCorrection
 		{
 		    get { return powerMeterOffsetCorrection;	}
@@ -379,7 +379,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// Get or set the Vbr value.
 		/// </summary>
 		/// <value>Vbr in Volts</value>
-		[Unit(Unit.Volts)]
+		[Unit(Unit.V)]
 		public double Vbr
 		{
 		    get { return vbr;	}
@@ -398,7 +398,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// Get or set the LiveFiberThreshold value.
 		/// </summary>
 		/// <value>Power in Watts</value>
-		[Unit(Unit.Watts)]
+		[Unit(Unit.W)]
 		public double LiveFiberThreshold
 		{
 		    get { return liveFiberThreshold;	}
@@ -432,7 +432,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// Get or Set the Fiber Length to connector
 		/// </summary>
 		/// <value>Fiber length in meters</value>
-		[Unit(Unit.Meters)]
+		[Unit(Unit.m)]
 		public double FiberLengthToOutputConnector
 		{
 		    get { return fiberLengthToOutputConnector;	}
@@ -443,7 +443,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         /// Get or Set the maximum power before oscillation occurs.
         /// </summary>
         /// <value>Power in Watts PS-1500</value>
-		[Unit(Unit.Watts)]
+		[Unit(Unit.W)]
         public double MaximumPowerBeforeOscillation
         {
             get { return maximumPowerBeforeOscillation; }
@@ -522,7 +522,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// Temperature Controller target temp, Degree - Celcius
 		/// </summary>
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
 		public double ApdTemperatureTarget
 		{
 			get { return apdTemperatureTarget; }
@@ -552,7 +552,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// This is the temp at which the APD will be shut off because it is considered too high.
 		/// </summary>
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
 		public double MaximumApdTemperature
 		{
 			get { return maximumApdTemperature; }
@@ -562,7 +562,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// This is amount of rise that can occur before the TEC is turned on, only applies when the TEC is on.
 		/// </summary>
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
         public double DeltaTemperatureTecOn
 		{
 			get { return deltaTemperatureTecOn; }
@@ -572,7 +572,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
 		/// <summary>
 		/// This is amount of rise that can occur before the TEC is turned on, only applies when the TEC is off.
 		/// </summary>
-		[Unit(Unit.Celsius)]
+		[Unit(Unit.C)]
         public double DeltaTemperature
         {
             get { return deltaTemperature; }

@@ -658,7 +658,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// noise (read as <c>HiSpeedAdcC0</c> in legacy EEPROMTool versions).
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DecibelPerMillivolt)]
+        [Unit(Unit.dB)]
         public double HsAdcC0 {
             get {
                 return this.hsAdcC0;
@@ -690,7 +690,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// EEPROMTool versions).
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DecibelPerMillivolt)]
+        [Unit(Unit.dB)]
         public double HsAdcOffsetTarget {
             get {
                 return this.hsAdcOffsetTarget;
@@ -720,7 +720,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// the DAC used for large dither for the ADC.
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DecibelPerMillivolt)]
+        [Unit(Unit.dB)]
         public double AdcDitherDacC0 {
             get {
                 return this.adcDitherDacC0;
@@ -778,7 +778,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// the DAC used for IDARK.
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DecibelPerMillivolt)]
+        [Unit(Unit.dB)]
         public double IdarkDacC0 {
             get {
                 return this.idarkDacC0;
@@ -849,7 +849,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// additional 3V used for ramping.
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DecibelPerMillivolt)]
+        [Unit(Unit.dB)]
         public double MaxLargeDitherAmplitude {
             get {
                 return this.maxLargeDitherAmplitude;
@@ -926,7 +926,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// Gets or sets y-intercept for temperature (Celcius) to ADC linear model.
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DegreeCelsius)]
+        [Unit(Unit.C)]
         public double ApdTemperatureC0 {
             get {
                 return this.apdTemperatureC0;
@@ -954,7 +954,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// Gets or sets the TZOUT value over which IDARK adjustment cannot be done.
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DecibelPerMillivolt)]
+        [Unit(Unit.dB)]
         public double IdarkAdjustTzOutThreshold {
             get {
                 return this.idarkAdjustTzOutThreshold;
@@ -974,7 +974,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// See also <c>SetTzChainSelectionDelay()</c>.
         /// </remarks>
         /// <unit>D2</unit>
-        [Unit(Unit.Microsecond)]
+        [Unit(Unit.us)]
         public double ChainSelectionDelay {
             get {
                 return this.chainSelectionDelay;
@@ -990,7 +990,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// large dither pulse (read as <c>AdcDitherDacDelay</c> in legacy EEPROMTool
         /// versions).
         /// </summary>
-        [Unit(Unit.Microsecond)]
+        [Unit(Unit.us)]
         public double AdcDitherDacDelayPeriod {
             get {
                 return this.adcDitherDacDelayPeriod;
@@ -1005,7 +1005,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// Gets or sets the time delay (in seconds) used before reading the ADC during a tz
         /// pulse (read as <c>IdarkDacDelay</c> in legacy EEPROMTool versions).
         /// </summary>
-        [Unit(Unit.Microsecond)]
+        [Unit(Unit.us)]
         public double IdarkDacDelayPeriod {
             get {
                 return this.idarkDacDelayPeriod;
@@ -1020,7 +1020,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// Gets or sets the time delay (in seconds) used before reading the ADC during a
         /// vamp pulse (read as <c>VapdDacDelay</c> in legacy EEPROMTool versions).
         /// </summary>
-        [Unit(Unit.Microsecond)]
+        [Unit(Unit.us)]
         public double VapdDacDelayPeriod {
             get {
                 return this.vapdDacDelayPeriod;
@@ -1045,7 +1045,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// <value>The delay (in microseconds) between TZ chain selection and either FET on.
         /// </value>
         /// <unit>D2</unit>
-        [Unit(Unit.Microsecond)]
+        [Unit(Unit.us)]
         public double ChainSelectionDelayPeriod {
             get {
                 return this.chainSelectionDelayPeriod;
@@ -1076,7 +1076,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// in legacy EEPROMTool versions).
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DecibelPerMillivolt)]
+        [Unit(Unit.dB)]
         public double VapdDacC0LowScale {
             get {
                 return this.vapdDacC0LowScale;
@@ -1108,7 +1108,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// in legacy EEPROMTool versions).
         /// </summary>
         /// <unit>D3</unit>
-        [Unit(Unit.DecibelPerMillivolt)]
+        [Unit(Unit.dB)]
         public double VapdDacC0HighScale {
             get {
                 return this.vapdDacC0HighScale;
@@ -1139,7 +1139,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// <c>AmpPowerUpDelay</c> in legacy EEPROMTool versions).
         /// </summary>
         /// <unit>D2</unit>
-        [Unit(Unit.Microsecond)]
+        [Unit(Unit.us)]
         public double AmpPowerUpDelay {
             get {
                 return this.ampPowerUpDelay;
@@ -1154,7 +1154,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// Gets or sets the sequence delay after power off of amplifier (read as
         /// <c>AmpPowerDownDelay</c> in legacy EEPROMTool versions).
         /// </summary>
-        [Unit(Unit.Microsecond)]
+        [Unit(Unit.us)]
         public double AmpPowerDownDelay {
             get {
                 return this.ampPowerDownDelay;
@@ -1169,7 +1169,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom {
         /// Gets or sets the sequence delay after selection of APD gain path (read as
         /// <c>ApdGainSelectionDelay</c> in legacy EEPROMTool versions).
         /// </summary>
-        [Unit(Unit.Microsecond)]
+        [Unit(Unit.us)]
         public double ApdGainSelectionDelay {
             get {
                 return this.apdGainSelectionDelay;

@@ -96,7 +96,7 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		#region WavelengthSpanStart
 		private double wavelengthSpanStart;
 
-		[Unit(Unit.Length)]
+		[Unit(Unit.m)]
 		public double WavelengthSpanStart
 		{
 			get
@@ -113,7 +113,7 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		#region WavelengthSpanEnd
 		private double wavelengthSpanEnd;
 
-		[Unit(Unit.Length)]
+		[Unit(Unit.m)]
 		public double WavelengthSpanEnd
 		{
 			get

@@ -173,7 +173,7 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		/// </summary>
 		private double minimumPowerDisplay = double.NaN;
 
-		[Unit(Unit.ElectricCurrent)]
+		[Unit(Unit.A)]
 		public double MinimumPowerDisplay
 		{
 			get
@@ -190,7 +190,7 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		#region MaximumPowerDisplay
 		private double maximumPowerDisplay = double.NaN;
 
-		[Unit(Unit.ElectricCurrent)]
+		[Unit(Unit.A)]
 		public double MaximumPowerDisplay
 		{
 			get
@@ -207,7 +207,7 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		#region DbmLimitList
 		private double[] dbmLimitList;
 
-		[Unit(Unit.Weightless)]
+		[Unit(Unit.Ratio)]
 		public double[] DbmLimitList
 		{
 			get
@@ -244,7 +244,7 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		#region PowerResolutionList
 		private double[] powerResolutionList;
 
-		[Unit(Unit.ElectricCurrent)]
+		[Unit(Unit.A)]
 		public double[] PowerResolutionList
 		{
 			get

@@ -81,7 +81,7 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 		/// <summary>
 		/// Stored in the Length unit, the same unit as the broadband span limits.
 		/// </summary>
-		[Unit(Unit.Length)]
+		[Unit(Unit.m)]
 		public double Wavelength
 		{
 			get

@@ -12,12 +12,12 @@ namespace Ralsanex.Otdr.PowerMeter.Eeprom
 	[Serializable()]
 	public class Pon: ICloneable
 	{
-		[Unit(Unit.Length)]
+		[Unit(Unit.m)]
 		public double Wavelength { get; set; }
 
 		public int LogicalIndex { get; set; }
 
-		[Unit(Unit.Length)]
+		[Unit(Unit.m)]
 		public double WavelengthToSubstract { get; set; }
 
 		public double CorrectionFactor { get; set; } = 1.0;

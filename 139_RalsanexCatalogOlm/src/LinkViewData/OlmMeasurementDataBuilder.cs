@@ -502,7 +502,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
                     {
                         // The End status wins over the location the caller passed.
                         olmLinkElement.ElementLocation =
-                            ((linkElement.Status & LinkElementStatus.End) == LinkElementStatus.End)
+                            ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                                 ? ElementLocation.LastConnector
                                 : elementLocation;
                     }
@@ -558,7 +558,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
         private static void GetOlmLinkElementSpanInfo(LinkElement linkElement, OlmLinkElement olmLinkElement)
         {
             if ((linkElement.Status & LinkElementStatus.TermA) == LinkElementStatus.TermA
-                && ((linkElement.Status & LinkElementStatus.End) == LinkElementStatus.End
+                && ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd
                     || (linkElement.Status & LinkElementStatus.TermB) == LinkElementStatus.TermB))
             {
                 olmLinkElement.SpanInfo = SpanInfo.PositionA;
@@ -577,7 +577,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
             {
                 olmLinkElement.SpanInfo = SpanInfo.BeforeA;
             }
-            else if ((linkElement.Status & LinkElementStatus.End) == LinkElementStatus.End)
+            else if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
             {
                 olmLinkElement.SpanInfo = SpanInfo.AfterB;
             }

@@ -159,7 +159,7 @@ namespace Ralsanex.Catalog.Olm.Tests
                     // MSG_FOLDER_ACCESS_DENIED
                     temp.Add("MSG_FOLDER_ACCESS_DENIED", new OlmMessage(string.Format(Resources.MSG_FOLDER_ACCESS_DENIED, FOLDER, FOLDER), Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
                     // MSG_VALUE_OUT_OF_RANGE_WITH_UNIT
-                    temp.Add("MSG_VALUE_OUT_OF_RANGE_WITH_UNIT", new OlmMessage(string.Format(Resources.MSG_VALUE_OUT_OF_RANGE_WITH_UNIT, Resources.LAUNCH_FIBER_LENGTH, "100", "1000", Unit.M), Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
+                    temp.Add("MSG_VALUE_OUT_OF_RANGE_WITH_UNIT", new OlmMessage(string.Format(Resources.MSG_VALUE_OUT_OF_RANGE_WITH_UNIT, Resources.LAUNCH_FIBER_LENGTH, "100", "1000", Unit.m), Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
                     // MSG_CONNECT_IOLM_TEST_FIBER
                     temp.Add("MSG_CONNECT_IOLM_TEST_FIBER", new OlmMessage(string.Format(Resources.MSG_CONNECT_IOLM_TEST_FIBER, Resources.RECEIVE_FIBER_LC, Resources.CONTINUE), Resources.MSG_ACQUISITION_COMPLETED_SUBTITLE, Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
                     // MSG_LIVE_FIBER_DETECTED_ACQUISITION_LAUNCH_WITH_SM_LIVE_PORT
@@ -234,7 +234,7 @@ namespace Ralsanex.Catalog.Olm.Tests
                     //MSG_INVALID_DATA_RANGE_NO_UNIT
                     temp.Add("MSG_INVALID_DATA_RANGE_NO_UNIT", new OlmMessage(string.Format(Resources.MSG_INVALID_DATA_RANGE_NO_UNIT, "0", "20"), Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
                     //MSG_INVALID_DATA_RANGE_WITH_UNIT
-                    temp.Add("MSG_INVALID_DATA_RANGE_WITH_UNIT", new OlmMessage(string.Format(Resources.MSG_INVALID_DATA_RANGE_WITH_UNIT, "0", "20", Unit.DB), Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
+                    temp.Add("MSG_INVALID_DATA_RANGE_WITH_UNIT", new OlmMessage(string.Format(Resources.MSG_INVALID_DATA_RANGE_WITH_UNIT, "0", "20", Unit.dB), Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
                     //MSG_INVALID_FILENAME
                     temp.Add("MSG_INVALID_FILENAME", new OlmMessage(Resources.MSG_INVALID_FILENAME, Resources.INVARIANT_IOLM, OlmMessage.MessageType.Error));
                     //MSG_SETUP_FILE_ALREADY_EXISTS

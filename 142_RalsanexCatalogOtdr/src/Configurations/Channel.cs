@@ -91,7 +91,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
 		/// <summary>
 		/// Gets the wavelength in meters.
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Wavelength
 		{
 			get
@@ -121,7 +121,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
 		/// <summary>
 		/// Gets the frequency in hertz.
 		/// </summary>
-		[Unit(Unit.Hertz)]
+		[Unit(Unit.Hz)]
 		public double Frequency
 		{
 			get

@@ -773,7 +773,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
         /// <summary>
         /// Get or set the unit of distance to display in the OTDR application.
         /// </summary>
-        private Unit unitDistance = Unit.Kilometer;
+        private Unit unitDistance = Unit.km;
 
         /// <summary>
         /// Get or set the selected acquisition pulse width.
@@ -1235,13 +1235,13 @@ namespace Ralsanex.Catalog.Otdr.Configurations
         /// <summary>
         /// Get or set the launch fiber length.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double LaunchLength { get; set; }
 
         /// <summary>
         /// Get or set the receive fiber length.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double ReceiveLength { get; set; }
 
         public int LaunchEvent { get; set; }

@@ -86,7 +86,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
                 FormatRange(value, out dFormatedValue, out sFormatedValue);
                 // Input is taken in the formatter's RangeUnit and converted to fiber meters for
                 // storage. The parse result is ignored.
-                this.range = Ralsanex.Kernos.Convert.ToUnit(dFormatedValue, OtdrFormatter.CurrentFormatter.RangeUnit, Unit.Meter);
+                this.range = Ralsanex.Kernos.Convert.ToUnit(dFormatedValue, OtdrFormatter.CurrentFormatter.RangeUnit, Unit.m);
             }
         }
 
@@ -104,7 +104,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
             if (isDouble)
             {
                 sFormatedValue = OtdrFormatter.CurrentFormatter.FormatRange(
-                                    Ralsanex.Kernos.Convert.ToUnit(dFormatedValue, OtdrFormatter.CurrentFormatter.RangeUnit, Unit.Meter),
+                                    Ralsanex.Kernos.Convert.ToUnit(dFormatedValue, OtdrFormatter.CurrentFormatter.RangeUnit, Unit.m),
                                     false, Mathematics.RoundType.Standard);
                 isDouble = Mathematics.TryParse(sFormatedValue, out dFormatedValue);
             }

@@ -114,7 +114,7 @@ namespace Ralsanex.Catalog.Otdr.Default
         public const int MinLaunchAndReceiveEvent = 1;
         public const int MaxLaunchAndReceiveEvent = 10;
 
-        public const Unit UnitDistance = Unit.Kilometer;
+        public const Unit UnitDistance = Unit.km;
         public const Ralsanex.Catalog.Otdr.Configurations.PulseWidth PulseWidth = Configurations.PulseWidth.Time;
         public const TraceDisplayMode TraceDisplayMode = Configurations.TraceDisplayMode.Complete;
 
@@ -144,7 +144,7 @@ namespace Ralsanex.Catalog.Otdr.Default
 
         public static readonly List<Unit> UnitDistances = new List<Unit>(new Unit[]
 		{
-			Unit.Kilometer, Unit.Mile, Unit.UnitAirKilometer, Unit.UnitAirMile, Unit.Kilofoot
+			Unit.km, Unit.mi, Unit.UnitAirKilometer, Unit.UnitAirMile, Unit.kft
 		});
         public static readonly List<PulseWidth> PulseWidths = new List<PulseWidth>(new PulseWidth[]
         {

@@ -26,7 +26,7 @@ namespace Ralsanex.Catalog.Otdr.Instrument
         /// <summary>
         /// Initializes a new instance of the AutoSettingsEventArgs class.
         /// </summary>
-        public AutoSettingsEventArgs(bool aborted, [Unit(Unit.Meter)] double range, [Unit(Unit.Second)] double pulse, TimeSpan time)
+        public AutoSettingsEventArgs(bool aborted, [Unit(Unit.m)] double range, [Unit(Unit.s)] double pulse, TimeSpan time)
         {
             // Range and pulse arrive in the opposite order to the fields but are stored under
             // matching names.
@@ -46,7 +46,7 @@ namespace Ralsanex.Catalog.Otdr.Instrument
         /// Gets the pulse.
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1065:DoNotRaiseExceptionsInUnexpectedLocations")]
-        [Unit(Unit.Second)]
+        [Unit(Unit.s)]
         public double Pulse
         {
             get { return this.pulse; }
@@ -56,7 +56,7 @@ namespace Ralsanex.Catalog.Otdr.Instrument
         /// Gets the range
         /// </summary>
         [SuppressMessage("Microsoft.Design", "CA1065:DoNotRaiseExceptionsInUnexpectedLocations")]
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Range
         {
             get { return this.range; }

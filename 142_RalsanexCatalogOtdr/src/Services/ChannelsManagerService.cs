@@ -207,8 +207,8 @@ namespace Ralsanex.Catalog.Otdr.Services
 			{
 				results.Add(ChannelsFilterType.NonTunableChannels);
 				// Macrobend needs more than one channel that rounds to 1310 or 1550 nm.
-				if ((wavelengthInfo.Channels.Where(c => Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.nm), 0), 1310)
-																	|| (Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.nm), 0), 1550))
+				if ((wavelengthInfo.Channels.Where(c => Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.m, Unit.nm), 0), 1310)
+																	|| (Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.m, Unit.nm), 0), 1550))
 																	)).Count() > 1
 						)
 				{
@@ -288,8 +288,8 @@ namespace Ralsanex.Catalog.Otdr.Services
 					, !deactivateTryToKeepChannel && (this.SelectedFilterType == ChannelsFilterType.Favorites));
 
 				case ChannelsFilterType.Macrobend_1310_1550:
-					return wavelengthInfo.Channels.Where(c => Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.nm), 0), 1310)
-															|| (Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.nm), 0), 1550))
+					return wavelengthInfo.Channels.Where(c => Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.m, Unit.nm), 0), 1310)
+															|| (Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.m, Unit.nm), 0), 1550))
 															).ToList();
 			}
 			// Returns null for any filter type not handled above.

@@ -237,7 +237,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                 generalConfig = new General();
             }
 
-            generalConfig.UnitDistance = Unit.Meter;
+            generalConfig.UnitDistance = Unit.m;
             generalConfig.PulseWidth = PulseWidth.Time;
             generalConfig.DefaultTabID = 2;
 

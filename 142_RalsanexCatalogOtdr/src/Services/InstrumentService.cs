@@ -1402,7 +1402,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             ParametersChanged(false, true, false);
         }
 
-        public IList<double> ValidPulses([Unit(Unit.Meter)] double wavelength, FiberCode fiberCode, [Unit(Unit.Meter)] double range)
+        public IList<double> ValidPulses([Unit(Unit.m)] double wavelength, FiberCode fiberCode, [Unit(Unit.m)] double range)
         {
             if (settingsValidator == null)
                 return null;

@@ -711,8 +711,8 @@ namespace Ralsanex.Catalog.Otdr.Services
                             GetZoomPositionForSpecificEvent(ev, out minX, out maxX, out minY, out maxY);
                             // The zoom helpers return X in meters, as the context stores
                             // positions; Y is in dB.
-                            newSoftwareContext.ManualZoomXMin = Ralsanex.Kernos.Convert.ToUnit(minX, Unit.Meter, Unit.Meter);
-                            newSoftwareContext.ManualZoomXMax = Ralsanex.Kernos.Convert.ToUnit(maxX, Unit.Meter, Unit.Meter);
+                            newSoftwareContext.ManualZoomXMin = Ralsanex.Kernos.Convert.ToUnit(minX, Unit.m, Unit.m);
+                            newSoftwareContext.ManualZoomXMax = Ralsanex.Kernos.Convert.ToUnit(maxX, Unit.m, Unit.m);
                             newSoftwareContext.ManualZoomYMin = minY;
                             newSoftwareContext.ManualZoomYMax = maxY;
 
@@ -816,8 +816,8 @@ namespace Ralsanex.Catalog.Otdr.Services
         /// in samples.
         /// </summary>
         private void GetZoomPositionForSpecificEvent(Event eventToZoomOn,
-                                                     [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX,
-                                                     [Unit(Unit.Decibel)] out double minY, [Unit(Unit.Decibel)]out double maxY)
+                                                     [Unit(Unit.m)] out double minX, [Unit(Unit.m)] out double maxX,
+                                                     [Unit(Unit.dB)] out double minY, [Unit(Unit.dB)]out double maxY)
         {
             Measure trace = ActiveTracesFile.ActiveTrace;
 
@@ -856,10 +856,10 @@ namespace Ralsanex.Catalog.Otdr.Services
         /// NaN for all four.
         /// </summary>
         private void GetMarkersPositionForSpecificEvent(Event eventToZoomOn,
-                                                [Unit(Unit.Meter)] out double subMarkerA,
-                                                [Unit(Unit.Meter)] out double markerA,
-                                                [Unit(Unit.Meter)] out double markerB,
-                                                [Unit(Unit.Meter)] out double subMarkerB)
+                                                [Unit(Unit.m)] out double subMarkerA,
+                                                [Unit(Unit.m)] out double markerA,
+                                                [Unit(Unit.m)] out double markerB,
+                                                [Unit(Unit.m)] out double subMarkerB)
         {
             subMarkerA = Double.NaN;
             markerA = Double.NaN;

@@ -59,7 +59,7 @@ namespace Ralsanex.CertificationOlts
 
             // CorrectedValue is taken to be in watts and converted into the requested display
             // unit.
-            return Ralsanex.Kernos.Convert.ToUnit(measure.CorrectedValue,Unit.Watt, unit);
+            return Ralsanex.Kernos.Convert.ToUnit(measure.CorrectedValue,Unit.W, unit);
         }
 
         /// <summary>
@@ -80,8 +80,8 @@ namespace Ralsanex.CertificationOlts
             // A NaN reference falls back to 0.001 W. The float literal is widened to double, so
             // the value is not exactly 0.001.
             double referencePower = Double.IsNaN(ReferencePower.CorrectedValue) ? 0.001f : ReferencePower.CorrectedValue;
-            double convertedReferencePower = Ralsanex.Kernos.Convert.ToUnit(referencePower, Unit.Watt, Unit.Db);
-            double convertedPower = Ralsanex.Kernos.Convert.ToUnit(measure.CorrectedValue, Unit.Watt, Unit.Db);
+            double convertedReferencePower = Ralsanex.Kernos.Convert.ToUnit(referencePower, Unit.W, Unit.dB);
+            double convertedPower = Ralsanex.Kernos.Convert.ToUnit(measure.CorrectedValue, Unit.W, Unit.dB);
 
             // Loss is reference minus measured, both in dB, so less received power gives a larger
             // positive loss. For example, a reference of -3 dB and a measurement of -10 dB give a

@@ -7,6 +7,6 @@ namespace Ralsanex.CertificationOlts
 	/// </summary>
 	public static class PowerUnit
 	{
-		public const Unit DBm = Unit.DBm;
+		public const Unit DBm = Unit.dBm;
 	}
 }

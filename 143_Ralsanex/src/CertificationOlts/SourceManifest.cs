@@ -185,13 +185,13 @@ namespace Ralsanex.CertificationOlts
 		}
 
 		/// <summary>The nominal Wavelength.</summary>
-		[Ralsanex.Kernos.UnitAttribute(Ralsanex.Kernos.Unit.Nanometer)]
+		[Ralsanex.Kernos.UnitAttribute(Ralsanex.Kernos.Unit.nm)]
 		public int NominalWavelength
 		{
 			get
 			{
 				// The wavelength is stored in meters; for example 1.31E-06 m becomes 1310 nm.
-				return (int)System.Math.Round(Ralsanex.Kernos.Convert.ToUnit(wavelength, Ralsanex.Kernos.Unit.Meter, Ralsanex.Kernos.Unit.Nanometer), 0);
+				return (int)System.Math.Round(Ralsanex.Kernos.Convert.ToUnit(wavelength, Ralsanex.Kernos.Unit.m, Ralsanex.Kernos.Unit.nm), 0);
 			}
 		}
 

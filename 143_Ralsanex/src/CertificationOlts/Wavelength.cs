@@ -160,7 +160,7 @@ namespace Ralsanex.CertificationOlts
 		/// <summary>
 		/// Gets or sets the wavelength value for this instance.
 		/// </summary>
-		[Kernos.Unit(Kernos.Unit.NanoMeter)]
+		[Kernos.Unit(Kernos.Unit.nm)]
 		public double Value
 		{
 			get
@@ -199,20 +199,20 @@ namespace Ralsanex.CertificationOlts
 		/// 1310    |   13100
 		/// 1550.92 |  155092
 		/// </example>
-		[Kernos.Unit(Kernos.Unit.NanoMeterExSimple)]
+		[Kernos.Unit(Kernos.Unit.nm)]
 		public int NominalValue
 		{
 			get
 			{
 				// The example in the summary gives 1310 nm as 13100, and 1550.92 nm as 155092; the
 				// result is rounded to the nearest whole unit.
-				return (int)Math.Round(Kernos.Convert.ToUnit(wavelength, Kernos.Unit.NanoMeter, Kernos.Unit.NanoMeterExSimple), 0);
+				return (int)Math.Round(Kernos.Convert.ToUnit(wavelength, Kernos.Unit.nm, Kernos.Unit.nm), 0);
 			}
 			set
 			{
 				// Setting this overwrites the nanometre value, so Value and NominalValue always
 				// describe the same wavelength.
-				wavelength = Math.Round(Kernos.Convert.ToUnit((double)value, Kernos.Unit.NanoMeterExSimple, Kernos.Unit.NanoMeter), 9);
+				wavelength = Math.Round(Kernos.Convert.ToUnit((double)value, Kernos.Unit.nm, Kernos.Unit.nm), 9);
 			}
 		}
 		#endregion
@@ -224,7 +224,7 @@ namespace Ralsanex.CertificationOlts
 		/// <returns>A <see cref="string" /> that represents the current <see cref="Wavelength" />.</returns>
 		public override string ToString()
 		{
-			return string.Format(CultureInfo.CurrentCulture, Properties.Resources.WavelengthNm, Kernos.Convert.ToUnit(wavelength, Kernos.Unit.NanoMeter, Kernos.Unit.NanoMeterExSimple));
+			return string.Format(CultureInfo.CurrentCulture, Properties.Resources.WavelengthNm, Kernos.Convert.ToUnit(wavelength, Kernos.Unit.nm, Kernos.Unit.nm));
 		}
 		#endregion
 	}

@@ -38,7 +38,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // units.
             int? distanceRoundingValue = null;
 
-            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.meter &&
+            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.m &&
                 ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.m)
             {
                 // Only for units other than meter and decimal meter is the configured precision
@@ -163,7 +163,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // decimal meter.
             int? distanceRoundingValue = null;
 
-            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.meter &&
+            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.m &&
                 ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.m)
             {
                 distanceRoundingValue = OtdrProperties.CreateInstance().DistanceAndLengthPrecisionValue;

@@ -796,8 +796,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 eventDataTable = measurement.MeasurementResultData["Trace A To B Measurement Events Table"];
                 // The result table positions are in the display unit, so they are converted to
                 // metres and truncated to int before comparing with the raw trace positions.
-                int spanstartPositionInResultsData = (int)Kernos.Convert.ToUnit((double)eventDataTable.Rows[0][Ralsanex.FastReporter.Otdr.Properties.Resource.Position], ServiceRepository.ApplicationSetting.DistanceUnit, Unit.Meter);
-                int spanEndPostionInResultsData = (int)Kernos.Convert.ToUnit((double)eventDataTable.Rows[eventDataTable.Rows.Count - 1][Ralsanex.FastReporter.Otdr.Properties.Resource.Position], ServiceRepository.ApplicationSetting.DistanceUnit, Unit.Meter);
+                int spanstartPositionInResultsData = (int)Kernos.Convert.ToUnit((double)eventDataTable.Rows[0][Ralsanex.FastReporter.Otdr.Properties.Resource.Position], ServiceRepository.ApplicationSetting.DistanceUnit, Unit.m);
+                int spanEndPostionInResultsData = (int)Kernos.Convert.ToUnit((double)eventDataTable.Rows[eventDataTable.Rows.Count - 1][Ralsanex.FastReporter.Otdr.Properties.Resource.Position], ServiceRepository.ApplicationSetting.DistanceUnit, Unit.m);
                 // Span start counts as the first event only when the first table row lies at the
                 // same whole-metre position as the first trace event.
                 if (spanstartPositionInResultsData == spanstartPosition) 
@@ -1877,7 +1877,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 if (!double.IsNaN(loss) && !double.IsNaN(attenuation) && attenuation != 0)
                                 {
                                     double lengthValue = Kernos.Convert.ToUnit((loss / attenuation),
-                                          Unit.Decibel, ServiceRepository.ApplicationSetting.DistanceUnit);
+                                          Unit.dB, ServiceRepository.ApplicationSetting.DistanceUnit);
 
                                     // This uses the distance precision setting.
                                     directionAToBValue = lengthValue.ToString("f" + properties.DistanceAndLengthPrecisionValue.ToString());
@@ -1897,7 +1897,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 if (!double.IsNaN(averageLoss) && !double.IsNaN(averageAttenuation) && averageAttenuation != 0)
                                 {
                                     double lengthValue = Kernos.Convert.ToUnit((averageLoss / averageAttenuation),
-                                           Unit.Decibel, ServiceRepository.ApplicationSetting.DistanceUnit);
+                                           Unit.dB, ServiceRepository.ApplicationSetting.DistanceUnit);
 
                                     // This is the average length.
                                     directionAToBValue = lengthValue.ToString("f" + properties.DistanceAndLengthPrecisionValue.ToString());
@@ -1906,7 +1906,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 if (!double.IsNaN(forwardLoss) && !double.IsNaN(forwardAttenuation) && forwardAttenuation != 0)
                                 {
                                     double lengthValue = Kernos.Convert.ToUnit((forwardLoss / forwardAttenuation),
-                                           Unit.Decibel, ServiceRepository.ApplicationSetting.DistanceUnit);
+                                           Unit.dB, ServiceRepository.ApplicationSetting.DistanceUnit);
 
                                     // This is the forward length.
                                     directionBToAValue = lengthValue.ToString("f" + properties.DistanceAndLengthPrecisionValue.ToString());
@@ -1915,7 +1915,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 if (!double.IsNaN(reverseLoss) && !double.IsNaN(reverseAttenuation) && reverseAttenuation != 0)
                                 {
                                     double lengthValue = Kernos.Convert.ToUnit((reverseLoss / reverseAttenuation),
-                                           Unit.Decibel, ServiceRepository.ApplicationSetting.DistanceUnit);
+                                           Unit.dB, ServiceRepository.ApplicationSetting.DistanceUnit);
 
                                     // This is the reverse length.
                                     averageValue = lengthValue.ToString("f" + properties.DistanceAndLengthPrecisionValue.ToString());

@@ -59,7 +59,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			double num2 = fastLineCustom[1].X - fastLineCustom[0].X;
 			// 10 km expressed in the application's distance unit, e.g. 10000 when the unit is
 			// metres.
-			double num3 = Ralsanex.Kernos.Convert.ToUnit(10.0, Ralsanex.Kernos.Unit.Kilometer, this.applicationUnit);
+			double num3 = Ralsanex.Kernos.Convert.ToUnit(10.0, Ralsanex.Kernos.Unit.km, this.applicationUnit);
 			// Zooming in horizontally is allowed only while the half-span stays above both 10 km
 			// and one sample interval; e.g. a 30 km view with 1 m spacing gives a half-span of 15
 			// km, so zooming is allowed.

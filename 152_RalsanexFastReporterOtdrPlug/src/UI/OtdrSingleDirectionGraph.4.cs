@@ -215,8 +215,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             // The saved X limits are in meters. They are converted into the application distance
             // unit, because that is the unit the bottom axis is drawn in.
-            double manualZoomXMin = (double)Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(softwareContext.ManualZoomXMin, Unit.Meter), applicationUnit);
-            double manualZoomXMax = (double)Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(softwareContext.ManualZoomXMax, Unit.Meter), applicationUnit);
+            double manualZoomXMin = (double)Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(softwareContext.ManualZoomXMin, Unit.m), applicationUnit);
+            double manualZoomXMax = (double)Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(softwareContext.ManualZoomXMax, Unit.m), applicationUnit);
             double manualZoomYMin = softwareContext.ManualZoomYMin;
             double manualZoomYMax = softwareContext.ManualZoomYMax;
 

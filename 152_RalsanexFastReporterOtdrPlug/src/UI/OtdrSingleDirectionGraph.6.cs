@@ -521,7 +521,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             fastLine.FlatNoise = false;
             // Spacing and offset are converted from meters to the application unit, so the line
             // matches the axis set by SetAxis.
-            fastLine.Add(rawSampleData, Convert.ToUnit(k, Unit.Meter, applicationUnit), Convert.ToUnit(firstSampleOffset, Unit.Meter, applicationUnit), lineSamplingFactor);
+            fastLine.Add(rawSampleData, Convert.ToUnit(k, Unit.m, applicationUnit), Convert.ToUnit(firstSampleOffset, Unit.m, applicationUnit), lineSamplingFactor);
 
             graph.Graphics3D.SmoothingMode = SmoothingMode.None;
             fastLine.Color = color;

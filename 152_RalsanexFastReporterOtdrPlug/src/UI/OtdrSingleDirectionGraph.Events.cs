@@ -329,8 +329,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         // X limits are converted from the display distance unit into meters before
                         // they are stored. Y limits are stored as they are, since they are not
                         // distances.
-                        otdrSoftwareContext.ManualZoomXMax = OtdrBaseFileProcessing.TransformValueByMeters(this.GraphMaximumX, Ralsanex.Kernos.Unit.Meter);
-                        otdrSoftwareContext.ManualZoomXMin = OtdrBaseFileProcessing.TransformValueByMeters(this.GraphMinimumX, Ralsanex.Kernos.Unit.Meter);
+                        otdrSoftwareContext.ManualZoomXMax = OtdrBaseFileProcessing.TransformValueByMeters(this.GraphMaximumX, Ralsanex.Kernos.Unit.m);
+                        otdrSoftwareContext.ManualZoomXMin = OtdrBaseFileProcessing.TransformValueByMeters(this.GraphMinimumX, Ralsanex.Kernos.Unit.m);
                         otdrSoftwareContext.ManualZoomYMax = this.GraphMaximumY;
                         otdrSoftwareContext.ManualZoomYMin = this.GraphMinimumY;
                     }

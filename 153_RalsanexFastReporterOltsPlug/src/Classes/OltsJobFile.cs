@@ -87,7 +87,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         if (item != null && item.Measures.Count > 0)
                         {
                             var measureData = item.Measures[0];
-                            if (measureData.MeasurementMode == Kernos.Optical.PMMeasurementMode.InsertionLoss && measureData.MeasurementUnit == Kernos.Unit.Decibel)
+                            if (measureData.MeasurementMode == Kernos.Optical.PMMeasurementMode.InsertionLoss && measureData.MeasurementUnit == Kernos.Unit.dB)
                             {
                                 var oltsMeasurment = new OltsMeasurment(measure, this, this.jobFileData);
                                 this.Measurements.Add(oltsMeasurment);

@@ -38,7 +38,7 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                 if (pmMeasure != null && pmMeasure.Measures.Count > 0)
                 {
                     PMMeasureData measureData = pmMeasure.Measures[0];
-                    if (measureData.MeasurementMode == PMMeasurementMode.RelativePower && measureData.MeasurementUnit == Kernos.Unit.Decibel)
+                    if (measureData.MeasurementMode == PMMeasurementMode.RelativePower && measureData.MeasurementUnit == Kernos.Unit.dB)
                     {
                         return OltsMeasurementType.Loss;
                     }

@@ -770,7 +770,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             bool.TryParse(thresholdItem.IsApply.DisplayValue, out var isApply);
             double.TryParse(thresholdItem.FailValue.DisplayValue, out var failValue);
             // The grid value is in the user's distance unit and is stored in metres.
-            var failValueInMeter = Kernos.Convert.ToUnit(failValue, ServiceRepository.ApplicationSetting.DistanceUnit, Unit.Meter);
+            var failValueInMeter = Kernos.Convert.ToUnit(failValue, ServiceRepository.ApplicationSetting.DistanceUnit, Unit.m);
 
             if (thresholdItem.Name.Equals(Properties.Resource.MinimumLinkLength))
             {
@@ -920,7 +920,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
         {
             // The conversion is from metres to metres, so the value stays in metres and only the
             // unit text is taken from the conversion.
-            var convertedLength = Kernos.Convert.ToUnit(failValueInMeter, Unit.Meter, Unit.Meter, out var unit);
+            var convertedLength = Kernos.Convert.ToUnit(failValueInMeter, Unit.m, Unit.m, out var unit);
             return string.Format("{0} {1}", convertedLength, unit);
         }
 

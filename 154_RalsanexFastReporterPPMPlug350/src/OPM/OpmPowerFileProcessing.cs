@@ -39,7 +39,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                         return Olts.OPM.OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(reading.Formatted.Linear);
                     }
 
-                    double convertured = Convert.ToUnit(reading.Value.Value, Unit.DecibelMilliWatt, Unit.MilliWatt, out Unit outPutUnit);
+                    double convertured = Convert.ToUnit(reading.Value.Value, Unit.dBm, Unit.mW, out Unit outPutUnit);
                     // Formatted with two decimals and the unit name returned by the conversion,
                     // which may rescale the unit.
                     return $"{convertured:0.00} {Convert.UnitToString((int)outPutUnit)}";

@@ -233,7 +233,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                 (opticalMeasurement?.Measurement as OpmResult)?.OpmResultData.Measurements?.FirstOrDefault()?.Readings
                     ?.FirstOrDefault()?.Unit == ReadingUnit.W
                     ? Unit.W
-                    : Unit.DBM);
+                    : Unit.dBm);
         }
 
         private static void SetThresholdValueForPpm1(OpmResult opticalMeasurementData,
@@ -313,7 +313,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
         /// </summary>
         private static Com.Dorlerex.Models.Opm.Threshold GetDefaultThresholdValues(double defaultValue)
         {
-            var calculatedValue = Ralsanex.Kernos.Convert.ToUnit(defaultValue, Unit.DBM, Unit.W, out var calculatedUnit);
+            var calculatedValue = Ralsanex.Kernos.Convert.ToUnit(defaultValue, Unit.dBm, Unit.W, out var calculatedUnit);
             var intensity = new FormattedIntensity
             {
                 Log = defaultValue.ToString("0.00", CultureInfo.InvariantCulture) +
@@ -338,7 +338,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
             double? wavelength, Unit unit, string identifier, double defaultValueMax, double defaultValueMin,
             bool isPx1Measurement)
         {
-            var failValueMax = Ralsanex.Kernos.Convert.ToUnit(defaultValueMax, Unit.DBM, unit, out var unitMax);
+            var failValueMax = Ralsanex.Kernos.Convert.ToUnit(defaultValueMax, Unit.dBm, unit, out var unitMax);
             var unitOfChoice = Ralsanex.Kernos.Convert.UnitToString((int)unitMax);
 
             if (opmThreshold != null)
@@ -355,7 +355,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                 }
             }
 
-            var failValueMin = Ralsanex.Kernos.Convert.ToUnit(defaultValueMin, Unit.DBM, unit, out var unitMin);
+            var failValueMin = Ralsanex.Kernos.Convert.ToUnit(defaultValueMin, Unit.dBm, unit, out var unitMin);
             var unitForDisplayMin = Ralsanex.Kernos.Convert.UnitToString((int)unitMin);
 
             if (opmThreshold != null)
@@ -405,7 +405,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
         private static double ExtractFailValue(Com.Dorlerex.Models.Opm.Threshold threshold, Unit unit, ref string unitForDisplay)
         {
             double failValue;
-            if (unit == Unit.DBM)
+            if (unit == Unit.dBm)
             {
                 // For dBm with no Log text, Value is returned as it is, and unitForDisplay keeps
                 // the unit set by the caller.
@@ -421,7 +421,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                 }
                 else
                 {
-                    failValue = Ralsanex.Kernos.Convert.ToUnit((double)threshold.Value, Unit.DBM, unit, out var convertedUnit);
+                    failValue = Ralsanex.Kernos.Convert.ToUnit((double)threshold.Value, Unit.dBm, unit, out var convertedUnit);
                     unitForDisplay = Ralsanex.Kernos.Convert.UnitToString((int)convertedUnit);
                 }
             }

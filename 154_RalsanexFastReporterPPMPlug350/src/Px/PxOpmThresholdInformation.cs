@@ -45,14 +45,14 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 var wavelength = System.Convert.ToDouble(opmMeasurement.Wavelength.Formatted.Length.Replace("nm", string.Empty).Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
                 // Get unit from Px opm measurement.
-                var unit = opmMeasurement.Readings.FirstOrDefault().Unit == ReadingUnit.W ? Kernos.Unit.mA : Kernos.Unit.DBM;
+                var unit = opmMeasurement.Readings.FirstOrDefault().Unit == ReadingUnit.W ? Kernos.Unit.mA : Kernos.Unit.dBm;
 
                 formatter.PowerUnit = OpmPpmFileProcessing.GetAppropriateUnitForFormatter(unit);
                 //min defined threshold
                 Unit measuredUnit;
                 // The -45 dBm default is converted into the formatter's unit, so an absent minimum
                 // still shows in the current power unit.
-                var defaultValue = Kernos.Convert.ToUnit(-45d, Kernos.Unit.DBM, formatter.PowerUnit, out measuredUnit);
+                var defaultValue = Kernos.Convert.ToUnit(-45d, Kernos.Unit.dBm, formatter.PowerUnit, out measuredUnit);
                 var unitStr = measuredUnit.ToString();
                 // The threshold is applied only when the file holds a numeric minimum; otherwise
                 // the converted default is shown but left unapplied.
@@ -61,7 +61,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 {
                     // In dBm the formatted log text from the file is preferred, so the shown value
                     // and its unit come from the file, not from a conversion.
-                    if (unitStr.Equals(Kernos.Unit.DBM.ToString()))
+                    if (unitStr.Equals(Kernos.Unit.dBm.ToString()))
                     {
  
                         if (opmMeasurement.Thresholds?.Min?.Formatted?.Log != null)
@@ -84,7 +84,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                     {
                         // Without formatted text the raw value is read as dBm and converted, and
                         // the unit string follows the conversion result.
-                        defaultValue = Kernos.Convert.ToUnit(opmMeasurement.Thresholds.Min.Value.Value, Kernos.Unit.DBM,formatter.PowerUnit,out measuredUnit);
+                        defaultValue = Kernos.Convert.ToUnit(opmMeasurement.Thresholds.Min.Value.Value, Kernos.Unit.dBm,formatter.PowerUnit,out measuredUnit);
                         unitStr = measuredUnit.ToString();
                     }
                 }
@@ -96,7 +96,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 minThresholdItem.UnitType = UnitType.PowerUnit;
 
                 //max defined threshold
-                defaultValue = Kernos.Convert.ToUnit(10d, Kernos.Unit.DBM, formatter.PowerUnit, out measuredUnit);
+                defaultValue = Kernos.Convert.ToUnit(10d, Kernos.Unit.dBm, formatter.PowerUnit, out measuredUnit);
                 // The unit string must be reset here, because the minimum branch may have replaced
                 // it with a unit parsed from the file.
                 unitStr = measuredUnit.ToString();
@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 
                 if (isApply)
                 {
-                    if (unitStr.Equals(Kernos.Unit.DBM.ToString()))
+                    if (unitStr.Equals(Kernos.Unit.dBm.ToString()))
                     {
 
                         if (opmMeasurement.Thresholds?.Max?.Formatted?.Log != null)
@@ -122,7 +122,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                     }
                     else
                     {
-                        defaultValue = Kernos.Convert.ToUnit(opmMeasurement.Thresholds.Max.Value.Value, Kernos.Unit.DBM,formatter.PowerUnit, out measuredUnit);
+                        defaultValue = Kernos.Convert.ToUnit(opmMeasurement.Thresholds.Max.Value.Value, Kernos.Unit.dBm,formatter.PowerUnit, out measuredUnit);
                         unitStr = measuredUnit.ToString();
                     }
                 }

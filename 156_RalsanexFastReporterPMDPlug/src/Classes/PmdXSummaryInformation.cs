@@ -76,8 +76,8 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
             {
                 wavelengthStart = Kernos.Convert.ToUnit(
                     singleEndedPmd.FrequencyStart.Value,
-                    Unit.Frequency,
-                    Unit.Wavelength);
+                    Unit.Hz,
+                    Unit.m);
 
                 // The conversion yields metres, so scaling by 1e9 gives nm, e.g. 1.55e-6 m becomes
                 // 1550 nm.
@@ -92,8 +92,8 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
             {
                 wavelengthEnd = Kernos.Convert.ToUnit(
                     singleEndedPmd.FrequencyStop.Value,
-                    Unit.Frequency,
-                    Unit.Wavelength);
+                    Unit.Hz,
+                    Unit.m);
 
                 wavelengthEnd = wavelengthEnd*Math.Pow(10.0, 9.0); /*nm*/
                 if (wavelengthEnd < 0.0)

@@ -96,7 +96,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 try
                 {
-                    position = Ralsanex.Kernos.Convert.ToUnit(position, Ralsanex.Kernos.Unit.MicroMeter, ServiceRepository.ApplicationSetting.DistanceUnit);
+                    position = Ralsanex.Kernos.Convert.ToUnit(position, Ralsanex.Kernos.Unit.um, ServiceRepository.ApplicationSetting.DistanceUnit);
                     string positionVal = position.ToString("F" + OlmFileProcessing.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance).ToString());
                    
                     SmartTemplateSummaryDetails summaryDetails = new SmartTemplateSummaryDetails()

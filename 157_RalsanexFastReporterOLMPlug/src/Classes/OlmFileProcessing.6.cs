@@ -545,7 +545,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         realElement = realElement.CloneWithoutMeasure() as LinkElement;
                         if (realElement != null)
                         {
-                            realElement.Position = AddElementDecider.GetElementPositionToAdd(olmMeasure, Kernos.Convert.ToUnit(realElement.Position, Unit.Metre, ServiceRepository.ApplicationSetting.DistanceUnit), TargetMeasurementUtility.TargetMeasurements);
+                            realElement.Position = AddElementDecider.GetElementPositionToAdd(olmMeasure, Kernos.Convert.ToUnit(realElement.Position, Unit.m, ServiceRepository.ApplicationSetting.DistanceUnit), TargetMeasurementUtility.TargetMeasurements);
                         }
                     }
                     else

@@ -192,13 +192,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 if (!Double.IsNaN(result.Loss))
                 {
                     newrow["LinkLoss"]
-                        = OtdrFormatter.CurrentFormatter.FormatLoss(result.Loss, result.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.Normal, false);
+                        = OtdrFormatter.CurrentFormatter.FormatLoss(result.Loss, result.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.None, false);
                     newrow["LinkLossStatus"] = reportDbbuilder.GetLossStatus(result, meas);
                 }
                 else
                 {
                     newrow["LinkLoss"]
-                        = OtdrFormatter.CurrentFormatter.FormatLoss(result.Loss, result.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.Normal, false);
+                        = OtdrFormatter.CurrentFormatter.FormatLoss(result.Loss, result.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.None, false);
                     newrow["LinkLossStatus"] = Verdict.Disabled;
                 }
                 if (OtdrOlmConversionHelper.IsMultiModeMeasurement(olmMeas))

@@ -1306,7 +1306,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             // Underestimated loss is passed as an event status so the formatter can mark the
             // value.
-            EventStatus lossStatus = linkResult.UnderEstimatedLoss ? EventStatus.UnderEstimated : EventStatus.None;
+            EventStatus lossStatus = linkResult.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.None;
             newRow["LinkLoss"] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, lossStatus, false);
             // A NaN loss is given an Unknown verdict instead of being validated.
             if (!double.IsNaN(linkResult.Loss))

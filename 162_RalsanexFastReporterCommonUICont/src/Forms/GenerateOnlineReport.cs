@@ -234,6 +234,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
                 // Blocks while the Shown handler writes all reports. The bar is closed there when
                 // it finishes, and this dialog closes next.
                 activityBar.ShowDialog(this.mainForm);
+                activityBar.Dispose();
                 this.Close();
             }
             else
@@ -379,8 +380,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
             {
                 if (activityBar != null)
                 {
+                    // Disposed once ShowDialog has returned: a dialog disposed in its own Shown handler
+                    // ends the modal loop on a form without a handle.
                     activityBar.Close();
-                    activityBar.Dispose();
                 }
             }
         }

@@ -7,6 +7,6 @@ namespace Ralsanex.FastReporter.ElvoNix
     /// </summary>
     internal static class DistanceConstants
     {
-        internal const Unit METRES = Unit.Meter;
+        internal const Unit METRES = Unit.m;
     }
 }

@@ -60,15 +60,15 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
             // source unit.
             Unit previousUnitSelected = new Unit();
             if (previousUnit == "(km)")
-                previousUnitSelected = Unit.Kilometer;
+                previousUnitSelected = Unit.km;
             else if (previousUnit == "(m)")
-                previousUnitSelected = Unit.Meter;
+                previousUnitSelected = Unit.m;
             else if (previousUnit == "(mi)")
-                previousUnitSelected = Unit.Mile;
+                previousUnitSelected = Unit.mi;
             else if (previousUnit == "(kft)")
-                previousUnitSelected = Unit.Kilofoot;
+                previousUnitSelected = Unit.kft;
             else if (previousUnit == "(ft)")
-                previousUnitSelected = Unit.Feet;
+                previousUnitSelected = Unit.ft;
 
             minimumValue = Math.Round(Kernos.Convert.ToUnit(Convert.ToDouble(minValuefromCtrl), previousUnitSelected, applicationUnit), SIGNIFICANT_DIGIT_VALUE);
             maximumValue = Math.Round(Kernos.Convert.ToUnit(Convert.ToDouble(maxvaluefromctrl), previousUnitSelected, applicationUnit), SIGNIFICANT_DIGIT_VALUE);
@@ -130,8 +130,8 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                     // The range limits arrive in kilometres and are shown in the application's
                     // distance unit, rounded to four decimals. For example, 1.23456 becomes
                     // 1.2346.
-                    EC_MIN_VALUEofDist = Math.Round(Kernos.Convert.ToUnit(minValue, Unit.Kilometer, distanceunit), SIGNIFICANT_DIGIT_VALUE);
-                    EC_MAX_VALUEofDist = Math.Round(Kernos.Convert.ToUnit(maxECValue, Unit.Kilometer, distanceunit), SIGNIFICANT_DIGIT_VALUE);
+                    EC_MIN_VALUEofDist = Math.Round(Kernos.Convert.ToUnit(minValue, Unit.km, distanceunit), SIGNIFICANT_DIGIT_VALUE);
+                    EC_MAX_VALUEofDist = Math.Round(Kernos.Convert.ToUnit(maxECValue, Unit.km, distanceunit), SIGNIFICANT_DIGIT_VALUE);
                 }
                 double value = new double();
                 // Empty or unparsable text restores the previous value instead of clearing the
@@ -197,8 +197,8 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                     Unit distanceunit = ECServiceRepository.FastReporterHaService.GetService<IApplicationSetting>().DistanceUnit;
                     // These parameters are overwritten with the converted limits, so the message
                     // shows them in the displayed unit.
-                    minECValue = Math.Round(Kernos.Convert.ToUnit(minECValue, Unit.Kilometer, distanceunit), SIGNIFICANT_DIGIT_VALUE);
-                    maxValue = Math.Round(Kernos.Convert.ToUnit(maxValue, Unit.Kilometer, distanceunit), SIGNIFICANT_DIGIT_VALUE);
+                    minECValue = Math.Round(Kernos.Convert.ToUnit(minECValue, Unit.km, distanceunit), SIGNIFICANT_DIGIT_VALUE);
+                    maxValue = Math.Round(Kernos.Convert.ToUnit(maxValue, Unit.km, distanceunit), SIGNIFICANT_DIGIT_VALUE);
                 }
                 double value = new double();
                 if (!string.IsNullOrEmpty(minValuefromCtrl) && double.TryParse(minValuefromCtrl, out value) == true)

@@ -45,6 +45,9 @@ namespace Ralsanex.FastReporter.Instrument.UI
         internal InstrumentResultManagement(AutomationHostWrapper host, FeatureController featureController, IApplicationSetting applicationSetting,ITelemetryClient telemetryClient)
         {
             InitializeComponent ( );
+            // Mono closes a modal form as soon as a button sets its DialogResult, before the click handler runs (and
+            // FormClosing disposes resultOperations): the download sets OK itself once it is done.
+            btnDownload.DialogResult = DialogResult.None;
             AddCheckboxInHeader ( );
             circularProgress1.IsRunning = true;
             resultOperations = new ResultOperations ( host );
@@ -193,7 +196,8 @@ namespace Ralsanex.FastReporter.Instrument.UI
                 finally
                 {
                     activityBar.Close ( );
-                    activityBar.Dispose ( );
+                    // Called from the bar's own Shown: a bar still in ShowDialog is left to it (Mono reads its handle after Shown).
+                    if ( !activityBar.Modal ) activityBar.Dispose ( );
                 }
             };
             activityBar.CancelButtonClick += ( _, args ) =>
@@ -231,6 +235,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
             }
 
             // The form is closed and disposed here after all messages or file launching are done.
+            DialogResult = DialogResult.OK;
             Close ( );
             Dispose ( );
         }

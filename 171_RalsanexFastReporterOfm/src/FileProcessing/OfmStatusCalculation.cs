@@ -108,7 +108,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
             if (linkElementStatus.ToString().Contains(LinkElementStatus.LinkEnd.ToString()))
                 return Ralsanex.FastReporter.Common.Properties.Resources.LinkEnd;
             // This text is a literal, unlike the localised link start and end texts.
-            if (linkElementStatus.ToString().Contains(LinkElementStatus.OutOfLink.ToString()))
+            if (linkElementStatus.ToString().Contains(LinkElementStatus.NotOnLink.ToString()))
                 return "Not on Link";
             return String.Empty;
         }

@@ -12,10 +12,10 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
         /// and converted to meters.
         /// </summary>
         internal static double TransformValueFromMeters(double valueInMeter, Unit unit)
-          => Ralsanex.Kernos.Convert.ToUnit(valueInMeter, Unit.Meter, unit);
+          => Ralsanex.Kernos.Convert.ToUnit(valueInMeter, Unit.m, unit);
 
         internal static double TransformValueToMeters(double valueInMeter, Unit unit)
-            => Ralsanex.Kernos.Convert.ToUnit(valueInMeter, unit, Unit.Meter);
+            => Ralsanex.Kernos.Convert.ToUnit(valueInMeter, unit, Unit.m);
 
         /// <summary>
         /// Counts the digits after the configured decimal separator in the formatted distance.
@@ -59,15 +59,15 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
         {
             switch (unit)
             {
-                case Unit.Kilometer:
+                case Unit.km:
                     return OfmConstants.KILOMETER;
-                case Unit.Meter:
+                case Unit.m:
                     return OfmConstants.METERS;
-                case Unit.Mile:
+                case Unit.mi:
                     return OfmConstants.MILES;
-                case Unit.Feet:
+                case Unit.ft:
                     return OfmConstants.FEET;
-                case Unit.Kilofeet:
+                case Unit.kft:
                     return OfmConstants.KILO_FEET;
                 default:
                     return OfmConstants.KILOMETER;

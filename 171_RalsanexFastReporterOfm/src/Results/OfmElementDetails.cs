@@ -69,7 +69,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
                         Loss = pe.PhysicalEvent.Loss.ToString("0.00"),
                         Reflectance = OtdrFormatter.CurrentFormatter.FormatReflectance(pe.PhysicalEvent.Reflectance, pe.PhysicalEvent.Status),
                         LossPassFailStatus = OfmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLoss(linkElement, pe.PhysicalEvent.Loss)),
-                        ReflectancePassFailStatus = OfmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateReflectance(linkElement, pe.PhysicalEvent.Reflectance, (pe.PhysicalEvent.Status & EventStatus.EchoSaturated) == EventStatus.EchoSaturated))
+                        ReflectancePassFailStatus = OfmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateReflectance(linkElement, pe.PhysicalEvent.Reflectance, (pe.PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated))
                     };
 
                 // The key is the formatted wavelength, so two events at one wavelength throw
@@ -142,7 +142,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
             this.Position = OtdrFormatter.CurrentFormatter.FormatDistance(subLinkElement.Position, false);
             // Any status that contains the VOA marker flag is cut down to the bare VOAMarker value
             // before the span status is worked out.
-            this.SpanStatus = OfmStatusCalculation.GetSpanStatus(subLinkElement.Status.ToString().Contains(LinkElementStatus.VOAMarker.ToString()) ? LinkElementStatus.VOAMarker : subLinkElement.Status);
+            this.SpanStatus = OfmStatusCalculation.GetSpanStatus(subLinkElement.Status.ToString().Contains((LinkElementStatus.NotOnLink | LinkElementStatus.InternalEvent).ToString()) ? (LinkElementStatus.NotOnLink | LinkElementStatus.InternalEvent) : subLinkElement.Status);
             if (subLinkElement.Type.Equals(LinkElementType.Ont) || subLinkElement.CustomElementName.Equals(Resources.OntNotDetected))
             {
                 this.ElementStatus = Verdict.Undetermined.ToString();

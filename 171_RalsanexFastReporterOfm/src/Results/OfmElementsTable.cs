@@ -100,7 +100,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
         {
             // The element is kept when it has no VOA marker, or when it is a link start, a link
             // end, or carries flag value 8, even if the VOA marker is set.
-            if ((linkElement.Status & LinkElementStatus.VOAMarker) != LinkElementStatus.VOAMarker || (linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart ||
+            if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.InternalEvent)) != (LinkElementStatus.NotOnLink | LinkElementStatus.InternalEvent) || (linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart ||
                     (linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd || (linkElement.Status & (LinkElementStatus)8) == (LinkElementStatus)8)
             {
                 return true;
@@ -138,9 +138,9 @@ namespace Ralsanex.FastReporter.Ofm.Results
             // The group gets the VOA span status only when every visible sub-element has exactly
             // the VOAMarker status; with no visible sub-elements the set is empty and the status
             // is None.
-            if (linkElementStatus.Count == 1 && linkElementStatus.Contains(LinkElementStatus.VOAMarker))
+            if (linkElementStatus.Count == 1 && linkElementStatus.Contains((LinkElementStatus.NotOnLink | LinkElementStatus.InternalEvent)))
             {
-                dataRowResultTable[Resources.Group + groupIndex] = new OfmElementDetails(linkElement, olmMeasurement, LinkElementStatus.VOAMarker);
+                dataRowResultTable[Resources.Group + groupIndex] = new OfmElementDetails(linkElement, olmMeasurement, (LinkElementStatus.NotOnLink | LinkElementStatus.InternalEvent));
             }
             else
             {

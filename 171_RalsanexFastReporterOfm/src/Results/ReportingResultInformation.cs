@@ -342,15 +342,15 @@ namespace Ralsanex.FastReporter.Ofm.Results
                 // Status is compared via its text, so a combined flags value containing both
                 // duplicate names gets "(A B)", checked first so it is not reported as just A or
                 // B.
-                if (element.Status.ToString().Contains(LinkElementStatus.LinkElementDuplicateA.ToString()) && element.Status.ToString().Contains(LinkElementStatus.LinkElementDuplicateB.ToString()))
+                if (element.Status.ToString().Contains((LinkElementStatus.NotOnLink | LinkElementStatus.ColocalizedELement).ToString()) && element.Status.ToString().Contains((LinkElementStatus.NotOnLink | LinkElementStatus.DeviceSplitter).ToString()))
                 {
                     elementType = elementType + " (A B)";
                 }
-                else if (element.Status.ToString().Contains(LinkElementStatus.LinkElementDuplicateA.ToString()))
+                else if (element.Status.ToString().Contains((LinkElementStatus.NotOnLink | LinkElementStatus.ColocalizedELement).ToString()))
                 {
                     elementType += " (A)";
                 }
-                else if (element.Status.ToString().Contains(LinkElementStatus.LinkElementDuplicateB.ToString()))
+                else if (element.Status.ToString().Contains((LinkElementStatus.NotOnLink | LinkElementStatus.DeviceSplitter).ToString()))
                 {
                     elementType += " (B)";
                 }

@@ -57,7 +57,7 @@ namespace Ralsanex.FastReporter.Ofm.Summary
                 // Labelled and keyed as 1550 nm whatever the parameter set's wavelength. The
                 // numeric arguments follow the RangeField constructor, in dB.
                 backscatter = new RangeField("Backscatter1550",
-                    Resources.Backscatter + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550d, Unit.Nanometers, Unit.Meters)) + " nm)",
+                    Resources.Backscatter + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550d, Unit.nm, Unit.m)) + " nm)",
                      otdrParam.PhysicalFiberCharacteristics[0].Rbs,
                      "dB",
                      significantDigit,
@@ -87,7 +87,7 @@ namespace Ralsanex.FastReporter.Ofm.Summary
                     foreach (OtdrParameters otdrParam in measurement.OtdrParameters.Where(otdrParam => !double.IsNaN(otdrParam.PhysicalFiberCharacteristics[0].Ior)))
                     {
                         ior = new RangeField("IOR1550",
-                                    Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550d, Unit.Nanometers, Unit.Meters)) + " nm)",
+                                    Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550d, Unit.nm, Unit.m)) + " nm)",
                                     otdrParam.PhysicalFiberCharacteristics[0].Ior,
                                     string.Empty,
                                     significantDigit,
@@ -97,7 +97,7 @@ namespace Ralsanex.FastReporter.Ofm.Summary
                 else
                 {
                     ior = new RangeField("IOR1550",
-                           Resources.IOR_Caption + " ( " + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550d, Unit.Nanometers, Unit.Meters)) + " nm )",
+                           Resources.IOR_Caption + " ( " + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550d, Unit.nm, Unit.m)) + " nm )",
                             double.NaN,
                             string.Empty,
                             significantDigit, 1, 2, 1);

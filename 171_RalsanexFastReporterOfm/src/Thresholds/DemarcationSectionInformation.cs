@@ -119,19 +119,19 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
             // All values are converted from metres to the report's distance unit, so the range and
             // the value are shown in that unit.
             var reportSettingsDistUnit = OfmServiceRepository.ApplicationSetting.DistanceUnit;
-            var distancePrecision = OfmUnitConversion.GetNoOfSignificantDigitsForLinkLength(distance.ToUnit(Unit.Meter, reportSettingsDistUnit));
-            var minFailPrecision = OfmUnitConversion.GetNoOfSignificantDigitsForLinkLength(demarcationLossMinFailValue.ToUnit(Unit.Meter, reportSettingsDistUnit));
-            var maxFailPrecision = OfmUnitConversion.GetNoOfSignificantDigitsForLinkLength(demarcationLossMaxFailValue.ToUnit(Unit.Meter, reportSettingsDistUnit));
+            var distancePrecision = OfmUnitConversion.GetNoOfSignificantDigitsForLinkLength(distance.ToUnit(Unit.m, reportSettingsDistUnit));
+            var minFailPrecision = OfmUnitConversion.GetNoOfSignificantDigitsForLinkLength(demarcationLossMinFailValue.ToUnit(Unit.m, reportSettingsDistUnit));
+            var maxFailPrecision = OfmUnitConversion.GetNoOfSignificantDigitsForLinkLength(demarcationLossMaxFailValue.ToUnit(Unit.m, reportSettingsDistUnit));
 
             return new RangeField(
                 string.Empty,
                 string.Empty,
-                distance.ToUnit(Unit.Meter, reportSettingsDistUnit),
+                distance.ToUnit(Unit.m, reportSettingsDistUnit),
                 reportSettingsDistUnit.ToString(),
             distancePrecision,
-            demarcationLossMinFailValue.ToUnit(Unit.Meter, reportSettingsDistUnit),
-            demarcationLossMaxFailValue.ToUnit(Unit.Meter, reportSettingsDistUnit),
-            demarcationLossDefaultValue.ToUnit(Unit.Meter, reportSettingsDistUnit),
+            demarcationLossMinFailValue.ToUnit(Unit.m, reportSettingsDistUnit),
+            demarcationLossMaxFailValue.ToUnit(Unit.m, reportSettingsDistUnit),
+            demarcationLossDefaultValue.ToUnit(Unit.m, reportSettingsDistUnit),
                 maxFailPrecision,
                 minFailPrecision);
         }
@@ -183,7 +183,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
                                 // Converts the edited length from the report unit back to metres,
                                 // the unit in which CumulatedLossDistance is stored.
                                 olmMeasurement.CumulatedLossDistance = ((double)((Field)outerItem.FailValue).Value).ToUnit(
-                                        OfmServiceRepository.ApplicationSetting.DistanceUnit, Unit.Meter);
+                                        OfmServiceRepository.ApplicationSetting.DistanceUnit, Unit.m);
                             }
                             else if (outerItem.Name.Equals(Resources.DemarcationLoss))
                             {

@@ -57,7 +57,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
             // A missing or zero stored fail falls back to -45 dBm. Otherwise the stored hundredths
             // of dBm are converted for display, which is allowed from -60 to 30 dBm with two
             // significant digits.
-            var failValueToConvert = powerThreshold.MinimumPower == null || powerThreshold.MinimumPower.Fail == 0 ? -45d : Kernos.Convert.ToUnit(powerThreshold.MinimumPower.Fail, Kernos.Unit.Hundredthdbm, Kernos.Unit.Dbm10);
+            var failValueToConvert = powerThreshold.MinimumPower == null || powerThreshold.MinimumPower.Fail == 0 ? -45d : Kernos.Convert.ToUnit(powerThreshold.MinimumPower.Fail, Kernos.Unit.mB, Kernos.Unit.dB);
             var valueRangeField = new RangeField(string.Empty, string.Empty, failValueToConvert, "dBm", 2, -60d, 30d, -45d);
             // The wavelength is parsed from its formatted text so it compares equal to the text
             // matched in UpdatePowerThresholds.
@@ -76,7 +76,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
             var field = new Field(string.Empty, powerThreshold.MaximumPower?.Applicable ?? true, true);
             // A missing or zero stored maximum falls back to 10 dBm; the range is the same -60 to
             // 30 dBm as the minimum.
-            var failValueToConvert = powerThreshold?.MaximumPower == null || powerThreshold.MaximumPower.Fail == 0 ? 10d : Kernos.Convert.ToUnit(powerThreshold.MaximumPower.Fail, Kernos.Unit.Hundredthdbm, Kernos.Unit.Dbm10);
+            var failValueToConvert = powerThreshold?.MaximumPower == null || powerThreshold.MaximumPower.Fail == 0 ? 10d : Kernos.Convert.ToUnit(powerThreshold.MaximumPower.Fail, Kernos.Unit.mB, Kernos.Unit.dB);
             var valueRangeField = new RangeField(string.Empty, string.Empty, failValueToConvert, "dBm", 2, -60d, 30d, 10d);
             return ThresholdsInformation.CreateThresholdItem(name, field, valueRangeField, null, double.Parse(OtdrFormatter.CurrentFormatter.FormatWavelength(powerThreshold.Wavelength, false)), identifier);
         }
@@ -102,7 +102,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
                             basicThreshold.MaximumPower = ThresholdsInformation.CreateIfThresholdValueIsNull(basicThreshold.MaximumPower);
                             // The edited dBm value is converted back to hundredths of dBm before
                             // storing, the reverse of the build conversion.
-                            ThresholdsInformation.UpdateThresholdItem(basicThreshold.MaximumPower, (bool)thresholdItem.IsApply.Value, Kernos.Convert.ToUnit((double)thresholdItem.FailValue.Value, Kernos.Unit.Dbm10, Kernos.Unit.Hundredthdbm));
+                            ThresholdsInformation.UpdateThresholdItem(basicThreshold.MaximumPower, (bool)thresholdItem.IsApply.Value, Kernos.Convert.ToUnit((double)thresholdItem.FailValue.Value, Kernos.Unit.dB, Kernos.Unit.mB));
 
                             // A maximum below the minimum pulls the minimum down to it; the
                             // minimum keeps its apply flag.
@@ -118,7 +118,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
                         if (thresholdItem.WaveLength.ToString().Equals(OtdrFormatter.CurrentFormatter.FormatWavelength(basicThreshold.Wavelength, false)))
                         {
                             basicThreshold.MinimumPower = ThresholdsInformation.CreateIfThresholdValueIsNull(basicThreshold.MinimumPower);
-                            ThresholdsInformation.UpdateThresholdItem(basicThreshold.MinimumPower, (bool)thresholdItem.IsApply.Value, Kernos.Convert.ToUnit((double)thresholdItem.FailValue.Value, Kernos.Unit.Dbm10, Kernos.Unit.Hundredthdbm));
+                            ThresholdsInformation.UpdateThresholdItem(basicThreshold.MinimumPower, (bool)thresholdItem.IsApply.Value, Kernos.Convert.ToUnit((double)thresholdItem.FailValue.Value, Kernos.Unit.dB, Kernos.Unit.mB));
 
                             // A minimum above the maximum raises the maximum to match.
                             if (!(basicThreshold.MinimumPower.Fail <= basicThreshold.MaximumPower.Fail))

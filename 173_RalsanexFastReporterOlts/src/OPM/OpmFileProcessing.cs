@@ -235,7 +235,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
             {
                 return string.Empty;
             }
-            return GetDistanceUnitConversion(applicationSetting != null ? applicationSetting.DistanceUnit : Kernos.Unit.Meter, length.Value);
+            return GetDistanceUnitConversion(applicationSetting != null ? applicationSetting.DistanceUnit : Kernos.Unit.m, length.Value);
         }
 
         /// <summary>True when the measurement is a duplex (two fiber) OPM result.</summary>
@@ -406,7 +406,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         /// <summary>A length given in meters in <paramref name="distanceUnit"/>, as a number and the unit separated by a space.</summary>
         public static string GetDistanceUnitConversion(Kernos.Unit distanceUnit, double meters)
         {
-            var value = Kernos.Convert.ToUnit(meters, Kernos.Unit.Meter, distanceUnit);
+            var value = Kernos.Convert.ToUnit(meters, Kernos.Unit.m, distanceUnit);
             return value.ToString("0.###", CultureInfo.CurrentCulture) + " " + Kernos.Convert.ToString(distanceUnit);
         }
 

@@ -411,14 +411,14 @@ namespace Ralsanex.FastReporter.Olts.OPM
             // The maximum is checked first, so a length outside both bounds reports Failed from
             // the maximum.
             if (lengthThresholds.Max != null &&
-                     fiberActualLength > Kernos.Convert.ToUnit(lengthThresholds.Max.Length, Kernos.Unit.Kilometer,
+                     fiberActualLength > Kernos.Convert.ToUnit(lengthThresholds.Max.Length, Kernos.Unit.km,
                          applicationSetting.DistanceUnit))
             {
                 return Verdict.Fail;
             }
 
             if (lengthThresholds.Min != null &&
-                fiberActualLength < Kernos.Convert.ToUnit(lengthThresholds.Min.Length, Kernos.Unit.Kilometer,
+                fiberActualLength < Kernos.Convert.ToUnit(lengthThresholds.Min.Length, Kernos.Unit.km,
                     applicationSetting.DistanceUnit))
             {
                 return Verdict.Fail;

@@ -73,7 +73,7 @@ namespace Ralsanex.FastReporter.Otdr
         /// </summary>
         public static string GetChannelName(Ralsanex.FastReporter.OtdrPlug.Interfaces.IExtendedMeasurement measurement)
         {
-            return measurement.MeasurementWavelength.ToString() + " " + Unit.Nanometer;
+            return measurement.MeasurementWavelength.ToString() + " " + Unit.nm;
         }
 
         public static string GetChannelName(BidirectionalTrace trace)
@@ -81,7 +81,7 @@ namespace Ralsanex.FastReporter.Otdr
 
             // The trace wavelength is held in metres and is converted to nanometres before the
             // unit name is appended.
-            return TransformValueByMeters(trace.Wavelength, Unit.Nanometer).ToString() + " " + Unit.Nanometer;
+            return TransformValueByMeters(trace.Wavelength, Unit.nm).ToString() + " " + Unit.nm;
         }
         /// <summary>
         /// Sorts the direction-matched measurements by fiber ID and then moves the reference
@@ -265,7 +265,7 @@ namespace Ralsanex.FastReporter.Otdr
             string freq = GetRealFrequency(trace);
             freq = string.IsNullOrEmpty(freq) ? string.Empty : freq + " " + Unit.THz;
             string wavelength = GetRealWavelength(trace);
-            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Unit.Nanometer;
+            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Unit.nm;
             string itu = (trace as SinglePulseTrace)?.ChannelName + "-" + freq + "-" + wavelength;
             return itu;
         }
@@ -869,11 +869,11 @@ namespace Ralsanex.FastReporter.Otdr
                     // The span-type column holds the EventStatus flags as text, and Enum.Parse
                     // throws if a value is not a valid name or number.
                     EventStatus status = (EventStatus)Enum.Parse(typeof(EventStatus), row[Resource.Span_Type].ToString());
-                    if ((status & EventStatus.IsSpanStartEvent) == EventStatus.IsSpanStartEvent)
+                    if ((status & EventStatus.SpanStart) == EventStatus.SpanStart)
                     {
                         spanStartIndex = (int)row["Event ID"];
                     }
-                    if ((status & EventStatus.IsSpanEndEvent) == EventStatus.IsSpanEndEvent)
+                    if ((status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                     {
                         spanEndIndex = (int)row["Event ID"];
                     }
@@ -902,7 +902,7 @@ namespace Ralsanex.FastReporter.Otdr
                 }
                 return EventTypeName.LaunchLevelNonReflective;
             }
-            if (checkCoupler && ((eventStatus & EventStatus.IsCoupler) == EventStatus.IsCoupler))
+            if (checkCoupler && ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort))
             {
                 return EventTypeName.Coupler;
             }
@@ -919,11 +919,11 @@ namespace Ralsanex.FastReporter.Otdr
                 case EventType.ReflectiveFault:
                     // Possible echo is tested before echo, so an event flagged as both reports as
                     // a possible echo.
-                    if ((eventStatus & EventStatus.IsPossibleEcho) == EventStatus.IsPossibleEcho)
+                    if ((eventStatus & EventStatus.PossibleEcho) == EventStatus.PossibleEcho)
                     {
                         return EventTypeName.PossibleEcho;
                     }
-                    else if ((eventStatus & EventStatus.IsEcho) == EventStatus.IsEcho)
+                    else if ((eventStatus & EventStatus.Echo) == EventStatus.Echo)
                     {
                         return EventTypeName.Echo;
                     }
@@ -1126,7 +1126,7 @@ namespace Ralsanex.FastReporter.Otdr
                 }
 
                 // Events carrying the coupler flag are never graded and keep NoneVerdict.
-                if ((mergedEvent.Status & EventStatus.IsCoupler) == EventStatus.IsCoupler)
+                if ((mergedEvent.Status & EventStatus.CouplerPort) == EventStatus.CouplerPort)
                 {
                     isApplyEventExists = false;
                 }
@@ -2693,18 +2693,18 @@ namespace Ralsanex.FastReporter.Otdr
 
             if (threshold != null)
             {
-                failValue = Ralsanex.Kernos.Convert.ToUnit(threshold.Fail, (int)Unit.meters, (int)unit);
-                warningValue = Ralsanex.Kernos.Convert.ToUnit(threshold.Warning, (int)Unit.meters, (int)unit);
+                failValue = Ralsanex.Kernos.Convert.ToUnit(threshold.Fail, (int)Unit.m, (int)unit);
+                warningValue = Ralsanex.Kernos.Convert.ToUnit(threshold.Warning, (int)Unit.m, (int)unit);
                 isApply = threshold.Applicable;
             }
             else
             {
                 if (applyDefault)
                 {
-                    failValue = Ralsanex.Kernos.Convert.ToUnit(defaultValue.FailValue, (int)Unit.meters, (int)unit);
+                    failValue = Ralsanex.Kernos.Convert.ToUnit(defaultValue.FailValue, (int)Unit.m, (int)unit);
                     if (defaultValue.WarningValue.HasValue)
                     {
-                        warningValue = Ralsanex.Kernos.Convert.ToUnit(defaultValue.WarningValue.Value, (int)Unit.meters, (int)unit);
+                        warningValue = Ralsanex.Kernos.Convert.ToUnit(defaultValue.WarningValue.Value, (int)Unit.m, (int)unit);
                     }
                     isApply = defaultValue.IsApply;
                 }
@@ -2803,11 +2803,11 @@ namespace Ralsanex.FastReporter.Otdr
                 foreach (DataRow row in eventTable.Rows)
                 {
                     EventStatus status = (EventStatus)Enum.Parse(typeof(EventStatus), row[Resource.Span_Type].ToString());
-                    if ((status & EventStatus.IsSpanStartEvent) == EventStatus.IsSpanStartEvent)
+                    if ((status & EventStatus.SpanStart) == EventStatus.SpanStart)
                     {
                         spanStartIndex = (int)row["Event ID"];
                     }
-                    if ((status & EventStatus.IsSpanEndEvent) == EventStatus.IsSpanEndEvent)
+                    if ((status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                     {
                         spanEndIndex = (int)row["Event ID"];
                     }
@@ -2824,11 +2824,11 @@ namespace Ralsanex.FastReporter.Otdr
                 foreach (DataRow row in eventTable.Rows)
                 {
                     EventStatus status = (EventStatus)Enum.Parse(typeof(EventStatus), row[Resource.Span_Type].ToString());
-                    if ((status & EventStatus.IsSpanStartEvent) == EventStatus.IsSpanStartEvent)
+                    if ((status & EventStatus.SpanStart) == EventStatus.SpanStart)
                     {
                         spanStartIndex = (int)row["Event ID"];
                     }
-                    if ((status & EventStatus.IsSpanEndEvent) == EventStatus.IsSpanEndEvent)
+                    if ((status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                     {
                         spanEndIndex = (int)row["Event ID"];
                     }
@@ -2871,19 +2871,19 @@ namespace Ralsanex.FastReporter.Otdr
         {
             // The exact wavelength is in metres and is shown in nanometres with two decimals. The
             // frequency below is in hertz and is shown in THz with three decimals.
-            return Ralsanex.Kernos.Convert.ToUnit(((SinglePulseTrace)trace).ExactWavelength, Unit.meters, Unit.Nanometer).ToString("F2");
+            return Ralsanex.Kernos.Convert.ToUnit(((SinglePulseTrace)trace).ExactWavelength, Unit.m, Unit.nm).ToString("F2");
         }
 
         private static string GetRealWavelengthWithUnit(IExtendedMeasurement measurement)
         {
             string wavelength = measurement.RealWavelength;
-            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Unit.Nanometer;
+            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Unit.nm;
             return wavelength;
         }
 
         public static string GetRealFrequency(Trace trace)
         {
-            return Ralsanex.Kernos.Convert.ToUnit(((SinglePulseTrace)trace).ExactFrequency, Unit.Hertz, Unit.THz).ToString("F3");
+            return Ralsanex.Kernos.Convert.ToUnit(((SinglePulseTrace)trace).ExactFrequency, Unit.Hz, Unit.THz).ToString("F3");
         }
 
         private static string GetRealFrequencyWithUnit(IExtendedMeasurement measurement)
@@ -2895,12 +2895,12 @@ namespace Ralsanex.FastReporter.Otdr
 
         public static double TransformValueByMeters(double currentValue, Unit unit)
         {
-            return Ralsanex.Kernos.Convert.ToUnit(currentValue, (int)Unit.meters, (int)unit);
+            return Ralsanex.Kernos.Convert.ToUnit(currentValue, (int)Unit.m, (int)unit);
         }
 
         public static double TransformValueToMeters(double currentValue, Unit unit)
         {
-            return Ralsanex.Kernos.Convert.ToUnit(currentValue, (int)unit, (int)Unit.meters);
+            return Ralsanex.Kernos.Convert.ToUnit(currentValue, (int)unit, (int)Unit.m);
         }
 
         /// <summary>
@@ -2913,9 +2913,9 @@ namespace Ralsanex.FastReporter.Otdr
                 case "km":
                     return Unit.km;
                 case "m":
-                    return Unit.meters;
+                    return Unit.m;
                 case "mi":
-                    return Unit.Mile;
+                    return Unit.mi;
                 case "ft":
                     return Unit.ft;
                 case "Kft":

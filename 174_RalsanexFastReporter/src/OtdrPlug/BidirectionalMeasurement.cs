@@ -508,7 +508,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     trace.MinimumFiberSectionLength =
                                         Kernos.Convert.ToUnit(failValue,
                                             (int)ServiceRepository.ApplicationSetting.DistanceUnit,
-                                            (int)Ralsanex.Kernos.Unit.Meter);
+                                            (int)Ralsanex.Kernos.Unit.m);
                                     MeasurementThresholds[Properties.Resource.MinimumFiberSectionLength] =
                                         thresholdItem;
                                     sectionLengthThresholdItemCollection.Clear();
@@ -540,10 +540,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                         // whatever unit the user sees.
                                         trace.SpanLength.Fail = Kernos.Convert.ToUnit(failValue,
                                             (int)ServiceRepository.ApplicationSetting.DistanceUnit,
-                                            (int)Ralsanex.Kernos.Unit.Kilometer);
+                                            (int)Ralsanex.Kernos.Unit.km);
                                         trace.SpanLength.Warning = Kernos.Convert.ToUnit(warningValue,
                                             (int)ServiceRepository.ApplicationSetting.DistanceUnit,
-                                            (int)Ralsanex.Kernos.Unit.Kilometer);
+                                            (int)Ralsanex.Kernos.Unit.km);
                                     }
 
                                     MeasurementThresholds[Properties.Resource.SpanLength] = thresholdItem;

@@ -432,7 +432,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var frequency = ((IExtendedMeasurement)measurement).Frequency;
             return new Field("Frequency", Resource.Frequency, frequency)
                        {
-                           Unit = Unit.Terahertz.ToString(),
+                           Unit = Unit.THz.ToString(),
                            IsReadOnly = true,
                            DisplayIndex = 1
                        };
@@ -466,14 +466,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
             string unit;
             // Resolution is always shown in metres or feet, never in kilometres or miles, even
             // when the report uses those units.
-            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.Meter || ServiceRepository.ReportSettings.DistanceUnit == Unit.Kilometer)
+            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.m || ServiceRepository.ReportSettings.DistanceUnit == Unit.km)
             {
-                value = OtdrBaseFileProcessing.TransformValueByMeters(value, Unit.Meter);
+                value = OtdrBaseFileProcessing.TransformValueByMeters(value, Unit.m);
                 unit = PreferencesConstants.Meter;
             }
             else
             {
-                value = OtdrBaseFileProcessing.TransformValueByMeters(value, Unit.Feet);
+                value = OtdrBaseFileProcessing.TransformValueByMeters(value, Unit.ft);
                 unit = PreferencesConstants.Foot;
             }
 
@@ -990,14 +990,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var resolutionValue = (((SinglePulseTrace)trace.TraceAB).ConvertSampleIndexToPosition(1) - ((SinglePulseTrace)trace.TraceAB).ConvertSampleIndexToPosition(0));
 
             string unit;
-            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.Meter || ServiceRepository.ReportSettings.DistanceUnit == Unit.Kilometer)
+            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.m || ServiceRepository.ReportSettings.DistanceUnit == Unit.km)
             {
-                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Meter);
+                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.m);
                 unit = PreferencesConstants.Meter;
             }
             else
             {
-                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Feet);
+                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.ft);
                 unit = PreferencesConstants.Foot;
             }
 
@@ -1347,7 +1347,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var frequency = OtdrBaseFileProcessing.GetRealFrequency(trace);
             return new Field("Frequency", Resource.Frequency, frequency)
                        {
-                           Unit = Unit.Terahertz.ToString(),
+                           Unit = Unit.THz.ToString(),
                            IsReadOnly = true,
                            DisplayIndex = 1
                        };
@@ -1370,14 +1370,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var resolutionValue = ((SinglePulseTrace)TraceMeasurement.Trace).ConvertSampleIndexToPosition(1) - ((SinglePulseTrace)TraceMeasurement.Trace).ConvertSampleIndexToPosition(0);
 
             string unit;
-            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.Meter || ServiceRepository.ReportSettings.DistanceUnit == Unit.Kilometer)
+            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.m || ServiceRepository.ReportSettings.DistanceUnit == Unit.km)
             {
-                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Meter);
+                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.m);
                 unit = PreferencesConstants.Meter;
             }
             else
             {
-                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Feet);
+                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.ft);
                 unit = PreferencesConstants.Foot;
             }
 

@@ -567,8 +567,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 basicThreshold.SpanLength.Applicable = isApplicable;
                 // Span length is entered in the application distance unit and is stored on the
                 // trace in kilometers.
-                basicThreshold.SpanLength.Fail = Kernos.Convert.ToUnit(failValue, ServiceRepository.ApplicationSetting.DistanceUnit, Unit.Kilometer);
-                basicThreshold.SpanLength.Warning = Kernos.Convert.ToUnit(warningValue, ServiceRepository.ApplicationSetting.DistanceUnit, Unit.Kilometer);
+                basicThreshold.SpanLength.Fail = Kernos.Convert.ToUnit(failValue, ServiceRepository.ApplicationSetting.DistanceUnit, Unit.km);
+                basicThreshold.SpanLength.Warning = Kernos.Convert.ToUnit(warningValue, ServiceRepository.ApplicationSetting.DistanceUnit, Unit.km);
             }
             MeasurementThresholds[Resource.SpanLength] = threshold;
             spanLengthThresholdItemCollection.Clear();
@@ -597,7 +597,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (basicThreshold != null)
             {
                 // The minimum section length is stored in meters and has only a fail value.
-                basicThreshold.MinimumFiberSectionLength = Kernos.Convert.ToUnit(failValue, ServiceRepository.ApplicationSetting.DistanceUnit, Unit.Meter);
+                basicThreshold.MinimumFiberSectionLength = Kernos.Convert.ToUnit(failValue, ServiceRepository.ApplicationSetting.DistanceUnit, Unit.m);
             }
             MeasurementThresholds[Resource.MinimumFiberSectionLength] = threshold;
             sectionLengthThresholdItemCollection.Clear();
@@ -2158,15 +2158,15 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 if (singlePulseTrace != null)
                 {
                     // The exact wavelength is converted from meters to nanometers.
-                    result = Kernos.Convert.ToUnit(singlePulseTrace.AcquisitionDatas[0].ExactWavelength, Unit.Meter, Unit.Nanometer).ToString();
+                    result = Kernos.Convert.ToUnit(singlePulseTrace.AcquisitionDatas[0].ExactWavelength, Unit.m, Unit.nm).ToString();
                 }
             }
             else
             {
                 // otdr bidirectional
                 var otdrTrace = trace as BidirectionalTrace;
-                result = Kernos.Convert.ToUnit(((SinglePulseTrace)otdrTrace.TraceAB).AcquisitionDatas[0].ExactWavelength, Unit.Meter, Unit.Nanometer).ToString();
-                wavelengthInResultForB = Kernos.Convert.ToUnit(((SinglePulseTrace)otdrTrace.TraceBA).AcquisitionDatas[0].ExactWavelength, Unit.Meter, Unit.Nanometer).ToString();
+                result = Kernos.Convert.ToUnit(((SinglePulseTrace)otdrTrace.TraceAB).AcquisitionDatas[0].ExactWavelength, Unit.m, Unit.nm).ToString();
+                wavelengthInResultForB = Kernos.Convert.ToUnit(((SinglePulseTrace)otdrTrace.TraceBA).AcquisitionDatas[0].ExactWavelength, Unit.m, Unit.nm).ToString();
 
             }
 

@@ -1444,17 +1444,17 @@ namespace Ralsanex.FastReporter.OtdrPlug
 				// Span lengths are stored in km in the project XML and converted to the current
 				// distance unit for display. For example, 10 km becomes 10000 when the unit is m.
 				// GetNodeValues converts them back to km on save.
-				failValue = Convert.ToUnit(failValue, (int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
-				warningValue = Convert.ToUnit(warningValue, (int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+				failValue = Convert.ToUnit(failValue, (int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+				warningValue = Convert.ToUnit(warningValue, (int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 				var maxFailValue = Convert.ToUnit(ValueRange.SpanLengthRange.MaximumFailValue,
-					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var maxWarningValue = Convert.ToUnit(ValueRange.SpanLengthRange.MaximumWarningValue,
-					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var minFailValue = Convert.ToUnit(ValueRange.SpanLengthRange.MinimumFailValue,
-					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var minWarningValue = Convert.ToUnit(ValueRange.SpanLengthRange.MinimumWarningValue,
-					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 
 				rangeFailValue = new RangeField(string.Empty, string.Empty, failValue, distanceUnit,
@@ -1470,17 +1470,17 @@ namespace Ralsanex.FastReporter.OtdrPlug
 				out Field fieldIsApply)
 			{
 				var distanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit.ToString();
-				failValue = Convert.ToUnit(failValue, (int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
-				warningValue = Convert.ToUnit(warningValue, (int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+				failValue = Convert.ToUnit(failValue, (int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+				warningValue = Convert.ToUnit(warningValue, (int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 				var maxFailValue = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MaximumFailValue,
-					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var maxWarningValue = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MaximumWarningValue,
-					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var minFailValue = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MinimumFailValue,
-					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var minWarningValue = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MinimumWarningValue,
-					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 				rangeFailValue = new RangeField(string.Empty, string.Empty, failValue, distanceUnit,
 					(ushort)otdrProperties.DistanceAndLengthPrecisionValue, minFailValue,
@@ -1723,13 +1723,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
 							var oldFailValueUnit = FindOldDistanceUnit(oldThreshold.FailValue.Unit);
 							var newFailMin = Convert.ToUnit(ValueRange.SpanLengthRange.MinimumFailValue,
-								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var newFailMax = Convert.ToUnit(ValueRange.SpanLengthRange.MaximumFailValue,
-								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var newWarningMin = Convert.ToUnit(ValueRange.SpanLengthRange.MinimumWarningValue,
-								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var newWarningMax = Convert.ToUnit(ValueRange.SpanLengthRange.MaximumWarningValue,
-								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 							// Goes through ToString and Parse because Value is typed as object.
 							// The old unit is read from the Fail field and reused for Warning.
@@ -1779,13 +1779,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
 							var unitName = newUnit.ToString();
 							var oldFailValueUnit = FindOldDistanceUnit(oldThreshold.FailValue.Unit);
 							var minimumFiberSectionLengthFailMin = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MinimumFailValue,
-								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var minimumFiberSectionLengthFailMax = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MaximumFailValue,
-								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var minimumFiberSectionLengthWarningMin = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MinimumWarningValue,
-								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var minimumFiberSectionLengthWarningMax = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MaximumWarningValue,
-								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.km, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 
 							var oldFailValue = Convert.ToUnit(double.Parse(oldThreshold.FailValue.Value.ToString()),
@@ -1948,23 +1948,23 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			/// </summary>
 			private Unit FindOldDistanceUnit(string oldUnit)
 			{
-				Unit result = Unit.Kilometer;
+				Unit result = Unit.km;
 				switch (oldUnit)
 				{
 					case "km":
-						result = Unit.Kilometer;
+						result = Unit.km;
 						break;
 					case "Kft":
-						result = Unit.Kilofoot;
+						result = Unit.kft;
 						break;
 					case "m":
-						result = Unit.M;
+						result = Unit.m;
 						break;
 					case "mi":
-						result = Unit.Mile;
+						result = Unit.mi;
 						break;
 					case "ft":
-						result = Unit.Feet;
+						result = Unit.ft;
 						break;
 				}
 
@@ -3056,8 +3056,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 					double.TryParse(warningValue, out var minimumFiberSectionLengthWarningValueWithKm);
 					// Converts the displayed value back to km so the stored XML always stays in
 					// km, whatever distance unit is currently selected.
-					minimumFiberSectionLengthFailValueWithKm = Convert.ToUnit(minimumFiberSectionLengthFailValueWithKm, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.Kilometer);
-					minimumFiberSectionLengthWarningValueWithKm = Convert.ToUnit(minimumFiberSectionLengthWarningValueWithKm, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.Kilometer);
+					minimumFiberSectionLengthFailValueWithKm = Convert.ToUnit(minimumFiberSectionLengthFailValueWithKm, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.km);
+					minimumFiberSectionLengthWarningValueWithKm = Convert.ToUnit(minimumFiberSectionLengthWarningValueWithKm, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.km);
 					failValue = minimumFiberSectionLengthFailValueWithKm.ToString();
 					warningValue = minimumFiberSectionLengthWarningValueWithKm.ToString();
 					break;
@@ -3069,8 +3069,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 					// An empty or unparsable value becomes 0 here and is saved as "0".
 					double.TryParse(failValue, out var failValueToUnit);
 					double.TryParse(warningValue, out var warningValueToUnit);
-					failValueToUnit = Convert.ToUnit(failValueToUnit, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.Kilometer);
-					warningValueToUnit = Convert.ToUnit(warningValueToUnit, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.Kilometer);
+					failValueToUnit = Convert.ToUnit(failValueToUnit, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.km);
+					warningValueToUnit = Convert.ToUnit(warningValueToUnit, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.km);
 					failValue = failValueToUnit.ToString();
 					warningValue = warningValueToUnit.ToString();
 					break;

@@ -638,7 +638,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
             var isSection = BuildDataColumn("IsSection", typeof(bool), 0, string.Empty, null);
             DtElementsAndSections.Columns.Add(isSection);
             DtElementsAndSections.Columns.Add(BuildDataColumn("Type", typeof(string), 0, string.Empty, null));
-            var lengthUnit = OtdrOlmConversionHelper.GetLinkLengthUnit(Unit.Centimeter);
+            var lengthUnit = OtdrOlmConversionHelper.GetLinkLengthUnit(Unit.cm);
             // Positions are stored as formatted text, with the unit shown in the column caption,
             // so they are not sorted as numbers.
             DtElementsAndSections.Columns.Add(BuildDataColumn("position", typeof(string), 3, lengthUnit, null));

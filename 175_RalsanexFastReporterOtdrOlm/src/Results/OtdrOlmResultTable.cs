@@ -205,7 +205,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
             dataRowResultTable[L.Loss + " " + waveLength] =
                 OtdrFormatter.CurrentFormatter.FormatLoss(
                     loss: linkResult.Loss,
-                    status: linkResult.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.Normal);
+                    status: linkResult.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.None);
             dataRowResultTable["VerdictLoss" + waveLength] = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(
                 thresholdValidator.ValidateLinkLoss(linkResult.Loss, linkResult.UnderEstimatedLoss));
         }

@@ -31,7 +31,7 @@ namespace Ralsanex.Fip.Reporting
                 return diameter.ToString(CultureInfo.InvariantCulture);
             }
 
-            double d = Ralsanex.Kernos.Convert.ToUnit(diameter, Unit.millimeter, Unit.micrometer);
+            double d = Ralsanex.Kernos.Convert.ToUnit(diameter, Unit.mm, Unit.um);
             return d.ToString(CultureInfo.InvariantCulture);
         }
 

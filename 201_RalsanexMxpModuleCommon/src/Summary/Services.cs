@@ -164,7 +164,7 @@ namespace Ralsanex.Mxp.Module.Common.Summary
         public static int GetFormattedIntWavelength(double wavelength)
         {
             // The input is taken as meters and rounded to a whole number of nanometers.
-            var resultInNanometers = Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.Meter, Unit.Nanometer);
+            var resultInNanometers = Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.m, Unit.nm);
 
         	return (int) Math.Round(resultInNanometers);
         }
@@ -179,16 +179,16 @@ namespace Ralsanex.Mxp.Module.Common.Summary
 			switch(unitDistance)
 			{
 				case EDistanceUnit.M:
-					return Unit.Meter;
+					return Unit.m;
 				case EDistanceUnit.Mi:
-					return Unit.Mile;
+					return Unit.mi;
 				case EDistanceUnit.Kft:
-					return Unit.Kilofoot;
+					return Unit.kft;
 				case EDistanceUnit.Ft:
-					return Unit.Foot;
+					return Unit.ft;
 				default:
 					// Unlisted distance units fall back to kilometers.
-					return Unit.Kilometer;
+					return Unit.km;
 			}
     	}
     }

@@ -358,7 +358,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
 
             // AnalysisSetupBase is dereferenced without a null check, unlike AnalysisSetup above.
             AddParameterElement(testParameterNode, fipMeasure.AnalysisSetupBase().ConnectorType.ToString(), "connectorType");
-            AddParameterElement(testParameterNode, fipMeasure.AnalysisSetupBase().CladdingSize.ToString(CultureInfo.InvariantCulture), "claddingDiameter", Unit.Micron.ToString());
+            AddParameterElement(testParameterNode, fipMeasure.AnalysisSetupBase().CladdingSize.ToString(CultureInfo.InvariantCulture), "claddingDiameter", Unit.um.ToString());
             AddParameterElement(testParameterNode, ResultsData.GetDirection(fipMeasure.FiberInformation()), "direction");
         }
 
@@ -537,8 +537,8 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                                            zoneCounter.ToString(CultureInfo.InvariantCulture));
                 AddResultElement(areaGroupNode, zoneCounter.ToString(CultureInfo.InvariantCulture), "areaID");
                 AddResultElement(areaGroupNode, fiberZoneAnalysisResult.Name, "areaName");
-                AddResultElement(areaGroupNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.InternalDiameter), "areaInternalDiameterUm", Unit.Micron.ToString());
-                AddResultElement(areaGroupNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.ExternalDiameter), "areaExternalDiameterUm", Unit.Micron.ToString());
+                AddResultElement(areaGroupNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.InternalDiameter), "areaInternalDiameterUm", Unit.um.ToString());
+                AddResultElement(areaGroupNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.ExternalDiameter), "areaExternalDiameterUm", Unit.um.ToString());
 
                 // Every criterion row up to the larger of the two criteria counts is written, and
                 // each side is filled in only where it has that many entries and its analysis is
@@ -588,8 +588,8 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                                            zoneCounter.ToString(CultureInfo.InvariantCulture));
                     AddResultElement(activeZone, zoneCounter.ToString(CultureInfo.InvariantCulture), "areaID");
                     AddResultElement(activeZone, fiberZoneAnalysisResult.Name, "areaName");
-                    AddResultElement(activeZone, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.InternalDiameter), "areaInternalDiameterUm", Unit.Micron.ToString());
-                    AddResultElement(activeZone, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.ExternalDiameter), "areaExternalDiameterUm", Unit.Micron.ToString());
+                    AddResultElement(activeZone, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.InternalDiameter), "areaInternalDiameterUm", Unit.um.ToString());
+                    AddResultElement(activeZone, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.ExternalDiameter), "areaExternalDiameterUm", Unit.um.ToString());
 
                     var activeMaxCriteriaCount = Ralsanex.Fip.Reporting.ResultsData.GetMaxCriteriaCount(fiberZoneAnalysisResult);
 
@@ -629,8 +629,8 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
 
                     AddResultElement(areaGroupNode, zoneCounter.ToString(CultureInfo.InvariantCulture), "areaID");
                     AddResultElement(areaGroupNode, fiberZoneAnalysisResult.Name, "areaName");
-                    AddResultElement(areaGroupNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.InternalDiameter), "areaInternalDiameterUm", Unit.Micron.ToString());
-                    AddResultElement(areaGroupNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.ExternalDiameter), "areaExternalDiameterUm", Unit.Micron.ToString());
+                    AddResultElement(areaGroupNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.InternalDiameter), "areaInternalDiameterUm", Unit.um.ToString());
+                    AddResultElement(areaGroupNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(fiberZoneAnalysisResult.ExternalDiameter), "areaExternalDiameterUm", Unit.um.ToString());
 
                     var maxCriteriaCount1 = Ralsanex.Fip.Reporting.ResultsData.GetMaxCriteriaCount(fiberZoneAnalysisResult);
 
@@ -677,9 +677,9 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             // The criterion's minimum and maximum sizes are written under the internal and
             // external diameter names, converted in the same way as zone diameters.
             AddResultElement(testVariableCriteriaNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(criterion.MinimumSize),
-                "internalDiameterScratches", Unit.Micron.ToString());
+                "internalDiameterScratches", Unit.um.ToString());
             AddResultElement(testVariableCriteriaNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(criterion.MaximumSize),
-                "externalDiameterScratches", Unit.Micron.ToString());
+                "externalDiameterScratches", Unit.um.ToString());
             AddResultElement(testVariableCriteriaNode, criterion.Results.Imperfections.Count.ToString(CultureInfo.InvariantCulture),
                 "countScratches");
             AddResultElement(testVariableCriteriaNode, Common.Summary.Services.GetStatus(criterion.Results.Pass), "statusScratches");
@@ -690,9 +690,9 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
         private void BuildAreaDefectsResults(XmlNode testVariableCriteriaNode, Criterion<Defect> criterion)
         {
             AddResultElement(testVariableCriteriaNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(criterion.MinimumSize),
-                "internalDiameterDefects", Unit.Micron.ToString());
+                "internalDiameterDefects", Unit.um.ToString());
             AddResultElement(testVariableCriteriaNode, Ralsanex.Fip.Reporting.ResultsData.ConvertFiberDiameter(criterion.MaximumSize),
-                "externalDiameterDefects", Unit.Micron.ToString());
+                "externalDiameterDefects", Unit.um.ToString());
             AddResultElement(testVariableCriteriaNode, criterion.Results.Imperfections.Count.ToString(CultureInfo.InvariantCulture),
                 "countDefects");
             AddResultElement(testVariableCriteriaNode, Common.Summary.Services.GetStatus(criterion.Results.Pass), "statusDefects");
@@ -750,7 +750,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             {
                 AddResultElement(testVariableResultNode, fiberId, "customIdName");
             }
-            AddResultElement(testVariableResultNode, Common.Summary.Services.GetFormattedWavelength(opm.Wavelength), "wavelength", Unit.NanoMeter.ToString());
+            AddResultElement(testVariableResultNode, Common.Summary.Services.GetFormattedWavelength(opm.Wavelength), "wavelength", Unit.nm.ToString());
             
             var serialNumber = string.Empty;
             var modelName = string.Empty;
@@ -843,7 +843,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
 
             // The reference power is always labelled in dBm, whatever the formatter's unit is.
             AddResultElement(testVariableResultNode,
-                OpmData.GetFormattedReferencePower(pmFormatter, opm, pmMeasure.DetectorType), "reference", Unit.DecibelM.ToString());
+                OpmData.GetFormattedReferencePower(pmFormatter, opm, pmMeasure.DetectorType), "reference", Unit.dBm.ToString());
         }
 
         private void BuildAnalysisResults(XmlNode testVariableResultsNode, IFipData fipMeasure)
@@ -1074,8 +1074,8 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
         {
             // Parameter thresholds are formatted in dBm. This also changes the shared formatter's
             // unit for later calls.
-            pmFormatter.PowerUnit = Unit.DecibelM;
-            var unit = Unit.DecibelM;
+            pmFormatter.PowerUnit = Unit.dBm;
+            var unit = Unit.dBm;
 
             var applyMinAbsolutePowerThreshold = false;
 
@@ -1106,7 +1106,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
 
             // The unit is reset to dBm so the maximum threshold is not labelled with a unit
             // changed by the minimum threshold.
-            unit = Unit.DecibelM;
+            unit = Unit.dBm;
 
             var applyMaxAbsolutePowerThreshold = false;
 
@@ -1176,7 +1176,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                 OpmData.GetFormattedPowerForReport(pmFormatter, opm, pmMeasure.DetectorType));
             AddResultElement(testVariableResultNode, OpmData.GetPowerStatus(opm), "powerAbsoluteStatus");
             AddResultElement(testVariableResultNode,
-                OpmData.GetFormattedReferencePower(pmFormatter, opm, pmMeasure.DetectorType), "reference", Unit.DecibelM.ToString());
+                OpmData.GetFormattedReferencePower(pmFormatter, opm, pmMeasure.DetectorType), "reference", Unit.dBm.ToString());
         }
 
         private void BuildVariableResultsBlobForSplits(XmlNode testResultNode, string filename)

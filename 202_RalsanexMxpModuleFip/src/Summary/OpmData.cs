@@ -43,7 +43,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             if (opm.MeasurementMode == PMMeasurementMode.NotSpecified)
             {
                 Unit scaledUnit;
-                return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.UserDefined, out scaledUnit);
+                return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.None, out scaledUnit);
             }
             
             // mode is Loss, we'll use FormatLoss()
@@ -60,15 +60,15 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             if (double.IsNaN(opm.Power.CorrectedValue)
                 || double.IsInfinity(opm.Power.CorrectedValue))
             {
-                scaledUnit = Unit.InvalidResult;
+                scaledUnit = Unit.None;
                 return string.Empty;
             }
             // Any mode other than NotSpecified is formatted as a loss against the reference power.
             if (opm.MeasurementMode == PMMeasurementMode.NotSpecified)
-                return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.UserDefined, out scaledUnit);
+                return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.None, out scaledUnit);
             
             // mode is Loss, we'll use FormatLoss()
-            scaledUnit = Unit.InvalidResult;
+            scaledUnit = Unit.None;
             return pmFormatter.FormatLoss(opm.Power, opm.ReferencePower, detectorType, false);
         }
 
@@ -79,10 +79,10 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
         {
             // Same as GetFormattedPower but without the NaN and infinity guard.
             if (opm.MeasurementMode == PMMeasurementMode.NotSpecified)
-                return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.UserDefined, out scaledUnit);
+                return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.None, out scaledUnit);
             
             // mode is Loss, we'll use FormatLoss()
-            scaledUnit = Unit.InvalidResult;
+            scaledUnit = Unit.None;
             return pmFormatter.FormatLoss(opm.Power, opm.ReferencePower, detectorType, false);
         }
 
@@ -125,7 +125,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                         {
                             // Loss thresholds carry no scaled unit, so the caller is told the unit
                             // is invalid.
-                            scaledUnit = Unit.InvalidResult;
+                            scaledUnit = Unit.None;
                             return threshold.MaximumLoss != null ?
                                    GetFormattedThresholdLoss(pmFormatter, threshold.MaximumLoss.Fail) : string.Empty;
                         }
@@ -158,7 +158,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                         {
                             // Loss limits have no scaled unit, so InvalidResult marks it as
                             // unusable.
-                            scaledUnit = Unit.InvalidResult;
+                            scaledUnit = Unit.None;
                             return threshold.MinimumLoss != null ?
                                    GetFormattedThresholdLoss(pmFormatter, threshold.MinimumLoss.Fail) : string.Empty;
                         }
@@ -175,9 +175,9 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
         /// </summary>
         internal static Unit GetUnit(Unit powerUnit, Unit measurementUnit)
         {
-            return powerUnit != Unit.UserDefined ? powerUnit
-                : measurementUnit != Unit.InvalidResult ? measurementUnit
-                : Unit.Linear;
+            return powerUnit != Unit.None ? powerUnit
+                : measurementUnit != Unit.None ? measurementUnit
+                : Unit.W;
         }
 
         #endregion//Optical Power Meter

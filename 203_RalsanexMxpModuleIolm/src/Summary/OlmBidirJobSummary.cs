@@ -78,7 +78,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         // Group keys use the zero-based index, while test points write a one-based "no" below;
         // wavelength groups inside a test point are keyed by the formatted label instead.
         var wavelengthNode = GetVariableResultGroupNode( testVariableResultsNode, "wavelengthDetails", "wavelengthDetails" + i );
-        AddResultElement( wavelengthNode, WaveLengths[i], "wavelength", Unit.Meter.ToString() );
+        AddResultElement( wavelengthNode, WaveLengths[i], "wavelength", Unit.m.ToString() );
       }
 
       for( int TestPointIndex=0; TestPointIndex<bidirJob.TestPoints.Count; TestPointIndex++ )
@@ -108,7 +108,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
           XmlNode linkLengthDetailsNode = GetVariableResultGroupNode( testPointNode, "linkLengthDetails", "linkLengthDetails"  );
           // LinkLength is dereferenced without a null check, so a completed result is expected to
           // carry it.
-          AddResultElement( linkLengthDetailsNode, OtdrFormatter.CurrentFormatter.FormatDistance( bidirJob.TestPoints[ TestPointIndex ].Result.LinkLength.Value ).ToString(),"linklength", Unit.Meter.ToString() );
+          AddResultElement( linkLengthDetailsNode, OtdrFormatter.CurrentFormatter.FormatDistance( bidirJob.TestPoints[ TestPointIndex ].Result.LinkLength.Value ).ToString(),"linklength", Unit.m.ToString() );
           AddResultElement( linkLengthDetailsNode, getPassStatus( bidirJob.TestPoints[ TestPointIndex ].Result.LinkLength.Status ),"linklengthStatus" );
           
 
@@ -120,14 +120,14 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             // and status, so each test point lists every configured wavelength.
             if( wavelengthResult != null )
             {
-              AddResultElement(linkLossDetailsNode, waveLength, "wavelength", Unit.Meter.ToString());
-              AddResultElement(linkLossDetailsNode, OtdrFormatter.CurrentFormatter.FormatLoss(wavelengthResult.Value).ToString(), "linkloss", Unit.Meter.ToString());
+              AddResultElement(linkLossDetailsNode, waveLength, "wavelength", Unit.m.ToString());
+              AddResultElement(linkLossDetailsNode, OtdrFormatter.CurrentFormatter.FormatLoss(wavelengthResult.Value).ToString(), "linkloss", Unit.m.ToString());
               AddResultElement(linkLossDetailsNode, getPassStatus(wavelengthResult.Status), "linklossStatus");
             }
             else
             {
-              AddResultElement(linkLossDetailsNode, waveLength, "wavelength", Unit.Meter.ToString());
-              AddResultElement(linkLossDetailsNode, "", "linkloss", Unit.Meter.ToString());
+              AddResultElement(linkLossDetailsNode, waveLength, "wavelength", Unit.m.ToString());
+              AddResultElement(linkLossDetailsNode, "", "linkloss", Unit.m.ToString());
               AddResultElement(linkLossDetailsNode, "", "linklossStatus" );
             }
           }
@@ -139,14 +139,14 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             if( wavelengthResult != null )
             {
-              AddResultElement(linkOrlDetailsNode, waveLength, "wavelength",  Unit.Meter.ToString());
-              AddResultElement(linkOrlDetailsNode, OtdrFormatter.CurrentFormatter.FormatOrl(wavelengthResult.Value).ToString(), "linkorl", Unit.Meter.ToString());
+              AddResultElement(linkOrlDetailsNode, waveLength, "wavelength",  Unit.m.ToString());
+              AddResultElement(linkOrlDetailsNode, OtdrFormatter.CurrentFormatter.FormatOrl(wavelengthResult.Value).ToString(), "linkorl", Unit.m.ToString());
               AddResultElement(linkOrlDetailsNode, getPassStatus(wavelengthResult.Status), "linkorlStatus");
             }
             else
             {
-              AddResultElement(linkOrlDetailsNode, waveLength, "wavelength",  Unit.Meter.ToString());
-              AddResultElement(linkOrlDetailsNode, "", "linkorl", Unit.Meter.ToString());
+              AddResultElement(linkOrlDetailsNode, waveLength, "wavelength",  Unit.m.ToString());
+              AddResultElement(linkOrlDetailsNode, "", "linkorl", Unit.m.ToString());
               AddResultElement(linkOrlDetailsNode, "", "linkorlStatus");
             }
           }
@@ -154,22 +154,22 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         else
         {
           XmlNode linkLengthDetailsNode = GetVariableResultGroupNode( testPointNode, "linkLengthDetails", "linkLengthDetails" );
-          AddResultElement( linkLengthDetailsNode, "","linklength" , Unit.Meter.ToString());
+          AddResultElement( linkLengthDetailsNode, "","linklength" , Unit.m.ToString());
           AddResultElement( linkLengthDetailsNode, "", "linklengthStatus" );
 
           foreach( var waveLength in WaveLengths )
           {
             XmlNode linkLossDetailsNode = GetVariableResultGroupNode( testPointNode, "linkLossDetails", "linkLossDetails" + waveLength );
-            AddResultElement( linkLossDetailsNode, waveLength , "wavelength" , Unit.Meter.ToString());
-            AddResultElement( linkLossDetailsNode, "", "linkloss" , Unit.Meter.ToString());
+            AddResultElement( linkLossDetailsNode, waveLength , "wavelength" , Unit.m.ToString());
+            AddResultElement( linkLossDetailsNode, "", "linkloss" , Unit.m.ToString());
             AddResultElement( linkLossDetailsNode, "", "linklossStatus" );
           }
 
           foreach( var waveLength in WaveLengths )
           {
             XmlNode linkOrlDetailsNode = GetVariableResultGroupNode( testPointNode, "linkOrlDetails", "linkOrlDetails" + waveLength );
-            AddResultElement( linkOrlDetailsNode, waveLength, "wavelength" , Unit.Meter.ToString());
-            AddResultElement( linkOrlDetailsNode, "", "linkorl" , Unit.Meter.ToString());
+            AddResultElement( linkOrlDetailsNode, waveLength, "wavelength" , Unit.m.ToString());
+            AddResultElement( linkOrlDetailsNode, "", "linkorl" , Unit.m.ToString());
             AddResultElement( linkOrlDetailsNode, "", "linkorlStatus" );
           }
         }

@@ -220,9 +220,9 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             AddParameterElement(testParametersNode, ParametersData.GetTestMethod(olmBidir.MeasurementAB), "testMethod");
             AddParameterElement(testParametersNode, ParametersData.GetIor(olmBidir.MeasurementAB.OtdrParameters), "iOR", string.Empty, ParametersData.GetParameterWavelength(olmBidir.MeasurementAB.OtdrParameters));
             AddParameterElement(testParametersNode, ParametersData.GetBackscatter(olmBidir.MeasurementAB.OtdrParameters), "backscatter", Unit.NanoDb.ToString(), ParametersData.GetParameterWavelength(olmBidir.MeasurementAB.OtdrParameters));
-            AddParameterElement(testParametersNode, ParametersData.GetFiberCoreSize(olmBidir.MeasurementAB.OtdrParameters), "fiberCoreSize", Unit.Micrometers.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetFiberCoreSize(olmBidir.MeasurementAB.OtdrParameters), "fiberCoreSize", Unit.um.ToString());
             AddParameterElement(testParametersNode, "Bidir", "direction");
-            AddParameterElement(testParametersNode, ParametersData.GetFiberCoreSize(olmBidir.MeasurementAB.OtdrParameters), "fiberCoreSize", Unit.Micrometers.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetFiberCoreSize(olmBidir.MeasurementAB.OtdrParameters), "fiberCoreSize", Unit.um.ToString());
 
             // For coherent traces the wavelength parameter comes from the first channel frequency
             // and the first (lowest, after sorting) wavelength.
@@ -465,11 +465,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                         // use the standard rounded wavelength.
                         if (olmBidir.MeasurementAB.OtdrTraceType == OtdrTraceType.Coherent)
                         {
-                            AddResultElement(variableGroupNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(threshold.Wavelength, false), "wavelength", Unit.Nanometers.ToString());
+                            AddResultElement(variableGroupNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(threshold.Wavelength, false), "wavelength", Unit.nm.ToString());
                         }
                         else
                         {
-                            AddResultElement(variableGroupNode, Mxp.Module.Common.Summary.Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.Nanometers.ToString());
+                            AddResultElement(variableGroupNode, Mxp.Module.Common.Summary.Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.nm.ToString());
                         }
                         AddResultElement(variableGroupNode, string.Empty, "linkLoss", Unit.NanoDb.ToString());
                     }
@@ -488,11 +488,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                     XmlNode variableGroupNode = GetVariableResultGroupNode(testVariableResultsNode, "linkDetails", id);
                     if (olmBidir.MeasurementAB.OtdrTraceType == OtdrTraceType.Coherent)
                     {
-                        AddResultElement(variableGroupNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(bidirResult.Wavelength, false), "wavelength", Unit.Nanometers.ToString());
+                        AddResultElement(variableGroupNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(bidirResult.Wavelength, false), "wavelength", Unit.nm.ToString());
                     }
                     else
                     {
-                        AddResultElement(variableGroupNode, Mxp.Module.Common.Summary.Services.GetFormattedWavelength(bidirResult.Wavelength), "wavelength", Unit.Nanometers.ToString());
+                        AddResultElement(variableGroupNode, Mxp.Module.Common.Summary.Services.GetFormattedWavelength(bidirResult.Wavelength), "wavelength", Unit.nm.ToString());
                     }
                     AddResultElement(variableGroupNode, ResultsData.GetLinkLoss(bidirResult.Loss), "linkLoss", Unit.NanoDb.ToString());
                     AddResultElement(variableGroupNode, ResultsData.GetLinkLossStatus(bidirResult.Loss, thresholdValidatorWav), "linkLossStatus");

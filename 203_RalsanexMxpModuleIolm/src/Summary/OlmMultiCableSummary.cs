@@ -292,7 +292,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 			foreach (double wavelength in OlmDataList[0].OlmMeasures[0].WavelengthsUsed)
 			{
 				XmlNode variableResultGroupNode = GetVariableResultGroupNode(testVariableResultNode, "fiberWavelengthDetails", Services.GetFormattedWavelength(wavelength));
-				AddResultElement(variableResultGroupNode, Services.GetFormattedWavelength(wavelength), "wavelength", Unit.nanometer.ToString());
+				AddResultElement(variableResultGroupNode, Services.GetFormattedWavelength(wavelength), "wavelength", Unit.nm.ToString());
 			}
 		}
 
@@ -304,7 +304,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 		private void BuildEmptyFiberWavelengthResults(XmlNode testVariableResultNode, double wavelength)
 		{
 			XmlNode variableResultGroupNode = GetVariableResultGroupNode(testVariableResultNode, "fiberWavelengthDetails", Services.GetFormattedWavelength(wavelength));
-			AddResultElement(variableResultGroupNode, Services.GetFormattedWavelength(wavelength), "wavelength", Unit.nanometer.ToString());
+			AddResultElement(variableResultGroupNode, Services.GetFormattedWavelength(wavelength), "wavelength", Unit.nm.ToString());
 		}
 
 
@@ -359,7 +359,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 					// Loss and ORL statuses use the validator for this wavelength.
 					ThresholdsValidator validator = thresholdsValidator.GetValidator(linkResult.Wavelength);
 					XmlNode variableResultGroupNode = GetVariableResultGroupNode(testVariableResultNode, "fiberWavelengthDetails", Services.GetFormattedWavelength(linkResult.Wavelength));
-					AddResultElement(variableResultGroupNode, Services.GetFormattedWavelength(linkResult.Wavelength), "wavelength", Unit.nanometer.ToString());
+					AddResultElement(variableResultGroupNode, Services.GetFormattedWavelength(linkResult.Wavelength), "wavelength", Unit.nm.ToString());
 
 					// The comment flags a loss that may be underestimated; the status takes the
 					// same flag into account.

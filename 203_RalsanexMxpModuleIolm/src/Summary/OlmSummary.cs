@@ -64,7 +64,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             // The formatter is not created here, so the unit and the infinity symbols set below
             // also change it for any other code that uses the same instance.
             pmFormatter = PMFormatter.CurrentFormatter;
-            pmFormatter.PowerUnit = Unit.DecibelMilliwatt;
+            pmFormatter.PowerUnit = Unit.dBm;
 
             // Casting the power format provider to CultureInfo lets its NumberFormat be edited.
             // From here on, an infinite power is printed as "Low" or "High" rather than the
@@ -140,14 +140,14 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 // Start status. CheckFirstConnectorThresholdsUsed looks for exactly this.
                 if (hasStart)
                 {
-                    OlmPhysicalEventCollection physicalEvents = new OlmPhysicalEventCollection() { new OlmPhysicalEvent() { PhysicalEvent = new Otdr.PhysicalEvent() { Status = EventStatus.Start } } };
+                    OlmPhysicalEventCollection physicalEvents = new OlmPhysicalEventCollection() { new OlmPhysicalEvent() { PhysicalEvent = new Otdr.PhysicalEvent() { Status = EventStatus.SpanStart } } };
                     list.Add(new LinkElement { PhysicalEvents = physicalEvents });
                 }
                 // A last-connector element is expected only when both an end threshold and a
                 // receive fiber exist. CheckLastConnectorThresholdsUsed matches its End status.
                 if (hasEnd && olm.ReceiveFiberLength > 0)
                 {
-                    OlmPhysicalEventCollection physicalEvents = new OlmPhysicalEventCollection() { new OlmPhysicalEvent() { PhysicalEvent = new Otdr.PhysicalEvent() { Status = EventStatus.End } } };
+                    OlmPhysicalEventCollection physicalEvents = new OlmPhysicalEventCollection() { new OlmPhysicalEvent() { PhysicalEvent = new Otdr.PhysicalEvent() { Status = EventStatus.SpanEnd } } };
                     list.Add(new LinkElement { PhysicalEvents = physicalEvents });
                 }
                 // Only custom elements counted at least once toward maximum link loss are
@@ -279,17 +279,17 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         private void BuildMaxSpliceLossParameter(XmlNode certificationThresholdGroupNode, BasicThreshold basicThreshold)
         {
             string value = ParametersData.GetLossThresholdValue(basicThreshold.SpliceLoss);
-            AddParameterElement(certificationThresholdGroupNode, value, "maxSpliceLoss", Unit.Decibel.ToString());
+            AddParameterElement(certificationThresholdGroupNode, value, "maxSpliceLoss", Unit.dB.ToString());
         }
         private void BuildMaxConnectorLossParameter(XmlNode certificationThresholdGroupNode, BasicThreshold basicThreshold)
         {
             string value = ParametersData.GetLossThresholdValue(basicThreshold.ConnectorLoss);
-            AddParameterElement(certificationThresholdGroupNode, value, "maxConnectorLoss", Unit.Decibel.ToString());
+            AddParameterElement(certificationThresholdGroupNode, value, "maxConnectorLoss", Unit.dB.ToString());
         }
         private void BuildMaxConnectorReflectanceParameter(XmlNode certificationThresholdGroupNode, BasicThreshold basicThreshold)
         {
             string value = ParametersData.GetLossThresholdValue(basicThreshold.Reflectance);
-            AddParameterElement(certificationThresholdGroupNode, value, "maxReflectance", Unit.Decibel.ToString());
+            AddParameterElement(certificationThresholdGroupNode, value, "maxReflectance", Unit.dB.ToString());
         }
         /// <summary>
         /// Writes one group per used wavelength. For a multi-wavelength trace, every group uses the
@@ -326,17 +326,17 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         }
         private void BuildWavelengthParameter(XmlNode wavelenthThresholdGroupNode, double wavelength)
         {
-            AddParameterElement(wavelenthThresholdGroupNode, Services.GetFormattedWavelength(wavelength), "wavelength", Unit.Meter.ToString());
+            AddParameterElement(wavelenthThresholdGroupNode, Services.GetFormattedWavelength(wavelength), "wavelength", Unit.m.ToString());
         }
         private void BuildMinLinkLossParameter(XmlNode wavelenthThresholdGroupNode, BasicThreshold basicThreshold)
         {
             string value = ParametersData.GetLossThresholdValue(basicThreshold.MinimumSpanLoss);
-            AddParameterElement(wavelenthThresholdGroupNode, value, "minLinkLoss", Unit.Decibel.ToString());
+            AddParameterElement(wavelenthThresholdGroupNode, value, "minLinkLoss", Unit.dB.ToString());
         }
         private void BuildMaxLinkLossParameter(XmlNode wavelenthThresholdGroupNode, BasicThreshold basicThreshold)
         {
             string value = ParametersData.GetLossThresholdValue(basicThreshold.GetMaximumSpanLoss());
-            AddParameterElement(wavelenthThresholdGroupNode, value, "maxLinkLoss", Unit.Decibel.ToString());
+            AddParameterElement(wavelenthThresholdGroupNode, value, "maxLinkLoss", Unit.dB.ToString());
         }
         private void BuildLinkAttenuationLossParameter(XmlNode wavelenthThresholdGroupNode, BasicThreshold basicThreshold)
         {
@@ -379,7 +379,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             var minSpanLength = (!TestConfigurationConverter.AreExtraFiberTypesPresent(thresholds)) ?
                                  thresholds.MinimumLinkLength : threshold.GetMinimumSpanLength();            
             
-            AddParameterElement(parameterNode, Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.Meter.ToString());            
+            AddParameterElement(parameterNode, Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.m.ToString());            
             BuildMinSpanLossThresholdParameters(parameterNode, threshold.MinimumSpanLoss);
             BuildSpanLossThresholdParameters(parameterNode, threshold.SpanLoss);
             BuildSpanOrlThresholdParameters(parameterNode, threshold.GetSpanOrl());
@@ -404,7 +404,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             AddParameterElement(linkThresholdsGroupNode, value.ToString(CultureInfo.InvariantCulture), "usedMinLinkLoss");
             AddParameterElement(linkThresholdsGroupNode, value.ToString(CultureInfo.InvariantCulture), "applyMinLinkLoss");
-            AddParameterElement(linkThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "minLinkLoss", Unit.Decibel.ToString());
+            AddParameterElement(linkThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "minLinkLoss", Unit.dB.ToString());
         }
 
         private void BuildSpanLossThresholdParameters(XmlNode linkThresholdsGroupNode, ThresholdValue thresholdValue)
@@ -418,7 +418,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             AddParameterElement(linkThresholdsGroupNode, value.ToString(CultureInfo.InvariantCulture), "usedMaxLinkLoss");
             AddParameterElement(linkThresholdsGroupNode, value.ToString(CultureInfo.InvariantCulture), "applyMaxLinkLoss");
-            AddParameterElement(linkThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxLinkLoss", Unit.Decibel.ToString());
+            AddParameterElement(linkThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxLinkLoss", Unit.dB.ToString());
         }
 
         private void BuildSpanOrlThresholdParameters(XmlNode linkThresholdsGroupNode, ThresholdValue thresholdValue)
@@ -432,7 +432,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             AddParameterElement(linkThresholdsGroupNode, value.ToString(CultureInfo.InvariantCulture), "usedMaxLinkOrl");
             AddParameterElement(linkThresholdsGroupNode, value.ToString(CultureInfo.InvariantCulture), "applyMaxLinkOrl");
-            AddParameterElement(linkThresholdsGroupNode, ParametersData.GetOrlThresholdValue(thresholdValue), "maxLinkOrl", Unit.Decibel.ToString());
+            AddParameterElement(linkThresholdsGroupNode, ParametersData.GetOrlThresholdValue(thresholdValue), "maxLinkOrl", Unit.dB.ToString());
         }
 
         private void BuildFiberSectionAttenuationThresholdParameters(XmlNode linkThresholdsGroupNode, ThresholdValue thresholdValue)
@@ -502,7 +502,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             // Reflectance checks pass false and null, so they look only at measured elements.
             var toggleDynamicFlag = (threshold.GetDynamicLossBudget() != null && threshold.GetDynamicLossBudget().Applicable);
 
-            AddParameterElement(parameterNode, Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.Meter.ToString());
+            AddParameterElement(parameterNode, Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.m.ToString());
 
             BuildSpliceLossParameters(parameterNode, threshold.GetSpliceLoss(String.Empty), linkElements, toggleDynamicFlag, expectedLinkElements);
             BuildCustomSpliceLossParameters(parameterNode, threshold.GetNamedSpliceLoss(), linkElements, toggleDynamicFlag, expectedLinkElements);
@@ -538,7 +538,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             var parameterNode = GetParameterGroupNode(thresholdsGroupNode, "elementBidirThresholdsGroup", uniqueID);
             var toggleDynamicFlag = (threshold.GetDynamicLossBudget() != null && threshold.GetDynamicLossBudget().Applicable);
 
-            AddParameterElement(parameterNode, Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.Meter.ToString());
+            AddParameterElement(parameterNode, Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.m.ToString());
 
             BuildSpliceLossParameters(parameterNode, threshold.GetSpliceLoss(String.Empty), linkElements, toggleDynamicFlag, expectedLinkElements);
             BuildCustomSpliceLossParameters(parameterNode, threshold.GetNamedSpliceLoss(), linkElements, toggleDynamicFlag, expectedLinkElements);
@@ -566,7 +566,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             // among the measured elements, or among the expected ones when dynamic is true.
             bool used = CheckThresholdsUsed(LinkElementType.Splice, String.Empty, false, false, 0, 0, value, dynamic, linkElements, expectedLinkElements, String.Empty);
             AddParameterElement(elementThresholdsGroupNode, used.ToString(CultureInfo.InvariantCulture), "usedSpliceLossThreshold");
-            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxSpliceLoss", Unit.Decibel.ToString());
+            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxSpliceLoss", Unit.dB.ToString());
         }
 
         private void BuildConnectorLossParameters(XmlNode elementThresholdsGroupNode, ThresholdValue thresholdValue, IEnumerable<LinkElement> linkElements, bool dynamic, IEnumerable<LinkElement> expectedLinkElements)
@@ -578,7 +578,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             bool used = CheckThresholdsUsed(LinkElementType.Connector, String.Empty, false, false, 0, 0, thresholdValue.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
             AddParameterElement(elementThresholdsGroupNode, used.ToString(CultureInfo.InvariantCulture), "usedConnectorLossThreshold");
-            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxConnectorLoss", Unit.Decibel.ToString());
+            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxConnectorLoss", Unit.dB.ToString());
         }
 
         private void BuildConnectorReflectanceParameters(XmlNode elementThresholdsGroupNode, ThresholdValue thresholdValue, IEnumerable<LinkElement> linkElements)
@@ -590,7 +590,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             bool used = CheckThresholdsUsed(LinkElementType.Connector, String.Empty, false, false, 0, 0, thresholdValue.Applicable, false, linkElements, null, String.Empty);
             AddParameterElement(elementThresholdsGroupNode, used.ToString(CultureInfo.InvariantCulture), "usedReflectanceThreshold");
-            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(thresholdValue), "maxReflectance", Unit.Decibel.ToString());
+            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(thresholdValue), "maxReflectance", Unit.dB.ToString());
         }
 
         /// <summary>
@@ -602,7 +602,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         {
             bool used = CheckSplitterUsed((thresholdValue == null || thresholdValue.Applicable), linkElements);
             AddParameterElement(elementThresholdsGroupNode, used.ToString(CultureInfo.InvariantCulture), "usedSplitterReflectanceThreshold");
-            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(thresholdValue), "maxSplitterReflectance", Unit.Decibel.ToString());
+            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(thresholdValue), "maxSplitterReflectance", Unit.dB.ToString());
         }
 
         /// <summary>
@@ -643,7 +643,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 bool usedThru = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, String.Empty, false, true, ubSplitter.Ratio, ubSplitter.SplitterRatio, ubSplitter.ThruLoss.Applicable, false, linkElements, null, ubSplitter.Tag);
                 used |= usedThru;
                 AddParameterElement(ubThruParameterNode, usedThru.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(ubThruParameterNode, ParametersData.GetLossThresholdValue(ubSplitter.ThruLoss), "maxUnbalancedSplitterLoss", Unit.Decibel.ToString());
+                AddParameterElement(ubThruParameterNode, ParametersData.GetLossThresholdValue(ubSplitter.ThruLoss), "maxUnbalancedSplitterLoss", Unit.dB.ToString());
 
                 // Tap
 
@@ -665,7 +665,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 usedThru = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, String.Empty, false, false, ubSplitter.Ratio, ubSplitter.SplitterRatio, ubSplitter.TapLoss.Applicable, false, linkElements, null, ubSplitter.Tag);
                 used |= usedThru;
                 AddParameterElement(ubTapParameterNode, usedThru.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(ubTapParameterNode, ParametersData.GetLossThresholdValue(ubSplitter.TapLoss), "maxUnbalancedSplitterLoss", Unit.Decibel.ToString());
+                AddParameterElement(ubTapParameterNode, ParametersData.GetLossThresholdValue(ubSplitter.TapLoss), "maxUnbalancedSplitterLoss", Unit.dB.ToString());
             }
 
             // The summary flag is written only when it is true. When no type is used, the entry is
@@ -703,7 +703,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                 bool used = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, String.Empty, false, true, ubSplitter.Ratio, ubSplitter.SplitterRatio, ubSplitter.ThruLoss.Applicable, false, linkElements, null, ubSplitter.Tag);
                 AddParameterElement(ubThruReflectanceParameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(ubThruReflectanceParameterNode, ParametersData.GetReflectanceThresholdValue(unbalancedSplitterReflectanceValue), "maxUnbalancedSplitterReflectance", Unit.Decibel.ToString());
+                AddParameterElement(ubThruReflectanceParameterNode, ParametersData.GetReflectanceThresholdValue(unbalancedSplitterReflectanceValue), "maxUnbalancedSplitterReflectance", Unit.dB.ToString());
 
                 // Tap
 
@@ -723,7 +723,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 AddParameterElement(ubTapReflectanceParameterNode, unbalancedSplitterName, "name");
                 used = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, String.Empty, false, false, ubSplitter.Ratio, ubSplitter.SplitterRatio, ubSplitter.TapLoss.Applicable, false, linkElements, null, ubSplitter.Tag);
                 AddParameterElement(ubTapReflectanceParameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(ubTapReflectanceParameterNode, ParametersData.GetReflectanceThresholdValue(unbalancedSplitterReflectanceValue), "maxUnbalancedSplitterReflectance", Unit.Decibel.ToString());
+                AddParameterElement(ubTapReflectanceParameterNode, ParametersData.GetReflectanceThresholdValue(unbalancedSplitterReflectanceValue), "maxUnbalancedSplitterReflectance", Unit.dB.ToString());
             }
         }
 
@@ -751,7 +751,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 bool usedThreshold = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 used |= usedThreshold;
                 AddParameterElement(parameterNode, usedThreshold.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomUnbalancedSplitterLoss", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomUnbalancedSplitterLoss", Unit.dB.ToString());
             }
 
             if (used)
@@ -778,7 +778,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 bool usedThreshold = CheckThresholdsUsed(LinkElementType.UnbalancedSplitter, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 used |= usedThreshold;
                 AddParameterElement(parameterNode, usedThreshold.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetReflectanceThresholdValue(customThreshold), "maxCustomUnbalancedSplitterReflectance", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetReflectanceThresholdValue(customThreshold), "maxCustomUnbalancedSplitterReflectance", Unit.dB.ToString());
             }
 
             if (used)
@@ -802,7 +802,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                 bool used = CheckThresholdsUsed(LinkElementType.Splice, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 AddParameterElement(parameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomSpliceLoss", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomSpliceLoss", Unit.dB.ToString());
             }
         }
 
@@ -821,7 +821,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                 bool used = CheckThresholdsUsed(LinkElementType.Connector, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 AddParameterElement(parameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomConnectorLoss", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomConnectorLoss", Unit.dB.ToString());
             }
         }
 
@@ -840,7 +840,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                 bool used = CheckThresholdsUsed(LinkElementType.Connector, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, false, linkElements, null, String.Empty);
                 AddParameterElement(parameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetReflectanceThresholdValue(customThreshold), "maxCustomReflectance", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetReflectanceThresholdValue(customThreshold), "maxCustomReflectance", Unit.dB.ToString());
             }
         }
 
@@ -853,7 +853,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             bool used = CheckFirstConnectorThresholdsUsed(thresholdValue.Applicable, dynamic, linkElements, expectedLinkElements);
             AddParameterElement(elementThresholdsGroupNode, used.ToString(CultureInfo.InvariantCulture), "usedFirstConnectorLossThreshold");
-            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxFirstConnectorLoss", Unit.Decibel.ToString());
+            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxFirstConnectorLoss", Unit.dB.ToString());
         }
 
         private void BuildLastConnectorLossParameters(XmlNode elementThresholdsGroupNode, ThresholdValue thresholdValue, IEnumerable<LinkElement> linkElements, bool dynamic, IEnumerable<LinkElement> expectedLinkElements)
@@ -865,7 +865,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             bool used = CheckLastConnectorThresholdsUsed(thresholdValue.Applicable, dynamic, linkElements, expectedLinkElements);
             AddParameterElement(elementThresholdsGroupNode, used.ToString(CultureInfo.InvariantCulture), "usedLastConnectorLossThreshold");
-            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxLastConnectorLoss", Unit.Decibel.ToString());
+            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetLossThresholdValue(thresholdValue), "maxLastConnectorLoss", Unit.dB.ToString());
         }
 
         private void BuildFirstConnectorReflectanceParameters(XmlNode elementThresholdsGroupNode, ThresholdValue thresholdValue, IEnumerable<LinkElement> linkElements)
@@ -877,7 +877,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             bool used = CheckFirstConnectorThresholdsUsed(thresholdValue.Applicable, false, linkElements, null);
             AddParameterElement(elementThresholdsGroupNode, used.ToString(CultureInfo.InvariantCulture), "usedFirstConnectorReflectanceThreshold");
-            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(thresholdValue), "maxFirstConnectorReflectance", Unit.Decibel.ToString());
+            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(thresholdValue), "maxFirstConnectorReflectance", Unit.dB.ToString());
         }
 
         private void BuildLastConnectorReflectanceParameters(XmlNode elementThresholdsGroupNode, ThresholdValue thresholdValue, IEnumerable<LinkElement> linkElements)
@@ -889,7 +889,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             bool used = CheckLastConnectorThresholdsUsed(thresholdValue.Applicable, false, linkElements, null);
             AddParameterElement(elementThresholdsGroupNode, used.ToString(CultureInfo.InvariantCulture), "usedLastConnectorReflectanceThreshold");
-            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(thresholdValue), "maxLastConnectorReflectance", Unit.Decibel.ToString());
+            AddParameterElement(elementThresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(thresholdValue), "maxLastConnectorReflectance", Unit.dB.ToString());
         }
 
         private void BuildCustomCouplerLossParameters(XmlNode elementThresholdsGroupNode, NamedThresholdCollection namedThresholds, IEnumerable<LinkElement> linkElements, bool dynamic, IEnumerable<LinkElement> expectedLinkElements)
@@ -910,7 +910,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 bool usedThreshold = CheckThresholdsUsed(LinkElementType.Coupler, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 used |= usedThreshold;
                 AddParameterElement(parameterNode, usedThreshold.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomCouplerLoss", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomCouplerLoss", Unit.dB.ToString());
             }
 
             if (used)
@@ -937,7 +937,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 bool usedThreshold = CheckThresholdsUsed(LinkElementType.Coupler, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 used |= usedThreshold;
                 AddParameterElement(parameterNode, usedThreshold.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetReflectanceThresholdValue(customThreshold), "maxCustomCouplerReflectance", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetReflectanceThresholdValue(customThreshold), "maxCustomCouplerReflectance", Unit.dB.ToString());
             }
 
             if (used)
@@ -964,7 +964,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 bool usedThreshold = CheckThresholdsUsed(LinkElementType.Splitter, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 used |= usedThreshold;
                 AddParameterElement(parameterNode, usedThreshold.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomSplitterLoss", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(customThreshold), "maxCustomSplitterLoss", Unit.dB.ToString());
             }
 
             if (used)
@@ -991,7 +991,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 bool usedThreshold = CheckThresholdsUsed(LinkElementType.Splitter, customThreshold.Name, false, false, 0, 0, customThreshold.Value.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 used |= usedThreshold;
                 AddParameterElement(parameterNode, usedThreshold.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetReflectanceThresholdValue(customThreshold), "maxCustomSplitterReflectance", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetReflectanceThresholdValue(customThreshold), "maxCustomSplitterReflectance", Unit.dB.ToString());
             }
 
             if (used)
@@ -1018,7 +1018,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                 bool used = CheckThresholdsUsed(LinkElementType.Splitter, String.Empty, false, false, 0, splitterThreshold.Ratio, splitterThreshold.Loss.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 AddParameterElement(parameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(splitterThreshold), "maxSplitterLoss", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(splitterThreshold), "maxSplitterLoss", Unit.dB.ToString());
             }
         }
 
@@ -1038,7 +1038,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                 bool used = CheckThresholdsUsed(LinkElementType.Splitter, String.Empty, true, false, 0, splitterThreshold.Ratio, splitterThreshold.Loss.Applicable, dynamic, linkElements, expectedLinkElements, String.Empty);
                 AddParameterElement(parameterNode, used.ToString(CultureInfo.InvariantCulture), "used");
-                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(splitterThreshold), "maxSplitterLoss", Unit.Decibel.ToString());
+                AddParameterElement(parameterNode, ParametersData.GetLossThresholdValue(splitterThreshold), "maxSplitterLoss", Unit.dB.ToString());
             }
         }
 
@@ -1127,11 +1127,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 foreach (var element in linkElements)
                 {
                     // If we are not a common fiber link, we decide if we check on start or on end.
-                    if ((element.Status & LinkElementStatus.CommonFiber) != LinkElementStatus.CommonFiber)
+                    if ((element.Status & ~LinkElementStatus.None) != ~LinkElementStatus.None)
                     {
                         foreach (var physicalEvent in element.PhysicalEvents)
                         {
-                            if ((physicalEvent.PhysicalEvent.Status & EventStatus.Start) == EventStatus.Start)
+                            if ((physicalEvent.PhysicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                                 return true;
                         }
                     }
@@ -1143,11 +1143,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 foreach (var element in expectedLinkElements)
                 {
                     // If we are not a common fiber link, we decide if we check on start or on end.
-                    if ((element.Status & LinkElementStatus.CommonFiber) != LinkElementStatus.CommonFiber)
+                    if ((element.Status & ~LinkElementStatus.None) != ~LinkElementStatus.None)
                     {
                         foreach (var physicalEvent in element.PhysicalEvents)
                         {
-                            if ((physicalEvent.PhysicalEvent.Status & EventStatus.Start) == EventStatus.Start)
+                            if ((physicalEvent.PhysicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                                 return true;
                         }
                     }
@@ -1167,11 +1167,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 foreach (var element in linkElements)
                 {
                     // If we are not a common fiber link, we decide if we check on start or on end.
-                    if ((element.Status & LinkElementStatus.CommonFiber) != LinkElementStatus.CommonFiber)
+                    if ((element.Status & ~LinkElementStatus.None) != ~LinkElementStatus.None)
                     {
                         foreach (var physicalEvent in element.PhysicalEvents)
                         {
-                            if ((physicalEvent.PhysicalEvent.Status & EventStatus.End) == EventStatus.End)
+                            if ((physicalEvent.PhysicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                                 return true;
                         }
                     }
@@ -1183,11 +1183,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 foreach (var element in expectedLinkElements)
                 {
                     // If we are not a common fiber link, we decide if we check on start or on end.
-                    if ((element.Status & LinkElementStatus.CommonFiber) != LinkElementStatus.CommonFiber)
+                    if ((element.Status & ~LinkElementStatus.None) != ~LinkElementStatus.None)
                     {
                         foreach (var physicalEvent in element.PhysicalEvents)
                         {
-                            if ((physicalEvent.PhysicalEvent.Status & EventStatus.End) == EventStatus.End)
+                            if ((physicalEvent.PhysicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                                 return true;
                         }
                     }
@@ -1236,7 +1236,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             else
                 wavelength = Services.GetFormattedWavelength(physicalEvent.Wavelength);
 
-            AddResultElement(testVariableResultNode, wavelength, "wavelength", Unit.Meter.ToString());
+            AddResultElement(testVariableResultNode, wavelength, "wavelength", Unit.m.ToString());
             AddResultElement(testVariableResultNode, ResultsData.GetElementNumber(linkElements, index), "elementNumber");
             AddResultElement(testVariableResultNode, ResultsData.GetElementPosition(element.Position), "position", Services.GetDistanceUnit(Metadata.DistanceUnit).ToString());
             AddResultElement(testVariableResultNode, ResultsData.GetElementType(element), "type");
@@ -1255,11 +1255,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             }
 
             AddResultElement(testVariableResultNode, ResultsData.GetElementLossDirection(physicalEvent), "lossDirection");
-            AddResultElement(testVariableResultNode, ResultsData.GetElementLoss(physicalEvent), "loss", Unit.Decibel.ToString(), ResultsData.GetElementLossComment(physicalEvent));
+            AddResultElement(testVariableResultNode, ResultsData.GetElementLoss(physicalEvent), "loss", Unit.dB.ToString(), ResultsData.GetElementLossComment(physicalEvent));
             AddResultElement(testVariableResultNode, ResultsData.GetElementLossStatus(element, null, physicalEvent, thresholdsValidator), "lossStatus");
-            AddResultElement(testVariableResultNode, ResultsData.GetElementReflectance(physicalEvent), "reflectance", Unit.Decibel.ToString(), ResultsData.GetElementReflectanceComment(physicalEvent));
+            AddResultElement(testVariableResultNode, ResultsData.GetElementReflectance(physicalEvent), "reflectance", Unit.dB.ToString(), ResultsData.GetElementReflectanceComment(physicalEvent));
             AddResultElement(testVariableResultNode, ResultsData.GetElementReflectanceStatus(element, null, physicalEvent, thresholdsValidator), "reflectanceStatus");
-            AddResultElement(testVariableResultNode, ResultsData.GetElementAccumulatedLoss(linkElements, physicalEvent), "cumulativeLoss", Unit.Decibel.ToString());
+            AddResultElement(testVariableResultNode, ResultsData.GetElementAccumulatedLoss(linkElements, physicalEvent), "cumulativeLoss", Unit.dB.ToString());
 
             if (!String.IsNullOrEmpty(element.Tag))
             {
@@ -1296,7 +1296,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             else
                 wavelength = Services.GetFormattedWavelength(physicalEvent.Wavelength);
 
-            AddResultElement(testVariableResultNode, wavelength, "wavelength", Unit.Meter.ToString());
+            AddResultElement(testVariableResultNode, wavelength, "wavelength", Unit.m.ToString());
             AddResultElement(testVariableResultNode, ResultsData.GetElementPosition(subElement.Position), "position", Services.GetDistanceUnit(Metadata.DistanceUnit).ToString());
             AddResultElement(testVariableResultNode, ResultsData.GetElementPosition(element.Position), "groupPosition", Services.GetDistanceUnit(Metadata.DistanceUnit).ToString());
             AddResultElement(testVariableResultNode, subElement.Type.ToString(), "type");
@@ -1318,9 +1318,9 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             }
 
             AddResultElement(testVariableResultNode, ResultsData.GetElementLossDirection(physicalEvent), "lossDirection");
-            AddResultElement(testVariableResultNode, ResultsData.GetElementLoss(physicalEvent), "loss", Unit.Decibel.ToString(), ResultsData.GetElementLossComment(physicalEvent));
+            AddResultElement(testVariableResultNode, ResultsData.GetElementLoss(physicalEvent), "loss", Unit.dB.ToString(), ResultsData.GetElementLossComment(physicalEvent));
             AddResultElement(testVariableResultNode, ResultsData.GetElementLossStatus(element, subElement, physicalEvent, thresholdsValidator), "lossStatus");
-            AddResultElement(testVariableResultNode, ResultsData.GetElementReflectance(physicalEvent), "reflectance", Unit.Decibel.ToString(), ResultsData.GetElementReflectanceComment(physicalEvent));
+            AddResultElement(testVariableResultNode, ResultsData.GetElementReflectance(physicalEvent), "reflectance", Unit.dB.ToString(), ResultsData.GetElementReflectanceComment(physicalEvent));
             AddResultElement(testVariableResultNode, ResultsData.GetElementReflectanceStatus(element, subElement, physicalEvent, thresholdsValidator), "reflectanceStatus");
 
             // Sub-elements always carry a direction, unlike whole elements.
@@ -1363,13 +1363,13 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             else
                 wavelength = Services.GetFormattedWavelength(physicalEvent.Wavelength);
 
-            AddResultElement(testVariableResultNode, wavelength, "wavelength", Unit.Meter.ToString());
+            AddResultElement(testVariableResultNode, wavelength, "wavelength", Unit.m.ToString());
             AddResultElement(testVariableResultNode, ResultsData.GetElementPosition(physicalEvent.PreviousFiberSectionVisible.Position), "positionEnd", Services.GetDistanceUnit(Metadata.DistanceUnit).ToString());
             AddResultElement(testVariableResultNode, ResultsData.GetElementPosition(length), "length", Services.GetDistanceUnit(Metadata.DistanceUnit).ToString());
-            AddResultElement(testVariableResultNode, ResultsData.GetElementLoss(physicalEvent.PreviousFiberSectionVisible.Loss), "loss", Unit.Decibel.ToString());
-            AddResultElement(testVariableResultNode, ResultsData.GetElementAttenuation(physicalEvent.PreviousFiberSectionVisible.Attenuation), "attenuation", Unit.Decibel.ToString());
+            AddResultElement(testVariableResultNode, ResultsData.GetElementLoss(physicalEvent.PreviousFiberSectionVisible.Loss), "loss", Unit.dB.ToString());
+            AddResultElement(testVariableResultNode, ResultsData.GetElementAttenuation(physicalEvent.PreviousFiberSectionVisible.Attenuation), "attenuation", Unit.dB.ToString());
             AddResultElement(testVariableResultNode, ResultsData.GetElementAttenuationStatus(element, physicalEvent, thresholdsValidator), "attenuationStatus");
-            AddResultElement(testVariableResultNode, ResultsData.GetSectionAccumulatedLoss(linkElements, physicalEvent), "cumulativeLoss", Unit.Decibel.ToString());
+            AddResultElement(testVariableResultNode, ResultsData.GetSectionAccumulatedLoss(linkElements, physicalEvent), "cumulativeLoss", Unit.dB.ToString());
         }
 
         /// <summary>
@@ -1420,7 +1420,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
         protected void BuildOpmResult(XmlNode testVariableResultNode, Ralsanex.Kernos.Optical.PMMeasure opm)
         {
-            AddResultElement(testVariableResultNode, Services.GetFormattedWavelength(opm.Measures[0].Wavelength), "wavelength", Unit.Meter.ToString());
+            AddResultElement(testVariableResultNode, Services.GetFormattedWavelength(opm.Measures[0].Wavelength), "wavelength", Unit.m.ToString());
 
             bool applyThreshold = false;
             
@@ -1434,7 +1434,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             
             if (applyThreshold)
             {
-                AddResultElement(testVariableResultNode, GetMinPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "minPowerThreshold", Unit.DecibelMilliwatt.ToString());
+                AddResultElement(testVariableResultNode, GetMinPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "minPowerThreshold", Unit.dBm.ToString());
             }
 
             applyThreshold = false;
@@ -1448,13 +1448,13 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             
             if (applyThreshold)
             {
-                AddResultElement(testVariableResultNode, GetMaxPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "maxPowerThreshold", Unit.DecibelMilliwatt.ToString());
+                AddResultElement(testVariableResultNode, GetMaxPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "maxPowerThreshold", Unit.dBm.ToString());
             }
 
             //Add PON name to the test variables for this wavelength.
             AddResultElement(testVariableResultNode, ResultsData.GetPonName(opm), "ponName");
 
-            AddResultElement(testVariableResultNode, GetFormattedPower(opm), "powerAbsolute", Unit.DecibelMilliwatt.ToString(), GetFormattedPowerForReport(opm));            
+            AddResultElement(testVariableResultNode, GetFormattedPower(opm), "powerAbsolute", Unit.dBm.ToString(), GetFormattedPowerForReport(opm));            
             AddResultElement(testVariableResultNode, GetPowerStatus(opm), "powerAbsoluteStatus");
         }
 

@@ -225,7 +225,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             AddParameterElement(testParametersNode, ParametersData.GetTestMethod(olm), "testMethod");
             AddParameterElement(testParametersNode, ParametersData.GetIor(olm.OtdrParameters), "iOR", string.Empty, ParametersData.GetParameterWavelength(olm.OtdrParameters));
             AddParameterElement(testParametersNode, ParametersData.GetBackscatter(olm.OtdrParameters), "backscatter", Unit.dB.ToString(), ParametersData.GetParameterWavelength(olm.OtdrParameters));
-            AddParameterElement(testParametersNode, ParametersData.GetFiberCoreSize(olm.OtdrParameters), "fiberCoreSize", Unit.Micron.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetFiberCoreSize(olm.OtdrParameters), "fiberCoreSize", Unit.um.ToString());
             AddParameterElement(testParametersNode, ParametersData.GetLength(olm.LaunchFiberLength), "launchFiberLength", Services.GetDistanceUnit(Metadata.DistanceUnit).ToString());
 
             // Loop fiber length is written only for loopback-extracted measurements. Otherwise the
@@ -459,11 +459,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                     var id = ParametersData.GetExistingIdValue(LinkGroupId, Services.GetFormattedIntWavelength(wavelength));
                     XmlNode linkResultsNode = GetVariableResultGroupNode(testVariableResultsNode, "linkDetails", id);
 
-                    AddResultElement(linkResultsNode, Services.GetFormattedWavelength(wavelength), "wavelength", Unit.Nanometer.ToString());
+                    AddResultElement(linkResultsNode, Services.GetFormattedWavelength(wavelength), "wavelength", Unit.nm.ToString());
 
                     AddResultElement(linkResultsNode, string.Empty, "linkLoss", Unit.dB.ToString(), string.Empty);
                     AddResultElement(linkResultsNode, string.Empty, "linkOrl", Unit.dB.ToString());
-                    AddResultElement(linkResultsNode, string.Empty, "propDelay", Unit.Nanosecond.ToString());
+                    AddResultElement(linkResultsNode, string.Empty, "propDelay", Unit.ns.ToString());
                 }
             }
             else
@@ -480,11 +480,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                     // nominal formatted wavelength.
                     if (olm.OtdrTraceType == OtdrTraceType.LambdaSpecific)
                     {
-                        AddResultElement(linkResultsNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(linkResult.Wavelength, false), "wavelength", Unit.Nanometer.ToString());
+                        AddResultElement(linkResultsNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(linkResult.Wavelength, false), "wavelength", Unit.nm.ToString());
                     }
                     else
                     {
-                        AddResultElement(linkResultsNode, Services.GetFormattedWavelength(linkResult.Wavelength), "wavelength", Unit.Nanometer.ToString());
+                        AddResultElement(linkResultsNode, Services.GetFormattedWavelength(linkResult.Wavelength), "wavelength", Unit.nm.ToString());
                     }
 
                     AddResultElement(linkResultsNode, ResultsData.GetLinkLoss(linkResult.Loss), "linkLoss", Unit.dB.ToString(), ResultsData.GetLinkLossComment(linkResult.UnderEstimatedLoss));

@@ -50,7 +50,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         internal static string GetAttenuationUnit()
         {
             // Produces the unit text, for example "dB/km", from the shared unit names.
-            return string.Format("{0}/{1}", Unit.dB, Unit.Kilometer);
+            return string.Format("{0}/{1}", Unit.dB, Unit.km);
         }
 
         /// <summary>
@@ -126,8 +126,8 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                     // Wavelengths are stored in metres, so 1.55e-6 m becomes 1550 and is shown as
                     // "1550 nm". The invariant culture keeps the decimal point the same in every
                     // locale.
-                    var convertedValue = Ralsanex.Kernos.Convert.ToUnit(otdrParameters.Wavelength, Unit.Meter, Unit.Nanometer);
-                    return Services.FormatValue(convertedValue.ToString(CultureInfo.InvariantCulture)) + " " + Unit.Nanometer;
+                    var convertedValue = Ralsanex.Kernos.Convert.ToUnit(otdrParameters.Wavelength, Unit.m, Unit.nm);
+                    return Services.FormatValue(convertedValue.ToString(CultureInfo.InvariantCulture)) + " " + Unit.nm;
                 }
             }
 

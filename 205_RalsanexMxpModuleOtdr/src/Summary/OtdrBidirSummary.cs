@@ -145,13 +145,13 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             XmlNode testParametersNode = GetTestParametersNode(testInfoNode);
 
-            AddParameterElement(testParametersNode, Services.GetFormattedWavelength(traceAB.Wavelength), "wavelength", Unit.WavelengthNanometer.ToString());
-            AddParameterElement(testParametersNode, Services.GetFormattedWavelength(traceBA.Wavelength), Constants.XML_OPM_WAVELENGTH + Constants.B, Unit.WavelengthNanometer.ToString());
+            AddParameterElement(testParametersNode, Services.GetFormattedWavelength(traceAB.Wavelength), "wavelength", Unit.nm.ToString());
+            AddParameterElement(testParametersNode, Services.GetFormattedWavelength(traceBA.Wavelength), Constants.XML_OPM_WAVELENGTH + Constants.B, Unit.nm.ToString());
 
             // The fiber type is tagged with the meter unit string, even though the value comes
             // from fiber characteristics rather than a distance.
-            AddParameterElement(testParametersNode, ParametersData.GetFiberType(traceAB.FirstPhysicalFiberCharacteristics), "fiberType", Unit.DistanceMeter.ToString());
-            AddParameterElement(testParametersNode, ParametersData.GetFiberType(traceBA.FirstPhysicalFiberCharacteristics), "fiberType" + Constants.B, Unit.DistanceMeter.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetFiberType(traceAB.FirstPhysicalFiberCharacteristics), "fiberType", Unit.m.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetFiberType(traceBA.FirstPhysicalFiberCharacteristics), "fiberType" + Constants.B, Unit.m.ToString());
 
 			AddParameterElement(testParametersNode, ParametersData.GetDistanceRange(traceAB.Range), "distanceRange", Services.GetDistanceUnit(metadata.DistanceUnit).ToString());
 			AddParameterElement(testParametersNode, ParametersData.GetDistanceRange(traceBA.Range), "distanceRange" + Constants.B, Services.GetDistanceUnit(metadata.DistanceUnit).ToString());
@@ -161,14 +161,14 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             AddParameterElement(testParametersNode, ParametersData.GetPulse(traceAB.Pulse, out distanceUnit), "pulse", distanceUnit.ToString());
             AddParameterElement(testParametersNode, ParametersData.GetPulse(traceBA.Pulse, out distanceUnit), "pulse" + Constants.B, distanceUnit.ToString());
 
-            AddParameterElement(testParametersNode, ParametersData.GetAcquisitionTime(traceAB), "acquisitionTime", Unit.TimeSecond.ToString());
-            AddParameterElement(testParametersNode, ParametersData.GetAcquisitionTime(traceBA), "acquisitionTime" + Constants.B, Unit.TimeSecond.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetAcquisitionTime(traceAB), "acquisitionTime", Unit.s.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetAcquisitionTime(traceBA), "acquisitionTime" + Constants.B, Unit.s.ToString());
 
             AddParameterElement(testParametersNode, ParametersData.GetIor(traceAB.FirstPhysicalFiberCharacteristics), "iOR");
             AddParameterElement(testParametersNode, ParametersData.GetIor(traceBA.FirstPhysicalFiberCharacteristics), "iOR" + Constants.B);
 
-            AddParameterElement(testParametersNode, ParametersData.GetBackscatter(traceAB.FirstPhysicalFiberCharacteristics), "backScatter", Unit.Db.ToString());
-            AddParameterElement(testParametersNode, ParametersData.GetBackscatter(traceBA.FirstPhysicalFiberCharacteristics), "backScatter" + Constants.B, Unit.Db.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetBackscatter(traceAB.FirstPhysicalFiberCharacteristics), "backScatter", Unit.dB.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetBackscatter(traceBA.FirstPhysicalFiberCharacteristics), "backScatter" + Constants.B, Unit.dB.ToString());
 
             AddParameterElement(testParametersNode, ParametersData.GetHelixFactor(traceAB.FirstPhysicalFiberCharacteristics), "helixFactor", "%");
             AddParameterElement(testParametersNode, ParametersData.GetHelixFactor(traceBA.FirstPhysicalFiberCharacteristics), "helixFactor" + Constants.B, "%");
@@ -177,14 +177,14 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             AddParameterElement(testParametersNode, traceAB.HighResolution.ToString(CultureInfo.InvariantCulture), "highResolutionMode");
             AddParameterElement(testParametersNode, traceBA.HighResolution.ToString(CultureInfo.InvariantCulture), "highResolutionMode" + Constants.B);
 
-			AddParameterElement(testParametersNode, ParametersData.GetSpliceLossThreshold(traceAB.EventDetectionThresholds), "spliceLossThreshold", Unit.Db.ToString());
-			AddParameterElement(testParametersNode, ParametersData.GetSpliceLossThreshold(traceBA.EventDetectionThresholds), "spliceLossThreshold" + Constants.B, Unit.Db.ToString());
+			AddParameterElement(testParametersNode, ParametersData.GetSpliceLossThreshold(traceAB.EventDetectionThresholds), "spliceLossThreshold", Unit.dB.ToString());
+			AddParameterElement(testParametersNode, ParametersData.GetSpliceLossThreshold(traceBA.EventDetectionThresholds), "spliceLossThreshold" + Constants.B, Unit.dB.ToString());
 
-			AddParameterElement(testParametersNode, ParametersData.GetReflectanceThreshold(traceAB.EventDetectionThresholds), "reflectanceThreshold", Unit.Db.ToString());
-            AddParameterElement(testParametersNode, ParametersData.GetReflectanceThreshold(traceBA.EventDetectionThresholds), "reflectanceThreshold" + Constants.B, Unit.Db.ToString());
+			AddParameterElement(testParametersNode, ParametersData.GetReflectanceThreshold(traceAB.EventDetectionThresholds), "reflectanceThreshold", Unit.dB.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetReflectanceThreshold(traceBA.EventDetectionThresholds), "reflectanceThreshold" + Constants.B, Unit.dB.ToString());
 
-            AddParameterElement(testParametersNode, ParametersData.GetEndFiberThreshold(traceAB), "endOfFiberThreshold", Unit.Db.ToString());
-            AddParameterElement(testParametersNode, ParametersData.GetEndFiberThreshold(traceBA), "endOfFiberThreshold" + Constants.B, Unit.Db.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetEndFiberThreshold(traceAB), "endOfFiberThreshold", Unit.dB.ToString());
+            AddParameterElement(testParametersNode, ParametersData.GetEndFiberThreshold(traceBA), "endOfFiberThreshold" + Constants.B, Unit.dB.ToString());
 
             // A single direction element marks the whole parameter block as bidirectional, so it
             // has no "-b" counterpart.
@@ -216,18 +216,18 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 			AddResultElement(fixedResultsNode, ResultsData.GetBidirSpanLength(distanceRangeBidir), "spanLength", Services.GetDistanceUnit(metadata.DistanceUnit).ToString());
             // GetBidirSpanLoss also returns, through avgLossBidir, the figure that averageLoss is
             // based on. That makes this call a prerequisite for the next line.
-            AddResultElement(fixedResultsNode, ResultsData.GetBidirSpanLoss(traceBidir.EventTable, distanceRangeBidir, out avgLossBidir), "spanLoss", Unit.Db.ToString());
-			AddResultElement(fixedResultsNode, ResultsData.GetBidirAverageLoss(distanceRangeBidir, avgLossBidir), "averageLoss", Unit.Db + "/" + Services.GetDistanceUnit(metadata.DistanceUnit).ToString());
-			AddResultElement(fixedResultsNode, ResultsData.GetBidirAverageSpliceLoss(traceBidir.EventTable, distanceRangeBidir), "averageSpliceLoss", Unit.Db.ToString());
-			AddResultElement(fixedResultsNode, ResultsData.GetBidirMaxSpliceLoss(traceBidir.EventTable, distanceRangeBidir), "maximumSpliceLoss", Unit.Db.ToString());
+            AddResultElement(fixedResultsNode, ResultsData.GetBidirSpanLoss(traceBidir.EventTable, distanceRangeBidir, out avgLossBidir), "spanLoss", Unit.dB.ToString());
+			AddResultElement(fixedResultsNode, ResultsData.GetBidirAverageLoss(distanceRangeBidir, avgLossBidir), "averageLoss", Unit.dB + "/" + Services.GetDistanceUnit(metadata.DistanceUnit).ToString());
+			AddResultElement(fixedResultsNode, ResultsData.GetBidirAverageSpliceLoss(traceBidir.EventTable, distanceRangeBidir), "averageSpliceLoss", Unit.dB.ToString());
+			AddResultElement(fixedResultsNode, ResultsData.GetBidirMaxSpliceLoss(traceBidir.EventTable, distanceRangeBidir), "maximumSpliceLoss", Unit.dB.ToString());
 
 			// Span ORL is not merged. Each direction's own SpansOrl array gives a separate value
 			// and status.
 			double traceBidirAB = traceBidir.TraceAB.SpansOrl;
-			AddResultElement(fixedResultsNode, ResultsData.GetSpanOrl(traceBidirAB, out statusValue), "aToBSpanOrl", Unit.Db.ToString(), statusValue);
+			AddResultElement(fixedResultsNode, ResultsData.GetSpanOrl(traceBidirAB, out statusValue), "aToBSpanOrl", Unit.dB.ToString(), statusValue);
 
 			double traceBidirBA = traceBidir.TraceBA.SpansOrl;
-			AddResultElement(fixedResultsNode, ResultsData.GetSpanOrl(traceBidirBA, out statusValue), "bToASpanOrl", Unit.Db.ToString(), statusValue);
+			AddResultElement(fixedResultsNode, ResultsData.GetSpanOrl(traceBidirBA, out statusValue), "bToASpanOrl", Unit.dB.ToString(), statusValue);
 		}
 
 		private void BuildVariableResults(XmlNode testResultNode, BidirectionalTrace traceBidir)
@@ -262,13 +262,13 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 					AddResultElement(variableResultGroupNode, ResultsData.GetEventLocation(evt), "location", Services.GetDistanceUnit(metadata.DistanceUnit).ToString());
 					// statusValue is overwritten by each GetEventLoss or GetEventReflectance call
 					// before it is passed on, so every element carries its own status.
-					AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(physicalEvent, out statusValue), "loss", Unit.Db.ToString(), statusValue);
+					AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(physicalEvent, out statusValue), "loss", Unit.dB.ToString(), statusValue);
 					// The merged event's A-to-B and B-to-A parts are given as PhysicalEvent
 					// through "as". If a part is of another type, null is passed on.
-					AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(physicalEvent.EventAB as PhysicalEvent, out statusValue), "aToBLoss", Unit.Db.ToString(), statusValue);
-					AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(physicalEvent.EventBA as PhysicalEvent, out statusValue), "bToALoss", Unit.Db.ToString(), statusValue);
-					AddResultElement(variableResultGroupNode, ResultsData.GetEventReflectance(physicalEvent, out statusValue), "reflection", Unit.Db.ToString(), statusValue);
-					AddResultElement(variableResultGroupNode, ResultsData.GetBidirCumulativeLoss(traceBidir, iCumuleLossPhysicalEvent), "cumulativeLoss", Unit.Db.ToString());
+					AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(physicalEvent.EventAB as PhysicalEvent, out statusValue), "aToBLoss", Unit.dB.ToString(), statusValue);
+					AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(physicalEvent.EventBA as PhysicalEvent, out statusValue), "bToALoss", Unit.dB.ToString(), statusValue);
+					AddResultElement(variableResultGroupNode, ResultsData.GetEventReflectance(physicalEvent, out statusValue), "reflection", Unit.dB.ToString(), statusValue);
+					AddResultElement(variableResultGroupNode, ResultsData.GetBidirCumulativeLoss(traceBidir, iCumuleLossPhysicalEvent), "cumulativeLoss", Unit.dB.ToString());
 					AddResultElement(variableResultGroupNode, evt.Comment, "comment");
 					
 				}
@@ -279,13 +279,13 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 					{
 						AddResultElement(variableResultGroupNode, "Section", "eventType");
 						AddResultElement(variableResultGroupNode, ResultsData.GetEventLength(evt), "length", Services.GetDistanceUnit(metadata.DistanceUnit).ToString());
-						AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(fiberSection), "loss", Unit.Db.ToString());
-						AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(fiberSection.EventAB as FiberSection), "aToBLoss", Unit.Db.ToString());
-						AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(fiberSection.EventBA as FiberSection), "bToALoss", Unit.Db.ToString());
+						AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(fiberSection), "loss", Unit.dB.ToString());
+						AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(fiberSection.EventAB as FiberSection), "aToBLoss", Unit.dB.ToString());
+						AddResultElement(variableResultGroupNode, ResultsData.GetEventLoss(fiberSection.EventBA as FiberSection), "bToALoss", Unit.dB.ToString());
 						// Section attenuation is always labelled dB per kilometer. It does not
 						// follow the metadata distance unit used for length and location.
-						AddResultElement(variableResultGroupNode, ResultsData.GetEventAttenuation(fiberSection), "attenuation", Unit.Db + "/" + Unit.DistanceKilometer);
-						AddResultElement(variableResultGroupNode, ResultsData.GetBidirCumulativeLoss(traceBidir, iCumuleLossPhysicalEvent), "cumulativeLoss", Unit.Db.ToString());
+						AddResultElement(variableResultGroupNode, ResultsData.GetEventAttenuation(fiberSection), "attenuation", Unit.dB + "/" + Unit.km);
+						AddResultElement(variableResultGroupNode, ResultsData.GetBidirCumulativeLoss(traceBidir, iCumuleLossPhysicalEvent), "cumulativeLoss", Unit.dB.ToString());
 						AddResultElement(variableResultGroupNode, evt.Comment, "comment");
 					}
 				}

@@ -82,7 +82,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             // The formatter is the shared current instance, so the power unit and infinity symbols
             // set below also apply to every other user of it, not only to this summary.
             this.pmFormatter = PMFormatter.CurrentFormatter;
-            this.pmFormatter.PowerUnit = Ralsanex.Kernos.Unit.DecibelMilliwatt;
+            this.pmFormatter.PowerUnit = Ralsanex.Kernos.Unit.dBm;
             // The power format provider is cast to CultureInfo and changed in place; a provider
             // that is not a CultureInfo throws InvalidCastException here.
             CultureInfo cf = (CultureInfo)this.pmFormatter.Power;
@@ -374,8 +374,8 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                 thresholdsWavelength = OtdrFormatter.CurrentFormatter.FormatWavelengthByFiberCode(trace.Wavelength, trace.PhysicalFiberCharacteristics[0].FiberCode, true);
             }
 
-            this.AddParameterElement(testParametersNode, wavelength, "wavelength", Unit.Nanometer.ToString());
-            this.AddParameterElement(testParametersNode, thresholdsWavelength, "thresholdWavelength", Unit.Nanometer.ToString());
+            this.AddParameterElement(testParametersNode, wavelength, "wavelength", Unit.nm.ToString());
+            this.AddParameterElement(testParametersNode, thresholdsWavelength, "thresholdWavelength", Unit.nm.ToString());
 
             this.AddParameterElement(testParametersNode, ParametersData.GetFiberType(trace.FirstPhysicalFiberCharacteristics), "fiberType", Unit.None.ToString());
 
@@ -385,26 +385,26 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             // through out rather than being fixed.
             this.AddParameterElement(testParametersNode, ParametersData.GetPulse(trace.Pulse, out temp), "pulse", temp.ToString());
 
-            this.AddParameterElement(testParametersNode, ParametersData.GetAcquisitionTime(trace), "acquisitionTime", Unit.Second.ToString());
+            this.AddParameterElement(testParametersNode, ParametersData.GetAcquisitionTime(trace), "acquisitionTime", Unit.s.ToString());
 
             this.AddParameterElement(testParametersNode, ParametersData.GetIor(trace.FirstPhysicalFiberCharacteristics), "iOR");
 
-            this.AddParameterElement(testParametersNode, ParametersData.GetBackscatter(trace.FirstPhysicalFiberCharacteristics), "backScatter", Unit.Decibel.ToString());
+            this.AddParameterElement(testParametersNode, ParametersData.GetBackscatter(trace.FirstPhysicalFiberCharacteristics), "backScatter", Unit.dB.ToString());
 
             this.AddParameterElement(testParametersNode, ParametersData.GetHelixFactor(trace.FirstPhysicalFiberCharacteristics), "helixFactor", "%");
 
             // Invariant culture keeps the flag as "True" or "False" whatever the current culture.
             this.AddParameterElement(testParametersNode, trace.HighResolution.ToString(CultureInfo.InvariantCulture), "highResolutionMode");
 
-            this.AddParameterElement(testParametersNode, ParametersData.GetSpliceLossThreshold(trace.EventDetectionThresholds), "spliceLossThreshold", Unit.Decibel.ToString());
+            this.AddParameterElement(testParametersNode, ParametersData.GetSpliceLossThreshold(trace.EventDetectionThresholds), "spliceLossThreshold", Unit.dB.ToString());
 
             this.AddParameterElement(testParametersNode, ParametersData.GetUseSplitterLossThreshold(trace.EventDetectionThresholds), "useSplitterLossThreshold");
 
-            this.AddParameterElement(testParametersNode, ParametersData.GetSplitterLossThreshold(trace.EventDetectionThresholds), "splitterLossThreshold", Unit.Decibel.ToString());
+            this.AddParameterElement(testParametersNode, ParametersData.GetSplitterLossThreshold(trace.EventDetectionThresholds), "splitterLossThreshold", Unit.dB.ToString());
 
-            this.AddParameterElement(testParametersNode, ParametersData.GetReflectanceThreshold(trace.EventDetectionThresholds), "reflectanceThreshold", Unit.Decibel.ToString());
+            this.AddParameterElement(testParametersNode, ParametersData.GetReflectanceThreshold(trace.EventDetectionThresholds), "reflectanceThreshold", Unit.dB.ToString());
 
-            this.AddParameterElement(testParametersNode, ParametersData.GetEndFiberThreshold(trace), "endOfFiberThreshold", Unit.Decibel.ToString());
+            this.AddParameterElement(testParametersNode, ParametersData.GetEndFiberThreshold(trace), "endOfFiberThreshold", Unit.dB.ToString());
 
             this.AddParameterElement(testParametersNode, ParametersData.GetDirection(trace.FiberInformation), "direction");
         }
@@ -431,7 +431,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             this.AddParameterElement(thresholdsGroupNode, thresholdApplicability.ToString(CultureInfo.InvariantCulture), "applySpliceLoss");
             if (thresholdApplicability)
             {
-                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetSpliceLossThresholdValue(trace.Thresholds), "spliceLoss", Unit.Decibel.ToString());
+                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetSpliceLossThresholdValue(trace.Thresholds), "spliceLoss", Unit.dB.ToString());
             }
 
             // Connector Loss
@@ -439,7 +439,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             this.AddParameterElement(thresholdsGroupNode, thresholdApplicability.ToString(CultureInfo.InvariantCulture), "applyConnectorLoss");
             if (thresholdApplicability)
             {
-                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetConnectorLossThresholdValue(trace.Thresholds), "connectorLoss", Unit.Decibel.ToString());
+                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetConnectorLossThresholdValue(trace.Thresholds), "connectorLoss", Unit.dB.ToString());
             }
 
             // Splitter Loss
@@ -447,7 +447,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             this.AddParameterElement(thresholdsGroupNode, thresholdApplicability.ToString(CultureInfo.InvariantCulture), "applySplitterLoss");
             if (thresholdApplicability)
             {
-                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetSplitterLossThresholdValue(trace.Thresholds), "splitterLoss", Unit.Decibel.ToString());
+                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetSplitterLossThresholdValue(trace.Thresholds), "splitterLoss", Unit.dB.ToString());
             }
 
             // Reflection
@@ -455,7 +455,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             this.AddParameterElement(thresholdsGroupNode, thresholdApplicability.ToString(CultureInfo.InvariantCulture), "applyReflectance");
             if (thresholdApplicability)
             {
-                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(trace.Thresholds), "reflectance", Unit.Decibel.ToString());
+                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetReflectanceThresholdValue(trace.Thresholds), "reflectance", Unit.dB.ToString());
             }
 
             // Attenuation
@@ -465,7 +465,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             {
                 // The attenuation threshold is always in dB/km, whatever distance unit the
                 // metadata sets.
-                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetAttenuationThresholdValue(trace.Thresholds), "attenuation", Unit.Decibel.ToString() + @"/" + Unit.Kilometer.ToString());
+                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetAttenuationThresholdValue(trace.Thresholds), "attenuation", Unit.dB.ToString() + @"/" + Unit.km.ToString());
             }
 
             // Span Loss
@@ -473,7 +473,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             this.AddParameterElement(thresholdsGroupNode, thresholdApplicability.ToString(CultureInfo.InvariantCulture), "applySpanLoss");
             if (thresholdApplicability)
             {
-                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetSpanLossThresholdValue(trace.Thresholds), "spanLoss", Unit.Decibel.ToString());
+                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetSpanLossThresholdValue(trace.Thresholds), "spanLoss", Unit.dB.ToString());
             }
 
             // Span Length
@@ -491,7 +491,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             this.AddParameterElement(thresholdsGroupNode, thresholdApplicability.ToString(CultureInfo.InvariantCulture), "applySpanOrl");
             if (thresholdApplicability)
             {
-                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetSpanOrlThresholdValue(trace.Thresholds), "spanOrl", Unit.Decibel.ToString());
+                this.AddParameterElement(thresholdsGroupNode, ParametersData.GetSpanOrlThresholdValue(trace.Thresholds), "spanOrl", Unit.dB.ToString());
             }
         }
 
@@ -518,21 +518,21 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             // Empty or null strings mean the value is not set, and no element is written for it.
             if (!string.IsNullOrEmpty(lowerWavelength))
             {
-                this.AddParameterElement(macrobendGroupNode, lowerWavelength, "lowerWavelength", Unit.Nanometer.ToString());
+                this.AddParameterElement(macrobendGroupNode, lowerWavelength, "lowerWavelength", Unit.nm.ToString());
             }
 
             // Upper Wavelength
             string upperWavelength = ParametersData.GetMacrobendUpperWavelength(macrobendThreshold);
             if (!string.IsNullOrEmpty(upperWavelength))
             {
-                this.AddParameterElement(macrobendGroupNode, upperWavelength, "upperWavelength", Unit.Nanometer.ToString());
+                this.AddParameterElement(macrobendGroupNode, upperWavelength, "upperWavelength", Unit.nm.ToString());
             }
 
             // Delta Loss
             string deltaLoss = ParametersData.GetMacrobendDeltaLoss(macrobendThreshold);
             if (!string.IsNullOrEmpty(deltaLoss))
             {
-                this.AddParameterElement(macrobendGroupNode, deltaLoss, "deltaLoss", Unit.Decibel.ToString());
+                this.AddParameterElement(macrobendGroupNode, deltaLoss, "deltaLoss", Unit.dB.ToString());
             }
         }
 
@@ -605,7 +605,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             this.AddResultElement(fixedResultsNode, ResultsData.GetSpanLengthStatus(trace.SpansLength, thresholdsValidator), "spanLengthStatus");
 
-            this.AddResultElement(fixedResultsNode, ResultsData.GetSpanLoss(trace.SpansLoss), "spanLoss", Unit.Decibel.ToString());
+            this.AddResultElement(fixedResultsNode, ResultsData.GetSpanLoss(trace.SpansLoss), "spanLoss", Unit.dB.ToString());
 
             this.AddResultElement(
                 fixedResultsNode, 
@@ -614,22 +614,22 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             // The average loss uses the metadata distance unit, while event attenuation below is
             // always per kilometer.
-            this.AddResultElement(fixedResultsNode, ResultsData.GetAverageLoss(trace.SpansAttenuation), "averageLoss", Unit.Decibel.ToString() + "/" + Ralsanex.Mxp.Module.Common.Summary.Services.GetDistanceUnit(this.Metadata.DistanceUnit).ToString());
+            this.AddResultElement(fixedResultsNode, ResultsData.GetAverageLoss(trace.SpansAttenuation), "averageLoss", Unit.dB.ToString() + "/" + Ralsanex.Mxp.Module.Common.Summary.Services.GetDistanceUnit(this.Metadata.DistanceUnit).ToString());
 
-            this.AddResultElement(fixedResultsNode, ResultsData.GetAverageSpliceLoss(trace.AverageSpliceLoss), "averageSpliceLoss", Unit.Decibel.ToString());
+            this.AddResultElement(fixedResultsNode, ResultsData.GetAverageSpliceLoss(trace.AverageSpliceLoss), "averageSpliceLoss", Unit.dB.ToString());
 
-            this.AddResultElement(fixedResultsNode, ResultsData.GetMaxSpliceLoss(trace.MaximumSpliceLoss), "maximumSpliceLoss", Unit.Decibel.ToString());
+            this.AddResultElement(fixedResultsNode, ResultsData.GetMaxSpliceLoss(trace.MaximumSpliceLoss), "maximumSpliceLoss", Unit.dB.ToString());
 
             // The out string is a second form of the span ORL value, passed to AddResultElement as
             // an extra argument.
-            this.AddResultElement(fixedResultsNode, ResultsData.GetSpanOrl(trace.SpansOrl, out temp), "spanOrl", Unit.Decibel.ToString(), temp);
+            this.AddResultElement(fixedResultsNode, ResultsData.GetSpanOrl(trace.SpansOrl, out temp), "spanOrl", Unit.dB.ToString(), temp);
 
             this.AddResultElement(fixedResultsNode, ResultsData.GetSpanOrlStatus(trace.SpansOrl, thresholdsValidator), "spanOrlStatus");
 
             // This message is the value last set by UpdateMacrobendResults for this trace.
             this.AddResultElement(fixedResultsNode, this.macroBendMessage.ToString(), "macrobendMessage");
 
-            this.AddResultElement(fixedResultsNode, ResultsData.GetInjectionLevel(trace.InjectionLevel), "injectionLevel", Unit.Decibel.ToString());
+            this.AddResultElement(fixedResultsNode, ResultsData.GetInjectionLevel(trace.InjectionLevel), "injectionLevel", Unit.dB.ToString());
 
             this.AddResultElement(fixedResultsNode, ResultsData.HasCommentString(trace.EventTable), "hasComments");
         }
@@ -706,17 +706,17 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
                     this.AddResultElement(eventDetailsNode, ResultsData.GetEventLocation(ev), "location", Ralsanex.Mxp.Module.Common.Summary.Services.GetDistanceUnit(this.Metadata.DistanceUnit).ToString());
 
-                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventLoss(physicalEvent, out temp), "loss", Unit.Decibel.ToString(), temp);
+                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventLoss(physicalEvent, out temp), "loss", Unit.dB.ToString(), temp);
 
                     this.AddResultElement(eventDetailsNode, ResultsData.GetEventLossStatus(trace, physicalEvent, thresholdsValidator), "lossStatus");
 
-                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventReflectance(physicalEvent, out temp), "reflection", Unit.Decibel.ToString(), temp);
+                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventReflectance(physicalEvent, out temp), "reflection", Unit.dB.ToString(), temp);
 
                     this.AddResultElement(eventDetailsNode, ResultsData.GetEventReflectanceStatus(trace, physicalEvent, thresholdsValidator), "reflectanceStatus");
 
                     // Cumulative loss is looked up by position in the event table, not by the
                     // event's displayed number.
-                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventCumulativeLoss(trace, eventNumber), "cumulativeLoss", Unit.Decibel.ToString());
+                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventCumulativeLoss(trace, eventNumber), "cumulativeLoss", Unit.dB.ToString());
 
                     this.AddResultElement(eventDetailsNode, ev.Comment, "comment");
                 }
@@ -730,13 +730,13 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
                     this.AddResultElement(eventDetailsNode, ResultsData.GetEventLength(ev), "length", Ralsanex.Mxp.Module.Common.Summary.Services.GetDistanceUnit(this.Metadata.DistanceUnit).ToString());
 
-                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventLoss(fiberSection), "loss", Unit.Decibel.ToString());
+                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventLoss(fiberSection), "loss", Unit.dB.ToString());
 
-                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventAttenuation(fiberSection), "attenuation", Unit.Decibel.ToString() + "/" + Unit.Kilometer.ToString());
+                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventAttenuation(fiberSection), "attenuation", Unit.dB.ToString() + "/" + Unit.km.ToString());
 
                     this.AddResultElement(eventDetailsNode, ResultsData.GetEventAttenuationStatus(trace, fiberSection, thresholdsValidator), "attenuationStatus");
 
-                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventCumulativeLoss(trace, eventNumber), "cumulativeLoss", Unit.Decibel.ToString());
+                    this.AddResultElement(eventDetailsNode, ResultsData.GetEventCumulativeLoss(trace, eventNumber), "cumulativeLoss", Unit.dB.ToString());
 
                     this.AddResultElement(eventDetailsNode, ev.Comment, "comment");
                 }
@@ -771,25 +771,25 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             this.AddResultElement(markerDetailsNode, ResultsData.GetSubCursorBPosition(trace.SoftwareContext), "subCursorBPosition", Ralsanex.Mxp.Module.Common.Summary.Services.GetDistanceUnit(this.Metadata.DistanceUnit).ToString());
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetSubCursorAValue(trace), "subCursorAValue", Unit.Decibel.ToString());
+            this.AddResultElement(markerDetailsNode, ResultsData.GetSubCursorAValue(trace), "subCursorAValue", Unit.dB.ToString());
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetCursorAValue(trace), "cursorAValue", Unit.Decibel.ToString());
+            this.AddResultElement(markerDetailsNode, ResultsData.GetCursorAValue(trace), "cursorAValue", Unit.dB.ToString());
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetCursorBValue(trace), "cursorBValue", Unit.Decibel.ToString());
+            this.AddResultElement(markerDetailsNode, ResultsData.GetCursorBValue(trace), "cursorBValue", Unit.dB.ToString());
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetSubCursorBValue(trace), "subCursorBValue", Unit.Decibel.ToString());
+            this.AddResultElement(markerDetailsNode, ResultsData.GetSubCursorBValue(trace), "subCursorBValue", Unit.dB.ToString());
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerLsaAttenuation(traceMeasurements), "abLsaAttenuation", Unit.Decibel.ToString() + "/" + Unit.Kilometer.ToString());
+            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerLsaAttenuation(traceMeasurements), "abLsaAttenuation", Unit.dB.ToString() + "/" + Unit.km.ToString());
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerAverageLoss(traceMeasurements), "abAverageLoss", Unit.Decibel.ToString() + "/" + Unit.Kilometer.ToString());
+            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerAverageLoss(traceMeasurements), "abAverageLoss", Unit.dB.ToString() + "/" + Unit.km.ToString());
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerLsaLoss(traceMeasurements, out temp), "abLsaLoss", Unit.Decibel.ToString(), temp);
+            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerLsaLoss(traceMeasurements, out temp), "abLsaLoss", Unit.dB.ToString(), temp);
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerPointsEventLoss(traceMeasurements, out temp), "fourPointsEventLoss", Unit.Decibel.ToString(), temp);
+            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerPointsEventLoss(traceMeasurements, out temp), "fourPointsEventLoss", Unit.dB.ToString(), temp);
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerLsaOrl(traceMeasurements, out temp), "abLsaOrl", Unit.Decibel.ToString(), temp);
+            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerLsaOrl(traceMeasurements, out temp), "abLsaOrl", Unit.dB.ToString(), temp);
 
-            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerMaxReflectance(traceMeasurements, out temp), "maxReflectance", Unit.Decibel.ToString(), temp);
+            this.AddResultElement(markerDetailsNode, ResultsData.GetMarkerMaxReflectance(traceMeasurements, out temp), "maxReflectance", Unit.dB.ToString(), temp);
         }
 
         /// <summary>
@@ -812,7 +812,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
                 this.AddResultElement(macrobendDetailsNode, ResultsData.GetPositionResult(macrobendEvent), "position", Ralsanex.Mxp.Module.Common.Summary.Services.GetDistanceUnit(this.Metadata.DistanceUnit).ToString());
 
-                this.AddResultElement(macrobendDetailsNode, ResultsData.GetDeltaLossResult(macrobendEvent), "deltaLoss", Unit.Decibel.ToString());
+                this.AddResultElement(macrobendDetailsNode, ResultsData.GetDeltaLossResult(macrobendEvent), "deltaLoss", Unit.dB.ToString());
             }
         }
 
@@ -881,7 +881,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             if (thresholdApplicability)
             {
-                this.AddParameterElement(testParamOpmNode, this.GetMinPowerThreshold(pmMeasure.Thresholds, pmMeasure.Measures[0].Wavelength), "minAbsolutePowerThreshold", Unit.DecibelMilliwatt.ToString());
+                this.AddParameterElement(testParamOpmNode, this.GetMinPowerThreshold(pmMeasure.Thresholds, pmMeasure.Measures[0].Wavelength), "minAbsolutePowerThreshold", Unit.dBm.ToString());
             }
 
             // Max Absolute Power
@@ -901,7 +901,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             if (thresholdApplicability)
             {
-                this.AddParameterElement(testParamOpmNode, this.GetMaxPowerThreshold(pmMeasure.Thresholds, pmMeasure.Measures[0].Wavelength), "maxAbsolutePowerThreshold", Unit.DecibelMilliwatt.ToString());
+                this.AddParameterElement(testParamOpmNode, this.GetMaxPowerThreshold(pmMeasure.Thresholds, pmMeasure.Measures[0].Wavelength), "maxAbsolutePowerThreshold", Unit.dBm.ToString());
             }
         }
 
@@ -955,7 +955,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         protected void BuildOpmResult(XmlNode testVariableResultNode, PMMeasure opm)
         {
             // Set the wavelength 
-            this.AddResultElement(testVariableResultNode, Ralsanex.Mxp.Module.Common.Summary.Services.GetFormattedWavelength(opm.Measures[0].Wavelength), "wavelength", Unit.Nanometer.ToString());
+            this.AddResultElement(testVariableResultNode, Ralsanex.Mxp.Module.Common.Summary.Services.GetFormattedWavelength(opm.Measures[0].Wavelength), "wavelength", Unit.nm.ToString());
 
             // Min Absolute Power
             bool thresholdApplicability = false;
@@ -976,7 +976,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             if (thresholdApplicability)
             {
-                this.AddResultElement(testVariableResultNode, this.GetMinPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "minPowerThreshold", Unit.DecibelMilliwatt.ToString());
+                this.AddResultElement(testVariableResultNode, this.GetMinPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "minPowerThreshold", Unit.dBm.ToString());
             }
 
             // Max Absolute Power
@@ -996,14 +996,14 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             if (thresholdApplicability)
             {
-                this.AddResultElement(testVariableResultNode, this.GetMaxPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "maxPowerThreshold", Unit.DecibelMilliwatt.ToString());
+                this.AddResultElement(testVariableResultNode, this.GetMaxPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "maxPowerThreshold", Unit.dBm.ToString());
             }
 
             this.AddResultElement(testVariableResultNode, ResultsData.GetPonName(opm), "ponName");
 
             // The display value is empty for infinite or NaN power, while the report value always
             // formats the power, which can give "Low" or "High".
-            this.AddResultElement(testVariableResultNode, this.GetFormattedPower(opm), "powerAbsolute", Unit.DecibelMilliwatt.ToString(), this.GetFormattedPowerForReport(opm));
+            this.AddResultElement(testVariableResultNode, this.GetFormattedPower(opm), "powerAbsolute", Unit.dBm.ToString(), this.GetFormattedPowerForReport(opm));
 
             this.AddResultElement(testVariableResultNode, GetPowerStatus(opm), "powerAbsoluteStatus");
         }

@@ -89,7 +89,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 			string unit = scaledUnit.ToString();
 			// Only microseconds need a special symbol. Every other unit uses its enum name as the
 			// label.
-			return (scaledUnit == Unit.Microsecond) ? "μs" : unit;
+			return (scaledUnit == Unit.us) ? "μs" : unit;
 		}
 
 		/// <summary>

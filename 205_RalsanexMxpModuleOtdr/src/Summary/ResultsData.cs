@@ -224,7 +224,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
         internal static string GetEventTypeAdded(PhysicalEvent physicalEvent)
         {
-            if (physicalEvent != null && (physicalEvent.Status & EventStatus.New) != 0)
+            if (physicalEvent != null && (physicalEvent.Status & EventStatus.Initial) != 0)
                 return "True";
             return "False";
         }
@@ -244,7 +244,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             foreach (var e in trace.EventTable)
             {
                 double evtLoss = Double.NaN;
-                EventStatus evtStatus = EventStatus.NoInfoAvailable;
+                EventStatus evtStatus = EventStatus.None;
                 if (e is PhysicalEvent)
                 {
                     evtLoss = (e as PhysicalEvent).Loss;
@@ -302,7 +302,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             foreach (var e in bidirTrace.EventTable)
             {
                 double evtLoss = Double.NaN;
-                EventStatus evtStatus = EventStatus.NoInfoAvailable;
+                EventStatus evtStatus = EventStatus.None;
                 if (e is BidirectionalPhysicalEvent)
                 {
                     evtLoss = (e as BidirectionalPhysicalEvent).Loss;
@@ -813,7 +813,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                 // The span length is converted from metres to kilometres, so the result is loss
                 // per kilometre; for example, 2.1 dB over 7000 m gives 0.3. A NaN length or loss
                 // yields NaN, which is filtered out below.
-                double averageLoss = spanLoss / Kernos.Convert.ToUnit(spanLength, Unit.Meter, Unit.Kilometre);
+                double averageLoss = spanLoss / Kernos.Convert.ToUnit(spanLength, Unit.m, Unit.km);
                 if (!Double.IsNaN(averageLoss))
                     return Services.FormatValue(OtdrFormatter.CurrentFormatter.FormatLoss(averageLoss));
             }

@@ -85,7 +85,7 @@ namespace Ralsanex.CalvaVel.App.Models {
                 StringBuilder stringBuilder = new StringBuilder();
                 foreach (double wl in Wavelengths) {
                     // Wavelengths are stored in metres and listed in nanometres.
-                    var w = $"{Convert.ToUnit(wl, Unit.Meters, Unit.nm)}, ";
+                    var w = $"{Convert.ToUnit(wl, Unit.m, Unit.nm)}, ";
                     stringBuilder.Append(w);
                 }
                 var formatted = stringBuilder.ToString().Trim();

@@ -17,7 +17,25 @@ public partial class OpticalTerminalPortDetailsPage
     public OpticalTerminalPortDetailsPage(OpticalTerminalPortDetailsViewModel vm)
     {
         BindingContext = _viewModel = vm;
+        // The drawer's start button asks the page, which starts the test on the port.
+        _viewModel.StartTestEventHandler = (_, _) =>
+        {
+            if (_viewModel.StartTestCommand.CanExecute(null))
+            {
+                _viewModel.StartTestCommand.Execute(null);
+            }
+        };
         InitializeComponent();
+    }
+
+    /// <summary>The port's last result (its HRDs only, on a terminal port) and its route load when the page shows.</summary>
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+        if (_viewModel.LoadDetailsCommand.CanExecute(null))
+        {
+            _viewModel.LoadDetailsCommand.Execute(null);
+        }
     }
 
     private object LoadTestTypeRadioTemplate() => new RadioButtonTemplate().LoadDataTemplate();

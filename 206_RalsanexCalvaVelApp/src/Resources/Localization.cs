@@ -149,7 +149,7 @@ namespace Ralsanex.CalvaVel.App.Resources
         public static string MSG_NO_ROUTES_AVAILABLE => "No routes available";
         public static string MSG_NO_ROUTES_FOUND => "No routes found";
         public static string MSG_NO_TERMINALS_FOUND => "No terminals found";
-        public static string MSG_RD_HRD => "Rd hrd";
+        public static string MSG_RD_HRD => "RD-HRD";
         public static string MSG_REFERENCE_REFRESHED => "Reference refreshed";
         public static string MSG_REFRESH_REF => "Refresh ref";
         public static string MSG_ROUTE_DOESNT_EXISTS_ANYMORE => "Route doesnt exists anymore";

@@ -196,7 +196,7 @@ namespace Ralsanex.Olm.LinkReports
 		/// 	Gets the maximum distance before HRD.
 		/// </summary>
 		/// <value>The maximum distance before HRD.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumDistanceBeforeHrd
 		{
 			get { return maximumDistanceBeforeHrd; }
@@ -206,7 +206,7 @@ namespace Ralsanex.Olm.LinkReports
 		/// 	Gets the minimum distance before HRD.
 		/// </summary>
 		/// <value>The minimum distance before HRD.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumDistanceBeforeHrd
 		{
 			get { return minimumDistanceBeforeHrd; }
@@ -216,7 +216,7 @@ namespace Ralsanex.Olm.LinkReports
 		/// 	Gets the minimum distance after HRD.
 		/// </summary>
 		/// <value>The minimum distance after HRD.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumDistanceAfterHrd
 		{
 			get { return minimumDistanceAfterHrd; }
@@ -226,7 +226,7 @@ namespace Ralsanex.Olm.LinkReports
 		/// 	Gets the maximum distance after HRD.
 		/// </summary>
 		/// <value>The maximum distance after HRD.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MaximumDistanceAfterHrd
 		{
 			get { return maximumDistanceAfterHrd; }

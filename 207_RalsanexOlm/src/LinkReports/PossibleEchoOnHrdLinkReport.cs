@@ -77,7 +77,7 @@ namespace Ralsanex.Olm.LinkReports
             }
         }
 
-        [Unit(Unit.Metre)]
+        [Unit(Unit.m)]
         public double Distance { get { return this.distance; } }
     }
 }

@@ -97,25 +97,25 @@ namespace Ralsanex.Olm.LinkReports
         /// <summary>
         /// Values are in kilometres, per the Unit attribute.
         /// </summary>
-        [Ralsanex.Kernos.Unit(Unit.Kilometer)]
+        [Ralsanex.Kernos.Unit(Unit.km)]
         public double MaximumDistanceBeforeHrd
         {
             get { return maximumDistanceBeforeHrd; }
         }
 
-        [Ralsanex.Kernos.Unit(Unit.Kilometer)]
+        [Ralsanex.Kernos.Unit(Unit.km)]
         public double MinimumDistanceBeforeHrd
         {
             get { return minimumDistanceBeforeHrd; }
         }
 
-        [Ralsanex.Kernos.Unit(Unit.Kilometer)]
+        [Ralsanex.Kernos.Unit(Unit.km)]
         public double MinimumDistanceAfterHrd
         {
             get { return minimumDistanceAfterHrd; }
         }
 
-        [Ralsanex.Kernos.Unit(Unit.Kilometer)]
+        [Ralsanex.Kernos.Unit(Unit.km)]
         public double MaximumDistanceAfterHrd
         {
             get { return maximumDistanceAfterHrd; }

@@ -24,7 +24,7 @@ namespace Ralsanex.Olm.LinkReports
         {
         }
 
-        public ReceiveFiberTooShortLinkReport([Unit(Unit.Kilometer)] double minimumLengthForLink)
+        public ReceiveFiberTooShortLinkReport([Unit(Unit.km)] double minimumLengthForLink)
             : base()
         {
             this.minimumLengthForLink = minimumLengthForLink;
@@ -86,7 +86,7 @@ namespace Ralsanex.Olm.LinkReports
             get { return LinkReportType.Error; }
         }
 
-        [Ralsanex.Kernos.Unit(Unit.Kilometer)]
+        [Ralsanex.Kernos.Unit(Unit.km)]
         public double MinimumLengthForLink
         {
             get { return minimumLengthForLink; }

@@ -131,7 +131,7 @@ namespace Ralsanex.Olm.LinkReports
 
 		/// <summary>Gets and sets minimum launch fiber length.</summary>
 		/// <value>The minimum launch fiber length.</value>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double MinimumLaunchFiberLength
 		{
 			get { return this.minimumLaunchFiberLength; }

@@ -9,7 +9,7 @@ namespace OtdrSharp
     /// </summary>
     public enum MeasureStatus : long
     {
-        NoDrop = EventStatus.LossNotMeasurable,
+        NoDrop = EventStatus.Estimated,
         NotReflectanceValue = EventStatus.UnderEstimatedReflectance,
         NoReflectanceMeasure = EventStatus.Clipped,
     }

@@ -180,13 +180,13 @@ namespace Ralsanex.Olm.Settings
         /// <summary>
         /// A loop-back fiber (launch and receive in one) spans the launch fiber range.
         /// </summary>
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public virtual double MinimumLoopFiberLength
         {
             get { return MinimumLaunchFiberLength; }
         }
 
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public virtual double MaximumLoopFiberLength
         {
             get { return MaximumLaunchFiberLength; }

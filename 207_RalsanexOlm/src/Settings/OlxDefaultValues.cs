@@ -31,25 +31,25 @@ namespace Ralsanex.Olm.Settings
    
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MinimumLinkLoss
         {
             get { return 0; }
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MaximumLinkLoss
         {
             get { return 15; }
         }
 
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public override double MinimumLinkLength
         {
             get { return 0; }
         }
 
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public override double MaximumLinkLength
         {
             get { return 40000; }
@@ -59,7 +59,7 @@ namespace Ralsanex.Olm.Settings
         /// ORL is a positive dB figure. The default of 25 sits exactly at this minimum, so the
         /// default can never be lowered.
         /// </summary>
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MinimumLinkOrl
         {
             get
@@ -92,37 +92,37 @@ namespace Ralsanex.Olm.Settings
                 return 32;
 
         }
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MinimumConnectorReflectance
         {
             get { return -70; }
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MaximumConnectorReflectance
         {
             get { return -25; }
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MinimumConnectorLoss
         {
             get { return 0.30; }
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MaximumConnectorLoss
         {
             get { return 3; }
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MinimumSpliceLoss
         {
             get { return 0.20; }
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public override double MaximumSpliceLoss
         {
             get { return 3; }
@@ -162,30 +162,30 @@ namespace Ralsanex.Olm.Settings
         /// The 20 m minimum equals the constructor default, so that default sits at the lower edge
         /// of the range.
         /// </summary>
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public override double MinimumLaunchFiberLength
         {
             get { return 20; }
         }
 
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public override double MaximumLaunchFiberLength
         {
             get { return 5000; }
         }
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public override double MinimumReceiveFiberLength
         {
             get { return 20; }
         }
 
-        [Unit(Unit.M)]
+        [Unit(Unit.m)]
         public override double MaximumReceiveFiberLength
         {
             get { return 5000; }
         }
 
-        [Unit(Unit.DBM)]
+        [Unit(Unit.dBm)]
         public double PowerCheckerDefaultMaximumPower
         {
             get
@@ -194,7 +194,7 @@ namespace Ralsanex.Olm.Settings
             }
         }
 
-        [Unit(Unit.DBM)]
+        [Unit(Unit.dBm)]
         public double PowerCheckerMinimumPower
         {
             get
@@ -203,7 +203,7 @@ namespace Ralsanex.Olm.Settings
             }
         }
 
-        [Unit(Unit.DBM)]
+        [Unit(Unit.dBm)]
         public double PowerCheckerMaximumPower
         {
             get
@@ -211,24 +211,24 @@ namespace Ralsanex.Olm.Settings
                 return 30;
             }
         }
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public double PowerCheckerDefaultMinimumLoss
         {
             get { return 0; }
         }
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public double PowerCheckerDefaultMaximumLoss
         {
             get { return 2; }
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public double PowerCheckerMinimumLoss
         {
             get { return 0; }
         }
 
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public double PowerCheckerMaximumLoss
         {
             get { return 60; }

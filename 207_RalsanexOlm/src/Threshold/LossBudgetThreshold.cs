@@ -75,14 +75,14 @@ namespace Ralsanex.Olm.Threshold
 		}
 
 		#region Public Properties
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double Connector {
 			get { return connector; }
 			set { connector = value; }
 		}
 
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		[DataMember(IsRequired = false)]
 		public double Splice {
 			get { return splice; }
@@ -219,7 +219,7 @@ namespace Ralsanex.Olm.Threshold
 				}
 			}
 
-			[Unit(Unit.Decibel)]
+			[Unit(Unit.dB)]
 			[DataMember(IsRequired = false)]
 			public double Loss {
 				get { return loss; }

@@ -817,7 +817,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                     if (linkElement.Position > 0.0)
                     {
-                        if (double.IsNaN(measValue) || (physEvent.PhysicalEvent.Status & EventStatus.Hrd) == EventStatus.Hrd)
+                        if (double.IsNaN(measValue) || (physEvent.PhysicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective)
                         {
                             if (physEvent.MultiPulseData != null)
                             {
@@ -1514,7 +1514,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             this.LinkStartPosition = 0.0;
             foreach (BaseLinkElement element in this.Measure.LinkElements.GetLinkElementsEnumerator())
             {
-                if ((element.Status & LinkElementStatus.OTDR) == LinkElementStatus.OTDR)
+                if ((element.Status & LinkElementStatus.OtdrConnectorFail) == LinkElementStatus.OtdrConnectorFail)
                 {
                     double endPos = element.Position;
                     LinkElement le = element as LinkElement;
@@ -3317,7 +3317,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             // the end of loss monitoring becomes a positionless fault from there
                             // to its position.
                             bool isRtn = (reflectanceFault.LinkElement != null && (reflectanceFault.LinkElement.Status & LinkElementStatus.Fail) == LinkElementStatus.Fail) ||
-                                         ((reflectanceFault.LinkElement.Status & LinkElementStatus.Realign) == LinkElementStatus.Realign);
+                                         ((reflectanceFault.LinkElement.Status & LinkElementStatus.None) == LinkElementStatus.None);
                             isRtn = isRtn || (reflectanceFault.Position + reflectanceFault.LinkElement.PhysicalEvents[0].PositionTolerance >= this.endOfLossMonitoring - this.endOfLossMonitoringTolerance);
 
                             if (isRtn)
@@ -4038,7 +4038,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     MultiLinkElement ml = element as MultiLinkElement;
 
-                    if (ml != null && /* Splitter */ (ml.Status & LinkElementStatus.OTDR) != LinkElementStatus.OTDR /* but not OTDR */)
+                    if (ml != null && /* Splitter */ (ml.Status & LinkElementStatus.OtdrConnectorFail) != LinkElementStatus.OtdrConnectorFail /* but not OTDR */)
                     {
                         LinkElement match = this.FindMatchingSplitterOnRef(element, parentNode);
 

@@ -96,37 +96,37 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring {
 			}
 		}
 
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double RelativeToReferencePosition {
 			get { return relativeToReferencePosition; }
 			set { relativeToReferencePosition = value; }
 		}
 
-		[Unit(Unit.Meter | Unit.Squared)]
+		[Unit(Unit.m | Unit.Squared)]
 		public double InitialDelta {
 			get { return initialDelta; }
 			set { initialDelta = value; }
 		}
 
-		[Unit(Unit.Meter | Unit.Squared)]
+		[Unit(Unit.m | Unit.Squared)]
 		public double LastCompliantDelta {
 			get { return lastCompliantDelta; }
 			set { lastCompliantDelta = value; }
 		}
 
-		[Unit(Unit.Meter | Unit.Squared)]
+		[Unit(Unit.m | Unit.Squared)]
 		public double CurrentDelta {
 			get { return currentDelta; }
 			set { currentDelta = value; }
 		}
 
-		[Unit(Unit.Meter | Unit.Squared)]
+		[Unit(Unit.m | Unit.Squared)]
 		public double DeltaBeforeConflict {
 			get { return deltaBeforeConflict; }
 			set { deltaBeforeConflict = value; }
 		}
 
-		[Unit(Unit.Meter | Unit.Squared)]
+		[Unit(Unit.m | Unit.Squared)]
 		public double CurrentSnr {
 			get { return currentSnr; }
 			set { currentSnr = value; }

@@ -27,7 +27,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         }
 
         private double mergedDetectionThreshold = 1;
-        [Unit(Unit.DB)]
+        [Unit(Unit.dB)]
         public double MergedDetectionThreshold
         {
             get { return mergedDetectionThreshold; }
@@ -35,7 +35,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         }
 
         private double positionTolerance = 0.2;
-        [Unit(Unit.METER)]
+        [Unit(Unit.m)]
         public double PositionTolerance
         {
             get { return positionTolerance; }

@@ -16,35 +16,35 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         public string SplitterId { get { return splitterId; } set { splitterId = value; } }
 
         private double hrdcLossAverage;
-        [Unit(Unit.DecibelFixed)]
+        [Unit(Unit.dB)]
         public double HrdcLossAverage { get { return hrdcLossAverage; } set { hrdcLossAverage = value; } }
 
         private double hrdcLossStdDev;
-        [Unit(Unit.DecibelFixed)]
+        [Unit(Unit.dB)]
         public double HrdcLossStdDev { get { return hrdcLossStdDev; } set { hrdcLossStdDev = value; } }
 
         private double hrdcShortTermDeltaLossAverage;
-        [Unit(Unit.DecibelFixed)]
+        [Unit(Unit.dB)]
         public double HrdcShortTermDeltaLossAverage { get { return hrdcShortTermDeltaLossAverage; } set { hrdcShortTermDeltaLossAverage = value; } }
 
         private double hrdcShortTermDeltaLossStdDev;
-        [Unit(Unit.DecibelFixed)]
+        [Unit(Unit.dB)]
         public double HrdcShortTermDeltaLossStdDev { get { return hrdcShortTermDeltaLossStdDev; } set { hrdcShortTermDeltaLossStdDev = value; } }
 
         private double hrdcLongTermDeltaLossAverage;
-        [Unit(Unit.DecibelFixed)]
+        [Unit(Unit.dB)]
         public double HrdcLongTermDeltaLossAverage { get { return hrdcLongTermDeltaLossAverage; } set { hrdcLongTermDeltaLossAverage = value; } }
 
         private double hrdcLongTermDeltaLossStdDev;
-        [Unit(Unit.DecibelFixed)]
+        [Unit(Unit.dB)]
         public double HrdcLongTermDeltaLossStdDev { get { return hrdcLongTermDeltaLossStdDev; } set { hrdcLongTermDeltaLossStdDev = value; } }
 
         private double hrdcExcessLossAverage;
-        [Unit(Unit.DecibelFixed)]
+        [Unit(Unit.dB)]
         public double HrdcExcessLossAverage { get { return hrdcExcessLossAverage; } set { hrdcExcessLossAverage = value; } }
 
         private double hrdcExcessLossStdDev;
-        [Unit(Unit.DecibelFixed)]
+        [Unit(Unit.dB)]
         public double HrdcExcessLossStdDev { get { return hrdcExcessLossStdDev; } set { hrdcExcessLossStdDev = value; } }
 
         private int[] hrdcLossHistogramValues;

@@ -182,7 +182,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             for (int eventIndex = 0; eventIndex < trace.PhysicalEvents.Count; eventIndex++)
             {
                 PhysicalEvent physicalEvent = trace.PhysicalEvents[eventIndex];
-                if ((physicalEvent.Type == EventType.Reflection) && ((physicalEvent.Status & EventStatus.Saturation) != EventStatus.Saturation)
+                if ((physicalEvent.Type == EventType.Reflection) && ((physicalEvent.Status & EventStatus.Saturated) != EventStatus.Saturated)
                     && (physicalEvent.Position >= firstPointPositionToAnalyze))
                 {
                     if (physicalEvent.SubEvents.Count > 0)
@@ -232,7 +232,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             }
                         }
                     }
-                    else if ((physicalEvent.Type == EventType.Reflection) && ((physicalEvent.Status & EventStatus.Saturation) != EventStatus.Saturation))
+                    else if ((physicalEvent.Type == EventType.Reflection) && ((physicalEvent.Status & EventStatus.Saturated) != EventStatus.Saturated))
                     {
                         double currentWidth = MeasurePeakWidthOnRawData(physicalEvent.CursorAIndex, physicalEvent.CursorBIndex, 0.15);
 
@@ -761,7 +761,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 }
                                 if (newPhysicalEvent.PeakLevel > trace.FresnelSaturationLevel)
                                 {
-                                    newPhysicalEvent.Status |= EventStatus.Saturation;
+                                    newPhysicalEvent.Status |= EventStatus.Saturated;
                                 }
                                 newPhysicalEvent.CurveLevel = physicalEvent.CurveLevel;
                                 newPhysicalEvent.PeakReflectionToRbs = newPhysicalEvent.PeakLevel - 

@@ -110,7 +110,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     {
                         physicalEvent.RawDeviation.CumulativeLossAccuracy = ValueAccuracy.NotAvailable;
                     }
-                    if ((physicalEvent.PhysicalEvent.Status & EventStatus.AddedByUser) == EventStatus.AddedByUser)
+                    if ((physicalEvent.PhysicalEvent.Status & EventStatus.Added) == EventStatus.Added)
                     {
                         //Manually added events can have their reflectance set by the user
                         physicalEvent.RawDeviation.ReflectanceAccuracy = ValueAccuracy.UserDefined;
@@ -259,7 +259,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // Clears LinkEnd and ForcedH5J on every element before the link end is worked out
                 // again.
                 element.Status &=  ~LinkElementStatus.LinkEnd;
-                element.Status &= ~LinkElementStatus.ForcedH5J;
+                element.Status &= ~LinkElementStatus.None;
             }
         }
 
@@ -671,7 +671,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 foreach (OlmPhysicalEvent physicalEvent in element.PhysicalEvents)
                 {
                     if(physicalEvent.PhysicalEvent != null)
-                        physicalEvent.PhysicalEvent.Status = physicalEvent.PhysicalEvent.Status & ~(EventStatus.LinkEnd | EventStatus.EndOfFiber | EventStatus.OutOfFiberRangeLinkEnd);
+                        physicalEvent.PhysicalEvent.Status = physicalEvent.PhysicalEvent.Status & ~(EventStatus.SpanEnd | EventStatus.EndOfFiber | EventStatus.OutOfFiberRangeLinkEnd);
                 }
 
                 foreach (SubLinkElement subElem in element.SubLinkElements)
@@ -682,7 +682,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     foreach (OlmPhysicalEvent physicalEvent in subElem.PhysicalEvents)
                     {
                         if(physicalEvent.PhysicalEvent !=null)
-                            physicalEvent.PhysicalEvent.Status = physicalEvent.PhysicalEvent.Status & ~(EventStatus.LinkEnd | EventStatus.EndOfFiber | EventStatus.OutOfFiberRangeLinkEnd);
+                            physicalEvent.PhysicalEvent.Status = physicalEvent.PhysicalEvent.Status & ~(EventStatus.SpanEnd | EventStatus.EndOfFiber | EventStatus.OutOfFiberRangeLinkEnd);
                     }
                 }
             }

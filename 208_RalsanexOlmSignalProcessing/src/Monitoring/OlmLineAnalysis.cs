@@ -2684,7 +2684,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             for (int i = (olmMeasure.LinkElements.Count - 1); i >= 0; i--)
             {
                 bool isSwitchWithoutTam = ((olmMeasure.LinkElements[i].Type & LinkElementType.Switch) == LinkElementType.Switch);
-                bool isSwitchWithTam = ((olmMeasure.LinkElements[i].Status & LinkElementStatus.ClosedSwitchFromTam) == LinkElementStatus.ClosedSwitchFromTam);
+                bool isSwitchWithTam = ((olmMeasure.LinkElements[i].Status & LinkElementStatus.None) == LinkElementStatus.None);
 
                 if (isSwitchWithTam | isSwitchWithoutTam)
                 {
@@ -3064,7 +3064,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             OlmMeasurement olmMeasurement)
         {
             // If it's a user inserted element then add it via user inserted method.
-            if ((linkElementToInsert.Status & LinkElementStatus.UserInserted) != 0)
+            if ((linkElementToInsert.Status & LinkElementStatus.AddedByUser) != 0)
             {
                 // User-inserted elements are added as they stand and are not measured on the
                 // traces.
@@ -3085,7 +3085,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 ////// Bring down the event status to Normal
                 foreach (OlmPhysicalEvent oplEvent in returnElement.PhysicalEvents)
                 {
-                    oplEvent.PhysicalEvent.Status = EventStatus.Normal;
+                    oplEvent.PhysicalEvent.Status = EventStatus.None;
                     oplEvent.PhysicalEvent.Status |= EventStatus.ReassignedForTrace;
                 }
 
@@ -5146,7 +5146,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 {
                                     LinkElement temp = new LinkElement(element);
                                     temp.Type = LinkElementType.ClosedSwitchFromTam;
-                                    temp.Status = LinkElementStatus.Normal;
+                                    temp.Status = LinkElementStatus.None;
                                     temp.Position = subElement.Position;
                                     switches.Add(temp);
                                     found = true;
@@ -5161,7 +5161,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                             LinkElement temp2 = new LinkElement(element);
                             temp2.Type = LinkElementType.ClosedSwitchFromTam;
-                            temp2.Status = LinkElementStatus.Normal;
+                            temp2.Status = LinkElementStatus.None;
                             temp2.Position = element.SubLinkElements[element.SubLinkElements.Count - 1].Position;
                             switches.Add(temp2);
                             found = true;
@@ -5169,7 +5169,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         }
 
                         element.Type = LinkElementType.ClosedSwitchFromTam;
-                        element.Status = LinkElementStatus.Normal;
+                        element.Status = LinkElementStatus.None;
                         switches.Add(element);
                         found = true;
                         break;
@@ -5526,9 +5526,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                         fiber1.Status |= LinkElementStatus.LinkEnd;
                                     }
 
-                                    if ((fiber2.Status & LinkElementStatus.TapEOF) == LinkElementStatus.TapEOF)
+                                    if ((fiber2.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
                                     {
-                                        fiber1.Status |= LinkElementStatus.TapEOF;
+                                        fiber1.Status |= LinkElementStatus.EndOfFiber;
                                     }
 
                                     ////// Remove the deleted fiber link element
@@ -5630,7 +5630,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     {
                         // This assignment keeps only the Switch bits on the element status,
                         // changing the status while it is tested.
-                        if ((elementToCheck.Status = elementToCheck.Status & LinkElementStatus.Switch) == LinkElementStatus.SwitchClosedAlmostEOF)
+                        if ((elementToCheck.Status = elementToCheck.Status & LinkElementStatus.Switch) == LinkElementStatus.None)
                         {
                             return this.MatchSplitterForReturning(elementToCheck, collectionForReturningLE);
                         }
@@ -5638,7 +5638,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 }
                 else if (lastChance)
                 {
-                    if ((elementToCheck.Status = elementToCheck.Status & LinkElementStatus.Switch) == LinkElementStatus.SwitchClosedAlmostEOF)
+                    if ((elementToCheck.Status = elementToCheck.Status & LinkElementStatus.Switch) == LinkElementStatus.None)
                     {
                         return this.MatchSplitterForReturning(elementToCheck, collectionForReturningLE);
                     }

@@ -272,7 +272,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			{
 				// If two link elements are at the same position, we remove the last one
 				if (linkElements[i].Position == linkElements[i + 1].Position
-					|| linkElements[i + 1].Status.HasFlag(LinkElementStatus.AutoInserted)) // We want to remove the HRD that Link Engine inserts
+					|| linkElements[i + 1].Status.HasFlag(LinkElementStatus.AddedByUser)) // We want to remove the HRD that Link Engine inserts
 				{
 					if (linkElements[i].Type == LinkElementType.ClosingEvent)
 					{
@@ -343,7 +343,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			// Remove tags before processing
 			foreach (LinkElement item in measure.LinkElements)
 			{
-				item.Status &= ~LinkElementStatus.AddedRd;
+				item.Status &= ~LinkElementStatus.AddedByUser;
 			}
 
 			// Analyze link elements and add tag
@@ -352,7 +352,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				// We tag as new any ID-less link element
 				if (string.IsNullOrEmpty(item.ID))
 				{
-					item.Status |= LinkElementStatus.AddedRd;
+					item.Status |= LinkElementStatus.AddedByUser;
 				}
 			}
 		}
@@ -725,7 +725,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			{
 				bool contain = false;
 				LinkElement currentEvent = linkElementCollection[i];
-				if (!currentEvent.Status.HasFlag(LinkElementStatus.AddedRd))
+				if (!currentEvent.Status.HasFlag(LinkElementStatus.AddedByUser))
 				{
 					contain = true;
 				}
@@ -733,7 +733,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					foreach (SubLinkElement item in currentEvent.SubLinkElements)
 					{
-						if (!item.Status.HasFlag(LinkElementStatus.AddedRd))
+						if (!item.Status.HasFlag(LinkElementStatus.AddedByUser))
 						{
 							contain = true;
 							break;
@@ -802,7 +802,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			for (int i = index - 1; i >= 0; i--)
 			{
 				result = linkElementCollection[i];
-				if (!result.Status.HasFlag(LinkElementStatus.AddedRd))
+				if (!result.Status.HasFlag(LinkElementStatus.AddedByUser))
 				{
 					break;
 				}
@@ -831,12 +831,12 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					{
 						// A group is tagged new only when every sub-element is AddedRd. Elements
 						// with no sub-elements are skipped.
-						isGroupOfNew &= (subItem.Status.HasFlag(LinkElementStatus.AddedRd));
+						isGroupOfNew &= (subItem.Status.HasFlag(LinkElementStatus.AddedByUser));
 					}
 
 					if (isGroupOfNew)
 					{
-						item.Status |= LinkElementStatus.AddedRd;
+						item.Status |= LinkElementStatus.AddedByUser;
 					}
 				}
 			}
@@ -869,12 +869,12 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					foreach (OlmPhysicalEvent physicalEvent in linkElement.PhysicalEvents)
 					{
-						if (physicalEvent.PhysicalEvent.Status.HasFlag(EventStatus.UnexpectedUnderestimatedLoss))
+						if (physicalEvent.PhysicalEvent.Status.HasFlag(EventStatus.UnderEstimatedLoss))
 						{
 							physicalEvent.PhysicalEvent.ClearLoss();
 							// The flag is cleared together with the loss, so a later pass does not
 							// treat the event again.
-							physicalEvent.PhysicalEvent.Status &= ~EventStatus.UnexpectedUnderestimatedLoss;
+							physicalEvent.PhysicalEvent.Status &= ~EventStatus.UnderEstimatedLoss;
 						}
 					}
 				}

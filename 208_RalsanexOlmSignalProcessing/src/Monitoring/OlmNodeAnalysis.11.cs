@@ -322,7 +322,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         // Set the saturation flag
                         if (maxValue < saturationLimit)
                         {
-                            olmEvent.PhysicalEvent.Status &= ~(EventStatus.SATURATION);
+                            olmEvent.PhysicalEvent.Status &= ~(EventStatus.Saturated);
                             olmEvent.PhysicalEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
                         }
 
@@ -336,7 +336,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             // This is because the RBS computation requires the peak power of the reference satisfying the condition Peak power > RBS + MinSNR.
                             // In order to compute the appropiate TEF for taps when we compute the RBS (see the RBSCALC method) the samples found at the (TPOS-PulseWidth to TPOS+2*PulseWidth)
                             // shall NOT be saturated, because it will be impossible to compute the RBS at this specific position
-                            olmEvent.PhysicalEvent.Status |= EventStatus.SATURATION;
+                            olmEvent.PhysicalEvent.Status |= EventStatus.Saturated;
 
                             // Find the 5*log10(Enh1) event
                             foreach (AcquisitionData data in trace.TraceLocalErrors)
@@ -626,7 +626,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         olmEvent.PhysicalEvent.Reflectance = MultiPulseEventCharacterization.ComputeEventReflectance(olmEvent, multipulseAttribute, physicalFiberCharacteristics, true, true, out localIsTrustedResult);
                         if (localIsTrustedResult)
                         {
-                            olmEvent.PhysicalEvent.Status &= ~(EventStatus.SATURATION);
+                            olmEvent.PhysicalEvent.Status &= ~(EventStatus.Saturated);
                             olmEvent.PhysicalEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
                         }
                     }
@@ -791,7 +791,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             // The peak power might now be incorrect if the peak saturated again, so we recheck
                             if (Double.IsNaN(olmEvent.PhysicalEvent.Reflectance))
                             {
-                                olmEvent.PhysicalEvent.Status &= ~(EventStatus.SATURATION);
+                                olmEvent.PhysicalEvent.Status &= ~(EventStatus.Saturated);
                                 olmEvent.PhysicalEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
                             }
                         }

@@ -24,7 +24,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             var measure = AnalyseSwitchTraces(filteredTraces);
             LinkElement first = null;
 
-            var endOfTrees = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.EndOfTrees);
+            var endOfTrees = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.None);
             if (endOfTrees.LinkElement == null)
             {
                 // Sometimes the last event isn't detected by linkanalysis, let's go over the Link elements to find the last high loss element
@@ -346,7 +346,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     var presentEvent = baseLinkElement.PhysicalEvents.FindByWavelength(wavelength);//Get the respective event
                     // No break here, so the last flagged element on the baseline wins.
-                    if ((presentEvent.PhysicalEvent.Status & EventStatus.InjectionReference) == EventStatus.InjectionReference)
+                    if ((presentEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                     //I've found the reference event on the baseline
                     {
                         onBaseline = baseLinkElement;
@@ -407,7 +407,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 }
 
                 //Then we'll pick the respective event and set as Injection reference
-                inMeasure.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.InjectionReference;//We've ensured there's something, just set it up!
+                inMeasure.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.LaunchLevel;//We've ensured there's something, just set it up!
 
                 //From the injection reference event, that should now be present in the designated measure, 
                 //we'll duplicate its position on the linkreport and make it the linkstart
@@ -423,7 +423,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     if (baseLinkElement.Type == LinkElementType.InjectionSwitch)
                     {
                         //Found it!! We know that on an injection dynamic band, the last switch is the reference event to compute injection loss
-                        baseLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.InjectionReference;
+                        baseLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.LaunchLevel;
                         SetInjectionReferenceasLinkStart(measure, baseLinkElement);
                         validReference = true;
                         break;
@@ -437,12 +437,12 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     // sits on a single event.
                     if (BaseLinkElement.IsGroup(referenceEvent))
                     {
-                        ((LinkElement)referenceEvent).SubLinkElements[0].PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.InjectionReference;
+                        ((LinkElement)referenceEvent).SubLinkElements[0].PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.LaunchLevel;
                         SetInjectionReferenceasLinkStart(measure, ((LinkElement)referenceEvent).SubLinkElements[0]);
                     }
                     else
                     {
-                        measure.LinkElements[0].PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.InjectionReference;
+                        measure.LinkElements[0].PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.LaunchLevel;
                         SetInjectionReferenceasLinkStart(measure, measure.LinkElements[0]);
                     }
                 }
@@ -478,7 +478,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 foreach (var presentEvent in baseLinkElement.PhysicalEvents)
                 {
-                    if ((presentEvent.PhysicalEvent.Status & EventStatus.InjectionReference) == EventStatus.InjectionReference)
+                    if ((presentEvent.PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                     {
                         position = baseLinkElement.Position;
                     }
@@ -594,7 +594,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 insertedSubLinkElement.Hidden = false;
                 insertedSubLinkElement.LinkReports.Clear();
                 insertedSubLinkElement.Status = LinkElementStatus.None;
-                insertedSubLinkElement.Status = LinkElementStatus.InjectionReference;//This event will be the reference.
+                insertedSubLinkElement.Status = LinkElementStatus.None;//This event will be the reference.
 
                 if (insertedSubLinkElement.PreviousFiberSection == null)//It can only be the previous iirc, but let's be prepared
                 {
@@ -680,11 +680,11 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         insertedSubLinkElement.Status |= LinkElementStatus.BypassBackUp;
                     }
                     //Fix the status of the following event
-                    if ((tempEvent.SubLinkElements[selectedSubIndex].Status & LinkElementStatus.BypassMain) == LinkElementStatus.BypassMain)
+                    if ((tempEvent.SubLinkElements[selectedSubIndex].Status & LinkElementStatus.None) == LinkElementStatus.None)
                     {
                         var status = tempEvent.SubLinkElements[selectedSubIndex];
-                        status.Status &= ~LinkElementStatus.BypassMain;
-                        insertedSubLinkElement.Status |= LinkElementStatus.BypassMain;
+                        status.Status &= ~LinkElementStatus.None;
+                        insertedSubLinkElement.Status |= LinkElementStatus.None;
                     }
                 }
                 designatedBaseLinkElement = insertedSubLinkElement;
@@ -809,9 +809,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     break;
                 lastVisitedLinkElement = measure.LinkElements[i];
 
-                if ((lastVisitedLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status & EventStatus.InjectionReference) == EventStatus.InjectionReference ||
+                if ((lastVisitedLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel ||
                     (lastVisitedLinkElement.Status & LinkElementStatus.BypassBackUp) == LinkElementStatus.BypassBackUp ||
-                    (lastVisitedLinkElement.Status & LinkElementStatus.BypassMain) == LinkElementStatus.BypassMain ||
+                    (lastVisitedLinkElement.Status & LinkElementStatus.None) == LinkElementStatus.None ||
                     lastVisitedLinkElement.Type == LinkElementType.OpenEnd)
                 {
                     var referenceEvent = lastVisitedLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent;
@@ -831,7 +831,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 for (int j = 0; j < lastVisitedLinkElement.SubLinkElements.Count; j++)
                 {
                     SubLinkElement subElement = lastVisitedLinkElement.SubLinkElements[j];
-                    if ((subElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status & EventStatus.InjectionReference) == EventStatus.InjectionReference)
+                    if ((subElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
                     {
                         var referenceEvent = lastVisitedLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent;
                         var loss = referenceEvent.Loss;

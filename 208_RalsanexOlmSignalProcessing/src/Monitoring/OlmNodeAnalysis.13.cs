@@ -498,8 +498,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				unpluggedTap.Type = expectedSplitterElement.Type;
 				unpluggedTap.CustomElementName = expectedSplitterElement.CustomElementName;
 				unpluggedTap.SplitterRatio = expectedSplitterElement.SplitterRatio;
-				unpluggedTap.Status |= LinkElementStatus.RIDModified;
-				unpluggedTap.Status |= LinkElementStatus.ConnectivityModified;
+				unpluggedTap.Status |= LinkElementStatus.None;
+				unpluggedTap.Status |= LinkElementStatus.None;
 				unpluggedTap.Hidden = false;
 			}
 			else
@@ -513,8 +513,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				subLinkElement.Type = expectedSplitterElement.Type;
 				subLinkElement.CustomElementName = expectedSplitterElement.CustomElementName;
 				subLinkElement.SplitterRatio = expectedSplitterElement.SplitterRatio;
-				subLinkElement.Status |= LinkElementStatus.RIDModified;
-				subLinkElement.Status |= LinkElementStatus.Inserted;
+				subLinkElement.Status |= LinkElementStatus.None;
+				subLinkElement.Status |= LinkElementStatus.AddedByUser;
 				subLinkElement.Hidden = false;
 
 				if (subLinkElement.PreviousFiberSection == null)
@@ -565,18 +565,18 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				// has those flags cleared.
 				foreach (BaseLinkElement tmpElement in measure.LinkElements.GetLinkElementsEnumerator(false, true))							// Quit marking the connectivity and traffic as modified
 				{
-					tmpElement.Status &= ~LinkElementStatus.ConnectivityModified;
-					tmpElement.Status &= ~LinkElementStatus.TrafficModified;
+					tmpElement.Status &= ~LinkElementStatus.None;
+					tmpElement.Status &= ~LinkElementStatus.None;
 				}
 
-				subLinkElement.Status |= LinkElementStatus.ConnectivityModified;			// Mark the connectivity of the tap as modified, because originally, the last output tap did not exist
-				subLinkElement.Status |= LinkElementStatus.TrafficModified;
+				subLinkElement.Status |= LinkElementStatus.None;			// Mark the connectivity of the tap as modified, because originally, the last output tap did not exist
+				subLinkElement.Status |= LinkElementStatus.None;
 
 				// Add the sub-link 
 				linkEndElement.SubLinkElements.Add(subLinkElement);
 			}
 
-			linkEndElement.Status &= ~LinkElementStatus.ConnectivityModified;
+			linkEndElement.Status &= ~LinkElementStatus.None;
 		}
 
 		private static void IdentifyEndOfMonitoring(OlmMeasurement measure, double snr)
@@ -971,14 +971,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
 				baseElement.Type = expectedSplitter.Type;										// Identifies the new element
 				baseElement.SplitterRatio = expectedSplitter.SplitterRatio;
-				baseElement.Status |= LinkElementStatus.RIDModified;							// insure that this element is marked as modified (for ListView only)
+				baseElement.Status |= LinkElementStatus.None;							// insure that this element is marked as modified (for ListView only)
 				baseElement.CustomElementName = expectedSplitter.CustomElementName;
 				baseElement.ID = expectedSplitter.ID;
 				baseElement.Component = expectedSplitter.Component;
 				baseElement.TwoByNSplitter = expectedSplitter.TwoByNSplitter;
 				baseElement.Hidden = false;
 
-				detectedColoSplitter.Status |= LinkElementStatus.ConnectivityModified;			// Mark the connectivity as modified
+				detectedColoSplitter.Status |= LinkElementStatus.None;			// Mark the connectivity as modified
           }
           else
           {

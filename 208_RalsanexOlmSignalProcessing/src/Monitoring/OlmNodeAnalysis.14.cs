@@ -51,11 +51,11 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             if (injectionElement.SubLinkElements.Count > 0)
             {
                 SubLinkElement sublink = injectionElement.SubLinkElements.Last();
-                sublink.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.LengthModified;
+                sublink.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.Changed;
             }
             else
             {
-                injectionElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.LengthModified;
+                injectionElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.Changed;
             }
             return injectionElement;
         }
@@ -185,7 +185,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     bool isInjReflex = false;
                     foreach (OlmPhysicalEvent evtPair in elementToValidate.PhysicalEvents)
                     {
-                        if ((evtPair.PhysicalEvent.Status & EventStatus.LengthModified) == EventStatus.LengthModified)
+                        if ((evtPair.PhysicalEvent.Status & EventStatus.Changed) == EventStatus.Changed)
                         {
                             isInjReflex = true;
                         }
@@ -244,7 +244,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             double factorMeasureToMeters = 1.0;
             if (baseline != null)
             {
-                zeroPair = LinkElementCollectionTools.GetElementByStatus(baseline.LinkElements, LinkElementStatus.Zero);
+                zeroPair = LinkElementCollectionTools.GetElementByStatus(baseline.LinkElements, LinkElementStatus.None);
                 LinkElementCollection inputBaselineRd = GetAllRDWithID(baseline.LinkElements);
                 if (inputBaselineRd.Count > 0 && !double.IsNaN(inputBaselineRd[0].Position))
                 {
@@ -256,7 +256,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             }
             else
             {
-                zeroPair = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.Zero);
+                zeroPair = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.None);
             }
             if (zeroPair.LinkElement != null && !double.IsNaN(zeroPair.LinkElement.Position))
             {

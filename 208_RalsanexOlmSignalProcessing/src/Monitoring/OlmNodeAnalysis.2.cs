@@ -98,7 +98,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					// Leftover Temporary flags from an earlier pass would make old elements look
 					// new during matching.
-					e.Status &= ~LinkElementStatus.Temporary;
+					e.Status &= ~LinkElementStatus.None;
 				}
 			}
 			
@@ -341,11 +341,11 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     {
                         // Temporary baseline elements lose their LinkStart, LinkEnd and Tam flags,
                         // so they cannot act as link boundaries.
-                        if ((element.Status & LinkElementStatus.Temporary) == LinkElementStatus.Temporary)
+                        if ((element.Status & LinkElementStatus.None) == LinkElementStatus.None)
                         {
                             element.Status &= ~LinkElementStatus.LinkStart;
                             element.Status &= ~LinkElementStatus.LinkEnd;
-                            element.Status &= ~LinkElementStatus.Tam;
+                            element.Status &= ~LinkElementStatus.None;
                         }
                     }
 
@@ -361,7 +361,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					foreach (LinkElement element in measure.LinkElements)
 					{
-						element.Status &= ~LinkElementStatus.Temporary;
+						element.Status &= ~LinkElementStatus.None;
 					}
 
 					// In the Recover path, reference reflectors with an ID and installer-inserted
@@ -371,7 +371,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					LinkElement lastSavedElt = flatElements[0];
 					foreach (LinkElement element in flatElements)
 					{
-						bool isInstallerInserted = (element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.InstallerInserted) == EventStatus.InstallerInserted;
+						bool isInstallerInserted = (element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.Added) == EventStatus.Added;
 						if (!string.IsNullOrEmpty(element.ID) && element.Type == LinkElementType.Reflector || isInstallerInserted) 
 						{
                             List<string> ids = element.GetAllAssociatedIds();
@@ -564,7 +564,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			{
 				foreach (OlmPhysicalEvent oPE in gasket.PhysicalEvents)
 				{
-					if ((oPE.PhysicalEvent.Status & EventStatus.InstallerInserted) == EventStatus.InstallerInserted)
+					if ((oPE.PhysicalEvent.Status & EventStatus.Added) == EventStatus.Added)
 					{
 						savedLastInjElement = gasket;
 						break;
@@ -580,7 +580,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					if (subLink == savedLastInjElement)
 					{
-						element.Status |= LinkElementStatus.TestInjection;
+						element.Status |= LinkElementStatus.None;
 						break;
 					}
 				}
@@ -691,7 +691,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					if ((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
 					{
-						element.Status |= LinkElementStatus.Tam;
+						element.Status |= LinkElementStatus.None;
 					}
 				}
 			}
@@ -756,7 +756,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				{
 					OlmPhysicalEvent vEvent = vBase.PhysicalEvents.FindByWavelength(wavelength);
 					LinkElementPair pairG5Element = inputNulling.LinkElements.GetElementById(vBase.ID);
-					if (pairG5Element.LinkElement != null && vBase.Hrd == null && (vBase.Status & LinkElementStatus.Temporary) == LinkElementStatus.Temporary)
+					if (pairG5Element.LinkElement != null && vBase.Hrd == null && (vBase.Status & LinkElementStatus.None) == LinkElementStatus.None)
 					{
 						idsOfNewF1EventG5.Add(pairG5Element.LinkElement.ID);
 					}

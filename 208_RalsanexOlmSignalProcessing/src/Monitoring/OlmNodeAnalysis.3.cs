@@ -465,14 +465,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             LinkElement startOfMeasureElement = measure.LinkElements[0];
             // Assumes the list is not empty; the first element and every splitter must never raise
             // an end-of-fiber alarm.
-            startOfMeasureElement.Status |= LinkElementStatus.InhibitEndOfFiberAlarm;
+            startOfMeasureElement.Status |= LinkElementStatus.None;
 
             for (int i = 0; i < measure.LinkElements.Count; i++)
             {
                 LinkElement le = measure.LinkElements[i] as LinkElement;
                 if (le.Type == LinkElementType.Splitter)
                 {
-                    le.Status |= LinkElementStatus.InhibitEndOfFiberAlarm;
+                    le.Status |= LinkElementStatus.None;
                 }
 
             }
@@ -671,14 +671,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             //Setting the measure end point, from the first event found (OLM connector, usually).
             LinkElement startOfMeasureElement = measure.LinkElements[0];
-            startOfMeasureElement.Status |= LinkElementStatus.InhibitEndOfFiberAlarm;
+            startOfMeasureElement.Status |= LinkElementStatus.None;
 
             for (int i = 0; i < measure.LinkElements.Count; i++)
             {
                 LinkElement le = measure.LinkElements[i] as LinkElement;
                 if (le.Type == LinkElementType.Splitter)
                 {
-                    le.Status |= LinkElementStatus.InhibitEndOfFiberAlarm;
+                    le.Status |= LinkElementStatus.None;
                 }
 
             }
@@ -836,7 +836,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 SubLinkElement subEndOfF1 = (SubLinkElement)endOfF1.SubLinkElements[0];
                 // A first sub-element that is not a splitter or the OTDR, and not flagged as a
                 // noise or unrecoverable splice reject, also makes the accuracy Fine.
-                if (subEndOfF1.Type != LinkElementType.Splitter && subEndOfF1.Type != LinkElementType.Otdr && ((subEndOfF1.Status & LinkElementStatus.SpliceRejectNoise) != LinkElementStatus.SpliceRejectNoise && (subEndOfF1.Status & LinkElementStatus.SpliceRejectNotRecoverable) != LinkElementStatus.SpliceRejectNotRecoverable))
+                if (subEndOfF1.Type != LinkElementType.Splitter && subEndOfF1.Type != LinkElementType.Otdr && ((subEndOfF1.Status & LinkElementStatus.None) != LinkElementStatus.None && (subEndOfF1.Status & LinkElementStatus.None) != LinkElementStatus.None))
                 {
                     measureLinkResult1.LossAccuracy = ValueAccuracy.Fine; 
                 }      

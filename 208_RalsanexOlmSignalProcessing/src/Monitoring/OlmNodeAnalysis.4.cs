@@ -187,7 +187,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // from the reference is put back in its place.
                 linkElement.Type = LinkElementType.EquipmentOrFiber;
                 linkElement.SplitterRatio = 0;
-                linkElement.Status &= ~LinkElementStatus.WarningSaturatedSplitter;
+                linkElement.Status &= ~LinkElementStatus.None;
             }
 
              //replace all interesting link elements

@@ -124,7 +124,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                          measEl.SplitterRatio = refEl.SplitterRatio;
                          // PreserveElement is set so that later steps keep this splitter rather
                          // than treating it as an ordinary event.
-                         measEl.Status |= LinkElementStatus.PreserveElement;
+                         measEl.Status |= LinkElementStatus.None;
                      }
 
                      if (identifySwitches && refEl.Type == LinkElementType.Switch)
@@ -219,7 +219,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                              {
                                  measEl.Type = refLe.Type;
                                  measEl.SplitterRatio = refLe.SplitterRatio;
-                                 measEl.Status |= LinkElementStatus.PreserveElement;
+                                 measEl.Status |= LinkElementStatus.None;
                              }
 
                              if (identifySwitches && !matchJustWithSwitch && refLe.Type == LinkElementType.Switch)
@@ -246,7 +246,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
              // NaN means there is no cuttable tail. Any comparison with NaN is false, so without a
              // tail no element takes the insertion branch that depends on position past the tail.
              double cuttableTailStart = Double.NaN;
-             LinkElementPair cuttableTail = LinkElementCollectionTools.GetElementByStatus(currentMeasure.LinkElements, LinkElementStatus.AtCuttableTail);
+             LinkElementPair cuttableTail = LinkElementCollectionTools.GetElementByStatus(currentMeasure.LinkElements, LinkElementStatus.None);
              if (cuttableTail.LinkElement != null)
              {
                  cuttableTailStart = cuttableTail.LinkElement.Position;
@@ -366,7 +366,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                      leWithoutMatch.Type = LinkElementType.Connection;
                                      leWithoutMatch.SplitterRatio = 0;
                                      leWithoutMatch.CustomElementName = "";
-                                     leWithoutMatch.Status &= ~LinkElementStatus.PreserveElement;
+                                     leWithoutMatch.Status &= ~LinkElementStatus.None;
                                  }
                              }
 
@@ -389,7 +389,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                          // pointing flag, so later steps can tell them apart from
                                          // events that were detected.
                                          ope.PhysicalEvent.Status &= ~EventStatus.PointingMethodHasBeenUsed;
-                                         ope.PhysicalEvent.Status |= EventStatus.InsertedType3;
+                                         ope.PhysicalEvent.Status |= EventStatus.Added;
                                      }
                                  }
 
@@ -417,7 +417,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                      if (ope.PhysicalEvent.Type == EventType.Type3)
                                      {
                                          ope.PhysicalEvent.Status &= ~EventStatus.PointingMethodHasBeenUsed;
-                                         ope.PhysicalEvent.Status |= EventStatus.InsertedType3;
+                                         ope.PhysicalEvent.Status |= EventStatus.Added;
                                      }
                                  }
                              }
@@ -451,7 +451,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         {
             BaseLinkElement leOut;
             // Virtual elements are placed without being measured, since they have no trace data.
-            if ((linkElementToInsert.Status & LinkElementStatus.VirtualInserted) != 0)
+            if ((linkElementToInsert.Status & LinkElementStatus.AddedByUser) != 0)
             {
                 leOut = LinkAnalysis.InsertLinkElement(linkElementToInsert, -1, linkElements, null);
             }
@@ -472,7 +472,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         // The status is overwritten rather than OR-ed, so every earlier flag is
                         // dropped and only InsertedType1 remains.
                         ope.PhysicalEvent.Status = EventStatus.None;
-                        ope.PhysicalEvent.Status |= EventStatus.InsertedType1;
+                        ope.PhysicalEvent.Status |= EventStatus.Added;
                     }
 
                     foreach (OlmPhysicalEvent ope in ble.PhysicalEvents)
@@ -553,10 +553,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 if (IsOrContainsSplitter(le) && (f1IsOver == false))
                 {
                     f1IsOver = true;
-                    le.Status |= LinkElementStatus.AtCuttableTail;
+                    le.Status |= LinkElementStatus.None;
                 }
 
-                if (le.Type == LinkElementType.LineEnd || (le.Status & LinkElementStatus.EndOfF1) == LinkElementStatus.EndOfF1)
+                if (le.Type == LinkElementType.LineEnd || (le.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
                 {
                     if (!f1IsOver)
                     {
@@ -672,7 +672,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     bool isLast = true;
                     foreach (OlmPhysicalEvent ope in le.PhysicalEvents)
                     {
-                        bool neededEndingRbs = (ope.PhysicalEvent.Status & EventStatus.InsertedType1) == EventStatus.InsertedType1;
+                        bool neededEndingRbs = (ope.PhysicalEvent.Status & EventStatus.Added) == EventStatus.Added;
                         MultiPulseEventAttribute multiPulseAttr = ope.PhysicalEvent.Tag as MultiPulseEventAttribute;
                         RbsLsa previousRbsLsa = null;
                         if ((multiPulseAttr != null) && (multiPulseAttr.PreviousRbs != null))
@@ -877,7 +877,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                  // LossAdvisor rating
 
-                LinkElementPair splitterF1LastPair = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.LastF1Splitter);
+                LinkElementPair splitterF1LastPair = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.None);
                 LinkElement splitterF1Last = splitterF1LastPair.LinkElement as LinkElement;
 
                 advisorOnlyLengthF1 = splitterF1Last.Position;

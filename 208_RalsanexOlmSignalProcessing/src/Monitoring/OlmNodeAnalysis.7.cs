@@ -53,12 +53,12 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             linkElementPair.LinkElement.SplitterRatio = 0;
             // The element loses its link-start role, so a later edit can move the start to another
             // element.
-            linkElementPair.LinkElement.Status &= ~LinkElementStatus.Start;
+            linkElementPair.LinkElement.Status &= ~LinkElementStatus.LinkStart;
             foreach (OlmPhysicalEvent olmEvent in linkElementPair.LinkElement.PhysicalEvents)
             {
                 // Removes the injection-reference flag, so a reset element no longer serves as the
                 // multi-pulse reference.
-                olmEvent.PhysicalEvent.Status &= ~Otdr.EventStatus.MultiPulseRefEvent;
+                olmEvent.PhysicalEvent.Status &= ~Otdr.EventStatus.Initial;
             }
             // The pair holds the same object when the element is not inside a group; the group is
             // then retyped from its members after this member changed.
@@ -67,7 +67,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 GroupElementManager.UpdateGroupType(linkElementPair.GroupElement);
                 // Only the Start bit survives this mask; every other status bit on the group is
                 // cleared, unlike the single-bit clear applied to the element above.
-                linkElementPair.GroupElement.Status &= LinkElementStatus.Start;
+                linkElementPair.GroupElement.Status &= LinkElementStatus.LinkStart;
             }
 
         }
@@ -231,7 +231,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // ignored.
             foreach (BaseLinkElement element in linkElements.GetLinkElementsEnumerator(false))
             {
-                if ((element.Status & LinkElementStatus.Start) == LinkElementStatus.Start)
+                if ((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                 {
                     linkStart = element;
                     break;
@@ -450,7 +450,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // keeps are refilled afterwards.
                 SetRawDeviationsToZero(tempMeasure.LinkElements);
                 // Fetch end of fiber rd.
-                LinkElementPair LePair = LinkElementCollectionTools.GetElementByStatus(tempMeasure.LinkElements, LinkElementStatus.End);
+                LinkElementPair LePair = LinkElementCollectionTools.GetElementByStatus(tempMeasure.LinkElements, LinkElementStatus.LinkEnd);
                 // Assumes an element with End status exists; the lookup result is dereferenced
                 // without a check.
                 string endOfFiberId = LePair.LinkElement.ID;
@@ -581,7 +581,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             int lastSwitchId = GetLastSwitchIndex(measure.LinkElements);
             // Index 0 is excluded, so a switch at the very first position never counts as the
             // start. This flag blocks moving the injection reference to a TAM.
-            bool lastSwitchIsEnd = lastSwitchId > 0 && ((measure.LinkElements[lastSwitchId].Status & LinkElementStatus.Start) == LinkElementStatus.Start);
+            bool lastSwitchIsEnd = lastSwitchId > 0 && ((measure.LinkElements[lastSwitchId].Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart);
             foreach (LinkElement linkElement in measure.LinkElements)
             {
                 List<string> ids = new List<string>();
@@ -618,7 +618,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             RemoveInjectionReference(measure);
                             foreach (OlmPhysicalEvent olmEvent in linkElement.PhysicalEvents)
                             {
-                                olmEvent.PhysicalEvent.Status |= EventStatus.MultiPulseRefEvent;
+                                olmEvent.PhysicalEvent.Status |= EventStatus.Initial;
                             }
                             SetInjectionReferenceasLinkStart(measure, linkElement);
                         }
@@ -655,7 +655,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 foreach (OlmPhysicalEvent olmEvent in baseLinkElement.PhysicalEvents)
                 {
-                    olmEvent.PhysicalEvent.Status &= ~Otdr.EventStatus.MultiPulseRefEvent;
+                    olmEvent.PhysicalEvent.Status &= ~Otdr.EventStatus.Initial;
                 }
             }
         }
@@ -794,9 +794,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 if (olmEvent.PhysicalEvent.Type == Otdr.EventType.NewReference)
                 {
                     // Reseting the new reference status
-                    olmEvent.PhysicalEvent.Status &= ~Otdr.EventStatus.NewReference;
+                    olmEvent.PhysicalEvent.Status &= ~Otdr.EventStatus.Initial;
                     // Adding the missing reference status
-                    olmEvent.PhysicalEvent.Status |= Otdr.EventStatus.Reference;
+                    olmEvent.PhysicalEvent.Status |= Otdr.EventStatus.LaunchLevel;
                 }
             }
 
@@ -881,7 +881,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             SetRawDeviationsToZero(measure.LinkElements);
 
             // Fetch end of fiber rd.
-            LinkElementPair LePair = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.End);
+            LinkElementPair LePair = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.LinkEnd);
             string endOfFiberId = LePair.LinkElement.ID;
             // Fetch Tam
             string tamId = string.Empty;

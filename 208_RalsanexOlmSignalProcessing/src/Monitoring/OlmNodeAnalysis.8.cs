@@ -813,7 +813,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					{
 						oldSplitter.Type = LinkElementType.Reference;
 						oldSplitter.SplitterRatio = 0;
-						oldSplitter.Status &= ~LinkElementStatus.HRD;//removed HRD flag, for just leave the HRDT flag, this one should be kept only to re-insert the leter on the GUI save state
+						oldSplitter.Status &= ~LinkElementStatus.None;//removed HRD flag, for just leave the HRDT flag, this one should be kept only to re-insert the leter on the GUI save state
 					}
 					LinkElement linkElement = firstRd != null ? firstRd : (LinkElement)rds[0].Clone();
 
@@ -822,7 +822,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					linkElement.CustomElementName = savedSplitterElement.CustomElementName;
 					linkElement.ID = savedSplitterElement.ID;
 				
-					linkElement.Status |= LinkElementStatus.HRD;
+					linkElement.Status |= LinkElementStatus.None;
 					linkElement.Hrd = null; // It will be retrieved later
 					OlmFiberSection old = new OlmFiberSection();
 					// The section length is taken before the splitter is moved left below.
@@ -936,7 +936,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					if (olmPhysEvent != null)
 					{
 
-						olmPhysEvent.PhysicalEvent.Status &= ~EventStatus.NotMeasurable;
+						olmPhysEvent.PhysicalEvent.Status &= ~EventStatus.Estimated;
 						// Loss = (nominal on-reflectance − measured reflectance) / 2. Example:
 						// nominal −20 and measured −30 give 5 dB, and the total adds the injection
 						// loss.
@@ -948,7 +948,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 						// over Good accuracy.
 						if ((olmPhysEvent.PhysicalEvent.Status & EventStatus.LowQualityForReflectance) == EventStatus.LowQualityForReflectance)
 						{
-							olmPhysEvent.PhysicalEvent.Status |= EventStatus.NotMeasurable;
+							olmPhysEvent.PhysicalEvent.Status |= EventStatus.Estimated;
 							hrd.LossAccuracy = ValueAccuracy.Unknown;
 						}
 						else if ((olmPhysEvent.PhysicalEvent.Status & EventStatus.FatalError) == EventStatus.FatalError)

@@ -584,7 +584,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                     elem.Type = LinkElementType.ReflectanceDefinition;
                     elem.SplitterRatio = 0;
-                    elem.Status &= ~LinkElementStatus.HardwareSplitterLocation;
+                    elem.Status &= ~LinkElementStatus.None;
 
                     // We will remove this specific spliter input matching MMC from the baseline/monitoring hardware
                     // The idea is that the diagnostic function will monitor the RD s really desired rather than actual architecture.

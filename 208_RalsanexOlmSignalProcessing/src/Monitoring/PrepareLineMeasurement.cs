@@ -468,7 +468,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             }
                             // A port whose status has looseFix set keeps its own position. Every
                             // other port is moved to the coupler position.
-                            if ((links[0].Status & LinkElementStatus.looseFix) != LinkElementStatus.looseFix)
+                            if ((links[0].Status & LinkElementStatus.None) != LinkElementStatus.None)
                             {
                                 links[0].Position = mle.Position;
                             }

@@ -155,7 +155,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// <summary>
         ///     Positon estimated from events
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double ApproximativePosition
         {
             get { return approximativePosition; }
@@ -165,7 +165,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// <summary>
         ///     Output Position of the splitter measured
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MeasuredOutputPosition
         {
             get { return measuredOutputPosition; }
@@ -175,7 +175,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// <summary>
         ///     Property minimum Loss of the splitter
         /// </summary>
-        [Unit(Unit.DecibelABS)]
+        [Unit(Unit.dB)]
         public double MinimumLoss
         {
             get { return minimumLoss; }
@@ -185,7 +185,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// <summary>
         ///     Property maximum Loss of the splitter
         /// </summary>
-        [Unit(Unit.DecibelABS)]
+        [Unit(Unit.dB)]
         public double MaximumLoss
         {
             get { return maximumLoss; }
@@ -213,14 +213,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// <summary>
         ///     Property cumulated loss at splitter of the splitter
         /// </summary>
-        [Unit(Unit.DecibelABS)]
+        [Unit(Unit.dB)]
         public double MeasuredCumulativeLossReference
         {
             get { return measuredCumulativeLossReference; }
             set { measuredCumulativeLossReference = value; }
         }
 
-        [Unit(Unit.DecibelABS)]
+        [Unit(Unit.dB)]
         public double MeasuredApparentLoss
         {
             get { return measuredApparentLoss; }
@@ -230,7 +230,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// <summary>
         ///     Location in feed forward optical fiber of the splitter
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double MeasuredInputPositionFromRbs
         {
             get { return measuredInputPositionFromRbs; }

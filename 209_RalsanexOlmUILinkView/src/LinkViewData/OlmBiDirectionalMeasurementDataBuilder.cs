@@ -693,7 +693,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
                                     // Measure-file elements and return ELPs are always shown as
                                     // error-crossed, with no threshold check.
-                                    if ((derivedElementFromSubElement.Status & LinkElementStatus.IsMeasureFile) == LinkElementStatus.IsMeasureFile ||
+                                    if ((derivedElementFromSubElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart) ||
                                         derivedElementFromSubElement.Type == LinkElementType.ReturnElp)
                                     {
                                         olmLinkElement.Status = Status.HighThresholdErrorCrossed;
@@ -959,14 +959,14 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                         // ReflectanceMeasured flag.
                         if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement as LinkElement,
                                                 eachEvent.PhysicalEvent.Reflectance,
-                                                (eachEvent.PhysicalEvent.Status & EventStatus.ReflectanceMeasured) == EventStatus.ReflectanceMeasured) == MeasureState.HighThresholdError)
+                                                (eachEvent.PhysicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective) == MeasureState.HighThresholdError)
                         {
                             linkReflectanceStatus = MeasureState.HighThresholdError;
                             break;
                         }
                         else if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement as LinkElement,
                                                 eachEvent.PhysicalEvent.Reflectance,
-                                                (eachEvent.PhysicalEvent.Status & EventStatus.ReflectanceMeasured) == EventStatus.ReflectanceMeasured) == MeasureState.HighThresholdWarning &&
+                                                (eachEvent.PhysicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective) == MeasureState.HighThresholdWarning &&
                             linkReflectanceStatus == MeasureState.Undefined)
                         {
                             linkReflectanceStatus = MeasureState.HighThresholdWarning;
@@ -1038,7 +1038,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 if (elementLocation != ElementLocation.First)
                 {
                     // A StartElp that carries the IsReturnElp flag is placed as Last.
-                    if ((linkElement.Status & LinkElementStatus.IsReturnElp) == LinkElementStatus.IsReturnElp)
+                    if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureEnd)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureEnd))
                     {
                         olmLinkElement.ElementLocation = ElementLocation.Last;
                     }
@@ -1276,10 +1276,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         {
             // A formerly missing element that is also a return ELP or added gets both Monitor and
             // Constant, and later rules are skipped.
-            if ((linkElement.Status & LinkElementStatus.FormerMissingLinkElement) == LinkElementStatus.FormerMissingLinkElement)
+            if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.NewMonitoringEvent)) == (LinkElementStatus.NotOnLink | LinkElementStatus.NewMonitoringEvent))
             {
-                if ((linkElement.Status & LinkElementStatus.IsReturnElp) == LinkElementStatus.IsReturnElp ||
-                    (linkElement.Status & LinkElementStatus.IsAdded) == LinkElementStatus.IsAdded)
+                if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureEnd)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureEnd) ||
+                    (linkElement.Status & LinkElementStatus.AddedByUser) == LinkElementStatus.AddedByUser)
                 {
                     olmLinkElement.SpanInfo = SpanInfo.Monitor;
                     olmLinkElement.SpanInfo |= SpanInfo.Constant;
@@ -1287,16 +1287,16 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 }
             }
 
-            if ((linkElement.Status & LinkElementStatus.FormerMissingLinkElement) == LinkElementStatus.FormerMissingLinkElement)
+            if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.NewMonitoringEvent)) == (LinkElementStatus.NotOnLink | LinkElementStatus.NewMonitoringEvent))
             {
                 olmLinkElement.SpanInfo = SpanInfo.Monitor;
             }
-            else if ((linkElement.Status & LinkElementStatus.IsAdded) == LinkElementStatus.IsAdded)
+            else if ((linkElement.Status & LinkElementStatus.AddedByUser) == LinkElementStatus.AddedByUser)
             {
                 olmLinkElement.SpanInfo = SpanInfo.Constant;
             }
-            else if ((linkElement.Status & LinkElementStatus.ManualAdded) == LinkElementStatus.ManualAdded ||
-                    (linkElement.Status & LinkElementStatus.IsMeasureFile) == LinkElementStatus.IsMeasureFile)
+            else if ((linkElement.Status & LinkElementStatus.AddedByUser) == LinkElementStatus.AddedByUser ||
+                    (linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart))
             {
                 // Manually added or measure-file elements show Absent when the position is above
                 // 0, and Other when it is at 0 or below.
@@ -1309,7 +1309,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     olmLinkElement.SpanInfo = SpanInfo.Other;
                 }
             }
-            else if ((linkElement.Status & LinkElementStatus.IsReturnElp) == LinkElementStatus.IsReturnElp)
+            else if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureEnd)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureEnd))
             {
                 olmLinkElement.SpanInfo = SpanInfo.Absent;
             }
@@ -1340,7 +1340,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             if (olmLinkElement.IsSubElement)
             {
                 // Check if it is ExtendRef or ManualReturnSignalPeak
-                if ((linkElement.Status & LinkElementStatus.IsMeasureFile) == LinkElementStatus.IsMeasureFile ||
+                if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart) ||
                     linkElement.Type == LinkElementType.ReturnElp)
                 {
                     olmLinkElement.Status = Status.HighThresholdErrorCrossed;
@@ -1361,7 +1361,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             else
             {
                 // Check if it is ExtendRef or ManualReturnSignalPeak
-                if ((linkElement.Status & LinkElementStatus.IsMeasureFile) == LinkElementStatus.IsMeasureFile ||
+                if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart) ||
                     linkElement.Type == LinkElementType.ReturnElp)
                 {
                     olmLinkElement.Status = Status.HighThresholdErrorCrossed;

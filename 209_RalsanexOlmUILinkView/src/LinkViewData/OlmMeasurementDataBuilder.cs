@@ -731,7 +731,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
 									// Invalid elements and fiber sections are always shown as
 									// Passed and are never checked against thresholds.
-									if ((newLinkElement.Status & LinkElementStatus.Invalid) == LinkElementStatus.Invalid || (newLinkElement.Type == LinkElementType.FiberSection))
+									if ((newLinkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink) || (newLinkElement.Type == LinkElementType.FiberSection))
 									{
 										olmLinkElement.Status = Status.Passed;
 									}
@@ -1038,7 +1038,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				olmLinkElement.Type = ElementType.Connector;
 
 				// The Both status flag has priority over the location given by the caller.
-				if ((linkElement.Status & LinkElementStatus.Both) == LinkElementStatus.Both)
+				if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd))
 				{
 					olmLinkElement.ElementLocation = ElementLocation.Both;
 				}
@@ -1261,12 +1261,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		/// <param name="olmLinkElement">The olm link element.</param>
 		private void GetOlmLinkElementSpanInfo(LinkElement linkElement, OlmLinkElement olmLinkElement)
 		{
-			if ((linkElement.Status & LinkElementStatus.OutOfRangeTransmitter) == LinkElementStatus.OutOfRangeTransmitter)
+			if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.LoopStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.LoopStart))
 			{
 				// An element that is out of range at the transmitter and also at the receiver, or
 				// flagged Both, gets both the End and Start flags and no further checks run.
-				if ((linkElement.Status & LinkElementStatus.Both) == LinkElementStatus.Both
-                  || (linkElement.Status & LinkElementStatus.OutOfRangeReceiver) == LinkElementStatus.OutOfRangeReceiver)
+				if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)
+                  || (linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.LoopEnd)) == (LinkElementStatus.NotOnLink | LinkElementStatus.LoopEnd))
 				{
 					olmLinkElement.SpanInfo = SpanInfo.End;
 					olmLinkElement.SpanInfo |= SpanInfo.Start;
@@ -1274,16 +1274,16 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				}
 			}
 
-			if ((linkElement.Status & LinkElementStatus.OutOfRangeTransmitter) == LinkElementStatus.OutOfRangeTransmitter)
+			if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.LoopStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.LoopStart))
 			{
 				olmLinkElement.SpanInfo = SpanInfo.End;
 			}
-			else if ((linkElement.Status & LinkElementStatus.OutOfRangeReceiver) == LinkElementStatus.OutOfRangeReceiver)
+			else if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.LoopEnd)) == (LinkElementStatus.NotOnLink | LinkElementStatus.LoopEnd))
 			{
 				olmLinkElement.SpanInfo = SpanInfo.Start;
 			}
-			else if ((linkElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange
-                || (linkElement.Status & LinkElementStatus.Invalid) == LinkElementStatus.Invalid)
+			else if ((linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink
+                || (linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink))
 			{
 				// An out-of-range or invalid element is drawn across the whole span only when its
 				// position is above zero.
@@ -1296,7 +1296,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					olmLinkElement.SpanInfo = SpanInfo.None;
 				}
 			}
-			else if ((linkElement.Status & LinkElementStatus.Both) == LinkElementStatus.Both)
+			else if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd))
 			{
 				olmLinkElement.SpanInfo = SpanInfo.Both;
 			}
@@ -1326,7 +1326,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			{
 				// Invalid elements and fiber sections pass without a threshold check, the same
 				// rule as when building.
-				if ((linkElement.Status & LinkElementStatus.Invalid) == LinkElementStatus.Invalid || (linkElement.Type == LinkElementType.FiberSection))
+				if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink) || (linkElement.Type == LinkElementType.FiberSection))
 				{
 					olmLinkElement.Status = Status.Passed;
 				}
@@ -1341,7 +1341,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			}
 			else
 			{
-				if ((linkElement.Status & LinkElementStatus.Invalid) == LinkElementStatus.Invalid || (linkElement.Type == LinkElementType.FiberSection))
+				if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink) || (linkElement.Type == LinkElementType.FiberSection))
 				{
 					olmLinkElement.Status = Status.Passed;
 				}

@@ -234,7 +234,7 @@ namespace Ralsanex.Olts.Cidm.Olts
         {
             var cidm = new OltsMeasurement
             {
-                ApplicationDistanceUnit = Unit.Kilometer.ToString(),
+                ApplicationDistanceUnit = Unit.km.ToString(),
                 Key = measure.Key,
                 Hardware = new HardwareInformation
                 {

@@ -64,7 +64,7 @@ namespace Ralsanex.Oltsx.Detection
         /// <summary>
         /// Metres, not nanometres; the memory section converts to whole nanometres on write.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             get

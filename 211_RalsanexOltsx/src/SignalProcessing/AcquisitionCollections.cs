@@ -20,7 +20,7 @@ namespace Ralsanex.Oltsx.SignalProcessing
             this.source = new Source();
         }
 
-        [UnitAttribute(Unit.Nanometer)]
+        [UnitAttribute(Unit.nm)]
         public double Wavelength
         {
             get { return wavelength; }

@@ -215,11 +215,11 @@ namespace Ralsanex.Oltsx.SignalProcessing
             /// <param name="value">The value of the frequency provided as a double.</param>
             /// <param name="size">The size of the vector used to compute the mean on</param>
             /// <param name="samplingPeriod">The sampling period of the vectors of samples</param>
-            public Frequency([UnitAttribute(Unit.Frequency)] double value, int size, double samplingPeriod) { this.value = value; this.size = size;  this.samplingPeriod = samplingPeriod;  }
+            public Frequency([UnitAttribute(Unit.Hz)] double value, int size, double samplingPeriod) { this.value = value; this.size = size;  this.samplingPeriod = samplingPeriod;  }
             /// <summary>
             /// The value of the current instance.
             /// </summary>
-            [UnitAttribute(Unit.Frequency)]
+            [UnitAttribute(Unit.Hz)]
             public double Value { get { return value; } set { this.value = value; } }
 
             #region IComparable Members

@@ -10,7 +10,7 @@ namespace Ralsanex.Oltsx.Thresholds
   [CLSCompliant(false)]
   public class LengthMeterInfo : MeterInfo
   {
-    private Unit lengthUnit = Unit.KiloMeter;
+    private Unit lengthUnit = Unit.km;
 
     public LengthMeterInfo(Unit lengthUnit)
       : base(RowGroup.None)

@@ -29,8 +29,8 @@ namespace Ralsanex.Oltsx.Thresholds
 		private OltsFormatter formatter;
 		private PMFormatter pmFormatter;
         private OltsThresholdsCollection thresholdsColl;
-		private Unit distanceUnit = Unit.MicroMeter;
-		private Unit referenceUnit = Unit.DecibelMilliWatt;
+		private Unit distanceUnit = Unit.um;
+		private Unit referenceUnit = Unit.dBm;
         private bool averageAndWorstLossEnabled = false;
 		
 	    #endregion
@@ -90,14 +90,13 @@ namespace Ralsanex.Oltsx.Thresholds
 				// modules hand in). Any other unit throws and leaves the previous value in place.
 				switch (value)
 				{
-					case Unit.Kilometer:
-					case Unit.Mile:
-					case Unit.Kilofoot:
-					case Unit.MicroMeter:
-					case Unit.Inch:
-					case Unit.Meter:
-					case Unit.Feet:
-					case Unit.Yard:
+					case Unit.km:
+					case Unit.mi:
+					case Unit.kft:
+					case Unit.um:
+					case Unit.@in:
+					case Unit.m:
+					case Unit.ft:
 						break;
 					default:
 						throw new ArgumentException();
@@ -117,7 +116,7 @@ namespace Ralsanex.Oltsx.Thresholds
 			set
 			{
 				// Reference rows may be shown only in absolute power or in relative dB.
-				if (value != Unit.DecibelMilliWatt && value != Unit.DecibelsFull)
+				if (value != Unit.dBm && value != Unit.dB)
 					throw new ArgumentException();
 				referenceUnit = value;
 			}
@@ -329,7 +328,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						// decides whether the whole set is handled as loss (dB) or as absolute
 						// power.
 						pmMeasure.Measures.Sort();
-						if (pmMeasure.Measures[0].MeasurementUnit == Unit.DecibelsFull)
+						if (pmMeasure.Measures[0].MeasurementUnit == Unit.dB)
 						{
 							CreateManualLossAndReferenceRows(pmMeasure, measureResults, deep);
 						}
@@ -665,7 +664,7 @@ namespace Ralsanex.Oltsx.Thresholds
 								finalMarginVal = marginMinVal;
 							}
 							
-							reportResWvlFibre1.LinkLossMargin = new ValueResults(finalMarginVal, finalMarginVal, Unit.DecibelsFull);
+							reportResWvlFibre1.LinkLossMargin = new ValueResults(finalMarginVal, finalMarginVal, Unit.dB);
 							reportResWvlFibre1.LinkLossMargin.ValueText = this.formatter.FormatLoss(finalMarginVal, false);
 							// The margin is for information only and never carries a verdict of
 							// its own.
@@ -684,7 +683,7 @@ namespace Ralsanex.Oltsx.Thresholds
 								finalMarginVal = marginMinVal;
 							}
 
-							reportResWvlFibre2.LinkLossMargin = new ValueResults(finalMarginVal, finalMarginVal, Unit.DecibelsFull);
+							reportResWvlFibre2.LinkLossMargin = new ValueResults(finalMarginVal, finalMarginVal, Unit.dB);
 							reportResWvlFibre2.LinkLossMargin.ValueText = this.formatter.FormatLoss(finalMarginVal, false);
 							reportResWvlFibre2.LinkLossMargin.PassFail = PassFail.Unknown;
 						}
@@ -1771,10 +1770,10 @@ namespace Ralsanex.Oltsx.Thresholds
 				double minFail = double.NaN;
 				double maxFail = double.NaN;
 
-				ManualPowerMeterInfo info = new ManualPowerMeterInfo(OltsFormatter.FormatPowerValue(data.Power, pmMeasure.DetectorType, (data.MeasurementUnit == Unit.Decibel)));
+				ManualPowerMeterInfo info = new ManualPowerMeterInfo(OltsFormatter.FormatPowerValue(data.Power, pmMeasure.DetectorType, (data.MeasurementUnit == Unit.dB)));
 
 				// Forced to dBm, so the value and the limits below share a unit.
-				pmFormatter.PowerUnit = Unit.DecibelMilliWatt;
+				pmFormatter.PowerUnit = Unit.dBm;
 				// NaN and infinite readings (low or high) stay NaN instead of being formatted.
 				if (!double.IsNaN(data.Power.Value) && !double.IsInfinity(data.Power.Value))
 					dBmPower = ParsePowerValue(pmFormatter.FormatPower(data.Power, pmMeasure.DetectorType));
@@ -1918,7 +1917,7 @@ namespace Ralsanex.Oltsx.Thresholds
 					if (!double.IsNaN(data.ReferencePower.Value) && !double.IsInfinity(data.ReferencePower.Value))
 						dBmPower = double.Parse(pmFormatter.FormatPower(data.ReferencePower, pmMeasure.DetectorType, false));
 
-					ManualPowerMeterInfo refInfo = new ManualPowerMeterInfo(OltsFormatter.FormatPowerValue(data.ReferencePower, pmMeasure.DetectorType, (data.MeasurementUnit == Unit.Decibel)));
+					ManualPowerMeterInfo refInfo = new ManualPowerMeterInfo(OltsFormatter.FormatPowerValue(data.ReferencePower, pmMeasure.DetectorType, (data.MeasurementUnit == Unit.dB)));
 					refInfo.LimitValue = double.NaN;
 					refInfo.PassFail = PassFail.Unknown;
 					refInfo.Percent = 0;
@@ -2146,7 +2145,7 @@ namespace Ralsanex.Oltsx.Thresholds
 					measureResults.DateTime = fiber1.DateTime;
 
 					//Length
-					measureResults.Length = new ValueResults(formatter.NormalizeDistance(length), length, Unit.MicroMeter);
+					measureResults.Length = new ValueResults(formatter.NormalizeDistance(length), length, Unit.um);
 					measureResults.Length.ValueText = formatter.FormatDistance(measureResults.Length.Value, false);
 					// The closer-to side is reported only for a single fiber.
 					measureResults.MainUnitCloserTo = measureResults.IsDuplex ? PonUnitCloserTo.Unspecified : config.MainUnitCloserTo;
@@ -2250,13 +2249,13 @@ namespace Ralsanex.Oltsx.Thresholds
 							worstLoss = (abVal > baVal) ? abVal : baVal;
 					}
 
-					reportResultsWvl.LinkLoss = new ValueResults(formatter.NormalizeLoss(worstLoss), worstLoss, Unit.DecibelsFull);
+					reportResultsWvl.LinkLoss = new ValueResults(formatter.NormalizeLoss(worstLoss), worstLoss, Unit.dB);
 					reportResultsWvl.LinkLoss.ValueText = formatter.FormatLoss(reportResultsWvl.LinkLoss.Value, false, false);
 				}
 				else
 				{
                 	double linkLoss = (lossResult != null) ? lossResult.Loss : double.NaN;
-                	reportResultsWvl.LinkLoss = new ValueResults(formatter.NormalizeLoss(linkLoss), linkLoss, Unit.DecibelsFull);
+                	reportResultsWvl.LinkLoss = new ValueResults(formatter.NormalizeLoss(linkLoss), linkLoss, Unit.dB);
                 	reportResultsWvl.LinkLoss.ValueText = formatter.FormatLoss(reportResultsWvl.LinkLoss.Value, false, false);
 				}
 
@@ -2264,13 +2263,13 @@ namespace Ralsanex.Oltsx.Thresholds
 
                 if (invertABAndBALoss)
                 {
-				    reportResultsWvl.Loss.ABResults = new ValueResults(formatter.NormalizeLoss(baVal), baVal, Unit.DecibelsFull);
-				    reportResultsWvl.Loss.BAResults = new ValueResults(formatter.NormalizeLoss(abVal), abVal, Unit.DecibelsFull);
+				    reportResultsWvl.Loss.ABResults = new ValueResults(formatter.NormalizeLoss(baVal), baVal, Unit.dB);
+				    reportResultsWvl.Loss.BAResults = new ValueResults(formatter.NormalizeLoss(abVal), abVal, Unit.dB);
                 }
                 else
                 {
-				    reportResultsWvl.Loss.ABResults = new ValueResults(formatter.NormalizeLoss(abVal), abVal, Unit.DecibelsFull);
-				    reportResultsWvl.Loss.BAResults = new ValueResults(formatter.NormalizeLoss(baVal), baVal, Unit.DecibelsFull);
+				    reportResultsWvl.Loss.ABResults = new ValueResults(formatter.NormalizeLoss(abVal), abVal, Unit.dB);
+				    reportResultsWvl.Loss.BAResults = new ValueResults(formatter.NormalizeLoss(baVal), baVal, Unit.dB);
                 }
 
 				reportResultsWvl.Loss.ABResults.ValueText = formatter.FormatLoss(reportResultsWvl.Loss.ABResults.Value, false, false);
@@ -2280,7 +2279,7 @@ namespace Ralsanex.Oltsx.Thresholds
 			else
 			{
 				double linkLoss =  (lossResult != null) ? lossResult.Loss : double.NaN;
-				reportResultsWvl.LinkLoss = new ValueResults(formatter.NormalizeLoss(linkLoss), linkLoss, Unit.DecibelsFull);
+				reportResultsWvl.LinkLoss = new ValueResults(formatter.NormalizeLoss(linkLoss), linkLoss, Unit.dB);
 				reportResultsWvl.LinkLoss.ValueText = formatter.FormatLoss(reportResultsWvl.LinkLoss.Value, false, false);
 			}
 
@@ -2291,13 +2290,13 @@ namespace Ralsanex.Oltsx.Thresholds
 				double orl = (resAB != null) ? resAB.Orl : Double.NaN;
 				ValueAccuracy accuracy = (resAB != null) ? resAB.OrlAccuracy : ValueAccuracy.Ok;
 				Orl newOrl = new Orl(formatter.NormalizeOrl(orl), accuracy);
-				reportResultsWvl.Orl.ABResults = new ValueResults(newOrl.Value, accuracy, orl, Unit.DecibelsFull);
+				reportResultsWvl.Orl.ABResults = new ValueResults(newOrl.Value, accuracy, orl, Unit.dB);
 				reportResultsWvl.Orl.ABResults.ValueText = newOrl.ToString("G", OltsFormatter.CurrentFormatter.Orl);
 
 				orl = (resBA != null) ? resBA.Orl : Double.NaN;
 				accuracy = (resBA != null) ? resBA.OrlAccuracy : ValueAccuracy.Ok;
 				newOrl = new Orl(formatter.NormalizeOrl(orl), accuracy);
-				reportResultsWvl.Orl.BAResults = new ValueResults(newOrl.Value, accuracy, orl, Unit.DecibelsFull);
+				reportResultsWvl.Orl.BAResults = new ValueResults(newOrl.Value, accuracy, orl, Unit.dB);
 				reportResultsWvl.Orl.BAResults.ValueText = newOrl.ToString("G", OltsFormatter.CurrentFormatter.Orl);
 			}
 			return reportResultsWvl;
@@ -2322,14 +2321,14 @@ namespace Ralsanex.Oltsx.Thresholds
 				// printed one. NaN and infinities are kept as they are.
 				if (!(Double.IsNaN(orlVal) || Double.IsInfinity(orlVal))) orlVal = Double.Parse(valTxt);
 
-				reportResultsWvl.ManualOrl = new ValueResults(orlVal, res.OrlAccuracy, res.Orl, Unit.DecibelsFull);
+				reportResultsWvl.ManualOrl = new ValueResults(orlVal, res.OrlAccuracy, res.Orl, Unit.dB);
 				reportResultsWvl.ManualOrl.ValueText = valTxt;
 
 				valTxt = testing.FormatPower(res.OrlSensitivity, false);
 				sensitivity = res.OrlSensitivity;
 				if (!(Double.IsNaN(sensitivity) || Double.IsInfinity(sensitivity))) sensitivity = Double.Parse(valTxt);
 
-				reportResultsWvl.ManualOrlSensitivity = new ValueResults(sensitivity, res.OrlSensitivity, Unit.DecibelMilliWatt);
+				reportResultsWvl.ManualOrlSensitivity = new ValueResults(sensitivity, res.OrlSensitivity, Unit.dBm);
 				reportResultsWvl.ManualOrlSensitivity.ValueText = valTxt;
 				reportResultsWvl.ManualOrlSensitivity.PassFail = PassFail.Unknown;
 
@@ -2359,7 +2358,7 @@ namespace Ralsanex.Oltsx.Thresholds
 				// loss.
 				if (pmMeasure.Measures[0].MeasurementMode == PMMeasurementMode.Dbm)
 				{
-					pmFormatter.PowerUnit = Unit.DecibelMilliWatt;
+					pmFormatter.PowerUnit = Unit.dBm;
 
 					double dBmPower = double.NaN;
 					foreach (PMMeasureData data in pmMeasure.Measures)
@@ -2371,7 +2370,7 @@ namespace Ralsanex.Oltsx.Thresholds
 						tempValue = pmFormatter.FormatPower(data.Power, pmMeasure.DetectorType, false);
 						if (!(double.IsNaN(dBmPower) || double.IsInfinity(dBmPower))) dBmPower = ParsePowerValue(tempValue);
 
-						reportResultsWvl.ManualPower = new ValueResults(dBmPower, data.Power.Value, Unit.Decibels);
+						reportResultsWvl.ManualPower = new ValueResults(dBmPower, data.Power.Value, Unit.dB);
 						reportResultsWvl.ManualPower.ValueText = tempValue;
 						
 						fiberResults.Wavelengths.Add(reportResultsWvl);
@@ -2392,14 +2391,14 @@ namespace Ralsanex.Oltsx.Thresholds
 						dBLoss = data.Power.Value;
 						if (!(double.IsNaN(dBLoss) || double.IsInfinity(dBLoss))) dBLoss = double.Parse(tempValue);
 
-						reportResultsWvl.ManualLoss = new ValueResults(dBLoss, data.Power.Value, Unit.Decibels);
+						reportResultsWvl.ManualLoss = new ValueResults(dBLoss, data.Power.Value, Unit.dB);
 						reportResultsWvl.ManualLoss.ValueText = tempValue;
 
 						tempValue = pmFormatter.FormatPower(data.ReferencePower, pmMeasure.DetectorType, false);
 						dBmPower = data.ReferencePower.Value;
 						if (!(double.IsNaN(dBmPower) || double.IsInfinity(dBmPower))) dBmPower = double.Parse(tempValue);
 
-						reportResultsWvl.ManualReference = new ValueResults(dBmPower, data.ReferencePower.Value, Unit.Decibels);
+						reportResultsWvl.ManualReference = new ValueResults(dBmPower, data.ReferencePower.Value, Unit.dB);
 						reportResultsWvl.ManualReference.ValueText = tempValue;
 						reportResultsWvl.ManualReference.PassFail = PassFail.Unknown;
 						
@@ -2552,19 +2551,19 @@ namespace Ralsanex.Oltsx.Thresholds
 					ReportResultsWavelength reportResultsWvl = new ReportResultsWavelength(fiberResults, wvl);
 
 					reportResultsWvl.Reference = new ValueBidirResults();
-					reportResultsWvl.Reference.ABResults = new ValueResults(abPower, abPower, Unit.DecibelMilliWatt);
+					reportResultsWvl.Reference.ABResults = new ValueResults(abPower, abPower, Unit.dBm);
 					reportResultsWvl.Reference.ABResults.ValueText = formatter.FormatPower(reportResultsWvl.Reference.ABResults.Value, false);
 
 					//The actual loss value computed for AB
 					reportResultsWvl.Loss = new ValueBidirResults();
-					reportResultsWvl.Loss.ABResults = new ValueResults(formatter.NormalizeLoss(abLoss), abLoss, Unit.DecibelsFull);
+					reportResultsWvl.Loss.ABResults = new ValueResults(formatter.NormalizeLoss(abLoss), abLoss, Unit.dB);
 					reportResultsWvl.Loss.ABResults.ValueText = formatter.FormatLoss(reportResultsWvl.Loss.ABResults.Value, false);
 
 					if(!Double.IsNaN(abLoss))
 					{
 						// A reference row is judged only if it can be shown: in dB, or in dBm when
 						// a power exists. The loss copies the reference verdict.
-						if(referenceUnit == Unit.DecibelsFull || !Double.IsNaN(abPower))
+						if(referenceUnit == Unit.dB || !Double.IsNaN(abPower))
 							reportResultsWvl.Reference.ABResults.PassFail = GetPassFail(reportResultsWvl.Loss.ABResults.Value, failMaxLoss, refMaxNegativeLoss);
 
 						reportResultsWvl.Loss.ABResults.PassFail = reportResultsWvl.Reference.ABResults.PassFail;
@@ -2572,16 +2571,16 @@ namespace Ralsanex.Oltsx.Thresholds
 
 					if (isBidir)
 					{
-						reportResultsWvl.Reference.BAResults = new ValueResults(baPower, baPower, Unit.DecibelMilliWatt);
+						reportResultsWvl.Reference.BAResults = new ValueResults(baPower, baPower, Unit.dBm);
 						reportResultsWvl.Reference.BAResults.ValueText = formatter.FormatPower(reportResultsWvl.Reference.BAResults.Value, false);
 
 						//The actual loss value computed for BA
-						reportResultsWvl.Loss.BAResults = new ValueResults(formatter.NormalizeLoss(baLoss), baLoss, Unit.DecibelsFull);
+						reportResultsWvl.Loss.BAResults = new ValueResults(formatter.NormalizeLoss(baLoss), baLoss, Unit.dB);
 						reportResultsWvl.Loss.BAResults.ValueText = formatter.FormatLoss(reportResultsWvl.Loss.BAResults.Value, false);
 
 						if (!Double.IsNaN(baLoss))
 						{
-							if(referenceUnit == Unit.DecibelsFull || !Double.IsNaN(baPower))
+							if(referenceUnit == Unit.dB || !Double.IsNaN(baPower))
 								reportResultsWvl.Reference.BAResults.PassFail = GetPassFail(reportResultsWvl.Loss.BAResults.Value, failMaxLoss, refMaxNegativeLoss);
 
 							reportResultsWvl.Loss.BAResults.PassFail = reportResultsWvl.Reference.BAResults.PassFail;
@@ -2594,7 +2593,7 @@ namespace Ralsanex.Oltsx.Thresholds
 					GetTcVerificationValues(measureAB.Reference, refBA, wvlUsed, wvlIndex, isDuplex, isDuplexBidir, out tcVerifAB, out tcVerifBA);						   
 
 					reportResultsWvl.TcVerif = new ValueBidirResults();
-					reportResultsWvl.TcVerif.ABResults = new ValueResults(formatter.NormalizeLoss(tcVerifAB), tcVerifAB, Unit.DecibelsFull);
+					reportResultsWvl.TcVerif.ABResults = new ValueResults(formatter.NormalizeLoss(tcVerifAB), tcVerifAB, Unit.dB);
 					reportResultsWvl.TcVerif.ABResults.ValueText = formatter.FormatLoss(reportResultsWvl.TcVerif.ABResults.Value, false);
 
 					if(!Double.IsNaN(reportResultsWvl.TcVerif.ABResults.Value))
@@ -2604,7 +2603,7 @@ namespace Ralsanex.Oltsx.Thresholds
 
 					if (isDuplexBidir)
 					{
-						reportResultsWvl.TcVerif.BAResults = new ValueResults(formatter.NormalizeLoss(tcVerifBA), tcVerifBA, Unit.DecibelsFull);
+						reportResultsWvl.TcVerif.BAResults = new ValueResults(formatter.NormalizeLoss(tcVerifBA), tcVerifBA, Unit.dB);
 						reportResultsWvl.TcVerif.BAResults.ValueText = formatter.FormatLoss(reportResultsWvl.TcVerif.BAResults.Value, false);
 
 						if(!Double.IsNaN(reportResultsWvl.TcVerif.BAResults.Value))
@@ -2630,7 +2629,7 @@ namespace Ralsanex.Oltsx.Thresholds
 		{
 			PMFormatter pmFormatter = PMFormatter.CurrentFormatter;
 
-			pmFormatter.PowerUnit = Unit.DecibelMilliWatt;
+			pmFormatter.PowerUnit = Unit.dBm;
 
 			BasicPMThreshold threshold = pmMeasure.Thresholds.Elements.FindByWavelength(wavelength);
 			powerMinFail = double.NaN;
@@ -3345,8 +3344,8 @@ namespace Ralsanex.Oltsx.Thresholds
         /// <param name="accuracy">The ORL accuracy.</param>
 		/// <param name="deep">Indicates if a deep validation is performed.</param>
 		/// <returns>The passfail.</returns>
-		public static PassFailResult GetOrlPassFailResult([UnitAttribute(Unit.DecibelsFull)] double orl, [UnitAttribute(Unit.DecibelsFull)] double positivePass,
-			 [UnitAttribute(Unit.DecibelsFull)] double sensivity, ValueAccuracy accuracy, bool deep)
+		public static PassFailResult GetOrlPassFailResult([UnitAttribute(Unit.dB)] double orl, [UnitAttribute(Unit.dB)] double positivePass,
+			 [UnitAttribute(Unit.dB)] double sensivity, ValueAccuracy accuracy, bool deep)
 		{
 			// Higher ORL is better. positivePass is the minimum to reach. An under-estimated
 			// reading below the limit cannot be trusted and is reported as UnderEstimated.
@@ -3408,7 +3407,7 @@ namespace Ralsanex.Oltsx.Thresholds
 		/// <param name="maxFail">the max fail value</param>
 		/// <param name="deep">indicates if a deep validation is performed</param>
 		/// <returns>the passfail</returns>
-		public static PassFailResult GetManualPowerPassFailResult([UnitAttribute(Unit.DecibelMilliWatt)] double value, [UnitAttribute(Unit.DecibelMilliWatt)] double minFail, [UnitAttribute(Unit.DecibelMilliWatt)] double maxFail, bool deep)
+		public static PassFailResult GetManualPowerPassFailResult([UnitAttribute(Unit.dBm)] double value, [UnitAttribute(Unit.dBm)] double minFail, [UnitAttribute(Unit.dBm)] double maxFail, bool deep)
 		{
 			PassFailResult result = new PassFailResult(maxFail);
 
@@ -3505,7 +3504,7 @@ namespace Ralsanex.Oltsx.Thresholds
 		/// <param name="maxFail">the max fail value</param>
 		/// <param name="deep">indicates if a deep validation is performed</param>
 		/// <returns>the passfail</returns>
-        public static PassFailResult GetManualLossPassFailResult([UnitAttribute(Unit.DecibelsFull)] double value, [UnitAttribute(Unit.DecibelsFull)] double maxFail, bool deep)
+        public static PassFailResult GetManualLossPassFailResult([UnitAttribute(Unit.dB)] double value, [UnitAttribute(Unit.dB)] double maxFail, bool deep)
 		{
 			PassFailResult result = new PassFailResult(maxFail);
 

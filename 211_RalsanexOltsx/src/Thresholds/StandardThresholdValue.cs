@@ -22,7 +22,7 @@ namespace Ralsanex.Oltsx.Thresholds
     /// base.
     /// </summary>
     public StandardThresholdValue(ValueKind kind, FiberTypes fiberTypes,
-      [Unit(Unit.NanoMeter)]int nominalWavelength, double fail)
+      [Unit(Unit.nm)]int nominalWavelength, double fail)
       : base(kind, fiberTypes, new Wavelength(nominalWavelength), fail)
     { }
 

@@ -102,7 +102,7 @@ namespace Ralsanex.Oltsx.Thresholds
         /// The value is represented in the units determined by
         /// the <paramref name="kind"/> parameter.
         /// </param>
-        public ThresholdValue(ValueKind kind, FiberTypes fiberTypes, [Unit(Unit.Nanometer)] double wavelength, double fail)
+        public ThresholdValue(ValueKind kind, FiberTypes fiberTypes, [Unit(Unit.nm)] double wavelength, double fail)
             : this(kind, fiberTypes, new Wavelength(wavelength), fail)
         {
         }
@@ -129,7 +129,7 @@ namespace Ralsanex.Oltsx.Thresholds
         /// The value is represented in the units determined by
         /// the <paramref name="kind"/> parameter.
         /// </param>
-        public ThresholdValue(ValueKind kind, FiberTypes fiberTypes, [Unit(Unit.NominalNanometer)] int nominalWavelength, double fail)
+        public ThresholdValue(ValueKind kind, FiberTypes fiberTypes, [Unit(Unit.nm)] int nominalWavelength, double fail)
             : this(kind, fiberTypes, new Wavelength(nominalWavelength), fail)
         {
         }

@@ -880,7 +880,7 @@ namespace Ralsanex.Otdr.Cidm
 
                 // Live power is converted from W to raw units before being formatted with its
                 // accuracy.
-                otdrMeasurement.Results.LivePowerValue = otdrFormatter.FormatPowerAbsolute(Ralsanex.Kernos.Convert.ToUnit(trace.LiveFiberPower, Unit.W, Unit.Raw), trace.LiveFiberPowerAccuracy, true, false);
+                otdrMeasurement.Results.LivePowerValue = otdrFormatter.FormatPowerAbsolute(Ralsanex.Kernos.Convert.ToUnit(trace.LiveFiberPower, Unit.W, Unit.W), trace.LiveFiberPowerAccuracy, true, false);
                 otdrMeasurement.Results.MaximumSpliceLoss = otdrFormatter.FormatInjectionLevel((trace.MaximumSpliceLoss));
 
                 // Events

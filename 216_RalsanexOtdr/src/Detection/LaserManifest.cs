@@ -88,7 +88,7 @@ namespace Ralsanex.Otdr.Detection
         #endregion
 
         #region Properties
-        [Unit(Kernos.Unit.NanoMeter)]
+        [Unit(Kernos.Unit.nm)]
         public double Wavelength
         {
             get
@@ -102,7 +102,7 @@ namespace Ralsanex.Otdr.Detection
             }
         }
 
-        [Unit(Kernos.Unit.Count)]
+        [Unit(Kernos.Unit.Ratio)]
         public int NominalWavelength
         {
             get

@@ -105,7 +105,7 @@ namespace Ralsanex.Otdr.PowerValue
         }
 
         [DataMember(IsRequired = false)]
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             get { return wavelength; }

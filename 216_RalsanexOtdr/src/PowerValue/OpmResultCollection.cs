@@ -140,7 +140,7 @@ namespace Ralsanex.Otdr.PowerValue
         /// </summary>
         /// <param name="wavelength">Wavelength (in meter) to find.</param>
         /// <returns>The element that has the specified wavelength; null ouptherwise.</returns>
-        public OpmResult FindByWavelength([Unit(Unit.Meter)] double wavelength)
+        public OpmResult FindByWavelength([Unit(Unit.m)] double wavelength)
         {
             return this.FindByWavelength(wavelength, false);
         }
@@ -151,7 +151,7 @@ namespace Ralsanex.Otdr.PowerValue
         /// <param name="wavelength">Wavelength (in meter) to find.</param>
         /// <param name="createIfNotFound">True to create a new wavelength result if the specified wavelength doesn't exist; false otherwise.</param>
         /// <returns>The element that has the specified wavelength; null ouptherwise.</returns>
-        public OpmResult FindByWavelength([Unit(Unit.Meter)] double wavelength, bool createIfNotFound)
+        public OpmResult FindByWavelength([Unit(Unit.m)] double wavelength, bool createIfNotFound)
         {
             foreach (OpmResult item in this.Items)
             {

@@ -107,7 +107,7 @@ namespace Ralsanex.Otdr.PowerValue
         /// <summary>
         /// Gets or sets the wavelength (in meter).
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         [DataMember(IsRequired = false)]
         public double Wavelength
         {

@@ -92,7 +92,7 @@ namespace Ralsanex.Otdr.PowerValue
 			/// </summary>
 			/// <param name="current">The current.</param>
 			/// <param name="correctionFactor">The correction factor.</param>
-			public LinearityCorrection([Unit(Unit.Ampere)] double current, double correctionFactor)
+			public LinearityCorrection([Unit(Unit.A)] double current, double correctionFactor)
 			{
 				this.current = current;
 				this.correctionFactor = correctionFactor;
@@ -106,7 +106,7 @@ namespace Ralsanex.Otdr.PowerValue
 			/// Gets the current.
 			/// </summary>
 			/// <value>The current.</value>
-			[Unit(Unit.Ampere)]
+			[Unit(Unit.A)]
 			public double Current
 			{
 				get { return current; }
@@ -392,7 +392,7 @@ namespace Ralsanex.Otdr.PowerValue
         /// Gets or sets the minimum power display.
         /// </summary>
         /// <value>The minimum power display.</value>
-        [Unit(Unit.Watt)]
+        [Unit(Unit.W)]
         public double MinimumPowerDisplay
         {
             get { return minimumPowerDisplay; }
@@ -407,7 +407,7 @@ namespace Ralsanex.Otdr.PowerValue
         /// Gets or sets the maximum power display.
         /// </summary>
         /// <value>The maximum power display.</value>
-        [Unit(Unit.Watt)]
+        [Unit(Unit.W)]
         public double MaximumPowerDisplay
         {
             get { return maximumPowerDisplay; }

@@ -527,10 +527,10 @@ namespace Ralsanex.Otdr.Threshold
             {
                 converted = new ThresholdValue();
                 converted.Applicable = this.SpanLength.Applicable;
-                converted.Fail = Ralsanex.Kernos.Convert.ToUnit(this.SpanLength.Fail, Unit.Meter, distanceUnit);
+                converted.Fail = Ralsanex.Kernos.Convert.ToUnit(this.SpanLength.Fail, Unit.m, distanceUnit);
             }
             double length = SpanValue(measure, trace => trace.SpansLength);
-            return Validate(converted, Ralsanex.Kernos.Convert.ToUnit(length, Unit.Meter, distanceUnit), decimals, true, out measurement, out threshold);
+            return Validate(converted, Ralsanex.Kernos.Convert.ToUnit(length, Unit.m, distanceUnit), decimals, true, out measurement, out threshold);
         }
 
         public MeasureState ValidateSpanOrl(Measure measure, int decimals)
@@ -576,11 +576,11 @@ namespace Ralsanex.Otdr.Threshold
             return this.ValidateConnectorLoss(measure, measuredEvent, includeSpanStart, includeSpanEnd, decimals, out measurement, out threshold);
         }
 
-        /// <summary>The loss (dB) of a reflective event against the connector loss threshold: over it fails; a span end left out of the loss is not tested.</summary>
+        /// <summary>The loss (dB) of a reflective event against the connector loss threshold: over it fails; another event, or a span end left out of the loss, is not tested.</summary>
         public MeasureState ValidateConnectorLoss(Measure measure, Event measuredEvent, bool includeSpanStart, bool includeSpanEnd, int decimals, out double measurement, out double threshold)
         {
             PhysicalEvent physicalEvent = measuredEvent as PhysicalEvent;
-            double loss = physicalEvent == null || IsExcludedSpanEnd(measure, physicalEvent, includeSpanStart, includeSpanEnd) ? double.NaN : physicalEvent.Loss;
+            double loss = physicalEvent == null || physicalEvent.Type != EventType.ReflectiveFault || IsExcludedSpanEnd(measure, physicalEvent, includeSpanStart, includeSpanEnd) ? double.NaN : physicalEvent.Loss;
             return Validate(this.ConnectorLoss, loss, decimals, true, out measurement, out threshold);
         }
 
@@ -590,11 +590,12 @@ namespace Ralsanex.Otdr.Threshold
             return this.ValidateSpliceLoss(measure, measuredEvent, includeSpanStart, includeSpanEnd, decimals, out measurement, out threshold);
         }
 
-        /// <summary>The loss (dB, a gain by its size) of a non-reflective event against the splice loss threshold: over it fails.</summary>
+        /// <summary>The loss (dB, a gain by its size) of a non-reflective or positive event against the splice loss threshold: over it fails; another event is not tested.</summary>
         public MeasureState ValidateSpliceLoss(Measure measure, Event measuredEvent, bool includeSpanStart, bool includeSpanEnd, int decimals, out double measurement, out double threshold)
         {
             PhysicalEvent physicalEvent = measuredEvent as PhysicalEvent;
-            double loss = physicalEvent == null || IsExcludedSpanEnd(measure, physicalEvent, includeSpanStart, includeSpanEnd) ? double.NaN : Math.Abs(physicalEvent.Loss);
+            bool splice = physicalEvent != null && (physicalEvent.Type == EventType.NonReflectiveFault || physicalEvent.Type == EventType.PositiveFault);
+            double loss = !splice || IsExcludedSpanEnd(measure, physicalEvent, includeSpanStart, includeSpanEnd) ? double.NaN : Math.Abs(physicalEvent.Loss);
             return Validate(this.SpliceLoss, loss, decimals, true, out measurement, out threshold);
         }
 

@@ -125,6 +125,8 @@ namespace Ralsanex.Otdr.Threshold
         public void ApplyAllFirstConnectorReflectance(bool applicable) { this.ApplyAll(item => item.FirstConnectorReflectance, applicable); }
         public void ApplyAllLastConnectorReflectance(bool applicable) { this.ApplyAll(item => item.LastConnectorReflectance, applicable); }
         public void ApplyAllSplitterReflectance(bool applicable) { this.ApplyAll(item => item.SplitterReflectance, applicable); }
+        // The iOLM catalog (139) turns the dynamic loss budget off when the test configuration defines the link.
+        public void ApplyAllDynamicLossBudget(bool applicable) { this.ApplyAll(item => item.DynamicLossBudget, applicable); }
 
         // The element thresholds of the iOLM plug-in (167): the loss of every splitter ratio, and the thresholds an
         // element name (a custom element) carries, turned on or off together.

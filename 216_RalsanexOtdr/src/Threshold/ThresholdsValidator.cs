@@ -53,13 +53,13 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="otdrThresholdsList">The thresholds list.</param>
         /// <param name="wavelength">The wavelength.</param>
-        public ThresholdsValidator(BasicThresholdCollection otdrThresholdsList, MacrobendThresholdCollection macrobendThresholdsList, [Unit(Unit.Meter)] double wavelength) : this(otdrThresholdsList, macrobendThresholdsList, wavelength, FiberTypes.None) { }
+        public ThresholdsValidator(BasicThresholdCollection otdrThresholdsList, MacrobendThresholdCollection macrobendThresholdsList, [Unit(Unit.m)] double wavelength) : this(otdrThresholdsList, macrobendThresholdsList, wavelength, FiberTypes.None) { }
 
         /// <summary>
         /// When the list is null or holds no entry for this wavelength and fiber type,
         /// otdrThreshold stays null and every validation returns None.
         /// </summary>
-        public ThresholdsValidator(BasicThresholdCollection otdrThresholdsList, MacrobendThresholdCollection macrobendThresholdsList, [Unit(Unit.Meter)] double wavelength, FiberTypes fiberTypes) {
+        public ThresholdsValidator(BasicThresholdCollection otdrThresholdsList, MacrobendThresholdCollection macrobendThresholdsList, [Unit(Unit.m)] double wavelength, FiberTypes fiberTypes) {
             this.otdrThresholdsList = otdrThresholdsList;
             this.macrobendThresholdsList = macrobendThresholdsList;
 
@@ -72,7 +72,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// The fiber type used for the lookup comes from the trace's first physical fiber. Without
         /// a trace it is FiberTypes.None.
         /// </summary>
-        public ThresholdsValidator(BasicThresholdCollection otdrThresholdsList, [Unit(Unit.Meter)] double wavelength, SinglePulseTrace trace) {
+        public ThresholdsValidator(BasicThresholdCollection otdrThresholdsList, [Unit(Unit.m)] double wavelength, SinglePulseTrace trace) {
             this.otdrThresholdsList = otdrThresholdsList;
             this.trace = trace;
 
@@ -89,7 +89,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// Only the A-to-B trace supplies the fiber type. A missing TraceAB falls back to
         /// FiberTypes.None.
         /// </summary>
-        public ThresholdsValidator(BasicThresholdCollection otdrThresholdsList, [Unit(Unit.Meter)] double wavelength, BidirectionalTrace trace) {
+        public ThresholdsValidator(BasicThresholdCollection otdrThresholdsList, [Unit(Unit.m)] double wavelength, BidirectionalTrace trace) {
             this.otdrThresholdsList = otdrThresholdsList;
             bidirTrace = trace;
 
@@ -169,15 +169,15 @@ namespace Ralsanex.Otdr.Threshold {
             get { return usedThresholdValues; }
         }
 
-        public MeasureState ValidateConnectorLoss([Unit(Unit.Decibel)] double loss) {
+        public MeasureState ValidateConnectorLoss([Unit(Unit.dB)] double loss) {
             return ValidateConnectorLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false), string.Empty);
         }
 
-        public MeasureState ValidateConnectorLoss([Unit(Unit.Decibel)] double loss, string thresholdName) {
+        public MeasureState ValidateConnectorLoss([Unit(Unit.dB)] double loss, string thresholdName) {
             return ValidateConnectorLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false), thresholdName);
         }
 
-        public MeasureState ValidateConnectorLoss([Unit(Unit.Decibel)] double loss, EventStatus eventStatus) {
+        public MeasureState ValidateConnectorLoss([Unit(Unit.dB)] double loss, EventStatus eventStatus) {
             // Coupler ports are not rated by the connector limit; they have their own coupler
             // validators.
             if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort) {
@@ -187,11 +187,11 @@ namespace Ralsanex.Otdr.Threshold {
             return ValidateConnectorLoss(OtdrFormatter.FormatLoss(loss, eventStatus, false), string.Empty);
         }
 
-        public MeasureState ValidateConnectorLoss([Unit(Unit.Decibel)] double loss, EventStatus eventStatus, string thresholdName) {
+        public MeasureState ValidateConnectorLoss([Unit(Unit.dB)] double loss, EventStatus eventStatus, string thresholdName) {
             return ValidateConnectorLoss(loss, eventStatus, thresholdName, 0d);
         }
 
-        public MeasureState ValidateConnectorLoss([Unit(Unit.Decibel)] double loss, EventStatus eventStatus, string thresholdName, double error) {
+        public MeasureState ValidateConnectorLoss([Unit(Unit.dB)] double loss, EventStatus eventStatus, string thresholdName, double error) {
             if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort) {
                 return MeasureState.None;
             }
@@ -309,7 +309,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="length">The length to validate.</param>
         /// <returns>The state associated to the length.</returns>
-        public MeasureState ValidateMaximumSpanLength([Unit(Unit.Meter)] double length) {
+        public MeasureState ValidateMaximumSpanLength([Unit(Unit.m)] double length) {
             return ValidateMaximumSpanLength(OtdrFormatter.FormatDistance(length, false));
         }
 
@@ -360,7 +360,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="length">The length to validate.</param>
         /// <returns>The state associated to the length.</returns>
-        public MeasureState ValidateMinimumSpanLength([Unit(Unit.Meter)] double length) {
+        public MeasureState ValidateMinimumSpanLength([Unit(Unit.m)] double length) {
             return ValidateMinimumSpanLength(OtdrFormatter.FormatDistance(length, false));
         }
 
@@ -412,7 +412,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// <param name="spanLoss">The span loss to validate.</param>
         /// <param name="underEstimated">True if loss accuracy is under estimated.</param>
         /// <returns>The state associated to the span loss.</returns>
-        public MeasureState ValidateSpanLoss([Unit(Unit.Meter)] double spanLoss, bool underEstimated) {
+        public MeasureState ValidateSpanLoss([Unit(Unit.m)] double spanLoss, bool underEstimated) {
             bool globalPassNotAllowed = false;
             return ValidateSpanLoss(OtdrFormatter.FormatLoss(spanLoss, underEstimated ? EventStatus.UnderEstimatedLoss : 0, false), ref globalPassNotAllowed);
         }
@@ -449,7 +449,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the loss.</returns>
-        public MeasureState ValidateMinimumSpanLoss([Unit(Unit.Decibel)] double loss) {
+        public MeasureState ValidateMinimumSpanLoss([Unit(Unit.dB)] double loss) {
             return ValidateMinimumSpanLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false));
         }
 
@@ -458,7 +458,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the loss.</returns>
-        public MeasureState ValidateMinimumSpanLoss([Unit(Unit.Decibel)] double loss, bool underEstimated) {
+        public MeasureState ValidateMinimumSpanLoss([Unit(Unit.dB)] double loss, bool underEstimated) {
             return ValidateMinimumSpanLoss(OtdrFormatter.FormatLoss(loss, underEstimated ? EventStatus.UnderEstimatedLoss : 0, false));
         }
 
@@ -511,7 +511,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the loss.</returns>
-        public MeasureState ValidateMaximumSpanLoss([Unit(Unit.Decibel)] double loss) {
+        public MeasureState ValidateMaximumSpanLoss([Unit(Unit.dB)] double loss) {
             return ValidateMaximumSpanLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false));
         }
 
@@ -520,7 +520,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the loss.</returns>
-        public MeasureState ValidateMaximumSpanLoss([Unit(Unit.Decibel)] double loss, bool underEstimated) {
+        public MeasureState ValidateMaximumSpanLoss([Unit(Unit.dB)] double loss, bool underEstimated) {
             return ValidateMaximumSpanLoss(OtdrFormatter.FormatLoss(loss, underEstimated ? EventStatus.UnderEstimatedLoss : 0, false));
         }
 
@@ -683,7 +683,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// <param name="reflectance">The reflectance to validate.</param>
         /// <param name="underEstimated">True if loss accuracy is under estimated.</param>
         /// <returns>The state associated to the reflectance.</returns>
-        public MeasureState ValidateReflectance([Unit(Unit.Decibel)] double reflectance, bool underEstimated) {
+        public MeasureState ValidateReflectance([Unit(Unit.dB)] double reflectance, bool underEstimated) {
             return ValidateReflectance(OtdrFormatter.FormatReflectance(reflectance, underEstimated, false), string.Empty);
         }
 
@@ -693,7 +693,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// <param name="reflectance">The reflectance to validate.</param>
         /// <param name="underEstimated">True if loss accuracy is under estimated.</param>
         /// <returns>The state associated to the reflectance.</returns>
-        public MeasureState ValidateReflectance([Unit(Unit.Decibel)] double reflectance, bool underEstimated, string thresholdName) {
+        public MeasureState ValidateReflectance([Unit(Unit.dB)] double reflectance, bool underEstimated, string thresholdName) {
             return ValidateReflectance(OtdrFormatter.FormatReflectance(reflectance, underEstimated, false), thresholdName);
         }
 
@@ -702,7 +702,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="reflectance">The reflectance to validate.</param>
         /// <returns>The state associated to the reflectance.</returns>
-        public MeasureState ValidateReflectance([Unit(Unit.Decibel)] double reflectance, EventStatus eventStatus) {
+        public MeasureState ValidateReflectance([Unit(Unit.dB)] double reflectance, EventStatus eventStatus) {
             if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort) {
                 return MeasureState.None;
             }
@@ -715,7 +715,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="reflectance">The reflectance to validate.</param>
         /// <returns>The state associated to the reflectance.</returns>
-        public MeasureState ValidateReflectance([Unit(Unit.Decibel)] double reflectance, EventStatus eventStatus, string thresholdName) {
+        public MeasureState ValidateReflectance([Unit(Unit.dB)] double reflectance, EventStatus eventStatus, string thresholdName) {
             if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort) {
                 return MeasureState.None;
             }
@@ -782,7 +782,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// <param name="reflectance">The reflectance to validate.</param>
         /// <param name="underEstimated">True if loss accuracy is under estimated.</param>
         /// <returns>The state associated to the reflectance.</returns>
-        public MeasureState ValidateSplitterReflectance([Unit(Unit.Decibel)] double reflectance, bool underEstimated) {
+        public MeasureState ValidateSplitterReflectance([Unit(Unit.dB)] double reflectance, bool underEstimated) {
             return ValidateSplitterReflectance(OtdrFormatter.FormatReflectance(reflectance, underEstimated, false), string.Empty);
         }
 
@@ -791,7 +791,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="reflectance">The reflectance to validate.</param>
         /// <returns>The state associated to the reflectance.</returns>
-        public MeasureState ValidateSplitterReflectance([Unit(Unit.Decibel)] double reflectance, EventStatus eventStatus) {
+        public MeasureState ValidateSplitterReflectance([Unit(Unit.dB)] double reflectance, EventStatus eventStatus) {
             return ValidateSplitterReflectance(OtdrFormatter.FormatReflectance(reflectance, eventStatus, false), string.Empty);
         }
 
@@ -836,7 +836,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// <param name="reflectance">The reflectance to validate.</param>
         /// <param name="underEstimated">True if loss accuracy is under estimated.</param>
         /// <returns>The state associated to the reflectance.</returns>
-        public MeasureState ValidateUnbalancedSplitterReflectance([Unit(Unit.Decibel)] double reflectance, bool underEstimated) {
+        public MeasureState ValidateUnbalancedSplitterReflectance([Unit(Unit.dB)] double reflectance, bool underEstimated) {
             return ValidateUnbalancedSplitterReflectance(OtdrFormatter.FormatReflectance(reflectance, underEstimated, false), string.Empty);
         }
 
@@ -880,7 +880,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="orl">The minimum ORL to validate.</param>
         /// <returns>The state associated to the minimum ORL.</returns>
-        public MeasureState ValidateSpanOrl([Unit(Unit.Decibel)] double orl) {
+        public MeasureState ValidateSpanOrl([Unit(Unit.dB)] double orl) {
             return ValidateSpanOrl(OtdrFormatter.FormatOrl(orl, false));
         }
 
@@ -947,7 +947,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the splice loss.</returns>
-        public MeasureState ValidateSpliceLoss([Unit(Unit.Decibel)] double loss) {
+        public MeasureState ValidateSpliceLoss([Unit(Unit.dB)] double loss) {
             return ValidateSpliceLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false), string.Empty);
         }
 
@@ -956,7 +956,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the splice loss.</returns>
-        public MeasureState ValidateSpliceLoss([Unit(Unit.Decibel)] double loss, string thresholdName) {
+        public MeasureState ValidateSpliceLoss([Unit(Unit.dB)] double loss, string thresholdName) {
             return ValidateSpliceLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false), thresholdName);
         }
 
@@ -965,7 +965,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the splice loss.</returns>
-        public MeasureState ValidateSpliceLoss([Unit(Unit.Decibel)] double loss, EventStatus eventStatus) {
+        public MeasureState ValidateSpliceLoss([Unit(Unit.dB)] double loss, EventStatus eventStatus) {
             if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort) {
                 return MeasureState.None;
             }
@@ -978,7 +978,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the splice loss.</returns>
-        public MeasureState ValidateSpliceLoss([Unit(Unit.Decibel)] double loss, EventStatus eventStatus, string thresholdName) {
+        public MeasureState ValidateSpliceLoss([Unit(Unit.dB)] double loss, EventStatus eventStatus, string thresholdName) {
             return ValidateSpliceLoss(loss, eventStatus, thresholdName, 0d);
         }
 
@@ -987,7 +987,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the splice loss.</returns>
-        public MeasureState ValidateSpliceLoss([Unit(Unit.Decibel)] double loss, EventStatus eventStatus, string thresholdName, double error) {
+        public MeasureState ValidateSpliceLoss([Unit(Unit.dB)] double loss, EventStatus eventStatus, string thresholdName, double error) {
             if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort) {
                 return MeasureState.None;
             }
@@ -1063,7 +1063,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the splitter loss.</returns>
-        public MeasureState ValidateSplitterLoss([Unit(Unit.Decibel)] double loss, int splitterRatio) {
+        public MeasureState ValidateSplitterLoss([Unit(Unit.dB)] double loss, int splitterRatio) {
             return ValidateSplitterLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false), splitterRatio, false, string.Empty);
         }
 
@@ -1072,7 +1072,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the splitter loss.</returns>
-        public MeasureState ValidateSplitterLoss([Unit(Unit.Decibel)] double loss, int splitterRatio, bool twoByNSplitter) {
+        public MeasureState ValidateSplitterLoss([Unit(Unit.dB)] double loss, int splitterRatio, bool twoByNSplitter) {
             return ValidateSplitterLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false), splitterRatio, twoByNSplitter, string.Empty);
         }
 
@@ -1081,7 +1081,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the splitter loss.</returns>
-        public MeasureState ValidateSplitterLoss([Unit(Unit.Decibel)] double loss, int splitterRatio, EventStatus eventStatus) {
+        public MeasureState ValidateSplitterLoss([Unit(Unit.dB)] double loss, int splitterRatio, EventStatus eventStatus) {
             return ValidateSplitterLoss(OtdrFormatter.FormatLoss(loss, eventStatus, false), splitterRatio, false, string.Empty);
         }
 
@@ -1229,7 +1229,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the switch loss.</returns>
-        public MeasureState ValidateSwitchLoss([Unit(Unit.Decibel)] double loss) {
+        public MeasureState ValidateSwitchLoss([Unit(Unit.dB)] double loss) {
             return ValidateSwitchLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false));
         }
 
@@ -1238,7 +1238,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the switch loss.</returns>
-        public MeasureState ValidateSwitchLoss([Unit(Unit.Decibel)] double loss, EventStatus eventStatus) {
+        public MeasureState ValidateSwitchLoss([Unit(Unit.dB)] double loss, EventStatus eventStatus) {
             return ValidateSwitchLoss(OtdrFormatter.FormatLoss(loss, eventStatus, false));
         }
 
@@ -1282,7 +1282,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the TAM loss.</returns>
-        public MeasureState ValidateTamLoss([Unit(Unit.Decibel)] double loss) {
+        public MeasureState ValidateTamLoss([Unit(Unit.dB)] double loss) {
             return ValidateTamLoss(OtdrFormatter.FormatLoss(loss, EventStatus.None, false));
         }
 
@@ -1291,7 +1291,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="loss">The loss to validate.</param>
         /// <returns>The state associated to the TAM loss.</returns>
-        public MeasureState ValidateTamLoss([Unit(Unit.Decibel)] double loss, EventStatus eventStatus) {
+        public MeasureState ValidateTamLoss([Unit(Unit.dB)] double loss, EventStatus eventStatus) {
             return ValidateTamLoss(OtdrFormatter.FormatLoss(loss, eventStatus, false));
         }
 
@@ -1729,7 +1729,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="spanLength">The span length to validate.</param>
         /// <returns>The state associated to the span length.</returns>
-        public MeasureState ValidateSpanLength([Unit(Unit.Meter)] double spanLength) {
+        public MeasureState ValidateSpanLength([Unit(Unit.m)] double spanLength) {
             bool globalPassNotAllowed = false;
             return ValidateSpanLength(OtdrFormatter.FormatDistance(spanLength, false), ref globalPassNotAllowed);
         }
@@ -2441,7 +2441,7 @@ namespace Ralsanex.Otdr.Threshold {
         /// </summary>
         /// <param name="reflectance">The reflectance to validate.</param>
         /// <returns>The state associated to the reflectance.</returns>
-        public MeasureState ValidateCouplerReflectance([Unit(Unit.Decibel)] double reflectance, bool underEstimated, string thresholdName) {
+        public MeasureState ValidateCouplerReflectance([Unit(Unit.dB)] double reflectance, bool underEstimated, string thresholdName) {
             return ValidateCouplerReflectance(OtdrFormatter.FormatReflectance(reflectance, underEstimated, false), thresholdName);
         }
 

@@ -16,16 +16,16 @@ namespace Ralsanex.Otdr.Value {
 		/// <summary>
 		/// Chaining sets accuracy to Normal, since a struct constructor must assign every field.
 		/// </summary>
-		public Distance([Unit(Unit.Meter)] double value) : this(value, ValueAccuracy.Normal) {
+		public Distance([Unit(Unit.m)] double value) : this(value, ValueAccuracy.Normal) {
 			this.value = value;
 		}
 
-		public Distance([Unit(Unit.Meter)] double value, ValueAccuracy accuracy) {
+		public Distance([Unit(Unit.m)] double value, ValueAccuracy accuracy) {
 			this.value = value;
 			this.accuracy = accuracy;
 		}
 
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Value {
 			get { return value; }
 			set { this.value = value; }
@@ -137,7 +137,7 @@ namespace Ralsanex.Otdr.Value {
 
 		[CLSCompliant(false)]
 		public string ToString(string format, IFormatProvider formatProvider, out Unit scaledUnit) {
-			return ToString(format, formatProvider, Unit.Unknown, out scaledUnit);
+			return ToString(format, formatProvider, Unit.None, out scaledUnit);
 		}
 
 		[CLSCompliant(false)]
@@ -167,7 +167,7 @@ namespace Ralsanex.Otdr.Value {
 			}
 
 			// Unknown means use the provider's display unit.
-			if (formatUnit == Unit.Unknown) {
+			if (formatUnit == Unit.None) {
 				formatUnit = distanceProvider.Unit;
 			}
 
@@ -181,7 +181,7 @@ namespace Ralsanex.Otdr.Value {
 					return InternalToStringScale(format, formatProvider, distanceProvider, formatUnit, out scaledUnit);
 
 				default:
-					double value = Convert.ToUnit(this.value, Unit.Meter, formatUnit);
+					double value = Convert.ToUnit(this.value, Unit.m, formatUnit);
 					scaledUnit = formatUnit;
 
 					// "N" with no count uses the provider's default decimal digits. That happens
@@ -216,9 +216,9 @@ namespace Ralsanex.Otdr.Value {
 							int currentMaximumDecimalDigits = Math.Max(autoFormatSignificantDigits.GetValueOrDefault(distanceProvider.AutoFormatSignificantDigits) - intDigit, 0);
 							//switch on the display unit
 							switch (formatUnit) {
-								case Unit.Kilometer:
-								case Unit.NauticalMile:
-								case Unit.Yard:
+								case Unit.km:
+								case Unit.kft:
+								case Unit.mi:
 									//the larger units add 3 decimal digits to keep the base unit resolution
 									int comparisonMaximumDecimalDigits;
 									if (maximumDecimalDigits.HasValue) {
@@ -235,8 +235,8 @@ namespace Ralsanex.Otdr.Value {
 									suffix = "N" + currentMaximumDecimalDigits.ToString(System.Globalization.CultureInfo.InvariantCulture);
 									break;
 
-								case Unit.Meter:
-								case Unit.Feet:
+								case Unit.m:
+								case Unit.ft:
 									//meter and feet do not need to add anymore decimal digits
 									comparisonMaximumDecimalDigits = maximumDecimalDigits.GetValueOrDefault(distanceProvider.MetersMaximumDecimalDigits);
 									if (currentMaximumDecimalDigits > comparisonMaximumDecimalDigits) {
@@ -285,33 +285,33 @@ namespace Ralsanex.Otdr.Value {
 
 		internal string InternalToStringScale(string format, IFormatProvider formatProvider, OtdrFormatter.DistanceFormatProvider distanceProvider, Unit formatUnit, out Unit scaledUnit) {
 			double currentValue;
-			if (formatUnit == Unit.Meter) {
+			if (formatUnit == Unit.m) {
 				//meter base unit scales up to kilometer
 				double rounds = Math.Round(Math.Abs(value));
 				// A value that rounds to exactly 1000 m is shown in kilometres, so 999.6 m prints
 				// as about 1 km instead of "1,000 m".
 				if (rounds == 1000) {
-					currentValue = Convert.ToUnit(this.value, Unit.Meter, Unit.Kilometer);
-					scaledUnit = Unit.Kilometer;
+					currentValue = Convert.ToUnit(this.value, Unit.m, Unit.km);
+					scaledUnit = Unit.km;
 				} else if (rounds >= 1000) {
-					currentValue = Convert.ToUnit(this.value, Unit.Meter, formatUnit, out scaledUnit);
+					currentValue = Convert.ToUnit(this.value, Unit.m, formatUnit, out scaledUnit);
 				} else {
 					currentValue = this.value;
-					scaledUnit = Unit.Meter;
+					scaledUnit = Unit.m;
 				}
-			} else if (formatUnit == Unit.Feet) {
+			} else if (formatUnit == Unit.ft) {
 				//feet base unit scales up to the larger unit
-				currentValue = Convert.ToUnit(this.value, Unit.Meter, formatUnit, out scaledUnit);
+				currentValue = Convert.ToUnit(this.value, Unit.m, formatUnit, out scaledUnit);
 				double rounds = Math.Round(Math.Abs(currentValue));
 				// A value that rounds to exactly 1000 ft is shown in nautical miles.
 				if (rounds == 1000) {
-					currentValue = Convert.ToUnit(this.value, Unit.Meter, Unit.NauticalMile);
-					scaledUnit = Unit.NauticalMile;
+					currentValue = Convert.ToUnit(this.value, Unit.m, Unit.kft);
+					scaledUnit = Unit.kft;
 				} else if (rounds >= 1000) {
-					currentValue = Convert.ToUnit(currentValue, Unit.Feet, Unit.NauticalMile, out scaledUnit);
+					currentValue = Convert.ToUnit(currentValue, Unit.ft, Unit.kft, out scaledUnit);
 				}
 			} else {
-				currentValue = Convert.ToUnit(this.value, Unit.Meter, formatUnit);
+				currentValue = Convert.ToUnit(this.value, Unit.m, formatUnit);
 				scaledUnit = formatUnit;
 			}
 
@@ -339,7 +339,7 @@ namespace Ralsanex.Otdr.Value {
 						// larger units it stays int.MaxValue, so only the significant digits
 						// count. Example: "S4.1" on 1000.4 m scales to 1.0004 km and gives 3
 						// decimals, "1.000", ignoring the ".1".
-						if (scaledUnit == Unit.Meter || scaledUnit == Unit.Feet) {
+						if (scaledUnit == Unit.m || scaledUnit == Unit.ft) {
 							string maximumDecimalDigits = format.Remove(0, 1 + dotIndex);
 							currentMaximumDecimalDigits = int.Parse(maximumDecimalDigits, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture);
 						}
@@ -348,7 +348,7 @@ namespace Ralsanex.Otdr.Value {
 						autoFormatSignificantDigits = int.Parse(significantDigits, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture);
 						//informal presumes an unknown mathematical operation, hence an unknown accuracy
 						//it can happen since the current value can be further processed by the caller
-						if (scaledUnit == Unit.Meter || scaledUnit == Unit.Feet) {
+						if (scaledUnit == Unit.m || scaledUnit == Unit.ft) {
 							currentMaximumDecimalDigits = distanceProvider.MetersMaximumDecimalDigits;
 						} else {
 							currentMaximumDecimalDigits = 3 + distanceProvider.MetersMaximumDecimalDigits;
@@ -357,7 +357,7 @@ namespace Ralsanex.Otdr.Value {
 				}
 			} else {
 				autoFormatSignificantDigits = distanceProvider.AutoFormatSignificantDigits;
-				if (scaledUnit == Unit.Meter || scaledUnit == Unit.Feet) {
+				if (scaledUnit == Unit.m || scaledUnit == Unit.ft) {
 					currentMaximumDecimalDigits = distanceProvider.MetersMaximumDecimalDigits;
 				} else {
 					currentMaximumDecimalDigits = 3 + distanceProvider.MetersMaximumDecimalDigits;
@@ -449,7 +449,7 @@ namespace Ralsanex.Otdr.Value {
 				}
 			}
 			// The text is read in the provider's display unit and stored in metres.
-			return new Distance(OtdrFormatter.DoubleParse(s, distanceProvider, distanceProvider.Unit, Unit.Meter), accuracy);
+			return new Distance(OtdrFormatter.DoubleParse(s, distanceProvider, distanceProvider.Unit, Unit.m), accuracy);
 		}
 
 		public static bool TryParse(string s, out Distance result) {
@@ -488,7 +488,7 @@ namespace Ralsanex.Otdr.Value {
 			}
 			double currentResult;
 			// The result is built even when parsing fails, carrying any accuracy already stripped.
-			bool parsed = OtdrFormatter.TryDoubleParse(s, distanceProvider, distanceProvider.Unit, Unit.Meter, out currentResult);
+			bool parsed = OtdrFormatter.TryDoubleParse(s, distanceProvider, distanceProvider.Unit, Unit.m, out currentResult);
 			result = new Distance(currentResult, accuracy);
 			return parsed;
 		}

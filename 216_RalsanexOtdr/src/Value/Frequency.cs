@@ -13,12 +13,12 @@ namespace Ralsanex.Otdr.Value
     {
         private double value;
 
-        public Frequency([Unit(Unit.Hertz)] double value)
+        public Frequency([Unit(Unit.Hz)] double value)
         {
             this.value = value;
         }
 
-        [Unit(Unit.Hertz)]
+        [Unit(Unit.Hz)]
         public double Value
         {
             get { return this.value; }

@@ -14,19 +14,19 @@ namespace Ralsanex.Otdr.Value
 
         private ValueAccuracy accuracy;
 
-        public Loss([Unit(Unit.Decibel)] double value)
+        public Loss([Unit(Unit.dB)] double value)
         {
             this.value = value;
             this.accuracy = ValueAccuracy.Normal;
         }
 
         /// <summary>A loss whose event status may mark it under-estimated.</summary>
-        public Loss([Unit(Unit.Decibel)] double value, EventStatus status)
+        public Loss([Unit(Unit.dB)] double value, EventStatus status)
             : this(value, (status & EventStatus.UnderEstimatedLoss) == EventStatus.UnderEstimatedLoss ? ValueAccuracy.UnderEstimated : ValueAccuracy.Normal)
         {
         }
 
-        public Loss([Unit(Unit.Decibel)] double value, ValueAccuracy accuracy)
+        public Loss([Unit(Unit.dB)] double value, ValueAccuracy accuracy)
         {
             this.value = value;
             this.accuracy = accuracy;
@@ -75,10 +75,10 @@ namespace Ralsanex.Otdr.Value
                 accuracy = ValueAccuracy.UnderEstimated;
                 s = s.Substring(provider.UnderEstimatedSymbol.Length);
             }
-            return new Loss(OtdrFormatter.DoubleParse(s, provider, Unit.Decibel, Unit.Decibel), accuracy);
+            return new Loss(OtdrFormatter.DoubleParse(s, provider, Unit.dB, Unit.dB), accuracy);
         }
 
-        [Unit(Unit.Decibel)]
+        [Unit(Unit.dB)]
         public double Value
         {
             get { return this.value; }
@@ -131,7 +131,7 @@ namespace Ralsanex.Otdr.Value
             string symbol = this.accuracy == ValueAccuracy.UnderEstimated ? provider.UnderEstimatedSymbol
                 : this.accuracy == ValueAccuracy.OverEstimated ? provider.OverEstimatedSymbol : string.Empty;
             return symbol + this.value.ToString("N" + format.Substring(1), provider)
-                + (withUnit ? provider.UnitSeparator + Kernos.Convert.ToString(Unit.Decibel, true) : string.Empty);
+                + (withUnit ? provider.UnitSeparator + Kernos.Convert.ToString(Unit.dB, true) : string.Empty);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Ralsanex.Otdr.Value
 		/// By default, ORL values are not estimated. A value less than 0 indicates an under estimated ORL value.
 		/// To specify an estimated value, <see cref="Orl(double, ValueAccuracy)" /> should be used.
 		/// </remarks>
-		public Orl([Unit(Unit.Decibel)] double value)
+		public Orl([Unit(Unit.dB)] double value)
 		{
 			// The sign becomes the accuracy and only the magnitude is stored. For example, new
 			// Orl(-45.2) stores 45.2 as UnderEstimated, and LegacyValue gives back -45.2.
@@ -38,7 +38,7 @@ namespace Ralsanex.Otdr.Value
 		/// The <paramref name="value" /> should be greater than or equal to 0. A value less than 0 indicates an under
 		/// estimated ORL value.
 		/// </remarks>
-		public Orl([Unit(Unit.Decibel)] double value, bool underEstimated)
+		public Orl([Unit(Unit.dB)] double value, bool underEstimated)
 		{
 			this.value = Math.Abs(value);
 			// A true flag always wins. With false, a negative value still marks the result
@@ -63,7 +63,7 @@ namespace Ralsanex.Otdr.Value
 		/// <see cref="ValueAccuracy.Normal" /> and a value less than 0 is specified, the accuracy will
 		/// automatically be set to <see cref="ValueAccuracy.UnderEstimated" />.
 		/// </remarks>
-		public Orl([Unit(Unit.Decibel)] double value, ValueAccuracy accuracy)
+		public Orl([Unit(Unit.dB)] double value, ValueAccuracy accuracy)
 		{
 			this.value = Math.Abs(value);
 			this.accuracy = accuracy;
@@ -77,7 +77,7 @@ namespace Ralsanex.Otdr.Value
 		/// <summary>
 		/// The current ORL value.
 		/// </summary>
-		[Unit(Unit.Decibel)]
+		[Unit(Unit.dB)]
 		public double Value
 		{
 			get { return value; }
@@ -495,7 +495,7 @@ namespace Ralsanex.Otdr.Value
 							else if (accuracy == ValueAccuracy.OverEstimated)
 								symbol = formatter.OverEstimatedSymbol;
 
-							separator = formatter.UnitSeparator + Kernos.Convert.ToString(Unit.Decibel, true);
+							separator = formatter.UnitSeparator + Kernos.Convert.ToString(Unit.dB, true);
 						}
 					}
 					break;
@@ -595,7 +595,7 @@ namespace Ralsanex.Otdr.Value
 			// The accuracy constructor also turns a negative Normal result into UnderEstimated. So
 			// "-30" gives 30 dB UnderEstimated whether or not the under-estimate marker is the
 			// negative sign.
-			return new Orl(OtdrFormatter.DoubleParse(s, formatter, Unit.Decibel, Unit.Decibel), accuracy);
+			return new Orl(OtdrFormatter.DoubleParse(s, formatter, Unit.dB, Unit.dB), accuracy);
 		}
 
 		#endregion
@@ -677,7 +677,7 @@ namespace Ralsanex.Otdr.Value
 			Double value;
 			// result is assigned even when parsing fails, and it keeps any marker already stripped
 			// from s.
-			Boolean success = OtdrFormatter.TryDoubleParse(s, formatter, Unit.Decibel, Unit.Decibel, out value);
+			Boolean success = OtdrFormatter.TryDoubleParse(s, formatter, Unit.dB, Unit.dB, out value);
 			result = new Orl(value, accuracy);
 			return success;
 		}

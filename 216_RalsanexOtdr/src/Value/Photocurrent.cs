@@ -15,7 +15,7 @@ namespace Ralsanex.Otdr.Value
 		/// Initializes a new Photocurrent value.
 		/// </summary>
 		/// <param name="value">The Photocurrent value, in microamps.</param>
-		public Photocurrent([Unit(Unit.Microamp)] double value)
+		public Photocurrent([Unit(Unit.uA)] double value)
 			: this(value, ValueAccuracy.Normal, null)
 		{
 		}
@@ -26,7 +26,7 @@ namespace Ralsanex.Otdr.Value
 		/// <param name="value">The Photocurrent value, in microamps.</param>
 		/// <param name="accuracy">Specifies the accuracy of the value.</param>
 		/// <param name="valueLink">Optional data used to convert the value to power.</param>
-		public Photocurrent([Unit(Unit.Microamp)] double value, ValueAccuracy accuracy, Object valueLink)
+		public Photocurrent([Unit(Unit.uA)] double value, ValueAccuracy accuracy, Object valueLink)
 		{
 			// Unlike Orl, the value keeps its sign and the accuracy is not derived from it, so -2
 			// stays -2 with the accuracy given.
@@ -39,7 +39,7 @@ namespace Ralsanex.Otdr.Value
 		/// <summary>
 		/// The current Photocurrent value.
 		/// </summary>
-		[Unit(Unit.Microamp)]
+		[Unit(Unit.uA)]
 		public double Value
 		{
 			get { return value; }
@@ -454,7 +454,7 @@ namespace Ralsanex.Otdr.Value
 			String symbol = String.Empty;
 			String scaledFormat = String.Empty;
 			String separator = String.Empty;
-			scaledUnit = Unit.Undefined;
+			scaledUnit = Unit.None;
 
 			// G and U share one layout: the value is converted through Kernos.Convert.ToUnit,
 			// which also yields the unit written after the number.
@@ -464,7 +464,7 @@ namespace Ralsanex.Otdr.Value
 				case 'U':
 				case 'g':
 				case 'u':
-					scaledValue = Kernos.Convert.ToUnit(value, Unit.Microamp, Unit.Microamp, out scaledUnit);
+					scaledValue = Kernos.Convert.ToUnit(value, Unit.uA, Unit.uA, out scaledUnit);
 
 					scaledFormat = "N";
 					// NaN and infinity get no marker and no unit text. scaledUnit is reset to
@@ -479,7 +479,7 @@ namespace Ralsanex.Otdr.Value
 						separator = formatter.UnitSeparator + Kernos.Convert.ToString(scaledUnit, true);
 					}
 					else
-						scaledUnit = Unit.Undefined;
+						scaledUnit = Unit.None;
 					break;
 				case 'N':
 				case 'n':
@@ -491,7 +491,7 @@ namespace Ralsanex.Otdr.Value
 					scaledFormat = "N";
 					if (accuracy != ValueAccuracy.Normal && !Double.IsNaN(value) && !Double.IsInfinity(value))
 					{
-						scaledUnit = Unit.Microamp;
+						scaledUnit = Unit.uA;
 
 						if (accuracy == ValueAccuracy.OverEstimated)
 							symbol = formatter.OverEstimatedSymbol;
@@ -598,7 +598,7 @@ namespace Ralsanex.Otdr.Value
 			// The sign is kept and no tag is attached, so a parsed value converts to NaN power. If
 			// the under-estimate marker is the negative sign, "-3" is stripped to 3
 			// UnderEstimated; otherwise "-3" parses to -3 Normal.
-			return new Photocurrent(OtdrFormatter.DoubleParse(s, formatter, Unit.Microamp, Unit.Microamp), accuracy, null);
+			return new Photocurrent(OtdrFormatter.DoubleParse(s, formatter, Unit.uA, Unit.uA), accuracy, null);
 		}
 		#endregion
 
@@ -679,7 +679,7 @@ namespace Ralsanex.Otdr.Value
 			Double value;
 			// result is assigned even when parsing fails, keeps any stripped marker, and never
 			// carries a tag.
-			Boolean success = OtdrFormatter.TryDoubleParse(s, formatter, Unit.Microamp, Unit.Microamp, out value);
+			Boolean success = OtdrFormatter.TryDoubleParse(s, formatter, Unit.uA, Unit.uA, out value);
 			result = new Photocurrent(value, accuracy, null);
 			return success;
 		}

@@ -29,16 +29,16 @@ namespace Ralsanex.Otdr.Value
 		/// </summary>
 		private ValueAccuracy accuracy;
 
-		public Power([Unit(Unit.Watt)]double value)
+		public Power([Unit(Unit.W)]double value)
 			: this(value, ValueAccuracy.Normal)
 		{ }
-		public Power([Unit(Unit.Watt)]double value, ValueAccuracy accuracy)
+		public Power([Unit(Unit.W)]double value, ValueAccuracy accuracy)
 		{
 			this.value = value;
 			this.accuracy = accuracy;
 		}
 
-		[Unit(Unit.Watt)]
+		[Unit(Unit.W)]
 		public double Value
 		{
 			get { return this.value; }
@@ -51,7 +51,7 @@ namespace Ralsanex.Otdr.Value
 			set { this.accuracy = value; }
 		}
 
-		[Unit(Unit.Decibel_Miliwatt)]
+		[Unit(Unit.dBm)]
 		public double DbmValue
 		{
 			get
@@ -68,7 +68,7 @@ namespace Ralsanex.Otdr.Value
 					return double.NegativeInfinity;
 				}
 
-				return Convert.ToUnit(this.value, Unit.Watt, Unit.Decibel_Miliwatt);
+				return Convert.ToUnit(this.value, Unit.W, Unit.dBm);
 			}
 			set
 			{
@@ -80,7 +80,7 @@ namespace Ralsanex.Otdr.Value
 					return;
 				}
 
-				this.value = Convert.ToUnit(value, Unit.Decibel_Miliwatt, Unit.Watt);
+				this.value = Convert.ToUnit(value, Unit.dBm, Unit.W);
 			}
 		}
 
@@ -666,7 +666,7 @@ namespace Ralsanex.Otdr.Value
 					}
 					else
 					{
-						innerValue = Convert.ToUnit(this.value, Unit.Watt, Unit.Decibel_Miliwatt);
+						innerValue = Convert.ToUnit(this.value, Unit.W, Unit.dBm);
 					}
 
 					suffix = "N";
@@ -676,7 +676,7 @@ namespace Ralsanex.Otdr.Value
 						this.accuracy != ValueAccuracy.Normal &&
 						!double.IsNaN(innerValue) && !double.IsInfinity(innerValue))
 					{
-						scaledUnit = Unit.Decibel_Miliwatt;
+						scaledUnit = Unit.dBm;
 						if (this.accuracy == ValueAccuracy.OverEstimated)
 						{
 							accuracyPrefix = deviceFormatter.OverEstimatedSymbol;
@@ -706,14 +706,14 @@ namespace Ralsanex.Otdr.Value
 					}
 					else
 					{
-						innerValue = Convert.ToUnit(this.value, Unit.Watt, Unit.Decibel_Miliwatt);
+						innerValue = Convert.ToUnit(this.value, Unit.W, Unit.dBm);
 					}
 					suffix = "N";
 					// The dBm unit and the accuracy symbol are added only for finite values, so
 					// NaN and the infinities print bare.
 					if (!double.IsNaN(innerValue) && !double.IsInfinity(innerValue))
 					{
-						scaledUnit = Unit.Decibel_Miliwatt;
+						scaledUnit = Unit.dBm;
 						if (this.accuracy == ValueAccuracy.OverEstimated)
 						{
 							accuracyPrefix = deviceFormatter.OverEstimatedSymbol;
@@ -723,7 +723,7 @@ namespace Ralsanex.Otdr.Value
 							accuracyPrefix = deviceFormatter.UnderEstimatedSymbol;
 						}
 
-						accuracyPostfix = deviceFormatter.UnitSeparator + Convert.ToString(Unit.Decibel_Miliwatt, true);
+						accuracyPostfix = deviceFormatter.UnitSeparator + Convert.ToString(Unit.dBm, true);
 					}
 
 					if (!string.IsNullOrEmpty(precision))
@@ -737,7 +737,7 @@ namespace Ralsanex.Otdr.Value
 				case 'w':
 					// Picks a scaled watt unit and scales the number to match, as in 0.001 W -> 1
 					// mW.
-					innerValue = Convert.ToUnit(this.value, Unit.Watt, Unit.Watt, out scaledUnit);
+					innerValue = Convert.ToUnit(this.value, Unit.W, Unit.W, out scaledUnit);
 					numberFormat = (System.Globalization.NumberFormatInfo)formatProvider.GetFormat(typeof(System.Globalization.NumberFormatInfo));
 					if (string.IsNullOrEmpty(precision))
 					{
@@ -929,7 +929,7 @@ namespace Ralsanex.Otdr.Value
 
 			// Unit arguments match the G and U output, which is in dBm, while the stored value is
 			// in watts. A null s reaches the parser untrimmed.
-			return new Power(OtdrFormatter.DoubleParse(s, deviceFormatter, Unit.Decibel_Miliwatt, Unit.Watt), accuracy);
+			return new Power(OtdrFormatter.DoubleParse(s, deviceFormatter, Unit.dBm, Unit.W), accuracy);
 		}
 
 		/// <summary>
@@ -1024,7 +1024,7 @@ namespace Ralsanex.Otdr.Value
 					return new Power(innerValue, accuracy);
 
 				default:
-					return new Power(OtdrFormatter.DoubleParse(input, deviceFormatter, Unit.Decibel_Miliwatt, Unit.Watt), accuracy);
+					return new Power(OtdrFormatter.DoubleParse(input, deviceFormatter, Unit.dBm, Unit.W), accuracy);
 			}
 		}
 
@@ -1124,7 +1124,7 @@ namespace Ralsanex.Otdr.Value
 			}
 
 			double innerValue;
-			bool isSuccess = OtdrFormatter.TryDoubleParse(s, deviceFormatter, Unit.Decibel_Miliwatt, Unit.Watt, out innerValue);
+			bool isSuccess = OtdrFormatter.TryDoubleParse(s, deviceFormatter, Unit.dBm, Unit.W, out innerValue);
 			// result is set even when parsing fails, and it keeps any accuracy symbol already
 			// removed.
 			result = new Power(innerValue, accuracy);
@@ -1233,7 +1233,7 @@ namespace Ralsanex.Otdr.Value
 					return isSuccess;
 
 				default:
-					isSuccess = OtdrFormatter.TryDoubleParse(input, formatProvider, Unit.Decibel_Miliwatt, Unit.Watt, out innerValue);
+					isSuccess = OtdrFormatter.TryDoubleParse(input, formatProvider, Unit.dBm, Unit.W, out innerValue);
 					result = new Power(innerValue, accuracy);
 					return isSuccess;
 			}
@@ -1257,7 +1257,7 @@ namespace Ralsanex.Otdr.Value
 		{
 			// Unlike the DbmValue setter, infinities are not special-cased here; they go through
 			// the unit conversion.
-			return new Power(Convert.ToUnit(dbmValue, Unit.Decibel_Miliwatt, Unit.Watt), accuracy);
+			return new Power(Convert.ToUnit(dbmValue, Unit.dBm, Unit.W), accuracy);
 		}
 
 		#endregion

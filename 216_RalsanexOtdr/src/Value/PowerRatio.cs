@@ -11,13 +11,13 @@ namespace Ralsanex.Otdr.Value
 	{
 		/// <summary>Default constructor.</summary>
 		/// <param name="value">Power ratio in W/W.</param>
-		public PowerRatio([Unit(Unit.WattPerWatt)] double value)
+		public PowerRatio([Unit(Unit.Ratio)] double value)
 			: this(value, ValueAccuracy.Normal)
 		{ }
 
 		/// <summary>Initializes a new instance.</summary>
 		/// <param name="value">Power ratio in W/W.</param>
-		public PowerRatio([Unit(Unit.WattPerWatt)] double value, ValueAccuracy accuracy)
+		public PowerRatio([Unit(Unit.Ratio)] double value, ValueAccuracy accuracy)
 		{
 			// A new instance of this type is built with Normal accuracy unless another accuracy is
 			// given.
@@ -29,7 +29,7 @@ namespace Ralsanex.Otdr.Value
 		private ValueAccuracy accuracy;
 	  	
 		/// <summary>Accesses the ratio in W/W.</summary>
-		[Unit(Unit.WattPerWatt)]
+		[Unit(Unit.Ratio)]
 		public double Value
 		{
 			get
@@ -58,7 +58,7 @@ namespace Ralsanex.Otdr.Value
 		}
 
 		/// <summary>Accesses the decibel value relative to W with a redundant scale factor defined in the scaled unit.</summary>
-		[Unit(Unit.DecibelUnitRedundantRelativeWatt)]
+		[Unit(Unit.dB)]
 		public double DbValue
 		{
 			get
@@ -70,7 +70,7 @@ namespace Ralsanex.Otdr.Value
 					return value;
 				}
 
-				return Convert.ToUnit(this.value, Unit.WattPerWatt, Unit.DecibelUnitRedundantRelativeWatt);
+				return Convert.ToUnit(this.value, Unit.Ratio, Unit.dB);
 			}
 
 			set
@@ -81,7 +81,7 @@ namespace Ralsanex.Otdr.Value
 					return;
 				}
 
-				this.value = Convert.ToUnit(value, Unit.DecibelUnitRedundantRelativeWatt, Unit.WattPerWatt);
+				this.value = Convert.ToUnit(value, Unit.dB, Unit.Ratio);
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace Ralsanex.Otdr.Value
 				return String.Empty;
 			}
 
-			if (Convert.ToBaseUnit(unit) == Unit.Watt)
+			if (Convert.ToBaseUnit(unit) == Unit.W)
 			{
 				return Convert.ToString(unit) + "/W";
 			}
@@ -542,7 +542,7 @@ namespace Ralsanex.Otdr.Value
 					}
 					else
 					{
-						converted = Convert.ToUnit(value, Unit.WattPerWatt, Unit.DecibelUnitRedundantRelativeWatt);
+						converted = Convert.ToUnit(value, Unit.Ratio, Unit.dB);
 					}
 					numberFormatString = "N";
 
@@ -550,7 +550,7 @@ namespace Ralsanex.Otdr.Value
 					// NaN or infinity, scaledUnit stays None.
 					if (!double.IsNaN(converted) && !double.IsInfinity(converted))
 					{
-						scaledUnit = Unit.DecibelUnitRedundantRelativeWatt;
+						scaledUnit = Unit.dB;
 						if (accuracy != ValueAccuracy.Normal)
 						{
 							if (accuracy == ValueAccuracy.OverEstimated)
@@ -578,13 +578,13 @@ namespace Ralsanex.Otdr.Value
 					}
 					else
 					{
-						converted = Convert.ToUnit(value, Unit.WattPerWatt, Unit.DecibelUnitRedundantRelativeWatt);
+						converted = Convert.ToUnit(value, Unit.Ratio, Unit.dB);
 					}
 					numberFormatString = "N";
 
 					if (!double.IsNaN(converted) && !double.IsInfinity(converted))
 					{
-						scaledUnit = Unit.DecibelUnitRedundantRelativeWatt;
+						scaledUnit = Unit.dB;
 						if (accuracy == ValueAccuracy.OverEstimated)
 						{
 							symbol = "<";
@@ -594,7 +594,7 @@ namespace Ralsanex.Otdr.Value
                             symbol = ">";
                         }
 
-						unitPostString = provider.UnitSeparator + Convert.ToString(Unit.DecibelUnitRedundantRelativeWatt, true);
+						unitPostString = provider.UnitSeparator + Convert.ToString(Unit.dB, true);
 					}
 
 					if (!string.IsNullOrEmpty(numberSuffix))
@@ -621,12 +621,12 @@ namespace Ralsanex.Otdr.Value
 							// The 'X' style writes the W/W value unscaled, yet still reports Watt
 							// as the scaled unit.
 							converted = value;
-							scaledUnit = Unit.Watt;
+							scaledUnit = Unit.W;
 						}
 						else
 						{
 							converted = Convert.ToUnit(value,
-								Unit.Watt, Unit.Watt, out scaledUnit);// no conversion, only scaled unit determination
+								Unit.W, Unit.W, out scaledUnit);// no conversion, only scaled unit determination
 						}
 					}
 					numberFormat = (NumberFormatInfo)formatProvider.GetFormat(typeof(NumberFormatInfo));
@@ -805,8 +805,8 @@ namespace Ralsanex.Otdr.Value
 				}
 			}
 			// Text without the 'R' format is read as decibels and stored in W/W.
-			double value = OtdrFormatter.DoubleParse(s, provider, Unit.DecibelUnitRedundantRelativeWatt,
-					Unit.WattPerWatt);
+			double value = OtdrFormatter.DoubleParse(s, provider, Unit.dB,
+					Unit.Ratio);
 			return new PowerRatio(value, accuracy);
 		}
 
@@ -876,7 +876,7 @@ namespace Ralsanex.Otdr.Value
 				return new PowerRatio(doubleVal, accuracy);
 			}
 			
-			double value = OtdrFormatter.DoubleParse(input, provider, Unit.DecibelUnitRedundantRelativeWatt, Unit.WattPerWatt);
+			double value = OtdrFormatter.DoubleParse(input, provider, Unit.dB, Unit.Ratio);
 			return new PowerRatio(value, accuracy);
 		}
 
@@ -955,8 +955,8 @@ namespace Ralsanex.Otdr.Value
 				}
 			}
 			double value;
-			bool res = OtdrFormatter.TryDoubleParse(s, provider, Unit.DecibelUnitRedundantRelativeWatt,
-					Unit.WattPerWatt, out value);
+			bool res = OtdrFormatter.TryDoubleParse(s, provider, Unit.dB,
+					Unit.Ratio, out value);
 			
 			// The result is assigned even when parsing fails. It then carries any accuracy that
 			// was read from the prefix.
@@ -1036,8 +1036,8 @@ namespace Ralsanex.Otdr.Value
 			else
 			{
 				double value;
-				bool result2 = OtdrFormatter.TryDoubleParse(input, formatProvider, Unit.DecibelUnitRedundantRelativeWatt,
-						Unit.WattPerWatt, out value);
+				bool result2 = OtdrFormatter.TryDoubleParse(input, formatProvider, Unit.dB,
+						Unit.Ratio, out value);
 				result = new PowerRatio(value, accuracy);
 				return result2;
 			}
@@ -1065,7 +1065,7 @@ namespace Ralsanex.Otdr.Value
 			else
 			{
 				return new PowerRatio(
-					Convert.ToUnit(dbValue, Unit.DecibelUnitRedundantRelativeWatt, Unit.WattPerWatt),
+					Convert.ToUnit(dbValue, Unit.dB, Unit.Ratio),
 					accuracy);
 			}
 		}

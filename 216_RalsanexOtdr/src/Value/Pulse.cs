@@ -24,7 +24,7 @@ namespace Ralsanex.Otdr.Value {
         /// <param name='value'>
         ///   Value in meters.
         /// </param>
-        public Pulse([Unit(Unit.Pulse)] double value) {
+        public Pulse([Unit(Unit.m)] double value) {
             // No range check is made. Negative, NaN and infinite widths are stored as given, and
             // the formatting paths below test for NaN and infinity themselves.
             this.value = value;
@@ -36,7 +36,7 @@ namespace Ralsanex.Otdr.Value {
         /// <value>
         ///   The value in meters.
         /// </value>
-        [Unit(Unit.Pulse)]
+        [Unit(Unit.m)]
         public double Value {
             get { return value; }
             set { this.value = value; }
@@ -544,7 +544,7 @@ namespace Ralsanex.Otdr.Value {
                     {
                         // G and U scale the width and append the separator and the scaled unit's
                         // name. N below scales the same way but writes the number alone.
-                        result = Kernos.Convert.ToUnit(value, Unit.Pulse, Unit.Pulse, out scaledUnit);
+                        result = Kernos.Convert.ToUnit(value, Unit.m, Unit.m, out scaledUnit);
                         prefixNumberFormat = "0.#";
                         // The unit suffix is left off for NaN and infinity, so those print as the
                         // provider's bare symbol.
@@ -558,7 +558,7 @@ namespace Ralsanex.Otdr.Value {
                 case 'N':
                 case 'n':
                     {
-                        result = Kernos.Convert.ToUnit(value, Unit.Pulse, Unit.Pulse, out scaledUnit);
+                        result = Kernos.Convert.ToUnit(value, Unit.m, Unit.m, out scaledUnit);
                         prefixNumberFormat = "0.#";
                         break;
                     }
@@ -580,7 +580,7 @@ namespace Ralsanex.Otdr.Value {
                         // Rescales the width from meters, with PicoMeter passed as the second
                         // unit. The unit picked comes back in scaledUnit, and result is expressed
                         // in it.
-                        result = Kernos.Convert.ToUnit(value, Unit.Meter, Unit.PicoMeter, out scaledUnit);
+                        result = Kernos.Convert.ToUnit(value, Unit.m, Unit.pm, out scaledUnit);
                         if (!double.IsNaN(value) && !double.IsInfinity(value)) {
                             // Scaled values below 1 keep up to four decimals and larger ones round
                             // to whole units. For example, 0.25 prints as "0.25" and 12.7 as "13".
@@ -609,7 +609,7 @@ namespace Ralsanex.Otdr.Value {
                         }
 
                         // Same scaling as W, but the number is written without a unit suffix.
-                        result = Kernos.Convert.ToUnit(value, Unit.Meter, Unit.PicoMeter, out scaledUnit);
+                        result = Kernos.Convert.ToUnit(value, Unit.m, Unit.pm, out scaledUnit);
                         prefixNumberFormat = "0.#";
                         break;
                     }
@@ -707,8 +707,8 @@ namespace Ralsanex.Otdr.Value {
             return new Pulse(OtdrFormatter.DoubleParse(
                 s,
                 pulseProvider,
-                Unit.PulseNanoSecond,
-                Unit.Pulse,
+                Unit.ns,
+                Unit.m,
                 OtdrFormatter.ParseOption.NegativeExponentDefaultReturnUnit));
         }
 
@@ -800,8 +800,8 @@ namespace Ralsanex.Otdr.Value {
             bool returnValue = OtdrFormatter.TryDoubleParse(
                 s,
                 pulseProvider,
-                Unit.PulseNanoSecond,
-                Unit.Pulse,
+                Unit.ns,
+                Unit.m,
                 OtdrFormatter.ParseOption.NegativeExponentDefaultReturnUnit,
                 out valueInMeter);
 

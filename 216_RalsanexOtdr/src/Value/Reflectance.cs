@@ -27,7 +27,7 @@ namespace Ralsanex.Otdr.Value {
         /// <param name='underEstimated'>
         ///   Sets whether the value is a under-estimation.
         /// </param>
-        public Reflectance([Unit(Unit.Reflectance)] double value, bool underEstimated) {
+        public Reflectance([Unit(Unit.dB)] double value, bool underEstimated) {
             // A false flag gives Normal, never OverEstimated. Use the ValueAccuracy overload to
             // mark an over-estimate.
             this.value = value;
@@ -40,7 +40,7 @@ namespace Ralsanex.Otdr.Value {
         /// <param name='value'>
         ///   Value in decibel.
         /// </param>
-        public Reflectance([Unit(Unit.Reflectance)] double value) : this(value, false) {
+        public Reflectance([Unit(Unit.dB)] double value) : this(value, false) {
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Ralsanex.Otdr.Value {
         /// <param name='status'>
         ///   Event status from returned by Ralsanex.Otdr.Probe.Event.
         /// </param>
-        public Reflectance([Unit(Unit.Reflectance)] double value, EventStatus status) : this(value, EventStatusToValueAccuracy(status)) {
+        public Reflectance([Unit(Unit.dB)] double value, EventStatus status) : this(value, EventStatusToValueAccuracy(status)) {
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Ralsanex.Otdr.Value {
         /// <param name='accuracy'>
         ///   Value accuracy precision.
         /// </param>
-        public Reflectance([Unit(Unit.Reflectance)] double value, ValueAccuracy accuracy) {
+        public Reflectance([Unit(Unit.dB)] double value, ValueAccuracy accuracy) {
             // The accuracy is stored as given, without any check on its value.
             this.value = value;
             this.accuracy = accuracy;
@@ -100,7 +100,7 @@ namespace Ralsanex.Otdr.Value {
         /// <value>
         ///   The value in decibel.
         /// </value>
-        [Unit(Unit.Reflectance)]
+        [Unit(Unit.dB)]
         public double Value {
             get { return value; }
             set { this.value = value; }
@@ -600,7 +600,7 @@ namespace Ralsanex.Otdr.Value {
                                 accuracySymbol = reflectanceProvider.OverEstimatedSymbol;
                             }
 
-                            suffixNumberFormat = reflectanceProvider.UnitSeparator + Kernos.Convert.ToString(Unit.Reflectance, true);
+                            suffixNumberFormat = reflectanceProvider.UnitSeparator + Kernos.Convert.ToString(Unit.dB, true);
                         }
 
                         break;
@@ -715,8 +715,8 @@ namespace Ralsanex.Otdr.Value {
                 OtdrFormatter.DoubleParse(
                     s,
                     reflectanceProvider,
-                    Unit.Reflectance,
-                    Unit.Reflectance),
+                    Unit.dB,
+                    Unit.dB),
                 accuracyPrecision);
         }
 
@@ -815,8 +815,8 @@ namespace Ralsanex.Otdr.Value {
             bool returnValue = OtdrFormatter.TryDoubleParse(
                 s,
                 reflectanceProvider,
-                Unit.Reflectance,
-                Unit.Reflectance,
+                Unit.dB,
+                Unit.dB,
                 out numericValue);
 
             // The result is built even when parsing fails. It can carry a non-Normal accuracy from

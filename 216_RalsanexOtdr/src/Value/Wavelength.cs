@@ -51,7 +51,7 @@ namespace Ralsanex.Otdr.Value
         /// </summary>
         /// <param name="value">Wavelength value, in meters.</param>
         //*****************************************************************************
-        public Wavelength([Unit(Unit.Meter)] double value)
+        public Wavelength([Unit(Unit.m)] double value)
         {
             // The value is stored without validation and must be in metres.
             this.value = value;
@@ -63,7 +63,7 @@ namespace Ralsanex.Otdr.Value
         /// </summary>
         /// <param name="nominalValue">Nominal wavelength value.</param>
         //*****************************************************************************
-        public Wavelength([Unit(Unit.Nanometer)] NominalWavelength nominalValue)
+        public Wavelength([Unit(Unit.nm)] NominalWavelength nominalValue)
         {
             // 1e9 is a double, so this is floating division. For example, 1310 gives 1.31e-6 m. An
             // integer divisor would truncate every real wavelength to 0.
@@ -78,10 +78,10 @@ namespace Ralsanex.Otdr.Value
 
         //*************************************************************************
         /// <summary>
-        ///		Returns the wavelength value in <see cref="Unit.Meter"/>.
+        ///		Returns the wavelength value in <see cref="Unit.m"/>.
         /// </summary>
         //*************************************************************************
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Value
         {
             get { return value; }
@@ -93,11 +93,11 @@ namespace Ralsanex.Otdr.Value
 
         //*************************************************************************
         /// <summary>
-        ///		Converts the wavelength value to a <see cref="Unit.Nanometer"/>.
+        ///		Converts the wavelength value to a <see cref="Unit.nm"/>.
         ///		Rounds the value.
         /// </summary>
         //*************************************************************************
-        [Unit(Unit.Nanometer)]
+        [Unit(Unit.nm)]
         public NominalWavelength NominalValue
         {
             // Math.Round rounds midpoints to even, so 1550.5 nm gives 1550 and 1551.5 nm gives
@@ -540,7 +540,7 @@ namespace Ralsanex.Otdr.Value
             // The value passed is in metres. The unit conversion to hertz is left to
             // Kernos.Convert.
             return
-                new Frequency(Kernos.Convert.ToUnit(value, Unit.Meter, Unit.Hertz));
+                new Frequency(Kernos.Convert.ToUnit(value, Unit.m, Unit.Hz));
         }
 
         #endregion
@@ -642,8 +642,8 @@ namespace Ralsanex.Otdr.Value
                 OtdrFormatter.DoubleParse(
                     s,
                     wavelengthProvider,
-                    Unit.Nanometer,
-                    Unit.Meter,
+                    Unit.nm,
+                    Unit.m,
                     OtdrFormatter.ParseOption.NegativeExponentDefaultReturnUnit));
         }
 
@@ -751,8 +751,8 @@ namespace Ralsanex.Otdr.Value
                 OtdrFormatter.TryDoubleParse(
                     s,
                     wavelengthProvider,
-                    Unit.Nanometer,
-                    Unit.Meter,
+                    Unit.nm,
+                    Unit.m,
                     OtdrFormatter.ParseOption.NegativeExponentDefaultReturnUnit, 
                     out v);
             result = new Wavelength(v);
@@ -883,7 +883,7 @@ namespace Ralsanex.Otdr.Value
 
             // The value is formatted in nanometres. For example, 1.55e-6 m gives 1550.
             double wavelengthValue =
-                Kernos.Convert.ToUnit(value, Unit.Meter, Unit.Nanometer);
+                Kernos.Convert.ToUnit(value, Unit.m, Unit.nm);
 
             string formatStr = string.Empty;
             string unitStr = string.Empty;
@@ -901,7 +901,7 @@ namespace Ralsanex.Otdr.Value
                         // symbol.
                         unitStr =
                             wavelengthProvider.UnitSeparator +
-                            Kernos.Convert.ToString(Unit.Nanometer, true);
+                            Kernos.Convert.ToString(Unit.nm, true);
                     }
 
                     break;

@@ -871,6 +871,12 @@ namespace Ralsanex.Otdr.Globalization.Properties {
             }
         }
         
+        public static string MSG_MEASUREMENT_CANNOT_LOAD_BAD_STANDARDS {
+            get {
+                return ResourceManager.GetString("MSG_MEASUREMENT_CANNOT_LOAD_BAD_STANDARDS", resourceCulture);
+            }
+        }
+        
         public static string MSG_CALIBRATION_INFORMATION_LOST {
             get {
                 return ResourceManager.GetString("MSG_CALIBRATION_INFORMATION_LOST", resourceCulture);

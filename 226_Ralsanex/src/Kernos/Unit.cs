@@ -34,8 +34,6 @@ namespace Ralsanex.Kernos
         [EnumMember] @in = 80000,
         // ft = 90000
         [EnumMember] ft = 90000, [EnumMember] kft = 90000 + 5000 + 3,
-        // Names the OLM link view (209) sets: kilometres and (US) feet.
-        Kilometers = km, feetUS = ft,
         // mi = 100000
         [EnumMember] mi = 100000,
         // F = 110000
@@ -83,118 +81,38 @@ namespace Ralsanex.Kernos
         // RPM = 270000
         [EnumMember] RPM = 270000,
 
-        // Spelled-out names, as the CD/PMD (Seda) model writes them. Each takes the code of its unit plus an
-        // alternate-spelling offset of 1000 to 4000, so it converts like that unit while the short names keep
-        // their own codes (and strings). Ratios of two quantities convert as their scaled part:
-        // SecondPerRootMeter to PicosecondPerRootMeter as s to ps.
-        Meter = 11000, M = 11000, Metres = 11000, Micrometer = 11006, Nanometer = 11009, Kilofoot = 96003, KilometerSquareRoot = 16003,
-        Second = 31000, Seconds = 31000, Millisecond = 31003, PicoSecond = 31012, Picosecond = 31012, SecondPerRootMeter = 32000, PicosecondPerRootMeter = 32012,
-        Hertz = 151000, GigaHertz = 156009, Terahertz = 156012, Kelvin = 51000, Celsius = 121000, Ampere = 41000, Volt = 231000, MilliWatt = 131003, WattsLsb = 131000,
-        Decibel = 141001, DecibelsRatio = 141001, AttenuationOpticalPower10log = 142001, PathUnit = 143001,
-        Dbm = 222003, DecibelMilliWatt = 222003, DecibelMilliwatt = 222003, DecibelsMilliwatts = 222003,
-        Percentage = 211002, LinearRatio = 211000, PositivePowerRatio = 211000,
-
-        // Names the SedaX converters use (the 4000 offset is an alternate spelling with the same exponent): s2 scales as s,
-        // ps_per_nm as ns (the group delays it converts are shown in ns), mile as mi and unknown as None.
-        s2 = 30000 + 4000, SecPerSqMeter = s2, ps_per_nm = 30000 + 4000 + 9, PsPerNmSq = ps_per_nm, mile = 100000 + 4000, unknown = 4000,
-
-        // Names the OTDR model (216, 219, 220) writes in its [Unit(...)] attributes: distances, wavelengths and pulse
-        // widths in meters, times in seconds, powers in watts, levels, losses and reflectances in dB.
-        Pulse = Meter, ConversionPerMeter = Meter, OpticalDistance = Meter, Wavelength = Meter, NanoMeter = Nanometer,
-        TimeSeconds = Second, Nanosecond = 31009, Microamp = 41006, Voltage = Volt, Watt = 131000 + 1000, Power = Watt,
-        DecibelRatio = Decibel, DecibelPower = Decibel, Level_dB = Decibel, Reflectance = Decibel, dBPositiveScale = Decibel,
-        DecibelUnitRedundantRelativeWatt = Decibel, Decibel_Miliwatt = DecibelMilliWatt, WattPerWatt = LinearRatio, Count = LinearRatio,
-        // Units the OTDR values (216's Distance, Pulse, Photocurrent) format and parse in: feet scale up to kilofeet (which
-        // the distance formatter calls NauticalMile) and miles (Yard); Raw is a watt value left unscaled; Unknown and Undefined
-        // mean no unit was given.
-        meter = Meter, Kilometer = 16003, PicoMeter = 11012, Centimeter = 11002, Feet = 91000, inch = 81000, NauticalMile = Kilofoot, Yard = 101000,
-        PulseNanoSecond = 31009, Raw = 132000, Unknown = None, Undefined = None,
-        // Names the MXP and report modules (201-205, 242) write: feet, micrometres, dBm, distances in meters, times in
-        // seconds, wavelengths in nanometers; a power shown in the user's unit (UserDefined) or in none (InvalidResult),
-        // and a linear power in watts.
-        Foot = Feet, KiloFeet = Kilofoot, Micron = Micrometer, DecibelM = Dbm, DistanceMeter = Meter, TimeSecond = Second, WavelengthNanometer = Nanometer,
-        // The OLTS certification wavelengths (143) give their nominal value in whole nanometers.
-        NanoMeterExSimple = Nanometer,
-        UserDefined = None, InvalidResult = None, Linear = W,
-        // Names the reporting program's threshold grid (162) checks a range in: none, and the watt its power limits convert to.
-        UNDEFINED = None, WATT = W, WATT_DESCALED = W,
-        // Names the OTDR instrument (115), its power meter (131) and the OLM instrument (097) write: lengths in meters,
-        // currents in amperes, powers in watts, levels in dB or dBm, temperatures in degrees Celsius; Weightless is a plain
-        // ratio and Unspecified no unit.
-        Length = Meter, Meters = Meter, Metre = Meter, meters = Meter, ElectricCurrent = Ampere, AmpereRms = Ampere,
-        LinearWatt = Watt, Watts = Watt, OtdrPower = Watt, Microsecond = 31006, Microseconds = Microsecond, Microvolt = 231006, Volts = Volt,
-        Db = Decibel, Decibels = Decibel, LogarithmicRatioDbRe = Decibel, DecibelPerMillivolt = Decibel, VoltageDb = 240000,
-        OpticalPowerDbRefOneMilliWatt = Dbm, dB_mW = Dbm, dB__mW = Dbm, DegreeCelsius = Celsius, Temperature = Celsius,
-        // Names the power meter plug-in (051) picks its unit texts by (dBm powers, nm wavelengths) and converts from.
-        POWER = Power, LENGTH = Length, DecibelRef1MilliWatt = Dbm,
-        Frequency = Hertz, Weightless = LinearRatio, Unspecified = None, Distance = Meter, Time = Second, LinkLoss = Decibel,
-        // Names the optical file converters (190, 191), the ORL/FasTest measures (255) and the UMM factories (254) write:
-        // wavelengths in nanometers, band limits as frequencies; the power meter's display units (its native unit is dB);
-        // referenced power (dBr, dBrm) converts as dB and dBm.
-        WAVELEN_NM = Nanometer, Gigahertz = GHz, Thz = GigaHertz, PM_dBm = dBm, PM_NATIVE = dB, PM_uWATT = uW,
-        PowerUnitNone = dBm, PowerUnitAttenuation = dB, AttenuationResultsDB = dB, PowerResultsPercent = Percent, dBr = dB, dBrm = dBm,
-        // The ratios 191 turns the PMD-B results' coefficient (ps per km or root km) with into 190's (ps per m or root m):
-        // 10^-12 from Meter (the ps to s factor, which its 10^12 undoes) and 10^3 from Kilometer (km to m).
+        // Units of their own that no member above names, each under a code of its own (an alternate-spelling offset of
+        // 1000 to 4000 on the unit it converts as), so that each prints as itself and the names above keep theirs.
+        // The CD/PMD (Seda) model's coefficients: ratios of two quantities convert as their scaled part (s per root m to
+        // ps per root m as s to ps, ps per root km as km); PathUnit converts as dB.
+        KilometerSquareRoot = 16003, SecondPerRootMeter = 32000, PicosecondPerRootMeter = 32012, PathUnit = 143001,
+        // The SedaX converters (246): s2 scales as s, ps_per_nm as ns (the group delays it converts are shown in ns),
+        // mile as mi; unknown means no unit was given.
+        s2 = 30000 + 4000, ps_per_nm = 30000 + 4000 + 9, mile = 100000 + 4000, unknown = 4000,
         // 191's ITU grids convert wavelengths in meters "from Nanometer to Thz" and step the result by channel spacings in
         // Hz: with Thz converting as GHz the two scales cancel, giving the frequency in Hz, and the way back meters.
-        MeterMultiple = Tm + 1000, KilometerMultiple = Meter,
-        // Names the CD/PMD application model (096) converts with, under codes of their own (alternate-spelling offsets) so
-        // that the names above keep their strings: bare prefixes on no unit (None to Nano gives nm from m, None to Kilo km
-        // from m, None to Giga GHz from Hz) and on seconds (Second to Pico; Micro to Pico is its factor from s to ps, so
-        // Micro converts as seconds); its setup file keeps PMD thresholds in ps (PsValue) for a value held in seconds
-        // (PsPerKmValue); its length units.
-        Nano = 9, Kilo = 5000 + 3, Giga = 5000 + 9, Tera = 5000 + 12, Micro = 30000 + 7000, Pico = 30000 + 4000 + 12, PsValue = Pico, PsPerKmValue = 30000 + 3000,
-        feet = 90000 + 2000, kilofeet = 90000 + 7000 + 3, kilometer = 10000 + 7000 + 3,
+        Thz = 150000 + 5000 + 1000 + 9,
+        // The CD/PMD application model (096): bare prefixes on no unit (None to Nano gives nm from m, None to Kilo km
+        // from m, None to Giga GHz from Hz) and on seconds (Micro to ps is the factor from s to ps, so Micro converts as
+        // seconds); its setup file keeps PMD thresholds in ps for a value held in seconds (PsPerKmValue).
+        Nano = 9, Kilo = 5000 + 3, Giga = 5000 + 9, Tera = 5000 + 12, Micro = 30000 + 7000, PsPerKmValue = 30000 + 3000,
         // Its ITU grids turn a wavelength of no unit (meters) into a wave frequency in Hz and back.
         Wave = 150000 + 4000,
+        // The OTDR bidirectional analyser (042): attenuations in dB per km, the helix factor in turns per meter; trace
+        // levels (Level, OpticPower) and the marker's power in dBm.
+        DBPerKm = 144001, TurnsPerMeter = 204000, Level = 3000, OpticPower = 133000, DecibelmW = 223003,
+        // The OLM analysis (208): an area marker (m | Squared); the PPM/OPM plug-in (154): the metre squared.
+        Squared = 4000 + 2, MeterSquared = 14000,
+        // The unit the MXP iOLM export (203) writes by name beside a backscatter coefficient (dB for a 1 ns pulse), an
+        // alternate spelling of nB; nothing converts it.
+        NanoDb = 140000 + 4000 + 9,
+        // The distance units the OTDR catalog (142) offers beside the fiber ones: distances in air (kilometers, miles),
+        // converting as km and mi.
+        UnitAirKilometer = 10000 + 5000 + 4000 + 3, UnitAirMile = 100000 + 3000,
 
         /// <summary>
         /// None is 0 and lies below every base, so a default-initialised Unit reads as None.
         /// </summary>
-        // Names the OTDR bidirectional analyser (042) writes, under codes of their own so that the names above keep their
-        // strings: its distance units (Kilometre is Kilometer and Miles is Mile: the setup's list feeds the formatter's
-        // switch on Kilometer and Mile), attenuations in dB per km, durations in hours and minutes, fiber core sizes in
-        // microns, the helix factor in turns per meter; trace levels (Level, OpticPower) and the marker's power in dBm.
-        METER = 12000, Kilometre = Kilometer, DistanceKilometer = 18003, Mile = 102000, Miles = Mile, DBPerKm = 144001,
-        Hour = 171000, Minute = 161000, Microns = 12006, TurnsPerMeter = 204000, Level = 3000, OpticPower = 133000, DecibelmW = 223003,
-        // Names the OLM model (207) and its analysis (208) write: losses, deviations and thresholds in dB, powers in dBm.
-        DB = Decibel, Loss = Decibel, DecibelOrdinal = Decibel, DBM = Dbm,
-        // Names the OLM analysis (208) writes in its [Unit(...)] attributes: an area marker (Meter | Squared, under a code
-        // of its own), losses in dB and pulse widths as the OTDR model's Pulse.
-        Squared = 4000 + 2, DecibelFixed = Decibel, DecibelABS = Decibel, PulseWidth = Pulse,
-        // Names the OTDR linear view (240) shows: attenuations in dB per km.
-        dBkm = DBPerKm,
-        // Names the fibre inspection library (180) converts zone diameters by: millimeters to micrometers.
-        millimeter = 11000 + 3, micrometer = Micrometer,
-        // The FIP compliance (150) shows a size kept in meters in micrometres as ToUnit(size, Micrometer2, Meter):
-        // the unit it names is 10^6 m, so the result is the size times 10^6.
-        Micrometer2 = MAm,
-
         [EnumMember] None = 0, /* Unknown, Undefined, or Used to Zero Values */
-        // Names the OFM model (171) converts with: wavelengths in nanometers, lengths in kilofeet, power thresholds kept in
-        // hundredths of a dB (mB) and shown in dB.
-        Nanometers = Nanometer, Kilofeet = Kilofoot, Hundredthdbm = mB, Dbm10 = dB,
-        // The fiber length units of the CD plug-in (155), named with the decimals it shows them with.
-        M0 = Meter, Km5 = Kilometer, Mi5 = Mile, Ft0 = Feet, Kft5 = Kilofoot,
-        // The wavelength scan frequency unit of the PMD plug-in (156).
-        HERTZ = Hertz,
-        // Names the OLTS model (211) writes in its [Unit(...)] attributes and values: losses and margins in dB, powers in
-        // dBm, wavelengths in nanometers, sizes in micrometers, lengths in meters, kilometers or inches, times of flight in s.
-        DecibelsFull = Decibel, PowerLogDbm = Dbm, nanometer = Nanometer, NominalNanometer = Nanometer, Micrometers = Micrometer,
-        MicroMeter = Micrometer, GeneralDistance = Meter, KiloMeter = Kilometer, Inch = inch, TimeOfFlight = Second,
-        // and the OLTS exchange model (210): link lengths in meters or kilometers.
-        RelativeEventDistance = Meter, KilometerDistanceUnit = Kilometer,
-        // The name the OLM thresholds page (176) converts power thresholds to.
-        Milliwatt = MilliWatt,
-        // Names the PPM/OPM plug-in (154) uses: powers in dBm (also as a log ratio to 1 mW) or dB, in uW; wavelengths in nm
-        // (also as in vacuum); the linear units it names for linear readings; and the metre squared.
-        DBm = dBm, PowerDbm = dBm, LogarithmicRatioPowerOneMW = dBm, PowerDB = dB, MicroWatt = uW, Microwatt = uW,
-        Nm = Nanometer, NanometerVacuum = Nanometer, MilliAmps = mA, MeterSquared = 14000,
-        // The unit the MXP iOLM export (203) writes by name beside a backscatter coefficient (dB for a 1 ns pulse), under a
-        // code of its own (an alternate spelling of nB) so that it prints as itself; nothing converts it.
-        NanoDb = 140000 + 4000 + 9,
-        // The distance units the OTDR catalog (142) offers beside the fiber ones: distances in air (kilometers, miles),
-        // under codes of their own that convert as km and mi.
-        UnitAirKilometer = 10000 + 5000 + 4000 + 3, UnitAirMile = 100000 + 3000,
       }
 }

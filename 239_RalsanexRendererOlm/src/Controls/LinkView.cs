@@ -563,7 +563,7 @@ namespace Ralsanex.Renderer.Olm.Controls
                         lock (this.distanceUnitSyncRoot)
                         {
                             // An Undefined unit is never applied.
-                            if (this.distanceUnit != this.linkViewLayer.DistanceUnit && this.distanceUnit != Ralsanex.Kernos.Unit.Undefined)
+                            if (this.distanceUnit != this.linkViewLayer.DistanceUnit && this.distanceUnit != Ralsanex.Kernos.Unit.None)
                             {
                                 this.linkViewLayer.DistanceUnit = this.distanceUnit;
                             }

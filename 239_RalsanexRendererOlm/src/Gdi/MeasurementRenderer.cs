@@ -696,7 +696,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
 
                     // Measurement-type elements and elements flagged as invalid measurements
                     // always show the fail state, whatever state is passed in.
-                    if (element.Type == LinkElementType.Measurement || (element.Status & LinkElementStatus.InvalidMeasurement) == LinkElementStatus.InvalidMeasurement)
+                    if (element.Type == LinkElementType.Measurement || (element.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink))
                     {
                         srcGraphics.DrawImage(ScaledImageResources.GetElementStateImage(this, MeasureState.Fail), 0, 0);
                     }
@@ -788,7 +788,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
                         RenderElementInsideBox(image, element, position);
                     }
 
-                    if (state == MeasureState.Fail || state == MeasureState.Skipped || element.Type == LinkElementType.Measurement || (element.Status & LinkElementStatus.InvalidMeasurement) == LinkElementStatus.InvalidMeasurement)
+                    if (state == MeasureState.Fail || state == MeasureState.Skipped || element.Type == LinkElementType.Measurement || (element.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink))
                     {
                         srcGraphics.DrawImage(ScaledImageResources.GetFail(this), ScaleX(37), ScaleY(37));
                     }
@@ -797,15 +797,15 @@ namespace Ralsanex.Renderer.Olm.Gdi
                         srcGraphics.DrawImage(ScaledImageResources.GetSuccess(this), ScaleX(37), ScaleY(37));
                     }
 
-                    if ((element.Status & LinkElementStatus.ContainsAPoint) == LinkElementStatus.ContainsAPoint && (element.Status & LinkElementStatus.ContainsBPoint) == LinkElementStatus.ContainsBPoint)
+                    if ((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart && (element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                     {
                         srcGraphics.DrawImage(ScaledImageResources.GetPositionAB(this), ScaleX(1), ScaleY(37));
                     }
-                    else if ((element.Status & LinkElementStatus.ContainsBPoint) == LinkElementStatus.ContainsBPoint)
+                    else if ((element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                     {
                         srcGraphics.DrawImage(ScaledImageResources.GetPositionB(this), ScaleX(1), ScaleY(37));
                     }
-                    else if ((element.Status & LinkElementStatus.ContainsAPoint) == LinkElementStatus.ContainsAPoint)
+                    else if ((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                     {
                         srcGraphics.DrawImage(ScaledImageResources.GetPositionA(this), ScaleX(1), ScaleY(37));
                     }

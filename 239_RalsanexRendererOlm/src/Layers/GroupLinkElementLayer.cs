@@ -113,9 +113,9 @@ namespace Ralsanex.Renderer.Olm.Layers
                     }
                 }
 
-                bool pointZeroBool = (((Element.Status ) & LinkElementStatus.Start) == LinkElementStatus.Start);
-                bool splitTerminatedBool = (((Element.Status) & LinkElementStatus.TestTo) == LinkElementStatus.TestTo);
-                bool reflectorLossBool = (((Element.Status) & LinkElementStatus.ReflectorLoss) == LinkElementStatus.ReflectorLoss);
+                bool pointZeroBool = (((Element.Status ) & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart);
+                bool splitTerminatedBool = (((Element.Status) & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd);
+                bool reflectorLossBool = (((Element.Status) & LinkElementStatus.AXS) == LinkElementStatus.AXS);
                 // Elements marked Start get number 0 unless they are also TestTo or ReflectorLoss.
                 // All other elements use their index.
                 int exactPosition = ((splitTerminatedBool || !pointZeroBool) || reflectorLossBool ) ? this.Position.ExactPosition : 0;
@@ -219,8 +219,8 @@ namespace Ralsanex.Renderer.Olm.Layers
                 {
                     // Reflectance at the link start is judged by the start rules, whether it is
                     // flagged Start or PointZero.
-                    bool pointZeroBool = (((physicalEvent.PhysicalEvent.Status) & EventStatus.Start) == EventStatus.Start) ||
-                                         (((physicalEvent.PhysicalEvent.Status) & EventStatus.PointZero) == EventStatus.PointZero);
+                    bool pointZeroBool = (((physicalEvent.PhysicalEvent.Status) & EventStatus.SpanStart) == EventStatus.SpanStart) ||
+                                         (((physicalEvent.PhysicalEvent.Status) & EventStatus.IsFirstEvent) == EventStatus.IsFirstEvent);
                     MeasureState state = elementValidator.ValidateReflectance(Element, physicalEvent.PhysicalEvent.Reflectance, pointZeroBool);
                     reflectanceStates.Add(state);
                 }

@@ -102,9 +102,9 @@ namespace Ralsanex.Renderer.Olm.Layers
                 if (overlay != null)
                     overlays.Add(overlay);
 
-                bool pointZeroBool = (((Element.Status) & LinkElementStatus.Start) == LinkElementStatus.Start);
-                bool splitTerminatedBool = (((Element.Status) & LinkElementStatus.TestTo) == LinkElementStatus.TestTo);
-                bool reflectorLossBool = (((Element.Status) & LinkElementStatus.ReflectorLoss) == LinkElementStatus.ReflectorLoss);
+                bool pointZeroBool = (((Element.Status) & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart);
+                bool splitTerminatedBool = (((Element.Status) & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd);
+                bool reflectorLossBool = (((Element.Status) & LinkElementStatus.AXS) == LinkElementStatus.AXS);
 
                 // Elements marked Start get number 0 unless they are also TestTo or ReflectorLoss.
                 // All other elements use their index.
@@ -140,8 +140,8 @@ namespace Ralsanex.Renderer.Olm.Layers
                 
                 if (!Double.IsNaN(physicalEvent.PhysicalEvent.Reflectance))
                 {
-                    bool pointZeroBool = (((physicalEvent.PhysicalEvent.Status ) & EventStatus.Start) == EventStatus.Start) ||
-                                      (((physicalEvent.PhysicalEvent.Status) & EventStatus.PointZero) == EventStatus.PointZero);
+                    bool pointZeroBool = (((physicalEvent.PhysicalEvent.Status ) & EventStatus.SpanStart) == EventStatus.SpanStart) ||
+                                      (((physicalEvent.PhysicalEvent.Status) & EventStatus.IsFirstEvent) == EventStatus.IsFirstEvent);
                     reflectanceStates.Add(elementValidator.ValidateReflectance(Element, physicalEvent.PhysicalEvent.Reflectance, pointZeroBool));
                 }
             }

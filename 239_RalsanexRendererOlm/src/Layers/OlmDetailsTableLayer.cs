@@ -234,7 +234,7 @@ namespace Ralsanex.Renderer.Olm.Layers
 
                         // An underestimated loss is formatted with the UnderEstimation status so
                         // the formatter can mark it.
-                        string lossValue = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, linkResult.UnderEstimatedLoss ? EventStatus.UnderEstimation : EventStatus.Success, true);
+                        string lossValue = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, linkResult.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.None, true);
                         MeasureState lossState = thresholdsValidator.ValidateLinkLoss(olmData.OlmMeasures[0], linkResult.Wavelength);
                         LinkLossValues.Add(lossValue);
                         LinkLossStates.Add(lossState);
@@ -318,7 +318,7 @@ namespace Ralsanex.Renderer.Olm.Layers
                         ThresholdsValidator thresholdsValidator = this.thresholdsValidator.GetValidator(bidirectionalResults.Wavelength);
 
                         // A LossAccuracy of -1 marks an underestimated loss.
-                        string lossValue = OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResults.Loss, (int)bidirectionalResults.LossAccuracy == -1 ? EventStatus.UnderEstimation : EventStatus.Success, true);
+                        string lossValue = OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResults.Loss, (int)bidirectionalResults.LossAccuracy == -1 ? EventStatus.UnderEstimatedLoss : EventStatus.None, true);
                         MeasureState lossState = thresholdsValidator.ValidateLinkLoss(olmData.OlmBidirectionalMeasures[0], bidirectionalResults.Wavelength);
                         LinkLossValues.Add(lossValue);
                         LinkLossStates.Add(lossState);

@@ -126,7 +126,7 @@ namespace Ralsanex.Renderer.Olm.Layers
 				{
 					// Either transmittance flag makes the reflectance be validated as
 					// transmittance.
-					var isTransmittance = (p.PhysicalEvent.Status & EventStatus.Transmittance) == EventStatus.Transmittance || (p.PhysicalEvent.Status & EventStatus.BidirTransmittance) == EventStatus.BidirTransmittance;
+					var isTransmittance = (p.PhysicalEvent.Status & (EventStatus.SpanStart | EventStatus.EndOfFiber)) == (EventStatus.SpanStart | EventStatus.EndOfFiber) || (p.PhysicalEvent.Status & (EventStatus.SpanStart | EventStatus.EOT)) == (EventStatus.SpanStart | EventStatus.EOT);
 
 					reflectanceStates.Add(currentValidator.ValidateReflectance(groupElement, Element, p.PhysicalEvent.Reflectance, isTransmittance)); 
 				}

@@ -58,7 +58,7 @@ namespace Ralsanex.Renderer.Olm.Models
             if (element.Type == LinkElementType.FiberSection)
                 RelativePosition = Position.Middle;
             else if (element.Type == LinkElementType.TestCord 
-                && (((element.Status & LinkElementStatus.Start) == LinkElementStatus.Start) || ((element.Status & LinkElementStatus.End) == LinkElementStatus.End)))
+                && (((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart) || ((element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)))
             {
                 // A test cord at the start or end of the link draws as a middle piece and keeps
                 // only the side it was on.
@@ -69,7 +69,7 @@ namespace Ralsanex.Renderer.Olm.Models
                 else
                     RelativePosition = Position.Middle;
             }
-            else if (!fibers && ((element.Status & LinkElementStatus.TestTo) == LinkElementStatus.TestTo) && ((element.Status & LinkElementStatus.ReflectorLoss) == LinkElementStatus.ReflectorLoss) && !RelativePosition.HasFlag(Position.Middle))
+            else if (!fibers && ((element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd) && ((element.Status & LinkElementStatus.AXS) == LinkElementStatus.AXS) && !RelativePosition.HasFlag(Position.Middle))
                 RelativePosition = Position.Last;
             else if (!fibers && RelativePosition.HasFlag(Position.First) && RelativePosition.HasFlag(Position.Last))
                 RelativePosition = Position.Last;

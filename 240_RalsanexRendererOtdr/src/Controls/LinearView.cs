@@ -179,7 +179,7 @@ namespace Ralsanex.Renderer.Otdr.Controls
 		{
 			set
 			{
-				// The value is applied by the render thread, which ignores Unit.Undefined.
+				// The value is applied by the render thread, which ignores Unit.None.
 				if (linearViewLayer != null)
 				{
 					lock (distanceUnitSyncRoot)
@@ -521,7 +521,7 @@ namespace Ralsanex.Renderer.Otdr.Controls
 						{
 							lock (distanceUnitSyncRoot)
 							{
-								if (distanceUnit != linearViewLayer.DistanceUnit && distanceUnit != Unit.Undefined)
+								if (distanceUnit != linearViewLayer.DistanceUnit && distanceUnit != Unit.None)
 								{
 									linearViewLayer.DistanceUnit = distanceUnit;
 								}

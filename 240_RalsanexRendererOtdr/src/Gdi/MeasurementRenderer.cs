@@ -396,7 +396,7 @@ namespace Ralsanex.Renderer.Otdr.Gdi
                             image = state == MeasureState.Fail ? Wh_Echo : Bk_Echo;
                         else if ((tempStatus & EventStatus.Splitter) == EventStatus.Splitter)
                             image = state == MeasureState.Fail ? Wh_Splitter : Bk_Splitter;
-                        else if ((tempStatus & EventStatus.ReflectiveEcho) == EventStatus.ReflectiveEcho)
+                        else if ((tempStatus & EventStatus.PossibleEcho) == EventStatus.PossibleEcho)
                             image = state == MeasureState.Fail ? Wh_ReflectiveEcho : Bk_ReflectiveEcho;
                         else
                             image = state == MeasureState.Fail ? Wh_Reflective : Bk_Reflective;

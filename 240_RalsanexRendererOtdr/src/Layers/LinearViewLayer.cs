@@ -589,7 +589,7 @@ namespace Ralsanex.Renderer.Otdr.Layers
 						(int) OtdrFormatter.CurrentFormatter.DistanceUnit)),
 				String.Format("{0} ({1}/{2})", Resources.ATTENUATION_ABB_4,
 					Kernos.Convert.UnitToString((int) Unit.dB),
-					Kernos.Convert.UnitToString((int) Unit.dBkm)),
+					Kernos.Convert.UnitToString((int) Unit.DBPerKm)),
 				String.Format("{0} ({1})", Resources.LOSS_ABB_5, Kernos.Convert.UnitToString((int) Unit.dB))
 			}, fiberSectionDetailsData);
 			fiberSectionsDetailsTableLayer.RequestDrag += detailsTableLayer_RequestDrag;
@@ -673,12 +673,12 @@ namespace Ralsanex.Renderer.Otdr.Layers
 
 				// Reduce span depending on cutstart/end flags
 				if (spanIncluded && selectedTrace != null && 
-					(currentEvent.Status.HasFlag(EventStatus.CutStart) || currentEvent.Status.HasFlag(EventStatus.CutEnd)))
+					(currentEvent.Status.HasFlag(EventStatus.SpanStart) || currentEvent.Status.HasFlag(EventStatus.SpanEnd)))
 				{
 					spanIncluded = 
-						(currentEvent.Status.HasFlag(EventStatus.CutStart) && selectedTrace.IncludeSpanStart) 
+						(currentEvent.Status.HasFlag(EventStatus.SpanStart) && selectedTrace.IncludeSpanStart) 
 						|| 
-						(currentEvent.Status.HasFlag(EventStatus.CutEnd) && selectedTrace.IncludeSpanEnd);
+						(currentEvent.Status.HasFlag(EventStatus.SpanEnd) && selectedTrace.IncludeSpanEnd);
 				}
 
 				// Position
@@ -703,9 +703,9 @@ namespace Ralsanex.Renderer.Otdr.Layers
 				if (currentEvent.Type == EventType.Reflective)
 				{
 					formattedValue1 = OtdrFormatter.CurrentFormatter.FormatReflectance(currentEvent.Reflectance,
-						(currentEvent.Status & EventStatus.InverseReflectance) == EventStatus.InverseReflectance);
+						(currentEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance);
 					formattedValueWithUnit1 = OtdrFormatter.CurrentFormatter.FormatReflectance(currentEvent.Reflectance,
-						(currentEvent.Status & EventStatus.InverseReflectance) == EventStatus.InverseReflectance, true);
+						(currentEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance, true);
 					state1 = eventState.Reflectance;
 				}
 				else if (currentEvent.Type == EventType.NonReflective || currentEvent.Type == EventType.Gain)
@@ -729,11 +729,11 @@ namespace Ralsanex.Renderer.Otdr.Layers
 						if (maxReflectanceSubEvent != null && maxReflectance.CompareTo(double.MinValue) > 0)
 						{
 							formattedValue1 = OtdrFormatter.CurrentFormatter.FormatReflectance(maxReflectance,
-								(maxReflectanceSubEvent.Status & EventStatus.InverseReflectance) ==
-								EventStatus.InverseReflectance);
+								(maxReflectanceSubEvent.Status & EventStatus.UnderEstimatedReflectance) ==
+								EventStatus.UnderEstimatedReflectance);
 							formattedValueWithUnit1 = OtdrFormatter.CurrentFormatter.FormatReflectance(maxReflectance,
-								(maxReflectanceSubEvent.Status & EventStatus.InverseReflectance) ==
-								EventStatus.InverseReflectance, true);
+								(maxReflectanceSubEvent.Status & EventStatus.UnderEstimatedReflectance) ==
+								EventStatus.UnderEstimatedReflectance, true);
 						}
 
 						state1 = thresholdsValidator.ValidateSubEvent(currentEvent, maxReflectanceSubEvent).Reflectance;

@@ -312,7 +312,7 @@ namespace Ralsanex.Report.Module.Common.Metadata
 
         public Unit PowerUnit
         {
-            get { return GetField(EMetadataField.PowerUnit, Unit.Db); }
+            get { return GetField(EMetadataField.PowerUnit, Unit.dB); }
             set { SetField(EMetadataField.PowerUnit, value); }
         }
 
@@ -868,7 +868,7 @@ namespace Ralsanex.Report.Module.Common.Metadata
                 PowerUnit = (Unit)info;
             }
             else
-                PowerUnit = Unit.Db;
+                PowerUnit = Unit.dB;
         }
 
         private void UpdateMpoReport(Dictionary<string, object> settings)

@@ -74,13 +74,13 @@ namespace Ralsanex.Report.Module.Common.Metadata
         {
             switch (unitDistance)
             {
-                case Unit.Meter:
+                case Unit.m:
                     return EDistanceUnit.M;
-                case Unit.Mile:
+                case Unit.mi:
                     return EDistanceUnit.Mi;
-                case Unit.KiloFeet:
+                case Unit.kft:
                     return EDistanceUnit.Kft;
-                case Unit.Foot:
+                case Unit.ft:
                     return EDistanceUnit.Ft;
                 default:
                     // Any unit other than the four listed, including kilometres, maps to Km.

@@ -57,7 +57,7 @@ namespace Ralsanex.Seda.Detection
 		/// <summary>
 		/// The laser output wavelength in meter.
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Wavelength
 		{
 			get { return this.wavelength; }
@@ -68,7 +68,7 @@ namespace Ralsanex.Seda.Detection
 		/// <summary>
 		/// The laser output nominal wavelength in nanometer.
 		/// </summary>
-		[Unit(Unit.Nanometer)]
+		[Unit(Unit.nm)]
 		public int NominalWavelength
 		{
 			// This rounds meters to whole nanometers; for example, 1.3101e-6 m gives 1310. It can

@@ -127,7 +127,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the frequency step.
         /// </summary>
         /// <value>The frequency step.</value>
-        [Kernos.Unit(Kernos.Unit.Hertz)]
+        [Kernos.Unit(Kernos.Unit.Hz)]
         public double FrequencyStep
         {
             get { return this.frequencyStep; }
@@ -138,7 +138,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the coherent noise offset.
         /// </summary>
         /// <value>The coherent noise offset.</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double CoherentNoiseOffset
         {
             get { return this.coherentNoiseOffset; }
@@ -149,7 +149,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the PMD curve.
         /// </summary>
         /// <value>The PMD curve.</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double[] PmdCurve
         {
             get { return this.pmdCurve; }
@@ -160,7 +160,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the relative sigma curve.
         /// </summary>
         /// <value>The relative sigma curve.</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double[] RelativeSigmaCurve
         {
             get { return this.relativeSigmaCurve; }
@@ -171,7 +171,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the transmittance delta curve.
         /// </summary>
         /// <value>The transmittance delta curve.</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double[] TransmittanceDeltaCurve
         {
             get { return this.transmittanceDeltaCurve; }
@@ -201,7 +201,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the source stretch.
         /// </summary>
         /// <value>The source stretch.</value>
-        [Kernos.Unit(Kernos.Unit.Hertz)]
+        [Kernos.Unit(Kernos.Unit.Hz)]
         public double SourceStretch
         {
             get { return this.sourceStretch; }
@@ -212,7 +212,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the PMD offset.
         /// </summary>
         /// <value>The PMD offset.</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double PmdOffset
         {
             get { return this.pmdOffset; }
@@ -242,7 +242,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the curve smoothing bandwidth [hertz].
         /// </summary>
         /// <value>The curve smoothing bandwidth [hertz].</value>
-        [Kernos.Unit(Kernos.Unit.Hertz)]
+        [Kernos.Unit(Kernos.Unit.Hz)]
         public double CurveSmoothingBandwidth
         {
             get { return this.curveSmoothingBandwidth; }
@@ -253,7 +253,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the used portion start [second].
         /// </summary>
         /// <value>The used portion start [second].</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double UsedPortionStart
         {
             get { return this.usedPortionStart; }
@@ -264,7 +264,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the used portion stop [second].
         /// </summary>
         /// <value>The used portion stop [second].</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double UsedPortionStop
         {
             get { return this.usedPortionStop; }
@@ -275,7 +275,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the PMD saturation level.
         /// </summary>
         /// <value>The PMD saturation level.</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public double PmdSaturationLevel
         {
             get { return this.pmdSaturationLevel; }
@@ -286,7 +286,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the start frequency.
         /// </summary>
         /// <value>The start frequency.</value>
-        [Kernos.Unit(Kernos.Unit.Hertz)]
+        [Kernos.Unit(Kernos.Unit.Hz)]
         public double FrequencyStart
         {
             get { return this.frequencyStart; }
@@ -297,7 +297,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the stop frequency.
         /// </summary>
         /// <value>The stop frequency.</value>
-        [Kernos.Unit(Kernos.Unit.Hertz)]
+        [Kernos.Unit(Kernos.Unit.Hz)]
         public double FrequencyStop
         {
             get { return this.frequencyStop; }

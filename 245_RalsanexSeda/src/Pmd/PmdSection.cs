@@ -251,7 +251,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the index of section beginning [meter].
         /// </summary>
         /// <value>The index of section beginning [meter].</value>
-        [Kernos.Unit(Kernos.Unit.Meter)]
+        [Kernos.Unit(Kernos.Unit.m)]
         public double CursorA
         {
             get { return this.cursorA; }
@@ -272,7 +272,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the index of section end [meter].
         /// </summary>
         /// <value>The index of section end [meter].</value>
-        [Kernos.Unit(Kernos.Unit.Meter)]
+        [Kernos.Unit(Kernos.Unit.m)]
         public double CursorB
         {
             get { return this.cursorB; }
@@ -293,7 +293,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets the length [meter].
         /// </summary>
         /// <value>The length [meter].</value>
-        [Kernos.Unit(Kernos.Unit.Meter)]
+        [Kernos.Unit(Kernos.Unit.m)]
         public double Length
         {
             // No ordering between the cursors is enforced, so the length is negative when CursorB
@@ -305,7 +305,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the PMD of the section.
         /// </summary>
         /// <value>The PMD of the section.</value>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public MeasureValue Pmd
         {
             get { return this.pmd; }
@@ -324,7 +324,7 @@ namespace Ralsanex.Seda.Pmd
         /// </summary>
         /// <value>The compounded cumulative level of the section.</value>
         /// <exception cref="ArgumentNullException">value is a null reference (Nothing in Visual Basic).</exception>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         public MeasureValue CumulativeLevel
         {
             get { return this.cumulativeLevel; }
@@ -343,7 +343,7 @@ namespace Ralsanex.Seda.Pmd
         /// </summary>
         /// <value>The PMD coefficient of the section.</value>
         /// <exception cref="ArgumentNullException">value is a null reference (Nothing in Visual Basic).</exception>
-        [Kernos.Unit(Kernos.Unit.Second)]
+        [Kernos.Unit(Kernos.Unit.s)]
         [SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "Pmd")]
         public MeasureValue PmdCoefficient
         {
@@ -373,7 +373,7 @@ namespace Ralsanex.Seda.Pmd
                 double stdVal = Kernos.Convert.ToUnit(1, Kernos.Unit.SecondPerRootMeter, Kernos.Unit.PicosecondPerRootMeter);
                 // Factor for meters into the square-root-of-kilometer unit; its square root is
                 // taken below.
-                double SqrRootVal = Kernos.Convert.ToUnit(1, Kernos.Unit.Meter, Kernos.Unit.KilometerSquareRoot);
+                double SqrRootVal = Kernos.Convert.ToUnit(1, Kernos.Unit.m, Kernos.Unit.KilometerSquareRoot);
                 // Computed from the coefficient on every read and never stored, so this value
                 // always tracks PmdCoefficient. Both value and standard deviation are scaled by
                 // the same factor, stdVal / sqrt(SqrRootVal).

@@ -64,7 +64,7 @@ namespace Ralsanex.Seda.Pmd
         /// Gets or sets the frequency offset [hertz].
         /// </summary>
         /// <value>The frequency offset [hertz].</value>
-        [Kernos.Unit(Kernos.Unit.Hertz)]
+        [Kernos.Unit(Kernos.Unit.Hz)]
         public double FrequencyOffset
         {
             get { return this.frequencyOffset; }

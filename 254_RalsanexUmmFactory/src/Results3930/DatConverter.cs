@@ -122,7 +122,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 					var iMeasureDataPowerMonitor = new PMMeasureData{
 						Power = new PMMeasureValue(),
 						MeasurementMode = PMMeasurementMode.Power, 
-						MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.PowerResultsPercent),
+						MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.Percent),
 						Wavelength = iRes.get_DisplayWavelength(pKey),
 						CorrectionFactor = iRes.get_CorrectionFactor(pKey)};
 								
@@ -156,7 +156,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 						Power = new PMMeasureValue(),
 						ReferencePower = new PMMeasureValue(),
 						MeasurementMode = PMMeasurementMode.PowerReferenceEnhanced, 
-						MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.AttenuationResultsDB),
+						MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.dB),
 						Wavelength = iRes.get_DisplayWavelength(pKey),
 						CorrectionFactor = iRes.get_CorrectionFactor(pKey)};
 								
@@ -197,7 +197,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 						ORLReflectPower = new PMMeasureValue(),
 						ORLEmittedPower = new PMMeasureValue(),
 						ORLReference = new PMMeasureValue(),
-						MeasurementUnit = Unit.AttenuationResultsDB,
+						MeasurementUnit = Unit.dB,
 						Wavelength = iRes.get_DisplayWavelength(pKey),
 						CorrectionFactor = iRes.get_CorrectionFactor(pKey)};
 					
@@ -253,7 +253,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 						FasTestEmittedPower = new PMMeasureValue(),
 						FasTestReceivedPower = new PMMeasureValue(),
 						FasTestOffset = new PMMeasureValue(),
-						MeasurementUnit = Unit.AttenuationResultsDB,
+						MeasurementUnit = Unit.dB,
 						Wavelength = iRes.get_DisplayWavelength(pKey),
 						CorrectionFactor = iRes.get_CorrectionFactor(pKey)};
 

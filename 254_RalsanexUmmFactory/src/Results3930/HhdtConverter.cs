@@ -93,7 +93,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                         meas.MinLoss = new PMMeasureValue();
                         meas.MaxLoss = new PMMeasureValue();
                         meas.MeasurementMode = PMMeasurementMode.AbsolutePower;
-                        meas.MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.PowerUnitNone);
+                        meas.MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.dBm);
                         meas.Wavelength = result.get_DisplayWavelength(pKey);
                         // When the correction factor is inactive it is left at the default of the
                         // measure data, rather than taking the stored value, before
@@ -145,7 +145,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                         meas.MinLoss = new PMMeasureValue();
                         meas.MaxLoss = new PMMeasureValue();
                         meas.MeasurementMode = PMMeasurementMode.RelativePower;
-                        meas.MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.PowerUnitAttenuation);
+                        meas.MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.dB);
                         meas.Wavelength = result.get_DisplayWavelength(pKey);
                         if (result.get_CorrectionFactorActive(pKey))
                         {

@@ -163,7 +163,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                         PMMeasureData meas = new PMMeasureData();
                         meas.Power = new PMMeasureValue();
                         meas.MeasurementMode = PMMeasurementMode.AbsolutePower;
-                        meas.MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.PowerUnitNone);
+                        meas.MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.dBm);
                         meas.Wavelength = result.get_DisplayWavelength(pKey);
                         meas.CorrectionFactor = result.get_CorrectionFactor(pKey);
                         meas.Power.Value = result.get_Power(pKey);
@@ -194,7 +194,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                         meas.Power = new PMMeasureValue();
                         meas.ReferencePower = new PMMeasureValue();
                         meas.MeasurementMode = PMMeasurementMode.RelativePower;
-                        meas.MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.PowerUnitAttenuation);
+                        meas.MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.dB);
                         meas.Wavelength = result.get_DisplayWavelength(pKey);
                         meas.CorrectionFactor = result.get_CorrectionFactor(pKey);
                         meas.Power.Value = result.get_Power(pKey);
@@ -231,7 +231,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                         meas.ORLReflectPower = new PMMeasureValue();
                         meas.ORLEmittedPower = new PMMeasureValue();
                         meas.ORLReference = new PMMeasureValue();
-                        meas.MeasurementUnit = Unit.PowerUnitAttenuation;
+                        meas.MeasurementUnit = Unit.dB;
                         meas.Wavelength = result.get_DisplayWavelength(pKey);
                         meas.CorrectionFactor = result.get_CorrectionFactor(pKey);
                         meas.ORLParasiticPower.Value = result.get_OrlParasiticPower(pKey);
@@ -286,7 +286,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                         mes.FasTestEmittedPower = new PMMeasureValue();
                         mes.FasTestReceivedPower = new PMMeasureValue();
                         mes.FasTestOffset = new PMMeasureValue();
-                        mes.MeasurementUnit = Unit.PowerUnitAttenuation;
+                        mes.MeasurementUnit = Unit.dB;
                         mes.MeasureDirection = direction;
                         mes.Wavelength = wavelength;
                         mes.FasTestOffset.PowerUnit = PowerUnit.EmittedPower;

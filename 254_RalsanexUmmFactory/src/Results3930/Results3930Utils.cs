@@ -69,7 +69,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 				case global::Results3930.EPMUnitOfMeasure.PmUomDb:
 					return Unit.dB;
 				case global::Results3930.EPMUnitOfMeasure.PmUomDbr:
-					return Unit.dBr;
+					return Unit.dB;
 				case global::Results3930.EPMUnitOfMeasure.PmUomDbm:
 					return Unit.dBm;
 				case global::Results3930.EPMUnitOfMeasure.PmUomWatt:
@@ -135,7 +135,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 			if (!double.IsNaN(pReferencedPower)) {
 				th.ReferencedPower = new ThresholdValue() {
 					ThresholdValueType = OltsValueType.ReferencedPower,
-					Fail = Ralsanex.Kernos.Convert.ToUnit(pReferencedPower, Unit.dBrm, Unit.dBm),
+					Fail = Ralsanex.Kernos.Convert.ToUnit(pReferencedPower, Unit.dBm, Unit.dBm),
 					Applicable = pRefActive,
 				};
 			}

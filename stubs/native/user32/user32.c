@@ -689,3 +689,120 @@ void *LoadCursorFromFile(const char *path)
     fclose(file);
     return (void *)cursor;
 }
+
+/* 022's activity indicator (the Ethernet test applications' "wait" form) keeps and gives back the active window and
+   the focus, and disables the program's windows while it shows. Mono's Windows Forms keeps its own active window,
+   focus and enabled state, which it does not hand to X: no window is known active or focused here, a window is one
+   X knows, and enabling one changes nothing outside the program's own forms. */
+void *GetActiveWindow(void)
+{
+    return NULL;
+}
+
+void *GetFocus(void)
+{
+    return NULL;
+}
+
+void *SetActiveWindow(void *hwnd)
+{
+    return NULL;
+}
+
+void *SetFocus(void *hwnd)
+{
+    return NULL;
+}
+
+int IsWindow(void *hwnd)
+{
+    XWindowAttributes attributes;
+    int known = 0;
+    if (hwnd != NULL && x_begin()) {
+        known = x.GetWindowAttributes(display, (XWindow)hwnd, &attributes) != 0;
+        x_end();
+    }
+    return known;
+}
+
+int IsWindowEnabled(void *hwnd)
+{
+    return IsWindow(hwnd);
+}
+
+int EnableWindow(void *hwnd, int enable)
+{
+    return 0;
+}
+
+/* 072's on-screen keypads (KeypadButton) send their keys through SendInput to the focused control. Mono's Windows
+   Forms reads its keys from X: each keyboard record becomes a key event of the XTest extension (libXtst.so.6, loaded
+   at first use) on $DISPLAY, which the X server hands to the focused window, and Mono to its focused control. The
+   virtual key is taken to the X key of its unshifted key symbol. A key-down is pressed and released at once (the
+   callers send no key-up: on Windows the press alone types the key, while a key X keeps down would repeat), a key-up
+   releases. Answers the number of records sent; a record of another kind, or whose key X has not, is not sent. */
+#define INPUT_KEYBOARD 1
+#define KEYEVENTF_KEYUP 0x0002
+#define ERROR_NOT_SUPPORTED 50
+
+typedef struct { uint16_t wVk, wScan; uint32_t dwFlags, time; uintptr_t dwExtraInfo; } KEYBDINPUT;
+typedef struct { int32_t dx, dy; uint32_t mouseData, dwFlags, time; uintptr_t dwExtraInfo; } MOUSEINPUT;
+typedef struct { uint32_t type; union { MOUSEINPUT mi; KEYBDINPUT ki; } u; } INPUT;
+
+static unsigned long vk_keysym(unsigned vk)
+{
+    static const struct { unsigned vk; unsigned long keysym; } keys[] = {
+        { 0x08, 0xFF08 /* BackSpace */ }, { 0x09, 0xFF09 /* Tab */ }, { 0x0D, 0xFF0D /* Return */ },
+        { 0x1B, 0xFF1B /* Escape */ }, { 0x20, 0x0020 /* space */ }, { 0x23, 0xFF57 /* End */ },
+        { 0x24, 0xFF50 /* Home */ }, { 0x25, 0xFF51 /* Left */ }, { 0x26, 0xFF52 /* Up */ },
+        { 0x27, 0xFF53 /* Right */ }, { 0x28, 0xFF54 /* Down */ }, { 0x2E, 0xFFFF /* Delete */ },
+        { 0x6B, 0x002B /* plus */ }, { 0x6D, 0x002D /* minus */ }, { 0x6E, 0x002E /* period */ },
+    };
+    size_t i;
+    if ((vk >= '0' && vk <= '9'))
+        return vk;
+    if (vk >= 'A' && vk <= 'Z')
+        return vk - 'A' + 'a';
+    for (i = 0; i < sizeof keys / sizeof keys[0]; i++)
+        if (keys[i].vk == vk)
+            return keys[i].keysym;
+    return 0;
+}
+
+unsigned SendInput(unsigned count, INPUT *inputs, int size)
+{
+    static int (*fake_key)(void *, unsigned, int, unsigned long);
+    static unsigned char (*keysym_to_keycode)(void *, unsigned long);
+    static int loaded;
+    void *lib;
+    unsigned i, sent = 0, keycode;
+    INPUT *input;
+    if (inputs == NULL || size != (int)sizeof(INPUT)) {
+        errno = ERROR_INVALID_PARAMETER;
+        return 0;
+    }
+    if (!x_begin()) {
+        errno = ERROR_NOT_SUPPORTED;
+        return 0;
+    }
+    if (!loaded) {
+        loaded = 1;
+        if ((lib = dlopen("libXtst.so.6", RTLD_LAZY)) != NULL)
+            *(void **)&fake_key = dlsym(lib, "XTestFakeKeyEvent");
+        if ((lib = dlopen("libX11.so.6", RTLD_LAZY)) != NULL)
+            *(void **)&keysym_to_keycode = dlsym(lib, "XKeysymToKeycode");
+    }
+    for (i = 0; i < count && fake_key != NULL && keysym_to_keycode != NULL; i++) {
+        input = (INPUT *)((char *)inputs + (size_t)i * size);
+        if (input->type != INPUT_KEYBOARD || (keycode = keysym_to_keycode(display, vk_keysym(input->u.ki.wVk))) == 0)
+            continue;
+        if (!(input->u.ki.dwFlags & KEYEVENTF_KEYUP))
+            fake_key(display, keycode, 1, 0);
+        fake_key(display, keycode, 0, 0);
+        sent++;
+    }
+    x_end();
+    if (sent < count)
+        errno = fake_key == NULL ? ERROR_NOT_SUPPORTED : ERROR_INVALID_PARAMETER;
+    return sent;
+}

@@ -7,10 +7,10 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.ViewModel
     /// </summary>
     internal enum DistanceUnits
     {
-        km = Unit.Kilometer,
-        m = Unit.Meter,
-        mi = Unit.Mile,
-        ft = Unit.Feet,
-        kft = Unit.Kilofoot
+        km = Unit.km,
+        m = Unit.m,
+        mi = Unit.mi,
+        ft = Unit.ft,
+        kft = Unit.kft
     }
 }

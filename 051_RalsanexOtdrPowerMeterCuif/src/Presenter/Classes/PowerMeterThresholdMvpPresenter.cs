@@ -525,7 +525,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter.Classes
         /// </summary>
         private static double powerInWatt(double powerIndBm)
         {
-            return Ralsanex.Kernos.Convert.ToUnit(powerIndBm, Ralsanex.Kernos.Unit.DecibelRef1MilliWatt, Ralsanex.Kernos.Unit.W);
+            return Ralsanex.Kernos.Convert.ToUnit(powerIndBm, Ralsanex.Kernos.Unit.dBm, Ralsanex.Kernos.Unit.W);
         }
 
         /// <summary>

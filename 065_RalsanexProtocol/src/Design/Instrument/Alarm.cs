@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 			currentState = alarmToCopy.CurrentState;
 
 			// Free object
-			while (Marshal.ReleaseComObject (alarmToCopy) != 0);
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release (alarmToCopy) != 0);
 		}
 		#endregion			
 		

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Design.Instrument {
       }
       // Releasing every reference ends this copy's use of the COM list; the values above must be
       // copied first.
-      while (Marshal.ReleaseComObject(listToCopy) != 0) {
+      while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) {
       }
     }
   }

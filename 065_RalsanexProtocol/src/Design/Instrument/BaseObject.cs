@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.Design.Instrument
     public abstract partial class BaseObject : MarshalByRefObject, Ralsanex.Protocol.Instrument.Interop.IBaseObject, IBaseObjectNotification, ICloneable, IDisposable, IRemoteClientRemovable
     {
         /// <summary>
-        /// Released with Marshal.ReleaseComObject in Dispose, after which every member that
+        /// Released with Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release in Dispose, after which every member that
         /// forwards to it fails.
         /// </summary>
         private Ralsanex.Protocol.Instrument.Interop.IBaseObject comObject;
@@ -495,7 +495,8 @@ namespace Ralsanex.Protocol.Design.Instrument
         {
             if(baseObject != null)
             {
-                BaseObjectEventProxy eventProxy = RemotingServices.GetRealProxy(baseObject) as BaseObjectEventProxy;
+                // Only a transparent proxy has a real proxy (Mono throws for any other object, where .NET gives null).
+                BaseObjectEventProxy eventProxy = RemotingServices.IsTransparentProxy(baseObject) ? RemotingServices.GetRealProxy(baseObject) as BaseObjectEventProxy : null;
 
                 if (eventProxy != null)
                 {
@@ -651,7 +652,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 
             if (comObject != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(comObject);
+                Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(comObject);
                 comObject = null;
             }
         }

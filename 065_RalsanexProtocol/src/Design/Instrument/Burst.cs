@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 			m_seconds = counterToCopy.Seconds;
 			// This releases until the runtime callable wrapper count reaches zero, which detaches
 			// the source object for every holder in this process, not just this copy.
-			while(Marshal.ReleaseComObject(counterToCopy) != 0){}
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(counterToCopy) != 0){}
 		}
 		#region IBurst Members
 		#region Attributes

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 
             do
             {
-            } while (Marshal.ReleaseComObject(listToCopy) != 0);
+            } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
         }
 
         #endregion

@@ -15,7 +15,7 @@ namespace Ralsanex.Protocol.Design.Instrument
             this.totalCount = Utility.ConvertComCurrencyToInt64 (counterToCopy.TotalCount);
             // Decrements the wrapper's reference count to zero. Any other holder of the same
             // runtime wrapper loses access to the object too.
-            while (System.Runtime.InteropServices.Marshal.ReleaseComObject(counterToCopy) != 0)
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(counterToCopy) != 0)
             {}
         }
         object ICounter.LastSecondCount

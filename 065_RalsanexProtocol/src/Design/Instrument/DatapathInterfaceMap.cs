@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 				// two keys differing only by case make Add throw.
 				base.Add(keys[i], mapToCopy[keys[i]]);
 			} 
-			while (Marshal.ReleaseComObject(mapToCopy) != 0);
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(mapToCopy) != 0);
 		}
 
 		#region IDatapathInterfaceMap interface implemented by ComInterfaceMap

@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Design.Instrument
                     this.SetValue(i-1, listToCopy[i]);
 
                 // Free object
-                while (Marshal.ReleaseComObject (listToCopy) != 0);
+                while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release (listToCopy) != 0);
             }
         }
 

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Design.Instrument
       erroredSeconds = errorToCopy.ErroredSeconds;
 
       // ensure the proxy is not hanging around
-      while(Marshal.ReleaseComObject(errorToCopy)  != 0){}
+      while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(errorToCopy)  != 0){}
     }
 
     /// <summary>

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Design.Instrument
             {
                 do
                 {
-                } while (System.Runtime.InteropServices.Marshal.ReleaseComObject(frequencyOffsetToCopy) != 0);
+                } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(frequencyOffsetToCopy) != 0);
             }
         }
 

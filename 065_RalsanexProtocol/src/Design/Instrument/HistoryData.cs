@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 
             // Releases every reference until the count reaches zero, which also frees references
             // held by other managed callers of the same RCW.
-            while (Marshal.ReleaseComObject(historyToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(historyToCopy) != 0) { }
         } 
 
         public double Minimum

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// </summary>
         public Instrument850(bool resetToFactoryDefault)
         {
-            this.comObject = new ComInstrument8500G2axsClass();
+            this.comObject = (IBaseProtocolInstrument)ComObjectRelease.InProcess(new ComInstrument8500G2axsClass());
 
             if (resetToFactoryDefault)
             {

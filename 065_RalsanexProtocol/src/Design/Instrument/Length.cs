@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Design.Instrument
             feet = LengthToCopy.Feet;
             // Releases the source wrapper completely. The caller must not use LengthToCopy after
             // this unless it passed false.
-            if (releaseComObject) while (Marshal.ReleaseComObject(LengthToCopy) != 0) { }
+            if (releaseComObject) while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(LengthToCopy) != 0) { }
         }
 
         public double Meter

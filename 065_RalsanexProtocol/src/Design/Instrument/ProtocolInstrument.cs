@@ -872,7 +872,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 					// Dispose unhooks handlers from the COM object and needs it still attached;
 					// after this the field is cleared so the finalizer never releases it a second
 					// time.
-					int refCount = Marshal.ReleaseComObject(comObject);
+					int refCount = Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(comObject);
 					comObject = null;
 				}
 				
@@ -1135,7 +1135,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 			if (comObject != null) 
 			{
 				Trace.WriteLine("========= Protocol Instrument Finalizer Called ");
-				Marshal.ReleaseComObject(comObject);
+				Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(comObject);
 				Trace.WriteLine("========= Protocol Instrument Finalizer Finished ");
 			}
 		}

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 			{
 				// Loops until the wrapper reference count hits zero, dropping every reference in
 				// this process.
-				while ( System.Runtime.InteropServices.Marshal.ReleaseComObject ( bandwidthRateToCopy ) != 0 )
+				while ( Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release ( bandwidthRateToCopy ) != 0 )
 				{
 				}
 			}

@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Design.Instrument
             do
             {
             }
-            while (0 != Marshal.ReleaseComObject(listToCopy));
+            while (0 != Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy));
         }
     }
 }

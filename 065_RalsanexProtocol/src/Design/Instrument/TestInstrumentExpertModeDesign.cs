@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.Design.Instrument
             for (int i = 1; i <= listToCopy.Count; ++i)
                 SetValue(i - 1, listToCopy[i]);
 
-            while (Marshal.ReleaseComObject(listToCopy) != 0); 
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0); 
         }
     }
     

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Instrument {
       }
       // Every reference is released once copying is done, so the COM list must not be used
       // afterwards.
-      while (Marshal.ReleaseComObject(listToCopy) != 0) {
+      while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) {
       }
     }
   }

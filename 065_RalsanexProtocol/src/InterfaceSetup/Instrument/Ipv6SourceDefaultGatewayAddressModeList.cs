@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Instrument
 				SetValue(index - 1, listToCopy[index]);
 			}
 			// The source list is fully released, so callers must not reuse it.
-			while(Marshal.ReleaseComObject(listToCopy) != 0){}
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0){}
 		}
 	}
 }

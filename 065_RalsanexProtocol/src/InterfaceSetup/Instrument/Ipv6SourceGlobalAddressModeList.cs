@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Instrument
                 SetValue(i - 1, listToCopy[i]);
             }
 
-            while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0) ;  
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) ;  
 		}
     }
 }

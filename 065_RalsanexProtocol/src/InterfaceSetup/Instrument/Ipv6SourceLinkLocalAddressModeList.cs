@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Instrument
             {
                 SetValue(i - 1, listToCopy[i]);
             }
-            while (Marshal.ReleaseComObject(listToCopy) != 0) ;
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) ;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Instrument
 				SetValue(index - 1, listToCopy[index]);
 			}
 			// Releasing to zero detaches the source COM list for the whole process.
-			while(Marshal.ReleaseComObject(listToCopy) != 0){}
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0){}
 		}
 	}
 }

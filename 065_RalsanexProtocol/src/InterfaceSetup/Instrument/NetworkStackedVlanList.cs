@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Instrument
 				);
 			}
 
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0) ;
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) ;
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Instrument
             {
                 SetValue((i - 1), listToCopy[i]);
             }
-			while (Marshal.ReleaseComObject((object)listToCopy) != 0);
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release((object)listToCopy) != 0);
 
         }
     }

@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.InterfaceSetup.Instrument
             {
                 //releasing COM object
             }
-            while (Marshal.ReleaseComObject(listToCopy) != 0);
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
         }
     }
 }

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Mac.Instrument
       {
         // The loop repeats until the count is zero, removing every runtime reference, including
         // those held by other code.
-        while (Marshal.ReleaseComObject(pauseTimeToCopy) != 0)
+        while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(pauseTimeToCopy) != 0)
         {
         }
       }

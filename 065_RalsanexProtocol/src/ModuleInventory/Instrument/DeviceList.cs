@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
 			{
 				data[i - 1] = new Device((IDevice)listToCopy[i]);
 			}
-			while(System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0)
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
 			{}
 		}
 

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
 
             // ReleaseComObject is repeated until the reference count reaches 0, which frees the
             // runtime wrapper completely. Using objectToCopy after this point fails.
-            if (releaseComObject) while (Marshal.ReleaseComObject(objectToCopy) != 0) { }
+            if (releaseComObject) while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0) { }
         }
 
         public string DeviceName

@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
       }
 
       // ensure the proxy is not hanging around
-      while (Marshal.ReleaseComObject(listToCopy) != 0) {}
+      while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) {}
     }
 
   }

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
                 // Repeats until ReleaseComObject reports zero remaining references.
                 do
                 {
-                } while (System.Runtime.InteropServices.Marshal.ReleaseComObject(objectToCopy) != 0);
+                } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0);
 			}
 		}
 

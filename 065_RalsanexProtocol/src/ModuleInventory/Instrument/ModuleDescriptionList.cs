@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
 			}
 			// Loops until the reference count reaches zero so no wrapper reference to the COM list
 			// remains.
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0)
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
 				;
 		}
 

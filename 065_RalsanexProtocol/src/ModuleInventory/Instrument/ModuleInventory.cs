@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
 			// runtime-callable-wrapper reference to the object, not just one.
 			if (releaseComObject)
 			{
-				while (Marshal.ReleaseComObject(objectToCopy) != 0);
+				while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0);
 			}
 		}
 

@@ -41,9 +41,8 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
       {
         // ReleaseComObject returns the remaining reference count. Looping until it reaches zero
         // frees the wrapper completely, so no other managed reference to the same COM object can
-        // be used afterwards. ReleaseComObject throws for objects that are not COM objects, so
-        // pass true only for a COM source.
-        while(Marshal.ReleaseComObject(objectToCopy) != 0)
+        // be used afterwards.
+        while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0)
           ;
       }
     }

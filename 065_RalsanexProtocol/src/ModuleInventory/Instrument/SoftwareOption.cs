@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
       // ReleaseComObject returns the remaining reference count, so the loop runs until it reaches
       // zero and drops every reference this runtime holds. Any other holder of the same runtime
       // wrapper loses it too.
-      while (System.Runtime.InteropServices.Marshal.ReleaseComObject(objectToCopy) != 0)
+      while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0)
       {
       }
     }

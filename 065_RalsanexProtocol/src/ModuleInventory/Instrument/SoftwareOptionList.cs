@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
                 data[i-1] = new SoftwareOption ((Instr.ISoftwareOption)listToCopy[i]);
 
             // Free object
-            while (Marshal.ReleaseComObject (listToCopy) != 0);
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release (listToCopy) != 0);
         }
         #endregion
 

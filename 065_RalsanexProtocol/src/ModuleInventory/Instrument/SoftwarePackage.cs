@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
             // Loops until the runtime callable wrapper's reference count reaches zero, so the COM
             // object is freed now rather than at finalization.
             if (releaseComObject)
-                while (Marshal.ReleaseComObject(objectToCopy) != 0);
+                while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0);
         }
 
         /// <summary>

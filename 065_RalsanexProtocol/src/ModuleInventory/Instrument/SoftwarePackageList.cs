@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
             do
             {
                 //releasing COM object
-            } while (Marshal.ReleaseComObject(listToCopy) != 0);
+            } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
         }
 
         public int Count { get { return data.Length; } }

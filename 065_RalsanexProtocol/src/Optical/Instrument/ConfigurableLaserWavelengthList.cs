@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Optical.Instrument
         this.SetValue(index-1, listToCopy[index]);
       // Releases the COM wrapper until its reference count reaches zero, so listToCopy must not be
       // used by the caller afterwards.
-      do{} while(System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy)!=0);
+      do{} while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy)!=0);
     }
   }
 }

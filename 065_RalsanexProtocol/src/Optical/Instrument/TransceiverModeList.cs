@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Optical.Instrument
 			{
 				SetValue(i-1, listToCopy[i]);
 			}
-			while(Marshal.ReleaseComObject(listToCopy) != 0);
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Pattern.Instrument
 			}
 			#region Release Interop IPatternList
 			// Release it 'til better factorized with the special List class to allow creating new ones from interops.
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0) ;
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) ;
 			#endregion
 		}
 	}

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Ping.Instrument
             dataByteCount = recordToCopy.DataByteCount;
             // Releases every reference until the count reaches zero, so any other holder of the
             // same RCW is also cut off.
-            while (Marshal.ReleaseComObject(recordToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(recordToCopy) != 0) { }
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
             // Drops every reference to recordToCopy until the count is zero; this object then
             // works only from its own copied fields.
-            while (Marshal.ReleaseComObject(recordToCopy) != 0)
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(recordToCopy) != 0)
             {
             }
         }

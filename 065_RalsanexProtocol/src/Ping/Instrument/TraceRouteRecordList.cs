@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
             // Fully releases the source COM list, so the caller must not use it after
             // construction.
-            while (Marshal.ReleaseComObject(listToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Rfc.Instrument
 
             // Releases every runtime-callable-wrapper reference until the count reaches zero, so
             // listToCopy must not be used by the caller after this constructor.
-            while (Marshal.ReleaseComObject(listToCopy) != 0)
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
             {
             }
         }

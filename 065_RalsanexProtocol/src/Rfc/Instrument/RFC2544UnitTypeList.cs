@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Rfc.Instrument
             {
                 // Release them until they are all released.
             }
-            while( System.Runtime.InteropServices.Marshal.ReleaseComObject( listToCopy ) != 0 );
+            while( Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release( listToCopy ) != 0 );
         }
     }
 }

@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Rfc.Instrument
 			}
 			// Releases until the runtime callable wrapper count reaches zero, which also detaches
 			// any other holder of the same wrapper; listToCopy must not be used afterwards.
-			while ( System.Runtime.InteropServices.Marshal.ReleaseComObject ( listToCopy ) != 0 )
+			while ( Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release ( listToCopy ) != 0 )
 			{
 			}
 		}

@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Rfc.Instrument
                 this.SetValue((Index - 1), listToCopy[Index]);
             }
             // Releases the source COM list completely once it has been copied.
-            while (Marshal.ReleaseComObject(listToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Rfc.Instrument
             // ReleaseComObject lowers the runtime-callable wrapper's reference count by one and
             // returns what is left; looping until zero frees it fully, so the copy never holds the
             // COM object alive.
-            while (Marshal.ReleaseComObject(frameLossStatElemToCopy) != 0)
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(frameLossStatElemToCopy) != 0)
             { }           
         }
 

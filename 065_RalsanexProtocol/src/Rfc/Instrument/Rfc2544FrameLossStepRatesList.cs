@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Rfc.Instrument
 				SetValue(index - 1, listToCopy[index]);
 			}
 			// After this loop the COM list is detached and unusable.
-			while(Marshal.ReleaseComObject(listToCopy) != 0){}
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0){}
 		}
 	}
 }

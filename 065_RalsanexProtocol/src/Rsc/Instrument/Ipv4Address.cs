@@ -19,7 +19,7 @@ namespace Ralsanex.Protocol.Rsc.Instrument
 			m_ipAddress = recordToCopy.IpAddress;
 			// Releases every wrapper reference, so recordToCopy is unusable once the constructor
 			// returns.
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(recordToCopy) != 0)
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(recordToCopy) != 0)
 				;
 		}
 

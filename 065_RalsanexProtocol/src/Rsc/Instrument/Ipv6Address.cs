@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.Rsc.Instrument
 			int i;
 			do
 			{
-				i = Marshal.ReleaseComObject(recordToCopy);
+				i = Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(recordToCopy);
 			}
 			while( i != 0);
         }

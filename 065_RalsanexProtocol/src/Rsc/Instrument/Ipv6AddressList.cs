@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Rsc.Instrument
 			{
                 this.data[i - 1] = new Ipv6Address((Interop.IIpv6Address)listToCopy[i]);
 			}
-			while(Marshal.ReleaseComObject(listToCopy) != 0)
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
 			{}
 		}
 

@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Rsc.Instrument
         
                     m_moduleStatus = recordToCopy.ModuleStatus;
         
-            while (Marshal.ReleaseComObject(recordToCopy) != 0);
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(recordToCopy) != 0);
         }
 
         #region IRscRemoteDescriptor Members

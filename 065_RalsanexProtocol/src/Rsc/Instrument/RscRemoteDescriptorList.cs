@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Rsc.Instrument
 				data[i - 1] = new RscRemoteDescriptor((IRscRemoteDescriptor)listToCopy[i]);
 			}
 
-			while (Marshal.ReleaseComObject(listToCopy) != 0);
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
 		}
 
 		#region Properties

@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Sdt.Instrument
                 SetValue(cursor - 1, listToCopy[cursor] );
             }
 
-            Marshal.FinalReleaseComObject(listToCopy);
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Sdt.Instrument
 			for (int i = 1; i <= listToCopy.Count; ++i)
 				SetValue(i - 1, listToCopy[i]);
 
-			while (Marshal.ReleaseComObject(listToCopy) != 0);
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
 		}
 	}
 }

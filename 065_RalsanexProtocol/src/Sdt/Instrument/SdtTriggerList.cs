@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Sdt.Instrument
             // Releases the COM list completely; it is dead once the constructor returns.
             do
             {
-                count = Marshal.ReleaseComObject(listToCopy);
+                count = Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy);
             }
             while (count != 0);
         }

@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
       }
       // The loop repeats until the reference count is zero, so the COM list must not be used after
       // this constructor.
-      while (Marshal.ReleaseComObject(listToCopy) != 0)
+      while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
       {
       }
     }

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 			}
 			// This loops until the wrapper count is zero, releasing the source for all holders in
 			// the process.
-			while(Marshal.ReleaseComObject(listToCopy) != 0){}
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0){}
 		}
 	}
 }

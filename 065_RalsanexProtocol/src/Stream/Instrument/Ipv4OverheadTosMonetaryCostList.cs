@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             {
                 // Release them until they are all released.
             }
-            while( System.Runtime.InteropServices.Marshal.ReleaseComObject( listToCopy ) != 0 );
+            while( Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release( listToCopy ) != 0 );
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             }
 
             // It is important to release the Com object (this calls IUnknown::Release).
-            while (Marshal.ReleaseComObject(listToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
     }
 }

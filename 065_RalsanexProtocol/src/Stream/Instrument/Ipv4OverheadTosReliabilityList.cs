@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             {
                 this.SetValue((Index - 1), listToCopy[Index]);
             }
-            while (Marshal.ReleaseComObject(listToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 				i++;
 			}
 			// ensure the proxy is not hanging around
-			while(Marshal.ReleaseComObject(listToCopy)  != 0){}
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy)  != 0){}
 		}
 		#endregion
 	}

@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             }
 
             // Just to be sure the COM object gets released:
-            while (Marshal.ReleaseComObject(listToCopy) != 0)
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
             {
             }
         }

@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 				SetValue(index - 1, listToCopy[index]);
 			}
 			// The source COM list is fully released here and must not be touched again.
-			while(Marshal.ReleaseComObject(listToCopy) != 0){}
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0){}
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 
             // Releases until the RCW count reaches zero, so the caller's listToCopy is unusable
             // afterwards.
-            while (Marshal.ReleaseComObject(listToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
     }
 }

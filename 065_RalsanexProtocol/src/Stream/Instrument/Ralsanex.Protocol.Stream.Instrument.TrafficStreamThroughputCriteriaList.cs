@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             do
             {
             }
-            while (0 != Marshal.ReleaseComObject(listToCopy));
+            while (0 != Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy));
         }
 
         #endregion // Constructors

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 			}
 			// This releases the source completely, so callers must not use listToCopy after
 			// construction.
-			while(Marshal.ReleaseComObject(listToCopy) != 0){}
+			while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0){}
 		}
 	}
 }

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             }
 
             // Releases every reference to the source COM list, which leaves listToCopy unusable.
-            while (Marshal.ReleaseComObject(listToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
     }
 }

@@ -194,7 +194,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             for (int i = 1; i <= listToCopy.Count; ++i)
                 SetValue(i - 1, listToCopy[i]);
 
-            while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0); 
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0); 
         }
     }
 }

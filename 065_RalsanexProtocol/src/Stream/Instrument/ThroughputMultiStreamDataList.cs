@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 				this.data[ i - 1 ] = new ThroughputMultiStreamDataRecord( listToCopy[ i ] );
 			}
 
-			while ( 0 != Marshal.ReleaseComObject( listToCopy ) ) ;
+			while ( 0 != Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release( listToCopy ) ) ;
 		}
 
 		#endregion

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             // wrapper, not just this one.
             do
             {
-                refCount = Marshal.ReleaseComObject(recordToCopy);
+                refCount = Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(recordToCopy);
             } while (refCount != 0);
 
         }

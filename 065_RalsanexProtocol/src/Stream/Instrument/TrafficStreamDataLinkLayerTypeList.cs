@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
                 this.SetValue(i-1,listToCopy[i]);
 
             // Free object
-            while (Marshal.ReleaseComObject (listToCopy) != 0);
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release (listToCopy) != 0);
         }
         #endregion
     }

@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 				this.SetValue(i-1, listToCopy[i]);
 			}
 			// Releases every reference held by the wrapper once the values are copied.
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0)
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
 				;
 		}
 	}

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 				);
 			}
 
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0) ;
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) ;
 		}
 	}
 }

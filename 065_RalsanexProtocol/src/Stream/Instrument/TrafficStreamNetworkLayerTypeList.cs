@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
             //this interface (ComTrafficStreamNetworkLayerTypeList) is redundant. We
             //call Marshal.ReleaseObject as many times is required to decrement the
             //reference count to 0 and cause the COM object to be freed.
-            while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) > 0);
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) > 0);
 		}
     }
 }

@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 				this.SetValue(i-1, listToCopy[i]);
 			}
 			// Drops all wrapper references after copying, so listToCopy must not be used again.
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0)
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
 				;
 		}
 	}

@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Stream.Instrument
 			}
 			// Releasing until the count reaches zero frees the COM list once its values are
 			// copied.
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0)
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
 				;
 		}
 	}

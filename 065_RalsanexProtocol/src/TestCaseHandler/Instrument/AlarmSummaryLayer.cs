@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
                 int refCount;
                 do
                 {
-                    refCount = System.Runtime.InteropServices.Marshal.ReleaseComObject(objectToCopy);
+                    refCount = Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy);
 
                 } while (refCount != 0);
             }

@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
             }
             // Releases every reference count on the COM object so it is freed now; listToCopy must
             // not be used after construction.
-            while (Marshal.ReleaseComObject(listToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 			// ReleaseComObject returns the remaining reference count, so looping until zero drops
 			// every runtime-callable-wrapper reference; listToCopy must not be used by the caller
 			// afterwards.
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0)
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
 				;
 		}
 

@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
             // Drops every reference to the COM list; the caller must not use it afterwards.
             do
             {
-                count = Marshal.ReleaseComObject(listToCopy);
+                count = Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy);
             }
             while (count != 0);
         }

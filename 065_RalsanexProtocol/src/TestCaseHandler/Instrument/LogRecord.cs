@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 
             // Free object
             if (releaseComObject)
-                while (Marshal.ReleaseComObject (objectToCopy) != 0);
+                while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release (objectToCopy) != 0);
         }
         #endregion
 

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
             // clean up the com objects
             do
             {
-            } while (Marshal.ReleaseComObject(listToCopy) != 0);
+            } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
         }
 
         #region ICloneable

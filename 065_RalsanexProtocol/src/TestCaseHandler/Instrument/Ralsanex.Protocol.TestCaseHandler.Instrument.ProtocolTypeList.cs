@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
             do
             {
             }
-            while (0 != Marshal.ReleaseComObject(listToCopy));
+            while (0 != Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy));
         }
 
         #endregion // Constructors

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 				SetValue( i - 1, listToCopy[ i ] );
 			}
 			
-			while ( 0 != Marshal.ReleaseComObject( listToCopy ) ) ;
+			while ( 0 != Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release( listToCopy ) ) ;
 		}
 	}
 }

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
             // constructor.
             do
             {
-                count = Marshal.ReleaseComObject(listToCopy);
+                count = Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy);
             }
             while (count != 0);
         }

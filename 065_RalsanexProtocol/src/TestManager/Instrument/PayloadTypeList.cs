@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
             // clean up the com objects
             do
             {
-            } while (Marshal.ReleaseComObject(listToCopy) != 0);
+            } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
         }
     }
 }

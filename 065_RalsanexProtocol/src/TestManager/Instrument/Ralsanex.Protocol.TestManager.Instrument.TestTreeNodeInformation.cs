@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
                 do
                 {
                 }
-                while (0 != Marshal.ReleaseComObject(objectToCopy));
+                while (0 != Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy));
             }
         }
 

@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
             do
             {
             }
-            while (0 != Marshal.ReleaseComObject(listToCopy));
+            while (0 != Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy));
         }
 
         #endregion // Constructors

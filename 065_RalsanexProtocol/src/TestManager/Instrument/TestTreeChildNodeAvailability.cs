@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
                 // objectToCopy afterwards.
                 do
                 {
-                } while (Marshal.ReleaseComObject(objectToCopy) != 0);
+                } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0);
             }
         }
 

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 			for (int i = 1; i <= listToCopy.Count; i++)
 				data[i - 1] = new TestTreeChildNodeAvailability((ITestTreeChildNodeAvailability) listToCopy[i]);
 
-			while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0) ;
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) ;
 		}
 
 		///<summary>Expose the cloning function, which valid here is not a shallow.</summary>

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 
 			// Releases every reference held on the COM object, so the caller must not use
 			// listToCopy afterwards.
-			while (Marshal.ReleaseComObject(listToCopy) != 0)
+			while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0)
 			{
 			}
 		}

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 			// Loops until the reference count reaches zero, fully releasing the source; after this
 			// the caller must not use objectToCopy again.
 			if(releaseComObject)
-				while(Marshal.ReleaseComObject(objectToCopy) != 0);
+				while(Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0);
 		}
 
 		public object Clone()

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 
         /// <summary>
         /// Pass false when objectToCopy is not a COM object, as Clone does with this.
-        /// Marshal.ReleaseComObject throws ArgumentException for plain managed objects.
+        /// Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release throws ArgumentException for plain managed objects.
         /// </summary>
         public TestTreeNodePosition(ITestTreeNodePosition objectToCopy, bool releaseComObject)
         {
@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
                 do
                 {
                     //releasing COM object
-                } while (Marshal.ReleaseComObject(objectToCopy) != 0);
+                } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(objectToCopy) != 0);
             }
         }
 

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
                 this.data[i - 1] = new TestTreeNodePosition( (Interop.ITestTreeNodePosition)listToCopy[i] );
             }
 
-            while ( 0 != System.Runtime.InteropServices.Marshal.ReleaseComObject( listToCopy ) ) ;
+            while ( 0 != Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release( listToCopy ) ) ;
         }
 
         #endregion

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.TrafficStreamProfileController.Instrument
             // not use listToCopy after construction.
             do
             {
-            } while (Marshal.ReleaseComObject(listToCopy) != 0);
+            } while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
 		}
     }
 }

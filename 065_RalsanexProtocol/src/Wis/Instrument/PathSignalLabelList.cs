@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Wis.Instrument
                 SetValue(i - 1, listToCopy[i]);
             }
 
-            while (System.Runtime.InteropServices.Marshal.ReleaseComObject(listToCopy) != 0) ;  
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) ;  
 		}
     }
 }

@@ -19,7 +19,11 @@ namespace Ralsanex.Protocol.A300.Ethernet
         IDatacomElectricalPortStatusIndicatorModelProvider,
         IDatacomPortStatusIndicatorModelProvider,
         IDatacomPortSettingsModelProvider,
-        IDatacomGeneralStatusIndicatorModelProvider
+        IDatacomGeneralStatusIndicatorModelProvider,
+        // The adaptive contents its scenarios register with it read their models here.
+        IDatacomInterfaceTypeSettingAdaptiveContentModelProvider,
+        IWISSettingAdaptiveContentModelProvider,
+        IDuplexSettingAdaptiveContentModelProvider
     {
         #region Constructors/Destructors
 

@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// </summary>
     internal sealed class BertScenarioModelPublisher :
         ApplicationSinglePortScenarioPresentationModelPublisher,
-        IBertScenarioModelPublisher
+        IBertScenarioModelPublisher, IDatacomOpticalPortStatusIndicatorModelProvider
     {
         #region Members
 

@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Represents the EtherSAM scenario presentation model publisher.
     /// </summary>
     internal sealed class EtherSamScenarioModelPublisher : ApplicationSinglePortScenarioPresentationModelPublisher,
-        IEtherSamScenarioModelPublisher
+        IEtherSamScenarioModelPublisher, IDatacomOpticalPortStatusIndicatorModelProvider, IRscConfigSettingAdaptiveContentModelProvider
     {
         #region Private Members
 

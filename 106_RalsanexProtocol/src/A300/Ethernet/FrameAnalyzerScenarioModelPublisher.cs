@@ -35,7 +35,7 @@ using Ralsanex.Protocol.Optical.Presentation;
 namespace Ralsanex.Protocol.A300.Ethernet
 {
     internal sealed class FrameAnalyzerScenarioModelPublisher : ApplicationSinglePortScenarioPresentationModelPublisher
-        , IFrameAnalyzerScenarioModelPublisher
+        , IFrameAnalyzerScenarioModelPublisher, IDatacomOpticalPortStatusIndicatorModelProvider
     {
         private TrafficGenMultiStreamConfigPageModel m_multiStreamConfigPageModel = null;
         private WisPageModel m_wisPageModel = null;

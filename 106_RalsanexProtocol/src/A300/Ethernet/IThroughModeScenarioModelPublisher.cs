@@ -8,7 +8,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// </summary>
     internal interface IThroughModeScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
         IThroughModeStartStopModelProvider, IThroughModeLaserToolBarItemModelProvider, IResetToolBarItemModelProvider,
-        IThroughModeDatacomElectricalDualPortStatusIndicatorModelProvider, IThroughModeDatacomOpticalDualPortStatusIndicatorModelProvider
+        IThroughModeDatacomElectricalDualPortStatusIndicatorModelProvider, IThroughModeDatacomOpticalDualPortStatusIndicatorModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
     {
     }
 }

@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// instrument statistics are acquired on activate and released on deactivate. Optical connector
     /// models exist only while an optical interface type is selected.
     /// </summary>
-    internal sealed class PingScenarioModelPublisher : ApplicationSinglePortScenarioPresentationModelPublisher, IPingScenarioModelPublisher
+    internal sealed class PingScenarioModelPublisher : ApplicationSinglePortScenarioPresentationModelPublisher, IPingScenarioModelPublisher, IDatacomOpticalPortStatusIndicatorModelProvider
     {
         private readonly IQuickPingCreatorTypeFactory m_quickPingCreatorTypeFactory;
         private readonly IReportToolBarItemActionCreatorFactory m_reportToolBarItemActionCreatorFactory;

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Provides models specific for the RFC test scenario.
     /// </summary>
     [SuppressMessage("Microsoft.Performance", "CA1812:AvoidUninstantiatedInternalClasses", Justification = "Runtime created instance.")]
-    internal sealed class Rfc2544ScenarioModelPublisher : ApplicationSinglePortScenarioPresentationModelPublisher, IRfc2544ScenarioModelPublisher
+    internal sealed class Rfc2544ScenarioModelPublisher : ApplicationSinglePortScenarioPresentationModelPublisher, IRfc2544ScenarioModelPublisher, IDatacomOpticalPortStatusIndicatorModelProvider, IRFC2544SubTestSettingAdaptiveContentModelProvider, IRscConfigSettingAdaptiveContentModelProvider
     {
         /// <summary>
         /// Created in OnSinglePortAppInitialize and set to null in OnSinglePortAppUninitialize. The

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// Smart Loopback publisher.
     /// </summary>
-    internal sealed class SmartLoopbackScenarioModelPublisher: ApplicationSinglePortScenarioPresentationModelPublisher, ISmartLoopbackScenarioModelPublisher
+    internal sealed class SmartLoopbackScenarioModelPublisher: ApplicationSinglePortScenarioPresentationModelPublisher, ISmartLoopbackScenarioModelPublisher, IDatacomOpticalPortStatusIndicatorModelProvider, IRscConfigSettingAdaptiveContentModelProvider
     {
         #region Attributes
 

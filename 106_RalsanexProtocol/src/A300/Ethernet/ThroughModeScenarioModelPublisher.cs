@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// property, so consumers must treat every model property as possibly null.
     /// </summary>
     internal sealed class ThroughModeScenarioModelPublisher : CompatibleAppScenarioPresentationModelPublisher,
-        IThroughModeScenarioModelPublisher
+        IThroughModeScenarioModelPublisher, IDatacomInterfaceTypeSettingAdaptiveContentModelProvider, IRunningStatusSettingAdaptiveContentModelProvider
     {
         #region Private Attribute
         readonly IQuickPingCreatorTypeFactory m_quickPingCreatorTypeFactory;

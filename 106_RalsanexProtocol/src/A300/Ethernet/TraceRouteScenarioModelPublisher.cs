@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 	/// a lifecycle stage: page models live from initialize to uninitialize, statistic models from
 	/// activate to deactivate, and optical models follow the current interface type.
 	/// </summary>
-	internal sealed class TraceRouteScenarioModelPublisher : ApplicationSinglePortScenarioPresentationModelPublisher, ITraceRouteScenarioModelPublisher
+	internal sealed class TraceRouteScenarioModelPublisher : ApplicationSinglePortScenarioPresentationModelPublisher, ITraceRouteScenarioModelPublisher, IDatacomOpticalPortStatusIndicatorModelProvider
 	{
 		private readonly IQuickPingCreatorTypeFactory m_quickPingCreatorTypeFactory;
 		private readonly IReportToolBarItemActionCreatorFactory m_reportToolBarItemActionCreatorFactory;

@@ -167,7 +167,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Wavelength used to acquire a trace, in meter.
 			/// </summary>
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double Wavelength
 			{
 				set {wavelength = value;}
@@ -178,7 +178,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Range, in meter.
 			/// </summary>
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double Range
 			{
 				set {range= value;}
@@ -189,7 +189,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Pulse width, in seconds.
 			/// </summary>
-			[Unit(Unit.Second)]
+			[Unit(Unit.s)]
 			public double Pulse{
 				set {pulse = value;}
 				get {return pulse;}
@@ -252,7 +252,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Tolerance to first connector loss, in dB.
 			/// </summary>
-			[Unit(Unit.Decibel)]
+			[Unit(Unit.dB)]
 			public double FirstConnectorLossTolerance{
 				set 
 				{
@@ -285,7 +285,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Source wavelength, in meter.
 			/// </summary>
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double SourceWavelength
 			{
 				set {sourceWavelength = value;}
@@ -306,7 +306,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Source modulation value.
 			/// </summary>
-			[Unit(Unit.Hertz)]
+			[Unit(Unit.Hz)]
 			public double SourceModulationValue
 			{
 				set 
@@ -334,7 +334,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Source blink modulation value.
 			/// </summary>
-			[Unit(Unit.Hertz)]
+			[Unit(Unit.Hz)]
 			public double SourceBlinkModulationValue
 			{
 				set 
@@ -362,7 +362,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Visible Fault Locator modulation value.
 			/// </summary>
-			[Unit(Unit.Hertz)]
+			[Unit(Unit.Hz)]
 			public double VflModulationValue
 			{
 				set 
@@ -390,7 +390,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Acquisition offset trimming length, in meter.
 			/// </summary>
-			[Unit(Unit.Meter)]
+			[Unit(Unit.m)]
 			public double AcquisitionOffset
 			{
 				set
@@ -413,7 +413,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Gets or sets the end of fiber definition, in decibel
 			/// </summary>
-			[Unit(Unit.Decibel)]
+			[Unit(Unit.dB)]
 			public double EndOfFiberDefinition
 			{
 				set {endOfFiberDefinition = value;}
@@ -470,7 +470,7 @@ namespace Ralsanex.Otdr
 			/// <remarks>
 			/// This value takes effect only if <see cref="RepetitionPeriodOption"/> is <see cref="Instrument.RepetionPeriodOption.Custom"/>.
 			/// </remarks>
-			[Unit(Unit.Second)]
+			[Unit(Unit.s)]
 			public double CustomRepetitionPeriod
 			{
 				set {customRepetitionPeriod = value;}
@@ -687,7 +687,7 @@ namespace Ralsanex.Otdr
 			/// <summary>
 			/// Gets or sets the live fiber detection threshold.
 			/// </summary>
-			[Unit(Unit.Watt)]
+			[Unit(Unit.W)]
 			public double LiveFiberPower
 			{
 				set {liveFiberPower = value;}
@@ -855,7 +855,7 @@ namespace Ralsanex.Otdr
 				/// <summary>
 				/// Gets or sets the wavelength that corresponds to the wavelength-specific acquisition settings.
 				/// </summary>
-				[Unit(Unit.Meter)]
+				[Unit(Unit.m)]
 				public double Wavelength
 				{
 					get {return wavelength;}

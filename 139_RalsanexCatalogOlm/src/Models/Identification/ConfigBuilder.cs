@@ -345,13 +345,13 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
             }
             else
             {
-                directionValue = new AutoNamingCustomIDConfiguration(OpticalResources.AutoNamingDirection, false);
+                directionValue = new AutoNamingCustomIDConfiguration(new CustomIDConfiguration { Name = OpticalResources.AutoNamingDirection }, false);
                 directionValue.UseComboBoxInValueField = true;
                 //Init of data combobox
                 directionValue.ValueFieldObjectData = new List<object>
                 {
                     new TraceDirectionItems(LocationsDirection.OneWay),
-                    new TraceDirectionItems(LocationsDirection.RoundTrip)
+                    new TraceDirectionItems(LocationsDirection.BToA)
                 };
                 directionValue.CustomIDConfiguration.Value = new TraceDirectionItems(LocationsDirection.OneWay).ToString();
             }

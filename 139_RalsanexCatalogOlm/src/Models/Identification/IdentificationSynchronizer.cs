@@ -312,7 +312,7 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
             {
                 return null;
             }
-            return config.GetValue(true, false, 0);
+            return config.GetValue(true, false);
         }
 
         private AutoNamingCustomIDConfiguration FindCustomIDConfig(List<AutoNamingCustomIDConfiguration> configList, int customIDNumber)

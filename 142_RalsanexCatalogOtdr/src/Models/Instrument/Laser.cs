@@ -85,7 +85,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
         /// <summary>
         /// Gets or sets the wavelength of the laser.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             get { return this.wavelength; }

@@ -121,7 +121,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 		/// <summary>
 		/// Specifies the available module mappings. Get a reference to the channel collection.
 		/// </summary>
-		[Unit(Unit.Hertz)]
+		[Unit(Unit.Hz)]
 		public ChannelCollection Channels
 		{
 			get
@@ -170,7 +170,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 		/// <summary>
 		/// Specifies the selected pulse. Get the selected pulse (in second).
 		/// </summary>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public double Pulse
 		{
 			get
@@ -185,7 +185,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 		/// <summary>
 		/// Specifies the selected range. Get the seleced range (in meter).
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Range
 		{
 			get
@@ -201,7 +201,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 		/// Range and pulse are set together under one lock, so a reader never sees a new range with
 		/// an old pulse.
 		/// </summary>
-		public void SetRangePulse([Unit(Unit.Meter)] double range, [Unit(Unit.Second)] double pulse)
+		public void SetRangePulse([Unit(Unit.m)] double range, [Unit(Unit.s)] double pulse)
 		{
 			lock (syncRoot)
 			{
@@ -213,7 +213,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 		/// <summary>
 		/// Specifies the selected acquisition time. Get or set the selected acquisition time (in second).
 		/// </summary>
-		[Unit(Unit.Second)]
+		[Unit(Unit.s)]
 		public int Time
 		{
 			get { return this.selectedTime; }
@@ -226,7 +226,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 		/// <summary>
 		/// Specifies the wavelength, in meter.
 		/// </summary>
-		[Unit(Unit.Meter)]
+		[Unit(Unit.m)]
 		public double Wavelength
 		{
 			get
@@ -307,7 +307,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 		/// <summary>
 		/// Specifies the wavelength mapping frequency, in Hz.
 		/// </summary>
-		[Unit(Unit.Hertz)]
+		[Unit(Unit.Hz)]
 		public double Frequency
 		{
 			get
@@ -384,8 +384,8 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 		/// <returns>A string that represents the current instance.</returns>
 		public override string ToString()
 		{
-			return Ralsanex.Kernos.Convert.ToUnit(this.wavelength, Unit.Meter, Unit.Nanometer) + " " +
-				Ralsanex.Kernos.Convert.UnitToString((int)Unit.Nanometer);
+			return Ralsanex.Kernos.Convert.ToUnit(this.wavelength, Unit.m, Unit.nm) + " " +
+				Ralsanex.Kernos.Convert.UnitToString((int)Unit.nm);
 		}
 
 		[SuppressMessage("Microsoft.Design", "CA1065:DoNotRaiseExceptionsInUnexpectedLocations")]

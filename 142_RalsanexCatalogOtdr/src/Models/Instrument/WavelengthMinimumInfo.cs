@@ -65,7 +65,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
         /// <summary>
         /// Gets or sets the wavelength of the laser.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             get { return this.wavelength; }
@@ -88,7 +88,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
             OtdrFormatter formatter = new OtdrFormatter();
             // Example: 1.31E-6 m converts to 1310 and prints as "1310", the nanometer unit text,
             // "/" and the fiber code. The number is not rounded, so floating-point noise can show.
-            return Ralsanex.Kernos.Convert.ToUnit(this.wavelength, Unit.Meter, Unit.WavelengthNanometer) + " " + Ralsanex.Kernos.Convert.UnitToString((int)Unit.WavelengthNanometer) + "/"
+            return Ralsanex.Kernos.Convert.ToUnit(this.wavelength, Unit.m, Unit.nm) + " " + Ralsanex.Kernos.Convert.UnitToString((int)Unit.nm) + "/"
                 + formatter.FormatFiberCode(this.FiberCode, true);
         }
         #endregion

@@ -955,7 +955,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                     isStartFound = true;
                                 }
                             }
-                            else if ((event1.Status & EventStatus.Start) == EventStatus.Start)
+                            else if ((event1.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                             {
                                 isStartFound = true;
                             }

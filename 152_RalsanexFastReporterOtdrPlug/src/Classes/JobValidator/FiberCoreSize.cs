@@ -110,7 +110,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
 
         private double GetFiberCoreSizeValue(string fiberCoreSizeValue)
         {
-            return Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(fiberCoreSizeValue.Split(' ').ToList().FirstOrDefault()), Ralsanex.Kernos.Unit.Micrometer, Ralsanex.Kernos.Unit.Metre);
+            return Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(fiberCoreSizeValue.Split(' ').ToList().FirstOrDefault()), Ralsanex.Kernos.Unit.um, Ralsanex.Kernos.Unit.m);
         }
 
         private void AppendNode(XmlDocument otdrDoc, XmlNode parentNode, string childNode, string value)

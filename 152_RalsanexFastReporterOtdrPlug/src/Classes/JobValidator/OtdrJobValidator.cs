@@ -625,14 +625,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                         // Lengths are saved in meters with invariant formatting. They are
                         // localized and converted to the current distance unit before display.
                         displayValue = displayValue.UpdateToLocalize();
-                        var value =  Convert.ToDecimal(Ralsanex.Kernos.Convert.ToUnit( Convert.ToDouble(displayValue), Ralsanex.Kernos.Unit.Meter, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit));
+                        var value =  Convert.ToDecimal(Ralsanex.Kernos.Convert.ToUnit( Convert.ToDouble(displayValue), Ralsanex.Kernos.Unit.m, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit));
                         // Range uses four decimals to match the preset list entries.
                         displayValue = value.ToString(format+4);
                         break;
                     case "LaunchFiberLength":
                         this.PreDefineList.Clear();
                         displayValue = displayValue.UpdateToLocalize();
-                        value =  Convert.ToDecimal(Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(displayValue), Ralsanex.Kernos.Unit.Meter, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit));
+                        value =  Convert.ToDecimal(Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(displayValue), Ralsanex.Kernos.Unit.m, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit));
 
                         // Launch and receive fiber lengths follow the configured distance
                         // precision. Their choice list becomes just the converted value.
@@ -642,7 +642,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                     case "ReceiveFiberLength":
                         this.PreDefineList.Clear();
                         displayValue = displayValue.UpdateToLocalize();
-                        value = Convert.ToDecimal(Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(displayValue), Ralsanex.Kernos.Unit.Meter, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit));
+                        value = Convert.ToDecimal(Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(displayValue), Ralsanex.Kernos.Unit.m, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit));
 
                         displayValue = value.ToString(format + OtdrProperties.CreateInstance().DistanceAndLengthPrecisionValue);
                         break;

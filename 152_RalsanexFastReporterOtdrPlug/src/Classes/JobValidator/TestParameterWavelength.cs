@@ -275,11 +275,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             XmlNode lunchFiberLength = GetNode(otdrDoc, "LaunchFiberLength");
             // The tolerance is held in the user's unit and converted to meters for the file.
             // UpdateFiberLength(XmlNode) converts it back from meters when the job is loaded.
-            AppendToleranceNode(otdrDoc, lunchFiberLength, Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(LaunchFiberLength.Tolerance), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.Meter).ToString());
+            AppendToleranceNode(otdrDoc, lunchFiberLength, Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(LaunchFiberLength.Tolerance), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.m).ToString());
             wavelengthNode.AppendChild(lunchFiberLength);
 
             XmlNode receiveFiberLength = GetNode(otdrDoc, "ReceiveFiberLength");
-            AppendToleranceNode(otdrDoc, receiveFiberLength, Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(ReceiveFiberLength.Tolerance), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.Meter).ToString());
+            AppendToleranceNode(otdrDoc, receiveFiberLength, Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(ReceiveFiberLength.Tolerance), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.m).ToString());
             wavelengthNode.AppendChild(receiveFiberLength);
 
             testParameterNode.AppendChild(wavelengthNode);
@@ -310,15 +310,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                     // The stored value is parsed with the invariant culture after
                     // UpdateToGlobalize. It is converted from the user's distance unit to meters,
                     // so saved XML is always in meters whatever the display unit.
-                    return (Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(this.Range.Value.UpdateToGlobalize(), System.Globalization.CultureInfo.InvariantCulture), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.Meter)).ToString().UpdateToGlobalize();
+                    return (Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(this.Range.Value.UpdateToGlobalize(), System.Globalization.CultureInfo.InvariantCulture), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.m)).ToString().UpdateToGlobalize();
                 case "Pulse":
                     return GetPulseValue(Pulse.Value);
                 case "Duration":
                     return Duration.Value;
                 case "LaunchFiberLength":
-                    return (Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(this.LaunchFiberLength.Value.UpdateToGlobalize(), System.Globalization.CultureInfo.InvariantCulture), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.Meter)).ToString().UpdateToGlobalize();
+                    return (Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(this.LaunchFiberLength.Value.UpdateToGlobalize(), System.Globalization.CultureInfo.InvariantCulture), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.m)).ToString().UpdateToGlobalize();
                 case "ReceiveFiberLength":
-                    return (Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(this.ReceiveFiberLength.Value.UpdateToGlobalize(), System.Globalization.CultureInfo.InvariantCulture), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.Meter)).ToString().UpdateToGlobalize();
+                    return (Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(this.ReceiveFiberLength.Value.UpdateToGlobalize(), System.Globalization.CultureInfo.InvariantCulture), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Unit.m)).ToString().UpdateToGlobalize();
             }
             return string.Empty;
         }
@@ -377,7 +377,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                 XmlNode toleranceNode = fiberLengthNode.SelectSingleNode("Tolerance");
                 if (toleranceNode != null)
                 {
-                    double toleranceValue = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(toleranceNode.InnerText), Unit.Meter, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit);
+                    double toleranceValue = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(toleranceNode.InnerText), Unit.m, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit);
                     Tolerance = toleranceValue.ToString("F" + OtdrProperties.CreateInstance().DistanceAndLengthPrecisionValue);
                 }
                 // The name "LaunchFiberLength" is passed for receive fiber nodes as well.

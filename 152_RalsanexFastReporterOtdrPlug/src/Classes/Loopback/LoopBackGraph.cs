@@ -40,7 +40,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 
 			// Metres and yards pass no distance precision to the view. Other units use the
 			// configured distance precision.
-			if (ServiceRepository.ApplicationSetting.DistanceUnit == Ralsanex.Kernos.Unit.m || ServiceRepository.ApplicationSetting.DistanceUnit == Ralsanex.Kernos.Unit.Yard)
+			if (ServiceRepository.ApplicationSetting.DistanceUnit == Ralsanex.Kernos.Unit.m || ServiceRepository.ApplicationSetting.DistanceUnit == Ralsanex.Kernos.Unit.mi)
 				LinkFiberView.PositionOrDistancePrecision = null;
 			else
 				LinkFiberView.PositionOrDistancePrecision = OtdrProperties.CreateInstance().DistanceAndLengthPrecisionValue;

@@ -1489,7 +1489,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			double loopLentxt = System.Convert.ToDouble(txtloopLength.Text);
 			Unit currentUnit = ((IReportSettings)ServiceRepository.ApplicationSetting).DistanceUnit;
 			// The stored loop length is always in meters, whatever unit is currently shown.
-			loopLength = Kernos.Convert.ToUnit(loopLentxt, currentUnit, Unit.Meters);
+			loopLength = Kernos.Convert.ToUnit(loopLentxt, currentUnit, Unit.m);
 			otdrProperties.LoopLength = loopLength;
 
 			// If Automatic rbutton is checked then Loopback mode value is set as automatic otherwise Loopback mode is manual. 

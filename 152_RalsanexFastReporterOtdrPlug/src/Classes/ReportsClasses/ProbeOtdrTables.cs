@@ -711,7 +711,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             string eventNoString = eventNo.ToString();
             if (isEventOutOfSpan)
             {
-                if (((eEventStatus & EventStatus.SpanStart) == EventStatus.SpanStart) || ((eEventStatus & EventStatus.EndOfSpan) == EventStatus.EndOfSpan))
+                if (((eEventStatus & EventStatus.SpanStart) == EventStatus.SpanStart) || ((eEventStatus & EventStatus.SpanEnd) == EventStatus.SpanEnd))
                     eventNoString = eventNo.ToString();
                 else
                     eventNoString = string.Empty;
@@ -731,7 +731,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             bool applyThreshold = true;
             if (isEventOutOfSpan == false)
             {
-                if ((((eEventStatus & EventStatus.EndOfSpan) == EventStatus.EndOfSpan && includeSpanEndValues == false))
+                if ((((eEventStatus & EventStatus.SpanEnd) == EventStatus.SpanEnd && includeSpanEndValues == false))
                     || ((eEventStatus & EventStatus.SpanStart) == EventStatus.SpanStart && includeSpanStartValues == false))
                     applyThreshold = false;
             }

@@ -183,7 +183,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
 
             // The fiber length is in metres and is converted to the OLTS distance unit, then
             // rounded to 3 decimals. This value is also the attenuation divisor.
-            distanceInOLTSUnit = System.Math.Round(OltsApplicationPreference.ApplyDistanceUnit(stat.GeneralInformation.FiberLength, Kernos.Unit.METER, OltsApplicationPreference.OltsDistanceUnit), 3);
+            distanceInOLTSUnit = System.Math.Round(OltsApplicationPreference.ApplyDistanceUnit(stat.GeneralInformation.FiberLength, Kernos.Unit.m, OltsApplicationPreference.OltsDistanceUnit), 3);
             if (!double.IsNaN(distanceInOLTSUnit))
                 row[FiberCharacterizationReport.DistanceOLTS.ToString()] = distanceInOLTSUnit;
 

@@ -37,13 +37,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
             base.Values.Clear();
 
             base.DisplayValue = Kernos.Convert.ToUnit(Convert.ToDouble(base.DisplayValue.UpdateToLocalize()),
-                Kernos.Unit.Meter, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit).ToString(format);
+                Kernos.Unit.m, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit).ToString(format);
             base.DefaultValue = base.DisplayValue;
             base.Values.Add(base.DisplayValue);
 
             // A fibre length node without a "Tolerance" child throws here.
             Tolerance = Kernos.Convert.ToUnit(Convert.ToDouble(node.SelectSingleNode("Tolerance").InnerText),
-                Kernos.Unit.Meter, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit).ToString(format);
+                Kernos.Unit.m, ServiceRepository.GetService<IApplicationSetting>().DistanceUnit).ToString(format);
         }
 
         internal string Tolerance { get; set; }

@@ -396,13 +396,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
             testParamElement.AppendChild(icertNode);
 
             XmlNode fibLengthNode = GetNode(olmDoc, "LaunchFiberLength", LaunchFiberLength.Validate);
-            AppendValueNode(olmDoc, fibLengthNode, Kernos.Convert.ToUnit(Convert.ToDouble(LaunchFiberLength.DisplayValue), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Kernos.Unit.Meter).ToString());
-            AppendToleranceNode(olmDoc, fibLengthNode, Kernos.Convert.ToUnit(Convert.ToDouble(LaunchFiberLength.Tolerance), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Kernos.Unit.Meter).ToString());
+            AppendValueNode(olmDoc, fibLengthNode, Kernos.Convert.ToUnit(Convert.ToDouble(LaunchFiberLength.DisplayValue), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Kernos.Unit.m).ToString());
+            AppendToleranceNode(olmDoc, fibLengthNode, Kernos.Convert.ToUnit(Convert.ToDouble(LaunchFiberLength.Tolerance), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Kernos.Unit.m).ToString());
             testParamElement.AppendChild(fibLengthNode);
 
             XmlNode rfibLengthNode = GetNode(olmDoc, "ReceiveFiberLength", ReceiveFiberLength.Validate);
-            AppendValueNode(olmDoc, rfibLengthNode, Kernos.Convert.ToUnit(Convert.ToDouble(ReceiveFiberLength.DisplayValue), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Kernos.Unit.Meter).ToString());
-            AppendToleranceNode(olmDoc, rfibLengthNode, Kernos.Convert.ToUnit(Convert.ToDouble(ReceiveFiberLength.Tolerance), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Kernos.Unit.Meter).ToString());
+            AppendValueNode(olmDoc, rfibLengthNode, Kernos.Convert.ToUnit(Convert.ToDouble(ReceiveFiberLength.DisplayValue), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Kernos.Unit.m).ToString());
+            AppendToleranceNode(olmDoc, rfibLengthNode, Kernos.Convert.ToUnit(Convert.ToDouble(ReceiveFiberLength.Tolerance), ServiceRepository.GetService<IApplicationSetting>().DistanceUnit, Kernos.Unit.m).ToString());
             testParamElement.AppendChild(rfibLengthNode);
         }
 

@@ -1442,7 +1442,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             // it.
             double valueInMeters = objIolmProperties.LoopLength;
             var displayUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            displayValue = Ralsanex.Kernos.Convert.ToUnit(valueInMeters, Unit.Meter, displayUnit);
+            displayValue = Ralsanex.Kernos.Convert.ToUnit(valueInMeters, Unit.m, displayUnit);
 
             int significantFigure = OlmFileProcessing.GetSigificantDigitForLinkLength(displayValue);
             // The display value also goes into Tag, so validation has a value to restore from the
@@ -1533,7 +1533,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             var unit = ServiceRepository.ApplicationSetting.DistanceUnit;
             // The entered value is in the display unit and is stored back in metres, the unit
             // InitLoopbackLocalizationSettings reads it in.
-            valueInMeters = Ralsanex.Kernos.Convert.ToUnit(values, unit, Unit.Meter);
+            valueInMeters = Ralsanex.Kernos.Convert.ToUnit(values, unit, Unit.m);
             objIolmProperties.LoopLength = valueInMeters;
 
             if (rbAutomatic.Checked)

@@ -77,7 +77,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
     private string GetMaxLength(string formatText, double length)
     {
       length = OlmFileProcessing.TransformValueByMeters(length, ServiceRepository.ApplicationSetting.DistanceUnit);
-      if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.Meter)
+      if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.m)
       {
         // For non-meter units the number of decimals follows the current distance formatter, so
         // the converted value is not shown with raw double precision.

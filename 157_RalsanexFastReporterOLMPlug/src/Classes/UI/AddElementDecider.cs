@@ -26,7 +26,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             // The cursor value arrives in the application's display distance unit; it is converted
             // first so the mirroring below works in kilometres, the unit LinkLength is subtracted
             // in.
-            var positionInKilometres = Convert.ToUnit(actualPosition, ServiceRepository.ApplicationSetting.DistanceUnit, Kernos.Unit.Kilometre);
+            var positionInKilometres = Convert.ToUnit(actualPosition, ServiceRepository.ApplicationSetting.DistanceUnit, Kernos.Unit.km);
             bool baLinkElementReverted = false, allLinkElementReverted = false;
             // With no combined measurement both flags stay false, so no mirroring happens.
             if (targetMultiMeasurement != null)

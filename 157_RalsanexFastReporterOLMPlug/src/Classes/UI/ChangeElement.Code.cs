@@ -212,7 +212,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             {
                 minPositionValue =
                     Kernos.Convert.ToUnit(
-                    ElementSectionManagementModel.SelectionDetails.SelectedElementList[0].OriginalLinkElement.Position, Unit.Meter, ServiceRepository.ApplicationSetting.DistanceUnit);
+                    ElementSectionManagementModel.SelectionDetails.SelectedElementList[0].OriginalLinkElement.Position, Unit.m, ServiceRepository.ApplicationSetting.DistanceUnit);
             }
             // With no decimal separator in the formatted distance, the value stays 0, meaning a
             // whole number.

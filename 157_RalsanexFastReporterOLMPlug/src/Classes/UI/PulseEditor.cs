@@ -228,7 +228,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         {
             length = OlmFileProcessing.TransformValueByMeters(length, ServiceRepository.ApplicationSetting.DistanceUnit);
 
-            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.Feet)
+            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.ft)
             {
                 return length.ToString("F" + OlmFileProcessing.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance));
             }

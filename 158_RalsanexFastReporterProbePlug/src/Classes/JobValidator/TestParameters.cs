@@ -95,7 +95,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.JobValidator
             // The stored setting is in meters and is shown in whole micrometers; for example
             // 0.000125 m becomes "125". The cast drops any fraction.
             int diameter = (int)Convert.ToUnit(
-              ProbeFileProcessing.ProbePlugSetting.CladdingDiameter, Unit.Meter, Unit.Micrometer);
+              ProbeFileProcessing.ProbePlugSetting.CladdingDiameter, Unit.m, Unit.um);
             return new List<string>() { diameter.ToString() };
         }
 

@@ -958,7 +958,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             // The value is taken to be in metres and is converted to the distance unit chosen in
             // the report settings.
-            return Ralsanex.Kernos.Convert.ToUnit(value, Unit.Meter, ((IReportSettings)BaseServiceRepository.ApplicationSetting).DistanceUnit);
+            return Ralsanex.Kernos.Convert.ToUnit(value, Unit.m, ((IReportSettings)BaseServiceRepository.ApplicationSetting).DistanceUnit);
         }
 
         /// <summary>

@@ -196,9 +196,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             if (OtdrOlmConversionHelper.IsMultiModeMeasurement(measure) && !isConfigFile)
             {
                 wavelengthFixedValue = 850;
-                iorCaption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.Meter, Unit.Nanometer)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                iorCaption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                 iorValue = "IOR850";
-                string backscatterCaption = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.Meter, Unit.Nanometer)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                string backscatterCaption = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                 string backscatterValue = "Backscatter850";
                 testSettingsFields.Add(GetTestSettingsIor(measure, iorCaption, iorValue, wavelengthFixedValue, isUnbalancedSplitter));
                 testSettingsFields.Add(GetTestSettingsBackScatter(measure, backscatterCaption, backscatterValue, wavelengthFixedValue, isUnbalancedSplitter));
@@ -206,9 +206,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             else if (!OtdrOlmConversionHelper.IsMultiModeMeasurement(measure) && !isConfigFile)
             {
                 wavelengthFixedValue = 1550;
-                iorCaption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.Meter, Unit.Nanometer)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                iorCaption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                 iorValue = "IOR1550";
-                string backscatterCaption = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.Meter, Unit.Nanometer)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                string backscatterCaption = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(wavelengthFixedValue, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                 string backscatterValue = "Backscatter1550";
                 testSettingsFields.Add(GetTestSettingsIor(measure, iorCaption, iorValue, wavelengthFixedValue, isUnbalancedSplitter));
                 testSettingsFields.Add(GetTestSettingsBackScatter(measure, backscatterCaption, backscatterValue, wavelengthFixedValue, isUnbalancedSplitter));
@@ -227,15 +227,15 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // stored with rounding noise will not match.
                     if (otdrParam.Wavelength == 1550 * Math.Pow(10, -9) && configFileFiberSize.Value.ToString() == "9 µm")
                     {
-                        string saveIor1550Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.Meter, Unit.Nanometer)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
-                        string saveBakBackScatter1550 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.Meter, Unit.Nanometer)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                        string saveIor1550Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                        string saveBakBackScatter1550 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                         testSettingsFields.Add(GetTestSettingsIor(measure, saveIor1550Caption, "IOR1550", 1550, isUnbalancedSplitter, true));
                         testSettingsFields.Add(GetTestSettingsBackScatter(measure, saveBakBackScatter1550, "Backscatter1550", 1550, isUnbalancedSplitter, true));
                     }
                     else if (configFileFiberSize.Value.ToString() != "9 µm")
                     {
-                        string saveIor850Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(850, Unit.Meter, Unit.Nanometer)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
-                        string saveBakBackScatter850 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(850, Unit.Meter, Unit.Nanometer)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                        string saveIor850Caption = Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(850, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                        string saveBakBackScatter850 = Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(850, Unit.m, Unit.nm)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
                         testSettingsFields.Add(GetTestSettingsIor(measure, saveIor850Caption, "IOR850", 850, isUnbalancedSplitter, true));
                         testSettingsFields.Add(GetTestSettingsBackScatter(measure, saveBakBackScatter850, "Backscatter850", 850, isUnbalancedSplitter, true));
                     }
@@ -965,9 +965,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 Unit distanceUnit = BaseServiceRepository.ReportSettings.DistanceUnit;
                 // Launch fiber length is capped at 5 km in the report distance unit. A NaN maximum
                 // fails the comparison and stays NaN.
-                if (maxValue > Kernos.Convert.ToUnit(5, Unit.Kilometer, distanceUnit))
+                if (maxValue > Kernos.Convert.ToUnit(5, Unit.km, distanceUnit))
                 {
-                    maxValue = Kernos.Convert.ToUnit(5, Unit.Kilometer, distanceUnit);
+                    maxValue = Kernos.Convert.ToUnit(5, Unit.km, distanceUnit);
                 }
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
                 ushort significantDigitsLink = OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(System.Convert.ToDouble(launchFiberLength));
@@ -1013,9 +1013,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     }
                 }
                 Unit distanceUnit = BaseServiceRepository.ReportSettings.DistanceUnit;
-                if (maxValue > Kernos.Convert.ToUnit(5, Unit.Kilometer, distanceUnit))
+                if (maxValue > Kernos.Convert.ToUnit(5, Unit.km, distanceUnit))
                 {
-                    maxValue = Kernos.Convert.ToUnit(5, Unit.Kilometer, distanceUnit);
+                    maxValue = Kernos.Convert.ToUnit(5, Unit.km, distanceUnit);
                 }
 
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
@@ -1083,9 +1083,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 Unit distanceUnit = BaseServiceRepository.ReportSettings.DistanceUnit;
                 // Receive fiber length is capped at 500 km, unlike the 5 km cap for launch.
-                if (maxValue > Kernos.Convert.ToUnit(500, Unit.Kilometer, distanceUnit))
+                if (maxValue > Kernos.Convert.ToUnit(500, Unit.km, distanceUnit))
                 {
-                    maxValue = Kernos.Convert.ToUnit(500, Unit.Kilometer, distanceUnit);
+                    maxValue = Kernos.Convert.ToUnit(500, Unit.km, distanceUnit);
                 }
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
                 ushort significantDigitsLink = OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(System.Convert.ToDouble(resultinglinkLength));
@@ -1128,9 +1128,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     }
                 }
                 Unit distanceUnit = BaseServiceRepository.ReportSettings.DistanceUnit;
-                if (maxValue > Kernos.Convert.ToUnit(500, Unit.Kilometer, distanceUnit))
+                if (maxValue > Kernos.Convert.ToUnit(500, Unit.km, distanceUnit))
                 {
-                    maxValue = Kernos.Convert.ToUnit(500, Unit.Kilometer, distanceUnit);
+                    maxValue = Kernos.Convert.ToUnit(500, Unit.km, distanceUnit);
                 }
 
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);

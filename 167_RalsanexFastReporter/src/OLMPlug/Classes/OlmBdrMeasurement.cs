@@ -1471,7 +1471,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // A LossAccuracy of -1 marks the loss as end of data. The same flag is passed
                     // to ValidateLinkLoss, so the value is both shown and judged under that
                     // status.
-                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfData : EventStatus.None, withUnit: true));
+                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfFiber : EventStatus.None, withUnit: true));
                     field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1)));
                 }
                 else
@@ -1529,7 +1529,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 Field field2;
                 if (!double.IsNaN(bidirectionalResult.Loss))
                 {
-                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfData : EventStatus.None, withUnit: true));
+                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfFiber : EventStatus.None, withUnit: true));
                     field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, withUnit: true));
                     field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1)));
                     field2.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkOrl(bidirectionalResult.Orl)));

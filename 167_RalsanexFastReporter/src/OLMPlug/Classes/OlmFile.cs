@@ -866,7 +866,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         public override Dictionary<string, List<DorlerexExchangeComplementsInfo>> GetBriefJsonData()
         {
             var data = (OlmData)DataReaderObject;
-            PMFormatter.CurrentFormatter.PowerUnit = Kernos.Unit.Dbm;
+            PMFormatter.CurrentFormatter.PowerUnit = Kernos.Unit.dBm;
             var dorlerexData = new Dictionary<string, List<DorlerexExchangeComplementsInfo>>
             {
                 {

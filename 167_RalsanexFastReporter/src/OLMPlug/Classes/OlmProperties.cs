@@ -273,23 +273,23 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         private Unit FindOldDistanceUnit(string oldUnit)
         {
-            var oldUnitType = Unit.Kilometer;
+            var oldUnitType = Unit.km;
             switch (oldUnit)
             {
                 case "km":
-                    oldUnitType = Unit.Kilometer;
+                    oldUnitType = Unit.km;
                     break;
                 case "kft":
-                    oldUnitType = Unit.Kilofeet;
+                    oldUnitType = Unit.kft;
                     break;
                 case "m":
-                    oldUnitType = Unit.Meter;
+                    oldUnitType = Unit.m;
                     break;
                 case "mi":
-                    oldUnitType = Unit.Mile;
+                    oldUnitType = Unit.mi;
                     break;
                 case "ft":
-                    oldUnitType = Unit.Feet;
+                    oldUnitType = Unit.ft;
                     break;
             }
             return oldUnitType;
@@ -321,9 +321,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         // The minimum and maximum limits for maximum link length are treated as
                         // meters and converted to the current unit.
                         double min = Convert.ToUnit(defaultVal.MinimumLinkLength,
-                            (int)Unit.Meter, (int)(BaseServiceRepository.ApplicationSetting.DistanceUnit));
+                            (int)Unit.m, (int)(BaseServiceRepository.ApplicationSetting.DistanceUnit));
                         var max = Convert.ToUnit(defaultVal.MaximumLinkLength,
-                            (int)Unit.Meter, (int)(BaseServiceRepository.ApplicationSetting.DistanceUnit));
+                            (int)Unit.m, (int)(BaseServiceRepository.ApplicationSetting.DistanceUnit));
                         var significantDigit = OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(
                             OtdrOlmConversionHelper.TransformValueByMeters(
                                 defaultVal.DefaultSmMaximumLinkLength, BaseServiceRepository.ApplicationSetting.DistanceUnit));
@@ -332,7 +332,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         // round-trip through a double. Text that does not parse throws a
                         // FormatException.
                         value = (Convert.ToUnit(double.Parse(thresholdItem.FailValue.Value.ToString()), (int)oldUnitType, (int)BaseServiceRepository.ApplicationSetting.DistanceUnit));
-                        double defVal = Convert.ToUnit(defaultVal.DefaultMaximumLinkLength, (int)Unit.Meter,
+                        double defVal = Convert.ToUnit(defaultVal.DefaultMaximumLinkLength, (int)Unit.m,
                             (int)(BaseServiceRepository.ApplicationSetting.DistanceUnit));
 
                         RangeField rangeField = new RangeField(string.Empty, string.Empty, value, unit,
@@ -351,7 +351,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         double value = 0;
                         var oldUnitType = FindOldDistanceUnit(thresholdItem.FailValue.Unit);
 
-                        const Unit OTDR_SM_DEFAULT_DISTANCE_UNIT = Unit.Kilometer;
+                        const Unit OTDR_SM_DEFAULT_DISTANCE_UNIT = Unit.km;
                         var defaultVal = new DefaultValues();
                         // In this branch the minimum and maximum limits are treated as kilometers,
                         // not meters as in the maximum link length branch. The default value is
@@ -365,7 +365,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                         value = Convert.ToUnit(double.Parse(thresholdItem.FailValue.Value.ToString()),
                             (int)oldUnitType, (int)BaseServiceRepository.ApplicationSetting.DistanceUnit);
-                        double defVal = Convert.ToUnit(defaultVal.DefaultMaximumLinkLength, (int)Unit.Meter,
+                        double defVal = Convert.ToUnit(defaultVal.DefaultMaximumLinkLength, (int)Unit.m,
                             (int)(BaseServiceRepository.ApplicationSetting.DistanceUnit));
 
                         RangeField rangeField = new RangeField(string.Empty, string.Empty, value, unit,

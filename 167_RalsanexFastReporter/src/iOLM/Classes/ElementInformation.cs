@@ -191,7 +191,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 
             // The end check runs after counting, so the closing element itself is counted.
             if ((baseLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd ||
-                (baseLinkElement.Status & LinkElementStatus.SpanEnd) == LinkElementStatus.SpanEnd)
+                (baseLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
             {
                 betweenSpan = false;
             }

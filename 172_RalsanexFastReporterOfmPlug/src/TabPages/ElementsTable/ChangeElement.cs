@@ -146,8 +146,8 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
             // elements and Macrobend, Splitter or Coupler elements cannot change type, so both OK
             // and the type selector are disabled.
             if (objElement != null &&
-                (objElement.Status.ToString().Contains(LinkElementStatus.End.ToString()) ||
-                 objElement.Status.ToString().Contains(LinkElementStatus.Start.ToString()) ||
+                (objElement.Status.ToString().Contains(LinkElementStatus.LinkEnd.ToString()) ||
+                 objElement.Status.ToString().Contains(LinkElementStatus.LinkStart.ToString()) ||
                  objElement.Type.Equals(LinkElementType.Macrobend) || objElement.Type.Equals(LinkElementType.Splitter) ||
                  objElement.Type.Equals(LinkElementType.Coupler)))
             {
@@ -158,12 +158,12 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
             if (objElement != null)
             {
                 linkStatus.Value = string.Empty;
-                if (objElement.Status.ToString().Contains(LinkElementStatus.Start.ToString()))
+                if (objElement.Status.ToString().Contains(LinkElementStatus.LinkStart.ToString()))
                 {
                     linkStatus.Value = Res.LinkStart;
                 }
 
-                if (objElement.Status.ToString().Contains(LinkElementStatus.End.ToString()))
+                if (objElement.Status.ToString().Contains(LinkElementStatus.LinkEnd.ToString()))
                 {
                     // An element that is both start and end shows both texts joined with no
                     // separator.

@@ -193,7 +193,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
         private static Field BuildIor(PhysicalFiberCharacteristics physicalFiberCharacteristics)
         {
             ushort iorSignificantDigit = OtdrOlm.OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Ior);
-            string iorCaption = string.Format(CultureInfo.CurrentCulture, Resource.IOR + " ({0} nm)", OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.Nanometer, Unit.Meter)));
+            string iorCaption = string.Format(CultureInfo.CurrentCulture, Resource.IOR + " ({0} nm)", OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.nm, Unit.m)));
 
             double iorParsedValue = physicalFiberCharacteristics?.Ior ?? double.NaN;
             // With no characteristics, or a NaN IOR, the field shows NaN using 2 digits instead of
@@ -219,7 +219,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
                 // The limit is capped at 500 km, expressed in the report unit. A NaN maxValue
                 // fails the comparison and stays NaN.
-                double maximumThreshold = Kernos.Convert.ToUnit(500, Unit.Kilometer, reportSettings.DistanceUnit);
+                double maximumThreshold = Kernos.Convert.ToUnit(500, Unit.km, reportSettings.DistanceUnit);
                 if (maxValue > maximumThreshold)
                 {
                     maxValue = maximumThreshold;
@@ -301,7 +301,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
         private static Field BuildRbs(PhysicalFiberCharacteristics physicalFiberCharacteristics)
         {
             ushort backScatterSignificantDigit = OtdrOlm.OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Rbs);
-            string backScatterCaption = string.Format(CultureInfo.CurrentCulture, Resource.BackScatter + " ({0} nm)", OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.Nanometer, Unit.Meter)));
+            string backScatterCaption = string.Format(CultureInfo.CurrentCulture, Resource.BackScatter + " ({0} nm)", OtdrFormatter.CurrentFormatter.FormatWavelength(Kernos.Convert.ToUnit(1550, Unit.nm, Unit.m)));
 
             double rbsParsedValue = physicalFiberCharacteristics?.Rbs ?? double.NaN;
             // The range is fixed at -91.87 to -71.87 dB, which is ±10 dB around the 9 µm 1550 nm
@@ -459,7 +459,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
                 // The launch fiber is capped at 5 km, which is much tighter than the 500 km cap on
                 // the receive fiber.
-                double maximumThreshold = Kernos.Convert.ToUnit(5, Unit.Kilometer, reportSettings.DistanceUnit);
+                double maximumThreshold = Kernos.Convert.ToUnit(5, Unit.km, reportSettings.DistanceUnit);
                 if (maxValue > maximumThreshold)
                 {
                     maxValue = maximumThreshold;
@@ -755,15 +755,15 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             string resolutionUnit;
             // Meters and kilometers both show the resolution in meters, because kilometers would
             // round sample spacing to zero. Every other unit shows feet.
-            if ((int)ServiceRepository.ReportSettings.DistanceUnit == (int)Unit.Meter ||
-                (int)ServiceRepository.ReportSettings.DistanceUnit == (int)Unit.Kilometer)
+            if ((int)ServiceRepository.ReportSettings.DistanceUnit == (int)Unit.m ||
+                (int)ServiceRepository.ReportSettings.DistanceUnit == (int)Unit.km)
             {
-                precision = OtdrBaseFileProcessing.TransformValueByMeters(precision, Unit.Meter);
+                precision = OtdrBaseFileProcessing.TransformValueByMeters(precision, Unit.m);
                 resolutionUnit = "m";
             }
             else
             {
-                precision = OtdrBaseFileProcessing.TransformValueByMeters(precision, Unit.Feet);
+                precision = OtdrBaseFileProcessing.TransformValueByMeters(precision, Unit.ft);
                 resolutionUnit = "ft";
             }
 
@@ -1075,7 +1075,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 // This writes the trace wavelength into the threshold object as a side effect. For
                 // example, 1.55e-06 m gives "1550" followed by a non-breaking space and "nm".
                 threshold.Wavelength = singlePulseTrace.Wavelength;
-                wavelengthFieldValue = Kernos.Convert.ToUnit(threshold.Wavelength, Unit.Meter, Unit.Nanometer).ToString() + "\u00A0nm";
+                wavelengthFieldValue = Kernos.Convert.ToUnit(threshold.Wavelength, Unit.m, Unit.nm).ToString() + "\u00A0nm";
             }
             else
             {

@@ -517,14 +517,14 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 opmThreshold.MaximumPower = new ThresholdValue
                 {
                     Applicable = false,
-                    Fail = Convert.ToUnit(10, Unit.Decibel, Unit.dBm)
+                    Fail = Convert.ToUnit(10, Unit.dB, Unit.dBm)
                 };
             }
             ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Power);
             Field maximumRx1Apply = new Field(string.Empty, opmThreshold.MaximumPower.Applicable, true);
             // The stored fail value is converted back to display units before the row is built.
             // Range -60 to 15 and default 10 are in the same units.
-            RangeField maximumRx1 = new RangeField(string.Empty, string.Empty, Convert.ToUnit(opmThreshold.MaximumPower.Fail, Unit.dBm, Unit.Decibel), "dBm", significantDigit, -60, 15, 10);
+            RangeField maximumRx1 = new RangeField(string.Empty, string.Empty, Convert.ToUnit(opmThreshold.MaximumPower.Fail, Unit.dBm, Unit.dB), "dBm", significantDigit, -60, 15, 10);
             measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaximumPower, string.Empty, maximumRx1Apply, maximumRx1, null, wavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, string.Empty, thresholdIdentifier));
         }
 
@@ -543,12 +543,12 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 opmThreshold.MinimumPower = new ThresholdValue
                 {
                     Applicable = false,
-                    Fail = Convert.ToUnit(-27, Unit.Decibel, Unit.dBm)
+                    Fail = Convert.ToUnit(-27, Unit.dB, Unit.dBm)
                 };
             }
             ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Power);
             Field minimumRx1Apply = new Field(string.Empty, opmThreshold.MinimumPower.Applicable, true);
-            RangeField minumumRx1 = new RangeField(string.Empty, string.Empty, Convert.ToUnit(opmThreshold.MinimumPower.Fail, Unit.dBm, Unit.Decibel), "dBm", significantDigit, -60, 15, -27);
+            RangeField minumumRx1 = new RangeField(string.Empty, string.Empty, Convert.ToUnit(opmThreshold.MinimumPower.Fail, Unit.dBm, Unit.dB), "dBm", significantDigit, -60, 15, -27);
             // The minimum power row uses the same maximum comparator and upper type as the maximum
             // power row.
             measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MinimumPower, string.Empty, minimumRx1Apply, minumumRx1, null, wavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, string.Empty, thresholdIdentifier));

@@ -60,7 +60,7 @@ namespace Ralsanex.Fip.Models.TestConfiguration
         {
             // Convert.ToInt32 rounds to the nearest integer, with halves going to even, so 62.5 µm
             // shows as "62".
-            return System.Convert.ToInt32(Ralsanex.Kernos.Convert.ToUnit(size, Kernos.Unit.Meter, Kernos.Unit.Micrometer)).ToString(CultureInfo.InvariantCulture);
+            return System.Convert.ToInt32(Ralsanex.Kernos.Convert.ToUnit(size, Kernos.Unit.m, Kernos.Unit.um)).ToString(CultureInfo.InvariantCulture);
         }
 
         ///<summary>

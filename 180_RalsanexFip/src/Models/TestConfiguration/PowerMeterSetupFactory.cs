@@ -65,18 +65,18 @@ namespace Ralsanex.Fip.Models.TestConfiguration
         {
             DefaultWavelenghts = new List<double>()
             {
-                Convert.ToUnit(850, Unit.Nanometer, Unit.Meter),
-                Convert.ToUnit(1300, Unit.Nanometer, Unit.Meter),
-                Convert.ToUnit(1310, Unit.Nanometer, Unit.Meter),
-                Convert.ToUnit(1490, Unit.Nanometer, Unit.Meter),
-                Convert.ToUnit(1550, Unit.Nanometer, Unit.Meter),
-                Convert.ToUnit(1577, Unit.Nanometer, Unit.Meter),
-                Convert.ToUnit(1625, Unit.Nanometer, Unit.Meter),
-                Convert.ToUnit(1650, Unit.Nanometer, Unit.Meter),
+                Convert.ToUnit(850, Unit.nm, Unit.m),
+                Convert.ToUnit(1300, Unit.nm, Unit.m),
+                Convert.ToUnit(1310, Unit.nm, Unit.m),
+                Convert.ToUnit(1490, Unit.nm, Unit.m),
+                Convert.ToUnit(1550, Unit.nm, Unit.m),
+                Convert.ToUnit(1577, Unit.nm, Unit.m),
+                Convert.ToUnit(1625, Unit.nm, Unit.m),
+                Convert.ToUnit(1650, Unit.nm, Unit.m),
             };
             // 31.623 nW is about -45 dBm, and 10 mW is 10 dBm.
-            DefaultMinPower = Convert.ToUnit(31.623, Unit.Nanowatt, Unit.Dbm);
-            DefaultMaxPower = Convert.ToUnit(10, Unit.Milliwatt, Unit.Dbm);
+            DefaultMinPower = Convert.ToUnit(31.623, Unit.Nanowatt, Unit.dBm);
+            DefaultMaxPower = Convert.ToUnit(10, Unit.mW, Unit.dBm);
             // Maximum loss is in dB, so it needs no unit conversion.
             DefaultMaxDbLoss = 2.0;
         }

@@ -32,11 +32,6 @@ namespace Ralsanex.Kernos.Optical
 			get { return this.powerUnit; }
 			set
 			{
-				// Dbm (the spelled-out name the power meter plug-in sets) is the same dBm.
-				if (value == Unit.Dbm)
-				{
-					value = Unit.dBm;
-				}
 				if (value != Unit.dBm && value != Unit.W)
 				{
 					throw new ArgumentOutOfRangeException ("value");
@@ -46,7 +41,7 @@ namespace Ralsanex.Kernos.Optical
 		}
 
 		/// <summary>Unit distances are shown in (set by the OLTS validator, 211, with the OLTS formatter's).</summary>
-		public Unit DistanceUnit { get; set; } = Unit.Meter;
+		public Unit DistanceUnit { get; set; } = Unit.m;
 
 		/// <summary>Whether a distance is shown in the unit that fits its size (set with DistanceUnit).</summary>
 		public bool AutoFormatDistance { get; set; }

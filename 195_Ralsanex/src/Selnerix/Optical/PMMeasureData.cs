@@ -23,7 +23,7 @@ namespace Ralsanex.Kernos.Optical {
     : Ralsanex.Umm.PM.IPMMeasureData, ISerializable, ICloneable, IComparable, ISerializableInfo {
     /// <summary>The units a reading's MeasurementUnit is compared with (the OLTS file model, 173): dBm.</summary>
     public static class MeasureUnit {
-      public const Unit Dbm = Unit.Dbm;
+      public const Unit Dbm = Unit.dBm;
     }
 
     #region Constructors

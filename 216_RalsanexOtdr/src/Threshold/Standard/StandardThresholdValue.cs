@@ -17,7 +17,7 @@ namespace Ralsanex.Otdr.Threshold.Standard
         {
         }
 
-        public StandardThresholdValue(ValueKind kind, FiberTypes fiberTypes, [Unit(Unit.Nanometer)] int nominalWavelength, double fail)
+        public StandardThresholdValue(ValueKind kind, FiberTypes fiberTypes, [Unit(Unit.nm)] int nominalWavelength, double fail)
             : base(kind, fiberTypes, new Wavelength(nominalWavelength), fail)
         {
         }

@@ -418,7 +418,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             this.zoomStart = null;
             this.zoomRectangle = Rectangle.Empty;
             this.mouseTaken = false;
-            base.OnMouseUp(e);
+            // The zoom applies before the MouseUp handlers, which may end the page's zoom mode.
             if (start.HasValue && rectangle.Width > 2 && rectangle.Height > 2)
             {
                 if (e.X < start.Value.X && !this.Chart.BlockZoomOutFromRightToLeft)
@@ -427,10 +427,22 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
                 }
                 else
                 {
+                    // A zoom in one direction keeps the other axis's whole range.
+                    Rectangle chartRect = this.Chart.ChartRect;
+                    if (this.Chart.Zoom.Direction == ZoomDirections.Horizontal)
+                    {
+                        rectangle = Rectangle.FromLTRB(rectangle.Left, chartRect.Top, rectangle.Right, chartRect.Bottom);
+                    }
+                    else if (this.Chart.Zoom.Direction == ZoomDirections.Vertical)
+                    {
+                        rectangle = Rectangle.FromLTRB(chartRect.Left, rectangle.Top, chartRect.Right, rectangle.Bottom);
+                    }
+
                     this.ZoomCustom.ZoomWithMouse(rectangle);
                 }
             }
 
+            base.OnMouseUp(e);
             this.Invalidate();
         }
 

@@ -188,7 +188,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                 {
                     // For events flagged as a loss source or as a loss/gain overlap, reflectance
                     // is validated with the ignore flag set.
-                    bool IsReflToBeIgnored = (physicalEvent.PhysicalEvent.Status & EventStatus.LossSource) == EventStatus.LossSource || (physicalEvent.PhysicalEvent.Status & EventStatus.LossGainOverlap) == EventStatus.LossGainOverlap;
+                    bool IsReflToBeIgnored = (physicalEvent.PhysicalEvent.Status & (EventStatus.SpanStart | EventStatus.IsLastEvent)) == (EventStatus.SpanStart | EventStatus.IsLastEvent) || (physicalEvent.PhysicalEvent.Status & (EventStatus.SpanEnd | EventStatus.IsFirstEvent)) == (EventStatus.SpanEnd | EventStatus.IsFirstEvent);
                     reflectanceStates.Add(validator.ValidateReflectance(Element, physicalEvent.PhysicalEvent.Reflectance, IsReflToBeIgnored));
                 }
             }

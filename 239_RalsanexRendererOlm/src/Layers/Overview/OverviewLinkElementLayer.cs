@@ -113,8 +113,8 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                 {
                     // Open fiber or macrobend events are flagged so reflectance is judged under
                     // the open rule.
-                    bool isOpen = ((evt.PhysicalEvent.Status & EventStatus.OpenFiber) == EventStatus.OpenFiber ||
-                                   (evt.PhysicalEvent.Status & EventStatus.Macrobend) == EventStatus.Macrobend);
+                    bool isOpen = ((evt.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber ||
+                                   (evt.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber);
 
                     reflectanceStates.Add(tv.ValidateReflectance(Element, evt.PhysicalEvent.Reflectance, isOpen));
                 }

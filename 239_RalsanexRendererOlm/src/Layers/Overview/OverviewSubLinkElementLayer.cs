@@ -93,8 +93,8 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                 {
                     // Events flagged as high reflectance, including those in the blinded launch
                     // area, are validated as high-reflectance events.
-                    bool isHighReflectanceEvent = (physicalEvent.PhysicalEvent.Status & EventStatus.HighReflectanceEvent) == EventStatus.HighReflectanceEvent ||
-                                                  (physicalEvent.PhysicalEvent.Status & EventStatus.BlindedLaunchAreaHighReflectanceEvent) == EventStatus.BlindedLaunchAreaHighReflectanceEvent;
+                    bool isHighReflectanceEvent = (physicalEvent.PhysicalEvent.Status & EventStatus.Saturated) == EventStatus.Saturated ||
+                                                  (physicalEvent.PhysicalEvent.Status & (EventStatus.Saturated | EventStatus.LaunchLevel)) == (EventStatus.Saturated | EventStatus.LaunchLevel);
                     reflectanceStatesList.Add(validatorLocal.ValidateReflectance(parentElement, Element, physicalEvent.PhysicalEvent.Reflectance, isHighReflectanceEvent));
                 }
             }

@@ -84,7 +84,7 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
             // Order matters here: coupler comes first, then merged events (any sub-events), then
             // first connector, and only then the event type. An echo flag counts only on
             // reflective events.
-            if((status & EventStatus.IsCoupler) == EventStatus.IsCoupler)
+            if((status & EventStatus.CouplerPort) == EventStatus.CouplerPort)
             {
                 title = Ralsanex.Otdr.Globalization.Properties.Resources.COUPLER;
             }
@@ -92,7 +92,7 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
             {
                 title = Ralsanex.Otdr.Globalization.Properties.Resources.MERGE_EVENTS;
             }
-            else if((status & EventStatus.IsFirstConnector) == EventStatus.IsFirstConnector)
+            else if((status & EventStatus.IsFirstEvent) == EventStatus.IsFirstEvent)
             {
                 title = Ralsanex.Otdr.Globalization.Properties.Resources.FIRST_CONNECTOR;
             }
@@ -100,7 +100,7 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
             {
                 switch(physicalEvent.Type)
                 {
-                    case EventType.ReflectiveEvent: { if((status & EventStatus.IsEcho) == EventStatus.IsEcho) { title = Ralsanex.Otdr.Globalization.Properties.Resources.ECHO; } else if((status & EventStatus.IsPossibleEcho) == EventStatus.IsPossibleEcho) { title = Ralsanex.Otdr.Globalization.Properties.Resources.POSSIBLE_ECHO_SUBTITLE; } else { title = Ralsanex.Otdr.Globalization.Properties.Resources.REFLECTIVE_EVENT; } } break;
+                    case EventType.ReflectiveEvent: { if((status & EventStatus.Echo) == EventStatus.Echo) { title = Ralsanex.Otdr.Globalization.Properties.Resources.ECHO; } else if((status & EventStatus.PossibleEcho) == EventStatus.PossibleEcho) { title = Ralsanex.Otdr.Globalization.Properties.Resources.POSSIBLE_ECHO_SUBTITLE; } else { title = Ralsanex.Otdr.Globalization.Properties.Resources.REFLECTIVE_EVENT; } } break;
                     case EventType.NonreflectiveEvent: { title = Ralsanex.Otdr.Globalization.Properties.Resources.NON_REFLECTIVE_EVENT; } break;
                     case EventType.PositiveEvent: { title = Ralsanex.Otdr.Globalization.Properties.Resources.POSITIVE_EVENT; } break;
                     case EventType.EndOfAnalysis: { title = Ralsanex.Otdr.Globalization.Properties.Resources.END_OF_ANALYSIS; } break;

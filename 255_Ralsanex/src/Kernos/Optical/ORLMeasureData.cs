@@ -15,7 +15,7 @@ namespace Ralsanex.Kernos.Optical
 	/// </summary>
 	public class ORLMeasureData : ISerializableInfo, ICloneable, IOrlMeasureData, IOltsMeasureData, IMeasureData, IOpticalElement
 	{
-		private Unit measurementUnit = Kernos.Unit.PM_uWATT;
+		private Unit measurementUnit = Kernos.Unit.uW;
 		private PMMeasureValue parasiticPower;
 		private PMMeasureValue reflectPower;
 		private PMMeasureValue emittedPower;
@@ -276,7 +276,7 @@ namespace Ralsanex.Kernos.Optical
 		/// Gets or sets the wavelength.
 		/// </summary>
 		/// <value>The wavelength.</value>
-		[Unit(Unit.WAVELEN_NM)]
+		[Unit(Unit.nm)]
 		public double Wavelength
 		{
 			get { return wavelength;}
@@ -481,11 +481,11 @@ namespace Ralsanex.Kernos.Optical
             {
                 switch (this.measurementUnit)
                 {
-                    case Unit.PM_dBm :
+                    case Unit.dBm :
                         return PowerUnit.dBm;
-                    case Unit.PM_NATIVE :
+                    case Unit.dB :
                         return PowerUnit.dB;
-                    case Unit.PM_uWATT:
+                    case Unit.uW:
                         return PowerUnit.Watt;
                     default:
                         // Any unit other than these three throws.

@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument.Ethernet
                 SetValue(i - 1, listToCopy[i]);
             }
 
-            while (Marshal.ReleaseComObject(listToCopy) != 0);
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0);
         }
     }
 }

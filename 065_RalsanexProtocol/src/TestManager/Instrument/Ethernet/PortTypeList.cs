@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument.Ethernet
             }
 
             // Fully releases the COM list after copying, so the caller must not use it afterwards.
-            while (Marshal.ReleaseComObject(listToCopy) != 0) { }
+            while (Ralsanex.Protocol.Design.Instrument.ComObjectRelease.Release(listToCopy) != 0) { }
         }
 
     }

@@ -33,8 +33,25 @@ namespace Ralsanex.Kernos.UI.Framework
             get { return m_workContext; }
         }
 
+        private bool m_initializingView;
+
+        /// <summary>
+        /// A derived builder's set-up of the page. Called as the base's (NavigableZonePageBuilder.CreateView calls
+        /// base.OnInitializeView), it runs the most derived builder's, once.
+        /// </summary>
         protected virtual void OnInitializeView(TPage page)
         {
+            if (m_initializingView)
+                return;
+            m_initializingView = true;
+            try
+            {
+                OnInitializeView(page);
+            }
+            finally
+            {
+                m_initializingView = false;
+            }
         }
 
         public override T CreateView<T>()

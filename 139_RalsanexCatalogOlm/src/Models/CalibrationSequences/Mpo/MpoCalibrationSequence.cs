@@ -173,7 +173,7 @@ namespace Ralsanex.Catalog.Olm.Models.CalibrationSequences.Mpo {
                                                                                                     Resources.MSG_CALIBRATION_NOT_COMPLETED_SUBTITLE,
                                                                                                     Resources.INVARIANT_IOLM,
                                                                                                     OlmMessage.MessageType.Help),
-                                                             WindowButtons.OkRetryCancel);
+                                                             WindowButtons.OkCancelRetry);
                 OnMessage(oolmMessageEventArgs);
                 if (oolmMessageEventArgs.MessageBoxResult.WindowResult == WindowResult.Retry) {
                     return;

@@ -70,7 +70,7 @@ namespace Ralsanex.Catalog.OtdrInstrument
         /// <summary>
         /// The unit attribute marks the pulse as a duration expressed as a distance in metres.
         /// </summary>
-        [Unit(Unit.Pulse)]
+        [Unit(Unit.m)]
         public double Pulse
         {
             get
@@ -82,7 +82,7 @@ namespace Ralsanex.Catalog.OtdrInstrument
                 pulse = value;
             }
         }
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Range
         {
             get
@@ -109,7 +109,7 @@ namespace Ralsanex.Catalog.OtdrInstrument
         /// The value is tagged in metres, so callers must pass wavelengths in metres, not
         /// nanometres.
         /// </summary>
-        [Unit(Unit.Meter)]
+        [Unit(Unit.m)]
         public double Wavelength
         {
             get

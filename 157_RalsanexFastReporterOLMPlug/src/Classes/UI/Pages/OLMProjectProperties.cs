@@ -766,7 +766,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             var tolerance = System.Convert.ToDouble(txtTolerance.Text);
             var destinationUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
             // The text box shows the application unit, but the tolerance is stored in meters.
-            var toleranceInMeters = Ralsanex.Kernos.Convert.ToUnit(tolerance, destinationUnit, Unit.Meter);
+            var toleranceInMeters = Ralsanex.Kernos.Convert.ToUnit(tolerance, destinationUnit, Unit.m);
 
             iOlmProperties.ElementTolerance = toleranceInMeters;
             txtTolerance.SelectAll();
@@ -846,7 +846,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
 
         private void LoadOriginalSettings()
         {
-            var tolerance = Ralsanex.Kernos.Convert.ToUnit(OlmProperties.CreateInstance().ElementTolerance, Unit.Meter,
+            var tolerance = Ralsanex.Kernos.Convert.ToUnit(OlmProperties.CreateInstance().ElementTolerance, Unit.m,
                 ServiceRepository.ApplicationSetting.DistanceUnit);
             //To keep same number of digits after decimal point and display all the significant digits, need to get the number of digits
             var significantDigit = OlmFileProcessing.GetSigificantDigitForLinkLength(tolerance);
@@ -869,7 +869,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             OtdrFormatter.CurrentFormatter.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
 
             var applicationUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            var toleranceInApplicationUnit = Ralsanex.Kernos.Convert.ToUnit(defaultValue, Unit.Meter, applicationUnit);
+            var toleranceInApplicationUnit = Ralsanex.Kernos.Convert.ToUnit(defaultValue, Unit.m, applicationUnit);
 
             //To keep same number of digits after decimal point and display all the significant digits, need to get the number of digits
             var significantDigit = OlmFileProcessing.GetSigificantDigitForLinkLength(toleranceInApplicationUnit);

@@ -112,24 +112,24 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
         {
             EDistanceUnit eDistanceUnit = EDistanceUnit.Km;
 
-            if (unit == Unit.Kilometre)
+            if (unit == Unit.km)
             {
                 eDistanceUnit = EDistanceUnit.Km;
             }
-            // The application's fifth distance unit is kilofeet (Unit.Kilofoot), the report's Kft.
-            else if (unit == Unit.Kilofoot)
+            // The application's fifth distance unit is kilofeet (Unit.kft), the report's Kft.
+            else if (unit == Unit.kft)
             {
                 eDistanceUnit = EDistanceUnit.Kft;
             }
-            else if (unit == Unit.Mile)
+            else if (unit == Unit.mi)
             {
                 eDistanceUnit = EDistanceUnit.Mi;
             }
-            else if (unit == Unit.Metre)
+            else if (unit == Unit.m)
             {
                 eDistanceUnit = EDistanceUnit.M;
             }
-            else if (unit == Unit.Feet)
+            else if (unit == Unit.ft)
             {
                 eDistanceUnit = EDistanceUnit.Ft;
             }

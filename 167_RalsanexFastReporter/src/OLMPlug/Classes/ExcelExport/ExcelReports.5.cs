@@ -66,7 +66,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 {
                     if (kp.Key == "Wavelength") result[kp.Key] = wavl;
 
-                    else if (kp.Key == "LinkLossAtoB") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.Ok));
+                    else if (kp.Key == "LinkLossAtoB") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.None));
                     else if (kp.Key == "LinkLossAtoBPassFailStatus") result[kp.Key] = GetLossStatus(linkResult, measuremetnAb, kp.Key);
                     else if (kp.Key == "LinkORLAtoB") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatOrl(linkResult.Orl);
                     else if (kp.Key == "LinkORLAtoBPassFailStatus") result[kp.Key] = GetOrlStatus(linkResult, measuremetnAb, kp.Key);
@@ -109,7 +109,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     if (kp.Key == "Wavelength") result[kp.Key] = wavl;
 
 
-                    else if (kp.Key == "LinkLossAtoB") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.Ok));
+                    else if (kp.Key == "LinkLossAtoB") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.None));
                     else if (kp.Key == "LinkLossAtoBPassFailStatus") result[kp.Key] = GetLossStatus(linkResult, measuremetnAb, kp.Key);
                     else if (kp.Key == "LinkORLAtoB") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatOrl(linkResult.Orl);
                     else if (kp.Key == "LinkORLAtoBPassFailStatus") result[kp.Key] = GetOrlStatus(linkResult, measuremetnAb, kp.Key);
@@ -281,7 +281,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                             result[kp.Key] = wavl;
                         }
                     }
-                    else if (kp.Key == "LinkLoss") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.Ok));
+                    else if (kp.Key == "LinkLoss") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.None));
                     else if (kp.Key == "LinkLossPassFailStatus") result[kp.Key] = GetLossStatus(linkResult, measurement, kp.Key);
                     else if (kp.Key == "LinkORL") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatOrl(linkResult.Orl);
                     else if (kp.Key == "LinkORLPassFailStatus") result[kp.Key] = GetOrlStatus(linkResult, measurement, kp.Key);
@@ -394,7 +394,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     // A loss whose accuracy cannot be determined is marked Questionable in the
                     // formatted text. The same condition drives the verdict in GetLossStatusBdr.
                     if (kp.Key == "Wavelength") result[kp.Key] = wavl;
-                    else if (kp.Key == "LinkLoss") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((int)linkResult.LossAccuracy == (int)(BidirectionalLinkLossAccuracy.Undetermined) ? EventStatus.Questionable : EventStatus.Ok));
+                    else if (kp.Key == "LinkLoss") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((int)linkResult.LossAccuracy == (int)(BidirectionalLinkLossAccuracy.Undetermined) ? EventStatus.Questionable : EventStatus.None));
                     else if (kp.Key == "LinkLossPassFailStatus") result[kp.Key] = GetLossStatusBdr(linkResult, measurement);
                     else if (kp.Key == "LinkORL") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatOrl(linkResult.Orl);
                     else if (kp.Key == "LinkORLPassFailStatus") result[kp.Key] = GetOrlStatusBdr(linkResult, measurement);
@@ -460,7 +460,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 foreach (KeyValuePair<string, string> kp in fieldMapping)
                 {
                     if (kp.Key == "Wavelength") result[kp.Key] = wavl;
-                    else if (kp.Key == "LinkLossBtoA") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.Ok));
+                    else if (kp.Key == "LinkLossBtoA") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.None));
                     else if (kp.Key == "LinkLossBtoAPassFailStatus") result[kp.Key] = GetLossStatus(linkResult, measuremetnBa, kp.Key);
                     else if (kp.Key == "LinkORLBtoA") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatOrl(linkResult.Orl);
                     else if (kp.Key == "LinkORLBtoAPassFailStatus") result[kp.Key] = GetOrlStatus(linkResult, measuremetnBa, kp.Key);
@@ -495,7 +495,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 foreach (KeyValuePair<string, string> kp in fieldMapping)
                 {
                     if (kp.Key == "Wavelength") result[kp.Key] = wavl;
-                    else if (kp.Key == "LinkLossBtoA") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.Ok));
+                    else if (kp.Key == "LinkLossBtoA") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((linkResult.UnderEstimatedLoss) ? EventStatus.Questionable : EventStatus.None));
                     else if (kp.Key == "LinkLossBtoAPassFailStatus") result[kp.Key] = GetLossStatus(linkResult, measurementBa, kp.Key);
                     else if (kp.Key == "LinkORLBtoA") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatOrl(linkResult.Orl);
                     else if (kp.Key == "LinkORLBtoAPassFailStatus") result[kp.Key] = GetOrlStatus(linkResult, measurementBa, kp.Key);

@@ -793,7 +793,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             double _linkLength = loopLengthVal;
 
             Unit _displayUnit = BaseServiceRepository.ReportSettings.DistanceUnit;
-            var requestedUnit = (int)Unit.Kilometers;
+            var requestedUnit = (int)Unit.km;
             // The loop length is treated as kilometres and converted to the report's distance
             // unit.
             loopLength = Kernos.Convert.ToUnit(_linkLength, (Kernos.Unit)requestedUnit, _displayUnit);

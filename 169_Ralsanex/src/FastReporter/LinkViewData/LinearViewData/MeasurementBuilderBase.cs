@@ -499,7 +499,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinearViewData
 				var singlePulse = olmLinkElement.MeasurementPair.PrimaryMeasurement as SinglePulseTrace;
 				if (singlePulse.TunableWavelength)
 				{
-					wavelength = Kernos.Convert.ToUnit(singlePulse.ExactWavelength, Unit.Meter, Unit.Nanometer).ToString("F2");
+					wavelength = Kernos.Convert.ToUnit(singlePulse.ExactWavelength, Unit.m, Unit.nm).ToString("F2");
 				}
 				else
 				{
@@ -514,7 +514,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinearViewData
 				if ((bidirectionalPulse.TraceAB as SinglePulseTrace).TunableWavelength &&
 					(bidirectionalPulse.TraceBA as SinglePulseTrace).TunableWavelength)
 				{
-					wavelength = Kernos.Convert.ToUnit((bidirectionalPulse.TraceAB as SinglePulseTrace).ExactWavelength, Unit.Meter, Unit.Nanometer).ToString("F2");
+					wavelength = Kernos.Convert.ToUnit((bidirectionalPulse.TraceAB as SinglePulseTrace).ExactWavelength, Unit.m, Unit.nm).ToString("F2");
 				}
 				else
 				{

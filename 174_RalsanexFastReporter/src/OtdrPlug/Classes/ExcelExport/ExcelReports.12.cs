@@ -657,7 +657,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         {
                             var physicalEvent = evnt as Ralsanex.Otdr.PhysicalEvent;
                             eventAddedByUser = physicalEvent.Changed;
-                            if ((physicalEvent.Status & Ralsanex.Otdr.EventStatus.AddedByUser) == Ralsanex.Otdr.EventStatus.AddedByUser || (physicalEvent.Status & Ralsanex.Otdr.EventStatus.AddedByUser) == Ralsanex.Otdr.EventStatus.AddedByUser)
+                            if ((physicalEvent.Status & Ralsanex.Otdr.EventStatus.Added) == Ralsanex.Otdr.EventStatus.Added || (physicalEvent.Status & Ralsanex.Otdr.EventStatus.Added) == Ralsanex.Otdr.EventStatus.Added)
                             {
                                 if (!eventAddedByUser)
                                 {

@@ -550,7 +550,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         private object GetFormattedLoopLength(double loopLengthVal)
         {
             Ralsanex.Kernos.Unit distanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            double num = Ralsanex.Kernos.Convert.ToUnit(loopLengthVal, Ralsanex.Kernos.Unit.Meter, distanceUnit);
+            double num = Ralsanex.Kernos.Convert.ToUnit(loopLengthVal, Ralsanex.Kernos.Unit.m, distanceUnit);
             // Uses fixed-point format with the configured precision. For example, with a precision
             // of 2, 1234.567 becomes "1234.57". The text is formatted in the current culture.
             return (object) num.ToString("F" + this.otdrProperties.DistanceAndLengthPrecisionValue.ToString());

@@ -1104,7 +1104,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             Verdict? lengthABverdict = Verdict.Unknown;
             Verdict? lossverdict = Verdict.Unknown;
             Verdict? reflectanceVerdict = Verdict.Unknown;
-            EventStatus eventStatus = EventStatus.Undefined;
+            EventStatus eventStatus = EventStatus.None;
             bool addedByUser = false;
 
             double wavelength = (measurement as IExtendedMeasurement).MeasurementWavelength;
@@ -1304,7 +1304,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
             // Events flagged as user events or empty are reported as added by the user, even when
             // Changed is false.
-            if ((physicalEvent.Status & EventStatus.AddedByUser) == EventStatus.AddedByUser || (physicalEvent.Status & EventStatus.None) == EventStatus.None)
+            if ((physicalEvent.Status & EventStatus.Added) == EventStatus.Added || (physicalEvent.Status & EventStatus.None) == EventStatus.None)
             {
                 if (!addedByUser)
                 {
@@ -1558,7 +1558,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 return OtdrEnums.EventTypeName.LaunchLevelNonReflective;
             }
 
-            if ((eventStatus & EventStatus.Coupler) == EventStatus.Coupler)
+            if ((eventStatus & EventStatus.CouplerPort) == EventStatus.CouplerPort)
             {
                 return OtdrEnums.EventTypeName.Coupler;
             }

@@ -371,8 +371,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             //Set flat noise as false.
             traceGraphData.FlatNoise = false;
             traceGraphData.Add(rawData,
-            Ralsanex.Kernos.Convert.ToUnit(distanceScale, Unit.Meter, distanceUnit),
-            Ralsanex.Kernos.Convert.ToUnit(offset, Unit.Meter, distanceUnit),
+            Ralsanex.Kernos.Convert.ToUnit(distanceScale, Unit.m, distanceUnit),
+            Ralsanex.Kernos.Convert.ToUnit(offset, Unit.m, distanceUnit),
             step);
 
             graph.Graphics3D.SmoothingMode = SmoothingMode.None;

@@ -719,16 +719,16 @@ namespace Ralsanex.Seda.Exchange
     // are shown in nm.
     if (!double.IsNaN(frequencyStart))
     {
-     string formattedValue = Converter.FromTo(frequencyStart, Unit.Terahertz, Unit.Nanometer, 2);
-     pmd.StopWavelength = new Reference(frequencyStart, Unit.Terahertz.ToString(), "Stop Wavelength", formattedValue);
+     string formattedValue = Converter.FromTo(frequencyStart, Unit.THz, Unit.nm, 2);
+     pmd.StopWavelength = new Reference(frequencyStart, Unit.THz.ToString(), "Stop Wavelength", formattedValue);
     }
 
     // pmd/FrequencyStop
     double frequencyStop = Converter.ExtractDouble(sedaData.SingleEndedPmd.FrequencyStop);
     if (!double.IsNaN(frequencyStop))
     {
-     string formattedValue = Converter.FromTo(frequencyStop, Unit.Terahertz, Unit.Nanometer, 2);
-     pmd.StartWavelength = new Reference(frequencyStop, Unit.Terahertz.ToString(), "Start Wavelength", formattedValue);
+     string formattedValue = Converter.FromTo(frequencyStop, Unit.THz, Unit.nm, 2);
+     pmd.StartWavelength = new Reference(frequencyStop, Unit.THz.ToString(), "Start Wavelength", formattedValue);
     }
 
     // pmd/GainMode
@@ -1341,7 +1341,7 @@ namespace Ralsanex.Seda.Exchange
    {
     wavelength = Converter.ExtractDouble(sedaData.SingleEndedPmd.RangeStart);
    }
-   wavelength = Convert.ToUnit(wavelength, Unit.Meter, Unit.Nanometer);
+   wavelength = Convert.ToUnit(wavelength, Unit.m, Unit.nm);
 
    ThresholdPerWL wl = new ThresholdPerWL();
    // The wavelength is rounded to whole nanometres. For example, 1.55e-6 m is shown as "1550 nm".
@@ -1368,8 +1368,8 @@ namespace Ralsanex.Seda.Exchange
 
    if (!double.IsNaN(maxDispersionCoefficient))
    {
-    double ps_per_nm_value = Convert.ToUnit(1, Unit.PsPerNmSq, Unit.SecPerSqMeter);
-    double maximumValue = maxDispersionCoefficient * (ps_per_nm_value / Convert.ToUnit(1, Unit.Meter, Unit.Nanometer));
+    double ps_per_nm_value = Convert.ToUnit(1, Unit.ps_per_nm, Unit.s2);
+    double maximumValue = maxDispersionCoefficient * (ps_per_nm_value / Convert.ToUnit(1, Unit.m, Unit.nm));
     lli.Fail = maximumValue.ToString("F2", CultureInfo.InvariantCulture) + " ps/nm";
    }
    else

@@ -184,15 +184,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             var status = otdrEvent.Status;
             // The checks use the swapped status for A/B. Where a check also needs the untouched
             // flags, realStatus is read instead.
-            if (((int) status & (int) EventStatus.ExtremityA) != 0 && ((int) status & (int) EventStatus.ExtremityB) == 0)
+            if (((int) status & (int) EventStatus.SpanStart) != 0 && ((int) status & (int) EventStatus.SpanEnd) == 0)
             {
-                status &= ~(EventStatus.ExtremityA);
-                status |= EventStatus.ExtremityB;
+                status &= ~(EventStatus.SpanStart);
+                status |= EventStatus.SpanEnd;
             }
-            else if (((int) status & (int) EventStatus.ExtremityB) != 0 && ((int) status & (int) EventStatus.ExtremityA) == 0)
+            else if (((int) status & (int) EventStatus.SpanEnd) != 0 && ((int) status & (int) EventStatus.SpanStart) == 0)
             {
-                status &= ~(EventStatus.ExtremityB);
-                status |= EventStatus.ExtremityA;
+                status &= ~(EventStatus.SpanEnd);
+                status |= EventStatus.SpanStart;
             }
             return status;
         }
@@ -227,18 +227,18 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             // set.
             if (isLoopbackMeasurement || measurementPair.PrimaryMeasureDetails.LoopbackExtract)
             {
-                if (((int) status & (int) EventStatus.LoopbackStart) == (int) EventStatus.LoopbackStart && ((int) status & (int) EventStatus.LoopbackEnd) == (int) EventStatus.LoopbackEnd)
+                if (((int) status & (int) EventStatus.LoopStart) == (int) EventStatus.LoopStart && ((int) status & (int) EventStatus.LoopEnd) == (int) EventStatus.LoopEnd)
                 {
                     spanInfo = SpanInfo.LoopA;
                     spanInfo |= SpanInfo.LoopB;
                     spanInfoSet = true;
                 }
-                else if (((int) status & (int) EventStatus.LoopbackStart) != 0)
+                else if (((int) status & (int) EventStatus.LoopStart) != 0)
                 {
                     spanInfo = SpanInfo.LoopA;
                     spanInfoSet = true;
                 }
-                else if (((int) status & (int) EventStatus.LoopbackEnd) != 0)
+                else if (((int) status & (int) EventStatus.LoopEnd) != 0)
                 {
                     spanInfo = SpanInfo.LoopB;
                     spanInfoSet = true;
@@ -250,11 +250,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             // are still added on top of the loop flags.
             if (isLoopbackMeasurement && !spanInfoSet || !isLoopbackMeasurement)
             {
-                if (((int) status & (int) EventStatus.ExtremityA) == (int) EventStatus.ExtremityA)
+                if (((int) status & (int) EventStatus.SpanStart) == (int) EventStatus.SpanStart)
                 {
                     // An event at A that is also end of data (and not truly B), or is also B,
                     // covers the whole link, so it is marked as both A and B.
-                    if (((int) status & (int) EventStatus.EndOfData) == (int) EventStatus.EndOfData && ((int) realStatus & (int) EventStatus.ExtremityB) != (int) EventStatus.ExtremityB || ((int) status & (int) EventStatus.ExtremityB) == (int) EventStatus.ExtremityB)
+                    if (((int) status & (int) EventStatus.EndOfFiber) == (int) EventStatus.EndOfFiber && ((int) realStatus & (int) EventStatus.SpanEnd) != (int) EventStatus.SpanEnd || ((int) status & (int) EventStatus.SpanEnd) == (int) EventStatus.SpanEnd)
                     {
                         // For a loopback extract, OR keeps any loop flag already set. Otherwise
                         // the value is replaced.
@@ -293,7 +293,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                         foundA = true;
                     }
                 }
-                else if (((int) status & (int) EventStatus.ExtremityB) == (int) EventStatus.ExtremityB)
+                else if (((int) status & (int) EventStatus.SpanEnd) == (int) EventStatus.SpanEnd)
                 {
                     if (measurementPair.PrimaryMeasureDetails.LoopbackExtract)
                     {
@@ -312,11 +312,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                     }
                     foundB = true;
                 }
-                else if (((int) status & (int) EventStatus.EndOfData) == (int) EventStatus.EndOfData)
+                else if (((int) status & (int) EventStatus.EndOfFiber) == (int) EventStatus.EndOfFiber)
                 {
                     spanInfo = SpanInfo.AfterB;
                 }
-                else if (((int) status & (int) EventStatus.BetweenExtremities) == (int) EventStatus.BetweenExtremities)
+                else if (((int) status & (int) EventStatus.None) == (int) EventStatus.None)
                 {
                     // Between-extremity events are placed by the A/B already seen. The first two
                     // branches give the same result, so Position has no effect on the outcome.
@@ -1104,7 +1104,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
         /// <param name="considerEndOfFiber">Determines whether to consider this Otdr event as end of fiber.</param>
         private void GetLinkElementType(PhysicalEvent linkElement, OtdrLinkEvent olmLinkElement, ElementLocation eventLocation, bool considerEndOfFiber)
         {
-            if (((int) linkElement.Status & (int) EventStatus.Coupler) == (int) EventStatus.Coupler)
+            if (((int) linkElement.Status & (int) EventStatus.CouplerPort) == (int) EventStatus.CouplerPort)
             {
                 olmLinkElement.Type = ElementType.OtdrCoupler;
             }
@@ -1143,12 +1143,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                         // of data when considerEndOfFiber is set.
                         if (eventLocation != ElementLocation.FirstConnector)
                         {
-                            if (((int) linkElement.Status & (int) EventStatus.StartOfAnalysis) == (int) EventStatus.StartOfAnalysis)
+                            if (((int) linkElement.Status & (int) EventStatus.SpanStart) == (int) EventStatus.SpanStart)
                             {
                                 olmLinkElement.Type = ElementType.OtdrEcho;
                             }
 
-                            if (considerEndOfFiber && ((int) linkElement.Status & (int) EventStatus.EndOfData) == (int) EventStatus.EndOfData)
+                            if (considerEndOfFiber && ((int) linkElement.Status & (int) EventStatus.EndOfFiber) == (int) EventStatus.EndOfFiber)
                             {
                                 olmLinkElement.ElementLocation = ElementLocation.LastConnector;
                             }
@@ -1170,7 +1170,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                 }
             }
 
-            if (linkElement.SubEvents.Count > 0 && ((int) linkElement.Status & (int) EventStatus.Coupler) != (int) EventStatus.Coupler)
+            if (linkElement.SubEvents.Count > 0 && ((int) linkElement.Status & (int) EventStatus.CouplerPort) != (int) EventStatus.CouplerPort)
             {
                 olmLinkElement.Type |= ElementType.OtdrMergeEvent;
             }

@@ -249,17 +249,17 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         private static LinkElementStatus SwapLinkExtremity(BaseLinkElement element)
         {
             LinkElementStatus actualStatus = element.Status;
-            if ((actualStatus & LinkElementStatus.ExtremityA) != 0 &&
-                (actualStatus & LinkElementStatus.ExtremityB) == 0)
+            if ((actualStatus & LinkElementStatus.LinkStart) != 0 &&
+                (actualStatus & LinkElementStatus.LinkEnd) == 0)
             {
-                actualStatus &= ~LinkElementStatus.ExtremityA;
-                actualStatus |= LinkElementStatus.ExtremityB;
+                actualStatus &= ~LinkElementStatus.LinkStart;
+                actualStatus |= LinkElementStatus.LinkEnd;
             }
-            else if ((actualStatus & LinkElementStatus.ExtremityB) != 0 &&
-                    (actualStatus & LinkElementStatus.ExtremityA) == 0)
+            else if ((actualStatus & LinkElementStatus.LinkEnd) != 0 &&
+                    (actualStatus & LinkElementStatus.LinkStart) == 0)
             {
-                actualStatus &= ~LinkElementStatus.ExtremityB;
-                actualStatus |= LinkElementStatus.ExtremityA;
+                actualStatus &= ~LinkElementStatus.LinkEnd;
+                actualStatus |= LinkElementStatus.LinkStart;
             }
 
             return actualStatus;
@@ -293,14 +293,14 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             // An element can carry LoopA and LoopB at once.
             if (isLoopbackMeasurement || measurementPair.PrimaryMeasureDetails.LoopbackExtract)
             {
-                if ((actualStatus & LinkElementStatus.LoopStartFound) == LinkElementStatus.LoopStartFound &&
-                    (actualStatus & LinkElementStatus.LoopEndFound) == LinkElementStatus.LoopEndFound)
+                if ((actualStatus & LinkElementStatus.LoopStart) == LinkElementStatus.LoopStart &&
+                    (actualStatus & LinkElementStatus.LoopEnd) == LinkElementStatus.LoopEnd)
                 {
                     spInfo = SpanInfo.LoopA;
                     spInfo |= SpanInfo.LoopB;
                     isLoopElementFound = true;
                 }
-                else if ((actualStatus & LinkElementStatus.LoopStartFound) != 0)
+                else if ((actualStatus & LinkElementStatus.LoopStart) != 0)
                 {
                     spInfo = SpanInfo.LoopA;
                     isLoopElementFound = true;
@@ -308,7 +308,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
                 else
                 {
-                    if ((actualStatus & LinkElementStatus.LoopEndFound) != 0)
+                    if ((actualStatus & LinkElementStatus.LoopEnd) != 0)
                     {
                         spInfo = SpanInfo.LoopB;
                         isLoopElementFound = true;
@@ -320,15 +320,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             // loopback build, a loop element is never classified by position.
             if ((isLoopbackMeasurement && !isLoopElementFound) || !isLoopbackMeasurement)
             {
-                if ((actualStatus & LinkElementStatus.ExtremityA) == LinkElementStatus.ExtremityA)
+                if ((actualStatus & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                 {
                     // A Stop element at A is treated as both A and B, unless the original status
                     // already had ExtremityB. An element flagged with both A and B also takes this
                     // branch.
-                    if (((actualStatus & LinkElementStatus.Stop) == LinkElementStatus.Stop
-                         && (expectedStatus & LinkElementStatus.ExtremityB) != LinkElementStatus.ExtremityB) ||
-                        (actualStatus & LinkElementStatus.ExtremityB) ==
-                        LinkElementStatus.ExtremityB)
+                    if (((actualStatus & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber
+                         && (expectedStatus & LinkElementStatus.LinkEnd) != LinkElementStatus.LinkEnd) ||
+                        (actualStatus & LinkElementStatus.LinkEnd) ==
+                        LinkElementStatus.LinkEnd)
                     {
                         // With LoopbackExtract, the position flags are added to any loop flags.
                         // Otherwise they replace them.
@@ -367,7 +367,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 }
                 else
                 {
-                    if ((actualStatus & LinkElementStatus.ExtremityB) == LinkElementStatus.ExtremityB)
+                    if ((actualStatus & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                     {
                         if (measurementPair.PrimaryMeasureDetails.LoopbackExtract)
                         {
@@ -386,9 +386,9 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     {
                         // Intermediate elements, and elements flagged as connector at both ends,
                         // are placed by position and by which ends have already been seen.
-                        if ((actualStatus & LinkElementStatus.Intermediate) == LinkElementStatus.Intermediate ||
-                            (actualStatus & LinkElementStatus.ExtremityConnectorBoth) ==
-                            LinkElementStatus.ExtremityConnectorBoth)
+                        if ((actualStatus & LinkElementStatus.None) == LinkElementStatus.None ||
+                            (actualStatus & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) ==
+                            (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd))
                         {
                             double elementPosition = linkElement.Position;
                             // Mirrored measurements use the position measured from the other end,
@@ -462,8 +462,8 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                             // An element with none of the flags above stays BeforeA unless it is
                             // Stop, which means after B, or Virtual, which is placed by the ends
                             // already seen.
-                            if ((actualStatus & LinkElementStatus.Stop) ==
-                                LinkElementStatus.Stop)
+                            if ((actualStatus & LinkElementStatus.EndOfFiber) ==
+                                LinkElementStatus.EndOfFiber)
                             {
                                 spInfo = SpanInfo.AfterB;
                             }
@@ -522,7 +522,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         {
             if (olmLinkElement.IsSubElement)
             {
-                if ((linkElement.Status & LinkElementStatus.ExtremityConnectorBoth) == LinkElementStatus.ExtremityConnectorBoth || linkElement.Type == LinkElementType.Macrobend)
+                if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd) || linkElement.Type == LinkElementType.Macrobend)
                 {
                     olmLinkElement.Status = Status.Fail;
                 }
@@ -540,7 +540,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             }
             else
             {
-                if ((linkElement.Status & LinkElementStatus.ExtremityConnectorBoth) == LinkElementStatus.ExtremityConnectorBoth || linkElement.Type == LinkElementType.Macrobend)
+                if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd) || linkElement.Type == LinkElementType.Macrobend)
                 {
                     olmLinkElement.Status = Status.Fail;
                 }
@@ -585,10 +585,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 if (!double.IsNaN(item.PhysicalEvent.Reflectance))
                 {
                     // Extrapolated reflectance is validated like negative reflectance.
-                    bool isNegativeRefectance = (item.PhysicalEvent.Status & EventStatus.NegativeReflectance) ==
-                                                EventStatus.NegativeReflectance ||
-                                                (item.PhysicalEvent.Status & EventStatus.ExtrapolatedReflectance) ==
-                                                EventStatus.ExtrapolatedReflectance;
+                    bool isNegativeRefectance = (item.PhysicalEvent.Status & EventStatus.UnderEstimatedReflectance) ==
+                                                EventStatus.UnderEstimatedReflectance ||
+                                                (item.PhysicalEvent.Status & EventStatus.OverEstimatedReflectance) ==
+                                                EventStatus.OverEstimatedReflectance;
 
                     refStates.Add(currentwavelengthValidator.ValidateReflectance(linkElement,
                                                                                   item.PhysicalEvent.Reflectance,
@@ -1152,7 +1152,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
             // The same forced-Fail rule as GetOlmLinkElementStatus, but using the sub-element's
             // own events.
-            if ((newLinkElement.Status & LinkElementStatus.ExtremityConnectorBoth) == LinkElementStatus.ExtremityConnectorBoth || newLinkElement.Type == LinkElementType.Macrobend)
+            if ((newLinkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd) || newLinkElement.Type == LinkElementType.Macrobend)
             {
                 olmSubLinkElement.Status = Status.Fail;
             }
@@ -1229,10 +1229,10 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
                 if (!double.IsNaN(item.PhysicalEvent.Reflectance))
                 {
-                    bool isNegativeRefectance = (item.PhysicalEvent.Status & EventStatus.NegativeReflectance) ==
-                                                EventStatus.NegativeReflectance ||
-                                                (item.PhysicalEvent.Status & EventStatus.ExtrapolatedReflectance) ==
-                                                EventStatus.ExtrapolatedReflectance;
+                    bool isNegativeRefectance = (item.PhysicalEvent.Status & EventStatus.UnderEstimatedReflectance) ==
+                                                EventStatus.UnderEstimatedReflectance ||
+                                                (item.PhysicalEvent.Status & EventStatus.OverEstimatedReflectance) ==
+                                                EventStatus.OverEstimatedReflectance;
 
                     refStates.Add(currentwavelengthValidator.ValidateReflectance(linkElement,
                                                                                   item.PhysicalEvent.Reflectance,
@@ -1391,8 +1391,8 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
             LinkElementStatus actualStatus = linkElement.Status;
 
-            if ((actualStatus & LinkElementStatus.LoopStartFound) == LinkElementStatus.LoopStartFound && (actualStatus & LinkElementStatus.ExtremityB) ==
-                        LinkElementStatus.ExtremityB)
+            if ((actualStatus & LinkElementStatus.LoopStart) == LinkElementStatus.LoopStart && (actualStatus & LinkElementStatus.LinkEnd) ==
+                        LinkElementStatus.LinkEnd)
             {
                 if ((BALinkElementReverted &&
                      direction == MeasureDirection.BA) ||
@@ -1406,8 +1406,8 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 return;
             }
 
-            if ((actualStatus & LinkElementStatus.LoopEndFound) == LinkElementStatus.LoopEndFound && (actualStatus & LinkElementStatus.ExtremityA) ==
-                        LinkElementStatus.ExtremityA)
+            if ((actualStatus & LinkElementStatus.LoopEnd) == LinkElementStatus.LoopEnd && (actualStatus & LinkElementStatus.LinkStart) ==
+                        LinkElementStatus.LinkStart)
             {
                 if ((BALinkElementReverted &&
                      direction == MeasureDirection.BA) ||
@@ -2036,12 +2036,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             if (newLinkElement.SubLinkElements.Count <= 0 && olmLinkElement.GroupElement != null)
             {
                 measureState = wavelengthValidator.ValidateReflectance(olmLinkElement.GroupElement, olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.SubElementIndexInGroup], physicalEvent.PhysicalEvent.Reflectance,
-                    (physicalEvent.PhysicalEvent.Status & EventStatus.NegativeReflectance) == EventStatus.NegativeReflectance);
+                    (physicalEvent.PhysicalEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance);
             }
             else
             {
                 measureState = wavelengthValidator.ValidateReflectance(newLinkElement, physicalEvent.PhysicalEvent.Reflectance,
-                    (physicalEvent.PhysicalEvent.Status & EventStatus.NegativeReflectance) == EventStatus.NegativeReflectance);
+                    (physicalEvent.PhysicalEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance);
             }
             return GetStatusFromMeasureState(measureState);
         }
@@ -2141,12 +2141,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                                 {
                                     measureState = wavelengthValidator.ValidateReflectance(olmLinkElement.GroupElement,
                                         olmLinkElement.GroupElement.SubLinkElements[olmLinkElement.ActualSubElementIndexInGroup], pEvent.Reflectance,
-                                    (pEvent.Status & EventStatus.NegativeReflectance) == EventStatus.NegativeReflectance);
+                                    (pEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance);
                                 }
                                 else
                                 {
                                     measureState = wavelengthValidator.ValidateReflectance(newLinkElement, pEvent.Reflectance,
-                                        (pEvent.Status & EventStatus.NegativeReflectance) == EventStatus.NegativeReflectance);
+                                        (pEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance);
                                 }
                                 
                                 lossReflectance.ReflectanceStatus = GetStatusFromMeasureState(measureState);
@@ -2178,7 +2178,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 olmLinkElement.Type = ElementType.Connector;
 
-                if (considerEndOfFiber && (linkElement.Status & LinkElementStatus.Stop) == LinkElementStatus.Stop)
+                if (considerEndOfFiber && (linkElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
                 {
                     olmLinkElement.ElementLocation = ElementLocation.LastConnector;
                 }

@@ -771,7 +771,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                 opmThreshold.MaximumPower.Applicable = (bool)thresholdItem.IsApply.Value;
                 // The entered fail value is converted from watts to milliwatts before storing.
                 opmThreshold.MaximumPower.Fail = Convert.ToUnit((double)((Field)thresholdItem.FailValue).Value,
-                        Unit.Watt, Unit.Milliwatt);
+                        Unit.W, Unit.mW);
                 if (opmThreshold.MinimumPower.Applicable && opmThreshold.MinimumPower.Fail > opmThreshold.MaximumPower.Fail)
                 {
                     opmThreshold.MinimumPower.Fail = opmThreshold.MaximumPower.Fail;
@@ -782,7 +782,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             {
                 opmThreshold.MinimumPower.Applicable = (bool)thresholdItem.IsApply.Value;
                 opmThreshold.MinimumPower.Fail = Convert.ToUnit((double)((Field)thresholdItem.FailValue).Value,
-                        Unit.Watt, Unit.Milliwatt);
+                        Unit.W, Unit.mW);
                 // Mirror rule: an applicable maximum below a new minimum is raised to match it.
                 if (opmThreshold.MaximumPower.Applicable && opmThreshold.MaximumPower.Fail < opmThreshold.MinimumPower.Fail)
                 {

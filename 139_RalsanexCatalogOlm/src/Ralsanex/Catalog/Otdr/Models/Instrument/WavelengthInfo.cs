@@ -93,7 +93,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
       info.AddValue("selectedChannelFrequency", selectedChannelFrequency);
     }
 
-    [Unit(Unit.Hertz)]
+    [Unit(Unit.Hz)]
     public ChannelCollection Channels
     {
       get
@@ -131,7 +131,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
     /// </summary>
     public double TunableResolution { get; set; }
 
-    [Unit(Unit.Second)]
+    [Unit(Unit.s)]
     public double Pulse
     {
       get
@@ -143,7 +143,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
       }
     }
 
-    [Unit(Unit.Meter)]
+    [Unit(Unit.m)]
     public double Range
     {
       get
@@ -159,7 +159,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
     /// Range and pulse are set under one lock so a reader never sees a new range paired with an old
     /// pulse.
     /// </summary>
-    public void SetRangePulse([Unit(Unit.Meter)] double range, [Unit(Unit.Second)] double pulse)
+    public void SetRangePulse([Unit(Unit.m)] double range, [Unit(Unit.s)] double pulse)
     {
       lock (syncRoot)
       {
@@ -171,7 +171,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
     /// <summary>
     /// Unlike Range and Pulse, Time is read and written without the lock.
     /// </summary>
-    [Unit(Unit.Second)]
+    [Unit(Unit.s)]
     public int Time
     {
       get { return selectedTime; }
@@ -182,7 +182,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
     /// Gets the selected OTDR wavelength.
     /// </summary>
     /// <value>The OTDR wavelength.</value>
-    [Unit(Unit.Meter)]
+    [Unit(Unit.m)]
     public double Wavelength
     {
       get { return wavelength; }
@@ -256,7 +256,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
     /// Gets the selected OTDR frequency.
     /// </summary>
     /// <value>The OTDR frequency.</value>
-    [Unit(Unit.Hertz)]
+    [Unit(Unit.Hz)]
     public double Frequency
     {
       get
@@ -314,8 +314,8 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
 
     public override string ToString()
     {
-      return Kernos.Convert.ToUnit(wavelength, Unit.Meter, Unit.Nanometer) + " " +
-             Kernos.Convert.UnitToString((int)Unit.Nanometer);
+      return Kernos.Convert.ToUnit(wavelength, Unit.m, Unit.nm) + " " +
+             Kernos.Convert.UnitToString((int)Unit.nm);
     }
 
     /// <summary>

@@ -1,0 +1,377 @@
+// Part of the 8500G2axs instrument stand-in (see Instrument.cs): the instrument's objects. The device holds one object
+// of each interface of its interop library (Ralsanex.Protocol.Instrument.Interop), shared by its tests, ports, streams
+// and services: its datapath names the object after its interface ("ITestState" ends in "TestState[@id='0']..."), under
+// the nodes the client's filters look for, each naming every number. An object keeps the values the client sets (a member never set reads
+// as its type's empty value: false, 0, "", the enumeration's first value, an empty list or an object of its own),
+// reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
+// members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
+// follow its running status. The test itself is not simulated: statistics stay at zero and its state reads as
+// mounted, not monitoring.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Castle.DynamicProxy;
+using Ralsanex.Protocol.Instrument.Interop;
+
+namespace Instrument8500G2axs
+{
+    public class Objects
+    {
+        /// <summary>The nodes above the objects, which the client's filters look for (test, port, stream, ...), and the
+        /// indexes an object's own node carries (port, service, flow, frame size, step, pair, ...).</summary>
+        private static readonly string[] Nodes = { "Test", "Optical", "ElectricalRj45", "TrafficStream", "ServiceDisruption", "CableTest", "Ping", "TraceRoute", "Oam", "EniuADC", "IgmpGroupStatistic", "IpTvStreamStatistic", "IpTvStreamStatisticOverview", "TrafficFilterStatistic", "Statistic", "PairStatistics", "PairThresholdStatistics" };
+        /// <summary>The RFC 2544 tests, which an RFC 2544 object's node names besides its flow and frame size.</summary>
+        private static readonly string[] Rfc2544Tests = { "backtoback", "frameLoss", "latency", "throughput" };
+        private static readonly string[] ObjectIndexes = { "id", "id2", "port", "service", "flow", "framesize", "step", "PairId" };
+        /// <summary>The numbers (tests, ports, streams, services, ...) the device holds: each node names them all, so
+        /// one object of each interface answers each of them.</summary>
+        private const int Numbers = 32;
+
+        private static readonly ProxyGenerator Generator = new ProxyGenerator();
+        private static readonly Dictionary<Guid, Type> InterfacesByGuid = new Dictionary<Guid, Type>();
+        private static readonly Dictionary<string, Type> InterfacesByName = new Dictionary<string, Type>();
+
+        private readonly object m_lock = new object();
+        private readonly Dictionary<string, State> m_objects = new Dictionary<string, State>();
+
+        static Objects()
+        {
+            foreach (Type type in typeof(IBaseObject).Assembly.GetExportedTypes())
+            {
+                if (!type.IsInterface || !typeof(IBaseObject).IsAssignableFrom(type))
+                    continue;
+                InterfacesByGuid[type.GUID] = type;
+                if (type.Name.StartsWith("I", StringComparison.Ordinal))
+                    InterfacesByName[type.Name.Substring(1)] = type;
+            }
+        }
+
+        /// <summary>The datapath of the object of an interface, none for a type the device does not know.</summary>
+        public ComDatapathKeyList GetDatapathsForType(Guid guid)
+        {
+            Type type;
+            List<string> datapaths = new List<string>();
+            if (InterfacesByGuid.TryGetValue(guid, out type) && type.Name.StartsWith("I", StringComparison.Ordinal))
+            {
+                StringBuilder datapath = new StringBuilder("Instrument");
+                foreach (string node in Nodes)
+                    datapath.Append('/').Append(node).Append(AllIndexes(node == "PairStatistics" || node == "PairThresholdStatistics" ? new[] { "PairId" } : new[] { "id" }));
+                // An RFC 2544 object is found under its name without the prefix ("ThroughputConfiguration"), a list under
+                // its items' name, by its flow, frame size and test.
+                // A service's statistics are found under the overview of the service test, by port and service.
+                if (type.Name == "ISatSingleServiceTestStatistic")
+                    datapath.Append("/OverviewOfSatSingleServiceTestStatistic").Append(AllIndexes(ObjectIndexes));
+                // A service test's object is also found under its name without the prefix ("StepOfSat...").
+                if (type.Name.StartsWith("ISat", StringComparison.Ordinal))
+                    datapath.Append('/').Append(type.Name.Substring(4)).Append(AllIndexes(ObjectIndexes));
+                // A stream's statistics are found under their kind ("ThroughputStatistic" for ITrafficStreamThroughputStatisticRx), by
+                // port and service.
+                if (type.Name.StartsWith("ITrafficStream", StringComparison.Ordinal) && type.Name.Contains("Statistic"))
+                    datapath.Append('/').Append(type.Name.EndsWith("Rx", StringComparison.Ordinal) ? type.Name.Substring(14, type.Name.Length - 16) : type.Name.Substring(14)).Append(AllIndexes(ObjectIndexes));
+                if (type.Name.StartsWith("IRFC2544", StringComparison.Ordinal))
+                {
+                    string name = type.Name.Substring(8);
+                    datapath.Append('/').Append(name.EndsWith("List", StringComparison.Ordinal) ? name.Substring(0, name.Length - 4) : name).Append(AllIndexes(ObjectIndexes));
+                    foreach (string test in Rfc2544Tests)
+                        datapath.AppendFormat("[@test='{0}']", test);
+                }
+                datapath.Append('/').Append(type.Name.Substring(1)).Append(AllIndexes(ObjectIndexes));
+                datapaths.Add(datapath.ToString());
+            }
+            return new DatapathList(datapaths);
+        }
+
+        private static string AllIndexes(string[] names)
+        {
+            StringBuilder indexes = new StringBuilder();
+            foreach (string name in names)
+                for (int number = 0; number <= Numbers; number++)
+                    indexes.AppendFormat("[@{0}='{1}']", name, number);
+            return indexes.ToString();
+        }
+
+        /// <summary>The object at a datapath: its last node names its interface. Each call hands a view of its own over
+        /// the object (one for each stream, service or port the client asks for), all of them holding its values.</summary>
+        public object Get(string datapath)
+        {
+            string node = datapath.Substring(datapath.LastIndexOf('/') + 1);
+            int index = node.IndexOf('[');
+            if (index >= 0)
+                node = node.Substring(0, index);
+            Type type;
+            if (!InterfacesByName.TryGetValue(node, out type))
+                return null;
+            State state;
+            lock (m_lock)
+                if (!m_objects.TryGetValue(datapath, out state))
+                    m_objects[datapath] = state = new State();
+            return DeviceObject.Create(type, state);
+        }
+
+        /// <summary>Forgets every value the client set (a factory reset).</summary>
+        public void Reset()
+        {
+            lock (m_lock)
+                m_objects.Clear();
+        }
+
+        /// <summary>A list of datapaths, numbered from 1 as the instrument's lists are.</summary>
+        [ComVisible(true)]
+        public class DatapathList : ComDatapathKeyList
+        {
+            private readonly List<string> m_items;
+
+            public DatapathList(List<string> items)
+            {
+                m_items = items;
+            }
+
+            public int Count
+            {
+                get { return m_items.Count; }
+            }
+
+            public string this[int Index]
+            {
+                get { return m_items[Index - 1]; }
+            }
+
+            public IEnumerator GetEnumerator()
+            {
+                return m_items.GetEnumerator();
+            }
+        }
+
+        /// <summary>The device's thread: it reports the changes one after the other, in the order they were made.</summary>
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> DeviceThread = StartDeviceThread();
+
+        private static System.Collections.Concurrent.BlockingCollection<Action> StartDeviceThread()
+        {
+            var reports = new System.Collections.Concurrent.BlockingCollection<Action>();
+            new Thread(() =>
+            {
+                foreach (Action report in reports.GetConsumingEnumerable())
+                    report();
+            }) { IsBackground = true, Name = "Instrument 8500G2axs" }.Start();
+            return reports;
+        }
+
+        /// <summary>An object's values, and its views, whose change handlers hear of each change.</summary>
+        private sealed class State
+        {
+            internal readonly Dictionary<string, object> Values;
+            internal readonly List<WeakReference> Views = new List<WeakReference>();
+
+            internal State(Dictionary<string, object> values = null)
+            {
+                Values = values ?? new Dictionary<string, object>();
+            }
+        }
+
+        /// <summary>The behaviour of one view of an object: its change handlers and its answers.</summary>
+        private sealed class DeviceObject : IInterceptor
+        {
+            private readonly Type m_type;
+            private readonly State m_state;
+            private readonly Dictionary<string, object> m_values;
+            private readonly Dictionary<string, Delegate> m_handlers = new Dictionary<string, Delegate>();
+            private object m_proxy;
+
+            private DeviceObject(Type type, State state)
+            {
+                m_type = type;
+                m_state = state;
+                m_values = state.Values;
+            }
+
+            internal static object Create(Type type, State state)
+            {
+                DeviceObject behaviour = new DeviceObject(type, state);
+                List<Type> others = new List<Type> { typeof(ComBaseObject), typeof(ComBaseObject2), typeof(IBaseObjectEvents_Event), typeof(IBaseObjectEvents2_Event) };
+                foreach (string name in new[] { "Com" + type.Name.Substring(1), type.Name + "Events_Event" })
+                {
+                    Type other = type.Assembly.GetType(type.Namespace + "." + name);
+                    if (other != null && other.IsInterface)
+                        others.Add(other);
+                }
+                others.RemoveAll(other => other == type || other.IsAssignableFrom(type));
+                behaviour.m_proxy = Generator.CreateInterfaceProxyWithoutTarget(type, others.ToArray(), behaviour);
+                lock (state.Views)
+                {
+                    state.Views.RemoveAll(view => !view.IsAlive);
+                    state.Views.Add(new WeakReference(behaviour));
+                }
+                return behaviour.m_proxy;
+            }
+
+            public void Intercept(IInvocation invocation)
+            {
+                MethodInfo method = invocation.Method;
+                string name = method.Name;
+                // A member's name, with the indexes of an indexed property (a set's last argument is its value, an
+                // event's its handler).
+                string key = name.Substring(name.IndexOf('_') + 1) + string.Concat(invocation.Arguments.Take(method.IsSpecialName && !name.StartsWith("get_", StringComparison.Ordinal) ? invocation.Arguments.Length - 1 : invocation.Arguments.Length).Select(a => "[" + a + "]"));
+                if (method.IsSpecialName && name.StartsWith("add_", StringComparison.Ordinal))
+                {
+                    lock (m_handlers)
+                    {
+                        Delegate handler;
+                        m_handlers.TryGetValue(key, out handler);
+                        m_handlers[key] = Delegate.Combine(handler, (Delegate)invocation.Arguments[0]);
+                    }
+                    return;
+                }
+                if (method.IsSpecialName && name.StartsWith("remove_", StringComparison.Ordinal))
+                {
+                    lock (m_handlers)
+                    {
+                        Delegate handler;
+                        if (m_handlers.TryGetValue(key, out handler))
+                            m_handlers[key] = Delegate.Remove(handler, (Delegate)invocation.Arguments[0]);
+                    }
+                    return;
+                }
+                // A SetX method sets what its GetX gives (with the same leading arguments, e.g. a threshold's name).
+                if (!method.IsSpecialName && name.StartsWith("Set", StringComparison.Ordinal) && method.ReturnType == typeof(void) && invocation.Arguments.Length > 0)
+                    key = "Get" + key.Substring(3, key.LastIndexOf('[') - 3);
+                if ((method.IsSpecialName && name.StartsWith("set_", StringComparison.Ordinal)) || key.StartsWith("Get", StringComparison.Ordinal) && name.StartsWith("Set", StringComparison.Ordinal))
+                {
+                    lock (m_values)
+                        m_values[key] = invocation.Arguments[invocation.Arguments.Length - 1];
+                    List<DeviceObject> views;
+                    lock (m_state.Views)
+                        views = m_state.Views.Select(view => view.Target as DeviceObject).Where(view => view != null).ToList();
+                    foreach (DeviceObject view in views)
+                        view.Changed();
+                    return;
+                }
+                switch (name)
+                {
+                    case "GetObjectState":
+                        invocation.ReturnValue = EObjectState.ObjectStateEditable;
+                        return;
+                    case "GetMemberState":
+                        invocation.ReturnValue = MemberState((string)invocation.Arguments[0]);
+                        return;
+                    case "GetMemberMinValue":
+                    case "GetMemberMaxValue":
+                        invocation.ReturnValue = Limit(MemberType((string)invocation.Arguments[0]), name == "GetMemberMaxValue");
+                        return;
+                    case "GetClone":
+                        lock (m_values)
+                            invocation.ReturnValue = Create(m_type, new State(new Dictionary<string, object>(m_values)));
+                        return;
+                    case "get_TestStateValue":
+                        // The test is mounted and does not monitor traffic (it is not simulated).
+                        invocation.ReturnValue = ETestState.TestStateMonitoringStopped;
+                        return;
+                    case "GetEnumerator":
+                        invocation.ReturnValue = new object[0].GetEnumerator();
+                        return;
+                }
+                if (method.ReturnType == typeof(void))
+                    return;
+                lock (m_values)
+                {
+                    object value;
+                    if (!m_values.TryGetValue(key, out value))
+                        m_values[key] = value = EmptyValue(method.ReturnType);
+                    invocation.ReturnValue = value;
+                }
+            }
+
+            /// <summary>Tells the client's handlers, from the device's thread, that the object changed.</summary>
+            private void Changed()
+            {
+                Delegate notifyUpdate, objectChanged;
+                lock (m_handlers)
+                {
+                    m_handlers.TryGetValue("NotifyUpdate", out notifyUpdate);
+                    m_handlers.TryGetValue("ObjectChanged", out objectChanged);
+                }
+                if (notifyUpdate == null && objectChanged == null)
+                    return;
+                DeviceThread.Add(() =>
+                {
+                    IBaseObjectEvents2_ObjectChangedEventHandler changed = objectChanged as IBaseObjectEvents2_ObjectChangedEventHandler;
+                    if (changed != null)
+                        changed((IBaseObject)m_proxy);
+                    IBaseObjectEvents_NotifyUpdateEventHandler update = notifyUpdate as IBaseObjectEvents_NotifyUpdateEventHandler;
+                    if (update != null)
+                        update(string.Empty);
+                });
+            }
+
+            /// <summary>A member can be set, but for the test's start and stop events: while the test runs (RunningStatus)
+            /// its stop event can be sent and its start event not, and the other way round while it is stopped.</summary>
+            private EObjectState MemberState(string member)
+            {
+                if (member != "StartEvent" && member != "StopEvent")
+                    return EObjectState.ObjectStateEditable;
+                object running;
+                lock (m_values)
+                    m_values.TryGetValue("RunningStatus", out running);
+                return (running is bool && (bool)running) == (member == "StopEvent") ? EObjectState.ObjectStateEditable : EObjectState.ObjectStateReadOnly;
+            }
+
+            /// <summary>The type of a member of the object (its property of that name, or what its Get method of that
+            /// name gives), int when it has none.</summary>
+            private Type MemberType(string member)
+            {
+                foreach (Type type in new[] { m_type }.Concat(m_type.GetInterfaces()))
+                {
+                    PropertyInfo property = type.GetProperty(member ?? string.Empty);
+                    if (property != null)
+                        return property.PropertyType;
+                    MethodInfo getter = type.GetMethod("Get" + member, Type.EmptyTypes);
+                    if (getter != null)
+                        return getter.ReturnType;
+                }
+                // A threshold's members are read through GetThresholdValue.
+                return m_type.GetMethod("GetThresholdValue") != null ? typeof(double) : typeof(int);
+            }
+
+            /// <summary>A member's lower or upper limit, in its own type: its type's empty value and, for a number, the
+            /// largest that the client's nine-digit fields show.</summary>
+            private static object Limit(Type type, bool upper)
+            {
+                if (type.IsEnum)
+                {
+                    Array values = Enum.GetValues(type);
+                    return values.Length > 0 ? values.GetValue(upper ? values.Length - 1 : 0) : Activator.CreateInstance(type);
+                }
+                if (type == typeof(bool))
+                    return upper;
+                if (!upper || type == typeof(string) || !type.IsPrimitive)
+                    return EmptyValue(type);
+                return Convert.ChangeType(type == typeof(byte) || type == typeof(sbyte) ? 100 : type == typeof(short) || type == typeof(ushort) ? 30000 : 99999999, type);
+            }
+
+            private static object EmptyValue(Type type)
+            {
+                if (type == typeof(string))
+                    return string.Empty;
+                if (type.IsEnum)
+                {
+                    Array values = Enum.GetValues(type);
+                    return values.Length > 0 ? values.GetValue(0) : Activator.CreateInstance(type);
+                }
+                if (type.IsValueType)
+                    return Activator.CreateInstance(type);
+                if (type.IsArray)
+                    return Array.CreateInstance(type.GetElementType(), 0);
+                if (type.IsInterface && type.Assembly == typeof(IBaseObject).Assembly)
+                    return Create(type, new State());
+                // A variant member holds a currency (counts and times).
+                if (type == typeof(object))
+                    return 0m;
+                return null;
+            }
+        }
+    }
+}
