@@ -263,7 +263,8 @@ namespace C1.Win.C1FlexGrid
             if (row < 0 || col < 0 || row >= Rows.Count || col >= Cols.Count) return false;
             Row r = Rows[row]; Column c = Cols[col];
             Type type = c.DataType ?? c.Style?.DataType;
-            if (coerce && value != null && type != null && !type.IsInstanceOfType(value))
+            // A fixed (header) row holds caption text, whatever the column's data type.
+            if (coerce && row >= Rows.Fixed && value != null && type != null && !type.IsInstanceOfType(value))
             {
                 try { value = value is string s && s.Length == 0 && type != typeof(string) ? null : Convert.ChangeType(value, Nullable.GetUnderlyingType(type) ?? type, CultureInfo.CurrentCulture); }
                 catch (Exception) { return false; }

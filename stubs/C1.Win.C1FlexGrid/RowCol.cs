@@ -19,7 +19,8 @@ namespace C1.Win.C1FlexGrid
         internal C1FlexGridBase grid;
 
         public int Index { get; internal set; } = -1;
-        public bool Visible { get => visible; set { visible = value; grid?.StructureChanged(); } }
+        // Visible, Height and Width set again to the same value lay nothing out anew: the grids set them while they paint.
+        public bool Visible { get => visible; set { if (visible == value) return; visible = value; grid?.StructureChanged(); } }
         public object UserData { get; set; }
         public bool AllowEditing { get; set; } = true;
         public bool AllowMerging { get; set; }
@@ -55,7 +56,7 @@ namespace C1.Win.C1FlexGrid
         internal bool selected;
         private int height = -1;
 
-        public int Height { get => height; set { height = value; grid?.StructureChanged(); } }
+        public int Height { get => height; set { if (height == value) return; height = value; grid?.StructureChanged(); } }
         public int HeightDisplay { get => height < 0 ? (grid?.Rows.DefaultSize ?? 20) : height; set => Height = value; }
         /// <summary>The DataRowView of the bound data source this row shows (null when unbound).</summary>
         public object DataSource { get; internal set; }
@@ -84,7 +85,7 @@ namespace C1.Win.C1FlexGrid
         // An unnamed column's name is empty: the grids search every column's name (fixed ones too) for a part.
         public string Name { get; set; } = string.Empty;
         public string Caption { get => caption ?? Name; set { caption = value; grid?.Invalidate(); } }
-        public int Width { get => width; set { width = value; grid?.StructureChanged(); } }
+        public int Width { get => width; set { if (width == value) return; width = value; grid?.StructureChanged(); } }
         public int WidthDisplay { get => width < 0 ? (grid?.Cols.DefaultSize ?? 80) : width; set => Width = value; }
         public SortFlags Sort { get; set; }
         public ImageAlignEnum ImageAlign { get; set; } = ImageAlignEnum.LeftCenter;

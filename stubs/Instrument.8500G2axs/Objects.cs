@@ -27,6 +27,14 @@ namespace Instrument8500G2axs
         private static readonly string[] Nodes = { "Test", "Optical", "ElectricalRj45", "TrafficStream", "ServiceDisruption", "CableTest", "Ping", "TraceRoute", "Oam", "EniuADC", "IgmpGroupStatistic", "IpTvStreamStatistic", "IpTvStreamStatisticOverview", "TrafficFilterStatistic", "Statistic", "PairStatistics", "PairThresholdStatistics" };
         /// <summary>The RFC 2544 tests, which an RFC 2544 object's node names besides its flow and frame size.</summary>
         private static readonly string[] Rfc2544Tests = { "backtoback", "frameLoss", "latency", "throughput" };
+        /// <summary>The node a service test's stream overhead is found under.</summary>
+        private static readonly Dictionary<string, string> SatOverheads = new Dictionary<string, string>
+        {
+            { "ITrafficStreamMacInjection", "MacOverheadInjection" }, { "ITrafficStreamIpv4Injection", "IPv4OverheadInjection" },
+            { "ITrafficStreamIpv6Injection", "IPv6OverheadInjection" }, { "ITrafficStreamUdpInjection", "UdpOverheadInjection" },
+            { "ITrafficStreamThresholdInjection", "SatThresholdInjection" }, { "ITrafficStreamMacStatisticTx", "MacOverheadStatistic" },
+            { "ITrafficStreamIpv6StatisticTx", "Ipv6OverheadStatistic" },
+        };
         private static readonly string[] ObjectIndexes = { "id", "id2", "port", "service", "flow", "framesize", "step", "PairId" };
         /// <summary>The numbers (tests, ports, streams, services, ...) the device holds: each node names them all, so
         /// one object of each interface answers each of them.</summary>
@@ -73,6 +81,10 @@ namespace Instrument8500G2axs
                 // port and service.
                 if (type.Name.StartsWith("ITrafficStream", StringComparison.Ordinal) && type.Name.Contains("Statistic"))
                     datapath.Append('/').Append(type.Name.EndsWith("Rx", StringComparison.Ordinal) ? type.Name.Substring(14, type.Name.Length - 16) : type.Name.Substring(14)).Append(AllIndexes(ObjectIndexes));
+                // A service's stream overheads are found under their header's name ("MacOverheadInjection" for ITrafficStreamMacInjection).
+                string overhead;
+                if (SatOverheads.TryGetValue(type.Name, out overhead))
+                    datapath.Append('/').Append(overhead).Append(AllIndexes(ObjectIndexes));
                 if (type.Name.StartsWith("IRFC2544", StringComparison.Ordinal))
                 {
                     string name = type.Name.Substring(8);

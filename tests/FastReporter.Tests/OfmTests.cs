@@ -56,5 +56,24 @@ namespace FastReporter.Tests
             Assert.EndsWith(".FailValue", mapping["OFMThresholds"]["MaxLinkLoss"]);
             Assert.Equal("Loss", mapping["OFMElementsTable"]["Loss"]);
         }
+
+        [Fact]
+        public void AnOlxFileWithAnOtdrThresholdOpensThroughTheOfmPlugIn()
+        {
+            // An OFM file is an iOLM measurement written by 207's OlxStorage; the trial file holds one OTDR threshold set.
+            var measurement = Ralsanex.Olm.OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+            Assert.NotEmpty(measurement.Thresholds.Otdr);
+            string path = Path.ChangeExtension(template, ".olx");
+            new Ralsanex.Olm.OlxStorage().SaveOlmMeasurement(measurement, path, true);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OfmPlug.PlugService(), path);
+                Assert.NotEmpty(opened.Measurements);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

@@ -127,12 +127,14 @@ namespace FastReporter.Tests
             var host = new OtdrPlugServices { FastReporterHaServiceProvider = services };
             host.InitPlug();
             ITestFile file = null;
-            Assert.Equal(LoadFileResult.LoadedSuccessfully, host.FileServices.LoadFile(Acquire("link.trc", FileFormat.Dorlerex), MeasurementDirection.None, ref file));
+            // The host opens a file with no direction of its own (its all-files filter, the command line): the trace's A to B stands.
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, host.FileServices.LoadFile(Acquire("link.trc", FileFormat.Dorlerex), MeasurementDirection.Unknown, ref file));
 
             var table = new Ralsanex.FastReporter.OtdrPlug.Classes.Events.EventTable(new System.Collections.Generic.List<IMeasurement>(file.Measurements), false);
 
             var rows = table.Rows.Cast<System.Data.DataRow>().ToList();
             Assert.All(rows.Skip(rows.Count - 3), r => Assert.Equal(true, r["IsStatasticRow"]));
+            Assert.Contains(rows, r => !true.Equals(r["IsStatasticRow"]));
         }
 
         /// <summary>

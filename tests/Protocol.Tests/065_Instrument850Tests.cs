@@ -92,5 +92,22 @@ namespace Protocol.Tests
                 Assert.NotNull(Ralsanex.Protocol.Rfc.Instrument.Rfc2544FrameLossStatisticList.GetInstance(new FilterFlowNumber(1), new FilterFrameSize(2), instrument));
             }
         }
+
+        /// <summary>
+        /// EtherSAM's VLAN and MAC/IP/UDP pages take a service's stream overheads (MAC injection, MAC statistics) on port 2 by
+        /// service, which the instrument holds under the headers' node names.
+        /// </summary>
+        [Fact]
+        public void DemoMode_ServesTheEtherSamServiceOverheads()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var service = FilterServiceNumber.FromStreamNumber(FilterStreamNumber.CreateFilterStreamNumberInstance(ETrafficStreamIdentifier.TrafficStreamIdentifier1));
+
+                Assert.NotNull(Ralsanex.Protocol.Stream.Instrument.TrafficStreamMacInjection.GetInstance(FilterPortNumber.PortNumber2, service, instrument));
+                Assert.NotNull(Ralsanex.Protocol.Stream.Instrument.TrafficStreamMacStatisticTx.GetInstance(FilterPortNumber.PortNumber2, service, instrument));
+            }
+        }
     }
 }

@@ -47,5 +47,47 @@ namespace Protocol.Tests
 
             Assert.Equal("1.5E00", manager.Text);
         }
+
+        [Fact]
+        public void AKeypadBoxKeepsTheTextItsPresenterShowsOnOkAndOtherwiseTakesTheKeypadsText()
+        {
+            // The TU-number keypad reads back empty; its presenter re-shows the stored value while the dialog validates it.
+            var presented = new KeypadBox { Text = "1" };
+            presented.TextInputManager = new Keypad { Typed = "", OnOk = () => presented.Text = "3" };
+            presented.Press();
+            Assert.Equal("3", presented.Text);
+
+            var plain = new KeypadBox { Text = "1" };
+            plain.TextInputManager = new Keypad { Typed = "7" };
+            plain.Press();
+            Assert.Equal("7", plain.Text);
+        }
+
+        private sealed class KeypadBox : Ralsanex.Kernos.Windows.Controls.XTextBox
+        {
+            public void Press()
+            {
+                OnClick(EventArgs.Empty);
+            }
+        }
+
+        private sealed class Keypad : Ralsanex.Kernos.Windows.Controls.ITextInputManager
+        {
+            public string Typed;
+            public Action OnOk;
+
+            public string Text
+            {
+                get { return Typed; }
+                set { }
+            }
+
+            public System.Windows.Forms.DialogResult ShowDialog(System.Windows.Forms.IWin32Window owner)
+            {
+                if (OnOk != null)
+                    OnOk();
+                return System.Windows.Forms.DialogResult.OK;
+            }
+        }
     }
 }

@@ -249,7 +249,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
 
         /// <summary>
         /// Only the first OTDR threshold set is checked. A null measurement, null thresholds or an
-        /// empty collection all count as not present.
+        /// empty collection, or a set without a demarcation loss, all count as not present.
         /// </summary>
         private static bool CheckIfDemarcationPresent(OlmMeasurement olmMeasurement)
         {
@@ -257,7 +257,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
 
             if (basicThresholdCollection != null &&
                 basicThresholdCollection.Count > 0 &&
-                basicThresholdCollection[0].CumulatedLoss.Applicable)
+                basicThresholdCollection[0].CumulatedLoss?.Applicable == true)
             {
                 return true;
             }

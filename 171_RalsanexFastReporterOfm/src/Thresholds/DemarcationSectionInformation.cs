@@ -72,8 +72,7 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
         /// <returns>Demarcation Loss </returns>
         private static ThresholdItem BuildDemarcationLoss(BasicThreshold measurementThreshold, string identifier)
         {
-            // The apply flag is false when CumulatedLoss is null, but GetLossDemarcationField
-            // still reads CumulatedLoss.Fail and needs it to be present.
+            // The apply flag is false when CumulatedLoss is null; the loss then shows its default.
             var loss = new Field(string.Empty, measurementThreshold.CumulatedLoss?.Applicable ?? false, false);
             var fieldLoss = GetLossDemarcationField(measurementThreshold);
             return ThresholdsInformation.CreateThresholdItem(Resources.DemarcationLoss, loss, fieldLoss, null, null, identifier);
@@ -86,8 +85,9 @@ namespace Ralsanex.FastReporter.Ofm.Thresholds
         /// <returns>RangeField</returns>
         private static RangeField GetLossDemarcationField(BasicThreshold measurementThreshold)
         {
-            // Loss is shown with 1 decimal in dB, in a range of 0 to 5 dB, with a default of 5.
-            return new RangeField(string.Empty, string.Empty, measurementThreshold.CumulatedLoss.Fail, "dB", 1, 0.0, 5, 5);
+            // Loss is shown with 1 decimal in dB, in a range of 0 to 5 dB, with a default of 5 (also shown when no
+            // demarcation loss is stored).
+            return new RangeField(string.Empty, string.Empty, measurementThreshold.CumulatedLoss?.Fail ?? 5, "dB", 1, 0.0, 5, 5);
         }
 
         /// <summary>

@@ -389,7 +389,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 }
                         }
 
-                        if (retVal == MeasurementDirection.AB)
+                        // A to B is also what a trace that gives no direction reads as, so the caller's B to A wins;
+                        // a caller that gives no direction (the host's all-files filter) leaves the trace's A to B.
+                        if (retVal == MeasurementDirection.AB && directionFromApplication == MeasurementDirection.BA)
                         {
                             retVal = directionFromApplication;
                         }

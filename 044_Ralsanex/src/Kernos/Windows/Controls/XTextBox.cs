@@ -8,7 +8,8 @@ namespace Ralsanex.Kernos.Windows.Controls
     /// <summary>
     /// Text box seen by automation under ControlID, and a keypad navigation stop. When a
     /// TextInputManager is given, a click on the enabled, editable box opens its dialog seeded
-    /// with Text, and the text is taken back when the dialog closes with OK.
+    /// with Text, and the text is taken back when the dialog closes with OK, unless the box's text was set
+    /// while the dialog was open.
     /// </summary>
     [ToolboxItem(true)]
     public class XTextBox : TextBox, IAvsTextBox
@@ -62,8 +63,10 @@ namespace Ralsanex.Kernos.Windows.Controls
             base.OnClick(e);
             if (m_textInputManager != null && Enabled && !ReadOnly)
             {
-                m_textInputManager.Text = Text;
-                if (m_textInputManager.ShowDialog(FindForm()) == DialogResult.OK)
+                string shown = Text;
+                m_textInputManager.Text = shown;
+                // A presenter that shows the new value while the dialog validates it keeps its text.
+                if (m_textInputManager.ShowDialog(FindForm()) == DialogResult.OK && Text == shown)
                 {
                     Text = m_textInputManager.Text;
                 }
