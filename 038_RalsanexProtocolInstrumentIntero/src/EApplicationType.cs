@@ -26,8 +26,6 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ApplicationTypeMplsPing = 14,
         ApplicationTypeMplsOnTop = 15,
         ApplicationTypeFttx = 16,
-        ApplicationTypeOltNano = 17,
-        // 112's scenario activation: the application type of a tool selection.
-        ApplicationType_BlankPlaceHolder = ApplicationTypeNone
+        ApplicationTypeOltNano = 17
     }
 }

@@ -50,8 +50,6 @@ namespace Ralsanex.Protocol.Instrument.Interop
         TestToolSelectionNone,
         TestToolSelectionPing,
         TestToolSelectionTraceRoute,
-        // 112's scenario activation: no tool selected.
-        ToolSelection_Null = TestToolSelectionNone,
     }
 
     [Guid("F1A8C98F-0AF2-4C69-97B7-909B0E20E13A")]
@@ -352,10 +350,6 @@ namespace Ralsanex.Protocol.Instrument.Interop
         VerdictNone,
         VerdictPass,
         VerdictFail,
-        // 112's global status presenter.
-        None = VerdictNone,
-        Pass = VerdictPass,
-        Fail = VerdictFail,
     }
 
     [Guid("0DA85EAD-6560-4F8F-BFE2-38F7BA0B3363"), TypeLibType(TypeLibTypeFlags.FRestricted)]

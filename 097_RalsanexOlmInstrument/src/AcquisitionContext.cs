@@ -906,6 +906,8 @@ namespace Ralsanex.Olm.Instrument
                             this.currentStep = nextStep;
                         }
                         while (nextStep != null);
+                        // Every step ran: the measurement is complete.
+                        completionStatus = CompletionStatus.Completed;
                     }
                     catch (LiveFiberDetectedException)
                     {                        

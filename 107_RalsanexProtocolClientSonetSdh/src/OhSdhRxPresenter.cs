@@ -419,7 +419,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
 
                 // timeslot index changed
-                if (ohSettings.RxTimeslot.State == DataState.Ok && ohSettings.RxTimeslot.Value != CurrentTimeslot)
+                if (ohSettings.RxTimeslot.State == DataState.Available && ohSettings.RxTimeslot.Value != CurrentTimeslot)
                 {
                     // unregister old sections/lines
                     if (CurrentTimeslot != -1)

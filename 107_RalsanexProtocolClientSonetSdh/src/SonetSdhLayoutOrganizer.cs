@@ -14,7 +14,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     using Ralsanex.Protocol.Instrument.TFSonetSdhTypes;
     using Properties;
 
-    public sealed class SonetSdhLayoutOrganizer : ApplicationCoreUILayoutOrganizer, ISonetSdhLayoutOrganizerBoth
+    // Also the layout parameter of its APS and overhead pages (its Direction and rates), which their page builders ask
+    // the container for.
+    public sealed class SonetSdhLayoutOrganizer : ApplicationCoreUILayoutOrganizer, ISonetSdhLayoutOrganizerBoth, IApsViewLayoutParam,
+        IOhSonetSdhPageLayoutParam
     {
         /// <summary>
         /// These help IDs select the entries passed to HelpPageFactory. Some pages share one entry.

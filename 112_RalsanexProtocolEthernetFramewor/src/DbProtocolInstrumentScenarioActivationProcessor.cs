@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 
         private EApplicationType m_currentApplicationType;
 
-        private EToolSelection m_currentToolSelection = EToolSelection.ToolSelection_Null;
+        private EToolSelection m_currentToolSelection = EToolSelection.TestToolSelectionNone;
 
         /// <summary>
         /// Set before the unregistering in DisableActivation, so notifications already marshalled
@@ -264,11 +264,10 @@ namespace Ralsanex.Protocol.Ethernet.Framework
         private OrganizationID GetAssociatedScenario(Func<OrganizationID> function)
         {
             Guard.ThrowIfParamNull(function, "function");
-            // A scenario is looked up only when exactly one of the two is set: a real application
-            // type with a null tool, or the blank placeholder with a real tool. Both set or both
-            // unset return null without a lookup.
-            if (m_currentApplicationType == EApplicationType.ApplicationType_BlankPlaceHolder && m_currentToolSelection == EToolSelection.ToolSelection_Null ||
-                    (m_currentApplicationType != EApplicationType.ApplicationType_BlankPlaceHolder && m_currentToolSelection != EToolSelection.ToolSelection_Null))
+            // A scenario is looked up only when the two agree: the tools with a tool selected, or
+            // another application type with no tool. A half-made change returns null without a lookup.
+            if (m_currentApplicationType == EApplicationType.ApplicationTypeTools && m_currentToolSelection == EToolSelection.TestToolSelectionNone ||
+                    (m_currentApplicationType != EApplicationType.ApplicationTypeTools && m_currentToolSelection != EToolSelection.TestToolSelectionNone))
             {
                 return null;
             }

@@ -55,9 +55,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 		private readonly ISharedUILayoutServicesProvider m_servicesProvider;
 
 		/// <summary>
-		/// Registers the items the Ethernet test applications show, each with its configuration below. The report
-		/// tool bar item is left out: its presenter asks for the test activation model (IReportToolBarItemModelProvider),
-		/// which no publisher of the datacom director provides.
+		/// Registers the items the Ethernet test applications show, each with its configuration below.
 		/// </summary>
 		public EthernetSharedUILayout(ISharedUIItemConfigurationFactory itemConfigurationFactory,
 			ISharedUIItemBuilderFactory itemBuilderFactory, ISharedUILayoutServicesProvider servicesProvider)
@@ -74,6 +72,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 			Register<PageFolderItemSharedUIItem, PageFolderItemSharedUIItemConfiguration>(SharedUIItems.ResultPageFolderItem, ConfigureResultPageFolderItemBuilder);
 			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.SaveLoadToolBarItem, ConfigureSaveLoadToolBarItemBuilder);
 			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.RemoteDiscoveryToolBarItem, ConfigureRemoteDiscoveryToolBarItemBuilder);
+			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.ReportToolBarItem, ConfigureReportToolBarItemBuilder);
 			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.ResetToolBarItem, ConfigureResetToolBarItemBuilder);
 			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.GlobalInjectionToolBarItem, ConfigureGlobalInjectionToolBarItemBuilder);
 			Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.LaserToolBarItem, ConfigureLaserToolBarItemBuilder);

@@ -199,15 +199,15 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                 // status and text on the view.
                 switch (globalVerdict)
                 {
-                    case EVerdict.Fail:
+                    case EVerdict.VerdictFail:
                         m_globalView.PassFailStatus = XAlarmState.Fail;
                         m_globalView.PassFailStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Verdict.Fail");
                         break;
-                    case EVerdict.None:
+                    case EVerdict.VerdictNone:
                         m_globalView.PassFailStatus = XAlarmState.Evaluating;
                         m_globalView.PassFailStatusText = PENDING;
                         break;
-                    case EVerdict.Pass:
+                    case EVerdict.VerdictPass:
                         m_globalView.PassFailStatus = XAlarmState.Pass;
                         m_globalView.PassFailStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Verdict.Pass");
                         break;

@@ -77,6 +77,8 @@ namespace Ralsanex.Otdr.Instrument {
         private EventHandler<AutoSettingsEventArgs> autoSettingsCompleted;
 
         private EventHandler firstConnectorCheckStarted;
+        private EventHandler configurationChanged;
+        private EventHandler<TuningModuleEventArgs> tuningModule;
         private EventHandler<FirstConnectorCheckEventArgs> firstConnectorCheckCompleted;
 
         private EventHandler<AcquisitionStateChangedEventArgs> acquisitionStateChanged;
@@ -535,8 +537,35 @@ namespace Ralsanex.Otdr.Instrument {
                         throw new OtdrControllerException(e.Message, e);
                     }
                     currentConfig = config;
+                    asyncEvents.Add(OnConfigurationChanged, EventArgs.Empty);
                 }
             }
+        }
+
+        /// <summary>
+        /// Triggered once a configuration was applied to the module (the catalog's OTDR instrument service reads the
+        /// source settings back from it).
+        /// </summary>
+        public event EventHandler ConfigurationChanged {
+            add { lock (SyncRoot) configurationChanged += value; }
+            remove { lock (SyncRoot) configurationChanged -= value; }
+        }
+
+        /// <summary>
+        /// Raises the <see cref="ConfigurationChanged"/> event.
+        /// </summary>
+        protected virtual void OnConfigurationChanged(EventArgs e) {
+            var handler = configurationChanged;
+            if (handler != null) handler(this, e);
+        }
+
+        /// <summary>
+        /// Invoked when the state of a tuning module changes. The 7000 instrument holds no tuning module, so it is
+        /// not raised.
+        /// </summary>
+        public event EventHandler<TuningModuleEventArgs> TuningModule {
+            add { lock (SyncRoot) tuningModule += value; }
+            remove { lock (SyncRoot) tuningModule -= value; }
         }
 
         /// <exception cref="InvalidCastException">Invalid configuration type.</exception>

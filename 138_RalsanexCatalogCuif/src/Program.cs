@@ -1,15 +1,14 @@
 using System;
 using System.Reflection;
-using OtdrServices = Ralsanex.Catalog.Otdr.Services;
 
 namespace Ralsanex.Catalog.Cuif
 {
 	/// <summary>
 	/// The Catalog program's start: the component loader registers the core services (137) and the optical models
 	/// (140), then the shell (this part, whose registration creates the CuifApplication with the main-form
-	/// configuration of the platform model: the PC one on this machine) and the optical views (141). The OTDR services
-	/// (142) are registered by hand, as its registration stands only in TestFlow mode, which is left out. The product's
-	/// activation is managed before the application runs; a refusal ends the program.
+	/// configuration of the platform model: the PC one on this machine) and the optical views (141), then the OTDR
+	/// component (142) and the iOLM component (139). The products' activation (OTDR, iOLM) is managed before the
+	/// application runs; a refusal ends the program.
 	/// </summary>
 	internal static class Program
 	{
@@ -30,27 +29,23 @@ namespace Ralsanex.Catalog.Cuif
 			product.OfficialName = product.ShortName;
 			product.Version = Assembly.GetExecutingAssembly().GetName().Version;
 			products.AddProduct(product);
-			RegisterOtdrServices();
+			// The iOLM component's product, whose version its measurements record.
+			SoftwareProduct iolm = products.CreateProduct();
+			iolm.ShortName = "iOLM";
+			iolm.OfficialName = iolm.ShortName;
+			iolm.Version = product.Version;
+			products.AddProduct(iolm);
+			// The OTDR component (142), then the iOLM component (139), which reads the OTDR's channel and configuration
+			// services.
+			loader.RegisterComponents(new IComponentRegistration[] { new Ralsanex.Catalog.Otdr.Registration(), new Ralsanex.Catalog.Olm.Registration() }, null);
 
-			if (!Context.Get<ISoftwareProductActivationService>().ManageActivationAtStartup(product))
+			ISoftwareProductActivationService activation = Context.Get<ISoftwareProductActivationService>();
+			if (!activation.ManageActivationAtStartup(product) || !activation.ManageActivationAtStartup(iolm))
 			{
 				loader.UnregisterComponents();
 				return;
 			}
 			loader.Run();
-		}
-
-		private static void RegisterOtdrServices()
-		{
-			Context.Register(new OtdrServices.TraceDirectionModeService(), typeof(OtdrServices.TraceDirectionModeService), "TraceDirectionModeService");
-			var configurationStorageService = new OtdrServices.ConfigurationStorageService();
-			Context.Register(configurationStorageService, typeof(OtdrServices.ConfigurationStorageService), "ConfigurationStorageService");
-			Context.Register(new OtdrServices.ConfigurationCommonServiceOtdr(), typeof(OtdrServices.IConfigurationCommonService), "ConfigurationCommonService");
-			configurationStorageService.LoadConfiguration();
-			Context.Register(new OtdrServices.ChannelsManagerService(), typeof(OtdrServices.ChannelsManagerService), "ChannelManagerService");
-			Context.Register(new OtdrServices.PermissionService(), typeof(OtdrServices.PermissionService), "PermissionService");
-			Context.Register(new OtdrServices.InstrumentService(), typeof(OtdrServices.InstrumentService), "InstrumentService");
-			Context.Register(new OtdrServices.IdentificationService(), typeof(OtdrServices.IdentificationService), "IdentificationService");
 		}
 	}
 }

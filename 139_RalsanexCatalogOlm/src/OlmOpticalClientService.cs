@@ -155,7 +155,7 @@ namespace Ralsanex.Catalog.Olm
 
                 // The partial branch only fills the partial cache; the full branch fills both,
                 // because full data also serves partial requests.
-                if (partialMode == OlmStorage.PartialMode.partialMode)
+                if (partialMode == OlmStorage.PartialMode.Reduced)
                 {
                     // When the result lists no iOLM file the previous cached object is returned
                     // unchanged, although the existence check above makes this unlikely.
@@ -164,7 +164,7 @@ namespace Ralsanex.Catalog.Olm
                         if (currentResultPartialData == null
                             || currentResultPartialDataFilename != resultFile.FilePath)
                         {
-                            currentResultPartialData = FileHelper.Load(resultFile.FilePath, OlmStorage.PartialMode.partialMode);
+                            currentResultPartialData = FileHelper.Load(resultFile.FilePath, OlmStorage.PartialMode.Reduced);
 
                             currentResultPartialDataFilename = resultFile.FilePath;
                         }
@@ -181,7 +181,7 @@ namespace Ralsanex.Catalog.Olm
                         {
                             // One full load fills both caches under the same path, so a following
                             // partial request for that file needs no second load.
-                            currentResultPartialData = currentResultData = FileHelper.Load(resultFile.FilePath, OlmStorage.PartialMode.fullMode);
+                            currentResultPartialData = currentResultData = FileHelper.Load(resultFile.FilePath, OlmStorage.PartialMode.Full);
 
                             currentResultPartialDataFilename = currentResultDataFilename = resultFile.FilePath;
                         }
@@ -233,7 +233,7 @@ namespace Ralsanex.Catalog.Olm
                         if (nextResultData == null
                             || nextResultDataFilename != resultFile.FilePath)
                         {
-                            nextResultData = FileHelper.Load(resultFile.FilePath, OlmStorage.PartialMode.fullMode);
+                            nextResultData = FileHelper.Load(resultFile.FilePath, OlmStorage.PartialMode.Full);
 
                             nextResultDataFilename = resultFile.FilePath;
                         }

@@ -66,7 +66,7 @@ namespace Ralsanex.Catalog.Olm
         {
             // Partial mode is enough to tell whether the file holds a bidirectional result;
             // single-direction data leaves the switch and its events untouched.
-            var olmData = opticalClientService.GetCurrentResultData(OlmStorage.PartialMode.partialMode);
+            var olmData = opticalClientService.GetCurrentResultData(OlmStorage.PartialMode.Reduced);
             if (olmData != null && olmData.HasBidirResult)
             {
                 //Stand for EVT-OLM5_014998
@@ -79,7 +79,7 @@ namespace Ralsanex.Catalog.Olm
                 {
                     case BidirFileDirection.BIDIR:
                         opticalClientService.DiscardResultDataFromMemory();
-                        olmData = opticalClientService.GetCurrentResultData(OlmStorage.PartialMode.partialMode);
+                        olmData = opticalClientService.GetCurrentResultData(OlmStorage.PartialMode.Reduced);
                         break;
                     case BidirFileDirection.AB:
                         var olmDataMeasurementAB = new OlmDataMeasurement(olmData.OlmBidirectionalMeasures[0].MeasurementAB);
@@ -187,7 +187,7 @@ namespace Ralsanex.Catalog.Olm
         {
             // A completed acquisition counts as success before any file is loaded; the background
             // load then overwrites this with its own status.
-            this.LastResultLoadedStatus = ResultLoadedStatus.Success;
+            this.LastResultLoadedStatus = ResultLoadedStatus.Loaded;
         }
    
         private void opticalClientService_OnDataChanged(object sender, EventArgs e)
@@ -287,7 +287,7 @@ namespace Ralsanex.Catalog.Olm
             }
 
             // EVT-OLM5_024543 - On clear le graph si le résultat n'a pas été correctement chargé
-            if (taskResultLoadedStatus != ResultLoadedStatus.Success)
+            if (taskResultLoadedStatus != ResultLoadedStatus.Loaded)
             {
                 measurementService.ClearCurrentMeasure();
             }
@@ -313,9 +313,9 @@ namespace Ralsanex.Catalog.Olm
             try
             {
                 //EVT-OLM5_023382 - IBI - Ajouter l'affichage de la mesure Unidir en mode partiel
-                if (this.openFileService.LoadOlmData(resultFile.FilePath, OlmStorage.PartialMode.partialMode, out errorMessage))
+                if (this.openFileService.LoadOlmData(resultFile.FilePath, OlmStorage.PartialMode.Reduced, out errorMessage))
                 {
-                    ret = ResultLoadedStatus.Success;
+                    ret = ResultLoadedStatus.Loaded;
                 }
                 else
                 {

@@ -189,7 +189,7 @@ namespace Ralsanex.Catalog.Olm
         /// </summary>
         public void SelectTestConfiguration()
         {
-            var olmService = this.Context.Get<IOlmOpticalClientService>();
+            var olmService = Context.Get<IOlmOpticalClientService>();
             Result currentResult = olmService.GetCurrentResult();
 
             var potentialTestConfigurationName = this.selectedTestFlowTestConfiguration;
@@ -198,7 +198,7 @@ namespace Ralsanex.Catalog.Olm
             // with no files or a deleted file keeps the previous selection as the candidate.
             if (IsOlmResultExists(currentResult))
             {
-                var olmData = olmService.GetCurrentResultData(Ralsanex.Olm.OlmStorage.PartialMode.None);
+                var olmData = olmService.GetCurrentResultData(Ralsanex.Olm.OlmStorage.PartialMode.Full);
 
                 var olmTestConfigName = string.Empty;
                 if (olmData != null)

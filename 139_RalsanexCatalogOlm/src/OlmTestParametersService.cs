@@ -525,7 +525,7 @@ namespace Ralsanex.Catalog.Olm
             }
 
             OlmMeasurement olmMeasurement = e.OlmMeasurement;
-            double calibrationLength = olmMeasurement.GetCalibrationLength(e.CalibrationType.ToString());
+            double calibrationLength = olmMeasurement.GetCalibrationLength(e.CalibrationType == CalibrationType.Loop ? TestFiber.LoopName : e.CalibrationType.ToString());
             // A NaN or zero length is ignored so a failed measurement cannot overwrite a valid
             // stored length.
             if (Double.IsNaN(calibrationLength) || Mathematics.DoubleCompare(calibrationLength, 0.0))

@@ -6,6 +6,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Instrument;
 using Ralsanex.Kernos.Platform.Detection;
+using ModuleIdentifier = Ralsanex.OpticalSwitch.ModuleIdentifier;
 
 namespace Ralsanex.Catalog.Olm
 {

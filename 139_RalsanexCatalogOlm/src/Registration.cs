@@ -121,7 +121,7 @@ namespace Ralsanex.Catalog.Olm
 
                 // Simulation mode gets a mocked optical client registered under the same name,
                 // "OpticalClientService", so consumers do not change.
-                if (settings.Int[typeof(TestFlowMode).Name] == (int)TestFlowMode.Simulation)
+                if (settings.Int[typeof(TestFlowMode).Name] == (int)TestFlowMode.Fake)
                 {
                     var mockedOlmOpticalClientService = new MockedOlmOpticalClientService();
                     olmOpticalClientService = mockedOlmOpticalClientService;

@@ -10,6 +10,7 @@ using Ralsanex.Report.Module.Common.Providers;
 using Ralsanex.Report.Module.Iolm;
 using Ralsanex.Report.FoNet;
 using Ralsanex.Olm;
+using IolmMetadata = Ralsanex.Report.Module.Iolm.IolmMetadata;
 
 namespace Ralsanex.Catalog.Olm
 {

@@ -11,9 +11,11 @@ using Ralsanex.Report.Module.Common;
 using Ralsanex.Report.Module.Common.Metadata;
 using Ralsanex.Report.Module.Iolm;
 using Ralsanex.OpticalSwitch;
+using EDistanceUnit = Ralsanex.Mxp.Module.Common.EDistanceUnit;
 
 namespace Ralsanex.Catalog.Olm
 {
+using Report = Ralsanex.Report;
 /// <summary>
 /// Builds report metadata for loss test results, both for the printed report module and for the Mxp
 /// export format. All culture, date/time format and time zone values are captured once at
@@ -313,11 +315,11 @@ private static EDistanceUnit GetMxpDistanceUnit(Ralsanex.Kernos.Unit distanceUni
 {
 switch (distanceUnit)
 {
-case Unit.U_DISTANCE_FEET: return EDistanceUnit.Feet;
-case Unit.U_DISTANCE_KILOMETER: return EDistanceUnit.Kilometer;
-case Unit.U_DISTANCE_MILE: return EDistanceUnit.Mile;
-case Unit.U_DISTANCE_FEET_GROUP: return EDistanceUnit.FeetGroup;
-default: return EDistanceUnit.Meter;
+case Unit.ft: return EDistanceUnit.Ft;
+case Unit.km: return EDistanceUnit.Km;
+case Unit.mi: return EDistanceUnit.Mi;
+case Unit.kft: return EDistanceUnit.Kft;
+default: return EDistanceUnit.M;
 }
 }
 

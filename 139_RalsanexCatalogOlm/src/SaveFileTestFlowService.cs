@@ -182,7 +182,7 @@ namespace Ralsanex.Catalog.Olm
         public void SaveSecondMeasurementSingleFiberBidir()
         {
 			Task currentTask = opticalClientService.GetCurrentTask();
-			OlmData olmDataSecondMeasurement = opticalClientService.GetCurrentResultData(PartialMode.FullAcquisition);
+			OlmData olmDataSecondMeasurement = opticalClientService.GetCurrentResultData(PartialMode.Full);
 
 			// An invalid second acquisition does nothing: no save, no event, and the task is left
 			// untouched.
@@ -238,7 +238,7 @@ namespace Ralsanex.Catalog.Olm
         public void SaveUpdatedBidirSingleFiberBidir()
 		{
 			Task currentTask = opticalClientService.GetCurrentTask();
-			OlmData bidirectionalResult = opticalClientService.GetCurrentResultData(PartialMode.FullAcquisition);
+			OlmData bidirectionalResult = opticalClientService.GetCurrentResultData(PartialMode.Full);
 
 			if (bidirectionalResult.IsOlmDataValid)
 			{
@@ -285,7 +285,7 @@ namespace Ralsanex.Catalog.Olm
 
 		private void UpdateReducedDataInOlmMeasurement(OlmData olmData)
 		{
-			if (GetPartialMode() == PartialMode.ReducedData)
+			if (GetPartialMode() == PartialMode.Reduced)
 			{
 				ForceReducedDataInOlmMeasurement(olmData);
 			}
@@ -436,7 +436,7 @@ namespace Ralsanex.Catalog.Olm
 		/// </summary>
 		private PartialMode GetPartialMode()
 		{
-			PartialMode partialMode = PartialMode.FullAcquisition;
+			PartialMode partialMode = PartialMode.Full;
 
 			if (testConfigurationService.CurrentConfiguration.MeasurementConfigAB.ReducedData)
 			{
@@ -444,7 +444,7 @@ namespace Ralsanex.Catalog.Olm
 				    ||
 					(testParametersService.IsLoopFiberChecked))
 				{
-					partialMode = PartialMode.ReducedData;
+					partialMode = PartialMode.Reduced;
 				}
 			}
 
@@ -893,7 +893,7 @@ namespace Ralsanex.Catalog.Olm
 		{
 			return measurementService.MeasurementModified
 				&& (AcquisitionCompleted())
-				&& (measurementService.CurrentSelectedDirection == LocationsDirection.AB)
+				&& (measurementService.CurrentSelectedDirection == BidirFileDirection.AB)
 				&& !acquisitionStarted
 				&& !loadingStarted
 				&& !directionChangeStarted

@@ -65,5 +65,15 @@ namespace Ralsanex.Catalog.Olm
 
             base.olmInstrumentService_AcquisitionCompleted(sender, e);
         }
+
+        /// <summary>
+        /// Setting the measurement replaces the current measurement test (the one read above is disposed), so NextStep
+        /// reads the test the measurement was set to.
+        /// </summary>
+        protected override OlmMeasurementTest SetOlmMeasurement(OlmMeasurement olmMeasurement, bool completed)
+        {
+            this.olmMeasurementTest = base.SetOlmMeasurement(olmMeasurement, completed);
+            return this.olmMeasurementTest;
+        }
     }
 }

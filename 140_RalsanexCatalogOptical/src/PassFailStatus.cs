@@ -23,6 +23,9 @@ namespace Ralsanex.Catalog.Optical
 		// A status that could not be determined because of an error (the iOLM catalog's measurements, 139).
 		Error = 3,
 
+		// A measurement kept as uncertain, neither pass nor fail (the TestFlow verdict of the iOLM catalog, 139).
+		Unregistered = 4,
+
 		/// <summary>
 		/// Indicate that the test has not been executed
 		/// </summary>

@@ -104,7 +104,15 @@ namespace Ralsanex.Catalog.Otdr
         /// <summary>
         /// The measurement does not have been measured by the module.
         /// </summary>
-        MeasureNeverDone = 2
+        MeasureNeverDone = 2,
+        /// <summary>
+        /// The result could not be loaded this time (the iOLM catalog's TestFlow load, 139).
+        /// </summary>
+        Failed = 3,
+        /// <summary>
+        /// The result cannot be loaded: its file is missing or unreadable (139).
+        /// </summary>
+        FailedUnrecoverable = 4
 
     }
     
@@ -127,6 +135,17 @@ namespace Ralsanex.Catalog.Otdr
         /// this is used for demonstration only mode
         /// </summary>
         Fake
+    }
+
+    /// <summary>
+    /// The mode the application runs in, read from the ApplicationMode setting of the component settings: on its own,
+    /// under TestFlow (tasks from the job program) or exchanging bidirectional jobs.
+    /// </summary>
+    public enum ApplicationMode
+    {
+        Normal,
+        TestFlow,
+        Exchange
     }
 
     /// <summary>

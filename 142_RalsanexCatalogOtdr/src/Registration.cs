@@ -129,7 +129,7 @@ namespace Ralsanex.Catalog.Otdr
 
         private bool IsTestFlowModeDev(ComponentSettings settings)
         {
-            return ((TestFlowMode)settings.Int[typeof(TestFlowMode).Name]) == TestFlowMode.Dev;
+            return ((TestFlowMode)settings.Int[typeof(TestFlowMode).Name]) == TestFlowMode.Fake;
         }
 
         #endregion

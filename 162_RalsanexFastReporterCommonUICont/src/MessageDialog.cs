@@ -28,14 +28,16 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
             this.AutoSize = true;
             this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 
-            var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, RowCount = 2, Padding = new Padding(10) };
+            // The buttons sit in a row of their own (not a spanned cell), so that the box is as wide as they are.
+            var outer = new TableLayoutPanel { AutoSize = true, ColumnCount = 1, RowCount = 2, Padding = new Padding(10) };
+            var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, RowCount = 1 };
             var picture = new PictureBox { Image = image, SizeMode = PictureBoxSizeMode.AutoSize, Margin = new Padding(0, 0, 10, 0) };
             var label = new Label { Text = message, AutoSize = true, MaximumSize = new Size(480, 0), Margin = new Padding(0, 6, 0, 12) };
-            var buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill };
+            var buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, WrapContents = false, Anchor = AnchorStyles.Right };
             layout.Controls.Add(picture, 0, 0);
             layout.Controls.Add(label, 1, 0);
-            layout.Controls.Add(buttons, 0, 1);
-            layout.SetColumnSpan(buttons, 2);
+            outer.Controls.Add(layout, 0, 0);
+            outer.Controls.Add(buttons, 0, 1);
 
             var texts = buttonTexts == null || buttonTexts.Length == 0 ? new[] { defaultButtonText } : buttonTexts;
             for (int i = texts.Length - 1; i >= 0; i--)
@@ -55,7 +57,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 }
             }
 
-            this.Controls.Add(layout);
+            this.Controls.Add(outer);
         }
 
         /// <summary>

@@ -471,7 +471,9 @@ public partial class SortedList : UserControl
     }
     private void dgdList_SelectionChanged(object sender, EventArgs e)
     {
-        if (!isInternalSelection)
+        // Mono binds the grid again when its handle is made again (a form shown a second time) and changes the
+        // selection while it removes the old columns: rows without their wavelength text are left alone.
+        if (!isInternalSelection && dgdList.Columns.Count > 1)
         {
             isInternalSelection = true;
 

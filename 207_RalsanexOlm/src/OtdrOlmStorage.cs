@@ -51,7 +51,12 @@ namespace Ralsanex.Olm {
         public OtdrOlmStorage(bool allowSaveBson) {
             this.allowSaveBson = allowSaveBson;
             jsonStorage = new OlmStorage.Json.JsonStorage();
-            jsonStorage.settings.ContractResolver = new MyContractResolver((OlmStorage.Json.MyJsonSerializationBinder)(object)jsonStorage.settings.SerializationBinder);
+            // As OlmStorage's own resolver (OlmStorage.Json.GetSettings): the measurements are read and written by their
+            // properties, not by Newtonsoft's ISerializable path (a SerializationInfo constructor they do not have).
+            jsonStorage.settings.ContractResolver = new MyContractResolver((OlmStorage.Json.MyJsonSerializationBinder)(object)jsonStorage.settings.SerializationBinder) { IgnoreSerializableAttribute = true, IgnoreSerializableInterface = true };
+            // The binder reads an entry's type by its short name among the types it was shown: the measurement's whole
+            // type tree is shown before reading, so that an event table's physical events and fiber sections are found.
+            jsonStorage.PrepareType(typeof(OlmMeasurement));
             otdr = new OlmMeasurementStorage(this, OtdrMeasurementDirectory);
             olm = new OlmMeasurementStorage(this, OlmMeasurementDirectory);
         }

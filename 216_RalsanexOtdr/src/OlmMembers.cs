@@ -10,12 +10,10 @@ namespace Ralsanex.Otdr
         /// <summary>The length (m) of the launch fiber before the link, which the trace's distances start after.</summary>
         public double LaunchFiberLength { get; set; }
 
-        /// <summary>A copy to display: the trace without its raw samples.</summary>
+        /// <summary>A copy to display: the trace with its samples (which its raw samples hold), whose event table the caller completes.</summary>
         public SinglePulseTrace CloneToDisplayTrace()
         {
-            var trace = (SinglePulseTrace)this.Clone();
-            trace.RawSamples = null;
-            return trace;
+            return (SinglePulseTrace)this.Clone();
         }
     }
 

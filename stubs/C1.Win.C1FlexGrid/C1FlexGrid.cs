@@ -28,6 +28,22 @@ namespace C1.Win.C1FlexGrid
         {
             public GridView() { DoubleBuffered = true; }
         }
+        /// <summary>A text cell that a cell's or row's own combo list edits with a drop-down list of its entries.</summary>
+        private sealed class GridTextCell : DataGridViewTextBoxCell
+        {
+            private string[] Entries(int r) => DataGridView?.Parent is C1FlexGridBase grid ? grid.ComboEntries(r, ColumnIndex) : null;
+            public override Type EditType => Entries(RowIndex >= 0 ? RowIndex : DataGridView?.CurrentCellAddress.Y ?? -1) != null ? typeof(DataGridViewComboBoxEditingControl) : base.EditType;
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle style)
+            {
+                var entries = Entries(rowIndex);
+                if (entries == null || !(DataGridView.EditingControl is ComboBox combo)) { base.InitializeEditingControl(rowIndex, initialFormattedValue, style); return; }
+                ((IDataGridViewEditingControl)combo).EditingControlRowIndex = rowIndex;
+                combo.DropDownStyle = ComboBoxStyle.DropDownList;
+                combo.Items.Clear();
+                combo.Items.AddRange(entries);
+                combo.SelectedIndex = Array.IndexOf(entries, Convert.ToString(initialFormattedValue));
+            }
+        }
 
         public C1FlexGridBase()
         {
@@ -285,6 +301,9 @@ namespace C1.Win.C1FlexGrid
             var c = col >= 0 && col < Cols.Count ? Cols[col] : null;
             var map = c?.DataMap ?? c?.Style?.DataMap;
             if (map != null && map.Contains(v)) v = map[v];
+            // A column of an enum type shows the member's name (a bound table holds its number).
+            else if (row >= Rows.Fixed && c?.DataType != null && c.DataType.IsEnum && !(v is Enum) && Type.GetTypeCode(v.GetType()) >= TypeCode.SByte && Type.GetTypeCode(v.GetType()) <= TypeCode.UInt64)
+                v = Enum.ToObject(c.DataType, v);
             string format = c?.Format ?? c?.Style?.Format;
             if (!string.IsNullOrEmpty(format) && v is IFormattable f) return f.ToString(format, CultureInfo.CurrentCulture);
             return Convert.ToString(v, CultureInfo.CurrentCulture);
@@ -630,6 +649,15 @@ namespace C1.Win.C1FlexGrid
             if (cancel) return view.CancelEdit() && view.EndEdit();
             return view.EndEdit();
         }
+        /// <summary>The entries of a cell's own (or its row's) combo list, when it offers a list: a list of "..." alone
+        /// gives the cell a button, not a list.</summary>
+        internal string[] ComboEntries(int row, int col)
+        {
+            if (row < Rows.Fixed || col < 0 || row >= Rows.Count || col >= Cols.Count) return null;
+            string list = Rows[row].ComboList ?? GetCellStyle(row, col)?.ComboList;
+            var entries = list?.Split('|').Where(e => e.Length > 0 && e != "...").ToArray();
+            return entries != null && entries.Length > 0 ? entries : null;
+        }
         public bool CanEdit(int row, int col)
             => AllowEditing && row >= Rows.Fixed && col >= Cols.Fixed && row < Rows.Count && col < Cols.Count && Rows[row].AllowEditing && Cols[col].AllowEditing;
 
@@ -649,9 +677,16 @@ namespace C1.Win.C1FlexGrid
             e.Control.KeyPress += Editor_KeyPress;
             e.Control.KeyDown -= Editor_KeyDown;
             e.Control.KeyDown += Editor_KeyDown;
+            if (e.Control is ComboBox combo)
+            {
+                // Picking an entry ends the edit, as the grid's drop-down lists do.
+                combo.SelectionChangeCommitted -= Combo_SelectionChangeCommitted;
+                combo.SelectionChangeCommitted += Combo_SelectionChangeCommitted;
+            }
             SetupEditor?.Invoke(this, new RowColEventArgs(row, col));
         }
         private void Editor_TextChanged(object sender, EventArgs e) => ChangeEdit?.Invoke(this, e);
+        private void Combo_SelectionChangeCommitted(object sender, EventArgs e) => BeginInvoke((Action)(() => FinishEditing()));
         private void Editor_KeyPress(object sender, KeyPressEventArgs e)
         {
             var args = new KeyPressEditEventArgs(row, col, e.KeyChar);
@@ -698,6 +733,13 @@ namespace C1.Win.C1FlexGrid
                 if (args.Cancel) return;
                 if (!args.Handled) Sort(args.Order, e.ColumnIndex);
                 AfterSort?.Invoke(this, args);
+                return;
+            }
+            // A click on the current cell of a list drops its list down.
+            if (e.RowIndex == row && e.ColumnIndex == col && ComboEntries(row, col) != null && CanEdit(row, col) && !view.IsCurrentCellInEditMode
+                && StartEditing(row, col) && view.EditingControl is ComboBox list)
+            {
+                list.DroppedDown = true;
                 return;
             }
             var check = GetCellCheck(e.RowIndex, e.ColumnIndex);
@@ -818,7 +860,7 @@ namespace C1.Win.C1FlexGrid
                     bool kindOk = vc != null && (check ? vc is DataGridViewCheckBoxColumn : combo ? vc is DataGridViewComboBoxColumn : vc is DataGridViewTextBoxColumn);
                     if (!kindOk)
                     {
-                        DataGridViewColumn nc = check ? new DataGridViewCheckBoxColumn() : combo ? (DataGridViewColumn)new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing } : new DataGridViewTextBoxColumn();
+                        DataGridViewColumn nc = check ? new DataGridViewCheckBoxColumn() : combo ? (DataGridViewColumn)new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing } : new DataGridViewTextBoxColumn { CellTemplate = new GridTextCell() };
                         nc.SortMode = DataGridViewColumnSortMode.NotSortable;
                         if (vc != null) view.Columns.RemoveAt(c);
                         view.Columns.Insert(c, nc);

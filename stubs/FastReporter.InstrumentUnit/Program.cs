@@ -4,7 +4,8 @@
 // names for a unit's automation server on the PC; the second and third arguments give other ports). Everything it
 // answers comes from its folder (default ~/.instrument-unit, or the first argument):
 //   results/[job/[test point/]]file  each measurement file is one result: the file is its attachment, its brief is a
-//                                    JSON description made from it; the folders name its job and test point
+//                                    JSON description made from it (a .json measurement, as a FIP result, is its own
+//                                    brief and its attachment the file gzipped); the folders name its job and test point
 //   standards/<name>.json            the pass/fail criteria (added, replaced, listed, read and deleted)
 //   support/*                        support packages offered for download
 //   version.txt, updates/<v>.lip     the unit's firmware version and the packages its update server offers: the newest
@@ -98,9 +99,12 @@ namespace FastReporter.InstrumentUnit
 
         private static SummaryObject Summary(Item i) => new SummaryObject { Id = i.Id, Name = i.Name, TestId = i.TestId, JobId = i.JobId, JobName = i.JobId };
 
+        /// <summary>A measurement kept as JSON (a FIP result) is its own brief; its attachment is then the file gzipped.</summary>
+        private static bool IsJson(Item i) => Path.GetExtension(i.Path).Equals(".json", StringComparison.OrdinalIgnoreCase);
+
         private static ResultDetailsReply Details(Item i) => new ResultDetailsReply
         {
-            Identifier = i.Id, HasBrief = true, BriefFilename = i.Name + ".json", HasAttachment = true, AttachmentFilename = Path.GetFileName(i.Path),
+            Identifier = i.Id, HasBrief = true, BriefFilename = i.Name + ".json", HasAttachment = true, AttachmentFilename = IsJson(i) ? i.Name + ".json.gz" : Path.GetFileName(i.Path),
             DateTime = Timestamp.FromDateTime(File.GetLastWriteTimeUtc(i.Path))
         };
 
@@ -127,6 +131,10 @@ namespace FastReporter.InstrumentUnit
         public override Task GetResultById(Identifier request, IServerStreamWriter<BinaryData> responseStream, ServerCallContext context)
         {
             Item item = Find(request.Id);
+            if (IsJson(item))
+            {
+                return Program.Stream(File.ReadAllBytes(item.Path), responseStream);
+            }
             string brief = JsonConvert.SerializeObject(new
             {
                 item.Name, item.TestId, item.JobId, FileName = Path.GetFileName(item.Path), Size = new FileInfo(item.Path).Length,
@@ -135,8 +143,21 @@ namespace FastReporter.InstrumentUnit
             return Program.Stream(Encoding.UTF8.GetBytes(brief), responseStream);
         }
 
-        public override Task GetAttachmentById(Identifier request, IServerStreamWriter<BinaryData> responseStream, ServerCallContext context) =>
-            Program.Stream(File.ReadAllBytes(Find(request.Id).Path), responseStream);
+        public override Task GetAttachmentById(Identifier request, IServerStreamWriter<BinaryData> responseStream, ServerCallContext context)
+        {
+            Item item = Find(request.Id);
+            if (!IsJson(item))
+            {
+                return Program.Stream(File.ReadAllBytes(item.Path), responseStream);
+            }
+            var zipped = new MemoryStream();
+            using (var gzip = new System.IO.Compression.GZipStream(zipped, System.IO.Compression.CompressionMode.Compress, true))
+            {
+                byte[] bytes = File.ReadAllBytes(item.Path);
+                gzip.Write(bytes, 0, bytes.Length);
+            }
+            return Program.Stream(zipped.ToArray(), responseStream);
+        }
 
         public override Task<Empty> DeleteResultById(Identifier request, ServerCallContext context)
         {

@@ -7,10 +7,17 @@
 // the chronometer, whose running time counts the seconds of the test, and the logger, which records the test's
 // start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
 // registered for notification. The DSn/PDH persistent settings' user loop codes start as the shortest code the client
-// takes ("000") and are set by the client's user loop code command (101).
+// takes ("000") and are set by the client's user loop code command (101). A setting that a command of the object's
+// formatter sets (Create<Setting>Command(value)) is offered (editable, every name of its list, a number's whole range)
+// and takes the value whose command gives the bytes the client sends; values written without states keep the states held.
+// So do an entry of a table keyed by an enumeration (Create...Command(key, value): trace messages by format, overhead
+// bytes by id) and a group of enumeration settings one command sets (linear and ring APS). An object that no command
+// sets holds what the instrument measures: it is read-only, at values nothing has changed (no signal, no count).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
@@ -72,6 +79,7 @@ namespace Instrument8100G3
             m_chronometer = (DbTestChronometer)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Statistic").Object;
             m_logger = (DbTestLoggerCpp)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Logger").Object;
             m_loggerDelta = (DbTestLoggerDeltaCpp)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "LoggerDelta").Object;
+            Offer(((DbTestConfig)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Configuration").Object).ClockMode);
             m_testInject.RunningStatus.Value = false;
             m_timer.TimerState.Value = DelayedTestActivationTimerState.Neutral;
             m_timer.Duration.Value = TestTimerInjectionPredefinedDuration.UserDefined;
@@ -178,6 +186,7 @@ namespace Instrument8100G3
 
         public void DeSerializeObject(string objectID, byte[] serializedObject, ComSerializationConfiguration serializationConfiguration)
         {
+            byte[] values = serializationConfiguration.IsStatesIncluded ? null : WithValues(objectID, serializedObject);
             lock (m_lock)
             {
                 Typed typed = TestCaseHandlerObject(objectID);
@@ -185,6 +194,10 @@ namespace Instrument8100G3
                 {
                     using (var reader = new DbSerializationBinaryReader(new MemoryStream(serializedObject)))
                         typed.Formatter.Deserialize(typed.Object, reader, Configuration(serializationConfiguration.IsStatesIncluded), null);
+                }
+                else if (values != null)
+                {
+                    m_held[objectID] = new KeyValuePair<byte[], bool>(values, true);
                 }
                 else
                 {
@@ -215,7 +228,8 @@ namespace Instrument8100G3
             uint command = BitConverter.ToUInt32(data, 0);
             if (TestCaseHandlerObject(commandName) == null)
             {
-                if (command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data))
+                if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnSettingCommand(commandName, data)
+                    || OnTableEntryCommand(commandName, data) || OnSettingGroupCommand(commandName, data))
                     Notify(commandName);
                 return;
             }
@@ -420,6 +434,16 @@ namespace Instrument8100G3
             if (formatter == null)
                 return;
             var created = (IDbObject)Filled(formatter.CreateDbObject());
+            foreach (Setting setting in Settings(formatter, created, objectID))
+                Offer(setting.Data.GetValue(created, null));
+            foreach (TableEntries table in Tables(formatter, created, objectID))
+                foreach (object entry in table.Table.Values)
+                    Offer(entry);
+            foreach (SettingGroup group in Groups(formatter, created, objectID))
+                foreach (PropertyInfo setting in group.Data)
+                    Offer(setting.GetValue(created, null));
+            if (!HasCommands(formatter, created, objectID))
+                Measured(created);
             var settings = created as DbDsnPdhPersistentSettings;
             if (settings != null)
                 foreach (LoopCodeContainer code in settings.Loopcodes.Value.Values)
@@ -526,6 +550,377 @@ namespace Instrument8100G3
                     Filled(property.GetValue(value, null));
             return value;
         }
+
+        #region Settings
+
+        /// <summary>One setting of an object: its data, and the command (of the object's formatter) that sets its value.</summary>
+        private sealed class Setting
+        {
+            public object Commands;
+            public MethodInfo Command;
+            public PropertyInfo Data;
+            public PropertyInfo Value;
+        }
+
+        /// <summary>
+        /// A setting is offered: it can be changed by the client; one chosen from the names of an enumeration that
+        /// lists none yet lists each of them, and a number whose range is empty yet ranges over its type.
+        /// </summary>
+        private static void Offer(object data)
+        {
+            var state = data as DbDataState;
+            if (state == null)
+                return;
+            if (state.State == DataState.Unsupported)
+                state.State = DataState.Editable;
+            Type type = GenericBase(data.GetType(), typeof(DbDataValidList<>));
+            if (type != null && type.GetGenericArguments()[0].IsEnum)
+            {
+                var list = (System.Collections.IList)type.GetProperty("AvailableList").GetValue(data, null);
+                if (list.Count == 0)
+                    foreach (object name in Enum.GetValues(type.GetGenericArguments()[0]))
+                        list.Add(name);
+            }
+            type = GenericBase(data.GetType(), typeof(DbDataValidRange<>));
+            Type number = type == null ? null : type.GetGenericArguments()[0];
+            if (number != null && number.IsPrimitive && number.GetField("MaxValue") != null
+                && Equals(type.GetProperty("Min").GetValue(data, null), type.GetProperty("Max").GetValue(data, null)))
+                type.GetProperty("Max").SetValue(data, number.GetField("MaxValue").GetValue(null), null);
+        }
+
+        private static Type GenericBase(Type type, Type definition)
+        {
+            while (type != null && !(type.IsGenericType && type.GetGenericTypeDefinition() == definition))
+                type = type.BaseType;
+            return type;
+        }
+
+        /// <summary>
+        /// The settings of the object: each data whose value a command of its formatter (or of the formatter of a
+        /// type it derives from) sets, as Create&lt;Setting&gt;Command(value) makes it: the command id, then the value.
+        /// </summary>
+        private static IEnumerable<Setting> Settings(IDbObjectBinaryFormatter formatter, object dbObject, string objectID)
+        {
+            foreach (object commands in CommandFormatters(formatter, dbObject.GetType(), new DbObjectID(string.Empty, string.Empty, objectID)))
+                foreach (MethodInfo method in commands.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    ParameterInfo[] parameters = method.GetParameters();
+                    if (parameters.Length != 1 || method.ReturnType != typeof(ISerializedCommand) || !method.Name.StartsWith("Create", StringComparison.Ordinal)
+                        || !method.Name.EndsWith("Command", StringComparison.Ordinal))
+                        continue;
+                    PropertyInfo data = dbObject.GetType().GetProperty(method.Name.Substring(6, method.Name.Length - 13));
+                    PropertyInfo value = data == null ? null : data.PropertyType.GetProperty("Value");
+                    if (value != null && value.PropertyType == parameters[0].ParameterType && value.CanWrite)
+                        yield return new Setting { Commands = commands, Command = method, Data = data, Value = value };
+                }
+        }
+
+        /// <summary>
+        /// A command that sets one setting of the object: the setting takes the value whose command gives these
+        /// bytes; false when no command of the object's settings does.
+        /// </summary>
+        private bool OnSettingCommand(string objectID, byte[] data)
+        {
+            HoldDefault(objectID);
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            KeyValuePair<byte[], bool> held;
+            lock (m_lock)
+                if (formatter == null || !m_held.TryGetValue(objectID, out held))
+                    return false;
+            var typed = new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter };
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(held.Key)))
+                formatter.Deserialize(typed.Object, reader, Configuration(held.Value), null);
+            foreach (Setting setting in Settings(formatter, typed.Object, objectID))
+                foreach (object candidate in Candidates(setting.Value.PropertyType, data))
+                {
+                    if (!((ISerializedCommand)setting.Command.Invoke(setting.Commands, new[] { candidate })).Data.SequenceEqual(data))
+                        continue;
+                    setting.Value.SetValue(setting.Data.GetValue(typed.Object, null), candidate, null);
+                    byte[] bytes = Write(typed, held.Value);
+                    lock (m_lock)
+                        m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, held.Value);
+                    return true;
+                }
+            return false;
+        }
+
+        /// <summary>
+        /// The held object (with its states) with the values the client writes without states, as the instrument
+        /// keeps the states it gives its settings; null when the object is not held with states.
+        /// </summary>
+        private byte[] WithValues(string objectID, byte[] serializedObject)
+        {
+            HoldDefault(objectID);
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            KeyValuePair<byte[], bool> held;
+            lock (m_lock)
+                if (formatter == null || !m_held.TryGetValue(objectID, out held) || !held.Value)
+                    return null;
+            var typed = new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter };
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(held.Key)))
+                formatter.Deserialize(typed.Object, reader, Configuration(true), null);
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(serializedObject)))
+                formatter.Deserialize(typed.Object, reader, Configuration(false), null);
+            return Write(typed, true);
+        }
+
+        /// <summary>The object's formatter, then the formatters (found by name beside it) of the types the object derives from.</summary>
+        private static IEnumerable<object> CommandFormatters(IDbObjectBinaryFormatter formatter, Type type, IDbObjectID id)
+        {
+            yield return formatter;
+            for (type = type.BaseType; type != null && type != typeof(object); type = type.BaseType)
+            {
+                Type formatterType = formatter.GetType().Assembly.GetType(formatter.GetType().Namespace + "." + type.Name + "BinaryFormatter");
+                if (formatterType != null && formatterType.GetConstructor(new[] { typeof(IPrimitiveBinaryFormatterFactory), typeof(IDbObjectID) }) != null)
+                    yield return Activator.CreateInstance(formatterType, Primitives, id);
+            }
+        }
+
+        /// <summary>The values a command's parameter of the type may hold; a number is read from the bytes after the command id.</summary>
+        private static IEnumerable<object> Candidates(Type type, byte[] data)
+        {
+            if (type.IsEnum)
+                return Enum.GetValues(type).Cast<object>();
+            if (type == typeof(bool))
+                return new object[] { false, true };
+            int size = type.IsPrimitive ? Marshal.SizeOf(type) : 0;
+            if (size == 0 || data.Length != 4 + size)
+                return new object[0];
+            switch (Type.GetTypeCode(type))
+            {
+                case TypeCode.Byte: return new object[] { data[4] };
+                case TypeCode.UInt16: return new object[] { BitConverter.ToUInt16(data, 4) };
+                case TypeCode.Int16: return new object[] { BitConverter.ToInt16(data, 4) };
+                case TypeCode.UInt32: return new object[] { BitConverter.ToUInt32(data, 4) };
+                case TypeCode.Int32: return new object[] { BitConverter.ToInt32(data, 4) };
+                case TypeCode.UInt64: return new object[] { BitConverter.ToUInt64(data, 4) };
+                case TypeCode.Int64: return new object[] { BitConverter.ToInt64(data, 4) };
+                case TypeCode.Double: return new object[] { BitConverter.ToDouble(data, 4) };
+                default: return new object[0];
+            }
+        }
+
+        #endregion
+
+        #region Table entries
+
+        /// <summary>
+        /// One table of an object keyed by an enumeration whose entries a command of its formatter sets one at a time,
+        /// as Create...Command(key, value) makes it (the SONET/SDH injections' sent and expected trace messages, by
+        /// trace format): the command id, the key (a byte), then the value as its own formatter writes it.
+        /// </summary>
+        private sealed class TableEntries
+        {
+            public object Commands;
+            public MethodInfo Command;
+            public System.Collections.IDictionary Table;
+            public Type KeyType;
+            public Type ValueType;
+        }
+
+        /// <summary>The object's tables that a command of two parameters (the key, the value) sets an entry of.</summary>
+        private static IEnumerable<TableEntries> Tables(IDbObjectBinaryFormatter formatter, object dbObject, string objectID)
+        {
+            foreach (object commands in CommandFormatters(formatter, dbObject.GetType(), new DbObjectID(string.Empty, string.Empty, objectID)))
+                foreach (MethodInfo method in commands.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    ParameterInfo[] parameters = method.GetParameters();
+                    if (parameters.Length != 2 || !parameters[0].ParameterType.IsEnum || method.ReturnType != typeof(ISerializedCommand)
+                        || !method.Name.StartsWith("Create", StringComparison.Ordinal) || !method.Name.EndsWith("Command", StringComparison.Ordinal))
+                        continue;
+                    Type entryType = typeof(DbData<>).MakeGenericType(parameters[1].ParameterType);
+                    foreach (PropertyInfo property in dbObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                    {
+                        Type[] types = property.GetIndexParameters().Length == 0 ? DictionaryTypes(property.PropertyType) : null;
+                        if (types != null && types[0] == parameters[0].ParameterType && entryType.IsAssignableFrom(types[1]))
+                            yield return new TableEntries
+                            {
+                                Commands = commands, Command = method, Table = (System.Collections.IDictionary)property.GetValue(dbObject, null),
+                                KeyType = types[0], ValueType = parameters[1].ParameterType
+                            };
+                    }
+                }
+        }
+
+        /// <summary>
+        /// A command that sets one entry of a table of the object: the entry takes the value whose command gives these
+        /// bytes; false when no command of the object's tables does.
+        /// </summary>
+        private bool OnTableEntryCommand(string objectID, byte[] data)
+        {
+            HoldDefault(objectID);
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            KeyValuePair<byte[], bool> held;
+            lock (m_lock)
+                if (formatter == null || !m_held.TryGetValue(objectID, out held) || data.Length < 5)
+                    return false;
+            var typed = new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter };
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(held.Key)))
+                formatter.Deserialize(typed.Object, reader, Configuration(held.Value), null);
+            foreach (TableEntries table in Tables(formatter, typed.Object, objectID))
+            {
+                foreach (object value in Values(table.ValueType, data, 5))
+                foreach (object key in Enum.GetValues(table.KeyType))
+                {
+                    if (!table.Table.Contains(key) || !((ISerializedCommand)table.Command.Invoke(table.Commands, new[] { key, value })).Data.SequenceEqual(data))
+                        continue;
+                    object entry = table.Table[key];
+                    entry.GetType().GetProperty("Value").SetValue(entry, value, null);
+                    Offer(entry);
+                    byte[] bytes = Write(typed, held.Value);
+                    lock (m_lock)
+                        m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, held.Value);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// The values of the type a command may carry from the offset on: the names of an enumeration, false and true,
+        /// the byte there, or the value the formatter of its type (found by name beside it) reads there.
+        /// </summary>
+        private static IEnumerable<object> Values(Type type, byte[] data, int offset)
+        {
+            if (type.IsEnum)
+                return Enum.GetValues(type).Cast<object>();
+            if (type == typeof(bool))
+                return new object[] { false, true };
+            if (type == typeof(byte))
+                return data.Length > offset ? new object[] { data[offset] } : new object[0];
+            object value = ReadValue(type, data, offset);
+            return value == null ? new object[0] : new[] { value };
+        }
+
+        /// <summary>The value written from the offset on by the formatter of its type (found by name beside it); null if none.</summary>
+        private static object ReadValue(Type type, byte[] data, int offset)
+        {
+            Type formatterType = type.Assembly.GetType(type.FullName + "BinaryFormatter");
+            if (formatterType == null || formatterType.GetConstructor(new[] { typeof(IPrimitiveBinaryFormatterFactory) }) == null)
+                return null;
+            var valueFormatter = (IDbBinaryFormatter)Activator.CreateInstance(formatterType, Primitives);
+            try
+            {
+                using (var reader = new DbSerializationBinaryReader(new MemoryStream(data, offset, data.Length - offset)))
+                {
+                    object value = valueFormatter.CreateObject(reader);
+                    valueFormatter.Deserialize(value, reader, DbSerializationConfiguration.WithoutStates, null);
+                    return value;
+                }
+            }
+            catch (EndOfStreamException)
+            {
+                return null;
+            }
+        }
+
+        #endregion
+
+        #region Setting groups
+
+        /// <summary>
+        /// Settings of an object that one command of its formatter sets together, as Create...Command(a, b, ...)
+        /// makes it from enumerations, one byte each (the SONET/SDH line overhead's linear and ring APS): each
+        /// parameter is the value of the object's one setting of its type.
+        /// </summary>
+        private sealed class SettingGroup
+        {
+            public object Commands;
+            public MethodInfo Command;
+            public PropertyInfo[] Data;
+        }
+
+        private static IEnumerable<SettingGroup> Groups(IDbObjectBinaryFormatter formatter, object dbObject, string objectID)
+        {
+            foreach (object commands in CommandFormatters(formatter, dbObject.GetType(), new DbObjectID(string.Empty, string.Empty, objectID)))
+                foreach (MethodInfo method in commands.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    ParameterInfo[] parameters = method.GetParameters();
+                    if (parameters.Length < 2 || method.ReturnType != typeof(ISerializedCommand) || !method.Name.StartsWith("Create", StringComparison.Ordinal)
+                        || !method.Name.EndsWith("Command", StringComparison.Ordinal) || !parameters.All(p => p.ParameterType.IsEnum))
+                        continue;
+                    PropertyInfo[] data = parameters.Select(p => dbObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                        .Where(d => d.GetIndexParameters().Length == 0 && d.PropertyType.GetProperty("Value") != null
+                                    && d.PropertyType.GetProperty("Value").PropertyType == p.ParameterType)
+                        .ToArray()).Where(found => found.Length == 1).Select(found => found[0]).ToArray();
+                    if (data.Length == parameters.Length)
+                        yield return new SettingGroup { Commands = commands, Command = method, Data = data };
+                }
+        }
+
+        /// <summary>
+        /// A command that sets a group of settings of the object: each takes its byte of the command, when the command
+        /// made of those values gives these bytes; false when no group command of the object does.
+        /// </summary>
+        private bool OnSettingGroupCommand(string objectID, byte[] data)
+        {
+            HoldDefault(objectID);
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            KeyValuePair<byte[], bool> held;
+            lock (m_lock)
+                if (formatter == null || !m_held.TryGetValue(objectID, out held))
+                    return false;
+            var typed = new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter };
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(held.Key)))
+                formatter.Deserialize(typed.Object, reader, Configuration(held.Value), null);
+            foreach (SettingGroup group in Groups(formatter, typed.Object, objectID))
+            {
+                if (data.Length != 4 + group.Data.Length)
+                    continue;
+                object[] values = group.Command.GetParameters().Select((p, i) => Enum.ToObject(p.ParameterType, data[4 + i])).ToArray();
+                if (!((ISerializedCommand)group.Command.Invoke(group.Commands, values)).Data.SequenceEqual(data))
+                    continue;
+                for (int i = 0; i < values.Length; i++)
+                {
+                    object setting = group.Data[i].GetValue(typed.Object, null);
+                    setting.GetType().GetProperty("Value").SetValue(setting, values[i], null);
+                }
+                byte[] bytes = Write(typed, held.Value);
+                lock (m_lock)
+                    m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, held.Value);
+                return true;
+            }
+            return false;
+        }
+
+        #endregion
+
+        #region Measured objects
+
+        /// <summary>Whether a command of the object's formatters (or of the types it derives from) sets anything of it.</summary>
+        private static bool HasCommands(IDbObjectBinaryFormatter formatter, object dbObject, string objectID)
+        {
+            return CommandFormatters(formatter, dbObject.GetType(), new DbObjectID(string.Empty, string.Empty, objectID))
+                .Any(commands => commands.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                    .Any(m => m.ReturnType == typeof(ISerializedCommand) && m.Name.StartsWith("Create", StringComparison.Ordinal)));
+        }
+
+        /// <summary>
+        /// An object that no command sets holds what the instrument measures (statistics, counts, received values):
+        /// each of its data, in its tables and inner objects too, is read-only, with the value nothing has changed
+        /// (no error, alarm or second counted, as the demo test's signal brings none).
+        /// </summary>
+        private static void Measured(object value)
+        {
+            if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum)
+                return;
+            var data = value as DbDataState;
+            if (data != null && data.State == DataState.Unsupported)
+                data.State = DataState.Readonly;
+            var table = value as System.Collections.IDictionary;
+            if (table != null)
+            {
+                foreach (object item in table.Values)
+                    Measured(item);
+                return;
+            }
+            foreach (var property in value.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                if (property.GetIndexParameters().Length == 0 && property.CanRead && !property.PropertyType.IsValueType && property.PropertyType != typeof(string)
+                    && property.DeclaringType.Namespace != null && property.DeclaringType.Namespace.StartsWith("Ralsanex", StringComparison.Ordinal))
+                    Measured(property.GetValue(value, null));
+        }
+
+        #endregion
 
         private static object New(Type type)
         {

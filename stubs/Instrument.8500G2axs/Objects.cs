@@ -5,8 +5,8 @@
 // as its type's empty value: false, 0, "", the enumeration's first value, an empty list or an object of its own),
 // reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
 // members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
-// follow its running status. The test itself is not simulated: statistics stay at zero and its state reads as
-// mounted, not monitoring.
+// follow its running status. The test's run (its timer, condition, MAC counters and stream rates) is in TestRun.cs, the
+// expert mode's verdicts in Verdicts.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,7 +20,7 @@ using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Instrument8500G2axs
 {
-    public class Objects
+    public partial class Objects
     {
         /// <summary>The nodes above the objects, which the client's filters look for (test, port, stream, ...), and the
         /// indexes an object's own node carries (port, service, flow, frame size, step, pair, ...).</summary>
@@ -81,6 +81,9 @@ namespace Instrument8500G2axs
                 // port and service.
                 if (type.Name.StartsWith("ITrafficStream", StringComparison.Ordinal) && type.Name.Contains("Statistic"))
                     datapath.Append('/').Append(type.Name.EndsWith("Rx", StringComparison.Ordinal) ? type.Name.Substring(14, type.Name.Length - 16) : type.Name.Substring(14)).Append(AllIndexes(ObjectIndexes));
+                // Another receive statistic is also found under its name without "Rx" ("StreamControllerOverviewStatistic"), by port.
+                if (!type.Name.StartsWith("ITrafficStream", StringComparison.Ordinal) && type.Name.EndsWith("StatisticRx", StringComparison.Ordinal))
+                    datapath.Append('/').Append(type.Name.Substring(1, type.Name.Length - 3)).Append(AllIndexes(ObjectIndexes));
                 // A service's stream overheads are found under their header's name ("MacOverheadInjection" for ITrafficStreamMacInjection).
                 string overhead;
                 if (SatOverheads.TryGetValue(type.Name, out overhead))
@@ -185,6 +188,70 @@ namespace Instrument8500G2axs
             }
         }
 
+        /// <summary>A list of the values a member can take: each value of its enumeration, numbered from 1 as the
+        /// instrument's lists are.</summary>
+        private sealed class ValueList : IInterceptor
+        {
+            private static readonly Type[] Enumerations = typeof(IBaseObject).Assembly.GetExportedTypes().Where(type => type.IsEnum).ToArray();
+            private readonly Array m_values;
+
+            internal ValueList(Array values)
+            {
+                m_values = values;
+            }
+
+            /// <summary>The values of the list of integers a method gives, when the list or the method names an enumeration
+            /// (ComRemoteCapabilityList or GetAvailableRemoteCapability: ERemoteCapabilityType; GetStreamIdentifierList:
+            /// ETrafficStreamIdentifier, the one enumeration ending in that name); none for another list.</summary>
+            internal static Array Offered(MethodInfo method)
+            {
+                Type listType = method.ReturnType;
+                PropertyInfo item = listType.IsInterface ? new[] { listType }.Concat(listType.GetInterfaces()).Select(type => type.GetProperty("Item")).FirstOrDefault(property => property != null) : null;
+                if (item == null || item.PropertyType != typeof(int))
+                    return null;
+                Type enumeration = Enumeration(listType, listType.Name.Substring(listType.Name.StartsWith("Com", StringComparison.Ordinal) ? 3 : 1))
+                    ?? Enumeration(listType, method.Name.Substring(method.Name.StartsWith("GetAvailable", StringComparison.Ordinal) ? 12 : 3));
+                if (enumeration == null)
+                    return null;
+                Array values = Enum.GetValues(enumeration);
+                int[] numbers = new int[values.Length];
+                for (int i = 0; i < values.Length; i++)
+                    numbers[i] = Convert.ToInt32(values.GetValue(i));
+                return numbers;
+            }
+
+            private static Type Enumeration(Type listType, string name)
+            {
+                if (name.EndsWith("List", StringComparison.Ordinal))
+                    name = name.Substring(0, name.Length - 4);
+                if (name.Length == 0)
+                    return null;
+                Type enumeration = listType.Assembly.GetType(listType.Namespace + ".E" + name) ?? listType.Assembly.GetType(listType.Namespace + ".E" + name + "Type");
+                if (enumeration != null && enumeration.IsEnum)
+                    return enumeration;
+                Type[] endings = Enumerations.Where(type => type.Name.EndsWith(name, StringComparison.Ordinal)).ToArray();
+                return endings.Length == 1 ? endings[0] : null;
+            }
+
+            public void Intercept(IInvocation invocation)
+            {
+                switch (invocation.Method.Name)
+                {
+                    case "get_Count":
+                        invocation.ReturnValue = m_values.Length;
+                        return;
+                    case "get_Item":
+                        invocation.ReturnValue = m_values.GetValue((int)invocation.Arguments[0] - 1);
+                        return;
+                    case "GetEnumerator":
+                        invocation.ReturnValue = m_values.GetEnumerator();
+                        return;
+                }
+                if (invocation.Method.ReturnType != typeof(void))
+                    invocation.ReturnValue = invocation.Method.ReturnType.IsValueType ? Activator.CreateInstance(invocation.Method.ReturnType) : null;
+            }
+        }
+
         /// <summary>The behaviour of one view of an object: its change handlers and its answers.</summary>
         private sealed class DeviceObject : IInterceptor
         {
@@ -255,11 +322,25 @@ namespace Instrument8500G2axs
                 {
                     lock (m_values)
                         m_values[key] = invocation.Arguments[invocation.Arguments.Length - 1];
+                    TestRun.Set(m_type, name, invocation.Arguments, m_values);
                     List<DeviceObject> views;
                     lock (m_state.Views)
                         views = m_state.Views.Select(view => view.Target as DeviceObject).Where(view => view != null).ToList();
                     foreach (DeviceObject view in views)
                         view.Changed();
+                    return;
+                }
+                // What the test run counts (TestRun.cs).
+                object measured;
+                if (TestRun.Measure(m_type, name, invocation.Arguments, m_values, out measured))
+                {
+                    invocation.ReturnValue = measured;
+                    return;
+                }
+                // The expert mode's verdicts (Verdicts.cs).
+                if (Verdicts.Evaluate(m_type, name, invocation.Arguments, out measured))
+                {
+                    invocation.ReturnValue = measured;
                     return;
                 }
                 switch (name)
@@ -286,19 +367,27 @@ namespace Instrument8500G2axs
                         invocation.ReturnValue = new object[0].GetEnumerator();
                         return;
                 }
+                // A list of the values a member can take offers each value of its enumeration.
+                Array offered = name.StartsWith("Get", StringComparison.Ordinal) ? ValueList.Offered(method) : null;
+                if (offered != null)
+                {
+                    invocation.ReturnValue = Generator.CreateInterfaceProxyWithoutTarget(method.ReturnType, new ValueList(offered));
+                    return;
+                }
                 if (method.ReturnType == typeof(void))
                     return;
                 lock (m_values)
                 {
                     object value;
+                    // An IP address (DestinationIp, IpAddress) never set is the unspecified address.
                     if (!m_values.TryGetValue(key, out value))
-                        m_values[key] = value = EmptyValue(method.ReturnType);
+                        m_values[key] = value = method.ReturnType == typeof(string) && (key.EndsWith("Ip", StringComparison.Ordinal) || key.EndsWith("IpAddress", StringComparison.Ordinal)) ? "0.0.0.0" : EmptyValue(method.ReturnType);
                     invocation.ReturnValue = value;
                 }
             }
 
             /// <summary>Tells the client's handlers, from the device's thread, that the object changed.</summary>
-            private void Changed()
+            internal void Changed()
             {
                 Delegate notifyUpdate, objectChanged;
                 lock (m_handlers)
@@ -332,7 +421,7 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>The type of a member of the object (its property of that name, or what its Get method of that
-            /// name gives), int when it has none.</summary>
+            /// name gives, or the property it is a version of), int when it has none.</summary>
             private Type MemberType(string member)
             {
                 foreach (Type type in new[] { m_type }.Concat(m_type.GetInterfaces()))
@@ -345,7 +434,12 @@ namespace Instrument8500G2axs
                         return getter.ReturnType;
                 }
                 // A threshold's members are read through GetThresholdValue.
-                return m_type.GetMethod("GetThresholdValue") != null ? typeof(double) : typeof(int);
+                if (new[] { m_type }.Concat(m_type.GetInterfaces()).Any(type => type.GetMethod("GetThresholdValue") != null))
+                    return typeof(double);
+                // A member of another version of a property ("DestinationIpv6" of "DestinationIp") is of its type.
+                PropertyInfo version = new[] { m_type }.Concat(m_type.GetInterfaces()).SelectMany(type => type.GetProperties())
+                    .Where(property => member != null && member.StartsWith(property.Name, StringComparison.Ordinal)).OrderByDescending(property => property.Name.Length).FirstOrDefault();
+                return version != null ? version.PropertyType : typeof(int);
             }
 
             /// <summary>A member's lower or upper limit, in its own type: its type's empty value and, for a number, the
@@ -361,7 +455,8 @@ namespace Instrument8500G2axs
                     return upper;
                 if (!upper || type == typeof(string) || !type.IsPrimitive)
                     return EmptyValue(type);
-                return Convert.ChangeType(type == typeof(byte) || type == typeof(sbyte) ? 100 : type == typeof(short) || type == typeof(ushort) ? 30000 : 99999999, type);
+                // A real number (a duration in seconds) is shown in thousandths, which an int holds.
+                return Convert.ChangeType(type == typeof(byte) || type == typeof(sbyte) ? 100 : type == typeof(short) || type == typeof(ushort) ? 30000 : type == typeof(double) || type == typeof(float) ? 999999 : 99999999, type);
             }
 
             private static object EmptyValue(Type type)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Ralsanex.Catalog;
 using Ralsanex.Catalog.Olm;
 using Ralsanex.Catalog.Olm.Utilities;
@@ -8,6 +9,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.Instrument;
 using Ralsanex.Otdr.Instrument.SelfTest;
 using Xunit;
+using OtdrServices = Ralsanex.Catalog.Otdr.Services;
 
 namespace FastReporter.Tests
 {
@@ -168,51 +170,147 @@ namespace FastReporter.Tests
             }
         }
 
-        private static readonly string[] OlmServiceNames = { "CustomSolutionService", "ApplicationTestsService", "OlmTraceListenerSvc", "OlmAllowedSplittersSvc", "OlmMeasSvc", "OlmStrgSvc", "OlmPrefSvc", "OlmTestParamsSvc", "OpenFileService", "ChannelManagerSvc", "OlmTestCfgSvc", "OlmInstrSvc", "OlmIdentificationService", "IInstrSvc", "OlmOptionSvc", "OlmPassFailService" };
+        /// <summary>
+        /// A measurement on the 7000 simulator through the instrument service, with the OTDR's configuration services the
+        /// program registers beside the component: the test configuration of the simulated link (an 800 m link with a
+        /// splice at 300 m) is added and selected, the sequence completes and the measurement service holds its result.
+        /// </summary>
+        [Fact]
+        public void AMeasurementOnTheSimulatorEndsInTheMeasurementService()
+        {
+            ComponentLoader loader = RegisterOlmServices();
+            try
+            {
+                // The OTDR instrument service starts on the module first: it builds the module's OTDR configuration.
+                var otdr = Context.Get<OtdrServices.InstrumentService>();
+                var otdrReady = new System.Threading.ManualResetEvent(false);
+                otdr.InitializationCompleted += (sender, e) => otdrReady.Set();
+                otdr.Initialize("simulator:FTB-730", Ralsanex.Kernos.Optical.FiberCode.SingleMode, null, null);
+                Assert.True(otdr.IsInitializationCompleted || otdrReady.WaitOne(TimeSpan.FromSeconds(60)));
+                IOlmInstrumentService instrument = SelectSimulatedLinkConfiguration();
+
+                AcqCompletedEventArgs completed = null;
+                var done = new System.Threading.ManualResetEvent(false);
+                instrument.AcquisitionSequenceCompleted += (sender, e) => { completed = e; done.Set(); };
+                instrument.StartAcquisition();
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(240)));
+                Assert.False(completed.Aborted);
+                OlmData measured = Context.Get<IOlmMeasurementService>().CurrentOlmMeasurementTest.CurrentOlmDataMeasurement.OlmData;
+                Assert.True(measured.HasOlmResult);
+            }
+            finally
+            {
+                UnregisterOlmServices(loader);
+            }
+        }
 
         /// <summary>
-        /// The core services (137) and the iOLM services in the order and under the names 139's registration gives them
-        /// outside TestFlow mode (its registration is left out of the build); the test configurations' service is the
-        /// plain one, whose factory setups are not in the tree.
+        /// TestFlow's fake (demonstration) mode, the component's settings asking for it: an opened result is saved to the
+        /// current task (the iOLM file and its PDF report), which is then complete, and selecting the task loads its
+        /// result back into the measurement service.
+        /// </summary>
+        [Fact]
+        public void InTestFlowModeAResultIsSavedToTheTaskAndLoadedBack()
+        {
+            ComponentLoader loader = RegisterOlmServices((int)Ralsanex.Catalog.Otdr.ApplicationMode.TestFlow);
+            try
+            {
+                SelectSimulatedLinkConfiguration();
+                string message;
+                Assert.True(Context.Get<IOpenFileService>().LoadOlmData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm"), OlmStorage.PartialMode.Full, out message));
+                // The user's preference: a report is saved with each result.
+                Context.Get<IOlmPreferencesService>().Preferences.EnableReportSaving = true;
+                IOlmOpticalClientService client = Context.Get<IOlmOpticalClientService>();
+                client.Initialize();
+                Ralsanex.TestFlow.NG.Optical.Task task = client.GetCurrentTask();
+
+                SaveFileResultEventArgs saved = null;
+                var savedDone = new System.Threading.ManualResetEvent(false);
+                ISaveFileTestFlowService save = Context.Get<ISaveFileTestFlowService>();
+                save.SaveFileCompleted += (sender, e) => { saved = e; savedDone.Set(); };
+                save.SaveAllFilesForCurrentTask();
+                Assert.True(savedDone.WaitOne(TimeSpan.FromSeconds(120)));
+                Assert.True(saved.IsSuccess, saved.ErrorMessage);
+                Assert.Equal(Ralsanex.TestFlow.NG.Optical.CompletionStatus.Completed, task.Result.CompletionStatus);
+                Assert.Equal(new[] { ".iolm", ".pdf" }, task.Result.ResultFiles.Select(f => Path.GetExtension(f.FilePath)).OrderBy(x => x).ToArray());
+                Assert.True(task.Result.ResultFiles.All(f => File.Exists(f.FilePath)));
+
+                var load = Context.Get<Ralsanex.Catalog.Olm.Services.Interfaces.IOlmResultLoadTestFlowService>();
+                Ralsanex.Catalog.Otdr.ResultLoadedEventArgs loaded = null;
+                var loadedDone = new System.Threading.ManualResetEvent(false);
+                load.ResultLoaded += (sender, e) => { loaded = e; loadedDone.Set(); };
+                Context.Get<IOlmMeasurementService>().ClearCurrentMeasure();
+                load.LoadTestFlowResult();
+                Assert.True(loadedDone.WaitOne(TimeSpan.FromSeconds(60)));
+                Assert.Equal(Ralsanex.Catalog.Otdr.ResultLoadedStatus.Loaded, loaded.ResultLoadedStatus);
+                Assert.True(Context.Get<IOlmMeasurementService>().CurrentOlmMeasurementTest.CurrentOlmDataMeasurement.OlmData.HasOlmResult);
+                Directory.Delete(task.Folder, true);
+            }
+            finally
+            {
+                UnregisterOlmServices(loader);
+            }
+        }
+
+        /// <summary>
+        /// The iOLM instrument service started on the 7000 simulator, and the test configuration of the simulated link
+        /// added and selected.
+        /// </summary>
+        private static IOlmInstrumentService SelectSimulatedLinkConfiguration()
+        {
+            IOlmInstrumentService instrument = Context.Get<IOlmInstrumentService>();
+            instrument.Initialize("simulator:FTB-730");
+            IOlmTestConfigurationService configurations = Context.Get<IOlmTestConfigurationService>();
+            OlmData link = FileHelper.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm"));
+            link.OlmMeasures[0].WavelengthsUsed = new[] { 1550e-9 };
+            // The single-mode fiber type the user picks (the module's certification option is on: its options are read
+            // from the simulated module on a PC), the one of the configuration's fiber.
+            Context.Get<IOlmTestParametersService>().TestParameters.FiberTypesSM = FiberTypes.OS1;
+            link.OlmMeasures[0].OtdrParameters[0].PhysicalFiberCharacteristics[0].FiberCode = FiberTypes.OS1.ToFiberCode();
+            var configuration = new Ralsanex.Catalog.Olm.Models.TestConfiguration.OlmTestConfiguration(link);
+            Assert.True(configurations.AddConfiguration(configuration, null));
+            configurations.SetCurrentConfiguration(configuration.MetaData.MetadataID);
+            return instrument;
+        }
+
+        /// <summary>
+        /// The core services (137), the optical models (140), the OTDR (142) and iOLM (139) components registered by their
+        /// registrations, as the program registers them (outside TestFlow mode), the program's product added in between;
+        /// preferences are not persisted.
         /// </summary>
         private static ComponentLoader RegisterOlmServices()
         {
+            return RegisterOlmServices((int)Ralsanex.Catalog.Otdr.ApplicationMode.Normal);
+        }
+
+        /// <summary>
+        /// The same, the iOLM component's settings giving the application mode (TestFlow in its fake mode).
+        /// </summary>
+        private static ComponentLoader RegisterOlmServices(int applicationMode)
+        {
             var loader = ComponentLoader.Create(typeof(CatalogOlmTests).Assembly, "CatalogOlmTests", false, new string[0]);
-            loader.RegisterComponents(new IComponentRegistration[] { new Registration(loader) }, null);
+            loader.ComponentRegistering += (sender, e) =>
+            {
+                e.Component.Settings.Int["ApplicationMode"] = applicationMode;
+                e.Component.Settings.Int["TestFlowMode"] = (int)Ralsanex.Catalog.Otdr.TestFlowMode.Fake;
+            };
+            loader.RegisterComponents(new IComponentRegistration[] { new Ralsanex.Catalog.Registration(loader), new Ralsanex.Catalog.Optical.Registration() }, null);
             // The program's product, which its start adds before the components read it.
             ISoftwareProductService products = Context.Get<ISoftwareProductService>();
             SoftwareProduct product = products.CreateProduct();
             product.ShortName = "iOLM";
             products.AddProduct(product);
-            Type olmType = typeof(OpenFileService);
-            Func<string, object[], object> create = (name, args) => Activator.CreateInstance(olmType.Assembly.GetType("Ralsanex.Catalog.Olm." + name, true), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, args, null);
-            Context.Register(new Ralsanex.Catalog.Olm.Services.CustomSolution.CustomSolutionService(), typeof(Ralsanex.Catalog.Olm.Services.CustomSolution.ICustomSolutionService), "CustomSolutionService");
-            Context.Register(new ApplicationTestsService(), typeof(ApplicationTestsService), "ApplicationTestsService");
-            Context.Register(new TraceListenerService(), typeof(ITraceListenerService), "OlmTraceListenerSvc");
-            Context.Register(create("OlmAllowedSplittersService", null), typeof(IOlmAllowedSplittersService), "OlmAllowedSplittersSvc");
-            Context.Register(create("OlmMeasurementService", new object[] { new OlmMeasurementTestFactory() }), typeof(IOlmMeasurementService), "OlmMeasSvc");
-            Context.Register(create("OlmStorageService", null), typeof(IOlmStorageService), "OlmStrgSvc");
-            Context.Register(create("OlmPreferencesService", null), typeof(IOlmPreferencesService), "OlmPrefSvc");
-            Context.Register(create("OlmTestParametersService", null), typeof(IOlmTestParametersService), "OlmTestParamsSvc");
-            Context.Register(new OpenFileService(), typeof(IOpenFileService), "OpenFileService");
-            Context.Register(new Ralsanex.Catalog.Otdr.Services.ChannelsManagerService(), typeof(Ralsanex.Catalog.Otdr.Services.ChannelsManagerService), "ChannelManagerSvc");
-            Context.Register(new OlmTestConfigurationService(), typeof(IOlmTestConfigurationService), "OlmTestCfgSvc");
-            var instrumentService = new OlmInstrumentService();
-            Context.Register(instrumentService, typeof(IOlmInstrumentService), "OlmInstrSvc");
-            Context.Register(new OlmIdentificationService(), typeof(IOlmIdentificationService), "OlmIdentificationService");
-            Context.Register(instrumentService, typeof(Ralsanex.Catalog.Otdr.Services.IInstrumentService), "IInstrSvc");
-            Context.Register(new OlmOptionService(Context.Get<Ralsanex.Catalog.IPlatformService>(), instrumentService, Context.Get<Ralsanex.Catalog.Olm.Services.CustomSolution.ICustomSolutionService>()), typeof(IOlmOptionService), "OlmOptionSvc");
-            Context.Register(new Ralsanex.Catalog.Olm.Services.OlmPassFailService(), typeof(Ralsanex.Catalog.Olm.Services.Interfaces.IOlmPassFailService), "OlmPassFailService");
-            Context.Get<IOlmTestParametersService>().AttachToInstrument();
+            // The OTDR component, which the program registers before the iOLM component.
+            loader.RegisterComponents(new IComponentRegistration[] { new Ralsanex.Catalog.Otdr.Registration(), new Ralsanex.Catalog.Olm.Registration(false) }, null);
             return loader;
         }
 
         private static void UnregisterOlmServices(ComponentLoader loader)
         {
-            Context.Get<IOlmTestParametersService>().DetachFromInstrument();
-            foreach (string name in OlmServiceNames)
-                Context.Unregister(name);
             loader.UnregisterComponents();
+            // The names the OTDR component's unregistration leaves.
+            foreach (string name in new[] { "ConfigurationCommonService", "ChannelManagerService", "IInstrumentService", "IInstrumentSourceService", "OtdrTestConfigurationService" })
+                Context.Unregister(name);
         }
 
         private static ConnectorLossSelfTestResults RunConnectorCheck(Instrument7000 otdr, ConnectorType connectorType)

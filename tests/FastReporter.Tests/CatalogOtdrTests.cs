@@ -77,6 +77,35 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// The trace direction mode picks the direction of a bidirectional file an edit applies to: deleting an event in
+        /// the B-to-A mode takes it out of the BA trace and leaves the AB trace's events as they were.
+        /// </summary>
+        [Fact]
+        public void AnEventDeletedInTheBToAModeLeavesTheAToBTrace()
+        {
+            ComponentLoader loader = RegisterOtdrServices();
+            try
+            {
+                var traceManager = new OtdrServices.TraceManagerService();
+                Otdr.TracesFileBidirectional file = traceManager.LoadTracesFileBidirectional(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.mbd"));
+                traceManager.AddTracesFile(file, true, true, false);
+                Context.Get<OtdrServices.TraceDirectionModeService>().TraceDirectionMode = Otdr.TraceDirectionMode.UnidirectionalB;
+                BidirectionalTrace bidirectional = (BidirectionalTrace)file.ActiveTrace;
+                int eventsAB = bidirectional.TraceAB.EventTable.OfType<PhysicalEvent>().Count();
+                int eventsBA = bidirectional.TraceBA.EventTable.OfType<PhysicalEvent>().Count();
+
+                traceManager.DeleteEvent(bidirectional.TraceBA.EventTable.OfType<PhysicalEvent>().Last(), file);
+
+                Assert.Equal(eventsAB, bidirectional.TraceAB.EventTable.OfType<PhysicalEvent>().Count());
+                Assert.Equal(eventsBA - 1, bidirectional.TraceBA.EventTable.OfType<PhysicalEvent>().Count());
+            }
+            finally
+            {
+                UnregisterOtdrServices(loader);
+            }
+        }
+
+        /// <summary>
         /// The configuration is saved to the user's application data (its link definition with its event detection
         /// thresholds and their macrobend thresholds) and a new storage service loads it back from there.
         /// </summary>
@@ -114,10 +143,9 @@ namespace FastReporter.Tests
             }
         }
 
-        private static readonly string[] OtdrServiceNames = { "TraceDirectionModeService", "ConfigurationStorageService", "ConfigurationCommonService", "ChannelManagerService", "PermissionService", "InstrumentService", "IdentificationService" };
-
         /// <summary>
-        /// The core services (137) and the OTDR services, as the program's start registers them.
+        /// The core services (137) and the OTDR component (142) registered by their registrations, as the program's start
+        /// registers them (outside TestFlow mode), the program's product added in between.
         /// </summary>
         private static ComponentLoader RegisterOtdrServices()
         {
@@ -128,23 +156,16 @@ namespace FastReporter.Tests
             SoftwareProduct product = products.CreateProduct();
             product.ShortName = "OTDR";
             products.AddProduct(product);
-            Context.Register(new OtdrServices.TraceDirectionModeService(), typeof(OtdrServices.TraceDirectionModeService), "TraceDirectionModeService");
-            var configurationStorageService = new OtdrServices.ConfigurationStorageService();
-            Context.Register(configurationStorageService, typeof(OtdrServices.ConfigurationStorageService), "ConfigurationStorageService");
-            Context.Register(new OtdrServices.ConfigurationCommonServiceOtdr(), typeof(OtdrServices.IConfigurationCommonService), "ConfigurationCommonService");
-            configurationStorageService.LoadConfiguration();
-            Context.Register(new OtdrServices.ChannelsManagerService(), typeof(OtdrServices.ChannelsManagerService), "ChannelManagerService");
-            Context.Register(new OtdrServices.PermissionService(), typeof(OtdrServices.PermissionService), "PermissionService");
-            Context.Register(new OtdrServices.InstrumentService(), typeof(OtdrServices.InstrumentService), "InstrumentService");
-            Context.Register(new OtdrServices.IdentificationService(), typeof(OtdrServices.IdentificationService), "IdentificationService");
+            loader.RegisterComponents(new IComponentRegistration[] { new Otdr.Registration() }, null);
             return loader;
         }
 
         private static void UnregisterOtdrServices(ComponentLoader loader)
         {
-            foreach (string name in OtdrServiceNames)
-                Context.Unregister(name);
             loader.UnregisterComponents();
+            // The names the OTDR component's unregistration leaves.
+            foreach (string name in new[] { "ConfigurationCommonService", "ChannelManagerService", "IInstrumentService", "IInstrumentSourceService", "OtdrTestConfigurationService" })
+                Context.Unregister(name);
         }
     }
 }

@@ -173,6 +173,27 @@ namespace FastReporter.Tests
 
             Assert.Equal("CD", measurement.MeasurementType);
             Assert.Equal(new[] { "Summary", "Thresholds", "Results" }, plug.ViewControllerServices.BuildPages(new List<IMeasurement> { measurement }, null).Select(page => page.Text));
+
+            // A .cdpmdx of the SEDA storage opens through the same plug-in (its thresholds are read once a process).
+            string sedax = Path.ChangeExtension(file, ".cdpmdx");
+            var cd = new Ralsanex.Seda.SingleEndedCD
+            {
+                FiberLength = 25000, DispersionSlopeAtLambdaZero = 0.09, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.6e-6,
+                RgdDatas = new Ralsanex.Seda.RgdDataCollection { new Ralsanex.Seda.RgdData { Wavelength = 1.55e-6 } },
+                Fit = new Ralsanex.Seda.CDFit { Type = Ralsanex.Seda.CDEquationFit.ThreeTermSellmeier, Coefficients = new[] { 0.0, 1.1e12, 1.1e-12 } },
+                Thresholds = new Ralsanex.Seda.CDThresholds(),
+            };
+            new Ralsanex.Seda.SedaStorage().Seda.SaveSedaMeasurement(new Ralsanex.Seda.SedaData { SoftwareVersions = new AssemblyInformationCollection(), SingleEndedCD = cd }, sedax, true);
+            try
+            {
+                ITestFile cdx = null;
+                Assert.Equal(LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(sedax, MeasurementDirection.AB, ref cdx));
+                Assert.Equal("CD", cdx.Measurements.Single().MeasurementType);
+            }
+            finally
+            {
+                File.Delete(sedax);
+            }
         }
 
         [Fact]

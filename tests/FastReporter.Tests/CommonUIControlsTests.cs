@@ -122,5 +122,28 @@ namespace FastReporter.Tests
                 Assert.True(grid.ValidateForErrors());
             }
         }
+
+        /// <summary>The change-element form's Type field (176's ChangeElementBase, an OptionField in a BaseGrid) edits with the list of its types.</summary>
+        [Fact]
+        public void AnOptionFieldIsEditedWithTheListOfItsOptions()
+        {
+            var type = new OptionField(new List<string> { "Splitter 1:2", "Splitter 1:4", "Unknown" }, "Type", "Type") { Value = "Unknown" };
+            var groups = new GroupCollection();
+            groups.Add(new Group("Element Properties", new FieldCollection { type }));
+            using (var form = new Form())
+            {
+                var grid = new BaseGrid { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.SetData(new Groups("Element Properties", groups), 8, true, false);
+                var flex = grid.Controls.OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+                int row = Enumerable.Range(flex.Rows.Fixed, flex.Rows.Count - flex.Rows.Fixed).First(r => flex.GetDataDisplay(r, "FieldValue").Trim() == "Unknown");
+
+                Assert.True(flex.StartEditing(row, flex.Cols["FieldValue"].Index));
+                var list = Assert.IsAssignableFrom<ComboBox>(flex.Editor);
+                Assert.Equal(new[] { "Splitter 1:2", "Splitter 1:4", "Unknown" }, list.Items.Cast<object>().Select(o => o.ToString()));
+                Assert.Equal("Unknown", list.Text.Trim());
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Moq;
@@ -16,7 +17,7 @@ namespace FastReporter.Tests
 {
     /// <summary>
     /// 010's host jobs that run without a window: the duplicates tool's search, the JSON export's dialog filter, the
-    /// find and replace form's and the job validation template's layout, the template lists' first click.
+    /// find and replace form's and the job validation template's layout, the template lists' first click and tick.
     /// </summary>
     public class HostApplicationJobsTests
     {
@@ -100,6 +101,95 @@ namespace FastReporter.Tests
 
                 var armed = (C1.Win.C1FlexGrid.CellRange)typeof(ExtendedGrid).GetField("DragRange", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(grid);
                 Assert.Equal(grid.HitTest(5, 5).Row, armed.r1);
+            }
+        }
+
+        // Export answered "already exists" with Yes to all: the templates already in the folder are copied over.
+        [Fact]
+        public void ExportAfterYesToAllCopiesOverTheTemplatesAlreadyThere()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-jctmpl-" + System.Guid.NewGuid().ToString("N"));
+            string target = System.IO.Path.Combine(folder, "export");
+            System.IO.Directory.CreateDirectory(target);
+            string template = System.IO.Path.Combine(folder, "Site B.JCTmpl");
+            System.IO.File.WriteAllText(template, "<JobValidator>new</JobValidator>");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(target, "Site B.JCTmpl"), "<JobValidator>old</JobValidator>");
+            try
+            {
+                using (var dialog = new DeleteExportJobCompliance(folder, string.Empty, false))
+                {
+                    var operation = new FileDialogOperation { Action = FileDialogButton.OkToAll };
+                    operation.OkToAllErrorList.Add(80);
+
+                    typeof(DeleteExportJobCompliance).GetMethod("ExportOperation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { template, target, operation });
+
+                    Assert.False(operation.IsErrorOccured);
+                    Assert.Equal("<JobValidator>new</JobValidator>", System.IO.File.ReadAllText(System.IO.Path.Combine(target, "Site B.JCTmpl")));
+                }
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
+        // The template's OTDR tab shows the chosen wavelengths in its headers, and compares the wavelength label's text to
+        // tell a new choice from the same one: the texts must carry the value they are formatted with.
+        [Fact]
+        public void OtdrTemplateHeadersShowTheChosenWavelengths()
+        {
+            foreach (var text in new[] { Ralsanex.FastReporter.Otdr.Properties.Resource.SelectedWavelength, Ralsanex.FastReporter.Otdr.Properties.Resource.OTDR_JobCompliance_TestParameterHeader, Ralsanex.FastReporter.Otdr.Properties.Resource.OTDR_JobCompliance_Wavelenghts_Header })
+            {
+                Assert.NotEqual(string.Format(text, "1310 nm"), string.Format(text, "1550 nm"));
+            }
+        }
+
+        // The template form is shown again each time Define is clicked, and its wavelength lists with it: Mono binds a
+        // list again when its window is made again, changing the selection while it removes the old columns.
+        [Fact]
+        public void AWavelengthListShownAgainKeepsItsWavelengths()
+        {
+            using (var form = new Form())
+            {
+                var list = new Ralsanex.FastReporter.Common.UI.Controls.SortedList();
+                list.WavelengthChanged += (sender, e) => { };
+                form.Controls.Add(list);
+                var table = new Ralsanex.FastReporter.Common.UI.Controls.WavelengthDataTable();
+                table.AddWavelength(1310, "1310 nm");
+                table.AddWavelength(1550, "1550 nm");
+                list.DataSource = table;
+                form.Show();
+                var grid = (Control)typeof(Ralsanex.FastReporter.Common.UI.Controls.SortedList).GetField("dgdList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list);
+
+                typeof(Control).GetMethod("RecreateHandle", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, null);
+
+                Assert.Equal(new[] { "1310 nm", "1550 nm" }, ((DataGridView)grid).Rows.Cast<DataGridViewRow>().Select(row => row.Cells[1].Value));
+            }
+        }
+
+        // Export and Delete list the folder's templates in a grid whose first column is the tick the user picks them
+        // by; the ticked row is the one the job then copies or deletes.
+        [Fact]
+        public void ExportAndDeleteListTheTemplatesWithATickToPickThem()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-jctmpl-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Site A.JCTmpl"), "<JobValidator />");
+            try
+            {
+                using (var dialog = new DeleteExportJobCompliance(folder, string.Empty, true))
+                {
+                    var grid = (ExtendedGrid)typeof(DeleteExportJobCompliance).GetField("cfgTemplate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    Assert.Equal("Site A", grid[1, 1]);
+
+                    grid.SetCellCheck(1, 0, C1.Win.C1FlexGrid.CheckEnum.Checked);
+
+                    Assert.True((bool)typeof(DeleteExportJobCompliance).GetMethod("IsTemplateSelected", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, null));
+                }
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
             }
         }
     }

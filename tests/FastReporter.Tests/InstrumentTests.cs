@@ -223,5 +223,41 @@ namespace FastReporter.Tests
             Assert.Equal(("FTB-1", "1.2", "1.3", true), await Check("1.3"));
             Assert.Contains("UnitUpdateServerNotFound", (await Assert.ThrowsAsync<Exception>(() => Check(null))).Message);
         }
+
+        [Fact]
+        public void ADownloadedJobOpensItsFipResultThroughTheProbePlugIn()
+        {
+            // The folders the download writes: <job>/<test>-<result name>/<result id>/<brief>, beside <job>.localjob.
+            string folder = NewFolder();
+            var point = new Ralsanex.FastReporter.ContractLayer.Classes.TestPointInformation { TestId = "T1", ResultName = "connector", ResultId = "r1", BriefFileName = "connector.json", AttachFileName = "connector.json.gz" };
+            var host = new CdPmdTests.Host();
+            host.AddService(new Ralsanex.FastReporter.ProductManagement.FeatureController());
+            host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
+            ((CdPmdTests.Host.Service)System.Runtime.Remoting.RemotingServices.GetRealProxy(host.GetService<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>())).Results["GetTabPage"] = null;
+            var plug = new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices { FastReporterHaServiceProvider = host };
+            plug.InitPlug();
+            var fip = new Com.Dorlerex.Models.Core.OpticalMeasurement
+            {
+                Hardware = new Com.Dorlerex.Models.Core.Hardware(),
+                Measurement = new Com.Dorlerex.Models.Fip.FipMeasurement
+                {
+                    Fibers = new[] { new Com.Dorlerex.Models.Fip.Fiber { FiberNumber = 1, Result = new Com.Dorlerex.Models.Fip.Result { InspectionVerdict = Com.Dorlerex.Models.Core.Verdict.Pass } } },
+                    TestConfiguration = Com.Dorlerex.Models.Fip.TestConfigurationBuilder.Build(
+                        new Com.Dorlerex.Models.Fip.TestSetup { ExpectedConnector = new Com.Dorlerex.Models.Core.CableAssembly { Connectors = new[] { new Com.Dorlerex.Models.Core.Connector { RowLayouts = new[] { "1" } } } } },
+                        new Com.Dorlerex.Models.Fip.FipThresholdSet { Name = "Grade A", StandardName = "IEC" }),
+                },
+            };
+            string result = Path.Combine(folder, "J1", "T1-connector", "r1");
+            Directory.CreateDirectory(result);
+            File.WriteAllText(Path.Combine(result, "connector.json"), System.Text.Json.JsonSerializer.Serialize(fip, Com.Dorlerex.Models.Helpers.SerializationHelper.CreateJsonSerializerOptions()));
+            string job = Path.Combine(folder, "J1", "J1.localjob");
+            Task.Run(() => LocalJobManager.WriteLocalJobFileAsync(job, new Ralsanex.FastReporter.ContractLayer.Classes.LocalJobInformation { JobId = "J1", JobName = "Feeder 12", TestPoints = new List<Ralsanex.FastReporter.ContractLayer.Classes.TestPointInformation> { point } })).Wait();
+
+            var opened = global::FastReporter.BL.FileManager.FileOperations.LoadLocalJobFile(job, LocalJobManager.LoadLocalJobFile(job),
+                new List<Ralsanex.FastReporter.ContractLayer.IPlugService> { plug }, new System.Threading.CancellationTokenSource());
+
+            Assert.Equal("Feeder 12", Assert.IsAssignableFrom<Ralsanex.FastReporter.ContractLayer.Classes.BaseLocalJobFile>(opened).JobName);
+            Assert.Equal("FIP", opened.Measurements.Single().MeasurementType);
+        }
     }
 }

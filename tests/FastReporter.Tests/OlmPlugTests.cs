@@ -86,6 +86,57 @@ namespace FastReporter.Tests
             Assert.Equal(Ralsanex.FastReporter.Common.Properties.Resources.MeasurementTypeIOLM_Config, Assert.Single(cfg.Measurements).MeasurementType);
         }
 
+        /// <summary>
+        /// The iOLM Elements tab's table (175's element table, with the plug-in's display settings) has a column for each
+        /// fiber section between two elements, with its loss at each wavelength.
+        /// </summary>
+        [Fact]
+        public void TheElementTableHasTheFiberSectionsBetweenElements()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var data = TrialData();
+            foreach (LinkElement element in data.OlmMeasures[0].LinkElements)
+                foreach (OlmPhysicalEvent e in element.PhysicalEvents)
+                    if (element.PreviousFiberSection != null)
+                        e.PreviousFiberSection = new Ralsanex.Otdr.FiberSection { Length = element.PreviousFiberSection.Length, Loss = 0.1, Attenuation = 0.35e-3 };
+            var measurements = System.Linq.Enumerable.ToList(Open(plug, data, ".iolm").Measurements);
+
+            var table = Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table.OtdrOlmElementTable.GetInstance().GetMergeTableWithoutLoadingFileInApplication(measurements, measurements,
+                Ralsanex.FastReporter.OLMPlug.ServiceRepository.OlmSettings, null, OlmProperties.CreateInstance(), null, plug.FastReporterHaServiceProvider.GetService<Ralsanex.FastReporter.ContractLayer.Interfaces.IReportSettings>());
+
+            var sections = System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<System.Data.DataColumn>(table.Columns), c => c.ColumnName.StartsWith("Section_")));
+            Assert.Equal(2, sections.Count);
+            var first = Assert.IsType<Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table.SectionDetails>(table.Rows[0][sections[0]]);
+            Assert.Equal(2, first.AttenuationLoss.Count);
+        }
+
+        /// <summary>Export to SOR (176's utilities behind the iOLM ribbon's button): the trial measurement gives a SOR file of each wavelength's trace.</summary>
+        [Fact]
+        public void ExportToSorWritesASorFileForEachWavelength()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "olm-sor-" + System.Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                bool acceptAll = true, done = true, okToAll = false, showOkToAll = false;
+                string overwrite = string.Empty, exportPath = string.Empty;
+                var opened = new System.Collections.Generic.List<string>();
+                var export = new Ralsanex.FastReporter.OtdrOlm.UI.Classes.ExportToSorUtilities(ref acceptAll, ref overwrite, ref done, ref okToAll, ref showOkToAll, null, null,
+                    new System.Collections.Generic.List<ITestFile>(), new System.Collections.Generic.List<ITestFile>(), new System.Collections.Generic.List<IMeasurement>(), ref opened);
+
+                export.GenerateSor(folder, (System.IO.Path.Combine(folder, "link.iolm"), TrialData(), string.Empty), Ralsanex.FastReporter.iOLM.Classes.IolmFileExportMode.SaveOnly, ref exportPath);
+
+                Assert.Equal(2, System.IO.Directory.GetFiles(folder, "*.sor").Length);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
         /// <summary>The fiber view the iOLM plug-in shows for several measurements (176's base over 209's link view) is built around its link view.</summary>
         [Fact]
         public void TheFiberViewIsBuiltAroundItsLinkView()

@@ -130,5 +130,25 @@ namespace FastReporter.Tests
                 System.IO.File.Delete(path);
             }
         }
+
+        [Fact]
+        public void AJoltsFileOfTheJsonConverterOpensThroughTheOltsPlugIn()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".jolts");
+            var measurement = new Ralsanex.Oltsx.OltsMeasurement { Key = "fiber-8", Length = 812.0, TestConfiguration = new Ralsanex.Oltsx.OltsTestConfiguration(), Reference = new Ralsanex.Oltsx.Reference(), WavelengthsUsed = new[] { 1550e-9 } };
+            measurement.ABResults.Add(new Ralsanex.Oltsx.Results { Wavelength = 1550e-9, Loss = 0.37 });
+            // A reference layout the JSON format has no type for is kept as a plain reference.
+            Ralsanex.Olts.Cidm.Olts.OltsToJsonConverter.SaveOpticalMeasurementJson(path, Ralsanex.Olts.Cidm.Olts.OltsToJsonConverter.ToOpticalMeasurement(measurement));
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements.Single();
+
+                Assert.Equal("Loss", opened.MeasurementType);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
     }
 }

@@ -155,6 +155,25 @@ namespace FastReporter.Tests
             Assert.Contains(artifacts, a => a.Key.StartsWith("link_trc") && a.Key.EndsWith(".png") && a.Value.Length > 0);
         }
 
+        /// <summary>
+        /// An OTDR file of the OLM kind (.trcx: the OLM trial measurement with its traces, saved by 207's OtdrOlmStorage)
+        /// opens, and the traces the graph draws (its display traces) keep their samples.
+        /// </summary>
+        [Fact]
+        public void AnOtdrFileOfTheOlmKindOpensWithTheSamplesOfItsTraces()
+        {
+            var measure = Ralsanex.Olm.OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+            foreach (SinglePulseTrace trace in measure.ReportingTraces)
+                measure.SinglePulseTraces.Add(trace);
+            string path = Path.Combine(folder, "link.trcx");
+            new Ralsanex.Olm.OtdrOlmStorage().Otdr.SaveOlmMeasurement(measure, path, true);
+
+            var olm = (Ralsanex.Olm.OlmMeasurement)Assert.Single(Open(path, MeasurementDirection.None).Measurements).MeasurementReaderObject;
+
+            Assert.Equal(2, olm.SinglePulseTraces.Count);
+            Assert.All(olm.ConvertToDisplayTraces(), trace => Assert.Equal(measure.SinglePulseTraces[0].RawSamples.Length, trace.Samples.Length));
+        }
+
         [Fact]
         public void BothDirectionsMakeABidirectionalFileThatOpens()
         {

@@ -55,7 +55,7 @@ namespace Protocol.Tests
         }
 
         /// <summary>Keeps the last copy of each object the shipments bring.</summary>
-        private sealed class Receiver : IObjectShipmentReceiver
+        internal sealed class Receiver : IObjectShipmentReceiver
         {
             private readonly Dictionary<IDbObjectID, IDbObject> m_objects = new Dictionary<IDbObjectID, IDbObject>();
 
@@ -74,7 +74,7 @@ namespace Protocol.Tests
             }
         }
 
-        private static void WaitFor(Func<bool> condition)
+        internal static void WaitFor(Func<bool> condition)
         {
             var watch = Stopwatch.StartNew();
             while (!condition())

@@ -118,5 +118,40 @@ namespace Protocol.Tests
                 service.Dispose();
             }
         }
+
+        [Fact]
+        public void AViewRegisteredInAShownTabWorkspaceGetsItsTab()
+        {
+            // As the Setup tab workspace, already shown, gets the Traces Labels page once the test's SONET/SDH
+            // structure is delivered.
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            TabWorkspaceBuilder tabBuilder = new TabWorkspaceBuilder(new ViewID(typeof(TabWorkspace), 6));
+            using (Form form = new Form())
+            {
+                PrimaryApplicationWorkspaceService service = new PrimaryApplicationWorkspaceService(workContext, tabBuilder, form);
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, new ViewID(typeof(Page), 6)), new TabViewInfo("Interface", string.Empty, 1));
+                UserControlWorkspace workspace = tabBuilder.CreateView<UserControlWorkspace>();
+                form.Controls.Add(workspace);
+                form.Show();
+                workspace.ShowView(new ViewInfo("Setup", string.Empty));
+
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, new ViewID(typeof(Page), 7)), new TabViewInfo("Traces Labels", string.Empty, 4));
+
+                Assert.Contains("Traces Labels", Buttons(workspace));
+                service.Dispose();
+            }
+        }
+
+        private static System.Collections.Generic.List<string> Buttons(Control control)
+        {
+            var texts = new System.Collections.Generic.List<string>();
+            foreach (Control child in control.Controls)
+            {
+                if (child is Button)
+                    texts.Add(child.Text);
+                texts.AddRange(Buttons(child));
+            }
+            return texts;
+        }
     }
 }

@@ -80,7 +80,8 @@ namespace Protocol.Tests
         [Fact]
         public void TheSonetSdhLayoutOrganizerServesItsPagesLayoutParams()
         {
-            // As the Performance tab's layer buttons ask the scenario's container for their layout params.
+            // As the Performance tab's layer buttons and the Functions tab's APS and OH pages ask the scenario's
+            // container for their layout params.
             using (var container = new Castle.Windsor.WindsorContainer())
             {
                 container.Register(Ralsanex.Protocol.Application.Core.ApplicationWindsorRegistrationHelper.RegisterLayoutOrganizer<SonetSdhLayoutOrganizer>());
@@ -88,6 +89,8 @@ namespace Protocol.Tests
                 Assert.True(container.Kernel.HasComponent(typeof(ISectionRsPerformanceMonitoringLayerButtonLayoutParam)));
                 Assert.True(container.Kernel.HasComponent(typeof(ILopPerformanceMonitoringLayerButtonLayoutParam)));
                 Assert.True(container.Kernel.HasComponent(typeof(IPointerAdjustLayoutParam)));
+                Assert.True(container.Kernel.HasComponent(typeof(IApsViewLayoutParam)));
+                Assert.True(container.Kernel.HasComponent(typeof(IOhSonetSdhPageLayoutParam)));
             }
         }
     

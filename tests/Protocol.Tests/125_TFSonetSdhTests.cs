@@ -60,4 +60,79 @@ namespace Protocol.Tests
             }
         }
     }
+
+    /// <summary>
+    /// 125 on the demo FTB-810 instrument (109 on the 8100G3 stand-in, the SONET/SDH BERT template): the Traces Labels
+    /// page's expected trace goes to the instrument through the receive section's injection and comes back in it; the
+    /// Performance page's section counts come from the instrument.
+    /// </summary>
+    [Collection("DemoOptionStores")]
+    public class TFSonetSdhOnTheInstrumentTests
+    {
+        /// <summary>Delivers the receive section's object of the id to the check, on the started instrument.</summary>
+        private static void WithReceiveSection(Func<ITARsRx, IDbObjectID> id, Action<ITARsRx, Func<IDbObject>> check)
+        {
+            const string Registration = "Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert.template.xml";
+            string registration = System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, Registration);
+            System.IO.File.Copy(System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, "..", "..", "..", "..", "..",
+                "086_RalsanexProtocolInstrumentTTSone", Registration), registration, true);
+            var manifest = (Ralsanex.Kernos.Platform.Detection.ModuleManifest)new Ralsanex.Protocol.ModuleDetection81x880.ModuleIdentifier81x880(
+                Ralsanex.Protocol.ModuleDetection81x880.ModuleIdentifier81x880.Ftb810ModelName).IdentifyDemo();
+            try
+            {
+                using (var instrument = new Ralsanex.Product81x880.Instrument.InstrumentDotNet81x880(null, manifest, true, false))
+                {
+                    InstrumentFrameworkTests.WaitFor(() => instrument.State == Ralsanex.Kernos.Instrument.State.Operational);
+                    var portal = ((Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument.IProtocolInstrument)instrument).CtrlTestPortal;
+                    var template = ((Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortalSetup)portal)
+                        .GetCurrentTestTemplateTyped<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl>();
+                    ITARsRx rs = template.Rx.SonetSdh.RsMs.Rs;
+                    var ids = new System.Collections.Generic.List<IDbObjectID> { id(rs) };
+                    var receiver = new InstrumentFrameworkTests.Receiver();
+                    var account = portal.ObjectShipmentManager.OpenAccount(
+                        Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery.ObjectShipmentConfiguration.InstantDelivery, receiver);
+                    portal.ObjectShipmentManager.AddObjectsToShipment(account, ids);
+                    Func<IDbObject> delivered = () => receiver.Get<IDbObject>(ids[0]);
+                    InstrumentFrameworkTests.WaitFor(() => delivered() != null);
+                    check(rs, delivered);
+                    portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, ids);
+                    portal.ObjectShipmentManager.CloseAccount(account);
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(registration);
+            }
+        }
+
+        [Fact]
+        public void TheExpectedSectionTraceIsKeptByTheInstrumentForItsFormat()
+        {
+            WithReceiveSection(rs => rs.RsInjectionID, (rs, delivered) =>
+            {
+                Func<IDbRsInjectionRx> injection = () => (IDbRsInjectionRx)delivered();
+                var trace = new Ralsanex.Protocol.Instrument.FrameworkTypes.Database.StringContainerT50 { StringEncoded = "c2l0ZTE=", Length = 5, MaxLength = 15 };
+                rs.RsInjectionOperation.SetExpectedTraceMessage(TraceFormat._16Bytes, trace);
+
+                // The page shows the entry of the current format, editable, with the trace the instrument keeps.
+                InstrumentFrameworkTests.WaitFor(() => injection().ExpectedTraceMessages[TraceFormat._16Bytes].Value.StringEncoded == "c2l0ZTE=");
+                Assert.Equal(DataState.Editable, injection().ExpectedTraceMessages[TraceFormat._16Bytes].State);
+                Assert.Equal(string.Empty, injection().ExpectedTraceMessages[TraceFormat._64Bytes].Value.StringEncoded);
+            });
+        }
+
+        [Fact]
+        public void TheSectionsPerformanceCountsAreTheInstrumentsToRead()
+        {
+            WithReceiveSection(rs => rs.EpmsStatisticG829IsmNearID, (rs, delivered) =>
+            {
+                var counts = (Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx)delivered();
+
+                // The G.829 table shows the seconds counted (none: the demo signal brings no error), not "--".
+                Assert.Equal(DataState.Readonly, counts.Es.State);
+                Assert.Equal(0u, counts.Es.Value);
+                Assert.Equal(DataState.Readonly, counts.Ses.State);
+            });
+        }
+    }
 }

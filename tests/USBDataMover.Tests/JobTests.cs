@@ -226,7 +226,7 @@ namespace USBDataMover.Tests
             m_service.AddFolderToUserPreferenceList(new Folders(folder, false));
 
             page.DestroyView();
-            Pump(() => Settings.Default.SourceFolders.Contains(folder));
+            Pump(() => Settings.Default.SourceFolders != null && Settings.Default.SourceFolders.Contains(folder));
             Thread.Sleep(500);
             Settings.Default.Reload();
 

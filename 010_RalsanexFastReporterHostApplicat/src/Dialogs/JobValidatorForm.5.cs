@@ -463,7 +463,9 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
 
             var shouldReferenceBeCleared = true;
 
-            if (isModified)
+            // A form that has just saved itself (forceClosing) is not asked again: Mono validates the field controls
+            // while the form closes, and their Validated handlers mark it modified once more.
+            if (isModified && !forceClosing)
             {
                 // The message will be performed only if the entered data is not saved.
                 switch (MessageBox.Show(this, Ralsanex.FastReporter.HostApplication.Properties.Resources.Message_JCTemplateSave, Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning))

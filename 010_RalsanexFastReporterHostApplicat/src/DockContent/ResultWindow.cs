@@ -94,10 +94,21 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         /// <summary>Puts the plug-in's pages after the identification tab, in their order, and chooses the page chosen last.</summary>
         internal void AddPages(List<TabPage> tabPages)
         {
-            RemovePlugPages();
-            foreach (TabPage page in (tabPages ?? new List<TabPage>()).OrderBy(page => (page as ITabPage)?.TabPagePosition ?? int.MaxValue))
+            List<TabPage> pages = (tabPages ?? new List<TabPage>()).OrderBy(page => (page as ITabPage)?.TabPagePosition ?? int.MaxValue).ToList();
+            // A page the plug-in hands back again stays in place: taken out, it lets go of what it shows (the OTDR
+            // event page empties the event grid that the graph then reads).
+            foreach (TabPage page in TabPages.Where(page => page != tabpageIdentification && !pages.Contains(page)))
             {
-                AddTabPage(page);
+                resultsTabControl.TabPages.Remove(page);
+            }
+            int index = resultsTabControl.TabPages.IndexOf(tabpageIdentification) + 1;
+            foreach (TabPage page in pages)
+            {
+                if (!resultsTabControl.TabPages.Contains(page))
+                {
+                    resultsTabControl.TabPages.Insert(index, page);
+                }
+                index = resultsTabControl.TabPages.IndexOf(page) + 1;
             }
             TabPage current = GetTabPage(CurrentSelectedTabPageId);
             if (current != null)

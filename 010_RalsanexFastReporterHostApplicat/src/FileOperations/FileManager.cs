@@ -85,7 +85,10 @@ namespace Ralsanex.FastReporter.HostApplication.FileOperations
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                var (filesAdded, results, errors) = BlFileOperations.OpenFiles(toOpen, measurementDirection, alreadyOpen, true, Plugs, new CancellationTokenSource());
+                // A job downloaded from an instrument (.localjob) opens its test points through the plug-ins that read them.
+                List<string> localJobs = toOpen.Where(file => Path.GetExtension(file).Equals(".localjob", StringComparison.OrdinalIgnoreCase)).ToList();
+                var (filesAdded, results, errors) = BlFileOperations.OpenFiles(toOpen.Except(localJobs).ToList(), measurementDirection, alreadyOpen, true, Plugs, new CancellationTokenSource());
+                filesAdded.AddRange(localJobs.Select(job => BlFileOperations.LoadLocalJobFile(job, Instrument.Classes.LocalJobManager.LoadLocalJobFile(job), Plugs, new CancellationTokenSource())).Where(file => file != null));
                 foreach (ITestFile testFile in filesAdded.OrderBy(file => toOpen.IndexOf(file.FileName)))
                 {
                     AddToRepository(testFile);
@@ -301,6 +304,11 @@ namespace Ralsanex.FastReporter.HostApplication.FileOperations
                 DataPool.DeleteFileFromRepository(testFile);
                 FilesModifiedOutSideApplication.Remove(testFile.FileName);
             }
+            // The matched files are worked out again without the files closed, as the measurements window does when
+            // it closes measurements.
+            DataPool.MatchedWindowDataTable.Clear();
+            DataPool.MatchedWindowDataTable = new System.Data.DataTable();
+            Services.GetService<MeasurementMatching.MatchingHandler>()?.UpdateMatching(false);
             RefreshWindows(new List<ITestFile>());
         }
 

@@ -616,7 +616,8 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
                 group.Fields, true);
             MatchingInfo = matchingIdsList;
             
-            var identifiers = group.Fields["Identifiers"].Value.ToString();
+            // The group holds the identifier fields (Identifiers0 to Identifiers4); their joined values are shown.
+            var identifiers = Utilities.GetIdentifiers(this);
 
             MeasurementWindowInfo.MeasurementsIdFields["Identifiers"].Value = identifiers;
             if (TestFile.FileWindowInfo?.PlugSpecificFields?.Count > 0)

@@ -376,7 +376,7 @@ namespace Ralsanex.FastReporter.OlmPlug.Properties
         }
 
         [global::System.Configuration.UserScopedSetting]
-        [global::System.Configuration.DefaultSettingValue("False")]
+        [global::System.Configuration.DefaultSettingValue("True")]
         public bool ViewSection
         {
             get { return (bool)this["ViewSection"]; }

@@ -442,7 +442,8 @@ namespace Ralsanex.Olts.Cidm.Olts
 
         /// <summary>
         /// The CIDM reference of each known reference layout, built by its constructor from the OLTS one; the layouts
-        /// deriving from another are tested first. An unknown layout or no reference gives null.
+        /// deriving from another are tested first. A layout the CIDM format has no type for is written as the base
+        /// reference (read back by <see cref="JsonToOltsConverter"/> as an empty reference); no reference gives null.
         /// </summary>
         static private Reference ToCidmReference(Ralsanex.Oltsx.Reference reference)
         {
@@ -457,6 +458,7 @@ namespace Ralsanex.Olts.Cidm.Olts
                 case Ralsanex.Oltsx.SimplexSideBySideThreeCords r: return new SimplexSideBySideThreeCords(r);
                 case Ralsanex.Oltsx.SimplexNoReference r: return new SimplexNoReference(r);
                 case Ralsanex.Oltsx.SimplexLoopback r: return new SimplexLoopback(r);
+                case Ralsanex.Oltsx.Reference r: return new Reference(r);
                 default: return null;
             }
         }

@@ -590,12 +590,14 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
                 }
                 else
                 {
-                    // The overwriting copy is used only when the previous attempt on this file
-                    // ended with code 80 (the code GetErrorMessage gives the "already exists"
-                    // message) and the user answered OK/Yes or OK to All/Yes to All. Every other
-                    // path uses the non-overwriting copy, so an existing target file raises an
-                    // exception and goes back to the user as a prompt.
-                    if (fileDialogOperation.ErrorCode == 80 && (fileDialogOperation.Action == FileDialogButton.Ok || fileDialogOperation.Action == FileDialogButton.OkToAll))
+                    // The overwriting copy is used when the previous attempt on this file ended
+                    // with code 80 (the code GetErrorMessage gives the "already exists" message)
+                    // and the user answered OK/Yes or OK to All/Yes to All, and for every later
+                    // file once "already exists" was answered with OK to All/Yes to All. Every
+                    // other path uses the non-overwriting copy, so an existing target file raises
+                    // an exception and goes back to the user as a prompt.
+                    if ((fileDialogOperation.ErrorCode == 80 && (fileDialogOperation.Action == FileDialogButton.Ok || fileDialogOperation.Action == FileDialogButton.OkToAll))
+                        || (fileDialogOperation.Action == FileDialogButton.OkToAll && fileDialogOperation.OkToAllErrorList.Contains(80)))
                     {
                         File.Copy(lstFile, Path.Combine(exportPath, Path.GetFileName(lstFile)), true);
                     }
@@ -886,9 +888,10 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
             switch (fileDialogOperation.Action)
             {
                 case FileDialogButton.Ok:
-                    // OK on an existing-file prompt means overwrite. The copy is repeated here,
-                    // and ExportOperation switches to the overwriting copy because ErrorCode is
-                    // still 80 and Action is Ok.
+                case FileDialogButton.OkToAll:
+                    // OK (or OK to All) on an existing-file prompt means overwrite, this file
+                    // included. The copy is repeated here, and ExportOperation switches to the
+                    // overwriting copy because ErrorCode is still 80 and Action is Ok or OkToAll.
                     if (fileDialogOperation.ErrorCode == 80)
                     {
                         ExportOperation(fileDialogOperation.File, exportPath, fileDialogOperation);
@@ -927,8 +930,6 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
                         }
                     }
 
-                    break;
-                case FileDialogButton.OkToAll:
                     break;
                 case FileDialogButton.No:
                     break;

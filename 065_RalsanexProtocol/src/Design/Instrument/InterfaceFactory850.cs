@@ -1130,7 +1130,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         public override IBaseObject GetSimplifiedTestSetupResult(FilterTestNumber testNumber)
         {
             return GetInstanceForSingleIndex(typeof(ISimplifiedTestSetupResult),
-                typeof(ISimplifiedTestSetupResult),
+                typeof(Ralsanex.Protocol.TestManager.Instrument.SimplifiedTestSetupResult),
                 m_filterer.FilterForTestNumber, testNumber) as IBaseObject;
         }
 

@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Models of the BERT scenario (BertScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
     internal interface IBertScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
-        IBertStartStopModelProvider, ILaserToolBarItemModelProvider, IResetToolBarItemModelProvider, IGlobalInjectionToolBarItemModelProvider, IBertScenarioModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
+        IBertStartStopModelProvider, IReportToolBarItemModelProvider, ILaserToolBarItemModelProvider, IResetToolBarItemModelProvider, IGlobalInjectionToolBarItemModelProvider, IBertScenarioModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
     {
     }
 }

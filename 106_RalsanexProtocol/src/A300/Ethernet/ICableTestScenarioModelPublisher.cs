@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Models of the cable test scenario (CableTestScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
     internal interface ICableTestScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
-        ICableTestStartStopModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
+        ICableTestStartStopModelProvider, IReportToolBarItemModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
     {
     }
 }

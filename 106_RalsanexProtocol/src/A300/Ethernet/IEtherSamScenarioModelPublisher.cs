@@ -8,7 +8,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Models of the EtherSAM scenario (EtherSamScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
     internal interface IEtherSamScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
-        IEtherSamStartStopModelProvider, ILaserToolBarItemModelProvider, IDatacomPortSettingsModelProvider, IEtherSamScenarioModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider, Ralsanex.Protocol.Stream.UI.ISatServiceCopierModelProvider
+        IEtherSamStartStopModelProvider, IReportToolBarItemModelProvider, ILaserToolBarItemModelProvider, IDatacomPortSettingsModelProvider, IEtherSamScenarioModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider, Ralsanex.Protocol.Stream.UI.ISatServiceCopierModelProvider
     {
         ProfilePageModel ProfilePageModelLR { get; }
     }

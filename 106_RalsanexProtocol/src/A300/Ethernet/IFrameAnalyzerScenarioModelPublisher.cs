@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Models of the frame analyzer scenario (FrameAnalyzerScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
     internal interface IFrameAnalyzerScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
-        IFrameAnalyzerStartStopModelProvider, ILaserToolBarItemModelProvider, IResetToolBarItemModelProvider, IFrameAnalyzerScenarioModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
+        IFrameAnalyzerStartStopModelProvider, IReportToolBarItemModelProvider, ILaserToolBarItemModelProvider, IResetToolBarItemModelProvider, IFrameAnalyzerScenarioModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
     {
     }
 }

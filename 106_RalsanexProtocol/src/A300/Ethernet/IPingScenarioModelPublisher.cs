@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Models of the ping scenario (PingScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
     internal interface IPingScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
-        IPingStartStopModelProvider, ILaserToolBarItemModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
+        IPingStartStopModelProvider, IReportToolBarItemModelProvider, ILaserToolBarItemModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
     {
     }
 }

@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Models of the smart loopback scenario (SmartLoopbackScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
     internal interface ISmartLoopbackScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
-        ILaserToolBarItemModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider, ISmartLoopbackScenarioModelProvider
+        Ralsanex.Protocol.Ethernet.Framework.IStartStopModelProvider, ILaserToolBarItemModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider, ISmartLoopbackScenarioModelProvider
     {
     }
 }

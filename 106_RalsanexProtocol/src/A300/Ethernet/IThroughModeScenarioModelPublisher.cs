@@ -7,8 +7,9 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// Models of the through mode scenario (ThroughModeScenarioModelPublisher) that its layout organizer and pages read.
     /// </summary>
     internal interface IThroughModeScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, ISaveLoadToolBarItemModelProvider, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
-        IThroughModeStartStopModelProvider, IThroughModeLaserToolBarItemModelProvider, IResetToolBarItemModelProvider,
-        IThroughModeDatacomElectricalDualPortStatusIndicatorModelProvider, IThroughModeDatacomOpticalDualPortStatusIndicatorModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider
+        IThroughModeStartStopModelProvider, IReportToolBarItemModelProvider, IThroughModeLaserToolBarItemModelProvider, IResetToolBarItemModelProvider,
+        IThroughModeDatacomElectricalDualPortStatusIndicatorModelProvider, IThroughModeDatacomOpticalDualPortStatusIndicatorModelProvider, IQuickPingServiceModelProvider, Ralsanex.Protocol.Ethernet.Framework.IGlobalStatusIndicatorModelProvider, IRemoteDiscoveryToolBarItemModelProvider,
+        IThroughModeScenarioModelProvider
     {
     }
 }

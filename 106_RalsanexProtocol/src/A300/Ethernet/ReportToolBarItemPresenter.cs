@@ -4,7 +4,6 @@ using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.UI;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
-using Ralsanex.Protocol.Application.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
@@ -38,7 +37,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		/// </summary>
 		protected override void OnToolBarItemClick(object sender, EventArgs args)
 		{
-			Ralsanex.Kernos.Framework.Core.Action action = ((Ralsanex.Protocol.Ethernet.Framework.IReportGenerationModelProvider)m_modelProvider).ReportPopUpLauncherAction;
+			Ralsanex.Kernos.Framework.Core.Action action = m_modelProvider.ReportPopUpLauncherAction;
 			Guard.ThrowIfParamNull(action, "action");
 			action.Execute();
 		}

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 									new DbScenarioManagerSelectionUnitInfoCtrlParams(
 										id,
 										LanguageDesign_Ethernet.Design_Ethernet_EthernetThroughMode,
-										UnitType.Scenario,
+										UnitType.ScenarioManager,
                                         Resources.ThroughModeIcon48x48,
 										"EthernetTestApplication",
 										4))

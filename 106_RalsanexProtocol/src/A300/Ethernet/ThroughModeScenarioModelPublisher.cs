@@ -35,7 +35,8 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// property, so consumers must treat every model property as possibly null.
     /// </summary>
     internal sealed class ThroughModeScenarioModelPublisher : CompatibleAppScenarioPresentationModelPublisher,
-        IThroughModeScenarioModelPublisher, IDatacomInterfaceTypeSettingAdaptiveContentModelProvider, IRunningStatusSettingAdaptiveContentModelProvider
+        IThroughModeScenarioModelPublisher, IDatacomInterfaceTypeSettingAdaptiveContentModelProvider, IDatacomPortSettingAdaptiveContentModelProvider, IRunningStatusSettingAdaptiveContentModelProvider,
+        IDatacomGeneralStatusIndicatorModelProvider
     {
         #region Private Attribute
         readonly IQuickPingCreatorTypeFactory m_quickPingCreatorTypeFactory;

@@ -39,6 +39,7 @@ using Ralsanex.Olm.Instrument;
 using ThresholdValue = Ralsanex.Kernos.Threshold.ThresholdValue;
 using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 using Context = Ralsanex.Catalog.Context;
+using File = System.IO.File;
 
 #endregion
 

@@ -49,6 +49,15 @@ namespace Ralsanex.Kernos.UI.Framework
         }
 
         /// <summary>
+        /// A view registered while the workspace is shown (a page an adaptive layout adds) gets its tab.
+        /// </summary>
+        public override void OnAddViewID(ViewID viewID)
+        {
+            base.OnAddViewID(viewID);
+            RefreshTabs();
+        }
+
+        /// <summary>
         /// The first tab of the tab bar.
         /// </summary>
         protected override ViewID GetDefaultViewID()

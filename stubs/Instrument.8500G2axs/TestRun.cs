@@ -1,0 +1,317 @@
+// Part of the 8500G2axs instrument stand-in (see Instrument.cs): the test run of the demo module, whose port is looped
+// back (what it sends it receives, without errors). The test runs from the time the client sets the test's running
+// status until it clears it: its running timer and start time follow the clock, its test condition reads idle, in
+// progress, then completed. Each stream sends at the rate the client sets (SetMaximumRate, in frames or bits per
+// second, a percentage of the port's speed or an interframe gap) frames of its frame size (DataLinkLayerSize; the
+// smallest Ethernet frame, 64 bytes, while none is set); the port's MAC transmit and receive counters count those frames
+// and their bytes over the time run, and its utilization is the streams' share of the port's speed while the test runs.
+// The bit errors the client sends by hand (SendManualError, AmountOfManualErrors at a time) while the test runs are the
+// pattern's bit errors, with their rate among the bits received and the seconds they fell in. While the test runs the statistics report a change each second.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Castle.DynamicProxy;
+using Ralsanex.Protocol.Instrument.Interop;
+
+namespace Instrument8500G2axs
+{
+    public partial class Objects
+    {
+        public Objects()
+        {
+            TestRun.Attach(this);
+        }
+
+        /// <summary>Tells the client's handlers of each statistic the test run counts that it changed.</summary>
+        private void NotifyMeasured()
+        {
+            List<State> states;
+            lock (m_lock)
+                states = m_objects.Where(entry => TestRun.Measured.Contains(Node(entry.Key))).Select(entry => entry.Value).ToList();
+            foreach (State state in states)
+            {
+                List<DeviceObject> views;
+                lock (state.Views)
+                    views = state.Views.Select(view => view.Target as DeviceObject).Where(view => view != null).ToList();
+                foreach (DeviceObject view in views)
+                    view.Changed();
+            }
+        }
+
+        private static string Node(string datapath)
+        {
+            string node = datapath.Substring(datapath.LastIndexOf('/') + 1);
+            int index = node.IndexOf('[');
+            return index >= 0 ? node.Substring(0, index) : node;
+        }
+
+        private static class TestRun
+        {
+            /// <summary>The statistics the test run counts, by their node's name.</summary>
+            internal static readonly HashSet<string> Measured = new HashSet<string> { "TestStatistic", "TestConditionStatistic", "MacStatisticTx", "MacStatisticRx", "PatternStatisticRx" };
+            private const int PreambleAndGap = 20;
+            private const int SmallestFrame = 64;
+            private static readonly ProxyGenerator Generator = new ProxyGenerator();
+            private static readonly object Lock = new object();
+            /// <summary>The streams' settings (their objects' values) that the client gave a rate.</summary>
+            private static readonly List<Dictionary<string, object>> Streams = new List<Dictionary<string, object>>();
+            private static DateTime? s_started;
+            private static DateTime? s_stopped;
+            private static ESpeed s_speed;
+            private static Timer s_ticker;
+            /// <summary>The bit errors sent by hand while the test runs, and the seconds of the run they fell in.</summary>
+            private static long s_bitErrors;
+            private static readonly HashSet<long> ErroredSeconds = new HashSet<long>();
+            internal static Objects Device;
+
+            /// <summary>A new instrument: its test has not run and its streams have no rate.</summary>
+            internal static void Attach(Objects device)
+            {
+                lock (Lock)
+                {
+                    if (s_ticker != null)
+                        s_ticker.Dispose();
+                    s_ticker = null;
+                    s_started = s_stopped = null;
+                    s_speed = ESpeed.Speed10Mbps;
+                    Streams.Clear();
+                    s_bitErrors = 0;
+                    ErroredSeconds.Clear();
+                    Device = device;
+                }
+            }
+
+            /// <summary>Follows what the client sets: the test's running status, the port's speed, a stream's rate.</summary>
+            internal static void Set(Type type, string member, object[] arguments, Dictionary<string, object> values)
+            {
+                object value = arguments[arguments.Length - 1];
+                lock (Lock)
+                {
+                    if (member == "set_RunningStatus" && typeof(ITestInjection).IsAssignableFrom(type))
+                        Run((bool)value);
+                    else if (member == "set_Speed" && value is ESpeed)
+                        s_speed = (ESpeed)value;
+                    else if (member == "SetMaximumRate" && arguments.Length == 2)
+                    {
+                        lock (values)
+                        {
+                            values["MaximumRate.Unit"] = arguments[0];
+                            values["MaximumRate.Value"] = value;
+                        }
+                        if (!Streams.Contains(values))
+                            Streams.Add(values);
+                    }
+                }
+            }
+
+            private static void Run(bool running)
+            {
+                if (running)
+                {
+                    s_started = DateTime.Now;
+                    s_stopped = null;
+                    s_bitErrors = 0;
+                    ErroredSeconds.Clear();
+                    s_ticker = new Timer(state => { Objects device = Device; if (device != null) device.NotifyMeasured(); }, null, 1000, 1000);
+                }
+                else if (s_started != null && s_stopped == null)
+                {
+                    s_stopped = DateTime.Now;
+                    s_ticker.Dispose();
+                    Objects device = Device;
+                    if (device != null)
+                        DeviceThread.Add(device.NotifyMeasured);
+                }
+            }
+
+            /// <summary>What the test run gives for a member the client reads, false for a member it does not count.</summary>
+            internal static bool Measure(Type type, string member, object[] arguments, Dictionary<string, object> values, out object result)
+            {
+                result = null;
+                lock (Lock)
+                {
+                    switch (type.Name + "." + member)
+                    {
+                        case "ITestStatistic.get_RunningTimer":
+                            result = Currency((long)Elapsed().TotalSeconds);
+                            return true;
+                        case "ITestStatistic.get_StartTime":
+                            result = Currency(s_started == null ? 0 : (long)(s_started.Value.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds);
+                            return true;
+                        case "ITestConditionStatistic.get_TestCondition":
+                            result = s_started == null ? ETestCondition.TestConditionIdle : s_stopped == null ? ETestCondition.TestConditionInProgress : ETestCondition.TestConditionCompleted;
+                            return true;
+                        case "IMacStatisticTx.GetCounter":
+                        case "IMacStatisticRx.GetCounter":
+                            result = Counter((EMacCounter)arguments[0]);
+                            return true;
+                        case "IMacStatisticRx.get_Utilization":
+                        case "IMacStatisticTx.get_UtilizationTx":
+                            result = Sending() * 100;
+                            return true;
+                        case "IMacStatisticRx.get_UtilizationInBps":
+                        case "IMacStatisticTx.get_BandwidthTx":
+                            result = Sending() * LineRate();
+                            return true;
+                        case "IPatternInjection.SendManualError":
+                            if (s_started != null && s_stopped == null)
+                            {
+                                object amount;
+                                lock (values)
+                                    values.TryGetValue("AmountOfManualErrors", out amount);
+                                s_bitErrors += amount is int && (int)amount > 0 ? (int)amount : 1;
+                                ErroredSeconds.Add((long)Elapsed().TotalSeconds);
+                            }
+                            return true;
+                        case "IPatternStatisticRx.GetError":
+                            if ((EPatternErrorType)arguments[0] != EPatternErrorType.PatternErrorTypeBitError)
+                                return false;
+                            result = BitErrors();
+                            return true;
+                        case "ITrafficStreamInjection.GetMaximumRate":
+                            result = Rate(values, LineRate() * Rate(values));
+                            return true;
+                        case "ITrafficStreamInjection.GetMemberMaxValue":
+                        case "ITrafficStreamInjection.GetMemberMinValue":
+                            if ((string)arguments[0] != "MaximumRate")
+                                return false;
+                            result = Rate(values, member == "GetMemberMaxValue" ? LineRate() : 0);
+                            return true;
+                    }
+                }
+                return false;
+            }
+
+            /// <summary>The share of the port's speed the streams use while the test runs.</summary>
+            private static double Sending()
+            {
+                return s_started != null && s_stopped == null ? Streams.Sum(stream => Rate(stream)) : 0;
+            }
+
+            private static TimeSpan Elapsed()
+            {
+                return s_started == null ? TimeSpan.Zero : (s_stopped ?? DateTime.Now) - s_started.Value;
+            }
+
+            /// <summary>A count as the instrument gives it: a currency whose four decimals hold the count's last digits.</summary>
+            private static decimal Currency(long count)
+            {
+                return count / 10000m;
+            }
+
+            private static double LineRate()
+            {
+                switch (s_speed)
+                {
+                    case ESpeed.Speed100Mbps: return 100e6;
+                    case ESpeed.Speed1Gbps: return 1e9;
+                    case ESpeed.Speed10Gbps: return 10e9;
+                    case ESpeed.Speed10GbpsWan: return 9.29e9;
+                    default: return 10e6;
+                }
+            }
+
+            private static int FrameSize(Dictionary<string, object> values)
+            {
+                object size;
+                lock (values)
+                    values.TryGetValue("DataLinkLayerSize", out size);
+                return size is int && (int)size >= SmallestFrame ? (int)size : SmallestFrame;
+            }
+
+            /// <summary>A stream's rate, as a share of the port's speed (its bits and the preamble and gap before each frame).</summary>
+            private static double Rate(Dictionary<string, object> values)
+            {
+                object unit, value;
+                lock (values)
+                {
+                    values.TryGetValue("MaximumRate.Unit", out unit);
+                    values.TryGetValue("MaximumRate.Value", out value);
+                }
+                double rate = value is double ? (double)value : 0;
+                double frameBits = (FrameSize(values) + PreambleAndGap) * 8.0;
+                switch (unit is EBandwidthRate ? (EBandwidthRate)unit : EBandwidthRate.BandwidthRatePercent)
+                {
+                    case EBandwidthRate.BandwidthRateFps: return rate * frameBits / LineRate();
+                    case EBandwidthRate.BandwidthRateBps: return rate / LineRate();
+                    case EBandwidthRate.BandwidthRateIfg: return frameBits / ((FrameSize(values) + 8 + rate) * 8.0);
+                    default: return rate / 100;
+                }
+            }
+
+            /// <summary>A rate in each of its units, for a stream sending the given bits per second on the port.</summary>
+            private static IBandwidthRate Rate(Dictionary<string, object> values, double bps)
+            {
+                int frameSize = FrameSize(values);
+                double fps = bps / ((frameSize + PreambleAndGap) * 8.0);
+                Dictionary<string, object> rate = new Dictionary<string, object>
+                {
+                    { "get_Bps", bps }, { "get_Fps", fps }, { "get_Percent", bps / LineRate() * 100 },
+                    { "get_Ifg", fps > 0 ? LineRate() / 8 / fps - frameSize - 8 : 0.0 },
+                };
+                return (IBandwidthRate)Generator.CreateInterfaceProxyWithoutTarget(typeof(ComBandwidthRate), new Answers(rate));
+            }
+
+            /// <summary>The frames the streams sent (and the looped-back port received) in the time run, by a MAC counter.</summary>
+            private static ICounter Counter(EMacCounter counter)
+            {
+                double seconds = Elapsed().TotalSeconds;
+                double frames = 0, octets = 0, lastSecondFrames = 0, lastSecondOctets = 0;
+                foreach (Dictionary<string, object> stream in Streams)
+                {
+                    double fps = LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0);
+                    frames += Math.Floor(fps * seconds);
+                    octets += Math.Floor(fps * seconds) * FrameSize(stream);
+                    if (s_stopped == null && s_started != null)
+                    {
+                        lastSecondFrames += Math.Floor(fps);
+                        lastSecondOctets += Math.Floor(fps) * FrameSize(stream);
+                    }
+                }
+                bool bytes = counter == EMacCounter.MacCounterOctetsTotal || counter == EMacCounter.MacCounterOctetsTotalOk;
+                bool sent = bytes || counter == EMacCounter.MacCounterFramesTotal || counter == EMacCounter.MacCounterFramesTotalOk || counter == EMacCounter.MacCounterUnicastFrames;
+                Dictionary<string, object> count = new Dictionary<string, object>
+                {
+                    { "get_TotalCount", Currency(sent ? (long)(bytes ? octets : frames) : 0) },
+                    { "get_LastSecondCount", Currency(sent ? (long)(bytes ? lastSecondOctets : lastSecondFrames) : 0) },
+                };
+                return (ICounter)Generator.CreateInterfaceProxyWithoutTarget(typeof(ICounter), new Answers(count));
+            }
+
+            /// <summary>The bit errors the pattern received: those sent by hand, their rate among the bits received.</summary>
+            private static IError BitErrors()
+            {
+                double seconds = Elapsed().TotalSeconds, bits = 0;
+                foreach (Dictionary<string, object> stream in Streams)
+                    bits += Math.Floor(LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * seconds) * FrameSize(stream) * 8;
+                Dictionary<string, object> error = new Dictionary<string, object>
+                {
+                    { "get_Count", Currency(s_bitErrors) }, { "get_Rate", bits > 0 ? s_bitErrors / bits : 0.0 },
+                    { "get_ErroredSeconds", ErroredSeconds.Count },
+                };
+                return (IError)Generator.CreateInterfaceProxyWithoutTarget(typeof(ComError), new Answers(error));
+            }
+
+            /// <summary>A value's members, read from the values given.</summary>
+            private sealed class Answers : IInterceptor
+            {
+                private readonly Dictionary<string, object> m_answers;
+
+                internal Answers(Dictionary<string, object> answers)
+                {
+                    m_answers = answers;
+                }
+
+                public void Intercept(IInvocation invocation)
+                {
+                    object answer;
+                    if (m_answers.TryGetValue(invocation.Method.Name, out answer))
+                        invocation.ReturnValue = answer;
+                    else if (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void))
+                        invocation.ReturnValue = Activator.CreateInstance(invocation.Method.ReturnType);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,89 @@
+// Part of the 8500G2axs instrument stand-in (see Instrument.cs): the expert mode's verdicts. While the client has the
+// expert mode's analyzer on (IExpertModeInjection.AnalyzerStatus) and once the test has run (TestRun.cs), the device
+// compares each threshold the client set (a threshold injection's SetThresholdValue) with what it counts for that
+// member: its looped-back port counts no errors, so each count is zero. A threshold statistic reports each threshold as
+// crossed or not (GetThresholdCrossingIndication), and the test's verdict (IExpertModeStatistic.GlobalVerdict) fails
+// when one is crossed and passes otherwise; before that, or with the analyzer off, there is no verdict and its member
+// state reads unapplicable.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Ralsanex.Protocol.Instrument.Interop;
+
+namespace Instrument8500G2axs
+{
+    public partial class Objects
+    {
+        private static class Verdicts
+        {
+            static Verdicts()
+            {
+                // The test's verdict reports a change each second of the run, as its counts do.
+                lock (TestRun.Measured)
+                    TestRun.Measured.Add("ExpertModeStatistic");
+            }
+
+            /// <summary>What the expert mode gives for a member the client reads, false for another member.</summary>
+            internal static bool Evaluate(Type type, string member, object[] arguments, out object result)
+            {
+                result = null;
+                bool statistic = typeof(IExpertModeStatistic).IsAssignableFrom(type);
+                if (statistic && member == "get_GlobalVerdict")
+                    result = !Evaluated() ? EVerdict.VerdictNone : Thresholds().Any(Crossed) ? EVerdict.VerdictFail : EVerdict.VerdictPass;
+                else if (statistic && member == "GetMemberState" && (string)arguments[0] == "GlobalVerdict")
+                    result = Evaluated() ? EObjectState.ObjectStateReadOnly : EObjectState.ObjectStateUnapplicable;
+                else if (member == "GetThresholdCrossingIndication")
+                    result = !Evaluated() ? ECrossingIndication.CrossingIndicationNone
+                        : Thresholds().Where(threshold => threshold.Key == (string)arguments[0]).Any(Crossed) ? ECrossingIndication.CrossingIndicationCrossed : ECrossingIndication.CrossingIndicationNotCrossed;
+                return result != null;
+            }
+
+            /// <summary>Whether the analyzer is on and the test has run.</summary>
+            private static bool Evaluated()
+            {
+                object condition;
+                TestRun.Measure(typeof(ITestConditionStatistic), "get_TestCondition", new object[0], null, out condition);
+                return !ETestCondition.TestConditionIdle.Equals(condition) && Values("ExpertModeInjection").Any(values => true.Equals(Value(values, "AnalyzerStatus")));
+            }
+
+            /// <summary>The thresholds the client set, by their member's name.</summary>
+            private static IEnumerable<KeyValuePair<string, double>> Thresholds()
+            {
+                const string prefix = "GetThresholdValue[";
+                foreach (Dictionary<string, object> values in Values(null))
+                    foreach (KeyValuePair<string, object> value in Snapshot(values).Where(value => value.Key.StartsWith(prefix, StringComparison.Ordinal) && value.Value is double))
+                        yield return new KeyValuePair<string, double>(value.Key.Substring(prefix.Length, value.Key.Length - prefix.Length - 1), (double)value.Value);
+            }
+
+            /// <summary>Whether what the device counts for a threshold's member (no errors) is above the threshold.</summary>
+            private static bool Crossed(KeyValuePair<string, double> threshold)
+            {
+                const double counted = 0;
+                return counted > threshold.Value;
+            }
+
+            /// <summary>The values of the device's objects of a node (all of them for none).</summary>
+            private static List<Dictionary<string, object>> Values(string node)
+            {
+                Objects device = TestRun.Device;
+                if (device == null)
+                    return new List<Dictionary<string, object>>();
+                lock (device.m_lock)
+                    return device.m_objects.Where(entry => node == null || Node(entry.Key) == node).Select(entry => entry.Value.Values).ToList();
+            }
+
+            private static object Value(Dictionary<string, object> values, string key)
+            {
+                object value;
+                lock (values)
+                    return values.TryGetValue(key, out value) ? value : null;
+            }
+
+            private static List<KeyValuePair<string, object>> Snapshot(Dictionary<string, object> values)
+            {
+                lock (values)
+                    return values.ToList();
+            }
+        }
+    }
+}

@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Castle.DynamicProxy;
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Client.Framework;
+using Ralsanex.Protocol.Client.Framework.Types;
+using Ralsanex.Protocol.Design.Instrument;
+using Ralsanex.Protocol.Ethernet.Framework;
+using Ralsanex.Protocol.EtherSam.Presentation;
+using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Rsc.Instrument;
+using Ralsanex.Protocol.TestCaseHandler.Instrument;
+using Ralsanex.Protocol.TestManager.Instrument.Ethernet;
+using Xunit;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// 106: the Ethernet test applications' pages, connected to 065's Instrument850 in demo mode on the 8500G2axs
+    /// instrument stand-in, as choosing a test application connects them.
+    /// </summary>
+    public class EthernetTestApplicationsTests
+    {
+        static EthernetTestApplicationsTests()
+        {
+            Environment.SetEnvironmentVariable("OLE32_MANIFESTS", Path.Combine(Path.GetDirectoryName(typeof(EthernetTestApplicationsTests).Assembly.Location), "Instrument.8500G2axs.manifest"));
+        }
+
+        /// <summary>The parts the datacom director hands a processor: each member answers what the function gives.</summary>
+        private sealed class Part : IInterceptor
+        {
+            private readonly Func<IInvocation, object> m_answer;
+
+            private Part(Func<IInvocation, object> answer)
+            {
+                m_answer = answer;
+            }
+
+            internal static T Of<T>(Func<IInvocation, object> answer = null) where T : class
+            {
+                return new ProxyGenerator().CreateInterfaceProxyWithoutTarget<T>(new Part(answer ?? (invocation => null)));
+            }
+
+            public void Intercept(IInvocation invocation)
+            {
+                object value = m_answer(invocation);
+                invocation.ReturnValue = value ?? (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void) ? Activator.CreateInstance(invocation.Method.ReturnType) : null);
+            }
+        }
+
+        /// <summary>
+        /// Ping (a tool): once the instrument holds the tools with ping selected, 112's activation processor finds the
+        /// scenario mounted for that configuration and activates it.
+        /// </summary>
+        [Fact]
+        public void Ping_IsActivatedWhenTheInstrumentHoldsTheToolsWithPingSelected()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeTools;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).ToolSelection = EToolSelection.TestToolSelectionPing;
+                var ping = new OrganizationID(null, "Ping");
+                var activated = new List<OrganizationID>();
+                var processor = new DbProtocolInstrumentScenarioActivationProcessor(
+                    Part.Of<IModelDistributionManagerFactory>(invocation => Part.Of<IModelDistributionManager>()), Part.Of<IUserInputBlocker>(), Part.Of<IInvokable>());
+                processor.ConnectModels(Part.Of<IProtocolInstrumentScenarioActivationProcessorDependenciesProvider>(invocation =>
+                {
+                    switch (invocation.Method.Name)
+                    {
+                        case "get_SimplifiedConfigurationModel": return SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                        case "get_TestInjectionModel": return TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                        case "get_TestStateModel": return TestState.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                        case "get_DirConfigLoadOperationMgrProcessor": return Part.Of<IDbDirectorConfigurationLoadOperationManagerProcessor>();
+                        case "get_MountedScenarioFinderProcessor":
+                            return Part.Of<IDbMountedScenarioFinderProcessor>(find =>
+                            {
+                                var configuration = (IApplicationTypeScenarioConfiguration)find.Arguments[0];
+                                return configuration.ApplicationType == EApplicationType.ApplicationTypeTools && configuration.ToolSelection == EToolSelection.TestToolSelectionPing ? ping : null;
+                            });
+                    }
+                    return null;
+                }));
+
+                ((IScenarioActivationModel)processor).EnableActivation(Part.Of<IScenarioActivationController>(invocation =>
+                {
+                    if (invocation.Method.Name == "ActivateScenario" && invocation.Arguments[0] != null)
+                        activated.Add((OrganizationID)invocation.Arguments[0]);
+                    return null;
+                }));
+
+                Assert.Equal(new[] { ping }, activated);
+            }
+        }
+
+        /// <summary>
+        /// Each test application's Start/Stop button (Smart Loopback's too): the model its presenter asks the scenario's
+        /// container for is one its scenario's model publisher provides.
+        /// </summary>
+        [Fact]
+        public void EachStartStopPresentersModelIsProvidedByItsScenariosModelPublisher()
+        {
+            Type[] types = typeof(EtheSamServicesTestResultSummaryInterfaceLoader).Assembly.GetTypes();
+            var presenters = types.Where(type => type.Name.EndsWith("StartStopPresenter", StringComparison.Ordinal) && type.Namespace == "Ralsanex.Protocol.A300.Ethernet").ToList();
+
+            Assert.Equal(9, presenters.Count);
+            foreach (Type presenter in presenters)
+            {
+                string application = presenter.Name.Substring(0, presenter.Name.Length - "StartStopPresenter".Length);
+                Type publisher = types.Single(type => string.Equals(type.Name, application + "ScenarioModelPublisher", StringComparison.OrdinalIgnoreCase));
+                Type model = presenter.GetConstructors().Single().GetParameters().Select(parameter => parameter.ParameterType).Single(type => type.Name.EndsWith("StartStopModelProvider", StringComparison.Ordinal));
+                Assert.True(model.IsAssignableFrom(publisher), application + ": " + model.Name);
+            }
+        }
+
+        /// <summary>
+        /// The Test applications page lists the units of the scenario manager level (through mode too): each test
+        /// application's scenario manager installs its selection info as a scenario manager.
+        /// </summary>
+        [Fact]
+        public void EachTestApplicationIsListedAsAScenarioManager()
+        {
+            var installers = typeof(EtheSamServicesTestResultSummaryInterfaceLoader).Assembly.GetTypes()
+                .Where(type => !type.IsAbstract && typeof(CompatibilityAppScenarioManagerInstaller).IsAssignableFrom(type)).ToList();
+
+            Assert.Equal(9, installers.Count);
+            foreach (Type installer in installers)
+            {
+                var workContext = new Ralsanex.Protocol.CastleWindsorIntegration.WindsorWorkContext(new Ralsanex.Protocol.CastleWindsorIntegration.WindsorWorkContextFactory());
+                installer.GetMethod("OnInstallSelectionUnitInfoCtrlParams", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(Activator.CreateInstance(installer, true), new object[] { workContext, new OrganizationID(null, installer.Name) });
+
+                Assert.Equal(UnitType.ScenarioManager, Ralsanex.Kernos.Framework.Core.WorkContextExtensions.Container(workContext).Resolve<IDbScenarioManagerSelectionUnitInfoCtrlParams>().UnitType);
+            }
+        }
+
+        /// <summary>
+        /// Expert mode (BERT's pass/fail verdict): with the analyzer on, the test's verdict is given once the test runs and
+        /// passes, no threshold being crossed; 106's expert mode page model reads it as a pass.
+        /// </summary>
+        [Fact]
+        public void ExpertMode_GivesAPassVerdictOnceTheTestRunsWithTheAnalyzerOn()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var expertMode = new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel), 1),
+                    new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeInterfaceLoader());
+                expertMode.Invokable = Part.Of<IInvokable>();
+                expertMode.Initialize();
+                expertMode.Connect(instrument);
+                expertMode.ExpertModeStatusTyped.Value = true;
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.NONE, expertMode.ExpertModeVerdictTyped.Value);
+
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.PASS, expertMode.ExpertModeVerdictTyped.Value);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+            }
+        }
+
+        /// <summary>
+        /// EtherSAM: its activation connects the services result summary of port 2 (the service test's stream controller
+        /// overview), and its Global page selects the remote capability among those the instrument offers.
+        /// </summary>
+        [Fact]
+        public void EtherSam_ConnectsPort2sResultSummary_AndOffersTheRemoteCapabilities()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var summary = new EtheSamServicesTestResultSummaryInterfaceLoader(FilterPortNumber.PortNumber2, true);
+
+                summary.GetInterfaces(instrument);
+
+                Assert.NotNull(summary.StreamControllerOverviewStatisticRxInstance);
+                Assert.Contains((int)ERemoteCapabilityType.ERemoteCapabilityTypeNone, RscViewConfiguration.GetInstance(instrument).GetAvailableRemoteCapability().Cast<int>());
+            }
+        }
+    }
+}

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Ralsanex.Kernos.Instrument;
+using Ralsanex.Kernos.Platform.Detection;
+using Ralsanex.Product81x880.Instrument;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery;
+using Ralsanex.Protocol.Instrument.TFClockSyncTypes;
+using Ralsanex.Protocol.Instrument.TFPatternTypes;
+using Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes;
+using Ralsanex.Protocol.ModuleDetection81x880;
+using Xunit;
+using IProtocolInstrument = Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument.IProtocolInstrument;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// The SONET/SDH BERT's settings on the demo FTB-810 instrument (109 on the 8100G3 stand-in), as the Clock and
+    /// Signal pages set them: the clock feature's (039) clock-in interface and the pattern feature's (054) user pattern.
+    /// </summary>
+    [Collection("DemoOptionStores")]
+    public class TelecomSettingsTests
+    {
+        private const string Registration = "Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert.template.xml";
+
+        private static void OnTheInstrument(Action<ICtrlTestPortal, ITTSonetSdhBertSetupCtrl> job)
+        {
+            string registration = Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, Registration);
+            File.Copy(Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, "..", "..", "..", "..", "..",
+                "086_RalsanexProtocolInstrumentTTSone", Registration), registration, true);
+            var manifest = (ModuleManifest)new ModuleIdentifier81x880(ModuleIdentifier81x880.Ftb810ModelName).IdentifyDemo();
+            try
+            {
+                using (var instrument = new InstrumentDotNet81x880(null, manifest, true, false))
+                {
+                    InstrumentFrameworkTests.WaitFor(() => instrument.State == State.Operational);
+                    ICtrlTestPortal portal = ((IProtocolInstrument)instrument).CtrlTestPortal;
+                    job(portal, ((ICtrlTestPortalSetup)portal).GetCurrentTestTemplateTyped<ITTSonetSdhBertSetupCtrl>());
+                }
+            }
+            finally
+            {
+                File.Delete(registration);
+            }
+        }
+
+        private static Func<T> Receive<T>(ICtrlTestPortal portal, IDbObjectID id) where T : class
+        {
+            var receiver = new InstrumentFrameworkTests.Receiver();
+            ObjectShipmentAccountID account = portal.ObjectShipmentManager.OpenAccount(ObjectShipmentConfiguration.InstantDelivery, receiver);
+            portal.ObjectShipmentManager.AddObjectsToShipment(account, new List<IDbObjectID> { id });
+            InstrumentFrameworkTests.WaitFor(() => receiver.Get<T>(id) != null);
+            return () => receiver.Get<T>(id);
+        }
+
+        [Fact]
+        public void TheClockInInterfaceIsOfferedAndSetOnTheInstrument()
+        {
+            OnTheInstrument((portal, template) =>
+            {
+                ITAExternalTimingRx clockIn = template.TAExternalTimingRx;
+                Func<IDbExternalTimingConfigurationRx> configuration = Receive<IDbExternalTimingConfigurationRx>(portal, clockIn.ConfigurationID);
+                Assert.Equal(DataState.Editable, configuration().InterfaceType.State);
+                Assert.Contains(ClockInterfaceType.Ds1, configuration().InterfaceType.AvailableList);
+
+                clockIn.ConfigurationOperation.InterfaceType = ClockInterfaceType.Ds1;
+                InstrumentFrameworkTests.WaitFor(() => configuration().InterfaceType.Value == ClockInterfaceType.Ds1);
+            });
+        }
+
+        [Fact]
+        public void TheUserPatternTakesAFourByteValueOnTheInstrument()
+        {
+            OnTheInstrument((portal, template) =>
+            {
+                ITAPatternTx pattern = template.Tx.Pattern.TA;
+                Func<IDbPatternConfigurationTx> configuration = Receive<IDbPatternConfigurationTx>(portal, pattern.ConfigurationID);
+                Assert.Equal(uint.MaxValue, configuration().CurrentUserPatternValue.Max);
+
+                pattern.ConfigurationOperation.CurrentUserPatternValue = 0x12AB0000;
+                InstrumentFrameworkTests.WaitFor(() => configuration().CurrentUserPatternValue.Value == 0x12AB0000);
+            });
+        }
+    }
+}
