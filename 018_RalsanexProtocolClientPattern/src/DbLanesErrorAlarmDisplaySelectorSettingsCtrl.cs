@@ -19,20 +19,20 @@ namespace Ralsanex.Protocol.Client.Pattern
         #region Overrides of DbObjectController<IDbLanesErrorAlarmDisplaySelectorSettings,DbLanesErrorAlarmDisplaySelectorSettings>
 
         /// <summary>
-        /// Each of the three selectors offers the same colours, Green, Yellow and Red, and is
+        /// Each of the three selectors offers the same values, seconds, count and rate, and is
         /// marked secured so it counts as holding valid data from the start.
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.BitErrorSelector.AvailableList.Add(ErrorAlarmDisplaySelector.Green);
-            Model.BitErrorSelector.AvailableList.Add(ErrorAlarmDisplaySelector.Yellow);
-            Model.BitErrorSelector.AvailableList.Add(ErrorAlarmDisplaySelector.Red);
-            Model.Mismatch0Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Green);
-            Model.Mismatch0Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Yellow);
-            Model.Mismatch0Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Red);
-            Model.Mismatch1Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Green);
-            Model.Mismatch1Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Yellow);
-            Model.Mismatch1Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Red);
+            Model.BitErrorSelector.AvailableList.Add(ErrorAlarmDisplaySelector.seconds);
+            Model.BitErrorSelector.AvailableList.Add(ErrorAlarmDisplaySelector.Count);
+            Model.BitErrorSelector.AvailableList.Add(ErrorAlarmDisplaySelector.Rate);
+            Model.Mismatch0Selector.AvailableList.Add(ErrorAlarmDisplaySelector.seconds);
+            Model.Mismatch0Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Count);
+            Model.Mismatch0Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Rate);
+            Model.Mismatch1Selector.AvailableList.Add(ErrorAlarmDisplaySelector.seconds);
+            Model.Mismatch1Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Count);
+            Model.Mismatch1Selector.AvailableList.Add(ErrorAlarmDisplaySelector.Rate);
 
             // The state is set after the lists are filled, so each selector is marked secured only
             // once its choices exist.

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // The publisher is bound to this installer's organization ID so it serves only this
             // feature's instance.
-            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<PatternPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Protocol)
+            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<PatternPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Report)
                                                                         .DependsOn(Property.ForKey<OrganizationID>().Eq(base.Id)));
         }
 

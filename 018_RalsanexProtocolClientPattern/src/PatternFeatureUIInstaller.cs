@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // The publisher and layout organizer each receive this installer's Id as their
             // OrganizationID, which ties them to the same organization.
-            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<PatternPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Unit1)
+            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<PatternPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI)
                 .DependsOn(Property.ForKey<Client.Framework.Types.OrganizationID>().Eq(this.Id)));
         }
 

@@ -319,7 +319,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             // with no mode active.
             switch (m_selectorFinder[patterErrorType].Selector)
             {
-                case ErrorAlarmDisplaySelector.Second:
+                case ErrorAlarmDisplaySelector.seconds:
                     errorAlarmErrorPresenter.EnableSecondsManagement(new ValueTranslatorDecimal());
                     break;
 

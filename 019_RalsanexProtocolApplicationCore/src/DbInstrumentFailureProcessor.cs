@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Application.Core
             if (failureReason.Equals(InstrumentFailureReason.AutoShutoffViaHighTemperature))
             {
                 MessageBox.ShowWithKeypadNavigation(Properties.LanguageResources.HighTemperatureMessage, Properties.LanguageResources.HighTemperatureTitle,
-                                                    MessageBoxButtons.Ok, MessageBoxIcon.Error);
+                                                    MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // Runs after the modal message box returns, so the user sees the warning before the

@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Application.Core
             {
                 // Open message boxes are closed first so this error is the only one shown.
                 MessageBox.CloseAll();
-                MessageBox.ShowWithKeypadNavigation(LanguageResources.FileNotFound, LanguageResources.CannotOpenFile, MessageBoxButtons.Ok, MessageBoxIcon.Error);
+                MessageBox.ShowWithKeypadNavigation(LanguageResources.FileNotFound, LanguageResources.CannotOpenFile, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.Application.Core
             {
                 Guard.Warn(ex);
                 MessageBox.CloseAll();
-                MessageBox.ShowWithKeypadNavigation(LanguageResources.ErrorWhileGettingFile, LanguageResources.ErrorOccurredTitle, MessageBoxButtons.Ok, MessageBoxIcon.Error);
+                MessageBox.ShowWithKeypadNavigation(LanguageResources.ErrorWhileGettingFile, LanguageResources.ErrorOccurredTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             
             // Returns an empty array when nothing matched.

@@ -19,10 +19,5 @@ namespace Ralsanex.Protocol.Application.Core
     /// Display Rate.
     /// </summary>
     Rate,
-    // The names 018's lane summary uses: Second, and the three selectors it offers in order (seconds, count, rate).
-    Second = seconds,
-    Green = seconds,
-    Yellow = Count,
-    Red = Rate
   }
 }

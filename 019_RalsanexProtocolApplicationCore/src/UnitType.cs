@@ -24,16 +24,7 @@ namespace Ralsanex.Protocol.Application.Core
 
 
 
-		Scenario = 4,
-
-
-
-		// The shell's selection unit (ApplicationShellInstaller) names it Local.
-		Local = Shell,
-
-		// 112's Ethernet scenario installer and availability processor name the scenario and scenario manager units so.
-		Kernos = Scenario,
-		Ethernet = ScenarioManager
+		Scenario = 4
 
 	}
 

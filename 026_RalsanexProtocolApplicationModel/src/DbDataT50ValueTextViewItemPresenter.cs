@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                         // indicate to user that there was an error
                         textInputValidationArgs.IsValid = false;
 
-                        MessageBox.ShowWithKeypadNavigation(LanguageResources.InvalidValueWasEntered, LanguageResources.Error, LanguageResources.InvalidValue, MessageBoxButtons.Ok, MessageBoxIcon.Error);
+                        MessageBox.ShowWithKeypadNavigation(LanguageResources.InvalidValueWasEntered, LanguageResources.Error, LanguageResources.InvalidValue, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                 }

@@ -12,10 +12,6 @@ namespace Ralsanex.Protocol.Instrument.Interop
         AlarmStateInactive = 0,
         AlarmStateAbsent = 1,
         AlarmStatePresent = 2,
-        AlarmStateMasked = 3,
-        // 112's global status indicator: an alarm (or its history) set, cleared, or not evaluated.
-        OffOn = AlarmStatePresent,
-        Off = AlarmStateAbsent,
-        NotPresent = AlarmStateInactive
+        AlarmStateMasked = 3
     }
 }

@@ -13,9 +13,6 @@ namespace Ralsanex.Protocol.Instrument.Interop
     {
         IpVersionV4 = 0,
 
-        IpVersionV6 = 1,
-
-        // 112's start/stop presenter.
-        V4 = IpVersionV4
+        IpVersionV6 = 1
     }
 }

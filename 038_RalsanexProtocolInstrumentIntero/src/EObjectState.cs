@@ -17,17 +17,6 @@ namespace Ralsanex.Protocol.Instrument.Interop
 
         ObjectStateEditable = 3,
 
-        ObjectStatePending = 4,
-
-        // The names 112's Ethernet presenters compare object and member states with: complete data is read-only, partial
-        // or stale data pending, a start or stop event that can be sent editable, an absent module unsupported.
-        OkComplete = ObjectStateReadOnly,
-        OkPartial = ObjectStatePending,
-        Stale = ObjectStatePending,
-        NoCard = ObjectStateUnapplicable,
-        NotPresent = ObjectStateUnsupported,
-        Available = ObjectStateEditable,
-        NotAvailable = ObjectStateUnapplicable,
-        ReadError = ObjectStateReadOnly
+        ObjectStatePending = 4
     }
 }

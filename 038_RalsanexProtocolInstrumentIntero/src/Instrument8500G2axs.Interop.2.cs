@@ -378,10 +378,6 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ERemoteConnectionTypeDualTestSetRFC2544,
         
         ERemoteConnectionTypeDualTestSetSat,
-
-        // 112's criteria monitor and mounting processor: no remote connection type.
-        NonSpecific = ERemoteConnectionTypeNone,
-        eUnknown = ERemoteConnectionTypeNone,
     }
     
     [System.Runtime.InteropServices.GuidAttribute("03D734B4-A923-452A-9650-2042DDDBD851")]
@@ -725,12 +721,6 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ETestState_ControllerBlockSlotChange,
         ETestState_AfterControllerBlockSlotChange,
         ETestState_Next1StRateChange,
-
-        // 112's names: monitoring stopped, a test case loading (load, restore default or roll back) and the instrument
-        // free again once monitoring is stopped.
-        MonitoringStopped = TestStateMonitoringStopped,
-        StateSynchronizeTestContexts = TestStateLoadingFromFile,
-        StateFreeRunning = TestStateMonitoringStopped,
     }
     
     /// <summary>

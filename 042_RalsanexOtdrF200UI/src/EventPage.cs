@@ -374,7 +374,7 @@ namespace Ralsanex.Otdr.F200.UI
                         {
                             ListViewSubItemOwnerDraw subItem = new ListViewSubItemOwnerDraw();
                             subItem.Text = cellItem.Text;
-                            if (cellItem.Status == MeasureState.Error)
+                            if (cellItem.Status == MeasureState.Fail)
                             {
                                 subItem.BackColor = Color.Red;
                                 subItem.ForeColor = Color.White;

@@ -58,7 +58,7 @@ namespace Ralsanex.Otdr.F200.UI
                 = this.mainContext.Services.GetService<IPrimaryApplicationWorkspaceService>();
 
 			primaryWorkspaceService.WorkspaceRegistration.Add(
-				new TabWorkspaceBuilder(this.eventTabViewId, true, true, TabBarPosition.Top, TabBarStyle.Framed, null,
+				new TabWorkspaceBuilder(this.eventTabViewId, true, true, TabBarPosition.Top, TabBarStyle.Normal, null,
 				BorderStyle.FixedSingle, primaryWorkspaceService.ZoneActivationManager, 4), new ZoneViewInfo("EventWorkZone"), this.parentViewId);
 
             this.eventViewId = new ViewID(typeof(EventPage), new ViewContext("eventPageViewId"));

@@ -89,7 +89,7 @@ namespace Ralsanex.Otdr.F200.UI
             // The tab workspace must be registered before the pages, because both pages name
             // graphicTabViewId as their parent.
             windowManager.WorkspaceRegistration.Add(
-                    new TabWorkspaceBuilder(this.graphicTabViewId, true, true, TabBarPosition.Top, TabBarStyle.Office2003, null, BorderStyle.FixedSingle, windowManager.ZoneActivationManager, 2),
+                    new TabWorkspaceBuilder(this.graphicTabViewId, true, true, TabBarPosition.Top, TabBarStyle.Microsoft, null, BorderStyle.FixedSingle, windowManager.ZoneActivationManager, 2),
                     new ZoneViewInfo("GraphicWorkZone"),
                     this.parentViewId);
 

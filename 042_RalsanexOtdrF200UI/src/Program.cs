@@ -28,7 +28,7 @@ namespace Ralsanex.Otdr.F200.UI
 
 			// The main form is sized to the whole primary screen and opened maximized.
 			ManualMainFormConfiguration mainFormConfiguration = new ManualMainFormConfiguration (new Size (Screen.PrimaryScreen.Bounds.Size.Width, Screen.PrimaryScreen.Bounds.Size.Height), FormWindowState.Maximized,
-				MainFormTitleBarStyle.AutoHideButtonMaximizeEnabled, MainFormStatusBarStyle.Visible);
+				MainFormTitleBarStyle.Default, MainFormStatusBarStyle.Full);
 
 			ApplicationInfo applicationInfo = new ApplicationInfo ();
 

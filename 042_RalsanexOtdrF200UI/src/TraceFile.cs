@@ -91,9 +91,9 @@ namespace Ralsanex.Otdr.F200.UI
                 MeasureState status = MeasureState.Normal;
                 foreach (TraceFileInfo info in infos)
                 {
-                    if (info.ThresholdStatus == MeasureState.Error)
+                    if (info.ThresholdStatus == MeasureState.Fail)
                     {
-                        return MeasureState.Error;
+                        return MeasureState.Fail;
                     }
                     else if (info.ThresholdStatus == MeasureState.Warning)
                     {

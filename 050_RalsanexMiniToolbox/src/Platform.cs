@@ -142,10 +142,10 @@ namespace Ralsanex.MiniToolbox
             InitialMainFormWindowState = FormWindowState.Normal;
 
             // Titlebar appears maximized and display the Maximize button
-            TitleBarStyle = MainFormTitleBarStyle.ShowButtonDisplayMaximizeButton;
+            TitleBarStyle = MainFormTitleBarStyle.Default;
 
             // Show Macimize and Restore buttons
-            StatusBarStyle = MainFormStatusBarStyle.ShowMaximizeAndRestoreButtons;
+            StatusBarStyle = MainFormStatusBarStyle.Full;
         }
     }
 }

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 return new List<IUnitPresentationSupportProviderDescriptor>
                 {
                     new UnitPresentationSupportProviderDescriptor<IFtb1UIUnitPresentationSupportProvider>
-                        (Scenario + ApplicationCoreUnitPresentationFamily.Ftb1UI, m_ftb1UIInstaller,
+                        (Scenario + ApplicationCoreUnitPresentationFamily.UI, m_ftb1UIInstaller,
                          new PatternFeatureUIInstaller(),
                          new ConnectorTxRxFeatureUIInstaller(),
                          new DsnPdhFeatureUIInstaller(),
@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                          new ClockSyncFeatureUIInstaller(),
                          new TestCaseHandlerFeatureUIInstaller()),
                     new UnitPresentationSupportProviderDescriptor<IFtb1ReportUnitPresentationSupportProvider>
-                        (Telecom.LanguageID.SonetBertInterfaceDecoupledId + ApplicationCoreUnitPresentationFamily.Ftb1Report,
+                        (Telecom.LanguageID.SonetBertInterfaceDecoupledId + ApplicationCoreUnitPresentationFamily.Report,
                          m_ftb1ReportInstaller,
                          new SonetSdhFeatureReportInstaller(),
                          new DsnPdhFeatureReportInstaller(),

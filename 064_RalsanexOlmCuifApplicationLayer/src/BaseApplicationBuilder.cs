@@ -172,7 +172,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         {
             int startButtonHeight = -2;
             ISideBarService sideBarService = workContext.Services.GetService<ISideBarService>(ApplicationServices.SideBarService);
-            sideBarService.EnableStartButton(startButtonHeight, StartButtonSize.Normal, StartButtonStyle.TextAndImageLeft, StartButtonTransitionMode.None);
+            sideBarService.EnableStartButton(startButtonHeight, StartButtonSize.Large, StartButtonStyle.Single, StartButtonTransitionMode.ManualTansition);
         }
 
         /// <summary>
@@ -356,7 +356,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             primaryAppWorkspace.ZoneActivationManager.Enabled = true;
             primaryAppWorkspace.ZoneActivationManager.ActivateFirstZone();
             ViewID upperWorkspaceId = new ViewID(typeof(TabWorkspace), 1);
-            TabWorkspaceBuilder tabWorkspaceBuilder = new TabWorkspaceBuilder(upperWorkspaceId, false, false, 0, Kernos.UI.Framework.Controls.TabBarStyle.Plain,
+            TabWorkspaceBuilder tabWorkspaceBuilder = new TabWorkspaceBuilder(upperWorkspaceId, false, false, 0, Kernos.UI.Framework.Controls.TabBarStyle.Normal,
                                                                                null, BorderStyle.FixedSingle, primaryAppWorkspace.ZoneActivationManager, 1);
             ZoneViewInfo upperWorkspaceViewInfo = new ZoneViewInfo(leftZoneName);
             tabWorkspaceBuilder.BorderStyle = BorderStyle.None;
@@ -388,7 +388,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 presentPowerPlug.DisplayIdentifier(plugNotificationManager.DisplayIdentifierInformation);
             }
             ViewID lowerWorkspaceId = new ViewID(typeof(TabWorkspace), 2);
-            TabWorkspaceBuilder lowerTabWorkspaceBuilder = new TabWorkspaceBuilder(lowerWorkspaceId, false, false, 0, Kernos.UI.Framework.Controls.TabBarStyle.Plain,
+            TabWorkspaceBuilder lowerTabWorkspaceBuilder = new TabWorkspaceBuilder(lowerWorkspaceId, false, false, 0, Kernos.UI.Framework.Controls.TabBarStyle.Normal,
                                                                                    null, BorderStyle.FixedSingle, primaryAppWorkspace.ZoneActivationManager, 3);
             ZoneViewInfo rightWorkspaceViewInfo = new ZoneViewInfo(rightZoneName);
             lowerTabWorkspaceBuilder.BorderStyle = BorderStyle.None;

@@ -1768,7 +1768,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
 			try
 			{
-				isResultSaved = workContext.Services.GetService<IOtdrBellcoreOperation>().Save(argumentData.OLMData, argumentData.FileName, FileFormat.SorTelcordiaPortable, out otdrErrorMessage, true);
+				isResultSaved = workContext.Services.GetService<IOtdrBellcoreOperation>().Save(argumentData.OLMData, argumentData.FileName, FileFormat.Bellcore200, out otdrErrorMessage, true);
 			}
 			catch (FileNotFoundException fileNotFoundException)
 			{
@@ -1970,7 +1970,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 			{
 				if (Properties.Settings.Default.EnableExportSOR)
 				{
-					isOtdrDataSaved = workContext.Services.GetService<IOtdrBellcoreOperation>().Save(argumentData.OLMData, Path.ChangeExtension(Path.ChangeExtension(argumentData.FileName, null), ".sor"), FileFormat.SorTelcordiaPortable, out otdrErrorMessage, isOverWriteAllowed);
+					isOtdrDataSaved = workContext.Services.GetService<IOtdrBellcoreOperation>().Save(argumentData.OLMData, Path.ChangeExtension(Path.ChangeExtension(argumentData.FileName, null), ".sor"), FileFormat.Bellcore200, out otdrErrorMessage, isOverWriteAllowed);
 				}
 			}
 		}

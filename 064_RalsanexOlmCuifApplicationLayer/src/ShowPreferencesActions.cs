@@ -47,7 +47,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
             TabWorkspaceBuilder workspaceBuilder = new TabWorkspaceBuilder(
                 new ViewID(typeof(TabWorkspace), new ViewContext("Preferences")), false, false,
-                TabBarPosition.Top, Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Horizontal, BorderStyle.FixedSingle);
+                TabBarPosition.Top, Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Normal, BorderStyle.FixedSingle);
             using (PreferencesDialogView fm = new PreferencesDialogView(workContext, workspaceBuilder))
             {
                 // The builder is wired to the dialog's own zone activation manager before the

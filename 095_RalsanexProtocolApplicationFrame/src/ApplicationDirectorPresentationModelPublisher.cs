@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Application.Framework
         /// </summary>
         protected sealed override void OnBaseAppInitializeForModelIDs()
         {
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Control)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 ((IUnitSelectionModelBrowser)DirectorModelContainer).SelectionModelListenerRegistration.RegisterSelectionModelListener(((IDirectorActivationProcessorBrowser)ShellModelContainer).DirectorActivationProcessor);
             }
@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Application.Framework
             // what initialize set up.
             OnAppUninitializeForModelIDs();
 
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Control)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 ((IUnitSelectionModelBrowser)DirectorModelContainer).SelectionModelListenerRegistration.UnregisterSelectionModelListener(((IDirectorActivationProcessorBrowser)ShellModelContainer).DirectorActivationProcessor);
             }
@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Application.Framework
         /// </summary>
         protected sealed override void OnBaseAppActivateForModelIDs()
         {
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Control)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 // TestPortal is read here and below, so instrument resources must already be
                 // acquired before activation.
@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             OnAppDeactivateForModelIDs();
 
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Control)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 DbShellInitializationSettingsID = null;
                 TestActivationID = null;
@@ -289,7 +289,7 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             InstrumentModelPublicationFactory = Resources.AcquireInstrumentModelPublicationFactory();
             TestPortal = Resources.AcquireTestPortal();
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Control)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 SuspendResumeNotifier = Resources.AcquireSuspendResumeNotifier();
                 InstrumentFailureNotifier = Resources.AcquireInstrumentFailureNotifier();
@@ -312,7 +312,7 @@ namespace Ralsanex.Protocol.Application.Framework
             
             // The condition must match acquisition, because the notifiers were never acquired on
             // report screens.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Control)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 Resources.ReleaseSuspendResumeNotifier();
                 SuspendResumeNotifier = null;

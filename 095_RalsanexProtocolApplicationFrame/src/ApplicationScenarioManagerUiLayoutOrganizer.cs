@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
             // The workspace builders are created here, not in the constructor; OnBaseAppActivate
             // uses them and therefore requires initialization to have run first.
-            m_interfaceTabBuilder = ViewBuildingServices.CreateTabWorkspaceBuilder(InterfaceTabWorkspaceViewID, false, true, TabBarPosition.Bottom, TabBarStyle.NormalTabBar, null, BorderStyle.FixedSingle, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
+            m_interfaceTabBuilder = ViewBuildingServices.CreateTabWorkspaceBuilder(InterfaceTabWorkspaceViewID, false, true, TabBarPosition.Bottom, TabBarStyle.Normal, null, BorderStyle.FixedSingle, PrimaryApplicationWorkspaceService.ZoneActivationManager, 3);
             m_signalZoneBuilder = ViewBuildingServices.CreateZoneWorkspaceBuilder(m_signalZoneViewId, false, m_zoneLayout, null, BorderStyle.None);
             m_parameterSettingsDeckWorkspaceBuilder = ViewBuildingServices.CreateDeckWorkspaceBuilder(ParameterSettingsAreaDeckWorkspaceViewID, false, false, null, BorderStyle.None);
             ModifyStructureDeckWorkspaceBuilder = ViewBuildingServices.CreateDeckWorkspaceBuilder(ModifyStructureDeckWorkspaceId, false, false, null, BorderStyle.None);

@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             // Which IDs are created depends on the presentation family. Deactivation clears the
             // same family-specific sets.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.ScenarioManager)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 // Test case handler IDs need TestCaseHandlerBrowser, which OnBaseAppPreActivate
                 // assigns from the portal, so pre-activate has to run first.
@@ -202,7 +202,7 @@ namespace Ralsanex.Protocol.Application.Framework
                     this.GlobalInjectionID = this.ClientModelPublicationFactory.CreateModelID(smBrowser.GlobalInjectionID);
                 }
             }
-            else if (PresentationFamily == ApplicationCoreUnitPresentationFamily.ShellAndReport)
+            else if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Report)
             {
                 // Unlike the ScenarioManager branch, this cast has no null check. A shell
                 // container that does not implement the browser fails on the next line.
@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.Application.Framework
             // The subclass hook runs before the IDs are nulled, so it can still read them.
             OnAppDeactivateForModelIDs();
 
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.ScenarioManager)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
 
                 this.ExpertModeStatisticID = null;
@@ -277,7 +277,7 @@ namespace Ralsanex.Protocol.Application.Framework
                 this.GlobalInjectionID = null;
 
             }
-            else if (PresentationFamily == ApplicationCoreUnitPresentationFamily.ShellAndReport)
+            else if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Report)
             {
                 this.ReportDetailsModelID = null;
                 this.ReportGenerationInfoModelID = null;
@@ -319,7 +319,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
             // Undoes the ConnectModels call made in OnBaseAppPreActivate. It is cast with as, so
             // it throws if the container lacks the interface.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.ScenarioManager)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 IApplicationScenarioManagerModelBrowser smBrowser =
                     ScenarioManagerModelContainer as IApplicationScenarioManagerModelBrowser;
@@ -391,7 +391,7 @@ namespace Ralsanex.Protocol.Application.Framework
             this.CentralizedErrorInjectionOperation = tch.CentralizedErrorInjectionCtrl;
             
 
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.ScenarioManager)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 IApplicationScenarioManagerModelBrowser smBrowser =
                     ScenarioManagerModelContainer as IApplicationScenarioManagerModelBrowser;
@@ -424,7 +424,7 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             this.InstrumentModelPublicationFactory = Resources.AcquireInstrumentModelPublicationFactory();
             this.TestPortal = Resources.AcquireTestPortal();
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.ScenarioManager)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 this.m_dbModelProdcessorDependenciesControllerAccess = ScenarioModelContainer
                     as IApplicationScenarioDbModelProcessorDependenciesControllerAccess;
@@ -443,7 +443,7 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             // The mounting dependencies are disconnected before the portal and factory are
             // released, so nothing connected still points at them.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.ScenarioManager)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 this.m_dbModelProdcessorDependenciesControllerAccess.DbScenarioMountingDependenciesController.
                    DisconnectModels();

@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Application.Framework
 			// Registered as a fixed instance, so every resolve gets the same parameter object.
 			workContext.Container().Register(
 				Component.For<IDbSelectionUnitInfoCtrlParams>().
-				Instance(new DbSelectionUnitInfoCtrlParams(id, "Shell", Protocol.Application.Core.UnitType.Local))
+				Instance(new DbSelectionUnitInfoCtrlParams(id, "Shell", Protocol.Application.Core.UnitType.Shell))
 				);
 		}
 

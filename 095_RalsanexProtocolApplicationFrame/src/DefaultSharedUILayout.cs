@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.Application.Framework
          itemConfiguration.Height = StartStopButtonHeight;
          itemConfiguration.ButtonSize = StartButtonSize.Small;
          itemConfiguration.ButtonStyle = StartButtonStyle.Thin;
-         itemConfiguration.ButtonTransitionMode = StartButtonTransitionMode.PreventPrematureChange;
+         itemConfiguration.ButtonTransitionMode = StartButtonTransitionMode.ManualTansition;
          itemConfiguration.StartButtonBackColor = RalsanexColors.StartButtonBackColor;
          itemConfiguration.StartButtonForeColor = RalsanexColors.NormalText;
          itemConfiguration.StopButtonBackColor = Color.FromArgb(1,1,1);

@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Application.Framework
     /// The id strings must stay unique and unchanged, because the presentation groups are known by
     /// these strings.
     /// </summary>
-    private static Ftb1UnitPresentationGroupID m_ui = new Ftb1UnitPresentationGroupID("Ftb1UIUnitPresentation", ApplicationCoreUnitPresentationFamily.ApplicationPresentationManagement);
-    private static Ftb1UnitPresentationGroupID m_report = new Ftb1UnitPresentationGroupID("Ftb1ReportUnitPresentation", ApplicationCoreUnitPresentationFamily.ApplicationPresentationGeneration);
+    private static Ftb1UnitPresentationGroupID m_ui = new Ftb1UnitPresentationGroupID("Ftb1UIUnitPresentation", ApplicationCoreUnitPresentationFamily.UI);
+    private static Ftb1UnitPresentationGroupID m_report = new Ftb1UnitPresentationGroupID("Ftb1ReportUnitPresentation", ApplicationCoreUnitPresentationFamily.Report);
     }
 }

@@ -14,8 +14,6 @@ namespace Ralsanex.Protocol.Application.Framework
     public enum ImportAndExportPageType
     {
         SaveAndLoad,
-        ReportPopups,
-        // The name ImportAndExportPresenter reads the save and load dialog's page (its configurations) by.
-        Configurations = SaveAndLoad
+        ReportPopups
     }
 }

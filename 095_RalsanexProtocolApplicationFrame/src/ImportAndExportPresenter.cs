@@ -368,7 +368,7 @@ namespace Ralsanex.Protocol.Application.Framework
         private void InitializeFileTypeSelector()
         {
             List<string> fileTypeEntryList = new List<string>();
-            if (m_layoutParam.ImportAndExportPageType == ImportAndExportPageType.Configurations)
+            if (m_layoutParam.ImportAndExportPageType == ImportAndExportPageType.SaveAndLoad)
             {
                 fileTypeEntryList.Add(LanguageResources.Config);
             }

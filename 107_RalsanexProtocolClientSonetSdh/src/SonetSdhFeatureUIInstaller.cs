@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     {
       // The publisher is tied to the Sdh presentation family, and its OrganizationID dependency is
       // bound to this installer's Id.
-      wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Sdh).DependsOn(Property.ForKey<OrganizationID>().Eq(this.Id)));
+      wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI).DependsOn(Property.ForKey<OrganizationID>().Eq(this.Id)));
     }
 
     /// <summary>

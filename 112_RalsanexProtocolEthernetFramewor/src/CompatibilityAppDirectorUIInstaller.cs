@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
         protected sealed override void InstallModelPublisher(IWorkContext workContext)
         {
             // The publisher gets the same Resources object that InstallResources registers.
-            workContext.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppDirectorPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Application).DependsOn(
+            workContext.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppDirectorPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI).DependsOn(
                                                  Property.ForKey<ICompatibilityAppDirectorResourcesCtrl>().Eq(Resources)));
         }
 

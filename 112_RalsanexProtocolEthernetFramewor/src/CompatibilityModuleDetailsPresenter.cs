@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 
             switch (moduleInventory.GetObjectState())
             {
-                case EObjectState.OkComplete:
+                case EObjectState.ObjectStateReadOnly:
                 {
                     // Only the first module description is shown. An empty or null list makes the
                     // fields visible but leaves their text unchanged.
@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                 }
                     break;
 
-                case EObjectState.NoCard:
+                case EObjectState.ObjectStateUnapplicable:
                     View.AssemblyHardwareRevision.Enabled = true;
                     View.AssemblyHardwareRevision.Visible = true;
                     View.AssemblyHardwareRevision.ReadOnly = true;
@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                     break;
 
                 // A stale state disables the fields but keeps their last text visible.
-                case EObjectState.Stale:
+                case EObjectState.ObjectStatePending:
 
                     View.AssemblyHardwareRevision.Enabled = false;
                     View.AssemblyHardwareRevision.Visible = true;
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                     break;
 
                 // Any state not listed here leaves the fields as they were.
-                case EObjectState.NotPresent:
+                case EObjectState.ObjectStateUnsupported:
                     View.AssemblyHardwareRevision.Visible = false;
                     View.CalibrationDate.Visible = false;
                     break;

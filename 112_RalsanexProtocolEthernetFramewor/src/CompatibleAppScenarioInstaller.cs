@@ -36,9 +36,9 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             );
 	        // The parameters are registered as a fixed instance, so every resolved
 	        // IDbSelectionUnitInfoProcessor sees the same organization id, the "Scenario" name and
-	        // UnitType.Kernos.
+	        // UnitType.Scenario.
 	        workContext.Container().Register(
-		        Component.For<IDbSelectionUnitInfoCtrlParams>().Instance(new DbSelectionUnitInfoCtrlParams(id, "Scenario", UnitType.Kernos))
+		        Component.For<IDbSelectionUnitInfoCtrlParams>().Instance(new DbSelectionUnitInfoCtrlParams(id, "Scenario", UnitType.Scenario))
             );
 
             // Runs after the selection unit info services are registered, so an override can rely

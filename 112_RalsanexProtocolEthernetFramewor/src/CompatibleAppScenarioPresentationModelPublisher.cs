@@ -775,7 +775,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             // any other state. Each pass sleeps 1000 ms, and after 60 passes (about 60 s) the
             // method logs and returns. On that timeout the saved test is not restored, and the
             // caller gets no exception or other signal.
-            while ((testState = TestStateModel.TestStateValue) != ETestState.MonitoringStopped)
+            while ((testState = TestStateModel.TestStateValue) != ETestState.TestStateMonitoringStopped)
             {
                 // Wait for 60 sec 
                 if (iteratorCount >= 60)
@@ -839,7 +839,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             // This is the same bounded wait as in RestoreFromDataModel: up to 60 passes of 1000 ms
             // each. The settings were already reset above, so on timeout the settings are at their
             // defaults but the instrument configuration is left unchanged.
-            while ((testState = TestStateModel.TestStateValue) != ETestState.MonitoringStopped)
+            while ((testState = TestStateModel.TestStateValue) != ETestState.TestStateMonitoringStopped)
             {
                 // Wait for 60 sec 
                 if (iteratorCount >= 60)

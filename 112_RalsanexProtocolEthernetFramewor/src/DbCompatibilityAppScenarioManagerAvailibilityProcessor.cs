@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             // same status send nothing.
             if (testInjection.RunningStatus && !IsTestRunning)
             {
-                RunningTestMonitorProcessor.NotifyTestStart(SelectionUnitInfo.OrganizationID.Value, UnitType.Ethernet);
+                RunningTestMonitorProcessor.NotifyTestStart(SelectionUnitInfo.OrganizationID.Value, UnitType.ScenarioManager);
                 IsTestRunning = true;
             }
             else if(!testInjection.RunningStatus && IsTestRunning)

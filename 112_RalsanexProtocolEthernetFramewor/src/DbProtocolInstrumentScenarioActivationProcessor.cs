@@ -402,13 +402,13 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 
             // The busy flag turns on when synchronization starts and turns off only on the move to
             // free running; other states leave it unchanged.
-            if (testState.TestStateValue == ETestState.StateSynchronizeTestContexts && !m_isInstrumentBusyInSynchronizingTestContexts)
+            if (testState.TestStateValue == ETestState.TestStateLoadingFromFile && !m_isInstrumentBusyInSynchronizingTestContexts)
             {
                 m_isInstrumentBusyInSynchronizingTestContexts = true;
                 Trace.WriteLine("=================================");
                 Trace.WriteLine("Instrument is busy in Load/RestoreDefault/RollBack operation.");
             }
-            else if (testState.TestStateValue == ETestState.StateFreeRunning && m_isInstrumentBusyInSynchronizingTestContexts)
+            else if (testState.TestStateValue == ETestState.TestStateMonitoringStopped && m_isInstrumentBusyInSynchronizingTestContexts)
             {
                 //This is the time when instrument comes back to free state from busy state because of Load/RestoreDefault/RollBack operation.
                 m_isInstrumentBusyInSynchronizingTestContexts = false;

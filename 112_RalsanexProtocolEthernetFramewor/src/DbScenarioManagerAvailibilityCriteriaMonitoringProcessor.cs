@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
         public DbScenarioManagerAvailibilityCriteriaMonitoringProcessor(IModelDistributionManagerFactory modelDistributionManager, IInvokable invokable)
             : base(modelDistributionManager, invokable)
         {
-            RemoteConnectionType = ERemoteConnectionType.NonSpecific;
+            RemoteConnectionType = ERemoteConnectionType.ERemoteConnectionTypeNone;
         }
 
         #endregion

@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
         /// </summary>
         protected virtual ERemoteConnectionType AssociatedRemoteConnectionType()
         {
-            return ERemoteConnectionType.eUnknown;
+            return ERemoteConnectionType.ERemoteConnectionTypeNone;
         }
 
         void IMountable.Mount()

@@ -118,9 +118,9 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             startStopButtonItemCfg.TopPosition = StartStopButtonTop;
             startStopButtonItemCfg.Margin = ItemsMargin;
             startStopButtonItemCfg.Height = StartStopButtonHeight;
-            startStopButtonItemCfg.ButtonSize = StartButtonSize.Regular;
-		    startStopButtonItemCfg.ButtonStyle = StartButtonStyle.Asymetric;
-            startStopButtonItemCfg.ButtonTransitionMode = StartButtonTransitionMode.Automatic;
+            startStopButtonItemCfg.ButtonSize = StartButtonSize.Large;
+		    startStopButtonItemCfg.ButtonStyle = StartButtonStyle.TwoState;
+            startStopButtonItemCfg.ButtonTransitionMode = StartButtonTransitionMode.AutoTransition;
             startStopButtonItemCfg.StartButtonBackColor = RalsanexColors.StartButtonBackColor;
             startStopButtonItemCfg.StartButtonForeColor = RalsanexColors.NormalText;
             // Near-black, set by value, while the other button colors come from RalsanexColors.

@@ -188,12 +188,12 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 
             Guard.ThrowIfParamNull(expertModeStatisticModel, "expertModeStatisticModel");
 
-            // The verdict is trusted only while the member state is OkComplete or OkPartial; any
+            // The verdict is trusted only while the member state is read-only (complete) or pending (partial); any
             // other state shows pending whatever GlobalVerdict holds.
             var verdictGlobalState = expertModeStatisticModel.GetMemberState("GlobalVerdict");
             var globalVerdict = expertModeStatisticModel.GlobalVerdict;
 
-            if (verdictGlobalState == EObjectState.OkComplete || verdictGlobalState == EObjectState.OkPartial)
+            if (verdictGlobalState == EObjectState.ObjectStateReadOnly || verdictGlobalState == EObjectState.ObjectStatePending)
             {
                 // A verdict value other than these three cases leaves the previous pass/fail
                 // status and text on the view.
@@ -231,12 +231,12 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 
             Guard.ThrowIfParamNull(alarmSummaryModel, "alarmSummaryModel");
 
-            // The same rule as the verdict applies: only an OkComplete or OkPartial member state
+            // The same rule as the verdict applies: only a read-only or pending member state
             // lets the global alarm change the view.
             var alarmGlobalState = alarmSummaryModel.GetMemberState("GlobalAlarm");
             var globalAlarm = alarmSummaryModel.GetGlobalAlarm();
 
-            if (alarmGlobalState == EObjectState.OkComplete || alarmGlobalState == EObjectState.OkPartial)
+            if (alarmGlobalState == EObjectState.ObjectStateReadOnly || alarmGlobalState == EObjectState.ObjectStatePending)
             {
                 // failsafe
                 if (globalAlarm == null)
@@ -246,14 +246,14 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                 }
 
                 // if it has current alarm
-                if (globalAlarm.CurrentState == EAlarmState.OffOn)
+                if (globalAlarm.CurrentState == EAlarmState.AlarmStatePresent)
                 {
                     m_globalView.AlarmStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.Alarm");
                     m_globalView.AlarmStatus = XAlarmState.Alarm;
                     m_globalView.AlarmHistoryStatus = XHistoryState.Exist;
                 }
                 // if it has current history
-                else if (globalAlarm.HistoryState == EAlarmState.OffOn)
+                else if (globalAlarm.HistoryState == EAlarmState.AlarmStatePresent)
                 {
                     m_globalView.AlarmStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.NoAlarm");
                     m_globalView.AlarmStatus = XAlarmState.NoAlarm;
@@ -264,15 +264,15 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                     String text = PENDING;
                     XAlarmState globalState = XAlarmState.Evaluating;
 
-                    // Any current state other than Off or NotPresent falls through with the
+                    // Any current state other than absent or inactive falls through with the
                     // pending text and evaluating state set above.
                     switch (globalAlarm.CurrentState)
                     {
-                        case EAlarmState.Off:
+                        case EAlarmState.AlarmStateAbsent:
                             text = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.NoAlarm");
                             globalState = XAlarmState.NoAlarm;
                             break;
-                        case EAlarmState.NotPresent:
+                        case EAlarmState.AlarmStateInactive:
                             text = PENDING;
                             globalState = XAlarmState.Evaluating;
                             break;

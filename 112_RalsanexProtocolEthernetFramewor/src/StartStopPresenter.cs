@@ -193,7 +193,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             Guard.ThrowIfParamNull(testInjection, "testInjection");
 
             EObjectState startStatus = testInjection.GetMemberState("StartEvent");
-            if (startStatus == EObjectState.Available)
+            if (startStatus == EObjectState.ObjectStateEditable)
             {
                 m_startStateAvailable = true;
             }
@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             }
 
             EObjectState stopStatus = testInjection.GetMemberState("StopEvent");
-            if (stopStatus == EObjectState.Available)
+            if (stopStatus == EObjectState.ObjectStateEditable)
             {
                 m_stopStateAvailable = true;
             }
@@ -220,12 +220,12 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             }
 
             var stopEventState = testInjection.GetMemberState("StopEvent");
-            // Only ReadError and Available are handled. ReadError is treated as "test stopped";
+            // Only read-only and editable are handled. Read-only is treated as "test stopped";
             // any other state leaves the button alone.
-            if (stopEventState == EObjectState.ReadError || stopEventState == EObjectState.Available)
+            if (stopEventState == EObjectState.ObjectStateReadOnly || stopEventState == EObjectState.ObjectStateEditable)
             {
-                var isTestRunning = stopEventState.Equals(EObjectState.Available);
-                var newState = isTestRunning ? StartButtonState.On : StartButtonState.Off;
+                var isTestRunning = stopEventState.Equals(EObjectState.ObjectStateEditable);
+                var newState = isTestRunning ? StartButtonState.Stop : StartButtonState.Start;
                 if (m_testStarted != isTestRunning)
                 {
                     if (!isTestRunning)
@@ -500,7 +500,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 
         /// <summary>
         /// Returns false only when the user declines. Example: IPv4 with DHCP on, and both IP
-        /// address and subnet mask NotAvailable: the button is turned off and the user is asked.
+        /// address and subnet mask unapplicable: the button is turned off and the user is asked.
         /// Answering Yes turns DHCP off in the model and returns true. Every other combination
         /// returns true without a prompt.
         /// </summary>
@@ -509,14 +509,14 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             string message = Globalization.GetString(LanguageApplicationFramework.ID, "DHCP.WARNING.Msg");
             string title = Globalization.GetString(LanguageApplicationFramework.ID, "DHCP.WARNING.Title");
 
-            if(IpVersion == EIpVersion.V4)
+            if(IpVersion == EIpVersion.IpVersionV4)
             {
                 if(DHCPStatus)
                 {
-                    if(IpAddressState == EObjectState.NotAvailable && SubnetmaskState == EObjectState.NotAvailable)
+                    if(IpAddressState == EObjectState.ObjectStateUnapplicable && SubnetmaskState == EObjectState.ObjectStateUnapplicable)
                     {
                         //The test wont be started if ipaddress is not available 
-                        View.State = StartButtonState.Off;
+                        View.State = StartButtonState.Start;
                         var result = RalsanexMsg.ShowWithKeypadNavigation(message, title, RalsanexMsgButtons.YesNo, RalsanexMsgIcon.None);
                         if (result == RalsanexMsgResult.Yes)
                         {

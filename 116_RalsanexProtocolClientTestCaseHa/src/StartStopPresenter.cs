@@ -223,8 +223,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             ITestActivation testActivationModel = (ITestActivation) dataModel;
 
             m_startStopView.State = testActivationModel.RunningStatus.Value
-                                        ? StartButtonState.Running
-                                        : StartButtonState.Stopped;
+                                        ? StartButtonState.Stop
+                                        : StartButtonState.Start;
 
             // Activate test results when test started or switched automatically when stopped by instrument.
             if (m_firstUpdateReceived)

@@ -54,7 +54,7 @@ namespace USBDataMover
             info.HelpFile = strHelpFile;
             
             //Control the UI according to our wish
-			ManualMainFormConfiguration mainFormConfiguartion = new ManualMainFormConfiguration(global::USBDataMover.Service.ApplicationInfoServices.GetApplicationScreenSize(), FormWindowState.Normal, MainFormTitleBarStyle.TextAndIcon,MainFormStatusBarStyle.NoStatusBar); 
+			ManualMainFormConfiguration mainFormConfiguartion = new ManualMainFormConfiguration(global::USBDataMover.Service.ApplicationInfoServices.GetApplicationScreenSize(), FormWindowState.Normal, MainFormTitleBarStyle.Default,MainFormStatusBarStyle.None); 
 			// Construct the main application with the application info and main form configuration
 			MainApplication app = new MainApplication(info, mainFormConfiguartion);
 

@@ -246,8 +246,8 @@ namespace Ralsanex.SystemSettingsApplication
             this.Size                      = new Size(800, 480);
             this.InitialMainFormWindowState = FormWindowState.Normal;
             
-            this.TitleBarStyle              = MainFormTitleBarStyle.NoSplashImageAtAll;
-            this.StatusBarStyle             = MainFormStatusBarStyle.ButtonsOnly;
+            this.TitleBarStyle              = MainFormTitleBarStyle.Default;
+            this.StatusBarStyle             = MainFormStatusBarStyle.Full;
         }
     }
     

@@ -364,7 +364,7 @@ namespace Ralsanex.Platform.UpdateManager
                                 // with no products leaves the page without any message.
                                 if (resConfig.IsAuthorize == false && resConfig.ConfigurationProducts.Length > 0)
 								{
-									Ralsanex.Kernos.UI.Framework.Controls.MessageBox.Show("The Selected Configuration  is not Authorized on Current System.", "Configuration Not Authorized", Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.Ok, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Warning);
+									Ralsanex.Kernos.UI.Framework.Controls.MessageBox.Show("The Selected Configuration  is not Authorized on Current System.", "Configuration Not Authorized", Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Warning);
 									m_btnNext.Text = Resources.Button_Next;
 									return;
 								}

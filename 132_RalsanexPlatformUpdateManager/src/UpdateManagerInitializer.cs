@@ -254,7 +254,7 @@ namespace Ralsanex.Platform.UpdateManager
             // The inserts must run in this order. Inserting at index k needs k items already in
             // the list, or ArgumentOutOfRangeException is thrown.
             m_ItemIDs.Insert(0, updateProductBtnID);
-            (toolBarItemService.GetItem(updateProductBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+            (toolBarItemService.GetItem(updateProductBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.ImageAboveText;
 
             // Allow the user to choose which products to update.
             ToolBarItemID addProductsBtnID = toolBarBuilderService.Add(
@@ -268,7 +268,7 @@ namespace Ralsanex.Platform.UpdateManager
                     new AddProductWizardAction(this.workContext));
             m_ItemIDs.Insert(1, addProductsBtnID);
 
-            (toolBarItemService.GetItem(addProductsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+            (toolBarItemService.GetItem(addProductsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.ImageAboveText;
 
             // Allow the user to choose which products to remove.
             ToolBarItemID removeProductsBtnID = toolBarBuilderService.Add(
@@ -281,7 +281,7 @@ namespace Ralsanex.Platform.UpdateManager
                     Resources.ToolBarButton_Hover,
                     new RemoveProductWizardAction(this.workContext));
             m_ItemIDs.Insert(2, removeProductsBtnID);
-            (toolBarItemService.GetItem(removeProductsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+            (toolBarItemService.GetItem(removeProductsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.ImageAboveText;
 
             // Allow the user to choose settings like automatic check for updates or manual check for updates. Also gives
             // option to choose the manual or automatic update if a patch is available online without asking the user.
@@ -295,7 +295,7 @@ namespace Ralsanex.Platform.UpdateManager
                     Resources.ToolBarButton_Hover,
                     new SettingsWizardAction(this.workContext));
             m_ItemIDs.Insert(3, settingsBtnID);
-            (toolBarItemService.GetItem(settingsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+            (toolBarItemService.GetItem(settingsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.ImageAboveText;
 
             // Export Products list to a file like HTML or .xml.
             ToolBarItemID exportBtnID = toolBarBuilderService.Add(
@@ -309,7 +309,7 @@ namespace Ralsanex.Platform.UpdateManager
                     new ExportProductsWizardAction(this.workContext));
             // This button's key uses ExportProducts, while its caption uses Button_Maintenance.
             m_ItemIDs.Insert(4, exportBtnID);
-            (toolBarItemService.GetItem(exportBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+            (toolBarItemService.GetItem(exportBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.ImageAboveText;
 
             // The export products wizard (a package file of the chosen products) and the manage
             // configuration wizard (load, create, edit, export and import configurations).
@@ -322,7 +322,7 @@ namespace Ralsanex.Platform.UpdateManager
                     Resources.ToolBarButton_Disabled,
                     Resources.ToolBarButton_Hover,
                     new CallbackAction<EventArgs>(this.ShowExportProductsWizard, EventArgs.Empty));
-            (toolBarItemService.GetItem(exportProductsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+            (toolBarItemService.GetItem(exportProductsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.ImageAboveText;
             ToolBarItemID manageConfigBtnID = toolBarBuilderService.Add(
                     "ToolBarButton." + Resources.ManageConfiguration,
                     Resources.ManageConfiguration,
@@ -332,7 +332,7 @@ namespace Ralsanex.Platform.UpdateManager
                     Resources.ToolBarButton_Disabled,
                     Resources.ToolBarButton_Hover,
                     new ManageConfigWizardAction(this.workContext));
-            (toolBarItemService.GetItem(manageConfigBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+            (toolBarItemService.GetItem(manageConfigBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.ImageAboveText;
         }
 
         /// <summary>

@@ -358,7 +358,7 @@ namespace Ralsanex.Catalog.Cuif
 			int totalButtonWidth = 0;
 			switch(m_buttons)
 			{
-				case MessageBoxButtons.Ok:
+				case MessageBoxButtons.OK:
 					totalButtonWidth = m_buttonWidth + BUTTON_OFFSET * 2;//button width + border
 					break;
 				case MessageBoxButtons.OkCancel:
@@ -496,7 +496,7 @@ namespace Ralsanex.Catalog.Cuif
 		    int totalWidth;
 	        switch(m_buttons)
 			{
-				case MessageBoxButtons.Ok:
+				case MessageBoxButtons.OK:
                     //if there is a not checked checkbox, the button is place near to the check box if not the button is placed in the centre
                     if (m_dontShowAgainVisible)
                     {
@@ -934,7 +934,7 @@ namespace Ralsanex.Catalog.Cuif
         {
             switch (m_buttons)
             {
-                case MessageBoxButtons.Ok:
+                case MessageBoxButtons.OK:
                     m_buttonOk = new XButton();
                     m_buttonOk.Bounds = new Rectangle(0, 0, m_buttonWidth, BUTTON_HEIGHT);
                     m_buttonOk.Text = Resources.ButtonOk;

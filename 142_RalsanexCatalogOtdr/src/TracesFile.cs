@@ -59,7 +59,7 @@ namespace Ralsanex.Catalog.Otdr
         /// <summary>
         /// This is Sor until Load or a save with an explicit format replaces it.
         /// </summary>
-        protected FileFormat fileFormat = FileFormat.Bellcore;
+        protected FileFormat fileFormat = FileFormat.DorlerexBellcore200;
 
         /// <summary>
         /// Has the file already been saved at least once

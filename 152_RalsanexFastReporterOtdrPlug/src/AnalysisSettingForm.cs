@@ -144,7 +144,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                 // A bidirectional test file holding a single-pulse trace gets a bidirectional
                 // trace built from it, and both are analysed.
-                if (fileMeasurement.TestFile.Direction == MeasurementDirection.Bidirectional) {
+                if (fileMeasurement.TestFile.Direction == MeasurementDirection.Bidir) {
                     if (fileMeasurement.MeasurementReaderObject is BidirectionalTrace) {
                         bidirectionalTrace = (BidirectionalTrace)fileMeasurement.MeasurementReaderObject;
                     }

@@ -198,10 +198,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
 				{
 					switch (trace.TraceDirection)
 					{
-						case MeasurementDirection.AtoB:
+						case MeasurementDirection.AB:
 							singlePulseTrace = biTrace.TraceAB as SinglePulseTrace;
 							break;
-						case MeasurementDirection.BtoA:
+						case MeasurementDirection.BA:
 							singlePulseTrace = biTrace.TraceBA as SinglePulseTrace;
 							break;
 					}

@@ -1166,7 +1166,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (allowAnalysis)
             {
                 otdrTraceList.Add(measurement);
-                if (measurement.Direction == MeasurementDirection.BiDirectional)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     // For a bidirectional measurement, the other measurements of its file are
                     // added too, unless they are already selected, so they are not listed twice.
@@ -2625,7 +2625,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             bool showMarker;
             if (MeasurementManagementModel.MainMeasurement != null && OtdrPlugSettings.Markers)
             {
-                if (MeasurementManagementModel.MainMeasurement.TraceMeasurement.Direction == MeasurementDirection.BiDirectional)
+                if (MeasurementManagementModel.MainMeasurement.TraceMeasurement.Direction == MeasurementDirection.Bidir)
                 {
                     if (OtdrPlugSettings.GraphView && OtdrPlugSettings.BiDirectionalDetails)
                     {

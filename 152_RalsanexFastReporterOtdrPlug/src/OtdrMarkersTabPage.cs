@@ -350,7 +350,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 // A bidirectional trace hides markers-from-file, both add-event items and the
                 // separator.
-                if (measurementManagementModel.MainMeasurement.TraceDirection == ((MeasurementDirection)MeasurementDirection.Bidirectional))
+                if (measurementManagementModel.MainMeasurement.TraceDirection == ((MeasurementDirection)MeasurementDirection.Bidir))
                 {
                     grdManualMeasurement.ContextMenuStrip.Items[Properties.Resources.Menu_Text_MarkersFromFile].Visible = false;
                     grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
@@ -388,7 +388,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 // This branch reads the direction from TraceMeasurement.Direction, while the
                 // marker A branch reads MainMeasurement.TraceDirection.
-                if (measurementManagementModel.MainMeasurement.TraceMeasurement.Direction == (MeasurementDirection)MeasurementDirection.Bidirectional)
+                if (measurementManagementModel.MainMeasurement.TraceMeasurement.Direction == (MeasurementDirection)MeasurementDirection.Bidir)
                 {
                     grdManualMeasurement.ContextMenuStrip.Items[Properties.Resources.Menu_Text_MarkersFromFile].Visible = false;
                     grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;

@@ -382,7 +382,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             singlePulseTrace.IncludeSpanStart = otdrProperties.IncludeSpanStartValues;
                             singlePulseTrace.IncludeSpanEnd = otdrProperties.IncludeSpanEndValues;
                         }
-                        else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        else if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             // Bidirectional measurements whose reader object is not a
                             // BidirectionalTrace are skipped silently.
@@ -414,7 +414,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             singlePulseTrace.IncludeSpanStart = ((OtdrMeasurement)measurement).MeasurementSpanStart;
                             singlePulseTrace.IncludeSpanEnd = ((OtdrMeasurement)measurement).MeasurementSpanEnd;
                         }
-                        else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        else if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             if (measurement.MeasurementReaderObject is BidirectionalTrace bidirectionalTrace)
                             {
@@ -717,7 +717,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 ComboItem item = new ComboItem { Text = selectedMeasurement };
                 toolStripToUpdate.Items.Add(item);
             }
-            else if (measurement.Direction == MeasurementDirection.Bidirectional)
+            else if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 selectedMeasurement = measurement.MeasurementData[ServiceRepository.ResourceManager.GetString("Identification")].GroupsList[ServiceRepository.ResourceManager.GetString("Identifiers")].Fields["Identifiers1"].Value?.ToString() + " " +
                                       measurement.MeasurementWindowInfo.Type.Value;

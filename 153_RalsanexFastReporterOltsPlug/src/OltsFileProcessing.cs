@@ -357,14 +357,14 @@ namespace Ralsanex.FastReporter.OltsPlug
 
                 if (resultRow != null)
                 {
-                    if (direction == MeasurementDirection.AtoB)
+                    if (direction == MeasurementDirection.AB)
                     {
                         if (resultRow.ABMeterInfo != null)
                         {
                             status = resultRow.ABMeterInfo.PassFail;
                         }
                     }
-                    else if (direction == MeasurementDirection.BtoA)
+                    else if (direction == MeasurementDirection.BA)
                     {
                         if (resultRow.BAMeterInfo != null)
                         {
@@ -395,14 +395,14 @@ namespace Ralsanex.FastReporter.OltsPlug
 
                 if (resultRow != null)
                 {
-                    if (direction == MeasurementDirection.AtoB)
+                    if (direction == MeasurementDirection.AB)
                     {
                         if (resultRow.ABMeterInfo != null)
                         {
                             status = resultRow.ABMeterInfo.PassFail;
                         }
                     }
-                    else if (direction == MeasurementDirection.BtoA)
+                    else if (direction == MeasurementDirection.BA)
                     {
                         if (resultRow.BAMeterInfo != null)
                         {

@@ -44,7 +44,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             {
                 case "Direction":
                     // this will not apply for merged file
-                    if (TestFile.Direction == MeasurementDirection.Bidirectional || TestFile.Direction == MeasurementDirection.AB_BA)
+                    if (TestFile.Direction == MeasurementDirection.Bidir || TestFile.Direction == MeasurementDirection.AB_BA)
                     {
                         return;
                     }

@@ -212,7 +212,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 // direction, the last one wins.
                 foreach (var bidirectionalFile in item.BiDirectionalFileList)
                 {
-                    if (bidirectionalFile.Direction.Equals(ContractLayer.Enums.MeasurementDirection.AToB))
+                    if (bidirectionalFile.Direction.Equals(ContractLayer.Enums.MeasurementDirection.AB))
                     {
                         dirAtoBFile = bidirectionalFile;
                     }

@@ -91,9 +91,9 @@ namespace Ralsanex.FastReporter.OLMPlug {
 
             string displayDirection = string.Empty;
 
-            if (dir == MeasurementDirection.AToB) {
+            if (dir == MeasurementDirection.AB) {
                 displayDirection = "A->B";
-            } else if (dir == MeasurementDirection.BToA) {
+            } else if (dir == MeasurementDirection.BA) {
                 displayDirection = "B->A";
             } else if (dir == MeasurementDirection.Bidir) {
                 displayDirection = MeasurementDirection.Bidir.ToString();
@@ -120,7 +120,7 @@ namespace Ralsanex.FastReporter.OLMPlug {
             OlmData newData = new OlmData();
             newData.OlmMeasures.Add(newMeasure);
 
-            return ((ITestFile)new OlmFile(newData, measurement.TestFile.FileName, MeasurementDirection.AToB, false)).Measurements[0];
+            return ((ITestFile)new OlmFile(newData, measurement.TestFile.FileName, MeasurementDirection.AB, false)).Measurements[0];
         }
 
         internal static void ClearLoopbackData(PlugData plugSpecificData) {

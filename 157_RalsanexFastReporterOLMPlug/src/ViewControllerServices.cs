@@ -1165,7 +1165,7 @@ namespace Ralsanex.FastReporter.OlmPlug
 				return;
 			}
 			var files = new List<string> { formattedFileName };
-			ServiceRepository.FilesWindowServices.LoadFiles(files.ToArray(), MeasurementDirection.Reverse);
+			ServiceRepository.FilesWindowServices.LoadFiles(files.ToArray(), MeasurementDirection.BA);
 		}
 
 		/// <summary>

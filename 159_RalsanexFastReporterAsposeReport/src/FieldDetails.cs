@@ -11,6 +11,9 @@ namespace Ralsanex.FastReporter.AsposeReports
         public string Address { get; set; }
         public int RowNumber { get; set; }
         public int ColumnNumber { get; set; }
-        public string ImageColumn { get; set; }
+        /// <summary>
+        /// The tag of an "Image" row of the configuration table; FillImageData places the image of such tags.
+        /// </summary>
+        public string ImageColumn => TagType == Constants.IMAGE ? TagName : null;
     }
 }

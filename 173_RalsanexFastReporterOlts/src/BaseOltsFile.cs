@@ -570,7 +570,7 @@ namespace Ralsanex.FastReporter.Olts
             this.Service = new List<IPlugService>();
             this.Measurements = new List<IMeasurement>();
             this.MatchingInformation = new List<string>();
-            this.Direction = MeasurementDirection.Bidirectional;
+            this.Direction = MeasurementDirection.Bidir;
             this.FileType = "OLTS";
             this.FilterInfo = new Dictionary<String, List<string>>();
             this.IsSaveSupported = true;

@@ -177,7 +177,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
             string elementname;
             switch (linkElement.Type)
             {
-                case LinkElementType.CONNECTOR:
+                case LinkElementType.Connector:
                     elementname = string.IsNullOrEmpty(linkElement.CustomElementName) ? Properties.Resources.ElementType_Connector : linkElement.CustomElementName;
                     break;
 
@@ -189,15 +189,15 @@ namespace Ralsanex.FastReporter.OtdrOlm
                     elementname = Properties.Resources.ElementType_OutOfRange;
                     break;
 
-                case LinkElementType.SPLICE:
+                case LinkElementType.Splice:
                     elementname = string.IsNullOrEmpty(linkElement.CustomElementName) ? Properties.Resources.ElementType_Splice : linkElement.CustomElementName;
                     break;
 
-                case LinkElementType.SPLITTER:
+                case LinkElementType.Splitter:
                     elementname = string.IsNullOrEmpty(linkElement.CustomElementName) ? string.Format("{0} {1}", Properties.Resources.ElementType_Splitter, GetSplitterRatio(linkElement.SplitterRatio, linkElement.TwoByNSplitter)) : linkElement.CustomElementName;
                     break;
 
-                case LinkElementType.UNKNOWN:
+                case LinkElementType.Unknown:
                     elementname = Properties.Resources.Unknown;
                     break;
 
@@ -232,15 +232,15 @@ namespace Ralsanex.FastReporter.OtdrOlm
         {
             switch (linkElement.Type)
             {
-                case LinkElementType.CONNECTOR:
+                case LinkElementType.Connector:
                     return Properties.Resources.ElementType_Connector;
-                case LinkElementType.SPLICE:
+                case LinkElementType.Splice:
                     return Properties.Resources.ElementType_Splice;
                 case LinkElementType.Macrobend:
                     return Properties.Resources.ELEMENTTYPE_MICROBEND;
                 case LinkElementType.OutOfRange:
                     return Properties.Resources.ElementType_OutOfRange;
-                case LinkElementType.SPLITTER:
+                case LinkElementType.Splitter:
                     return string.Format("{0} {1}", Properties.Resources.ElementType_Splitter, GetSplitterRatio(linkElement.SplitterRatio, linkElement.TwoByNSplitter));
                 default:
                     return string.Empty;

@@ -88,21 +88,19 @@ namespace Ralsanex.Olm
         UnbalancedSplitter = 12,
         // Names the OLM analysis (208) reads and sets: connectors, splices, splitters, switches, the link ends and the fiber; the kinds it alone tells apart have codes of their own. Its element code string (OlmAnalysis.9.cs) names UnknownSplitter, MechanicalSplice, TestPattern and ConnectorPort where the types here are UnbalancedSplitter, Macrobend, Tam and CouplerPort.
         AddDrop = 100, Attenuated = 101, BackReflex = 102, BeginningOfFiber = 103, BranchStart = 104,
-        BulkheadCrossConnect = Connector, CATCH_ALL = 105, CONNECTOR = Connector, CenterOfSplitter = Splitter,
+        BulkheadCrossConnect = Connector, CATCH_ALL = 105, CenterOfSplitter = Splitter,
         CleavedCouple = Splice, ClosedSwitchFromTam = 106, ClosingEvent = 107, ConnectedPair = Connector,
-        Connection = Connector, ConnectionLoss = 108, ConnectorPort = CouplerPort, ConnectorReference = 109,
+        ConnectionLoss = 108, ConnectorPort = CouplerPort, ConnectorReference = 109,
         CouplerSplitter = Splitter, DRY_CONNECTOR = Connector, Default = Unknown, Doubtful = 110, EOTEvent = 111,
         End = 112, EndOfFiber = 113, EndOfLink = 114, Eor = 115, Equipment = TestEquipment, EquipmentOrFiber = 116,
         Event = 117, ExtraWindow = 118, FUSION = Splice, FaultyPigtail = 119, FbtConnector = Connector,
-        FbtSplitterJoint = Splice, Fiber = 120, Fusion = Splice, FusionSplice = Splice, GROUP = 121, Gainer = 122,
+        FbtSplitterJoint = Splice, Fiber = 120, Fusion = Splice, GROUP = 121, Gainer = 122,
         GenericSignificant = 123, Group = 124, HardwareDefinitionConflict = 125, HiddenResults = 126, IPAB = 127,
         InjectionSwitch = Switch, InterConnection = Connector, Joint = Splice, LaunchCondition = 128,
         LaunchReference = 129, LineEnd = 130, Link = 131, LinkEnd = 132, LinkStart = 133, Loss2P0 = 134,
-        MacroBend = Macrobend, MeasuredOpticalSwitch = Switch, MechanicalSplice = 314,
-        // The element kinds of the iOLM smart templates (167): fusion and mechanical splices, reflections, bends, fiber
-        // flaws, couplers and the 5 km link mark.
-        SpliceFusion = 400, SpliceMechanical = MechanicalSplice, Reflection = 401, BackReflection = 402, Bend = Macrobend,
-        FiberFlaw = 403, Couple = Coupler, Link5km = 404,
+        MeasuredOpticalSwitch = Switch, MechanicalSplice = 314,
+        // The element kinds of the iOLM smart templates (167): fusion splices, reflections, fiber flaws and the 5 km link mark.
+        SpliceFusion = 400, Reflection = 401, BackReflection = 402, FiberFlaw = 403, Link5km = 404,
         MultiTapSplitter = Splitter, MultiTapUndefinedSplit = 135, MultiTapUpstreamConfluent = 136,
         NByNSplitter = Splitter, None = Unknown, ORLSplitter = Splitter, OlmComparison = 137, OlmReference = 138,
         OneByNSplitter = Splitter, OpenEnd = 139, OpenSwitchFromTam = 140, OpticalFiber = 141,
@@ -110,7 +108,7 @@ namespace Ralsanex.Olm
         OutOfRangeFiber = OutOfRange, OutOfRangeLinkEnd = OutOfRange, OutputConnector = Connector,
         PassThruOtdrPigtail = 143, Plug = Connector, Port = Connector, Reference = 144, Reflectance = 145,
         ReflectanceDefinition = 146, Reflective = 147, ReflectiveElementReference = 148, Reflector = 149,
-        SECTION = 150, SENSOR = 151, SPLITTER = Splitter, START_OF_LINK = 152, SUB_NETWORK = 153, Span = 154,
+        SECTION = 150, SENSOR = 151, START_OF_LINK = 152, SUB_NETWORK = 153, Span = 154,
         SplitterIn = Splitter, SplitterOut = Splitter, Start = 155, Static = 156, TCEvent = 157, Termination = 158,
         TestEquipmentLaunchFiber = 159, TestInjectionElement = 160, TestPattern = Tam,
         TestingEquipment = TestEquipment, TimeAdapter = 162, TopologyActiveMarker = 163, TotalAbsorptionMode = 164,
@@ -125,24 +123,16 @@ namespace Ralsanex.Olm
         // Names the OLM instrument (097) reads and sets on a line measurement: the module's internal element, an opened
         // switch at the end of the line, the Rayleigh backscatter (RBS) reference element and an expected external fiber.
         Internal = 300, OpenedSwitch = 301, Rbs = 302, ExternalFiber = 303,
-        // The end element the link view data (169) reads.
-        END = End,
         // Names the OLM link view builders (209) read, with codes of their own: the start and return end link points (ELP), an
         // incision point, a micro bend, an optical return loss, a user element, a to-open element, a memory tap and a return
-        // signal reference; an element via a connector or a mechanical splice is a connector or a splice.
+        // signal reference.
         StartElp = 304, ReturnElp = 305, IncisionPoint = 306, MicroBend = 307, OpticalReturnLoss = 308, User = 309, ToOpen = 310,
-        ViaMemoryTap = 311, ReturnSignalRef = 312, ViaConnector = Connector, ViaMechanicalSplice = Splice,
-        // Names the OLM application (064) reads: its element table's kinds, under the names its link view changes an element's
-        // type by (a GroupReflectance is the splitter, with a ratio; a Nonreflective the unknown element).
-        UNKNOWN = Unknown, OUT_OF_RANGE = OutOfRange, SPLICE = Splice, MACROBEND = Macrobend, Curvature = Macrobend,
-        FiberInReflectionLoss = Connector, GroupLoss = Macrobend, GroupReflectance = Splitter, LocalOpticalReflectance = OutOfRange,
-        LocalReflectance = Splice, Nonreflective = Unknown,
-        // Names the OFM model (171) reads: an unbalanced split (a coupler) and an unbalanced splitter, an element out of the
-        // link's range, and the optical network terminal (ONT) at the end of a PON link, with a code of its own. Its element
-        // type texts tell a mechanical splice apart from a macrobend, so MechanicalSplice has a code of its own too.
-        SplitUnbalanced = Coupler, SplitterUnbalanced = UnbalancedSplitter, LinkElementOutOfRange = OutOfRange, Ont = 313,
-        // Names the OTDR/OLM element change (176) reads: a micro bend and the custom splice and connector of a link.
-        Microbend = MicroBend, CustomSplice = 315, CustomConnector = 316,
+        ViaMemoryTap = 311, ReturnSignalRef = 312,
+        // The optical network terminal (ONT) at the end of a PON link, which the OFM model (171) reads. Its element type texts
+        // tell a mechanical splice apart from a macrobend, so MechanicalSplice has a code of its own too.
+        Ont = 313,
+        // Names the OTDR/OLM element change (176) reads: the custom splice and connector of a link.
+        CustomSplice = 315, CustomConnector = 316,
         // A custom two-way element of a link, which the iOLM catalog (139) looks for among the named custom elements.
         Custom_2W = 317,
         // Element types the iOLM plug-in (157) maps, edits and reads from a job file by name: an additional loss, a demultiplexer,
@@ -166,9 +156,7 @@ namespace Ralsanex.Olm
         [EnumMember]
         Error,
         [EnumMember]
-        Solution,
-        // Names the OLM analysis (208) reads and sets.
-        Informative = Information, Problem = Error,
+        Solution
     };
 
     /// <summary>
@@ -227,7 +215,7 @@ namespace Ralsanex.Olm
         [EnumMember]
 		BetweenSs1AndEvent = 0x110,
 		// Names the OLM analysis (208) reads and sets, with codes of their own.
-		AfterFirstSplit = 8192, BeforeFirstSplit = 8193, Default = Undetermined, DownOnSecondSplit = 8194,
+		AfterFirstSplit = 8192, BeforeFirstSplit = 8193, DownOnSecondSplit = 8194,
 		InjectionInFault = 8195, OnDongleTowardHrd = 8196, RETurn = 8197, UpOnSecondSplit = 8198,
 	};
 
@@ -258,9 +246,9 @@ namespace Ralsanex.Olm
         NewLinkElement = 0x2,
         [EnumMember]
         Expired = 0x4,
-        // Names the OLM analysis (208) reads and sets, each with a bit of its own (OK, Ok and Valid share one).
+        // Names the OLM analysis (208) reads and sets, each with a bit of its own.
         FinalAnalysisAttribute = 0x8, NoAnalysisAttribute = 0x10, NotApplicable = 0x20, NotConsidered = 0x40,
-        OK = 0x80, Ok = OK, RbsAssessable = 0x100, RbsTraceOk = OK, Valid = OK,
+        OK = 0x80, RbsAssessable = 0x100,
     };
 
     /// <summary>
@@ -279,7 +267,7 @@ namespace Ralsanex.Olm
 		FaultIsAfter = 3,
         [EnumMember]
 		FaultIsBeforeOrAfter = 4,
-		// Names the OLM analysis (208) reads and sets.
-		Healthy = NoFault, LowSnr = 100, OnBranch = FaultIsAfter, OnTrunk = FaultIsBefore, Unknown = None,
+		// A fault the OLM analysis (208) cannot isolate for a low signal-to-noise ratio.
+		LowSnr = 100,
 	};
 }

@@ -45,7 +45,7 @@ namespace Ralsanex.Olm
                     // Error and Warning bits are cleared before the state is stored for display,
                     // so only the performance level is kept. The same mask is used for every
                     // per-value state below.
-                    measurement.CultureDependent.LinkLengthState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                    measurement.CultureDependent.LinkLengthState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                 }
 
                 if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -66,7 +66,7 @@ namespace Ralsanex.Olm
                     linkLengthState = thresholdValidator.ValidateLinkLoss(linkResult.Loss, linkResult.UnderEstimatedLoss);
                     if (linkResult.CultureDependent != null)
                     {
-                        linkResult.CultureDependent.LossState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        linkResult.CultureDependent.LossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -89,7 +89,7 @@ namespace Ralsanex.Olm
                     linkLengthState = thresholdValidator.ValidateLinkOrl(new Orl(linkResult.Orl, linkResult.OrlAccuracy), ref hasBetterValue);
                     if (linkResult.CultureDependent != null)
                     {
-                        linkResult.CultureDependent.OrlState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        linkResult.CultureDependent.OrlState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -119,7 +119,7 @@ namespace Ralsanex.Olm
                     linkLengthState = thresholdValidator.ValidateAverageSpliceLoss(new Loss(linkResult.AverageSpliceLoss, linkResult.AverageSpliceLossAccuracy), false, ref hasBetterValue);
                     if (linkResult.CultureDependent != null)
                     {
-                        linkResult.CultureDependent.AverageSpliceLossState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        linkResult.CultureDependent.AverageSpliceLossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -135,7 +135,7 @@ namespace Ralsanex.Olm
                     linkLengthState = thresholdValidator.ValidateCumulatedLoss(new Loss(linkResult.CumulatedLoss, linkResult.CumulatedLossAccuracy), false, ref hasBetterValue);
                     if (linkResult.CultureDependent != null)
                     {
-                        linkResult.CultureDependent.FrontEndLossState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        linkResult.CultureDependent.FrontEndLossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -176,7 +176,7 @@ namespace Ralsanex.Olm
                     linkLengthState = this.ValidateLinkElement(linkElement, mostValuableInfo, ref hasBetterValue, out failedValues);
                     if (linkElement.CultureDependent != null)
                     {
-                        linkElement.CultureDependent.MeasureState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        linkElement.CultureDependent.MeasureState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     // HRD only makes the measurement fail when the validator also reports
@@ -233,7 +233,7 @@ namespace Ralsanex.Olm
                     linkLengthState = ValidateLinkElementDeviation(linkElement, deviationMostValuableInfo, ref deviationHasBetterValue, out failedValues);
                     if (linkElement.CultureDependent != null)
                     {
-                        linkElement.CultureDependent.DeviationState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        linkElement.CultureDependent.DeviationState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
 
                         // Previous fiber section attenuation deviation.
                         if ((failedValues & FailedValues.FiberAttenuationValidated) == FailedValues.FiberAttenuationValidated)
@@ -303,7 +303,7 @@ namespace Ralsanex.Olm
                         linkLengthState = this.ValidateSubLinkElement(linkElement, subLinkElement, mostValuableInfo, ref hasBetterValue, out failedValues);
                         if (subLinkElement.CultureDependent != null)
                         {
-                            subLinkElement.CultureDependent.MeasureState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                            subLinkElement.CultureDependent.MeasureState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                         }
 
                         // Check previous fiber section attenuation.
@@ -336,7 +336,7 @@ namespace Ralsanex.Olm
                         linkLengthState = ValidateLinkElementDeviation(subLinkElement, deviationMostValuableInfo, ref deviationHasBetterValue, out failedValues);
                         if (subLinkElement.CultureDependent != null)
                         {
-                            subLinkElement.CultureDependent.DeviationState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                            subLinkElement.CultureDependent.DeviationState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
 
                             // Previous fiber section attenuation deviation.
                             if ((failedValues & FailedValues.FiberAttenuationValidated) == FailedValues.FiberAttenuationValidated)
@@ -545,7 +545,7 @@ namespace Ralsanex.Olm
                 MeasureState linkLengthState = this.ValidateLinkLength(linkLength, mostValuableInfo, ref hasBetterValue);
                 if (measurement.CultureDependent != null)
                 {
-                    measurement.CultureDependent.LinkLengthState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                    measurement.CultureDependent.LinkLengthState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                 }
 
                 if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -568,7 +568,7 @@ namespace Ralsanex.Olm
                     linkLengthState = thresholdValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1);
                     if (bidirectionalResult.CultureDependent != null)
                     {
-                        bidirectionalResult.CultureDependent.LossState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        bidirectionalResult.CultureDependent.LossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -589,7 +589,7 @@ namespace Ralsanex.Olm
                     linkLengthState = thresholdValidator.ValidateLinkOrl(new Orl(bidirectionalResult.Orl, bidirectionalResult.OrlAccuracy), ref hasBetterValue);
                     if (bidirectionalResult.CultureDependent != null)
                     {
-                        bidirectionalResult.CultureDependent.OrlState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        bidirectionalResult.CultureDependent.OrlState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -605,7 +605,7 @@ namespace Ralsanex.Olm
                     linkLengthState = thresholdValidator.ValidateAverageSpliceLoss(new Loss(bidirectionalResult.AverageSpliceLoss, bidirectionalResult.AverageSpliceLossAccuracy), false, ref hasBetterValue);
                     if (bidirectionalResult.CultureDependent != null)
                     {
-                        bidirectionalResult.CultureDependent.AverageSpliceLossState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        bidirectionalResult.CultureDependent.AverageSpliceLossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -621,7 +621,7 @@ namespace Ralsanex.Olm
                     linkLengthState = thresholdValidator.ValidateCumulatedLoss(new Loss(bidirectionalResult.CumulatedLoss, bidirectionalResult.CumulatedLossAccuracy), false, ref hasBetterValue);
                     if (bidirectionalResult.CultureDependent != null)
                     {
-                        bidirectionalResult.CultureDependent.FrontEndLossState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        bidirectionalResult.CultureDependent.FrontEndLossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
@@ -654,7 +654,7 @@ namespace Ralsanex.Olm
                     linkLengthState = this.ValidateLinkElement(linkElement, mostValuableInfo, ref hasBetterValue, out failedValues);
                     if (linkElement.CultureDependent != null)
                     {
-                        linkElement.CultureDependent.MeasureState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                        linkElement.CultureDependent.MeasureState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
                     // Here HRD fails the measurement on its own; HrdMostValuable is not required,
@@ -707,7 +707,7 @@ namespace Ralsanex.Olm
                         linkLengthState = this.ValidateSubLinkElement(linkElement, subLinkElement, mostValuableInfo, ref hasBetterValue, out failedValues);
                         if (subLinkElement.CultureDependent != null)
                         {
-                            subLinkElement.CultureDependent.MeasureState = linkLengthState & ~(MeasureState.Error | MeasureState.Warning);
+                            subLinkElement.CultureDependent.MeasureState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                         }
 
                         // Check previous fiber section attenuation.

@@ -870,7 +870,7 @@ namespace Ralsanex.Olm.SignalProcessing
             List<LinkElementType> linkElementtypes = new List<LinkElementType>(new LinkElementType[]{
                 LinkElementType.Undefined, 
                 LinkElementType.CleavedCouple, 
-                LinkElementType.FusionSplice, 
+                LinkElementType.Splice, 
                 LinkElementType.Macrobend, 
                 LinkElementType.Undetermined});
 

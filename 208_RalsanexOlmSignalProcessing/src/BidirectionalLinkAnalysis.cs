@@ -837,12 +837,12 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
 
                     link = newLinkElement.Clone() as LinkElement;
-                    link.SubLinkElements[0].Type = LinkElementType.SPLITTER;
+                    link.SubLinkElements[0].Type = LinkElementType.Splitter;
                     allowedLinkElements.Add(link);
 
                     foreach (CustomElement customElement in this.measurement.CustomElements)
                     {
-                        if (customElement.Type == LinkElementType.SPLITTER)
+                        if (customElement.Type == LinkElementType.Splitter)
                         {
                             link = link.Clone() as LinkElement;
                             link.SubLinkElements[0].CustomElementName = customElement.Name;
@@ -919,12 +919,12 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
 
                     link = newLinkElement.Clone() as LinkElement;
-                    link.SubLinkElements[1].Type = LinkElementType.SPLITTER;
+                    link.SubLinkElements[1].Type = LinkElementType.Splitter;
                     allowedLinkElements.Add(link);
 
                     foreach (CustomElement customElement in this.measurement.CustomElements)
                     {
-                        if (customElement.Type == LinkElementType.SPLITTER)
+                        if (customElement.Type == LinkElementType.Splitter)
                         {
                             link = link.Clone() as LinkElement;
                             link.SubLinkElements[1].CustomElementName = customElement.Name;

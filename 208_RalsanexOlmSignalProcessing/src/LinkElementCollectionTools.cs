@@ -1431,7 +1431,7 @@ namespace Ralsanex.Olm.SignalProcessing
           // Macrobend subs that CheckIfMacrobendWasInserted reports are dropped from the flat
           // list. Any link start or end flag they carry is reapplied to the nearest remaining
           // element after the loop.
-          if (BaseLinkElement.IsSub(linkEl) && linkEl.Type == LinkElementType.MacroBend && keepMacrobendSubs == false)
+          if (BaseLinkElement.IsSub(linkEl) && linkEl.Type == LinkElementType.Macrobend && keepMacrobendSubs == false)
           {
             isMacrobendWithoutPreviousSection = MacroBendAnalysis.CheckIfMacrobendWasInserted((SubLinkElement)linkEl, groupEl);
           }
@@ -1455,7 +1455,7 @@ namespace Ralsanex.Olm.SignalProcessing
             //Copy element
             LinkElement linkelementCopy = new LinkElement(linkEl);
 
-            if (linkelementCopy.Type == LinkElementType.MacroBend && ((linkelementCopy.Status & LinkElementStatus.None) == 0))
+            if (linkelementCopy.Type == LinkElementType.Macrobend && ((linkelementCopy.Status & LinkElementStatus.None) == 0))
             {
               // A macrobend without an OLM loss flag is reported as Unknown in the flat copy.
               linkelementCopy.Type = LinkElementType.Unknown;
@@ -1489,7 +1489,7 @@ namespace Ralsanex.Olm.SignalProcessing
                   // A sub without its own section, placed at the same position right after a
                   // macrobend sub, inherits that macrobend's sections. Indexes are paired, so the
                   // copy must have at least as many events as the macrobend.
-                  if (le.Type == LinkElementType.MacroBend && le.Position == linkEl.Position)
+                  if (le.Type == LinkElementType.Macrobend && le.Position == linkEl.Position)
                   {
                     linkelementCopy.PreviousFiberSection = le.PreviousFiberSection;
 

@@ -34,7 +34,7 @@ namespace Ralsanex.Olm.SignalProcessing
       for (int iLinkElement = linkElements.Count - 1; iLinkElement >= 0; iLinkElement--)
       {
         LinkElement linkElement = linkElements[iLinkElement];
-        if (linkElement.Type == LinkElementType.MacroBend)
+        if (linkElement.Type == LinkElementType.Macrobend)
         {
           linkElement.Type = LinkElementType.Splice;
           continue;
@@ -44,7 +44,7 @@ namespace Ralsanex.Olm.SignalProcessing
           for (int iSubElement = linkElement.SubLinkElements.Count - 1; iSubElement >= 0; iSubElement--)
           {
             SubLinkElement subLinkElement = linkElement.SubLinkElements[iSubElement];
-            if (subLinkElement.Type == LinkElementType.MacroBend)
+            if (subLinkElement.Type == LinkElementType.Macrobend)
             {
               if ((subLinkElement.Status & LinkElementStatus.AddedForMacrobend) == 0)
               {
@@ -122,7 +122,7 @@ namespace Ralsanex.Olm.SignalProcessing
               // new one.
               foreach (SubLinkElement subElement in linkElement.SubLinkElements)
               {
-                if (subElement.Type == LinkElementType.Splice || subElement.Type == LinkElementType.MacroBend)
+                if (subElement.Type == LinkElementType.Splice || subElement.Type == LinkElementType.Macrobend)
                 {
                   existingMacroBendSubElement = subElement;
                   break;
@@ -130,7 +130,7 @@ namespace Ralsanex.Olm.SignalProcessing
               }
               if (existingMacroBendSubElement != null)
               {
-                existingMacroBendSubElement.Type = LinkElementType.MacroBend;
+                existingMacroBendSubElement.Type = LinkElementType.Macrobend;
               }
               else
               {
@@ -152,7 +152,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
             else
             {
-              linkElement.Type = LinkElementType.MacroBend;
+              linkElement.Type = LinkElementType.Macrobend;
             }
           }
         }
@@ -341,7 +341,7 @@ namespace Ralsanex.Olm.SignalProcessing
     {
       bool isInitialFiberElementMasked = (baseElement.Status & LinkElementStatus.None) == LinkElementStatus.None;
       SubLinkElement macroBendSubElement = new SubLinkElement(baseElement);
-      macroBendSubElement.Type = LinkElementType.MacroBend;
+      macroBendSubElement.Type = LinkElementType.Macrobend;
       macroBendSubElement.Status = LinkElementStatus.AddedForMacrobend;
       // UseInCalculations is inherited only when the initial fiber is not masked.
       if (!isInitialFiberElementMasked)
@@ -432,7 +432,7 @@ namespace Ralsanex.Olm.SignalProcessing
       if (macroBendSubElement == null)
         return false;
 
-      if (macroBendSubElement.Type != LinkElementType.MacroBend)
+      if (macroBendSubElement.Type != LinkElementType.Macrobend)
         return false;
 
       if ((macroBendSubElement.Status & LinkElementStatus.AddedForMacrobend) != 0)

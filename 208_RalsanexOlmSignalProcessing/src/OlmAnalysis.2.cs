@@ -136,7 +136,7 @@ namespace Ralsanex.Olm.SignalProcessing
           }
           // Overwritten on each wavelength, so only the last physical event of the splitter
           // decides here; the undefined-loss test below is OR-ed in afterwards.
-          suppressBackwardsLossPatch = (loss == MeasureState.Warning || loss == MeasureState.Error);
+          suppressBackwardsLossPatch = (loss == MeasureState.Warning || loss == MeasureState.Fail);
         }
 
         bool suppressSpecPatch = LossIsUndefinedOrOverestimated(splitterGroup.GroupElement, linkElements);

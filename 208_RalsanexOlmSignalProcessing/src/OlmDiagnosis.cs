@@ -1083,7 +1083,7 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = 0; i < len; i++ )
             {
                 LinkReport report = linkReports[i];
-                if (report.Type == LinkReportType.Problem)
+                if (report.Type == LinkReportType.Error)
                 {
                     if (typeof(OtdrConnectorLossFailLinkReport).IsInstanceOfType(report) ||
                         typeof(OtdrConnectorLossWarningLinkReport).IsInstanceOfType(report) ||

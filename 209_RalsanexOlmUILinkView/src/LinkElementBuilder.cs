@@ -226,30 +226,30 @@ namespace Ralsanex.Olm.UI.LinkView
                             {
                                 // SpanInfo is treated as a bit set. Each test masks a single flag,
                                 // so unrelated bits set alongside it do not block a match.
-                                if ((elements[0].SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart && (elements[0].SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                                if ((elements[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (elements[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<PositionAB>();
                                 }
-                                else if ((elements[0].SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart)
+                                else if ((elements[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<PositionA>();
                                 }
-                                else if ((elements[0].SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                                else if ((elements[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<PositionB>();
                                 }
                             }
                             else
                             {
-                                if ((elements[0].SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart && (elements[0].SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                                if ((elements[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (elements[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<PositionAB>();
                                 }
-                                else if ((elements[0].SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart)
+                                else if ((elements[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<LinearViewPositionA>();
                                 }
-                                else if ((elements[0].SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                                else if ((elements[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<LinearViewPositionB>();
                                 }
@@ -259,30 +259,30 @@ namespace Ralsanex.Olm.UI.LinkView
                         {
                             if (elements[0] is IElement)
                             {
-                                if ((elements[0].SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart && (elements[0].SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                                if ((elements[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (elements[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<FiberPositionAB>();
                                 }
-                                else if ((elements[0].SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart)
+                                else if ((elements[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<FiberPositionA>();
                                 }
-                                else if ((elements[0].SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                                else if ((elements[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<FiberPositionB>();
                                 }
                             }
                             else
                             {
-                                if ((elements[0].SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart && (elements[0].SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                                if ((elements[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (elements[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<FiberPositionAB>();
                                 }
-                                else if ((elements[0].SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart)
+                                else if ((elements[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<LinearViewFiberPositionA>();
                                 }
-                                else if ((elements[0].SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                                else if ((elements[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                                 {
                                     position = PainterPooling.AcquireReusablePainter<LinearViewFiberPositionB>();
                                 }
@@ -325,15 +325,15 @@ namespace Ralsanex.Olm.UI.LinkView
                     #region Head
                     // Start-and-end must be tested first. If it came after the single-flag tests,
                     // an element with both flags would match start alone and get PositionA.
-                    if ((otdrEvent.SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart && (otdrEvent.SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                    if ((otdrEvent.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (otdrEvent.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                     {
                         position = PainterPooling.AcquireReusablePainter<PositionAB>();
                     }
-                    else if ((otdrEvent.SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart)
+                    else if ((otdrEvent.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                     {
                         position = PainterPooling.AcquireReusablePainter<PositionA>();
                     }
-                    else if ((otdrEvent.SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                    else if ((otdrEvent.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                     {
                         // Only the span-end-only case depends on forElements and elementNumber.
                         // The start and AB markers are drawn regardless of them.
@@ -354,15 +354,15 @@ namespace Ralsanex.Olm.UI.LinkView
                 else
                 {
                     #region Non-Head
-                    if ((otdrEvent.SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart && (otdrEvent.SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                    if ((otdrEvent.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (otdrEvent.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                     {
                         position = PainterPooling.AcquireReusablePainter<PositionAB>();
                     }
-                    else if ((otdrEvent.SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart)
+                    else if ((otdrEvent.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                     {
                         position = PainterPooling.AcquireReusablePainter<LinearViewPositionA>();
                     }
-                    else if ((otdrEvent.SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                    else if ((otdrEvent.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                     {
                         if (forElements)
                         {
@@ -391,15 +391,15 @@ namespace Ralsanex.Olm.UI.LinkView
                     #region Loop
                     // Loop and LoopEnd are masked separately, so an element with both gets
                     // FiberLoopAB. This follows the same AB-first order as the span tests.
-                    if ((otdrEvent.SpanInfo & SpanInfo.Loop) == SpanInfo.Loop && (otdrEvent.SpanInfo & SpanInfo.LoopEnd) == SpanInfo.LoopEnd)
+                    if ((otdrEvent.SpanInfo & SpanInfo.LoopA) == SpanInfo.LoopA && (otdrEvent.SpanInfo & SpanInfo.LoopB) == SpanInfo.LoopB)
                     {
                         position = PainterPooling.AcquireReusablePainter<FiberLoopAB>();
                     }
-                    else if ((otdrEvent.SpanInfo & SpanInfo.Loop) == SpanInfo.Loop)
+                    else if ((otdrEvent.SpanInfo & SpanInfo.LoopA) == SpanInfo.LoopA)
                     {
                         position = PainterPooling.AcquireReusablePainter<FiberLoopA>();
                     }
-                    else if ((otdrEvent.SpanInfo & SpanInfo.LoopEnd) == SpanInfo.LoopEnd)
+                    else if ((otdrEvent.SpanInfo & SpanInfo.LoopB) == SpanInfo.LoopB)
                     {
                         position = PainterPooling.AcquireReusablePainter<FiberLoopB>();
                     }
@@ -410,15 +410,15 @@ namespace Ralsanex.Olm.UI.LinkView
                 if (otdrEvent is IElement)
                 {
                     #region Head
-                    if ((otdrEvent.SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart && (otdrEvent.SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                    if ((otdrEvent.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (otdrEvent.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                     {
                         position = PainterPooling.AcquireReusablePainter<FiberPositionAB>();
                     }
-                    else if (otdrEvent.SpanInfo == SpanInfo.CableSpanStart || (otdrEvent.SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart)
+                    else if (otdrEvent.SpanInfo == SpanInfo.PositionA || (otdrEvent.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                     {
                         position = PainterPooling.AcquireReusablePainter<FiberPositionA>();
                     }
-                    else if (otdrEvent.SpanInfo == SpanInfo.CableSpanEnd || (otdrEvent.SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                    else if (otdrEvent.SpanInfo == SpanInfo.PositionB || (otdrEvent.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                     {
                         if (forElements)
                         {
@@ -437,15 +437,15 @@ namespace Ralsanex.Olm.UI.LinkView
                 else
                 {
                     #region Non-Head
-                    if ((otdrEvent.SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart && (otdrEvent.SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                    if ((otdrEvent.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (otdrEvent.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                     {
                         position = PainterPooling.AcquireReusablePainter<FiberPositionAB>();
                     }
-                    else if (otdrEvent.SpanInfo == SpanInfo.CableSpanStart || (otdrEvent.SpanInfo & SpanInfo.CableSpanStart) == SpanInfo.CableSpanStart)
+                    else if (otdrEvent.SpanInfo == SpanInfo.PositionA || (otdrEvent.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                     {
                         position = PainterPooling.AcquireReusablePainter<LinearViewFiberPositionA>();
                     }
-                    else if (otdrEvent.SpanInfo == SpanInfo.CableSpanEnd || (otdrEvent.SpanInfo & SpanInfo.CableSpanEnd) == SpanInfo.CableSpanEnd)
+                    else if (otdrEvent.SpanInfo == SpanInfo.PositionB || (otdrEvent.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                     {
                         if (forElements)
                         {

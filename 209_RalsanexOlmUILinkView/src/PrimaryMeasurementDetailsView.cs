@@ -279,11 +279,11 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             string directionStr;
 
-            if (direction == FastReporter.LinkViewData.LinkViewData.MeasureDirection.AtoB)
+            if (direction == FastReporter.LinkViewData.LinkViewData.MeasureDirection.AB)
             {
                 directionStr = DIRECTION_AB;
             }
-            else if (direction == FastReporter.LinkViewData.LinkViewData.MeasureDirection.BtoA)
+            else if (direction == FastReporter.LinkViewData.LinkViewData.MeasureDirection.BA)
             {
                 directionStr = DIRECTION_BA;
             }

@@ -134,8 +134,6 @@ namespace Ralsanex.Oltsx
                     return PassFail.Pass;
 
                 case MeasureState.Fail:
-                // Error shares Fail's value in the shared MeasureState; a guard keeps the label without a duplicate case.
-                case MeasureState s when s == MeasureState.Error:
                     return PassFail.Fail;
 
                 default:

@@ -50,15 +50,9 @@ namespace Ralsanex.Otdr
         Competitor = 0x08,
         DorlerexBellcore100 = (0x01 | 0x04),
         DorlerexBellcore200 = (0x02 | 0x04),
-        // A Bellcore (SOR) 2.0 file, which every save writes with the Dorlerex flag (the analyser 042, 139, 142).
-        Bellcore = DorlerexBellcore200,
-        // The portable Telcordia (SOR 2.0) file the OLM application (064) exports: Bellcore 2.0 with no Dorlerex part.
-        SorTelcordiaPortable = Bellcore200,
         // A SOR or FTB file holding both directions of a bidirectional measurement (the OTDR file services, 174).
         SorBidirectional = 0x10, FtbBidirectional = 0x20,
         // An OTDR file of the OFT kind, which the OTDR catalog (142) refuses to load; no converter here reads one.
-        OFT = 0x40,
-        // The names the export to SOR (176) saves with: a standard SOR 2.0 file, and one with its Dorlerex table part.
-        Standard = Bellcore200, OtdrRecordStandardWithTableNotationLvl2 = Bellcore
+        OFT = 0x40
     }
 }

@@ -521,7 +521,7 @@ namespace Ralsanex.Protocol.Design.Sui {
                         // Each test number maps to one bit of the relation flags; for example,
                         // test 3 gives 1 << 3 = 8.
                         PersistencyCommonDef.TestRelationFlags relationFlags = (PersistencyCommonDef.TestRelationFlags)(1 << hdlFolderManager.TestNumber);
-                        hdlPersistencyMgr.SetOutputType(SuiPersistencyMgr.OUTPUT_TYPE.OUTPUT_TO_FILE, relationFlags);
+                        hdlPersistencyMgr.SetOutputType(SuiPersistencyMgr.OUTPUT_TYPE.CFG_OUTPUT, relationFlags);
                         // The path is rebuilt from the dialog's folder and file name, so a folder
                         // the user picked in the dialog replaces the default configuration path.
                         hdlPersistencyMgr.Save(fileNameToSave, hdlFolderManager.DataPath);

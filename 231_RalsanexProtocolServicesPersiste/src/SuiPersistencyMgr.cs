@@ -19,7 +19,7 @@ namespace Ralsanex.Protocol.Services.Persistency
 		/// TXT_OUTPUT cannot be tested as a flag.
 		/// </summary>
 		[Flags]
-		public enum OUTPUT_TYPE { TXT_OUTPUT, CSV_OUTPUT, HTML_OUTPUT, PDF_OUTPUT, CFG_OUTPUT, OUTPUT_TO_FILE = CFG_OUTPUT};
+		public enum OUTPUT_TYPE { TXT_OUTPUT, CSV_OUTPUT, HTML_OUTPUT, PDF_OUTPUT, CFG_OUTPUT};
 		protected OUTPUT_TYPE	m_un8OutputType;	// TXT, CSV, HTML, PDF results output
         protected string m_xmlApplicationPath;
 

@@ -9,6 +9,24 @@ namespace Aspose.Cells
 {
     internal static class Xlsx
     {
+        /// <summary>A bitmap (BM) goes in as PNG: the package misreads the bitmap headers SkiaSharp writes.</summary>
+        private static Stream PictureStream(byte[] data)
+        {
+            if (data.Length < 2 || data[0] != 'B' || data[1] != 'M')
+            {
+                return new MemoryStream(data);
+            }
+
+            var png = new MemoryStream();
+            using (var image = Image.FromStream(new MemoryStream(data)))
+            {
+                image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            }
+
+            png.Position = 0;
+            return png;
+        }
+
         internal static void Load(Workbook workbook, string fileName)
         {
             using (var stream = File.OpenRead(fileName))
@@ -139,7 +157,7 @@ namespace Aspose.Cells
                     {
                         try
                         {
-                            var added = target.AddPicture(new MemoryStream(picture.Data)).MoveTo(target.Cell(picture.UpperLeftRow + 1, picture.UpperLeftColumn + 1));
+                            var added = target.AddPicture(PictureStream(picture.Data)).MoveTo(target.Cell(picture.UpperLeftRow + 1, picture.UpperLeftColumn + 1));
                             if (picture.Width > 0 && picture.Height > 0)
                             {
                                 added.WithSize(picture.Width, picture.Height);

@@ -753,6 +753,19 @@ namespace C1.Win.C1FlexGrid
                 CellChecked?.Invoke(this, args);
                 AfterEdit?.Invoke(this, args);
             }
+            // A Boolean cell of a fixed row or column (a "select all" header, a tick column) is a check box too: a click
+            // turns its value over and raises AfterEdit, which its callers read back.
+            else if (AllowEditing && (e.RowIndex < Rows.Fixed || e.ColumnIndex < Cols.Fixed) && GetData(e.RowIndex, e.ColumnIndex) is bool value
+                && (GetCellStyleDisplay(e.RowIndex, e.ColumnIndex).DataType == typeof(bool) || Cols[e.ColumnIndex].DataType == typeof(bool)))
+            {
+                var args = new RowColEventArgs(e.RowIndex, e.ColumnIndex);
+                BeforeEdit?.Invoke(this, args);
+                if (args.Cancel) return;
+                SetData(e.RowIndex, e.ColumnIndex, !value);
+                InvalidateCell(e.RowIndex, e.ColumnIndex);
+                CellChecked?.Invoke(this, args);
+                AfterEdit?.Invoke(this, args);
+            }
         }
 
         // ---- sorting and sizing ---------------------------------------------------------------------------
@@ -807,7 +820,10 @@ namespace C1.Win.C1FlexGrid
         private int MeasureCol(int col)
         {
             int width = 20;
-            using (var g = CreateGraphics())
+            // Measured on an image, not on the grid: CreateGraphics would create the grid's window (and its parents')
+            // while the grid is hidden, and Mono then stacks them against windows it has recreated since (X11 BadMatch).
+            using (var image = new Bitmap(1, 1))
+            using (var g = Graphics.FromImage(image))
                 for (int r = 0; r < Rows.Count; r++)
                     width = Math.Max(width, (int)g.MeasureString(GetDataDisplay(r, col), Font).Width + 8);
             return width;

@@ -897,15 +897,17 @@ namespace Instrument8100G3
 
         /// <summary>
         /// An object that no command sets holds what the instrument measures (statistics, counts, received values):
-        /// each of its data, in its tables and inner objects too, is read-only, with the value nothing has changed
-        /// (no error, alarm or second counted, as the demo test's signal brings none).
+        /// each of its numbers and flags, in its tables and inner objects too, is read-only, with the value nothing has
+        /// changed (no error, alarm or second counted, as the demo test's signal brings none); what it decodes from
+        /// the signal (names of a list, texts) stays unsupported, as nothing is received.
         /// </summary>
         private static void Measured(object value)
         {
             if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum)
                 return;
             var data = value as DbDataState;
-            if (data != null && data.State == DataState.Unsupported)
+            Type measure = data == null ? null : GenericBase(data.GetType(), typeof(DbData<>));
+            if (measure != null && measure.GetGenericArguments()[0].IsPrimitive && data.State == DataState.Unsupported)
                 data.State = DataState.Readonly;
             var table = value as System.Collections.IDictionary;
             if (table != null)

@@ -253,6 +253,21 @@ namespace Instrument8500G2axs
         }
 
         /// <summary>The behaviour of one view of an object: its change handlers and its answers.</summary>
+        /// <summary>Each view has a hash code of its own, as each of the device's COM objects has: 065's InterfaceFactory keys
+        /// its wrappers by the object's hash code, where Mono's (taken from the address) repeat once an object has moved.</summary>
+        private static readonly ProxyGenerationOptions ViewOptions = new ProxyGenerationOptions { BaseTypeForInterfaceProxy = typeof(View) };
+
+        public class View
+        {
+            private static int s_count;
+            private readonly int m_number = Interlocked.Increment(ref s_count);
+
+            public override int GetHashCode()
+            {
+                return m_number;
+            }
+        }
+
         private sealed class DeviceObject : IInterceptor
         {
             private readonly Type m_type;
@@ -279,7 +294,7 @@ namespace Instrument8500G2axs
                         others.Add(other);
                 }
                 others.RemoveAll(other => other == type || other.IsAssignableFrom(type));
-                behaviour.m_proxy = Generator.CreateInterfaceProxyWithoutTarget(type, others.ToArray(), behaviour);
+                behaviour.m_proxy = Generator.CreateInterfaceProxyWithoutTarget(type, others.ToArray(), ViewOptions, behaviour);
                 lock (state.Views)
                 {
                     state.Views.RemoveAll(view => !view.IsAlive);

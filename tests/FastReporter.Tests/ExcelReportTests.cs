@@ -67,7 +67,7 @@ namespace FastReporter.Tests
         }
 
         /// <summary>A progress bar without a window: showing it runs the work at once.</summary>
-        private sealed class ProgressBar : IBaseProgressBar
+        internal sealed class ProgressBar : IBaseProgressBar
         {
             public List<object> Properties { get; set; } = new List<object>();
             public bool IsCancelSupported { get; set; }

@@ -69,7 +69,7 @@ namespace FastReporter.Tests
             return path;
         }
 
-        private static SinglePulseTrace Simulate()
+        internal static SinglePulseTrace Simulate()
         {
             var otdr = new Instrument7000("simulator:FTB-730", null);
             var config = otdr.OtdrCurrentConfiguration;
@@ -100,7 +100,7 @@ namespace FastReporter.Tests
         public void NativeAndSorFilesOpenWithTheirTrace()
         {
             var trc = Open(Acquire("link.trc", FileFormat.Dorlerex), MeasurementDirection.None);
-            var sor = Open(Acquire("link.sor", FileFormat.Bellcore), MeasurementDirection.None);
+            var sor = Open(Acquire("link.sor", FileFormat.DorlerexBellcore200), MeasurementDirection.None);
 
             var trcTrace = (SinglePulseTrace)Assert.Single(trc.Measurements).MeasurementReaderObject;
             var sorTrace = (SinglePulseTrace)Assert.Single(sor.Measurements).MeasurementReaderObject;

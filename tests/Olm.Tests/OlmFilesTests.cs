@@ -99,7 +99,7 @@ namespace Olm.Tests
             string file = Path.Combine(Path.GetTempPath(), "OlmFilesTests.sor");
             string error;
 
-            Assert.True(workContext.Services.GetService<IOtdrBellcoreOperation>().Save(data, file, FileFormat.SorTelcordiaPortable, out error, true));
+            Assert.True(workContext.Services.GetService<IOtdrBellcoreOperation>().Save(data, file, FileFormat.Bellcore200, out error, true));
 
             foreach (double wavelength in data.OlmMeasures[0].WavelengthsUsed)
             {
@@ -119,7 +119,7 @@ namespace Olm.Tests
             OlmData data = OlmStorage.Load(LinkFile);
             data.OlmMeasures[0].ReportingTraces.Clear();
 
-            bool saved = workContext.Services.GetService<IOtdrBellcoreOperation>().Save(data, file, FileFormat.SorTelcordiaPortable, out error, true);
+            bool saved = workContext.Services.GetService<IOtdrBellcoreOperation>().Save(data, file, FileFormat.Bellcore200, out error, true);
 
             Assert.False(saved);
             Assert.Equal("InsufficientData", error);

@@ -60,7 +60,7 @@ namespace OtdrF200.Tests
             mode.IsBidirectional = true;
             mode.ApplicationView = ApplicationView.Bidirectional;
             ManualMainFormConfiguration configuration = new ManualMainFormConfiguration(new System.Drawing.Size(1024, 768), System.Windows.Forms.FormWindowState.Normal,
-                MainFormTitleBarStyle.AutoHideButtonMaximizeEnabled, MainFormStatusBarStyle.Visible);
+                MainFormTitleBarStyle.Default, MainFormStatusBarStyle.Full);
             using (MainApplication application = new MainApplication(new Ralsanex.Otdr.F200.UI.ApplicationInfo(), configuration))
             {
                 application.WorkContext.Services.RegisterService(mode, typeof(ApplicationMode), "ApplicationModeService");
@@ -84,7 +84,7 @@ namespace OtdrF200.Tests
             mode.IsBidirectional = true;
             mode.ApplicationView = ApplicationView.Bidirectional;
             ManualMainFormConfiguration configuration = new ManualMainFormConfiguration(new System.Drawing.Size(1024, 768), System.Windows.Forms.FormWindowState.Normal,
-                MainFormTitleBarStyle.AutoHideButtonMaximizeEnabled, MainFormStatusBarStyle.Visible);
+                MainFormTitleBarStyle.Default, MainFormStatusBarStyle.Full);
             using (MainApplication application = new MainApplication(new Ralsanex.Otdr.F200.UI.ApplicationInfo(), configuration))
             {
                 application.WorkContext.Services.RegisterService(mode, typeof(ApplicationMode), "ApplicationModeService");
@@ -163,7 +163,7 @@ namespace OtdrF200.Tests
             // Each wavelength is saved to a file of its own, named with it.
             file.Save(saved);
             Assert.Equal(3, BidirectionalTraceFile.Load(Path.Combine(this.folder, "saved_1310.mbd")).OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents.Count);
-            Assert.Throws<InvalidOperationException>(() => file.Save(Path.Combine(this.folder, "saved.sor"), FileFormat.Bellcore));
+            Assert.Throws<InvalidOperationException>(() => file.Save(Path.Combine(this.folder, "saved.sor"), FileFormat.DorlerexBellcore200));
         }
 
         [Fact]
@@ -173,8 +173,8 @@ namespace OtdrF200.Tests
             string ab = Path.Combine(this.folder, "link_A2B.sor");
             string ba = Path.Combine(this.folder, "link_B2A.sor");
 
-            file.ExportAB(ab, FileFormat.Bellcore);
-            file.ExportBA(ba, FileFormat.Bellcore);
+            file.ExportAB(ab, FileFormat.DorlerexBellcore200);
+            file.ExportBA(ba, FileFormat.DorlerexBellcore200);
 
             // A Bellcore file holds one wavelength: each direction gives a file a wavelength, named with it.
             FileFormat format;
@@ -273,7 +273,7 @@ namespace OtdrF200.Tests
         private static MainApplication Host()
         {
             return new MainApplication(new Ralsanex.Otdr.F200.UI.ApplicationInfo(), new ManualMainFormConfiguration(new System.Drawing.Size(1024, 768),
-                FormWindowState.Normal, MainFormTitleBarStyle.AutoHideButtonMaximizeEnabled, MainFormStatusBarStyle.Visible));
+                FormWindowState.Normal, MainFormTitleBarStyle.Default, MainFormStatusBarStyle.Full));
         }
 
         private static T Find<T>(Control root) where T : Control

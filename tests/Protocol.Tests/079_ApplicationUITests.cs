@@ -86,6 +86,28 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void AToolBarItemWithAnImageShowsItsBorderColour()
+        {
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ZoneWorkspaceBuilder primary = new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 1), false, new FixedSizeFreeFormZoneLayout());
+            using (MainForm form = new MainForm(workContext, primary))
+            using (Bitmap icon = new Bitmap(24, 24))
+            {
+                // As the Lasers presenter marks the laser on: a red border on its iconed button.
+                ToolBarItemID id = form.Add("Lasers", "Lasers", new GridPosition(1, 0), icon, null);
+                IActionExecutingToolBarItem item = form.GetItem(id);
+                item.ButtonBorderColor = Color.Red;
+                Control button = (Control)item;
+                button.Size = new Size(40, 64);
+                using (Bitmap shot = new Bitmap(40, 64))
+                {
+                    button.DrawToBitmap(shot, new Rectangle(0, 0, 40, 64));
+                    Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(0, 32).ToArgb());
+                }
+            }
+        }
+
+        [Fact]
         public void ErrorInjectionDeckShowsOneStripAtATimeAndTakesItsSize()
         {
             WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();

@@ -30,7 +30,7 @@ namespace Reports.Tests
             Assert.Equal(2.0, pass.LossBudget);
             Assert.Equal(MeasureState.Pass, pass.MeasureState);
 
-            Assert.Equal(MeasureState.Error, Analyse(0.5e-3).MeasureState);
+            Assert.Equal(MeasureState.Fail, Analyse(0.5e-3).MeasureState);
         }
     }
 }

@@ -724,12 +724,12 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                     }
                 case "tsmiAtoB":
                     {
-                        fastReporterHaServices.GetService<ViewController>().MakeDirectionChanges(MeasurementDirection.AToB);
+                        fastReporterHaServices.GetService<ViewController>().MakeDirectionChanges(MeasurementDirection.AB);
                         break;
                     }
                 case "tsmiBtoA":
                     {
-                        fastReporterHaServices.GetService<ViewController>().MakeDirectionChanges(MeasurementDirection.BToA);
+                        fastReporterHaServices.GetService<ViewController>().MakeDirectionChanges(MeasurementDirection.BA);
                         break;
                     }
                 case "tsmiStatus":

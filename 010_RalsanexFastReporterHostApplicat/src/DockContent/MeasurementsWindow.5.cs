@@ -353,12 +353,12 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
 
             if (sameDirectionSelected)
             {
-                if (selctedMeasurementDirection == MeasurementDirection.AToB)
+                if (selctedMeasurementDirection == MeasurementDirection.AB)
                 {
                     ((ToolStripMenuItem)((ToolStripMenuItem)DockWindowContextMenu.Items["tsmiDirection"]).DropDownItems["tsmiAtoB"]).Checked = true;
                     ((ToolStripMenuItem)((ToolStripMenuItem)DockWindowContextMenu.Items["tsmiDirection"]).DropDownItems["tsmiBtoA"]).Checked = false;
                 }
-                else if (selctedMeasurementDirection == MeasurementDirection.BToA)
+                else if (selctedMeasurementDirection == MeasurementDirection.BA)
                 {
                     ((ToolStripMenuItem)((ToolStripMenuItem)DockWindowContextMenu.Items["tsmiDirection"]).DropDownItems["tsmiBtoA"]).Checked = true;
                     ((ToolStripMenuItem)((ToolStripMenuItem)DockWindowContextMenu.Items["tsmiDirection"]).DropDownItems["tsmiAtoB"]).Checked = false;

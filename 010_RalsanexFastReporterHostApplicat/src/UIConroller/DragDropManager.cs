@@ -117,7 +117,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
                     }
                 }
 
-                ownerForm.BeginInvoke(delegateOpenFiles, filesPaths.ToArray(), MeasurementDirection.Bidirectional);
+                ownerForm.BeginInvoke(delegateOpenFiles, filesPaths.ToArray(), MeasurementDirection.Bidir);
             }
 
             if (sender is Form)

@@ -363,6 +363,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         /// </summary>
         private void RunMessagePump()
         {
+            // Mono sends no power broadcasts, and its X11 driver handles the events of every window on whichever
+            // thread runs a message loop, so a second loop races the main window's (Hwnd.AddInvalidArea): there the
+            // listener gets no loop.
+            if (Type.GetType("Mono.Runtime") != null)
+                return;
+
             // Create listener 
             m_suspendResumeWindowListner = new SuspendResumeHiddenWindowListner(m_workContext, m_protocolInstrument, m_suspendResumeManager);
             

@@ -34,7 +34,7 @@ namespace Ralsanex.Otdr.F200.UI.Action
 				TabWorkspaceBuilder tabWorkspaceBuilder = new TabWorkspaceBuilder(
 					tabWorkspaceViewId, true, false,
 					TabBarPosition.Top,
-					Kernos.UI.Framework.Controls.TabBarStyle.FlatButtons,
+					Kernos.UI.Framework.Controls.TabBarStyle.Button,
 					null,
 					BorderStyle.FixedSingle,
 					null,

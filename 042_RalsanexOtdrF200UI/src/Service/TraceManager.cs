@@ -577,7 +577,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 			{
 				throw new InvalidOperationException("The active trace file is not a bidirectional measurement.");
 			}
-			bidirectionalTraceFile.ExportAB(filename, FileFormat.Bellcore);
+			bidirectionalTraceFile.ExportAB(filename, FileFormat.DorlerexBellcore200);
 		}
 
 		public void ExportBA(string filename)
@@ -587,7 +587,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 			{
 				throw new InvalidOperationException("The active trace file is not a bidirectional measurement.");
 			}
-			bidirectionalTraceFile.ExportBA(filename, FileFormat.Bellcore);
+			bidirectionalTraceFile.ExportBA(filename, FileFormat.DorlerexBellcore200);
 		}
 
 		/// <summary>

@@ -85,22 +85,22 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             ElementType elementType = ElementType.Nonreflective;
             switch(linkElementType)
             {
-                case LinkElementType.FiberInReflectionLoss:
+                case LinkElementType.Connector:
                     elementType = ElementType.FiberInReflectionLoss;
                     break;
-                case LinkElementType.GroupLoss:
+                case LinkElementType.Macrobend:
                     elementType = ElementType.GroupLoss;
                     break;
-                case LinkElementType.GroupReflectance:
+                case LinkElementType.Splitter:
                     elementType = ElementType.GroupReflectance;
                     break;
-                case LinkElementType.LocalOpticalReflectance:
+                case LinkElementType.OutOfRange:
                     elementType = ElementType.LocalOpticalReflectance;
                     break;
-                case LinkElementType.LocalReflectance:
+                case LinkElementType.Splice:
                     elementType = ElementType.LocalReflectance;
                     break;
-                case LinkElementType.Nonreflective:
+                case LinkElementType.Unknown:
                     elementType = ElementType.Nonreflective;
                     break;
             }
@@ -125,7 +125,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             
             foreach(LinkElement linkElement in allowedLinkElementChanges)
             {               
-                if (linkElement.Type == linkElementType && linkElement.Type != LinkElementType.GroupReflectance)
+                if (linkElement.Type == linkElementType && linkElement.Type != LinkElementType.Splitter)
                 {
                     if (element.IsSubElement)
                     {
@@ -139,7 +139,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     element.SplitterRatio = currentSplitterRatio;                
                     break;
                 }
-                if(linkElement.Type == linkElementType && linkElement.Type == LinkElementType.GroupReflectance 
+                if(linkElement.Type == linkElementType && linkElement.Type == LinkElementType.Splitter 
                     && linkElement.SplitterRatio == currentSplitterRatio)
                 {
                     if (element.IsSubElement)

@@ -3094,7 +3094,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
             {
                 case LinkElementType.Connector: elementName = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.SC_CONNECTOR;
                     break;
-                case LinkElementType.Curvature: elementName = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.SC_MACROBEND;
+                case LinkElementType.Macrobend: elementName = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.SC_MACROBEND;
                     break;
                 case LinkElementType.OutOfRange: elementName = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.SC_OUT_OF_RANGE;
                     break;

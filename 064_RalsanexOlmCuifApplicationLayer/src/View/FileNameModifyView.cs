@@ -82,7 +82,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     // Invalid data!
                     MessageBox.ShowWithKeypadNavigation(errorMessage,
                                                         Properties.Resources.APPLICATION_TITLE,
-                                                        MessageBoxButtons.Ok,
+                                                        MessageBoxButtons.OK,
                                                         MessageBoxIcon.Warning);
                                                        
                     // Cancelling keeps focus in the text box until the name is valid. Cancel and
@@ -113,7 +113,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 // Show title of file saved error
                 MessageBox.ShowWithKeypadNavigation(errorMessage,
                                                         Properties.Resources.APPLICATION_NAME,
-                                                        MessageBoxButtons.Ok,
+                                                        MessageBoxButtons.OK,
                                                         MessageBoxIcon.Error);
             }
 

@@ -325,31 +325,31 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// </summary>
         public void ChangeElement(VariableDataElement<string> element)
         {
-            LinkElementType type = LinkElementType.UNKNOWN;
+            LinkElementType type = LinkElementType.Unknown;
             string ELEMENT = element.Value.Trim(new char[] { '*' });
             if (ELEMENT == Properties.Resources.SC_OUT_OF_RANGE)
             {
-                type = LinkElementType.OUT_OF_RANGE;
+                type = LinkElementType.OutOfRange;
             }
             else if (ELEMENT == Properties.Resources.SC_UNKNOWN)
             {
-                type = LinkElementType.UNKNOWN;
+                type = LinkElementType.Unknown;
             }
             else if (ELEMENT == Properties.Resources.SC_CONNECTOR)
             {
-                type = LinkElementType.CONNECTOR;
+                type = LinkElementType.Connector;
             }
             else if (ELEMENT == Properties.Resources.SC_SPLICE)
             {
-                type = LinkElementType.SPLICE;
+                type = LinkElementType.Splice;
             }
             else if (ELEMENT == Properties.Resources.SC_SPLITTER)
             {
-                type = LinkElementType.SPLITTER;
+                type = LinkElementType.Splitter;
             }
             else if (ELEMENT == Properties.Resources.SC_MACROBEND)
             {
-                type = LinkElementType.MACROBEND;
+                type = LinkElementType.Macrobend;
             }
 
             // In the error state the type is not changed, but the selected element is still
@@ -371,22 +371,22 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             ElementType currentElementType = ElementType.UNKNOWN;
             switch (linkElementType)
             {
-                case LinkElementType.CONNECTOR:
+                case LinkElementType.Connector:
                     currentElementType = ElementType.CONNECTOR;
                     break;
-                case LinkElementType.MACROBEND:
+                case LinkElementType.Macrobend:
                     currentElementType = ElementType.MACROBEND;
                     break;
-                case LinkElementType.OUT_OF_RANGE:
+                case LinkElementType.OutOfRange:
                     currentElementType = ElementType.OUT_OF_RANGE;
                     break;
-                case LinkElementType.SPLICE:
+                case LinkElementType.Splice:
                     currentElementType = ElementType.SPLICE;
                     break;
-                case LinkElementType.SPLITTER:
+                case LinkElementType.Splitter:
                     currentElementType = ElementType.SPLITTER;
                     break;
-                case LinkElementType.UNKNOWN:
+                case LinkElementType.Unknown:
                     currentElementType = ElementType.UNKNOWN;
                     break;
             }

@@ -359,7 +359,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 {
                     // The box uses keypad navigation and a single information button, so it can be
                     // dismissed without a touch keyboard.
-                    Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(output, Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.Information, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Hand);
+                    Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(output, Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
                 }
             }
         }

@@ -102,7 +102,7 @@
               TabWorkspaceBuilder tabWorkspaceBuilder = new TabWorkspaceBuilder
               (
                   new ViewID( typeof( TabWorkspace ), new ViewContext( "MeasurementInfoSettings" ) ), false, false,
-                  TabBarPosition.Left, TabBarStyle.Pie, BorderStyle.FixedSingle
+                  TabBarPosition.Left, TabBarStyle.Normal, BorderStyle.FixedSingle
               );
 
               // The dialog receives which OLM and PM measurement views are active, presumably so
@@ -142,7 +142,7 @@
               TabWorkspaceBuilder tabWorkspaceBuilder = new TabWorkspaceBuilder
               ( 
                   new ViewID(typeof(TabWorkspace), new ViewContext( "Preferences" ) ), false, false,
-                  TabBarPosition.Left, TabBarStyle.Pie, BorderStyle.FixedSingle
+                  TabBarPosition.Left, TabBarStyle.Normal, BorderStyle.FixedSingle
               );
 
               using (PreferencesDialogView dialog = new PreferencesDialogView(WorkContext, tabWorkspaceBuilder))

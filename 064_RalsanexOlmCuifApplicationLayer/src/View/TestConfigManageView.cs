@@ -239,7 +239,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 false,
                 false,
                 TabBarPosition.Top,
-                Kernos.UI.Framework.Controls.TabBarStyle.Sloped,
+                Kernos.UI.Framework.Controls.TabBarStyle.OneNote,
                 BorderStyle.FixedSingle);
             
             bool isEnabled = true;

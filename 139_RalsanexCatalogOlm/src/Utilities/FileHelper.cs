@@ -115,7 +115,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
         /// <exception cref="System.IO.IOException">An I/O error occurs.</exception>
         public static bool SaveBellcore(OlmDataFile olmDataFile, bool overwrite, LocationsDirection direction)
         {
-            FileFormat fileFormat = FileFormat.Bellcore;
+            FileFormat fileFormat = FileFormat.DorlerexBellcore200;
             
             BenchmarkUtil.Start("Save", Path.GetFileName(olmDataFile.Filename), fileFormat.ToString());
 
@@ -165,7 +165,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
 
         public static bool SaveBellCoreExactWavelength(OlmDataFile olmDataFile, LocationsDirection direction)
         {
-            FileFormat fileFormat = FileFormat.Bellcore;
+            FileFormat fileFormat = FileFormat.DorlerexBellcore200;
             bool isSaved = false;
             OtdrData otdrData = GetOtdrData(olmDataFile.OlmData,direction);
             if (otdrData != null)

@@ -555,7 +555,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
         /// Get or set the format of the file in which all measurements are saved.
         /// <remarks>All files saved during an acquisition will use this format.</remarks>
         /// </summary>
-        private FileFormat fileFormat = FileFormat.Bellcore;
+        private FileFormat fileFormat = FileFormat.DorlerexBellcore200;
 
         public File()
         {

@@ -21,8 +21,8 @@ namespace Ralsanex.Catalog.Otdr.Default
         /// gets a separate "OTDR" directory.
         /// </summary>
         public static readonly string DirectoryPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "OTDR");
-        public static readonly FileFormat DefaultSaveFileFormat = FileFormat.Bellcore;
-        public static readonly FileFormat DefaultTestFlowSaveFileFormat = FileFormat.Bellcore;
+        public static readonly FileFormat DefaultSaveFileFormat = FileFormat.DorlerexBellcore200;
+        public static readonly FileFormat DefaultTestFlowSaveFileFormat = FileFormat.DorlerexBellcore200;
         public static readonly bool AlwaysSaveAsOnSave = false;
         public static readonly bool AutoSave = false;
         public static readonly bool AutoSaveOnlyIfPass = true;

@@ -330,7 +330,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             }
             catch (UnauthorizedAccessException)
             {
-                loadFileResult = LoadFileResult.AccessDenied;
+                loadFileResult = LoadFileResult.InSufficientRightsToOpen;
             }
             catch (COMException)
             {
@@ -340,7 +340,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             {
                 // A failure after access was already refused keeps AccessDenied; every other
                 // failure reports the file as unsupported.
-                if (loadFileResult != LoadFileResult.AccessDenied)
+                if (loadFileResult != LoadFileResult.InSufficientRightsToOpen)
                 {
                     loadFileResult = LoadFileResult.UnrecognizedFile;
                 }
@@ -371,7 +371,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                     if (MeasurementManagementModel.CreateInstance().MainMeasurement != null && MeasurementManagementModel.CreateInstance().MainMeasurement.TraceMeasurement == measurement)
                     {
                         // Resets the main measurement when it is the one being removed.
-                        MeasurementManagementModel.CreateInstance().SetMainMeasurement(null, FastReporter.ContractLayer.Enums.MeasurementDirection.Bidirectional, false, false);
+                        MeasurementManagementModel.CreateInstance().SetMainMeasurement(null, FastReporter.ContractLayer.Enums.MeasurementDirection.Bidir, false, false);
                     }
                     if (OtdrSummaryTabPage.SelectedMeasurements.Contains(measurement))
                     {
@@ -407,7 +407,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
         {
             switch (loadFileResult)
             {
-                case LoadFileResult.Success:
+                case LoadFileResult.LoadedSuccessfully:
                 case LoadFileResult.SorFixCursorNeeded:
                     // A successful result with no test file is passed through without registering
                     // this plug service.
@@ -437,7 +437,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                     testFile = new OtdrFile(otdrData, fileDirection, filePath, false, fileFormat);
                     if (testFile.Measurements.Count != 0)
                     {
-                        return LoadFileResult.Success;
+                        return LoadFileResult.LoadedSuccessfully;
                     }
                     testFile = null;
                     return LoadFileResult.UnrecognizedFile;
@@ -453,7 +453,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                     testFile = new OtdrFile(otdrData, fileDirection, filePath, false, fileFormat);
                     if (testFile.Measurements.Count != 0)
                     {
-                        return LoadFileResult.Success;
+                        return LoadFileResult.LoadedSuccessfully;
                     }
                     testFile = null;
                     return LoadFileResult.UnrecognizedFile;

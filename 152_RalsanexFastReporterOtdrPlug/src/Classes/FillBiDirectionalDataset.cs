@@ -502,13 +502,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 			if ( tableList.Contains("OtdrSingleTraceThreshold")) {
 				// The threshold table uses the real B to A measurement of the test file when there
 				// is one; otherwise virtual thresholds are derived from this measurement.
-				OtdrMeasurement ralsanexOtdrMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(delegate(IMeasurement measure) { return measure.Direction == MeasurementDirection.BtoA; });
+				OtdrMeasurement ralsanexOtdrMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(delegate(IMeasurement measure) { return measure.Direction == MeasurementDirection.BA; });
 				if (ralsanexOtdrMeasurement != null) {
 					IMeasurement tempMeasurement = ralsanexOtdrMeasurement;
-					FillOtdrBidirCommonTables.FillOtdrBidirThresholds(ds, tempMeasurement, bidirId.ToString(), MeasurementDirection.BtoA);
+					FillOtdrBidirCommonTables.FillOtdrBidirThresholds(ds, tempMeasurement, bidirId.ToString(), MeasurementDirection.BA);
 				}
 				else
-					FillOtdrBidirCommonTables.FillVirtualBidirThresholds(ds, measurement, MeasurementDirection.BtoA);
+					FillOtdrBidirCommonTables.FillVirtualBidirThresholds(ds, measurement, MeasurementDirection.BA);
 			}
 		}
 
@@ -548,13 +548,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 			if ( tableList.Contains("OtdrSingleTraceThreshold")) {
 				// The threshold table uses the real A to B measurement of the test file when there
 				// is one; otherwise virtual thresholds are derived from this measurement.
-				OtdrMeasurement ralsanexOtdrMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(delegate(IMeasurement measure) { return measure.Direction == MeasurementDirection.AtoB; });
+				OtdrMeasurement ralsanexOtdrMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(delegate(IMeasurement measure) { return measure.Direction == MeasurementDirection.AB; });
 				if (ralsanexOtdrMeasurement != null) {
 					IMeasurement tempMeasurement = ralsanexOtdrMeasurement;
-					FillOtdrBidirCommonTables.FillOtdrBidirThresholds(ds, tempMeasurement, bidirId.ToString(), MeasurementDirection.AtoB);
+					FillOtdrBidirCommonTables.FillOtdrBidirThresholds(ds, tempMeasurement, bidirId.ToString(), MeasurementDirection.AB);
 				}
 				else
-					FillOtdrBidirCommonTables.FillVirtualBidirThresholds(ds, measurement, MeasurementDirection.AtoB);
+					FillOtdrBidirCommonTables.FillVirtualBidirThresholds(ds, measurement, MeasurementDirection.AB);
 			}
 		}
 
@@ -839,7 +839,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
                 ReportDataBaseBuilder.FillOtdrIorTableRelianceReport(ds, bidirId, Resource.Summary, measurement);
 
             if (tableList.Contains("OtdrSingleTraceThreshold"))
-                FillOtdrBidirCommonTables.FillOtdrBidirThresholds(ds, measurement, "BDR" + bidirId, MeasurementDirection.Bidirectional);
+                FillOtdrBidirCommonTables.FillOtdrBidirThresholds(ds, measurement, "BDR" + bidirId, MeasurementDirection.Bidir);
 
         }
 		/// <summary>
@@ -967,11 +967,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 			try {
 				if (traceDirection.Contains("A To B")) {
 					otdrChart = new OtdrSingleDirectionGraph(true);
-					otdrChart.DrawrSingleDirectionalTrace(measurement, MeasurementDirection.AtoB);
+					otdrChart.DrawrSingleDirectionalTrace(measurement, MeasurementDirection.AB);
 				}
 				else if (traceDirection.Contains("B To A")) {
 					otdrChart = new OtdrSingleDirectionGraph(true);
-					otdrChart.DrawrSingleDirectionalTrace(measurement, MeasurementDirection.BtoA);
+					otdrChart.DrawrSingleDirectionalTrace(measurement, MeasurementDirection.BA);
 				}
 			}
 			catch {
@@ -1034,16 +1034,16 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 			
 			//Events
 			if ( traceDirection == "Trace A To B Summary" ) {
-				row["NumberOfEvents"] = OtdrBaseFileProcessing.GetEventCountForMeasurement(measurement, MeasurementDirection.AtoB);
+				row["NumberOfEvents"] = OtdrBaseFileProcessing.GetEventCountForMeasurement(measurement, MeasurementDirection.AB);
 
 				//Splice
-				row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,MeasurementDirection.AtoB, EventTypeName.NonReflectiveFault);
+				row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,MeasurementDirection.AB, EventTypeName.NonReflectiveFault);
 			}
 			else {
-				row["NumberOfEvents"] = OtdrBaseFileProcessing.GetEventCountForMeasurement(measurement, MeasurementDirection.BtoA);
+				row["NumberOfEvents"] = OtdrBaseFileProcessing.GetEventCountForMeasurement(measurement, MeasurementDirection.BA);
 
 				//Splice
-				row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,MeasurementDirection.BtoA, EventTypeName.NonReflectiveFault);
+				row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,MeasurementDirection.BA, EventTypeName.NonReflectiveFault);
 			}
 
 			// "<" becomes a leading minus sign, as in the trace summary.
@@ -1155,11 +1155,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 			MeasurementDirection measurementDirection = MeasurementDirection.AB_BA;
 			if ( traceDirection == "Trace A To B Identification" ) {
 				row["OtdrTraceABID"] = "BDR" + id;
-				measurementDirection = MeasurementDirection.AtoB;
+				measurementDirection = MeasurementDirection.AB;
 			}
 			else if ( traceDirection == "Trace B To A Identification" ) {
 				row["OTDRTraceBAID"] = "BDR" + id;
-				measurementDirection = MeasurementDirection.BtoA;
+				measurementDirection = MeasurementDirection.BA;
 			}
 			// The file name is taken for this direction, since each direction can come from a
 			// different file.

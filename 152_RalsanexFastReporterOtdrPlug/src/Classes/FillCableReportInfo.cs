@@ -828,7 +828,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                         otdrFileList.Add(measurement.TestFile);
                     }
                 }
-                else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                else if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     if (!bidirFileList.Contains(measurement.TestFile))
                     {

@@ -1268,14 +1268,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 int averageDir = -1;
                 foreach (IMeasurement measurement in OtdrBaseFileProcessing.SelectedMeasurements)
                 {
-                    if (measurement.Direction == MeasurementDirection.AtoB)
+                    if (measurement.Direction == MeasurementDirection.AB)
                     {
                         // Each flag records only whether a direction is present, not how many
                         // measurements have it. Any direction other than A to B or B to A marks
                         // the average column with 0.
                         aTOb = 1;
                     }
-                    else if (measurement.Direction == MeasurementDirection.BtoA)
+                    else if (measurement.Direction == MeasurementDirection.BA)
                     {
                         bToa = 1;
                     }
@@ -1529,7 +1529,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                     !double.IsInfinity((Double)measurement.MeasurementData[Ralsanex.FastReporter.Otdr.Properties.Resource.Summary].
                     GroupsList[Ralsanex.FastReporter.Otdr.Properties.Resource.Results].Fields["Span loss"].Value))
                 {
-                    if (measurement.Direction == MeasurementDirection.AtoB)
+                    if (measurement.Direction == MeasurementDirection.AB)
                     {
                         // Only OTDR A-to-B traces fill this column.
                         directionAToBValue = measurement.MeasurementData[Ralsanex.FastReporter.Otdr.Properties.Resource.Summary].
@@ -1728,7 +1728,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                             // For a single-direction trace, the reflectance goes
                                             // into the variable written as the first column when
                                             // the trace is A to B, and into the second otherwise.
-                                            if (measurement.Direction == MeasurementDirection.AtoB)
+                                            if (measurement.Direction == MeasurementDirection.AB)
                                             {
                                                 directionBToAValue = Tempdouble.ToString("F" + properties.ReflectancePrecisionValue.ToString());
                                             }
@@ -2391,7 +2391,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             {
                                 // Location A.
                                 string locationA = (measurement as OtdrMeasurement).
-                                    GetLocation(MeasurementDirection.AtoB);
+                                    GetLocation(MeasurementDirection.AB);
                                 value = AppendContentToValue(value, locationA);
                             }
                             break;
@@ -2400,7 +2400,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             {
                                 // Location B.
                                 string locationB = (measurement as OtdrMeasurement).
-                                    GetLocation(MeasurementDirection.BtoA);
+                                    GetLocation(MeasurementDirection.BA);
                                 value = AppendContentToValue(value, locationB);
                             }
                             break;
@@ -2409,7 +2409,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             {
                                 // The A-to-B unit model.
                                 string module = (measurement as OtdrMeasurement).
-                                    GetUnitModel(MeasurementDirection.AtoB);
+                                    GetUnitModel(MeasurementDirection.AB);
                                 value = AppendContentToValue(value, module);
                             }
                             break;
@@ -2418,7 +2418,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             {
                                 // The A-to-B serial number.
                                 string moduleNumber = (measurement as OtdrMeasurement).
-                                    GetUnitSerialNo(MeasurementDirection.AtoB);
+                                    GetUnitSerialNo(MeasurementDirection.AB);
                                 value = AppendContentToValue(value, moduleNumber);
                             }
                             break;
@@ -2449,7 +2449,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             {
                                 // The BDR location A.
                                 string locationA = (measurement as BidirectionalMeasurement).
-                                    GetLocation(MeasurementDirection.AtoB);
+                                    GetLocation(MeasurementDirection.AB);
                                 value = AppendContentToValue(value, locationA);
                             }
                             break;
@@ -2458,7 +2458,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             {
                                 // The BDR location B.
                                 string locationB = (measurement as BidirectionalMeasurement).
-                                    GetLocation(MeasurementDirection.BtoA);
+                                    GetLocation(MeasurementDirection.BA);
                                 value = AppendContentToValue(value, locationB);
                             }
                             break;
@@ -2467,7 +2467,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             {
                                 // The BDR model.
                                 string module = (measurement as BidirectionalMeasurement).
-                                    GetUnitModel(MeasurementDirection.AtoB);
+                                    GetUnitModel(MeasurementDirection.AB);
                                 value = AppendContentToValue(value, module);
                             }
                             break;
@@ -2476,7 +2476,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             {
                                 // The BDR serial number.
                                 string moduleNumber = (measurement as BidirectionalMeasurement).
-                                    GetUnitSerialNo(MeasurementDirection.AtoB);
+                                    GetUnitSerialNo(MeasurementDirection.AB);
                                 value = AppendContentToValue(value, moduleNumber);
                             }
                             break;

@@ -692,7 +692,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                         // The IOR row keeps the highest count among A to B and Both traces, and
                         // among B to A traces when only B to A is selected. Any other trace resets
                         // it to 0, so the order of measurements changes the result.
-                        if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BToA && EntireEventTable.IsOnlyBaTraceSelected))
+                        if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BA && EntireEventTable.IsOnlyBaTraceSelected))
                         {
                             if (drReliance[0]["NoofNonReflectiveevents"].ToString() != string.Empty)
                             {
@@ -1358,11 +1358,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 }
                 else if (measurement.MeasurementReaderObject is SinglePulseTrace)
                 {
-                    if (measurement.Direction == MeasurementDirection.AToB)
+                    if (measurement.Direction == MeasurementDirection.AB)
                     {
                         otdrreadertempAtoB = (SinglePulseTrace)measurement.MeasurementReaderObject;
                     }
-                    else if (measurement.Direction == MeasurementDirection.BToA)
+                    else if (measurement.Direction == MeasurementDirection.BA)
                     {
                         otdrreadertempBtoA = (SinglePulseTrace)measurement.MeasurementReaderObject;
                     }
@@ -1504,11 +1504,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             DataRow rowOtdrEvent;
             rowOtdrEvent = ds.Tables["Otdr20EventMasterTable"].NewRow();
             // Both branches write the same id. Any other direction leaves TraceID empty.
-            if ( measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.BToA)
+            if ( measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA)
             {
                 rowOtdrEvent["TraceID"] = id;
             }
-            else if (measurement.Direction == MeasurementDirection.Bidirectional)
+            else if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 rowOtdrEvent["TraceID"] = id;
             }
@@ -1524,7 +1524,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
             if (!double.IsNaN((double)measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value) && !double.IsInfinity((double)measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value))
             {
-                if (measurement.Direction == MeasurementDirection.AToB)
+                if (measurement.Direction == MeasurementDirection.AB)
                 {
                     rowOtdrEvent["SpanLength"] = measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].DisplayValue;
                 }
@@ -1560,7 +1560,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 rowOtdrEvent["SpanLossStatus"] = GetStatusInt(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].ThresholdItems[0].GetVerdict(System.Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Value)).ToString());
             }
 
-            if (measurement.Direction == MeasurementDirection.Bidirectional)
+            if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 // Uses the static sum and count the caller filled for this trace.
                 rowOtdrEvent["BiDirLossAverage"] = AverageBiDirAverageLoss / NoofNonReflectiveEvents;
@@ -1752,7 +1752,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
             // Unit A model and serial number are taken only from A to B or bidirectional
             // measurements.
-            if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.Bidirectional)
+            if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.Bidir)
             {
                 /*For UnitModelA*/
                 if (!CheckIfExist(unitModelA,
@@ -1855,7 +1855,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 }
 
                 ////assigning noofevents
-                if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BToA && ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected))
+                if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BA && ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected))
                 {
                     // An empty cell takes the count directly. Otherwise the higher count wins.
                     if (drReliance[0]["Numberofevents"].ToString() == string.Empty)
@@ -1927,7 +1927,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         private static void AssignNumberOfEventsForRelianceReport(DataRow rowReliance, IMeasurement measurement)
         {
             // Same rule as in FillOtdrIorTableRelianceReport, applied to a new row.
-            if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BToA && ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected))
+            if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BA && ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected))
             {
                 if (rowReliance["Numberofevents"].ToString() == string.Empty)
                 {

@@ -467,7 +467,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         // For a B-to-A view without B-to-A positions, the position is taken from
                         // the BA trace with locations set to A-to-B, so it is shown in A-to-B
                         // distance.
-                        if (measurementDirection == MeasurementDirection.BToA &&
+                        if (measurementDirection == MeasurementDirection.BA &&
                             !ServiceRepository.GetService<ColumnsVisible>().BToAPosition)
                         {
                             otdrEvent = bidirTrace.TraceBA as SinglePulseTrace;
@@ -486,7 +486,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     }
                     // In B-to-A direction, span start and span end are swapped in the display
                     // unless only the BA trace is selected.
-                    if (measurementDirection == MeasurementDirection.BToA)
+                    if (measurementDirection == MeasurementDirection.BA)
                     {
                         if (!selectedTrace)
                         {

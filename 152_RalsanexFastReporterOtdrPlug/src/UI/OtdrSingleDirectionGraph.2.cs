@@ -503,7 +503,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 						if (measurementDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Bidir)
 						{
 							Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection traceDirection = this.measurementManagement.MainMeasurement.TraceDirection;
-							measurementDirection = ((traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Reverse || traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Bidir) ? Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB : this.measurementManagement.MainMeasurement.TraceDirection);
+							measurementDirection = ((traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.BA || traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Bidir) ? Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB : this.measurementManagement.MainMeasurement.TraceDirection);
 						}
 						this.measurementManagement.SetMainMeasurement(this.measurementManagement.MainMeasurement.TraceMeasurement, measurementDirection, false, false);
 						dictionary.Add(this.measurementManagement.MainMeasurement, value);

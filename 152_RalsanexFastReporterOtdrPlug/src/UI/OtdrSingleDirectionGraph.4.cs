@@ -94,12 +94,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 }
                 else if (measurement.MeasurementType == "BDR")
                 {
-                    if (measurementDirection == MeasurementDirection.AtoB)
+                    if (measurementDirection == MeasurementDirection.AB)
                     {
                         eventTable = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB.EventTable;
                         softwareContext = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB.SoftwareContext;
                     }
-                    else if (measurementDirection == MeasurementDirection.BtoA)
+                    else if (measurementDirection == MeasurementDirection.BA)
                     {
                         eventTable = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceBA.EventTable;
                         softwareContext = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceBA.SoftwareContext;
@@ -138,11 +138,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 // The file's selection is applied only when the main trace is a one-way OTDR trace
                 // read A to B. If nothing is selected yet it is applied directly.
-                if (measurementManagement.SelectedEvents == null && measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "OTDR" && measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AtoB)
+                if (measurementManagement.SelectedEvents == null && measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "OTDR" && measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB)
                 {
                     this.measurementManagement.SetSelectedEvents(selectedEvents, EventTableSelectionType.Cell);
                 }
-                else if (measurementManagement.SelectedEvents != null && measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "OTDR" && measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AtoB)
+                else if (measurementManagement.SelectedEvents != null && measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "OTDR" && measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB)
                 {
                     bool isClicked = false;
                     // Only the first key is inspected, and the loop always exits after one pass.
@@ -203,8 +203,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 },
                 "BDR" => direction switch
                 {
-                    MeasurementDirection.AtoB => ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB.SoftwareContext,
-                    MeasurementDirection.BtoA => ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceBA.SoftwareContext,
+                    MeasurementDirection.AB => ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB.SoftwareContext,
+                    MeasurementDirection.BA => ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceBA.SoftwareContext,
                     _ => null
                 },
                 _ => null
@@ -431,7 +431,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                         // An alternating A-to-B main trace is drawn as a plain A-to-B trace.
                         if (direction == MeasurementDirection.AB_BA)
-                            direction = MeasurementDirection.AtoB;
+                            direction = MeasurementDirection.AB;
                     }
                     else
                     {
@@ -441,10 +441,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         mainMeasurement = measurementsWithBidirectionalConversion[0];
                         mainMeasurementWavelength = OtdrFileProcessing.GetWavelengthForMeasurement(mainMeasurement);
                         direction = measurementsWithBidirectionalConversion[0].Direction;
-                        measurementManagement.SetMainMeasurement(mainMeasurement, MeasurementDirection.AtoB, true, false);
+                        measurementManagement.SetMainMeasurement(mainMeasurement, MeasurementDirection.AB, true, false);
 
                         if (direction == MeasurementDirection.AB_BA || direction == MeasurementDirection.AB_BA_Bidir)
-                            direction = MeasurementDirection.AtoB;
+                            direction = MeasurementDirection.AB;
                     }
                 }
 
@@ -453,10 +453,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     mainMeasurement = measurementsWithBidirectionalConversion[0];
                     mainMeasurementWavelength = OtdrFileProcessing.GetWavelengthForMeasurement(mainMeasurement);
                     direction = measurementsWithBidirectionalConversion[0].Direction;
-                    measurementManagement.SetMainMeasurement(mainMeasurement, MeasurementDirection.AtoB, true, false);
+                    measurementManagement.SetMainMeasurement(mainMeasurement, MeasurementDirection.AB, true, false);
 
                     if (direction == MeasurementDirection.AB_BA || direction == MeasurementDirection.AB_BA_Bidir)
-                        direction = MeasurementDirection.AtoB;
+                        direction = MeasurementDirection.AB;
                 }
 
                 if (measurementsWithBidirectionalConversion != null)
@@ -497,13 +497,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                             List<Series> fastLineForTrace = new List<Series>();
 
-                            CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, sampleForAB, Color.Silver, MeasurementDirection.AtoB, draw);
+                            CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, sampleForAB, Color.Silver, MeasurementDirection.AB, draw);
                             if (draw)
                             {
                                 // The last series is taken as the one just created, so each series
                                 // must be added to the collection right after it is built.
                                 fastLineForTrace.Add(this.SeriesCollection[this.SeriesCollection.Count - 1]);
-                                CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, sampleForBA, Color.Silver, MeasurementDirection.BtoA, draw);
+                                CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, sampleForBA, Color.Silver, MeasurementDirection.BA, draw);
                                 fastLineForTrace.Add(this.SeriesCollection[this.SeriesCollection.Count - 1]);
                                 measurementsWithLine.AddFastLine(measurementsWithBidirectionalConversion[i], mainMeasurementWavelength, fastLineForTrace);
                             }
@@ -534,7 +534,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         private void DrawGraphForSinglePulseTrace(Boolean draw, SinglePulseTrace singleTrace, IMeasurement measurement)
         {
             double[] sampleList = singleTrace.Samples;
-            CreateGraphForSingleDirection(singleTrace, sampleList, Color.Silver, MeasurementDirection.AtoB, draw);
+            CreateGraphForSingleDirection(singleTrace, sampleList, Color.Silver, MeasurementDirection.AB, draw);
 
             if (!draw)
                 return;

@@ -81,14 +81,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMinimumX, applicationUnit),
                         OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMaximumX, applicationUnit));
 
-                    CreateGraphForSingleDirection(singlePulseTrace, samples, Color.Black, MeasurementDirection.AToB, true);
+                    CreateGraphForSingleDirection(singlePulseTrace, samples, Color.Black, MeasurementDirection.AB, true);
                 }
                 else
                 {
                     // For a full view the axes are set after the trace is added, so they use the
                     // graphXAxis and graphYAxis extents. The extra 2 on the Y maximum leaves
                     // headroom above the highest sample.
-                    CreateGraphforReport(singlePulseTrace, samples, Color.Black, MeasurementDirection.AToB);
+                    CreateGraphforReport(singlePulseTrace, samples, Color.Black, MeasurementDirection.AB);
                     graph.Axes.Left.SetMinMax(0, graphYAxisMaxValue + 2);
                     graph.Axes.Bottom.SetMinMax(graphXAxisMinValue, graphXAxisMaxValue);
                 }
@@ -130,13 +130,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     direction = measurementManagement.MainMeasurement.TraceDirection;    //checks for user/default measurement
 
                     if (direction == MeasurementDirection.None || direction == MeasurementDirection.Unknown)
-                        direction = MeasurementDirection.AToB;
+                        direction = MeasurementDirection.AB;
                 }
 
                 // In AToB the BA trace is drawn first, reversed so that it lines up with the A to
                 // B distance axis. The AB trace follows, so the AB trace ends up as the main
                 // (last) series.
-                if (direction == MeasurementDirection.AToB)
+                if (direction == MeasurementDirection.AB)
                 {
                     var colour = Color.Blue;
 
@@ -156,11 +156,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMinimumX, applicationUnit),
                             OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMaximumX, applicationUnit));
 
-                        CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, revBidirSamples, colour, MeasurementDirection.BToA, true);
+                        CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, revBidirSamples, colour, MeasurementDirection.BA, true);
                     }
                     else
                     {
-                        CreateGraphforReport(bidirectionalTrace.TraceBA, revBidirSamples, colour, MeasurementDirection.BToA);
+                        CreateGraphforReport(bidirectionalTrace.TraceBA, revBidirSamples, colour, MeasurementDirection.BA);
                         graph.Axes.Left.SetMinMax(0, graphYAxisMaxValue + 2);
                         graph.Axes.Bottom.SetMinMax(graphXAxisMinValue, graphXAxisMaxValue);
                     }
@@ -170,7 +170,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     mainTraceId = (SeriesCollection.Count - 1); //Assgin Id to series
                     FastLineCustom s = (FastLineCustom)SeriesCollection[mainTraceId];
 
-                    EventInformation.GetEventMarksForBiDirectionalTrace(bidirectionalTrace.EventTable, MeasurementDirection.BToA, bidirectionalTrace.TraceBA, false, s);
+                    EventInformation.GetEventMarksForBiDirectionalTrace(bidirectionalTrace.EventTable, MeasurementDirection.BA, bidirectionalTrace.TraceBA, false, s);
 
                     if (otdrSingleDirectionGraph != null && !otdrSingleDirectionGraph.Is100PercentGraph)
                     {
@@ -179,11 +179,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMinimumX, applicationUnit), 
                             OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMaximumX, applicationUnit));
                         
-                        CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, traceSamples, Color.Black, MeasurementDirection.AToB, true);
+                        CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, traceSamples, Color.Black, MeasurementDirection.AB, true);
                     }
                     else
                     {
-                        CreateGraphforReport(bidirectionalTrace.TraceAB, traceSamples, Color.Black, MeasurementDirection.AToB);
+                        CreateGraphforReport(bidirectionalTrace.TraceAB, traceSamples, Color.Black, MeasurementDirection.AB);
                         graph.Axes.Left.SetMinMax(0, graphYAxisMaxValue + 2);
                         graph.Axes.Bottom.SetMinMax(graphXAxisMinValue, graphXAxisMaxValue);
                     }
@@ -197,13 +197,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                     FastLineCustom t = (FastLineCustom)SeriesCollection[mainTraceId];
 
-                    EventInformation.GetEventMarksForBiDirectionalTrace(bidirectionalTrace.EventTable, MeasurementDirection.AToB,
+                    EventInformation.GetEventMarksForBiDirectionalTrace(bidirectionalTrace.EventTable, MeasurementDirection.AB,
                                                                         bidirectionalTrace.TraceAB, true, t);
 
                     if (bidirectionalTrace != null)
                         DrawSpans(bidirectionalTrace.TraceAB, t);
                 }
-                else if (direction == MeasurementDirection.BToA)
+                else if (direction == MeasurementDirection.BA)
                 {
                     // In BToA the AB trace is drawn first in red, and the reversed BA trace is
                     // drawn last, so BA becomes the main trace that spans and event marks refer
@@ -225,11 +225,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMinimumX, applicationUnit),
                             OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMaximumX, applicationUnit));
 
-                        CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, traceSamples, Color.Red, MeasurementDirection.AToB, true);
+                        CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, traceSamples, Color.Red, MeasurementDirection.AB, true);
                     }
                     else
                     {
-                        CreateGraphforReport(bidirectionalTrace.TraceAB, traceSamples, Color.Red, MeasurementDirection.AToB);
+                        CreateGraphforReport(bidirectionalTrace.TraceAB, traceSamples, Color.Red, MeasurementDirection.AB);
                         graph.Axes.Left.SetMinMax(0, graphYAxisMaxValue + 2);
                         graph.Axes.Bottom.SetMinMax(graphXAxisMinValue, graphXAxisMaxValue);
                     }
@@ -237,7 +237,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     mainTraceId = (SeriesCollection.Count - 1); //Assgin Id to series
                     FastLineCustom s = (FastLineCustom)SeriesCollection[mainTraceId];
                    
-                    EventInformation.GetEventMarksForBiDirectionalTrace(bidirectionalTrace.EventTable, MeasurementDirection.AToB, bidirectionalTrace.TraceAB, false, s);
+                    EventInformation.GetEventMarksForBiDirectionalTrace(bidirectionalTrace.EventTable, MeasurementDirection.AB, bidirectionalTrace.TraceAB, false, s);
                     
                     // The BA samples are reversed only after the AB trace has been drawn. The
                     // inversion above has already been applied to the copy.
@@ -250,11 +250,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 					        OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMinimumX, applicationUnit), 
                             OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMaximumX, applicationUnit));
 					    
-                        CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, revBidirSamples, colour, MeasurementDirection.BToA, true);
+                        CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, revBidirSamples, colour, MeasurementDirection.BA, true);
 					}
 					else
 					{
-                        CreateGraphforReport(bidirectionalTrace.TraceBA, revBidirSamples, colour, MeasurementDirection.BToA);
+                        CreateGraphforReport(bidirectionalTrace.TraceBA, revBidirSamples, colour, MeasurementDirection.BA);
 						graph.Axes.Left.SetMinMax(0, graphYAxisMaxValue + 2);
 						graph.Axes.Bottom.SetMinMax(graphXAxisMinValue, graphXAxisMaxValue);
 					}
@@ -374,11 +374,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                     switch (measurementDirection)
                     {
-                        case MeasurementDirection.AToB:
+                        case MeasurementDirection.AB:
                             trace = bidirectionalTrace.TraceAB;
                             break;
 
-                        case MeasurementDirection.BToA:
+                        case MeasurementDirection.BA:
                             trace = bidirectionalTrace.TraceBA;
                             break;
 
@@ -490,7 +490,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             double firstSampleOffset;
             // For BToA the first sample's offset is always zero or negative, so the reversed trace
             // starts at or before position 0.
-            if (measurementDirection == MeasurementDirection.BToA)
+            if (measurementDirection == MeasurementDirection.BA)
             {
                 firstSampleOffset = singlePulseTrace.ConvertSampleIndexToPosition(
                     singlePulseTrace.EventTable.SpanEndEvent.CursorAIndex) -

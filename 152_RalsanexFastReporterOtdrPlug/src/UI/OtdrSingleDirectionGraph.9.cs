@@ -169,12 +169,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             if (measurement == null) return;
 
-            if (direction == MeasurementDirection.AtoB)
+            if (direction == MeasurementDirection.AB)
             {
                 Group otdrMarkersGroup = measurement.MeasurementData["Trace A To B Markers Summary"].GroupsList[OtdrUIResources.MarkersTabText];
                 SetMarkersInformation(otdrMarkersGroup);
             }
-            else if (direction == MeasurementDirection.BtoA)
+            else if (direction == MeasurementDirection.BA)
             {
                 Group otdrMarkerGroup = measurement.MeasurementData["Trace B To A Markers Summary"].GroupsList[OtdrUIResources.MarkersTabText];
                 SetMarkersInformation(otdrMarkerGroup);
@@ -238,7 +238,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         Ralsanex.Otdr.BidirectionalTrace bidirectionalTrace = (Ralsanex.Otdr.BidirectionalTrace)MeasurementManagementModel.CreateInstance().MainMeasurement.TraceMeasurement.MeasurementReaderObject;
                         // For a bidirectional trace, any direction other than BtoA, including
                         // Both, uses the A to B trace.
-                        if (MeasurementManagementModel.CreateInstance().MainMeasurement.TraceDirection == MeasurementDirection.BtoA)
+                        if (MeasurementManagementModel.CreateInstance().MainMeasurement.TraceDirection == MeasurementDirection.BA)
                             trace = bidirectionalTrace.TraceBA;
                         else
                             trace = bidirectionalTrace.TraceAB;
@@ -412,10 +412,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         Ralsanex.Otdr.SoftwareContext scSoftwareContext = null;
                         switch (direction)
                         {
-                            case MeasurementDirection.AtoB:
+                            case MeasurementDirection.AB:
                                 scSoftwareContext = bidirectionalTrace.TraceAB.SoftwareContext;
                                 break;
-                            case MeasurementDirection.BtoA:
+                            case MeasurementDirection.BA:
                                 scSoftwareContext = bidirectionalTrace.TraceBA.SoftwareContext;
                                 break;
                         }

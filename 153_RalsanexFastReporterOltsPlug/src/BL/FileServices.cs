@@ -149,7 +149,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 testFile.Service.Add(PlugService);
                 testFile.PrimaryPlugService = PlugService;
 
-                return LoadFileResult.Success;
+                return LoadFileResult.LoadedSuccessfully;
             }
             catch
             {
@@ -186,7 +186,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 testFile.Service.Add(PlugService);
                 testFile.PrimaryPlugService = PlugService;
 
-                return LoadFileResult.Success;
+                return LoadFileResult.LoadedSuccessfully;
             }
             catch
             {
@@ -210,7 +210,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             }
             catch (UnauthorizedAccessException)
             {
-                return LoadFileResult.AccessDenied;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch (Exception)
             {
@@ -257,7 +257,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
 
             testFile.PrimaryPlugService = PlugService;
 
-            return LoadFileResult.Success;
+            return LoadFileResult.LoadedSuccessfully;
         }
 
         /// <summary>
@@ -297,7 +297,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                     testFile.Service.Add(PlugService);
                     testFile.PrimaryPlugService = PlugService;
 
-                    return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
+                    return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.LoadedSuccessfully;
                 }
 
                 // If no factory is found for the raw path, the lookup is retried with the file
@@ -324,7 +324,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             }
             catch (UnauthorizedAccessException)
             {
-                return LoadFileResult.AccessDenied;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch (IOException)
             {
@@ -358,7 +358,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             testFile.Service.Add(PlugService);
             testFile.PrimaryPlugService = PlugService;
 
-            return hasOptiFiberMeasurements ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
+            return hasOptiFiberMeasurements ? LoadFileResult.PartiallyLoaded : LoadFileResult.LoadedSuccessfully;
         }
 
         /// <summary>
@@ -417,13 +417,13 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                     // second time.
                     if (testFile.Service.Contains(PlugService))
                     {
-                        return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
+                        return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.LoadedSuccessfully;
                     }
 
                     testFile.Service.Add(PlugService);
                     testFile.PrimaryPlugService = PlugService;
 
-                    return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
+                    return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.LoadedSuccessfully;
                 }
 
                 // The factory is looked up before the try block, so a lookup that throws escapes
@@ -470,11 +470,11 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 testFile.Service.Add(PlugService);
                 testFile.PrimaryPlugService = PlugService;
 
-                return hasOptiFiberMeasurements ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
+                return hasOptiFiberMeasurements ? LoadFileResult.PartiallyLoaded : LoadFileResult.LoadedSuccessfully;
             }
             catch (UnauthorizedAccessException)
             {
-                return LoadFileResult.AccessDenied;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch (Exception)
             {

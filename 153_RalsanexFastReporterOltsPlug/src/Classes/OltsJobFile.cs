@@ -125,9 +125,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             MeasurementDirection direction = MeasurementDirection.None;
             foreach (IMeasurement measurement in this.Measurements)
             {
-                if (measurement.Direction == MeasurementDirection.Bidirectional)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                 {
-                    direction = MeasurementDirection.Bidirectional;
+                    direction = MeasurementDirection.Bidir;
                     break;
                 }
                 // Csv works as the "nothing chosen yet" marker, so a Csv measurement never fixes
@@ -138,7 +138,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 }
                 else if (direction != measurement.Direction)
                 {
-                    direction = MeasurementDirection.Bidirectional;
+                    direction = MeasurementDirection.Bidir;
                     break;
                 }
             }

@@ -128,11 +128,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             this.TestConfiguration = oltsMeasurement.TestConfiguration;
             this.IsIcertMeasurement = oltsMeasurement.TestConfiguration.ActiveCertification;
             this.MeasurementReaderObject = oltsMeasurement;
-            this.MeasurementType = direction == MeasurementDirection.Bidirectional ? "OLTS" : Resource.Loss;
+            this.MeasurementType = direction == MeasurementDirection.Bidir ? "OLTS" : Resource.Loss;
             // Every unidirectional measurement is forced to unidirectional pass/fail. The
             // configuration is pushed back into the reader object before GetStatus validates it,
             // so the verdict reflects the forced setting.
-            if (direction != MeasurementDirection.Bidirectional)
+            if (direction != MeasurementDirection.Bidir)
             {
                 TestConfiguration.UnidirectionalPassFail = true;
                 oltsMeasurement.ApplyTestConfiguration(TestConfiguration);
@@ -514,7 +514,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         // The flag passed is false in both branches, meaning B-to-A. AddField
                         // still reads AB meter info when the measurement is not bidirectional.
                         // Only the direction used for the verdict differs.
-                        if (this.Direction == MeasurementDirection.Bidirectional)
+                        if (this.Direction == MeasurementDirection.Bidir)
                         {
                             this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.UnidirLinkLoss, false, "LossBToA",
                                 Resource.B_A_Loss, MeasurementDirection.BA);
@@ -543,7 +543,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             // Bidirectional measurements also get the opposite direction's loss and ORL from the
             // same fiber's rows. A RemoteToMain fiber adds A-to-B here; any other direction adds
             // B-to-A.
-            if (this.Direction == MeasurementDirection.Bidirectional && olms is not null)
+            if (this.Direction == MeasurementDirection.Bidir && olms is not null)
             {
                 foreach (double currentLambdaUsed in olms.WavelengthsUsed)
                 {
@@ -574,12 +574,12 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     if (this.lossFormula == ValueFormula.Average)
                     {
                         this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.AvgLinkLoss, true, "Average",
-                            Resource.AverageLoss, MeasurementDirection.Bidirectional);
+                            Resource.AverageLoss, MeasurementDirection.Bidir);
                     }
                     else
                     {
                         this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.WorstLinkLoss, true, "Worst",
-                            Resource.WorstLoss, MeasurementDirection.Bidirectional);
+                            Resource.WorstLoss, MeasurementDirection.Bidir);
                     }
                 }
             }
@@ -648,7 +648,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     // The useAbMeterInfo flag picks BA meter info only for bidirectional
                     // measurements. A unidirectional B-to-A measurement stores its reading in AB
                     // meter info.
-                    if (this.Direction == MeasurementDirection.Bidirectional)
+                    if (this.Direction == MeasurementDirection.Bidir)
                     {
                         if (rows[0].BAMeterInfo is not null && !double.IsNaN(rows[0].BAMeterInfo.Value))
                         {
@@ -1242,7 +1242,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             {
                 // Same rule as the constructor: a unidirectional measurement always uses
                 // unidirectional pass/fail.
-                if (this.Direction != MeasurementDirection.Bidirectional)
+                if (this.Direction != MeasurementDirection.Bidir)
                 {
                     this.TestConfiguration.UnidirectionalPassFail = true;
                 }

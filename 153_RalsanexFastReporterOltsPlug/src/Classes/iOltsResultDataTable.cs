@@ -46,7 +46,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             
             this.direction = dir;
             identifer = strIdentifiers;
-            if (this.direction == MeasurementDirection.Bidirectional)
+            if (this.direction == MeasurementDirection.Bidir)
             {
                 // The measurement is expected to be an OltsxMeasurement here. Any other type gives
                 // null and throws on the next line.
@@ -195,7 +195,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
             // When this method is reached from the constructor, direction is never Bidirectional,
             // so this condition is always true on that path.
-            if (!containsDuplexBdr || direction != MeasurementDirection.Bidirectional)
+            if (!containsDuplexBdr || direction != MeasurementDirection.Bidir)
             {
                 oltsResultTable.Columns.Add(BuildOltsTableColumn( OltsResultsColumnsName.TcVerification, typeof(string), 2, "dB", null));
                 oltsResultTable.Columns.Add(BuildOltsTableColumn(OltsResultsColumnsName.TcVerificationStatus, typeof(int), 0, string.Empty, null));
@@ -246,7 +246,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             MeterInfo lengthInfo = measureResults.LengthInfo;
             // The length is formatted once and the same text is written to every wavelength row.
             string formattedDistance = pmFormatter.FormatDistance(lengthInfo.Value, false);
-            if (direction == MeasurementDirection.Bidirectional)
+            if (direction == MeasurementDirection.Bidir)
             {
                 FillResultsDataInfoBdr(aOltsResultTable, measure2, formattedDistance, identifer, measureResults, oltsxMeasurement.DuplexMeasurementDirection);
             }
@@ -311,9 +311,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     if (measure1.BAResults != null)
                     {                                                                      
                         FillLossOrlResultsData(dataRowResultTable, waveLength, measure1.ABResults, OltsResultsColumnsName.LossBToA, false);
-                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.LossBToAStatus, MeasurementDirection.Reverse, false);
+                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.LossBToAStatus, MeasurementDirection.BA, false);
                         FillLossOrlResultsData(dataRowResultTable, waveLength, measure1.ABResults, OltsResultsColumnsName.Orlb, true);
-                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.OrlbStatus, MeasurementDirection.Reverse, true);
+                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.OrlbStatus, MeasurementDirection.BA, true);
                     }                    
                 }
                 else
@@ -328,9 +328,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     if (measure1.BAResults != null)
                     {
                         FillLossOrlResultsData(dataRowResultTable, waveLength, measure1.BAResults, OltsResultsColumnsName.LossBToA, false);
-                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.LossBToAStatus, MeasurementDirection.Reverse, false);
+                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.LossBToAStatus, MeasurementDirection.BA, false);
                         FillLossOrlResultsData(dataRowResultTable, waveLength, measure1.BAResults, OltsResultsColumnsName.Orlb, true);
-                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.OrlbStatus, MeasurementDirection.Reverse, true);
+                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.OrlbStatus, MeasurementDirection.BA, true);
                     }
                 }
 
@@ -339,7 +339,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 if (measure1.Reference != null)
                 {
                     FillReferenceResultsDataFromResults(fiberResult, MeasurementDirection.AB, dataRowResultTable, waveLength);
-                    FillReferenceResultsDataFromResults(fiberResult, MeasurementDirection.Reverse, dataRowResultTable, waveLength);
+                    FillReferenceResultsDataFromResults(fiberResult, MeasurementDirection.BA, dataRowResultTable, waveLength);
                 }
 
                 dataRowResultTable[OltsResultsColumnsName.Length] = formattedDistance;
@@ -351,7 +351,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 if (containsDuplexBdr)
                 {
                     FillTcVerificationLossData(fiberResult, MeasurementDirection.AB, dataRowResultTable, waveLength, measure1);
-                    FillTcVerificationLossData(fiberResult, MeasurementDirection.Reverse, dataRowResultTable, waveLength, measure1);
+                    FillTcVerificationLossData(fiberResult, MeasurementDirection.BA, dataRowResultTable, waveLength, measure1);
                 }
                 else
                 {
@@ -392,7 +392,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     strValue = string.Format("{0:0.00}", row.ABMeterInfo.Value);
                     // The link verdict is asked for in Bidirectional mode, so it covers the link
                     // as a whole rather than one direction.
-                    verdict = OltsFileProcessing.GetPassFailStatus(OltsFileProcessing.GetLinkLossStatus(MeasurementDirection.Bidirectional, results1, waveLength));
+                    verdict = OltsFileProcessing.GetPassFailStatus(OltsFileProcessing.GetLinkLossStatus(MeasurementDirection.Bidir, results1, waveLength));
                 }  
                 int status = verdict.GetHashCode();
 
@@ -420,7 +420,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         /// </summary>
         private void FillLossMargin(FiberResults results1, DataRow dataRowResultTable, int waveLength)
         {
-            double value = OltsFileProcessing.GetMarginValueStatus(MeasurementDirection.Bidirectional, results1, waveLength);
+            double value = OltsFileProcessing.GetMarginValueStatus(MeasurementDirection.Bidir, results1, waveLength);
             if (double.IsNaN(value) || double.IsInfinity(value))
                 dataRowResultTable[OltsResultsColumnsName.LossMargin] = "---";
             else
@@ -491,7 +491,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         {
             LengthMeterInfo lengthInfo = measureResults.LengthInfo;
             FiberResults fiberResult = measureResults.Fiber1Results;
-            if ( direction == MeasurementDirection.Reverse)
+            if ( direction == MeasurementDirection.BA)
                 fiberResult = measureResults.Fiber2Results;
             Verdict lengthStatus = OltsFileProcessing.GetPassFailStatus(lengthInfo.PassFail);
             int lentghStatus = lengthStatus.GetHashCode();
@@ -502,7 +502,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 DataRow dataRowResultTable = aOltsResultTable.NewRow();
                 dataRowResultTable[OltsResultsColumnsName.Identifiers] = strIdentifers;
                 dataRowResultTable[OltsResultsColumnsName.TestUnits] = "M->R";
-                if (direction == MeasurementDirection.Reverse)
+                if (direction == MeasurementDirection.BA)
                     dataRowResultTable[OltsResultsColumnsName.TestUnits] = "R->M";
                 int waveLength = Convert.ToInt32(usedWavelength * Math.Pow(10, 9));
                 dataRowResultTable[OltsResultsColumnsName.WaveLength] = waveLength;
@@ -570,7 +570,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 tcVerificationColumnName = OltsResultsColumnsName.TcVerificationAToB;
                 tcVerificationStatusColumnName = OltsResultsColumnsName.TcVerificationAToBStatus;
             }
-            else if (direction == MeasurementDirection.Reverse)
+            else if (direction == MeasurementDirection.BA)
             {
                 tcVerificationColumnName = OltsResultsColumnsName.TcVerificationBToA;
                 tcVerificationStatusColumnName = OltsResultsColumnsName.TcVerificationBToAStatus;
@@ -594,7 +594,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             
             double lossValueTCVerif = double.NaN;
             PassFail passFailTCVerif = PassFail.Unknown;
-            if (direction == MeasurementDirection.Reverse)
+            if (direction == MeasurementDirection.BA)
             {
                 if (fiberResultRow.BAMeterInfo != null)
                 {
@@ -639,7 +639,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 referenceColumnName = OltsResultsColumnsName.RefAToB;
                 referenceStatusColumnName = OltsResultsColumnsName.RefAToBStatus;
             }
-            else if (direction == MeasurementDirection.Reverse)
+            else if (direction == MeasurementDirection.BA)
             {
                 referenceColumnName = OltsResultsColumnsName.RefBToA;
                 referenceStatusColumnName = OltsResultsColumnsName.RefBToAStatus;
@@ -655,7 +655,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             {                
                 double lossValueTCVerif = double.NaN;
                 PassFail passFailTCVerif = PassFail.Unknown;
-                if (direction == MeasurementDirection.Reverse)
+                if (direction == MeasurementDirection.BA)
                 {
                     if (fiberResultRow.BAMeterInfo != null)
                     {

@@ -17,7 +17,7 @@ internal class OpmBdrTestFile : BaseOpmFile
 		// directions.
 		base.DataReaderObject = testFileAb.DataReaderObject;
 		base.IsReadOnly = Utilities.IsReadOnlyFile(base.FileName);
-		base.Direction = MeasurementDirection.Bidirectional;
+		base.Direction = MeasurementDirection.Bidir;
 		base.FileType = "OPM Loss MF BDR";
 		InitMeasurements(testFileAb, testFileBa);
 		InitFileWindowInfo(ServiceRepository.ApplicationSetting);

@@ -48,7 +48,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
             // This must be assigned before BuildMeasurementData, because the threshold and result
             // builders receive this instance and can read it.
             this.MeasurementReferenceUnit = OltsMeasurementunit.dBm;
-            this.Direction = MeasurementDirection.Bidirectional;
+            this.Direction = MeasurementDirection.Bidir;
             // The filter lists must exist before BuildMeasurementData, because building the loss
             // and modulation fields inserts captions into the loss filter list.
             this.BuildFilterString();

@@ -137,7 +137,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                 testFile.Service.Add(PlugService);
                 testFile.PrimaryPlugService = PlugService;
 
-                return LoadFileResult.Success;
+                return LoadFileResult.LoadedSuccessfully;
             }
             catch (Exception)
             {
@@ -223,7 +223,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             }
 
             testFile.PrimaryPlugService = PlugService;
-            return LoadFileResult.Success;
+            return LoadFileResult.LoadedSuccessfully;
         }
 
         private LoadFileResult LoadOltsFile(string filePath, ref ITestFile testFile, MeasurementDirection fileDirection, JobFileData jobFileData = null)
@@ -290,7 +290,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
 
                         loadFileResult = (hasPpm || fileOtherExists)
                             ? LoadFileResult.LoadedSuccessfully
-                            : LoadFileResult.Success;
+                            : LoadFileResult.LoadedSuccessfully;
                     }
                 }
                 else
@@ -359,7 +359,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                           else
                           {
                             testFile.PrimaryPlugService = PlugService;
-                            loadFileResult = LoadFileResult.Success;
+                            loadFileResult = LoadFileResult.LoadedSuccessfully;
                           }
                         }
                         else
@@ -437,7 +437,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                 testFile.Service.Add(PlugService);
                 testFile.PrimaryPlugService = PlugService;
 
-                return LoadFileResult.Success;
+                return LoadFileResult.LoadedSuccessfully;
             }
             catch
             {
@@ -473,7 +473,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             // The reader is kept as DataReaderObject because SaveFile later casts it back to
             // PpmDataFile to write the file.
             testFile = new PpmFile(this.resultMeasurements, filePath, fileDirection) { DataReaderObject = dataReader };
-            result = LoadFileResult.Success;
+            result = LoadFileResult.LoadedSuccessfully;
             if (testFile == null)
             {
                 return result;
@@ -545,7 +545,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                     }
                     else
                     {
-                        loadFileResult = LoadFileResult.Success;
+                        loadFileResult = LoadFileResult.LoadedSuccessfully;
                         testFile.PrimaryPlugService = PlugService;
                     }
                     testFile.Service.Add(PlugService);

@@ -54,14 +54,14 @@ namespace Ralsanex.FastReporter.CDPlug.BL
 
             // On a 64-bit host, a file that was not recognised is reported as unsupported on
             // 64-bit rather than as not of interest.
-            if (result == LoadFileResult.NotOfInterest && ServiceRepository.FeatureController.IsFr64Bit)
+            if (result == LoadFileResult.UnrecognizedFile && ServiceRepository.FeatureController.IsFr64Bit)
             {
-                result = LoadFileResult.Not64BitSupported;
+                result = LoadFileResult.NotSupportedOn64BitBuild;
             }
 
             // The plug service is attached only to files that loaded fully or partly. Every other
             // result returns before testFile is used.
-            if (result != LoadFileResult.Success && result != LoadFileResult.PartialSuccess)
+            if (result != LoadFileResult.LoadedSuccessfully && result != LoadFileResult.PartiallyLoaded)
                 return result;
 
             testFile.Service.Add(PlugService);
@@ -80,7 +80,7 @@ namespace Ralsanex.FastReporter.CDPlug.BL
         /// <returns>Load result data.</returns>
         public LoadFileResult ReloadFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile)
         {
-            return LoadFileResult.SuccessfullyLoaded;
+            return LoadFileResult.LoadedSuccessfully;
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Ralsanex.FastReporter.CDPlug.BL
         public LoadFileResult LoadFile(KeyValuePair<Guid, string> filePath, KeyValuePair<Guid, JobFileData> fileToAdd, MeasurementDirection fileDirection,
             ref ITestFile testFile)
         {
-            return LoadFileResult.SuccessfullyLoaded;
+            return LoadFileResult.LoadedSuccessfully;
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace Ralsanex.FastReporter.CDPlug.BL
         /// <returns>Load result data.</returns>
         public LoadFileResult LoadFile(string jobPath, string jobId, string jobName, TestPointInformation testPointInformation, ref ITestFile testFile)
         {
-            return LoadFileResult.SuccessfullyLoaded;
+            return LoadFileResult.LoadedSuccessfully;
         }
 
         /// <summary>
@@ -142,18 +142,18 @@ namespace Ralsanex.FastReporter.CDPlug.BL
                 }
                 else
                 {
-                    return LoadFileResult.NotOfInterest;
+                    return LoadFileResult.UnrecognizedFile;
                 }
             }
             catch (System.UnauthorizedAccessException)
             {
-                return LoadFileResult.UndeterminedFailure;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch (Exception )
             {
                 // All others, just indicate we didn't load a good file 
                 
-                    return LoadFileResult.NotOfInterest;
+                    return LoadFileResult.UnrecognizedFile;
             }
         }
 
@@ -185,7 +185,7 @@ namespace Ralsanex.FastReporter.CDPlug.BL
                     }
                 default:
                     {
-                        return LoadFileResult.SuccessfullyLoaded;
+                        return LoadFileResult.LoadedSuccessfully;
                     }
             }
         }
@@ -210,14 +210,14 @@ namespace Ralsanex.FastReporter.CDPlug.BL
 
             if (testFile.Measurements.Count > 0)
             {
-                result = hasPmdMeasures ? LoadFileResult.PartialSuccess : LoadFileResult.Success;
+                result = hasPmdMeasures ? LoadFileResult.PartiallyLoaded : LoadFileResult.LoadedSuccessfully;
             }
             else
             {
                 // When a file has no measurements, testFile is cleared so the caller gets nothing
                 // for a file it will not use.
                 testFile = null;
-                result = LoadFileResult.NotOfInterest;
+                result = LoadFileResult.UnrecognizedFile;
             }
             return result;
         }
@@ -233,12 +233,12 @@ namespace Ralsanex.FastReporter.CDPlug.BL
 
             if (testFile.Measurements.Count > 0)
             {
-                result = hasPmdMeasures ? LoadFileResult.PartialSuccess : LoadFileResult.Success;
+                result = hasPmdMeasures ? LoadFileResult.PartiallyLoaded : LoadFileResult.LoadedSuccessfully;
             }
             else
             {
                 testFile = null;
-                result = LoadFileResult.NotOfInterest;
+                result = LoadFileResult.UnrecognizedFile;
             }
             return result;
         }
@@ -257,12 +257,12 @@ namespace Ralsanex.FastReporter.CDPlug.BL
             testFile = new CDFile(file, filename);
             if (testFile.Measurements.Count > 0)
             {
-                return LoadFileResult.Success;
+                return LoadFileResult.LoadedSuccessfully;
             }
             else
             {
                 testFile = null;
-                return LoadFileResult.NotOfInterest;
+                return LoadFileResult.UnrecognizedFile;
             }
         }
 

@@ -58,10 +58,10 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
             LoadFileResult result = ReadFile(filePath, ref testFile);
             // On the 64-bit edition an unsupported file is reported with a more specific result; a
             // failed access or a success passes through unchanged.
-            if (result == LoadFileResult.UnsupportedFile && ServiceRepository.FeatureController.IsFr64Bit)
-                result = LoadFileResult.UnsupportedLowEndProductFor200100ItemsFile;
+            if (result == LoadFileResult.UnrecognizedFile && ServiceRepository.FeatureController.IsFr64Bit)
+                result = LoadFileResult.NotSupportedOn64BitBuild;
             // When load file result is succeeded attach plugin's service with test file object
-            if ((result == LoadFileResult.Success || result == LoadFileResult.SuccesswithSecondarydirection) && testFile!=null)
+            if ((result == LoadFileResult.LoadedSuccessfully || result == LoadFileResult.LoadedSuccessfully) && testFile!=null)
             {
                 // The service is attached only when a file object was produced; both success
                 // results always set testFile, so the null check guards only the return value.
@@ -92,17 +92,17 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
                     if (cdFile.SingleEndedPmd != null)
                         return CheckSedaXFileType(ref testFile, cdFile, filePath);
                 
-                return LoadFileResult.UnsupportedFile;
+                return LoadFileResult.UnrecognizedFile;
             }            
             catch (UnauthorizedAccessException)
             {
-                return LoadFileResult.UnauthorizedFileAccess;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch (Exception)
             {
 				// Any other read failure is treated as an unsupported file rather than passed on
 				// to the caller.
-				return LoadFileResult.UnsupportedFile;
+				return LoadFileResult.UnrecognizedFile;
             }
         }
         /// <summary>
@@ -125,14 +125,14 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
             if (testFile.Measurements.Count > 0)
             {
                 if (!isSedax)
-                    return LoadFileResult.Success;
-                return LoadFileResult.SuccesswithSecondarydirection;
+                    return LoadFileResult.LoadedSuccessfully;
+                return LoadFileResult.LoadedSuccessfully;
             }
 
             // The caller must not see a file without measurements, so it is cleared and the load
             // is reported as unsupported.
             testFile = null;
-            return LoadFileResult.UnsupportedFile;
+            return LoadFileResult.UnrecognizedFile;
         }
 
         private LoadFileResult CheckFileType(ref ITestFile testFile, OpticalData file, FileType fileType, string filename)
@@ -163,12 +163,12 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
             if (testFile.Measurements.Count > 0)
             {
                 if (!isCDPMDFile)
-                    return LoadFileResult.Success;
-                return LoadFileResult.SuccesswithSecondarydirection;
+                    return LoadFileResult.LoadedSuccessfully;
+                return LoadFileResult.LoadedSuccessfully;
             }
 
             testFile = null;
-            return LoadFileResult.UnsupportedFile;
+            return LoadFileResult.UnrecognizedFile;
         }
 
         private static LoadFileResult CheckPmdbAndPmdFileType(out ITestFile testFile, OpticalData file, 
@@ -178,10 +178,10 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
             // parameter for that reason.
             testFile = new PmdFile(file, fileType, filename);
             if (testFile.Measurements.Count > 0)
-                return LoadFileResult.Success;
+                return LoadFileResult.LoadedSuccessfully;
 
             testFile = null;
-            return LoadFileResult.UnsupportedFile;
+            return LoadFileResult.UnrecognizedFile;
         }
 
 

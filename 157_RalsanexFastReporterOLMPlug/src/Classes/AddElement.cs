@@ -1443,7 +1443,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // When these elements are shown reverted, before and after in the measurement
                     // are swapped in the view, so the allowed lists are swapped to match what the
                     // user sees.
-                    if (TargetMeasurementUtility.TargetMeasurements != null && element.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.AtoB && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
+                    if (TargetMeasurementUtility.TargetMeasurements != null && element.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.AB && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
                     {
                         var tempList = allowedElementTypeBeforeCollection.Clone() as SubLinkElementCollection;
                         allowedElementTypeBeforeCollection = (allowedElementTypeAfterCollection.Clone() as SubLinkElementCollection).Clone() as SubLinkElementCollection;
@@ -1610,7 +1610,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 else if (TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
                 {
-                    Element = this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Find(m => m.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.AtoB);
+                    Element = this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Find(m => m.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.AB);
                 }
 
                 if (Element != null)

@@ -215,7 +215,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             CustomElementCollection usedCustomElements = new CustomElementCollection();
             // The direction decides which reader type is cast. Only custom elements that actually
             // occur in the measurement are kept.
-            foreach (CustomElement customElement in measurement.Direction == MeasurementDirection.Bidirectional ? (measurement.MeasurementReaderObject as OlmBidirectionalMeasurement).CustomElements : (measurement.MeasurementReaderObject as OlmMeasurement).CustomElements)
+            foreach (CustomElement customElement in measurement.Direction == MeasurementDirection.Bidir ? (measurement.MeasurementReaderObject as OlmBidirectionalMeasurement).CustomElements : (measurement.MeasurementReaderObject as OlmMeasurement).CustomElements)
             {
                 if (OlmBaseService.CheckIfElementExist(customElement, measurement))
                     usedCustomElements.Add(customElement);
@@ -333,7 +333,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 // These thresholds are written in place on the reader object's own Thresholds, so
                 // the changes reach the measurement itself.
-                if (measurement.Direction == MeasurementDirection.Bidirectional)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     originalThresholds = (measurement.MeasurementReaderObject as OlmBidirectionalMeasurement).Thresholds;
                 }

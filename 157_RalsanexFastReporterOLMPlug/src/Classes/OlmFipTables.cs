@@ -306,12 +306,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // columns untouched.
             switch (meas.Direction)
             {
-                case MeasurementDirection.AtoB:
+                case MeasurementDirection.AB:
                     newrow["UnitModel"] = GetField(newrow["UnitModel"].ToString(), localAIdentification["Unit model"].DisplayValue);
                     newrow["UnitSerialNo"] = GetField(newrow["UnitSerialNo"].ToString(),localAIdentification["Unit Serial Number"].DisplayValue);
                     newrow["CalibrationDate"] = GetField(newrow["CalibrationDate"].ToString(), localAIdentification["Calibration date A"].DisplayValue);
                     break;
-                case MeasurementDirection.BtoA:
+                case MeasurementDirection.BA:
                     newrow["UnitModel"] = GetField(newrow["UnitModel"].ToString(),localBIdentification["Unit model"].DisplayValue);
                     newrow["UnitSerialNo"] = GetField(newrow["UnitSerialNo"].ToString(),localBIdentification["Unit Serial Number"].DisplayValue);
                     newrow["CalibrationDate"] = GetField(newrow["CalibrationDate"].ToString(),localBIdentification["Calibration date B"].DisplayValue);

@@ -52,10 +52,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 switch (measurement.Direction)
                 {
-                    case MeasurementDirection.AToB:
+                    case MeasurementDirection.AB:
                         abDirectionMeasurements.Add(measurement);
                         break;
-                    case MeasurementDirection.BToA:
+                    case MeasurementDirection.BA:
                         baDirectionMeasurements.Add(measurement);
                         break;
                 }

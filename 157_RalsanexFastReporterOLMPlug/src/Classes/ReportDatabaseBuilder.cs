@@ -1763,12 +1763,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // Other directions leave these columns unset.
             switch (selectedMeasurement.Direction)
             {
-                case MeasurementDirection.AToB:
+                case MeasurementDirection.AB:
                     newRow["UnitModel"] = locationAFields["Unit model"].DisplayValue;
                     newRow["UnitSerialNo"] = locationAFields["Unit Serial Number"].DisplayValue;
                     newRow["CalibrationDate"] = locationAFields["Calibration date A"].DisplayValue;
                     break;
-                case MeasurementDirection.BToA:
+                case MeasurementDirection.BA:
                     newRow["UnitModel"] = locationBFields["Unit model"].DisplayValue;
                     newRow["UnitSerialNo"] = locationBFields["Unit Serial Number"].DisplayValue;
                     newRow["CalibrationDate"] = locationBFields["Calibration date B"].DisplayValue;

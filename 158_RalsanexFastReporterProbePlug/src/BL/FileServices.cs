@@ -52,7 +52,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
                 loadResult = this.LoadFip500File(filePath, ref testFile);
                 // Only NoFile and WrongFileType trigger the fallback; AccessDenied and PMType are
                 // returned as they are.
-                if (loadResult == LoadFileResult.NoFile || loadResult == LoadFileResult.WrongFileType)
+                if (loadResult == LoadFileResult.UnrecognizedFile || loadResult == LoadFileResult.UnrecognizedFile)
                 {
                     loadResult = this.LoadOldFile(filePath, fileDirection, ref testFile);
                 }
@@ -62,7 +62,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
 
             // For FIP100
             loadResult = this.LoadOldFile(filePath, fileDirection, ref testFile);
-            if (loadResult == LoadFileResult.NoFile || loadResult == LoadFileResult.WrongFileType)
+            if (loadResult == LoadFileResult.UnrecognizedFile || loadResult == LoadFileResult.UnrecognizedFile)
             {
                 loadResult = this.LoadFip500File(filePath, ref testFile);
             }
@@ -75,7 +75,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
         /// </summary>
         public LoadFileResult ReloadFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile)
         {
-            return LoadFileResult.NoFile;
+            return LoadFileResult.UnrecognizedFile;
         }
 
         private LoadFileResult LoadOldFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile)
@@ -96,15 +96,15 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
                         // Access denial is kept apart from other read failures so the caller can
                         // report it separately; every other exception, out-of-memory included,
                         // maps to NoFile.
-                        return LoadFileResult.AccessDenied;
+                        return LoadFileResult.InSufficientRightsToOpen;
                     }
                     catch (OutOfMemoryException)
                     {
-                        return LoadFileResult.NoFile;
+                        return LoadFileResult.UnrecognizedFile;
                     }
                     catch (Exception)
                     {
-                        return LoadFileResult.NoFile;
+                        return LoadFileResult.UnrecognizedFile;
                     }
                 }
             }
@@ -117,7 +117,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
             bool otdrs = false;
             if (opticalData == null)
             {
-                return LoadFileResult.WrongFileType;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             // Only the first power-meter measure that is a PM or loss reading decides the flags;
@@ -156,7 +156,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
                 if (testFile.Measurements.Count == 0)
                 {
                     testFile = null;
-                    return LoadFileResult.WrongFileType;
+                    return LoadFileResult.UnrecognizedFile;
                 }
 
                 // The plug-in service is attached only after the measurement check, so rejected
@@ -166,18 +166,18 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
 
                 if (pms || otdrs)
                 {
-                    return LoadFileResult.PMType;
+                    return LoadFileResult.PartiallyLoaded;
                 }
 
-                return LoadFileResult.CorrectFileType;
+                return LoadFileResult.LoadedSuccessfully;
             }
             catch (IOException)
             {
-                return LoadFileResult.NoFile;
+                return LoadFileResult.UnrecognizedFile;
             }
             catch
             {
-                return LoadFileResult.WrongFileType;
+                return LoadFileResult.UnrecognizedFile;
             }
         }
 
@@ -187,7 +187,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
 
             if (opticalData == null)
             {
-                return LoadFileResult.NoFile;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             // Unlike the older path, this always builds a new file and ignores any testFile passed
@@ -221,18 +221,18 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
         {
             if (testFile == null)
             {
-                return LoadFileResult.NoFile;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             if (testFile.Measurements.Count == 0)
             {
                 testFile = null;
-                return LoadFileResult.WrongFileType;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             testFile.Service.Add(this.PlugService);
             testFile.PrimaryPlugService = this.PlugService;
-            return LoadFileResult.CorrectFileType;
+            return LoadFileResult.LoadedSuccessfully;
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
         /// <returns>Load File Result</returns>
         public LoadFileResult LoadFile(KeyValuePair<Guid, string> filePath, KeyValuePair<Guid, JobFileData> fileToAdd, MeasurementDirection fileDirection, ref ITestFile testFile)
         {
-            LoadFileResult loadFileResult = LoadFileResult.NoFile;
+            LoadFileResult loadFileResult = LoadFileResult.UnrecognizedFile;
             OpticalData opticalData = null;
             try
             {
@@ -259,20 +259,20 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
                 }
                 else
                 {
-                    loadFileResult = LoadFileResult.NoFile;
+                    loadFileResult = LoadFileResult.UnrecognizedFile;
                 }
             }
             catch (UnauthorizedAccessException)
             {
-                return LoadFileResult.AccessDenied;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch (OutOfMemoryException)
             {
-                return LoadFileResult.NoFile;
+                return LoadFileResult.UnrecognizedFile;
             }
             catch (Exception)
             {
-                return LoadFileResult.NoFile;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             bool pms = false;
@@ -321,7 +321,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
                 if (testFile == null || testFile.Measurements.Count == 0)
                 {
                     testFile = null;
-                    return LoadFileResult.WrongFileType;
+                    return LoadFileResult.UnrecognizedFile;
                 }
 
                 testFile.Service.Add(this.PlugService);
@@ -329,14 +329,14 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
 
                 if (pms || otdrs)
                 {
-                    return LoadFileResult.PMType;
+                    return LoadFileResult.PartiallyLoaded;
                 }
 
-                return LoadFileResult.CorrectFileType;
+                return LoadFileResult.LoadedSuccessfully;
             }
             catch (Exception)
             {
-                return LoadFileResult.NoFile;
+                return LoadFileResult.UnrecognizedFile;
             }
         }
 
@@ -362,14 +362,14 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
             // file is WrongFileType.
             if (!File.Exists(filePath))
             {
-                return LoadFileResult.NoFile;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             var opticalData = GetFipData(filePath);
 
             if (opticalData == null)
             {
-                return LoadFileResult.WrongFileType;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             testFile = CreateLocalJobTestFile(jobPath, jobId, jobName, testPointInformation, testFile, opticalData, filePath);

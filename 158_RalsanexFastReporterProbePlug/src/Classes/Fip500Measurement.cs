@@ -27,7 +27,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             : base(testFile, ServiceRepository.ApplicationSetting, ServiceRepository.MatchingService)
         {
             MeasurementType = "FIP";
-            Direction = MeasurementDirection.UnKnown;
+            Direction = MeasurementDirection.Unknown;
             BuildFilterString();
             BuildMeasurementData();
             BuildResultInformation();
@@ -57,7 +57,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             : base(testFile, ServiceRepository.ApplicationSetting, ServiceRepository.MatchingService)
         {
             MeasurementType = "FIP";
-            Direction = MeasurementDirection.UnKnown;
+            Direction = MeasurementDirection.Unknown;
             MeasurementReaderObject = opticalMeasurement;
 
             BuildFilterString();
@@ -139,7 +139,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
             MeasurementWindowInfo.Status.Value = FipStatusCalculation.GetStatus(Status);
             // The direction is always shown as unknown, matching the constructors.
-            MeasurementWindowInfo.Direction.Value = Common.Utilities.GetDirectionString(MeasurementDirection.UnKnown);
+            MeasurementWindowInfo.Direction.Value = Common.Utilities.GetDirectionString(MeasurementDirection.Unknown);
             MeasurementWindowInfo.PlugSpecificFields = BuildMeasurementWindowFields();
             ZoneThresholds = Fip500MeasurementThresholds.BuildThresholds(this, isDuplexMeasurement);
         }

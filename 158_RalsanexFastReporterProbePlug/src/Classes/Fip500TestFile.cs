@@ -36,7 +36,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             FileName = fileName;
             DataReaderObject = opticalMeasurement;
             IsReadOnly = Utilities.IsReadOnlyFile(FileName);
-            Direction = MeasurementDirection.Undefined;
+            Direction = MeasurementDirection.Unknown;
             FileType = "FIP";
             //initialize test file info for files window
             InitFileWindowInfo();

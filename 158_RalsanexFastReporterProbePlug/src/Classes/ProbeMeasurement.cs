@@ -83,7 +83,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 if (measure != null && measure.TestMetadata != null && measure.TestMetadata.FiberInformation!=null)
                 {
                     Direction = measure.TestMetadata.FiberInformation.LocationsDirection.Equals(LocationsDirection.BToA) ?
-                                MeasurementDirection.BtoA : MeasurementDirection.AtoB;
+                                MeasurementDirection.BA : MeasurementDirection.AB;
                 }
             }
             else
@@ -513,12 +513,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 TestFile.Direction = (MeasurementDirection)field.Value;
                 Direction = (MeasurementDirection)field.Value;
                 Ralsanex.FastReporter.Probe.Classes.CustomIdentifiers.SetDirection(MeasurementReaderObject as Ralsanex.Kernos.Optical.Measure, Direction);
-                if (Direction == MeasurementDirection.AtoB)
+                if (Direction == MeasurementDirection.AB)
                 {
                     MeasurementWindowInfo.Direction.Value = "A->B";
                     TestFile.FileWindowInfo.Direction.Value = "A->B";
                 }
-                else if (Direction == MeasurementDirection.BtoA)
+                else if (Direction == MeasurementDirection.BA)
                 {
                     MeasurementWindowInfo.Direction.Value = "B->A";
                     TestFile.FileWindowInfo.Direction.Value = "B->A";

@@ -48,6 +48,9 @@ namespace Ralsanex.FastReporter.Instrument.UI
             // The header checkbox style needs the grid, so it has to come after
             // InitializeComponent.
             InitializeComponent();
+            // Mono closes a modal form as soon as a button sets its DialogResult, before the click handler resets it
+            // (and FormClosing disposes the criteria client): the action buttons keep the dialog open themselves.
+            this.btnUpload.DialogResult = this.btnDownload.DialogResult = this.btnDelete.DialogResult = DialogResult.None;
             this.AddCheckboxInHeader();
             this.circularProgress1.IsRunning = true;
             this.passFailCriteriaOperations = new PassFailCriteriaOperations(host);

@@ -18,17 +18,17 @@ namespace Ralsanex.FastReporter.Ofm.ExtensionMethods
                     return Common.Properties.Resources.Connector;
                 case LinkElementType.MechanicalSplice:
                     return Common.Properties.Resources.ElementType_Splitter;
-                case LinkElementType.SplitUnbalanced:
+                case LinkElementType.Coupler:
                     return Common.Properties.Resources.Coupler;
                 case LinkElementType.Macrobend:
                     return Common.Properties.Resources.Macrobend;
-                case LinkElementType.FusionSplice:
+                case LinkElementType.Splice:
                     return Common.Properties.Resources.Splice;
-                case LinkElementType.LinkElementOutOfRange:
+                case LinkElementType.OutOfRange:
                     return Common.Properties.Resources.LinkElementOutOfRange;
                 case LinkElementType.Unknown:
                     return Common.Properties.Resources.Unknown;
-                case LinkElementType.SplitterUnbalanced:
+                case LinkElementType.UnbalancedSplitter:
                     return Common.Properties.Resources.UnbalancedSplitter;
                 default:
                     return linkElementType.ToString();

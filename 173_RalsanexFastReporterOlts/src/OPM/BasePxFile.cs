@@ -62,7 +62,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
             DataReaderObject  = opmData;
             IsReadOnly          = Utilities.IsReadOnlyFile(FileName);
             // An undefined direction is treated as AB.
-            Direction           = fileDirection == MeasurementDirection.Undefined ? MeasurementDirection.AB : fileDirection; //NOSONAR
+            Direction           = fileDirection == MeasurementDirection.Unknown ? MeasurementDirection.AB : fileDirection; //NOSONAR
             FileType          = Resources.File_Type_Opm;
 
             // Measurements must be built before the window info, because the identifiers come from

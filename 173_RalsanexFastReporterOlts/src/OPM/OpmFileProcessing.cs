@@ -87,7 +87,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                 case "B->A":
                     return MeasurementDirection.BA;
                 default:
-                    return MeasurementDirection.Undefined;
+                    return MeasurementDirection.Unknown;
             }
         }
 

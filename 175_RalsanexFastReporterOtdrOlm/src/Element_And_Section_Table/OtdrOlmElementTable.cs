@@ -1187,7 +1187,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
         private void calculateStatisticsForColumns_Section(SectionDetails currentElementDetails,
             MeasurementSectionStatistics measureStat, int columnNum)
         {
-            if (!currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.Router) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.End) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.HiddenElement))
+            if (!currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.Router) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.PositionB) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.HiddenElement))
             {
                 double lenValue = Convert.ToDouble(currentElementDetails.Length);
                 var compareWith = measureStat.MinSectionLength;

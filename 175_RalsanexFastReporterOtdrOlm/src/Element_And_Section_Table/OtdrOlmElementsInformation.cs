@@ -343,16 +343,16 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
 
                         // An element flagged as both span start and span end is marked as both
                         // link start and link end. Otherwise the single flag it carries decides.
-                        if ((element.SpanInfo & SpanInfo.Start) == SpanInfo.Start && (element.SpanInfo & SpanInfo.End) == SpanInfo.End)
+                        if ((element.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA && (element.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                         {
                             elementInfo.IsLinkStartElement = true;
                             elementInfo.IsLinkEndElement = true;
                         }
-                        else if ((element.SpanInfo & SpanInfo.Start) != SpanInfo.None)
+                        else if ((element.SpanInfo & SpanInfo.PositionA) != SpanInfo.None)
                         {
                             elementInfo.IsLinkStartElement = true;
                         }
-                        else if ((element.SpanInfo & SpanInfo.End) != SpanInfo.None)
+                        else if ((element.SpanInfo & SpanInfo.PositionB) != SpanInfo.None)
                         {
                             elementInfo.IsLinkEndElement = true;
                         }
@@ -1060,7 +1060,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                 {
                     if (linkElementNode.Value.HasCableSpanEnd || linkElementNode.Value.HasCableSpanStartSpanEnd)
                     {
-                        var checkEndSpanElement = elements.Find(e => (e.SpanInfo & SpanInfo.End) == SpanInfo.End) as IElement;
+                        var checkEndSpanElement = elements.Find(e => (e.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB) as IElement;
 
                         if (checkEndSpanElement == null)
                         {
@@ -1127,7 +1127,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
 
                             foreach (var element in elements)
                             {
-                                if (element.SubElements.Count > 0 && (element.SpanInfo & SpanInfo.End) == SpanInfo.End && ((IElement)element).GroupElement != null)
+                                if (element.SubElements.Count > 0 && (element.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB && ((IElement)element).GroupElement != null)
                                 {
                                     checkEndSpanElement = (IElement)element;
                                     break;

@@ -30,9 +30,9 @@ namespace Ralsanex.Kernos {
 		// to apply; its report reads them as colours (Green pass, Red fail, Yellow over, Orange under).
 		FailUpperThresh = 40, PassLowerThresh = 41, NotApplicable = 42,
 		Green = Pass, Red = Fail, Yellow = FailUpperThresh, Orange = PassLowerThresh,
-		// Verdicts of the OTDR bidirectional analyser (042): a threshold met (Valid, Normal) or failed (Error), none applied
+		// Verdicts of the OTDR bidirectional analyser (042): a threshold met (Valid, Normal), none applied
 		// (NotPerformed), no verdict yet (Used, NOTEST).
-		PASS = Pass, FAIL = Fail, NOTEST = None, Used = None, Normal = Pass, Valid = Pass, Error = Fail, NotPerformed = NotTested,
+		PASS = Pass, FAIL = Fail, NOTEST = None, Used = None, Normal = Pass, Valid = Pass, NotPerformed = NotTested,
 		// States of the renderer's labels (238): a power meter reading that is steady (STABLE), a power past a threshold (Danger).
 		STABLE = 43, Danger = Fail,
 		// Verdicts of the OLM model (207): per threshold (exceeded as a pre-warning, a warning or a fail, or not
@@ -48,14 +48,9 @@ namespace Ralsanex.Kernos {
 		Pending = Running, Unauthorized = 200, Undefined = None,
 		// Verdicts the OLM link view (239) reads from the OLM validators: a failed threshold (Sq, Nok), a warning (Immopt, Wave,
 		// Tolerance), a value within its limits (Compliant), a verdict with a risk above a pass or a fail (SuperiorUncertain,
-		// SuperiorError), no verdict to show (Disabled, Info, NoLimits, NotMeasured), a step skipped or completed.
+		// SuperiorError), no verdict to show (Disabled, NoLimits, NotMeasured), a step skipped or completed.
 		Sq = Fail, Nok = Fail, Immopt = Warning, Wave = Warning, Tolerance = Warning, Compliant = Pass, SuperiorUncertain = PassWithRisk,
-		SuperiorError = FailWithRisk, Disabled = None, Info = None, NoLimits = None, NotMeasured = None, Skipped = NotTested, Completed = Done,
-		// Names the link view data (169) reads as a pass (OK, Certified, Processed, LowPass) or a fail (Dismal, Measuring,
-		// FailedClosureLoss, LowFail), the ones a switch tells apart from Pass and Fail as the other pass and fail verdicts,
-		// and no verdict (Null).
-		OK = Pass, Certified = Pass, Processed = Pass, LowPass = Passed, Dismal = Fail, Measuring = Fail, FailedClosureLoss = Fail,
-		LowFail = Failed, Complete = Failed, InvalidIndex = Failure, Null = None,
+		SuperiorError = FailWithRisk, Disabled = None, NoLimits = None, NotMeasured = None, Skipped = NotTested, Completed = Done,
 		// Names the power meter plug-in (051) reads: a reading with no verdict (its builder's Skipped) and no result to show.
 		NoMeasurement = Skipped, NotResult = NoResult,
 		// Names the OLM link view builders (209) read from the OLM thresholds validator (Pass, Fail, Warning): a threshold reached
@@ -72,14 +67,10 @@ namespace Ralsanex.Kernos {
 		// acquisition finished with no data, a pass with a lost light port or with no linearity.
 		NotDetermined = 78, FailExceedsTransmitterSaturation = 74, FinishedNoData = 75, PassWithLostLightPort = 76, PassWithNoLinearity = 77,
 		// States of the OLTS model (211): a measurement loaded or cloned and not validated yet, and a verdict not set.
-		Loaded = 78, NotSet = None,
+		Loaded = 88, NotSet = None,
 		// The MXP export modules read no measure as not applicable (FIP, 202) and a value with no threshold to apply as
 		// not defined (OTDR, 205).
 		NA = NotApplicable, NotDefinedCondition = None,
-		// The power checks of the PPM/OPM plug-in (154): above or below the absolute limits (errors) or the standard's (warnings),
-		// a value out of the meter's range.
-		AboveAbsoluteMaximum = ErrorHigh, BelowAbsoluteMinimum = ErrorLow, AboveStandardMaximum = WarningHigh,
-		BelowStandardMinimum = WarningLow, DataOutOfRange = OutOfMeasuredRange,
 		// The MXP iOLM export (203) writes a link result as completed or aborted.
 		Aborted = 79,
 		// The Catalog optical verdicts (140) read a pass with enough margin, a peak out of range (a fail) and an almost pass.
@@ -88,6 +79,8 @@ namespace Ralsanex.Kernos {
 		TooLow = 83, Low = 84, NotPresent = 85,
 		// The OTDR catalog's traces file (142): the state its threshold check starts from (a state can be computed), and a
 		// check that cannot be made.
-		Computable = 86, Unrealizable = 87
+		Computable = 86, Unrealizable = 87,
+		// An informative OLM verdict (239), which the OLTS model (211) counts as a pass; not the unvalidated None.
+		Info = 89
 	}
 }

@@ -49,8 +49,8 @@ namespace Ralsanex.Mpc.Instruments
             // The Watt range must be recomputed whenever the dBm range changes; e.g. 0 dBm
             // converts to 0.001 W.
             PowerValueRangeWatts = new Range<double>(
-                Convert.ToUnit(PowerValueRangedBm.Minimum, Unit.dBm, Unit.Watt),
-                Convert.ToUnit(PowerValueRangedBm.Maximum, Unit.dBm, Unit.Watt));
+                Convert.ToUnit(PowerValueRangedBm.Minimum, Unit.dBm, Unit.W),
+                Convert.ToUnit(PowerValueRangedBm.Maximum, Unit.dBm, Unit.W));
         }
     }
 }

@@ -651,7 +651,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// </summary>
         public void ComputeDeviations()
         {
-            if (this.LocalReference.Line.RbsTracesStatus != RbsTraceStatus.Valid)
+            if (this.LocalReference.Line.RbsTracesStatus != RbsTraceStatus.OK)
             {
                 this.Measure.LinkReports.Add(new CannotPerformFaultLocateLinkReport());
 
@@ -1327,7 +1327,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         {
             if (!splitter.HasFailHrd)
             {
-                return SplitterFaultIsolation.Healthy;
+                return SplitterFaultIsolation.NoFault;
             }
             else if (FaultAnalysis.EveryHrdIsUnderMinimalSNR(splitter) || FaultAnalysis.OnlyOnePortOnSplitterAndIsFail(splitter))
             {
@@ -1373,21 +1373,21 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     {
                         if (splitter.LossDeviationOfHrdWithLowSNR.Max < splitter.LossDeviationOfFailHrdWithHighSNR.Mean + limit)
                         {
-                            return SplitterFaultIsolation.OnTrunk;
+                            return SplitterFaultIsolation.FaultIsBefore;
                         }
                         else
                         {
-                            return SplitterFaultIsolation.OnBranch;
+                            return SplitterFaultIsolation.FaultIsAfter;
                         }
                     }
                     else
                     {
-                        return SplitterFaultIsolation.OnTrunk;
+                        return SplitterFaultIsolation.FaultIsBefore;
                     }
                 }
                 else
                 {
-                    return SplitterFaultIsolation.OnBranch;
+                    return SplitterFaultIsolation.FaultIsAfter;
                 }
             }
         }
@@ -3108,7 +3108,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             if ((this.LineProperties & OlmLineAnalysis.LineProperties.P2MP) != OlmLineAnalysis.LineProperties.P2MP)
             {
                 this.Tree.LossToSearch = 0;
-                this.FindFaultOnLinkPortion(0, this.Tree.GetFartherPosition(), OpticalFaultIsolation.Default, true);
+                this.FindFaultOnLinkPortion(0, this.Tree.GetFartherPosition(), OpticalFaultIsolation.Undetermined, true);
             }
             else
             {
@@ -3116,7 +3116,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     /* HRD Fail on the first splitter case :*/
 
-                    if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnTrunk)
+                    if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsBefore)
                     {
                         /* Fault on the first level of splitter */
                         double minPosition = 0.0;
@@ -3141,7 +3141,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.LowSnr)
                             {
                                 positionB = this.LastTrustedPosition;
-                                opticalIsolation = OpticalFaultIsolation.Default;
+                                opticalIsolation = OpticalFaultIsolation.Undetermined;
                             }
                             else
                             {
@@ -3164,7 +3164,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                             if (this.Tree.FirstSplitter.FirstSplitterWithFaultBefore != null)
                             {
-                                if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnBranch)
+                                if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsAfter)
                                 {
                                     opticalIsolation = OpticalFaultIsolation.UpOnSecondSplit |
                                                                 OpticalFaultIsolation.RETurn;
@@ -3181,7 +3181,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 }
                                 else
                                 {
-                                    if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnBranch)
+                                    if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsAfter)
                                     {
                                         positionB = Math.Max(this.Tree.FirstSplitter.SplitterNode.Position, this.LastTrustedPosition);   /* Fix case where H2 is failed below SNR but on a fiber part greater
                                                                       * than H2 position */
@@ -3213,14 +3213,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 }
                                 else
                                 {
-                                    if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnBranch)
+                                    if (this.Tree.FirstSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsAfter)
                                     {
                                         opticalIsolation = OpticalFaultIsolation.OnDongleTowardHrd | OpticalFaultIsolation.RETurn;
                                         positionB = Math.Max(this.LastTrustedPosition, this.Tree.FirstSplitter.SplitterNode.Position);
                                     }
                                     else
                                     {
-                                        opticalIsolation = OpticalFaultIsolation.Default;
+                                        opticalIsolation = OpticalFaultIsolation.Undetermined;
                                         positionB = Math.Min(this.LastTrustedPosition, this.Tree.FirstSplitter.SplitterNode.Position);
                                     }
                                 }
@@ -3252,7 +3252,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                      */
                     upperValue = Math.Max(this.LastTrustedPosition, upperValue);
 
-                    this.FindFaultOnLinkPortion(0, upperValue, OpticalFaultIsolation.Default, true);
+                    this.FindFaultOnLinkPortion(0, upperValue, OpticalFaultIsolation.Undetermined, true);
                 }
             }
         }
@@ -3291,7 +3291,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             if (isolation == OpticalFaultIsolation.BeforeFirstSplit ||
                 isolation == OpticalFaultIsolation.UpOnSecondSplit ||
                 isolation == OpticalFaultIsolation.AfterFirstSplit ||
-                isolation == OpticalFaultIsolation.Default)
+                isolation == OpticalFaultIsolation.Undetermined)
             {
                 // Search for loss deviation inside link portions
                 this.FindFaultByLoss(this.LossInFault, minPosition, maxPosition);
@@ -3325,7 +3325,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 this.Measure.Line.OpticalFault = new OpticalFault();
                                 this.Measure.Line.OpticalFault.PositioningMode = PositioningMode.Absolute;
                                 this.Measure.Line.OpticalFault.Position = double.NaN;
-                                this.Measure.Line.OpticalFault.FaultIsolation = OpticalFaultIsolation.Default;
+                                this.Measure.Line.OpticalFault.FaultIsolation = OpticalFaultIsolation.Undetermined;
                                 this.Measure.Line.OpticalFault.LossDeviation = reflectanceFault.LossDeviation;
                                 this.Measure.Line.OpticalFault.LossDeviationThreshold = reflectanceFault.LossThreshold;
                                 this.Measure.Line.OpticalFault.MaxPosition = reflectanceFault.Position;
@@ -4443,7 +4443,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 this.childSplitter = new List<Splitter>();
                 this.childHrds = new LinkElementCollection();
                 this.childHrdsRef = new LinkElementCollection();
-                this.faultIsolationLocation = SplitterFaultIsolation.Unknown;
+                this.faultIsolationLocation = SplitterFaultIsolation.None;
                 this.validator = null;
                 this.state = MeasureState.Undefined;
                 this.nbFailHrd = -1;
@@ -4835,7 +4835,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         foreach (Splitter subSplitter in this.ChildSplitter)
                         {
-                            if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnTrunk &&
+                            if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsBefore &&
                                 subSplitter.SplitterNode.Position < DxFarthestSplitter)
                             {
                                 DxFarthestSplitter = subSplitter.SplitterNode.Position;
@@ -4847,7 +4847,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         {
                             foreach (Splitter subSplitter in this.ChildSplitter)
                             {
-                                if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnTrunk)
+                                if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsBefore)
                                 {
                                     this.firstSplitterWithFaultBefore = subSplitter;
                                 }
@@ -4874,7 +4874,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         foreach (Splitter subSplitter in this.ChildSplitter)
                         {
-                            if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnTrunk &&
+                            if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsBefore &&
                                 subSplitter.SplitterNode.Position < DxFarthestSplitter)
                             {
                                 DxFarthestSplitter = subSplitter.SplitterNode.Position;
@@ -4886,7 +4886,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         {
                             foreach (Splitter subSplitter in this.ChildSplitter)
                             {
-                                if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnTrunk)
+                                if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsBefore)
                                 {
                                     this.firstSplitterWithFaultBefore = subSplitter;
                                 }
@@ -4920,7 +4920,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         foreach (Splitter subSplitter in this.ChildSplitter)
                         {
-                            if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnBranch &&
+                            if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsAfter &&
                                 subSplitter.SplitterNode.Position < DxFarthestSplitter)
                             {
                                 DxFarthestSplitter = subSplitter.SplitterNode.Position;
@@ -4932,7 +4932,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         {
                             foreach (Splitter subSplitter in this.ChildSplitter)
                             {
-                                if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnBranch)
+                                if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsAfter)
                                 {
                                     this.firstSplitterWithFaultAfter = subSplitter;
                                 }
@@ -4959,7 +4959,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         foreach (Splitter subSplitter in this.ChildSplitter)
                         {
-                            if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnBranch &&
+                            if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsAfter &&
                                 subSplitter.SplitterNode.Position < DxFarthestSplitter)
                             {
                                 DxFarthestSplitter = subSplitter.SplitterNode.Position;
@@ -4971,7 +4971,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         {
                             foreach (Splitter subSplitter in this.ChildSplitter)
                             {
-                                if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.OnBranch)
+                                if (subSplitter.FaultIsolationLocation == SplitterFaultIsolation.FaultIsAfter)
                                 {
                                     this.firstSplitterWithFaultAfter = subSplitter;
                                 }

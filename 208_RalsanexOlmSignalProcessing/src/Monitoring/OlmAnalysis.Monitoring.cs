@@ -54,7 +54,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     
 
                     report.Title = "LinkElement ID";
-                    report.Type = LinkReportType.Informative;
+                    report.Type = LinkReportType.Information;
 
                     // Only the last report with the same title is removed, which keeps a single
                     // "LinkElement ID" report per element as long as at most one existed before.

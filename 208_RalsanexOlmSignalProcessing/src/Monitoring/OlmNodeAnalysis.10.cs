@@ -676,7 +676,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
 			if (usedAsReference)
 			{
-				measure.Line.RbsTracesStatus = RbsTraceStatus.Ok;
+				measure.Line.RbsTracesStatus = RbsTraceStatus.OK;
 				measure.Line.UsedAsReference = true;
 			}
 

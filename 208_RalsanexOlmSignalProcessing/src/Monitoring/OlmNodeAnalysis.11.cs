@@ -31,7 +31,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             for (System.Int32 i = 0; i < measure.LinkElements.Count; i++)
             {
                 LinkElement linkElement = measure.LinkElements[i];
-                if (linkElement.Type == LinkElementType.SPLITTER || linkElement.Type == LinkElementType.SUB_NETWORK)
+                if (linkElement.Type == LinkElementType.Splitter || linkElement.Type == LinkElementType.SUB_NETWORK)
                 {
                     hrdGraphAtComputed = true;
                 }
@@ -112,7 +112,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // Splitters and sub-networks keep their type. Any other element flagged as an invalid
             // end of fibre becomes START_OF_LINK, and its losses are cleared.
             if ((endOfFiberLinkElement.Status & OlmLinkElementStatus.INVALID_END_OF_FIBER) == OlmLinkElementStatus.INVALID_END_OF_FIBER &&
-                endOfFiberLinkElement.Type != LinkElementType.SPLITTER &&
+                endOfFiberLinkElement.Type != LinkElementType.Splitter &&
                 endOfFiberLinkElement.Type != LinkElementType.SUB_NETWORK)
             {
                 // Set the link element to be a subnetwork
@@ -721,8 +721,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 baselineHrdDetectionTrace = baselineOlmEvent.MultiPulseData.PeakTrace;
                                 // We take those links affected by the setup.
                                 olmEvent.PhysicalEvent.Type = EventType.Reflective;
-                                if (linkElement.Type != LinkElementType.SPLITTER
-                                    && linkElement.Type != LinkElementType.CONNECTOR 
+                                if (linkElement.Type != LinkElementType.Splitter
+                                    && linkElement.Type != LinkElementType.Connector 
                                     && linkElement.Type != LinkElementType.SENSOR 
                                     && linkElement.Type != LinkElementType.SUB_NETWORK)
                                 {

@@ -65,7 +65,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             if (analysisType == FullAnalysisType.Monitor && inputBaseline != null)
             {
                 if (inputBaseline.Line == null ||
-                    inputBaseline.Line.RbsTracesStatus != RbsTraceStatus.RbsTraceOk)
+                    inputBaseline.Line.RbsTracesStatus != RbsTraceStatus.OK)
                 {
                     //THROW WARNING: MONITORING ANALYSIS NOT ALLOWED W/O INPUT BASELINE
                     throw new Ralsanex.Otdr.SignalProcessing.UnableToMeasureException("Monitoring analysis not allowed: inputBaseline RbsStatus is inadequate");

@@ -350,7 +350,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                  // the inserted copy is demoted to a plain connection.
                                  if (LinkElementCollectionTools.GetElementByType(currentMeasure.LinkElements, LinkElementType.AddDrop).LinkElement != null)
                                  {
-                                     leWithoutMatch.Type = LinkElementType.Connection;
+                                     leWithoutMatch.Type = LinkElementType.Connector;
                                  }
                              }
                              else if (leWithoutMatch.Type == LinkElementType.Splitter)
@@ -363,7 +363,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                      && (leWithoutMatch.SplitterRatio == splitter.LinkElement.SplitterRatio)
                                      && (leWithoutMatch.CustomElementName == splitter.LinkElement.CustomElementName))
                                  {
-                                     leWithoutMatch.Type = LinkElementType.Connection;
+                                     leWithoutMatch.Type = LinkElementType.Connector;
                                      leWithoutMatch.SplitterRatio = 0;
                                      leWithoutMatch.CustomElementName = "";
                                      leWithoutMatch.Status &= ~LinkElementStatus.None;

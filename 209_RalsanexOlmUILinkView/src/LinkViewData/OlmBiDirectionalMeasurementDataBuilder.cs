@@ -1048,7 +1048,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     }
                 }
             }
-            else if (linkElement.Type == LinkElementType.ViaConnector)
+            else if (linkElement.Type == LinkElementType.Connector)
             {
                 olmLinkElement.Type = ElementType.Connector;
             }
@@ -1066,7 +1066,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     olmLinkElement.TwoByNSplitter = false;
                 }
             }
-            else if (linkElement.Type == LinkElementType.ViaMechanicalSplice)
+            else if (linkElement.Type == LinkElementType.Splice)
             {
                 olmLinkElement.Type = ElementType.Splice;
             }
@@ -1152,7 +1152,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 olmSubElement.Type = ElementType.ELP;
             }
-            else if (subLinkElement.Type == LinkElementType.ViaConnector)
+            else if (subLinkElement.Type == LinkElementType.Connector)
             {
                 olmSubElement.Type = ElementType.Connector;
             }
@@ -1160,7 +1160,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 olmSubElement.Type = ElementType.Splitter;
             }
-            else if (subLinkElement.Type == LinkElementType.ViaMechanicalSplice)
+            else if (subLinkElement.Type == LinkElementType.Splice)
             {
                 olmSubElement.Type = ElementType.Splice;
             }
@@ -1196,13 +1196,13 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 case LinkElementType.StartElp:
                     elementType = ElementType.ELP;
                     break;
-                case LinkElementType.ViaConnector:
+                case LinkElementType.Connector:
                     elementType = ElementType.Connector;
                     break;
                 case LinkElementType.Splitter:
                     elementType = ElementType.Splitter;
                     break;
-                case LinkElementType.ViaMechanicalSplice:
+                case LinkElementType.Splice:
                     elementType = ElementType.Splice;
                     break;
                 case LinkElementType.ReturnElp:

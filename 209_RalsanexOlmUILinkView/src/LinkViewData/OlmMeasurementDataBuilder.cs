@@ -1076,7 +1076,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			{
 				olmLinkElement.Type = ElementType.E2000Bend;
 			}
-			else if (linkElement.Type == LinkElementType.MacroBend)
+			else if (linkElement.Type == LinkElementType.Macrobend)
 			{
 				olmLinkElement.Type = ElementType.PatchCord;
 			}
@@ -1166,7 +1166,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			{
 				olmSubElement.Type = ElementType.E2000Bend;
 			}
-			else if (subLinkElement.Type == LinkElementType.MacroBend)
+			else if (subLinkElement.Type == LinkElementType.Macrobend)
 			{
 				olmSubElement.Type = ElementType.PatchCord;
 			}
@@ -1205,7 +1205,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					case LinkElementType.MicroBend:
 						elementType = ElementType.E2000Bend;
 						break;
-					case LinkElementType.MacroBend:
+					case LinkElementType.Macrobend:
 						elementType = ElementType.PatchCord;
 						break;
 					case LinkElementType.OpenEnd:
@@ -1268,19 +1268,19 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)
                   || (linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.LoopEnd)) == (LinkElementStatus.NotOnLink | LinkElementStatus.LoopEnd))
 				{
-					olmLinkElement.SpanInfo = SpanInfo.End;
-					olmLinkElement.SpanInfo |= SpanInfo.Start;
+					olmLinkElement.SpanInfo = SpanInfo.PositionB;
+					olmLinkElement.SpanInfo |= SpanInfo.PositionA;
 					return;
 				}
 			}
 
 			if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.LoopStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.LoopStart))
 			{
-				olmLinkElement.SpanInfo = SpanInfo.End;
+				olmLinkElement.SpanInfo = SpanInfo.PositionB;
 			}
 			else if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.LoopEnd)) == (LinkElementStatus.NotOnLink | LinkElementStatus.LoopEnd))
 			{
-				olmLinkElement.SpanInfo = SpanInfo.Start;
+				olmLinkElement.SpanInfo = SpanInfo.PositionA;
 			}
 			else if ((linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink
                 || (linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink))
@@ -1308,7 +1308,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				}
 				else
 				{
-					olmLinkElement.SpanInfo = SpanInfo.OutOfRange;
+					olmLinkElement.SpanInfo = SpanInfo.AfterB;
 				}
 			}
 		}

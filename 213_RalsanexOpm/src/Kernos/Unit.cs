@@ -274,7 +274,6 @@ namespace Ralsanex.Opm.Kernos
         /// dBm is dBmW (220003) plus 1000, another symbol for the same scale.
         /// </summary>
         [EnumMember] dBm = 221003,
-        Dbm = dBm,
         [EnumMember] dBuW = 220006,
         [EnumMember] dBnW = 220009,
         [EnumMember] dBpW = 220012,
@@ -341,7 +340,6 @@ namespace Ralsanex.Opm.Kernos
         /// </summary>
         [EnumMember] deg = 250000,
         [EnumMember] rad = 260000,
-        [EnumMember] RPM = 270000,
-        Watt = W, Nm = nm, MilliWatt = mW, Decibel = dB, DB = dB, P_DBm = dBm, P_DBc_mW = mW
+        [EnumMember] RPM = 270000
     }
 }

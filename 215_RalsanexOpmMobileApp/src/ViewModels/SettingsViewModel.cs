@@ -311,8 +311,8 @@ namespace Ralsanex.Opm.MobileApp.ViewModels
         {
             PowerUnits = new List<UnitInfo>
             {
-                new UnitInfo(Unit.P_DBc_mW, Kernos.Convert.ToString(Unit.P_DBc_mW)),
-                new UnitInfo(Unit.P_DBm, Kernos.Convert.ToString(Unit.P_DBm)),
+                new UnitInfo(Unit.mW, Kernos.Convert.ToString(Unit.mW)),
+                new UnitInfo(Unit.dBm, Kernos.Convert.ToString(Unit.dBm)),
             };
 
             // The first unit is always selected and saved on every load, so a previously saved

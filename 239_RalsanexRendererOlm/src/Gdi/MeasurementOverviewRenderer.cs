@@ -339,7 +339,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
             // The source images are strips of element-wide columns. Error state, status bit 0x01
             // or a cable use the second column, Default state uses the third, and any other state
             // keeps column 0.
-            if (MeasureState.Error == state || 0x01 == ((uint)element.Status & 0x01) || LinkElementType.Cable == element.Type)
+            if (MeasureState.Fail == state || 0x01 == ((uint)element.Status & 0x01) || LinkElementType.Cable == element.Type)
             {
                 destRect.X = DEFAULT_OVERVIEW_LINK_ELEMENT_WIDTH;
             }
@@ -491,7 +491,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
             }
             
             Rectangle destRect = new Rectangle();
-            if (MeasureState.Error == state || LinkElementType.Cable == subElement.Type)
+            if (MeasureState.Fail == state || LinkElementType.Cable == subElement.Type)
             {
                 destRect.X = DEFAULT_OVERVIEW_LINK_ELEMENT_WIDTH;
             }

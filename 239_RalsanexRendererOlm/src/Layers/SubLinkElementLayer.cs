@@ -138,9 +138,9 @@ namespace Ralsanex.Renderer.Olm.Layers
 			// Any error in loss or reflectance wins outright. An Ok on any wavelength then
 			// outranks uncertain results, so one passing measurement keeps the element Ok even if
 			// others are uncertain.
-			if (states.Contains(MeasureState.Error) || states.Contains(MeasureState.SuperiorError) || reflectanceStates.Contains(MeasureState.Error) || reflectanceStates.Contains(MeasureState.SuperiorError)) 
+			if (states.Contains(MeasureState.Fail) || states.Contains(MeasureState.SuperiorError) || reflectanceStates.Contains(MeasureState.Fail) || reflectanceStates.Contains(MeasureState.SuperiorError)) 
 			{
-				groupElementState = MeasureState.Error;
+				groupElementState = MeasureState.Fail;
 			}
 			else if (states.Contains(MeasureState.Ok) || reflectanceStates.Contains(MeasureState.Ok))
 			{

@@ -15,7 +15,7 @@ Func<double, double, double, SinglePulseTrace> Acquire = (wavelength, splice, sp
 var ab = new OtdrData(); var ba = new OtdrData(); var bidir = new OtdrData();
 foreach (var wavelength in new[] { 1550e-9, 1310e-9 }) { var a = Acquire(wavelength, 300, 1.2); var b = Acquire(wavelength, 500, 0.8); if (wavelength == 1550e-9) { ab.Measures.Add(a); ba.Measures.Add(b); } bidir.Measures.Add(new BidirectionalAnalysis().BuildBidirectionalTrace((SinglePulseTrace)a.Clone(), (SinglePulseTrace)b.Clone())); }
 var converter = new FileConverter();
-converter.Save(ab, "$out/a2b.sor", FileFormat.Bellcore, true); converter.Save(ba, "$out/b2a.sor", FileFormat.Bellcore, true);
+converter.Save(ab, "$out/a2b.sor", FileFormat.DorlerexBellcore200, true); converter.Save(ba, "$out/b2a.sor", FileFormat.DorlerexBellcore200, true);
 converter.Save(bidir, "$out/link.mbd", FileFormat.Dorlerex, true);
 foreach (BidirectionalTrace t in bidir.BidirectionalTraces) { Console.WriteLine("{0:F0} nm:", t.Wavelength * 1e9); foreach (var e in t.BidirectionalPhysicalEvents) Console.WriteLine("  {0,6:F1} m  loss {1,6:F2} dB  reflectance {2,6:F1} dB", e.Position, e.Loss, e.Reflectance); }
 EOF

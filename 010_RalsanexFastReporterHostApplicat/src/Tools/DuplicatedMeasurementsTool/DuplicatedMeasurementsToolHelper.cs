@@ -98,7 +98,7 @@ namespace Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool
                         }
                         }
 
-                    if (measurement.TestFile.Direction == MeasurementDirection.Bidirectional)
+                    if (measurement.TestFile.Direction == MeasurementDirection.Bidir)
                     {
                         var locationA = measurement.MeasurementData[fastReporterHaServices.GetService<ResourceManager>().GetString("Identification")].GroupsList[fastReporterHaServices.GetService<ResourceManager>().GetString("LocationA")].Fields["Unit Serial Number"];
                         var locationB = measurement.MeasurementData[fastReporterHaServices.GetService<ResourceManager>().GetString("Identification")].GroupsList[fastReporterHaServices.GetService<ResourceManager>().GetString("LocationB")].Fields["Unit Serial Number"];

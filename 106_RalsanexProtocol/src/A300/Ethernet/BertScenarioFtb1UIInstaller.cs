@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             // The publisher is registered for the Ftb1 presentation family only, matching this
             // installer's UI target.
-            WorkContextExtensions.Container(wc).Register(new IRegistration[] { ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<BertScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI) });
+            WorkContextExtensions.Container(wc).Register(new IRegistration[] { ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<BertScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.UI) });
         }
     }
 }

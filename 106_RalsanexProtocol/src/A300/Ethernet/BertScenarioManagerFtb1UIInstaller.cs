@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // The publisher is bound to the Ftb1 family only, so other presentation families get
             // nothing from this installer.
             workContext.Container().Register(
-                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
 
         #endregion

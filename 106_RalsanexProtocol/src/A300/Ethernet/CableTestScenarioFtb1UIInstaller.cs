@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallModelPublisher(IWorkContext wc)
         {
             // The publisher is registered for the Ftb1 UI environment only.
-            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CableTestScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CableTestScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
     }
 }

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // family.
             workContext.Container().Register(
                 ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(
-                    ApplicationCoreUnitPresentationFamily.Ftb1UI));
+                    ApplicationCoreUnitPresentationFamily.UI));
         }
 
 #endregion CableTestScenarioManagerFtb1UITabInstaller members

@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             // Registered under the AppFtb1 presentation family, which ties this publisher to this
             // UI variant.
-            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<EtherSamScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<EtherSamScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
 
         #endregion

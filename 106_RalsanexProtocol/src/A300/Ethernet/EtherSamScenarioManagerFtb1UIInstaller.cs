@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallModelPublisher(IWorkContext workContext)
         {
             workContext.Container().Register(
-                        ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+                        ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
     }
 }

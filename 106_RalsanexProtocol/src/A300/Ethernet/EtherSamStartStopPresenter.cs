@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
                 View.State = StartButtonState.Start;
                 var message = Globalization.GetString(LanguageEtherSam.ID, "EtherSam.DTS.Message");
                 var title = Globalization.GetString(LanguageEtherSam.ID, "EtherSam.DTS.Message.Title");
-                MessageBox.ShowWithKeypadNavigation(message, title, string.Empty, MessageBoxButtons.Ok, MessageBoxIcon.Warning);
+                MessageBox.ShowWithKeypadNavigation(message, title, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
 

@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallModelPublisher(IWorkContext wc)
         {
             wc.Container().Register(
-                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<FrameAnalyzerScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<FrameAnalyzerScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
 
         #endregion

@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
         protected override void InstallModelPublisher(IWorkContext wc)
         {
-            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<PingScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<PingScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
         #endregion
     }

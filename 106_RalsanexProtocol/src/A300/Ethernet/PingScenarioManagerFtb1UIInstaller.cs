@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         protected override void InstallModelPublisher(IWorkContext workContext)
         {
-            workContext.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+            workContext.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
         #endregion
 

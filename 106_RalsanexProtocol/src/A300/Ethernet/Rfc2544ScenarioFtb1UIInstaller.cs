@@ -101,7 +101,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
               .Register(
                   ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher
                                                       <Rfc2544ScenarioModelPublisher>(
-                                                          ApplicationCoreUnitPresentationFamily.Ftb1UI)
+                                                          ApplicationCoreUnitPresentationFamily.UI)
                   );
         }
 

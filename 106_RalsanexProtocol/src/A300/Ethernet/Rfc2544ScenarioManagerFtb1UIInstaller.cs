@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 		protected override void InstallModelPublisher(IWorkContext workContext)
 		{
 			workContext.Container().Register(ApplicationWindsorRegistrationHelper
-				.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+				.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
 		}
 	}
 }

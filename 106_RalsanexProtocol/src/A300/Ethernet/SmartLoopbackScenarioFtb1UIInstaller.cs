@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallModelPublisher(IWorkContext wc)
         {
             wc.Container().Register(
-                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SmartLoopbackScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SmartLoopbackScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
     }
 }

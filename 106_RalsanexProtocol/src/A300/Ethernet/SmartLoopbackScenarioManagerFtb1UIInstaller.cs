@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
             // The presentation model publisher is registered for the Ftb1UI presentation family
             // only.
             workContext.Container().Register(
-                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
         }
     }
 }

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
 
 		protected override void InstallModelPublisher(IWorkContext wc)
 		{
-			wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ThroughModeScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+			wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ThroughModeScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         /// </summary>
         protected override void InstallModelPublisher(Kernos.Framework.Core.IWorkContext workContext)
 		{
-            workContext.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI));
+            workContext.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<CompatibilityAppScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI));
 		}
 	}
 }

@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         protected override void InstallModelPublisher(Kernos.Framework.Core.IWorkContext wc)
         {
             wc.Container().Register(
-                    ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<TraceRouteScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI)
+                    ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<TraceRouteScenarioModelPublisher>(ApplicationCoreUnitPresentationFamily.UI)
                 );
         }
     }

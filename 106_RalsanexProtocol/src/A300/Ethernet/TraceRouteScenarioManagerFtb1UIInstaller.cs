@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
         {
             // The publisher is registered only for the FTB1 presentation family.
             workContext.Container().Register(                
-                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<TraceRouteScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Ftb1UI)
+                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<TraceRouteScenarioManagerPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI)
                 );
         }
     }       

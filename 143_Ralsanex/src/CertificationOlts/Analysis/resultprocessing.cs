@@ -136,7 +136,7 @@ namespace Ralsanex.CertificationOlts.Analysis
 
 				// An Error set by the network length check is final and is not overridden by the
 				// loss comparison.
-				if (result.MeasureState == MeasureState.Error)
+				if (result.MeasureState == MeasureState.Fail)
 				{
 					return result;
 				}
@@ -148,11 +148,11 @@ namespace Ralsanex.CertificationOlts.Analysis
 				}
 				else if (Double.IsNegativeInfinity(measure.Power.Value) || Double.IsPositiveInfinity(measure.Power.Value))
 				{
-					result.MeasureState = MeasureState.Error;
+					result.MeasureState = MeasureState.Fail;
 				}
 				else if (loss > result.LossBudget)
 				{
-					result.MeasureState = MeasureState.Error;
+					result.MeasureState = MeasureState.Fail;
 				}
 				else
 				{
@@ -180,7 +180,7 @@ namespace Ralsanex.CertificationOlts.Analysis
 
 					if (Double.IsNegativeInfinity(measure.Power.Value) || Double.IsPositiveInfinity(measure.Power.Value))
 					{
-						result.MeasureState = MeasureState.Error;
+						result.MeasureState = MeasureState.Fail;
 					}
 					else
 					{
@@ -196,7 +196,7 @@ namespace Ralsanex.CertificationOlts.Analysis
 						
 						if (basicPMThreshold.MinimumPower != null && basicPMThreshold.MinimumPower.Applicable && value < basicPMThreshold.MinimumPower.Fail)
 						{
-							result.MeasureState = MeasureState.Error;
+							result.MeasureState = MeasureState.Fail;
 						}
 						else
 						{
@@ -286,8 +286,8 @@ namespace Ralsanex.CertificationOlts.Analysis
 			{
 				if (fiberInformation.Length > networkPMThreshold.MaxLength.Fail)
 				{
-					thresholdResult.MeasureState = MeasureState.Error;
-					thresholdResult.CableLengthState = MeasureState.Error;
+					thresholdResult.MeasureState = MeasureState.Fail;
+					thresholdResult.CableLengthState = MeasureState.Fail;
 				}
 				else
 				{

@@ -469,14 +469,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 string[] othCols = columnDetails[1].Split("|".ToCharArray());
 
                 IMeasurement measurement = Rows[e.Row]["Measurement_Object"] as IMeasurement;
-                MeasurementDirection rowDir = MeasurementDirection.Bidirectional;
+                MeasurementDirection rowDir = MeasurementDirection.Bidir;
                 if (Rows[e.Row].DataSource != null && ((DataRowView)Rows[e.Row].DataSource).Row[Otdr.Properties.Resource.EventTable_DirectionColumn] != DBNull.Value)
                 {
                     rowDir = (MeasurementDirection)((DataRowView)Rows[e.Row].DataSource).Row[Otdr.Properties.Resource.EventTable_DirectionColumn];
                 }
 
                 ThresholdItemCollection thresholdItemCollection = null;
-                if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidirectional)
+                if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidir)
                 {
                     thresholdItemCollection = rowDir == MeasurementDirection.AB ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
                 }
@@ -702,7 +702,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             string[] columnDetails = colName.Split("@".ToCharArray());
             IMeasurement measurement = Rows[e.Row]["Measurement_Object"] as IMeasurement;
-            MeasurementDirection rowDir = MeasurementDirection.Bidirectional;
+            MeasurementDirection rowDir = MeasurementDirection.Bidir;
 
             if (Rows[e.Row].DataSource != null && ((DataRowView)Rows[e.Row].DataSource).Row[Otdr.Properties.Resource.EventTable_DirectionColumn] != DBNull.Value)
             {
@@ -711,7 +711,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             ThresholdItemCollection thresholdItemCollection = null;
 
-            if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidirectional)
+            if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidir)
             {
                 thresholdItemCollection = rowDir == MeasurementDirection.AB ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
             }
@@ -963,7 +963,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     {
                         if (Rows[e.Row].DataSource != null)
                         {
-                            if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidirectional)
+                            if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidir)
                             {
                                 isBidir = true;
                             }
@@ -1073,7 +1073,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 {
                     if (Rows[e.Row].DataSource != null)
                     {
-                        if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidirectional)
+                        if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidir)
                         {
                             isBidir = true;
                         }
@@ -1865,7 +1865,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             if (Cols.Contains(Otdr.Properties.Resource.EventTable_DirectionColumn))
             {
-                ListDictionary dataMap = new ListDictionary { { MeasurementDirection.AB, Otdr.Properties.Resource.AToBDirection }, { MeasurementDirection.BA, Otdr.Properties.Resource.BToADirection }, { MeasurementDirection.Bidirectional, Otdr.Properties.Resource.Otdr_Average } };
+                ListDictionary dataMap = new ListDictionary { { MeasurementDirection.AB, Otdr.Properties.Resource.AToBDirection }, { MeasurementDirection.BA, Otdr.Properties.Resource.BToADirection }, { MeasurementDirection.Bidir, Otdr.Properties.Resource.Otdr_Average } };
                 Cols[Otdr.Properties.Resource.EventTable_DirectionColumn].DataMap = dataMap;
                 Cols[Otdr.Properties.Resource.EventTable_DirectionColumn].Style.TextAlign = TextAlignEnum.CenterCenter;
             }
@@ -2794,7 +2794,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
 
                 IMeasurement measurement = Rows[e.Row]["Measurement_Object"] as IMeasurement;
-                MeasurementDirection rowDir = MeasurementDirection.Bidirectional;
+                MeasurementDirection rowDir = MeasurementDirection.Bidir;
                 if (Rows[e.Row].DataSource != null && ((DataRowView)Rows[e.Row].DataSource).Row[Otdr.Properties.Resource.EventTable_DirectionColumn] != DBNull.Value)
                 {
                     rowDir = (MeasurementDirection)((DataRowView)Rows[e.Row].DataSource).Row[Otdr.Properties.Resource.EventTable_DirectionColumn];
@@ -2803,7 +2803,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 // The row's direction can differ from the direction of the measurement stored on
                 // the row. The measurement for that direction is then looked up in the same test
                 // file, so that the span start and end flags match the trace actually shown.
-                if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidirectional)
+                if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidir)
                 {
                     measurement = measurement.TestFile.Measurements.Find(measure => measure.Direction == rowDir);
 
@@ -3137,7 +3137,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             }
                         }
 
-                        MeasurementDirection rowDir = MeasurementDirection.Bidirectional;
+                        MeasurementDirection rowDir = MeasurementDirection.Bidir;
                         if (Rows[row].DataSource != null && ((DataRowView)Rows[row].DataSource).Row[Otdr.Properties.Resource.EventTable_DirectionColumn] != DBNull.Value)
                         {
                             rowDir = (MeasurementDirection)((DataRowView)Rows[row].DataSource).Row[Otdr.Properties.Resource.EventTable_DirectionColumn];
@@ -3145,7 +3145,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                         ThresholdItemCollection thresholdItemCollection = null;
 
-                        if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidirectional)
+                        if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidir)
                         {
                             thresholdItemCollection = rowDir == MeasurementDirection.AB ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
                         }
@@ -3165,7 +3165,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             {
                                 if (Rows[row].DataSource != null)
                                 {
-                                    if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidirectional)
+                                    if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidir)
                                     {
                                         isBidir = true;
                                     }
@@ -3328,7 +3328,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 }
                                 else if (measurement.MeasurementType == "BDR")
                                 {
-                                    if (rowDir == MeasurementDirection.Bidirectional)
+                                    if (rowDir == MeasurementDirection.Bidir)
                                     {
                                         status = MeasurementStatus.GetBidirectionalEventStatus(measurement);
                                     }
@@ -3406,7 +3406,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             {
                 if (Rows[e.Row].DataSource != null)
                 {
-                    if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidirectional)
+                    if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidir)
                     {
                         isBidir = true;
                     }

@@ -180,7 +180,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                 //for Sysnchronize to File System Check - Please refer Bug#42414
                 OtdrPlugSettings.Default.ValidatorFilePath = Path.GetDirectoryName(fileDialog.FileName);
 
-                LoadFileResult result = LoadFileResult.Success;
+                LoadFileResult result = LoadFileResult.LoadedSuccessfully;
                 fileServices.ReadFile(fileDialog.FileName, ref testFile, ref result,MeasurementDirection.Unknown,true,false);
                 // A format error names the file in the message; any other failure gets a generic
                 // message. The previous reference has already been cleared at this point.

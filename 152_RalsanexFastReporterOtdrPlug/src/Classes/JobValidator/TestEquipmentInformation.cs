@@ -117,7 +117,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
         private string GetMeasurementDirection(ITestFile testFile)
         {
             //set default value
-            MeasurementDirection direction = MeasurementDirection.AtoB;
+            MeasurementDirection direction = MeasurementDirection.AB;
 
             //by default its A->B
             if (testFile.Direction == MeasurementDirection.Bidir) 
@@ -141,7 +141,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                 {
                     if(item.Direction != direction)
                     {
-                        direction = MeasurementDirection.AtoB;
+                        direction = MeasurementDirection.AB;
                         break;
                     }
                 }
@@ -154,11 +154,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
         {
             switch (direction)
             {
-                case MeasurementDirection.BtoA:
+                case MeasurementDirection.BA:
                     return "B -> A";
                 case MeasurementDirection.Bidir:
                     return "Bidir";
-                case MeasurementDirection.AtoB:
+                case MeasurementDirection.AB:
                 default:
                     return "A -> B";
             }

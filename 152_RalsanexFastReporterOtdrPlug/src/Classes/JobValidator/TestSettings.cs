@@ -125,7 +125,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                 // measurement.
                 if (testFile.FileType == "BDR")
                 {
-                    measure = testFile.Measurements.Where(a => a.Direction == MeasurementDirection.AtoB).FirstOrDefault();
+                    measure = testFile.Measurements.Where(a => a.Direction == MeasurementDirection.AB).FirstOrDefault();
                 }
                 else
                 {
@@ -409,7 +409,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                     string wavelength;
                     if (testFile.FileType == "BDR")
                     {
-                        IMeasurement measure = testFile.Measurements.FirstOrDefault(a => a.Direction == MeasurementDirection.AtoB);
+                        IMeasurement measure = testFile.Measurements.FirstOrDefault(a => a.Direction == MeasurementDirection.AB);
                         // A BDR file with no A-to-B measurement gives a null measure, and
                         // GetSettingGroup then throws.
                         wavelength = ((OtdrMeasurement)measure)?.MeasurementWavelength.ToString();

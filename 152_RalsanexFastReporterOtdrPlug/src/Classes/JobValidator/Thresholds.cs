@@ -240,7 +240,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                     {
                         // FirstOrDefault can return null. The `is` check below then fails and no
                         // thresholds are taken from the file.
-                        IMeasurement otdrMeasurement = testFile.Measurements.Where(a => a.Direction == MeasurementDirection.Bidirectional).FirstOrDefault();
+                        IMeasurement otdrMeasurement = testFile.Measurements.Where(a => a.Direction == MeasurementDirection.Bidir).FirstOrDefault();
                         if (otdrMeasurement is BidirectionalMeasurement)
                         {
                             var measurementWavelength = (otdrMeasurement as BidirectionalMeasurement).MeasurementWavelength;
@@ -457,7 +457,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                     {
                         // With a BDR file that has no bidirectional measurement, FirstOrDefault
                         // returns null and the member access throws.
-                        measure = (Measure)testFile.Measurements.Where(a => a.Direction == MeasurementDirection.Bidirectional).FirstOrDefault().MeasurementReaderObject;
+                        measure = (Measure)testFile.Measurements.Where(a => a.Direction == MeasurementDirection.Bidir).FirstOrDefault().MeasurementReaderObject;
                     }
                     if (measure != null)
                     {

@@ -730,11 +730,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             // or B-to-A leaves it Unknown.
             if (otdrTraces[0].FiberInformation.LocationsDirection == LocationsDirection.AToB)
             {
-                direction = MeasurementDirection.AtoB;
+                direction = MeasurementDirection.AB;
             }
             else if (otdrTraces[0].FiberInformation.LocationsDirection == LocationsDirection.BtoA)
             {
-                direction = MeasurementDirection.BtoA;
+                direction = MeasurementDirection.BA;
             }
 
             OtdrData otdrData = new OtdrData();

@@ -163,11 +163,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                 {
                     fileList.ForEach(file =>
                     {
-                        summaryMeasurements.AddRange(file.Measurements.FindAll(m => m.Direction == MeasurementDirection.Bidirectional));
+                        summaryMeasurements.AddRange(file.Measurements.FindAll(m => m.Direction == MeasurementDirection.Bidir));
                     });
                     fileList.ForEach(file =>
                     {
-                        displaySummaryMeasurements.AddRange(file.Measurements.FindAll(m => m.Direction == MeasurementDirection.Bidirectional));
+                        displaySummaryMeasurements.AddRange(file.Measurements.FindAll(m => m.Direction == MeasurementDirection.Bidir));
                     });
                     if (displaySummaryMeasurements.Count > 200)
                     {

@@ -115,9 +115,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             {
                 dirString = "B->A";
             }
-            else if (dir == MeasurementDirection.BiDirectional)
+            else if (dir == MeasurementDirection.Bidir)
             {
-                dirString = MeasurementDirection.BiDirectional.ToString();
+                dirString = MeasurementDirection.Bidir.ToString();
             }
             return dirString;
         }

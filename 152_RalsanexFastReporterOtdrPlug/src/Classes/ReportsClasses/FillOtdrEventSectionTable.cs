@@ -207,7 +207,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                                      Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                         break;
                     case MeasurementDirection.AB_BA:
-                    case MeasurementDirection.Bidirectional:
+                    case MeasurementDirection.Bidir:
                         drArray = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [" +
                                                      Resource.EventTable_DirectionColumn + "]= '" + 2 + "'");
                         break;
@@ -362,7 +362,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
 
                         // In bidirectional mode each direction is graded against its own result
                         // table. The table name is chosen from the direction value.
-                        if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             switch (direction)
                             {
@@ -397,7 +397,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                         FillLocationTable(ds, row);
                                     }
                                 }
-                                else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                                else if (measurement.Direction == MeasurementDirection.Bidir)
                                 {
                                     if (direction == "2")
                                     {
@@ -476,7 +476,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         {
                             counter++;
                         }
-                        else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        else if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             // In bidirectional mode, counter steps through the three direction
                             // blocks, each a third of drArray. flag records whether the walk has
@@ -526,7 +526,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 BidirIdGlobal = returnValue;
                             }
                         }
-                        else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        else if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             // Bidirectional arrays hold three equal blocks. Each block ends a
                             // trace ID, and the status string is reset for the next block except
@@ -576,7 +576,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         FillCableReportInfo.HighestEventCount = drArray.Length;
                     }
                 }
-                else if (measurement.Direction == MeasurementDirection.Bidirectional &&
+                else if (measurement.Direction == MeasurementDirection.Bidir &&
                          FillCableReportInfo.HighestEventCount < drArray.Length / 3)
                 {
                     FillCableReportInfo.HighestEventCount = drArray.Length / 3;
@@ -653,7 +653,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                     drTemp = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [Event ID]= '" + j + "'and [" + Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                                     break;
                                 case MeasurementDirection.AB_BA:
-                                case MeasurementDirection.Bidirectional:
+                                case MeasurementDirection.Bidir:
                                     drTemp = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [Event ID]= '" + j + "'and [" + Resource.EventTable_DirectionColumn + "]= '" + 2 + "'");
                                     break;
                             }
@@ -731,7 +731,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                                                            "' and [Event ID]= '" + j + "' and [" + Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                                             break;
                                         case MeasurementDirection.AB_BA:
-                                        case MeasurementDirection.Bidirectional:
+                                        case MeasurementDirection.Bidir:
                                             drTemp1 = SectionsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) +
                                                                            "' and [Event ID]= '" + j + "' and [" + Resource.EventTable_DirectionColumn + "]= '" + 2 + "'");
                                             break;
@@ -842,7 +842,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 {
                                     counter++;
                                 }
-                                else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                                else if (measurement.Direction == MeasurementDirection.Bidir)
                                 {
                                     if ((drArray.Length / 3) != 0)
                                     {
@@ -859,7 +859,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                             }
                         }
 
-                        if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             if ((drArray.Length / 3) != 0)
                             {
@@ -1022,7 +1022,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     row[statusString] = NotSupportedStatus;
                 }
             }
-            else if (measurement.TestFile.Direction == MeasurementDirection.Bidirectional)
+            else if (measurement.TestFile.Direction == MeasurementDirection.Bidir)
             {
                 // In bidirectional mode, span start is Event ID 1 and span end is the last ID of a
                 // direction block. For example, 30 rows give ID 10.
@@ -1069,7 +1069,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     {
                         resultDataColumn = (ResultDataColumn)measurement.MeasurementResultData[sectionTableName].Columns[Resource.Attenuation];
                     }
-                    else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                    else if (measurement.Direction == MeasurementDirection.Bidir)
                     {
                         // directionCounter (k) picks the per-direction sections table. The average
                         // direction is graded on the "Avg.Att. Loss" column.
@@ -1114,7 +1114,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                             NotSupportedStatus;
                                     }
                                 }
-                                else if (measurement.Direction != MeasurementDirection.Bidirectional)
+                                else if (measurement.Direction != MeasurementDirection.Bidir)
                                 {
                                 }
                                 else if (resultDataColumn.ThresholdItems != null)
@@ -1345,7 +1345,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         drOtdrGeneralInfoTable[0].AcceptChanges();
                     }
                 }
-                else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                else if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     // In bidirectional mode the span is taken as the lowest and highest event
                     // position. Compute returns DBNull when no rows match, and that converts to an
@@ -1402,7 +1402,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 }
                             }
                         }
-                        else if (measurement.Direction == MeasurementDirection.AB_BA || measurement.Direction == MeasurementDirection.Bidirectional)
+                        else if (measurement.Direction == MeasurementDirection.AB_BA || measurement.Direction == MeasurementDirection.Bidir)
                         {
                             dr = EventsTable.Select("EventPosition= '" + z + "'  and [" + Resource.EventTable_DirectionColumn + "]='" + 2 + "'");
                             if (dr.Length != 0)
@@ -1482,7 +1482,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                     }
                                     break;
                                 case MeasurementDirection.AB_BA:
-                                case MeasurementDirection.Bidirectional:
+                                case MeasurementDirection.Bidir:
                                     drTemp[0]["EventAverage" + Convert.ToInt32(row["CableReportEventTitleNumber"])] = row["Loss"];
                                     break;
                             }
@@ -1501,7 +1501,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             }
 
             // Filling eventtabel for Reliance Report.
-            else if (measurement.Direction == MeasurementDirection.Bidirectional)
+            else if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 if (Convert.ToInt32(row["CableReportEventTitleNumber"]) <= 20)
                 {
@@ -1556,7 +1556,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     {
                         resultDataColumn = (ResultDataColumn)measurement.MeasurementResultData[eventTableName].Columns[Resource.Reflectance];
                     }
-                    else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                    else if (measurement.Direction == MeasurementDirection.Bidir)
                     {
                         resultDataColumn = (ResultDataColumn)measurement.MeasurementResultData[traceEventTableName].Columns[Resource.Reflectance];
                     }
@@ -1772,7 +1772,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     {
                         resultDataColumn = (ResultDataColumn)measurement.MeasurementResultData[eventTableName].Columns[Resource.Loss];
                     }
-                    else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                    else if (measurement.Direction == MeasurementDirection.Bidir)
                     {
                         // The bidirectional average direction is graded on the "Avg. Loss" column;
                         // the other directions use the plain loss column.

@@ -492,7 +492,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                 Trace otdrMeasurement = meas.MeasurementReaderObject as Trace;
                 FillEventTable(otdrMeasurement.EventTable, otdrEventTable, wavelengthValue, fileId, measureMentId, matchId, meas);
             }
-            else if (meas.Direction == MeasurementDirection.Bidirectional)
+            else if (meas.Direction == MeasurementDirection.Bidir)
             {
                 EventCollection biDirectionalEventCollection = null;
                 biDirectionalEventCollection = (meas.MeasurementReaderObject as BidirectionalTrace).EventTable;

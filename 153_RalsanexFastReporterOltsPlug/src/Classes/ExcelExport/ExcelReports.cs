@@ -3074,7 +3074,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                 {
                     // The configuration-chosen loss takes its status from the link-loss status
                     // with no direction.
-                    status = OltsFileProcessing.GetPassFailStatus(OltsFileProcessing.GetLinkLossStatus(MeasurementDirection.Undefined, results1, waveLength));
+                    status = OltsFileProcessing.GetPassFailStatus(OltsFileProcessing.GetLinkLossStatus(MeasurementDirection.Unknown, results1, waveLength));
                 }
 
                 verdictString =Enum.GetName(typeof(Verdict), status);

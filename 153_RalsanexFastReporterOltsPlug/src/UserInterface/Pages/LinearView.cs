@@ -95,8 +95,8 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         {
             if (measurements.Count == 2)
             {
-                if (measurements[0].MeasurementType == "OLTS" && measurements[0].Direction == MeasurementDirection.BiDirectional 
-                    && measurements[1].MeasurementType == "OLTS" && measurements[1].Direction == MeasurementDirection.BiDirectional)
+                if (measurements[0].MeasurementType == "OLTS" && measurements[0].Direction == MeasurementDirection.Bidir 
+                    && measurements[1].MeasurementType == "OLTS" && measurements[1].Direction == MeasurementDirection.Bidir)
                 {
                     if (((OltsxMeasurement)measurements[0]).DuplexMeasurement.Equals(((OltsxMeasurement)measurements[1]).DuplexMeasurement))
                     {
@@ -258,7 +258,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             MeasureResults measureResultsMain;
             RowGroup[] groupInfo;
             getOnlyLink(measurement, lv, out measureResultsMain, out groupInfo);
-            if (measurement.Direction == MeasurementDirection.BiDirectional)
+            if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 if ((measurement as OltsxMeasurement).DuplexMeasurementDirection == DuplexDirection.RemoteToMain)
                 {
@@ -320,7 +320,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             RowGroup[] groupInfo;
             getOnlyLink(measurement, lv, out measureResultsMain, out groupInfo);
 
-            if (measurement.Direction == MeasurementDirection.BiDirectional)
+            if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 if (measureResultsMain.Fiber2Results != null)
                 {

@@ -216,7 +216,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 // so the whole page follows its layout.
                 iOltsResultDataTable resultManager = new iOltsResultDataTable(oltsMeasurements[0],oltsMeasurements[0].Direction,Utilities.GetIdentifiers(oltsMeasurements[0]),arrLossFormula, hasDuplex);
 
-                if (oltsMeasurements[0].Direction == MeasurementDirection.Bidirectional)
+                if (oltsMeasurements[0].Direction == MeasurementDirection.Bidir)
                 {
                     strPageId = "iOltsBidirTablePage";
                     this.resultOltsDataTable = (ResultDataTable) resultManager.CreateOltsBidirResultTable();

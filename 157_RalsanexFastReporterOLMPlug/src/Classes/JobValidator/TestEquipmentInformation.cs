@@ -33,7 +33,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
 
         private String GetMeasurementDirection(ContractLayer.ITestFile testFile)
         {
-            var measurementDirection = MeasurementDirection.AtoB;
+            var measurementDirection = MeasurementDirection.AB;
 
             // A file marked bidirectional wins over the per-measurement directions. With no
             // measurements, the result stays A->B.
@@ -54,7 +54,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
                 {
                     if (measurement.Direction != measurementDirection)
                     {
-                        measurementDirection = MeasurementDirection.AtoB;
+                        measurementDirection = MeasurementDirection.AB;
                         break;
                     }
                 }
@@ -157,7 +157,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
         {
             switch (direction)
             {
-                case MeasurementDirection.BtoA:
+                case MeasurementDirection.BA:
                     return "B->A";
                 case MeasurementDirection.Bidir:
                     return "Bidir";

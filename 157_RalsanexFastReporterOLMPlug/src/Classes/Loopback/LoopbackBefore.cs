@@ -1310,10 +1310,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             // Any direction other than A to B or B to A gives an empty string.
             switch (direction)
             {
-                case MeasurementDirection.AToB:
+                case MeasurementDirection.AB:
                     directionString = "A->B";
                     break;
-                case MeasurementDirection.BToA:
+                case MeasurementDirection.BA:
                     directionString = "B->A";
                     break;
             }

@@ -1287,12 +1287,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
                             case "GraphOverlayImageBtoA":
                                 // `continue` skips only this column, so an overlay is placed only
                                 // in the column for the measurement's own direction.
-                                if (measurement.Direction != MeasurementDirection.BToA)
+                                if (measurement.Direction != MeasurementDirection.BA)
                                     continue;
                                 dr[var.Key] = resultImage;
                                 break;
                             case "GraphOverlayImageAtoB":
-                                if (measurement.Direction != MeasurementDirection.AToB)
+                                if (measurement.Direction != MeasurementDirection.AB)
                                     continue;
                                 dr[var.Key] = resultImage;
                                 break;

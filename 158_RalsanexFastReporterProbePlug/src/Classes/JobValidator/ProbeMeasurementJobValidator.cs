@@ -144,14 +144,14 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.JobValidator
                 // unreadable.
                 ProbePlugSetting.Default.ValidatorFilePath = Path.GetDirectoryName(fileDialog.FileName);
 
-                LoadFileResult result = this.fileServices.LoadFile(fileDialog.FileName, MeasurementDirection.Single, ref this.testFile);
+                LoadFileResult result = this.fileServices.LoadFile(fileDialog.FileName, MeasurementDirection.Oneway, ref this.testFile);
 
 
                 if (this.testFile == null)
                 {
                     // A null test file after a success-type result means the file was read but not
                     // recognised; other results show the generic error.
-                    MessageBox.Show(result == LoadFileResult.Success || result == LoadFileResult.AtLeastOneMeasurementNotRead ? string.Format(Resources.Message_UnRecongnizedFile, fileDialog.FileName) : Resources.Message_UnknownError, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(result == LoadFileResult.LoadedSuccessfully || result == LoadFileResult.PartiallyLoaded ? string.Format(Resources.Message_UnRecongnizedFile, fileDialog.FileName) : Resources.Message_UnknownError, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {

@@ -32,9 +32,9 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.JobValidator
         {
             switch (direction)
             {
-                case MeasurementDirection.Single:
+                case MeasurementDirection.Oneway:
                     return Properties.Resources.DirectionAB;
-                case MeasurementDirection.Reverse:
+                case MeasurementDirection.BA:
                     return Properties.Resources.DirectionBA;
                 default:
                     return Properties.Resources.DirectionAB;

@@ -95,7 +95,7 @@ public sealed class FileServices : IFileServices
             // The plug service is added without a duplicate check here, unlike the job-file path.
             testFile.Service.Add(PlugService);
             testFile.PrimaryPlugService = PlugService;
-            return hasPMMeasurements ? E.LoadFileResult.LoadedSuccessfully : E.LoadFileResult.Success;
+            return hasPMMeasurements ? E.LoadFileResult.LoadedSuccessfully : E.LoadFileResult.LoadedSuccessfully;
         }
         catch
         {
@@ -189,7 +189,7 @@ public sealed class FileServices : IFileServices
                 }
                 else
                 {
-                    loadResult = hasPMMeasurements ? E.LoadFileResult.LoadedSuccessfully : E.LoadFileResult.Success;
+                    loadResult = hasPMMeasurements ? E.LoadFileResult.LoadedSuccessfully : E.LoadFileResult.LoadedSuccessfully;
                     if (TargetMeasurementUtility.CanCreateFtTx(BaseServiceRepository.OlmSettings,
                                                                OlmProperties.CreateInstance()))
                     {

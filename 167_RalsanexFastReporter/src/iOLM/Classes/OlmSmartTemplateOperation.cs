@@ -72,7 +72,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 case LinkElementType.SpliceFusion:
                     elementType = LinkViewData.LinkViewData.ElementType.Splice;
                     break;
-                case LinkElementType.SpliceMechanical:
+                case LinkElementType.MechanicalSplice:
                     elementType = LinkViewData.LinkViewData.ElementType.Splice;
                     break;
                 case LinkElementType.Reflection:
@@ -81,7 +81,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 case LinkElementType.BackReflection:
                     elementType = LinkViewData.LinkViewData.ElementType.Reflective;
                     break;
-                case LinkElementType.Bend:
+                case LinkElementType.Macrobend:
                     elementType = LinkViewData.LinkViewData.ElementType.Macrobend;
                     break;
                 case LinkElementType.FiberFlaw:

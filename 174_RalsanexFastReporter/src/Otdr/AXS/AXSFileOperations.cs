@@ -43,7 +43,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 testFile = new AxsTestFile(olmData, fileName);
 
                 // A file with no measurements counts as an error.
-                return testFile == null || testFile.Measurements.Count == 0 ? LoadFileResult.RecognizedInvalid : LoadFileResult.Success;
+                return testFile == null || testFile.Measurements.Count == 0 ? LoadFileResult.RecognizedInvalid : LoadFileResult.LoadedSuccessfully;
             }
             catch (System.UnauthorizedAccessException)
             {

@@ -38,8 +38,8 @@ namespace Ralsanex.Mpc.Instruments.Optical
         {           
             var rangedBm = GetMpc100PowerRangedBm(kind);
             return new Range<double>(
-                Convert.ToUnit(rangedBm.Minimum, Unit.dBm, Unit.Watt),
-                Convert.ToUnit(rangedBm.Maximum, Unit.dBm, Unit.Watt)
+                Convert.ToUnit(rangedBm.Minimum, Unit.dBm, Unit.W),
+                Convert.ToUnit(rangedBm.Maximum, Unit.dBm, Unit.W)
                 );
         }
 

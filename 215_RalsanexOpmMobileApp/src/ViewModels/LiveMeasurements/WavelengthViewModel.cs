@@ -15,6 +15,6 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
         /// <summary>
         /// For example, a value of 1310 gives "1310" followed by the nanometre unit text.
         /// </summary>
-        public string Display => Value + " " + Convert.ToString(Unit.Nm);
+        public string Display => Value + " " + Convert.ToString(Unit.nm);
     }
 }

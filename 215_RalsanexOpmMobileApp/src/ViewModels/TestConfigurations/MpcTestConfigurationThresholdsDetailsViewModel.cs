@@ -52,7 +52,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
 
         public MaximumValueState MaximumAbsolutePower { get; }
 
-        public string AbsolutePowerUnit => Convert.ToString(Unit.Dbm);
+        public string AbsolutePowerUnit => Convert.ToString(Unit.dBm);
 
         public MinimumValueState MinimumLoss { get; }
 

@@ -71,7 +71,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
 
             if (mpcThresholds.MinPower.HasValue || mpcThresholds.MaxPower.HasValue)
             {
-                sb.Append($"{AppResources.Power} ({Convert.ToString(Unit.MilliWatt)}): " + 
+                sb.Append($"{AppResources.Power} ({Convert.ToString(Unit.mW)}): " + 
                           $"{GenereateDescriptionSection(mpcThresholds.MinPower, mpcThresholds.MaxPower)}");
                 if (mpcThresholds.MinLoss.HasValue || mpcThresholds.MaxLoss.HasValue)
                 {
@@ -80,7 +80,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
             }
             if (mpcThresholds.MinLoss.HasValue || mpcThresholds.MaxLoss.HasValue)
             {
-                sb.Append($"{AppResources.Loss} ({Convert.ToString(Unit.Decibel)}): " +
+                sb.Append($"{AppResources.Loss} ({Convert.ToString(Unit.dB)}): " +
                           $"{GenereateDescriptionSection(mpcThresholds.MinLoss, mpcThresholds.MaxLoss)}");
             }
 

@@ -48,7 +48,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
 
             if (ppmTestConfigLayer.DownstreamLossThresholds != null)
             {
-                var powerThresholdsVm = new PpmTestConfigurationThresholdsViewModel(AppResources.Downstream, AppResources.Loss, ConvertNanToNull(ppmTestConfigLayer.DownstreamLossThresholds.Maximum), ConvertNanToNull(ppmTestConfigLayer.DownstreamLossThresholds.Minimum), Unit.DB);
+                var powerThresholdsVm = new PpmTestConfigurationThresholdsViewModel(AppResources.Downstream, AppResources.Loss, ConvertNanToNull(ppmTestConfigLayer.DownstreamLossThresholds.Maximum), ConvertNanToNull(ppmTestConfigLayer.DownstreamLossThresholds.Minimum), Unit.dB);
                 vms.Add(powerThresholdsVm);
             }
 

@@ -149,7 +149,7 @@ namespace Ralsanex.Ppm.Measurements.JsonConversion
             {
                 Value = channelResult.ReferenceValue,
                 Format = "0.00",
-                Unit = Opm.Kernos.Convert.ToString(Opm.Kernos.Unit.Dbm)
+                Unit = Opm.Kernos.Convert.ToString(Opm.Kernos.Unit.dBm)
             } : null;
 
             return new Measurement

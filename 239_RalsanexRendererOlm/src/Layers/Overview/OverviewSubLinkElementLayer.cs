@@ -100,8 +100,8 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
             }
 
             MeasureState eventLossState = MeasureState.Info;
-            if (lossStatesList.Contains(MeasureState.Error) || lossStatesList.Contains(MeasureState.Warning) || reflectanceStatesList.Contains(MeasureState.Error) || reflectanceStatesList.Contains(MeasureState.Warning))
-                eventLossState = MeasureState.Error;
+            if (lossStatesList.Contains(MeasureState.Fail) || lossStatesList.Contains(MeasureState.Warning) || reflectanceStatesList.Contains(MeasureState.Fail) || reflectanceStatesList.Contains(MeasureState.Warning))
+                eventLossState = MeasureState.Fail;
             else if (lossStatesList.Contains(MeasureState.Info) || reflectanceStatesList.Contains(MeasureState.Info))
                 eventLossState = MeasureState.Info;
             else if (lossStatesList.Contains(MeasureState.Compliant) || lossStatesList.Contains(MeasureState.NotMeasured) || reflectanceStatesList.Contains(MeasureState.Compliant) || reflectanceStatesList.Contains(MeasureState.NotMeasured))

@@ -1157,6 +1157,20 @@ namespace Ralsanex.Kernos.UI.Framework
                 if (!color.IsEmpty)
                 {
                     FlatAppearance.BorderColor = color;
+                    Invalidate();
+                }
+            }
+
+            /// <summary>
+            /// Mono draws no flat border over a background image, so a button with an image gets
+            /// its border colour (the presenters' state colour, e.g. red for lasers on) drawn here.
+            /// </summary>
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                if (BackgroundImage != null && FlatStyle == FlatStyle.Flat && !FlatAppearance.BorderColor.IsEmpty)
+                {
+                    ControlPaint.DrawBorder(e.Graphics, ClientRectangle, FlatAppearance.BorderColor, ButtonBorderStyle.Solid);
                 }
             }
 

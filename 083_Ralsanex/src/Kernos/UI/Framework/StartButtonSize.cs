@@ -9,9 +9,5 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         Small,
         Large,
-        // 112's Ethernet side bar: the regular (large) button.
-        Regular = Large,
-        // The OLM application's (064) side bar: the normal (large) button.
-        Normal = Large,
     }
 }

@@ -12,9 +12,5 @@ namespace Ralsanex.Kernos.UI.Framework
         TwoState,
         // The narrow two-state button of the protocol application's side bar.
         Thin,
-        // 112's Ethernet side bar: the two-state button.
-        Asymetric = TwoState,
-        // The OLM application's (064) side bar: one button, its image left of its text.
-        TextAndImageLeft = Single,
     }
 }

@@ -199,12 +199,33 @@ namespace Ralsanex.Kernos.UI.Framework
             {
                 m_workspace.RemoveView(viewID);
             }
+            Forget(m_builders[viewID] as WorkspaceBuilder);
             m_order.Remove(viewID);
             m_builders.Remove(viewID);
             m_infos.Remove(viewID);
             if (m_selectedView == viewID)
             {
                 m_selectedView = null;
+            }
+        }
+
+        /// <summary>
+        /// A removed workspace goes with the views registered in it: added again, it and the workspaces it held get
+        /// controllers of their own.
+        /// </summary>
+        private static void Forget(WorkspaceBuilder workspace)
+        {
+            WorkspaceController controller = workspace == null ? null : workspace.Controller as WorkspaceController;
+            if (workspace != null)
+            {
+                workspace.Controller = null;
+            }
+            if (controller != null)
+            {
+                foreach (IViewBuilder child in controller.m_builders.Values)
+                {
+                    Forget(child as WorkspaceBuilder);
+                }
             }
         }
 

@@ -668,7 +668,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                 return;
             }
 
-            if (e.Text == MeasureDirection.Bidirectional.ToString())
+            if (e.Text == MeasureDirection.Bidir.ToString())
             {
                 // The virtual label is only added when the virtual option is on and the OLM
                 // selection count differs from the total selected measurement count.

@@ -650,7 +650,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                 else if (pairs.Key == "NumberOfConnections")
                                 {
                                     // Connections and splices are counted by element type.
-                                    dr[pairs.Key] = GetElementCountByType(measurement, LinkElementType.Connection);
+                                    dr[pairs.Key] = GetElementCountByType(measurement, LinkElementType.Connector);
                                 }
                                 else if (pairs.Key == "NumberOfSplices")
                                 {

@@ -480,7 +480,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
                 // Coupler loss and reflectance are added only when the link contains a coupler
                 // element.
-                if (OlmBaseFileProcessing.GetElementByType(olmMeasurement, LinkElementType.Couple).Count > 0)
+                if (OlmBaseFileProcessing.GetElementByType(olmMeasurement, LinkElementType.Coupler).Count > 0)
                 {
                     List<ThresholdItem> couplerLossThresholdItem = measurement.MeasurementThresholds.ToList().FindAll(delegate (ThresholdItem t)
                         {

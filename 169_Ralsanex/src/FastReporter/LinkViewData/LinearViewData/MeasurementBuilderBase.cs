@@ -451,7 +451,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinearViewData
 		}
 
 		/// <summary>
-		/// Only Pass maps to Pass and Null to Unknown; Complete, Incomplete, InvalidIndex and Fail
+		/// Only Pass maps to Pass and None to Unknown; Failed, Incomplete, Failure and Fail
 		/// all map to Fail, and unlisted states stay Unknown.
 		/// </summary>
 		protected Status GetStatusFromMeasureState(MeasureState measureState)
@@ -459,15 +459,15 @@ namespace Ralsanex.FastReporter.LinkViewData.LinearViewData
 			var status = Status.Unknown;
 			switch (measureState)
 			{
-				case MeasureState.Complete:
+				case MeasureState.Failed:
 					status = Status.Fail;
 					break;
 
-				case MeasureState.InvalidIndex:
+				case MeasureState.Failure:
 					status = Status.Fail;
 					break;
 
-				case MeasureState.Null:
+				case MeasureState.None:
 					status = Status.Unknown;
 					break;
 

@@ -303,13 +303,13 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                                 {
                                     bool elementshasCombinationWithBdr = false;
                                     MeasureDirection measureDirection = element.MeasurementPair.PrimaryMeasureDetails.Direction;
-                                    if ((elementsDirection == MeasureDirection.UniDirA ||
-                                        elementsDirection == MeasureDirection.UniDirB) && measureDirection == MeasureDirection.Bidir)
+                                    if ((elementsDirection == MeasureDirection.AB ||
+                                        elementsDirection == MeasureDirection.BA) && measureDirection == MeasureDirection.Bidir)
                                     {
                                         elementshasCombinationWithBdr = true;
                                     }
                                     else if (elementsDirection == MeasureDirection.Bidir &&
-                                        (measureDirection == MeasureDirection.UniDirA || measureDirection == MeasureDirection.UniDirB))
+                                        (measureDirection == MeasureDirection.AB || measureDirection == MeasureDirection.BA))
                                     {
                                         elementshasCombinationWithBdr = true;
                                     }

@@ -7,10 +7,6 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     {
         AB,
         BA,
-        Bidir,
-        // Names the anomaly finder reads: one direction, from A or from B.
-        UniDirA = AB, UniDirB = BA,
-        // Names the link view (209) reads.
-        AtoB = AB, BtoA = BA, Bidirectional = Bidir
+        Bidir
     }
 }

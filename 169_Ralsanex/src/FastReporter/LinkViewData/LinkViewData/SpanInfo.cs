@@ -18,17 +18,13 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         AfterB = 0x00000010,
         LoopA = 0x00000020,
         LoopB = 0x00000040,
-        // Names the link view (209) reads: a cable starts the span at A and ends it at B; no span information.
-        CableSpanStart = PositionA, CableSpanEnd = PositionB, None = 0,
-        // The span start and end, the loop start and end, and out of range (after B).
-        Start = PositionA, End = PositionB, Loop = LoopA, LoopEnd = LoopB, OutOfRange = AfterB,
+        // No span information (the OTDR/OLM element tables, 175).
+        None = 0,
         // Span information the bidirectional builder (209) sets: at both ends, and monitoring, constant, absent and other
         // elements, with flags of their own.
         Both = PositionA | PositionB, Monitor = 0x00000080, Constant = 0x00000100, Absent = 0x00000200, Other = 0x00000400,
         // Flags the OTDR/OLM element tables (175) read: a router or hidden span element, and spans run from A to B or B to A.
         Router = 0x00000800, HiddenElement = 0x00001000, FromAToB = 0x00002000, FromBToA = 0x00004000,
-        // The name the OTDR/OLM element grid (176) reads: an element at both ends of the span.
-        STARTANDENDOFSPAN = Both,
         // Flags the iOLM plug-in (157) reads: a cable coming in, going out or absent, the third cable span and the first span
         // of an unbalanced splitter.
         CABLE_IN = 0x00008000, CABLE_OUT = 0x00010000, NO_CABLE = 0x00020000, Cablespan3 = 0x00040000,

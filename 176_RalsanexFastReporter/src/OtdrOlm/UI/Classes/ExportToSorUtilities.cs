@@ -441,7 +441,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
         {
             var otdrData = GetOtdrData(olmData, locationDirection);
             sorFileName = Path.Combine(exportFilePath, sorFileName);
-            ConvertOtdrToSor(otdrData, sorFileName, FileFormat.Standard, ref defaultSettingsExportFilePath);
+            ConvertOtdrToSor(otdrData, sorFileName, FileFormat.Bellcore200, ref defaultSettingsExportFilePath);
         }
 
         /// <summary>
@@ -468,7 +468,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
         {
             try
             {
-                fileConverter.Save(otdrData, fileName, FileFormat.OtdrRecordStandardWithTableNotationLvl2, true);
+                fileConverter.Save(otdrData, fileName, FileFormat.DorlerexBellcore200, true);
                 // The remembered default folder changes only after a successful save.
                 defaultSettingsExportFilePath = Path.GetDirectoryName(fileName);
             }

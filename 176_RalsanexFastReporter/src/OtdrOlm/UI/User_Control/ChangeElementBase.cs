@@ -442,16 +442,16 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             {
                 // SpanInfo is a flag set. An element holding both flags is both link start and
                 // link end.
-                if ((selectedElement.SpanInfo & SpanInfo.Start) == SpanInfo.Start &&
-                    (selectedElement.SpanInfo & SpanInfo.End) == SpanInfo.End)
+                if ((selectedElement.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA &&
+                    (selectedElement.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB)
                 {
                     linkEnd = Resources.LinkStartAndEnd;
                 }
-                else if ((selectedElement.SpanInfo & SpanInfo.Start) != 0)
+                else if ((selectedElement.SpanInfo & SpanInfo.PositionA) != 0)
                 {
                     linkEnd = Resources.LinkStart;
                 }
-                else if ((selectedElement.SpanInfo & SpanInfo.End) != 0)
+                else if ((selectedElement.SpanInfo & SpanInfo.PositionB) != 0)
                 {
                     linkEnd = Resources.LinkEnd;
                 }
@@ -966,7 +966,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 case LinkElementType.Connector:
                     elementType = ElementType.Connector;
                     break;
-                case LinkElementType.Microbend:
+                case LinkElementType.MicroBend:
                     elementType = ElementType.Microbend;
                     break;
                 case LinkElementType.OutOfRange:
@@ -1104,7 +1104,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             }
             if (strNewElementType == Resources.ELEMENTTYPE_MICROBEND)
             {
-                return LinkElementType.Microbend;
+                return LinkElementType.MicroBend;
             }
             if (strNewElementType == Resources.ElementType_Splice)
             {

@@ -1188,7 +1188,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             SectionDetails sectionDetails = row[colIndex] as SectionDetails;
                             if (sectionDetails != null)
                             {
-                                if (((int)sectionDetails.Element.SpanInfo & 2) == 2 || sectionDetails.Element.SpanInfo == SpanInfo.STARTANDENDOFSPAN)
+                                if (((int)sectionDetails.Element.SpanInfo & 2) == 2 || sectionDetails.Element.SpanInfo == SpanInfo.Both)
                                 {
                                     this.Cols[colIndex].Visible = this.settings.ShowElementsBeforeA;
                                     break;
@@ -1416,11 +1416,11 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         /// </summary>
         protected virtual void GetDirection(C1.Win.C1FlexGrid.OwnerDrawCellEventArgs e)
         {
-            if (e.Text == MeasureDirection.AtoB.ToString())
+            if (e.Text == MeasureDirection.AB.ToString())
             {
                 e.Text = "A->B";
             }
-            else if (e.Text == MeasureDirection.BtoA.ToString())
+            else if (e.Text == MeasureDirection.BA.ToString())
             {
                 e.Text = "B->A";
             }
@@ -3597,16 +3597,16 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 this.DrawElement(
                                     e,
                                     new Rectangle(xLocation, bounds.Top, Convert.ToInt32(Resources.DefaultElementColumnWidth), bounds.Height),
-                                    direction == MeasureDirection.AtoB ? bdrDetails.ElementAB : bdrDetails.ElementBA, xLocation, ref yLocation, direction == MeasureDirection.AtoB ? "A->B" : "B->A", true);
+                                    direction == MeasureDirection.AB ? bdrDetails.ElementAB : bdrDetails.ElementBA, xLocation, ref yLocation, direction == MeasureDirection.AB ? "A->B" : "B->A", true);
             }
-            else if (bdrDetails.BidirectionalLossType == "A->B" && direction == MeasureDirection.AtoB)
+            else if (bdrDetails.BidirectionalLossType == "A->B" && direction == MeasureDirection.AB)
             {
                 this.DrawElement(
                                     e,
                                     new Rectangle(xLocation, bounds.Top, Convert.ToInt32(Resources.DefaultElementColumnWidth), bounds.Height),
                                     bdrDetails, xLocation, ref yLocation, "A->B", true);
             }
-            else if (bdrDetails.BidirectionalLossType == "B->A" && direction == MeasureDirection.BtoA)
+            else if (bdrDetails.BidirectionalLossType == "B->A" && direction == MeasureDirection.BA)
             {
                 this.DrawElement(
                                     e,
@@ -3669,8 +3669,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             }
                             // Both calls share xLocationStart by ref, so the average is drawn at
                             // offset 0, A->B at one default width and B->A at two.
-                            this.DrawABandBAElement(e, ref bounds, startLoc, ref xLocationStart, bdrDetails, MeasureDirection.AtoB);
-                            this.DrawABandBAElement(e, ref bounds, startLoc, ref xLocationStart, bdrDetails, MeasureDirection.BtoA);
+                            this.DrawABandBAElement(e, ref bounds, startLoc, ref xLocationStart, bdrDetails, MeasureDirection.AB);
+                            this.DrawABandBAElement(e, ref bounds, startLoc, ref xLocationStart, bdrDetails, MeasureDirection.BA);
                         }
                     }
                     else if (this.Cols[e.Col].Width > Convert.ToInt32(Resources.DefaultElementColumnWidth))
@@ -3678,7 +3678,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                         this.DrawElement(e,
                                             new Rectangle(xLocationStart, bounds.Top, Convert.ToInt32(Resources.DefaultElementColumnWidth), bounds.Height),
                                             eventDetails, xLocationStart, ref yLocation, string.Empty, false);
-                        if (eventDetails.Element.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.AtoB)
+                        if (eventDetails.Element.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.AB)
                         {
                             xLocationStart = xLocationStart + Convert.ToInt32(Resources.DefaultElementColumnWidth);
                             yLocation = startLoc.Y;
@@ -4117,11 +4117,11 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                         {
                             if (cellBounds.Width > Convert.ToInt32(Resources.DefaultElementColumnWidth))
                             {
-                                if (eventDetails.Element.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.AtoB)
+                                if (eventDetails.Element.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.AB)
                                 {
                                     this.AddElementRectangleToDictionary(cellBounds.Left + (columnWidth * 2) - IMAGE_WIDTH - 5, minY, maxX - columnWidth, maxY, eventDetails.Diagnostics, ref elementRectangleList);
                                 }
-                                else if (eventDetails.Element.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.BtoA)
+                                else if (eventDetails.Element.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.BA)
                                 {
                                     this.AddElementRectangleToDictionary(cellBounds.Left + cellBounds.Width - IMAGE_WIDTH - 5, minY, maxX, maxY, eventDetails.Diagnostics, ref elementRectangleList);
                                 }

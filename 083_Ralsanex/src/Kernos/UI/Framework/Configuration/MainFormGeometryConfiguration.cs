@@ -8,11 +8,7 @@ namespace Ralsanex.Kernos.UI.Framework.Configuration {
     public enum MainFormTitleBarStyle {
         Default,
         SideBarTop,
-        SideBarTopWithBattery,
-        TextAndIcon = Default,
-        NoSplashImageAtAll = Default,
-        ShowButtonDisplayMaximizeButton = Default,
-        AutoHideButtonMaximizeEnabled = Default
+        SideBarTopWithBattery
     }
 
     /// <summary>
@@ -22,11 +18,7 @@ namespace Ralsanex.Kernos.UI.Framework.Configuration {
         None,
         UnderPrimaryAppWorkspace,
         Full,
-        FullWithBatteryAndDateTime,
-        NoStatusBar = None,
-        ButtonsOnly = Full,
-        ShowMaximizeAndRestoreButtons = Full,
-        Visible = Full
+        FullWithBatteryAndDateTime
     }
 
     public interface IMainFormConfiguration {

@@ -7,7 +7,6 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
     {
         Overlay,
         ImageAboveText,
-        TextBelowImage = ImageAboveText,
         ImageBeforeText
     }
 }

@@ -3,13 +3,10 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
     public enum MessageBoxButtons
     {
         OK,
-        Ok = OK,
         OkCancel,
         YesNo,
         YesNoCancel,
         RetryCancel,
-        // An information box (the OLM application, 064) has the OK button alone.
-        Information = OK,
         // The button sets of the Catalog's CUIF message box (138).
         AbortRetryIgnore = 5,
         AbortRetry = 6,

@@ -10,8 +10,6 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         Question,
         Stop,
         Warning,
-        // The hand is the error icon, as in Windows Forms.
-        Hand = Error,
         // The Catalog's CUIF message box (138): pass and fail, other and confirmation icons.
         Pass = 8,
         Fail = 9,

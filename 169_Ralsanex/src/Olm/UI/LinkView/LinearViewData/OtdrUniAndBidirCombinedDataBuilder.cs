@@ -149,14 +149,14 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
 
 
         /// <summary>
-        /// Only Dismal and Certified map to a definite status. Every other state gives Unknown.
+        /// Only Fail and Pass map to a definite status. Every other state gives Unknown.
         /// </summary>
         private Status GetLinkViewStatus(MeasureState measureState)
         {
             var status = Status.Unknown;
-            if (measureState == MeasureState.Dismal)
+            if (measureState == MeasureState.Fail)
                 status = Status.Fail;
-            else if (measureState == MeasureState.Certified)
+            else if (measureState == MeasureState.Pass)
                 status = Status.Pass;
             return status;
         }

@@ -56,19 +56,17 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
         #region Private Methods
 
         /// <summary>
-        /// Maps a measurement state to a link view status. Only Measuring and Processed are mapped;
+        /// Maps a measurement state to a link view status. Only Fail and Pass are mapped;
         /// every other state stays Unknown.
         /// </summary>
         protected LinkViewData.Status GetLinkViewStatus(MeasureState measureState)
         {
             var status = LinkViewData.Status.Unknown;
-            if (measureState == MeasureState.Measuring)
+            if (measureState == MeasureState.Fail)
             {
-                // Measuring maps to Fail, not Pass or Unknown; changing this changes the status
-                // shown for that state.
                 status = LinkViewData.Status.Fail;
             }
-            else if (measureState == MeasureState.Processed)
+            else if (measureState == MeasureState.Pass)
             {
                 status = LinkViewData.Status.Pass;
             }

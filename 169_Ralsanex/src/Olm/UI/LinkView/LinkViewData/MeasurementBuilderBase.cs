@@ -674,18 +674,18 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			switch (measureState)
 			{
 				// Skipped and Warning are reported as Fail, just like Failed and
-				// FailedClosureLoss. Only OK gives Pass, and NotComputed or any state not listed
+				// Fail. Only Pass gives Pass, and NotComputed or any state not listed
 				// gives Unknown.
 				case MeasureState.Failed:
 					status = Status.Fail;
 					break;
-				case MeasureState.FailedClosureLoss:
+				case MeasureState.Fail:
 					status = Status.Fail;
 					break;
 				case MeasureState.NotComputed:
 					status = Status.Unknown;
 					break;
-				case MeasureState.OK:
+				case MeasureState.Pass:
 					status = Status.Pass;
 					break;
 				case MeasureState.Skipped:

@@ -121,7 +121,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			{
 				// Bit 1 of the source element status, or an END element, forces Fail without
 				// running the threshold check.
-				if (((int)linkElement.Status & 1) == 1 || linkElement.Type == LinkElementType.END)
+				if (((int)linkElement.Status & 1) == 1 || linkElement.Type == LinkElementType.End)
 				{
 					olmLinkElement.Status = LinkViewData.Status.Fail;
 				}
@@ -136,7 +136,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				// element's own status.
 				olmLinkElement.GroupStatus = GetLinkViewStatus(thresholdsValidator.ValidateLinkElement(olmLinkElement.GroupElement));
 			}
-			else if (((int)linkElement.Status & 1) == 1 || linkElement.Type == LinkElementType.END)
+			else if (((int)linkElement.Status & 1) == 1 || linkElement.Type == LinkElementType.End)
 			{
 				olmLinkElement.Status = LinkViewData.Status.Fail;
 			}

@@ -598,8 +598,8 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
             MeasureState elementState = MeasureState.None;
 
-            if (lossStates.Contains(MeasureState.Fail) || lossStates.Contains(MeasureState.LowFail)
-                || refStates.Contains(MeasureState.Fail) || refStates.Contains(MeasureState.LowFail))
+            if (lossStates.Contains(MeasureState.Fail) || lossStates.Contains(MeasureState.Failed)
+                || refStates.Contains(MeasureState.Fail) || refStates.Contains(MeasureState.Failed))
             {
                 elementState = MeasureState.Fail;
             }
@@ -607,8 +607,8 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 elementState = MeasureState.None;
             }
-            else if (lossStates.Contains(MeasureState.Pass) || lossStates.Contains(MeasureState.LowPass)
-                || refStates.Contains(MeasureState.Pass) || refStates.Contains(MeasureState.LowPass))
+            else if (lossStates.Contains(MeasureState.Pass) || lossStates.Contains(MeasureState.Passed)
+                || refStates.Contains(MeasureState.Pass) || refStates.Contains(MeasureState.Passed))
             {
                 elementState = MeasureState.Pass;
             }
@@ -1242,8 +1242,8 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
             MeasureState elementState = MeasureState.None;
 
-            if (lossStates.Contains(MeasureState.Fail) || lossStates.Contains(MeasureState.LowFail)
-                || refStates.Contains(MeasureState.Fail) || refStates.Contains(MeasureState.LowFail))
+            if (lossStates.Contains(MeasureState.Fail) || lossStates.Contains(MeasureState.Failed)
+                || refStates.Contains(MeasureState.Fail) || refStates.Contains(MeasureState.Failed))
             {
                 elementState = MeasureState.Fail;
             }
@@ -1251,8 +1251,8 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 elementState = MeasureState.None;
             }
-            else if (lossStates.Contains(MeasureState.Pass) || lossStates.Contains(MeasureState.LowPass)
-                || refStates.Contains(MeasureState.Pass) || refStates.Contains(MeasureState.LowPass))
+            else if (lossStates.Contains(MeasureState.Pass) || lossStates.Contains(MeasureState.Passed)
+                || refStates.Contains(MeasureState.Pass) || refStates.Contains(MeasureState.Passed))
             {
                 elementState = MeasureState.Pass;
             }

@@ -1494,7 +1494,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             foreach (IMeasurement measurement in from measurement in
                 (from measurement in listOfMeasurementsToUpdate
                  where measurement is OlmMeasurment || measurement is AxsMeasurement
-                 where measurement.Direction == MeasurementDirection.Incoming || measurement.Direction == MeasurementDirection.Outgoing
+                 where measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA
                  select measurement)
                 where !measurementsForThreshold.Contains(measurement)
                 select measurement)
