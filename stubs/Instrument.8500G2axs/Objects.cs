@@ -6,7 +6,7 @@
 // reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
 // members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
 // follow its running status. The test's run (its timer, condition, MAC counters and stream rates) is in TestRun.cs, the
-// expert mode's verdicts in Verdicts.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
+// expert mode's verdicts in Verdicts.cs, the RFC 2544 throughput results in Rfc2544.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -354,6 +354,12 @@ namespace Instrument8500G2axs
                 }
                 // The expert mode's verdicts (Verdicts.cs).
                 if (Verdicts.Evaluate(m_type, name, invocation.Arguments, out measured))
+                {
+                    invocation.ReturnValue = measured;
+                    return;
+                }
+                // The RFC 2544 throughput subtest's results (Rfc2544.cs).
+                if (Rfc2544.Evaluate(m_type, name, invocation.Arguments, out measured))
                 {
                     invocation.ReturnValue = measured;
                     return;

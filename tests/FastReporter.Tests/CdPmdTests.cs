@@ -80,6 +80,26 @@ namespace FastReporter.Tests
             Assert.Equal(LoadFileResult.LoadedSuccessfully, result);
             Assert.Equal("PMD", measurement.MeasurementType);
             Assert.Equal(Verdict.Fail, measurement.Status);
+
+            // A .pmdb as the plug-in's save of a PMD file writes it (160 over 190's PMD-B writer) opens the same way
+            // (the plug-in's thresholds are read once a process).
+            var pmdB = new Ralsanex.Pmd.PmdB.PmdB { FiberCouplingType = FiberCouplingType.FiberToFiber, UnitA = new Ralsanex.Pmd.PmdB.UnitInformationPmdB(), Thresholds = new Ralsanex.Pmd.PmdB.PmdBThresholds() };
+            pmdB.Pmd.Value = 2e-12;
+            pmdB.FiberLength.Value = 4000;
+            ((IPmdGraphic)pmdB).Points = new double[3];
+            string pmdb = Path.ChangeExtension(file, ".pmdb");
+            CdPmdFileOperations.SaveDorlerexCdPmdbFile(new OpticalData { Measures = { pmdB } }, pmdb, FileType.pmdB);
+            try
+            {
+                testFile = null;
+                Assert.Equal(LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(pmdb, MeasurementDirection.AB, ref testFile));
+                Assert.Equal("PMDB", testFile.FileType);
+                Assert.Equal("PMD", testFile.Measurements.Single().MeasurementType);
+            }
+            finally
+            {
+                File.Delete(pmdb);
+            }
         }
 
         /// <summary>

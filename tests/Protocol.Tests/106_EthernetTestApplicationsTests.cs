@@ -166,6 +166,47 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// RFC 2544's graph page: once the throughput subtest has run on the looped-back stand-in, its graph builder draws one bar
+        /// series for the shown flow, with the full line rate (100 %) for each of the subtest's frame sizes, from the throughput
+        /// page model's results.
+        /// </summary>
+        [Fact]
+        public void Rfc2544Graph_DrawsTheThroughputOfEachFrameSizeOnceTheSubtestHasRun()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var throughput = new Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputInterfaceLoader(2));
+                var expertMode = new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputInterfaceLoader(2));
+                throughput.Invokable = expertMode.Invokable = Part.Of<IInvokable>();
+                throughput.Initialize();
+                throughput.Connect(instrument);
+                expertMode.Initialize();
+                expertMode.Connect(instrument);
+
+                using (var graph = new Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.Graph())
+                {
+                    var builder = new Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputGraphBuilder(graph, throughput, expertMode);
+                    builder.Unit = 0;
+                    builder.SetPageModel();
+
+                    TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                    TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                    builder.UpdateGraph();
+
+                    Assert.Equal(1, graph.Series.Count);
+                    Assert.Equal(Enumerable.Repeat(100.0, Ralsanex.Protocol.Rfc.Presentation.Rfc2544GraphBuilder.m_numberFrames), Enumerable.Range(0, graph.Series[0].Count).Select(point => graph.Series[0].YValues[point]));
+                    builder.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
         /// EtherSAM: its activation connects the services result summary of port 2 (the service test's stream controller
         /// overview), and its Global page selects the remote capability among those the instrument offers.
         /// </summary>
