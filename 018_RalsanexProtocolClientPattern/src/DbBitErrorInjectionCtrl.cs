@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.Model.Mode.State = DataState.Available;
             this.Model.InjectionStatus.State = DataState.Available;
 
-            this.Model.State = ObjectState.NotAvailable;
+            this.Model.State = ObjectState.Unavailable;
 
             this.Model.Mode.Value = GlobalInjectionMode.Manual;
         }
@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             {
                 // Any other pattern injection state is ignored, so the modes stay as they were
                 // last calculated.
-                if (patternInjection.State == ObjectState.NotAvailable ||
+                if (patternInjection.State == ObjectState.Unavailable ||
                     patternInjection.State == ObjectState.Available)
                 {
                     DataState patternInjectionStatus =

@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Application.Core
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.State = Instrument.DatabaseTypes.ObjectState.StateNotValid;
+            Model.State = Instrument.DatabaseTypes.ObjectState.Invalid;
             Model.CurrentActivationType.State = Instrument.DatabaseTypes.DataState.StateNotValid;
             Model.CurrentlyActivatedScenario.State = Instrument.DatabaseTypes.DataState.StateNotValid;
             Model.IsScenarioChanging.State = Instrument.DatabaseTypes.DataState.StateNotValid;

@@ -28,12 +28,6 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Pending = Editable + 1,
 
         /// <summary>
-        /// The same states under the other names the instrument and client code give them.
-        /// </summary>
-        NotAvailable = Unavailable,
-        ReadOnly = Readonly,
-
-        /// <summary>
         /// Further states that the instrument and client code set and test, numbered after the
         /// five above so that those keep their values.
         /// </summary>
@@ -109,8 +103,6 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         ValidationChanged,
         Written,
         // 107 (Client.SonetSdh) takes a setup in this state, as a modified one, for its injection layers.
-        UpToDate,
-
-        StateNotValid = Invalid
+        UpToDate
     }
 }

@@ -191,7 +191,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Ignore updates made by this client
             if (connectorSetup.State == ObjectState.ReadWrite ||
-                connectorSetup.State == ObjectState.ReadOnly)
+                connectorSetup.State == ObjectState.Readonly)
             {
                 // Uses the Coupled port position, so the connector names come from the coupled
                 // connector list.
@@ -211,7 +211,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Ignore updates made by this client
             if (interfaceSetup.State == ObjectState.ReadWrite ||
-                interfaceSetup.State == ObjectState.ReadOnly)
+                interfaceSetup.State == ObjectState.Readonly)
             {
                 // Throws if this arrives after the models are disconnected, because the rate list
                 // is then null.

@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Ignore updates made by this client
             if (dsnPdhSetup.State == ObjectState.ReadWrite ||
-                dsnPdhSetup.State == ObjectState.ReadOnly)
+                dsnPdhSetup.State == ObjectState.Readonly)
             {
                 var mappingString = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetup.Mapping.Value);
 

@@ -126,7 +126,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // Only added or modified setups update the view. Any other state leaves the
                 // previous mapping text in place.
                 if (sonetSdhSetup.State == ObjectState.ReadWrite ||
-                    sonetSdhSetup.State == ObjectState.ReadOnly)
+                    sonetSdhSetup.State == ObjectState.Readonly)
                 {
                     ValidListReferenceSonetSdhMappings mappings = new ValidListReferenceSonetSdhMappings();
                     // Mapping.Value is read without a check, so a setup without a mapping value
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // This shares the Rx handler's rule: only Add and Modified states refresh the
                 // text.
                 if (sonetSdhSetup.State == ObjectState.ReadWrite ||
-                    sonetSdhSetup.State == ObjectState.ReadOnly)
+                    sonetSdhSetup.State == ObjectState.Readonly)
                 {
                     ValidListReferenceSonetSdhMappings mappings = new ValidListReferenceSonetSdhMappings();
                     // Only the Tx first mapping slot is written here, so the Rx text is not

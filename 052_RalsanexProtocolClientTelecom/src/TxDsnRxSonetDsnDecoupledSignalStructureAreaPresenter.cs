@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             if (sonetSdhSetup.State == ObjectState.ReadWrite ||
-                sonetSdhSetup.State == ObjectState.ReadOnly)
+                sonetSdhSetup.State == ObjectState.Readonly)
             {
                 var validListReference = new ValidListReferenceSonetSdhMappings();
                 // Mapping.Value is read without a check, so a setup that reaches this point must

@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Unchanged or other states are skipped, so the label changes only on new or modified
             // setups.
             if (sonetSdhSetup.State == ObjectState.ReadWrite ||
-                sonetSdhSetup.State == ObjectState.ReadOnly)
+                sonetSdhSetup.State == ObjectState.Readonly)
             {
                 var validListReference = new ValidListReferenceSonetSdhMappings();
                 // Mapping.Value is read unchecked, so the setup must hold a mapping whenever it is

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 			//BEGIN: State control management
 			m_stateControlHelper = new StateControlHelper(
 				new StateHandleObject(m_attributedTestPortal, ObjectState.ReadWrite,
-					ObjectState.ReadOnly, ObjectState.ReadWrite), workContext);
+					ObjectState.Readonly, ObjectState.ReadWrite), workContext);
 
 			m_ctrlDataTestTemplateID = new Protocol.Instrument.Database.CtrlData<string>(m_dbTestPortal.TestTemplateID);
 			// Changes to the template ID and the reset operation are gated by the portal's state;
