@@ -171,14 +171,14 @@ namespace Ralsanex.Protocol.Client.Pattern
                         continuousModeStatus == DataState.Updated)
                     {
                         this.Model.Mode.AvailableList.Add(
-                            GlobalInjectionMode.AutomaticContinuous);
+                            GlobalInjectionMode.Continuous);
                     }
 
                     if (patternInjectionStatus == DataState.Available ||
                         patternInjectionStatus == DataState.Updated)
                     {
                         this.Model.Mode.AvailableList.Add(
-                            GlobalInjectionMode.AutomaticLimited);
+                            GlobalInjectionMode.Rate);
                     }
 
                     if ( ! this.Model.Mode.AvailableList.Contains(this.Model.Mode.Value))
@@ -223,8 +223,8 @@ namespace Ralsanex.Protocol.Client.Pattern
                                 // Adjust the injection mode since this is the first time the data status has changed.
 
                                 this.Model.Mode.Value = patternInjection.AutomatedErrorContinuousModeStatus.Value ?
-                                    GlobalInjectionMode.AutomaticContinuous :
-                                    GlobalInjectionMode.AutomaticLimited;
+                                    GlobalInjectionMode.Continuous :
+                                    GlobalInjectionMode.Rate;
                             }
                         }
 
@@ -256,7 +256,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                 // We should only listen to whole BER injections, since the announcement is independant
                 // from the commands to the Performance Monitoring board.
                 //
-                if (globalInjectionModel.Type.Value == GlobalInjectionType.OpticalChannelLoss)
+                if (globalInjectionModel.Type.Value == GlobalInjectionType.Alarm)
                 {
                     return;
                 }
@@ -291,7 +291,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             op.Layer = DbGlobalPatternInjectionProcessor.PatternInjectionOrganizationId;
             op.InjectionMode = this.Model.Mode.Value;
-            op.InjectionType = GlobalInjectionType.PatternBitError;
+            op.InjectionType = GlobalInjectionType.Error;
 
             // Both error types are reset before the mode-specific command.
             this.ModelProvider.PatternInjectionOperation.AutomatedErrorType = PatternErrorType.NullError;
@@ -304,10 +304,10 @@ namespace Ralsanex.Protocol.Client.Pattern
                 case GlobalInjectionMode.Manual:
                     this.ModelProvider.PatternInjectionOperation.SendManualError();
                 break;
-                case GlobalInjectionMode.AutomaticLimited:
+                case GlobalInjectionMode.Rate:
                     this.ModelProvider.PatternInjectionOperation.AutomatedErrorGenerationStatus = true;
                 break;
-                case GlobalInjectionMode.AutomaticContinuous:
+                case GlobalInjectionMode.Continuous:
                     this.ModelProvider.PatternInjectionOperation.AutomatedErrorContinuousModeStatus = true;
                     this.ModelProvider.PatternInjectionOperation.AutomatedErrorGenerationStatus = true;
                 break;

@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             // layer.
             var modes = new[]
                       {
-                          GlobalInjectionMode.AutomaticOnly
+                          GlobalInjectionMode.Rate
                       };
             return new List<GlobalInjectionMode>(modes);
         }
@@ -115,9 +115,9 @@ namespace Ralsanex.Protocol.Client.Pattern
             // Errors allow manual, automatic or combined modes.
             var modes = new[]
                       {
-                          GlobalInjectionMode.ManualOnly,
-                          GlobalInjectionMode.AutomaticOnly,
-                          GlobalInjectionMode.AutomaticAndManual
+                          GlobalInjectionMode.Manual,
+                          GlobalInjectionMode.Rate,
+                          GlobalInjectionMode.Continuous
                       };
             return new List<GlobalInjectionMode>(modes);
         }
@@ -126,8 +126,8 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             var types = new[]
                       {
-                          GlobalInjectionType.Single,
-                          GlobalInjectionType.Continuous
+                          GlobalInjectionType.Error,
+                          GlobalInjectionType.Alarm
                       };
             return new List<GlobalInjectionType>(types);
         }

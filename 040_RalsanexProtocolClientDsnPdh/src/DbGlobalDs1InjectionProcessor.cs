@@ -129,7 +129,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             return new List<GlobalInjectionMode>()
             {
-                GlobalInjectionMode.Single,
+                GlobalInjectionMode.Manual,
                 GlobalInjectionMode.Rate,  
                 GlobalInjectionMode.Continuous
             };

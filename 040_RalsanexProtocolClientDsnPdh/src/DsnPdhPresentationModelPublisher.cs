@@ -24,6 +24,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         IE3E2AlarmsErrorsZoomInModelProvider,
         IE4AlarmsErrorsZoomInModelProvider,
         IE4AlarmsErrorsZoomInBoxModelProvider,
+        IDS3AlarmsErrorsZoomInBoxModelProvider, IDS1AlarmsErrorsZoomInBoxModelProvider, IE1AlarmsErrorsZoomInBoxModelProvider, IE3AlarmsErrorsZoomInBoxModelProvider,
         IE4E3E2AlarmsErrorsZoomInBoxModelProvider,
         IE4E3E2AlarmsErrorsZoomInModelProvider,
         IE4AlarmsErrorsModelProvider,

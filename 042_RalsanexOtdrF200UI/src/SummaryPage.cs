@@ -188,11 +188,11 @@ namespace Ralsanex.Otdr.F200.UI
 					// SmallImageList. Any other status leaves the cell without an icon or text.
 					switch (traceFileInfoBidirection.ThresholdStatus)
 					{
-						case MeasureState.PASS:
+						case MeasureState.Pass:
 							subItem.ImageIndex = 0;
 							subItem.Text = Properties.Resources.Pass;
 							break;
-						case MeasureState.FAIL:
+						case MeasureState.Fail:
 							subItem.ImageIndex = 1;
 							subItem.Text = Properties.Resources.Fail;
 							break;
@@ -226,11 +226,11 @@ namespace Ralsanex.Otdr.F200.UI
 					subItem = new ListViewControl.ListViewSubItemOwnerDraw();
 					switch (traceFileInfoAB.ThresholdStatus)
 					{
-						case MeasureState.PASS:
+						case MeasureState.Pass:
 							subItem.ImageIndex = 0;
 							subItem.Text = Properties.Resources.Pass;
 							break;
-						case MeasureState.FAIL:
+						case MeasureState.Fail:
 							subItem.ImageIndex = 1;
 							subItem.Text = Properties.Resources.Fail;
 							break;
@@ -263,11 +263,11 @@ namespace Ralsanex.Otdr.F200.UI
 					subItem = new ListViewControl.ListViewSubItemOwnerDraw();
 					switch (traceFileInfoBA.ThresholdStatus)
 					{
-						case MeasureState.PASS:
+						case MeasureState.Pass:
 							subItem.ImageIndex = 0;
 							subItem.Text = Properties.Resources.Pass;
 							break;
-						case MeasureState.FAIL:
+						case MeasureState.Fail:
 							subItem.ImageIndex = 1;
 							subItem.Text = Properties.Resources.Fail;
 							break;
@@ -284,22 +284,22 @@ namespace Ralsanex.Otdr.F200.UI
 					this.listViewSummary.Items.Add(item);
 				}
 
-				// Any status other than PASS or FAIL hides both icons and clears the text.
+				// Any status other than Pass or Fail hides both icons and clears the text.
 				switch (traceFile.GlobalThresholdStatus)
 				{
-					case MeasureState.PASS:
+					case MeasureState.Pass:
 						this.pictureBoxPass.Visible = true;
 						this.pictureBoxFail.Visible = false;
 						this.labelStatus.Text = Properties.Resources.Pass;
 						break;
 
-					case MeasureState.FAIL:
+					case MeasureState.Fail:
 						this.pictureBoxPass.Visible = false;
 						this.pictureBoxFail.Visible = true;
 						this.labelStatus.Text = Properties.Resources.Fail;
 						break;
 
-					case MeasureState.NOTEST:
+					case MeasureState.None:
 					default:
 						this.pictureBoxPass.Visible = false;
 						this.pictureBoxFail.Visible = false;
@@ -415,19 +415,19 @@ namespace Ralsanex.Otdr.F200.UI
 				this.EnableButtons(false, false);
 				return;
 			}
-			// Only a failed result can be opened or located; PASS, NOTEST and unknown states
+			// Only a failed result can be opened or located; Pass, None and unknown states
 			// disable both buttons.
 			switch (traceFileInfo.ThresholdStatus)
 			{
-				case MeasureState.FAIL:
+				case MeasureState.Fail:
 					this.EnableButtons(true, true);
 					break;
 
-				case MeasureState.PASS:
+				case MeasureState.Pass:
 					this.EnableButtons(false, false);
 					break;
 
-				case MeasureState.NOTEST:
+				case MeasureState.None:
 				default:
 					this.EnableButtons(false, false);
 					break;

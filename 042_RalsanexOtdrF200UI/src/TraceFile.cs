@@ -82,13 +82,13 @@ namespace Ralsanex.Otdr.F200.UI
 
         /// <summary>
         /// An error in any info returns at once, and a warning is kept unless an error follows. An
-        /// empty collection gives Normal.
+        /// empty collection gives Pass.
         /// </summary>
         public virtual MeasureState GlobalThresholdStatus
         {
             get
             {
-                MeasureState status = MeasureState.Normal;
+                MeasureState status = MeasureState.Pass;
                 foreach (TraceFileInfo info in infos)
                 {
                     if (info.ThresholdStatus == MeasureState.Fail)

@@ -185,15 +185,15 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 
                     }
                     break;
-                case MeasureState.Neutral:
+                case MeasureState.None:
                     {
-                        // Neutral hides the label and image and skips the relayout below.
+                        // None hides the label and image and skips the relayout below.
                         lblPassFailText.Visible = false;
                         pBoxPassFailImage.Image = null;
                         break;
                     }
             }
-            // The layout is only redone when an image is shown; a Neutral state keeps the old
+            // The layout is only redone when an image is shown; a None state keeps the old
             // positions.
             if (pBoxPassFailImage.Image != null)
             {

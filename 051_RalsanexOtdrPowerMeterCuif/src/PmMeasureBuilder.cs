@@ -47,7 +47,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 
                     // Without saved thresholds, display-only limits of -99.99 dBm and 30 dBm are
                     // used, both marked as supported. These limits never drive the status, which
-                    // stays Skipped below.
+                    // stays NotTested below.
                     DataEntity minimumPowerDataEntity = new DataEntity(-99.99, PM_UNIT, 2);
 
                     bool minimumPowerSupported = true;
@@ -86,9 +86,9 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
         /// <returns></returns>
         private static MeasureState GetPMWaveLengthStatus(PMMeasure pmMeasure, double wavelength, PMMeasureValue power)
         {
-            // Skipped is kept when the reading is NaN or there are no thresholds, and also when
+            // NotTested is kept when the reading is NaN or there are no thresholds, and also when
             // neither validator reports Pass or Fail.
-            MeasureState thresholdMeasureState = MeasureState.Skipped;
+            MeasureState thresholdMeasureState = MeasureState.NotTested;
             if (!Double.IsNaN(power.Value) && pmMeasure.Thresholds != null)
             {
                 PMThresholdsValidator thresholdValidator = new PMThresholdsValidator(pmMeasure.Thresholds.Elements, wavelength, pmMeasure.DetectorType);

@@ -247,7 +247,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
                         this.lblPower.Visible = true;
                     }
                     break;
-                case MeasureState.NotResult:
+                case MeasureState.NoResult:
                     {
                         // We don't display anything on the LabelStatus.
                         this.lblPower.Visible = false;

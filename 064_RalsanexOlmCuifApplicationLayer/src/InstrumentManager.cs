@@ -831,11 +831,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 workContext.Services.GetService<IUIManager>().UpdateStatusStripUI();
                 measureModel.FileName = workContext.Services.GetService<FileManager>().GetFileName();
                 // The completion sound plays only for a successful run the user did not stop.
-                if (!IsAcquisitionStoppedByUser && measurement.CompletionStatus == CompletionStatus.Success)
+                if (!IsAcquisitionStoppedByUser && measurement.CompletionStatus == CompletionStatus.Completed)
                     workContext.Services.GetService<ISoundNotification>().PlayAcquisitionCompleted();
                 // An empty result ending in a warning, when the user did not stop the run, is
                 // discarded, and the modified flag is cleared so no save is prompted.
-                if (measurement.IsEmpty && measurement.CompletionStatus == CompletionStatus.Warning && !isAcquisitionStoppedByUser)
+                if (measurement.IsEmpty && measurement.CompletionStatus == CompletionStatus.LiveFiber && !isAcquisitionStoppedByUser)
                 {
                     measureModel.ClearOlmMeasure();
                     measureModel.ChangeModifiedFlag(false);

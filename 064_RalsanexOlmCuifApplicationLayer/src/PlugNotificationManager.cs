@@ -239,7 +239,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         {
 
             // Need to fill identification info
-            olmMeasurement.CompletionStatus = CompletionStatus.Complete;
+            olmMeasurement.CompletionStatus = CompletionStatus.Completed;
             // A new OlmMeasurement is created just before this call, holding the plain unit
             // information of a new Measure, so a Module7000DInformation is always created here;
             // the cast a few lines below depends on that.

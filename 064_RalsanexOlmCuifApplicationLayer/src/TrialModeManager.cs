@@ -41,7 +41,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 // Only suspend and resume events are subscribed; the timer covers expiry during
                 // long uninterrupted runs.
-                this.powerNotification = new PowerNotification(PowerNotificationTypes.OsSuspend | PowerNotificationTypes.OsResume | PowerNotificationTypes.ResumeAutomatic | PowerNotificationTypes.ResumeSuspend, OnPowerEvent);
+                this.powerNotification = new PowerNotification(PowerNotificationTypes.Power | PowerNotificationTypes.Resume, OnPowerEvent);
                 // Checked once at once, because the first timer tick comes only after 24 hours.
                 service.CheckExpired();
                 this.StartTrialExpiredCheckTimer(workContext, TrialExpiredCheckTimerCallback);
@@ -69,7 +69,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                     switch (powerStatus)
                     {
                         //Check trial expired on OS Suspend and Resume and on Windows Power status change, as described in Softwork design
-                        case PowerBroadcastStatus.OsResume:
+                        case PowerBroadcastStatus.ResumeCritical:
                         // Suspend notifications are subscribed but do not trigger a check; only
                         // resume events do.
                         case PowerBroadcastStatus.ResumeAutomatic:

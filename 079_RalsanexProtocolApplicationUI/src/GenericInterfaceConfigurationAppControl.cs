@@ -151,5 +151,20 @@ namespace Ralsanex.Protocol.Application.UI
         {
             return 0;
         }
+
+        /// <summary>
+        /// A GrowOnly row (a user control's default) is not made smaller than it is. Mono's flow layout shrinks it to
+        /// the children visible at the time, and its own layout stays suspended, so an input hidden while its data was
+        /// unavailable stayed clipped off once shown again.
+        /// </summary>
+        public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+        {
+            System.Drawing.Size size = base.GetPreferredSize(proposedSize);
+            if (AutoSizeMode == AutoSizeMode.GrowOnly)
+            {
+                size = new System.Drawing.Size(System.Math.Max(size.Width, Width), System.Math.Max(size.Height, Height));
+            }
+            return size;
+        }
     }
 }

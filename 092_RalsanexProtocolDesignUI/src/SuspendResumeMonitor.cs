@@ -625,7 +625,7 @@ namespace Ralsanex.Protocol.Design.UI
             // PowerEventTarget receives these notifications. Each one is handled on the thread the
             // notification arrives on.
             m_powerNotification = new PowerNotification(
-                PowerNotificationTypes.PowerSettingChange | PowerNotificationTypes.Suspend | PowerNotificationTypes.QuerySuspend,
+                PowerNotificationTypes.Resume | PowerNotificationTypes.Power,
                 PowerEventTarget);
 
             IsModelsConnected = true;

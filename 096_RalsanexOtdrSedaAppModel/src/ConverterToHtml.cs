@@ -320,23 +320,23 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
                         // does file passed test?
                         MeasureState cdState = ComputeThreshold.ValidGlobalChromaticDispersion( cdMeasure );
-                        // A PassFail element exists only for Green, Red or Yellow. Any other
-                        // state, Orange for example, leaves CDResult without a PassFail child at
+                        // A PassFail element exists only for Pass, Fail or FailUpperThresh. Any other
+                        // state, PassLowerThresh for example, leaves CDResult without a PassFail child at
                         // all.
-                        if (cdState == MeasureState.Green)
+                        if (cdState == MeasureState.Pass)
                         {
                             writer.WriteStartElement("PassFail");
                             writer.WriteString(Properties.Resources.Pass);
                             writer.WriteEndElement();
                         }
-                        else if (cdState == MeasureState.Red || cdState == MeasureState.Yellow)
+                        else if (cdState == MeasureState.Fail || cdState == MeasureState.FailUpperThresh)
                         {
                             writer.WriteStartElement("PassFail");
                             writer.WriteString(Properties.Resources.Fail);
                             writer.WriteEndElement();
                         }
 
-                        // The Fail attribute is added only when the check is Red or Yellow, so its
+                        // The Fail attribute is added only when the check is Fail or FailUpperThresh, so its
                         // absence covers both a pass and any other state. Attributes can be
                         // written only while the start tag is still open, so the check has to run
                         // before WriteString.
@@ -345,7 +345,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         writer.WriteAttributeString("Units", Properties.Resources.PsByNm);
 
                         cdState = ComputeThreshold.ValidDispersion1550(cdMeasure);
-                        if (cdState == MeasureState.Red || cdState == MeasureState.Yellow)
+                        if (cdState == MeasureState.Fail || cdState == MeasureState.FailUpperThresh)
                         {
                             writer.WriteAttributeString("Fail", Properties.Resources.Fail);
                         }
@@ -370,7 +370,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         writer.WriteAttributeString("Units", Properties.Resources.PsByNmKm);
 
                         cdState = ComputeThreshold.ValidCoefficient(cdMeasure);
-                        if (cdState == MeasureState.Red || cdState == MeasureState.Yellow)
+                        if (cdState == MeasureState.Fail || cdState == MeasureState.FailUpperThresh)
                         {
                             writer.WriteAttributeString("Fail", Properties.Resources.Fail);
                         }
@@ -410,7 +410,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         writer.WriteAttributeString("Units", Properties.Resources.PsByNm);
 
                         cdState = ComputeThreshold.ValidMaximumDispersion(cdMeasure);
-                        if (cdState == MeasureState.Red || cdState == MeasureState.Yellow)
+                        if (cdState == MeasureState.Fail || cdState == MeasureState.FailUpperThresh)
                         {
                             writer.WriteAttributeString("Fail", Properties.Resources.Fail);
                         }
@@ -528,16 +528,16 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
                             // Status is left empty when there are no thresholds or when the
                             // maximum-dispersion limit is disabled. Unlike the global PassFail
-                            // above, Orange counts as Pass here.
+                            // above, PassLowerThresh counts as Pass here.
                             if (cdMeasure.Thresholds != null && cdMeasure.Thresholds.MaximumDispersionEnabled)
                             {
                                 MeasureState cdStateDispersionMax = ComputeThreshold.ValidSpecificMaxDispersion(cdMeasure, rgdDatasTmp.Dispersion);
 
-                                if (cdStateDispersionMax == MeasureState.Yellow || cdStateDispersionMax == MeasureState.Red)
+                                if (cdStateDispersionMax == MeasureState.FailUpperThresh || cdStateDispersionMax == MeasureState.Fail)
                                 {
                                     writer.WriteString(Properties.Resources.Fail);
                                 }
-                                else if (cdStateDispersionMax == MeasureState.Green || cdStateDispersionMax == MeasureState.Orange)
+                                else if (cdStateDispersionMax == MeasureState.Pass || cdStateDispersionMax == MeasureState.PassLowerThresh)
                                 {
                                     writer.WriteString(Properties.Resources.Pass);
                                 }
@@ -606,13 +606,13 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
                         // does it passed?
                         MeasureState pmdState = ComputeThreshold.ValidGlobalPmd( pmdMeasure );
-                        if (pmdState == MeasureState.Green)
+                        if (pmdState == MeasureState.Pass)
                         {
                             writer.WriteStartElement("PassFail");
                             writer.WriteString(Properties.Resources.Pass);
                             writer.WriteEndElement();
                         }
-                        else if (pmdState == MeasureState.Red || pmdState == MeasureState.Yellow)
+                        else if (pmdState == MeasureState.Fail || pmdState == MeasureState.FailUpperThresh)
                         {
                             writer.WriteStartElement("PassFail");
                             writer.WriteString(Properties.Resources.Fail);
@@ -624,7 +624,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         writer.WriteAttributeString("Units", Properties.Resources.Ps);
 
                         pmdState = ComputeThreshold.ValidPmd(pmdMeasure);
-                        if (pmdState == MeasureState.Red || pmdState == MeasureState.Yellow)
+                        if (pmdState == MeasureState.Fail || pmdState == MeasureState.FailUpperThresh)
                         {
                             writer.WriteAttributeString("Fail", Properties.Resources.Fail);
                         }
@@ -647,9 +647,9 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         }
 
                         // The Fail attribute follows the same rule as above: it is present only
-                        // for Red or Yellow, and it must be written before the element text.
+                        // for Fail or FailUpperThresh, and it must be written before the element text.
                         pmdState = ComputeThreshold.ValidCoefficientPmd(pmdMeasure);
-                        if (pmdState == MeasureState.Red || pmdState == MeasureState.Yellow)
+                        if (pmdState == MeasureState.Fail || pmdState == MeasureState.FailUpperThresh)
                         {
                             writer.WriteAttributeString("Fail", Properties.Resources.Fail);
                         }

@@ -862,7 +862,7 @@ namespace Ralsanex.Olm.Instrument
 
         protected internal virtual void SetLiveFiberCompletionStatus()
         {
-            this.measure.CompletionStatus = CompletionStatus.DetectedLiveFiber;
+            this.measure.CompletionStatus = CompletionStatus.LiveFiber;
         }
 
         private void AcquisitionThread()
@@ -873,7 +873,7 @@ namespace Ralsanex.Olm.Instrument
             {
                 try
                 {
-                    CompletionStatus completionStatus = CompletionStatus.NotAcquired;
+                    CompletionStatus completionStatus = CompletionStatus.NotDone;
                     bool traceTimoutComputed = false;
                     try
                     {
@@ -911,12 +911,12 @@ namespace Ralsanex.Olm.Instrument
                     }
                     catch (LiveFiberDetectedException)
                     {                        
-                        completionStatus = CompletionStatus.DetectedLiveFiber;
+                        completionStatus = CompletionStatus.LiveFiber;
                         throw;
                     }
                     catch (ModuleFailureException)
                     {
-                        completionStatus = CompletionStatus.MeasurementAborted;
+                        completionStatus = CompletionStatus.Aborted;
                         throw;
                     }
                     catch (AcquisitionAbortedException)
@@ -924,9 +924,9 @@ namespace Ralsanex.Olm.Instrument
 						// An abort that follows a live-fibre notification is reported as live
 						// fibre rather than as a user abort.
 						if (this.liveFiberDetectedReceived)
-                            completionStatus = CompletionStatus.DetectedLiveFiber;
+                            completionStatus = CompletionStatus.LiveFiber;
                         else
-                            completionStatus = CompletionStatus.UserAbort;
+                            completionStatus = CompletionStatus.Aborted;
                         throw;
                     }
                     catch (Exception)

@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Alarms allow only None, so no alarm injection mode can be chosen for this layer.
             var modes = new System.Collections.Generic.List<Application.Core.GlobalInjectionMode>(new Application.Core.GlobalInjectionMode[] {
-                Application.Core.GlobalInjectionMode.None,
+                Application.Core.GlobalInjectionMode.Manual,
             });
 
             return modes;
@@ -194,8 +194,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             var modes = new System.Collections.Generic.List<Application.Core.GlobalInjectionMode>(new Application.Core.GlobalInjectionMode[] {
                 Application.Core.GlobalInjectionMode.Manual,
-                Application.Core.GlobalInjectionMode.None,
-                Application.Core.GlobalInjectionMode.Automated,
+                Application.Core.GlobalInjectionMode.Rate,
             });
 
             return modes;
@@ -204,8 +203,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         protected override System.Collections.Generic.List<Application.Core.GlobalInjectionType> GetValidTypes()
         {
             var types = new System.Collections.Generic.List<Application.Core.GlobalInjectionType>(new Application.Core.GlobalInjectionType[] {
-                Application.Core.GlobalInjectionType.None,
-                Application.Core.GlobalInjectionType.Layer,
+                Application.Core.GlobalInjectionType.Error,
+                Application.Core.GlobalInjectionType.Alarm,
             });
 
             return types;

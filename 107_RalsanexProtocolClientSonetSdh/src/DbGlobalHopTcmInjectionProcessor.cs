@@ -284,7 +284,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         protected override List<GlobalInjectionMode> GetValidAlarmModes()
         {
             // Alarms can only be injected once. Errors also allow continuous and burst injection.
-            return new List<GlobalInjectionMode>(new GlobalInjectionMode[] { GlobalInjectionMode.Single });
+            return new List<GlobalInjectionMode>(new GlobalInjectionMode[] { GlobalInjectionMode.Manual });
         }
 
         /// <summary>
@@ -293,7 +293,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// <returns>List of global injection modes.</returns>
         protected override List<GlobalInjectionMode> GetValidErrorModes()
         {
-            return new List<GlobalInjectionMode>(new GlobalInjectionMode[] { GlobalInjectionMode.Continuous, GlobalInjectionMode.Single, GlobalInjectionMode.Burst });
+            return new List<GlobalInjectionMode>(new GlobalInjectionMode[] { GlobalInjectionMode.Continuous, GlobalInjectionMode.Manual });
         }
 
         /// <summary>

@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Only None is offered for alarms, so alarm injection cannot be selected for this
             // layer.
             var modes = new System.Collections.Generic.List<Application.Core.GlobalInjectionMode>(new Application.Core.GlobalInjectionMode[] {
-                Application.Core.GlobalInjectionMode.None,
+                Application.Core.GlobalInjectionMode.Manual,
             });
 
             return modes;
@@ -176,8 +176,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             var modes = new System.Collections.Generic.List<Application.Core.GlobalInjectionMode>(new Application.Core.GlobalInjectionMode[] {
                 Application.Core.GlobalInjectionMode.Manual,
-                Application.Core.GlobalInjectionMode.None,
-                Application.Core.GlobalInjectionMode.Automated,
+                Application.Core.GlobalInjectionMode.Rate,
             });
 
             return modes;
@@ -186,8 +185,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         protected override System.Collections.Generic.List<Ralsanex.Protocol.Application.Core.GlobalInjectionType> GetValidTypes()
         {
             var types = new System.Collections.Generic.List<Application.Core.GlobalInjectionType>(new Application.Core.GlobalInjectionType[] {
-                Application.Core.GlobalInjectionType.None,
-                Application.Core.GlobalInjectionType.Layer,
+                Application.Core.GlobalInjectionType.Error,
+                Application.Core.GlobalInjectionType.Alarm,
             });
 
             return types;

@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// <returns>List of global injection modes.</returns>
         protected override List<GlobalInjectionMode> GetValidAlarmModes()
         {
-            return new List<GlobalInjectionMode>(new GlobalInjectionMode[] { GlobalInjectionMode.Single });
+            return new List<GlobalInjectionMode>(new GlobalInjectionMode[] { GlobalInjectionMode.Manual });
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// <returns>List of global injection modes.</returns>
         protected override List<GlobalInjectionMode> GetValidErrorModes()
         {
-            return new List<GlobalInjectionMode>(new GlobalInjectionMode[] { GlobalInjectionMode.Continuous, GlobalInjectionMode.Single, GlobalInjectionMode.Burst });
+            return new List<GlobalInjectionMode>(new GlobalInjectionMode[] { GlobalInjectionMode.Continuous, GlobalInjectionMode.Manual });
         }
 
         /// <summary>

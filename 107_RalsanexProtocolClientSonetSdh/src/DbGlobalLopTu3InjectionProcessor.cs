@@ -187,7 +187,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         protected override List<GlobalInjectionMode> GetValidAlarmModes()
         {
             // Alarms on this path can only be injected once; burst and rate are not offered.
-            return new List<GlobalInjectionMode>(new[] { GlobalInjectionMode.OneShot });
+            return new List<GlobalInjectionMode>(new[] { GlobalInjectionMode.Manual });
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         protected override List<GlobalInjectionMode> GetValidErrorModes()
         {
             // Errors accept all three modes, including burst and rate.
-            return new List<GlobalInjectionMode>(new[] { GlobalInjectionMode.Burst, GlobalInjectionMode.OneShot, GlobalInjectionMode.Rate });
+            return new List<GlobalInjectionMode>(new[] { GlobalInjectionMode.Manual, GlobalInjectionMode.Rate });
         }
 
         /// <summary>

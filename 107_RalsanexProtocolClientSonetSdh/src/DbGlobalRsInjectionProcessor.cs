@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             return new List<GlobalInjectionMode>()
             {
-                GlobalInjectionMode.Automatic,
+                GlobalInjectionMode.Rate,
             };
         }
 
@@ -185,8 +185,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             return new List<GlobalInjectionMode>()
             {
-                GlobalInjectionMode.Single,
-                GlobalInjectionMode.Automatic,
+                GlobalInjectionMode.Manual,
+                GlobalInjectionMode.Rate,
                 GlobalInjectionMode.Continuous,
             };
         }
@@ -195,8 +195,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             return new List<GlobalInjectionType>()
             {
-                GlobalInjectionType.Alarms,
-                GlobalInjectionType.Errors,
+                GlobalInjectionType.Alarm,
+                GlobalInjectionType.Error,
             };
         }
     }

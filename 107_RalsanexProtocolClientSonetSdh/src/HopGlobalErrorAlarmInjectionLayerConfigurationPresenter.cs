@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_errorTypeViewItemPresenter.SetDbData(pathInjection.ManualErrorType);
 
                     // Error visibility
-                    if (base.GlobalInjectionType == GlobalInjectionType.Automated)
+                    if (base.GlobalInjectionType == GlobalInjectionType.Alarm)
                     {
                         View.ErrorDefectViewItem.Visible = false;
                     }

@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					m_errorTypeViewItemPresenter.SetDbData(injectionTx.ManualErrorType);
 
 					// Error visibility
-					if (base.GlobalInjectionType == GlobalInjectionType.Automated)
+					if (base.GlobalInjectionType == GlobalInjectionType.Alarm)
 					{
 						View.ErrorDefectViewItem.Visible = false;
 					}

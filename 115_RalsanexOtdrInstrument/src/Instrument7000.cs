@@ -380,7 +380,7 @@ namespace Ralsanex.Otdr.Instrument {
         #endregion
 
         protected override PowerNotificationTypes PowerNotificationTypes {
-            get { return PowerNotificationTypes.PowerEvents; }
+            get { return PowerNotificationTypes.All; }
         }
 
         private delegate bool CallIPowerBroacastFunc(object obj, PowerBroadcastStatus powerStatus);
@@ -2727,7 +2727,7 @@ namespace Ralsanex.Otdr.Instrument {
             manifest.PowerMeterDetector2OutputPort = (int)calibration.PowerMeterCh2OutputPort;
             bool powerMeterDetectorInLine = false;
             bool powerMeterDetectorInLine2 = false;
-            if (manifest.PowerMeterDetectorType != DetectorType.None) {
+            if (manifest.PowerMeterDetectorType != DetectorType.Unknown) {
                 manifest.PowerMeterPresent = true;
                 foreach (var laser in manifest.Lasers) {
                     // A power meter is in line when a laser shares its output port.
@@ -3416,7 +3416,7 @@ namespace Ralsanex.Otdr.Instrument {
 
                 // Without a power meter the simulator reports Initializing on a background thread.
                 // Otherwise the default configuration is set at once.
-                if (this.parent.eepromCalibration.PowerMeterCh1DetectorType == DetectorType.None) {
+                if (this.parent.eepromCalibration.PowerMeterCh1DetectorType == DetectorType.Unknown) {
                     initInProgress = true;
                     new Thread(SimulInitInProgress) { IsBackground = true }.Start();
                 } else {

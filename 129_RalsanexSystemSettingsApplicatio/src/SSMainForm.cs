@@ -46,7 +46,7 @@ namespace  Ralsanex.SystemSettingsApplication
             _workContext = workContext;
 
             // Now that we've registered a MainForm, let's register for power broadcast events.
-            powerNotif = new PowerNotification(PowerNotificationTypes.NotifyWindow, new PowerEvent(this.PowerEvent));
+            powerNotif = new PowerNotification(PowerNotificationTypes.All, new PowerEvent(this.PowerEvent));
             // Runs off the UI thread so the constructor does not wait on the query. A new Thread
             // defaults to foreground, so the process stays alive until the query returns.
             Thread th = new Thread( AutomaticLogonPresenter.QueryLocalActiveDirectory );

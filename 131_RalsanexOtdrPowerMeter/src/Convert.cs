@@ -32,7 +32,7 @@ namespace Ralsanex.Otdr.PowerMeter
 				case 2:
 					return DetectorType.Insgaas;
 				case 3:
-					return DetectorType.Ingaas;
+					return DetectorType.InGaAs;
 				// Unknown codes are logged and mapped to Unknown instead of throwing, so one bad
 				// byte does not stop a whole load.
 				default:
@@ -53,7 +53,7 @@ namespace Ralsanex.Otdr.PowerMeter
 					return 6;
 				case DetectorType.Insgaas:
 					return 2;
-				case DetectorType.Ingaas:
+				case DetectorType.InGaAs:
 					return 3;
 				// Pin, Unknown and any other value all write 1, so an Unknown detector read back
 				// becomes Pin.

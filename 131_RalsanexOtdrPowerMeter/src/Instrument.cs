@@ -328,7 +328,7 @@ namespace Ralsanex.Otdr.PowerMeter
         {
             get 
             { 
-                return PowerNotificationTypes.PowerSuspend | PowerNotificationTypes.PowerResume; 
+                return PowerNotificationTypes.Power | PowerNotificationTypes.Resume; 
             }
         }
 
@@ -343,7 +343,7 @@ namespace Ralsanex.Otdr.PowerMeter
         {
             if (controller != null)
             {
-                if (powerStatus == PowerBroadcastStatus.PowerSuspend)
+                if (powerStatus == PowerBroadcastStatus.Suspend)
                 {
                     controller.Suspend();
                 }
@@ -1168,7 +1168,7 @@ namespace Ralsanex.Otdr.PowerMeter
                     // are created only for wavelengths configured when FillReference ran.
                     data.ReferencePower = this.broadbandReferences[data.Wavelength];
 
-                    data.MeasurementMode = PMMeasurementMode.Loss;
+                    data.MeasurementMode = PMMeasurementMode.InsertionLoss;
 
                     data.MeasurementUnit = Unit.dB;                    
                 }
@@ -1204,7 +1204,7 @@ namespace Ralsanex.Otdr.PowerMeter
 
                     data.ReferencePower = this.ponReferences[data.Wavelength];
 
-                    data.MeasurementMode = PMMeasurementMode.Loss;
+                    data.MeasurementMode = PMMeasurementMode.InsertionLoss;
 
                     data.MeasurementUnit = Unit.dB;                    
                 }
@@ -1712,7 +1712,7 @@ namespace Ralsanex.Otdr.PowerMeter
                     // Set a single broadband measurement data.
                     PMMeasureData measureData = new PMMeasureData();
                     measureData.MeasurementUnit = Unit.W;
-                    measureData.MeasurementMode = PMMeasurementMode.Power;
+                    measureData.MeasurementMode = PMMeasurementMode.AbsolutePower;
                     measureData.CorrectionFactor = DefaultCorrectionFactor;
 
                     this.broadbandMeasurement.Measures.Add(measureData);
@@ -1747,7 +1747,7 @@ namespace Ralsanex.Otdr.PowerMeter
                         PMMeasureData measureData = new PMMeasureData();
                         measureData.Wavelength = pon.Wavelength;
                         measureData.MeasurementUnit = Unit.W;
-                        measureData.MeasurementMode = PMMeasurementMode.Power;
+                        measureData.MeasurementMode = PMMeasurementMode.AbsolutePower;
                         measureData.CorrectionFactor = DefaultCorrectionFactor;
 
                         pmMeasure.Measures.Add(measureData);
@@ -2270,7 +2270,7 @@ namespace Ralsanex.Otdr.PowerMeter
 
                         PMMeasureData pmMeasureData = new PMMeasureData();
 
-                        pmMeasureData.MeasurementMode = PMMeasurementMode.Power;
+                        pmMeasureData.MeasurementMode = PMMeasurementMode.AbsolutePower;
                         
                         pmMeasureData.Wavelength = this.parent.currentConfig.BroadbandWavelength;
                         pmMeasureData.CorrectionFactor = DefaultCorrectionFactor;
@@ -2336,7 +2336,7 @@ namespace Ralsanex.Otdr.PowerMeter
                             PMMeasureData pmMeasureData = new PMMeasureData();                            
                             pmMeasureData.Wavelength = pon.Wavelength;
 
-                            pmMeasureData.MeasurementMode = PMMeasurementMode.Power;
+                            pmMeasureData.MeasurementMode = PMMeasurementMode.AbsolutePower;
                             pmMeasureData.CorrectionFactor = DefaultCorrectionFactor;
 
                             pmMeasureData.Power = new PMMeasureValue();

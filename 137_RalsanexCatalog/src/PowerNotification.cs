@@ -71,7 +71,7 @@ namespace Ralsanex.Catalog
             // Only battery, status and suspend notifications are requested; each incoming status
             // is routed through PowerEventTarget.
             this.powerNotification = new PowerNotificationKernos((PowerNotificationTypes.Battery |
-                PowerNotificationTypes.Status | PowerNotificationTypes.Suspend), PowerEventTarget);
+                PowerNotificationTypes.Status | PowerNotificationTypes.Power), PowerEventTarget);
         }
 
         /// <summary>

@@ -36,10 +36,10 @@ namespace Ralsanex.Catalog.Olm
                 if (!redoStep && olmMeasurementTest != null)
                 {
                     // The completed event is flagged when there is no current measurement, no
-                    // measure, or a NotCompleted status.
+                    // measure, or a NotDone status.
                     OnCompleted(new AcqCompletedEventArgs(olmMeasurementTest.CurrentOlmDataMeasurement == null
                                 || olmMeasurementTest.CurrentOlmDataMeasurement.Measure == null
-                                || olmMeasurementTest.CurrentOlmDataMeasurement.CompletionStatus == CompletionStatus.NotCompleted));
+                                || olmMeasurementTest.CurrentOlmDataMeasurement.CompletionStatus == CompletionStatus.NotDone));
                     return false;
                 }
 

@@ -14,6 +14,6 @@ namespace Ralsanex.Catalog.Otdr
         /// </summary>
         public const double PM_MINIMUM_POWER_FAIL = 3.16227766016838e-8;
         public const double PM_MAXIMUM_POWER_FAIL = 0.03162277660168379;
-        public const DetectorType PM_DETECTOR_TYPE = DetectorType.Ingaas;
+        public const DetectorType PM_DETECTOR_TYPE = DetectorType.InGaAs;
     }
 }

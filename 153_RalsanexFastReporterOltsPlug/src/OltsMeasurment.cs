@@ -2104,7 +2104,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         /// </summary>
         private Kernos.MeasureState GetMeasureState(PMMeasureData measure)
         {
-            Kernos.MeasureState measurementState = Kernos.MeasureState.Undefined;
+            Kernos.MeasureState measurementState = Kernos.MeasureState.None;
             var pmMeasure = MeasurementReaderObject as PMMeasure;
             if (pmMeasure != null)
             {
@@ -2136,8 +2136,8 @@ namespace Ralsanex.FastReporter.OltsPlug
 
                 if (measure.MeasurementUnit == Unit.dB)
                 {
-                    measurementState = Kernos.MeasureState.Undefined;
-                    // If no loss limit applies, the state stays Undefined rather than defaulting
+                    measurementState = Kernos.MeasureState.None;
+                    // If no loss limit applies, the state stays None rather than defaulting
                     // to OK.
                     if (lpt != null || lft != null)
                     {
@@ -2161,7 +2161,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 }
                 else
                 {
-                    measurementState = Kernos.MeasureState.Undefined;
+                    measurementState = Kernos.MeasureState.None;
                     if (ppt != null && pft != null)
                     {
                         // Both power limits are strict. A reading exactly equal to either limit is

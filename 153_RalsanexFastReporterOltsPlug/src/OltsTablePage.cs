@@ -15,6 +15,7 @@ namespace Ralsanex.FastReporter.OltsPlug
     internal sealed class OltsTablePage : TabPage, ITabPage
     {
         private readonly DataGridView grdOltsResultTable;
+        private HashSet<string> helperColumns = new HashSet<string>();
 
         public OltsTablePage(List<IMeasurement> measurements)
         {
@@ -31,6 +32,15 @@ namespace Ralsanex.FastReporter.OltsPlug
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells,
             };
             Controls.Add(grdOltsResultTable);
+            // The grid makes its columns when the binding completes (under Mono only once the page has a binding
+            // context), so the helper columns are hidden then.
+            grdOltsResultTable.DataBindingComplete += (sender, e) =>
+            {
+                foreach (DataGridViewColumn column in grdOltsResultTable.Columns)
+                {
+                    column.Visible = !helperColumns.Contains(column.DataPropertyName);
+                }
+            };
             UpdateOltsTabPage(measurements);
         }
 
@@ -52,7 +62,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         public void UpdateOltsTabPage(List<IMeasurement> measurements)
         {
             var table = new DataTable(OltsConstants.OLTS_DATATABLE_NAME);
-            var helperColumns = new HashSet<string>();
+            helperColumns = new HashSet<string>();
             foreach (IMeasurement measurement in measurements ?? new List<IMeasurement>())
             {
                 if (measurement?.MeasurementResultData != null && measurement.MeasurementResultData.Count > 0)
@@ -60,8 +70,10 @@ namespace Ralsanex.FastReporter.OltsPlug
                     DataTable resultTable = measurement.MeasurementResultData[0];
                     foreach (DataColumn column in resultTable.Columns)
                     {
-                        // Columns built with no significant digit hold flags and verdict codes, not display text.
-                        if (column is ResultDataColumn resultColumn && resultColumn.SignificantDigit == 0)
+                        // Int columns built with no significant digit and no unit hold flags and verdict codes, not
+                        // display text.
+                        if (column is ResultDataColumn resultColumn && resultColumn.SignificantDigit == 0 &&
+                            column.DataType == typeof(int) && string.IsNullOrEmpty(resultColumn.Unit))
                         {
                             helperColumns.Add(column.ColumnName);
                         }
@@ -71,10 +83,6 @@ namespace Ralsanex.FastReporter.OltsPlug
             }
 
             grdOltsResultTable.DataSource = table;
-            foreach (DataGridViewColumn column in grdOltsResultTable.Columns)
-            {
-                column.Visible = !helperColumns.Contains(column.DataPropertyName);
-            }
             IsUpdateRequired = false;
         }
 

@@ -193,7 +193,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                         PMMeasureData pmm = pm.Measures[0];
                         // Only loss-mode readings with the unit code 140001 are kept; every other
                         // power meter reading is dropped.
-                        if(pmm.MeasurementMode == PMMeasurementMode.Loss && (int)pmm.MeasurementUnit == 140001)
+                        if(pmm.MeasurementMode == PMMeasurementMode.InsertionLoss && (int)pmm.MeasurementUnit == 140001)
                         {
                             OltsMeasurment lossMF = new OltsMeasurment(measure, this);
                             Measurements.Add(lossMF);

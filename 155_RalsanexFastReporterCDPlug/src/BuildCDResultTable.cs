@@ -76,8 +76,8 @@ namespace Ralsanex.FastReporter.CDPlug
 					// Deviation is taken from the already rounded picosecond values in this row,
 					// not from the raw delays. It is always non-negative because of Abs.
 					dataRow[Resource.CDResultDataColumnDeviationName] = System.Math.Round(System.Math.Abs((double)dataRow[Resource.CDResultDataColumnFittedName] - (double)dataRow[Resource.CDResultDataColumnGroupDelayName]), (int)((ResultDataColumn)cdResultData.Columns[Resource.CDResultDataColumnDeviationName]).SignificantDigit);
-					// Any state other than Used is shown as No.
-					if (rgdData.State == RgdState.Used)
+					// Any state other than Good is shown as No.
+					if (rgdData.State == RgdState.Good)
 					{
 						dataRow[Resource.CDResultDataColumnIsUsedName] = Resource.Yes;
 					}

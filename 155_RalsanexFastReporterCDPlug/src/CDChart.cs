@@ -249,7 +249,7 @@ namespace Ralsanex.FastReporter.CDPlug
                 // result is in ns to match the fitted RGD series.
                 var rgdDataGroupDelay = (rgdData.RelativeGroupDelay.Value - referenceGroupDelay).ToUnit(Unit.s, Unit.ns);
 
-                AddMarkCollection(rgdDataYes, rgdDataNo, rgdDataWavelengthInNanometers, rgdDataGroupDelay, rgdData.State == RgdState.HasMeasurement);
+                AddMarkCollection(rgdDataYes, rgdDataNo, rgdDataWavelengthInNanometers, rgdDataGroupDelay, rgdData.State == RgdState.Good);
             }
 
             return (rgdDataYes, rgdDataNo);

@@ -944,14 +944,14 @@ namespace Ralsanex.FastReporter.CDPlug
             // unlisted fit leaves the option with no value.
             switch (cdEquationFit)
             {
-                case CDEquationFit.ThreeTermSellmeier:
+                case CDEquationFit.Sellmeier3Term:
                     rgdDataFit.Value = rgdDataFitList[0];
                     break;
-                case CDEquationFit.FiveTermSellmeier:
+                case CDEquationFit.Sellmeier5Term:
                     rgdDataFit.Value = rgdDataFitList[1];
                     break;
 
-                case CDEquationFit.LogarithmicDfLambda:
+                case CDEquationFit.Logarithmic:
                     rgdDataFit.Value = rgdDataFitList[2];
                     break;
 
@@ -1766,7 +1766,7 @@ namespace Ralsanex.FastReporter.CDPlug
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(
-                    cdMeasure, CDEquationFit.ThreeTermSellmeier);
+                    cdMeasure, CDEquationFit.Sellmeier3Term);
             }
             else
             {
@@ -1877,11 +1877,11 @@ namespace Ralsanex.FastReporter.CDPlug
         {
             // The type is set first and restored to the previous fit if there are too few points,
             // so a refused change leaves the fit as it was.
-            cdMeasure.Fit.Type = CDEquationFit.ThreeTermSellmeier;
+            cdMeasure.Fit.Type = CDEquationFit.Sellmeier3Term;
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(
-                    cdMeasure, CDEquationFit.ThreeTermSellmeier);
+                    cdMeasure, CDEquationFit.Sellmeier3Term);
             }
             else
             {
@@ -1940,11 +1940,11 @@ namespace Ralsanex.FastReporter.CDPlug
         private void SetRgdDataFitForThreeTermSellmeier(CDMeasure cdMeasure,
             CDEquationFit fitType)
         {
-            cdMeasure.Fit.Type = CDEquationFit.ThreeTermSellmeier;
+            cdMeasure.Fit.Type = CDEquationFit.Sellmeier3Term;
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(
-                    cdMeasure, CDEquationFit.ThreeTermSellmeier);
+                    cdMeasure, CDEquationFit.Sellmeier3Term);
             }
             else
             {
@@ -2004,7 +2004,7 @@ namespace Ralsanex.FastReporter.CDPlug
         private void SetRgdDataFitForLogarithmic(CDMeasure cdMeasure,
             CDEquationFit fitType)
         {
-            cdMeasure.Fit.Type = CDEquationFit.LogarithmicDfLambda;
+            cdMeasure.Fit.Type = CDEquationFit.Logarithmic;
 
             // This follows the same rule as the linear fit: under three points the change is
             // refused, and single-ended measurements skip the refit call.
@@ -2024,7 +2024,7 @@ namespace Ralsanex.FastReporter.CDPlug
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(cdMeasure,
-                    CDEquationFit.LogarithmicDfLambda);
+                    CDEquationFit.Logarithmic);
             }
             else
             {
@@ -2036,12 +2036,12 @@ namespace Ralsanex.FastReporter.CDPlug
         private void SetRgdDataFitForFiveTermSellmeier(CDMeasure cdMeasure,
             CDEquationFit fitType)
         {
-            cdMeasure.Fit.Type = CDEquationFit.FiveTermSellmeier;
+            cdMeasure.Fit.Type = CDEquationFit.Sellmeier5Term;
 
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(
-                cdMeasure, CDEquationFit.FiveTermSellmeier);
+                cdMeasure, CDEquationFit.Sellmeier5Term);
             }
             else
             {
@@ -2411,7 +2411,7 @@ namespace Ralsanex.FastReporter.CDPlug
                 {
                     // The low bound is the first retained point found inside the analysis range.
                     // Later points never overwrite it, because NaN is only seen once.
-                    if (rgdData.State == RgdState.Retained && Double.IsNaN(lowWavelength))
+                    if (rgdData.State == RgdState.Good && Double.IsNaN(lowWavelength))
                     {
                         lowWavelength = rgdData.Wavelength;
                     }
@@ -2419,7 +2419,7 @@ namespace Ralsanex.FastReporter.CDPlug
                     // The high bound is overwritten by every retained point in range, so it ends
                     // up as the last retained point in iteration order. Points in any other state
                     // never move either bound.
-                    if (rgdData.State == RgdState.Retained)
+                    if (rgdData.State == RgdState.Good)
                     {
                         highWavelength = rgdData.Wavelength;
                     }

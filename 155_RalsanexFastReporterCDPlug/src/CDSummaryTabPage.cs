@@ -456,9 +456,9 @@ namespace Ralsanex.FastReporter.CDPlug
         {
             return cdMeasure.Fit.Type switch
             {
-                CDEquationFit.ThreeTermSellmeier => Properties.Resource.ThreeTermSellmeier,
-                CDEquationFit.FiveTermSellmeier => Properties.Resource.FiveTermSellmeier,
-                CDEquationFit.dfLambdaLog => Properties.Resource.dfLambdaLog,
+                CDEquationFit.Sellmeier3Term => Properties.Resource.ThreeTermSellmeier,
+                CDEquationFit.Sellmeier5Term => Properties.Resource.FiveTermSellmeier,
+                CDEquationFit.Logarithmic => Properties.Resource.dfLambdaLog,
                 CDEquationFit.Cubic => Properties.Resource.Cubic,
                 CDEquationFit.Quadratic => Properties.Resource.Quadratic,
                 CDEquationFit.Linear => Properties.Resource.Linear,

@@ -807,7 +807,10 @@ namespace Ralsanex.FastReporter.ElvoNix
                 }
             }
             float textSize = 0.0F;
-            using (Graphics gr = this.CreateGraphics())
+            // Measured on a bitmap, not on the browser: its constructor checks the filter's items, and a window made for
+            // the still parentless browser is not moved into the form that holds it later (Mono), so it would stay blank.
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics gr = Graphics.FromImage(bitmap))
             {
                 textSize = gr.MeasureString(cmbGetMeasurementFilter.Text, cmbGetMeasurementFilter.Font).Width;
             }

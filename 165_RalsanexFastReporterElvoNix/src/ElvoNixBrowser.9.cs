@@ -32,7 +32,11 @@ namespace Ralsanex.FastReporter.ElvoNix
             }
             else
             {
-                int.TryParse(cmbDispayRows.SelectedItem.ToString(), out int rowsPerPage);
+                // The page size list is filled only by a load or a filter that finds rows; until then the list was
+                // fetched with 100 rows a page (GetElvoNixMeasureList), so a refresh that finds the first rows pages by it.
+                int rowsPerPage = 100;
+                if (cmbDispayRows.SelectedItem != null)
+                    int.TryParse(cmbDispayRows.SelectedItem.ToString(), out rowsPerPage);
                 // The current page is the page holding the last shown row. For example, ecEndRowNo
                 // 50 with 20 rows per page gives 2.5, which rounds up to page 3.
                 double pages = (double)ecEndRowNo / (double)rowsPerPage;

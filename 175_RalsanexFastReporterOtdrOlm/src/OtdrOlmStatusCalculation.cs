@@ -64,7 +64,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 			// Any completion status not listed here gives an empty string, not an unknown text.
 			switch (completionStatus)
 			{
-				case CompletionStatus.StoppedByUser:
+				case CompletionStatus.Aborted:
 					acquisitionStatus = Ralsanex.FastReporter.Common.Properties.Resources.StoppedByUser;
 					break;
 				case CompletionStatus.Completed:
@@ -73,10 +73,10 @@ namespace Ralsanex.FastReporter.OtdrOlm
 				case CompletionStatus.HardwareError:
 					acquisitionStatus = Ralsanex.FastReporter.Common.Properties.Resources.HardwareError;
 					break;
-				case CompletionStatus.LiveFiberNotDetected:
+				case CompletionStatus.LiveFiber:
 					acquisitionStatus = Ralsanex.FastReporter.Common.Properties.Resources.LiveFiberNotDetected;
 					break;
-				case CompletionStatus.NotCompleted:
+				case CompletionStatus.NotDone:
 					acquisitionStatus = Ralsanex.FastReporter.Common.Properties.Resources.NotCompleted;
 					break;
 			}

@@ -240,19 +240,19 @@ namespace Ralsanex.Kernos.Optical.FileConverter
 
                                 switch (acqMeasure.Fit.Type)
                                 {
-                                    case CDEquationFit.Polynomial2:
+                                    case CDEquationFit.Quadratic:
                                         acqSettings.DataFit = EDataFit.DataFitPolynomial2;
                                         break;
-                                    case CDEquationFit.Polynomial3:
+                                    case CDEquationFit.Cubic:
                                         acqSettings.DataFit = EDataFit.DataFitPolynomial3;
                                         break;
                                     case CDEquationFit.Polynomial4:
                                         acqSettings.DataFit = EDataFit.DataFitPolynomial4;
                                         break;
-                                    case CDEquationFit.Sellmeier:
+                                    case CDEquationFit.Sellmeier3Term:
                                         acqSettings.DataFit = EDataFit.DataFitSellmeier;
                                         break;
-                                    case CDEquationFit.Extended:
+                                    case CDEquationFit.Sellmeier5Term:
                                         acqSettings.DataFit = EDataFit.DataFitExtended;
                                         break;
                                     case CDEquationFit.None:
@@ -436,7 +436,7 @@ namespace Ralsanex.Kernos.Optical.FileConverter
             acq.RGDCoefficientsGet(out fitIdxs, out fitCoeffs, out correctionCoeffs);
 
             //!\\ reverse order of coeffs due to fitIds := { T0, T1, T2, T3} vs List:={ T3, T2, T1, T0}
-            if (newAcq.Fit.Type == CDEquationFit.Polynomial3 && fitCoeffs.Length == 5)
+            if (newAcq.Fit.Type == CDEquationFit.Cubic && fitCoeffs.Length == 5)
             {
                 // Five-coefficient cubic: result is [c4, c2, c0, c1, c3], e.g. input {a,b,c,d,e}
                 // becomes {e,c,a,b,d}.
@@ -454,7 +454,7 @@ namespace Ralsanex.Kernos.Optical.FileConverter
             }
 
             // Three-coefficient quadratic: result is [c2, c0, c1], e.g. {a,b,c} becomes {c,a,b}.
-            if (newAcq.Fit.Type == CDEquationFit.Polynomial2 && fitCoeffs.Length == 3)
+            if (newAcq.Fit.Type == CDEquationFit.Quadratic && fitCoeffs.Length == 3)
             {
                 double first = fitCoeffs[0];
                 double second = fitCoeffs[1];
@@ -529,19 +529,19 @@ namespace Ralsanex.Kernos.Optical.FileConverter
             switch (acqSettings.DataFit)
             {
                 case EDataFit.DataFitPolynomial2:
-                    newAcq.Fit.Type = CDEquationFit.Polynomial2;
+                    newAcq.Fit.Type = CDEquationFit.Quadratic;
                     break;
                 case EDataFit.DataFitPolynomial3:
-                    newAcq.Fit.Type = CDEquationFit.Polynomial3;
+                    newAcq.Fit.Type = CDEquationFit.Cubic;
                     break;
                 case EDataFit.DataFitPolynomial4:
                     newAcq.Fit.Type = CDEquationFit.Polynomial4;
                     break;
                 case EDataFit.DataFitSellmeier:
-                    newAcq.Fit.Type = CDEquationFit.Sellmeier;
+                    newAcq.Fit.Type = CDEquationFit.Sellmeier3Term;
                     break;
                 case EDataFit.DataFitExtended:
-                    newAcq.Fit.Type = CDEquationFit.Extended;
+                    newAcq.Fit.Type = CDEquationFit.Sellmeier5Term;
                     break;
                 case EDataFit.DataFitUnknown:
                     newAcq.Fit.Type = CDEquationFit.None;

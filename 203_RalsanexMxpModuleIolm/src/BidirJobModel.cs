@@ -50,14 +50,14 @@ namespace Ralsanex.Mxp.Module.Iolm
         public List<BidirJobTestPoint> TestPoints { get; set; }
 
         /// <summary>
-        /// Only Completed maps to Pass and only Failed maps to Fail. Every other measure state,
+        /// Only Done maps to Pass and only Failed maps to Fail. Every other measure state,
         /// including ones added to the enum later, falls to Unknown.
         /// </summary>
         public PassFailStatus ParseStatusFromMeasureState(MeasureState status)
         {
             switch (status)
             {
-                case MeasureState.Completed:
+                case MeasureState.Done:
                     return PassFailStatus.Pass;
 
                 case MeasureState.Failed:

@@ -71,9 +71,8 @@ namespace Ralsanex.Olm
         /// </summary>
         [EnumMember]
         Detect,
-        // Names the OLM analysis (208) reads and sets: detected, new, changed or removed markers; the states it alone uses have codes of their own.
-        Absent = Removed, Changed = New, Detected = Detect, Echo = 100, HardwareMatched = 101, Inserted = New,
-        Marker = 102, MultipleDetected = 103, None = Unknown, NotValidated = 104, Ok = Active, StillOnLine = Active,
+        // The states the OLM analysis (208) alone uses.
+        Echo = 100, HardwareMatched = 101, Marker = 102, MultipleDetected = 103, NotValidated = 104,
         // An HRD kept with the route (persistent) or only for an ad hoc measurement (volatile), as the CalvaVel app (206) reads them.
         Persistent = 105, Volatile = 106,
     }

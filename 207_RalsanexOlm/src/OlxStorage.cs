@@ -556,9 +556,7 @@ namespace Ralsanex.Olm
 			AllInOne = 0x08,
 
 			Minimum = ReportingTraces,
-			Full = AnalyseData | DebugData | ReportingTraces,
-			// All the data, as the OFM model (171) loads a file.
-			All = Full
+			Full = AnalyseData | DebugData | ReportingTraces
 		}
 
 		#endregion

@@ -43,11 +43,6 @@ namespace Ralsanex.Olm
 			BIDIR = 0,
 
 			/// <summary>
-			/// The direction the link view data (169) validates with when it names none: bidirectional.
-			/// </summary>
-			Default = BIDIR,
-
-			/// <summary>
 			/// AB direction.
 			/// </summary>
 			AB = 1,

@@ -868,11 +868,11 @@ namespace Ralsanex.Olm.SignalProcessing
         private void UpdateLinkElementType(LinkElement abLinkElement, LinkElement baLinkElement, LinkElement bidirLinkElement)
         {
             List<LinkElementType> linkElementtypes = new List<LinkElementType>(new LinkElementType[]{
-                LinkElementType.Undefined, 
-                LinkElementType.CleavedCouple, 
+                LinkElementType.Unknown, 
+                LinkElementType.Splice, 
                 LinkElementType.Splice, 
                 LinkElementType.Macrobend, 
-                LinkElementType.Undetermined});
+                LinkElementType.Unknown});
 
             // A higher index in the list wins. On equal types, BA wins only when it has a custom
             // name and AB does not. Types outside the list get -1.
@@ -1433,13 +1433,13 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             LinkElementType pOnType = IsPONMeasurement(abOlmMeasurement);
-            if (pOnType != LinkElementType.Undefined)
+            if (pOnType != LinkElementType.Unknown)
             {
                 throw new BidirectionalAnalysisException(pOnType);
             }
 
             pOnType = IsPONMeasurement(baOlmMeasurement);
-            if (pOnType != LinkElementType.Undefined)
+            if (pOnType != LinkElementType.Unknown)
             {
                 throw new BidirectionalAnalysisException(pOnType);
             }
@@ -1448,7 +1448,7 @@ namespace Ralsanex.Olm.SignalProcessing
         private static LinkElementType IsPONMeasurement(OlmMeasurement olmMeasurement)
         {
             LinkElementType retVal = ContainsSplitter(olmMeasurement.ExpectedLinkElements);
-            if (retVal != LinkElementType.Undefined) return retVal;
+            if (retVal != LinkElementType.Unknown) return retVal;
 
             retVal = ContainsSplitter(olmMeasurement.LinkElements);
             return retVal;
@@ -1458,13 +1458,13 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             foreach (BaseLinkElement linkElement in linkElements.GetLinkElementsEnumerator())
             {
-                if (OlmAnalysis.IsSplitterType(linkElement) || linkElement.Type == LinkElementType.SplitterIn || linkElement.Type == LinkElementType.SplitterOut)
+                if (OlmAnalysis.IsSplitterType(linkElement))
                 {
                     return linkElement.Type;
                 }
             }
 
-            return LinkElementType.Undefined;
+            return LinkElementType.Unknown;
         }
 
         private List<double> GetCommonWavelengths()

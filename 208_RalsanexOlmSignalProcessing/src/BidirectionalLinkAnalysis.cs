@@ -690,14 +690,14 @@ namespace Ralsanex.Olm.SignalProcessing
                 allowedLinkElement.Type = linkElement.Type;
                 allowedLinkElements.Add(allowedLinkElement);
 
-                if (allowedLinkElement.Type == LinkElementType.FUSION)
+                if (allowedLinkElement.Type == LinkElementType.Splice)
                 {
                     foreach (CustomElement customElement in this.measurement.CustomElements)
                     {
-                        if (customElement.Type == LinkElementType.FUSION)
+                        if (customElement.Type == LinkElementType.Splice)
                         {
                             allowedLinkElement = new LinkElement();
-                            allowedLinkElement.Type = LinkElementType.FUSION;
+                            allowedLinkElement.Type = LinkElementType.Splice;
                             allowedLinkElement.CustomElementName = customElement.Name;
                             allowedLinkElements.Add(allowedLinkElement);
                         }
@@ -724,15 +724,15 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (allowType2 && double.IsNaN(totalReflectance))
                 {
                     LinkElement allowedLinkElement = new LinkElement();
-                    allowedLinkElement.Type = LinkElementType.DRY_CONNECTOR;
+                    allowedLinkElement.Type = LinkElementType.Connector;
                     allowedLinkElements.Add(allowedLinkElement);
 
                     foreach (CustomElement customElement in this.measurement.CustomElements)
                     {
-                        if (customElement.Type == LinkElementType.DRY_CONNECTOR)
+                        if (customElement.Type == LinkElementType.Connector)
                         {
                             allowedLinkElement = new LinkElement();
-                            allowedLinkElement.Type = LinkElementType.DRY_CONNECTOR;
+                            allowedLinkElement.Type = LinkElementType.Connector;
                             allowedLinkElement.CustomElementName = customElement.Name;
                             allowedLinkElements.Add(allowedLinkElement);
                         }
@@ -740,15 +740,15 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
 
                 LinkElement newLinkElement = new LinkElement();
-                newLinkElement.Type = LinkElementType.FUSION;
+                newLinkElement.Type = LinkElementType.Splice;
                 allowedLinkElements.Add(newLinkElement);
 
                 foreach (CustomElement customElement in this.measurement.CustomElements)
                 {
-                    if (customElement.Type == LinkElementType.FUSION)
+                    if (customElement.Type == LinkElementType.Splice)
                     {
                         LinkElement lw = new LinkElement();
-                        lw.Type = LinkElementType.FUSION;
+                        lw.Type = LinkElementType.Splice;
                         lw.CustomElementName = customElement.Name;
                         allowedLinkElements.Add(lw);
                     }
@@ -779,7 +779,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // it sorts on the right side even though the position is nearly the same.
                     // ChangeLinkElement compares these positions to tell before from after.
                     newSubLinkElement.Position -= 1e-6;
-                    newSubLinkElement.Type = LinkElementType.FUSION;
+                    newSubLinkElement.Type = LinkElementType.Splice;
                     newSubLinkElement.CustomElementName = string.Empty;
                     newSubLinkElement.SplitterRatio = 0;
                     newSubLinkElement.Status |= LinkElementStatus.Modified;
@@ -812,7 +812,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                     foreach (CustomElement customElement in this.measurement.CustomElements)
                     {
-                        if (customElement.Type == LinkElementType.FUSION)
+                        if (customElement.Type == LinkElementType.Splice)
                         {
                             // Each custom variant is cloned from the previous one, not from the
                             // base, so only the changed sub element name differs between them.
@@ -823,12 +823,12 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
 
                     link = newLinkElement.Clone() as LinkElement;
-                    link.SubLinkElements[0].Type = LinkElementType.DRY_CONNECTOR;
+                    link.SubLinkElements[0].Type = LinkElementType.Connector;
                     allowedLinkElements.Add(link);
 
                     foreach (CustomElement customElement in this.measurement.CustomElements)
                     {
-                        if (customElement.Type == LinkElementType.DRY_CONNECTOR)
+                        if (customElement.Type == LinkElementType.Connector)
                         {
                             link = link.Clone() as LinkElement;
                             link.SubLinkElements[0].CustomElementName = customElement.Name;
@@ -862,7 +862,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     newLinkElement.SubLinkElements.Add(newSubLinkElement);
                     newSubLinkElement = new SubLinkElement((BaseLinkElement)linkElement.CloneWithoutMeasure());
                     newSubLinkElement.Position += 1e-6;
-                    newSubLinkElement.Type = LinkElementType.FUSION;
+                    newSubLinkElement.Type = LinkElementType.Splice;
                     newSubLinkElement.CustomElementName = string.Empty;
                     newSubLinkElement.SplitterRatio = 0;
                     newSubLinkElement.Status |= LinkElementStatus.Modified;
@@ -896,7 +896,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                     foreach (CustomElement customElement in this.measurement.CustomElements)
                     {
-                        if (customElement.Type == LinkElementType.FUSION)
+                        if (customElement.Type == LinkElementType.Splice)
                         {
                             link = link.Clone() as LinkElement;
                             link.SubLinkElements[1].CustomElementName = customElement.Name;
@@ -905,12 +905,12 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
 
                     link = newLinkElement.Clone() as LinkElement;
-                    link.SubLinkElements[1].Type = LinkElementType.DRY_CONNECTOR;
+                    link.SubLinkElements[1].Type = LinkElementType.Connector;
                     allowedLinkElements.Add(link);
 
                     foreach (CustomElement customElement in this.measurement.CustomElements)
                     {
-                        if (customElement.Type == LinkElementType.DRY_CONNECTOR)
+                        if (customElement.Type == LinkElementType.Connector)
                         {
                             link = link.Clone() as LinkElement;
                             link.SubLinkElements[1].CustomElementName = customElement.Name;
@@ -1205,7 +1205,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             break;
                         }
 
-                        if (startLoss && linkElement.Type == LinkElementType.DRY_CONNECTOR)
+                        if (startLoss && linkElement.Type == LinkElementType.Connector)
                         {
                             // The count is incremented even when no event exists at this
                             // wavelength, so such an element still adds to the divisor with zero

@@ -20,7 +20,7 @@ namespace Ralsanex.Olm.SignalProcessing
         internal static void UpdateGroupType(LinkElement linkElement)
         {
             
-            List<LinkElementType> types = new List<LinkElementType>() { LinkElementType.ConnectedPair,
+            List<LinkElementType> types = new List<LinkElementType>() { LinkElementType.Connector,
                                                                         LinkElementType.Connector,
                                                                         LinkElementType.Fiber,
                                                                         LinkElementType.Splitter,
@@ -41,7 +41,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // we need to add Unknown as a sub-type.
             if (foundEnd == false)
             {
-                // Unknown goes just before UnbalancedSplitter, so it outranks ConnectedPair,
+                // Unknown goes just before UnbalancedSplitter, so it outranks
                 // Connector, Fiber and Splitter but never an unbalanced splitter. With an end
                 // event present, Unknown is left out of the list and never ranks.
                 types.Insert(types.Count - 1, LinkElementType.Unknown);

@@ -155,7 +155,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 isHidingEndAllowed = false;
             }
 
-            // Termination, Port and OutOfRange types only get their own type and matching custom
+            // Termination, Connector and OutOfRange types only get their own type and matching custom
             // elements. They are also excluded from both hiding candidates.
             if (linkElement.Type == LinkElementType.Termination)
             {
@@ -164,7 +164,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 isHidingEndAllowed = false;
             }
 
-            if (linkElement.Type == LinkElementType.Port)
+            if (linkElement.Type == LinkElementType.Connector)
             {
                 isClosestToLaunch = true;
                 isClosestToReceive = false;
@@ -332,7 +332,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                 }
 
-                // Undefined and generic significant candidates are always offered for elements
+                // Unknown and generic significant candidates are always offered for elements
                 // that are not closest to launch.
                 LinkElement linkElementUndefined = new LinkElement();
                 linkElementUndefined.Type = LinkElementType.UndefinedCandidate;
@@ -1011,7 +1011,7 @@ namespace Ralsanex.Olm.SignalProcessing
         internal static void ChangeParentType(LinkElement parentElement)
         {
             // reset all parent link element attributes and recalculates it to be consistent with the child elements
-            parentElement.Type = LinkElementType.Undefined;
+            parentElement.Type = LinkElementType.Unknown;
             parentElement.SplitterRatio = 0;
             parentElement.TwoByNSplitter = false;
             parentElement.Ratio = 0;
@@ -1037,22 +1037,22 @@ namespace Ralsanex.Olm.SignalProcessing
 
                         break;
 
-                    case LinkElementType.Fusion:
+                    case LinkElementType.Splice:
 
-                        // Fusion does not override Port or either splitter type. It does override
+                        // A splice does not override a connector or either splitter type. It does override
                         // an undefined candidate or faulty pigtail set earlier.
-                        if (parentElement.Type != LinkElementType.Port && parentElement.Type != LinkElementType.Splitter && parentElement.Type != LinkElementType.UnbalancedSplitter)
+                        if (parentElement.Type != LinkElementType.Connector && parentElement.Type != LinkElementType.Splitter && parentElement.Type != LinkElementType.UnbalancedSplitter)
                         {
-                            parentElement.Type = LinkElementType.Fusion;
+                            parentElement.Type = LinkElementType.Splice;
                         }
 
                         break;
 
-                    case LinkElementType.Port:
+                    case LinkElementType.Connector:
 
                         if (parentElement.Type != LinkElementType.Splitter && parentElement.Type != LinkElementType.UnbalancedSplitter)
                         {
-                            parentElement.Type = LinkElementType.Port;
+                            parentElement.Type = LinkElementType.Connector;
                         }
 
                         break;
@@ -1082,7 +1082,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                     case LinkElementType.FaultyPigtail:
 
-                        if (parentElement.Type == LinkElementType.Undefined || parentElement.Type == LinkElementType.GenericSignificant)
+                        if (parentElement.Type == LinkElementType.Unknown || parentElement.Type == LinkElementType.GenericSignificant)
                         {
                             parentElement.Type = LinkElementType.FaultyPigtail;
                         }
@@ -1091,7 +1091,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                     case LinkElementType.GenericSignificant:
 
-                        if (parentElement.Type == LinkElementType.Undefined)
+                        if (parentElement.Type == LinkElementType.Unknown)
                         {
                             parentElement.Type = LinkElementType.GenericSignificant;
                         }
@@ -1108,7 +1108,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // A parent whose children set no type (none, or only types not listed above) defaults
             // to FaultyPigtail.
-            if (parentElement.Type == LinkElementType.Undefined)
+            if (parentElement.Type == LinkElementType.Unknown)
             {
                 parentElement.Type = LinkElementType.FaultyPigtail;
             }
@@ -1310,8 +1310,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 throw new ArgumentNullException("linkElement");
             }
 
-            // not allowed if linkElement is a Termination or a Port
-            if (linkElement.Type == LinkElementType.Termination || linkElement.Type == LinkElementType.Port)
+            // not allowed if linkElement is a Termination or a Connector
+            if (linkElement.Type == LinkElementType.Termination || linkElement.Type == LinkElementType.Connector)
             {
                 return false;
             }
@@ -2011,16 +2011,16 @@ namespace Ralsanex.Olm.SignalProcessing
                 return false;
             }
 
-            // With optical switches present, elements up to the first ungrouped Port are refused
-            // as link start. The scan stops at that Port, so the Port itself is allowed.
+            // With optical switches present, elements up to the first ungrouped Connector are refused
+            // as link start. The scan stops at that Connector, so the Connector itself is allowed.
             if (this.measurement.OpticalSwitches != null && this.measurement.OpticalSwitches.Count > 0)
             {
                 LinkElementCollection searchElements = this.measurement.LinkElements;
-                LinkElementPair linkEnd = LinkElementCollectionTools.GetElementByType(searchElements, LinkElementType.Port);
+                LinkElementPair linkEnd = LinkElementCollectionTools.GetElementByType(searchElements, LinkElementType.Connector);
 
                 foreach (BaseLinkElement element in searchElements.GetLinkElementsEnumerator())
                 {
-                    if (element.Type == LinkElementType.Port && !BaseLinkElement.IsGroup(element))
+                    if (element.Type == LinkElementType.Connector && !BaseLinkElement.IsGroup(element))
                     {
                         break;
                     }
@@ -2653,7 +2653,7 @@ namespace Ralsanex.Olm.SignalProcessing
             if (OlmAnalysis.IsSplitterType(linkElement) ||
                 linkElement.Type == LinkElementType.OutOfRange ||
                 linkElement.Type == LinkElementType.Termination ||
-                linkElement.Type == LinkElementType.Port)
+                linkElement.Type == LinkElementType.Connector)
             {
                 return false;
             }

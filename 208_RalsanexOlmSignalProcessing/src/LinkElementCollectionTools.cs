@@ -1921,10 +1921,10 @@ namespace Ralsanex.Olm.SignalProcessing
 
       if (possibleElements.Count > 0)
       {
-        // Cloned so that setting Absent never changes the expected element's Hrd.
+        // Cloned so that setting Removed never changes the expected element's Hrd.
         hrdRef = (Hrd)possibleElements[0].Hrd.Clone();
 
-        hrdRef.Status = HrdStatus.Absent;
+        hrdRef.Status = HrdStatus.Removed;
       }
       else if (selectDefaultIfNotFound)
       {
@@ -1934,7 +1934,7 @@ namespace Ralsanex.Olm.SignalProcessing
         hrdRef.MaxOffReflectance = -30;
         hrdRef.ReflectiveWavelength = 1650e-9;
 
-        hrdRef.Status = HrdStatus.Absent;
+        hrdRef.Status = HrdStatus.Removed;
       }
 
       return hrdRef;

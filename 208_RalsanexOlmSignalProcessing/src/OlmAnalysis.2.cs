@@ -493,7 +493,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
     internal static bool IsSplitterType(BaseLinkElement element)
     {
-      return element.Type == LinkElementType.Splitter || element.Type == LinkElementType.MultiTapSplitter;
+      return element.Type == LinkElementType.Splitter;
     }
 
     internal static void ComputeLinkLoss(OlmMeasurement olmMeasurement, LinkElementCollection linkElements, EndOfLinkCollection endOfLinks, bool excludeReceiveTooShort, bool allowCumulatedLossMeasurement)

@@ -86,9 +86,9 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
                 else
                 {
-                    // A group with no sub-elements is retyped by itself; a Joint at the fibre end
+                    // A group with no sub-elements is retyped by itself; a Splice at the fibre end
                     // becomes a Link.
-                    if (groupFound.Type == LinkElementType.Joint)
+                    if (groupFound.Type == LinkElementType.Splice)
                     {
                         groupFound.Type = LinkElementType.Link;
                     }
@@ -98,7 +98,7 @@ namespace Ralsanex.Olm.SignalProcessing
             if (subFound != null)
             {
                 SetStatus(subFound, LinkElementStatus.Fiber, EventStatus.MultiPulseLink);
-                if (subFound.Type == LinkElementType.Joint)
+                if (subFound.Type == LinkElementType.Splice)
                 {
                     subFound.Type = LinkElementType.Link;
                 }
@@ -566,7 +566,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     && (unmatchableLinkSection.Status & LinkElementStatus.Fiber) == LinkElementStatus.None
                     && unmatchableLinkSection != excludedElement
                     && !(unmatchableLinkSection.Position < minAllowedPosition)
-                    && unmatchableLinkSection.Type == LinkElementType.Joint)
+                    && unmatchableLinkSection.Type == LinkElementType.Splice)
                 {
                     // check if the event being bigger
                     // then replace A in another event that is in the position
@@ -637,13 +637,13 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 if (foundElement != null)
                 {
-                    if (foundElement.Type == LinkElementType.Joint)
+                    if (foundElement.Type == LinkElementType.Splice)
                     {
                         // Link Elements/New element already exists! - repair!
                         foreach (SubLinkElement subElement in elementPair.GroupElement.SubLinkElements)
                         {
                             // This looks for a Link-typed sibling within positionEpsilon of the
-                            // Joint that matched, so that a duplicate at the same place isn't
+                            // Splice that matched, so that a duplicate at the same place isn't
                             // tagged a second time.
                             if (Math.Abs(subElement.Position - foundElement.Position) < positionEpsilon && subElement.Type == LinkElementType.Link)
                             {

@@ -91,7 +91,7 @@ namespace Ralsanex.Olm.SignalProcessing
 				// These are changed, superimposed, commented, undefined connectors, or
 				// pass-through pigtails.
 				if ( userElement.Changed || ( ( userElement.Status & LinkElementStatus.ColocalizedELement ) == LinkElementStatus.ColocalizedELement ) || ( !string.IsNullOrEmpty( userElement.Comment ) )
-				     || ( userElement.Type == LinkElementType.UndefinedConnector ) || ( userElement.Type == LinkElementType.PassThruOtdrPigtail ) )
+				     || ( userElement.Type == LinkElementType.Connector ) || ( userElement.Type == LinkElementType.PassThruOtdrPigtail ) )
 				{
 					bool isArtificialCreation = CheckIfElementOrWholeGroupIsAddedByUser( userElement, userModifiedElements );
 
@@ -280,7 +280,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 						//ConnectorInsertion has to be after in order to handle correctly ManageExtraSplices
 						if ( ( userElement.Changed ) || ( !string.IsNullOrEmpty( userElement.Comment ) )
-						     || ( userElement.Type == LinkElementType.UndefinedConnector ) || ( userElement.Type == LinkElementType.PassThruOtdrPigtail ) )
+						     || ( userElement.Type == LinkElementType.Connector ) || ( userElement.Type == LinkElementType.PassThruOtdrPigtail ) )
 						{
 							if ( ( userElement.Status & LinkElementStatus.ColocalizedELement ) != LinkElementStatus.ColocalizedELement )
 							{
@@ -813,7 +813,7 @@ namespace Ralsanex.Olm.SignalProcessing
 				endOfLink.FindOverviewEndOfLink( singlePulseTraces ); //TraceAB
 
 				CurrentWavelength = waveLength;
-				bool lastAnalysis = ( ( olmMeasurement.CompletionStatus == CompletionStatus.TerminatedByUser ) || !CompareWavelength( waveLength, lastWavelength ) ) |
+				bool lastAnalysis = ( ( olmMeasurement.CompletionStatus == CompletionStatus.Aborted ) || !CompareWavelength( waveLength, lastWavelength ) ) |
 				                    forceFinalAnalysis;
 
 				Analyse( singlePulseTraces, lastAnalysis ); //TraceAB

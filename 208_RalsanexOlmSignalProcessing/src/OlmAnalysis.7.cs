@@ -94,7 +94,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             foreach( LinkElement element in olmMeasurement.ExpectedLinkElements)
             {
-                if (element.Type == LinkElementType.OpticalSplitter || element.Type == LinkElementType.CenterOfSplitter)
+                if (element.Type == LinkElementType.Splitter)
                 {
                     if (element.CustomElementName.StartsWith("Broadband TAP") || element.CustomElementName.StartsWith("BroadbandTAP"))
                     {
@@ -176,7 +176,7 @@ namespace Ralsanex.Olm.SignalProcessing
             else
             {
                 termEndPair.LinkElement.CustomElementName = termNotDetected.Name;
-                termEndPair.LinkElement.LinkReports.Add(new TerminalEquipmentLinkReport(TerminalEquipmentLinkReport.ConnectionStatus.Indeterminate));
+                termEndPair.LinkElement.LinkReports.Add(new TerminalEquipmentLinkReport(TerminalEquipmentLinkReport.ConnectionStatus.Unknown));
             }
         }
 
@@ -412,12 +412,12 @@ namespace Ralsanex.Olm.SignalProcessing
                     else
                     {
                         RBSSwitchLinkElement = measuredSwitchElement.SubLinkElements[0];
-                        measuredSwitchElement.Type = LinkElementType.MeasuredOpticalSwitch;
+                        measuredSwitchElement.Type = LinkElementType.Switch;
                     }
                 }
 
                 if (RBSSwitchLinkElement != null)
-                    RBSSwitchLinkElement.Type = LinkElementType.MeasuredOpticalSwitch;
+                    RBSSwitchLinkElement.Type = LinkElementType.Switch;
                 
             }
 
@@ -456,7 +456,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             phys.PhysicalEvent.ClearReflectance();
                         }
 
-                        RBSSwitchLinkElement.Type = LinkElementType.MeasuredOpticalSwitch;
+                        RBSSwitchLinkElement.Type = LinkElementType.Switch;
                         if (!double.IsNaN(switchPosition))
                             RBSSwitchLinkElement.Position = switchPosition;
 
@@ -465,7 +465,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     else
                     {
                         RBSSwitchLinkElement = otdrConnectionElement.GroupElement.SubLinkElements[1];
-                        RBSSwitchLinkElement.Type = LinkElementType.MeasuredOpticalSwitch;
+                        RBSSwitchLinkElement.Type = LinkElementType.Switch;
                         if (!double.IsNaN(switchPosition))
                         {
                             // The measured position is applied only if doing so does not move the
@@ -544,7 +544,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         }
                         else
                         {
-                            switchFound = subIndexed.Type == LinkElementType.MeasuredOpticalSwitch;
+                            switchFound = subIndexed.Type == LinkElementType.Switch;
                             subLinkElementIndex++;
                         }
                     }

@@ -1011,11 +1011,11 @@ namespace Ralsanex.Olm.SignalProcessing
         #region OTDR Event / Link Element conversions
 
         /// <summary>
-        /// Event types not listed here map to None.
+        /// Event types not listed here map to Unknown.
         /// </summary>
         internal static LinkElementType ConvertOtdrEventType(EventType eventType)
         {
-            LinkElementType linkElementType = LinkElementType.None;
+            LinkElementType linkElementType = LinkElementType.Unknown;
             switch (eventType)
             {
                 case EventType.Connector:
@@ -1027,7 +1027,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 case EventType.OpticalReturnLoss:
                 case EventType.EndOfAnalysis:
                     {
-                        linkElementType = LinkElementType.ORLSplitter;
+                        linkElementType = LinkElementType.Splitter;
                         break;
                     }
                 case EventType.EndOfFiber:
@@ -1053,7 +1053,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         outputType = EventType.Splice;
                         break;
                     }
-                case LinkElementType.ORLSplitter:
+                case LinkElementType.Splitter:
                     {
                         outputType = EventType.EndOfAnalysis;
                         break;

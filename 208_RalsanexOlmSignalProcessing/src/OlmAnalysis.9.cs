@@ -451,7 +451,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 case LinkElementType.Splitter:
                     sb.Append("SPTL");
                     break;
-                case LinkElementType.UnknownSplitter:
+                case LinkElementType.UnbalancedSplitter:
                     sb.Append("UNSPT");
                     break;
                 case LinkElementType.MechanicalSplice:
@@ -463,19 +463,19 @@ namespace Ralsanex.Olm.SignalProcessing
                 case LinkElementType.Switch:
                     sb.Append("SWCH");
                     break;
-                case LinkElementType.TestPattern:
+                case LinkElementType.Tam:
                     sb.Append("TAM");
                     break;
-                case LinkElementType.TestingEquipment:
+                case LinkElementType.TestEquipment:
                     sb.Append("TSTEQ");
                     break;
-                case LinkElementType.UnexplainElement:
+                case LinkElementType.Unexpected:
                     sb.Append("UNEXP");
                     break;
                 case LinkElementType.Coupler:
                     sb.Append("CPLR");
                     break;
-                case LinkElementType.ConnectorPort:
+                case LinkElementType.CouplerPort:
                     sb.Append("CPPRT");
                     break;
                 // Any type not listed here shows as UNKN.

@@ -716,7 +716,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // NaN.
             foreach (SubLinkElement subLinkElement in groupElement.SubLinkElements)
             {
-                if (subLinkElement.Type != LinkElementType.Splitter && subLinkElement.Type != LinkElementType.UnbalancedSplitterLeft)
+                if (subLinkElement.Type != LinkElementType.Splitter && subLinkElement.Type != LinkElementType.UnbalancedSplitter)
                 {
                     if ((subLinkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.ValidFiberSection)) == 0)
                     {
@@ -776,14 +776,14 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     foreach (SubLinkElement subLinkElement in elements[rank].SubLinkElements)
                     {
-                        if (subLinkElement.Type == LinkElementType.UnbalancedSplitterLeft)
+                        if (subLinkElement.Type == LinkElementType.UnbalancedSplitter)
                         {
                             element = subLinkElement;
                             this.UpdateValidInternalEventStatus(subLinkElement, elements[rank], tolerance, linkAnalysis);
                         }
                     }
                 }
-                else if (elements[rank].Type == LinkElementType.UnbalancedSplitterLeft)
+                else if (elements[rank].Type == LinkElementType.UnbalancedSplitter)
                 {
                     element = elements[rank];
                 }
@@ -819,7 +819,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     foreach (SubLinkElement subLinkElement in elements[rank].SubLinkElements)
                     {
-                        if (subLinkElement.Type == LinkElementType.UnbalancedSplitterLeft)
+                        if (subLinkElement.Type == LinkElementType.UnbalancedSplitter)
                         {
                             element = subLinkElement;
                             this.UpdateValidInternalEventStatus(subLinkElement, elements[rank], tolerance, linkAnalysis);
@@ -827,7 +827,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         }
                     }
                 }
-                else if (elements[rank].Type == LinkElementType.UnbalancedSplitterLeft)
+                else if (elements[rank].Type == LinkElementType.UnbalancedSplitter)
                 {
                     element = elements[rank];
                 }
@@ -987,7 +987,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
 
                 // Joints, connectors and start elements can never take a splitter's place.
-                if (candidate.Type == LinkElementType.FbtSplitterJoint || candidate.Type == LinkElementType.Connector || candidate.Type == LinkElementType.Start)
+                if (candidate.Type == LinkElementType.Splice || candidate.Type == LinkElementType.Connector || candidate.Type == LinkElementType.Start)
                 {
                     continue;
                 }
@@ -2034,7 +2034,7 @@ namespace Ralsanex.Olm.SignalProcessing
         }
 
         /// <summary>
-        /// Marks at most two events as FbtSplitterJoint: the first one past the start with loss
+        /// Marks at most two events as Splice: the first one past the start with loss
         /// over 1.2 dB, and a later one found before the first valid fiber section. If no later
         /// event qualifies, the link-end event is used, unless the first joint already sits in a
         /// group that holds the link end.
@@ -2116,7 +2116,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 {
                                     firstCouplerPair = new LinkElementPair(backupElement, fbtSplitterElement);
 
-                                    firstCouplerPair.LinkElement.Type = LinkElementType.FbtSplitterJoint;
+                                    firstCouplerPair.LinkElement.Type = LinkElementType.Splice;
                                 }
                             }
 
@@ -2144,7 +2144,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if (couplerPair.LinkElement != null)
             {
-                couplerPair.LinkElement.Type = LinkElementType.FbtSplitterJoint;
+                couplerPair.LinkElement.Type = LinkElementType.Splice;
             }
         }
 
@@ -2157,7 +2157,7 @@ namespace Ralsanex.Olm.SignalProcessing
             foreach (SubLinkElement splEvt in groupElement.SubLinkElements)
             {
                 if (splEvt.Type == LinkElementType.End ||
-                    splEvt.Type == LinkElementType.FbtConnector ||
+                    splEvt.Type == LinkElementType.Connector ||
                     splEvt.Type == LinkElementType.Virtual)
                 {
                     if (Math.Abs(splEvt.Position - subUnbSplit.Position) <= tolerance)
@@ -2200,13 +2200,13 @@ namespace Ralsanex.Olm.SignalProcessing
                 this.nominalLoss = ComputeNominalLoss(expectedElement);
                 this.detectionMinLoss = GetSplitterMinLoss(expectedElement, isLineMeasurement);
 
-                if (expectedElement.Type == LinkElementType.UnbalancedSplitterLeft && expectedElement.UnbalancedSplitterPassThru)
+                if (expectedElement.Type == LinkElementType.UnbalancedSplitter && expectedElement.UnbalancedSplitterPassThru)
                 {
                     this.minPossibleLoss = 0.0;
                     this.maxPossibleLoss = 20.0;
                     return;
                 }
-                else if (expectedElement.Type == LinkElementType.UnbalancedSplitterLeft)
+                else if (expectedElement.Type == LinkElementType.UnbalancedSplitter)
                 {
                     if (!double.IsNaN(expectedElement.TypicalLoss))
                     {
@@ -2324,7 +2324,7 @@ namespace Ralsanex.Olm.SignalProcessing
             private double GetSplitterMinLoss(BaseLinkElement element, bool isLineMeasurement)
             {
                 double minLoss = 0.0;
-                if (element.Type == LinkElementType.UnbalancedSplitterLeft && element.UnbalancedSplitterPassThru)
+                if (element.Type == LinkElementType.UnbalancedSplitter && element.UnbalancedSplitterPassThru)
                 {
                     if (!double.IsNaN(element.TypicalLoss))
                     {
@@ -2347,7 +2347,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         minLoss = splitterDetectionMinLoss[index];
                     }
 
-                    if (element.Type == LinkElementType.UnbalancedSplitterLeft)
+                    if (element.Type == LinkElementType.UnbalancedSplitter)
                     {
                         if (element.Component != null && !double.IsNaN(element.Component.SubLinkElements[0].TypicalLoss))
                         {
@@ -2385,7 +2385,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 double nominalLoss = double.NaN;
 
-                if (element.Type == LinkElementType.UnbalancedSplitterLeft && element.UnbalancedSplitterPassThru)
+                if (element.Type == LinkElementType.UnbalancedSplitter && element.UnbalancedSplitterPassThru)
                 {
                     if (!double.IsNaN(element.TypicalLoss))
                     {
@@ -2414,7 +2414,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         nominalLoss = splitterNominalLoss[index];
                     }
 
-                    if (element.Type == LinkElementType.UnbalancedSplitterLeft)
+                    if (element.Type == LinkElementType.UnbalancedSplitter)
                     {
                         if (element.Component != null && !double.IsNaN(element.Component.SubLinkElements[0].TypicalLoss))
                         {

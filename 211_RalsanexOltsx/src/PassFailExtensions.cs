@@ -117,7 +117,7 @@ namespace Ralsanex.Oltsx
                     return MeasureState.Fail;
 
                 default:
-                    return MeasureState.NotSet;
+                    return MeasureState.None;
             }
         }
 

@@ -992,7 +992,7 @@ namespace Ralsanex.Report.Module.Fip
             // This keeps the formatter's unit unless the threshold formatting reports a scaled
             // unit.
             Unit minThresUnit = this.pmFormatter.PowerUnit;
-            string minPowThreshold = this.GetMinPowerThreshold(pmMeasure.Thresholds, pmData.Wavelength, pmData.MeasurementMode == PMMeasurementMode.Absolute, ref minThresUnit);
+            string minPowThreshold = this.GetMinPowerThreshold(pmMeasure.Thresholds, pmData.Wavelength, pmData.MeasurementMode == PMMeasurementMode.AbsolutePower, ref minThresUnit);
             if (string.IsNullOrEmpty(minPowThreshold))
             {
                 minThres = Properties.Resources.DisabledCount;
@@ -1013,7 +1013,7 @@ namespace Ralsanex.Report.Module.Fip
 
             string maxThres;
             Unit maxThresUnit = this.pmFormatter.PowerUnit;
-            string maxPowThreshold = this.GetMaxPowerThreshold(pmMeasure.Thresholds, pmData.Wavelength, pmData.MeasurementMode == PMMeasurementMode.Absolute, ref maxThresUnit);
+            string maxPowThreshold = this.GetMaxPowerThreshold(pmMeasure.Thresholds, pmData.Wavelength, pmData.MeasurementMode == PMMeasurementMode.AbsolutePower, ref maxThresUnit);
             if (string.IsNullOrEmpty(maxPowThreshold))
             {
                 maxThres = Properties.Resources.DisabledCount;
@@ -1185,7 +1185,7 @@ namespace Ralsanex.Report.Module.Fip
 
         private string GetFormattedPower(PMMeasureData opm, DetectorType detectorType, out Unit scaledUnit)
         {
-            if (opm.MeasurementMode == PMMeasurementMode.Absolute)
+            if (opm.MeasurementMode == PMMeasurementMode.AbsolutePower)
             {
                 return this.pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.None, out scaledUnit);
             }
@@ -1201,7 +1201,7 @@ namespace Ralsanex.Report.Module.Fip
         {
             // Reference power applies only to relative mode. In absolute mode it is empty and is
             // then shown with the disabled text.
-            if (opm.MeasurementMode != PMMeasurementMode.Absolute && opm.ReferencePower != null)
+            if (opm.MeasurementMode != PMMeasurementMode.AbsolutePower && opm.ReferencePower != null)
             {
                 return this.pmFormatter.FormatLoss(opm.ReferencePower, detectorType);
             }
@@ -1231,7 +1231,7 @@ namespace Ralsanex.Report.Module.Fip
         private string GetPowerStatus(PMMeasureData opm)
         {
             // A null or unknown state returns an empty string, so neither PASS nor FAIL is shown.
-            MeasureState status = opm != null ? opm.MeasureState : MeasureState.Undefined;
+            MeasureState status = opm != null ? opm.MeasureState : MeasureState.None;
             string result = string.Empty;
 
             switch (status)

@@ -19,6 +19,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Instrument.Def.Interop;
@@ -34,6 +35,7 @@ namespace Instrument8100G3
     {
         private const string TestCaseHandler = "TA_TestCaseHandler";
         private const char NameSeparator = '\u00A7';
+        private const char IndexSeparator = '\u00B6';
         private const uint SetUserLoopcode = 101;
 
         private sealed class Typed
@@ -205,6 +207,11 @@ namespace Instrument8100G3
                 }
             }
             Notify(objectID);
+            if (TestCaseHandlerObject(objectID) == null)
+            {
+                Track(objectID);
+                Loop();
+            }
         }
 
         public void SetLoadingFromFileState(bool loadingFromFileState)
@@ -229,8 +236,12 @@ namespace Instrument8100G3
             if (TestCaseHandlerObject(commandName) == null)
             {
                 if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnSettingCommand(commandName, data)
-                    || OnTableEntryCommand(commandName, data) || OnSettingGroupCommand(commandName, data))
+                    || OnTableEntryCommand(commandName, data) || OnSettingGroupCommand(commandName, data) || OnSendManualErrorCommand(commandName, data)
+                    || OnFeacSendCommand(commandName, data))
+                {
                     Notify(commandName);
+                    Loop();
+                }
                 return;
             }
             lock (m_lock)
@@ -256,6 +267,8 @@ namespace Instrument8100G3
             }
             Notify(commandName);
             Notify(m_loggerDeltaId);
+            if (m_countsReset)
+                Loop();
         }
 
         #endregion
@@ -357,6 +370,9 @@ namespace Instrument8100G3
         {
             m_chronometer.StartTime.Value = Now;
             m_chronometer.RunningTimer.Value = 0;
+            m_sentErrors.Clear();
+            m_feacSent.Clear();
+            m_countsReset = true;
         }
 
         private static long Now
@@ -366,7 +382,7 @@ namespace Instrument8100G3
 
         /// <summary>
         /// Each second: the running test's time goes on, and the timer starts or stops the test
-        /// when its start time, stop time or duration is reached.
+        /// when its start time, stop time or duration is reached; errors sent the second before are past.
         /// </summary>
         private void OnSecond(object state)
         {
@@ -392,6 +408,11 @@ namespace Instrument8100G3
                 Notify(m_loggerDeltaId);
             }
             Notify(m_chronometerId);
+            bool sentLastSecond;
+            lock (m_lock)
+                sentLastSecond = m_sentErrors.Values.SelectMany(sent => sent.Values).Any(errors => errors.Last == Now - 1);
+            if (sentLastSecond)
+                Loop();
         }
 
         /// <summary>
@@ -451,10 +472,17 @@ namespace Instrument8100G3
                     SetCode(code.LoopUpCodeValue, 0, 3);
                     SetCode(code.LoopDownCodeValue, 0, 3);
                 }
+            if (IsReceived(objectID, formatter, created))
+                Looped(objectID, created, Sources());
             byte[] bytes = Write(new Typed { Object = created, Formatter = formatter }, true);
             lock (m_lock)
-                if (!m_held.ContainsKey(objectID))
-                    m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, true);
+            {
+                if (m_held.ContainsKey(objectID))
+                    return;
+                m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, true);
+            }
+            if (Track(objectID))
+                Loop();
         }
 
         /// <summary>
@@ -664,13 +692,17 @@ namespace Instrument8100G3
             return Write(typed, true);
         }
 
-        /// <summary>The object's formatter, then the formatters (found by name beside it) of the types the object derives from.</summary>
+        /// <summary>
+        /// The object's formatter, then the formatters (found by name beside it, or beside the framework's own, as the
+        /// base injection's) of the types the object derives from.
+        /// </summary>
         private static IEnumerable<object> CommandFormatters(IDbObjectBinaryFormatter formatter, Type type, IDbObjectID id)
         {
             yield return formatter;
             for (type = type.BaseType; type != null && type != typeof(object); type = type.BaseType)
             {
-                Type formatterType = formatter.GetType().Assembly.GetType(formatter.GetType().Namespace + "." + type.Name + "BinaryFormatter");
+                Type formatterType = formatter.GetType().Assembly.GetType(formatter.GetType().Namespace + "." + type.Name + "BinaryFormatter")
+                    ?? typeof(DbBaseInjectionBinaryFormatter).Assembly.GetType(typeof(DbBaseInjectionBinaryFormatter).Namespace + "." + type.Name + "BinaryFormatter");
                 if (formatterType != null && formatterType.GetConstructor(new[] { typeof(IPrimitiveBinaryFormatterFactory), typeof(IDbObjectID) }) != null)
                     yield return Activator.CreateInstance(formatterType, Primitives, id);
             }
@@ -920,6 +952,373 @@ namespace Instrument8100G3
                 if (property.GetIndexParameters().Length == 0 && property.CanRead && !property.PropertyType.IsValueType && property.PropertyType != typeof(string)
                     && property.DeclaringType.Namespace != null && property.DeclaringType.Namespace.StartsWith("Ralsanex", StringComparison.Ordinal))
                     Measured(property.GetValue(value, null));
+        }
+
+        #endregion
+
+        #region Loopback
+
+        /// <summary>
+        /// The port is looped, as a test set's ports are by a fiber in a self-test: what an object of a receiving test
+        /// application measures (an object no command sets) follows what the transmitting test applications send. Each
+        /// of its data takes the value of the data of the same name of a transmit object (trace format, path signal
+        /// label, APS bytes; the overhead bytes of a table by id); a received trace is the message sent in the sent
+        /// format; the errors of the type the transmit object injects count those sent by hand while the test runs, and
+        /// the alarm it generates is present. The transmit object is the one of the same index whose test application
+        /// is named most like the receiving one.
+        /// </summary>
+        private const string SentTraces = "TraceMessages";
+        private static readonly Regex Received = new Regex("Rx(_[0-9]+)?" + NameSeparator);
+        private static readonly Regex Sent = new Regex("Tx(_[0-9]+)?" + NameSeparator);
+        private readonly Dictionary<string, Dictionary<object, SentErrors>> m_sentErrors = new Dictionary<string, Dictionary<object, SentErrors>>();
+
+        /// <summary>The errors of one type a transmit object has sent by hand: how many, in which seconds, the last one.</summary>
+        private sealed class SentErrors
+        {
+            public ulong Count;
+            public readonly HashSet<long> Seconds = new HashSet<long>();
+            public long Last;
+        }
+        private readonly Dictionary<string, IDbObjectBinaryFormatter> m_received = new Dictionary<string, IDbObjectBinaryFormatter>();
+        private readonly Dictionary<string, IDbObjectBinaryFormatter> m_sent = new Dictionary<string, IDbObjectBinaryFormatter>();
+        private bool m_countsReset;
+        private Dictionary<string, object> m_sources;
+
+        private static bool IsReceived(string objectID, IDbObjectBinaryFormatter formatter, object dbObject)
+        {
+            return Received.IsMatch(objectID) && !HasCommands(formatter, dbObject, objectID);
+        }
+
+        /// <summary>
+        /// A held object of a transmitting test application, or a receive object, is known with its formatter from
+        /// then on; true for a transmit object newly known (the receive objects then follow it).
+        /// </summary>
+        private bool Track(string objectID)
+        {
+            lock (m_lock)
+                if (m_sent.ContainsKey(objectID) || m_received.ContainsKey(objectID))
+                    return false;
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            object held = formatter == null ? null : Read(objectID, formatter);
+            lock (m_lock)
+            {
+                if (held != null && Sent.IsMatch(objectID))
+                {
+                    m_sent[objectID] = formatter;
+                    return true;
+                }
+                if (held != null && IsReceived(objectID, formatter, held))
+                    m_received[objectID] = formatter;
+            }
+            return false;
+        }
+
+        /// <summary>The transmit objects held, as they are now (read again after a change, see Loop).</summary>
+        private Dictionary<string, object> Sources()
+        {
+            Dictionary<string, object> sources = m_sources;
+            if (sources != null)
+                return sources;
+            sources = new Dictionary<string, object>();
+            List<KeyValuePair<string, IDbObjectBinaryFormatter>> sent;
+            lock (m_lock)
+                sent = m_sent.ToList();
+            foreach (KeyValuePair<string, IDbObjectBinaryFormatter> id in sent)
+            {
+                object source = Read(id.Key, id.Value);
+                if (source != null)
+                    sources[id.Key] = source;
+            }
+            return m_sources = sources;
+        }
+
+        /// <summary>The held object, read with its formatter; null if it is not held or its type is not known.</summary>
+        private object Read(string objectID, IDbObjectBinaryFormatter formatter)
+        {
+            KeyValuePair<byte[], bool> held;
+            lock (m_lock)
+                if (formatter == null || !m_held.TryGetValue(objectID, out held))
+                    return null;
+            object dbObject = Filled(formatter.CreateDbObject());
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(held.Key)))
+                formatter.Deserialize(dbObject, reader, Configuration(held.Value), null);
+            return dbObject;
+        }
+
+        /// <summary>Every held receive object derived again from what is sent now; those that change are notified.</summary>
+        private void Loop()
+        {
+            m_sources = null;
+            Dictionary<string, object> sources = Sources();
+            List<KeyValuePair<string, IDbObjectBinaryFormatter>> ids;
+            lock (m_lock)
+            {
+                m_countsReset = false;
+                ids = m_received.ToList();
+            }
+            var indexes = new HashSet<string>(sources.Keys.Select(Index));
+            foreach (KeyValuePair<string, IDbObjectBinaryFormatter> id in ids.Where(id => indexes.Contains(Index(id.Key))))
+            {
+                IDbObjectBinaryFormatter formatter = id.Value;
+                object received = Read(id.Key, formatter);
+                KeyValuePair<byte[], bool> held;
+                lock (m_lock)
+                    held = m_held[id.Key];
+                if (received == null || !Looped(id.Key, received, sources))
+                    continue;
+                byte[] bytes = Write(new Typed { Object = (IDbObject)received, Formatter = formatter }, held.Value);
+                if (bytes.SequenceEqual(held.Key))
+                    continue;
+                lock (m_lock)
+                    m_held[id.Key] = new KeyValuePair<byte[], bool>(bytes, held.Value);
+                Notify(id.Key);
+            }
+        }
+
+        /// <summary>The receive object takes what the transmit objects send; false if none sends anything it measures.</summary>
+        private bool Looped(string objectID, object received, Dictionary<string, object> sources)
+        {
+            if (received is DbDs3FeacStatisticRx)
+                return LoopedFeac(objectID, (DbDs3FeacStatisticRx)received, sources);
+            bool looped = false;
+            foreach (PropertyInfo property in received.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (property.GetIndexParameters().Length != 0)
+                    continue;
+                object data = property.GetValue(received, null);
+                foreach (KeyValuePair<string, object> source in sources.Where(s => Index(s.Key) == Index(objectID))
+                             .OrderByDescending(s => Likeness(s.Key, objectID)))
+                    if (Follow(source.Key, source.Value, property.Name, data))
+                    {
+                        looped = true;
+                        break;
+                    }
+            }
+            return looped;
+        }
+
+        /// <summary>The received data follows the data the source sends under its name; false if the source sends none such.</summary>
+        private bool Follow(string sourceID, object source, string name, object data)
+        {
+            var table = data as System.Collections.IDictionary;
+            Type[] types = table == null ? null : DictionaryTypes(data.GetType());
+            if (types != null && name == "Errors" && ValueType(Data(source, "ManualErrorType")) == types[0])
+            {
+                Dictionary<object, SentErrors> counts;
+                lock (m_lock)
+                {
+                    m_sentErrors.TryGetValue(sourceID, out counts);
+                    foreach (object key in table.Keys)
+                    {
+                        var errors = (DbData<ErrorContainer>)table[key];
+                        if (errors.Value == null)
+                            continue;
+                        SentErrors byHand;
+                        if (counts == null || !counts.TryGetValue(key, out byHand))
+                            byHand = new SentErrors { Last = -1 };
+                        errors.Value.Count = byHand.Count;
+                        errors.Value.Second = (uint)byHand.Seconds.Count;
+                        errors.Value.Current = byHand.Last == Now ? AlarmState.Present : AlarmState.Absent;
+                        errors.Value.History = byHand.Count > 0 ? AlarmState.Present : AlarmState.Absent;
+                        errors.State = DataState.Readonly;
+                    }
+                }
+                return true;
+            }
+            if (types != null && name == "Alarms" && ValueType(Data(source, "AlarmType")) == types[0])
+            {
+                object generated = ((DbData<bool>)Data(source, "AlarmGenerationStatus")).Value ? Value(Data(source, "AlarmType")) : null;
+                foreach (object key in table.Keys)
+                {
+                    var alarm = (DbData<AlarmContainer>)table[key];
+                    if (alarm.Value == null)
+                        continue;
+                    alarm.Value.Current = key.Equals(generated) ? AlarmState.Present : AlarmState.Absent;
+                    if (alarm.Value.Current == AlarmState.Present)
+                        alarm.Value.History = AlarmState.Present;
+                    alarm.State = DataState.Readonly;
+                }
+                return true;
+            }
+            object sent = Data(source, name);
+            var sentTable = sent as System.Collections.IDictionary;
+            if (types != null && sentTable != null && DictionaryTypes(sent.GetType())[0] == types[0])
+            {
+                bool follows = false;
+                foreach (object key in table.Keys)
+                    if (sentTable.Contains(key) && ValueType(table[key]) != null && ValueType(table[key]) == ValueType(sentTable[key]))
+                        follows |= Take(table[key], Value(sentTable[key]), ((DbDataState)sentTable[key]).State);
+                return follows;
+            }
+            if (sent == null && data is DbData<StringContainerT50> && Data(source, SentTraces) is System.Collections.IDictionary)
+            {
+                object format = Value(Data(source, "TraceFormat"));
+                var traces = (System.Collections.IDictionary)Data(source, SentTraces);
+                return format != null && traces.Contains(format) && Take(data, Value(traces[format]), DataState.Readonly);
+            }
+            return sent != null && table == null && ValueType(data) != null && ValueType(data) == ValueType(sent) && Take(data, Value(sent), DataState.Readonly);
+        }
+
+        /// <summary>
+        /// The received data takes the value, read-only as the instrument measures it; an entry of a table (an overhead
+        /// byte) in the state of the entry sent, as the overhead pages show the bytes that are available.
+        /// </summary>
+        private static bool Take(object data, object value, DataState state)
+        {
+            ValueProperty(data.GetType()).SetValue(data, value, null);
+            ((DbDataState)data).State = state;
+            return true;
+        }
+
+        private static object Data(object dbObject, string name)
+        {
+            PropertyInfo property = dbObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
+            return property == null ? null : property.GetValue(dbObject, null);
+        }
+
+        private static PropertyInfo ValueProperty(Type type)
+        {
+            Type data = type == null ? null : GenericBase(type, typeof(DbData<>));
+            return data == null ? null : data.GetProperty("Value");
+        }
+
+        private static Type ValueType(object data)
+        {
+            PropertyInfo value = data == null ? null : ValueProperty(data.GetType());
+            return value == null ? null : value.PropertyType;
+        }
+
+        private static object Value(object data)
+        {
+            PropertyInfo value = data == null ? null : ValueProperty(data.GetType());
+            return value == null ? null : value.GetValue(data, null);
+        }
+
+        /// <summary>The index an object of a test application carries after its name (a timeslot), empty if none.</summary>
+        private static string Index(string objectID)
+        {
+            string name = objectID.Substring(objectID.LastIndexOf(NameSeparator) + 1);
+            int index = name.LastIndexOf(IndexSeparator);
+            return index < 0 ? string.Empty : name.Substring(index);
+        }
+
+        /// <summary>How alike the names of the two objects' test applications are: the length of their common start.</summary>
+        private static int Likeness(string sent, string received)
+        {
+            int length = 0;
+            while (length < sent.Length && length < received.Length && sent[length] == received[length])
+                length++;
+            return length;
+        }
+
+        /// <summary>
+        /// The base injection's command that sends the errors by hand (AmountOfManualErrors of its ManualErrorType): they
+        /// are counted while the test runs. False when the object is no injection or the command another.
+        /// </summary>
+        private bool OnSendManualErrorCommand(string objectID, byte[] data)
+        {
+            var injection = Read(objectID, Formatter(objectID)) as DbBaseInjection;
+            object type = injection == null ? null : Value(Data(injection, "ManualErrorType"));
+            if (type == null || !new DbBaseInjectionBinaryFormatter(Primitives, new DbObjectID(string.Empty, string.Empty, objectID))
+                    .CreateSendManualErrorCommand().Data.SequenceEqual(data))
+                return false;
+            lock (m_lock)
+            {
+                if (!m_testInject.RunningStatus.Value)
+                    return true;
+                Dictionary<object, SentErrors> sent;
+                if (!m_sentErrors.TryGetValue(objectID, out sent))
+                    m_sentErrors[objectID] = sent = new Dictionary<object, SentErrors>();
+                SentErrors errors;
+                if (!sent.TryGetValue(type, out errors))
+                    sent[type] = errors = new SentErrors();
+                errors.Count += Math.Max((byte)1, injection.AmountOfManualErrors.Value);
+                errors.Last = Now;
+                errors.Seconds.Add(errors.Last);
+            }
+            return true;
+        }
+
+        /// <summary>The DS3 FEAC codewords a transmit object has sent by hand, in the order sent, by the name of what they send.</summary>
+        private readonly Dictionary<string, Dictionary<string, List<object>>> m_feacSent = new Dictionary<string, Dictionary<string, List<object>>>();
+
+        /// <summary>
+        /// The DS3 FEAC channel received: the alarm codeword sent continuously, else the last ones sent by hand (current
+        /// and previous), the loopback commands sent (current and previous), and the link's activity they show.
+        /// False when no FEAC transmit object is held.
+        /// </summary>
+        private bool LoopedFeac(string objectID, DbDs3FeacStatisticRx received, Dictionary<string, object> sources)
+        {
+            KeyValuePair<string, object> source = sources.Where(s => s.Value is DbDs3FeacInjection && Index(s.Key) == Index(objectID))
+                .OrderByDescending(s => Likeness(s.Key, objectID)).FirstOrDefault();
+            var sent = source.Value as DbDs3FeacInjection;
+            if (sent == null)
+                return false;
+            List<object> alarms = FeacSent(source.Key, "Alarm"), controls = FeacSent(source.Key, "ControlLoopbackCmd"), channels = FeacSent(source.Key, "ChannelLoopbackCmd");
+            if (sent.ContinuousAlarmGenerationStatus.Value)
+                alarms.Add(sent.ContinuousAlarmType.Value);
+            Receive(received.Alarm, received.PreviousAlarm, alarms);
+            Receive(received.CurrentControlLoopbackCmd, received.PreviousControlLoopbackCmd, controls);
+            Receive(received.CurrentChannelLoopbackCmd, received.PreviousChannelLoopbackCmd, channels);
+            Take(received.AlarmActivityStatus, alarms.Count > 0, DataState.Readonly);
+            Take(received.UnassignedActivityStatus, alarms.Count > 0 && alarms.Last().ToString().StartsWith("Unassigned", StringComparison.Ordinal), DataState.Readonly);
+            Take(received.ControlActivityStatus, controls.Count + channels.Count > 0, DataState.Readonly);
+            Take(received.NoActivityStatus, alarms.Count + controls.Count + channels.Count == 0, DataState.Readonly);
+            return true;
+        }
+
+        /// <summary>The last codeword received is the current one, the one before it the previous one.</summary>
+        private static void Receive(object current, object previous, List<object> sent)
+        {
+            if (sent.Count > 0)
+                Take(current, sent[sent.Count - 1], DataState.Readonly);
+            if (sent.Count > 1)
+                Take(previous, sent[sent.Count - 2], DataState.Readonly);
+        }
+
+        private List<object> FeacSent(string objectID, string name)
+        {
+            Dictionary<string, List<object>> sent;
+            List<object> codewords;
+            lock (m_lock)
+                return m_feacSent.TryGetValue(objectID, out sent) && sent.TryGetValue(name, out codewords) ? codewords.ToList() : new List<object>();
+        }
+
+        /// <summary>
+        /// The DS3 FEAC injection's commands that send by hand: the manual alarm codeword, or the loopback control and
+        /// channel commands. False when the object is no FEAC injection or the command another.
+        /// </summary>
+        private bool OnFeacSendCommand(string objectID, byte[] data)
+        {
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            var injection = Read(objectID, formatter) as DbDs3FeacInjection;
+            if (injection == null)
+                return false;
+            Func<string, bool> sends = command => ((ISerializedCommand)formatter.GetType().GetMethod(command).Invoke(formatter, null)).Data.SequenceEqual(data);
+            var codewords = new Dictionary<string, object>();
+            if (sends("CreateSendManualAlarmCommand"))
+                codewords["Alarm"] = injection.ManualAlarmType.Value;
+            else if (sends("CreateSendLoopbackCmdCommand"))
+            {
+                codewords["ControlLoopbackCmd"] = injection.ControlLoopbackCmd.Value;
+                codewords["ChannelLoopbackCmd"] = injection.ChannelLoopbackCmd.Value;
+            }
+            else
+                return false;
+            lock (m_lock)
+            {
+                Dictionary<string, List<object>> sent;
+                if (!m_feacSent.TryGetValue(objectID, out sent))
+                    m_feacSent[objectID] = sent = new Dictionary<string, List<object>>();
+                foreach (KeyValuePair<string, object> codeword in codewords.Where(c => Enum.IsDefined(c.Value.GetType(), c.Value)))
+                {
+                    if (!sent.ContainsKey(codeword.Key))
+                        sent[codeword.Key] = new List<object>();
+                    sent[codeword.Key].Add(codeword.Value);
+                }
+            }
+            return true;
         }
 
         #endregion

@@ -3,7 +3,8 @@
 // initialization to Ready and reports each state; it keeps the configuration the client saves and restores
 // (SerializeToDataModel / RestoreFromDataModel) and forgets it on a factory reset; suspend and resume change its
 // state. A module address (Initialize with card, link, unit and slot) finds no hardware here: the instrument ends
-// defective. Its objects (the test's configurations, statistics and commands) are in Objects.cs.
+// defective. Its objects (the test's configurations, statistics and commands) are in Objects.cs; in demo mode it joins
+// the subnet of the demo modules on this machine (Remote.cs).
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -51,6 +52,7 @@ namespace Instrument8500G2axs
                 return;
             }
             SetState(EInstrumentState.InitializeInProgress);
+            m_objects.JoinSubnet();
             SetState(EInstrumentState.Ready);
         }
 

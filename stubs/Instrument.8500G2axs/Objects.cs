@@ -6,7 +6,7 @@
 // reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
 // members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
 // follow its running status. The test's run (its timer, condition, MAC counters and stream rates) is in TestRun.cs, the
-// expert mode's verdicts in Verdicts.cs, the RFC 2544 throughput results in Rfc2544.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
+// expert mode's verdicts in Verdicts.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -88,14 +88,23 @@ namespace Instrument8500G2axs
                 string overhead;
                 if (SatOverheads.TryGetValue(type.Name, out overhead))
                     datapath.Append('/').Append(overhead).Append(AllIndexes(ObjectIndexes));
+                string final = '/' + type.Name.Substring(1) + AllIndexes(ObjectIndexes);
                 if (type.Name.StartsWith("IRFC2544", StringComparison.Ordinal))
                 {
                     string name = type.Name.Substring(8);
-                    datapath.Append('/').Append(name.EndsWith("List", StringComparison.Ordinal) ? name.Substring(0, name.Length - 4) : name).Append(AllIndexes(ObjectIndexes));
-                    foreach (string test in Rfc2544Tests)
-                        datapath.AppendFormat("[@test='{0}']", test);
+                    name = name.EndsWith("List", StringComparison.Ordinal) ? name.Substring(0, name.Length - 4) : name;
+                    string tests = string.Concat(Rfc2544Tests.Select(test => "[@test='" + test + "']"));
+                    // A per-frame-size statistic (Rfc2544.cs) has a datapath of its own for each frame size.
+                    if (Rfc2544.PerFrameSize.Contains(type.Name))
+                    {
+                        string[] others = ObjectIndexes.Where(index => index != "framesize").ToArray();
+                        for (int number = 0; number <= Numbers; number++)
+                            datapaths.Add(datapath + "/" + name + AllIndexes(others) + "[@framesize='" + number + "']" + tests + final);
+                        return new DatapathList(datapaths);
+                    }
+                    datapath.Append('/').Append(name).Append(AllIndexes(ObjectIndexes)).Append(tests);
                 }
-                datapath.Append('/').Append(type.Name.Substring(1)).Append(AllIndexes(ObjectIndexes));
+                datapath.Append(final);
                 datapaths.Add(datapath.ToString());
             }
             return new DatapathList(datapaths);
@@ -124,7 +133,10 @@ namespace Instrument8500G2axs
             State state;
             lock (m_lock)
                 if (!m_objects.TryGetValue(datapath, out state))
-                    m_objects[datapath] = state = new State();
+                {
+                    m_objects[datapath] = state = new State { Device = this };
+                    Rfc2544.Place(datapath, state.Values);
+                }
             return DeviceObject.Create(type, state);
         }
 
@@ -181,6 +193,8 @@ namespace Instrument8500G2axs
         {
             internal readonly Dictionary<string, object> Values;
             internal readonly List<WeakReference> Views = new List<WeakReference>();
+            /// <summary>The module the object is of (Remote.cs).</summary>
+            internal Objects Device;
 
             internal State(Dictionary<string, object> values = null)
             {
@@ -226,7 +240,9 @@ namespace Instrument8500G2axs
                     name = name.Substring(0, name.Length - 4);
                 if (name.Length == 0)
                     return null;
-                Type enumeration = listType.Assembly.GetType(listType.Namespace + ".E" + name) ?? listType.Assembly.GetType(listType.Namespace + ".E" + name + "Type");
+                // A list of a "type" may name its enumeration without it (RFC2544LayerTypeList: ERFC2544Layer).
+                Type enumeration = listType.Assembly.GetType(listType.Namespace + ".E" + name) ?? listType.Assembly.GetType(listType.Namespace + ".E" + name + "Type")
+                    ?? (name.EndsWith("Type", StringComparison.Ordinal) ? listType.Assembly.GetType(listType.Namespace + ".E" + name.Substring(0, name.Length - 4)) : null);
                 if (enumeration != null && enumeration.IsEnum)
                     return enumeration;
                 Type[] endings = Enumerations.Where(type => type.Name.EndsWith(name, StringComparison.Ordinal)).ToArray();
@@ -330,6 +346,13 @@ namespace Instrument8500G2axs
                     }
                     return;
                 }
+                // The remote units (Remote.cs).
+                object remote;
+                if (m_state.Device != null && m_state.Device.Remote(m_type, name, invocation.Arguments, out remote))
+                {
+                    invocation.ReturnValue = remote;
+                    return;
+                }
                 // A SetX method sets what its GetX gives (with the same leading arguments, e.g. a threshold's name).
                 if (!method.IsSpecialName && name.StartsWith("Set", StringComparison.Ordinal) && method.ReturnType == typeof(void) && invocation.Arguments.Length > 0)
                     key = "Get" + key.Substring(3, key.LastIndexOf('[') - 3);
@@ -359,7 +382,7 @@ namespace Instrument8500G2axs
                     return;
                 }
                 // The RFC 2544 throughput subtest's results (Rfc2544.cs).
-                if (Rfc2544.Evaluate(m_type, name, invocation.Arguments, out measured))
+                if (Rfc2544.Evaluate(m_type, name, invocation.Arguments, m_values, out measured))
                 {
                     invocation.ReturnValue = measured;
                     return;
@@ -378,7 +401,7 @@ namespace Instrument8500G2axs
                         return;
                     case "GetClone":
                         lock (m_values)
-                            invocation.ReturnValue = Create(m_type, new State(new Dictionary<string, object>(m_values)));
+                            invocation.ReturnValue = Create(m_type, new State(new Dictionary<string, object>(m_values)) { Device = m_state.Device });
                         return;
                     case "get_TestStateValue":
                         // The test is mounted and does not monitor traffic (it is not simulated).

@@ -1,10 +1,19 @@
-// Part of the 8500G2axs instrument stand-in (see Instrument.cs): the RFC 2544 throughput subtest's results. The port is
-// looped back, so no frame is lost at any rate: once the test has run (TestRun.cs), the throughput found for each frame
-// size is the full line rate, 100 percent at each layer (its bits and frames per second stay at zero). Before that the
-// results (a throughput statistic's Minimum, Maximum, Average and Current) have no value and their member state reads
-// unapplicable.
+// Part of the 8500G2axs instrument stand-in (see Instrument.cs): the RFC 2544 subtests' state and the throughput and
+// back-to-back subtests' results. The frame sizes tested are those of the configuration: with the RFC 2544 distribution the seven
+// sizes the RFC names for Ethernet, else the quantity and sizes the client set. The port is looped back, so no frame
+// is lost at any rate: once the test has run (TestRun.cs), the throughput found for each frame size (each its own
+// statistic, by its datapath's frame size) is the maximum rate the throughput subtest is given (SetMaximumRate, in any
+// unit, up to the line rate of the port's speed; all of it until one is set), the back-to-back rate the line rate: as a percentage
+// of the line rate at each layer, in frames per second that rate over the frame and its preamble and gap, in bits per
+// second those frames' bits at each layer (layer 1 with the preamble and gap, layer 2 the frame, layer 3 the frame less its MAC
+// header and FCS); the longest burst is the whole burst of the duration configured (its frames, and their bytes at each
+// layer). Before that the results (a statistic's Minimum, Maximum, Average and Current) have no value and their member
+// state reads unapplicable. A subtest's state, elapsed time and current frame size follow the test's run.
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
+using Castle.DynamicProxy;
 using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Instrument8500G2axs
@@ -14,17 +23,71 @@ namespace Instrument8500G2axs
         private static class Rfc2544
         {
             private static readonly string[] Results = { "Minimum", "Maximum", "Average", "Current" };
-            private const double LineRate = 100;
+            /// <summary>The frame sizes (bytes) RFC 2544 names for Ethernet.</summary>
+            private static readonly int[] Rfc2544FrameSizes = { 64, 128, 256, 512, 1024, 1280, 1518 };
+            /// <summary>The statistics that have a datapath (and an object) of their own for each frame size.</summary>
+            internal static readonly HashSet<string> PerFrameSize = new HashSet<string> { "IRFC2544ThroughputStatistic", "IRFC2544BackToBackStatistic" };
+            /// <summary>The type of the results of each per-frame-size statistic.</summary>
+            private static readonly Dictionary<Type, Type> ResultTypes = new Dictionary<Type, Type>
+            {
+                { typeof(IRFC2544ThroughputStatistic), typeof(ComRFC2544ThroughputResult) }, { typeof(IRFC2544BackToBackStatistic), typeof(ComRFC2544BackToBackResult) },
+            };
+            private const string FrameSizeNumber = "Rfc2544.FrameSizeNumber";
+            private const int PreambleAndGap = 20;
+            private const int MacHeaderAndFcs = 18;
+            private static readonly ProxyGenerator Generator = new ProxyGenerator();
 
-            /// <summary>What the throughput subtest gives for a member the client reads, false for another member.</summary>
-            internal static bool Evaluate(Type type, string member, object[] arguments, out object result)
+            /// <summary>Keeps the frame size number of a per-frame-size statistic's datapath in its values.</summary>
+            internal static void Place(string datapath, Dictionary<string, object> values)
+            {
+                // Its own node names one frame size, just before the tests (other nodes name each number).
+                Match frameSize = Regex.Match(datapath, @"\[@framesize='(\d+)'\]\[@test=");
+                if (frameSize.Success)
+                    values[FrameSizeNumber] = int.Parse(frameSize.Groups[1].Value);
+            }
+
+            /// <summary>What the RFC 2544 subtests give for a member the client reads, false for another member.</summary>
+            internal static bool Evaluate(Type type, string member, object[] arguments, Dictionary<string, object> values, out object result)
             {
                 result = null;
-                if (typeof(IRFC2544ThroughputStatistic).IsAssignableFrom(type) && member == "GetMemberState" && Results.Contains((string)arguments[0]))
+                Type resultType = ResultTypes.Where(pair => pair.Key.IsAssignableFrom(type)).Select(pair => pair.Value).FirstOrDefault();
+                bool statistic = resultType != null;
+                if (statistic && member == "GetMemberState" && Results.Contains((string)arguments[0]))
                     result = Ran() ? EObjectState.ObjectStateReadOnly : EObjectState.ObjectStateUnapplicable;
-                else if (typeof(IRFC2544ThroughputResult).IsAssignableFrom(type) && member == "GetPercent" && Ran())
-                    result = LineRate;
+                else if (statistic && member.StartsWith("get_", StringComparison.Ordinal) && Results.Contains(member.Substring(4)) && Ran())
+                    result = Result(resultType, FrameSize(Number(values)), resultType == typeof(ComRFC2544ThroughputResult) ? MaximumRate(Configuration("RFC2544ThroughputConfiguration")) : 1);
+                else if (statistic && member == "get_FrameSize")
+                    result = FrameSize(Number(values));
+                else if (typeof(IRFC2544ThroughputConfiguration).IsAssignableFrom(type) && member == "GetMaximumRate")
+                    result = TestRun.Rate(values, TestRun.LineRate() * MaximumRate(values));
+                else if (typeof(IRFC2544ThroughputConfiguration).IsAssignableFrom(type) && (member == "GetMemberMaxValue" || member == "GetMemberMinValue") && (string)arguments[0] == "MaximumRate")
+                    result = TestRun.Rate(values, member == "GetMemberMaxValue" ? TestRun.LineRate() : 0);
+                else if (typeof(IRFC2544Configuration).IsAssignableFrom(type) && Standard(values) && member == "get_UserFrameSizeQuantity")
+                    result = Rfc2544FrameSizes.Length;
+                else if (typeof(IRFC2544Configuration).IsAssignableFrom(type) && Standard(values) && member == "GetUserFrameSize")
+                    result = Rfc2544FrameSizes[(int)(ERFC2544UserFrameSize)arguments[0]];
+                else if (typeof(IRFC2544TestStatistic).IsAssignableFrom(type))
+                    result = TestStatistic(member, arguments);
                 return result != null;
+            }
+
+            /// <summary>A subtest's state and elapsed time follow the test's run; its first frame size is measured while it
+            /// runs, none once it has ended.</summary>
+            private static object TestStatistic(string member, object[] arguments)
+            {
+                object condition;
+                TestRun.Measure(typeof(ITestConditionStatistic), "get_TestCondition", new object[0], null, out condition);
+                bool running = ETestCondition.TestConditionInProgress.Equals(condition);
+                switch (member)
+                {
+                    case "get_TestState":
+                        return running ? ERFC2544TestState.RFC2544TestStateInProgress : Ran() ? ERFC2544TestState.RFC2544TestStateCompleted : ERFC2544TestState.RFC2544TestStateInactive;
+                    case "get_ElapsedTime":
+                        return (int)TestRun.Elapsed().TotalSeconds;
+                    case "GetMemberState":
+                        return (string)arguments[0] == "CurrentFrameIdx" && !running ? (object)EObjectState.ObjectStateUnapplicable : null;
+                }
+                return null;
             }
 
             /// <summary>Whether the test has run.</summary>
@@ -33,6 +96,109 @@ namespace Instrument8500G2axs
                 object condition;
                 TestRun.Measure(typeof(ITestConditionStatistic), "get_TestCondition", new object[0], null, out condition);
                 return !ETestCondition.TestConditionIdle.Equals(condition);
+            }
+
+            private static int Number(Dictionary<string, object> values)
+            {
+                object number;
+                lock (values)
+                    values.TryGetValue(FrameSizeNumber, out number);
+                return number is int ? (int)number : 1;
+            }
+
+            /// <summary>Whether a configuration's frame sizes are those of RFC 2544 (its distribution's first value).</summary>
+            private static bool Standard(Dictionary<string, object> values)
+            {
+                object distribution;
+                lock (values)
+                    values.TryGetValue("FrameSizeDistribution", out distribution);
+                return distribution == null || ERFC2544FrameSizeDistribution.RFC2544FrameSizeDistributionRfc2544Value.Equals(distribution);
+            }
+
+            /// <summary>The values of the device's object of a node (a configuration), none while the client has not asked for it.</summary>
+            private static Dictionary<string, object> Configuration(string node)
+            {
+                Dictionary<string, object> configuration = null;
+                Objects device = TestRun.Device;
+                if (device != null)
+                    lock (device.m_lock)
+                        configuration = device.m_objects.Where(o => Node(o.Key) == node).Select(o => o.Value.Values).FirstOrDefault();
+                return configuration ?? new Dictionary<string, object>();
+            }
+
+            /// <summary>The share of the line rate the throughput subtest searches up to: the maximum rate set, else all of it.</summary>
+            private static double MaximumRate(Dictionary<string, object> values)
+            {
+                bool set;
+                lock (values)
+                    set = values.ContainsKey("MaximumRate.Value");
+                return set ? Math.Min(TestRun.Rate(values), 1) : 1;
+            }
+
+            /// <summary>The size of the configuration's frame size of a number (from 1), 0 for one it does not test.</summary>
+            private static int FrameSize(int number)
+            {
+                Dictionary<string, object> configuration = Configuration("RFC2544Configuration");
+                if (Standard(configuration))
+                    return number >= 1 && number <= Rfc2544FrameSizes.Length ? Rfc2544FrameSizes[number - 1] : 0;
+                object size;
+                lock (configuration)
+                    configuration.TryGetValue("GetUserFrameSize[" + (ERFC2544UserFrameSize)(number - 1) + "]", out size);
+                return size is int ? (int)size : 0;
+            }
+
+            /// <summary>The rate found for a frame size: the port's line rate, in each unit and layer, and the burst of the
+            /// duration configured sent at that rate.</summary>
+            private static object Result(Type resultType, int frameSize, double share)
+            {
+                double fps = frameSize > 0 ? share * TestRun.LineRate() / ((frameSize + PreambleAndGap) * 8.0) : 0;
+                Func<ERFC2544Layer, double> bytes = layer => layer == ERFC2544Layer.RFC2544Layer1 ? frameSize + PreambleAndGap : layer == ERFC2544Layer.RFC2544Layer2 ? frameSize : frameSize - MacHeaderAndFcs;
+                object duration;
+                Dictionary<string, object> backToBack = Configuration("RFC2544BackToBackTestConfiguration");
+                lock (backToBack)
+                    backToBack.TryGetValue("BurstDuration", out duration);
+                double frames = Math.Floor(fps * (duration is double ? (double)duration : 0));
+                return Generator.CreateInterfaceProxyWithoutTarget(resultType, new RateResult(fps, bytes, frames, share));
+            }
+
+            private sealed class RateResult : IInterceptor
+            {
+                private readonly double m_fps;
+                private readonly Func<ERFC2544Layer, double> m_bytes;
+                private readonly double m_framesPerBurst;
+                private readonly double m_share;
+
+                internal RateResult(double fps, Func<ERFC2544Layer, double> bytes, double framesPerBurst, double share)
+                {
+                    m_share = share;
+                    m_fps = fps;
+                    m_bytes = bytes;
+                    m_framesPerBurst = framesPerBurst;
+                }
+
+                public void Intercept(IInvocation invocation)
+                {
+                    switch (invocation.Method.Name)
+                    {
+                        case "get_Fps":
+                            invocation.ReturnValue = m_fps;
+                            return;
+                        case "GetBps":
+                            invocation.ReturnValue = m_fps * 8 * m_bytes((ERFC2544Layer)invocation.Arguments[0]);
+                            return;
+                        case "get_FramesPerBurst":
+                            invocation.ReturnValue = m_framesPerBurst;
+                            return;
+                        case "GetBytesPerBurst":
+                            invocation.ReturnValue = m_framesPerBurst * m_bytes((ERFC2544Layer)invocation.Arguments[0]);
+                            return;
+                        case "GetPercent":
+                            invocation.ReturnValue = m_fps > 0 ? m_share * 100 : 0.0;
+                            return;
+                    }
+                    if (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void))
+                        invocation.ReturnValue = Activator.CreateInstance(invocation.Method.ReturnType);
+                }
             }
         }
     }

@@ -49,7 +49,8 @@ namespace Instrument8500G2axs
         private static class TestRun
         {
             /// <summary>The statistics the test run counts, by their node's name.</summary>
-            internal static readonly HashSet<string> Measured = new HashSet<string> { "TestStatistic", "TestConditionStatistic", "MacStatisticTx", "MacStatisticRx", "PatternStatisticRx" };
+            internal static readonly HashSet<string> Measured = new HashSet<string> { "TestStatistic", "TestConditionStatistic", "MacStatisticTx", "MacStatisticRx", "PatternStatisticRx",
+                "RFC2544ThroughputStatistic", "RFC2544BackToBackStatistic", "RFC2544ThroughputTestStatistic", "RFC2544BackToBackTestStatistic", "RFC2544FrameLossTestStatistic", "RFC2544LatencyTestStatistic" };
             private const int PreambleAndGap = 20;
             private const int SmallestFrame = 64;
             private static readonly ProxyGenerator Generator = new ProxyGenerator();
@@ -189,7 +190,7 @@ namespace Instrument8500G2axs
                 return s_started != null && s_stopped == null ? Streams.Sum(stream => Rate(stream)) : 0;
             }
 
-            private static TimeSpan Elapsed()
+            internal static TimeSpan Elapsed()
             {
                 return s_started == null ? TimeSpan.Zero : (s_stopped ?? DateTime.Now) - s_started.Value;
             }
@@ -200,7 +201,7 @@ namespace Instrument8500G2axs
                 return count / 10000m;
             }
 
-            private static double LineRate()
+            internal static double LineRate()
             {
                 switch (s_speed)
                 {
@@ -221,7 +222,7 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>A stream's rate, as a share of the port's speed (its bits and the preamble and gap before each frame).</summary>
-            private static double Rate(Dictionary<string, object> values)
+            internal static double Rate(Dictionary<string, object> values)
             {
                 object unit, value;
                 lock (values)
@@ -241,7 +242,7 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>A rate in each of its units, for a stream sending the given bits per second on the port.</summary>
-            private static IBandwidthRate Rate(Dictionary<string, object> values, double bps)
+            internal static IBandwidthRate Rate(Dictionary<string, object> values, double bps)
             {
                 int frameSize = FrameSize(values);
                 double fps = bps / ((frameSize + PreambleAndGap) * 8.0);

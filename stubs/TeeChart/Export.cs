@@ -1,5 +1,6 @@
 // Stand-in for the Steema TeeChart library (not served): export of a chart to an image file (the chart drawn
-// at the format's size into a bitmap and saved with GDI+).
+// at the format's size into a bitmap and saved with GDI+; to a file through a FileStream, so that the file's path is
+// found as by the program's other file calls).
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -26,7 +27,7 @@ namespace Steema.TeeChart.Export
                 { var c = bmp.GetPixel(x, y); int l = (c.R * 30 + c.G * 59 + c.B * 11) / 100; bmp.SetPixel(x, y, Color.FromArgb(l, l, l)); }
             return bmp;
         }
-        public virtual void Save(string fileName) { using (var bmp = Bitmap()) bmp.Save(fileName, format); }
+        public virtual void Save(string fileName) { using (var stream = File.Create(fileName)) Save(stream); }
         public virtual void Save(Stream stream) { using (var bmp = Bitmap()) bmp.Save(stream, format); }
     }
 
@@ -40,7 +41,6 @@ namespace Steema.TeeChart.Export
             var codec = System.Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Jpeg.Guid);
             using (var p = new EncoderParameters(1)) { p.Param[0] = new EncoderParameter(Encoder.Quality, (long)System.Math.Max(0, System.Math.Min(100, Quality))); save(codec, p); }
         }
-        public override void Save(string fileName) { using (var bmp = Bitmap()) SaveJpeg(bmp, (c, p) => bmp.Save(fileName, c, p)); }
         public override void Save(Stream stream) { using (var bmp = Bitmap()) SaveJpeg(bmp, (c, p) => bmp.Save(stream, c, p)); }
     }
 

@@ -111,5 +111,19 @@ namespace FastReporter.Tests
                 Directory.Delete(local, true);
             }
         }
+
+        /// <summary>
+        /// 010's EcBrowserWindow holds the browser and is only later turned into a child of the left dock; a window made
+        /// for the browser while it has no parent stays outside that dock under Mono, and the browser shown at sign-in
+        /// stays blank (X11 BadMatch).
+        /// </summary>
+        [Fact]
+        public void TheBrowserMakesNoWindowBeforeTheDockHoldsIt()
+        {
+            using (var browser = new Ralsanex.FastReporter.ElvoNix.ElvoNixBrowser())
+            {
+                Assert.False(browser.IsHandleCreated);
+            }
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Com.Dorlerex.Zeroconf;
 using Dorlerex.Automation;
@@ -52,6 +53,26 @@ namespace FastReporter.Tests
             // The second test type of P1 has a subtype, so the Feeder 12 job is not a plain OPM job for a PXM unit.
             Assert.False(reloaded.Single(job => job.JobName == "Feeder 12").ValidateSubType("OPM", ""));
             Assert.True(reloaded.Single(job => job.JobName == "Feeder 13").ValidateSubType("OPM", ""));
+        }
+
+        [Fact]
+        public void AJobImportedIntoThePushJobFolderIsListedWhenTheDialogLoadsItsJobsAgain()
+        {
+            string jobs = (string)typeof(Ralsanex.FastReporter.Instrument.UI.PushOfflineJob.PushJob)
+                .GetField("OFFLINE_JOBS_DEFINITION_PATH", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string csv = Path.Combine(NewFolder(), "template.csv");
+            string name = "Feeder " + Guid.NewGuid().ToString("N");
+            File.WriteAllLines(csv, new[] { "name,customerName,testPointName,identifier_Cable,testType_01", name + ",ACME,P1,C9,OPM" });
+
+            var created = OfflineJobsManager.ImportJobFromCsvTemplate(csv, jobs, out _, _ => false);
+            try
+            {
+                Assert.Contains(OfflineJobsManager.LoadJobDefinitions(jobs), job => job.JobName == name);
+            }
+            finally
+            {
+                created.ForEach(job => File.Delete(job.JobFilePath));
+            }
         }
 
         [Fact]

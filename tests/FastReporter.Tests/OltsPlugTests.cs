@@ -150,5 +150,60 @@ namespace FastReporter.Tests
                 System.IO.File.Delete(path);
             }
         }
+
+        private static string WritePx1Opm()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-px1-" + System.Guid.NewGuid().ToString("N") + ".opm");
+            var data = Ralsanex.Optical.PX1OpmConverter.PX1.PX1DataParser.FromPX1Json("{\"Id\":\"m-1\",\"DateTime\":\"2024-05-06T07:08:09Z\","
+                + "\"TestMetadata\":{\"Name\":\"Test 1\",\"FiberInformation\":{\"Id\":\"F1\"},\"JobInformation\":{\"Id\":\"Job 7\"}},\"Unit\":{\"ModelName\":\"PX1\"},"
+                + "\"Measurements\":[{\"Name\":\"A\",\"Type\":\"Loss\",\"Wavelength\":{\"Value\":1.31E-06,\"Formatted\":{\"Length\":\"1310 nm\"}},"
+                + "\"Readings\":[{\"Kind\":\"Live\",\"Status\":\"Fail\",\"Formatted\":{\"Log\":\"-3.21 dB\"}}]}]}");
+            Ralsanex.Optical.PX1OpmConverter.PX1.PX1DataParser.ToJsonFile(data, path);
+            return path;
+        }
+
+        [Fact]
+        public void AnOpmFileOfThePx1WriterOpensThroughTheOltsPlugInWithItsResultsPage()
+        {
+            string path = WritePx1Opm();
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path);
+
+                // The results page merges the measurement's result table, whose columns are cloned.
+                var page = new Ralsanex.FastReporter.OltsPlug.OltsTablePage(opened.Measurements);
+                Assert.Equal(1, ((System.Data.DataTable)page.Controls.OfType<System.Windows.Forms.DataGridView>().Single().DataSource).Rows.Count);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void TheResultsPageOfAnOpmFileShownInAWindowHidesOnlyItsVerdictCodeColumns()
+        {
+            string path = WritePx1Opm();
+            try
+            {
+                var page = new Ralsanex.FastReporter.OltsPlug.OltsTablePage(CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements);
+                using (var form = new System.Windows.Forms.Form())
+                {
+                    var tabs = new System.Windows.Forms.TabControl();
+                    tabs.TabPages.Add(page);
+                    form.Controls.Add(tabs);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+
+                    var columns = page.Controls.OfType<System.Windows.Forms.DataGridView>().Single().Columns.Cast<System.Windows.Forms.DataGridViewColumn>().ToList();
+                    Assert.Equal(new[] { "lossab", "minloss", "maxloss" }, columns.Where(column => !column.Visible).Select(column => column.DataPropertyName));
+                    Assert.True(columns.Count > 3);
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
     }
 }

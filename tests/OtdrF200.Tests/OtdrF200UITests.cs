@@ -229,7 +229,7 @@ namespace OtdrF200.Tests
             threshold.SpanLoss.Fail = loss - 0.5;
             Assert.Equal(MeasureState.Fail, threshold.ValidateSpanLoss(trace, true, true, 3));
             threshold.SpanLoss.Applicable = false;
-            Assert.Equal(MeasureState.NotPerformed, threshold.ValidateSpanLoss(trace, true, true, 3));
+            Assert.Equal(MeasureState.NotTested, threshold.ValidateSpanLoss(trace, true, true, 3));
         }
 
         [Fact]

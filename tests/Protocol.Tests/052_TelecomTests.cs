@@ -110,5 +110,37 @@ namespace Protocol.Tests
             Assert.Equal(20, handed.Count);
             Assert.All(handed, state => Assert.Equal(Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Available, state));
         }
+
+        [Fact]
+        public void TheDs3LineFieldsHiddenWhileUnavailableShowInTheirRowsOnceEditable()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var control = new Ralsanex.Protocol.Client.Telecom.CoupledDsnPhysicalInterfaceConfigurationAppControl();
+                form.Controls.Add(control);
+                control.WrapControlsInViewItems(new Ralsanex.Protocol.Application.UI.ApplicationUIFactory());
+                ((Ralsanex.Protocol.Client.Telecom.IPhysicalInterfaceConfigurationControlView)control).Mapping = DsnPdhMapping.Ds3;
+                form.Show();
+                var combo = Descendants(control).OfType<System.Windows.Forms.ComboBox>().First();
+
+                // As the presenters do at start: hidden while the instrument's data is unavailable (the page lays
+                // out meanwhile), shown once it is editable.
+                control.Termination.Visible = false;
+                combo.Parent.Parent.PerformLayout();
+                control.Termination.Visible = true;
+
+                Assert.True(combo.Parent.Width >= combo.Right);
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control)
+        {
+            foreach (System.Windows.Forms.Control child in control.Controls)
+            {
+                yield return child;
+                foreach (var grandChild in Descendants(child))
+                    yield return grandChild;
+            }
+        }
     }
 }

@@ -207,6 +207,68 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// The errors/alarms page's optical rows on the demo port, which is electrical: the optical page model registers no
+        /// optical objects there, so its alarms do not apply, and the page's alarm row shows no value rather than reading one.
+        /// </summary>
+        [Fact]
+        public void ErrorsAlarmsPage_ShowsTheOpticalAlarmsAsNotAvailableOnAnElectricalPort()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var optical = new Ralsanex.Protocol.Optical.Presentation.OpticalPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Optical.Presentation.OpticalPageModel), 1),
+                    new Ralsanex.Protocol.Optical.Presentation.OpticalStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.Optical.Presentation.OpticalInterfaceLoader());
+                optical.Invokable = Part.Of<IInvokable>();
+                optical.Initialize();
+                optical.Connect(instrument);
+                var row = new Ralsanex.Protocol.Services.UI.Controls.AlarmListViewItem();
+                row.SubItems.Add(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem());
+
+                row.FillControl(optical.LOS);
+
+                Assert.Equal(Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable, row.AlarmState);
+                Assert.Equal(string.Empty, row.SubItems[0].Text);
+            }
+        }
+
+        /// <summary>
+        /// RFC 2544's Results summary: it has a row for each frame size of the RFC 2544 distribution, and once the
+        /// throughput subtest has run on the looped-back stand-in each row reads the line rate of the 10 Mb/s port carried
+        /// by frames of its size at the layer shown (layer 2: the frames without their preamble and gap).
+        /// </summary>
+        [Fact]
+        public void Rfc2544ResultsSummary_ShowsTheThroughputOfEachFrameSizeAtTheLayerShown()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var overview = new Ralsanex.Protocol.Rfc.Presentation.Rfc2544OverviewPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.Rfc2544OverviewPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.Rfc2544OverviewStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.Rfc2544OverviewInterfaceLoader());
+                var throughput = new Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.Rfc2544ThroughputInterfaceLoader(2));
+                overview.Invokable = throughput.Invokable = Part.Of<IInvokable>();
+                overview.Initialize();
+                overview.Connect(instrument);
+                throughput.Initialize();
+                throughput.Connect(instrument);
+
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+
+                Assert.Equal("7", overview.UserFrameSizeQuantity.Value);
+                Assert.Equal(new[] { "7.619", "8.649", "9.275", "9.624", "9.808", "9.846", "9.870" }, Enumerable.Range(0, 7).Select(row => throughput
+                    .GetAverageResultModelElement((Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544UserFrameSize)row)
+                    .GetValue(Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed.Speed10Mbps, Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.RfcUnits.Mbps,
+                        Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544Layer.Rfc2544Layer2)));
+            }
+        }
+
+        /// <summary>
         /// EtherSAM: its activation connects the services result summary of port 2 (the service test's stream controller
         /// overview), and its Global page selects the remote capability among those the instrument offers.
         /// </summary>

@@ -1,3 +1,7 @@
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Xunit;
 
@@ -41,6 +45,23 @@ namespace Protocol.Tests
                 meter.Value = -1;
                 Assert.False(meter.HasValue);
                 Assert.False(meter.IsOverThreshold);
+            }
+        }
+
+        [Fact]
+        public void AnOwnerDrawnComboBoxDrawsItsSelectedItemInItsBox()
+        {
+            // As the Interface page's designer sets its combo boxes (port, port type, speed, ...).
+            using (var comboBox = new A200CompUIComboBox { DisplayState = DisplayState.Editable, DrawMode = DrawMode.OwnerDrawVariable, DropDownStyle = ComboBoxStyle.DropDownList })
+            using (var box = new Bitmap(200, 23))
+            using (var graphics = Graphics.FromImage(box))
+            {
+                comboBox.Items.Add("Port Id1");
+                comboBox.SelectedIndex = 0;
+                graphics.Clear(Color.White);
+                typeof(ComboBox).GetMethod("OnDrawItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(comboBox,
+                    new object[] { new DrawItemEventArgs(graphics, comboBox.Font, new Rectangle(0, 0, 200, 23), 0, DrawItemState.ComboBoxEdit, Color.Black, Color.White) });
+                Assert.Contains(Enumerable.Range(0, 200 * 23).Select(pixel => box.GetPixel(pixel % 200, pixel / 200)), pixel => pixel.R < 128);
             }
         }
     }

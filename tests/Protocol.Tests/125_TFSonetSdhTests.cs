@@ -72,6 +72,12 @@ namespace Protocol.Tests
         /// <summary>Delivers the receive section's object of the id to the check, on the started instrument.</summary>
         private static void WithReceiveSection(Func<ITARsRx, IDbObjectID> id, Action<ITARsRx, Func<IDbObject>> check)
         {
+            WithReceiveSection(id, (template, portal, rs, delivered) => check(rs, delivered));
+        }
+
+        private static void WithReceiveSection(Func<ITARsRx, IDbObjectID> id,
+            Action<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl, Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortal, ITARsRx, Func<IDbObject>> check)
+        {
             const string Registration = "Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert.template.xml";
             string registration = System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, Registration);
             System.IO.File.Copy(System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, "..", "..", "..", "..", "..",
@@ -94,7 +100,7 @@ namespace Protocol.Tests
                     portal.ObjectShipmentManager.AddObjectsToShipment(account, ids);
                     Func<IDbObject> delivered = () => receiver.Get<IDbObject>(ids[0]);
                     InstrumentFrameworkTests.WaitFor(() => delivered() != null);
-                    check(rs, delivered);
+                    check(template, portal, rs, delivered);
                     portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, ids);
                     portal.ObjectShipmentManager.CloseAccount(account);
                 }
@@ -118,6 +124,26 @@ namespace Protocol.Tests
                 InstrumentFrameworkTests.WaitFor(() => injection().ExpectedTraceMessages[TraceFormat._16Bytes].Value.StringEncoded == "c2l0ZTE=");
                 Assert.Equal(DataState.Editable, injection().ExpectedTraceMessages[TraceFormat._16Bytes].State);
                 Assert.Equal(string.Empty, injection().ExpectedTraceMessages[TraceFormat._64Bytes].Value.StringEncoded);
+            });
+        }
+
+        [Fact]
+        public void TheLoopedSectionReceivesTheSentTraceAndCountsTheErrorsSentByHand()
+        {
+            WithReceiveSection(rs => rs.RsStatisticID, (template, portal, rs, delivered) =>
+            {
+                Func<IDbRsStatisticRx> received = () => (IDbRsStatisticRx)delivered();
+                IDbRsInjectionCtrl sent = template.Tx.SonetSdh.RsMs.Rs.RsInjectionOperation;
+                sent.SetTraceMessage(TraceFormat._16Bytes, new Ralsanex.Protocol.Instrument.FrameworkTypes.Database.StringContainerT50 { StringEncoded = "c2l0ZUE=", Length = 5, MaxLength = 15 });
+                InstrumentFrameworkTests.WaitFor(() => received().TraceMessage.Value.StringEncoded == "c2l0ZUE=");
+
+                // While the test runs, the FAS errors sent by hand (two at a time) are counted on the receiving side.
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                sent.ManualErrorType = SdhRsLayerErrorType.Fas;
+                sent.AmountOfManualErrors = 2;
+                sent.SendManualError();
+                InstrumentFrameworkTests.WaitFor(() => received().Errors[SdhRsLayerErrorType.Fas].Value.Count == 2);
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
             });
         }
 

@@ -325,7 +325,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         }
 
         /// <summary>
-        /// Non-fault event types carry no loss threshold and always report Valid.
+        /// Non-fault event types carry no loss threshold and always report Pass.
         /// </summary>
         private static MeasureState ValidatePhysicalEvent(Measure opticalMeasure, PhysicalEvent physicalEvent, BasicThreshold basicThreshold, bool includeSpanStart, bool includeSpanEnd)
         {
@@ -341,7 +341,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                     return basicThreshold.ValidateConnectorLoss(opticalMeasure, physicalEvent, includeSpanStart, includeSpanEnd, OtdrFormatter.ConnectorLossFormatter.NumberFormat.NumberDecimalDigits);
             }
 
-            return MeasureState.Valid;
+            return MeasureState.Pass;
         }
 
     }

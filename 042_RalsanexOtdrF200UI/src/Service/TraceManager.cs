@@ -215,7 +215,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 		#region Methods
 		/// <summary>
 		/// Folds one check result into a running status. Fail is sticky; Pass replaces a neutral
-		/// status; any other new status leaves the current one. Example: Used, then Pass gives
+		/// status; any other new status leaves the current one. Example: None, then Pass gives
 		/// Pass, then Fail gives Fail, then Pass stays Fail.
 		/// </summary>
 		private static MeasureState UpdateThresholdStatus(MeasureState status, MeasureState newStatus)
@@ -233,14 +233,14 @@ namespace Ralsanex.Otdr.F200.UI.Service
 
 		/// <summary>
 		/// Runs every span and per-event threshold check for one trace and stores each result on
-		/// the TraceFileInfo. The overall ThresholdStatus starts at Used and is folded through
+		/// the TraceFileInfo. The overall ThresholdStatus starts at None and is folded through
 		/// UpdateThresholdStatus, so any single failure marks the whole trace as failed.
 		/// </summary>
 		private static void UpdateTraceFileInfoThreshold(TraceFileInfo traceFileInfo, BasicThreshold threshold, Measure measure, EventCollection events, ApplicationView direction, F200.UI.Configuration.Event eventConfiguration)
 		{
 			double measurement = double.NaN;
 			double valueThreshold = double.NaN;
-			MeasureState status = MeasureState.Used;
+			MeasureState status = MeasureState.None;
 
 			BidirectionalTrace bidirectionalTrace = measure as BidirectionalTrace;
 

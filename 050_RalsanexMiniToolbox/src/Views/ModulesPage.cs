@@ -144,9 +144,8 @@ namespace Ralsanex.MiniToolbox.Views
 			}
 
 			// Power Notification Registration
-			powerNotif = new PowerNotification(PowerNotificationTypes.BatteryPower
-			   | PowerNotificationTypes.PowerMgtOverrideEvent
-			   | PowerNotificationTypes.PowerMgtStatusChangeEvent, new PowerEvent(PowerEventTarget));
+			powerNotif = new PowerNotification(PowerNotificationTypes.Power
+			   | PowerNotificationTypes.Resume, new PowerEvent(PowerEventTarget));
 
 			// Platform detection
 			platformDetect = new Detection();

@@ -521,9 +521,9 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
                         this.pnlStatusForFirstMeasure.Size = new Size(this.powerMeterUIControlsLocation.StatusPanelForFirstMeasureSize.Width, this.powerMeterUIControlsLocation.StatusPanelForFirstMeasureSize.Height);
                     }
 
-                    // A measurement in the NoMeasurement state has its status panel hidden; with
+                    // A measurement in the NotTested state has its status panel hidden; with
                     // one measurement the second panel is always hidden.
-                    if (PlugOperations.ProcessingMeasurements[0].Status == MeasureState.NoMeasurement)
+                    if (PlugOperations.ProcessingMeasurements[0].Status == MeasureState.NotTested)
                     {
                         this.pnlStatusForFirstMeasure.Visible = false;
                         this.pnlStatusForSecondMeasure.Visible = false;
@@ -559,21 +559,21 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
                         }
 
                         // With two measurements each panel is shown only for a measurement that is
-                        // not in the NoMeasurement state, giving four visibility combinations.
+                        // not in the NotTested state, giving four visibility combinations.
                         var firstMeasureStatus = PlugOperations.ProcessingMeasurements[0].Status;
                         var secondMeasureStatus = PlugOperations.ProcessingMeasurements[1].Status;
 
-                        if (firstMeasureStatus != MeasureState.NoMeasurement && secondMeasureStatus != MeasureState.NoMeasurement)
+                        if (firstMeasureStatus != MeasureState.NotTested && secondMeasureStatus != MeasureState.NotTested)
                         {
                             this.pnlStatusForFirstMeasure.Visible = true;
                             this.pnlStatusForSecondMeasure.Visible = true;
                         }
-                        else if (firstMeasureStatus != MeasureState.NoMeasurement && secondMeasureStatus == MeasureState.NoMeasurement)
+                        else if (firstMeasureStatus != MeasureState.NotTested && secondMeasureStatus == MeasureState.NotTested)
                         {
                             this.pnlStatusForFirstMeasure.Visible = true;
                             this.pnlStatusForSecondMeasure.Visible = false;
                         }
-                        else if (firstMeasureStatus == MeasureState.NoMeasurement && secondMeasureStatus != MeasureState.NoMeasurement)
+                        else if (firstMeasureStatus == MeasureState.NotTested && secondMeasureStatus != MeasureState.NotTested)
                         {
                             this.pnlStatusForFirstMeasure.Visible = false;
                             this.pnlStatusForSecondMeasure.Visible = true;
@@ -916,9 +916,9 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
                 this.updateThresholdsUIForSecondMeasure();
                 this.updatePowerMeterStatusPanels();
 
-                // A first measurement in the NoMeasurement state removes both threshold captions
+                // A first measurement in the NotTested state removes both threshold captions
                 // whatever the count, overriding the captions set above.
-                if (PlugOperations.ProcessingMeasurements.Count > 0 && PlugOperations.ProcessingMeasurements[0].Status == MeasureState.NoMeasurement)
+                if (PlugOperations.ProcessingMeasurements.Count > 0 && PlugOperations.ProcessingMeasurements[0].Status == MeasureState.NotTested)
                 {
                     this.lblThresholdCaptionForFirstWavelength.Text = string.Empty;
                     this.lblThresholdCaptionForSecondWavelength.Text = string.Empty;

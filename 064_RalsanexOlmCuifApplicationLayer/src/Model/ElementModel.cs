@@ -396,14 +396,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         }
 
         /// <summary>
-        /// Returns Off when the element has no event at this wavelength. Otherwise the loss is
+        /// Returns None when the element has no event at this wavelength. Otherwise the loss is
         /// checked against thresholds for the event's own wavelength, in the group context for a
         /// sub-element.
         /// </summary>
         private static MeasureState getElementLossStatus(OlmMeasurement olmMeasurement, FastReporter.LinkViewData.Interfaces.IElement linkElement,
                                                          OlmPhysicalEvent physicalEvent)
         {
-            MeasureState status = MeasureState.Off;
+            MeasureState status = MeasureState.None;
 
             if (physicalEvent != null)
             {
@@ -435,7 +435,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                                                                 FastReporter.LinkViewData.Interfaces.IElement linkElement,
                                                                 OlmPhysicalEvent physicalEvent)
         {
-            MeasureState status = MeasureState.Off;
+            MeasureState status = MeasureState.None;
 
             if (physicalEvent != null)
             {
@@ -517,14 +517,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         }
 
         /// <summary>
-        /// Checks the loss of the whole group at the given wavelength. Returns Off when the element
+        /// Checks the loss of the whole group at the given wavelength. Returns None when the element
         /// has no group or the group has no event there.
         /// </summary>
         private static MeasureState getGroupLossStatus(OlmMeasurement olmMeasurement, FastReporter.LinkViewData.Interfaces.IElement linkElement,
                                                        double wavelength)
         {
             LinkElement groupElement = linkElement.GroupElement;
-            MeasureState status = MeasureState.Off;
+            MeasureState status = MeasureState.None;
 
             if (groupElement != null)
             {
@@ -544,14 +544,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         }
 
         /// <summary>
-        /// Group counterpart of the reflectance check, with the same Off cases as the group loss
+        /// Group counterpart of the reflectance check, with the same None cases as the group loss
         /// check.
         /// </summary>
         private static MeasureState getGroupReflectanceStatus(OlmMeasurement olmMeasurement,
                                                               FastReporter.LinkViewData.Interfaces.IElement linkElement, double wavelength)
         {
             LinkElement groupElement = linkElement.GroupElement;
-            MeasureState status = MeasureState.Off;
+            MeasureState status = MeasureState.None;
 
             if (groupElement != null)
             {

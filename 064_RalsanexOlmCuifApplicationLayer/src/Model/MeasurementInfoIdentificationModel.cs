@@ -179,7 +179,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                     }
                 }
             }
-            else if ((workContext.Services.GetService<IInstrumentManager>().MeasurementCompletionStatus == CompletionStatus.LiveFiberDetected)
+            else if ((workContext.Services.GetService<IInstrumentManager>().MeasurementCompletionStatus == CompletionStatus.LiveFiber)
                 && (measureModel.OLMMeasurement.IsEmpty))
             {
                 // After live fiber is detected with an empty measurement, nothing is shown.
@@ -288,7 +288,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                     String acqStatus = string.Empty;
                     // A status not listed below leaves the value as an empty string, not the
                     // placeholder.
-                    if (olmMeasurement.CompletionStatus == CompletionStatus.NotCompleted)
+                    if (olmMeasurement.CompletionStatus == CompletionStatus.NotDone)
                     {
                         acqStatus = DisplayResource.ACQUISITION_STATUS_NOTCOMPLETED;
                     }
@@ -301,7 +301,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                         acqStatus = DisplayResource.ACQUISITION_STATUS_COMPLETED;
                        
                     }
-                    else if (olmMeasurement.CompletionStatus == CompletionStatus.LiveFiberDetected)
+                    else if (olmMeasurement.CompletionStatus == CompletionStatus.LiveFiber)
                     {
                         acqStatus = DisplayResource.ACQUISITION_STATUS_LIVE_FIBER_DETECTED;
                     }
@@ -417,7 +417,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             MeasureModel msrModel = workContext.Services.GetService<MeasureModel>();
             // In acquisition trace mode, a live fiber result with an empty measurement keeps both
             // views and the buttons off.
-            if ((workContext.Services.GetService<IInstrumentManager>().MeasurementCompletionStatus == CompletionStatus.LiveFiberDetected) && (msrModel.OLMMeasurement.IsEmpty)
+            if ((workContext.Services.GetService<IInstrumentManager>().MeasurementCompletionStatus == CompletionStatus.LiveFiber) && (msrModel.OLMMeasurement.IsEmpty)
                 && (workContext.Services.GetService<MeasureModel>().TraceMode == ETraceMode.EAcquisitionModeTrace))
             {
                 enable = false;

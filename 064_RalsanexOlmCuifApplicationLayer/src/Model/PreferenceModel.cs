@@ -1085,7 +1085,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             OlmMeasurement pmMeasurementValue = this.workContext.Services.GetService<MeasureModel>().OLMMeasurement;
             if (pmMeasurementValue != null && pmMeasurementValue.WavelengthsUsed != null && pmMeasurementValue.WavelengthsUsed.Length > 0 && !workContext.Services.GetService<FileManager>().FileSavedForPM)
             {
-                if (pmMeasurementValue.CompletionStatus != CompletionStatus.Complete)
+                if (pmMeasurementValue.CompletionStatus != CompletionStatus.Completed)
                 {
                     foreach (double wavelength in this.workContext.Services.GetService<IInstrumentManager>().WavelengthsCompleted)
                     {

@@ -1517,8 +1517,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
         /// <param name="olmMeasurement"> olm measurement instance. </param>
         private static Kernos.MeasureState getLinkLengthStatus(OlmMeasurement olmMeasurement)
         {
-            Kernos.MeasureState state = Kernos.MeasureState.Undefined;
-            // A NaN link length is never validated and stays Undefined. NaN is passed as the
+            Kernos.MeasureState state = Kernos.MeasureState.None;
+            // A NaN link length is never validated and stays None. NaN is passed as the
             // wavelength because link length does not depend on wavelength.
             if (!double.IsNaN(olmMeasurement.LinkLength))
             {
@@ -1545,7 +1545,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
         private static string getAcquisitionStatus(OlmMeasurement olmMeasurement)
         {
             string completionStatusText = string.Empty;
-            if (olmMeasurement.CompletionStatus == CompletionStatus.NotCompleted)
+            if (olmMeasurement.CompletionStatus == CompletionStatus.NotDone)
             {
                 completionStatusText = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.ACQUISITION_STATUS_NOTCOMPLETED;
             }
@@ -1557,7 +1557,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
             {
                 completionStatusText = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.ACQUISITION_STATUS_COMPLETED;
             }
-            else if (olmMeasurement.CompletionStatus == CompletionStatus.LiveFiberDetected)
+            else if (olmMeasurement.CompletionStatus == CompletionStatus.LiveFiber)
             {
                 completionStatusText = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.ACQUISITION_STATUS_LIVE_FIBER_DETECTED;
             }
@@ -1578,7 +1578,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
         {
 
             string linkStatus = noColor;
-            Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.Undefined;
+            Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.None;
 
             // A NaN loss is never validated, so its status stays white.
             if (!double.IsNaN(linkResult.Loss))
@@ -1624,7 +1624,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
         private static string getLinkOrlStatus(OlmMeasurement olmMeasurement, LinkResult linkResult)
         {
             string linkORLStatus = noColor;
-            Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.Undefined;
+            Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.None;
 
             // A NaN ORL is never validated, so its status stays white.
             if (!double.IsNaN(linkResult.Orl))
@@ -2362,7 +2362,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                                 if (this.dictionaryOLMWaveLengthUsed.ContainsValue(Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.FormatWavelength(olmPhysicalEvent.Wavelength)))
                                 {
                                     ThresholdsValidator eventThresholdsValidator = new ThresholdsValidator(olmMeasurement.Thresholds, olmPhysicalEvent.Wavelength, olmMeasurement);
-                                    Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.Undefined;
+                                    Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.None;
                                     // The sub-element overload is used so that the loss is judged
                                     // against the threshold for the sub-element's own type, not
                                     // the parent's.
@@ -2370,7 +2370,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                                     string lossColor = noColor;
                                     string reflectanceColor = noColor;
                                     // The enum is compared by its name. Any state other than Pass
-                                    // or Fail, including Undefined, leaves the colour white.
+                                    // or Fail, including None, leaves the colour white.
                                     if (state.ToString() == "Pass")
                                     {
                                         lossColor = passColor;
@@ -2380,7 +2380,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                                         lossColor = failColor;
                                     }
 
-                                    Ralsanex.Kernos.MeasureState msrState = Kernos.MeasureState.Undefined;
+                                    Ralsanex.Kernos.MeasureState msrState = Kernos.MeasureState.None;
                                     // Columns are chosen by comparing the formatted wavelength
                                     // string, not the numeric value. The formatter output must
                                     // therefore match the four column strings exactly for a value
@@ -2598,7 +2598,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                             if (this.dictionaryOLMWaveLengthUsed.ContainsValue(Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.FormatWavelength(olmPhysicalEvent.Wavelength)))
                             {
                                 ThresholdsValidator eventThresholdsValidator = new ThresholdsValidator(olmMeasurement.Thresholds, olmPhysicalEvent.Wavelength, olmMeasurement);
-                                Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.Undefined;
+                                Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.None;
                                 state = eventThresholdsValidator.ValidateLoss(linkElement, olmPhysicalEvent.PhysicalEvent.Loss);
                                 string lossColor = noColor;
                                 string reflectanceColor = noColor;
@@ -2611,7 +2611,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                                     lossColor = failColor;
                                 }
 
-                                Ralsanex.Kernos.MeasureState msrState = Kernos.MeasureState.Undefined;
+                                Ralsanex.Kernos.MeasureState msrState = Kernos.MeasureState.None;
                                 if (waveLength == this.firstWaveLength)
                                 {
                                     loss1 = getFormattedLoss(olmPhysicalEvent);
@@ -2957,7 +2957,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                 if (this.dictionaryOLMWaveLengthUsed.ContainsValue(Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.FormatWavelength(olmPhysicalEvent.Wavelength)))
                 {
                     ThresholdsValidator eventThresholdsValidator = new ThresholdsValidator(olmMeasurement.Thresholds, olmPhysicalEvent.Wavelength, olmMeasurement);
-                    Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.Undefined;
+                    Ralsanex.Kernos.MeasureState state = Kernos.MeasureState.None;
                     state = eventThresholdsValidator.ValidateLoss(linkElement, olmPhysicalEvent.PhysicalEvent.Loss);
                     string lossColor = noColor;
                     string reflectanceColor = noColor;
@@ -2970,7 +2970,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                         lossColor = failColor;
                     }
 
-                    Ralsanex.Kernos.MeasureState msrState = Kernos.MeasureState.Undefined;
+                    Ralsanex.Kernos.MeasureState msrState = Kernos.MeasureState.None;
                     if (waveLength == this.firstWaveLength)
                     {
                         loss1 = getFormattedLoss(olmPhysicalEvent);

@@ -24,7 +24,7 @@ namespace Ralsanex.Cfw
 		private ExternalProxyInfo()
 		{ 
 			// Do not hold up the collection of the contexts
-			this.proxies.AutoCollect = WeakDictionnaryAutoCollectRule.OnSet;
+			this.proxies.AutoCollect = WeakDictionnaryAutoCollectRule.Add;
 		}
 
 		///<summary>Return the element from the context provided</summary>
@@ -144,7 +144,7 @@ namespace Ralsanex.Cfw
 		
 		internal Proxies()
 		{
-			this.runnableProxies.AutoCollect = WeakDictionnaryAutoCollectRule.OnSet;
+			this.runnableProxies.AutoCollect = WeakDictionnaryAutoCollectRule.Add;
 		}
 		
 		internal IDictionary<IRunnableComponent,IRunnableComponent> Runnables

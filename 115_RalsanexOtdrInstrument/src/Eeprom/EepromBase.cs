@@ -204,7 +204,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
             {
                 case DetectorType.PhotoDiode:
                     return 2;
-                case DetectorType.Ingaas:
+                case DetectorType.InGaAs:
                     return 3;
                 case DetectorType.Hybrid:
                     return 4;
@@ -219,21 +219,21 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         {
             switch (detectorType)
             {
-                // Both 0 and 1 read back as Undefined.
+                // Both 0 and 1 read back as Unknown.
                 case 0:
                 case 1:
-                    return DetectorType.Undefined;
+                    return DetectorType.Unknown;
                 case 2:
                     return DetectorType.PhotoDiode;
                 case 3:
-                    return DetectorType.Ingaas;
+                    return DetectorType.InGaAs;
                 case 4:
                     return DetectorType.Hybrid;
                 case 5:
                     return DetectorType.Awg;
             }
 
-            return DetectorType.Undefined;
+            return DetectorType.Unknown;
         }
 
         #endregion

@@ -63,7 +63,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
 			InitializeComponent();
             // Keeps the registration so suspend and resume broadcasts reach PowerEvent, which only
             // raises the presenter's resume flag.
-            powerNotif = new PowerNotification(PowerNotificationTypes.Suspend, new PowerEvent(PowerEvent));
+            powerNotif = new PowerNotification(PowerNotificationTypes.Power, new PowerEvent(PowerEvent));
             labelModuleName.Visible = true;
             labelModuleName.Text = Resources.DetectingModules;                    
             labelModuleSerial.Text = "";

@@ -348,7 +348,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
 			{
 				errMessage = ERRORTYPE_LIVE_FIBER_DETECTED;
 			}
-			else if(olmMeasurement.CompletionStatus != CompletionStatus.Complete)
+			else if(olmMeasurement.CompletionStatus != CompletionStatus.Completed)
 			{
 				errMessage = ERRORTYPE_INCOMPLETE_ACQUISITION;
 			}

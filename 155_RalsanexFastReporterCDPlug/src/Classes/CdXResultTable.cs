@@ -132,9 +132,9 @@ internal static class CdXResultTable
         // column holds the fitted value; both are converted from seconds to picoseconds.
         AddRoundedValueInDataRow(cdResultData, dataRow, Resource.CDResultDataRGDDataColumn,
             (rgdData.RelativeGroupDelay.Value - referenceGroupDelay) * 1e12);
-        // Only points in the Ok state count as used; every other state is reported as No, while
+        // Only points in the Good state count as used; every other state is reported as No, while
         // fitted rows are always Yes.
-        dataRow[Resource.CDResultDataColumnIsUsedName] = rgdData.State == RgdState.Ok
+        dataRow[Resource.CDResultDataColumnIsUsedName] = rgdData.State == RgdState.Good
             ? Resource.Yes
             : Resource.No;
         cdResultData.Rows.Add(dataRow);

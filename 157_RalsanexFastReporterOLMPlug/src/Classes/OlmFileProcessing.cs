@@ -225,7 +225,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             String status = String.Empty;
             switch(completionStatus)
             {
-                case CompletionStatus.StoppedByUser:
+                case CompletionStatus.Aborted:
                     status = iOLM.Properties.Resources.StoppedByUser;
                     break;
                 case CompletionStatus.Completed:
@@ -234,7 +234,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 case CompletionStatus.HardwareError:
                     status = iOLM.Properties.Resources.HardwareError;
                     break;
-                case CompletionStatus.LiveFiberNotDetected:
+                case CompletionStatus.LiveFiber:
                     status = iOLM.Properties.Resources.LiveFiberNotDetected;
                     break;
                 case CompletionStatus.NotDone:

@@ -1587,7 +1587,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // Any completion status not listed here produces an empty string.
             switch (completionStatus)
             {
-                case CompletionStatus.StoppedByUser:
+                case CompletionStatus.Aborted:
                     status = "Stopped by user";
                     break;
                 case CompletionStatus.Completed:
@@ -1596,10 +1596,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 case CompletionStatus.HardwareError:
                     status = "Hardware error";
                     break;
-                case CompletionStatus.LiveFiberDetected:
+                case CompletionStatus.LiveFiber:
                     status = "Live fiber detected";
                     break;
-                case CompletionStatus.NotCompleted:
+                case CompletionStatus.NotDone:
                     status = "Not Completed";
                     break;
             }

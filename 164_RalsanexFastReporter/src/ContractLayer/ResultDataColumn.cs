@@ -10,9 +10,10 @@ namespace Ralsanex.FastReporter.ContractLayer
     public class ResultDataColumn : DataColumn
     {
         /// <summary>
-        /// For DataColumn.Clone, which creates the column through its parameterless constructor.
+        /// For DataColumn.Clone (a DataTable.Merge adding the column), which creates the column through its public
+        /// parameterless constructor.
         /// </summary>
-        protected ResultDataColumn()
+        public ResultDataColumn()
         {
         }
 

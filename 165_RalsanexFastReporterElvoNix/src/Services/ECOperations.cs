@@ -253,7 +253,9 @@ namespace Ralsanex.FastReporter.ElvoNix.Services
                                                 // This extra request only reads the response headers
                                                 // to learn the server's file name. The file is then
                                                 // fetched a second time below.
-                                                wc.OpenRead(downloadUrl);
+                                                // The stream is closed unread: left open, it holds one of the two
+                                                // connections a client keeps to the server, and the download below waits.
+                                                wc.OpenRead(downloadUrl).Close();
                                                 // A missing Content-Disposition header throws here,
                                                 // which ends up as InvalidPathError.
                                                 // Path.GetFileName keeps only the last path segment

@@ -31,9 +31,18 @@ namespace Ralsanex.FastReporter.Instrument.Classes
         public static List<DriveInfo> GetPxmDrives(bool scanAnyUsb)
         {
             return DriveInfo.GetDrives()
-                            .Where(drive => drive.DriveType == DriveType.Removable && drive.IsReady &&
-                                            (scanAnyUsb || (drive.VolumeLabel ?? string.Empty).StartsWith("PXM", StringComparison.OrdinalIgnoreCase)))
+                            .Where(drive => IsRemovable(drive) && drive.IsReady &&
+                                            (scanAnyUsb || VolumeLabel(drive).StartsWith("PXM", StringComparison.OrdinalIgnoreCase)))
                             .ToList();
         }
+
+        // Under Mono on Linux every mounted volume is a fixed drive whose label is its mount point; a removable drive is
+        // mounted under /media or /run/media, in a folder named after its volume label.
+        private static bool IsRemovable(DriveInfo drive) => drive.DriveType == DriveType.Removable ||
+            (Path.DirectorySeparatorChar == '/' && (drive.Name.StartsWith("/media/") || drive.Name.StartsWith("/run/media/")));
+
+        private static string VolumeLabel(DriveInfo drive) => Path.DirectorySeparatorChar == '/'
+            ? Path.GetFileName(drive.Name.TrimEnd('/'))
+            : drive.VolumeLabel ?? string.Empty;
     }
 }

@@ -62,9 +62,10 @@ namespace Ralsanex.FastReporter.Instrument.UI
             btnDownload.Click += BtnDownload_Click;
             grdPackages.AfterEdit += (s, e) =>
             {
-                if (e.Col == 0 && e.Row > 0)
+                // The grid keeps its fixed header column, so the tick column is the first after it.
+                if (e.Col == grdPackages.Cols.Fixed && e.Row > 0)
                 {
-                    supportPackages[e.Row - 1].Selected = Convert.ToBoolean(grdPackages.GetData(e.Row, 0));
+                    supportPackages[e.Row - 1].Selected = Convert.ToBoolean(grdPackages.GetData(e.Row, e.Col));
                 }
             };
             Load += SupportPackagesDownload_Load;

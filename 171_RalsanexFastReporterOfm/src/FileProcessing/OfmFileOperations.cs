@@ -109,7 +109,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
             try
             {
                 OlxStorage storage = new OlxStorage();
-                return storage.LoadOlmMeasurement(filePath, OlxStorage.Options.All);
+                return storage.LoadOlmMeasurement(filePath, OlxStorage.Options.Full);
             }
             catch (System.Runtime.InteropServices.COMException e)
             {

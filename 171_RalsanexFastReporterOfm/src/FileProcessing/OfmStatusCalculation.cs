@@ -33,20 +33,20 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
                 {
                     foreach (KeyValuePair<string, MeasureState> currentMeasureState in detailedMeasureState)
                     {
-                        // Violated always wins and Tbd never overwrites it, so the order of the
+                        // Fail always wins and Tbd never overwrites it, so the order of the
                         // entries does not change the result. Any other state is skipped and
                         // leaves the running state as it was.
                         switch (currentMeasureState.Value)
                         {
                             case MeasureState.Tbd:
-                                if (measureState != MeasureState.Violated)
+                                if (measureState != MeasureState.Fail)
                                 {
                                     measureState = MeasureState.Tbd;
                                 }
 
                                 break;
-                            case MeasureState.Violated:
-                                measureState = MeasureState.Violated;
+                            case MeasureState.Fail:
+                                measureState = MeasureState.Fail;
                                 break;
                         }
                     }
@@ -66,15 +66,15 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
             return status;
         }
         /// <summary>
-        /// Only Unknown maps to Pass, and Tbd or any unlisted state gives NotAvailable. Violated,
-        /// Irrelevant, Relevant and Valid all map to Fail.
+        /// Only Unknown maps to Pass, and Tbd or any unlisted state gives NotAvailable. Fail,
+        /// Irrelevant, Relevant and Pass all map to Fail.
         /// </summary>
         public static Verdict GetVerdictFromMeasureState(MeasureState measureState)
         {
             Verdict status = Verdict.Unknown;
             switch (measureState)
             {
-                case MeasureState.Violated:
+                case MeasureState.Fail:
                     status = Verdict.Fail;
                     break;
                 case MeasureState.Irrelevant:
@@ -89,7 +89,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
                 case MeasureState.Relevant:
                     status = Verdict.Fail;
                     break;
-                case MeasureState.Valid:
+                case MeasureState.Pass:
                     status = Verdict.Fail;
                     break;
                 default:

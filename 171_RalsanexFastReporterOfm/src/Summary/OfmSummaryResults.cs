@@ -35,7 +35,7 @@ namespace Ralsanex.FastReporter.Ofm.Summary
             string acquisitionStatus = string.Empty;
             switch (completionStatus)
             {
-                case CompletionStatus.StoppedByUser:
+                case CompletionStatus.Aborted:
                     acquisitionStatus = Common.Properties.Resources.StoppedByUser;
                     break;
                 case CompletionStatus.Completed:
@@ -44,10 +44,10 @@ namespace Ralsanex.FastReporter.Ofm.Summary
                 case CompletionStatus.HardwareError:
                     acquisitionStatus = Common.Properties.Resources.HardwareError;
                     break;
-                case CompletionStatus.LiveFiberNotDetected:
+                case CompletionStatus.LiveFiber:
                     acquisitionStatus = Common.Properties.Resources.LiveFiberNotDetected;
                     break;
-                case CompletionStatus.NotCompleted:
+                case CompletionStatus.NotDone:
                     acquisitionStatus = Common.Properties.Resources.NotCompleted;
                     break;
             }

@@ -46,12 +46,12 @@ namespace Ralsanex.Fip.Reporting
         }
 
         /// <summary>
-        /// Any failure decides the result. With fipState True and no PM results known, this returns
-        /// True; an Unknown fipState with a passing PM result gives True.
+        /// Any failure decides the result. With fipState Pass and no PM results known, this returns
+        /// Pass; an Unknown fipState with a passing PM result gives Pass.
         /// </summary>
         public static MeasureState GetGlobalStatus(MeasureState fipState, PMMeasure pmMeasure)
         {
-            if (fipState == MeasureState.False)
+            if (fipState == MeasureState.Fail)
             {
                 return fipState;
             }
@@ -61,19 +61,19 @@ namespace Ralsanex.Fip.Reporting
 			foreach (PMMeasureData measureData in pmMeasure.Measures)
 			{
 				// The check on measureState is always true at this point, because the loop breaks
-				// as soon as it becomes False.
-				if (measureData.MeasureState == MeasureState.False && measureState != MeasureState.False)
+				// as soon as it becomes Fail.
+				if (measureData.MeasureState == MeasureState.Fail && measureState != MeasureState.Fail)
 				{
-					measureState = MeasureState.False;
+					measureState = MeasureState.Fail;
 					break;
 				}	
-				if (measureData.MeasureState == MeasureState.True && measureState == MeasureState.Unknown)
+				if (measureData.MeasureState == MeasureState.Pass && measureState == MeasureState.Unknown)
 				{
-					measureState = MeasureState.True;
+					measureState = MeasureState.Pass;
 				}
 			}
 			
-            if (measureState == MeasureState.Unknown && fipState == MeasureState.True)
+            if (measureState == MeasureState.Unknown && fipState == MeasureState.Pass)
             {
                 return fipState;
             }
@@ -82,7 +82,7 @@ namespace Ralsanex.Fip.Reporting
 
         public static MeasureState GetGlobalStatus(MeasureState fipState, PMMeasureCollection pmMeasures)
         {
-            if (fipState == MeasureState.False)
+            if (fipState == MeasureState.Fail)
             {
                 return fipState;
             }
@@ -94,19 +94,19 @@ namespace Ralsanex.Fip.Reporting
                 // Judges each PM measure on its own, without the probe state, then combines them
                 // with the same rule.
                 MeasureState pmState = GetGlobalStatus(MeasureState.Unknown, pmMeasure);
-				if (pmState == MeasureState.False && measureState != MeasureState.False)
+				if (pmState == MeasureState.Fail && measureState != MeasureState.Fail)
 				{
-					measureState = MeasureState.False;
+					measureState = MeasureState.Fail;
 					break;
 				}	
-                if (pmState == MeasureState.True && measureState == MeasureState.Unknown)
+                if (pmState == MeasureState.Pass && measureState == MeasureState.Unknown)
 				{
-					measureState = MeasureState.True;
+					measureState = MeasureState.Pass;
 				}
 							
 			}
 			
-            if (measureState == MeasureState.Unknown && fipState == MeasureState.True)
+            if (measureState == MeasureState.Unknown && fipState == MeasureState.Pass)
             {
                 return fipState;
             }
@@ -117,9 +117,9 @@ namespace Ralsanex.Fip.Reporting
         {
             switch (state)
             {
-                case MeasureState.True:
+                case MeasureState.Pass:
                     return MEASURE_STATE_TRUE;
-                case MeasureState.False:
+                case MeasureState.Fail:
                     return MEASURE_STATE_FALSE;
                 default:
                     return MEASURE_STATE_UNKNOWN;
@@ -128,7 +128,7 @@ namespace Ralsanex.Fip.Reporting
 
         public static MeasureState GetMeasureState(bool state)
         {
-            return state ? MeasureState.True : MeasureState.False;
+            return state ? MeasureState.Pass : MeasureState.Fail;
         }
 
         public static string GetStatus(bool state)

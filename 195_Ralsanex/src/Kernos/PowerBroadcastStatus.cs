@@ -8,15 +8,12 @@ namespace Ralsanex.Kernos
         QuerySuspend = 0x0,
         QuerySuspendFailed = 0x2,
         Suspend = 0x4,
-        PowerSuspend = Suspend,
         Standby = 0x5,
         ResumeCritical = 0x6,
         ResumeSuspend = 0x7,
         BatteryLow = 0x9,
         PowerStatusChange = 0xA,
         OemEvent = 0xB,
-        ResumeAutomatic = 0x12,
-        // The OLM application's trial check (064) also checks after a resume from a critical suspend.
-        OsResume = ResumeCritical
+        ResumeAutomatic = 0x12
     }
 }

@@ -10,8 +10,6 @@ namespace Ralsanex.Kernos {
 		/// <summary>After each lookup.</summary>
 		Get,
 		/// <summary>After each Add and each lookup.</summary>
-		Both,
-		/// <summary>Another name for <see cref="Add"/>: after each entry is set.</summary>
-		OnSet = Add
+		Both
 	}
 }

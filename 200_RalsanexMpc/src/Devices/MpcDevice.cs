@@ -33,7 +33,7 @@ namespace Ralsanex.Mpc.Devices
             return deviceId.Substring(deviceId.LastIndexOf('-') + 1).ToUpperInvariant();
         }
 
-        public override DeviceType Type => DeviceType.RalsanexMpc;
+        public override DeviceType Type => DeviceType.Mpc;
         /// <summary>
         /// Always false for this device type, so callers must not offer test configuration
         /// management on it.

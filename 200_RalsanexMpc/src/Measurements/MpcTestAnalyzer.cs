@@ -59,7 +59,7 @@ namespace Ralsanex.Mpc.Measurements
                 thresholds.Maximum,
                 scaleRange,
                 Direction.Out,
-                Signal.Continuous,
+                Signal.Cw,
                 true,
                 verdict,
                 false,
@@ -68,7 +68,7 @@ namespace Ralsanex.Mpc.Measurements
 
         /// <summary>
         /// NaN counts as not measured and is checked first, because comparisons with NaN are always
-        /// false and would otherwise report Ok.
+        /// false and would otherwise report Valid.
         /// </summary>
         private static Validity GetValidity(Common.Models.Range<double> range, double value)
         {
@@ -80,17 +80,17 @@ namespace Ralsanex.Mpc.Measurements
             // Detector kind ranges should be a proper range, meaning min <= max, since this is the PMs capabilities.
             if (value < range.Minimum)
             {
-                // Values on either bound count as Ok; only values strictly outside count as
+                // Values on either bound count as Valid; only values strictly outside count as
                 // over-range.
-                return Validity.LowOver;
+                return Validity.Underrange;
             }
 
             if (value > range.Maximum)
             {
-                return Validity.HighOver;
+                return Validity.Overrange;
             }
 
-            return Validity.Ok;
+            return Validity.Valid;
         }
     }
 }

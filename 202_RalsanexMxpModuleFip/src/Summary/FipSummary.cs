@@ -799,10 +799,10 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             if (applyMinAbsolutePowerThreshold)
             {
                 // The unit is passed by ref, so the threshold call can change the unit written
-                // beside the value. CW mode is passed so the threshold can be picked for that
+                // beside the value. AbsolutePower mode is passed so the threshold can be picked for that
                 // mode.
                 var minAbsolutePowerThreshold = OpmData.GetMinPowerThreshold(pmFormatter, pmMeasure.Thresholds,
-                                                                    opm.Wavelength, opm.MeasurementMode == PMMeasurementMode.CW, ref unit);
+                                                                    opm.Wavelength, opm.MeasurementMode == PMMeasurementMode.AbsolutePower, ref unit);
                 AddResultElement(testVariableResultNode, minAbsolutePowerThreshold, "minAbsolutePowerThreshold", unit.ToString());
             }
 
@@ -829,7 +829,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             if (applyMaxAbsolutePowerThreshold)
             {
                 var maxAbsolutePowerThreshold = OpmData.GetMaxPowerThreshold(pmFormatter, pmMeasure.Thresholds,
-                                                                    opm.Wavelength, opm.MeasurementMode == PMMeasurementMode.CW, ref unit);
+                                                                    opm.Wavelength, opm.MeasurementMode == PMMeasurementMode.AbsolutePower, ref unit);
                 AddResultElement(testVariableResultNode, maxAbsolutePowerThreshold, "maxAbsolutePowerThreshold", unit.ToString());
             }
         
@@ -1100,7 +1100,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                 // The ref call may change the unit, and the written unit label follows that
                 // change.
                 AddParameterElement(testParamOpmNode,
-                    OpmData.GetMinPowerThreshold(pmFormatter, pmMeasure.Thresholds, opm.Wavelength, opm.MeasurementMode == PMMeasurementMode.CW, ref unit),
+                    OpmData.GetMinPowerThreshold(pmFormatter, pmMeasure.Thresholds, opm.Wavelength, opm.MeasurementMode == PMMeasurementMode.AbsolutePower, ref unit),
                     "minAbsolutePowerThreshold", Ralsanex.Kernos.Convert.UnitToString((int)unit, true));
             }
 
@@ -1128,7 +1128,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             if (applyMaxAbsolutePowerThreshold)
             {
                 AddParameterElement(testParamOpmNode,
-                    OpmData.GetMaxPowerThreshold(pmFormatter, pmMeasure.Thresholds, opm.Wavelength, opm.MeasurementMode == PMMeasurementMode.CW, ref unit),
+                    OpmData.GetMaxPowerThreshold(pmFormatter, pmMeasure.Thresholds, opm.Wavelength, opm.MeasurementMode == PMMeasurementMode.AbsolutePower, ref unit),
                     "maxAbsolutePowerThreshold", Ralsanex.Kernos.Convert.UnitToString((int)unit, true));
             }
         }

@@ -16,8 +16,8 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
         /// </summary>
         internal static string GetPowerStatus(PMMeasureData opm)
         {
-            // A null measurement reports the NA state rather than throwing.
-            return Services.GetStatus(opm != null ? opm.MeasureState : MeasureState.NA);
+            // A null measurement reports the NotApplicable state rather than throwing.
+            return Services.GetStatus(opm != null ? opm.MeasureState : MeasureState.NotApplicable);
         }
 
         internal static string GetFormattedThresholdPower(PMFormatter pmFormatter, double powerValue, out Unit scaledUnit)
@@ -40,7 +40,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
         {
             // Unlike GetFormattedPower, this overload formats NaN or infinite readings rather than
             // returning an empty string.
-            if (opm.MeasurementMode == PMMeasurementMode.NotSpecified)
+            if (opm.MeasurementMode == PMMeasurementMode.AbsolutePower)
             {
                 Unit scaledUnit;
                 return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.None, out scaledUnit);
@@ -63,8 +63,8 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                 scaledUnit = Unit.None;
                 return string.Empty;
             }
-            // Any mode other than NotSpecified is formatted as a loss against the reference power.
-            if (opm.MeasurementMode == PMMeasurementMode.NotSpecified)
+            // Any mode other than AbsolutePower is formatted as a loss against the reference power.
+            if (opm.MeasurementMode == PMMeasurementMode.AbsolutePower)
                 return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.None, out scaledUnit);
             
             // mode is Loss, we'll use FormatLoss()
@@ -78,7 +78,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                                                           out Unit scaledUnit)
         {
             // Same as GetFormattedPower but without the NaN and infinity guard.
-            if (opm.MeasurementMode == PMMeasurementMode.NotSpecified)
+            if (opm.MeasurementMode == PMMeasurementMode.AbsolutePower)
                 return pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.None, out scaledUnit);
             
             // mode is Loss, we'll use FormatLoss()
@@ -91,7 +91,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                                                           DetectorType detectorType)
         {
             // A reference power is shown only in loss mode, and empty when no reference is stored.
-            if (opm.MeasurementMode == PMMeasurementMode.NotSpecified ||
+            if (opm.MeasurementMode == PMMeasurementMode.AbsolutePower ||
                 opm.ReferencePower == null)
                 return string.Empty;
             

@@ -528,9 +528,9 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                         variableGroupNode = GetVariableResultGroupNode(testVariableResultsNode, "certificationDetails", id);
                     }
                     
-                    // States other than Completed or Aborted leave the status empty.
+                    // States other than Done or Aborted leave the status empty.
                     string status = string.Empty;
-                    if (linkResult.Value == Ralsanex.Kernos.MeasureState.Completed)
+                    if (linkResult.Value == Ralsanex.Kernos.MeasureState.Done)
                     {
                         status = "true";
                     }

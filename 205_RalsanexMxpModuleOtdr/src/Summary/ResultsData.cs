@@ -18,7 +18,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         {
             // The value passed is 0, so only the validator's presence decides whether the whole
             // trace is validated.
-            MeasureState state = ThresholdValid(thresholdsValidator, 0d) ? thresholdsValidator.Validate(trace) : MeasureState.NotDefinedCondition;
+            MeasureState state = ThresholdValid(thresholdsValidator, 0d) ? thresholdsValidator.Validate(trace) : MeasureState.None;
             return Services.GetStatus(state);
         }
 
@@ -29,7 +29,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
         internal static string GetSpanLengthStatus(double spanLength, ThresholdsValidator thresholdsValidator)
         {
-            MeasureState state = ThresholdValid(thresholdsValidator, spanLength) ? thresholdsValidator.ValidateSpanLength(spanLength) : MeasureState.NotDefinedCondition;
+            MeasureState state = ThresholdValid(thresholdsValidator, spanLength) ? thresholdsValidator.ValidateSpanLength(spanLength) : MeasureState.None;
             return Services.GetStatus(state);
         }
 
@@ -40,7 +40,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
         internal static string GetSpanLossStatus(double spanLoss, bool underEstimated, ThresholdsValidator thresholdsValidator)
         {
-            MeasureState state = ThresholdValid(thresholdsValidator, spanLoss) ? thresholdsValidator.ValidateSpanLoss(spanLoss, underEstimated) : MeasureState.NotDefinedCondition;
+            MeasureState state = ThresholdValid(thresholdsValidator, spanLoss) ? thresholdsValidator.ValidateSpanLoss(spanLoss, underEstimated) : MeasureState.None;
             return Services.GetStatus(state);
         }
 
@@ -61,7 +61,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
         internal static string GetSpanOrlStatus(double spanOrl, ThresholdsValidator thresholdsValidator)
         {
-            MeasureState state = ThresholdValid(thresholdsValidator, spanOrl) ? thresholdsValidator.ValidateSpanOrl(spanOrl) : MeasureState.NotDefinedCondition;
+            MeasureState state = ThresholdValid(thresholdsValidator, spanOrl) ? thresholdsValidator.ValidateSpanOrl(spanOrl) : MeasureState.None;
             return Services.GetStatus(state);
         }
 
@@ -359,7 +359,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         {
             if (physicalEvent != null && ThresholdValid(thresholdsValidator, physicalEvent.Loss) && ValidateThresoldActive(physicalEvent, trace))
                 return Services.GetStatus(thresholdsValidator.ValidateLoss(physicalEvent));
-            return Services.GetStatus(MeasureState.NotDefinedCondition);
+            return Services.GetStatus(MeasureState.None);
         }
 
         internal static string GetEventReflectance(PhysicalEvent physicalEvent, out string comment)
@@ -404,14 +404,14 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         {
             if (physicalEvent != null && ThresholdValid(thresholdsValidator, physicalEvent.Reflectance) && ValidateThresoldActive(physicalEvent, trace))
                 return Services.GetStatus(thresholdsValidator.ValidateReflectance(physicalEvent.Reflectance, physicalEvent.Status));
-            return Services.GetStatus(MeasureState.NotDefinedCondition);
+            return Services.GetStatus(MeasureState.None);
         }
 
         internal static string GetEventAttenuationStatus(SinglePulseTrace trace, FiberSection section, ThresholdsValidator thresholdsValidator)
         {
             if (section != null && ThresholdValid(thresholdsValidator, section.Attenuation) && ValidateThresoldActive(section, trace))
                 return Services.GetStatus(thresholdsValidator.ValidateAttenuation(section.Attenuation));
-            return Services.GetStatus(MeasureState.NotDefinedCondition);
+            return Services.GetStatus(MeasureState.None);
         }
 
         internal static string GetEventLength(Event evt)

@@ -27,7 +27,7 @@ namespace Ralsanex.Olm.LinkReports
 			/// <summary>APC (Angled Physical Contact) connector is detected. Capped cord.</summary>
 			ApcDetected = 2,
 			// Names the OLM analysis (208) reads and sets.
-			Connected = 100, Disconnected = 101, Indeterminate = Unknown,
+			Connected = 100, Disconnected = 101,
 		}
 
 		/// <summary>

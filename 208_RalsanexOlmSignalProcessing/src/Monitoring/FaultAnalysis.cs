@@ -681,7 +681,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             for (int idx = 0; idx < this.measure.LinkElements.Count; idx++)
             {
                 LinkElement currentLinkElement = this.measure.LinkElements[idx];
-                if ((currentLinkElement.Type & LinkElementType.OutputConnector) == LinkElementType.OutputConnector)
+                if ((currentLinkElement.Type & LinkElementType.Connector) == LinkElementType.Connector)
                 {
                     isOTDRConnected = true;
                     break;
@@ -693,7 +693,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 LinkElement currentLinkElement = this.localReference.LinkElements[idx];
                 // The link loss deviation is decided by the first reference element that is either
                 // the output connector or failed.
-                if (currentLinkElement.Type == LinkElementType.OutputConnector)
+                if (currentLinkElement.Type == LinkElementType.Connector)
                 {
                     // With an output connector on the measure, the link loss is accumulated from
                     // sections and events. Otherwise the global link losses are subtracted.
@@ -2883,7 +2883,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 return;
             }
 
-            if ((linkOnMeasure.Type & LinkElementType.OutputConnector) == LinkElementType.OutputConnector)
+            if ((linkOnMeasure.Type & LinkElementType.Connector) == LinkElementType.Connector)
             {
                 return;
             }
@@ -4445,7 +4445,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 this.childHrdsRef = new LinkElementCollection();
                 this.faultIsolationLocation = SplitterFaultIsolation.None;
                 this.validator = null;
-                this.state = MeasureState.Undefined;
+                this.state = MeasureState.None;
                 this.nbFailHrd = -1;
                 this.nbHrdWithMinSNR = -1;
                 this.hrdWithMaxLossDeviationAndLowSNR = null;
@@ -4470,7 +4470,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                 foreach (LinkElement hrd in LinkElementCollectionTools.GetHrdEnumeratorInLinkElements(nodeCollection))
                 {
-                    if (hrd.Hrd.Status == HrdStatus.Ok)
+                    if (hrd.Hrd.Status == HrdStatus.Active)
                     {
                         this.childHrds.Add(hrd);
                     }
@@ -5235,13 +5235,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             }
 
             /// <summary>
-            /// Pass if any HRD passed; otherwise stays Undefined.
+            /// Pass if any HRD passed; otherwise stays None.
             /// </summary>
             public MeasureState State
             {
                 get
                 {
-                    if (this.state == MeasureState.Undefined)
+                    if (this.state == MeasureState.None)
                     {
                         /* There is at least one pass and no fail */
                         foreach (LinkElement child in this.childHrds)
@@ -5349,7 +5349,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     foreach (LinkElement hrd in port)
                     {
-                        if (hrd.Hrd != null && hrd.Hrd.Status == HrdStatus.Ok)
+                        if (hrd.Hrd != null && hrd.Hrd.Status == HrdStatus.Active)
                         {
                             hrdOnPorts.Add(hrd);
                         }

@@ -587,13 +587,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 LinkElement currentLinkElement = FindMatchingHrd(hrdElement, detectedHrdElements);
                 OlmPhysicalEvent currentOlmPhysicalEvent = hrdElement.PhysicalEvents.FindByWavelength(hrdElement.Hrd.ReflectiveWavelength);
 
-                // The HRD was not seen on this run. A Changed HRD is flagged as faulty, and its
+                // The HRD was not seen on this run. A New HRD is flagged as faulty, and its
                 // peak is measured directly at the known position so a loss can still be computed.
                 if (currentLinkElement == null)
                 {
                     if (hrdElementInFault != null)
                     {
-                        if (hrdElement.Hrd.Status == HrdStatus.Changed)
+                        if (hrdElement.Hrd.Status == HrdStatus.New)
                         {
                             hrdElementInFault.Add(hrdElement);
                         }

@@ -98,7 +98,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     // check, so it overrides UserDefined.
                     if ((physicalEvent.PhysicalEvent.Status & EventStatus.Fused) == EventStatus.Fused ||
                         ((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber && element.Hrd == null) ||
-                        element.Type == LinkElementType.OutOfRangeLinkEnd)
+                        element.Type == LinkElementType.OutOfRange)
                     {
                         physicalEvent.RawDeviation.LossAccuracy = ValueAccuracy.NotAvailable;
                     }
@@ -393,7 +393,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             LinkElement groupEndOfF1 = GetEndOfF1(measure.LinkElements, false);
 
             // groupEndOfF1 may be a flattened group. There is no way to make an userdefined group from separated user linkelements
-            if(groupEndOfF1.Type != LinkElementType.OutOfRangeLinkEnd)
+            if(groupEndOfF1.Type != LinkElementType.OutOfRange)
             {
                 // only set in analysis result
                 groupEndOfF1.Status |= LinkElementStatus.LinkEnd;
@@ -445,8 +445,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             LinkElementPair pairEOF = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.LinkEnd);
             // The length accuracy is NotAvailable in two cases: no element carries LinkEnd at all,
             // or the out-of-range-aware end differs from the plain end and the plain end is not
-            // UnknownElement.
-            if ((groupEndOfF1 != firstLinkEnd && groupEndOfF1.Type != LinkElementType.UnknownElement) || pairEOF.LinkElement == null)
+            // Unknown.
+            if ((groupEndOfF1 != firstLinkEnd && groupEndOfF1.Type != LinkElementType.Unknown) || pairEOF.LinkElement == null)
             {
                 //when EOF1 == OOR1, there will be no positive LinkLength
                 measure.LinkLengthAccuracy = ValueAccuracy.NotAvailable;
@@ -496,7 +496,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     // A baseline without a link end falls back to its out-of-range link end.
                     if(linkEndBaselinePair.GroupElement == null)
                     {
-                        linkEndBaselinePair = LinkElementCollectionTools.GetElementByType(baseline.LinkElements, LinkElementType.OutOfRangeLinkEnd);
+                        linkEndBaselinePair = LinkElementCollectionTools.GetElementByType(baseline.LinkElements, LinkElementType.OutOfRange);
                     }
                     LinkElementPair linkEndMeasurePair = LinkElementCollectionTools.GetLinkEndElement(measure.LinkElements);
 
@@ -552,7 +552,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     // all. The end is then treated as having no reflectance, which makes the loss
                     // accuracy unavailable.
                     if (firstPartOfLinkEnd.Type != LinkElementType.LinkEnd &&
-                        firstPartOfLinkEnd.Type != LinkElementType.OutOfRangeLinkEnd &&
+                        firstPartOfLinkEnd.Type != LinkElementType.OutOfRange &&
                         (firstPartOfLinkEnd.Status & LinkElementStatus.LinkEnd) != LinkElementStatus.LinkEnd &&
                         (firstPartOfLinkEnd.Status & LinkElementStatus.EndOfFiber) != LinkElementStatus.EndOfFiber)
                     {
@@ -562,7 +562,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // The loss accuracy is also unavailable in these cases: an out-of-range end, no
                 // multipulse data, no previous trace, or an end level at or below the RMS noise of
                 // that trace.
-                if (linkEndHasNoReflectance || groupEndOfF1.Type == LinkElementType.OutOfRangeLinkEnd || twoWayEvent.MultiPulseData == null ||
+                if (linkEndHasNoReflectance || groupEndOfF1.Type == LinkElementType.OutOfRange || twoWayEvent.MultiPulseData == null ||
                     twoWayEvent.MultiPulseData.PreviousRbs.Trace == null ||
                     twoWayEvent.PhysicalEvent.CurveLevel <= twoWayEvent.MultiPulseData.PreviousRbs.Trace.RmsNoise)
                 {
@@ -588,7 +588,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             //the end of F1 is the highest position LinkElement of all flagged LinkElements
             LinkElementPair elementEndPair = LinkElementCollectionTools.GetElementByType(linkElements, LinkElementType.LinkEnd);
-            LinkElementPair elementOutOfRangePair = LinkElementCollectionTools.GetElementByType(linkElements, LinkElementType.OutOfRangeLinkEnd);
+            LinkElementPair elementOutOfRangePair = LinkElementCollectionTools.GetElementByType(linkElements, LinkElementType.OutOfRange);
             // The two statuses are OR'd into one mask here. Whether the lookup needs both bits or
             // just one of them depends on GetElementByStatus.
             LinkElementPair eofPair = LinkElementCollectionTools.GetElementByStatus(linkElements, LinkElementStatus.EndOfFiber | LinkElementStatus.LinkEnd);
@@ -610,7 +610,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 indexOutOfRange = linkElements.IndexOf(elementOutOfRangePair.GroupElement);
 
             // Takes the lowest index among EOF, LinkEnd and, only when stopForOutOfRange is set,
-            // OutOfRangeLinkEnd. Example: with EOF at 7, LinkEnd at 5 and OOR at 3, stopping gives
+            // OutOfRange. Example: with EOF at 7, LinkEnd at 5 and OOR at 3, stopping gives
             // element 3 and not stopping gives element 5.
             end = Math.Min(indexEof, Math.Min(indexEnd, indexOutOfRange));
 
@@ -732,7 +732,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             for (int i = 0; i < measure.LinkElements.Count; i++)
             {
                 andOfF1 = measure.LinkElements[i];
-                if (IsOrContainsSplitter(andOfF1) || andOfF1.Type == LinkElementType.OutOfRangeLinkEnd)
+                if (IsOrContainsSplitter(andOfF1) || andOfF1.Type == LinkElementType.OutOfRange)
                 {
                     break;
                 }
@@ -759,7 +759,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     element.Position = lastPositionAbovelabelSNR;
 
                     BaseLinkElement baseElem = InsertLinkElement(element, measure.LinkElements, measure);
-                    baseElem.Type = LinkElementType.OutOfRangeLinkEnd;
+                    baseElem.Type = LinkElementType.OutOfRange;
                     baseElem.ID = "EndOfF1MonitoringAnalysis";
 
                     // The same element object is inserted into the baseline, so both collections
@@ -767,7 +767,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     if (baseline != null)
                     {
                         baseElem = InsertLinkElement(element, baseline.LinkElements, baseline);
-                        baseElem.Type = LinkElementType.OutOfRangeLinkEnd;
+                        baseElem.Type = LinkElementType.OutOfRange;
                         baseElem.ID = "EndOfF1MonitoringAnalysis";
                     }
                 }
@@ -778,17 +778,17 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         {
             bool found = false;
             // Only the first out-of-range link end in collection order keeps its type. Any later
-            // one becomes UnknownElement.
+            // one becomes Unknown.
             foreach (LinkElement element in measure.LinkElements)
             {
-                if (!found && element.Type == LinkElementType.OutOfRangeLinkEnd)
+                if (!found && element.Type == LinkElementType.OutOfRange)
                 {
                     found = true;
                 }
-                else if (found && element.Type == LinkElementType.OutOfRangeLinkEnd)
+                else if (found && element.Type == LinkElementType.OutOfRange)
                 {
                     //indicate that the first outofrange-link end is the only one
-                    element.Type = LinkElementType.UnknownElement;
+                    element.Type = LinkElementType.Unknown;
                 }
             }
         }

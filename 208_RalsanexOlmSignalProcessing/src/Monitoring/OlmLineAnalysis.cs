@@ -814,7 +814,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     LinkElement onLine = LinkElementCollectionTools.FindCorrespondingLinkElement(removed, olmMeasure.LinkElements, 0.5);
                     // FindCorrespondingLinkElement is assumed to find the removed HRD on the line
                     // when it found it among the detected ones; no null check is made.
-                    onLine.Hrd.Status = HrdStatus.StillOnLine;
+                    onLine.Hrd.Status = HrdStatus.Active;
                     onLine.Hrd.Loss = detected.Hrd.Loss;
                     onLine.Hrd.TotalLoss = detected.Hrd.TotalLoss;
                     if (applyDiagnostics)
@@ -846,7 +846,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     }
 
                     virtualSplitter = FindVirtualSplitter(olmMeasure);
-                    this.AddHrdToNewLine(clone, olmMeasure, virtualSplitter, HrdStatus.StillOnLine);
+                    this.AddHrdToNewLine(clone, olmMeasure, virtualSplitter, HrdStatus.Active);
                     newHrds.Remove(detected);
                 }
             }
@@ -881,7 +881,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     hrdElementToDetect.PhysicalEvents.Add(physicalEvent);
                     detectedElement.Hrd.ID = hrdElementToDetect.Hrd.ID;
                     hrdElementToDetect.Hrd = detectedElement.Hrd;
-                    hrdElementToDetect.Hrd.Status = HrdStatus.Detected;
+                    hrdElementToDetect.Hrd.Status = HrdStatus.Detect;
                 }
                 else
                 {
@@ -920,7 +920,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// <param name="splitter">The splitter.</param>
         private void AddHrdToNewLine(LinkElementCollection hrdToAdd, OlmMeasurement olmMeasure, MultiLinkElement splitter)
         {
-            this.AddHrdToNewLine(hrdToAdd, olmMeasure, splitter, HrdStatus.Detected);
+            this.AddHrdToNewLine(hrdToAdd, olmMeasure, splitter, HrdStatus.Detect);
         }
 
         /// <summary>
@@ -931,7 +931,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         /// <param name="splitter">The splitter.</param>
         private void AddHrdToNewLine(LinkElement hrdToAdd, OlmMeasurement olmMeasure, MultiLinkElement splitter)
         {
-            this.AddHrdToNewLine(hrdToAdd, olmMeasure, splitter, HrdStatus.Detected);
+            this.AddHrdToNewLine(hrdToAdd, olmMeasure, splitter, HrdStatus.Detect);
         }
 
         /// <summary>
@@ -1469,9 +1469,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             }
 
             // Every branch above ends here: TAM marking, diagnostic clearing, HRD loss budgets and
-            // reporting-trace copy, then the measure is flagged Finished.
+            // reporting-trace copy, then the measure is flagged Completed.
             CompleteMeasurement();
-            this.Measure.CompletionStatus = CompletionStatus.Finished;
+            this.Measure.CompletionStatus = CompletionStatus.Completed;
         }
 
         /// <summary>
@@ -1510,7 +1510,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             // Flag measurement as finished so that it is
             // not removed when performing analysis.
-            olmMeasurement.CompletionStatus = CompletionStatus.Finished;
+            olmMeasurement.CompletionStatus = CompletionStatus.Completed;
 
             // Analyse
             OlmAnalysis olmAnalysis = new OlmAnalysis();
@@ -2482,7 +2482,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             // Flag measurement as finished so that it is
             // not removed when performing analysis.
-            olmMeasurement.CompletionStatus = CompletionStatus.Finished;
+            olmMeasurement.CompletionStatus = CompletionStatus.Completed;
 
             // Analyse
             OlmAnalysis olmAnalysis = new OlmAnalysis();
@@ -2541,7 +2541,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 }
             }
 
-            olmMeasure.CompletionStatus = CompletionStatus.Finished;
+            olmMeasure.CompletionStatus = CompletionStatus.Completed;
 
             // Analyse
             OlmAnalysis olmAnalysis = new OlmAnalysis();
@@ -3603,7 +3603,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 }
             }
 
-            olmMeasure.CompletionStatus = CompletionStatus.Finished;
+            olmMeasure.CompletionStatus = CompletionStatus.Completed;
             olmMeasure.SinglePulseTraces.AddRange(traces);
 
             OlmAnalysis olmAnalysis = new OlmAnalysis();
@@ -4566,7 +4566,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // Now we work on fake measure data instead of traces matching last switch
                 double totalLoss = 0;
                 OlmMeasurement newMeasure = new OlmMeasurement();
-                newMeasure.CompletionStatus = CompletionStatus.Finished;
+                newMeasure.CompletionStatus = CompletionStatus.Completed;
 
                 // Analyse
                 OlmAnalysis olmAnalysis = new OlmAnalysis();

@@ -119,7 +119,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             var measure = new OlmMeasurement();
             // Marked complete so that LinkAnalysis treats the traces as a finished measurement.
-            measure.CompletionStatus = CompletionStatus.MeasureComplete;
+            measure.CompletionStatus = CompletionStatus.Completed;
             measure.SinglePulseTraces.AddRange(traces);
 
             LinkAnalysis link = new LinkAnalysis(measure);
@@ -186,7 +186,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             var startingPosition = measure.LinkElements[0].Position;
             // Passing true to GetElementByType appears to select the last injection switch, which
             // matches the comment above. That depends on the helper's behaviour.
-            var injCapSw = LinkElementCollectionTools.GetElementByType(measure.LinkElements, LinkElementType.InjectionSwitch, true).LinkElement;
+            var injCapSw = LinkElementCollectionTools.GetElementByType(measure.LinkElements, LinkElementType.Switch, true).LinkElement;
             if (injCapSw != null)
             {
                 startingPosition = injCapSw.Position;
@@ -368,11 +368,11 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     }
                 }
 
-                if (inMeasure == null && onBaseline.Type == LinkElementType.InjectionSwitch) //We didn't find the link element there, let's search again but this time for a switch type event
+                if (inMeasure == null && onBaseline.Type == LinkElementType.Switch) //We didn't find the link element there, let's search again but this time for a switch type event
                 {
                     foreach (var baseLinkElement in measure.LinkElements.GetLinkElementsEnumerator(false).Reverse())
                     {
-                        if (baseLinkElement.Type == LinkElementType.InjectionSwitch)
+                        if (baseLinkElement.Type == LinkElementType.Switch)
                         {
                             inMeasure = baseLinkElement;
                             break;
@@ -420,7 +420,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                 foreach (var baseLinkElement in allEvents.Reverse())
                 {
-                    if (baseLinkElement.Type == LinkElementType.InjectionSwitch)
+                    if (baseLinkElement.Type == LinkElementType.Switch)
                     {
                         //Found it!! We know that on an injection dynamic band, the last switch is the reference event to compute injection loss
                         baseLinkElement.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.LaunchLevel;
@@ -459,7 +459,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             double lastSwitchPosition = 0.0;
             foreach (var baseLinkElement in measure.LinkElements.GetLinkElementsEnumerator())
             {
-                if (baseLinkElement.Type == LinkElementType.InjectionSwitch)
+                if (baseLinkElement.Type == LinkElementType.Switch)
                 {
                     lastSwitchPosition = baseLinkElement.Position;
                 }
@@ -498,7 +498,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             for (int i = 0; i < LinkElements.Count; i++)
             {
-                if (LinkElements[i].Type == LinkElementType.InjectionSwitch)
+                if (LinkElements[i].Type == LinkElementType.Switch)
                 {
                     lastSwitchIndex = i;
                 }
@@ -542,7 +542,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             }
 
             //Let's check if the selected event has to be duplicated
-            if (designatedBaseLinkElement.Type == LinkElementType.InjectionSwitch | 
+            if (designatedBaseLinkElement.Type == LinkElementType.Switch | 
                 backUpTam | 
                 designatedBaseLinkElement.Type == LinkElementType.Tam | 
                 designatedBaseLinkElement.Type == LinkElementType.Connector |

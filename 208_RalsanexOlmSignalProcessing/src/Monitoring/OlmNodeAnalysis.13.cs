@@ -43,12 +43,12 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			if (isTheFirstRd)				// This is the first element with a RD
 			{
 				//  -----  Compute the injection loss = 60 - Curve level + tap losses -----
-				if (!fiberStart.IsGroup && fiberStart.GroupElement.Type == LinkElementType.TwoByNSwitch) injectionLoss += equalizerRatio12dB;				// Equalizer compensation
+				if (!fiberStart.IsGroup && fiberStart.GroupElement.Type == LinkElementType.Switch) injectionLoss += equalizerRatio12dB;				// Equalizer compensation
 
 				for (int i = 0; i < fiberStart.GroupElement.SubLinkElements.Count; ++i)										// Scan the taps of the group
 				{
 					SubLinkElement element = fiberStart.GroupElement.SubLinkElements[i];
-					if (element.Type == LinkElementType.TwoByNSwitch) injectionLoss += equalizerRatio12dB;						// Equalizer compensation
+					if (element.Type == LinkElementType.Switch) injectionLoss += equalizerRatio12dB;						// Equalizer compensation
 				}
 
 				// Worked example: with a curve level of 20 and one 2xN switch tap, the loss is 60
@@ -87,7 +87,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				// With no 1xN splitter in the link, the start is treated as being followed by a
 				// line.
 				bool isALineBefore = true;
-				LinkElementPair previous1By16 = measure.LinkElements.GetElementByType(LinkElementType.OneByNSplitter);
+				LinkElementPair previous1By16 = measure.LinkElements.GetElementByType(LinkElementType.Splitter);
 				if (previous1By16.GroupElement != null)
 				{
 					// The 1xN splitter has to come after the start element; a splitter at or
@@ -123,7 +123,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					for (int i = fiberStart.GroupElement.SubLinkElements.Count; i > 0; --i)
 					{
 						SubLinkElement subLinkElement = fiberStart.GroupElement.SubLinkElements[i - 1];
-						if (subLinkElement.Type == LinkElementType.NByNSplitter)
+						if (subLinkElement.Type == LinkElementType.Splitter)
 						{
 							tapsLoss += splitterRatio8dB;
 						}
@@ -175,7 +175,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					for (int i = 0; i < element.SubLinkElements.Count; ++i)										// Scan the taps of the group
 					{
 						SubLinkElement tap = element.SubLinkElements[i];
-						if (tap.Type == LinkElementType.TwoByNSwitch)
+						if (tap.Type == LinkElementType.Switch)
 						injectionLoss += equalizerRatio12dB;						// Equalizer compensation
 					}
 
@@ -211,10 +211,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			{
 				if (BaseLinkElement.IsGroup(linkElement) && linkElement.SubLinkElements.Contains(expectedSplitter as SubLinkElement))
 				{
-					if (linkElement.Type == LinkElementType.OneByNSplitter)
+					if (linkElement.Type == LinkElementType.Splitter)
 					{ 
 						// Change link element type
-						linkElement.Type = LinkElementType.Default;					
+						linkElement.Type = LinkElementType.Unknown;					
 						linkElement.SplitterRatio = 0;
 						linkElement.TwoByNSplitter = false;
 					}
@@ -343,7 +343,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
 			// Creates the copy
 			LinkElement newElement = new LinkElement(insertedElement);			
-			newElement.Type = LinkElementType.UnexpectedElement;			// Finish with changing type to unexpected element
+			newElement.Type = LinkElementType.Unexpected;			// Finish with changing type to unexpected element
 
 			// Insert the unexpected element at the proper place, keeping the order defined by position
 			
@@ -374,7 +374,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			// Determine the type
 			BaseLinkElement insertedElement = InsertLinkElement(outOfRangeElement, (LinkElementCollection)measure.LinkElements.Clone(), measure);
 			LinkElement newElement = new LinkElement(insertedElement);		// Create the link element
-			newElement.Type = LinkElementType.OutOfRangeFiber;					// Finish with changing type to out of range element
+			newElement.Type = LinkElementType.OutOfRange;					// Finish with changing type to out of range element
 
 			// Add a dummy HRD on it, with an unknown position
 			newElement.Hrd = new Hrd();
@@ -414,7 +414,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			for (int index = 0; index < measure.ExpectedLinkElements.Count; ++index)
 			{
 				LinkElement element = measure.ExpectedLinkElements[index];
-				if (element.Type == LinkElementType.OneByNSplitter)
+				if (element.Type == LinkElementType.Splitter)
 				{
 					expectedSplitterElement = element;
 					break;
@@ -423,7 +423,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
 			if (expectedSplitterElement == null)
 			{
-				throw new NodeBaselineException(LinkElementType.OneByNSplitter);
+				throw new NodeBaselineException(LinkElementType.Splitter);
 			}
 	    
 			// Now identify the tap that is un-connected
@@ -449,7 +449,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				for (int index = linkEndElement.SubLinkElements.Count - 1; index >= 0; --index)
 				{
 					SubLinkElement element = linkEndElement.SubLinkElements[index];
-					if (element.Type == LinkElementType.TwoByNSwitch)
+					if (element.Type == LinkElementType.Switch)
 					{
 						lastSwitch = element;
 						break;
@@ -483,7 +483,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 						}
 
 						// Test continuation
-						if (!isTapDetected && tap.Type != LinkElementType.TwoByNSwitch && tap.Type != LinkElementType.NByNSplitter)
+						if (!isTapDetected && tap.Type != LinkElementType.Switch && tap.Type != LinkElementType.Splitter)
 						{
 							unpluggedTap = tap;
 							break;
@@ -710,7 +710,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				}
 
 				// Update type
-				insertedElement.Type = LinkElementType.OutOfRangeFiber;
+				insertedElement.Type = LinkElementType.OutOfRange;
 			}
 			else
 			{
@@ -731,7 +731,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					}
 
 					// Update link element type
-					linkElement.Type = LinkElementType.OutOfRangeFiber;
+					linkElement.Type = LinkElementType.OutOfRange;
 				}
 			}
 
@@ -743,7 +743,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			for (int i = 0; i < measure.LinkElements.Count; ++i)
 			{
 				LinkElement element = measure.LinkElements[i];
-				if (element.Type == LinkElementType.OutOfRangeFiber && string.IsNullOrEmpty(element.ID) && firstOORFoundMoreToCome)
+				if (element.Type == LinkElementType.OutOfRange && string.IsNullOrEmpty(element.ID) && firstOORFoundMoreToCome)
 				{
 					// This out of range is not mandatory, we wipe it
 					measure.LinkElements.Remove(element);
@@ -751,7 +751,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					// checked as well.
 					i--;
 				}
-				if (element.Type == LinkElementType.OutOfRangeFiber)
+				if (element.Type == LinkElementType.OutOfRange)
 					firstOORFoundMoreToCome = true;			// Just in case there is a second OOR being actually nothing but garbage data, we remove it during next iteration
 				
 			}
@@ -839,7 +839,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			for (int index = 0; index < measure.ExpectedLinkElements.Count; ++index)
 			{
 				LinkElement element = measure.ExpectedLinkElements[index];
-				if (element.Type == LinkElementType.NByNSplitter && element.PreviousFiberSection != null && !double.IsNaN(element.PreviousFiberSection.Length))
+				if (element.Type == LinkElementType.Splitter && element.PreviousFiberSection != null && !double.IsNaN(element.PreviousFiberSection.Length))
 				{
 					// Update the splitter length based on expected topology
 					splitterLength = element.PreviousFiberSection.Length;
@@ -897,13 +897,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			{
 				switch (element.Type)
 				{
-					case LinkElementType.TwoByNSwitch:
+					case LinkElementType.Switch:
 						expectedColoStartFiberLoss += 1.0;
 						break;
-					case LinkElementType.Default:
+					case LinkElementType.Unknown:
 						expectedColoStartFiberLoss += 0.3;
 						break;
-					case LinkElementType.NByNSplitter:
+					case LinkElementType.Splitter:
 						expectedColoStartFiberLoss += 0.6;
 						break;
 				}
@@ -946,10 +946,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				LinkElement groupElement = baseElement as LinkElement;
 
 				// Select the elements on which to work because sometimes we have a group
-				if ((!BaseLinkElement.IsGroup(baseElement) && baseElement.Type == LinkElementType.TwoByNSwitch) ||
-				(BaseLinkElement.IsGroup(baseElement) && groupElement.SubLinkElements.Last().Type == LinkElementType.TwoByNSwitch) ||
-				(!BaseLinkElement.IsGroup(baseElement) && baseElement.Type == LinkElementType.NByNSplitter) ||
-				(BaseLinkElement.IsGroup(baseElement) && groupElement.SubLinkElements.Last().Type == LinkElementType.NByNSplitter))
+				if ((!BaseLinkElement.IsGroup(baseElement) && baseElement.Type == LinkElementType.Switch) ||
+				(BaseLinkElement.IsGroup(baseElement) && groupElement.SubLinkElements.Last().Type == LinkElementType.Switch) ||
+				(!BaseLinkElement.IsGroup(baseElement) && baseElement.Type == LinkElementType.Splitter) ||
+				(BaseLinkElement.IsGroup(baseElement) && groupElement.SubLinkElements.Last().Type == LinkElementType.Splitter))
 				{
 					// LEAF
 					SelectSubInGroupToModify(detectedColoSplitter, measure, null);

@@ -179,8 +179,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         }
                     }
                     break;
-                case LinkElementType.Undefined:
-                    // Undefined elements are clamped only when flagged LengthModified, that is,
+                case LinkElementType.Unknown:
+                    // Unknown elements are clamped only when flagged LengthModified, that is,
                     // the injection element chosen for the first baseline.
                     bool isInjReflex = false;
                     foreach (OlmPhysicalEvent evtPair in elementToValidate.PhysicalEvents)

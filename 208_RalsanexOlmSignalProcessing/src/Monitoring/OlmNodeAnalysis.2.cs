@@ -126,7 +126,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				for (int i = 0; i < measure.ExpectedLinkElements.Count; i++)
 				{
 					LinkElement element = measure.ExpectedLinkElements[i];
-					if (element.Type == LinkElementType.OpticalSplitter)
+					if (element.Type == LinkElementType.Splitter)
 					{
 						vSplitterFound++;
 						if (vSplitterFound > 1 || isColocatedSplitter)
@@ -257,7 +257,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					// The end-of-fibre type is reset on both sides before unmatched reference
 					// events are inserted. A trailing splitter in the measurement keeps its type.
 					ResetEndOfFiberElementType(flatElements.Last());
-					if (measure.LinkElements.Last().Type != LinkElementType.OpticalSplitter)
+					if (measure.LinkElements.Last().Type != LinkElementType.Splitter)
 					{
 						ResetEndOfFiberElementType(measure.LinkElements.Last());
 					}
@@ -526,7 +526,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				LinkElement gasket = measure.LinkElements[i];
 				if (!foundSplitfeederSplitter)
 				{
-					if (gasket.Type == LinkElementType.OpticalSplitter || gasket.Type == LinkElementType.TestInjectionElement || (gasket.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) != 0)
+					if (gasket.Type == LinkElementType.Splitter || gasket.Type == LinkElementType.TestInjectionElement || (gasket.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) != 0)
 					{
 						foundSplitfeederSplitter = true;
 						continue;
@@ -794,10 +794,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 						LinkElementCollection savedElts = GetAllLinkElementsAssociatedWithIdList(ids, measure.LinkElements);
 						if (savedElts.Count > 0)
 						{
-							// Each expected RD is marked Inserted when any of its associated IDs
+							// Each expected RD is marked New when any of its associated IDs
 							// turns up in the measurement, and Removed otherwise. Every RD
 							// returned here must have an Hrd.
-							element.Hrd.Status = HrdStatus.Inserted;
+							element.Hrd.Status = HrdStatus.New;
 						}
 						else
 						{

@@ -388,12 +388,12 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             LinkElementCollection allHrds = GetAllRDWithID(measure.LinkElements);
 
-            // Reverse loop while removing: only devices with Detected status are kept for display
+            // Reverse loop while removing: only devices with Detect status are kept for display
             // and for link length.
             for (int i = allHrds.Count - 1; i >= 0; i--)
             {
                 LinkElement elementToReplot = (LinkElement)allHrds[i];
-                if (elementToReplot.Hrd.Status != HrdStatus.Detected)
+                if (elementToReplot.Hrd.Status != HrdStatus.Detect)
                 {
                     allHrds.Remove(elementToReplot);
                 }
@@ -818,7 +818,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // Any one of these conditions gives Fine: the end of F1 is the OTDR, it has a clean
             // low-reflectance appraisal, or the deviation is Fine. The sub-element test below can
             // still set Fine.
-            if (endOfF1.Type == LinkElementType.Otdr)
+            if (endOfF1.Type == LinkElementType.TestEquipment)
             {
                 measureLinkResult1.LossAccuracy = ValueAccuracy.Fine;
             }
@@ -836,7 +836,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 SubLinkElement subEndOfF1 = (SubLinkElement)endOfF1.SubLinkElements[0];
                 // A first sub-element that is not a splitter or the OTDR, and not flagged as a
                 // noise or unrecoverable splice reject, also makes the accuracy Fine.
-                if (subEndOfF1.Type != LinkElementType.Splitter && subEndOfF1.Type != LinkElementType.Otdr && ((subEndOfF1.Status & LinkElementStatus.None) != LinkElementStatus.None && (subEndOfF1.Status & LinkElementStatus.None) != LinkElementStatus.None))
+                if (subEndOfF1.Type != LinkElementType.Splitter && subEndOfF1.Type != LinkElementType.TestEquipment && ((subEndOfF1.Status & LinkElementStatus.None) != LinkElementStatus.None && (subEndOfF1.Status & LinkElementStatus.None) != LinkElementStatus.None))
                 {
                     measureLinkResult1.LossAccuracy = ValueAccuracy.Fine; 
                 }      

@@ -263,7 +263,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             foreach (var linkElement in nullingMeasure.LinkElements)
             {
                 if (linkElement.Hrd != null && linkElement.Hrd.Status != HrdStatus.NotValidated)
-                    linkElement.Hrd.Status = HrdStatus.None;
+                    linkElement.Hrd.Status = HrdStatus.Unknown;
             }
 
 

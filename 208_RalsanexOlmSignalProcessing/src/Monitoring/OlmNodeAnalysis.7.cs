@@ -345,7 +345,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 OlmMeasurement tempMeasure = (OlmMeasurement)inputBaseline.Clone();
                 tempMeasure.MeasurementType = "EditBaseline";
                 tempMeasure.LinkElements.Clear();
-                tempMeasure.CompletionStatus = CompletionStatus.Pending;
+                tempMeasure.CompletionStatus = CompletionStatus.NotDone;
                 SinglePulseTraceCollection traces = tempMeasure.SinglePulseTraces;
                 // Retrieve wavelengths
                 double wavelength = GetWavelength(traces);
@@ -705,7 +705,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // The optical measurement is rebuilt from the cleaned data before the state is set
             // back to pending.
             Cidm.Converter.ToOpticalMeasurement(measurement);
-            measurement.CultureDependent.MeasureState = Kernos.MeasureState.Pending;
+            measurement.CultureDependent.MeasureState = Kernos.MeasureState.Running;
         }
 
         public static void CleanMeasurementAndReapplyThresholdsToClearFault(OlmMeasurement measurement, TraceComparator comparator)

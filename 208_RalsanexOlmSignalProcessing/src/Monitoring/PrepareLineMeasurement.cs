@@ -99,7 +99,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // Check if this is an INIT_LINE
             foreach (LinkElement le in linkElements)
             {
-                if (le.Type == LinkElementType.CouplerSplitter)
+                if (le.Type == LinkElementType.Splitter)
                 {
                     this.olmLineAnalysis.SetLineState(OlmLineAnalysis.LineProperties.P2MP);
                     // A splitter with no physical events counts as an uninitialized line even when
@@ -191,7 +191,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // Check if this is an INIT_LINE
             foreach (LinkElement le in linkElements)
             {
-                if (le.Type == LinkElementType.CouplerSplitter)
+                if (le.Type == LinkElementType.Splitter)
                 {
                     this.olmLineAnalysis.SetLineState(OlmLineAnalysis.LineProperties.P2MP);
                     if (le.PhysicalEvents.Count == 0)
@@ -386,7 +386,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 foreach (LinkElement le in linkElements)
                 {
-                    if (le.Type == LinkElementType.CouplerSplitter)
+                    if (le.Type == LinkElementType.Splitter)
                     {
                         firstSplitter = le;
                         break;
@@ -459,10 +459,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             // Every non-empty coupler branch must start with an optical port, so
                             // one is inserted at the coupler position when it is missing. Empty
                             // branches are left alone.
-                            if (links[0].Type != LinkElementType.OpticalPort)
+                            if (links[0].Type != LinkElementType.Connector)
                             {
                                 LinkElement portLe = new LinkElement();
-                                portLe.Type = LinkElementType.OpticalPort;
+                                portLe.Type = LinkElementType.Connector;
                                 portLe.Position = mle.Position;
                                 links.Insert(0, portLe);
                             }
@@ -555,7 +555,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 foreach (LinkElement le in olmMeasurement.LinkElements)
                 {
                     // A plug at top level or among the sub-elements counts as TAM present.
-                    if (le.Type == LinkElementType.Plug)
+                    if (le.Type == LinkElementType.Connector)
                     {
                         return true;
                     }
@@ -563,7 +563,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     {
                         foreach (SubLinkElement ssle in le.SubLinkElements)
                         {
-                            if (ssle.Type == LinkElementType.Plug)
+                            if (ssle.Type == LinkElementType.Connector)
                             {
                                 return true;
                             }

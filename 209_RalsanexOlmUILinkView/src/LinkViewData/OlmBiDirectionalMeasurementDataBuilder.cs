@@ -490,15 +490,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         /// <returns>The LinkViewData.Status</returns>
         private Status GetLinkViewStatus(MeasureState measureState)
         {
-            // Only high error and high warning are mapped. Every other state, including Undefined
+            // Only high error and high warning are mapped. Every other state, including None
             // and any low-threshold state, shows as Inner.
             Status measureStatus = Status.Inner;
 
-            if (measureState == MeasureState.HighThresholdError)
+            if (measureState == MeasureState.Fail)
             {
                 measureStatus = Status.HighThresholdErrorCrossed;
             }
-            else if (measureState == MeasureState.HighThresholdWarning)
+            else if (measureState == MeasureState.Warning)
             {
                 measureStatus = Status.HighThresholdWarningCrossed;
             }
@@ -927,23 +927,23 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             if (olmPhysicalEvents != null)
             {
                 // Loss
-                MeasureState linkLossStatus = MeasureState.Undefined;
-                MeasureState linkReflectanceStatus = MeasureState.Undefined;
+                MeasureState linkLossStatus = MeasureState.None;
+                MeasureState linkReflectanceStatus = MeasureState.None;
                 Status localLinkLossStatus;
 
                 foreach (OlmPhysicalEvent eachEvent in olmPhysicalEvents)
                 {
                     // The loop stops at the first error. A warning is recorded only while no state
                     // has been set, so an error that comes after warnings still wins.
-                    if (olmLinkElementThresholdValidator.ValidateLoss(linkElement as LinkElement, eachEvent.PhysicalEvent.Loss) == MeasureState.HighThresholdError)
+                    if (olmLinkElementThresholdValidator.ValidateLoss(linkElement as LinkElement, eachEvent.PhysicalEvent.Loss) == MeasureState.Fail)
                     {
-                        linkLossStatus = MeasureState.HighThresholdError;
+                        linkLossStatus = MeasureState.Fail;
                         break;
                     }
-                    else if (olmLinkElementThresholdValidator.ValidateLoss(linkElement as LinkElement, eachEvent.PhysicalEvent.Loss) == MeasureState.HighThresholdWarning &&
-                            linkLossStatus == MeasureState.Undefined)
+                    else if (olmLinkElementThresholdValidator.ValidateLoss(linkElement as LinkElement, eachEvent.PhysicalEvent.Loss) == MeasureState.Warning &&
+                            linkLossStatus == MeasureState.None)
                     {
-                        linkLossStatus = MeasureState.HighThresholdWarning;
+                        linkLossStatus = MeasureState.Warning;
                     }
                 }
 
@@ -959,17 +959,17 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                         // ReflectanceMeasured flag.
                         if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement as LinkElement,
                                                 eachEvent.PhysicalEvent.Reflectance,
-                                                (eachEvent.PhysicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective) == MeasureState.HighThresholdError)
+                                                (eachEvent.PhysicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective) == MeasureState.Fail)
                         {
-                            linkReflectanceStatus = MeasureState.HighThresholdError;
+                            linkReflectanceStatus = MeasureState.Fail;
                             break;
                         }
                         else if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement as LinkElement,
                                                 eachEvent.PhysicalEvent.Reflectance,
-                                                (eachEvent.PhysicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective) == MeasureState.HighThresholdWarning &&
-                            linkReflectanceStatus == MeasureState.Undefined)
+                                                (eachEvent.PhysicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective) == MeasureState.Warning &&
+                            linkReflectanceStatus == MeasureState.None)
                         {
-                            linkReflectanceStatus = MeasureState.HighThresholdWarning;
+                            linkReflectanceStatus = MeasureState.Warning;
                         }
                     }
 

@@ -267,7 +267,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
 			// A measurement that failed to complete always shows Failed, whatever the thresholds
 			// gave.
-			this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = olmMeasurement.CompletionStatus == CompletionStatus.Failed ? Status.Failed : globalStatus;
+			this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = olmMeasurement.CompletionStatus == CompletionStatus.HardwareError ? Status.Failed : globalStatus;
 		}
 
 		/// <summary>
@@ -425,7 +425,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					{
 						this.linkViewSpecificAdoptee.LinkInformation.AcquisitionState = TargetAcquisitionState.Resuming;
 					}
-					else if (olmMeasurement.CompletionStatus == CompletionStatus.Failed)
+					else if (olmMeasurement.CompletionStatus == CompletionStatus.HardwareError)
 					{
 						this.linkViewSpecificAdoptee.LinkInformation.AcquisitionState = TargetAcquisitionState.Stopped;
 					}
@@ -443,7 +443,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 						this.linkViewSpecificAdoptee.LinkInformation.FileState = TargetFileState.Incomplete;
 						this.linkViewSpecificAdoptee.LinkInformation.AcquisitionCompleted = true;
 					}
-					else if (olmMeasurement.CompletionStatus == CompletionStatus.Failed)
+					else if (olmMeasurement.CompletionStatus == CompletionStatus.HardwareError)
 					{
 						// A failed acquisition, read outside real-time mode, is marked as a
 						// complete file with the acquisition flag cleared.
@@ -485,7 +485,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				// A completed measurement is failed unless it fully passed, so a warning only
 				// shows while the measurement is in some other completion state, such as still
 				// acquiring.
-				if (olmMeasurement.CompletionStatus == CompletionStatus.Failed || (olmMeasurement.CompletionStatus == CompletionStatus.Completed && globalStatus != Status.Passed))
+				if (olmMeasurement.CompletionStatus == CompletionStatus.HardwareError || (olmMeasurement.CompletionStatus == CompletionStatus.Completed && globalStatus != Status.Passed))
 				{
 					this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = Status.Failed;
 				}
@@ -537,13 +537,13 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		private Status GetLinkViewStatus(MeasureState measureState)
 		{
 			Status status;
-			// ThresholdReached is treated as a pass and ThresholdExceed as a warning; every other
+			// Pass is treated as a pass and Warning as a warning; every other
 			// state, including unknown ones, becomes Failed.
-			if (measureState == MeasureState.ThresholdReached)
+			if (measureState == MeasureState.Pass)
 			{
 				status = Status.Passed;
 			}
-			else if (measureState == MeasureState.ThresholdExceed)
+			else if (measureState == MeasureState.Warning)
 			{
 				status = Status.LeastPassed;
 			}
@@ -942,21 +942,21 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			OlmPhysicalEventCollection physicalEvents = linkElement.PhysicalEvents;
 			if (physicalEvents != null)
 			{
-				MeasureState lossMeasureState = MeasureState.NotCompliance;
-				MeasureState reflMeasureState = MeasureState.NotCompliance;
+				MeasureState lossMeasureState = MeasureState.Fail;
+				MeasureState reflMeasureState = MeasureState.Fail;
 				foreach (OlmPhysicalEvent olmPhysicalEvent in physicalEvents)
 				{
 					// A single event that passes its loss check makes the whole loss check pass;
 					// otherwise a warning wins over a failure.
-					if (olmLinkElementThresholdValidator.ValidateLoss(linkElement, olmPhysicalEvent.PhysicalEvent.Loss) == MeasureState.ThresholdReached)
+					if (olmLinkElementThresholdValidator.ValidateLoss(linkElement, olmPhysicalEvent.PhysicalEvent.Loss) == MeasureState.Pass)
 					{
-						lossMeasureState = MeasureState.ThresholdReached;
+						lossMeasureState = MeasureState.Pass;
 						break;
 					}
 
-					if (olmLinkElementThresholdValidator.ValidateLoss(linkElement, olmPhysicalEvent.PhysicalEvent.Loss) == MeasureState.ThresholdExceed && lossMeasureState == MeasureState.NotCompliance)
+					if (olmLinkElementThresholdValidator.ValidateLoss(linkElement, olmPhysicalEvent.PhysicalEvent.Loss) == MeasureState.Warning && lossMeasureState == MeasureState.Fail)
 					{
-						lossMeasureState = MeasureState.ThresholdExceed;
+						lossMeasureState = MeasureState.Warning;
 					}
 				}
 
@@ -969,15 +969,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					{
 						// The clipped flag is passed so the validator can allow for an event whose
 						// reflectance was clipped.
-						if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement, olmPhysicalEvent.PhysicalEvent.Reflectance, (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Clipped) == EventStatus.Clipped) == MeasureState.ThresholdReached)
+						if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement, olmPhysicalEvent.PhysicalEvent.Reflectance, (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Clipped) == EventStatus.Clipped) == MeasureState.Pass)
 						{
-							reflMeasureState = MeasureState.ThresholdReached;
+							reflMeasureState = MeasureState.Pass;
 							break;
 						}
 
-						if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement, olmPhysicalEvent.PhysicalEvent.Reflectance, (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Clipped) == EventStatus.Clipped) == MeasureState.ThresholdExceed && reflMeasureState == MeasureState.NotCompliance)
+						if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement, olmPhysicalEvent.PhysicalEvent.Reflectance, (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Clipped) == EventStatus.Clipped) == MeasureState.Warning && reflMeasureState == MeasureState.Fail)
 						{
-							reflMeasureState = MeasureState.ThresholdExceed;
+							reflMeasureState = MeasureState.Warning;
 						}
 					}
 
@@ -1476,12 +1476,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
 				// A passing power reading sets the global status to Passed even when the loss
 				// checks failed.
-				if (minimumState == MeasureState.ThresholdReached || maximumState == MeasureState.ThresholdReached)
+				if (minimumState == MeasureState.Pass || maximumState == MeasureState.Pass)
 				{
 					pmLossValue.Status = Status.Passed;
 					globalStatus = Status.Passed;
 				}
-				else if (minimumState == MeasureState.ThresholdExceed || maximumState == MeasureState.ThresholdExceed)
+				else if (minimumState == MeasureState.Warning || maximumState == MeasureState.Warning)
 				{
 					// A power warning never lowers a Passed global status; it can raise Failed to
 					// LeastPassed.

@@ -2356,7 +2356,7 @@ namespace Ralsanex.Oltsx.Thresholds
 				string tempValue;
 				// The first sorted entry decides whether the whole set is reported as power or as
 				// loss.
-				if (pmMeasure.Measures[0].MeasurementMode == PMMeasurementMode.Dbm)
+				if (pmMeasure.Measures[0].MeasurementMode == PMMeasurementMode.AbsolutePower)
 				{
 					pmFormatter.PowerUnit = Unit.dBm;
 

@@ -4,8 +4,6 @@ namespace Ralsanex.Opm.Devices
     {
         Ppm,
         PpmSimulator,
-        Mpc,
-        RalsanexMpc = Mpc,
-        Mpc810 = Mpc
+        Mpc
     }
 }

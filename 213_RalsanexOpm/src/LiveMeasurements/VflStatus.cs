@@ -14,7 +14,6 @@ namespace Ralsanex.Opm.LiveMeasurements
         /// <summary>
         /// Undefined is 3 and comes last; adding members before it changes its value.
         /// </summary>
-        Undefined,
-        Off = Disabled, Incapable = Undefined
+        Undefined
     }
 }

@@ -10,7 +10,6 @@ namespace Ralsanex.Opm.Measurements
         /// </summary>
         Up = 0,
         Down = 1,
-        Out,
-        Upstream = Up, Downstream = Down, Bidirectional = Out, Unknown = Out
+        Out
     }
 }

@@ -11,8 +11,6 @@ namespace Ralsanex.Opm.Measurements
         Undefined = 0,
         Power,
         Loss,
-        Cidm,
-        None = Undefined,
-        NotSet = Undefined, Unspecified = Undefined, Absolute = Power, InServicePrePost = Power, Relative = Loss, Reference = Loss, RelativeAttenuation = Loss, Attenuation = Power, Unknown = Undefined, Span = Cidm
+        Cidm
     }
 }

@@ -9,8 +9,6 @@ namespace Ralsanex.Opm.Measurements
         /// Cw is zero, so the default is continuous wave.
         /// </summary>
         Cw = 0,
-        Burst,
-        Continuous = Cw,
-        Clear = Cw, OLT = Cw, Off = Burst, Modulation = Burst, ONU = Burst, Constant = Cw
+        Burst
     }
 }

@@ -11,8 +11,6 @@ namespace Ralsanex.Opm.Measurements
         Undefined = 0,
         Disabled,
         Enabled,
-        Meter,
-        None = Undefined,
-        NotSet = Undefined, Unspecified = Undefined, Off = Disabled, NoSignal = Disabled, On = Enabled, Active = Enabled, Burst = Enabled, Good = Enabled, Unknown = Undefined, Downstream = Disabled, DownstreamOnly = Disabled, UpstreamAndDownstream = Enabled
+        Meter
     }
 }

@@ -12,10 +12,6 @@ namespace Ralsanex.Opm.Measurements
         Invalid,
         Overrange,
         Underrange,
-        NotMeasured,
-        Ok = Valid,
-        LowOver = Underrange,
-        HighOver = Overrange,
-        Normal = Valid, NoLight = Underrange, OcpLowFalling = Underrange, OcpLowRising = Overrange, OverRange = Overrange, UnderRange = Underrange, OutOfRange = Overrange, NegativeOutOfRange = Underrange, Mismatch = Invalid
+        NotMeasured
     }
 }

@@ -13,7 +13,6 @@ namespace Ralsanex.Opm.Measurements
         Fail,
         None,
         NotDone,
-        Pass,
-        Inconclusive = Unknown, Error = NotDone, GOOD = Pass, BAD = Fail
+        Pass
     }
 }

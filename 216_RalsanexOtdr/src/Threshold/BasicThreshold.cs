@@ -457,7 +457,7 @@ namespace Ralsanex.Otdr.Threshold
             thresholdValue = threshold == null ? double.NaN : threshold.Fail;
             if (threshold == null || !threshold.Applicable || double.IsNaN(value) || double.IsInfinity(value))
             {
-                return MeasureState.NotPerformed;
+                return MeasureState.NotTested;
             }
             double rounded = Math.Round(value, Math.Max(0, Math.Min(15, decimals)));
             double limit = Math.Round(threshold.Fail, Math.Max(0, Math.Min(15, decimals)));

@@ -58,7 +58,7 @@ namespace Ralsanex.Ppm.Measurements
         /// <summary>
         /// A measurement without a test result reports Error as its verdict.
         /// </summary>
-        public override Ralsanex.Opm.Measurements.Verdict Verdict => TestResult?.Verdict ?? Ralsanex.Opm.Measurements.Verdict.Error;
+        public override Ralsanex.Opm.Measurements.Verdict Verdict => TestResult?.Verdict ?? Ralsanex.Opm.Measurements.Verdict.NotDone;
 
         public PpmMeasurementSqLiteModel CreateDataModel()
         {

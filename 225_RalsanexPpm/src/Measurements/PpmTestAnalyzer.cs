@@ -25,24 +25,24 @@ namespace Ralsanex.Ppm.Measurements
         /// </summary>
         private PpmTestAnalyzer(PpmDeviceMeasurement deviceMeasurement)
         {
-            if (deviceMeasurement.MeasurementType == MeasurementType.Unspecified)
+            if (deviceMeasurement.MeasurementType == MeasurementType.Undefined)
                 throw new ArgumentException("The value cannot be unspecified.",
                     $"{nameof(deviceMeasurement)}.{nameof(deviceMeasurement.MeasurementType)}");
 
             // An unspecified type in the test configuration accepts any measurement type;
             // otherwise the two must match exactly.
-            if (deviceMeasurement.TestConfig.MeasurementType != MeasurementType.Unspecified &&
+            if (deviceMeasurement.TestConfig.MeasurementType != MeasurementType.Undefined &&
                 deviceMeasurement.MeasurementType != deviceMeasurement.TestConfig.MeasurementType)
                 throw new ArgumentException("The value must be compatible with the test configuration.",
                     $"{nameof(deviceMeasurement)}.{nameof(deviceMeasurement.MeasurementType)}");
 
-            if (deviceMeasurement.UpstreamStatus == UpstreamStatus.Unspecified)
+            if (deviceMeasurement.UpstreamStatus == UpstreamStatus.Undefined)
                 throw new ArgumentException("The value cannot be unspecified.",
                     $"{nameof(deviceMeasurement)}.{nameof(deviceMeasurement.UpstreamStatus)}");
 
             // Same rule as the measurement type: the configuration constrains the upstream status
             // only when it specifies one.
-            if (deviceMeasurement.TestConfig.UpstreamStatus != UpstreamStatus.Unspecified &&
+            if (deviceMeasurement.TestConfig.UpstreamStatus != UpstreamStatus.Undefined &&
                 deviceMeasurement.UpstreamStatus != deviceMeasurement.TestConfig.UpstreamStatus)
                 throw new ArgumentException("The value must be compatible with the test configuration.",
                     $"{nameof(deviceMeasurement)}.{nameof(deviceMeasurement.UpstreamStatus)}");
@@ -81,13 +81,13 @@ namespace Ralsanex.Ppm.Measurements
             string name = layerConfig.Standard.GetDescription();
 
             var downstreamChannelResult = GetChannelResult(powerPonMeasurement,
-                referencePonMeasurement, layerConfig, Direction.Downstream, Signal.Cw);
+                referencePonMeasurement, layerConfig, Direction.Down, Signal.Cw);
 
             // Upstream is graded only for burst traffic; any other upstream status leaves the
             // upstream result null.
-            var upstreamChannelResult = _deviceMeasurement.UpstreamStatus == UpstreamStatus.Burst
+            var upstreamChannelResult = _deviceMeasurement.UpstreamStatus == UpstreamStatus.Enabled
                 ? GetChannelResult(powerPonMeasurement, (PonMeasurement?) null, layerConfig,
-                    Direction.Upstream, _deviceMeasurement.UpstreamSignal)
+                    Direction.Up, _deviceMeasurement.UpstreamSignal)
                 : null;
 
             return new LayerResult
@@ -126,14 +126,14 @@ namespace Ralsanex.Ppm.Measurements
             switch (_deviceMeasurement.MeasurementType)
             {
                 case MeasurementType.Power:
-                    return direction == Direction.Downstream
+                    return direction == Direction.Down
                         ? layerConfig.DownstreamPowerThresholds
                         : layerConfig.UpstreamPowerThresholds;
                 // Any type other than power grades downstream loss only; the upstream direction
                 // has no thresholds here and yields no result.
                 default:
                 {
-                    return direction != Direction.Downstream ? null : layerConfig.DownstreamLossThresholds;
+                    return direction != Direction.Down ? null : layerConfig.DownstreamLossThresholds;
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace Ralsanex.Ppm.Measurements
             var validity = powerWavelengthMeasurement.Validity;
             double absoluteValue = powerWavelengthMeasurement.Value;
             // A missing reference reading counts as normal validity with a NaN value.
-            var referenceValidity = referenceWavelengthMeasurement?.Validity ?? Validity.Normal;
+            var referenceValidity = referenceWavelengthMeasurement?.Validity ?? Validity.Valid;
             double referenceValue = referenceWavelengthMeasurement?.Value ?? double.NaN;
             // A NaN threshold in the configuration means no limit on that side, passed on as null.
             double? minimum = !double.IsNaN(channelConfig.Minimum) ? channelConfig.Minimum : default(double?);
@@ -224,10 +224,10 @@ namespace Ralsanex.Ppm.Measurements
             if (verdicts.Any(x => x == Verdict.Fail))
                 return Verdict.Fail;
             
-            if (!verdicts.Any(x => x == Verdict.Inconclusive))
+            if (!verdicts.Any(x => x == Verdict.Unknown))
                 return Verdict.Pass;
             
-            return Verdict.Inconclusive;
+            return Verdict.Unknown;
         }
     }
 }

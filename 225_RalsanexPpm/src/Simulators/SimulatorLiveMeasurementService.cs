@@ -21,9 +21,9 @@ namespace Ralsanex.Ppm.Simulators
         public static bool LiveMeasurementHasStoredMeasurement = false;
         public static string LiveMeasurementName = string.Empty;
         public static Stopwatch IsPausedStopwatch = new Stopwatch();
-        public static VflStatus VflStatus = VflStatus.Off;
-        public static MeasurementType MeasurementType = MeasurementType.InServicePrePost;
-        public static UpstreamStatus UpstreamStatus = UpstreamStatus.Active;
+        public static VflStatus VflStatus = VflStatus.Disabled;
+        public static MeasurementType MeasurementType = MeasurementType.Power;
+        public static UpstreamStatus UpstreamStatus = UpstreamStatus.Enabled;
         public static PonMeasurement PowerPonMeasurement = null;
         
         private readonly IPpmTestAnalyzer _testAnalyzer;
@@ -73,83 +73,83 @@ namespace Ralsanex.Ppm.Simulators
                     new ChannelMeasurement
                     {
                         Index = 0, // Uni 1
-                        Direction = Direction.Upstream,
+                        Direction = Direction.Up,
                         Signal = Signal.Cw,
                         IsActive = true,
                         WavelengthMeasurements = new System.Collections.ObjectModel.Collection<WavelengthMeasurement>
                         {
-                            new WavelengthMeasurement { Wavelength = 1270, Validity = Validity.Ok, Value = 0.0 },
-                            new WavelengthMeasurement { Wavelength = 1534, Validity = Validity.Ok, Value = 0.0 },
-                            new WavelengthMeasurement { Wavelength = 1610, Validity = Validity.Ok, Value = 0.0 },
+                            new WavelengthMeasurement { Wavelength = 1270, Validity = Validity.Valid, Value = 0.0 },
+                            new WavelengthMeasurement { Wavelength = 1534, Validity = Validity.Valid, Value = 0.0 },
+                            new WavelengthMeasurement { Wavelength = 1610, Validity = Validity.Valid, Value = 0.0 },
                         },
                     },
                     new ChannelMeasurement
                     {
                         Index = 1, // Uni 2
-                        Direction = Direction.Upstream,
-                        Signal = Signal.Off,
+                        Direction = Direction.Up,
+                        Signal = Signal.Burst,
                         IsActive = false,
                         WavelengthMeasurements = new System.Collections.ObjectModel.Collection<WavelengthMeasurement>
                         {
-                            new WavelengthMeasurement { Wavelength = 1270, Validity = Validity.NoLight, Value = -96.99 },
-                            new WavelengthMeasurement { Wavelength = 1534, Validity = Validity.NoLight, Value = -96.99 },
-                            new WavelengthMeasurement { Wavelength = 1610, Validity = Validity.NoLight, Value = -96.99 },
+                            new WavelengthMeasurement { Wavelength = 1270, Validity = Validity.Underrange, Value = -96.99 },
+                            new WavelengthMeasurement { Wavelength = 1534, Validity = Validity.Underrange, Value = -96.99 },
+                            new WavelengthMeasurement { Wavelength = 1610, Validity = Validity.Underrange, Value = -96.99 },
                         },
                     },
                     new ChannelMeasurement
                     {
                         Index = 2, // Uni 3
-                        Direction = Direction.Upstream,
+                        Direction = Direction.Up,
                         Signal = Signal.Cw,
                         IsActive = false,
                         WavelengthMeasurements = new System.Collections.ObjectModel.Collection<WavelengthMeasurement>
                         {
-                            new WavelengthMeasurement { Wavelength = 1310, Validity = Validity.NoLight, Value = -96.99 },
+                            new WavelengthMeasurement { Wavelength = 1310, Validity = Validity.Underrange, Value = -96.99 },
                         },
                     },
                     new ChannelMeasurement
                     {
                         Index = 3, // Uni 4
-                        Direction = Direction.Upstream,
-                        Signal = Signal.Off,
+                        Direction = Direction.Up,
+                        Signal = Signal.Burst,
                         IsActive = true,
                         WavelengthMeasurements = new System.Collections.ObjectModel.Collection<WavelengthMeasurement>
                         {
-                            new WavelengthMeasurement { Wavelength = 1310, Validity = Validity.Ok, Value = -16.0 },
+                            new WavelengthMeasurement { Wavelength = 1310, Validity = Validity.Valid, Value = -16.0 },
                         },
                     },
                     new ChannelMeasurement
                     {
                         Index = 4, // Bi 1
-                        Direction = Direction.Bidirectional,
+                        Direction = Direction.Out,
                         Signal = Signal.Cw,
                         IsActive = true,
                         WavelengthMeasurements = new System.Collections.ObjectModel.Collection<WavelengthMeasurement>
                         {
-                            new WavelengthMeasurement { Wavelength = 1578, Validity = Validity.OcpLowRising, Value = 96.99 },
-                            new WavelengthMeasurement { Wavelength = 1600, Validity = Validity.OcpLowFalling, Value = -96.99 }
+                            new WavelengthMeasurement { Wavelength = 1578, Validity = Validity.Overrange, Value = 96.99 },
+                            new WavelengthMeasurement { Wavelength = 1600, Validity = Validity.Underrange, Value = -96.99 }
                         },
                     },
                     new ChannelMeasurement
                     {
                         Index = 5, // Bi 2
-                        Direction = Direction.Bidirectional,
+                        Direction = Direction.Out,
                         Signal = Signal.Cw,
                         IsActive = true,
                         WavelengthMeasurements = new System.Collections.ObjectModel.Collection<WavelengthMeasurement>
                         {
-                            new WavelengthMeasurement { Wavelength = 1550, Validity = Validity.Ok, Value = 20.0 },
+                            new WavelengthMeasurement { Wavelength = 1550, Validity = Validity.Valid, Value = 20.0 },
                         },
                     },
                     new ChannelMeasurement
                     {
                         Index = 6, // Bi 3
-                        Direction = Direction.Bidirectional,
+                        Direction = Direction.Out,
                         Signal = Signal.Cw,
                         IsActive = true,
                         WavelengthMeasurements = new System.Collections.ObjectModel.Collection<WavelengthMeasurement>
                         {
-                            new WavelengthMeasurement { Wavelength = 1490, Validity = Validity.Ok, Value = -1.5 },
+                            new WavelengthMeasurement { Wavelength = 1490, Validity = Validity.Valid, Value = -1.5 },
                         },
                     },
                 }
@@ -173,14 +173,14 @@ namespace Ralsanex.Ppm.Simulators
             _chars.Add(new SimulatorCharacteristic(PpmGattCharacteristics.LIVE_DATA, "UUID5", "Live Data",
                 (byte[])null, false, false, true, this, null, null, OnLiveMeasurement));
             _chars.Add(new SimulatorCharacteristic(PpmGattCharacteristics.MEASUREMENT_TYPE, "UUID6",
-                "Measurement Type", new byte[] { (byte)MeasurementType.InServicePrePost }, true,
+                "Measurement Type", new byte[] { (byte)MeasurementType.Power }, true,
                 true, false, this, null, null, null));
             // Starts at 1, written as a raw byte rather than through the enum.
             _chars.Add(new SimulatorCharacteristic(PpmGattCharacteristics.UPSTREAM_STATUS, "UUID7",
                 "Upstream Status", new byte[] { 1 }, true,
                 true, false, this, null, null, null));
             _chars.Add(new SimulatorCharacteristic(PpmGattCharacteristics.VFL_STATUS, "UUID8", "VFL Status",
-                new byte[1] { (byte)VflStatus.Off }, true, true, false, this, null, null, null));
+                new byte[1] { (byte)VflStatus.Disabled }, true, true, false, this, null, null, null));
         }
 
         /// <summary>
@@ -195,15 +195,15 @@ namespace Ralsanex.Ppm.Simulators
                 // The current configuration is read again on each pass, so configuration changes
                 // take effect on the next publication.
                 var desiredMeasurementConfig = SimulatorTestConfigService.CurrentTestConfig;
-                // NotSet in the test configuration means "leave as is", so only a concrete value
+                // Undefined in the test configuration means "leave as is", so only a concrete value
                 // overwrites the characteristic; otherwise a value written by a client over
                 // Bluetooth is kept.
-                if (desiredMeasurementConfig.MeasurementType != MeasurementType.NotSet &&
+                if (desiredMeasurementConfig.MeasurementType != MeasurementType.Undefined &&
                     _measurementType != desiredMeasurementConfig.MeasurementType)
                 {
                     _measurementType = desiredMeasurementConfig.MeasurementType;
                 }
-                if (desiredMeasurementConfig.UpstreamStatus != UpstreamStatus.NotSet &&
+                if (desiredMeasurementConfig.UpstreamStatus != UpstreamStatus.Undefined &&
                     _upstreamStatus != desiredMeasurementConfig.UpstreamStatus)
                 {
                     _upstreamStatus = desiredMeasurementConfig.UpstreamStatus;
@@ -242,7 +242,7 @@ namespace Ralsanex.Ppm.Simulators
                     TestConfig = SimulatorTestConfigService.CurrentTestConfig,
                     MeasurementType = MeasurementType,
                     UpstreamStatus = UpstreamStatus,
-                    UpstreamSignal = SimulatorSettingsService.ModuleSettings.UpstreamSignalIsCw ? Signal.Cw : Signal.Off,
+                    UpstreamSignal = SimulatorSettingsService.ModuleSettings.UpstreamSignalIsCw ? Signal.Cw : Signal.Burst,
                     ReferencePonMeasurement = SimulatorMeasurementService.Reference?.ReferencePonMeasurement.Copy(),
                     PowerPonMeasurement = PowerPonMeasurement.Copy(),
                 };

@@ -60,7 +60,7 @@ namespace Ralsanex.Ppm.TestConfigurations
 
         public bool IsEditable => false;
 
-        public bool IsConfiguredForUpstream => UpstreamStatus == UpstreamStatus.On;
+        public bool IsConfiguredForUpstream => UpstreamStatus == UpstreamStatus.Enabled;
 
         public Task Save()
         {

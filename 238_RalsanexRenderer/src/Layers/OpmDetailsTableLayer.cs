@@ -124,11 +124,11 @@ namespace Ralsanex.Renderer.Layers
                         MeasureState maximumPowerMeasureState = thresholdsValidator.ValidateMaximumPower(measureData.Power);
                         MeasureState minimumPowerMeasureState = thresholdsValidator.ValidateMinimumPower(measureData.Power);
                         MeasureState mergedMeasureState = MeasureState.None;
-                        // Danger on either bound wins over Warning; if neither bound flags, the
+                        // Fail on either bound wins over Warning; if neither bound flags, the
                         // state stays None.
-                        if (minimumPowerMeasureState == MeasureState.Danger || maximumPowerMeasureState == MeasureState.Danger)
+                        if (minimumPowerMeasureState == MeasureState.Fail || maximumPowerMeasureState == MeasureState.Fail)
                         {
-                            mergedMeasureState = MeasureState.Danger;
+                            mergedMeasureState = MeasureState.Fail;
                         }
                         else if (minimumPowerMeasureState == MeasureState.Warning || maximumPowerMeasureState == MeasureState.Warning)
                         {

@@ -788,7 +788,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
                         RenderElementInsideBox(image, element, position);
                     }
 
-                    if (state == MeasureState.Fail || state == MeasureState.Skipped || element.Type == LinkElementType.Measurement || (element.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink))
+                    if (state == MeasureState.Fail || state == MeasureState.NotTested || element.Type == LinkElementType.Measurement || (element.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink))
                     {
                         srcGraphics.DrawImage(ScaledImageResources.GetFail(this), ScaleX(37), ScaleY(37));
                     }

@@ -212,7 +212,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
 		}
 		
 		/// <summary>
-		/// Icon used by GetElementStateImage for every state other than Completed and Running.
+		/// Icon used by GetElementStateImage for every state other than Done and Running.
 		/// </summary>
 		public static System.Drawing.Bitmap GetELEMENT_STATE_0(Ralsanex.Renderer.Interfaces.IDpiScaling dpiScaling)
 		{
@@ -234,7 +234,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
 		}
 		
 		/// <summary>
-		/// Icon used by GetElementStateImage for the Completed state.
+		/// Icon used by GetElementStateImage for the Done state.
 		/// </summary>
 		public static System.Drawing.Bitmap GetELEMENT_STATE_2(Ralsanex.Renderer.Interfaces.IDpiScaling dpiScaling)
 		{
@@ -914,7 +914,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
 		}
 		
 		/// <summary>
-		/// Maps a measurement state to its state icon. Only Completed and Running get their own
+		/// Maps a measurement state to its state icon. Only Done and Running get their own
 		/// icons. Every other MeasureState value, including values added later, falls to
 		/// ELEMENT_STATE_0.
 		/// </summary>
@@ -922,7 +922,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
 		{
 			switch (state)
 			{
-				case Ralsanex.Kernos.MeasureState.Completed:
+				case Ralsanex.Kernos.MeasureState.Done:
 					return Ralsanex.Renderer.Olm.Gdi.ScaledImageResources.GetELEMENT_STATE_2(dpiScaling);
 				case Ralsanex.Kernos.MeasureState.Running:
 					return Ralsanex.Renderer.Olm.Gdi.ScaledImageResources.GetELEMENT_STATE_4(dpiScaling);

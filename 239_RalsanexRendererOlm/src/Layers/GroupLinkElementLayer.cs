@@ -197,8 +197,8 @@ namespace Ralsanex.Renderer.Olm.Layers
         }
 
         /// <summary>
-        /// Combines the per-wavelength loss and reflectance results into one state. Failed or Sq
-        /// wins over Disabled, which wins over Immopt or Wave, else Passed. NaN values are skipped,
+        /// Combines the per-wavelength loss and reflectance results into one state. Failed or Fail
+        /// wins over None, which wins over Warning, else Passed. NaN values are skipped,
         /// and with no events the result is Passed.
         /// </summary>
         private MeasureState GetGroupElementLossState()
@@ -228,12 +228,12 @@ namespace Ralsanex.Renderer.Olm.Layers
 
             MeasureState achievedState = MeasureState.Passed;
 
-            if (lossStates.Contains(MeasureState.Failed) || lossStates.Contains(MeasureState.Sq) || reflectanceStates.Contains(MeasureState.Failed) || reflectanceStates.Contains(MeasureState.Sq))
+            if (lossStates.Contains(MeasureState.Failed) || lossStates.Contains(MeasureState.Fail) || reflectanceStates.Contains(MeasureState.Failed) || reflectanceStates.Contains(MeasureState.Fail))
                 achievedState = MeasureState.Failed;
-            else if (lossStates.Contains(MeasureState.Disabled) || reflectanceStates.Contains(MeasureState.Disabled))
-                achievedState = MeasureState.Disabled;
-            else if (lossStates.Contains(MeasureState.Immopt) || lossStates.Contains(MeasureState.Wave) || reflectanceStates.Contains(MeasureState.Immopt) || reflectanceStates.Contains(MeasureState.Wave))
-                achievedState = MeasureState.Immopt;
+            else if (lossStates.Contains(MeasureState.None) || reflectanceStates.Contains(MeasureState.None))
+                achievedState = MeasureState.None;
+            else if (lossStates.Contains(MeasureState.Warning) || reflectanceStates.Contains(MeasureState.Warning))
+                achievedState = MeasureState.Warning;
 
             return achievedState;
         }

@@ -121,7 +121,7 @@ namespace Ralsanex.Renderer.Olm.Layers
         #endregion
 
         /// <summary>
-        /// Same rule as the group: Failed or Sq, then Disabled, then Immopt or Wave, else Passed.
+        /// Same rule as the group: Failed or Fail, then None, then Warning, else Passed.
         /// NaN values are skipped, and only direction A is used for loss.
         /// </summary>
         private MeasureState GetElementLossState()
@@ -148,14 +148,14 @@ namespace Ralsanex.Renderer.Olm.Layers
 
             MeasureState achievedState = MeasureState.Passed;
 
-            if (lossStates.Contains(MeasureState.Failed) || lossStates.Contains(MeasureState.Sq) ||
-                reflectanceStates.Contains(MeasureState.Failed) || reflectanceStates.Contains(MeasureState.Sq))
+            if (lossStates.Contains(MeasureState.Failed) || lossStates.Contains(MeasureState.Fail) ||
+                reflectanceStates.Contains(MeasureState.Failed) || reflectanceStates.Contains(MeasureState.Fail))
                 achievedState = MeasureState.Failed;
-            else if (lossStates.Contains(MeasureState.Disabled) || reflectanceStates.Contains(MeasureState.Disabled))
-                achievedState = MeasureState.Disabled;
-            else if (lossStates.Contains(MeasureState.Immopt) || lossStates.Contains(MeasureState.Wave) ||
-                     reflectanceStates.Contains(MeasureState.Immopt) || reflectanceStates.Contains(MeasureState.Wave))
-                achievedState = MeasureState.Immopt;
+            else if (lossStates.Contains(MeasureState.None) || reflectanceStates.Contains(MeasureState.None))
+                achievedState = MeasureState.None;
+            else if (lossStates.Contains(MeasureState.Warning) ||
+                     reflectanceStates.Contains(MeasureState.Warning))
+                achievedState = MeasureState.Warning;
 
             return achievedState;
         }

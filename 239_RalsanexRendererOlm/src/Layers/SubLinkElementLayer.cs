@@ -138,7 +138,7 @@ namespace Ralsanex.Renderer.Olm.Layers
 			// Any error in loss or reflectance wins outright. An Ok on any wavelength then
 			// outranks uncertain results, so one passing measurement keeps the element Ok even if
 			// others are uncertain.
-			if (states.Contains(MeasureState.Fail) || states.Contains(MeasureState.SuperiorError) || reflectanceStates.Contains(MeasureState.Fail) || reflectanceStates.Contains(MeasureState.SuperiorError)) 
+			if (states.Contains(MeasureState.Fail) || states.Contains(MeasureState.FailWithRisk) || reflectanceStates.Contains(MeasureState.Fail) || reflectanceStates.Contains(MeasureState.FailWithRisk)) 
 			{
 				groupElementState = MeasureState.Fail;
 			}
@@ -146,7 +146,7 @@ namespace Ralsanex.Renderer.Olm.Layers
 			{
 				groupElementState = MeasureState.Ok;
 			}
-			else if (states.Contains(MeasureState.Uncertain) || states.Contains(MeasureState.SuperiorUncertain) || reflectanceStates.Contains(MeasureState.Uncertain) || reflectanceStates.Contains(MeasureState.SuperiorUncertain))
+			else if (states.Contains(MeasureState.Uncertain) || states.Contains(MeasureState.PassWithRisk) || reflectanceStates.Contains(MeasureState.Uncertain) || reflectanceStates.Contains(MeasureState.PassWithRisk))
 			{
 				groupElementState = MeasureState.Uncertain;
 			}

@@ -211,7 +211,7 @@ namespace Ralsanex.Renderer.Otdr.Gdi
         private void DrawEvent(Graphics destGraphics, Point position, PhysicalEventInfo physicalEventInfo)
         {
             // Sub-Sizes (It's ok! I know that)
-            var emptyState = new FiberSectionState() { State = MeasureState.Neutral };
+            var emptyState = new FiberSectionState() { State = MeasureState.None };
             var eventSizeWithSelection = EVENT_SIZE_WITH_SELECTION;
             var fiberSectionEnabledSize = FIBER_SECTION_ENABLED_SIZE;
             var eventBackgroundPosition = EVENT_BACKGROUND_POSITION;
@@ -306,14 +306,11 @@ namespace Ralsanex.Renderer.Otdr.Gdi
 
             if (hasLeftFiberSection)
             {
-                // These are flag tests, not equality. A state carrying a pass pattern draws
-                // SegmentPass even if it also carries a fail pattern, and a state with neither
-                // pattern draws SegmentNeutral.
-                if ((leftFiberSectionState.State & MeasureState.PassAndExists) == MeasureState.PassAndExists ||
-                    (leftFiberSectionState.State & MeasureState.PassAndNoExists) == MeasureState.PassAndNoExists)
+                // The thresholds validator sets a section Good (within its thresholds), Out (past
+                // them) or None; Good draws SegmentPass, Out SegmentFail and None SegmentNeutral.
+                if (leftFiberSectionState.State == MeasureState.Good)
                     image = SegmentPass;
-                else if ((leftFiberSectionState.State & MeasureState.FailAndExists) == MeasureState.FailAndExists ||
-                         (leftFiberSectionState.State & MeasureState.FailAndNoExists) == MeasureState.FailAndNoExists)
+                else if (leftFiberSectionState.State == MeasureState.Out)
                     image = SegmentFail;
                 else
                     image = SegmentNeutral;
@@ -327,11 +324,9 @@ namespace Ralsanex.Renderer.Otdr.Gdi
 
             if (hasRightFiberSection)
             {
-                if ((rightFiberSectionState.State & MeasureState.PassAndExists) == MeasureState.PassAndExists ||
-                    (rightFiberSectionState.State & MeasureState.PassAndNoExists) == MeasureState.PassAndNoExists)
+                if (rightFiberSectionState.State == MeasureState.Good)
                     image = SegmentPass;
-                else if ((rightFiberSectionState.State & MeasureState.FailAndExists) == MeasureState.FailAndExists ||
-                         (rightFiberSectionState.State & MeasureState.FailAndNoExists) == MeasureState.FailAndNoExists)
+                else if (rightFiberSectionState.State == MeasureState.Out)
                     image = SegmentFail;
                 else
                     image = SegmentNeutral;
@@ -651,11 +646,9 @@ namespace Ralsanex.Renderer.Otdr.Gdi
         {
             if (destGraphics == null || fiberSectionState == null) return;
             Image statusImage;
-            if ((fiberSectionState.State & MeasureState.PassAndExists) == MeasureState.PassAndExists ||
-                (fiberSectionState.State & MeasureState.PassAndNoExists) == MeasureState.PassAndNoExists)
+            if (fiberSectionState.State == MeasureState.Good)
                 statusImage = SegmentPass;
-            else if ((fiberSectionState.State & MeasureState.FailAndExists) == MeasureState.FailAndExists ||
-                     (fiberSectionState.State & MeasureState.FailAndNoExists) == MeasureState.FailAndNoExists)
+            else if (fiberSectionState.State == MeasureState.Out)
                 statusImage = SegmentFail;
             else
                 statusImage = SegmentNeutral;

@@ -69,15 +69,15 @@ namespace Ralsanex.Umm.Factory.Results3930
 				case MeasureType.PowerMonitor: iMeasure = new PMMeasure(){
 						Thresholds = new BasicPMThresholdGroup(){
 							Elements = new BasicPMThresholdCollection()},
-						DetectorType = DetectorType.Germanium};break;
+						DetectorType = DetectorType.Ge};break;
 				case MeasureType.OpticalReturnLoss: iMeasure = new ORLMeasure(){
 						Thresholds = new BasicPMThresholdGroup(){
 							Elements = new BasicPMThresholdCollection()},
-						DetectorType = DetectorType.Germanium};break;
+						DetectorType = DetectorType.Ge};break;
 				case MeasureType.FasTest: iMeasure = new FasTestMeasure(){
 						Thresholds = new BasicPMThresholdGroup(){
 							Elements = new BasicPMThresholdCollection()},
-						DetectorType = DetectorType.Germanium};break;
+						DetectorType = DetectorType.Ge};break;
 			}
 			if(iMeasure != null)
 			{
@@ -121,7 +121,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 					
 					var iMeasureDataPowerMonitor = new PMMeasureData{
 						Power = new PMMeasureValue(),
-						MeasurementMode = PMMeasurementMode.Power, 
+						MeasurementMode = PMMeasurementMode.AbsolutePower, 
 						MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.Percent),
 						Wavelength = iRes.get_DisplayWavelength(pKey),
 						CorrectionFactor = iRes.get_CorrectionFactor(pKey)};
@@ -155,7 +155,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 					var iMeasureData = new PMMeasureData{
 						Power = new PMMeasureValue(),
 						ReferencePower = new PMMeasureValue(),
-						MeasurementMode = PMMeasurementMode.PowerReferenceEnhanced, 
+						MeasurementMode = PMMeasurementMode.RelativePower, 
 						MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.dB),
 						Wavelength = iRes.get_DisplayWavelength(pKey),
 						CorrectionFactor = iRes.get_CorrectionFactor(pKey)};

@@ -80,7 +80,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 					var powerResolutionWatt = Results3930Utils.ConvertToResolution(res.get_PowerWattResolution(pKey));
 					var data = new PMMeasureData() {
 						Power = new PMMeasureValue(),
-						MeasurementMode = PMMeasurementMode.Absolute,
+						MeasurementMode = PMMeasurementMode.AbsolutePower,
 						MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.dBm),
 						Wavelength = res.get_DisplayWavelength(pKey),
 						CorrectionFactor = res.get_CorrectionFactor(pKey),
@@ -112,7 +112,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 					var data = new PMMeasureData() {
 						Power = new PMMeasureValue(),
 						ReferencePower = new PMMeasureValue(),
-						MeasurementMode = PMMeasurementMode.Reverse,
+						MeasurementMode = PMMeasurementMode.RelativePower,
 						MeasurementUnit = Results3930Utils.GetUnitOfMeasure(pObj, Unit.dB),
 						Wavelength = res.get_DisplayWavelength(pKey),
 						CorrectionFactor = res.get_CorrectionFactor(pKey),

@@ -21,7 +21,10 @@ namespace Ralsanex.FastReporter.Instrument.UI.PushOfflineJob
 {
     internal sealed class PushJob : BaseForm
     {
-        private const string OFFLINE_JOBS_DEFINITION_PATH = "C:\\ProgramData\\ContosoLabs\\FastReporter3\\Standard\\OfflineJobDefinitions";
+        // C:\ProgramData on Windows, the common application data folder (/usr/share) under Mono, which does not find a
+        // "C:\..." folder again once written (Directory.Exists and EnumerateFiles take its backslashes as part of a name).
+        private static readonly string OFFLINE_JOBS_DEFINITION_PATH = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+            "ContosoLabs", "FastReporter3", "Standard", "OfflineJobDefinitions");
         private readonly DriveInfo pxmDrive;
         private readonly ITelemetryClient telemetryClient;
         private List<OfflineJobDefinition> offlineJobDefinitions;

@@ -195,8 +195,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         /// <summary>
         /// The worst state across every detailed status entry wins, in the order Unacceptable, then
-        /// Invalid, then Valid. Once Unacceptable is set, a later Invalid entry cannot lower it. An
-        /// empty status dictionary counts as Invalid, not Valid, so a measurement with no results
+        /// Invalid, then Pass. Once Unacceptable is set, a later Invalid entry cannot lower it. An
+        /// empty status dictionary counts as Invalid, not Pass, so a measurement with no results
         /// never shows as passing.
         /// </summary>
         private void SetStatus()
@@ -204,7 +204,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // Status is reset to None first. Because of this, SetMeasurementStatus always takes
             // the new verdict, and a verdict from an earlier threshold set cannot carry over.
             Status = Verdict.Undetermined;
-            MeasureState globalState = MeasureState.Valid;
+            MeasureState globalState = MeasureState.Pass;
             Dictionary<string, MeasureState> detailedStatus = (MeasurementReaderObject as OlmBidirectionalMeasurement).GetDetailedStatus();
             if (detailedStatus.Count > 0)
             {

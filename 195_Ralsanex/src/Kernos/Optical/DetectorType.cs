@@ -20,17 +20,16 @@ namespace Ralsanex.Kernos.Optical
 		// Power meter detectors of the OTDR module EEPROM (216's ModuleManifest).
 		Unclassified, UncooledInGaAs,
 		// Detectors of the OTDR power meter's EEPROM (131's Convert).
-		Apd, Pin, EnhancedPin, Insgaas, Ingaas = InGaAs,
-		// Detectors of the OTDR module's power meter (115's calibration); None and Undefined are no detector.
+		Apd, Pin, EnhancedPin, Insgaas,
+		// Detectors of the OTDR module's power meter (115's calibration).
 		PhotoDiode, Hybrid, Awg,
-		// The PMV converter's (254) user-defined detector; Germanium is its name for Ge.
+		// The PMV converter's (254) user-defined detector.
 		USER1,
 		// The iOLM power meter's detector (139's constants): an integrating sphere.
 		IntegratingSphere,
 		// The detector of a power meter the iOLM catalog (139) adds to a test configuration by default: the physical one.
 		Physical,
 		// The large-area detector of the power meter the OTDR catalog's test configuration (142) measures with.
-		Large,
-		Germanium = Ge, None = Unknown, Undefined = Unknown
+		Large
 	}
 }

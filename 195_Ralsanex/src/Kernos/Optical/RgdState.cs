@@ -15,8 +15,6 @@ namespace Ralsanex.Kernos.Optical
 		// Why the CD 5800 instrument set a sample aside (190): dispersion, polarization, PMD of the fiber or a splice.
 		Dispersion, Polarization, PmdFib, Splice,
 		// A group delay sample outside the analyzed wavelengths or past its thresholds (089's CD details).
-		OutOfWavelength, OutOfThreshold,
-		// A sample the fit used, under the names the CD plug-in (155) reads it with.
-		Used = Good, Ok = Good, Retained = Good, HasMeasurement = Good
+		OutOfWavelength, OutOfThreshold
 	}
 }

@@ -44,7 +44,7 @@ namespace Ralsanex.Mpc.LiveMeasurements.Services
         public Task SetMeasurementType(MeasurementType value)
         {
             // None is rejected because it has no instrument measure mode.
-            if (value == MeasurementType.None)
+            if (value == MeasurementType.Undefined)
                 throw new ArgumentException($"The {nameof(value)} cannot be undefined.", nameof(value));
 
             Session.Instrument.MeasureMode = value.ToKernosPMMeasureMode();
@@ -54,7 +54,7 @@ namespace Ralsanex.Mpc.LiveMeasurements.Services
 
         public Task SetUpstreamStatus(UpstreamStatus value)
         {
-            if (value == UpstreamStatus.None)
+            if (value == UpstreamStatus.Undefined)
                 throw new ArgumentException($"The {nameof(value)} cannot be undefined.", nameof(value));
 
             _upstreamStatus = value;

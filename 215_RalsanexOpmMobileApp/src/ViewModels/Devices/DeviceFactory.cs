@@ -43,12 +43,12 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Devices
         }
 
         /// <summary>
-        /// Needs an open current session; an Mpc810 gets the Mpc view model, and every other device
+        /// Needs an open current session; an Mpc gets the Mpc view model, and every other device
         /// type the Ppm one.
         /// </summary>
         public LiveMeasurementViewModel CreateLiveMeasurementViewModel()
         {
-            if (_sessionManager.CurrentSession.Device.Type == DeviceType.Mpc810)
+            if (_sessionManager.CurrentSession.Device.Type == DeviceType.Mpc)
             {
                 return new MpcLiveMeasurementViewModel(_sessionManager, _messageHub, _navigator,
                     _realtimeMeasurementsFactory, _actionPopupService);

@@ -26,10 +26,10 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
         public string LabelReferenceValue => GetLabelFromValue(_channelResult.ReferenceValue, _channelResult.ReferenceValidity);
 
         /// <summary>
-        /// Continuous-wave is recognised only when the signal is constant and the direction is
-        /// Unknown.
+        /// Continuous-wave is recognised only when the signal is Cw and the direction is
+        /// Out.
         /// </summary>
-        public bool IsCw => _channelResult.Signal == Signal.Constant && _channelResult.Direction == Direction.Unknown;
+        public bool IsCw => _channelResult.Signal == Signal.Cw && _channelResult.Direction == Direction.Out;
 
         public double Value => _channelResult.Value;
 
@@ -48,9 +48,9 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
                     return $"{value:F2}";
                 case Validity.Invalid:
                     return string.Format(AppResources.MeasurementValidity_InvalidFormat, System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
-                case Validity.OverRange:
+                case Validity.Overrange:
                     return AppResources.MeasurementValidity_Overrange;
-                case Validity.UnderRange:
+                case Validity.Underrange:
                     return AppResources.MeasurementValidity_Underrange;
             }
 

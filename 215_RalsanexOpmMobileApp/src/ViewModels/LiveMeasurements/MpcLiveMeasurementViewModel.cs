@@ -117,8 +117,8 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
             // The initial type is derived from IsInLossMode as already set by the base class; the
             // channels are reset to the real type once a reading reports it.
             var measurementType = IsInLossMode
-                ? MeasurementType.RelativeAttenuation
-                : MeasurementType.Attenuation;
+                ? MeasurementType.Loss
+                : MeasurementType.Power;
 
             TxChannel = new MpcDuplexChannelViewModel(hub, _measurementService, measurementType);
             RxChannel = new MpcDuplexChannelViewModel(hub, _measurementService, measurementType);
@@ -153,8 +153,8 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
             // Captured directions are dropped together with the live reading so a stored
             // measurement never mixes old captures with a new session.
             ResetDuplexChannels(IsInLossMode
-                ? MeasurementType.RelativeAttenuation
-                : MeasurementType.Attenuation);
+                ? MeasurementType.Loss
+                : MeasurementType.Power);
         }
 
         private void ResetDuplexChannels(MeasurementType measurementType)
@@ -217,10 +217,10 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
             // Captured before IsInLossMode is overwritten below, so UpdateDuplexChannels can
             // detect a change of measurement type.
             var previousMeasurementType = IsInLossMode
-                ? MeasurementType.RelativeAttenuation
-                : MeasurementType.Attenuation;
+                ? MeasurementType.Loss
+                : MeasurementType.Power;
 
-            IsInLossMode = liveMeasurement.MeasurementType == MeasurementType.RelativeAttenuation;
+            IsInLossMode = liveMeasurement.MeasurementType == MeasurementType.Loss;
 
             CurrentTestConfigName = liveMeasurement.TestConfig.Name;
             MeasurementName = liveMeasurement.Name;

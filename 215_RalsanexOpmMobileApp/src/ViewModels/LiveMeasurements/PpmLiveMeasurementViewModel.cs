@@ -96,7 +96,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
             CanChangeUpstreamStatus = true;
             CanChangeVflStatus = false;
 
-            UpstreamStatus = UpstreamStatus.Downstream;
+            UpstreamStatus = UpstreamStatus.Disabled;
 
             Subscribe<CopyAllMeasurementsRequest>(OnCopyAllMeasurementsRequest);
             Subscribe<NewMeasurementsAvailable>(StoreNewMeasurements);
@@ -192,13 +192,13 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
 
             // Update VFL status
             VflStatus = Measurement.VflStatus;
-            CanChangeVflStatus = Measurement.VflStatus != VflStatus.Incapable;
+            CanChangeVflStatus = Measurement.VflStatus != VflStatus.Undefined;
 
             // Update test directions
             UpstreamStatus = Measurement.UpstreamStatus;
 
             // Update measurement type
-            IsInLossMode = Measurement.MeasurementType == MeasurementType.RelativeAttenuation;
+            IsInLossMode = Measurement.MeasurementType == MeasurementType.Loss;
 
             // Update test results
             UpdateLayers();
@@ -219,9 +219,9 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
             {
                 CurrentTestConfigName = testConfig.Name ?? AppResources.Unknown;
                 // A direction or type already defined by the config cannot be changed by the user;
-                // Unknown leaves it editable.
-                CanChangeUpstreamStatus = testConfig.UpstreamStatus == UpstreamStatus.Unknown;
-                CanChangeMeasurementType = testConfig.MeasurementType == MeasurementType.Unknown;
+                // Undefined leaves it editable.
+                CanChangeUpstreamStatus = testConfig.UpstreamStatus == UpstreamStatus.Undefined;
+                CanChangeMeasurementType = testConfig.MeasurementType == MeasurementType.Undefined;
             }
             else
             {

@@ -38,7 +38,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.LiveMeasurements
         /// A value typed by hand is always marked valid, whatever validity the device reported
         /// before.
         /// </summary>
-        public void UpdateLabelReference(double newValue) => SetReference(newValue, Validity.Ok);
+        public void UpdateLabelReference(double newValue) => SetReference(newValue, Validity.Valid);
 
         public void Update(IChannelResult newChannelResult)
         {

@@ -261,9 +261,9 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
         private void UpdateMeasurementCounts()
         {
             NbMeasurements = Measurements.Count;
-            NbPassedMeasurements = Measurements.Count(measurement => measurement.Status == Verdict.GOOD);
-            NbFailedMeasurements = Measurements.Count(measurement => measurement.Status == Verdict.BAD);
-            // Everything neither GOOD nor BAD: e.g. 10 total, 6 passed, 3 failed gives 1 other.
+            NbPassedMeasurements = Measurements.Count(measurement => measurement.Status == Verdict.Pass);
+            NbFailedMeasurements = Measurements.Count(measurement => measurement.Status == Verdict.Fail);
+            // Everything neither Pass nor Fail: e.g. 10 total, 6 passed, 3 failed gives 1 other.
             NbOtherMeasurements = NbMeasurements - (NbPassedMeasurements + NbFailedMeasurements);
         }
 

@@ -22,11 +22,11 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.Measurements
         public override Direction? Direction => _channelResult.Direction;
 
         /// <summary>
-        /// Any direction other than Downstream, Unknown included, is labelled Upstream.
+        /// Any direction other than Down, Out included, is labelled Upstream.
         /// </summary>
         private static string BuildDescription(IChannelResult channelResult)
         {
-            var direction = channelResult.Direction == global::Ralsanex.Opm.Measurements.Direction.Downstream ? AppResources.Downstream : AppResources.Upstream;
+            var direction = channelResult.Direction == global::Ralsanex.Opm.Measurements.Direction.Down ? AppResources.Downstream : AppResources.Upstream;
 
             return BuildNameWithTypeSuffix(channelResult, direction);
         }

@@ -22,9 +22,9 @@ namespace Ralsanex.Opm.MobileApp.Views.Converters
             
             switch (status)
             {
-                case UpstreamStatus.DownstreamOnly:
+                case UpstreamStatus.Disabled:
                     return UpstreamDisabledImage;
-                case UpstreamStatus.UpstreamAndDownstream:
+                case UpstreamStatus.Enabled:
                     return UpstreamEnabledImage;
                 // Any other status yields an empty image name rather than throwing.
                 default:

@@ -14,9 +14,9 @@ namespace Ralsanex.Opm.MobileApp.Views.Converters
         {
             switch (upstreamStatus)
             {
-                case UpstreamStatus.DownstreamOnly:
+                case UpstreamStatus.Disabled:
                     return AppResources.DownstreamOnly;
-                case UpstreamStatus.UpstreamAndDownstream:
+                case UpstreamStatus.Enabled:
                     return AppResources.UpstreamAndDownstream;
                 default:
                     // Unknown values throw here, unlike the icon converter, which returns an empty
@@ -37,11 +37,11 @@ namespace Ralsanex.Opm.MobileApp.Views.Converters
 
                 if (upstreamStatus == AppResources.DownstreamOnly.ToUpper())
                 {
-                    return UpstreamStatus.DownstreamOnly;
+                    return UpstreamStatus.Disabled;
                 }
                 if (upstreamStatus == AppResources.UpstreamAndDownstream.ToUpper())
                 {
-                    return UpstreamStatus.UpstreamAndDownstream;
+                    return UpstreamStatus.Enabled;
                 }
             }
 

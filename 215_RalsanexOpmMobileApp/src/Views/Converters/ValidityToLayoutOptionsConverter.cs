@@ -16,9 +16,9 @@ namespace Ralsanex.Opm.MobileApp.Views.Converters
             // A direct cast; a null or non-Validity value throws.
             var validity = (Validity)value;
 
-            if (validity == Validity.OutOfRange
-                || validity == Validity.NegativeOutOfRange
-                || validity == Validity.Mismatch)
+            if (validity == Validity.Overrange
+                || validity == Validity.Underrange
+                || validity == Validity.Invalid)
             {
                 return LayoutOptions.End;
             }

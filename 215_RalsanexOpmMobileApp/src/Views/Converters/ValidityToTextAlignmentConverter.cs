@@ -15,9 +15,9 @@ namespace Ralsanex.Opm.MobileApp.Views.Converters
         {
             var validity = (Validity) value;
 
-            if (validity == Validity.OutOfRange
-                || validity == Validity.NegativeOutOfRange
-                || validity == Validity.Mismatch)
+            if (validity == Validity.Overrange
+                || validity == Validity.Underrange
+                || validity == Validity.Invalid)
             {
                 return TextAlignment.Start;
             }

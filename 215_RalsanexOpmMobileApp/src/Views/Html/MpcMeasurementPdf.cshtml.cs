@@ -739,7 +739,7 @@ namespace Ralsanex.Opm.MobileApp.Views.Html
 
 #line 250 "Views/Html/MpcMeasurementPdf.cshtml"
         
-            if (this.Model.Measurement.MeasurementType == MeasurementType.Span)
+            if (this.Model.Measurement.MeasurementType == MeasurementType.Cidm)
             {
 
 #line default
@@ -1039,7 +1039,7 @@ namespace Ralsanex.Opm.MobileApp.Views.Html
 
 
 #line 305 "Views/Html/MpcMeasurementPdf.cshtml"
-                 if (this.Model.Measurement.MeasurementType == MeasurementType.Span)
+                 if (this.Model.Measurement.MeasurementType == MeasurementType.Cidm)
                 {
 
 #line default

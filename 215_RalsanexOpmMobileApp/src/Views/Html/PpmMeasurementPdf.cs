@@ -469,7 +469,7 @@ using Ralsanex.Common.Mobile.Views.Converters;
             WriteLiteral("</th>\n");
             
             #line 233 "Views\Html\PpmMeasurementPdf.cshtml"
-             if (Model.Measurement.MeasurementType == Ralsanex.Opm.Measurements.MeasurementType.Reference)
+             if (Model.Measurement.MeasurementType == Ralsanex.Opm.Measurements.MeasurementType.Loss)
             {
                 // Header row for reference:
                 
@@ -635,7 +635,7 @@ using Ralsanex.Common.Mobile.Views.Converters;
                 int count = 0;
                 foreach (var channelResult in layerResult)
                 {
-                    string direction = channelResult.Direction == Ralsanex.Opm.Measurements.Direction.Upstream ? AppResources.Upstream : AppResources.Downstream;
+                    string direction = channelResult.Direction == Ralsanex.Opm.Measurements.Direction.Up ? AppResources.Upstream : AppResources.Downstream;
                     string cwString = channelResult.IsCw ? AppResources.CW : "";
                     string statusStyleForThisChannel = "result_status_inactive";
                     string extraStyleForStatus = layerResult.IsActive ? "" : "result_inactive_image";
@@ -766,7 +766,7 @@ using Ralsanex.Common.Mobile.Views.Converters;
 
 
 #line 320 "Views\Html\PpmMeasurementPdf.cshtml"
-            if (Model.Measurement.MeasurementType == Ralsanex.Opm.Measurements.MeasurementType.Reference)
+            if (Model.Measurement.MeasurementType == Ralsanex.Opm.Measurements.MeasurementType.Loss)
             {
                 // Tags for reference:
                 string RefEditMarker = Model.Measurement.ReferenceIsEdited == true ? "*" : "";
@@ -889,7 +889,7 @@ using Ralsanex.Common.Mobile.Views.Converters;
             WriteLiteral("\n    </table>\n");
             
             #line 336 "Views\Html\PpmMeasurementPdf.cshtml"
-     if (Model.Measurement.ReferenceIsEdited == true && Model.Measurement.MeasurementType == Ralsanex.Opm.Measurements.MeasurementType.Reference)
+     if (Model.Measurement.ReferenceIsEdited == true && Model.Measurement.MeasurementType == Ralsanex.Opm.Measurements.MeasurementType.Loss)
     {
 
 #line default

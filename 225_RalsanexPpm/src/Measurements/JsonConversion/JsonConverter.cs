@@ -134,7 +134,7 @@ namespace Ralsanex.Ppm.Measurements.JsonConversion
 
             // Only a valid reading carries a value, format and unit; otherwise just validity and
             // verdict are written.
-            if (channelResult.Validity == Opm.Measurements.Validity.Ok)
+            if (channelResult.Validity == Opm.Measurements.Validity.Valid)
             {
                 reading.Value = channelResult.Value;
                 reading.Format = "0.00";
@@ -188,9 +188,9 @@ namespace Ralsanex.Ppm.Measurements.JsonConversion
         {
             switch (measurementType)
             {
-                case Opm.Measurements.MeasurementType.Absolute:
+                case Opm.Measurements.MeasurementType.Power:
                     return MeasurementType.Power;
-                case Opm.Measurements.MeasurementType.Relative:
+                case Opm.Measurements.MeasurementType.Loss:
                     return MeasurementType.Loss;
                 case Opm.Measurements.MeasurementType.Undefined:
                     throw new ArgumentException("The value cannot be undefined.", nameof(measurementType));
@@ -206,9 +206,9 @@ namespace Ralsanex.Ppm.Measurements.JsonConversion
         {
             switch (direction)
             {
-                case Opm.Measurements.Direction.Upstream:
+                case Opm.Measurements.Direction.Up:
                     return Direction.Upstream;
-                case Opm.Measurements.Direction.Downstream:
+                case Opm.Measurements.Direction.Down:
                     return Direction.Downstream;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(direction), direction, null);

@@ -40,9 +40,9 @@ namespace Ralsanex.Ppm.Measurements.Serialization
             measurement.Timestamp = new DateTimeOffset(DateTime.SpecifyKind(reader.ReadUInt32().ToDateTimeFromUnixTime(), DateTimeKind.Local));
 
             var flags = reader.ReadByte();
-            measurement.MeasurementType = flags.GetBool(0) ? MeasurementType.Reference : MeasurementType.Power;
-            measurement.UpstreamStatus = flags.GetBool(1) ? UpstreamStatus.On : UpstreamStatus.Off;
-            measurement.UpstreamSignal = flags.GetBool(2) ? Signal.ONU : Signal.OLT;
+            measurement.MeasurementType = flags.GetBool(0) ? MeasurementType.Loss : MeasurementType.Power;
+            measurement.UpstreamStatus = flags.GetBool(1) ? UpstreamStatus.Enabled : UpstreamStatus.Disabled;
+            measurement.UpstreamSignal = flags.GetBool(2) ? Signal.Burst : Signal.Cw;
             // Bit 3 only records whether a reference block follows; the 184 bytes are present
             // either way.
             var hasReferenceMeasurement = flags.GetBool(3);
@@ -155,9 +155,9 @@ namespace Ralsanex.Ppm.Measurements.Serialization
             writer.Write(model.Timestamp.LocalDateTime.ToUnixTime());
             
             byte flags = 0;
-            flags = flags.AddBool(0, model.MeasurementType == MeasurementType.Reference);
-            flags = flags.AddBool(1, model.UpstreamStatus == UpstreamStatus.On);
-            flags = flags.AddBool(2, model.UpstreamSignal == Signal.ONU);
+            flags = flags.AddBool(0, model.MeasurementType == MeasurementType.Loss);
+            flags = flags.AddBool(1, model.UpstreamStatus == UpstreamStatus.Enabled);
+            flags = flags.AddBool(2, model.UpstreamSignal == Signal.Burst);
             // The reference flag is derived from the null check, so it always agrees with the
             // branch below.
             flags = flags.AddBool(3, model.ReferencePonMeasurement != null);

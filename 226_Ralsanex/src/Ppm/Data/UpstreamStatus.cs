@@ -11,7 +11,5 @@ namespace Ralsanex.Ppm.Data
         Undefined = 0,
         Disabled = 1,
         Enabled = 2,
-        // The PPM/OPM plug-in's configuration editor (154): no upstream measurement.
-        Unavailable = Disabled,
     }
 }

@@ -194,14 +194,14 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
             }
 
             MeasureState state = MeasureState.Ok;
-            // A Nok or Critical state wins over everything else, then Ok, then NoLimits or
-            // Undefined. With no NaN-free values the result stays Ok.
-            if (lossStates.Contains(MeasureState.Nok) || lossStates.Contains(MeasureState.Critical) || reflectanceStates.Contains(MeasureState.Nok) || reflectanceStates.Contains(MeasureState.Critical))
-                state = MeasureState.Nok;
+            // A Fail or Critical state wins over everything else, then Ok, then None.
+            // With no NaN-free values the result stays Ok.
+            if (lossStates.Contains(MeasureState.Fail) || lossStates.Contains(MeasureState.Critical) || reflectanceStates.Contains(MeasureState.Fail) || reflectanceStates.Contains(MeasureState.Critical))
+                state = MeasureState.Fail;
             else if(lossStates.Contains(MeasureState.Ok) || reflectanceStates.Contains(MeasureState.Ok))
                 state = MeasureState.Ok;
-            else if(lossStates.Contains(MeasureState.NoLimits) || lossStates.Contains(MeasureState.Undefined) || reflectanceStates.Contains(MeasureState.NoLimits) || reflectanceStates.Contains(MeasureState.Undefined))
-                state = MeasureState.NoLimits;
+            else if(lossStates.Contains(MeasureState.None) || reflectanceStates.Contains(MeasureState.None))
+                state = MeasureState.None;
             return state;
         }
     }

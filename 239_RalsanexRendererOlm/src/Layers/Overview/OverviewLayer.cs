@@ -262,7 +262,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
             }
             else
             {
-                linkLengthLayer.MeasureState = MeasureState.NotPerformed;
+                linkLengthLayer.MeasureState = MeasureState.NotTested;
             }
         }
 

@@ -90,8 +90,8 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
 
         /// <summary>
         /// Merges loss and reflectance checks of every event into one state. Precedence: Failed or
-        /// Critical, then NotPerformed, then Warning or Tolerance. An element with no events, or
-        /// with only passing states, ends as NotPerformed because no pass state is ever assigned.
+        /// Critical, then NotTested, then Warning. An element with no events, or
+        /// with only passing states, ends as NotTested because no pass state is ever assigned.
         /// </summary>
         private MeasureState GetElementLossState()
         {
@@ -120,7 +120,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                 }
             }
 
-            MeasureState state = MeasureState.NotPerformed;
+            MeasureState state = MeasureState.NotTested;
             if (lossStates.Contains(MeasureState.Failed) ||
                 lossStates.Contains(MeasureState.Critical) ||
                 reflectanceStates.Contains(MeasureState.Failed) ||
@@ -128,15 +128,15 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
             {
                 state = MeasureState.Failed;
             }
-            else if (lossStates.Contains(MeasureState.NotPerformed) ||
-                     reflectanceStates.Contains(MeasureState.NotPerformed))
+            else if (lossStates.Contains(MeasureState.NotTested) ||
+                     reflectanceStates.Contains(MeasureState.NotTested))
             {
-                state = MeasureState.NotPerformed;
+                state = MeasureState.NotTested;
             }
             else if (lossStates.Contains(MeasureState.Warning) ||
-                     lossStates.Contains(MeasureState.Tolerance) ||
+                     lossStates.Contains(MeasureState.Warning) ||
                      reflectanceStates.Contains(MeasureState.Warning) ||
-                     reflectanceStates.Contains(MeasureState.Tolerance))
+                     reflectanceStates.Contains(MeasureState.Warning))
             {
                 state = MeasureState.Warning;
             }

@@ -104,8 +104,8 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                 eventLossState = MeasureState.Fail;
             else if (lossStatesList.Contains(MeasureState.Info) || reflectanceStatesList.Contains(MeasureState.Info))
                 eventLossState = MeasureState.Info;
-            else if (lossStatesList.Contains(MeasureState.Compliant) || lossStatesList.Contains(MeasureState.NotMeasured) || reflectanceStatesList.Contains(MeasureState.Compliant) || reflectanceStatesList.Contains(MeasureState.NotMeasured))
-                eventLossState = MeasureState.Compliant;
+            else if (lossStatesList.Contains(MeasureState.Pass) || lossStatesList.Contains(MeasureState.None) || reflectanceStatesList.Contains(MeasureState.Pass) || reflectanceStatesList.Contains(MeasureState.None))
+                eventLossState = MeasureState.Pass;
             return eventLossState;
         }
     }

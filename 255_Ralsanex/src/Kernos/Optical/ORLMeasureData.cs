@@ -29,7 +29,7 @@ namespace Ralsanex.Kernos.Optical
 		private ComputedValue orl;
 		[NonSerialized]
 		private ComputedValue sensitivity;
-		private MeasureState internalMeasureState = MeasureState.NotDefined;
+		private MeasureState internalMeasureState = MeasureState.None;
 		private double correctionFactor = 1.0;
 		/// <summary>
 		/// The back-reference is not serialized. It is restored when the owning ORLMeasure runs its
@@ -504,16 +504,16 @@ namespace Ralsanex.Kernos.Optical
                 // The Active variants are reported as their plain Pass or Fail state.
                 switch (this.internalMeasureState)
                 {
-                    case MeasureState.FailThreshold:
+                    case MeasureState.Fail:
                     case MeasureState.FailThresholdActive:
-                        return MeasureState.FailThreshold;
-                    case MeasureState.PassThreshold:
+                        return MeasureState.Fail;
+                    case MeasureState.Pass:
                     case MeasureState.PassThresholdActive:
-                        return MeasureState.PassThreshold;
-                    case MeasureState.WarningThreshold:
-                        return MeasureState.WarningThreshold;
+                        return MeasureState.Pass;
+                    case MeasureState.Risk:
+                        return MeasureState.Risk;
                     default:
-                        return MeasureState.NotDefined;
+                        return MeasureState.None;
                 }
             }
         }
@@ -556,10 +556,10 @@ namespace Ralsanex.Kernos.Optical
         /// <returns>The MeasureState of the <see cref="IPowerValue"/> depending on the <see cref="IThresholdElement"/>.</returns>
         public virtual MeasureState ValidatePowerValue(IPowerValue pValue, IThresholdElement pElement)
         {
-            MeasureState result = MeasureState.NotDefined;
+            MeasureState result = MeasureState.None;
             
             // Only the ORL value is checked. Other values, or elements that are not
-            // IOrlThresholdElement, give NotDefined.
+            // IOrlThresholdElement, give None.
             IOrlThresholdElement olts = pElement as IOrlThresholdElement;
             if (olts != null)
             {
@@ -578,15 +578,15 @@ namespace Ralsanex.Kernos.Optical
                         warning = Double.IsNaN(warning) ? warning : -MeasureUtils.ConvertWattRatioTodB(warning);
                         if (!Double.IsNaN(fail) && value < fail)
                         {
-                            result = MeasureState.FailThreshold;
+                            result = MeasureState.Fail;
                         }
                         else if (!Double.IsNaN(warning) && value < warning)
                         {
-                            result = MeasureState.WarningThreshold;
+                            result = MeasureState.Risk;
                         }
                         else
                         {
-                            result = MeasureState.PassThreshold;
+                            result = MeasureState.Pass;
                         }
                     }
                 }
@@ -612,19 +612,19 @@ namespace Ralsanex.Kernos.Optical
         public MeasureState ValidateThresholds(IList<IThresholdElement> pThresholdElements)
         {
             MeasureState result = MeasureUtils.ValidateOltsMeasureData(this, pThresholdElements);
-            // A warning is stored as PassThreshold, but the returned result is still
-            // WarningThreshold. Any other result leaves the stored state unchanged.
+            // A warning is stored as Pass, but the returned result is still
+            // Risk. Any other result leaves the stored state unchanged.
             switch (result)
             {
-                case MeasureState.FailThreshold:
-                    this.internalMeasureState = MeasureState.FailThreshold;
+                case MeasureState.Fail:
+                    this.internalMeasureState = MeasureState.Fail;
                     break;
-                case MeasureState.WarningThreshold:
-                case MeasureState.PassThreshold:
-                    this.internalMeasureState = MeasureState.PassThreshold;
+                case MeasureState.Risk:
+                case MeasureState.Pass:
+                    this.internalMeasureState = MeasureState.Pass;
                     break;
-                case MeasureState.NotDefined:
-                    this.internalMeasureState = MeasureState.NotDefined;
+                case MeasureState.None:
+                    this.internalMeasureState = MeasureState.None;
                     break;
             }
             return result;

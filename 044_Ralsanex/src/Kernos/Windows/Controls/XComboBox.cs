@@ -8,7 +8,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 {
     /// <summary>
     /// Combo box that, unless built with false, is a keypad navigation stop through a
-    /// ComboBoxKeypadManager.
+    /// ComboBoxKeypadManager; when owner drawn it draws its items (and the selected one in its box) itself.
     /// </summary>
     [ToolboxItem(true)]
     public class XComboBox : ComboBox, IAvsControl, IAvsBlockingControl
@@ -57,7 +57,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         }
 
         /// <summary>
-        /// Trimming of the items' text. Only stored: the list is drawn by the system.
+        /// Trimming of the items' text, when the combo box is owner drawn.
         /// </summary>
         public StringTrimming TextTrimMode { get; set; }
 
@@ -108,6 +108,24 @@ namespace Ralsanex.Kernos.Windows.Controls
             {
                 base.OnSelectedIndexChanged(e);
             }
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0 && e.Index < Items.Count)
+            {
+                using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+                using (Brush brush = new SolidBrush(e.ForeColor))
+                {
+                    format.Trimming = TextTrimMode;
+                    format.LineAlignment = StringAlignment.Center;
+                    e.Graphics.DrawString(GetItemText(Items[e.Index]), e.Font, brush, e.Bounds, format);
+                }
+            }
+
+            e.DrawFocusRectangle();
+            base.OnDrawItem(e);
         }
 
         public void Release()

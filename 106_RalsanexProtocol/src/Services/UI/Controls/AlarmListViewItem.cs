@@ -8,7 +8,8 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	/// Alarm row of the Ethernet result pages: an XAlarmListViewItem whose display state, like the other
 	/// A200CompUI controls, shows it (Unsupported hides nothing in a list, so it disables the row instead). FillControl
 	/// shows an alarm or error model element: its label, its current state (on, off, or not available while no value is
-	/// shown), its history, and in the sub-items its seconds, then for an error its count and rate.
+	/// shown), its history, and in the sub-items its seconds, then for an error its count and rate (empty while no value is shown: an
+	/// element that does not apply, such as the optical alarms on an electrical port, has nothing to read).
 	/// </summary>
 	[ToolboxItem(false)]
 	public class AlarmListViewItem : XAlarmListViewItem
@@ -42,18 +43,18 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			HistoryOn = shown && alarm.History == Ralsanex.Protocol.Design.Presentation.AlarmState.Present;
 			if (SubItems.Count > 0)
 			{
-				SubItems[0].Text = alarm.Seconds;
+				SubItems[0].Text = shown ? alarm.Seconds : string.Empty;
 			}
 			IErrorModelElement error = alarm as IErrorModelElement;
 			if (error != null)
 			{
 				if (SubItems.Count > 1)
 				{
-					SubItems[1].Text = error.Count;
+					SubItems[1].Text = shown ? error.Count : string.Empty;
 				}
 				if (SubItems.Count > 2)
 				{
-					SubItems[2].Text = error.Rate;
+					SubItems[2].Text = shown ? error.Rate : string.Empty;
 				}
 			}
 		}

@@ -189,7 +189,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 case CompletionStatus.LiveFiber:
                     acqStatus = "Live fiber detected";
                     break;
-                case CompletionStatus.NotCompleted:
+                case CompletionStatus.NotDone:
                     acqStatus = "Not Completed";
                     break;
             }

@@ -108,7 +108,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                     fileData.Data); // completion status is same accross all the wavelengths.So considering first measure
             if (wavelengths != null)
             {
-                if (completionStatus == CompletionStatus.Complete)
+                if (completionStatus == CompletionStatus.Completed)
                 {
                     GenerateSorFile(fileData.Data, folderPath, fileData.FilePath, exportSelectMode, strFileOriginPath,
                         fileData.TestIdentifierName, ref defaultSettingsExportFilePath);
@@ -167,7 +167,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                 : Resources.Error_Msg2;
             switch (completionStatus)
             {
-                case CompletionStatus.Canceled:
+                case CompletionStatus.Aborted:
                     errorMessage = string.Format(errorMessage, fileNameExported, Resources.StoppedByUser);
                     break;
                 case CompletionStatus.HardwareError:
@@ -176,7 +176,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                 case CompletionStatus.NoFiberDetected:
                     errorMessage = string.Format(errorMessage, fileNameExported, Resources.LiveFiberNotDetected);
                     break;
-                case CompletionStatus.None:
+                case CompletionStatus.NotDone:
                     errorMessage = string.Format(errorMessage, fileNameExported, Resources.NotCompleted);
                     break;
             }

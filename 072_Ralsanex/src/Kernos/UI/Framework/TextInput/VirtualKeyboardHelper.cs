@@ -77,7 +77,16 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
         private void initKeyboard()
         {
             // Returns null rather than throwing when the ProgID is not registered on this machine.
-            Type oType = Type.GetTypeFromProgID("TouchIt.Automation");
+            Type oType;
+            try
+            {
+                oType = Type.GetTypeFromProgID("TouchIt.Automation");
+            }
+            catch (NotImplementedException)
+            {
+                // Mono activates no COM server: the keyboard is absent, as when the ProgID is not registered.
+                oType = null;
+            }
 
             if (oType != null)
             {

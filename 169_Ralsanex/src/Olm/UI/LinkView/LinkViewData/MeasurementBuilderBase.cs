@@ -673,7 +673,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			Status status = Status.Unknown;
 			switch (measureState)
 			{
-				// Skipped and Warning are reported as Fail, just like Failed and
+				// NotTested and Warning are reported as Fail, just like Failed and
 				// Fail. Only Pass gives Pass, and NotComputed or any state not listed
 				// gives Unknown.
 				case MeasureState.Failed:
@@ -688,7 +688,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				case MeasureState.Pass:
 					status = Status.Pass;
 					break;
-				case MeasureState.Skipped:
+				case MeasureState.NotTested:
 					status = Status.Fail;
 					break;
 				case MeasureState.Warning:

@@ -85,10 +85,9 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		{
 			OlmMeasurement olmMeasurement = olmMeasure as OlmMeasurement;
 			LinkViewData.Status measurementStatus = GetMeasurementStatus(olmMeasurement);
-			// The first test matches only the exact combined Cancelled|Aborted value, not either
-			// flag alone. A Failed run is reported as Unknown unless the thresholds already give
-			// Fail.
-			if (olmMeasurement.CompletionStatus == (CompletionStatus.Cancelled | CompletionStatus.Aborted) || (olmMeasurement.CompletionStatus == CompletionStatus.Failed && measurementStatus != LinkViewData.Status.Fail))
+			// An aborted run, and a run ended on a hardware error unless the thresholds already
+			// give Fail, are reported as Unknown.
+			if (olmMeasurement.CompletionStatus == CompletionStatus.Aborted || (olmMeasurement.CompletionStatus == CompletionStatus.HardwareError && measurementStatus != LinkViewData.Status.Fail))
 			{
 				linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = LinkViewData.Status.Unknown;
 			}

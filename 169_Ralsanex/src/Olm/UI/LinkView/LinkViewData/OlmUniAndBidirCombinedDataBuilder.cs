@@ -578,7 +578,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     MeasureState state =
                         currentwavelengthValidator.FindStatusByDirection(lossStatus.States,
                                                                          ThresholdsValidator.
-                                                                             BidirMeasurementDirection.Default);
+                                                                             BidirMeasurementDirection.BIDIR);
                     lossStates.Add(state);
                 }
 
@@ -1223,7 +1223,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     MeasureState state =
                         currentwavelengthValidator.FindStatusByDirection(lossStatus.States,
                                                                          ThresholdsValidator.
-                                                                             BidirMeasurementDirection.Default);
+                                                                             BidirMeasurementDirection.BIDIR);
                     lossStates.Add(state);
                 }
 
@@ -2019,7 +2019,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             Status status = GetStatusFromMeasureState(
                 wavelengthValidator.FindStatusByDirection(
                     lossStatus.States,
-                    ThresholdsValidator.BidirMeasurementDirection.Default));
+                    ThresholdsValidator.BidirMeasurementDirection.BIDIR));
 
             // bidirLossStatus keeps the combined state, while the returned status uses the default
             // direction.
@@ -2084,7 +2084,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     
                     BidirectionalPhysicalEvent bidirData = event1.PhysicalEvent as BidirectionalPhysicalEvent;
                     PhysicalEvent pEvent = null;
-                    ThresholdsValidator.BidirMeasurementDirection thresholdsDirection = ThresholdsValidator.BidirMeasurementDirection.Default;
+                    ThresholdsValidator.BidirMeasurementDirection thresholdsDirection = ThresholdsValidator.BidirMeasurementDirection.BIDIR;
                     if (bidirData != null)
                     {
                         switch(direction)

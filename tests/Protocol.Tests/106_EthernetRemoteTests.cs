@@ -1,0 +1,99 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Castle.DynamicProxy;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Design.Instrument;
+using Ralsanex.Protocol.Design.Presentation;
+using Ralsanex.Protocol.Design.UI;
+using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Port.Presentation;
+using Ralsanex.Protocol.Rsc.Presentation;
+using Xunit;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// 106's remote discovery and remote loopback (the page model of the Remote Discovery dialog's Scan and Loopback
+    /// tabs), between two demo modules of the 8500G2axs instrument stand-in on this machine's loopback.
+    /// </summary>
+    public class EthernetRemoteTests
+    {
+        static EthernetRemoteTests()
+        {
+            Environment.SetEnvironmentVariable("OLE32_MANIFESTS", Path.Combine(Path.GetDirectoryName(typeof(EthernetRemoteTests).Assembly.Location), "Instrument.8500G2axs.manifest"));
+            Environment.SetEnvironmentVariable("INSTRUMENT_8500G2AXS_SUBNET", "127.0.0.1:47880-47889");
+        }
+
+        [Fact]
+        public void ScanSubnet_FindsTheOtherModule_AndLoopUpLoopsItBack()
+        {
+            using (var local = new Instrument850())
+            using (var remote = new Instrument850())
+            {
+                local.InitializeDemo();
+                remote.InitializeDemo();
+                var remotePort = new EthernetPortInterfaceLoader();
+                remotePort.GetInterfaces(remote);
+                remotePort.NetworkConfigurationInstance.IpAddress = "10.0.0.2";
+                var remoteRsc = new RscInterfaceLoader();
+                remoteRsc.GetInterfaces(remote);
+                remoteRsc.RscViewConfigurationInstance.NetworkIdentifier = "Remote-1";
+                var rsc = new RscPageModel(Part<IExceptionObserver>(), new PageModelID(typeof(RscPageModel), 1),
+                    new RscStringLoader(Part<IGlobalizationServices>()), null, new RscInterfaceLoader());
+                rsc.Invokable = Part<IInvokable>();
+                rsc.Initialize();
+                rsc.Connect(local);
+
+                rsc.ScanningStatusTyped.Value = true;
+                Assert.True(Within(() => Row(rsc) != null));
+                Assert.Equal("Remote-1", Row(rsc)["RemoteId"]);
+                Assert.Equal("Idle", Row(rsc)["Status"]);
+                rsc.ScanningStatusTyped.Value = false;
+
+                rsc.UnicastDestination.Value = "10.0.0.2";
+                Assert.Equal(string.Empty, rsc.UnicastDestination.Min);
+                rsc.LoopUpAddressAction.SendAction(rsc.UnicastDestination.Value);
+                Assert.True(Within(() => rsc.ConnectionStatusTyped.Value));
+                Assert.Equal("Looped Up", Row(rsc)["Status"]);
+                Assert.True(remoteRsc.RscViewStatisticInstance.ConnectionStatus);
+                Assert.Equal(ERemoteConnectionType.ERemoteConnectionTypeSmartLoopBack, remoteRsc.RscViewStatisticInstance.RemoteConnectionType);
+                Assert.True(remoteRsc.RscViewConfigurationInstance.RemoteStatus);
+
+                rsc.LoopDown.SendAction();
+                Assert.True(Within(() => !remoteRsc.RscViewStatisticInstance.ConnectionStatus && !rsc.ConnectionStatusTyped.Value));
+            }
+        }
+
+        /// <summary>The row of the remote module's address (other demo modules of the test run may answer too).</summary>
+        private static TableRowModelelement Row(RscPageModel rsc)
+        {
+            return rsc.RemotesTable.Rows.FirstOrDefault(row => row["IpAddress"] == "10.0.0.2");
+        }
+
+        private static bool Within(Func<bool> condition)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition() && clock.Elapsed < TimeSpan.FromSeconds(10))
+                Thread.Sleep(100);
+            return condition();
+        }
+
+        private static T Part<T>() where T : class
+        {
+            return new ProxyGenerator().CreateInterfaceProxyWithoutTarget<T>(new Nothing());
+        }
+
+        /// <summary>A part whose members do nothing and give their type's empty value.</summary>
+        private sealed class Nothing : IInterceptor
+        {
+            public void Intercept(IInvocation invocation)
+            {
+                Type type = invocation.Method.ReturnType;
+                invocation.ReturnValue = type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+            }
+        }
+    }
+}
