@@ -434,8 +434,8 @@ namespace Ralsanex.Seda.LegacyFileConverter
                 case Kernos.Optical.CDEquationFit.Linear: newCDFit.Type = CDEquationFit.Linear; break;
                 case Kernos.Optical.CDEquationFit.Quadratic: newCDFit.Type = CDEquationFit.Quadratic; break;
                 case Kernos.Optical.CDEquationFit.Cubic: newCDFit.Type = CDEquationFit.Cubic; break;
-                case Kernos.Optical.CDEquationFit.Sellmeier3Term: newCDFit.Type = CDEquationFit.ThreeTermSellmeier; break;
-                case Kernos.Optical.CDEquationFit.Sellmeier5Term: newCDFit.Type = CDEquationFit.FiveTermSellmeier; break;
+                case Kernos.Optical.CDEquationFit.ThreeTermSellmeier: newCDFit.Type = CDEquationFit.ThreeTermSellmeier; break;
+                case Kernos.Optical.CDEquationFit.FiveTermSellmeier: newCDFit.Type = CDEquationFit.FiveTermSellmeier; break;
                 case Kernos.Optical.CDEquationFit.Polynomial4: newCDFit.Type = CDEquationFit.FourthOrderPolynomial; break;
                 case Kernos.Optical.CDEquationFit.Logarithmic: newCDFit.Type = CDEquationFit.Logarithmic; break;
                 case Kernos.Optical.CDEquationFit.CubicSpline: newCDFit.Type = CDEquationFit.CubicSpline; break;

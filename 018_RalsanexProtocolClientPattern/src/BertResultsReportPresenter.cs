@@ -150,8 +150,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             }
 
             // Only the pattern-loss alarm and the bit error entries are read from the statistic.
-            m_patternLossPresenter.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.PatternLoss]);
-            m_bitErrorPresenter.SetDbData(patternStatisticRx.Errors[PatternErrorType.Bit]);
+            m_patternLossPresenter.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.Lss]);
+            m_bitErrorPresenter.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitError]);
         }
     }
 }

@@ -294,8 +294,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             op.InjectionType = GlobalInjectionType.Error;
 
             // Both error types are reset before the mode-specific command.
-            this.ModelProvider.PatternInjectionOperation.AutomatedErrorType = PatternErrorType.NullError;
-            this.ModelProvider.PatternInjectionOperation.ManualErrorType = PatternErrorType.NullError;
+            this.ModelProvider.PatternInjectionOperation.AutomatedErrorType = PatternErrorType.BitError;
+            this.ModelProvider.PatternInjectionOperation.ManualErrorType = PatternErrorType.BitError;
 
             // Manual sends a single error; the automatic modes turn on generation, and continuous
             // mode sets its flag before generation starts.

@@ -277,8 +277,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             }
 
             // Pattern loss is read from the packet loss-of-synchronization alarm.
-            m_patternLossPresenterP1.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.PacketLossOfSynchronization]);
-            m_bitErrorPresenterP1.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitErrors]);
+            m_patternLossPresenterP1.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.Lss]);
+            m_bitErrorPresenterP1.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitError]);
         }
         #endregion
 
@@ -299,8 +299,8 @@ namespace Ralsanex.Protocol.Client.Pattern
                 return;
             }
 
-            m_patternLossPresenterP2.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.PacketLossOfSynchronization]);
-            m_bitErrorPresenterP2.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitErrors]);
+            m_patternLossPresenterP2.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.Lss]);
+            m_bitErrorPresenterP2.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitError]);
         }
         #endregion 
 

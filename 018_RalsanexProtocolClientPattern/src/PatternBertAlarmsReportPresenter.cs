@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             // Only the PatternLoss entry of the alarm collection is shown; other alarm types in
             // the same statistic are ignored here.
-            m_patternLossPresenter.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.PatternLoss]);
+            m_patternLossPresenter.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.Lss]);
         }
         #endregion
 

@@ -106,7 +106,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         private void PatternStatisticRxReceivedHandler(IModelID modelID, Instrument.DatabaseTypes.IDbObject dataModel)
         {
             IDbPatternStatisticRx patternStatistics = (IDbPatternStatisticRx)dataModel;
-            m_patternLossPresenterP1.SetDbData(patternStatistics.Alarms[PatternAlarmType.PatternLoss]);
+            m_patternLossPresenterP1.SetDbData(patternStatistics.Alarms[PatternAlarmType.Lss]);
         }
         /// <summary>
         /// Same as the port 1 handler, but it reads the Rx2 model and fills port 2's presenter.
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         private void PatternStatisticRx2ReceivedHandler(IModelID modelID, Instrument.DatabaseTypes.IDbObject dataModel)
         {
             IDbPatternStatisticRx patternStatistics = (IDbPatternStatisticRx)dataModel;
-            m_patternLossPresenterP2.SetDbData(patternStatistics.Alarms[PatternAlarmType.PatternLoss]);
+            m_patternLossPresenterP2.SetDbData(patternStatistics.Alarms[PatternAlarmType.Lss]);
         }
 
         #endregion

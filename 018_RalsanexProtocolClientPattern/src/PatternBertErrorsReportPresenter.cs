@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             IDbPatternStatisticRx patternStatisticRx = (IDbPatternStatisticRx)dataModel;
             
             // Only the Bit entry of the error collection is displayed.
-            m_bitErrorPresenter.SetDbData(patternStatisticRx.Errors[PatternErrorType.Bit]);
+            m_bitErrorPresenter.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitError]);
         }
         #endregion
     }

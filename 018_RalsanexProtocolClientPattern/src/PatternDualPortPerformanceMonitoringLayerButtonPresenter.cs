@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 		protected sealed override void OnApplicationConnectView()
 		{
 			View.LayerNameViewItem.Text = LanguageResources.Bert;
-			View.Mode = EpmsLayerButtonMode.Dock;
+			View.Mode = EpmsLayerButtonMode.TwoStandardButton;
 
 			View.WarningStandard1IconViewItem.Visible = false;
 			View.WarningStandard2IconViewItem.Visible = false;

@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_g821IsmStandard.Name = "m_g821IsmStandard";
             this.m_g821IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_g821IsmStandard.SizeF = new System.Drawing.SizeF(227.2916F, 238.7083F);
-            this.m_g821IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G821Ism;
+            this.m_g821IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G821;
             this.m_g821IsmStandard.StylePriority.UseBorderWidth = false;
             this.m_g821IsmStandard.StylePriority.UseTextAlignment = false;
             this.m_g821IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;

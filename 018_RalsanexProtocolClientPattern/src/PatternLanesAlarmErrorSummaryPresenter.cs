@@ -162,8 +162,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             // stored selector settings arrive. Add throws on a duplicate key, so this method must
             // not run twice without clearing the dictionary.
             m_selectorFinder.Add(PatternErrorType.BitError, new PatternErrorTypeItem { Presenter = m_bitErrorPresenters, Selector = m_bitErrorDisplaySelector, PresenterSelector = m_bitErrorSelectorPresenter });
-            m_selectorFinder.Add(PatternErrorType.Mismatch, new PatternErrorTypeItem { Presenter = m_mismatchPresenters, Selector = m_mismatch0DisplaySelector, PresenterSelector = m_mismatch0SelectorPresenter });
-            m_selectorFinder.Add(PatternErrorType.Mismatch1, new PatternErrorTypeItem { Presenter = m_mismatch1Presenters, Selector = m_mismatch1DisplaySelector, PresenterSelector = m_mismatch1SelectorPresenter });
+            m_selectorFinder.Add(PatternErrorType.BitMismatch0, new PatternErrorTypeItem { Presenter = m_mismatchPresenters, Selector = m_mismatch0DisplaySelector, PresenterSelector = m_mismatch0SelectorPresenter });
+            m_selectorFinder.Add(PatternErrorType.BitMismatch1, new PatternErrorTypeItem { Presenter = m_mismatch1Presenters, Selector = m_mismatch1DisplaySelector, PresenterSelector = m_mismatch1SelectorPresenter });
         }
 
         /// <summary>
@@ -250,17 +250,17 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             m_mismatch0SelectorPresenter.SetDbData(dbLanesErrorAlarmDisplaySelectorSettings.Mismatch0Selector);
             m_mismatch0DisplaySelector = dbLanesErrorAlarmDisplaySelectorSettings.Mismatch0Selector.Value;
-            m_selectorFinder[PatternErrorType.Mismatch] = new PatternErrorTypeItem { Presenter = m_mismatchPresenters, Selector = m_mismatch0DisplaySelector, PresenterSelector = m_mismatch0SelectorPresenter };
+            m_selectorFinder[PatternErrorType.BitMismatch0] = new PatternErrorTypeItem { Presenter = m_mismatchPresenters, Selector = m_mismatch0DisplaySelector, PresenterSelector = m_mismatch0SelectorPresenter };
 
             m_mismatch1SelectorPresenter.SetDbData(dbLanesErrorAlarmDisplaySelectorSettings.Mismatch1Selector);
             m_mismatch1DisplaySelector = dbLanesErrorAlarmDisplaySelectorSettings.Mismatch1Selector.Value;
-            m_selectorFinder[PatternErrorType.Mismatch1] = new PatternErrorTypeItem { Presenter = m_mismatch1Presenters, Selector = m_mismatch1DisplaySelector, PresenterSelector = m_mismatch1SelectorPresenter };
+            m_selectorFinder[PatternErrorType.BitMismatch1] = new PatternErrorTypeItem { Presenter = m_mismatch1Presenters, Selector = m_mismatch1DisplaySelector, PresenterSelector = m_mismatch1SelectorPresenter };
 
             // Redraws every lane that already has data, using the new modes. Lanes still waiting
             // for data are drawn on their own first delivery.
             UpDateColumnErrorAlarm(PatternErrorType.BitError);
-            UpDateColumnErrorAlarm(PatternErrorType.Mismatch);
-            UpDateColumnErrorAlarm(PatternErrorType.Mismatch1);
+            UpDateColumnErrorAlarm(PatternErrorType.BitMismatch0);
+            UpDateColumnErrorAlarm(PatternErrorType.BitMismatch1);
         }
 
         private void OnBitErrorSelectorCbChanged(ErrorAlarmDisplaySelector args)
@@ -300,11 +300,11 @@ namespace Ralsanex.Protocol.Client.Pattern
                 // Pattern loss is an alarm and is always shown in seconds, whatever the selectors
                 // are set to.
                 m_patternLossPresenters[indexLane].EnableSecondsManagement(new ValueTranslatorDecimal());
-                m_patternLossPresenters[indexLane].SetDbData(m_lstPatternStatisticRx[indexLane].Alarms[PatternAlarmType.PatternLoss]);
+                m_patternLossPresenters[indexLane].SetDbData(m_lstPatternStatisticRx[indexLane].Alarms[PatternAlarmType.Lss]);
 
                 UpDateErrorAlarmErrorPresenterView(indexLane, PatternErrorType.BitError);
-                UpDateErrorAlarmErrorPresenterView(indexLane, PatternErrorType.Mismatch);
-                UpDateErrorAlarmErrorPresenterView(indexLane, PatternErrorType.Mismatch1);
+                UpDateErrorAlarmErrorPresenterView(indexLane, PatternErrorType.BitMismatch0);
+                UpDateErrorAlarmErrorPresenterView(indexLane, PatternErrorType.BitMismatch1);
             }
         }
 

@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             // Standard1 is always G.821 and Standard2 is always M.2100 OOSM. The two data handlers
             // below depend on this same mapping.
             View.LayerNameViewItem.Text = Properties.LanguageResources.Bert;
-            View.Mode = EpmsLayerButtonMode.PatternPerformanceMonitoring;
+            View.Mode = EpmsLayerButtonMode.TwoStandardButton;
             // Both icons start hidden and stay hidden until the first statistic arrives, which may
             // show one of them.
             View.WarningStandard1IconViewItem.Visible = false;

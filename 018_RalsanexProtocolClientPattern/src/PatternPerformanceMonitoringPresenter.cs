@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G821IsmControl, ModelProvider.PatternEpmsG821IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G821)));
             // Registered after the G.821 panel; both child presenters exist as soon as
             // construction ends.
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100OosmIsmControl, ModelProvider.PatternEpmsM2100OosmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100_ISM_OOSM)));
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100OosmIsmControl, ModelProvider.PatternEpmsM2100OosmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100Oosm)));
 		}
 	}
 }

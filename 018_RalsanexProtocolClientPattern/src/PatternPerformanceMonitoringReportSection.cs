@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         }
 
         /// <summary>
-        /// Exposes the control configured with EpmsStandard.Standard2100Oosm, placed below the
+        /// Exposes the control configured with EpmsStandard.M2100Oosm, placed below the
         /// G.821 one.
         /// </summary>
         public ISinglePortEpmsAppControlView M2100OosmIsmControl
@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             m_m2100OosmStandard.Name = "m_m2100OosmStandard";
             m_m2100OosmStandard.Padding = new PaddingInfo(2, 2, 0, 0, 100F);
             m_m2100OosmStandard.SizeF = new System.Drawing.SizeF(227.2916F, 108.4999F);
-            m_m2100OosmStandard.Standard = EpmsStandard.Standard2100Oosm;
+            m_m2100OosmStandard.Standard = EpmsStandard.M2100Oosm;
             m_m2100OosmStandard.StylePriority.UseTextAlignment = false;
             m_m2100OosmStandard.TextAlignment = TextAlignment.MiddleLeft;
             // 
@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             m_g821IsmStandard.Name = "m_g821IsmStandard";
             m_g821IsmStandard.Padding = new PaddingInfo(2, 2, 0, 0, 100F);
             m_g821IsmStandard.SizeF = new System.Drawing.SizeF(227.2916F, 235.5833F);
-            m_g821IsmStandard.Standard = EpmsStandard.Standard821Bc;
+            m_g821IsmStandard.Standard = EpmsStandard.G821;
             m_g821IsmStandard.StylePriority.UseTextAlignment = false;
             m_g821IsmStandard.TextAlignment = TextAlignment.MiddleLeft;
             // 

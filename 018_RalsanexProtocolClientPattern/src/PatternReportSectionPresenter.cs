@@ -121,10 +121,10 @@ namespace Ralsanex.Protocol.Client.Pattern
                 m_view.SetLiveTrafficStatusView(false);
 
             // Do we need to show the UserPattern ?
-            if (dbModel.Pattern.Value == PatternID.User)
+            if (dbModel.Pattern.Value == PatternID.PatternUser)
             {
                 m_view.ViewMode = PatternReportViewMode.WithUserPatttern;
-                // The user pattern value is set only for PatternID.User. For other patterns the
+                // The user pattern value is set only for PatternID.PatternUser. For other patterns the
                 // row is hidden and keeps the last value it was given.
                 m_userPatternValueTextPresenter.SetDbData(dbModel.CurrentUserPatternValue);
             }

@@ -274,7 +274,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                 // delays in the new unit.
                 m_patternRtdValueTranslator.DelayUnit = unitSettings.DelayUnit.Value;
                 // Only milliseconds get the ms text. Every other unit is shown as microseconds.
-                View.DelayUnitLabel.Text = string.Format("{0} ({1})", Properties.LanguageResources.Delay, unitSettings.DelayUnit.Value == RtdUnit.RtdUnit_ms ? Properties.LanguageResources.UnitMs : Properties.LanguageResources.UnitUs); 
+                View.DelayUnitLabel.Text = string.Format("{0} ({1})", Properties.LanguageResources.Delay, unitSettings.DelayUnit.Value == RtdUnit.ms ? Properties.LanguageResources.UnitMs : Properties.LanguageResources.UnitUs); 
 
                 OnRtdDelayUnitSettingsReceivedHandler(modelID, dataModel);
                 UpdateRtdStatisticRxView();

@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             // Each row gets only its own entry: pattern loss from the alarms, bit error from the
             // errors.
-            m_patternLossPresenter.SetDbData(patternStatisticRxDataModel.Alarms  [PatternAlarmType.PatternLoss]);
+            m_patternLossPresenter.SetDbData(patternStatisticRxDataModel.Alarms  [PatternAlarmType.Lss]);
             m_bitErrorPresenter.SetDbData   (patternStatisticRxDataModel.Errors[PatternErrorType.BitError]);
         }
         #endregion

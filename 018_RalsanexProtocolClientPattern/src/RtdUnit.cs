@@ -7,9 +7,6 @@ namespace Ralsanex.Protocol.Client.Pattern
         /// reordered.
         /// </summary>
         ms = 0,
-        us = 1,
-        // The names the round trip delay page compares with.
-        RtdUnit_ms = ms,
-        RtdUnit_us = us
+        us = 1
     }
 }

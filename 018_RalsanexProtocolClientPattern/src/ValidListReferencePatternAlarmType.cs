@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Client.Pattern
     {
         public ValidListReferencePatternAlarmType()
         {
-            Add(PatternAlarmType.PatternLoss, Properties.LanguageResources.PatternAlarmPatternLoss);
+            Add(PatternAlarmType.Lss, Properties.LanguageResources.PatternAlarmPatternLoss);
             Add(PatternAlarmType.NoTraffic, Properties.LanguageResources.PatternAlarmNoTraffic);
         }
     }

@@ -11,9 +11,9 @@ namespace Ralsanex.Protocol.Client.Pattern
     {
         public ValidListReferencePatternErrorType()
         {
-            Add(PatternErrorType.BitErrors, Properties.LanguageResources.PatternErrorBitError);
-            Add(PatternErrorType.Mismatch0, Properties.LanguageResources.PatternErrorBitMismatch0);
-            Add(PatternErrorType.Mismatch1, Properties.LanguageResources.PatternErrorBitMismatch1);
+            Add(PatternErrorType.BitError, Properties.LanguageResources.PatternErrorBitError);
+            Add(PatternErrorType.BitMismatch0, Properties.LanguageResources.PatternErrorBitMismatch0);
+            Add(PatternErrorType.BitMismatch1, Properties.LanguageResources.PatternErrorBitMismatch1);
         }
     }
 }

@@ -17,27 +17,27 @@ namespace Ralsanex.Protocol.Client.Pattern
         /// </summary>
         public ValidListReferencePatternID(bool isInverted)
         {
-            Add(PatternID.Pattern2E6, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e6, PatternID.Pattern2E6));
-            Add(PatternID.Pattern2E7, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e7, PatternID.Pattern2E7));
-            Add(PatternID.Pattern2E9, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e9, PatternID.Pattern2E9));
-            Add(PatternID.Pattern2E11, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e11, PatternID.Pattern2E11));
-            Add(PatternID.Pattern2E15, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e15, PatternID.Pattern2E15));
-            Add(PatternID.Pattern2E20, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e20, PatternID.Pattern2E20));
-            Add(PatternID.Pattern2E23, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e23, PatternID.Pattern2E23));
-            Add(PatternID.Pattern2E31, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e31, PatternID.Pattern2E31));
+            Add(PatternID.Pattern2e6, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e6, PatternID.Pattern2e6));
+            Add(PatternID.Pattern2e7, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e7, PatternID.Pattern2e7));
+            Add(PatternID.Pattern2e9, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e9, PatternID.Pattern2e9));
+            Add(PatternID.Pattern2e11, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e11, PatternID.Pattern2e11));
+            Add(PatternID.Pattern2e15, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e15, PatternID.Pattern2e15));
+            Add(PatternID.Pattern2e20, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e20, PatternID.Pattern2e20));
+            Add(PatternID.Pattern2e23, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e23, PatternID.Pattern2e23));
+            Add(PatternID.Pattern2e31, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern2e31, PatternID.Pattern2e31));
             Add(PatternID.Pattern1111, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern1111, PatternID.Pattern1111));
             Add(PatternID.Pattern1100, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern1100, PatternID.Pattern1100));
             Add(PatternID.Pattern1010, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern1010, PatternID.Pattern1010));
             Add(PatternID.Pattern0000, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern0000, PatternID.Pattern0000));
-            Add(PatternID.Pattern1_in_8, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern1in8, PatternID.Pattern1_in_8));
-            Add(PatternID.Pattern1_in_16, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern1in16, PatternID.Pattern1_in_16));
-            Add(PatternID.Pattern3_in_24, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern3in24, PatternID.Pattern3_in_24));
+            Add(PatternID.Pattern1in8, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern1in8, PatternID.Pattern1in8));
+            Add(PatternID.Pattern1in16, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern1in16, PatternID.Pattern1in16));
+            Add(PatternID.Pattern3in24, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_Pattern3in24, PatternID.Pattern3in24));
             Add(PatternID.PatternCjtpat, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternCjtpat, PatternID.PatternCjtpat));
             Add(PatternID.PatternCrpat, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternCrpat, PatternID.PatternCrpat));
             Add(PatternID.PatternCspat, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternCspat, PatternID.PatternCspat));
             Add(PatternID.PatternLongCrtpat, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternLongCrtpat, PatternID.PatternLongCrtpat));
             Add(PatternID.PatternShortCrtpat, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternShortCrtpat, PatternID.PatternShortCrtpat));
-            Add(PatternID.Pattern55, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternOctet55, PatternID.Pattern55));
+            Add(PatternID.PatternOctet55, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternOctet55, PatternID.PatternOctet55));
             Add(PatternID.PatternQrss, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternQrss, PatternID.PatternQrss));
             Add(PatternID.PatternT1Daly, AddInvertedToPattern(isInverted, Properties.LanguageResources.PatternID_PatternT1Daly, PatternID.PatternT1Daly));
             // The user pattern deliberately bypasses AddInvertedToPattern, so it never shows the
@@ -60,14 +60,14 @@ namespace Ralsanex.Protocol.Client.Pattern
                 // other pattern gets just the inverted suffix.
                 switch (pattern)
                 {
-                    case PatternID.Pattern2E6:
-                    case PatternID.Pattern2E7:
-                    case PatternID.Pattern2E9:
-                    case PatternID.Pattern2E11:
-                    case PatternID.Pattern2E15:
-                    case PatternID.Pattern2E20:
-                    case PatternID.Pattern2E23:
-                    case PatternID.Pattern2E31:
+                    case PatternID.Pattern2e6:
+                    case PatternID.Pattern2e7:
+                    case PatternID.Pattern2e9:
+                    case PatternID.Pattern2e11:
+                    case PatternID.Pattern2e15:
+                    case PatternID.Pattern2e20:
+                    case PatternID.Pattern2e23:
+                    case PatternID.Pattern2e31:
                     case PatternID.PatternQrss:
                         result += " " + Properties.LanguageResources.NonITUCaption;
                         break;

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // Entries are added in this order, which is the order in which the states are listed;
             // it does not follow the enum declaration.
-            Add (RtdState.CalibrationFailed, LanguageResources.CalibrationFailed);
+            Add (RtdState.CalibFailed, LanguageResources.CalibrationFailed);
             Add (RtdState.Ready, LanguageResources.Ready);
             Add (RtdState.NotReady, LanguageResources.NotReady);
             Add (RtdState.Running, LanguageResources.Running);

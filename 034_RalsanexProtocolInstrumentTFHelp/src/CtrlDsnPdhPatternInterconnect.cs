@@ -62,23 +62,23 @@ namespace Ralsanex.Protocol.Instrument.TFHelperDsnPattern
         /// </summary>
         void ICtrlTestFeatureInterconnect.PrepareTestCanvas (ITestCanvas testCanvas)
         {
-            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.IslFromPacsToPatternChecker),
-                                                 m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3),
+                                                 m_patternFactory.NodeId(PatternType.BertTelecom),
                                                  TestCanvasConnectionSettings.Wired);
-            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromMStoPatternChecker),
-                                                 m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1),
+                                                 m_patternFactory.NodeId(PatternType.BertTelecom),
                                                  TestCanvasConnectionSettings.Wired);
-            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2RemoteFromRemotePcToRemoteLoop),
-                                                 m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E4),
+                                                 m_patternFactory.NodeId(PatternType.BertTelecom),
                                                  TestCanvasConnectionSettings.Wired);
-            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromMediaSimulatorToPatternChecker),
-                                                 m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E3),
+                                                 m_patternFactory.NodeId(PatternType.BertTelecom),
                                                  TestCanvasConnectionSettings.Wired);
-            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromRemotePcToPcLoopToPatternChecker),
-                                                 m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2),
+                                                 m_patternFactory.NodeId(PatternType.BertTelecom),
                                                  TestCanvasConnectionSettings.Wired);
-            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.PdhCiscoTiEmulationBridge),
-                                                 m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.AddParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E1),
+                                                 m_patternFactory.NodeId(PatternType.BertTelecom),
                                                  TestCanvasConnectionSettings.Wired);
         }
 
@@ -89,45 +89,45 @@ namespace Ralsanex.Protocol.Instrument.TFHelperDsnPattern
         /// </summary>
         void ICtrlTestFeatureInterconnect.EnableTestCanvasElements (ITestCanvas testCanvas)
         {
-            bool greenPattern = m_enabledMapping[DsnPdhMapping.IslFromPacsToPatternChecker];
+            bool greenPattern = m_enabledMapping[DsnPdhMapping.Ds3];
             // Either termination turns on the same MS-to-checker link.
-            bool orangeOrPurplePattern = m_enabledMapping[DsnPdhMapping.IslFromLiOamToPatternChecker] || 
-                                         m_enabledMapping[DsnPdhMapping.E2FromMStoPatternChecker];
-            bool redPattern = m_enabledMapping[DsnPdhMapping.E2RemoteFromRemotePcToRemoteLoop];
-            bool pinkPattern = m_enabledMapping[DsnPdhMapping.E2FromRemotePcToPatternChecker] ||
-                               m_enabledMapping[DsnPdhMapping.E2FromMediaSimulatorToPatternChecker];
-            bool bluePattern = m_enabledMapping[DsnPdhMapping.E2FromPcLoopToPatternChecker] ||
-                               m_enabledMapping[DsnPdhMapping.E2FromMStoPcLoopToPatternChecker] ||
-                               m_enabledMapping[DsnPdhMapping.E2FromRemotePcToPcLoopToPatternChecker];
+            bool orangeOrPurplePattern = m_enabledMapping[DsnPdhMapping.Ds3Ds1] || 
+                                         m_enabledMapping[DsnPdhMapping.Ds1];
+            bool redPattern = m_enabledMapping[DsnPdhMapping.E4];
+            bool pinkPattern = m_enabledMapping[DsnPdhMapping.E4E3] ||
+                               m_enabledMapping[DsnPdhMapping.E3];
+            bool bluePattern = m_enabledMapping[DsnPdhMapping.E3E2] ||
+                               m_enabledMapping[DsnPdhMapping.E4E3E2] ||
+                               m_enabledMapping[DsnPdhMapping.E2];
                                
             // Five terminations share the emulation bridge link, and any one of them enables it.
-            bool grayPattern = m_enabledMapping[DsnPdhMapping.E2FromEthernetToPatternChecker] ||
-                               m_enabledMapping[DsnPdhMapping.E2FromDsnPcDsnEmuldPatternChecker] ||
-                               m_enabledMapping[DsnPdhMapping.PingoPairE1FromLoopToPatternChecker] ||
-                               m_enabledMapping[DsnPdhMapping.E2FromMStoPdhCiscoTiBridgeToPatternChecker] ||
-                               m_enabledMapping[DsnPdhMapping.PdhCiscoTiEmulationBridge];
+            bool grayPattern = m_enabledMapping[DsnPdhMapping.E2E1] ||
+                               m_enabledMapping[DsnPdhMapping.E3E2E1] ||
+                               m_enabledMapping[DsnPdhMapping.E4E3E2E1] ||
+                               m_enabledMapping[DsnPdhMapping.Ds3E1] ||
+                               m_enabledMapping[DsnPdhMapping.E1];
 
 
-            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.IslFromPacsToPatternChecker),
-                                            m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3),
+                                            m_patternFactory.NodeId(PatternType.BertTelecom),
                                             greenPattern);
-            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromMStoPatternChecker), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom),
                                             orangeOrPurplePattern);
-            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2RemoteFromRemotePcToRemoteLoop), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom),
                                             redPattern);
-            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromMediaSimulatorToPatternChecker), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom),
                                             pinkPattern);
             // This is the only link that also needs the capability flag, so it stays disabled
             // whenever E2ToPatternEnabled is false, even while one of its blue terminations is
             // enabled.
-            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromRemotePcToPcLoopToPatternChecker), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom),
                                             bluePattern && m_capabilities.E2ToPatternEnabled);
-            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.PdhCiscoTiEmulationBridge), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker),
+            testCanvas.SetConnectionEnable (m_dsnPdhFactory.NodeId(DsnPdhMapping.E1), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom),
                                             grayPattern);
         }
         
@@ -136,18 +136,18 @@ namespace Ralsanex.Protocol.Instrument.TFHelperDsnPattern
         /// </summary>
         void ICtrlTestFeatureInterconnect.CleanTestCanvas (ITestCanvas testCanvas)
         {
-            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.IslFromPacsToPatternChecker),
-                                            m_patternFactory.NodeId(PatternType.PatternChecker));
-            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromMStoPatternChecker), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker));
-            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2RemoteFromRemotePcToRemoteLoop), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker));
-            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromMediaSimulatorToPatternChecker), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker));
-            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2FromRemotePcToPcLoopToPatternChecker), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker));
-            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.PdhCiscoTiEmulationBridge), 
-                                            m_patternFactory.NodeId(PatternType.PatternChecker));
+            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3),
+                                            m_patternFactory.NodeId(PatternType.BertTelecom));
+            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom));
+            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom));
+            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom));
+            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E2), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom));
+            testCanvas.RemoveParentChildConnection (m_dsnPdhFactory.NodeId(DsnPdhMapping.E1), 
+                                            m_patternFactory.NodeId(PatternType.BertTelecom));
         }
 
         // Disable all Dsn-Pdh mappings, but the one provided as an argument.

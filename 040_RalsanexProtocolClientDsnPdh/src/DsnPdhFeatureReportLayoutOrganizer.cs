@@ -879,7 +879,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 // four of each and no FDL.
                 switch (m_rxDsnPdh.Mapping)
                 {
-                    case DsnPdhMapping.DS3:
+                    case DsnPdhMapping.Ds3:
                         {
                             AddDs3AlarmErrorSections(includeDsnPdhPerformanceMonitoringSections,
                                 ds3ReportSectionTitle,
@@ -887,7 +887,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                             break;
                         }
 
-                    case DsnPdhMapping.DS1:
+                    case DsnPdhMapping.Ds1:
                         {
                             AddDs1AlarmErrorSections(includeDsnPdhPerformanceMonitoringSections,
                                 includeDsnPdhAlarmSections, includeDsnPdhErrorSections, ds1ReportSectionTitle);

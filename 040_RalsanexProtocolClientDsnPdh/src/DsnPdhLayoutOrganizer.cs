@@ -680,14 +680,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			switch (mapping)
 			{
-				case DsnPdhMapping.DS1:
+				case DsnPdhMapping.Ds1:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalDs1InjectionProcessor.Ds1InjectionOrganizationId, m_globalInjectionConfigDs1PageBuilder.ViewID);
 					listOfViewsToAdd.Add(m_globalInjectionConfigDs1PageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 				}
 				break;
 
-				case DsnPdhMapping.DS3:
+				case DsnPdhMapping.Ds3:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalDs3InjectionProcessor.Ds3InjectionOrganizationId, m_globalInjectionConfigDs3PageBuilder.ViewID);
 					listOfViewsToAdd.Add(m_globalInjectionConfigDs3PageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
@@ -816,7 +816,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
 			if (adaptiveContentRx != null && adaptiveContentRx.IsFdlEnabled)
 			{
-				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1)
+				if (adaptiveContentRx.Mapping == DsnPdhMapping.Ds1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1)
 				{
 					// This is the tab order inside the FDL workspace: bit-oriented messages first,
 					// performance report messages second.
@@ -830,7 +830,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			{
 				// Without the ContainsKey check, an Rx and Tx that both qualify would add the same
 				// ViewID twice and Dictionary.Add would throw.
-				if (!listOfViewsToAdd.ContainsKey(m_fdlBomPageBuilder.ViewID) && (adaptiveContentTx.Mapping == DsnPdhMapping.DS1 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3Ds1))
+				if (!listOfViewsToAdd.ContainsKey(m_fdlBomPageBuilder.ViewID) && (adaptiveContentTx.Mapping == DsnPdhMapping.Ds1 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3Ds1))
 				{
 					listOfViewsToAdd.Add(m_fdlBomPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.BitOrientedMessage, "", true, 1));
 					listOfViewsToAdd.Add(m_fdlPerformanceMessagePageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.PerformanceReportMessage, "", true, 2));
@@ -871,7 +871,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			if (adaptiveContentRx != null && adaptiveContentRx.IsFeacEnabled)
 			{
-				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS3 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3E1)
+				if (adaptiveContentRx.Mapping == DsnPdhMapping.Ds3 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3E1)
 				{
 					listOfViewsToAdd.Add(m_feacPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.FEAC, "", true, 1));
 				}
@@ -879,7 +879,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
 			if (adaptiveContentTx != null && adaptiveContentTx.IsFeacEnabled)
 			{
-				if (!listOfViewsToAdd.ContainsKey(m_feacPageBuilder.ViewID) && (adaptiveContentTx.Mapping == DsnPdhMapping.DS3 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3Ds1 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3E1))
+				if (!listOfViewsToAdd.ContainsKey(m_feacPageBuilder.ViewID) && (adaptiveContentTx.Mapping == DsnPdhMapping.Ds3 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3Ds1 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3E1))
 				{
 					listOfViewsToAdd.Add(m_feacPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.FEAC, "", true, 1));
 				}
@@ -896,7 +896,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			if (adaptiveContentRx != null)
 			{
-				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1)
+				if (adaptiveContentRx.Mapping == DsnPdhMapping.Ds1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1)
 				{
 					if (m_ds0FractionalForm == null)
 					{
@@ -1023,13 +1023,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				{
 					switch (adaptiveContent.Mapping)
 					{
-						case DsnPdhMapping.DS3:
+						case DsnPdhMapping.Ds3:
 							{
 								listOfViewsToAdd.Add(m_ds3AlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(adaptiveContent.LayerAndMappingGlobalizationProcessor.Ds3Caption, ""));
 							}
 							break;
 
-						case DsnPdhMapping.DS1:
+						case DsnPdhMapping.Ds1:
 							{
 								listOfViewsToAdd.Add(m_ds1AlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(adaptiveContent.LayerAndMappingGlobalizationProcessor.Ds1Caption, ""));
 							}
@@ -1128,13 +1128,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 						}
 						break;
 
-					case DsnPdhMapping.DS3:
+					case DsnPdhMapping.Ds3:
 						{
 							listOfViewsToAdd.Add(m_ds3EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 						}
 						break;
 
-					case DsnPdhMapping.DS1:
+					case DsnPdhMapping.Ds1:
 						{
 							listOfViewsToAdd.Add(m_ds1EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 						}

@@ -56,21 +56,7 @@ namespace Ralsanex.Protocol.Instrument.TFPatternTypes
      ,PatternCjtpat = 21
      ,PatternShortCrtpat = 22
      ,PatternLongCrtpat = 23
-     ,PatternNullClient = 24,
-     // The names 018's pattern pages and valid lists use.
-     Pattern2E6 = Pattern2e6,
-     Pattern2E7 = Pattern2e7,
-     Pattern2E9 = Pattern2e9,
-     Pattern2E11 = Pattern2e11,
-     Pattern2E15 = Pattern2e15,
-     Pattern2E20 = Pattern2e20,
-     Pattern2E23 = Pattern2e23,
-     Pattern2E31 = Pattern2e31,
-     Pattern1_in_8 = Pattern1in8,
-     Pattern1_in_16 = Pattern1in16,
-     Pattern3_in_24 = Pattern3in24,
-     Pattern55 = PatternOctet55,
-     User = PatternUser
+     ,PatternNullClient = 24
    }
 
    /// <summary>
@@ -83,10 +69,7 @@ namespace Ralsanex.Protocol.Instrument.TFPatternTypes
       /// values. Keep the two enums in step if either one changes.
       /// </summary>
       Lss = 0
-     ,NoTraffic = 1,
-     // The names 018's alarm pages use for the pattern loss.
-     PatternLoss = Lss,
-     PacketLossOfSynchronization = Lss
+     ,NoTraffic = 1
    }
 
    /// <summary>
@@ -100,14 +83,7 @@ namespace Ralsanex.Protocol.Instrument.TFPatternTypes
       /// </summary>
       BitError = 0
      ,BitMismatch0 = 1
-     ,BitMismatch1 = 2,
-     // The names 018's error pages use; 018's bit error injection resets both types to the first one (NullError) before it sets the mode's.
-     Bit = BitError,
-     BitErrors = BitError,
-     Mismatch = BitMismatch0,
-     Mismatch0 = BitMismatch0,
-     Mismatch1 = BitMismatch1,
-     NullError = BitError
+     ,BitMismatch1 = 2
    }
 
    /// <summary>
@@ -276,9 +252,7 @@ namespace Ralsanex.Protocol.Instrument.TFPatternTypes
      ,Ready = 1
      ,NotReady = 4
      ,Running = 2
-     ,Cancelled = 3,
-     // The name 018's round trip delay page uses.
-     CalibrationFailed = CalibFailed
+     ,Cancelled = 3
    }
 
    /// <summary>

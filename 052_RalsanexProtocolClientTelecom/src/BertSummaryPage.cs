@@ -249,10 +249,16 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             m_gbBert = new XGroupBox { Location = new Point(5, 70), Size = new Size(662, 176) };
             Controls.Add(m_gbBert);
-            m_alarmsBert = new XAlarmListView { Location = new Point(11, 22), Size = new Size(140, 44), ItemHeight = 20 };
-            m_alarmsBert.Columns.Add(new XAlarmListViewColumn { Width = 136 });
+            // As on the Alarm Error page (018's pattern list): the history strip follows the presenter's history state; the
+            // presenter shows the pattern loss seconds, and the bit error seconds, count and rate, in sub-items.
+            m_alarmsBert = new XAlarmListView { Location = new Point(11, 22), Size = new Size(318, 44), ItemHeight = 20, HistoryMode = HistoryMode.Manual };
+            foreach (int width in new[] { 110, 50, 70, 84 })
+                m_alarmsBert.Columns.Add(new XAlarmListViewColumn { Width = width });
             m_patternLossItem = NewAlarmItem(m_alarmsBert);
+            m_patternLossItem.SubItems.Add(new XAlarmListViewSubItem());
             m_bitErrorItem = NewAlarmItem(m_alarmsBert);
+            for (int i = 0; i < 3; i++)
+                m_bitErrorItem.SubItems.Add(new XAlarmListViewSubItem());
             m_gbBert.Controls.Add(m_alarmsBert);
             m_lblBerThreshold = NewLabel(m_gbBert, 11, 80, 100);
             m_tbBerThreshold = NewTextBox(m_gbBert, 118, 78, 100);

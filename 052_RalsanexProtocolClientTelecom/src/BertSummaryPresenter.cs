@@ -624,7 +624,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 m_patternLossAlarm.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.Lss]);
                 m_bitErrorAlarm.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitError]);
-                if(patternStatisticRx.Errors[PatternErrorType.BitError].State == DataState.Defined)
+                // A measured bit error comes in the state the instrument gives measured data: Readonly.
+                if(patternStatisticRx.Errors[PatternErrorType.BitError].State == DataState.Readonly)
                 {
                     IErrorContainer errorValue = patternStatisticRx.Errors[PatternErrorType.BitError].Value;
                     // A count is used only when a threshold is active and its unit is not a rate.

@@ -558,7 +558,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Tx high/low order types and SONET/SDH mode are set to None on every update;
                 // only the DSN/PDH mappings carry values in this scenario.
-                LoTypeTx = LoType.Undefined;
+                LoTypeTx = LoType.None;
                 HoTypeTx = HoType.None;
                 SonetSdhModeTx = SonetSdhMode.Other;
                 DsnPdhMappingTx = content.TxDsnPdh.Mapping;

@@ -398,7 +398,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     private bool TrySetConnectorListDbData(ConnectorType currentConnectorType, IDbDataValidList<ConnectorType> currentConnectorTypeList, IList<ConnectorType> availableConnectors)
     {
       // This reads m_interfaceSetup, so it is only reached after the interface model has arrived.
-      if (m_interfaceSetup.InterfaceSelection.Value != InterfaceType.Undefined && 
+      if (m_interfaceSetup.InterfaceSelection.Value != InterfaceType.None && 
           currentConnectorType              != ConnectorType.None     &&
           m_connectorInterfaceCorrelator    != null)
       {

@@ -106,7 +106,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private void PatternStatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
             var patternStatisticRx = (IDbPatternStatisticRx)dataModel;
-            m_patternLossPresenterP1.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.PatternLoss]);
+            m_patternLossPresenterP1.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.Lss]);
             m_bitErrorPresenterP1.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitError]);
         }
 
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private void PatternStatisticRx2ReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
             var patternStatisticRx2 = (IDbPatternStatisticRx)dataModel;
-            m_patternLossPresenterP2.SetDbData(patternStatisticRx2.Alarms[PatternAlarmType.PatternLoss]);
+            m_patternLossPresenterP2.SetDbData(patternStatisticRx2.Alarms[PatternAlarmType.Lss]);
             m_bitErrorPresenterP2.SetDbData(patternStatisticRx2.Errors[PatternErrorType.BitError]);
         }
     }

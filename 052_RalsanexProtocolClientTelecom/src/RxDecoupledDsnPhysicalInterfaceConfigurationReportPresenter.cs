@@ -65,13 +65,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // For a mapping not listed here no framing presenter is created and m_view.Framing
                 // gets no presenter.
-                case DsnPdhMapping.DS1:
+                case DsnPdhMapping.Ds1:
                     m_ds1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
                     RegisterViewItemPresenter(m_ds1FramingListPresenter);
                     break;
                 // The three DS3 variants share one DS3 framing list and one DS3 configuration
                 // model.
-                case DsnPdhMapping.DS3:
+                case DsnPdhMapping.Ds3:
                 case DsnPdhMapping.Ds3Ds1:
                 case DsnPdhMapping.Ds3E1:
                     m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
@@ -103,13 +103,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             // handler is only reached when its presenter exists.
             switch (RxMapping)
             {
-                case DsnPdhMapping.DS1:
+                case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add(Distribution
                                            .Of(m_modelProvider.RxDsnPdhModelProvider.Ds1ConfigurationRxID)
                                            .To(OnDs1FramingReceivedHandler)
                                            .At(DeliveryRate.Unlimited));
                     break;
-                case DsnPdhMapping.DS3:
+                case DsnPdhMapping.Ds3:
                 case DsnPdhMapping.Ds3Ds1:
                 case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution

@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         SonetDsnScenarioPresentationModelPublisher,
         ISonetDsnCoupledScenarioPresentationModelPublisher,
         // The model providers of its pages, report sections and forms.
-        ICoupledOpticalTransportPerPortStatusModelProvider, IInterfaceAndRsMsAlarmsErrorsZoomInModelProvider, ISfpModelProvider, ISonetDsnCoupledScenarioParameterSettingsModelProvider, ISonetDsnCoupledSignalStructureAreaModelProvider, ISonetDsnCoupledSignalStructureAreaReportModelProvider, ISonetSdhDsnPdhAlarmErrorModelProvider, ICoupledElectricalTransportPerPortStatusModelProvider
+        ICoupledOpticalTransportPerPortStatusModelProvider, IInterfaceAndRsMsAlarmsErrorsZoomInModelProvider, ISfpModelProvider, ISonetDsnCoupledScenarioParameterSettingsModelProvider, ISonetDsnCoupledSignalStructureAreaModelProvider, ISonetDsnCoupledSignalStructureAreaReportModelProvider, ISonetSdhDsnPdhAlarmErrorModelProvider, IInterfaceAndRsMsAlarmsErrorsZoomInBoxModelProvider, ICoupledElectricalTransportPerPortStatusModelProvider
     {
         #region Construction
 

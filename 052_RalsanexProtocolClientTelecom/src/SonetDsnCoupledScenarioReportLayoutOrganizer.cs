@@ -284,12 +284,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (sonetSdhMode == SonetSdhMode.Sonet)
             {
                 title = Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.STS;
-                title += loType != LoType.Disabled ? "/" + Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.VT : "";
+                title += loType != LoType.None ? "/" + Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.VT : "";
             }
             else if (sonetSdhMode == SonetSdhMode.Sdh)
             {
                 title = Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.AU;
-                title += loType != LoType.Disabled ? "/" + Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.TU : "";
+                title += loType != LoType.None ? "/" + Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.TU : "";
             }
             else
             {

@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Updates mapping row 1 only for an existing object (Readonly or Editable). Other states leave the previous text in
+        /// Updates mapping row 1 only for an existing object (Readonly or ReadWrite, as the feature setups set it). Other states leave the previous text in
         /// place, unlike the DSn/PDH handler.
         /// </summary>
         private void SonetSdhSetupReceivedHandler(IModelID modelID, Instrument.DatabaseTypes.IDbObject dataModel)
@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             if (obj.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
-                obj.State == Instrument.DatabaseTypes.ObjectState.Editable)
+                obj.State == Instrument.DatabaseTypes.ObjectState.ReadWrite)
             {
                 var sonetSdhMappingvalidListReference = new ValidListReferenceSonetSdhMappings();
                     // Mapping.Value assumes the mapping is set; a null nullable here throws
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Rows 2 and 3 are shown together: both are filled for an existing object, and both are
             // hidden and cleared for any other state.
             if (obj.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
-                obj.State == Instrument.DatabaseTypes.ObjectState.Editable)
+                obj.State == Instrument.DatabaseTypes.ObjectState.ReadWrite)
             {
                 View.UseMapping2 = true;
                 View.Mapping2Text = m_dsnPdhMappingValidListReference.GetString(obj.Mapping.Value);

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                                                                             IRxThroughOpticalTransportPerPortStatusModelProvider,
                                                                             ISonetDsnThroughScenarioParameterSettingsModelProvider,
         // The model providers of its pages, report sections and forms.
-        IInterfaceAndRsMsAlarmsErrorsZoomInModelProvider, ISfpModelProvider, ISonetDsnThroughSignalStructureAreaModelProvider, ISonetDsnThroughSignalStructureAreaReportModelProvider, ISonetSdhDsnPdhAlarmErrorModelProvider
+        IInterfaceAndRsMsAlarmsErrorsZoomInModelProvider, ISfpModelProvider, ISonetDsnThroughSignalStructureAreaModelProvider, ISonetDsnThroughSignalStructureAreaReportModelProvider, ISonetSdhDsnPdhAlarmErrorModelProvider, IInterfaceAndRsMsAlarmsErrorsZoomInBoxModelProvider
     {
         /// <summary>
         /// Fixes the direction to Rx and passes true to the base, so this publisher always serves

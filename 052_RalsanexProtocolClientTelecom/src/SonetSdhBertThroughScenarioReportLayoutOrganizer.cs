@@ -265,11 +265,11 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Only four rates have a title; anything else falls through to the guard.
             switch(rate)
             {
-                case RateType.Stm0:
+                case RateType.Stm0e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Stm0e;
                 case RateType.Stm1e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Stm1e;
-                case RateType.Sts1:
+                case RateType.Sts1e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Sts1e;
                 case RateType.Sts3e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Sts3;

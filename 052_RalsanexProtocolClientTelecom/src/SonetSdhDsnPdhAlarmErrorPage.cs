@@ -126,7 +126,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			switch ( dsnPdhMapping )
 			{
-				case DsnPdhMapping.DS3:
+				case DsnPdhMapping.Ds3:
 					{
 						m_ds3AlarmsErrorsZoomInBoxAppControl.Visible = true;
 						m_ds1AlarmsErrorsZoomInBoxAppControl.Visible = false;

@@ -101,12 +101,12 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// dsn alarm/error
 			switch( LayoutParam.DsnPdhMappingRx )
 			{
-				case DsnPdhMapping.DS3:
+				case DsnPdhMapping.Ds3:
 				{
 					RegisterChildPresenter( m_sonetSdhDsnPdhAlarmErrorPresenterFactory.CreateDS3AlarmsErrorsZoomInBoxPresenter(m_view.DS3AlarmsErrorsZoomInBoxView, LayoutParam.DS3AlarmsErrorsZoomInBoxLayoutParam) );
 					break;
 				}
-				case DsnPdhMapping.DS1:
+				case DsnPdhMapping.Ds1:
 				{
 					RegisterChildPresenter( m_sonetSdhDsnPdhAlarmErrorPresenterFactory.CreateDS1AlarmsErrorsZoomInBoxPresenter(m_view.DS1AlarmsErrorsZoomInBoxView, LayoutParam.DS1AlarmsErrorsZoomInBoxLayoutParam) );
 					break;

@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             for (int i = 0; i < m_numLanes; i++)
             {
                 AddTestBluePrintNode(ConnectionPoint, m_testFeatureFactory.LaneNodeId(i),
-                                     null, ConnectionPointID, BluePrintNodeType.Instrument, false);
+                                     null, ConnectionPointID, BluePrintNodeType.Termination, false);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
                         // telecom and datacom nodes are Instrument nodes with no lanes.
                         ConnectionPoint = AddTestBluePrintNode(UpStreamConnectionPoint,
                             m_testFeatureFactory.NodeId(PatternType.BertController), null, ConnectionPointID,
-                            BluePrintNodeType.Node, true);
+                            BluePrintNodeType.Body, true);
                         AddLanes();
                     }
                     break;
@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
                     {
                         if(children.Count >0)  RemoveTestBluePrintNode(ConnectionPoint);
                 
-                        ConnectionPoint = AddTestBluePrintNode(UpStreamConnectionPoint, m_testFeatureFactory.NodeId(PatternType.BertTelecom), null, ConnectionPointID, BluePrintNodeType.Instrument, true);
+                        ConnectionPoint = AddTestBluePrintNode(UpStreamConnectionPoint, m_testFeatureFactory.NodeId(PatternType.BertTelecom), null, ConnectionPointID, BluePrintNodeType.Termination, true);
                     }
                     break;
 
@@ -131,7 +131,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
                         ((PatternTestCanvasNodeId)ConnectionPoint.NodeId).Type != PatternType.BertDatacom)
                     {
                         if(children.Count >0)  RemoveTestBluePrintNode(ConnectionPoint);
-                        ConnectionPoint = AddTestBluePrintNode(UpStreamConnectionPoint, m_testFeatureFactory.NodeId(PatternType.BertDatacom), null, ConnectionPointID, BluePrintNodeType.Instrument, true);
+                        ConnectionPoint = AddTestBluePrintNode(UpStreamConnectionPoint, m_testFeatureFactory.NodeId(PatternType.BertDatacom), null, ConnectionPointID, BluePrintNodeType.Termination, true);
                     }
                     break;
             }

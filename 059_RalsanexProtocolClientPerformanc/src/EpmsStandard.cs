@@ -14,13 +14,6 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
     M2101Ism,
     M2100Ism,
     // No standard chosen: the screen shows no far end.
-    None,
-    // The names 018's performance monitoring pages give the two standards they show.
-    G821Ism = G821,
-    Standard821Bc = G821,
-    Standard2100Oosm = M2100Oosm,
-    M2100_ISM_OOSM = M2100Oosm,
-    // 107's regenerator section page, whose control and model provider are G.829 ISM.
-    G831 = G829Ism
+    None
   }
 }

@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                                                                                       m_connectorCtrlDataValidList, 
                                                                                       m_testFeatureFactory.TestFeatureId, 
                                                                                       ObjectData.Attributes.ID,
-                                                                                      BluePrintNodeType.Selectable,
+                                                                                      BluePrintNodeType.Body,
                                                                                       workContext,
                                                                                       LocalDataUpdateAfterConnectorChange);
 
@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                                                                                      m_connectorLanesCtrlDataValidList,
                                                                                      m_testFeatureFactory.TestFeatureId,
                                                                                      ObjectData.Attributes.ID,
-                                                                                     BluePrintNodeType.Selectable,
+                                                                                     BluePrintNodeType.Body,
                                                                                      workContext,
                                                                                      ConnectorLaneConfiguration.NoLanes,
                                                                                      LocalDataUpdateAfterConnectorLaneChange);
@@ -251,7 +251,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                              m_testFeatureFactory.LaneTypeNodeId(ConnectorLaneType.OpticLane, lane),
                              null,
                              ConnectionPointID,
-                             BluePrintNodeType.Configurable,
+                             BluePrintNodeType.Termination,
                              false);
       }
 
@@ -263,7 +263,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                              m_testFeatureFactory.LaneTypeNodeId(ConnectorLaneType.AuiLane, lane),
                              null,
                              ConnectionPointID,
-                             BluePrintNodeType.Configurable,
+                             BluePrintNodeType.Termination,
                              false);
       }
      
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                            m_testFeatureFactory.UtilityNodeId(ConnectorUtilityType.Mdio),
                                null,
                                ConnectionPointID,
-                               BluePrintNodeType.Configurable,
+                               BluePrintNodeType.Termination,
                                false);
       }
 
@@ -287,7 +287,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                            m_testFeatureFactory.UtilityNodeId(ConnectorUtilityType.Cfp),
                                null,
                                ConnectionPointID,
-                               BluePrintNodeType.Configurable,
+                               BluePrintNodeType.Termination,
                                false);
       }
 

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 				m_interfaceCtrlDataValidList, 
 				m_testFeatureFactory.TestFeatureId, 
 				ObjectData.Attributes.ID,
-				BluePrintNodeType.CoreDevice,
+				BluePrintNodeType.Body,
 				workContext,
 				null);
 

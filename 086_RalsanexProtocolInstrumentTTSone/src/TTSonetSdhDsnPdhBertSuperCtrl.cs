@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                 //PATTERN
                 m_pattern = m_patternFactory.CreateTestFeatureInstance(Direction);
                 InitializeTestFeature(testTemplateSuffix, m_pattern, bottomLayerInterface);
-                ((ITFPattern)m_pattern).CurrentPatternType = PatternType.SdtMain;
+                ((ITFPattern)m_pattern).CurrentPatternType = PatternType.BertTelecom;
 
                 // RX and BIDIR setups enable the round-trip-delay and main pattern test
                 // applications; TX-only does not.

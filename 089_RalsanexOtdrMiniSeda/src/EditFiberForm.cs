@@ -1084,8 +1084,8 @@ namespace Ralsanex.Otdr.MiniSeda
             comboBoxCurveFitting.Items.Clear();
             // UpdateFormFit matches items by Fit value, not position, so the order here decides
             // only the display order.
-            comboBoxCurveFitting.Items.Add(new SetupAcquisitionCtrl.LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesSellmeier3Term, Kernos.Optical.CDEquationFit.Sellmeier3Term));
-            comboBoxCurveFitting.Items.Add(new SetupAcquisitionCtrl.LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesSellmeier5Term, Kernos.Optical.CDEquationFit.Sellmeier5Term));
+            comboBoxCurveFitting.Items.Add(new SetupAcquisitionCtrl.LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesSellmeier3Term, Kernos.Optical.CDEquationFit.ThreeTermSellmeier));
+            comboBoxCurveFitting.Items.Add(new SetupAcquisitionCtrl.LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesSellmeier5Term, Kernos.Optical.CDEquationFit.FiveTermSellmeier));
             comboBoxCurveFitting.Items.Add(new SetupAcquisitionCtrl.LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesQuadratic, Kernos.Optical.CDEquationFit.Quadratic));
             comboBoxCurveFitting.Items.Add(new SetupAcquisitionCtrl.LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesCubic, Kernos.Optical.CDEquationFit.Cubic));
         }

@@ -151,13 +151,13 @@ namespace Ralsanex.Otdr.MiniSeda
                 case CDEquationFit.Cubic :
                     s = Properties.Resources.SetupFiberTypesCubic;
                     break;
-                case CDEquationFit.Sellmeier5Term :
+                case CDEquationFit.FiveTermSellmeier :
                     s = Properties.Resources.SetupFiberTypesSellmeier5Term;
                     break;
                 case CDEquationFit.Quadratic :
                     s = Properties.Resources.SetupFiberTypesQuadratic;
                     break;
-                case CDEquationFit.Sellmeier3Term :
+                case CDEquationFit.ThreeTermSellmeier :
                     s = Properties.Resources.SetupFiberTypesSellmeier3Term;
                     break;
                 // An unknown fit type still adds an empty sub-item, so the row keeps the same

@@ -1087,7 +1087,7 @@ namespace Ralsanex.Otdr.MiniSeda
                 UnitConverterTools.ConvertToPmdCoefficientDisplayUnit(AppModel.CurrentFiber.AcquisitionPmd.Coefficient.Value, AppModel.CurrentFiber.AcquisitionPmd.FiberCouplingType));
             // Random coupling uses the standard coefficient label, and every other coupling type
             // uses the PM-fiber label.
-            if(AppModel.CurrentFiber.AcquisitionPmd.FiberCouplingType == Kernos.Optical.FiberCouplingType.Random)
+            if(AppModel.CurrentFiber.AcquisitionPmd.FiberCouplingType == Kernos.Optical.FiberCouplingType.Telecom)
             PaintTextResult(resultsInfo.PmdCoefficientLocationResult, string.Format(
                 mainFormFiberTestLabelCoefficientPmdValue,
                 finalTxt), StringAlignment.Far, graphics);

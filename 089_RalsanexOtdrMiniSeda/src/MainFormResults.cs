@@ -152,7 +152,7 @@ namespace Ralsanex.Otdr.MiniSeda
         // InvalidCastException here.
         IPmdNumberOfTest m = (IPmdNumberOfTest)item.fiber.AcquisitionPmd;
         panelNumberOfScans.Text = m.NumberOfTest.ToString();
-        // Coupling types other than Telecom and Pm leave the usage panel empty.
+        // Coupling types other than Telecom and PolarizationMaintaining leave the usage panel empty.
         if( item.fiber.AcquisitionPmd.FiberCouplingType == FiberCouplingType.Telecom )
         {
           panelFiberUsage.Text = Ralsanex.Otdr.MiniSeda.Properties.Resources.MainFormResultsFiberUsageTelecom;

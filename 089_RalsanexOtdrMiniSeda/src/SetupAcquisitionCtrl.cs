@@ -59,7 +59,7 @@ namespace Ralsanex.Otdr.MiniSeda
         private void FillComboBox()
         {
 
-              // Items are cleared first so a repeated call does not duplicate them. Telecom has to
+              // Items are cleared first so a repeated call does not duplicate them. The Telecom entry has to
               // stay the first entry, because UpdatePmdFiberType falls back to index 0 when the
               // usage box is disabled.
               comboBoxFiberUsage.Items.Clear();
@@ -69,8 +69,8 @@ namespace Ralsanex.Otdr.MiniSeda
               // This order is display order only; selection elsewhere is matched by Fit value, not
               // by index.
               comboBoxCurveFitting.Items.Clear();
-              comboBoxCurveFitting.Items.Add(new LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesSellmeier3Term, Kernos.Optical.CDEquationFit.Sellmeier3Term));
-              comboBoxCurveFitting.Items.Add(new LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesSellmeier5Term, Kernos.Optical.CDEquationFit.Sellmeier5Term));
+              comboBoxCurveFitting.Items.Add(new LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesSellmeier3Term, Kernos.Optical.CDEquationFit.ThreeTermSellmeier));
+              comboBoxCurveFitting.Items.Add(new LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesSellmeier5Term, Kernos.Optical.CDEquationFit.FiveTermSellmeier));
               comboBoxCurveFitting.Items.Add(new LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesQuadratic, Kernos.Optical.CDEquationFit.Quadratic));
               comboBoxCurveFitting.Items.Add(new LinkTextWithEnumFitEquation(Properties.Resources.SetupFiberTypesCubic, Kernos.Optical.CDEquationFit.Cubic));
         }

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                                                                   m_dsnPdhCtrlDataValidList,
                                                                   m_testFeatureFactory.TestFeatureId,
                                                                   ObjectData.Attributes.ID,
-                                                                  BluePrintNodeType.Configured,
+                                                                  BluePrintNodeType.Body,
                                                                   workContext,
                                                                   LocalMappingRepercussion);
 
@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
 
             // With NoNode, no nodes are configured, so Position is left as the mapping change set
             // it.
-            if(dbDSNPDHSetup.Mapping.Value != DsnPdhMapping.NoNode)
+            if(dbDSNPDHSetup.Mapping.Value != DsnPdhMapping.None)
             {
                 // The stored position is passed through the position util, and its container is
                 // used as the new value rather than the stored one.
@@ -171,45 +171,45 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             // The E3MuxedWithE4 chain takes its DS2 and E1/DS1 numbers from the E1 node under it.
             // The E3 node is checked before the E2 node; per the tables, only one of the two is
             // configured alongside E3MuxedWithE4.
-            if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedWithE4)))
+            if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.Ds3)))
             {
-                if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE3)))
+                if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.Ds1)))
                 {
-                    var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE3)];
+                    var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.Ds1)];
                     // The casts to uint assume non-negative positions; a negative value would wrap
                     // to a large number.
                     positionUtil.Ds2NumberInDs3 = (uint) info.Position;
                     positionUtil.E1Ds1NumberInDs2 = (uint) info.Position2;
                 }
-                else if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2)))
+                else if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E1)))
                 {
-                    var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2)];
+                    var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E1)];
                     positionUtil.Ds2NumberInDs3 = (uint) info.Position;
                     positionUtil.E1Ds1NumberInDs2 = (uint) info.Position2;
                 }
             }
-            else if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E0HdbcDirect)) &&
-                     positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode)))
+            else if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E4)) &&
+                     positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E3)))
             {
-                var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode)];
+                var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E3)];
                 positionUtil.E3TimeSlotInE4 = (uint) info.Position;
             }
 
             // This check is not else-chained with the one above, so an E0, E3, E2 chain sets both
             // the E3 and the E2 time slots.
-            if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode)) &&
-                positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode)))
+            if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E3)) &&
+                positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E2)))
             {
-                var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode)];
+                var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E2)];
                 positionUtil.E2TimeSlotInE3 = (uint) info.Position;
             }
 
             // Covers E2MuxedWithDs1, E3MuxedWithDs2 and E1HdbcInE2InE3. The E1HdbcInE0 chain has
             // E1HdbcInE2 without E2MuxedNode, so it is handled only by the first branch.
-            if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode)) &&
-                positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2)))
+            if (positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E2)) &&
+                positions.ContainsKey(DsnPdhFactory.NodeId(DsnPdhMapping.E1)))
             {
-                var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2)];
+                var info = (TFDsnPdhPositionInfo)positions[DsnPdhFactory.NodeId(DsnPdhMapping.E1)];
                 positionUtil.E1TimeSlotInE2 = (uint) info.Position;
             }
 
@@ -235,19 +235,19 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                     // Shorter chains are padded with NoNode on the left so the last node always
                     // sits in the low byte. This matches how the entries in KeyToMappingDictionary
                     // are built.
-                    mapping = KeyToMappingDictionary[BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, NodeIdConversionTable[possibility[0]])];
+                    mapping = KeyToMappingDictionary[BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, DsnPdhMapping.None, NodeIdConversionTable[possibility[0]])];
                     break;
                 case 2:
-                    mapping = KeyToMappingDictionary[BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, NodeIdConversionTable[possibility[0]], NodeIdConversionTable[possibility[1]])];
+                    mapping = KeyToMappingDictionary[BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, NodeIdConversionTable[possibility[0]], NodeIdConversionTable[possibility[1]])];
                     break;
                 case 3:
-                    mapping = KeyToMappingDictionary[BuildMappingKey(DsnPdhMapping.NoNode, NodeIdConversionTable[possibility[0]], NodeIdConversionTable[possibility[1]], NodeIdConversionTable[possibility[2]])];
+                    mapping = KeyToMappingDictionary[BuildMappingKey(DsnPdhMapping.None, NodeIdConversionTable[possibility[0]], NodeIdConversionTable[possibility[1]], NodeIdConversionTable[possibility[2]])];
                     break;
                 case 4:
                     mapping = KeyToMappingDictionary[BuildMappingKey(NodeIdConversionTable[possibility[0]], NodeIdConversionTable[possibility[1]], NodeIdConversionTable[possibility[2]], NodeIdConversionTable[possibility[3]])];
                     break;
                 default:
-                    mapping = DsnPdhMapping.NoNode;
+                    mapping = DsnPdhMapping.None;
                     break;
             }
 
@@ -273,84 +273,84 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             new Dictionary<uint, DsnPdhMapping>
                 {
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.NoNode, DsnPdhMapping.E1HdbcInE3),
-                        DsnPdhMapping.E1HdbcInE3
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.None, DsnPdhMapping.Ds1),
+                        DsnPdhMapping.Ds1
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.NoNode, DsnPdhMapping.E3MuxedWithE4),
-                        DsnPdhMapping.E3MuxedWithE4
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.None, DsnPdhMapping.Ds3),
+                        DsnPdhMapping.Ds3
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.E3MuxedWithE4, DsnPdhMapping.E1HdbcInE3),
-                        DsnPdhMapping.E3MuxdWthE2
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.Ds3, DsnPdhMapping.Ds1),
+                        DsnPdhMapping.Ds3Ds1
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.E3MuxedWithE4, DsnPdhMapping.E1HdbcInE2),
-                        DsnPdhMapping.E1HdbcInE0
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.Ds3, DsnPdhMapping.E1),
+                        DsnPdhMapping.Ds3E1
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.NoNode, DsnPdhMapping.E1HdbcInE2),
-                        DsnPdhMapping.E1HdbcInE2
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.None, DsnPdhMapping.E1),
+                        DsnPdhMapping.E1
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.NoNode, DsnPdhMapping.E2MuxedNode),
-                        DsnPdhMapping.E2MuxedNode
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.None, DsnPdhMapping.E2),
+                        DsnPdhMapping.E2
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.E2MuxedNode, DsnPdhMapping.E1HdbcInE2),
-                        DsnPdhMapping.E2MuxedWithDs1
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.E2, DsnPdhMapping.E1),
+                        DsnPdhMapping.E2E1
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.NoNode, DsnPdhMapping.E3MuxedNode),
-                        DsnPdhMapping.E3MuxedNode
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.None, DsnPdhMapping.E3),
+                        DsnPdhMapping.E3
                     },
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.E3MuxedNode, DsnPdhMapping.E2MuxedNode),
-                        DsnPdhMapping.E3MuxedWithDs1
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.E3, DsnPdhMapping.E2),
+                        DsnPdhMapping.E3E2
                     },
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.E3MuxedNode, 
-                                        DsnPdhMapping.E2MuxedNode, DsnPdhMapping.E1HdbcInE2),
-                        DsnPdhMapping.E3MuxedWithDs2
-                    },
-
-                    {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.NoNode, DsnPdhMapping.E0HdbcDirect),
-                        DsnPdhMapping.E0HdbcDirect
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.E3, 
+                                        DsnPdhMapping.E2, DsnPdhMapping.E1),
+                        DsnPdhMapping.E3E2E1
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.NoNode, 
-                                        DsnPdhMapping.E0HdbcDirect, DsnPdhMapping.E3MuxedNode),
-                        DsnPdhMapping.E3MuxedInE4
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.None, DsnPdhMapping.E4),
+                        DsnPdhMapping.E4
                     },
 
                     {
-                        BuildMappingKey(DsnPdhMapping.NoNode, DsnPdhMapping.E0HdbcDirect, 
-                                        DsnPdhMapping.E3MuxedNode, DsnPdhMapping.E2MuxedNode),
-                        DsnPdhMapping.E2MuxedInE3
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.None, 
+                                        DsnPdhMapping.E4, DsnPdhMapping.E3),
+                        DsnPdhMapping.E4E3
+                    },
+
+                    {
+                        BuildMappingKey(DsnPdhMapping.None, DsnPdhMapping.E4, 
+                                        DsnPdhMapping.E3, DsnPdhMapping.E2),
+                        DsnPdhMapping.E4E3E2
                     },
                     {
-                        BuildMappingKey(DsnPdhMapping.E0HdbcDirect, DsnPdhMapping.E3MuxedNode, 
-                                        DsnPdhMapping.E2MuxedNode, DsnPdhMapping.E1HdbcInE2),
-                        DsnPdhMapping.E1HdbcInE2InE3
+                        BuildMappingKey(DsnPdhMapping.E4, DsnPdhMapping.E3, 
+                                        DsnPdhMapping.E2, DsnPdhMapping.E1),
+                        DsnPdhMapping.E4E3E2E1
                     }
                 };
 
@@ -364,115 +364,115 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
         static readonly Dictionary<DsnPdhMapping, IList<ITestCanvasNodeId>> MappingToNodesDictionary =
             new Dictionary<DsnPdhMapping, IList<ITestCanvasNodeId>>
                 {
-                    {DsnPdhMapping.NoNode, new List<ITestCanvasNodeId>()},
+                    {DsnPdhMapping.None, new List<ITestCanvasNodeId>()},
                     {
-                        DsnPdhMapping.E0HdbcDirect,
+                        DsnPdhMapping.E4,
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E0HdbcDirect),
-                            }
-                    },
-                    {
-                        DsnPdhMapping.E3MuxedInE4,
-                        new List<ITestCanvasNodeId>
-                            {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E0HdbcDirect),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E4),
                             }
                     },
                     {
-                        DsnPdhMapping.E2MuxedInE3,
+                        DsnPdhMapping.E4E3,
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E0HdbcDirect),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E4),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E3),
                             }
                     },
                     {
-                        DsnPdhMapping.E1HdbcInE2InE3,
+                        DsnPdhMapping.E4E3E2,
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E0HdbcDirect),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E4),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E3),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E2),
+                            }
+                    },
+                    {
+                        DsnPdhMapping.E4E3E2E1,
+                        new List<ITestCanvasNodeId>
+                            {
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E4),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E3),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E2),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E1),
                             }
                     },
                     { 
-                        DsnPdhMapping.E3MuxedNode, 
+                        DsnPdhMapping.E3, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E3),
                             }
                     },
                     { 
-                        DsnPdhMapping.E3MuxedWithDs1, 
+                        DsnPdhMapping.E3E2, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E3),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E2),
                             }
                     },
                     { 
-                        DsnPdhMapping.E3MuxedWithDs2, 
+                        DsnPdhMapping.E3E2E1, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E3),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E2),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E1),
                             }
                     },
                     { 
-                        DsnPdhMapping.E2MuxedNode, 
+                        DsnPdhMapping.E2, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E2),
                             }
                     },
                     { 
-                        DsnPdhMapping.E2MuxedWithDs1, 
+                        DsnPdhMapping.E2E1, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E2),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E1),
                             }
                     },
                     { 
-                        DsnPdhMapping.E1HdbcInE2, 
+                        DsnPdhMapping.E1, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E1),
                             }
                     },
                     { 
-                        DsnPdhMapping.E3MuxedWithE4, 
+                        DsnPdhMapping.Ds3, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedWithE4),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.Ds3),
                             }
                     },
                     { 
-                        DsnPdhMapping.E3MuxdWthE2, 
+                        DsnPdhMapping.Ds3Ds1, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedWithE4),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE3),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.Ds3),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.Ds1),
                             }
                     },
                     { 
-                        DsnPdhMapping.E1HdbcInE0, 
+                        DsnPdhMapping.Ds3E1, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedWithE4),
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.Ds3),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.E1),
                             }
                     },
                     { 
-                        DsnPdhMapping.E1HdbcInE3, 
+                        DsnPdhMapping.Ds1, 
                         new List<ITestCanvasNodeId>
                             {
-                                DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE3),
+                                DsnPdhFactory.NodeId(DsnPdhMapping.Ds1),
                             }
                     }
                 };
@@ -487,52 +487,18 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
      new Dictionary<DsnPdhMapping, IList<IInfo>>
          {
                  { 
-                     DsnPdhMapping.NoNode, 
+                     DsnPdhMapping.None, 
                      new List<IInfo>()
                  },
                  { 
-                     DsnPdhMapping.E0HdbcDirect, 
+                     DsnPdhMapping.E4, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1)
                          }
                  },
                  { 
-                     DsnPdhMapping.E3MuxedInE4, 
-                     new List<IInfo>
-                         {
-                             new TFDsnPdhPositionInfo(1),
-                             new TFDsnPdhPositionInfo(1)
-                         }
-                 },
-                 { 
-                     DsnPdhMapping.E2MuxedInE3, 
-                     new List<IInfo>
-                         {
-                             new TFDsnPdhPositionInfo(1),
-                             new TFDsnPdhPositionInfo(1),
-                             new TFDsnPdhPositionInfo(1)
-                         }
-                 },
-                 { 
-                     DsnPdhMapping.E1HdbcInE2InE3, 
-                     new List<IInfo>
-                         {
-                             new TFDsnPdhPositionInfo(1),
-                             new TFDsnPdhPositionInfo(1),
-                             new TFDsnPdhPositionInfo(1),
-                             new TFDsnPdhPositionInfo(1)
-                         }
-                 },
-                 { 
-                     DsnPdhMapping.E3MuxedNode, 
-                     new List<IInfo>
-                         {
-                             new TFDsnPdhPositionInfo(1)
-                         }
-                 },
-                 { 
-                     DsnPdhMapping.E3MuxedWithDs1, 
+                     DsnPdhMapping.E4E3, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1),
@@ -540,7 +506,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                          }
                  },
                  { 
-                     DsnPdhMapping.E3MuxedWithDs2, 
+                     DsnPdhMapping.E4E3E2, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1),
@@ -549,14 +515,24 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                          }
                  },
                  { 
-                     DsnPdhMapping.E2MuxedNode, 
+                     DsnPdhMapping.E4E3E2E1, 
+                     new List<IInfo>
+                         {
+                             new TFDsnPdhPositionInfo(1),
+                             new TFDsnPdhPositionInfo(1),
+                             new TFDsnPdhPositionInfo(1),
+                             new TFDsnPdhPositionInfo(1)
+                         }
+                 },
+                 { 
+                     DsnPdhMapping.E3, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1)
                          }
                  },
                  { 
-                     DsnPdhMapping.E2MuxedWithDs1, 
+                     DsnPdhMapping.E3E2, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1),
@@ -564,21 +540,45 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                          }
                  },
                  { 
-                     DsnPdhMapping.E1HdbcInE2, 
+                     DsnPdhMapping.E3E2E1, 
+                     new List<IInfo>
+                         {
+                             new TFDsnPdhPositionInfo(1),
+                             new TFDsnPdhPositionInfo(1),
+                             new TFDsnPdhPositionInfo(1)
+                         }
+                 },
+                 { 
+                     DsnPdhMapping.E2, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1)
                          }
                  },
                  { 
-                     DsnPdhMapping.E3MuxedWithE4, 
+                     DsnPdhMapping.E2E1, 
+                     new List<IInfo>
+                         {
+                             new TFDsnPdhPositionInfo(1),
+                             new TFDsnPdhPositionInfo(1)
+                         }
+                 },
+                 { 
+                     DsnPdhMapping.E1, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1)
                          }
                  },
                  { 
-                     DsnPdhMapping.E3MuxdWthE2, 
+                     DsnPdhMapping.Ds3, 
+                     new List<IInfo>
+                         {
+                             new TFDsnPdhPositionInfo(1)
+                         }
+                 },
+                 { 
+                     DsnPdhMapping.Ds3Ds1, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1),
@@ -586,7 +586,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                          }
                  },
                  { 
-                     DsnPdhMapping.E1HdbcInE0, 
+                     DsnPdhMapping.Ds3E1, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1),
@@ -594,7 +594,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                          }
                  },
                  { 
-                     DsnPdhMapping.E1HdbcInE3, 
+                     DsnPdhMapping.Ds1, 
                      new List<IInfo>
                          {
                              new TFDsnPdhPositionInfo(1)
@@ -609,12 +609,12 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                 static readonly Dictionary<ITestCanvasNodeId, DsnPdhMapping> NodeIdConversionTable =
      new Dictionary<ITestCanvasNodeId, DsnPdhMapping>
      {
-         {DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE3), DsnPdhMapping.E1HdbcInE3 },
-         {DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedWithE4), DsnPdhMapping.E3MuxedWithE4 },
-         {DsnPdhFactory.NodeId(DsnPdhMapping.E1HdbcInE2), DsnPdhMapping.E1HdbcInE2 },
-         {DsnPdhFactory.NodeId(DsnPdhMapping.E2MuxedNode), DsnPdhMapping.E2MuxedNode },
-         {DsnPdhFactory.NodeId(DsnPdhMapping.E3MuxedNode), DsnPdhMapping.E3MuxedNode },
-         {DsnPdhFactory.NodeId(DsnPdhMapping.E0HdbcDirect), DsnPdhMapping.E0HdbcDirect },
+         {DsnPdhFactory.NodeId(DsnPdhMapping.Ds1), DsnPdhMapping.Ds1 },
+         {DsnPdhFactory.NodeId(DsnPdhMapping.Ds3), DsnPdhMapping.Ds3 },
+         {DsnPdhFactory.NodeId(DsnPdhMapping.E1), DsnPdhMapping.E1 },
+         {DsnPdhFactory.NodeId(DsnPdhMapping.E2), DsnPdhMapping.E2 },
+         {DsnPdhFactory.NodeId(DsnPdhMapping.E3), DsnPdhMapping.E3 },
+         {DsnPdhFactory.NodeId(DsnPdhMapping.E4), DsnPdhMapping.E4 },
      };
         #endregion Local data and methods
 

@@ -182,20 +182,20 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                 // Every call returns a new array, so callers may change it freely. All 14 mappings
                 // are listed.
                 var result = new DsnPdhMapping[14] {
-                    DsnPdhMapping.NTS4On0,       //0 
-                    DsnPdhMapping.NTLANTop, 
-                    DsnPdhMapping.NTLANMiddle, 
-                    DsnPdhMapping.NTLANBottom, 
-                    DsnPdhMapping.NTS7On0, 
-                    DsnPdhMapping.NTMGW2, 
-                    DsnPdhMapping.NTMGW3, 
-                    DsnPdhMapping.NTCellController, 
-                    DsnPdhMapping.NTCellControllerScrambled, 
-                    DsnPdhMapping.NTCellControllerSplit, 
-                    DsnPdhMapping.NTS1Pair, 
-                    DsnPdhMapping.NTNSB2, 
-                    DsnPdhMapping.NTNSB3, 
-                    DsnPdhMapping.NTNSB4
+                    DsnPdhMapping.E4,       //0 
+                    DsnPdhMapping.E3, 
+                    DsnPdhMapping.E3E2, 
+                    DsnPdhMapping.E3E2E1, 
+                    DsnPdhMapping.E1, 
+                    DsnPdhMapping.E2, 
+                    DsnPdhMapping.E2E1, 
+                    DsnPdhMapping.Ds3, 
+                    DsnPdhMapping.Ds3Ds1, 
+                    DsnPdhMapping.Ds3E1, 
+                    DsnPdhMapping.Ds1, 
+                    DsnPdhMapping.E4E3, 
+                    DsnPdhMapping.E4E3E2, 
+                    DsnPdhMapping.E4E3E2E1
                 };
                 return result;
             }
@@ -209,12 +209,12 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                 // hardware node id map in DsnPdhHardwareConfiguration, so a mapping added here
                 // also needs a node id there.
                 var result = new DsnPdhMapping[6] {
-                    DsnPdhMapping.NTS4On0,       //0 
-                    DsnPdhMapping.NTLANTop, 
-                    DsnPdhMapping.NTS7On0,
-                    DsnPdhMapping.NTMGW2, 
-                    DsnPdhMapping.NTCellController, 
-                    DsnPdhMapping.NTS1Pair
+                    DsnPdhMapping.E4,       //0 
+                    DsnPdhMapping.E3, 
+                    DsnPdhMapping.E1,
+                    DsnPdhMapping.E2, 
+                    DsnPdhMapping.Ds3, 
+                    DsnPdhMapping.Ds1
                 };
                 return result;
             }

@@ -23,12 +23,12 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             // throw.
             m_tmNodeIdMap = new Dictionary<DsnPdhMapping, int>
                                {
-                                   {DsnPdhMapping.NTLANTop, 44},
-                                   {DsnPdhMapping.NTS4On0, 45},
-                                   {DsnPdhMapping.NTS1Pair, 25},
-                                   {DsnPdhMapping.NTCellController, 26},
-                                   {DsnPdhMapping.NTMGW2, 27},
-                                   {DsnPdhMapping.NTS7On0, 28}
+                                   {DsnPdhMapping.E3, 44},
+                                   {DsnPdhMapping.E4, 45},
+                                   {DsnPdhMapping.Ds1, 25},
+                                   {DsnPdhMapping.Ds3, 26},
+                                   {DsnPdhMapping.E2, 27},
+                                   {DsnPdhMapping.E1, 28}
                                };
         }
 

@@ -84,12 +84,12 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
          }
 
          // The last argument is the tributary count per parent: 28 DS1 signals fit in one DS3.
-         canvas.AddParentChildConnection(m_factory.NodeId(DsnPdhMapping.DS3),
-                                     m_factory.NodeId(DsnPdhMapping.DS1), 28);
+         canvas.AddParentChildConnection(m_factory.NodeId(DsnPdhMapping.Ds3),
+                                     m_factory.NodeId(DsnPdhMapping.Ds1), 28);
 
          // 21 E1 signals are carried in one DS3, which is the G.747 mapping gated by G747Enabled
          // below.
-         canvas.AddParentChildConnection(m_factory.NodeId(DsnPdhMapping.DS3),
+         canvas.AddParentChildConnection(m_factory.NodeId(DsnPdhMapping.Ds3),
                                      m_factory.NodeId(DsnPdhMapping.E1), 21);
 
          // E1, E2, E3 and E4 each multiplex 4 signals of the rate below, e.g. 4 E1 into 1 E2.
@@ -109,8 +109,8 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       /// </summary>
       void ITestCanvasElement.EnableTestCanvasElements(ITestCanvas canvas)
       {
-         canvas.SetNodeEnable(m_factory.NodeId(DsnPdhMapping.DS3), m_dsnPdhCapabilities.DsnEnabled && !m_enableDs1Only);
-         canvas.SetNodeEnable(m_factory.NodeId(DsnPdhMapping.DS1), m_dsnPdhCapabilities.DsnEnabled);
+         canvas.SetNodeEnable(m_factory.NodeId(DsnPdhMapping.Ds3), m_dsnPdhCapabilities.DsnEnabled && !m_enableDs1Only);
+         canvas.SetNodeEnable(m_factory.NodeId(DsnPdhMapping.Ds1), m_dsnPdhCapabilities.DsnEnabled);
          canvas.SetNodeEnable(m_factory.NodeId(DsnPdhMapping.E1), m_dsnPdhCapabilities.PdhEnabled && !m_enableDs1Only);
          canvas.SetNodeEnable(m_factory.NodeId(DsnPdhMapping.E2), m_dsnPdhCapabilities.PdhEnabled && !m_enableDs1Only);
          canvas.SetNodeEnable(m_factory.NodeId(DsnPdhMapping.E3), m_dsnPdhCapabilities.PdhEnabled && !m_enableDs1Only);
@@ -118,11 +118,11 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
 
          // DS3 to E1 requires both the G747 licence and muxing allowed; the other links depend on
          // the muxing flag alone.
-         canvas.SetConnectionEnable(m_factory.NodeId(DsnPdhMapping.DS3),  m_factory.NodeId(DsnPdhMapping.E1), m_dsnPdhCapabilities.G747Enabled && !m_muxingDisabled);
+         canvas.SetConnectionEnable(m_factory.NodeId(DsnPdhMapping.Ds3),  m_factory.NodeId(DsnPdhMapping.E1), m_dsnPdhCapabilities.G747Enabled && !m_muxingDisabled);
 
          // With muxing disabled every parent-child link is off, so nodes remain usable only as
          // standalone rates.
-         canvas.SetConnectionEnable(m_factory.NodeId(DsnPdhMapping.DS3),  m_factory.NodeId(DsnPdhMapping.DS1), !m_muxingDisabled);
+         canvas.SetConnectionEnable(m_factory.NodeId(DsnPdhMapping.Ds3),  m_factory.NodeId(DsnPdhMapping.Ds1), !m_muxingDisabled);
          canvas.SetConnectionEnable(m_factory.NodeId(DsnPdhMapping.E2), m_factory.NodeId(DsnPdhMapping.E1),       !m_muxingDisabled);
          canvas.SetConnectionEnable(m_factory.NodeId(DsnPdhMapping.E3), m_factory.NodeId(DsnPdhMapping.E2),       !m_muxingDisabled);
          canvas.SetConnectionEnable(m_factory.NodeId(DsnPdhMapping.E4), m_factory.NodeId(DsnPdhMapping.E3), !m_muxingDisabled);
@@ -140,8 +140,8 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       /// </summary>
       void ITFDsnPdh.DualRxTestAppEnable(bool dualRxEnable)
       {
-         EnableTestAppDependency(m_factory.NodeId(DsnPdhMapping.DS1), AppContainer.GetTestApp(TADs1Rx.AuxiliaryName), dualRxEnable);
-         EnableTestAppDependency(m_factory.NodeId(DsnPdhMapping.DS3), AppContainer.GetTestApp(TADs3Rx.AuxiliaryName), dualRxEnable);
+         EnableTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds1), AppContainer.GetTestApp(TADs1Rx.AuxiliaryName), dualRxEnable);
+         EnableTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds3), AppContainer.GetTestApp(TADs3Rx.AuxiliaryName), dualRxEnable);
          EnableTestAppDependency(m_factory.NodeId(DsnPdhMapping.E1), AppContainer.GetTestApp(TAE1Rx.AuxiliaryName), dualRxEnable);
       }
 
@@ -155,24 +155,24 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
          bool isRx = Direction != TransmissionDirection.Transmit;
          bool isTx = Direction != TransmissionDirection.Receive;
          // Transmitter or Reception
-         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.DS1), AppContainer.GetTestApp(TADs1Rx.MainName), isRx);
-         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.DS3), AppContainer.GetTestApp(TADs3Rx.MainName), isRx);
+         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds1), AppContainer.GetTestApp(TADs1Rx.MainName), isRx);
+         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds3), AppContainer.GetTestApp(TADs3Rx.MainName), isRx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E1), AppContainer.GetTestApp(TAE1Rx.MainName), isRx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E2), AppContainer.GetTestApp(TAE2Rx.Name), isRx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E3), AppContainer.GetTestApp(TAE3Rx.Name), isRx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E4), AppContainer.GetTestApp(TAE4Rx.Name), isRx);
-         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.DS1), AppContainer.GetTestApp(TADs1Tx.Name), isTx);
-         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.DS3), AppContainer.GetTestApp(TADs3Tx.Name), isTx);
+         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds1), AppContainer.GetTestApp(TADs1Tx.Name), isTx);
+         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds3), AppContainer.GetTestApp(TADs3Tx.Name), isTx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E1), AppContainer.GetTestApp(TAE1Tx.Name), isTx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E2), AppContainer.GetTestApp(TAE2Tx.Name), isTx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E3), AppContainer.GetTestApp(TAE3Tx.Name), isTx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E4), AppContainer.GetTestApp(TAE4Tx.Name), isTx);
 
          // Second applications used for dual RX testing, when used, will default to disabled.
-         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.DS1), AppContainer.GetTestApp(TADs1Rx.AuxiliaryName), false);
+         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds1), AppContainer.GetTestApp(TADs1Rx.AuxiliaryName), false);
          // Auxiliary receivers are registered here but stay off until DualRxTestAppEnable turns
          // them on.
-         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.DS3), AppContainer.GetTestApp(TADs3Rx.AuxiliaryName), false);
+         AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds3), AppContainer.GetTestApp(TADs3Rx.AuxiliaryName), false);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.E1), AppContainer.GetTestApp(TAE1Rx.AuxiliaryName), false);
       }
 

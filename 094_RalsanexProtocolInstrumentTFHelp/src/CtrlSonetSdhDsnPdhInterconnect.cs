@@ -37,29 +37,29 @@ namespace Ralsanex.Protocol.Instrument.TFHelperSonetSdhDsnPdh {
         void ICtrlTestFeatureInterconnect.PrepareTestCanvas(ITestCanvas testCanvas) {
 
             // Each link passes 1 as its last argument; every link added here uses the same value.
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.STS1), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3), 1);
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.STS1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts1), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 1);
 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.VC3), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3), 1);
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.VC3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au3), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 1);
 
             // E4 is reachable from both STS3c and VC4 high-order paths; EnableTestCanvasElements
             // later gates only the STS3c one.
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.STS3c), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), 1);
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.VC4), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts3c), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), 1);
 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VT15), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1), 1);
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC11), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt15), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu11), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1), 1);
             
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VT2), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt2), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1), 1);
             // VC12 carries DS1 as well as E1; this cross-standard link is the one gated by
             // Tu12ToDs1MappingEnabled.
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC12), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1), 1);
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC12), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu12), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu12), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1), 1);
             // VC3 appears both as a high-order path (HopNodeId) and a low-order path (LopNodeId);
             // these are separate parent nodes and each needs its own links.
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC3), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3), 1);
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu3), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3), 1);
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 1);
         }
 
         /// <summary>
@@ -68,11 +68,11 @@ namespace Ralsanex.Protocol.Instrument.TFHelperSonetSdhDsnPdh {
         /// added by PrepareTestCanvas before this runs.
         /// </summary>
         void ICtrlTestFeatureInterconnect.EnableTestCanvasElements(ITestCanvas testCanvas) {
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.STS3c), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), m_capabilities.Sts3CToE4MappingEnabled);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts3c), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), m_capabilities.Sts3CToE4MappingEnabled);
 
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.STS1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), m_capabilities.Sts1ToE3MappingEnabled);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), m_capabilities.Sts1ToE3MappingEnabled);
 
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.VC12), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1), m_capabilities.Tu12ToDs1MappingEnabled);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu12), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1), m_capabilities.Tu12ToDs1MappingEnabled);
         }
 
         /// <summary>
@@ -81,23 +81,23 @@ namespace Ralsanex.Protocol.Instrument.TFHelperSonetSdhDsnPdh {
         /// </summary>
         void ICtrlTestFeatureInterconnect.CleanTestCanvas(ITestCanvas testCanvas) {
 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.STS1), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3));
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.STS1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts1), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3));
 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.VC3), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3));
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.VC3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au3), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3));
 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.STS3c), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4));
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.VC4), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts3c), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4));
 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VT15), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1));
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC11), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt15), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu11), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1));
 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VT2), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1));
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC12), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1));
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC12), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1));
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC3), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3));
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.VC3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt2), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu12), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu12), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu3), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3));
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3));
         }
     }
 }

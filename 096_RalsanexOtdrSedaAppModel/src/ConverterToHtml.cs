@@ -635,9 +635,9 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         writer.WriteStartElement("Coefficient");
                         writer.WriteAttributeString("Name", Properties.Resources.Coefficient);
 
-                        // The unit label depends on coupling type: ps/km for Interferometric and
+                        // The unit label depends on coupling type: ps/km for PolarizationMaintaining and
                         // ps/√km otherwise.
-                        if (pmdMeasure.FiberCouplingType == FiberCouplingType.Interferometric)
+                        if (pmdMeasure.FiberCouplingType == FiberCouplingType.PolarizationMaintaining)
                         {
                             writer.WriteAttributeString("Units", Properties.Resources.PsByKm);
                         }
@@ -714,9 +714,9 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         writer.WriteStartElement("FiberType");
                         writer.WriteAttributeString("Name", Properties.Resources.FiberType);
                         // The fibre type text comes from the coupling type, not from
-                        // FiberInformation as in the CD settings. Interferometric maps to PM fibre
+                        // FiberInformation as in the CD settings. PolarizationMaintaining maps to PM fibre
                         // and everything else to telecom.
-                        if (pmdMeasure.FiberCouplingType == FiberCouplingType.Interferometric)
+                        if (pmdMeasure.FiberCouplingType == FiberCouplingType.PolarizationMaintaining)
                         {
                             writer.WriteString(Properties.Resources.FiberUsagePM);
                         }

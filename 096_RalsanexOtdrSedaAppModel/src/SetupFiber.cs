@@ -209,7 +209,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                     Fit = CDEquationFit.CubicSpline;
                     break;
                 case "FiveTermSellmeier":
-                    Fit = CDEquationFit.Sellmeier5Term;
+                    Fit = CDEquationFit.FiveTermSellmeier;
                     break;
                 case "Linear":
                     Fit = CDEquationFit.Linear;
@@ -224,7 +224,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                     Fit = CDEquationFit.Quadratic;
                     break;
                 case "ThreeTermSellmeier":
-                    Fit = CDEquationFit.Sellmeier3Term;
+                    Fit = CDEquationFit.ThreeTermSellmeier;
                     break;
             }
             sensorString = node["FiberType"].InnerText;

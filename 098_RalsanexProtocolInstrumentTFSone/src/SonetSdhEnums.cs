@@ -32,25 +32,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Au416c = 200,
 		Au464c = 210,
 		Au4256c = 220,
-
-		/// <summary>
-		/// The same mappings under the numbered names of the instrument's mapping tables (HoN and LoN as in
-		/// HoType and LoType: HoNMapHoN a path alone, HoNMapLoMMap a low-order path in it).
-		/// </summary>
-		Ho1 = Sts1, Ho1MapLo1Map = Sts1Vt15, Ho1MapLo2Map = Sts1Vt2, Ho1MapLo3Map = Sts1Vt6,
-		Ho2MapHo2 = Sts3c, Ho3MapHo3 = Sts12c, Ho4MapHo4 = Sts48c, Ho5MapHo5 = Sts192c, Ho6MapHo6 = Sts768c,
-		Ho7MapHo7 = Au3, Ho7MapLo4Map = Au3Tu11, Ho7MapLo5Map = Au3Tu12, Ho7MapLo6Map = Au3Tu2,
-		Ho8MapHo8 = Au4, Ho8MapLo4Map = Au4Tu11, Ho8MapLo5Map = Au4Tu12, Ho8MapLo6Map = Au4Tu2, Ho8MapLo7Map = Au4Tu3,
-		Ho9MapHo9 = Au44c, Ho10MapHo10 = Au416c, Ho11MapHo11 = Au464c, Ho12MapHo12 = Au4256c,
-
-		/// <summary>
-		/// The mappings of the factory's mapping list under its container names: its 22 names are the 22 mappings
-		/// above, each once, as the pattern interconnect (128) that keys its links on the list expects.
-		/// </summary>
-		VC3 = Au3, VC4_1C = Au4, VC4_4C = Au44c, VC4_16C = Au416c, VC4_64C = Au464c,
-		ATM = Sts1, VC12Mux = Au4Tu12, VC3Mux = Au4Tu3, VC4Mux = Au4Tu11, VC4Tug = Au4Tu2, C4 = Sts3c,
-		VC12_2 = Au3Tu11, VC12_3 = Au3Tu12, VC12_4 = Au3Tu2, VC12_22V = Sts1Vt15, VC12_23V = Sts1Vt2, VC12_24V = Sts1Vt6, VC12_25V = Sts768c,
-		VC4_4C1 = Sts12c, VC4_4C2 = Sts48c, VC4_16C2 = Sts192c, VC4_64C2 = Au4256c
 	}	
 
 	/// <summary>
@@ -74,25 +55,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Stm16 = 120,
 		Stm64 = 130,
 		Stm256 = 140,
-
-		/// <summary>
-		/// The same rates under the other names the instrument code gives them. The factory's rate list and the
-		/// hardware configuration's rate map name the 14 rates above once each; their names that match no rate
-		/// (OC-9, OC-18, OC-24, OC-256, STM-3e) are the rates the others leave out.
-		/// </summary>
-		Sts1 = Sts1e, Stm0 = Stm0e,
-		OC3 = Oc3, OC12 = Oc12, OC48 = Oc48, OC192 = Oc192,
-		STM1e = Stm1e, STM1 = Stm1, STM4 = Stm4, STM16 = Stm16, STM64 = Stm64,
-		OC9 = Sts1e, OC18 = Sts3e, OC24 = Stm256, OC256 = Oc768, STM3e = Stm0e,
-		// Names 107 (Client.SonetSdh) gives these values.
-		Oc1 = Sts1,
-		Oc192c = Oc192,
-		Oc768c = Oc768,
-		Rate2_5G = Oc48,
-		Rate625M = Oc12,
-		Undefined = None,
-		Stm_4c = Oc12,
-		Stm_16c = Oc48
 	}
 
 	public enum LoType
@@ -106,34 +68,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Tu12 = 50,
 		Tu2 = 60,
 		Tu3 = 70,
-
-		/// <summary>
-		/// The same types under the names the instrument code gives them: the numbered forms of its mapping
-		/// tables (Lo1 to Lo3 the VT1.5, VT2 and VT6, Lo4 to Lo7 the TU-11, TU-12, TU-2 and TU-3) and the
-		/// container names of its hardware configuration and interconnects (VC-11, VC-12 and VC-3 in their TU).
-		/// </summary>
-		Lo1 = Vt15, Lo2 = Vt2, Lo3 = Vt6, Lo4 = Tu11, Lo5 = Tu12, Lo6 = Tu2, Lo7 = Tu3,
-		Vt1_5 = Vt15, VT15 = Vt15, VT2 = Vt2, VC11 = Tu11, VC12 = Tu12, VC3 = Tu3,
-
-		/// <summary>
-		/// The other names of the factory's low-order list and the hardware configuration's map, which name the
-		/// seven types once each: the ones VC-12 and VC-3 leave out.
-		/// </summary>
-		VC12_2V = Vt15, VC12_3V = Vt2, VC12_4V = Vt6, VC3_2V = Tu11, VC3_3V = Tu2,
-		// Names 107 (Client.SonetSdh) gives these values.
-		Disabled = None,
-		NoChannel = None,
-		NoLop = None,
-		Off = None,
-		Undefined = None,
-		Tu3Lop = Tu3,
-		Other = None,
-		PDH_OTHER = None,
-		Sts1 = None,
-		C4c = None,
-		Lvc12OnTu3Container = Tu3,
-		VC_11_VC_2_VC_12 = Tu3,
-		LoPtePath = Tu3
 	}
 
 	/// <summary>
@@ -152,17 +86,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Lof = 0,       
         Sef,
         Tim,
-		// Names 107 (Client.SonetSdh) gives these values.
-		TIM_S = Tim,
-		Oof = Sef
 	}
 
 	public enum SdhRsLayerErrorType
 	{
 		B1 = 0,       
         Fas,
-		// Names 107 (Client.SonetSdh) gives these values.
-		RsB1 = B1
 	}
 
 	public enum SdhMsLayerAlarmType
@@ -175,10 +104,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 	{
 		B2 = 0,     
         Rei,
-		// Names 107 (Client.SonetSdh) gives these values.
-		MsB2 = B2,
-		MsReil = Rei,
-		Reil = Rei
 	}
 
 	/// <summary>
@@ -197,37 +122,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         Plm,
         Pdi,
         Uneq,
-		// Names 107 (Client.SonetSdh) gives these values.
-		AlarmIndicationSignal = Ais,
-		LossOfMultiFrame = Lom,
-		LossOfPointer = Lop,
-		PayloadLabelMismatch = Plm,
-		TraceIdentifierMismatch = Tim,
-		UnequippedSignal = Uneq,
-		UneqC = Uneq,
-		PathErdiVcd = ErdiPcd,
-		PathErdiVpd = ErdiPpd,
-		PathErdiVsd = ErdiPsd,
-		Vcd = ErdiPcd,
-		Vpd = ErdiPpd,
-		Vsd = ErdiPsd,
-		CONNECTIVITY_DEFECT = ErdiPcd,
-		PAYLOAD_DEFECT = ErdiPpd,
-		SERVER_DEFECT = ErdiPsd,
-		EnhancedRemoteDefectIncomingSignal = Rdi,
-		PathStabilityDefectIncomingSignal = ErdiPsd,
-		PathConfigurationDefectIncomingSignal = ErdiPcd,
-		PayloadDefectIncomingSignal = ErdiPpd,
-		PathDegradeIncomingSignal = Pdi
 	}
 
 	public enum SdhPathErrorType
 	{
 		B3 = 0,       
         Rei,
-		// Names 107 (Client.SonetSdh) gives these values.
-		PathB3 = B3,
-		Bip2 = B3
 	}
 
 	public enum SdhLowPathAlarmType
@@ -242,18 +142,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         Tim,
         Plm,
         Uneq,
-		// Names 107 (Client.SonetSdh) gives these values.
-		CONNECTIVITY_DEFECT = ErdiVcd,
-		PAYLOAD_DEFECT = ErdiVpd,
-		SERVER_DEFECT = ErdiVsd
 	}
 
 	public enum SdhLowPathErrorType
 	{
 		Bip2 = 0,       
         Rei,
-		// Names 107 (Client.SonetSdh) gives these values.
-		Bip8 = Bip2
 	}
 
 	public enum PathOverheadByteId
@@ -267,8 +161,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         F3,
         K3,
         N1,
-		// Names 107 (Client.SonetSdh) gives these values.
-		BipV5 = B3
 	}
 
 	/// <summary>
@@ -294,8 +186,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Decrement,       
         NewPtrNdf,
         NewPtrNoNdf,
-        // Names 107 (Client.SonetSdh) gives these values.
-        Ndf = NewPtrNdf
 	}
 
 	/// <summary>
@@ -353,81 +243,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_0xFC = 0xFC,
 		_0xFE = 0xFE,
 		_0xFF = 0xFF,
-		// Names 107 (Client.SonetSdh) gives these values.
-		Eq_1 = _0x01,
-		Eq_2 = _0x02,
-		Eq_3 = _0x03,
-		Eq_4 = _0x04,
-		Eq_5 = _0x05,
-		Eq_6 = _0x06,
-		Eq_18 = _0x12,
-		Eq_19 = _0x13,
-		Eq_20 = _0x14,
-		Eq_21 = _0x15,
-		Eq_22 = _0x16,
-		Eq_23 = _0x17,
-		Eq_24 = _0x18,
-		Eq_25 = _0x19,
-		Eq_26 = _0x1A,
-		Eq_27 = _0x1B,
-		Eq_28 = _0x1C,
-		Eq_32 = _0x20,
-		Eq_207 = _0xCF,
-		Eq_254 = _0xFE,
-		Unequipped = _0xFF,
-		Equipped = _0x01,
-		NonSpecific = _0x04,
-		Tug = _0x03,
-		BulkVtStructure = _0x02,
-		LockedModePdi = _0xCF,
-		ATM = _0x12,
-		DqDbPuJ1Payload = _0x13,
-		Hdlc = _0x20,
-		Gfp = _0x1B,
-		ProprietaryUseNokiaC2F9 = _0xF9,
-		ProprietaryUsePortTbV5WaveEdgeC2E5 = _0xE5,
-		ProprietaryUsePortTbV5WaveEdgeC2E7 = _0xE7,
-		ProprietaryUsePortTbV5WaveEdgeC2Ef = _0xEF,
-		ProprietaryUseRedBackRn483C2F0 = _0xF0,
-		ProprietaryUseRedBackRn483C2F1 = _0xF1,
-		// Names 107 (Client.SonetSdh) gives these values.
-		SonetReserved1 = _0x00,
-		SdhReserved1 = _0x00,
-		SonetReserved5 = _0x05,
-		SonetReserved6 = _0x06,
-		SdhReserved5 = _0x05,
-		SdhReserved6 = _0x06,
-		Only8BitsTransport = _0x14,
-		ScrambledDriLc = _0x15,
-		CemMac = _0x16,
-		Smt = _0x17,
-		MultiService = _0x18,
-		ImplementationIdentifier = _0x19,
-		GfpExtensionHeader = _0x1A,
-		DxiDsuEtfPlcp = _0x1C,
-		ProprietaryUseFeZc = _0xE1,
-		ProprietaryUseHolTransport = _0xE2,
-		ProprietaryUsePortGbe = _0xE3,
-		ProprietaryUseHolTransportAndPortGbe = _0xE4,
-		ProprietaryUsePhxMonarch = _0xE6,
-		ProprietaryUseCanada = _0xE8,
-		Shunt = _0xE9,
-		ProprietaryUserHolTransportFeVideoOarcAndDragon = _0xEA,
-		ProprietaryUserHolTransportINetenseAndPortGbe = _0xEB,
-		ProprietaryUsePortGbeE2 = _0xEC,
-		ProprietaryUseBreezcomm = _0xED,
-		ProprietaryUsePortGbeEe = _0xEE,
-		ProprietaryUsePmc = _0xF2,
-		ProprietaryUseAdvaMetNetwork = _0xF3,
-		ProprietaryUseGridConnect = _0xF4,
-		ProprietaryUseSiemensLamina = _0xF5,
-		ProprietaryUseAtLink = _0xF6,
-		ProprietaryUseCostWatchProCesaProCorioProTransourcesStar = _0xF7,
-		ProprietaryUseGdm = _0xF8,
-		ProprietaryUseAcss = _0xFA,
-		ProprietaryUseCima = _0xFB,
-		ProprietaryUseSiemensMarlin = _0xFC,
-		ProprietaryUseDsp = _0xFE
 	}
 
 	public enum VtSignalLabel
@@ -440,24 +255,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_0x05 = 0x05,
 		_0x06 = 0x06,
 		_0x07 = 0x07,
-		// Names 107 (Client.SonetSdh) gives these values.
-		Eq_1 = _0x01,
-		Eq_2 = _0x02,
-		Eq_3 = _0x03,
-		Eq_4 = _0x04,
-		Eq_5 = _0x05,
-		Eq_6 = _0x06,
-		Unequipped = _0x07,
-		Equipped = _0x01,
-		Asynchronous = _0x02,
-		BitSynchronous = _0x03,
-		ByteSynchronous = _0x04,
-		SonetReserved1 = _0x00,
-		SdhReserved1 = _0x00,
-		SonetReserved5 = _0x05,
-		SonetReserved6 = _0x06,
-		SdhReserved5 = _0x05,
-		SdhReserved6 = _0x06
 	}
 
 	public enum VtExtendedSignalLabel
@@ -482,9 +279,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 	{
 		Increment = 0,
 		Decrement,
-		// Names 107 (Client.SonetSdh) gives these values.
-		Minus = Decrement,
-		Plus = Increment
 	}
 
 	/// <summary>
@@ -508,39 +302,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_13 = 0b1101,
 		_14 = 0b1110,
 		_15 = 0b1111,
-		// Names 107 (Client.SonetSdh) gives these values.
-		SdhS1DecodedMessage0 = _0,
-		SdhS1DecodedMessage1 = _1,
-		SdhS1DecodedMessage2 = _2,
-		SdhS1DecodedMessage3 = _3,
-		SdhS1DecodedMessage4 = _4,
-		SdhS1DecodedMessage5 = _5,
-		SdhS1DecodedMessage6 = _6,
-		SdhS1DecodedMessage7 = _7,
-		SdhS1DecodedMessage8 = _8,
-		SdhS1DecodedMessage9 = _9,
-		SdhS1DecodedMessage10 = _10,
-		SdhS1DecodedMessage11 = _11,
-		SdhS1DecodedMessage12 = _12,
-		SdhS1DecodedMessage13 = _13,
-		SdhS1DecodedMessage14 = _14,
-		SdhS1DecodedMessage15 = _15,
-		SonetS1DecodedMessage0 = _0,
-		SonetS1DecodedMessage1 = _1,
-		SonetS1DecodedMessage2 = _2,
-		SonetS1DecodedMessage3 = _3,
-		SonetS1DecodedMessage4 = _4,
-		SonetS1DecodedMessage5 = _5,
-		SonetS1DecodedMessage6 = _6,
-		SonetS1DecodedMessage7 = _7,
-		SonetS1DecodedMessage8 = _8,
-		SonetS1DecodedMessage9 = _9,
-		SonetS1DecodedMessage10 = _10,
-		SonetS1DecodedMessage11 = _11,
-		SonetS1DecodedMessage12 = _12,
-		SonetS1DecodedMessage13 = _13,
-		SonetS1DecodedMessage14 = _14,
-		SonetS1DecodedMessage15 = _15
 	}
 
 	/// <summary>
@@ -552,19 +313,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_01 = 0b01,
 		_10 = 0b10,
 		_11 = 0b11,
-		// Names 107 (Client.SonetSdh) gives these values.
-		Ssb1 = _00,
-		Ssb2 = _01,
-		Ssb3 = _10,
-		Ssb4 = _11,
-		One = _01,
-		Two = _10,
-		Three = _11,
-		None = _00,
-		Unspecified = _00,
-		Reserved = _01,
-		ReservedAnsi = _10,
-		NotSynchronized = _11
 	}
 
 	public enum MsOverheadByteId
@@ -624,40 +372,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Periodic261 = 0x0E,
 		Periodic261WithAdd = 0x0F,
 		Periodic261WithCancel = 0x10,
-		// Names 107 (Client.SonetSdh) gives these values.
-		PtrSeqSeqNoPointerAdjustment = None,
-		PtrSeqSingleAdjustment = SinglePointerAdjustment,
-		PtrSeqOppositePolaritySinglePointerAdjustment = SinglePointerOppositePolarity,
-		PtrSeqDoublePointerAdjustmentSetOppositePolarity = DoublePointerOppositePolarity,
-		PtrSeqNpointerPlusDoublePointerAdjustmentGroup = RegularPointerPlusDouble,
-		PtrSeqNpointerPlusMissingPointerAdjustmentGroup = RegularPointerPlusMissing,
-		PtrSeqBurstAdjustment = BurstPointerAdjustment,
-		PtrSeqTransientModePhase = PhaseTransient,
-		PtrSeqPeriodic87Dot3Add0Cancel0 = Periodic873,
-		PtrSeqPeriodic87Dot3Add1Cancel0 = Periodic873WithAdd,
-		PtrSeqPeriodic87Dot3Add0Cancel2 = Periodic873WithCancel,
-		PtrSeqPeriodic26Dot1Add0Cancel0 = Periodic261,
-		PtrSeqPeriodic26Dot1Add1Cancel0 = Periodic261WithAdd,
-		PtrSeqPeriodic26Dot1Add0Cancel2 = Periodic261WithCancel,
-		PtrSeqPeriodicContinous0Add0Cancel0 = PeriodicContinuous,
-		PtrSeqPeriodicContinous0Add1Cancel0 = PeriodicContinuousWithAdd,
-		PtrSeqPeriodicContinous0Add0Cancel2 = PeriodicContinuousWithCancel,
-		PointerAdjustTxSequenceRegIncrementPointerAdjust = SinglePointerAdjustment,
-		PointerAdjustTxSequenceRegIncrement1ByteOppositePolarity = SinglePointerOppositePolarity,
-		PointerAdjustTxSequenceRegIncrement2ByteOppositePolarity = DoublePointerOppositePolarity,
-		PointerAdjustTxSequenceRegIncrementPlusOneDouble = RegularPointerPlusDouble,
-		PointerAdjustTxSequenceRegIncrementPlusOneMissing = RegularPointerPlusMissing,
-		PointerAdjustTxSequenceRegIncrementTriggerableBurstOf8 = BurstPointerAdjustment,
-		PointerAdjustTxSequenceRegIncrementPhaseTransient650ppm = PhaseTransient,
-		PointerAdjustTxSequenceRegIncrement873Pattern = Periodic873,
-		PointerAdjustTxSequenceRegIncrement873PatternWithAdd = Periodic873WithAdd,
-		PointerAdjustTxSequenceRegIncrement873PatternWithCancel = Periodic873WithCancel,
-		PointerAdjustTxSequenceRegIncrement261Pattern = Periodic261,
-		PointerAdjustTxSequenceRegIncrement261PatternWithAdd = Periodic261WithAdd,
-		PointerAdjustTxSequenceRegIncrement261PatternWithCancel = Periodic261WithCancel,
-		PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppm = PeriodicContinuous,
-		PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppmWithAdd = PeriodicContinuousWithAdd,
-		PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppmWithCancel = PeriodicContinuousWithCancel
 	}
 
 	/// <summary>
@@ -679,10 +393,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_16Bytes = 0x00,
 		_64Bytes = 0x01,
 		_1Byte = 0x02,
-		// Names 107 (Client.SonetSdh) gives these values.
-		CRC7 = _16Bytes,
-		CarriageReturnLinefeed = _64Bytes,
-		StringWithoutCR = _1Byte
 	}
 
 	/// <summary>
@@ -695,9 +405,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Rei,
 		Oei,
 		Viol,
-		// Names 107 (Client.SonetSdh) gives these values.
-		Re = Rei,
-		ViolFailure = Viol
 	}
 
 	public enum TcmAlarmType
@@ -708,8 +415,6 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Rdi,
 		Odi,
 		Tim,
-		// Names 107 (Client.SonetSdh) gives these values.
-		TcmAis = IAis
 	}
 
 	public enum Tu3AlarmType

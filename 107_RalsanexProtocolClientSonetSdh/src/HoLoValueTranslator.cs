@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 case HoType.Sts1:
                     return LanguageResources.SonetSdhMapping_Sts1;
-                case HoType.STS3c:
+                case HoType.Sts3c:
                     return LanguageResources.SonetSdhMapping_Sts3c;
                 case HoType.Sts12c:
                     return LanguageResources.SonetSdhMapping_Sts12c;
@@ -47,13 +47,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     return LanguageResources.SonetSdhMapping_Au3;
                 case HoType.Au4:
                     return LanguageResources.SonetSdhMapping_Au4;
-                case HoType.AU4_4C:
+                case HoType.Au44c:
                     return LanguageResources.SonetSdhMapping_Au44c;
-                case HoType.AU4_16C:
+                case HoType.Au416c:
                     return LanguageResources.SonetSdhMapping_Au416c;
-                case HoType.AU4_64C:
+                case HoType.Au464c:
                     return LanguageResources.SonetSdhMapping_Au464c;
-                case HoType.AU4_256C:
+                case HoType.Au4256c:
                     return LanguageResources.SonetSdhMapping_Au4256c;
                 default:
                     return LanguageResources.SonetSdhMapping_None;

@@ -131,18 +131,18 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // Each indicator reads one alarm type from the same statistics object. The PDI
             // indicator is left out here on purpose and is set only through UpdatePdiStatistics.
-            m_hoAisAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.AlarmIndicationSignal]);
-            m_hoLopAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.LossOfPointer]);
-            m_hoH4LomAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.LossOfMultiFrame]);
-            m_hoTimAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.TraceIdentifierMismatch]);
-            m_hoPlmAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.PayloadLabelMismatch]);
-            m_hoUneqAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.UnequippedSignal]);
+            m_hoAisAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.Ais]);
+            m_hoLopAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.Lop]);
+            m_hoH4LomAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.Lom]);
+            m_hoTimAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.Tim]);
+            m_hoPlmAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.Plm]);
+            m_hoUneqAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.Uneq]);
             // The RDI indicator is fed from the enhanced remote defect alarm, not from a plain RDI
             // type.
-            m_hoRdiAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.EnhancedRemoteDefectIncomingSignal]);
-            m_hoPsdAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.PathStabilityDefectIncomingSignal]);
-            m_hoPcdAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.PathConfigurationDefectIncomingSignal]);
-            m_hoPpdAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.PayloadDefectIncomingSignal]);
+            m_hoRdiAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.Rdi]);
+            m_hoPsdAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.ErdiPsd]);
+            m_hoPcdAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.ErdiPcd]);
+            m_hoPpdAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.ErdiPpd]);
 
             // Called after every statistics update so the Sonet-only indicator refreshes at the
             // same rate as the others.
@@ -180,7 +180,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // This indicator is fed only in Sonet mode. In any other mode it keeps whatever
                 // data it last got and is never cleared here.
-                m_hoPdiAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.PathDegradeIncomingSignal]);
+                m_hoPdiAlarmPresenter.SetDbData(m_hopStatsRx.Alarms[SdhPathAlarmType.Pdi]);
             }
         }
     }

@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// This name applies only until the first setup delivery, which replaces it with the HO
 			// type and position.
 			View.LayerNameViewItem.Text = (LayoutParam.SonetSdhModeRx == SonetSdhMode.Sonet) ? LanguageResources.STS : LanguageResources.AU;
-            View.Mode = EpmsLayerButtonMode.Ism;
+            View.Mode = EpmsLayerButtonMode.TwoStandardButton;
             View.WarningStandard1IconViewItem.Visible = false;
             View.WarningStandard2IconViewItem.Visible = false;
             View.Standard1ViewItem.Text = Ralsanex.Protocol.Client.PerformanceMonitoring.Properties.LanguageResources.G828ISM;

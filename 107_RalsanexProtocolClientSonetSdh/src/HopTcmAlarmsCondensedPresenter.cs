@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // The row named IAis is fed from the TcmAis entry.
             m_hoTcmIAisAlarmPresenter.SetDbData(
-                hopTcmStatisticRx.Alarms[TcmAlarmType.TcmAis]);
+                hopTcmStatisticRx.Alarms[TcmAlarmType.IAis]);
             m_hoTcmOdiAlarmPresenter.SetDbData(
                 hopTcmStatisticRx.Alarms[TcmAlarmType.Odi]);
             m_hoTcmTimAlarmPresenter.SetDbData(

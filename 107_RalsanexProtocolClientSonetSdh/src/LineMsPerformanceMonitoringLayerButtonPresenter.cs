@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             View.LayerNameViewItem.Text = LayoutParam.SonetSdhModeRx == SonetSdhMode.Sonet ? Properties.LanguageResources.Line : Properties.LanguageResources.MS;
             // TwoStandards mode is needed so the view shows the second standard and its warning
             // icon.
-            View.Mode = EpmsLayerButtonMode.TwoStandards;
+            View.Mode = EpmsLayerButtonMode.TwoStandardButton;
             View.WarningStandard1IconViewItem.Visible = false;
             View.WarningStandard2IconViewItem.Visible = false;
             View.Standard1ViewItem.Text = PerformanceMonitoring.Properties.LanguageResources.G829ISM;

@@ -161,11 +161,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			m_loLopAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.Lop]);
 			m_loTimAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.Tim]);
 			m_loPlmAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.Plm]);
-			m_loUneqAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.UneqC]);
+			m_loUneqAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.Uneq]);
 			m_loRdiAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.Rdi]);
-			m_loVsdAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.Vsd]);
-			m_loVcdAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.Vcd]);
-			m_loVpdAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.Vpd]);
+			m_loVsdAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.ErdiPsd]);
+			m_loVcdAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.ErdiPcd]);
+			m_loVpdAlarmPresenter.SetDbData(lopTu3StatisticRx.Alarms[SdhPathAlarmType.ErdiPpd]);
 		}
 
 		void SonetSdhSetupRxReceivedHandler( IModelID modelID, IDbObject dataModel )
@@ -189,7 +189,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			
 			// With C4c mapping neither branch runs. Whichever low-order feed was connected before
 			// stays as it is, and only the view mode is refreshed.
-			if(setup.Lo.Value != LoType.C4c)
+			if(setup.Lo.Value != LoType.None)
 			{
 				if(setup.Lo.Value == LoType.Tu3)
 				{

@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // When Lo is null or Off, the title is not changed and keeps whatever text was shown
             // before.
-            if (sdhSetup.Lo != null && sdhSetup.Lo.Value != LoType.Off)
+            if (sdhSetup.Lo != null && sdhSetup.Lo.Value != LoType.None)
             {
                 // LoPosition is read without a null check, so a setup with a set Lo and a null
                 // LoPosition throws here.

@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       private void OnLopTu3StatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)
       {
          IDbBasePathStatisticRx basePathTu3StatisticRx = (IDbBasePathStatisticRx) dataModel;
-         m_loBip2ErrorPresenter.SetDbData(basePathTu3StatisticRx.Errors[SdhPathErrorType.Bip2]);
+         m_loBip2ErrorPresenter.SetDbData(basePathTu3StatisticRx.Errors[SdhPathErrorType.B3]);
          m_loReiErrorPresenter.SetDbData(basePathTu3StatisticRx.Errors[SdhPathErrorType.Rei]);
       }
 
@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
          // With the low-order path Off, the current subscription is kept as it is, and only the
          // view mode is updated.
-         if(sonetSdhSetup.Lo.Value != LoType.Off)
+         if(sonetSdhSetup.Lo.Value != LoType.None)
          {
             if(sonetSdhSetup.Lo.Value == LoType.Tu3)
             {

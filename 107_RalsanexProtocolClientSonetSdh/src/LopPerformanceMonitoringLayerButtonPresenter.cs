@@ -96,8 +96,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     protected sealed override void OnApplicationConnectView()
     {
       // Placeholder name until the first setup delivery arrives through OnSonetSdhSetupChanged.
-      View.LayerNameViewItem.Text = LayoutParam.SonetSdhModeRx == SonetSdhMode.VT ? LanguageResources.VT : LanguageResources.TU;
-      View.Mode = EpmsLayerButtonMode.Statistic;
+      View.LayerNameViewItem.Text = LayoutParam.SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.VT : LanguageResources.TU;
+      View.Mode = EpmsLayerButtonMode.TwoStandardButton;
 
       // Icons start hidden; flags default to false, so without this the first delivery decides
       // visibility.

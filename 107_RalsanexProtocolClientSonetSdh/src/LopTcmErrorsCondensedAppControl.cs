@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // Only the LoPtePath type shows the IEC row. Any other type takes the row out of
                 // the list, but its view item and presenter stay alive.
-                if (value == LoType.LoPtePath)
+                if (value == LoType.Tu3)
                 {
                     // The Contains check keeps the item from being inserted twice when the same
                     // path type is set more than once.

@@ -128,7 +128,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // The IEC row exists only for VC-12; any other type removes it. The Contains
                 // checks make repeated sets harmless, so the row is never added twice or removed
                 // when absent.
-                if (value == LoType.VC12)
+                if (value == LoType.Tu12)
                 {
                     if (!m_lstErrorTcmLo.Items.Contains(m_loTcmIecErrorItem))
                         m_lstErrorTcmLo.Items.Insert(1, m_loTcmIecErrorItem);

@@ -12,15 +12,6 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         StandardTxStm0eRx = 4,
         Stm0eTxStandardTx = 5,
         StandardTxRx = 6,
-        Stmo0eTxRx = 7,
-
-        /// <summary>
-        /// The one-direction layouts under the names the presenter gives them (a Tx page or an Rx
-        /// page of the standard or the STM-0e overhead).
-        /// </summary>
-        Standard = StandardTxOnly,
-        StandardRx = StandardRxOnly,
-        Stm0eTx = Stm0eTxOnly,
-        Stm0eRx = Stm0eRxOnly
+        Stmo0eTxRx = 7
     }
 }

@@ -105,7 +105,7 @@ internal sealed class OhSdhPagePresenter : DbModelApplicationViewPresenter {
                 View.TxView.Visible = true;
                 View.RxView.Visible = false;
                 View.TXDirectionButton.Status = true;
-                View.Mode = LayoutParam.RateTypeTx == RateType.Stm0e ? OhSdhPageConfiguration.Stm0eTx : OhSdhPageConfiguration.Standard;
+                View.Mode = LayoutParam.RateTypeTx == RateType.Stm0e ? OhSdhPageConfiguration.Stm0eTxOnly : OhSdhPageConfiguration.StandardTxOnly;
 
                 AdjustViewLayoutOnDirection(Direction.Tx);
                 break;
@@ -120,7 +120,7 @@ internal sealed class OhSdhPagePresenter : DbModelApplicationViewPresenter {
                 View.TxView.Visible = false;
                 View.RxView.Visible = true;
                 View.RXDirectionButton.Status = true;
-                View.Mode = LayoutParam.RateTypeRx == RateType.Stm0e ? OhSdhPageConfiguration.Stm0eRx : OhSdhPageConfiguration.StandardRx;
+                View.Mode = LayoutParam.RateTypeRx == RateType.Stm0e ? OhSdhPageConfiguration.Stm0eRxOnly : OhSdhPageConfiguration.StandardRxOnly;
 
                 AdjustViewLayoutOnDirection(Direction.Rx);
                 break;
@@ -216,7 +216,7 @@ internal sealed class OhSdhPagePresenter : DbModelApplicationViewPresenter {
             // Later updates, including the one caused by ConfigureTxTimeslot, skip this block.
             if (!m_settingsInitialized) {
                 m_settingsInitialized = true;
-                if (LayoutParam.RateTypeTx != RateType.Undefined) {
+                if (LayoutParam.RateTypeTx != RateType.None) {
                     // One channel spans three STS-1/STM-0 timeslots. For example, a rate with 12
                     // such timeslots gives a maximum of 4, so the channel range is 1 to 4.
                     var newTxTimeslotMax = SonetSdhUtil.NbSts1Stm0Timeslots(LayoutParam.RateTypeTx) / 3;
@@ -227,7 +227,7 @@ internal sealed class OhSdhPagePresenter : DbModelApplicationViewPresenter {
                     }
                 }
 
-                if (LayoutParam.RateTypeRx != RateType.Undefined) {
+                if (LayoutParam.RateTypeRx != RateType.None) {
                     var newRxTimeslotMax = SonetSdhUtil.NbSts1Stm0Timeslots(LayoutParam.RateTypeRx) / 3;
                     if (settings.RxTimeslot.Max != newRxTimeslotMax) {
                         ModelProvider.OhSettingsOperation.ConfigureRxTimeslot(1, (int)newRxTimeslotMax);

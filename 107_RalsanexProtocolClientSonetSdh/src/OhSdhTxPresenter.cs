@@ -107,7 +107,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             RegisterViewItemPresenter(m_resetButtonPresenter);
 
             // Register HOP OH view items
-            RegisterHopBytePresenter(PathOverheadByteId.BipV5, View.HopB3);
+            RegisterHopBytePresenter(PathOverheadByteId.B3, View.HopB3);
             RegisterHopBytePresenter(PathOverheadByteId.C2, View.HopC2);
             RegisterHopBytePresenter(PathOverheadByteId.F2, View.HopF2);
             RegisterHopBytePresenter(PathOverheadByteId.G1, View.HopG1);
@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             RegisterLopBytePresenter(LowPathOverheadByteId.J2, View.LopJ2);
             RegisterLopBytePresenter(LowPathOverheadByteId.N2, View.LopN2);
             RegisterLopBytePresenter(LowPathOverheadByteId.K4, View.LopK4);
-            RegisterLopTu3BytePresenter(PathOverheadByteId.BipV5, View.LopB3);
+            RegisterLopTu3BytePresenter(PathOverheadByteId.B3, View.LopB3);
             RegisterLopTu3BytePresenter(PathOverheadByteId.C2, View.LopC2);
             RegisterLopTu3BytePresenter(PathOverheadByteId.F2, View.LopF2);
             RegisterLopTu3BytePresenter(PathOverheadByteId.G1, View.LopG1);
@@ -188,14 +188,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhInjectionID).To(HopOhInjectionHandler).At(DeliveryRate.OnChange));
 
             // LOP DRRs
-            if (LayoutParam.LoTypeTx == LoType.Tu3Lop)
+            if (LayoutParam.LoTypeTx == LoType.Tu3)
             {
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionID).To(LopTu3OhInjectionHandler).At(DeliveryRate.OnChange));
                 View.LopMode = OhSdhPageLopMode.Tu3Lop;
             }
             else
             {
-                if (LayoutParam.LoTypeTx != LoType.NoLop)
+                if (LayoutParam.LoTypeTx != LoType.None)
                 {
                     ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionID).To(LopOhInjectionHandler).At(DeliveryRate.OnChange));
                     View.LopMode = OhSdhPageLopMode.TuLop;
@@ -247,13 +247,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private void OnResetOhBytes()
         {
             ModelProvider.HopOhGroupInjectionOperation.ResetAllOhByteValuesToDefault();
-            if (LayoutParam.LoTypeTx == LoType.Tu3Lop)
+            if (LayoutParam.LoTypeTx == LoType.Tu3)
             {
                 ModelProvider.LopTu3OhGroupInjectionOperation.ResetAllOhByteValuesToDefault();
             }
             else
             {
-                if (LayoutParam.LoTypeTx != LoType.NoLop)
+                if (LayoutParam.LoTypeTx != LoType.None)
                 {
                     ModelProvider.LopOhGroupInjectionOperation.ResetAllOhByteValuesToDefault();
                 }
@@ -275,16 +275,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             switch (even)
             {
                 case 0:
-                    MsOhInjectionOperation[0].SsBits = SsBits.None;
+                    MsOhInjectionOperation[0].SsBits = SsBits._00;
                     break;
                 case 4:
-                    MsOhInjectionOperation[0].SsBits = SsBits.One;
+                    MsOhInjectionOperation[0].SsBits = SsBits._01;
                     break;
                 case 8:
-                    MsOhInjectionOperation[0].SsBits = SsBits.Two;
+                    MsOhInjectionOperation[0].SsBits = SsBits._10;
                     break;
                 case 12:
-                    MsOhInjectionOperation[0].SsBits = SsBits.Three;
+                    MsOhInjectionOperation[0].SsBits = SsBits._11;
                     break;
             }
         }
@@ -637,7 +637,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             View.MsM0M1Z2[0].ByteName = dash;
             // At 2.5G and 625M, the first column of timeslot 2 is labelled M0. Otherwise only
             // timeslot 3 labels it M1, and every other timeslot shows a dash.
-            if (LayoutParam.RateTypeTx == RateType.Rate2_5G || LayoutParam.RateTypeTx == RateType.Rate625M)
+            if (LayoutParam.RateTypeTx == RateType.Oc48 || LayoutParam.RateTypeTx == RateType.Oc12)
             {
                 if (CurrentTimeslot == 2)
                 {
@@ -655,7 +655,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void ConfigureHopByte(IDbBasePathOhInjection hopOhInjection)
         {
-            m_hopBytePresenters[PathOverheadByteId.BipV5].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.BipV5], hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.BipV5], OhByteType.Generic, OnExecuteHopByteGenericOperation);
+            m_hopBytePresenters[PathOverheadByteId.B3].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.B3], hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.B3], OhByteType.Generic, OnExecuteHopByteGenericOperation);
             m_hopBytePresenters[PathOverheadByteId.C2].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.C2], hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.C2], OhByteType.Generic, OnExecuteHopByteGenericOperation);
             m_hopBytePresenters[PathOverheadByteId.F2].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.F2], hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.F2], OhByteType.Generic, OnExecuteHopByteGenericOperation);
             m_hopBytePresenters[PathOverheadByteId.G1].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.G1], hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.G1], OhByteType.G1, OnExecuteHopByteGenericOperation);
@@ -671,7 +671,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void ConfigureLopTu3Byte(IDbBasePathOhInjection lopTu3OhInjection)
         {
-            m_lopTu3BytePresenters[PathOverheadByteId.BipV5].SetDbDataInfo(lopTu3OhInjection.OverheadByteValues[PathOverheadByteId.BipV5], lopTu3OhInjection.OverheadByteDefaultValues[PathOverheadByteId.BipV5], OhByteType.Generic, OnExecuteLopTu3ByteGenericOperation);
+            m_lopTu3BytePresenters[PathOverheadByteId.B3].SetDbDataInfo(lopTu3OhInjection.OverheadByteValues[PathOverheadByteId.B3], lopTu3OhInjection.OverheadByteDefaultValues[PathOverheadByteId.B3], OhByteType.Generic, OnExecuteLopTu3ByteGenericOperation);
             m_lopTu3BytePresenters[PathOverheadByteId.C2].SetDbDataInfo(lopTu3OhInjection.OverheadByteValues[PathOverheadByteId.C2], lopTu3OhInjection.OverheadByteDefaultValues[PathOverheadByteId.C2], OhByteType.Generic, OnExecuteLopTu3ByteGenericOperation);
             m_lopTu3BytePresenters[PathOverheadByteId.F2].SetDbDataInfo(lopTu3OhInjection.OverheadByteValues[PathOverheadByteId.F2], lopTu3OhInjection.OverheadByteDefaultValues[PathOverheadByteId.F2], OhByteType.Generic, OnExecuteLopTu3ByteGenericOperation);
             m_lopTu3BytePresenters[PathOverheadByteId.G1].SetDbDataInfo(lopTu3OhInjection.OverheadByteValues[PathOverheadByteId.G1], lopTu3OhInjection.OverheadByteDefaultValues[PathOverheadByteId.G1], OhByteType.G1, OnExecuteLopTu3ByteGenericOperation);
@@ -756,20 +756,20 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // On the first viewed column, H1 is shown as the SS bits rather than the raw byte.
                 // The data state comes from SsBits, so the button reflects that field's validity.
-                // For example, SsBits.Two is displayed as 0x08.
+                // For example, SsBits._10 is displayed as 0x08.
                 var h1DisplayValue = new DbData<byte>(msOhInjection.OverheadByteValues[MsOverheadByteId.H1].Value) {State = msOhInjection.SsBits.State};
                 switch (msOhInjection.SsBits.Value)
                 {
-                    case SsBits.None:
+                    case SsBits._00:
                         h1DisplayValue.Value = 0x00;
                         break;
-                    case SsBits.One:
+                    case SsBits._01:
                         h1DisplayValue.Value = 0X04;
                         break;
-                    case SsBits.Two:
+                    case SsBits._10:
                         h1DisplayValue.Value = 0X08;
                         break;
-                    case SsBits.Three:
+                    case SsBits._11:
                         h1DisplayValue.Value = 0X0C;
                         break;
                 }

@@ -407,8 +407,8 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
             case RateType.Oc48:
             View.LineM0M1Z2.ByteName = (CurrentTimeslot == 7) ? LanguageResources.M1 : LanguageResources.Z2;
                 break;
-            case RateType.Oc192c:
-            case RateType.Oc768c:
+            case RateType.Oc192:
+            case RateType.Oc768:
                 if (CurrentTimeslot == 4)
                 {
                     View.LineM0M1Z2.ByteName = LanguageResources.M0;
@@ -418,7 +418,7 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
                     View.LineM0M1Z2.ByteName = (CurrentTimeslot == 7) ? LanguageResources.M1 : LanguageResources.Z2;
                 }
                 break;
-            case RateType.Oc1:
+            case RateType.Sts1e:
             // At OC-1 there is only one timeslot, so the label is always M0.
             View.LineM0M1Z2.ByteName = LanguageResources.M0;
                 break;

@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ModelProvider.HopOhGroupInjectionOperation.ResetAllOhByteValuesToDefault();
             // For the STS-1 low-order type, low-order path bytes are left untouched. All other
             // groups are always reset.
-            if (LayoutParam.LoTypeTx != LoType.Sts1)
+            if (LayoutParam.LoTypeTx != LoType.None)
             {
                 ModelProvider.LopOhGroupInjectionOperation.ResetAllOhByteValuesToDefault();
             }
@@ -293,19 +293,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 case 0:
                     //Reserved for national use (unspecified)
-                    MsLineOhInjectionCtrl[0].SsBits = SsBits.Unspecified;
+                    MsLineOhInjectionCtrl[0].SsBits = SsBits._00;
                     break;
                 case 4:
                     //ITU-T specified - reserved (See Note T1.411 placed the ITU T Standard here as well)
-                    MsLineOhInjectionCtrl[0].SsBits = SsBits.Reserved;
+                    MsLineOhInjectionCtrl[0].SsBits = SsBits._01;
                     break;
                 case 8:
                     //ITU-T specified - reserved (See Note ANSI T1.411 placed the ANSI standard here as well)
-                    MsLineOhInjectionCtrl[0].SsBits = SsBits.ReservedAnsi;
+                    MsLineOhInjectionCtrl[0].SsBits = SsBits._10;
                     break;
                 case 12:
                     //Not synchronized- Legacy equipment
-                    MsLineOhInjectionCtrl[0].SsBits = SsBits.NotSynchronized;
+                    MsLineOhInjectionCtrl[0].SsBits = SsBits._11;
                     break;
             }
         }
@@ -434,7 +434,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // M0. All other timeslots on these rates show Z2.
             switch (LayoutParam.RateTypeTx)
             {
-                case RateType.STM1:
+                case RateType.Stm1:
                     if (CurrentTimeslot == 3)
                     {
                         View.LineM0M1Z2.ByteName = LanguageResources.M1;
@@ -444,8 +444,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                         View.LineM0M1Z2.ByteName = LanguageResources.Z2;
                     }
                     break;
-                case RateType.STM4:
-                case RateType.Stm_4c:
+                case RateType.Stm4:
+                case RateType.Oc12:
                     if (CurrentTimeslot == 7)
                     {
                         View.LineM0M1Z2.ByteName = LanguageResources.M1;
@@ -455,8 +455,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                         View.LineM0M1Z2.ByteName = LanguageResources.Z2;
                     }
                     break;
-                case RateType.STM16:
-                case RateType.Stm_16c:
+                case RateType.Stm16:
+                case RateType.Oc48:
                     if (CurrentTimeslot == 4)
                     {
                         View.LineM0M1Z2.ByteName = LanguageResources.M0;
@@ -470,7 +470,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                         View.LineM0M1Z2.ByteName = LanguageResources.Z2;
                     }
                     break;
-                case RateType.Stm0:
+                case RateType.Stm0e:
                     View.LineM0M1Z2.ByteName = LanguageResources.M0;
                     break;
             }
@@ -589,16 +589,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             computedByte.State = msOhInjection.SsBits.State;
             switch (msOhInjection.SsBits.Value)
             {
-                case SsBits.Unspecified:
+                case SsBits._00:
                     computedByte.Value = 0;
                     break;
-                case SsBits.Reserved:
+                case SsBits._01:
                     computedByte.Value = 4;
                     break;
-                case SsBits.ReservedAnsi:
+                case SsBits._10:
                     computedByte.Value = 8;
                     break;
-                case SsBits.NotSynchronized:
+                case SsBits._11:
                     computedByte.Value = 12;
                     break;
             }

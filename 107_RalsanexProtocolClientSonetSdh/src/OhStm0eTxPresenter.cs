@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// The low-order path is subscribed, bound and shown only when a low-order type is set
 			// for transmit. Otherwise its controls are hidden and LpOhInjectionCtrl is left
 			// unassigned.
-			if (LayoutParam.LoTypeTx != LoType.Undefined)
+			if (LayoutParam.LoTypeTx != LoType.None)
 			{
 				ModelDistributionOrder.Add(Distribution
 											.Of(ModelProvider.LopOhInjectionID)
@@ -225,7 +225,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		private void OnResetOhBytes()
 		{
 			ModelProvider.HopOhGroupInjectionOperation.ResetAllOhByteValuesToDefault();
-			if (LayoutParam.LoTypeTx != LoType.Undefined)
+			if (LayoutParam.LoTypeTx != LoType.None)
 			{
 				ModelProvider.LopOhGroupInjectionOperation.ResetAllOhByteValuesToDefault();
 			}
@@ -246,19 +246,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			switch (localValue)
 			{
 				case 0x00:
-					MsLineOhInjectionCtrl[0].SsBits = SsBits.Ssb1;
+					MsLineOhInjectionCtrl[0].SsBits = SsBits._00;
 					break;
 
 				case 0x04:
-					MsLineOhInjectionCtrl[0].SsBits = SsBits.Ssb2;
+					MsLineOhInjectionCtrl[0].SsBits = SsBits._01;
 					break;
 
 				case 0x08:
-					MsLineOhInjectionCtrl[0].SsBits = SsBits.Ssb3;
+					MsLineOhInjectionCtrl[0].SsBits = SsBits._10;
 					break;
 
 				case 0x0C:
-					MsLineOhInjectionCtrl[0].SsBits = SsBits.Ssb4;
+					MsLineOhInjectionCtrl[0].SsBits = SsBits._11;
 					break;
 			}
 		}

@@ -157,8 +157,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_ptrAdjPtrIncrementSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Increment]);
 
                 //NDF:
-                m_ptrAdjPtrNdfCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Ndf]);
-                m_ptrAdjPtrNdfSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Ndf]);
+                m_ptrAdjPtrNdfCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.NewPtrNdf]);
+                m_ptrAdjPtrNdfSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.NewPtrNdf]);
 
                 //NoNDF:
                 m_ptrAdjPtrNoNdfCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.NewPtrNoNdf]);

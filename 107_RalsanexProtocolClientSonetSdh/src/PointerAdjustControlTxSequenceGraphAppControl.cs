@@ -205,12 +205,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private bool SequenceLabelCannotBeApplied()
         {
-            return (PointerSequenceId == PointerSequenceId.PointerAdjustTxSequenceRegIncrementPointerAdjust) ||
-                   (PointerSequenceId == PointerSequenceId.PointerAdjustTxSequenceRegIncrementPhaseTransient650ppm) ||
-                   (PointerSequenceId == PointerSequenceId.PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppm) ||
-                   (PointerSequenceId == PointerSequenceId.PointerAdjustTxSequenceRegIncrementTriggerableBurstOf8) ||
-                   (PointerSequenceId == PointerSequenceId.PointerAdjustTxSequenceRegIncrement873Pattern) ||
-                   (PointerSequenceId == PointerSequenceId.PointerAdjustTxSequenceRegIncrement261Pattern);
+            return (PointerSequenceId == PointerSequenceId.SinglePointerAdjustment) ||
+                   (PointerSequenceId == PointerSequenceId.PhaseTransient) ||
+                   (PointerSequenceId == PointerSequenceId.PeriodicContinuous) ||
+                   (PointerSequenceId == PointerSequenceId.BurstPointerAdjustment) ||
+                   (PointerSequenceId == PointerSequenceId.Periodic873) ||
+                   (PointerSequenceId == PointerSequenceId.Periodic261);
 
         }
         #endregion
@@ -263,52 +263,52 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             switch (PointerSequenceId)
             {
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrementPlusOneDouble:
+                case PointerSequenceId.RegularPointerPlusDouble:
                     SetImageForRegularPointerPlusDouble();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrementPlusOneMissing:
+                case PointerSequenceId.RegularPointerPlusMissing:
                     SetImageForRegularPointerPlusMissing();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement873Pattern:
+                case PointerSequenceId.Periodic873:
                     SetImageForPeriodic873();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement873PatternWithAdd:
+                case PointerSequenceId.Periodic873WithAdd:
                     SetImageForPeriodic873WithAdd();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement873PatternWithCancel:
+                case PointerSequenceId.Periodic873WithCancel:
                     SetImageForPeriodic873WithCancel();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement1ByteOppositePolarity:
+                case PointerSequenceId.SinglePointerOppositePolarity:
                     SetImageForSinglePointerOppositePolarity();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement2ByteOppositePolarity:
+                case PointerSequenceId.DoublePointerOppositePolarity:
                     SetImageForDoublePointerOppositePolarity();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrementPointerAdjust:
+                case PointerSequenceId.SinglePointerAdjustment:
                     SetImageForSinglePointerAdjustment();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrementTriggerableBurstOf8:
+                case PointerSequenceId.BurstPointerAdjustment:
                     SetImageForBurstPointerAdjustment();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrementPhaseTransient650ppm:
+                case PointerSequenceId.PhaseTransient:
                     SetImageForPhaseTransient();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppm:
+                case PointerSequenceId.PeriodicContinuous:
                     SetImageForPeriodicContinuous();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppmWithAdd:
+                case PointerSequenceId.PeriodicContinuousWithAdd:
                     SetImageForPeriodicContinuousWithAdd();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppmWithCancel:
+                case PointerSequenceId.PeriodicContinuousWithCancel:
                     SetImageForPeriodicContinuousWithCancel();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement261Pattern:
+                case PointerSequenceId.Periodic261:
                     SetImageForPeriodic261();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement261PatternWithAdd:
+                case PointerSequenceId.Periodic261WithAdd:
                     SetImageForPeriodic261WithAdd();
                     break;
-                case PointerSequenceId.PointerAdjustTxSequenceRegIncrement261PatternWithCancel:
+                case PointerSequenceId.Periodic261WithCancel:
                     SetImageForPeriodic261WithCancel();
                     break;
                 case PointerSequenceId.None:

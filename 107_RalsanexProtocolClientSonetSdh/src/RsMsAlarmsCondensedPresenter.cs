@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_lofsAlarmPresenter.SetDbData(rsAlarmStatReading.Alarms[SdhRsLayerAlarmType.Lof]);
             // The row labelled SEF in Sonet naming is fed from the Oof alarm of the section
             // statistics.
-            m_sefAlarmPresenter.SetDbData(rsAlarmStatReading.Alarms[SdhRsLayerAlarmType.Oof]);
+            m_sefAlarmPresenter.SetDbData(rsAlarmStatReading.Alarms[SdhRsLayerAlarmType.Sef]);
             m_timsAlarmPresenter.SetDbData(rsAlarmStatReading.Alarms[SdhRsLayerAlarmType.Tim]);
         }
 

@@ -101,9 +101,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         private void AdjustDynamicStrings()
         {
-            // Any mode other than the 9-block view gets the SDH names, so a newly added mode falls
+            // Any mode other than Sonet gets the SDH names, so a newly added mode falls
             // to SDH naming.
-            if (m_sonetSdhMode == SonetSdhMode.Is9BlockView)
+            if (m_sonetSdhMode == SonetSdhMode.Sonet)
             {
                 m_lofAlarmItem.Text = Client.SonetSdh.Properties.LanguageResources.SonetSectionAlarmLof;
                 m_sefAlarmItem.Text = Client.SonetSdh.Properties.LanguageResources.SonetSectionAlarmSef;

@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // B2 and REI-L come from the multiplex section record, while B1 and FAS come from the
             // regeneration section record, so each presenter is only refreshed by its own stream.
             m_b2ErrorPresenter.SetDbData(dbObject.Errors[SdhMsLayerErrorType.B2]);
-            m_reilErrorPresenter.SetDbData(dbObject.Errors[SdhMsLayerErrorType.Reil]);
+            m_reilErrorPresenter.SetDbData(dbObject.Errors[SdhMsLayerErrorType.Rei]);
         }
 
         /// <summary>

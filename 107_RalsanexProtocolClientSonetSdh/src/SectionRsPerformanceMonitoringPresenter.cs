@@ -30,9 +30,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             View = view;
             ModelProvider = modelProvider;
             EpmsPresenterFactory = epmsPresenterFactory;
-            // The layout is built with EpmsStandard.G831, while the control and model provider are
-            // G.829. Anything that relies on the layout standard sees G831.
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G829IsmControl, ModelProvider.SectionRsEpmsG829IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G831)));
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G829IsmControl, ModelProvider.SectionRsEpmsG829IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G829Ism)));
         }
     }
 }

@@ -87,9 +87,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 						updated = true;
 					}
 				}
-				else if (sonetAC.LoType != LoType.Disabled)
+				else if (sonetAC.LoType != LoType.None)
 				{
-					sonetAC.LoType = LoType.Disabled;
+					sonetAC.LoType = LoType.None;
 					updated = true;
 				}
 
@@ -119,9 +119,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 						updated = true;
 					}
 				}
-				else if (sonetAC.HoType != HoType.Disabled)
+				else if (sonetAC.HoType != HoType.None)
 				{
-					sonetAC.HoType = HoType.Disabled;
+					sonetAC.HoType = HoType.None;
 					updated = true;
 				}
 			}

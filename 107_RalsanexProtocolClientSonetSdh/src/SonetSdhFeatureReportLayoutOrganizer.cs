@@ -356,7 +356,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             else
             {
-               LoTypeTx = LoType.Other;
+               LoTypeTx = LoType.None;
                SonetSdhModeTx = SonetSdhMode.Other;
             }
 
@@ -388,9 +388,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                #endregion
 
                // The VT/TU alarm, error and low-order performance monitoring sections appear only
-               // when a low-order type is in use. With LoType.Other they are left out and LoTypeRx
+               // when a low-order type is in use. With LoType.None they are left out and LoTypeRx
                // is forced to Other, even though it was just assigned above.
-               if (LoType != LoType.Other)
+               if (LoType != LoType.None)
                {
                   string vTtUViewInfoCaption = (SonetSdhMode == SonetSdhMode.Sonet ? LanguageResources.VT : LanguageResources.TU);
                   IReportListViewInfo vtTuAlarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.Static, true, vTtUViewInfoCaption, false, VtTuAlarmReportPosition);
@@ -407,7 +407,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                }
                else
                {
-                  LoTypeRx = LoType.Other;
+                  LoTypeRx = LoType.None;
                }
                // Unlike the other sections, this one uses no title indentation.
                IReportListViewInfo tracesLabelsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.None, false, LanguageResources.TracesLabelsTitle, false, TracesLabelsReportPosition);
@@ -430,9 +430,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          }
          else
          {
-            LoTypeTx = LoType.Other;
+            LoTypeTx = LoType.None;
             SonetSdhModeTx = SonetSdhMode.Other;
-            LoTypeRx = LoType.Other;
+            LoTypeRx = LoType.None;
             SonetSdhModeRx = SonetSdhMode.Other;
          }
          // These five updates always run, even when a collection is empty. When adaptive content

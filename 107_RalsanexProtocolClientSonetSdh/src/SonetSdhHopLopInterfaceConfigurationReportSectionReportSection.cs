@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             LoadStrings(sonetSdhmode);
 
             // hide the lo row if in no-channel mode
-            if (loType == LoType.NoChannel)
+            if (loType == LoType.None)
                 m_rowLo.Visible = false;
             else
                 m_rowLo.Visible = true;

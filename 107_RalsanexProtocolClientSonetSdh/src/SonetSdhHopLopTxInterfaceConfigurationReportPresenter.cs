@@ -149,7 +149,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_hopTimeslotPresenter.SetDbData(m_sonetSdhSetup.HoPosition);
 
                 // Update lo numner textbox if LO is enabled
-                if (m_sonetSdhSetup.Lo.Value != LoType.NoChannel)
+                if (m_sonetSdhSetup.Lo.Value != LoType.None)
                     if (m_lopNumberPresenter != null)
                         m_lopNumberPresenter.SetDbData(m_sonetSdhSetup.LoPosition);
 

@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.LoTypeRx = default(LoType);
             // This starts as PDH_OTHER, so pointer adjustment has no low-order type before receive
             // content is applied.
-            this.PointerAdjustLoType = LoType.PDH_OTHER;
+            this.PointerAdjustLoType = LoType.None;
             this.PointerAdjustManualSequencialMode = PointerAdjustManualSequencialMode.Manual;
             this.PointerAdjustTransmissionDirection = default(TransmissionDirection);
             this.SonetSdhModeTx = SonetSdhMode.Other;
@@ -794,7 +794,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // The low-order injection layers depend on the transmit LoType. VC_11_VC_2_VC_12
                 // gets the TU3 layer plus TCM, any other non-PDH type gets the plain LOP layer
                 // plus TCM, and PDH_OTHER gets no low-order layer.
-                if (this.LoTypeTx == LoType.VC_11_VC_2_VC_12)
+                if (this.LoTypeTx == LoType.Tu3)
                 {
                     injectionViewInfo.Add(m_globalInjectionConfigLopTu3PageId, ViewBuildingServices.CreateViewInfo());
                     // The layers added here are taken out again by
@@ -808,7 +808,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                         DbGlobalLopTcmInjectionProcessor.LopTcmInjectionOrganizationId,
                         m_globalInjectionConfigLopTcmPageId);
                 }
-                else if (this.LoTypeTx != LoType.PDH_OTHER)
+                else if (this.LoTypeTx != LoType.None)
                 {
                     injectionViewInfo.Add(m_globalInjectionConfigLopPageId, ViewBuildingServices.CreateViewInfo());
                     this.GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(
@@ -869,7 +869,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
                 // The LOP zoom-in page and the LOP performance page are skipped for PDH_OTHER,
                 // which has no low-order path to show.
-                if (adaptiveContent.LoType != LoType.PDH_OTHER)
+                if (adaptiveContent.LoType != LoType.None)
                 {
                     zoomInViewInfo.Add(
                         m_lopAlarmsErrorsZoomInPageBuilder.ViewID,
@@ -878,7 +878,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                             ""));
                 }
 
-                if (adaptiveContent.LoType != LoType.PDH_OTHER)
+                if (adaptiveContent.LoType != LoType.None)
                 {
                     functionsViewInfo.Add(m_lopEpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
                 }

@@ -8,13 +8,6 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         Sonet = 0,
         Sdh = 1,
-        Other = 2,
-
-        /// <summary>
-        /// Sonet under the names its callers give it: the VT lower order path (TU being the SDH
-        /// one) and the view that names the alarms the Sonet way.
-        /// </summary>
-        VT = Sonet,
-        Is9BlockView = Sonet
+        Other = 2
     }
 }

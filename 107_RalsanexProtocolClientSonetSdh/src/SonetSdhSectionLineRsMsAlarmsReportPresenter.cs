@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_rsMsSefAlarmPresenter.SetDbData(alarms.Alarms[SdhRsLayerAlarmType.Sef]);
 
             // TIM-S
-            m_rsMsTimAlarmPresenter.SetDbData(alarms.Alarms[SdhRsLayerAlarmType.TIM_S]);
+            m_rsMsTimAlarmPresenter.SetDbData(alarms.Alarms[SdhRsLayerAlarmType.Tim]);
         }
 
         #endregion Model Callbacks

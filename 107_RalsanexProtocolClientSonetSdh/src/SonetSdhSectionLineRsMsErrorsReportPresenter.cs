@@ -143,15 +143,15 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // IDbMsStatisticRx; any other type throws InvalidCastException here.
             IDbMsStatisticRx statistic = (IDbMsStatisticRx)dataModel;
 
-            m_b2ErrorPresenter.SetDbData(statistic.Errors[SdhMsLayerErrorType.MsB2]);
-            m_reilErrorPresenter.SetDbData(statistic.Errors[SdhMsLayerErrorType.MsReil]);
+            m_b2ErrorPresenter.SetDbData(statistic.Errors[SdhMsLayerErrorType.B2]);
+            m_reilErrorPresenter.SetDbData(statistic.Errors[SdhMsLayerErrorType.Rei]);
         }
 
         private void OnRsAlarmErrorReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
             IDbRsStatisticRx statistic = (IDbRsStatisticRx)dataModel;
 
-            m_b1ErrorPresenter.SetDbData(statistic.Errors[SdhRsLayerErrorType.RsB1]);
+            m_b1ErrorPresenter.SetDbData(statistic.Errors[SdhRsLayerErrorType.B1]);
             m_fassErrorPresenter.SetDbData(statistic.Errors[SdhRsLayerErrorType.Fas]);
         }
     }

@@ -47,17 +47,17 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		{
 			switch (TraceFormat)
 			{
-				case TraceFormat.CRC7:
+				case TraceFormat._16Bytes:
 					// CRC-7 traces are marked with a leading tag and newline traces with a
 					// trailing one. Both change the passed builder in place.
 					paddedT50String.Insert(0, @"<crc7>");
 					return paddedT50String.ToString();
 
-				case TraceFormat.CarriageReturnLinefeed:
+				case TraceFormat._64Bytes:
 					paddedT50String.Append(@"<cr><lf>");
 					return paddedT50String.ToString();
 
-				case TraceFormat.StringWithoutCR:
+				case TraceFormat._1Byte:
 					return paddedT50String.ToString();
 
 				// Any other format has no marking and throws.

@@ -201,9 +201,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				m_loPlmAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Plm]);
 				m_loUneqAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Uneq]);
 				m_loRdiAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Rdi]);
-				m_loVsdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.SERVER_DEFECT]);
-				m_loVcdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.CONNECTIVITY_DEFECT]);
-				m_loVpdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.PAYLOAD_DEFECT]);
+				m_loVsdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.ErdiPsd]);
+				m_loVcdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.ErdiPcd]);
+				m_loVpdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.ErdiPpd]);
 				// The RFI indicator is hidden on every update, not just once. Nothing shown here
 				// makes it visible again within this presenter.
 				View.RfiAlarm.Visible = false;
@@ -228,9 +228,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			m_loPlmAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Plm]);
 			m_loUneqAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Uneq]);
 			m_loRdiAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Rdi]);
-			m_loVsdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.SERVER_DEFECT]);
-			m_loVcdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.CONNECTIVITY_DEFECT]);
-			m_loVpdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.PAYLOAD_DEFECT]);
+			m_loVsdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.ErdiVsd]);
+			m_loVcdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.ErdiVcd]);
+			m_loVpdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.ErdiVpd]);
 		}
 
 		/// <summary>

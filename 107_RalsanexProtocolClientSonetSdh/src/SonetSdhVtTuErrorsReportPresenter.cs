@@ -228,7 +228,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var errorstats = (IDbLpStatisticRx)dataModel;
             // The BIP-2 error is read from the Bip8 entry of the lower-order error table; the
             // label shown comes from LoadStrings.
-            this.m_loBip2ErrorPresenter.SetDbData(errorstats.Errors[SdhLowPathErrorType.Bip8]);
+            this.m_loBip2ErrorPresenter.SetDbData(errorstats.Errors[SdhLowPathErrorType.Bip2]);
             this.m_loReiErrorPresenter.SetDbData(errorstats.Errors[SdhLowPathErrorType.Rei]);
         }
 
@@ -267,8 +267,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // The order of these calls does not matter; each item is independent. Note that the
             // REI item is fed from the Re entry.
             this.m_tcmOeiErrorPresenter.SetDbData(loStatistic.Errors[TcmErrorType.Oei]);
-            this.m_tcmViolErrorPresenter.SetDbData(loStatistic.Errors[TcmErrorType.ViolFailure]);
-            this.m_tcmReiErrorPresenter.SetDbData(loStatistic.Errors[TcmErrorType.Re]);
+            this.m_tcmViolErrorPresenter.SetDbData(loStatistic.Errors[TcmErrorType.Viol]);
+            this.m_tcmReiErrorPresenter.SetDbData(loStatistic.Errors[TcmErrorType.Rei]);
             this.m_tcmIecErrorPresenter.SetDbData(loStatistic.Errors[TcmErrorType.Iec]);
         }
 

@@ -6,8 +6,6 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// Mismatch is 0, so a default value shows as a mismatch.
         /// </summary>
         Mismatch = 0,
-        Normal = 1,
-        // A mismatching trace is drawn red.
-        Red = Mismatch
+        Normal = 1
     }
 }

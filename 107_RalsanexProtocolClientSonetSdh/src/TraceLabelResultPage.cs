@@ -477,35 +477,35 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         public void SetForeColorRsTraceReceived(TraceForeColor traceForeColor)
         {
             Color foreColor = Color.Black;
-            if (traceForeColor == TraceForeColor.Red) foreColor = Color.Red;
+            if (traceForeColor == TraceForeColor.Mismatch) foreColor = Color.Red;
             m_popupReceivedRs.TextBox.ForeColor = foreColor;
         }
 
         public void SetForeColorHopTraceReceived(TraceForeColor traceForeColor)
         {
             Color foreColor = Color.Black;
-            if (traceForeColor == TraceForeColor.Red) foreColor = Color.Red;
+            if (traceForeColor == TraceForeColor.Mismatch) foreColor = Color.Red;
             m_popupReceivedHop.TextBox.ForeColor = foreColor;
         }
 
         public void SetForeColorLopTraceReceived(TraceForeColor traceForeColor)
         {
             Color foreColor = Color.Black;
-            if (traceForeColor == TraceForeColor.Red) foreColor = Color.Red;
+            if (traceForeColor == TraceForeColor.Mismatch) foreColor = Color.Red;
             m_popupReceivedLop.TextBox.ForeColor = foreColor;
         }
 
         public void SetForeColorHopTcmTraceReceived(TraceForeColor traceForeColor)
         {
             Color foreColor = Color.Black;
-            if (traceForeColor == TraceForeColor.Red) foreColor = Color.Red;
+            if (traceForeColor == TraceForeColor.Mismatch) foreColor = Color.Red;
             m_popupReceivedTcmHop.TextBox.ForeColor = foreColor;
         }
 
         public void SetForeColorLopTcmTraceReceived(TraceForeColor traceForeColor)
         {
             Color foreColor = Color.Black;
-            if (traceForeColor == TraceForeColor.Red) foreColor = Color.Red;
+            if (traceForeColor == TraceForeColor.Mismatch) foreColor = Color.Red;
             m_popupReceivedTcmLop.TextBox.ForeColor = foreColor;
         }
 

@@ -214,7 +214,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       
          //LOP OH
          //The reference list depends on the mode
-         if ( m_traceLabelLayoutParam.LoTypeTx != LoType.Lvc12OnTu3Container )
+         if ( m_traceLabelLayoutParam.LoTypeTx != LoType.Tu3 )
          {
             m_txLopOhPresenter = base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<VtSignalLabel>(
                m_setupView.TxLopOh,
@@ -600,7 +600,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       {
          // The Lvc12OnTu3Container LO type uses the TU3 injection operation; every other LO type
          // uses the LP one. The label and receive handlers below branch on the same test.
-         if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Lvc12OnTu3Container )
+         if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3 )
          {
             var injectionTu3Ctrl = m_setupModelProvider.LopTu3InjectionTxOperation;         
             injectionTu3Ctrl.TraceFormat = args;
@@ -619,7 +619,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          var stringT50 = GetStringContainerT50( args, m_txLopT50ValueTranslator );
          if ( !stringT50.StringEncoded.Equals( currentTraceStringEncoded ) )
          {            
-            if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Lvc12OnTu3Container )
+            if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3 )
             {
                var injectionTu3Ctrl = m_setupModelProvider.LopTu3InjectionTxOperation;      
                injectionTu3Ctrl.SetTrace( m_txLopCurrentTraceFormatValue, stringT50 );
@@ -687,7 +687,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          IDbDataState traceMessage;
 
          IStringContainerT50 cTrace;
-         if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Lvc12OnTu3Container ) //TFM Lop
+         if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3 ) //TFM Lop
          {
             IDbBasePathInjection tu3Injection = (IDbBasePathInjection)dataModel;   
 
@@ -759,7 +759,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
       private void OnTxLopLabelSelectionChanged( VtSignalLabel args )
       {
-         if ( m_traceLabelLayoutParam.LoTypeTx != LoType.Lvc12OnTu3Container )
+         if ( m_traceLabelLayoutParam.LoTypeTx != LoType.Tu3 )
          {
             var injectionCtrl = m_setupModelProvider.LopOhInjectionTxOperation;
             injectionCtrl.PathSignalLabel = args;
@@ -769,7 +769,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
       private void OnTxTu3LopLabelSelectionChanged( PathSignalLabel args )
       {
-         if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Lvc12OnTu3Container )
+         if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3 )
          {
             var injectionCtrl = m_setupModelProvider.LopTu3OhInjectionTxOperation;
             injectionCtrl.PathSignalLabel = args;
@@ -786,7 +786,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       /// </summary>
       private void TxLopOhReceivedHandler( IModelID modelID, IDbObject dataModel )
       {
-         if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Lvc12OnTu3Container )
+         if ( m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3 )
          {
             IDbBasePathOhInjection tu3OhInjection = (IDbBasePathOhInjection)dataModel;            
             m_txTu3LopOhPresenter.SetDbData( tu3OhInjection.PathSignalLabel );                  
@@ -1190,7 +1190,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       {
          // In SDH, the LOP, LOP OH and TCM LOP captions change for the TU3 LO type; the SONET
          // captions do not.
-         bool loTypeIsTu3 = m_traceLabelLayoutParam.LoTypeTx == LoType.Lvc12OnTu3Container;
+         bool loTypeIsTu3 = m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3;
 
          ITextViewItem stringLabel = m_setupView.TxRsStringLabel;
          stringLabel.Text = LanguageResources.SdhTxRs;

@@ -27,51 +27,51 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // value. The enum suffix is decimal and the resource suffix is hex, so for example
                 // Eq_18 pairs with 0x12 and Eq_207 with 0xCF. Values 7 to 17 and 29 to 31 are not
                 // offered.
-                Add(SignalLabelEnum.Eq_1,    Properties.LanguageResources.SonetTxHOP_C2_0x01);
-                Add(SignalLabelEnum.Eq_2,    Properties.LanguageResources.SonetTxHOP_C2_0x02);
-                Add(SignalLabelEnum.Eq_3,    Properties.LanguageResources.SonetTxHOP_C2_0x03);
-                Add(SignalLabelEnum.Eq_4,    Properties.LanguageResources.SonetTxHOP_C2_0x04);
-                Add(SignalLabelEnum.Eq_5,    Properties.LanguageResources.SonetTxHOP_C2_0x05);
-                Add(SignalLabelEnum.Eq_6,    Properties.LanguageResources.SonetTxHOP_C2_0x06);
-                Add(SignalLabelEnum.Eq_18,   Properties.LanguageResources.SonetTxHOP_C2_0x12);
-                Add(SignalLabelEnum.Eq_19,   Properties.LanguageResources.SonetTxHOP_C2_0x13);
-                Add(SignalLabelEnum.Eq_20,   Properties.LanguageResources.SonetTxHOP_C2_0x14);
-                Add(SignalLabelEnum.Eq_21,   Properties.LanguageResources.SonetTxHOP_C2_0x15);
-                Add(SignalLabelEnum.Eq_22,   Properties.LanguageResources.SonetTxHOP_C2_0x16);
-                Add(SignalLabelEnum.Eq_23,   Properties.LanguageResources.SonetTxHOP_C2_0x17);
-                Add(SignalLabelEnum.Eq_24,   Properties.LanguageResources.SonetTxHOP_C2_0x18);
-                Add(SignalLabelEnum.Eq_25,   Properties.LanguageResources.SonetTxHOP_C2_0x19);
-                Add(SignalLabelEnum.Eq_26,   Properties.LanguageResources.SonetTxHOP_C2_0x1A);
-                Add(SignalLabelEnum.Eq_27,   Properties.LanguageResources.SonetTxHOP_C2_0x1B);
-                Add(SignalLabelEnum.Eq_28,   Properties.LanguageResources.SonetTxHOP_C2_0x1C);
-                Add(SignalLabelEnum.Eq_32,   Properties.LanguageResources.SonetTxHOP_C2_0x20);
-                Add(SignalLabelEnum.Eq_207,  Properties.LanguageResources.SonetTxHOP_C2_0xCF);
-                Add(SignalLabelEnum.Eq_254,  Properties.LanguageResources.SonetTxHOP_C2_0xFE);
+                Add(SignalLabelEnum._0x01,    Properties.LanguageResources.SonetTxHOP_C2_0x01);
+                Add(SignalLabelEnum._0x02,    Properties.LanguageResources.SonetTxHOP_C2_0x02);
+                Add(SignalLabelEnum._0x03,    Properties.LanguageResources.SonetTxHOP_C2_0x03);
+                Add(SignalLabelEnum._0x04,    Properties.LanguageResources.SonetTxHOP_C2_0x04);
+                Add(SignalLabelEnum._0x05,    Properties.LanguageResources.SonetTxHOP_C2_0x05);
+                Add(SignalLabelEnum._0x06,    Properties.LanguageResources.SonetTxHOP_C2_0x06);
+                Add(SignalLabelEnum._0x12,   Properties.LanguageResources.SonetTxHOP_C2_0x12);
+                Add(SignalLabelEnum._0x13,   Properties.LanguageResources.SonetTxHOP_C2_0x13);
+                Add(SignalLabelEnum._0x14,   Properties.LanguageResources.SonetTxHOP_C2_0x14);
+                Add(SignalLabelEnum._0x15,   Properties.LanguageResources.SonetTxHOP_C2_0x15);
+                Add(SignalLabelEnum._0x16,   Properties.LanguageResources.SonetTxHOP_C2_0x16);
+                Add(SignalLabelEnum._0x17,   Properties.LanguageResources.SonetTxHOP_C2_0x17);
+                Add(SignalLabelEnum._0x18,   Properties.LanguageResources.SonetTxHOP_C2_0x18);
+                Add(SignalLabelEnum._0x19,   Properties.LanguageResources.SonetTxHOP_C2_0x19);
+                Add(SignalLabelEnum._0x1A,   Properties.LanguageResources.SonetTxHOP_C2_0x1A);
+                Add(SignalLabelEnum._0x1B,   Properties.LanguageResources.SonetTxHOP_C2_0x1B);
+                Add(SignalLabelEnum._0x1C,   Properties.LanguageResources.SonetTxHOP_C2_0x1C);
+                Add(SignalLabelEnum._0x20,   Properties.LanguageResources.SonetTxHOP_C2_0x20);
+                Add(SignalLabelEnum._0xCF,  Properties.LanguageResources.SonetTxHOP_C2_0xCF);
+                Add(SignalLabelEnum._0xFE,  Properties.LanguageResources.SonetTxHOP_C2_0xFE);
             }
             else if (sonetSdhMode.Equals(SonetSdhMode.Sdh))
             {
                 // This branch mirrors the Sonet one value for value, drawing on the Sdh resource
                 // texts.
-                Add(SignalLabelEnum.Eq_1,    Properties.LanguageResources.SdhTxHOP_C2_0x01    );
-                Add(SignalLabelEnum.Eq_2,    Properties.LanguageResources.SdhTxHOP_C2_0x02    );
-                Add(SignalLabelEnum.Eq_3,    Properties.LanguageResources.SdhTxHOP_C2_0x03    );
-                Add(SignalLabelEnum.Eq_4,    Properties.LanguageResources.SdhTxHOP_C2_0x04    );
-                Add(SignalLabelEnum.Eq_5,    Properties.LanguageResources.SdhTxHOP_C2_0x05    );
-                Add(SignalLabelEnum.Eq_6,    Properties.LanguageResources.SdhTxHOP_C2_0x06    );
-                Add(SignalLabelEnum.Eq_18,   Properties.LanguageResources.SdhTxHOP_C2_0x12    );
-                Add(SignalLabelEnum.Eq_19,   Properties.LanguageResources.SdhTxHOP_C2_0x13    );
-                Add(SignalLabelEnum.Eq_20,   Properties.LanguageResources.SdhTxHOP_C2_0x14    );
-                Add(SignalLabelEnum.Eq_21,   Properties.LanguageResources.SdhTxHOP_C2_0x15    );
-                Add(SignalLabelEnum.Eq_22,   Properties.LanguageResources.SdhTxHOP_C2_0x16    );
-                Add(SignalLabelEnum.Eq_23,   Properties.LanguageResources.SdhTxHOP_C2_0x17    );
-                Add(SignalLabelEnum.Eq_24,   Properties.LanguageResources.SdhTxHOP_C2_0x18    );
-                Add(SignalLabelEnum.Eq_25,   Properties.LanguageResources.SdhTxHOP_C2_0x19    );
-                Add(SignalLabelEnum.Eq_26,   Properties.LanguageResources.SdhTxHOP_C2_0x1A    );
-                Add(SignalLabelEnum.Eq_27,   Properties.LanguageResources.SdhTxHOP_C2_0x1B    );
-                Add(SignalLabelEnum.Eq_28,   Properties.LanguageResources.SdhTxHOP_C2_0x1C    );
-                Add(SignalLabelEnum.Eq_32,   Properties.LanguageResources.SdhTxHOP_C2_0x20    );
-                Add(SignalLabelEnum.Eq_207,  Properties.LanguageResources.SdhTxHOP_C2_0xCF    );
-                Add(SignalLabelEnum.Eq_254,  Properties.LanguageResources.SdhTxHOP_C2_0xFE    );                
+                Add(SignalLabelEnum._0x01,    Properties.LanguageResources.SdhTxHOP_C2_0x01    );
+                Add(SignalLabelEnum._0x02,    Properties.LanguageResources.SdhTxHOP_C2_0x02    );
+                Add(SignalLabelEnum._0x03,    Properties.LanguageResources.SdhTxHOP_C2_0x03    );
+                Add(SignalLabelEnum._0x04,    Properties.LanguageResources.SdhTxHOP_C2_0x04    );
+                Add(SignalLabelEnum._0x05,    Properties.LanguageResources.SdhTxHOP_C2_0x05    );
+                Add(SignalLabelEnum._0x06,    Properties.LanguageResources.SdhTxHOP_C2_0x06    );
+                Add(SignalLabelEnum._0x12,   Properties.LanguageResources.SdhTxHOP_C2_0x12    );
+                Add(SignalLabelEnum._0x13,   Properties.LanguageResources.SdhTxHOP_C2_0x13    );
+                Add(SignalLabelEnum._0x14,   Properties.LanguageResources.SdhTxHOP_C2_0x14    );
+                Add(SignalLabelEnum._0x15,   Properties.LanguageResources.SdhTxHOP_C2_0x15    );
+                Add(SignalLabelEnum._0x16,   Properties.LanguageResources.SdhTxHOP_C2_0x16    );
+                Add(SignalLabelEnum._0x17,   Properties.LanguageResources.SdhTxHOP_C2_0x17    );
+                Add(SignalLabelEnum._0x18,   Properties.LanguageResources.SdhTxHOP_C2_0x18    );
+                Add(SignalLabelEnum._0x19,   Properties.LanguageResources.SdhTxHOP_C2_0x19    );
+                Add(SignalLabelEnum._0x1A,   Properties.LanguageResources.SdhTxHOP_C2_0x1A    );
+                Add(SignalLabelEnum._0x1B,   Properties.LanguageResources.SdhTxHOP_C2_0x1B    );
+                Add(SignalLabelEnum._0x1C,   Properties.LanguageResources.SdhTxHOP_C2_0x1C    );
+                Add(SignalLabelEnum._0x20,   Properties.LanguageResources.SdhTxHOP_C2_0x20    );
+                Add(SignalLabelEnum._0xCF,  Properties.LanguageResources.SdhTxHOP_C2_0xCF    );
+                Add(SignalLabelEnum._0xFE,  Properties.LanguageResources.SdhTxHOP_C2_0xFE    );                
             }
         }
     }

@@ -11,8 +11,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     {
         public ValidListReferencePointerAdjustSequenceAction()
         {
-            Add(PointerAction.Plus, Properties.LanguageResources.PtrAdjIncrement);
-            Add(PointerAction.Minus, Properties.LanguageResources.PtrAdjDecrement);
+            Add(PointerAction.Increment, Properties.LanguageResources.PtrAdjIncrement);
+            Add(PointerAction.Decrement, Properties.LanguageResources.PtrAdjDecrement);
         }
     }
 }

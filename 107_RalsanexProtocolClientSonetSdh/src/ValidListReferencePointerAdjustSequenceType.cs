@@ -13,26 +13,26 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         public ValidListReferencePointerAdjustSequenceType()
         {
             // The "no adjustment" entry comes first so that it is the first choice in the list.
-            Add(PointerSequenceId.PtrSeqSeqNoPointerAdjustment, LanguageResources.PtrAdjNone);
-            Add(PointerSequenceId.PtrSeqOppositePolaritySinglePointerAdjustment, LanguageResources.PtrAdjSinglePointerOppositePolarity);
-            Add(PointerSequenceId.PtrSeqNpointerPlusDoublePointerAdjustmentGroup, LanguageResources.PtrAdjRegularPointerPlusDouble);
-            Add(PointerSequenceId.PtrSeqNpointerPlusMissingPointerAdjustmentGroup, LanguageResources.PtrAdjRegularPointerPlusMissing);
-            Add(PointerSequenceId.PtrSeqDoublePointerAdjustmentSetOppositePolarity, LanguageResources.PtrAdjDoublePointerOppositePolarity);
-            Add(PointerSequenceId.PtrSeqSingleAdjustment, LanguageResources.PtrAdjSinglePointerAdjustment);
-            Add(PointerSequenceId.PtrSeqBurstAdjustment, LanguageResources.PtrAdjBurstPointerAdjustment);
-            Add(PointerSequenceId.PtrSeqTransientModePhase, LanguageResources.PtrAdjPhaseTransient);
+            Add(PointerSequenceId.None, LanguageResources.PtrAdjNone);
+            Add(PointerSequenceId.SinglePointerOppositePolarity, LanguageResources.PtrAdjSinglePointerOppositePolarity);
+            Add(PointerSequenceId.RegularPointerPlusDouble, LanguageResources.PtrAdjRegularPointerPlusDouble);
+            Add(PointerSequenceId.RegularPointerPlusMissing, LanguageResources.PtrAdjRegularPointerPlusMissing);
+            Add(PointerSequenceId.DoublePointerOppositePolarity, LanguageResources.PtrAdjDoublePointerOppositePolarity);
+            Add(PointerSequenceId.SinglePointerAdjustment, LanguageResources.PtrAdjSinglePointerAdjustment);
+            Add(PointerSequenceId.BurstPointerAdjustment, LanguageResources.PtrAdjBurstPointerAdjustment);
+            Add(PointerSequenceId.PhaseTransient, LanguageResources.PtrAdjPhaseTransient);
             // Periodic entries come in groups of three per period: plain, with an added
             // adjustment, and with cancelled adjustments, matching the Add/Cancel numbers in each
             // identifier.
-            Add(PointerSequenceId.PtrSeqPeriodic87Dot3Add0Cancel0, LanguageResources.PtrAdjPeriodic873);
-            Add(PointerSequenceId.PtrSeqPeriodic87Dot3Add1Cancel0, LanguageResources.PtrAdjPeriodic873WithAdd);
-            Add(PointerSequenceId.PtrSeqPeriodic87Dot3Add0Cancel2, LanguageResources.PtrAdjPeriodic873WithCancel);
-            Add(PointerSequenceId.PtrSeqPeriodicContinous0Add0Cancel0, LanguageResources.PtrAdjPeriodicContinuous);
-            Add(PointerSequenceId.PtrSeqPeriodicContinous0Add1Cancel0, LanguageResources.PtrAdjPeriodicContinuousWithAdd);
-            Add(PointerSequenceId.PtrSeqPeriodicContinous0Add0Cancel2, LanguageResources.PtrAdjPeriodicContinuousWithCancel);
-            Add(PointerSequenceId.PtrSeqPeriodic26Dot1Add0Cancel0, LanguageResources.PtrAdjPeriodic261);
-            Add(PointerSequenceId.PtrSeqPeriodic26Dot1Add1Cancel0, LanguageResources.PtrAdjPeriodic261WithAdd);
-            Add(PointerSequenceId.PtrSeqPeriodic26Dot1Add0Cancel2, LanguageResources.PtrAdjPeriodic261WithCancel);
+            Add(PointerSequenceId.Periodic873, LanguageResources.PtrAdjPeriodic873);
+            Add(PointerSequenceId.Periodic873WithAdd, LanguageResources.PtrAdjPeriodic873WithAdd);
+            Add(PointerSequenceId.Periodic873WithCancel, LanguageResources.PtrAdjPeriodic873WithCancel);
+            Add(PointerSequenceId.PeriodicContinuous, LanguageResources.PtrAdjPeriodicContinuous);
+            Add(PointerSequenceId.PeriodicContinuousWithAdd, LanguageResources.PtrAdjPeriodicContinuousWithAdd);
+            Add(PointerSequenceId.PeriodicContinuousWithCancel, LanguageResources.PtrAdjPeriodicContinuousWithCancel);
+            Add(PointerSequenceId.Periodic261, LanguageResources.PtrAdjPeriodic261);
+            Add(PointerSequenceId.Periodic261WithAdd, LanguageResources.PtrAdjPeriodic261WithAdd);
+            Add(PointerSequenceId.Periodic261WithCancel, LanguageResources.PtrAdjPeriodic261WithCancel);
         }
     }
 }

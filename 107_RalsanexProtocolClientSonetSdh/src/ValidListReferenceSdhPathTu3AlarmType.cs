@@ -27,9 +27,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             Add(SdhPathAlarmType.Tim, LanguageResources.SdhLopAlarmTim);
             Add(SdhPathAlarmType.Plm, LanguageResources.SdhLopAlarmPlm);
             Add(SdhPathAlarmType.Rdi, LanguageResources.SdhLopAlarmRdi);
-            Add(SdhPathAlarmType.PathErdiVcd, LanguageResources.SdhLopAlarmErdiVcd);
-            Add(SdhPathAlarmType.PathErdiVpd, LanguageResources.SdhLopAlarmErdiVpd);
-            Add(SdhPathAlarmType.PathErdiVsd, LanguageResources.SdhLopAlarmErdiVsd);
+            Add(SdhPathAlarmType.ErdiPcd, LanguageResources.SdhLopAlarmErdiVcd);
+            Add(SdhPathAlarmType.ErdiPpd, LanguageResources.SdhLopAlarmErdiVpd);
+            Add(SdhPathAlarmType.ErdiPsd, LanguageResources.SdhLopAlarmErdiVsd);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The B3 entry reuses the high-order path label, while REI uses the low-order path
             // label.
-            Add(SdhPathErrorType.PathB3, LanguageResources.SdhHopErrorB3);
+            Add(SdhPathErrorType.B3, LanguageResources.SdhHopErrorB3);
             Add(SdhPathErrorType.Rei, LanguageResources.SdhLopErrorRei);
         }
     }

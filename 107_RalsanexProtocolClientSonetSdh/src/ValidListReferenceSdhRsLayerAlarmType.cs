@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // Any mode other than Sonet lands here, and Sef is not offered.
                 this.Add(SdhRsLayerAlarmType.Lof, Properties.LanguageResources.SdhRsAlarmLof);
-                this.Add(SdhRsLayerAlarmType.Oof, Properties.LanguageResources.SdhRsAlarmOof);
+                this.Add(SdhRsLayerAlarmType.Sef, Properties.LanguageResources.SdhRsAlarmOof);
                 this.Add(SdhRsLayerAlarmType.Tim, Properties.LanguageResources.SdhRsAlarmTim);
             }
         }

@@ -25,22 +25,22 @@ namespace Ralsanex.Protocol.Client.SonetSdh {
             if (sonetSdhMode == SonetSdhMode.Sdh) {
                 // The SDH and SONET enum members are kept apart, so a list built for one mode
                 // never holds codes of the other.
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage0, LanguageResources.SdhS1DecodedMessage_0);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage1, LanguageResources.SdhS1DecodedMessage_1);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage2, LanguageResources.SdhS1DecodedMessage_2);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage3, LanguageResources.SdhS1DecodedMessage_3);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage4, LanguageResources.SdhS1DecodedMessage_4);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage5, LanguageResources.SdhS1DecodedMessage_5);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage6, LanguageResources.SdhS1DecodedMessage_6);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage7, LanguageResources.SdhS1DecodedMessage_7);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage8, LanguageResources.SdhS1DecodedMessage_8);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage9, LanguageResources.SdhS1DecodedMessage_9);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage10, LanguageResources.SdhS1DecodedMessage_10);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage11, LanguageResources.SdhS1DecodedMessage_11);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage12, LanguageResources.SdhS1DecodedMessage_12);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage13, LanguageResources.SdhS1DecodedMessage_13);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage14, LanguageResources.SdhS1DecodedMessage_14);
-                base.Add(SyncStatusMessage.SdhS1DecodedMessage15, LanguageResources.SdhS1DecodedMessage_15);
+                base.Add(SyncStatusMessage._0, LanguageResources.SdhS1DecodedMessage_0);
+                base.Add(SyncStatusMessage._1, LanguageResources.SdhS1DecodedMessage_1);
+                base.Add(SyncStatusMessage._2, LanguageResources.SdhS1DecodedMessage_2);
+                base.Add(SyncStatusMessage._3, LanguageResources.SdhS1DecodedMessage_3);
+                base.Add(SyncStatusMessage._4, LanguageResources.SdhS1DecodedMessage_4);
+                base.Add(SyncStatusMessage._5, LanguageResources.SdhS1DecodedMessage_5);
+                base.Add(SyncStatusMessage._6, LanguageResources.SdhS1DecodedMessage_6);
+                base.Add(SyncStatusMessage._7, LanguageResources.SdhS1DecodedMessage_7);
+                base.Add(SyncStatusMessage._8, LanguageResources.SdhS1DecodedMessage_8);
+                base.Add(SyncStatusMessage._9, LanguageResources.SdhS1DecodedMessage_9);
+                base.Add(SyncStatusMessage._10, LanguageResources.SdhS1DecodedMessage_10);
+                base.Add(SyncStatusMessage._11, LanguageResources.SdhS1DecodedMessage_11);
+                base.Add(SyncStatusMessage._12, LanguageResources.SdhS1DecodedMessage_12);
+                base.Add(SyncStatusMessage._13, LanguageResources.SdhS1DecodedMessage_13);
+                base.Add(SyncStatusMessage._14, LanguageResources.SdhS1DecodedMessage_14);
+                base.Add(SyncStatusMessage._15, LanguageResources.SdhS1DecodedMessage_15);
 
                 // Keys are the four status bits as a string with the most significant bit first.
                 // For example, "1011" is 8 + 2 + 1 = 11 and maps to message 11. Lookups need
@@ -63,22 +63,22 @@ namespace Ralsanex.Protocol.Client.SonetSdh {
                 m_stringReferenceList.Add("1111", LanguageResources.SdhS1DecodedMessage_15);
 
             } else /* SonetSdhMode.Sonet */ {
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage0, LanguageResources.SonetS1DecodedMessage_0);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage1, LanguageResources.SonetS1DecodedMessage_1);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage2, LanguageResources.SonetS1DecodedMessage_2);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage3, LanguageResources.SonetS1DecodedMessage_3);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage4, LanguageResources.SonetS1DecodedMessage_4);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage5, LanguageResources.SonetS1DecodedMessage_5);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage6, LanguageResources.SonetS1DecodedMessage_6);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage7, LanguageResources.SonetS1DecodedMessage_7);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage8, LanguageResources.SonetS1DecodedMessage_8);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage9, LanguageResources.SonetS1DecodedMessage_9);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage10, LanguageResources.SonetS1DecodedMessage_10);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage11, LanguageResources.SonetS1DecodedMessage_11);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage12, LanguageResources.SonetS1DecodedMessage_12);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage13, LanguageResources.SonetS1DecodedMessage_13);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage14, LanguageResources.SonetS1DecodedMessage_14);
-                base.Add(SyncStatusMessage.SonetS1DecodedMessage15, LanguageResources.SonetS1DecodedMessage_15);
+                base.Add(SyncStatusMessage._0, LanguageResources.SonetS1DecodedMessage_0);
+                base.Add(SyncStatusMessage._1, LanguageResources.SonetS1DecodedMessage_1);
+                base.Add(SyncStatusMessage._2, LanguageResources.SonetS1DecodedMessage_2);
+                base.Add(SyncStatusMessage._3, LanguageResources.SonetS1DecodedMessage_3);
+                base.Add(SyncStatusMessage._4, LanguageResources.SonetS1DecodedMessage_4);
+                base.Add(SyncStatusMessage._5, LanguageResources.SonetS1DecodedMessage_5);
+                base.Add(SyncStatusMessage._6, LanguageResources.SonetS1DecodedMessage_6);
+                base.Add(SyncStatusMessage._7, LanguageResources.SonetS1DecodedMessage_7);
+                base.Add(SyncStatusMessage._8, LanguageResources.SonetS1DecodedMessage_8);
+                base.Add(SyncStatusMessage._9, LanguageResources.SonetS1DecodedMessage_9);
+                base.Add(SyncStatusMessage._10, LanguageResources.SonetS1DecodedMessage_10);
+                base.Add(SyncStatusMessage._11, LanguageResources.SonetS1DecodedMessage_11);
+                base.Add(SyncStatusMessage._12, LanguageResources.SonetS1DecodedMessage_12);
+                base.Add(SyncStatusMessage._13, LanguageResources.SonetS1DecodedMessage_13);
+                base.Add(SyncStatusMessage._14, LanguageResources.SonetS1DecodedMessage_14);
+                base.Add(SyncStatusMessage._15, LanguageResources.SonetS1DecodedMessage_15);
 
                 // The patterns match the SDH branch, so a given bit pattern always has one key
                 // whichever mode is used. Only the text behind it differs.

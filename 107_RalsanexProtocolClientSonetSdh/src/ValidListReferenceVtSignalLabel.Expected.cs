@@ -18,21 +18,21 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // Here the enum suffix and the resource suffix stand for the same number, so Eq_3
                 // pairs with 0x03.
-                Add(SignalLabelEnum.Eq_1,    Properties.LanguageResources.SonetTxLOP_V5_0x01);
-                Add(SignalLabelEnum.Eq_2,    Properties.LanguageResources.SonetTxLOP_V5_0x02);
-                Add(SignalLabelEnum.Eq_3,    Properties.LanguageResources.SonetTxLOP_V5_0x03);
-                Add(SignalLabelEnum.Eq_4,    Properties.LanguageResources.SonetTxLOP_V5_0x04);
-                Add(SignalLabelEnum.Eq_5,    Properties.LanguageResources.SonetTxLOP_V5_0x05);
-                Add(SignalLabelEnum.Eq_6,    Properties.LanguageResources.SonetTxLOP_V5_0x06);
+                Add(SignalLabelEnum._0x01,    Properties.LanguageResources.SonetTxLOP_V5_0x01);
+                Add(SignalLabelEnum._0x02,    Properties.LanguageResources.SonetTxLOP_V5_0x02);
+                Add(SignalLabelEnum._0x03,    Properties.LanguageResources.SonetTxLOP_V5_0x03);
+                Add(SignalLabelEnum._0x04,    Properties.LanguageResources.SonetTxLOP_V5_0x04);
+                Add(SignalLabelEnum._0x05,    Properties.LanguageResources.SonetTxLOP_V5_0x05);
+                Add(SignalLabelEnum._0x06,    Properties.LanguageResources.SonetTxLOP_V5_0x06);
             }
             else if (sonetSdhMode.Equals(SonetSdhMode.Sdh))
             {
-                Add(SignalLabelEnum.Eq_1,   Properties.LanguageResources.SdhTxLOP_V5_0x01   );
-                Add(SignalLabelEnum.Eq_2,   Properties.LanguageResources.SdhTxLOP_V5_0x02   );
-                Add(SignalLabelEnum.Eq_3,   Properties.LanguageResources.SdhTxLOP_V5_0x03   );
-                Add(SignalLabelEnum.Eq_4,   Properties.LanguageResources.SdhTxLOP_V5_0x04   );
-                Add(SignalLabelEnum.Eq_5,   Properties.LanguageResources.SdhTxLOP_V5_0x05   );
-                Add(SignalLabelEnum.Eq_6,   Properties.LanguageResources.SdhTxLOP_V5_0x06   );
+                Add(SignalLabelEnum._0x01,   Properties.LanguageResources.SdhTxLOP_V5_0x01   );
+                Add(SignalLabelEnum._0x02,   Properties.LanguageResources.SdhTxLOP_V5_0x02   );
+                Add(SignalLabelEnum._0x03,   Properties.LanguageResources.SdhTxLOP_V5_0x03   );
+                Add(SignalLabelEnum._0x04,   Properties.LanguageResources.SdhTxLOP_V5_0x04   );
+                Add(SignalLabelEnum._0x05,   Properties.LanguageResources.SdhTxLOP_V5_0x05   );
+                Add(SignalLabelEnum._0x06,   Properties.LanguageResources.SdhTxLOP_V5_0x06   );
             }
         }
     }

@@ -26,14 +26,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             if (sonetSdhMode.Equals(SonetSdhMode.Sonet))
             {
                 // The resource suffixes run 0x00 to 0x07, one per value of a three-bit code.
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.SonetReserved1, Properties.LanguageResources.SonetTxLOP_V5_0x00);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.Equipped, Properties.LanguageResources.SonetTxLOP_V5_0x01);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.Asynchronous, Properties.LanguageResources.SonetTxLOP_V5_0x02);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.BitSynchronous, Properties.LanguageResources.SonetTxLOP_V5_0x03);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.ByteSynchronous, Properties.LanguageResources.SonetTxLOP_V5_0x04);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.SonetReserved5, Properties.LanguageResources.SonetTxLOP_V5_0x05);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.SonetReserved6, Properties.LanguageResources.SonetTxLOP_V5_0x06);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.Unequipped, Properties.LanguageResources.SonetTxLOP_V5_0x07);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x00, Properties.LanguageResources.SonetTxLOP_V5_0x00);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x01, Properties.LanguageResources.SonetTxLOP_V5_0x01);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x02, Properties.LanguageResources.SonetTxLOP_V5_0x02);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x03, Properties.LanguageResources.SonetTxLOP_V5_0x03);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x04, Properties.LanguageResources.SonetTxLOP_V5_0x04);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x05, Properties.LanguageResources.SonetTxLOP_V5_0x05);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x06, Properties.LanguageResources.SonetTxLOP_V5_0x06);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x07, Properties.LanguageResources.SonetTxLOP_V5_0x07);
 
                 // Keys are the same codes written as three binary digits. For example, "101" is 5
                 // and maps to the 0x05 text. Each key must stay paired with the resource used for
@@ -51,14 +51,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // This branch repeats the Sonet layout with Sdh wording. Changes to either branch
                 // must be made in both, in the enum list and in the string dictionary.
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.SdhReserved1, Properties.LanguageResources.SdhTxLOP_V5_0x00);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.Equipped, Properties.LanguageResources.SdhTxLOP_V5_0x01);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.Asynchronous, Properties.LanguageResources.SdhTxLOP_V5_0x02);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.BitSynchronous, Properties.LanguageResources.SdhTxLOP_V5_0x03);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.ByteSynchronous, Properties.LanguageResources.SdhTxLOP_V5_0x04);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.SdhReserved5, Properties.LanguageResources.SdhTxLOP_V5_0x05);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.SdhReserved6, Properties.LanguageResources.SdhTxLOP_V5_0x06);
-                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel.Unequipped, Properties.LanguageResources.SdhTxLOP_V5_0x07);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x00, Properties.LanguageResources.SdhTxLOP_V5_0x00);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x01, Properties.LanguageResources.SdhTxLOP_V5_0x01);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x02, Properties.LanguageResources.SdhTxLOP_V5_0x02);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x03, Properties.LanguageResources.SdhTxLOP_V5_0x03);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x04, Properties.LanguageResources.SdhTxLOP_V5_0x04);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x05, Properties.LanguageResources.SdhTxLOP_V5_0x05);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x06, Properties.LanguageResources.SdhTxLOP_V5_0x06);
+                this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.VtSignalLabel._0x07, Properties.LanguageResources.SdhTxLOP_V5_0x07);
 
                 // Binary keys follow the same pattern as in the Sonet branch, for example "011" is
                 // 3 and maps to 0x03.

@@ -10,8 +10,7 @@ namespace Ralsanex.Protocol.Client.Connectors
     {
         public static bool isPdh(InterfaceType interfaceType)
         {
-            return interfaceType == InterfaceType.Ds1 || interfaceType == InterfaceType.Ds1 ||
-                   interfaceType == InterfaceType.E1 || interfaceType == InterfaceType.PdhE1;
+            return interfaceType == InterfaceType.Ds1 || interfaceType == InterfaceType.E1;
         }
 
         public static bool isDsn(InterfaceType interfaceType)
@@ -21,14 +20,14 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         public static bool isSonetOptic(InterfaceType interfaceType)
         {
-            return interfaceType == InterfaceType.SonetOc3 || interfaceType == InterfaceType.SonetOc3 ||
-                   interfaceType == InterfaceType.SonetOc12 || interfaceType == InterfaceType.SonetOc48 ||
-                   interfaceType == InterfaceType.SonetOc192;
+            return interfaceType == InterfaceType.Oc3 ||
+                   interfaceType == InterfaceType.Oc12 || interfaceType == InterfaceType.Oc48 ||
+                   interfaceType == InterfaceType.Oc192;
         }
 
         public static bool isSonetElectric(InterfaceType interfaceType)
         {
-            return interfaceType == InterfaceType.Sts3e || interfaceType == InterfaceType.SonetStm0;
+            return interfaceType == InterfaceType.Sts3e || interfaceType == InterfaceType.Sts1e;
         }
 
         /// <summary>
@@ -46,11 +45,11 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         public static bool isSdhOptic(InterfaceType interfaceType)
         {
-            // SdhStm0 is counted among optical SDH types here, while SonetStm0 is in the
+            // Stm0e is counted among optical SDH types here, while Sts1e is in the
             // electrical SONET list.
-            return interfaceType == InterfaceType.SdhStm0 || interfaceType == InterfaceType.SdhStm1 ||
-                   interfaceType == InterfaceType.SdhStm4 || interfaceType == InterfaceType.SdhStm16 ||
-                   interfaceType == InterfaceType.SdhStm64;
+            return interfaceType == InterfaceType.Stm0e || interfaceType == InterfaceType.Stm1e ||
+                   interfaceType == InterfaceType.Stm4 || interfaceType == InterfaceType.Stm16 ||
+                   interfaceType == InterfaceType.Stm64;
         }
         /// <summary>
         /// True for either optical or electrical SDH types.

@@ -38,8 +38,8 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             View = view;
             ModelProvider = modelProvider;
-            // NoInterface blocks view updates until interface setup has been received.
-            m_interfaceType = InterfaceType.NoInterface;
+            // None blocks view updates until interface setup has been received.
+            m_interfaceType = InterfaceType.None;
         }
 
         protected sealed override void OnRegisterViewItemPresenter()
@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// </summary>
         protected override void OnEndShipmentDelivery()
         {
-            if(m_interfaceType != InterfaceType.NoInterface && m_elecConnStatisticRx != null)
+            if(m_interfaceType != InterfaceType.None && m_elecConnStatisticRx != null)
             {
                 UpdateErrorsStatisticsRxView();
             }

@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // Only DS1 and DS3 level-0 interfaces use their own level unit. Amplitude always uses
             // the same unit.
-            if ((interfaceType == InterfaceType.Ds1Eleclev0) || (interfaceType == InterfaceType.Ds3Eleclev0))
+            if ((interfaceType == InterfaceType.Ds1) || (interfaceType == InterfaceType.Ds3))
             {
                 voltageUnit = Properties.LanguageResources.Ds1Ds3ElectricalPowerLevelUnit;
             }

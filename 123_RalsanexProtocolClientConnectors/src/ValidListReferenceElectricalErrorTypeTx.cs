@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// </summary>
         public ValidListReferenceElectricalErrorTypeTx(InterfaceType interfaceType)
         {
-            if (interfaceType == InterfaceType.Ds3 || interfaceType == InterfaceType.Ds1 || interfaceType == InterfaceType.Sts1E)
+            if (interfaceType == InterfaceType.Ds3 || interfaceType == InterfaceType.Ds1 || interfaceType == InterfaceType.Sts1e)
             {
                 Add(ElectricalErrorTypeTx.Cv, LanguageResources.ConnectorTxErrorBPV);
             }

@@ -21,33 +21,33 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         public ValidListReferenceRates(IDbConnectorInterfaceNameGlobalizationProcessor interfaceNameGlobalizationProcessor)
         {
-            Add(InterfaceType.Gbe1000BaseT, LanguageResources.InterfaceType_1000BaseT);
-            Add(InterfaceType.Gbe1000BaseX, LanguageResources.InterfaceType_1000BaseX);
-            Add(InterfaceType.Gbe100BaseT, LanguageResources.InterfaceType_100BaseT);
-            Add(InterfaceType.Gbe100BaseX, LanguageResources.InterfaceType_100BaseX);
-            Add(InterfaceType.Gbe100Gb, LanguageResources.InterfaceType_100Gb);
-            Add(InterfaceType.Gbe10BaseT, LanguageResources.InterfaceType_10BaseT);
-            Add(InterfaceType.Gbe10GbLan, LanguageResources.InterfaceType_10GbLan);
-            Add(InterfaceType.Gbe10GbWan, LanguageResources.InterfaceType_10GbWan);
-            Add(InterfaceType.Gbe10x, LanguageResources.InterfaceType_10x);
-            Add(InterfaceType.Gbe1x, LanguageResources.InterfaceType_1x);
-            Add(InterfaceType.Gbe2x, LanguageResources.InterfaceType_2x);
-            Add(InterfaceType.Gbe40Gb, LanguageResources.InterfaceType_40Gb);
-            Add(InterfaceType.Gbe4x, LanguageResources.InterfaceType_4x);
+            Add(InterfaceType._1000BaseT, LanguageResources.InterfaceType_1000BaseT);
+            Add(InterfaceType._1000BaseX, LanguageResources.InterfaceType_1000BaseX);
+            Add(InterfaceType._100BaseT, LanguageResources.InterfaceType_100BaseT);
+            Add(InterfaceType._100BaseX, LanguageResources.InterfaceType_100BaseX);
+            Add(InterfaceType._100Gb, LanguageResources.InterfaceType_100Gb);
+            Add(InterfaceType._10BaseT, LanguageResources.InterfaceType_10BaseT);
+            Add(InterfaceType._10GbLan, LanguageResources.InterfaceType_10GbLan);
+            Add(InterfaceType._10GbWan, LanguageResources.InterfaceType_10GbWan);
+            Add(InterfaceType._10x, LanguageResources.InterfaceType_10x);
+            Add(InterfaceType._1x, LanguageResources.InterfaceType_1x);
+            Add(InterfaceType._2x, LanguageResources.InterfaceType_2x);
+            Add(InterfaceType._40Gb, LanguageResources.InterfaceType_40Gb);
+            Add(InterfaceType._4x, LanguageResources.InterfaceType_4x);
             Add(InterfaceType.Oc768, LanguageResources.InterfaceType_Oc768);
             Add(InterfaceType.Oc192, LanguageResources.InterfaceType_Oc192);
             Add(InterfaceType.Oc48, LanguageResources.InterfaceType_Oc48);
             Add(InterfaceType.Oc12, LanguageResources.InterfaceType_Oc12);
             Add(InterfaceType.Oc3, LanguageResources.InterfaceType_Oc3);
-            Add(InterfaceType.Sts3, LanguageResources.InterfaceType_Sts3);
-            Add(InterfaceType.Sts1E, LanguageResources.InterfaceType_Sts1e);
+            Add(InterfaceType.Sts3e, LanguageResources.InterfaceType_Sts3);
+            Add(InterfaceType.Sts1e, LanguageResources.InterfaceType_Sts1e);
             Add(InterfaceType.Stm256, LanguageResources.InterfaceType_Stm256);
             Add(InterfaceType.Stm64, LanguageResources.InterfaceType_Stm64);
             Add(InterfaceType.Stm16, LanguageResources.InterfaceType_Stm16);
             Add(InterfaceType.Stm4, LanguageResources.InterfaceType_Stm4);
             Add(InterfaceType.Stm1, LanguageResources.InterfaceType_Stm1);
-            Add(InterfaceType.Stm1E, LanguageResources.InterfaceType_Stm1e);
-            Add(InterfaceType.Stm0E, LanguageResources.InterfaceType_Stm0e);
+            Add(InterfaceType.Stm1e, LanguageResources.InterfaceType_Stm1e);
+            Add(InterfaceType.Stm0e, LanguageResources.InterfaceType_Stm0e);
             // The DS and E rates start with empty captions; UpdateReferenceList puts in the
             // processor's captions, so these six need a processor before they show a name.
             Add(InterfaceType.Ds3, string.Empty);

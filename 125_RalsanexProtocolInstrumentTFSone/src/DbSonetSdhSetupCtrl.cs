@@ -43,32 +43,32 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         private static readonly Dictionary<uint, SonetSdhMapping> HoLoToMappingDictionary = new Dictionary<uint, SonetSdhMapping>
                                                                                                 {
                                                                                                 {BuildHoLoKey(HoType.None, LoType.None), SonetSdhMapping.None},
-                                                                                                {BuildHoLoKey(HoType.Ho1,  LoType.None), SonetSdhMapping.Ho1},
-                                                                                                {BuildHoLoKey(HoType.Ho2,  LoType.None), SonetSdhMapping.Ho2MapHo2},
-                                                                                                {BuildHoLoKey(HoType.Ho3,  LoType.None), SonetSdhMapping.Ho3MapHo3},
-                                                                                                {BuildHoLoKey(HoType.Ho4,  LoType.None), SonetSdhMapping.Ho4MapHo4},
-                                                                                                {BuildHoLoKey(HoType.Ho5,  LoType.None), SonetSdhMapping.Ho5MapHo5},
-                                                                                                {BuildHoLoKey(HoType.Ho6,  LoType.None), SonetSdhMapping.Ho6MapHo6},
+                                                                                                {BuildHoLoKey(HoType.Sts1,  LoType.None), SonetSdhMapping.Sts1},
+                                                                                                {BuildHoLoKey(HoType.Sts3c,  LoType.None), SonetSdhMapping.Sts3c},
+                                                                                                {BuildHoLoKey(HoType.Sts12c,  LoType.None), SonetSdhMapping.Sts12c},
+                                                                                                {BuildHoLoKey(HoType.Sts48c,  LoType.None), SonetSdhMapping.Sts48c},
+                                                                                                {BuildHoLoKey(HoType.Sts192c,  LoType.None), SonetSdhMapping.Sts192c},
+                                                                                                {BuildHoLoKey(HoType.Sts768c,  LoType.None), SonetSdhMapping.Sts768c},
 
-                                                                                                {BuildHoLoKey(HoType.Ho1,  LoType.Lo1),  SonetSdhMapping.Ho1MapLo1Map},
-                                                                                                {BuildHoLoKey(HoType.Ho1,  LoType.Lo2),  SonetSdhMapping.Ho1MapLo2Map},
-                                                                                                {BuildHoLoKey(HoType.Ho1,  LoType.Lo3),  SonetSdhMapping.Ho1MapLo3Map},
+                                                                                                {BuildHoLoKey(HoType.Sts1,  LoType.Vt15),  SonetSdhMapping.Sts1Vt15},
+                                                                                                {BuildHoLoKey(HoType.Sts1,  LoType.Vt2),  SonetSdhMapping.Sts1Vt2},
+                                                                                                {BuildHoLoKey(HoType.Sts1,  LoType.Vt6),  SonetSdhMapping.Sts1Vt6},
                                                                                                 
-                                                                                                {BuildHoLoKey(HoType.Ho7,  LoType.None), SonetSdhMapping.Ho7MapHo7},
-                                                                                                {BuildHoLoKey(HoType.Ho8,  LoType.None), SonetSdhMapping.Ho8MapHo8},
-                                                                                                {BuildHoLoKey(HoType.Ho9,  LoType.None), SonetSdhMapping.Ho9MapHo9},
-                                                                                                {BuildHoLoKey(HoType.Ho10, LoType.None), SonetSdhMapping.Ho10MapHo10},
-                                                                                                {BuildHoLoKey(HoType.Ho11, LoType.None), SonetSdhMapping.Ho11MapHo11},
-                                                                                                {BuildHoLoKey(HoType.Ho12, LoType.None), SonetSdhMapping.Ho12MapHo12},
+                                                                                                {BuildHoLoKey(HoType.Au3,  LoType.None), SonetSdhMapping.Au3},
+                                                                                                {BuildHoLoKey(HoType.Au4,  LoType.None), SonetSdhMapping.Au4},
+                                                                                                {BuildHoLoKey(HoType.Au44c,  LoType.None), SonetSdhMapping.Au44c},
+                                                                                                {BuildHoLoKey(HoType.Au416c, LoType.None), SonetSdhMapping.Au416c},
+                                                                                                {BuildHoLoKey(HoType.Au464c, LoType.None), SonetSdhMapping.Au464c},
+                                                                                                {BuildHoLoKey(HoType.Au4256c, LoType.None), SonetSdhMapping.Au4256c},
                                                                                                 
-                                                                                                {BuildHoLoKey(HoType.Ho7,  LoType.Lo4), SonetSdhMapping.Ho7MapLo4Map},
-                                                                                                {BuildHoLoKey(HoType.Ho7,  LoType.Lo5), SonetSdhMapping.Ho7MapLo5Map},
-                                                                                                {BuildHoLoKey(HoType.Ho7,  LoType.Lo6), SonetSdhMapping.Ho7MapLo6Map},
+                                                                                                {BuildHoLoKey(HoType.Au3,  LoType.Tu11), SonetSdhMapping.Au3Tu11},
+                                                                                                {BuildHoLoKey(HoType.Au3,  LoType.Tu12), SonetSdhMapping.Au3Tu12},
+                                                                                                {BuildHoLoKey(HoType.Au3,  LoType.Tu2), SonetSdhMapping.Au3Tu2},
 
-                                                                                                {BuildHoLoKey(HoType.Ho8,  LoType.Lo4), SonetSdhMapping.Ho8MapLo4Map},
-                                                                                                {BuildHoLoKey(HoType.Ho8,  LoType.Lo5), SonetSdhMapping.Ho8MapLo5Map},
-                                                                                                {BuildHoLoKey(HoType.Ho8,  LoType.Lo6), SonetSdhMapping.Ho8MapLo6Map},
-                                                                                                {BuildHoLoKey(HoType.Ho8,  LoType.Lo7), SonetSdhMapping.Ho8MapLo7Map}
+                                                                                                {BuildHoLoKey(HoType.Au4,  LoType.Tu11), SonetSdhMapping.Au4Tu11},
+                                                                                                {BuildHoLoKey(HoType.Au4,  LoType.Tu12), SonetSdhMapping.Au4Tu12},
+                                                                                                {BuildHoLoKey(HoType.Au4,  LoType.Tu2), SonetSdhMapping.Au4Tu2},
+                                                                                                {BuildHoLoKey(HoType.Au4,  LoType.Tu3), SonetSdhMapping.Au4Tu3}
                                                                                                 };
 
         /// <summary>
@@ -79,34 +79,34 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         private static readonly Dictionary<SonetSdhMapping, HoType> MappingToHoDictionary = new Dictionary<SonetSdhMapping, HoType>
                                                                                                 {
                                                                                                 {SonetSdhMapping.None, HoType.None},
-                                                                                                {SonetSdhMapping.Ho1, HoType.Ho1},
-                                                                                                {SonetSdhMapping.Ho2MapHo2, HoType.Ho2},
-                                                                                                {SonetSdhMapping.Ho3MapHo3, HoType.Ho3},
-                                                                                                {SonetSdhMapping.Ho4MapHo4, HoType.Ho4},
-                                                                                                {SonetSdhMapping.Ho5MapHo5, HoType.Ho5},
-                                                                                                {SonetSdhMapping.Ho6MapHo6, HoType.Ho6},
+                                                                                                {SonetSdhMapping.Sts1, HoType.Sts1},
+                                                                                                {SonetSdhMapping.Sts3c, HoType.Sts3c},
+                                                                                                {SonetSdhMapping.Sts12c, HoType.Sts12c},
+                                                                                                {SonetSdhMapping.Sts48c, HoType.Sts48c},
+                                                                                                {SonetSdhMapping.Sts192c, HoType.Sts192c},
+                                                                                                {SonetSdhMapping.Sts768c, HoType.Sts768c},
 
 
-                                                                                                {SonetSdhMapping.Ho1MapLo1Map, HoType.Ho1},
-                                                                                                {SonetSdhMapping.Ho1MapLo2Map, HoType.Ho1},
-                                                                                                {SonetSdhMapping.Ho1MapLo3Map, HoType.Ho1},
+                                                                                                {SonetSdhMapping.Sts1Vt15, HoType.Sts1},
+                                                                                                {SonetSdhMapping.Sts1Vt2, HoType.Sts1},
+                                                                                                {SonetSdhMapping.Sts1Vt6, HoType.Sts1},
 
-                                                                                                {SonetSdhMapping.Ho7MapHo7, HoType.Ho7},
-                                                                                                {SonetSdhMapping.Ho8MapHo8, HoType.Ho8},
-                                                                                                {SonetSdhMapping.Ho9MapHo9, HoType.Ho9},
-                                                                                                {SonetSdhMapping.Ho10MapHo10, HoType.Ho10},
-                                                                                                {SonetSdhMapping.Ho11MapHo11, HoType.Ho11},
-                                                                                                {SonetSdhMapping.Ho12MapHo12, HoType.Ho12},
+                                                                                                {SonetSdhMapping.Au3, HoType.Au3},
+                                                                                                {SonetSdhMapping.Au4, HoType.Au4},
+                                                                                                {SonetSdhMapping.Au44c, HoType.Au44c},
+                                                                                                {SonetSdhMapping.Au416c, HoType.Au416c},
+                                                                                                {SonetSdhMapping.Au464c, HoType.Au464c},
+                                                                                                {SonetSdhMapping.Au4256c, HoType.Au4256c},
 
 
-                                                                                                {SonetSdhMapping.Ho7MapLo4Map, HoType.Ho7},
-                                                                                                {SonetSdhMapping.Ho7MapLo5Map, HoType.Ho7},
-                                                                                                {SonetSdhMapping.Ho7MapLo6Map, HoType.Ho7},
+                                                                                                {SonetSdhMapping.Au3Tu11, HoType.Au3},
+                                                                                                {SonetSdhMapping.Au3Tu12, HoType.Au3},
+                                                                                                {SonetSdhMapping.Au3Tu2, HoType.Au3},
 
-                                                                                                {SonetSdhMapping.Ho8MapLo4Map, HoType.Ho8},
-                                                                                                {SonetSdhMapping.Ho8MapLo5Map, HoType.Ho8},
-                                                                                                {SonetSdhMapping.Ho8MapLo6Map, HoType.Ho8},
-                                                                                                {SonetSdhMapping.Ho8MapLo7Map, HoType.Ho8}
+                                                                                                {SonetSdhMapping.Au4Tu11, HoType.Au4},
+                                                                                                {SonetSdhMapping.Au4Tu12, HoType.Au4},
+                                                                                                {SonetSdhMapping.Au4Tu2, HoType.Au4},
+                                                                                                {SonetSdhMapping.Au4Tu3, HoType.Au4}
                                                                                                 };
 
         /// <summary>
@@ -116,34 +116,34 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         private static readonly Dictionary<SonetSdhMapping, LoType> MappingToLoDictionary = new Dictionary<SonetSdhMapping, LoType>
                                                                                                 {
                                                                                                 {SonetSdhMapping.None, LoType.None},
-                                                                                                {SonetSdhMapping.Ho1, LoType.None},
-                                                                                                {SonetSdhMapping.Ho2MapHo2, LoType.None},
-                                                                                                {SonetSdhMapping.Ho3MapHo3, LoType.None},
-                                                                                                {SonetSdhMapping.Ho4MapHo4, LoType.None},
-                                                                                                {SonetSdhMapping.Ho5MapHo5, LoType.None},
-                                                                                                {SonetSdhMapping.Ho6MapHo6, LoType.None},
+                                                                                                {SonetSdhMapping.Sts1, LoType.None},
+                                                                                                {SonetSdhMapping.Sts3c, LoType.None},
+                                                                                                {SonetSdhMapping.Sts12c, LoType.None},
+                                                                                                {SonetSdhMapping.Sts48c, LoType.None},
+                                                                                                {SonetSdhMapping.Sts192c, LoType.None},
+                                                                                                {SonetSdhMapping.Sts768c, LoType.None},
 
 
-                                                                                                {SonetSdhMapping.Ho1MapLo1Map, LoType.Lo1},
-                                                                                                {SonetSdhMapping.Ho1MapLo2Map, LoType.Lo2},
-                                                                                                {SonetSdhMapping.Ho1MapLo3Map, LoType.Lo3},
+                                                                                                {SonetSdhMapping.Sts1Vt15, LoType.Vt15},
+                                                                                                {SonetSdhMapping.Sts1Vt2, LoType.Vt2},
+                                                                                                {SonetSdhMapping.Sts1Vt6, LoType.Vt6},
 
-                                                                                                {SonetSdhMapping.Ho7MapHo7, LoType.None},
-                                                                                                {SonetSdhMapping.Ho8MapHo8, LoType.None},
-                                                                                                {SonetSdhMapping.Ho9MapHo9, LoType.None},
-                                                                                                {SonetSdhMapping.Ho10MapHo10, LoType.None},
-                                                                                                {SonetSdhMapping.Ho11MapHo11, LoType.None},
-                                                                                                {SonetSdhMapping.Ho12MapHo12, LoType.None},
+                                                                                                {SonetSdhMapping.Au3, LoType.None},
+                                                                                                {SonetSdhMapping.Au4, LoType.None},
+                                                                                                {SonetSdhMapping.Au44c, LoType.None},
+                                                                                                {SonetSdhMapping.Au416c, LoType.None},
+                                                                                                {SonetSdhMapping.Au464c, LoType.None},
+                                                                                                {SonetSdhMapping.Au4256c, LoType.None},
 
 
-                                                                                                {SonetSdhMapping.Ho7MapLo4Map, LoType.Lo4},
-                                                                                                {SonetSdhMapping.Ho7MapLo5Map, LoType.Lo5},
-                                                                                                {SonetSdhMapping.Ho7MapLo6Map, LoType.Lo6},
+                                                                                                {SonetSdhMapping.Au3Tu11, LoType.Tu11},
+                                                                                                {SonetSdhMapping.Au3Tu12, LoType.Tu12},
+                                                                                                {SonetSdhMapping.Au3Tu2, LoType.Tu2},
 
-                                                                                                {SonetSdhMapping.Ho8MapLo4Map, LoType.Lo4},
-                                                                                                {SonetSdhMapping.Ho8MapLo5Map, LoType.Lo5},
-                                                                                                {SonetSdhMapping.Ho8MapLo6Map, LoType.Lo6},
-                                                                                                {SonetSdhMapping.Ho8MapLo7Map, LoType.Lo7}
+                                                                                                {SonetSdhMapping.Au4Tu11, LoType.Tu11},
+                                                                                                {SonetSdhMapping.Au4Tu12, LoType.Tu12},
+                                                                                                {SonetSdhMapping.Au4Tu2, LoType.Tu2},
+                                                                                                {SonetSdhMapping.Au4Tu3, LoType.Tu3}
                                                                                              };
 
         /// <summary>
@@ -154,32 +154,32 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         private static readonly Dictionary<SonetSdhMapping, IList<ITestCanvasNodeId>> MappingToNodesDictionary = new Dictionary<SonetSdhMapping, IList<ITestCanvasNodeId>>
                                                                                                                 {
                                                                                                                 {SonetSdhMapping.None,                  new List<ITestCanvasNodeId>()},
-                                                                                                                {SonetSdhMapping.Ho1,                   new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho1)}},
-                                                                                                                {SonetSdhMapping.Ho2MapHo2,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho2)}},
-                                                                                                                {SonetSdhMapping.Ho3MapHo3,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho3)}},
-                                                                                                                {SonetSdhMapping.Ho4MapHo4,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho4)}},
-                                                                                                                {SonetSdhMapping.Ho5MapHo5,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho5)}},
-                                                                                                                {SonetSdhMapping.Ho6MapHo6,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho6)}},
+                                                                                                                {SonetSdhMapping.Sts1,                   new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts1)}},
+                                                                                                                {SonetSdhMapping.Sts3c,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts3c)}},
+                                                                                                                {SonetSdhMapping.Sts12c,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts12c)}},
+                                                                                                                {SonetSdhMapping.Sts48c,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts48c)}},
+                                                                                                                {SonetSdhMapping.Sts192c,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts192c)}},
+                                                                                                                {SonetSdhMapping.Sts768c,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts768c)}},
 
-                                                                                                                {SonetSdhMapping.Ho1MapLo1Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho1),  SonetSdhFactory.LopNodeId(LoType.Lo1)}},
-                                                                                                                {SonetSdhMapping.Ho1MapLo2Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho1),  SonetSdhFactory.LopNodeId(LoType.Lo2)}},
-                                                                                                                {SonetSdhMapping.Ho1MapLo3Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho1),  SonetSdhFactory.LopNodeId(LoType.Lo3)}},
+                                                                                                                {SonetSdhMapping.Sts1Vt15,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts1),  SonetSdhFactory.LopNodeId(LoType.Vt15)}},
+                                                                                                                {SonetSdhMapping.Sts1Vt2,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts1),  SonetSdhFactory.LopNodeId(LoType.Vt2)}},
+                                                                                                                {SonetSdhMapping.Sts1Vt6,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Sts1),  SonetSdhFactory.LopNodeId(LoType.Vt6)}},
                                                                                                                 
-                                                                                                                {SonetSdhMapping.Ho7MapHo7,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho7)}},
-                                                                                                                {SonetSdhMapping.Ho8MapHo8,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho8)}},
-                                                                                                                {SonetSdhMapping.Ho9MapHo9,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho9)}},
-                                                                                                                {SonetSdhMapping.Ho10MapHo10,           new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho10)}},
-                                                                                                                {SonetSdhMapping.Ho11MapHo11,           new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho11)}},
-                                                                                                                {SonetSdhMapping.Ho12MapHo12,           new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho12)}},
+                                                                                                                {SonetSdhMapping.Au3,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au3)}},
+                                                                                                                {SonetSdhMapping.Au4,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au4)}},
+                                                                                                                {SonetSdhMapping.Au44c,             new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au44c)}},
+                                                                                                                {SonetSdhMapping.Au416c,           new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au416c)}},
+                                                                                                                {SonetSdhMapping.Au464c,           new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au464c)}},
+                                                                                                                {SonetSdhMapping.Au4256c,           new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au4256c)}},
                                                                                                                 
-                                                                                                                {SonetSdhMapping.Ho7MapLo4Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho7),  SonetSdhFactory.LopNodeId(LoType.Lo4)}},
-                                                                                                                {SonetSdhMapping.Ho7MapLo5Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho7),  SonetSdhFactory.LopNodeId(LoType.Lo5)}},
-                                                                                                                {SonetSdhMapping.Ho7MapLo6Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho7),  SonetSdhFactory.LopNodeId(LoType.Lo6)}},
+                                                                                                                {SonetSdhMapping.Au3Tu11,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au3),  SonetSdhFactory.LopNodeId(LoType.Tu11)}},
+                                                                                                                {SonetSdhMapping.Au3Tu12,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au3),  SonetSdhFactory.LopNodeId(LoType.Tu12)}},
+                                                                                                                {SonetSdhMapping.Au3Tu2,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au3),  SonetSdhFactory.LopNodeId(LoType.Tu2)}},
 
-                                                                                                                {SonetSdhMapping.Ho8MapLo4Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho8),  SonetSdhFactory.LopNodeId(LoType.Lo4)}},
-                                                                                                                {SonetSdhMapping.Ho8MapLo5Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho8),  SonetSdhFactory.LopNodeId(LoType.Lo5)}},
-                                                                                                                {SonetSdhMapping.Ho8MapLo6Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho8),  SonetSdhFactory.LopNodeId(LoType.Lo6)}},
-                                                                                                                {SonetSdhMapping.Ho8MapLo7Map,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Ho8),  SonetSdhFactory.LopNodeId(LoType.Lo7)}}
+                                                                                                                {SonetSdhMapping.Au4Tu11,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au4),  SonetSdhFactory.LopNodeId(LoType.Tu11)}},
+                                                                                                                {SonetSdhMapping.Au4Tu12,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au4),  SonetSdhFactory.LopNodeId(LoType.Tu12)}},
+                                                                                                                {SonetSdhMapping.Au4Tu2,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au4),  SonetSdhFactory.LopNodeId(LoType.Tu2)}},
+                                                                                                                {SonetSdhMapping.Au4Tu3,          new List<ITestCanvasNodeId> {SonetSdhFactory.HopNodeId(HoType.Au4),  SonetSdhFactory.LopNodeId(LoType.Tu3)}}
                                                                                                                 };
         /// <summary>
         /// Wires three independent state groups: rate plus mapping with default handling, the
@@ -202,7 +202,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 rate,
                 m_testFeatureFactory.TestFeatureId,
                 base.ObjectData.Attributes.ID,
-                BluePrintNodeType.Parent,
+                BluePrintNodeType.Body,
                 workContext,
                 RateType.None,
                 null);
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 m_ctrlDataValidListMapping,
                 m_testFeatureFactory.TestFeatureId,
                 base.ObjectData.Attributes.ID,
-                BluePrintNodeType.Parent,
+                BluePrintNodeType.Body,
                 workContext,
                 SonetSdhMapping.None,
                 LocalMappingRepercussion);

@@ -292,22 +292,22 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 // SONET rates come first, then the electrical STM rates, then the optical STM
                 // rates.
                 List<RateType> ruleList = new List<RateType>();
-                ruleList.Add(RateType.OC3);
-                ruleList.Add(RateType.OC9);
-                ruleList.Add(RateType.OC12);
-                ruleList.Add(RateType.OC18);
-                ruleList.Add(RateType.OC24);
-                ruleList.Add(RateType.OC48);
-                ruleList.Add(RateType.OC192);
-                ruleList.Add(RateType.OC256);
+                ruleList.Add(RateType.Oc3);
+                ruleList.Add(RateType.Sts1e);
+                ruleList.Add(RateType.Oc12);
+                ruleList.Add(RateType.Sts3e);
+                ruleList.Add(RateType.Stm256);
+                ruleList.Add(RateType.Oc48);
+                ruleList.Add(RateType.Oc192);
+                ruleList.Add(RateType.Oc768);
 
-                ruleList.Add(RateType.STM1e);
-                ruleList.Add(RateType.STM3e);
+                ruleList.Add(RateType.Stm1e);
+                ruleList.Add(RateType.Stm0e);
 
-                ruleList.Add(RateType.STM1);
-                ruleList.Add(RateType.STM4);
-                ruleList.Add(RateType.STM16);
-                ruleList.Add(RateType.STM64);
+                ruleList.Add(RateType.Stm1);
+                ruleList.Add(RateType.Stm4);
+                ruleList.Add(RateType.Stm16);
+                ruleList.Add(RateType.Stm64);
 
                 return ruleList;
             }
@@ -323,18 +323,18 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             get
             {
                 List<HoType> hopList = new List<HoType>();
-                hopList.Add(HoType.AU3);
-                hopList.Add(HoType.AU4);
-                hopList.Add(HoType.AU4_4C);
-                hopList.Add(HoType.AU4_16C);
-                hopList.Add(HoType.AU4_64C);
-                hopList.Add(HoType.AU3_3V3);
-                hopList.Add(HoType.AU3_7V3);
-                hopList.Add(HoType.AU3_21V3);
-                hopList.Add(HoType.AU3_24V3);
-                hopList.Add(HoType.AU3_28V3);
-                hopList.Add(HoType.AU3_84V3);
-                hopList.Add(HoType.AU4_256C);
+                hopList.Add(HoType.Au3);
+                hopList.Add(HoType.Au4);
+                hopList.Add(HoType.Au44c);
+                hopList.Add(HoType.Au416c);
+                hopList.Add(HoType.Au464c);
+                hopList.Add(HoType.Sts1);
+                hopList.Add(HoType.Sts3c);
+                hopList.Add(HoType.Sts12c);
+                hopList.Add(HoType.Sts48c);
+                hopList.Add(HoType.Sts192c);
+                hopList.Add(HoType.Sts768c);
+                hopList.Add(HoType.Au4256c);
                 return hopList;
             }
         }
@@ -349,13 +349,13 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             get
             {
                 List<LoType> lopList = new List<LoType>();
-                lopList.Add(LoType.VC12);
-                lopList.Add(LoType.VC12_2V);
-                lopList.Add(LoType.VC12_3V);
-                lopList.Add(LoType.VC12_4V);
-                lopList.Add(LoType.VC3);
-                lopList.Add(LoType.VC3_2V);
-                lopList.Add(LoType.VC3_3V);
+                lopList.Add(LoType.Tu12);
+                lopList.Add(LoType.Vt15);
+                lopList.Add(LoType.Vt2);
+                lopList.Add(LoType.Vt6);
+                lopList.Add(LoType.Tu3);
+                lopList.Add(LoType.Tu11);
+                lopList.Add(LoType.Tu2);
                 return lopList;
             }
         }
@@ -370,30 +370,30 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             {
                 List<SonetSdhMapping> mappingList = new List<SonetSdhMapping>();
 
-                mappingList.Add(SonetSdhMapping.ATM);
-                mappingList.Add(SonetSdhMapping.VC12Mux);
-                mappingList.Add(SonetSdhMapping.VC3Mux);
-                mappingList.Add(SonetSdhMapping.VC4Mux);
-                mappingList.Add(SonetSdhMapping.VC4Tug);
-                mappingList.Add(SonetSdhMapping.VC3);
-                mappingList.Add(SonetSdhMapping.VC12_22V);
-                mappingList.Add(SonetSdhMapping.VC12_23V);
-                mappingList.Add(SonetSdhMapping.VC12_24V);
-                mappingList.Add(SonetSdhMapping.VC12_25V);
-                mappingList.Add(SonetSdhMapping.VC4_4C1);
-                mappingList.Add(SonetSdhMapping.C4);
+                mappingList.Add(SonetSdhMapping.Sts1);
+                mappingList.Add(SonetSdhMapping.Au4Tu12);
+                mappingList.Add(SonetSdhMapping.Au4Tu3);
+                mappingList.Add(SonetSdhMapping.Au4Tu11);
+                mappingList.Add(SonetSdhMapping.Au4Tu2);
+                mappingList.Add(SonetSdhMapping.Au3);
+                mappingList.Add(SonetSdhMapping.Sts1Vt15);
+                mappingList.Add(SonetSdhMapping.Sts1Vt2);
+                mappingList.Add(SonetSdhMapping.Sts1Vt6);
+                mappingList.Add(SonetSdhMapping.Sts768c);
+                mappingList.Add(SonetSdhMapping.Sts12c);
+                mappingList.Add(SonetSdhMapping.Sts3c);
 
-                mappingList.Add(SonetSdhMapping.VC12_2);
-                mappingList.Add(SonetSdhMapping.VC12_3);
-                mappingList.Add(SonetSdhMapping.VC12_4);
+                mappingList.Add(SonetSdhMapping.Au3Tu11);
+                mappingList.Add(SonetSdhMapping.Au3Tu12);
+                mappingList.Add(SonetSdhMapping.Au3Tu2);
 
-                mappingList.Add(SonetSdhMapping.VC4_1C);
-                mappingList.Add(SonetSdhMapping.VC4_4C);
-                mappingList.Add(SonetSdhMapping.VC4_4C2);
-                mappingList.Add(SonetSdhMapping.VC4_16C);
-                mappingList.Add(SonetSdhMapping.VC4_16C2);
-                mappingList.Add(SonetSdhMapping.VC4_64C);
-                mappingList.Add(SonetSdhMapping.VC4_64C2);
+                mappingList.Add(SonetSdhMapping.Au4);
+                mappingList.Add(SonetSdhMapping.Au44c);
+                mappingList.Add(SonetSdhMapping.Sts48c);
+                mappingList.Add(SonetSdhMapping.Au416c);
+                mappingList.Add(SonetSdhMapping.Sts192c);
+                mappingList.Add(SonetSdhMapping.Au464c);
+                mappingList.Add(SonetSdhMapping.Au4256c);
 
                 return mappingList;
             }

@@ -37,81 +37,81 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
             #region RATE
             // Rate OC3
-            m_rateNodeIdMap.Add(RateType.OC3, 32);
+            m_rateNodeIdMap.Add(RateType.Oc3, 32);
             // Rate OC9
-            m_rateNodeIdMap.Add(RateType.OC9, 31);
+            m_rateNodeIdMap.Add(RateType.Sts1e, 31);
             // Rate OC12
-            m_rateNodeIdMap.Add(RateType.OC12, 30);
+            m_rateNodeIdMap.Add(RateType.Oc12, 30);
             // Rate OC18
-            m_rateNodeIdMap.Add(RateType.OC18, 71);
+            m_rateNodeIdMap.Add(RateType.Sts3e, 71);
             // Rate OC24
-            m_rateNodeIdMap.Add(RateType.OC24, 94);
+            m_rateNodeIdMap.Add(RateType.Stm256, 94);
             // Rate OC48
-            m_rateNodeIdMap.Add(RateType.OC48, 9);
+            m_rateNodeIdMap.Add(RateType.Oc48, 9);
             // Rate OC192
-            m_rateNodeIdMap.Add(RateType.OC192, 8);
+            m_rateNodeIdMap.Add(RateType.Oc192, 8);
             // Rate OC256
-            m_rateNodeIdMap.Add(RateType.OC256, 7);
+            m_rateNodeIdMap.Add(RateType.Oc768, 7);
             // Rate STM1e
-            m_rateNodeIdMap.Add(RateType.STM1e, 72);
+            m_rateNodeIdMap.Add(RateType.Stm1e, 72);
             // Rate STM3e
-            m_rateNodeIdMap.Add(RateType.STM3e, 96);
+            m_rateNodeIdMap.Add(RateType.Stm0e, 96);
             // Rate STM1
-            m_rateNodeIdMap.Add(RateType.STM1, 56);
+            m_rateNodeIdMap.Add(RateType.Stm1, 56);
             // Rate STM4
-            m_rateNodeIdMap.Add(RateType.STM4, 57);
+            m_rateNodeIdMap.Add(RateType.Stm4, 57);
             // Rate STM16
-            m_rateNodeIdMap.Add(RateType.STM16, 54);
+            m_rateNodeIdMap.Add(RateType.Stm16, 54);
             // Rate STM64
-            m_rateNodeIdMap.Add(RateType.STM64, 55);
+            m_rateNodeIdMap.Add(RateType.Stm64, 55);
 
             #endregion
 
             #region HOP
 
             // Hop AU3
-            m_hopNodeIdMap.Add(HoType.AU3, 40);
+            m_hopNodeIdMap.Add(HoType.Au3, 40);
             // Hop AU4
-            m_hopNodeIdMap.Add(HoType.AU4, 39);
+            m_hopNodeIdMap.Add(HoType.Au4, 39);
             // Hop AU4-4c
-            m_hopNodeIdMap.Add(HoType.AU4_4C, 36);
+            m_hopNodeIdMap.Add(HoType.Au44c, 36);
             // Hop AU4-16c
-            m_hopNodeIdMap.Add(HoType.AU4_16C, 34);
+            m_hopNodeIdMap.Add(HoType.Au416c, 34);
             // Hop AU4-64c
-            m_hopNodeIdMap.Add(HoType.AU4_64C, 74);
+            m_hopNodeIdMap.Add(HoType.Au464c, 74);
             // Hop AU3-3v3
-            m_hopNodeIdMap.Add(HoType.AU3_3V3, 95);
+            m_hopNodeIdMap.Add(HoType.Sts1, 95);
             // Hop AU3-7v3
-            m_hopNodeIdMap.Add(HoType.AU3_7V3, 17);
+            m_hopNodeIdMap.Add(HoType.Sts3c, 17);
             // Hop AU3-21v3
-            m_hopNodeIdMap.Add(HoType.AU3_21V3, 16);
+            m_hopNodeIdMap.Add(HoType.Sts12c, 16);
             // Hop AU3-24v3
-            m_hopNodeIdMap.Add(HoType.AU3_24V3, 13);
+            m_hopNodeIdMap.Add(HoType.Sts48c, 13);
             // Hop AU3-28v3
-            m_hopNodeIdMap.Add(HoType.AU3_28V3, 11);
+            m_hopNodeIdMap.Add(HoType.Sts192c, 11);
             // Hop AU3-84v3
-            m_hopNodeIdMap.Add(HoType.AU3_84V3, 76);
+            m_hopNodeIdMap.Add(HoType.Sts768c, 76);
             // Hop AU4-256c
-            m_hopNodeIdMap.Add(HoType.AU4_256C, 97);
+            m_hopNodeIdMap.Add(HoType.Au4256c, 97);
 
             #endregion
 
             #region LOP
 
             // Lop VC12
-            m_lopNodeIdMap.Add(LoType.VC12, 43);
+            m_lopNodeIdMap.Add(LoType.Tu12, 43);
             // Lop VC12-2v
-            m_lopNodeIdMap.Add(LoType.VC12_2V, 42);
+            m_lopNodeIdMap.Add(LoType.Vt15, 42);
             // Lop VC12-3v
-            m_lopNodeIdMap.Add(LoType.VC12_3V, 41);
+            m_lopNodeIdMap.Add(LoType.Vt2, 41);
             // Lop VC12-4v
-            m_lopNodeIdMap.Add(LoType.VC12_4V, 23);
+            m_lopNodeIdMap.Add(LoType.Vt6, 23);
             // Lop VC3
-            m_lopNodeIdMap.Add(LoType.VC3, 22);
+            m_lopNodeIdMap.Add(LoType.Tu3, 22);
             // Lop VC3-2V
-            m_lopNodeIdMap.Add(LoType.VC3_2V, 21);
+            m_lopNodeIdMap.Add(LoType.Tu11, 21);
             // Lop VC3-3V
-            m_lopNodeIdMap.Add(LoType.VC3_3V, 20);
+            m_lopNodeIdMap.Add(LoType.Tu2, 20);
 
             #endregion
         }

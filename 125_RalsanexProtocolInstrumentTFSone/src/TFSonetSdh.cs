@@ -82,25 +82,25 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             canvas.AddNode(m_factory.RateNodeId(RateType.Stm16), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.RateNodeId(RateType.Stm64), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.RateNodeId(RateType.Stm256), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.RateNodeId(RateType.Sts1), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.RateNodeId(RateType.Sts1e), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.RateNodeId(RateType.Sts3e), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.RateNodeId(RateType.Stm0), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.RateNodeId(RateType.Stm0e), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.RateNodeId(RateType.Stm1e), m_factory.TestFeatureId, false, false);
 
             canvas.AddNode(m_factory.HopNodeId(HoType.Sts1), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Sts3), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Sts12), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Sts48), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Sts192), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Sts768), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Sts3c), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Sts12c), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Sts48c), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Sts192c), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Sts768c), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.HopNodeId(HoType.Au3), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.HopNodeId(HoType.Au4), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Au4_4c), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Au4_16c), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Au4_64c), m_factory.TestFeatureId, false, false);
-            canvas.AddNode(m_factory.HopNodeId(HoType.Au4_256c), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Au44c), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Au416c), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Au464c), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.HopNodeId(HoType.Au4256c), m_factory.TestFeatureId, false, false);
 
-            canvas.AddNode(m_factory.LopNodeId(LoType.Vt1_5), m_factory.TestFeatureId, false, false);
+            canvas.AddNode(m_factory.LopNodeId(LoType.Vt15), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.LopNodeId(LoType.Vt2), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.LopNodeId(LoType.Vt6), m_factory.TestFeatureId, false, false);
             canvas.AddNode(m_factory.LopNodeId(LoType.Tu11), m_factory.TestFeatureId, false, false);
@@ -111,50 +111,50 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             // Each count is the parent's STS-1 capacity divided by the child's size. For OC-768
             // that gives 768/768 = 1 STS-768, 768/192 = 4 STS-192, 768/48 = 16, 768/12 = 64, 768/3
             // = 256 and 768/1 = 768 STS-1.
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts768), 1);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts192), 4);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts48), 16);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts12), 64);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts3), 256);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts768c), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts192c), 4);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts48c), 16);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts12c), 64);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts3c), 256);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc768), m_factory.HopNodeId(HoType.Sts1), 768);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts192), 1);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts48), 4);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts12), 16);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts3), 64);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts192c), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts48c), 4);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts12c), 16);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts3c), 64);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc192), m_factory.HopNodeId(HoType.Sts1), 192);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc48), m_factory.HopNodeId(HoType.Sts48), 1);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc48), m_factory.HopNodeId(HoType.Sts12), 4);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc48), m_factory.HopNodeId(HoType.Sts3), 16);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc48), m_factory.HopNodeId(HoType.Sts48c), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc48), m_factory.HopNodeId(HoType.Sts12c), 4);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc48), m_factory.HopNodeId(HoType.Sts3c), 16);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc48), m_factory.HopNodeId(HoType.Sts1), 48);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc12), m_factory.HopNodeId(HoType.Sts12), 1);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc12), m_factory.HopNodeId(HoType.Sts3), 4);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc12), m_factory.HopNodeId(HoType.Sts12c), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc12), m_factory.HopNodeId(HoType.Sts3c), 4);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc12), m_factory.HopNodeId(HoType.Sts1), 12);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc3), m_factory.HopNodeId(HoType.Sts3), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc3), m_factory.HopNodeId(HoType.Sts3c), 1);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Oc3), m_factory.HopNodeId(HoType.Sts1), 3);
             // STS-3e carries the same path structure as OC-3: one STS-3 or three STS-1.
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Sts3e), m_factory.HopNodeId(HoType.Sts3), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Sts3e), m_factory.HopNodeId(HoType.Sts3c), 1);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Sts3e), m_factory.HopNodeId(HoType.Sts1), 3);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Sts1), m_factory.HopNodeId(HoType.Sts1), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Sts1e), m_factory.HopNodeId(HoType.Sts1), 1);
 
             // SDH follows the same division, measured in AU-3 units. STM-256 holds 768 AU-3, and
             // each AU-4 takes three of them, so 768/3 = 256 AU-4. Each step up in concatenation
             // divides that by four: 64 AU-4-4c, 16 AU-4-16c, 4 AU-4-64c, 1 AU-4-256c.
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au4_256c), 1);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au4_64c), 4);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au4_16c), 16);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au4_4c), 64);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au4256c), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au464c), 4);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au416c), 16);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au44c), 64);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au4), 256);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm256), m_factory.HopNodeId(HoType.Au3), 768);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm64), m_factory.HopNodeId(HoType.Au4_64c), 1);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm64), m_factory.HopNodeId(HoType.Au4_16c), 4);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm64), m_factory.HopNodeId(HoType.Au4_4c), 16);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm64), m_factory.HopNodeId(HoType.Au464c), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm64), m_factory.HopNodeId(HoType.Au416c), 4);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm64), m_factory.HopNodeId(HoType.Au44c), 16);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm64), m_factory.HopNodeId(HoType.Au4), 64);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm64), m_factory.HopNodeId(HoType.Au3), 192);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm16), m_factory.HopNodeId(HoType.Au4_16c), 1);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm16), m_factory.HopNodeId(HoType.Au4_4c), 4);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm16), m_factory.HopNodeId(HoType.Au416c), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm16), m_factory.HopNodeId(HoType.Au44c), 4);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm16), m_factory.HopNodeId(HoType.Au4), 16);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm16), m_factory.HopNodeId(HoType.Au3), 48);
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm4), m_factory.HopNodeId(HoType.Au4_4c), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm4), m_factory.HopNodeId(HoType.Au44c), 1);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm4), m_factory.HopNodeId(HoType.Au4), 4);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm4), m_factory.HopNodeId(HoType.Au3), 12);
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm1), m_factory.HopNodeId(HoType.Au4), 1);
@@ -164,11 +164,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm1e), m_factory.HopNodeId(HoType.Au3), 3);
             // STM-0 is the only SDH rate with a single AU-3 and no AU-4 child. Its low-order paths
             // are therefore reachable only through AU-3.
-            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm0), m_factory.HopNodeId(HoType.Au3), 1);
+            canvas.AddParentChildConnection(m_factory.RateNodeId(RateType.Stm0e), m_factory.HopNodeId(HoType.Au3), 1);
 
             // Low-order counts per high-order container. An STS-1 or AU-3 holds 28 of the smallest
             // tributary, 21 of the next size, or 7 of the largest.
-            canvas.AddParentChildConnection(m_factory.HopNodeId(HoType.Sts1), m_factory.LopNodeId(LoType.Vt1_5), 28);
+            canvas.AddParentChildConnection(m_factory.HopNodeId(HoType.Sts1), m_factory.LopNodeId(LoType.Vt15), 28);
             canvas.AddParentChildConnection(m_factory.HopNodeId(HoType.Sts1), m_factory.LopNodeId(LoType.Vt2), 21);
             canvas.AddParentChildConnection(m_factory.HopNodeId(HoType.Sts1), m_factory.LopNodeId(LoType.Vt6), 7);
             canvas.AddParentChildConnection(m_factory.HopNodeId(HoType.Au3), m_factory.LopNodeId(LoType.Tu11), 28);
@@ -191,7 +191,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         void ITestCanvasElement.EnableTestCanvasElements(ITestCanvas canvas)
         {
             // SONET rates: licensed and not disabled by SonetRateDisable.
-            canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Sts1), m_sonetSdhCapabilities.SonetEnabled && !m_sonetRateDisabled);
+            canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Sts1e), m_sonetSdhCapabilities.SonetEnabled && !m_sonetRateDisabled);
             canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Sts3e), m_sonetSdhCapabilities.SonetEnabled && !m_sonetRateDisabled);
             canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Oc3), m_sonetSdhCapabilities.SonetEnabled && !m_sonetRateDisabled);
             canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Oc12), m_sonetSdhCapabilities.SonetEnabled && !m_sonetRateDisabled);
@@ -201,19 +201,19 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             
             // SONET high-order paths depend on the licence only.
             canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts1), m_sonetSdhCapabilities.SonetEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts3), m_sonetSdhCapabilities.SonetEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts12), m_sonetSdhCapabilities.SonetEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts48), m_sonetSdhCapabilities.SonetEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts192), m_sonetSdhCapabilities.SonetEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts768), m_sonetSdhCapabilities.SonetEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts3c), m_sonetSdhCapabilities.SonetEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts12c), m_sonetSdhCapabilities.SonetEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts48c), m_sonetSdhCapabilities.SonetEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts192c), m_sonetSdhCapabilities.SonetEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Sts768c), m_sonetSdhCapabilities.SonetEnabled);
 
-            canvas.SetNodeEnable(m_factory.LopNodeId(LoType.Vt1_5), m_sonetSdhCapabilities.SonetEnabled);
+            canvas.SetNodeEnable(m_factory.LopNodeId(LoType.Vt15), m_sonetSdhCapabilities.SonetEnabled);
             canvas.SetNodeEnable(m_factory.LopNodeId(LoType.Vt2), m_sonetSdhCapabilities.SonetEnabled);
             // VT6 additionally needs its own capability bit. SonetEnabled alone is not enough.
             canvas.SetNodeEnable(m_factory.LopNodeId(LoType.Vt6), m_sonetSdhCapabilities.SonetEnabled && m_sonetSdhCapabilities.Vt6Enabled);
 
             // SDH rates: licensed and not disabled by SdhRateDisable.
-            canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Stm0), m_sonetSdhCapabilities.SdhEnabled && !m_sdhRateDisabled);
+            canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Stm0e), m_sonetSdhCapabilities.SdhEnabled && !m_sdhRateDisabled);
             canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Stm1e), m_sonetSdhCapabilities.SdhEnabled && !m_sdhRateDisabled);
             canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Stm1), m_sonetSdhCapabilities.SdhEnabled && !m_sdhRateDisabled);
             canvas.SetNodeEnable(m_factory.RateNodeId(RateType.Stm4), m_sonetSdhCapabilities.SdhEnabled && !m_sdhRateDisabled);
@@ -224,10 +224,10 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             // SDH paths depend on the licence only.
             canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au3), m_sonetSdhCapabilities.SdhEnabled);
             canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au4), m_sonetSdhCapabilities.SdhEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au4_4c), m_sonetSdhCapabilities.SdhEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au4_16c), m_sonetSdhCapabilities.SdhEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au4_64c), m_sonetSdhCapabilities.SdhEnabled);
-            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au4_256c), m_sonetSdhCapabilities.SdhEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au44c), m_sonetSdhCapabilities.SdhEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au416c), m_sonetSdhCapabilities.SdhEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au464c), m_sonetSdhCapabilities.SdhEnabled);
+            canvas.SetNodeEnable(m_factory.HopNodeId(HoType.Au4256c), m_sonetSdhCapabilities.SdhEnabled);
             canvas.SetNodeEnable(m_factory.LopNodeId(LoType.Tu11), m_sonetSdhCapabilities.SdhEnabled);
             canvas.SetNodeEnable(m_factory.LopNodeId(LoType.Tu12), m_sonetSdhCapabilities.SdhEnabled);
             // TU-2 additionally needs its own capability bit, in the same way as VT6 on the SONET
@@ -262,15 +262,15 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
             // Every rate, SONET or SDH, uses the same four apps: a transmit and a receive app each
             // for TAMs and TARs.
-            AddTestAppDependency(m_factory.RateNodeId(RateType.Sts1), AppContainer.GetTestApp(TAMsTx.Name), addTx);
-            AddTestAppDependency(m_factory.RateNodeId(RateType.Sts1), AppContainer.GetTestApp(TAMsRx.Name), addRx);
-            AddTestAppDependency(m_factory.RateNodeId(RateType.Sts1), AppContainer.GetTestApp(TARsTx.Name), addTx);
-            AddTestAppDependency(m_factory.RateNodeId(RateType.Sts1), AppContainer.GetTestApp(TARsRx.Name), addRx);
+            AddTestAppDependency(m_factory.RateNodeId(RateType.Sts1e), AppContainer.GetTestApp(TAMsTx.Name), addTx);
+            AddTestAppDependency(m_factory.RateNodeId(RateType.Sts1e), AppContainer.GetTestApp(TAMsRx.Name), addRx);
+            AddTestAppDependency(m_factory.RateNodeId(RateType.Sts1e), AppContainer.GetTestApp(TARsTx.Name), addTx);
+            AddTestAppDependency(m_factory.RateNodeId(RateType.Sts1e), AppContainer.GetTestApp(TARsRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.RateNodeId(RateType.Stm0), AppContainer.GetTestApp(TAMsTx.Name), addTx);
-            AddTestAppDependency(m_factory.RateNodeId(RateType.Stm0), AppContainer.GetTestApp(TAMsRx.Name), addRx);
-            AddTestAppDependency(m_factory.RateNodeId(RateType.Stm0), AppContainer.GetTestApp(TARsTx.Name), addTx);
-            AddTestAppDependency(m_factory.RateNodeId(RateType.Stm0), AppContainer.GetTestApp(TARsRx.Name), addRx);
+            AddTestAppDependency(m_factory.RateNodeId(RateType.Stm0e), AppContainer.GetTestApp(TAMsTx.Name), addTx);
+            AddTestAppDependency(m_factory.RateNodeId(RateType.Stm0e), AppContainer.GetTestApp(TAMsRx.Name), addRx);
+            AddTestAppDependency(m_factory.RateNodeId(RateType.Stm0e), AppContainer.GetTestApp(TARsTx.Name), addTx);
+            AddTestAppDependency(m_factory.RateNodeId(RateType.Stm0e), AppContainer.GetTestApp(TARsRx.Name), addRx);
 
             AddTestAppDependency(m_factory.RateNodeId(RateType.Sts3e), AppContainer.GetTestApp(TAMsTx.Name), addTx);
             AddTestAppDependency(m_factory.RateNodeId(RateType.Sts3e), AppContainer.GetTestApp(TAMsRx.Name), addRx);
@@ -340,35 +340,35 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             AddTestAppDependency(m_factory.HopNodeId(HoType.Sts1), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
             AddTestAppDependency(m_factory.HopNodeId(HoType.Sts1), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts3c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts12c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts48c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts192c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Sts768c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
             AddTestAppDependency(m_factory.HopNodeId(HoType.Au3), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
             AddTestAppDependency(m_factory.HopNodeId(HoType.Au3), AppContainer.GetTestApp(TAHoRx.Name), addRx);
@@ -382,37 +382,37 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             AddTestAppDependency(m_factory.HopNodeId(HoType.Au4), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
             AddTestAppDependency(m_factory.HopNodeId(HoType.Au4), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_4c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_4c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_4c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_4c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_4c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au44c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au44c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au44c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au44c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au44c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_16c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_16c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_16c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_16c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_16c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au416c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au416c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au416c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au416c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au416c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_64c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_64c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_64c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_64c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_64c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au464c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au464c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au464c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au464c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au464c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_256c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_256c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_256c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_256c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
-            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4_256c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4256c), AppContainer.GetTestApp(TAFgHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4256c), AppContainer.GetTestApp(TAHoRx.Name), addRx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4256c), AppContainer.GetTestApp(TAHoOhGroup.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4256c), AppContainer.GetTestApp(TATcmHoTx.Name), addTx);
+            AddTestAppDependency(m_factory.HopNodeId(HoType.Au4256c), AppContainer.GetTestApp(TATcmHoRx.Name), addRx);
 
-            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt1_5), AppContainer.GetTestApp(TAFgLoTx.Name), addTx);
-            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt1_5), AppContainer.GetTestApp(TALoRx.Name), addRx);
-            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt1_5), AppContainer.GetTestApp(TATcmLoTx.Name), addTx);
-            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt1_5), AppContainer.GetTestApp(TATcmLoRx.Name), addRx);
+            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt15), AppContainer.GetTestApp(TAFgLoTx.Name), addTx);
+            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt15), AppContainer.GetTestApp(TALoRx.Name), addRx);
+            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt15), AppContainer.GetTestApp(TATcmLoTx.Name), addTx);
+            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt15), AppContainer.GetTestApp(TATcmLoRx.Name), addRx);
             // The low-order overhead group is linked with true, so it is added whatever the
             // direction is. This differs from TAHoOhGroup on the high-order paths.
-            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt1_5), AppContainer.GetTestApp(TALopOhGroup.Name), true);
+            AddTestAppDependency(m_factory.LopNodeId(LoType.Vt15), AppContainer.GetTestApp(TALopOhGroup.Name), true);
 
             AddTestAppDependency(m_factory.LopNodeId(LoType.Vt2), AppContainer.GetTestApp(TAFgLoTx.Name), addTx);
             AddTestAppDependency(m_factory.LopNodeId(LoType.Vt2), AppContainer.GetTestApp(TALoRx.Name), addRx);

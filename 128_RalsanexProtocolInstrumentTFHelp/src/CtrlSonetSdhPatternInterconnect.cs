@@ -53,29 +53,29 @@ namespace Ralsanex.Protocol.Instrument.TFHelperSonetPattern
             // paths and seven low-order paths must match the list removed in CleanTestCanvas and
             // the list switched in EnableTestCanvasElements. A node added here but not there stays
             // on the canvas after cleaning, or keeps its default enable state.
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts1),   m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts3c),   m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts12c),   m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts48c),   m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts192c),   m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts768c),   m_patternFactory.NodeId(PatternType.PatternIn), 1);	
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au3),   m_patternFactory.NodeId(PatternType.PatternIn), 1);   
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4),   m_patternFactory.NodeId(PatternType.PatternIn), 1);   
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au44c),   m_patternFactory.NodeId(PatternType.PatternIn), 1);  	
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au416c),  m_patternFactory.NodeId(PatternType.PatternIn), 1); 	
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au464c),  m_patternFactory.NodeId(PatternType.PatternIn), 1); 	
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4256c), m_patternFactory.NodeId(PatternType.PatternIn), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts1),   m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts3c),   m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts12c),   m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts48c),   m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts192c),   m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts768c),   m_patternFactory.NodeId(PatternType.BertTelecom), 1);	
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au3),   m_patternFactory.NodeId(PatternType.BertTelecom), 1);   
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4),   m_patternFactory.NodeId(PatternType.BertTelecom), 1);   
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au44c),   m_patternFactory.NodeId(PatternType.BertTelecom), 1);  	
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au416c),  m_patternFactory.NodeId(PatternType.BertTelecom), 1); 	
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au464c),  m_patternFactory.NodeId(PatternType.BertTelecom), 1); 	
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4256c), m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
 
             // The low-order paths are wired to the same PatternIn node as the high-order ones, so
             // the pattern input has nineteen possible parents. EnableTestCanvasElements decides
             // which of them are active.
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt15),     m_patternFactory.NodeId(PatternType.PatternIn), 1);   
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt2),     m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt6),     m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu11),     m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu12),     m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu2),     m_patternFactory.NodeId(PatternType.PatternIn), 1); 
-            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu3),     m_patternFactory.NodeId(PatternType.PatternIn), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt15),     m_patternFactory.NodeId(PatternType.BertTelecom), 1);   
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt2),     m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt6),     m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu11),     m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu12),     m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu2),     m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
+            testCanvas.AddParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu3),     m_patternFactory.NodeId(PatternType.BertTelecom), 1); 
             
             #endregion
         }
@@ -88,31 +88,31 @@ namespace Ralsanex.Protocol.Instrument.TFHelperSonetPattern
             // Each link is switched by a fixed mapping key. A key missing from MappingList makes
             // the indexer throw KeyNotFoundException here, so every key used below must be in the
             // factory's list. Until DisableAllButThis runs, all of these links are enabled.
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts1),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts1]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts3c),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts3c]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts12c),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts12c]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts48c),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts48c]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts192c),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts192c]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts768c),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts768c]);
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au3),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au3]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au4),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au4]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au44c),    m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au44c]);
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au416c),   m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au416c]);
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au464c),   m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au464c]);
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au4256c),  m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au4256c]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts1),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts1]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts3c),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts3c]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts12c),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts12c]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts48c),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts48c]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts192c),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts192c]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Sts768c),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts768c]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au3),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au3]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au4),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au4]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au44c),    m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au44c]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au416c),   m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au416c]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au464c),   m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au464c]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.HopNodeId(HoType.Au4256c),  m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au4256c]);
             
             // Low_1 to Low_3 and Low_7 each depend on a single mapping, unlike the shared links
             // that follow.
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Vt15),      m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts1Vt15]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Vt2),      m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts1Vt2]);  
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Vt6),      m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Sts1Vt6]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Vt15),      m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts1Vt15]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Vt2),      m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts1Vt2]);  
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Vt6),      m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Sts1Vt6]);
             // Low_4, Low_5 and Low_6 each serve two mappings. The link is on when either of its
             // two mappings is enabled, so DisableAllButThis on one of them keeps the shared link
             // open.
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu11),      m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au3Tu11] || m_enabledMapping[SonetSdhMapping.Au4Tu11]);
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu12),      m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au3Tu12] || m_enabledMapping[SonetSdhMapping.Au4Tu12]);
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu2),      m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au3Tu2] || m_enabledMapping[SonetSdhMapping.Au4Tu2]);
-            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu3),      m_patternFactory.NodeId(PatternType.PatternIn), m_enabledMapping[SonetSdhMapping.Au4Tu3]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu11),      m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au3Tu11] || m_enabledMapping[SonetSdhMapping.Au4Tu11]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu12),      m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au3Tu12] || m_enabledMapping[SonetSdhMapping.Au4Tu12]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu2),      m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au3Tu2] || m_enabledMapping[SonetSdhMapping.Au4Tu2]);
+            testCanvas.SetConnectionEnable(m_sonetSdhFactory.LopNodeId(LoType.Tu3),      m_patternFactory.NodeId(PatternType.BertTelecom), m_enabledMapping[SonetSdhMapping.Au4Tu3]);
             
             #endregion
         }
@@ -126,28 +126,28 @@ namespace Ralsanex.Protocol.Instrument.TFHelperSonetPattern
             // connection made there is removed here. The enable flags are not reset, so a later
             // PrepareTestCanvas and EnableTestCanvasElements reuse the last DisableAllButThis
             // choice.
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts1),   m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts3c),   m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts12c),   m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts48c),   m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts192c),   m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts768c),   m_patternFactory.NodeId(PatternType.PatternIn));	
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au3),   m_patternFactory.NodeId(PatternType.PatternIn));   
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4),   m_patternFactory.NodeId(PatternType.PatternIn));   
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au44c),   m_patternFactory.NodeId(PatternType.PatternIn));  	
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au416c),  m_patternFactory.NodeId(PatternType.PatternIn)); 	
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au464c),  m_patternFactory.NodeId(PatternType.PatternIn)); 	
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4256c), m_patternFactory.NodeId(PatternType.PatternIn)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts1),   m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts3c),   m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts12c),   m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts48c),   m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts192c),   m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Sts768c),   m_patternFactory.NodeId(PatternType.BertTelecom));	
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au3),   m_patternFactory.NodeId(PatternType.BertTelecom));   
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4),   m_patternFactory.NodeId(PatternType.BertTelecom));   
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au44c),   m_patternFactory.NodeId(PatternType.BertTelecom));  	
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au416c),  m_patternFactory.NodeId(PatternType.BertTelecom)); 	
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au464c),  m_patternFactory.NodeId(PatternType.BertTelecom)); 	
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.HopNodeId(HoType.Au4256c), m_patternFactory.NodeId(PatternType.BertTelecom)); 
 
             // Low-order links are removed as well, even when their mappings were disabled, because
             // disabling only switches a link off and does not remove it.
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt15),     m_patternFactory.NodeId(PatternType.PatternIn));   
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt2),     m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt6),     m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu11),     m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu12),     m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu2),     m_patternFactory.NodeId(PatternType.PatternIn)); 
-            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu3),     m_patternFactory.NodeId(PatternType.PatternIn)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt15),     m_patternFactory.NodeId(PatternType.BertTelecom));   
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt2),     m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Vt6),     m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu11),     m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu12),     m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu2),     m_patternFactory.NodeId(PatternType.BertTelecom)); 
+            testCanvas.RemoveParentChildConnection(m_sonetSdhFactory.LopNodeId(LoType.Tu3),     m_patternFactory.NodeId(PatternType.BertTelecom)); 
             
             #endregion
         }

@@ -944,10 +944,10 @@ namespace Ralsanex.FastReporter.CDPlug
             // unlisted fit leaves the option with no value.
             switch (cdEquationFit)
             {
-                case CDEquationFit.Sellmeier3Term:
+                case CDEquationFit.ThreeTermSellmeier:
                     rgdDataFit.Value = rgdDataFitList[0];
                     break;
-                case CDEquationFit.Sellmeier5Term:
+                case CDEquationFit.FiveTermSellmeier:
                     rgdDataFit.Value = rgdDataFitList[1];
                     break;
 
@@ -1693,9 +1693,9 @@ namespace Ralsanex.FastReporter.CDPlug
             // matching neither leaves the type unchanged.
             cdMeasure.FiberType = value switch
             {
-                "G.652 NDSF" => FiberType.G652NDSF,
-                "G.653 DSF" => FiberType.G653DSF,
-                "G.655 NZDSF" => FiberType.G655NZDSF,
+                "G.652 NDSF" => FiberType.G652NondispersionShifted,
+                "G.653 DSF" => FiberType.G653DispersionShifted,
+                "G.655 NZDSF" => FiberType.G655NonzeroDispersionShifted,
                 _ => cdMeasure.FiberType
             };
 
@@ -1708,23 +1708,23 @@ namespace Ralsanex.FastReporter.CDPlug
         {
             if (value == global::Ralsanex.FastReporter.CdPmd.Properties.Resources.Custom)
             {
-                cdMeasure.FiberType = FiberType.None;
+                cdMeasure.FiberType = FiberType.Unknown;
             }
             else if (value == Properties.Resource.CompensatingFiber)
             {
-                cdMeasure.FiberType = FiberType.DCF;
+                cdMeasure.FiberType = FiberType.Compensating;
             }
             else if (value == Properties.Resource.FlattenedFiber)
             {
-                cdMeasure.FiberType = FiberType.F;
+                cdMeasure.FiberType = FiberType.Flattened;
             }
             else if (value == Properties.Resource.AmplifiedLinks)
             {
-                cdMeasure.FiberType = FiberType.SL;
+                cdMeasure.FiberType = FiberType.Amplified;
             }
             else if (value == Properties.Resource.G656WidebandNZDSF)
             {
-                cdMeasure.FiberType = FiberType.G656;
+                cdMeasure.FiberType = FiberType.G656WidebandNonzeroDispersionShifted;
             }
         }
 
@@ -1766,7 +1766,7 @@ namespace Ralsanex.FastReporter.CDPlug
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(
-                    cdMeasure, CDEquationFit.Sellmeier3Term);
+                    cdMeasure, CDEquationFit.ThreeTermSellmeier);
             }
             else
             {
@@ -1877,11 +1877,11 @@ namespace Ralsanex.FastReporter.CDPlug
         {
             // The type is set first and restored to the previous fit if there are too few points,
             // so a refused change leaves the fit as it was.
-            cdMeasure.Fit.Type = CDEquationFit.Sellmeier3Term;
+            cdMeasure.Fit.Type = CDEquationFit.ThreeTermSellmeier;
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(
-                    cdMeasure, CDEquationFit.Sellmeier3Term);
+                    cdMeasure, CDEquationFit.ThreeTermSellmeier);
             }
             else
             {
@@ -1940,11 +1940,11 @@ namespace Ralsanex.FastReporter.CDPlug
         private void SetRgdDataFitForThreeTermSellmeier(CDMeasure cdMeasure,
             CDEquationFit fitType)
         {
-            cdMeasure.Fit.Type = CDEquationFit.Sellmeier3Term;
+            cdMeasure.Fit.Type = CDEquationFit.ThreeTermSellmeier;
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(
-                    cdMeasure, CDEquationFit.Sellmeier3Term);
+                    cdMeasure, CDEquationFit.ThreeTermSellmeier);
             }
             else
             {
@@ -2036,12 +2036,12 @@ namespace Ralsanex.FastReporter.CDPlug
         private void SetRgdDataFitForFiveTermSellmeier(CDMeasure cdMeasure,
             CDEquationFit fitType)
         {
-            cdMeasure.Fit.Type = CDEquationFit.Sellmeier5Term;
+            cdMeasure.Fit.Type = CDEquationFit.FiveTermSellmeier;
 
             if (cdMeasure.RgdDatas.Count > 3)
             {
                 CDSignalProcessing.ChangeCDFitEquation(
-                cdMeasure, CDEquationFit.Sellmeier5Term);
+                cdMeasure, CDEquationFit.FiveTermSellmeier);
             }
             else
             {

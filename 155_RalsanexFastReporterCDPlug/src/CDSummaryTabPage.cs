@@ -456,8 +456,8 @@ namespace Ralsanex.FastReporter.CDPlug
         {
             return cdMeasure.Fit.Type switch
             {
-                CDEquationFit.Sellmeier3Term => Properties.Resource.ThreeTermSellmeier,
-                CDEquationFit.Sellmeier5Term => Properties.Resource.FiveTermSellmeier,
+                CDEquationFit.ThreeTermSellmeier => Properties.Resource.ThreeTermSellmeier,
+                CDEquationFit.FiveTermSellmeier => Properties.Resource.FiveTermSellmeier,
                 CDEquationFit.Logarithmic => Properties.Resource.dfLambdaLog,
                 CDEquationFit.Cubic => Properties.Resource.Cubic,
                 CDEquationFit.Quadratic => Properties.Resource.Quadratic,

@@ -55,9 +55,9 @@ namespace Ralsanex.FastReporter.PMDPlug
         private void GetMinMax(PmdMeasure pmdMeasure, out double minX, out double maxX)
         {
             double valueMultiplicator;
-            // For ssmf and nzdf fibre, the range is three times the measured PMD; for every other
+            // For a Telecom coupling (ssmf and nzdf fibres), the range is three times the measured PMD; for every other
             // coupling type it is the PMD itself. The range is always symmetric about zero.
-            if (pmdMeasure.FiberCouplingType == FiberCouplingType.ssmf || pmdMeasure.FiberCouplingType == FiberCouplingType.nzdf)
+            if (pmdMeasure.FiberCouplingType == FiberCouplingType.Telecom)
             {
                 valueMultiplicator = 3;
             }

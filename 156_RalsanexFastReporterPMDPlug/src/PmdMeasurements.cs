@@ -720,7 +720,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                 (ushort) pmdsignificantDigit.SecondOrderCoefficient);
             // For polarization maintaining fiber the second-order values are shown as NaN instead
             // of the stored number.
-            if (((PmdMeasure) MeasurementReaderObject).FiberCouplingType == FiberCouplingType.Polarization)
+            if (((PmdMeasure) MeasurementReaderObject).FiberCouplingType == FiberCouplingType.PolarizationMaintaining)
                 pmdCoefficient2ndOrder.Value = Double.NaN;
             pmdCoefficient2ndOrder.IsReadOnly = true;
             return pmdCoefficient2ndOrder;
@@ -739,7 +739,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                 pmd2NdOrder,
                 "ps/nm",
                 (ushort) pmdsignificantDigit.PmdSecondOrder);
-            if (((PmdMeasure) MeasurementReaderObject).FiberCouplingType == FiberCouplingType.Polarization)
+            if (((PmdMeasure) MeasurementReaderObject).FiberCouplingType == FiberCouplingType.PolarizationMaintaining)
                 value.Value = Double.NaN;
             value.IsReadOnly = true;
             return value;
@@ -762,7 +762,7 @@ namespace Ralsanex.FastReporter.PMDPlug
 
             // Polarization maintaining fiber uses the "ps/km" label; the value is the same scaled
             // number in both branches, and only the unit text differs.
-            if (((PmdMeasure) MeasurementReaderObject).FiberCouplingType == FiberCouplingType.Polarization)
+            if (((PmdMeasure) MeasurementReaderObject).FiberCouplingType == FiberCouplingType.PolarizationMaintaining)
             {
                 pmdCoefficient = new Field("PMD coefficient",
                     Resource.pmdCoefficient,
@@ -838,7 +838,7 @@ namespace Ralsanex.FastReporter.PMDPlug
 
         private Field BuildTestParameterFiberType(PmdMeasure measure)
         {
-            string fiberType = measure.FiberCouplingType == FiberCouplingType.Polarization
+            string fiberType = measure.FiberCouplingType == FiberCouplingType.PolarizationMaintaining
                                    ? Resource.Summary_Polarization_Maintaining
                                    : Resource.Summary_Telecommunication;
             return new Field("Fiber type", Resource.Fibertype, fiberType)

@@ -221,13 +221,13 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                                     case FiberType.MmfGeneral:
                                         acqSettings.FiberType = EFiberType.FiberTypeMMG; /*6*/
                                         break;
-                                    case FiberType.None:
+                                    case FiberType.Unknown:
                                         acqSettings.FiberType = EFiberType.FiberTypeNone; /*0*/
                                         break;
                                     case FiberType.Mmg62point5:
                                         acqSettings.FiberType = EFiberType.FiberTypeMMG625; /*1*/
                                         break;
-                                    case FiberType.Mmg50:
+                                    case FiberType.G651Multimode50um:
                                         acqSettings.FiberType = EFiberType.FiberTypeMMG50; /*2*/
                                         break;
                                     case FiberType.MmG100:
@@ -249,10 +249,10 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                                     case CDEquationFit.Polynomial4:
                                         acqSettings.DataFit = EDataFit.DataFitPolynomial4;
                                         break;
-                                    case CDEquationFit.Sellmeier3Term:
+                                    case CDEquationFit.ThreeTermSellmeier:
                                         acqSettings.DataFit = EDataFit.DataFitSellmeier;
                                         break;
-                                    case CDEquationFit.Sellmeier5Term:
+                                    case CDEquationFit.FiveTermSellmeier:
                                         acqSettings.DataFit = EDataFit.DataFitExtended;
                                         break;
                                     case CDEquationFit.None:
@@ -504,7 +504,7 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                     newAcq.FiberType = FiberType.Mmg62point5;
                     break;
                 case EFiberType.FiberTypeMMG50:
-                    newAcq.FiberType = FiberType.Mmg50;
+                    newAcq.FiberType = FiberType.G651Multimode50um;
                     break;
                 case EFiberType.FiberTypeMMG100:
                     newAcq.FiberType = FiberType.MmG100;
@@ -519,7 +519,7 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                     newAcq.FiberType = FiberType.MmfGeneral;
                     break;
                 default:
-                    newAcq.FiberType = FiberType.None;
+                    newAcq.FiberType = FiberType.Unknown;
                     break;
             }
 
@@ -538,10 +538,10 @@ namespace Ralsanex.Kernos.Optical.FileConverter
                     newAcq.Fit.Type = CDEquationFit.Polynomial4;
                     break;
                 case EDataFit.DataFitSellmeier:
-                    newAcq.Fit.Type = CDEquationFit.Sellmeier3Term;
+                    newAcq.Fit.Type = CDEquationFit.ThreeTermSellmeier;
                     break;
                 case EDataFit.DataFitExtended:
-                    newAcq.Fit.Type = CDEquationFit.Sellmeier5Term;
+                    newAcq.Fit.Type = CDEquationFit.FiveTermSellmeier;
                     break;
                 case EDataFit.DataFitUnknown:
                     newAcq.Fit.Type = CDEquationFit.None;

@@ -97,10 +97,10 @@ namespace Ralsanex.Kernos.Optical.FileConverter
         private static void FillAcquisition(Acquisition acq, PmdB pmdB)
         {
             Parameters parameters =(Parameters) acq.Parameters;
-            if(parameters.DUTType==(int)FiberCouplingType.FiberToChip)
-                pmdB.FiberCouplingType=FiberCouplingType.FiberToChip;
-            else if(parameters.DUTType==(int)FiberCouplingType.FiberToFiber)
-                pmdB.FiberCouplingType=FiberCouplingType.FiberToFiber;
+            if(parameters.DUTType==(int)FiberCouplingType.Telecom)
+                pmdB.FiberCouplingType=FiberCouplingType.Telecom;
+            else if(parameters.DUTType==(int)FiberCouplingType.PolarizationMaintaining)
+                pmdB.FiberCouplingType=FiberCouplingType.PolarizationMaintaining;
             else
                 pmdB.FiberCouplingType=FiberCouplingType.Unknown;
             pmdB.Pmd.Value= acq.PMDDelay;
@@ -126,7 +126,7 @@ namespace Ralsanex.Kernos.Optical.FileConverter
 
             // Fiber-to-chip coefficients are per square root of length and fiber-to-fiber ones per
             // length, so the divisor is sqrt(km to m) or (km to m), then scaled by 1e12.
-            if (pmdB.FiberCouplingType == FiberCouplingType.FiberToChip)
+            if (pmdB.FiberCouplingType == FiberCouplingType.Telecom)
                 pmdB.Coefficient.Value = acq.PMDCoefficient * (conv1 / Math.Sqrt(conv2)) * 1e12;
             else
                 pmdB.Coefficient.Value = acq.PMDCoefficient * (conv1 / conv2) * 1e12;
@@ -413,14 +413,14 @@ namespace Ralsanex.Kernos.Optical.FileConverter
             // rather than Unknown.
             switch (pmdB.FiberCouplingType)
             {
-                case FiberCouplingType.FiberToChip:
-                    parameters.DUTType = (Int32)FiberCouplingType.FiberToChip;
+                case FiberCouplingType.Telecom:
+                    parameters.DUTType = (Int32)FiberCouplingType.Telecom;
                     break;
-                case FiberCouplingType.FiberToFiber:
-                    parameters.DUTType = (Int32)FiberCouplingType.FiberToFiber;
+                case FiberCouplingType.PolarizationMaintaining:
+                    parameters.DUTType = (Int32)FiberCouplingType.PolarizationMaintaining;
                     break;
                 case FiberCouplingType.Unknown:
-                    parameters.DUTType = (Int32)FiberCouplingType.FiberToChip;
+                    parameters.DUTType = (Int32)FiberCouplingType.Telecom;
                     break;
             }
         }

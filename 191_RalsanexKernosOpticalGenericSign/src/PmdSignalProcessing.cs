@@ -37,9 +37,9 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
                 double ratioLengthMeter = (Convert.ToUnit(1, Unit.m, Unit.Tm)); //du coefficient de PMD
                 double ratioLengthKM = (Convert.ToUnit(1, Unit.km, Unit.m)); //de la longueur de fibre
 
-                // Single coupling scales with the square root of length, so the length ratio goes
+                // Telecom (random) coupling scales with the square root of length, so the length ratio goes
                 // under Math.Sqrt; other couplings scale linearly with length.
-                if (measure.FiberCouplingType == FiberCouplingType.Single)
+                if (measure.FiberCouplingType == FiberCouplingType.Telecom)
                 {
                     measure.Coefficient.Value = subInspection.PMDCoefficient * (ratioLengthMeter / System.Math.Sqrt(ratioLengthKM)) * 1e12;
                     // If reading the second-order coefficient throws, PmdSecondOrder is set to NaN
@@ -193,7 +193,7 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
 
                 // The coupling type is read from collection[0], even if that item was not counted
                 // in the statistics.
-                if (collection[0].FiberCouplingType == FiberCouplingType.Single)
+                if (collection[0].FiberCouplingType == FiberCouplingType.Telecom)
                 {
                    
                     if (realMeasure == 1)

@@ -186,8 +186,8 @@ namespace Ralsanex.Otdr.SignalProcessing
                 case CDEquationFit.Cubic: return new[] { 0, 1, 2, 3 };
                 case CDEquationFit.Polynomial4: return new[] { 0, 1, 2, 3, 4 };
                 case CDEquationFit.Polynomial7: return new[] { 0, 1, 2, 3, 4, 5, 6, 7 };
-                case CDEquationFit.Sellmeier3Term: return new[] { 0, 2, -2 };
-                case CDEquationFit.Sellmeier5Term: return new[] { 0, 2, -2, 4, -4 };
+                case CDEquationFit.ThreeTermSellmeier: return new[] { 0, 2, -2 };
+                case CDEquationFit.FiveTermSellmeier: return new[] { 0, 2, -2, 4, -4 };
                 default: throw new UnableToMeasureException("No chromatic dispersion equation: " + fit);
             }
         }

@@ -12,7 +12,8 @@
 // and takes the value whose command gives the bytes the client sends; values written without states keep the states held.
 // So do an entry of a table keyed by an enumeration (Create...Command(key, value): trace messages by format, overhead
 // bytes by id) and a group of enumeration settings one command sets (linear and ring APS). An object that no command
-// sets holds what the instrument measures: it is read-only, at values nothing has changed (no signal, no count).
+// sets holds what the instrument measures: it is read-only, at values nothing has changed (no signal, no count), and
+// that of a receiving test application follows what the transmitting ones send, as through a looped port (Loopback).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,7 +32,7 @@ using Ralsanex.Protocol.Instrument.TFDsnTypes;
 
 namespace Instrument8100G3
 {
-    public class Database : IComSerializedDbObjectProvider, IComDbCommander
+    public partial class Database : IComSerializedDbObjectProvider, IComDbCommander
     {
         private const string TestCaseHandler = "TA_TestCaseHandler";
         private const char NameSeparator = '\u00A7';
@@ -210,7 +211,7 @@ namespace Instrument8100G3
             if (TestCaseHandlerObject(objectID) == null)
             {
                 Track(objectID);
-                Loop();
+                Loop(objectID);
             }
         }
 
@@ -240,7 +241,8 @@ namespace Instrument8100G3
                     || OnFeacSendCommand(commandName, data))
                 {
                     Notify(commandName);
-                    Loop();
+                    Loop(commandName);
+                    FollowLoopbackActive(commandName);
                 }
                 return;
             }
@@ -268,7 +270,7 @@ namespace Instrument8100G3
             Notify(commandName);
             Notify(m_loggerDeltaId);
             if (m_countsReset)
-                Loop();
+                Loop(null);
         }
 
         #endregion
@@ -371,6 +373,7 @@ namespace Instrument8100G3
             m_chronometer.StartTime.Value = Now;
             m_chronometer.RunningTimer.Value = 0;
             m_sentErrors.Clear();
+            m_alarmSeconds.Clear();
             m_feacSent.Clear();
             m_countsReset = true;
         }
@@ -382,7 +385,8 @@ namespace Instrument8100G3
 
         /// <summary>
         /// Each second: the running test's time goes on, and the timer starts or stops the test
-        /// when its start time, stop time or duration is reached; errors sent the second before are past.
+        /// when its start time, stop time or duration is reached; errors sent the second before are past, and the alarms
+        /// and the errors generated at a rate count one more second.
         /// </summary>
         private void OnSecond(object state)
         {
@@ -408,11 +412,20 @@ namespace Instrument8100G3
                 Notify(m_loggerDeltaId);
             }
             Notify(m_chronometerId);
-            bool sentLastSecond;
+            bool sentLastSecond, alarmed = false;
             lock (m_lock)
                 sentLastSecond = m_sentErrors.Values.SelectMany(sent => sent.Values).Any(errors => errors.Last == Now - 1);
-            if (sentLastSecond)
-                Loop();
+            if (Running)
+                foreach (KeyValuePair<string, object> source in Sources())
+                {
+                    var injection = source.Value as DbBaseInjection;
+                    if (injection != null && injection.AlarmGenerationStatus.Value)
+                        alarmed |= CountSecond(source.Key + NameSeparator + Value(Data(injection, "AlarmType")));
+                    if (injection != null && injection.AutomatedErrorGenerationStatus.Value)
+                        alarmed |= CountSecond(source.Key + NameSeparator + "Errors" + NameSeparator + Value(Data(injection, "AutomatedErrorType")));
+                }
+            if (sentLastSecond || alarmed || m_countsReset)
+                Loop(null);
         }
 
         /// <summary>
@@ -465,6 +478,10 @@ namespace Instrument8100G3
                     Offer(setting.GetValue(created, null));
             if (!HasCommands(formatter, created, objectID))
                 Measured(created);
+            else if (created is DbBaseInjection)
+                // An injection is available (the state 019's global injection gives its own); 018's bit error injection
+                // takes the modes it offers, and the one it injects in, only from an injection in this state.
+                ((DbBaseInjection)created).State = ObjectState.Available;
             var settings = created as DbDsnPdhPersistentSettings;
             if (settings != null)
                 foreach (LoopCodeContainer code in settings.Loopcodes.Value.Values)
@@ -482,7 +499,7 @@ namespace Instrument8100G3
                 m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, true);
             }
             if (Track(objectID))
-                Loop();
+                Loop(objectID);
         }
 
         /// <summary>
@@ -963,14 +980,33 @@ namespace Instrument8100G3
         /// application measures (an object no command sets) follows what the transmitting test applications send. Each
         /// of its data takes the value of the data of the same name of a transmit object (trace format, path signal
         /// label, APS bytes; the overhead bytes of a table by id); a received trace is the message sent in the sent
-        /// format; the errors of the type the transmit object injects count those sent by hand while the test runs, and
-        /// the alarm it generates is present. The transmit object is the one of the same index whose test application
-        /// is named most like the receiving one.
+        /// format; the errors of the type the transmit object injects count those sent by hand while the test runs (and
+        /// their seconds; errors generated at a rate show that rate and count their seconds), the alarm it generates is
+        /// present (and counts its seconds); the DS3 FEAC codewords sent are
+        /// received. The transmit object is the one of the same index whose test application is named most like the
+        /// receiving one.
         /// </summary>
         private const string SentTraces = "TraceMessages";
         private static readonly Regex Received = new Regex("Rx(_[0-9]+)?" + NameSeparator);
         private static readonly Regex Sent = new Regex("Tx(_[0-9]+)?" + NameSeparator);
         private readonly Dictionary<string, Dictionary<object, SentErrors>> m_sentErrors = new Dictionary<string, Dictionary<object, SentErrors>>();
+
+        /// <summary>
+        /// The seconds of the running test in which a transmit object generated an alarm, or errors at a rate, by its id
+        /// and the alarm's (or "Errors" and the errors') type.
+        /// </summary>
+        private readonly Dictionary<string, uint> m_alarmSeconds = new Dictionary<string, uint>();
+
+        private bool CountSecond(string key)
+        {
+            uint seconds;
+            lock (m_lock)
+            {
+                m_alarmSeconds.TryGetValue(key, out seconds);
+                m_alarmSeconds[key] = seconds + 1;
+            }
+            return true;
+        }
 
         /// <summary>The errors of one type a transmit object has sent by hand: how many, in which seconds, the last one.</summary>
         private sealed class SentErrors
@@ -979,10 +1015,11 @@ namespace Instrument8100G3
             public readonly HashSet<long> Seconds = new HashSet<long>();
             public long Last;
         }
+
         private readonly Dictionary<string, IDbObjectBinaryFormatter> m_received = new Dictionary<string, IDbObjectBinaryFormatter>();
         private readonly Dictionary<string, IDbObjectBinaryFormatter> m_sent = new Dictionary<string, IDbObjectBinaryFormatter>();
         private bool m_countsReset;
-        private Dictionary<string, object> m_sources;
+        private readonly Dictionary<string, object> m_sources = new Dictionary<string, object>();
 
         private static bool IsReceived(string objectID, IDbObjectBinaryFormatter formatter, object dbObject)
         {
@@ -1013,23 +1050,11 @@ namespace Instrument8100G3
             return false;
         }
 
-        /// <summary>The transmit objects held, as they are now (read again after a change, see Loop).</summary>
+        /// <summary>The transmit objects held, as they are now (each read again after its change, see Loop).</summary>
         private Dictionary<string, object> Sources()
         {
-            Dictionary<string, object> sources = m_sources;
-            if (sources != null)
-                return sources;
-            sources = new Dictionary<string, object>();
-            List<KeyValuePair<string, IDbObjectBinaryFormatter>> sent;
             lock (m_lock)
-                sent = m_sent.ToList();
-            foreach (KeyValuePair<string, IDbObjectBinaryFormatter> id in sent)
-            {
-                object source = Read(id.Key, id.Value);
-                if (source != null)
-                    sources[id.Key] = source;
-            }
-            return m_sources = sources;
+                return new Dictionary<string, object>(m_sources);
         }
 
         /// <summary>The held object, read with its formatter; null if it is not held or its type is not known.</summary>
@@ -1045,18 +1070,28 @@ namespace Instrument8100G3
             return dbObject;
         }
 
-        /// <summary>Every held receive object derived again from what is sent now; those that change are notified.</summary>
-        private void Loop()
+        /// <summary>
+        /// The held receive objects derived again from what is sent now, after a change of the object (those of its
+        /// index), or of all (null: the test's counts); those that change are notified.
+        /// </summary>
+        private void Loop(string changedID)
         {
-            m_sources = null;
-            Dictionary<string, object> sources = Sources();
+            IDbObjectBinaryFormatter changed = null;
+            lock (m_lock)
+                if (changedID != null && !m_sent.TryGetValue(changedID, out changed))
+                    return;
+            object source = changed == null ? null : Read(changedID, changed);
             List<KeyValuePair<string, IDbObjectBinaryFormatter>> ids;
             lock (m_lock)
             {
-                m_countsReset = false;
+                if (source != null)
+                    m_sources[changedID] = source;
+                if (changedID == null)
+                    m_countsReset = false;
                 ids = m_received.ToList();
             }
-            var indexes = new HashSet<string>(sources.Keys.Select(Index));
+            Dictionary<string, object> sources = Sources();
+            var indexes = new HashSet<string>(changedID == null ? sources.Keys.Select(Index) : new[] { Index(changedID) });
             foreach (KeyValuePair<string, IDbObjectBinaryFormatter> id in ids.Where(id => indexes.Contains(Index(id.Key))))
             {
                 IDbObjectBinaryFormatter formatter = id.Value;
@@ -1081,13 +1116,14 @@ namespace Instrument8100G3
             if (received is DbDs3FeacStatisticRx)
                 return LoopedFeac(objectID, (DbDs3FeacStatisticRx)received, sources);
             bool looped = false;
+            List<KeyValuePair<string, object>> candidates = sources.Where(s => Index(s.Key) == Index(objectID))
+                .OrderByDescending(s => Likeness(s.Key, objectID)).ToList();
             foreach (PropertyInfo property in received.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
             {
-                if (property.GetIndexParameters().Length != 0)
+                if (property.GetIndexParameters().Length != 0 || candidates.Count == 0)
                     continue;
                 object data = property.GetValue(received, null);
-                foreach (KeyValuePair<string, object> source in sources.Where(s => Index(s.Key) == Index(objectID))
-                             .OrderByDescending(s => Likeness(s.Key, objectID)))
+                foreach (KeyValuePair<string, object> source in candidates)
                     if (Follow(source.Key, source.Value, property.Name, data))
                     {
                         looped = true;
@@ -1105,6 +1141,8 @@ namespace Instrument8100G3
             if (types != null && name == "Errors" && ValueType(Data(source, "ManualErrorType")) == types[0])
             {
                 Dictionary<object, SentErrors> counts;
+                var injection = source as DbBaseInjection;
+                object automated = injection != null && injection.AutomatedErrorGenerationStatus.Value ? Value(Data(source, "AutomatedErrorType")) : null;
                 lock (m_lock)
                 {
                     m_sentErrors.TryGetValue(sourceID, out counts);
@@ -1116,10 +1154,13 @@ namespace Instrument8100G3
                         SentErrors byHand;
                         if (counts == null || !counts.TryGetValue(key, out byHand))
                             byHand = new SentErrors { Last = -1 };
+                        uint seconds;
+                        m_alarmSeconds.TryGetValue(sourceID + NameSeparator + "Errors" + NameSeparator + key, out seconds);
                         errors.Value.Count = byHand.Count;
-                        errors.Value.Second = (uint)byHand.Seconds.Count;
-                        errors.Value.Current = byHand.Last == Now ? AlarmState.Present : AlarmState.Absent;
-                        errors.Value.History = byHand.Count > 0 ? AlarmState.Present : AlarmState.Absent;
+                        errors.Value.Second = (uint)byHand.Seconds.Count + seconds;
+                        errors.Value.Rate = key.Equals(automated) ? injection.AutomatedErrorRate.Value : 0;
+                        errors.Value.Current = byHand.Last == Now || key.Equals(automated) ? AlarmState.Present : AlarmState.Absent;
+                        errors.Value.History = errors.Value.Second > 0 || errors.Value.Current == AlarmState.Present ? AlarmState.Present : AlarmState.Absent;
                         errors.State = DataState.Readonly;
                     }
                 }
@@ -1136,6 +1177,9 @@ namespace Instrument8100G3
                     alarm.Value.Current = key.Equals(generated) ? AlarmState.Present : AlarmState.Absent;
                     if (alarm.Value.Current == AlarmState.Present)
                         alarm.Value.History = AlarmState.Present;
+                    uint seconds;
+                    lock (m_lock)
+                        alarm.Value.Second = m_alarmSeconds.TryGetValue(sourceID + NameSeparator + key, out seconds) ? seconds : 0;
                     alarm.State = DataState.Readonly;
                 }
                 return true;

@@ -1,7 +1,8 @@
 // Stand-in for the 8500G2axs protocol instrument (the Ethernet instrument of 065's Instrument850), a native COM server
 // (a device) that is not in the tree. It runs in demo mode only: initialized with "/DEMO" it goes through
-// initialization to Ready and reports each state; it keeps the configuration the client saves and restores
-// (SerializeToDataModel / RestoreFromDataModel) and forgets it on a factory reset; suspend and resume change its
+// initialization to Ready and reports each state; it serializes its objects' values as the configuration the client
+// saves and restores (SerializeToDataModel / RestoreFromDataModel, Configuration.cs) and puts them back to their
+// defaults on a factory reset; suspend and resume change its
 // state. A module address (Initialize with card, link, unit and slot) finds no hardware here: the instrument ends
 // defective. Its objects (the test's configurations, statistics and commands) are in Objects.cs; in demo mode it joins
 // the subnet of the demo modules on this machine (Remote.cs).
@@ -18,7 +19,6 @@ namespace Instrument8500G2axs
     {
         private readonly object m_lock = new object();
         private EInstrumentState m_state = EInstrumentState.Uninitialized;
-        private byte[] m_savedConfiguration = new byte[0];
         private int m_criticalOperations;
         private readonly Objects m_objects = new Objects();
 
@@ -99,18 +99,17 @@ namespace Instrument8500G2axs
 
         public void ResetToFactoryDefaultsWithoutRestart()
         {
-            lock (m_lock) m_savedConfiguration = new byte[0];
             m_objects.Reset();
         }
 
         public byte[] SerializeToDataModel()
         {
-            lock (m_lock) return (byte[])m_savedConfiguration.Clone();
+            return m_objects.Serialize();
         }
 
         public void RestoreFromDataModel(byte[] savedTest)
         {
-            lock (m_lock) m_savedConfiguration = savedTest == null ? new byte[0] : (byte[])savedTest.Clone();
+            m_objects.Restore(savedTest);
         }
 
         public void RollBackTestConfiguration(short testNumber)

@@ -6,7 +6,7 @@
 // reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
 // members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
 // follow its running status. The test's run (its timer, condition, MAC counters and stream rates) is in TestRun.cs, the
-// expert mode's verdicts in Verdicts.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
+// expert mode's verdicts in Verdicts.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs, the saved and restored configuration in Configuration.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -140,11 +140,11 @@ namespace Instrument8500G2axs
             return DeviceObject.Create(type, state);
         }
 
-        /// <summary>Forgets every value the client set (a factory reset).</summary>
+        /// <summary>Forgets every value the client set (a factory reset): the objects the client holds read their
+        /// defaults and report the change (Configuration.cs).</summary>
         public void Reset()
         {
-            lock (m_lock)
-                m_objects.Clear();
+            Notify(Clear());
         }
 
         /// <summary>A list of datapaths, numbered from 1 as the instrument's lists are.</summary>
@@ -311,6 +311,7 @@ namespace Instrument8500G2axs
                 }
                 others.RemoveAll(other => other == type || other.IsAssignableFrom(type));
                 behaviour.m_proxy = Generator.CreateInterfaceProxyWithoutTarget(type, others.ToArray(), ViewOptions, behaviour);
+                ViewStates.Add(behaviour.m_proxy, Tuple.Create(type, state));
                 lock (state.Views)
                 {
                     state.Views.RemoveAll(view => !view.IsAlive);

@@ -1,8 +1,8 @@
 // Part of the 8500G2axs instrument stand-in (see Instrument.cs): the expert mode's verdicts. While the client has the
 // expert mode's analyzer on (IExpertModeInjection.AnalyzerStatus) and once the test has run (TestRun.cs), the device
 // compares each threshold the client set (a threshold injection's SetThresholdValue) with what it counts for that
-// member: its looped-back port counts no errors, so each count is zero. A threshold statistic reports each threshold as
-// crossed or not (GetThresholdCrossingIndication), and the test's verdict (IExpertModeStatistic.GlobalVerdict) fails
+// member: its looped-back port counts only the bit errors sent by hand (TestRun.cs), other counts are zero. A threshold
+// statistic reports each threshold as crossed or not (GetThresholdCrossingIndication), and the test's verdict (IExpertModeStatistic.GlobalVerdict) fails
 // when one is crossed and passes otherwise; before that, or with the analyzer off, there is no verdict and its member
 // state reads unapplicable.
 using System;
@@ -55,10 +55,14 @@ namespace Instrument8500G2axs
                         yield return new KeyValuePair<string, double>(value.Key.Substring(prefix.Length, value.Key.Length - prefix.Length - 1), (double)value.Value);
             }
 
-            /// <summary>Whether what the device counts for a threshold's member (no errors) is above the threshold.</summary>
+            /// <summary>Whether what the device counts for a threshold's member is above the threshold: for "Bit", the bit
+            /// errors the pattern received (TestRun.cs), as a count or, with the rate unit, as a rate; nothing else.</summary>
             private static bool Crossed(KeyValuePair<string, double> threshold)
             {
-                const double counted = 0;
+                object error;
+                double counted = 0;
+                if (threshold.Key == "Bit" && TestRun.Measure(typeof(IPatternStatisticRx), "GetError", new object[] { EPatternErrorType.PatternErrorTypeBitError }, null, out error))
+                    counted = Values(null).Any(values => EThresholdUnit.ThresholdUnitRate.Equals(Value(values, "GetThresholdUnit[Bit]"))) ? ((IError)error).Rate : (double)((decimal)((IError)error).Count * 10000);
                 return counted > threshold.Value;
             }
 

@@ -35,7 +35,7 @@ namespace FastReporter.Tests
         public void ACdFileSavedAsCdPmdOpensWithItsMeasure()
         {
             var data = new OpticalData();
-            var measure = new CDMeasure { FiberType = FiberType.G652, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.6e-6 };
+            var measure = new CDMeasure { FiberType = FiberType.G652NondispersionShifted, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.6e-6 };
             measure.FiberLength.Value = 25000;
             data.Measures.Add(measure);
 
@@ -83,7 +83,7 @@ namespace FastReporter.Tests
 
             // A .pmdb as the plug-in's save of a PMD file writes it (160 over 190's PMD-B writer) opens the same way
             // (the plug-in's thresholds are read once a process).
-            var pmdB = new Ralsanex.Pmd.PmdB.PmdB { FiberCouplingType = FiberCouplingType.FiberToFiber, UnitA = new Ralsanex.Pmd.PmdB.UnitInformationPmdB(), Thresholds = new Ralsanex.Pmd.PmdB.PmdBThresholds() };
+            var pmdB = new Ralsanex.Pmd.PmdB.PmdB { FiberCouplingType = FiberCouplingType.PolarizationMaintaining, UnitA = new Ralsanex.Pmd.PmdB.UnitInformationPmdB(), Thresholds = new Ralsanex.Pmd.PmdB.PmdBThresholds() };
             pmdB.Pmd.Value = 2e-12;
             pmdB.FiberLength.Value = 4000;
             ((IPmdGraphic)pmdB).Points = new double[3];
@@ -182,7 +182,7 @@ namespace FastReporter.Tests
         public void ACdFileOpensThroughTheCdPlugIn()
         {
             var data = new OpticalData();
-            var measure = new Ralsanex.Otdr.CD.SingleEndedCD { FiberType = FiberType.G652, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.6e-6 };
+            var measure = new Ralsanex.Otdr.CD.SingleEndedCD { FiberType = FiberType.G652NondispersionShifted, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.6e-6 };
             measure.FiberLength.Value = 25000;
             data.Measures.Add(measure);
             Assert.True(CdPmdSaveAsOperations.SaveAsFile(file, out _, data));

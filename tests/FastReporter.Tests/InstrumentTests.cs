@@ -204,6 +204,58 @@ namespace FastReporter.Tests
             }
         }
 
+        private sealed class Packages : Result.ResultBase
+        {
+            public override Task<SupportPackageList> GetSupportPackageList(Empty request, ServerCallContext context) =>
+                Task.FromResult(new SupportPackageList { Descriptors = { new SupportPackageDescriptor { Identifier = "p1", Filename = "FTB-1_support.zip" } } });
+        }
+
+        [Fact]
+        public void ASupportPackageTickedInTheDialogIsTheOneItDownloads()
+        {
+            var server = new Server { Services = { Result.BindService(new Packages()) }, Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) } };
+            server.Start();
+            // The dialog's Load goes on after its await on the thread pool: Mono's form context would post it to the thread
+            // of an earlier test's window, which no longer pumps messages.
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
+            try
+            {
+                var host = new AutomationHostWrapper(new Host
+                {
+                    Name = "Unit", IpAddresses = new List<string> { "127.0.0.1" },
+                    Services = new List<Service> { new AutomationServiceWrapper(server.Ports.First().BoundPort) { Results = true }.Service }
+                });
+                using (var dialog = new Ralsanex.FastReporter.Instrument.UI.SupportPackagesDownload(host, null))
+                {
+                    dialog.Show();
+                    var grid = dialog.Controls.OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+                    for (int i = 0; i < 400 && grid.Rows.Count < 2; i++)
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+
+                    Assert.Equal(2, grid.Rows.Count);
+                    // As a click on the row's check box: the grid keeps the tick and raises AfterEdit.
+                    grid.SetData(1, grid.Cols.Fixed, true);
+                    var afterEdit = (C1.Win.C1FlexGrid.RowColEventHandler)typeof(C1.Win.C1FlexGrid.C1FlexGridBase)
+                        .GetField("AfterEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(grid);
+                    afterEdit(grid, new C1.Win.C1FlexGrid.RowColEventArgs(1, grid.Cols.Fixed));
+
+                    var packages = (List<SupportPackage>)dialog.GetType().GetField("supportPackages", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+                    Assert.True(Assert.Single(packages).Selected);
+                }
+            }
+            finally
+            {
+                System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = true;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+                server.ShutdownAsync().Wait();
+            }
+        }
+
         private sealed class Firmware : FirmwareUpdate.FirmwareUpdateBase
         {
             private readonly string package;

@@ -82,7 +82,7 @@ namespace OpticalFiles.Tests
             cd.Fit.Type = CDEquationFit.Quadratic;
 
             // The single-ended measure takes no Sellmeier fit; the 5800 acquisition's fits are not its own.
-            Assert.Throws<NotSupportedException>(() => CDSignalProcessing.ChangeCDFitEquation(cd, CDEquationFit.Sellmeier3Term));
+            Assert.Throws<NotSupportedException>(() => CDSignalProcessing.ChangeCDFitEquation(cd, CDEquationFit.ThreeTermSellmeier));
             Assert.Throws<NotSupportedException>(() => CDSignalProcessing.ChangeCDFitEquation(cd, CDEquationFit.Spline3Px));
             Assert.Equal(CDEquationFit.Quadratic, cd.Fit.Type);
             Assert.Throws<SignalProcessingException>(() => CDSignalProcessing.ChangeFiberLength(cd, 1000));
@@ -100,8 +100,8 @@ namespace OpticalFiles.Tests
         [Fact]
         public void PmdBCoefficientFollowsANewFiberLengthThroughTheResultsLibrary()
         {
-            var chip = NewPmdB(2.0, FiberCouplingType.FiberToChip);
-            var fiber = NewPmdB(2.0, FiberCouplingType.FiberToFiber);
+            var chip = NewPmdB(2.0, FiberCouplingType.Telecom);
+            var fiber = NewPmdB(2.0, FiberCouplingType.PolarizationMaintaining);
 
             PmdSignalProcessing.ChangeFiberLength(chip, 16000);
             PmdSignalProcessing.ChangeFiberLength(fiber, 16000);
@@ -116,11 +116,11 @@ namespace OpticalFiles.Tests
         [Fact]
         public void PmdStatisticsCountOnlyPmdBMeasuresUsedForStatistics()
         {
-            var ignored = NewPmdB(100, FiberCouplingType.FiberToChip);
+            var ignored = NewPmdB(100, FiberCouplingType.Telecom);
             ignored.UseForStatistics = false;
             var singleEnded = new SingleEndedPmd();
             singleEnded.Pmd.Value = 50;
-            var chip = new PmdMeasureCollection { NewPmdB(1, FiberCouplingType.FiberToChip), ignored, NewPmdB(2, FiberCouplingType.FiberToChip), singleEnded, NewPmdB(3, FiberCouplingType.FiberToChip) };
+            var chip = new PmdMeasureCollection { NewPmdB(1, FiberCouplingType.Telecom), ignored, NewPmdB(2, FiberCouplingType.Telecom), singleEnded, NewPmdB(3, FiberCouplingType.Telecom) };
 
             var statistics = PmdSignalProcessing.ComputeStatistics(chip);
 
@@ -130,7 +130,7 @@ namespace OpticalFiles.Tests
             Assert.Equal(1, statistics.pmd.standardDeviation, 12); // divided by n - 1
             Assert.Equal(2 / Math.Sqrt(4000), statistics.coefficient.mean, 12);
 
-            var fiber = PmdSignalProcessing.ComputeStatistics(new PmdMeasureCollection { NewPmdB(2, FiberCouplingType.FiberToFiber) });
+            var fiber = PmdSignalProcessing.ComputeStatistics(new PmdMeasureCollection { NewPmdB(2, FiberCouplingType.PolarizationMaintaining) });
             Assert.Equal(0, fiber.pmd.standardDeviation);
             Assert.Equal(2.0 / 4000, fiber.coefficient.mean, 12);
             Assert.True(double.IsNaN(PmdSignalProcessing.ComputeStatistics(new PmdMeasureCollection { ignored }).pmd.mean));

@@ -49,9 +49,9 @@ namespace OpticalFiles.Tests
         {
             var data = new OpticalData();
             var fiber = Guid.NewGuid();
-            data.Measures.Add(NewPmdB(2.0, 4000, FiberCouplingType.FiberToChip, fiber));
-            data.Measures.Add(NewPmdB(4.0, 4000, FiberCouplingType.FiberToChip, fiber));
-            data.Measures.Add(NewPmdB(1.0, 500, FiberCouplingType.FiberToFiber, Guid.NewGuid()));
+            data.Measures.Add(NewPmdB(2.0, 4000, FiberCouplingType.Telecom, fiber));
+            data.Measures.Add(NewPmdB(4.0, 4000, FiberCouplingType.Telecom, fiber));
+            data.Measures.Add(NewPmdB(1.0, 500, FiberCouplingType.PolarizationMaintaining, Guid.NewGuid()));
             var file = Path.Combine(folder, "cable.pmdB");
 
             FileReadWrite.Write(file, data, FileType.pmdB);
@@ -102,14 +102,14 @@ namespace OpticalFiles.Tests
             FileReadWrite.Write(file, data, FileType.pmdB);
             var read = FileReadWrite.Read(file, FileType.pmdB);
 
-            Assert.Equal(FiberCouplingType.FiberToChip, ((PmdB)read.OpticalData.Measures[0]).FiberCouplingType);
+            Assert.Equal(FiberCouplingType.Telecom, ((PmdB)read.OpticalData.Measures[0]).FiberCouplingType);
         }
 
         [Fact]
         public void NativeFileKeepsThePmdBMeasure()
         {
             var data = new OpticalData();
-            data.Measures.Add(NewPmdB(2.5, 3000, FiberCouplingType.FiberToFiber, Guid.Empty));
+            data.Measures.Add(NewPmdB(2.5, 3000, FiberCouplingType.PolarizationMaintaining, Guid.Empty));
             var file = Path.Combine(folder, "cable.cdpmd");
 
             FileReadWrite.Write(file, data, FileType.native);

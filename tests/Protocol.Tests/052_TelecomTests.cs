@@ -67,6 +67,61 @@ namespace Protocol.Tests
                 typeof(Ralsanex.Protocol.Client.Telecom.ICoupledElectricalTransportPerPortStatusModelProvider), typeof(Ralsanex.Protocol.Client.Telecom.IDsnPdhDs1AlarmErrorModelProvider));
         }
 
+        [Fact]
+        public void TheDsnPdhPublisherServesTheDsnBoxesOfTheSonetDsnAlarmPage()
+        {
+            // As the SONET/SDH-DSn alarm/error page's DS3, DS1, E1 or E3 box asks the container for its model provider.
+            AssertServes<Ralsanex.Protocol.Client.DsnPdh.DsnPdhPresentationModelPublisher>(
+                typeof(Ralsanex.Protocol.Client.DsnPdh.IDS3AlarmsErrorsZoomInBoxModelProvider), typeof(Ralsanex.Protocol.Client.DsnPdh.IDS1AlarmsErrorsZoomInBoxModelProvider),
+                typeof(Ralsanex.Protocol.Client.DsnPdh.IE1AlarmsErrorsZoomInBoxModelProvider), typeof(Ralsanex.Protocol.Client.DsnPdh.IE3AlarmsErrorsZoomInBoxModelProvider));
+        }
+
+        [Fact]
+        public void TheSonetDsnSignalStructureBarShowsTheDsnLayerOfTheSetupTheFeatureHandsOver()
+        {
+            // 024's feature setups come ReadWrite while the test is stopped (Readonly while it runs).
+            var view = new SignalStructureBar();
+            var models = new ConnectorsTests.Recorder();
+            foreach (string id in new[] { "TestActivationID", "ConnectorSetupID", "InterfaceSetupID", "SonetSdhSetupTxID", "DsnPdhSetupTxID" })
+                models.Answers["get_" + id] = ConnectorsTests.Id(id);
+            models.Answers["get_LayerAndMappingGlobalizationProcessor"] = ConnectorsTests.Recorder.For<Ralsanex.Protocol.Client.DsnPdh.IDbDsnPdhLayerAndMappingGlobalizationProcessor>(new ConnectorsTests.Recorder());
+            var items = new ConnectorsTests.Recorder();
+            items.Answers["CreateDbDataButtonViewItemPresenter"] =
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.ModelServices.IDbDataButtonViewItemPresenter>(new ConnectorsTests.Recorder());
+            var distribution = new ConnectorsTests.Distribution();
+            Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new Ralsanex.Protocol.Client.Telecom.SonetDsnCoupledSignalStructureAreaPresenter(
+                view,
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Client.Telecom.ISonetDsnCoupledSignalStructureAreaModelProvider>(models), distribution,
+                ConnectorsTests.Recorder.For<Ralsanex.Kernos.UI.Framework.IViewActivationService>(new ConnectorsTests.Recorder()),
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.ModelServices.IViewItemPresenterFactory>(items),
+                ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.Framework.IModifyStructureFormGetterLayoutParam>(new ConnectorsTests.Recorder()));
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            var setup = new DbDsnPdhSetup();
+            setup.State = Ralsanex.Protocol.Instrument.DatabaseTypes.ObjectState.ReadWrite;
+            setup.Mapping.Value = DsnPdhMapping.Ds3;
+            distribution.Deliver(ConnectorsTests.Id("DsnPdhSetupTxID"), setup);
+
+            Assert.Equal(new[] { true }, view.UseMapping2Set);
+        }
+
+        private sealed class SignalStructureBar : Ralsanex.Protocol.Client.Telecom.ICoupledSignalStructureAreaView
+        {
+            public readonly System.Collections.Generic.List<bool> UseMapping2Set = new System.Collections.Generic.List<bool>();
+            public bool UseMapping2 { set { UseMapping2Set.Add(value); } }
+            public string ConnectorText { set { } }
+            public string RateText { set { } }
+            public string Mapping1Text { set { } }
+            public string Mapping2Text { set { } }
+            public string Mapping3Text { set { } }
+            public bool UseMapping3 { set { } }
+            public Ralsanex.Protocol.Application.FrameworkTypes.IButtonViewItem ModifyStructureButtonViewItem { get { return null; } }
+            public System.Drawing.Image TopologyIcon { set { } }
+            public string Topology { set { } }
+            public bool ShowTopology { set { } }
+        }
+
         private static void AssertServes<TPublisher>(params System.Type[] modelProviders) where TPublisher : class, Ralsanex.Protocol.Client.Framework.IModelPublisher
         {
             using (var container = new Castle.Windsor.WindsorContainer())

@@ -58,22 +58,52 @@ namespace Protocol.Tests
         }
 
         /// <summary>
-        /// Save and Load (106 through 112): the demo instrument gives back the configuration restored into it, and its test
-        /// reads as stopped, which the director waits for before it restores one or resets to the factory defaults.
+        /// Save and Load (106's FileUtility through 112): the configuration the demo instrument serializes holds the test
+        /// application and the stream's Tx rate; restored after a factory reset, both come back and the change is reported
+        /// (from it the director mounts the loaded application), and the test reads as stopped.
         /// </summary>
         [Fact]
-        public void DemoMode_GivesBackARestoredConfiguration_AndItsTestReadsAsStopped()
+        public void DemoMode_RestoresASavedConfiguration_AndItsTestReadsAsStopped()
         {
             using (var instrument = new Instrument850())
             {
                 instrument.InitializeDemo();
-                byte[] saved = System.Text.Encoding.ASCII.GetBytes("<Test id=\"1\"/>");
+                var configuration = SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                configuration.ApplicationType = EApplicationType.ApplicationTypeBert;
+                stream.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 37);
+                byte[] saved = instrument.SerializeToDataModel();
+                instrument.ResetToFactoryDefaultsWithoutRestart();
+                var restored = new System.Threading.ManualResetEventSlim();
+                ((BaseObject)configuration).BaseObjectChanged += (sender, e) => { if (configuration.ApplicationType == EApplicationType.ApplicationTypeBert) restored.Set(); };
 
                 instrument.RestoreFromDataModel(saved);
 
-                Assert.Equal(saved, instrument.SerializeToDataModel());
+                Assert.True(restored.Wait(5000));
+                Assert.Equal(37, stream.GetMaximumRate().Percent, 3);
                 Assert.Equal(ETestState.TestStateMonitoringStopped,
                     Ralsanex.Protocol.TestCaseHandler.Instrument.TestState.GetInstance(FilterTestNumber.TestNumber1, instrument).TestStateValue);
+            }
+        }
+
+        /// <summary>
+        /// Restore Default (112's RestoreToFactoryDefault): the objects the pages already hold read their defaults again, and
+        /// report the change.
+        /// </summary>
+        [Fact]
+        public void DemoMode_FactoryReset_PutsTheObjectsThePagesHoldBackToTheirDefaults()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                stream.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 50);
+                var reset = new System.Threading.ManualResetEventSlim();
+                ((BaseObject)stream).BaseObjectChanged += (sender, e) => { if (stream.GetMaximumRate().Percent == 0) reset.Set(); };
+
+                instrument.ResetToFactoryDefaultsWithoutRestart();
+
+                Assert.True(reset.Wait(5000));
             }
         }
 

@@ -148,6 +148,20 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void AReadOnlyTouchComboShowsTheEntrySelectedInCode()
+        {
+            // As a single-entry list (the SONET/SDH-DSn Modify structure form's DSn mapping) is made read-only, then filled and selected.
+            using (var combo = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
+            {
+                combo.ReadOnly = true;
+                combo.Items.Add("DS1/Pattern");
+                combo.SelectedIndex = 0;
+
+                Assert.Equal("DS1/Pattern", System.Linq.Enumerable.Single(System.Linq.Enumerable.OfType<TextBox>(combo.Controls)).Text);
+            }
+        }
+
+        [Fact]
         public void AHeaderButtonsMessageFilterIgnoresTheMessagesOfAnotherThread()
         {
             // Mono runs every filter in the power management thread's message loop too: the layer buttons of the

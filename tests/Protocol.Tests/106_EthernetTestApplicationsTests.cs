@@ -166,6 +166,36 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Expert mode: BERT's bit error threshold (1) is crossed once two bit errors are injected while the test runs; the
+        /// test's verdict, as 106's expert mode page model reads it, is then a fail.
+        /// </summary>
+        [Fact]
+        public void ExpertMode_GivesAFailVerdictOnceTheBitErrorsCrossTheThreshold()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var expertMode = new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel), 1),
+                    new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeInterfaceLoader());
+                expertMode.Invokable = Part.Of<IInvokable>();
+                expertMode.Initialize();
+                expertMode.Connect(instrument);
+                expertMode.ExpertModeStatusTyped.Value = true;
+                Ralsanex.Protocol.Pattern.Instrument.PatternThresholdInjection.GetInstance(instrument).SetThresholdValue("Bit", 1);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.PASS, expertMode.ExpertModeVerdictTyped.Value);
+
+                Ralsanex.Protocol.Pattern.Instrument.PatternInjection.GetInstance(instrument).SendManualError();
+                Ralsanex.Protocol.Pattern.Instrument.PatternInjection.GetInstance(instrument).SendManualError();
+
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, expertMode.ExpertModeVerdictTyped.Value);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+            }
+        }
+
+        /// <summary>
         /// RFC 2544's graph page: once the throughput subtest has run on the looped-back stand-in, its graph builder draws one bar
         /// series for the shown flow, with the full line rate (100 %) for each of the subtest's frame sizes, from the throughput
         /// page model's results.
@@ -284,6 +314,45 @@ namespace Protocol.Tests
 
                 Assert.NotNull(summary.StreamControllerOverviewStatisticRxInstance);
                 Assert.Contains((int)ERemoteCapabilityType.ERemoteCapabilityTypeNone, RscViewConfiguration.GetInstance(instrument).GetAvailableRemoteCapability().Cast<int>());
+            }
+        }
+
+        /// <summary>
+        /// RFC 2544 Global page: the RFC 2544 distribution locks Nb Of Frames at 7, keeping its items, so once the user-defined
+        /// distribution is chosen its list can be opened (an emptied list closed the program when clicked).
+        /// </summary>
+        [Fact]
+        public void Rfc2544Global_TheRfc2544DistributionLocksNbOfFramesAtSeven_KeepingItsList()
+        {
+            using (var instrument = new Instrument850())
+            using (var page = new Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.Rfc2544ConfigOverviewPage())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var overview = new Ralsanex.Protocol.Rfc.Presentation.Rfc2544OverviewPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.Rfc2544OverviewPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.Rfc2544OverviewStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.Rfc2544OverviewInterfaceLoader());
+                overview.Invokable = Part.Of<IInvokable>();
+                overview.Initialize();
+                overview.Connect(instrument);
+                overview.Update();
+                Func<string, object> field = name => page.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+                page.GetType().GetField("m_rfc2544OverviewPageModel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(page, overview);
+                var distribution = (Ralsanex.Protocol.Services.UI.Controls.A200CompUIComboBox)field("m_cbFrameSize");
+                var frames = (Ralsanex.Protocol.Services.UI.Controls.A200CompUIComboBox)field("m_cbNoOfFrames");
+                distribution.FillFromList(overview.FrameSizeDistribution.Items);
+                frames.FillFromList(new System.Collections.ObjectModel.ReadOnlyCollection<string>(new[] { "1", "2", "3", "4", "5", "6", "7" }));
+                Action commit = () => page.GetType().GetMethod("m_cbFrameSize_SelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { distribution, EventArgs.Empty });
+
+                distribution.SelectedIndex = 0;
+                commit();
+
+                Assert.Equal("7", frames.SelectedItem);
+                Assert.False(frames.Enabled);
+                distribution.SelectedIndex = 1;
+                commit();
+                Assert.Equal(7, frames.Items.Count);
+                Assert.True(frames.Enabled);
             }
         }
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.ModelServices;
@@ -60,7 +61,7 @@ namespace Protocol.Tests
             Assert.Equal(RateType.Oc3, content.RateType);
             Assert.Equal(HoType.Sts1, content.HoType);
             Assert.Same(setup.HoPosition.Value, content.HoPosition);
-            Assert.Equal(LoType.Disabled, content.LoType);
+            Assert.Equal(LoType.None, content.LoType);
         }
 
         [Fact]
@@ -132,6 +133,47 @@ namespace Protocol.Tests
             ((Ralsanex.Protocol.Application.ModelServices.IModelDistributionNotificationListener)presenter).OnAllModelsDeliveredOnce();
 
             Assert.True(synchronized);
+        }
+    
+
+        private sealed class RsInjectionProvider : IDbGlobalRsInjectionDependenciesModelProvider
+        {
+            public IModelID GlobalInjectionID { get { return ConnectorsTests.Id("GlobalInjection"); } }
+            public IDbGlobalInjectionProcessor GlobalInjectionOperation { get; set; }
+            public IModelID RsInjectionID { get { return ConnectorsTests.Id("RsInjection"); } }
+            public IDbRsInjectionCtrl RsInjectionOperation { get; set; }
+            public IModelID SonetSdhSetupTxID { get { return ConnectorsTests.Id("SonetSdhSetupTx"); } }
+        }
+
+        [Fact]
+        public void TheSectionLayerOffersEachInjectionModeOnceAndInjectsInEach()
+        {
+            var global = new ConnectorsTests.Recorder();
+            var injection = new ConnectorsTests.Recorder();
+            var distribution = new ConnectorsTests.Distribution();
+            var processor = new DbGlobalRsInjectionProcessor(distribution);
+            processor.ConnectModels(new RsInjectionProvider
+            {
+                GlobalInjectionOperation = ConnectorsTests.Recorder.For<IDbGlobalInjectionProcessor>(global),
+                RsInjectionOperation = ConnectorsTests.Recorder.For<IDbRsInjectionCtrl>(injection)
+            });
+            var setup = new DbSonetSdhSetup { State = ObjectState.Current };
+            setup.Rate.Value = RateType.Oc3;
+            setup.Rate.State = DataState.Current;
+            distribution.Deliver(ConnectorsTests.Id("SonetSdhSetupTx"), setup);
+
+            // Alarms at a rate; errors manual (single), at a rate or continuous, as the global injection's mode list shows them.
+            var registration = global.Calls.Single(c => c.Method.Name == "RegisterInjectionLayer");
+            Assert.Equal(new List<GlobalInjectionMode> { GlobalInjectionMode.Rate }, (List<GlobalInjectionMode>)registration.Arguments[4]);
+            var errorModes = (List<GlobalInjectionMode>)registration.Arguments[5];
+            Assert.Equal(new List<GlobalInjectionMode> { GlobalInjectionMode.Manual, GlobalInjectionMode.Rate, GlobalInjectionMode.Continuous }, errorModes);
+            Assert.Equal(new List<GlobalInjectionType> { GlobalInjectionType.Alarm, GlobalInjectionType.Error }, (List<GlobalInjectionType>)registration.Arguments[6]);
+
+            foreach (GlobalInjectionMode mode in errorModes)
+                processor.StartInjection(GlobalInjectionType.Error, mode);
+            Assert.Equal(1, injection.Calls.Count(c => c.Method.Name == "SendManualError"));
+            Assert.Equal(new object[] { false, true }, injection.ValuesSet("AutomatedErrorContinuousModeStatus"));
+            Assert.Equal(new object[] { true, true }, injection.ValuesSet("AutomatedErrorGenerationStatus"));
         }
     }
 }

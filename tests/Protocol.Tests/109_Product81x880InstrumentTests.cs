@@ -43,8 +43,8 @@ namespace Protocol.Tests
                     Assert.True(rates.Stm64RateEnabled);
                     Assert.False(rates.Stm0eRateEnabled);
                     Assert.False(rates.Oc3RateEnabled);
-                    Assert.True(rates.IsSonetSdhAllowed(InterfaceType.SdhStm16));
-                    Assert.False(rates.IsSonetSdhAllowed(InterfaceType.SonetOc48));
+                    Assert.True(rates.IsSonetSdhAllowed(InterfaceType.Stm16));
+                    Assert.False(rates.IsSonetSdhAllowed(InterfaceType.Oc48));
                     Assert.True(rates.IsEuropeanStandardEnabled);
                     Assert.Equal(192, catalog.GetCapabilities<ISonetSdhCapabilities>().MaxNbHoTimeslots);
                     Assert.True(catalog.GetCapabilities<IDsnPdhCapabilities>().G747Enabled);

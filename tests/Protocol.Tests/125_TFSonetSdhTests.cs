@@ -75,7 +75,7 @@ namespace Protocol.Tests
             WithReceiveSection(id, (template, portal, rs, delivered) => check(rs, delivered));
         }
 
-        private static void WithReceiveSection(Func<ITARsRx, IDbObjectID> id,
+        internal static void WithReceiveSection(Func<ITARsRx, IDbObjectID> id,
             Action<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl, Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortal, ITARsRx, Func<IDbObject>> check)
         {
             const string Registration = "Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert.template.xml";

@@ -83,5 +83,31 @@ namespace Protocol.Tests
                 InstrumentFrameworkTests.WaitFor(() => configuration().CurrentUserPatternValue.Value == 0x12AB0000);
             });
         }
+
+        [Fact]
+        public void TheNiCsuDs1LoopbackActivatedByHandIsReportedActiveByTheInstrument()
+        {
+            // As NI/CSU emulation's Activate and Release (052's DbNICSUDs1LoopbackCtrl) set the DS1 loop code injection.
+            OnTheInstrument((portal, template) =>
+            {
+                var setup = (ICtrlTestPortalSetup)portal;
+                setup.SetCurrentTestTemplate("TTNiCsuEmulation");
+                try
+                {
+                    var ds1 = setup.GetCurrentTestTemplateTyped<ITTNiCsuEmulationSetupCtrl>().Rx.DsnPdh.Ds1;
+                    var statistic = Receive<Ralsanex.Protocol.Instrument.TFDsnTypes.IDbDs1LoopcodeStatisticRx>(portal, ds1.LoopcodeStatisticID);
+                    Assert.False(statistic().LoopbackActiveStatus.Value);
+
+                    ds1.LoopcodeInjectionOperation.LoopbackActive = true;
+                    InstrumentFrameworkTests.WaitFor(() => statistic().LoopbackActiveStatus.Value);
+                    ds1.LoopcodeInjectionOperation.LoopbackActive = false;
+                    InstrumentFrameworkTests.WaitFor(() => !statistic().LoopbackActiveStatus.Value);
+                }
+                finally
+                {
+                    setup.SetCurrentTestTemplate("TTSonetSdhBert");
+                }
+            });
+        }
     }
 }

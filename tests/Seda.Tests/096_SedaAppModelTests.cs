@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Xml;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr.Seda.AppModel;
@@ -95,6 +96,26 @@ namespace Seda.Tests
             finally
             {
                 File.Delete(html);
+            }
+        }
+
+        /// <summary>
+        /// A fiber setup is saved with its fiber type's and fit's names and read back by them, so each fiber and
+        /// Sellmeier fit comes back as it was saved.
+        /// </summary>
+        [Fact]
+        public void FiberSetupSavedByNameReadsBackItsFiberAndFit()
+        {
+            var doc = new XmlDocument();
+            foreach (var saved in new[] { new SetupFiber { Name = "G.652", Fiber = FiberType.G652NondispersionShifted, Fit = CDEquationFit.ThreeTermSellmeier },
+                new SetupFiber { Name = "G.653", Fiber = FiberType.G653DispersionShifted, Fit = CDEquationFit.FiveTermSellmeier } })
+            {
+                XmlNode node = doc.CreateElement("Fiber");
+                saved.SaveXml(doc, node);
+                var read = new SetupFiber();
+                read.LoadXml(node);
+                Assert.Equal(saved.Fiber, read.Fiber);
+                Assert.Equal(saved.Fit, read.Fit);
             }
         }
     }

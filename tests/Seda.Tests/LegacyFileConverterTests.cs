@@ -31,7 +31,7 @@ namespace Seda.Tests
                 Comment = "span 7",
                 Thresholds = new Ralsanex.Kernos.Optical.CDThresholds { Name = thresholdsName, CoefficientEnabled = true, SlopeLambdaZeroEnabled = true, SlopeLambdaZero = 1.33e-6 },
             };
-            cd.Fit.Type = Ralsanex.Kernos.Optical.CDEquationFit.Sellmeier5Term;
+            cd.Fit.Type = Ralsanex.Kernos.Optical.CDEquationFit.FiveTermSellmeier;
             return cd;
         }
 

@@ -191,10 +191,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
 
             switch (m_accountType)
             {
-                case AccountType.CoordinatedTransfer:
+                case AccountType.Internal:
                     Guard.Throw(exception);
                     break;
-                case AccountType.NoCoordination:
+                case AccountType.External:
                 default:
                     HasError = true;
                     // Runs outside m_locker, unlike every other access to the map.

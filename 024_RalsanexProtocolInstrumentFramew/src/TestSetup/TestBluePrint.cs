@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 
 			// The output ID is set before AddChild because the child set hashes and compares on
 			// it.
-			ITestBluePrintComponent newNode = nodeType == BluePrintNodeType.Component ? (ITestBluePrintComponent) new TestBluePrintComponent(newNodeId, testFeature) : new TestBluePrintComposite(newNodeId, testFeature);
+			ITestBluePrintComponent newNode = nodeType == BluePrintNodeType.Termination ? (ITestBluePrintComponent) new TestBluePrintComponent(newNodeId, testFeature) : new TestBluePrintComposite(newNodeId, testFeature);
 			newNode.TFOutputId = outputId;
 			parent.AddChild(newNode);
 			newNode.Info = info;

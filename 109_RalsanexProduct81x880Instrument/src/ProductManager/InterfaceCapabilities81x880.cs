@@ -171,21 +171,21 @@ namespace Ralsanex.Product81x880.Instrument.ProductManager
         {
             // Each interface type is accepted only when its own rate flag is enabled. Any type not
             // listed, including DSn/PDH types, yields false.
-            var sonetRates = (interfaceType == InterfaceType.SonetSts1 && Sts1eRateEnabled) ||
-                             (interfaceType == InterfaceType.SonetSts3 && Sts3eRateEnabled) ||
-                             (interfaceType == InterfaceType.SonetOc3 && Oc3RateEnabled) ||
-                             (interfaceType == InterfaceType.SonetOc12 && Oc12RateEnabled) ||
-                             (interfaceType == InterfaceType.SonetOc48 && Oc48RateEnabled) ||
-                             (interfaceType == InterfaceType.SonetOc192 && Oc192RateEnabled) ||
-                             (interfaceType == InterfaceType.SonetOc768 && Oc768RateEnabled);
+            var sonetRates = (interfaceType == InterfaceType.Sts1e && Sts1eRateEnabled) ||
+                             (interfaceType == InterfaceType.Sts3e && Sts3eRateEnabled) ||
+                             (interfaceType == InterfaceType.Oc3 && Oc3RateEnabled) ||
+                             (interfaceType == InterfaceType.Oc12 && Oc12RateEnabled) ||
+                             (interfaceType == InterfaceType.Oc48 && Oc48RateEnabled) ||
+                             (interfaceType == InterfaceType.Oc192 && Oc192RateEnabled) ||
+                             (interfaceType == InterfaceType.Oc768 && Oc768RateEnabled);
 
-            var sdhRates = (interfaceType == InterfaceType.SdhStm0 && Stm0eRateEnabled) ||
-                           (interfaceType == InterfaceType.SdhStm1 && Stm1eRateEnabled) ||
-                           (interfaceType == InterfaceType.SdhStm1Optical && Stm1RateEnabled) ||
-                           (interfaceType == InterfaceType.SdhStm4 && Stm4RateEnabled) ||
-                           (interfaceType == InterfaceType.SdhStm16 && Stm16RateEnabled) ||
-                           (interfaceType == InterfaceType.SdhStm64 && Stm64RateEnabled) ||
-                           (interfaceType == InterfaceType.SdhStm256 && Stm256RateEnabled);
+            var sdhRates = (interfaceType == InterfaceType.Stm0e && Stm0eRateEnabled) ||
+                           (interfaceType == InterfaceType.Stm1e && Stm1eRateEnabled) ||
+                           (interfaceType == InterfaceType.Stm1 && Stm1RateEnabled) ||
+                           (interfaceType == InterfaceType.Stm4 && Stm4RateEnabled) ||
+                           (interfaceType == InterfaceType.Stm16 && Stm16RateEnabled) ||
+                           (interfaceType == InterfaceType.Stm64 && Stm64RateEnabled) ||
+                           (interfaceType == InterfaceType.Stm256 && Stm256RateEnabled);
 
             return sonetRates || sdhRates;
         }

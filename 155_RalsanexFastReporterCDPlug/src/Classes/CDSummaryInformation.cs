@@ -16,14 +16,14 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
             fiberType.Value =
             fiber switch
             {
-                FiberType.G652 => fiberTypeList[1],
-                FiberType.G653 => fiberTypeList[2],
-                FiberType.G655 => fiberTypeList[3],
-                FiberType.G656 => fiberTypeList[4],
+                FiberType.G652NondispersionShifted => fiberTypeList[1],
+                FiberType.G653DispersionShifted => fiberTypeList[2],
+                FiberType.G655NonzeroDispersionShifted => fiberTypeList[3],
+                FiberType.G656WidebandNonzeroDispersionShifted => fiberTypeList[4],
                 FiberType.Compensating => fiberTypeList[5],
                 FiberType.Flattened => fiberTypeList[6],
                 FiberType.Amplified => fiberTypeList[7],
-                FiberType.Custom => fiberTypeList[0],
+                FiberType.Unknown => fiberTypeList[0],
                 _ => String.Empty,
             };
         }

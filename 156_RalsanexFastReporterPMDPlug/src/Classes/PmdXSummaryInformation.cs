@@ -115,7 +115,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
 
         private static Field BuildTestParameterFiberType(SingleEndedPmd singleEndedPmd)
         {
-            string fiberType = singleEndedPmd.FiberCouplingType == FiberCouplingType.PmFiber ? Properties.Resource.Summary_Polarization_Maintaining : Properties.Resource.Summary_Telecommunication;
+            string fiberType = singleEndedPmd.FiberCouplingType == FiberCouplingType.PolarizationMaintaining ? Properties.Resource.Summary_Polarization_Maintaining : Properties.Resource.Summary_Telecommunication;
             return new Field("Fiber type", Properties.Resource.Fibertype, fiberType) { IsReadOnly = true };
         }
         
@@ -167,7 +167,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
 
             Field field = new Field(@"PMD value, 2nd order", Properties.Resource.pmdValue2ndOrder, pmdOrder2, @"ps/nm", 4);
             // For PM fiber, the second-order value is blanked to NaN whatever was measured.
-            if (singleEndedPmd.FiberCouplingType == FiberCouplingType.PmFiber)
+            if (singleEndedPmd.FiberCouplingType == FiberCouplingType.PolarizationMaintaining)
             {
                 field.Value = Double.NaN;
             }

@@ -25,6 +25,9 @@ namespace Ralsanex.FastReporter.Instrument.UI
 		public FirmwareUpdate(AutomationHostWrapper host, ITelemetryClient telemetryClient)
 		{
 			this.InitializeComponent();
+			// Mono closes a modal form as soon as a button sets its DialogResult, while the update's activity bar is still
+			// up (and FormClosing disposes the update client): the update sets OK itself once it has succeeded.
+			this.btnUpdate.DialogResult = DialogResult.None;
 			this.firmwareUpdateOperations = new FirmwareUpdateOperations(host);
 			this.circularProgress.IsRunning = true;
 			this.host = host;
@@ -180,8 +183,8 @@ namespace Ralsanex.FastReporter.Instrument.UI
 						exMessage = Resources.Message_Disconnected;
 
 					MessageBox.Show(this, exMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					// btnUpdate has DialogResult.OK, which would close this form after the click.
-					// Resetting it to None on failure keeps the dialog open so the user can retry.
+					// Only a success closes this form with OK; None on failure keeps the dialog open so
+					// the user can retry.
 					this.DialogResult = DialogResult.None;
 				}
 				catch (Exception ex)
@@ -206,7 +209,10 @@ namespace Ralsanex.FastReporter.Instrument.UI
 			// has finished. The success box therefore appears over this form and not over the
 			// closed activity bar.
 			if (isSuccess)
+			{
 				MessageBox.Show(this, Resources.Message_UpdateSuccess, Resources.ErrorMessageHeader, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				this.DialogResult = DialogResult.OK;
+			}
         }
 
         /// <summary>

@@ -510,15 +510,15 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             // cleared; the comparison uses the localized item text rather than the index.
             if ((String)m_cbFormat.SelectedItem == WorkContext.Services.GetService<IGlobalizationServices>().GetString(ReportStrings.ID, "ReportGeneration.ReportGenerator.ReportSettings.Type.Text"))
             {
-                m_cbLogoSelector.DisplayState = DisplayState.Unapplicable;
-                m_chkLogo.DisplayState = DisplayState.Unapplicable;
+                m_cbLogoSelector.DisplayState = DisplayState.ReadOnly;
+                m_chkLogo.DisplayState = DisplayState.ReadOnly;
                 m_chkLogo.Checked = false;
                 
             }
             else
             {
                m_chkLogo.DisplayState = DisplayState.Editable;
-               m_cbLogoSelector.DisplayState = m_chkLogo.Checked ? DisplayState.Editable : DisplayState.Unapplicable;
+               m_cbLogoSelector.DisplayState = m_chkLogo.Checked ? DisplayState.Editable : DisplayState.ReadOnly;
                // Switching back to PDF with an empty list turns the logo on and fills the list
                // again.
                if ((m_globalization != null) && (m_cbLogoSelector.Items.Count == 0))
@@ -1070,8 +1070,8 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
                 {
                     m_fileExtension = TXT_EXTENSION;
                     m_fileType = EReportFileType.TXT;
-                    m_cbLogoSelector.DisplayState = DisplayState.Unapplicable;
-                    m_chkLogo.DisplayState = DisplayState.Unapplicable;
+                    m_cbLogoSelector.DisplayState = DisplayState.ReadOnly;
+                    m_chkLogo.DisplayState = DisplayState.ReadOnly;
                     m_chkLogo.Checked = false;
                     m_reportLogoEnable.Value = false;
 
@@ -1082,7 +1082,7 @@ namespace Ralsanex.Protocol.ReportGeneration.UI
             m_chkLogo.CheckState = m_reportLogoEnable.Value ? CheckState.Checked : CheckState.Unchecked;
             if (!m_chkLogo.Checked)
             {
-                m_cbLogoSelector.DisplayState = DisplayState.Unapplicable;
+                m_cbLogoSelector.DisplayState = DisplayState.ReadOnly;
             }
             if (m_cbLogoSelector.Items.Count > 0)
             {

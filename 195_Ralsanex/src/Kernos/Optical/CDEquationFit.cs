@@ -13,8 +13,8 @@ namespace Ralsanex.Kernos.Optical
 		Linear,
 		Quadratic,
 		Cubic,
-		Sellmeier3Term,
-		Sellmeier5Term,
+		ThreeTermSellmeier,
+		FiveTermSellmeier,
 		// The fits of the CD 5800 acquisitions (190, 191): polynomials of degree 4 and 7, its exponential and spline fits
 		// over 1, 3 or 5 points.
 		Polynomial4, Polynomial7, Exponential5Px, Spline1Px, Spline3Px, Spline5Px,

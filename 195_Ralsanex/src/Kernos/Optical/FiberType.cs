@@ -22,10 +22,8 @@ namespace Ralsanex.Kernos.Optical
 		Flattened,
 		Mixed,
 		// The fiber types of the CD 5800 acquisitions (190): single mode (new or of unknown kind) and multimode fibers.
-		SmfNew, SmfUnknown, MmfGeneral, Mmg62point5, MmG100, Mmg50 = G651Multimode50um, None = Unknown,
-		// The fiber types of the CD plug-in (155): amplified links, and the standard types under its short names.
-		Amplified, SL = Amplified, Custom = Unknown, G652 = G652NondispersionShifted, G652NDSF = G652NondispersionShifted,
-		G653 = G653DispersionShifted, G653DSF = G653DispersionShifted, G655 = G655NonzeroDispersionShifted,
-		G655NZDSF = G655NonzeroDispersionShifted, G656 = G656WidebandNonzeroDispersionShifted, DCF = Compensating, F = Flattened
+		SmfNew, SmfUnknown, MmfGeneral, Mmg62point5, MmG100,
+		// The fiber type of the CD plug-in (155) for amplified links.
+		Amplified
 	}
 }

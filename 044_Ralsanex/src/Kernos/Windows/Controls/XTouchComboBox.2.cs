@@ -320,6 +320,17 @@ namespace Ralsanex.Kernos.Windows.Controls
         }
 
         /// <summary>
+        /// A selection made in code changes the text of a drop-down list without a TextChanged under Mono, so the
+        /// read-only text box takes the selected text here too.
+        /// </summary>
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (m_readOnly)
+                m_readOnlyTextBox.Text = Text;
+        }
+
+        /// <summary>
         /// Enter and the arrow keys are always consumed here, so they never move focus to another
         /// control. Edit mode ends only if an observer is attached.
         /// </summary>

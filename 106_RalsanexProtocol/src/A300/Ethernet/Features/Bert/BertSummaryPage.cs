@@ -318,7 +318,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
 
             if (!m_expertModePageModel.ExpertModeStatusTyped.Value)
             {
-                m_txtSdtThreshold.DisplayState = DisplayState.Unapplicable;
+                m_txtSdtThreshold.DisplayState = DisplayState.ReadOnly;
                 return;
             }
             m_txtSdtThreshold.DisplayState = m_sdtConfigurationPageModel.SdtThreshold.DisplayState;
@@ -362,8 +362,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
         {
             if (!m_expertModePageModel.ExpertModeStatusTyped.Value)
             {
-                m_txtThreshold.DisplayState = DisplayState.Unapplicable;
-                m_expThreshold.DisplayState = DisplayState.Unapplicable;
+                m_txtThreshold.DisplayState = DisplayState.ReadOnly;
+                m_expThreshold.DisplayState = DisplayState.ReadOnly;
             }
             else
             {

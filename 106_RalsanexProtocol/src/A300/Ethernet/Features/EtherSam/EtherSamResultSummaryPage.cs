@@ -207,12 +207,12 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             {
                 this.m_lblDTSRemote.Location = new System.Drawing.Point(70, 330);
                 this.m_LockImage.Location = new System.Drawing.Point(210, 40);
-                this.m_servicesResultStatus.DisplayState = DisplayState.Unapplicable;
-                this.m_networkResultStatus.DisplayState = DisplayState.Unapplicable;
-                this.m_lblNetworkTest.DisplayState = DisplayState.Unapplicable;
-                this.m_lblServices.DisplayState = DisplayState.Unapplicable;
-                this.m_txtServices.DisplayState = DisplayState.Unapplicable;
-                this.m_txtNetworkConfig.DisplayState = DisplayState.Unapplicable;
+                this.m_servicesResultStatus.DisplayState = DisplayState.ReadOnly;
+                this.m_networkResultStatus.DisplayState = DisplayState.ReadOnly;
+                this.m_lblNetworkTest.DisplayState = DisplayState.ReadOnly;
+                this.m_lblServices.DisplayState = DisplayState.ReadOnly;
+                this.m_txtServices.DisplayState = DisplayState.ReadOnly;
+                this.m_txtNetworkConfig.DisplayState = DisplayState.ReadOnly;
                 this.m_subTestSelector.Visible = false;
                 this.m_servicesTestdataGridResult.Visible = false;
                 this.m_servicesTestdataGridScroller.Visible = false;

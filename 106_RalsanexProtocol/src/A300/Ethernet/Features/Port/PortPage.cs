@@ -451,8 +451,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             // disabled, not refreshed.
             if (m_modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) != EInterfaceType.TestInterfaceTypeElectrical)
             {
-                m_cbCableMode.DisplayState = DisplayState.Unapplicable;
-                m_cbCableModeType.DisplayState = DisplayState.Unapplicable;
+                m_cbCableMode.DisplayState = DisplayState.ReadOnly;
+                m_cbCableModeType.DisplayState = DisplayState.ReadOnly;
             }
             else
             {
@@ -984,8 +984,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Port
             UpdateEthernetPortControls();
             if (m_modelProvider.SimplifiedTestConfigurationModel.GetInterfaceType(EPortId.PortId1) != EInterfaceType.TestInterfaceTypeElectrical)
             {
-                m_cbCableMode.DisplayState = DisplayState.Unapplicable;
-                m_cbCableModeType.DisplayState = DisplayState.Unapplicable;
+                m_cbCableMode.DisplayState = DisplayState.ReadOnly;
+                m_cbCableModeType.DisplayState = DisplayState.ReadOnly;
             }
             else
             {

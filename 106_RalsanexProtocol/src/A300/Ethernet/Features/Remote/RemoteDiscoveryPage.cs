@@ -657,7 +657,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 }
                 else
                 {
-                    SetConnectButtonState(DisplayState.Unapplicable);
+                    SetConnectButtonState(DisplayState.ReadOnly);
                 }
 
                 // While connected, or while either destination is read-only, the list is locked
@@ -665,7 +665,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
                 if (m_rscPageModel.ConnectionStatusTyped.Value || m_rscPageModel.UnicastDestination.DisplayState ==  DisplayState.ReadOnly || m_rscPageModel.UnicastDestinationIPV6.DisplayState == DisplayState.ReadOnly)
                 {
                     m_dataGridRemoteResult.Enabled = false;
-                    SetConnectButtonState(DisplayState.Unapplicable);
+                    SetConnectButtonState(DisplayState.ReadOnly);
                 }
                 else
                     m_dataGridRemoteResult.Enabled = true;
@@ -984,7 +984,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // 
             this.m_btnConnect.AvsRegistrationName = null;
             this.m_btnConnect.ControlIDString = "LoopUp";
-            this.m_btnConnect.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_btnConnect.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_btnConnect.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnConnect.Label = null;
             this.m_btnConnect.Location = new System.Drawing.Point(358, 219);
@@ -1020,7 +1020,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Remote
             // 
             this.m_btnDisconnect.AvsRegistrationName = null;
             this.m_btnDisconnect.ControlIDString = "LoopDown";
-            this.m_btnDisconnect.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_btnDisconnect.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_btnDisconnect.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnDisconnect.Label = null;
             this.m_btnDisconnect.Location = new System.Drawing.Point(487, 219);

@@ -191,7 +191,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 if (m_cbFrameSize.SelectedIndex == 0)
                 {
                     m_cbNoOfFrames.SelectedIndex = 6;
-                    m_cbNoOfFrames.DisplayState = DisplayState.Unapplicable;
+                    m_cbNoOfFrames.DisplayState = DisplayState.ReadOnly;
                 }
                 else
                 {
@@ -258,7 +258,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             {
                 m_cbMode.Items.Add(m_rfc2544OverviewPageModel.StringLoader.GetRscModeItem(ERscMode.Disabled.ToString()));
                 m_cbMode.SelectedIndex = 2;
-                m_cbMode.DisplayState = DisplayState.Unapplicable;
+                m_cbMode.DisplayState = DisplayState.ReadOnly;
             }
              else
             {
@@ -441,7 +441,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             if (m_cbFrameSize.SelectedIndex == 0)
             {
                 m_cbNoOfFrames.SelectedIndex = 6; //to select 7 in combo box
-                m_cbNoOfFrames.DisplayState = DisplayState.Unapplicable;           
+                m_cbNoOfFrames.DisplayState = DisplayState.ReadOnly;           
             }
             else
             {
@@ -463,7 +463,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // The Disabled item is present only in the first case.
             if (!this.m_rfc2544OverviewPageModel.DualTestStatusTyped.Value)
             {
-                m_cbMode.DisplayState = DisplayState.Unapplicable;
+                m_cbMode.DisplayState = DisplayState.ReadOnly;
                 m_chkDualTest.Checked = false; 
                 // The item count tells whether Disabled is already in the list, so it is never
                 // added twice.
@@ -624,7 +624,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
                 // 6) and locked, and the rate unit is reset through the provider.
                 m_rfc2544OverviewPageModel.RestoreDefaultsAction.SendAction();
                 m_cbNoOfFrames.SelectedIndex = 6;
-                m_cbNoOfFrames.DisplayState = DisplayState.Unapplicable;           
+                m_cbNoOfFrames.DisplayState = DisplayState.ReadOnly;           
                 m_scenarioUIElementsProvider.RestoreDefaults();
                 m_cbRateUnit.SelectedIndex = m_scenarioUIElementsProvider.RateUnitIndex;
                 // Keeps the persisted count equal to the combo, which is 6 at this point.

@@ -717,16 +717,16 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544 {
             // Group boxes for subtests that are not selected are disabled here. Nothing in this
             // method re-enables a box whose subtest is selected later.
             if (!m_rfc2544OverviewPageModel.ThroughputStatusTyped.Value) {
-                this.m_gbThroughput.DisplayState = Services.UI.Controls.DisplayState.Unapplicable;
+                this.m_gbThroughput.DisplayState = Services.UI.Controls.DisplayState.ReadOnly;
             }
             if (!m_rfc2544OverviewPageModel.BackToBackStatusTyped.Value) {
-                this.m_gbBackToBack.DisplayState = Services.UI.Controls.DisplayState.Unapplicable;
+                this.m_gbBackToBack.DisplayState = Services.UI.Controls.DisplayState.ReadOnly;
             }
             if (!m_rfc2544OverviewPageModel.FrameLossStatusTyped.Value) {
-                this.m_gbFrameLoss.DisplayState = Services.UI.Controls.DisplayState.Unapplicable;
+                this.m_gbFrameLoss.DisplayState = Services.UI.Controls.DisplayState.ReadOnly;
             }
             if (!m_rfc2544OverviewPageModel.LatencyStatusTyped.Value) {
-                this.m_gbLatency.DisplayState = Services.UI.Controls.DisplayState.Unapplicable;
+                this.m_gbLatency.DisplayState = Services.UI.Controls.DisplayState.ReadOnly;
             }
         }
         #endregion

@@ -962,7 +962,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // follows the current selection.
             m_lblThrouputBar.Text = String.Format("{0} ({1})", m_rfc2544OverviewPageModel.StringLoader.ThroughputStatus, unitName);
 
-            if (m_throughputState != DisplayState.Unapplicable)
+            if (m_throughputState != DisplayState.ReadOnly)
             {
                 m_dualTestStatus = m_rfc2544OverviewPageModel.DualTestStatusTyped.Value;
                 m_remoteTestStatus = m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value;
@@ -1100,7 +1100,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             string unitName = m_rfc2544BackToBackPageModel.StringLoader.GetRfcUnitItem(Convert.ToString(m_rfcResultUnit));
             m_lblBackToBackBar.Text = String.Format("{0} ({1})", m_rfc2544OverviewPageModel.StringLoader.BackToBackStatus, unitName);
 
-            if (m_backToBackState != DisplayState.Unapplicable)
+            if (m_backToBackState != DisplayState.ReadOnly)
             {
                 m_dualTestStatus = m_rfc2544OverviewPageModel.DualTestStatusTyped.Value;
                 m_remoteTestStatus = m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value;
@@ -1231,7 +1231,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             string unitName = m_rfc2544FrameLossPageModel.StringLoader.UnitPercent;
             m_lblFrameLossBar.Text = String.Format("{0} ({1})", m_rfc2544OverviewPageModel.StringLoader.FrameLossStatus, unitName);
 
-            if (m_frameLossState != DisplayState.Unapplicable)
+            if (m_frameLossState != DisplayState.ReadOnly)
             {
                 m_dualTestStatus = m_rfc2544OverviewPageModel.DualTestStatusTyped.Value;
                 m_remoteTestStatus = m_rfc2544OverviewPageModel.RemoteTestStatusTyped.Value;
@@ -1324,7 +1324,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
             // The round-trip caption is set on every call. m_lblRoundTrip is part of Controls only
             // in the DTS layout.
             m_lblRoundTrip.Text = m_rfc2544OverviewPageModel.StringLoader.RoundTrip;
-            if (m_latencyState != DisplayState.Unapplicable)
+            if (m_latencyState != DisplayState.ReadOnly)
             {
                 for (int index = 0; index < NumberOfFrames; index++)
                 {

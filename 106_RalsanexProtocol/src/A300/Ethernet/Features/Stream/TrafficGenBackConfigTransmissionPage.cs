@@ -437,7 +437,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 m_btnCopyMainToAllBackgrounds.DisplayState =
                     m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition ==
                     ETestCondition.TestConditionCompleted
-                        ? DisplayState.Unapplicable
+                        ? DisplayState.ReadOnly
                         : DisplayState.Editable;
             }
         }
@@ -734,7 +734,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // the main stream's profile disabled.
             if (SelectedStream != ETrafficStreamIdentifier.TrafficStreamIdentifier1)
             {
-                m_cbProfile.DisplayState = DisplayState.Unapplicable;
+                m_cbProfile.DisplayState = DisplayState.ReadOnly;
             }
             else
             {
@@ -793,7 +793,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
 
             if (m_multiStreamPageModel.ShapingMode.SelectedIndex == (int)ETrafficStreamShapingMode.TrafficStreamShapingModeContinuous)
             {
-                m_txtMaxTransmitRate.DisplayState = DisplayState.Unapplicable;
+                m_txtMaxTransmitRate.DisplayState = DisplayState.ReadOnly;
             }
             else
             {

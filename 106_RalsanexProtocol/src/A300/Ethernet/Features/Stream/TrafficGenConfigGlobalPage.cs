@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 // This path enables the button while RunningStatus is true, whereas
                 // UpdateRestoreDefaultsDisplayState enables it only when the test condition is
                 // idle; whichever event fires last decides the state.
-                m_btnRestoreDefaults.DisplayState = testInjection.RunningStatus ? DisplayState.Editable : DisplayState.Unapplicable;
+                m_btnRestoreDefaults.DisplayState = testInjection.RunningStatus ? DisplayState.Editable : DisplayState.ReadOnly;
             }
         }
 
@@ -250,7 +250,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
         {
             m_btnRestoreDefaults.DisplayState = m_testStatisticsPageModel.InterfaceLoader.TestConditionStatisticInstance.TestCondition == ETestCondition.TestConditionIdle
                 ? DisplayState.Editable
-                : DisplayState.Unapplicable;
+                : DisplayState.ReadOnly;
         }
         #endregion
 
@@ -398,7 +398,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_btnRestoreDefaults.AvsRegistrationName = null;
             m_btnRestoreDefaults.ControlIDString = "RestoreDefaults";
-            m_btnRestoreDefaults.DisplayState = DisplayState.Unapplicable;
+            m_btnRestoreDefaults.DisplayState = DisplayState.ReadOnly;
             m_btnRestoreDefaults.ForeColor = Color.FromArgb(0, 0, 0);
             m_btnRestoreDefaults.Label = null;
             m_btnRestoreDefaults.Location = new Point(5, 58);
@@ -414,7 +414,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_timeEditorDuration.AvsRegistrationName = null;
             m_timeEditorDuration.ControlIDString = "Duration";
-            m_timeEditorDuration.DisplayState = DisplayState.Unapplicable;
+            m_timeEditorDuration.DisplayState = DisplayState.ReadOnly;
             m_timeEditorDuration.Label = null;
             m_timeEditorDuration.Location = new Point(317, 15);
             m_timeEditorDuration.Margin = new Padding(4);
@@ -429,7 +429,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_lblTestTimer.AvsRegistrationName = null;
             m_lblTestTimer.BackColor = Color.FromArgb(242, 242, 242);
             m_lblTestTimer.ControlIDString = "m_lblTestTimer";
-            m_lblTestTimer.DisplayState = DisplayState.Unapplicable;
+            m_lblTestTimer.DisplayState = DisplayState.ReadOnly;
             m_lblTestTimer.Font = new Font("Tahoma", 9.25F);
             m_lblTestTimer.ForeColor = Color.FromArgb(0, 0, 0);
             m_lblTestTimer.Location = new Point(7, 17);
@@ -446,7 +446,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             m_gpTestTimer.Controls.Add(m_cbTestTimer);
             m_gpTestTimer.Controls.Add(m_timeEditorDuration);
             m_gpTestTimer.Controls.Add(m_lblTestTimer);
-            m_gpTestTimer.DisplayState = DisplayState.Unapplicable;
+            m_gpTestTimer.DisplayState = DisplayState.ReadOnly;
             m_gpTestTimer.Location = new Point(5, 5);
             m_gpTestTimer.Name = "m_gpTestTimer";
             m_gpTestTimer.Padding = new Padding(4);
@@ -459,7 +459,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
             // 
             m_cbTestTimer.AvsRegistrationName = null;
             m_cbTestTimer.ControlIDString = "TestTimer";
-            m_cbTestTimer.DisplayState = DisplayState.Unapplicable;
+            m_cbTestTimer.DisplayState = DisplayState.ReadOnly;
             m_cbTestTimer.DropDownStyle = ComboBoxStyle.DropDownList;
             m_cbTestTimer.ForeColor = Color.FromArgb(0, 0, 0);
             m_cbTestTimer.FormattingEnabled = true;

@@ -546,7 +546,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
                 // network member state.
                 if(m_rscPageModel.InterfaceLoader.RscViewStatisticInstance.ConnectionStatus)
                 {
-                    m_btnIpConfig.DisplayState = DisplayState.Unapplicable; // Disable IPConfig Button
+                    m_btnIpConfig.DisplayState = DisplayState.ReadOnly; // Disable IPConfig Button
                 }
                 else
                 {

@@ -153,7 +153,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             m_txtP1ToP2LosSeconds.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             m_txtP1ToP2LosSeconds.BorderStyle = BorderStyle.None;
             m_txtP1ToP2LosSeconds.ControlIDString = "P1ToP2LosSeconds";
-            m_txtP1ToP2LosSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            m_txtP1ToP2LosSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             m_txtP1ToP2LosSeconds.Label = null;
             m_txtP1ToP2LosSeconds.Location = new System.Drawing.Point(203, 86);
             m_txtP1ToP2LosSeconds.Multiline = true;
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             m_txtP1ToP2FrequencySeconds.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_txtP1ToP2FrequencySeconds.BorderStyle = BorderStyle.None;
             m_txtP1ToP2FrequencySeconds.ControlIDString = "P1ToP2FrequencySeconds";
-            m_txtP1ToP2FrequencySeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            m_txtP1ToP2FrequencySeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             m_txtP1ToP2FrequencySeconds.Label = null;
             m_txtP1ToP2FrequencySeconds.Location = new System.Drawing.Point(203, 110);
             m_txtP1ToP2FrequencySeconds.Multiline = true;
@@ -187,7 +187,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             m_txtP1ToP2LinkDownSeconds.BackColor = System.Drawing.Color.FromArgb(216, 230, 245);
             m_txtP1ToP2LinkDownSeconds.BorderStyle = BorderStyle.None;
             m_txtP1ToP2LinkDownSeconds.ControlIDString = "P1ToP2LinkDownSeconds";
-            m_txtP1ToP2LinkDownSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            m_txtP1ToP2LinkDownSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             m_txtP1ToP2LinkDownSeconds.Label = null;
             m_txtP1ToP2LinkDownSeconds.Location = new System.Drawing.Point(203, 62);
             m_txtP1ToP2LinkDownSeconds.Multiline = true;
@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP1toP2Alarm.AvsRegistrationName = null;
             this.m_lblP1toP2Alarm.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblP1toP2Alarm.ControlIDString = "P1toP2AlarmSecondLabel";
-            this.m_lblP1toP2Alarm.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_lblP1toP2Alarm.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP1toP2Alarm.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Bold);
             this.m_lblP1toP2Alarm.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblP1toP2Alarm.Location = new System.Drawing.Point(12, 20);
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP2ToP1Alarm.AvsRegistrationName = null;
             this.m_lblP2ToP1Alarm.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblP2ToP1Alarm.ControlIDString = "P2toP1AlarmSecondLabel";
-            this.m_lblP2ToP1Alarm.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_lblP2ToP1Alarm.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP2ToP1Alarm.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Bold);
             this.m_lblP2ToP1Alarm.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblP2ToP1Alarm.Location = new System.Drawing.Point(12, 20);
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_alarmListViewP1ToP2.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_alarmListViewP1ToP2.ItemHeight = 22;
             alarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem1.Enabled = true;
             alarmListViewItem1.HistoryIndicatorPresent = true;
             alarmListViewItem1.HistoryOn = false;
@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem1});
             alarmListViewItem1.Text = null;
             alarmListViewItem2.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem2.Enabled = true;
             alarmListViewItem2.HistoryIndicatorPresent = true;
             alarmListViewItem2.HistoryOn = false;
@@ -281,7 +281,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem2});
             alarmListViewItem2.Text = null;
             alarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem3.Enabled = true;
             alarmListViewItem3.HistoryIndicatorPresent = true;
             alarmListViewItem3.HistoryOn = false;
@@ -329,7 +329,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_alarmListViewP2ToP1.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_alarmListViewP2ToP1.ItemHeight = 22;
             alarmListViewItem4.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem4.Enabled = true;
             alarmListViewItem4.HistoryIndicatorPresent = true;
             alarmListViewItem4.HistoryOn = false;
@@ -345,7 +345,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem4});
             alarmListViewItem4.Text = null;
             alarmListViewItem5.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem5.Enabled = true;
             alarmListViewItem5.HistoryIndicatorPresent = true;
             alarmListViewItem5.HistoryOn = false;
@@ -361,7 +361,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem5});
             alarmListViewItem5.Text = null;
             alarmListViewItem6.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem6.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem6.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem6.Enabled = true;
             alarmListViewItem6.HistoryIndicatorPresent = true;
             alarmListViewItem6.HistoryOn = false;
@@ -393,7 +393,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP2toP1AlarmSeconds.AvsRegistrationName = null;
             this.m_lblP2toP1AlarmSeconds.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblP2toP1AlarmSeconds.ControlIDString = "P2toP1AlarmSeconds";
-            this.m_lblP2toP1AlarmSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_lblP2toP1AlarmSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP2toP1AlarmSeconds.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblP2toP1AlarmSeconds.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblP2toP1AlarmSeconds.Location = new System.Drawing.Point(138, 20);
@@ -408,7 +408,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP1toP2AlarmSeconds.AvsRegistrationName = null;
             this.m_lblP1toP2AlarmSeconds.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblP1toP2AlarmSeconds.ControlIDString = "P1toP2AlarmSeconds";
-            this.m_lblP1toP2AlarmSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_lblP1toP2AlarmSeconds.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP1toP2AlarmSeconds.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblP1toP2AlarmSeconds.ForeColor = System.Drawing.Color.Black;
             this.m_lblP1toP2AlarmSeconds.Location = new System.Drawing.Point(141, 20);
@@ -423,7 +423,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP1toP2Error.AvsRegistrationName = null;
             this.m_lblP1toP2Error.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblP1toP2Error.ControlIDString = "P2toP1ErrorLabel";
-            this.m_lblP1toP2Error.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_lblP1toP2Error.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP1toP2Error.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Bold);
             this.m_lblP1toP2Error.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblP1toP2Error.Location = new System.Drawing.Point(10, 122);
@@ -438,7 +438,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP2ToP1Error.AvsRegistrationName = null;
             this.m_lblP2ToP1Error.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblP2ToP1Error.ControlIDString = "P2toP1AlarmSecond";
-            this.m_lblP2ToP1Error.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_lblP2ToP1Error.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP2ToP1Error.Font = new System.Drawing.Font("Tahoma", 9.25F, System.Drawing.FontStyle.Bold);
             this.m_lblP2ToP1Error.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblP2ToP1Error.Location = new System.Drawing.Point(10, 122);
@@ -469,7 +469,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_errorListViewP2ToP1.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_errorListViewP2ToP1.ItemHeight = 22;
             alarmListViewItem7.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem7.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem7.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem7.Enabled = true;
             alarmListViewItem7.HistoryIndicatorPresent = true;
             alarmListViewItem7.HistoryOn = false;
@@ -485,7 +485,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem7});
             alarmListViewItem7.Text = null;
             alarmListViewItem8.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem8.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem8.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem8.Enabled = true;
             alarmListViewItem8.HistoryIndicatorPresent = true;
             alarmListViewItem8.HistoryOn = false;
@@ -501,7 +501,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem8});
             alarmListViewItem8.Text = null;
             alarmListViewItem9.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem9.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem9.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem9.Enabled = true;
             alarmListViewItem9.HistoryIndicatorPresent = true;
             alarmListViewItem9.HistoryOn = false;
@@ -517,7 +517,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem9});
             alarmListViewItem9.Text = null;
             alarmListViewItem10.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem10.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem10.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem10.Enabled = true;
             alarmListViewItem10.HistoryIndicatorPresent = true;
             alarmListViewItem10.HistoryOn = false;
@@ -533,7 +533,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem10});
             alarmListViewItem10.Text = null;
             alarmListViewItem11.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem11.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem11.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem11.Enabled = true;
             alarmListViewItem11.HistoryIndicatorPresent = true;
             alarmListViewItem11.HistoryOn = false;
@@ -549,7 +549,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem11});
             alarmListViewItem11.Text = null;
             alarmListViewItem12.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem12.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem12.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem12.Enabled = true;
             alarmListViewItem12.HistoryIndicatorPresent = true;
             alarmListViewItem12.HistoryOn = false;
@@ -600,7 +600,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_errorListViewP1ToP2.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_errorListViewP1ToP2.ItemHeight = 22;
             alarmListViewItem13.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem13.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem13.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem13.Enabled = true;
             alarmListViewItem13.HistoryIndicatorPresent = true;
             alarmListViewItem13.HistoryOn = false;
@@ -616,7 +616,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem13});
             alarmListViewItem13.Text = null;
             alarmListViewItem14.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem14.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem14.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem14.Enabled = true;
             alarmListViewItem14.HistoryIndicatorPresent = true;
             alarmListViewItem14.HistoryOn = false;
@@ -632,7 +632,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem14});
             alarmListViewItem14.Text = null;
             alarmListViewItem15.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem15.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem15.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem15.Enabled = true;
             alarmListViewItem15.HistoryIndicatorPresent = true;
             alarmListViewItem15.HistoryOn = false;
@@ -648,7 +648,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem15});
             alarmListViewItem15.Text = null;
             alarmListViewItem16.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem16.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem16.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem16.Enabled = true;
             alarmListViewItem16.HistoryIndicatorPresent = true;
             alarmListViewItem16.HistoryOn = false;
@@ -664,7 +664,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem16});
             alarmListViewItem16.Text = null;
             alarmListViewItem17.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem17.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem17.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem17.Enabled = true;
             alarmListViewItem17.HistoryIndicatorPresent = true;
             alarmListViewItem17.HistoryOn = false;
@@ -680,7 +680,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             xAlarmListViewSubItem17});
             alarmListViewItem17.Text = null;
             alarmListViewItem18.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
-            alarmListViewItem18.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            alarmListViewItem18.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem18.Enabled = true;
             alarmListViewItem18.HistoryIndicatorPresent = true;
             alarmListViewItem18.HistoryOn = false;
@@ -715,7 +715,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP2ToP1ErrorCount.AvsRegistrationName = null;
             this.m_lblP2ToP1ErrorCount.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblP2ToP1ErrorCount.ControlIDString = "P2ToP1ErrorCount";
-            this.m_lblP2ToP1ErrorCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_lblP2ToP1ErrorCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP2ToP1ErrorCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblP2ToP1ErrorCount.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblP2ToP1ErrorCount.Location = new System.Drawing.Point(136, 122);
@@ -730,7 +730,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_lblP1ToP2ErrorCount.AvsRegistrationName = null;
             this.m_lblP1ToP2ErrorCount.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lblP1ToP2ErrorCount.ControlIDString = "P1ToP2ErrorCount";
-            this.m_lblP1ToP2ErrorCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_lblP1ToP2ErrorCount.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_lblP1ToP2ErrorCount.Font = new System.Drawing.Font("Tahoma", 9.25F);
             this.m_lblP1ToP2ErrorCount.ForeColor = System.Drawing.SystemColors.ControlText;
             this.m_lblP1ToP2ErrorCount.Location = new System.Drawing.Point(139, 122);
@@ -750,7 +750,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_gbP1ToP2.Controls.Add(this.m_lblP1toP2Alarm);
             this.m_gbP1ToP2.Controls.Add(this.m_alarmListViewP1ToP2);
             this.m_gbP1ToP2.Controls.Add(this.m_lblP1toP2AlarmSeconds);
-            this.m_gbP1ToP2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_gbP1ToP2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_gbP1ToP2.Location = new System.Drawing.Point(5, 5);
             this.m_gbP1ToP2.Name = "m_gbP1ToP2";
             this.m_gbP1ToP2.Size = new System.Drawing.Size(278, 288);
@@ -768,7 +768,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_gbP2ToP1.Controls.Add(this.m_lblP2ToP1Alarm);
             this.m_gbP2ToP1.Controls.Add(this.m_alarmListViewP2ToP1);
             this.m_gbP2ToP1.Controls.Add(this.m_lblP2toP1AlarmSeconds);
-            this.m_gbP2ToP1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.Unapplicable;
+            this.m_gbP2ToP1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             this.m_gbP2ToP1.Location = new System.Drawing.Point(290, 5);
             this.m_gbP2ToP1.Name = "m_gbP2ToP1";
             this.m_gbP2ToP1.Size = new System.Drawing.Size(278, 288);

@@ -484,23 +484,23 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 		{
 			if (!m_isThroughputAvailable)
 			{
-				m_gbThroughput.DisplayState = DisplayState.Unapplicable;
-				m_throughputState = DisplayState.Unapplicable;
+				m_gbThroughput.DisplayState = DisplayState.ReadOnly;
+				m_throughputState = DisplayState.ReadOnly;
 			}
 			if (!m_isBackToBackAvailable)
 			{
-				m_gbBacktoBack.DisplayState = DisplayState.Unapplicable;
-				m_backToBackState = DisplayState.Unapplicable;
+				m_gbBacktoBack.DisplayState = DisplayState.ReadOnly;
+				m_backToBackState = DisplayState.ReadOnly;
 			}
 			if (!m_isFrameLossAvailable)
 			{
-				m_gbFrameLoss.DisplayState = DisplayState.Unapplicable;
-				m_frameLossState = DisplayState.Unapplicable;
+				m_gbFrameLoss.DisplayState = DisplayState.ReadOnly;
+				m_frameLossState = DisplayState.ReadOnly;
 			}
 			if (!m_isLatencyAvailable)
 			{
-				m_gbLatecny.DisplayState = DisplayState.Unapplicable;
-				m_latencyState = DisplayState.Unapplicable;
+				m_gbLatecny.DisplayState = DisplayState.ReadOnly;
+				m_latencyState = DisplayState.ReadOnly;
 			}
 			UpdateTestDisplay();
 		}

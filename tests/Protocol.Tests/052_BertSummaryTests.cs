@@ -1,0 +1,165 @@
+using System;
+using System.Collections.Generic;
+using Ralsanex.Kernos.Windows.Controls;
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Application.UI;
+using Ralsanex.Protocol.Client.Pattern;
+using Ralsanex.Protocol.Client.Telecom;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Ralsanex.Protocol.Instrument.Framework.Database;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.Database;
+using Ralsanex.Protocol.Instrument.TFPatternTypes;
+using Xunit;
+
+namespace Protocol.Tests
+{
+    /// <summary>052's BERT summary page (Results > Summary) over the received pattern statistics.</summary>
+    public class BertSummaryTests
+    {
+        internal sealed class Id : IModelID
+        {
+            public ShipmentManagerID ShipmentManagerID { get { return null; } }
+            public IDbObjectID ObjectID { get { return null; } }
+            public bool Equals(IModelID other) { return ReferenceEquals(this, other); }
+        }
+
+        /// <summary>Hands each model ordered to its receiver when the test delivers it.</summary>
+        internal sealed class Distribution : IModelDistributionManagerFactory, IModelDistributionManager, IUserInputBlocker
+        {
+            private readonly Dictionary<IModelID, ModelReceivedHandler> m_receivers = new Dictionary<IModelID, ModelReceivedHandler>();
+            public void Deliver(IModelID id, IDbObject model) { m_receivers[id](id, model); }
+            public IModelDistributionManager CreateModelDistributionManager() { return this; }
+            public void EnableDeliveryNotifications(IModelDistributionNotificationListener listener) { }
+            public void BeginConnectModels(Type modelRecipientType) { }
+            public void EndConnectModels() { }
+            public void DisconnectModels() { m_receivers.Clear(); }
+            public void Add(IDistributionDescription description) { m_receivers[description.DeliveryDescription.ModelID] = description.Receiver; }
+            public void Remove(IModelID modelID) { m_receivers.Remove(modelID); }
+            public void ApplyOrderModifications() { }
+            public IList<IModelID> CurrentlyOrderedModels { get { return new List<IModelID>(m_receivers.Keys); } }
+            public void OnReceive(IModelShipment modelShipment) { }
+            public void Dispose() { }
+            public int GetNewId() { return 1; }
+            public void BlockAndWait(int id) { }
+            public void Unblock(int id) { }
+            public void WaitUntilFullyUnblocked() { }
+        }
+
+        private sealed class Models : IBertSummaryModelProvider, IBertSummaryLayoutParam
+        {
+            public IModelID TestActivationID { get; } = new Id();
+            public IModelID PatternStatisticRxID { get; } = new Id();
+            public IModelID PatternSdtStatisticRxID { get; } = new Id();
+            public IDbSdtThresholdInjectionCtrl PatternSdtThresholdInjection { get { return null; } }
+            public IModelID PatternSdtThresholdInjectionID { get; } = new Id();
+            public IDbPatternThresholdInjectionCtrl PatternThresholdInjection { get { return null; } }
+            public IModelID PatternThresholdInjectionID { get; } = new Id();
+            public IModelID FrequencyRxID { get; } = new Id();
+            public IModelID PatternSdtThresholdStatisticID { get; } = new Id();
+            public IModelID PatternThresholdStatisticID { get; } = new Id();
+            public IModelID ExpertModeStatisticID { get; } = new Id();
+            public IModelID GlobalAlarmErrorStatisticID { get; } = new Id();
+            public IModelID TestChronometerID { get; } = new Id();
+            public IModelID PowerUpAndRestoreStatisticsID { get; } = new Id();
+            public IModelID PatternInjectionID { get; } = new Id();
+            public IDbPatternInjectionCtrl PatternInjectionOperation { get { return null; } }
+            public IModelID GlobalInjectionID { get; } = new Id();
+            public IDbGlobalInjectionProcessor GlobalInjectionOperation { get { return null; } }
+            public IModelID BitErrorInjectionID { get; } = new Id();
+            public IDbBitErrorInjectionProcessor BitErrorInjectionOperation { get { return null; } }
+            public DirectionConfiguration DirectionConfiguration { get { return DirectionConfiguration.BothCoupled; } }
+        }
+
+        private sealed class ClientDb : IClientDbManager, IDbPersistableModelManager, IDbBitErrorInjectionDependenciesProvider
+        {
+            public IDbObject Model;
+            public T AddFormatter<T>(IDbObjectID objectID, bool objectIsAlwaysLive, IDbObjectBinaryFormatter<T> formatter) where T : IDbObject
+            {
+                T model = formatter.CreateDbObject();
+                Model = model;
+                return model;
+            }
+            public void RemoveFormatter(IDbObjectID objectID) { }
+            public void RaiseObjectChanged(IDbObjectID objectID) { }
+            public void AddModel(IDbPersistableModelRegistration<IDbTextFormatter> modelRegistration) { }
+            public void RemoveModel(IDbObjectID dbObjectID) { }
+            public void Save(IDbObjectID dbObjectID, IDbObject dbObject) { }
+            public IModelID PatternInjectionID { get; } = new Id();
+            public IDbPatternInjectionCtrl PatternInjectionOperation { get { return null; } }
+            public IModelID GlobalInjectionID { get; } = new Id();
+            public IDbGlobalInjectionProcessor GlobalInjectionOperation { get { return null; } }
+        }
+
+        [Fact]
+        public void TheBitErrorInjectionTakesTheModeThePatternInjectsInOnTheInstrument()
+        {
+            TFSonetSdhOnTheInstrumentTests.WithReceiveSection(rs => rs.RsStatisticID, (template, portal, rs, statistic) =>
+            {
+                ITAPatternTx pattern = template.Tx.Pattern.TA;
+                var ids = new List<IDbObjectID> { pattern.InjectionID };
+                var receiver = new InstrumentFrameworkTests.Receiver();
+                var account = portal.ObjectShipmentManager.OpenAccount(
+                    Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery.ObjectShipmentConfiguration.InstantDelivery, receiver);
+                portal.ObjectShipmentManager.AddObjectsToShipment(account, ids);
+                Func<IDbObject> injection = () => receiver.Get<IDbObject>(ids[0]);
+                InstrumentFrameworkTests.WaitFor(() => injection() != null);
+
+                var clientDb = new ClientDb();
+                var distribution = new Distribution();
+                var ctrl = new DbBitErrorInjectionCtrl(distribution, new DbObjectID("Shell", "TelecomDir.Bert", "DbBitErrorInjection"),
+                    new DbBitErrorInjectionBinaryFormatter(new PrimitiveBinaryFormatterFactory()),
+                    new DbBitErrorInjectionTextFormatter(new PrimitiveTextFormatterFactory()), DbObjectPersistencyDescription.None, clientDb, clientDb);
+                ctrl.Initialize();
+                ctrl.ConnectModels(clientDb);
+                var model = (IDbBitErrorInjection)clientDb.Model;
+                distribution.Deliver(clientDb.PatternInjectionID, injection());
+                Assert.Equal(new[] { GlobalInjectionMode.Manual, GlobalInjectionMode.Continuous, GlobalInjectionMode.Rate }, model.Mode.AvailableList);
+
+                // The pattern injects at its maximum rate (continuously): the summary's mode follows (MaxRate, not Amount).
+                pattern.InjectionOperation.AutomatedErrorContinuousModeStatus = true;
+                pattern.InjectionOperation.AutomatedErrorGenerationStatus = true;
+                InstrumentFrameworkTests.WaitFor(() => ((IDbPatternInjection)injection()).AutomatedErrorGenerationStatus.Value);
+                distribution.Deliver(clientDb.PatternInjectionID, injection());
+                Assert.Equal(GlobalInjectionMode.Continuous, model.Mode.Value);
+                pattern.InjectionOperation.AutomatedErrorGenerationStatus = false;
+                portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, ids);
+                portal.ObjectShipmentManager.CloseAccount(account);
+            });
+        }
+
+        [Fact]
+        public void TheReceivedBitErrorsLightTheSummaryAndFillItsBar()
+        {
+            var models = new Models();
+            var distribution = new Distribution();
+            var helper = (IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(typeof(MainUIThreadInvoker).Assembly
+                .GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            var statistic = new DbPatternStatisticRx();
+            foreach (PatternAlarmType alarm in Enum.GetValues(typeof(PatternAlarmType)))
+                statistic.Alarms[alarm] = new DbData<AlarmContainer> { Value = new AlarmContainer(), State = DataState.Readonly };
+            statistic.Errors[PatternErrorType.BitError] = new DbData<ErrorContainer>
+            {
+                // As the instrument measures them: 3 bit errors in 2 seconds, one of them in the current second.
+                Value = new ErrorContainer { Count = 3, Second = 2, Rate = 2e-9, Current = AlarmState.Present, History = AlarmState.Present },
+                State = DataState.Readonly
+            };
+            using (var page = new BertSummaryPage())
+            {
+                page.WrapControlsInViewItems(new ApplicationUIFactory());
+                Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new BertSummaryPresenter(
+                    page, models, models, distribution, new ViewItemPresenterFactory(distribution, helper));
+                presenter.ConnectView();
+                presenter.ConnectModels();
+                distribution.Deliver(models.PatternStatisticRxID, statistic);
+
+                var bitError = (XAlarmListViewItem)typeof(BertSummaryPage).GetField("m_bitErrorItem",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+                Assert.Equal(XAlarmState.AlarmOn, bitError.AlarmState);
+                Assert.Equal("3", bitError.SubItems[1].Text);
+                Assert.Equal(2e-9, page.MeterBar.CurrentValue);
+            }
+        }
+    }
+}
