@@ -129,8 +129,8 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // Mode and status begin available and the mode begins as Manual, the one mode that is
             // always in the available list.
-            this.Model.Mode.State = DataState.Available;
-            this.Model.InjectionStatus.State = DataState.Available;
+            this.Model.Mode.State = DataState.Editable;
+            this.Model.InjectionStatus.State = DataState.Editable;
 
             this.Model.State = ObjectState.Unavailable;
 
@@ -167,14 +167,14 @@ namespace Ralsanex.Protocol.Client.Pattern
                     this.Model.Mode.AvailableList.Add(
                         GlobalInjectionMode.Manual);
 
-                    if (continuousModeStatus == DataState.Available ||
+                    if (continuousModeStatus == DataState.Editable ||
                         continuousModeStatus == DataState.Updated)
                     {
                         this.Model.Mode.AvailableList.Add(
                             GlobalInjectionMode.Continuous);
                     }
 
-                    if (patternInjectionStatus == DataState.Available ||
+                    if (patternInjectionStatus == DataState.Editable ||
                         patternInjectionStatus == DataState.Updated)
                     {
                         this.Model.Mode.AvailableList.Add(
@@ -192,7 +192,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                     // generation status itself stays the same.
                     Boolean modeChanged = false;
 
-                    if ((patternInjection.AutomatedErrorContinuousModeStatus.State == DataState.Available) ||
+                    if ((patternInjection.AutomatedErrorContinuousModeStatus.State == DataState.Editable) ||
                         (patternInjection.AutomatedErrorContinuousModeStatus.State == DataState.Updated))
                     {
                         if (m_continuousMode != patternInjection.AutomatedErrorContinuousModeStatus.Value)
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                     this.Model.InjectionStatus.State = patternInjection.AutomatedErrorGenerationStatus.State;
 
                     // Only takes effect if bit-error generation is supported.
-                    if ((patternInjection.AutomatedErrorGenerationStatus.State == DataState.Available) ||
+                    if ((patternInjection.AutomatedErrorGenerationStatus.State == DataState.Editable) ||
                         (patternInjection.AutomatedErrorGenerationStatus.State == DataState.Updated))
                     {
                         // Only an active generation status moves the mode to the automatic mode
@@ -230,7 +230,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
                         // Updated marks the mode as running an injection, which is different from
                         // merely being available.
-                        this.Model.Mode.State = this.Model.InjectionStatus.Value ? DataState.Updated : DataState.Available;
+                        this.Model.Mode.State = this.Model.InjectionStatus.Value ? DataState.Updated : DataState.Editable;
                     }
                     else
                     {

@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             m_patternListPresenter.SetDbData(dbModel.Pattern);
 
             // Show
-            if (dbModel.ReceiveLiveStatus.State == Instrument.DatabaseTypes.DataState.Available)
+            if (dbModel.ReceiveLiveStatus.State == Instrument.DatabaseTypes.DataState.Editable)
                 m_view.SetLiveTrafficStatusView(true);
             else
                 m_view.SetLiveTrafficStatusView(false);

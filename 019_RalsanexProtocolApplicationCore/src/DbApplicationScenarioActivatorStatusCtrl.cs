@@ -98,9 +98,9 @@ namespace Ralsanex.Protocol.Application.Core
         protected override void InitializeModelToDefault()
         {
             Model.State = Instrument.DatabaseTypes.ObjectState.Invalid;
-            Model.CurrentActivationType.State = Instrument.DatabaseTypes.DataState.StateNotValid;
-            Model.CurrentlyActivatedScenario.State = Instrument.DatabaseTypes.DataState.StateNotValid;
-            Model.IsScenarioChanging.State = Instrument.DatabaseTypes.DataState.StateNotValid;
+            Model.CurrentActivationType.State = Instrument.DatabaseTypes.DataState.Invalid;
+            Model.CurrentlyActivatedScenario.State = Instrument.DatabaseTypes.DataState.Invalid;
+            Model.IsScenarioChanging.State = Instrument.DatabaseTypes.DataState.Invalid;
         }
     }
 }

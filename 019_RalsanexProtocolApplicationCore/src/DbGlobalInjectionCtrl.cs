@@ -31,12 +31,12 @@ namespace Ralsanex.Protocol.Application.Core
 		/// Per-mode availability reported by the selected layer; a mode is offered only while its
 		/// state is Available or Dirty.
 		/// </summary>
-		private DataState m_errorContinuousModeState = DataState.Available;
-		private DataState m_errorRateState = DataState.Available;
-		private DataState m_errorManualState = DataState.Available;
-		private DataState m_alarmManualState = DataState.Available;
-		private DataState m_alarmRateState = DataState.Available;
-		private DataState m_alarmContinuousModeState = DataState.Available;
+		private DataState m_errorContinuousModeState = DataState.Editable;
+		private DataState m_errorRateState = DataState.Editable;
+		private DataState m_errorManualState = DataState.Editable;
+		private DataState m_alarmManualState = DataState.Editable;
+		private DataState m_alarmRateState = DataState.Editable;
+		private DataState m_alarmContinuousModeState = DataState.Editable;
 		#endregion
 
 		#region Constructor/Destructor
@@ -81,9 +81,9 @@ namespace Ralsanex.Protocol.Application.Core
 
 		protected override void InitializeModelToDefault()
 		{
-			Model.Mode.State = DataState.Available;
-			Model.Type.State = DataState.Available;
-			Model.InjectionStatus.State = DataState.Available;
+			Model.Mode.State = DataState.Editable;
+			Model.Type.State = DataState.Editable;
+			Model.InjectionStatus.State = DataState.Editable;
 			// Layer stays Unavailable until a registered layer matches the centralized selection.
 			Model.Layer.State = DataState.Unavailable;
 
@@ -422,7 +422,7 @@ namespace Ralsanex.Protocol.Application.Core
 						
 					// Switching layers while injecting leaves the layer marked Dirty, as
 					// UpdateMemberStates does.
-					Model.Layer.State = (Model.InjectionStatus.Value) ? DataState.Dirty : DataState.Available;
+					Model.Layer.State = (Model.InjectionStatus.Value) ? DataState.Dirty : DataState.Editable;
 					RaiseObjectChanged();
 				}
 				else
@@ -447,26 +447,26 @@ namespace Ralsanex.Protocol.Application.Core
                     switch (mode)
                     {
                         case GlobalInjectionMode.Manual:
-                            return (m_errorManualState == DataState.Available || m_errorManualState == DataState.Dirty);
+                            return (m_errorManualState == DataState.Editable || m_errorManualState == DataState.Dirty);
 
                         case GlobalInjectionMode.Continuous:
-                            return (m_errorContinuousModeState == DataState.Available || m_errorContinuousModeState == DataState.Dirty);
+                            return (m_errorContinuousModeState == DataState.Editable || m_errorContinuousModeState == DataState.Dirty);
 
                         case GlobalInjectionMode.Rate:
-                            return (m_errorRateState == DataState.Available || m_errorRateState == DataState.Dirty);
+                            return (m_errorRateState == DataState.Editable || m_errorRateState == DataState.Dirty);
                     }
                     break;
                 case GlobalInjectionType.Alarm:
                     switch (mode)
                     {
                         case GlobalInjectionMode.Manual:
-                            return (m_alarmManualState == DataState.Available || m_alarmManualState == DataState.Dirty);
+                            return (m_alarmManualState == DataState.Editable || m_alarmManualState == DataState.Dirty);
 
                         case GlobalInjectionMode.Continuous:
-                            return (m_alarmContinuousModeState == DataState.Available || m_alarmContinuousModeState == DataState.Dirty);
+                            return (m_alarmContinuousModeState == DataState.Editable || m_alarmContinuousModeState == DataState.Dirty);
 
                         case GlobalInjectionMode.Rate:
-                            return (m_alarmRateState == DataState.Available || m_alarmRateState == DataState.Dirty);
+                            return (m_alarmRateState == DataState.Editable || m_alarmRateState == DataState.Dirty);
                     }
                     break;
             }
@@ -484,9 +484,9 @@ namespace Ralsanex.Protocol.Application.Core
 			}
 			else
 			{
-				Model.Mode.State = DataState.Available;
-				Model.Type.State = DataState.Available;
-				Model.Layer.State = DataState.Available;
+				Model.Mode.State = DataState.Editable;
+				Model.Type.State = DataState.Editable;
+				Model.Layer.State = DataState.Editable;
 			}
 		}
 

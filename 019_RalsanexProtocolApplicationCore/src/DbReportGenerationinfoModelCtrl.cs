@@ -295,8 +295,8 @@ namespace Ralsanex.Protocol.Application.Core
             // Text and Xml reports cannot show a logo, so the logo controls are locked for them.
             if (value == ReportFileFormat.Text || value == ReportFileFormat.Xml)
             {
-                Model.LogoEnable.State = DataState.ReadOnly;
-                Model.AvailableLogos.State = DataState.ReadOnly;
+                Model.LogoEnable.State = DataState.Readonly;
+                Model.AvailableLogos.State = DataState.Readonly;
             }
             else
             {

@@ -465,7 +465,7 @@ namespace Ralsanex.Protocol.Application.Core {
 		private void ClearInfoList() {
 			List<OrganizationID> orgIDs = new List<OrganizationID>();
 			Model.InfoList.Value = orgIDs;
-			Model.InfoList.State = Instrument.DatabaseTypes.DataState.None;
+			Model.InfoList.State = Instrument.DatabaseTypes.DataState.Unsupported;
 		}
 
 		private void validateUnitSelectionSequence() {
@@ -577,7 +577,7 @@ namespace Ralsanex.Protocol.Application.Core {
 			m_selectedChildID = null;
 			m_isSelected = false;
 			Model.CurrentSelection.Value = null;
-			Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Cleared;
+			Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Unavailable;
 			RaiseObjectChanged();
 		}
 

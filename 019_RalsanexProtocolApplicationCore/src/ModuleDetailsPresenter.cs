@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Application.Core
                     }
                     
                     break;
-                case DataState.NotSupported:
+                case DataState.Unsupported:
                     View.AssemblyHardwareRevision.Enabled = true;
                     View.AssemblyHardwareRevision.Visible = true;
                     View.AssemblyHardwareRevision.ReadOnly = true;

@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Application.Core
     {
         public bool GetEnableStatusForState(DataState state)
         {
-            return (state == DataState.Available);
+            return (state == DataState.Editable);
         }
 
         public bool GetVisibleStatusForState(DataState state)

@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         /// </summary>
         protected sealed override void OnSetupForUnavailableState()
         {
-            this.SetupState(DataState.DataStateUnavailable);
+            this.SetupState(DataState.Unavailable);
 
             ViewItem.ReadOnly = false;
 
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected sealed override void OnSetupForPendingState()
         {
-            this.SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.DataStatePending), true);
+            this.SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Pending), true);
 
             ViewItem.ReadOnly = true;
 
@@ -216,7 +216,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected sealed override void OnSetupForReadOnlyState(IDbData<DataType> dbData)
         {
-            this.SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.DataStateReadOnly), true);
+            this.SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Readonly), true);
 
             ViewItem.ReadOnly = true;
 
@@ -225,7 +225,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected sealed override void OnSetupForEditableState(IDbData<DataType> dbData)
         {
-            this.SetupState(DataState.DataStateEditable);
+            this.SetupState(DataState.Editable);
 
             ViewItem.ReadOnly = false;
 

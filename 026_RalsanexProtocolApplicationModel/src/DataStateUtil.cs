@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         public static bool IsReadable(DataState state)
         {
             // Pending, Unavailable and Unsupported are not readable.
-            return state == DataState.Editable || state == DataState.ReadOnly;
+            return state == DataState.Editable || state == DataState.Readonly;
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         /// <returns>True if it's read only state</returns>
         public static bool IsReadOnly(IDbDataState dbData)
         {
-            return dbData.State == DataState.ReadOnly;
+            return dbData.State == DataState.Readonly;
         }
 
         /// <summary>

@@ -126,7 +126,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         /// </summary>
         protected sealed override void OnSetupForUnsupportedState()
         {
-            SetupState(DataState.eUnsupported);
+            SetupState(DataState.Unsupported);
             var localViewItem = ViewItem;
             if (localViewItem != null)
             {
@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected sealed override void OnSetupForUnavailableState()
         {
-            SetupState(DataState.eUnavailable);
+            SetupState(DataState.Unavailable);
             var localViewItem = ViewItem;
             if (localViewItem != null)
             {
@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected sealed override void OnSetupForPendingState()
         {
-            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.ePending), m_isReadonly);
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Pending), m_isReadonly);
             var localViewItem = ViewItem;
             if (localViewItem != null)
             {
@@ -168,13 +168,13 @@ namespace Ralsanex.Protocol.Application.ModelServices
         
         protected sealed override void OnSetupForReadOnlyState(IDbData<bool> dbData)
         {
-            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.eNonEditable), m_isReadonly);
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Readonly), m_isReadonly);
             SetupBoolean(dbData);
         }
 
         protected sealed override void OnSetupForEditableState(IDbData<bool> dbData)
         {
-            SetupState(DataState.eEditable);
+            SetupState(DataState.Editable);
             SetupBoolean(dbData);
         }
         

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected override void OnSetupForReadOnlyState(IDbData<bool> dbData)
         {
-            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.ReadOnly), true);
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Readonly), true);
             // Read-only still shows the real alarm value; only the visible status differs from
             // editable.
             SetupAlarm(dbData);

@@ -240,7 +240,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             // The visible status for read-only comes from the helper, in the same way as for
             // pending.
-            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.ReadOnly),true);
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Readonly),true);
             SetupError(dbData);
         }
 

@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         /// </summary>
         protected sealed override void OnSetupForReadOnlyState(IDbData<TDataType> dbData)
         {
-            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.ReadOnly), true);
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Readonly), true);
             ViewItem.ReadOnly = true;
 
             SetupAlarm(dbData);

@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected override void OnSetupForReadOnlyState(IDbData<DataType> dbData)
         {
-            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.ReadOnly), true);
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Readonly), true);
             ViewItem.ReadOnly = true;
             SetupText(dbData);
         }

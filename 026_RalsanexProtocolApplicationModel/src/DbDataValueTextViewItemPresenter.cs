@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             // The visibility for ReadOnly comes from the helper, and the second argument is passed
             // as true here and in the pending setup.
-            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.ReadOnly), true);
+            SetupState(DataStateManagementHelper.GetVisibleStatusForState(DataState.Readonly), true);
             ViewItem.ReadOnly = true;
 
             SetupText(dbData);

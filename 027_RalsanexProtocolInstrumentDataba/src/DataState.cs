@@ -29,24 +29,6 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Pending = Editable + 1,
 
         /// <summary>
-        /// The same states under the other names the instrument and client code give them.
-        /// </summary>
-        eUnsupported = Unsupported,
-        NotSupported = Unsupported,
-        DataStateUnavailable = Unavailable,
-        eUnavailable = Unavailable,
-        NotAvailable = Unavailable,
-        DataStateReadOnly = Readonly,
-        eNonEditable = Readonly,
-        ReadOnly = Readonly,
-        Configuration = Editable,
-        DataStateEditable = Editable,
-        eEditable = Editable,
-        DataStatePending = Pending,
-        ePending = Pending,
-        PENDING = Pending,
-
-        /// <summary>
         /// Further states that the instrument and client code set and test, numbered after the
         /// five above so that those keep their values.
         /// </summary>
@@ -54,10 +36,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Active,
         Applied,
         Archived,
-        // The client name of Editable: the instrument sends Editable (Configuration) for a value the user may
-        // change, and the client controllers and the view helper test it as Available.
-        Available = Editable,
-        // Numbered as before, one past the place Available held.
+        // Numbered as before (one value left free here).
         BadMissing = Archived + 2,
         Busy,
         BusyIdle,
@@ -111,11 +90,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Readable,
         Ready,
         ReadyToUse,
-        // The names 107 tests a received setup value by: a value the instrument derives from another
-        // setting (its Ho from the mapping: NotApplicable) or one the configuration supplies (Configuration).
-        ReceivedInherited = NotApplicable,
-        ReceivedSupplied = Configuration,
-        // Numbered as before, after the two places those names held.
+        // Numbered as before (two values left free here).
         Receiving = ReadyToUse + 3,
         Reusable,
         Set,
@@ -135,14 +110,6 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         ValueLoaded,
         ValueUnavailable,
         Writable,
-        Write,
-        Ok = OK,
-        VALID = Valid,
-
-        StateNotValid = Invalid,
-        None = Unsupported,
-        Cleared = Unavailable,
-        // The name 107's presenters use.
-        NotValid = Unavailable
+        Write
     }
 }

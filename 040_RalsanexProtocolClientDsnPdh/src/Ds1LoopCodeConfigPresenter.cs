@@ -553,7 +553,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                                           Min = "000",
                                           Max = "1111111111111111",
                                           Value = dataModel.Loopcodes.Value[kvp.Key].LoopUpCodeValue.BinaryString,
-                                          State = DataState.Available
+                                          State = DataState.Editable
                                       };
                 // The value is passed as the stored binary string, not as a number. Leading zeros
                 // and the digit count shown to the user come back unchanged, for example "00101"
@@ -571,7 +571,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     Min = "000",
                     Max = "1111111111111111",
                     Value = dataModel.Loopcodes.Value[kvp.Key].LoopDownCodeValue.BinaryString,
-                    State = DataState.Available
+                    State = DataState.Editable
                 };
                 kvp.Value.SetDbData(minmaxValue);
             }

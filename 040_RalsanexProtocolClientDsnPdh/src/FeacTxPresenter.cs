@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             foreach (var injectionModeReference in new ValidListReferenceDs3FeacInjectionMode().ReferenceList)
                 injectionModeValidList.Add(injectionModeReference.Key);
             var injectionModeDbData = new DbDataValidList<Ds3InjectionMode>(injectionModeValidList);
-            injectionModeDbData.State = DataState.Available;
+            injectionModeDbData.State = DataState.Editable;
             m_injectionModeViewItemPresenter.SetDbData(injectionModeDbData);
         }
 

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Instrument.Database
         /// </summary>
         /// <param name="theObject">The object that is referenced by the controler.</param>
         public CtrlData(DbData<T> theObject)
-            : this(theObject, DataState.Configuration)
+            : this(theObject, DataState.Editable)
         {
         }
 
@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Instrument.Database
         {
             // Configuration is the only state in which edits are allowed; any other DataState
             // makes the value read-only.
-            return this.m_object.State == DataState.Configuration;
+            return this.m_object.State == DataState.Editable;
         }
 
         #endregion

@@ -1060,7 +1060,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 DbData<uint> powerRecoveryCount = (DbData<uint>)(powerUpAndRestore.PowerRecoveryCount);
                 if (powerRecoveryCount.Value == 0)
                 {
-                    powerRecoveryCount.State = DataState.NotAvailable;
+                    powerRecoveryCount.State = DataState.Unavailable;
                 }
 
                 m_powerRecoveryCount.SetDbData(powerRecoveryCount);

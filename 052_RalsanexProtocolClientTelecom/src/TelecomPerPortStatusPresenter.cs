@@ -168,7 +168,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 				return;
 			}
 		
-			if (livePowerState == DataState.NotAvailable)
+			if (livePowerState == DataState.Unavailable)
 			{
 				powerIndicatorText = string.Format("-- {0}", LanguageResources.OpticalPowerLevelUnit);
 				powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		
 			// The power level state also decides the amplitude, because the amplitude's own state
 			// is not passed in. NotAvailable shows "--" for both values.
-			if (livePowerState == DataState.NotAvailable)
+			if (livePowerState == DataState.Unavailable)
 			{
 				electricalPowerLevel = "--";
 				electricalAmplitude = "--";

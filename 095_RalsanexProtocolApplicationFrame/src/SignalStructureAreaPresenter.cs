@@ -142,12 +142,12 @@ namespace Ralsanex.Protocol.Application.Framework
 
             // Only a readable running status counts; in any other state the button keeps whatever
             // state it had.
-            if (testActivator.RunningStatus.State == DataState.ReadOnly ||
+            if (testActivator.RunningStatus.State == DataState.Readonly ||
                 testActivator.RunningStatus.State == DataState.Editable)
             {
                 DbDataState modifyStructureState = new DbDataState();
                 // A running test makes the button read only; when no test runs it is editable.
-                modifyStructureState.State = testActivator.RunningStatus.Value ? DataState.ReadOnly : DataState.Editable;
+                modifyStructureState.State = testActivator.RunningStatus.Value ? DataState.Readonly : DataState.Editable;
                 m_modifyStructureViewItemPresenter.SetDbData(modifyStructureState);
             }
         }

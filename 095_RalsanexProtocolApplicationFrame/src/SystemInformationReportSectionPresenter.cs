@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
                         break;
                     }
-                case DataState.NotAvailable:
+                case DataState.Unavailable:
                     // Neither Text nor ReadOnly is touched, so the last shown values stay on the
                     // report, greyed out.
                     View.AsmHardwareRevisionValue.Enabled = false;

@@ -214,6 +214,9 @@ namespace Ralsanex.Protocol.Application.Framework
 
 		void IApplicationFormEvents.Close()
 		{
+			// Once shown (test application switch), this form is an open form; Mono's ShowDialog then
+			// disables it with the other open forms and ignores Close on a disabled form.
+			Enabled = true;
 			Close();
 		}
 

@@ -62,14 +62,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
             // steps cannot be edited afterwards.
             m_sonetSdhHoPositionContainer.Rate.State = DataState.Valid;
 			m_sonetSdhHoPositionContainer.Rate.Value = rate;
-		    m_sonetSdhHoPositionContainer.Rate.State = DataState.ReadOnly;
+		    m_sonetSdhHoPositionContainer.Rate.State = DataState.Readonly;
 		    m_sonetSdhHoPositionContainer.Ho.State = DataState.Valid;
 			m_sonetSdhHoPositionContainer.Ho.Value = hoType;
-		    m_sonetSdhHoPositionContainer.Ho.State = DataState.ReadOnly;
+		    m_sonetSdhHoPositionContainer.Ho.State = DataState.Readonly;
 
             m_sonetSdhHoPositionContainer.SequentialValueStep.State = DataState.Valid;     
 		    m_sonetSdhHoPositionContainer.SequentialValueStep.Value = SonetSdhUtil.NbSts1Stm0Timeslots(hoType);
-		    m_sonetSdhHoPositionContainer.SequentialValueStep.State = DataState.ReadOnly;
+		    m_sonetSdhHoPositionContainer.SequentialValueStep.State = DataState.Readonly;
 
             m_sonetSdhHoPositionContainer.BValueStep.State = DataState.Valid;
             if (SonetSdhUtil.IsSonet(rate))
@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
             {
                 m_sonetSdhHoPositionContainer.BValueStep.Value = 1;  
             }
-            m_sonetSdhHoPositionContainer.BValueStep.State = DataState.ReadOnly;
+            m_sonetSdhHoPositionContainer.BValueStep.State = DataState.Readonly;
 
             m_sonetSdhHoPositionContainer.SequentialValue.State = DataState.Valid;
             m_sonetSdhHoPositionContainer.SequentialValue.Min = 1;
@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
             // throws an invalid-operation error.
             if (m_sonetSdhHoPositionContainer.SequentialValue.Min == m_sonetSdhHoPositionContainer.SequentialValue.Max)
             {
-                m_sonetSdhHoPositionContainer.SequentialValue.State = DataState.ReadOnly;
+                m_sonetSdhHoPositionContainer.SequentialValue.State = DataState.Readonly;
             }
 
 			// This must run after the sequential range and value are set, because the Min, Max and
@@ -211,7 +211,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Max = 0;
                     db.Value = 0;
                     // The rate carries no STS-3 grouping, so A is pinned at 0 and made read-only.
-                    db.State = DataState.ReadOnly;
+                    db.State = DataState.Readonly;
                 }
                 else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Sts1)
                 {
@@ -222,7 +222,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = 1;
                     // A container larger than Sts1 always starts at the first STS-1 of its group,
                     // so A is pinned at 1.
-                    db.State = DataState.ReadOnly;
+                    db.State = DataState.Readonly;
                 }
                 else
                 {
@@ -259,7 +259,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = (m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_STS1_IN_STS3 + 1;
                     if (db.Min == db.Max)
                     {
-                        db.State = DataState.ReadOnly;
+                        db.State = DataState.Readonly;
                     }
                 }
 
@@ -300,7 +300,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.ReadOnly;
+                    db.State = DataState.Readonly;
                 }
                 else
                 {
@@ -329,7 +329,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.ReadOnly;
+                    db.State = DataState.Readonly;
                 }
                 else
                 {
@@ -343,7 +343,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU1G) % NUMBER_OF_AUxG_IN_AUxG + 1;
                     if (db.Min == db.Max)
                     {
-                        db.State = DataState.ReadOnly;
+                        db.State = DataState.Readonly;
                     }
                 }
 
@@ -368,7 +368,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.ReadOnly;
+                    db.State = DataState.Readonly;
                 }
                 else
                 {
@@ -379,7 +379,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU4G) % NUMBER_OF_AUxG_IN_AUxG + 1;
                     if (db.Min == db.Max)
                     {
-                        db.State = DataState.ReadOnly;
+                        db.State = DataState.Readonly;
                     }
                 }
 
@@ -401,7 +401,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.ReadOnly;
+                    db.State = DataState.Readonly;
                 }
                 else
                 {
@@ -412,7 +412,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU16G) % NUMBER_OF_AUxG_IN_AUxG + 1;
                     if (db.Min == db.Max)
                     {
-                        db.State = DataState.ReadOnly;
+                        db.State = DataState.Readonly;
                     }
                 }
 
@@ -434,7 +434,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.ReadOnly;
+                    db.State = DataState.Readonly;
                 }
                 else
                 {
@@ -445,7 +445,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU64G) % NUMBER_OF_AUxG_IN_AUxG + 1;
                     if (db.Min == db.Max)
                     {
-                        db.State = DataState.ReadOnly;
+                        db.State = DataState.Readonly;
                     }
                 }
             }

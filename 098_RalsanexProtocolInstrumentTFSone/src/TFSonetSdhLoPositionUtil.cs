@@ -120,7 +120,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			}
 			else if (max == 1)
 			{
-				db.State = DataState.ReadOnly;
+				db.State = DataState.Readonly;
 			}
 		}
 

@@ -230,27 +230,27 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // Values are taken from E down to A, skipping any the container marks NotSupported, so
             // the text lists only the levels that apply.
-            if (dataHoPositionContainer.Value.EValue.State != DataState.NotSupported)
+            if (dataHoPositionContainer.Value.EValue.State != DataState.Unsupported)
             {
                 validValues.Add(dataHoPositionContainer.Value.EValue.Value.ToString());
             }
 
-            if (dataHoPositionContainer.Value.DValue.State != DataState.NotSupported)
+            if (dataHoPositionContainer.Value.DValue.State != DataState.Unsupported)
             {
                 validValues.Add(dataHoPositionContainer.Value.DValue.Value.ToString());
             }
 
-            if (dataHoPositionContainer.Value.CValue.State != DataState.NotSupported)
+            if (dataHoPositionContainer.Value.CValue.State != DataState.Unsupported)
             {
                 validValues.Add(dataHoPositionContainer.Value.CValue.Value.ToString());
             }
 
-            if (dataHoPositionContainer.Value.BValue.State != DataState.NotSupported)
+            if (dataHoPositionContainer.Value.BValue.State != DataState.Unsupported)
             {
                 validValues.Add(dataHoPositionContainer.Value.BValue.Value.ToString());
             }
 
-             if (dataHoPositionContainer.Value.AValue.State != DataState.NotSupported)
+             if (dataHoPositionContainer.Value.AValue.State != DataState.Unsupported)
             {
                 validValues.Add(dataHoPositionContainer.Value.AValue.Value.ToString());
             }

@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             Model.TxTimeslot.Max = max;
             Model.TxTimeslot.Min = min;
-            Model.TxTimeslot.State = DataState.Available;
+            Model.TxTimeslot.State = DataState.Editable;
             Model.TxTimeslot.Value = min;
             RaiseObjectChanged();
         }
@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             Model.RxTimeslot.Min = min;
             Model.RxTimeslot.Max = max;
-            Model.RxTimeslot.State = DataState.Available;
+            Model.RxTimeslot.State = DataState.Editable;
             Model.RxTimeslot.Value = min;
             RaiseObjectChanged();
         }
@@ -86,14 +86,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         public void SetSdhDirection(Direction direction)
         {
             Model.SdhDirection.Value = direction;
-            Model.SdhDirection.State = DataState.Available;
+            Model.SdhDirection.State = DataState.Editable;
             RaiseObjectChanged();
         }
 
         public void SetViewedByteDetailIndex(int index)
         {
             Model.ViewedByteDetailIndex.Value = index;
-            Model.ViewedByteDetailIndex.State = DataState.Available;
+            Model.ViewedByteDetailIndex.State = DataState.Editable;
             RaiseObjectChanged();
         }
     }

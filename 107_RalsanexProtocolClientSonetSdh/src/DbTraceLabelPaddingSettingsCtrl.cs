@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		{
 			list.AvailableList.Add(T50Padding.NotUsed);
 			list.AvailableList.Add(T50Padding.Used);
-			list.State = DataState.Available;
+			list.State = DataState.Editable;
 		}
 
 		#endregion

@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {            
             // Only a readable value is shown as hex; Unavailable shows a dash, and any other state
             // leaves the control's text and visibility unchanged.
-            if (data.State == DataState.Available || data.State == DataState.LocalWriteAvailable)
+            if (data.State == DataState.Editable || data.State == DataState.LocalWriteAvailable)
             {
                 control.ByteValue = ValueTranslator.ValueToString(data.Value);
                 control.Visible = true;
@@ -141,7 +141,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Any state other than Available or LocalWriteAvailable yields the dash resource
             // instead of bits.
-            if (value.State == DataState.Available || value.State == DataState.LocalWriteAvailable)
+            if (value.State == DataState.Editable || value.State == DataState.LocalWriteAvailable)
             {
                 return BinaryValueTranslator.ValueToString(value.Value, bit, numberOfBitToShow);
             }

@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // In this case, owner of ValueString's (other thread) event queue will have overflow because calling ValueString getter will fire ValueString Event  
             //
 
-            if (data.State == DataState.Available ||
+            if (data.State == DataState.Editable ||
                 data.State == DataState.LocalWriteAvailable)
             {
                 // Reads data.Value and formats it here, not through ValueString, as the comment

@@ -396,7 +396,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     // settings object received. If its index is not Ok or is out of range, nothing
                     // is selected and there is no retry.
                     m_firstSelectedByteInitialized = true;
-                    if (ohSettings.ViewedByteDetailIndex.State == DataState.Ok)
+                    if (ohSettings.ViewedByteDetailIndex.State == DataState.OK)
                     {
                         int index = ohSettings.ViewedByteDetailIndex.Value;
                         // Out-of-range stored indices are ignored rather than selecting a wrong
@@ -419,7 +419,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
 
                 // timeslot index changed
-                if (ohSettings.RxTimeslot.State == DataState.Available && ohSettings.RxTimeslot.Value != CurrentTimeslot)
+                if (ohSettings.RxTimeslot.State == DataState.Editable && ohSettings.RxTimeslot.Value != CurrentTimeslot)
                 {
                     // unregister old sections/lines
                     if (CurrentTimeslot != -1)

@@ -368,7 +368,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // While the timeslot value is not in the Normal state, the page keeps its current
                 // subscriptions and labels.
-                if (ohSettings.TxTimeslot.State == DataState.Available)
+                if (ohSettings.TxTimeslot.State == DataState.Editable)
                 {
                     // The work below runs only when the timeslot actually changes. Repeated
                     // deliveries with the same timeslot leave the subscriptions untouched.

@@ -241,7 +241,7 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
             // The presenter always gets the timeslot data, even when it is invalid or unchanged,
             // so the text field reflects its current state.
             m_timeslotPresenter.SetDbData(ohSettings.RxTimeslot);
-            if (ohSettings.RxTimeslot.State == DataState.Available &&
+            if (ohSettings.RxTimeslot.State == DataState.Editable &&
                 ohSettings.RxTimeslot.Value != CurrentTimeslot)
             {
                 if (CurrentTimeslot != -1)

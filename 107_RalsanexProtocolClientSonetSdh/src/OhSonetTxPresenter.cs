@@ -187,7 +187,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // Re-subscription happens only when the model holds a value that differs from the
                 // active timeslot. Repeated deliveries of the same timeslot leave the
                 // subscriptions alone.
-                if(model.TxTimeslot.State == DataState.Available && model.TxTimeslot.Value != CurrentTimeslot)
+                if(model.TxTimeslot.State == DataState.Editable && model.TxTimeslot.Value != CurrentTimeslot)
                 {
                     // A value of -1 means no section or line model is subscribed yet, so there is
                     // nothing to remove.

@@ -632,9 +632,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
 
                 // The stored trace is pushed back through the change path only when its state is
-                // VALID. Because of the unchanged-value check there, a model write happens only if
+                // Valid. Because of the unchanged-value check there, a model write happens only if
                 // the new padding actually alters the encoded trace.
-                if (m_txRsTraceState.Equals(DataState.VALID))
+                if (m_txRsTraceState.Equals(DataState.Valid))
                 {
                     this.OnTxRsGeneratedTraceChanged(m_txRsCurrentTrace);
                 }
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_txHopT50ValueTranslator.Padding = m_txHopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_txHopTraceState.Equals(DataState.VALID))
+                if (m_txHopTraceState.Equals(DataState.Valid))
                 {
                     this.OnTxHopGeneratedTraceChanged(m_txHopCurrentTrace);
                 }
@@ -855,7 +855,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_txLopT50ValueTranslator.Padding = m_txLopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_txLopTraceState.Equals(DataState.VALID))
+                if (m_txLopTraceState.Equals(DataState.Valid))
                 {
                     this.OnTxLopGeneratedTraceChanged(m_txLopCurrentTrace);
                 }
@@ -976,7 +976,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_rxRsT50ValueTranslator.Padding = m_rxRsPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_rxRsTraceState.Equals(DataState.VALID))
+                if (m_rxRsTraceState.Equals(DataState.Valid))
                 {
                     this.OnRxRsExpectedTraceChanged(m_rxRsCurrentTrace);
                 }
@@ -1075,7 +1075,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_rxHopT50ValueTranslator.Padding = m_rxHopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_rxHopTraceState.Equals(DataState.VALID))
+                if (m_rxHopTraceState.Equals(DataState.Valid))
                 {
                     this.OnRxHopExpectedTraceChanged(m_rxHopCurrentTrace);
                 }
@@ -1205,7 +1205,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_rxLopT50ValueTranslator.Padding = m_rxLopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_rxLopTraceState.Equals(DataState.VALID))
+                if (m_rxLopTraceState.Equals(DataState.Valid))
                 {
                     this.OnRxLopExpectedTraceChanged(m_rxLopCurrentTrace);
                 }
@@ -1441,7 +1441,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_txTcmHopPaddingPresenter.SetDbData(m_txTcmHopPaddingSettings.PaddingFor16Bytes);
                 m_txTcmHopSonetSdhApidValueTranslator.Padding = m_txTcmHopPaddingSettings.PaddingFor16Bytes.Value;
 
-                if (m_txTcmHopTraceState.Equals(DataState.VALID))
+                if (m_txTcmHopTraceState.Equals(DataState.Valid))
                 {
                     this.OnTxTcmHopChanged(m_txTcmHopCurrentApid);
                 }
@@ -1501,7 +1501,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_txTcmLopPaddingPresenter.SetDbData(m_txTcmLopPaddingSettings.PaddingFor16Bytes);
                 m_txTcmLopSonetSdhApidValueTranslator.Padding = m_txTcmLopPaddingSettings.PaddingFor16Bytes.Value;
 
-                if (m_txTcmLopTraceState.Equals(DataState.VALID))
+                if (m_txTcmLopTraceState.Equals(DataState.Valid))
                 {
                     this.OnTxTcmLopChanged(m_txTcmLopCurrentApid);
                 }
@@ -1568,7 +1568,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_rxTcmHopPaddingPresenter.SetDbData(m_rxTcmHopPaddingSettings.PaddingFor16Bytes);
                 m_rxTcmHopSonetSdhApidValueTranslator.Padding = m_rxTcmHopPaddingSettings.PaddingFor16Bytes.Value;
 
-                if (m_rxTcmHopTraceState.Equals(DataState.VALID))
+                if (m_rxTcmHopTraceState.Equals(DataState.Valid))
                 {
                     this.OnRxTcmHopChanged(m_rxTcmHopCurrentApid);
                 }
@@ -1635,7 +1635,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_rxTcmLopSonetSdhApidValueTranslator.Padding = m_rxTcmLopPaddingSettings.PaddingFor16Bytes.Value;
 
 
-                if (m_rxTcmLopTraceState.Equals(DataState.VALID))
+                if (m_rxTcmLopTraceState.Equals(DataState.Valid))
                 {
                     this.OnRxTcmLopChanged(m_rxTcmLopCurrentApid);
                 }
@@ -1884,8 +1884,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             bool lopPresent = false;
             switch (loType.State)
             {
-                case DataState.VALID:
-                case DataState.PENDING:
+                case DataState.Valid:
+                case DataState.Pending:
                     lopPresent = true;
                     break;
                 default:

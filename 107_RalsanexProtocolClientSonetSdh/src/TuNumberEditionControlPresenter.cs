@@ -93,11 +93,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // valid. For example, K=1, L=2, M=3 gives "1.2.3", and with K not valid it gives
             // "2.3".
             MaskTree.SetString(String.Format("{0}{1}{2}{3}{4}",
-                                             kValue.State != Instrument.DatabaseTypes.DataState.NotValid ? kValue.Value.ToString() : "",
-                                             lValue.State != Instrument.DatabaseTypes.DataState.NotValid && kValue.State != Instrument.DatabaseTypes.DataState.NotValid ? "." : "",
-                                             lValue.State != Instrument.DatabaseTypes.DataState.NotValid ? lValue.Value.ToString() : "",
-                                             mValue.State != Instrument.DatabaseTypes.DataState.NotValid && lValue.State != Instrument.DatabaseTypes.DataState.NotValid ? "." : "",
-                                             mValue.State != Instrument.DatabaseTypes.DataState.NotValid ? mValue.Value.ToString() : ""));
+                                             kValue.State != Instrument.DatabaseTypes.DataState.Unavailable ? kValue.Value.ToString() : "",
+                                             lValue.State != Instrument.DatabaseTypes.DataState.Unavailable && kValue.State != Instrument.DatabaseTypes.DataState.Unavailable ? "." : "",
+                                             lValue.State != Instrument.DatabaseTypes.DataState.Unavailable ? lValue.Value.ToString() : "",
+                                             mValue.State != Instrument.DatabaseTypes.DataState.Unavailable && lValue.State != Instrument.DatabaseTypes.DataState.Unavailable ? "." : "",
+                                             mValue.State != Instrument.DatabaseTypes.DataState.Unavailable ? mValue.Value.ToString() : ""));
             
             GetMinMaxValues(out m_minValues, out m_maxValues);
             m_fieldValueSpinnerHelper = new FieldValueSpinnerHelper(MaskTree, '.', m_minValues, m_maxValues);

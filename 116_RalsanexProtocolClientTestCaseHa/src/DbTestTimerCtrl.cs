@@ -182,7 +182,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
 			// Only NotAvailable and Available carry a usable value. Any other state resets the
 			// preset and the user-defined value.
-			if (durationEnabled.State == Instrument.DatabaseTypes.DataState.NotAvailable || durationEnabled.State == Instrument.DatabaseTypes.DataState.Available)
+			if (durationEnabled.State == Instrument.DatabaseTypes.DataState.Unavailable || durationEnabled.State == Instrument.DatabaseTypes.DataState.Editable)
 			{
 				if (!durationEnabled.Value)
 				{
@@ -197,7 +197,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 				{
 					Model.DurationPreset.State = durationInSeconds.State;
 
-					if (durationInSeconds.State == Instrument.DatabaseTypes.DataState.NotAvailable || durationInSeconds.State == Instrument.DatabaseTypes.DataState.Available)
+					if (durationInSeconds.State == Instrument.DatabaseTypes.DataState.Unavailable || durationInSeconds.State == Instrument.DatabaseTypes.DataState.Editable)
 					{
 						TestTimerDurationPreset foundPreset;
 

@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
             // Only an available status (the state the global injection controller gives it) changes the icon; in any
             // other data state the last icon stays as it is.
-            if (tmp.InjectionStatus.State == DataState.Available)
+            if (tmp.InjectionStatus.State == DataState.Editable)
             {
                 if (tmp.InjectionStatus.Value)
                 {

@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
             // Checked state and border color are updated only for an available status, so in other
             // states the button keeps its previous look.
-            if (tmp.InjectionStatus.State == DataState.Available)
+            if (tmp.InjectionStatus.State == DataState.Editable)
             {
                 m_injectionStatus = tmp.InjectionStatus.Value;
                 View.Checked = m_injectionStatus;
@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
             // The button is usable only while the status is available (the state the global injection controller
             // gives it); in every other state it is disabled.
-            View.Enabled = tmp.InjectionStatus.State == DataState.Available;
+            View.Enabled = tmp.InjectionStatus.State == DataState.Editable;
         }
 
 

@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 voltageUnit = Properties.LanguageResources.ElectricalPowerLevelUnit;
             }
             
-            if (livePowerState == DataState.NotAvailable)
+            if (livePowerState == DataState.Unavailable)
             {
                 localVoltageLevelText = "--";
                 localAmplitudeLevelText = "--";

@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 		{
 			if (livePowerState == Protocol.Instrument.DatabaseTypes.DataState.Invalid || livePowerState == Protocol.Instrument.DatabaseTypes.DataState.Unknown)
 				powerIndicatorText = String.Empty;
-			else if (livePowerState == Protocol.Instrument.DatabaseTypes.DataState.NotAvailable)
+			else if (livePowerState == Protocol.Instrument.DatabaseTypes.DataState.Unavailable)
 				powerIndicatorText = String.Format("-- {0}", Properties.LanguageResources.OpticalPowerLevelUnit);
 			else
 				powerIndicatorText = String.Format("{0} {1}", valueTranslatorDouble.ValueToString(livePowerDoubleValue), Properties.LanguageResources.OpticalPowerLevelUnit);

@@ -270,7 +270,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// </summary>
         private void SetOpticalConnectorStatistic(DataState livePowerState, double livePowerDoubleValue, OpticalPowerStatus opticalPowerStatus, ref string powerIndicatorText, ref PowerLevelOperationalRangeEnum powerLevelOperationRange, ValueTranslator<double> valueTranslatorDouble)
         {
-            if (livePowerState == DataState.NotSupported || livePowerState == DataState.Updated)
+            if (livePowerState == DataState.Unsupported || livePowerState == DataState.Updated)
             {
                 powerIndicatorText = string.Empty;
                 powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;

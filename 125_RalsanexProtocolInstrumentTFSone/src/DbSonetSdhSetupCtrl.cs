@@ -379,7 +379,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 // LoPosition is copied only when the source's Lo state is neither Unknown nor
                 // NotSupported. This avoids copying a position that has no low-order path behind
                 // it.
-                if (setupToApply.SonetSdhSetup.Lo.State != DataState.Unknown && setupToApply.SonetSdhSetup.Lo.State != DataState.NotSupported)
+                if (setupToApply.SonetSdhSetup.Lo.State != DataState.Unknown && setupToApply.SonetSdhSetup.Lo.State != DataState.Unsupported)
                 {
                     LoPosition = setupToApply.LoPosition;
                 }

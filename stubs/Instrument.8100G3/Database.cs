@@ -88,10 +88,10 @@ namespace Instrument8100G3
             m_timer.Duration.Value = TestTimerInjectionPredefinedDuration.UserDefined;
             // The timer's settings can be changed (Configuration is the state of data the client may
             // change); the test operations follow the running state.
-            m_timer.StartTimeStatus.State = m_timer.StopTimeStatus.State = m_timer.DurationStatus.State = DataState.Configuration;
-            m_timer.StartTimeInUTCSeconds.State = m_timer.StopTimeInUTCSeconds.State = DataState.Configuration;
-            m_timer.UserDefinedDurationInSeconds.State = m_timer.Duration.State = DataState.Configuration;
-            m_testInject.ResetHistoryOperation.State = m_testInject.ResetStatisticsOperation.State = DataState.Configuration;
+            m_timer.StartTimeStatus.State = m_timer.StopTimeStatus.State = m_timer.DurationStatus.State = DataState.Editable;
+            m_timer.StartTimeInUTCSeconds.State = m_timer.StopTimeInUTCSeconds.State = DataState.Editable;
+            m_timer.UserDefinedDurationInSeconds.State = m_timer.Duration.State = DataState.Editable;
+            m_testInject.ResetHistoryOperation.State = m_testInject.ResetStatisticsOperation.State = DataState.Editable;
             UpdateOperations();
             m_seconds = new Timer(OnSecond, null, 1000, 1000);
         }
@@ -356,8 +356,8 @@ namespace Instrument8100G3
         private void UpdateOperations()
         {
             bool running = m_testInject.RunningStatus.Value;
-            m_testInject.StartTestOperation.State = running ? DataState.NotAvailable : DataState.Configuration;
-            m_testInject.StopTestOperation.State = running ? DataState.Configuration : DataState.NotAvailable;
+            m_testInject.StartTestOperation.State = running ? DataState.Unavailable : DataState.Editable;
+            m_testInject.StopTestOperation.State = running ? DataState.Editable : DataState.Unavailable;
         }
 
         /// <summary>The event, numbered from 1 in the order logged, at this second.</summary>

@@ -4,7 +4,8 @@
 // progress, then completed. Each stream sends at the rate the client sets (SetMaximumRate, in frames or bits per
 // second, a percentage of the port's speed or an interframe gap) frames of its frame size (DataLinkLayerSize; the
 // smallest Ethernet frame, 64 bytes, while none is set); the port's MAC transmit and receive counters count those frames
-// and their bytes over the time run, and its utilization is the streams' share of the port's speed while the test runs.
+// and their bytes over the time run, and its utilization is the streams' share of the port's speed while the test runs;
+// the streams' summary counts the same frames and gives their rates added up.
 // The bit errors the client sends by hand (SendManualError, AmountOfManualErrors at a time) while the test runs are the
 // pattern's bit errors, with their rate among the bits received and the seconds they fell in. While the test runs the statistics report a change each second.
 using System;
@@ -49,7 +50,7 @@ namespace Instrument8500G2axs
         private static class TestRun
         {
             /// <summary>The statistics the test run counts, by their node's name.</summary>
-            internal static readonly HashSet<string> Measured = new HashSet<string> { "TestStatistic", "TestConditionStatistic", "MacStatisticTx", "MacStatisticRx", "PatternStatisticRx",
+            internal static readonly HashSet<string> Measured = new HashSet<string> { "TestStatistic", "TestConditionStatistic", "MacStatisticTx", "MacStatisticRx", "PatternStatisticRx", "TrafficStreamSummaryStatistic",
                 "RFC2544ThroughputStatistic", "RFC2544BackToBackStatistic", "RFC2544ThroughputTestStatistic", "RFC2544BackToBackTestStatistic", "RFC2544FrameLossTestStatistic", "RFC2544LatencyTestStatistic" };
             private const int PreambleAndGap = 20;
             private const int SmallestFrame = 64;
@@ -151,9 +152,21 @@ namespace Instrument8500G2axs
                         case "IMacStatisticTx.get_UtilizationTx":
                             result = Sending() * 100;
                             return true;
+                        case "ITrafficStreamSummaryStatistic.get_Utilization":
+                        case "ITrafficStreamSummaryStatistic.get_CurrentThroughputValue":
+                            result = Sending() * 100;
+                            return true;
+                        case "ITrafficStreamSummaryStatistic.get_UtilizationInBps":
                         case "IMacStatisticRx.get_UtilizationInBps":
                         case "IMacStatisticTx.get_BandwidthTx":
                             result = Sending() * LineRate();
+                            return true;
+                        case "ITrafficStreamSummaryStatistic.get_TotalEnabledBandwidthValue":
+                            result = EnabledBandwidth();
+                            return true;
+                        case "ITrafficStreamSummaryStatistic.get_FrameCountTx":
+                        case "ITrafficStreamSummaryStatistic.get_FrameCountRx":
+                            result = (ulong)Streams.Sum(stream => Math.Floor(LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0) * Elapsed().TotalSeconds));
                             return true;
                         case "IPatternInjection.SendManualError":
                             if (s_started != null && s_stopped == null)
@@ -188,6 +201,22 @@ namespace Instrument8500G2axs
             private static double Sending()
             {
                 return s_started != null && s_stopped == null ? Streams.Sum(stream => Rate(stream)) : 0;
+            }
+
+            /// <summary>The streams' rates added up, in the unit the client last set one in (bits or frames per second, else a
+            /// percentage of the port's speed).</summary>
+            private static double EnabledBandwidth()
+            {
+                object unit = null;
+                foreach (Dictionary<string, object> stream in Streams)
+                    lock (stream)
+                        stream.TryGetValue("MaximumRate.Unit", out unit);
+                double share = Streams.Sum(stream => Rate(stream));
+                if (unit is EBandwidthRate && (EBandwidthRate)unit == EBandwidthRate.BandwidthRateBps)
+                    return share * LineRate();
+                if (unit is EBandwidthRate && (EBandwidthRate)unit == EBandwidthRate.BandwidthRateFps)
+                    return Streams.Sum(stream => LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0));
+                return share * 100;
             }
 
             internal static TimeSpan Elapsed()

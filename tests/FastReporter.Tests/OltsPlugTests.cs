@@ -132,6 +132,28 @@ namespace FastReporter.Tests
         }
 
         [Fact]
+        public void TheThresholdsPageOfAnOltsxFileFillsItsGrids()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            var measurement = new Ralsanex.Oltsx.OltsMeasurement { Key = "fiber-9", TestConfiguration = new Ralsanex.Oltsx.OltsTestConfiguration(), Reference = new Ralsanex.Oltsx.Reference(), WavelengthsUsed = new[] { 1310e-9 } };
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(measurement);
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements;
+                ((CdPmdTests.Host.Service)System.Runtime.Remoting.RemotingServices.GetRealProxy(Ralsanex.FastReporter.OltsPlug.ServiceRepository.MeasurementWindowService)).Results["SelectedMeasurements"] = opened;
+
+                // The grids' wavelength lists come from the page's resources; a missing one left them null.
+                new Ralsanex.FastReporter.OltsPlug.UserInterface.Pages.iOltsThresholdsTabPage().UpdateTabPage(opened);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void AJoltsFileOfTheJsonConverterOpensThroughTheOltsPlugIn()
         {
             string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".jolts");

@@ -15,7 +15,11 @@ using Xunit;
 
 namespace Protocol.Tests
 {
-    /// <summary>052's BERT summary page (Results > Summary) over the received pattern statistics.</summary>
+    /// <summary>
+    /// 052's BERT summary page (Results > Summary) over the received pattern statistics, and the bit error injection mode
+    /// it shows, taken from the pattern injection on the demo instrument (with the other tests that start it).
+    /// </summary>
+    [Collection("DemoOptionStores")]
     public class BertSummaryTests
     {
         internal sealed class Id : IModelID

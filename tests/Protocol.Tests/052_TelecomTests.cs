@@ -68,9 +68,12 @@ namespace Protocol.Tests
         }
 
         [Fact]
-        public void TheDsnPdhPublisherServesTheDsnBoxesOfTheSonetDsnAlarmPage()
+        public void ThePublishersServeTheBoxesOfTheSonetDsnAlarmPage()
         {
-            // As the SONET/SDH-DSn alarm/error page's DS3, DS1, E1 or E3 box asks the container for its model provider.
+            // As the SONET/SDH-DSn alarm/error page's boxes ask the container for their model providers: the interface
+            // and section/line box (with a low-order path) the scenario's, the DS3, DS1, E1 or E3 box the DSn/PDH feature's.
+            AssertServes<Ralsanex.Protocol.Client.Telecom.SonetDsnCoupledScenarioPresentationModelPublisher>(
+                typeof(Ralsanex.Protocol.Client.Telecom.IInterfaceAndRsMsAlarmsErrorsZoomInBoxModelProvider));
             AssertServes<Ralsanex.Protocol.Client.DsnPdh.DsnPdhPresentationModelPublisher>(
                 typeof(Ralsanex.Protocol.Client.DsnPdh.IDS3AlarmsErrorsZoomInBoxModelProvider), typeof(Ralsanex.Protocol.Client.DsnPdh.IDS1AlarmsErrorsZoomInBoxModelProvider),
                 typeof(Ralsanex.Protocol.Client.DsnPdh.IE1AlarmsErrorsZoomInBoxModelProvider), typeof(Ralsanex.Protocol.Client.DsnPdh.IE3AlarmsErrorsZoomInBoxModelProvider));
@@ -163,7 +166,7 @@ namespace Protocol.Tests
             // Ten loop-up and ten loop-down entries, in the state the view items enable (Available) for the user to edit.
             var handed = entry.Calls.Where(c => c.Method.Name == "SetDbData").Select(c => ((Ralsanex.Protocol.Instrument.DatabaseTypes.IDbDataState)c.Arguments[0]).State).ToList();
             Assert.Equal(20, handed.Count);
-            Assert.All(handed, state => Assert.Equal(Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Available, state));
+            Assert.All(handed, state => Assert.Equal(Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Editable, state));
         }
 
         [Fact]

@@ -62,6 +62,39 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void StartStopButtonKeepsItsHandlersWhenAnotherDirectorsLayoutReshapesIt()
+        {
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ZoneWorkspaceBuilder primary = new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 1), false, new FixedSizeFreeFormZoneLayout());
+            using (MainForm form = new MainForm(workContext, primary))
+            {
+                SideBarItemStartStop item = new SideBarItemStartStop(new SharedUILayoutServicesProvider(workContext, form, null));
+                ISharedUIItem<StartStopButtonSideBarItemConfiguration> configured = item;
+                // The telecom director's side bar (095), then the datacom director's (112) on the same item, as a switch does.
+                configured.ApplyConfiguration(new StartStopButtonSideBarItemConfiguration
+                {
+                    ButtonSize = StartButtonSize.Small, ButtonStyle = StartButtonStyle.Thin,
+                    ButtonTransitionMode = StartButtonTransitionMode.ManualTansition, TopPosition = 81, Height = 75
+                });
+                ((ISharedUIItem)item).Initialize();
+                int starts = 0;
+                item.StartPressed += delegate { starts++; };
+                configured.ApplyConfiguration(new StartStopButtonSideBarItemConfiguration
+                {
+                    ButtonSize = StartButtonSize.Large, ButtonStyle = StartButtonStyle.TwoState,
+                    ButtonTransitionMode = StartButtonTransitionMode.AutoTransition, TopPosition = 81, Height = 75,
+                    StopButtonBackColor = Color.FromArgb(1, 1, 1)
+                });
+                form.Show();
+
+                Button button = (Button)workContext.Services.GetService<IStartButtonService>();
+                button.PerformClick();
+                Assert.Equal(1, starts);
+                Assert.Equal(Color.FromArgb(1, 1, 1).ToArgb(), button.BackColor.ToArgb());
+            }
+        }
+
+        [Fact]
         public void ToolBarPlacesItsItemsInTheCellsOfItsConfiguration()
         {
             WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();

@@ -244,5 +244,30 @@ namespace Protocol.Tests
                             factory.GetSetupPageFolderItemLayoutParam());
             }
         }
+
+        [Fact]
+        public void TheWaitFormShownByATestApplicationSwitch_ClosesAfterTheNextModifyStructure()
+        {
+            using (var parent = new System.Windows.Forms.Form())
+            {
+                parent.Show();
+                var waitForm = (ITestApplicationSelectionWaitForm)Activator.CreateInstance(
+                    typeof(ApplicationShellInstaller).Assembly.GetType("Ralsanex.Protocol.Application.Framework.TestApplicationSelectionWaitForm"),
+                    new object[] { parent });
+                // The test application switch shows and hides it (TestApplicationSelectionWaitFormProcessor).
+                waitForm.Show();
+                waitForm.Hide();
+                // Modify structure: the swap is posted, then the form waits modally until the swap closes it (019/026).
+                bool forced = false;
+                var guard = new System.Windows.Forms.Timer { Interval = 5000 };
+                guard.Tick += (s, e) => { guard.Stop(); forced = true; ((System.Windows.Forms.Form)waitForm).Enabled = true; ((System.Windows.Forms.Form)waitForm).Close(); };
+                waitForm.BeginInvoke((EventHandler)((a, c) => waitForm.Close()));
+                guard.Start();
+                waitForm.ShowDialog();
+                guard.Dispose();
+
+                Assert.False(forced);
+            }
+        }
     }
 }

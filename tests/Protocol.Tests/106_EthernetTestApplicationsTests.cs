@@ -196,6 +196,34 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Traffic Generation's summary: with its stream sending at 50 % while the test runs, 106's result summary page
+        /// model gives a total TX rate of 50 and counts the frames sent.
+        /// </summary>
+        [Fact]
+        public void TrafficGenSummary_GivesTheTotalTxRateAndCountOfTheStreamSent()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var loader = new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryInterfaceLoader();
+                var summary = new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel), 1),
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, loader);
+                summary.Invokable = Part.Of<IInvokable>();
+                summary.Initialize();
+                summary.Connect(instrument);
+                loader.TrafficStreamInjectionInstance.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 50);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                System.Threading.Thread.Sleep(1100);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+
+                Assert.Equal(50, double.Parse(summary.TotalTransmitRate.Value, System.Globalization.CultureInfo.InvariantCulture), 3);
+                Assert.True(long.Parse(summary.TotalTxCount.Value) > 0);
+            }
+        }
+
+        /// <summary>
         /// RFC 2544's graph page: once the throughput subtest has run on the looped-back stand-in, its graph builder draws one bar
         /// series for the shown flow, with the full line rate (100 %) for each of the subtest's frame sizes, from the throughput
         /// page model's results.
@@ -260,6 +288,41 @@ namespace Protocol.Tests
 
                 Assert.Equal(Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable, row.AlarmState);
                 Assert.Equal(string.Empty, row.SubItems[0].Text);
+            }
+        }
+
+        /// <summary>
+        /// BERT's error row (Count and Rate, no seconds column): with two bit errors sent while the stream runs, the row
+        /// filled from 106's pattern page model shows the count, 2, and their rate among the bits received, not the count.
+        /// </summary>
+        [Fact]
+        public void BertErrorRow_ShowsTheBitErrorCountAndItsRate()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var pattern = new Ralsanex.Protocol.Pattern.Presentation.PatternPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Pattern.Presentation.PatternPageModel), 1),
+                    new Ralsanex.Protocol.Pattern.Presentation.PatternStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.Pattern.Presentation.PatternInterfaceLoader());
+                pattern.Invokable = Part.Of<IInvokable>();
+                pattern.Initialize();
+                pattern.Connect(instrument);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 50);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                System.Threading.Thread.Sleep(1100);
+                Ralsanex.Protocol.Pattern.Instrument.PatternInjection.GetInstance(instrument).SendManualError();
+                Ralsanex.Protocol.Pattern.Instrument.PatternInjection.GetInstance(instrument).SendManualError();
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                var row = new Ralsanex.Protocol.Services.UI.Controls.AlarmListViewItem();
+                row.SubItems.Add(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem());
+                row.SubItems.Add(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem());
+
+                row.FillControl(pattern.BitError);
+
+                Assert.Equal("2", row.SubItems[0].Text);
+                Assert.Equal(pattern.BitError.Rate, row.SubItems[1].Text);
+                Assert.NotEqual("2", row.SubItems[1].Text);
             }
         }
 

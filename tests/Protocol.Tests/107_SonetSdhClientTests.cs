@@ -48,11 +48,11 @@ namespace Protocol.Tests
             // position from that setup (its zoom-in title prints the Ho position).
             var setup = new DbSonetSdhSetup();
             setup.Rate.Value = RateType.Oc3;
-            setup.Rate.State = DataState.Configuration;
+            setup.Rate.State = DataState.Editable;
             setup.Ho.Value = HoType.Sts1;
             setup.Ho.State = DataState.NotApplicable;
             setup.HoPosition.Value = ((ITFSonetSdhHoPositionUtil)new TFSonetSdhHoPositionUtil(RateType.Oc3, HoType.Sts1)).PositionContainer;
-            setup.HoPosition.State = DataState.Configuration;
+            setup.HoPosition.State = DataState.Editable;
             setup.Lo.State = DataState.Unknown;
             var content = new SonetSdhFeatureAdaptiveContentContainer();
 
@@ -174,6 +174,21 @@ namespace Protocol.Tests
             Assert.Equal(1, injection.Calls.Count(c => c.Method.Name == "SendManualError"));
             Assert.Equal(new object[] { false, true }, injection.ValuesSet("AutomatedErrorContinuousModeStatus"));
             Assert.Equal(new object[] { true, true }, injection.ValuesSet("AutomatedErrorGenerationStatus"));
+        }
+
+        [Fact]
+        public void TheHighOrderPathAlarmRowsShowTheirWholeNameInTheColumnTheBoxGivesThem()
+        {
+            // A name wider than its column wraps and only its first words show ("Sonet Hop" for every row).
+            using (var control = new HopAlarmsCondensedAppControl { SonetSdhMode = SonetSdhMode.Sonet })
+            using (var bitmap = new System.Drawing.Bitmap(1, 1))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                var list = control.Controls.OfType<Ralsanex.Kernos.Windows.Controls.XAlarmListView>().Single();
+                var items = list.Items.Cast<Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem>().ToList();
+                Assert.Equal(11, items.Count);
+                Assert.All(items, item => Assert.True(graphics.MeasureString(item.Text, list.Font).Width <= list.Columns[0].Width, item.Text));
+            }
         }
     }
 }

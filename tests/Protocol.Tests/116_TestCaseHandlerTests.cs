@@ -271,7 +271,7 @@ namespace Protocol.Tests
 
             // Its status is available, as the global injection controller gives it: the button can be used.
             var model = new DbGlobalInjection();
-            model.InjectionStatus.State = DataState.Available;
+            model.InjectionStatus.State = DataState.Editable;
             distribution.Deliver(provider.GlobalInjectionID, model);
             Assert.True(view.Enabled);
             view.Click();
@@ -320,7 +320,7 @@ namespace Protocol.Tests
             {
                 var activation = Activation(false);
                 // The state the instrument gives a setting the user may change.
-                activation.DelayedStopDurationEnable.State = activation.DelayedStopDurationInSeconds.State = DataState.Configuration;
+                activation.DelayedStopDurationEnable.State = activation.DelayedStopDurationInSeconds.State = DataState.Editable;
                 activation.DelayedStopDurationEnable.Value = true;
                 activation.DelayedStopDurationInSeconds.Value = seconds;
                 return activation;

@@ -95,10 +95,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
             // Running, test status and timer state start NotAvailable with neutral values until
             // the first shipment supplies real data.
-            m_testActivation.RunningStatus.State = DataState.NotAvailable;
+            m_testActivation.RunningStatus.State = DataState.Unavailable;
             m_testActivation.RunningStatus.Value = false;
 
-            m_testActivation.TestStatus.State = DataState.NotAvailable;
+            m_testActivation.TestStatus.State = DataState.Unavailable;
             m_testActivation.TestStatus.Value = TestStatus.Idle;
 
             m_ctrlDataDelayedStartTimeEnable = new CtrlData<bool>(m_testActivation.DelayedStartTimeEnable);
@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             m_ctrlDataDelayedStopDurationEnable = new CtrlData<bool>(m_testActivation.DelayedStopDurationEnable);
             m_ctrlDataDelayedStopDurationInSeconds = new CtrlDataValidRange<uint>(m_testActivation.DelayedStopDurationInSeconds);
 
-            m_testActivation.TimerState.State = DataState.NotAvailable;
+            m_testActivation.TimerState.State = DataState.Unavailable;
             m_testActivation.TimerState.Value = DelayedTestActivationTimerState.Neutral;
         }
 
@@ -356,11 +356,11 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 ((!m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.Neutral) ||
                  (m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.StartTimerStarted)))
             {
-                m_testActivation.DelayedStartTimeArmEnable.State = DataState.Configuration;
+                m_testActivation.DelayedStartTimeArmEnable.State = DataState.Editable;
             }
             else
             {
-                m_testActivation.DelayedStartTimeArmEnable.State = DataState.NotAvailable;
+                m_testActivation.DelayedStartTimeArmEnable.State = DataState.Unavailable;
             }
 
             // While the test runs or an armed start timer is counting down, all delayed-start and
@@ -371,20 +371,20 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
             m_testActivation.DelayedStartTimeEnable.State = m_dbTestTimerInjection.StartTimeStatus.State;
 
-            m_testActivation.DelayedStartTimeInUTCSeconds.State = btnChangesNotAvailable ? DataState.NotAvailable : m_dbTestTimerInjection.StartTimeInUTCSeconds.State;
+            m_testActivation.DelayedStartTimeInUTCSeconds.State = btnChangesNotAvailable ? DataState.Unavailable : m_dbTestTimerInjection.StartTimeInUTCSeconds.State;
 
-            m_testActivation.DelayedStopTimeEnable.State = btnChangesNotAvailable ? DataState.NotAvailable : m_dbTestTimerInjection.StopTimeStatus.State;
-            m_testActivation.DelayedStopTimeInUTCSeconds.State = btnChangesNotAvailable ? DataState.NotAvailable : m_dbTestTimerInjection.StopTimeInUTCSeconds.State;
+            m_testActivation.DelayedStopTimeEnable.State = btnChangesNotAvailable ? DataState.Unavailable : m_dbTestTimerInjection.StopTimeStatus.State;
+            m_testActivation.DelayedStopTimeInUTCSeconds.State = btnChangesNotAvailable ? DataState.Unavailable : m_dbTestTimerInjection.StopTimeInUTCSeconds.State;
 
-            m_testActivation.DelayedStopDurationEnable.State = btnChangesNotAvailable ? DataState.NotAvailable : m_dbTestTimerInjection.DurationStatus.State;
+            m_testActivation.DelayedStopDurationEnable.State = btnChangesNotAvailable ? DataState.Unavailable : m_dbTestTimerInjection.DurationStatus.State;
 
             // Duration range is 1 to 604800 seconds (7 × 24 × 60 × 60). Zero is outside the range.
             m_testActivation.DelayedStopDurationInSeconds.Min = 1;
             m_testActivation.DelayedStopDurationInSeconds.Max = SEVEN_DAYS_IN_SECONDS;
-            m_testActivation.DelayedStopDurationInSeconds.State = btnChangesNotAvailable ? DataState.NotAvailable : m_dbTestTimerInjection.UserDefinedDurationInSeconds.State;
+            m_testActivation.DelayedStopDurationInSeconds.State = btnChangesNotAvailable ? DataState.Unavailable : m_dbTestTimerInjection.UserDefinedDurationInSeconds.State;
 
             // TimerState is always reported NotAvailable, so it serves only as a read-only status.
-            m_testActivation.TimerState.State = DataState.NotAvailable;
+            m_testActivation.TimerState.State = DataState.Unavailable;
 
             // Observers are notified only after every value and state has been copied, so a
             // handler that reads this object sees the finished update.

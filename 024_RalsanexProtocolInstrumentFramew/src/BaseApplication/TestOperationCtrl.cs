@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             // Save and take snapshot are grouped with Configuration (changes allowed) for both states and an
             // evaluator that always supports them, so they are handled apart from load, restore
             // and delete.
-            m_stateControlHelper.RegisterDataStateCtrl(new StateOperation(new List<ICtrlDataState>{m_ctrlDataSaveTestOperation, m_ctrlDataTakeSnapshotOfCurrentTestOperation}, DataState.Configuration, DataState.Configuration, new AlwaysSupportedEvaluator()));
+            m_stateControlHelper.RegisterDataStateCtrl(new StateOperation(new List<ICtrlDataState>{m_ctrlDataSaveTestOperation, m_ctrlDataTakeSnapshotOfCurrentTestOperation}, DataState.Editable, DataState.Editable, new AlwaysSupportedEvaluator()));
         }
 
         /// <summary>

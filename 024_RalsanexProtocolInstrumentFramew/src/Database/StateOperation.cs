@@ -19,7 +19,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
         /// The test is stopped until the first start, so ReevaluateState before then writes the
         /// stopped state, Configuration, the state in which a controller lets its data change.
         /// </summary>
-        private DataState m_supportedState = DataState.Configuration;
+        private DataState m_supportedState = DataState.Editable;
 
         public StateOperation(IList<ICtrlDataState> dataStateList, DataState startedState, DataState stoppedState, IStateEvaluator evaluator)
         {
@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
             m_startedState = startedState;
         }
 
-        public StateOperation(IList<ICtrlDataState> dataStateList, IStateEvaluator evaluator) : this(dataStateList, DataState.Updated, DataState.Configuration, evaluator) { }
+        public StateOperation(IList<ICtrlDataState> dataStateList, IStateEvaluator evaluator) : this(dataStateList, DataState.Updated, DataState.Editable, evaluator) { }
 
         /// <summary>
         /// Changing the value for the current phase updates the pending state, but nothing is

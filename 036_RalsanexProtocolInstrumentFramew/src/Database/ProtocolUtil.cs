@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
         /// </summary>
         private static bool IsEditableOrReadOnly(DataState state)
         {
-            if (state == DataState.Editable || state == DataState.ReadOnly)
+            if (state == DataState.Editable || state == DataState.Readonly)
             {
                 return true;
             }

@@ -44,6 +44,7 @@ namespace Ralsanex.Kernos.UI.Framework
         private Controls.NavigableSidePanel m_sidePanel;
         private Panel m_sideBarContent;
         private StartButton m_startButton;
+        private StartButton m_disabledStartButton;
         private Label m_titleLabel;
         private FlowLayoutPanel m_menuBar;
         private Panel m_toolBar;
@@ -334,12 +335,16 @@ namespace Ralsanex.Kernos.UI.Framework
 
         /// <summary>
         /// Shows the start button at the top given, as wide as the side bar, and offers it as the
-        /// start button service until DisableStartButton; enabling it again replaces it.
+        /// start button service until DisableStartButton. Enabling it again reshapes the same
+        /// button: the side bar item (079) keeps the service, its handlers and colours across a
+        /// re-enable that changes the size, style or transition mode.
         /// </summary>
         public void EnableStartButton(int top, StartButtonSize size, StartButtonStyle style, StartButtonTransitionMode transitionMode)
         {
             DisableStartButton();
-            m_startButton = new StartButton(size, style, transitionMode);
+            m_startButton = m_disabledStartButton ?? new StartButton(size, style, transitionMode);
+            m_disabledStartButton = null;
+            m_startButton.Reshape(size, style, transitionMode);
             m_startButton.Name = "m_startButton";
             m_startButton.SetBounds(0, top, SideBarWidth, size == StartButtonSize.Large ? 64 : 40);
             m_sideBarContent.Controls.Add(m_startButton);
@@ -353,7 +358,7 @@ namespace Ralsanex.Kernos.UI.Framework
             {
                 m_workContext.Services.UnregisterService(ApplicationServices.StartButtonService);
                 m_sideBarContent.Controls.Remove(m_startButton);
-                m_startButton.Dispose();
+                m_disabledStartButton = m_startButton;
                 m_startButton = null;
             }
         }
@@ -1234,9 +1239,9 @@ namespace Ralsanex.Kernos.UI.Framework
         /// </summary>
         private sealed class StartButton : Button, IStartButtonService
         {
-            private readonly StartButtonSize m_size;
-            private readonly StartButtonStyle m_style;
-            private readonly StartButtonTransitionMode m_transitionMode;
+            private StartButtonSize m_size;
+            private StartButtonStyle m_style;
+            private StartButtonTransitionMode m_transitionMode;
             private StartButtonState m_state = StartButtonState.Start;
             private Color m_startBackColor = RalsanexColors.StartButtonBackColor;
             private Color m_startForeColor = RalsanexColors.NormalText;
@@ -1248,10 +1253,15 @@ namespace Ralsanex.Kernos.UI.Framework
 
             public StartButton(StartButtonSize size, StartButtonStyle style, StartButtonTransitionMode transitionMode)
             {
+                FlatStyle = FlatStyle.Flat;
+                Reshape(size, style, transitionMode);
+            }
+
+            public void Reshape(StartButtonSize size, StartButtonStyle style, StartButtonTransitionMode transitionMode)
+            {
                 m_size = size;
                 m_style = style;
                 m_transitionMode = transitionMode;
-                FlatStyle = FlatStyle.Flat;
                 Font = new Font(Font.FontFamily, size == StartButtonSize.Large ? 14f : 10f, FontStyle.Bold);
                 UpdateLook();
             }
