@@ -87,7 +87,7 @@ namespace Ralsanex.FastReporter.HostApplication
         {
             // Every cloud file action goes through one call that takes an operation code, so each
             // menu item differs only in the code it passes.
-            fastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.GUI_CHECK_IN_1);
+            fastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.CheckInSingle);
         }
         #endregion
 
@@ -99,7 +99,7 @@ namespace Ralsanex.FastReporter.HostApplication
         /// <param name="e"></param>
         private void download1FileToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            fastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.GUI_DOWNLOAD_1);           
+            fastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.DownloadSingle);           
         }
         #endregion
 
@@ -111,7 +111,7 @@ namespace Ralsanex.FastReporter.HostApplication
         /// <param name="e"></param>
         private void checkOut1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            fastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.GUI_CHECK_OUT_1);
+            fastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.CheckOutSingle);
         }
         #endregion
 
@@ -123,7 +123,7 @@ namespace Ralsanex.FastReporter.HostApplication
         /// <param name="e"></param>
         private void makeACopy1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            fastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.GUI_MAKE_COPY_1);
+            fastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.ExportSingle);
         }
         #endregion             
 

@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes
         {
             // Without this, the field would hold the enum's default value rather than Normal, and
             // a notification that is never set would report that default direction.
-            SonetSdhPresentInDirection = TransmissionDirection.BothTxRx;
+            SonetSdhPresentInDirection = TransmissionDirection.Both;
         }
 
         #region IDbSonetSdhDsnPdhTestNotification members

@@ -79,9 +79,9 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // The configuration model sets IsRxLive, which the two statistic handlers check before
             // they update anything.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternConfigurationID).To(PatternConfigurationReceivedHandler).At(DeliveryRate.AsResolved));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerExpertModeStatisticID).To(ExpertModeStatisticReceivedHandler).At(DeliveryRate.AsResolved));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRxID).To(PatternStatisticRxReceivedHandler).At(DeliveryRate.AsResolved));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternConfigurationID).To(PatternConfigurationReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerExpertModeStatisticID).To(ExpertModeStatisticReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRxID).To(PatternStatisticRxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected override sealed void OnApplicationDisconnectModels()

@@ -109,13 +109,13 @@ namespace Ralsanex.Protocol.Client.Pattern
                 Distribution
                     .Of(this.ModelProvider.PatternInjectionID)
                     .To(this.PatternInjectionReceivedHandler)
-                    .At(DeliveryRate.Immediate));
+                    .At(DeliveryRate.Instant));
 
             base.ModelDistributionOrder.Add(
                 Distribution
                     .Of(this.ModelProvider.GlobalInjectionID)
                     .To(this.GlobalInjectionReceivedHandler)
-                    .At(DeliveryRate.Immediate));
+                    .At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

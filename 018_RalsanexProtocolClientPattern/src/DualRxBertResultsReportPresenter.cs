@@ -172,15 +172,15 @@ namespace Ralsanex.Protocol.Client.Pattern
             ModelDistributionOrder.Add(Distribution
                                       .Of(ModelProvider.PatternConfigurationID)
                                       .To(PatternConfigurationReceivedHandler)
-                                      .At(DeliveryRate.Slow));
+                                      .At(DeliveryRate.OneTickDelayed));
             // All four models come at the slow rate, which suits a report view rather than live
             // tracking.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerExpertModeStatisticID).
-                                            To(ExpertModeStatisticReceivedHandler).At(DeliveryRate.Slow));
+                                            To(ExpertModeStatisticReceivedHandler).At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRxID).
-                                    To(PatternStatisticRxReceivedHandler).At(DeliveryRate.Slow));
+                                    To(PatternStatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRx2ID).
-                                To(PatternStatisticRx2ReceivedHandler).At(DeliveryRate.Slow));
+                                To(PatternStatisticRx2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         #endregion

@@ -179,14 +179,14 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // The injection model is subscribed alongside the statistics models because its
             // measurement status decides whether the other four handlers do anything at all.
-            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtInjectionID).To(PatternSdtInjectionReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtStatisticRxID).To(SdtStatisticRxReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtThresholdStatisticID).To(SdtThresholdStatisticReceivedHandler).At(DeliveryRate.Immediate));
+            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtInjectionID).To(PatternSdtInjectionReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtStatisticRxID).To(SdtStatisticRxReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtThresholdStatisticID).To(SdtThresholdStatisticReceivedHandler).At(DeliveryRate.Instant));
 
             // Port 2 gets its own model IDs but shares the port 1 model types, so the Rx2 handlers
             // cast to the same interfaces as the port 1 handlers.
-            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtStatisticRx2ID).To(SdtStatisticRx2ReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtThresholdStatisticRx2ID).To(SdtThresholdStatistic2ReceivedHandler).At(DeliveryRate.Immediate));
+            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtStatisticRx2ID).To(SdtStatisticRx2ReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSdtThresholdStatisticRx2ID).To(SdtThresholdStatistic2ReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

@@ -355,7 +355,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             "User Defined"});
             this.m_cbxPattern.Location = new System.Drawing.Point(124, 21);
             this.m_cbxPattern.Name = "m_cbxPattern";
-            this.m_cbxPattern.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.SelectionChanged;
+            this.m_cbxPattern.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbxPattern.ReadOnly = false;
             this.m_cbxPattern.SelectedIndexNoEvent = 0;
             this.m_cbxPattern.Size = new System.Drawing.Size(121, 23);

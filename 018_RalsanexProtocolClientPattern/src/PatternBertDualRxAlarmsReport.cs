@@ -86,8 +86,8 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // The plain receive model feeds port 1 and the Rx2 model feeds port 2. Swapping the
             // IDs or handlers would swap the ports' figures in the report.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRxID).To(PatternStatisticRxReceivedHandler).At(DeliveryRate.Seconds_1));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRx2ID).To(PatternStatisticRx2ReceivedHandler).At(DeliveryRate.Seconds_1));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRxID).To(PatternStatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRx2ID).To(PatternStatisticRx2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             ModelDistributionOrder.Add(Distribution
                                            .Of(ModelProvider.PatternStatisticRxID)
                                            .To(OnPatternAlamErrorChanged)
-                                           .At(DeliveryRate.Realtime));
+                                           .At(DeliveryRate.Instant));
         }
 
         /// <see cref="ApplicationViewPresenter.OnApplicationDisconnectModels()"/>

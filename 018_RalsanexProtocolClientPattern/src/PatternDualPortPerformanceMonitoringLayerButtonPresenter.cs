@@ -76,22 +76,22 @@ namespace Ralsanex.Protocol.Client.Pattern
 			ModelDistributionOrder.Add(
 				Distribution.Of(ModelProvider.PatternDualPortEpmsG821IsmModelProvider.EpmsStatisticRxNearEndPort1ID)
 				            .To(OnEpmsStatisticRxG821NearEndPort1ReceivedHandler)
-				            .At(DeliveryRate.FastSpeed));
+				            .At(DeliveryRate.OneTickDelayed));
 
 			ModelDistributionOrder.Add(
 				Distribution.Of(ModelProvider.PatternDualPortEpmsM2100OosmModelProvider.EpmsStatisticRxNearEndPort1ID)
 				            .To(OnEpmsStatisticRxM2100OosmNearEndPort1ReceivedHandler)
-				            .At(DeliveryRate.FastSpeed));
+				            .At(DeliveryRate.OneTickDelayed));
 
 			ModelDistributionOrder.Add(
 				Distribution.Of(ModelProvider.PatternDualPortEpmsG821IsmModelProvider.EpmsStatisticRxNearEndPort2ID)
 				            .To(OnEpmsStatisticRxG821NearEndPort2ReceivedHandler)
-				            .At(DeliveryRate.FastSpeed));
+				            .At(DeliveryRate.OneTickDelayed));
 
 			ModelDistributionOrder.Add(
 				Distribution.Of(ModelProvider.PatternDualPortEpmsM2100OosmModelProvider.EpmsStatisticRxNearEndPort2ID)
 				            .To(OnEpmsStatisticRxM2100OosmNearEndPort2ReceivedHandler)
-				            .At(DeliveryRate.FastSpeed));
+				            .At(DeliveryRate.OneTickDelayed));
 		}
 
 		protected sealed override void OnApplicationDisconnectModels()

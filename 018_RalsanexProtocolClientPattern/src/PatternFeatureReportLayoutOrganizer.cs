@@ -168,8 +168,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             #region BerT Results ReportSection
 
             IReportListViewInfo bertResultsSectionViewInfo =
-                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ChildrenEnumeration,
-                                                                   TitleIndentationMode.OneLevel, true,
+                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ExtendFromParent,
+                                                                   TitleIndentationMode.ExtendFromParent, true,
                                                                    LanguageResources.BertInjectionLayer, false, BertResultReportPosition);
 
             SectionRegistration.Add(m_bertResultsSectionBuilder, bertResultsSectionViewInfo,
@@ -180,8 +180,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             #region SDT Results ReportSection
 
             IReportListViewInfo sdtResultsSectionViewInfo =
-                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ChildrenEnumeration,
-                                                                   TitleIndentationMode.OneLevel, true,
+                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ExtendFromParent,
+                                                                   TitleIndentationMode.ExtendFromParent, true,
                                                                    LanguageResources.ServiceDisruption, false, SdtResultReportPosition);
 
             SectionRegistration.Add(m_sdtResultsSectionBuilder, sdtResultsSectionViewInfo, SdtResultsSectionWorkspaceID);
@@ -191,8 +191,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             #region BerT Alarms ReportSection
 
             IReportListViewInfo alarmsSectionViewInfo =
-                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ChildrenEnumeration,
-                                                                   TitleIndentationMode.OneLevel, true,
+                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ExtendFromParent,
+                                                                   TitleIndentationMode.ExtendFromParent, true,
                                                                    LanguageResources.BertInjectionLayer, false, BertAlarmReportPosition);
 
             SectionRegistration.Add(m_bertAlarmsSectionBuilder, alarmsSectionViewInfo, AlarmsSectionWorkspaceID);
@@ -206,8 +206,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             // suffix.
             string title = string.Format("{0}{1}", LanguageResources.BertInjectionLayer, @"(1)");
             IReportListViewInfo errorsSectionViewInfo =
-                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ChildrenEnumeration,
-                                                                   TitleIndentationMode.OneLevel, true,
+                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ExtendFromParent,
+                                                                   TitleIndentationMode.ExtendFromParent, true,
                                                                    title, false, BertErrorReportPosition);
 
             SectionRegistration.Add(m_bertErrorsSectionBuilder, errorsSectionViewInfo, ErrorsSectionWorkspaceID);
@@ -221,8 +221,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             if (DirectionConfiguration == DirectionConfiguration.BothDirection)
             {
                 IReportListViewInfo roundTripDelaySectionViewInfo =
-                    ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ChildrenEnumeration,
-                                                                       TitleIndentationMode.OneLevel, true,
+                    ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ExtendFromParent,
+                                                                       TitleIndentationMode.ExtendFromParent, true,
                                                                        LanguageResources.RoundTripDelay, false, RoundTripDelayReportPosition);
 
                 SectionRegistration.Add(m_rtdSectionBuilder, roundTripDelaySectionViewInfo, RoundTripDelaySectionWorkspaceID);
@@ -235,8 +235,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             // The performance monitoring section is titled with the Bert resource rather than the
             // injection-layer resource used by the other BERT sections.
             IReportListViewInfo perfMonitoringSectionViewInfo =
-                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ChildrenEnumeration,
-                                                                   TitleIndentationMode.OneLevel, true,
+                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ExtendFromParent,
+                                                                   TitleIndentationMode.ExtendFromParent, true,
                                                                    LanguageResources.Bert, false, PerformanceMonitoringReportPosition);
 
             SectionRegistration.Add(m_perfMonitoringSectionBuilder, perfMonitoringSectionViewInfo,

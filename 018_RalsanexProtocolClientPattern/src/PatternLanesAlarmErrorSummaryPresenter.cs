@@ -207,14 +207,14 @@ namespace Ralsanex.Protocol.Client.Pattern
                 // create distribution
                 ModelDistributionOrder.Add(Distribution.Of(modelProvider.PatternRxStatisticID)
                                                     .To((modelId, dataModel) => OnPatternStatisticReceivedHandler(modelId, dataModel, indexLane))
-                                                    .At(DeliveryRate.DataChange));
+                                                    .At(DeliveryRate.Instant));
             }
 
             // The selector settings are delivered once. Later changes made through the combo boxes
             // reach the display only when this handler runs again.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternLanesErrorAlarmDisplaySelectorSettingID)
                                                     .To(OnPatternErrorAlarmDisplayDisplaySelectorSettingReceivedHandler)
-                                                    .At(DeliveryRate.Once));
+                                                    .At(DeliveryRate.Instant));
         }
 
         /// <summary>

@@ -83,9 +83,9 @@ namespace Ralsanex.Protocol.Client.Pattern
             // Both statistics come at the fast rate, so the warning icons follow errors closely.
             // Each standard has its own handler so that each can set its own icon.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternEpmsG821IsmModelProvider.
-                                EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxG821NearEndReceivedHandler).At(DeliveryRate.Fast));
+                                EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxG821NearEndReceivedHandler).At(DeliveryRate.Instant));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternEpmsM2100OosmModelProvider.
-                                EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxM2100OosmNearEndReceivedHandler).At(DeliveryRate.Fast));
+                                EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxM2100OosmNearEndReceivedHandler).At(DeliveryRate.Instant));
         }
 
         #endregion

@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             PatternInjectionProcessor = ModelProvider.PatternInjectionOperation;
 
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternInjectionID).At(DeliveryRate.Immediate).To(OnPatternInjectionReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternInjectionID).At(DeliveryRate.Instant).To(OnPatternInjectionReceivedHandler));
         }
 
         protected sealed override void OnBaseDisconnectModels()

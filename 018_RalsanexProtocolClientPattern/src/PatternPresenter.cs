@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // Updates to the configuration model come at the maximum rate and go to
             // OnPatternConfigurationReceivedHandler.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternConfigurationID).To(OnPatternConfigurationReceivedHandler).At(DeliveryRate.Max));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternConfigurationID).To(OnPatternConfigurationReceivedHandler).At(DeliveryRate.Instant));
             OnPatternApplicationConnectModels();
         }
 

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         protected override void OnPatternApplicationConnectModels()
         {
             // Runs after the base registers the Tx model, so both models feed this view.
-            ModelDistributionOrder.Add(Distribution.Of(m_rxModelProvider.PatternConfigurationID).To(OnPatternRxConfigurationReceivedHandler).At(DeliveryRate.Max));
+            ModelDistributionOrder.Add(Distribution.Of(m_rxModelProvider.PatternConfigurationID).To(OnPatternRxConfigurationReceivedHandler).At(DeliveryRate.Instant));
         }
 
         private void OnPatternRxConfigurationReceivedHandler(IModelID modelId, IDbObject dataModel)

@@ -96,11 +96,11 @@ namespace Ralsanex.Protocol.Client.Pattern
         /// </summary>
         protected sealed override void OnApplicationConnectModels()
         {
-            // Asks for the pattern configuration model at DeliveryRate.PerSecond0. Every delivery
+            // Asks for the pattern configuration model at DeliveryRate.OneTickDelayed. Every delivery
             // goes to OnPatternConfigurationReceivedHandler.
             ModelDistributionOrder.Add(
                 Distribution.Of(m_configurationRxModelProvider.PatternConfigurationID)
-                .To(OnPatternConfigurationReceivedHandler).At(DeliveryRate.PerSecond0));
+                .To(OnPatternConfigurationReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         private void OnPatternConfigurationReceivedHandler(IModelID modelId, Instrument.DatabaseTypes.IDbObject dataModel)

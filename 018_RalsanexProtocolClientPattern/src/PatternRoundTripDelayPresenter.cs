@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // Adds the injection model to the base distributions, so the first full view update
             // also waits for it.
-            ModelDistributionOrder.Add(Distribution.Of(RtdModelProvider.RtdInjectionID).To(RtdInjectionReceivedHandler).At(DeliveryRate.Manual));
+            ModelDistributionOrder.Add(Distribution.Of(RtdModelProvider.RtdInjectionID).To(RtdInjectionReceivedHandler).At(DeliveryRate.Instant));
         }
         #endregion
 

@@ -130,8 +130,8 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // Both models are delivered at the Manual rate. The view is only filled after
             // OnAllObjectsDeliveredOnce reports that each has arrived.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RtdStatisticRxID).To(RtdStatisticRxReceivedHandler).At(DeliveryRate.Manual));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RtdUnitSettingsID).To(RtdDelayUnitSettingsReceivedHandler).At(DeliveryRate.Manual));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RtdStatisticRxID).To(RtdStatisticRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RtdUnitSettingsID).To(RtdDelayUnitSettingsReceivedHandler).At(DeliveryRate.Instant));
 
             // Derived classes append their own distributions here, so the guard in
             // OnAllObjectsDeliveredOnce also waits for their models.

@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             // Only the provider's property is checked. The local copy taken just above holds the
             // same reference.
             Guard.ThrowIfParamNull(modelProvider.PatternConfigurationID, "modelProvider.PatternConfigurationID");
-            AddModelForNotification(Delivery.Of(modelId).At(DeliveryRate.PerSecond0),
+            AddModelForNotification(Delivery.Of(modelId).At(DeliveryRate.OneTickDelayed),
                                     OnPatternRxLiveTrafficSettingChanged);
         }
 

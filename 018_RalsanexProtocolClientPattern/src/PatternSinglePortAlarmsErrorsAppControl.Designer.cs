@@ -82,8 +82,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_lstAlarmBert.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmBert.ItemHeight = 20;
             this.m_lstAlarmBert.AutoSize = false;
-            this.m_lstAlarmBert.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Manual;
-            this.m_patternLossAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_lstAlarmBert.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Fixed;
+            this.m_patternLossAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_patternLossAlarmItem.Enabled = true;
             this.m_patternLossAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_patternLossAlarmItem.HistoryIndicatorPresent = true;
@@ -141,8 +141,8 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_lstErrorBert.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorBert.ItemHeight = 20;
             this.m_lstErrorBert.AutoSize = false;
-            this.m_lstErrorBert.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Manual;
-            this.m_bitErrorErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_lstErrorBert.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Fixed;
+            this.m_bitErrorErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_bitErrorErrorItem.Enabled = true;
             this.m_bitErrorErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_bitErrorErrorItem.HistoryIndicatorPresent = true;

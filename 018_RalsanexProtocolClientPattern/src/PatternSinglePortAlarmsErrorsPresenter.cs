@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             // statistics change.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRxID)
                                                    .To(OnPatternAlamErrorChanged)
-                                                   .At(DeliveryRate.EventDriven)
+                                                   .At(DeliveryRate.Instant)
                                        );
         }
         #endregion

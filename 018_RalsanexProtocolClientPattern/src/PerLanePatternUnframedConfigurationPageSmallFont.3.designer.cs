@@ -230,7 +230,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPattern.ForeColor = System.Drawing.Color.FromArgb(  ((int)(((byte)(0)))),  ((int)(((byte)(0)))),  ((int)(((byte)(0)))));
             this.m_cbRxPattern.Location = new System.Drawing.Point(324, 37);
             this.m_cbRxPattern.Name = "m_cbRxPattern";
-            this.m_cbRxPattern.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPattern.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPattern.ReadOnly = false;
             this.m_cbRxPattern.Size = new System.Drawing.Size(107, 23);
             this.m_cbRxPattern.TabIndex = 12;
@@ -243,7 +243,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPattern.ForeColor = System.Drawing.Color.FromArgb(  ((int)(((byte)(0)))),  ((int)(((byte)(0)))),  ((int)(((byte)(0)))));
             this.m_cbTxPattern.Location = new System.Drawing.Point(324, 9);
             this.m_cbTxPattern.Name = "m_cbTxPattern";
-            this.m_cbTxPattern.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPattern.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPattern.ReadOnly = false;
             this.m_cbTxPattern.Size = new System.Drawing.Size(107, 23);
             this.m_cbTxPattern.TabIndex = 11;
@@ -513,7 +513,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane0.FormattingEnabled = true;
             this.m_cbTxPatternLane0.Location = new System.Drawing.Point(34, 5);
             this.m_cbTxPatternLane0.Name = "m_cbTxPatternLane0";
-            this.m_cbTxPatternLane0.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane0.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane0.ReadOnly = false;
             this.m_cbTxPatternLane0.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane0.TabIndex = 803;
@@ -528,7 +528,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane0.FormattingEnabled = true;
             this.m_cbRxPatternLane0.Location = new System.Drawing.Point(160, 5);
             this.m_cbRxPatternLane0.Name = "m_cbRxPatternLane0";
-            this.m_cbRxPatternLane0.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane0.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane0.ReadOnly = false;
             this.m_cbRxPatternLane0.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane0.TabIndex = 955;
@@ -605,7 +605,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane1.FormattingEnabled = true;
             this.m_cbTxPatternLane1.Location = new System.Drawing.Point(39, 5);
             this.m_cbTxPatternLane1.Name = "m_cbTxPatternLane1";
-            this.m_cbTxPatternLane1.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane1.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane1.ReadOnly = false;
             this.m_cbTxPatternLane1.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane1.TabIndex = 803;
@@ -620,7 +620,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane1.FormattingEnabled = true;
             this.m_cbRxPatternLane1.Location = new System.Drawing.Point(165, 5);
             this.m_cbRxPatternLane1.Name = "m_cbRxPatternLane1";
-            this.m_cbRxPatternLane1.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane1.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane1.ReadOnly = false;
             this.m_cbRxPatternLane1.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane1.TabIndex = 955;
@@ -697,7 +697,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane3.FormattingEnabled = true;
             this.m_cbTxPatternLane3.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane3.Name = "m_cbTxPatternLane3";
-            this.m_cbTxPatternLane3.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane3.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane3.ReadOnly = false;
             this.m_cbTxPatternLane3.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane3.TabIndex = 803;
@@ -712,7 +712,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane3.FormattingEnabled = true;
             this.m_cbRxPatternLane3.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane3.Name = "m_cbRxPatternLane3";
-            this.m_cbRxPatternLane3.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane3.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane3.ReadOnly = false;
             this.m_cbRxPatternLane3.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane3.TabIndex = 955;
@@ -789,7 +789,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane2.FormattingEnabled = true;
             this.m_cbTxPatternLane2.Location = new System.Drawing.Point(93, 5);
             this.m_cbTxPatternLane2.Name = "m_cbTxPatternLane2";
-            this.m_cbTxPatternLane2.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane2.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane2.ReadOnly = false;
             this.m_cbTxPatternLane2.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane2.TabIndex = 803;
@@ -804,7 +804,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane2.FormattingEnabled = true;
             this.m_cbRxPatternLane2.Location = new System.Drawing.Point(304, 5);
             this.m_cbRxPatternLane2.Name = "m_cbRxPatternLane2";
-            this.m_cbRxPatternLane2.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane2.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane2.ReadOnly = false;
             this.m_cbRxPatternLane2.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane2.TabIndex = 955;
@@ -881,7 +881,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane7.FormattingEnabled = true;
             this.m_cbTxPatternLane7.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane7.Name = "m_cbTxPatternLane7";
-            this.m_cbTxPatternLane7.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane7.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane7.ReadOnly = false;
             this.m_cbTxPatternLane7.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane7.TabIndex = 803;
@@ -896,7 +896,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane7.FormattingEnabled = true;
             this.m_cbRxPatternLane7.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane7.Name = "m_cbRxPatternLane7";
-            this.m_cbRxPatternLane7.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane7.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane7.ReadOnly = false;
             this.m_cbRxPatternLane7.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane7.TabIndex = 955;
@@ -973,7 +973,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane6.FormattingEnabled = true;
             this.m_cbTxPatternLane6.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane6.Name = "m_cbTxPatternLane6";
-            this.m_cbTxPatternLane6.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane6.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane6.ReadOnly = false;
             this.m_cbTxPatternLane6.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane6.TabIndex = 803;
@@ -988,7 +988,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane6.FormattingEnabled = true;
             this.m_cbRxPatternLane6.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane6.Name = "m_cbRxPatternLane6";
-            this.m_cbRxPatternLane6.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane6.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane6.ReadOnly = false;
             this.m_cbRxPatternLane6.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane6.TabIndex = 955;
@@ -1065,7 +1065,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane5.FormattingEnabled = true;
             this.m_cbTxPatternLane5.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane5.Name = "m_cbTxPatternLane5";
-            this.m_cbTxPatternLane5.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane5.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane5.ReadOnly = false;
             this.m_cbTxPatternLane5.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane5.TabIndex = 803;
@@ -1080,7 +1080,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane5.FormattingEnabled = true;
             this.m_cbRxPatternLane5.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane5.Name = "m_cbRxPatternLane5";
-            this.m_cbRxPatternLane5.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane5.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane5.ReadOnly = false;
             this.m_cbRxPatternLane5.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane5.TabIndex = 955;
@@ -1157,7 +1157,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane4.FormattingEnabled = true;
             this.m_cbTxPatternLane4.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane4.Name = "m_cbTxPatternLane4";
-            this.m_cbTxPatternLane4.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane4.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane4.ReadOnly = false;
             this.m_cbTxPatternLane4.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane4.TabIndex = 803;
@@ -1172,7 +1172,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane4.FormattingEnabled = true;
             this.m_cbRxPatternLane4.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane4.Name = "m_cbRxPatternLane4";
-            this.m_cbRxPatternLane4.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane4.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane4.ReadOnly = false;
             this.m_cbRxPatternLane4.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane4.TabIndex = 955;
@@ -1249,7 +1249,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane9.FormattingEnabled = true;
             this.m_cbTxPatternLane9.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane9.Name = "m_cbTxPatternLane9";
-            this.m_cbTxPatternLane9.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane9.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane9.ReadOnly = false;
             this.m_cbTxPatternLane9.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane9.TabIndex = 803;
@@ -1264,7 +1264,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane9.FormattingEnabled = true;
             this.m_cbRxPatternLane9.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane9.Name = "m_cbRxPatternLane9";
-            this.m_cbRxPatternLane9.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane9.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane9.ReadOnly = false;
             this.m_cbRxPatternLane9.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane9.TabIndex = 955;
@@ -1341,7 +1341,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane8.FormattingEnabled = true;
             this.m_cbTxPatternLane8.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane8.Name = "m_cbTxPatternLane8";
-            this.m_cbTxPatternLane8.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane8.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane8.ReadOnly = false;
             this.m_cbTxPatternLane8.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane8.TabIndex = 803;
@@ -1356,7 +1356,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane8.FormattingEnabled = true;
             this.m_cbRxPatternLane8.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane8.Name = "m_cbRxPatternLane8";
-            this.m_cbRxPatternLane8.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane8.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane8.ReadOnly = false;
             this.m_cbRxPatternLane8.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane8.TabIndex = 955;
@@ -1433,7 +1433,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane19.FormattingEnabled = true;
             this.m_cbTxPatternLane19.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane19.Name = "m_cbTxPatternLane19";
-            this.m_cbTxPatternLane19.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane19.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane19.ReadOnly = false;
             this.m_cbTxPatternLane19.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane19.TabIndex = 803;
@@ -1448,7 +1448,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane19.FormattingEnabled = true;
             this.m_cbRxPatternLane19.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane19.Name = "m_cbRxPatternLane19";
-            this.m_cbRxPatternLane19.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane19.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane19.ReadOnly = false;
             this.m_cbRxPatternLane19.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane19.TabIndex = 955;
@@ -1525,7 +1525,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane18.FormattingEnabled = true;
             this.m_cbTxPatternLane18.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane18.Name = "m_cbTxPatternLane18";
-            this.m_cbTxPatternLane18.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane18.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane18.ReadOnly = false;
             this.m_cbTxPatternLane18.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane18.TabIndex = 803;
@@ -1540,7 +1540,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane18.FormattingEnabled = true;
             this.m_cbRxPatternLane18.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane18.Name = "m_cbRxPatternLane18";
-            this.m_cbRxPatternLane18.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane18.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane18.ReadOnly = false;
             this.m_cbRxPatternLane18.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane18.TabIndex = 955;
@@ -1617,7 +1617,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane17.FormattingEnabled = true;
             this.m_cbTxPatternLane17.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane17.Name = "m_cbTxPatternLane17";
-            this.m_cbTxPatternLane17.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane17.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane17.ReadOnly = false;
             this.m_cbTxPatternLane17.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane17.TabIndex = 803;
@@ -1632,7 +1632,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane17.FormattingEnabled = true;
             this.m_cbRxPatternLane17.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane17.Name = "m_cbRxPatternLane17";
-            this.m_cbRxPatternLane17.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane17.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane17.ReadOnly = false;
             this.m_cbRxPatternLane17.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane17.TabIndex = 955;
@@ -1709,7 +1709,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane16.FormattingEnabled = true;
             this.m_cbTxPatternLane16.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane16.Name = "m_cbTxPatternLane16";
-            this.m_cbTxPatternLane16.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane16.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane16.ReadOnly = false;
             this.m_cbTxPatternLane16.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane16.TabIndex = 803;
@@ -1724,7 +1724,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane16.FormattingEnabled = true;
             this.m_cbRxPatternLane16.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane16.Name = "m_cbRxPatternLane16";
-            this.m_cbRxPatternLane16.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane16.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane16.ReadOnly = false;
             this.m_cbRxPatternLane16.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane16.TabIndex = 955;
@@ -1801,7 +1801,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane15.FormattingEnabled = true;
             this.m_cbTxPatternLane15.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane15.Name = "m_cbTxPatternLane15";
-            this.m_cbTxPatternLane15.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane15.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane15.ReadOnly = false;
             this.m_cbTxPatternLane15.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane15.TabIndex = 803;
@@ -1816,7 +1816,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane15.FormattingEnabled = true;
             this.m_cbRxPatternLane15.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane15.Name = "m_cbRxPatternLane15";
-            this.m_cbRxPatternLane15.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane15.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane15.ReadOnly = false;
             this.m_cbRxPatternLane15.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane15.TabIndex = 955;
@@ -1893,7 +1893,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane14.FormattingEnabled = true;
             this.m_cbTxPatternLane14.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane14.Name = "m_cbTxPatternLane14";
-            this.m_cbTxPatternLane14.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane14.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane14.ReadOnly = false;
             this.m_cbTxPatternLane14.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane14.TabIndex = 803;
@@ -1908,7 +1908,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane14.FormattingEnabled = true;
             this.m_cbRxPatternLane14.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane14.Name = "m_cbRxPatternLane14";
-            this.m_cbRxPatternLane14.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane14.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane14.ReadOnly = false;
             this.m_cbRxPatternLane14.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane14.TabIndex = 955;
@@ -1985,7 +1985,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane13.FormattingEnabled = true;
             this.m_cbTxPatternLane13.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane13.Name = "m_cbTxPatternLane13";
-            this.m_cbTxPatternLane13.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane13.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane13.ReadOnly = false;
             this.m_cbTxPatternLane13.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane13.TabIndex = 803;
@@ -2000,7 +2000,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane13.FormattingEnabled = true;
             this.m_cbRxPatternLane13.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane13.Name = "m_cbRxPatternLane13";
-            this.m_cbRxPatternLane13.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane13.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane13.ReadOnly = false;
             this.m_cbRxPatternLane13.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane13.TabIndex = 955;
@@ -2077,7 +2077,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane12.FormattingEnabled = true;
             this.m_cbTxPatternLane12.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane12.Name = "m_cbTxPatternLane12";
-            this.m_cbTxPatternLane12.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane12.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane12.ReadOnly = false;
             this.m_cbTxPatternLane12.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane12.TabIndex = 803;
@@ -2092,7 +2092,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane12.FormattingEnabled = true;
             this.m_cbRxPatternLane12.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane12.Name = "m_cbRxPatternLane12";
-            this.m_cbRxPatternLane12.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane12.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane12.ReadOnly = false;
             this.m_cbRxPatternLane12.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane12.TabIndex = 955;
@@ -2169,7 +2169,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane11.FormattingEnabled = true;
             this.m_cbTxPatternLane11.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane11.Name = "m_cbTxPatternLane11";
-            this.m_cbTxPatternLane11.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane11.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane11.ReadOnly = false;
             this.m_cbTxPatternLane11.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane11.TabIndex = 803;
@@ -2184,7 +2184,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane11.FormattingEnabled = true;
             this.m_cbRxPatternLane11.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane11.Name = "m_cbRxPatternLane11";
-            this.m_cbRxPatternLane11.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane11.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane11.ReadOnly = false;
             this.m_cbRxPatternLane11.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane11.TabIndex = 955;
@@ -2261,7 +2261,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbTxPatternLane10.FormattingEnabled = true;
             this.m_cbTxPatternLane10.Location = new System.Drawing.Point(93, 6);
             this.m_cbTxPatternLane10.Name = "m_cbTxPatternLane10";
-            this.m_cbTxPatternLane10.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbTxPatternLane10.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxPatternLane10.ReadOnly = false;
             this.m_cbTxPatternLane10.Size = new System.Drawing.Size(100, 23);
             this.m_cbTxPatternLane10.TabIndex = 803;
@@ -2276,7 +2276,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             this.m_cbRxPatternLane10.FormattingEnabled = true;
             this.m_cbRxPatternLane10.Location = new System.Drawing.Point(304, 6);
             this.m_cbRxPatternLane10.Name = "m_cbRxPatternLane10";
-            this.m_cbRxPatternLane10.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WithinTabGroup;
+            this.m_cbRxPatternLane10.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxPatternLane10.ReadOnly = false;
             this.m_cbRxPatternLane10.Size = new System.Drawing.Size(100, 23);
             this.m_cbRxPatternLane10.TabIndex = 955;

@@ -225,18 +225,18 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // Updates are delivered when the system is idle, so the view can briefly show older
             // values after the model changes.
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxPatternLaneConfigurationID).To(OnRxPatternLaneConfigurationReceivedHandler).At(DeliveryRate.OnSystemIdle));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxPatternLaneConfigurationID).To(OnTxPatternLaneConfigurationReceivedHandler).At(DeliveryRate.OnSystemIdle));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxPatternLaneConfigurationID).To(OnRxPatternLaneConfigurationReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxPatternLaneConfigurationID).To(OnTxPatternLaneConfigurationReceivedHandler).At(DeliveryRate.Instant));
 
             // Each lane model has its own subscription; the handler tells lanes apart by the model
             // ID it receives.
             foreach (KeyValuePair<int, IModelID> pair in m_modelProvider.RxPatternConfigurationID)
             {
-                this.ModelDistributionOrder.Add(Distribution.Of(pair.Value).To(OnRxPatternConfigurationReceivedHandler).At(DeliveryRate.OnSystemIdle));
+                this.ModelDistributionOrder.Add(Distribution.Of(pair.Value).To(OnRxPatternConfigurationReceivedHandler).At(DeliveryRate.Instant));
             }
             foreach (KeyValuePair<int, IModelID> pair in m_modelProvider.TxPatternConfigurationID)
             {
-                this.ModelDistributionOrder.Add(Distribution.Of(pair.Value).To(OnTxPatternConfigurationReceivedHandler).At(DeliveryRate.OnSystemIdle));
+                this.ModelDistributionOrder.Add(Distribution.Of(pair.Value).To(OnTxPatternConfigurationReceivedHandler).At(DeliveryRate.Instant));
             }
 
             // The lane count decides the view layout; only 4, 10 and 20 lanes are laid out, and

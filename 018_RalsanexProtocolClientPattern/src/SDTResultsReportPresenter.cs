@@ -98,13 +98,13 @@ namespace Ralsanex.Protocol.Client.Pattern
             // IsSDTMonitored, and both statistic handlers check that flag before writing anything.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternSdtInjectionID)
                 .To(PatternSdtInjectionReceivedHandler)
-                .At(DeliveryRate.Low));
+                .At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternSdtStatisticRxID)
                 .To(SdtStatisticRxReceivedHandler)
-                .At(DeliveryRate.Low));
+                .At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternSdtThresholdStatisticID)
                 .To(SdtThresholdStatisticReceivedHandler)
-                .At(DeliveryRate.Low));
+                .At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             // Subscribes only to changes of that object, so the handler runs on each change rather
             // than on a fixed rate.
-            AddModelForNotification(Delivery.Of(patternSdtInjectionID).At(DeliveryRate.OnChange), OnServiceDisruptionMonitoringSettingChanged);
+            AddModelForNotification(Delivery.Of(patternSdtInjectionID).At(DeliveryRate.Instant), OnServiceDisruptionMonitoringSettingChanged);
         }
 
 

@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Application.Core
             m_modelProvider = modelProvider; 
             
             ModelDistributionOrder.Add(Distribution.Of(modelProvider.TestActivationID)
-                .At(DeliveryRate.None)
+                .At(DeliveryRate.Instant)
                 .To(OnTestActivationHandler));
         }
 

@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             m_injectionID = injectionID;
             m_injectionCtrl = injectionCtrl;
-            ModelDistributionOrder.Add(Distribution.Of(injectionID).At(DeliveryRate.Immediate).To(OnBaseInjectionHandler));
+            ModelDistributionOrder.Add(Distribution.Of(injectionID).At(DeliveryRate.Instant).To(OnBaseInjectionHandler));
         }
 
         protected void DisconnectInjection()

@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.Application.Core
 			// Configure distribution
 			ModelDistributionOrder.Add(Distribution
 				.Of(modelProvider.CentralizedErrorInjectionID)
-				.At(DeliveryRate.Cyclic)
+				.At(DeliveryRate.OneTickDelayed)
 				.To(OnCentralizedErrorInjectionHandler));
 		}
 

@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Application.Core
             GlobalInjectionProcessor = modelProvider.GlobalInjectionOperation;
 
             ModelDistributionOrder.Add(
-                Distribution.Of(modelProvider.GlobalInjectionID).At(DeliveryRate.Immediate).To(
+                Distribution.Of(modelProvider.GlobalInjectionID).At(DeliveryRate.Instant).To(
                     OnGlobalInjectionHandler));
             OnConnectModels(modelProvider);
             // Set only after OnConnectModels returns; during that call the flag is still false.

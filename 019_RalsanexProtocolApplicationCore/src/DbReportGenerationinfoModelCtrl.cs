@@ -74,8 +74,8 @@ namespace Ralsanex.Protocol.Application.Core
         {
             // Drive changes rebuild the full file name, so the save location follows the currently
             // selected drive.
-            ModelDistributionOrder.Add(Distribution.Of(modelProvider.DriveDetectionModelID).To(OnDriveDetectionModelHandler).At(DeliveryRate.SpecialRateNone));
-            ModelDistributionOrder.Add(Distribution.Of(modelProvider.UserFileManagementModelID).To(OnUserFileManagementModelHandler).At(DeliveryRate.SpecialRateNone));
+            ModelDistributionOrder.Add(Distribution.Of(modelProvider.DriveDetectionModelID).To(OnDriveDetectionModelHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(modelProvider.UserFileManagementModelID).To(OnUserFileManagementModelHandler).At(DeliveryRate.Instant));
         }
 
         private void OnUserFileManagementModelHandler(IModelID modelID, IDbObject dataModel)

@@ -40,9 +40,9 @@ namespace Ralsanex.Protocol.Application.Core
 
       // The selection unit info is registered first, but the other handlers still guard on it
       // because delivery order between models is not relied on.
-      ModelDistributionOrder.Add(Distribution.Of(modelProvider.SelectionUnitInfoID).At(DeliveryRate.As_Immediate).To(OnSelectionUnitInfoHandler));
-      ModelDistributionOrder.Add(Distribution.Of(modelProvider.RunningTestMonitorID).At(DeliveryRate.As_Immediate).To(OnTestRunningMonitorHandler));
-      ModelDistributionOrder.Add(Distribution.Of(modelProvider.DirectorTestExclusivityID).At(DeliveryRate.As_Immediate).To(OnDirectorTestExclusivityMonitorHandler));
+      ModelDistributionOrder.Add(Distribution.Of(modelProvider.SelectionUnitInfoID).At(DeliveryRate.Instant).To(OnSelectionUnitInfoHandler));
+      ModelDistributionOrder.Add(Distribution.Of(modelProvider.RunningTestMonitorID).At(DeliveryRate.Instant).To(OnTestRunningMonitorHandler));
+      ModelDistributionOrder.Add(Distribution.Of(modelProvider.DirectorTestExclusivityID).At(DeliveryRate.Instant).To(OnDirectorTestExclusivityMonitorHandler));
     }
 
     /// <summary>

@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Application.Core
         RestoreFactoryDefaultsOperation(base.Model.RestoreFactoryDefaults.Value);
       }
       // From here on every update of the active unit monitor is copied into DirectorToActivate.
-      base.ModelDistributionOrder.Add(Distribution.Of(modelProvider.DbActiveUnitMonitorID).To(OnDbActiveUnitMonitorHandler).At(DeliveryRate.AsFastAsPossible));
+      base.ModelDistributionOrder.Add(Distribution.Of(modelProvider.DbActiveUnitMonitorID).To(OnDbActiveUnitMonitorHandler).At(DeliveryRate.Instant));
     }
 
     /// <summary>

@@ -51,11 +51,11 @@ namespace Ralsanex.Protocol.Application.Core
         {
             ModelProvider = modelProvider;
 
-            // This registers a handler for active unit monitor updates at DeliveryRate.At0.
+            // This registers a handler for active unit monitor updates at DeliveryRate.Instant.
             ModelDistributionOrder.Add(
                 Distribution.Of(modelProvider.DbActiveUnitMonitorID).To(
                     new ModelReceivedHandler(OnActiveUnitMonitorHandler)).
-                At(DeliveryRate.At0));
+                At(DeliveryRate.Instant));
         }
 
         private void OnActiveUnitMonitorHandler(IModelID sender, IDbObject data)

@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Application.Core {
 
 		protected override void OnApplicationConnectModels(IDbUnitSelectionModelDependenciesProvider modelProvider) {
 			m_modelProvider = modelProvider;
-            ModelDistributionOrder.Add(Distribution.Of(modelProvider.DbSelectionUnitInfoID).To(OnDbSelectionUnitInfoHandler).At(DeliveryRate.OnDemand));
+            ModelDistributionOrder.Add(Distribution.Of(modelProvider.DbSelectionUnitInfoID).To(OnDbSelectionUnitInfoHandler).At(DeliveryRate.Instant));
 			m_dbSelectionUnitInfoProcessor = modelProvider.DbSelectionUnitInfoOperation;
 		}
 
@@ -437,7 +437,7 @@ namespace Ralsanex.Protocol.Application.Core {
 			UpdateInfoList();
 			// The active unit monitor is only followed during a selection sequence; EndSelection
 			// removes this subscription.
-			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DbActiveUnitMonitorID).To(OnDbActiveUnitMonitorHandler).At(DeliveryRate.OnDemand));
+			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DbActiveUnitMonitorID).To(OnDbActiveUnitMonitorHandler).At(DeliveryRate.Instant));
 			ModelDistributionOrder.ApplyOrderModifications();
 			// Set after the subscription so the next monitor delivery republishes the selected
 			// state once.

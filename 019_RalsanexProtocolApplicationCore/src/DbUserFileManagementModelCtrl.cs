@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Application.Core
 			// Drive detection results arrive by polling and are forwarded to
 			// OnDriveDetectionModelHandler, which replaces these default internal flash details.
 			ModelDistributionOrder.Add(Distribution                                   .Of(modelProvider.DriveDetectionModelID)
-											              .To(OnDriveDetectionModelHandler) .At(DeliveryRate.Polling));
+											              .To(OnDriveDetectionModelHandler) .At(DeliveryRate.Instant));
 		}
 
 		#endregion

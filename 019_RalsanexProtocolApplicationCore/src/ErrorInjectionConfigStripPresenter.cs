@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Application.Core
         protected override void OnApplicationConnectModels()
         {
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.GlobalInjectionID).To(GlobalInjectionReceivedHandler)
-                                                   .At(DeliveryRate.Periodic));
+                                                   .At(DeliveryRate.Instant));
         }
         #endregion
 

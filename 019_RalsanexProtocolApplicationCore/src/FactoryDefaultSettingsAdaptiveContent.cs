@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         protected override void DoConnectModels(IFactoryDefaultSettingsAdaptiveContentModelProvider modelProvider)
         {
-            AddModelForNotification(Delivery.Of(modelProvider.DbShellInitializationSettingsID).At(DeliveryRate.EveryChange),
+            AddModelForNotification(Delivery.Of(modelProvider.DbShellInitializationSettingsID).At(DeliveryRate.Instant),
                                     OnShellInitializationSettingsChanged);
         }
 

@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Application.Core
             BaseInjectionProcessor = GetBaseInjectionProcessor();
             GlobalInjectionProcessor = ModelProvider.GlobalInjectionOperation;
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.GlobalInjectionID)
-                .At(DeliveryRate.None)
+                .At(DeliveryRate.Instant)
                 .To(OnGlobalInjectionReceivedHandler)
                 );           
         }

@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Application.Core
             // view.
             m_currentLayerId = null;
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.GlobalInjectionID).At(DeliveryRate.Imediately).To(
+                Distribution.Of(ModelProvider.GlobalInjectionID).At(DeliveryRate.Instant).To(
                     OnGlobalInjectionReceivedHandler)
                 );
         }

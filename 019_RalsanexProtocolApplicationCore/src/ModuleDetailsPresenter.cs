@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             // Periodic delivery means this handler runs repeatedly, so every state branch sets the
             // visibility and enablement it needs rather than relying on a previous call.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ModuleInventoryID).To(ModuleInventoryReceivedHandler).At(DeliveryRate.Periodic));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ModuleInventoryID).To(ModuleInventoryReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected override void OnApplicationConnectView()

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestActivationID)
                 .To(TestActivationReceivedHandler)
-                .At(DeliveryRate.Immediate)
+                .At(DeliveryRate.Instant)
             );
         }
 

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Application.Core
             // status.
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.TestActivationID).To(TestActivationReceivedHandler).At
-                    (DeliveryRate.Fastest));
+                    (DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationPageFolderItemConnectView()

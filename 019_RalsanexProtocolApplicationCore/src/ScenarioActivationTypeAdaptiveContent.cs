@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Application.Core
         protected override void DoConnectModels(IScenarioActivationTypeAdaptiveContentModelProvider modelProvider)
         {
             // Add Listeners
-            AddModelForNotification(Delivery.Of(modelProvider.ScenarioActivatorStatusID).At(DeliveryRate.AsEquipmentStatus), new AdaptiveContentModelReceivedHandler(OnScenarioActivatorStatusChanged));
+            AddModelForNotification(Delivery.Of(modelProvider.ScenarioActivatorStatusID).At(DeliveryRate.Instant), new AdaptiveContentModelReceivedHandler(OnScenarioActivatorStatusChanged));
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Application.Core
             // Delivered immediately, so the button shows its state as soon as the models are
             // connected.
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DbScenarioManagerSelectionUnitInfo)
-                .At(DeliveryRate.Immediate)
+                .At(DeliveryRate.Instant)
                 .To(OnDbScenarioManagerSelectionUnitInfoReceiveHandler)
             );            
         }

@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             ModelDistributionOrder.Add(Distribution.Of(modelProvider.DbActiveUnitMonitorID).
                 To(OnActiveUnitMonitorChanged).
-                At(DeliveryRate.Immediate));
+                At(DeliveryRate.Instant));
         }
 
         /// <summary>

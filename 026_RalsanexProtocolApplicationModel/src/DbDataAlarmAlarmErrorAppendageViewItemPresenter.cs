@@ -57,8 +57,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 // Only the unavailable state disables the item; the other setups leave Enabled as
                 // it is.
                 viewItem.Enabled = false;
-                viewItem.SetStatus(XAlarmState.Clear);
-                viewItem.SetHistoryStatus(XHistoryState.Clear);
+                viewItem.SetStatus(XAlarmState.AlarmOff);
+                viewItem.SetHistoryStatus(XHistoryState.HistoryOff);
 
                 if (m_secondValueTranslator != null)
                 {
@@ -75,8 +75,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
             IAlarmErrorAppendageViewItem viewItem = ViewItem;
             if (viewItem != null)
             {
-                viewItem.SetStatus(XAlarmState.Clear);
-                viewItem.SetHistoryStatus(XHistoryState.Clear);
+                viewItem.SetStatus(XAlarmState.AlarmOff);
+                viewItem.SetHistoryStatus(XHistoryState.HistoryOff);
 
                 if (m_secondValueTranslator != null)
                 {
@@ -104,33 +104,33 @@ namespace Ralsanex.Protocol.Application.ModelServices
             // unchanged.
             switch (dataAlarm.Value.History)
             {
-                case AlarmState.SetSinceLastReset:
-                    ViewItem.SetHistoryStatus(XHistoryState.Set);
+                case AlarmState.Present:
+                    ViewItem.SetHistoryStatus(XHistoryState.HistoryOn);
                     break;
-                case AlarmState.Clear:
-                    ViewItem.SetHistoryStatus(XHistoryState.Clear);
+                case AlarmState.Absent:
+                    ViewItem.SetHistoryStatus(XHistoryState.HistoryOff);
                     break;
                 case AlarmState.Blinking:
                     // A blinking history shows blinking only while the current state also blinks;
                     // otherwise it shows set since last reset.
-                    ViewItem.SetHistoryStatus(dataAlarm.Value.Current == AlarmState.Blinking ? XHistoryState.Blinking : XHistoryState.SetSinceLastReset);
+                    ViewItem.SetHistoryStatus(dataAlarm.Value.Current == AlarmState.Blinking ? XHistoryState.Blinking : XHistoryState.HistoryOn);
                     break;
             }
 
             switch (dataAlarm.Value.Current)
             {
-                case AlarmState.SetSinceLastReset:
-                    ViewItem.SetStatus(XAlarmState.Set);
+                case AlarmState.Present:
+                    ViewItem.SetStatus(XAlarmState.AlarmOn);
                     break;
-                case AlarmState.Clear:
-                    ViewItem.SetStatus(XAlarmState.Clear);
+                case AlarmState.Absent:
+                    ViewItem.SetStatus(XAlarmState.AlarmOff);
                     break;
                 case AlarmState.Blinking:
                     ViewItem.SetStatus(XAlarmState.Blinking);
                     break;
                 // An uninitialised current state shows as clear.
-                case AlarmState.NotInitialized:
-                    ViewItem.SetStatus(XAlarmState.Clear);
+                case AlarmState.Inactive:
+                    ViewItem.SetStatus(XAlarmState.AlarmOff);
                     break;
             }
 

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             ViewItem[0].ShowRate = false;
 
             // Starts indeterminate until data arrives.
-            ViewItem[0].SetStatus(XAlarmState.Indeterminate);
+            ViewItem[0].SetStatus(XAlarmState.NotAvailable);
         }
 
 		/// <override />
@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             ViewItem.Enabled = true;
             // Any state other than On hides the item while it stays enabled.
-            ViewItem.Visible = dataAlarm.Value.Current == AlarmState.On;
+            ViewItem.Visible = dataAlarm.Value.Current == AlarmState.Present;
         }
 	}
 }

@@ -50,15 +50,15 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             AlarmViewItemStatus alarm;
             // Order sets priority: an active current fault wins over an active historical one.
-            if (dataAlarm.Value.Current == AlarmState.Active)
+            if (dataAlarm.Value.Current == AlarmState.Present)
             {
                 alarm = AlarmViewItemStatus.Alarm;
             }
-            else if (dataAlarm.Value.History == AlarmState.Active)
+            else if (dataAlarm.Value.History == AlarmState.Present)
             {
                 alarm = AlarmViewItemStatus.Warning;
             }
-            else if (dataAlarm.Value.Current == AlarmState.Clear && dataAlarm.Value.History == AlarmState.Clear)
+            else if (dataAlarm.Value.Current == AlarmState.Absent && dataAlarm.Value.History == AlarmState.Absent)
             {
                 // NoAlarm needs both states to be explicitly Clear; any other mix falls through
                 // to Unknown.

@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             IAlarmErrorAppendageViewItem viewItem = ViewItem;
             if (viewItem != null)
             {
-                viewItem.SetStatus(XAlarmState.Clear);
+                viewItem.SetStatus(XAlarmState.AlarmOff);
             }
         }
 
@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             IAlarmErrorAppendageViewItem viewItem = ViewItem;
             if (viewItem != null)
             {
-                viewItem.SetStatus(XAlarmState.Clear);
+                viewItem.SetStatus(XAlarmState.AlarmOff);
             }
         }
 
@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             // No null check here, unlike the unavailable and pending paths, so a view must be
             // connected when data arrives.
-            ViewItem.SetStatus(dataAlarm.Value ? XAlarmState.Set : XAlarmState.Clear);
+            ViewItem.SetStatus(dataAlarm.Value ? XAlarmState.AlarmOn : XAlarmState.AlarmOff);
         }
     }
 }

@@ -173,8 +173,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
             IAlarmErrorAppendageViewItem viewItem = this.ViewItem;
             if (viewItem != null)
             {
-                viewItem.SetStatus(XAlarmStateUI.None);
-                viewItem.SetHistoryStatus(XHistoryStateUI.None);
+                viewItem.SetStatus(XAlarmStateUI.NotAvailable);
+                viewItem.SetHistoryStatus(XHistoryStateUI.NotAvailable);
 
                 // Set seconds to the right text according to the unavailable state
                 if (m_secondValueTranslator != null)
@@ -209,8 +209,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
             if (viewItem != null)
             {
                 viewItem.Enabled = true;
-                viewItem.SetStatus(XAlarmStateUI.None);
-                viewItem.SetHistoryStatus(XHistoryStateUI.None);
+                viewItem.SetStatus(XAlarmStateUI.NotAvailable);
+                viewItem.SetHistoryStatus(XHistoryStateUI.NotAvailable);
 
                 // Set seconds to the right text according to the pending state
                 if (m_secondValueTranslator != null)
@@ -265,15 +265,15 @@ namespace Ralsanex.Protocol.Application.ModelServices
             {
                 // A current alarm with a history of Ok shows as History, which means an alarm
                 // happened before. If both are Ok, it shows Ok.
-                case Alarm.Alarm:
-                    this.ViewItem.SetHistoryStatus(XHistoryStateUI.Alarm);
+                case Alarm.Present:
+                    this.ViewItem.SetHistoryStatus(XHistoryStateUI.AlarmOn);
                     break;
-                case Alarm.Disabled:
-                    this.ViewItem.SetHistoryStatus(XHistoryStateUI.None);
+                case Alarm.Masked:
+                    this.ViewItem.SetHistoryStatus(XHistoryStateUI.NotAvailable);
                     break;
-                case Alarm.Ok:
+                case Alarm.Absent:
                     // History Ok with Current Alarm gives History; with Current Ok it gives Ok.
-                    this.ViewItem.SetHistoryStatus((dataError.Value.Current == Alarm.Ok)? XHistoryStateUI.Ok: XHistoryStateUI.History);
+                    this.ViewItem.SetHistoryStatus((dataError.Value.Current == Alarm.Absent)? XHistoryStateUI.HistoryOff: XHistoryStateUI.HistoryOn);
                     break;
             }
 
@@ -282,17 +282,17 @@ namespace Ralsanex.Protocol.Application.ModelServices
            {               
                // Disabled and Undefined both show no alarm indicator; states not listed here leave
                // the status unchanged.
-               case Alarm.Alarm:
-                   this.ViewItem.SetStatus(XAlarmStateUI.Alarm);
+               case Alarm.Present:
+                   this.ViewItem.SetStatus(XAlarmStateUI.AlarmOn);
                    break;
-               case Alarm.Disabled:
-                   this.ViewItem.SetStatus(XAlarmStateUI.None);
+               case Alarm.Masked:
+                   this.ViewItem.SetStatus(XAlarmStateUI.NotAvailable);
                    break;
-               case Alarm.Ok:
-                   this.ViewItem.SetStatus(XAlarmStateUI.Ok);
+               case Alarm.Absent:
+                   this.ViewItem.SetStatus(XAlarmStateUI.AlarmOff);
                    break;
-               case Alarm.Undefined:                                          
-                   this.ViewItem.SetStatus(XAlarmStateUI.None);
+               case Alarm.Inactive:                                          
+                   this.ViewItem.SetStatus(XAlarmStateUI.NotAvailable);
                    break;
            }
 

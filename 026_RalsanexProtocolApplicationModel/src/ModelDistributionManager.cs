@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 ParcelStatus s = p.Value;
                 switch(s)
                 {
-                    case ParcelStatus.SubscriptionContainsParcels:
+                    case ParcelStatus.Included:
                         ModelReceivedHandler receiver;
                         lock(m_lock)
                         {
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                         modelsToDeliver.Add(new ModelToDeliver(p.Key, shipmentReceived.GetParcels(p.Key), receiver));
                         break;
 
-                    case ParcelStatus.SubscriptionCancelled:
+                    case ParcelStatus.Removed:
                         lock(m_lock)
                         {
                             m_currentListOfModelsBeingRemoved.Remove(p.Key);

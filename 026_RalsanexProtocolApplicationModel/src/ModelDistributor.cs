@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 				foreach (KeyValuePair<IDbObjectID, ParcelStatus> objectKvp in objectShipment)
 				{
 					// Ignore any parcels that are not really being delivered
-					if (objectKvp.Value != ParcelStatus.Delivery)
+					if (objectKvp.Value != ParcelStatus.Included)
 						continue ;
 
 					// Convert the DbObjetID to a ModelID then...
@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 			foreach (KeyValuePair<IDbObjectID, ParcelStatus> objectKvp in objectShipment)
 			{
 				// Detect a request to remove an object from the warehouse...
-				if (objectKvp.Value == ParcelStatus.Removal)
+				if (objectKvp.Value == ParcelStatus.Removed)
 				{
 					// m_warehouses is changed here while the outer loop walks objectShipment, not
 					// m_warehouses, so the enumeration is not invalidated.

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 m_parcels.Add(modelID, new List<ObjectParcel>());
             }
             m_parcels[modelID].AddRange(parcels);
-            m_shipmentManifest[modelID] = ParcelStatus.Actual;
+            m_shipmentManifest[modelID] = ParcelStatus.Included;
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             ParcelStatus parcelStatus;
             if (m_shipmentManifest.TryGetValue(modelID, out parcelStatus))
             {
-                if (parcelStatus == ParcelStatus.Actual)
+                if (parcelStatus == ParcelStatus.Included)
                 {
                     m_parcels.Remove(modelID);
                 }

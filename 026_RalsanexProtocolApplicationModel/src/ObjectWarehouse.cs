@@ -342,7 +342,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 // An ID this warehouse never ordered throws here, before the update receiver is
                 // notified.
                 objectOrdered = GetObjectOrdered(onReceiveKVPair.Key);
-                if (onReceiveKVPair.Value == ParcelStatus.Added)
+                if (onReceiveKVPair.Value == ParcelStatus.Included)
                 {
                     ReadOnlyCollection<ObjectParcel> objectInStock = args.Shipment.GetParcels(onReceiveKVPair.Key);
                     // Only the newest parcel is kept; e.g. with three parcels, index 2 is stocked.

@@ -15,7 +15,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                     return Properties.LanguageResources.TestStarted;
                 case LoggerEventType.TestStopped:
                     return Properties.LanguageResources.TestStopped;
-                case LoggerEventType.PowerFailure:
+                case LoggerEventType.SystemPowerFailure:
                     return Properties.LanguageResources.PowerFailure;
                 case LoggerEventType.PayloadLoopbackActivated:
                     return Properties.LanguageResources.PayloadLoopbackActivated;

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 		/// proxy is built over them.
 		/// </summary>
 		public TAExternalTimingRx(IWorkContext workContext, IDbObjectID testAppContext) :
-			base(workContext, testAppContext, Name, TransmissionDirection.RxOnly)
+			base(workContext, testAppContext, Name, TransmissionDirection.Rx)
 		{
 			var dbCommander = WorkContext.Services.GetService<IDbCommander>();
 

@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_aisAlarmItem
             // 
-            this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarmResult;
+            this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_aisAlarmItem.Enabled = true;
             this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_aisAlarmItem.HistoryIndicatorPresent = true;
@@ -107,7 +107,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_raiAlarmItem
             // 
-            this.m_raiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarmResult;
+            this.m_raiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_raiAlarmItem.Enabled = true;
             this.m_raiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_raiAlarmItem.HistoryIndicatorPresent = true;
@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_oofAlarmItem
             // 
-            this.m_oofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarmResult;
+            this.m_oofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_oofAlarmItem.Enabled = true;
             this.m_oofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_oofAlarmItem.HistoryIndicatorPresent = true;

@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // A slow delivery rate suffices because alarm states change far less often than the
             // statistics are refreshed.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRxID).To(OnDs1StatisticRxReceivedHandler).At(DeliveryRate.Slow));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRxID).To(OnDs1StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         private void OnDs1StatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)

@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_framingBitErrorItem
             // 
-            this.m_framingBitErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.On;
+            this.m_framingBitErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_framingBitErrorItem.Enabled = true;
             this.m_framingBitErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_framingBitErrorItem.HistoryIndicatorPresent = true;
@@ -120,7 +120,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_crc6ErrorItem
             // 
-            this.m_crc6ErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.On;
+            this.m_crc6ErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_crc6ErrorItem.Enabled = true;
             this.m_crc6ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_crc6ErrorItem.HistoryIndicatorPresent = true;

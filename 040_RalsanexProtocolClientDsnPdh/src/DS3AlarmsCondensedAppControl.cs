@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			//
 			// m_aisAlarmItem
 			//
-			this.m_aisAlarmItem.AlarmState = XAlarmState.NoAlarm;
+			this.m_aisAlarmItem.AlarmState = XAlarmState.AlarmOff;
 			this.m_aisAlarmItem.Enabled = true;
 			this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_aisAlarmItem.HistoryIndicatorPresent = true;
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			//
 			// m_rdiAlarmItem
 			//
-			this.m_rdiAlarmItem.AlarmState = XAlarmState.NoAlarm;
+			this.m_rdiAlarmItem.AlarmState = XAlarmState.AlarmOff;
 			this.m_rdiAlarmItem.Enabled = true;
 			this.m_rdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_rdiAlarmItem.HistoryIndicatorPresent = true;
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			//
 			// m_idleAlarmItem
 			//
-			this.m_idleAlarmItem.AlarmState = XAlarmState.NoAlarm;
+			this.m_idleAlarmItem.AlarmState = XAlarmState.AlarmOff;
 			this.m_idleAlarmItem.Enabled = true;
 			this.m_idleAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_idleAlarmItem.HistoryIndicatorPresent = true;
@@ -214,7 +214,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			//
 			// m_oofAlarmItem
 			//
-			this.m_oofAlarmItem.AlarmState = XAlarmState.NoAlarm;
+			this.m_oofAlarmItem.AlarmState = XAlarmState.AlarmOff;
 			this.m_oofAlarmItem.Enabled = true;
 			this.m_oofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_oofAlarmItem.HistoryIndicatorPresent = true;

@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_aisAlarmItem
             // 
-            this.m_aisAlarmItem.AlarmState = XAlarmState.Alarm;
+            this.m_aisAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_aisAlarmItem.Enabled = true;
             this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_aisAlarmItem.HistoryIndicatorPresent = true;
@@ -129,7 +129,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_rdiAlarmItem
             // 
-            this.m_rdiAlarmItem.AlarmState = XAlarmState.Alarm;
+            this.m_rdiAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_rdiAlarmItem.Enabled = true;
             this.m_rdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_rdiAlarmItem.HistoryIndicatorPresent = true;
@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_idleAlarmItem
             // 
-            this.m_idleAlarmItem.AlarmState = XAlarmState.Alarm;
+            this.m_idleAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_idleAlarmItem.Enabled = true;
             this.m_idleAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_idleAlarmItem.HistoryIndicatorPresent = true;
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_oofAlarmItem
             // 
-            this.m_oofAlarmItem.AlarmState = XAlarmState.Alarm;
+            this.m_oofAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_oofAlarmItem.Enabled = true;
             this.m_oofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_oofAlarmItem.HistoryIndicatorPresent = true;

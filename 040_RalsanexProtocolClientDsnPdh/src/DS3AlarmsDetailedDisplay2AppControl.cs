@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_aisAlarmItem
             // 
-            this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Normal;
+            this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_aisAlarmItem.Enabled = true;
             this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_aisAlarmItem.HistoryIndicatorPresent = true;
@@ -180,7 +180,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_rdiAlarmItem
             // 
-            this.m_rdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Normal;
+            this.m_rdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_rdiAlarmItem.Enabled = true;
             this.m_rdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_rdiAlarmItem.HistoryIndicatorPresent = true;
@@ -234,7 +234,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_idleAlarmItem
             // 
-            this.m_idleAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Normal;
+            this.m_idleAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_idleAlarmItem.Enabled = true;
             this.m_idleAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_idleAlarmItem.HistoryIndicatorPresent = true;
@@ -253,7 +253,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_oofAlarmItem
             // 
-            this.m_oofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Normal;
+            this.m_oofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_oofAlarmItem.Enabled = true;
             this.m_oofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_oofAlarmItem.HistoryIndicatorPresent = true;

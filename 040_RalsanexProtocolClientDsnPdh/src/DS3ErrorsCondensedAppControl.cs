@@ -188,7 +188,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_cpBitErrorItem
             // 
-            this.m_cpBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_cpBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_cpBitErrorItem.Enabled = true;
             this.m_cpBitErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_cpBitErrorItem.HistoryIndicatorPresent = true;
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_fBitErrorItem
             // 
-            this.m_fBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_fBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_fBitErrorItem.Enabled = true;
             this.m_fBitErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_fBitErrorItem.HistoryIndicatorPresent = true;
@@ -274,7 +274,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_pBitErrorItem
             // 
-            this.m_pBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_pBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_pBitErrorItem.Enabled = true;
             this.m_pBitErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_pBitErrorItem.HistoryIndicatorPresent = true;
@@ -317,7 +317,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_febeErrorItem
             // 
-            this.m_febeErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_febeErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_febeErrorItem.Enabled = true;
             this.m_febeErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_febeErrorItem.HistoryIndicatorPresent = true;

@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             // Setup changes are delivered immediately, so m_isDsn follows the current mapping when
             // Translate next runs.
-            ModelDistributionOrder.Add(Distribution.Of(modelProvider.DsnPdhSetupID).To(OnInterfaceSetupChanged).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(modelProvider.DsnPdhSetupID).To(OnInterfaceSetupChanged).At(DeliveryRate.Instant));
 
             // The captions are chosen once per connection; switching the standard takes effect
             // only after the models are connected again.

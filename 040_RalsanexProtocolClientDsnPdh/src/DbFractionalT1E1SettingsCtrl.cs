@@ -43,41 +43,41 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // first-match rule.
             if (null != modelProvider.E1InjectionTxID)
             {
-                ModelDistributionOrder.Add(Distribution.Of(modelProvider.E1InjectionTxID).At(DeliveryRate.High).To(OnE1InjectionReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(modelProvider.E1InjectionTxID).At(DeliveryRate.Instant).To(OnE1InjectionReceivedHandler));
             }
             else if (null != modelProvider.E1InjectionRxID)
             {
                 // An Rx injection source selects through mode, in which the summary reports unused
                 // channels as none instead of tone/idle.
                 m_throughMode = true;
-                ModelDistributionOrder.Add(Distribution.Of(modelProvider.E1InjectionRxID).At(DeliveryRate.High).To(OnE1InjectionRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(modelProvider.E1InjectionRxID).At(DeliveryRate.Instant).To(OnE1InjectionRxReceivedHandler));
             }
             else if (null != modelProvider.Ds1InjectionTxID)
             {
-                ModelDistributionOrder.Add(Distribution.Of(modelProvider.Ds1InjectionTxID).At(DeliveryRate.High).To(OnDs1InjectionReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(modelProvider.Ds1InjectionTxID).At(DeliveryRate.Instant).To(OnDs1InjectionReceivedHandler));
             }
             else if (null != modelProvider.Ds1InjectionRxID)
             {
                 m_throughMode = true;
-                ModelDistributionOrder.Add(Distribution.Of(modelProvider.Ds1InjectionRxID).At(DeliveryRate.High).To(OnDs1InjectionRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(modelProvider.Ds1InjectionRxID).At(DeliveryRate.Instant).To(OnDs1InjectionRxReceivedHandler));
             }
 
             if (null != modelProvider.FractionalT1StatisticID)
             {
-                ModelDistributionOrder.Add(Distribution.Of(modelProvider.FractionalT1StatisticID).At(DeliveryRate.High).To(OnFractionalT1E1StatisticReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(modelProvider.FractionalT1StatisticID).At(DeliveryRate.Instant).To(OnFractionalT1E1StatisticReceivedHandler));
             }
             else if (null != modelProvider.FractionalE1StatisticID)
             {
-                ModelDistributionOrder.Add(Distribution.Of(modelProvider.FractionalE1StatisticID).At(DeliveryRate.High).To(OnFractionalT1E1StatisticReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(modelProvider.FractionalE1StatisticID).At(DeliveryRate.Instant).To(OnFractionalT1E1StatisticReceivedHandler));
             }
 
             if (null != modelProvider.Ds1ConfigurationRxID)
             {
-                ModelDistributionOrder.Add(Distribution.Of(modelProvider.Ds1ConfigurationRxID).At(DeliveryRate.High).To(OnDs1ConfigurationRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(modelProvider.Ds1ConfigurationRxID).At(DeliveryRate.Instant).To(OnDs1ConfigurationRxReceivedHandler));
             }
             else if (null != modelProvider.E1ConfigurationRxID)
             {
-                ModelDistributionOrder.Add(Distribution.Of(modelProvider.E1ConfigurationRxID).At(DeliveryRate.High).To(OnE1ConfigurationRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(modelProvider.E1ConfigurationRxID).At(DeliveryRate.Instant).To(OnE1ConfigurationRxReceivedHandler));
             }
         }
 

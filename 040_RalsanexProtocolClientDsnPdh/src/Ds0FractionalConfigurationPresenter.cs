@@ -414,16 +414,16 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 				// a null operation once updates start.
 				m_ds1InjectionOperation = ModelProvider.Ds1InjectionTxOperation;
 				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationTxID).At(DeliveryRate.Instant).To(OnDs1ConfigurationTxReceivedHandler));
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionTxID).At(DeliveryRate.Immediate).To(OnDs1InjectionReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionTxID).At(DeliveryRate.Instant).To(OnDs1InjectionReceivedHandler));
 				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FractionalT1StatisticID).At(DeliveryRate.OneTickDelayed).To(OnDs1IFractionalT1StatisticReceivedHandler));
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FractionalT1E1SettingsID).At(DeliveryRate.Immediate).To(OnFractionalT1E1SettingsReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FractionalT1E1SettingsID).At(DeliveryRate.Instant).To(OnFractionalT1E1SettingsReceivedHandler));
 			}
 
 			// The Rx operation is always connected, because the Rx timeslot presenters exist in
 			// every mapping.
 			m_ds1InjectionRxOperation = ModelProvider.Ds1InjectionRxOperation;
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationRxID).At(DeliveryRate.Immediate).To(OnDs1ConfigurationRxReceivedHandler));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionRxID).At(DeliveryRate.Immediate).To(OnDs1InjectionRxReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationRxID).At(DeliveryRate.Instant).To(OnDs1ConfigurationRxReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionRxID).At(DeliveryRate.Instant).To(OnDs1InjectionRxReceivedHandler));
 		}
 
 		protected override sealed void OnApplicationDisconnectModels() {

@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // Subscribes to the persistent settings model. Immediate delivery means each stored
             // edit is reflected on the page as soon as the model reports it.
-            ModelDistributionOrder.Add( Distribution.Of( ModelProvider.DsnPdhPersistentSettingsID ).To( OnUserDefinedLoopCodeHandler ).At( DeliveryRate.Immediate ) );
+            ModelDistributionOrder.Add( Distribution.Of( ModelProvider.DsnPdhPersistentSettingsID ).To( OnUserDefinedLoopCodeHandler ).At( DeliveryRate.Instant ) );
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1LoopcodeStatisticTxID).To(OnLoopcodeStatisticHandler).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1LoopcodeStatisticTxID).To(OnLoopcodeStatisticHandler).At(DeliveryRate.Instant));
         }
 
         private void OnLoopcodeStatisticHandler(IModelID id, IDbObject data)

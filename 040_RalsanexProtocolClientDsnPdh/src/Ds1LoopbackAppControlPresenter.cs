@@ -110,10 +110,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // the settings reaches the handlers.
             ModelDistributionOrder.Add(
                 Distribution.Of(ModelProvider.Ds1InjectionTxID).To(OnDs1InjectionHandler).At(
-                    DeliveryRate.Unlimited));
+                    DeliveryRate.Instant));
             ModelDistributionOrder.Add(
                 Distribution.Of(ModelProvider.DsnPdhPersistentSettingsID).To(OnPersistentSettingsChange).At(
-                    DeliveryRate.Unlimited));
+                    DeliveryRate.Instant));
             
             //register events
             m_layoutParam.Ds1LoopDownResultForm.AppFormShowing +=

@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       // are fed from this single model.
       ModelDistributionOrder.Add (Distribution.Of (ModelProvider.Ds1StatisticRxID).
                                                 To (OnDs1StatisticRxReceivedHandler).
-                                                At (DeliveryRate.Slow));
+                                                At (DeliveryRate.OneTickDelayed));
     }
 
     /// <summary>

@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
          {
          // Subscribes to the E2 receive statistic at normal delivery rate, and every delivery
          // replaces the FAS row contents.
-         ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2StatisticRxID).To(OnE2StatisticRxReceivedHandler).At(DeliveryRate.Normal));
+         ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2StatisticRxID).To(OnE2StatisticRxReceivedHandler).At(DeliveryRate.Instant));
       }
 
       protected sealed override void OnApplicationDisconnectModels()

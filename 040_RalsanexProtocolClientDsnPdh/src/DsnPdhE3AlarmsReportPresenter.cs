@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
          // together.
          ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).
             To(OnE3StatisticRxReceivedHandler).
-            At(DeliveryRate.Normal));
+            At(DeliveryRate.Instant));
       }
 
 

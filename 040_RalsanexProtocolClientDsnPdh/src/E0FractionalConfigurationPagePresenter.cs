@@ -603,24 +603,24 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       {
         m_e1InjectionOperation = m_modelProvider.E1InjectionTxOperation;
         // Tx configuration and the fractional statistic are delivered immediately. The other
-        // subscriptions use DeliveryRate.None, so they are delivered only as the distribution
+        // subscriptions use DeliveryRate.Instant, so they are delivered only as the distribution
         // manager pushes them.
-        this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationTxID).At(DeliveryRate.Immediate).To(this.OnE1ConfigurationTxReceivedHandler));
-        this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1InjectionTxID).At(DeliveryRate.None).To(this.OnE1InjectionReceivedHandler));
+        this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationTxID).At(DeliveryRate.Instant).To(this.OnE1ConfigurationTxReceivedHandler));
+        this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1InjectionTxID).At(DeliveryRate.Instant).To(this.OnE1InjectionReceivedHandler));
 
         // This statistic feeds m_numberOfTimeslotsAreEqual. Without a Tx mapping it is never
         // subscribed, so the flag keeps the true set in OnApplicationConnectView, and closing the
         // page never warns.
         this.ModelDistributionOrder.Add(
-          Distribution.Of(m_modelProvider.FractionalE1StatisticID).At(DeliveryRate.Immediate).To(this.OnE1IFractionalT1StatisticReceivedHandler));
-        this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).At(DeliveryRate.None).To(this.OnFractionalT1E1SettingsReceivedHandler));
+          Distribution.Of(m_modelProvider.FractionalE1StatisticID).At(DeliveryRate.Instant).To(this.OnE1IFractionalT1StatisticReceivedHandler));
+        this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).At(DeliveryRate.Instant).To(this.OnFractionalT1E1SettingsReceivedHandler));
       }
 
       // Rx models are connected for every mapping, matching the Rx presenters created in
       // OnRegisterViewItemPresenter.
       m_e1InjectionRxOperation = m_modelProvider.E1InjectionRxOperation;
-      this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).At(DeliveryRate.None).To(this.OnE1ConfigurationRxReceivedHandler));
-      this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1InjectionRxID).At(DeliveryRate.None).To(this.OnE1InjectionRxReceivedHandler));
+      this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).At(DeliveryRate.Instant).To(this.OnE1ConfigurationRxReceivedHandler));
+      this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1InjectionRxID).At(DeliveryRate.Instant).To(this.OnE1InjectionRxReceivedHandler));
     }
 
     /// <summary>

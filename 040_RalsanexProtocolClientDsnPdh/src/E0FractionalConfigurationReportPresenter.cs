@@ -81,13 +81,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         // display until an injection record triggers UpdateIdleCode.
         ModelDistributionOrder.Add(
           Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).
-          At(DeliveryRate.OnChange).To(OnFractionalT1E1SettingsReceivedHandler));
+          At(DeliveryRate.Instant).To(OnFractionalT1E1SettingsReceivedHandler));
         ModelDistributionOrder.Add(
           Distribution.Of(m_modelProvider.E1ConfigurationTxID).
-          At(DeliveryRate.OnChange).To(OnE1ConfigurationTxReceivedHandler));
+          At(DeliveryRate.Instant).To(OnE1ConfigurationTxReceivedHandler));
         ModelDistributionOrder.Add(
           Distribution.Of(m_modelProvider.E1InjectionTxID).
-          At(DeliveryRate.OnChange).To(OnE1InjectionReceivedHandler));
+          At(DeliveryRate.Instant).To(OnE1InjectionReceivedHandler));
       }  
       // The receive direction carries no idle code or tone frequency, so only its mode and channel
       // contents are subscribed.
@@ -99,10 +99,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       {
         ModelDistributionOrder.Add(
           Distribution.Of(m_modelProvider.E1ConfigurationRxID).
-          At(DeliveryRate.OnChange).To(OnE1ConfigurationRxReceivedHandler));
+          At(DeliveryRate.Instant).To(OnE1ConfigurationRxReceivedHandler));
         ModelDistributionOrder.Add(
           Distribution.Of(m_modelProvider.E1InjectionRxID).
-          At(DeliveryRate.OnChange).To(OnE1InjectionRxReceivedHandler));
+          At(DeliveryRate.Instant).To(OnE1InjectionRxReceivedHandler));
       }
     }
     

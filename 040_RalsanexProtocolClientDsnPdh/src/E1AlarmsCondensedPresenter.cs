@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID).To(OnE1StatisticRxReceivedHandler).At(DeliveryRate.Slow));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID).To(OnE1StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         private void OnE1StatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)

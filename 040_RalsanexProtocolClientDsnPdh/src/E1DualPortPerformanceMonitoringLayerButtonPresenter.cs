@@ -136,14 +136,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Each of the eight subscriptions feeds exactly one flag. Every measurement must be
             // subscribed, or its flag stays false and the warning for its standard stays on
             // permanently. Low delivery rate is enough because only an error-free summary is kept.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsG826IsmModelProvider.EpmsStatisticRxNearEndPort1ID).To(OnEpmsStatisticRxG826NearEndPort1ReceivedHandler).At(DeliveryRate.Low));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsG826IsmModelProvider.EpmsStatisticRxFarEndPort1ID).To(OnEpmsStatisticRxG826FarEndPort1ReceivedHandler).At(DeliveryRate.Low));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxNearEndPort1ID).To(OnEpmsStatisticRxM2100NearEndPort1ReceivedHandler).At(DeliveryRate.Low));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxFarEndPort1ID).To(OnEpmsStatisticRxM2100FarEndPort1ReceivedHandler).At(DeliveryRate.Low));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsG826IsmModelProvider.EpmsStatisticRxNearEndPort2ID).To(OnEpmsStatisticRxG826NearEndPort2ReceivedHandler).At(DeliveryRate.Low));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsG826IsmModelProvider.EpmsStatisticRxFarEndPort2ID).To(OnEpmsStatisticRxG826FarEndPort2ReceivedHandler).At(DeliveryRate.Low));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxNearEndPort2ID).To(OnEpmsStatisticRxM2100NearEndPort2ReceivedHandler).At(DeliveryRate.Low));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxFarEndPort2ID).To(OnEpmsStatisticRxM2100FarEndPort2ReceivedHandler).At(DeliveryRate.Low));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsG826IsmModelProvider.EpmsStatisticRxNearEndPort1ID).To(OnEpmsStatisticRxG826NearEndPort1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsG826IsmModelProvider.EpmsStatisticRxFarEndPort1ID).To(OnEpmsStatisticRxG826FarEndPort1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxNearEndPort1ID).To(OnEpmsStatisticRxM2100NearEndPort1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxFarEndPort1ID).To(OnEpmsStatisticRxM2100FarEndPort1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsG826IsmModelProvider.EpmsStatisticRxNearEndPort2ID).To(OnEpmsStatisticRxG826NearEndPort2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsG826IsmModelProvider.EpmsStatisticRxFarEndPort2ID).To(OnEpmsStatisticRxG826FarEndPort2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxNearEndPort2ID).To(OnEpmsStatisticRxM2100NearEndPort2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxFarEndPort2ID).To(OnEpmsStatisticRxM2100FarEndPort2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
             // The layer caption is set when the models connect, not when the view connects,
             // because it comes from the model provider's globalization processor.

@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorE1.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorE1.ItemHeight = 20;
             this.m_lstErrorE1.AutoSize = false;
-            this.m_lstErrorE1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Automatic;
+            this.m_lstErrorE1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             // 
             // m_fasErrorItem
             // 

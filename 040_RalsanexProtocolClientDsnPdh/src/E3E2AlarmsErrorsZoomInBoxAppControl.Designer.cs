@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_e3LofAlarmViewItem
             // 
-            this.m_e3LofAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_e3LofAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_e3LofAlarmViewItem.Enabled = true;
             this.m_e3LofAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_e3LofAlarmViewItem.HistoryIndicatorPresent = true;
@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_e3AisAlarmViewItem
             // 
-            this.m_e3AisAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_e3AisAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_e3AisAlarmViewItem.Enabled = true;
             this.m_e3AisAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_e3AisAlarmViewItem.HistoryIndicatorPresent = true;
@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_e3RaiAlarmViewItem
             // 
-            this.m_e3RaiAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_e3RaiAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_e3RaiAlarmViewItem.Enabled = true;
             this.m_e3RaiAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_e3RaiAlarmViewItem.HistoryIndicatorPresent = true;
@@ -198,7 +198,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_e3FasErrorViewItem
             // 
-            this.m_e3FasErrorViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_e3FasErrorViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_e3FasErrorViewItem.Enabled = true;
             this.m_e3FasErrorViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_e3FasErrorViewItem.HistoryIndicatorPresent = true;
@@ -274,7 +274,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_e2LofAlarmViewItem
             // 
-            this.m_e2LofAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_e2LofAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_e2LofAlarmViewItem.Enabled = true;
             this.m_e2LofAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_e2LofAlarmViewItem.HistoryIndicatorPresent = true;
@@ -289,7 +289,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_e2AisAlarmViewItem
             // 
-            this.m_e2AisAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_e2AisAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_e2AisAlarmViewItem.Enabled = true;
             this.m_e2AisAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_e2AisAlarmViewItem.HistoryIndicatorPresent = true;
@@ -304,7 +304,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_e2RaiAlarmViewItem
             // 
-            this.m_e2RaiAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_e2RaiAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_e2RaiAlarmViewItem.Enabled = true;
             this.m_e2RaiAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_e2RaiAlarmViewItem.HistoryIndicatorPresent = true;
@@ -350,7 +350,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_e2FasErrorViewItem
             // 
-            this.m_e2FasErrorViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_e2FasErrorViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_e2FasErrorViewItem.Enabled = true;
             this.m_e2FasErrorViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_e2FasErrorViewItem.HistoryIndicatorPresent = true;

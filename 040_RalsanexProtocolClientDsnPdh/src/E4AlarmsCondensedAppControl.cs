@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarmE4.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lstAlarmE4.HistoryIndicatorPresent = true;
             this.m_lstAlarmE4.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmE4.HistoryMode = HistoryMode.Latching;
+            this.m_lstAlarmE4.HistoryMode = HistoryMode.DualMode;
             this.m_lstAlarmE4.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmE4.ItemHeight = 20;
             this.m_lstAlarmE4.Location = new System.Drawing.Point(0, 0);

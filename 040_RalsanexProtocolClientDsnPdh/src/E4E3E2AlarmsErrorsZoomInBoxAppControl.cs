@@ -283,7 +283,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE4Alarm.ItemHeight = 20;
             m_lstE4Alarm.AutoSize = false;
             m_lstE4Alarm.HistoryMode = HistoryMode.DualMode;
-            m_e4LofAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e4LofAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e4LofAlarmViewItem.Enabled = true;
             m_e4LofAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e4LofAlarmViewItem.HistoryIndicatorPresent = true;
@@ -295,7 +295,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e4LofAlarmViewItem.InheritHistoryIndicatorPresence = true;
             m_e4LofAlarmViewItem.StringAlignment = StringAlignment.Near;
             m_e4LofAlarmViewItem.Text = "LOF";
-            m_e4AisAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e4AisAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e4AisAlarmViewItem.Enabled = true;
             m_e4AisAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e4AisAlarmViewItem.HistoryIndicatorPresent = true;
@@ -307,7 +307,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e4AisAlarmViewItem.InheritHistoryIndicatorPresence = true;
             m_e4AisAlarmViewItem.StringAlignment = StringAlignment.Near;
             m_e4AisAlarmViewItem.Text = "AIS";
-            m_e4RaiAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e4RaiAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e4RaiAlarmViewItem.Enabled = true;
             m_e4RaiAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e4RaiAlarmViewItem.HistoryIndicatorPresent = true;
@@ -348,7 +348,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE4Error.ItemHeight = 20;
             m_lstE4Error.AutoSize = false;
             m_lstE4Error.HistoryMode = HistoryMode.DualMode;
-            m_e4FasErrorViewItem.AlarmState = XAlarmState.NoResult;
+            m_e4FasErrorViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e4FasErrorViewItem.Enabled = true;
             m_e4FasErrorViewItem.Font = new Font("Tahoma", 9f);
             m_e4FasErrorViewItem.HistoryIndicatorPresent = true;
@@ -414,7 +414,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE3Alarm.ItemHeight = 20;
             m_lstE3Alarm.AutoSize = false;
             m_lstE3Alarm.HistoryMode = HistoryMode.DualMode;
-            m_e3LofAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e3LofAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e3LofAlarmViewItem.Enabled = true;
             m_e3LofAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e3LofAlarmViewItem.HistoryIndicatorPresent = true;
@@ -426,7 +426,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e3LofAlarmViewItem.InheritHistoryIndicatorPresence = true;
             m_e3LofAlarmViewItem.StringAlignment = StringAlignment.Near;
             m_e3LofAlarmViewItem.Text = "LOF";
-            m_e3AisAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e3AisAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e3AisAlarmViewItem.Enabled = true;
             m_e3AisAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e3AisAlarmViewItem.HistoryIndicatorPresent = true;
@@ -438,7 +438,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e3AisAlarmViewItem.InheritHistoryIndicatorPresence = true;
             m_e3AisAlarmViewItem.StringAlignment = StringAlignment.Near;
             m_e3AisAlarmViewItem.Text = "AIS";
-            m_e3RaiAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e3RaiAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e3RaiAlarmViewItem.Enabled = true;
             m_e3RaiAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e3RaiAlarmViewItem.HistoryIndicatorPresent = true;
@@ -479,7 +479,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE3Error.ItemHeight = 20;
             m_lstE3Error.AutoSize = false;
             m_lstE3Error.HistoryMode = HistoryMode.DualMode;
-            m_e3FasErrorViewItem.AlarmState = XAlarmState.NoResult;
+            m_e3FasErrorViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e3FasErrorViewItem.Enabled = true;
             m_e3FasErrorViewItem.Font = new Font("Tahoma", 9f);
             m_e3FasErrorViewItem.HistoryIndicatorPresent = true;
@@ -545,7 +545,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE2Alarm.ItemHeight = 20;
             m_lstE2Alarm.AutoSize = false;
             m_lstE2Alarm.HistoryMode = HistoryMode.DualMode;
-            m_e2LofAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e2LofAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e2LofAlarmViewItem.Enabled = true;
             m_e2LofAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e2LofAlarmViewItem.HistoryIndicatorPresent = true;
@@ -557,7 +557,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e2LofAlarmViewItem.InheritHistoryIndicatorPresence = true;
             m_e2LofAlarmViewItem.StringAlignment = StringAlignment.Near;
             m_e2LofAlarmViewItem.Text = "LOF";
-            m_e2AisAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e2AisAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e2AisAlarmViewItem.Enabled = true;
             m_e2AisAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e2AisAlarmViewItem.HistoryIndicatorPresent = true;
@@ -569,7 +569,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e2AisAlarmViewItem.InheritHistoryIndicatorPresence = true;
             m_e2AisAlarmViewItem.StringAlignment = StringAlignment.Near;
             m_e2AisAlarmViewItem.Text = "AIS";
-            m_e2RaiAlarmViewItem.AlarmState = XAlarmState.NoResult;
+            m_e2RaiAlarmViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e2RaiAlarmViewItem.Enabled = true;
             m_e2RaiAlarmViewItem.Font = new Font("Tahoma", 9f);
             m_e2RaiAlarmViewItem.HistoryIndicatorPresent = true;
@@ -610,7 +610,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE2Error.ItemHeight = 20;
             m_lstE2Error.AutoSize = false;
             m_lstE2Error.HistoryMode = HistoryMode.DualMode;
-            m_e2FasErrorViewItem.AlarmState = XAlarmState.NoResult;
+            m_e2FasErrorViewItem.AlarmState = XAlarmState.NotAvailable;
             m_e2FasErrorViewItem.Enabled = true;
             m_e2FasErrorViewItem.Font = new Font("Tahoma", 9f);
             m_e2FasErrorViewItem.HistoryIndicatorPresent = true;

@@ -121,9 +121,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4StatisticRxID).To(OnE4StatisticRxReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).To(OnE3StatisticRxReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2StatisticRxID).To(OnE2StatisticRxReceivedHandler).At(DeliveryRate.Fast));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4StatisticRxID).To(OnE4StatisticRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).To(OnE3StatisticRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2StatisticRxID).To(OnE2StatisticRxReceivedHandler).At(DeliveryRate.Instant));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
 
             // The zoom box action comes from the layout parameters and is cleared again in

@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             ModelDistributionOrder.Add(
                 Distribution.Of(ModelProvider.E4StatisticRxID).
                 To(OnE4StatisticRxReceivedHandler).
-                At(DeliveryRate.AsFastAsPossible));            
+                At(DeliveryRate.Instant));            
         }
 
         private void OnE4StatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)

@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorE4.TabIndex = 314;
             this.m_lstErrorE4.Text = "xAlarmListView2";
             this.m_lstErrorE4.TabStop = false;
-            this.m_lstErrorE4.HistoryMode = HistoryMode.AlarmState;
+            this.m_lstErrorE4.HistoryMode = HistoryMode.DualMode;
             // 
             // m_fasErrorItem
             // 

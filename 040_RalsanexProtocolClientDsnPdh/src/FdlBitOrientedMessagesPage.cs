@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 						m_pnlRx.Location = new System.Drawing.Point(0, 0);
 						break;
 					// BOTH
-					case TransmissionDirection.Bidirectional:
+					case TransmissionDirection.Both:
 						m_pnlTx.Visible = true;
 						m_pnlRx.Visible = true;
 						m_pnlTx.Location = new System.Drawing.Point(0, 0);

@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1)
             {
                 RegisterChildPresenter(presenterFactory.CreateRxPresenter(View.Rx));
-                direction = TransmissionDirection.Receive;
+                direction = TransmissionDirection.Rx;
             }
 
             // This is checked independently of the receive test, so both panes may be registered.
@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 RegisterChildPresenter(presenterFactory.CreateTxPresenter(View.Tx));
                  // Outcome is Receive, Transmit or Both. Both comes only when both mappings match.
                  // If only Tx matches, the earlier Receive setting is replaced by Transmit.
-                 direction = (direction == TransmissionDirection.Receive) ? TransmissionDirection.Both : TransmissionDirection.Transmit;
+                 direction = (direction == TransmissionDirection.Rx) ? TransmissionDirection.Both : TransmissionDirection.Tx;
             }
 
             View.Mode = direction;

@@ -323,12 +323,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_lstItemIdle
             // 
-            this.m_lstItemIdle.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.None;
+            this.m_lstItemIdle.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_lstItemIdle.Enabled = true;
             this.m_lstItemIdle.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lstItemIdle.HistoryIndicatorPresent = false;
             this.m_lstItemIdle.HistoryOn = false;
-            this.m_lstItemIdle.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_lstItemIdle.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_lstItemIdle.Image = null;
             this.m_lstItemIdle.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.m_lstItemIdle.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -361,12 +361,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_lstItemCR
             // 
-            this.m_lstItemCR.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.None;
+            this.m_lstItemCR.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_lstItemCR.Enabled = true;
             this.m_lstItemCR.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lstItemCR.HistoryIndicatorPresent = false;
             this.m_lstItemCR.HistoryOn = false;
-            this.m_lstItemCR.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_lstItemCR.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_lstItemCR.Image = null;
             this.m_lstItemCR.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.m_lstItemCR.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -414,12 +414,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_lstItemUnassigned
             // 
-            this.m_lstItemUnassigned.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_lstItemUnassigned.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_lstItemUnassigned.Enabled = true;
             this.m_lstItemUnassigned.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lstItemUnassigned.HistoryIndicatorPresent = false;
             this.m_lstItemUnassigned.HistoryOn = false;
-            this.m_lstItemUnassigned.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_lstItemUnassigned.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_lstItemUnassigned.Image = null;
             this.m_lstItemUnassigned.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.m_lstItemUnassigned.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -430,12 +430,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_lstItemPriority
             // 
-            this.m_lstItemPriority.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.None;
+            this.m_lstItemPriority.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_lstItemPriority.Enabled = true;
             this.m_lstItemPriority.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lstItemPriority.HistoryIndicatorPresent = false;
             this.m_lstItemPriority.HistoryOn = false;
-            this.m_lstItemPriority.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_lstItemPriority.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_lstItemPriority.Image = null;
             this.m_lstItemPriority.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.m_lstItemPriority.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -446,12 +446,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_lstItemPrm
             // 
-            this.m_lstItemPrm.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.None;
+            this.m_lstItemPrm.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_lstItemPrm.Enabled = true;
             this.m_lstItemPrm.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lstItemPrm.HistoryIndicatorPresent = false;
             this.m_lstItemPrm.HistoryOn = false;
-            this.m_lstItemPrm.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_lstItemPrm.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_lstItemPrm.Image = null;
             this.m_lstItemPrm.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.m_lstItemPrm.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

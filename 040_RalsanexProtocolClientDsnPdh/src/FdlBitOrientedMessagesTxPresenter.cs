@@ -120,7 +120,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // The handler is called only when the injection model changes, not at a fixed rate.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1FdlInjectionID)
-                                                   .At(DeliveryRate.OnChange)
+                                                   .At(DeliveryRate.Instant)
                                                    .To(OnDs1FdlInjectionHandler));
         }
 

@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			// The only model subscription is the received FDL statistic. Immediate delivery pushes
 			// each update to the handler as it arrives.
-			ModelDistributionOrder.Add (Distribution.Of (ModelProvider.Ds1FdlStatisticRxID).At (DeliveryRate.Immediate).To (OnDs1FdlStatisticRxReceivedHandler));
+			ModelDistributionOrder.Add (Distribution.Of (ModelProvider.Ds1FdlStatisticRxID).At (DeliveryRate.Instant).To (OnDs1FdlStatisticRxReceivedHandler));
 		}
 
 		protected sealed override void OnApplicationDisconnectModels ()

@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
         protected sealed override void OnApplicationConnectModels() {
             // Delivered immediately on each update, so the table tracks every received statistic
             // rather than a throttled sample.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1FdlStatisticRxID).At(DeliveryRate.Immediate).To(OnDs1FdlStatisticRxReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1FdlStatisticRxID).At(DeliveryRate.Instant).To(OnDs1FdlStatisticRxReceivedHandler));
         }
 
         protected sealed override void OnApplicationDisconnectModels() {

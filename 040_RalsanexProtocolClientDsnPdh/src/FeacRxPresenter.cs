@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // A single subscription drives every item on this view, so all ten displays always
             // update together from one record.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3FeacStatisticRxID).To(FeacStatisticRxHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3FeacStatisticRxID).To(FeacStatisticRxHandler).At(DeliveryRate.Instant));
 
             // The shared reference objects are created in the constructor but only get their
             // globalization processor here, once the models connect. Text lookups made through

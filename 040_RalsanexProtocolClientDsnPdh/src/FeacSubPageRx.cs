@@ -100,8 +100,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         private static XAlarmListViewItem Item(string text)
         {
             XAlarmListViewItem item = new XAlarmListViewItem();
-            item.AlarmState = XAlarmState.None;
-            item.HistoryState = XHistoryState.None;
+            item.AlarmState = XAlarmState.NotAvailable;
+            item.HistoryState = XHistoryState.NotAvailable;
             item.Text = text;
             return item;
         }

@@ -110,19 +110,19 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			{
 				// E1 subscribes to the Tx-specific model ID, while E2..E4 use the plain injection
 				// IDs.
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1InjectionTxID).At(DeliveryRate.OnDemand).To(OnE1InjectionReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1InjectionTxID).At(DeliveryRate.Instant).To(OnE1InjectionReceivedHandler));
 			}
 			if (m_e2Present)
 			{
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2InjectionID).At(DeliveryRate.OnDemand).To(OnE2InjectionReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2InjectionID).At(DeliveryRate.Instant).To(OnE2InjectionReceivedHandler));
 			}
 			if (m_e3Present)
 			{
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3InjectionID).At(DeliveryRate.OnDemand).To(OnE3InjectionReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3InjectionID).At(DeliveryRate.Instant).To(OnE3InjectionReceivedHandler));
 			}
 			if (m_e4Present)
 			{
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4InjectionID).At(DeliveryRate.OnDemand).To(OnE4InjectionReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4InjectionID).At(DeliveryRate.Instant).To(OnE4InjectionReceivedHandler));
 			}
 			View.E4GroupLabel.Text = ModelProvider.LayerAndMappingGlobalizationProcessor.E4Caption;
 			View.E3GroupLabel.Text = ModelProvider.LayerAndMappingGlobalizationProcessor.E3Caption;

@@ -120,35 +120,35 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       {
         case DsnPdhMapping.Ds1:
           ModelDistributionOrder.Add(
-            Distribution.Of(m_modelProvider.Ds1ConfigurationTxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Once));
+            Distribution.Of(m_modelProvider.Ds1ConfigurationTxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
         case DsnPdhMapping.Ds3:
         case DsnPdhMapping.Ds3Ds1:
         case DsnPdhMapping.Ds3E1:
           ModelDistributionOrder.Add(
-            Distribution.Of(m_modelProvider.Ds3ConfigurationTxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Once));
+            Distribution.Of(m_modelProvider.Ds3ConfigurationTxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
         case DsnPdhMapping.E1:
         case DsnPdhMapping.E2E1:
         case DsnPdhMapping.E3E2E1:
         case DsnPdhMapping.E4E3E2E1:
           ModelDistributionOrder.Add(
-            Distribution.Of(m_modelProvider.E1ConfigurationTxID).To(OnE1FramingReceivedHandler).At(DeliveryRate.Once));
+            Distribution.Of(m_modelProvider.E1ConfigurationTxID).To(OnE1FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
         case DsnPdhMapping.E2:
         case DsnPdhMapping.E3E2:
         case DsnPdhMapping.E4E3E2:
           ModelDistributionOrder.Add(
-            Distribution.Of(m_modelProvider.E2ConfigurationTxID).To(OnE2FramingReceivedHandler).At(DeliveryRate.Once));
+            Distribution.Of(m_modelProvider.E2ConfigurationTxID).To(OnE2FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
         case DsnPdhMapping.E3:
         case DsnPdhMapping.E4E3:
           ModelDistributionOrder.Add(
-            Distribution.Of(m_modelProvider.E3ConfigurationTxID).To(OnE3FramingReceivedHandler).At(DeliveryRate.Once));
+            Distribution.Of(m_modelProvider.E3ConfigurationTxID).To(OnE3FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
         case DsnPdhMapping.E4:
           ModelDistributionOrder.Add(
-            Distribution.Of(m_modelProvider.E4ConfigurationTxID).To(OnE4FramingReceivedHandler).At(DeliveryRate.Once));
+            Distribution.Of(m_modelProvider.E4ConfigurationTxID).To(OnE4FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
       }
 

@@ -29,26 +29,8 @@ namespace Ralsanex.Kernos.Instrument
         Disconnecting,
 
         /// <summary>
-        /// The same states under the names the protocol instrument gives them: halted before it
-        /// starts, idle, opened or initialized when operational, down when its start failed.
+        /// The states the OLM application (064) reads before an acquisition and with no link.
         /// </summary>
-        Halted = Unknown,
-        InitializeInProgress = Initializing,
-        Idle = Operational,
-        Opened = Operational,
-        Initialized = Operational,
-        DownFailure = Defective,
-        InitializeError = Error,
-
-        /// <summary>
-        /// The names the OLM application (064) reads: the OLM instrument (097) is busy while it acquires, unknown until
-        /// opened, initializing while it searches for its module, disconnecting while it shuts down; the states before an
-        /// acquisition and with no link have values of their own.
-        /// </summary>
-        AcquisitionInProgress = Busy,
-        Invalid = Unknown,
-        Searching = Initializing,
-        ShutDownInProgress = Disconnecting,
         PrepareForAcquisition = 100,
         NoLink
     }

@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected override void OnApplicationConnectModels()
         {
             // Each update of the injection model refreshes the button's enabled state.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SignalAutoDetectInjectionID).To(SignalAutoDetectInjectionReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SignalAutoDetectInjectionID).To(SignalAutoDetectInjectionReceivedHandler).At(DeliveryRate.Instant));
         }
         #endregion
 

@@ -92,15 +92,15 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override void OnApplicationConnectModels()
         {
-            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.SignalAutoDetectStatisticRxID).To(this.OnSignalAutoDetectStatsHandler).At(DeliveryRate.Slow));
-            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.SignalAutoDetectInjectionID).To(this.OnDetectionEndedHandler).At(DeliveryRate.Slow));
+            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.SignalAutoDetectStatisticRxID).To(this.OnSignalAutoDetectStatsHandler).At(DeliveryRate.OneTickDelayed));
+            this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.SignalAutoDetectInjectionID).To(this.OnDetectionEndedHandler).At(DeliveryRate.OneTickDelayed));
 
             // Each optional model ID may be null for the current input type; a subscription is
             // added only when the ID exists, and the pattern field is enabled or disabled to
             // match.
             if (ModelProvider.PatternSignalAutoDetectStatisticRxID != null)
             {
-                this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSignalAutoDetectStatisticRxID).To(this.OnSignalAutoDetectPatternStatsHandler).At(DeliveryRate.Slow));
+                this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.PatternSignalAutoDetectStatisticRxID).To(this.OnSignalAutoDetectPatternStatsHandler).At(DeliveryRate.OneTickDelayed));
                 View.EnablePattern = true;
             }
             else
@@ -110,15 +110,15 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             if (ModelProvider.Ds3SignalAutoDetectStatisticRxID != null)
             {
-                this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.Ds3SignalAutoDetectStatisticRxID).To(this.OnSignalAutoDetectDs3StatsHandler).At(DeliveryRate.Slow));
+                this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.Ds3SignalAutoDetectStatisticRxID).To(this.OnSignalAutoDetectDs3StatsHandler).At(DeliveryRate.OneTickDelayed));
             }
 
             if (ModelProvider.Ds1SignalAutoDetectStatisticRxID != null)
             {
-                this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.Ds1SignalAutoDetectStatisticRxID).To(this.OnSignalAutoDetectDs1StatsHandler).At(DeliveryRate.Slow));
+                this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.Ds1SignalAutoDetectStatisticRxID).To(this.OnSignalAutoDetectDs1StatsHandler).At(DeliveryRate.OneTickDelayed));
                 // The line-coding subscription is tied to the DS1 model being present, so line
                 // coding is only updated when DS1 statistics are available.
-                this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.ElectricalConnectorSignalAutoDetectStatisticRxID).To(this.OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Slow));
+                this.ModelDistributionOrder.Add(Distribution.Of(this.ModelProvider.ElectricalConnectorSignalAutoDetectStatisticRxID).To(this.OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.OneTickDelayed));
             }
             // Captions are formatted with the globalized DS1/DS3 names so the framing labels
             // follow the active layer naming.

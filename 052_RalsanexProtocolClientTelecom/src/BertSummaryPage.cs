@@ -251,7 +251,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             Controls.Add(m_gbBert);
             // As on the Alarm Error page (018's pattern list): the history strip follows the presenter's history state; the
             // presenter shows the pattern loss seconds, and the bit error seconds, count and rate, in sub-items.
-            m_alarmsBert = new XAlarmListView { Location = new Point(11, 22), Size = new Size(318, 44), ItemHeight = 20, HistoryMode = HistoryMode.Manual };
+            m_alarmsBert = new XAlarmListView { Location = new Point(11, 22), Size = new Size(318, 44), ItemHeight = 20, HistoryMode = HistoryMode.Fixed };
             foreach (int width in new[] { 110, 50, 70, 84 })
                 m_alarmsBert.Columns.Add(new XAlarmListViewColumn { Width = width });
             m_patternLossItem = NewAlarmItem(m_alarmsBert);

@@ -210,57 +210,57 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.TestActivationID).
                 To(TestReceivedHandler).
-                At(DeliveryRate.Pretty));
+                At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.PatternSdtStatisticRxID).
                 To(SdtStatisticRxReceivedHandler).
-                At(DeliveryRate.Pretty));
+                At(DeliveryRate.OneTickDelayed));
             
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.PatternStatisticRxID).
                 To(PatternStatisticRxReceivedHandler).
-                At(DeliveryRate.Pretty));
+                At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.PatternSdtThresholdInjectionID).
                 To(SdtThresholdInjectionReceivedHandler).
-                At(DeliveryRate.Fast));
+                At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.FrequencyRxID).
                 To(FrequencyRxReceivedHandler).
-                At(DeliveryRate.Fast));
+                At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.PatternSdtThresholdStatisticID).
                 To(SdtThresholdStatisticReceivedHandler).
-                At(DeliveryRate.Pretty));
+                At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.PatternThresholdStatisticID).
                 To(PatternThresholdStatisticReceivedHandler).
-                At(DeliveryRate.Pretty));
+                At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.ExpertModeStatisticID).
                 To(ExpertModeStatisticReceivedHandler).
-                At(DeliveryRate.Pretty));
+                At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.GlobalAlarmErrorStatisticID).
                 To(GlobalAlarmErrorStatisticReceivedHandler).
-                At(DeliveryRate.Fast));
+                At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.TestChronometerID).
                 To(TestChronometerReceivedHandler).
-                At(DeliveryRate.Pretty));
+                At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.PowerUpAndRestoreStatisticsID).
                 To(PowerUpAndRestoreStatisticsReceivedHandler).
-                At(DeliveryRate.Pretty));
+                At(DeliveryRate.OneTickDelayed));
 
             // The injection models are only subscribed outside the mono-directional ALS
             // configuration. OnApplicationConnectView hides the injection controls in that same
@@ -270,17 +270,17 @@ namespace Ralsanex.Protocol.Client.Telecom
                 ModelDistributionOrder.Add(
                     Distribution.Of(m_modelProvider.PatternInjectionID).
                     To(PatternInjectionReceivedHandler).
-                    At(DeliveryRate.Fast));
+                    At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(
                     Distribution.Of(m_modelProvider.BitErrorInjectionID).
                     To(BitErrorInjectionReceivedHandler).
-                    At(DeliveryRate.Fast));
+                    At(DeliveryRate.Instant));
             }
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.PatternThresholdInjectionID).
                 To(PatternThresholdInjectionReceivedHandler).
-                At(DeliveryRate.Fast));
+                At(DeliveryRate.Instant));
         }
 
         protected override void OnApplicationConnectView()

@@ -142,29 +142,29 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Every mapping subscribes to the setup model. Only the configuration and fractional
             // models that match the Tx mapping are added, which matches the presenters built in
             // OnRegisterViewItemPresenter.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
 
             switch(m_layoutParam.DsnPdhMappingTx)
             {
                 case DsnPdhMapping.Ds3Ds1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                     }
                     break;
                 // E3 has no fractional settings subscription, so the channel payload box is never
                 // updated for E3.
                 case DsnPdhMapping.E3:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.Instant));
                     }
                     break;
                 case DsnPdhMapping.E1:
                 case DsnPdhMapping.E3E2E1:
                 case DsnPdhMapping.E4E3E2E1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                     }
                     break;
             }

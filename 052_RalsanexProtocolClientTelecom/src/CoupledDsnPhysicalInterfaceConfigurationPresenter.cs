@@ -142,22 +142,22 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Transmit setup drives LBO and receive setup drives termination and line coding, so
             // both connector models must be delivered for the three shared lists to fill.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupTxID).To(OnTxElectricalConfigurationReceivedHandler).At(DeliveryRate.WheneverReceived));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.WheneverReceived));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupTxID).To(OnTxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
 
             // This switch must stay in step with the one in OnBaseRegisterViewItemPresenter; a
             // framing model delivered without its presenter would hit a null reference.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
                 case DsnPdhMapping.Ds1:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.WheneverReceived));
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.WheneverReceived));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.Ds3Ds1:
                 case DsnPdhMapping.Ds3:
                 case DsnPdhMapping.Ds3E1:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.WheneverReceived));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
             }
         }

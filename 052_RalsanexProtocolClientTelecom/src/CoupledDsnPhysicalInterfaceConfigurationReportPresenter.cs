@@ -137,13 +137,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(
                    Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupTxID)
                    .To(OnTxElectricalConfigurationReceivedHandler)
-                   .At(DeliveryRate.None));
+                   .At(DeliveryRate.Instant));
 
             // Handle the electrical rx interface setup
             ModelDistributionOrder.Add(
                    Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupRxID)
                    .To(OnRxElectricalConfigurationReceivedHandler)
-                   .At(DeliveryRate.None));
+                   .At(DeliveryRate.Instant));
 
             // Handle the transmit medium framing
             switch(m_layoutParam.DsnPdhMappingTx)
@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     ModelDistributionOrder.Add(
                            Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID)
                            .To(OnDs1FramingReceivedHandler)
-                           .At(DeliveryRate.None));
+                           .At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds3:
                 case DsnPdhMapping.Ds3Ds1:
@@ -160,7 +160,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     ModelDistributionOrder.Add(
                            Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID)
                            .To(OnDs3FramingReceivedHandler)
-                           .At(DeliveryRate.None));
+                           .At(DeliveryRate.Instant));
                     break;
             }
         }

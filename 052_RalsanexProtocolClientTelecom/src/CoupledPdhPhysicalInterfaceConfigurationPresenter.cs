@@ -164,7 +164,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // termination and line coding presenters that are always created.
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupRxID).
                 To(OnRxElectricalConfigurationReceivedHandler).
-                At(DeliveryRate.WhenReceived));
+                At(DeliveryRate.Instant));
 
             switch (m_layoutParam.DsnPdhMappingTx)
             {
@@ -176,11 +176,11 @@ namespace Ralsanex.Protocol.Client.Telecom
                 case DsnPdhMapping.E4E3E2E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E1ConfigurationRxID).
                         To(OnE1FramingReceivedHandler).
-                        At(DeliveryRate.WhenReceived));
+                        At(DeliveryRate.Instant));
 
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.FractionalT1E1SettingsID).
                         To(OnFractionalT1E1SettingsIDChanged).
-                        At(DeliveryRate.WhenReceived));
+                        At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.E2:
@@ -188,20 +188,20 @@ namespace Ralsanex.Protocol.Client.Telecom
                 case DsnPdhMapping.E4E3E2:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E2ConfigurationRxID).
                         To(OnE2FramingReceivedHandler).
-                        At(DeliveryRate.WhenReceived));
+                        At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.E3:
                 case DsnPdhMapping.E4E3:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E3ConfigurationRxID).
                         To(OnE3FramingReceivedHandler).
-                        At(DeliveryRate.WhenReceived));
+                        At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.E4:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E4ConfigurationRxID).
                         To(OnE4FramingReceivedHandler).
-                        At(DeliveryRate.WhenReceived));
+                        At(DeliveryRate.Instant));
                     break;
             }
         }

@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Termination and line coding come from the Rx electrical connector setup, not Tx. The
             // report shows what the receiver is configured with.
             base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupRxID)
-				.To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.NoThrottle));
+				.To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
 			
 			// Only the framing model for the mapping's top multiplex level is subscribed. For
 			// example, E4E3 listens to E3ConfigurationRxID alone.
@@ -153,25 +153,25 @@ namespace Ralsanex.Protocol.Client.Telecom
 			{
 				case DsnPdhMapping.E4:
 					ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E4ConfigurationRxID)
-						.To(OnE4FramingReceivedHandler).At(DeliveryRate.NoThrottle));
+						.To(OnE4FramingReceivedHandler).At(DeliveryRate.Instant));
 					break;
 				case DsnPdhMapping.E3:
 				case DsnPdhMapping.E4E3:
 					ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E3ConfigurationRxID)
-						.To(OnE3FramingReceivedHandler).At(DeliveryRate.NoThrottle));
+						.To(OnE3FramingReceivedHandler).At(DeliveryRate.Instant));
 					break;
 				case DsnPdhMapping.E2:
 				case DsnPdhMapping.E3E2:
 				case DsnPdhMapping.E4E3E2:
 					ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E2ConfigurationRxID)
-						.To(OnE2FramingReceivedHandler).At(DeliveryRate.NoThrottle));
+						.To(OnE2FramingReceivedHandler).At(DeliveryRate.Instant));
 					break;
 				case DsnPdhMapping.E2E1:
 				case DsnPdhMapping.E3E2E1:
 				case DsnPdhMapping.E4E3E2E1:
 				case DsnPdhMapping.E1:
 					ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E1ConfigurationRxID)
-						.To(OnE1FramingReceivedHandler).At(DeliveryRate.NoThrottle));
+						.To(OnE1FramingReceivedHandler).At(DeliveryRate.Instant));
 					break;
 				default:
 					break;

@@ -85,13 +85,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                 Distribution.
                 Of(ModelProvider.ConnectorSetupID).
                 To(new ModelReceivedHandler(ConnectorSetupReceivedHandler)).
-                At(DeliveryRate.Always));
+                At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                 Distribution.
                 Of(ModelProvider.InterfaceSetupID).
                 To(new ModelReceivedHandler(InterfaceSetupReceivedHandler)).
-                At(DeliveryRate.Always));
+                At(DeliveryRate.Instant));
 
             // Created here because the globalization processor comes from the model provider. It
             // is cleared on disconnect, so the interface handler relies on being called only while

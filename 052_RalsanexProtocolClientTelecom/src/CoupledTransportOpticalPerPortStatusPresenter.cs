@@ -51,13 +51,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                 Distribution
                     .Of(m_modelProvider.OpticalConnectorInjectionID)
                     .To(OnOpticalConnectorInjectionReceivedHandler)
-                    .At(DeliveryRate.Normal));
+                    .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                  Distribution
                      .Of(m_modelProvider.OpticalConnectorStatisticRxID)
                      .To(OnOpticalConnectorStatisticReceivedHandler)
-                     .At(DeliveryRate.Statistics));
+                     .At(DeliveryRate.OneTickDelayed));
         }
 
         /// <summary>

@@ -28,8 +28,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 			Guard.ThrowIfParamNull(modelDependenciesProvider, "modelDependenciesProvider");
 			ModelProvider = modelDependenciesProvider;
 			// Both inputs are registered with NoDelivery.
-			ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.Ds1LoopcodeInjectionRxID).To(Ds1LoopcodeInjectionRxReceivedHandler).At(DeliveryRate.NoDelivery));
-            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.Ds1LoopcodeStatisticRxID).To(Ds1LoopcodeStatisticRxReceivedHandler).At(DeliveryRate.NoDelivery));
+			ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.Ds1LoopcodeInjectionRxID).To(Ds1LoopcodeInjectionRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.Ds1LoopcodeStatisticRxID).To(Ds1LoopcodeStatisticRxReceivedHandler).At(DeliveryRate.Instant));
 		}
 
 	    /// <summary>

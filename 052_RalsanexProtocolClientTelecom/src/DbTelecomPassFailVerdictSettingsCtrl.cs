@@ -29,8 +29,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
          // Both handlers receive deliveries in serial order. The two handlers share the cached
          // flags and m_latestActivePassVerdict, so they rely on not running at the same time.
-         ModelDistributionOrder.Add( Distribution.Of( modelProvider.ExpertModeInjectionID ).To( ExpertModeInjectionReceivedHandler ).At( DeliveryRate.Serial ) );
-         ModelDistributionOrder.Add( Distribution.Of( modelProvider.PatternThresholdInjectionID ).To( PatternThresholdInjectionReceivedHandler ).At( DeliveryRate.Serial ) );
+         ModelDistributionOrder.Add( Distribution.Of( modelProvider.ExpertModeInjectionID ).To( ExpertModeInjectionReceivedHandler ).At( DeliveryRate.Instant ) );
+         ModelDistributionOrder.Add( Distribution.Of( modelProvider.PatternThresholdInjectionID ).To( PatternThresholdInjectionReceivedHandler ).At( DeliveryRate.Instant ) );
          }
 
       protected sealed override void OnApplicationDisconnectModels()

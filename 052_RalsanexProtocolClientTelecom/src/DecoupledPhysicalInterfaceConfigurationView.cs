@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(GetInterfaceId()).To(OnInterfaceReceivedHandler).At(DeliveryRate.Imediate));
+            ModelDistributionOrder.Add(Distribution.Of(GetInterfaceId()).To(OnInterfaceReceivedHandler).At(DeliveryRate.Instant));
             // Created here rather than in the constructor because it needs the provider's
             // globalization processor, which is used only once models are connected.
             m_validListReferenceRates = new ValidListReferenceRates(m_modelProvider.InterfaceNameGlobalizationProcessor);
@@ -374,7 +374,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 case DsnPdhMapping.Ds1:
                 case DsnPdhMapping.Ds3Ds1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupTxID).To(OnDsnTxSetupChanged).At(DeliveryRate.Imediate));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupTxID).To(OnDsnTxSetupChanged).At(DeliveryRate.Instant));
                     }
                     break;
                 default:
@@ -389,15 +389,15 @@ namespace Ralsanex.Protocol.Client.Telecom
                         // The framing configuration and the Rx setup are two separate models; the
                         // configuration sets the framing and fractional section at once, while the
                         // setup is applied at the end of the batch.
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Imediate));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnDsnRxSetupChanged).At(DeliveryRate.Imediate));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnDsnRxSetupChanged).At(DeliveryRate.Instant));
                     }
                     break;
                 case DsnPdhMapping.E1:
                 case DsnPdhMapping.Ds3E1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Imediate));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnDsnRxSetupChanged).At(DeliveryRate.Imediate));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnDsnRxSetupChanged).At(DeliveryRate.Instant));
                     }
                     break;
                 default:

@@ -70,16 +70,16 @@ namespace Ralsanex.Protocol.Client.Telecom
             // All four setups are delivered in the same shipment, so one begin/end pair brackets
             // every change and the view is updated once per shipment.
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.ConnectorSetupRxID).To(ConnectorSetupRxReceivedHandler).At(DeliveryRate.SameShipment));
+                Distribution.Of(ModelProvider.ConnectorSetupRxID).To(ConnectorSetupRxReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.InterfaceSetupRxID).To(InterfaceSetupRxReceivedHandler).At(DeliveryRate.SameShipment));
+                Distribution.Of(ModelProvider.InterfaceSetupRxID).To(InterfaceSetupRxReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.ConnectorSetupTxID).To(ConnectorSetupTxReceivedHandler).At(DeliveryRate.SameShipment));
+                Distribution.Of(ModelProvider.ConnectorSetupTxID).To(ConnectorSetupTxReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.InterfaceSetupTxID).To(InterfaceSetupTxReceivedHandler).At(DeliveryRate.SameShipment));
+                Distribution.Of(ModelProvider.InterfaceSetupTxID).To(InterfaceSetupTxReceivedHandler).At(DeliveryRate.Instant));
 
             // Created after the distributions are registered but before the derived hook runs, so
             // subclasses may rely on it in their own connect logic.

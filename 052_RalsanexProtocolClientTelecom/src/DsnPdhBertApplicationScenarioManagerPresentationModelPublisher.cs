@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         m_dsnPdhBertBrowserCandidate.Main.Tx.DsnPdh.SetupID);
 
                 m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection =
-                    TransmissionDirection.Transmit;
+                    TransmissionDirection.Tx;
             }
             else
             {
@@ -164,7 +164,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         m_dsnPdhBertBrowserCandidate.Main.Rx.DsnPdh.SetupID);
 
                 m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection =
-                    TransmissionDirection.Receive;
+                    TransmissionDirection.Rx;
             }
 
             // Only Dual fills the right panel, with the Rx side; in other topologies its IDs stay
@@ -188,7 +188,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         m_dsnPdhBertBrowserCandidate.Main.Rx.DsnPdh.SetupID);
 
                 m_singleMappingStructureCandidateRightSideModel.TransmissionDirection =
-                    TransmissionDirection.Receive;
+                    TransmissionDirection.Rx;
             }
 
             // m_currentTopology is read by the Rx/Tx ID properties, so it must change together

@@ -198,8 +198,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             var patternReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                 true,
-                TitleNumberingMode.Numeric,
-                TitleIndentationMode.Left,
+                TitleNumberingMode.Disabled,
+                TitleIndentationMode.ExtendFromParent,
                 true,
                 Ralsanex.Protocol.Client.Pattern.Properties.LanguageResources.Pattern,
                 false,
@@ -212,8 +212,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             var clockSyncReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                 true,
-                TitleNumberingMode.Numeric,
-                TitleIndentationMode.Left,
+                TitleNumberingMode.Disabled,
+                TitleIndentationMode.ExtendFromParent,
                 true,
                 Ralsanex.Protocol.Client.Clock.Properties.LanguageResources.ClockSync,
                 false,
@@ -246,8 +246,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     var interfaceSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                         true,
-                        TitleNumberingMode.Numeric,
-                        TitleIndentationMode.Left,
+                        TitleNumberingMode.Disabled,
+                        TitleIndentationMode.ExtendFromParent,
                         true,
                         GetInterfaceConfigTitle(content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor),
                         false,
@@ -262,8 +262,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     var interfaceSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                         true,
-                        TitleNumberingMode.Numeric,
-                        TitleIndentationMode.Left,
+                        TitleNumberingMode.Disabled,
+                        TitleIndentationMode.ExtendFromParent,
                         true,
                         GetInterfaceConfigTitle(content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor),
                         false,
@@ -291,8 +291,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                         //  Muxed config
                         var muxedConfigurationReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                             true,
-                            TitleNumberingMode.Numeric,
-                            TitleIndentationMode.Left,
+                            TitleNumberingMode.Disabled,
+                            TitleIndentationMode.ExtendFromParent,
                             true,
                             GetDsnPdgMuxedConfigTitle(content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor),
                             false,

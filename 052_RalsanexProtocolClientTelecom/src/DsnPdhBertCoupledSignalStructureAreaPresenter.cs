@@ -52,8 +52,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Both setups are requested once; their handlers write the connector and rate text
             // into the view.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupID).To(ConnectorSetupReceivedHandler).At(DeliveryRate.Once));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupID).To(InterfaceSetupReceivedHandler).At(DeliveryRate.Once));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupID).To(ConnectorSetupReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupID).To(InterfaceSetupReceivedHandler).At(DeliveryRate.Instant));
 
             // Created while models are connected and cleared on disconnect, so the rate handler
             // relies on deliveries arriving only between those two steps.
@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Registered from the hook, so it is queued after the connector and interface setup
             // requests.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Once));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Instant));
 
             m_dsnPdhMappingValidListReference = new ValidListReferenceDsnPdhMappings(false, false, ModelProvider.LayerAndMappingGlobalizationProcessor);
         }

@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 Distribution.
                 Of(ModelProvider.DsnPdhSetupID).
                 To(new ModelReceivedHandler(DsnPdhSetupReceivedHandler)).
-                At(DeliveryRate.Always));
+                At(DeliveryRate.Instant));
 
             // Created when models connect and cleared when they disconnect, matching the life of
             // the DsnPdhSetup subscription.

@@ -165,8 +165,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             //TestSetup workspace, Static Section (ED round robin ID=4)
             IReportListViewInfo patternWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                                                                                         true,
-                                                                                        TitleNumberingMode.NonResettableSectionNumbering,
-                                                                                        TitleIndentationMode.WorkspaceBasedSameLevel,
+                                                                                        TitleNumberingMode.Disabled,
+                                                                                        TitleIndentationMode.ExtendFromParent,
                                                                                         true,
                                                                                         global::Ralsanex.Protocol.Client.Pattern.Properties.LanguageResources.Pattern,
                                                                                         false,
@@ -177,8 +177,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             //TestSetup workspace, Static Section (ED round robin ID=5)
             IReportListViewInfo clockSyncWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                                                                                         true,
-                                                                                        TitleNumberingMode.NonResettableSectionNumbering,
-                                                                                        TitleIndentationMode.WorkspaceBasedSameLevel,
+                                                                                        TitleNumberingMode.Disabled,
+                                                                                        TitleIndentationMode.ExtendFromParent,
                                                                                         true,
                                                                                         global::Ralsanex.Protocol.Client.Clock.Properties.LanguageResources.ClockSync,
                                                                                         false,
@@ -213,8 +213,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     txPhysicalInterfaceConfigViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                                                                                         true,
-                                                                                        TitleNumberingMode.NonResettableSectionNumbering,
-                                                                                        TitleIndentationMode.WorkspaceBasedSameLevel,
+                                                                                        TitleNumberingMode.Disabled,
+                                                                                        TitleIndentationMode.ExtendFromParent,
                                                                                         true,
                                                                                         this.GetInterfaceConfigTitle(content.TxConnector.InterfaceType, TransmissionDirection.Tx, content.InterfaceNameGlobalizationProcessor),
                                                                                         false,
@@ -226,8 +226,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     txPhysicalInterfaceConfigViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                                                                                         true,
-                                                                                        TitleNumberingMode.NonResettableSectionNumbering,
-                                                                                        TitleIndentationMode.WorkspaceBasedSameLevel,
+                                                                                        TitleNumberingMode.Disabled,
+                                                                                        TitleIndentationMode.ExtendFromParent,
                                                                                         true,
                                                                                         this.GetInterfaceConfigTitle(content.TxConnector.InterfaceType, TransmissionDirection.Tx, content.InterfaceNameGlobalizationProcessor),
                                                                                         false,
@@ -250,8 +250,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     rxPhysicalInterfaceConfigViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                                                                                         true,
-                                                                                        TitleNumberingMode.NonResettableSectionNumbering,
-                                                                                        TitleIndentationMode.WorkspaceBasedSameLevel,
+                                                                                        TitleNumberingMode.Disabled,
+                                                                                        TitleIndentationMode.ExtendFromParent,
                                                                                         true,
                                                                                         this.GetInterfaceConfigTitle(content.RxConnector.InterfaceType, TransmissionDirection.Rx, content.InterfaceNameGlobalizationProcessor),
                                                                                         false,
@@ -263,8 +263,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     rxPhysicalInterfaceConfigViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                                                                                         true,
-                                                                                        TitleNumberingMode.NonResettableSectionNumbering,
-                                                                                        TitleIndentationMode.WorkspaceBasedSameLevel,
+                                                                                        TitleNumberingMode.Disabled,
+                                                                                        TitleIndentationMode.ExtendFromParent,
                                                                                         true,
                                                                                         this.GetInterfaceConfigTitle(content.RxConnector.InterfaceType, TransmissionDirection.Rx, content.InterfaceNameGlobalizationProcessor),
                                                                                         false,
@@ -286,8 +286,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     IReportListViewInfo dsnmMuxedControlViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                                                                                         true,
-                                                                                        TitleNumberingMode.NonResettableSectionNumbering,
-                                                                                        TitleIndentationMode.WorkspaceBasedSameLevel,
+                                                                                        TitleNumberingMode.Disabled,
+                                                                                        TitleIndentationMode.ExtendFromParent,
                                                                                         true,
                                                                                         muxedTitle,
                                                                                         false,
@@ -301,8 +301,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     IReportListViewInfo pdhMuxedControlViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                                                                                         true,
-                                                                                        TitleNumberingMode.NonResettableSectionNumbering,
-                                                                                        TitleIndentationMode.WorkspaceBasedSameLevel,
+                                                                                        TitleNumberingMode.Disabled,
+                                                                                        TitleIndentationMode.ExtendFromParent,
                                                                                         true,
                                                                                         muxedTitle,
                                                                                         false,

@@ -50,10 +50,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected override void OnTelecomAppConnectModels()
         {
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.DsnPdhSetupRxID).To(DsnPdhRxSetupReceivedHandler).At(DeliveryRate.SameShipment));
+                Distribution.Of(ModelProvider.DsnPdhSetupRxID).To(DsnPdhRxSetupReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhTxSetupReceivedHandler).At(DeliveryRate.SameShipment));
+                Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhTxSetupReceivedHandler).At(DeliveryRate.Instant));
 
             // The two false flags are passed as they stand; the list is rebuilt on every model
             // connect and dropped on disconnect.

@@ -165,23 +165,23 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The last argument sets the order within the workspace: frequency is 3 in test
             // results, while in test setup the order is Tx1/Rx1 2, Rx2 3, interface 4, muxed 5,
             // pattern 6, clock sync 7.
-            IReportListViewInfo frequencyResultsListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.Document, true, Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.FrequencyCaption, false, 3u );
+            IReportListViewInfo frequencyResultsListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.FrequencyCaption, false, 3u );
             // Frequency results go to the test results workspace; every other section shown here
             // goes to the test setup workspace.
             SectionRegistration.Add(m_frequencyResultsSectionBuilder, frequencyResultsListViewInfo, TestResultsWorkspaceID);
 
 
-            IReportListViewInfo patternListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.Document, true, Ralsanex.Protocol.Client.Pattern.Properties.LanguageResources.Pattern, false, 6u );
+            IReportListViewInfo patternListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Ralsanex.Protocol.Client.Pattern.Properties.LanguageResources.Pattern, false, 6u );
             SectionRegistration.Add(m_patternReportSectionBuilder, patternListViewInfo, TestSetupWorkspaceID);
 
-            IReportListViewInfo clockSyncListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.Document, true, Ralsanex.Protocol.Client.Clock.Properties.LanguageResources.ClockSync, false, 7u );
+            IReportListViewInfo clockSyncListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Ralsanex.Protocol.Client.Clock.Properties.LanguageResources.ClockSync, false, 7u );
             SectionRegistration.Add(m_clockSyncReportSectionBuilder, clockSyncListViewInfo, TestSetupWorkspaceID);
 
-            IReportListViewInfo tx1Rx1InterfaceConfigListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.Document, true, Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.Tx1Rx1, false, 2u );
+            IReportListViewInfo tx1Rx1InterfaceConfigListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.Tx1Rx1, false, 2u );
             SectionRegistration.Add( m_tx1Rx1InterfaceConfigReportSectionBuilder, tx1Rx1InterfaceConfigListViewInfo, 
                 TestSetupWorkspaceID );
 
-            IReportListViewInfo rx2InterfaceConfigListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.Document, true, Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.Rx2, false, 3u );
+            IReportListViewInfo rx2InterfaceConfigListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.Rx2, false, 3u );
             SectionRegistration.Add( m_rx2InterfaceConfigReportSectionBuilder, rx2InterfaceConfigListViewInfo, 
                 TestSetupWorkspaceID );
         }
@@ -204,7 +204,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 // The title comes from the Tx mapping only; mappings not handled in
                 // GetInterfaceConfigTitle get an empty title, but the section is still added.
-                IReportListViewInfo dsnPhyInterfaceListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.Document, true, GetInterfaceConfigTitle( content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor ), false, 4u );
+                IReportListViewInfo dsnPhyInterfaceListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, GetInterfaceConfigTitle( content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor ), false, 4u );
                 dynamicSections.Add( m_dsnPhyInterfaceConfigReportSectionBuilder.ViewID, dsnPhyInterfaceListViewInfo );
 
                 switch (content.TxDsnPdh.Mapping)
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         // E4E3, E3E2E1 and E4E3E2E1 fall to the default of
                         // GetDsnPdhMuxedConfigTitle, so their muxed section is added with an empty
                         // title.
-                        IReportListViewInfo dualRxMuxedConfigListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.Document, true, GetDsnPdhMuxedConfigTitle( content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor ), false, 5u );
+                        IReportListViewInfo dualRxMuxedConfigListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, GetDsnPdhMuxedConfigTitle( content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor ), false, 5u );
                         dynamicSections.Add( m_dsnPdhDualRxMuxedConfigReportSectionBuilder.ViewID, dualRxMuxedConfigListViewInfo );
                         break;
 

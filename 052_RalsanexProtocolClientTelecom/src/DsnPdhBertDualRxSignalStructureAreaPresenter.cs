@@ -49,9 +49,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Each transmit/first-receive setup model feeds both receivers' fields, since the
             // second receiver shows the same values; the slowest delivery rate is used because
             // these are display-only fields.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupTxID).To(ConnectorSetupTx1Rx1ReceivedHandler).At(DeliveryRate.Slowest));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupTxID).To(InterfaceSetupTx1Rx1ReceivedHandler).At(DeliveryRate.Slowest));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupTx1Rx1ReceivedHandler).At(DeliveryRate.Slowest));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupTxID).To(ConnectorSetupTx1Rx1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupTxID).To(InterfaceSetupTx1Rx1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupTx1Rx1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
             m_validListReferenceRates = new ValidListReferenceRates(ModelProvider.InterfaceNameGlobalizationProcessor);
             // Lookup lists are built after the distributions are registered but within the same

@@ -43,9 +43,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // All three handlers are subscribed here, so they run only after this connect step has
             // created the reference lists they read.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupTxID).To(ConnectorSetupTx1Rx1ReceivedHandler).At(DeliveryRate.DueNextDistributionCycle));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupTxID).To(InterfaceSetupTx1Rx1ReceivedHandler).At(DeliveryRate.DueNextDistributionCycle));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupTx1Rx1ReceivedHandler).At(DeliveryRate.DueNextDistributionCycle));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupTxID).To(ConnectorSetupTx1Rx1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupTxID).To(InterfaceSetupTx1Rx1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupTx1Rx1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
             m_validListReferenceRates = new ValidListReferenceRates(ModelProvider.InterfaceNameGlobalizationProcessor);
             // These lists are dropped on disconnect and rebuilt on every reconnect.

@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 return;
             }
             
-            AddModelForNotification(Delivery.Of(modelProvider.DsnPdhSetupRxID).At(DeliveryRate.Reset), OnRxDsnPdhSetupChanged);
+            AddModelForNotification(Delivery.Of(modelProvider.DsnPdhSetupRxID).At(DeliveryRate.Instant), OnRxDsnPdhSetupChanged);
             RxDsnPdh = new DsnPdhFeatureAdaptiveContentContainer
             {
                 IsFdlEnabled = modelProvider.DsnPdhCapabilities.Ds1FdlEnabled,
@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected override void OnConnectTxModels(IDsnPdhBertScenarioAdaptiveContentModelProvider modelProvider)
         {
-            AddModelForNotification(Delivery.Of(modelProvider.DsnPdhSetupTxID).At(DeliveryRate.Reset), OnTxDsnPdhSetupChanged);
+            AddModelForNotification(Delivery.Of(modelProvider.DsnPdhSetupTxID).At(DeliveryRate.Instant), OnTxDsnPdhSetupChanged);
             TxDsnPdh = new DsnPdhFeatureAdaptiveContentContainer
             {
                 IsFdlEnabled = modelProvider.DsnPdhCapabilities.Ds1FdlEnabled,

@@ -167,8 +167,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             IReportListViewInfo patternReportSectionViewInfo = this.ReportBuildingServices.CreateListWorkspaceViewInfo(
                 true,
-                TitleNumberingMode.AbsoluteNumbers,
-                TitleIndentationMode.InToSubLevels,
+                TitleNumberingMode.Disabled,
+                TitleIndentationMode.ExtendFromParent,
                 true,
                 Pattern.Properties.LanguageResources.Pattern + " " + Pattern.Properties.LanguageResources.RX,
                 false,
@@ -179,8 +179,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 TestSetupWorkspaceID);
             IReportListViewInfo clockSyncReportSectionViewInfo = this.ReportBuildingServices.CreateListWorkspaceViewInfo(
                 true,
-                TitleNumberingMode.AbsoluteNumbers,
-                TitleIndentationMode.InToSubLevels,
+                TitleNumberingMode.Disabled,
+                TitleIndentationMode.ExtendFromParent,
                 true,
                 Clock.Properties.LanguageResources.ClockSync,
                 false,
@@ -211,8 +211,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     IReportListViewInfo rxReportViewInfo = this.ReportBuildingServices.CreateListWorkspaceViewInfo(
                         true,
-                        TitleNumberingMode.AbsoluteNumbers,
-                        TitleIndentationMode.InToSubLevels,
+                        TitleNumberingMode.Disabled,
+                        TitleIndentationMode.ExtendFromParent,
                         true,
                         GetInterfaceConfigTitle(content.RxDsnPdh.Mapping),
                         false,
@@ -223,8 +223,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     IReportListViewInfo rxReportViewInfo = this.ReportBuildingServices.CreateListWorkspaceViewInfo(
                         true,
-                        TitleNumberingMode.AbsoluteNumbers,
-                        TitleIndentationMode.InToSubLevels,
+                        TitleNumberingMode.Disabled,
+                        TitleIndentationMode.ExtendFromParent,
                         true,
                         GetInterfaceConfigTitle(content.RxDsnPdh.Mapping),
                         false,
@@ -251,8 +251,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                         {
                             IReportListViewInfo rxReportViewInfo = this.ReportBuildingServices.CreateListWorkspaceViewInfo(
                                 true,
-                                TitleNumberingMode.AbsoluteNumbers,
-                                TitleIndentationMode.InToSubLevels,
+                                TitleNumberingMode.Disabled,
+                                TitleIndentationMode.ExtendFromParent,
                                 true,
                                 GetDsnPdhMuxedConfigTitle(content.RxDsnPdh.Mapping),
                                 false,

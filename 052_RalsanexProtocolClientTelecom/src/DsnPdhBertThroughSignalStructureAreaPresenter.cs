@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
             base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupID).
 			   To(DsnPdhSetupReceivedHandler).
-			   At(DeliveryRate.Low));
+			   At(DeliveryRate.OneTickDelayed));
             
 			// The valid-list reference is built here and cleared on disconnect, so it exists only
 			// while models are connected; a setup delivered outside that window would find it

@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // The mapping lookup is created after this registration but in the same call, before
             // any delivery can reach DsnPdhSetupReceivedHandler.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.ALWAYS));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Instant));
 
             m_dsnPdhMappingValidListReference = new ValidListReferenceDsnPdhMappings(false, false, ModelProvider.LayerAndMappingGlobalizationProcessor); 
           }

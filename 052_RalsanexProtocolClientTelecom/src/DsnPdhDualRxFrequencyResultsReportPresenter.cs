@@ -114,8 +114,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Each port's model is delivered to its own handler when the model connects. Swapping
             // the IDs would swap the ports in the report.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FrequencyRxID).To(FrequencyRxReceivedHandler).At(DeliveryRate.ModelConnected));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FrequencyRx2ID).To(FrequencyRx2ReceivedHandler).At(DeliveryRate.ModelConnected));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FrequencyRxID).To(FrequencyRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FrequencyRx2ID).To(FrequencyRx2ReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

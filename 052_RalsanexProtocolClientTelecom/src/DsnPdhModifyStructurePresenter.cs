@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       // The content model is added to the same order as connector and interface, so it only flows
       // under the same topology and direction conditions.
-      this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ContentId).To(OnContentReceivedHandler).At(DeliveryRate.Once));
+      this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ContentId).To(OnContentReceivedHandler).At(DeliveryRate.Instant));
       // The processor is set before delivery, so the mapping names can be localized.
       m_dsnPdhMappingValidListReference.LayerAndMappingGlobalizationProcessor = m_modelProvider.LayerAndMappingGlobalizationProcessor;
     }

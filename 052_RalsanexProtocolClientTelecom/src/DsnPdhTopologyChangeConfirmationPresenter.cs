@@ -42,10 +42,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ContentRxId).To(OnContentRxReceivedHandler).At(DeliveryRate.HIGH));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceRxId).To(OnInterfaceRxReceivedHandler).At(DeliveryRate.HIGH));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ContentTxId).To(OnContentTxReceivedHandler).At(DeliveryRate.HIGH));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceTxId).To(OnInterfaceTxReceivedHandler).At(DeliveryRate.HIGH));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ContentRxId).To(OnContentRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceRxId).To(OnInterfaceRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ContentTxId).To(OnContentTxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceTxId).To(OnInterfaceTxReceivedHandler).At(DeliveryRate.Instant));
             // The lookup lists are built here, after the four subscriptions, and cleared on
             // disconnect, so the handlers depend on connect having run first; a model delivered
             // after disconnect would meet a null list.

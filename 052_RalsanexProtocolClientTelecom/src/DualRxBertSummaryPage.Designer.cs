@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.xAlarmListViewItem9.Font = new System.Drawing.Font("Tahoma", 9F);
             this.xAlarmListViewItem9.HistoryIndicatorPresent = false;
             this.xAlarmListViewItem9.HistoryOn = false;
-            this.xAlarmListViewItem9.HistoryState = XHistoryState.Off;
+            this.xAlarmListViewItem9.HistoryState = XHistoryState.HistoryOff;
             this.xAlarmListViewItem9.Image = null;
             this.xAlarmListViewItem9.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.xAlarmListViewItem9.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

@@ -277,29 +277,29 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Handlers at the Instant rate are for settings and alarms that the user changes.
             // Statistics use the Fast rate.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestActivationID).To(TestReceivedHandler).At(DeliveryRate.Fast));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestActivationID).To(TestReceivedHandler).At(DeliveryRate.Instant));
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtStatisticRxID).To(SdtStatisticRxReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtStatisticRx2ID).To(SdtStatisticRx2ReceivedHandler).At(DeliveryRate.Fast));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtStatisticRxID).To(SdtStatisticRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtStatisticRx2ID).To(SdtStatisticRx2ReceivedHandler).At(DeliveryRate.Instant));
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternStatisticRxID).To(PatternStatisticRxReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternStatisticRx2ID).To(PatternStatisticRx2ReceivedHandler).At(DeliveryRate.Fast));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternStatisticRxID).To(PatternStatisticRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternStatisticRx2ID).To(PatternStatisticRx2ReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtThresholdInjectionID).To(SdtThresholdInjectionReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID).To(FrequencyRxReceivedHandler).At(DeliveryRate.Instant));
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRx2ID).To(FrequencyRx2ReceivedHandler).At(DeliveryRate.Instant));
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtThresholdStatisticID).To(SdtThresholdStatisticReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtThresholdStatistic2ID).To(SdtThresholdStatistic2ReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternThresholdStatisticID).To(PatternThresholdStatisticReceivedHandler).At(DeliveryRate.Fast));    
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternThresholdStatistic2ID).To(PatternThresholdStatistic2ReceivedHandler).At(DeliveryRate.Fast));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtThresholdStatisticID).To(SdtThresholdStatisticReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtThresholdStatistic2ID).To(SdtThresholdStatistic2ReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternThresholdStatisticID).To(PatternThresholdStatisticReceivedHandler).At(DeliveryRate.Instant));    
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternThresholdStatistic2ID).To(PatternThresholdStatistic2ReceivedHandler).At(DeliveryRate.Instant));
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ExpertModeStatisticID).To(ExpertModeStatisticReceivedHandler).At(DeliveryRate.Fast));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ExpertModeStatisticID).To(ExpertModeStatisticReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.GlobalAlarmErrorStatisticID).To(GlobalAlarmErrorStatisticReceivedHandler).At(DeliveryRate.Instant));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestChronometerID).To(TestChronometerReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PowerUpAndRestoreStatisticsID).To(PowerUpAndRestoreStatisticsReceivedHandler).At(DeliveryRate.Fast));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestChronometerID).To(TestChronometerReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PowerUpAndRestoreStatisticsID).To(PowerUpAndRestoreStatisticsReceivedHandler).At(DeliveryRate.Instant));
 
             // Injection models are only subscribed when the direction is not receive only. In
             // receive-only mode the amount, rate and injection controls are never filled from the

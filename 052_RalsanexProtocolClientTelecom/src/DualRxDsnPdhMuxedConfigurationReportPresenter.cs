@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // line coding is shown for every mapping.
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorTxRxSetupModelProvider.ElectricalConnectorSetupRxID)
                 .To(OnRxElectricalConfigurationReceivedHandler)
-                .At(DeliveryRate.WheneverModelIsDistributed));
+                .At(DeliveryRate.Instant));
 
             // The subscriptions per mapping mirror the presenters created in
             // OnRegisterViewItemPresenter. For example, E1 configuration is delivered only where
@@ -149,38 +149,38 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 case DsnPdhMapping.Ds3Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds3ConfigurationRxID)
-                        .To(OnDs3ConfigChanged).At(DeliveryRate.WheneverModelIsDistributed));
+                        .To(OnDs3ConfigChanged).At(DeliveryRate.Instant));
 
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds1ConfigurationRxID)
                         .To(OnDs1ConfigChanged)
-                        .At(DeliveryRate.WheneverModelIsDistributed));
+                        .At(DeliveryRate.Instant));
 
                     // Only mappings with a secondary channel row listen to DsnPdhSetup, because
                     // its Position feeds m_secondaryChannelEntryPresenter.
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.DsnPdhSetupID)
                         .To(OnDsnPdhSetupChanged)
-                        .At(DeliveryRate.WheneverModelIsDistributed));
+                        .At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds3ConfigurationRxID)
-                       .To(OnDs3ConfigChanged).At(DeliveryRate.WheneverModelIsDistributed));
+                       .To(OnDs3ConfigChanged).At(DeliveryRate.Instant));
 
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.E1ConfigurationRxID)
                        .To(OnE1ConfigChanged)
-                       .At(DeliveryRate.WheneverModelIsDistributed));
+                       .At(DeliveryRate.Instant));
 
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.DsnPdhSetupID)
                         .To(OnDsnPdhSetupChanged)
-                        .At(DeliveryRate.WheneverModelIsDistributed));
+                        .At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds3:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds3ConfigurationRxID)
-                        .To(OnDs3ConfigChanged).At(DeliveryRate.WheneverModelIsDistributed));
+                        .To(OnDs3ConfigChanged).At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds1ConfigurationRxID)
                         .To(OnDs1ConfigChanged)
-                        .At(DeliveryRate.WheneverModelIsDistributed));
+                        .At(DeliveryRate.Instant));
                     break;
             }
         }

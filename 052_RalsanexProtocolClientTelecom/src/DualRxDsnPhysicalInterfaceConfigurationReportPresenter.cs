@@ -78,20 +78,20 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 		protected override sealed void OnBaseApplicationConnectModels()
 		{
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorMainModelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.DueNextDistributionCycle));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorMainModelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
 			// This switch must list the same cases as the one in OnBaseRegisterViewItemPresenter;
 			// each handler uses the presenter created for its case.
 			switch (m_layoutParam.DsnPdhMappingTx)
 			{
 				case DsnPdhMapping.Ds1:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.DueNextDistributionCycle));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.OneTickDelayed));
 					break;
 
 				case DsnPdhMapping.Ds3:
 				case DsnPdhMapping.Ds3Ds1:
 				case DsnPdhMapping.Ds3E1:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.DueNextDistributionCycle));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.OneTickDelayed));
 					break;
 			}
 		}

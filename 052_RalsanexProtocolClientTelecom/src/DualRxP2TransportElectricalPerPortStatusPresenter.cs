@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                  Distribution
                      .Of(m_modelProvider.ElectricalConnectorStatisticRx2ID)
                      .To(OnElectricalConnectorStatisticReceivedHandler)
-                     .At(DeliveryRate.Statistics));
+                     .At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnTransportPerPortStatusDisconnectModel()

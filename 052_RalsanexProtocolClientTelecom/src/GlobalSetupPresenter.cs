@@ -251,28 +251,28 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override void OnApplicationConnectModels()
         {
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtThresholdInjectionID).To(PatternSdtThresholdInjectionReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtConfigurationID).To(PatternSdtConfigurationReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtInjectionID).To(PatternSdtInjectionReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TelecomPassFailVerdictSettingsID).To(TelecomPassFailVerdictSettingsReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternThresholdInjectionID).To(PatternThresholdInjectionReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestTimerID).To(TestTimerReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ScenarioManagerSelectionUnitInfoID).To(ScenarioManagerSelectionUnitInfoReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestActivationID).To(TestActivationReceivedHandler).At(DeliveryRate.Immediate));
-            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestPortalID).To(TestPortalReceivedHandler).At(DeliveryRate.Immediate));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtThresholdInjectionID).To(PatternSdtThresholdInjectionReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtConfigurationID).To(PatternSdtConfigurationReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternSdtInjectionID).To(PatternSdtInjectionReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TelecomPassFailVerdictSettingsID).To(TelecomPassFailVerdictSettingsReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternThresholdInjectionID).To(PatternThresholdInjectionReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestTimerID).To(TestTimerReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ScenarioManagerSelectionUnitInfoID).To(ScenarioManagerSelectionUnitInfoReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestActivationID).To(TestActivationReceivedHandler).At(DeliveryRate.Instant));
+            this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestPortalID).To(TestPortalReceivedHandler).At(DeliveryRate.Instant));
 
             // The SONET/SDH and DSn/PDH models are subscribed to under the same conditions the
             // matching presenters were created. This keeps their handlers from ever writing into a
             // presenter that does not exist.
             if(m_layoutParam.SonetSdhModeTx != SonetSdhMode.Other)
             {
-                this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhTestPreferencesID).To(SonetSdhTestPreferencesReceivedHandler).At(DeliveryRate.Immediate));
-                this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.MsOhInjectionID).To(MsOhInjectionReceivedHandler).At(DeliveryRate.Immediate));
+                this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhTestPreferencesID).To(SonetSdhTestPreferencesReceivedHandler).At(DeliveryRate.Instant));
+                this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.MsOhInjectionID).To(MsOhInjectionReceivedHandler).At(DeliveryRate.Instant));
             }
 
             if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.None)
             {
-                this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTestPreferencesID).To(DsnPdhTestPreferencesTxReceivedHandler).At(DeliveryRate.Immediate));
+                this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTestPreferencesID).To(DsnPdhTestPreferencesTxReceivedHandler).At(DeliveryRate.Instant));
             }
         }
 

@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(
                 Distribution.Of(ModelProvider.SonetSdhSetupRxID)
                 .To(SonetSdhSetupRxReceivedHandler)
-                .At(DeliveryRate.Low)
+                .At(DeliveryRate.OneTickDelayed)
             );
             // The show action is attached only while connected and removed on disconnect, so the
             // box cannot open a view while the presenter is idle.

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(m_statusIndicatorModelProvider.Ds1LoopcodeStatisticRxID).To(Ds1LoopcodeStatisticRxReceivedHandler).At(DeliveryRate.Fast));
+            ModelDistributionOrder.Add(Distribution.Of(m_statusIndicatorModelProvider.Ds1LoopcodeStatisticRxID).To(Ds1LoopcodeStatisticRxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         /// <summary>

@@ -237,9 +237,9 @@ namespace Ralsanex.Protocol.Client.Telecom
           (TransmissionDirection == TransmissionDirection.Rx && Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
          )
       {
-        ModelDistributionOrder.Add(Distribution.Of(ConnectorId).To(OnConnectorReceivedHandler).At(DeliveryRate.Once));
-        ModelDistributionOrder.Add(Distribution.Of(InterfaceId).To(OnInterfaceReceivedHandler).At(DeliveryRate.Once));
-        ModelDistributionOrder.Add(Distribution.Of(ConnectorInterfaceCorrelatorId).To(OnConnectorInterfaceCorrelatorReceivedHandler).At(DeliveryRate.Once));
+        ModelDistributionOrder.Add(Distribution.Of(ConnectorId).To(OnConnectorReceivedHandler).At(DeliveryRate.Instant));
+        ModelDistributionOrder.Add(Distribution.Of(InterfaceId).To(OnInterfaceReceivedHandler).At(DeliveryRate.Instant));
+        ModelDistributionOrder.Add(Distribution.Of(ConnectorInterfaceCorrelatorId).To(OnConnectorInterfaceCorrelatorReceivedHandler).At(DeliveryRate.Instant));
 
         // The processor is handed over before delivery, so the rate names can be localized when
         // the list is shown.

@@ -109,8 +109,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Both models are delivered on every shipment, so the handlers must tolerate repeated
             // data; OnEndShipmentDelivery runs after both have been handled.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DbNICSUDs1LoopbackID).To(OnDs1InjectionHandler).At(DeliveryRate.EveryShipment));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhPersistentSettingsID).To(OnPersistentSettingsChange).At(DeliveryRate.EveryShipment));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DbNICSUDs1LoopbackID).To(OnDs1InjectionHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhPersistentSettingsID).To(OnPersistentSettingsChange).At(DeliveryRate.Instant));
         }
 
         /// <summary>

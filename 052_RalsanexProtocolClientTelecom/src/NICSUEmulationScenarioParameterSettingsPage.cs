@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             this.m_physicalInterfaceConfigurationAppControl = new NICSUEmulationPhysicalInterfaceConfigurationAppControl();
             this.m_clockSyncAppControl = new ClockSyncAppControl();
-            this.m_coupledFreqAppControl = new CoupledFreqAppControl(TransmissionDirection.Receive);
+            this.m_coupledFreqAppControl = new CoupledFreqAppControl(TransmissionDirection.Rx);
             this.m_ds1LoopbackAppControl = new NICSUEmulationDs1LoopbackAppControl();
             this.SuspendLayout();
 

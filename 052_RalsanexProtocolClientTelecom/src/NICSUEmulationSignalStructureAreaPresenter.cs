@@ -103,8 +103,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Only the Rx connector and Rx interface setups are subscribed, both delivered as soon
             // as they are received. The Tx connector text is filled from the Rx setup.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupRxID).To(ConnectorRxSetupReceivedHandler).At(DeliveryRate.WhenReceived));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupRxID).To(InterfaceRxSetupReceivedHandler).At(DeliveryRate.WhenReceived));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupRxID).To(ConnectorRxSetupReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupRxID).To(InterfaceRxSetupReceivedHandler).At(DeliveryRate.Instant));
             // The rate list uses the provider's interface name globalization processor to turn
             // interface selections into display text.
             m_validListReferenceRates = new ValidListReferenceRates(ModelProvider.InterfaceNameGlobalizationProcessor);

@@ -113,31 +113,31 @@ namespace Ralsanex.Protocol.Client.Telecom
             // status, start time and power recovery count are delivered at the normal rate.
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestActivationID)
                 .To(TestReceivedHandler)
-                .At(DeliveryRate.Normal));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID)
                 .To(FrequencyRxReceivedHandler)
-                .At(DeliveryRate.Fast));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.GlobalAlarmErrorStatisticID)
                 .To(GlobalAlarmErrorStatisticReceivedHandler)
-                .At(DeliveryRate.Fast));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestChronometerID)
                 .To(TestChronometerReceivedHandler)
-                .At(DeliveryRate.Normal));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PowerUpAndRestoreStatisticsID)
                 .To(PowerUpAndRestoreStatisticsReceivedHandler)
-                .At(DeliveryRate.Normal));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1LoopcodeStatisticRxID)
                 .To(Ds1loopcodeStatisticRxReceivedHandlder)
-                .At(DeliveryRate.Fast));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1LoopcodeInjectionRxID)
                 .To(Ds1loopcodeInjectionRxReceivedHandlder)
-                .At(DeliveryRate.Fast));
+                .At(DeliveryRate.Instant));
         }
 
         /// <summary>

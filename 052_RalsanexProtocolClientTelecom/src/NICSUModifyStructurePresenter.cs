@@ -54,8 +54,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorSetupRxId).To(OnConnectorReceivedHandler).At(DeliveryRate.Normal));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceSetupRxId).To(OnInterfaceReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorSetupRxId).To(OnConnectorReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceSetupRxId).To(OnInterfaceReceivedHandler).At(DeliveryRate.Instant));
             // The rate list is built in the constructor, but its name processor is only available
             // once models connect, so it is attached here rather than earlier.
             m_validListReferenceRates.InterfaceNameGlobalizationProcessor = m_modelProvider.InterfaceNameGlobalizationProcessor;

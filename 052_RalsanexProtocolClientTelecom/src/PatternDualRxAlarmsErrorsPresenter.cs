@@ -95,8 +95,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Port 1 is fed by PatternStatisticRxID and port 2 by PatternStatisticRx2ID; swapping
             // an ID or a handler would show one port's figures under the other port's heading.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRxID).To(PatternStatisticRxReceivedHandler).At(DeliveryRate.Normal));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRx2ID).To(PatternStatisticRx2ReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRxID).To(PatternStatisticRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.PatternStatisticRx2ID).To(PatternStatisticRx2ReceivedHandler).At(DeliveryRate.Instant));
         }
         
         /// <summary>

@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                   Distribution
                      .Of(m_modelProvider.DsnPdhSetupTxID)
                      .To(OnPdhSetupTxChanged)
-                     .At(DeliveryRate.ImmediateSynchronous)
+                     .At(DeliveryRate.Instant)
                  );
                     break;
 
@@ -194,14 +194,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                   Distribution
                      .Of(m_modelProvider.E1ConfigurationRxID)
                      .To(OnE1ConfigChanged)
-                     .At(DeliveryRate.ImmediateSynchronous)
+                     .At(DeliveryRate.Instant)
                  );
 
                     ModelDistributionOrder.Add(
                   Distribution
                      .Of(m_modelProvider.DsnPdhSetupRxID)
                      .To(OnPdhSetupRxChanged)
-                     .At(DeliveryRate.ImmediateSynchronous)
+                     .At(DeliveryRate.Instant)
                  );
                     break;
 
@@ -211,14 +211,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                   Distribution
                      .Of(m_modelProvider.E3ConfigurationRxID)
                      .To(OnE3ConfigChanged)
-                     .At(DeliveryRate.ImmediateSynchronous)
+                     .At(DeliveryRate.Instant)
                  );
 
                     ModelDistributionOrder.Add(
                   Distribution
                      .Of(m_modelProvider.DsnPdhSetupRxID)
                      .To(OnPdhSetupRxChanged)
-                     .At(DeliveryRate.ImmediateSynchronous)
+                     .At(DeliveryRate.Instant)
                  );
                    
                     break;
@@ -229,7 +229,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                   Distribution
                      .Of(m_modelProvider.E3ConfigurationRxID)
                      .To(OnE3ConfigChanged)
-                     .At(DeliveryRate.ImmediateSynchronous)
+                     .At(DeliveryRate.Instant)
                  );
                     
                     break;
@@ -240,7 +240,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                   Distribution
                      .Of(m_modelProvider.E4ConfigurationRxID)
                      .To(OnE4ConfigChanged)
-                     .At(DeliveryRate.ImmediateSynchronous)
+                     .At(DeliveryRate.Instant)
                  );
 
                     break;

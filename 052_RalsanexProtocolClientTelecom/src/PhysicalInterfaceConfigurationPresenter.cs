@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(
                    Distribution.Of(GetInterfaceId())
                    .To(OnInterfaceReceivedHandler)
-                   .At(DeliveryRate.None));
+                   .At(DeliveryRate.Instant));
 
             // Create the local instance of the m_validListReferenceRates
             m_validListReferenceRates = new ValidListReferenceRates(m_modelProvider.InterfaceNameGlobalizationProcessor);

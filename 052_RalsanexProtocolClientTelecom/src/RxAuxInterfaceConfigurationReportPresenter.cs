@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 		protected override sealed void OnApplicationConnectModels()
 		{
-			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnElectricalConnectorSetupRx2ReceivedHandler).At(DeliveryRate.EveryDelivery));
+			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnElectricalConnectorSetupRx2ReceivedHandler).At(DeliveryRate.Instant));
 		}
 
 		#endregion

@@ -120,7 +120,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Termination and line coding arrive in one electrical setup model, whatever the
             // mapping, so this subscription is unconditional.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxConnectorModelProvider.ElectricalConnectorSetupRxID).To(this.OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.OnChange));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxConnectorModelProvider.ElectricalConnectorSetupRxID).To(this.OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
 
             // These cases must mirror the switch in OnBaseRegisterViewItemPresenter, because each
             // framing handler writes to the presenter created there for the same mapping.
@@ -129,24 +129,24 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 case DsnPdhMapping.Ds1:
                 {
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.Ds1ConfigurationRxID).To(this.OnDs1FramingReceivedHandler).At(DeliveryRate.OnChange));                
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.Ds1ConfigurationRxID).To(this.OnDs1FramingReceivedHandler).At(DeliveryRate.Instant));                
                     break;
                 }
                 case DsnPdhMapping.Ds3:
                 case DsnPdhMapping.Ds3Ds1:
                 case DsnPdhMapping.Ds3E1:
                 {
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.Ds3ConfigurationRxID).To(this.OnDs3FramingReceivedHandler).At(DeliveryRate.OnChange));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.Ds3ConfigurationRxID).To(this.OnDs3FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
                 }
                 case DsnPdhMapping.E1:
                 {
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.E1ConfigurationRxID).To(this.OnE1FramingReceivedHandler).At(DeliveryRate.OnChange));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.E1ConfigurationRxID).To(this.OnE1FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
                 }
             }
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxConnectorModelProvider.FrequencyRxID).To(this.OnRxFrequencyReceivedHandler).At(DeliveryRate.OnChange));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxConnectorModelProvider.FrequencyRxID).To(this.OnRxFrequencyReceivedHandler).At(DeliveryRate.Instant));
 
         }
 

@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(Distribution
                                            .Of(m_modelProvider.RxConnectorModelProvider.ElectricalConnectorSetupRxID)
                                            .To(OnRxElectricalConfigurationReceivedHandler)
-                                           .At(DeliveryRate.Unlimited));
+                                           .At(DeliveryRate.Instant));
 
             // Subscribes only to the configuration model for the active mapping, so each framing
             // handler is only reached when its presenter exists.
@@ -107,7 +107,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     ModelDistributionOrder.Add(Distribution
                                            .Of(m_modelProvider.RxDsnPdhModelProvider.Ds1ConfigurationRxID)
                                            .To(OnDs1FramingReceivedHandler)
-                                           .At(DeliveryRate.Unlimited));
+                                           .At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds3:
                 case DsnPdhMapping.Ds3Ds1:
@@ -115,13 +115,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                     ModelDistributionOrder.Add(Distribution
                                            .Of(m_modelProvider.RxDsnPdhModelProvider.Ds3ConfigurationRxID)
                                            .To(OnDs3FramingReceivedHandler)
-                                           .At(DeliveryRate.Unlimited));
+                                           .At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.E1:
                     ModelDistributionOrder.Add(Distribution
                                            .Of(m_modelProvider.RxDsnPdhModelProvider.E1ConfigurationRxID)
                                            .To(OnE1FramingReceivedHandler)
-                                           .At(DeliveryRate.Unlimited));
+                                           .At(DeliveryRate.Instant));
                     break;
             }
         }

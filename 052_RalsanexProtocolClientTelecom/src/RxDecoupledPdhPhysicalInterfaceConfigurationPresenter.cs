@@ -100,12 +100,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(Distribution
                 .Of(m_modelProvider.RxConnectorModelProvider.ElectricalConnectorSetupRxID)
                 .To(OnRxElectricalConfigurationReceivedHandler)
-                .At(DeliveryRate.AsFastAsPossible));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution
                 .Of(m_modelProvider.RxConnectorModelProvider.FrequencyRxID)
                 .To(OnRxFrequencyReceivedHandler)
-                .At(DeliveryRate.AsFastAsPossible));
+                .At(DeliveryRate.Instant));
 
         }
 

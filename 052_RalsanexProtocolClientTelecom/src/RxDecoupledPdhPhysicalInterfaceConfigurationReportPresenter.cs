@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(Distribution
                                            .Of(m_modelProvider.RxConnectorModelProvider.ElectricalConnectorSetupRxID)
                                            .To(OnRxElectricalConfigurationReceivedHandler)
-                                           .At(DeliveryRate.Unlimited));
+                                           .At(DeliveryRate.Instant));
         }
 
         /// <summary>

@@ -115,8 +115,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Setup and fractional settings are subscribed for every mapping. The line
             // configuration subscription below depends on the receive mapping.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnPdhSetupChanged).At(DeliveryRate.RealTime));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.RealTime));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnPdhSetupChanged).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
             // These cases must stay in step with the switch in OnRegisterViewItemPresenter. The
             // DS1 and E1 configuration handlers use m_fractionalStatusPresenter without a null
             // check.
@@ -124,12 +124,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 case DsnPdhMapping.Ds1:
                 case DsnPdhMapping.Ds3Ds1:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.RealTime));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.E1:
                 case DsnPdhMapping.Ds3E1:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.RealTime));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
                     break;
             }
         }

@@ -182,7 +182,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected override void OnApplicationConnectModels()
         {
             ModelDistributionOrder.Add(
-                Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnPdhSetupChanged).At(DeliveryRate.Change));
+                Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnPdhSetupChanged).At(DeliveryRate.Instant));
 
             // Each case mirrors OnRegisterViewItemPresenter. For example, subscribing
             // E1ConfigurationRxID under E3 would make OnE1ConfigChanged dereference a null E1
@@ -191,36 +191,36 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 case DsnPdhMapping.E1:
                     ModelDistributionOrder.Add(
-                        Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Change));
+                        Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.FractionalT1E1SettingsID)
-                            .To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Change));
+                            .To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.E3:
                     ModelDistributionOrder.Add(
-                        Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.Change));
+                        Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.E4:
                     ModelDistributionOrder.Add(
-                        Distribution.Of(m_modelProvider.E4ConfigurationRxID).To(OnE4ConfigChanged).At(DeliveryRate.Change));
+                        Distribution.Of(m_modelProvider.E4ConfigurationRxID).To(OnE4ConfigChanged).At(DeliveryRate.Instant));
                     break;
 
                 // E4E3 listens only to the E3 configuration, which matches the E3 framing
                 // presenter created for it.
                 case DsnPdhMapping.E4E3:
                     ModelDistributionOrder.Add(
-                        Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.Change));
+                        Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.E4E3E2E1:
                 case DsnPdhMapping.E3E2E1:
                     ModelDistributionOrder.Add(
-                        Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Change));
+                        Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.FractionalT1E1SettingsID)
-                            .To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Change));
+                            .To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                     break;
             }
         }

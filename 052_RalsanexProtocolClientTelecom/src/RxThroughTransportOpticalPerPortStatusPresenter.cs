@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                  Distribution
                      .Of(m_modelProvider.OpticalConnectorInjectionID)
                      .To(OnOpticalConnectorInjectionReceivedHandler)
-                     .At(DeliveryRate.Normal));
+                     .At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnRxTransportPerPortStatusDisconnectModel()

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                  Distribution
                      .Of(m_modelProvider.OpticalConnectorStatisticRxID)
                      .To(OnOpticalConnectorStatisticReceivedHandler)
-                     .At(DeliveryRate.Statistics));
+                     .At(DeliveryRate.OneTickDelayed));
 
             // The subclass hook runs after the statistics subscription is added, so its
             // subscriptions come after it in ModelDistributionOrder.

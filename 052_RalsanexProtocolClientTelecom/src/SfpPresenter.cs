@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.Client.Telecom {
         protected override void OnApplicationConnectModels() {
             // Subscribes ModuleInventoryHandler to the module inventory model, using the
             // WhenReceiveNotifyReceived delivery rate.
-            base.ModelDistributionOrder.Add(Application.ModelServices.Distribution.Of(this.m_modelProvider.ModuleInventoryID).To(this.ModuleInventoryHandler).At(Application.ModelServices.DeliveryRate.WhenReceiveNotifyReceived));
+            base.ModelDistributionOrder.Add(Application.ModelServices.Distribution.Of(this.m_modelProvider.ModuleInventoryID).To(this.ModuleInventoryHandler).At(Application.ModelServices.DeliveryRate.Instant));
         }
         
         /// <summary>

@@ -197,12 +197,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             SectionRegistration.Add(m_signalStructureSectionBuilder, SignalStructureViewInfo, SignalStructureWorkspaceID);
 
             var patternSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
-                true, TitleNumberingMode.Normal, TitleIndentationMode.Subsection, true, Ralsanex.Protocol.Client.Pattern.Properties.LanguageResources.Pattern, false, 2);
+                true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Ralsanex.Protocol.Client.Pattern.Properties.LanguageResources.Pattern, false, 2);
 
             SectionRegistration.Add(m_patternReportSectionBuilder, patternSectionViewInfo, TestSetupWorkspaceID);
 
             var clockSyncSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
-                true, TitleNumberingMode.Normal, TitleIndentationMode.Subsection, true, Ralsanex.Protocol.Client.Clock.Properties.LanguageResources.ClockSync, false, 3);
+                true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Ralsanex.Protocol.Client.Clock.Properties.LanguageResources.ClockSync, false, 3);
 
             SectionRegistration.Add(m_clockSyncReportSectionBuilder, clockSyncSectionViewInfo, TestSetupWorkspaceID);
         }
@@ -229,20 +229,20 @@ namespace Ralsanex.Protocol.Client.Telecom
                     // The title comes from the Tx rate; GetInterfaceConfigTitle throws for any
                     // rate other than the four electrical rates it lists.
                     var sectionViewInfoInterfaceConfig = ReportBuildingServices.CreateListWorkspaceViewInfo(
-                        true, TitleNumberingMode.Normal, TitleIndentationMode.Subsection, true,
+                        true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                         GetInterfaceConfigTitle(content.TxSonetSdh.RateType), false, 1);
 
                     dynamicSections.Add(m_interfaceConfigReportSectionBuilder.ViewID, sectionViewInfoInterfaceConfig);
                 }
 
                 var sectionViewInfoHOLO = ReportBuildingServices.CreateListWorkspaceViewInfo(
-                    true, TitleNumberingMode.Normal, TitleIndentationMode.Subsection, true,
+                    true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                     GetHoLoTitle(content.TxSonetSdh.SonetSdhMode, content.TxSonetSdh.LoType), false, 1);
 
                 dynamicSections.Add(m_hoLoReportSectionBuilder.ViewID, sectionViewInfoHOLO);
 
                 var sectionViewInfoFraming = ReportBuildingServices.CreateListWorkspaceViewInfo(
-                    true, TitleNumberingMode.Normal, TitleIndentationMode.Subsection, true,
+                    true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                     GetFramingTitle(content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor), false, 2);
 
                 dynamicSections.Add(m_framingConfigReportSectionBuilder.ViewID, sectionViewInfoFraming);

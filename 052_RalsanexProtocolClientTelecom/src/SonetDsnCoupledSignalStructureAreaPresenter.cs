@@ -50,8 +50,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Only the Tx setups are subscribed, because in coupled mode they also define the Rx
             // structure.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.Targeted));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Targeted));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Instant));
 
             // Built after the model provider is connected and cleared on disconnect, so a DSn/PDH
             // update arriving after disconnect would hit null.

@@ -50,9 +50,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected override void OnTelecomAppConnectModels()
         {
             //SDH
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.Instant));
             //DSN
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Instant));
 
             // Created when models connect and cleared on disconnect, so the DSN/PDH handler needs
             // models to be connected before it runs.

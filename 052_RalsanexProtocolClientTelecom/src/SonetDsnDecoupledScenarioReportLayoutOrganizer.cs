@@ -247,12 +247,12 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // The pattern and clock sync sections are registered under the test setup workspace
             // with level 1 titles, numbered at all levels.
-            IReportListViewInfo patternWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ShownForAllLevels,
-                TitleIndentationMode.TopLevelNoIndentation, true, Pattern.Properties.LanguageResources.Pattern, false, 1);
+            IReportListViewInfo patternWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled,
+                TitleIndentationMode.ExtendFromParent, true, Pattern.Properties.LanguageResources.Pattern, false, 1);
             SectionRegistration.Add(m_patternReportSectionBuilder, patternWorkspaceViewInfo, TestSetupWorkspaceID);
 
-            IReportListViewInfo clockSyncWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ShownForAllLevels,
-                TitleIndentationMode.TopLevelNoIndentation, true, Clock.Properties.LanguageResources.ClockSync, false, 1);
+            IReportListViewInfo clockSyncWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled,
+                TitleIndentationMode.ExtendFromParent, true, Clock.Properties.LanguageResources.ClockSync, false, 1);
             SectionRegistration.Add(m_clockSyncReportSectionBuilder, clockSyncWorkspaceViewInfo, TestSetupWorkspaceID);
         }
 
@@ -323,7 +323,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     if (ConnectorUtil.IsElectrical(content.TxConnector.ConnectorType))
                     {
                         IReportListViewInfo txWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                            TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                            TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                             GetInterfaceConfigTitle(content.TxConnector.InterfaceType, TransmissionDirection.Tx, content.InterfaceNameGlobalizationProcessor), false, 1);
 
                         controlViewInfosMap.Add(m_interfaceConfigTxReportSectionBuilder.ViewID, txWorkspaceViewInfo);
@@ -332,7 +332,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     if (ConnectorUtil.IsElectrical(content.RxConnector.ConnectorType))
                     {
                         IReportListViewInfo rxWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                            TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                            TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                             GetInterfaceConfigTitle(content.RxConnector.InterfaceType, TransmissionDirection.Rx, content.InterfaceNameGlobalizationProcessor), false, 1);
 
                         controlViewInfosMap.Add(m_interfaceConfigRxReportSectionBuilder.ViewID, rxWorkspaceViewInfo);
@@ -341,13 +341,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                     // The HO/LO title is built only for an optical side. GetHoLoTitle throws for
                     // any mode other than Sonet or Sdh.
                     IReportListViewInfo txHoLoWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                            TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                            TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                             GetHoLoTitle(content.TxSonetSdh.SonetSdhMode, content.TxSonetSdh.LoType, Connectors.Properties.LanguageResources.TxCaption), false, 1);
 
                     controlViewInfosMap.Add(m_hoLoTxReportSectionBuilder.ViewID, txHoLoWorkspaceViewInfo);
 
                     IReportListViewInfo rxHoLoWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                            TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                            TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                             GetHoLoTitle(content.RxSonetSdh.SonetSdhMode, content.RxSonetSdh.LoType, Connectors.Properties.LanguageResources.RxCaption), false, 1);
 
                     controlViewInfosMap.Add(m_hoLoRxReportSectionBuilder.ViewID, rxHoLoWorkspaceViewInfo);
@@ -362,7 +362,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     if (ConnectorUtil.IsElectrical(content.TxConnector.ConnectorType))
                     {
                         IReportListViewInfo txWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                            TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                            TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                             GetInterfaceConfigTitle(content.TxConnector.InterfaceType, TransmissionDirection.Tx,
                             content.InterfaceNameGlobalizationProcessor), false, 1);
 
@@ -371,14 +371,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                     if (ConnectorUtil.IsElectrical(content.RxConnector.ConnectorType))
                     {
                         IReportListViewInfo rxWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                            TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                            TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                             GetInterfaceConfigTitle(content.RxConnector.InterfaceType, TransmissionDirection.Rx, content.InterfaceNameGlobalizationProcessor), false, 1);
 
                         controlViewInfosMap.Add(m_interfaceConfigRxReportSectionBuilder.ViewID, rxWorkspaceViewInfo);
                     }
 
                     IReportListViewInfo txHoLoWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                        TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                        TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                         GetHoLoTitle(content.TxSonetSdh.SonetSdhMode, content.TxSonetSdh.LoType,
                         Connectors.Properties.LanguageResources.TxCaption), false, 1);
 
@@ -392,7 +392,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     if (ConnectorUtil.IsElectrical(content.TxConnector.ConnectorType))
                     {
                         IReportListViewInfo txWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                            TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                            TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                             GetInterfaceConfigTitle(content.TxConnector.InterfaceType, TransmissionDirection.Tx,
                             content.InterfaceNameGlobalizationProcessor), false, 1);
 
@@ -401,14 +401,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                     if (ConnectorUtil.IsElectrical(content.RxConnector.ConnectorType))
                     {
                         IReportListViewInfo rxWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                            TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                            TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                             GetInterfaceConfigTitle(content.RxConnector.InterfaceType, TransmissionDirection.Rx, content.InterfaceNameGlobalizationProcessor), false, 1);
 
                         controlViewInfosMap.Add(m_interfaceConfigRxReportSectionBuilder.ViewID, rxWorkspaceViewInfo);
                     }
 
                     IReportListViewInfo rxHoLoWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                        TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                        TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                         GetHoLoTitle(content.RxSonetSdh.SonetSdhMode, content.RxSonetSdh.LoType,
                         Connectors.Properties.LanguageResources.RxCaption), false, 1);
 
@@ -447,7 +447,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // The framing title comes from the Rx mapping. Its last argument is 2, whereas the
                 // other sections here pass 1.
                 IReportListViewInfo framingConfigurationWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                    TitleNumberingMode.ShownForAllLevels, TitleIndentationMode.TopLevelNoIndentation, true,
+                    TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                     GetFramingTitle(content.RxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor), false, 2);
 
                 controlViewInfosMap.Add(m_framingConfigReportSectionBuilder.ViewID, framingConfigurationWorkspaceViewInfo);

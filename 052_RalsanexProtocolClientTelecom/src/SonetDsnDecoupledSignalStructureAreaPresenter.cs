@@ -101,12 +101,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(Distribution
                                            .Of(ModelProvider.DsnPdhSetupTxID)
                                            .To(DsnPdhSetupTxReceivedHandler)
-                                           .At(DeliveryRate.ExceptionalTopPriority));
+                                           .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution
                                            .Of(ModelProvider.DsnPdhSetupRxID)
                                            .To(DsnPdhRxSetupReceivedHandler)
-                                           .At(DeliveryRate.ExceptionalTopPriority));
+                                           .At(DeliveryRate.Instant));
 
 			// The derived bindings are added after the two DS-n/PDH setup distributions. This
 			// keeps those two first in the order.

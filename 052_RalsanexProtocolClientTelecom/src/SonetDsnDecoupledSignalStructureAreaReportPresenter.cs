@@ -94,8 +94,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			// The DSn setups feed both sides, while the derived class adds the SONET setups it
 			// needs. Both of these are registered before the derived subscriptions.
-			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupTxReceivedHandler).At(DeliveryRate.Medium));
-			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupRxID).To(DsnPdhRxSetupReceivedHandler).At(DeliveryRate.Medium));
+			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupTxID).To(DsnPdhSetupTxReceivedHandler).At(DeliveryRate.Instant));
+			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupRxID).To(DsnPdhRxSetupReceivedHandler).At(DeliveryRate.Instant));
 
 			OnSonetDsnTelecomAppConnectModels();
 		}

@@ -84,10 +84,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Receive setups are subscribed only outside through topology, each with its own
                 // container built from the same FDL and FEAC capabilities as the transmit side.
-                AddModelForNotification(Delivery.Of(modelProvider.DsnPdhSetupRxID).At(DeliveryRate.EveryUpdate), OnRxDsnPdhSetupChanged);
+                AddModelForNotification(Delivery.Of(modelProvider.DsnPdhSetupRxID).At(DeliveryRate.Instant), OnRxDsnPdhSetupChanged);
                 RxDsnPdh = new DsnPdhFeatureAdaptiveContentContainer() { IsFdlEnabled = modelProvider.DsnPdhCapabilities.Ds1FdlEnabled, IsFeacEnabled = modelProvider.DsnPdhCapabilities.Ds3FeacEnabled };
 
-                AddModelForNotification(Delivery.Of(modelProvider.SonetSdhSetupRxID).At(DeliveryRate.EveryUpdate), OnRxSonetSdhSetupChanged);
+                AddModelForNotification(Delivery.Of(modelProvider.SonetSdhSetupRxID).At(DeliveryRate.Instant), OnRxSonetSdhSetupChanged);
             }
         }
 
@@ -98,10 +98,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_directionConfiguration = modelProvider.DirectionConfiguration;
 
             // Subscribe to setup changed
-            AddModelForNotification(Delivery.Of(modelProvider.DsnPdhSetupTxID).At(DeliveryRate.EveryUpdate), OnTxDsnPdhSetupChanged);
+            AddModelForNotification(Delivery.Of(modelProvider.DsnPdhSetupTxID).At(DeliveryRate.Instant), OnTxDsnPdhSetupChanged);
             TxDsnPdh = new DsnPdhFeatureAdaptiveContentContainer() { IsFdlEnabled = modelProvider.DsnPdhCapabilities.Ds1FdlEnabled, IsFeacEnabled = modelProvider.DsnPdhCapabilities.Ds3FeacEnabled };
 
-            AddModelForNotification(Delivery.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.EveryUpdate), OnTxSonetSdhSetupChanged);
+            AddModelForNotification(Delivery.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.Instant), OnTxSonetSdhSetupChanged);
         }
 
         /// <summary>

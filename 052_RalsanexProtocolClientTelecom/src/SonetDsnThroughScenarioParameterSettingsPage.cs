@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private void InitializeComponent()
         {
             m_interfaceConfigurationAppControl = new Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, 
-                Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Transmit);
+                Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
             m_hopLopConfigAppControl = new SonetSdh.HopLopConfigAppControl();
             m_patternAppControl = new Protocol.Client.Pattern.PatternAppControl();
             m_framingConfigurationControlAppControl = new Protocol.Client.DsnPdh.FramingConfigurationControlAppControl();

@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             //
             // Patterns
             //
-            IReportListViewInfo patternViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Auto, TitleIndentationMode.Sub, true,
+            IReportListViewInfo patternViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                                                                                                       PatternResources.Pattern + " " + ConnectorResources.RxCaption, false, 2);
 
             SectionRegistration.Add(m_patternReportSectionBuilder, patternViewInfo, TestSetupWorkspaceID);
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             //
             // Clock Sync
             //
-            IReportListViewInfo clockSyncViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Auto, TitleIndentationMode.Sub, true,
+            IReportListViewInfo clockSyncViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                                                                                                        ClockResources.ClockSync, false, 3);
 
             SectionRegistration.Add(m_clockSyncReportSectionBuilder, clockSyncViewInfo, TestSetupWorkspaceID);
@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // Interface Configuration
                 if (ConnectorUtil.IsElectrical(content.RxConnector.ConnectorType)) // no IfConfig for Optical rx
                 {
-                    IReportListViewInfo interfaceConfigViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Auto, TitleIndentationMode.Sub, true,
+                    IReportListViewInfo interfaceConfigViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                                                                                                              GetInterfaceConfigTitle(content.RxSonetSdh.RateType), false,
                                                                                                              1);
 
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
 
                 // Ho/Lo
-                var hoLoViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Auto, TitleIndentationMode.Sub, true,
+                var hoLoViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                                                                                       GetHoLoTitle(content.RxSonetSdh.SonetSdhMode, content.RxSonetSdh.LoType), false, 1);
                 // Interface configuration and Ho/Lo both use order 1; each view ID is added at
                 // most once, so Dictionary.Add cannot throw on a duplicate key here.
@@ -226,7 +226,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 
                 // Framing Configuration
                 {
-                    var framingViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Auto, TitleIndentationMode.Sub, true,
+                    var framingViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                                                                                                                     GetFramingTitle(content.RxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor), false, 2);
                     dynamicReportSections.Add(m_framingConfigReportSectionBuilder.ViewID, framingViewInfo);
                 }

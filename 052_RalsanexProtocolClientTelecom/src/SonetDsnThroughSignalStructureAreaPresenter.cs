@@ -45,8 +45,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected override void OnTelecomAppConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.OnDemand));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupRxID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.OnDemand));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupRxID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Instant));
 
             m_dsnPdhMappingValidListReference = new ValidListReferenceDsnPdhMappings(false, true, ModelProvider.LayerAndMappingGlobalizationProcessor);
         }

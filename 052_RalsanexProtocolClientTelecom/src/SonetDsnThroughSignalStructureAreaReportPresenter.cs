@@ -70,8 +70,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override void OnTelecomAppConnectModels()
         {
-            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.OnConnect));
-            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupRxID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.OnConnect));                             
+            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.Instant));
+            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DsnPdhSetupRxID).To(DsnPdhSetupReceivedHandler).At(DeliveryRate.Instant));                             
 
             // The DSN/PDH lookup exists only between connect and disconnect; the DSN/PDH handler
             // depends on it being set here before any delivery reaches it.

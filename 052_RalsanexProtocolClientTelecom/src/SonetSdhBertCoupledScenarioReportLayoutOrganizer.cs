@@ -143,10 +143,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override void OnSonetSdhBertTelecomAppActivate()
         {
-            IReportListViewInfo patternViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.AtSameLevel, true, Pattern.Properties.LanguageResources.Pattern, false, 2);
+            IReportListViewInfo patternViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Pattern.Properties.LanguageResources.Pattern, false, 2);
             SectionRegistration.Add(m_patternReportSectionBuilder, patternViewInfo, TestSetupWorkspaceID);
 
-            IReportListViewInfo clockSyncViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.AtSameLevel, true, Clock.Properties.LanguageResources.ClockSync, false, 3);
+            IReportListViewInfo clockSyncViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Clock.Properties.LanguageResources.ClockSync, false, 3);
             SectionRegistration.Add(m_clockSyncReportSectionBuilder, clockSyncViewInfo, TestSetupWorkspaceID);
         }
 
@@ -167,13 +167,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // connector; for other connectors it is left out of the map.
                 if (ConnectorUtil.IsElectrical(content.TxConnector.ConnectorType))
                 {
-                    IReportListViewInfo interfaceConfigViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.AtSameLevel, true, GetInterfaceConfigTitle(content.TxSonetSdh.RateType), false, 1);
+                    IReportListViewInfo interfaceConfigViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, GetInterfaceConfigTitle(content.TxSonetSdh.RateType), false, 1);
                     dynamicSectionsMap.Add(m_interfaceConfigReportSectionBuilder.ViewID, interfaceConfigViewInfo);
                 }
 
                 // The path-level section is always present when there is content, titled from the
                 // Tx mode and low-order type.
-                IReportListViewInfo hoLoViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.AtSameLevel, true, GetHoLoTitle(content.TxSonetSdh.SonetSdhMode, content.TxSonetSdh.LoType), false, 1);
+                IReportListViewInfo hoLoViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, GetHoLoTitle(content.TxSonetSdh.SonetSdhMode, content.TxSonetSdh.LoType), false, 1);
                 dynamicSectionsMap.Add(m_hoLoReportSectionBuilder.ViewID, hoLoViewInfo);
 
             }

@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // ATTENTION!
             // In addition to the received SDH setup objects ALWAYS the tx SONET/SDH setup needs to be used!
             // If coupling is used the Rx setup will be modified and not valid.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.Initially));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhSetupReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected override void OnTelecomAppDisconnectModels()

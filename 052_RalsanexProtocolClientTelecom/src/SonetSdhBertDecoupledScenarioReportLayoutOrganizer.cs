@@ -253,8 +253,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // numbering is hidden.
             var patternWorkspaceViewInfo =
             ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                                                               TitleNumberingMode.Hidden,
-                                                               TitleIndentationMode.IndentOnNumbering,
+                                                               TitleNumberingMode.Disabled,
+                                                               TitleIndentationMode.ExtendFromParent,
                                                                true,
                                                                Ralsanex.Protocol.Client.Pattern.Properties.LanguageResources.Pattern,
                                                                false,
@@ -268,8 +268,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // string as its title.
             var clockSyncWorkspaceViewInfo =
             ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                                                               TitleNumberingMode.Hidden,
-                                                               TitleIndentationMode.IndentOnNumbering,
+                                                               TitleNumberingMode.Disabled,
+                                                               TitleIndentationMode.ExtendFromParent,
                                                                true,
                                                                Ralsanex.Protocol.Client.Clock.Properties.LanguageResources.ClockSync,
                                                                false,
@@ -315,8 +315,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                         IReportListViewInfo interfaceConfigWorkspaceTxViewInfo =
                             ReportBuildingServices.CreateListWorkspaceViewInfo(
                                 true,
-                                TitleNumberingMode.Hidden,
-                                TitleIndentationMode.IndentOnNumbering,
+                                TitleNumberingMode.Disabled,
+                                TitleIndentationMode.ExtendFromParent,
                                 true,
                                 GetInterfaceConfigTitle(content.TxSonetSdh.RateType, transmissionDirection),
                                 false,
@@ -334,8 +334,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                     var sonetSdhHopLopInterfaceConfigSectionWorkspaceViewInfo =
                     ReportBuildingServices.CreateListWorkspaceViewInfo(
                         true,
-                        TitleNumberingMode.Hidden,
-                        TitleIndentationMode.IndentOnNumbering,
+                        TitleNumberingMode.Disabled,
+                        TitleIndentationMode.ExtendFromParent,
                         true,
                         GetHoLoTitle(
                             content.TxSonetSdh.SonetSdhMode,
@@ -362,8 +362,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                         IReportListViewInfo interfaceConfigWorkspaceRxViewInfo =
                         ReportBuildingServices.CreateListWorkspaceViewInfo(
                             true,
-                            TitleNumberingMode.Hidden,
-                            TitleIndentationMode.IndentOnNumbering,
+                            TitleNumberingMode.Disabled,
+                            TitleIndentationMode.ExtendFromParent,
                             true,
                             GetInterfaceConfigTitle(content.RxSonetSdh.RateType, transmissionDirection),
                             false,
@@ -380,8 +380,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                     var sonetSdhHopLopInterfaceConfigSectionWorkspaceViewInfo =
                     ReportBuildingServices.CreateListWorkspaceViewInfo(
                         true,
-                        TitleNumberingMode.Hidden,
-                        TitleIndentationMode.IndentOnNumbering,
+                        TitleNumberingMode.Disabled,
+                        TitleIndentationMode.ExtendFromParent,
                         true,
                         GetHoLoTitle(
                             content.RxSonetSdh.SonetSdhMode,

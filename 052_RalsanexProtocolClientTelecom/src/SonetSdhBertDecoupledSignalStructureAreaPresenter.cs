@@ -89,12 +89,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder
                 .Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID)
                 .To(SonetSdhRxSetupReceivedHandler)
-                .At(DeliveryRate.OnEveryChange));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder
                 .Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID)
                 .To(SonetSdhTxSetupReceivedHandler)
-                .At(DeliveryRate.OnEveryChange));
+                .At(DeliveryRate.Instant));
         }
 
         /// <summary>

@@ -64,12 +64,12 @@ namespace Ralsanex.Protocol.Client.Telecom
          ModelDistributionOrder.Add(Distribution
             .Of(ModelProvider.SonetSdhSetupRxID)
             .To(SonetSdhRxSetupReceivedHandler)
-            .At(DeliveryRate.OnDemand));
+            .At(DeliveryRate.Instant));
 
          ModelDistributionOrder.Add(Distribution
             .Of(ModelProvider.SonetSdhSetupTxID)
             .To(SonetSdhTxSetupReceivedHandler)
-            .At(DeliveryRate.OnDemand));
+            .At(DeliveryRate.Instant));
       }
 
       protected override void OnTelecomAppDisconnectModels()

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Client.Telecom
          {
             AddModelForNotification(Delivery
                .Of(modelProvider.SonetSdhSetupRxID)
-               .At(DeliveryRate.OnDemand), OnRxSonetSdhSetupChanged);
+               .At(DeliveryRate.Instant), OnRxSonetSdhSetupChanged);
 
             RxSonetSdh = new SonetSdhFeatureAdaptiveContentContainer();
             // Rx is given Tx mode too, matching the shared container used in one-way operation.
@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       {
          AddModelForNotification(Delivery
              .Of(modelProvider.SonetSdhSetupTxID)
-             .At(DeliveryRate.OnDemand), OnTxSonetSdhSetupChanged);
+             .At(DeliveryRate.Instant), OnTxSonetSdhSetupChanged);
 
          TxSonetSdh = new SonetSdhFeatureAdaptiveContentContainer();
          TxSonetSdh.SonetSdhMode = SonetSdhMode.Sonet;

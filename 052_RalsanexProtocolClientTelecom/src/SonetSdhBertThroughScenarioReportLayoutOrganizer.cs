@@ -169,8 +169,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // HOP/LOP sections take 1, pattern 2, clock sync 3.
             IReportListViewInfo patternReportViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                 true,  // isListNumbered
-                TitleNumberingMode.List,  // numberingMode
-                TitleIndentationMode.Level2,  // indentationMode
+                TitleNumberingMode.Disabled,  // numberingMode
+                TitleIndentationMode.ExtendFromParent,  // indentationMode
                 true,  // isTitleVisible
                 Pattern.Properties.LanguageResources.Pattern + " " + Connectors.Properties.LanguageResources.RxCaption,  // titleText
                 false,  // isExpanded                
@@ -180,8 +180,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             IReportListViewInfo clockSyncReportViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                 true,  // isListNumbered
-                TitleNumberingMode.List,  // numberingMode
-                TitleIndentationMode.Level2,  // indentationMode
+                TitleNumberingMode.Disabled,  // numberingMode
+                TitleIndentationMode.ExtendFromParent,  // indentationMode
                 true,  // isTitleVisible
                 Clock.Properties.LanguageResources.ClockSync,  // titleText
                 false,  // isExpanded                
@@ -212,8 +212,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     IReportListViewInfo interfaceConfigWorkspaceViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
    true,  // isListNumbered
-   TitleNumberingMode.List,  // numberingMode
-   TitleIndentationMode.Level2,  // indentationMode                       
+   TitleNumberingMode.Disabled,  // numberingMode
+   TitleIndentationMode.ExtendFromParent,  // indentationMode                       
    true,  // isTitleVisible
    GetInterfaceConfigTitle(content.RxSonetSdh.RateType),  // titleText
    false,  // isExpanded                
@@ -227,8 +227,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // the connector type.
                 IReportListViewInfo hoLoReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
                         true,  // isListNumbered
-                        TitleNumberingMode.List,  // numberingMode
-                        TitleIndentationMode.Level2,  // indentationMode
+                        TitleNumberingMode.Disabled,  // numberingMode
+                        TitleIndentationMode.ExtendFromParent,  // indentationMode
                         true,  // isTitleVisible
                         GetHoLoTitle(content.RxSonetSdh.SonetSdhMode, content.RxSonetSdh.LoType),  // titleText
                         false,  // isExpanded                

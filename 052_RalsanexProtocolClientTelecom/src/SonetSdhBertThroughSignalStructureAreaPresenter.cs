@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Register before the models connect; Mapping1Text is filled only from the Rx setup
             // deliveries registered here.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected override void OnTelecomAppDisconnectModels()

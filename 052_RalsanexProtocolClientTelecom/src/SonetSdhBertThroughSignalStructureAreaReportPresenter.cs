@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // This is the only model subscription, so the report's mapping text changes only when
             // an Rx setup is delivered.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected override void OnTelecomAppDisconnectModels()

@@ -75,8 +75,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Both subscriptions use the same delivery rate; the handlers below fill the list
             // presenters, so they assume the presenters exist when the first model arrives.
-            base.ModelDistributionOrder.Add(Distribution.Of(m_structureCandidateModelProvider.PrimaryContentId).To(OnPrimaryContentReceivedHandler).At(DeliveryRate.Normal));
-            base.ModelDistributionOrder.Add(Distribution.Of(m_structureCandidateModelProvider.SecondaryContentId).To(OnSecondaryContentReceivedHandler).At(DeliveryRate.Normal));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_structureCandidateModelProvider.PrimaryContentId).To(OnPrimaryContentReceivedHandler).At(DeliveryRate.Instant));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_structureCandidateModelProvider.SecondaryContentId).To(OnSecondaryContentReceivedHandler).At(DeliveryRate.Instant));
 
             // Assigned here rather than in the constructor because the provider's processor is
             // read only at connect time.

@@ -45,13 +45,13 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Receive and transmit use separate model ids and handlers, so each direction fills
             // its own field independently.
-            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PrimaryContentRxId).To(OnPrimaryContentRxReceivedHandler).At(DeliveryRate.Normal));
-            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SecondaryContentRxId).To(OnSecondaryRxContentReceivedHandler).At(DeliveryRate.Normal));
-            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceRxId).To(OnInterfaceRxReceivedHandler).At(DeliveryRate.Normal));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PrimaryContentRxId).To(OnPrimaryContentRxReceivedHandler).At(DeliveryRate.Instant));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SecondaryContentRxId).To(OnSecondaryRxContentReceivedHandler).At(DeliveryRate.Instant));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceRxId).To(OnInterfaceRxReceivedHandler).At(DeliveryRate.Instant));
 
-            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PrimaryContentTxId).To(OnPrimaryContentTxReceivedHandler).At(DeliveryRate.Normal));
-            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SecondaryContentTxId).To(OnSecondaryTxContentReceivedHandler).At(DeliveryRate.Normal));
-            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceTxId).To(OnInterfaceTxReceivedHandler).At(DeliveryRate.Normal));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PrimaryContentTxId).To(OnPrimaryContentTxReceivedHandler).At(DeliveryRate.Instant));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SecondaryContentTxId).To(OnSecondaryTxContentReceivedHandler).At(DeliveryRate.Instant));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceTxId).To(OnInterfaceTxReceivedHandler).At(DeliveryRate.Instant));
 
             // Built after the subscriptions are queued; any model delivered before this point
             // would hit these fields while they are still null.

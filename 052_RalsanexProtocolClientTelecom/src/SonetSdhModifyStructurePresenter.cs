@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {            
             // Content is delivered only when it changes, and each delivery refreshes the list and
             // the label.
-            ModelDistributionOrder.Add(Distribution.Of(m_structureCandidateModelProvider.ContentId).To(OnContentReceivedHandler).At(DeliveryRate.WhenChanged));
+            ModelDistributionOrder.Add(Distribution.Of(m_structureCandidateModelProvider.ContentId).To(OnContentReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected override void OnModifyStructureRegisterViewItemPresenter()

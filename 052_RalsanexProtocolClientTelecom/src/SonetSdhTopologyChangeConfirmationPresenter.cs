@@ -40,16 +40,16 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Each model ID gets its own handler so receive and transmit values stay separate; all
             // four are delivered immediately, so the dialog shows every change as it happens.
             ModelDistributionOrder.Add(
-                Distribution.Of(m_modelProvider.ContentRxId).To(OnContentRxReceivedHandler).At(DeliveryRate.Immediate));
+                Distribution.Of(m_modelProvider.ContentRxId).To(OnContentRxReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
-                Distribution.Of(m_modelProvider.InterfaceRxId).To(OnInterfaceRxReceivedHandler).At(DeliveryRate.Immediate));
+                Distribution.Of(m_modelProvider.InterfaceRxId).To(OnInterfaceRxReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
-                Distribution.Of(m_modelProvider.ContentTxId).To(OnContentTxReceivedHandler).At(DeliveryRate.Immediate));
+                Distribution.Of(m_modelProvider.ContentTxId).To(OnContentTxReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
-                Distribution.Of(m_modelProvider.InterfaceTxId).To(OnInterfaceTxReceivedHandler).At(DeliveryRate.Immediate));
+                Distribution.Of(m_modelProvider.InterfaceTxId).To(OnInterfaceTxReceivedHandler).At(DeliveryRate.Instant));
             // Built here rather than in the constructor because it needs the provider's
             // globalization processor; the interface handlers read it, so it must exist before any
             // interface model arrives.

@@ -108,9 +108,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             SuspendLayout();
 
-            m_txInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, TransmissionDirection.Transmit);
+            m_txInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, TransmissionDirection.Tx);
             
-            m_rxInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, TransmissionDirection.Receive);
+            m_rxInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, TransmissionDirection.Rx);
             m_rxHopLopConfigAppControl = new HopLopConfigAppControl();
             m_txHopLopConfigAppControl = new HopLopConfigAppControl();
             m_patternAppControl = new PatternAppControl();

@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // 
             // m_throughInterfaceConfigurationAppControl
             // 
-            m_throughInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl( Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough , TransmissionDirection.RxTx);
+            m_throughInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl( Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough , TransmissionDirection.Both);
             m_rxHopLopConfigAppControl = new HopLopConfigAppControl();
             m_patternAppControl = new PatternAppControl();
             

@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// The interface setup is delivered at the fastest rate so the rate text and
 			// CurrentInterfaceType are refreshed ahead of the other statistics.
 			this.ModelDistributionOrder.Add
-				(Distribution.Of(GetInterfaceModelID()).To(OnInterfaceReceivedHandler).At(DeliveryRate.Fastest));
+				(Distribution.Of(GetInterfaceModelID()).To(OnInterfaceReceivedHandler).At(DeliveryRate.Instant));
 			
 			// The rate translator is created when models connect. The interface handler relies on
 			// this running before any delivery.
@@ -108,10 +108,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// A direction other than the three handled leaves the direction text empty.
 			switch (transmissionDirection)
 			{
-				case TransmissionDirection.Transmit:
+				case TransmissionDirection.Tx:
 					portTransmissionDirectionText = LanguageResources.TransmissionDirection_Tx;
 					break;
-				case TransmissionDirection.Receive:
+				case TransmissionDirection.Rx:
 					portTransmissionDirectionText = LanguageResources.TransmissionDirection_Rx;
 					break;
 				case TransmissionDirection.Both:
@@ -297,7 +297,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// Pattern Sync Indicator
 			if (m_modelProvider.PatternStatisticRxID != null)
 				this.ModelDistributionOrder.Add
-					(Distribution.Of(m_modelProvider.PatternStatisticRxID).To(OnPatternConfigurationReceivedHandler).At(DeliveryRate.Faster));
+					(Distribution.Of(m_modelProvider.PatternStatisticRxID).To(OnPatternConfigurationReceivedHandler).At(DeliveryRate.Instant));
 			
 			// The pattern sync subscription is added only when the provider supplies an ID.
 			// Otherwise the sync icon is never set by this presenter.
@@ -384,7 +384,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			// The Receive label is set before the hook runs, so a subclass hook can overwrite it.
 			// The coupled presenter relies on this to show Both.
-			this.SetPortDirectionLabel(TransmissionDirection.Receive);
+			this.SetPortDirectionLabel(TransmissionDirection.Rx);
 			OnElectricalTransportPerPortStatusConnectView();
 		}
 		
@@ -396,7 +396,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			// Interface Status - Voltage Level
 			this.ModelDistributionOrder.Add
-				(Distribution.Of(m_modelProvider.ElectricalConnectorStatisticRxID).To(OnElectricalConnectorStatisticReceivedHandler).At(DeliveryRate.Faster));
+				(Distribution.Of(m_modelProvider.ElectricalConnectorStatisticRxID).To(OnElectricalConnectorStatisticReceivedHandler).At(DeliveryRate.Instant));
 		}
 		
 		protected override sealed void  OnTransportPerPortStatusDisconnectModel ()

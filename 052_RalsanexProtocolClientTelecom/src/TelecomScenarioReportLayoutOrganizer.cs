@@ -160,7 +160,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Unlike the optional workspaces, this ID is built from a fixed suffix on the scenario
             // ID rather than a child organization ID.
             SignalStructureWorkspaceID = ReportBuildingServices.CreateListWorkspaceViewID(new ViewContext(base.OrganizationID + "/SignalStructureWorkspace"));
-            SignalStructureViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.HideID, TitleIndentationMode.Hide, true,
+            SignalStructureViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true,
                                                                                          LanguageResources.SignalStructure, false, 1);
 
             // Wire up panels and additional sections
@@ -238,11 +238,11 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The signal structure workspace is placed under test setup at position 1, with no
             // title.
             WorkspaceRegistration.Add(m_signalStructureSectionWorkspaceBuilder,
-                ReportBuildingServices.CreateListWorkspaceViewInfo(false, TitleNumberingMode.HideID, TitleIndentationMode.None, false,
+                ReportBuildingServices.CreateListWorkspaceViewInfo(false, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, false,
                 string.Empty, false, 1), TestSetupWorkspaceID);
 
             IReportListViewInfo testConfigSectionViewInfo =
-                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.HideID, TitleIndentationMode.Hide, true,
+                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true,
                               LanguageResources.TestConfiguration, false, TEST_CONFIGURATION_REPORT_POSITION);
             // Test configuration goes under the same test setup workspace at position 2, after
             // signal structure.
@@ -339,7 +339,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             IReportListViewInfo testFunctionsViewInfo =
-                        ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.HideID, TitleIndentationMode.Indented, true,
+                        ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                               string.Format("{0} {1}", Ralsanex.Protocol.Application.Core.Properties.LanguageResources.Test, Ralsanex.Protocol.Application.Framework.Properties.LanguageResources.FunctionsPageFolderItemDisplayText),
                               false, TestFunctionsSectionPriority);
 
@@ -375,7 +375,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 return;
             }
             IReportListViewInfo traceLabelResultViewInfo =
-                        ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.HideID, TitleIndentationMode.Indented, true,
+                        ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                               Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.TracesLabelsTitle,
                               false, TraceLabelSectionPriority);
 
@@ -411,7 +411,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             IReportListViewInfo pmWorkspaceViewInfo =
-                        ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.HideID, TitleIndentationMode.Indented, true,
+                        ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                                                                             LanguageResources.PerformanceMonitoring,
                                                                             false, PerformanceMonSectionPriority);
 

@@ -189,23 +189,23 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             #region Pattern
 
-            // All distributions use DeliveryRate.Deferred, so the handlers run after the add and
+            // All distributions use DeliveryRate.Instant, so the handlers run after the add and
             // not within this method.
             ModelDistributionOrder.Add(
                 Distribution.Of(this.ModelProvider.PatternSdtConfigurationID)
-                    .To(this.PatternSdtConfigurationReceivedHandler).At(DeliveryRate.Deferred));
+                    .To(this.PatternSdtConfigurationReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(this.ModelProvider.TelecomPassFailVerdictSettingsID)
-                    .To(this.TelecomPassFailVerdictSettingsReceivedHandler).At(DeliveryRate.Deferred));
+                    .To(this.TelecomPassFailVerdictSettingsReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(this.ModelProvider.PatternThresholdInjectionID)
-                    .To(this.PatternThresholdInjectionReceivedHandler).At(DeliveryRate.Deferred));
+                    .To(this.PatternThresholdInjectionReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(this.ModelProvider.PatternSdtThresholdInjectionID)
-                    .To(this.PatternSdtThresholdInjectionReceivedHandler).At(DeliveryRate.Deferred));
+                    .To(this.PatternSdtThresholdInjectionReceivedHandler).At(DeliveryRate.Instant));
             #endregion
 
             #region SonetSdh
@@ -215,11 +215,11 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 this.ModelDistributionOrder.Add(
                     Distribution.Of(this.ModelProvider.SonetSdhTestPreferencesID)
-                            .To(this.SonetSdhTestPreferencesReceivedHandler).At(DeliveryRate.Deferred));
+                            .To(this.SonetSdhTestPreferencesReceivedHandler).At(DeliveryRate.Instant));
 
                 this.ModelDistributionOrder.Add(
                     Distribution.Of(this.ModelProvider.MsOhInjectionID)
-                            .To(this.MsOhInjectionReceivedHandler).At(DeliveryRate.Deferred));
+                            .To(this.MsOhInjectionReceivedHandler).At(DeliveryRate.Instant));
             }
             #endregion
         }

@@ -205,46 +205,46 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 case DsnPdhMapping.Ds1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.NeverSkip));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                         break;
                     }
                 case DsnPdhMapping.E1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.NeverSkip));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                         break;
                     }
                 case DsnPdhMapping.Ds3E1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.NeverSkip));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                         break;
                     }
                 case DsnPdhMapping.Ds3Ds1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.NeverSkip));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                         break;
                     }
                 // E3 has no fractional subscription, since it has no fractional presenter or
                 // button to update.
                 case DsnPdhMapping.E3:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
                         break;
                     }
                 case DsnPdhMapping.E3E2E1:
                 case DsnPdhMapping.E2E1:
                     {
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
-                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.NeverSkip));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                         break;
                     }
             }

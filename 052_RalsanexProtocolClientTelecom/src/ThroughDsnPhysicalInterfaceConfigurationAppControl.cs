@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         public ThroughDsnPhysicalInterfaceConfigurationAppControl()
             :
-            base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, TransmissionDirection.Reception)
+            base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, TransmissionDirection.Rx)
         {
             // Each sub-control is created once here and reused across wrap and unwrap cycles, so
             // the fields can stay readonly.

@@ -176,14 +176,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                     Of(m_modelProvider.ConnectorModelProvider.
                         ElectricalConnectorSetupRxID).
                     To(OnRxElectricalConfigurationReceivedHandler).
-                    At(DeliveryRate.Fast));
+                    At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add
                 (Distribution.
                      Of(m_modelProvider.ConnectorModelProvider.
                          ElectricalConnectorSetupTxID).
                      To(OnTxElectricalConfigurationReceivedHandler).
-                     At(DeliveryRate.Fast));
+                     At(DeliveryRate.Instant));
 
 
             // This switch must list the same mappings as the one in
@@ -197,7 +197,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                             Of(m_modelProvider.DsnPdhModelProvider.
                                 Ds1ConfigurationRxID).
                             To(OnDs1FramingReceivedHandler).
-                            At(DeliveryRate.Fast));
+                            At(DeliveryRate.Instant));
                     break;
 
                 case DsnPdhMapping.Ds3:
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                             Of(m_modelProvider.DsnPdhModelProvider.
                                 Ds3ConfigurationRxID).
                             To(OnDs3FramingReceivedHandler).
-                            At(DeliveryRate.Fast));
+                            At(DeliveryRate.Instant));
                     break;
             }
 
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                      Of(m_modelProvider.ConnectorModelProvider.
                          FrequencyRxID).
                      To(OnRxFrequencyReceivedHandler).
-                     At(DeliveryRate.Fast));
+                     At(DeliveryRate.Instant));
         }
 
 

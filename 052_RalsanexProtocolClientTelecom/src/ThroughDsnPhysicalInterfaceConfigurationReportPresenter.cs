@@ -76,8 +76,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Termination and line coding come from the Rx connector setup, but LBO is taken from
             // the Tx setup in the handler below.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Low));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupTxID).To(OnTxElectricalConfigurationReceivedHandler).At(DeliveryRate.Low));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupTxID).To(OnTxElectricalConfigurationReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
             // These cases must mirror the switch in OnBaseRegisterViewItemPresenter; a framing
             // model subscribed here without its presenter would make the handler dereference a
@@ -87,10 +87,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                 case DsnPdhMapping.Ds3:
                 case DsnPdhMapping.Ds3Ds1:
                 case DsnPdhMapping.Ds3E1:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Low));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.OneTickDelayed));
                     break;
                 case DsnPdhMapping.Ds1:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Low));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.OneTickDelayed));
                     break;
             }
         }

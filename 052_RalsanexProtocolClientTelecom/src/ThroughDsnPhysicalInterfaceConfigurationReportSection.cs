@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Public Methods
 
         public ThroughDsnPhysicalInterfaceConfigurationReportSection()
-            : base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.TX)
+            : base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
         {
             // Must run before the rows are added, since AddDynamicControl appends rows to the
             // m_table created here.

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// Constructor
         /// </summary>
         public ThroughPdhPhysicalInterfaceConfigurationAppControl() :
-            base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Receive)
+            base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
         {
             m_terminationControl = new SelectionGenericInterfaceConfigurationAppControl();
             m_terminationControl.Caption = Language.TerminationCaption;

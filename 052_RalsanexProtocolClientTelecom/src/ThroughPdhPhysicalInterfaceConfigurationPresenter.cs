@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             base.ModelDistributionOrder.Add(
 				Distribution.Of(m_modelProvider.ConnectorModelProvider.ElectricalConnectorSetupRxID)
 					.To(OnRxElectricalConfigurationReceivedHandler)
-					.At(DeliveryRate.Low));
+					.At(DeliveryRate.OneTickDelayed));
 
             // This switch must cover the same mappings as the one in
             // OnBaseRegisterViewItemPresenter; a subscription without a matching presenter would
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     base.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E1ConfigurationRxID)
                             .To(OnE1FramingReceivedHandler)
-                            .At(DeliveryRate.Low));
+                            .At(DeliveryRate.OneTickDelayed));
                     break;
                 case DsnPdhMapping.E3E2:
                 case DsnPdhMapping.E2:
@@ -223,20 +223,20 @@ namespace Ralsanex.Protocol.Client.Telecom
                     base.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E2ConfigurationRxID)
                             .To(OnE2FramingReceivedHandler)
-                            .At(DeliveryRate.Low));
+                            .At(DeliveryRate.OneTickDelayed));
                     break;
                 case DsnPdhMapping.E4E3:
                 case DsnPdhMapping.E3:
                     base.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E3ConfigurationRxID)
                             .To(OnE3FramingReceivedHandler)
-                            .At(DeliveryRate.Low));
+                            .At(DeliveryRate.OneTickDelayed));
                     break;
                 case DsnPdhMapping.E4:
                     base.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E4ConfigurationRxID)
                             .To(OnE4FramingReceivedHandler)
-                            .At(DeliveryRate.Low));
+                            .At(DeliveryRate.OneTickDelayed));
                     break;
             }
 
@@ -245,7 +245,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             base.ModelDistributionOrder.Add(
 				Distribution.Of(m_modelProvider.ConnectorModelProvider.FrequencyRxID)
 				.To(OnRxFrequencyReceivedHandler)
-				.At(DeliveryRate.Low));
+				.At(DeliveryRate.OneTickDelayed));
         }
         #endregion
 

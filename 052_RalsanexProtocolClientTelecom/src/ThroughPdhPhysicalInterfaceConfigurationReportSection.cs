@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// uses these to pick which interface settings it reports.
         /// </summary>
         public ThroughPdhPhysicalInterfaceConfigurationReportSection()
-            : base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, TransmissionDirection.Receive)
+            : base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, TransmissionDirection.Rx)
         {
             // InitializeComponent must run first because it creates m_table, which
             // AddDynamicControl later fills.

@@ -73,12 +73,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.ConnectorSetupID)
                         .To(ConnectorSetupReceivedHandler)
-                        .At(DeliveryRate.Immediate));
+                        .At(DeliveryRate.Instant));
 
             this.ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.InterfaceSetupID)
                         .To(InterfaceSetupReceivedHandler)
-                        .At(DeliveryRate.Immediate));
+                        .At(DeliveryRate.Instant));
 
             // Created before the subclass hook runs, so subclasses can rely on it during connect;
             // it is set back to null on disconnect.

@@ -77,10 +77,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected sealed override void OnApplicationConnectModels()
         {
-            // Both setups are delivered at DeliveryRate.ALWAYS, so the connector and rate text are
+            // Both setups are delivered at DeliveryRate.Instant, so the connector and rate text are
             // refreshed on every delivery, not only the first.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupID).To(ConnectorSetupReceivedHandler).At(DeliveryRate.ALWAYS));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupID).To(InterfaceSetupReceivedHandler).At(DeliveryRate.ALWAYS));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ConnectorSetupID).To(ConnectorSetupReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupID).To(InterfaceSetupReceivedHandler).At(DeliveryRate.Instant));
 
             // Created after the distributions are registered but before the derived hook runs, so
             // derived OnTelecomAppConnectModels code can rely on it being set.

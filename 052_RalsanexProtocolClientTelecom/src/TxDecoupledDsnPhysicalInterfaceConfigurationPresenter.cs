@@ -170,31 +170,31 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // One electrical setup model carries both LBO and line coding, so both presenters are
             // refreshed together.
-            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxConnectorModelProvider.ElectricalConnectorSetupTxID).To(new ModelReceivedHandler(OnTxElectricalConfigurationReceivedHandler)).At(DeliveryRate.Any));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxConnectorModelProvider.ElectricalConnectorSetupTxID).To(new ModelReceivedHandler(OnTxElectricalConfigurationReceivedHandler)).At(DeliveryRate.Instant));
 
             // add object subscriptions
             switch (TxMapping)
             {
                 // Ds1 
                 case DsnPdhMapping.Ds1:
-                    base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.Ds1ConfigurationTxID).To(new ModelReceivedHandler(OnDs1FramingReceivedHandler)).At(DeliveryRate.Any));
+                    base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.Ds1ConfigurationTxID).To(new ModelReceivedHandler(OnDs1FramingReceivedHandler)).At(DeliveryRate.Instant));
                     break;
 
                 // Ds3 
                 case DsnPdhMapping.Ds3: 
                 case DsnPdhMapping.Ds3Ds1: 
                 case DsnPdhMapping.Ds3E1: 
-                    base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.Ds3ConfigurationTxID).To(new ModelReceivedHandler(OnDs3FramingReceivedHandler)).At(DeliveryRate.Any));
+                    base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.Ds3ConfigurationTxID).To(new ModelReceivedHandler(OnDs3FramingReceivedHandler)).At(DeliveryRate.Instant));
                     break;
 
                 // E1 
                 case DsnPdhMapping.E1:
-                    base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.E1ConfigurationTxID).To(new ModelReceivedHandler(OnE1FramingReceivedHandler)).At(DeliveryRate.Any));
+                    base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.E1ConfigurationTxID).To(new ModelReceivedHandler(OnE1FramingReceivedHandler)).At(DeliveryRate.Instant));
                     break;
             }
 
             // add the frequency object subscription
-            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxConnectorModelProvider.FrequencyTxID).To(new ModelReceivedHandler(OnTxFrequencyReceivedHandler)).At(DeliveryRate.Any));
+            base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxConnectorModelProvider.FrequencyTxID).To(new ModelReceivedHandler(OnTxFrequencyReceivedHandler)).At(DeliveryRate.Instant));
         }
 
 

@@ -107,20 +107,20 @@ namespace Ralsanex.Protocol.Client.Telecom
             ModelDistributionOrder.Add(Distribution
                 .Of(m_modelProvider.TxConnectorModelProvider.ElectricalConnectorSetupTxID)
                 .To(OnTxElectricalConfigurationReceivedHandler)
-                .At(DeliveryRate.AsFastAsPossible));
+                .At(DeliveryRate.Instant));
 
             // One frequency model carries both the frequency and the offset, so one handler
             // refreshes both presenters.
             ModelDistributionOrder.Add(Distribution
                 .Of(m_modelProvider.TxConnectorModelProvider.FrequencyTxID)
                 .To(OnTxFrequencyReceivedHandler)
-                .At(DeliveryRate.AsFastAsPossible));
+                .At(DeliveryRate.Instant));
 
             // The offset on/off state is read from the injection model but written through
             // FrequencyTxOperation. Read and write go to different models.
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxConnectorModelProvider.ElectricalConnectorInjectionTxID)
                     .To(OnEleConnInjectionReceivedHandler)
-                    .At(DeliveryRate.AsFastAsPossible));
+                    .At(DeliveryRate.Instant));
         }
 
         #endregion

@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Subscribes only to the receive SONET/SDH setup model, so changes to the transmit
             // setup never reach this panel.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.FastCall));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Instant));
         }
 
         #endregion

@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			// Only the Rx side carries SONET, so only the Rx SONET setup is subscribed. Tx level 1
 			// comes from the DSn setup in the base class.
-			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Medium));
+			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Instant));
 		}
 
 		private void SonetSdhRxSetupReceivedHandler(IModelID modelID, IDbObject dataModel)

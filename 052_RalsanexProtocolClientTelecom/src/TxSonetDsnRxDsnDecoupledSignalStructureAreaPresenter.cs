@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected override void OnSonetDsnTelecomAppConnectModels()
         {
             // Subscribes only to the transmit setup ID; the receive setup is never delivered here.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupReceivedHandler).At(DeliveryRate.FastCall));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupReceivedHandler).At(DeliveryRate.Instant));
         }
 
         #endregion

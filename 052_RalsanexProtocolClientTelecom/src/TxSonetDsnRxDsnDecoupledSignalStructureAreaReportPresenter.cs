@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			// Only the Tx side carries SONET, so only the Tx SONET setup is subscribed. Rx level 1
 			// comes from the DSn setup in the base class.
-			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupReceivedHandler).At(DeliveryRate.Medium));
+			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupReceivedHandler).At(DeliveryRate.Instant));
 		}
 
 		private void SonetSdhTxSetupReceivedHandler(IModelID modelID, IDbObject dataModel)

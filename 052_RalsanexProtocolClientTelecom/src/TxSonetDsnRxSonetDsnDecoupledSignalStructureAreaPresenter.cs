@@ -64,8 +64,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Both subscriptions are delivered on connect, so the Tx and Rx mapping texts are each
             // filled from their own setup as soon as the framework connects.
-            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupReceivedHandler).At(DeliveryRate.OnConnect));
-            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.OnConnect));                             
+            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupReceivedHandler).At(DeliveryRate.Instant));
+            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Instant));                             
         }
 
         /// <summary>

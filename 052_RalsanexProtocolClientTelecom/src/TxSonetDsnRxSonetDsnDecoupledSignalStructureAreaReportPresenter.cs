@@ -46,8 +46,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			// Both SONET setups are subscribed, one per side. Each one fills only level 1 of its
 			// own side, while levels 2 and 3 come from the DSn handlers.
-			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupReceivedHandler).At(DeliveryRate.Medium));
-			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Medium));
+			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupReceivedHandler).At(DeliveryRate.Instant));
+			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhRxSetupReceivedHandler).At(DeliveryRate.Instant));
 		}
 
 		private void SonetSdhRxSetupReceivedHandler(IModelID modelID, IDbObject dataModel)

@@ -194,8 +194,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // These two subscriptions apply to every mapping. The electrical setup feeds line
             // coding, and the DsnPdh setup drives labels and layout through OnEndShipmentDelivery.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorTxRxSetupModelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Immediate));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ConnectorTxRxSetupModelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Instant));
 
             // The subscriptions must match the presenters created in OnRegisterViewItemPresenter
             // for the same mapping. Each handler uses presenters that exist only for those
@@ -206,21 +206,21 @@ namespace Ralsanex.Protocol.Client.Telecom
                     // Each receive-side ID needs the DsnPdh provider to implement
                     // IDsnPdhRxSetupModelProvider. Otherwise the explicit cast throws
                     // InvalidCastException while connecting.
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds3ConfigurationRxID).To(OnDs3ConfigChanged).At(DeliveryRate.Immediate));
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Immediate));
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Immediate));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds3ConfigurationRxID).To(OnDs3ConfigChanged).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds3E1:
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds3ConfigurationRxID).To(OnDs3ConfigChanged).At(DeliveryRate.Immediate));
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Immediate));
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Immediate));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds3ConfigurationRxID).To(OnDs3ConfigChanged).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds3:
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds3ConfigurationRxID).To(OnDs3ConfigChanged).At(DeliveryRate.Immediate));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds3ConfigurationRxID).To(OnDs3ConfigChanged).At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds1:
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Immediate));
-                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Immediate));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Instant));
                     break;
             }
 

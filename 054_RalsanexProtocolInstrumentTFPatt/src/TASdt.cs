@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
         private readonly IDbSdtThresholdInjectionCtrl m_ctrlThresholdInjection;
 
         public TASdt(IWorkContext workContext, IDbObjectID testAppContext, RxApplicationType rxApplicationType)
-            : base(workContext, testAppContext, rxApplicationType == RxApplicationType.Main? MainName : AuxiliaryName, TransmissionDirection.Receive)
+            : base(workContext, testAppContext, rxApplicationType == RxApplicationType.Main? MainName : AuxiliaryName, TransmissionDirection.Rx)
         {
             // The commander is fetched once and shared by all three controllers created below.
             IDbCommander commander = WorkContext.Services.GetService<IDbCommander>();

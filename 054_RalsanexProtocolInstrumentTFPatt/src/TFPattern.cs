@@ -49,8 +49,8 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
         {
             // A Bidirectional direction enables both Tx and Rx. Receive disables Tx, and Transmit
             // disables Rx.
-            bool txEnable = (Direction != TransmissionDirection.Receive);
-            bool rxEnable = (Direction != TransmissionDirection.Transmit);
+            bool txEnable = (Direction != TransmissionDirection.Rx);
+            bool rxEnable = (Direction != TransmissionDirection.Tx);
 
             AddTestAppDependency(m_factory.NodeId(PatternType.BertTelecom), AppContainer.GetTestApp(TAPatternRx.MainTelecomName), rxEnable);
             AddTestAppDependency(m_factory.NodeId(PatternType.BertTelecom), AppContainer.GetTestApp(TAPatternTx.MainTelecomName), txEnable);

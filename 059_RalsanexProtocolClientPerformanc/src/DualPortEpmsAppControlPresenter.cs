@@ -80,19 +80,19 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
         {
             // UiSlow delivery limits how often statistics reach the screen; every subscription
             // uses the same rate so the ports refresh alike.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxNearEndPort1ID).To(OnEpmsStatisticRxNearEndPort1ReceivedHandler).At(DeliveryRate.UiSlow));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxNearEndPort1ID).To(OnEpmsStatisticRxNearEndPort1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
 			// The far-end model IDs are null when the standard lacks far-end data; subscribing
 			// only when present keeps the far-end handlers from running against managers that were
 			// never created.
 			if (ModelProvider.EpmsStatisticRxFarEndPort1ID != null)
 			{
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxFarEndPort1ID).To(OnEpmsStatisticRxFarEndPort1ReceivedHandler).At(DeliveryRate.UiSlow));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxFarEndPort1ID).To(OnEpmsStatisticRxFarEndPort1ReceivedHandler).At(DeliveryRate.OneTickDelayed));
 			}
 
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxNearEndPort2ID).To(OnEpmsStatisticRxNearEndPort2ReceivedHandler).At(DeliveryRate.UiSlow));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxNearEndPort2ID).To(OnEpmsStatisticRxNearEndPort2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
 			if (ModelProvider.EpmsStatisticRxFarEndPort2ID != null)
 			{
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxFarEndPort2ID).To(OnEpmsStatisticRxFarEndPort2ReceivedHandler).At(DeliveryRate.UiSlow));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxFarEndPort2ID).To(OnEpmsStatisticRxFarEndPort2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
 			}
 		}
 

@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
             // uses data-base value EpmsStatisticRxNearEnd
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxNearEndID)
                                                     .To(OnEpmsStatisticRxNearEndReceivedHandler)
-                                                    .At(DeliveryRate.Period));
+                                                    .At(DeliveryRate.OneTickDelayed));
             // The far-end subscription depends on the model provider's ID, not on the layout
             // standard. If an ID is supplied while the standard is M2100Oosm or None,
             // OnEpmsStatisticRxFarEndReceivedHandler would run with a null presenter manager, so
@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
                 // uses data-base value EpmsStatisticRxFarEnd
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.EpmsStatisticRxFarEndID)
                                                         .To(OnEpmsStatisticRxFarEndReceivedHandler)
-                                                        .At(DeliveryRate.Period));
+                                                        .At(DeliveryRate.OneTickDelayed));
             }
         }
 

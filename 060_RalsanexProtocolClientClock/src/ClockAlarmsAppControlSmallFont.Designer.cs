@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Client.Clock
             // 
             // m_almClockLOC
             // 
-            this.m_almClockLOC.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarm;
+            this.m_almClockLOC.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_almClockLOC.Enabled = true;
             this.m_almClockLOC.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.m_almClockLOC.HistoryIndicatorPresent = true;

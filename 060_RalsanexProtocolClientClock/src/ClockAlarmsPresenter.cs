@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Client.Clock
             // LOC row gets data.
             ModelDistributionOrder.Add(Distribution.Of(PageModelProvider.GlobalAlarmErrorStatisticID)
                                                     .To(GlobalAlarmErrorStatisticsReceivedHandler)
-                                                    .At(DeliveryRate.Once));
+                                                    .At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Client.Clock
             // 
             // xAlarmListViewItem7
             // 
-            this.xAlarmListViewItem7.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarm;
+            this.xAlarmListViewItem7.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.xAlarmListViewItem7.Enabled = true;
             this.xAlarmListViewItem7.Font = new System.Drawing.Font("Tahoma", 9F);
             this.xAlarmListViewItem7.HistoryIndicatorPresent = false;
@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Client.Clock
             // 
             // xAlarmListViewItem8
             // 
-            this.xAlarmListViewItem8.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarm;
+            this.xAlarmListViewItem8.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.xAlarmListViewItem8.Enabled = true;
             this.xAlarmListViewItem8.Font = new System.Drawing.Font("Tahoma", 9F);
             this.xAlarmListViewItem8.HistoryIndicatorPresent = false;

@@ -202,14 +202,14 @@ namespace Ralsanex.Protocol.Client.Clock
         {
             // The mapping is Fail to Alarm, Pass to NoAlarm and Halt to History. Any other value
             // is handed to Guard.Throw as an unknown state.
-            XAlarmState xAlarmState = XAlarmState.Alarm;
+            XAlarmState xAlarmState = XAlarmState.AlarmOn;
             switch (state)
             {
                 case AlarmState.Present:
-                    xAlarmState = XAlarmState.Alarm;
+                    xAlarmState = XAlarmState.AlarmOn;
                     break;
                 case AlarmState.Absent:
-                    xAlarmState = XAlarmState.NoAlarm;
+                    xAlarmState = XAlarmState.AlarmOff;
                     break;
 
                 case AlarmState.Masked:

@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Clock
                 Distribution
                     .Of(m_modelProvider.TestOperationID)
                     .To(TestReceivedHandler)
-                    .At(DeliveryRate.High));
+                    .At(DeliveryRate.Instant));
         }
 
         #endregion
@@ -136,9 +136,9 @@ namespace Ralsanex.Protocol.Client.Clock
             if (globalAlarmAndErrorStatistics == null)
                 return;
 
-            // Only AlarmState.On gives the fail icon; Off and Unknown both give the pass icon.
+            // Only AlarmState.Present gives the fail icon; Off and Unknown both give the pass icon.
             m_clockSyncStatusIndicatorView.ClockSyncIndicatorIcon =
-                globalAlarmAndErrorStatistics.LossOfClockLiveStatus.Value.Current == Ralsanex.Protocol.Instrument.FrameworkTypes.Database.AlarmState.On ? 
+                globalAlarmAndErrorStatistics.LossOfClockLiveStatus.Value.Current == Ralsanex.Protocol.Instrument.FrameworkTypes.Database.AlarmState.Present ? 
                     Resources.ClockSync16x16Fail : 
                     Resources.ClockSync16x16Pass;
         }

@@ -67,12 +67,12 @@ namespace Ralsanex.Protocol.Client.Clock
             // 
             // xAlarmListViewItem3
             // 
-            this.xAlarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.xAlarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.xAlarmListViewItem3.Enabled = true;
             this.xAlarmListViewItem3.Font = new System.Drawing.Font("Tahoma", 8F);
             this.xAlarmListViewItem3.HistoryIndicatorPresent = false;
             this.xAlarmListViewItem3.HistoryOn = false;
-            this.xAlarmListViewItem3.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.xAlarmListViewItem3.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.xAlarmListViewItem3.Image = null;
             this.xAlarmListViewItem3.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.xAlarmListViewItem3.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -128,12 +128,12 @@ namespace Ralsanex.Protocol.Client.Clock
             // 
             // xAlarmListViewItem1
             // 
-            this.xAlarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.xAlarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.xAlarmListViewItem1.Enabled = true;
             this.xAlarmListViewItem1.Font = new System.Drawing.Font("Tahoma", 8F);
             this.xAlarmListViewItem1.HistoryIndicatorPresent = false;
             this.xAlarmListViewItem1.HistoryOn = false;
-            this.xAlarmListViewItem1.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.xAlarmListViewItem1.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.xAlarmListViewItem1.Image = null;
             this.xAlarmListViewItem1.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.xAlarmListViewItem1.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Client.Clock
         /// </summary>
         public void SetClockAlarmStatus(AlarmState state)
         {
-            SetAlarmListViewStatus(state == AlarmState.On ? 
+            SetAlarmListViewStatus(state == AlarmState.Present ? 
                 LanguageResources.LOC :
                 LanguageResources.NoAlarm, state, m_alarm);
         }
@@ -118,19 +118,19 @@ namespace Ralsanex.Protocol.Client.Clock
         /// </summary>
         private void SetAlarmListViewStatus(string text, AlarmState state, XAlarmListView alarm)
         {
-            XAlarmState xAlarmState = XAlarmState.None;
+            XAlarmState xAlarmState = XAlarmState.NotAvailable;
             switch (state)
             {
                 case AlarmState.Inactive:
-                    xAlarmState = XAlarmState.None;
+                    xAlarmState = XAlarmState.NotAvailable;
                     break;
 
                 case AlarmState.Absent:
                     xAlarmState = XAlarmState.AlarmOff;
                     break;
 
-                case AlarmState.On:
-                    xAlarmState = XAlarmState.On;
+                case AlarmState.Present:
+                    xAlarmState = XAlarmState.AlarmOn;
                     break;
 
                 default:

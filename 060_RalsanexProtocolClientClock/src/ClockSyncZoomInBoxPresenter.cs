@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.Clock
                 Distribution
                     .Of(m_pageModelProvider.TestOperationID)
                     .To(TestOperationReceivedHandler)
-                    .At(DeliveryRate.High));
+                    .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
                 Distribution
@@ -129,7 +129,7 @@ namespace Ralsanex.Protocol.Client.Clock
                     // One loss-of-clock state drives both rows. The status row reads clock out
                     // unless the alarm is On, in which case both rows read LOC.
                     AlarmState clockStatusState = globalAlarmAndErrorStatistics.LossOfClockLiveStatus.Value.Current;
-                    if (clockStatusState == AlarmState.On)
+                    if (clockStatusState == AlarmState.Present)
                     {
                         clockStatusText = LanguageResources.LOC;
                     }
@@ -167,7 +167,7 @@ namespace Ralsanex.Protocol.Client.Clock
                     // alarms
                     foreach (ClockAlarmRx clockAlarmRx in alarms.Keys)
                     {
-                        if (alarms[clockAlarmRx].Value.Current == AlarmState.On)
+                        if (alarms[clockAlarmRx].Value.Current == AlarmState.Present)
                         {
                             // loss of clock signal
                             switch (clockAlarmRx)
@@ -191,7 +191,7 @@ namespace Ralsanex.Protocol.Client.Clock
 
                             // Any active alarm forces On, even when it is not one of the four
                             // named cases and the text stays clock in.
-                            clockStatusState = AlarmState.On;
+                            clockStatusState = AlarmState.Present;
                             break;
                         }
                     }

@@ -252,7 +252,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 }
                 else
                 {
-                    if (olmApplicationState == State.AcquisitionInProgress)
+                    if (olmApplicationState == State.Busy)
                     {
                         instrumentManager.StopAcquisition();
                     }
@@ -298,16 +298,16 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 // button and tabs as they are.
                 switch (instrumentState)
                 {
-                    case State.AcquisitionInProgress:
+                    case State.Busy:
                         this.startButtonService.Enabled = true;
                         this.startButtonService.State = StartButtonState.Stop;
                         this.setEnabledPropertyOfSideBarControls(false);
                         this.setEnabledPropertyOfPowerMeterTab(false);
                         break;
-                    case State.Invalid:
-                    case State.Searching:
+                    case State.Unknown:
+                    case State.Initializing:
                     case State.PrepareForAcquisition:
-                    case State.ShutDownInProgress:
+                    case State.Disconnecting:
                         this.startButtonService.State = StartButtonState.Start;
                         this.startButtonService.Enabled = false;
                         this.setEnabledPropertyOfSideBarControls(false);
@@ -341,7 +341,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             // Both the flag and the state are checked because either can report an acquisition. A
             // control registered during one is disabled at once instead of waiting for the next
             // update.
-            if (this.instrumentManager.IsAcquisitionInProgress || this.instrumentManager.InstrumentState == State.AcquisitionInProgress)
+            if (this.instrumentManager.IsAcquisitionInProgress || this.instrumentManager.InstrumentState == State.Busy)
             {
                 control.Enabled = false;
             }
@@ -357,7 +357,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 this.calibrationControls.Add(control);
             }
             // Unlike acquisition controls, only the instrument state is checked here.
-            if (this.instrumentManager.InstrumentState == State.AcquisitionInProgress)
+            if (this.instrumentManager.InstrumentState == State.Busy)
             {
                 control.Enabled = false;
             }
@@ -471,7 +471,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         /// </summary>
         private void decideAndSetEnabledPropertyOfControls()
         {
-            if (this.instrumentManager.IsAcquisitionInProgress || this.instrumentManager.InstrumentState == State.AcquisitionInProgress)
+            if (this.instrumentManager.IsAcquisitionInProgress || this.instrumentManager.InstrumentState == State.Busy)
             {
                 setEnabledPropertieOfControls(false);
             }
@@ -485,7 +485,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         /// </summary>
         private void decideAndSetEnabledPropertyOfCalibrationControls()
         {
-            if (this.instrumentManager.InstrumentState == State.AcquisitionInProgress)
+            if (this.instrumentManager.InstrumentState == State.Busy)
             {
                 setEnabledPropertieOfCalibrationControls(false);
             }

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         private readonly IDbAuiLaneControllerFrequencyInjectionRxCtrl m_ctrlFrequencyInjection;
 
         public TAAuiLaneControllerRx(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.Receive)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Rx)
         {
             // The commander is fetched before the controls are built because every control below
             // is constructed around it.

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         private readonly IDbAuiLaneControllerFrequencyInjectionTxCtrl m_ctrlFrequencyInjectionTx;
 
         public TAAuiLaneControllerTx(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.Transmit)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
         {
             // The commander is fetched first because both controls below are built around it.
             IDbCommander dbCommander = WorkContext.Services.GetService<IDbCommander>();

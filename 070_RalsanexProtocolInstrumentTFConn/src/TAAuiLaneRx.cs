@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         private readonly IDbAuiLanePreEmphasisConfigurationRxCtrl m_ctrlPreEmphasisConfiguration;
 
         public TAAuiLaneRx(IWorkContext workContext, IDbObjectID testAppContext, Int32 instance)
-            : base(workContext, testAppContext, Name, instance, TransmissionDirection.Receive)
+            : base(workContext, testAppContext, Name, instance, TransmissionDirection.Rx)
         {
             // The commander is fetched first because the configuration control below needs it.
             IDbCommander dbCommander = WorkContext.Services.GetService<IDbCommander>();

@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         private readonly IDbAuiLanePreEmphasisConfigurationTxCtrl m_ctrlPreEmphasisConfiguration;
 
         public TAAuiLaneTx(IWorkContext workContext, IDbObjectID testAppContext, Int32 instance)
-            : base(workContext, testAppContext, Name, instance, TransmissionDirection.Transmit)
+            : base(workContext, testAppContext, Name, instance, TransmissionDirection.Tx)
         {
             // The commander is fetched first because the control below is built with it.
             IDbCommander dbCommander = WorkContext.Services.GetService<IDbCommander>();

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         public static string Name = "TA_OpticLaneControllerTx";
 
         public TAOpticLaneControllerTx(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.Transmit)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
         {
             // Fetched before the IDs are created because the injection control below needs the
             // commander to issue database commands.

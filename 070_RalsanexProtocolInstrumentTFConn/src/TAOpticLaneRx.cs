@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// with the receive direction.
         /// </summary>
         public TAOpticLaneRx(IWorkContext workContext, IDbObjectID testAppContext, Int32 instance)
-            : base(workContext, testAppContext, Name, instance, TransmissionDirection.Receive)
+            : base(workContext, testAppContext, Name, instance, TransmissionDirection.Rx)
         {
             // The commander is fetched but not kept, since nothing here issues database commands.
             WorkContext.Services.GetService<IDbCommander>();

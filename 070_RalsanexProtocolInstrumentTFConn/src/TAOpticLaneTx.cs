@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// its own test application.
         /// </summary>
         public TAOpticLaneTx(IWorkContext workContext, IDbObjectID testAppContext, Int32 instance)
-            : base(workContext, testAppContext, Name, instance, TransmissionDirection.Transmit)
+            : base(workContext, testAppContext, Name, instance, TransmissionDirection.Tx)
         {
             IDbCommander dbCommander = WorkContext.Services.GetService<IDbCommander>();
             // The ID strings differ from the controller's, so lane and controller objects stay

@@ -126,8 +126,8 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
       {
          // Transmit links are enabled for every direction except receive-only, and receive links
          // for every direction except transmit-only, so a bidirectional feature enables both.
-         var txEnabled = this.Direction != TransmissionDirection.ReceiveOnly;
-         var rxEnabled = this.Direction != TransmissionDirection.TransmitOnly;
+         var txEnabled = this.Direction != TransmissionDirection.Rx;
+         var rxEnabled = this.Direction != TransmissionDirection.Tx;
 
          this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Bantam), this.AppContainer.GetTestApp(TAElectricalConnectorRx.MainName), rxEnabled);
          this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Bnc), this.AppContainer.GetTestApp(TAElectricalConnectorRx.MainName), rxEnabled);

@@ -9,16 +9,6 @@ namespace Ralsanex.Protocol.Application.UI
 		/// Names the drawing modes the GradientLabel can use.
 		/// </summary>
 		TwoColorGradient,
-		SingleColorGradient,
-
-		/// <summary>
-		/// Names 107 (Client.SonetSdh) gives the two-colour mode: its labels set both GradientStartColor and GradientEndColor.
-		/// </summary>
-		Gradient = TwoColorGradient,
-		GradientFill = TwoColorGradient,
-		GradientVertical = TwoColorGradient,
-		UserGradient = TwoColorGradient,
-		BisnagaShapeLetterWise = TwoColorGradient,
-		VerticalTextAndImage = TwoColorGradient
+		SingleColorGradient
 	}
 }

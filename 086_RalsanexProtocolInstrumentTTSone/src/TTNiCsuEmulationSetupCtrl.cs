@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
         /// <param name="engine">The engine which should be used.</param>
         /// <param name="workContext">Work context.</param>
         private TTNiCsuEmulationSetupCtrl(IDbObject notificationObject, IEngine engine, IWorkContext workContext)
-            : base(TestApplicationType.NiCsuEmulation, SonetSdhDsnPdhBertServices.TestTemplateNiCsuEmulationID, notificationObject, engine, TransmissionDirection.BothDirections, workContext)
+            : base(TestApplicationType.NiCsuEmulation, SonetSdhDsnPdhBertServices.TestTemplateNiCsuEmulationID, notificationObject, engine, TransmissionDirection.Both, workContext)
         {
         }
 

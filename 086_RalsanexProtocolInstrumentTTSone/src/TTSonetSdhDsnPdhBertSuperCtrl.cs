@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
                 // RX and BIDIR setups enable the round-trip-delay and main pattern test
                 // applications; TX-only does not.
-                if(Direction != TransmissionDirection.TX)
+                if(Direction != TransmissionDirection.Tx)
                 {
                     ((ITFPattern)m_pattern).RtdTestAppEnable(true);
                     ((ITFPattern)m_pattern).SdtMainTestAppEnable(true);
@@ -474,8 +474,8 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             private static string GetTestTemplateInTestContext(TransmissionDirection direction)
             {
                 string testTemplateSuffix = "";
-                if(direction == TransmissionDirection.RX) testTemplateSuffix = "Rx";
-                else if(direction == TransmissionDirection.TX) testTemplateSuffix = "Tx";
+                if(direction == TransmissionDirection.Rx) testTemplateSuffix = "Rx";
+                else if(direction == TransmissionDirection.Tx) testTemplateSuffix = "Tx";
                 
                 return testTemplateSuffix;
             }

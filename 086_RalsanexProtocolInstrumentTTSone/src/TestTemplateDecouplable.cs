@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             // Every instance starts in the combined mode. The Tx/Rx pair exists only after a
             // switch to IndependantTxRx.
             m_testTemplateBoth = new TTSonetSdhDsnPdhBertSuperCtrl(m_testApplicationType, testTemplateName, notificationObject, this,
-                                                                TransmissionDirection.BothTxRx, ((ITestTemplateFwk)this).WorkContext);
+                                                                TransmissionDirection.Both, ((ITestTemplateFwk)this).WorkContext);
             // The combined template is set to defaults before it is activated.
             // InitializeAndActivate uses the same order.
             m_engine.InitToDefault(m_testTemplateBoth);
@@ -345,17 +345,17 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                     if (m_allowedDirections.ContainsKey(Topology.SinglePort))
                     {
                         bool applyDirection = false;
-                        if (m_allowedDirections[Topology.SinglePort] == TransmissionDirection.BothTxRx)
+                        if (m_allowedDirections[Topology.SinglePort] == TransmissionDirection.Both)
                         {
                             applyDirection = true;
                         }
                         else if (copyDirection == CopyDirection.CopyTxToRx &&
-                                 m_allowedDirections[Topology.SinglePort] == TransmissionDirection.TxOnly)
+                                 m_allowedDirections[Topology.SinglePort] == TransmissionDirection.Tx)
                         {
                             applyDirection = true;
                         }
                         else if (copyDirection == CopyDirection.CopyRxToTx &&
-                                 m_allowedDirections[Topology.SinglePort] == TransmissionDirection.RxOnly)
+                                 m_allowedDirections[Topology.SinglePort] == TransmissionDirection.Rx)
                         {
                             applyDirection = true;
                         }
@@ -775,9 +775,9 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                     m_taTopology.TopologyOperation.TopologySelection = value;
 
                     m_testTemplateTx = new TTSonetSdhDsnPdhBertSuperCtrl(m_testApplicationType, m_id.ObjectName,
-                                                                      m_notificationObject, this, TransmissionDirection.TxOnly, ((ITestTemplateFwk)this).WorkContext);
+                                                                      m_notificationObject, this, TransmissionDirection.Tx, ((ITestTemplateFwk)this).WorkContext);
                     m_testTemplateRx = new TTSonetSdhDsnPdhBertSuperCtrl(m_testApplicationType, m_id.ObjectName,
-                                                                      m_notificationObject, this, TransmissionDirection.RxOnly, ((ITestTemplateFwk)this).WorkContext);
+                                                                      m_notificationObject, this, TransmissionDirection.Rx, ((ITestTemplateFwk)this).WorkContext);
 
                     // Apply the existing test template on the new Rx and Tx test templates
                     // This must be done before applying the test
@@ -836,7 +836,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                     m_taTopology.TopologyOperation.TopologySelection = value;
 
                     m_testTemplateBoth = new TTSonetSdhDsnPdhBertSuperCtrl(m_testApplicationType, m_id.ObjectName,
-                                                                        m_notificationObject, this, TransmissionDirection.BothTxRx, ((ITestTemplateFwk)this).WorkContext);
+                                                                        m_notificationObject, this, TransmissionDirection.Both, ((ITestTemplateFwk)this).WorkContext);
 
                     // The new combined template is initialised from the kept side before that side
                     // is deactivated, for the same reason as when decoupling.
@@ -1165,18 +1165,18 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             {
                 // BothTxRx is kept when both halves, or neither half, carry SONET/SDH. Only a
                 // one-sided presence narrows it.
-                TransmissionDirection direction = TransmissionDirection.BothTxRx;
+                TransmissionDirection direction = TransmissionDirection.Both;
                 if (TestTopology.Value == Topology.Decouple)
                 {
                     bool presentInTx = IsSonetSdhPresent(m_testTemplateTx);
                     bool presentInRx = IsSonetSdhPresent(m_testTemplateRx);
                     if (presentInTx && !presentInRx)
                     {
-                        direction = TransmissionDirection.TxOnly;
+                        direction = TransmissionDirection.Tx;
                     }
                     else if (!presentInTx && presentInRx)
                     {
-                        direction = TransmissionDirection.RxOnly;
+                        direction = TransmissionDirection.Rx;
                     }
                 }
 
@@ -1224,11 +1224,11 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                         // A second template arriving for a topology already allowed by the other
                         // direction widens the entry to BothTxRx. An entry is never narrowed in
                         // this branch.
-                        if ((isTxRequest && m_allowedDirections[topologyTo] == TransmissionDirection.RxOnly)
-                            || (isRxRequest && m_allowedDirections[topologyTo] == TransmissionDirection.TxOnly)
+                        if ((isTxRequest && m_allowedDirections[topologyTo] == TransmissionDirection.Rx)
+                            || (isRxRequest && m_allowedDirections[topologyTo] == TransmissionDirection.Tx)
                             )
                         {
-                            m_allowedDirections[topologyTo] = TransmissionDirection.BothTxRx;
+                            m_allowedDirections[topologyTo] = TransmissionDirection.Both;
                         }
                         else
                         {
@@ -1240,13 +1240,13 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                         // Set default behavior of Tx on Port Side, Rx on Network Side
                         if (isTxRequest)
                         {
-                            m_allowedDirections.Add(topologyTo, TransmissionDirection.TxOnly);
+                            m_allowedDirections.Add(topologyTo, TransmissionDirection.Tx);
 
                             ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.CopyTxToRx;
                         }
                         else if (isRxRequest)
                         {
-                            m_allowedDirections.Add(topologyTo, TransmissionDirection.RxOnly);
+                            m_allowedDirections.Add(topologyTo, TransmissionDirection.Rx);
 
                             ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.CopyRxToTx;
                         }
@@ -1261,21 +1261,21 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                         {
                             switch (m_allowedDirections[topologyTo])
                             {
-                                case TransmissionDirection.BothTxRx:
+                                case TransmissionDirection.Both:
                                     {
-                                        m_allowedDirections[topologyTo] = TransmissionDirection.RxOnly;
+                                        m_allowedDirections[topologyTo] = TransmissionDirection.Rx;
 
                                         ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.CopyRxToTx;
                                         break;
                                     }
 
-                                case TransmissionDirection.RxOnly:
+                                case TransmissionDirection.Rx:
                                     {
                                         // Nothing to do
                                         break;
                                     }
 
-                                case TransmissionDirection.TxOnly:
+                                case TransmissionDirection.Tx:
                                     {
                                         m_allowedDirections.Remove(topologyTo);
 
@@ -1287,16 +1287,16 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                         {
                             switch (m_allowedDirections[topologyTo])
                             {
-                                case TransmissionDirection.BothTxRx:
+                                case TransmissionDirection.Both:
                                     {
                                         // Force the copy to be done from Tx to Rx
-                                        m_allowedDirections[topologyTo] = TransmissionDirection.TxOnly;
+                                        m_allowedDirections[topologyTo] = TransmissionDirection.Tx;
 
                                         ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.CopyTxToRx;
                                         break;
                                     }
 
-                                case TransmissionDirection.RxOnly:
+                                case TransmissionDirection.Rx:
                                     {
                                         // If there is only Rx, then we are actually in a dual rx with not dualrx compatible test feature
                                         m_allowedDirections.Remove(topologyTo);

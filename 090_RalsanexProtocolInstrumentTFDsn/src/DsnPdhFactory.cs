@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             TAE4Tx e4Tx = null;
             TAE4Rx e4Rx = null;
 
-            if (TransmissionDirection.RX != testFeature.Direction)
+            if (TransmissionDirection.Rx != testFeature.Direction)
             {
                 ds1Tx = new TADs1Tx(m_workContext, testAppContext);
                 ds3Tx = new TADs3Tx(m_workContext, testAppContext);
@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                 e3Tx = new TAE3Tx(m_workContext, testAppContext);
                 e4Tx = new TAE4Tx(m_workContext, testAppContext);
             }
-            if (TransmissionDirection.TX != testFeature.Direction)
+            if (TransmissionDirection.Tx != testFeature.Direction)
             {
                 // DS1, DS3 and E1 each get a primary and a secondary receiver; E2 to E4 get one
                 // receiver each.

@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
         /// <param name="testAppContext">The ID of the test application context.</param>
         /// <param name="rxApplicationType">Selects the main or the auxiliary receiver application.</param>
         public TAE1Rx(IWorkContext workContext, IDbObjectID testAppContext, RxApplicationType rxApplicationType)
-            : base(workContext, testAppContext, rxApplicationType == RxApplicationType.Main ? MainName : AuxiliaryName, TransmissionDirection.Receiver)
+            : base(workContext, testAppContext, rxApplicationType == RxApplicationType.Main ? MainName : AuxiliaryName, TransmissionDirection.Rx)
         {
             // Query databaseManager service
             IDbCommander dbCommander;

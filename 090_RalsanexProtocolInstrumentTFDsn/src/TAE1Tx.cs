@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
         /// <param name="workContext">The (Kernos) work context. Work context is used for invoking the services.</param>
         /// <param name="testAppContext">The ID of the test application context.</param>
         public TAE1Tx(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.Transmitter)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
         {
             // Query databaseManager service
             IDbCommander dbCommander =

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
         /// Name is passed to the base constructor, so it has to be set before any instance is
         /// built. As a static field initializer it always is.
         /// </summary>
-        public TAE2Rx(IWorkContext workContext, IDbObjectID testAppContext) : base(workContext, testAppContext, Name, TransmissionDirection.Receive)
+        public TAE2Rx(IWorkContext workContext, IDbObjectID testAppContext) : base(workContext, testAppContext, Name, TransmissionDirection.Rx)
         {
             // The commander is fetched once here and shared by every control created below.
             var commander = WorkContext.Services.GetService<IDbCommander>();

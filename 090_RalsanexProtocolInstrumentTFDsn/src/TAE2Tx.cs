@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
         /// Name must hold its value before this runs, because the base constructor receives it
         /// together with the transmit direction.
         /// </summary>
-        public TAE2Tx(IWorkContext workContext, IDbObjectID testAppContext) : base(workContext, testAppContext, Name, TransmissionDirection.Transmit)
+        public TAE2Tx(IWorkContext workContext, IDbObjectID testAppContext) : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
         {
             var commander = WorkContext.Services.GetService<IDbCommander>();
             m_configurationID = CreateObjectIDFor(ConfigurationIDString);

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
         /// The base constructor receives Name and the receive direction. Name must already be set
         /// when this runs.
         /// </summary>
-        public TAE3Rx(IWorkContext workContext, IDbObjectID testAppContext) : base(workContext, testAppContext, Name, TransmissionDirection.Receive)
+        public TAE3Rx(IWorkContext workContext, IDbObjectID testAppContext) : base(workContext, testAppContext, Name, TransmissionDirection.Rx)
         {
             var commander = WorkContext.Services.GetService<IDbCommander>();
             // Every ID has to exist before the registration and category calls below, since they

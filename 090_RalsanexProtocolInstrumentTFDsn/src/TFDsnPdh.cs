@@ -152,8 +152,8 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       /// </summary>
       protected override void DoAddTestAppNodeDependencies()
       {
-         bool isRx = Direction != TransmissionDirection.Transmit;
-         bool isTx = Direction != TransmissionDirection.Receive;
+         bool isRx = Direction != TransmissionDirection.Tx;
+         bool isTx = Direction != TransmissionDirection.Rx;
          // Transmitter or Reception
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds1), AppContainer.GetTestApp(TADs1Rx.MainName), isRx);
          AddTestAppDependency(m_factory.NodeId(DsnPdhMapping.Ds3), AppContainer.GetTestApp(TADs3Rx.MainName), isRx);

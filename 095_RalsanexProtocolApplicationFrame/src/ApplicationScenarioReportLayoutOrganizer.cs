@@ -310,12 +310,12 @@ namespace Ralsanex.Protocol.Application.Framework
 			// requests the logger.
 			m_loggerWorkspaceViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					true, TitleNumberingMode.None, TitleIndentationMode.Indent,
+					true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent,
 					true, LanguageResources.Logger, false, LoggerWorkspacePriority);
 
 			m_loggerSectionViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					false, TitleNumberingMode.None, TitleIndentationMode.None, false, String.Empty,
+					false, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, false, String.Empty,
 					false, LoggerSectionPriority);
 
 			OrganizationID alarmsWorkspaceOrganizationID =
@@ -517,14 +517,14 @@ namespace Ralsanex.Protocol.Application.Framework
 
 			IReportSectionViewInfo testSetupWorkspaceViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					true, TitleNumberingMode.None, TitleIndentationMode.Indent,
+					true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent,
 					true, LanguageResources.TestSetup, false, MandatoryWorkspacesPriority);
 
 			WorkspaceRegistration.Add(m_testSetupWorkspaceBuilder, testSetupWorkspaceViewInfo, m_reportBodyWorkspaceID);
 
 			IReportSectionViewInfo testResultsWorkspaceViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					true, TitleNumberingMode.None, TitleIndentationMode.Indent,
+					true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent,
 					true, LanguageResources.TestResults, false, MandatoryWorkspacesPriority);
 
 			WorkspaceRegistration.Add(m_testResultsWorkspaceBuilder, testResultsWorkspaceViewInfo, m_reportBodyWorkspaceID);
@@ -541,7 +541,7 @@ namespace Ralsanex.Protocol.Application.Framework
 				{
 				IReportSectionViewInfo optionalSectionsWorkspaceViewInfo =
 					ReportBuildingServices.CreateListWorkspaceViewInfo(
-						false, TitleNumberingMode.None, TitleIndentationMode.None,
+						false, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled,
 						false, String.Empty, false, OptionalWorkspacePriority);
 
 				WorkspaceRegistration.Add(m_optionalSectionsWorkspaceBuilder, optionalSectionsWorkspaceViewInfo,
@@ -551,7 +551,7 @@ namespace Ralsanex.Protocol.Application.Framework
 					{
 					IReportSectionViewInfo alarmsWorkspaceViewInfo =
 						ReportBuildingServices.CreateListWorkspaceViewInfo(
-							true, TitleNumberingMode.None, TitleIndentationMode.Indent,
+							true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent,
 							true, LanguageResources.Alarms, false, AlarmsSectionPriority);
 
 					// Optional sections are nested under the optional sections container, not
@@ -563,7 +563,7 @@ namespace Ralsanex.Protocol.Application.Framework
 					{
 					IReportSectionViewInfo errorsWorkspaceViewInfo =
 						ReportBuildingServices.CreateListWorkspaceViewInfo(
-							true, TitleNumberingMode.None, TitleIndentationMode.Indent,
+							true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent,
 							true, LanguageResources.Errors, false, ErrorsSectionPriority);
 
 					WorkspaceRegistration.Add(m_errorsWorkspaceBuilder, errorsWorkspaceViewInfo, OptionalSectionsWorkspaceID);
@@ -573,7 +573,7 @@ namespace Ralsanex.Protocol.Application.Framework
 					{
 					IReportSectionViewInfo statisticsWorkspaceViewInfo =
 						ReportBuildingServices.CreateListWorkspaceViewInfo(
-							true, TitleNumberingMode.None, TitleIndentationMode.Indent,
+							true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent,
 							true, LanguageResources.Statistics, false, StatisticsSectionPriority);
 
 					WorkspaceRegistration.Add(m_statisticsWorkspaceBuilder, statisticsWorkspaceViewInfo, OptionalSectionsWorkspaceID);
@@ -585,7 +585,7 @@ namespace Ralsanex.Protocol.Application.Framework
 					// other optional sections.
 					IReportSectionViewInfo scenarioSpecificWorkspaceViewInfo =
 						ReportBuildingServices.CreateListWorkspaceViewInfo(
-							false, TitleNumberingMode.None, TitleIndentationMode.None,
+							false, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled,
 							false, String.Empty, false, ScenarioSpecificSectionPriority);
 
 					WorkspaceRegistration.Add(m_scenarioSpecificWorkspaceBuilder, scenarioSpecificWorkspaceViewInfo, OptionalSectionsWorkspaceID);
@@ -594,7 +594,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
 			IReportSectionViewInfo systemInformationWorkspaceViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					true, TitleNumberingMode.None, TitleIndentationMode.Indent,
+					true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent,
 					true, LanguageResources.SystemInformation, false, SystemInfoWorkspacePriority);
 
 			WorkspaceRegistration.Add(m_systemInformationWorkspaceBuilder, systemInformationWorkspaceViewInfo,
@@ -608,7 +608,7 @@ namespace Ralsanex.Protocol.Application.Framework
 			{
 			IReportSectionViewInfo headlinesSectionViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					false, TitleNumberingMode.None, TitleIndentationMode.None, false, String.Empty,
+					false, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, false, String.Empty,
 					false, HeadlinesSectionPriority);
 			// The logo, job information, report details and application type all share the
 			// headline priority, placing them ahead of the mandatory workspaces.
@@ -616,19 +616,19 @@ namespace Ralsanex.Protocol.Application.Framework
 
 			IReportSectionViewInfo jobInformationSectionViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					true, TitleNumberingMode.None, TitleIndentationMode.Indent,
+					true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent,
 					true, LanguageResources.JobInformation, false, HeadlinesSectionPriority);
 			SectionRegistration.Add(m_jobInformationSectionBuilder, jobInformationSectionViewInfo, m_reportBodyWorkspaceID);
 
 			IReportSectionViewInfo reportDetailsSectionViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					false, TitleNumberingMode.None, TitleIndentationMode.None, false,
+					false, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, false,
 					string.Empty, false, HeadlinesSectionPriority);
 			SectionRegistration.Add(m_reportDetailsSectionBuilder, reportDetailsSectionViewInfo, m_reportBodyWorkspaceID);
 
 			IReportSectionViewInfo testApplicationTypeSectionViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					false, TitleNumberingMode.None, TitleIndentationMode.None,
+					false, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled,
 					false, String.Empty, false, HeadlinesSectionPriority);
 
 
@@ -637,7 +637,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
 			IReportSectionViewInfo systemInformationSectionViewInfo =
 				ReportBuildingServices.CreateListWorkspaceViewInfo(
-					false, TitleNumberingMode.None, TitleIndentationMode.None, false, String.Empty,
+					false, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, false, String.Empty,
 					false, SystemInfoWorkspacePriority);
 
 			// The system information section goes inside its own workspace, not directly in the

@@ -69,10 +69,10 @@ namespace Ralsanex.Protocol.Application.Framework
         protected sealed override void OnApplicationConnectModels()
         {
             ModelDistributionOrder.Add(
-                 Distribution.Of(ModelProvider.ReportGenerationInfoModelID).At(DeliveryRate.AlwaysAvailable).To(OnReportGenerationInfoModelHandler)
+                 Distribution.Of(ModelProvider.ReportGenerationInfoModelID).At(DeliveryRate.Instant).To(OnReportGenerationInfoModelHandler)
              );
             ModelDistributionOrder.Add(
-                 Distribution.Of(ModelProvider.ReportDetailsModelID).At(DeliveryRate.AlwaysAvailable).To(OnReportDetailsModelHandler)
+                 Distribution.Of(ModelProvider.ReportDetailsModelID).At(DeliveryRate.Instant).To(OnReportDetailsModelHandler)
              );
         }
 

@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             // Only the details model is needed, since the header shows only its ReportHeader text.
             ModelDistributionOrder.Add(
-                 Distribution.Of(ModelProvider.ReportDetailsModelID).At(DeliveryRate.AlwaysAvailable).To(OnReportDetailsModelHandler)
+                 Distribution.Of(ModelProvider.ReportDetailsModelID).At(DeliveryRate.Instant).To(OnReportDetailsModelHandler)
              );
         }
 

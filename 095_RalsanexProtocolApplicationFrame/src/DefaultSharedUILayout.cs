@@ -367,7 +367,7 @@ namespace Ralsanex.Protocol.Application.Framework
       ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
     {
       var itemConfiguration = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.Port1BertDatacomElectrical;
+      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.DatacomElectrical;
       ConfigurePort1StatusIndicatorBuilder(itemBuilderConfiguration, itemConfiguration);
     }
 
@@ -375,7 +375,7 @@ namespace Ralsanex.Protocol.Application.Framework
       ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
     {
       var itemConfiguration = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.Port1BertDatacomOptical;
+      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.DatacomOptical;
       ConfigurePort1StatusIndicatorBuilder(itemBuilderConfiguration, itemConfiguration);
     }
 
@@ -383,7 +383,7 @@ namespace Ralsanex.Protocol.Application.Framework
       ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
     {
       var itemConfiguration = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.Port1BertTransportElectrical;
+      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.TelecomElectrical;
       ConfigurePort1StatusIndicatorBuilder(itemBuilderConfiguration, itemConfiguration);
     }
 
@@ -391,7 +391,7 @@ namespace Ralsanex.Protocol.Application.Framework
       ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
     {
       var itemConfiguration = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.Port1BertTransportOptical;
+      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.TelecomOptical;
       ConfigurePort1StatusIndicatorBuilder(itemBuilderConfiguration, itemConfiguration);
     }
 
@@ -403,7 +403,7 @@ namespace Ralsanex.Protocol.Application.Framework
       ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
     {
       var itemConfiguration = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.Port1BertDatacomElectrical;
+      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.DatacomElectrical;
       ConfigurePort2StatusIndicatorBuilder(itemBuilderConfiguration, itemConfiguration);
     }
 
@@ -411,7 +411,7 @@ namespace Ralsanex.Protocol.Application.Framework
       ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
     {
       var itemConfiguration = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.Port1BertDatacomOptical;
+      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.DatacomOptical;
       ConfigurePort2StatusIndicatorBuilder(itemBuilderConfiguration, itemConfiguration);
     }
 
@@ -419,7 +419,7 @@ namespace Ralsanex.Protocol.Application.Framework
       ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
     {
       var itemConfiguration = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.Port1BertTransportElectrical;
+      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.TelecomElectrical;
       ConfigurePort2StatusIndicatorBuilder(itemBuilderConfiguration, itemConfiguration);
     }
 
@@ -427,7 +427,7 @@ namespace Ralsanex.Protocol.Application.Framework
       ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
     {
       var itemConfiguration = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.Port1BertTransportOptical;
+      itemConfiguration.PerPortStatusConfiguration = PerPortStatusConfiguration.TelecomOptical;
       ConfigurePort2StatusIndicatorBuilder(itemBuilderConfiguration, itemConfiguration);
     }
 

@@ -35,10 +35,10 @@ namespace Ralsanex.Protocol.Application.Framework
       /// </summary>
       protected override void DoConnectModels(IGenerateReportAdaptiveContentModelProvider modelProvider)
       {
-         AddModelForNotification(Delivery.Of(modelProvider.ReportGenerationModelID).At(DeliveryRate.EveryChange),
+         AddModelForNotification(Delivery.Of(modelProvider.ReportGenerationModelID).At(DeliveryRate.Instant),
                                  OnGenerateReportChanged);
 
-          AddModelForNotification(Delivery.Of(modelProvider.ReportGenerationInfoModelID).At(DeliveryRate.EveryChange),
+          AddModelForNotification(Delivery.Of(modelProvider.ReportGenerationInfoModelID).At(DeliveryRate.Instant),
                                  OnReportGenerationInfoChanged);
       }
 

@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
             // Repeats the designer setting so history stays off even if InitializeComponent
             // changes.
-            this.m_globalStatusIndicator.HistoryMode = HistoryMode.AlwaysOff;
+            this.m_globalStatusIndicator.HistoryMode = HistoryMode.OnOff;
 
             // Rebuilds the alarm list font at 48 point bold, keeping the family and unit the
             // designer gave it.
@@ -55,9 +55,9 @@ namespace Ralsanex.Protocol.Application.Framework
             // Starts both indicators in a neutral, pending state so no pass or fail shows before a
             // test has run.
             this.AlarmStatusText = PENDING;
-            this.AlarmStatus = XAlarmState.Neutral;
+            this.AlarmStatus = XAlarmState.NotAvailable;
             this.PassFailStatusText = PENDING;
-            this.PassFailStatus = XAlarmState.Neutral;
+            this.PassFailStatus = XAlarmState.NotAvailable;
 
             // The indicator's click is routed through OnExecuteClickAction so subscribers receive
             // this page as sender, not the inner control.
@@ -227,19 +227,19 @@ namespace Ralsanex.Protocol.Application.Framework
             this.m_globalStatusIndicator.BackColor = System.Drawing.Color.Transparent;
             this.m_globalStatusIndicator.BorderColor = System.Drawing.Color.FromArgb(53, 109, 166);
             this.m_globalStatusIndicator.ClickAction = null;
-            this.m_globalStatusIndicator.AlarmStatus = XAlarmState.Pass;
+            this.m_globalStatusIndicator.AlarmStatus = XAlarmState.AlarmOff;
             this.m_globalStatusIndicator.AlarmStatusText = null;
             this.m_globalStatusIndicator.AlarmStatusEnabled = true;
             this.m_globalStatusIndicator.GradientBackColor = System.Drawing.Color.FromArgb(16, 55, 124);
             this.m_globalStatusIndicator.Location = new System.Drawing.Point(10, 10);
             this.m_globalStatusIndicator.Name = "m_globalStatusIndicator";
-            this.m_globalStatusIndicator.PassFailStatus = XAlarmState.Pass;
+            this.m_globalStatusIndicator.PassFailStatus = XAlarmState.AlarmOff;
             this.m_globalStatusIndicator.PassFailStatusEnabled = true;
             this.m_globalStatusIndicator.PassFailStatusText = null;
             this.m_globalStatusIndicator.RunningTimer.Height = 150;
             this.m_globalStatusIndicator.RunningTimer.Font = new System.Drawing.Font("Tahoma", 48F, System.Drawing.FontStyle.Bold);
             this.m_globalStatusIndicator.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.TestPassFail;
-            this.m_globalStatusIndicator.HistoryMode = HistoryMode.AlwaysOff;
+            this.m_globalStatusIndicator.HistoryMode = HistoryMode.OnOff;
             this.m_globalStatusIndicator.Size = new System.Drawing.Size(515, 361);
             this.m_globalStatusIndicator.TabIndex = 0;
             this.m_globalStatusIndicator.RunningTimer.Height = 55;

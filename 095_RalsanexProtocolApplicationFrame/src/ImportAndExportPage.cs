@@ -278,7 +278,7 @@ namespace Ralsanex.Protocol.Application.Framework
 			this.m_cbCopyToMediaSelector.FormattingEnabled = true;
 			this.m_cbCopyToMediaSelector.Location = new System.Drawing.Point(67, 285);
 			this.m_cbCopyToMediaSelector.Name = "m_cbCopyToMediaSelector";
-			this.m_cbCopyToMediaSelector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+			this.m_cbCopyToMediaSelector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbCopyToMediaSelector.ReadOnly = false;
 			this.m_cbCopyToMediaSelector.Size = new System.Drawing.Size(288, 23);
 			this.m_cbCopyToMediaSelector.TabIndex = 47;
@@ -323,7 +323,7 @@ namespace Ralsanex.Protocol.Application.Framework
 			this.m_cbMediaSelector.FormattingEnabled = true;
 			this.m_cbMediaSelector.Location = new System.Drawing.Point(67, 14);
 			this.m_cbMediaSelector.Name = "m_cbMediaSelector";
-			this.m_cbMediaSelector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+			this.m_cbMediaSelector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbMediaSelector.ReadOnly = false;
 			this.m_cbMediaSelector.Size = new System.Drawing.Size(171, 23);
 			this.m_cbMediaSelector.TabIndex = 29;
@@ -411,7 +411,7 @@ namespace Ralsanex.Protocol.Application.Framework
 			this.m_cbFileType.FormattingEnabled = true;
 			this.m_cbFileType.Location = new System.Drawing.Point(309, 14);
 			this.m_cbFileType.Name = "m_cbFileType";
-			this.m_cbFileType.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+			this.m_cbFileType.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
 			this.m_cbFileType.ReadOnly = false;
 			this.m_cbFileType.Size = new System.Drawing.Size(161, 23);
 			this.m_cbFileType.TabIndex = 74;

@@ -150,11 +150,11 @@ namespace Ralsanex.Protocol.Application.Framework
             // reported; both call UpdateFilesView, which needs m_currentFixedDirectoryPath already
             // set.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DriveDetectionModelID)
-                                                   .At(DeliveryRate.Immediate)
+                                                   .At(DeliveryRate.Instant)
                                                    .To(OnDriveDetectionModelHandler));
 
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.UserFileManagementModelID)
-                                                   .At(DeliveryRate.Immediate)
+                                                   .At(DeliveryRate.Instant)
                                                    .To(OnUserFileManagementModelHandler));         
 
             // Sets the fixed directory, extensions and progress messages before any file listing

@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Application.Framework
         {                                   
             // Subscribes to the job information model with immediate delivery, so the report
             // fields update as soon as the model is distributed.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportJobInformationModelID).To(ReportJobInformationModelReceivedHandler).At(DeliveryRate.Immediate));            
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportJobInformationModelID).To(ReportJobInformationModelReceivedHandler).At(DeliveryRate.Instant));            
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
     protected sealed override void OnApplicationConnectModels()
     {
-      ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportGenerationInfoModelID).At(DeliveryRate.Ft1PeriodTable).To(OnReportGenerationInfoModelHandler));
+      ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportGenerationInfoModelID).At(DeliveryRate.Instant).To(OnReportGenerationInfoModelHandler));
     }
 
     /// <summary>

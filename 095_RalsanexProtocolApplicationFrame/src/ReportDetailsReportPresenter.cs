@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Application.Framework
     {
       ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportDetailsModelID).
                                               To(ReportDetailsModelReceivedHandler).
-                                              At(DeliveryRate.Ft1PeriodTable));
+                                              At(DeliveryRate.Instant));
     }
 
     /// <summary>

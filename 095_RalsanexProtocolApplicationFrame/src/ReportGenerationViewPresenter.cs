@@ -273,15 +273,15 @@ namespace Ralsanex.Protocol.Application.Framework
     protected override sealed void OnApplicationConnectModels()
     {
       // assign model IDs
-      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportGenerationModelID).At(DeliveryRate.Once).To(OnReportGenerationModelHandler));
-      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportJobInformationModelID).At(DeliveryRate.Once).To(OnReportJobInformationModelHandler));
-      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportGenerationInfoModelID).At(DeliveryRate.Once).To(OnReportGenerationInfoModelHandler));
-      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportDetailsModelID).At(DeliveryRate.Once).To(OnReportDetailsModelHandler));
+      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportGenerationModelID).At(DeliveryRate.Instant).To(OnReportGenerationModelHandler));
+      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportJobInformationModelID).At(DeliveryRate.Instant).To(OnReportJobInformationModelHandler));
+      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportGenerationInfoModelID).At(DeliveryRate.Instant).To(OnReportGenerationInfoModelHandler));
+      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ReportDetailsModelID).At(DeliveryRate.Instant).To(OnReportDetailsModelHandler));
 
-      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DriveDetectionModelID).At(DeliveryRate.Once).To(OnDriveDetectionModelHandler));
+      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DriveDetectionModelID).At(DeliveryRate.Instant).To(OnDriveDetectionModelHandler));
       // This distribution is temporary. OnActiveUnitMonitorReceivedHandler replaces it with one
       // for the active unit's selection unit info model.
-      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DbActiveUnitMonitorID).To(OnActiveUnitMonitorReceivedHandler).At(DeliveryRate.Once));
+      this.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DbActiveUnitMonitorID).To(OnActiveUnitMonitorReceivedHandler).At(DeliveryRate.Instant));
     }
 
     void OnDriveDetectionModelHandler(IModelID modelID, IDbObject dataModel)
@@ -392,7 +392,7 @@ namespace Ralsanex.Protocol.Application.Framework
       // Get the Db Selection Unit Info ID to hook on to
       m_dbSelectionUnitInfoId = ModelProvider.SelectionUnitInfoProviderOperation.GetSelectionUnitInfoModelID(currentlyActivatedData.Value);
       // Relay the call to get the specific unit information model (i.e. file name formatting from unit name)
-      ModelDistributionOrder.Add(Distribution.Of(m_dbSelectionUnitInfoId).To(OnSelectionUnitInfoReceivedHandler).At(DeliveryRate.Once));
+      ModelDistributionOrder.Add(Distribution.Of(m_dbSelectionUnitInfoId).To(OnSelectionUnitInfoReceivedHandler).At(DeliveryRate.Instant));
       // The active unit monitor is needed only once, to find which selection unit info model to
       // follow. Removing it here keeps later deliveries from adding a second distribution for the
       // same unit info ID.

@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Application.Framework {
             this.m_cbMediaSelector.FormattingEnabled = true;
             this.m_cbMediaSelector.Location = new System.Drawing.Point(67, 14);
             this.m_cbMediaSelector.Name = "m_cbMediaSelector";
-            this.m_cbMediaSelector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AfterFirstOrLastElement;
+            this.m_cbMediaSelector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbMediaSelector.ReadOnly = false;
             this.m_cbMediaSelector.Size = new System.Drawing.Size(171, 23);
             this.m_cbMediaSelector.TabIndex = 29;

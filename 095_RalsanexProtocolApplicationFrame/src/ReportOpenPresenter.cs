@@ -97,8 +97,8 @@ namespace Ralsanex.Protocol.Application.Framework {
         protected sealed override void OnApplicationConnectModels() {
             // Both models arrive at the lowest priority; the handlers assume the view items
             // already exist.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DriveDetectionModelID).At(DeliveryRate.LowestPriority).To(OnDriveDetectionModelHandler));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.UserFileManagementModelID).At(DeliveryRate.LowestPriority).To(OnUserFileManagementModelHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DriveDetectionModelID).At(DeliveryRate.Instant).To(OnDriveDetectionModelHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.UserFileManagementModelID).At(DeliveryRate.Instant).To(OnUserFileManagementModelHandler));
         }
 
         protected override void OnApplicationConnectView() {

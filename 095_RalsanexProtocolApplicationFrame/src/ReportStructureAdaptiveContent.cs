@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Application.Framework
         #endregion
 
         protected override void DoConnectModels(IReportStructureAdaptiveContentModelProvider modelProvider) {
-            AddModelForNotification(Delivery.Of(modelProvider.ReportDetailsModelID).At(DeliveryRate.LowestPriority), OnReportDetailsModelChanged);
+            AddModelForNotification(Delivery.Of(modelProvider.ReportDetailsModelID).At(DeliveryRate.Instant), OnReportDetailsModelChanged);
         }
 
         /// <summary>

@@ -124,9 +124,9 @@ namespace Ralsanex.Protocol.Application.Framework
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DbShellInitializationSettingsID).To(OnFactoryDefaultSettingsReceivedHandler).At(DeliveryRate.OnFrame));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DbActiveUnitMonitorID).To(OnActiveUnitMonitorReceivedHandler).At(DeliveryRate.OnFrame));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DriveDetectionModelID).To(OnDriveDetectionModelReceivedHandler).At(DeliveryRate.OnFrame));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DbShellInitializationSettingsID).To(OnFactoryDefaultSettingsReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DbActiveUnitMonitorID).To(OnActiveUnitMonitorReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.DriveDetectionModelID).To(OnDriveDetectionModelReceivedHandler).At(DeliveryRate.Instant));
         }
 
         private void OnDriveDetectionModelReceivedHandler(IModelID modelID, IDbObject dataModel)
@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.Application.Framework
             // The selection unit model ID depends on the currently active scenario manager, so
             // this subscription can only be made once the monitor has arrived.
             m_dbSelectionUnitInfoId = ModelProvider.SelectionUnitInfoProviderOperation.GetSelectionUnitInfoModelID(currentlyActivatedScenarioManager.Value);
-            ModelDistributionOrder.Add(Distribution.Of(m_dbSelectionUnitInfoId).To(OnSelectionUnitInfoReceivedHandler).At(DeliveryRate.OnFrame));
+            ModelDistributionOrder.Add(Distribution.Of(m_dbSelectionUnitInfoId).To(OnSelectionUnitInfoReceivedHandler).At(DeliveryRate.Instant));
             // The monitor is read once only; removing it means a later scenario change does not
             // re-trigger the default name lookup.
             ModelDistributionOrder.Remove(ModelProvider.DbActiveUnitMonitorID);

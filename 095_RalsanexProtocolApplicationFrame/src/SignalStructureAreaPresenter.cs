@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             // The test activation subscription is added before the subclass hook, so subclasses
             // add their models after it.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestActivationID).At(DeliveryRate.OnFrame).To(OnTestActivationReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestActivationID).At(DeliveryRate.Instant).To(OnTestActivationReceivedHandler));
             OnAppConnectModels();
         }
 

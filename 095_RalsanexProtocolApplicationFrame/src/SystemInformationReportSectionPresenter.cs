@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Application.Framework
             // branch must set visibility itself.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ModuleInventoryID)
                                                .To(ModuleInventoryReceivedHandler)
-                                               .At(DeliveryRate.Immediate));
+                                               .At(DeliveryRate.Instant));
         }
 
         private void ModuleInventoryReceivedHandler(IModelID modelID, IDbObject dataModel)

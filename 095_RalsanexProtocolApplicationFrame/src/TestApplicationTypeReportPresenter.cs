@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Application.Framework
 			ModelDistributionOrder.Add(
 				Distribution
 				.Of(ModelProvider.ScenarioManagerSelectionUnitInfoID)
-				.At(DeliveryRate.Immediate)
+				.At(DeliveryRate.Instant)
 				.To(OnDbScenarioManagerSelectionUnitInfoReceiveHandler)
 			);
 		}

@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Instrument.TFFaultMonitoring
 			// data.
 			foreach (var receivedObject in shipment)
 			{
-				if (receivedObject.Value != ParcelStatus.Received)
+				if (receivedObject.Value != ParcelStatus.Included)
 				{
 					continue;
 				}
@@ -129,7 +129,7 @@ namespace Ralsanex.Protocol.Instrument.TFFaultMonitoring
 
 					// Only the first active alarm reacts; later reports are ignored once the flag
 					// is set.
-					if (!m_highTempDetected && faultMonitoringStatistic.HighTempAlarm.Value.Current == AlarmState.Active)
+					if (!m_highTempDetected && faultMonitoringStatistic.HighTempAlarm.Value.Current == AlarmState.Present)
 					{
 						OnHighTempDetected();
 					}

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Instrument.TFFaultMonitoring
 		readonly HighTemperatureAlarmDetectionCtrl m_highTemperatureAlarmDetectionCtrl;
 
 		public TAFaultMonitoring(IWorkContext workContext, IDbObjectID testAppContext)
-			: base(workContext, testAppContext, Name, TransmissionDirection.TxOnly)
+			: base(workContext, testAppContext, Name, TransmissionDirection.Tx)
 		{
 			m_statisticID = CreateObjectIDFor(StatisticIDString);
 			IPrimitiveBinaryFormatterFactory primitiveBinaryFormatterFactory = new PrimitiveBinaryFormatterFactory();

@@ -90,8 +90,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		/// </summary>
 		protected override void OnApplicationConnectModels()
 		{
-			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.MsOhInjectionRxID ).To( MsOhInjectionRxHandler ).At( DeliveryRate.Immediate ) );
-			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.MsOhStatisticRxID ).To( MsOhStatisticRxHandler ).At( DeliveryRate.Immediate ) );
+			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.MsOhInjectionRxID ).To( MsOhInjectionRxHandler ).At( DeliveryRate.Instant ) );
+			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.MsOhStatisticRxID ).To( MsOhStatisticRxHandler ).At( DeliveryRate.Instant ) );
 			// The control is kept only while models are connected. The switching-mode callback
 			// relies on it.
 			MsOhInjectionRxOperation = ModelProvider.MsOhInjectionRxOperation;

@@ -546,7 +546,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             this.m_lblSectionMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblSectionMs.BackColor = Color.LightSteelBlue;
-            this.m_lblSectionMs.DrawingMode = GradientLabelDrawingMode.Gradient;
+            this.m_lblSectionMs.DrawingMode = GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblSectionMs.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.m_lblSectionMs.ForeColor = Color.FromArgb(0, 0, 0);
             this.m_lblSectionMs.GradientEndColor = Color.FromArgb(242, 242, 242);
@@ -562,7 +562,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             this.m_lblLineMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblLineMs.BackColor = Color.Khaki;
-            this.m_lblLineMs.DrawingMode = GradientLabelDrawingMode.Gradient;
+            this.m_lblLineMs.DrawingMode = GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblLineMs.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.m_lblLineMs.ForeColor = Color.FromArgb(0, 0, 0);
             this.m_lblLineMs.GradientEndColor = Color.FromArgb(242, 242, 242);

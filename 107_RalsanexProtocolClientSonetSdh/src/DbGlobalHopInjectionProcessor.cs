@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // Setup arrives asynchronously, so registration happens some time after connecting,
             // and the label lookups use Other until then.
-            ModelDistributionOrder.Add(Application.ModelServices.Distribution.Of(modelProvider.SonetSdhSetupTxID).At(Application.ModelServices.DeliveryRate.Asynchronous).To(OnSonetSdhSetupReceivedHandler));
+            ModelDistributionOrder.Add(Application.ModelServices.Distribution.Of(modelProvider.SonetSdhSetupTxID).At(Application.ModelServices.DeliveryRate.Instant).To(OnSonetSdhSetupReceivedHandler));
         }
 
         protected override void OnDisconnectModels()

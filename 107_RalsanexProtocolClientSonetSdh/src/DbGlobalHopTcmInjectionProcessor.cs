@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ConnectInjection(ModelProvider.HopTcmInjectionTxID, ModelProvider.HopTcmInjectionTxOperation);
             // The setup is needed again after a restart, so that the mode and the registration are
             // rebuilt from fresh data.
-            ModelDistributionOrder.Add(Distribution.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.FollowingRestartIdentification).To(OnSonetSdhSetupReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.Instant).To(OnSonetSdhSetupReceivedHandler));
         }
 
         protected override void OnDisconnectModels()

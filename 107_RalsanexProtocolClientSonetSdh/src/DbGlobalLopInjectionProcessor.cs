@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // rate arrives.
             ConnectInjection(ModelProvider.LopInjectionID, ModelProvider.LopInjectionOperation);
 
-            ModelDistributionOrder.Add(Application.ModelServices.Distribution.Of(modelProvider.SonetSdhSetupTxID).At(Application.ModelServices.DeliveryRate.Asynchronous).To(OnSonetSdhSetupReceivedHandler));
+            ModelDistributionOrder.Add(Application.ModelServices.Distribution.Of(modelProvider.SonetSdhSetupTxID).At(Application.ModelServices.DeliveryRate.Instant).To(OnSonetSdhSetupReceivedHandler));
         }
 
         protected override void OnDisconnectModels()

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //----- Register mandatory models to process with MDM
             ConnectInjection(ModelProvider.LopTcmInjectionTxID, ModelProvider.LopTcmInjectionTxOperation);
             // Delivered again after a restart, so the mode and registration are rebuilt.
-            ModelDistributionOrder.Add(Distribution.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.FollowingRestartIdentification).To(OnSonetSdhSetupReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.Instant).To(OnSonetSdhSetupReceivedHandler));
         }
 
         protected override void OnDisconnectModels()

@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // The layer is not registered here: registration waits for the first usable SONET/SDH
             // setup, because the layer name and type lists depend on the mode.
             ConnectInjection(ModelProvider.RsInjectionID, ModelProvider.RsInjectionOperation);
-            ModelDistributionOrder.Add(Distribution.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.EveryTime).To(OnSonetSdhSetupReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.Instant).To(OnSonetSdhSetupReceivedHandler));
         }
 
         protected override void OnDisconnectModels()

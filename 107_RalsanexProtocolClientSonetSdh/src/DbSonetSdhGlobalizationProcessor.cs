@@ -183,7 +183,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // change without waiting for a batch.
             ModelDistributionOrder.Add(
                 Distribution.Of(modelProvider.SonetSdhSetupID).To(OnInterfaceSetupChanged)
-                            .At(DeliveryRate.InstantaneousChanges));
+                            .At(DeliveryRate.Instant));
 
             RegisterAsTranslator();
         }

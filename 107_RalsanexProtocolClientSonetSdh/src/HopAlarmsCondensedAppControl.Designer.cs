@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmHo.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmHo.HistoryIndicatorPresent = true;
             this.m_lstAlarmHo.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmHo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Latching;
+            this.m_lstAlarmHo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstAlarmHo.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmHo.ItemHeight = 20;
             this.m_lstAlarmHo.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -212,7 +212,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoAisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoAisAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoAisAlarmItem.HistoryOn = false;
-            this.m_hoAisAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoAisAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoAisAlarmItem.Image = null;
             this.m_hoAisAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoAisAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -228,7 +228,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoLopAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoLopAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoLopAlarmItem.HistoryOn = false;
-            this.m_hoLopAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoLopAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoLopAlarmItem.Image = null;
             this.m_hoLopAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoLopAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -244,7 +244,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoUneqAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoUneqAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoUneqAlarmItem.HistoryOn = false;
-            this.m_hoUneqAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoUneqAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoUneqAlarmItem.Image = null;
             this.m_hoUneqAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoUneqAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -260,7 +260,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoH4LomAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoH4LomAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoH4LomAlarmItem.HistoryOn = false;
-            this.m_hoH4LomAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoH4LomAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoH4LomAlarmItem.Image = null;
             this.m_hoH4LomAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoH4LomAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoTimAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoTimAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoTimAlarmItem.HistoryOn = false;
-            this.m_hoTimAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoTimAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoTimAlarmItem.Image = null;
             this.m_hoTimAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoTimAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -292,7 +292,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoPlmAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoPlmAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoPlmAlarmItem.HistoryOn = false;
-            this.m_hoPlmAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoPlmAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoPlmAlarmItem.Image = null;
             this.m_hoPlmAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoPlmAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -308,7 +308,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoPdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoPdiAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoPdiAlarmItem.HistoryOn = false;
-            this.m_hoPdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoPdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoPdiAlarmItem.Image = null;
             this.m_hoPdiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoPdiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -324,7 +324,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoRdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoRdiAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoRdiAlarmItem.HistoryOn = false;
-            this.m_hoRdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoRdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoRdiAlarmItem.Image = null;
             this.m_hoRdiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoRdiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -340,7 +340,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoPcdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoPcdAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoPcdAlarmItem.HistoryOn = false;
-            this.m_hoPcdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoPcdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoPcdAlarmItem.Image = null;
             this.m_hoPcdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoPcdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -356,7 +356,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoPpdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoPpdAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoPpdAlarmItem.HistoryOn = false;
-            this.m_hoPpdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoPpdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoPpdAlarmItem.Image = null;
             this.m_hoPpdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoPpdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -372,7 +372,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_hoPsdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoPsdAlarmItem.HistoryIndicatorPresent = true;
             this.m_hoPsdAlarmItem.HistoryOn = false;
-            this.m_hoPsdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_hoPsdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_hoPsdAlarmItem.Image = null;
             this.m_hoPsdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoPsdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

@@ -100,8 +100,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Statistics arrive on every UI update interval, but the setup arrives only on the
             // first UI update. So the mode is fixed by the first setup delivery.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopStatisticRxID).To(HopStatisticRxReceivedHandler).At(DeliveryRate.EveryUiUpdateInterval));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.FirstTimeUiUpdate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopStatisticRxID).To(HopStatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         /// <summary>

@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_aisAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_aisAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_aisAlarmViewItem.HistoryOn = false;
-            this.m_aisAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_aisAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_aisAlarmViewItem.Image = null;
             this.m_aisAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_aisAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lopAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lopAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_lopAlarmViewItem.HistoryOn = false;
-            this.m_lopAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_lopAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_lopAlarmViewItem.Image = null;
             this.m_lopAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_lopAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_h4lomAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_h4lomAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_h4lomAlarmViewItem.HistoryOn = false;
-            this.m_h4lomAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_h4lomAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_h4lomAlarmViewItem.Image = null;
             this.m_h4lomAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_h4lomAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_timAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_timAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_timAlarmViewItem.HistoryOn = false;
-            this.m_timAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_timAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_timAlarmViewItem.Image = null;
             this.m_timAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_timAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -248,7 +248,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_plmAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_plmAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_plmAlarmViewItem.HistoryOn = false;
-            this.m_plmAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_plmAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_plmAlarmViewItem.Image = null;
             this.m_plmAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_plmAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -277,7 +277,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_uneqAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_uneqAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_uneqAlarmViewItem.HistoryOn = false;
-            this.m_uneqAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_uneqAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_uneqAlarmViewItem.Image = null;
             this.m_uneqAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_uneqAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -306,7 +306,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_pdiAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_pdiAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_pdiAlarmViewItem.HistoryOn = false;
-            this.m_pdiAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_pdiAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_pdiAlarmViewItem.Image = null;
             this.m_pdiAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_pdiAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -335,7 +335,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_rdiAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_rdiAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_rdiAlarmViewItem.HistoryOn = false;
-            this.m_rdiAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_rdiAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_rdiAlarmViewItem.Image = null;
             this.m_rdiAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_rdiAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -364,7 +364,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_erdiPsdAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_erdiPsdAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_erdiPsdAlarmViewItem.HistoryOn = false;
-            this.m_erdiPsdAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_erdiPsdAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_erdiPsdAlarmViewItem.Image = null;
             this.m_erdiPsdAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_erdiPsdAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -393,7 +393,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_erdiPcdAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_erdiPcdAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_erdiPcdAlarmViewItem.HistoryOn = false;
-            this.m_erdiPcdAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_erdiPcdAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_erdiPcdAlarmViewItem.Image = null;
             this.m_erdiPcdAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_erdiPcdAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -422,7 +422,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_erdiPpdAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_erdiPpdAlarmViewItem.HistoryIndicatorPresent = true;
             this.m_erdiPpdAlarmViewItem.HistoryOn = false;
-            this.m_erdiPpdAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_erdiPpdAlarmViewItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_erdiPpdAlarmViewItem.Image = null;
             this.m_erdiPpdAlarmViewItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_erdiPpdAlarmViewItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

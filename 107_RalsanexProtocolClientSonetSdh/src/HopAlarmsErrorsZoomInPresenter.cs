@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The TCM group visibility follows only this statistic model; the group keeps its
             // designer visibility until the first delivery.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmStatisticRxID).To(HopTcmStatisticRxHandler).At(DeliveryRate.Constant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmStatisticRxID).To(HopTcmStatisticRxHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         private void HopTcmStatisticRxHandler(IModelID modelID, IDbObject dataModel)

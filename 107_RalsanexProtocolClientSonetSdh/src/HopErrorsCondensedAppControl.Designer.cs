@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_lstErrorHo.HistoryHorizontalGridLineVisible = true;
 			this.m_lstErrorHo.HistoryIndicatorPresent = true;
 			this.m_lstErrorHo.HistoryIndicatorWidth = 14;
-			this.m_lstErrorHo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Off;
+			this.m_lstErrorHo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.OnOff;
 			this.m_lstErrorHo.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
 			this.m_lstErrorHo.ItemHeight = 20;
 			this.m_lstErrorHo.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_hoB3ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_hoB3ErrorItem.HistoryIndicatorPresent = true;
 			this.m_hoB3ErrorItem.HistoryOn = false;
-			this.m_hoB3ErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Idle;
+			this.m_hoB3ErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
 			this.m_hoB3ErrorItem.Image = null;
 			this.m_hoB3ErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.m_hoB3ErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_hoReiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_hoReiErrorItem.HistoryIndicatorPresent = true;
 			this.m_hoReiErrorItem.HistoryOn = false;
-			this.m_hoReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Idle;
+			this.m_hoReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
 			this.m_hoReiErrorItem.Image = null;
 			this.m_hoReiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.m_hoReiErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

@@ -61,12 +61,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ModelDistributionOrder.Add(Distribution
                 .Of(ModelProvider.HopStatisticRxID)
                 .To(HopStatisticRxReceivedHandler)
-                .At(DeliveryRate.Regular));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(Distribution
                 .Of(ModelProvider.SonetSdhSetupRxID)
                 .To(SonetSdhSetupRxReceivedHandler)
-                .At(DeliveryRate.Controlled));
+                .At(DeliveryRate.Instant));
         }
 
         /// <summary>

@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstErrorHop.HistoryHorizontalGridLineVisible = true;
             this.m_lstErrorHop.HistoryIndicatorPresent = true;
             this.m_lstErrorHop.HistoryIndicatorWidth = 14;
-            this.m_lstErrorHop.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.FullSegment;
+            this.m_lstErrorHop.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Fixed;
             this.m_lstErrorHop.HistoryOnColor = System.Drawing.Color.FromArgb(((int) (((byte) (255)))), ((int) (((byte) (216)))), ((int) (((byte) (0)))));
             this.m_lstErrorHop.ItemHeight = 20;
             this.m_lstErrorHop.Items.AddRange(new XAlarmListViewItem[] {
@@ -195,12 +195,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoB3ErrorItem
             // 
-            this.m_hoB3ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_hoB3ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_hoB3ErrorItem.Enabled = true;
             this.m_hoB3ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoB3ErrorItem.HistoryIndicatorPresent = true;
             this.m_hoB3ErrorItem.HistoryOn = false;
-            this.m_hoB3ErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.History0;
+            this.m_hoB3ErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOn;
             this.m_hoB3ErrorItem.Image = ((System.Drawing.Image)(null));
             this.m_hoB3ErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoB3ErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -248,12 +248,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoReiErrorItem
             // 
-            this.m_hoReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_hoReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_hoReiErrorItem.Enabled = true;
             this.m_hoReiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_hoReiErrorItem.HistoryIndicatorPresent = true;
             this.m_hoReiErrorItem.HistoryOn = false;
-            this.m_hoReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.History0;
+            this.m_hoReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOn;
             this.m_hoReiErrorItem.Image = ((System.Drawing.Image)(null));
             this.m_hoReiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_hoReiErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         sealed protected override void OnBaseConnectModels()
         {
             HopInjectionProcessor = ModelProvider.HopInjectionOperation;
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopInjectionID).At(DeliveryRate.Normal).To(OnHopInjectionReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopInjectionID).At(DeliveryRate.Instant).To(OnHopInjectionReceivedHandler));
         }
         sealed protected override void OnBaseDisconnectModels()
         {}

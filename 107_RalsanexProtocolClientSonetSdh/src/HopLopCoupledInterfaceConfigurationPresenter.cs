@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Runs after the base constructor set Receive, so Coupled is the value the view
             // receives.
-            TransmissionDirection = TransmissionDirection.Coupled;
+            TransmissionDirection = TransmissionDirection.Both;
         }
         #endregion
     }

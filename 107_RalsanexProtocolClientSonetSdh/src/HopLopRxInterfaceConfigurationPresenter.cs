@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // Default direction; HopLopCoupledInterfaceConfigurationPresenter overwrites it after
             // this constructor returns.
-            TransmissionDirection = TransmissionDirection.Receive;
+            TransmissionDirection = TransmissionDirection.Rx;
         }
         #endregion
 
@@ -103,17 +103,17 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // The setup handler only stores the model and raises a flag; the view is rebuilt once
             // per shipment in OnEndShipmentDelivery, so several setup deliveries in one shipment
             // cost a single layout update.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhSetupRxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.AlwaysAvailable));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhSetupRxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.Instant));
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmConfigurationRxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmInjectionRxID).To(OnTcmHopUneqStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmConfigurationRxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmInjectionRxID).To(OnTcmHopUneqStatusReceivedHandler).At(DeliveryRate.Instant));
 
             // Low-order models are subscribed only when both IDs exist. Without them the low-order
             // switches never receive data, and their change handlers must not be reached.
             if (m_modelProvider.LopTcmInjectionRxID != null && m_modelProvider.LopTcmConfigurationRxID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmInjectionRxID).To(OnTcmLopUneqStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmConfigurationRxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmInjectionRxID).To(OnTcmLopUneqStatusReceivedHandler).At(DeliveryRate.Instant));
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmConfigurationRxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.Instant));
             }
         }
 

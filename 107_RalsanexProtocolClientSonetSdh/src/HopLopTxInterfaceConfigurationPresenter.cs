@@ -74,19 +74,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhSetupTxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.AlwaysAvailable));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhSetupTxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.Instant));
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmConfigurationTxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmConfigurationTxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.Instant));
             // The injection models are still subscribed, but their handlers only validate the
             // model type and show nothing, since the unequipped switches are disabled on transmit.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmInjectionTxID).To(OnTcmHopUneqStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmInjectionTxID).To(OnTcmHopUneqStatusReceivedHandler).At(DeliveryRate.Instant));
 
             // Low-order models are subscribed only when both transmit IDs exist; otherwise the
             // low-order TCM switch receives no data.
             if(m_modelProvider.LopTcmInjectionTxID != null && m_modelProvider.LopTcmConfigurationTxID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmInjectionTxID).To(OnTcmLopUneqStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmConfigurationTxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmInjectionTxID).To(OnTcmLopUneqStatusReceivedHandler).At(DeliveryRate.Instant));
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmConfigurationTxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.Instant));
             }
          }
 
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_sonetSdhLopSetupChanged = true;
             // Direction is fixed to Transmit here on every setup delivery, before UpdateLayout
             // runs at the end of the shipment.
-            m_view.TransmissionDirection = TransmissionDirection.Transmit;
+            m_view.TransmissionDirection = TransmissionDirection.Tx;
         }
 
         #endregion

@@ -57,25 +57,25 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				 Distribution
 					.Of(ModelProvider.HopEpmsG828IsmModelProvider.EpmsStatisticRxNearEndID)
 					.To(OnEpmsStatisticRxG828NearEndReceivedHandler)
-					.At(DeliveryRate.PerSecond));
+					.At(DeliveryRate.OneTickDelayed));
 
 			ModelDistributionOrder.Add(
                  Distribution
 					.Of(ModelProvider.HopEpmsG828IsmModelProvider.EpmsStatisticRxFarEndID)
 					.To(OnEpmsStatisticRxG828FarEndReceivedHandler)
-					.At(DeliveryRate.PerSecond));
+					.At(DeliveryRate.OneTickDelayed));
 
 			ModelDistributionOrder.Add( 
                  Distribution
 					.Of(ModelProvider.HopEpmsM2101IsmModelProvider.EpmsStatisticRxNearEndID)
 					.To(OnEpmsStatisticRxM2101NearEndReceivedHandler)
-					.At(DeliveryRate.PerSecond));
+					.At(DeliveryRate.OneTickDelayed));
 
 			ModelDistributionOrder.Add( 
                  Distribution
 					.Of(ModelProvider.HopEpmsM2101IsmModelProvider.EpmsStatisticRxFarEndID)
 					.To(OnEpmsStatisticRxM2101FarEndReceivedHandler)
-					.At(DeliveryRate.PerSecond));
+					.At(DeliveryRate.OneTickDelayed));
 
 			// Setup changes arrive immediately so the layer name follows the current high-order
 			// position.
@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				 Distribution
 					.Of(ModelProvider.SonetSdhSetupRxID)
 					.To(OnSonetSdhSetupChanged)
-					.At(DeliveryRate.Immediate));
+					.At(DeliveryRate.Instant));
 		}
 
         protected sealed override void OnApplicationDisconnectModels()

@@ -169,7 +169,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_lstAlarmTcmHo.HistoryHorizontalGridLineVisible = true;
             m_lstAlarmTcmHo.HistoryIndicatorPresent = true;
             m_lstAlarmTcmHo.HistoryIndicatorWidth = 14;
-            m_lstAlarmTcmHo.HistoryMode = HistoryMode.Automatic;
+            m_lstAlarmTcmHo.HistoryMode = HistoryMode.DualMode;
             m_lstAlarmTcmHo.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_lstAlarmTcmHo.ItemHeight = 20;
             m_lstAlarmTcmHo.Items.AddRange(new XAlarmListViewItem[]
@@ -197,7 +197,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_hoTcmUneqAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmUneqAlarmItem.HistoryIndicatorPresent = true;
             m_hoTcmUneqAlarmItem.HistoryOn = false;
-            m_hoTcmUneqAlarmItem.HistoryState = XHistoryState.None;
+            m_hoTcmUneqAlarmItem.HistoryState = XHistoryState.NotAvailable;
             m_hoTcmUneqAlarmItem.Image = null;
             m_hoTcmUneqAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             m_hoTcmUneqAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -213,7 +213,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_hoTcmLtcAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmLtcAlarmItem.HistoryIndicatorPresent = true;
             m_hoTcmLtcAlarmItem.HistoryOn = false;
-            m_hoTcmLtcAlarmItem.HistoryState = XHistoryState.None;
+            m_hoTcmLtcAlarmItem.HistoryState = XHistoryState.NotAvailable;
             m_hoTcmLtcAlarmItem.Image = null;
             m_hoTcmLtcAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             m_hoTcmLtcAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -229,7 +229,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_hoTcmIAisAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmIAisAlarmItem.HistoryIndicatorPresent = true;
             m_hoTcmIAisAlarmItem.HistoryOn = false;
-            m_hoTcmIAisAlarmItem.HistoryState = XHistoryState.None;
+            m_hoTcmIAisAlarmItem.HistoryState = XHistoryState.NotAvailable;
             m_hoTcmIAisAlarmItem.Image = null;
             m_hoTcmIAisAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             m_hoTcmIAisAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -245,7 +245,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_hoTcmOdiAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmOdiAlarmItem.HistoryIndicatorPresent = true;
             m_hoTcmOdiAlarmItem.HistoryOn = false;
-            m_hoTcmOdiAlarmItem.HistoryState = XHistoryState.None;
+            m_hoTcmOdiAlarmItem.HistoryState = XHistoryState.NotAvailable;
             m_hoTcmOdiAlarmItem.Image = null;
             m_hoTcmOdiAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             m_hoTcmOdiAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -261,7 +261,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_hoTcmTimAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmTimAlarmItem.HistoryIndicatorPresent = true;
             m_hoTcmTimAlarmItem.HistoryOn = false;
-            m_hoTcmTimAlarmItem.HistoryState = XHistoryState.None;
+            m_hoTcmTimAlarmItem.HistoryState = XHistoryState.NotAvailable;
             m_hoTcmTimAlarmItem.Image = null;
             m_hoTcmTimAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             m_hoTcmTimAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -277,7 +277,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_hoTcmRdiAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmRdiAlarmItem.HistoryIndicatorPresent = true;
             m_hoTcmRdiAlarmItem.HistoryOn = false;
-            m_hoTcmRdiAlarmItem.HistoryState = XHistoryState.None;
+            m_hoTcmRdiAlarmItem.HistoryState = XHistoryState.NotAvailable;
             m_hoTcmRdiAlarmItem.Image = null;
             m_hoTcmRdiAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             m_hoTcmRdiAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);

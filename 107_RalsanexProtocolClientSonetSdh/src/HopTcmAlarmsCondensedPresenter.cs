@@ -103,10 +103,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             ModelDistributionOrder.Add(Distribution
                 .Of(ModelProvider.HopTcmStatisticRxID)
-                .To(OnHopTcmStatsReceivedHandler).At(DeliveryRate.Regular));
+                .To(OnHopTcmStatsReceivedHandler).At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution
                 .Of(ModelProvider.SonetSdhSetupRxID)
-                .To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Slow));
+                .To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         /// <summary>

@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmTcmHo.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmTcmHo.HistoryIndicatorPresent = true;
             this.m_lstAlarmTcmHo.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmTcmHo.HistoryMode = HistoryMode.History;
+            this.m_lstAlarmTcmHo.HistoryMode = HistoryMode.DualMode;
             this.m_lstAlarmTcmHo.HistoryOnColor = System.Drawing.Color.FromArgb( ( ( int )( ( ( byte )( 255 ) ) ) ), ( ( int )( ( ( byte )( 216 ) ) ) ), ( ( int )( ( ( byte )( 0 ) ) ) ) );
             this.m_lstAlarmTcmHo.ItemHeight = 20;
             this.m_lstAlarmTcmHo.Items.AddRange( new XAlarmListViewItem[] {
@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmUneqAlarmItem
             // 
-            this.m_hoTcmUneqAlarmItem.AlarmState = XAlarmState.On;
+            this.m_hoTcmUneqAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_hoTcmUneqAlarmItem.Enabled = true;
             this.m_hoTcmUneqAlarmItem.Font = new System.Drawing.Font( "Tahoma", 9F );
             this.m_hoTcmUneqAlarmItem.HistoryIndicatorPresent = true;
@@ -148,7 +148,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmLtcAlarmItem
             // 
-            this.m_hoTcmLtcAlarmItem.AlarmState = XAlarmState.On;
+            this.m_hoTcmLtcAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_hoTcmLtcAlarmItem.Enabled = true;
             this.m_hoTcmLtcAlarmItem.Font = new System.Drawing.Font( "Tahoma", 9F );
             this.m_hoTcmLtcAlarmItem.HistoryIndicatorPresent = true;
@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmIAisAlarmItem
             // 
-            this.m_hoTcmIAisAlarmItem.AlarmState = XAlarmState.On;
+            this.m_hoTcmIAisAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_hoTcmIAisAlarmItem.Enabled = true;
             this.m_hoTcmIAisAlarmItem.Font = new System.Drawing.Font( "Tahoma", 9F );
             this.m_hoTcmIAisAlarmItem.HistoryIndicatorPresent = true;
@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmOdiAlarmItem
             // 
-            this.m_hoTcmOdiAlarmItem.AlarmState = XAlarmState.On;
+            this.m_hoTcmOdiAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_hoTcmOdiAlarmItem.Enabled = true;
             this.m_hoTcmOdiAlarmItem.Font = new System.Drawing.Font( "Tahoma", 9F );
             this.m_hoTcmOdiAlarmItem.HistoryIndicatorPresent = true;
@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmTimAlarmItem
             // 
-            this.m_hoTcmTimAlarmItem.AlarmState = XAlarmState.On;
+            this.m_hoTcmTimAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_hoTcmTimAlarmItem.Enabled = true;
             this.m_hoTcmTimAlarmItem.Font = new System.Drawing.Font( "Tahoma", 9F );
             this.m_hoTcmTimAlarmItem.HistoryIndicatorPresent = true;
@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmRdiAlarmItem
             // 
-            this.m_hoTcmRdiAlarmItem.AlarmState = XAlarmState.On;
+            this.m_hoTcmRdiAlarmItem.AlarmState = XAlarmState.AlarmOn;
             this.m_hoTcmRdiAlarmItem.Enabled = true;
             this.m_hoTcmRdiAlarmItem.Font = new System.Drawing.Font( "Tahoma", 9F );
             this.m_hoTcmRdiAlarmItem.HistoryIndicatorPresent = true;

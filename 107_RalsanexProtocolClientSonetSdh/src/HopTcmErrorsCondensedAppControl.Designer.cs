@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_lstErrorTcmHo.HistoryHorizontalGridLineVisible = true;
 			this.m_lstErrorTcmHo.HistoryIndicatorPresent = true;
 			this.m_lstErrorTcmHo.HistoryIndicatorWidth = 14;
-			this.m_lstErrorTcmHo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.OnDominant;
+			this.m_lstErrorTcmHo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
 			this.m_lstErrorTcmHo.HistoryOnColor = System.Drawing.Color.FromArgb( ( ( int )( ( ( byte )( 255 ) ) ) ), ( ( int )( ( ( byte )( 216 ) ) ) ), ( ( int )( ( ( byte )( 0 ) ) ) ) );
 			this.m_lstErrorTcmHo.ItemHeight = 20;
 			this.m_lstErrorTcmHo.Items.AddRange( new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_hoTcmViolErrorItem.Font = new System.Drawing.Font( "Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
 			this.m_hoTcmViolErrorItem.HistoryIndicatorPresent = true;
 			this.m_hoTcmViolErrorItem.HistoryOn = false;
-			this.m_hoTcmViolErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+			this.m_hoTcmViolErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
 			this.m_hoTcmViolErrorItem.Image = null;
 			this.m_hoTcmViolErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.m_hoTcmViolErrorItem.ImageMargins = new System.Drawing.Printing.Margins( 2, 2, 2, 2 );
@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_hoTcmIecErrorItem.Font = new System.Drawing.Font( "Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
 			this.m_hoTcmIecErrorItem.HistoryIndicatorPresent = true;
 			this.m_hoTcmIecErrorItem.HistoryOn = false;
-			this.m_hoTcmIecErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+			this.m_hoTcmIecErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
 			this.m_hoTcmIecErrorItem.Image = null;
 			this.m_hoTcmIecErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.m_hoTcmIecErrorItem.ImageMargins = new System.Drawing.Printing.Margins( 2, 2, 2, 2 );
@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_hoTcmOeiErrorItem.Font = new System.Drawing.Font( "Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
 			this.m_hoTcmOeiErrorItem.HistoryIndicatorPresent = true;
 			this.m_hoTcmOeiErrorItem.HistoryOn = false;
-			this.m_hoTcmOeiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+			this.m_hoTcmOeiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
 			this.m_hoTcmOeiErrorItem.Image = null;
 			this.m_hoTcmOeiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.m_hoTcmOeiErrorItem.ImageMargins = new System.Drawing.Printing.Margins( 2, 2, 2, 2 );
@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_hoTcmReiErrorItem.Font = new System.Drawing.Font( "Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( ( byte )( 0 ) ) );
 			this.m_hoTcmReiErrorItem.HistoryIndicatorPresent = true;
 			this.m_hoTcmReiErrorItem.HistoryOn = false;
-			this.m_hoTcmReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+			this.m_hoTcmReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
 			this.m_hoTcmReiErrorItem.Image = null;
 			this.m_hoTcmReiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
 			this.m_hoTcmReiErrorItem.ImageMargins = new System.Drawing.Printing.Margins( 2, 2, 2, 2 );

@@ -68,8 +68,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		{
 			// Statistics arrive at low delivery rate, while the setup arrives at high rate so
 			// label changes follow a rate change quickly.
-			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.HopTcmStatisticRxID	) .To( HoTcmpStatisticRxReceivedHandler ).At( DeliveryRate.Low	)	);
-			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.SonetSdhSetupRxID	) .To( SonetSdhSetupRxReceivedHandler 	).At( DeliveryRate.High	)	);
+			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.HopTcmStatisticRxID	) .To( HoTcmpStatisticRxReceivedHandler ).At( DeliveryRate.OneTickDelayed	)	);
+			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.SonetSdhSetupRxID	) .To( SonetSdhSetupRxReceivedHandler 	).At( DeliveryRate.Instant	)	);
 		}
 
 		private void HoTcmpStatisticRxReceivedHandler( IModelID modelID, IDbObject dataModel )

@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstErrorTcmHo.HistoryHorizontalGridLineVisible = true;
             this.m_lstErrorTcmHo.HistoryIndicatorPresent = true;
             this.m_lstErrorTcmHo.HistoryIndicatorWidth = 14;
-            this.m_lstErrorTcmHo.HistoryMode = HistoryMode.OffOnReset;
+            this.m_lstErrorTcmHo.HistoryMode = HistoryMode.OnOff;
             this.m_lstErrorTcmHo.HistoryOnColor = Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorTcmHo.ItemHeight = 20;
             this.m_lstErrorTcmHo.Items.AddRange(new XAlarmListViewItem[] {
@@ -229,12 +229,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmViolErrorItem
             // 
-            this.m_hoTcmViolErrorItem.AlarmState = XAlarmState.NoAlarmResult;
+            this.m_hoTcmViolErrorItem.AlarmState = XAlarmState.NotAvailable;
             this.m_hoTcmViolErrorItem.Enabled = true;
             this.m_hoTcmViolErrorItem.Font = new Font("Tahoma", 9F);
             this.m_hoTcmViolErrorItem.HistoryIndicatorPresent = true;
             this.m_hoTcmViolErrorItem.HistoryOn = false;
-            this.m_hoTcmViolErrorItem.HistoryState = XHistoryState.Off;
+            this.m_hoTcmViolErrorItem.HistoryState = XHistoryState.HistoryOff;
             this.m_hoTcmViolErrorItem.Image = null;
             this.m_hoTcmViolErrorItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_hoTcmViolErrorItem.ImageMargins = new Printing.Margins(2, 2, 2, 2);
@@ -282,12 +282,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmIecErrorItem
             // 
-            this.m_hoTcmIecErrorItem.AlarmState = XAlarmState.NoAlarmResult;
+            this.m_hoTcmIecErrorItem.AlarmState = XAlarmState.NotAvailable;
             this.m_hoTcmIecErrorItem.Enabled = true;
             this.m_hoTcmIecErrorItem.Font = new Font("Tahoma", 9F);
             this.m_hoTcmIecErrorItem.HistoryIndicatorPresent = true;
             this.m_hoTcmIecErrorItem.HistoryOn = false;
-            this.m_hoTcmIecErrorItem.HistoryState = XHistoryState.Off;
+            this.m_hoTcmIecErrorItem.HistoryState = XHistoryState.HistoryOff;
             this.m_hoTcmIecErrorItem.Image = null;
             this.m_hoTcmIecErrorItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_hoTcmIecErrorItem.ImageMargins = new Printing.Margins(2, 2, 2, 2);
@@ -335,12 +335,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmOeiErrorItem
             // 
-            this.m_hoTcmOeiErrorItem.AlarmState = XAlarmState.NoAlarmResult;
+            this.m_hoTcmOeiErrorItem.AlarmState = XAlarmState.NotAvailable;
             this.m_hoTcmOeiErrorItem.Enabled = true;
             this.m_hoTcmOeiErrorItem.Font = new Font("Tahoma", 9F);
             this.m_hoTcmOeiErrorItem.HistoryIndicatorPresent = true;
             this.m_hoTcmOeiErrorItem.HistoryOn = false;
-            this.m_hoTcmOeiErrorItem.HistoryState = XHistoryState.Off;
+            this.m_hoTcmOeiErrorItem.HistoryState = XHistoryState.HistoryOff;
             this.m_hoTcmOeiErrorItem.Image = null;
             this.m_hoTcmOeiErrorItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_hoTcmOeiErrorItem.ImageMargins = new Printing.Margins(2, 2, 2, 2);
@@ -388,12 +388,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_hoTcmReiErrorItem
             // 
-            this.m_hoTcmReiErrorItem.AlarmState = XAlarmState.NoAlarmResult;
+            this.m_hoTcmReiErrorItem.AlarmState = XAlarmState.NotAvailable;
             this.m_hoTcmReiErrorItem.Enabled = true;
             this.m_hoTcmReiErrorItem.Font = new Font("Tahoma", 9F);
             this.m_hoTcmReiErrorItem.HistoryIndicatorPresent = true;
             this.m_hoTcmReiErrorItem.HistoryOn = false;
-            this.m_hoTcmReiErrorItem.HistoryState = XHistoryState.Off;
+            this.m_hoTcmReiErrorItem.HistoryState = XHistoryState.HistoryOff;
             this.m_hoTcmReiErrorItem.Image = null;
             this.m_hoTcmReiErrorItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_hoTcmReiErrorItem.ImageMargins = new Printing.Margins(2, 2, 2, 2);

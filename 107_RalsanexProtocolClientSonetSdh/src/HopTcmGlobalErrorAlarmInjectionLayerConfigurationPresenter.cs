@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// The processor stays null until models are connected, and the change callbacks
 			// dereference it.
 			HopTcmInjectionTxProcessor = ModelProvider.HopTcmInjectionTxOperation;
-			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmInjectionTxID).At(DeliveryRate.Normal).To(OnHopTcmInjectionTxReceivedHandler));
+			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmInjectionTxID).At(DeliveryRate.Instant).To(OnHopTcmInjectionTxReceivedHandler));
 		}
 		sealed protected override void OnBaseDisconnectModels()
 		{ }

@@ -53,10 +53,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Four subscriptions feed the four flags. The icons are refreshed once per shipment in
             // OnEndShipmentDelivery, not in each handler.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LineMsEpmsG829IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxG829NearEndReceivedHandler).At(DeliveryRate.High));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LineMsEpmsG829IsmModelProvider.EpmsStatisticRxFarEndID).To(OnEpmsStatisticRxG829FarEndReceivedHandler).At(DeliveryRate.High));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LineMsEpmsM2101IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxM2101NearEndReceivedHandler).At(DeliveryRate.High));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LineMsEpmsM2101IsmModelProvider.EpmsStatisticRxFarEndID).To(OnEpmsStatisticRxM2101FarEndReceivedHandler).At(DeliveryRate.High));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LineMsEpmsG829IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxG829NearEndReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LineMsEpmsG829IsmModelProvider.EpmsStatisticRxFarEndID).To(OnEpmsStatisticRxG829FarEndReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LineMsEpmsM2101IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxM2101NearEndReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LineMsEpmsM2101IsmModelProvider.EpmsStatisticRxFarEndID).To(OnEpmsStatisticRxM2101FarEndReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

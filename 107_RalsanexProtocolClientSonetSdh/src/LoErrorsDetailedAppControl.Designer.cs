@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstErrorLop.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lstErrorLop.HistoryIndicatorPresent = true;
             this.m_lstErrorLop.HistoryIndicatorWidth = 14;
-            this.m_lstErrorLop.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.IndicatorAndState;
+            this.m_lstErrorLop.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstErrorLop.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorLop.ItemHeight = 20;
             this.m_lstErrorLop.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -112,12 +112,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loBip2ErrorItem
             // 
-            this.m_loBip2ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarmResult;
+            this.m_loBip2ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loBip2ErrorItem.Enabled = true;
             this.m_loBip2ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loBip2ErrorItem.HistoryIndicatorPresent = true;
             this.m_loBip2ErrorItem.HistoryOn = false;
-            this.m_loBip2ErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.m_loBip2ErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loBip2ErrorItem.Image = null;
             this.m_loBip2ErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loBip2ErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -165,12 +165,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loReiErrorItem
             // 
-            this.m_loReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarmResult;
+            this.m_loReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loReiErrorItem.Enabled = true;
             this.m_loReiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loReiErrorItem.HistoryIndicatorPresent = true;
             this.m_loReiErrorItem.HistoryOn = false;
-            this.m_loReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.m_loReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loReiErrorItem.Image = null;
             this.m_loReiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loReiErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

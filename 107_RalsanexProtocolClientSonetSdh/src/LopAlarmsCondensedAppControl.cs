@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmLo.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmLo.HistoryIndicatorPresent = true;
             this.m_lstAlarmLo.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmLo.HistoryMode = HistoryMode.AlarmState;
+            this.m_lstAlarmLo.HistoryMode = HistoryMode.DualMode;
             this.m_lstAlarmLo.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmLo.ItemHeight = 20;
             this.m_lstAlarmLo.Items.AddRange(new XAlarmListViewItem[] {
@@ -233,7 +233,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loAisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loAisAlarmItem.HistoryIndicatorPresent = true;
             this.m_loAisAlarmItem.HistoryOn = false;
-            this.m_loAisAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loAisAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loAisAlarmItem.Image = null;
             this.m_loAisAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loAisAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loLopAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loLopAlarmItem.HistoryIndicatorPresent = true;
             this.m_loLopAlarmItem.HistoryOn = false;
-            this.m_loLopAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loLopAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loLopAlarmItem.Image = null;
             this.m_loLopAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loLopAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loUneqAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loUneqAlarmItem.HistoryIndicatorPresent = true;
             this.m_loUneqAlarmItem.HistoryOn = false;
-            this.m_loUneqAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loUneqAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loUneqAlarmItem.Image = null;
             this.m_loUneqAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loUneqAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -281,7 +281,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loTimAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTimAlarmItem.HistoryIndicatorPresent = true;
             this.m_loTimAlarmItem.HistoryOn = false;
-            this.m_loTimAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loTimAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loTimAlarmItem.Image = null;
             this.m_loTimAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTimAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -297,7 +297,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loPlmAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loPlmAlarmItem.HistoryIndicatorPresent = true;
             this.m_loPlmAlarmItem.HistoryOn = false;
-            this.m_loPlmAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loPlmAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loPlmAlarmItem.Image = null;
             this.m_loPlmAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loPlmAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loRfiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loRfiAlarmItem.HistoryIndicatorPresent = true;
             this.m_loRfiAlarmItem.HistoryOn = false;
-            this.m_loRfiAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loRfiAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loRfiAlarmItem.Image = null;
             this.m_loRfiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loRfiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -329,7 +329,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loRdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loRdiAlarmItem.HistoryIndicatorPresent = true;
             this.m_loRdiAlarmItem.HistoryOn = false;
-            this.m_loRdiAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loRdiAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loRdiAlarmItem.Image = null;
             this.m_loRdiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loRdiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -345,7 +345,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loVcdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loVcdAlarmItem.HistoryIndicatorPresent = true;
             this.m_loVcdAlarmItem.HistoryOn = false;
-            this.m_loVcdAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loVcdAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loVcdAlarmItem.Image = null;
             this.m_loVcdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loVcdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -361,7 +361,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loVpdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loVpdAlarmItem.HistoryIndicatorPresent = true;
             this.m_loVpdAlarmItem.HistoryOn = false;
-            this.m_loVpdAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loVpdAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loVpdAlarmItem.Image = null;
             this.m_loVpdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loVpdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -377,7 +377,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loVsdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loVsdAlarmItem.HistoryIndicatorPresent = true;
             this.m_loVsdAlarmItem.HistoryOn = false;
-            this.m_loVsdAlarmItem.HistoryState = XHistoryState.Off;
+            this.m_loVsdAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_loVsdAlarmItem.Image = null;
             this.m_loVsdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loVsdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

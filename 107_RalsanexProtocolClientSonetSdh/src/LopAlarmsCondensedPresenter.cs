@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// later from the low-order mapping in each setup delivery, and it is delivered
 			// immediately so the mode is set before the first statistics arrive.
 			ModelDistributionOrder.Add(
-				Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Immediate)
+				Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Instant)
 				);
 		}
 		
@@ -212,7 +212,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					if(!m_lopTu3ModelsConnected)
 					{
 						ModelDistributionOrder.Add(
-							Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopTu3StatisticRxReceivedHandler).At(DeliveryRate.OneHz));
+							Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopTu3StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
 						m_lopTu3ModelsConnected = true;
 						disableModelsSwitched = true;
@@ -232,7 +232,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					if(!m_lopModelsConnected)
 					{
 						ModelDistributionOrder.Add(
-							Distribution.Of(ModelProvider.LopStatisticRxID).To(LopStatisticRxReceivedHandler).At(DeliveryRate.OneHz));
+							Distribution.Of(ModelProvider.LopStatisticRxID).To(LopStatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
 						
 						m_lopModelsConnected = true;
 						disableModelsSwitched = true;

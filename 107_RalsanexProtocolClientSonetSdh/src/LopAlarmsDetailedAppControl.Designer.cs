@@ -112,12 +112,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loAisAlarmItem
             // 
-            this.m_loAisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loAisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loAisAlarmItem.Enabled = true;
             this.m_loAisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loAisAlarmItem.HistoryIndicatorPresent = true;
             this.m_loAisAlarmItem.HistoryOn = false;
-            this.m_loAisAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loAisAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loAisAlarmItem.Image = null;
             this.m_loAisAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loAisAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -141,12 +141,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loLopAlarmItem
             // 
-            this.m_loLopAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loLopAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loLopAlarmItem.Enabled = true;
             this.m_loLopAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loLopAlarmItem.HistoryIndicatorPresent = true;
             this.m_loLopAlarmItem.HistoryOn = false;
-            this.m_loLopAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loLopAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loLopAlarmItem.Image = null;
             this.m_loLopAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loLopAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -170,12 +170,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loUneqAlarmItem
             // 
-            this.m_loUneqAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loUneqAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loUneqAlarmItem.Enabled = true;
             this.m_loUneqAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loUneqAlarmItem.HistoryIndicatorPresent = true;
             this.m_loUneqAlarmItem.HistoryOn = false;
-            this.m_loUneqAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loUneqAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loUneqAlarmItem.Image = null;
             this.m_loUneqAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loUneqAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -199,12 +199,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTimAlarmItem
             // 
-            this.m_loTimAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loTimAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loTimAlarmItem.Enabled = true;
             this.m_loTimAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTimAlarmItem.HistoryIndicatorPresent = true;
             this.m_loTimAlarmItem.HistoryOn = false;
-            this.m_loTimAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loTimAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loTimAlarmItem.Image = null;
             this.m_loTimAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTimAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -228,12 +228,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loPlmAlarmItem
             // 
-            this.m_loPlmAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loPlmAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loPlmAlarmItem.Enabled = true;
             this.m_loPlmAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loPlmAlarmItem.HistoryIndicatorPresent = true;
             this.m_loPlmAlarmItem.HistoryOn = false;
-            this.m_loPlmAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loPlmAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loPlmAlarmItem.Image = null;
             this.m_loPlmAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loPlmAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -257,12 +257,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loRfiAlarmItem
             // 
-            this.m_loRfiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loRfiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loRfiAlarmItem.Enabled = true;
             this.m_loRfiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loRfiAlarmItem.HistoryIndicatorPresent = true;
             this.m_loRfiAlarmItem.HistoryOn = false;
-            this.m_loRfiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loRfiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loRfiAlarmItem.Image = null;
             this.m_loRfiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loRfiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -286,12 +286,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loRdiAlarmItem
             // 
-            this.m_loRdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loRdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loRdiAlarmItem.Enabled = true;
             this.m_loRdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loRdiAlarmItem.HistoryIndicatorPresent = true;
             this.m_loRdiAlarmItem.HistoryOn = false;
-            this.m_loRdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loRdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loRdiAlarmItem.Image = null;
             this.m_loRdiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loRdiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -315,12 +315,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loVcdAlarmItem
             // 
-            this.m_loVcdAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loVcdAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loVcdAlarmItem.Enabled = true;
             this.m_loVcdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loVcdAlarmItem.HistoryIndicatorPresent = true;
             this.m_loVcdAlarmItem.HistoryOn = false;
-            this.m_loVcdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loVcdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loVcdAlarmItem.Image = null;
             this.m_loVcdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loVcdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -344,12 +344,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loVpdAlarmItem
             // 
-            this.m_loVpdAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loVpdAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loVpdAlarmItem.Enabled = true;
             this.m_loVpdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loVpdAlarmItem.HistoryIndicatorPresent = true;
             this.m_loVpdAlarmItem.HistoryOn = false;
-            this.m_loVpdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loVpdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loVpdAlarmItem.Image = null;
             this.m_loVpdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loVpdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -373,12 +373,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loVsdAlarmItem
             // 
-            this.m_loVsdAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_loVsdAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_loVsdAlarmItem.Enabled = true;
             this.m_loVsdAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loVsdAlarmItem.HistoryIndicatorPresent = true;
             this.m_loVsdAlarmItem.HistoryOn = false;
-            this.m_loVsdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_loVsdAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loVsdAlarmItem.Image = null;
             this.m_loVsdAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loVsdAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

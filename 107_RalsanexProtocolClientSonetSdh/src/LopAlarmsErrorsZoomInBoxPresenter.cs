@@ -51,8 +51,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Both distributions are added on every connect; the disconnect override removes none
             // of them, so cleanup is left to the base class.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupID).To(OnSonetSdhSetupChanged).At(DeliveryRate.Constant));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationRxID).To(OnLopTcmConfigChanged).At(DeliveryRate.Constant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupID).To(OnSonetSdhSetupChanged).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationRxID).To(OnLopTcmConfigChanged).At(DeliveryRate.OneTickDelayed));
             // The zoom action is set on connect and cleared on disconnect, so the box opens the
             // detailed page only while models are connected.
             View.LoZoomBox.Action = LayoutParam.LopZoomInBoxLayoutParam.ShowViewAction;

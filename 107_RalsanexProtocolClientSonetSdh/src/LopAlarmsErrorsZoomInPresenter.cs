@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The low-order TCM statistic is the only model this class subscribes to; the other
             // distributions come from the base class or the child presenters.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmStatisticRxID).To(LopTcmStatisticRxHandler).At(DeliveryRate.Constant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmStatisticRxID).To(LopTcmStatisticRxHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         private void LopTcmStatisticRxHandler(IModelID modelID, IDbObject dataModel)

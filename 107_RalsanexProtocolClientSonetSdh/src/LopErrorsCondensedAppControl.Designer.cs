@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          this.m_lstErrorLo.HistoryHorizontalGridLineVisible = true;
          this.m_lstErrorLo.HistoryIndicatorPresent = true;
          this.m_lstErrorLo.HistoryIndicatorWidth = 14;
-         this.m_lstErrorLo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Rows;
+         this.m_lstErrorLo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Fixed;
          this.m_lstErrorLo.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
          this.m_lstErrorLo.ItemHeight = 20;
          this.m_lstErrorLo.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -64,12 +64,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          // 
          // m_loBip2ErrorItem
          // 
-         this.m_loBip2ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarm;
+         this.m_loBip2ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
          this.m_loBip2ErrorItem.Enabled = true;
          this.m_loBip2ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
          this.m_loBip2ErrorItem.HistoryIndicatorPresent = true;
          this.m_loBip2ErrorItem.HistoryOn = false;
-         this.m_loBip2ErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Inactive;
+         this.m_loBip2ErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
          this.m_loBip2ErrorItem.Image = null;
          this.m_loBip2ErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
          this.m_loBip2ErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -80,12 +80,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          // 
          // m_loReiErrorItem
          // 
-         this.m_loReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoAlarm;
+         this.m_loReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
          this.m_loReiErrorItem.Enabled = true;
          this.m_loReiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
          this.m_loReiErrorItem.HistoryIndicatorPresent = true;
          this.m_loReiErrorItem.HistoryOn = false;
-         this.m_loReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Inactive;
+         this.m_loReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
          this.m_loReiErrorItem.Image = null;
          this.m_loReiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
          this.m_loReiErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

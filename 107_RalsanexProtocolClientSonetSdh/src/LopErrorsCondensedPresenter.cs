@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       {
          // Only the setup model is connected at first; the statistic feed is added later by the
          // setup handler, once the low-order type is known.
-         ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.OnBeforeMeasurementForChange));
+         ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Instant));
       }
 
       private void LopStatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)
@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
                if(!m_lopTu3ModelsConnected)
                {
-                  ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopTu3StatisticRxReceivedHandler).At(DeliveryRate.OnAfterMeasurement));
+                  ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopTu3StatisticRxReceivedHandler).At(DeliveryRate.Instant));
                   m_lopTu3ModelsConnected = true;
                   adjustModels = true;
                }
@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
                if(!m_lopModelsConnected)
                {
-                  ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(LopStatisticRxReceivedHandler).At(DeliveryRate.OnAfterMeasurement));
+                  ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(LopStatisticRxReceivedHandler).At(DeliveryRate.Instant));
                   m_lopModelsConnected = true;
                   adjustModels = true;
                }

@@ -72,21 +72,21 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       // The four statistics feeds only update flags; the icons are set once per delivery in
       // OnEndShipmentDelivery, so a mix of near- and far-end results is judged together.
       ModelDistributionOrder.Add(
-        Distribution.Of(ModelProvider.LopEpmsG828IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxG828NearEndReceivedHandler).At(DeliveryRate.OptionalTrigger));
+        Distribution.Of(ModelProvider.LopEpmsG828IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxG828NearEndReceivedHandler).At(DeliveryRate.Instant));
 
       ModelDistributionOrder.Add(
-        Distribution.Of(ModelProvider.LopEpmsG828IsmModelProvider.EpmsStatisticRxFarEndID).To(OnEpmsStatisticRxG828FarEndReceivedHandler).At(DeliveryRate.OptionalTrigger));
+        Distribution.Of(ModelProvider.LopEpmsG828IsmModelProvider.EpmsStatisticRxFarEndID).To(OnEpmsStatisticRxG828FarEndReceivedHandler).At(DeliveryRate.Instant));
 
       ModelDistributionOrder.Add(
-        Distribution.Of(ModelProvider.LopEpmsM2101IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxM2101NearEndReceivedHandler).At(DeliveryRate.OptionalTrigger));
+        Distribution.Of(ModelProvider.LopEpmsM2101IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxM2101NearEndReceivedHandler).At(DeliveryRate.Instant));
 
       ModelDistributionOrder.Add(
-        Distribution.Of(ModelProvider.LopEpmsM2101IsmModelProvider.EpmsStatisticRxFarEndID).To(OnEpmsStatisticRxM2101FarEndReceivedHandler).At(DeliveryRate.OptionalTrigger));
+        Distribution.Of(ModelProvider.LopEpmsM2101IsmModelProvider.EpmsStatisticRxFarEndID).To(OnEpmsStatisticRxM2101FarEndReceivedHandler).At(DeliveryRate.Instant));
 
       // Setup changes rename the layer from the selected LO type and position, replacing the
       // generic VT/TU text set on connect.
       ModelDistributionOrder.Add(
-          Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(OnSonetSdhSetupChanged).At(DeliveryRate.PersistReference));
+          Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(OnSonetSdhSetupChanged).At(DeliveryRate.Instant));
     }
 
 

@@ -98,8 +98,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Alarm statistics are delivered at a high rate so the rows stay live. Setup changes
             // are rare, so the setup model is delivered at a low rate.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmStatisticRxID).To(OnLoTcmpStatisticRxReceivedHandler).At(DeliveryRate.High));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Low));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmStatisticRxID).To(OnLoTcmpStatisticRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         #endregion

@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loTcmUneqAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmUneqAlarmItem.HistoryIndicatorPresent = true;
             this.m_loTcmUneqAlarmItem.HistoryOn = false;
-            this.m_loTcmUneqAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_loTcmUneqAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_loTcmUneqAlarmItem.Image = null;
             this.m_loTcmUneqAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmUneqAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loTcmLtcAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmLtcAlarmItem.HistoryIndicatorPresent = true;
             this.m_loTcmLtcAlarmItem.HistoryOn = false;
-            this.m_loTcmLtcAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_loTcmLtcAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_loTcmLtcAlarmItem.Image = null;
             this.m_loTcmLtcAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmLtcAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loTcmIAisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmIAisAlarmItem.HistoryIndicatorPresent = true;
             this.m_loTcmIAisAlarmItem.HistoryOn = false;
-            this.m_loTcmIAisAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_loTcmIAisAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_loTcmIAisAlarmItem.Image = null;
             this.m_loTcmIAisAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmIAisAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loTcmOdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmOdiAlarmItem.HistoryIndicatorPresent = true;
             this.m_loTcmOdiAlarmItem.HistoryOn = false;
-            this.m_loTcmOdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_loTcmOdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_loTcmOdiAlarmItem.Image = null;
             this.m_loTcmOdiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmOdiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -234,7 +234,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loTcmTimAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmTimAlarmItem.HistoryIndicatorPresent = true;
             this.m_loTcmTimAlarmItem.HistoryOn = false;
-            this.m_loTcmTimAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_loTcmTimAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_loTcmTimAlarmItem.Image = null;
             this.m_loTcmTimAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmTimAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -263,7 +263,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_loTcmRdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmRdiAlarmItem.HistoryIndicatorPresent = true;
             this.m_loTcmRdiAlarmItem.HistoryOn = false;
-            this.m_loTcmRdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.None;
+            this.m_loTcmRdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NotAvailable;
             this.m_loTcmRdiAlarmItem.Image = null;
             this.m_loTcmRdiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmRdiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

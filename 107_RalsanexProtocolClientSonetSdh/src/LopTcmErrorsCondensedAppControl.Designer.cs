@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstErrorTcmLo.HistoryHorizontalGridLineVisible = true;
             this.m_lstErrorTcmLo.HistoryIndicatorPresent = true;
             this.m_lstErrorTcmLo.HistoryIndicatorWidth = 14;
-            this.m_lstErrorTcmLo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.History;
+            this.m_lstErrorTcmLo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstErrorTcmLo.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorTcmLo.ItemHeight = 20;
             this.m_lstErrorTcmLo.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -73,12 +73,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmViolErrorItem
             // 
-            this.m_loTcmViolErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmColor;
+            this.m_loTcmViolErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_loTcmViolErrorItem.Enabled = true;
             this.m_loTcmViolErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmViolErrorItem.HistoryIndicatorPresent = true;
             this.m_loTcmViolErrorItem.HistoryOn = false;
-            this.m_loTcmViolErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoAlarm;
+            this.m_loTcmViolErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loTcmViolErrorItem.Image = null;
             this.m_loTcmViolErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmViolErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -89,12 +89,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmOeiErrorItem
             // 
-            this.m_loTcmOeiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmColor;
+            this.m_loTcmOeiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_loTcmOeiErrorItem.Enabled = true;
             this.m_loTcmOeiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmOeiErrorItem.HistoryIndicatorPresent = true;
             this.m_loTcmOeiErrorItem.HistoryOn = false;
-            this.m_loTcmOeiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoAlarm;
+            this.m_loTcmOeiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loTcmOeiErrorItem.Image = null;
             this.m_loTcmOeiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmOeiErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -105,12 +105,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmReiErrorItem
             // 
-            this.m_loTcmReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmColor;
+            this.m_loTcmReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_loTcmReiErrorItem.Enabled = true;
             this.m_loTcmReiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmReiErrorItem.HistoryIndicatorPresent = true;
             this.m_loTcmReiErrorItem.HistoryOn = false;
-            this.m_loTcmReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoAlarm;
+            this.m_loTcmReiErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loTcmReiErrorItem.Image = null;
             this.m_loTcmReiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_loTcmReiErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -121,12 +121,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmIecErrorItem
             // 
-            this.m_loTcmIecErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmColor;
+            this.m_loTcmIecErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_loTcmIecErrorItem.Enabled = true;
             this.m_loTcmIecErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmIecErrorItem.HistoryIndicatorPresent = true;
             this.m_loTcmIecErrorItem.HistoryOn = false;
-            this.m_loTcmIecErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoAlarm;
+            this.m_loTcmIecErrorItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_loTcmIecErrorItem.Image = null;
             this.m_loTcmIecErrorItem.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.m_loTcmIecErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

@@ -71,10 +71,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Statistics use Immediate delivery so the error rows update live. Setup uses
             // Synchronous delivery.
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.LopTcmStatisticRxID).To(LoTcmpStatisticRxReceivedHandler).At(DeliveryRate.Immediate));
+                Distribution.Of(ModelProvider.LopTcmStatisticRxID).To(LoTcmpStatisticRxReceivedHandler).At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Synchronous));
+                Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         #endregion

@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // rather than batching it.
             ModelDistributionOrder.Add(
                 Distribution.Of(
-                    ModelProvider.MsInjectionID).At(DeliveryRate.Immediate).To(
+                    ModelProvider.MsInjectionID).At(DeliveryRate.Instant).To(
                         OnMsInjectionReceivedHandler));
         }
 

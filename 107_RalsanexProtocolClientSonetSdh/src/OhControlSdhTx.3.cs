@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             | System.Windows.Forms.AnchorStyles.Right)));
             this.m_lblLineMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblLineMs.BackColor = System.Drawing.Color.Khaki;
-            this.m_lblLineMs.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.VerticalTextAndImage;
+            this.m_lblLineMs.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblLineMs.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
             this.m_lblLineMs.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblLineMs.GradientEndColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));
@@ -226,7 +226,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             | System.Windows.Forms.AnchorStyles.Right)));
             this.m_lblSectionMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblSectionMs.BackColor = System.Drawing.Color.LightSteelBlue;
-            this.m_lblSectionMs.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.VerticalTextAndImage;
+            this.m_lblSectionMs.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblSectionMs.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte) (0)));
             this.m_lblSectionMs.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (0)))), ((int) (((byte) (0)))), ((int) (((byte) (0)))));
             this.m_lblSectionMs.GradientEndColor = System.Drawing.Color.FromArgb(((int) (((byte) (242)))), ((int) (((byte) (242)))), ((int) (((byte) (242)))));

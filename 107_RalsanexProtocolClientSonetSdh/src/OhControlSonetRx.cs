@@ -326,7 +326,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh {
             this.m_lblLineMs.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right; 
             this.m_lblLineMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblLineMs.BackColor = System.Drawing.Color.Khaki;
-            this.m_lblLineMs.DrawingMode = GradientLabelDrawingMode.BisnagaShapeLetterWise;
+            this.m_lblLineMs.DrawingMode = GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblLineMs.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblLineMs.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblLineMs.GradientEndColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
@@ -343,7 +343,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh {
             this.m_lblSectionMs.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Bottom | AnchorStyles.Right; 
             this.m_lblSectionMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblSectionMs.BackColor = System.Drawing.Color.LightSteelBlue;
-            this.m_lblSectionMs.DrawingMode = GradientLabelDrawingMode.BisnagaShapeLetterWise;
+            this.m_lblSectionMs.DrawingMode = GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblSectionMs.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lblSectionMs.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSectionMs.GradientEndColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));

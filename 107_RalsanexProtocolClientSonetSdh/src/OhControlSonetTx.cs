@@ -416,7 +416,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_tbTimeslot.TabIndex = 0x315;
             this.m_lblLineMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblLineMs.BackColor = Color.Khaki;
-            this.m_lblLineMs.DrawingMode = GradientLabelDrawingMode.GradientVertical;
+            this.m_lblLineMs.DrawingMode = GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblLineMs.Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.m_lblLineMs.ForeColor = Color.FromArgb(0, 0, 0);
             this.m_lblLineMs.GradientEndColor = Color.FromArgb(0xf2, 0xf2, 0xf2);
@@ -431,7 +431,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lblLineMs.VerticalText = true;
             this.m_lblSectionMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblSectionMs.BackColor = Color.LightSteelBlue;
-            this.m_lblSectionMs.DrawingMode = GradientLabelDrawingMode.GradientVertical;
+            this.m_lblSectionMs.DrawingMode = GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblSectionMs.Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.m_lblSectionMs.ForeColor = Color.FromArgb(0, 0, 0);
             this.m_lblSectionMs.GradientEndColor = Color.FromArgb(0xf2, 0xf2, 0xf2);

@@ -315,7 +315,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             this.m_lblLineMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblLineMs.BackColor = System.Drawing.Color.Khaki;
-            this.m_lblLineMs.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.GradientFill;
+            this.m_lblLineMs.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblLineMs.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblLineMs.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblLineMs.GradientEndColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
@@ -333,7 +333,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             this.m_lblSectionMs.AvsRegistrationName = "LblScenarioContext";
             this.m_lblSectionMs.BackColor = System.Drawing.Color.LightSteelBlue;
-            this.m_lblSectionMs.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.GradientFill;
+            this.m_lblSectionMs.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.TwoColorGradient;
             this.m_lblSectionMs.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.m_lblSectionMs.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lblSectionMs.GradientEndColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));

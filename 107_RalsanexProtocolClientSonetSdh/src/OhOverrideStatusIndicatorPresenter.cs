@@ -51,17 +51,17 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // High-order and both section groups are always subscribed; the two low-order groups
             // only when the provider supplies an ID, so their flags otherwise stay false.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HoOhGroupInjectionID).To(new ModelReceivedHandler(OnHoOhGroupInjectionIDReceivedHandler)).At(DeliveryRate.Every1Cycle));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HoOhGroupInjectionID).To(new ModelReceivedHandler(OnHoOhGroupInjectionIDReceivedHandler)).At(DeliveryRate.OneTickDelayed));
             if (m_modelProvider.LoOhGroupInjectionID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LoOhGroupInjectionID).To(new ModelReceivedHandler(OnLoOhGroupInjectionIDReceivedHandler)).At(DeliveryRate.Every1Cycle));  
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LoOhGroupInjectionID).To(new ModelReceivedHandler(OnLoOhGroupInjectionIDReceivedHandler)).At(DeliveryRate.OneTickDelayed));  
             }
             if (m_modelProvider.LoOhGroupTu3InjectionID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LoOhGroupTu3InjectionID).To(new ModelReceivedHandler(OnLoOhGroupTu3InjectionIDReceivedHandler)).At(DeliveryRate.Every1Cycle));  
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LoOhGroupTu3InjectionID).To(new ModelReceivedHandler(OnLoOhGroupTu3InjectionIDReceivedHandler)).At(DeliveryRate.OneTickDelayed));  
             }
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RsMsMsOhGroupStatisticTxID).To(new ModelReceivedHandler(OnRsMsMsOhGroupStatisticTxIDReceivedHandler)).At(DeliveryRate.Every1Cycle));  
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RsMsRsOhGroupStatisticTxID).To(new ModelReceivedHandler(OnRsMsRsOhGroupStatisticTxIDReceivedHandler)).At(DeliveryRate.Every1Cycle));    
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RsMsMsOhGroupStatisticTxID).To(new ModelReceivedHandler(OnRsMsMsOhGroupStatisticTxIDReceivedHandler)).At(DeliveryRate.OneTickDelayed));  
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RsMsRsOhGroupStatisticTxID).To(new ModelReceivedHandler(OnRsMsRsOhGroupStatisticTxIDReceivedHandler)).At(DeliveryRate.OneTickDelayed));    
         }
 
         /// <summary>

@@ -161,7 +161,7 @@ internal sealed class OhSdhPagePresenter : DbModelApplicationViewPresenter {
         // Every settings change, including the first delivery, goes through OhSettingsHandler,
         // which keeps the layout and timeslot selector in step with the model.
         ModelDistributionOrder.Add(
-            Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.OnChange)
+            Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.Instant)
         );
     }
 

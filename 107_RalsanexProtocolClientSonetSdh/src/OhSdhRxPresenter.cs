@@ -330,22 +330,22 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         protected override void OnApplicationConnectModels()
         {
             // for hop byte...
-            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhStatisticRxID).To(HopOhStatisticRxHandler).At(DeliveryRate.Unlimited));
+            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhStatisticRxID).To(HopOhStatisticRxHandler).At(DeliveryRate.Instant));
 
             // others...
-            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.Unlimited));
+            base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.Instant));
 
             // for lo byte...
             if (LayoutParam.LoTypeRx == LoType.Tu3)
             {
                 // TU3
-                base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopTu3OhStatisticRxHandler).At(DeliveryRate.Unlimited));
+                base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopTu3OhStatisticRxHandler).At(DeliveryRate.Instant));
                 View.LopMode = OhSdhPageLopMode.Tu3Lop;
             }
             else if (LayoutParam.LoTypeRx != LoType.None)
             {
                 // TU
-                base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopOhStatisticRxHandler).At(DeliveryRate.Unlimited));
+                base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopOhStatisticRxHandler).At(DeliveryRate.Instant));
                 View.LopMode = OhSdhPageLopMode.TuLop;
             }
             else
@@ -444,12 +444,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     FirstTimeslotIndexViewed = ((CurrentTimeslot - 1) * 3);
 
                     // register new sections/lines
-                    ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[FirstTimeslotIndexViewed]).To(SectionOhStatisticTimeslot1RxHandler).At(DeliveryRate.Unlimited));
-                    ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[FirstTimeslotIndexViewed]).To(LineOhStatisticTimeslot1RxHandler).At(DeliveryRate.Unlimited));
-                    ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[FirstTimeslotIndexViewed + 1]).To(SectionOhStatisticTimeslot2RxHandler).At(DeliveryRate.Unlimited));
-                    ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[FirstTimeslotIndexViewed + 1]).To(LineOhStatisticTimeslot2RxHandler).At(DeliveryRate.Unlimited));
-                    ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[FirstTimeslotIndexViewed + 2]).To(SectionOhStatisticTimeslot3RxHandler).At(DeliveryRate.Unlimited));
-                    ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[FirstTimeslotIndexViewed + 2]).To(LineOhStatisticTimeslot3RxHandler).At(DeliveryRate.Unlimited));
+                    ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[FirstTimeslotIndexViewed]).To(SectionOhStatisticTimeslot1RxHandler).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[FirstTimeslotIndexViewed]).To(LineOhStatisticTimeslot1RxHandler).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[FirstTimeslotIndexViewed + 1]).To(SectionOhStatisticTimeslot2RxHandler).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[FirstTimeslotIndexViewed + 1]).To(LineOhStatisticTimeslot2RxHandler).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[FirstTimeslotIndexViewed + 2]).To(SectionOhStatisticTimeslot3RxHandler).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[FirstTimeslotIndexViewed + 2]).To(LineOhStatisticTimeslot3RxHandler).At(DeliveryRate.Instant));
                     // The removals and additions above are queued and only take effect here.
                     ModelDistributionOrder.ApplyOrderModifications();
                     // Called after CurrentTimeslot is updated, because the labels depend on the

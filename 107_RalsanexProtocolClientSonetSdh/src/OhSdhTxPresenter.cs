@@ -182,22 +182,22 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Settings are subscribed first. Their handler sets the timeslot that the RS and MS
             // subscriptions and labels depend on.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.OnChange));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.Instant));
 
             // HOP DRR
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhInjectionID).To(HopOhInjectionHandler).At(DeliveryRate.OnChange));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhInjectionID).To(HopOhInjectionHandler).At(DeliveryRate.Instant));
 
             // LOP DRRs
             if (LayoutParam.LoTypeTx == LoType.Tu3)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionID).To(LopTu3OhInjectionHandler).At(DeliveryRate.OnChange));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionID).To(LopTu3OhInjectionHandler).At(DeliveryRate.Instant));
                 View.LopMode = OhSdhPageLopMode.Tu3Lop;
             }
             else
             {
                 if (LayoutParam.LoTypeTx != LoType.None)
                 {
-                    ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionID).To(LopOhInjectionHandler).At(DeliveryRate.OnChange));
+                    ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionID).To(LopOhInjectionHandler).At(DeliveryRate.Instant));
                     View.LopMode = OhSdhPageLopMode.TuLop;
                 }
                 else
@@ -400,12 +400,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                         FirstTimeslotIndexViewed = CurrentTimeslot * 3 - 3;
 
                         // RS and MS DRRs
-                        ModelDistributionOrder.Add(Distribution.Of(m_rsOhInjectionList[FirstTimeslotIndexViewed]).To(SectionOhInjectionTimeslot1TxHandler).At(DeliveryRate.OnChange));
-                        ModelDistributionOrder.Add(Distribution.Of(m_msOhInjectionList[FirstTimeslotIndexViewed]).To(LineOhInjectionTimeslot1TxHandler).At(DeliveryRate.OnChange));
-                        ModelDistributionOrder.Add(Distribution.Of(m_rsOhInjectionList[FirstTimeslotIndexViewed + 1]).To(SectionOhInjectionTimeslot2TxHandler).At(DeliveryRate.OnChange));
-                        ModelDistributionOrder.Add(Distribution.Of(m_msOhInjectionList[FirstTimeslotIndexViewed + 1]).To(LineOhInjectionTimeslot2TxHandler).At(DeliveryRate.OnChange));
-                        ModelDistributionOrder.Add(Distribution.Of(m_rsOhInjectionList[FirstTimeslotIndexViewed + 2]).To(SectionOhInjectionTimeslot3TxHandler).At(DeliveryRate.OnChange));
-                        ModelDistributionOrder.Add(Distribution.Of(m_msOhInjectionList[FirstTimeslotIndexViewed + 2]).To(LineOhInjectionTimeslot3TxHandler).At(DeliveryRate.OnChange));
+                        ModelDistributionOrder.Add(Distribution.Of(m_rsOhInjectionList[FirstTimeslotIndexViewed]).To(SectionOhInjectionTimeslot1TxHandler).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_msOhInjectionList[FirstTimeslotIndexViewed]).To(LineOhInjectionTimeslot1TxHandler).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_rsOhInjectionList[FirstTimeslotIndexViewed + 1]).To(SectionOhInjectionTimeslot2TxHandler).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_msOhInjectionList[FirstTimeslotIndexViewed + 1]).To(LineOhInjectionTimeslot2TxHandler).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_rsOhInjectionList[FirstTimeslotIndexViewed + 2]).To(SectionOhInjectionTimeslot3TxHandler).At(DeliveryRate.Instant));
+                        ModelDistributionOrder.Add(Distribution.Of(m_msOhInjectionList[FirstTimeslotIndexViewed + 2]).To(LineOhInjectionTimeslot3TxHandler).At(DeliveryRate.Instant));
                         // The removals and additions above are queued and only take effect when
                         // this call commits them together.
                         ModelDistributionOrder.ApplyOrderModifications();

@@ -169,14 +169,14 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
     [CoverageExclude]
     protected override void OnApplicationConnectModels ()
     {
-        ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhStatisticRxID).To(HopOhStatisticRxHandler).At(DeliveryRate.OnDemand));
-        ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.OnDemand));
+        ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhStatisticRxID).To(HopOhStatisticRxHandler).At(DeliveryRate.Instant));
+        ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.Instant));
 
         // The low-order path is optional. Without a model id there is no subscription, and its
         // bytes are hidden.
         if (ModelProvider.LopOhStatisticRxID != null)
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopOhStatisticRxHandler).At(DeliveryRate.OnDemand));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopOhStatisticRxHandler).At(DeliveryRate.Instant));
             View.LopVisible = true;
         }
         else
@@ -257,8 +257,8 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
                 // entry N-1. For example, timeslot 3 subscribes to entry 2 of both the section and
                 // line lists. A value above the list count would throw here.
                 CurrentTimeslot = ohSettings.RxTimeslot.Value;
-                ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[CurrentTimeslot - 1]).To(SectionOhStatisticRxHandler).At(DeliveryRate.OnDemand));
-                ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[CurrentTimeslot - 1]).To(LineOhStatisticRxHandler).At(DeliveryRate.OnDemand));
+                ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[CurrentTimeslot - 1]).To(SectionOhStatisticRxHandler).At(DeliveryRate.Instant));
+                ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[CurrentTimeslot - 1]).To(LineOhStatisticRxHandler).At(DeliveryRate.Instant));
                 // The removals and additions only take effect once they are applied. The old and
                 // new timeslot subscriptions are swapped in one step, so the handlers never see
                 // both at once.

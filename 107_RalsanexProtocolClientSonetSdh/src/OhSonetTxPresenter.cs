@@ -58,14 +58,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Only settings and path overhead are subscribed here. Section and line models depend
             // on the timeslot, so they are added in OhSettingsHandler once a timeslot value
             // arrives.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.A));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhInjectionID).To(BasePathOhInjectionHandler).At(DeliveryRate.A));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhInjectionID).To(BasePathOhInjectionHandler).At(DeliveryRate.Instant));
             // Low-order path overhead exists only when the provider gives a model ID for it.
             // Without one, the low-order group is hidden and its byte presenters never receive
             // data.
             if(ModelProvider.LopOhInjectionID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionID).To(LopOhInjectionHandler).At(DeliveryRate.A));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionID).To(LopOhInjectionHandler).At(DeliveryRate.Instant));
                 View.LopVisible = true;
             }
             else 
@@ -202,8 +202,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     // CurrentTimeslot must be updated before the Add calls below, because they
                     // index the lists with it.
                     CurrentTimeslot = model.TxTimeslot.Value;
-                    ModelDistributionOrder.Add(Distribution.Of(m_sectionOhInjectionList[CurrentTimeslot - 1]).To(RsOhInjectionHandler).At(DeliveryRate.A));
-                    ModelDistributionOrder.Add(Distribution.Of(m_lineOhInjectionList[CurrentTimeslot - 1]).To(MsOhInjectionHandler).At(DeliveryRate.A));
+                    ModelDistributionOrder.Add(Distribution.Of(m_sectionOhInjectionList[CurrentTimeslot - 1]).To(RsOhInjectionHandler).At(DeliveryRate.Instant));
+                    ModelDistributionOrder.Add(Distribution.Of(m_lineOhInjectionList[CurrentTimeslot - 1]).To(MsOhInjectionHandler).At(DeliveryRate.Instant));
                     // Queued Add and Remove changes take effect only when this is called.
                     ModelDistributionOrder.ApplyOrderModifications();
 

@@ -172,15 +172,15 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         [CoverageExcludeAttribute]
         protected override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhStatisticRxID).To(HopOhStatisticRxHandler).At(DeliveryRate.Immediate));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhStatisticRxID).To(HopOhStatisticRxHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OhSettingsID).To(OhSettingsHandler).At(DeliveryRate.Instant));
             // The low-order statistic is subscribed to only when a low-order type is configured.
             // With loNone, ConfigureLopByte never runs and the low-order detail managers keep
             // whatever value they were built with.
             if (LayoutParam.LoTypeRx != LoType.None)
             {
                 //This is to use custom LOP V5 decode which will display the human readable SDH/SONET byte.
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopOhStatisticRxHandler).At(DeliveryRate.Immediate));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopOhStatisticRxHandler).At(DeliveryRate.Instant));
 
                 View.LopVisible = true;
             }
@@ -195,8 +195,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_sectionOhStatisticList = ModelProvider.RsOhStatisticRxID;
             m_lineOhStatisticList = ModelProvider.MsOhStatisticRxID;
 
-            ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[0]).To(SectionOhStatisticRxHandler).At(DeliveryRate.Immediate));
-            ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[0]).To(LineOhStatisticRxHandler).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(m_sectionOhStatisticList[0]).To(SectionOhStatisticRxHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_lineOhStatisticList[0]).To(LineOhStatisticRxHandler).At(DeliveryRate.Instant));
         }
 
         [CoverageExcludeAttribute]

@@ -170,17 +170,17 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			ModelDistributionOrder.Add(Distribution
 										.Of(ModelProvider.HopOhInjectionID)
 										.To(HopOhInjectionHandler)
-										.At(DeliveryRate.Low));
+										.At(DeliveryRate.OneTickDelayed));
 
 			ModelDistributionOrder.Add(Distribution
 										.Of(m_sectionOhInjectionList[0])
 										.To(SectionOhInjectionTxHandler)
-										.At(DeliveryRate.Low));
+										.At(DeliveryRate.OneTickDelayed));
 
 			ModelDistributionOrder.Add(Distribution
 										.Of(m_lineOhInjectionList[0])
 										.To(LineOhInjectionTxHandler)
-										.At(DeliveryRate.Low));
+										.At(DeliveryRate.OneTickDelayed));
 
 			// The low-order path is subscribed, bound and shown only when a low-order type is set
 			// for transmit. Otherwise its controls are hidden and LpOhInjectionCtrl is left
@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				ModelDistributionOrder.Add(Distribution
 											.Of(ModelProvider.LopOhInjectionID)
 											.To(LopOhInjectionHandler)
-											.At(DeliveryRate.Low));
+											.At(DeliveryRate.OneTickDelayed));
 
 				LpOhInjectionCtrl = ModelProvider.LopOhInjectionOperation;
 				View.LopVisible = true;

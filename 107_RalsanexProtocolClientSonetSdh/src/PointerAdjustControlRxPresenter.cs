@@ -108,14 +108,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // stays unset and that unset value is what gets subscribed.
             ModelDistributionOrder.Add(
                 Distribution.Of(PointerAdjustStatisticRxModelId)
-                .To(PointerAdjustStatisticRxHandler).At(DeliveryRate.OnEveryInterval)
+                .To(PointerAdjustStatisticRxHandler).At(DeliveryRate.OneTickDelayed)
                 );
 
             // The setup model is subscribed only to keep the panel title in step with the selected
             // path type and timeslot.
             ModelDistributionOrder.Add(
                 Distribution.Of(ModelProvider.SonetSdhSetupRxID)
-                .To(SonetSdhRxSetupHandler).At(DeliveryRate.OnEveryInterval)
+                .To(SonetSdhRxSetupHandler).At(DeliveryRate.OneTickDelayed)
                 );
 
         }

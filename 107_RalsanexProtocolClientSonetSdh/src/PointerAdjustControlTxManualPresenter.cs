@@ -113,9 +113,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // new-data flag reflect each change as soon as the model reports it. The statistic and
             // setup models below are delivered once per second, which is enough for the displayed
             // pointer and the title.
-            ModelDistributionOrder.Add(Distribution.Of(this.PointerAdjustInjectionModelId).To(PointerAdjustInjectionHandler).At(DeliveryRate.Immediate));
-            ModelDistributionOrder.Add(Distribution.Of(this.PointerAdjustStatisticModelId).To(PointerAdjustStatisticTxHandler).At(DeliveryRate.PerSecond));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupHandler).At(DeliveryRate.PerSecond));
+            ModelDistributionOrder.Add(Distribution.Of(this.PointerAdjustInjectionModelId).To(PointerAdjustInjectionHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(this.PointerAdjustStatisticModelId).To(PointerAdjustStatisticTxHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(SonetSdhTxSetupHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

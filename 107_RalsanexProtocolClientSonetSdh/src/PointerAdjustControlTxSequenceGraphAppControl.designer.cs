@@ -204,7 +204,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbIncrementDecrement.FormattingEnabled = true;
             this.m_cbIncrementDecrement.Location = new System.Drawing.Point(446, 83);
             this.m_cbIncrementDecrement.Name = "m_cbIncrementDecrement";
-            this.m_cbIncrementDecrement.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focusable;
+            this.m_cbIncrementDecrement.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbIncrementDecrement.ReadOnly = false;
             this.m_cbIncrementDecrement.Size = new System.Drawing.Size(206, 23);
             this.m_cbIncrementDecrement.TabIndex = 76;
@@ -232,7 +232,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbSequence.FormattingEnabled = true;
             this.m_cbSequence.Location = new System.Drawing.Point(230, 49);
             this.m_cbSequence.Name = "m_cbSequence";
-            this.m_cbSequence.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focusable;
+            this.m_cbSequence.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbSequence.ReadOnly = false;
             this.m_cbSequence.Size = new System.Drawing.Size(422, 23);
             this.m_cbSequence.TabIndex = 74;

@@ -230,14 +230,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ModelDistributionOrder.Add(
                 Distribution.Of(PointerAdjustInjectionModelId)
                     .To(PointerAdjustInjectionHandler)
-                    .At(DeliveryRate.EveryChange));
+                    .At(DeliveryRate.Instant));
 
             // The statistic model runs at its own delivery rate and feeds only the read-only
             // status and the pointer value.
             ModelDistributionOrder.Add(
                 Distribution.Of(PointerAdjustStatisticModelId)
                     .To(PointerAdjustStatisticTxHandler)
-                    .At(DeliveryRate.Every1));
+                    .At(DeliveryRate.OneTickDelayed));
         }
 
         /// <summary>

@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // subscribes to it; SequenceMapping then keeps whatever the view holds.
             if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection != TransmissionDirection.Rx)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To((modelId, dataModel) => SonetSdhSetupTxHandler((IModelID)modelId, (IDbObject)dataModel)).At(DeliveryRate.Low));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To((modelId, dataModel) => SonetSdhSetupTxHandler((IModelID)modelId, (IDbObject)dataModel)).At(DeliveryRate.OneTickDelayed));
             }
         }
 
@@ -117,13 +117,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void RegisterChildPresenters()
         {
-            if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Split
+            if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Both
                 || PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Rx)
             {
                 RegisterChildPresenter(PresenterFactory.CreatePointerAdjustControlRxPresenter(View.HoRx, PointerAdjustControlOrderPathPresenterMode.Ho));
             }
 
-            if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Split
+            if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Both
                 || PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Tx)
             {
                 RegisterChildPresenter(PresenterFactory.CreatePointerAdjustControlTxManualPresenter(View.HoTxManual, PointerAdjustControlOrderPathPresenterMode.Ho));
@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
             }
 
-            if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Split
+            if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Both
                 || PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Rx)
             {
                 if (PointerAdjustLayoutParam.LoTypeRx != LoType.None)
@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
             }
 
-            if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Split
+            if (PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Both
                 || PointerAdjustLayoutParam.PointerAdjustTransmissionDirection == TransmissionDirection.Tx)
             {
                 if (PointerAdjustLayoutParam.LoTypeTx != LoType.None)

@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             ModelDistributionOrder.Add(
                 Distribution.Of(
-                    ModelProvider.RsInjectionID).At(DeliveryRate.Immediate).To(
+                    ModelProvider.RsInjectionID).At(DeliveryRate.Instant).To(
                         OnRsInjectionReceivedHandler));
         }
 

@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmRsMs.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmRsMs.HistoryIndicatorPresent = true;
             this.m_lstAlarmRsMs.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmRsMs.HistoryMode = HistoryMode.Filtered;
+            this.m_lstAlarmRsMs.HistoryMode = HistoryMode.Fixed;
             this.m_lstAlarmRsMs.HistoryOnColor = Color.FromArgb(255, 216, 0);
             this.m_lstAlarmRsMs.ItemHeight = 20;
             this.m_lstAlarmRsMs.Items.AddRange(new XAlarmListViewItem[] {this.m_lofAlarmItem, this.m_sefAlarmItem, this.m_timAlarmItem, this.m_aisAlarmItem, this.m_rdiAlarmItem});
@@ -192,7 +192,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lofAlarmItem.Font = new Font("Tahoma", 9F);
             this.m_lofAlarmItem.HistoryIndicatorPresent = true;
             this.m_lofAlarmItem.HistoryOn = false;
-            this.m_lofAlarmItem.HistoryState = XHistoryState.Idle;
+            this.m_lofAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_lofAlarmItem.Image = null;
             this.m_lofAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_lofAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_sefAlarmItem.Font = new Font("Tahoma", 9F);
             this.m_sefAlarmItem.HistoryIndicatorPresent = true;
             this.m_sefAlarmItem.HistoryOn = false;
-            this.m_sefAlarmItem.HistoryState = XHistoryState.Idle;
+            this.m_sefAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_sefAlarmItem.Image = null;
             this.m_sefAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_sefAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -248,7 +248,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_timAlarmItem.Font = new Font("Tahoma", 9F);
             this.m_timAlarmItem.HistoryIndicatorPresent = true;
             this.m_timAlarmItem.HistoryOn = false;
-            this.m_timAlarmItem.HistoryState = XHistoryState.Idle;
+            this.m_timAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_timAlarmItem.Image = null;
             this.m_timAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_timAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_aisAlarmItem.Font = new Font("Tahoma", 9F);
             this.m_aisAlarmItem.HistoryIndicatorPresent = true;
             this.m_aisAlarmItem.HistoryOn = false;
-            this.m_aisAlarmItem.HistoryState = XHistoryState.Idle;
+            this.m_aisAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_aisAlarmItem.Image = null;
             this.m_aisAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_aisAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -304,7 +304,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_rdiAlarmItem.Font = new Font("Tahoma", 9F);
             this.m_rdiAlarmItem.HistoryIndicatorPresent = true;
             this.m_rdiAlarmItem.HistoryOn = false;
-            this.m_rdiAlarmItem.HistoryState = XHistoryState.Idle;
+            this.m_rdiAlarmItem.HistoryState = XHistoryState.HistoryOff;
             this.m_rdiAlarmItem.Image = null;
             this.m_rdiAlarmItem.ImageAlign = ContentAlignment.TopCenter;
             this.m_rdiAlarmItem.ImageMargins = new Margins(2, 2, 2, 2);

@@ -82,11 +82,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Line alarms (AIS, RDI) and section alarms (LOF, SEF, TIM) come from separate
             // statistics models, each delivered once per second.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.MsStatisticRxID).To(OnMsAlamErrorReceivedHandler).At(DeliveryRate.PerSecond));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RsStatisticRxID).To(OnRsAlamErrorReceivedHandler).At(DeliveryRate.PerSecond));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.MsStatisticRxID).To(OnMsAlamErrorReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RsStatisticRxID).To(OnRsAlamErrorReceivedHandler).At(DeliveryRate.OneTickDelayed));
             // Setup is needed only when the presentation starts, so the labels follow the rate at
             // that point rather than every second.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.PerPresentation));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Instant));
         }
         
         void OnMsAlamErrorReceivedHandler(IModelID modelID, IDbObject dataModel)

@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmRsMs1.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmRsMs1.HistoryIndicatorPresent = true;
             this.m_lstAlarmRsMs1.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmRsMs1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.FreshHistory;
+            this.m_lstAlarmRsMs1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstAlarmRsMs1.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), 0);
             this.m_lstAlarmRsMs1.ItemHeight = 20;
             this.m_lstAlarmRsMs1.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] { this.m_lofAlarmItem, this.m_sefAlarmItem, this.m_timAlarmItem });
@@ -113,7 +113,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmRsMs2.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmRsMs2.HistoryIndicatorPresent = true;
             this.m_lstAlarmRsMs2.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmRsMs2.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.FreshHistory;
+            this.m_lstAlarmRsMs2.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstAlarmRsMs2.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), 0);
             this.m_lstAlarmRsMs2.ItemHeight = 20;
             this.m_lstAlarmRsMs2.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] { this.m_aisAlarmItem, this.m_rdiAlarmItem });
@@ -130,12 +130,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // m_lofAlarmItem
             // 
 
-            this.m_lofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_lofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_lofAlarmItem.Enabled = true;
             this.m_lofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lofAlarmItem.HistoryIndicatorPresent = true;
             this.m_lofAlarmItem.HistoryOn = false;
-            this.m_lofAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.m_lofAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_lofAlarmItem.Image = null;
             this.m_lofAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_lofAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -157,12 +157,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // m_sefAlarmItem
             // 
 
-            this.m_sefAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_sefAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_sefAlarmItem.Enabled = true;
             this.m_sefAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_sefAlarmItem.HistoryIndicatorPresent = true;
             this.m_sefAlarmItem.HistoryOn = false;
-            this.m_sefAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.m_sefAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_sefAlarmItem.Image = null;
             this.m_sefAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_sefAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -184,12 +184,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // m_timAlarmItem
             // 
 
-            this.m_timAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_timAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_timAlarmItem.Enabled = true;
             this.m_timAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_timAlarmItem.HistoryIndicatorPresent = true;
             this.m_timAlarmItem.HistoryOn = false;
-            this.m_timAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.m_timAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_timAlarmItem.Image = null;
             this.m_timAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_timAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -211,12 +211,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // m_aisAlarmItem
             // 
 
-            this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_aisAlarmItem.Enabled = true;
             this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_aisAlarmItem.HistoryIndicatorPresent = true;
             this.m_aisAlarmItem.HistoryOn = false;
-            this.m_aisAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.m_aisAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_aisAlarmItem.Image = null;
             this.m_aisAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_aisAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -238,12 +238,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // m_rdiAlarmItem
             // 
 
-            this.m_rdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.On;
+            this.m_rdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_rdiAlarmItem.Enabled = true;
             this.m_rdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_rdiAlarmItem.HistoryIndicatorPresent = true;
             this.m_rdiAlarmItem.HistoryOn = false;
-            this.m_rdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.m_rdiAlarmItem.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_rdiAlarmItem.Image = null;
             this.m_rdiAlarmItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_rdiAlarmItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

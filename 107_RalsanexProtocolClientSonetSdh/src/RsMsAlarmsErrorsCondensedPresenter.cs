@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Ralsanex.Protocol.Application.ModelServices.Distribution.Of(m_modelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Configuration));
+            ModelDistributionOrder.Add(Ralsanex.Protocol.Application.ModelServices.Distribution.Of(m_modelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         #region Rx Model Distribution Handlers

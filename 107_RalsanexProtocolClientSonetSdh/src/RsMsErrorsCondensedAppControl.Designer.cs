@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			item.Font = new Font("Tahoma", 9F);
 			item.HistoryIndicatorPresent = true;
 			item.HistoryOn = false;
-			item.HistoryState = XHistoryState.Off;
+			item.HistoryState = XHistoryState.HistoryOff;
 			item.Image = null;
 			item.ImageAlign = ContentAlignment.TopCenter;
 			item.ImageMargins = new Margins(2, 2, 2, 2);

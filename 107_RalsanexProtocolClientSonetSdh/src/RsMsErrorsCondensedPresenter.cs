@@ -126,9 +126,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // The error streams use the fast delivery rate, while the setup is delivered only on
             // update, so label switching follows configuration changes rather than statistics
             // traffic.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.MsStatisticRxID).To(OnMsAlamErrorReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RsStatisticRxID).To(OnRsAlamErrorReceivedHandler).At(DeliveryRate.Fast));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.OnUpdate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.MsStatisticRxID).To(OnMsAlamErrorReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RsStatisticRxID).To(OnRsAlamErrorReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         /// <summary>

@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstErrorRsMs.HistoryHorizontalGridLineVisible = true;
             this.m_lstErrorRsMs.HistoryIndicatorPresent = true;
             this.m_lstErrorRsMs.HistoryIndicatorWidth = 14;
-            this.m_lstErrorRsMs.HistoryMode = HistoryMode.Vertical;
+            this.m_lstErrorRsMs.HistoryMode = HistoryMode.Fixed;
             this.m_lstErrorRsMs.HistoryOnColor = Color.FromArgb(((byte)(255)), ((byte)(216)), ((byte)(0)));
             this.m_lstErrorRsMs.ItemHeight = 20;
             this.m_lstErrorRsMs.Items.AddRange(new XAlarmListViewItem[] { this.m_fasErrorItem, this.m_b1ErrorItem, this.m_b2ErrorItem, this.m_reiErrorItem });
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_fasErrorItem.HistoryIndicatorPresent = true;
             this.m_fasErrorItem.HistoryOn = false;
-            this.m_fasErrorItem.HistoryState = XHistoryState.Off;
+            this.m_fasErrorItem.HistoryState = XHistoryState.HistoryOff;
             this.m_fasErrorItem.Image = null;
             this.m_fasErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_fasErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_b1ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_b1ErrorItem.HistoryIndicatorPresent = true;
             this.m_b1ErrorItem.HistoryOn = false;
-            this.m_b1ErrorItem.HistoryState = XHistoryState.Off;
+            this.m_b1ErrorItem.HistoryState = XHistoryState.HistoryOff;
             this.m_b1ErrorItem.Image = null;
             this.m_b1ErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_b1ErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -310,7 +310,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_b2ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_b2ErrorItem.HistoryIndicatorPresent = true;
             this.m_b2ErrorItem.HistoryOn = false;
-            this.m_b2ErrorItem.HistoryState = XHistoryState.Off;
+            this.m_b2ErrorItem.HistoryState = XHistoryState.HistoryOff;
             this.m_b2ErrorItem.Image = null;
             this.m_b2ErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_b2ErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -356,7 +356,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_reiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_reiErrorItem.HistoryIndicatorPresent = true;
             this.m_reiErrorItem.HistoryOn = false;
-            this.m_reiErrorItem.HistoryState = XHistoryState.Off;
+            this.m_reiErrorItem.HistoryState = XHistoryState.HistoryOff;
             this.m_reiErrorItem.Image = null;
             this.m_reiErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_reiErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_cbBit1to4.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_cbBit1to4.Location = new System.Drawing.Point(12, 48);
             m_cbBit1to4.Name = "m_cbBit1to4";
-            m_cbBit1to4.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.NavigationStopsOnControlActivation;
+            m_cbBit1to4.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             m_cbBit1to4.Size = new System.Drawing.Size(328, 23);
             m_cbBit1to4.TabIndex = 44;
             // 
@@ -214,7 +214,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_cbBit5to8.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_cbBit5to8.Location = new System.Drawing.Point(12, 102);
             m_cbBit5to8.Name = "m_cbBit5to8";
-            m_cbBit5to8.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.NavigationStopsOnControlActivation;
+            m_cbBit5to8.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             m_cbBit5to8.Size = new System.Drawing.Size(328, 23);
             m_cbBit5to8.TabIndex = 66;
             // 

@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Only the near-end statistic is subscribed, so a far-end error never lights the
             // warning here.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SectionRsEpmsG829IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxNearEndReceivedHandler).At(DeliveryRate.High));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SectionRsEpmsG829IsmModelProvider.EpmsStatisticRxNearEndID).To(OnEpmsStatisticRxNearEndReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

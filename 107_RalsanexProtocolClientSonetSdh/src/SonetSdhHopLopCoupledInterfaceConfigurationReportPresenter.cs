@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             base(view,  modelProvider,  modelDistributionManagerFactory, viewItemPresenterFactory)
         {
             // Overrides the Rx direction the base constructor assigned.
-            TransmissionDirection = TransmissionDirection.Coupled;
+            TransmissionDirection = TransmissionDirection.Both;
         }
     }
 }

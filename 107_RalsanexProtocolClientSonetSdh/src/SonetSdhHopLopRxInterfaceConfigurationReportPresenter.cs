@@ -109,16 +109,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The setup is subscribed first so its flag is raised in the same shipment as the TCM
             // data it governs.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.Unlimited));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmConfigurationRxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.Unlimited));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmInjectionRxID).To(OnTcmHopUneqStatusReceivedHandler).At(DeliveryRate.Unlimited));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmConfigurationRxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmInjectionRxID).To(OnTcmHopUneqStatusReceivedHandler).At(DeliveryRate.Instant));
 
             // The low order models are optional; both IDs must be present, otherwise neither low
             // order handler is subscribed and the low order fields are never filled.
             if (null != ModelProvider.LopTcmInjectionRxID && null != ModelProvider.LopTcmConfigurationRxID)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmInjectionRxID).To(OnTcmLopUneqStatusReceivedHandler).At(DeliveryRate.Unlimited));
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationRxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.Unlimited));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmInjectionRxID).To(OnTcmLopUneqStatusReceivedHandler).At(DeliveryRate.Instant));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationRxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.Instant));
             }
         }
 

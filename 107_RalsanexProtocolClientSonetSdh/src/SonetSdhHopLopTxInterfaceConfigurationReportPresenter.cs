@@ -98,15 +98,15 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         protected sealed override void OnApplicationConnectModels()
         {
             // Data distribution connectivity
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.Instant));
             // Both subscriptions use immediate delivery, so handlers run as each model arrives,
             // before OnEndShipmentDelivery.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmConfigurationTxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.Immediate)); 
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmConfigurationTxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.Instant)); 
             // The LOP TCM model is only subscribed when the provider exposes both LOP TCM IDs;
             // without it the LOP TCM value is never set by this presenter.
             if (ModelProvider.LopTcmInjectionTxID != null && ModelProvider.LopTcmConfigurationTxID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationTxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.Immediate)); 
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationTxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.Instant)); 
             }
         }
 

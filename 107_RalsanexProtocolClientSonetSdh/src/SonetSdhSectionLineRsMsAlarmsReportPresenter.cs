@@ -153,12 +153,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             base.ModelDistributionOrder.Add(
                         Distribution.Of(ModelProvider.MsStatisticRxID)
                                             .To(this.OnMsAlarmsChanged)
-                                            .At(DeliveryRate.AlwaysAvailable));
+                                            .At(DeliveryRate.Instant));
 
             base.ModelDistributionOrder.Add(
                         Distribution.Of(ModelProvider.RsStatisticRxID)
                                             .To(this.OnRsAlarmsChanged)
-                                            .At(DeliveryRate.AlwaysAvailable));
+                                            .At(DeliveryRate.Instant));
         }
 
         /// <summary>

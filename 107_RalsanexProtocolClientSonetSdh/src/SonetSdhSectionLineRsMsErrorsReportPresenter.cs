@@ -122,10 +122,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // at one pace even though they come from two separate models.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.MsStatisticRxID)
                                                     .To(OnMsAlarmErrorReceivedHandler)
-                                                    .At(DeliveryRate.SldRate));
+                                                    .At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RsStatisticRxID)
                                                     .To(OnRsAlarmErrorReceivedHandler)
-                                                    .At(DeliveryRate.SldRate));
+                                                    .At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

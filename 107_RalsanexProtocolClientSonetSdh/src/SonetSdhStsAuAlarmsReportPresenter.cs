@@ -199,9 +199,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             View.SonetSdhMode = LayoutParam.SonetSdhMode;
 
             // add model distributions to the model distribution manager
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmConfigurationRxID).To(this.OnHopTcmConfigChanged).At(DeliveryRate.Normal));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopStatisticRxID).To(this.OnHopAlamErrorChanged).At(DeliveryRate.Normal));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmStatisticRxID).To(this.OnHopTcmStatsChanged).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmConfigurationRxID).To(this.OnHopTcmConfigChanged).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopStatisticRxID).To(this.OnHopAlamErrorChanged).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmStatisticRxID).To(this.OnHopTcmStatsChanged).At(DeliveryRate.Instant));
         }
 
         /// <summary>

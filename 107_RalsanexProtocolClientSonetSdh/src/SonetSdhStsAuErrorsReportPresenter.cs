@@ -141,19 +141,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// Presenter specific Models
 			ModelDistributionOrder.Add
 				(
-				Distribution.Of(ModelProvider.HopStatisticRxID).To(HopStatisticRxReceivedHandler).At(DeliveryRate.OnceAtStartup)
+				Distribution.Of(ModelProvider.HopStatisticRxID).To(HopStatisticRxReceivedHandler).At(DeliveryRate.Instant)
 				);
 
 			////hop tc configuration
 			ModelDistributionOrder.Add
 				(
-				Distribution.Of(ModelProvider.HopTcmConfigurationRxID).To(OnHopTcmConfigChanged).At(DeliveryRate.OnceAtStartup)
+				Distribution.Of(ModelProvider.HopTcmConfigurationRxID).To(OnHopTcmConfigChanged).At(DeliveryRate.Instant)
 				);
 			////hop tc statistic
 			ModelDistributionOrder.Add
 				(
 
-				Distribution.Of(ModelProvider.HopTcmStatisticRxID).To(HoTcmpStatisticRxReceivedHandler).At(DeliveryRate.OnceAtStartup)
+				Distribution.Of(ModelProvider.HopTcmStatisticRxID).To(HoTcmpStatisticRxReceivedHandler).At(DeliveryRate.Instant)
 				);
 
 		}

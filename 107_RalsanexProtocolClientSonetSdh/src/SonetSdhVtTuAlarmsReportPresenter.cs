@@ -131,20 +131,20 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// The TCM configuration subscription is added before the TCM statistics subscription,
 			// so the enabled flag may already be set when statistics arrive. Whether that happens
 			// depends on the delivery order used by the distribution manager.
-			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationRxID).To(OnLopTcmConfigChanged).At(DeliveryRate.REFRESH));
+			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationRxID).To(OnLopTcmConfigChanged).At(DeliveryRate.OneTickDelayed));
 			// LoType is read once, when the models are connected. Only one of the two statistic
 			// handlers is ever bound to LopStatisticRxID for this presenter.
 			if(LayoutParam.LoType == LoType.Tu3)
 			{
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopTu3StatisticRxHandler).At(DeliveryRate.REFRESH));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopTu3StatisticRxHandler).At(DeliveryRate.OneTickDelayed));
 			}
 			else
 			{
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopAlamErrorChanged).At(DeliveryRate.REFRESH));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopAlamErrorChanged).At(DeliveryRate.OneTickDelayed));
 
 			}
 			
-			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmStatisticRxID).To(OnLopTcmStatsChanged).At(DeliveryRate.REFRESH));
+			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmStatisticRxID).To(OnLopTcmStatsChanged).At(DeliveryRate.OneTickDelayed));
 		}
 
 		

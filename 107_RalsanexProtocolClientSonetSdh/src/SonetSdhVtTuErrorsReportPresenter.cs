@@ -173,26 +173,26 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // ID.
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID)
                                                        .To(this.OnLopTu3StatisticRxReceivedHandler)
-                                                       .At(DeliveryRate.Low));
+                                                       .At(DeliveryRate.OneTickDelayed));
             }
             else
             {
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID)
                                                        .To(this.LopStatisticRxReceivedHandler)
-                                                       .At(DeliveryRate.Low));
+                                                       .At(DeliveryRate.OneTickDelayed));
             }
 
             // Now what we need for the TCM report portion of the presenter logic.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationRxID)
                                                    .To(this.OnLopTcmConfigChanged)
-                                                   .At(DeliveryRate.Low));
+                                                   .At(DeliveryRate.OneTickDelayed));
 
 
             // The TCM configuration is subscribed before the TCM statistics, so the enabled flag
             // is normally known before the first statistics update.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmStatisticRxID)
                                                    .To(this.LoTcmpStatisticRxReceivedHandler)
-                                                   .At(DeliveryRate.Low));
+                                                   .At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

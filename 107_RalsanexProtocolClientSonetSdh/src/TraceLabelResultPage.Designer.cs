@@ -227,7 +227,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxTcmLopPadding.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxTcmLopPadding.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxTcmLopPadding.FormattingEnabled = true;
-            this.m_cbRxTcmLopPadding.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxTcmLopPadding.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxTcmLopPadding.ReadOnly = false;
             this.m_cbRxTcmLopPadding.Location = new Point(478, 61);
             this.m_cbRxTcmLopPadding.Name = "m_cbRxTcmLopPadding";
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxTcmHopPadding.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxTcmHopPadding.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxTcmHopPadding.FormattingEnabled = true;
-            this.m_cbRxTcmHopPadding.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxTcmHopPadding.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxTcmHopPadding.ReadOnly = false;
             this.m_cbRxTcmHopPadding.Location = new Point(478, 35);
             this.m_cbRxTcmHopPadding.Name = "m_cbRxTcmHopPadding";
@@ -400,7 +400,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopExpected.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxLopExpected.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxLopExpected.FormattingEnabled = true;
-            this.m_cbRxLopExpected.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxLopExpected.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopExpected.ReadOnly = false;
             this.m_cbRxLopExpected.Location = new Point(441, 58);
             this.m_cbRxLopExpected.Name = "m_cbRxLopExpected";
@@ -414,7 +414,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopExpected.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxHopExpected.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxHopExpected.FormattingEnabled = true;
-            this.m_cbRxHopExpected.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxHopExpected.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopExpected.ReadOnly = false;
             this.m_cbRxHopExpected.Location = new Point(441, 29);
             this.m_cbRxHopExpected.Name = "m_cbRxHopExpected";
@@ -667,7 +667,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopPadding.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxLopPadding.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxLopPadding.FormattingEnabled = true;
-            this.m_cbRxLopPadding.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxLopPadding.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopPadding.ReadOnly = false;
             this.m_cbRxLopPadding.Location = new Point(478, 186);
             this.m_cbRxLopPadding.Name = "m_cbRxLopPadding";
@@ -680,7 +680,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopPadding.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxHopPadding.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxHopPadding.FormattingEnabled = true;
-            this.m_cbRxHopPadding.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxHopPadding.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopPadding.ReadOnly = false;
             this.m_cbRxHopPadding.Location = new Point(478, 159);
             this.m_cbRxHopPadding.Name = "m_cbRxHopPadding";
@@ -693,7 +693,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxRsPadding.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxRsPadding.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxRsPadding.FormattingEnabled = true;
-            this.m_cbRxRsPadding.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxRsPadding.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxRsPadding.ReadOnly = false;
             this.m_cbRxRsPadding.Location = new Point(478, 132);
             this.m_cbRxRsPadding.Name = "m_cbRxRsPadding";
@@ -706,7 +706,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopFormat.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxLopFormat.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxLopFormat.FormattingEnabled = true;
-            this.m_cbRxLopFormat.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxLopFormat.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopFormat.ReadOnly = false;
             this.m_cbRxLopFormat.Location = new Point(98, 186);
             this.m_cbRxLopFormat.Name = "m_cbRxLopFormat";
@@ -719,7 +719,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopFormat.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxHopFormat.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxHopFormat.FormattingEnabled = true;
-            this.m_cbRxHopFormat.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxHopFormat.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopFormat.ReadOnly = false;
             this.m_cbRxHopFormat.Location = new Point(98, 159);
             this.m_cbRxHopFormat.Name = "m_cbRxHopFormat";
@@ -732,7 +732,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxRsFormat.Font = new System.Drawing.Font("Tahoma", TraceLabelResultPage.FONT_SIZE, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
             this.m_cbRxRsFormat.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbRxRsFormat.FormattingEnabled = true;
-            this.m_cbRxRsFormat.NavigationStopCriteria = NavigationStopCriteria.NoSelectableObjectsFound;
+            this.m_cbRxRsFormat.NavigationStopCriteria = NavigationStopCriteria.UseTabStop;
             this.m_cbRxRsFormat.ReadOnly = false;
             this.m_cbRxRsFormat.Location = new Point(98, 132);
             this.m_cbRxRsFormat.Name = "m_cbRxRsFormat";

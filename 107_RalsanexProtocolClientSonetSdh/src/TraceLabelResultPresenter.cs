@@ -437,10 +437,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler));
 
 			// Rs Statistic Rx Model 
-			ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.RsStatisticRxID).To(RxRsStatisticReceivedHandler).At(DeliveryRate.Busy));
+			ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.RsStatisticRxID).To(RxRsStatisticReceivedHandler).At(DeliveryRate.Instant));
 
 			// Hop Statistic Rx Model 
-			ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.HopStatisticRxID).To(RxHopStatisticReceivedHandler).At(DeliveryRate.Busy));
+			ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.HopStatisticRxID).To(RxHopStatisticReceivedHandler).At(DeliveryRate.Instant));
 
 			// Rs Injection Rx Model (DbRsInjection)
 			ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.RsInjectionRxID).To(RxRsReceivedHandler));
@@ -1211,7 +1211,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			if (m_hopTcmEnable && !m_tcmModelsConnected)
 			{
 				// Enable the TCM model distribitions.
-				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.HopTcmStatisticRxID).To(HopTcmStatisticReceivedHandler).At(DeliveryRate.Busy));
+				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.HopTcmStatisticRxID).To(HopTcmStatisticReceivedHandler).At(DeliveryRate.Instant));
 				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.HopTcmInjectionRxID).To(RxTcmHopReceivedHandler));
 				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.HopTcmTraceLabelPaddingSettingsRxID).To(HopTcmTraceLabelPaddingSettingsRxReceivedHandler));
 				m_tcmModelsConnected = true;
@@ -1232,7 +1232,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			if (m_lopPresent && !m_lopModelsConnected)
 			{
 				// Enable the LOP model distributions.
-				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.LopStatisticRxID).To(RxLopStatisticReceivedHandler).At(DeliveryRate.Busy));
+				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.LopStatisticRxID).To(RxLopStatisticReceivedHandler).At(DeliveryRate.Instant));
 				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.LopInjectionRxID).To(RxLopReceivedHandler));
 				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.LopTraceLabelPaddingSettingsRxID).To(LopTraceLabelPaddingSettingsRxReceivedHandler));
 				m_lopModelsConnected = true;
@@ -1253,7 +1253,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			if (m_lopTcmEnable && !m_lopTcmModelsConnected)
 			{
 				// Enable the LOP/TCM model distributions.
-				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.LopTcmStatisticRxID).To(LopTcmStatisticReceivedHandler).At(DeliveryRate.Busy));
+				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.LopTcmStatisticRxID).To(LopTcmStatisticReceivedHandler).At(DeliveryRate.Instant));
 				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.LopTcmInjectionRxID).To(RxTcmLopReceivedHandler));
 				ModelDistributionOrder.Add(Distribution.Of(m_resultModelProvider.LopTcmTraceLabelPaddingSettingsRxID).To(LopTcmTraceLabelPaddingSettingsRxReceivedHandler));
 				m_lopTcmModelsConnected = true;

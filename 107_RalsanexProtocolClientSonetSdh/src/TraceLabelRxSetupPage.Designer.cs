@@ -492,7 +492,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxTcmLopPadding.FormattingEnabled = true;
             this.m_cbRxTcmLopPadding.Location = new System.Drawing.Point(260, 68);
             this.m_cbRxTcmLopPadding.Name = "m_cbRxTcmLopPadding";
-            this.m_cbRxTcmLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxTcmLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxTcmLopPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbRxTcmLopPadding.TabIndex = 68;
             // 
@@ -517,7 +517,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxTcmHopPadding.FormattingEnabled = true;
             this.m_cbRxTcmHopPadding.Location = new System.Drawing.Point(260, 38);
             this.m_cbRxTcmHopPadding.Name = "m_cbRxTcmHopPadding";
-            this.m_cbRxTcmHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxTcmHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxTcmHopPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbRxTcmHopPadding.TabIndex = 66;
             // 
@@ -582,7 +582,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopExpected.FormattingEnabled = true;
             this.m_cbRxLopExpected.Location = new System.Drawing.Point(138, 66);
             this.m_cbRxLopExpected.Name = "m_cbRxLopExpected";
-            this.m_cbRxLopExpected.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxLopExpected.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopExpected.Size = new System.Drawing.Size(202, 23);
             this.m_cbRxLopExpected.TabIndex = 39;
             // 
@@ -597,7 +597,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopExpected.FormattingEnabled = true;
             this.m_cbRxHopExpected.Location = new System.Drawing.Point(138, 35);
             this.m_cbRxHopExpected.Name = "m_cbRxHopExpected";
-            this.m_cbRxHopExpected.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxHopExpected.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopExpected.Size = new System.Drawing.Size(202, 23);
             this.m_cbRxHopExpected.TabIndex = 35;
             // 
@@ -767,7 +767,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopPadding.FormattingEnabled = true;
             this.m_cbRxLopPadding.Location = new System.Drawing.Point(563, 93);
             this.m_cbRxLopPadding.Name = "m_cbRxLopPadding";
-            this.m_cbRxLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbRxLopPadding.TabIndex = 28;
             // 
@@ -781,7 +781,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopPadding.FormattingEnabled = true;
             this.m_cbRxHopPadding.Location = new System.Drawing.Point(563, 64);
             this.m_cbRxHopPadding.Name = "m_cbRxHopPadding";
-            this.m_cbRxHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbRxHopPadding.TabIndex = 24;
             // 
@@ -795,7 +795,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxRsPadding.FormattingEnabled = true;
             this.m_cbRxRsPadding.Location = new System.Drawing.Point(563, 35);
             this.m_cbRxRsPadding.Name = "m_cbRxRsPadding";
-            this.m_cbRxRsPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxRsPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxRsPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbRxRsPadding.TabIndex = 20;
             // 
@@ -809,7 +809,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopFormat.FormattingEnabled = true;
             this.m_cbRxLopFormat.Location = new System.Drawing.Point(98, 93);
             this.m_cbRxLopFormat.Name = "m_cbRxLopFormat";
-            this.m_cbRxLopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxLopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopFormat.Size = new System.Drawing.Size(95, 23);
             this.m_cbRxLopFormat.TabIndex = 26;
             // 
@@ -823,7 +823,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopFormat.FormattingEnabled = true;
             this.m_cbRxHopFormat.Location = new System.Drawing.Point(98, 64);
             this.m_cbRxHopFormat.Name = "m_cbRxHopFormat";
-            this.m_cbRxHopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxHopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopFormat.Size = new System.Drawing.Size(95, 23);
             this.m_cbRxHopFormat.TabIndex = 22;
             // 
@@ -837,7 +837,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxRsFormat.FormattingEnabled = true;
             this.m_cbRxRsFormat.Location = new System.Drawing.Point(98, 35);
             this.m_cbRxRsFormat.Name = "m_cbRxRsFormat";
-            this.m_cbRxRsFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.BottomOrTop;
+            this.m_cbRxRsFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxRsFormat.Size = new System.Drawing.Size(95, 23);
             this.m_cbRxRsFormat.TabIndex = 18;
             // 

@@ -306,35 +306,35 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // and TCM models are subscribed later in EvaluateModelConnections.
             ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.HopTcmConfigurationRxID)
                 .To(HopTcmConfigurationRxReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
             // The LO TCM configuration may have no model ID. In that case the lower TCM flag stays
             // false, so its models are never connected and its controls stay hidden.
             if(m_setupModelProvider.LopTcmConfigurationRxID != null)
                 ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.LopTcmConfigurationRxID)
                     .To(LopTcmConfigurationRxReceivedHandler)
-                    .At(DeliveryRate.EveryTime));
+                    .At(DeliveryRate.Instant));
             
             ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.SonetSdhSetupRxID)
                 .To(SonetSdhSetupRxReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
 
             ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.RsInjectionRxID)
                 .To(RxRsReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
             
             ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.HopInjectionRxID)
                 .To(RxHopReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.RsTraceLabelPaddingSettingsRxID)
                 .To(RsTraceLabelPaddingSettingsRxReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.HopTraceLabelPaddingSettingsRxID)
                 .To(HopTraceLabelPaddingSettingsRxReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
         }
 
         /// <summary>
@@ -1031,11 +1031,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
                 ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.HopTcmInjectionRxID)
                 .To(RxTcmHopReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.HopTcmTraceLabelPaddingSettingsRxID)
                 .To(HopTcmTraceLabelPaddingSettingsRxReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
                 m_tcmModelsConnected = true;
                 anyModelChanged = true;
@@ -1059,11 +1059,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // Register only the presenter Lop models
                 ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.LopInjectionRxID)
                 .To(RxLopReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.LopTraceLabelPaddingSettingsRxID)
                 .To(LopTraceLabelPaddingSettingsRxReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
                 m_lopModelsConnected = true;
                 anyModelChanged = true;
@@ -1087,11 +1087,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
                 ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.LopTcmInjectionRxID)
                 .To(RxTcmLopReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.LopTcmTraceLabelPaddingSettingsRxID)
                 .To(LopTcmTraceLabelPaddingSettingsRxReceivedHandler)
-                .At(DeliveryRate.EveryTime));
+                .At(DeliveryRate.Instant));
 
                 m_lopTcmModelsConnected = true;
                 anyModelChanged = true;

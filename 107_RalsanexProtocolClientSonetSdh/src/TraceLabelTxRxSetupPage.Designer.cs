@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxTcmLopPadding.FormattingEnabled = true;
             this.m_cbRxTcmLopPadding.Location = new System.Drawing.Point(573, 65);
             this.m_cbRxTcmLopPadding.Name = "m_cbRxTcmLopPadding";
-            this.m_cbRxTcmLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxTcmLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxTcmLopPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbRxTcmLopPadding.TabIndex = 68;
             // 
@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxTcmHopPadding.FormattingEnabled = true;
             this.m_cbRxTcmHopPadding.Location = new System.Drawing.Point(573, 36);
             this.m_cbRxTcmHopPadding.Name = "m_cbRxTcmHopPadding";
-            this.m_cbRxTcmHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxTcmHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxTcmHopPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbRxTcmHopPadding.TabIndex = 66;
             // 
@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxTcmLopPadding.FormattingEnabled = true;
             this.m_cbTxTcmLopPadding.Location = new System.Drawing.Point(246, 65);
             this.m_cbTxTcmLopPadding.Name = "m_cbTxTcmLopPadding";
-            this.m_cbTxTcmLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxTcmLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxTcmLopPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbTxTcmLopPadding.TabIndex = 64;
             // 
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxTcmHopPadding.FormattingEnabled = true;
             this.m_cbTxTcmHopPadding.Location = new System.Drawing.Point(246, 36);
             this.m_cbTxTcmHopPadding.Name = "m_cbTxTcmHopPadding";
-            this.m_cbTxTcmHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxTcmHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxTcmHopPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbTxTcmHopPadding.TabIndex = 62;
             // 
@@ -365,7 +365,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopExpected.FormattingEnabled = true;
             this.m_cbRxLopExpected.Location = new System.Drawing.Point(441, 58);
             this.m_cbRxLopExpected.Name = "m_cbRxLopExpected";
-            this.m_cbRxLopExpected.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxLopExpected.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopExpected.Size = new System.Drawing.Size(202, 23);
             this.m_cbRxLopExpected.TabIndex = 39;
             // 
@@ -380,7 +380,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopExpected.FormattingEnabled = true;
             this.m_cbRxHopExpected.Location = new System.Drawing.Point(441, 29);
             this.m_cbRxHopExpected.Name = "m_cbRxHopExpected";
-            this.m_cbRxHopExpected.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxHopExpected.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopExpected.Size = new System.Drawing.Size(202, 23);
             this.m_cbRxHopExpected.TabIndex = 35;
             // 
@@ -395,7 +395,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxLopOh.FormattingEnabled = true;
             this.m_cbTxLopOh.Location = new System.Drawing.Point(98, 58);
             this.m_cbTxLopOh.Name = "m_cbTxLopOh";
-            this.m_cbTxLopOh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxLopOh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxLopOh.Size = new System.Drawing.Size(202, 23);
             this.m_cbTxLopOh.TabIndex = 37;
             // 
@@ -410,7 +410,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxHopOh.FormattingEnabled = true;
             this.m_cbTxHopOh.Location = new System.Drawing.Point(98, 29);
             this.m_cbTxHopOh.Name = "m_cbTxHopOh";
-            this.m_cbTxHopOh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxHopOh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxHopOh.Size = new System.Drawing.Size(202, 23);
             this.m_cbTxHopOh.TabIndex = 33;
             // 
@@ -650,7 +650,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopPadding.FormattingEnabled = true;
             this.m_cbRxLopPadding.Location = new System.Drawing.Point(573, 186);
             this.m_cbRxLopPadding.Name = "m_cbRxLopPadding";
-            this.m_cbRxLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbRxLopPadding.TabIndex = 28;
             // 
@@ -664,7 +664,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopPadding.FormattingEnabled = true;
             this.m_cbRxHopPadding.Location = new System.Drawing.Point(573, 159);
             this.m_cbRxHopPadding.Name = "m_cbRxHopPadding";
-            this.m_cbRxHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbRxHopPadding.TabIndex = 24;
             // 
@@ -678,7 +678,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxRsPadding.FormattingEnabled = true;
             this.m_cbRxRsPadding.Location = new System.Drawing.Point(573, 132);
             this.m_cbRxRsPadding.Name = "m_cbRxRsPadding";
-            this.m_cbRxRsPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxRsPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxRsPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbRxRsPadding.TabIndex = 20;
             // 
@@ -692,7 +692,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxLopPadding.FormattingEnabled = true;
             this.m_cbTxLopPadding.Location = new System.Drawing.Point(573, 84);
             this.m_cbTxLopPadding.Name = "m_cbTxLopPadding";
-            this.m_cbTxLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxLopPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbTxLopPadding.TabIndex = 15;
             // 
@@ -706,7 +706,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxHopPadding.FormattingEnabled = true;
             this.m_cbTxHopPadding.Location = new System.Drawing.Point(573, 56);
             this.m_cbTxHopPadding.Name = "m_cbTxHopPadding";
-            this.m_cbTxHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxHopPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbTxHopPadding.TabIndex = 11;
             // 
@@ -720,7 +720,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxRsPadding.FormattingEnabled = true;
             this.m_cbTxRsPadding.Location = new System.Drawing.Point(573, 29);
             this.m_cbTxRsPadding.Name = "m_cbTxRsPadding";
-            this.m_cbTxRsPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxRsPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxRsPadding.Size = new System.Drawing.Size(70, 23);
             this.m_cbTxRsPadding.TabIndex = 7;
             // 
@@ -734,7 +734,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxLopFormat.FormattingEnabled = true;
             this.m_cbRxLopFormat.Location = new System.Drawing.Point(98, 186);
             this.m_cbRxLopFormat.Name = "m_cbRxLopFormat";
-            this.m_cbRxLopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxLopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxLopFormat.Size = new System.Drawing.Size(85, 23);
             this.m_cbRxLopFormat.TabIndex = 26;
             // 
@@ -748,7 +748,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxHopFormat.FormattingEnabled = true;
             this.m_cbRxHopFormat.Location = new System.Drawing.Point(98, 159);
             this.m_cbRxHopFormat.Name = "m_cbRxHopFormat";
-            this.m_cbRxHopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxHopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxHopFormat.Size = new System.Drawing.Size(85, 23);
             this.m_cbRxHopFormat.TabIndex = 22;
             // 
@@ -762,7 +762,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbRxRsFormat.FormattingEnabled = true;
             this.m_cbRxRsFormat.Location = new System.Drawing.Point(98, 132);
             this.m_cbRxRsFormat.Name = "m_cbRxRsFormat";
-            this.m_cbRxRsFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbRxRsFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbRxRsFormat.Size = new System.Drawing.Size(85, 23);
             this.m_cbRxRsFormat.TabIndex = 18;
             // 
@@ -776,7 +776,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxLopFormat.FormattingEnabled = true;
             this.m_cbTxLopFormat.Location = new System.Drawing.Point(98, 84);
             this.m_cbTxLopFormat.Name = "m_cbTxLopFormat";
-            this.m_cbTxLopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxLopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxLopFormat.Size = new System.Drawing.Size(85, 23);
             this.m_cbTxLopFormat.TabIndex = 13;
             // 
@@ -790,7 +790,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxHopFormat.FormattingEnabled = true;
             this.m_cbTxHopFormat.Location = new System.Drawing.Point(98, 56);
             this.m_cbTxHopFormat.Name = "m_cbTxHopFormat";
-            this.m_cbTxHopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxHopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxHopFormat.Size = new System.Drawing.Size(85, 23);
             this.m_cbTxHopFormat.TabIndex = 9;
             // 
@@ -804,7 +804,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxRsFormat.FormattingEnabled = true;
             this.m_cbTxRsFormat.Location = new System.Drawing.Point(98, 29);
             this.m_cbTxRsFormat.Name = "m_cbTxRsFormat";
-            this.m_cbTxRsFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Wrap;
+            this.m_cbTxRsFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxRsFormat.Size = new System.Drawing.Size(85, 23);
             this.m_cbTxRsFormat.TabIndex = 5;
             // 

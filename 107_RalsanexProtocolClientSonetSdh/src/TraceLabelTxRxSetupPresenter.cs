@@ -448,7 +448,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).HopTcmConfigurationTxID)
                                                         .To(HopTcmConfigurationCoupledReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
             // The LOP TCM configuration is optional on this provider. When its ID is null, no
             // handler is registered and m_lopTcmEnabled keeps its default of false.
@@ -456,50 +456,50 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).LopTcmConfigurationTxID)
                                                         .To(LopTcmConfigurationCoupledReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
             }
 
             ModelDistributionOrder.Add(Distribution.Of(m_setupModelProvider.SonetSdhSetupID)
                                                         .To(SonetSdhSetupReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
 
 
 
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).RsInjectionTxID)
                                                     .To(TxRsReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).HopInjectionTxID)
                                                     .To(TxHopReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).RsInjectionRxID)
                                                     .To(RxRsReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).HopInjectionRxID)
                                                     .To(RxHopReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
 
 
 
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).HopOhInjectionTxID)
                                                     .To(TxHopOhReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).RsTraceLabelPaddingSettingsTxID)
                                                     .To(RsTraceLabelPaddingSettingsTxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).HopTraceLabelPaddingSettingsTxID)
                                                     .To(HopTraceLabelPaddingSettingsTxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
 
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).RsTraceLabelPaddingSettingsRxID)
                                                     .To(RsTraceLabelPaddingSettingsRxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
             ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).HopTraceLabelPaddingSettingsRxID)
                                                     .To(HopTraceLabelPaddingSettingsRxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
         }
 
@@ -1751,19 +1751,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).HopTcmInjectionTxID)
                                                         .To(TxTcmHopReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).HopTcmTraceLabelPaddingSettingsTxID)
                                                     .To(HopTcmTraceLabelPaddingSettingsTxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).HopTcmInjectionRxID)
                                                         .To(RxTcmHopReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).HopTcmTraceLabelPaddingSettingsRxID)
                                                     .To(HopTcmTraceLabelPaddingSettingsRxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
                 m_tcmModelsConnected = true;
                 updateOrder = true;
@@ -1786,23 +1786,23 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).LopInjectionTxID)
                                                         .To(TxLopReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).LopTraceLabelPaddingSettingsTxID)
                                                     .To(LopTraceLabelPaddingSettingsTxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).LopOhInjectionTxID)
                                                         .To(TxLopOhReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).LopInjectionRxID)
                                                         .To(RxLopReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).LopTraceLabelPaddingSettingsRxID)
                                                     .To(LopTraceLabelPaddingSettingsRxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
                 m_lopModelsConnected = true;
                 updateOrder = true;
@@ -1828,19 +1828,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).LopTcmInjectionTxID)
                                                         .To(TxTcmLopReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelTxSetupModelProvider)m_setupModelProvider).LopTcmTraceLabelPaddingSettingsTxID)
                                                     .To(LopTcmTraceLabelPaddingSettingsTxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).LopTcmInjectionRxID)
                                                         .To(RxTcmLopReceivedHandler)
-                                                        .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                        .At(DeliveryRate.Instant));
 
                 ModelDistributionOrder.Add(Distribution.Of(((ITraceLabelRxSetupModelProvider)m_setupModelProvider).LopTcmTraceLabelPaddingSettingsRxID)
                                                     .To(LopTcmTraceLabelPaddingSettingsRxReceivedHandler)
-                                                    .At(DeliveryRate.EVERY_VERTICAL_RETRACE));
+                                                    .At(DeliveryRate.Instant));
 
                 m_lopTcmModelsConnected = true;
                 updateOrder = true;

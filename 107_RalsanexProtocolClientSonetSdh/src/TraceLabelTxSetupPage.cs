@@ -462,7 +462,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxTcmLopPadding.FormattingEnabled = true;
             this.m_cbTxTcmLopPadding.Location = new System.Drawing.Point(259, 66);
             this.m_cbTxTcmLopPadding.Name = "m_cbTxTcmLopPadding";
-            this.m_cbTxTcmLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxTcmLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxTcmLopPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbTxTcmLopPadding.TabIndex = 64;
             // 
@@ -487,7 +487,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxTcmHopPadding.FormattingEnabled = true;
             this.m_cbTxTcmHopPadding.Location = new System.Drawing.Point(259, 36);
             this.m_cbTxTcmHopPadding.Name = "m_cbTxTcmHopPadding";
-            this.m_cbTxTcmHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxTcmHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxTcmHopPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbTxTcmHopPadding.TabIndex = 62;
             // 
@@ -569,7 +569,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxLopOh.FormattingEnabled = true;
             this.m_cbTxLopOh.Location = new System.Drawing.Point(98, 66);
             this.m_cbTxLopOh.Name = "m_cbTxLopOh";
-            this.m_cbTxLopOh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxLopOh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxLopOh.Size = new System.Drawing.Size(241, 23);
             this.m_cbTxLopOh.TabIndex = 37;
             // 
@@ -584,7 +584,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxHopOh.FormattingEnabled = true;
             this.m_cbTxHopOh.Location = new System.Drawing.Point(98, 35);
             this.m_cbTxHopOh.Name = "m_cbTxHopOh";
-            this.m_cbTxHopOh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxHopOh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxHopOh.Size = new System.Drawing.Size(241, 23);
             this.m_cbTxHopOh.TabIndex = 33;
             // 
@@ -698,7 +698,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxLopPadding.FormattingEnabled = true;
             this.m_cbTxLopPadding.Location = new System.Drawing.Point(563, 94);
             this.m_cbTxLopPadding.Name = "m_cbTxLopPadding";
-            this.m_cbTxLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxLopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxLopPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbTxLopPadding.TabIndex = 15;
             // 
@@ -712,7 +712,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxHopPadding.FormattingEnabled = true;
             this.m_cbTxHopPadding.Location = new System.Drawing.Point(563, 64);
             this.m_cbTxHopPadding.Name = "m_cbTxHopPadding";
-            this.m_cbTxHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxHopPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxHopPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbTxHopPadding.TabIndex = 11;
             // 
@@ -726,7 +726,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxRsPadding.FormattingEnabled = true;
             this.m_cbTxRsPadding.Location = new System.Drawing.Point(563, 35);
             this.m_cbTxRsPadding.Name = "m_cbTxRsPadding";
-            this.m_cbTxRsPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxRsPadding.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxRsPadding.Size = new System.Drawing.Size(80, 23);
             this.m_cbTxRsPadding.TabIndex = 7;
             // 
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxLopFormat.FormattingEnabled = true;
             this.m_cbTxLopFormat.Location = new System.Drawing.Point(98, 94);
             this.m_cbTxLopFormat.Name = "m_cbTxLopFormat";
-            this.m_cbTxLopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxLopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxLopFormat.Size = new System.Drawing.Size(95, 23);
             this.m_cbTxLopFormat.TabIndex = 13;
             // 
@@ -754,7 +754,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxHopFormat.FormattingEnabled = true;
             this.m_cbTxHopFormat.Location = new System.Drawing.Point(98, 64);
             this.m_cbTxHopFormat.Name = "m_cbTxHopFormat";
-            this.m_cbTxHopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxHopFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxHopFormat.Size = new System.Drawing.Size(95, 23);
             this.m_cbTxHopFormat.TabIndex = 9;
             // 
@@ -768,7 +768,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_cbTxRsFormat.FormattingEnabled = true;
             this.m_cbTxRsFormat.Location = new System.Drawing.Point(98, 35);
             this.m_cbTxRsFormat.Name = "m_cbTxRsFormat";
-            this.m_cbTxRsFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Both;
+            this.m_cbTxRsFormat.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbTxRsFormat.Size = new System.Drawing.Size(95, 23);
             this.m_cbTxRsFormat.TabIndex = 5;
             // 

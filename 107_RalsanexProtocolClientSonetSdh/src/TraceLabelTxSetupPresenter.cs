@@ -317,7 +317,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          //HopTcmConfiguration
          base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.HopTcmConfigurationTxID )
                                                     .To( HopTcmConfigurationTxReceivedHandler )
-                                                    .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                    .At( DeliveryRate.Instant ) );
          // LOP TCM configuration is optional; with a null ID it is never subscribed and the TCM
          // LOP models are never connected.
          if ( m_setupModelProvider.LopTcmConfigurationTxID != null )
@@ -325,7 +325,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //LopTcmConfiguration
             base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.LopTcmConfigurationTxID )
                                                     .To( LopTcmConfigurationTxReceivedHandler )
-                                                    .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                    .At( DeliveryRate.Instant ) );
 
          }
 
@@ -333,28 +333,28 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          //SonetSdhSetup
          base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.SonetSdhSetupTxID )
                                                     .To( SonetSdhSetupTxReceivedHandler )
-                                                    .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                    .At( DeliveryRate.Instant ) );
          
          //RsInjectionTX
          base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.RsInjectionTxID )
                                                     .To( TxRsReceivedHandler )
-                                                    .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                    .At( DeliveryRate.Instant ) );
          //HopInjectionTx
          base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.HopInjectionTxID )
                                                 .To( TxHopReceivedHandler )
-                                                .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                .At( DeliveryRate.Instant ) );
          //HopOhInjectionTx
          base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.HopOhInjectionTxID )
                                                 .To( TxHopOhReceivedHandler )
-                                                .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                .At( DeliveryRate.Instant ) );
          //RsTraceLabelPaddingSettingsTx
          base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.RsTraceLabelPaddingSettingsTxID )
                                                    .To( RsTraceLabelPaddingSettingsTxReceivedHandler )
-                                                   .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                   .At( DeliveryRate.Instant ) );
          //HopTraceLabelPaddingSettingsTx
          base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.HopTraceLabelPaddingSettingsTxID )
                                                    .To( HopTraceLabelPaddingSettingsTxReceivedHandler )
-                                                   .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                   .At( DeliveryRate.Instant ) );
 
       }
 
@@ -1031,11 +1031,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //HopTcmInjectionTx
             base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.HopTcmInjectionTxID )
                                                     .To( TxTcmHopReceivedHandler )
-                                                    .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                    .At( DeliveryRate.Instant ) );
             //HopTcmTraceLabelPaddingSettingsTx
             base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.HopTcmTraceLabelPaddingSettingsTxID )
                                                     .To( HopTcmTraceLabelPaddingSettingsTxReceivedHandler )
-                                                    .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                    .At( DeliveryRate.Instant ) );
             m_tcmModelsConnected = true;
             // The TCM HOP subscription flag flips only when the TCM enable flag disagrees with it,
             // so repeated configuration events never add the same model twice or remove one that
@@ -1055,16 +1055,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          {            
             base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.LopInjectionTxID )
                                                 .To( TxLopReceivedHandler )
-                                                .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                .At( DeliveryRate.Instant ) );
             //LopTraceLabelPaddingSettingsTx
             base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.LopTraceLabelPaddingSettingsTxID )
                                                       .To( LopTraceLabelPaddingSettingsTxReceivedHandler )
-                                                      .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                      .At( DeliveryRate.Instant ) );
 
             //LopOhInjectionTx
             base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.LopOhInjectionTxID )
                                                 .To( TxLopOhReceivedHandler )
-                                                .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                .At( DeliveryRate.Instant ) );
 
 
             m_lopModelsConnected = true;
@@ -1085,11 +1085,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //LopTcmInjectionTx
             base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.LopTcmInjectionTxID )
                                                 .To( TxTcmLopReceivedHandler )
-                                                .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                .At( DeliveryRate.Instant ) );
             //LopTcmTraceLabelPaddingSettingsTx
             base.ModelDistributionOrder.Add( Distribution.Of( m_setupModelProvider.LopTcmTraceLabelPaddingSettingsTxID )
                                                 .To( LopTcmTraceLabelPaddingSettingsTxReceivedHandler )
-                                                .At( DeliveryRate.OnEveryInvalidationEvent ) );
+                                                .At( DeliveryRate.Instant ) );
 
             m_lopTcmModelsConnected = true;
             viewSetupChanged = true;

@@ -174,27 +174,27 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // All deliveries are OnChange. The setup and TCM configuration subscriptions feed the
             // layout counter in EvaluateModelConnections.
-            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.OnChange));
-            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.RsStatisticRxID).To(RxRsStatisticReceivedHandler).At(DeliveryRate.OnChange));
-            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopStatisticRxID).To(RxHopStatisticReceivedHandler).At(DeliveryRate.OnChange));
-            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopTcmConfigurationRxID).To(TcmConfigurationRxReceivedHandler).At(DeliveryRate.OnChange));
-            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.RsInjectionRxID).To(RxRsReceivedHandler).At(DeliveryRate.OnChange));
-            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopInjectionRxID).To(RxHopReceivedHandler).At(DeliveryRate.OnChange));
+            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.SonetSdhSetupRxID).To(SonetSdhSetupRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.RsStatisticRxID).To(RxRsStatisticReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopStatisticRxID).To(RxHopStatisticReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopTcmConfigurationRxID).To(TcmConfigurationRxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.RsInjectionRxID).To(RxRsReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopInjectionRxID).To(RxHopReceivedHandler).At(DeliveryRate.Instant));
 
             // The low-order and TCM models are optional. A null ID means this configuration has no
             // such model, and the matching view items then never receive data.
             if (ModelProvider.HopTcmStatisticRxID != null)
-                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopTcmStatisticRxID).To(HopTcmStatisticReceivedHandler).At(DeliveryRate.OnChange));
+                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopTcmStatisticRxID).To(HopTcmStatisticReceivedHandler).At(DeliveryRate.Instant));
             if (ModelProvider.HopTcmInjectionRxID != null)
-                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopTcmInjectionRxID).To(RxTcmHopReceivedHandler).At(DeliveryRate.OnChange));
+                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.HopTcmInjectionRxID).To(RxTcmHopReceivedHandler).At(DeliveryRate.Instant));
             if (ModelProvider.LopStatisticRxID != null)
-                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.LopStatisticRxID).To(RxLopStatisticReceivedHandler).At(DeliveryRate.OnChange));
+                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.LopStatisticRxID).To(RxLopStatisticReceivedHandler).At(DeliveryRate.Instant));
             if (ModelProvider.LopInjectionRxID != null)
-                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.LopInjectionRxID).To(RxLopReceivedHandler).At(DeliveryRate.OnChange));
+                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.LopInjectionRxID).To(RxLopReceivedHandler).At(DeliveryRate.Instant));
             if (ModelProvider.LopTcmStatisticRxID != null)
-                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.LopTcmStatisticRxID).To(LopTcmStatisticReceivedHandler).At(DeliveryRate.OnChange));
+                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.LopTcmStatisticRxID).To(LopTcmStatisticReceivedHandler).At(DeliveryRate.Instant));
             if (ModelProvider.LopTcmInjectionRxID != null)
-                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.LopTcmInjectionRxID).To(RxTcmLopReceivedHandler).At(DeliveryRate.OnChange));
+                ModelDistributionOrder.Add(DCF.Distribution.Of(ModelProvider.LopTcmInjectionRxID).To(RxTcmLopReceivedHandler).At(DeliveryRate.Instant));
         }
 
         #endregion

@@ -200,23 +200,23 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ModelDistributionOrder.Add(Distribution
                                           .Of(ModelProvider.TcmConfigurationTxID)
                                           .To(TcmConfigurationTxReceivedHandler)
-                                          .At(DeliveryRate.ASAP));
+                                          .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SonetSdhSetupTxID)
                                           .To(SonetSdhSetupTxReceivedHandler)
-                                          .At(DeliveryRate.ASAP));
+                                          .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RsInjectionTxID)
                                           .To(TxRsReceivedHandler)
-                                          .At(DeliveryRate.ASAP));
+                                          .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopInjectionTxID)
                                           .To(TxHopReceivedHandler)
-                                          .At(DeliveryRate.ASAP));
+                                          .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopOhInjectionTxID)
                                           .To(TxHopOhReceivedHandler)
-                                          .At(DeliveryRate.ASAP));
+                                          .At(DeliveryRate.Instant));
 
 
             // This stream is connected only when the provider gives an ID. If it is null, the
@@ -226,28 +226,28 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.HopTcmInjectionTxID)
                                           .To(TxTcmHopReceivedHandler)
-                                          .At(DeliveryRate.ASAP));
+                                          .At(DeliveryRate.Instant));
             }
 
             if (ModelProvider.LopInjectionTxID != null)
             {
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopInjectionTxID)
                             .To(TxLopReceivedHandler)
-                            .At(DeliveryRate.ASAP));
+                            .At(DeliveryRate.Instant));
             }
 
             if (ModelProvider.LopOhInjectionTxID != null)
             {
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhInjectionTxID)
                             .To(TxLopOhReceivedHandler)
-                            .At(DeliveryRate.ASAP));
+                            .At(DeliveryRate.Instant));
             }
 
             if (ModelProvider.LopTcmInjectionTxID != null)
             {
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmInjectionTxID)
                             .To(TxTcmLopReceivedHandler)
-                            .At(DeliveryRate.ASAP));
+                            .At(DeliveryRate.Instant));
             }
         }
 

@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
         {
             // Mandatory to access organization ID
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.SelectionUnitInfoID).
-                At(DeliveryRate.AsFirst).To(OnSelectionUnitInfoHandler));
+                At(DeliveryRate.Instant).To(OnSelectionUnitInfoHandler));
 
             RegisterBaseObjectForNotification(ModelProvider.RscViewConfigurationModel, OnRscViewConfigurationChanged);
             RegisterBaseObjectForNotification(ModelProvider.RscViewStatisticModel, OnRscViewStatisticChanged);

@@ -264,28 +264,28 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 		private void ConfigurePort1DatacomElectricalStatusIndicatorBuilder(ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
 		{
 		    var perPortStatusItemBuilderCfg = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-            perPortStatusItemBuilderCfg.PerPortStatusConfiguration = PerPortStatusConfiguration.DataComElectrical;
+            perPortStatusItemBuilderCfg.PerPortStatusConfiguration = PerPortStatusConfiguration.DatacomElectrical;
 			ConfigurePort1StatusIndicatorBuilder(itemBuilderConfiguration, perPortStatusItemBuilderCfg);
 		}
 
 		private void ConfigurePort1DatacomOpticalStatusIndicatorBuilder(ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
 		{
 		    var perPortStatusItemBuilderCfg = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-            perPortStatusItemBuilderCfg.PerPortStatusConfiguration = PerPortStatusConfiguration.DataComOptical;
+            perPortStatusItemBuilderCfg.PerPortStatusConfiguration = PerPortStatusConfiguration.DatacomOptical;
 			ConfigurePort1StatusIndicatorBuilder(itemBuilderConfiguration, perPortStatusItemBuilderCfg);
 		}
 
 		private void ConfigurePort2DatacomElectricalStatusIndicatorBuilder(ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
 		{
 		    var perPortStatusItemBuilderCfg = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-            perPortStatusItemBuilderCfg.PerPortStatusConfiguration = PerPortStatusConfiguration.DataComElectrical;
+            perPortStatusItemBuilderCfg.PerPortStatusConfiguration = PerPortStatusConfiguration.DatacomElectrical;
 			ConfigurePort2StatusIndicatorBuilder(itemBuilderConfiguration, perPortStatusItemBuilderCfg);
 		}
 
 		private void ConfigurePort2DatacomOpticalStatusIndicatorBuilder(ISharedUIItemBuilderConfiguration<PerPortStatusSharedUIItemConfiguration> itemBuilderConfiguration)
 		{
 		    var perPortStatusItemBuilderCfg = m_itemConfigurationFactory.CreatePerPortStatusItemConfiguration();
-            perPortStatusItemBuilderCfg.PerPortStatusConfiguration = PerPortStatusConfiguration.DataComOptical;
+            perPortStatusItemBuilderCfg.PerPortStatusConfiguration = PerPortStatusConfiguration.DatacomOptical;
 			ConfigurePort2StatusIndicatorBuilder(itemBuilderConfiguration, perPortStatusItemBuilderCfg);
 		}
 

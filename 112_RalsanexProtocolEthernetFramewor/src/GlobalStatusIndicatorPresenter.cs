@@ -81,16 +81,16 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             m_globalView.Click += OnGlobalStatusIndicatorViewClick;
 
             // set alarm state to evaluating
-            m_globalView.AlarmStatus = XAlarmState.Evaluating;
+            m_globalView.AlarmStatus = XAlarmState.NotAvailable;
             // set alarm status label
             m_globalView.AlarmStatusText = PENDING;
             // set pass/fail status as evaluating
-            m_globalView.PassFailStatus = XAlarmState.Evaluating;
+            m_globalView.PassFailStatus = XAlarmState.NotAvailable;
             // set pass/fail status text
             m_globalView.PassFailStatusText = PENDING;
 
             // set the alarm History state to evaluating
-            m_globalView.AlarmHistoryStatus = XHistoryState.Evaluating;
+            m_globalView.AlarmHistoryStatus = XHistoryState.NotAvailable;
             // set the indicator state to show none indicator
             m_globalView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.NONE;
         }// Method: OnBaseObjectConnectView
@@ -200,22 +200,22 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                 switch (globalVerdict)
                 {
                     case EVerdict.VerdictFail:
-                        m_globalView.PassFailStatus = XAlarmState.Fail;
+                        m_globalView.PassFailStatus = XAlarmState.AlarmOn;
                         m_globalView.PassFailStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Verdict.Fail");
                         break;
                     case EVerdict.VerdictNone:
-                        m_globalView.PassFailStatus = XAlarmState.Evaluating;
+                        m_globalView.PassFailStatus = XAlarmState.NotAvailable;
                         m_globalView.PassFailStatusText = PENDING;
                         break;
                     case EVerdict.VerdictPass:
-                        m_globalView.PassFailStatus = XAlarmState.Pass;
+                        m_globalView.PassFailStatus = XAlarmState.AlarmOff;
                         m_globalView.PassFailStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Verdict.Pass");
                         break;
                 }
             }
             else
             {
-                m_globalView.PassFailStatus = XAlarmState.Evaluating;
+                m_globalView.PassFailStatus = XAlarmState.NotAvailable;
                 m_globalView.PassFailStatusText = PENDING;
             }
         }// Method: UpdateViewExpertModeStatistic
@@ -249,20 +249,20 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                 if (globalAlarm.CurrentState == EAlarmState.AlarmStatePresent)
                 {
                     m_globalView.AlarmStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.Alarm");
-                    m_globalView.AlarmStatus = XAlarmState.Alarm;
-                    m_globalView.AlarmHistoryStatus = XHistoryState.Exist;
+                    m_globalView.AlarmStatus = XAlarmState.AlarmOn;
+                    m_globalView.AlarmHistoryStatus = XHistoryState.AlarmOn;
                 }
                 // if it has current history
                 else if (globalAlarm.HistoryState == EAlarmState.AlarmStatePresent)
                 {
                     m_globalView.AlarmStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.NoAlarm");
-                    m_globalView.AlarmStatus = XAlarmState.NoAlarm;
-                    m_globalView.AlarmHistoryStatus = XHistoryState.Hidden;
+                    m_globalView.AlarmStatus = XAlarmState.AlarmOff;
+                    m_globalView.AlarmHistoryStatus = XHistoryState.HistoryOn;
                 }
                 else
                 {
                     String text = PENDING;
-                    XAlarmState globalState = XAlarmState.Evaluating;
+                    XAlarmState globalState = XAlarmState.NotAvailable;
 
                     // Any current state other than absent or inactive falls through with the
                     // pending text and evaluating state set above.
@@ -270,11 +270,11 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                     {
                         case EAlarmState.AlarmStateAbsent:
                             text = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.NoAlarm");
-                            globalState = XAlarmState.NoAlarm;
+                            globalState = XAlarmState.AlarmOff;
                             break;
                         case EAlarmState.AlarmStateInactive:
                             text = PENDING;
-                            globalState = XAlarmState.Evaluating;
+                            globalState = XAlarmState.NotAvailable;
                             break;
                     }
 
@@ -282,14 +282,14 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                     m_globalView.AlarmStatus = globalState;
                     // Neither a current alarm nor history is set, so the history marker is shown
                     // as visible.
-                    m_globalView.AlarmHistoryStatus = XHistoryState.Visible;
+                    m_globalView.AlarmHistoryStatus = XHistoryState.HistoryOff;
                 }
             }
             else
             {
                 m_globalView.AlarmStatusText = PENDING;
-                m_globalView.AlarmHistoryStatus = XHistoryState.Evaluating;
-                m_globalView.AlarmStatus = XAlarmState.Evaluating;
+                m_globalView.AlarmHistoryStatus = XHistoryState.NotAvailable;
+                m_globalView.AlarmStatus = XAlarmState.NotAvailable;
             }
         }// Method: UpdateViewTestAlarmSummary
 

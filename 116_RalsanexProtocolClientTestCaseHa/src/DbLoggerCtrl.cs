@@ -111,17 +111,17 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             ModelDistributionOrder.Add(Distribution
                 .Of(modelProvider.LoggerSettingsID)
                 .To(OnDbLoggerSettingsHandler)
-                .At(DeliveryRate.Normal));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution
                 .Of(modelProvider.TestLoggerDeltaID)
                 .To(OnDbTestLoggerDeltaHandler)
-                .At(DeliveryRate.Normal));
+                .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution
                 .Of(modelProvider.TestLoggerID)
                 .To(OnDbTestLoggerHandler)
-                .At(DeliveryRate.Normal));
+                .At(DeliveryRate.Instant));
         }
 
         protected override void OnApplicationDisconnectModels()
@@ -266,7 +266,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             {
                 // An Archived event empties the list at its place in the sequence; entries after
                 // it in the same delta are kept.
-                if (logEventContainer.EventType == LoggerEventType.Archived)
+                if (logEventContainer.EventType == LoggerEventType.LoggerReset)
                 {
                     Clear();
                 }
@@ -339,7 +339,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                     // later ones are shifted against it.
                     AddOrUpdateEntry(LanguageResources.TestStarted,CreateTestStartedLogEventContainer(logEventContainer));
                     break;
-                case LoggerEventType.AlarmRaised:
+                case LoggerEventType.Alarm:
                     var logAlarmEvent = logEventContainer as ILogAlarmEventContainer;
                     
                     string alarmName = m_dbApplicationGlobalizationProcessor.Translate(
@@ -361,7 +361,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
                     AddOrUpdateEntry(counterName, (LogEventContainer)logCounterEvent);
                     break;
-                case LoggerEventType.RateThresholdCrossed:
+                case LoggerEventType.RateErrorThresholdCrossed:
                     var logRateThresholdEvent = logEventContainer as ILogRateThresholdCrossedEventContainer;
 
                     var info = new RateThresholdCrossedTranslationInformation(

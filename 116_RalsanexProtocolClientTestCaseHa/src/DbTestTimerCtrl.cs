@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 			m_testTimerDependencyProvider = dependenciesProvider;
 			// Every change to the test activation is delivered immediately to
 			// TestActivationReceivedHandler, which copies it into this model.
-			ModelDistributionOrder.Add(Distribution.Of(m_testTimerDependencyProvider.TestActivationID).To(TestActivationReceivedHandler).At(DeliveryRate.Immediate));
+			ModelDistributionOrder.Add(Distribution.Of(m_testTimerDependencyProvider.TestActivationID).To(TestActivationReceivedHandler).At(DeliveryRate.Instant));
 		}
 
 		/// <summary>

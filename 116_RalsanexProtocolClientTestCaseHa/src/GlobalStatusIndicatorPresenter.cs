@@ -65,9 +65,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         {
             m_globalStatusIndicatorView.Click += OnGlobalStatusIndicatorViewClick;
             // The view starts neutral and alarm-only until the model handlers deliver real values.
-            m_globalStatusIndicatorView.AlarmStatus = XAlarmState.NoAlarmOrError;
+            m_globalStatusIndicatorView.AlarmStatus = XAlarmState.NotAvailable;
             m_globalStatusIndicatorView.AlarmStatusText = string.Empty;
-            m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NoAlarmOrError;
+            m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NotAvailable;
             m_globalStatusIndicatorView.PassFailStatusText = string.Empty;
             m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmOnly;
             m_globalStatusIndicatorView.RunningTimerState = RunningTimerState.Stop;
@@ -80,17 +80,17 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             m_dbApplicationGlobalizationProcessor = m_globalStatusIndicatorModelProvider.ApplicationGlobalizationProcessor;
             ModelDistributionOrder.Add(Distribution.Of(m_globalStatusIndicatorModelProvider.GlobalAlarmErrorStatisticID).
                                                              To(GlobalAlarmErrorStatisticReceivedHandler).
-                                                             At(DeliveryRate.Specific));
+                                                             At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(m_globalStatusIndicatorModelProvider.TestChronometerID).
                                                              To(TestChronometerReceivedHandler).
-                                                             At(DeliveryRate.Specific));
+                                                             At(DeliveryRate.OneTickDelayed));
             // A null expert-mode statistic ID means there is no verdict source, so the indicator
             // stays alarm-only and no verdict subscription is made.
             if (m_globalStatusIndicatorModelProvider.ExpertModeStatisticID != null)
             {
                 ModelDistributionOrder.Add(Distribution.Of(m_globalStatusIndicatorModelProvider.ExpertModeStatisticID).
                                                                  To(ExpertModeStatisticReceivedHandler).
-                                                                 At(DeliveryRate.SlowSpecific));
+                                                                 At(DeliveryRate.OneTickDelayed));
                 m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarm;
             }
             else
@@ -146,8 +146,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                         case GlobalAlarmErrorConditionType.GlobalError:
                             {
 
-                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.Error;
-                                m_globalStatusIndicatorView.AlarmHistoryStatus = XHistoryState.ErrorPresent;
+                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.AlarmOn;
+                                m_globalStatusIndicatorView.AlarmHistoryStatus = XHistoryState.AlarmOn;
                                 // The translation key has the form "EnumType.EnumValue"; for
                                 // example type "Cond" and value "Los" give "Cond.Los". It is
                                 // translated together with the reported position.
@@ -160,8 +160,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                         case GlobalAlarmErrorConditionType.GlobalErrorAfterStart:
                             {
 
-                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.Error;
-                                m_globalStatusIndicatorView.AlarmHistoryStatus = XHistoryState.ErrorPresent;
+                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.AlarmOn;
+                                m_globalStatusIndicatorView.AlarmHistoryStatus = XHistoryState.AlarmOn;
                                 string xlatKey = tmp.ConditionEnumTypeAsString.Value + "."
                                     + tmp.ConditionEnumValueAsString.Value;
                                 m_globalStatusIndicatorView.AlarmStatusText =
@@ -171,8 +171,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                         case GlobalAlarmErrorConditionType.GlobalAlarm:
                             {
 
-                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.Error;
-                                m_globalStatusIndicatorView.AlarmHistoryStatus = XHistoryState.ErrorPresent;
+                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.AlarmOn;
+                                m_globalStatusIndicatorView.AlarmHistoryStatus = XHistoryState.AlarmOn;
                                 // A plain global alarm shows the same error state as a global
                                 // error but with fixed alarm text, not a translated key.
                                 m_globalStatusIndicatorView.AlarmStatusText = LanguageResources.Alarms;
@@ -180,17 +180,17 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                             }
                         case GlobalAlarmErrorConditionType.NoAlarm:
                             {
-                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.Pass;
+                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.AlarmOff;
                                 m_globalStatusIndicatorView.AlarmHistoryStatus = tmp.HistoryPresent.Value ?
-                                    XHistoryState.NoErrorPresentWithHistory : XHistoryState.NoErrorPresentWithoutHistory;
+                                    XHistoryState.HistoryOn : XHistoryState.HistoryOff;
                                 m_globalStatusIndicatorView.AlarmStatusText = LanguageResources.NoAlarm;
                                 break;
                             }
                         case GlobalAlarmErrorConditionType.NoAlarmDetailled:
                             {
-                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.NoAlarmOrError;
+                                m_globalStatusIndicatorView.AlarmStatus = XAlarmState.NotAvailable;
                                 m_globalStatusIndicatorView.AlarmHistoryStatus = tmp.HistoryPresent.Value ?
-                                    XHistoryState.NoErrorPresentWithHistory : XHistoryState.NoErrorPresentWithoutHistory;
+                                    XHistoryState.HistoryOn : XHistoryState.HistoryOff;
                                 m_globalStatusIndicatorView.AlarmStatusText = "--";
                                 break;
                             }
@@ -201,8 +201,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                 }
                 else
                 {
-                    m_globalStatusIndicatorView.AlarmStatus = XAlarmState.NoAlarmOrError;
-                    m_globalStatusIndicatorView.AlarmHistoryStatus = XHistoryState.NoHistoryAndNoError;
+                    m_globalStatusIndicatorView.AlarmStatus = XAlarmState.NotAvailable;
+                    m_globalStatusIndicatorView.AlarmHistoryStatus = XHistoryState.NotAvailable;
                     m_globalStatusIndicatorView.AlarmStatusText = "--";
 
                 }
@@ -229,7 +229,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                     m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarm;
                     if (tmpState == DataState.NotApplicable)
                     {
-                        m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NoAlarmOrError;
+                        m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NotAvailable;
                     }
 
                     // The verdict is compared as an int. An out-of-range value throws, even though
@@ -238,19 +238,19 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                     {
                         case (int)Verdict.None:
                             {
-                                m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NoAlarmOrError;
+                                m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NotAvailable;
                                 m_globalStatusIndicatorView.PassFailStatusText = "--";
                                 break;
                             }
                         case (int)Verdict.Pass:
                             {
-                                m_globalStatusIndicatorView.PassFailStatus = XAlarmState.Pass;
+                                m_globalStatusIndicatorView.PassFailStatus = XAlarmState.AlarmOff;
                                 m_globalStatusIndicatorView.PassFailStatusText = LanguageResources.Pass;
                                 break;
                             }
                         case (int)Verdict.Fail:
                             {
-                                m_globalStatusIndicatorView.PassFailStatus = XAlarmState.Fail;
+                                m_globalStatusIndicatorView.PassFailStatus = XAlarmState.AlarmOn;
                                 m_globalStatusIndicatorView.PassFailStatusText = LanguageResources.Fail;
                                 break;
                             }

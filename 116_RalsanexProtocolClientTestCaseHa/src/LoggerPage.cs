@@ -299,7 +299,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             this.m_lstAlarmLogFull.HistoryIndicatorWidth = 14;
             this.m_lstAlarmLogFull.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmLogFull.ItemHeight = 20;
-		    xAlarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Normal;
+		    xAlarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
 		    xAlarmListViewItem1.Enabled = true;
 		    xAlarmListViewItem1.Font = new System.Drawing.Font("Tahoma", 9F);
 		    xAlarmListViewItem1.HistoryIndicatorPresent = false;

@@ -45,9 +45,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         {
             // The total count triggers the range requests; the global statistic only feeds the
             // log-full alarm.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LoggerStatisticID).To(OnLoggerStatisticReceivedHandler).At(DeliveryRate.Cached));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerGlobalAlarmErrorStatisticID).To( OnGlobalAlarmErrorStatisticReceivedHandler).At(DeliveryRate.OnModification));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LoggerRangeID).To(OnLoggerRangeReceivedHandler).At(DeliveryRate.Cached));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LoggerStatisticID).To(OnLoggerStatisticReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerGlobalAlarmErrorStatisticID).To( OnGlobalAlarmErrorStatisticReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LoggerRangeID).To(OnLoggerRangeReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected override void OnRegisterViewItemPresenter()

@@ -106,7 +106,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                         this.InitializeViewItemPresenter(presenter, logEventContainer as ILogTestStoppedEventContainer);
 					    return presenter;
 				    }
-			    case LoggerEventType.PowerFailure:
+			    case LoggerEventType.SystemPowerFailure:
 				    {
                         ILogPowerFailureEventContainerViewItemPresenter presenter = this.ViewItemPresenterFactory.CreateLogPowerFailureEventContainerViewItemPresenter(tableRowViewItem, this.CurrentTimeMode);
                         this.InitializeViewItemPresenter(presenter, logEventContainer as ILogPowerFailureEventContainer);
@@ -130,7 +130,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 					    this.InitializeViewItemPresenter(presenter, logEventContainer as ILogCounterEventContainer);
 					    return presenter;
 				    }
-			    case LoggerEventType.RateErrorThresholdCrossing:
+			    case LoggerEventType.RateErrorThresholdCrossed:
 				    {
 					    ILogRateErrorThresholdCrossedEventContainerViewItemPresenter presenter = this.ViewItemPresenterFactory.CreateLogRateErrorThresholdCrossedEventContainerViewItemPresenter(
 					        tableRowViewItem, this.PositionGlobalizationOperation, this.CurrentTimeMode);
@@ -147,10 +147,10 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                 // These four event types have no container interface of their own. They share the
                 // generic presenter with a fresh value translator per row, and are initialized
                 // with the uncast container.
-                case LoggerEventType.UserAcknowledged:     
-                case LoggerEventType.UserDefined:
-                case LoggerEventType.Html:
-                case LoggerEventType.Text:
+                case LoggerEventType.CommandExecution:     
+                case LoggerEventType.Comment:
+                case LoggerEventType.CommandOffsetExecution:
+                case LoggerEventType.Message:
 				    {
                         ILogEventContainerViewItemPresenter presenter = this.ViewItemPresenterFactory.CreateLogEventContainerViewItemPresenter(
                             tableRowViewItem, this.CurrentTimeMode, new ValueTranslatorLogEventContainer());

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
             ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TestActivationID).
                                                                  To(TestActivationReceivedHandler).
-                                                                 At(DeliveryRate.Specific));
+                                                                 At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnApplicationPageFolderItemConnectView()

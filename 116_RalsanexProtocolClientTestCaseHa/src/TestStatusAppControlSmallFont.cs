@@ -275,12 +275,12 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             // 
             // m_almLogFull
             // 
-            this.m_almLogFull.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NoResult;
+            this.m_almLogFull.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
             this.m_almLogFull.Enabled = true;
             this.m_almLogFull.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.m_almLogFull.HistoryIndicatorPresent = false;
             this.m_almLogFull.HistoryOn = false;
-            this.m_almLogFull.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Off;
+            this.m_almLogFull.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_almLogFull.Image = null;
             this.m_almLogFull.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.m_almLogFull.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

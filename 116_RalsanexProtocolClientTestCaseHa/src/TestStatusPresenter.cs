@@ -71,12 +71,12 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         {
             // The test activation and chronometer models are delivered at the frequent rate; the
             // statistic models only need the normal rate.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerGlobalAlarmErrorStatisticID).To(GlobalAlarmErrorStatisticReceivedHandler).At(DeliveryRate.Normal));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestActivationID).To(TestReceivedHandler).At(DeliveryRate.Frequent));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerGlobalAlarmErrorStatisticID).To(GlobalAlarmErrorStatisticReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestActivationID).To(TestReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerTestChronometerID).To(TestChronometerReceivedHandler).At(DeliveryRate.Frequent));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerPowerUpAndRestoreStatisticsID).To(PowerUpAndRestoreStatisticsReceivedHandler).At(DeliveryRate.Normal));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerExpertModeStatisticID).To(ExpertModeStatisticReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerTestChronometerID).To(TestChronometerReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerPowerUpAndRestoreStatisticsID).To(PowerUpAndRestoreStatisticsReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestCaseHandlerExpertModeStatisticID).To(ExpertModeStatisticReceivedHandler).At(DeliveryRate.Instant));
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             m_cmbDuration.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             m_cmbDuration.Location = new System.Drawing.Point(143, 25);
             m_cmbDuration.Name = "m_cmbDuration";
-            m_cmbDuration.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.LastItemOrFirstItemIsSelected;
+            m_cmbDuration.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             m_cmbDuration.ReadOnly = false;
             m_cmbDuration.Size = new System.Drawing.Size(100, 23);
             m_cmbDuration.TabIndex = 8;

@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
       // Timer updates are delivered at high rate, so the handler below runs often and should stay
       // cheap.
       ModelDistributionOrder.Add(
-        Distribution.Of(m_testTimerModelProvider.TestTimerCtrlModelID).To(TestOperationTimerReceivedHandler).At(DeliveryRate.High));
+        Distribution.Of(m_testTimerModelProvider.TestTimerCtrlModelID).To(TestOperationTimerReceivedHandler).At(DeliveryRate.Instant));
     }
 
     /// <summary>

@@ -317,7 +317,7 @@ namespace Ralsanex.Protocol.Ftb8xx
 		{
 			// This polls every 100 ms with no timeout, so it blocks forever if the instrument
 			// never reaches Initialized.
-			while (protocolInstrument.State != Kernos.Instrument.State.Initialized)
+			while (protocolInstrument.State != Kernos.Instrument.State.Operational)
 			{
 				System.Threading.Thread.Sleep(100);
 			}

@@ -181,13 +181,13 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// </summary>
         protected override void OnApplicationActivate()
         {
-            IReportListViewInfo alarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.Interface, false, InterfaceAlarmsReportPosition);
+            IReportListViewInfo alarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.Interface, false, InterfaceAlarmsReportPosition);
             SectionRegistration.Add(m_interfaceAlarmsSectionBuilder, alarmsSectionViewInfo, AlarmsSectionWorkspaceID);
 
             // Skipped in dual receiver mode because the frequency results builder is null there.
             if (!IsDualRx)
             {
-                IReportListViewInfo frequencyResultsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.FrequencyCaption, false, FrequencyResultsReportPosition);
+                IReportListViewInfo frequencyResultsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.FrequencyCaption, false, FrequencyResultsReportPosition);
                 SectionRegistration.Add(m_frequencyResultsSectionBuilder, frequencyResultsSectionViewInfo, FrequencyResultsSectionWorkspaceID);
             }
 
@@ -220,10 +220,10 @@ namespace Ralsanex.Protocol.Client.Connectors
                 // optical connector gets the power level section alone.
                 if(ConnectorUtil.IsElectrical(m_rxConnectorType))
                 {
-                    IReportListViewInfo interfaceErrorsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.Interface, false, InterfaceErrorsReportPosition);
+                    IReportListViewInfo interfaceErrorsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.Interface, false, InterfaceErrorsReportPosition);
                     errorsSectionViews.Add(m_interfaceErrorsSectionBuilder.ViewID, interfaceErrorsSectionViewInfo);
 
-                    IReportListViewInfo powerLevelSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.Statistics, false, PowerLevelPosition);
+                    IReportListViewInfo powerLevelSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.Statistics, false, PowerLevelPosition);
                     powerLevelSectionViews.Add(m_powerLevelElectricalSectionBuilder.ViewID, powerLevelSectionViewInfo);
                 }
 
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 // power level views.
                 if(ConnectorUtil.IsOptical(m_rxConnectorType))
                 {
-                    IReportListViewInfo textPowerLevelSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.None, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.Statistics, false, PowerLevelPosition);
+                    IReportListViewInfo textPowerLevelSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, Properties.LanguageResources.Statistics, false, PowerLevelPosition);
                     powerLevelSectionViews.Add(m_powerLevelOpticalSectionBuilder.ViewID, textPowerLevelSectionViewInfo);
                 }
             }

@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// <summary>
         /// Initializes a new instance of the <see cref="CoupledFreqAppControl"/> class.
         /// </summary>
-        public CoupledFreqAppControl() : this(TransmissionDirection.TxRx)
+        public CoupledFreqAppControl() : this(TransmissionDirection.Both)
         {            
         }
 

@@ -60,8 +60,8 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// </summary>
         protected sealed override void OnBaseApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupTxID).To(OnTxElectricalConfigurationReceivedHandler).At(DeliveryRate.Immediate));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupTxID).To(OnTxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
         }
 
         private void OnTxElectricalConfigurationReceivedHandler(IModelID modelId, IDbObject dataModel)
@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.Client.Connectors
     {
 	
         public TxRxMainInterfaceConfigurationReportSection() :
-            base(TransmissionDirection.TxRx, PortPosition.Main)
+            base(TransmissionDirection.Both, PortPosition.Main)
         {
         }
 

@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Client.Connectors {
             base.ModelDistributionOrder.Add (Distribution
                 .Of (modelDependenciesProvider.ElectricalConnectorStatisticRxID)
                 .To (FrequencyRxReceivedHandler)
-                .At (DeliveryRate.Normal));
+                .At (DeliveryRate.Instant));
         }
 
         /// <summary>

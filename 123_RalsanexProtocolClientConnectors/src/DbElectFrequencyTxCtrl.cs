@@ -57,12 +57,12 @@ namespace Ralsanex.Protocol.Client.Connectors {
             base.ModelDistributionOrder.Add (Distribution
                 .Of (modelDependenciesProvider.ElectricalConnectorStatisticTxID)
                 .To (FrequencyTxReceivedHandler)
-                .At (DeliveryRate.Normal));
+                .At (DeliveryRate.Instant));
 
             base.ModelDistributionOrder.Add (Distribution
                 .Of (modelDependenciesProvider.ElectricalConnectorInjectionTxID)
                 .To (FrequencyOffsetTxReceivedHandler)
-                .At (DeliveryRate.Normal));
+                .At (DeliveryRate.Instant));
         }
 
         /// <summary>

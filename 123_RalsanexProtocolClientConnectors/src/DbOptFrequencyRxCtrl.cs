@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// </summary>
         protected override void OnApplicationConnectModels(IDbOptFrequencyRxModelDependenciesProvider modelDependenciesProvider)
         {
-            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.OpticalConnectorStatisticRxID).To(FrequencyRxReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.OpticalConnectorStatisticRxID).To(FrequencyRxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         /// <summary>

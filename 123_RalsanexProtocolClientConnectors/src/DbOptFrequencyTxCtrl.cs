@@ -25,8 +25,8 @@ namespace Ralsanex.Protocol.Client.Connectors
             // disconnected reaches a null reference.
             m_opticalConnectorInjectionProcessor = modelDependenciesProvider.OpticalConnectorInjectionTxCtrl;
 
-            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.OpticalConnectorStatisticTxID).To(OnFrequencyTxReceivedHandler).At(DeliveryRate.Normal));
-            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.OpticalConnectorInjectionTxID).To(OnFrequencyOffsetTxReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.OpticalConnectorStatisticTxID).To(OnFrequencyTxReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.OpticalConnectorInjectionTxID).To(OnFrequencyOffsetTxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected override void OnApplicationDisconnectModels()

@@ -66,10 +66,10 @@ namespace Ralsanex.Protocol.Client.Connectors
             // receive no data and keep their initial state.
             if (m_modelProvider.ElectricalConnectorSetupRxID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Normal));
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
             }
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRx2ID).To(OnRxFrequencyReceivedHandler).At(DeliveryRate.Normal));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRx2ID).To(OnRxFrequencyReceivedHandler).At(DeliveryRate.Instant));
         }
 
         void OnRxElectricalConfigurationReceivedHandler(IModelID modelId, IDbObject dataModel)

@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 			ElecConnInjectionProcessor = ModelProvider.ElectricalConnectorInjectionOperation;
 			// Listens to the interface setup first. The injection model is subscribed only after
 			// this arrives, so the error presenter exists before any injection data is delivered.
-			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupTxID).To(OnInterfaceTxReceivedHandler).At(DeliveryRate.Immediate));
+			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupTxID).To(OnInterfaceTxReceivedHandler).At(DeliveryRate.Instant));
 		}
 
 		protected sealed override void OnBaseDisconnectModels()
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 		{
 			if (!m_registeredToElectricalConnectorInjection)
 			{
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorInjectionID).At(DeliveryRate.Immediate).To(OnElecConnInjectionReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorInjectionID).At(DeliveryRate.Instant).To(OnElecConnInjectionReceivedHandler));
 				// Drops the interface subscription, so a later interface change does not rebuild
 				// the error list.
 				ModelDistributionOrder.Remove(ModelProvider.InterfaceSetupTxID);

@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         protected sealed override void OnApplicationConnectModels()
         {
             // A high delivery rate keeps the live frequency and offset values current.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FrequencyRxID).To(FrequencyRxReceivedHandler).At(DeliveryRate.High));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FrequencyRxID).To(FrequencyRxReceivedHandler).At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

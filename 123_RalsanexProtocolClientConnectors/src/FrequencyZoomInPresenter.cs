@@ -94,12 +94,12 @@ namespace Ralsanex.Protocol.Client.Connectors
         protected sealed override void OnApplicationConnectModels()
         {
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.AuiLaneControllerFrequencyInjectionTxID).To(
-                TxFrequencyHandler).At(DeliveryRate.Immediate));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.IncDecSizeSettingsID).To(IncDecSizeHandler).At(DeliveryRate.Immediate));
+                TxFrequencyHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.IncDecSizeSettingsID).To(IncDecSizeHandler).At(DeliveryRate.Instant));
 
             foreach (var modelProvider in ModelProvider.AuiLanesRx)
                 ModelDistributionOrder.Add(Distribution.Of(modelProvider.AuiLaneRxFrequencyStatisticID).To(
-                    RxCauiMultiLaneHandler).At(DeliveryRate.Immediate));
+                    RxCauiMultiLaneHandler).At(DeliveryRate.Instant));
 
         }
 

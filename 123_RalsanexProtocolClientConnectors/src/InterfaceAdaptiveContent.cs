@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         protected override void DoConnectModels(IInterfaceAdaptiveContentModelProvider modelProvider)
         {
-            AddModelForNotification(Delivery.Of(modelProvider.InterfaceSetupID).At(DeliveryRate.Normal), OnInterfaceSetupChanged);
+            AddModelForNotification(Delivery.Of(modelProvider.InterfaceSetupID).At(DeliveryRate.Instant), OnInterfaceSetupChanged);
         }
 
         /// <summary>

@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.Connectors
       // Off.
       ModelDistributionOrder.Add(Distribution.Of(ModelProvider.GlobalAlarmErrorStatisticID)
                                              .To(OnGlobalAlarmErrorStatisticChanged)
-                                             .At(DeliveryRate.High));
+                                             .At(DeliveryRate.Instant));
     }
 
     protected sealed override void OnInterfaceDualRxAlarmsApplicationDisconnectView()

@@ -58,8 +58,8 @@ namespace Ralsanex.Protocol.Client.Connectors
 		{
 			// The connector handler is empty, but the subscription still follows the connector
 			// model for the distribution order.
-			ModelDistributionOrder.Add(Distribution.Of(GetConnectorId()).To(OnConnectorReceivedHandler).At(DeliveryRate.Immediate));
-			ModelDistributionOrder.Add(Distribution.Of(GetInterfaceId()).To(OnInterfaceReceivedHandler).At(DeliveryRate.Immediate));
+			ModelDistributionOrder.Add(Distribution.Of(GetConnectorId()).To(OnConnectorReceivedHandler).At(DeliveryRate.Instant));
+			ModelDistributionOrder.Add(Distribution.Of(GetInterfaceId()).To(OnInterfaceReceivedHandler).At(DeliveryRate.Instant));
 			// Created before subclass subscriptions are added and cleared on disconnect.
 			// OnInterfaceReceivedHandler relies on it being set.
 			m_validListReferenceRates = new ValidListReferenceRates(ModelProvider.InterfaceNameGlobalizationProcessor);

@@ -105,9 +105,9 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// </summary>
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRx1ID).To(OnInterfaceElectRx1AlarmErrorChanged).At(DeliveryRate.Immediate));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRx2ID).To(OnInterfaceElectRx2AlarmErrorChanged).At(DeliveryRate.Immediate));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.GlobalAlarmErrorStatisticID).To(OnGlobalAlarmErrorStatisticChanged).At(DeliveryRate.Immediate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRx1ID).To(OnInterfaceElectRx1AlarmErrorChanged).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRx2ID).To(OnInterfaceElectRx2AlarmErrorChanged).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.GlobalAlarmErrorStatisticID).To(OnGlobalAlarmErrorStatisticChanged).At(DeliveryRate.Instant));
         }
 
         /// <summary>

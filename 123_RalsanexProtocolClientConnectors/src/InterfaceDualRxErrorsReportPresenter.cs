@@ -122,8 +122,8 @@ namespace Ralsanex.Protocol.Client.Connectors
 	   /// </summary>
 	   protected sealed override void OnApplicationConnectModels()
 	   {
-         ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRx1ID).To(OnInterfaceElectRx1ReceivedHandler).At(DeliveryRate.Normal));
-         ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRx2ID).To(OnInterfaceElectRx2ReceivedHandler).At(DeliveryRate.Normal));
+         ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRx1ID).To(OnInterfaceElectRx1ReceivedHandler).At(DeliveryRate.Instant));
+         ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRx2ID).To(OnInterfaceElectRx2ReceivedHandler).At(DeliveryRate.Instant));
 	   }
 	   
       protected sealed override void OnApplicationDisconnectModels()

@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_bpvErrorItem.Font = new Font("Tahoma", 9F);
             m_bpvErrorItem.HistoryIndicatorPresent = true;
             m_bpvErrorItem.HistoryOn = false;
-            m_bpvErrorItem.HistoryState = XHistoryState.None;
+            m_bpvErrorItem.HistoryState = XHistoryState.NotAvailable;
             m_bpvErrorItem.Image = null;
             m_bpvErrorItem.ImageAlign = ContentAlignment.TopCenter;
             m_bpvErrorItem.ImageMargins = new Margins(2, 2, 2, 2);
@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_exzErrorItem.Font = new Font("Tahoma", 9F);
             m_exzErrorItem.HistoryIndicatorPresent = true;
             m_exzErrorItem.HistoryOn = false;
-            m_exzErrorItem.HistoryState = XHistoryState.None;
+            m_exzErrorItem.HistoryState = XHistoryState.NotAvailable;
             m_exzErrorItem.Image = null;
             m_exzErrorItem.ImageAlign = ContentAlignment.TopCenter;
             m_exzErrorItem.ImageMargins = new Margins(2, 2, 2, 2);

@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             this.m_bpvErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_bpvErrorItem.HistoryIndicatorPresent = true;
             this.m_bpvErrorItem.HistoryOn = false;
-            this.m_bpvErrorItem.HistoryState = Kernos.Windows.Controls.XHistoryState.History;
+            this.m_bpvErrorItem.HistoryState = Kernos.Windows.Controls.XHistoryState.HistoryOn;
             this.m_bpvErrorItem.Image = null;
             this.m_bpvErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_bpvErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             this.m_exzErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_exzErrorItem.HistoryIndicatorPresent = true;
             this.m_exzErrorItem.HistoryOn = false;
-            this.m_exzErrorItem.HistoryState = Kernos.Windows.Controls.XHistoryState.History;
+            this.m_exzErrorItem.HistoryState = Kernos.Windows.Controls.XHistoryState.HistoryOn;
             this.m_exzErrorItem.Image = null;
             this.m_exzErrorItem.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_exzErrorItem.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

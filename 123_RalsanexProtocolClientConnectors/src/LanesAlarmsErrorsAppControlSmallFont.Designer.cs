@@ -107,7 +107,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_almlos.Font = new System.Drawing.Font("Tahoma", 8.25F);
             m_almlos.HistoryIndicatorPresent = true;
             m_almlos.HistoryOn = false;
-            m_almlos.HistoryState = XHistoryState.Off;
+            m_almlos.HistoryState = XHistoryState.HistoryOff;
             m_almlos.Image = null;
             m_almlos.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             m_almlos.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_almloc.Font = new System.Drawing.Font("Tahoma", 8.25F);
             m_almloc.HistoryIndicatorPresent = true;
             m_almloc.HistoryOn = false;
-            m_almloc.HistoryState = XHistoryState.Off;
+            m_almloc.HistoryState = XHistoryState.HistoryOff;
             m_almloc.Image = null;
             m_almloc.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             m_almloc.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_almFrequency.Font = new System.Drawing.Font("Tahoma", 8.25F);
             m_almFrequency.HistoryIndicatorPresent = true;
             m_almFrequency.HistoryOn = false;
-            m_almFrequency.HistoryState = XHistoryState.Off;
+            m_almFrequency.HistoryState = XHistoryState.HistoryOff;
             m_almFrequency.Image = null;
             m_almFrequency.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             m_almFrequency.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

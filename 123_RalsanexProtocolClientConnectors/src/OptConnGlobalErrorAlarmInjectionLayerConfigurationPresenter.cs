@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 			OptConnInjectionProcessor = ModelProvider.OpticalConnectorInjectionOperation;
 			// Unlike the electrical presenter, this does not wait for an interface setup, because
 			// the alarm list is fixed.
-			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OpticalConnectorInjectionID).At(DeliveryRate.Immediate).To(OnOptConnInjectionReceivedHandler));
+			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OpticalConnectorInjectionID).At(DeliveryRate.Instant).To(OnOptConnInjectionReceivedHandler));
 		}
 
 		protected sealed override void OnBaseDisconnectModels()

@@ -479,7 +479,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem8.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem8.HistoryIndicatorPresent = true;
             xAlarmListViewItem8.HistoryOn = false;
-            xAlarmListViewItem8.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem8.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem8.Image = null;
             xAlarmListViewItem8.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem8.ImageMargins = new Margins(2, 2, 2, 2);
@@ -552,7 +552,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem9.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem9.HistoryIndicatorPresent = true;
             xAlarmListViewItem9.HistoryOn = false;
-            xAlarmListViewItem9.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem9.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem9.Image = null;
             xAlarmListViewItem9.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem9.ImageMargins = new Margins(2, 2, 2, 2);
@@ -591,7 +591,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem10.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem10.HistoryIndicatorPresent = true;
             xAlarmListViewItem10.HistoryOn = false;
-            xAlarmListViewItem10.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem10.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem10.Image = null;
             xAlarmListViewItem10.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem10.ImageMargins = new Margins(2, 2, 2, 2);
@@ -641,7 +641,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem7.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem7.HistoryIndicatorPresent = true;
             xAlarmListViewItem7.HistoryOn = false;
-            xAlarmListViewItem7.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem7.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem7.Image = null;
             xAlarmListViewItem7.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem7.ImageMargins = new Margins(2, 2, 2, 2);
@@ -683,7 +683,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem6.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem6.HistoryIndicatorPresent = true;
             xAlarmListViewItem6.HistoryOn = false;
-            xAlarmListViewItem6.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem6.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem6.Image = null;
             xAlarmListViewItem6.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem6.ImageMargins = new Margins(2, 2, 2, 2);
@@ -759,7 +759,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem24.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem24.HistoryIndicatorPresent = true;
             xAlarmListViewItem24.HistoryOn = false;
-            xAlarmListViewItem24.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem24.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem24.Image = null;
             xAlarmListViewItem24.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem24.ImageMargins = new Margins(2, 2, 2, 2);
@@ -811,7 +811,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem25.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem25.HistoryIndicatorPresent = true;
             xAlarmListViewItem25.HistoryOn = false;
-            xAlarmListViewItem25.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem25.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem25.Image = null;
             xAlarmListViewItem25.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem25.ImageMargins = new Margins(2, 2, 2, 2);
@@ -875,7 +875,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem23.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem23.HistoryIndicatorPresent = true;
             xAlarmListViewItem23.HistoryOn = false;
-            xAlarmListViewItem23.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem23.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem23.Image = null;
             xAlarmListViewItem23.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem23.ImageMargins = new Margins(2, 2, 2, 2);
@@ -915,7 +915,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem22.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem22.HistoryIndicatorPresent = true;
             xAlarmListViewItem22.HistoryOn = false;
-            xAlarmListViewItem22.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem22.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem22.Image = null;
             xAlarmListViewItem22.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem22.ImageMargins = new Margins(2, 2, 2, 2);
@@ -984,7 +984,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem21.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem21.HistoryIndicatorPresent = true;
             xAlarmListViewItem21.HistoryOn = false;
-            xAlarmListViewItem21.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem21.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem21.Image = null;
             xAlarmListViewItem21.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem21.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1012,7 +1012,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem26.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem26.HistoryIndicatorPresent = true;
             xAlarmListViewItem26.HistoryOn = false;
-            xAlarmListViewItem26.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem26.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem26.Image = null;
             xAlarmListViewItem26.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem26.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1040,7 +1040,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem27.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem27.HistoryIndicatorPresent = true;
             xAlarmListViewItem27.HistoryOn = false;
-            xAlarmListViewItem27.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem27.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem27.Image = null;
             xAlarmListViewItem27.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem27.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1068,7 +1068,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem28.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem28.HistoryIndicatorPresent = true;
             xAlarmListViewItem28.HistoryOn = false;
-            xAlarmListViewItem28.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem28.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem28.Image = null;
             xAlarmListViewItem28.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem28.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1096,7 +1096,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem29.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem29.HistoryIndicatorPresent = true;
             xAlarmListViewItem29.HistoryOn = false;
-            xAlarmListViewItem29.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem29.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem29.Image = null;
             xAlarmListViewItem29.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem29.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1124,7 +1124,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem30.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem30.HistoryIndicatorPresent = true;
             xAlarmListViewItem30.HistoryOn = false;
-            xAlarmListViewItem30.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem30.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem30.Image = null;
             xAlarmListViewItem30.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem30.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1152,7 +1152,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem3.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem3.HistoryIndicatorPresent = true;
             xAlarmListViewItem3.HistoryOn = false;
-            xAlarmListViewItem3.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem3.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem3.Image = null;
             xAlarmListViewItem3.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem3.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1191,7 +1191,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem2.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem2.HistoryIndicatorPresent = true;
             xAlarmListViewItem2.HistoryOn = false;
-            xAlarmListViewItem2.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem2.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem2.Image = null;
             xAlarmListViewItem2.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem2.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1219,7 +1219,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem4.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem4.HistoryIndicatorPresent = true;
             xAlarmListViewItem4.HistoryOn = false;
-            xAlarmListViewItem4.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem4.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem4.Image = null;
             xAlarmListViewItem4.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem4.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1258,7 +1258,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem5.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem5.HistoryIndicatorPresent = true;
             xAlarmListViewItem5.HistoryOn = false;
-            xAlarmListViewItem5.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem5.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem5.Image = null;
             xAlarmListViewItem5.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem5.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1275,7 +1275,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem1.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem1.HistoryIndicatorPresent = true;
             xAlarmListViewItem1.HistoryOn = false;
-            xAlarmListViewItem1.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem1.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem1.Image = null;
             xAlarmListViewItem1.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem1.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1465,7 +1465,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem15.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem15.HistoryIndicatorPresent = true;
             xAlarmListViewItem15.HistoryOn = false;
-            xAlarmListViewItem15.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem15.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem15.Image = null;
             xAlarmListViewItem15.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem15.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1493,7 +1493,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem16.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem16.HistoryIndicatorPresent = true;
             xAlarmListViewItem16.HistoryOn = false;
-            xAlarmListViewItem16.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem16.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem16.Image = null;
             xAlarmListViewItem16.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem16.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1521,7 +1521,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem17.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem17.HistoryIndicatorPresent = true;
             xAlarmListViewItem17.HistoryOn = false;
-            xAlarmListViewItem17.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem17.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem17.Image = null;
             xAlarmListViewItem17.ImageAlign = ContentAlignment.TopCenter;
             xAlarmListViewItem17.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1549,7 +1549,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem18.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem18.HistoryIndicatorPresent = true;
             xAlarmListViewItem18.HistoryOn = false;
-            xAlarmListViewItem18.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem18.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem18.Image = null;
             xAlarmListViewItem18.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem18.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1577,7 +1577,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem19.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem19.HistoryIndicatorPresent = true;
             xAlarmListViewItem19.HistoryOn = false;
-            xAlarmListViewItem19.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem19.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem19.Image = null;
             xAlarmListViewItem19.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem19.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1605,7 +1605,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem20.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem20.HistoryIndicatorPresent = true;
             xAlarmListViewItem20.HistoryOn = false;
-            xAlarmListViewItem20.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem20.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem20.Image = null;
             xAlarmListViewItem20.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem20.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1633,7 +1633,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem31.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem31.HistoryIndicatorPresent = true;
             xAlarmListViewItem31.HistoryOn = false;
-            xAlarmListViewItem31.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem31.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem31.Image = null;
             xAlarmListViewItem31.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem31.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1661,7 +1661,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem32.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem32.HistoryIndicatorPresent = true;
             xAlarmListViewItem32.HistoryOn = false;
-            xAlarmListViewItem32.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem32.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem32.Image = null;
             xAlarmListViewItem32.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem32.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1689,7 +1689,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem33.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem33.HistoryIndicatorPresent = true;
             xAlarmListViewItem33.HistoryOn = false;
-            xAlarmListViewItem33.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem33.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem33.Image = null;
             xAlarmListViewItem33.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem33.ImageMargins = new Margins(2, 2, 2, 2);
@@ -1717,7 +1717,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             xAlarmListViewItem34.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem34.HistoryIndicatorPresent = true;
             xAlarmListViewItem34.HistoryOn = false;
-            xAlarmListViewItem34.HistoryState = XHistoryState.Off;
+            xAlarmListViewItem34.HistoryState = XHistoryState.HistoryOff;
             xAlarmListViewItem34.Image = null;
             xAlarmListViewItem34.ImageAlign = ContentAlignment.MiddleCenter;
             xAlarmListViewItem34.ImageMargins = new Margins(2, 2, 2, 2);

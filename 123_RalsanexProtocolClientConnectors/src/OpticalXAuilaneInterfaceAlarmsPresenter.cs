@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             ModelDistributionOrder.Add(Distribution
                 .Of(ModelProviderConnector.ConnectorSetupRxID)
                 .To(OnConnectorSetupHandler)
-                .At(DeliveryRate.High));
+                .At(DeliveryRate.Instant));
  
             // OpticLanesRx builds a new list on each call through the publisher's Cast().ToList(),
             // so this loop and IndexOf each get a fresh list; the lane elements themselves are the
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 ModelDistributionOrder.Add(Distribution
                     .Of(opticLane.OpticLaneRxLaserStatisticID)
                     .To((IModelID modelId, IDbObject dataModel) => this.OnOpticalLaneAlarmAndErrorStatisticReceivedHandler(modelId, dataModel, indexLane))
-                    .At(DeliveryRate.Normal));
+                    .At(DeliveryRate.Instant));
             }
 
             // Lane order here must match the order used when the lock and frequency presenters
@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 ModelDistributionOrder.Add(Distribution
                     .Of(auiLane.AuiLaneRxFrequencyStatisticID)
                     .To((IModelID modelId, IDbObject dataModel) => this.OnAuiLaneAlarmAndErrorStatisticReceivedHandler(modelId, dataModel, indexLane))
-                    .At(DeliveryRate.Normal));
+                    .At(DeliveryRate.Instant));
             }
         }
 

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 			if (m_modelProvider.ElectricalConnectorSetupRxID != null)
 			{
 				ModelDistributionOrder.Add(
-					Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Immediate));
+					Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Instant));
 			}
 		}
 

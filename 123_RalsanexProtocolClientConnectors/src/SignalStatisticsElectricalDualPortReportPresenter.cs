@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 			// This runs from the base connect method after its two subscriptions, so port 2 is
 			// added to the same order.
 			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorStatisticRx2ID).
-				To(OnElectricalConnectorStatistic2ReceivedHandler).At(DeliveryRate.Low));
+				To(OnElectricalConnectorStatistic2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
 		protected sealed override void OnSignalStatisticsDisconnectView()

@@ -53,9 +53,9 @@ namespace Ralsanex.Protocol.Client.Connectors
 			// The interface setup is subscribed first, because the level unit for the statistics
 			// depends on CurrentInterfaceType.
 			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.InterfaceSetupRxID).
-                To(OnInterfaceReceivedHandler).At(DeliveryRate.Low));
+                To(OnInterfaceReceivedHandler).At(DeliveryRate.OneTickDelayed));
 			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorStatisticRxID).
-				To(OnElectricalConnectorStatisticReceivedHandler).At(DeliveryRate.Low));
+				To(OnElectricalConnectorStatisticReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
 			// The hook runs after the base subscriptions, so subclass models are added to the same
 			// distribution order.

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 		protected sealed override void OnSignalStatisticsConnectModels()
 		{
 			// Runs from the base connect step, so port 2 is registered after port 1.
-			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.OpticalConnectorStatisticRx2ID).To(OnOpticalConnectorStatistic2ReceivedHandler).At(DeliveryRate.Normal));
+			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.OpticalConnectorStatisticRx2ID).To(OnOpticalConnectorStatistic2ReceivedHandler).At(DeliveryRate.Instant));
 		}
 
 		protected sealed override void OnSignalStatisticsDisconnectView()

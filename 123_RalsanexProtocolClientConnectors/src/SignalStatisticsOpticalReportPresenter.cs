@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 		/// </summary>
 		protected sealed override void OnApplicationConnectModels()
 		{
-			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.OpticalConnectorStatisticRxID).To(OnOpticalConnectorStatisticReceivedHandler).At(DeliveryRate.Normal));
+			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.OpticalConnectorStatisticRxID).To(OnOpticalConnectorStatisticReceivedHandler).At(DeliveryRate.Instant));
 			OnSignalStatisticsConnectModels();
 		}
 

@@ -251,7 +251,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 }
                 else
                 {
-                    View.LinkAlarmView.SetStatus(XAlarmState.Alarm);
+                    View.LinkAlarmView.SetStatus(XAlarmState.AlarmOn);
                 }
             }
         }

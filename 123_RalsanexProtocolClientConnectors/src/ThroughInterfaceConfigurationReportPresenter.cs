@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                     Distribution
                     .Of(m_modelProvider.ElectricalConnectorSetupRxID)
                     .To(OnRxElectricalConfigurationReceivedHandler)
-                    .At(DeliveryRate.Immediate));
+                    .At(DeliveryRate.Instant));
 
                 // The Tx ID is not checked on its own; it is subscribed whenever the Rx ID is
                 // present.
@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                     Distribution
                         .Of(m_modelProvider.ElectricalConnectorSetupTxID)
                         .To(OnTxElectricalConfigurationReceivedHandler)
-                        .At(DeliveryRate.Immediate));
+                        .At(DeliveryRate.Instant));
             }
         }
 

@@ -90,13 +90,13 @@ namespace Ralsanex.Protocol.Client.Connectors
                 ModelDistributionOrder.Add(
                     Distribution.Of(m_modelProvider.ElectricalConnectorSetupTxID)
                                 .To(OnTxElectricalConfigurationReceivedHandler)
-                                .At(DeliveryRate.High));
+                                .At(DeliveryRate.Instant));
             }
 
             ModelDistributionOrder.Add(
                 Distribution.Of(m_modelProvider.FrequencyTxID)
                             .To(OnTxFrequencyReceivedHandler)
-                            .At(DeliveryRate.High));
+                            .At(DeliveryRate.Instant));
         }
 
         private void OnTxElectricalConfigurationReceivedHandler(IModelID modelId, IDbObject dataModel)

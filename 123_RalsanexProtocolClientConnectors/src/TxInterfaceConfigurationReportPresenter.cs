@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                     Distribution
                         .Of(m_modelProvider.ElectricalConnectorSetupTxID)
                         .To(OnTxElectricalConfigurationReceivedHandler)
-                        .At(DeliveryRate.Immediate));
+                        .At(DeliveryRate.Instant));
             }
         }
 

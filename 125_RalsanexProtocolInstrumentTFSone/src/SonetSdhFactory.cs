@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
             // Tx apps are built for every direction except RxOnly, so a bidirectional feature gets
             // both the Tx and the Rx sets.
-            if (testFeature.Direction != TransmissionDirection.RxOnly)
+            if (testFeature.Direction != TransmissionDirection.Rx)
             {
                 // The RS and MS apps take the timeslot limit; the other apps are built from the
                 // work context and test app context alone.
@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
             // Rx apps are built for every direction except TxOnly; the two checks are independent
             // rather than exclusive.
-            if (testFeature.Direction != TransmissionDirection.TxOnly)
+            if (testFeature.Direction != TransmissionDirection.Tx)
             {
                 taRsRx = new TARsRx(m_workContext, testAppContext, maxNbHoTimeslots);
                

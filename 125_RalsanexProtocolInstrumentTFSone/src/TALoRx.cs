@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         private readonly TFSonetSdhTypes.IDbLpInjectionRxCtrl m_ctrlInjection;
 
         public TALoRx(Kernos.Framework.Core.IWorkContext workContext, DatabaseTypes.IDbObjectID testAppContext) :
-            base(workContext, testAppContext, Name, FrameworkTypes.TestSetup.TransmissionDirection.Reception)
+            base(workContext, testAppContext, Name, FrameworkTypes.TestSetup.TransmissionDirection.Rx)
         {
             // The commander is fetched before any ID is created. Its only use here is to build the
             // injection control at the end of the constructor.

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         /// ArgumentOutOfRangeException before any ID is created.
         /// </summary>
         public TAMsRx(Kernos.Framework.Core.IWorkContext workContext, DatabaseTypes.IDbObjectID testAppContext, int timesots) :
-            base(workContext, testAppContext, Name, FrameworkTypes.TestSetup.TransmissionDirection.Reception)
+            base(workContext, testAppContext, Name, FrameworkTypes.TestSetup.TransmissionDirection.Rx)
         {
             // The capacity is only a hint. The list's contents come from the loop below.
             m_msOhStatisticID = new System.Collections.Generic.List<DatabaseTypes.IDbObjectID>(timesots);

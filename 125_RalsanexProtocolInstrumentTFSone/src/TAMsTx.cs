@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
     /// The timeslots value sets how many per-timeslot IDs and controls are created; zero leaves
     /// both lists empty while the group objects are still registered.
     /// </summary>
-    public TAMsTx(IWorkContext workContext, IDbObjectID testAppContext, int timeslots) : base(workContext, testAppContext, Name, TransmissionDirection.Transmit) {
+    public TAMsTx(IWorkContext workContext, IDbObjectID testAppContext, int timeslots) : base(workContext, testAppContext, Name, TransmissionDirection.Tx) {
       m_msOhInjectionID = new List<IDbObjectID>(timeslots);
       m_ctrlMsOhInjection = new List<IDbMsOhInjectionCtrl>(timeslots);
 

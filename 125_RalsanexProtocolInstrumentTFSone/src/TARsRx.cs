@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
     /// The timeslots value sets how many per-timeslot statistic IDs are created; zero registers
     /// only the single objects.
     /// </summary>
-    public TARsRx(IWorkContext workContext, IDbObjectID testAppContext, int timeslots) : base(workContext, testAppContext, Name, TransmissionDirection.Receive) {
+    public TARsRx(IWorkContext workContext, IDbObjectID testAppContext, int timeslots) : base(workContext, testAppContext, Name, TransmissionDirection.Rx) {
       m_rsOhStatisticID = new List<IDbObjectID>(timeslots);
 
       IDbCommander commander = WorkContext.Services.GetService<IDbCommander>();

@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
     /// The timeslots value sets how many per-timeslot IDs and controls are created; zero leaves
     /// both lists empty.
     /// </summary>
-    public TARsTx(IWorkContext workContext, IDbObjectID testAppContext, int timeslots) : base(workContext, testAppContext, Name, TransmissionDirection.Transmit) {
+    public TARsTx(IWorkContext workContext, IDbObjectID testAppContext, int timeslots) : base(workContext, testAppContext, Name, TransmissionDirection.Tx) {
       m_rsOhInjectionID = new List<IDbObjectID>(timeslots);
       m_ctrlRsOhInjection = new List<IDbRsOhInjectionCtrl>(timeslots);
 

@@ -311,7 +311,7 @@ namespace Ralsanex.Catalog.Olm
             {
                 if (instrument == null)
                 {
-                    return State.Invalid;
+                    return State.Unknown;
                 }
                 return instrument.State;
             }

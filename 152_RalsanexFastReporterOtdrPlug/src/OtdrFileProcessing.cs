@@ -2694,10 +2694,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             switch (e.FieldChanged)
             {
-                case ThresholdItemFieldChanged.FailValue:
+                case ThresholdItemFieldChanged.FailOrFailMin:
                     UpdateThresholdForFail(thresholdValueTuple, grdThresholdItemCollection, threshold);
                     break;
-                case ThresholdItemFieldChanged.WarningValue:
+                case ThresholdItemFieldChanged.WarningOrIsApplyMax:
                     UpdateThresholdForWarning(thresholdValueTuple, grdThresholdItemCollection, threshold);
                     break;
             }
@@ -2735,10 +2735,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             switch (e.FieldChanged)
             {
-                case ThresholdItemFieldChanged.FailValue:
+                case ThresholdItemFieldChanged.FailOrFailMin:
                     UpdateSpanLengthOrlThresholdForFail(thresholdValueTuple, grdThresholdItemCollection, threshold);
                     break;
-                case ThresholdItemFieldChanged.WarningValue:
+                case ThresholdItemFieldChanged.WarningOrIsApplyMax:
                     UpdateSpanLengthOrlThresholdForWarning(thresholdValueTuple, grdThresholdItemCollection, threshold);
                     break;
             }

@@ -445,7 +445,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 Enabled = false,
             };
             btnOtdrGenerateOnlineReport.Click += new EventHandler(createOnLineReport_Click);
-            IconManager.UpdateImages(btnOtdrGenerateOnlineReport, "Generate OTDR Application.png", IconManager.IconSize.MediumIcon);
+            IconManager.UpdateImages(btnOtdrGenerateOnlineReport, "Generate OTDR Application.png", IconManager.IconSize.SIZE24x24);
             SuperTooltip sTT = new SuperTooltip();
             sTT.SetSuperTooltip(this.btnOtdrGenerateOnlineReport, new SuperTooltipInfo(Resource.OTDR_REPORT, "", Resource.OTDR_REPORT, null, null, eTooltipColor.Blue));
             return btnOtdrGenerateOnlineReport;

@@ -98,12 +98,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private static IMeasurementWindowServices measurementWindowService;
         private void SetIcons()
         {
-            var iconSize = IconManager.IconSize.Size16;
+            var iconSize = IconManager.IconSize.SIZE16x16;
 
             if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
             {
                 ribBtnBringAllMarkers.Image = Properties.Resources.BringMarkers;
-                iconSize = IconManager.IconSize.Size32;
+                iconSize = IconManager.IconSize.SIZE32x32;
             }
 
             IconManager.UpdateImages(this.ribBtnOTDRAnalyze, @"Analys_otds_measur.png", iconSize);

@@ -190,7 +190,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             isApplyField = new Field(String.Empty, false, false);
             thresholdFailValue = new RangeField(String.Empty, String.Empty, null, String.Empty, 0, double.NaN, double.NaN, double.NaN);
             thresholdItem = new ThresholdItem(Resource.ORL, Resource.NoneThreshold, isApplyField, thresholdFailValue, null, 
-                                              null, ThresholdComparator.LessThan, default(ThresholdType), false);
+                                              null, ThresholdComparator.LessThen, default(ThresholdType), false);
             NoneThresholdsItems.Add(thresholdItem);
         }
 
@@ -214,7 +214,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             thresholdFailValue = new RangeField(Resource.ORL, 50, "dB", 3, 0, 60, 50);
             isApplyField = new Field("IsApply", true, true);
             thresholditem = new ThresholdItem(Resource.ORL, Resource.Custom, isApplyField, thresholdFailValue,
-                                              null, double.NaN, ThresholdComparator.LessThan, default(ThresholdType), false);
+                                              null, double.NaN, ThresholdComparator.LessThen, default(ThresholdType), false);
             DefaultThresholds.Add(thresholditem);
         }
 

@@ -1191,7 +1191,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                     // SyncNaNThresholdsNew is stored together with the flag.
                     oltsThresholdValue.Fail = (int)mUnit == DecibelUnitValue ? MeasureUtils.ConvertdBToWattRatio(-failValue) : failValue;
                     break;
-                case ThresholdItemFieldChanged.FailValue:
+                case ThresholdItemFieldChanged.FailOrFailMin:
                     oltsThresholdValue.Fail = (int)mUnit == DecibelUnitValue ? MeasureUtils.ConvertdBToWattRatio(-failValue) : failValue;
                     break;
                 case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:

@@ -151,7 +151,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             };
 
             btnOltsGenerateOnlineReport.Click += CreateOnLineReport_Click;
-            IconManager.UpdateImages(btnOltsGenerateOnlineReport, "iOLTS Application Report.png", IconManager.IconSize.Large);
+            IconManager.UpdateImages(btnOltsGenerateOnlineReport, "iOLTS Application Report.png", IconManager.IconSize.SIZE32x32);
             SuperTooltip superTooltip = new SuperTooltip();
             superTooltip.SetSuperTooltip(btnOltsGenerateOnlineReport, new SuperTooltipInfo(Ralsanex.FastReporter.OltsPlug.Properties.Resource.iOLTS_REPORT, "", Ralsanex.FastReporter.OltsPlug.Properties.Resource.iOLTS_REPORT, null, null, eTooltipColor.Blue));
             return btnOltsGenerateOnlineReport;

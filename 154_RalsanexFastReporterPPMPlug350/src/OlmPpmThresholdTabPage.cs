@@ -314,7 +314,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       var isApplyField = new Field("Is Apply", isApply, defaultIsApply);
       // Every item compares with LessThan and is absolute. The wavelength 0 marks these items as
       // placeholders until measurement data arrives.
-      return new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyField, failField, warningField, wavelength, ThresholdComparator.LessThen, ThresholdType.Absolute, false, "nm");
+      return new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyField, failField, warningField, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "nm");
     }
 
     /// <summary>
@@ -775,7 +775,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                           UpdateOpmMfPowerThreshold(opmThreshold.Max, failValueDbm, failValueWatt, newScaledUnit);
                         }
                       }
-                      else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+                      else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                       {
                         opmThreshold.Min.Applied = isApplied;
                         if (isApplied && opmThreshold.Max != null && opmThreshold.Max.Applied && opmThreshold.Max.Value < opmThreshold.Min.Value)
@@ -817,7 +817,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                           UpdateOpmMfPowerThreshold(opmThreshold.Min, failValueDbm, failValueWatt, newScaledUnit);
                         }
                       }
-                      else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+                      else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                       {
                         opmThreshold.Max.Applied = isApplied;
                         if (isApplied && opmThreshold.Min != null && opmThreshold.Min.Applied && opmThreshold.Min.Value > opmThreshold.Max.Value)
@@ -934,7 +934,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     }
 
                     break;
-                  case ThresholdItemFieldChanged.IsApply:
+                  case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                     // Turning a threshold on rebuilds it from the grid's fail value. Turning it
                     // off removes the threshold object entirely instead of setting a flag.
                     if ((bool)thresholdItem.IsApply.Value)
@@ -1426,7 +1426,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
           measureThreshold.MaximumPower.Fail = maximumPowerInDbm;
         }
       }
-      else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+      else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
       {
         if (measureThreshold.MinimumPower.Applicable)
         {
@@ -1495,7 +1495,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
           measureThreshold.MinimumPower.Fail = minimumPowerInDbm;
         }
       }
-      else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+      else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
       {
         if (measureThreshold.MaximumPower != null && measureThreshold.MaximumPower.Applicable)
         {

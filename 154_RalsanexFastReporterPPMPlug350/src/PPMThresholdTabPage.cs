@@ -2003,7 +2003,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                         {
                                             measureList.Threshold.FailMaxPower = GetFailValueIndBm(item);
                                         }
-                                        else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply || e.FieldChanged == ThresholdItemFieldChanged.All)
+                                        else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin || e.FieldChanged == ThresholdItemFieldChanged.All)
                                         {
                                             measureList.Threshold.FailMaxPower = GetFailValueIndBm(item);
                                             measureList.Threshold.ActiveMaxPower = (bool)(object)item.IsApply.Value;
@@ -2017,7 +2017,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                             measureList.Threshold.FailMinPower = GetFailValueIndBm(item);
                                             measureList.Threshold.WarningMinPower = GetWarningValueIndBm(item);
                                         }
-                                        else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply || e.FieldChanged == ThresholdItemFieldChanged.All)
+                                        else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin || e.FieldChanged == ThresholdItemFieldChanged.All)
                                         {
                                             measureList.Threshold.FailMinPower = GetFailValueIndBm(item);
                                             measureList.Threshold.ActiveMinPower = (bool)(object)item.IsApply.Value;
@@ -2085,7 +2085,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                                 {
                                                     measureList.Threshold.FailMinPower = GetFailValueIndBm(relativeItem);
                                                 }
-                                                else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+                                                else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                                                 {
                                                     measureList.Threshold.ActiveMinPower = (bool)(object)relativeItem.IsApply.Value;
 
@@ -2108,7 +2108,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                                     measureList.Threshold.FailMinPower = Convert.ToSingle(relativeItem.FailValue.Value);
                                                     measureList.Threshold.ActiveMinPower = true;
                                                 }
-                                                else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+                                                else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                                                 {
                                                     // A relative limit switched on with no stored value
                                                     // gets -45 dB, which is written both to the grid

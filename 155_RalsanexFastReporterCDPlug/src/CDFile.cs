@@ -69,7 +69,7 @@ namespace Ralsanex.FastReporter.CDPlug
 
         private bool isModified;
 
-        public Enums.MatchingPriority MatchingPriority { get; set; } = Enums.MatchingPriority.Higher;
+        public Enums.MatchingPriority MatchingPriority { get; set; } = Enums.MatchingPriority.FirstPriority;
 
         public List<string> MatchingInformation { get; set; }
 

@@ -206,7 +206,7 @@ namespace Ralsanex.FastReporter.CDPlug
         /// <summary>
         /// Gets/sets Capabilities of the File Plug
         /// </summary>
-        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.DateModified | MatchingPriority.FullFileName | MatchingPriority.OrderOpened;
+        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.FirstPriority | MatchingPriority.FirstPriority | MatchingPriority.FirstPriority;
 
         /// <summary>
         /// Gets IsDirectionChangeSupported

@@ -37,7 +37,7 @@ namespace Ralsanex.FastReporter.PMDPlug
         public string FileName { get; set; }
         public string FilterString { get; set; }
         public FilesWindowInfo FileWindowInfo { get; set; }
-        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.Direction;   //  by default is Direction
+        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.FirstPriority;   //  by default is Direction
         public List<string> MatchingInformation { get; set; }
         public bool IsModified
         {

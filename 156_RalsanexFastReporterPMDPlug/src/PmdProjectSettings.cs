@@ -375,8 +375,8 @@ namespace Ralsanex.FastReporter.PMDPlug
                                         pmdValueValues,
                                         null,
                                         null,
-                                        ThresholdComparator.Default,
-                                        ThresholdType.Default);
+                                        ThresholdComparator.GreaterThen,
+                                        ThresholdType.Basic);
            
             string pmdCoeffCoefficientNameCustom = Resource.pmdCoefficient;
             string pmdCoeffThresholdIdentifierCustom = ThresholdIdentifier;
@@ -401,8 +401,8 @@ namespace Ralsanex.FastReporter.PMDPlug
                                         pmdCoeffValueValues,
                                         null,
                                         null,
-                                        ThresholdComparator.Default,
-                                        ThresholdType.Default);
+                                        ThresholdComparator.GreaterThen,
+                                        ThresholdType.Basic);
 
             // Resetting these ref flags clears the caller's state, so a later parse starts without
             // earlier values being treated as already read.
@@ -791,13 +791,13 @@ namespace Ralsanex.FastReporter.PMDPlug
                                                         ValueRange.Pmd.MinAllowedValue,
                                                         ValueRange.Pmd.MaxAllowedValue,
                                                         Pmd.FailValue.DefaultValue),
-                                           null, null, ThresholdComparator.Default, ThresholdType.Default);
+                                           null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic);
             pmdCoefficient = new ThresholdItem(Resource.pmdCoefficient, ThresholdIdentifier, new Field(string.Empty, defaultIsApply, PmdCoeff.IsApply.DefaultValue),
                                                   new RangeField(string.Empty, string.Empty, failValue, "ps/km^1/2", 4,
                                                                ValueRange.PmdCoefficient.MinAllowedValue,
                                                                ValueRange.PmdCoefficient.MaxAllowedValue,
                                                                PmdCoeff.FailValue.DefaultValue),
-                                                  null, null, ThresholdComparator.Default, ThresholdType.Default);
+                                                  null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic);
         }
 
         /// <summary>
@@ -911,7 +911,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                                                           ValueRange.Pmd.MinAllowedValue,
                                                           ValueRange.Pmd.MaxAllowedValue,
                                                           Pmd.FailValue.DefaultValue),
-                                                null, null, ThresholdComparator.Default, ThresholdType.Default);
+                                                null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic);
 
             thresholdList.Add(pmd);
 
@@ -924,7 +924,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                                                                  ValueRange.PmdCoefficient.MinAllowedValue,
                                                                  ValueRange.PmdCoefficient.MaxAllowedValue,
                                                                  PmdCoeff.FailValue.DefaultValue),
-                                              null, null, ThresholdComparator.Default, ThresholdType.Default);
+                                              null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic);
             thresholdList.Add(pmdCoefficient);
         }
 
@@ -953,7 +953,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                                                           ValueRange.Pmd.MinAllowedValue,
                                                           ValueRange.Pmd.MaxAllowedValue,
                                                           pmdFailValue),
-                                                null, null, ThresholdComparator.Default, ThresholdType.Default);
+                                                null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic);
 
             thresholdList.Add(Pmd);
             
@@ -967,7 +967,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                                                                  ValueRange.PmdCoefficient.MinAllowedValue,
                                                                  ValueRange.PmdCoefficient.MaxAllowedValue,
                                                                  pmdCoeffFailValue),
-                                              null, null, ThresholdComparator.Default, ThresholdType.Default);
+                                              null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic);
             thresholdList.Add(PmdCoeff);
         }
         #endregion

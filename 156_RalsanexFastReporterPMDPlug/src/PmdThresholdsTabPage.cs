@@ -559,7 +559,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                 new RangeField(string.Empty, string.Empty, null, "ps/km^1/2", 0,
                     ValueRange.PmdCoefficient.MinAllowedValue, ValueRange.PmdCoefficient.MaxAllowedValue,
                     PmdProjectSettings.PmdCoeff.FailValue.DefaultValue), null, null, ThresholdComparator.GreaterThen,
-                ThresholdType.Absolute, false);
+                ThresholdType.Basic, false);
 
             foreach (var measurement in ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>().SelectedMeasurements)
             {
@@ -574,7 +574,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                 new Field(string.Empty, false, PmdProjectSettings.Pmd.IsApply.DefaultValue),
                 new RangeField(string.Empty, string.Empty, null, "ps", 0,
                     ValueRange.Pmd.MinAllowedValue, ValueRange.Pmd.MaxAllowedValue,
-                    PmdProjectSettings.Pmd.FailValue.DefaultValue), null, null, ThresholdComparator.GreaterThen, ThresholdType.Absolute, false);
+                    PmdProjectSettings.Pmd.FailValue.DefaultValue), null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic, false);
 
             foreach (var measurement in ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>().SelectedMeasurements)
             {

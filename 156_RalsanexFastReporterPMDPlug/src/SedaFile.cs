@@ -32,7 +32,7 @@ namespace Ralsanex.FastReporter.PMDPlug
         private readonly IMeasurementWindowServices measurementWindowServices = ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>();
 
         public CustomPropertiesCollection CustomProperties { get; } = new CustomPropertiesCollection();
-        public Enums.MatchingPriority MatchingPriority { get; set; } = Enums.MatchingPriority.ByIdentifiers;
+        public Enums.MatchingPriority MatchingPriority { get; set; } = Enums.MatchingPriority.FirstPriority;
         /// <summary>
         /// Maps a fiber number to the measurements that form that fiber; keys start at 1 and are
         /// filled by CalculateFiberCount.

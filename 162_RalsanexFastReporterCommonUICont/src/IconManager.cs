@@ -14,25 +14,13 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
     public static class IconManager
     {
         /// <summary>
-        /// The icon sizes, under the names the callers give them.
+        /// The icon sizes.
         /// </summary>
         public enum IconSize
         {
             SIZE16x16 = 16,
-            Small = SIZE16x16,
-            Normal = SIZE16x16,
-            NoAnimation = SIZE16x16,
-            S16X16 = SIZE16x16,
-            Size16 = SIZE16x16,
-            Size16x16 = SIZE16x16,
             SIZE24x24 = 24,
-            Size24x24 = SIZE24x24,
-            Medium = SIZE24x24,
-            MediumIcon = SIZE24x24,
-            SIZE32x32 = 32,
-            Large = SIZE32x32,
-            S32X32 = SIZE32x32,
-            Size32 = SIZE32x32
+            SIZE32x32 = 32
         }
 
         public static void UpdateImages(object target, string iconFileName)

@@ -26,12 +26,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         FailOrFailMin,
         WarningOrIsApplyMax,
         FailMax,
-        // Names the OLM thresholds page (176), project properties and job validator (157) read: the apply check box, the
-        // fail value (as typed or displayed) and both at once.
-        Checked = IsApplyOrIsApplyMin, IsApply = IsApplyOrIsApplyMin, Value = FailOrFailMin, DisplayValue = FailOrFailMin,
-        ValueAndChecked = All,
-        // Names the PPM/OPM plug-in's threshold pages (154) read: the fail and warning values, and a reset to the default values.
-        FailValue = FailOrFailMin, WarningValue = WarningOrIsApplyMax, DefaultValue = 100
+        // A reset to the default values (the PPM/OPM plug-in's threshold pages, 154).
+        DefaultValue = 100
     }
     #endregion ThresholdItemFieldChanged enum
 }

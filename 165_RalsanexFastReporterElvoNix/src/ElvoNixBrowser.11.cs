@@ -201,17 +201,17 @@ namespace Ralsanex.FastReporter.ElvoNix
         }
         private void SetCheckInSingleState(bool value)
         {
-            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.CheckInSingleSelected, value);
+            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.CheckInSingle, value);
             SetDorlerexConnMenuState("CheckInSingleSelected", value);
         }
         private void setViewReadOnlyState(bool value)
         {
-            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.ViewReadOnly, value);
+            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.View, value);
             SetDorlerexConnMenuState("ViewReadOnly", value);
         }
         private void setViewReadOnlySingleState(bool value)
         {
-            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.ViewReadOnlySingleSelected, value);
+            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Download, value);
             SetDorlerexConnMenuState("ViewReadOnlySingleSelected", value);
         }
         private void SetCheckOutEditState(bool value)
@@ -221,7 +221,7 @@ namespace Ralsanex.FastReporter.ElvoNix
         }
         private void SetCheckOutEditSingleState(bool value)
         {
-            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.CheckOutEditSingleSelected, value);
+            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.CheckOutSingle, value);
             SetDorlerexConnMenuState("CheckOutEditSingleSelected", value);
         }
         private void SetDiscardCheckOutState(bool value)
@@ -231,17 +231,17 @@ namespace Ralsanex.FastReporter.ElvoNix
         }
         private void SetDiscardCheckOutSingleState(bool value)
         {
-            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.DiscardCheckOutSingleSelected, value);
+            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.DiscardCheckOutSingle, value);
             SetDorlerexConnMenuState("DiscardCheckOutSingleSelected", value);
         }
         private void SetExportState(bool value)
         {
-            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.ExportEC, value);
+            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Export, value);
             SetDorlerexConnMenuState("ExportEC", value);
         }
         private void SetExportSingleState(bool value)
         {
-            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.ExportSingleSelected, value);
+            ECServiceRepository.FastReporterHaService.GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.ExportSingle, value);
             SetDorlerexConnMenuState("ExportSingleSelected", value);
         }
         private void SetLoadFirstPageState(bool value)

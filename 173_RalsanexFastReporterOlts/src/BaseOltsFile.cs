@@ -577,7 +577,7 @@ namespace Ralsanex.FastReporter.Olts
             this.IsSaveAsSupported = true;
             this.LinkedMeasurements = new Dictionary<int, List<IMeasurement>>();
             this.IsDirectionChangeSupported = false;
-            this.MatchingPriority = MatchingPriority.None;
+            this.MatchingPriority = MatchingPriority.NoPriority;
         }
 
         /// <summary>

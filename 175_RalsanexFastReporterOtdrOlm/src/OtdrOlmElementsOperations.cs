@@ -99,7 +99,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
             {
                 elementType = ElementOperations.GetUnbalancedSplitterElementType(element.Tag, element.Ratio, element.SplitterRatio, element.UnbalancedSplitterPassThru);
             }
-            else if (element.Type == ElementType.SPLITTER)
+            else if (element.Type == ElementType.Splitter)
             {
                 elementType = elementType + " " + ElementOperations.GetSplitterRatio(element.SplitterRatio, element.TwoByNSplitter);
             }

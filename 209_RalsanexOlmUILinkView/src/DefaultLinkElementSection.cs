@@ -46,7 +46,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 (section.PreviousElements[0].MergedGroupIndex != section.CurrentElements[0].MergedGroupIndex))
             {
                 // both sides of the section dealing with either the incoming or outgoing merge groups
-                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
+                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right)
                 {
                     // In this direction the hot zones are x from 2 to 8 at the left edge, or the
                     // last two pixels at the right edge. Both zones show the previous elements,
@@ -60,7 +60,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
+                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left)
                 {
                     // Both edge zones show the current elements, anchored at the right side of the
                     // box.
@@ -100,7 +100,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if ((section.PreviousElements[0].MergedGroupIndex != -1) &&
                 (section.CurrentElements[0].MergedGroupIndex == -1))
             {
-                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
+                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right)
                 {
                     if (e.X > 1 && e.X < 9)
                     {
@@ -111,7 +111,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
+                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left)
                 {
                     if (e.X < 9 || e.X >= (picBoxSection.Width - 2))
                     {
@@ -136,7 +136,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if ((section.PreviousElements[0].MergedGroupIndex == -1) &&
                 (section.CurrentElements[0].MergedGroupIndex != -1))
             {
-                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
+                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right)
                 {
                     // The first four pixels (x from 0 to 3) show the previous elements, without
                     // the right-of-other flag. The last five pixels show the current elements.
@@ -156,7 +156,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
+                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left)
                 {
                     if (e.X >= (picBoxSection.Width - 5))
                     {
@@ -346,7 +346,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 switch (scrollDirection)
                 {
-                    case FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Right:
                         // A collapsed section draws a selection strip at x 0 to 1, the previous
                         // group's colour from x = 2, and a highlight line at x = 1. An expanded
                         // section draws only the group band and leaves the borders to
@@ -393,7 +393,7 @@ namespace Ralsanex.Olm.UI.LinkView
                             section.DrawExpanderBorderLines(graphics);
                         }
                         break;
-                    case FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Left:
                         if (!section.CurrentExpanded)
                         {
                             // The previous group's colour fills nearly the whole width first, and
@@ -467,7 +467,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 switch (scrollDirection)
                 {
-                    case FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Right:
                         // The groups differ, so each edge gets its own colour: the previous group
                         // on the left and the next group in the last four pixels. Each band is
                         // closed by a border line at x = 7 and at Width - 4.
@@ -500,7 +500,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         break;
 
 
-                    case FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Left:
                         using (Brush nextBrush = new SolidBrush(section.GetPreviousElementsGroupColor()))
                         {
                             graphics.FillRectangle(nextBrush, 0, 0, 7, picBoxSection.Height);
@@ -556,7 +556,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if (section.SubElementInPreviousElements != null &&
                 section.SubElementInCurrentElements == null)
             {
-                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
+                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right)
                 {
                     var curClr = section.GetPreviousElementsGroupColor();
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
@@ -576,7 +576,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                     }
                 }
-                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
+                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left)
                 {
                     var curClr = section.GetPreviousElementsGroupColor();
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
@@ -612,7 +612,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if (section.SubElementInPreviousElements == null &&
                 section.SubElementInCurrentElements != null)
             {
-                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
+                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right)
                 {
                     var curClr = section.GetNextElementsGroupColor();
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
@@ -632,7 +632,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                     }
                 }
-                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
+                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left)
                 {
                     using (Brush curBrush = new SolidBrush(section.GetNextElementsGroupColor()))
                     {
@@ -663,7 +663,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if (section.SubElementInPreviousElements == null &&
                 section.SubElementInCurrentElements == null)
             {
-                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
+                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right)
                 {
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
                     {
@@ -675,7 +675,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         graphics.DrawLine(selectedHighlightPen, 3, 0, 3, 27);
                     }
                 }
-                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
+                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left)
                 {
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
                     {

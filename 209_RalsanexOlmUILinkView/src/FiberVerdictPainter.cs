@@ -86,13 +86,13 @@ namespace Ralsanex.Olm.UI.LinkView
             // show just their background.
             switch (linkElementStatus)
             {
-                case Status.Success:
+                case Status.Pass:
                     // The badge is drawn last so it sits above the background and icon, 16 pixels
                     // in from the bottom-right corner.
                     graphics.DrawImage(Properties.Resources.Success___Fiber, clientSize.Width - 16,
                         clientSize.Height - 16);
                     break;
-                case Status.Failure:
+                case Status.Fail:
                     graphics.DrawImage(Properties.Resources.Fail___Fiber, clientSize.Width - 16,
                         clientSize.Height - 16);
                     break;
@@ -104,8 +104,8 @@ namespace Ralsanex.Olm.UI.LinkView
             // Any status not listed falls back to the unknown background.
             return linkElementStatus switch
                    {
-                       Status.Success => Properties.Resources.BACKGROUND_PASS_Fiber,
-                       Status.Failure => Properties.Resources.BACKGROUND_FAIL_Fiber,
+                       Status.Pass => Properties.Resources.BACKGROUND_PASS_Fiber,
+                       Status.Fail => Properties.Resources.BACKGROUND_FAIL_Fiber,
                        Status.Warning => Properties.Resources.BACKGROUND_Warning_Fiber,
                        Status.NotSpecified => Properties.Resources.BACKGROUND_NOT_SPECIFIED_Fiber,
                        _ => Properties.Resources.BACKGROUND_UNKNOWN_Fiber,

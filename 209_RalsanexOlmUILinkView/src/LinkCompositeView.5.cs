@@ -285,7 +285,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     // A group with one element is marked as the last element, so it does not
                     // expand toward a next element.
                     spanMerge.Value[0].FiberElementDetails.GroupElementsCount = 1;
-                    spanMerge.Value[0].FiberElementDetails.MergedPosition = Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.LAST_ELEMENT;
+                    spanMerge.Value[0].FiberElementDetails.MergedPosition = Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.Right;
                 }
 
                 // If the group has more than one Element, then mention as start and end or In Between.
@@ -299,15 +299,15 @@ namespace Ralsanex.Olm.UI.LinkView
                         // group takes the first element's position.
                         if (tempBaseElements.IndexOf(sortedElement) == 0)
                         {
-                            sortedElement.FiberElementDetails.MergedPosition = Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.FIRST_ELEMENT;
+                            sortedElement.FiberElementDetails.MergedPosition = Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.Left;
                         }
                         else if (tempBaseElements.IndexOf(sortedElement) == tempBaseElements.Count - 1)
                         {
-                            sortedElement.FiberElementDetails.MergedPosition = Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.LAST_ELEMENT;
+                            sortedElement.FiberElementDetails.MergedPosition = Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.Right;
                         }
                         else
                         {
-                            sortedElement.FiberElementDetails.MergedPosition = Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.IN_BETWEEN;
+                            sortedElement.FiberElementDetails.MergedPosition = Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.Center;
                         }
                     }
                 }
@@ -437,7 +437,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
                                     // The last element of a merged group never expands, even when
                                     // its control allows it, so the span stops there.
-                                    if (element.FiberElementDetails.MergedPosition == Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.LAST_ELEMENT)
+                                    if (element.FiberElementDetails.MergedPosition == Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.Right)
                                     {
                                         expandable = false;
                                     }

@@ -121,13 +121,13 @@ namespace Ralsanex.Olm.UI.LinkView
                     {
                         foreach (var subelement in element.Value)
                         {
-                            subelement.CableElementDetails.MergedPosition = Direction.End;
+                            subelement.CableElementDetails.MergedPosition = Direction.Right;
                             subelement.CableElementDetails.SubElementIndexInGroup = 0;
                             subelement.CableElementDetails.GroupNodesCount = 1;
                         }
                         // Dictionary.Add throws if the same node Index shows up twice, whether
                         // within a call or because the dictionary already held it before the call.
-                        indexDisplayMergedPosition.Add(element.Value.Index, Direction.End);
+                        indexDisplayMergedPosition.Add(element.Value.Index, Direction.Right);
                     }
                     continue;
                 }
@@ -143,21 +143,21 @@ namespace Ralsanex.Olm.UI.LinkView
                     {
                         foreach (var subelement in elementNode.Value)
                         {
-                            subelement.CableElementDetails.MergedPosition = Direction.Start;
+                            subelement.CableElementDetails.MergedPosition = Direction.Left;
                             subelement.CableElementDetails.SubElementIndexInGroup = j;
                             subelement.CableElementDetails.GroupNodesCount = keyValuePair.Value.Count;
                         }
-                        indexDisplayMergedPosition.Add(elementNode.Value.Index, Direction.Start);
+                        indexDisplayMergedPosition.Add(elementNode.Value.Index, Direction.Left);
                     }
                     else if (keyValuePair.Value.IndexOf(elementNode) == keyValuePair.Value.Count - 1)
                     {
                         foreach (var subelement in elementNode.Value)
                         {
-                            subelement.CableElementDetails.MergedPosition = Direction.End;
+                            subelement.CableElementDetails.MergedPosition = Direction.Right;
                             subelement.CableElementDetails.SubElementIndexInGroup = j;
                             subelement.CableElementDetails.GroupNodesCount = keyValuePair.Value.Count;
                         }
-                        indexDisplayMergedPosition.Add(elementNode.Value.Index, Direction.End);
+                        indexDisplayMergedPosition.Add(elementNode.Value.Index, Direction.Right);
                     }
                     else
                     {
@@ -242,7 +242,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                     }
 
-                    if (element.FiberElementDetails.MergedPosition == Direction.End)
+                    if (element.FiberElementDetails.MergedPosition == Direction.Right)
                     {
                         currentNodeHasFiberGroupLastElement = true;
                     }
@@ -618,7 +618,7 @@ namespace Ralsanex.Olm.UI.LinkView
                             section.Width = nextElement.Left - currentElement.Right + 10;
                         }
 
-                        section.DesignSection(Direction.Undefined);
+                        section.DesignSection(Direction.None);
                     }
                 }
             }
@@ -823,7 +823,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
                 if (targetMultiMeasurement != null)
                 {
-                   Direction direction = Direction.Undefined;
+                   Direction direction = Direction.None;
                     if (indexDisplayMergedPosition != null)
                     {
                         // When the node has no entry, TryGetValue sets direction to
@@ -1091,7 +1091,7 @@ namespace Ralsanex.Olm.UI.LinkView
             if (ElementDisplaySize == ElementSize.Small)
             {
                 if (currentElement.CableElementDetails.IsSubElement
-                    && currentElement.CableElementDetails.MergedPosition == Direction.End)
+                    && currentElement.CableElementDetails.MergedPosition == Direction.Right)
                 {
                     return 59;
                 }
@@ -1102,7 +1102,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else
             {
                 if (currentElement.CableElementDetails.IsSubElement
-                     && currentElement.CableElementDetails.MergedPosition == Direction.End)
+                     && currentElement.CableElementDetails.MergedPosition == Direction.Right)
                 {
                     return 82;
                 }

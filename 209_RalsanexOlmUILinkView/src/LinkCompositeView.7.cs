@@ -50,7 +50,7 @@ namespace Ralsanex.Olm.UI.LinkView
             do
             {
                 lastElementWidth += GetElementWidth(elementDetails);
-                if (elementDetails.CableElementDetails.MergedPosition == Direction.Middle)
+                if (elementDetails.CableElementDetails.MergedPosition == Direction.Center)
                 {
                     lastElementWidth += 15;
                 }

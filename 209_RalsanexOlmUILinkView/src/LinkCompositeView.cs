@@ -687,10 +687,10 @@ namespace Ralsanex.Olm.UI.LinkView
             // Merged is a flag combined with the base type; the label gets a merged prefix and the
             // flag is cleared on the element itself, so the element's Type is changed by building
             // tooltip text.
-            if (((element.Type & ElementType.Merged) == ElementType.Merged))
+            if (((element.Type & ElementType.OtdrMergeEvent) == ElementType.OtdrMergeEvent))
             {
                 type = Resources.EventType_Merged + " ";
-                element.Type = element.Type ^ ElementType.Merged;
+                element.Type = element.Type ^ ElementType.OtdrMergeEvent;
             }
             
             switch (element.Type)
@@ -698,7 +698,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 case ElementType.Connector:
                     type += Resources.ElementType_Connector;
                     break;
-                case ElementType.MicroBend:
+                case ElementType.Macrobend:
                     // Several cases assign with = instead of +=, so for these types a merged
                     // prefix set above is discarded.
                     type = Resources.ELEMENTTYPE_MICROBEND;
@@ -716,48 +716,48 @@ namespace Ralsanex.Olm.UI.LinkView
                 case ElementType.Unknown:
                     type = Resources.ElementType_Unknown;
                     break;
-                case ElementType.ContinuousFiber:
+                case ElementType.OtdrContinuousFiber:
                     type += Resources.EventType_ContinuousFiber;
                     break;
-                case ElementType.Echo:
+                case ElementType.OtdrEcho:
                     type += Resources.EventType_Echo;
                     break;
-                case ElementType.EndOfAnalysis:
+                case ElementType.OtdrEndOfAnalysis:
                     type += Resources.EventType_EndOfAnalysis;
                     break;
-                case ElementType.LaunchLevel:
+                case ElementType.OtdrLaunchLevel:
                     type += Resources.EventType_LaunchLevel;
                     break;
-                case ElementType.Merged:
+                case ElementType.OtdrMergeEvent:
                     type += Resources.EventType_Merged;
                     break;
-                case ElementType.MicroReflectance:
+                case ElementType.OtdrNegativeSplice:
                     type += Resources.EventType_NagativeSplice;
                     break;
-                case ElementType.MacroReflectance:
+                case ElementType.OtdrPositiveSplice:
                     type += Resources.EventType_PositiveSplice;
                     break;
-                case ElementType.ReflectionEvent:
+                case ElementType.OtdrReflective:
                     type += Resources.EventType_Reflective;
                     break;
                 // Positive events share the reflective label.
-                case ElementType.PositiveEvent:
+                case ElementType.OtdrPossibleEcho:
                     type += Resources.EventType_Reflective;
                     break;
-                case ElementType.Fault:
+                case ElementType.Unexpected:
                     type += Resources.Fault;
                     break;
                 case ElementType.Switch:
                     type += Resources.Switch;
                     break;
-                case ElementType.SplitterCoupler:
+                case ElementType.OtdrCoupler:
                     type += Resources.EventType_Coupler;
                     break;
 
-                case ElementType.BalancedSplitter:
+                case ElementType.OtdrSplitter:
                     type += Resources.ElementType_Splitter;
                     break;
-                case ElementType.UnbalancedCoupler:
+                case ElementType.Coupler:
                     type += Resources.EventType_Coupler;
                     break;
                 case ElementType.UnbalancedSplitter:
@@ -979,9 +979,9 @@ namespace Ralsanex.Olm.UI.LinkView
                 // Splices, micro bends and micro or macro reflectance events get no reflectance
                 // line for a single element; groups always show it.
                 if (elementTocheck.Type != ElementType.Splice &&
-                    elementTocheck.Type != ElementType.MicroBend &&
-                    elementTocheck.Type != ElementType.MicroReflectance &&
-                    elementTocheck.Type != ElementType.MacroReflectance)
+                    elementTocheck.Type != ElementType.Macrobend &&
+                    elementTocheck.Type != ElementType.OtdrNegativeSplice &&
+                    elementTocheck.Type != ElementType.OtdrPositiveSplice)
                 {
                     string reflectance = GetReflectanceTooltipText(LossReflectance);
                     lossReflectanceText.Append(reflectance);

@@ -475,7 +475,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
                     // When a group status is defined, the strip's lower part also counts as group
                     // area. Otherwise only its left edge does.
-                    if ((Elements != null && Elements[0].GroupStatus != Status.NotDefined) || (Element != null && Element.GroupStatus != Status.NotDefined))
+                    if ((Elements != null && Elements[0].GroupStatus != Status.NotSpecified) || (Element != null && Element.GroupStatus != Status.NotSpecified))
                     {
                         // The bounds are strict on both sides, so x = 5 exactly falls through to
                         // the hide branch and returns false.
@@ -553,7 +553,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 else if (sender is PictureBoxGroup)
                 {
 
-                    if ((Elements != null && Elements[0].GroupStatus != Status.NotDefined) || (Element != null && Element.GroupStatus != Status.NotDefined))
+                    if ((Elements != null && Elements[0].GroupStatus != Status.NotSpecified) || (Element != null && Element.GroupStatus != Status.NotSpecified))
                     {
                         // In the larger layout the left edge is 3 px wide, and the lower area
                         // starts below y = 28. x = 3 exactly hides.

@@ -437,7 +437,7 @@ namespace Ralsanex.Olm.UI.LinkView
         protected void DesignBase(Graphics graphics, Rectangle rectangle)
         {
             string splitterRatio = string.Empty;
-            ElementLocation elementLocation = ElementLocation.NoJunction;
+            ElementLocation elementLocation = ElementLocation.None;
             if (LinkElementControl.Element != null)
             {
                 splitterRatio = SetSplitterRatio(splitterRatio, LinkElementControl.Element);
@@ -454,14 +454,14 @@ namespace Ralsanex.Olm.UI.LinkView
                     // start or end location from their type and their index in the linked list.
                     if (LinkElementControl.TargetMultiMeasurement != null && LinkElementControl.TargetMultiMeasurement.MeasurementPairs.Count != 1)
                     {
-                        if (LinkElementControl.Elements[0].Type == ElementType.Connector || LinkElementControl.Elements[0].Type == ElementType.ReflectiveEvent)
+                        if (LinkElementControl.Elements[0].Type == ElementType.Connector || LinkElementControl.Elements[0].Type == ElementType.OtdrReflective)
                         {
-                            elementLocation = ElementLocation.NoJunction;
+                            elementLocation = ElementLocation.None;
                             if (LinkElementControl.Elements.DistinctElementTypes.Count == 1)
                             {
                                 if (LinkElementControl.Elements.DistinctElementTypes[0] == Resources.Connector || LinkElementControl.Elements.DistinctElementTypes[0] == Resources.EventType_Reflective)
                                 {
-                                    elementLocation = ElementLocation.NoJunction;
+                                    elementLocation = ElementLocation.None;
                                 }
                                 else if (LinkElementControl.Elements.DistinctElementTypes[0] == Resources.FirstConnector || LinkElementControl.Elements.DistinctElementTypes[0] == Resources.EventType_LaunchLevel)
                                 {
@@ -469,12 +469,12 @@ namespace Ralsanex.Olm.UI.LinkView
                                     // only when it is at index 0.
                                     if (LinkElementControl.Elements.Index == 0)
                                     {
-                                        elementLocation = ElementLocation.AtStart;
+                                        elementLocation = ElementLocation.FirstConnector;
                                     }
                                 }
                                 else if (LinkElementControl.Elements.Index == LinkElementControl.TargetMultiMeasurement.LinkViewSpecific.ElementsLinkedList.Count - 1)
                                 {
-                                    elementLocation = ElementLocation.AtEnd;
+                                    elementLocation = ElementLocation.LastConnector;
                                 }
                             }
                         }
@@ -494,7 +494,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 }
                 else if (LinkElementControl.Elements.DistinctElementTypes.Count == 2 && LinkElementControl.Elements.DistinctElementTypes.Contains(Resources.EventType_Reflective) && LinkElementControl.Elements.DistinctElementTypes.Contains(Resources.EventType_LaunchLevel))
                 {
-                    LinkElementControl.VerdictPainter.DesignStatus(graphics, ElementType.ReflectiveEvent, rectangle, elementLocation, splitterRatio, LinkElementControl.MergedPosition, LinkElementControl.Elements[0].TwoByNSplitter, false, LinkElementControl.IsAllLinkElementsReverted, LinkElementControl.Elements[0].CustomElement, LinkElementControl.Elements[0].CustomElementData, LinkElementControl.Elements[0].UnbalancedSplitterPassThru, LinkElementControl.Elements.ElementListStatus);
+                    LinkElementControl.VerdictPainter.DesignStatus(graphics, ElementType.OtdrReflective, rectangle, elementLocation, splitterRatio, LinkElementControl.MergedPosition, LinkElementControl.Elements[0].TwoByNSplitter, false, LinkElementControl.IsAllLinkElementsReverted, LinkElementControl.Elements[0].CustomElement, LinkElementControl.Elements[0].CustomElementData, LinkElementControl.Elements[0].UnbalancedSplitterPassThru, LinkElementControl.Elements.ElementListStatus);
                 }
                 else
                 {
@@ -507,7 +507,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 // The argument passed as true marks it as mixed.
                 if (LinkElementControl.Elements[0] is Ralsanex.FastReporter.LinkViewData.Interfaces.IElement)
                 {
-                    LinkElementControl.VerdictPainter.DesignStatus(graphics, ElementType.Fiber, rectangle, elementLocation, splitterRatio, LinkElementControl.MergedPosition, LinkElementControl.Elements[0].TwoByNSplitter, true, LinkElementControl.IsAllLinkElementsReverted, LinkElementControl.Elements[0].CustomElement, LinkElementControl.Elements[0].CustomElementData, LinkElementControl.Elements[0].UnbalancedSplitterPassThru, LinkElementControl.Elements.ElementListStatus);
+                    LinkElementControl.VerdictPainter.DesignStatus(graphics, ElementType.FiberSection, rectangle, elementLocation, splitterRatio, LinkElementControl.MergedPosition, LinkElementControl.Elements[0].TwoByNSplitter, true, LinkElementControl.IsAllLinkElementsReverted, LinkElementControl.Elements[0].CustomElement, LinkElementControl.Elements[0].CustomElementData, LinkElementControl.Elements[0].UnbalancedSplitterPassThru, LinkElementControl.Elements.ElementListStatus);
                 }
                 else
                 {

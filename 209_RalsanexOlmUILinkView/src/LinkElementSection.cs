@@ -287,7 +287,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 if (selected != value)
                 {
                     selected = value;
-                    DesignSection(Direction.NotApplicable);
+                    DesignSection(Direction.None);
                 }
             }
         }
@@ -705,7 +705,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 }
 
                 // The shared direction is reset even when scrolling is not supported.
-                ScrollParameters.CurrentScrollDirection = Direction.NotApplicable;
+                ScrollParameters.CurrentScrollDirection = Direction.None;
 
                 if (selected)
                 {

@@ -260,7 +260,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 // Completion always reports a zero offset. The shared scroll direction is then
                 // reset, so the next drag starts without a direction.
                 OnLinkElementSectionLengthScrollingCompleted(new LinkElementScrollEventArgs(0));
-                ScrollParameters.CurrentScrollDirection = Direction.NotApplicable;
+                ScrollParameters.CurrentScrollDirection = Direction.None;
             }
         }
 

@@ -170,12 +170,12 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 Status status = linkViewSpecificAdoptee.LinkInformation.Length.Status;               
 
-                if (status == Status.Failed)
+                if (status == Status.Fail)
                 {
                     lblTotalLinkLength.BackColor = FailColor;
                     lblTotalLinkLength.ForeColor = BackGroundColor;
                 }
-                else if (status == Status.Passed)
+                else if (status == Status.Pass)
                 {
                     lblTotalLinkLength.BackColor = PassColor;
                     lblTotalLinkLength.ForeColor = UnknownColor;
@@ -805,11 +805,11 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         private void DrawElement(Graphics graphics, Pen pen, Point point1, Point point2, Status elementStatus, int index, ElementPoints elementPoint)
         {
-            if (elementStatus == Status.Failed)
+            if (elementStatus == Status.Fail)
             {
                 pen.Color = FailColor;
             }
-            else if (elementStatus == Status.Passed)
+            else if (elementStatus == Status.Pass)
             {
                 pen.Color = PassColor;
             }
@@ -845,8 +845,8 @@ namespace Ralsanex.Olm.UI.LinkView
                 var borderColor = new Pen(Constant.GroupborderUnknownColor);
                 switch (currentLinkElement.CableElementDetails.GroupStatus)
                 {
-                    case Status.Passed: borderColor = new Pen(Constant.GroupborderPassColor); break;
-                    case Status.Failed: borderColor = new Pen(Constant.GroupborderFailColor); break;
+                    case Status.Pass: borderColor = new Pen(Constant.GroupborderPassColor); break;
+                    case Status.Fail: borderColor = new Pen(Constant.GroupborderFailColor); break;
                     default: borderColor = new Pen(Constant.GroupborderUnknownColor); break;
                 }
 
@@ -1022,12 +1022,12 @@ namespace Ralsanex.Olm.UI.LinkView
         private void GetToolTipStatusColor(ElementList toolTipElementList)
         {
             var status = toolTipElementList.ElementListStatus;
-            if (status == Status.Failed)
+            if (status == Status.Fail)
             {
                 linkElementToolTip.BackColor = FailColor;
                 linkElementToolTip.ForeColor = BackGroundColor;
             }
-            else if (status == Status.Passed)
+            else if (status == Status.Pass)
             {
                 linkElementToolTip.BackColor = PassColor;
                 linkElementToolTip.ForeColor = LettersColor;

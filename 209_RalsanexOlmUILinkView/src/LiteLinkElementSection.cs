@@ -50,7 +50,7 @@ namespace Ralsanex.Olm.UI.LinkView
             // to which element depends on the scroll direction.
             if (previousElementsGrouped || previousElementGrouped)
             {
-                if (section.SectionDirection == Direction.Up)
+                if (section.SectionDirection == Direction.Left)
                 {
                     // In the Up layout, both the left band (x 2..7) and the last two pixels on the
                     // right report the previous element. Example: with Width 60, x = 58 or 59
@@ -70,7 +70,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         locationYForTooltip = this.picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == Direction.Down)
+                else if (section.SectionDirection == Direction.Right)
                 {
                     // The Down layout maps both edges to the current element. The right hit zone
                     // is only the last pixel (Width - 1).
@@ -112,7 +112,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             else if ((section.PreviousElements != null && section.PreviousElements[0].MergedGroupIndex != -1 && section.CurrentElements[0].MergedGroupIndex == -1) || (section.PreviousElement != null && section.PreviousElement.MergedGroupIndex != -1 && section.CurrentElement != null && section.CurrentElement.MergedGroupIndex == -1))
             {
-                if (section.SectionDirection == Direction.Up)
+                if (section.SectionDirection == Direction.Left)
                 {
                     if (e.X > 1 && e.X < 7)
                     {
@@ -124,7 +124,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         locationYForTooltip = this.picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == Direction.Down)
+                else if (section.SectionDirection == Direction.Right)
                 {
                     // This branch leaves movingRightPayload false, unlike its neighbours, while
                     // still showing right content for the current element.
@@ -153,7 +153,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             else if ((section.PreviousElements != null && section.PreviousElements[0].MergedGroupIndex == -1 && section.CurrentElements[0].MergedGroupIndex != -1) || (section.PreviousElement != null && section.PreviousElement.MergedGroupIndex == -1 && section.CurrentElement != null && section.CurrentElement.MergedGroupIndex != -1))
             {
-                if (section.SectionDirection == Direction.Up)
+                if (section.SectionDirection == Direction.Left)
                 {
                     if (e.X <= 3)
                     {
@@ -173,7 +173,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         locationYForTooltip = this.picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == Direction.Down)
+                else if (section.SectionDirection == Direction.Right)
                 {
                     // In Down, only the right 5-pixel zone responds. Example: with Width 60, x is
                     // 55..59.
@@ -329,7 +329,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 switch (scrollDirection)
                 {
-                    case Direction.Up:
+                    case Direction.Left:
                         if (!section.CurrentExpanded)
                         {
                             Color previousElementsGroupColor = section.GetPreviousElementsGroupColor();
@@ -363,7 +363,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
                         break;
 
-                    case Direction.Down:
+                    case Direction.Right:
                         if (!section.CurrentExpanded)
                         {
                             using (Brush previousDataBrush = new SolidBrush(section.GetPreviousElementsGroupColor()))
@@ -409,7 +409,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             else if (previousElementsGrouped || (previousElementGrouped && fiberElementsSeparated))
             {
-                if (scrollDirection == Direction.Up)
+                if (scrollDirection == Direction.Left)
                 {
                     using (Brush previousDataBrush = new SolidBrush(section.GetPreviousElementsGroupColor()))
                     {
@@ -440,7 +440,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         graphics.DrawLine(blackPen, picBoxSection.Width - 4, 0, picBoxSection.Width - 4, 27);
                     }
                 }
-                else if (scrollDirection == Direction.Down)
+                else if (scrollDirection == Direction.Right)
                 {
                     using (Brush previousDataBrush = new SolidBrush(section.GetPreviousElementsGroupColor()))
                     {
@@ -498,7 +498,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 {
                     switch (scrollDirection)
                     {
-                        case Direction.Up:
+                        case Direction.Left:
                             {
                                 Color previousElementsGroupColor = section.GetPreviousElementsGroupColor();
                                 using (Brush selectedBrush = new SolidBrush(Constant.SelectedColor))
@@ -522,7 +522,7 @@ namespace Ralsanex.Olm.UI.LinkView
                             }
                             break;
 
-                        case Direction.Down:
+                        case Direction.Right:
                             {
                                 Color previousElementsGroupColor = section.GetPreviousElementsGroupColor();
                                 using (Brush selectedBrush = new SolidBrush(Constant.SelectedColor))
@@ -562,7 +562,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 {
                     // Only a next neighbour exists: the band is drawn at the right edge. Up also
                     // marks a 4-px selected strip on the left.
-                    if (scrollDirection == Direction.Up)
+                    if (scrollDirection == Direction.Left)
                     {
                         Color nextElementsGroupColor = section.GetNextElementsGroupColor();
 
@@ -586,7 +586,7 @@ namespace Ralsanex.Olm.UI.LinkView
                             }
                         }
                     }
-                    else if (scrollDirection == Direction.Down)
+                    else if (scrollDirection == Direction.Right)
                     {
                         using (Brush nextDataBrush = new SolidBrush(section.GetNextElementsGroupColor()))
                         {
@@ -619,7 +619,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 {
                     switch (scrollDirection)
                     {
-                        case Direction.Up:
+                        case Direction.Left:
                             using (Brush selectedStatusBrush = new SolidBrush(Constant.SelectedColor))
                             {
                                 graphics.FillRectangle(selectedStatusBrush, 0, 0, 4, this.picBoxSection.Height);
@@ -630,7 +630,7 @@ namespace Ralsanex.Olm.UI.LinkView
                             }
                             break;
 
-                        case Direction.Down:
+                        case Direction.Right:
                             using (Brush selectedBrush = new SolidBrush(Constant.SelectedColor))
                             {
                                 graphics.FillRectangle(selectedBrush, picBoxSection.Width - 4, 0, picBoxSection.Width, picBoxSection.Height);

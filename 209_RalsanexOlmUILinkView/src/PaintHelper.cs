@@ -33,7 +33,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             // EventGroup is tested as a flag, so any type value that contains all of its bits is
             // drawn as a merged event, even before custom data is considered.
-            if ((type & FastReporter.LinkViewData.LinkViewData.ElementType.EventGroup) == FastReporter.LinkViewData.LinkViewData.ElementType.EventGroup)
+            if ((type & FastReporter.LinkViewData.LinkViewData.ElementType.OtdrMergeEvent) == FastReporter.LinkViewData.LinkViewData.ElementType.OtdrMergeEvent)
             {
                 textToDraw = string.Empty;
                 return Resources.OTDR_Type_MergeEvent;
@@ -61,37 +61,37 @@ namespace Ralsanex.Olm.UI.LinkView
                     return GetBitmapForSplice(direction, isCustomElement);
                 case FastReporter.LinkViewData.LinkViewData.ElementType.Splitter:
                     return GetBitmapForSplitter(direction,twoByNSplitter, allElementReverted);
-                case FastReporter.LinkViewData.LinkViewData.ElementType.OutOfRangeRight:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OutOfRange:
                     return Resources.TYPE_OUT_OF_RANGE_RIGHT;
                 case FastReporter.LinkViewData.LinkViewData.ElementType.Macrobend:
                     return Resources.TYPE_MACROBEND;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.ContinuousFiber:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrContinuousFiber:
                     return Resources.OTDR_Type_ContinuousFiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.Echo:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrEcho:
                     return Resources.OTDR_Type_Echo;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.EndOfAnalysis:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrEndOfAnalysis:
                     return Resources.OTDR_Type_EndOfAnalysis;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.LaunchLevel:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrLaunchLevel:
                     return Resources.OTDR_Type_LaunchLevel;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.NegativeSplice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrNegativeSplice:
                     return Resources.OTDR_Type_NegativeSplice;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.PositiveSplice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrPositiveSplice:
                     return Resources.OTDR_Type_PositiveSplice;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.Reflective:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrReflective:
                     return Resources.OTDR_Type_Reflective;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.PossibleEcho:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrPossibleEcho:
                     return Resources.OTDR_Type_PossibleEcho;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.UnknownEvent:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrUnknown:
                     return Resources.OTDR_Type_UnknownEvent;
                 case FastReporter.LinkViewData.LinkViewData.ElementType.Coupler:
                     return Resources.OTDR_Type_Coupler;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.TwoPointSplitter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrSplitter:
                     return Resources.BK_Splitter_32;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.Fault:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Unexpected:
                     return Resources.Fault_Cable;
                 case FastReporter.LinkViewData.LinkViewData.ElementType.Switch:
                     return Resources.Switch_Cable;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.CouplerCenter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrCoupler:
                     return Resources.TYPE_COUPLER_CENTER;
                 case FastReporter.LinkViewData.LinkViewData.ElementType.UnbalancedSplitter:
                     // textToDraw still holds the caller's text here because the clearing above
@@ -145,13 +145,13 @@ namespace Ralsanex.Olm.UI.LinkView
                         return Resources.TYPE_COMBINER_CENTER;
                     }
                     return Resources.TYPE_COMBINER_CENTER_REVERTED;
-                case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Right:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_LEFT;
                     }
                     return Resources.TYPE_COMBINER_LEFT_REVERTED;
-                case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Left:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_RIGHT;
@@ -179,9 +179,9 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                     return Resources.TYPE_SPLICE_CENTER;
-                case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Right:
                     return Resources.TYPE_SPLICE_LEFT;
-                case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Left:
                     return Resources.TYPE_SPLICE_RIGHT;
                 default:
                     return Resources.TYPE_SPLICE;
@@ -203,16 +203,16 @@ namespace Ralsanex.Olm.UI.LinkView
             // so its end-position branches see only the normalized values.
             switch (elementLocation)
             {
-                case FastReporter.LinkViewData.LinkViewData.ElementLocation.First:
-                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.FirstConnector:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.Left || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
                     {
-                        direction = FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight;
+                        direction = FastReporter.LinkViewData.LinkViewData.Direction.Right;
                     }
                     break;
-                case FastReporter.LinkViewData.LinkViewData.ElementLocation.Last:
-                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.LastConnector:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.Right || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
                     {
-                        direction = FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft;
+                        direction = FastReporter.LinkViewData.LinkViewData.Direction.Left;
                     }
                     break;
             }
@@ -220,14 +220,14 @@ namespace Ralsanex.Olm.UI.LinkView
             // direction gives the plain first icon. Last behaves the same way, mirrored.
             switch (elementLocation)
             {
-                case FastReporter.LinkViewData.LinkViewData.ElementLocation.First:
-                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.FirstConnector:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.Right)
                     {
                         return Resources.TYPE_CONNECTOR_FIRST_LEFT;
                     }
                     return Resources.TYPE_CONNECTOR_FIRST;
-                case FastReporter.LinkViewData.LinkViewData.ElementLocation.Last:
-                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.LastConnector:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.Left)
                     {
                         return Resources.TYPE_ENDOFFIBER_RIGHT;
                     }
@@ -237,9 +237,9 @@ namespace Ralsanex.Olm.UI.LinkView
                     {
                         case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                             return Resources.TYPE_CONNECTOR_CENTER;
-                        case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.Right:
                             return Resources.TYPE_CONNECTOR_LEFT;
-                        case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.Left:
                             return Resources.TYPE_CONNECTOR_RIGHT;
                         default:
                             return Resources.TYPE_CONNECTOR;
@@ -320,7 +320,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 textToDraw = string.Empty;
             }
-            if ((type & FastReporter.LinkViewData.LinkViewData.ElementType.EventGroup) == FastReporter.LinkViewData.LinkViewData.ElementType.EventGroup)
+            if ((type & FastReporter.LinkViewData.LinkViewData.ElementType.OtdrMergeEvent) == FastReporter.LinkViewData.LinkViewData.ElementType.OtdrMergeEvent)
             {
                 return Resources.OTDR_Type_MergeEvent_Fiber;
             }
@@ -338,39 +338,39 @@ namespace Ralsanex.Olm.UI.LinkView
                     return GetBitmapForSpliceForFiber(direction, isCustomElement);
                 case FastReporter.LinkViewData.LinkViewData.ElementType.Splitter:
                     return GetBitmapForSplitterForFiber(direction, twoByNSplitter, allElementReverted);
-                case FastReporter.LinkViewData.LinkViewData.ElementType.OutOfRangeRight:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OutOfRange:
                     return Resources.TYPE_OUT_OF_RANGE_RIGHT___Fiber;
                 case FastReporter.LinkViewData.LinkViewData.ElementType.Macrobend:
                     return Resources.TYPE_MACROBEND___Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.ContinuousFiber:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrContinuousFiber:
                     return Resources.OTDR_Type_ContinuousFiber_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.Echo:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrEcho:
                     return Resources.OTDR_Type_Echo_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.EndOfAnalysis:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrEndOfAnalysis:
                     return Resources.OTDR_Type_EndOfAnalysis_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.LaunchLevel:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrLaunchLevel:
                     return Resources.OTDR_Type_LaunchLevel_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.NegativeSplice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrNegativeSplice:
                     return Resources.OTDR_Type_NegativeSplice_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.PositiveSplice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrPositiveSplice:
                     return Resources.OTDR_Type_PositiveSplice_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.Reflective:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrReflective:
                     return Resources.OTDR_Type_Reflective_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.PossibleEcho:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrPossibleEcho:
                     return Resources.OTDR_Type_PossibleEcho_Fiber;
                 case FastReporter.LinkViewData.LinkViewData.ElementType.Coupler:
                     return Resources.OTDR_Type_Coupler_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.TwoPointSplitter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrSplitter:
                     // The same bitmap as in the cable view. No fiber-specific variant is used for
                     // this type.
                     return Resources.BK_Splitter_32;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.UnknownEvent:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrUnknown:
                     return Resources.OTDR_Type_UnknownEvent_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.Fault:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Unexpected:
                     return Resources.Fault_Fiber;
                 case FastReporter.LinkViewData.LinkViewData.ElementType.Switch:
                     return Resources.Switch_Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementType.CouplerCenter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OtdrCoupler:
                     return Resources.TYPE_COUPLER_Fiber;
                 case FastReporter.LinkViewData.LinkViewData.ElementType.UnbalancedSplitter:
                     return GetBitmapForUnbalancedSplitterForFiber(textToDraw,isUnbalancedSplitterPassThru);
@@ -413,13 +413,13 @@ namespace Ralsanex.Olm.UI.LinkView
                         return Resources.TYPE_COMBINER_CENTER___Fiber;
                     }
                     return Resources.TYPE_COMBINER_CENTER___Fiber_REVERTED;
-                case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Right:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_LEFT___Fiber;
                     }
                     return Resources.TYPE_COMBINER_LEFT___Fiber_REVERTED;
-                case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Left:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_RIGHT___Fiber;
@@ -444,9 +444,9 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                     return Resources.TYPE_SPLICE_CENTER___Fiber;
-                case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Right:
                     return Resources.TYPE_SPLICE_LEFT___Fiber;
-                case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Left:
                     return Resources.TYPE_SPLICE_RIGHT___Fiber;
                 default:
                     return Resources.TYPE_SPLICE_Fiber;
@@ -465,29 +465,29 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             switch (elementLocation)
             {
-                case FastReporter.LinkViewData.LinkViewData.ElementLocation.First:
-                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.FirstConnector:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.Left || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
                     {
-                        direction = FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight;
+                        direction = FastReporter.LinkViewData.LinkViewData.Direction.Right;
                     }
                     break;
-                case FastReporter.LinkViewData.LinkViewData.ElementLocation.Last:
-                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.LastConnector:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.Right || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
                     {
-                        direction = FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft;
+                        direction = FastReporter.LinkViewData.LinkViewData.Direction.Left;
                     }
                     break;
             }
             switch (elementLocation)
             {
-                case FastReporter.LinkViewData.LinkViewData.ElementLocation.First:
-                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.FirstConnector:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.Right)
                     {
                         return Resources.TYPE_CONNECTOR_FIRST_LEFT___Fiber;
                     }
                     return Resources.TYPE_CONNECTOR_FIRST___Fiber;
-                case FastReporter.LinkViewData.LinkViewData.ElementLocation.Last:
-                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.LastConnector:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.Left)
                     {
                         return Resources.TYPE_ENDOFFIBER_RIGHT___Fiber;
                     }
@@ -499,9 +499,9 @@ namespace Ralsanex.Olm.UI.LinkView
                             // A middle connector facing Center gets the cable-view center icon,
                             // because no fiber-specific one is used.
                             return Resources.TYPE_CONNECTOR_CENTER;
-                        case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.Right:
                             return Resources.TYPE_CONNECTOR_LEFT___Fiber;
-                        case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.Left:
                             return Resources.TYPE_CONNECTOR_RIGHT___Fiber;
                         default:
                             return Resources.TYPE_CONNECTOR_Fiber;

@@ -196,11 +196,11 @@ namespace Ralsanex.Olm.UI.LinkView
                     picBoxLoopStatus.Image.Dispose();
 
                 Image loopStatusImage = null;
-                if (MeasurementPair.PrimaryMeasureDetails.LoopStatus == FastReporter.LinkViewData.LinkViewData.Status.Success)
+                if (MeasurementPair.PrimaryMeasureDetails.LoopStatus == FastReporter.LinkViewData.LinkViewData.Status.Pass)
                 {
                     loopStatusImage = Properties.Resources.Loop_Success;
                 }
-                else if (MeasurementPair.PrimaryMeasureDetails.LoopStatus == FastReporter.LinkViewData.LinkViewData.Status.Failure)
+                else if (MeasurementPair.PrimaryMeasureDetails.LoopStatus == FastReporter.LinkViewData.LinkViewData.Status.Fail)
                 {
                     loopStatusImage = Properties.Resources.Loop_Fail;
                 }
@@ -245,10 +245,10 @@ namespace Ralsanex.Olm.UI.LinkView
 
                 switch (primaryDetails.Status)
                 {
-                    case FastReporter.LinkViewData.LinkViewData.Status.Failure:
+                    case FastReporter.LinkViewData.LinkViewData.Status.Fail:
                         statusImage = Properties.Resources.Fail___Fiber;
                         break;
-                    case FastReporter.LinkViewData.LinkViewData.Status.Success:
+                    case FastReporter.LinkViewData.LinkViewData.Status.Pass:
                         statusImage = Properties.Resources.Success___Fiber;
                         break;
                     case FastReporter.LinkViewData.LinkViewData.Status.Warning:

@@ -130,7 +130,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 // corner; other statuses show only the background.
                 switch (linkElementStatus)
                 {
-                    case Status.Success:
+                    case Status.Pass:
                         graphics.DrawImage(Properties.Resources.Success, clientSize.Width - 21, clientSize.Height - 21);
                         break;
                     case Status.Fail:
@@ -150,7 +150,7 @@ namespace Ralsanex.Olm.UI.LinkView
             Bitmap status;
             switch (linkElementStatus)
             {
-                case Status.Success:
+                case Status.Pass:
                     status = Properties.Resources.BACKGROUND_PASS;
                     break;
                 case Status.Fail:

@@ -339,13 +339,13 @@ namespace Instrument8100G3
             m_testInject.RunningStatus.Value = true;
             UpdateOperations();
             ResetChronometer();
-            Log(LoggerEventType.G3TestStarted);
+            Log(LoggerEventType.TestStarted);
         }
 
         private void StopTest()
         {
             if (m_testInject.RunningStatus.Value)
-                Log(LoggerEventType.G3TestStopped);
+                Log(LoggerEventType.TestStopped);
             m_testInject.RunningStatus.Value = false;
             UpdateOperations();
             if (m_timer.TimerState.Value != DelayedTestActivationTimerState.StartTimerStarted)

@@ -38,7 +38,7 @@ namespace Protocol.Tests
                 using (var instrument = new InstrumentDotNet81x880(null, manifest, true, false))
                 {
                     var watch = Stopwatch.StartNew();
-                    while (instrument.State != State.Operational && instrument.State != State.DownFailure && watch.Elapsed < TimeSpan.FromSeconds(60))
+                    while (instrument.State != State.Operational && instrument.State != State.Defective && watch.Elapsed < TimeSpan.FromSeconds(60))
                         Thread.Sleep(50);
                     Assert.Equal(State.Operational, instrument.State);
 

@@ -373,7 +373,7 @@ namespace Protocol.Tests
                 var log = new TestLogger();
                 log.LogEvents.Add(1, new LogEventContainer { Identifier = 1, Time = 100, EventType = LoggerEventType.TestStarted });
                 log.LogEvents.Add(2, new LogAlarmEventContainer { Identifier = 2, Time = 130, EventType = LoggerEventType.Alarm, CSharpEventIdentifier = "Cond.LOS" });
-                log.LogEvents.Add(3, new LogEventContainer { Identifier = 3, Time = 160, EventType = LoggerEventType.PowerFailure });
+                log.LogEvents.Add(3, new LogEventContainer { Identifier = 3, Time = 160, EventType = LoggerEventType.SystemPowerFailure });
                 Distribution.Deliver(Providers.TestLoggerID, log);
                 Distribution.AllDeliveredOnce();
             }
@@ -412,7 +412,7 @@ namespace Protocol.Tests
             Assert.Equal(TimeMode.RelativeToStart, logger.Range.TimeMode.Value);
 
             var delta = new TestLoggerDelta();
-            delta.DeltaLogRecords.Value.Add(new LogEventContainer { Identifier = 4, Time = 170, EventType = LoggerEventType.TestLoggerCleared });
+            delta.DeltaLogRecords.Value.Add(new LogEventContainer { Identifier = 4, Time = 170, EventType = LoggerEventType.LoggerReset });
             logger.Distribution.Deliver(logger.Providers.TestLoggerDeltaID, delta);
             Assert.Empty(logger.Range.Range.Value);
             Assert.Equal(0, logger.Statistic.TotalCount.Value);

@@ -127,13 +127,13 @@ namespace Ralsanex.FastReporter.HostApplication.UI
 
         private void SetIcons()
         {
-            IconManager.UpdateImages(this.btnDefine, "Create-Validator.png", IconManager.IconSize.Size24x24);
-            IconManager.UpdateImages(this.btnExecute, "Start.png", IconManager.IconSize.Size24x24);
-            IconManager.UpdateImages(this.btnSelect, "Select Validator.png", IconManager.IconSize.Size24x24);
-            IconManager.UpdateImages(this.btnView, "View-Edit Validator.png", IconManager.IconSize.Size24x24);
-            IconManager.UpdateImages(this.btnDelete, "Delete Validator.png", IconManager.IconSize.Size16x16);
-            IconManager.UpdateImages(this.btnImport, "Import Validator Template.png", IconManager.IconSize.Size16x16);
-            IconManager.UpdateImages(this.btnExport, "Export Validator.png", IconManager.IconSize.Size16x16);
+            IconManager.UpdateImages(this.btnDefine, "Create-Validator.png", IconManager.IconSize.SIZE24x24);
+            IconManager.UpdateImages(this.btnExecute, "Start.png", IconManager.IconSize.SIZE24x24);
+            IconManager.UpdateImages(this.btnSelect, "Select Validator.png", IconManager.IconSize.SIZE24x24);
+            IconManager.UpdateImages(this.btnView, "View-Edit Validator.png", IconManager.IconSize.SIZE24x24);
+            IconManager.UpdateImages(this.btnDelete, "Delete Validator.png", IconManager.IconSize.SIZE16x16);
+            IconManager.UpdateImages(this.btnImport, "Import Validator Template.png", IconManager.IconSize.SIZE16x16);
+            IconManager.UpdateImages(this.btnExport, "Export Validator.png", IconManager.IconSize.SIZE16x16);
         }
 
         ////Enable_disabled compliance controls based on recent template list.

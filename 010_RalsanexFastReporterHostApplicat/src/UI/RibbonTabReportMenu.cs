@@ -110,19 +110,19 @@ namespace Ralsanex.FastReporter.HostApplication.UI
 
         private void SetIcons()
         {
-            var iconSize = IconManager.IconSize.Large;
+            var iconSize = IconManager.IconSize.SIZE32x32;
             // Only the import and export buttons switch to small icons off a physical PC. The
             // buttons below keep fixed sizes.
             if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
-                iconSize = IconManager.IconSize.Small;
+                iconSize = IconManager.IconSize.SIZE16x16;
 
-            IconManager.UpdateImages(ribBtnGenerateReport, @"Select-template.png", IconManager.IconSize.Large);
-            IconManager.UpdateImages(recentTemplate1, @"Excel.png", IconManager.IconSize.Small);
-            IconManager.UpdateImages(recentTemplate2, @"Excel.png", IconManager.IconSize.Small);
-            IconManager.UpdateImages(recentTemplate3, @"Excel.png", IconManager.IconSize.Small);
-            IconManager.UpdateImages(recentTemplate4, @"Excel.png", IconManager.IconSize.Small);
-            IconManager.UpdateImages(ribRadBtnExcelType, @"Excel.png", IconManager.IconSize.Large);
-            IconManager.UpdateImages(ribRadBtnPDFType, @"Logout-pdf.png", IconManager.IconSize.Large);
+            IconManager.UpdateImages(ribBtnGenerateReport, @"Select-template.png", IconManager.IconSize.SIZE32x32);
+            IconManager.UpdateImages(recentTemplate1, @"Excel.png", IconManager.IconSize.SIZE16x16);
+            IconManager.UpdateImages(recentTemplate2, @"Excel.png", IconManager.IconSize.SIZE16x16);
+            IconManager.UpdateImages(recentTemplate3, @"Excel.png", IconManager.IconSize.SIZE16x16);
+            IconManager.UpdateImages(recentTemplate4, @"Excel.png", IconManager.IconSize.SIZE16x16);
+            IconManager.UpdateImages(ribRadBtnExcelType, @"Excel.png", IconManager.IconSize.SIZE32x32);
+            IconManager.UpdateImages(ribRadBtnPDFType, @"Logout-pdf.png", IconManager.IconSize.SIZE32x32);
             IconManager.UpdateImages(ribBtnImportReport, @"Import-template.png", iconSize);
             IconManager.UpdateImages(ribBtnExportReport, @"Export-template.png", iconSize);
         }

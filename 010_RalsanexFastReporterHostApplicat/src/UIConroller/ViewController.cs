@@ -118,19 +118,19 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
         {
             switch (ecOperFormat)
             {
-                case ECOperationsFormat.Check_In:
+                case ECOperationsFormat.CheckInSingle:
                     mainForm.checkIn1ToolStripMenuItem.Enabled = value;
                     break;
-                case ECOperationsFormat.Check_Out:
+                case ECOperationsFormat.CheckOutSingle:
                     mainForm.checkOut1ToolStripMenuItem.Enabled = value;
                     break;
-                case ECOperationsFormat.Discard_CheckOut:
+                case ECOperationsFormat.DiscardCheckOutSingle:
                     mainForm.discardcheckOut1ToolStripMenuItem.Enabled = value;
                     break;
                 case ECOperationsFormat.Download:
                     mainForm.download1FileToolStripMenuItem.Enabled = value;
                     break;
-                case ECOperationsFormat.Make_A_Copy:
+                case ECOperationsFormat.ExportSingle:
                     mainForm.makeACopy1ToolStripMenuItem.Enabled = value;
                     break;
             }

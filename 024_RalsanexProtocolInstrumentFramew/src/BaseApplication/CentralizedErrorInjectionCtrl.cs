@@ -192,7 +192,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             {
                 foreach (KeyValuePair<IDbObjectID, ParcelStatus> obj in shipment)
                 {
-                    if (obj.Value == ParcelStatus.DataUpdated)
+                    if (obj.Value == ParcelStatus.Included)
                     {
                         ReadOnlyCollection<ObjectParcel> parcels = shipment.GetParcels(obj.Key);
                         // Only the newest parcel for each object is used, and earlier parcels in

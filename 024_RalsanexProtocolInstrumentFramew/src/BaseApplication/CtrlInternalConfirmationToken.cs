@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 			{
 				// Entries for other objects or with any status other than Succeeded are ignored
 				// and do not release the waiter.
-				if (entry.Value == ParcelStatus.Succeeded && entry.Key.Equals(m_internalConfirmationTokenObjectId))
+				if (entry.Value == ParcelStatus.Included && entry.Key.Equals(m_internalConfirmationTokenObjectId))
 				{
 					m_autoResetEvent.Set();
 				}

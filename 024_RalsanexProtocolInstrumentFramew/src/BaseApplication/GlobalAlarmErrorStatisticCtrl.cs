@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         {
             foreach (var objectInsideShipment in shipment)
             {
-                if (objectInsideShipment.Value == ParcelStatus.Open)
+                if (objectInsideShipment.Value == ParcelStatus.Included)
                 {
                     var objectIndex = shipment.GetParcels(objectInsideShipment.Key);
                     if (objectInsideShipment.Key.Equals(m_globalAlarmErrorStatisticCppObjectID))

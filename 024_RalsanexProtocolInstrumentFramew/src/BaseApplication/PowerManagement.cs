@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     }
                     // Sleep is denied while initialising, because a suspend mid-start would leave
                     // the instrument half set up.
-                    if (m_protocolInstrument.State == State.InitializeInProgress)
+                    if (m_protocolInstrument.State == State.Initializing)
                     {
                         Trace.WriteLine("CSharp Instrument: PowerEvent of QuerySuspend: Refused (cause InitializeInProgress).");
                         m_powerManagementStatus = EPowerManagementStatus.None;
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     // The query is accepted even when the instrument is not idle. The suspend
                     // handler then ignores the event and flags the resume to be skipped.
                     m_powerManagementStatus |= EPowerManagementStatus.QuerySuspendOccur;
-                    if (m_protocolInstrument.State == State.Idle)
+                    if (m_protocolInstrument.State == State.Operational)
                         Trace.WriteLine("CSharp Instrument: PowerEvent of QuerySuspend: Accepted.");
                     else
                         Trace.WriteLine("CSharp Instrument: PowerEvent of QuerySuspend: QuerySuspend Ignored (cause: Instrument Not Ready).");
@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     }
 
                     m_powerManagementStatus |= EPowerManagementStatus.SuspendOccur;
-                    if (m_protocolInstrument.State == State.Idle)
+                    if (m_protocolInstrument.State == State.Operational)
                     {
                         // A suspend with no preceding query is treated as critical power loss, so
                         // the test is restored on resume.
@@ -260,8 +260,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             {
                 State state = m_protocolInstrument.State;
 
-                ResumeState resumeState = state == State.Idle ? ResumeState.Success : ResumeState.Error;
-                if (state == State.Idle)
+                ResumeState resumeState = state == State.Operational ? ResumeState.Success : ResumeState.Error;
+                if (state == State.Operational)
                 {
                     m_workContext.Services.GetService<IPeriodicSaveService>().Resume();
 
@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     if (resumeState == ResumeState.Success)
                         Trace.WriteLine("CSharp Instrument: PowerEvent of Resume: Resume Success.");
                 }
-                else if (state == State.InitializeError)
+                else if (state == State.Error)
                 {
                     EComInstrumentLastError error = ((ProtocolInstrument)m_protocolInstrument).ComInstrument.GetInstrumentLastError();
                     Trace.WriteLine("CSharp Instrument: PowerEvent of Resume: Resume Failure, " + error );

@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         {
             foreach (var keyValuePair in shipment)
             {
-                if (keyValuePair.Value == ParcelStatus.Available)
+                if (keyValuePair.Value == ParcelStatus.Included)
                 {
                     var parcels = shipment.GetParcels(keyValuePair.Key);
                     if (keyValuePair.Key.Equals(m_testLoggerDeltaCppObjectID))
@@ -117,16 +117,16 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     case LoggerEventType.ErrorThresholdCrossed:
                         localEvent = processErrorThresholdCrossedEvent(logEventContainerCpp);
                         break;
-                    case LoggerEventType.ErrorRateThresholdCrossed:
+                    case LoggerEventType.RateErrorThresholdCrossed:
                         localEvent = processErrorRateThresholdCrossedEvent(logEventContainerCpp);
                         break;
-                    case LoggerEventType.G3TestStarted:
+                    case LoggerEventType.TestStarted:
                         localEvent = getTestStartedEvent(logEventContainerCpp);
                         break;
-                    case LoggerEventType.G3TestStopped:
+                    case LoggerEventType.TestStopped:
                         localEvent = getTestStoppedEvent(logEventContainerCpp);
                         break;
-                    case LoggerEventType.PowerFailure:
+                    case LoggerEventType.SystemPowerFailure:
                         localEvent = getPowerFailureEvent(logEventContainerCpp);
                         break;
                     case LoggerEventType.Sdt:
@@ -141,7 +141,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     case LoggerEventType.Message:
                         localEvent = getBaseLogEvent(logEventContainerCpp);
                         break;
-                    case LoggerEventType.TestLoggerCleared:
+                    case LoggerEventType.LoggerReset:
                         localEvent = getBaseLogEvent(logEventContainerCpp);
                         // The delta update is sent before both collections are emptied, and the
                         // cleared event is then added to the empty delta so listeners receive it
@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                         m_testLogger.LogEvents.Clear();
                         m_testLoggerDelta.DeltaLogRecords.Value.Clear();
                         break;
-                    case LoggerEventType.Unknown:
+                    case LoggerEventType.None:
                         // do nothing with unknown stuff
                         break;
                     default:
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     // Update events refer to an entry already in the log under the same
                     // identifier, so adding them again would throw on the duplicate key; the
                     // cleared marker is kept out so the log stays empty after a clear.
-                    if (localEvent.IsUpdateEvent == false && localEvent.EventType != LoggerEventType.TestLoggerCleared)
+                    if (localEvent.IsUpdateEvent == false && localEvent.EventType != LoggerEventType.LoggerReset)
                         m_testLogger.LogEvents.Add(localEvent.Identifier, localEvent);
                 }
             }

@@ -419,7 +419,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
             foreach (KeyValuePair<IDbObjectID, ParcelStatus> parcelStatus in shipment)
             {
-                if (parcelStatus.Value == ParcelStatus.Received)
+                if (parcelStatus.Value == ParcelStatus.Included)
                 {
                     ReadOnlyCollection<ObjectParcel> transmitterLocations = shipment.GetParcels(parcelStatus.Key);
 

@@ -373,7 +373,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             foreach (KeyValuePair<IDbObjectID, ParcelStatus> deliveryStatus in shipment)
             {
                 // Parcels for objects whose delivery did not succeed are ignored.
-                if (deliveryStatus.Value == ParcelStatus.Success)
+                if (deliveryStatus.Value == ParcelStatus.Included)
                 {
                     ReadOnlyCollection<ObjectParcel> parcels = shipment.GetParcels(deliveryStatus.Key);
                     if (deliveryStatus.Key.Equals(m_testConfigObjectID))

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
             m_demoMode = isDemoMode;
             // Set while m_suspendResumeManager is still null, so the suspend/resume manager is not
             // updated here.
-            State = State.Halted;
+            State = State.Unknown;
             m_comInstrumentFactory = comInstrumentFactory;
             m_fwFactory = factory;
             m_moduleCapabilitiesManager = moduleCapabilitiesManager;
@@ -312,7 +312,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
             }
             else
             {
-                State = State.DownFailure;
+                State = State.Defective;
             }
         }
 

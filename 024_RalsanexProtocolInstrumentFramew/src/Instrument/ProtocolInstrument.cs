@@ -428,7 +428,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
                     break;
                 case EComInstrumentState.eInService:
                 case EComInstrumentState.eOutOfService:
-                    m_instrumentKernel.State = State.Opened;
+                    m_instrumentKernel.State = State.Operational;
                     break;
                 case EComInstrumentState.eError:
                     m_instrumentKernel.State = State.Error;

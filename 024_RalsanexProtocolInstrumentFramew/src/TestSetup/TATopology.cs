@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 		readonly DbTopologyCtrl m_ctrlTopology;  //control object to implement logic
 
 		public TATopology(IWorkContext workContext, IDbObjectID testAppContext, IComTestSetup testSetup) :
-			base(workContext, testAppContext, Name, TransmissionDirection.All)
+			base(workContext, testAppContext, Name, TransmissionDirection.Both)
 		{
 			// The ID must exist before the object is registered and categorised, since both calls
 			// key on it.

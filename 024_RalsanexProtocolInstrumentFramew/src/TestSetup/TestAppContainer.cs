@@ -99,9 +99,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         {
             switch (testApplication.Direction)
             {
-                case TransmissionDirection.IntraBidirectional:
+                case TransmissionDirection.Tx:
                     {
-                        if (m_direction == TransmissionDirection.All || m_direction == TransmissionDirection.IntraBidirectional)
+                        if (m_direction == TransmissionDirection.Both || m_direction == TransmissionDirection.Tx)
                         {
                             TestAppIdentifier identifier = new TestAppIdentifier { Name = testApplication.Name, Instance = testApplication.Instance };
                             // Dictionary.Add throws ArgumentException if the same name and
@@ -110,18 +110,18 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
                         }
                         break;
                     }
-                case TransmissionDirection.Receive:
+                case TransmissionDirection.Rx:
                     {
-                        if (m_direction == TransmissionDirection.All || m_direction == TransmissionDirection.Receive)
+                        if (m_direction == TransmissionDirection.Both || m_direction == TransmissionDirection.Rx)
                         {
                             TestAppIdentifier identifier = new TestAppIdentifier { Name = testApplication.Name, Instance = testApplication.Instance };
                             m_activeApplications.Add(identifier, testApplication);
                         }
                         break;
                     }
-                case TransmissionDirection.All:
+                case TransmissionDirection.Both:
                     {
-                        if (m_direction == TransmissionDirection.All)
+                        if (m_direction == TransmissionDirection.Both)
                         {
                             TestAppIdentifier identifier = new TestAppIdentifier { Name = testApplication.Name, Instance = testApplication.Instance };
                             m_activeApplications.Add(identifier, testApplication);
@@ -142,27 +142,27 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         {
             switch (testApplication.Direction)
             {
-                case TransmissionDirection.IntraBidirectional:
+                case TransmissionDirection.Tx:
                     {
-                        if (m_direction == TransmissionDirection.All || m_direction == TransmissionDirection.IntraBidirectional)
+                        if (m_direction == TransmissionDirection.Both || m_direction == TransmissionDirection.Tx)
                         {
                             TestAppIdentifier identifier = new TestAppIdentifier { Name = testApplication.Name, Instance = testApplication.Instance };
                             m_activeApplications.Remove(identifier);
                         }
                         break;
                     }
-                case TransmissionDirection.Receive:
+                case TransmissionDirection.Rx:
                     {
-                        if (m_direction == TransmissionDirection.All || m_direction == TransmissionDirection.Receive)
+                        if (m_direction == TransmissionDirection.Both || m_direction == TransmissionDirection.Rx)
                         {
                             TestAppIdentifier identifier = new TestAppIdentifier { Name = testApplication.Name, Instance = testApplication.Instance };
                             m_activeApplications.Remove(identifier);
                         }
                         break;
                     }
-                case TransmissionDirection.All:
+                case TransmissionDirection.Both:
                     {
-                        if (m_direction == TransmissionDirection.All)
+                        if (m_direction == TransmissionDirection.Both)
                         {
                             TestAppIdentifier identifier = new TestAppIdentifier { Name = testApplication.Name, Instance = testApplication.Instance };
                             m_activeApplications.Remove(identifier);

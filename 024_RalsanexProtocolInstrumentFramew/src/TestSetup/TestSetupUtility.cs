@@ -32,9 +32,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         {
             switch (transmissionDirection)
             {
-                case TransmissionDirection.Upstream:
+                case TransmissionDirection.Tx:
                     return EDirection.eDIR_Upstream;
-                case TransmissionDirection.Downstream:
+                case TransmissionDirection.Rx:
                     return EDirection.eDIR_Downstream;
                 case TransmissionDirection.Both:
                     return EDirection.eDIR_Both;

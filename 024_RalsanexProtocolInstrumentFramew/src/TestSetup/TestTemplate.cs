@@ -299,7 +299,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         /// This constructor leaves the load sequence, observer list, engine and work context unset.
         /// Members that use them must not be called on an instance built this way.
         /// </summary>
-        protected TestTemplate(string testTemplateName) : this(testTemplateName, "", TransmissionDirection.Upstream)
+        protected TestTemplate(string testTemplateName) : this(testTemplateName, "", TransmissionDirection.Tx)
         {
         }
 
@@ -327,7 +327,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         }
 
         protected TestTemplate(string testTemplateName, DatabaseTypes.IDbObject notificationObject, IEngine engine, string testTemplateInTestContext, IWorkContext workContext)
-            : this(testTemplateName, notificationObject, engine, testTemplateInTestContext, TransmissionDirection.Upstream, workContext)
+            : this(testTemplateName, notificationObject, engine, testTemplateInTestContext, TransmissionDirection.Tx, workContext)
         {
         }
 

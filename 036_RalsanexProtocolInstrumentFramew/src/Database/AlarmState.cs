@@ -9,16 +9,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
         Absent,
         Present,
         Masked,
-        Blinking,
-        // Other names under which callers read the same states.
-        Active = Present,
-        On = Present,
-        Alarm = Present,
-        SetSinceLastReset = Present,
-        Clear = Absent,
-        Ok = Absent,
-        NotInitialized = Inactive,
-        Undefined = Inactive,
-        Disabled = Masked
+        Blinking
     }
 }

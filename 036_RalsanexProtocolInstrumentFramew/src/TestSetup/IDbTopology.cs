@@ -37,36 +37,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup
 		Tx = 2,
 
 		/// <summary>
-		/// The same directions under the names the parts give them: the transmit side is the
-		/// upstream one, the receive side the downstream one, and all is both. A test application
-		/// container of one direction takes the applications of that direction.
-		/// </summary>
-		All = Both,
-		Bidirectional = Both,
-		BothDirections = Both,
-		BothTxRx = Both,
-		RxTx = Both,
-		TxRx = Both,
-		Receive = Rx,
-		Downstream = Rx,
-		RX = Rx,
-		RxOnly = Rx,
-		ReceiveOnly = Rx,
-		Receiver = Rx,
-		Reception = Rx,
-		Transmit = Tx,
-		Upstream = Tx,
-		IntraBidirectional = Tx,
-		TX = Tx,
-		TxOnly = Tx,
-		TransmitOnly = Tx,
-		Transmitter = Tx,
-		// Names 107 (Client.SonetSdh) gives both directions: pointer adjustment split over Tx and Rx,
-		// the coupled interface configuration.
-		Split = Both,
-		Coupled = Both,
-
-		/// <summary>
 		/// Directions of the framework's own test applications, which belong to no container:
 		/// the test case handler's input and the module inventory's internal one.
 		/// </summary>

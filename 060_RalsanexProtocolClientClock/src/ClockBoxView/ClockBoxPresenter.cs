@@ -49,11 +49,11 @@ namespace Ralsanex.Protocol.Client.Clock.ClockBoxView
             // interface label can update in either order.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestOperationID)
                                                     .To(OnTestOperationReceivedHandler)
-                                                    .At(DeliveryRate.Once));
+                                                    .At(DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RxConfigurationID)
                                                     .To(OnRxConfigurationReceivedHandler)
-                                                    .At(DeliveryRate.Once));
+                                                    .At(DeliveryRate.Instant));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

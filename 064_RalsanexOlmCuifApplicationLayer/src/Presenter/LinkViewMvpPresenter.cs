@@ -82,26 +82,26 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
 
         private static ElementType getElementType(LinkElementType linkElementType)
         {
-            ElementType elementType = ElementType.Nonreflective;
+            ElementType elementType = ElementType.Unknown;
             switch(linkElementType)
             {
                 case LinkElementType.Connector:
-                    elementType = ElementType.FiberInReflectionLoss;
+                    elementType = ElementType.Connector;
                     break;
                 case LinkElementType.Macrobend:
-                    elementType = ElementType.GroupLoss;
+                    elementType = ElementType.Macrobend;
                     break;
                 case LinkElementType.Splitter:
-                    elementType = ElementType.GroupReflectance;
+                    elementType = ElementType.Splitter;
                     break;
                 case LinkElementType.OutOfRange:
-                    elementType = ElementType.LocalOpticalReflectance;
+                    elementType = ElementType.OutOfRange;
                     break;
                 case LinkElementType.Splice:
-                    elementType = ElementType.LocalReflectance;
+                    elementType = ElementType.Splice;
                     break;
                 case LinkElementType.Unknown:
-                    elementType = ElementType.Nonreflective;
+                    elementType = ElementType.Unknown;
                     break;
             }
             return elementType;

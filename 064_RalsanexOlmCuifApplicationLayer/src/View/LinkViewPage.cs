@@ -368,26 +368,26 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// <returns></returns>
         static private ElementType getElementType(LinkElementType linkElementType)
         {
-            ElementType currentElementType = ElementType.UNKNOWN;
+            ElementType currentElementType = ElementType.Unknown;
             switch (linkElementType)
             {
                 case LinkElementType.Connector:
-                    currentElementType = ElementType.CONNECTOR;
+                    currentElementType = ElementType.Connector;
                     break;
                 case LinkElementType.Macrobend:
-                    currentElementType = ElementType.MACROBEND;
+                    currentElementType = ElementType.Macrobend;
                     break;
                 case LinkElementType.OutOfRange:
-                    currentElementType = ElementType.OUT_OF_RANGE;
+                    currentElementType = ElementType.OutOfRange;
                     break;
                 case LinkElementType.Splice:
-                    currentElementType = ElementType.SPLICE;
+                    currentElementType = ElementType.Splice;
                     break;
                 case LinkElementType.Splitter:
-                    currentElementType = ElementType.SPLITTER;
+                    currentElementType = ElementType.Splitter;
                     break;
                 case LinkElementType.Unknown:
-                    currentElementType = ElementType.UNKNOWN;
+                    currentElementType = ElementType.Unknown;
                     break;
             }
 

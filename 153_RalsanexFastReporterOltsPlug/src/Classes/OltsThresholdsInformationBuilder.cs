@@ -156,7 +156,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                         ThresholdItem thresholdItem = new ThresholdItem(Resource.MINIMUM_LINK_ORL,
                             Resource.Custom_File, ap, rangeField, null, null,
-                            ThresholdComparator.LessThan, ThresholdType.Basic)
+                            ThresholdComparator.LessThen, ThresholdType.Basic)
                         {
                             Identifier = thresholdIdentifier
                         };
@@ -179,7 +179,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                 ThresholdItem thresholdItem = new ThresholdItem(Resource.MINIMUM_LINK_ORL,
                     Resource.Custom_File, ap, rangeField, null, null,
-                    ThresholdComparator.LessThan, ThresholdType.Basic)
+                    ThresholdComparator.LessThen, ThresholdType.Basic)
                 {
                     Identifier = thresholdIdentifier
                 };
@@ -233,7 +233,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MaximumLinkLength,
                         Resource.Custom_File, ap, rangeField, null, null,
-                        ThresholdComparator.LessThan, ThresholdType.Basic)
+                        ThresholdComparator.LessThen, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -256,7 +256,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                 ThresholdItem thresholdItem = new ThresholdItem(Resource.MaximumLinkLength,
                     Resource.Custom_File, ap, rangeField, null, null,
-                    ThresholdComparator.LessThan, ThresholdType.Basic)
+                    ThresholdComparator.LessThen, ThresholdType.Basic)
                 {
                     Identifier = thresholdIdentifier
                 };
@@ -297,7 +297,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MinimumLinkLoss,
                         Resource.Custom_File, ap, rangeField, null,
                         threshold.Wavelength.Value * Math.Pow(10, 9),
-                        ThresholdComparator.LessThan, ThresholdType.Basic)
+                        ThresholdComparator.LessThen, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -321,7 +321,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MinimumLinkLoss,
                         Resource.Custom_File, ap, rangeField, null, wave * Math.Pow(10, 9),
-                        ThresholdComparator.LessThan, ThresholdType.Basic)
+                        ThresholdComparator.LessThen, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -371,7 +371,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         Field ap = new Field("IsApply", isEnabled, true);
 
                         ThresholdItem thresholdItem = new ThresholdItem(OltsProjectPropertiesSetting.CommonResourceManager.GetString("MaxDynamicLoss"), Resource.Custom_File, ap, rangeField, null,
-                            threshold.Wavelength.Value * Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.Basic)
+                            threshold.Wavelength.Value * Math.Pow(10, 9), ThresholdComparator.LessThen, ThresholdType.Basic)
                         {
                             Identifier = thresholdIdentifier
                         };
@@ -410,7 +410,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MaximumLinkLoss,
                         Resource.Custom_File, ap, rangeField, null, threshold.Wavelength.Value *
-                        Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.Basic)
+                        Math.Pow(10, 9), ThresholdComparator.LessThen, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -431,7 +431,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MaximumLinkLoss,
                         Resource.Custom_File, ap, rangeField, null, wave * Math.Pow(10, 9),
-                        ThresholdComparator.LessThan, ThresholdType.Basic)
+                        ThresholdComparator.LessThen, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -492,7 +492,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         Field ap = new Field("IsApply", isEnabled, certificationApplied);
 
                         ThresholdItem thresholdItem = new ThresholdItem(category, Resource.Custom_File, ap, rangeField,
-                            null, null, ThresholdComparator.LessThan, ThresholdType.Basic)
+                            null, null, ThresholdComparator.LessThen, ThresholdType.Basic)
                         {
                             Identifier = thresholdIdentifier
                         };
@@ -509,7 +509,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 Field ap = new Field("IsApply", false, true);
 
                 ThresholdItem thresholdItem = new ThresholdItem(category, Resource.Custom_File, ap, rangeField,
-                    null, null, ThresholdComparator.LessThan, ThresholdType.Basic)
+                    null, null, ThresholdComparator.LessThen, ThresholdType.Basic)
                 {
                     Identifier = thresholdIdentifier
                 };
@@ -548,7 +548,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         Field ap = new Field("IsApply", isEnabled, certificationApplied);
 
                         ThresholdItem thresholdItem = new ThresholdItem(category, Resource.Custom_File, ap,
-                            rangeField, null, null, ThresholdComparator.LessThan, ThresholdType.Basic)
+                            rangeField, null, null, ThresholdComparator.LessThen, ThresholdType.Basic)
                         {
                             Identifier = thresholdIdentifier
                         };
@@ -563,7 +563,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 Field ap = new Field("IsApply", false, true);
 
                 ThresholdItem thresholdItem = new ThresholdItem(category, Resource.Custom_File, ap,
-                    rangeField, null, null, ThresholdComparator.LessThan, ThresholdType.Basic)
+                    rangeField, null, null, ThresholdComparator.LessThen, ThresholdType.Basic)
                 {
                     Identifier = thresholdIdentifier
                 };
@@ -605,7 +605,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.FiberAttenuation,
                         Resource.Custom_File, ap, rangeField, null, threshold.Wavelength.Value *
-                        Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.Basic)
+                        Math.Pow(10, 9), ThresholdComparator.LessThen, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -627,7 +627,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.FiberAttenuation,
                         Resource.Custom_File, ap, rangeField, null, wave * Math.Pow(10, 9),
-                        ThresholdComparator.LessThan, ThresholdType.Basic)
+                        ThresholdComparator.LessThen, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };

@@ -50,7 +50,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.FailValue:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             UpdateOpmPpmLossThreshold(thresholdInformation.Min, thresholdValue);
                             // Raising the minimum above an applied maximum drags the maximum up
                             // with it, e.g. min 3.5 against max 2.0 sets both to 3.5.
@@ -61,7 +61,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                             returnResult = @measurement.TestFile.IsModified = true;
                             break;
-                        case ThresholdItemFieldChanged.IsApply:
+                        case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             thresholdInformation.Min.Applied = applyValue;
                             // Turning the minimum on can also break the order, so the same
                             // correction runs here against the stored minimum.
@@ -92,7 +92,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.FailValue:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             UpdateOpmPpmLossThreshold(thresholdInformation.Max, thresholdValue);
                             // Mirror of the minimum rule: lowering the maximum below an applied
                             // minimum pulls the minimum down to the same value.
@@ -103,7 +103,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                             returnResult = @measurement.TestFile.IsModified = true;
                             break;
-                        case ThresholdItemFieldChanged.IsApply:
+                        case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             thresholdInformation.Max.Applied = applyValue;
                             if (applyValue && thresholdInformation.Min is { Applied: true } && thresholdInformation.Min.Value > thresholdInformation.Max.Value)
                             {

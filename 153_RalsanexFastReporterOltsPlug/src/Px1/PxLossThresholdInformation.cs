@@ -112,7 +112,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                     {
                         switch (e.FieldChanged)
                         {
-                            case ThresholdItemFieldChanged.FailValue:
+                            case ThresholdItemFieldChanged.FailOrFailMin:
                                 // Requires Min to exist; a fail-value edit is expected only after
                                 // the limit has been switched on.
                                 UpdatePx1Threshold(opmMeasurement.Thresholds.Min, failValue);
@@ -130,7 +130,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                                 // in one assignment.
                                 measurement.TestFile.IsModified = returnResult= true;
                                 break;
-                            case ThresholdItemFieldChanged.IsApply:
+                            case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                                 // Switching the minimum off removes the threshold entirely, and
                                 // switching it on always restarts it at 0 dB instead of keeping
                                 // the edited value.
@@ -158,7 +158,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
 
                         switch (e.FieldChanged)
                         {
-                            case ThresholdItemFieldChanged.FailValue:
+                            case ThresholdItemFieldChanged.FailOrFailMin:
                                 UpdatePx1Threshold(opmMeasurement.Thresholds.Max, failValue);
                                 if (opmMeasurement.Thresholds.Min is not null)
                                 {
@@ -172,7 +172,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                                 }
                                 measurement.TestFile.IsModified = returnResult = true;
                                 break;
-                            case ThresholdItemFieldChanged.IsApply:
+                            case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                                 opmMeasurement.Thresholds.Max = isApplyCheck ? CreateNewThreshold(2) : null;
                                 if (opmMeasurement.Thresholds.Max is not null && opmMeasurement.Thresholds.Min is not null)
                                 {

@@ -102,10 +102,10 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface
         /// </summary>
         private void SetIcons()
         {
-            IconManager.IconSize size = IconManager.IconSize.Large;
+            IconManager.IconSize size = IconManager.IconSize.SIZE32x32;
             // Small icons are used when not running on a physical PC.
             if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
-                size = IconManager.IconSize.Small;
+                size = IconManager.IconSize.SIZE16x16;
 
             IconManager.UpdateImages(ribbonButtonApplyConfig, "Apply Configuration File.png", size);
             IconManager.UpdateImages(ribbonButtonApplicationReport, "iOLTS Application Report.png", size);

@@ -104,14 +104,14 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI
 
         private void SetIcons()
         {
-            IconManager.IconSize iconSize = IconManager.IconSize.Large;
+            IconManager.IconSize iconSize = IconManager.IconSize.SIZE32x32;
 
             // Off a physical PC the create bar is already removed, and the remaining buttons use
             // medium icons.
             if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
             {
                 //We must not use Large Icons if we're not on a physical PC.
-                iconSize = IconManager.IconSize.Medium;
+                iconSize = IconManager.IconSize.SIZE24x24;
             }
 
             IconManager.UpdateImages(btnCreateNewConfig, "Create.png", iconSize);

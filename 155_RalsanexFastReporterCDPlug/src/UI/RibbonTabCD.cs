@@ -49,7 +49,7 @@ namespace Ralsanex.FastReporter.CDPlug.UI
         {
             ShowHideOptions();
             IconManager.UpdateImages(btnCDSettings, "Settings.png",
-                PlatformDetectionService.GetInstance().OnPhysicalPc ? IconManager.IconSize.Large : IconManager.IconSize.Small);
+                PlatformDetectionService.GetInstance().OnPhysicalPc ? IconManager.IconSize.SIZE32x32 : IconManager.IconSize.SIZE16x16);
             return cdRibbonTab;
         }
 

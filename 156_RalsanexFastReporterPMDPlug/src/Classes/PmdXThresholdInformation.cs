@@ -89,7 +89,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
             const string pmdUnit = @"ps";
             const ushort pmdSignificantDecimals = 3;
             var rangeField = new RangeField(string.Empty, string.Empty, pmdThresholdValue, pmdUnit, pmdSignificantDecimals, ValueRange.Pmd.MinAllowedValue, ValueRange.Pmd.MaxAllowedValue, PmdProjectSettings.Pmd.FailValue.DefaultValue);
-            return new ThresholdItem(Properties.Resource.pmd, predefinedThresholdName, isApplyField, rangeField, null, null, ThresholdComparator.GreaterThen, ThresholdType.Fail);
+            return new ThresholdItem(Properties.Resource.pmd, predefinedThresholdName, isApplyField, rangeField, null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic);
         }
 
         private static ThresholdItem BuildPmdCoefficientThresholdItem(PmdThresholds pmdThresholds, string predefinedThresholdName)
@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.PMDPlug.Classes
             const ushort pmdCoefficientSignificantDecimals = 4;
 
             var rangeField = new RangeField(string.Empty, string.Empty, pmdCoefficientValue, pmdCoefficientUnit, pmdCoefficientSignificantDecimals, ValueRange.PmdCoefficient.MinAllowedValue, ValueRange.PmdCoefficient.MaxAllowedValue, PmdProjectSettings.PmdCoeff.FailValue.DefaultValue);
-            return new ThresholdItem(Properties.Resource.pmdCoefficient, predefinedThresholdName, isApplyField, rangeField, null, null, ThresholdComparator.GreaterThen, ThresholdType.Fail);
+            return new ThresholdItem(Properties.Resource.pmdCoefficient, predefinedThresholdName, isApplyField, rangeField, null, null, ThresholdComparator.GreaterThen, ThresholdType.Basic);
         }
     }
 }

@@ -51,12 +51,12 @@ namespace Ralsanex.FastReporter.PMDPlug.UI
 
         private void SetIcons()
         {
-            IconManager.IconSize iconSize = IconManager.IconSize.Large;
+            IconManager.IconSize iconSize = IconManager.IconSize.SIZE32x32;
 
 			// Off a physical PC the settings icon is drawn small instead of large.
 			if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
 			{
-				iconSize = IconManager.IconSize.Small;
+				iconSize = IconManager.IconSize.SIZE16x16;
 			}
 
 

@@ -707,7 +707,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     null,
                     null,
                     eTooltipColor.Blue));
-            IconManager.UpdateImages(btnOlmGenerateOnlineReport, "Generate iOLM Application Report.png", IconManager.IconSize.Small);
+            IconManager.UpdateImages(btnOlmGenerateOnlineReport, "Generate iOLM Application Report.png", IconManager.IconSize.SIZE16x16);
             return btnOlmGenerateOnlineReport;
         }
 

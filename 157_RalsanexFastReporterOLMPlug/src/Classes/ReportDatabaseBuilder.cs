@@ -514,7 +514,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // position.
                     if (node.Value.HasSubElement)
                     {
-                        if (element.IsSubElement && element.CableElementDetails.MergedPosition == Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.Start)
+                        if (element.IsSubElement && element.CableElementDetails.MergedPosition == Ralsanex.FastReporter.LinkViewData.LinkViewData.Direction.Left)
                         {
                             LinkElement groupElement = element.GroupElement;
                             elementRow = dataSet.Tables["OLMElementTable"].NewRow();

@@ -117,7 +117,7 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
             // report dialog; only the first file's type is checked.
             if (testFiles.Count > 0 && (testFiles[0] is Fip500TestFile || testFiles[0] is Fip500LocalJobFile))
             {
-                return new StarterReportDetails("\\English\\FIP\\FIP-500 Multi Fiber.xls", StarterReportType.Fip500);
+                return new StarterReportDetails("\\English\\FIP\\FIP-500 Multi Fiber.xls", StarterReportType.ExcelReportGeneration);
             }
 
             var filePath = ApplicationReport.GenerateApplicationReports(testFiles, standardReport, mainForm, reportPath, generateMultiple);
@@ -126,22 +126,22 @@ namespace Ralsanex.FastReporter.ProbePlug.BL
             switch (filePath.Count)
             {
                 case 1:
-                    starterReportDetails = new StarterReportDetails(filePath[0], StarterReportType.Single);
+                    starterReportDetails = new StarterReportDetails(filePath[0], StarterReportType.PdfReportGenerated);
                     break;
                 // Case order matters: an existing multi-report is checked before the general
                 // multiple case, and zero paths count as Cancel only when the cancel button was
                 // pressed.
                 case > 1 when ApplicationReport.MultiReportExist:
-                    starterReportDetails = new StarterReportDetails(string.Empty, StarterReportType.MultipleExists);
+                    starterReportDetails = new StarterReportDetails(string.Empty, StarterReportType.ExistingReports);
                     break;
                 case > 1:
-                    starterReportDetails = new StarterReportDetails(filePath.LastOrDefault(), StarterReportType.Multiple);
+                    starterReportDetails = new StarterReportDetails(filePath.LastOrDefault(), StarterReportType.MultiplePdfReportGenerated);
                     break;
                 case 0 when ApplicationReport.BtnCancelSelected:
-                    starterReportDetails = new StarterReportDetails(string.Empty, StarterReportType.Cancel);
+                    starterReportDetails = new StarterReportDetails(string.Empty, StarterReportType.CancelOperation);
                     break;
                 default:
-                    starterReportDetails = new StarterReportDetails(string.Empty, StarterReportType.NoFile);
+                    starterReportDetails = new StarterReportDetails(string.Empty, StarterReportType.ErrorOccured);
                     break;
             }
 

@@ -352,7 +352,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 Category = Ralsanex.FastReporter.Common.Properties.Resources.Category_ReportTab
             };
             btnProbeGenerateOnlineReport.Click += CreateOnlineReport_Click;
-            IconManager.UpdateImages(btnProbeGenerateOnlineReport, "Generate FIP Application Report.png", IconManager.IconSize.NoAnimation);
+            IconManager.UpdateImages(btnProbeGenerateOnlineReport, "Generate FIP Application Report.png", IconManager.IconSize.SIZE16x16);
 
             var superTooltip = new SuperTooltip();
             superTooltip.SetSuperTooltip(btnProbeGenerateOnlineReport, new SuperTooltipInfo(Resources.Fip_Report, "", Resources.Fip_Report, null, null, eTooltipColor.Blue));

@@ -261,9 +261,9 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
         private void SetIcons()
         {
             // Medium icons are used only on a physical PC; everything else gets small icons.
-            IconManager.IconSize iconSize = IconManager.IconSize.Medium;
+            IconManager.IconSize iconSize = IconManager.IconSize.SIZE24x24;
             if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
-                iconSize = IconManager.IconSize.Small;
+                iconSize = IconManager.IconSize.SIZE16x16;
 
             IconManager.UpdateImages(ribbonButtonApplyConfigFip, @"Apply Configuration File.png", iconSize);
             IconManager.UpdateImages(ribbonButtonAppReport, @"Generate FIP Application Report.png", iconSize);

@@ -176,27 +176,27 @@ namespace Ralsanex.FastReporter.ElvoNix.Classes
 
     private void RefreshDataMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.refreshdata);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.RefreshData);
     }
 
     private void LoadPreviousPageMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.loadpreviouspage);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.LoadPreviousPage);
     }
 
     private void LoadNextPageMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.loadnextpage);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.LoadNextPage);
     }
 
     private void LoadLastPageMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.loadlastpage);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.LoadLastPage);
     }
 
     private void LoadFirstPageMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.loadfirstpage);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.LoadFirstPage);
     }
 
     /// <summary>
@@ -204,22 +204,22 @@ namespace Ralsanex.FastReporter.ElvoNix.Classes
     /// </summary>
     private void SelectMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.selectallrows);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.Select);
     }
 
     private void InvertSelectionMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.invertselection);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.InvertSelection);
     }
 
     private void SelectNoneMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.selectnone);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.SelectNone);
     }
 
     private void SelectAllMenu_Click(object sender, EventArgs e)
     {
-      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.selectall);
+      ECServiceRepository.FastReporterHaService.GetService<IElvoNixServices>().ECAdvancedOperation(ECOperationsFormat.SelectAll);
     }
 
     private void ExportMenu_Click(object sender, EventArgs e)

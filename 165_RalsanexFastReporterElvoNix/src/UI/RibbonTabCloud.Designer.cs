@@ -24,7 +24,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
             btnChangeWorkSpace.Category = Common.Properties.Resources.Category_CloudTabDorlerexExchange;
             if (!HostApplication.PlatformDetectionService.GetInstance().OnPhysicalPc)
             {
-                iconSize = Common.UI.Controls.IconManager.IconSize.S16X16;
+                iconSize = Common.UI.Controls.IconManager.IconSize.SIZE16x16;
             }
         }
 

@@ -16,6 +16,6 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
         /// Defaults to 32x32, but the constructor drops it to 16x16 off a physical PC; every icon
         /// update, including login swaps, uses it.
         /// </summary>
-        private readonly IconManager.IconSize iconSize = IconManager.IconSize.S32X32;
+        private readonly IconManager.IconSize iconSize = IconManager.IconSize.SIZE32x32;
     }
 }

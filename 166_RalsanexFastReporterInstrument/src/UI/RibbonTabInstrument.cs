@@ -24,11 +24,11 @@ namespace Ralsanex.FastReporter.Instrument.UI
 
         private void SetIcons()
         {
-            var iconSize = IconManager.IconSize.Normal;
+            var iconSize = IconManager.IconSize.SIZE16x16;
             // Anything other than a physical PC gets the small icon size.
             if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
             {
-                iconSize = IconManager.IconSize.Small;
+                iconSize = IconManager.IconSize.SIZE16x16;
             }
             IconManager.UpdateImages(btnSynchronize, "Synchronize.png", iconSize);
             IconManager.UpdateImages(btnUpdate, "Update.png", iconSize);

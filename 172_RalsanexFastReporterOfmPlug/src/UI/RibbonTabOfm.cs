@@ -64,11 +64,11 @@ namespace Ralsanex.FastReporter.OfmPlug.UI
 		private void SetIcons()
 		{
 			// Large icons on a physical PC, medium otherwise.
-			IconManager.IconSize size = IconManager.IconSize.Large;
+			IconManager.IconSize size = IconManager.IconSize.SIZE32x32;
 
 			if (!HostApplication.PlatformDetectionService.GetInstance().OnPhysicalPc)
 			{
-				size = IconManager.IconSize.Medium;
+				size = IconManager.IconSize.SIZE24x24;
 			}
 
 			IconManager.UpdateImages(btnChangeElementForOFM, "Change Element Type.png", size);

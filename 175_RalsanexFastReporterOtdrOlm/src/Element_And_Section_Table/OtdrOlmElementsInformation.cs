@@ -362,7 +362,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                             // sub-element. That is either the sub-element merged at the A side or
                             // the one at index 0. The header takes its own event id, so the
                             // sub-element row that follows gets the next number.
-                            if (element.CableElementDetails?.MergedPosition == Direction.Start || element.SubElementIndexInGroup == 0)
+                            if (element.CableElementDetails?.MergedPosition == Direction.Left || element.SubElementIndexInGroup == 0)
                             {
                                 var typeForGroupElement = GetElementType(element.GroupElement);
 
@@ -1107,7 +1107,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                         continue;
                     }
 
-                    if (element.CableElementDetails.MergedPosition == Direction.Start || element.SubElementIndexInGroup == 0)
+                    if (element.CableElementDetails.MergedPosition == Direction.Left || element.SubElementIndexInGroup == 0)
                     {
                         if (((IElement)element).GroupElement != null)
                         {

@@ -242,7 +242,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         {
             this.GetLinkElementType(targetElement.OriginalLinkElement, 
                                         (OlmLinkElement)targetElement, 
-                                        ElementLocation.Other);
+                                        ElementLocation.None);
         }
        
         /// <summary>
@@ -496,11 +496,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
             if (measureState == MeasureState.Fail)
             {
-                measureStatus = Status.HighThresholdErrorCrossed;
+                measureStatus = Status.Fail;
             }
             else if (measureState == MeasureState.Warning)
             {
-                measureStatus = Status.HighThresholdWarningCrossed;
+                measureStatus = Status.Warning;
             }
 
             return measureStatus;
@@ -680,12 +680,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                                         olmLinkElement.ActualSubElementIndexInGroup == 0)
                                     {
                                         // First one is always the ELP
-                                        this.GetLinkElementType(derivedElementFromSubElement, olmLinkElement, ElementLocation.First);
+                                        this.GetLinkElementType(derivedElementFromSubElement, olmLinkElement, ElementLocation.FirstConnector);
                                     }
                                     else
                                     {
                                         // All other location defaults to Other
-                                        this.GetLinkElementType(derivedElementFromSubElement, olmLinkElement, ElementLocation.Other);
+                                        this.GetLinkElementType(derivedElementFromSubElement, olmLinkElement, ElementLocation.None);
                                     }
 
                                     this.GetOlmLinkElementDiagnosed(derivedElementFromSubElement, olmLinkElement, olmMeasurement);
@@ -696,7 +696,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                                     if ((derivedElementFromSubElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart) ||
                                         derivedElementFromSubElement.Type == LinkElementType.ReturnElp)
                                     {
-                                        olmLinkElement.Status = Status.HighThresholdErrorCrossed;
+                                        olmLinkElement.Status = Status.Fail;
                                     }
                                     else
                                     {
@@ -752,12 +752,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                                 if (olmlinkElements.IndexOf(linkElement as LinkElement) == 0)
                                 {
                                     // First one is always the ELP
-                                    this.GetLinkElementType(linkElement as LinkElement, olmLinkElement, ElementLocation.First);
+                                    this.GetLinkElementType(linkElement as LinkElement, olmLinkElement, ElementLocation.FirstConnector);
                                 }
                                 else
                                 {
                                     // All other location defaults to Other
-                                    this.GetLinkElementType(linkElement as LinkElement, olmLinkElement, ElementLocation.Other);
+                                    this.GetLinkElementType(linkElement as LinkElement, olmLinkElement, ElementLocation.None);
                                 }
 
                                 FiberElementData fiberSectionData = new FiberElementData();
@@ -951,7 +951,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 // is not checked and the group becomes an error.
                 localLinkLossStatus = this.GetLinkViewStatus(linkLossStatus);
 
-                if (localLinkLossStatus != Status.HighThresholdErrorCrossed)
+                if (localLinkLossStatus != Status.Fail)
                 {
                     foreach (OlmPhysicalEvent eachEvent in olmPhysicalEvents)
                     {
@@ -976,18 +976,18 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     Status localReflectanceStatus = this.GetLinkViewStatus(linkReflectanceStatus);
 
                     // Check the validation error allows higher precedence
-                    if (localReflectanceStatus == Status.HighThresholdErrorCrossed)
+                    if (localReflectanceStatus == Status.Fail)
                     {
-                        groupStatus = Status.HighThresholdErrorCrossed;
+                        groupStatus = Status.Fail;
                     }
-                    else if (localLinkLossStatus == Status.HighThresholdWarningCrossed || localReflectanceStatus == Status.HighThresholdWarningCrossed)
+                    else if (localLinkLossStatus == Status.Warning || localReflectanceStatus == Status.Warning)
                     {
-                        groupStatus = Status.HighThresholdWarningCrossed;
+                        groupStatus = Status.Warning;
                     }
                 }
                 else
                 {
-                    groupStatus = Status.HighThresholdErrorCrossed;
+                    groupStatus = Status.Fail;
                 }
             }
 
@@ -1035,12 +1035,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
                 // Location is set only for ELP elements that are not first. Callers passing First
                 // leave ElementLocation at whatever it already was.
-                if (elementLocation != ElementLocation.First)
+                if (elementLocation != ElementLocation.FirstConnector)
                 {
                     // A StartElp that carries the IsReturnElp flag is placed as Last.
                     if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureEnd)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureEnd))
                     {
-                        olmLinkElement.ElementLocation = ElementLocation.Last;
+                        olmLinkElement.ElementLocation = ElementLocation.LastConnector;
                     }
                     else
                     {
@@ -1076,7 +1076,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             }
             else if (linkElement.Type == LinkElementType.User)
             {
-                olmLinkElement.Type = ElementType.Other;
+                olmLinkElement.Type = ElementType.Unknown;
             }
             else if (linkElement.Type == LinkElementType.IncisionPoint)
             {
@@ -1170,7 +1170,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             }
             else if (subLinkElement.Type == LinkElementType.User)
             {
-                olmSubElement.Type = ElementType.Other;
+                olmSubElement.Type = ElementType.Unknown;
             }
             else if (subLinkElement.Type == LinkElementType.IncisionPoint)
             {
@@ -1189,7 +1189,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         private ElementType GetSubElementType(SubLinkElement subLinkElement)
         {
             // Types not listed in the switch stay Undefined.
-            ElementType elementType = ElementType.Undefined;
+            ElementType elementType = ElementType.None;
 
             switch (subLinkElement.Type)
             {
@@ -1209,7 +1209,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     elementType = ElementType.ReturnELP;
                     break;
                 case LinkElementType.User:
-                    elementType = ElementType.Other;
+                    elementType = ElementType.Unknown;
                     break;
                 case LinkElementType.IncisionPoint:
                     elementType = ElementType.Incision;
@@ -1343,7 +1343,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart) ||
                     linkElement.Type == LinkElementType.ReturnElp)
                 {
-                    olmLinkElement.Status = Status.HighThresholdErrorCrossed;
+                    olmLinkElement.Status = Status.Fail;
                 }
                 else
                 {
@@ -1364,7 +1364,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                 if ((linkElement.Status & (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart)) == (LinkElementStatus.NotOnLink | LinkElementStatus.SignatureStart) ||
                     linkElement.Type == LinkElementType.ReturnElp)
                 {
-                    olmLinkElement.Status = Status.HighThresholdErrorCrossed;
+                    olmLinkElement.Status = Status.Fail;
                 }
                 else
                 {
@@ -1389,15 +1389,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                     // This logic is only for the gloabl status 
                     // calculation
                     // Check the error first
-                    if (elementList.ElementListStatus == Status.HighThresholdErrorCrossed)
+                    if (elementList.ElementListStatus == Status.Fail)
                     {
-                        localStatus = Status.HighThresholdErrorCrossed;
+                        localStatus = Status.Fail;
                         break;
                     }
                     
-                    if (elementList.ElementListStatus == Status.HighThresholdWarningCrossed && localStatus == Status.Inner)
+                    if (elementList.ElementListStatus == Status.Warning && localStatus == Status.Inner)
                     {
-                        localStatus = Status.HighThresholdWarningCrossed;
+                        localStatus = Status.Warning;
                     }
                 }
             }

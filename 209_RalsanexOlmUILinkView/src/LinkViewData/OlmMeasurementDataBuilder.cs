@@ -176,7 +176,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			// A refreshed element is always typed with the Normal location, so a connector that
 			// was first built as Transmitter loses that location unless its status carries the
 			// Both flag.
-			this.GetLinkElementType(targetElement.OriginalLinkElement, (OlmLinkElement)targetElement, ElementLocation.Normal);
+			this.GetLinkElementType(targetElement.OriginalLinkElement, (OlmLinkElement)targetElement, ElementLocation.None);
 		}
 
 		/// <summary>
@@ -243,7 +243,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		{
 			// Failed is only a starting value; the validator result always replaces it before it
 			// is used.
-			Status globalStatus = Status.Failed;
+			Status globalStatus = Status.Fail;
 			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(olmMeasurement.Thresholds, double.NaN, olmMeasurement);
 
 			globalStatus = GetLinkViewStatus(thresholdsValidator.Validate(olmMeasurement));
@@ -267,7 +267,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
 			// A measurement that failed to complete always shows Failed, whatever the thresholds
 			// gave.
-			this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = olmMeasurement.CompletionStatus == CompletionStatus.HardwareError ? Status.Failed : globalStatus;
+			this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = olmMeasurement.CompletionStatus == CompletionStatus.HardwareError ? Status.Fail : globalStatus;
 		}
 
 		/// <summary>
@@ -459,7 +459,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				this.BuildLossValues(olmMeasurement);
 
 				// Failed is only a starting value; the validator result always replaces it below.
-				Status globalStatus = Status.Failed;
+				Status globalStatus = Status.Fail;
 
 				ThresholdsValidator thresholdsValidator = new ThresholdsValidator(olmMeasurement.Thresholds, double.NaN, olmMeasurement);
 
@@ -485,9 +485,9 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				// A completed measurement is failed unless it fully passed, so a warning only
 				// shows while the measurement is in some other completion state, such as still
 				// acquiring.
-				if (olmMeasurement.CompletionStatus == CompletionStatus.HardwareError || (olmMeasurement.CompletionStatus == CompletionStatus.Completed && globalStatus != Status.Passed))
+				if (olmMeasurement.CompletionStatus == CompletionStatus.HardwareError || (olmMeasurement.CompletionStatus == CompletionStatus.Completed && globalStatus != Status.Pass))
 				{
-					this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = Status.Failed;
+					this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = Status.Fail;
 				}
 				else
 				{
@@ -541,15 +541,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			// state, including unknown ones, becomes Failed.
 			if (measureState == MeasureState.Pass)
 			{
-				status = Status.Passed;
+				status = Status.Pass;
 			}
 			else if (measureState == MeasureState.Warning)
 			{
-				status = Status.LeastPassed;
+				status = Status.Warning;
 			}
 			else
 			{
-				status = Status.Failed;
+				status = Status.Fail;
 			}
 
 			return status;
@@ -718,11 +718,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 									// transmitter.
 									if (linkElements.IndexOf(linkElement) == 0 && mergedCablegroupIndex == 0 && subElementCount == 0 && olmLinkElement.ActualSubElementIndexInGroup == 0)
 									{
-										this.GetLinkElementType(newLinkElement, olmLinkElement, ElementLocation.Transmitter);
+										this.GetLinkElementType(newLinkElement, olmLinkElement, ElementLocation.FirstConnector);
 									}
 									else
 									{
-										this.GetLinkElementType(newLinkElement, olmLinkElement, ElementLocation.Normal);
+										this.GetLinkElementType(newLinkElement, olmLinkElement, ElementLocation.None);
 									}
 
 									this.GetOlmLinkElementDiagnosed(newLinkElement, olmLinkElement, olmMeasurement);
@@ -733,7 +733,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 									// Passed and are never checked against thresholds.
 									if ((newLinkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink) || (newLinkElement.Type == LinkElementType.FiberSection))
 									{
-										olmLinkElement.Status = Status.Passed;
+										olmLinkElement.Status = Status.Pass;
 									}
 									else
 									{
@@ -789,11 +789,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 								// marked.
 								if (linkElements.IndexOf(linkElement) == 0)
 								{
-									this.GetLinkElementType(linkElement, olmLinkElement, ElementLocation.Transmitter);
+									this.GetLinkElementType(linkElement, olmLinkElement, ElementLocation.FirstConnector);
 								}
 								else
 								{
-									this.GetLinkElementType(linkElement, olmLinkElement, ElementLocation.Normal);
+									this.GetLinkElementType(linkElement, olmLinkElement, ElementLocation.None);
 								}
 
 								this.GetOlmLinkElementSpanInfo(linkElement, olmLinkElement);
@@ -963,7 +963,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				Status lossStatus = GetLinkViewStatus(lossMeasureState);
 				// Reflectance is checked only when loss did not pass, and a passing reflectance
 				// then makes the group pass.
-				if (lossStatus != Status.Passed)
+				if (lossStatus != Status.Pass)
 				{
 					foreach (OlmPhysicalEvent olmPhysicalEvent in physicalEvents)
 					{
@@ -982,18 +982,18 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					}
 
 					Status reflStatus = GetLinkViewStatus(reflMeasureState);
-					if (reflStatus == Status.Passed)
+					if (reflStatus == Status.Pass)
 					{
-						groupStatus = Status.Passed;
+						groupStatus = Status.Pass;
 					}
-					else if (lossStatus == Status.LeastPassed || reflStatus == Status.LeastPassed)
+					else if (lossStatus == Status.Warning || reflStatus == Status.Warning)
 					{
-						groupStatus = Status.LeastPassed;
+						groupStatus = Status.Warning;
 					}
 				}
 				else
 				{
-					groupStatus = Status.Passed;
+					groupStatus = Status.Pass;
 				}
 			}
 
@@ -1184,7 +1184,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		private ElementType GetSubElementType(SubLinkElement subLinkElement)
 		{
 			// Types not handled below, including ToOpen, give Undefined.
-			ElementType elementType = ElementType.Undefined;
+			ElementType elementType = ElementType.None;
 			switch (subLinkElement.Type)
 			{
 					case LinkElementType.Connector:
@@ -1328,7 +1328,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				// rule as when building.
 				if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink) || (linkElement.Type == LinkElementType.FiberSection))
 				{
-					olmLinkElement.Status = Status.Passed;
+					olmLinkElement.Status = Status.Pass;
 				}
 				else
 				{
@@ -1343,7 +1343,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			{
 				if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink) || (linkElement.Type == LinkElementType.FiberSection))
 				{
-					olmLinkElement.Status = Status.Passed;
+					olmLinkElement.Status = Status.Pass;
 				}
 				else
 				{
@@ -1360,7 +1360,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		{
 			// Starts at Failed, so an empty list or one without any passed or warning node gives
 			// Failed.
-			Status linkElementsStatus = Status.Failed;
+			Status linkElementsStatus = Status.Fail;
 
 			if (this.linkViewSpecificAdoptee.ElementsLinkedList != null)
 			{
@@ -1368,15 +1368,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				{
 					// One passed node makes the whole result Passed; otherwise one warning node is
 					// enough to give LeastPassed.
-					if (elementList.ElementListStatus == Status.Passed)
+					if (elementList.ElementListStatus == Status.Pass)
 					{
-						linkElementsStatus = Status.Passed;
+						linkElementsStatus = Status.Pass;
 						break;
 					}
 
-					if (elementList.ElementListStatus == Status.LeastPassed && linkElementsStatus == Status.Failed)
+					if (elementList.ElementListStatus == Status.Warning && linkElementsStatus == Status.Fail)
 					{
-						linkElementsStatus = Status.LeastPassed;
+						linkElementsStatus = Status.Warning;
 					}
 				}
 			}
@@ -1478,19 +1478,19 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				// checks failed.
 				if (minimumState == MeasureState.Pass || maximumState == MeasureState.Pass)
 				{
-					pmLossValue.Status = Status.Passed;
-					globalStatus = Status.Passed;
+					pmLossValue.Status = Status.Pass;
+					globalStatus = Status.Pass;
 				}
 				else if (minimumState == MeasureState.Warning || maximumState == MeasureState.Warning)
 				{
 					// A power warning never lowers a Passed global status; it can raise Failed to
 					// LeastPassed.
-					if (globalStatus != Status.Passed)
+					if (globalStatus != Status.Pass)
 					{
-						globalStatus = Status.LeastPassed;
+						globalStatus = Status.Warning;
 					}
 
-					pmLossValue.Status = Status.LeastPassed;
+					pmLossValue.Status = Status.Warning;
 				}
 			}
 		}

@@ -486,7 +486,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
             CheckOutFiles(selectedItems);
             // The Checkout and Download commands are disabled after every attempt, even one that
             // failed or did nothing.
-            FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Checkout, false);
+            FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.CheckOutSingle, false);
             FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Download, false);
         }
 
@@ -602,7 +602,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
         {
             DownLoadFiles(FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().SelectedFiles);
             FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Download, false);
-            FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Checkout, false);
+            FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.CheckOutSingle, false);
         }
 
         private static void DownLoadFiles(Dictionary<string, string> fileList)
@@ -794,23 +794,23 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
         public void ECAdvancedOperation(ECOperationsFormat value)
         {
             // Each value matches at most one branch. Values with no branch are ignored.
-            if (value == ECOperationsFormat.StartPage)
+            if (value == ECOperationsFormat.LoadFirstPage)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().GoToStartPage();
             }
-            if (value == ECOperationsFormat.EndPage)
+            if (value == ECOperationsFormat.LoadLastPage)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().GoToEndPage();
             }
-            if (value == ECOperationsFormat.NextPage)
+            if (value == ECOperationsFormat.LoadNextPage)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().GoToNextPage();
             }
-            if (value == ECOperationsFormat.PreviousPage)
+            if (value == ECOperationsFormat.LoadPreviousPage)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().GoToPreviousPage();
             }
-            if (value == ECOperationsFormat.PageRefresh)
+            if (value == ECOperationsFormat.RefreshData)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().RefreshEcBrowserPage();
             }
@@ -826,27 +826,27 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().InvertSelection();
             }
-            if (value == ECOperationsFormat.SelectRow)
+            if (value == ECOperationsFormat.Select)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().SelectRow();
             }
-            if (value == ECOperationsFormat.CheckInSingleFile)
+            if (value == ECOperationsFormat.CheckInSingle)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().CheckInSingleFile();
             }
-            if (value == ECOperationsFormat.CheckOutSingleFile)
+            if (value == ECOperationsFormat.CheckOutSingle)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().CheckOutSingleFile();
             }
-            if (value == ECOperationsFormat.DownloadSingleFile)
+            if (value == ECOperationsFormat.DownloadSingle)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().DownloadSingleFile();
             }
-            if (value == ECOperationsFormat.DiscardCheckOutSingleFile)
+            if (value == ECOperationsFormat.DiscardCheckOutSingle)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().DiscardCheckOutSingleFile();
             }
-            if (value == ECOperationsFormat.ExportSingleFile)
+            if (value == ECOperationsFormat.ExportSingle)
             {
                 FastReporterHaServices.CreateInstance().GetService<EcBrowserWindow>().ExportSingleFile();
             }
@@ -912,7 +912,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
         {
             DownLoadFiles(generalProjectProperties.ReadOnlyFilesList);
             FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Download, false);
-            FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Checkout, false);
+            FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.CheckOutSingle, false);
         }
 
         /// <summary>
@@ -921,7 +921,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
         public void CheckOutECProjectFiles()
         {
             CheckOutFiles(generalProjectProperties.CheckOutFilesList);
-            FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Checkout, false);
+            FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.CheckOutSingle, false);
             FastReporterHaServices.CreateInstance().GetService<IHaViewControllerServices>().EnableDisableEC_Operations(ECOperationsFormat.Download, false);
         }
 

@@ -993,7 +993,7 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
                 Distribution.Of(
                 this.m_scenarioPresentationMp.DbShellInitializationSettingsID)
                 .To(OnFactoryDefaultSettingsReceivedHandler)
-                .At(DeliveryRate.Normal));
+                .At(DeliveryRate.Instant));
         }
 
         /// <summary>

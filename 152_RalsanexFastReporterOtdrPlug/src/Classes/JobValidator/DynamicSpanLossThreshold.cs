@@ -245,7 +245,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
         {
             // Every item compares with LessOrEqual on absolute values, so a measurement passes
             // when it does not exceed the limit.
-            return new ThresholdItem(name, string.Empty, new Field(string.Empty, true), noOfEventsValue, failValue, wavelength, ThresholdComparator.LessThenEqual, ThresholdType.Absolute, true, string.Empty, displayName);
+            return new ThresholdItem(name, string.Empty, new Field(string.Empty, true), noOfEventsValue, failValue, wavelength, ThresholdComparator.LessThenEqual, ThresholdType.Basic, true, string.Empty, displayName);
         }
 
         private void UpdateThresholdCollection(ThresholdItemCollection thresholdItems)

@@ -111,7 +111,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                     status = Status.Pass;
                     break;
                 case Verdict.Fail:
-                    status = Status.Failed;
+                    status = Status.Fail;
                     break;
                 case Verdict.NotTested:
                     status = Status.NotSpecified;

@@ -862,7 +862,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 				if (threshold.Name != thresholds.Name)
 					continue; // to handle threshold item for different Direction
 				bool fetchLinkedThreshold = true;
-				if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+				if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
 				{
 					thresholds.IsApply.Value = threshold.IsApply.Value;
 					// Clearing Apply on one side of the pair turns off pairing for this item.
@@ -909,7 +909,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 						(bool)linkThreshold.IsApply.Value &&
 						Convert.ToDouble(threshold.FailValue.Value) > Convert.ToDouble(linkThreshold.FailValue.Value))
 					{
-						if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+						if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
 						{
 							threshold.FailValue.Value = linkThreshold.FailValue.Value;
 							thresholds.FailValue.Value = linkThreshold.FailValue.Value;
@@ -923,7 +923,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 								}
 							}
 						}
-						else if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+						else if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
 						{
 							thresholds.FailValue.Value = (double)threshold.FailValue.Value;
 							linkThreshold.FailValue.Value = (double)threshold.FailValue.Value;
@@ -954,7 +954,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 						(bool)linkThreshold.IsApply.Value &&
 						Convert.ToDouble(threshold.FailValue.Value) < Convert.ToDouble(linkThreshold.FailValue.Value))
 					{
-						if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+						if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
 						{
 							threshold.FailValue.Value = linkThreshold.FailValue.Value;
 							thresholds.FailValue.Value = linkThreshold.FailValue.Value;
@@ -968,7 +968,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 								}
 							}
 						}
-						else if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+						else if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
 						{
 							thresholds.FailValue.Value = (double)threshold.FailValue.Value;
 							linkThreshold.FailValue.Value = (double)threshold.FailValue.Value;
@@ -996,10 +996,10 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 						thresholds.FailValue.Value = threshold.FailValue.Value;
 						thresholds.IsApply.Value = threshold.IsApply.Value;
 						break;
-					case ThresholdItemFieldChanged.FailValue:
+					case ThresholdItemFieldChanged.FailOrFailMin:
 						thresholds.FailValue.Value = threshold.FailValue.Value;
 						break;
-					case ThresholdItemFieldChanged.IsApply:
+					case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
 						thresholds.IsApply.Value = threshold.IsApply.Value;
 						break;
 				}

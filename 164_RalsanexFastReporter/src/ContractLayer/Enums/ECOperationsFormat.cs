@@ -66,45 +66,6 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("EC Browser")]
         EC_Browser,
         [Description("View")]
-        View,
-
-        // The same commands under the other names the host (010) and the EC browser (165) use; the single-file
-        // names are the host's "1 file" menu items.
-        ViewReadOnly = View,
-        ExportEC = Export,
-        Make_A_Copy = ExportSingle,
-        ExportSingleSelected = ExportSingle,
-        ExportSingleFile = ExportSingle,
-        GUI_MAKE_COPY_1 = ExportSingle,
-        Check_In = CheckInSingle,
-        CheckInSingleSelected = CheckInSingle,
-        CheckInSingleFile = CheckInSingle,
-        GUI_CHECK_IN_1 = CheckInSingle,
-        Check_Out = CheckOutSingle,
-        Checkout = CheckOutSingle,
-        CheckOutEditSingleSelected = CheckOutSingle,
-        CheckOutSingleFile = CheckOutSingle,
-        GUI_CHECK_OUT_1 = CheckOutSingle,
-        Discard_CheckOut = DiscardCheckOutSingle,
-        DiscardCheckOutSingleSelected = DiscardCheckOutSingle,
-        DiscardCheckOutSingleFile = DiscardCheckOutSingle,
-        ViewReadOnlySingleSelected = Download,
-        DownloadSingleFile = DownloadSingle,
-        GUI_DOWNLOAD_1 = DownloadSingle,
-        StartPage = LoadFirstPage,
-        loadfirstpage = LoadFirstPage,
-        EndPage = LoadLastPage,
-        loadlastpage = LoadLastPage,
-        NextPage = LoadNextPage,
-        loadnextpage = LoadNextPage,
-        PreviousPage = LoadPreviousPage,
-        loadpreviouspage = LoadPreviousPage,
-        PageRefresh = RefreshData,
-        refreshdata = RefreshData,
-        selectall = SelectAll,
-        selectnone = SelectNone,
-        invertselection = InvertSelection,
-        SelectRow = Select,
-        selectallrows = Select
+        View
     }
 }

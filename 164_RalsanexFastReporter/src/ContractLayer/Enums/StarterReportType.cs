@@ -14,12 +14,7 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         CancelOperation,
         // A starter report from a template the product ships (the OFM plug-in's, 172).
         KnownReportFromSystem,
-        // The PPM/OPM plug-in's (154) starter reports: one from a template it names, or none (default report).
-        Custom = KnownReportFromSystem,
-        Default = 201,
-        // The FIP plug-in (158): a FIP-500 Excel template, one or several reports written, several already there, the dialog
-        // cancelled, no report written.
-        Fip500 = ExcelReportGeneration, Single = PdfReportGenerated, Multiple = MultiplePdfReportGenerated, MultipleExists = ExistingReports,
-        Cancel = CancelOperation, NoFile = ErrorOccured
+        // The PPM/OPM plug-in's (154) starter report when it names no template (default report).
+        Default = 201
     }
 }

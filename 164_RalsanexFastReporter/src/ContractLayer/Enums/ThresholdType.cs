@@ -21,17 +21,6 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         // The link loss, length and ORL thresholds of the OTDR/OLM model (175).
         [Description("Loss")]
         Loss,
-        // The PMD plug-in's thresholds (156): its factory (default), fail and absolute thresholds are basic ones.
-        [Description("Basic")]
-        Default = Basic,
-        [Description("Basic")]
-        Fail = Basic,
-        [Description("Basic")]
-        Absolute = Basic,
-        // The PPM/OPM plug-in's (154) power thresholds: standard, lower-limit, signal level, measurement and pass/fail
-        // thresholds are basic ones.
-        Lower = Basic, Measurement = Basic, Normal = Basic, PassFail = Basic, Power = Basic, SignalLevel = Basic,
-        Standard = Basic, Threshold = Basic,
         // The iOLM plug-in's (157) job validator thresholds: an interval, a splitter loss, and none.
         [Description("Interval")]
         Interval = 100,

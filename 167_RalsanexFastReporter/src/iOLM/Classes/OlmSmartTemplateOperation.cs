@@ -57,7 +57,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         internal static LinkViewData.LinkViewData.ElementType GetElementType(LinkElementType linkElementType)
         {
             // This initial value is the fallback for every case the switch does not handle.
-            LinkViewData.LinkViewData.ElementType elementType = LinkViewData.LinkViewData.ElementType.Reflective;
+            LinkViewData.LinkViewData.ElementType elementType = LinkViewData.LinkViewData.ElementType.OtdrReflective;
             switch (linkElementType)
             {
                 case LinkElementType.Connector:
@@ -76,16 +76,16 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                     elementType = LinkViewData.LinkViewData.ElementType.Splice;
                     break;
                 case LinkElementType.Reflection:
-                    elementType = LinkViewData.LinkViewData.ElementType.Reflective;
+                    elementType = LinkViewData.LinkViewData.ElementType.OtdrReflective;
                     break;
                 case LinkElementType.BackReflection:
-                    elementType = LinkViewData.LinkViewData.ElementType.Reflective;
+                    elementType = LinkViewData.LinkViewData.ElementType.OtdrReflective;
                     break;
                 case LinkElementType.Macrobend:
                     elementType = LinkViewData.LinkViewData.ElementType.Macrobend;
                     break;
                 case LinkElementType.FiberFlaw:
-                    elementType = LinkViewData.LinkViewData.ElementType.Fault;
+                    elementType = LinkViewData.LinkViewData.ElementType.Unexpected;
                     break;
             }
 

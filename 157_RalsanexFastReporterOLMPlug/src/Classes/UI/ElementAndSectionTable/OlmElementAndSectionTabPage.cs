@@ -246,7 +246,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
         private LinkViewData.LinkViewData.ElementType GetElementType(LinkElementType linkElementType)
         {
             // Types without a case, such as Mux, map to Fiber.
-            var elementType = LinkViewData.LinkViewData.ElementType.Fiber;
+            var elementType = LinkViewData.LinkViewData.ElementType.FiberSection;
 
             switch (linkElementType)
             {
@@ -257,7 +257,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                     elementType = LinkViewData.LinkViewData.ElementType.PatchCord;
                     break;
                 case LinkElementType.Reflective:
-                    elementType = LinkViewData.LinkViewData.ElementType.Reflective;
+                    elementType = LinkViewData.LinkViewData.ElementType.OtdrReflective;
                     break;
                 case LinkElementType.Demux:
                     elementType = LinkViewData.LinkViewData.ElementType.Demux;
@@ -266,7 +266,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                     elementType = LinkViewData.LinkViewData.ElementType.Splitter;
                     break;
                 case LinkElementType.Fiber:
-                    elementType = LinkViewData.LinkViewData.ElementType.Fiber;
+                    elementType = LinkViewData.LinkViewData.ElementType.FiberSection;
                     break;
                 case LinkElementType.User0:
                     elementType = LinkViewData.LinkViewData.ElementType.User0;

@@ -446,7 +446,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                     if (thresholdItem.Name == currentThresholdItem.Name
                         && thresholdItem.WaveLength == currentThresholdItem.WaveLength)
                     {
-                        if (e.FieldChanged == ThresholdItemFieldChanged.Value)
+                        if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                         {
                             currentThresholdItem.FailValue.Value = thresholdItem.FailValue.Value;
                             // A blank display value falls back to the default fail value, so
@@ -456,13 +456,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                                 ? thresholdItem.FailValue.DefaultValue
                                 : thresholdItem.FailValue.Value;
                         }
-                        else if (e.FieldChanged == ThresholdItemFieldChanged.DisplayValue)
+                        else if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                         {
                             currentThresholdItem.FailValue.Value = string.IsNullOrEmpty(thresholdItem.FailValue.DisplayValue)
                                 ? thresholdItem.FailValue.DefaultValue
                                 : thresholdItem.FailValue.Value;
                         }
-                        else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+                        else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                         {
                             currentThresholdItem.IsApply.Value = thresholdItem.IsApply.Value;
                         }
@@ -481,16 +481,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                 {
                     if (thresholdItem.Name == currentThresholdItem.Name)
                     {
-                        if (e.FieldChanged == ThresholdItemFieldChanged.Value)
+                        if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                         {
                             currentThresholdItem.FailValue.Value = thresholdItem.FailValue.Value;
                             currentThresholdItem.IsApply.Value = thresholdItem.IsApply.Value;
                         }
-                        else if (e.FieldChanged == ThresholdItemFieldChanged.DisplayValue)
+                        else if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                         {
                             currentThresholdItem.FailValue.Value = thresholdItem.FailValue.Value;
                         }
-                        else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+                        else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                         {
                             currentThresholdItem.IsApply.Value = thresholdItem.IsApply.Value;
                         }
@@ -516,16 +516,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                             if (thresholdItem.Name == currentThresholdItem.Name
                                 && thresholdItem.WaveLength == currentThresholdItem.WaveLength)
                             {
-                                if (e.FieldChanged == ThresholdItemFieldChanged.Value)
+                                if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                                 {
                                     currentThresholdItem.FailValue.Value = thresholdItem.FailValue.Value;
                                     currentThresholdItem.IsApply.Value = thresholdItem.IsApply.Value;
                                 }
-                                else if (e.FieldChanged == ThresholdItemFieldChanged.DisplayValue)
+                                else if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                                 {
                                     currentThresholdItem.FailValue.Value = thresholdItem.FailValue.Value;
                                 }
-                                else if (e.FieldChanged == ThresholdItemFieldChanged.IsApply)
+                                else if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                                 {
                                     currentThresholdItem.IsApply.Value = thresholdItem.IsApply.Value;
                                 }

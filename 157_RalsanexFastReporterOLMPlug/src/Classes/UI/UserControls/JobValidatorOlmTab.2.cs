@@ -243,7 +243,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // value is Greater than the limit.
             return new ThresholdItem(bidirThresholdName, string.Empty,
                     unidirThreshold.IsApply.Clone() as Field, ((Field)unidirThreshold.FailValue).Clone() as RangeField, null, unidirThreshold.WaveLength,
-                    ThresholdComparator.Greater, ThresholdType.Loss, true)
+                    ThresholdComparator.GreaterThen, ThresholdType.Loss, true)
             {
                 ThresholdsTypeLoss = unidirThreshold.ThresholdsTypeLoss
             };

@@ -98,10 +98,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
         /// </summary>
         private void SetIcons()
         {
-            var imageSize = IconManager.IconSize.Large;
+            var imageSize = IconManager.IconSize.SIZE32x32;
             if (!HostApplication.PlatformDetectionService.GetInstance().OnPhysicalPc)
             {
-                imageSize = IconManager.IconSize.Small;
+                imageSize = IconManager.IconSize.SIZE16x16;
             }
 
             IconManager.UpdateImages(this.ribbonBtnCableView, "Cable View.png", imageSize);

@@ -127,7 +127,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 case ElementType.OutOfRange:
                     type = Resources.ElementType_OutOfRange;
                     break;
-                case ElementType.Microbend:
+                case ElementType.Macrobend:
                     type = Resources.ELEMENTTYPE_MICROBEND;
                     break;
                 case ElementType.Unknown:
@@ -967,7 +967,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     elementType = ElementType.Connector;
                     break;
                 case LinkElementType.MicroBend:
-                    elementType = ElementType.Microbend;
+                    elementType = ElementType.Macrobend;
                     break;
                 case LinkElementType.OutOfRange:
                     elementType = ElementType.OutOfRange;
@@ -982,10 +982,10 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     elementType = ElementType.Unknown;
                     break;
                 case LinkElementType.CustomSplice:
-                    elementType = ElementType.CustomSpice;
+                    elementType = ElementType.Splice;
                     break;
                 case LinkElementType.CustomConnector:
-                    elementType = ElementType.CustomConnector;
+                    elementType = ElementType.Connector;
                     break;
                 case LinkElementType.Coupler:
                     elementType = ElementType.Coupler;

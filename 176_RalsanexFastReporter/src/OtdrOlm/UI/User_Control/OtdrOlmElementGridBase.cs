@@ -3135,12 +3135,12 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             {
                 // ElementStatus holds the numeric value of the Status enum as a string.
                 string elementStatus = Enum.GetName(typeof(LinkViewData.LinkViewData.Status), Convert.ToInt32(details.ElementStatus));
-                if (elementStatus == LinkViewData.LinkViewData.Status.PASS.ToString())
+                if (elementStatus == LinkViewData.LinkViewData.Status.Pass.ToString())
                 {
                     xLocation = xLocation - IMAGE_WIDTH - 5;
                     e.Graphics.DrawImage(this.passImage, new Point(xLocation, yLocation));
                 }
-                else if (elementStatus == LinkViewData.LinkViewData.Status.FAIL.ToString())
+                else if (elementStatus == LinkViewData.LinkViewData.Status.Fail.ToString())
                 {
                     xLocation = xLocation - IMAGE_WIDTH - 5;
                     e.Graphics.DrawImage(this.failImage, new Point(xLocation, yLocation));
@@ -3225,11 +3225,11 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             else
             {
                 bool isLinkStart = false, isLinkEnd = false;
-                if (elementLocation == LinkViewData.LinkViewData.ElementLocation.Start.ToString())
+                if (elementLocation == LinkViewData.LinkViewData.ElementLocation.FirstConnector.ToString())
                 {
                     isLinkStart = true;
                 }
-                if (elementLocation == LinkViewData.LinkViewData.ElementLocation.End.ToString())
+                if (elementLocation == LinkViewData.LinkViewData.ElementLocation.LastConnector.ToString())
                 {
                     isLinkEnd = true;
                 }
@@ -3868,18 +3868,18 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                         LinkViewData.LinkViewData.Status overallStatus = LinkViewData.LinkViewData.Status.FAIL_and_PASS;
                         if (sectionStatusList.Distinct().Contains(Verdict.Fail))
                         {
-                            overallStatus = LinkViewData.LinkViewData.Status.FAIL;
+                            overallStatus = LinkViewData.LinkViewData.Status.Fail;
                         }
                         else if (sectionStatusList.Distinct().Contains(Verdict.Pass))
                         {
-                            overallStatus = LinkViewData.LinkViewData.Status.PASS;
+                            overallStatus = LinkViewData.LinkViewData.Status.Pass;
                         }
                         xLocation = xLocation - IMAGE_WIDTH - 5;
-                        if (overallStatus == LinkViewData.LinkViewData.Status.PASS)
+                        if (overallStatus == LinkViewData.LinkViewData.Status.Pass)
                         {
                             e.Graphics.DrawImage(this.passImage, new Point(xLocation, yLocation));
                         }
-                        else if (overallStatus == LinkViewData.LinkViewData.Status.FAIL)
+                        else if (overallStatus == LinkViewData.LinkViewData.Status.Fail)
                         {
                             e.Graphics.DrawImage(this.failImage, new Point(xLocation, yLocation));
                         }
@@ -3967,11 +3967,11 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 {
                     e.DrawCell(C1.Win.C1FlexGrid.DrawCellFlags.Background);
                     e.DrawCell(C1.Win.C1FlexGrid.DrawCellFlags.Border);
-                    if (e.Text == LinkViewData.LinkViewData.Status.PASS.ToString())
+                    if (e.Text == LinkViewData.LinkViewData.Status.Pass.ToString())
                     {
                         e.Graphics.DrawImage(this.passImage, new Point(bounds.Left + bounds.Width / 2 - IMAGE_WIDTH / 2, bounds.Top + bounds.Height / 2 - IMAGE_HEIGHT / 2));
                     }
-                    else if (e.Text == LinkViewData.LinkViewData.Status.FAIL.ToString())
+                    else if (e.Text == LinkViewData.LinkViewData.Status.Fail.ToString())
                     {
                         e.Graphics.DrawImage(this.failImage, new Point(bounds.Left + bounds.Width / 2 - IMAGE_WIDTH / 2, bounds.Top + bounds.Height / 2 - IMAGE_HEIGHT / 2));
                     }

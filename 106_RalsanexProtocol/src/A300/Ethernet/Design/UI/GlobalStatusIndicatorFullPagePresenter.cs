@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
             m_globalView.AlarmStatusText = PENDING;
             m_globalView.PassFailStatus = XAlarmState.NotAvailable;
             m_globalView.PassFailStatusText = PENDING;
-            m_globalView.AlarmHistoryStatus = XHistoryState.None;
+            m_globalView.AlarmHistoryStatus = XHistoryState.NotAvailable;
             m_globalView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarmStatus;
             // Tells the model provider the full-page indicator is on screen; it is reset to false
             // on disconnect.
@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                         m_globalView.PassFailStatusText = PENDING;
                         break;
                     case EVerdict.VerdictPass:
-                        m_globalView.PassFailStatus = XAlarmState.Normal;
+                        m_globalView.PassFailStatus = XAlarmState.AlarmOff;
                         m_globalView.PassFailStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Verdict.Pass");
                         break;
                 }
@@ -200,8 +200,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                 else if (alarm.HistoryState == EAlarmState.AlarmStatePresent)
                 {
                     m_globalView.AlarmStatusText = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.NoAlarm");
-                    m_globalView.AlarmStatus = XAlarmState.Normal;
-                    m_globalView.AlarmHistoryStatus = XHistoryState.History;
+                    m_globalView.AlarmStatus = XAlarmState.AlarmOff;
+                    m_globalView.AlarmHistoryStatus = XHistoryState.HistoryOn;
                 }
                 else
                 {
@@ -214,7 +214,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                     {
                         case EAlarmState.AlarmStateAbsent:
                             status = m_globalization.GetString(LanguageApplicationFramework.ID, "GlobalIndicator.Alarm.NoAlarm");
-                            state = XAlarmState.Normal;
+                            state = XAlarmState.AlarmOff;
                             break;
                         case EAlarmState.AlarmStateInactive:
                             status = PENDING;
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
                 // An unusable state clears the history marker to None, unlike the pending history
                 // used when an alarm is known but inactive.
                 m_globalView.AlarmStatusText = PENDING;
-                m_globalView.AlarmHistoryStatus = XHistoryState.None;
+                m_globalView.AlarmHistoryStatus = XHistoryState.NotAvailable;
                 m_globalView.AlarmStatus = XAlarmState.NotAvailable;
             }
         }

@@ -248,7 +248,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_alarmListViewP1ToP2.HistoryIndicatorWidth = 16;
             this.m_alarmListViewP1ToP2.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_alarmListViewP1ToP2.ItemHeight = 22;
-            alarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem1.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem1.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem1.Enabled = true;
             alarmListViewItem1.HistoryIndicatorPresent = true;
@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem1.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem1});
             alarmListViewItem1.Text = null;
-            alarmListViewItem2.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem2.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem2.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem2.Enabled = true;
             alarmListViewItem2.HistoryIndicatorPresent = true;
@@ -280,7 +280,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem2.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem2});
             alarmListViewItem2.Text = null;
-            alarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem3.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem3.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem3.Enabled = true;
             alarmListViewItem3.HistoryIndicatorPresent = true;
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_alarmListViewP2ToP1.HistoryIndicatorWidth = 16;
             this.m_alarmListViewP2ToP1.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_alarmListViewP2ToP1.ItemHeight = 22;
-            alarmListViewItem4.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem4.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem4.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem4.Enabled = true;
             alarmListViewItem4.HistoryIndicatorPresent = true;
@@ -344,7 +344,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem4.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem4});
             alarmListViewItem4.Text = null;
-            alarmListViewItem5.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem5.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem5.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem5.Enabled = true;
             alarmListViewItem5.HistoryIndicatorPresent = true;
@@ -360,7 +360,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem5.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem5});
             alarmListViewItem5.Text = null;
-            alarmListViewItem6.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem6.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem6.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem6.Enabled = true;
             alarmListViewItem6.HistoryIndicatorPresent = true;
@@ -468,7 +468,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_errorListViewP2ToP1.HistoryIndicatorWidth = 16;
             this.m_errorListViewP2ToP1.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_errorListViewP2ToP1.ItemHeight = 22;
-            alarmListViewItem7.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem7.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem7.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem7.Enabled = true;
             alarmListViewItem7.HistoryIndicatorPresent = true;
@@ -484,7 +484,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem7.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem7});
             alarmListViewItem7.Text = null;
-            alarmListViewItem8.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem8.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem8.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem8.Enabled = true;
             alarmListViewItem8.HistoryIndicatorPresent = true;
@@ -500,7 +500,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem8.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem8});
             alarmListViewItem8.Text = null;
-            alarmListViewItem9.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem9.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem9.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem9.Enabled = true;
             alarmListViewItem9.HistoryIndicatorPresent = true;
@@ -516,7 +516,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem9.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem9});
             alarmListViewItem9.Text = null;
-            alarmListViewItem10.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem10.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem10.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem10.Enabled = true;
             alarmListViewItem10.HistoryIndicatorPresent = true;
@@ -532,7 +532,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem10.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem10});
             alarmListViewItem10.Text = null;
-            alarmListViewItem11.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem11.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem11.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem11.Enabled = true;
             alarmListViewItem11.HistoryIndicatorPresent = true;
@@ -548,7 +548,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem11.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem11});
             alarmListViewItem11.Text = null;
-            alarmListViewItem12.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem12.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem12.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem12.Enabled = true;
             alarmListViewItem12.HistoryIndicatorPresent = true;
@@ -599,7 +599,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             this.m_errorListViewP1ToP2.HistoryIndicatorWidth = 16;
             this.m_errorListViewP1ToP2.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_errorListViewP1ToP2.ItemHeight = 22;
-            alarmListViewItem13.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem13.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem13.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem13.Enabled = true;
             alarmListViewItem13.HistoryIndicatorPresent = true;
@@ -615,7 +615,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem13.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem13});
             alarmListViewItem13.Text = null;
-            alarmListViewItem14.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem14.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem14.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem14.Enabled = true;
             alarmListViewItem14.HistoryIndicatorPresent = true;
@@ -631,7 +631,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem14.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem14});
             alarmListViewItem14.Text = null;
-            alarmListViewItem15.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem15.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem15.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem15.Enabled = true;
             alarmListViewItem15.HistoryIndicatorPresent = true;
@@ -647,7 +647,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem15.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem15});
             alarmListViewItem15.Text = null;
-            alarmListViewItem16.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem16.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem16.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem16.Enabled = true;
             alarmListViewItem16.HistoryIndicatorPresent = true;
@@ -663,7 +663,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem16.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem16});
             alarmListViewItem16.Text = null;
-            alarmListViewItem17.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem17.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem17.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem17.Enabled = true;
             alarmListViewItem17.HistoryIndicatorPresent = true;
@@ -679,7 +679,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode
             alarmListViewItem17.SubItems.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem[] {
             xAlarmListViewSubItem17});
             alarmListViewItem17.Text = null;
-            alarmListViewItem18.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Clear;
+            alarmListViewItem18.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             alarmListViewItem18.DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly;
             alarmListViewItem18.Enabled = true;
             alarmListViewItem18.HistoryIndicatorPresent = true;

@@ -718,7 +718,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                 // A changed apply checkbox rebuilds the whole tab, but without re-reading
                 // application-threshold editability. A value-only change goes through
                 // UpdateThresholdItems, which also re-applies it.
-                if (e.FieldChanged == ThresholdItemFieldChanged.Checked)
+                if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                 {
                     measurementThresholds.Clear();
 
@@ -853,7 +853,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                     }
                 }
 
-                if (e.FieldChanged == ThresholdItemFieldChanged.Checked)
+                if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                 {
                     measurementThresholds.Clear();
 
@@ -886,16 +886,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
         {
             switch (fieldChanged)
             {
-                case ThresholdItemFieldChanged.ValueAndChecked:
+                case ThresholdItemFieldChanged.All:
                     ((Field)thresholdFromMeasurement.FailValue).Value = ((Field)threshold.FailValue).Value;
                     thresholdFromMeasurement.IsApply.Value = threshold.IsApply.Value;
                     break;
 
-                case ThresholdItemFieldChanged.Value:
+                case ThresholdItemFieldChanged.FailOrFailMin:
                     ((Field)thresholdFromMeasurement.FailValue).Value = ((Field)threshold.FailValue).Value;
                     break;
 
-                case ThresholdItemFieldChanged.Checked:
+                case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                     thresholdFromMeasurement.IsApply.Value = threshold.IsApply.Value;
                     break;
             }
@@ -956,7 +956,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             FreezePainting = true;
             // Captured before the loop so each per-fiber-type update knows whether the apply flag
             // or the value changed.
-            var isApplyChange = e.FieldChanged == ThresholdItemFieldChanged.Checked;
+            var isApplyChange = e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin;
             ActivityBar activityBar = null;
             var measurementsForThreshold = GetMeasurementsForThreshold(measurementWindowServices.SelectedMeasurements);
             if (measurementsForThreshold.Count >= TO_DISPLAY_ACTIVITY_BAR)
@@ -998,7 +998,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
                     }
                 }
 
-                if (e.FieldChanged == ThresholdItemFieldChanged.Checked)
+                if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                 {
                     measurementThresholds.Clear();
 
