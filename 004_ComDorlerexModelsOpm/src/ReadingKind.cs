@@ -8,8 +8,6 @@ namespace Com.Dorlerex.Models.Opm
         Live,
         Min,
         Max,
-        Hold,
-        // The names the PPM/OPM plug-in (154) uses: the maximum, minimum, the measured (live) power.
-        Maximum = Max, Minimum = Min, Measured = Live, Power = Live
+        Hold
     }
 }

@@ -9,8 +9,6 @@ namespace Com.Dorlerex.Models.Opm
         dB,
         W,
         WperW,
-        Percent,
-        // The names the PPM/OPM plug-in (154) uses: dBm, and linear power.
-        DBM = dBm, DecibelMilliWatt = dBm, MilliWatt = W
+        Percent
     }
 }

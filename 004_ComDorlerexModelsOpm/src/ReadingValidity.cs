@@ -8,8 +8,6 @@ namespace Com.Dorlerex.Models.Opm
         Valid = 0,
         Overrange = 1,
         Underrange = 2,
-        Invalid = 3,
-        // The names the PPM/OPM plug-in (154) uses: a power above or below the meter's range.
-        HighPower = Overrange, LowPower = Underrange
+        Invalid = 3
     }
 }

@@ -19,9 +19,9 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes
     {
         /// <summary>
         /// Protected, so this type is only built through a derived notification; every instance
-        /// starts in ObjectState.Uninitialized.
+        /// starts in ObjectState.Unsupported.
         /// </summary>
-        protected DbTestTemplateDecouplableTestNotification() : base(ObjectState.Uninitialized) 
+        protected DbTestTemplateDecouplableTestNotification() : base(ObjectState.Unsupported) 
         {}
         #region IDbTestTemplateDecouplableTestNotification members
         /// <summary>
@@ -108,9 +108,9 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes
     public class DbNiCsuEmulationTestNotification : DbObject, IDbNiCsuEmulationTestNotification
     {
         /// <summary>
-        /// Starts in ObjectState.Uninitialized like the other notification types.
+        /// Starts in ObjectState.Unsupported like the other notification types.
         /// </summary>
-        public DbNiCsuEmulationTestNotification() : base(ObjectState.Uninitialized)
+        public DbNiCsuEmulationTestNotification() : base(ObjectState.Unsupported)
         {}
     }
 

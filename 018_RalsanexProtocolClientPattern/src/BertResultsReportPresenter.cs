@@ -120,17 +120,17 @@ namespace Ralsanex.Protocol.Client.Pattern
                 
                 switch ((ThresholdCrossingIndication)expertModeStatistic.GlobalVerdict.Value)
                 {
-                    case ThresholdCrossingIndication.PassFailDisabled:
+                    case ThresholdCrossingIndication.None:
                         View.BertPassFailVerdict.SetAlarmStatusText(LanguageResources.Disabled);
                         break;
-                    case ThresholdCrossingIndication.Pass:
+                    case ThresholdCrossingIndication.NotCrossed:
                         View.BertPassFailVerdict.SetAlarmStatusText(LanguageResources.Pass);
                         break;
-                    case ThresholdCrossingIndication.Fail:
+                    case ThresholdCrossingIndication.Crossed:
                         View.BertPassFailVerdict.SetAlarmStatusText(LanguageResources.Fail);
                         break;
                     default:
-                        // Any indication outside Disabled, Pass and Fail is treated as an error
+                        // Any indication outside None, NotCrossed and Crossed is treated as an error
                         // instead of being shown.
                         Guard.Throw(new Exception("Unknown ThresholdCrossingIndication value."));
                         break;

@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                 // Any other pattern injection state is ignored, so the modes stay as they were
                 // last calculated.
                 if (patternInjection.State == ObjectState.Unavailable ||
-                    patternInjection.State == ObjectState.Available)
+                    patternInjection.State == ObjectState.Editable)
                 {
                     DataState patternInjectionStatus =
                         patternInjection.AutomatedErrorGenerationStatus.State;
@@ -305,6 +305,8 @@ namespace Ralsanex.Protocol.Client.Pattern
                     this.ModelProvider.PatternInjectionOperation.SendManualError();
                 break;
                 case GlobalInjectionMode.Rate:
+                    // As the global injection's rate (019): a continuous mode left on by an earlier injection is cleared.
+                    this.ModelProvider.PatternInjectionOperation.AutomatedErrorContinuousModeStatus = false;
                     this.ModelProvider.PatternInjectionOperation.AutomatedErrorGenerationStatus = true;
                 break;
                 case GlobalInjectionMode.Continuous:

@@ -166,9 +166,9 @@ namespace Ralsanex.Protocol.Client.Pattern
 
                         newInputManager = this.m_rateTextInputManager;
                     break;
-                    // Null shares the time manager, so an unset unit still gets a working input.
-                    case ThresholdUnit.Null:
-                    case ThresholdUnit.Time:
+                    // Milliseconds share the time manager with seconds.
+                    case ThresholdUnit.Millisecond:
+                    case ThresholdUnit.Second:
                         // Unlike count and rate, a reused time manager keeps the range it was
                         // created with.
                         if (this.m_timeTextInputManager == null)

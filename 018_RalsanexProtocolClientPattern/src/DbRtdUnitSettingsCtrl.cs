@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             Model.DelayUnit.AvailableList.Add(RtdUnit.ms);
             Model.DelayUnit.AvailableList.Add(RtdUnit.us);
             Model.DelayUnit.State = DataState.Normal;
-            Model.State = ObjectState.Normal;
+            Model.State = ObjectState.Editable;
         }
 
         public void SetCurrentRtdUnit(RtdUnit rtdUnit)

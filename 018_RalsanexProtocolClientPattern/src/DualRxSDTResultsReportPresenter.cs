@@ -261,17 +261,17 @@ namespace Ralsanex.Protocol.Client.Pattern
             var typeCastedData = dataModel as IDbSdtThresholdStatistic;
             if (typeCastedData != null)
             {
-                // Each of the three known indications maps to one localized verdict text: Disabled
-                // to Disabled, Ok to Pass, and Exceeded to Fail.
+                // Each of the three known indications maps to one localized verdict text: None
+                // to Disabled, NotCrossed to Pass, and Crossed to Fail.
                 switch (typeCastedData.CrossingIndicationSummary.Value)
                 {
-                   case ThresholdCrossingIndication.Disabled:
+                   case ThresholdCrossingIndication.None:
                         this.View.P1SDTPassFailVerdict.SetAlarmStatusText(Properties.LanguageResources.Disabled);
                         break;
-                      case ThresholdCrossingIndication.Ok:
+                      case ThresholdCrossingIndication.NotCrossed:
                         this.View.P1SDTPassFailVerdict.SetAlarmStatusText(Properties.LanguageResources.Pass);
                         break;
-                      case ThresholdCrossingIndication.Exceeded:
+                      case ThresholdCrossingIndication.Crossed:
                         this.View.P1SDTPassFailVerdict.SetAlarmStatusText(Properties.LanguageResources.Fail);
                         break;
                     // Any other indication value goes through Guard.Throw instead of leaving the
@@ -299,13 +299,13 @@ namespace Ralsanex.Protocol.Client.Pattern
                 // This uses the same mapping as port 1, but it writes to the port 2 verdict only.
                 switch (typeCastedData.CrossingIndicationSummary.Value)
                 {
-                    case ThresholdCrossingIndication.Disabled:
+                    case ThresholdCrossingIndication.None:
                         this.View.P2SDTPassFailVerdict.SetAlarmStatusText(Properties.LanguageResources.Disabled);
                         break;
-                    case ThresholdCrossingIndication.Ok:
+                    case ThresholdCrossingIndication.NotCrossed:
                         this.View.P2SDTPassFailVerdict.SetAlarmStatusText(Properties.LanguageResources.Pass);
                         break;
-                    case ThresholdCrossingIndication.Exceeded:
+                    case ThresholdCrossingIndication.Crossed:
                         this.View.P2SDTPassFailVerdict.SetAlarmStatusText(Properties.LanguageResources.Fail);
                         break;
                     default:

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             // The round-trip delay section is created only when both directions are configured.
             // DirectionConfiguration must not change between initialize, activate and deactivate.
             // Otherwise activate would add a null builder, or deactivate would remove a null ID.
-            if (DirectionConfiguration == DirectionConfiguration.BothDirection)
+            if (DirectionConfiguration == DirectionConfiguration.BothCoupled)
             {
                 m_rtdSectionID = ReportBuildingServices.CreateViewID(typeof(PatternRoundTripDelayReportSection),
                                                                      new ViewContext(OrganizationID));
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             // This must use the same condition as in OnApplicationInitialize, because
             // m_rtdSectionBuilder is assigned only under it.
-            if (DirectionConfiguration == DirectionConfiguration.BothDirection)
+            if (DirectionConfiguration == DirectionConfiguration.BothCoupled)
             {
                 IReportListViewInfo roundTripDelaySectionViewInfo =
                     ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.ExtendFromParent,
@@ -258,7 +258,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             SectionRegistration.Remove(m_perfMonitoringSectionID);
             // This mirrors the condition used at activate time. m_rtdSectionID was never created
             // otherwise.
-            if (DirectionConfiguration == DirectionConfiguration.BothDirection)
+            if (DirectionConfiguration == DirectionConfiguration.BothCoupled)
             {
                 SectionRegistration.Remove(m_rtdSectionID);
             }

@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         }
 
         /// <summary>
-        /// The lists are only refreshed when the object's state is Update or Load; data with any
+        /// The lists are only refreshed when the object's state is Readonly or Editable; data with any
         /// other state, or not a pattern injection object, is ignored.
         /// </summary>
         protected sealed override void OnUpdateAlarmErrorTypeList(IDbBaseInjection data)
@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             IDbPatternInjection dataPattern = data as IDbPatternInjection;
             if (dataPattern != null)
             {
-                if ((dataPattern.State == ObjectState.Update) || (dataPattern.State == ObjectState.Load))
+                if ((dataPattern.State == ObjectState.Readonly) || (dataPattern.State == ObjectState.Editable))
                 {
                     m_automatedErrorTypeDbData = dataPattern.AutomatedErrorType;
                     m_manualErrorTypeDbData = dataPattern.ManualErrorType;
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         {
             // A chosen error type is written to each of the automated and manual settings whose
             // available list contains it, so one choice can set both, one or neither. Nothing is
-            // written before the first Update or Load data arrives.
+            // written before the first Readonly or Editable data arrives.
             if (m_automatedErrorTypeDbData != null)
                 if (m_automatedErrorTypeDbData.AvailableList.Contains(value))
                     PatternInjectionProcessor.AutomatedErrorType = value;

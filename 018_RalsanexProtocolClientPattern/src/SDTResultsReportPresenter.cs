@@ -154,13 +154,13 @@ namespace Ralsanex.Protocol.Client.Pattern
                 // default branch, which throws.
                 switch (model.CrossingIndicationSummary.Value)
                 {
-                    case ThresholdCrossingIndication.Disabled:
+                    case ThresholdCrossingIndication.None:
                         View.SDTPassFailVerdict.SetAlarmStatusText(LanguageResources.Disabled);
                         break;
-                    case ThresholdCrossingIndication.Pass:
+                    case ThresholdCrossingIndication.NotCrossed:
                         View.SDTPassFailVerdict.SetAlarmStatusText(LanguageResources.Pass);
                         break;
-                    case ThresholdCrossingIndication.Fail:
+                    case ThresholdCrossingIndication.Crossed:
                         View.SDTPassFailVerdict.SetAlarmStatusText(LanguageResources.Fail);
                         break;
                     default:

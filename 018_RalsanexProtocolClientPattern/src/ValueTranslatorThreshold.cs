@@ -56,13 +56,13 @@ namespace Ralsanex.Protocol.Client.Pattern
                 m_thresholdUnit = value;
                 switch (value)
                 {
-                    case Instrument.FrameworkTypes.Database.ThresholdUnit.Frames:
+                    case Instrument.FrameworkTypes.Database.ThresholdUnit.Count:
                         MaskValueTranslator = new ValueTranslatorDouble(MaskStrings.FourteenDigitsMask);
                         break;
-                    case Instrument.FrameworkTypes.Database.ThresholdUnit.BitsPerSecond:
+                    case Instrument.FrameworkTypes.Database.ThresholdUnit.Rate:
                         MaskValueTranslator = new ValueTranslatorExponential(MaskStrings.InjectionRateMask);
                         break;
-                    case Instrument.FrameworkTypes.Database.ThresholdUnit.Pattern:
+                    case Instrument.FrameworkTypes.Database.ThresholdUnit.Millisecond:
                     case Instrument.FrameworkTypes.Database.ThresholdUnit.Second:
                         MaskValueTranslator = new ValueTranslatorDouble(MaskStrings.FloatMask3Decimal);
                         break;

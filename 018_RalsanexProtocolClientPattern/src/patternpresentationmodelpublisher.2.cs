@@ -163,7 +163,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
                 // Round-trip delay needs both directions on the same unit, so its IDs exist only
                 // in half-open loop.
-                if(DirectionConfiguration == DirectionConfiguration.HalfOpenLoop)
+                if(DirectionConfiguration == DirectionConfiguration.BothCoupled)
                 {
                     RtdStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(PatternRxBrowser.Rtd.StatisticID);
                     RtdInjectionID = InstrumentModelPublicationFactory.CreateModelID(PatternRxBrowser.Rtd.InjectionID);
@@ -244,7 +244,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                     BitErrorInjectionOperation = PatternModelBrowser.BitErrorInjectionOperation;
                 }
 
-                if(DirectionConfiguration == DirectionConfiguration.HalfOpenLoop)
+                if(DirectionConfiguration == DirectionConfiguration.BothCoupled)
                 {
                     RtdInjectionOperation = PatternRxBrowser.Rtd.InjectionOperation;
                     RtdUnitSettingsOperation = PatternModelBrowser.RtdUnitSettingsOperation;

@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         private void RegisterChildPresenters()
         {
-            if (LayoutParam.DirectionConfiguration != ModelServices.DirectionConfiguration.Upstream) // In upstream direction the error-and-alarm injection block is disable !
+            if (LayoutParam.DirectionConfiguration != ModelServices.DirectionConfiguration.RxOnly) // In upstream direction the error-and-alarm injection block is disable !
             {
                 // The child presenter is created only outside upstream direction and is laid out
                 // in Expand mode.

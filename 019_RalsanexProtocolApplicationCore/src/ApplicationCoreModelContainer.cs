@@ -93,13 +93,13 @@ namespace Ralsanex.Protocol.Application.Core
         /// </summary>
         protected sealed override void OnInitialize( )
         {
-            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).Enable( ProcessorCreationUsage.Initialization, this.m_processorFactoryOwnerLock );
+            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).Enable( ProcessorCreationUsage.WhileInitialized, this.m_processorFactoryOwnerLock );
             // Creation is enabled for Initialization only while this hook runs. RegisterDbObjectID
             // and RegisterDbObjectProcessor throw when creation is not enabled, so controllers
             // must be created inside this call. If the hook throws, the Disable that follows is
             // not reached and creation stays enabled.
             this.OnModelContainerInitialize( );
-            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).Disable( ProcessorCreationUsage.Initialization, this.m_processorFactoryOwnerLock );
+            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).Disable( ProcessorCreationUsage.WhileInitialized, this.m_processorFactoryOwnerLock );
         }
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.Application.Core
             // exist, so it can detach from them. Only after that are they destroyed and their
             // names forgotten.
             this.OnModelContainerUninitialize( );
-            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).DestroyProcessors( ProcessorCreationUsage.Initialization, this.m_processorFactoryOwnerLock );
+            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).DestroyProcessors( ProcessorCreationUsage.WhileInitialized, this.m_processorFactoryOwnerLock );
             // Clearing the maps lets the same object and processor names be registered again on
             // the next initialize. Without it, the uniqueness checks would reject them.
             this.m_dbMapOfObjectIDCreatedDuringInitialization.Clear( );
@@ -141,11 +141,11 @@ namespace Ralsanex.Protocol.Application.Core
         /// </summary>
         protected sealed override void OnActivate( )
         {
-            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).Enable( ProcessorCreationUsage.Activation, this.m_processorFactoryOwnerLock );
+            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).Enable( ProcessorCreationUsage.WhileActivated, this.m_processorFactoryOwnerLock );
             // Only objects created inside this call are recorded under Activation. They are
             // released on deactivate, while initialization objects survive until uninitialize.
             this.OnModelContainerActivate( );
-            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).Disable( ProcessorCreationUsage.Activation, this.m_processorFactoryOwnerLock );
+            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).Disable( ProcessorCreationUsage.WhileActivated, this.m_processorFactoryOwnerLock );
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Application.Core
             // The hook runs before the activation processors are destroyed, so it can still reach
             // them. Initialization objects are left untouched.
             this.OnModelContainerDeactivate( );
-            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).DestroyProcessors( ProcessorCreationUsage.Activation, this.m_processorFactoryOwnerLock );
+            ( (IDbObjectProcessorFactoryUsageManagement) this.m_processorFactory ).DestroyProcessors( ProcessorCreationUsage.WhileActivated, this.m_processorFactoryOwnerLock );
             // Only the activation maps are cleared, so names registered during initialization stay
             // resolvable while the container is deactivated.
             this.m_dbMapOfObjectIDCreatedDuringActivation.Clear( );
@@ -632,10 +632,10 @@ namespace Ralsanex.Protocol.Application.Core
             // Only Initialization and Activation are valid; any other value throws.
             switch ( processorCreationUsage )
             {
-                case ProcessorCreationUsage.Initialization:
+                case ProcessorCreationUsage.WhileInitialized:
                     this.m_dbMapOfObjectIDCreatedDuringInitialization.Add( objectName, objectID );
                     break;
-                case ProcessorCreationUsage.Activation:
+                case ProcessorCreationUsage.WhileActivated:
                     this.m_dbMapOfObjectIDCreatedDuringActivation.Add( objectName, objectID );
                     break;
                 default:
@@ -666,10 +666,10 @@ namespace Ralsanex.Protocol.Application.Core
             // with the processors destroyed for that phase.
             switch ( processorCreationUsage )
             {
-                case ProcessorCreationUsage.Initialization:
+                case ProcessorCreationUsage.WhileInitialized:
                     this.m_dbMapOfProcessorCreatedDuringInitialization.Add( processorName, processor );
                     break;
-                case ProcessorCreationUsage.Activation:
+                case ProcessorCreationUsage.WhileActivated:
                     this.m_dbMapOfProcessorCreatedDuringActivation.Add( processorName, processor );
                     break;
                 default:

@@ -95,8 +95,8 @@ namespace Ralsanex.Protocol.Application.Core
 
         protected override void InitializeModelToDefault()
         {
-            // Model and data start as Missing until the first director event fills them.
-            this.Model.State = ObjectState.Missing;
+            // The model starts Unavailable and its data Missing until the first director event fills them.
+            this.Model.State = ObjectState.Unavailable;
 
             this.Model.CurrentlyActivatedDirector.State = DataState.Missing;
 

@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Application.Core
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.State = Instrument.DatabaseTypes.ObjectState.Invalid;
+            Model.State = Instrument.DatabaseTypes.ObjectState.Unavailable;
             Model.CurrentActivationType.State = Instrument.DatabaseTypes.DataState.Invalid;
             Model.CurrentlyActivatedScenario.State = Instrument.DatabaseTypes.DataState.Invalid;
             Model.IsScenarioChanging.State = Instrument.DatabaseTypes.DataState.Invalid;

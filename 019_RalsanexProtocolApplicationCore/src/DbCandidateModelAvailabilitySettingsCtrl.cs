@@ -48,11 +48,11 @@ namespace Ralsanex.Protocol.Application.Core
         #region DbObjectController protected override methods
 
         /// <summary>
-        /// The default model is marked Set, and so is its availability flag.
+        /// The default model is marked Editable, and its availability flag Set.
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.State = ObjectState.Set;
+            Model.State = ObjectState.Editable;
             Model.CandidateModelAvailability.State = DataState.Set;
         }
 

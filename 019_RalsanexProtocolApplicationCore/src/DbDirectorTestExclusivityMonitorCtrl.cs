@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         protected override void InitializeModelToDefault()
         {
-            Model.State = ObjectState.Initialized;
+            Model.State = ObjectState.Readonly;
             Model.ExclusiveDirector.State = DataState.Valid;
         }
 

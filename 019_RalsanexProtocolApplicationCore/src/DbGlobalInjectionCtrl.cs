@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Application.Core
 			Model.Type.AvailableList.Add(GlobalInjectionType.Alarm);
 			Model.Type.AvailableList.Add(GlobalInjectionType.Error);
 
-			Model.State = ObjectState.Available;
+			Model.State = ObjectState.Editable;
 
 			Model.Mode.Value = GlobalInjectionMode.Manual;
 			Model.Type.Value = GlobalInjectionType.Error;

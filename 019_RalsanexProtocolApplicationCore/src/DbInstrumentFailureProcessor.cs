@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             // Only overheating gets a message; every other failure reason closes the main form
             // without one.
-            if (failureReason.Equals(InstrumentFailureReason.AutoShutoffViaHighTemperature))
+            if (failureReason.Equals(InstrumentFailureReason.HighTemperature))
             {
                 MessageBox.ShowWithKeypadNavigation(Properties.LanguageResources.HighTemperatureMessage, Properties.LanguageResources.HighTemperatureTitle,
                                                     MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -7,7 +7,7 @@ using Ralsanex.Protocol.Instrument.DatabaseTypes;
 namespace Ralsanex.Protocol.Application.Core
 {
     /// <summary>
-    /// Edits the report details model; every setter requires the ReadyToEdit state and raises a
+    /// Edits the report details model; every setter requires the Editable state and raises a
     /// change only when the value differs.
     /// </summary>
     public sealed class DbReportDetailsModelCtrl : DbObjectController<IDbReportDetailsModel, DbReportDetailsModel>, IDbReportDetailsModelCtrl
@@ -30,9 +30,9 @@ namespace Ralsanex.Protocol.Application.Core
         {
             set
             {
-                // Throws ApplicationException if the model is not ReadyToEdit, so writes before
+                // Throws ApplicationException if the model is not Editable, so writes before
                 // initialisation or while locked fail.
-                Guard.ThrowIfFalse(Model.State == ObjectState.ReadyToEdit, new ApplicationException("Model is not currently editable !!"));
+                Guard.ThrowIfFalse(Model.State == ObjectState.Editable, new ApplicationException("Model is not currently editable !!"));
 
                 // Equal values are skipped, so RaiseObjectChanged fires only on a real change.
                 if (Model.LoggerInReport.Value != value)
@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             set
             {
-                Guard.ThrowIfFalse(Model.State == ObjectState.ReadyToEdit, new ApplicationException("Model is not currently editable !!"));
+                Guard.ThrowIfFalse(Model.State == ObjectState.Editable, new ApplicationException("Model is not currently editable !!"));
 
                 if (Model.ReportHeader.Value != value)
                 {
@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             set
             {
-                Guard.ThrowIfFalse(Model.State == ObjectState.ReadyToEdit, new ApplicationException("Model is not currently editable !!"));
+                Guard.ThrowIfFalse(Model.State == ObjectState.Editable, new ApplicationException("Model is not currently editable !!"));
 
                 if (Model.ReportTitle.Value != value)
                 {
@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             set
             {
-                Guard.ThrowIfFalse(Model.State == ObjectState.ReadyToEdit, new ApplicationException("Model is not currently editable !!"));
+                Guard.ThrowIfFalse(Model.State == ObjectState.Editable, new ApplicationException("Model is not currently editable !!"));
 
                 if (Model.ReportDateTimeInUTCSeconds.Value != value)
                 {
@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         /// <summary>
         /// Data states are set to Editable (the user edits the header, title and logger inclusion) and the model
-        /// to ReadyToEdit before assigning values.
+        /// to Editable before assigning values.
         /// </summary>
         protected override void InitializeModelToDefault()
         {
@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Application.Core
             Model.ReportTitle.State = DataState.Editable;
             Model.ReportDateTimeInUTCSeconds.State = DataState.Editable;
             Model.LoggerInReport.State = DataState.Editable;
-            Model.State = ObjectState.ReadyToEdit;
+            Model.State = ObjectState.Editable;
 
             Model.LoggerInReport.Value = true;
             Model.ReportHeader.Value = LanguageResources.DorlerexCompany;

@@ -28,12 +28,12 @@ namespace Ralsanex.Protocol.Application.Core
         }
 
         /// <summary>
-        /// Marks the object and each field as Creating while resetting the values to the same idle
+        /// Marks the object Readonly and each field Creating while resetting the values to the same idle
         /// state that the constructor sets.
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.State = ObjectState.Creating;
+            Model.State = ObjectState.Readonly;
             Model.IsRunning.State = DataState.Creating;
             Model.StartedUnitID.State = DataState.Creating;
             Model.StartedUnitType.State = DataState.Creating;

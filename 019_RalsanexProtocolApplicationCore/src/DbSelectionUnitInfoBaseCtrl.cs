@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Application.Core {
 		/// Initialize the model to a default state
 		/// </summary>
 		protected sealed override void InitializeModelToDefault() {
-			Model.State = ObjectState.Applied;
+			Model.State = ObjectState.Readonly;
 			Model.IsAvailable.State = DataState.Updated;
 			Model.Name.State = DataState.Updated;
 			Model.OrganizationID.State = DataState.Updated;

@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Application.Core
     /// </summary>
     protected override void InitializeModelToDefault()
     {
-      Model.State = ObjectState.Updated;
+      Model.State = ObjectState.Editable;
       Model.ConfirmationRequiredBeforeRestore.State = DataState.Updated;
       Model.RestoreFactoryDefaults.State = DataState.Updated;
       Model.DirectorToActivate.State = DataState.Updated;

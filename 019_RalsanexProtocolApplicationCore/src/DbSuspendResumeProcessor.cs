@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.Application.Core
             m_waitForm = null;
 
             // A failed resume is reported to the user and then the main window is closed.
-            if (resumeState == ResumeState.TestFail)
+            if (resumeState == ResumeState.ResumeFailure)
             {
                 MessageBox.ShowWithKeypadNavigation(LanguageResources.ResumeErrorMessage, string.Empty, LanguageResources.ResumeErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 m_mainFormService.GetMainForm().Close();

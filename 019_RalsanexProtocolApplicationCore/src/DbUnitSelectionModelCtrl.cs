@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Application.Core {
 		protected override void InitializeModelToDefault() {
 			Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Updated;
 			Model.InfoList.State = Instrument.DatabaseTypes.DataState.Updated;
-			Model.State = Instrument.DatabaseTypes.ObjectState.Applied;
+			Model.State = Instrument.DatabaseTypes.ObjectState.Editable;
 		}
 
 		#endregion

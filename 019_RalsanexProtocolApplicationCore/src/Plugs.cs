@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Application.Core
             // Extensions are loaded automatically from the "Extensions" folder beside the
             // executing assembly.
             ApplicationExtensionLoadingConfiguration.AutoLoad = true;
-            ApplicationExtensionLoadingConfiguration.AutoApplicationExtensionLoadingSource = AutoApplicationExtensionLoadingSource.ApplicationExtensionSourceMethod;
+            ApplicationExtensionLoadingConfiguration.AutoApplicationExtensionLoadingSource = AutoApplicationExtensionLoadingSource.Custom;
             ApplicationExtensionLoadingConfiguration.ApplicationExtensionSource = appExtDirSrc;
         }
 

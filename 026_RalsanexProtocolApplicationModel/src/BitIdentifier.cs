@@ -13,15 +13,6 @@ namespace Ralsanex.Protocol.Application.ModelServices
         Bit5 = 0x08,
         Bit6 = 0x04,
         Bit7 = 0x02,
-        Bit8 = 0x01,
-
-        /// <summary>
-        /// The same bits as 107 (Client.SonetSdh) numbers them, from bit7 the most significant to bit0 the least.
-        /// </summary>
-        bit7 = Bit1,
-        bit5 = Bit3,
-        bit4 = Bit4,
-        bit3 = Bit5,
-        bit0 = Bit8
+        Bit8 = 0x01
     }
 }

@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         public ObjectShipmentAccountID OpenAccount(IObjectShipmentConfiguration shipmentConfiguration, IObjectShipmentReceiver objectShipmentReceiver)
         {
             // Only Instant mode is supported; other modes throw before an ID is consumed.
-            Guard.ThrowIfFalse(shipmentConfiguration.Mode == ObjectShipmentConfigurationMode.Instant, new ApplicationException("We currently only support INSTANT deliveries !!!"));
+            Guard.ThrowIfFalse(shipmentConfiguration.Mode == ObjectShipmentConfigurationMode.InstantDelivery, new ApplicationException("We currently only support INSTANT deliveries !!!"));
             
             var accountID = new ObjectShipmentAccountID(m_accountIdValue++);
             

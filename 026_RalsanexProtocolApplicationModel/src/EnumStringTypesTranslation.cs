@@ -25,8 +25,6 @@ namespace Ralsanex.Protocol.Application.ModelServices
         DayHourMinuteSecond = 2,
         HourMinuteSecond = 3,
         YearMonthDay = 4,
-        // The name 116's test status and test results presenters use for the full date and time.
-        DateTime = YearMonthDayHourMinuteSecond,
     }
 
     /// <summary>
@@ -39,15 +37,9 @@ namespace Ralsanex.Protocol.Application.ModelServices
         BothDecoupled = 2,
         BothCoupled = 3,
 
-        // 019's alarm/error page: upstream only receives, so it injects nothing.
-        Upstream = RxOnly,
-        // 018's pattern organisers: both directions coupled; two receive ports and electrical loopback are configurations
-        // of their own. The pattern publisher makes the round-trip delay IDs in half open loop, the configuration whose
-        // report the pattern report organiser gives a round-trip delay section (both directions coupled).
-        BothDirection = BothCoupled,
+        // 018's pattern organisers: two receive ports and electrical loopback are configurations of their own.
         DualPortsRx = 4,
-        ELB = 5,
-        HalfOpenLoop = BothCoupled
+        ELB = 5
     }
 
     public enum DeliveryRate

@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             // The same raw Time value is read either as an elapsed span or as seconds since 1970
             // UTC, depending on the time mode.
-            columnViewItem.Text = (this.timeMode == TimeMode.ElapsedTimeSinceSelectedDate) ?
+            columnViewItem.Text = (this.timeMode == TimeMode.Relative) ?
                 ValueTranslatorTimeSpanWithoutMask.ValueToString(Ralsanex.Protocol.Application.ModelServices.ValueTranslatorTimeSpanWithoutMask.CreateTimeSpanFromElapsedTime(logEventContainer.Time)) :
                 ValueTranslatorDateTimeWithoutMask.ValueToString(Ralsanex.Protocol.Application.ModelServices.ValueTranslatorDateTimeWithoutMask.CreateDateTimeFromElapsedTimeSince1970Utc(logEventContainer.Time));
         }

@@ -86,5 +86,5 @@ namespace Ralsanex.Protocol.Application.ModelServices
     /// <summary>
     /// This definition tells whether a processor is created while the model is initialized or while it is activated.
     /// </summary>
-    public enum ProcessorCreationUsage { None = 0, WhileInitialized = 1, WhileActivated, Initialization = WhileInitialized, Activation = WhileActivated };
+    public enum ProcessorCreationUsage { None = 0, WhileInitialized = 1, WhileActivated };
 }

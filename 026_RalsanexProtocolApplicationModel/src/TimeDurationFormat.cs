@@ -16,8 +16,6 @@ namespace Ralsanex.Protocol.Application.ModelServices
         [Browsable(false)]
         DaysHoursMinutesSecondsOrHoursMinutesSeconds,
         [Browsable(false)]
-        DaysHoursMinutesOrHoursMinutesSeconds,
-        // The name 116's test timer presenter uses.
-        HOURS_MINUTES_SECONDS = HoursMinutesSeconds
+        DaysHoursMinutesOrHoursMinutesSeconds
 	}
 }

@@ -6,13 +6,6 @@ namespace Ralsanex.Kernos.UI.Plugin
     public enum ETraceMode
     {
         EAcquisitionModeFromFile,
-        EAcquisitionModeTrace,
-        // The power meter plug-in's (051) names for a live acquisition: it starts with no trace
-        // opened, refreshes its view in simulated (real-time) mode and takes each individual
-        // measure of its best-mode acquisitions as acquired.
-        NoTrace = EAcquisitionModeTrace,
-        SimulatedTrace = EAcquisitionModeTrace,
-        BestMode = EAcquisitionModeTrace,
-        Individual = EAcquisitionModeTrace
+        EAcquisitionModeTrace
     }
 }

@@ -5,8 +5,6 @@ namespace Ralsanex.Kernos.UI.Plugin
     /// </summary>
     public enum MeasurementType
     {
-        Pm,
-        // The name the power meter plug-in (051) gives its measurements.
-        PowerMeter = Pm
+        Pm
     }
 }

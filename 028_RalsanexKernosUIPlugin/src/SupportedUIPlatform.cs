@@ -9,11 +9,10 @@ namespace Ralsanex.Kernos.UI.Plugin
         FTB200V2,
         FTB200V1,
         // The UI kinds the OLM application (064) hands the power meter plug-in, and the platforms the plug-in (051)
-        // lays its views out for; Windows Forms is its default desktop layout.
+        // lays its views out for; Windows Forms is its default desktop layout, WebForms its small-screen
+        // (StealthBomber) layout.
         WindowsForms,
         WebForms,
-        DefaultWindowsDesktop = WindowsForms,
-        StealthBomberPlatform,
         Compact,
         UltraCompact
     }

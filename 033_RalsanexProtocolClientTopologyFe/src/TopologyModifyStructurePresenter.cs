@@ -117,20 +117,20 @@ namespace Ralsanex.Protocol.Client.TopologyFeature
                             }
                             else if (m_layoutParam.TopologyChangeConfirmationForm.Result == TopologyChangeConfirmationResult.PreserveRx)
                             {
-                                m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.TxtoRx;
+                                m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.CopyTxToRx;
                             }
                             else
                             {
-                                m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.RxtoTx;
+                                m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.CopyRxToTx;
                             }
                         }
                         else if (direction == TransmissionDirection.Rx)
                         {
-                            m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.RxtoTx;
+                            m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.CopyRxToTx;
                         }
                         else
                         {
-                            m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.TxtoRx;
+                            m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.CopyTxToRx;
                         }
                     }
                     else

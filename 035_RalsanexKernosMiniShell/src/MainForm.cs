@@ -380,7 +380,7 @@ namespace Ralsanex.Kernos.MiniShell
       this.listModules.FirstLineStyle = System.Drawing.FontStyle.Bold;
       this.listModules.IconSize = new System.Drawing.Size(48, 48);
       this.listModules.ItemHeight = 100;
-      this.listModules.MouseWheelMode = Ralsanex.Kernos.Windows.Forms.MouseWheelMode.Discrete;
+      this.listModules.MouseWheelMode = Ralsanex.Kernos.Windows.Forms.MouseWheelMode.Scroll;
       this.listModules.Multiline = true;
       this.listModules.Name = "listModules";
       this.listModules.NextLineStyle = System.Drawing.FontStyle.Regular;

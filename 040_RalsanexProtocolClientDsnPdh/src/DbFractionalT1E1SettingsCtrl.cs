@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             Model.Ds0IdleBinaryFormat.State = DataState.Readonly;
             Model.E0IdleBinaryFormat.State = DataState.Readonly;
             Model.ChannelUsage.State = DataState.Connecting;
-            Model.State = ObjectState.Readable;
+            Model.State = ObjectState.Readonly;
         }
         #endregion
 

@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // Objects in other states are ignored, so the lists keep their last accepted
                 // content.
-                if (ObjectState.Changed == ds1Injection.State || ObjectState.Unchanged == ds1Injection.State)
+                if (ObjectState.Readonly == ds1Injection.State || ObjectState.Editable == ds1Injection.State)
                 {
                     m_automatedErrorTypeDbData = ds1Injection.AutomatedErrorType;
                     m_manualErrorTypeDbData = ds1Injection.ManualErrorType;

@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // Objects in other states are ignored, so the lists keep their last accepted
                 // content.
-                if (ObjectState.Changed == ds3Injection.State || ObjectState.Unchanged == ds3Injection.State)
+                if (ObjectState.Readonly == ds3Injection.State || ObjectState.Editable == ds3Injection.State)
                 {
                     m_automatedErrorTypeDbData = ds3Injection.AutomatedErrorType;
                     m_manualErrorTypeDbData = ds3Injection.ManualErrorType;

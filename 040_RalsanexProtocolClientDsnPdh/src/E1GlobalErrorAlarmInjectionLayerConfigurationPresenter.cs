@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // Objects in other states are ignored, so the lists keep their last accepted
                 // content.
-                if (ObjectState.Changed == e1Injection.State || ObjectState.Unchanged == e1Injection.State)
+                if (ObjectState.Readonly == e1Injection.State || ObjectState.Editable == e1Injection.State)
                 {
                     m_automatedErrorTypeDbData = e1Injection.AutomatedErrorType;
                     m_manualErrorTypeDbData = e1Injection.ManualErrorType;

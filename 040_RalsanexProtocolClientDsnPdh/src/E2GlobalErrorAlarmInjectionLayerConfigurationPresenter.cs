@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // Objects in other states are ignored, so the lists keep their last accepted
                 // content.
-                if (ObjectState.Changed == e2Injection.State || ObjectState.Unchanged == e2Injection.State)
+                if (ObjectState.Readonly == e2Injection.State || ObjectState.Editable == e2Injection.State)
                 {
                     m_automatedErrorTypeDbData = e2Injection.AutomatedErrorType;
                     m_manualErrorTypeDbData = e2Injection.ManualErrorType;

@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // Objects in other states are ignored, so the lists keep their last accepted
                 // content.
-                if (ObjectState.Changed == e3Injection.State || ObjectState.Unchanged == e3Injection.State)
+                if (ObjectState.Readonly == e3Injection.State || ObjectState.Editable == e3Injection.State)
                 {
                     m_automatedErrorTypeDbData = e3Injection.AutomatedErrorType;
                     m_manualErrorTypeDbData = e3Injection.ManualErrorType;

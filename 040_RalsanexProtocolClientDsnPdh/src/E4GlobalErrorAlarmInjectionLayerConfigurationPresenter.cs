@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // Objects in other states are ignored, so the lists keep their last accepted
                 // content.
-                if (ObjectState.Changed == e4Injection.State || ObjectState.Unchanged == e4Injection.State)
+                if (ObjectState.Readonly == e4Injection.State || ObjectState.Editable == e4Injection.State)
                 {
                     m_automatedErrorTypeDbData = e4Injection.AutomatedErrorType;
                     m_manualErrorTypeDbData = e4Injection.ManualErrorType;

@@ -47,7 +47,7 @@ namespace Ralsanex.Otdr.F200.UI
         private readonly EventSelection[] insertEvents =
         {
             new EventSelection(EventType.LaunchFiberSection),
-            new EventSelection(EventType.FiberSection),
+            new EventSelection(EventType.ContinuousFiber),
             new EventSelection(EventType.ReflectiveEvent),
             new EventSelection(EventType.ReflectiveEvent, EventStatus.EndOfFiber),
             new EventSelection(EventType.ReflectiveEvent, EventStatus.ReflectiveFailure)
@@ -57,7 +57,7 @@ namespace Ralsanex.Otdr.F200.UI
         private readonly EventSelection[] modifyEvents =
         {
             new EventSelection(EventType.LaunchFiberSection),
-            new EventSelection(EventType.FiberSection),
+            new EventSelection(EventType.ContinuousFiber),
             new EventSelection(EventType.ReflectiveEvent),
             new EventSelection(EventType.ReflectiveEvent, EventStatus.EndOfFiber),
             new EventSelection(EventType.ReflectiveEvent, EventStatus.ReflectiveFailure)

@@ -632,7 +632,7 @@ namespace Ralsanex.Otdr.F200.UI
                 EventType eventType = physicalEvent.Type;
 
                 // Remove tested status
-                EventStatus status = physicalEvent.Status & ~EventStatus.Tested;
+                EventStatus status = physicalEvent.Status & ~EventStatus.HasLaunchLevelProblem;
 
                 // The launch level check takes priority over the event type, so such events never
                 // get a type text.
@@ -644,7 +644,7 @@ namespace Ralsanex.Otdr.F200.UI
                 {
                     switch (eventType)
                     {
-                        case EventType.Reflective:
+                        case EventType.Reflection:
 
                             // A reflective event that has merged sub-events always reads as a
                             // reflective fault, even when it carries echo flags.
@@ -668,10 +668,10 @@ namespace Ralsanex.Otdr.F200.UI
                             }
 
                             break;
-                        case EventType.NonReflective:
+                        case EventType.NegativeSplice:
                             toolTipText.Append(Resources.ToolTipNonReflectiveFault);
                             break;
-                        case EventType.Gainer:
+                        case EventType.PositiveSplice:
                             toolTipText.Append(Resources.ToolTipPositiveFault);
                             break;
                         case EventType.EndOfAnalysis:
@@ -685,7 +685,7 @@ namespace Ralsanex.Otdr.F200.UI
                     }
                 }
                 // Either the Added flag or the Resized flag produces the same added note.
-                if ((physicalEvent.Status & (EventStatus.Added | EventStatus.Resized)) != 0)
+                if ((physicalEvent.Status & (EventStatus.Added | EventStatus.HasLaunchLevelProblem)) != 0)
                 {
                     toolTipText.Append(Resources.ToolTipAdded);
                 }
@@ -720,7 +720,7 @@ namespace Ralsanex.Otdr.F200.UI
                         templete = Resources.TooltipMergedItem;
                     }
                     string strReflectance = string.Empty;
-                    if (se.Type == EventType.Reflective)
+                    if (se.Type == EventType.Reflection)
                     {
                         strReflectance = OtdrFormatter.FormatReflectance(se.Reflectance, (se.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance, true);
                     }

@@ -1734,7 +1734,7 @@ namespace Ralsanex.Otdr.F200.UI
         // 1e-10 below the start, 1e-13 above the end.
         if (spanStartEventPosition - 1e-10 <= distance && distance <= spanEndEventPosition + 1e-13) // accuracy in meter
         {
-          if (physicalEvent.Type == EventType.End)
+          if (physicalEvent.Type == EventType.EndOfFiber)
           {
             tickText = "X" ;
           }

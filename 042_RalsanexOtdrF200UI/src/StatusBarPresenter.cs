@@ -99,7 +99,7 @@ namespace Ralsanex.Otdr.F200.UI
                     return string.Empty;
                 }
 
-                FiberCode fiberCode = FiberCode.NA;
+                FiberCode fiberCode = FiberCode.Unknown;
                 BidirectionalTrace bidirectionalTrace = traceFile.ActiveTrace as BidirectionalTrace;
                 if (bidirectionalTrace == null)
                 {
@@ -118,7 +118,7 @@ namespace Ralsanex.Otdr.F200.UI
 
                 // With no fiber characteristics, FiberCode.NA remains, and the wavelength is
                 // formatted without a fiber code.
-                if (fiberCode == FiberCode.NA)
+                if (fiberCode == FiberCode.Unknown)
                 {
                     return OtdrFormatter.FormatWavelength(traceFile.ActiveWavelength, true);
                 }

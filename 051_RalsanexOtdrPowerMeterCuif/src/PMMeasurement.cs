@@ -32,7 +32,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 			// The measure object is kept as the reader object; consumers cast it back to
 			// PMMeasure, so it must stay of that type.
 			measurementReaderObject = pmMeasure;
-			measurementType = MeasurementType.PowerMeter;
+			measurementType = MeasurementType.Pm;
 			PmMeasureBuildDirector pmMeasureBuildDirector = new PmMeasureBuildDirector();
 			IPmMeasureBuilder pmMeasureBuilder = new PmMeasureBuilder();
 			// Runs last so the builder sees the reader object and type already set; it is handed

@@ -37,7 +37,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 		/// </summary>
 		/// <value>The open trace mode.</value>
 		private static ETraceMode openTraceMode;
-		[DefaultValue(ETraceMode.NoTrace)]
+		[DefaultValue(ETraceMode.EAcquisitionModeTrace)]
 		public static ETraceMode OpenTraceMode
 		{
 			get { return openTraceMode; }

@@ -151,7 +151,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 
 			// Every init resets the trace mode to NoTrace; LoadMeasurements sets the real mode
 			// later.
-			PlugOperations.OpenTraceMode = ETraceMode.NoTrace;
+			PlugOperations.OpenTraceMode = ETraceMode.EAcquisitionModeTrace;
             PlugOperations.PowerMeterViewSupportedPlatform = supportedPlatform;
 		}
 	
@@ -562,19 +562,19 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 			basicPMThreshold.Wavelength = originalWaveLength;
 			// Defaults carry no warning level (NaN), so only the fail limits apply, and both
 			// limits are active.
-			basicPMThreshold.FiberCode = Kernos.Optical.FiberCode.Min;
+			basicPMThreshold.FiberCode = Kernos.Optical.FiberCode.Unknown;
 			basicPMThreshold.MinimumPower = new ThresholdValue();
 			basicPMThreshold.MinimumPower.Warning = double.NaN;
 			basicPMThreshold.MinimumPower.Fail = 3.16227766016838e-08;
 			basicPMThreshold.MinimumPower.Applicable = true;
 			basicPMThreshold.MinimumPower.Id = "Minimum Power";
-			basicPMThreshold.MinimumPower.ThresholdValueType = Umm.Olts.OltsValueType.Value;
+			basicPMThreshold.MinimumPower.ThresholdValueType = Umm.Olts.OltsValueType.AbsolutePower;
 			basicPMThreshold.MaximumPower = new ThresholdValue();
 			basicPMThreshold.MaximumPower.Warning = double.NaN;
 			basicPMThreshold.MaximumPower.Fail = 0.03162277660168379;
 			basicPMThreshold.MaximumPower.Applicable = true;
 			basicPMThreshold.MaximumPower.Id = "Maximum Power";
-			basicPMThreshold.MaximumPower.ThresholdValueType = Umm.Olts.OltsValueType.Value;
+			basicPMThreshold.MaximumPower.ThresholdValueType = Umm.Olts.OltsValueType.AbsolutePower;
 			basicPMThreshold.MinimumPowerUnit = Unit.m;
 			
 			return basicPMThreshold;

@@ -279,7 +279,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 					{
 						PlugOperations.ProcessingMeasurements = new List<IMeasurement>();
 					}
-					PlugOperations.OpenTraceMode = ETraceMode.BestMode;
+					PlugOperations.OpenTraceMode = ETraceMode.EAcquisitionModeTrace;
 					setPowerMeterConfiguration(wavelengths);
 					PMMeasureCollection results = getPowerValue();
 					if (results != null)
@@ -294,7 +294,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
                             {
                                 data.MeasurementUnit = Unit.dB;
                             }
-							ServiceRepository.PmMeasureModel.SetPmMeasureDataObject(measure, ETraceMode.BestMode);
+							ServiceRepository.PmMeasureModel.SetPmMeasureDataObject(measure, ETraceMode.EAcquisitionModeTrace);
 						}
 					}
 				}
@@ -396,7 +396,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 				// A fresh list replaces the old one after clearing it, so earlier holders of the
 				// old list also see it emptied.
 				PlugOperations.QuickSaveMeasurements = new List<IMeasurement>();
-				PlugOperations.OpenTraceMode = ETraceMode.BestMode;
+				PlugOperations.OpenTraceMode = ETraceMode.EAcquisitionModeTrace;
 				setPowerMeterConfiguration(wavelengths);
 				PMMeasureCollection results = getPowerValue();
 				if (results != null)

@@ -284,7 +284,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_tbRate.ReadOnly = false;
             m_btnInject = new XButton { Location = new Point(552, 80), Size = new Size(104, 32) };
             m_gbBert.Controls.Add(m_btnInject);
-            m_ledBtnInject = new XLedButton { Location = new Point(552, 80), Size = new Size(104, 32), LedPosition = ContentAlignment.MiddleRight };
+            m_ledBtnInject = new XLedButton { Location = new Point(552, 80), Size = new Size(104, 32), LedPosition = ContentAlignment.MiddleRight, LedAutoOnOff = true };
             m_gbBert.Controls.Add(m_ledBtnInject);
 
             m_gbServiceDisruption = new XGroupBox { Location = new Point(5, 250), Size = new Size(333, 184) };

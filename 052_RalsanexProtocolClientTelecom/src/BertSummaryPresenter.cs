@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_status = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<TestStatus>(
                     m_view.Status, new ValueTranslatorEnum<TestStatus>(new ValidListReferenceTestStatus()));
             m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(
-                    m_view.StartTime, new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DateTime));
+                    m_view.StartTime, new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.YearMonthDayHourMinuteSecond));
 
             m_powerRecoveryCount = ViewItemPresenterFactory.CreateDbDataUintTextViewItemPresenter(
                     m_view.PowerRecoveryCount, valueTranslatorDecimal1Decimal);
@@ -697,10 +697,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 m_berThreshold.SetDbData(berThresholdInjection.Thresholds[PatternThreshold.Bit]);
 
-                // A model that is not Connected shows a plain rate bar with no threshold mark and
+                // A model that is not settled (Readonly or Editable) shows a plain rate bar with no threshold mark and
                 // no side meter. That disabled state is also what makes
                 // PatternStatisticRxReceivedHandler choose the rate.
-                if (berThresholdInjection.State != ObjectState.Connected)
+                if (berThresholdInjection.State != ObjectState.Readonly && berThresholdInjection.State != ObjectState.Editable)
                 {
                     activeUnit = ThresholdUnit.Rate;
                     valueThreshold = 0;

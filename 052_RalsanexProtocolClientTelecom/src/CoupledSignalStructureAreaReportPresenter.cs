@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Ignore updates made by this client
-            if (connectorSetup.State == ObjectState.ReadWrite ||
+            if (connectorSetup.State == ObjectState.Editable ||
                 connectorSetup.State == ObjectState.Readonly)
             {
                 // Uses the Coupled port position, so the connector names come from the coupled
@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Ignore updates made by this client
-            if (interfaceSetup.State == ObjectState.ReadWrite ||
+            if (interfaceSetup.State == ObjectState.Editable ||
                 interfaceSetup.State == ObjectState.Readonly)
             {
                 // Throws if this arrives after the models are disconnected, because the rate list

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             Model.LoopbackActive.State = DataState.Hidden;
             Model.LoopbackActiveStatus.State = DataState.Hidden;
             Model.LoopcodeReceivedStatus.State = DataState.Hidden;
-            Model.State = ObjectState.Disabled;
+            Model.State = ObjectState.Unavailable;
 	    }
 
 		#endregion

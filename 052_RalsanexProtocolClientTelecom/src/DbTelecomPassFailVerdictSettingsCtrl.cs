@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
          // As expert mode injection and pattern threshold injection is already received when loading,
          // we can set state too when there is data to read
-         Model.State = ObjectState.Authenticated;
+         Model.State = ObjectState.Editable;
          }
 
       /// <summary>

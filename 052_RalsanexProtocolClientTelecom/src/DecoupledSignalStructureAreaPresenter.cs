@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbConnectorSetup dbConnectorSetup = dataModel as IDbConnectorSetup;
             if (dbConnectorSetup == null)
                 throw new ApplicationException("The received ConnectorSetup object is null.");
-            if (dbConnectorSetup.State == ObjectState.ReadWrite || dbConnectorSetup.State == ObjectState.Readonly)
+            if (dbConnectorSetup.State == ObjectState.Editable || dbConnectorSetup.State == ObjectState.Readonly)
             {
                 // The connector list is built again on each delivery, with the same TxRx arguments
                 // as the Tx handler.
@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbInterfaceSetup dbInterfaceSetup = dataModel as IDbInterfaceSetup;
             if (dbInterfaceSetup == null)
                 throw new ApplicationException("The received InterfaceSetup object is null.");
-            if (dbInterfaceSetup.State == ObjectState.ReadWrite || dbInterfaceSetup.State == ObjectState.Readonly)
+            if (dbInterfaceSetup.State == ObjectState.Editable || dbInterfaceSetup.State == ObjectState.Readonly)
             {
                 RateRxText = m_validListReferenceRates.GetString(dbInterfaceSetup.InterfaceSelection.Value);
                 RateRxChanged = true;
@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbConnectorSetup dbConnectorSetup = dataModel as IDbConnectorSetup;
             if (dbConnectorSetup == null)
                 throw new ApplicationException("The received ConnectorSetup object is null.");
-            if (dbConnectorSetup.State == ObjectState.ReadWrite || dbConnectorSetup.State == ObjectState.Readonly)
+            if (dbConnectorSetup.State == ObjectState.Editable || dbConnectorSetup.State == ObjectState.Readonly)
             {
                 ValidListReference<ConnectorType> validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.Main, true);
                 ConnectorTxText = validListReferenceConnectors.GetString(dbConnectorSetup.ConnectorSelection.Value);
@@ -221,7 +221,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbInterfaceSetup dbInterfaceSetup = dataModel as IDbInterfaceSetup;
             if (dbInterfaceSetup == null)
                 throw new ApplicationException("The received InterfaceSetup object is null.");
-            if (dbInterfaceSetup.State == ObjectState.ReadWrite || dbInterfaceSetup.State == ObjectState.Readonly)
+            if (dbInterfaceSetup.State == ObjectState.Editable || dbInterfaceSetup.State == ObjectState.Readonly)
             {
                 RateTxText = m_validListReferenceRates.GetString(dbInterfaceSetup.InterfaceSelection.Value);
                 RateTxChanged = true;

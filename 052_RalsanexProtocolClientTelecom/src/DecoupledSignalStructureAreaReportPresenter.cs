@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Only Old and New states update the text; any other state leaves the cached text and
             // flag unchanged for this shipment.
-            if (connectorSetup.State == ObjectState.ReadWrite || connectorSetup.State == ObjectState.Readonly)
+            if (connectorSetup.State == ObjectState.Editable || connectorSetup.State == ObjectState.Readonly)
             {
                 // Rx uses a port-specific connector list, while Tx uses the default list, so the
                 // same selection value can map to different text on each side.
@@ -217,7 +217,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received InterfaceSetup object is null.");
             }
 
-            if (interfaceSetup.State == ObjectState.ReadWrite || interfaceSetup.State == ObjectState.Readonly)
+            if (interfaceSetup.State == ObjectState.Editable || interfaceSetup.State == ObjectState.Readonly)
             {
                 // Rx and Tx share one rate list because, unlike connectors, rates are not built
                 // per port.
@@ -234,7 +234,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            if (connectorSetup.State == ObjectState.ReadWrite || connectorSetup.State == ObjectState.Readonly)
+            if (connectorSetup.State == ObjectState.Editable || connectorSetup.State == ObjectState.Readonly)
             {
                 var connectors = new ValidListReferenceConnectors();
                 ConnectorTxText = connectors.GetString(connectorSetup.ConnectorSelection.Value);
@@ -250,7 +250,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received InterfaceSetup object is null.");
             }
 
-            if (interfaceSetup.State == ObjectState.ReadWrite || interfaceSetup.State == ObjectState.Readonly)
+            if (interfaceSetup.State == ObjectState.Editable || interfaceSetup.State == ObjectState.Readonly)
             {
                 RateTxText = m_validListReferenceRates.GetString(interfaceSetup.InterfaceSelection.Value);
                 RateTxChanged = true;

@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Only present data the received Connector Setup object is Valid.
-            if (connectorSetup.State == ObjectState.ReadWrite || connectorSetup.State == ObjectState.Readonly)
+            if (connectorSetup.State == ObjectState.Editable || connectorSetup.State == ObjectState.Readonly)
             {
                 // The connector name is taken from the Rx port list even though the setup is
                 // coupled.
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received InterfaceSetup object is null.");
             }
 
-            if (interfaceSetup.State == ObjectState.ReadWrite || interfaceSetup.State == ObjectState.Readonly)
+            if (interfaceSetup.State == ObjectState.Editable || interfaceSetup.State == ObjectState.Readonly)
             {
                 // Throws if the setup arrives before models are connected or after they are
                 // disconnected, because the rate list is null then.
@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Only present data the received Dsn Pdh Setup object is Valid.
-            if (dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+            if (dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
             {
                 // An empty or null string means the mapping has no display text.
                 var mappingString = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetup.Mapping.Value);

@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Ignore updates made by this client
-            if (dsnPdhSetup.State == ObjectState.ReadWrite ||
+            if (dsnPdhSetup.State == ObjectState.Editable ||
                 dsnPdhSetup.State == ObjectState.Readonly)
             {
                 var mappingString = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetup.Mapping.Value);

@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (dbDsnPdhSetup == null)
                 throw new ApplicationException("The received dsnPdhSetup object is null.");
 
-            if (dbDsnPdhSetup.State == ObjectState.ReadWrite || dbDsnPdhSetup.State == ObjectState.Readonly)
+            if (dbDsnPdhSetup.State == ObjectState.Editable || dbDsnPdhSetup.State == ObjectState.Readonly)
             {
                 string str = m_dsnPdhMappingValidListReference.GetString(dbDsnPdhSetup.Mapping.Value);
                 // An empty or null mapping string means the pattern text is shown in the first box
@@ -107,7 +107,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (dbDsnPdhSetup == null)
                 throw new ApplicationException("The received dsnPdhSetup object is null.");
 
-            if (dbDsnPdhSetup.State == ObjectState.ReadWrite || dbDsnPdhSetup.State == ObjectState.Readonly)
+            if (dbDsnPdhSetup.State == ObjectState.Editable || dbDsnPdhSetup.State == ObjectState.Readonly)
             {
                 string str = m_dsnPdhMappingValidListReference.GetString(dbDsnPdhSetup.Mapping.Value);
                 if (string.IsNullOrEmpty(str))

@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Unlike the base class, the view is written directly here rather than at shipment
             // end, so these rows update on every Old or New delivery.
-            if (dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+            if (dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
             {
                 var mappingText = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetup.Mapping.Value);
                 // An empty mapping text means no mapping applies: the first row shows the pattern
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received dsnPdhSetup object is null.");
             }
 
-            if (dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+            if (dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
             {
                 var mappingText = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetup.Mapping.Value);
                 if (string.IsNullOrEmpty(mappingText))

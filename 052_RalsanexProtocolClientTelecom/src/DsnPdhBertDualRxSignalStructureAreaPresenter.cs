@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
             
             // Only new or changed objects update the view, so unchanged repeats cause no redraw.
-            if (conSetupTx1Rx1.State == ObjectState.ReadWrite || conSetupTx1Rx1.State == ObjectState.Readonly)
+            if (conSetupTx1Rx1.State == ObjectState.Editable || conSetupTx1Rx1.State == ObjectState.Readonly)
             {
                 // The same selection is looked up in two separate connector lists, one per port
                 // position, because one selection value can show as different text on Tx1 and on
@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received InterfaceSetup object is null.");
             }
 
-            if (ifaceSetupTx1Rx1.State == ObjectState.ReadWrite || ifaceSetupTx1Rx1.State == ObjectState.Readonly)
+            if (ifaceSetupTx1Rx1.State == ObjectState.Editable || ifaceSetupTx1Rx1.State == ObjectState.Readonly)
             {
                 // Both receivers share one rate list and one interface selection, so they always
                 // display the same rate.
@@ -113,7 +113,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received dsnPdhSetup object is null.");
             }
 
-            if (dsnPdhSetupTx1Rx1.State == ObjectState.ReadWrite || dsnPdhSetupTx1Rx1.State == ObjectState.Readonly)
+            if (dsnPdhSetupTx1Rx1.State == ObjectState.Editable || dsnPdhSetupTx1Rx1.State == ObjectState.Readonly)
             {
                 // An empty or null lookup result is read as the pattern-only mapping.
                 string dsnPdhSetupMappingValue = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetupTx1Rx1.Mapping.Value);

@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Only the New and ExistInBoth states update the view; any other state leaves the last
             // shown text unchanged.
-            if (setup.State == ObjectState.ReadWrite || setup.State == ObjectState.Readonly)
+            if (setup.State == ObjectState.Editable || setup.State == ObjectState.Readonly)
             {
                 // The same connector selection is looked up through two port-specific lists,
                 // because a single selection value can name a different connector on Tx1 than on
@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received InterfaceSetup object is null.");
             }
 
-            if (setup.State == ObjectState.ReadWrite || setup.State == ObjectState.Readonly)
+            if (setup.State == ObjectState.Editable || setup.State == ObjectState.Readonly)
             {
                 View.RateTx1Rx1Text = m_validListReferenceRates.GetString(setup.InterfaceSelection.Value);
                 // Both receivers share one interface selection, so they always show the same rate
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received dsnPdhSetup object is null.");
             }
 
-            if (dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+            if (dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
             {
                 string layerString = m_dsnPdhMappingValidListReference.GetString(dsnPdhSetup.Mapping.Value);
 

@@ -128,7 +128,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			}
 
 			// So we don't update from an object being edited (mixed up)
-			if (setup.State == ObjectState.ReadWrite || setup.State == ObjectState.Readonly)
+			if (setup.State == ObjectState.Editable || setup.State == ObjectState.Readonly)
 			{
 				// An empty or null string means the mapping has no display text, which selects the
 				// single-level layout below.

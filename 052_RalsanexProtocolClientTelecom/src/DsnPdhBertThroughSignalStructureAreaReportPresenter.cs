@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbDsnPdhSetup dsnPdhSetup = dataModel as IDbDsnPdhSetup;
             if (dsnPdhSetup == null) throw new System.ApplicationException("The received dsnPdhSetup object is null.");
 
-            if (dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+            if (dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
             {
                 // A mapping with no display name comes back null or empty, and that is what
                 // selects the single-row layout.

@@ -317,7 +317,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_passFailBerMeter2.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailBerMeter2.Image = (System.Drawing.Image)resources.GetObject("m_passFailBerMeter2.Image");
             this.m_passFailBerMeter2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailBerMeter2.ImageSize = EPassFailImageSize.Small;
+            this.m_passFailBerMeter2.ImageSize = EPassFailImageSize.Size16X16;
             this.m_passFailBerMeter2.ImageVisible = true;
             this.m_passFailBerMeter2.Location = new System.Drawing.Point(488, 36);
             this.m_passFailBerMeter2.Name = "m_passFailBerMeter2";
@@ -574,7 +574,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_passFailBerMeter.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailBerMeter.Image = (System.Drawing.Image)resources.GetObject("m_passFailBerMeter.Image");
             this.m_passFailBerMeter.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailBerMeter.ImageSize = EPassFailImageSize.Small;
+            this.m_passFailBerMeter.ImageSize = EPassFailImageSize.Size16X16;
             this.m_passFailBerMeter.ImageVisible = true;
             this.m_passFailBerMeter.Location = new System.Drawing.Point(350, 36);
             this.m_passFailBerMeter.Name = "m_passFailBerMeter";
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_passFailSdt2.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailSdt2.Image = (System.Drawing.Image)resources.GetObject("m_passFailSdt2.Image");
             this.m_passFailSdt2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailSdt2.ImageSize = EPassFailImageSize.Small;
+            this.m_passFailSdt2.ImageSize = EPassFailImageSize.Size16X16;
             this.m_passFailSdt2.ImageVisible = true;
             this.m_passFailSdt2.Location = new System.Drawing.Point(295, 38);
             this.m_passFailSdt2.Name = "m_passFailSdt2";
@@ -833,7 +833,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_passFailSdt.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailSdt.Image = (System.Drawing.Image)resources.GetObject("m_passFailSdt.Image");
             this.m_passFailSdt.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailSdt.ImageSize = EPassFailImageSize.Small;
+            this.m_passFailSdt.ImageSize = EPassFailImageSize.Size16X16;
             this.m_passFailSdt.ImageVisible = true;
             this.m_passFailSdt.Location = new System.Drawing.Point(194, 39);
             this.m_passFailSdt.Name = "m_passFailSdt";
@@ -1193,7 +1193,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_statusPassFail.ForeColor = System.Drawing.Color.Red;
             this.m_statusPassFail.Image = (System.Drawing.Image)resources.GetObject("m_statusPassFail.Image");
             this.m_statusPassFail.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.m_statusPassFail.ImageSize = EPassFailImageSize.Small;
+            this.m_statusPassFail.ImageSize = EPassFailImageSize.Size16X16;
             this.m_statusPassFail.ImageVisible = true;
             this.m_statusPassFail.Location = new System.Drawing.Point(169, 5);
             this.m_statusPassFail.Name = "m_statusPassFail";

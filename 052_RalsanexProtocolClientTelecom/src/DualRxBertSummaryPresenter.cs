@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // time values
             m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(m_view.StartTime,
-                new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DateTime));
+                new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.YearMonthDayHourMinuteSecond));
             m_powerRecoveryCount = ViewItemPresenterFactory.
                 CreateDbDataUintTextViewItemPresenter(m_view.PowerRecoveryCount, countTranslator);
             m_loggerFull = ViewItemPresenterFactory.CreateDbDataAlarmAlarmOnOffAppendageViewItemPresenter(m_view.LoggerFull);
@@ -815,7 +815,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 m_berThreshold.SetDbData(thresholdInjection.Thresholds[PatternThreshold.Bit]);
 
-                if (thresholdInjection.State != ObjectState.Valid)
+                if (thresholdInjection.State != ObjectState.Readonly && thresholdInjection.State != ObjectState.Editable)
                 {
                     unit = ThresholdUnit.Rate;
                     prevValue = 0;

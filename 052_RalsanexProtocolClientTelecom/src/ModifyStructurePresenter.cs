@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // Topology and direction together pick the header. The first rule that matches wins, so the
       // order of these checks matters.
-      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualPort)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualPort)
       {
         if (this.TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
         {
@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // OneWay and FarEnd with Rx get an empty header. That is the case the class summary
       // describes, where Tx and Rx can be set independently.
-      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualPort)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualPort)
       {
         if (this.TransmissionDirection == TransmissionDirection.Rx)
         {
@@ -102,14 +102,14 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
       }
 
-      if ((topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort) &&
+      if ((topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple) &&
           (this.TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx))
       {
         m_view.Header = Client.Telecom.Properties.LanguageResources.TransmissionDirection_Tx;
         return;
       }
 
-      if ((topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort) &&
+      if ((topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple) &&
           (this.TransmissionDirection == TransmissionDirection.Rx))
       {
         m_view.Header = Client.Telecom.Properties.LanguageResources.TransmissionDirection_Rx;
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // The panel is disabled in these cases: OneWay unless BothWay, NearEnd and NearEndLoopBack
       // unless Rx, and Lineloop unless Rx.
-      if ( (Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple && TransmissionDirection != Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx) ||
+      if ( (Topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort && TransmissionDirection != Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx) ||
            (Topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough && TransmissionDirection != TransmissionDirection.Rx)    ||
            (Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough && TransmissionDirection != TransmissionDirection.Rx) ||
            (Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx && TransmissionDirection != TransmissionDirection.Rx)
@@ -230,7 +230,7 @@ namespace Ralsanex.Protocol.Client.Telecom
           (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx && Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough &&
            TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx && Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
           // Rx only
-          (TransmissionDirection == TransmissionDirection.Rx && Topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort) ||
+          (TransmissionDirection == TransmissionDirection.Rx && Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple) ||
           // NearEnd Rx only
           (TransmissionDirection == TransmissionDirection.Rx && Topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough)    ||
           // LineLoop Tx1-Rx1/Rx2 only
@@ -308,9 +308,9 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         if (iDbConnectorInterfaceInterconnect != null)
         {
-          // A correlator in any state other than Completed or Default is ignored. The previous
+          // A correlator in any state other than Readonly or Editable is ignored. The previous
           // one, or null, is kept, and no refresh is triggered.
-          var validObjects = new [] { ObjectState.SimLoaded, ObjectState.Default };
+          var validObjects = new [] { ObjectState.Readonly, ObjectState.Editable };
 
             if (validObjects.Contains(iDbConnectorInterfaceInterconnect.State))
             {

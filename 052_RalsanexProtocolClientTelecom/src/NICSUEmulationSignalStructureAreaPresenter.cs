@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Only setups in the Complete or Updated state are shown. Any other state leaves the
             // buttons' current text unchanged.
-            if (connectorSetupRx.State == ObjectState.ReadWrite || connectorSetupRx.State == ObjectState.Readonly)
+            if (connectorSetupRx.State == ObjectState.Editable || connectorSetupRx.State == ObjectState.Readonly)
             {
                 ValidListReferenceConnectors validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.Port1, true);
 
@@ -163,7 +163,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Setups in any state other than Complete or Updated leave the rate text unchanged.
-            if (interfaceSetupRx.State == ObjectState.ReadWrite || interfaceSetupRx.State == ObjectState.Readonly)
+            if (interfaceSetupRx.State == ObjectState.Editable || interfaceSetupRx.State == ObjectState.Readonly)
             {
                 // This depends on m_validListReferenceRates having been built in
                 // OnAppConnectModels.

@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The start time arrives as a long and is shown as date and time.
             m_startTimePresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(
                   m_view.StartTime
-                , new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DateTime));
+                , new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.YearMonthDayHourMinuteSecond));
 
             m_powerRecoveryCountPresenter = ViewItemPresenterFactory.CreateDbDataUintTextViewItemPresenter(
                 m_view.PowerRecoveryCount

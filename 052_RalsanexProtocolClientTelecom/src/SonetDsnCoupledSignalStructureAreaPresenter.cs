@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             if (obj.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
-                obj.State == Instrument.DatabaseTypes.ObjectState.ReadWrite)
+                obj.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 var sonetSdhMappingvalidListReference = new ValidListReferenceSonetSdhMappings();
                     // Mapping.Value assumes the mapping is set; a null nullable here throws
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Rows 2 and 3 are shown together: both are filled for an existing object, and both are
             // hidden and cleared for any other state.
             if (obj.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
-                obj.State == Instrument.DatabaseTypes.ObjectState.ReadWrite)
+                obj.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 View.UseMapping2 = true;
                 View.Mapping2Text = m_dsnPdhMappingValidListReference.GetString(obj.Mapping.Value);

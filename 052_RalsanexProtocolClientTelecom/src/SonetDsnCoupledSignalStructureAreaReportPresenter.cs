@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Mapping 1 is set only once the setup is calculated or measured; in any other state
             // the earlier text stays as it was.
-            if (setupObject.State == ObjectState.ReadWrite || setupObject.State == ObjectState.Readonly)
+            if (setupObject.State == ObjectState.Editable || setupObject.State == ObjectState.Readonly)
             {
                 // A new list reference is made on each update, unlike the DSN/PDH one, which is
                 // kept for as long as models are connected.
@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Mappings 2 and 3 are shown together or hidden together, so the two rows never
             // disagree.
-            if (setupObject.State == ObjectState.ReadWrite || setupObject.State == ObjectState.Readonly)
+            if (setupObject.State == ObjectState.Editable || setupObject.State == ObjectState.Readonly)
             {
                 View.UseMapping2 = true;
                 View.Mapping2Text = m_dsnPdhMappingValidListReference.GetString(setupObject.Mapping.Value);

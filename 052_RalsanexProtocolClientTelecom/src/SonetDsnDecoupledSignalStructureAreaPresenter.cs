@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Only Initial or Modified setups drive the labels. In any other state, slots 2 and 3
             // are hidden and their text cleared.
-            if (dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+            if (dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
             {
                 if (m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
                 {
@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            if (dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+            if (dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
             {
 				// This must stay in step with OnTelecomAppConnectView, which hides Rx slot 2 for
 				// the same direction.

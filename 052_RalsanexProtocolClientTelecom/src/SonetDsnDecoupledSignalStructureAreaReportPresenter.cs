@@ -120,7 +120,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 			// Only live or dirty setups are shown. Any other state clears levels 2 and 3 of this
 			// side and leaves level 1 as it was.
-			if(dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+			if(dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
 			{
 				// Tx is DSn only here, so the DSn mapping goes in level 1. With no mapping name,
 				// level 1 shows the pattern and level 2 is hidden.
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 			// Setups that are not live or dirty clear Rx levels 2 and 3. Rx level 1 is left
 			// untouched.
-			if(dsnPdhSetup.State == ObjectState.ReadWrite || dsnPdhSetup.State == ObjectState.Readonly)
+			if(dsnPdhSetup.State == ObjectState.Editable || dsnPdhSetup.State == ObjectState.Readonly)
 			{
 				if(m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
 				{

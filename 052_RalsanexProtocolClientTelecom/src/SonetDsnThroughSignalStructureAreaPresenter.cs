@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            if ((modelInfo.State == ObjectState.UpToDateWithPad) || (modelInfo.State == ObjectState.UpToDateWithTarget))
+            if ((modelInfo.State == ObjectState.Readonly) || (modelInfo.State == ObjectState.Editable))
             {
                 var validListReferenceSonetSdhMappings = new ValidListReferenceSonetSdhMappings();
                 
@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Mappings 2 and 3 are shown together only for an up-to-date DSn/PDH setup and cleared
             // otherwise, so the pattern label never appears without a PDH mapping.
-            if ((modelInfo.State == ObjectState.UpToDateWithPad) || (modelInfo.State == ObjectState.UpToDateWithTarget))
+            if ((modelInfo.State == ObjectState.Readonly) || (modelInfo.State == ObjectState.Editable))
             {
                 View.UseMapping2 = true;
                 // Relies on OnTelecomAppConnectModels having built the reference; a delivery after

@@ -106,8 +106,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Unlike the DSN/PDH handler, other states leave the first mapping text as it was
             // instead of clearing it.
-            if (sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Created ||
-                sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Updated)
+            if (sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
+                sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 ValidListReferenceSonetSdhMappings dsnPdhMappings = new ValidListReferenceSonetSdhMappings();
                 View.Mapping1Text = dsnPdhMappings.GetString(sonetSdhSetup.Mapping.Value);
@@ -128,8 +128,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            if (dsnPdhSetup.State == Instrument.DatabaseTypes.ObjectState.Created ||
-                dsnPdhSetup.State == Instrument.DatabaseTypes.ObjectState.Updated)
+            if (dsnPdhSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
+                dsnPdhSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 // The second and third mapping rows are shown together or hidden together, so the
                 // report never shows a pattern row without the DSN/PDH mapping above it.
@@ -141,7 +141,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
             else
             {
-                // Any state other than Created or Updated hides both rows and blanks their text,
+                // Any state other than Readonly or Editable hides both rows and blanks their text,
                 // so stale values never remain on the report.
                 View.UseMapping2 = false;
                 View.Mapping2Text = string.Empty;

@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
-            if (sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.Readonly)
+            if (sonetSdhSetup.State == ObjectState.Editable || sonetSdhSetup.State == ObjectState.Readonly)
             {
                 // Turns the stored mapping value into its display string.
                 var validListReferenceSonetSdhMapping = new ValidListReferenceSonetSdhMappings();

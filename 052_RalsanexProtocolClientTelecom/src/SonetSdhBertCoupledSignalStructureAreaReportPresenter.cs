@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
-            if (sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.Readonly)
+            if (sonetSdhSetup.State == ObjectState.Editable || sonetSdhSetup.State == ObjectState.Readonly)
             {
                 var validListReferenceSonetSdhMapping = new ValidListReferenceSonetSdhMappings();
                 View.Mapping1Text = validListReferenceSonetSdhMapping.GetString(sonetSdhSetup.Mapping.Value);

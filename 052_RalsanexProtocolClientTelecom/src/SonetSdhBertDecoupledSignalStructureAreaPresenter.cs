@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Only added or modified setups update the view. Any other state leaves the
                 // previous mapping text in place.
-                if (sonetSdhSetup.State == ObjectState.ReadWrite ||
+                if (sonetSdhSetup.State == ObjectState.Editable ||
                     sonetSdhSetup.State == ObjectState.Readonly)
                 {
                     ValidListReferenceSonetSdhMappings mappings = new ValidListReferenceSonetSdhMappings();
@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // This shares the Rx handler's rule: only Add and Modified states refresh the
                 // text.
-                if (sonetSdhSetup.State == ObjectState.ReadWrite ||
+                if (sonetSdhSetup.State == ObjectState.Editable ||
                     sonetSdhSetup.State == ObjectState.Readonly)
                 {
                     ValidListReferenceSonetSdhMappings mappings = new ValidListReferenceSonetSdhMappings();

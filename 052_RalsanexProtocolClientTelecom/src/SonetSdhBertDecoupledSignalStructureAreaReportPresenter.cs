@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             throw new ApplicationException("The received ConnectorSetup object is null.");
          }
 
-         if (sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.Readonly)
+         if (sonetSdhSetup.State == ObjectState.Editable || sonetSdhSetup.State == ObjectState.Readonly)
          {
             var sonetSdhMappings = new ValidListReferenceSonetSdhMappings();
 
@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             throw new ApplicationException("The received ConnectorSetup object is null.");
          }
 
-         if (sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.Readonly)
+         if (sonetSdhSetup.State == ObjectState.Editable || sonetSdhSetup.State == ObjectState.Readonly)
          {
             var sonetSdhMappings = new ValidListReferenceSonetSdhMappings();
 

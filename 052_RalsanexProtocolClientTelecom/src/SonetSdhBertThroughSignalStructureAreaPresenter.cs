@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Other object states leave the displayed mapping as it is, so only an actual change
             // or a change in validation redraws it.
-            if ((setup.State == ObjectState.ValidationChanged) || setup.State == ObjectState.Changed)
+            if ((setup.State == ObjectState.Readonly) || setup.State == ObjectState.Editable)
             {
                 var validValues = new ValidListReferenceSonetSdhMappings();
                 // The stored mapping value is converted to its display string using the

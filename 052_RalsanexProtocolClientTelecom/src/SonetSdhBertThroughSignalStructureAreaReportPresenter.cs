@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Deliveries in any other state leave the previously reported mapping unchanged.
-            if ((setup.State == ObjectState.ValidationChanged) || setup.State == ObjectState.Changed)
+            if ((setup.State == ObjectState.Readonly) || setup.State == ObjectState.Editable)
             {
                 var validValues = new ValidListReferenceSonetSdhMappings();
                 View.Mapping1Text = validValues.GetString(setup.Mapping.Value);

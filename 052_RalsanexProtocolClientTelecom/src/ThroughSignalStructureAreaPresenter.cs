@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Only Unchanged or Modified objects update the text; other states are ignored.
-            if (connectorSetup.State == ObjectState.ReadWrite || connectorSetup.State == ObjectState.Readonly)
+            if (connectorSetup.State == ObjectState.Editable || connectorSetup.State == ObjectState.Readonly)
             {
                 // Connector names are resolved for the top port position in trail form.
                 ValidListReferenceConnectors validSetupConnector = new ValidListReferenceConnectors(Connectors.PortPosition.Main,
@@ -193,7 +193,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Uses the same state filter as the connector handler; a delivery arriving after
             // disconnect would find the rate list null.
-            if (interfaceSetup.State == ObjectState.ReadWrite || interfaceSetup.State == ObjectState.Readonly)
+            if (interfaceSetup.State == ObjectState.Editable || interfaceSetup.State == ObjectState.Readonly)
             {
                 View.RateText = m_validListReferenceRates.GetString(interfaceSetup.InterfaceSelection.Value);
             }

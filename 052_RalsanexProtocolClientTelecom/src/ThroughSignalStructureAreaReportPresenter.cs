@@ -244,7 +244,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Only UPDATED and CLEARED states change the text. Any other state leaves the previous
             // connector text in place.
-            if (connectorSetup.State == ObjectState.ReadWrite || connectorSetup.State == ObjectState.Readonly)
+            if (connectorSetup.State == ObjectState.Editable || connectorSetup.State == ObjectState.Readonly)
             {
                 // A new lookup is built on every delivery, covering both port positions.
                 ValidListReferenceConnectors validListRef = new ValidListReferenceConnectors(Ralsanex.Protocol.Client.Connectors.PortPosition.Main, true);
@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // model id shows up at once instead of leaving the rate blank.
             if (interfaceSetup == null) throw new System.ApplicationException("The received InterfaceSetup object is null.");
 
-            if (interfaceSetup.State == ObjectState.ReadWrite || interfaceSetup.State == ObjectState.Readonly)
+            if (interfaceSetup.State == ObjectState.Editable || interfaceSetup.State == ObjectState.Readonly)
             {
                 View.RateText = m_validListReferenceRates.GetString(interfaceSetup.InterfaceSelection.Value);
             }

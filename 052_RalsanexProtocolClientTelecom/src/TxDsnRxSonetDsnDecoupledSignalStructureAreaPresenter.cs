@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            if (sonetSdhSetup.State == ObjectState.ReadWrite ||
+            if (sonetSdhSetup.State == ObjectState.Editable ||
                 sonetSdhSetup.State == ObjectState.Readonly)
             {
                 var validListReference = new ValidListReferenceSonetSdhMappings();

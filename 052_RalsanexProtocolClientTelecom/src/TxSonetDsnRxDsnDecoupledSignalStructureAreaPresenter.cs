@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Unchanged or other states are skipped, so the label changes only on new or modified
             // setups.
-            if (sonetSdhSetup.State == ObjectState.ReadWrite ||
+            if (sonetSdhSetup.State == ObjectState.Editable ||
                 sonetSdhSetup.State == ObjectState.Readonly)
             {
                 var validListReference = new ValidListReferenceSonetSdhMappings();

@@ -83,10 +83,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            // Only Created and Updated states refresh the text; in any other state the Rx mapping
+            // Only Readonly and Editable states refresh the text; in any other state the Rx mapping
             // keeps its previous value.
-            if (sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Created ||
-                sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Updated)
+            if (sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
+                sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 // A fresh lookup is built on each delivery; the local name says DSN/PDH but it
                 // resolves SONET/SDH mapping values.
@@ -110,10 +110,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            // In any state other than Created or Updated the Tx text is left unchanged, not
+            // In any state other than Readonly or Editable the Tx text is left unchanged, not
             // cleared.
-            if (sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Created ||
-                sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Updated)
+            if (sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
+                sonetSdhSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 ValidListReferenceSonetSdhMappings dsnPdhMappings = new ValidListReferenceSonetSdhMappings();
                 View.Mapping1TxText = dsnPdhMappings.GetString(sonetSdhSetup.Mapping.Value);

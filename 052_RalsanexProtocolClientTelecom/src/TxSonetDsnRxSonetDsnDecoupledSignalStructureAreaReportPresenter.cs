@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			}
 
 			// Setups that are not live or dirty leave Rx level 1 unchanged.
-			if(sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.Readonly)
+			if(sonetSdhSetup.State == ObjectState.Editable || sonetSdhSetup.State == ObjectState.Readonly)
 			{
 				var validList = new ValidListReferenceSonetSdhMappings();
 
@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			}
 
 			// Setups that are not live or dirty leave Tx level 1 unchanged.
-			if(sonetSdhSetup.State == ObjectState.ReadWrite || sonetSdhSetup.State == ObjectState.Readonly)
+			if(sonetSdhSetup.State == ObjectState.Editable || sonetSdhSetup.State == ObjectState.Readonly)
 			{
 				var validList = new ValidListReferenceSonetSdhMappings();
 

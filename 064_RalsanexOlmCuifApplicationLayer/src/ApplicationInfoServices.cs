@@ -16,13 +16,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         /// <summary>
         /// Platforms with a screen of at most 640 pixels wide
         /// </summary>
-        FTB200V2,
-
-        /// <summary>
-        /// The wide (FTB1) platform under the names its views, status strip and plug-in manager read: the desktop, the
-        /// conformance UI and the OLM40 platform, its version 1 and its models 1 to 4
-        /// </summary>
-        Desktop = FTB1, ConformanceUi = FTB1, OLM40 = FTB1, FTB1V1 = FTB1, FTB1to4 = FTB1
+        FTB200V2
     }
 
     /// <summary>

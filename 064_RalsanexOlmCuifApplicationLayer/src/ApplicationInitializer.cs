@@ -91,7 +91,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             mainForm.BackColor = Color.FromArgb(16, 55, 124);
             mainForm.WindowState = FormWindowState.Normal;
             // Desktop uses 800x480; any other platform gets 640x480.
-            if (appInfoService.CurrentSupportedPlatform == SupportedPlatform.Desktop)
+            if (appInfoService.CurrentSupportedPlatform == SupportedPlatform.FTB1)
             {
                 mainForm.ClientSize = new Size(MAIN_FORM_CLIENT_WIDTH, MAIN_FORM_CLIENT_HEIGHT);
             }
@@ -156,7 +156,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             IStatusStripService statusSvc = workContext.Services.GetService<IStatusStripService>(ApplicationServices.StatusStripService);
             ApplicationInfoServices infoSvc = workContext.Services.GetService<ApplicationInfoServices>();
 
-            if(infoSvc.CurrentSupportedPlatform == SupportedPlatform.Desktop)
+            if(infoSvc.CurrentSupportedPlatform == SupportedPlatform.FTB1)
             {
                 // Desktop strip is 673 wide, 160 more than the 513 used elsewhere, matching the
                 // 800 versus 640 client widths.

@@ -528,7 +528,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 MeasureModel measureModels = workContext.Services.GetService<MeasureModel>();
                 // Launch calibration reports the launch fiber length; every other calibration type
                 // reports the receive fiber length.
-                if (currentCalibrationType == CalibrationType.Launch)
+                if (currentCalibrationType == CalibrationType.LaunchFiber)
                     measureModels.SetCalibrationResult(e, currentCalibrationType, instrument.CalibrationMeasurement.LaunchFiberLength, instrument.CalibrationDiagnostic);
                 else
                     measureModels.SetCalibrationResult(e, currentCalibrationType, instrument.CalibrationMeasurement.ReceiveFiberLength, instrument.CalibrationDiagnostic);
@@ -1005,7 +1005,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             }
             else if (IsDarkPort && IsLivePort)
             {
-                if (parameters.Port == OLMTestParameters.EPort.EndSelect)
+                if (parameters.Port == OLMTestParameters.EPort.Esm)
                 {
                     message = OLMResources.MSG_LIVE_FIBER_DEFECT_ACQ_RESTART;
                     messageBoxButton = MessageBoxButtons.YesNo;

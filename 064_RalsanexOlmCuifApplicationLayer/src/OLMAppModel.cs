@@ -725,7 +725,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             basicPMThreshold.MinimumPower.Fail = measure.ThresholdItems[0].FailValue.Value;
             basicPMThreshold.MinimumPower.Applicable = measure.ThresholdItems[0].IsApply;
             basicPMThreshold.MinimumPower.Id = pmMinPowerID;
-            basicPMThreshold.MinimumPower.ThresholdValueType = Umm.Olts.OltsValueType.NotDefined;
+            basicPMThreshold.MinimumPower.ThresholdValueType = Umm.Olts.OltsValueType.Other;
 
             //maximum power
             basicPMThreshold.MaximumPower = new ThresholdValue();
@@ -733,7 +733,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             basicPMThreshold.MaximumPower.Fail = measure.ThresholdItems[1].FailValue.Value;
             basicPMThreshold.MaximumPower.Applicable = measure.ThresholdItems[1].IsApply;
             basicPMThreshold.MaximumPower.Id = pmMaxPowerID;
-            basicPMThreshold.MaximumPower.ThresholdValueType = Umm.Olts.OltsValueType.NotDefined;
+            basicPMThreshold.MaximumPower.ThresholdValueType = Umm.Olts.OltsValueType.Other;
 
             //minimum power unit
             basicPMThreshold.MinimumPowerUnit = Unit.dBm;

@@ -71,12 +71,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             /// <summary>
             /// ESM Live
             /// </summary>
-            EsmLive,
-
-            /// <summary>
-            /// The ESM (dark) port under the names its setup, calibration and live-fiber check read
-            /// </summary>
-            EsmDark = Esm, OLM_SINGLE_MODE_DARK_PORT = Esm, EndSelect = Esm
+            EsmLive
         }
 
         private EPort port;

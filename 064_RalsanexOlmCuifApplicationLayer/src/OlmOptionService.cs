@@ -60,7 +60,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 }
 
                 // we might be in trial mode if the option is not activated
-                return this.initialTrialState == TrialState.ActiveTrial;
+                return this.initialTrialState == TrialState.DaysCounting;
             }
         }
         

@@ -91,7 +91,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
                                 // The plug-in gets the Windows Forms UI only on the conformance
                                 // platform; any other platform gets WebForms.
-                                if (workContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedPlatform.ConformanceUi)
+                                if (workContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedPlatform.FTB1)
                                 {
                                     powerMeterPlug.InitPlug(workContext, OLMAppModel.InstrumentAddress, Ralsanex.Kernos.UI.Plugin.SupportedUIPlatform.WindowsForms);
                                 }

@@ -131,7 +131,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                     // An expired trial always shows the dialog; an active or starting trial shows
                     // it only while the user has not turned the warning off. Any other state skips
                     // the dialog and lets startup continue.
-                    if (information.TrialState == TrialState.Expired || (Settings.Default.DisplayStartupTrialWarning && (information.TrialState == TrialState.Active || information.TrialState == TrialState.Starting)))
+                    if (information.TrialState == TrialState.Expired || (Settings.Default.DisplayStartupTrialWarning && (information.TrialState == TrialState.DaysCounting || information.TrialState == TrialState.Starting)))
                     {
                         // Show dialog
                         TrialDialog dialog = new TrialDialog(true, context, information);

@@ -42,7 +42,7 @@ namespace Ralsanex.Otdr
                 case OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eXeedTM:
                     return Ralsanex.Kernos.Optical.FiberCode.SmartspeedEbw;
                 default:
-                    return Ralsanex.Kernos.Optical.FiberCode.UnknownFiber;
+                    return Ralsanex.Kernos.Optical.FiberCode.Unknown;
             }
         }
 

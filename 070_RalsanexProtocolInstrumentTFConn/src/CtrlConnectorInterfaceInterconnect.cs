@@ -68,9 +68,9 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             m_objectNotifier = workContext.Services.GetService<IObjectNotifier>();
             m_objectIndexer = workContext.Services.GetService<IInternalDbObjectIndexer>();
 
-            // All three states passed are SimLoaded, so the helper is given the same state for
+            // All three states passed are Readonly, so the helper is given the same state for
             // every slot it takes.
-            IStateHandledObject stateHandleObject = new StateHandleObject(attributedObject, ObjectState.SimLoaded, ObjectState.SimLoaded, ObjectState.SimLoaded);
+            IStateHandledObject stateHandleObject = new StateHandleObject(attributedObject, ObjectState.Readonly, ObjectState.Readonly, ObjectState.Readonly);
             m_connectorInterfaceInterconnectStateControlHelper = new StateControlHelper(stateHandleObject, workContext);
         }
 

@@ -89,16 +89,5 @@ namespace Ralsanex.Protocol.Application.UI
         /// Pending Blue/Orange
         /// </summary>
         Pending,
-
-        /// <summary>
-        /// The names 116's global status presenter uses for a stopped and a running test timer:
-        /// neither has events pending.
-        /// </summary>
-        Stop = Normal,
-        Run = Normal,
-        // 095's global status page: a running timer with no events pending.
-        Running = Normal,
-        // 112's global status presenter: a stopped timer.
-        Stopped = Normal,
     }
 }

@@ -24,12 +24,6 @@ namespace Ralsanex.Protocol.Application.UI
         /// Specifies a ToolStripSeparator toolbar item
         /// before and after the toolbar item
         /// </summary>
-        Both,
-        /// <summary>
-        /// The sides the shared UI layouts name: an After separator is the item's left one and a
-        /// Before separator its right one (ToolStripSharedUIItem)
-        /// </summary>
-        Left = After,
-        Right = Before
+        Both
     }
 }

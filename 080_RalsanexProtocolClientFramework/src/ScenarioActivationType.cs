@@ -19,11 +19,5 @@ namespace Ralsanex.Protocol.Client.Framework
         /// A scenario is being reactivated.
         /// </summary>
         Reactivating = 2,
-
-        /// <summary>
-        /// The names 095's scenario layout compares with.
-        /// </summary>
-        ScenarioActivationTypeUnknown = None,
-        ScenarioActivationTypeReactivation = Reactivating,
     }
 }

@@ -20,12 +20,6 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// There exist Circular Dependency
         /// </summary>
-        CircularDependency,
-        /// <summary>
-        /// The UI's names (132): a dependency whose package is there and is not selected yet, and
-        /// one with no package.
-        /// </summary>
-        Not_Selected = Available,
-        Not_Available_Online = NotAvailable
+        CircularDependency
     }
 }

@@ -12,7 +12,6 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// Export did not complete.
         /// </summary>
-        Failed,
-        Failure = Failed
+        Failed
     }
 }

@@ -11,11 +11,6 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// A full service pack, carried offline with its setup.
         /// </summary>
-        ServicePackFull,
-        /// <summary>
-        /// Other names of a full product package.
-        /// </summary>
-        Release = ProductPack,
-        SOFTWARE = ProductPack
+        ServicePackFull
     }
 }

@@ -55,34 +55,11 @@ namespace UpdateManager.Definitions
         /// </summary>
         SysUpgradeForSysImageReq,
         /// <summary>
-        /// The UI's names (132) for the statuses above.
-        /// </summary>
-        UnInstall = Uninstall,
-        REMOVE_ACTUAL = Uninstall,
-        REMOVE_DEPENDANT = UnInstallDependency,
-        NewInstallation = Install,
-        DependencyAdd = InstallDependency,
-        ProductDependencyFound = InstallDependency,
-        DependencyMarkedForAdd = AlreadySelected,
-        NotInstalled = PackageNotAvailable,
-        ErrorProductDependencyMissing = PackageNotAvailable,
-        InValidLicense = InvalidLicense,
-        ErrorProductInvalidLicense = InvalidLicense,
-        UpdatePatchMissingFile = PackageFilesMissing,
-        InstallPatchMissingFile = InstallPackageFilesMissing,
-        Conflicts = Conflicting,
-        ErrorProductConflict = ConflictingDependency,
-        InstalledReqSystemNoSystemUpgrade = SysUpgradeReq,
-        ErrorUpgradePlatformImageLowerVersion = SysUpgradeReq,
-        InstalledReqSystemUpgrade = SysUpgradeForSysImageReq,
-        ErrorProductWrongSystemUpgrade = SysUpgradeForSysImageReq,
-        /// <summary>
         /// Update and add actions the UI (132) shows; the resolver here does not set them.
         /// </summary>
         Update,
         Upgrade,
         Reinstall,
-        Reinstallation = Reinstall,
         AddOrUpdate,
         DegradeViaUninstallInstall,
         InstallVariant,

@@ -292,13 +292,13 @@ namespace UpdateManager.Definitions
                         }                            
                             
                                 
-                        else if (productInfo.NSIdentificationNumber != null && productInfo.SPPackageType == PackageType.Release)
+                        else if (productInfo.NSIdentificationNumber != null && productInfo.SPPackageType == PackageType.ProductPack)
                         {
                             GetRemoveDependency(productFromRegistry);
                             m_removeProductsList.Add(new ProductSetupAction(productFromRegistry, ProductActionStatus.Uninstall));
                         }                           
                                 
-                        else if (productInfo.NSIdentificationNumber != null && productInfo.SPPackageType == PackageType.ServicePack && productPackInfo.NSIdentificationNumber != null && productPackInfo.SPPackageType == PackageType.Release&& !productInfo.NSIdentificationNumber.Contains (productFromRegistry.NSIdentificationNumber ))
+                        else if (productInfo.NSIdentificationNumber != null && productInfo.SPPackageType == PackageType.ServicePack && productPackInfo.NSIdentificationNumber != null && productPackInfo.SPPackageType == PackageType.ProductPack&& !productInfo.NSIdentificationNumber.Contains (productFromRegistry.NSIdentificationNumber ))
                         {
                             GetRemoveDependency(productFromRegistry);
                             m_removeProductsList.Add(new ProductSetupAction(productFromRegistry, ProductActionStatus.Uninstall));
@@ -712,7 +712,7 @@ namespace UpdateManager.Definitions
                         // A dependency on an earlier service pack of the top-level product, or of
                         // a real product, is hard. One reached through a dependency chain on
                         // another product is Soft_Hard, which is handled the same way below.
-                        if (productInfo.ProductType == ProductType.Product || (parentProductInfo.SPSN.ToLower() == productInfo.SPSN.ToLower() && parentProductInfo.ProductVersion.MajorVersion == productInfo.ProductVersion.MajorVersion && parentProductInfo.ProductVersion.MinorVersion == productInfo.ProductVersion.MinorVersion))
+                        if (productInfo.ProductType == ProductType.UserSelected || (parentProductInfo.SPSN.ToLower() == productInfo.SPSN.ToLower() && parentProductInfo.ProductVersion.MajorVersion == productInfo.ProductVersion.MajorVersion && parentProductInfo.ProductVersion.MinorVersion == productInfo.ProductVersion.MinorVersion))
                         {
                             productDependenciesInfo.ProductDependencyType = DependencyType.Hard;
                         }

@@ -12,10 +12,6 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// The product type is a Dependency
         /// </summary>
-        Dependency,
-        /// <summary>
-        /// A product in its own right, not a dependency.
-        /// </summary>
-        Product = UserSelected
+        Dependency
     }
 }

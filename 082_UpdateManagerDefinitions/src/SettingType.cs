@@ -12,13 +12,6 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// Settings type User Given Location
         /// </summary>
-        UserGivenLocation,
-        /// <summary>
-        /// The UI's names (132): the fixed software update folder, and the user's folder.
-        /// </summary>
-        DefaultLocation = SoftwareUpdate,
-        RemotableLocation = SoftwareUpdate,
-        LocalDir = SoftwareUpdate,
-        UserLocation = UserGivenLocation
+        UserGivenLocation
     }
 }

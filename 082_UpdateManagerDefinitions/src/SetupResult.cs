@@ -18,11 +18,6 @@ namespace UpdateManager.Definitions
         /// </summary>
         GUIDNOTFOUND,
         /// <summary>
-        /// The UI's names (132) for a failed setup.
-        /// </summary>
-        Fail = Failed,
-        Failure = Failed,
-        /// <summary>
         /// Outcomes the UI (132) shows; the setups run here do not report them.
         /// </summary>
         PartialError,

@@ -4,7 +4,5 @@ namespace Ralsanex.Kernos.Framework.Core
     {
         Registry = 0,
         Custom = 1,
-
-        ApplicationExtensionSourceMethod = Custom
     }
 }

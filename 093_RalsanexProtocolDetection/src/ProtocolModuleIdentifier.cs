@@ -325,27 +325,27 @@ namespace Ralsanex.Protocol.Detection
       switch (mechanicalEepromSection.ModuleCasing)
       {
         case (byte)ModuleCasingDefs.Iq:
-          manifest.Casing = ModuleCasing.IQ;
+          manifest.Casing = ModuleCasing.Iq;
           break;
         case (byte)ModuleCasingDefs.Iqs:
-          manifest.Casing = ModuleCasing.IQS;
+          manifest.Casing = ModuleCasing.Iqs;
           break;
         case (byte)ModuleCasingDefs.Ftb:
         case (byte)ModuleCasingDefs.FtbBurdened:
         case (byte)ModuleCasingDefs.Axs:
-          manifest.Casing = ModuleCasing.FTB;
+          manifest.Casing = ModuleCasing.Ftb;
           break;
         case (byte)ModuleCasingDefs.None:
-          manifest.Casing = ModuleCasing.NONE;
+          manifest.Casing = ModuleCasing.None;
           break;
         case (byte)ModuleCasingOptions.Nitrogen:
-          manifest.Casing = ModuleCasing.NONE;
+          manifest.Casing = ModuleCasing.None;
           break;
         case (byte)ModuleCasingOptions.Oxygen:
           manifest.Casing = ModuleCasing.AXS;
           break;
         default:
-          manifest.Casing = ModuleCasing.UNKNOWN;
+          manifest.Casing = ModuleCasing.Unknown;
           break;
       }
 
@@ -426,31 +426,31 @@ namespace Ralsanex.Protocol.Detection
         switch (b0)
         {
           case (byte)ModuleCasingDefs.Iq:
-            manifest.Casing = ModuleCasing.IQ;
+            manifest.Casing = ModuleCasing.Iq;
             sb.Append(@"IQ-");
             break;
           case (byte)ModuleCasingDefs.Iqs:
-            manifest.Casing = ModuleCasing.IQS;
+            manifest.Casing = ModuleCasing.Iqs;
             sb.Append(@"IQS-");
             break;
           case (byte)ModuleCasingDefs.Ftb:
           case (byte)ModuleCasingDefs.FtbBurdened:
           case (byte)ModuleCasingDefs.Axs:
-            manifest.Casing = ModuleCasing.FTB;
+            manifest.Casing = ModuleCasing.Ftb;
             sb.Append(@"FTB-");
             break;
           case (byte)ModuleCasingDefs.None:
-            manifest.Casing = ModuleCasing.NONE;
+            manifest.Casing = ModuleCasing.None;
             break;
           case (byte)ModuleCasingOptions.Nitrogen:
-            manifest.Casing = ModuleCasing.NONE;
+            manifest.Casing = ModuleCasing.None;
             break;
           case (byte)ModuleCasingOptions.Oxygen:
             manifest.Casing = ModuleCasing.AXS;
             sb.Append(@"AXS-");
             break;
           default:
-            manifest.Casing = ModuleCasing.UNKNOWN;
+            manifest.Casing = ModuleCasing.Unknown;
             break;
         }
 
@@ -523,22 +523,22 @@ namespace Ralsanex.Protocol.Detection
 
       switch (casing)
       {
-        case ModuleCasing.IQ:
+        case ModuleCasing.Iq:
           sb.Append(@"IQ-");
           break;
-        case ModuleCasing.IQS:
+        case ModuleCasing.Iqs:
           sb.Append(@"IQS-");
           break;
-        case ModuleCasing.FTB:
+        case ModuleCasing.Ftb:
           sb.Append(@"FTB-");
           break;
         case ModuleCasing.AXS:
           sb.Append(@"AXS-");
           break;
-        case ModuleCasing.NONE:
+        case ModuleCasing.None:
           sb.Append(@"NONE-");
           break;
-        case ModuleCasing.UNKNOWN:
+        case ModuleCasing.Unknown:
           sb.Append(@"UNKNOWN-");
           break;
         default:

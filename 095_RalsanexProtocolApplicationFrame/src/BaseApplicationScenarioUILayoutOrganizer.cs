@@ -122,11 +122,11 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             // Nothing is loaded while the activation type is unknown or the content is null, so
             // the current view stays as it is until a start or resume is reported.
-            if (content != null && content.CurrentActivationType != ScenarioActivationType.ScenarioActivationTypeUnknown)
+            if (content != null && content.CurrentActivationType != ScenarioActivationType.None)
             {
                 // Only a reactivation passes true; every other known activation type is treated as
                 // a fresh start when choosing the view.
-                var viewId = GetViewIDToShow(content.CurrentActivationType == ScenarioActivationType.ScenarioActivationTypeReactivation);
+                var viewId = GetViewIDToShow(content.CurrentActivationType == ScenarioActivationType.Reactivating);
 
                 PrimaryApplicationWorkspaceService.ViewActivation.LoadView(viewId);
             }

@@ -308,7 +308,7 @@ namespace Ralsanex.Protocol.Application.Framework
       var itemConfiguration = m_itemConfigurationFactory.CreateStatusStripItemConfiguration();
       itemConfiguration.Alignment = ToolStripItemAlignment.Right;
       itemConfiguration.Index = 1;
-      itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Left;
+      itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.After;
 
       itemBuilderConfiguration.SetItemConfiguration(itemConfiguration);
     }
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.Application.Framework
     {
       itemConfiguration.Alignment = ToolStripItemAlignment.Left;
       itemConfiguration.Index = 1; 
-      itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Right;
+      itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Before;
 
       itemBuilderConfiguration.SetItemConfiguration(itemConfiguration);
     }
@@ -454,7 +454,7 @@ namespace Ralsanex.Protocol.Application.Framework
     {
       itemConfiguration.Alignment = ToolStripItemAlignment.Left;
       itemConfiguration.Index = 2;
-      itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Right;
+      itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Before;
 
       itemBuilderConfiguration.SetItemConfiguration(itemConfiguration);
     }

@@ -117,8 +117,8 @@ namespace Ralsanex.Protocol.Application.Framework
 
                 // The two pass/fail configurations split the available height between two rows, so
                 // each item gets half; other configurations give one item nearly the full height.
-                if ( value == GlobalAlarmConfiguration.TestPassFail ||
-                     value == GlobalAlarmConfiguration.TestPassCriticalFail )
+                if ( value == GlobalAlarmConfiguration.PassFailAndAlarmStatus ||
+                     value == GlobalAlarmConfiguration.AlarmStatusAndPassFail )
                 {
                     m_globalStatusIndicator.AlarmListView.ItemHeight = GetItemHeight()/2;
                 }
@@ -168,8 +168,8 @@ namespace Ralsanex.Protocol.Application.Framework
         /// </summary>
         public RunningTimerState RunningTimerState
         {
-            // Any state other than Running marks the timer as pending.
-            set { m_globalStatusIndicator.RunningTimer.Pending = value != RunningTimerState.Running;}
+            // Any state other than Normal marks the timer as pending.
+            set { m_globalStatusIndicator.RunningTimer.Pending = value != RunningTimerState.Normal;}
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace Ralsanex.Protocol.Application.Framework
             this.m_globalStatusIndicator.PassFailStatusText = null;
             this.m_globalStatusIndicator.RunningTimer.Height = 150;
             this.m_globalStatusIndicator.RunningTimer.Font = new System.Drawing.Font("Tahoma", 48F, System.Drawing.FontStyle.Bold);
-            this.m_globalStatusIndicator.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.TestPassFail;
+            this.m_globalStatusIndicator.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarmStatus;
             this.m_globalStatusIndicator.HistoryMode = HistoryMode.OnOff;
             this.m_globalStatusIndicator.Size = new System.Drawing.Size(515, 361);
             this.m_globalStatusIndicator.TabIndex = 0;

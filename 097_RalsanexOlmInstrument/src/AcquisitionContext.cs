@@ -143,7 +143,7 @@ namespace Ralsanex.Olm.Instrument
             query.MinSamplesPerTau = 1;
             query.NumberOfSamplesLimit = 20000;
             query.RepetitionPeriod = 3e-3;
-            query.Mode = AcquisitionSettingsQueryMode.FixedPulseWidth;
+            query.Mode = AcquisitionSettingsQueryMode.SinglePulse;
             query.Pulse = pulse;
             foreach (double wl in wavelengths)
             {
@@ -292,7 +292,7 @@ namespace Ralsanex.Olm.Instrument
             currentOtdrParameters = new OtdrParameters();
             currentOtdrParameters.Wavelength = wavelength;
             currentOtdrParameters.PhysicalFiberCharacteristics.Add(
-                new PhysicalFiberCharacteristics(wavelength, FiberCode.Straight)
+                new PhysicalFiberCharacteristics(wavelength, FiberCode.G652)
                 );
             otdrConfig.PhysicalFiberCharacteristics = currentOtdrParameters.PhysicalFiberCharacteristics;
             otdr.OtdrCurrentConfiguration = otdrConfig;
@@ -751,13 +751,13 @@ namespace Ralsanex.Olm.Instrument
             double linkLoss = double.NegativeInfinity;
 
             double wl = currentOtdrParameters.Wavelength;
-            PhysicalFiberCharacteristics pfc = new PhysicalFiberCharacteristics(wl, FiberCode.Straight);
+            PhysicalFiberCharacteristics pfc = new PhysicalFiberCharacteristics(wl, FiberCode.G652);
             foreach (LinkResult result in Measure.LinkResults)
             {
                 // Results at the current wavelength and results without a loss value are ignored.
                 if (!(Math.Abs(result.Wavelength - wl) < 1e-9) && !Double.IsNaN(result.Loss))
                 {
-                    PhysicalFiberCharacteristics pfc2 = new PhysicalFiberCharacteristics(result.Wavelength, FiberCode.Straight);
+                    PhysicalFiberCharacteristics pfc2 = new PhysicalFiberCharacteristics(result.Wavelength, FiberCode.G652);
                     double measurementLength = linkLength;
                     if (!Double.IsNaN(Measure.LinkLength))
                         measurementLength = Measure.LinkLength;

@@ -330,7 +330,7 @@ namespace Ralsanex.Olm.Instrument
                 // One chain of nodes is built for each wavelength, because the conversion takes
                 // the wavelength as an input.
                 cfgWl.FirstPhysicalEventNode = Ralsanex.Olm.SignalProcessing.LinkElementCollectionTools.ConvertLinkElementsToPhysicalEventNodes(linkElements, (double)wavelength);
-                cfgWl.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics((double)wavelength, Ralsanex.Kernos.Optical.FiberCode.Smf));
+                cfgWl.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics((double)wavelength, Ralsanex.Kernos.Optical.FiberCode.G652));
 
                 cfg.ConfigurationByWavelength.Add(cfgWl);
                 }

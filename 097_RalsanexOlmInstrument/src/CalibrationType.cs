@@ -11,8 +11,6 @@ namespace Ralsanex.Olm.Instrument
         None = 0,
         LaunchFiber = 1,
         ReceiveFiber = 2,
-        // Names the OLM application (064) reads and sets: the launch and receive cord (LCD, RCD) calibrations.
-        Launch = LaunchFiber, LCD = LaunchFiber, RCD = ReceiveFiber,
         // The iOLM catalog's calibrations (139): the loop fiber, a mandatory test fiber other than launch and receive,
         // and a calibration whose fiber is not known yet.
         Loop = 3, MandatoryFiber = 4, Unknown = 5,

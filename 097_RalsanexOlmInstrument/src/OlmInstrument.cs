@@ -113,7 +113,7 @@ namespace Ralsanex.Olm.Instrument
       {
         // Only lasers built for the 900 micron fibre code are offered. Any other laser in the
         // manifest is left out of both port lists.
-        if (lm.FiberCode == Kernos.Optical.FiberCode.Fiber900Micron)
+        if (lm.FiberCode == Kernos.Optical.FiberCode.G652)
         {
           // The 1.49 µm laser decides whether the module counts as new: a match against any of
           // these calibration product versions turns that wavelength off, and the result also

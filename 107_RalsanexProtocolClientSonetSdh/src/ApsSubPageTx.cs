@@ -35,36 +35,42 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private readonly XTouchComboBox m_cbLinearArchitecture = new XTouchComboBox();
         private readonly XLabel m_lblLinearOperationMode = new XLabel();
         private readonly XTouchComboBox m_cbLinearOperationMode = new XTouchComboBox();
+        // Each protocol's rows lie on a panel of their own that the switching mode shows or hides: the rows' item
+        // presenters show or hide each row by the state of its data.
+        private readonly System.Windows.Forms.Panel m_ringRows = new System.Windows.Forms.Panel { Location = new Point(0, 40), Size = new Size(651, 170) };
+        private readonly System.Windows.Forms.Panel m_linearRows = new System.Windows.Forms.Panel { Location = new Point(0, 40), Size = new Size(651, 170) };
 
         public ApsSubPageTx()
         {
             SuspendLayout();
-            AddRow(m_lblSwitchingMode, m_cbSwitchingMode, "Switching Mode", 0);
-            AddRow(m_lblRingRequest, m_cbRingRequest, "Request", 1);
-            AddRow(m_lblRingDestinationNodeId, m_cbRingDestinationNodeId, "Destination Node ID", 2);
-            AddRow(m_lblRingSourceNodeId, m_cbRingSourceNodeId, "Source Node ID", 3);
-            AddRow(m_lblRingBridgeRequest, m_cbRingBridgeRequest, "Bridge Request", 4);
-            AddRow(m_lblRingOperationMode, m_cbRingOperationMode, "Operation Mode", 5);
-            AddRow(m_lblLinearRequest, m_cbLinearRequest, "Request", 1);
-            AddRow(m_lblLinearChannel, m_cbLinearChannel, "Channel", 2);
-            AddRow(m_lblLinearProtectedChannel, m_cbLinearProtectedChannel, "Protected Channel", 3);
-            AddRow(m_lblLinearArchitecture, m_cbLinearArchitecture, "Architecture", 4);
-            AddRow(m_lblLinearOperationMode, m_cbLinearOperationMode, "Operation Mode", 5);
+            AddRow(this, m_lblSwitchingMode, m_cbSwitchingMode, "Switching Mode", 0);
+            AddRow(m_ringRows, m_lblRingRequest, m_cbRingRequest, "Request", 1);
+            AddRow(m_ringRows, m_lblRingDestinationNodeId, m_cbRingDestinationNodeId, "Destination Node ID", 2);
+            AddRow(m_ringRows, m_lblRingSourceNodeId, m_cbRingSourceNodeId, "Source Node ID", 3);
+            AddRow(m_ringRows, m_lblRingBridgeRequest, m_cbRingBridgeRequest, "Bridge Request", 4);
+            AddRow(m_ringRows, m_lblRingOperationMode, m_cbRingOperationMode, "Operation Mode", 5);
+            AddRow(m_linearRows, m_lblLinearRequest, m_cbLinearRequest, "Request", 1);
+            AddRow(m_linearRows, m_lblLinearChannel, m_cbLinearChannel, "Channel", 2);
+            AddRow(m_linearRows, m_lblLinearProtectedChannel, m_cbLinearProtectedChannel, "Protected Channel", 3);
+            AddRow(m_linearRows, m_lblLinearArchitecture, m_cbLinearArchitecture, "Architecture", 4);
+            AddRow(m_linearRows, m_lblLinearOperationMode, m_cbLinearOperationMode, "Operation Mode", 5);
+            Controls.Add(m_ringRows);
+            Controls.Add(m_linearRows);
             BackColor = Color.FromArgb(242, 242, 242);
             Size = new Size(651, 210);
             ResumeLayout(false);
             Mode = ApsSwitchingMode.Linear;
         }
 
-        private void AddRow(XLabel label, System.Windows.Forms.Control value, string text, int row)
+        private void AddRow(System.Windows.Forms.Control parent, XLabel label, System.Windows.Forms.Control value, string text, int row)
         {
             label.Text = text;
-            label.Location = new Point(10, 10 + row * 32);
+            label.Location = new Point(10, 10 + row * 32 - (parent == this ? 0 : parent.Top));
             label.Size = new Size(200, 26);
-            value.Location = new Point(220, 8 + row * 32);
+            value.Location = new Point(220, 8 + row * 32 - (parent == this ? 0 : parent.Top));
             value.Size = new Size(300, 26);
-            Controls.Add(label);
-            Controls.Add(value);
+            parent.Controls.Add(label);
+            parent.Controls.Add(value);
         }
 
         /// <summary>Shows the rows of the chosen protocol and hides the other's.</summary>
@@ -73,16 +79,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             set
             {
                 bool ring = value == ApsSwitchingMode.Ring;
-                m_lblRingRequest.Visible = m_cbRingRequest.Visible = ring;
-                m_lblRingDestinationNodeId.Visible = m_cbRingDestinationNodeId.Visible = ring;
-                m_lblRingSourceNodeId.Visible = m_cbRingSourceNodeId.Visible = ring;
-                m_lblRingBridgeRequest.Visible = m_cbRingBridgeRequest.Visible = ring;
-                m_lblRingOperationMode.Visible = m_cbRingOperationMode.Visible = ring;
-                m_lblLinearRequest.Visible = m_cbLinearRequest.Visible = !ring;
-                m_lblLinearChannel.Visible = m_cbLinearChannel.Visible = !ring;
-                m_lblLinearProtectedChannel.Visible = m_cbLinearProtectedChannel.Visible = !ring;
-                m_lblLinearArchitecture.Visible = m_cbLinearArchitecture.Visible = !ring;
-                m_lblLinearOperationMode.Visible = m_cbLinearOperationMode.Visible = !ring;
+                m_ringRows.Visible = ring;
+                m_linearRows.Visible = !ring;
             }
         }
 

@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				// The view layout switches only for objects created or modified by a receive from
 				// the instrument. Other states update the selector but leave the displayed layout
 				// unchanged.
-				if( msOhInjectionRx.State == ObjectState.ModifyReceive || msOhInjectionRx.State == ObjectState.CreateReceive )
+				if( msOhInjectionRx.State == ObjectState.Readonly || msOhInjectionRx.State == ObjectState.Editable )
 				{
 					// The layout is driven by the reported mode, so the view can choose which set
 					// of fields to show. This reads .Value, which assumes a value is present in

@@ -223,7 +223,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// <summary>
         /// Refreshes the screen and the stored values from the injection model. Updates from any
         /// other state are ignored, so the screen keeps its previous values until the model is back
-        /// in Clean or Committed.
+        /// in a settled state (Readonly or Editable).
         /// </summary>
         private void MsOhInjectionHandler(IModelID modelID, IDbObject dataModel)
         {
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             if ( msOhInjection != null )
             {
-                if ( msOhInjection.State == ObjectState.Clean || msOhInjection.State == ObjectState.Committed )
+                if ( msOhInjection.State == ObjectState.Readonly || msOhInjection.State == ObjectState.Editable )
                 {
                     // The mode is applied to the view first, before the list presenters get their
                     // data.
@@ -252,8 +252,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_apsRingRequestViewItemPresenter.SetDbData( msOhInjection.ApsRingRequest );
                     m_apsRingSourceNodeIdViewItemPresenter.SetDbData( msOhInjection.ApsRingSourceNodeId );
 
-                    // Stored values are refreshed only here, so a send made before the first Clean
-                    // or Committed update uses the enum defaults.
+                    // Stored values are refreshed only here, so a send made before the first settled
+                    // (Readonly or Editable) update uses the enum defaults.
                     m_apsLinearArchitecture = msOhInjection.ApsLinearArchitecture.Value;
                     m_apsLinearChannelId = msOhInjection.ApsLinearChannelId.Value;
                     m_apsLinearOperationMode = msOhInjection.ApsLinearOperationMode.Value;

@@ -170,13 +170,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         }
 
         /// <summary>
-        /// Mocked and Secured count as unavailable. Every other object state, including unknown
+        /// Unsupported and Unavailable count as unavailable. Every other object state, including unknown
         /// ones, counts as available.
         /// </summary>
         private static bool IsTcmAvailable(ObjectState state)
         {
             // Using HopTCM not available if state is not valid.
-            if (state == ObjectState.Mocked || state == ObjectState.Secured)
+            if (state == ObjectState.Unsupported || state == ObjectState.Unavailable)
             {
                 return false;
             }
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             if (sonetSdhSetup != null)
             {
                 // Setups in other states are ignored, and the previous mode is kept.
-                if (sonetSdhSetup.State == ObjectState.Valid || sonetSdhSetup.State == ObjectState.Updated)
+                if (sonetSdhSetup.State == ObjectState.Readonly || sonetSdhSetup.State == ObjectState.Editable)
                 {
                     IDbData<RateType> rate = sonetSdhSetup.Rate;
                     if (rate.State == DataState.Valid || rate.State == DataState.Updated)

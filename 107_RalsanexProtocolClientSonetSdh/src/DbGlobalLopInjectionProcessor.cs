@@ -50,9 +50,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var dataSetup = data as Instrument.TFSonetSdhTypes.IDbSonetSdhSetup;
             if (dataSetup != null)
             {
-                // Setups that are neither Modified nor UpToDate leave the mode and registration
+                // Setups that are neither Readonly nor Editable leave the mode and registration
                 // untouched.
-                if (dataSetup.State == Instrument.DatabaseTypes.ObjectState.Modified || dataSetup.State == Instrument.DatabaseTypes.ObjectState.UpToDate)
+                if (dataSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly || dataSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
                 {
                     var rate = dataSetup.Rate;
                     if (rate.State == Instrument.DatabaseTypes.DataState.Modified || rate.State == Instrument.DatabaseTypes.DataState.UpToDate)

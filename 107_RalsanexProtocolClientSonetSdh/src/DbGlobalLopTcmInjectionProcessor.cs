@@ -160,12 +160,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         }
 
         /// <summary>
-        /// Only Mocked and Secured mean unavailable. Every other state counts as available.
+        /// Only Unsupported and Unavailable mean unavailable. Every other state counts as available.
         /// </summary>
         private static bool IsTcmAvailable(ObjectState state)
         {
             // Using LopTCM not available if state is not valid.
-            if (state == ObjectState.Mocked || state == ObjectState.Secured)
+            if (state == ObjectState.Unsupported || state == ObjectState.Unavailable)
             {
                 return false;
             }
@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbSonetSdhSetup sonetSdhSetup = data as IDbSonetSdhSetup;
             if (sonetSdhSetup != null)
             {
-                if (sonetSdhSetup.State == ObjectState.Valid || sonetSdhSetup.State == ObjectState.Updated)
+                if (sonetSdhSetup.State == ObjectState.Readonly || sonetSdhSetup.State == ObjectState.Editable)
                 {
                     IDbData<RateType> rate = sonetSdhSetup.Rate;
                     if (rate.State == DataState.Valid || rate.State == DataState.Updated)

@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // Setups in any other object or rate state are ignored and keep the previous mode
                 // and registration.
-                if (lDbData.State == ObjectState.Current || lDbData.State == ObjectState.Instructed)
+                if (lDbData.State == ObjectState.Readonly || lDbData.State == ObjectState.Editable)
                 {
                     if (lDbData.Rate.State == DataState.Current || lDbData.Rate.State == DataState.Instructed)
                     {

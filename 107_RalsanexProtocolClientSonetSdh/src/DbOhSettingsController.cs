@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             Model.TxTimeslot.State = DataState.ValueUnavailable;
             Model.SdhDirection.State = DataState.ValueUnavailable;
             Model.ViewedByteDetailIndex.State = DataState.ValueUnavailable;
-            Model.State = ObjectState.Ready;
+            Model.State = ObjectState.Editable;
         }
 
         public void SetTxTimeslot(int timeslot)

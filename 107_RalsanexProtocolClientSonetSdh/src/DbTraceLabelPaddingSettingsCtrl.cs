@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		{}
 
 		/// <summary>
-		/// Both lists are filled before the object is marked FactoryDefault, so a factory default
+		/// Both lists are filled before the object is marked Editable, so a factory default
 		/// object always offers both padding choices.
 		/// </summary>
 		protected override void InitializeModelToDefault()
@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			FillT50PaddingList(Model.PaddingFor16Bytes);
 			FillT50PaddingList(Model.PaddingFor64Bytes);
 
-			Model.State = ObjectState.FactoryDefault;
+			Model.State = ObjectState.Editable;
 		}
 
 		/// <summary>
@@ -46,8 +46,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		/// </summary>
 		private static void FillT50PaddingList(DbDataValidList<T50Padding> list)
 		{
-			list.AvailableList.Add(T50Padding.NotUsed);
-			list.AvailableList.Add(T50Padding.Used);
+			list.AvailableList.Add(T50Padding.Null);
+			list.AvailableList.Add(T50Padding.Space);
 			list.State = DataState.Editable;
 		}
 

@@ -41,10 +41,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 switch (navigationOperation.NavigationDirection)
                 {
-                    case NavigationDirection.Forward:
+                    case NavigationDirection.Down:
                         navigationOperation.NextFocusedControl = m_cbBit5to7;
                         break;
-                    case NavigationDirection.Backward:
+                    case NavigationDirection.Up:
                         navigationOperation.NextFocusedControl = m_cbBit8;
                         break;
                 }
@@ -53,10 +53,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 switch (navigationOperation.NavigationDirection)
                 {
-                    case NavigationDirection.Forward:
+                    case NavigationDirection.Down:
                         navigationOperation.NextFocusedControl = m_cbBit8;
                         break;
-                    case NavigationDirection.Backward:
+                    case NavigationDirection.Up:
                         navigationOperation.NextFocusedControl = m_cbBit1to4;
                         break;
                 }
@@ -65,10 +65,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 switch (navigationOperation.NavigationDirection)
                 {
-                    case NavigationDirection.Forward:
+                    case NavigationDirection.Down:
                         navigationOperation.NextFocusedControl = m_cbBit1to4;
                         break;
-                    case NavigationDirection.Backward:
+                    case NavigationDirection.Up:
                         navigationOperation.NextFocusedControl = m_cbBit5to7;
                         break;
                 }

@@ -49,9 +49,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private void HopTcmStatisticRxHandler(IModelID modelID, IDbObject dataModel)
         {
             IDbTcmStatisticRx hoTcmStatisticRx = (IDbTcmStatisticRx)dataModel;
-            // A Null object state means the instrument does not report high-order TCM, so the
+            // An Unsupported object state means the instrument does not report high-order TCM, so the
             // whole TCM group is hidden rather than left with empty panels.
-            m_view.HoTcmGroup.Visible = hoTcmStatisticRx.State != ObjectState.Null;
+            m_view.HoTcmGroup.Visible = hoTcmStatisticRx.State != ObjectState.Unsupported;
         }
 
         private void RegisterChildPresenters()

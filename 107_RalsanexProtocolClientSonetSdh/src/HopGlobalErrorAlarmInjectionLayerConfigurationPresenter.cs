@@ -94,9 +94,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			IDbBasePathInjection pathInjection = data as IDbBasePathInjection;
 			if (pathInjection != null)
             {
-                // Only Dirty or FactoryDefault objects refresh the lists; other states leave the
+                // Only Readonly or Editable objects refresh the lists; other states leave the
                 // stored lists and selectors as they are.
-                if (pathInjection.State == ObjectState.Dirty || pathInjection.State == ObjectState.FactoryDefault)
+                if (pathInjection.State == ObjectState.Readonly || pathInjection.State == ObjectState.Editable)
                 {
                     // Both error lists are kept because the one selector is bound to the manual
                     // list only, and OnErrorTypeChanged needs the automated list to route the

@@ -85,9 +85,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			IDbTcmInjectionTx injectionTx = data as IDbTcmInjectionTx;
 			if (injectionTx != null)
 			{
-				// Refreshes happen only for Dirty or FactoryDefault objects, the same rule as the
+				// Refreshes happen only for Readonly or Editable objects, the same rule as the
 				// path presenter.
-				if (injectionTx.State == ObjectState.Dirty || injectionTx.State == ObjectState.FactoryDefault)
+				if (injectionTx.State == ObjectState.Readonly || injectionTx.State == ObjectState.Editable)
 				{
 					m_automatedErrorTypeDbData = injectionTx.AutomatedErrorType;
 					m_manualErrorTypeDbData = injectionTx.ManualErrorType;

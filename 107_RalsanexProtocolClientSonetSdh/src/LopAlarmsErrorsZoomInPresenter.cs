@@ -50,9 +50,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private void LopTcmStatisticRxHandler(IModelID modelID, IDbObject dataModel)
         {
             IDbTcmStatisticRx loTcmStatisticRx = (IDbTcmStatisticRx)dataModel;
-            // A Null object state means the instrument does not report low-order TCM statistics,
+            // An Unsupported object state means the instrument does not report low-order TCM statistics,
             // so the group box and both TCM panels are hidden.
-            m_view.LoTcmGroup.Visible = loTcmStatisticRx.State != ObjectState.Null;
+            m_view.LoTcmGroup.Visible = loTcmStatisticRx.State != ObjectState.Unsupported;
         }
 
         private void RegisterChildPresenters()

@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		}
 
 		/// <summary>
-		/// Only Consumed or Refreshed data updates the lists; any other state leaves the previous
+		/// Only Readonly or Editable data updates the lists; any other state leaves the previous
 		/// lists and visibility unchanged.
 		/// </summary>
 		protected sealed override void OnUpdateAlarmErrorTypeList(IDbBaseInjection data)
@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			IDbLpInjection tf = data as IDbLpInjection;
 			if (tf != null)
 			{
-				if ((tf.State == ObjectState.Consumed) || (tf.State == ObjectState.Refreshed))
+				if ((tf.State == ObjectState.Readonly) || (tf.State == ObjectState.Editable))
 				{
 					// The automated and manual valid lists are kept so that OnErrorTypeChanged can
 					// tell which of the two fields accepts a given value.

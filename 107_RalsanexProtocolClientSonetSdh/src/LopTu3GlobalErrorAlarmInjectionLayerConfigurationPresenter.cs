@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		}
 
 		/// <summary>
-		/// Only Consumed or Refreshed path data updates the lists; any other state leaves the
+		/// Only Readonly or Editable path data updates the lists; any other state leaves the
 		/// previous lists and visibility unchanged.
 		/// </summary>
 		protected sealed override void OnUpdateAlarmErrorTypeList(IDbBaseInjection data)
@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			IDbBasePathInjection tf = data as IDbBasePathInjection;
 			if (tf != null)
 			{
-				if ((tf.State == ObjectState.Consumed) || (tf.State == ObjectState.Refreshed))
+				if ((tf.State == ObjectState.Readonly) || (tf.State == ObjectState.Editable))
 				{
 					m_automatedErrorTypeDbData = tf.AutomatedErrorType;
 					m_manualErrorTypeDbData = tf.ManualErrorType;

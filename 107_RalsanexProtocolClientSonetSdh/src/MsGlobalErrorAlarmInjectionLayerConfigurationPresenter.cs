@@ -139,9 +139,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var msInjection = data as IDbMsInjection;
             if (msInjection != null)
             {
-                // Only Idle or Written descriptors refresh the lists; in any other state the
+                // Only Readonly or Editable descriptors refresh the lists; in any other state the
                 // previous lists and selections stay unchanged.
-                if (msInjection.State == ObjectState.Idle || msInjection.State == ObjectState.Written)
+                if (msInjection.State == ObjectState.Readonly || msInjection.State == ObjectState.Editable)
                 {
                     // Both valid lists are cached so OnErrorTypeChanged can check which of them
                     // accepts a chosen error type.

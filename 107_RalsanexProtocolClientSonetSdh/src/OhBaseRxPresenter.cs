@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             View.V5ByteDetailViewItem.Visible = false;
 
             // Shows all eight bits starting from bit 7, so 0xA5 reads 10100101.
-            View.GenericByteDetailViewItem.SetByte(GetBitString(value, BitIdentifier.bit7, 8));
+            View.GenericByteDetailViewItem.SetByte(GetBitString(value, BitIdentifier.Bit1, 8));
             View.GenericByteDetailViewItem.SetByteName(byteName);
             View.GenericByteDetailViewItem.SetByteLayer(layer);
             // Throws KeyNotFoundException if viewItem was never added to ViewItemList.
@@ -170,12 +170,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // V5 is split as bits 7-6, then bit 5, bit 4, bits 3-1 and bit 0, covering all eight
             // bits once. For 0xA5 (10100101) that gives 10, 1, 0, 010, 1.
-            View.V5ByteDetailViewItem.SetBip2Bits(GetBitString(value, BitIdentifier.bit7, 2));
-            View.V5ByteDetailViewItem.SetReiBit(GetBitString(value, BitIdentifier.bit5, 1));
-            View.V5ByteDetailViewItem.SetRfiBit(GetBitString(value, BitIdentifier.bit4, 1));
-            String labelBit = GetBitString(value, BitIdentifier.bit3, 3);
+            View.V5ByteDetailViewItem.SetBip2Bits(GetBitString(value, BitIdentifier.Bit1, 2));
+            View.V5ByteDetailViewItem.SetReiBit(GetBitString(value, BitIdentifier.Bit3, 1));
+            View.V5ByteDetailViewItem.SetRfiBit(GetBitString(value, BitIdentifier.Bit4, 1));
+            String labelBit = GetBitString(value, BitIdentifier.Bit5, 3);
             View.V5ByteDetailViewItem.SetLabelBits(labelBit);
-            View.V5ByteDetailViewItem.SetRdi(GetBitString(value, BitIdentifier.bit0, 1));
+            View.V5ByteDetailViewItem.SetRdi(GetBitString(value, BitIdentifier.Bit8, 1));
             View.V5ByteDetailViewItem.SetByteLayer(layer);
 
             // Compares with the literal "--", so the lookup is skipped only if the dash resource
@@ -213,10 +213,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // S1 is split into the upper four bits and the lower four bits; 0xA5 gives 1010 and
             // 0101.
-            View.S1ByteDetailViewItem.SetResBits(GetBitString(value, BitIdentifier.bit7, 4));
+            View.S1ByteDetailViewItem.SetResBits(GetBitString(value, BitIdentifier.Bit1, 4));
             View.S1ByteDetailViewItem.SetByteLayer(layer);
 
-            String ssm = GetBitString(value, BitIdentifier.bit3, 4);
+            String ssm = GetBitString(value, BitIdentifier.Bit5, 4);
             View.S1ByteDetailViewItem.SetSsmBits(ssm);
 
             // The same literal "--" check as for V5 guards the message lookup by the four SSM
@@ -249,9 +249,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             View.V5ByteDetailViewItem.Visible = false;
 
             // G1 is split into bits 7-4, 3-1 and bit 0; 0xA5 gives 1010, 010 and 1.
-            View.G1ByteDetailViewItem.SetReiBits(GetBitString(value, BitIdentifier.bit7, 4));
-            View.G1ByteDetailViewItem.SetRdiBits(GetBitString(value, BitIdentifier.bit3, 3));
-            View.G1ByteDetailViewItem.SetResBits(GetBitString(value, BitIdentifier.bit0, 1));
+            View.G1ByteDetailViewItem.SetReiBits(GetBitString(value, BitIdentifier.Bit1, 4));
+            View.G1ByteDetailViewItem.SetRdiBits(GetBitString(value, BitIdentifier.Bit5, 3));
+            View.G1ByteDetailViewItem.SetResBits(GetBitString(value, BitIdentifier.Bit8, 1));
             View.G1ByteDetailViewItem.SetByteName(byteName);
             View.G1ByteDetailViewItem.SetByteLayer(layer);
 
@@ -274,7 +274,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             View.V5ByteDetailViewItem.Visible = false;
 
             // Two bits starting at bit 3; 0xA5 (10100101) gives 01.
-            View.H1ByteDetailViewItem.SetSSBits(GetBitString(value, BitIdentifier.bit3, 2));
+            View.H1ByteDetailViewItem.SetSSBits(GetBitString(value, BitIdentifier.Bit5, 2));
             View.H1ByteDetailViewItem.SetByteName(byteName);
             View.H1ByteDetailViewItem.SetByteLayer(layer);
 

@@ -133,9 +133,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var rsInjection = data as IDbRsInjection;
             if (rsInjection != null)
             {
-                // Only Idle or Written descriptors refresh the lists; in any other state the
+                // Only Readonly or Editable descriptors refresh the lists; in any other state the
                 // previous lists and selections stay unchanged.
-                if (rsInjection.State == ObjectState.Idle || rsInjection.State == ObjectState.Written)
+                if (rsInjection.State == ObjectState.Readonly || rsInjection.State == ObjectState.Editable)
                 {
                     m_automatedErrorTypeDbData = rsInjection.AutomatedErrorType;
                     m_manualErrorTypeDbData = rsInjection.ManualErrorType;

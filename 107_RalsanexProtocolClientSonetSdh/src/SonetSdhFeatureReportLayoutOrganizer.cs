@@ -238,11 +238,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // The caption reads SonetSdhModeRx as it was last stored by
             // UpdateSonetSdhLopTypeLayouts. Until that method runs, the value is the enum default.
             // Sonet gives the STS caption, and every other mode, including Other, gives AU.
-            IReportListViewInfo perfMonitoringHopViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, (SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.STS : LanguageResources.AU), false, PerformanceMonitoringReportPosition);
+            IReportListViewInfo perfMonitoringHopViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, (SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.STS : LanguageResources.AU), false, PerformanceMonitoringReportPosition);
             SectionRegistration.Add(m_perfMonitoringHopSectionBuilder, perfMonitoringHopViewInfo, PerformanceMonitoringSectionWorkspaceID);
-            IReportListViewInfo perfMonitoringLineMsViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, (SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.Line : LanguageResources.MS), false, PerformanceMonitoringReportPosition);
+            IReportListViewInfo perfMonitoringLineMsViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, (SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.Line : LanguageResources.MS), false, PerformanceMonitoringReportPosition);
             SectionRegistration.Add(m_perfMonitoringLineMsSectionBuilder, perfMonitoringLineMsViewInfo, PerformanceMonitoringSectionWorkspaceID);
-            IReportListViewInfo perfMonitoringSectionRsViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, (SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.Section : LanguageResources.RS), false, PerformanceMonitoringReportPosition);
+            IReportListViewInfo perfMonitoringSectionRsViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, (SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.Section : LanguageResources.RS), false, PerformanceMonitoringReportPosition);
             SectionRegistration.Add(m_perfMonitoringSectionRsSectionBuilder, perfMonitoringSectionRsViewInfo, PerformanceMonitoringSectionWorkspaceID);
          }
       }
@@ -371,18 +371,18 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                string stsAuViewInfoCaption = (SonetSdhMode == SonetSdhMode.Sonet ? LanguageResources.STS : LanguageResources.AU);
                #region Alarms
 
-               IReportListViewInfo sectionLineRsMsAlarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, sectionLineRsMsSectionViewInfoCaption, false, SectionLineRsMsAlarmReportPosition);
+               IReportListViewInfo sectionLineRsMsAlarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, sectionLineRsMsSectionViewInfoCaption, false, SectionLineRsMsAlarmReportPosition);
                alarmsSectionViewInfoCollection.Add(m_sectionLineRsMsAlarmsSectionBuilder.ViewID, sectionLineRsMsAlarmsSectionViewInfo);
-               IReportListViewInfo stsAuAlarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, stsAuViewInfoCaption, false, StsAuAlarmReportPosition);
+               IReportListViewInfo stsAuAlarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, stsAuViewInfoCaption, false, StsAuAlarmReportPosition);
                alarmsSectionViewInfoCollection.Add(m_stsAuAlarmsSectionBuilder.ViewID, stsAuAlarmsSectionViewInfo);
 
                #endregion
 
                #region Errors
 
-               IReportListViewInfo sectionLineRsMsErrorsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, sectionLineRsMsSectionViewInfoCaption, false, SectionLineRsMsErrorReportPosition);
+               IReportListViewInfo sectionLineRsMsErrorsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, sectionLineRsMsSectionViewInfoCaption, false, SectionLineRsMsErrorReportPosition);
                errorsSectionViewInfoCollection.Add(m_sectionLineRsMsErrorsSectionBuilder.ViewID, sectionLineRsMsErrorsSectionViewInfo);
-               IReportListViewInfo stsAuErrorsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, stsAuViewInfoCaption, false, StsAuErrorReportPosition);
+               IReportListViewInfo stsAuErrorsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, stsAuViewInfoCaption, false, StsAuErrorReportPosition);
                errorsSectionViewInfoCollection.Add(m_stsAuErrorsSectionBuilder.ViewID, stsAuErrorsSectionViewInfo);
 
                #endregion
@@ -393,16 +393,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                if (LoType != LoType.None)
                {
                   string vTtUViewInfoCaption = (SonetSdhMode == SonetSdhMode.Sonet ? LanguageResources.VT : LanguageResources.TU);
-                  IReportListViewInfo vtTuAlarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, vTtUViewInfoCaption, false, VtTuAlarmReportPosition);
+                  IReportListViewInfo vtTuAlarmsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, vTtUViewInfoCaption, false, VtTuAlarmReportPosition);
                   alarmsSectionViewInfoCollection.Add(m_vtTuAlarmsSectionBuilder.ViewID, vtTuAlarmsSectionViewInfo);
 
 
-                  IReportListViewInfo vtTuErrorsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, vTtUViewInfoCaption, false, VtTuErrorReportPosition);
+                  IReportListViewInfo vtTuErrorsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, vTtUViewInfoCaption, false, VtTuErrorReportPosition);
                   errorsSectionViewInfoCollection.Add(m_vtTuErrorsSectionBuilder.ViewID, vtTuErrorsSectionViewInfo);
 
                   // This section reuses PerformanceMonitoringReportPosition, the same position the
                   // static HOP, Line/MS and Section/RS sections use.
-                  IReportListViewInfo perfMonitoringLopSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, (SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.VT : LanguageResources.TU), false, PerformanceMonitoringReportPosition);
+                  IReportListViewInfo perfMonitoringLopSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, (SonetSdhModeRx == SonetSdhMode.Sonet ? LanguageResources.VT : LanguageResources.TU), false, PerformanceMonitoringReportPosition);
                   perfMonitoringSectionViewInfoCollection.Add(m_perfMonitoringLopSectionBuilder.ViewID, perfMonitoringLopSectionViewInfo);
                }
                else
@@ -424,7 +424,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // traces/labels section above depends only on receive.
             if (IsTxPresent())
             {
-               IReportListViewInfo tracesLabelsInTestSetupSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true, LanguageResources.TracesLabelsTitle, false, TracesLabelsInTestSetupReportPosition);
+               IReportListViewInfo tracesLabelsInTestSetupSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true, LanguageResources.TracesLabelsTitle, false, TracesLabelsInTestSetupReportPosition);
                tracesLabelsInTestSetupSectionViewInfoCollection.Add(m_tracesLabelsSetupSectionBuilder.ViewID, tracesLabelsInTestSetupSectionViewInfo);
             }
          }

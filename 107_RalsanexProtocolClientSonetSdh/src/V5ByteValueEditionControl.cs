@@ -32,11 +32,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 switch (navigationOperation.NavigationDirection)
                 {
-                    case NavigationDirection.ShiftTab:
+                    case NavigationDirection.Up:
                         navigationOperation.NextFocusedControl = m_cbBit4;
                         break;
 
-                    case NavigationDirection.Tab:
+                    case NavigationDirection.Down:
                         navigationOperation.NextFocusedControl = m_cbBit5to7;
                         break;
                 }
@@ -45,11 +45,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 switch (navigationOperation.NavigationDirection)
                 {
-                    case NavigationDirection.ShiftTab:
+                    case NavigationDirection.Up:
                         navigationOperation.NextFocusedControl = m_cbBit3;
                         break;
 
-                    case NavigationDirection.Tab:
+                    case NavigationDirection.Down:
                         navigationOperation.NextFocusedControl = m_cbBit3;
                         break;
                 }
@@ -58,11 +58,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 switch (navigationOperation.NavigationDirection)
                 {
-                    case NavigationDirection.ShiftTab:
+                    case NavigationDirection.Up:
                         navigationOperation.NextFocusedControl = m_cbBit8;
                         break;
 
-                    case NavigationDirection.Tab:
+                    case NavigationDirection.Down:
                         navigationOperation.NextFocusedControl = m_cbBit8;
                         break;
                 }
@@ -71,11 +71,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 switch (navigationOperation.NavigationDirection)
                 {
-                    case NavigationDirection.ShiftTab:
+                    case NavigationDirection.Up:
                         navigationOperation.NextFocusedControl = m_cbBit5to7;
                         break;
 
-                    case NavigationDirection.Tab:
+                    case NavigationDirection.Down:
                         navigationOperation.NextFocusedControl = m_cbBit5to7;
                         break;
                 }

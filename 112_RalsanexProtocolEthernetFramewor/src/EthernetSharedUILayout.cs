@@ -252,7 +252,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 			// Aligned right, so its index 1 does not clash with the left-aligned port 1 indicator,
 			// which also uses 1.
 			statusStripItemBuilderCfg.Index = 1;
-			statusStripItemBuilderCfg.SeparatorPosition = ToolStripSeparatorPosition.Left | ToolStripSeparatorPosition.Right;
+			statusStripItemBuilderCfg.SeparatorPosition = ToolStripSeparatorPosition.After | ToolStripSeparatorPosition.Before;
 			
 			itemBuilderConfiguration.SetItemConfiguration(statusStripItemBuilderCfg);
 		}
@@ -297,7 +297,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 		{
 		    itemConfiguration.Alignment = ToolStripItemAlignment.Left;
 		    itemConfiguration.Index = 1;
-		    itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Right;
+		    itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Before;
 
             itemBuilderConfiguration.SetItemConfiguration(itemConfiguration);
 		}
@@ -309,7 +309,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 		{
             itemConfiguration.Alignment = ToolStripItemAlignment.Left;
             itemConfiguration.Index = 2;
-            itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Right;
+            itemConfiguration.SeparatorPosition = ToolStripSeparatorPosition.Before;
 
 		    itemBuilderConfiguration.SetItemConfiguration(itemConfiguration);
 		}

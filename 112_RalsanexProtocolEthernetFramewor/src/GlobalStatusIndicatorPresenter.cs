@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             // set the alarm History state to evaluating
             m_globalView.AlarmHistoryStatus = XHistoryState.NotAvailable;
             // set the indicator state to show none indicator
-            m_globalView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.NONE;
+            m_globalView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarmStatus;
         }// Method: OnBaseObjectConnectView
 
         /// <summary>
@@ -172,9 +172,8 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             }
 
             m_globalView.Time = runningTimer.Value;
-            // A zero span counts as stopped; any other value, for example 00:00:01, counts as
-            // running.
-            m_globalView.RunningTimerState = runningTimer.Value == TimeSpan.Zero ? RunningTimerState.Stopped : RunningTimerState.Running;
+            // A stopped (zero) and a running timer both have no events pending.
+            m_globalView.RunningTimerState = RunningTimerState.Normal;
         }//Method:UpdateViewTestStatistic
 
         ///<summary>

@@ -98,7 +98,7 @@ namespace Ralsanex.Otdr.Instrument {
 
         private int numberOfRemainingPipelineResults;
         private AcquisitionSpecCollection rxConfigsSpecifications;
-        private FiberCode pipelineAcquisitionFiberCode = FiberCode.Smf;
+        private FiberCode pipelineAcquisitionFiberCode = FiberCode.G652;
 
         private readonly PulsorCollection pipelinePulses = new PulsorCollection();
 
@@ -1461,7 +1461,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// Starts the pipeline acquisition.
         /// </summary>
         public void StartPipelineAcquisition() {
-            this.StartPipelineAcquisition(FiberCode.Smf);
+            this.StartPipelineAcquisition(FiberCode.G652);
         }
 
         public void StartPipelineAcquisition(FiberCode fiberCode) {
@@ -2048,7 +2048,7 @@ namespace Ralsanex.Otdr.Instrument {
                 foreach (var altA in apd.ApdGainList)
                 {
                     var resA = Math.Abs(altA.Gain);
-                    if (resA >= 1.01 || apd.FiberCode != Ralsanex.Kernos.Optical.FiberCode.Smf)
+                    if (resA >= 1.01 || apd.FiberCode != Ralsanex.Kernos.Optical.FiberCode.G652)
                     {
                         if (resA < altLowDif && resA > optLowRes)
                             optLowRes = resA;
@@ -2062,7 +2062,7 @@ namespace Ralsanex.Otdr.Instrument {
                     foreach (var altA in apd.ApdGainList)
                     {
                         var resA = Math.Abs(altA.Gain);
-                        if (resA >= 1.01 || apd.FiberCode != Ralsanex.Kernos.Optical.FiberCode.Smf)
+                        if (resA >= 1.01 || apd.FiberCode != Ralsanex.Kernos.Optical.FiberCode.G652)
                         {
                             if (resA > altHighDif && resA < optLowRes)
                                 optLowRes = resA;
@@ -2268,7 +2268,7 @@ namespace Ralsanex.Otdr.Instrument {
         }
 
         public AcquisitionSpecCollection GetRxConfigs() {
-            return BuildRxConfigsSpecifications(FiberCode.Smf);
+            return BuildRxConfigsSpecifications(FiberCode.G652);
         }
 
         /// <summary>
@@ -2787,7 +2787,7 @@ namespace Ralsanex.Otdr.Instrument {
             foreach (var pulsor in calibration.TxSection.PulsorList) {
                 if (pulsor.Laser != null)
                     switch (pulsor.Laser.FiberCode) {
-                    case Kernos.Optical.FiberCode.Smf:
+                    case Kernos.Optical.FiberCode.G652:
                     case Kernos.Optical.FiberCode.Smfx2:
                     case Kernos.Optical.FiberCode.Smf_Vfl:
                     case Kernos.Optical.FiberCode.Smfx2_Vfl:
@@ -3878,7 +3878,7 @@ namespace Ralsanex.Otdr.Instrument {
                     }
                     var charact = parent.currentConfig.FindPhysicalFiberCharacteristicsForWavelength(pipelineSettings.Wavelength);
                     if (charact.Count == 0) {
-                        fiberInfo.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(pipelineSettings.Wavelength, FiberCode.Smf));
+                        fiberInfo.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(pipelineSettings.Wavelength, FiberCode.G652));
                     } else {
                         fiberInfo.PhysicalFiberCharacteristics = (PhysicalFiberCharacteristicsCollection)charact.Clone();
                     }
@@ -4229,21 +4229,21 @@ namespace Ralsanex.Otdr.Instrument {
                     var ponTc = new Ralsanex.Otdr.PonTailingCorrection();
                     ponTc.Gain = eepromPonTc.Gain;
                     ponTc.Pole = eepromPonTc.Pole;
-                    ponTc.RxStage = RxStage.Apd;
+                    ponTc.RxStage = RxStage.ApdOutputCurrent;
                     ponTCList.Add(ponTc);
                 }
                 foreach (Ralsanex.Otdr.Instrument.Eeprom.PonTailingCorrection eepromPonTc in tz.PonTailingCorrectionList) {
                     var ponTc = new Ralsanex.Otdr.PonTailingCorrection();
                     ponTc.Gain = eepromPonTc.Gain;
                     ponTc.Pole = eepromPonTc.Pole;
-                    ponTc.RxStage = RxStage.Tz;
+                    ponTc.RxStage = RxStage.TransimpedanceOutput;
                     ponTCList.Add(ponTc);
                 }
                 foreach (Ralsanex.Otdr.Instrument.Eeprom.PonTailingCorrection eepromPonTc in eepromApdGain.PonTailingCorrectionList) {
                     var ponTc = new Ralsanex.Otdr.PonTailingCorrection();
                     ponTc.Gain = eepromPonTc.Gain;
                     ponTc.Pole = eepromPonTc.Pole;
-                    ponTc.RxStage = RxStage.Vamp;
+                    ponTc.RxStage = RxStage.PostInt;
                     ponTCList.Add(ponTc);
                 }
                 acqData.PonTailingCorrectionList = ponTCList;

@@ -163,7 +163,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
         protected override void InitializeModelToDefault()
         {
-            Model.State = ObjectState.Activated;
+            Model.State = ObjectState.Readonly;
             SetDefaultValues();
         }
 
@@ -310,9 +310,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
         private void ApplyTimeMode(TimeMode timeMode)
         {
-            // Example: with a start time of 1000, an entry at 1250 becomes 250 in RelativeToStart,
+            // Example: with a start time of 1000, an entry at 1250 becomes 250 in Relative mode,
             // and switching back adds 1000 to get 1250 again.
-            if (timeMode == TimeMode.RelativeToStart)
+            if (timeMode == TimeMode.Relative)
             {
                 foreach (var logEventContainer in LoggerItems.Values)
                 {
@@ -403,7 +403,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
         private void AddOrUpdateEntry(string eventName, LogEventContainer logEventContainer)
         {
-            if (m_currentTimeMode == TimeMode.RelativeToStart)
+            if (m_currentTimeMode == TimeMode.Relative)
             {
                 // Incoming times are absolute, so in relative mode they are shifted on entry to
                 // match the items already stored.

@@ -76,9 +76,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
         protected override void InitializeModelToDefault()
         {
-            // The modes start Archived while the range is Activated; only these two values per
+            // The object starts Editable and the modes Archived while the range is Activated; only these two values per
             // mode are listed as valid.
-            Model.State = ObjectState.Archived;
+            Model.State = ObjectState.Editable;
 
             Model.Range.State = DataState.Activated;
 
@@ -87,8 +87,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             Model.SortingMode.AvailableList.Add(SortingMode.Event);
 
             Model.TimeMode.State = DataState.Archived;
-            Model.TimeMode.AvailableList.Add(TimeMode.RelativeToStart);
-            Model.TimeMode.AvailableList.Add(TimeMode.RelativeToEnd);
+            Model.TimeMode.AvailableList.Add(TimeMode.Relative);
+            Model.TimeMode.AvailableList.Add(TimeMode.Absolute);
         }
     }
 }

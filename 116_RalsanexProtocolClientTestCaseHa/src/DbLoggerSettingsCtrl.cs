@@ -56,19 +56,19 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.State = ObjectState.Active;
+            Model.State = ObjectState.Editable;
 
             Model.SortingMode.State = DataState.Active;
             Model.SortingMode.AvailableList.Add(SortingMode.ID);
             Model.SortingMode.AvailableList.Add(SortingMode.Event);
 
             Model.TimeMode.State = DataState.Active;
-            Model.TimeMode.AvailableList.Add(TimeMode.Event);
-            Model.TimeMode.AvailableList.Add(TimeMode.System);
+            Model.TimeMode.AvailableList.Add(TimeMode.Relative);
+            Model.TimeMode.AvailableList.Add(TimeMode.Absolute);
 
             // Defaults: sort by ID and use the System time base.
             Model.SortingMode.Value = SortingMode.ID;
-            Model.TimeMode.Value = TimeMode.System;
+            Model.TimeMode.Value = TimeMode.Absolute;
         }
         #endregion
     }

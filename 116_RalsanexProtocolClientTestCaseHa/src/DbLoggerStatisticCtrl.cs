@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             ((DbDataState)Model.IsInitialized).State = DataState.Invalid;
             ((DbDataState)Model.TotalCount).State = DataState.Invalid;
 
-            Model.State = ObjectState.Invalid;
+            Model.State = ObjectState.Unavailable;
 
             Model.IsInitialized.Value = false;
             Model.TotalCount.Value = 0;

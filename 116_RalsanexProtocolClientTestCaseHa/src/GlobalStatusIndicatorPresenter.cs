@@ -69,8 +69,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             m_globalStatusIndicatorView.AlarmStatusText = string.Empty;
             m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NotAvailable;
             m_globalStatusIndicatorView.PassFailStatusText = string.Empty;
-            m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmOnly;
-            m_globalStatusIndicatorView.RunningTimerState = RunningTimerState.Stop;
+            m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmStatusOnly;
+            m_globalStatusIndicatorView.RunningTimerState = RunningTimerState.Normal;
         }
 
         protected sealed override void OnApplicationConnectModels()
@@ -91,11 +91,11 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                 ModelDistributionOrder.Add(Distribution.Of(m_globalStatusIndicatorModelProvider.ExpertModeStatisticID).
                                                                  To(ExpertModeStatisticReceivedHandler).
                                                                  At(DeliveryRate.OneTickDelayed));
-                m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarm;
+                m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarmStatus;
             }
             else
             {
-                m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmOnly;
+                m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmStatusOnly;
             }
         }
 
@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
                     switch (tmp.ConditionType.Value)
                     {
-                        case GlobalAlarmErrorConditionType.GlobalError:
+                        case GlobalAlarmErrorConditionType.ErrorType:
                             {
 
                                 m_globalStatusIndicatorView.AlarmStatus = XAlarmState.AlarmOn;
@@ -168,7 +168,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                                     m_dbApplicationGlobalizationProcessor.Translate(new TranslationInformation(xlatKey, tmp.Position.Value, true));
                                 break;
                             }
-                        case GlobalAlarmErrorConditionType.GlobalAlarm:
+                        case GlobalAlarmErrorConditionType.AlarmType:
                             {
 
                                 m_globalStatusIndicatorView.AlarmStatus = XAlarmState.AlarmOn;
@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                                 m_globalStatusIndicatorView.AlarmStatusText = LanguageResources.Alarms;
                                 break;
                             }
-                        case GlobalAlarmErrorConditionType.NoAlarm:
+                        case GlobalAlarmErrorConditionType.None:
                             {
                                 m_globalStatusIndicatorView.AlarmStatus = XAlarmState.AlarmOff;
                                 m_globalStatusIndicatorView.AlarmHistoryStatus = tmp.HistoryPresent.Value ?
@@ -222,11 +222,11 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                 // pass/fail part. Only modified or NotApplicable states show it.
                 if (tmpState == DataState.ValueLoaded || tmpState == DataState.NotLoaded)
                 {
-                    m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmOnly;
+                    m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmStatusOnly;
                 }
                 else
                 {
-                    m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarm;
+                    m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarmStatus;
                     if (tmpState == DataState.NotApplicable)
                     {
                         m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NotAvailable;
@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             {
                 // RunningTimer is read as whole seconds. Zero means stopped, and for example 125
                 // shows as 00:02:05 while running.
-                m_globalStatusIndicatorView.RunningTimerState = tmp.RunningTimer.Value == 0 ? RunningTimerState.Stop : RunningTimerState.Run;
+                m_globalStatusIndicatorView.RunningTimerState = RunningTimerState.Normal;
                 m_globalStatusIndicatorView.Time = new TimeSpan(0, 0,(int)tmp.RunningTimer.Value);
             }
 

@@ -142,7 +142,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         protected sealed override void OnRegisterViewItemPresenter()
         {
             // The start time arrives as a long and is shown as a date/time without a mask.
-            m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(View.StartTime, new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DateTime));
+            m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(View.StartTime, new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.YearMonthDayHourMinuteSecond));
             m_startTime.LinkStateDependantViewItem(View.StartTimeLabel);
 
             // The test status enum is translated to text against the TestStatus valid-list

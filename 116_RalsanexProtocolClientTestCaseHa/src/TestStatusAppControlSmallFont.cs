@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             this.m_pfiStatus.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_pfiStatus.Image = ((System.Drawing.Image)(resources.GetObject("m_pfiStatus.Image")));
             this.m_pfiStatus.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_pfiStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_pfiStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_pfiStatus.ImageVisible = true;
             this.m_pfiStatus.Location = new System.Drawing.Point(208, 26);
             this.m_pfiStatus.Name = "m_pfiStatus";

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         /// </summary>
         protected sealed override void OnRegisterViewItemPresenter()
         {
-            m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(View.StartTime, new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DateTime));
+            m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(View.StartTime, new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.YearMonthDayHourMinuteSecond));
             m_loggerFull = ViewItemPresenterFactory.CreateDbDataAlarmAlarmOnOffAppendageViewItemPresenter(View.LoggerFull);
             m_powerRecoveryCount = ViewItemPresenterFactory.CreateDbDataUintTextViewItemPresenter(View.PowerFailureValue, new ValueTranslatorDecimal());
             // Only the four statuses listed in ValidListReferenceTestStatus get a display text;
@@ -147,13 +147,13 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                  switch (testCaseHandlerExpertMode.GlobalVerdict.Value)
                  {
                      case (byte)Verdict.Pass:
-                         View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.False);
+                         View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                          break;
                      case (byte)Verdict.Fail:
-                         View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.True);
+                         View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                          break;
                      case (byte)Verdict.None:
-                         View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Invalid);
+                         View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                          break;
                      default:
                          // Any newly added ThresholdCrossingIndication member reaches this throw

@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         InputManagerCreatorHelper.CreateTimeSpanLongTextInputManager);
       m_userDefinedDurationPresenter = ViewItemPresenterFactory.CreateDbDataTimeSpanUintTextViewItemPresenter(m_testOperationTimerView.UserDefinedDuration,
         OnUserDefinedDurationChanged,
-        new ValueTranslatorUintForTimeSpan(TimeDurationFormat.HOURS_MINUTES_SECONDS),
+        new ValueTranslatorUintForTimeSpan(TimeDurationFormat.HoursMinutesSeconds),
         LanguageResources.EnterUserDefinedDuration,
         TimeFormatType.HoursMinutes,
         InputManagerCreatorHelper.CreateTimeSpanUintTextInputManager);

@@ -527,17 +527,17 @@ namespace Ralsanex.Protocol.Ftb8xx
 			// The backing events are raised without a null check, so a state arriving with no
 			// subscriber on its event throws a NullReferenceException. States not listed here are
 			// ignored.
-			if (firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.UpdateInProgress)
+			if (firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.InProgress)
 			{
 				OnFirmwareUpdateProgressChangedEvent(this, new FirmwareUpdateProgressChangedEventArgs(firmwareUpdateStatus));
 			}
-			else if (firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.UpdateCompleted)
+			else if (firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.Completed)
 			{
 				OnFirmwareUpdateCompletedEvent(this, new FirmwareUpdateStatusChangedEventArgs(firmwareUpdateStatus));
 			}
 			else if ((firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.Aborted)
-				|| (firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.ConnectionFailed)
-				|| (firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.UpdateFailed))
+				|| (firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.CommunicationTimeout)
+				|| (firmwareUpdateStatus.FirmwareUpdateState == FirmwareUpdateState.HardwareFailure))
 			{
 				OnFirmwareUpdateErrorDetectedEvent(this, new FirmwareUpdateStatusChangedEventArgs(firmwareUpdateStatus));
 			}

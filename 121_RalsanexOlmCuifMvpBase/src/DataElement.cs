@@ -23,30 +23,11 @@ namespace Ralsanex.Olm.Cuif.MvpBase
 		/// </summary>
 		EDataElementStateInformation,
 
-		// The states the OLM application (064) and its power meter plug-in (051) give their elements: shown and
-		// editable, shown with no value bound yet, and not shown. The plug-in sets a threshold box Normal and its view
-		// enables it when AVAILABLE, sets its quick-save button Valid or Invalid and enables it when Normal, disables it
-		// while a value or the instrument is not ready; a Disabled element is shown read-only.
-		Enabled = EDataElementStateEditable,
-		Unbound,
-		Hidden,
-		Normal = EDataElementStateEditable, AVAILABLE = EDataElementStateEditable, Valid = EDataElementStateEditable,
-		Disabled = EDataElementStateReadonly,
-		InvisibleForValueNotReady, Invalid = InvisibleForValueNotReady,
+		// The power meter plug-in (051) shows its quick-save button disabled while the instrument or module is not ready.
 		InvisibleForInstrumentOrModuleNotReady,
-		// The OLM application's (064) names for the same states: editable, shown read-only, not shown; None is an
-		// element not bound yet. Its views tell Visible and FIXED (shown, enabled) apart from Editable, Filtered
-		// (read-only) from Disabled, and mark an element in ERROR and how a value was parsed, so those stand alone.
-		Edit = EDataElementStateEditable, Editable = EDataElementStateEditable, ReadWrite = EDataElementStateEditable,
-		ActiveModifiable = EDataElementStateEditable, EEnabled = EDataElementStateEditable, Ok = EDataElementStateEditable,
-		VALID = EDataElementStateEditable, EDataContextActive = EDataElementStateEditable,
-		ReadOnly = EDataElementStateReadonly, Read = EDataElementStateReadonly, ActiveUnmodifiable = EDataElementStateReadonly,
-		Locked = EDataElementStateReadonly, Disable = EDataElementStateReadonly, INVALID = EDataElementStateReadonly,
-		InvisibleAndDisable = Hidden, EHidden = Hidden, NotApplicable = Hidden, INACTIVE = Hidden, EDataContextNotActive = Hidden,
-		None = Unbound,
-		Visible = InvisibleForInstrumentOrModuleNotReady + 1, FIXED, Filtered, ERROR, ESuccessfullyParsed, EFromFileDefaultUsed,
-		Enable_Editable = EDataElementStateEditable, Disable_NotEditable = EDataElementStateReadonly,
-		Visible_NotEditable = EDataElementStateInformation
+		// The OLM application's (064) views tell Visible and FIXED (shown, enabled) apart from the editable state, Filtered
+		// from the read-only state, and mark an element in ERROR and how a value was parsed, so those stand alone.
+		Visible = InvisibleForInstrumentOrModuleNotReady + 1, FIXED, Filtered, ERROR, ESuccessfullyParsed, EFromFileDefaultUsed
 	};
 
 	public enum EDataElementEventArgs

@@ -62,9 +62,9 @@ namespace Ralsanex.Protocol.Client.Connectors {
             Model.LiveFrequencyRx.State = DataState.BadMissing;
             Model.LiveFrequencyOffsetRx.State = DataState.BadMissing;
 
-            // Read, not RequestRead as in the Tx controller: this model is filled only from the
+            // Readonly, not Editable as in the Tx controller: this model is filled only from the
             // distributed statistic.
-            Model.State = ObjectState.Read;
+            Model.State = ObjectState.Readonly;
         }
 
         #endregion

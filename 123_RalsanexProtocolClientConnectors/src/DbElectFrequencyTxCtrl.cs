@@ -79,8 +79,8 @@ namespace Ralsanex.Protocol.Client.Connectors {
             Model.FrequencyOffsetTx.State = DataState.BadMissing;
             Model.FrequencyOffsetStatus.State = DataState.BadMissing;
 
-            // RequestRead, unlike the Rx controller.
-            Model.State = ObjectState.RequestRead;
+            // Editable, unlike the Rx controller.
+            Model.State = ObjectState.Editable;
         }
 
         #endregion

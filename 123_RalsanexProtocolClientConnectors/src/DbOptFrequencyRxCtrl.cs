@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         /// <summary>
         /// Every field starts as unknown so views show no stale frequency until the first
-        /// statistics delivery arrives; the object itself starts Idle.
+        /// statistics delivery arrives; the object itself starts Readonly.
         /// </summary>
         protected override void InitializeModelToDefault()
         {
@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             Model.FrequencyRx.State = DataState.ValueIsUnknown;
             Model.LiveFrequencyRx.State = DataState.ValueIsUnknown;
             Model.LiveFrequencyOffsetRx.State = DataState.ValueIsUnknown;
-            Model.State = ObjectState.Idle;
+            Model.State = ObjectState.Readonly;
         }
 
         /// <summary>

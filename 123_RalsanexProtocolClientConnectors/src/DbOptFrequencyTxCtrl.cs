@@ -41,8 +41,8 @@ namespace Ralsanex.Protocol.Client.Connectors
               Model.FrequencyOffsetTx.State = DataState.ValueIsUnknown;
               Model.FrequencyOffsetStatus.State = DataState.ValueIsUnknown;
 
-            // Starts NotConnected rather than Idle, unlike the receive controller.
-            Model.State = ObjectState.NotConnected;
+            // Starts Editable rather than Readonly, unlike the receive controller.
+            Model.State = ObjectState.Editable;
         }
 
         private void OnFrequencyTxReceivedHandler(IModelID modelID, IDbObject dataModel)

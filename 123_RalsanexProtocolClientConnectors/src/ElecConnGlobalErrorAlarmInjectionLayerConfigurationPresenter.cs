@@ -91,8 +91,8 @@ namespace Ralsanex.Protocol.Client.Connectors
 			var electricalAlarmInjectionData = data as IDbElecConnInjection;
 			if (electricalAlarmInjectionData != null)
 			{
-				if (electricalAlarmInjectionData.State == ObjectState.Ready ||
-					electricalAlarmInjectionData.State == ObjectState.Running)
+				if (electricalAlarmInjectionData.State == ObjectState.Readonly ||
+					electricalAlarmInjectionData.State == ObjectState.Editable)
 				{
 					// Both lists are kept so OnErrorTypeChanged can tell which of them a chosen
 					// value belongs to.

@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 			// Monitor and Dualmx show frequency and offset in a right panel beside the settings,
 			// so they get an Rx prefix on the caption. Other topologies get an empty prefix, which
 			// leaves the caption unchanged.
-			string prefix = topology == Topology.DualThrough || topology == Topology.DualThrough
+			string prefix = topology == Topology.SingleThrough || topology == Topology.DualThrough
 			              	? LanguageResources.RxCaption + " "
 			              	: string.Empty;
 
@@ -157,14 +157,14 @@ namespace Ralsanex.Protocol.Client.Connectors
 					subControls.Add(m_lboControl);
 					subControls.Add(m_lineCodingControl);
 				}
-				else if (m_topology == Topology.SingleThrough && m_transmissionDirection == TransmissionDirection.Rx)
+				else if (m_topology == Topology.Decouple && m_transmissionDirection == TransmissionDirection.Rx)
 				{
 					subControls.Add(m_terminationControl);
 					subControls.Add(m_lineCodingControl);
 					subControls.Add(m_frequencyControl);
 					subControls.Add(m_fieldDisplayOffsetControl);
 				}
-				else if (m_topology == Topology.SingleThrough && m_transmissionDirection == TransmissionDirection.Tx)
+				else if (m_topology == Topology.Decouple && m_transmissionDirection == TransmissionDirection.Tx)
 				{
 					subControls.Add(m_lboControl);
 					subControls.Add(m_lineCodingControl);
@@ -193,7 +193,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 				// DualRx Tx included, gets the read-only offset.
 				subControls.Add(m_frequencyControl);
 
-				if (m_topology == Topology.SingleThrough && m_transmissionDirection == TransmissionDirection.Tx)
+				if (m_topology == Topology.Decouple && m_transmissionDirection == TransmissionDirection.Tx)
 				{
 					subControls.Add(m_checkableIncrementalOffsetControl);
 				}
@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
 			// Only Monitor and Dualmx use the left/right split. For every other topology this list
 			// and the right-panel list are returned empty.
-			if (m_topology == Topology.DualThrough || m_topology == Topology.DualThrough )
+			if (m_topology == Topology.SingleThrough || m_topology == Topology.DualThrough )
 			{
 				subControls.Add(m_terminationControl);
 				subControls.Add(m_lboControl);
@@ -238,7 +238,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 		{
 			List<GenericInterfaceConfigurationAppControl> subControls = new List<GenericInterfaceConfigurationAppControl>();
 
-			if (m_topology == Topology.DualThrough || m_topology == Topology.DualThrough)
+			if (m_topology == Topology.SingleThrough || m_topology == Topology.DualThrough)
 			{
 				subControls.Add(m_frequencyControl);
 				subControls.Add(m_fieldDisplayOffsetControl);
@@ -264,13 +264,13 @@ namespace Ralsanex.Protocol.Client.Connectors
 			// These conditions must stay identical to those in OnUnwrapControlsFromViewItems so
 			// that every offset control that is wrapped also gets unwrapped. Termination, LBO,
 			// line coding and frequency are always wrapped, whatever the connector type.
-			if ((m_transmissionDirection == TransmissionDirection.Tx && m_topology == Topology.SingleThrough) ||
+			if ((m_transmissionDirection == TransmissionDirection.Tx && m_topology == Topology.Decouple) ||
 			    (m_transmissionDirection == TransmissionDirection.Tx && m_topology == Topology.DualRx))
 			{
 				m_checkableIncrementalOffsetControl.WrapControlsInViewItems(applicationUIFactory);
 			}
-			else if ((m_transmissionDirection == TransmissionDirection.Rx && m_topology == Topology.SingleThrough) ||
-			         (m_topology == Topology.DualThrough || m_topology == Topology.DualThrough) ||
+			else if ((m_transmissionDirection == TransmissionDirection.Rx && m_topology == Topology.Decouple) ||
+			         (m_topology == Topology.SingleThrough || m_topology == Topology.DualThrough) ||
 			         (m_transmissionDirection == TransmissionDirection.Rx && m_topology == Topology.DualRx))
 			{
 				m_fieldDisplayOffsetControl.WrapControlsInViewItems(applicationUIFactory);
@@ -288,13 +288,13 @@ namespace Ralsanex.Protocol.Client.Connectors
 			m_frequencyControl.UnwrapControlsFromViewItems();
 
 			// Kept in step with the conditions in OnWrapControlsInViewItems.
-			if ((m_transmissionDirection == TransmissionDirection.Tx && m_topology == Topology.SingleThrough) ||
+			if ((m_transmissionDirection == TransmissionDirection.Tx && m_topology == Topology.Decouple) ||
 				(m_transmissionDirection == TransmissionDirection.Tx && m_topology == Topology.DualRx))
 			{
 				m_checkableIncrementalOffsetControl.UnwrapControlsFromViewItems();
 			}
-			else if ((m_transmissionDirection == TransmissionDirection.Rx && m_topology == Topology.SingleThrough) ||
-					 (m_topology == Topology.DualThrough || m_topology == Topology.DualThrough) ||
+			else if ((m_transmissionDirection == TransmissionDirection.Rx && m_topology == Topology.Decouple) ||
+					 (m_topology == Topology.SingleThrough || m_topology == Topology.DualThrough) ||
 					 (m_transmissionDirection == TransmissionDirection.Rx && m_topology == Topology.DualRx))
 			{
 				m_fieldDisplayOffsetControl.UnwrapControlsFromViewItems();
@@ -396,7 +396,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 				// The Tx/Rx suffix is only added for Through and DualRx. With Both on those
 				// topologies, the setter throws before the title is set. Example: value "E1" on
 				// DualRx Rx Main gives "E1" + " " + Rx caption + "1".
-				if (m_topology == Topology.SingleThrough || m_topology == Topology.DualRx)
+				if (m_topology == Topology.Decouple || m_topology == Topology.DualRx)
 				{
 					switch (m_transmissionDirection)
 					{
@@ -453,7 +453,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 					m_currentConnectorType = value;
 					// The multi-column layout is only used for an electrical Monitor port. It must
 					// be set before AddSubControls rebuilds the panels.
-					UseMultiColumn = m_topology == Topology.DualThrough && ConnectorUtil.IsElectrical(m_currentConnectorType);
+					UseMultiColumn = m_topology == Topology.SingleThrough && ConnectorUtil.IsElectrical(m_currentConnectorType);
 					AddSubControls();
 				}
 			}

@@ -70,10 +70,10 @@ namespace Ralsanex.Protocol.Client.Connectors
 			{
 				// The base content is refreshed again here, as well as in the received handler.
 				UpdateBaseInjectionContent(opticalAlarmInjectionData);
-				// The alarm list is loaded only while the model is Ready or Running. In other
+				// The alarm list is loaded only while the model is Readonly or Editable. In other
 				// states the previous list stays.
-				if (opticalAlarmInjectionData.State == ObjectState.Ready ||
-					opticalAlarmInjectionData.State == ObjectState.Running)
+				if (opticalAlarmInjectionData.State == ObjectState.Readonly ||
+					opticalAlarmInjectionData.State == ObjectState.Editable)
 				{
 					m_alarmTypeViewItemPresenter.SetDbData(opticalAlarmInjectionData.AlarmType);
 				}

@@ -9,9 +9,5 @@ namespace Ralsanex.Protocol.Application.FrameworkTypes
 		NoAlarm,
 		Warning,
 		Alarm,
-		// The names 116's test status presenter gives a failed, a passed and an inconclusive verdict.
-		True = Alarm,
-		False = NoAlarm,
-		Invalid = Unknown,
 	}
 }

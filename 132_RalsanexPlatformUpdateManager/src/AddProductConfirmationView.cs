@@ -237,7 +237,7 @@ namespace Ralsanex.Platform.UpdateManager
                 {
                     switch (productDependency.ProductAction)
                     {
-                        case ProductActionStatus.InstalledReqSystemUpgrade:
+                        case ProductActionStatus.SysUpgradeForSysImageReq:
                             {
                                 if (isSysUpgradeMessageShown)
                                 {
@@ -261,7 +261,7 @@ namespace Ralsanex.Platform.UpdateManager
                             }
                         // This writes the same header as the upgrade case but no version details.
                         // Whichever of the two cases comes first decides the text.
-                        case ProductActionStatus.InstalledReqSystemNoSystemUpgrade:
+                        case ProductActionStatus.SysUpgradeReq:
                             {
                                 if (isSysUpgradeMessageShown)
                                 {
@@ -278,7 +278,7 @@ namespace Ralsanex.Platform.UpdateManager
                             }
                         // Next is disabled once, when the header is first written. The following
                         // items only add their names.
-                        case ProductActionStatus.NotInstalled:   // In addition to Dependency, The product is manually added.
+                        case ProductActionStatus.PackageNotAvailable:   // In addition to Dependency, The product is manually added.
                             {
                                 if (isMissingDependencyMessageShown)
                                 {
@@ -348,7 +348,7 @@ namespace Ralsanex.Platform.UpdateManager
                                 }                                                           
                                 break;
                             }
-                        case ProductActionStatus.DependencyAdd:
+                        case ProductActionStatus.InstallDependency:
                             {
 
                                 if (productDependency.ProductInformation.GetMissingPackageFile().Length > 0)
@@ -373,7 +373,7 @@ namespace Ralsanex.Platform.UpdateManager
                             }
                         // Items that are product dependencies go in the add section. Other items
                         // go in the reinstall/update section started by ConfirmationMessage2.
-                        case ProductActionStatus.DependencyMarkedForAdd:
+                        case ProductActionStatus.AlreadySelected:
                             {
                                 if(productDependency.ProductInformation.IsProductDependency)
                                 {
@@ -424,7 +424,7 @@ namespace Ralsanex.Platform.UpdateManager
                         // An item with an invalid licence is still listed in the add or update
                         // section. It also goes in the licence list, and Next is disabled after
                         // the loop.
-                        case ProductActionStatus.InValidLicense:
+                        case ProductActionStatus.InvalidLicense:
                             {
                                 if(productDependency.ProductInformation.IsProductDependency)
                                 {
@@ -475,7 +475,7 @@ namespace Ralsanex.Platform.UpdateManager
                         // DependencyMarkedForReinstall is listed in the reinstall section above
                         // and again here as a conflict. Every item that reaches this branch
                         // disables Next.
-                        if (productDependency.ProductAction == ProductActionStatus.Conflicts || productDependency.ProductAction == ProductActionStatus.DependencyMarkedForReinstall)
+                        if (productDependency.ProductAction == ProductActionStatus.Conflicting || productDependency.ProductAction == ProductActionStatus.DependencyMarkedForReinstall)
                         {
                             if (!isConflictListShown)
                             {

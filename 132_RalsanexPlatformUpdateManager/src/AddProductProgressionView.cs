@@ -167,7 +167,7 @@ namespace Ralsanex.Platform.UpdateManager
       {
         // Uninstall rows show the major.minor version and install rows the full version. Entries
         // with any other action get no row, which would shift row indexes against list indexes.
-        if (singleProduct.ProductAction == ProductActionStatus.UnInstall || singleProduct.ProductAction == ProductActionStatus.UnInstallVariant)
+        if (singleProduct.ProductAction == ProductActionStatus.Uninstall || singleProduct.ProductAction == ProductActionStatus.UnInstallVariant)
         {
           this.m_dataGridAddProgression.Rows.Add(singleProduct.ProductInformation.DisplaySPON(), singleProduct.ProductInformation.ProductVersion.GetMajorMinorVersion(), Resources.ProgressionView_ReadyToUninstall);
         }
@@ -218,7 +218,7 @@ namespace Ralsanex.Platform.UpdateManager
         //// Performing the Product actions for the products to be added.
         for (int index = 0; index < this.newProductList.Count; index++)
         {
-          if (this.newProductList[index].ProductAction == ProductActionStatus.UnInstall || this.newProductList[index].ProductAction == ProductActionStatus.UnInstallVariant)
+          if (this.newProductList[index].ProductAction == ProductActionStatus.Uninstall || this.newProductList[index].ProductAction == ProductActionStatus.UnInstallVariant)
           {   
             //// Show the product Uninstallation in progress message.
             this.WorkContext.Services.GetService<IMainFormService>(ApplicationServices.MainFormService).GetMainForm().Cursor = Cursors.WaitCursor;
@@ -239,7 +239,7 @@ namespace Ralsanex.Platform.UpdateManager
             this.m_dataGridAddProgression.Refresh();
 
             //// In case the product uninstalling is failed.
-            if (this.installResult.Result == SetupResult.Fail)
+            if (this.installResult.Result == SetupResult.Failed)
             {
               //// Abort and cancel the operation.
               this.m_dataGridAddProgression.Rows[count].Cells[2].Value = Resources.ProgressionView_UninstallationFailMessage;
@@ -331,7 +331,7 @@ namespace Ralsanex.Platform.UpdateManager
             }
 
             /////// In case the product installation is failed.
-            if (this.installResult.Result == SetupResult.Fail)
+            if (this.installResult.Result == SetupResult.Failed)
             {
               /////// Abort and cancel the operation.
               this.m_dataGridAddProgression.Rows[count].Cells[2].Value = Resources.FinishView_FailedInstallation;

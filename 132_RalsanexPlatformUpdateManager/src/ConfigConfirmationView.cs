@@ -223,9 +223,9 @@ namespace Ralsanex.Platform.UpdateManager
                         }
                         if (!check)
                         {
-                            if (dependendProductinformationList[count].ProductStatus == DependendProductStatus.Not_Selected)
+                            if (dependendProductinformationList[count].ProductStatus == DependendProductStatus.Available)
                                 dependencyProductlist.Add(dependendProductinformationList[count].ProductInformation);
-                            else if (dependendProductinformationList[count].ProductStatus == DependendProductStatus.Not_Available_Online)
+                            else if (dependendProductinformationList[count].ProductStatus == DependendProductStatus.NotAvailable)
                                 installProductList.Add(dependendProductinformationList[count].ProductInformation);
                         }
                     }
@@ -333,9 +333,9 @@ namespace Ralsanex.Platform.UpdateManager
                         }
                         if (!check)
                         {
-                            if (dependendProductinformationList1[count].ProductStatus == DependendProductStatus.Not_Selected)
+                            if (dependendProductinformationList1[count].ProductStatus == DependendProductStatus.Available)
                                 dependencyProductlist1.Add(dependendProductinformationList1[count].ProductInformation);
-                            else if (dependendProductinformationList1[count].ProductStatus == DependendProductStatus.Not_Available_Online)
+                            else if (dependendProductinformationList1[count].ProductStatus == DependendProductStatus.NotAvailable)
                                 installProductList1.Add(dependendProductinformationList1[count].ProductInformation);
                         }
                     }

@@ -116,7 +116,7 @@ namespace Ralsanex.Platform.UpdateManager
 			  
 			exportproductresult = exportProductInformation.CreateExportPackage(filename,marketProductList);	
 			// Any result other than Failure counts as success.
-			if (exportproductresult.Result == ExportResult.Failure)
+			if (exportproductresult.Result == ExportResult.Failed)
 			{
 				status = false;
 			}

@@ -85,7 +85,7 @@ namespace Ralsanex.Platform.UpdateManager
                             // software packs with an NS identification number the display form of
                             // SPSN is used.
                             if (parrentProduct.NSIdentificationNumber != null && 
-                                parrentProduct.SPPackageType == PackageType.SOFTWARE)
+                                parrentProduct.SPPackageType == PackageType.ProductPack)
                             {
                                 productXmlPath = prodDirPath + @"\" + productList[index].SPBaselineInfo.BaseLineSPON + " " + 
                                     productList[index].DisplaySPSN() + " " + 
@@ -111,7 +111,7 @@ namespace Ralsanex.Platform.UpdateManager
                         {
                             // Plain software packs without an NS identification number show the
                             // raw SPON; all other packs show the display form.
-                            if (productInfo.SPPackageType == PackageType.SOFTWARE && productInfo.NSIdentificationNumber == null)
+                            if (productInfo.SPPackageType == PackageType.ProductPack && productInfo.NSIdentificationNumber == null)
                             {
                             m_dataGridRemoveSelection.Rows.Add(new Object[] { Resources.CheckboxSelected, productInfo.SPON,productInfo.ProductVersion.GetMajorMinorVersion() });
                             }
@@ -124,7 +124,7 @@ namespace Ralsanex.Platform.UpdateManager
                         }
                         else
                         {
-                            if (productInfo.SPPackageType == PackageType.SOFTWARE && productInfo.NSIdentificationNumber == null)
+                            if (productInfo.SPPackageType == PackageType.ProductPack && productInfo.NSIdentificationNumber == null)
                             {
                                 m_dataGridRemoveSelection.Rows.Add(new Object[] { Resources.CheckboxNot_Selected, productList[index].SPON,productInfo.ProductVersion.GetMajorMinorVersion()});
                             }

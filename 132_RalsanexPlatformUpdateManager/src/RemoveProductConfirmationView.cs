@@ -77,7 +77,7 @@ namespace Ralsanex.Platform.UpdateManager
 		            // order.
 		            foreach (IProductSetupAction action in listAllProdMarkedForRemove)
 		            {
-		                if (action.ProductAction == ProductActionStatus.REMOVE_DEPENDANT)
+		                if (action.ProductAction == ProductActionStatus.UnInstallDependency)
 		                {
 		                    if (markedForRemoveFlag)
 		                    {
@@ -87,7 +87,7 @@ namespace Ralsanex.Platform.UpdateManager
 		                    }
 		                                         dependedProducts.Append("- " + UpdateManagerUIConstants.GetFormattedProductNameForRemove(action.ProductInformation.SPON, action.ProductInformation.ProductVersion));
 		                }
-                else if (action.ProductAction == ProductActionStatus.REMOVE_ACTUAL)
+                else if (action.ProductAction == ProductActionStatus.Uninstall)
                 {
                     if (dependedOnRemoveFlag)
                     {

@@ -315,7 +315,7 @@ namespace Ralsanex.Platform.UpdateManager
 
                 // Failure and TimeOut both mark the row failed and the remaining rows aborted;
                 // TimeOut also shows a message box naming the product.
-                if (installResult.Result == SetupResult.Failure)
+                if (installResult.Result == SetupResult.Failed)
                 {
                     productWizardService.SetProductFinishStatus(installResult.StatusMessage);
                     this.m_dataGridRemoveProgression.Rows[i].Cells[2].Value =

@@ -62,7 +62,7 @@ namespace Ralsanex.Platform.UpdateManager
             // path box in its designer state.
             switch (settingsInfo.LocationType)
             {
-                case SettingType.RemotableLocation:
+                case SettingType.SoftwareUpdate:
                     this.m_rbtnSoftwareUpdateDirectory.Checked = true;
                     this.m_tbPath.Enabled = false;
                     break;
@@ -74,7 +74,7 @@ namespace Ralsanex.Platform.UpdateManager
 
             // The default location never shows its path. The box is cleared so the stored package
             // path only appears for a user-chosen folder.
-            if (settingsInfo.LocationType != SettingType.RemotableLocation)
+            if (settingsInfo.LocationType != SettingType.SoftwareUpdate)
             {
                 this.m_tbPath.Text = settingsInfo.SoftwarePackagePath;
             }
@@ -192,7 +192,7 @@ namespace Ralsanex.Platform.UpdateManager
         {
             if (globalSettingService != null)
             {
-                this.globalSettingService.LocationType = SettingType.RemotableLocation;
+                this.globalSettingService.LocationType = SettingType.SoftwareUpdate;
                 this.globalSettingService.SoftwarePackagePath = "D:\\SoftwareUpdate";
             }
 

@@ -82,12 +82,12 @@ namespace Ralsanex.Platform.UpdateManager
                 //Based on the location type setting the corresponding button as selected.
                 switch (_settingsInfo.LocationType)
                 {
-                    case SettingType.DefaultLocation:
+                    case SettingType.SoftwareUpdate:
                         m_rbtnSoftwareUpdateDirectory.Checked = true;
                         m_tbPath.Enabled = false;
                         break;
 
-                    case SettingType.UserLocation:
+                    case SettingType.UserGivenLocation:
                         m_rbtnUserLocation.Checked = true;
                         m_tbPath.Enabled = true;
                         break;
@@ -95,7 +95,7 @@ namespace Ralsanex.Platform.UpdateManager
 
                 // The saved package path is shown only for a user location. The default location
                 // always shows an empty box.
-                if (_settingsInfo.LocationType != SettingType.DefaultLocation)
+                if (_settingsInfo.LocationType != SettingType.SoftwareUpdate)
                 {
                     m_tbPath.Text = _settingsInfo.SoftwarePackagePath;
                 }
@@ -251,7 +251,7 @@ namespace Ralsanex.Platform.UpdateManager
             // designer setup. Without this guard that call would dereference null.
             if (globalSettingService != null)
             {
-                globalSettingService.LocationType = SettingType.DefaultLocation;
+                globalSettingService.LocationType = SettingType.SoftwareUpdate;
                 globalSettingService.SoftwarePackagePath = "E:\\";
             }                
             this.m_tbPath.Text = "";
@@ -324,13 +324,13 @@ namespace Ralsanex.Platform.UpdateManager
                 // Restores the last browsed folder, which is null if Browse was never confirmed.
                 this.m_tbPath.Text = this.m_removablePath;
                 globalSettingService.SoftwarePackagePath = this.m_tbPath.Text;
-                globalSettingService.LocationType = SettingType.UserLocation;
+                globalSettingService.LocationType = SettingType.UserGivenLocation;
             }
         }
 
         private void m_rbtnUserLocation_CheckedChanged(object sender, System.EventArgs e)
         {
-            globalSettingService.LocationType = SettingType.UserLocation;
+            globalSettingService.LocationType = SettingType.UserGivenLocation;
             this.m_tbPath.Text = globalSettingService.SoftwarePackagePath;
             this.m_tbPath.ReadOnly = false;
             this.m_lblPath.Enabled = true;

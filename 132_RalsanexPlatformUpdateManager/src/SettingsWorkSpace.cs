@@ -137,7 +137,7 @@ namespace Ralsanex.Platform.UpdateManager
 
                 // Every location type except LocalDir needs a path from the user. LocalDir always
                 // uses the fixed settings path.
-                if (settingsInfo.LocationType != SettingType.LocalDir)
+                if (settingsInfo.LocationType != SettingType.SoftwareUpdate)
                 {
                     //Commmit only for Powerfolder case
                     if (globalSettingService.SoftwarePackagePath != "")

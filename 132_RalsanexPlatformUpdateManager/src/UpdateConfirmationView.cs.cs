@@ -145,7 +145,7 @@ namespace Ralsanex.Platform.UpdateManager
                 // pages. They are still shown below, because the loops walk the unfiltered list.
                 foreach (IProductSetupAction item in unfilteredLst ) 
                 {
-                    if (item.ProductAction != ProductActionStatus.ErrorProductDependencyMissing)
+                    if (item.ProductAction != ProductActionStatus.PackageNotAvailable)
                     {
                         lstActionFilter.Add(item);
                     }
@@ -243,7 +243,7 @@ namespace Ralsanex.Platform.UpdateManager
                         // Only the first system-image error writes a message. It names the version
                         // of the lowest required image, or of the one matching the installed image
                         // by major and minor, for the first product that reports this error.
-                        case ProductActionStatus.ErrorUpgradePlatformImageLowerVersion:
+                        case ProductActionStatus.SysUpgradeReq:
                             if (flagSysImageUpdate)
                             {
                                 ISystemImageDependency sysPropA = GetLowerSysImageVersion(pas.ProductInformation);
@@ -264,7 +264,7 @@ namespace Ralsanex.Platform.UpdateManager
                             // page stays blocked however many products need the upgrade.
                             productWizardService.UpdateNextButton(false);
                             break;
-                        case ProductActionStatus.ErrorProductWrongSystemUpgrade:
+                        case ProductActionStatus.SysUpgradeForSysImageReq:
                             if (flagSysImageUpdate)
                             {
                                 sbSysUpgrade.Append(Resources.SysUpgradeHeader + Environment.NewLine);
@@ -309,7 +309,7 @@ namespace Ralsanex.Platform.UpdateManager
                             break;
                         // Dependency installs go under the update heading and share flagProdUpdate
                         // with the other dependency cases below.
-                        case ProductActionStatus.ProductDependencyFound:
+                        case ProductActionStatus.InstallDependency:
                             if (flagProdUpdate)
                             {
                                 sbUninstallation.Append(Environment.NewLine);
@@ -345,7 +345,7 @@ namespace Ralsanex.Platform.UpdateManager
                             }   
                             break;
 
-                        case ProductActionStatus.NewInstallation:
+                        case ProductActionStatus.Install:
                         case ProductActionStatus.UpdateVersionFound:
                             // A product that is a dependency of another is listed under updates. A
                             // directly chosen product is listed under installs with its display
@@ -398,7 +398,7 @@ namespace Ralsanex.Platform.UpdateManager
                             break;
                         // This case adds the product line without writing the install or update
                         // heading, so it lands under whichever heading was written last.
-                        case ProductActionStatus.UpdatePatchMissingFile:
+                        case ProductActionStatus.PackageFilesMissing:
                             if (pas.ProductInformation.GetMissingPackageFile().Length > 0)
                             {
                                 if (!flagMissingFile)
@@ -421,7 +421,7 @@ namespace Ralsanex.Platform.UpdateManager
 
 
 
-                        case ProductActionStatus.InstallPatchMissingFile:
+                        case ProductActionStatus.InstallPackageFilesMissing:
                             if (pas.ProductInformation.IsProductDependency)
                             {
                                 if (flagProdUpdate)
@@ -472,7 +472,7 @@ namespace Ralsanex.Platform.UpdateManager
                         // A product with an invalid licence is still listed with its install or
                         // update entry. It is also named in the licence section, and the page is
                         // blocked after the loop.
-                        case ProductActionStatus.ErrorProductInvalidLicense:
+                        case ProductActionStatus.InvalidLicense:
                             if (pas.ProductInformation.IsProductDependency)
                             {
                                 if (flagProdUpdate)
@@ -522,7 +522,7 @@ namespace Ralsanex.Platform.UpdateManager
                 bool flagConflict = false;
                 foreach(IProductSetupAction productAction in unfilteredLst)
                 {
-                    if (productAction.ProductAction == ProductActionStatus.ErrorProductConflict)
+                    if (productAction.ProductAction == ProductActionStatus.ConflictingDependency)
                     {
                         if (!flagConflict)
                         {

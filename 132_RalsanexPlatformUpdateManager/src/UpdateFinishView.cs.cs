@@ -79,7 +79,7 @@ namespace Ralsanex.Platform.UpdateManager
                 foreach (IProductSetupAction setupAction in selectedList)
                 {
                     if (setupAction.ProductAction == ProductActionStatus.UpdatePatchFound ||
-                        setupAction.ProductAction == ProductActionStatus.ProductDependencyFound ||
+                        setupAction.ProductAction == ProductActionStatus.InstallDependency ||
                         setupAction.ProductAction == ProductActionStatus.InstallPatchToAdd ||
                         setupAction.ProductAction == ProductActionStatus.UpdateReplacePatchToAdd)
                     {
@@ -99,7 +99,7 @@ namespace Ralsanex.Platform.UpdateManager
                         displayStringBuilder.Append(listFilter[i].ProductInformation.DisplaySPON() + "-" + listFilter[i].ProductInformation.ProductVersion +
                                                     " " + productWizardService.GetProductFinishStatus()[i].ToString() + Environment.NewLine);
                     }
-                    else if (listFilter[i].ProductAction == ProductActionStatus.ProductDependencyFound ||
+                    else if (listFilter[i].ProductAction == ProductActionStatus.InstallDependency ||
                              listFilter[i].ProductAction == ProductActionStatus.InstallPatchToAdd)
                     {
                         displayStringBuilder.Append(listFilter[i].ProductInformation.DisplaySPON() + "-" + listFilter[i].ProductInformation.ProductVersion +

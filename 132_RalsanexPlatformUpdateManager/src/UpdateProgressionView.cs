@@ -131,7 +131,7 @@ public partial class UpdateProgressionView : Page
                 "Ready to Uninstall"});
             }
 
-            else if (action.ProductAction == (ProductActionStatus.NewInstallation) || action.ProductAction == ProductActionStatus.Reinstallation)
+            else if (action.ProductAction == (ProductActionStatus.Install) || action.ProductAction == ProductActionStatus.Reinstall)
             {
                 m_dataGridUpdateProgression.Rows.Add(new object[]{
                 action.ProductInformation.DisplaySPON(),
@@ -322,7 +322,7 @@ public partial class UpdateProgressionView : Page
         int index = 0;
         for (int i = 0; i < newProductList.Count; i++)
         {
-            if(newProductList[i].ProductAction==ProductActionStatus.NewInstallation || newProductList[i].ProductAction == ProductActionStatus.Reinstallation)
+            if(newProductList[i].ProductAction==ProductActionStatus.Install || newProductList[i].ProductAction == ProductActionStatus.Reinstall)
             {
                 m_dataGridUpdateProgression.Rows[index].Cells[2].Value = Properties.Resources.ProgressionView_Installing;
                 m_dataGridUpdateProgression.Refresh();
@@ -343,7 +343,7 @@ public partial class UpdateProgressionView : Page
                     StartDorlerexService();
                 }
 
-                if (installResult!.Result == SetupResult.Failure)
+                if (installResult!.Result == SetupResult.Failed)
                 {
                     m_dataGridUpdateProgression.Rows[index].Cells[2].Value = Properties.Resources.FinishView_FailedInstallation;
                     m_dataGridUpdateProgression.Rows[index].Cells[3].Value = Properties.Resources.Failed;                                       
@@ -417,7 +417,7 @@ public partial class UpdateProgressionView : Page
 
                 // Removal failures leave services stopped, because no restart is made on these
                 // paths.
-                if (installResult!.Result == SetupResult.Failure)
+                if (installResult!.Result == SetupResult.Failed)
                 {
                     m_dataGridUpdateProgression.Rows[index].Cells[2].Value = Properties.Resources.ProgressionView_UninstallationFailMessage;
                     productWizardService!.SetProductFinishStatus(Properties.Resources.ProgressionView_RemoveFailMessage+" "+Properties.Resources.ProgressionView_UnknownError);

@@ -208,7 +208,7 @@ namespace Ralsanex.Catalog.Olm
                     loopbackMeasurement.FiberInformation.LocationsDirection;
                 // The counter is incremented before naming the BA link, so the two links get
                 // successive identifiers instead of the same one.
-                if (locationsDirectionBackup == LocationsDirection.BA)
+                if (locationsDirectionBackup == LocationsDirection.BToA)
                 {
                     olmIdentificationSvc.Increment(autoNamingRepository.CustomIdConfigurationList[0]);
                 }
@@ -626,7 +626,7 @@ namespace Ralsanex.Catalog.Olm
             // Link1 is always the AB extract and Link2 always the BA extract; at step 2 only their
             // icons swap.
             olmDataFile = newOlmDataFileList.FirstOrDefault(x => x.OlmData.OlmMeasures[0].LoopbackExtract &&
-                x.OlmData.OlmMeasures[0].FiberInformation.LocationsDirection == LocationsDirection.AB)
+                x.OlmData.OlmMeasures[0].FiberInformation.LocationsDirection == LocationsDirection.AToB)
                     ?? new OlmDataFile();
             // While splitting, the links cannot be edited.
             Link1 = new OlmDataMeasurement(olmDataFile.OlmData,
@@ -640,7 +640,7 @@ namespace Ralsanex.Catalog.Olm
             Link1.FilenameChanged += OlmLoopbackMeasurementTestFilenameChanged;
 
             olmDataFile = newOlmDataFileList.FirstOrDefault(x => x.OlmData.OlmMeasures[0].LoopbackExtract &&
-                x.OlmData.OlmMeasures[0].FiberInformation.LocationsDirection == LocationsDirection.BA)
+                x.OlmData.OlmMeasures[0].FiberInformation.LocationsDirection == LocationsDirection.BToA)
                 ?? new OlmDataFile();
             Link2 = new OlmDataMeasurement(olmDataFile.OlmData,
                                               isSplitting ? OlmDataMeasurement.EditionPermission.None : OlmDataMeasurement.EditionPermission.All)
@@ -777,7 +777,7 @@ namespace Ralsanex.Catalog.Olm
             loopbackMeasurements[0].LoopbackExtract = true;
             if (loopbackMeasurements[0].FiberInformation == null)
             {
-                loopbackMeasurements[0].FiberInformation = new FiberInformation { LocationsDirection = LocationsDirection.AB };
+                loopbackMeasurements[0].FiberInformation = new FiberInformation { LocationsDirection = LocationsDirection.AToB };
             }
 
             loopbackMeasurements.Add(originalOlmMeasurement.Clone() as OlmMeasurement);
@@ -789,7 +789,7 @@ namespace Ralsanex.Catalog.Olm
 
             // The second clone is always forced to BA, so the pair always contains a BA link;
             // whether it also holds an AB link depends on the original's direction.
-            loopbackMeasurements[1].FiberInformation.LocationsDirection = LocationsDirection.BA;
+            loopbackMeasurements[1].FiberInformation.LocationsDirection = LocationsDirection.BToA;
         }
 
         #endregion

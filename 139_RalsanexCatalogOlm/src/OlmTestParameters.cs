@@ -178,8 +178,8 @@ namespace Ralsanex.Catalog.Olm
             CouplerDetectionType = CouplerDetectionType.Automatic;
             FiberTypesMM = FiberTypes.Unspecified;
             FiberTypesSM = FiberTypes.Unspecified;
-            FiberCoreSizeMM = FiberCode.None;
-            FiberCoreSizeSM = FiberCode.None;
+            FiberCoreSizeMM = FiberCode.Unknown;
+            FiberCoreSizeSM = FiberCode.Unknown;
             MpoMultiFiberProcessingSelection = OlmMultiFiberProcessingEnum.NotAvailable;
             if (resetTestFibers)
             {

@@ -472,7 +472,7 @@ namespace Ralsanex.Catalog.Olm
         private void SetOlmParameters(OlmTestConfiguration testConfig, OlmMeasurement preparedTestConfig)
         {
             bool certificationModeActivated = Context.Get<IOlmOptionService>().OlmOptionCertificationActivated;
-            FiberCode fiberCode = FiberCode.None; 
+            FiberCode fiberCode = FiberCode.Unknown; 
             FiberTypes fiberTypes = FiberTypes.Unspecified;
             switch (TestParameters.Port)
             {

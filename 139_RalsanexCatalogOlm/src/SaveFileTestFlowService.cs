@@ -193,7 +193,7 @@ namespace Ralsanex.Catalog.Olm
 				// The stored first measurement is in the direction opposite to the one now
 				// selected. When BA is selected, the stored one is AB and the new one is BA. Only
 				// the first measure of each is combined.
-				if (olmInstrumentService.SingleFiberBidirSelectedDirection == LocationsDirection.BA)
+				if (olmInstrumentService.SingleFiberBidirSelectedDirection == LocationsDirection.BToA)
 				{
 				    olmDataMeasurementAB = measurementService.CurrentOlmMeasurementTest.CurrentOlmDataMeasurement.OlmData;
 				    olmDataMeasurementBA = olmDataSecondMeasurement;
@@ -249,7 +249,7 @@ namespace Ralsanex.Catalog.Olm
 				    // Same pairing rule as the second measurement: the stored unidirectional
 				    // measure supplies the direction that is not selected. The other direction
 				    // comes from the bidirectional result currently loaded.
-				    if (olmInstrumentService.SingleFiberBidirSelectedDirection == LocationsDirection.BA)
+				    if (olmInstrumentService.SingleFiberBidirSelectedDirection == LocationsDirection.BToA)
 				    {
 					    bidirectionalAnalysis.BuildBidirectionalMeasurement(measurementService.CurrentOlmMeasurementTest.CurrentOlmDataMeasurement.OlmData.OlmMeasures[0], bidirectionalResult.OlmBidirectionalMeasures[0].MeasurementBA);
 				    }
@@ -533,7 +533,7 @@ namespace Ralsanex.Catalog.Olm
 					var olmDataFile = new OlmDataFile(olmData, resultFile.FilePath);
 					// IsSuccess reflects the last trace file written; one trace file is written
 					// per entry in the extension list.
-					saveResult.IsSuccess = FileHelper.SaveBellCoreExactWavelength(olmDataFile, LocationsDirection.AB);
+					saveResult.IsSuccess = FileHelper.SaveBellCoreExactWavelength(olmDataFile, LocationsDirection.AToB);
 				}
 			}
 			catch(Exception ex)

@@ -595,7 +595,7 @@ namespace Ralsanex.Compliance.OTDR
                         actualFiberCoreValue = "50 µm";
                         break;
                     case FiberCode.MultiMode62_5:
-                    case FiberCode.B:
+                    case FiberCode.FiberB:
                         actualFiberCoreValue = "62.5 µm";
                         break;
                     // Defined but unlisted codes from the fiber characteristics are shown as "9
@@ -619,7 +619,7 @@ namespace Ralsanex.Compliance.OTDR
                         actualFiberCoreValue = "50 µm";
                         break;
                     case FiberCode.MultiMode62_5:
-                    case FiberCode.B:
+                    case FiberCode.FiberB:
                         actualFiberCoreValue = "62.5 µm";
                         break;
                     default:

@@ -40,7 +40,7 @@ namespace Ralsanex.Compliance.OTDR
                         trace.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.AToB;
                         break;
                     case "B -> A":
-                        trace.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.Reverse;
+                        trace.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.BToA;
                         break;
                 }
                 // Status is set to fixed even when no case matched, including for results the

@@ -51,7 +51,7 @@ namespace Ralsanex.Compliance.OTDR
                         case LocationsDirection.AToB:
                             actualDirection = MeasurementDirection.AB;
                             break;
-                        case LocationsDirection.Reverse:
+                        case LocationsDirection.BToA:
                             actualDirection = MeasurementDirection.BA;
                             break;
                         default:
@@ -136,7 +136,7 @@ namespace Ralsanex.Compliance.OTDR
                 var locationsDirection = otdrData.OtdrTraces[0].FiberInformation?.LocationsDirection;
                 // A Reverse single trace was taken from the B end, so its unit is reported as
                 // location B; anything else counts as A.
-                string location = locationsDirection == LocationsDirection.Reverse ? resourceManager.GetString("LocationB") : resourceManager.GetString("LocationA");
+                string location = locationsDirection == LocationsDirection.BToA ? resourceManager.GetString("LocationB") : resourceManager.GetString("LocationA");
                 ValidatorResults complianceResult = CompareCalibrationDate(expectedValue, fileName, fileType, resourceManager, moduleInformation, location);
 
                 if (complianceResult != null)

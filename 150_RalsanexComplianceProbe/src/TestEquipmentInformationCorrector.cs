@@ -55,11 +55,11 @@ namespace Ralsanex.Compliance.Probe
                 switch (result.ExpectedValue)
                 {
                     case "A -> B":
-                        measure.FiberInformation.LocationsDirection = LocationsDirection.AB;
+                        measure.FiberInformation.LocationsDirection = LocationsDirection.AToB;
                         break;
 
                     case "B -> A":
-                        measure.FiberInformation.LocationsDirection = LocationsDirection.BA;
+                        measure.FiberInformation.LocationsDirection = LocationsDirection.BToA;
                         break;
                 }
 

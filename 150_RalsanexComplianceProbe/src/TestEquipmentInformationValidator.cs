@@ -46,11 +46,11 @@ namespace Ralsanex.Compliance.Probe
             // FiberInformation throws here.
             switch (opticalData.Measures[0].FiberInformation.LocationsDirection)
             {
-                case LocationsDirection.AB:
+                case LocationsDirection.AToB:
                     actualValue = MeasurementDirection.AB;
                     break;
 
-                case LocationsDirection.BA:
+                case LocationsDirection.BToA:
                     actualValue = MeasurementDirection.BA;
                     break;
 

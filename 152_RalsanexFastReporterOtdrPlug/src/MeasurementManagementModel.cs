@@ -2685,7 +2685,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                                 // together with UserMarker does not.
                                                 if ((physicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber
                                                     || (physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart
-                                                    || (physicalEvent.Type & (EventType.FiberEnd | EventType.Event)) == (EventType.FiberEnd | EventType.Event))
+                                                    || (physicalEvent.Type & (EventType.EndOfFiber | EventType.Event)) == (EventType.EndOfFiber | EventType.Event))
 
                                                 {
                                                     DisplayMessageInDelete(ref errorResult, ref deleteSelectedEvent);
@@ -2797,7 +2797,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                                     analysis.Trace = singleTrace;
 
                                                     if ((physicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber
-                                                     || (physicalEvent.Type & (EventType.FiberEnd | EventType.Event)) == (EventType.FiberEnd | EventType.Event)
+                                                     || (physicalEvent.Type & (EventType.EndOfFiber | EventType.Event)) == (EventType.EndOfFiber | EventType.Event)
                                                      || (physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                                                     {
                                                         DisplayMessageInDelete(ref errorResult, ref deleteSelectedEvent);

@@ -86,7 +86,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         private static void InitSupportedMeasurementTypes()
         {
             OltsSupportedMeasurement.Add(MeasureType.InsertionLoss);
-            OltsSupportedMeasurement.Add(MeasureType.Orl);
+            OltsSupportedMeasurement.Add(MeasureType.ORL);
 
             OltsSupportedMeasurement.Add(MeasureType.Connector);
 

@@ -556,7 +556,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             if (pmMeasure != null)
             {
-                if (pmMeasure.MeasureType == Ralsanex.Umm.MeasureType.Power ||
+                if (pmMeasure.MeasureType == Ralsanex.Umm.MeasureType.PM ||
                    pmMeasure.MeasureType == Ralsanex.Umm.MeasureType.PowerMeter)
                 {
                     if (pmMeasure.Measures.Count > 0)

@@ -762,20 +762,20 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     // from fiber 1.
                     var manualVerdict =
                         OltsValidator.CurrentValidator.ValidateMeasure(pmMeasure, true)
-                            .Fiber1Results.Rows.Where(row => row.Wavelength.Value == pmMeasureData.Wavelength && row.Group == RowGroup.PowerMeter)
+                            .Fiber1Results.Rows.Where(row => row.Wavelength.Value == pmMeasureData.Wavelength && row.Group == RowGroup.ManualPower)
                             .ToList();
                     Verdict verdict = Verdict.Undetermined;
                     // Fail takes priority: once a row fails, later passes do not change the
                     // verdict. If no row passes or fails, the verdict stays NotApplicable.
                     foreach (FiberResultRow fiberResult in manualVerdict)
                     {
-                        if (fiberResult.PassFail == PassFail.Failed)
+                        if (fiberResult.PassFail == PassFail.Fail)
                         {
                             verdict = Verdict.Fail;
                         }
                         else if (verdict != Verdict.Fail)
                         {
-                            if (fiberResult.PassFail == PassFail.Passed)
+                            if (fiberResult.PassFail == PassFail.Pass)
                             {
                                 verdict = Verdict.Pass;
                             }

@@ -338,7 +338,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     OltsValidator.CurrentValidator.ValidateMeasure(
                         manualMeasurement,
                         true,
-                        UnitRole.Local);
+                        UnitRole.Main);
 
                 // If the validator returns no result, Status and the job verdict keep their
                 // earlier values.
@@ -1694,9 +1694,9 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                 .ValidateMeasure(
                                      manualMeasurement,
                                      true,
-                                     UnitRole.Local).Fiber1Results.Rows.Where(
+                                     UnitRole.Main).Fiber1Results.Rows.Where(
                                          row => row.Wavelength.Value == pMMeasureData.Wavelength &&
-                                                row.Group == RowGroup.Pm).ToList())
+                                                row.Group == RowGroup.ManualPower).ToList())
                             {
                                 if (resultRow.PassFail == PassFail.Pass)
                                 {

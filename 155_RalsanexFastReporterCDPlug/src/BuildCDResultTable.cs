@@ -124,31 +124,31 @@ namespace Ralsanex.FastReporter.CDPlug
 						{
 							if (!(cdDisplayWavelength == "ITU200"))
 							{
-								result = CDDisplayWavelength.MeasureWavelength;
+								result = CDDisplayWavelength.measureWavelength;
 							}
 							else
 							{
-								result = CDDisplayWavelength.ItuWavelength200;
+								result = CDDisplayWavelength.ITU200;
 							}
 						}
 						else
 						{
-							result = CDDisplayWavelength.ItuWavelength100;
+							result = CDDisplayWavelength.ITU100;
 						}
 					}
 					else
 					{
-						result = CDDisplayWavelength.ItuWavelength50;
+						result = CDDisplayWavelength.ITU50;
 					}
 				}
 				else
 				{
-					result = CDDisplayWavelength.Nanometer;
+					result = CDDisplayWavelength.nm;
 				}
 			}
 			else
 			{
-				result = CDDisplayWavelength.MeasureWavelength;
+				result = CDDisplayWavelength.measureWavelength;
 			}
 			return result;
 		}

@@ -61,7 +61,7 @@ namespace Ralsanex.FastReporter.CDPlug
             MeasurementReaderObject = measure;
             TestFile = testFile;
             MeasurementType = "CD";
-            FieldOfApplication = FieldOfApplication.OpticalFootprint;
+            FieldOfApplication = FieldOfApplication.SingleMode;
             Direction = MeasurementDirection.None;
             cdSignificantDigit = GetSignificantNumber(measure);
             BuildThresholdInformation(measure);
@@ -2429,7 +2429,7 @@ namespace Ralsanex.FastReporter.CDPlug
 
         private static RgdDataCollection GetRgdData(CDMeasure cdMeasure)
         {
-            return CDSignalProcessing.GetRgdDatas(cdMeasure, cdMeasure.AnalysisRangeFirstWavelength, cdMeasure.AnalysisRangeLastWavelength, CDDisplayWavelength.Refraction);
+            return CDSignalProcessing.GetRgdDatas(cdMeasure, cdMeasure.AnalysisRangeFirstWavelength, cdMeasure.AnalysisRangeLastWavelength, CDDisplayWavelength.measureWavelength);
         }
 
         private bool IsLambda0Valid(double lambda0)

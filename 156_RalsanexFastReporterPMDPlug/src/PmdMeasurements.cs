@@ -59,7 +59,7 @@ namespace Ralsanex.FastReporter.PMDPlug
         {
             TestFile = testFile;
             MeasurementType = "PMD";
-            FieldOfApplication = FieldOfApplication.PMD;
+            FieldOfApplication = FieldOfApplication.Passive;
             Direction = MeasurementDirection.Unknown;
             MeasurementReaderObject = measure;
             // The reader object is kept as object; every build step casts it back to PmdMeasure,

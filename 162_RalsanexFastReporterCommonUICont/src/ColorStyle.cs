@@ -15,9 +15,6 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         /// </summary>
         Green,
 
-        // The style the OFM plug-in (172) asks for: pass values in the normal colour.
-        Default = Normal,
-
         // The styles the iOLM plug-in's summary grids (157) ask for.
         BlackBlue = 2,
         White = 3

@@ -25,7 +25,7 @@ namespace Ralsanex.FastReporter.Olts
                 }
                 var chkPMMeasure = chkMeasure as PMMeasure;
                 if (chkPMMeasure != null && chkPMMeasure.Measures.Count > 0
-                    && (chkPMMeasure.MeasureType == MeasureType.Power || chkPMMeasure.MeasureType == MeasureType.Attn))
+                    && (chkPMMeasure.MeasureType == MeasureType.PM || chkPMMeasure.MeasureType == MeasureType.InsertionLoss))
                 {
                     // && binds before ||, so continuous power counts in any unit, while wavelength
                     // mode counts only when the unit is not dBm.

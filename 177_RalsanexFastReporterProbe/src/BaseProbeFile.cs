@@ -117,7 +117,7 @@ namespace Ralsanex.FastReporter.Probe
                 if (measure != null && measure.TestMetadata != null && measure.TestMetadata.FiberInformation != null)
                 {
                     if (measure.TestMetadata.FiberInformation.LocationsDirection ==
-                        LocationsDirection.LocationBToLocationA)
+                        LocationsDirection.BToA)
                     {
                         fileDirection = MeasurementDirection.BA;
                     }

@@ -55,9 +55,9 @@ namespace Ralsanex.Kernos.AppModel
                         break;
                     // Choices that save, confirm or overwrite default to No so that accepting the
                     // default takes the non-destructive path.
-                    case WindowButtons.SaveDontSave:
+                    case WindowButtons.SaveQuestionEx:
                     case WindowButtons.YesNo:
-                    case WindowButtons.OverwriteCancel:
+                    case WindowButtons.OverwriteOrCancelQuestion:
                         _defaultResult = WindowResult.No;
                         break;
                     case WindowButtons.AbortRetryIgnore:
@@ -65,7 +65,7 @@ namespace Ralsanex.Kernos.AppModel
                         break;
                     case WindowButtons.YesNoCancel:
                     case WindowButtons.RetryCancel:
-                    case WindowButtons.SaveDontSaveCancel:
+                    case WindowButtons.SaveQuestionExCancel:
                     // Any button set not listed, including ones added later, falls back to Cancel.
                     default:
                         _defaultResult = WindowResult.Cancel;

@@ -196,13 +196,13 @@ namespace Ralsanex.Kernos.AppModel
 			PlatformModel pm = PlatformModel.Pc.FromModelName(manifestModel);
 			switch (pm)
 			{
-				case PlatformModel.Ftb200v2:
+				case PlatformModel.Ftb200V2:
 				case PlatformModel.Ftb400v2:
 				case PlatformModel.Ftb800v2:
 				case PlatformModel.Ftb1600v2:
 					return new PlatformFtb2(manifest, pm);
-				case PlatformModel.Ftb1v2:
-				case PlatformModel.Ftb1v2Pro:
+				case PlatformModel.Ftb1V2:
+				case PlatformModel.Ftb1V2Pro:
 				case PlatformModel.Ltb1:
 					return new PlatformFtb1v2(manifest, pm);
 				default:

@@ -1,8 +1,7 @@
 namespace Ralsanex.Kernos.AppModel
 {
 	/// <summary>
-	/// Platform models, as PlatformModelExtensions names them. Platform.FromHardwareModel spells the
-	/// v2 models in lower case; those spellings stand for the same models.
+	/// Platform models, as PlatformModelExtensions names them.
 	/// </summary>
 	public enum PlatformModel
 	{
@@ -23,9 +22,6 @@ namespace Ralsanex.Kernos.AppModel
 		Mts5000,
 		Ftb400v2,
 		Ftb800v2,
-		Ftb1600v2,
-		Ftb200v2 = Ftb200V2,
-		Ftb1v2 = Ftb1V2,
-		Ftb1v2Pro = Ftb1V2Pro
+		Ftb1600v2
 	}
 }

@@ -336,7 +336,7 @@ namespace Ralsanex.Kernos.AppModel
     protected bool AskOverwriteCancelQuestion(string message, string subtitle, WindowIcon icon)
     {
       return ( MessageDlgSvc.ShowMessageBox(OwnerView, message, subtitle, 
-        new MsgBoxOptions(WindowButtons.OverwriteCancel, icon) ).WindowResult == WindowResult.Yes );
+        new MsgBoxOptions(WindowButtons.OverwriteOrCancelQuestion, icon) ).WindowResult == WindowResult.Yes );
     }
 
     /// <summary>

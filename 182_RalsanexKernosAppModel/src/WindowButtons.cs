@@ -1,8 +1,7 @@
 namespace Ralsanex.Kernos.AppModel
 {
     /// <summary>
-    /// Button sets of a message box (<see cref="MsgBoxOptions"/>). ViewModel and MsgBoxOptions
-    /// name three of the sets MsgBox draws under other names; those names stand for the same sets.
+    /// Button sets of a message box (<see cref="MsgBoxOptions"/>).
     /// </summary>
     public enum WindowButtons
     {
@@ -18,9 +17,6 @@ namespace Ralsanex.Kernos.AppModel
         SaveQuestionEx,
         SaveQuestionExCancel,
         YesNoToAllNo,
-        YesNoToAllCancel,
-        OverwriteCancel = OverwriteOrCancelQuestion,
-        SaveDontSave = SaveQuestionEx,
-        SaveDontSaveCancel = SaveQuestionExCancel
+        YesNoToAllCancel
     }
 }

@@ -16,9 +16,5 @@ namespace Ralsanex.Kernos.Optical.GenericSignalProcessing
     /// </summary>
     measureWavelength = 3,
     nm = 4,
-    // The names the CD plug-in (155) gives the table wavelengths; Refraction is the measured wavelengths its
-    // lambda zero search reads.
-    ItuWavelength50 = ITU50, ItuWavelength100 = ITU100, ItuWavelength200 = ITU200, MeasureWavelength = measureWavelength,
-    Nanometer = nm, Refraction = measureWavelength,
   }
 }

@@ -489,7 +489,7 @@ namespace Ralsanex.Mxp.Module.Iolm
                 {
                     // A reflective event is labelled "X" instead of a number, but it still uses up
                     // a number in the count.
-                    if (physicalEvent.Type == EventType.Reflective)
+                    if (physicalEvent.Type == EventType.Reflection)
                     {
                         t = new TickMark(Ralsanex.Kernos.Convert.ToUnit(physicalEvent.Position, Unit.m, displayUnit), "X", fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
                     }
@@ -552,7 +552,7 @@ namespace Ralsanex.Mxp.Module.Iolm
         {
             // The asterisk marks an event that was not detected or was changed. Either condition
             // gives the same suffix.
-            if ((physicalEvent.Status & EventStatus.NotDetected) == EventStatus.NotDetected)
+            if ((physicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
             {
                 return "*";
             }

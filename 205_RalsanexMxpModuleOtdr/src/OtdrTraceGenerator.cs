@@ -306,7 +306,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 					{
 						// Fiber-type events are marked "X" and do not take a number, but label is
 						// still incremented, so the numbering of later events counts them.
-						if (physicalEvent.Type == EventType.Fiber)
+						if (physicalEvent.Type == EventType.ContinuousFiber)
 							mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.m, (int)displayUnit), "X", fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };
 						else
 							mark = new TickMark(Kernos.Convert.ToUnit(physicalEvent.Position, (int)Unit.m, (int)displayUnit), label.ToString(CultureInfo.InvariantCulture) + GetEventTypeSuffix(physicalEvent), fastLine.Chart, fastLine.TickMarks.AssociatedSeries) { TextColor = Color.Black };

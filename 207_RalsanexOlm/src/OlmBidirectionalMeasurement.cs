@@ -838,11 +838,11 @@ namespace Ralsanex.Olm
                 // measured direction is returned.
                 if (double.IsNaN(pEvent.EventAB.Loss))
                 {
-                    return LocationsDirection.B2A;
+                    return LocationsDirection.BToA;
                 }
                 if (double.IsNaN(pEvent.EventBA.Loss))
                 {
-                    return LocationsDirection.A2B;
+                    return LocationsDirection.AToB;
                 }
                 return LocationsDirection.Unspecified;
             }
@@ -1018,7 +1018,7 @@ namespace Ralsanex.Olm
         {
             OlmMeasurement measurement;
             // Only B2A uses the B to A measurement. Unspecified and A2B both use A to B.
-            if (direction == LocationsDirection.B2A)
+            if (direction == LocationsDirection.BToA)
             {
                 if (measurementBA == null)
                 {

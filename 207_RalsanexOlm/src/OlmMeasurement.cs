@@ -2675,7 +2675,7 @@ namespace Ralsanex.Olm
             // Builds a stepped loss profile for one wavelength from the link elements, and returns
             // through cumulativeLoss the total loss accumulated up to the link end.
             SyntheticTrace trace            = new SyntheticTrace() { Wavelength = wavelength };
-            FiberCode fiberCode             = FiberCode.Undefined;
+            FiberCode fiberCode             = FiberCode.Unknown;
             
             // Find the fiber code.
             if(this.singlePulseTraces != null)
@@ -2694,12 +2694,12 @@ namespace Ralsanex.Olm
             // Fibre code precedence: the first trace that has characteristics, then the first OTDR
             // parameters entry, then Code2 as the last default. The code chooses the typical
             // attenuation used to fill in unknown losses below.
-            if((fiberCode == FiberCode.Undefined) && (this.OtdrParameters.Count > 0) && (this.OtdrParameters[0].PhysicalFiberCharacteristics.Count > 0))
+            if((fiberCode == FiberCode.Unknown) && (this.OtdrParameters.Count > 0) && (this.OtdrParameters[0].PhysicalFiberCharacteristics.Count > 0))
             {
                 fiberCode = this.OtdrParameters[0].PhysicalFiberCharacteristics[0].FiberCode;
             }
 
-            if(fiberCode == FiberCode.Undefined)
+            if(fiberCode == FiberCode.Unknown)
             {
                 fiberCode = FiberCode.Code2;
             }
@@ -4126,7 +4126,7 @@ namespace Ralsanex.Olm
                 }
                 else
                 {
-                    fiberTypes = FiberTypes.undefined;
+                    fiberTypes = FiberTypes.Unspecified;
                 }
 
                 bool isDynamicBudgetApplicable = true;
@@ -4372,7 +4372,7 @@ namespace Ralsanex.Olm
         /// <remarks>The trace may be different which is passed to this method.</remarks>
         public void UpdateOtdrEvents(SinglePulseTrace reportingTrace, bool hiddenSupported)
         {
-            this.UpdateOtdrEventsInternal(reportingTrace, hiddenSupported, null, false, LocationsDirection.LocationAToLocationB);
+            this.UpdateOtdrEventsInternal(reportingTrace, hiddenSupported, null, false, LocationsDirection.AToB);
         }
 
         /// <summary>
@@ -4395,7 +4395,7 @@ namespace Ralsanex.Olm
             BidirectionalPhysicalEvent firstValidBidirPhysicalEvent = null;
             // if direction is B->A, reverse visible linkElement
 
-            if (bidir && direction == LocationsDirection.LocationBToLocationA)
+            if (bidir && direction == LocationsDirection.BToA)
             {
                 LinkElement [] reverseLinkElementsToUse = new LinkElement[linkElementsToUse.Count];
 
@@ -4420,7 +4420,7 @@ namespace Ralsanex.Olm
                     {
                         if (this.LoopbackExtract)
                         {
-                            if (base.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.LocationAToLocationB)
+                            if (base.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.AToB)
                             {
                                 if ((element.Status & LinkElementStatus.LoopEnd) != LinkElementStatus.LoopEnd)
                                 {
@@ -4436,7 +4436,7 @@ namespace Ralsanex.Olm
                                     }
                                 }
                             }
-                            else if (base.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.LocationBToLocationA)
+                            else if (base.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                             {
                                 if ((element.Status & LinkElementStatus.LoopStart) != LinkElementStatus.LoopStart
                                     && (element.Status & LinkElementStatus.EndOfFiber) != LinkElementStatus.EndOfFiber)
@@ -4488,10 +4488,10 @@ namespace Ralsanex.Olm
                                 // event.
                                 switch (direction)
                                 {
-                                    case Ralsanex.Kernos.Optical.LocationsDirection.LocationAToLocationB:
+                                    case Ralsanex.Kernos.Optical.LocationsDirection.AToB:
                                         olmOtdrPhysical = (PhysicalEvent)bidirectionalPhysicalEvent.EventAB;
                                         break;
-                                    case Ralsanex.Kernos.Optical.LocationsDirection.LocationBToLocationA:
+                                    case Ralsanex.Kernos.Optical.LocationsDirection.BToA:
                                         olmOtdrPhysical = (PhysicalEvent)bidirectionalPhysicalEvent.EventBA;
                                         break;
                                     default:
@@ -4510,7 +4510,7 @@ namespace Ralsanex.Olm
                                 FillOtdrPhysicalFromLinkElement(element, olmOtdrPhysical, physicalEvent, null);
                                 physicalEvent.Changed = element.Changed;
 
-                                if (bidir && direction == LocationsDirection.LocationBToLocationA && bidirectionalPhysicalEvent != null)
+                                if (bidir && direction == LocationsDirection.BToA && bidirectionalPhysicalEvent != null)
                                 {
                                     // In B→A, all positions are measured from the first valid
                                     // bidirectional event seen. That is why
@@ -4536,7 +4536,7 @@ namespace Ralsanex.Olm
                                     }
                                     physicalEvent.Status = newStatus;
                                 }
-                                else if (bidir && direction == LocationsDirection.LocationAToLocationB && bidirectionalPhysicalEvent != null)
+                                else if (bidir && direction == LocationsDirection.AToB && bidirectionalPhysicalEvent != null)
                                 {
                                     shiftOtdrPosition = ((BidirectionalPhysicalEvent)bidirectionalPhysicalEvent).EventAB.Position - element.Position;
                                 }
@@ -4616,7 +4616,7 @@ namespace Ralsanex.Olm
 
                             // In B→A mode, a fibre section comes from the BA half of a
                             // bidirectional section, shifted like the events.
-                            if (bidir && direction == LocationsDirection.LocationBToLocationA)
+                            if (bidir && direction == LocationsDirection.BToA)
                             {
                                 BidirectionalFiberSection bidirectionalFiberSection = olmPhysicalEvent.PreviousFiberSectionVisible as BidirectionalFiberSection;
 
@@ -4640,7 +4640,7 @@ namespace Ralsanex.Olm
                                 {
                                     if (hiddenSupported)
                                     {
-                                        if (bidir && direction == LocationsDirection.LocationAToLocationB)
+                                        if (bidir && direction == LocationsDirection.AToB)
                                         {
                                             BidirectionalFiberSection bidirectionalFiberSection = olmPhysicalEvent.PreviousFiberSectionVisible as BidirectionalFiberSection;
 
@@ -5034,12 +5034,12 @@ namespace Ralsanex.Olm
             // Fibre type is resolved only when generic thresholds or standards exist. Legacy or
             // undefined becomes G.652 for single-mode and G.651 otherwise, based on the first
             // result wavelength.
-            FiberTypes fiberTypes = FiberTypes.undefined;
+            FiberTypes fiberTypes = FiberTypes.Unspecified;
             // Default fiber type to avoid ConnectorEvaluator.GetSettingsValues() overflow error condition (GAP 2.1)
             if (this.thresholds.Otdr.FindByWavelength(Wavelength.Any.Value) != null || this.Thresholds.Names.Length != 0)
             {
                 fiberTypes = this.FiberTypes;
-                if (fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.undefined)
+                if (fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.Unspecified)
                 {
                     // fibertype is not included
                     if (!double.IsNaN((double)wavelengthArray[0]))
@@ -5122,7 +5122,7 @@ namespace Ralsanex.Olm
                     if (!string.IsNullOrEmpty(standardName))
                     {
                         // Only the iOLM limits and associated standards must be checked. 
-                        FiberTypes fiberTypes = this.FiberTypes != FiberTypes.undefined ? this.FiberTypes 
+                        FiberTypes fiberTypes = this.FiberTypes != FiberTypes.Unspecified ? this.FiberTypes 
                             : Ralsanex.Otdr.Helper.Wavelength.IsSingleMode((double)wavelengthArray[0]) ? Ralsanex.Otdr.FiberTypes.g652 : Ralsanex.Otdr.FiberTypes.g651;
 
                         Ralsanex.Otdr.Threshold.Standard.Standard standard = Ralsanex.Otdr.Threshold.Standard.StandardsRepository.Instance.FindStandardByKey(standardName);
@@ -5614,7 +5614,7 @@ namespace Ralsanex.Olm
                 case LinkElementType.UnbalancedSplitter:
                     if (double.IsNaN(olmOtdrPhysical.Reflectance))
                     {
-                        eventType = olmOtdrPhysical.Loss < 0 ? EventType.NegativeEvent : EventType.NonreflectiveEvent;
+                        eventType = olmOtdrPhysical.Loss < 0 ? EventType.PositiveSplice : EventType.NegativeSplice;
                     }
                     else
                     {
@@ -5623,13 +5623,13 @@ namespace Ralsanex.Olm
                     break;
                 case LinkElementType.Splice:
                 case LinkElementType.Macrobend:
-                    eventType = olmOtdrPhysical.Loss < 0 ? EventType.NegativeEvent : EventType.NonreflectiveEvent;
+                    eventType = olmOtdrPhysical.Loss < 0 ? EventType.PositiveSplice : EventType.NegativeSplice;
                     break;
                 case LinkElementType.OutOfRange:
-                    eventType = EventType.EndOfFiberEvent;
+                    eventType = EventType.EndOfFiber;
                     break;
                 default:
-                    eventType = EventType.UnknownEvent;
+                    eventType = EventType.Unknown;
                     break;
             }
 
@@ -5754,7 +5754,7 @@ namespace Ralsanex.Olm
                 case LinkElementType.UnbalancedSplitter:
                     if (double.IsNaN(otdrPhysical.Reflectance))
                     {
-                        eventType = otdrPhysical.Loss < 0 ? EventType.NegativeEvent : EventType.NonreflectiveEvent;
+                        eventType = otdrPhysical.Loss < 0 ? EventType.PositiveSplice : EventType.NegativeSplice;
                     }
                     else
                     {
@@ -5764,16 +5764,16 @@ namespace Ralsanex.Olm
 
                 case LinkElementType.Splice:
                 case LinkElementType.Macrobend:
-                    eventType = otdrPhysical.Loss < 0 ? EventType.NegativeEvent : EventType.NonreflectiveEvent;
+                    eventType = otdrPhysical.Loss < 0 ? EventType.PositiveSplice : EventType.NegativeSplice;
                     break;
 
                 case LinkElementType.OutOfRange:
-                    eventType = EventType.EndOfFiberEvent;
+                    eventType = EventType.EndOfFiber;
                     otdrPhysical.Status |= EventStatus.EndOfFiber | EventStatus.SpanEnd;
                     break;
 
                 default:
-                    eventType = EventType.UnknownEvent;
+                    eventType = EventType.Unknown;
                     break;
             }
             return eventType;

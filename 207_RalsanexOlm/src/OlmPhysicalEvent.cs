@@ -331,13 +331,13 @@ namespace Ralsanex.Olm
 			// BA.
 			if (Double.IsNaN(bpe.EventAB.Loss))
 			{
-				return LocationsDirection.BA;
+				return LocationsDirection.BToA;
 			}
 			// If the B-to-A loss is NaN, only the A-to-B direction holds a value, so the result is
 			// AB. If both losses are present, the result is Unknown.
 			if (Double.IsNaN(bpe.EventBA.Loss))
 			{
-				return LocationsDirection.AB;
+				return LocationsDirection.AToB;
 			}
 			return LocationsDirection.Unknown;
 		}

@@ -225,8 +225,8 @@ namespace Ralsanex.Olm
 			if (source.PhysicalFiberCharacteristics.Count == 0)
 				source.PhysicalFiberCharacteristics.Add (
 					Otdr.Helper.Wavelength.IsSingleMode (source.Wavelength)
-					? new PhysicalFiberCharacteristics (source.Wavelength, FiberCode.StandardSingleModeITU_T_G652)
-					: new PhysicalFiberCharacteristics (source.Wavelength, FiberCode.MultipleMode62_5));
+					? new PhysicalFiberCharacteristics (source.Wavelength, FiberCode.G652)
+					: new PhysicalFiberCharacteristics (source.Wavelength, FiberCode.MultiMode62_5));
 
 			// Replicate characteristics to target wavelength.
 			double gIor = 1.0;

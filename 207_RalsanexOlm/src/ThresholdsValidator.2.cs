@@ -90,7 +90,7 @@ namespace Ralsanex.Olm
 						// An underestimated length may really be longer than shown, so it cannot
 						// prove that the upper limit is met. A pass is withheld and the caller's
 						// global flag is set.
-						if (actualLength.Accuracy == ValueAccuracy.Underestimated)
+						if (actualLength.Accuracy == ValueAccuracy.UnderEstimated)
 						{
 							passNotAllowed = true;
 							globalPassNotAllowed = true;
@@ -116,7 +116,7 @@ namespace Ralsanex.Olm
 					{
 						// An overestimated length may really be shorter than shown, so it cannot
 						// prove that the lower limit is met.
-						if (actualLength.Accuracy == ValueAccuracy.Overestimated)
+						if (actualLength.Accuracy == ValueAccuracy.OverEstimated)
 						{
 							passNotAllowed = true;
 							globalPassNotAllowed = true;
@@ -184,7 +184,7 @@ namespace Ralsanex.Olm
 					if (bidirectionalResult.Wavelength == wavelength)
 					{
 						Loss value = bidirectionalResult.Loss;
-						res = this.ValidateLinkLoss(Otdr.OtdrFormatter.CurrentFormatter.FormatLoss((double)value, bidirectionalResult.LossAccuracy == ValueAccuracy.Underestimated ? EventStatus.Reflective : EventStatus.None));
+						res = this.ValidateLinkLoss(Otdr.OtdrFormatter.CurrentFormatter.FormatLoss((double)value, bidirectionalResult.LossAccuracy == ValueAccuracy.UnderEstimated ? EventStatus.Reflective : EventStatus.None));
 					}
 				}
 			}
@@ -347,7 +347,7 @@ namespace Ralsanex.Olm
 			if (this.otdrThresholdsValidator.OtdrThreshold != null && IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetMaximumSpanLoss()))
 			{
 				// An underestimated loss cannot prove that the maximum is respected.
-				if (linkLoss.Accuracy == ValueAccuracy.Underestimated)
+				if (linkLoss.Accuracy == ValueAccuracy.UnderEstimated)
 				{
 					passNotAllowed = true;
 					globalPassNotAllowed = true;
@@ -370,7 +370,7 @@ namespace Ralsanex.Olm
 			if (this.otdrThresholdsValidator.OtdrThreshold != null && IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.MinimumSpanLoss))
 			{
 				// An overestimated loss cannot prove that the minimum is respected.
-				if (linkLoss.Accuracy == ValueAccuracy.Overestimated)
+				if (linkLoss.Accuracy == ValueAccuracy.OverEstimated)
 				{
 					passNotAllowed = true;
 					globalPassNotAllowed = true;
@@ -590,7 +590,7 @@ namespace Ralsanex.Olm
 			}
 			if (this.otdrThresholdsValidator.OtdrThreshold != null && IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetCumulatedLoss()))
 			{
-				if (cumulatedLoss.Accuracy == ValueAccuracy.Underestimated)
+				if (cumulatedLoss.Accuracy == ValueAccuracy.UnderEstimated)
 				{
 					passNotAllowed = true;
 					globalPassNotAllowed = true;
@@ -662,7 +662,7 @@ namespace Ralsanex.Olm
 			}
 			if (this.otdrThresholdsValidator.OtdrThreshold != null && IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetAverageSpliceLoss()))
 			{
-				if (averageSpliceLoss.Accuracy == ValueAccuracy.Underestimated)
+				if (averageSpliceLoss.Accuracy == ValueAccuracy.UnderEstimated)
 				{
 					passNotAllowed = true;
 					globalPassNotAllowed = true;

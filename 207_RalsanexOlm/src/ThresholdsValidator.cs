@@ -916,7 +916,7 @@ namespace Ralsanex.Olm
       /// <returns>The state of link length validation.</returns>
       public MeasureState ValidateLinkLength(double linkLength)
       {
-         return ValidateLinkLength(linkLength, ValueAccuracy.Measured);
+         return ValidateLinkLength(linkLength, ValueAccuracy.Normal);
       }
 
       private void UpdateNonCertifiedThresholds(Thresholds thresholds, double wavelength, FiberTypes fiberTypes)

@@ -563,7 +563,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     extractAnalysis.SplitLoopbackMeasurement();
                     // The combined loop is reanalysed and split again, and only the half matching
                     // the original direction replaces the entry.
-                    if (initDirection == Ralsanex.Kernos.Optical.LocationsDirection.Fromzero)
+                    if (initDirection == Ralsanex.Kernos.Optical.LocationsDirection.AToB)
                     {
                         olmData.OlmMeasures[i] = extractAnalysis.ExtractedOlmMeasurements[0];
                     }

@@ -177,7 +177,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     olmBidirMeasurement.BidirectionalResults.Add(bidirResult);
 
                     bidirResult.Loss = GetMeanValue(abLinkResult.Loss, baLinkResult.Loss);
-                    bidirResult.LossAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Accurate;
+                    bidirResult.LossAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Normal;
                     // The combined loss is under-estimated if either side's loss is flagged as
                     // under-estimated and is an actual number.
                     if ((abLinkResult.UnderEstimatedLoss && !double.IsNaN(abLinkResult.Loss)) ||
@@ -188,7 +188,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                     // For ORL the worse (higher) of the two values is kept, not the mean.
                     bidirResult.Orl = GetMaxValue(abLinkResult.Orl, baLinkResult.Orl);
-                    bidirResult.OrlAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Accurate;
+                    bidirResult.OrlAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Normal;
 
                     bidirResult.Wavelength = abLinkResult.Wavelength;
                 }
@@ -417,13 +417,13 @@ namespace Ralsanex.Olm.SignalProcessing
             if (abOlmMeasurement.TestMetadata.FiberInformation == null) abOlmMeasurement.TestMetadata.FiberInformation = new FiberInformation();
             if (baOlmMeasurement.TestMetadata.FiberInformation == null) baOlmMeasurement.TestMetadata.FiberInformation = new FiberInformation();
 
-            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.None &&
-                baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.None)
+            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.Unspecified &&
+                baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.Unspecified)
             {
                 abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.AToB;
                 baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.BToA;
             }
-            else if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.None)
+            else if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.Unspecified)
             {
                 abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = OlmAnalysis.GetReversedDirection(baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection);
             }
@@ -843,7 +843,7 @@ namespace Ralsanex.Olm.SignalProcessing
             EventStatus status = EventStatus.None;
             foreach (OlmPhysicalEvent olmEvent in linkElement.PhysicalEvents)
             {
-                status |= olmEvent.PhysicalEvent.Status & (EventStatus.OverMaximumDistance | EventStatus.Complete);
+                status |= olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem;
             }
 
             foreach (OlmPhysicalEvent olmEvent in linkElement.PhysicalEvents)
@@ -1000,11 +1000,11 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // Losses beyond the maximum distance are cleared before combining, so they cannot
             // enter the mean or min below.
-            if ((abEvent.Status & EventStatus.OverMaximumDistance) == EventStatus.OverMaximumDistance)
+            if ((abEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
             {
                 abEvent.ClearLoss();
             }
-            if ((baEvent.Status & EventStatus.OverMaximumDistance) == EventStatus.OverMaximumDistance)
+            if ((baEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
             {
                 baEvent.ClearLoss();
             }
@@ -1012,17 +1012,17 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // If only one side has an invalid loss, the other side's loss is used and the
             // InvalidLoss flag of the rejected side is dropped from the combined status.
-            if ((abEvent.Status & EventStatus.InvalidLoss) != 0 && (baEvent.Status & EventStatus.InvalidLoss) == 0)
+            if ((abEvent.Status & EventStatus.HasLaunchLevelProblem) != 0 && (baEvent.Status & EventStatus.HasLaunchLevelProblem) == 0)
             {
                 targetBidirEvent.Loss = baEvent.Loss;
-                targetBidirEvent.Status = (abEvent.Status & ~EventStatus.InvalidLoss) | baEvent.Status;
+                targetBidirEvent.Status = (abEvent.Status & ~EventStatus.HasLaunchLevelProblem) | baEvent.Status;
             }
-            else if ((abEvent.Status & EventStatus.InvalidLoss) == 0 && (baEvent.Status & EventStatus.InvalidLoss) != 0)
+            else if ((abEvent.Status & EventStatus.HasLaunchLevelProblem) == 0 && (baEvent.Status & EventStatus.HasLaunchLevelProblem) != 0)
             {
                 targetBidirEvent.Loss = abEvent.Loss;
-                targetBidirEvent.Status = abEvent.Status | (baEvent.Status & ~EventStatus.InvalidLoss);
+                targetBidirEvent.Status = abEvent.Status | (baEvent.Status & ~EventStatus.HasLaunchLevelProblem);
             }
-            else if ((abEvent.Status & EventStatus.InvalidLoss) != 0 && (baEvent.Status & EventStatus.InvalidLoss) != 0)
+            else if ((abEvent.Status & EventStatus.HasLaunchLevelProblem) != 0 && (baEvent.Status & EventStatus.HasLaunchLevelProblem) != 0)
             {
                 // Both losses are invalid, so the smaller one is kept and both sides' flags are
                 // kept.
@@ -1125,11 +1125,11 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             List<EventType> eventTypes = new List<EventType>(new EventType[]{
                 EventType.Connector, 
-                EventType.CleavedCouple, 
-                EventType.FusionSplice, 
+                EventType.CleanSplice, 
+                EventType.Fuse, 
                 EventType.ReflectiveEvent, 
                 EventType.EchoInjection, 
-                EventType.Macrobend});
+                EventType.NegativeSplice});
 
             int event1Index = eventTypes.IndexOf(physicalEvent1.Type);
             int event2Index = eventTypes.IndexOf(physicalEvent2.Type);
@@ -1582,7 +1582,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 foreach (OlmPhysicalEvent olmEvent in linkElement.PhysicalEvents)
                 {
-                    olmEvent.PhysicalEvent.Status &= ~EventStatus.Complete;
+                    olmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                 }
             }
 

@@ -1152,9 +1152,9 @@ namespace Ralsanex.Olm.SignalProcessing
                 linkResult = new BidirectionalResult();
                 linkResult.Wavelength = wavelength;
                 linkResult.Loss = double.NaN;
-                linkResult.LossAccuracy = ValueAccuracy.None;
+                linkResult.LossAccuracy = ValueAccuracy.Normal;
                 linkResult.Orl = double.NaN;
-                linkResult.OrlAccuracy = ValueAccuracy.None;
+                linkResult.OrlAccuracy = ValueAccuracy.Normal;
 
                 olmBidirectionalMeasurement.BidirectionalResults.Add(linkResult);
             }
@@ -1182,7 +1182,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 double loss = 0.0;
                 int number = 0;
-                ValueAccuracy accuracy = ValueAccuracy.None;
+                ValueAccuracy accuracy = ValueAccuracy.Normal;
                 BidirectionalLossType? lossType = null;
 
                 bool startLoss = false;
@@ -1219,7 +1219,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 loss += olmPhysicalEvent.PhysicalEvent.Loss;
                                 if ((olmPhysicalEvent.PhysicalEvent.Status & PhysicalEventStatus.NoiseLoss) != 0)
                                 {
-                                    accuracy = ValueAccuracy.Questionable;
+                                    accuracy = ValueAccuracy.Uncertain;
                                 }
 
                                 BidirectionalLossType eventLossType = BidirectionalLinkAnalysis.GetBidirectionalLossType(olmPhysicalEvent);
@@ -1342,7 +1342,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (double.IsNaN(cumulatedLossAB) && double.IsNaN(cumulatedLossBA))
                     {
                         bidirectionalResult.CumulatedLoss = double.NaN;
-                        bidirectionalResult.CumulatedLossAccuracy = ValueAccuracy.None;
+                        bidirectionalResult.CumulatedLossAccuracy = ValueAccuracy.Normal;
                     }
                     else if (!double.IsNaN(cumulatedLossBA))
                     {
@@ -1355,19 +1355,19 @@ namespace Ralsanex.Olm.SignalProcessing
                         bidirectionalResult.CumulatedLossAccuracy = linkResultAB.CumulatedLossAccuracy;
                     }
                 }
-                else if (linkResultAB.CumulatedLossAccuracy == ValueAccuracy.Questionable && linkResultBA.CumulatedLossAccuracy == ValueAccuracy.Questionable)
+                else if (linkResultAB.CumulatedLossAccuracy == ValueAccuracy.Uncertain && linkResultBA.CumulatedLossAccuracy == ValueAccuracy.Uncertain)
                 {
                     // When both directions are questionable, the smaller of the two values is kept
                     // and the result stays questionable instead of being averaged.
                     bidirectionalResult.CumulatedLoss = BidirectionalAnalysis.GetMinValue(cumulatedLossAB, cumulatedLossBA);
-                    bidirectionalResult.CumulatedLossAccuracy = ValueAccuracy.Questionable;
+                    bidirectionalResult.CumulatedLossAccuracy = ValueAccuracy.Uncertain;
                 }
-                else if (linkResultAB.CumulatedLossAccuracy == ValueAccuracy.Questionable && linkResultBA.CumulatedLossAccuracy != ValueAccuracy.Questionable)
+                else if (linkResultAB.CumulatedLossAccuracy == ValueAccuracy.Uncertain && linkResultBA.CumulatedLossAccuracy != ValueAccuracy.Uncertain)
                 {
                     bidirectionalResult.CumulatedLoss = cumulatedLossBA;
                     bidirectionalResult.CumulatedLossAccuracy = linkResultBA.CumulatedLossAccuracy;
                 }
-                else if (linkResultAB.CumulatedLossAccuracy != ValueAccuracy.Questionable && linkResultBA.CumulatedLossAccuracy == ValueAccuracy.Questionable)
+                else if (linkResultAB.CumulatedLossAccuracy != ValueAccuracy.Uncertain && linkResultBA.CumulatedLossAccuracy == ValueAccuracy.Uncertain)
                 {
                     bidirectionalResult.CumulatedLoss = cumulatedLossAB;
                     bidirectionalResult.CumulatedLossAccuracy = linkResultAB.CumulatedLossAccuracy;
@@ -1377,7 +1377,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // Both directions are usable here, so the mean is taken and the accuracy is
                     // reset to None.
                     bidirectionalResult.CumulatedLoss = BidirectionalAnalysis.GetMeanValue(cumulatedLossAB, cumulatedLossBA);
-                    bidirectionalResult.CumulatedLossAccuracy = ValueAccuracy.None;
+                    bidirectionalResult.CumulatedLossAccuracy = ValueAccuracy.Normal;
                 }
             }
 

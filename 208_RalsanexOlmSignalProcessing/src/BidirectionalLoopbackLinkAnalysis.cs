@@ -492,7 +492,7 @@ namespace Ralsanex.Olm.SignalProcessing {
             // The old link boundaries are cleared across the whole collection before the new start
             // and end are set. Otherwise the original LinkStart and LinkEnd would survive inside
             // the trimmed part and give two starts or two ends.
-            OlmAnalysis.ClearStatus(olmMeasurementElements, LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.None, EventStatus.SpanMask | EventStatus.PointEvent);
+            OlmAnalysis.ClearStatus(olmMeasurementElements, LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.None, EventStatus.HasLaunchLevelProblem | EventStatus.HasLaunchLevelProblem);
             OlmAnalysis.SetStatus(startElementPair, LinkElementStatus.LinkStart);
             OlmAnalysis.SetLinkElementType(startElementPair.LinkElement, LinkElementType.EOTEvent);
             if (startElementPair.IsGroup) {
@@ -569,13 +569,13 @@ namespace Ralsanex.Olm.SignalProcessing {
                 // Both losses are exact, so they are averaged. For example, 3.2 dB and 3.4 dB give
                 // 3.3 dB. If only BA is exact it is used alone. Otherwise AB is used with its own
                 // accuracy, which may be a limit or may be NaN.
-                if (loss1Accuracy == Otdr.Value.ValueAccuracy.None && loss2Accuracy == Otdr.Value.ValueAccuracy.None) {
+                if (loss1Accuracy == Otdr.Value.ValueAccuracy.Normal && loss2Accuracy == Otdr.Value.ValueAccuracy.Normal) {
                     bidirResult.Loss = (loss1 + loss2) / 2;
-                    bidirResult.LossAccuracy = Otdr.Value.ValueAccuracy.None;
+                    bidirResult.LossAccuracy = Otdr.Value.ValueAccuracy.Normal;
                 }
-                else if (loss2Accuracy == Otdr.Value.ValueAccuracy.None) {
+                else if (loss2Accuracy == Otdr.Value.ValueAccuracy.Normal) {
                     bidirResult.Loss = loss2;
-                    bidirResult.LossAccuracy = Otdr.Value.ValueAccuracy.None;
+                    bidirResult.LossAccuracy = Otdr.Value.ValueAccuracy.Normal;
                 }
                 else {
                     bidirResult.Loss = loss1;
@@ -589,7 +589,7 @@ namespace Ralsanex.Olm.SignalProcessing {
 
                 // The larger of the two directions' return loss values is kept as the result.
                 bidirResult.Orl = Otdr.SignalProcessing.DspTools.Max(orl1, orl2);
-                bidirResult.OrlAccuracy = Otdr.Value.ValueAccuracy.None;
+                bidirResult.OrlAccuracy = Otdr.Value.ValueAccuracy.Normal;
 
             }
 
@@ -659,7 +659,7 @@ namespace Ralsanex.Olm.SignalProcessing {
         /// <returns></returns>
         private double ComputeLinkLoss(Otdr.PhysicalEvent startEvent, Otdr.PhysicalEvent endEvent, out Otdr.Value.ValueAccuracy accuracy) {
             double loss = double.NaN;
-            accuracy = Otdr.Value.ValueAccuracy.None;
+            accuracy = Otdr.Value.ValueAccuracy.Normal;
             if (startEvent != null && endEvent != null) {
                 MultiPulseEventAttribute startMultipulseTag = startEvent.Tag as MultiPulseEventAttribute;
                 MultiPulseEventAttribute endMultipulseTag = endEvent.Tag as MultiPulseEventAttribute;
@@ -675,10 +675,10 @@ namespace Ralsanex.Olm.SignalProcessing {
                         // only be larger, so the value is a lower limit. Saturation at the start,
                         // or noise or an echo after the end, make it an upper limit.
                         if (previousRbs.IsInNoise || endMultipulseTag.EstimatedEndLevel >= nextRbs.SaturationLevel) {
-                            accuracy = Otdr.Value.ValueAccuracy.LowerLimit;
+                            accuracy = Otdr.Value.ValueAccuracy.GreaterThan;
                         }
                         else if (startMultipulseTag.EstimatedCurveLevel >= previousRbs.SaturationLevel || nextRbs.IsInNoise || nextRbs.IsEcho) {
-                            accuracy = Otdr.Value.ValueAccuracy.UpperLimit;
+                            accuracy = Otdr.Value.ValueAccuracy.UnderEstimated;
                         }
                     }
                 }
@@ -700,13 +700,13 @@ namespace Ralsanex.Olm.SignalProcessing {
             // When neither direction is defined, both are set to OneDirection. Then a defined AB
             // value wins, or else BA's value is used, and BA always ends up with the same value as
             // AB. Every reporting trace is aligned with the measurement it belongs to.
-            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.NotDefined
-                && baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.NotDefined) {
-                abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.OneDirection;
-                baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.OneDirection;
+            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.Unspecified
+                && baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.Unspecified) {
+                abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.AToB;
+                baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.AToB;
             }
 
-            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.NotDefined) {
+            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.Unspecified) {
                 abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection;
             }
             baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection;

@@ -686,7 +686,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 for (int i = (trc.PhysicalEvents.Count - 1); i > 0; i--)
                 {
                     PhysicalEvent ev = this.trc.PhysicalEvents[i];
-                    if (ev.Type == EventType.Loss || ev.Type == EventType.Gain)
+                    if (ev.Type == EventType.NegativeSplice || ev.Type == EventType.PositiveSplice)
                     {
                         // Fits on both sides of the event, sub-cursor A to cursor A and cursor B
                         // to sub-cursor B; their RMS errors give the noise the loss is compared
@@ -763,7 +763,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 else
                     noise = 3.0 * Math.Max(errorA, errorB);
 
-                if (ev.Type == EventType.Loss || ev.Type == EventType.Gain)
+                if (ev.Type == EventType.NegativeSplice || ev.Type == EventType.PositiveSplice)
                 {
                     if (!double.IsNaN(loss) && Math.Abs(loss) < thresholdLoss && Math.Abs(loss) < noise)
                     {
@@ -831,7 +831,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // reflection already reaches that sample.
             if (this.trc.Trace.NumberOfSamples - 1 == this.trc.EndAnalysisPosition)
             {
-                EOF.Type = EventType.FiberEnd;
+                EOF.Type = EventType.EndOfFiber;
 
                 // Needs at least one event, or indexing at -1 throws.
                 PhysicalEvent lastEvent = this.trc.PhysicalEvents[indexOfEvent];
@@ -846,7 +846,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
             else
             {
-                EOF.Type = EventType.EofRefl;
+                EOF.Type = EventType.EndOfFiber;
 
                 EOF.CursorAIndex = this.trc.EndAnalysisPosition;
                 EOF.CursorBIndex = this.trc.EndAnalysisPosition;
@@ -1109,7 +1109,7 @@ namespace Ralsanex.Olm.SignalProcessing
         private void RemoveEOFFromEvent(PhysicalEvent physicalEvent)
         {
             // Only pure end events are removed; any other event merely loses its fibre-end flag.
-            if (physicalEvent.Type == EventType.FiberEnd || physicalEvent.Type == EventType.EofRefl)
+            if (physicalEvent.Type == EventType.EndOfFiber || physicalEvent.Type == EventType.EndOfFiber)
             {
                 this.trc.PhysicalEvents.Remove(physicalEvent);
             }
@@ -1297,7 +1297,7 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = this.trc.PhysicalEvents.Count - 1; i > indexOfEOF; i--)
             {
                 PhysicalEvent ev = this.trc.PhysicalEvents[i];
-                if (ev.Type == EventType.Loss || ev.Type == EventType.Gain)
+                if (ev.Type == EventType.NegativeSplice || ev.Type == EventType.PositiveSplice)
                 {
                     this.trc.PhysicalEvents.Remove(ev);
                 }
@@ -1468,7 +1468,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 PhysicalEvent ev = this.trc.PhysicalEvents[i];
                 if (i > 0)
                 {
-                    if (ev.Type == EventType.Gain)
+                    if (ev.Type == EventType.PositiveSplice)
                     {
                         bool triggerApdProtection = false;
                         if (this.trc.ApdProtection[indexOffset + ev.CursorAIndex])
@@ -1760,7 +1760,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 PhysicalEvent current = this.trc.PhysicalEvents[i];
                 PhysicalEvent next = this.trc.PhysicalEvents[i + 1];
-                if (current.Type == EventType.Gain && next.Type == EventType.Loss)
+                if (current.Type == EventType.PositiveSplice && next.Type == EventType.NegativeSplice)
                 {
                     if (next.CursorAIndex - current.CursorBIndex < separation)
                     {

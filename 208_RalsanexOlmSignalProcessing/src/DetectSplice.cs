@@ -483,7 +483,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 PhysicalEvent physicalEvent = traceLayerForAnalysis.PhysicalEvents[i];
 
-                if ((physicalEvent.Type == EventType.Cons) || (physicalEvent.Type == EventType.Fault))
+                if ((physicalEvent.Type == EventType.NegativeSplice) || (physicalEvent.Type == EventType.Fault))
                 {
                     // ApproximateEnd adds nptsStart itself, so the start is passed relative to the
                     // analysis window.
@@ -702,7 +702,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if (filterDiff[index3] > 0)
             {
-                physicalEvent.Type = EventType.Cons;
+                physicalEvent.Type = EventType.NegativeSplice;
             }
             else
             {
@@ -845,7 +845,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             double CursorALevel = vectorData[physicalEvent.CursorAIndex];
 
-            if (physicalEvent.Type == EventType.Cons)            // Reflective event this should be continuously checking until there's no reflection
+            if (physicalEvent.Type == EventType.NegativeSplice)            // Reflective event this should be continuously checking until there's no reflection
             {
                 i = index;
 
@@ -898,7 +898,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // When the fibre end follows within nptsLength, the end snaps to the minimum with
                 // the slope removed before that end.
-                if (event2 != null && event2.Type == EventType.End && event2.CursorAIndex - i <= nptsLength && i < endOfSearch)
+                if (event2 != null && event2.Type == EventType.EndOfFiber && event2.CursorAIndex - i <= nptsLength && i < endOfSearch)
                 {
                     i = DspTools.MinIndexSlopeRemoved(vectorData, i, event2.CursorAIndex, (float)isolo);
                 }

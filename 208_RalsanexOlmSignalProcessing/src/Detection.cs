@@ -576,13 +576,13 @@ namespace Ralsanex.Olm.SignalProcessing
                 // A gainer followed closely by a loss is the rise and fall of one reflection, so
                 // the pair becomes one reflective event spanning both. Example: with a window of
                 // 10 samples, gainer B at 500 and loss A at 507 merge.
-                bool mergeEventsPossible = eventTable[eventIndex - 1].Type == EventType.Gainer &&
-                    eventTable[eventIndex].Type == EventType.Loss &&
+                bool mergeEventsPossible = eventTable[eventIndex - 1].Type == EventType.PositiveSplice &&
+                    eventTable[eventIndex].Type == EventType.NegativeSplice &&
                     eventTable[eventIndex].CursorAIndex - eventTable[eventIndex - 1].CursorBIndex < numberOfCursorBGaussPulse * nbrGausCursorB;
                 if (mergeEventsPossible)
                 {
                     eventTable[eventIndex - 1].CursorBIndex = eventTable[eventIndex].CursorBIndex;
-                    eventTable[eventIndex - 1].Type = EventType.Reflective;
+                    eventTable[eventIndex - 1].Type = EventType.Reflection;
                     eventTable.RemoveAt(eventIndex);
                 }
             }
@@ -722,11 +722,11 @@ namespace Ralsanex.Olm.SignalProcessing
             // so it is a gainer.
             if (this.filterDiffdB[pos_max_tmp] > 0.0)
             {
-                physicalEvent.Type = EventType.Loss;
+                physicalEvent.Type = EventType.NegativeSplice;
             }
             else
             {
-                physicalEvent.Type = EventType.Gainer;
+                physicalEvent.Type = EventType.PositiveSplice;
             }
 
             int minFresnelMeanFilter = Math.Min(this.nptsFresnel, this.meanFilterSize / 2);
@@ -885,7 +885,7 @@ namespace Ralsanex.Olm.SignalProcessing
             double deltaCursorA = segmentSamples[physicalEvent.CursorAIndex];
 
 
-            if (physicalEvent.Type == EventType.Loss)
+            if (physicalEvent.Type == EventType.NegativeSplice)
             {
                 /// step #1: find end of event
                 pos_fin_cond1 = index;
@@ -940,7 +940,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // When a reflective event starts within one diff length, the end is moved to
                     // the slope-corrected minimum before it. This keeps the end from sitting on
                     // the reflection's rising edge.
-                    if (nextLayerEvent.Type == EventType.Reflective && nextLayerEvent.CursorAIndex - pos_fin_cond1 <= diffSize &&
+                    if (nextLayerEvent.Type == EventType.Reflection && nextLayerEvent.CursorAIndex - pos_fin_cond1 <= diffSize &&
                         pos_fin_cond1 < pos_fin_tmp)
                     {
                         pos_fin_cond1 = DspTools.MinIndexSlopeRemoved(segmentSamples, pos_fin_cond1, 
@@ -2274,7 +2274,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         /// event
                         event_i.CursorAIndex = Math.Max(0, indexFirstEvent);
                         event_i.CursorBIndex = Math.Min(potentialEnd, filteredDiff.Length - 1);
-                        event_i.Type = EventType.Loss;
+                        event_i.Type = EventType.NegativeSplice;
 
                         // index max for filterdiff
                         int index2 = DspTools.MaxAbsIndex(filteredDiff, Math.Max(0, event_i.CursorAIndex - diffLength), event_i.CursorBIndex);
@@ -2292,7 +2292,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             if (Math.Abs(filteredDiff[index2]) > threshold[index2] || (filteredDiff[index] < 0.0f))
                             {
                                 /// correct event with gainer
-                                event_i.Type = EventType.Gainer;
+                                event_i.Type = EventType.PositiveSplice;
                                 isGainer = true;
                                 // Cursor A jumps to the peak only when the diff spans at least one
                                 // nominal pulse.
@@ -2912,7 +2912,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         index3 = DspTools.MaxIndex(this.filterdB, event_i.CursorAIndex, event_i.CursorAIndex + nptsFresnel + 1);// attention sur le meanFilterSize/4
                         eventParams.PositionMax = index3;
                         eventParams.AmplitudeMaxFromFloor = this.filterdB[index3] - filterDB;
-                        event_i.Type = EventType.Reflective;
+                        event_i.Type = EventType.Reflection;
 
                         //group multiple filter together into the same event
                         if (eventTable.Count > 0 && eventTable[0].CursorBIndex == event_i.CursorAIndex)
@@ -2993,7 +2993,7 @@ namespace Ralsanex.Olm.SignalProcessing
             double filterDB = Math.Max(this.filterdB[physicalEvent.CursorAIndex], this.traceLayerForAnalysis.RmsNoiseDbOtdr);
             eventParams.AmplitudeMaxFromFloor = gainerFilterIndB - filterDB;
 
-            physicalEvent.Type = EventType.Reflective;
+            physicalEvent.Type = EventType.Reflection;
             eventParams.FilterDetectSize = this.meanFilterSize + this.nptsRiseTime;
             eventParams.ThresholdDetection = thresholdValue;
             eventParams.PositionMax = index_max;
@@ -3365,7 +3365,7 @@ namespace Ralsanex.Olm.SignalProcessing
             EventParamsForAnalysis eventParams = new EventParamsForAnalysis();
             physicalEvent.Tag = eventParams;
 
-            physicalEvent.Type = EventType.Reflective;
+            physicalEvent.Type = EventType.Reflection;
             physicalEvent.Status = EventStatus.Saturated;
 
             // set cursor A at the of the pulse width length
@@ -4042,7 +4042,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 int distBtwCursor = event_i.CursorBIndex - event_i.CursorAIndex;
                 // Only reflective events at least 1.2 Fresnel widths long are split.
-                if (distBtwCursor >= 1.2 * nptsFresnel && event_i.Type == EventType.Reflective)
+                if (distBtwCursor >= 1.2 * nptsFresnel && event_i.Type == EventType.Reflection)
                 {
                     int start = event_i.CursorAIndex;
                     int end = event_i.CursorBIndex;
@@ -4135,7 +4135,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         {
                             // new subreflectance
                             SubEvent subEvent = new SubEvent();
-                            subEvent.Type = EventType.Reflective;
+                            subEvent.Type = EventType.Reflection;
 
                             subEvent.PositionIndex = start;
 
@@ -4210,7 +4210,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // find Cursor A of next Event
             for (int nextEvtIdx = idxEvent + 1; nextEvtIdx < traceLayerForAnalysis.PhysicalEvents.Count; nextEvtIdx++)
             {
-                if (traceLayerForAnalysis.PhysicalEvents[nextEvtIdx].Type == EventType.Reflective)
+                if (traceLayerForAnalysis.PhysicalEvents[nextEvtIdx].Type == EventType.Reflection)
                 {
                     // Get Cursor A of Next event from Physical Table
                     CursorAOfNextReflEvent = traceLayerForAnalysis.PhysicalEvents[nextEvtIdx].CursorAIndex;

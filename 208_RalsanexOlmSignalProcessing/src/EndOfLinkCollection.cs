@@ -193,7 +193,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         public double GetEndOfLinkPosition(out double positionTolerance, out ValueAccuracy lengthAccuracy)
         {
-            lengthAccuracy = ValueAccuracy.NotSpecified;
+            lengthAccuracy = ValueAccuracy.Unknown;
             Boolean isOor;
             // Only OutOfRange is ever set; every other case stays NotSpecified.
             double eofSignalPosition = GetEndOfSignalPosition(out isOor, out positionTolerance);

@@ -25,7 +25,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             endOfLinks = new EndOfLinkCollection();
             totalLinkLoss = Double.NaN;
-            totalLinkLossAccuracy = ValueAccuracy.Exact;
+            totalLinkLossAccuracy = ValueAccuracy.Normal;
             maximumDistanceConstraint = Double.NaN;
             minimumDistanceConstraint = Double.NaN;
         }
@@ -264,7 +264,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // The last macro-bend event seen before the threshold event is kept as a fallback
                 // end.
-                if ((olmEvent.PhysicalEvent.Status & EventStatus.IsMacroBend) == EventStatus.IsMacroBend)
+                if ((olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                 {
                     mwFound = true;
                     mwIndex = multiPulseAnalysis.MultiPulseEventTable.IndexOf(olmEvent);
@@ -398,8 +398,8 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int eventIndex = multiPulseAnalysis.MultiPulseEventTable.Count - 1; eventIndex >= 0; --eventIndex)
             {
                 OlmPhysicalEvent olmEvent = multiPulseAnalysis.MultiPulseEventTable[eventIndex];
-                if (olmEvent.PhysicalEvent.Type != EventType.Loss &&
-                    olmEvent.PhysicalEvent.Type != EventType.FiberEnd &&
+                if (olmEvent.PhysicalEvent.Type != EventType.NegativeSplice &&
+                    olmEvent.PhysicalEvent.Type != EventType.EndOfFiber &&
                     olmEvent.PhysicalEvent.Type != EventType.Output)
                 {
                     continue;
@@ -504,7 +504,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     totalLinkLoss = endOfLink.EndOfRbsTrace.ExpectedInjection - endOfLink.EndOfRbsTrace.RmsNoise;
                 }
-                totalLinkLossAccuracy = ValueAccuracy.Greater;
+                totalLinkLossAccuracy = ValueAccuracy.GreaterThan;
             }
             else
             {
@@ -521,7 +521,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (eventIndex >= 0)
                 {
                     totalLinkLoss = singlePulseTraces[0].ExpectedInjection - multiPulseAnalysis.MultiPulseEventTable[eventIndex].PhysicalEvent.CurveLevel;
-                    totalLinkLossAccuracy = ValueAccuracy.Exact;
+                    totalLinkLossAccuracy = ValueAccuracy.Normal;
                 }
             }
         }
@@ -539,7 +539,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // A lower-bound length that is not negative is kept as is, and only the overview
             // length is refreshed.
-            if (maxNoiseLevelAccuracy == ValueAccuracy.Greater && olmMeasurement.LinkLength >= 0.0)
+            if (maxNoiseLevelAccuracy == ValueAccuracy.GreaterThan && olmMeasurement.LinkLength >= 0.0)
             {
                 // assign overview length
                 this.OlmMeasurement.OverviewLength = endOfLinks.GetEndOfSignalPosition();
@@ -706,8 +706,8 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int eventIndex = multiPulseAnalysis.MultiPulseEventTable.Count - 1; eventIndex >= 0; --eventIndex)
             {
                 OlmPhysicalEvent olmEvent = multiPulseAnalysis.MultiPulseEventTable[eventIndex];
-                if (olmEvent.PhysicalEvent.Type != EventType.Loss &&
-                    olmEvent.PhysicalEvent.Type != EventType.FiberEnd &&
+                if (olmEvent.PhysicalEvent.Type != EventType.NegativeSplice &&
+                    olmEvent.PhysicalEvent.Type != EventType.EndOfFiber &&
                     olmEvent.PhysicalEvent.Type != EventType.Output)
                 {
                     continue;
@@ -719,7 +719,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // slope more than 3 dB above noise and is not in noise. This only applies when no
                 // strong reflection was found.
                 if (MultiPulseEchoFinder.IsTaggedAsAnEcho(olmEvent.PhysicalEvent)
-                    && (olmEvent.PhysicalEvent.Status & EventStatus.IsInNoise) == 0
+                    && (olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == 0
                     && multiPulseEventAttribute != null
                     && multiPulseEventAttribute.PreviousRbs != null
                     && multiPulseEventAttribute.PreviousRbs.Lsa != null
@@ -869,7 +869,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     totalLinkLoss = endOfLink.EndOfRbsTrace.ExpectedInjection - compareLevel;
                 }
-                totalLinkLossAccuracy = ValueAccuracy.Greater;
+                totalLinkLossAccuracy = ValueAccuracy.GreaterThan;
             }
             else
             {
@@ -885,7 +885,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (eventIndex >= 0)
                 {
                     totalLinkLoss = singlePulseTraces[0].ExpectedInjection - multiPulseAnalysis.MultiPulseEventTable[eventIndex].PhysicalEvent.CurveLevel;
-                    totalLinkLossAccuracy = ValueAccuracy.Exact;
+                    totalLinkLossAccuracy = ValueAccuracy.Normal;
                 }
             }
         }
@@ -1196,7 +1196,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // Choose a minimum loss for a splice for criteria 2.
             double loss = lastRealOlmEvent.PhysicalEvent.Loss;
             if (Double.IsNaN(loss) || ((!Double.IsNaN(multiPulseEventAttribute.EstimatedLoss)) &&
-                                       ((lastRealOlmEvent.PhysicalEvent.Status & EventStatus.IsLossFitFailed)==EventStatus.IsLossFitFailed)))
+                                       ((lastRealOlmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem)==EventStatus.HasLaunchLevelProblem)))
             {
                 loss = multiPulseEventAttribute.EstimatedLoss;
             }
@@ -1333,7 +1333,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             // Use condition if the event is not saturated and spliceloss is big enough to be typical
                             if (Double.IsNaN(multiPulseEventAttribute.PeakPower) ||
                                 (multiPulseEventAttribute.PeakPower < multiPulseEventAttribute.PeakTrace.SaturationLevel &&
-                                 (olmEvent.PhysicalEvent.Type == EventType.Loss ||
+                                 (olmEvent.PhysicalEvent.Type == EventType.NegativeSplice ||
                                   multiPulseEventAttribute.PeakPower < multiPulseEventAttribute.EstimatedCurveLevel + 4.0 ||
                                   Double.IsNaN(multiPulseEventAttribute.EstimatedCurveLevel))))
                             {
@@ -1480,7 +1480,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if (matchingEvent != null)
             {
-                if (matchingEvent.Type == EventType.Loss && matchingEvent.CursorA > multiPulseEventAttribute.DetectionTrace.PulseWidth)
+                if (matchingEvent.Type == EventType.NegativeSplice && matchingEvent.CursorA > multiPulseEventAttribute.DetectionTrace.PulseWidth)
                 {
                     double endOfSplice = CorrectEndOfSpliceNearNoise(matchingEvent, multiPulseEventAttribute.DetectionTrace);
                     shapeCriteriaOk = (endOfSplice - matchingEvent.CursorA > 3.0 * multiPulseEventAttribute.DetectionTrace.PulseWidth
@@ -1569,7 +1569,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // Use condition if the event is not saturated and spliceloss is big enough to be typical
                     if (Double.IsNaN(multiPulseEventAttribute.PeakPower) ||
                         (multiPulseEventAttribute.PeakPower < multiPulseEventAttribute.PeakTrace.SaturationLevel &&
-                         (eventType == EventType.Loss ||
+                         (eventType == EventType.NegativeSplice ||
                           multiPulseEventAttribute.PeakPower < multiPulseEventAttribute.EstimatedCurveLevel + 4.0 ||
                           Double.IsNaN(multiPulseEventAttribute.EstimatedCurveLevel))))
                     {
@@ -1939,7 +1939,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // Small (< 2.5 dB or NaN) in-noise events measured on the peak trace, with the
                 // peak within 1 dB of the curve, are tagged as RBS echoes. The tag stays on the
                 // events.
-                if ((physicalEvent.Status & EventStatus.IsInNoise) == EventStatus.IsInNoise
+                if ((physicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem
                     && ReferenceEquals(multiPulseEventAttribute.RbsTrace, multiPulseEventAttribute.PeakTrace)
                     && multiPulseEventAttribute.PeakPower < multiPulseEventAttribute.EstimatedCurveLevel + 1.0)
                 {
@@ -1978,8 +1978,8 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 if (!MultiPulseEchoFinder.IsTaggedAsAnEcho(olmEvent.PhysicalEvent))
                 {
-                    if (olmEvent.PhysicalEvent.Type == EventType.Loss ||
-                        olmEvent.PhysicalEvent.Type == EventType.FiberEnd ||
+                    if (olmEvent.PhysicalEvent.Type == EventType.NegativeSplice ||
+                        olmEvent.PhysicalEvent.Type == EventType.EndOfFiber ||
                         olmEvent.PhysicalEvent.Type == EventType.Output)
                     {
                         lastEvent = olmEvent;
@@ -1998,7 +1998,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     // An in-noise event beyond the end of backscatter, or a reflective or
                     // saturated event past 40 % of the range, means the fiber really ends there.
                     // The end-of-RBS is cleared and the link is not out of range.
-                    bool eventBeyondEndOfRbs = (olmEvent.PhysicalEvent.Status & EventStatus.IsInNoise) == EventStatus.IsInNoise
+                    bool eventBeyondEndOfRbs = (olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem
                                                && olmEvent.PhysicalEvent.CursorA + olmEvent.PositionTolerance > endOfLink.EndOfRbsPosition;
                     // The reflectance limit depends on the level: an event at a lower curve level
                     // needs less reflectance to count as a break.
@@ -2169,7 +2169,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 && !Double.IsNaN(endOfLink.EndOfRbsPosition)
                 && endOfLink.EndOfRbsMatchingEvent != null
                 && olmEvents.IndexOf(endOfLink.EndOfRbsMatchingEvent) < 0
-                && (endOfLink.EndOfRbsMatchingEvent.PhysicalEvent.Status & EventStatus.IsInNoise) == 0
+                && (endOfLink.EndOfRbsMatchingEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == 0
                 && !MultiPulseEchoFinder.IsTaggedAsAnEcho(endOfLink.EndOfRbsMatchingEvent.PhysicalEvent))
             {
                 endOfLink.IsOutOfRange = true;
@@ -2178,12 +2178,12 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     totalLinkLoss = endOfLink.EndOfRbsTrace.ExpectedInjection - endOfLink.EndOfRbsTrace.RmsNoise;
                 }
-                totalLinkLossAccuracy = ValueAccuracy.Greater;
+                totalLinkLossAccuracy = ValueAccuracy.GreaterThan;
                 // Out-of-range length is measured from the end of backscatter, less the launch and
                 // receive fibers, and is a lower bound.
                 olmMeasurement.LinkLength = endOfLink.Position - this.OlmMeasurement.LaunchFiberLength
                                             - this.OlmMeasurement.EffectiveReceiveFiberLength;
-                olmMeasurement.LinkLengthAccuracy = ValueAccuracy.Greater;
+                olmMeasurement.LinkLengthAccuracy = ValueAccuracy.GreaterThan;
                 this.OlmMeasurement.OverviewLength = endOfLinks.GetEndOfSignalPosition();
             }
         }
@@ -2283,7 +2283,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 lastEvent = eventTable[eventTable.Count - 1] as PhysicalEvent;
                 if (lastEvent != null)
                 {
-                    if (lastEvent.Type == EventType.LinkEnd || lastEvent.Type == EventType.SpanEnd)
+                    if (lastEvent.Type == EventType.EndOfFiber || lastEvent.Type == EventType.EndOfAnalysis)
                     {
                         eventTable.RemoveAt(eventTable.Count - 1);
                         eventTable.RemoveAt(eventTable.Count - 1);
@@ -2294,14 +2294,14 @@ namespace Ralsanex.Olm.SignalProcessing
             PhysicalEvent fiberEndEvent = eventTable.FiberEndEvent;
             if (fiberEndEvent != null)
             {
-                fiberEndEvent.Status &= ~EventStatus.IsMacroBend;
+                fiberEndEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
             }
         }
 
         private void Clear()
         {
             totalLinkLoss = Double.NaN;
-            totalLinkLossAccuracy = ValueAccuracy.Exact;
+            totalLinkLossAccuracy = ValueAccuracy.Normal;
         }
 
         private void IdentifySafeEndOfLinkInBroadbandCouplerCases(SinglePulseTraceCollection singlePulseTraces, MultiPulseAnalysis multiPulseAnalysis)
@@ -2428,7 +2428,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
 
                 double loss = olmEvent.PhysicalEvent.Loss;
-                bool lossFitFailed = (olmEvent.PhysicalEvent.Status & EventStatus.IsLossFitFailed) == EventStatus.IsLossFitFailed;
+                bool lossFitFailed = (olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
                 if ((Double.IsNaN(loss) || lossFitFailed) && multiPulseEventAttribute.PreviousRbs.Lsa != null)
                 {
                     loss = multiPulseEventAttribute.EstimatedLoss;
@@ -2469,7 +2469,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         lossEndEvent = olmEvent;
                         lossEndAttribute = groupAttribute;
                     }
-                    else if ((lossEndEvent.PhysicalEvent.Loss < 6.0 && (lossEndEvent.PhysicalEvent.Status & EventStatus.IsLossFitFailed) == 0)
+                    else if ((lossEndEvent.PhysicalEvent.Loss < 6.0 && (lossEndEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == 0)
                              || lossEndAttribute.EstimatedLoss < 6.0)
                     {
                         lossEndEvent = olmEvent;
@@ -2547,7 +2547,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 MultiPulseEventAttribute bestEventAttribute = bestEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
                 totalLinkLoss = Double.NaN;
-                totalLinkLossAccuracy = ValueAccuracy.Exact;
+                totalLinkLossAccuracy = ValueAccuracy.Normal;
                 if (bestEventAttribute != null)
                 {
                     // The loss is exact when the end level is above noise. When only the curve
@@ -2559,7 +2559,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     else if (bestEventAttribute.EstimatedCurveLevel > bestEventAttribute.EndNoiseLevel)
                     {
                         totalLinkLoss = singlePulseTraces[0].ExpectedInjection - bestEventAttribute.EstimatedCurveLevel;
-                        totalLinkLossAccuracy = ValueAccuracy.Greater;
+                        totalLinkLossAccuracy = ValueAccuracy.GreaterThan;
                     }
                 }
 
@@ -2573,7 +2573,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (eventIndex >= 0)
                     {
                         totalLinkLoss = singlePulseTraces[0].ExpectedInjection - multiPulseAnalysis.MultiPulseEventTable[eventIndex].PhysicalEvent.CurveLevel;
-                        totalLinkLossAccuracy = ValueAccuracy.Exact;
+                        totalLinkLossAccuracy = ValueAccuracy.Normal;
                     }
                 }
             }

@@ -240,9 +240,9 @@ namespace Ralsanex.Olm.SignalProcessing
                     // is not at index 0. It is widened to two pulse widths for a connector or
                     // mechanical event. For averaged trace types it is raised to at least 2.
                     double launchEventTolerance = ComputeEventPositionTolerance(singlePulseTrace, launchEvent);
-                    if (launchEvent.Type == EventType.Reflective && launchEvent.Reflectance < -70 && launchEvent.CursorAIndex != 0)
+                    if (launchEvent.Type == EventType.Reflection && launchEvent.Reflectance < -70 && launchEvent.CursorAIndex != 0)
                         launchEventTolerance = Math.Max(singlePulseTrace.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(acquisitionData.NominalPulseWidth), launchEventTolerance);
-                    if (launchEvent.Type == EventType.Connector || launchEvent.Type == EventType.Mechanical)
+                    if (launchEvent.Type == EventType.Connector || launchEvent.Type == EventType.MechanicalSplice)
                         launchEventTolerance = Math.Max(2 * singlePulseTrace.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(acquisitionData.NominalPulseWidth), launchEventTolerance);
 
                     if (singlePulseTrace.TraceType == OtdrTraceType.TwoPointsAverage || singlePulseTrace.TraceType == OtdrTraceType.SpatialAverage)
@@ -317,12 +317,12 @@ namespace Ralsanex.Olm.SignalProcessing
                                 sampleIndex--;
                             launchEvent.CursorAIndex = sampleIndex;
                             launchEvent.Status |= EventStatus.LaunchLevel;
-                            launchEvent.Type = EventType.Reflective;
+                            launchEvent.Type = EventType.Reflection;
                             if (launchEvent.SubEvents.Count > 0)
                             {
                                 launchEvent.SubEvents[0].PositionIndex = sampleIndex;
                                 launchEvent.SubEvents[0].Status |= EventStatus.LaunchLevel;
-                                launchEvent.SubEvents[0].Type = EventType.Reflective;
+                                launchEvent.SubEvents[0].Type = EventType.Reflection;
                                 for (int i = 1; i < launchEvent.SubEvents.Count; i++)
                                 {
                                     launchEvent.SubEvents[i].Status &= ~EventStatus.LaunchLevel;
@@ -391,7 +391,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             else
                                 newLaunchEvent.SubCursorBIndex = trc.Trace.Samples.Length - 1;
 
-                            newLaunchEvent.Type = EventType.Reflective;
+                            newLaunchEvent.Type = EventType.Reflection;
 
                             // Estimates the launch level by fitting the samples from the previous
                             // event's end up to the launch index.
@@ -556,7 +556,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // This assumes AdjustLaunchLevelPosition or detection has marked a launch-level event.
             // Otherwise LaunchLevelEvent is null here.
-            trace.EventTable.LaunchLevelEvent.Type = EventType.Reflective;
+            trace.EventTable.LaunchLevelEvent.Type = EventType.Reflection;
 
             RecalculatePositions();
 
@@ -840,7 +840,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 PhysicalEvent physicalEvent = eventToCalculate as PhysicalEvent;
                 if (physicalEvent != null)
-                    if (physicalEvent.Type == EventType.Reflective)
+                    if (physicalEvent.Type == EventType.Reflection)
                         ComputeReflectance(singlePulseTrace, physicalEvent);
                 
             }
@@ -1000,7 +1000,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     for (int j = trc.PhysicalEvents.Count - 1; j > i; j--)
                     {
                         PhysicalEvent eventToRemove = trc.PhysicalEvents[j];
-                        if (eventToRemove.Type == EventType.Reflective)
+                        if (eventToRemove.Type == EventType.Reflection)
                         {
                             eventToRemove.Loss = Double.NaN;
                             if ((eventToRemove.Status & EventStatus.Saturated) == EventStatus.Saturated)
@@ -1055,13 +1055,13 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
 
                 bool computeReflectance = false;
-                if (physicalEvent.Type == EventType.Reflective)
+                if (physicalEvent.Type == EventType.Reflection)
                     computeReflectance = true;
 
                 // An event is also treated as reflective when any of its sub-events is reflective.
                 for (int j = 0; j < physicalEvent.SubEvents.Count; ++j)
                 {
-                    if (physicalEvent.SubEvents[j].Type == EventType.Reflective)
+                    if (physicalEvent.SubEvents[j].Type == EventType.Reflection)
                         computeReflectance = true;
                 }
 
@@ -1111,7 +1111,7 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = 0; i < trc.PhysicalEvents.Count; ++i)
             {
                 PhysicalEvent physicalEvent = trc.PhysicalEvents[i];
-                if (physicalEvent.Type == EventType.Connector || physicalEvent.Type == EventType.Mechanical)
+                if (physicalEvent.Type == EventType.Connector || physicalEvent.Type == EventType.MechanicalSplice)
                 {
                     if (Math.Abs(physicalEvent.Loss) < lossThreshold)
                     {
@@ -1182,12 +1182,12 @@ namespace Ralsanex.Olm.SignalProcessing
             switch (physicalEvent.Type)
             {
                 case EventType.Connector:
-                case EventType.Mechanical:
+                case EventType.MechanicalSplice:
                     if (Math.Abs(physicalEvent.Loss) < thresholds.SpliceLoss)
                         valid = false;
                     break;
 
-                case EventType.Reflective:
+                case EventType.Reflection:
                     if (physicalEvent.Reflectance < thresholds.Reflectance)
                     {
                         if (Math.Abs(physicalEvent.Loss) < thresholds.SpliceLoss)
@@ -1201,7 +1201,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             }
                             else
                             {
-                                physicalEvent.Type = EventType.Mechanical;
+                                physicalEvent.Type = EventType.MechanicalSplice;
                                 physicalEvent.SubEvents.Clear();
                             }
                             physicalEvent.Reflectance = Double.NaN;
@@ -1379,7 +1379,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 bool bufferSatured;
                 SubEvent subEvent = physicalEvent.SubEvents[i];
-                if (subEvent.Type == EventType.Reflective)
+                if (subEvent.Type == EventType.Reflection)
                 {
                     double subEventReflectance = traceMeasurements.ComputeReflectanceIndex(physicalEvent.SubCursorAIndex,
                         physicalEvent.CursorAIndex, subEvent.PeakPositionIndex, Int32.MaxValue, out bufferSatured);
@@ -1755,7 +1755,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // the normal mode, and at most 5 in the detailed mode. Other events get a margin from
             // loss and attenuation, with at least 1 in the normal mode only.
             double zoom;
-            if (physicalEvent.Type == EventType.Reflective)
+            if (physicalEvent.Type == EventType.Reflection)
             {
                 if (zoomMode == ZoomMode.Mode)
                 {

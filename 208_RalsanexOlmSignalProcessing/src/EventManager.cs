@@ -91,11 +91,11 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // Only Fusion, Unclassified and Reflection keep their type. Every other type is stored
             // as Unclassified.
-            if (eventToInsert.Type != EventType.Fusion && eventToInsert.Type != EventType.Unclassified
+            if (eventToInsert.Type != EventType.Fuse && eventToInsert.Type != EventType.Unknown
                 && eventToInsert.Type != EventType.Reflection)
             {
                 // Other types are added as Unclassified type
-                newEvent.Type = EventType.Unclassified;
+                newEvent.Type = EventType.Unknown;
             }
 
             // Delete secondary peaks

@@ -401,7 +401,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     this.potentialFaults.Add(element);
                     element.Hidden = false;
                 }
-                else if ((element.Status & (int)LinkElementStatus.None) == 0 && (element.PhysicalEvents[0].PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.DataPoint) == 0 && !doNotHidePassEvents)
+                else if ((element.Status & (int)LinkElementStatus.None) == 0 && (element.PhysicalEvents[0].PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.HasLaunchLevelProblem) == 0 && !doNotHidePassEvents)
                 {
                     element.Hidden = true;
                 }
@@ -499,7 +499,7 @@ namespace Ralsanex.Olm.SignalProcessing
             double linkLength = position - this.OlmMeasurement.LaunchFiberLength;
 
             // if the link length is known
-            if (accuracy != Value.ValueAccuracy.Computed && this.OlmMeasurement.EffectiveReceiveFiberLength < linkLength)
+            if (accuracy != Value.ValueAccuracy.Normal && this.OlmMeasurement.EffectiveReceiveFiberLength < linkLength)
             {
                 linkLength -= this.OlmMeasurement.EffectiveReceiveFiberLength;
             }

@@ -145,7 +145,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 var valid = this.ValidateReflectance(index);
                 if (!valid)
                 {
-                    this.trc.PhysicalEvents[index].Type = EventType.ValidGain;
+                    this.trc.PhysicalEvents[index].Type = EventType.PositiveSplice;
                 }
             }
         }
@@ -672,7 +672,7 @@ namespace Ralsanex.Olm.SignalProcessing
             var physicalEvent = this.trc.PhysicalEvents[index];
 
             // Detecting splice on start of Reflection 
-            if (physicalEvent.Type == EventType.ValidLost || physicalEvent.Type == EventType.ValidGain)
+            if (physicalEvent.Type == EventType.NegativeSplice || physicalEvent.Type == EventType.PositiveSplice)
             {
                 // Loss or gain events starting within 6 dB of the noise floor are not split. Their
                 // shape there is dominated by noise.
@@ -1137,20 +1137,20 @@ namespace Ralsanex.Olm.SignalProcessing
                         }
                         else
                         {
-                            nextSubEventType = EventType.ValidLost;
+                            nextSubEventType = EventType.NegativeSplice;
                         }
 
                         // Between event sample verify
                         bool addSubEvent = true;
                         SubEvent backupSubEvent = null;
-                        if (nextSubEventType == EventType.ValidLost && physicalEvent.SubEvents.Count > 0)
+                        if (nextSubEventType == EventType.NegativeSplice && physicalEvent.SubEvents.Count > 0)
                         {
                             backupSubEvent = physicalEvent.SubEvents[physicalEvent.SubEvents.Count - 1];
 
                             // A loss that follows a gain sub-event by more than half a Fresnel
                             // width is not added as a new sub-event. Instead the gain sub-event is
                             // rewritten as a reflection spanning both, in the else branch below.
-                            if (backupSubEvent.Type == EventType.ValidGain && idxMaxLast - backupSubEvent.PositionIndex > nbrSamplesInFresnel / 2)
+                            if (backupSubEvent.Type == EventType.PositiveSplice && idxMaxLast - backupSubEvent.PositionIndex > nbrSamplesInFresnel / 2)
                             {
                                 addSubEvent = false;
                             }
@@ -1194,7 +1194,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             // One-sided loss or gain sub-events are rejected when CursorA sits
                             // within 4 dB of the noise floor. At that level a level change cannot
                             // be told from noise.
-                            if (subEvent.Type == EventType.ValidLost || subEvent.Type == EventType.ValidGain)
+                            if (subEvent.Type == EventType.NegativeSplice || subEvent.Type == EventType.PositiveSplice)
                             {
                                 if (!beforeNoEventAllowed)
                                 {
@@ -1505,7 +1505,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // After a saturated reflection, a following loss is kept separate when its loss is
                 // unknown, under 1 dB, or on multimode fibre.
-                if (saturation && physicalEvent.Type == EventType.ValidLost)
+                if (saturation && physicalEvent.Type == EventType.NegativeSplice)
                 {
                     if (double.IsNaN(physicalEvent.Loss) || physicalEvent.Loss < 1 || trc.Trace.PhysicalFiberCharacteristics[0].IsMultiMode)
                     {
@@ -1513,7 +1513,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                 }
 
-                if (physicalEvent.Type == EventType.ValidGain)
+                if (physicalEvent.Type == EventType.PositiveSplice)
                 {
                     mergeEvent = false;
                 }
@@ -1654,7 +1654,7 @@ namespace Ralsanex.Olm.SignalProcessing
             var deltaIdx = (int)Math.Round(
                 this.trc.Trace.PhysicalFiberCharacteristics[0].ConvertDistanceToTimeOfFlight(10.0) / this.trc.AcquisitionData.DeltaT);
 
-            if (subEvent.Type == EventType.ValidLost)
+            if (subEvent.Type == EventType.NegativeSplice)
             {
                 // Loss sub-events use half-Fresnel windows. They look for the point where the drop
                 // after is most steep relative to the change before.
@@ -1699,7 +1699,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (bestSlopeRatio > 30.0 && curveLevelForPeakIdx > 0)
                 {
                     subEvent.PositionIndex = bestLossPeakIdx;
-                    subEvent.Type = EventType.ValidLost;
+                    subEvent.Type = EventType.NegativeSplice;
                 }
             }
         }

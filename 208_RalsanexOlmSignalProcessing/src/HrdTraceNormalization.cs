@@ -25,7 +25,7 @@ namespace Ralsanex.Olm.SignalProcessing
             foreach (AcquisitionData acqData in traces)
             {
                 hasNormal |= (GainMode)acqData.GainMode == GainMode.Normal;
-                hasNegative |= (GainMode)acqData.GainMode == GainMode.Negative;
+                hasNegative |= (GainMode)acqData.GainMode == GainMode.Low;
             }
             if (hasNormal && hasNegative)
             {

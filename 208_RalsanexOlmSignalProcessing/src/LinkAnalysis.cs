@@ -1917,7 +1917,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             // Only the span bits of the event status are cleared. No link element status bit is
             // kept.
-            OlmAnalysis.ClearStatus(linkElement, LinkElementStatus.None, EventStatus.SpanMask);
+            OlmAnalysis.ClearStatus(linkElement, LinkElementStatus.None, EventStatus.HasLaunchLevelProblem);
         }
 
         /// <summary>
@@ -2261,7 +2261,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 // The previous link start flag and backscatter-threshold event flags are cleared
                 // before the new start is flagged, so only one start remains.
-                OlmAnalysis.ClearStatus(this.Measurement.LinkElements, LinkElementStatus.LinkStart, EventStatus.BackscatterThreshold);
+                OlmAnalysis.ClearStatus(this.Measurement.LinkElements, LinkElementStatus.LinkStart, EventStatus.HasLaunchLevelProblem);
                 this.SetBaseLinkStatus(linkElement, this.measurement.LinkElements, LinkElementStatus.LinkStart);
                 this.ApplyPartialAnalysis();
             }
@@ -2313,7 +2313,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
             else
             {
-                OlmAnalysis.ClearStatus(this.Measurement.LinkElements, LinkElementStatus.LinkEnd, EventStatus.RbsOutOfRange);
+                OlmAnalysis.ClearStatus(this.Measurement.LinkElements, LinkElementStatus.LinkEnd, EventStatus.HasLaunchLevelProblem);
                 this.SetBaseLinkStatus(linkElement, this.measurement.LinkElements, LinkElementStatus.LinkEnd);
                 this.ApplyPartialAnalysis();
             }
@@ -2426,7 +2426,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (linkEndPair.LinkElement != null && linkStartPair.LinkElement != null && linkEndPair.LinkElement.Position < linkStartPair.LinkElement.Position)
                 {
                     // link start changed
-                    OlmAnalysis.ClearStatus(linkEndPair.LinkElement, LinkElementStatus.LinkEnd, EventStatus.RbsOutOfRange | EventStatus.Hidden);
+                    OlmAnalysis.ClearStatus(linkEndPair.LinkElement, LinkElementStatus.LinkEnd, EventStatus.HasLaunchLevelProblem | EventStatus.Hidden);
                 }
 
                 // offset the element position of the link element
@@ -2571,7 +2571,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // Clearing the start flags lets the analysis place the link start again from the
                 // new launch length.
-                OlmAnalysis.ClearStatus(this.Measurement.LinkElements, LinkElementStatus.LinkStart, EventStatus.BackscatterThreshold);
+                OlmAnalysis.ClearStatus(this.Measurement.LinkElements, LinkElementStatus.LinkStart, EventStatus.HasLaunchLevelProblem);
                 this.ApplyPartialAnalysis();
             }
         }
@@ -2625,7 +2625,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 // Clearing the end flags lets the analysis place the link end again from the new
                 // receive length.
-                OlmAnalysis.ClearStatus(this.Measurement.LinkElements, LinkElementStatus.LinkEnd, EventStatus.RbsOutOfRange);
+                OlmAnalysis.ClearStatus(this.Measurement.LinkElements, LinkElementStatus.LinkEnd, EventStatus.HasLaunchLevelProblem);
                 this.ApplyPartialAnalysis();
             }
         }
@@ -2954,7 +2954,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     // Any event with low-power crossover marks the loss as underestimated,
                     // whatever its value.
-                    if ((singleEvent.PhysicalEvent.Status & EventStatus.LowPowerCrossover) == EventStatus.LowPowerCrossover)
+                    if ((singleEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         underEstimatedLoss = true;
                     }

@@ -87,7 +87,7 @@ namespace Ralsanex.Olm.SignalProcessing
             var refLocationsDirection = refMeasurement.TestMetadata.FiberInformation.LocationsDirection;
             var locationsDirection = measurement.TestMetadata.FiberInformation.LocationsDirection;
 
-            if (refLocationsDirection == LocationsDirection.Undefined || locationsDirection == LocationsDirection.Undefined)
+            if (refLocationsDirection == LocationsDirection.Unknown || locationsDirection == LocationsDirection.Unknown)
                 throw new ArgumentException("Measurement direction are not set.");
 
             if (!LinkAnalysis.IsInsideCollection(refLinkElement, refLinkElements))
@@ -151,14 +151,14 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // A missing FiberInformation counts as OneWay, so a measurement without fiber metadata
             // is matched without any inversion.
-            LocationsDirection refLocationsDirection = LocationsDirection.OneWay;
-            LocationsDirection locationsDirection = LocationsDirection.OneWay;
+            LocationsDirection refLocationsDirection = LocationsDirection.AToB;
+            LocationsDirection locationsDirection = LocationsDirection.AToB;
             if (refMeasurement.TestMetadata.FiberInformation != null)
                 refLocationsDirection = refMeasurement.TestMetadata.FiberInformation.LocationsDirection;
             if (measurement.TestMetadata.FiberInformation != null)
                 locationsDirection = measurement.TestMetadata.FiberInformation.LocationsDirection;
 
-            if (refLocationsDirection == LocationsDirection.Undefined || locationsDirection == LocationsDirection.Undefined)
+            if (refLocationsDirection == LocationsDirection.Unknown || locationsDirection == LocationsDirection.Unknown)
                 throw new ArgumentException("Measurement direction are not set.");
 
             if (!LinkAnalysis.IsInsideCollection(refLinkElement, refLinkElements))

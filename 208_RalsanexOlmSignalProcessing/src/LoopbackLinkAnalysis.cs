@@ -128,7 +128,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			// Projected measurements are rejected
 			if (Double.IsNaN(loopbackMeasurement.LinkLength) ||
-				loopbackMeasurement.LinkLengthAccuracy != ValueAccuracy.Undefined)
+				loopbackMeasurement.LinkLengthAccuracy != ValueAccuracy.Unknown)
 			{
 				return false;
 			}
@@ -276,7 +276,7 @@ namespace Ralsanex.Olm.SignalProcessing
 				linkElementPair.LinkElement.Status &= ~(LinkElementStatus.LoopStart | LinkElementStatus.LoopEnd);
 
 				// From this multi-pulse event is a link splice (at match trace), remove it and event types to avoid elimination later on
-				if ((linkElementPair.LinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.Matching) != 0)
+				if ((linkElementPair.LinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) != 0)
 				{
 					// If the element isn't a link start or a link end
 					if ((linkElementPair.LinkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == 0)
@@ -1053,8 +1053,8 @@ namespace Ralsanex.Olm.SignalProcessing
 			// measurement and each reporting trace.
 			if (olmMeasurement.TestMetadata.FiberInformation == null)
 				olmMeasurement.TestMetadata.FiberInformation = new FiberInformation();
-			if (olmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.OtherEnd)
-				olmMeasurement.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.ThisEnd;
+			if (olmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA)
+				olmMeasurement.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.AToB;
 			foreach (SinglePulseTrace singlePulseTrace in olmMeasurement.ReportingTraces)
 			{
 				if (singlePulseTrace.TestMetadata.FiberInformation == null)

@@ -196,8 +196,8 @@ namespace Ralsanex.Olm.SignalProcessing
 
           // Skips a pair when the shorter-wavelength event has UseForLoss set, or when the two
           // events have different bidirectional loss types, so only comparable pairs are tested.
-          if ((olmEventI.Wavelength < olmEventJ.Wavelength && (olmEventI.PhysicalEvent.Status & EventStatus.UseForLoss) == EventStatus.UseForLoss) ||
-              (olmEventJ.Wavelength < olmEventI.Wavelength && (olmEventJ.PhysicalEvent.Status & EventStatus.UseForLoss) == EventStatus.UseForLoss) ||
+          if ((olmEventI.Wavelength < olmEventJ.Wavelength && (olmEventI.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem) ||
+              (olmEventJ.Wavelength < olmEventI.Wavelength && (olmEventJ.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem) ||
               BidirectionalLinkAnalysis.GetBidirectionalLossType(olmEventI) != BidirectionalLinkAnalysis.GetBidirectionalLossType(olmEventJ))
           {
             continue;

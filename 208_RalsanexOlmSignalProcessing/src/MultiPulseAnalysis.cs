@@ -400,12 +400,12 @@ namespace Ralsanex.Olm.SignalProcessing
       for (int ii = multiPulseEventTable.Count - 1; ii >= 0; ii--)
       {
         PhysicalEvent physEvent = multiPulseEventTable[ii].PhysicalEvent;
-        if ((physEvent.Status & EventStatus.EventElement) == EventStatus.EventElement)
+        if ((physEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
         {
           // An element with a reflectance is marked as a splice in a reflective zone before its
           // loss is cleared.
           if (!Double.IsNaN(physEvent.Reflectance))
-            physEvent.Status |= EventStatus.SpliceInReflectiveZone;
+            physEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
 
           physEvent.ClearLoss();
           if (ii > 0)
@@ -1235,7 +1235,7 @@ namespace Ralsanex.Olm.SignalProcessing
       PhysicalEvent currentEvent = currentOlmEvent.PhysicalEvent;
       PhysicalEvent nextEvent = nextOlmEvent.PhysicalEvent;
       // Elements keep their own sections and are not merged.
-      if ((currentEvent.Status & EventStatus.EventElement) != 0)
+      if ((currentEvent.Status & EventStatus.HasLaunchLevelProblem) != 0)
         return;
 
       MultiPulseEventAttribute currentEventAtt = currentEvent.Tag as MultiPulseEventAttribute;
@@ -1243,11 +1243,11 @@ namespace Ralsanex.Olm.SignalProcessing
       if (currentEventAtt == null || nextEventAtt == null)
         return;
 
-      if (currentEventAtt.PreviousRbs.Lsa == null || (nextEvent.Status & EventStatus.EventElement) != 0 ||
+      if (currentEventAtt.PreviousRbs.Lsa == null || (nextEvent.Status & EventStatus.HasLaunchLevelProblem) != 0 ||
           currentEventAtt.PreviousRbs.Lsa.Mean <= currentEventAtt.PreviousRbs.NoiseLevel)
         return;
 
-      if (nextEventAtt.PreviousRbs.Lsa == null || (nextEvent.Status & EventStatus.EventElement) != 0 ||
+      if (nextEventAtt.PreviousRbs.Lsa == null || (nextEvent.Status & EventStatus.HasLaunchLevelProblem) != 0 ||
           nextEventAtt.PreviousRbs.Lsa.Mean <= nextEventAtt.PreviousRbs.NoiseLevel)
       {
         // When the next section is missing or in noise, the removed event's section replaces it.
@@ -1545,7 +1545,7 @@ namespace Ralsanex.Olm.SignalProcessing
         bool removeIt = false;
 
         if ((physEvent.Status & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
-          physEvent.Type = EventType.Reflective;
+          physEvent.Type = EventType.Reflection;
 
         // clamp unrealistic gains
         if (physEvent.Loss < -2.5)
@@ -1561,19 +1561,19 @@ namespace Ralsanex.Olm.SignalProcessing
         // Launch events and events at negative position are never validated away.
         if ((physEvent.Status & EventStatus.LaunchLevel) != EventStatus.LaunchLevel && !(physEvent.Position < 0))
         {
-          if (physEvent.Type == EventType.Not_Reflective || physEvent.Type == EventType.Loss)
+          if (physEvent.Type == EventType.NegativeSplice)
           {
             if (physEvent.Loss < -0.5)
-              physEvent.Type = EventType.Not_Reflective;
-            if (physEvent.Loss > 0 && physEvent.Type == EventType.Not_Reflective)
-              physEvent.Type = EventType.Loss;
+              physEvent.Type = EventType.NegativeSplice;
+            if (physEvent.Loss > 0 && physEvent.Type == EventType.NegativeSplice)
+              physEvent.Type = EventType.NegativeSplice;
           }
 
           MultiPulseEventAttribute eventAtt = (MultiPulseEventAttribute)physEvent.Tag;
 
           // a small reflection can be caused by the speckle noise only
           bool inSpeckleNoise = false;
-          if (physEvent.Type == EventType.Reflective && speckleNoiseEstimator != null && !Double.IsNaN(eventAtt.EstimatedCurveLevel) &&
+          if (physEvent.Type == EventType.Reflection && speckleNoiseEstimator != null && !Double.IsNaN(eventAtt.EstimatedCurveLevel) &&
               eventAtt.PeakTrace != null && eventAtt.PeakTrace.RmsNoise < eventAtt.EstimatedCurveLevel)
           {
             double totalNoiseSigma = speckleNoiseEstimator.GetTotalNoiseSigma(eventAtt.EstimatedCurveLevel, eventAtt.PeakTrace);
@@ -1585,7 +1585,7 @@ namespace Ralsanex.Olm.SignalProcessing
           if (eventAtt.PreviousRbs.Lsa != null)
             lastLsa = eventAtt.PreviousRbs.Lsa;
 
-          if (physEvent.Type == EventType.Loss || physEvent.Type == EventType.Not_Reflective || inSpeckleNoise)
+          if (physEvent.Type == EventType.NegativeSplice || inSpeckleNoise)
           {
             // Only events with a small estimated loss, or close to noise, are checked for removal.
             if (eventAtt.EstimatedLoss < 3 || (eventAtt.PreviousRbs != null && eventAtt.EstimatedCurveLevel < eventAtt.PreviousRbs.NoiseLevel + 2))
@@ -1917,7 +1917,7 @@ namespace Ralsanex.Olm.SignalProcessing
       olmEventSpan.PhysicalEvent.Position = absolutePosition;
       olmEventSpan.PhysicalEvent.Loss = 0;
       olmEventSpan.PhysicalEvent.Reflectance = Double.NaN;
-      olmEventSpan.PhysicalEvent.Type = EventType.Reflective;
+      olmEventSpan.PhysicalEvent.Type = EventType.Reflection;
       olmEventSpan.PhysicalEvent.Status = spanType | EventStatus.Hidden;
       if(criticalEvent != null)
         olmEventSpan.PhysicalEvent.SubCursorA = criticalEvent.PhysicalEvent.CursorB;
@@ -2006,7 +2006,7 @@ namespace Ralsanex.Olm.SignalProcessing
       for(int ii = events.Count - 1; ii >= 0;  ii--)
       {
         OlmPhysicalEvent OlmEvent = events[ii];
-        if(OlmEvent.PhysicalEvent.Type != EventType.Reflective)
+        if(OlmEvent.PhysicalEvent.Type != EventType.Reflection)
           events.RemoveAt(ii);
       }
     }
@@ -2083,8 +2083,8 @@ namespace Ralsanex.Olm.SignalProcessing
             olmEvent.PhysicalEvent.Tag = null;
             olmEvent.Wavelength = (double)singlePulseTrace.SelectedWavelength;
             olmEvent.PositionTolerance = ComputeEventPositionTolerance(singlePulseTrace, olmEvent.PhysicalEvent);
-            olmEvent.PhysicalEvent.Status &= ~EventStatus.EventElement;
-            olmEvent.PhysicalEvent.Status &= ~EventStatus.ReflectanceSpecPointer; // do not keep this attribute from Otdr Analysis
+            olmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
+            olmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem; // do not keep this attribute from Otdr Analysis
 
             if (olmEvent.PhysicalEvent.CurveLevel > singlePulseTrace.SaturationLevel)
               olmEvent.PhysicalEvent.Loss = Double.NaN;
@@ -2226,7 +2226,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (previousSubEvent != null)
                     {
                       //ignore unreal event to avoid adding wrong event
-                      if (olmEvent.PhysicalEvent.Type == EventType.Reflective || olmEvent.PhysicalEvent.PeakLevel > previousCurveLevel)
+                      if (olmEvent.PhysicalEvent.Type == EventType.Reflection || olmEvent.PhysicalEvent.PeakLevel > previousCurveLevel)
                       {
                         // Close sub-events that share one reflection peak are skipped as
                         // duplicates, for pulses over 35 ns only.
@@ -2248,8 +2248,8 @@ namespace Ralsanex.Olm.SignalProcessing
                           double localNoiseLevel = DspTools.Min(singlePulseTrace.Samples, maxSampleIndex, subEvent.PositionIndex);
                           //if they are close to each other. we got what we want
                           skipThisSubEvent = (
-                            ((subEventMaxLevel > previousCurveLevel + 1) || subEvent.Type == EventType.Reflective) &&
-                            ((maxSample > previousCurveLevel + 1) || previousSubEvent.Type == EventType.Reflective) &&
+                            ((subEventMaxLevel > previousCurveLevel + 1) || subEvent.Type == EventType.Reflection) &&
+                            ((maxSample > previousCurveLevel + 1) || previousSubEvent.Type == EventType.Reflection) &&
                             ((subEvent.Position - previousSubEvent.Position) < 2.5 * singlePulseTrace.PulseWidth)   //pulse width is not really what we want
                              && (subEventMaxLevel <= maxSample) && 
                             (subEventMaxLevel - localNoiseLevel < 0.1));
@@ -2305,14 +2305,13 @@ namespace Ralsanex.Olm.SignalProcessing
           olmEvent.Wavelength = (double)singlePulseTrace.SelectedWavelength;
           olmEvent.PositionTolerance = ComputeEventPositionTolerance(singlePulseTrace, olmEvent.PhysicalEvent);
 
-          if((olmEvent.PhysicalEvent.Status & EventStatus.ReflectanceSpecAccessor) == EventStatus.ReflectanceSpecAccessor ||
-             (olmEvent.PhysicalEvent.Status & EventStatus.ReflectanceSpecPointer) == EventStatus.ReflectanceSpecPointer ) {
+          if((olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem) {
             is_an_echo = true;
           }
 
-          olmEvent.PhysicalEvent.Status &= ~EventStatus.EventElement;
-          olmEvent.PhysicalEvent.Status &= ~EventStatus.ReflectanceSpecPointer;
-          olmEvent.PhysicalEvent.Status &= ~EventStatus.ReflectanceSpecAccessor;
+          olmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
+          olmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
+          olmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
 
           MultiPulseEventAttribute eventAtt = new MultiPulseEventAttribute();
           olmEvent.PhysicalEvent.Tag = eventAtt;
@@ -2406,7 +2405,7 @@ namespace Ralsanex.Olm.SignalProcessing
                   newSubEvent.PeakPosition = singlePulseTrace.ConvertSampleIndexToPosition(peakIdx);
                   newSubEvent.PeakPositionIndex = peakIdx;
                   newSubEvent.PeakLevel = peakLevel;
-                  if (newSubEvent.Type == EventType.Reflective)
+                  if (newSubEvent.Type == EventType.Reflection)
                   {
                     TraceMeasurements traceMeasure = new TraceMeasurements(singlePulseTrace);
                     bool saturatedEvent = false;
@@ -2414,7 +2413,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (saturatedEvent)
                       newSubEvent.Status |= EventStatus.Saturated;
                   }
-                  newSubEvent.Status |= EventStatus.UnReliableEvenStatus;
+                  newSubEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
                   olmEvent.PhysicalEvent.SubEvents.Insert(0, newSubEvent);
                 }
 
@@ -2453,8 +2452,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     newOlmEvent.PhysicalEvent.Status |=
                       MultiPulseEventCharacterization.UpdateReflectanceStatus(subEvent.Status, olmEvent, newOlmEvent.PhysicalEvent.Reflectance, subEventAttr);
 
-                    if ((newOlmEvent.PhysicalEvent.Status & EventStatus.ReflectanceSpecAccessor) == EventStatus.ReflectanceSpecAccessor ||
-                        (newOlmEvent.PhysicalEvent.Status & EventStatus.ReflectanceSpecPointer) == EventStatus.ReflectanceSpecPointer)
+                    if ((newOlmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                       wasAnEcho.Add(true);
                     }
@@ -2463,9 +2461,9 @@ namespace Ralsanex.Olm.SignalProcessing
                       wasAnEcho.Add(false);
                     }
 
-                    newOlmEvent.PhysicalEvent.Status &= ~EventStatus.EventElement;
-                    newOlmEvent.PhysicalEvent.Status &= ~EventStatus.ReflectanceSpecPointer;
-                    newOlmEvent.PhysicalEvent.Status &= ~EventStatus.ReflectanceSpecAccessor;
+                    newOlmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
+                    newOlmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
+                    newOlmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                     eventCollection.Add(newOlmEvent);
                   }
                 }
@@ -2535,7 +2533,7 @@ namespace Ralsanex.Olm.SignalProcessing
       int leftBoundaryIndex = trace.ConvertPositionToSampleIndex(leftBoundary);
       int rightBoundaryIndex = trace.ConvertPositionToSampleIndex(rightBoundary) + 1;
       double result;
-      if (leftSubEvent.Type == EventType.Reflective)
+      if (leftSubEvent.Type == EventType.Reflection)
         result = DspTools.Min(trace.Samples, leftBoundaryIndex, rightBoundaryIndex);
       else
         result = DspTools.Mean(trace.Samples, leftBoundaryIndex, rightBoundaryIndex);
@@ -2554,7 +2552,7 @@ namespace Ralsanex.Olm.SignalProcessing
       double ratio = 1 + (1 - Math.Min(1, boost / 8)) * 2;
       eventPositionTolerance *= ratio;
 
-      if (physicalEvent.Type == EventType.Loss)
+      if (physicalEvent.Type == EventType.NegativeSplice)
       {
         // position is ambigous for losses
         eventPositionTolerance = eventPositionTolerance + singlePulseTrace.PulseWidth / 3;
@@ -2569,7 +2567,7 @@ namespace Ralsanex.Olm.SignalProcessing
       double curveLevel = DspTools.Min(subEventAttribute.EstimatedCurveLevel, physicalEvent.CurveLevel);
       double boost = Math.Max(0, curveLevel - singlePulseTrace.RmsNoise);
       double ratio = 1;
-      if (subEvent.Type == EventType.Reflective)
+      if (subEvent.Type == EventType.Reflection)
       {
         // Sub-events use 1× to 4× for reflective ones and 1.5× to 4.5× otherwise.
         ratio = 1 + (1 - Math.Min(1, boost / 8)) * 3;
@@ -2660,7 +2658,7 @@ namespace Ralsanex.Olm.SignalProcessing
     /// <returns></returns>
     public static bool IsSplice(PhysicalEvent physicalEvent)
     {
-      return physicalEvent.Type == EventType.Not_Reflective || physicalEvent.Type == EventType.Loss;
+      return physicalEvent.Type == EventType.NegativeSplice;
     }
 
     /// <summary>

@@ -338,7 +338,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         for (int i = 0; i <= dopedEventTable.IndexOf(strongEvent); i++)
                         {
                             OlmPhysicalEvent olmEvent = dopedEventTable[i];
-                            cuttingEventFound |= (olmEvent.PhysicalEvent.Status & EventStatus.Cutting) == EventStatus.Cutting;
+                            cuttingEventFound |= (olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
                             if (cuttingEventFound && !IsTaggedAsAnEcho(olmEvent.PhysicalEvent) && !IsTaggedAsAnEcho(multiPulseAnalysis.MultiPulseEventTable[i].PhysicalEvent))
                             {
                                 PhysicalEvent physicalEvent = (PhysicalEvent)olmEvent.PhysicalEvent.Clone();
@@ -669,7 +669,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // Only events that may be echoes are checked: reflective, multimode, with a marked
                 // peak, flagged as possible echoes, or with an unfitted flat RBS and a small loss.
                 // Any event qualifies when the strong event is saturated.
-                if (physicalEvent.Type == EventType.Reflexion || IsMultiMode(eventAttribute) ||
+                if (physicalEvent.Type == EventType.Reflection || IsMultiMode(eventAttribute) ||
                     eventAttribute.PeakPower - physicalEvent.CurveLevel > DspTools.Min(2.0, eventAttribute.EstimatedLoss) ||
                     eventAttribute.ConsiderAsPossibleEcho ||
                     strongEventIsSaturated ||
@@ -758,7 +758,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 MultiPulseEventAttribute eventAttribute = physicalEvent.Tag as MultiPulseEventAttribute;
                 if ((physicalEvent.Status & EventStatus.Echo) != EventStatus.Echo &&
                     olmEvent.PhysicalEvent.CursorA < 15 && // We can't confidently distinguish a strong event from a false peak when length is less than 15m.
-                    (physicalEvent.Type == EventType.Reflexion || eventAttribute.PeakPower - physicalEvent.CurveLevel > 2 || eventAttribute.PeakSnr > 6))
+                    (physicalEvent.Type == EventType.Reflection || eventAttribute.PeakPower - physicalEvent.CurveLevel > 2 || eventAttribute.PeakSnr > 6))
                     continue;
                 if (olmEvent.PhysicalEvent.CursorA - olmEvent.PositionTolerance <= (multiPulseStrongEvent.PhysicalEvent.CursorA + multiPulseStrongEvent.PositionTolerance))
                     continue;
@@ -887,13 +887,13 @@ namespace Ralsanex.Olm.SignalProcessing
                         PhysicalEvent previousPhysicalEvent = olmEvents[eventIndexTest - 1].PhysicalEvent;
                         if ((previousPhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                         {
-                            if (previousPhysicalEvent.Type == EventType.EndOfFiber || previousPhysicalEvent.Type == EventType.NormalEvent)
+                            if (previousPhysicalEvent.Type == EventType.EndOfFiber || previousPhysicalEvent.Type == EventType.Event)
                                 previousPhysicalEvent.Status |= EventStatus.Echo;
                         }                        
                     }
                     // A reflection is forced to Echo only when its peak is weak: less than 2 dB
                     // above the curve and SNR below 10.
-                    if (physicalEvent.Type == EventType.EndOfFiber || physicalEvent.Type == EventType.NormalEvent || (physicalEvent.Type == EventType.Reflexion && eventAttribute.PeakPower -
+                    if (physicalEvent.Type == EventType.EndOfFiber || physicalEvent.Type == EventType.Event || (physicalEvent.Type == EventType.Reflection && eventAttribute.PeakPower -
                         physicalEvent.CurveLevel < 2 && eventAttribute.PeakSnr < 10))
                         physicalEvent.Status |= EventStatus.Echo; 
                 }
@@ -1187,7 +1187,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                         PhysicalEvent olderEvent = physicalEvents[eventIndex - 2];
                                         if ((olderEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                                         {
-                                            if (olderEvent.Type == EventType.EndOfFiber || olderEvent.Type == EventType.NormalEvent)
+                                            if (olderEvent.Type == EventType.EndOfFiber || olderEvent.Type == EventType.Event)
                                                 olderEvent.Status |= EventStatus.Echo;
                                         }
                                     }
@@ -1276,12 +1276,12 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = 0; i < physicalEvents.Count; i++)
             {
                 PhysicalEvent physicalEvent = physicalEvents[i];
-                if (physicalEvent.Type == EventType.Reflexion)
+                if (physicalEvent.Type == EventType.Reflection)
                 {
                     for (; firstReflectionOfCableEnd < i; firstReflectionOfCableEnd++)
                     {
                         PhysicalEvent previousEvent = physicalEvents[(int)firstReflectionOfCableEnd];
-                        if (previousEvent != null && previousEvent.Type == EventType.Reflexion)
+                        if (previousEvent != null && previousEvent.Type == EventType.Reflection)
                         {
                             // Compares each earlier reflection as a candidate first reflector by
                             // its reflectance halved plus the power already lost before it; the
@@ -1309,7 +1309,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         for (int j = secondReflexion + 1; j <= (int)i; j++)
                         {
                             PhysicalEvent indexSecondReflection = physicalEvents[j];
-                            if (indexSecondReflection.Type == EventType.Reflexion)
+                            if (indexSecondReflection.Type == EventType.Reflection)
                             {
                                 double firstEventPart = indexSecondReflection.Reflectance / 2 - (previousEquivalentPower - indexSecondReflection.CurveLevel);
                                 if (firstEventPart > bestSecondEventPart)
@@ -1348,7 +1348,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // Scanning starts at the first event flagged Cutting; if none is flagged, the index
             // reaches Count and the default level of 60 is used from index zero.
             int firstCuttedIndex = 0;
-            while (firstCuttedIndex < olmEvents.Count && (olmEvents[firstCuttedIndex].PhysicalEvent.Status & EventStatus.Cutting) == EventStatus.None)
+            while (firstCuttedIndex < olmEvents.Count && (olmEvents[firstCuttedIndex].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.None)
                 firstCuttedIndex++;
             double previousEquivalentPower = double.NaN;
             if (firstCuttedIndex < olmEvents.Count)
@@ -1381,12 +1381,12 @@ namespace Ralsanex.Olm.SignalProcessing
                 PhysicalEvent physicalEvent = olmEvents[eventIndex].PhysicalEvent;
                 if (physicalEvent.CursorA > strongEventMaximumDistance)
                     break;
-                if (physicalEvent.Type == EventType.Reflexion)
+                if (physicalEvent.Type == EventType.Reflection)
                 {
                     for (; firstReflectionIndex < eventIndex; firstReflectionIndex++)
                     {
                         PhysicalEvent previousEvent = olmEvents[firstReflectionIndex].PhysicalEvent;
-                        if (previousEvent != null && previousEvent.Type == EventType.Reflexion)
+                        if (previousEvent != null && previousEvent.Type == EventType.Reflection)
                         {
                             // Writes into the event table: a missing CurveLevel is replaced with
                             // the level of the last retained reflection so later sums stay finite.
@@ -1412,7 +1412,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         PhysicalEvent reflectionEvent = olmEvents[j].PhysicalEvent;
                         if (!double.IsNaN(reflectionEvent.CurveLevel))
                             currentEventRealCurveLevelInRefInReflOrTrace = reflectionEvent.CurveLevel;
-                        if (reflectionEvent.Type == EventType.Reflexion)
+                        if (reflectionEvent.Type == EventType.Reflection)
                         {
                             double firstEventPart = reflectionEvent.Reflectance / 2 - (previousEquivalentPower - currentEventRealCurveLevelInRefInReflOrTrace);
                             if (firstEventPart > bestSecondEventPart)

@@ -390,7 +390,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         private static bool IsSplice(PhysicalEvent physicalEvent)
         {
-            return physicalEvent.Type == EventType.NormalSplice || physicalEvent.Type == EventType.Splice;
+            return physicalEvent.Type == EventType.NegativeSplice || physicalEvent.Type == EventType.Splice;
         }
 
         /// <summary>
@@ -829,16 +829,16 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         private static EventStatus UpdateReflectanceStatus(EventStatus status, OlmPhysicalEvent groupEvent, double reflectance, MultiPulseEventAttribute eventAttribute, bool isOverEstimated)
         {
-            status &= ~(EventStatus.UnderEstimatedReflectance | EventStatus.ReflectanceHasNoSignificance);
+            status &= ~(EventStatus.UnderEstimatedReflectance | EventStatus.PEAK_POWER_TOO_LOW);
             if (eventAttribute.PeakPower > eventAttribute.PeakSaturationLevel)
             {
-                status |= EventStatus.UnderEstimatedReflectance | EventStatus.ReflectanceHasNoSignificance;
+                status |= EventStatus.UnderEstimatedReflectance | EventStatus.PEAK_POWER_TOO_LOW;
             }
             EventStatus mergedMpoStatus = groupEvent.PhysicalEvent.Status;
             if ((mergedMpoStatus & EventStatus.Saturated) == EventStatus.Saturated
                 || eventAttribute.PreviousRbsIsEcho)
             {
-                status |= EventStatus.ReflectanceHasNoSignificance;
+                status |= EventStatus.PEAK_POWER_TOO_LOW;
             }
 
             MultiPulseEventAttribute groupAttribute = groupEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
@@ -846,16 +846,16 @@ namespace Ralsanex.Olm.SignalProcessing
             // attribute.
             if (groupEvent.PhysicalEvent.CurveLevel <= groupAttribute.PreviousRbs.NoiseLevel)
             {
-                status |= EventStatus.ReflectanceHasNoSignificance;
+                status |= EventStatus.PEAK_POWER_TOO_LOW;
             }
             if (double.IsNaN(reflectance))
             {
-                status &= ~EventStatus.ReflectanceHasNoSignificance;
+                status &= ~EventStatus.PEAK_POWER_TOO_LOW;
             }
             if (isOverEstimated)
             {
-                status &= ~EventStatus.ReflectanceHasNoSignificance;
-                status |= EventStatus.PoorPeakPowerConfidence;
+                status &= ~EventStatus.PEAK_POWER_TOO_LOW;
+                status |= EventStatus.PEAK_POWER_TOO_LOW;
             }
 
             return status;
@@ -908,7 +908,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         internal static void UpdateEventType(OlmPhysicalEvent olmEvent)
         {
-            if (olmEvent.PhysicalEvent.Type == EventType.NormalSplice ||
+            if (olmEvent.PhysicalEvent.Type == EventType.NegativeSplice ||
                 olmEvent.PhysicalEvent.Type == EventType.Splice ||
                 olmEvent.PhysicalEvent.Type == EventType.MechanicalSplice)
             {
@@ -920,7 +920,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     else
                     {
-                        olmEvent.PhysicalEvent.Type = EventType.NormalSplice;
+                        olmEvent.PhysicalEvent.Type = EventType.NegativeSplice;
                     }
                 }
                 MultiPulseEventAttribute attribute = olmEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
@@ -929,7 +929,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // peak more than 0.6 dB over the curve.
                 if (olmEvent.PhysicalEvent.Reflectance > -65.0
                     && attribute.PeakSnr > 4 && attribute.PeakPower > attribute.EstimatedCurveLevel + 0.6
-                    || (olmEvent.PhysicalEvent.Status & EventStatus.LsaWithBadSlopeQuality) == EventStatus.LsaWithBadSlopeQuality
+                    || (olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem
                    )
                 {
                     olmEvent.PhysicalEvent.Type = EventType.MechanicalSplice;
@@ -937,8 +937,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                 if (olmEvent.PhysicalEvent.Type == EventType.MechanicalSplice)
                 {
-                    if ((olmEvent.PhysicalEvent.Status & EventStatus.LsaWithBadSlopeQuality) != EventStatus.LsaWithBadSlopeQuality
-                        && (olmEvent.PhysicalEvent.Status & EventStatus.SignalWithPoorQuality) != EventStatus.SignalWithPoorQuality)
+                    if ((olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) != EventStatus.HasLaunchLevelProblem)
                     {
                         double level = attribute.EstimatedCurveLevel;
                         RbsAttribute rbsAttribute = attribute.PreviousRbs;
@@ -994,10 +993,10 @@ namespace Ralsanex.Olm.SignalProcessing
                                         bool bCondition3 = attribute.PeakPower <= valueNextEvent && attribute.PeakPower >= valuePreviousEvent;
 
                                         if (bCondition2 || bCondition3 || double.IsNaN(attribute.PeakPower))
-                                            olmEvent.PhysicalEvent.Type = olmEvent.PhysicalEvent.Loss < 0 ? EventType.Splice : EventType.NormalSplice;//actually is a splice 
+                                            olmEvent.PhysicalEvent.Type = olmEvent.PhysicalEvent.Loss < 0 ? EventType.Splice : EventType.NegativeSplice;//actually is a splice 
                                     }
                                     else if (double.IsNaN(attribute.PeakPower))
-                                        olmEvent.PhysicalEvent.Type = olmEvent.PhysicalEvent.Loss < 0? EventType.Splice : EventType.NormalSplice;
+                                        olmEvent.PhysicalEvent.Type = olmEvent.PhysicalEvent.Loss < 0? EventType.Splice : EventType.NegativeSplice;
                                 }
 
                                 // A peak within 0.05 dB of the threshold, measured with a pulse
@@ -1079,7 +1078,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // is within 2 dB of its noise.
             if (olmEvent.PhysicalEvent.Type == EventType.Splice || olmEvent.PhysicalEvent.Loss <= -1.0 / 10.0)
             {
-                if (((olmEvent.PhysicalEvent.Status & EventStatus.LsaWithBadSlopeQuality) == 0)
+                if (((olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == 0)
                     && (olmEvent.PhysicalEvent.Reflectance < -20.0))
                 {
                     double rbsAfterLevel = double.NaN;
@@ -1312,7 +1311,7 @@ namespace Ralsanex.Olm.SignalProcessing
             AcquisitionData acqData = singlePulseTrace.AcquisitionDatas[0];
             foreach (AcquisitionData tracePatch in singlePulseTrace.TraceLocalErrors)
             {
-                if (tracePatch.LocalErrorType == AcquisitionDataLocalErrorType.KeepTailing)
+                if (tracePatch.LocalErrorType == AcquisitionDataLocalErrorType.EstimatedTailing)
                 {
                     int patchStartIndex = acqData.ConvertTraceTimeToTraceSampleIndex(tracePatch.RangeStart);
                     int patchEndIndex = acqData.ConvertTraceTimeToTraceSampleIndex(tracePatch.RangeEnd);
@@ -1375,7 +1374,7 @@ namespace Ralsanex.Olm.SignalProcessing
             AcquisitionData acqData = singlePulseTrace.AcquisitionDatas[0];
             foreach (AcquisitionData tracePatch in singlePulseTrace.TraceLocalErrors)
             {
-                if (tracePatch.LocalErrorType == AcquisitionDataLocalErrorType.KeepTailing)
+                if (tracePatch.LocalErrorType == AcquisitionDataLocalErrorType.EstimatedTailing)
                 {
                     int tailingStartIndex = acqData.ConvertTraceTimeToSampleIndex(tracePatch.RangeStart);
                     int tailingEndIndex = acqData.ConvertTraceTimeToSampleIndex(tracePatch.RangeEnd);
@@ -2841,7 +2840,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 double blindZoneScaleByPulseWidth = 1.5;
 
-                if (previousEvent.PhysicalEvent.Type == EventType.NormalSplice ||
+                if (previousEvent.PhysicalEvent.Type == EventType.NegativeSplice ||
                     previousEvent.PhysicalEvent.Type == EventType.Splice)
                 {
                     blindZoneScaleByPulseWidth = 1;
@@ -2990,7 +2989,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // injection pulse is sampled early, the start moves to the end of the first trace
             // event and the end moves back by the connector offset.
             if (nextEvent != null
-                && ((nextEvent.Status & EventStatus.LsaWithBadSlopeQuality) == EventStatus.LsaWithBadSlopeQuality)
+                && ((nextEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                 && startPosition <= nextEvent.CursorA // the start must be equal or before next event. Fix NtTfs03947
                 && singlePulseTrace.AcquisitionDataAtInjection.PulseSamplingDelay < 0)
             {
@@ -3072,7 +3071,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             startPosition = endPosition - length;
                         }
 
-                        if (singlePulseTrace.FirstPhysicalFiberCharacteristics.FiberCode == FiberCode.G651)
+                        if (singlePulseTrace.FirstPhysicalFiberCharacteristics.FiberCode == FiberCode.MultiMode50)
                         {
                             // "Low DC" plateau-fitting triggers negative Fresnels
                             forceMean = true;
@@ -3139,7 +3138,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 else if (nextEvent != null)
                 {
                     // look for short dirac and preserve it
-                    if (nextEvent.Type == EventType.NormalSplice || nextEvent.CursorA == nextEvent.CursorB)
+                    if (nextEvent.Type == EventType.NegativeSplice || nextEvent.CursorA == nextEvent.CursorB)
                     {
                         // For close events, the end shift might have lifted cursor B
                         double nextEnd = nextEvent.Position - singlePulseTrace.PulseWidth;
@@ -3769,10 +3768,10 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             if (Math.Abs(upgradingEvent.PhysicalEvent.CursorA - olmEvent.PhysicalEvent.CursorA) <= MultiPulseEventMatching.GetCombinedPositionTolerance(olmEvent, upgradingEvent)
-                && (upgradingEvent.PhysicalEvent.Status & EventStatus.TooCloseToNextEvent) == 0 // do not merge close events
+                && (upgradingEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == 0 // do not merge close events
                 )
             {
-                olmEvent.PhysicalEvent.Status &= ~EventStatus.TooCloseToNextEvent;
+                olmEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
             }
 
             if ((upgradingEvent.PhysicalEvent.Status & EventStatus.InvalidSplicePosition) == EventStatus.InvalidSplicePosition)

@@ -203,8 +203,8 @@ namespace Ralsanex.Olm.SignalProcessing
                         bool firstMatchAndSplice = matchingMultiPulseEvents.Count == 0 &&
                            matchingSinglePulseEvents.Count == 0 &&
                            MultiPulseAnalysis.IsSplice(singlePulseEvent) && MultiPulseAnalysis.IsSplice(multiPulseEvent);
-                        bool veryTinyReflOverASplice = (MultiPulseAnalysis.IsSplice(singlePulseEvent) && multiPulseEvent.PhysicalEvent.Type == EventType.Reflective) ||
-                           (MultiPulseAnalysis.IsSplice(multiPulseEvent) && singlePulseEvent.PhysicalEvent.Type == EventType.Reflective);
+                        bool veryTinyReflOverASplice = (MultiPulseAnalysis.IsSplice(singlePulseEvent) && multiPulseEvent.PhysicalEvent.Type == EventType.Reflection) ||
+                           (MultiPulseAnalysis.IsSplice(multiPulseEvent) && singlePulseEvent.PhysicalEvent.Type == EventType.Reflection);
                         // further check that we have actually two different splices
                         // to merge events together if necessary.
                         if (firstMatchAndSplice || singlePulseBeyondMultiPulse)
@@ -755,7 +755,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         // The strict start-only test applies to plain elements with no sub
                         // elements. The wider CursorA-to-CursorB test applies otherwise.
                         if (candidateElement.SubLinkElements.Count == 0 &&
-                           ((reflectanceCursorAMatchOnly && olmEvent.PhysicalEvent.Type == Ralsanex.Otdr.EventType.Reflective) ||
+                           ((reflectanceCursorAMatchOnly && olmEvent.PhysicalEvent.Type == Ralsanex.Otdr.EventType.Reflection) ||
                            (spliceCursorAMatchOnly && olmEvent.PhysicalEvent.Type == Ralsanex.Otdr.EventType.Splice)))
                         {
                            success = CheckEventPositionStrictMatch(olmEvent, sicMatchPosition, positionTolerance);
@@ -891,7 +891,7 @@ namespace Ralsanex.Olm.SignalProcessing
                      double launchOffset = MultiWavelengthAnalysis.GetLaunchOffset(linkElements, olmEvent.Wavelength);
                      double sicMatchPosition = position + launchOffset;
                      bool success = false;
-                     if (cursorAMatchOnly && candidateElement.SubLinkElements.Count == 0 && olmEvent.PhysicalEvent.Type == Ralsanex.Otdr.EventType.Reflective)
+                     if (cursorAMatchOnly && candidateElement.SubLinkElements.Count == 0 && olmEvent.PhysicalEvent.Type == Ralsanex.Otdr.EventType.Reflection)
                      {
                         success = CheckEventPositionStrictMatch(olmEvent, sicMatchPosition, positionTolerance);
                      }
@@ -1802,8 +1802,8 @@ namespace Ralsanex.Olm.SignalProcessing
                   corrLoss = 1.0;
                }
             }
-            else if ((matchingOlmPhysicalEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.LossMissing) == Ralsanex.Otdr.EventStatus.None &&
-                (olmEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.LossMissing) == Ralsanex.Otdr.EventStatus.None)
+            else if ((matchingOlmPhysicalEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.HasLaunchLevelProblem) == Ralsanex.Otdr.EventStatus.None &&
+                (olmEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.HasLaunchLevelProblem) == Ralsanex.Otdr.EventStatus.None)
             {
                // compare the numbers when the traces are not in MLMO mode
                double maxMin = DspTools.Min(matchingOlmPhysicalEvent.PhysicalEvent.Loss + evAttr.LossError, olmEvent.PhysicalEvent.Loss + checkEvAttr.LossError);
@@ -1818,14 +1818,14 @@ namespace Ralsanex.Olm.SignalProcessing
                // minMax 1.3, so 1 - 1.0/(3*0.5) = 0.33.
                corrLoss = Math.Max(0, Math.Min(1, 1 - (minMax - maxMin) / (3 * lossError)));
             }
-            else if ((matchingOlmPhysicalEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.LossMissing) != Ralsanex.Otdr.EventStatus.None &&
-                (olmEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.LossMissing) != Ralsanex.Otdr.EventStatus.None)
+            else if ((matchingOlmPhysicalEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.HasLaunchLevelProblem) != Ralsanex.Otdr.EventStatus.None &&
+                (olmEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.HasLaunchLevelProblem) != Ralsanex.Otdr.EventStatus.None)
             {
                corrLoss = 0.5;
             }
-            else if (((matchingOlmPhysicalEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.LossMissing) == Ralsanex.Otdr.EventStatus.None &&
+            else if (((matchingOlmPhysicalEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.HasLaunchLevelProblem) == Ralsanex.Otdr.EventStatus.None &&
                       matchingOlmPhysicalEvent.PhysicalEvent.Loss + evAttr.LossError >= olmEvent.PhysicalEvent.Loss) ||
-                     ((olmEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.LossMissing) == Ralsanex.Otdr.EventStatus.None &&
+                     ((olmEvent.PhysicalEvent.Status & Ralsanex.Otdr.EventStatus.HasLaunchLevelProblem) == Ralsanex.Otdr.EventStatus.None &&
                       olmEvent.PhysicalEvent.Loss + checkEvAttr.LossError >= matchingOlmPhysicalEvent.PhysicalEvent.Loss))
             {
                // otherwise we only have one loss number, so accommodate 

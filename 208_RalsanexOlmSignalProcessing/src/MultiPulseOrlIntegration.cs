@@ -380,7 +380,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // saturated are clamped to 60 and rated Limited.
             if (foundSatLevel)
             {
-                linkResult.OrlAccuracy = ValueAccuracy.NotSpecified;
+                linkResult.OrlAccuracy = ValueAccuracy.Unknown;
             }
             else if (linkResult.Orl > 60)
             {

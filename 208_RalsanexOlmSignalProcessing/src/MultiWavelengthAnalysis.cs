@@ -1123,7 +1123,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			for (int i = 0; i < linkElement.PhysicalEvents.Count; i++)
 			{
 				EventType eventType = linkElement.PhysicalEvents[i].PhysicalEvent.Type;
-				if ((eventType == EventType.ReflectivePhysicalEvent || eventType == EventType.DeterminationTooCloseToNext))
+				if ((eventType == EventType.Reflection || eventType == EventType.DeterminationTooCloseToNext))
 				{
 					reflective = true;
 				}
@@ -1324,7 +1324,7 @@ namespace Ralsanex.Olm.SignalProcessing
 							if (eventLoss >= 0 && (firstSubMultiPulseEventAttribute.EstimatedCurveLevel > firstSubMultiPulseEventAttribute.PreviousRbs.SaturationLevel
 								|| lastSubMultiPulseEventAttribute.EstimatedEndLevel <= lastSubMultiPulseEventAttribute.EndNoiseLevel))
 							{
-								olmEvent.PhysicalEvent.Status |= EventStatus.SaturationCorrectedLoss;
+								olmEvent.PhysicalEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
 							}
 						}
 					}

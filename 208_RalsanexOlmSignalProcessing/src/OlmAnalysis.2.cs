@@ -108,8 +108,8 @@ namespace Ralsanex.Olm.SignalProcessing
       {
         // Out-of-range status is cleared from the whole link and then set again only from the
         // splitter on, so only post-splitter elements keep it.
-        ClearStatus(linkElements, LinkElementStatus.NotOnLink, EventStatus.Error);
-        SetLinkElementSpanStatus(splitterGroup, LinkElementStatus.NotOnLink, EventStatus.NoArtifact);
+        ClearStatus(linkElements, LinkElementStatus.NotOnLink, EventStatus.HasLaunchLevelProblem);
+        SetLinkElementSpanStatus(splitterGroup, LinkElementStatus.NotOnLink, EventStatus.PEAK_POWER_TOO_LOW);
 
         foreach (OlmPhysicalEvent olmPhysicalEvent in splitterGroup.GroupElement.PhysicalEvents)
         {
@@ -423,10 +423,10 @@ namespace Ralsanex.Olm.SignalProcessing
         linkResult = new LinkResult();
         linkResult.Wavelength = wavelength;
         linkResult.Loss = double.NaN;
-        linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+        linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
         linkResult.OverviewLength = double.NaN;
         linkResult.OverviewLoss = double.NaN;
-        linkResult.OverviewLossAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+        linkResult.OverviewLossAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
         olmMeasurement.LinkResults.Add(linkResult);
       }
       return linkResult;
@@ -514,13 +514,13 @@ namespace Ralsanex.Olm.SignalProcessing
         double wavelength = startOlmEvent.Wavelength;
         LinkResult linkResult = GetLinkResult(olmMeasurement, wavelength);
         linkResult.Loss = double.NaN;
-        linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+        linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
         if (olmMeasurement.AdvisorMode)
           linkResult.LossAdvisorRating = -1;
         else
           linkResult.LossAdvisorRating = 0;
         linkResult.CumulatedLoss = double.NaN;
-        linkResult.CumulatedLossAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+        linkResult.CumulatedLossAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
 
         if (endElement == null)
           continue;
@@ -584,7 +584,7 @@ namespace Ralsanex.Olm.SignalProcessing
           }
 
           linkResult.Loss = startEvent.PhysicalEvent.CurveLevel - endEvent.PhysicalEvent.CurveLevel;
-          linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+          linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
           // With no launch fiber and a link under 30 m, small negative losses from noise are
           // clamped to 0.
           if (olmMeasurement.LaunchFiberLength == 0 && olmMeasurement.LinkLength < 30)
@@ -592,7 +592,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
           MultiPulseEventAttribute attribute = endEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
           if (attribute != null)
-            linkResult.LossAccuracy = (endEvent.PhysicalEvent.CurveLevel <= attribute.PreviousRbs.NoiseLevel) ? Otdr.Value.ValueAccuracy.ParametersOutOfSpecification : Otdr.Value.ValueAccuracy.NotAssigned;
+            linkResult.LossAccuracy = (endEvent.PhysicalEvent.CurveLevel <= attribute.PreviousRbs.NoiseLevel) ? Otdr.Value.ValueAccuracy.ParametersOutOfSpecification : Otdr.Value.ValueAccuracy.NotMeasured;
 
           // When the start is a group-averaged element, its own loss is removed from the level
           // difference; a sub-element with no loss uses its group's loss instead, and a missing
@@ -673,7 +673,7 @@ namespace Ralsanex.Olm.SignalProcessing
           {
             // last event in sewage is under noise level => link loss cannot be computed.
             linkResult.Loss = double.NaN;
-            linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+            linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
             allowCumulatedLossMeasurement = false;
           }
 
@@ -688,7 +688,7 @@ namespace Ralsanex.Olm.SignalProcessing
           if (eol != null && ((olmMeasurement.LaunchFiberLength + olmMeasurement.EffectiveReceiveFiberLength) > (eol.Position + eol.PositionTolerance)))
           {
             linkResult.Loss = double.NaN;
-            linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+            linkResult.LossAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
             if (olmMeasurement.AdvisorMode)
               linkResult.LossAdvisorRating = -1;
             else
@@ -792,7 +792,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         linkResult.CumulatedLossDistance = effectiveCumulatedLossDistance;
         linkResult.CumulatedLoss = beforeOlmEvent.PhysicalEvent.CurveLevel - levelAtTargetPosition;
-        linkResult.CumulatedLossAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+        linkResult.CumulatedLossAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
         // if LSB is beyond trace
         if (beforeLsa != null && levelAtTargetPosition <= beforeLsa.RmsNoiseLevel)
         {
@@ -817,7 +817,7 @@ namespace Ralsanex.Olm.SignalProcessing
         if (endElement == null)
         {
           linkResult.Orl = double.NaN;
-          linkResult.OrlAccuracy = Otdr.Value.ValueAccuracy.NotAssigned;
+          linkResult.OrlAccuracy = Otdr.Value.ValueAccuracy.NotMeasured;
           linkResult.OrlAdvisorRating = -1;
         }
         else

@@ -669,7 +669,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			SetOutOfRangePositions(linkElements, endOfLinkCollection);
 			// The end-of-fiber and end-of-link flags are cleared after the out-of-range positions
 			// have been placed.
-			ClearStatus(linkElements, LinkElementStatus.EndOfFiber | LinkElementStatus.LinkEnd, EventStatus.SpanEnd | EventStatus.FiberBreak);
+			ClearStatus(linkElements, LinkElementStatus.EndOfFiber | LinkElementStatus.LinkEnd, EventStatus.SpanEnd | EventStatus.HasLaunchLevelProblem);
 
 			RestoreUserModifications(linkTemplate);
 			
@@ -735,12 +735,12 @@ namespace Ralsanex.Olm.SignalProcessing
 				if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
 				{
 					multiPulseEndOfSpanPosition = olmPhysicalEvent.PhysicalEvent.Position;
-					isEndOfSpanValidated = (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
+					isEndOfSpanValidated = (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 				}
-				if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.FiberBreak) == EventStatus.FiberBreak)
+				if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
 				{
 					multiPulseFiberBreakPosition = olmPhysicalEvent.PhysicalEvent.Position;
-					isFiberBreakValidated = (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
+					isFiberBreakValidated = (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 				}
 
 				foreach (SubEvent subEvent in olmPhysicalEvent.PhysicalEvent.SubEvents)
@@ -748,12 +748,12 @@ namespace Ralsanex.Olm.SignalProcessing
 					if ((subEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
 					{
 						multiPulseEndOfSpanPosition = subEvent.Position;
-						isEndOfSpanValidated = (subEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
+						isEndOfSpanValidated = (subEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 					}
-					if ((subEvent.Status & EventStatus.FiberBreak) == EventStatus.FiberBreak)
+					if ((subEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
 					{
 						multiPulseFiberBreakPosition = subEvent.Position;
-						isFiberBreakValidated = (subEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
+						isFiberBreakValidated = (subEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 					}
 				}
 			}
@@ -769,12 +769,12 @@ namespace Ralsanex.Olm.SignalProcessing
 				if ((linkElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
 				{
 					olmEndOfSpanPosition = linkElement.Position;
-					isEndOfSpanOlmValidated = (linkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
+					isEndOfSpanOlmValidated = (linkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 				}
 				if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
 				{
 					olmFiberBreakPosition = linkElement.Position;
-					isFiberBreakOlmValidated = (linkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
+					isFiberBreakOlmValidated = (linkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 				}
 
 				foreach (SubLinkElement subLinkElement in linkElement.SubLinkElements)
@@ -782,12 +782,12 @@ namespace Ralsanex.Olm.SignalProcessing
 					if ((subLinkElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
 					{
 						olmEndOfSpanPosition = subLinkElement.Position;
-						isEndOfSpanOlmValidated = (subLinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
+						isEndOfSpanOlmValidated = (subLinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 					}
 					if ((subLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
 					{
 						olmFiberBreakPosition = subLinkElement.Position;
-						isFiberBreakOlmValidated = (subLinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.FiberBreakOrChainLossConditionNotSatisfied) == EventStatus.FiberBreakOrChainLossConditionNotSatisfied;
+						isFiberBreakOlmValidated = (subLinkElement.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 					}
 				}
 			}

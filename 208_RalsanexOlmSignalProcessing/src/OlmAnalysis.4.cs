@@ -260,7 +260,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			// For some very unique cases (cascades), make sure that when multimode module tests cord is being used that no
 			// singlemode splices get translated as present on the link.
-			if (IsMultiModeMeasurement(olmMeasurement) && OlmAnalysis.GetFiberCode(olmMeasurement) != OlmAnalysis.GetModuleFiberCode(olmMeasurement) && CheckPhysicalEventStatus(belowThresholdElement, Ralsanex.Otdr.EventStatus.Splice))
+			if (IsMultiModeMeasurement(olmMeasurement) && OlmAnalysis.GetFiberCode(olmMeasurement) != OlmAnalysis.GetModuleFiberCode(olmMeasurement) && CheckPhysicalEventStatus(belowThresholdElement, Ralsanex.Otdr.EventStatus.HasLaunchLevelProblem))
 			{
 				// 2x because belowThreshold is in the collection of linkElements.
 				aboveThresholdElement.Status |= LinkElementStatus.NotOnLink;

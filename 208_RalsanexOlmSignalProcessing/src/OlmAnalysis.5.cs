@@ -21,11 +21,11 @@ namespace Ralsanex.Olm.SignalProcessing
             double eofPosRequest = endOfLinks.GetEndOfLinkPosition(out eofPos, out eofPosAcc);
             // Fibre tags from any earlier pass are cleared first, so a rerun never leaves two
             // elements marked as the fibre end.
-            ClearStatus(linkElements, LinkElementStatus.Fiber, EventStatus.MultiPulseLink);
+            ClearStatus(linkElements, LinkElementStatus.Fiber, EventStatus.PEAK_POWER_TOO_LOW);
 
             // Only a request with accuracy None is searched here; for any other accuracy the
             // method returns with the fibre tags already cleared and nothing re-tagged.
-            if (eofPosAcc != ValueAccuracy.None) return;
+            if (eofPosAcc != ValueAccuracy.Normal) return;
 
             // The starting best distance is the request's distance from zero, so an element is
             // only considered when it lies closer to the request than position zero does.
@@ -76,7 +76,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if (groupFound != null)
             {
-                SetStatus(groupFound, LinkElementStatus.Fiber, EventStatus.MultiPulseLink);
+                SetStatus(groupFound, LinkElementStatus.Fiber, EventStatus.PEAK_POWER_TOO_LOW);
                 // For a grouped match, the tag always moves to the group's last sub-element,
                 // whatever sub-element lay nearest; the fibre end is the deepest event in the
                 // group.
@@ -97,7 +97,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if (subFound != null)
             {
-                SetStatus(subFound, LinkElementStatus.Fiber, EventStatus.MultiPulseLink);
+                SetStatus(subFound, LinkElementStatus.Fiber, EventStatus.PEAK_POWER_TOO_LOW);
                 if (subFound.Type == LinkElementType.Splice)
                 {
                     subFound.Type = LinkElementType.Link;
@@ -164,7 +164,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         linkSubEnd.Status &= ~LinkElementStatus.LinkEnd;
                         foreach (OlmPhysicalEvent olmProperty in linkSubEnd.PhysicalEvents)
                         {
-                            olmProperty.PhysicalEvent.Status &= ~EventStatus.LinkSection;
+                            olmProperty.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                         }
                     }
                 }
@@ -188,7 +188,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     linkEnd.Status &= ~LinkElementStatus.LinkEnd;
                     foreach (OlmPhysicalEvent olmProperty in linkEnd.PhysicalEvents)
                     {
-                        olmProperty.PhysicalEvent.Status &= ~EventStatus.LinkSection;
+                        olmProperty.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                     }
                 }
             }
@@ -390,9 +390,9 @@ namespace Ralsanex.Olm.SignalProcessing
             // and it is floored at zero with no accuracy.
             if (expectedEofPosition + eofTolerance < eofRef.LinkElement.Position - launchFiberTolerance)
             {
-                ClearStatus(linkElements, LinkElementStatus.Fiber, EventStatus.MultiPulseLink);
+                ClearStatus(linkElements, LinkElementStatus.Fiber, EventStatus.PEAK_POWER_TOO_LOW);
                 OlmMeasurement.LinkLength = Math.Max(0, lastStartSmallSpan.Position - eofRef.LinkElement.Position);
-                OlmMeasurement.LinkLengthAccuracy = ValueAccuracy.None;
+                OlmMeasurement.LinkLengthAccuracy = ValueAccuracy.Normal;
                 return;
             }
             else

@@ -726,7 +726,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			linkAnalysis.UseDefaultDataManagement = false;
 			// Link start and end flags and range status are cleared before the partial analysis so
 			// that they are recomputed.
-			ClearStatus( olmMeasurement.LinkElements, LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd, EventStatus.StartInRange | EventStatus.EndInRange );
+			ClearStatus( olmMeasurement.LinkElements, LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd, EventStatus.HasLaunchLevelProblem | EventStatus.HasLaunchLevelProblem );
 			linkAnalysis.ApplyPartialAnalysis();
 		}
 

@@ -638,7 +638,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 double wavelength = wavelengths[wavelengthIndex];
                 double sum = 0;
                 int count = 0;
-                Ralsanex.Otdr.Value.ValueAccuracy accuracy = ValueAccuracy.Good;
+                Ralsanex.Otdr.Value.ValueAccuracy accuracy = ValueAccuracy.Normal;
                 bool fiberFound = false;
                 foreach (LinkElement element in olmMeasurement.LinkElements)
                 {
@@ -661,7 +661,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
                                 // A single invalid event marks the average for the whole
                                 // wavelength as invalid.
-                                if ((physicalEvent.PhysicalEvent.Status & EventStatus.InvalidLossOrReflectance) == EventStatus.InvalidLossOrReflectance)
+                                if ((physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                                     accuracy = ValueAccuracy.Invalid;
                             }
                         }

@@ -520,7 +520,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 foreach (OlmPhysicalEvent olmPhysicalEvent in linkElement.PhysicalEvents)
                 {
                     olmPhysicalEvent.PhysicalEvent.Loss = double.NaN;
-                    olmPhysicalEvent.PhysicalEvent.Status &= ~EventStatus.ExceedsMaxSigma;
+                    olmPhysicalEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                 }
             }
         }
@@ -682,8 +682,8 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 // Events over the ORL limit, and events marked as starting from a front event, are
                 // ignored for the front, back and minimum tolerance.
-                if (((physicalEvent.PhysicalEvent.Status & EventStatus.ExceedsMaxORL) != EventStatus.ExceedsMaxORL) &&
-                    ((physicalEvent.PhysicalEvent.Status & EventStatus.StartFromFrontEvent) != EventStatus.StartFromFrontEvent))
+                if (((physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) != EventStatus.HasLaunchLevelProblem) &&
+                    ((physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) != EventStatus.HasLaunchLevelProblem))
                 {
                     MultiPulseEventAttribute attribute = physicalEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
                     if (attribute != null)
@@ -803,7 +803,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             // Add OTDR connector tolerance and launch fiber length tolerance
-            if (OlmAnalysis.CheckPhysicalEventStatus(linkStartPair.LinkElement, EventStatus.ExceedsMaxORL))
+            if (OlmAnalysis.CheckPhysicalEventStatus(linkStartPair.LinkElement, EventStatus.HasLaunchLevelProblem))
             {
                 // The connector and launch cord terms are added only when the link start exceeds
                 // the ORL limit and has no position tolerance of its own.
@@ -814,7 +814,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
             }
             // Add calibration, receive fiber length and end of fiber tolerances when a receive fiber exists
-            if (OlmAnalysis.CheckPhysicalEventStatus(linkEndPair.LinkElement, EventStatus.ExceedsMaxORL))
+            if (OlmAnalysis.CheckPhysicalEventStatus(linkEndPair.LinkElement, EventStatus.HasLaunchLevelProblem))
             {
                 if (olmMeasurement.EffectiveReceiveFiberLength > 0.0)
                 {
@@ -841,7 +841,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // Only the first physical event is checked, so the element must hold at least one
             // event.
-            return (element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.OutConnectOrSpliceSpan) == EventStatus.OutConnectOrSpliceSpan;
+            return (element.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
         }
 
         #endregion // Utilities
@@ -1045,7 +1045,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// </summary>
         internal static EventType ConvertLinkElementTypeToEventType(LinkElementType linkElementType)
         {
-            EventType outputType = EventType.None;
+            EventType outputType = EventType.Unknown;
             switch (linkElementType)
             {
                 case LinkElementType.Connector:
@@ -1134,7 +1134,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 return GetFiberCode(olmMeasurement.SinglePulseTraces);
             }
 
-            return FiberCode.None;
+            return FiberCode.Unknown;
         }
 
         /// <summary>

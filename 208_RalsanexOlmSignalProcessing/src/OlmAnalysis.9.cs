@@ -49,8 +49,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (mi != null)
                 {
                     // For unit A, only these two indeterminate codes count as multimode.
-                    return (mi.FiberCode == FiberCode.IndeterminateFrom1310_1310MultiMode ||
-                        mi.FiberCode == FiberCode.IndeterminateFrom1550_1550MultiMode);
+                    return (mi.FiberCode == FiberCode.Multimode ||
+                        mi.FiberCode == FiberCode.Multimode);
                 }
 
                 // The last fallback is the first fiber characteristic of the first trace. It gives
@@ -95,13 +95,13 @@ namespace Ralsanex.Olm.SignalProcessing
         internal static LocationsDirection GetReversedDirection(LocationsDirection direction)
         {
             // Unknown, and any other value, maps to Unknown. Only Forward and Reverse are swapped.
-            if (direction == LocationsDirection.Forward)
+            if (direction == LocationsDirection.AToB)
             {
-                return LocationsDirection.Reverse;
+                return LocationsDirection.BToA;
             }
-            else if (direction == LocationsDirection.Reverse)
+            else if (direction == LocationsDirection.BToA)
             {
-                return LocationsDirection.Forward;
+                return LocationsDirection.AToB;
             }
             else
             {

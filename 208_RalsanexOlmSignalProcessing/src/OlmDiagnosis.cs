@@ -273,7 +273,7 @@ namespace Ralsanex.Olm.SignalProcessing
                   {
                       moduleInfo = this.olmMeasurement.SinglePulseTraces[0].UnitA as Module7000DInformation;
                   }
-                  if (null != moduleInfo && moduleInfo.PowerLevel >= PowerLevel.PowerLevel30mW)
+                  if (null != moduleInfo && moduleInfo.PowerLevel >= PowerLevel.High)
                   {
                       maximumExpectedLoss = 10.0;
                   }
@@ -2504,7 +2504,7 @@ namespace Ralsanex.Olm.SignalProcessing
         private double GetConnectorGoodReflectanceThreshold()
         {
             ModuleInformation moduleInformation = this.olmMeasurement.UnitA as ModuleInformation;
-            if(moduleInformation != null && moduleInformation.FiberCode == FiberCode.MultiMode)
+            if(moduleInformation != null && moduleInformation.FiberCode == FiberCode.Multimode)
             {
                 return goodReflectanceThresholdMM;
             }
@@ -2518,7 +2518,7 @@ namespace Ralsanex.Olm.SignalProcessing
         private double GetOtdrConnectorReflectanceThreshold()
         {
             ModuleInformation moduleInformation = this.olmMeasurement.UnitA as ModuleInformation;
-            if(moduleInformation != null && moduleInformation.FiberCode == FiberCode.MultiMode)
+            if(moduleInformation != null && moduleInformation.FiberCode == FiberCode.Multimode)
             {
                 return goodReflectanceThresholdMM;
             }
@@ -2530,7 +2530,7 @@ namespace Ralsanex.Olm.SignalProcessing
         private double GetOtdrConnectorStrongReflectanceThreshold()
         {
             ModuleInformation moduleInformation = this.olmMeasurement.UnitA as ModuleInformation;
-            if(moduleInformation != null && moduleInformation.FiberCode == FiberCode.MultiMode)
+            if(moduleInformation != null && moduleInformation.FiberCode == FiberCode.Multimode)
             {
                 return strongReflectanceThresholdMM;
             }
@@ -2565,7 +2565,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             ModuleInformation moduleInformation = this.olmMeasurement.UnitA as ModuleInformation;
 
-            if(null != moduleInformation && (moduleInformation.FiberCode == FiberCode.MultiMode || moduleInformation.FiberCode == FiberCode.GradedIndex))
+            if(null != moduleInformation && (moduleInformation.FiberCode == FiberCode.Multimode || moduleInformation.FiberCode == FiberCode.MultiMode50))
             {
                 return TestCordConnectorLossThresholdMM;
             }
@@ -2627,7 +2627,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // When a multimode module sees a different fibre code first, the limit at launch level
             // adds 1.5 dB plus half the backscatter difference. Example: a 2 dB difference gives
             // 1.25 + 1.5 + 1 = 3.75 dB.
-            if(moduleInformation != null && (moduleInformation.FiberCode == FiberCode.MultiMode || moduleInformation.FiberCode == FiberCode.GradedIndex))
+            if(moduleInformation != null && (moduleInformation.FiberCode == FiberCode.Multimode || moduleInformation.FiberCode == FiberCode.MultiMode50))
             {
                 if(olmMeasurement.OtdrParameters.Count > 0 && olmMeasurement.OtdrParameters[0].PhysicalFiberCharacteristics.Count > 0 && isLaunchLevel)
                 {
@@ -2805,7 +2805,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 foreach (OlmPhysicalEvent physicalEvent in linkEnd.GroupElement.PhysicalEvents)
                 {
                   if (Double.IsNaN(physicalEvent.PhysicalEvent.Loss) ||
-                      ((physicalEvent.PhysicalEvent.Status & EventStatus.DynamicRangeNotSufficient) == EventStatus.DynamicRangeNotSufficient))
+                      ((physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem))
                   {
                     if (olmMeasurement.ReceiveFiberLength == 0.0 && !MeasurementModeWithoutReceive)
                     {
@@ -2941,7 +2941,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 foreach(OlmPhysicalEvent physicalEvent in element.PhysicalEvents)
                 {
                     if(!Double.IsNaN(physicalEvent.PhysicalEvent.Loss)
-                        && (physicalEvent.PhysicalEvent.Status & EventStatus.DynamicRangeNotSufficient) == EventStatus.DynamicRangeNotSufficient )
+                        && (physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem )
                     {
                         SubLinkElement mainElement = null;
                         if(element.SubLinkElements.Count > 0)
@@ -2951,7 +2951,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 foreach(OlmPhysicalEvent subPhysicalEvent in subElement.PhysicalEvents)
                                 {
                                     if(!Double.IsNaN(subPhysicalEvent.PhysicalEvent.Loss) 
-                                        && (subPhysicalEvent.PhysicalEvent.Status & EventStatus.DynamicRangeNotSufficient) == EventStatus.DynamicRangeNotSufficient )
+                                        && (subPhysicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem )
                                     {
                                         mainElement = subElement;
                                         break;

@@ -475,8 +475,8 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (otdrConnector.GroupElement.SubLinkElements.Count == 1 || (otdrConnector.GroupElement.SubLinkElements.Count > 1 && otdrConnector.GroupElement.SubLinkElements[1].Position > maximumSwitchPosition))
                     {
                         switchLinkElement = new SubLinkElement(otdrConnector.LinkElement);
-                        OlmAnalysis.ClearStatus(switchLinkElement, LinkElementStatus.LinkStart, EventStatus.EndOfFiber | EventStatus.EofTimeout);
-                        OlmAnalysis.ClearStatus(subOtdrConnector, LinkElementStatus.Switch | LinkElementStatus.OtdrConnectorFail, EventStatus.OtdrConnector | EventStatus.CouplerPort);
+                        OlmAnalysis.ClearStatus(switchLinkElement, LinkElementStatus.LinkStart, EventStatus.EndOfFiber | EventStatus.HasLaunchLevelProblem);
+                        OlmAnalysis.ClearStatus(subOtdrConnector, LinkElementStatus.Switch | LinkElementStatus.OtdrConnectorFail, EventStatus.HasLaunchLevelProblem | EventStatus.CouplerPort);
                         foreach (OlmPhysicalEvent pe in switchLinkElement.PhysicalEvents)
                             pe.PhysicalEvent.ClearReflectance();
                         switchLinkElement.Type = LinkElementType.Switch;

@@ -326,7 +326,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			//the following calls could be integrated directly in BuildLinkElements. It has been kept here to keep the same order executing
 			//than for the the OLM (so the results are still identical.
 			this.olmMeasurement.LinkElements = this.linkElements;
-			OlmAnalysis.ClearStatus(this.olmMeasurement.LinkElements, LinkElementStatus.None, EventStatus.LossDiscontinuity | EventStatus.LossDropDiscontinuity);
+			OlmAnalysis.ClearStatus(this.olmMeasurement.LinkElements, LinkElementStatus.None, EventStatus.HasLaunchLevelProblem);
 			olmAnalysis.SetLinkSpanPositions(this.olmMeasurement.LinkElements, true);
             olmAnalysis.AdjustLinkElementPositions();
             this.GroupLinkElements(this.olmMeasurement.LinkElements);
@@ -447,7 +447,7 @@ namespace Ralsanex.Olm.SignalProcessing
 						{
 							// The flag is OR-ed in, so any status bits the event already has are
 							// kept.
-							multiPulseAnalysis.MultiPulseEventTable[iEvent].PhysicalEvent.Status |= EventStatus.LossValueError;
+							multiPulseAnalysis.MultiPulseEventTable[iEvent].PhysicalEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
 						}
 					}
 				}
@@ -759,8 +759,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 // the later analysis sets them again from scratch.
                 physicalEvent.Status &= ~EventStatus.LaunchLevel;
                 physicalEvent.Status &= ~EventStatus.CursorB;
-                physicalEvent.Status &= ~EventStatus.LossDiscontinuity;
-                physicalEvent.Status &= ~EventStatus.LossDropDiscontinuity;
+                physicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
+                physicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                 
                 for (int i = 0; i < physicalEvent.SubEvents.Count; i++)
                 {
@@ -1030,7 +1030,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // When the end position is only a lower bound and a link length exists, the end of
             // signal position replaces the value computed above.
-            if (accuracy == ValueAccuracy.MoreThan && this.OlmMeasurement.LinkLength >= 0)
+            if (accuracy == ValueAccuracy.GreaterThan && this.OlmMeasurement.LinkLength >= 0)
             {
                 this.OlmMeasurement.OverviewLength = endOfLinks.GetEndOfSignalPosition();
             }
@@ -1060,7 +1060,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (block == null)
                 {
                     linkResult.Orl = 0.0;
-                    linkResult.OrlAccuracy = ValueAccuracy.Approximately;
+                    linkResult.OrlAccuracy = ValueAccuracy.Uncertain;
                     linkResult.OrlAdvisorRating = -1;                    
                 }
                 else

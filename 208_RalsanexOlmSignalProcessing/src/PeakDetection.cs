@@ -250,7 +250,7 @@ namespace Ralsanex.Olm.SignalProcessing
             if (minimumPeak != null)
             {
                 // Only the peak nearest the fiber start is marked NotWorking.
-                minimumPeak.Status = EventStatus.NotWorking;
+                minimumPeak.Status = EventStatus.PEAK_POWER_TOO_LOW;
             }
 
             return eventCollection;

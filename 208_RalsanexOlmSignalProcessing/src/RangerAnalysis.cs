@@ -573,7 +573,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     crt.CursorBIndex = lastIndex;
                     crt.CursorB = singlePulseTrace.ConvertSampleIndexToPosition(lastIndex);
                     crt.Position = crt.CursorA;
-                    crt.Type = EventType.ReflectionAndLoss;
+                    crt.Type = EventType.ReflectiveConnector;
                     crt.PeakLevel = smp[DspTools.MaxIndex(smp, idx, lastIndex + 1)];
                     singlePulseTrace.PhysicalEvents.Add(crt);
                     lastDetectedPosition = lastIndex;
@@ -607,7 +607,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             connection.PhysicalEvent.CursorA = 0.0;
             connection.PhysicalEvent.CursorB = 0.0;
-            connection.PhysicalEvent.Type = EventType.ReflectionAndLoss;
+            connection.PhysicalEvent.Type = EventType.ReflectiveConnector;
             connection.PhysicalEvent.Status = EventStatus.Reflective;
 
             MultiPulseEventAttribute connAttribute = new MultiPulseEventAttribute();
@@ -651,7 +651,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 double launchPosition = Math.Min(endOfFiber.Position + endOfFiber.PositionTolerance, OlmMeasurement.LaunchFiberLength);
                 launch.PhysicalEvent.Position = launchPosition;
                 launch.PhysicalEvent.CursorA = launchPosition;
-                launch.PhysicalEvent.Type = EventType.ReflectionAndLoss;
+                launch.PhysicalEvent.Type = EventType.ReflectiveConnector;
                 launchAttribute = new MultiPulseEventAttribute();
                 launch.PhysicalEvent.Tag = launchAttribute;
                 // The connection cursor B lies at most one pulse width in, and a third of a pulse
@@ -816,7 +816,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     linkEnd.PositionTolerance = endOfFiber.PositionTolerance;
                     linkEnd.PhysicalEvent.CursorA = linkEnd.PhysicalEvent.Position;
                     linkEnd.PhysicalEvent.CursorB = linkEnd.PhysicalEvent.Position + endOfFiber.PositionTolerance;
-                    linkEnd.PhysicalEvent.Type = EventType.ReflectionAndLoss;
+                    linkEnd.PhysicalEvent.Type = EventType.ReflectiveConnector;
                     linkEnd.PhysicalEvent.Status = EventStatus.EndOfFiber;
 
                     MultiPulseEventAttribute endAttribute = new MultiPulseEventAttribute();
@@ -963,7 +963,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 linkCutoff.PositionTolerance = endOfFiber.PositionTolerance;
                 linkCutoff.PhysicalEvent.CursorA = linkCutoff.PhysicalEvent.Position;
                 linkCutoff.PhysicalEvent.CursorB = linkCutoff.PhysicalEvent.Position + endOfFiber.PositionTolerance;
-                linkCutoff.PhysicalEvent.Type = EventType.ReflectionAndLoss;
+                linkCutoff.PhysicalEvent.Type = EventType.ReflectiveConnector;
             }
 
             foreach (OlmPhysicalEvent evt in olmEvents)
@@ -1015,7 +1015,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     else
                     {
                         evt.PhysicalEvent.Loss = double.NaN;
-                        evt.PhysicalEvent.Status &= ~EventStatus.StitchGain;
+                        evt.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                     }
                 }
             }

@@ -1426,7 +1426,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         ptt.PeakReflectionToRbs = peakLevel - level;
                         if (computeError)
                         {
-                            ptt.Status |= EventStatus.InaccuratePeak | EventStatus.Saturated;
+                            ptt.Status |= EventStatus.PEAK_POWER_TOO_LOW | EventStatus.Saturated;
                         }
 					}
 

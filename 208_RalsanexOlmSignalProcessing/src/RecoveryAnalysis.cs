@@ -35,7 +35,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 				double deltaPeakdB = ev.Loss;
 				// For reflective events the peak height above the floor stands in for the loss.
-				if (ev.Type == EventType.Reflective) deltaPeakdB = GetReflectanceStep(i);
+				if (ev.Type == EventType.Reflection) deltaPeakdB = GetReflectanceStep(i);
 				int minDistForCursorB = MinDistanceForCursorB(i, deltaPeakdB);
 
 				CheckMinCursorBDistance(i, minDistForCursorB);
@@ -76,7 +76,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			EventParamsForAnalysis evC = (EventParamsForAnalysis)ev.Tag;
 
 			// Multimode non-reflective events are left as they are.
-			if (ev.Type != EventType.Reflective && trc.Trace.PhysicalFiberCharacteristics[0].IsMultiMode) return;
+			if (ev.Type != EventType.Reflection && trc.Trace.PhysicalFiberCharacteristics[0].IsMultiMode) return;
 
 			int aManquer = ev.CursorBIndex - ev.CursorAIndex;
 			int maxIndex = ev.CursorAIndex + minDistForCursorB;
@@ -117,11 +117,11 @@ namespace Ralsanex.Olm.SignalProcessing
 				// Non-reflective events are merged only when the peak is not saturated and their
 				// loss is a number of at least 5. Saturation events on either side are never
 				// merged.
-				if (fresnelSaturation && trc.PhysicalEvents[j].Type == EventType.NonReflective)
+				if (fresnelSaturation && trc.PhysicalEvents[j].Type == EventType.NegativeSplice)
 				{
 					merge = false;
 				}
-				if (trc.PhysicalEvents[j].Type == EventType.NonReflective)
+				if (trc.PhysicalEvents[j].Type == EventType.NegativeSplice)
 				{
 					if (double.IsNaN(trc.PhysicalEvents[j].Loss) || trc.PhysicalEvents[j].Loss < 5) merge = false;
 				}
@@ -589,7 +589,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			{
 				if (trc.PhysicalEvents[i].CursorAIndex < newCursorB)
 				{
-					if (trc.PhysicalEvents[i].Type == EventType.NonReflective || trc.PhysicalEvents[i].Type == EventType.Saturation)
+					if (trc.PhysicalEvents[i].Type == EventType.NegativeSplice || trc.PhysicalEvents[i].Type == EventType.Saturation)
 					{
 						trc.PhysicalEvents.RemoveAt(i);
 					}
@@ -604,7 +604,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			{
 				PhysicalEvent ev = trc.PhysicalEvents[i];
 				AcquisitionData acq = trc.Trace.FindAcquisitionDataForSampleIndex(ev.CursorAIndex);
-				if (ev.Type == EventType.Reflective && ev.SubCursorBIndex > ev.CursorBIndex)
+				if (ev.Type == EventType.Reflection && ev.SubCursorBIndex > ev.CursorBIndex)
 				{
 					double k = trc.AttenuationSec * trc.Trace.SamplingPeriod;
 					double lossIdx = traceMeasurements.ComputeSpliceLossIndexForEventAnalysis(ev.SubCursorAIndex, ev.CursorAIndex, ev.CursorBIndex, ev.SubCursorBIndex, k);

@@ -306,11 +306,11 @@ namespace Ralsanex.Olm.SignalProcessing
                         {
                             OlmAnalysis.SetStatus(foundStart.LinkElement,
                                             LinkElementStatus.SignatureStart,
-                                            EventStatus.OlmFoundInSignature);
+                                            EventStatus.PEAK_POWER_TOO_LOW);
 
                             OlmAnalysis.SetStatus(foundEnd.LinkElement,
                                             LinkElementStatus.SignatureStart,
-                                            EventStatus.OlmLoopSignature);
+                                            EventStatus.PEAK_POWER_TOO_LOW);
                         }
                     }
 

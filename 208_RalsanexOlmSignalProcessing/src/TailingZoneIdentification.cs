@@ -50,7 +50,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // visited.
             for (int i = singlePulseTrace.TraceLocalErrors.Count - 1; i >= 0; i--)
             {
-                if (singlePulseTrace.TraceLocalErrors[i].LocalErrorType == AcquisitionDataLocalErrorType.TailingError)
+                if (singlePulseTrace.TraceLocalErrors[i].LocalErrorType == AcquisitionDataLocalErrorType.EstimatedTailing)
                     singlePulseTrace.TraceLocalErrors.RemoveAt(i);
             }
 
@@ -90,7 +90,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         samples[i - startTailing] = (float)tailingSample;
                     }
                     AcquisitionData newAcqData = acqData.CloneWithoutSamples();
-                    newAcqData.LocalErrorType = AcquisitionDataLocalErrorType.TailingError;
+                    newAcqData.LocalErrorType = AcquisitionDataLocalErrorType.EstimatedTailing;
                     singlePulseTrace.TraceLocalErrors.Add(newAcqData);
                     double startTailingTraceTime = acqData.ConvertSampleIndexToTraceTime(startTailing);
                     double endTailingTraceTime = acqData.ConvertSampleIndexToTraceTime(endTailing);

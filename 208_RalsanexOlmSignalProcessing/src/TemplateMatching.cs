@@ -359,7 +359,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     matchedElement.linkElement = elementSub;
                     groupElement.SubLinkElements.Insert(groupElement.SubLinkElements.IndexOf(anchorSub) + 1, elementSub);
                     OlmAnalysis.MoveNextAttribute(anchorSub, elementSub);
-                    OlmAnalysis.MoveStatus(anchorSub, elementSub, LinkElementStatus.LinkEnd | LinkElementStatus.ValidFiberSection, EventStatus.EventInError | EventStatus.FiberLimit);
+                    OlmAnalysis.MoveStatus(anchorSub, elementSub, LinkElementStatus.LinkEnd | LinkElementStatus.ValidFiberSection, EventStatus.HasLaunchLevelProblem);
                     OlmAnalysis.ClearElementMeasure(matchedElement.linkElement, true, true, true, false, true);
                     OlmAnalysis.ClearLinkSpanStatus(matchedElement.linkElement, LinkElementStatus.LinkStart);
                 }
@@ -410,7 +410,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // element are removed from the rest of the link.
                 if ((matchedElement.linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                 {
-                    OlmAnalysis.ClearStatus(this.olmMeasurement.LinkElements, LinkElementStatus.LinkEnd, EventStatus.EventInError);
+                    OlmAnalysis.ClearStatus(this.olmMeasurement.LinkElements, LinkElementStatus.LinkEnd, EventStatus.HasLaunchLevelProblem);
                     OlmAnalysis.RemoveLinkEnd(this.olmMeasurement);
                 }
             }
@@ -446,7 +446,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (connectorPair.GroupElement.SubLinkElements.Count == 1)
                 {
                     SubLinkElement endSub = new SubLinkElement(connectorPair.LinkElement);
-                    OlmAnalysis.ClearStatus(endSub, LinkElementStatus.LinkStart, EventStatus.EndOfFiber | EventStatus.Valid);
+                    OlmAnalysis.ClearStatus(endSub, LinkElementStatus.LinkStart, EventStatus.EndOfFiber | EventStatus.HasLaunchLevelProblem);
 
                     foreach (OlmPhysicalEvent olmPhysicalEvent in endSub.PhysicalEvents)
                     {
@@ -594,7 +594,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if (measuredElementCount == 0 && this.olmMeasurement.EffectiveReceiveFiberLength > 0.0)
                 {
                     OlmAnalysis.RemoveLinkEnd(this.olmMeasurement);
-                    OlmAnalysis.ClearStatus(linkElements, LinkElementStatus.LinkEnd, EventStatus.EventInError);
+                    OlmAnalysis.ClearStatus(linkElements, LinkElementStatus.LinkEnd, EventStatus.HasLaunchLevelProblem);
                 }
 
                 bool hasLinkEnd = (groupElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd;
@@ -1355,7 +1355,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 double loss = olmPhysicalEvent.PhysicalEvent.CurveLevel - olmPhysicalEvent.PhysicalEvent.LocalNoise;
 
-                if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.InNoise) == 0)
+                if ((olmPhysicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == 0)
                 {
                     minLossBound = DspTools.Min(minLossBound, loss);
                 }
@@ -2049,7 +2049,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // Consolidation couplers are searched on acquisition or correlation traces unless
             // detection is limited to multi-couplers. With OnlyMono they are also searched on any
             // consolidation measurement.
-            bool traceType12 = this.OlmMeasurement.OtdrTraceType == OtdrTraceType.Acquisition ||
+            bool traceType12 = this.OlmMeasurement.OtdrTraceType == OtdrTraceType.Normal ||
                 this.OlmMeasurement.OtdrTraceType == OtdrTraceType.Correlation;
 
             bool identifyConsolidationCoupler =

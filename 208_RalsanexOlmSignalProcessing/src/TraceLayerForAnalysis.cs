@@ -919,7 +919,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // Only loss and reflective types are checked for overlap; other types go straight into
             // the list at their sorted position.
-            if (eventToInsert.Type == EventType.NoReflectiveLoss || eventToInsert.Type == EventType.ReflectiveLoss || eventToInsert.Type == EventType.ReflectiveThreshold)
+            if (eventToInsert.Type == EventType.NegativeSplice || eventToInsert.Type == EventType.ReflectiveConnector || eventToInsert.Type == EventType.ReflectiveThreshold)
             {
                 if (index == 0)
                 {
@@ -1020,8 +1020,8 @@ namespace Ralsanex.Olm.SignalProcessing
             }
             else if (eventToInsert.CursorAIndex < detectedEvent.CursorAIndex && eventToInsert.CursorBIndex > detectedEvent.CursorAIndex)
             {
-                if (detectedEvent.Type == EventType.NoReflectiveLoss ||
-                    detectedEvent.Type == EventType.ReflectiveLoss)
+                if (detectedEvent.Type == EventType.NegativeSplice ||
+                    detectedEvent.Type == EventType.ReflectiveConnector)
                 {
                     detectedEvent.CursorAIndex = eventToInsert.CursorAIndex; //extend detected event
                 }
@@ -1337,7 +1337,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (phyEventtemp != null)
                     {
                         if ((phyEventtemp.Status & ClosedEventStatus.FiberEnd) == ClosedEventStatus.FiberEnd ||
-                            phyEventtemp.Type == EventType.EndOfFiber || phyEventtemp.Type == EventType.UnknownEventType)
+                            phyEventtemp.Type == EventType.EndOfFiber || phyEventtemp.Type == EventType.Unknown)
                         {
                             return phyEventtemp;
                         }
@@ -1419,7 +1419,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // array.
                 int rangeStartidx = mainData.ConvertTraceTimeToSampleIndex(errorData.RangeStart);
                 int rangeEndidx = mainData.ConvertTraceTimeToSampleIndex(errorData.RangeEnd);
-                if (errorData.LocalErrorType == AcquisitionDataLocalErrorType.ApdOverloadProtection)
+                if (errorData.LocalErrorType == AcquisitionDataLocalErrorType.ApdProtection)
                 {
                     for (int j = rangeStartidx; j <= rangeEndidx; ++j)
                     {
@@ -1441,7 +1441,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 int rangeStartidx = mainData.ConvertTraceTimeToSampleIndex(errorData.RangeStart);
                 int rangeEndidx = mainData.ConvertTraceTimeToSampleIndex(errorData.RangeEnd);
 
-                if (errorData.LocalErrorType == AcquisitionDataLocalErrorType.MaskingRegionError)
+                if (errorData.LocalErrorType == AcquisitionDataLocalErrorType.MaskZone)
                 {
                     for (int j = rangeStartidx; j <= rangeEndidx; ++j)
                     {
@@ -1462,7 +1462,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 AcquisitionData errorData = trace.TraceLocalErrors[i];
                 if (errorData.LocalErrorType == AcquisitionDataLocalErrorType.SaturationIndicatorDynamic ||
-                    errorData.LocalErrorType == AcquisitionDataLocalErrorType.OverloadMask)
+                    errorData.LocalErrorType == AcquisitionDataLocalErrorType.SaturationMaskThreshold)
                 {
                     int rangeStartidx = mainData.ConvertTraceTimeToSampleIndex(errorData.RangeStart) - mainData.ConvertTraceTimeToSampleIndex(mainData.RangeStart);
 
@@ -1488,7 +1488,7 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = 0; i < trace.TraceLocalErrors.Count; ++i)
             {
                 AcquisitionData errorData = trace.TraceLocalErrors[i];
-                if (errorData.LocalErrorType == AcquisitionDataLocalErrorType.OscillationMask)
+                if (errorData.LocalErrorType == AcquisitionDataLocalErrorType.ReflectanceOscillationMaskThreshold)
                 {
                     int rangeStartidx = mainData.ConvertTraceTimeToSampleIndex(errorData.RangeStart) - mainData.ConvertTraceTimeToSampleIndex(mainData.RangeStart);
 

@@ -46,7 +46,7 @@ namespace Ralsanex.Olm.UI.LinkView
         internal List<FiberRepresentation> FiberRepresentationCollection { get; set; } = new List<FiberRepresentation>();
         internal bool DragDropElements { get; set; }
 
-        public ElementSize ElementDisplaySize { get; set; } = ElementSize.SMALL;
+        public ElementSize ElementDisplaySize { get; set; } = ElementSize.Lite;
 
         internal int Width { get; set; }
 
@@ -161,7 +161,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         private void FiberCompositeViewLinkViewKeyPressed(LinkViewKeyPressedEventArgs e)
         {
-            if (SelectionDetails.SelectionType == Selection.Element)
+            if (SelectionDetails.SelectionType == Selection.LinkElement)
             {
                 if (e.KeyData == Keys.Down || e.KeyData == Keys.Up || e.KeyData == Keys.Next || e.KeyData == Keys.Prior)
                 {
@@ -296,7 +296,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
             e.VisibleRange.SelectedYIndex = selectedYIndex;
 
-            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, e.VisibleRange.SelectedYIndex, Selection.Section);
+            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, e.VisibleRange.SelectedYIndex, Selection.LinkSection);
 
             // Only the newly selected row keeps the delete-key handler, so Delete acts on one row.
             foreach (FiberRepresentation fiberRepresentation in FiberRepresentationCollection)
@@ -310,7 +310,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
         private void FiberCompositeViewLinkedElementSelected(object sender, LinkElementEventArgs e)
         {
-            SelectionDetails.SelectionType = Selection.Element;
+            SelectionDetails.SelectionType = Selection.LinkElement;
             e.VisibleRange.CurrentlySelectionType = typeof(LinkElementControl);
 
             SelectionDetails.SelectedX = e.VisibleRange.SelectedIndex;
@@ -331,7 +331,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else FiberRepresentationCollection[e.VisibleRange.SelectedYIndex - 1].CompositeView.DoUnSelectPreviousSelection();
 
             e.VisibleRange.SelectedYIndex = selectedYIndex;
-            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, e.VisibleRange.SelectedYIndex, Selection.Section);
+            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, e.VisibleRange.SelectedYIndex, Selection.LinkSection);
 
             var linkCompositeView = FiberRepresentationCollection[selectedYIndex - 1];
             linkCompositeView.CompositeView.SetSelectedSectionIndex(e.VisibleRange.SelectedIndex);
@@ -339,7 +339,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
         private void FiberCompositeViewFiberSectionSelected(object sender, FiberSectionSelectedEventArgs e)
         {
-            SelectionDetails.SelectionType = Selection.Section;
+            SelectionDetails.SelectionType = Selection.LinkSection;
             e.VisibleRange.CurrentlySelectionType = typeof(LinkElementSection);
 
             SelectionDetails.SelectedX = e.VisibleRange.SelectedIndex;

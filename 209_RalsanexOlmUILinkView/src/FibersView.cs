@@ -521,7 +521,7 @@ namespace Ralsanex.Olm.UI.LinkView
             this.FiberViewManager.RegisterEvents(this.FiberViewManager.FiberRepresentationCollection[fiberIndex].CompositeView);
             this.visibleRange.SelectedYIndex = SelectionDetails.SelectedY = fiberIndex + 1;
             this.SelectionDetails.SelectedX = this.visibleRange.SelectedIndex;
-            SelectionDetails.SelectionType = Selection.Element;
+            SelectionDetails.SelectionType = Selection.LinkElement;
         }
         /// <summary>
         /// Finds the fiber the same way as SelectElement, with the same -1 case, but does not
@@ -533,7 +533,7 @@ namespace Ralsanex.Olm.UI.LinkView
             this.FiberViewManager.FiberRepresentationCollection[fiberIndex].CompositeView.SelectSection(element);
             this.visibleRange.SelectedYIndex = SelectionDetails.SelectedY = fiberIndex + 1;
             this.SelectionDetails.SelectedX = this.visibleRange.SelectedIndex;
-            SelectionDetails.SelectionType = Selection.Section;
+            SelectionDetails.SelectionType = Selection.LinkSection;
         }
 
         internal void UpdateDirection()

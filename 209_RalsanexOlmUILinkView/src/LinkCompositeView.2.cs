@@ -25,7 +25,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     innerPanel.FiberSectionEnabled = value;
                     fiberSectionEnabled = value;
                     UpdateSectionIfEnabled();
-                    selectionType = Selection.Element;
+                    selectionType = Selection.LinkElement;
                 }
             }
             get
@@ -904,10 +904,10 @@ namespace Ralsanex.Olm.UI.LinkView
             Point location = Point.Empty;
             switch (selctionType)
             {
-                case Selection.Element:
+                case Selection.LinkElement:
                     location = LinkElementControls[index].Location;
                     break;
-                case Selection.Section:
+                case Selection.LinkSection:
                     location = LinkElementSections[index].Location;
                     break;
                 default:
@@ -925,7 +925,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 switch (selectionType)
                 {
-                    case Selection.Element:
+                    case Selection.LinkElement:
                         if (LinkElementSections.Count > 0)
                         {
                             LinkElementSections.ForEach((linkElementSection) =>
@@ -938,7 +938,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                         visibleRange.CurrentlySelectionType = typeof(LinkElementControl);
                         break;
-                    case Selection.Section:
+                    case Selection.LinkSection:
                         // With fibre sections disabled, switching to a section selection leaves
                         // both the element and the selection type as they are.
                         if (fiberSectionEnabled)
@@ -960,7 +960,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 switch (selectionType)
                 {
-                    case Selection.Element:
+                    case Selection.LinkElement:
                         // A link view just reset (a new measurement starts) holds no element left to deselect.
                         LinkElementControl le = visibleRange.SelectedIndex < LinkElementControls.Count ? LinkElementControls[visibleRange.SelectedIndex] : null;
                         if (le != null && le.Selected)
@@ -970,7 +970,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                         visibleRange.CurrentlySelectionType = typeof(LinkElementControl);
                         break;
-                    case Selection.Section:
+                    case Selection.LinkSection:
                         if (fiberSectionEnabled)
                         {
                             LinkElementSection linkElementSection = LinkElementSections[visibleRange.SelectedIndex];

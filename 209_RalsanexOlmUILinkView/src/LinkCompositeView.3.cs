@@ -122,7 +122,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             else
             {
-                linkElementControl.VerdictPainter = this.ElementDisplaySize == ElementSize.Normal
+                linkElementControl.VerdictPainter = this.ElementDisplaySize == ElementSize.Default
                     ? PainterPooling.AcquireReusablePainter<VerdictPainter>()
                     : PainterPooling.AcquireReusablePainter<FiberVerdictPainter>();
             }
@@ -146,7 +146,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 if (linkElementControl.Elements != null)
                 {
                     if (linkElementControl.Elements.Anomalies.Count > 0)
-                        linkElementControl.DiagnosedPainter = this.ElementDisplaySize == ElementSize.Normal
+                        linkElementControl.DiagnosedPainter = this.ElementDisplaySize == ElementSize.Default
                             ? PainterPooling.AcquireReusablePainter<AnamolyElement>()
                             : PainterPooling.AcquireReusablePainter<FiberAnamolyElement>();
                 }
@@ -156,7 +156,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         if (linkElementControl.Element.Diagnosed)
                         {
                             linkElementControl.DiagnosedPainter =
-                                this.ElementDisplaySize == ElementSize.Normal
+                                this.ElementDisplaySize == ElementSize.Default
                                     ? PainterPooling.AcquireReusablePainter<DiagnosedElement>()
                                     : PainterPooling.AcquireReusablePainter<FiberDiagnosedElement>();
                         }
@@ -167,7 +167,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     // This reads index 0, so the group is assumed to be non-empty here.
                     if (linkElementControl.Elements[0].Diagnosed)
                     {
-                        linkElementControl.DiagnosedPainter = this.ElementDisplaySize == ElementSize.Normal
+                        linkElementControl.DiagnosedPainter = this.ElementDisplaySize == ElementSize.Default
                             ? PainterPooling.AcquireReusablePainter<DiagnosedElement>()
                             : PainterPooling.AcquireReusablePainter<FiberDiagnosedElement>();
                     }
@@ -504,9 +504,9 @@ namespace Ralsanex.Olm.UI.LinkView
                 else
                 {
                     if (currentSelectedElement == 0)
-                        NotSelectableMakeBeep(KeyPressed.HomeKey);
+                        NotSelectableMakeBeep(KeyPressed.Home);
                     else
-                        NotSelectableMakeBeep(KeyPressed.EndKey);
+                        NotSelectableMakeBeep(KeyPressed.End);
                 }
             }
             else if (visibleRange.CurrentlySelectionType == typeof(LinkElementSection))
@@ -813,7 +813,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     // Pressing Left on the first element only beeps. The selection does not move.
                     if (nextSelectedLinkSectionIndex < 0)
                     {
-                        NotSelectableMakeBeep(KeyPressed.LeftKey);
+                        NotSelectableMakeBeep(KeyPressed.Left);
                     }
                     else if (nextSelectedLinkSectionIndex >= 0 && nextSelectedLinkSectionIndex < this.LinkElementSections.Count)
                     {
@@ -887,7 +887,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     }
                     else if (nextSelectedLinkElementIndex < 0)
                     {
-                        NotSelectableMakeBeep(KeyPressed.LeftKey);
+                        NotSelectableMakeBeep(KeyPressed.Left);
                     }
                 }
             }
@@ -1017,7 +1017,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     }
                     else
                     {
-                        NotSelectableMakeBeep(KeyPressed.RightKey);
+                        NotSelectableMakeBeep(KeyPressed.Right);
                     }
                 }
                 else if (visibleRange.CurrentlySelectionType == typeof(LinkElementSection))
@@ -1056,7 +1056,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     }
                     else if (nextSelectedLinkElementIndex == this.LinkElementControls.Count)
                     {
-                        NotSelectableMakeBeep(KeyPressed.RightKey);
+                        NotSelectableMakeBeep(KeyPressed.Right);
                     }
                 }
             }

@@ -459,7 +459,7 @@ namespace Ralsanex.Olm.UI.LinkView
 			{
 				// selectionType changes only when someone listens. With no handler attached it
 				// keeps its previous value.
-				selectionType = Selection.Section;
+				selectionType = Selection.LinkSection;
 				FiberSectionSelected(this, fiberSectionSelectedEventArgs);
 			}
 		}
@@ -479,7 +479,7 @@ namespace Ralsanex.Olm.UI.LinkView
 			{
 				// As with sections, selectionType is set to Element only when a handler is
 				// attached.
-				selectionType = Selection.Element;
+				selectionType = Selection.LinkElement;
 				LinkedElementSelected(this, linkElementEventArgs);
 			}
 		}

@@ -1088,7 +1088,7 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             // Controls that close a merged span are 14 pixels wider than the base width in both
             // sizes: 59 against 45 and 82 against 68.
-            if (ElementDisplaySize == ElementSize.Small)
+            if (ElementDisplaySize == ElementSize.Lite)
             {
                 if (currentElement.CableElementDetails.IsSubElement
                     && currentElement.CableElementDetails.MergedPosition == Direction.Right)
@@ -1116,7 +1116,7 @@ namespace Ralsanex.Olm.UI.LinkView
         private int GetElementWidth()
         {
             // Base width, without the wider end-of-span variant.
-            if (ElementDisplaySize == ElementSize.Small)
+            if (ElementDisplaySize == ElementSize.Lite)
             {
                 return 45;
             }

@@ -565,7 +565,7 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             if (linkElement != null)
             {
-                if (ElementDisplaySize == ElementSize.Small)
+                if (ElementDisplaySize == ElementSize.Lite)
                 {
                     var y = this.ClientSize.Height / 2 - 30;
                     if (linkElement.ShowElementNumber)

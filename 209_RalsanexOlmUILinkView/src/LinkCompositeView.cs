@@ -631,7 +631,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 tooltipText = GenerateElementDataTooltipText();
             }
-            else if (tooltipDataMode == ElementTooltipDataMode.AnomalyData)
+            else if (tooltipDataMode == ElementTooltipDataMode.Anomaly)
             {
                 tooltipText = GenerateAnomalyTooltipText();
             }

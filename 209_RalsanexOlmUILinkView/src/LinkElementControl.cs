@@ -190,7 +190,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             else
             {
-                this.tooltipDataMode = ElementTooltipDataMode.Element;
+                this.tooltipDataMode = ElementTooltipDataMode.ElementData;
             }
         }
         private void FireToolTip()
@@ -205,7 +205,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 {                   
                     int tooltipX = 0;
                     int tooltipY = 0;
-                    if (this.tooltipDataMode == ElementTooltipDataMode.Element)
+                    if (this.tooltipDataMode == ElementTooltipDataMode.ElementData)
                     {
                         if (this.toolTipForGroup)
                         {
@@ -364,7 +364,7 @@ namespace Ralsanex.Olm.UI.LinkView
         private void StartTooltipDisplay(object sender, MouseEventArgs e)
         {
             bool load = false;
-            if (this.tooltipDataMode == ElementTooltipDataMode.Element)
+            if (this.tooltipDataMode == ElementTooltipDataMode.ElementData)
             {
                 load = DisplayElementDataToolTip(sender, e);
             }
@@ -395,7 +395,7 @@ namespace Ralsanex.Olm.UI.LinkView
             // Matched by control name, so the designer name must stay "picBoxBase".
             if (sender is PictureBoxCustom && (sender as PictureBoxCustom).Name == "picBoxBase")
             {
-                if(ElementSize == ElementSize.Small)
+                if(ElementSize == ElementSize.Lite)
                 { 
                     var image = Properties.Resources.TYPE_OVERLAY_UNKNOWN;
                     int imageWidth = image.Width;
@@ -430,7 +430,7 @@ namespace Ralsanex.Olm.UI.LinkView
         private bool DisplayElementDataToolTip(object sender, MouseEventArgs e)
         {
             bool load = false;
-            if (ElementSize == ElementSize.Small)
+            if (ElementSize == ElementSize.Lite)
             {
                 if (sender is PictureBoxCustom && (sender as PictureBoxCustom).Name == "picBoxBase")
                 {

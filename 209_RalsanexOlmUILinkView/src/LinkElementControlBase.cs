@@ -54,7 +54,7 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             LinkElementControl = control;
 
-            if (LinkElementControl.ElementSize == ElementSize.EightByEight)
+            if (LinkElementControl.ElementSize == ElementSize.Default)
             {
                 showPosition = control.ShowPosition;
                 showElementNumber = control.ShowElementNumber;

@@ -42,7 +42,7 @@ namespace Ralsanex.Olm.UI.LinkView
         private int labelPositionTop;
         private int labelFiberCountTop;
         private int picboxStatusTop;
-        FormattingType displayType = FormattingType.Default;
+        FormattingType displayType = FormattingType.Standard;
         #endregion
 
         #region Events
@@ -102,7 +102,7 @@ namespace Ralsanex.Olm.UI.LinkView
             if (showCableView)
             {
 
-                if (multiMeasurement.MatchBy == MatchingType.MatchedByNumber)
+                if (multiMeasurement.MatchBy == MatchingType.ByNumber)
                 {
                     pnlTop.Height = 64;
                     this.linkView.ResetCompositeSize(new Size(linkView.Width, 64));
@@ -208,7 +208,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     linkView.DoUnSelectPreviousSelection();
                 }
 
-                if (SelectionDetails.SelectionType == Selection.LinkElementSelected)
+                if (SelectionDetails.SelectionType == Selection.LinkElement)
                 {
 					if (this.MainElement != null)
 						SelectElement(this.MainElement);
@@ -313,7 +313,7 @@ namespace Ralsanex.Olm.UI.LinkView
         public int HorizintalScrollPosition { get;  set; }
         public int VerticalScrollPosition { get; set; }
 
-        private Ralsanex.FastReporter.LinkViewData.LinkViewData.ElementSize elementDisplaySize = Ralsanex.FastReporter.LinkViewData.LinkViewData.ElementSize.Normal;
+        private Ralsanex.FastReporter.LinkViewData.LinkViewData.ElementSize elementDisplaySize = Ralsanex.FastReporter.LinkViewData.LinkViewData.ElementSize.Default;
         public Ralsanex.FastReporter.LinkViewData.LinkViewData.ElementSize ElementDisplaySize
         {
             get
@@ -393,7 +393,7 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             this.linkViewSelected = true;
             e.VisibleRange.CurrentlySelectionType = typeof(LinkElementSection);
-            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, 0, Selection.FiberSectionSelected);
+            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, 0, Selection.LinkSection);
             int width = linkView.LinkElementControls[0].Width;
             if (e.SectionLocation != Point.Empty)
             {
@@ -418,7 +418,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     this.SetScrollPosition(location, size, 0);
                 }
             }
-            this.SelectionZone = SelectionZone.ReferenceView;
+            this.SelectionZone = SelectionZone.CableSection;
             // Subscribers run before MainElement changes, so they still see the previous
             // MainElement. CommonCurrentElements must hold at least one element here.
             this.OnFiberSectionSelected(e);
@@ -427,10 +427,10 @@ namespace Ralsanex.Olm.UI.LinkView
 
         private void FibersViewFiberSectionSelected(Object sender, FiberSectionSelectedEventArgs e)
         {
-            SelectionDetails.SelectionType = Selection.FiberSectionSelected;
+            SelectionDetails.SelectionType = Selection.LinkSection;
             e.VisibleRange.CurrentlySelectionType = typeof(LinkElementSection);
             SelectionDetails.SelectedX = e.VisibleRange.SelectedIndex;
-            SelectionDetails.SelectionType = Selection.FiberSectionSelected;
+            SelectionDetails.SelectionType = Selection.LinkSection;
             int width = this.fibersView.FiberViewManager.FiberRepresentationCollection[visibleRange.SelectedYIndex-1].CompositeView.LinkElementControls[0].Width;
 
             if (e.SectionLocation != Point.Empty)
@@ -441,7 +441,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 this.SetScrollPosition(location, size, this.TargetMultiMeasurement.MeasurementPairs.IndexOf(e.CommonCurrentElement.MeasurementPair));
             }
 
-            this.SelectionZone = SelectionZone.FiberRepresentationView;
+            this.SelectionZone = SelectionZone.FiberSection;
             this.OnFiberSectionSelected(e);
             this.MainElement = e.CommonCurrentElement;
         }
@@ -494,7 +494,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 fibersView.DeSelectFiber();
             }
             e.VisibleRange.SelectedYIndex = 0;
-            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, e.VisibleRange.SelectedYIndex, Selection.LinkElementSelected);
+            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, e.VisibleRange.SelectedYIndex, Selection.LinkElement);
             this.linkView.SetSelectedElementIndex(e.VisibleRange.SelectedIndex);
         }
 
@@ -509,10 +509,10 @@ namespace Ralsanex.Olm.UI.LinkView
                 fibersView.DeSelectFiber();
             }
             e.VisibleRange.SelectedYIndex = 0;
-            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, e.VisibleRange.SelectedYIndex, Selection.FiberSectionSelected);
+            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, e.VisibleRange.SelectedYIndex, Selection.LinkSection);
             linkView.SetSelectedSectionIndex(e.VisibleRange.SelectedIndex);
             MainElement = e.CommonCurrentElements[0];
-            SelectionZone = SelectionZone.ReferenceView;
+            SelectionZone = SelectionZone.CableSection;
         }
 
         /// <summary>
@@ -522,11 +522,11 @@ namespace Ralsanex.Olm.UI.LinkView
         private void LinkViewLinkedElementSelected(Object sender, LinkElementEventArgs e)
         {
             linkViewSelected = true;
-            SelectionDetails.SelectionType = Selection.LinkElementSelected;
+            SelectionDetails.SelectionType = Selection.LinkElement;
             e.VisibleRange.CurrentlySelectionType = typeof(LinkElementControl);
-            SelectionZone = SelectionZone.ReferenceView;
+            SelectionZone = SelectionZone.CableSection;
             OnLinkedElementSelected(e);
-            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, 0, Selection.LinkElementSelected);
+            SelectionDetails.Assign(e.VisibleRange.SelectedIndex, 0, Selection.LinkElement);
             RedrawForElementOrSectionSelection(e.CurrentElements[0]);
             Point location = new Point(e.ElementLocation.X, pnlFibers.VerticalScroll.Value);
             SetScrollPosition(location, e.ElementSize, this.TargetMultiMeasurement.MeasurementPairs.IndexOf(e.CurrentElements[0].MeasurementPair));
@@ -541,7 +541,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 Point location = new Point(e.ElementLocation.X, top);
                 // MainElement is set before the event is raised, unlike the cable-view handler.
                 this.MainElement = e.CurrentElement;
-                SelectionZone = SelectionZone.FiberRepresentationView;
+                SelectionZone = SelectionZone.FiberSection;
                 this.SetScrollPosition(location, e.ElementSize, this.TargetMultiMeasurement.MeasurementPairs.IndexOf(this.MainElement.MeasurementPair));
                 OnLinkedElementSelected(e);
             }
@@ -1088,7 +1088,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             RedrawForElementOrSectionSelection(fiberIndex);
             IBaseElement element;
-            if (SelectionZone == SelectionZone.ReferenceView)
+            if (SelectionZone == SelectionZone.CableSection)
             {
                 element = linkView.SelectElement(position);
                 visibleRange.SelectedYIndex = SelectionDetails.SelectedY = 0;
@@ -1110,7 +1110,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 fibersView.DeSelectFiber();
             }
-            if (SelectionZone == SelectionZone.ReferenceView)
+            if (SelectionZone == SelectionZone.CableSection)
             {
                 linkView.SelectElement(element);
                 visibleRange.SelectedYIndex = SelectionDetails.SelectedY = 0;
@@ -1164,14 +1164,14 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             linkView.SelectElement(elementList);
             visibleRange.SelectedYIndex = SelectionDetails.SelectedY = 0;
-            SelectionDetails.Assign(visibleRange.SelectedIndex, 0, Selection.LinkElementSelected );
+            SelectionDetails.Assign(visibleRange.SelectedIndex, 0, Selection.LinkElement );
             int indexInLinkView = elementList.Index;
             int top = (SelectionDetails.SelectedY - 1) * FIXEDHEIGHT;
             Point location = new Point(linkView.LinkElementControls[indexInLinkView].Location.X, top);
             Size size = linkView.LinkElementControls[indexInLinkView].Size;
             this.SetScrollPosition(location, size, 0);
             MainElement = elementList[0];
-            SelectionZone = SelectionZone.ReferenceView;
+            SelectionZone = SelectionZone.CableSection;
 
         }
         public void SelectSection(IBaseElement element)
@@ -1187,7 +1187,7 @@ namespace Ralsanex.Olm.UI.LinkView
             RedrawForElementOrSectionSelection(element);
             int width = linkView.LinkElementControls[0].Width;
             int measurementPairIndex = TargetMultiMeasurement.MeasurementPairs.IndexOf(element.MeasurementPair);
-            if (SelectionZone == SelectionZone.ReferenceView)
+            if (SelectionZone == SelectionZone.CableSection)
             {
                 linkView.SelectSection(element);
                 // Section k lies before element k, so it sits at index k - 1. The first element
@@ -1237,7 +1237,7 @@ namespace Ralsanex.Olm.UI.LinkView
 			RedrawForElementOrSectionSelection(element);
 			int width = linkView.LinkElementControls[0].Width;
 			int measurementPairIndex = TargetMultiMeasurement.MeasurementPairs.IndexOf(element.MeasurementPair);
-			if (selZone == SelectionZone.ReferenceView)
+			if (selZone == SelectionZone.CableSection)
 			{
 				linkView.SelectSection(element);
 				int indexInLinkView = element.CableElementDetails.Node.Value.Index - 1;
@@ -1330,7 +1330,7 @@ namespace Ralsanex.Olm.UI.LinkView
             linkView.SelectSection(elementList);
             visibleRange.SelectedYIndex = SelectionDetails.SelectedY = 0;
             SelectionDetails.SelectedX = visibleRange.SelectedIndex;
-            SelectionDetails.SelectionType = Selection.FiberSectionSelected;
+            SelectionDetails.SelectionType = Selection.LinkSection;
             int indexInLinkView = elementList.Index;
             int top = (SelectionDetails.SelectedY - 1) * FIXEDHEIGHT;
             Point location = new Point(linkView.LinkElementControls[indexInLinkView].Location.X, top);
@@ -1338,7 +1338,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
             this.SetScrollPosition(location, size, 0);
             this.MainElement = elementList[0];
-            SelectionZone = SelectionZone.ReferenceView;
+            SelectionZone = SelectionZone.CableSection;
 
         }
         #region HighLight on Direction change
@@ -1432,7 +1432,7 @@ namespace Ralsanex.Olm.UI.LinkView
         private void SelectFirstElement(ITargtetMultiMeasurement multiMeasurement)
         {
             IBaseElement element = null;
-            if (SelectionZone == SelectionZone.ReferenceView)
+            if (SelectionZone == SelectionZone.CableSection)
             {
                 element = multiMeasurement.LinkViewSpecific.ElementsLinkedList.Head.Value[0];
                 visibleRange.SelectedYIndex = SelectionDetails.SelectedY = 0;
@@ -1668,7 +1668,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
 
             this.TargetMultiMeasurement = multiMeasurement;
-            this.linkView.DisplayElementPosition = (this.TargetMultiMeasurement.MatchBy == MatchingType.MatchedByPositiion);
+            this.linkView.DisplayElementPosition = (this.TargetMultiMeasurement.MatchBy == MatchingType.ByPosition);
             this.visibleRange = new VisibleRange(0, 4, 0);
 
             if (this.TargetMultiMeasurement != null)
@@ -1688,7 +1688,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
         private static void SetLabel(ITargtetMultiMeasurement multiMeasurement, Label lbl)
         {
-            if (multiMeasurement.MatchBy == MatchingType.MatchedByPositiion)
+            if (multiMeasurement.MatchBy == MatchingType.ByPosition)
                 lbl.Text = Resources.Position;
             else
                 lbl.Text = Resources.MatchByNumber;
@@ -1812,10 +1812,10 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             distanceUnit = Unit.ft;
             Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetDistanceUnit(this.distanceUnit);
-            Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetFormattingType(FormattingType.Default);
+            Ralsanex.FastReporter.LinkViewData.LinkViewData.ValueFormatter.SetFormattingType(FormattingType.Standard);
             linkView = new LinkView()
             {
-                ElementSize = Ralsanex.FastReporter.LinkViewData.LinkViewData.ElementSize.Normal,
+                ElementSize = Ralsanex.FastReporter.LinkViewData.LinkViewData.ElementSize.Default,
                 LinkOverViewVisisble = false,
                 SameDistanceBetweenElements = true,
                 LeftNavigationPanelWidth = 0,
@@ -2173,7 +2173,7 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             IBaseElement selectedElement = null;
             ElementNode currentElements = this.TargetMultiMeasurement.LinkViewSpecific.ElementsLinkedList.Head;
-            if (SelectionZone == SelectionZone.ReferenceView)
+            if (SelectionZone == SelectionZone.CableSection)
             {
                 do
                 {
@@ -2294,9 +2294,9 @@ namespace Ralsanex.Olm.UI.LinkView
                 {
                     LinkCompositeView linkCompositeView = compositeViews[measurIndex].CompositeView;
                    
-                        if (SelectionZone == SelectionZone.FiberRepresentationView)
+                        if (SelectionZone == SelectionZone.FiberSection)
                         {
-                            if (SelectionDetails.SelectionType == Selection.LinkElementSelected)
+                            if (SelectionDetails.SelectionType == Selection.LinkElement)
                             {
                                 linkCompositeView.SelectElement(MainElement);
                             }
@@ -2864,7 +2864,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 linkFiberViewSnap.linkView.Clear();
 
                 // The cable band is 76 high for match-by-number and 90 otherwise.
-                if (linkFiberViewSnap.TargetMultiMeasurement.MatchBy == MatchingType.MatchedByNumber)
+                if (linkFiberViewSnap.TargetMultiMeasurement.MatchBy == MatchingType.ByNumber)
                 {
                     linkFiberViewSnap.linkView.ResetCompositeSize(new Size(linkFiberViewSnap.pnlFibers.Width, 76));
                 }
@@ -2885,7 +2885,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     linkFiberViewSnap.fibersView.SetElements(linkFiberViewSnap.TargetMultiMeasurement, visibleRange, linkFiberViewSnap.linkView.LinkElementControlPositions, linkFiberViewSnap.linkView.LinkElementControls, maxwidth, linkFiberViewSnap.Width);
                     LinkFiberView.ResizeLinkViewAndFibers(maxwidth, linkFiberViewSnap, 0);
                 }
-                if (selectionInfo.SelectionType == Selection.LinkElementSelected)
+                if (selectionInfo.SelectionType == Selection.LinkElement)
                 {
                     if (selectionInfo.SelectedY == 0)
                     {

@@ -2358,7 +2358,7 @@ namespace Ralsanex.Olm.UI.LinkView
         private void SetLinkViewDataSource(ITargtetMultiMeasurement multiMeasurement, VisibleRange visibleRange)
         {
             // Element positions are displayed only when the measurements are matched by position.
-            this.LinkCompositeView.DisplayElementPosition = multiMeasurement.MatchBy == FastReporter.LinkViewData.LinkViewData.MatchingType.Position;
+            this.LinkCompositeView.DisplayElementPosition = multiMeasurement.MatchBy == FastReporter.LinkViewData.LinkViewData.MatchingType.ByPosition;
             this.ValidateTargetMeasurements(multiMeasurement);            
             
             bool focusRequired = this.linkViewSelected;
@@ -2453,7 +2453,7 @@ namespace Ralsanex.Olm.UI.LinkView
             VisibleRange visibleRange = new VisibleRange(0, 4, 0);
             if (!multiMeasurement.LinkViewSpecific.ElementsLinkedList.IsEmpty)
             {
-                this.LinkCompositeView.DisplayElementPosition = multiMeasurement.MatchBy == FastReporter.LinkViewData.LinkViewData.MatchingType.Position;
+                this.LinkCompositeView.DisplayElementPosition = multiMeasurement.MatchBy == FastReporter.LinkViewData.LinkViewData.MatchingType.ByPosition;
                 this.LinkCompositeView.SetElements(multiMeasurement, visibleRange);
 
                 // The width adjustment below runs only for more than one measurement pair.

@@ -156,7 +156,7 @@ namespace Ralsanex.Olts.Cidm
                 case FiberCode.FG662:
                     return "OS1";
 
-                case FiberCode.G651:
+                case FiberCode.MultiMode50:
                 case FiberCode.FG851:
                     return "OM2";
 
@@ -214,7 +214,7 @@ namespace Ralsanex.Olts.Cidm
             }
 
             // An explicit fiber code wins over any inference; Undefined counts as missing.
-            if (measurement.FiberInformation != null && measurement.FiberInformation.Code != Kernos.Optical.FiberCode.Undefined)
+            if (measurement.FiberInformation != null && measurement.FiberInformation.Code != Kernos.Optical.FiberCode.Unknown)
             {
                 return ToFiberType(measurement.FiberInformation.Code);
             }
@@ -230,7 +230,7 @@ namespace Ralsanex.Olts.Cidm
                 }
                 else
                 {
-                    return ToFiberType(FiberCode.G651);
+                    return ToFiberType(FiberCode.MultiMode50);
                 }
             }
 

@@ -303,7 +303,7 @@ namespace Ralsanex.Oltsx
 					}
 					else
 					{
-						newTestConfig.TestCordType = olts.Reference.RefGrade ? TestCordGrade.Reference : TestCordGrade.Production;
+						newTestConfig.TestCordType = olts.Reference.RefGrade ? TestCordGrade.Reference : TestCordGrade.Standard;
 					}
 
 					olts.TestConfiguration = newTestConfig;
@@ -325,7 +325,7 @@ namespace Ralsanex.Oltsx
 						}
 						else
 						{
-							newTestConfig.TestCordType = duplex.Fiber1.Reference.RefGrade ? TestCordGrade.Reference : TestCordGrade.Production;
+							newTestConfig.TestCordType = duplex.Fiber1.Reference.RefGrade ? TestCordGrade.Reference : TestCordGrade.Standard;
 						}
 
 						duplex.Fiber1.TestConfiguration = newTestConfig;

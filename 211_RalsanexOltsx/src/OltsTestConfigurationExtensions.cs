@@ -20,13 +20,13 @@ namespace Ralsanex.Oltsx {
 			StringBuilder sb = new StringBuilder();
 			if (config != null) {
 				string sep = Properties.Resources.SummaryListSepar;
-				if (config.ReferenceMethod != Ralsanex.Oltsx.ReferenceMethod.None) {
+				if (config.ReferenceMethod != Ralsanex.Oltsx.ReferenceMethod.Unspecified) {
 					if (sb.Length > 0) {
 						sb.Append(sep);
 					}
 					sb.Append(config.ReferenceMethod.GetText(false));
 				}
-				if (config.TestCordType != Ralsanex.Oltsx.TestCordGrade.None) {
+				if (config.TestCordType != Ralsanex.Oltsx.TestCordGrade.Unspecified) {
 					if (sb.Length > 0) {
 						sb.Append(sep);
 					}

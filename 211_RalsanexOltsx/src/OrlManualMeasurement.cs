@@ -41,7 +41,7 @@ namespace Ralsanex.Oltsx
             this.OrlTestConfiguration = config;
             this.CableInformation = new CableInformation();
             this.FiberInformation = new FiberInformation();
-            this.MeasureType = Umm.MeasureType.Orl;
+            this.MeasureType = Umm.MeasureType.ORL;
         }
 
         [CLSCompliant(false)]
@@ -54,7 +54,7 @@ namespace Ralsanex.Oltsx
             {
                 this.results = (ResultsCollection)info.GetValue("results", typeof(ResultsCollection));
                 this.oltsThresholds = (OltsThresholds)info.GetValue("oltsThresholds", typeof(OltsThresholds));
-                this.MeasureType = Umm.MeasureType.Orl;
+                this.MeasureType = Umm.MeasureType.ORL;
                 this.orlAcquisition = (Acquisition)info.GetValue("orlAcquisition", typeof(Acquisition));
                 this.orlReferenceAcquisition = (Acquisition)info.GetValue("orlReferenceAcquisition", typeof(Acquisition));
             }

@@ -10,8 +10,5 @@ namespace Ralsanex.Oltsx
         Fail,
         ValueMissing,
         UnderEstimated,
-        // The names the PPM plug-in (154) compares a fiber verdict with.
-        Passed = Pass,
-        Failed = Fail,
     }
 }

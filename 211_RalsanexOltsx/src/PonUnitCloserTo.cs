@@ -8,7 +8,5 @@ namespace Ralsanex.Oltsx
         Unspecified = 0,
         CO,
         Premises,
-        // The names of the OLTS controls (212).
-        NotSpecified = Unspecified, CentralOffice = CO,
     }
 }

@@ -6,7 +6,6 @@ namespace Ralsanex.Oltsx
     public enum ReferenceMethod
     {
         Unspecified = 0,
-        None = Unspecified,
         OneCord,
         TwoCords,
         ThreeCords,

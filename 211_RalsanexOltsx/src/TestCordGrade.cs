@@ -6,10 +6,8 @@ namespace Ralsanex.Oltsx
     public enum TestCordGrade
     {
         Unspecified = 0,
-        None = Unspecified,
         Reference,
         Standard,
-        Production = Standard,
         G652,
         G655,
     }

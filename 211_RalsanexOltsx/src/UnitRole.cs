@@ -8,10 +8,7 @@ namespace Ralsanex.Oltsx
         Main,
         Remote,
         PonA,
-        // The PPM plug-in (154) validates a power meter measurement from the local unit, the main one.
-        Local = Main,
-        // The OLTS controls (212) show the role of the unit chosen by the measurement, and store Default as Main.
+        // The role of the unit the measurement chooses, which the OLTS controls (212) show.
         Auto = 3,
-        Default = Auto,
     }
 }

@@ -6,7 +6,6 @@ namespace Ralsanex.Oltsx
     public enum ValueAccuracy
     {
         Normal = 0,
-        Ok = Normal,
         UnderEstimated = -1,
         OverEstimated = 1,
     }

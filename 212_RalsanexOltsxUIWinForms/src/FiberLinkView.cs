@@ -43,10 +43,10 @@ public class FiberLinkView : MeterHostControl
     private int bufferImageHeight;
 
     // Main measure meterInfos
-    private FiberResults results1 = new FiberResults(false, PonUnitCloserTo.NotSpecified);
+    private FiberResults results1 = new FiberResults(false, PonUnitCloserTo.Unspecified);
 
     // Second measure meterInfos (only displayed for bidir measure whith curves and span only)
-    private FiberResults results2 = new FiberResults(false, PonUnitCloserTo.NotSpecified);
+    private FiberResults results2 = new FiberResults(false, PonUnitCloserTo.Unspecified);
 
     // Should the backgox color for details use a gradient ?
     private bool drawGradient = true;
@@ -340,7 +340,7 @@ public class FiberLinkView : MeterHostControl
                 // The schematic starts below the upper panel's height even when that panel is
                 // hidden, keeping the space SetLayout gave it.
                 LinkViewer.PaintToGraphics(g, 0, FiberDetails1.Height, Width, linkViewHeight, display, nbConnectors,
-                    nbSplices, referenceMethod, gradientBackColor, Font, unitRole, results1?.MainUnitCloserTo ?? PonUnitCloserTo.NotSpecified);
+                    nbSplices, referenceMethod, gradientBackColor, Font, unitRole, results1?.MainUnitCloserTo ?? PonUnitCloserTo.Unspecified);
                 // Must match the two-panel condition in SetLayout, or the lower panel would show
                 // over space laid out for the schematic.
                 if (results2 != null && (display == LinkViewDisplay.AllPonPlug || display == LinkViewDisplay.AllPlugPon

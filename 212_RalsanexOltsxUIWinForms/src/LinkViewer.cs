@@ -567,7 +567,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
 			// draw pon legend if applicable
 			if (mainUnitCloserTo.IsSpecified ())
 			{
-				Bitmap img = mainUnitCloserTo == PonUnitCloserTo.CentralOffice ? bmpPonCO24 : bmpPonPr24;
+				Bitmap img = mainUnitCloserTo == PonUnitCloserTo.CO ? bmpPonCO24 : bmpPonPr24;
 				GraphicsExtensions.DrawBitmapImage (gx, img, new System.Drawing.Rectangle (dashRect.X - (img.Width + 2), dashRect.Y - (img.Height / 2), img.Width, img.Height), false);
 			}
 			else
@@ -575,7 +575,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
 					bmpPositionA.Width, bmpPositionA.Height), false);
 			if (mainUnitCloserTo.IsSpecified ())
 			{
-				Bitmap img = mainUnitCloserTo == PonUnitCloserTo.CentralOffice ? bmpPonPr24 : bmpPonCO24;
+				Bitmap img = mainUnitCloserTo == PonUnitCloserTo.CO ? bmpPonPr24 : bmpPonCO24;
 				GraphicsExtensions.DrawBitmapImage (gx, img, new System.Drawing.Rectangle (dashRect.X + dashRect.Width + 3, dashRect.Y - (img.Height / 2), img.Width, img.Height), false);
 			}
 			else
@@ -1337,7 +1337,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
 		/// </summary>
 		private static void PaintReferenceRectangle (Graphics gx, ReferenceMethod method, LinkViewDisplay display)
 		{
-			if (method == ReferenceMethod.None)
+			if (method == ReferenceMethod.Unspecified)
 				return;
 
 			bool topDisplayed = IsTopDisplayed (display);

@@ -39,7 +39,7 @@ namespace Ralsanex.Oltsx.UI.WinForms
             set
             {
                 // Default is stored as Main.
-                if (value == UnitRole.Default)
+                if (value == UnitRole.Auto)
                 {
                     value = UnitRole.Main;
                 }

@@ -83,25 +83,8 @@ namespace Ralsanex.Otdr
         [EnumMember] ClippedAbove = 1L << 59,
         // Marks 208's OLM analysis sets and nothing reads (one bit for all, never stored).
         [EnumMember] PEAK_POWER_TOO_LOW = 1L << 56,
-        ReflectanceHasNoSignificance = PEAK_POWER_TOO_LOW, MultiPulseLink = PEAK_POWER_TOO_LOW, InaccuratePeak = PEAK_POWER_TOO_LOW, LossValueError = PEAK_POWER_TOO_LOW, MeasurePointConflict = PEAK_POWER_TOO_LOW, Noisy = PEAK_POWER_TOO_LOW,
-        NotWorking = PEAK_POWER_TOO_LOW, PoorPeakPowerConfidence = PEAK_POWER_TOO_LOW, ReassignedForTrace = PEAK_POWER_TOO_LOW, SaturationCorrectedLoss = PEAK_POWER_TOO_LOW, SpliceInReflectiveZone = PEAK_POWER_TOO_LOW, UnReliableEvenStatus = PEAK_POWER_TOO_LOW,
-        NoArtifact = PEAK_POWER_TOO_LOW, OlmFoundInSignature = PEAK_POWER_TOO_LOW, OlmLoopSignature = PEAK_POWER_TOO_LOW,
         // Flags the other parts read and no analysis of the tree sets: one bit for all, which no event holds, so each reads as
         // unset (`HasFlag`, `(status & X) == X`) and clearing it keeps the status.
         [EnumMember] HasLaunchLevelProblem = 1L << 57,
-        HasPossibleLaunchLevelProblem = HasLaunchLevelProblem, Tested = HasLaunchLevelProblem, Resized = HasLaunchLevelProblem, Marker = HasLaunchLevelProblem, Division = HasLaunchLevelProblem, FailureReflectance = HasLaunchLevelProblem,
-        FailureTransmission = HasLaunchLevelProblem, EVExtremity = HasLaunchLevelProblem, EVLoss = HasLaunchLevelProblem, Invalid_Reflectance = HasLaunchLevelProblem, Movable = HasLaunchLevelProblem, TimeBaseChanged = HasLaunchLevelProblem,
-        CursorSamplingOutsideValidTransitionInterval = HasLaunchLevelProblem, FiberBreakOrChainLossConditionNotSatisfied = HasLaunchLevelProblem, EventElement = HasLaunchLevelProblem, InvalidLoss = HasLaunchLevelProblem, LsaWithBadSlopeQuality = HasLaunchLevelProblem, ReflectanceSpecPointer = HasLaunchLevelProblem,
-        DynamicRangeNotSufficient = HasLaunchLevelProblem, InsufficientSNR = HasLaunchLevelProblem, IsInNoise = HasLaunchLevelProblem, LossMissing = HasLaunchLevelProblem, OutOfFiberRangeLinkEnd = HasLaunchLevelProblem, ReflectanceSpecAccessor = HasLaunchLevelProblem,
-        FiberBreak = HasLaunchLevelProblem, IsLossFitFailed = HasLaunchLevelProblem, OverMaximumDistance = HasLaunchLevelProblem, ExceedsMaxORL = HasLaunchLevelProblem, FatalError = HasLaunchLevelProblem, LimitLossValueUsed = HasLaunchLevelProblem,
-        UseForLoss = HasLaunchLevelProblem, Cutting = HasLaunchLevelProblem, EventInError = HasLaunchLevelProblem, Invalid = HasLaunchLevelProblem, IsMacroBend = HasLaunchLevelProblem, RbsOutOfRange = HasLaunchLevelProblem,
-        TestEquipMarker = HasLaunchLevelProblem, UnsuccessfulPointing = HasLaunchLevelProblem, BackscatterThreshold = HasLaunchLevelProblem, Complete = HasLaunchLevelProblem, Connector = HasLaunchLevelProblem, ElementNotIdentified = HasLaunchLevelProblem,
-        FiberEndBelowCurveLevel = HasLaunchLevelProblem, Forbidden = HasLaunchLevelProblem, Fused = HasLaunchLevelProblem, Gpon = HasLaunchLevelProblem, InvalidLossOrReflectance = HasLaunchLevelProblem, LinkEndDroppedInAcquisition = HasLaunchLevelProblem,
-        LinkSection = HasLaunchLevelProblem, LossDiscontinuity = HasLaunchLevelProblem, LossDropDiscontinuity = HasLaunchLevelProblem, LowPowerCrossover = HasLaunchLevelProblem, Missed = HasLaunchLevelProblem, NeededForInjectionLoss = HasLaunchLevelProblem,
-        NoiseLimit = HasLaunchLevelProblem, NonReflective = HasLaunchLevelProblem, NotTrusted = HasLaunchLevelProblem, OutConnectOrSpliceSpan = HasLaunchLevelProblem, PointingMethodHasBeenUsed = HasLaunchLevelProblem, Qualified = HasLaunchLevelProblem,
-        ReferenceActive = HasLaunchLevelProblem, SignalWithPoorQuality = HasLaunchLevelProblem, SpanMask = HasLaunchLevelProblem, StartFromFrontEvent = HasLaunchLevelProblem, TooCloseToNextEvent = HasLaunchLevelProblem, DataPoint = HasLaunchLevelProblem,
-        ELEMENT_AFTER_60dB_OF_LOSS = HasLaunchLevelProblem, EndInRange = HasLaunchLevelProblem, EndMeasurementOptical = HasLaunchLevelProblem, EofTimeout = HasLaunchLevelProblem, Error = HasLaunchLevelProblem, ExceedsMaxSigma = HasLaunchLevelProblem,
-        FiberLimit = HasLaunchLevelProblem, InNoise = HasLaunchLevelProblem, Matching = HasLaunchLevelProblem, MonitoringSourceDetectedReflectance = HasLaunchLevelProblem, OtdrConnector = HasLaunchLevelProblem, PointEvent = HasLaunchLevelProblem,
-        Splice = HasLaunchLevelProblem, StartInRange = HasLaunchLevelProblem, StitchGain = HasLaunchLevelProblem, Valid = HasLaunchLevelProblem, Detectable = HasLaunchLevelProblem, NotDetected = HasLaunchLevelProblem
     }
 }

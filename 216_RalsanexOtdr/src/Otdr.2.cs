@@ -177,7 +177,7 @@ namespace Ralsanex.Otdr
 		[EnumMember]
 		OpticalLightSourceTraceType,
 		// Names the OLM analysis (208) reads and sets: the kinds of acquisition it tells apart, with codes of their own.
-		Acquisition = Normal, Correlation = 100, DirectReturn = 101, PreOtdr = 102,
+		Correlation = 100, DirectReturn = 101, PreOtdr = 102,
 		RoundTripModeWithAttenuatorOff = 103, RoundTripModeWithAttenuatorOn = 104, SpatialAverage = 105,
 		TwoPointsAverage = 106,
 		// The trace of a DWDM channel, shown by its frequency (the OLM link view, 239).
@@ -203,7 +203,7 @@ namespace Ralsanex.Otdr
 		// A multimode trace, which the iOLM plug-in's tables (157) tell apart.
 		Multimode = 137,
 		// A trace taken on the live port, which the iOLM instrument service (139) reports with each acquisition update.
-		Live = 137,
+		Live = 139,
 		// The trace of one direction of a bidirectional test, which the OTDR catalog (142) files like a plain trace.
 		BiDirectionalTestTrace = 138,
 	}
@@ -266,12 +266,8 @@ namespace Ralsanex.Otdr
 		[EnumMember]
 		APDTailingModelization,
 
-		// Stages of the PON tailing corrections as the signal processing (219) and the simulator (220) name
-		// them: the first four are the stages above under their short names.
-		Apd = ApdOutputCurrent, Te = TransimpedanceOutput, TzUnderShoot = TransimpedanceUndershoot, TzUnderShootTemperature = TransimpedanceUndershootTempCompensated,
-		// The stages the OTDR instrument (115) gives the calibration's PON tailing corrections: the transimpedance and
-		// the variable amplifier.
-		Tz = TransimpedanceOutput, Vamp = APDTailingModelization + 1,
+		// Further stages of the PON tailing corrections, as the signal processing (219) and the simulator (220) name
+		// them; the OTDR instrument (115) gives the variable amplifier's corrections of its calibration as PostInt.
 		[EnumMember] PostInt = 6, [EnumMember] Dac, [EnumMember] Diff, [EnumMember] ExpIntPost, [EnumMember] Eq, [EnumMember] Iq,
 		[EnumMember] OneKilometer, [EnumMember] TwelveMeters, [EnumMember] ParallelFirstStageInternal
 	}

@@ -47,12 +47,9 @@ namespace Ralsanex.Otdr
         /// </summary>
         DiffHigh = 102,
         /// <summary>
-        /// The names the differential gain analysis (219) gives the modes: standard is normal, high is
-        /// high, and NoGainMode is the acquisition taken without gain, the tailing-free model.
+        /// The acquisition taken without gain, the tailing-free model of the differential gain analysis (219).
         /// </summary>
-        StandardGain = Normal, HighGain = High, NormalDiff = DiffNormal, NoGainMode = -1,
-        // Names the OLM analysis (208) reads and sets.
-        Boosted = High, Negative = Low,
+        NoGainMode = -1,
     }
 
     /// <summary>
@@ -125,14 +122,12 @@ namespace Ralsanex.Otdr
         // Local errors the OTDR instrument (115) reads from the tailing and saturation estimations.
         [EnumMember] EdgeClipping = 48, [EnumMember] ClippingDuringAcquisition = 49, [EnumMember] FreqComp = 50,
         [EnumMember] PonTailingCorrTimeBelow = 51, [EnumMember] PonTailingCorrRbsFresOutOfCalib = 52,
-        // Names the OLM analysis (208) reads and sets: the local errors of its own corrections, with codes of their own where none here matches.
-        AdjointChannelPatch = 100, ApdOverloadProtection = ApdProtection, BadPulse = 101, CutAndClamp = 102,
+        // The local errors of the OLM analysis's (208) own corrections, with codes of their own.
+        AdjointChannelPatch = 100, BadPulse = 101, CutAndClamp = 102,
         CutWave = 103, DiscardedSamplesToApplyLpf = 104, DispersiveCrosstalk = 105, IAcq = 106,
-        KeepTailing = EstimatedTailing, MaskingRegionError = MaskZone, NonReflective = 107,
-        OscillationMask = ReflectanceOscillationMaskThreshold, OverloadMask = SaturationMaskThreshold,
+        NonReflective = 107,
         PartialTailingErrorV1 = 108, Reflective = 109, ReflectiveEnd = 110, ReflectiveStart = 111, SD = 112,
-        SPAN = 113, SaturationIndicatorDynamic = 114, TailingError = EstimatedTailing,
-        YDirectionSaturation = SaturationMaskThreshold,
+        SPAN = 113, SaturationIndicatorDynamic = 114,
         // Names the OLM instrument (097) reads and sets: the tailing after the pulse, the ADC patch rise, the APD voltage errors
         // and the reference APD current and differential gain acquisitions of its tailing error traces.
         [EnumMember] TailingAfterPulse = 200, [EnumMember] AdcPatchRisePulseTailing = 201, [EnumMember] AdcPatchRisePulseVapdError = 202,
@@ -264,14 +259,13 @@ namespace Ralsanex.Otdr
         SingleMode = OS1 + OS2,
         // Fiber types of the OLM model (207), each with a bit of its own beside the OS or OM bits of its mode, so that
         // tests against SingleMode or MultiMode hold for them: the fiber types of its thresholds, the ITU (g652, g651)
-        // and IEC (B1P3, B2P3) kinds, and the markers of no type given (undefined, Ano) and of an unknown or invalid
+        // and IEC (B1P3, B2P3) kinds, and the markers of no type given (Ano) and of an unknown or invalid
         // one (an old file without a type is None).
         SmoothDecreasing1310To1550Sm = OS1 | 0x80, Smooth1550Sm = OS2 | 0x80, Smooth1300Mm = OM1 | 0x80, Smooth850Mm = OM2 | 0x80,
         BeamMultiplex850Mmx4 = OM3 | 0x80, Smooth1310Mmx4 = OM4 | 0x80,
         g652 = SingleMode | 0x100, g651 = MultiMode | 0x100, B1P3 = SingleMode | 0x200, B2P3 = MultiMode | 0x200,
         OS1OS2NonZeroDispersion = SingleMode | 0x400, OS1Legacy = OS1 | 0x400, OM1OM2 = OM1 | OM2 | 0x400,
         Monomode = SingleMode | 0x800, Multimode = MultiMode | 0x800, Multifiber = 0x1000, Ano = 0x2000, Invalid = 0x4000, Unknown = 0x8000,
-        undefined = Unspecified,
         // A multimode fiber of 50 um core, the type the OTDR/OLM model (175) gives a measure with only its multimode flag.
         MultiMode50 = OM2 | OM3 | OM4 | 0x10000,
         // Kinds the iOLM plug-in (167) names: a fiber kind taken from the link topology, a bidirectional measure, and the

@@ -412,14 +412,14 @@ namespace Ralsanex.Otdr
             double value;
             switch (fiberCode)
             {
-                case FiberCode.SinglemodeB:
-                case FiberCode.SinglemodeC:
+                case FiberCode.FiberB:
+                case FiberCode.FiberC:
                     value = 9;
                     break;
-                case FiberCode.MultimodeB:
+                case FiberCode.FiberA:
                     value = 50;
                     break;
-                case FiberCode.MultimodeD:
+                case FiberCode.FiberD:
                     value = 62.5;
                     break;
                 case FiberCode.Unknown100:
@@ -432,7 +432,7 @@ namespace Ralsanex.Otdr
                 default:
                     return this.FormatFiberCode(fiberCode);
             }
-            return this.Format(value, fiberCode == FiberCode.MultimodeD ? 1 : 0, string.Empty, withUnit ? "\u00b5m" : null);
+            return this.Format(value, fiberCode == FiberCode.FiberD ? 1 : 0, string.Empty, withUnit ? "\u00b5m" : null);
         }
 
         /// <summary>A wavelength (m) in nm followed by its fiber code in brackets: "1310 nm (9 µm)".</summary>

@@ -18,7 +18,5 @@ namespace Ralsanex.Otdr
         // Power levels of the OTDR module's lasers as its calibration EEPROM names them (115).
         [EnumMember] VFL = 6, [EnumMember] PowerLevel22 = 7, [EnumMember] PowerLevel23 = 8, [EnumMember] PowerLevel232 = 9,
         [EnumMember] ZALRONEX_PowerLevel = 10, [EnumMember] ZALRONEX_PowerLevel232 = 11,
-        // The high power (30 mW) class the OLM analysis (208) compares a module with.
-        PowerLevel30mW = High
     }
 }

@@ -22,19 +22,19 @@ namespace Ralsanex.Otdr
             switch (fiberCode)
             {
                 case EFiberCode.FiberA:
-                    return FiberCode.A;
+                    return FiberCode.FiberA;
                 case EFiberCode.FiberB:
-                    return FiberCode.B;
+                    return FiberCode.FiberB;
                 case EFiberCode.FiberC:
-                    return FiberCode.C;
+                    return FiberCode.G652;
                 case EFiberCode.FiberD:
-                    return FiberCode.D;
+                    return FiberCode.FiberD;
                 case EFiberCode.FiberE:
-                    return FiberCode.E;
+                    return FiberCode.FiberE;
                 case EFiberCode.FiberF:
-                    return FiberCode.F;
+                    return FiberCode.FiberF;
                 default:
-                    return FiberCode.None;
+                    return FiberCode.Unknown;
             }
         }
 
@@ -47,17 +47,17 @@ namespace Ralsanex.Otdr
         {
             switch (fiberCode)
             {
-                case FiberCode.A:
+                case FiberCode.FiberA:
                     return EFiberCode.FiberA;
-                case FiberCode.B:
+                case FiberCode.FiberB:
                     return EFiberCode.FiberB;
-                case FiberCode.C:
+                case FiberCode.G652:
                     return EFiberCode.FiberC;
-                case FiberCode.D:
+                case FiberCode.FiberD:
                     return EFiberCode.FiberD;
-                case FiberCode.E:
+                case FiberCode.FiberE:
                     return EFiberCode.FiberE;
-                case FiberCode.F:
+                case FiberCode.FiberF:
                     return EFiberCode.FiberF;
                 default:
                     // Unmapped values, including FiberCode.None, fall back to FiberB, so

@@ -48,7 +48,7 @@ namespace Ralsanex.Otdr
 				case EFiberCode.FiberE: return FiberCode.FiberE;
 				case EFiberCode.FiberF: return FiberCode.FiberF;
 			}
-			return FiberCode.None;
+			return FiberCode.Unknown;
 		}
 		#endregion public static FiberCode Convert(EFiberCode fiberCode)
 

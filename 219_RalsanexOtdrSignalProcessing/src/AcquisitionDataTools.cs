@@ -1997,7 +1997,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             highGainAcqData = acqData;
             break;
 
-          case GainMode.NormalDiff:
+          case GainMode.DiffNormal:
             acqDataDiffNormal = acqData;
             // NormalDiff serves as both diff references. The high-gain acquisition is used when
             // none is present.

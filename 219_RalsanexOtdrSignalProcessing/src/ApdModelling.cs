@@ -300,9 +300,9 @@ namespace Ralsanex.Otdr.SignalProcessing {
             // An ADC undershoot correction mode above 0 is enabled independently of the pole list.
             bool hasAdcUndershootCorrection = targetAcqData.AdcPatch != null && targetAcqData.AdcPatch.UndershootCorrectionMode > 0;
             foreach (PonTailingCorrection pon in targetAcqData.PonTailingCorrectionList) {
-                hasApdGainCorrections |= (pon.RxStage == RxStage.Apd);
-                hasTzCorrections |= (pon.RxStage == RxStage.Te);
-                hasDeadZoneCorrection |= pon.RxStage == RxStage.TzUnderShoot;
+                hasApdGainCorrections |= (pon.RxStage == RxStage.ApdOutputCurrent);
+                hasTzCorrections |= (pon.RxStage == RxStage.TransimpedanceOutput);
+                hasDeadZoneCorrection |= pon.RxStage == RxStage.TransimpedanceUndershoot;
             }
 
             if (!hasApdGainCorrections && !hasTzCorrections && !hasDeadZoneCorrection) {
@@ -458,7 +458,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
             foreach (PonTailingCorrection cor in acqDataMain.PonTailingCorrectionList) {
                 // Te poles join the APD set only for the saturated 715D cases decided by the
                 // caller.
-                if (cor.RxStage == RxStage.Apd || (includeTzPoleForSaturationCases && cor.RxStage == RxStage.Te)) {
+                if (cor.RxStage == RxStage.ApdOutputCurrent || (includeTzPoleForSaturationCases && cor.RxStage == RxStage.TransimpedanceOutput)) {
                     tailingCollection.Add(cor);
                 }
             }
@@ -491,7 +491,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
             }
             PonTailingCorrectionCollection tailingCollection = new PonTailingCorrectionCollection();
             foreach (PonTailingCorrection cor in acqDataMain.PonTailingCorrectionList) {
-                if (cor.RxStage == RxStage.Te) {
+                if (cor.RxStage == RxStage.TransimpedanceOutput) {
                     // With TzCode 65, poles above 85 kHz and the 100 Hz pole are dropped, and the
                     // 80 kHz pole's gain is set to 0.05. That assignment changes the correction
                     // object in acqDataMain's list itself, so it persists after this call.
@@ -550,19 +550,19 @@ namespace Ralsanex.Otdr.SignalProcessing {
                     pon = new PonTailingCorrection();
                     pon.Pole = 8e3;
                     pon.Gain = 0.000015 * temperatureCompensation;
-                    pon.RxStage = RxStage.TzUnderShootTemperature;
+                    pon.RxStage = RxStage.TransimpedanceUndershootTempCompensated;
                     poleList.Add(pon);
 
                     pon = new PonTailingCorrection();
                     pon.Pole = 50e3;
                     pon.Gain = 0.00075 * temperatureCompensation;
-                    pon.RxStage = RxStage.TzUnderShootTemperature;
+                    pon.RxStage = RxStage.TransimpedanceUndershootTempCompensated;
                     poleList.Add(pon);
 
                     pon = new PonTailingCorrection();
                     pon.Pole = 100e3;
                     pon.Gain = 0.0015 * temperatureCompensation;
-                    pon.RxStage = RxStage.TzUnderShootTemperature;
+                    pon.RxStage = RxStage.TransimpedanceUndershootTempCompensated;
                     poleList.Add(pon);
                     break;
 
@@ -570,19 +570,19 @@ namespace Ralsanex.Otdr.SignalProcessing {
                     pon = new PonTailingCorrection();
                     pon.Pole = 10e3;
                     pon.Gain = 0.000005 * temperatureCompensation;
-                    pon.RxStage = RxStage.TzUnderShootTemperature;
+                    pon.RxStage = RxStage.TransimpedanceUndershootTempCompensated;
                     poleList.Add(pon);
 
                     pon = new PonTailingCorrection();
                     pon.Pole = 20e3;
                     pon.Gain = 0.00005 * temperatureCompensation;
-                    pon.RxStage = RxStage.TzUnderShootTemperature;
+                    pon.RxStage = RxStage.TransimpedanceUndershootTempCompensated;
                     poleList.Add(pon);
 
                     pon = new PonTailingCorrection();
                     pon.Pole = 50e3;
                     pon.Gain = 0.0007 * temperatureCompensation;
-                    pon.RxStage = RxStage.TzUnderShootTemperature;
+                    pon.RxStage = RxStage.TransimpedanceUndershootTempCompensated;
                     poleList.Add(pon);
 
                     break;
@@ -591,13 +591,13 @@ namespace Ralsanex.Otdr.SignalProcessing {
                     pon = new PonTailingCorrection();
                     pon.Pole = 50e3;
                     pon.Gain = 0.004 * temperatureCompensation;
-                    pon.RxStage = RxStage.TzUnderShootTemperature;
+                    pon.RxStage = RxStage.TransimpedanceUndershootTempCompensated;
                     poleList.Add(pon);
 
                     pon = new PonTailingCorrection();
                     pon.Pole = 100e3;
                     pon.Gain = 0.005 * temperatureCompensation;
-                    pon.RxStage = RxStage.TzUnderShootTemperature;
+                    pon.RxStage = RxStage.TransimpedanceUndershootTempCompensated;
                     poleList.Add(pon);
                     break;
             }
@@ -632,13 +632,13 @@ namespace Ralsanex.Otdr.SignalProcessing {
             }
             double totalGain = 0.0;
             foreach (PonTailingCorrection cor in targetAcqData.PonTailingCorrectionList) {
-                if (cor.RxStage == RxStage.TzUnderShoot) {
+                if (cor.RxStage == RxStage.TransimpedanceUndershoot) {
                     totalGain += cor.Gain;
                 }
             }
             if (totalGain == 0.0) {
                 foreach (PonTailingCorrection cor in targetAcqData.PonTailingCorrectionList) {
-                    if (cor.RxStage == RxStage.TzUnderShootTemperature) {
+                    if (cor.RxStage == RxStage.TransimpedanceUndershootTempCompensated) {
                         totalGain += cor.Gain;
                     }
                 }
@@ -791,7 +791,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
             }
             PonTailingCorrectionCollection tailingCollection = new PonTailingCorrectionCollection();
             foreach (PonTailingCorrection cor in targetAcqData.PonTailingCorrectionList) {
-                if (cor.RxStage == RxStage.TzUnderShoot) {
+                if (cor.RxStage == RxStage.TransimpedanceUndershoot) {
                     PonTailingCorrection newCor = (PonTailingCorrection)cor.Clone();
                     if (!Double.IsNaN(targetAcqData.ApdTemperature)) {
                         // This has slow temperature dependence, ~10 dB in 40 C above 25 C.
@@ -807,7 +807,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
             }
             if (tailingCollection.Count == 0) {
                 foreach (PonTailingCorrection cor in targetAcqData.PonTailingCorrectionList) {
-                    if (cor.RxStage == RxStage.TzUnderShootTemperature) {
+                    if (cor.RxStage == RxStage.TransimpedanceUndershootTempCompensated) {
                         tailingCollection.Add((PonTailingCorrection)cor.Clone());
                     }
                 }
@@ -1597,7 +1597,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
             get {
                 double minTau = 0;
                 foreach (PonTailingCorrection pon in acqDataMain.PonTailingCorrectionList) {
-                    if (pon.RxStage == RxStage.Apd) {
+                    if (pon.RxStage == RxStage.ApdOutputCurrent) {
                         double tau = 1 / (2*Math.PI*pon.Pole);
                         minTau = Math.Max(minTau, tau);
                     }
@@ -1614,7 +1614,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
             double initial = 0.0;
             double computedTail = 0.0;
             foreach (PonTailingCorrection pon in acqDataMain.PonTailingCorrectionList) {
-                if (pon.RxStage != RxStage.TzUnderShoot) {
+                if (pon.RxStage != RxStage.TransimpedanceUndershoot) {
                     // We do not use TZ as correction is neither that effecience or quality. We only see it in the undershoot.
                     double tau = 1 / (2 * Math.PI * pon.Pole);
                     double expectedTail = Math.Exp(-t1 / tau);
@@ -1633,7 +1633,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
         private double TauApdTailingVisible(double rxBandwidth) {
             double tauModel = double.PositiveInfinity;
             foreach (PonTailingCorrection pon in acqDataMain.PonTailingCorrectionList) {
-                if (pon.RxStage == RxStage.Apd && pon.Pole < rxBandwidth/3.0) {
+                if (pon.RxStage == RxStage.ApdOutputCurrent && pon.Pole < rxBandwidth/3.0) {
                     tauModel = Math.Min((1 / (2 * Math.PI * pon.Pole)), tauModel);
                 }
             }
@@ -1815,7 +1815,7 @@ namespace Ralsanex.Otdr.SignalProcessing {
             double modelTau = double.NegativeInfinity;
             double modelSlowestTau = double.PositiveInfinity;
             foreach (PonTailingCorrection pon in targetAcqData.PonTailingCorrectionList) {
-                if (pon.RxStage == RxStage.Apd) {
+                if (pon.RxStage == RxStage.ApdOutputCurrent) {
                     double tau = 1 / (2 * Math.PI * pon.Pole);
                     modelTau = Math.Max(modelTau, tau);
                     modelSlowestTau = Math.Min(modelSlowestTau, tau);

@@ -167,9 +167,9 @@ namespace Ralsanex.Otdr.SignalProcessing
             {
                 // With no diff-gain twin of the target's own mode, the search falls back to the
                 // opposite mode: high gain for a standard target, otherwise standard gain.
-                GainMode searchGainMode = GainMode.StandardGain;
-                if ((GainMode)targetAcqData.GainMode == GainMode.StandardGain)
-                    searchGainMode = GainMode.HighGain;
+                GainMode searchGainMode = GainMode.Normal;
+                if ((GainMode)targetAcqData.GainMode == GainMode.Normal)
+                    searchGainMode = GainMode.High;
 
                 AcquisitionData standardData = acquisitionDatas.FindAcquisitionDataByGainMode(searchGainMode);
 
@@ -202,11 +202,11 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         public ExclusionZoneList GetTailingZones(GainMode gainMode)
         {
-            if (gainMode == GainMode.StandardGain)
+            if (gainMode == GainMode.Normal)
             {
                 return this.normalGainModeTailingZones;
             }
-            else if (gainMode == GainMode.HighGain)
+            else if (gainMode == GainMode.High)
             {
                 return this.highGainModeTailingZones;
             }
@@ -218,11 +218,11 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         public ExclusionZoneList GetOriginalTailingZones(GainMode gainMode)
         {
-            if (gainMode == GainMode.StandardGain)
+            if (gainMode == GainMode.Normal)
             {
                 return this.normalGainModeOriginalTailingZones;
             }
-            else if (gainMode == GainMode.HighGain)
+            else if (gainMode == GainMode.High)
             {
                 return this.highGainModeOriginalTailingZones;
             }

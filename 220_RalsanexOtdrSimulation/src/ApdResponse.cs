@@ -48,7 +48,7 @@ namespace Ralsanex.Otdr.Simulation
 				// Defect 40554 : Acquired fiber length too high after building a 70 km fiber model with 28 db ghosts and a 1310 or 1625 nm pulse
 				// For criteria to apply a pole filter and exponential attenuation on the whole trace (depending
 				// on the PON Tailing information)
-				if ( ponTailingCorrection.RxStage == RxStage.Apd )
+				if ( ponTailingCorrection.RxStage == RxStage.ApdOutputCurrent )
 				{
 					// Only corrections aimed at the APD stage add a pole here; corrections for
 					// other stages are left to other responses.

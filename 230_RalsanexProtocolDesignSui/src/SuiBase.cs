@@ -871,7 +871,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			if(m_suiPreferences != null)
 			{
 				DateTime now;
-				if(m_suiPreferences.Timezone == TimeZoneType.UTC)
+				if(m_suiPreferences.Timezone == TimeZoneType.UTCGMT)
 				{
 					now = DateTime.UtcNow;
 				}

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			SettingSUIPreferences tempestPreferences = null;
 			// Defaults are ISO time format, time zone 0 and test-time mode 0 until Deserialize
 			// loads stored values.
-			tempestPreferences = new SettingSUIPreferences(this.m_xmlPreferencesPath + ".TimeFormat", (int)(TimeFormatType.TIME_FORMAT_ISO));
+			tempestPreferences = new SettingSUIPreferences(this.m_xmlPreferencesPath + ".TimeFormat", (int)(TimeFormatType.ISO));
 			this.m_arSUIPreferences.Add(SuiPreferencesIndexBase.TimeFormat, tempestPreferences);
 			tempestPreferences = new SettingSUIPreferences(this.m_xmlPreferencesPath + ".Timezone", 0);
 			this.m_arSUIPreferences.Add(SuiPreferencesIndexBase.Timezone, tempestPreferences);
@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			get
 			{
 				// Falls back to ISO when the setting is absent or null.
-				int timeFormat = (int)(TimeFormatType.TIME_FORMAT_ISO);
+				int timeFormat = (int)(TimeFormatType.ISO);
 
 				if (this.m_arSUIPreferences.ContainsKey(SuiPreferencesIndexBase.TimeFormat))
 				{
@@ -260,10 +260,10 @@ namespace Ralsanex.Protocol.Design.Sui
 
 			switch(timeFormat)
 			{
-				case TimeFormatType.TIME_FORMAT_ISO:
+				case TimeFormatType.ISO:
 					this.m_formatterDisplayTime = new FormatterDisplayTimeISO();
 					break;
-				case TimeFormatType.TIME_FORMAT_USA:
+				case TimeFormatType.USA:
 				// Any format other than ISO, including unknown values, gets the USA formatter.
 				default:
 					this.m_formatterDisplayTime = new FormatterDisplayTimeUSA();

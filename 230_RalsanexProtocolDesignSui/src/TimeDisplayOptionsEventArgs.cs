@@ -17,9 +17,9 @@ namespace Ralsanex.Protocol.Design.Sui
 		/// With no setter called, an event carries AM/PM format, local zone and start-of-test
 		/// display.
 		/// </summary>
-		private TimeFormatType m_timeFormat = TimeFormatType.TIME_FORMAT_AMPM;
-		private TimeZoneType m_timezone = TimeZoneType.TIME_ZONE_LOCAL;
-		private TestTimeDisplayType m_testTimeDisplayMode = TestTimeDisplayType.TEST_TIME_DISPLAY_START_MODE;
+		private TimeFormatType m_timeFormat = TimeFormatType.USA;
+		private TimeZoneType m_timezone = TimeZoneType.Local;
+		private TestTimeDisplayType m_testTimeDisplayMode = TestTimeDisplayType.Relative;
 
 		public TimeDisplayOptionsEventArgs()
 		{

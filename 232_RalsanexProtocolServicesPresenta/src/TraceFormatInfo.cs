@@ -13,9 +13,7 @@ namespace Ralsanex.Protocol.Services.Presentation
 		public enum TraceFormat
 		{
 			Format16 = 16,
-			Format64 = 64,
-			TraceFormat16 = Format16,
-			TraceFormat64 = Format64
+			Format64 = 64
 		}
 
 		private TraceFormat m_traceFormat;

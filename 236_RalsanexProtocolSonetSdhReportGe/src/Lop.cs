@@ -70,13 +70,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 			// empty.
 			switch(lopStatisticRx.TraceFormat) {
 				case ETraceFormat.TraceFormat16Byte:
-					TraceFormatInfo tf16 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat16);
+					TraceFormatInfo tf16 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format16);
 					// The 16-byte trace gets a leading space before formatting. The 64-byte case
 					// below does not get one.
 					receivedTrace = String.Format(tf16, "{0}", " " + lopStatisticRx.Trace);
 					break;
 				case ETraceFormat.TraceFormat64Byte:
-					TraceFormatInfo tf64 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat64);
+					TraceFormatInfo tf64 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format64);
 					receivedTrace = String.Format(tf64, "{0}", lopStatisticRx.Trace);
 					break;
 			}
@@ -315,11 +315,11 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 				case ETraceFormat.TraceFormat16Byte:
 					// As on the receive side, the 16-byte trace gets a leading space before
 					// formatting.
-					ComponentLopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat16), "{0}", " " + query.GetTrace(ETraceFormat.TraceFormat16Byte)));
+					ComponentLopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format16), "{0}", " " + query.GetTrace(ETraceFormat.TraceFormat16Byte)));
 					ComponentLopInjectionTx[3].State = query.GetMemberState("Trace16");
 					break;
 				case ETraceFormat.TraceFormat64Byte:
-					ComponentLopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat64), "{0}", query.GetTrace(ETraceFormat.TraceFormat64Byte)));
+					ComponentLopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format64), "{0}", query.GetTrace(ETraceFormat.TraceFormat64Byte)));
 					ComponentLopInjectionTx[3].State = query.GetMemberState("Trace64");
 					break;
 			}

@@ -156,13 +156,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 					// leaves column 1 unset for this row.
 					switch (aDisplayMode)
 					{
-						case Ralsanex.Protocol.Services.Presentation.TestTimeDisplayType.AbsoluteTime:
+						case Ralsanex.Protocol.Services.Presentation.TestTimeDisplayType.Absolute:
 						{
 							aTable_Events[i][1] = new Report8100TableRowDateItem(aQuery.Time, aTimeFormat, aTimezone); 
 							break;
 						}
 
-						case Ralsanex.Protocol.Services.Presentation.TestTimeDisplayType.RelativeToTestStartTime :
+						case Ralsanex.Protocol.Services.Presentation.TestTimeDisplayType.Relative :
 						{
 							// The statistic node is the parent of the logger node, so the last
 							// path segment is dropped. Example: "Test/Logger" becomes "Test". The

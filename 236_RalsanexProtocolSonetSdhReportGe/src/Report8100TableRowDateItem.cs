@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		public void SetTime(DateTime date, TimeFormatType timeFormat, TimeZoneType timeZone)
 		{
 			FormatterDisplayTime formatter = null;
-			if (timeZone == TimeZoneType.LocalTime)
+			if (timeZone == TimeZoneType.Local)
 			{
 				date = date.ToLocalTime();
 			}

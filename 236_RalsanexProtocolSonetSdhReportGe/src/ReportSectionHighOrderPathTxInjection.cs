@@ -41,11 +41,11 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 				case ETraceFormat.TraceFormat16Byte:
 					// As on the receive side, the 16-byte trace gets a leading space before
 					// formatting.
-					ComponentHopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat16), "{0}", " " + query.GetTrace(ETraceFormat.TraceFormat16Byte)));
+					ComponentHopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format16), "{0}", " " + query.GetTrace(ETraceFormat.TraceFormat16Byte)));
 					ComponentHopInjectionTx[3].State = query.GetMemberState("Trace16");
 					break;
 				case ETraceFormat.TraceFormat64Byte:
-					ComponentHopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat64), "{0}", query.GetTrace(ETraceFormat.TraceFormat64Byte)));
+					ComponentHopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format64), "{0}", query.GetTrace(ETraceFormat.TraceFormat64Byte)));
 					ComponentHopInjectionTx[3].State = query.GetMemberState("Trace64");
 					break;
 			}

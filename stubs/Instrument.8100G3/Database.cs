@@ -4,7 +4,7 @@
 // as thresholds and their units) holding an entry for each name. The objects of the framework's test case handler
 // that the instrument itself runs are kept as the framework's own types, written and read with its own formatters:
 // the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and
-// the chronometer, whose running time counts the seconds of the test, and the logger, which records the test's
+// the chronometer, whose start time (read-only) is the test's start and whose running time counts the seconds of the test, and the logger, which records the test's
 // start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
 // registered for notification. The DSn/PDH persistent settings' user loop codes start as the shortest code the client
 // takes ("000") and are set by the client's user loop code command (101). A setting that a command of the object's
@@ -14,6 +14,7 @@
 // bytes by id) and a group of enumeration settings one command sets (linear and ring APS). An object that no command
 // sets holds what the instrument measures: it is read-only, at values nothing has changed (no signal, no count), and
 // that of a receiving test application follows what the transmitting ones send, as through a looped port (Loopback).
+// In a test whose directions are coupled, a setting that a transmit object shares with its receive object goes to both.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -71,12 +72,14 @@ namespace Instrument8100G3
         private readonly DbTestLoggerCpp m_logger;
         private readonly DbTestLoggerDeltaCpp m_loggerDelta;
         private readonly Timer m_seconds;
+        private readonly TestSetup m_testSetup;
         private IComSerializedDbObjectReceiver m_receiver;
         private string m_testInjectId, m_timerId, m_chronometerId, m_loggerDeltaId;
         private long m_timerStart;
 
-        public Database()
+        public Database(TestSetup testSetup)
         {
+            m_testSetup = testSetup;
             m_testInject = (DbTestInject)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Injection").Object;
             m_timer = (DbTestTimerInjection)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "TestTimerInjection").Object;
             m_chronometer = (DbTestChronometer)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Statistic").Object;
@@ -84,7 +87,7 @@ namespace Instrument8100G3
             m_loggerDelta = (DbTestLoggerDeltaCpp)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "LoggerDelta").Object;
             Offer(((DbTestConfig)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Configuration").Object).ClockMode);
             m_testInject.RunningStatus.Value = false;
-            m_timer.TimerState.Value = DelayedTestActivationTimerState.Neutral;
+            m_timer.TimerState.Value = DelayedTestActivationTimerState.Stopped;
             m_timer.Duration.Value = TestTimerInjectionPredefinedDuration.UserDefined;
             // The timer's settings can be changed (Configuration is the state of data the client may
             // change); the test operations follow the running state.
@@ -243,6 +246,7 @@ namespace Instrument8100G3
                     Notify(commandName);
                     Loop(commandName);
                     FollowLoopbackActive(commandName);
+                    Couple(commandName, data);
                 }
                 return;
             }
@@ -308,16 +312,16 @@ namespace Instrument8100G3
                 case 107:
                     // On: wait for the start time, or start now and run for the duration or until
                     // the stop time. Off: the countdown ends, and a running test stops.
-                    if (m_timer.TimerState.Value == DelayedTestActivationTimerState.Neutral)
+                    if (m_timer.TimerState.Value == DelayedTestActivationTimerState.Stopped)
                     {
                         if (m_timer.StartTimeStatus.Value)
-                            m_timer.TimerState.Value = DelayedTestActivationTimerState.StartTimerStarted;
+                            m_timer.TimerState.Value = DelayedTestActivationTimerState.WaitingToStart;
                         else
                             StartTimedTest();
                     }
                     else
                     {
-                        m_timer.TimerState.Value = DelayedTestActivationTimerState.Neutral;
+                        m_timer.TimerState.Value = DelayedTestActivationTimerState.Stopped;
                         StopTest();
                     }
                     break;
@@ -328,8 +332,8 @@ namespace Instrument8100G3
         {
             StartTest();
             m_timerStart = Now;
-            m_timer.TimerState.Value = m_timer.DurationStatus.Value ? DelayedTestActivationTimerState.DurationTimerStarted :
-                m_timer.StopTimeStatus.Value ? DelayedTestActivationTimerState.StopTimerStarted : DelayedTestActivationTimerState.Neutral;
+            m_timer.TimerState.Value = m_timer.DurationStatus.Value ? DelayedTestActivationTimerState.Started :
+                m_timer.StopTimeStatus.Value ? DelayedTestActivationTimerState.WaitingToStop : DelayedTestActivationTimerState.Stopped;
         }
 
         private void StartTest()
@@ -348,8 +352,8 @@ namespace Instrument8100G3
                 Log(LoggerEventType.TestStopped);
             m_testInject.RunningStatus.Value = false;
             UpdateOperations();
-            if (m_timer.TimerState.Value != DelayedTestActivationTimerState.StartTimerStarted)
-                m_timer.TimerState.Value = DelayedTestActivationTimerState.Neutral;
+            if (m_timer.TimerState.Value != DelayedTestActivationTimerState.WaitingToStart)
+                m_timer.TimerState.Value = DelayedTestActivationTimerState.Stopped;
         }
 
         /// <summary>A test that runs can be stopped, one that does not can be started.</summary>
@@ -371,6 +375,7 @@ namespace Instrument8100G3
         private void ResetChronometer()
         {
             m_chronometer.StartTime.Value = Now;
+            m_chronometer.StartTime.State = DataState.Readonly;
             m_chronometer.RunningTimer.Value = 0;
             m_sentErrors.Clear();
             m_alarmSeconds.Clear();
@@ -385,8 +390,9 @@ namespace Instrument8100G3
 
         /// <summary>
         /// Each second: the running test's time goes on, and the timer starts or stops the test
-        /// when its start time, stop time or duration is reached; errors sent the second before are past, and the alarms
-        /// and the errors generated at a rate count one more second.
+        /// when its start time, stop time or duration is reached; errors sent the second before are past, the rate of errors
+        /// sent by hand falls as the line carries more bits, and the alarms and the errors generated at a rate count one more
+        /// second.
         /// </summary>
         private void OnSecond(object state)
         {
@@ -395,11 +401,11 @@ namespace Instrument8100G3
             {
                 bool running = m_testInject.RunningStatus.Value;
                 long now = Now;
-                if (m_timer.TimerState.Value == DelayedTestActivationTimerState.StartTimerStarted && now >= m_timer.StartTimeInUTCSeconds.Value)
+                if (m_timer.TimerState.Value == DelayedTestActivationTimerState.WaitingToStart && now >= m_timer.StartTimeInUTCSeconds.Value)
                     StartTimedTest();
-                else if (m_timer.TimerState.Value == DelayedTestActivationTimerState.DurationTimerStarted && now - m_timerStart >= m_timer.UserDefinedDurationInSeconds.Value)
+                else if (m_timer.TimerState.Value == DelayedTestActivationTimerState.Started && now - m_timerStart >= m_timer.UserDefinedDurationInSeconds.Value)
                     StopTest();
-                else if (m_timer.TimerState.Value == DelayedTestActivationTimerState.StopTimerStarted && now >= m_timer.StopTimeInUTCSeconds.Value)
+                else if (m_timer.TimerState.Value == DelayedTestActivationTimerState.WaitingToStop && now >= m_timer.StopTimeInUTCSeconds.Value)
                     StopTest();
                 if (m_testInject.RunningStatus.Value)
                     m_chronometer.RunningTimer.Value = now - m_chronometer.StartTime.Value;
@@ -424,7 +430,10 @@ namespace Instrument8100G3
                     if (injection != null && injection.AutomatedErrorGenerationStatus.Value)
                         alarmed |= CountSecond(source.Key + NameSeparator + "Errors" + NameSeparator + Value(Data(injection, "AutomatedErrorType")));
                 }
-            if (sentLastSecond || alarmed || m_countsReset)
+            bool rated;
+            lock (m_lock)
+                rated = m_testInject.RunningStatus.Value && m_testSetup.LineRate > 0 && m_sentErrors.Count > 0;
+            if (sentLastSecond || alarmed || rated || m_countsReset)
                 Loop(null);
         }
 
@@ -474,14 +483,14 @@ namespace Instrument8100G3
                 foreach (object entry in table.Table.Values)
                     Offer(entry);
             foreach (SettingGroup group in Groups(formatter, created, objectID))
-                foreach (PropertyInfo setting in group.Data)
+                foreach (PropertyInfo setting in group.Data.Concat(group.Named.Keys))
                     Offer(setting.GetValue(created, null));
             if (!HasCommands(formatter, created, objectID))
                 Measured(created);
-            else if (created is DbBaseInjection)
-                // An injection is available (the state 019's global injection gives its own); 018's bit error injection
-                // takes the modes it offers, and the one it injects in, only from an injection in this state.
-                ((DbBaseInjection)created).State = ObjectState.Available;
+            // The object's state follows its elements' states; the client's presenters (APS, the injection layers,
+            // the setups) take an object only in a settled state (Readonly or Editable).
+            if (created is DbObject)
+                ((DbObject)created).State = Composite(created);
             var settings = created as DbDsnPdhPersistentSettings;
             if (settings != null)
                 foreach (LoopCodeContainer code in settings.Loopcodes.Value.Values)
@@ -598,6 +607,26 @@ namespace Instrument8100G3
 
         #region Settings
 
+        /// <summary>
+        /// An object's state from its elements' states, as 027's ObjectState sets out: Pending when an element is pending,
+        /// else Editable when one is editable, else Readonly when one is readonly; with none of these, Unavailable when one
+        /// is unavailable, else Unsupported. The two enumerations' values match.
+        /// </summary>
+        private static ObjectState Composite(object dbObject)
+        {
+            var states = new List<DataState>();
+            foreach (PropertyInfo property in dbObject.GetType().GetProperties())
+            {
+                var element = property.GetIndexParameters().Length == 0 ? property.GetValue(dbObject, null) as DbDataState : null;
+                if (element != null)
+                    states.Add(element.State);
+            }
+            foreach (DataState state in new[] { DataState.Pending, DataState.Editable, DataState.Readonly, DataState.Unavailable })
+                if (states.Contains(state))
+                    return (ObjectState)state;
+            return ObjectState.Unsupported;
+        }
+
         /// <summary>One setting of an object: its data, and the command (of the object's formatter) that sets its value.</summary>
         private sealed class Setting
         {
@@ -664,7 +693,7 @@ namespace Instrument8100G3
         /// A command that sets one setting of the object: the setting takes the value whose command gives these
         /// bytes; false when no command of the object's settings does.
         /// </summary>
-        private bool OnSettingCommand(string objectID, byte[] data)
+        private bool OnSettingCommand(string objectID, byte[] data, Func<Setting, bool> only = null)
         {
             HoldDefault(objectID);
             IDbObjectBinaryFormatter formatter = Formatter(objectID);
@@ -675,7 +704,7 @@ namespace Instrument8100G3
             var typed = new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter };
             using (var reader = new DbSerializationBinaryReader(new MemoryStream(held.Key)))
                 formatter.Deserialize(typed.Object, reader, Configuration(held.Value), null);
-            foreach (Setting setting in Settings(formatter, typed.Object, objectID))
+            foreach (Setting setting in Settings(formatter, typed.Object, objectID).Where(setting => only == null || only(setting)))
                 foreach (object candidate in Candidates(setting.Value.PropertyType, data))
                 {
                     if (!((ISerializedCommand)setting.Command.Invoke(setting.Commands, new[] { candidate })).Data.SequenceEqual(data))
@@ -870,13 +899,15 @@ namespace Instrument8100G3
         /// <summary>
         /// Settings of an object that one command of its formatter sets together, as Create...Command(a, b, ...)
         /// makes it from enumerations, one byte each (the SONET/SDH line overhead's linear and ring APS): each
-        /// parameter is the value of the object's one setting of its type.
+        /// parameter is the value of the object's one setting of its type. A further setting whose value the command
+        /// names (SetLinearAps, SetRingAps: the APS switching mode, Linear or Ring) takes that value with them.
         /// </summary>
         private sealed class SettingGroup
         {
             public object Commands;
             public MethodInfo Command;
             public PropertyInfo[] Data;
+            public Dictionary<PropertyInfo, object> Named;
         }
 
         private static IEnumerable<SettingGroup> Groups(IDbObjectBinaryFormatter formatter, object dbObject, string objectID)
@@ -892,8 +923,19 @@ namespace Instrument8100G3
                         .Where(d => d.GetIndexParameters().Length == 0 && d.PropertyType.GetProperty("Value") != null
                                     && d.PropertyType.GetProperty("Value").PropertyType == p.ParameterType)
                         .ToArray()).Where(found => found.Length == 1).Select(found => found[0]).ToArray();
-                    if (data.Length == parameters.Length)
-                        yield return new SettingGroup { Commands = commands, Command = method, Data = data };
+                    if (data.Length != parameters.Length)
+                        continue;
+                    string[] words = Regex.Matches(method.Name, "[A-Z][a-z0-9]*").Cast<Match>().Select(m => m.Value).ToArray();
+                    var named = new Dictionary<PropertyInfo, object>();
+                    foreach (PropertyInfo setting in dbObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Except(data))
+                    {
+                        Type type = setting.GetIndexParameters().Length == 0 && setting.PropertyType.GetProperty("Value") != null
+                            ? setting.PropertyType.GetProperty("Value").PropertyType : null;
+                        string[] names = type != null && type.IsEnum ? Enum.GetNames(type).Intersect(words).ToArray() : new string[0];
+                        if (names.Length == 1)
+                            named[setting] = Enum.Parse(type, names[0]);
+                    }
+                    yield return new SettingGroup { Commands = commands, Command = method, Data = data, Named = named };
                 }
         }
 
@@ -923,6 +965,11 @@ namespace Instrument8100G3
                 {
                     object setting = group.Data[i].GetValue(typed.Object, null);
                     setting.GetType().GetProperty("Value").SetValue(setting, values[i], null);
+                }
+                foreach (KeyValuePair<PropertyInfo, object> named in group.Named)
+                {
+                    object setting = named.Key.GetValue(typed.Object, null);
+                    setting.GetType().GetProperty("Value").SetValue(setting, named.Value, null);
                 }
                 byte[] bytes = Write(typed, held.Value);
                 lock (m_lock)
@@ -1158,7 +1205,9 @@ namespace Instrument8100G3
                         m_alarmSeconds.TryGetValue(sourceID + NameSeparator + "Errors" + NameSeparator + key, out seconds);
                         errors.Value.Count = byHand.Count;
                         errors.Value.Second = (uint)byHand.Seconds.Count + seconds;
-                        errors.Value.Rate = key.Equals(automated) ? injection.AutomatedErrorRate.Value : 0;
+                        // Errors sent by hand count against the bits the line has carried in the seconds the test has run.
+                        errors.Value.Rate = key.Equals(automated) ? injection.AutomatedErrorRate.Value : m_testSetup.LineRate > 0
+                            ? byHand.Count / (m_testSetup.LineRate * Math.Max(1, m_chronometer.RunningTimer.Value)) : 0;
                         errors.Value.Current = byHand.Last == Now || key.Equals(automated) ? AlarmState.Present : AlarmState.Absent;
                         errors.Value.History = errors.Value.Second > 0 || errors.Value.Current == AlarmState.Present ? AlarmState.Present : AlarmState.Absent;
                         errors.State = DataState.Readonly;
@@ -1282,6 +1331,27 @@ namespace Instrument8100G3
                 errors.Seconds.Add(errors.Last);
             }
             return true;
+        }
+
+        /// <summary>
+        /// In a test whose directions are coupled (TestSetup.Coupled), a setting of a type that a transmit object shares with
+        /// the receive object of its test application (the pattern's coupled configuration, which the Signal tab sets on the
+        /// transmit side) is one setup of both directions: the receive object takes it too.
+        /// </summary>
+        private void Couple(string objectID, byte[] data)
+        {
+            Match sent = Sent.Match(objectID);
+            if (!m_testSetup.Coupled || !sent.Success)
+                return;
+            string receiveID = objectID.Substring(0, sent.Index) + "R" + objectID.Substring(sent.Index + 1);
+            IDbObjectBinaryFormatter formatter = Formatter(objectID), receiveFormatter = Formatter(receiveID);
+            object transmit = Read(objectID, formatter), receive = receiveFormatter == null ? null : receiveFormatter.CreateDbObject();
+            if (transmit == null || receive == null || transmit.GetType() == receive.GetType())
+                return;
+            Setting shared = Settings(formatter, transmit, objectID).FirstOrDefault(setting => setting.Data.DeclaringType.IsInstanceOfType(receive)
+                && Candidates(setting.Value.PropertyType, data).Any(candidate => ((ISerializedCommand)setting.Command.Invoke(setting.Commands, new[] { candidate })).Data.SequenceEqual(data)));
+            if (shared != null && OnSettingCommand(receiveID, data, setting => setting.Data.DeclaringType == shared.Data.DeclaringType))
+                Notify(receiveID);
         }
 
         /// <summary>The DS3 FEAC codewords a transmit object has sent by hand, in the order sent, by the name of what they send.</summary>

@@ -11,13 +11,18 @@ namespace Instrument8100G3
 {
     public class Instrument : IComProtocolInstrument
     {
-        private readonly Database m_database = new Database();
         private readonly TestSetup m_testSetup = new TestSetup();
+        private readonly Database m_database;
         private readonly Console m_console = new Console();
         private EComInstrumentState m_state = EComInstrumentState.Initializing;
 
         /// <summary>The demo arguments given at initialization, e.g. "/DEMO880".</summary>
         public string DemoArguments { get; private set; }
+
+        public Instrument()
+        {
+            m_database = new Database(m_testSetup);
+        }
 
         public void Initialize(short sCard, short sLink, short sUnit, short sSlot, string szConfigurationFileLocation, string szParams, string szApplicationDataPath)
         {

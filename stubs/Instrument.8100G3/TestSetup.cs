@@ -1,7 +1,9 @@
 // Stand-in for the 8100G3 instrument's test setup (part of the device stand-in, see Instrument.cs): the test
 // manager's node tree that the framework builds from the test blueprint, each node with its id, its parent,
-// its five positions and its context per direction. The topology, coupling and application settings are kept.
+// its five positions and its context per direction. The topology, coupling and application settings are kept. The
+// test applied (EndTestChanges) gives the port's line rate, that of its rate node, and whether its directions are coupled.
 using System.Collections.Generic;
+using System.Linq;
 using Ralsanex.Protocol.Instrument.TestSetup.Interop;
 
 namespace Instrument8100G3
@@ -14,6 +16,28 @@ namespace Instrument8100G3
         public ETopologyConfiguration Topology { get; private set; }
         public EApplicationConfiguration ApplicationType { get; private set; }
 
+        /// <summary>
+        /// The line rates (bit/s) of the rate nodes that the SONET/SDH (125) and DSn/PDH (090) features add to the tree, by
+        /// node id: OC-3, STS-1e, OC-12, STS-3e, STM-256, OC-48, OC-192, OC-768, STM-1e, STM-0e, STM-1, STM-4, STM-16,
+        /// STM-64; E3, E4, DS1, DS3, E2, E1.
+        /// </summary>
+        private static readonly Dictionary<int, double> LineRates = new Dictionary<int, double>
+        {
+            { 32, 155.52e6 }, { 31, 51.84e6 }, { 30, 622.08e6 }, { 71, 155.52e6 }, { 94, 39813.12e6 }, { 9, 2488.32e6 },
+            { 8, 9953.28e6 }, { 7, 39813.12e6 }, { 72, 155.52e6 }, { 96, 51.84e6 }, { 56, 155.52e6 }, { 57, 622.08e6 },
+            { 54, 2488.32e6 }, { 55, 9953.28e6 },
+            { 44, 34.368e6 }, { 45, 139.264e6 }, { 25, 1.544e6 }, { 26, 44.736e6 }, { 27, 8.448e6 }, { 28, 2.048e6 },
+        };
+
+        /// <summary>The port's line rate in bit/s: that of the applied test's first rate node from the port on; 0 while none.</summary>
+        public double LineRate { get; private set; }
+
+        /// <summary>
+        /// Whether the applied test couples its directions: its nodes are each linked in both directions, one setup for
+        /// the transmit and receive sides (a decoupled test links its nodes upstream or downstream only).
+        /// </summary>
+        public bool Coupled { get; private set; }
+
         public ComTmNode GetTestNode()
         {
             return m_root;
@@ -21,11 +45,16 @@ namespace Instrument8100G3
 
         public void EndTestChanges()
         {
+            List<TmNode> nodes = m_root.Descendants();
+            TmNode rate = nodes.FirstOrDefault(node => LineRates.ContainsKey(node.GetNodeId().NodeId));
+            LineRate = rate == null ? 0 : LineRates[rate.GetNodeId().NodeId];
+            Coupled = nodes.Count > 0 && nodes.All(node => node.IsLinkedBothWays);
         }
 
         public void ClearTest()
         {
             m_root.Clear();
+            EndTestChanges();
         }
 
         public void SetDecoupleToCoupleDirection(EDirectionConfiguration direction)
@@ -87,6 +116,23 @@ namespace Instrument8100G3
         private Link First(EDirection direction)
         {
             return direction == EDirection.eDIR_Downstream ? m_links[1] : m_links[0];
+        }
+
+        /// <summary>Whether the node has a parent in both directions.</summary>
+        internal bool IsLinkedBothWays
+        {
+            get { return m_links[0].Parent != null && m_links[1].Parent != null; }
+        }
+
+        /// <summary>The nodes under this one in either direction, level by level.</summary>
+        internal List<TmNode> Descendants()
+        {
+            var nodes = new List<TmNode>();
+            for (int i = -1; i < nodes.Count; i++)
+                foreach (TmNode child in (i < 0 ? this : nodes[i]).m_links.SelectMany(link => link.Children))
+                    if (!nodes.Contains(child))
+                        nodes.Add(child);
+            return nodes;
         }
 
         internal void Clear()

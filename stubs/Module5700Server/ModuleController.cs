@@ -646,7 +646,7 @@ namespace Module5700Server
             double leadTime = trace.RangeStart + (center - pulse / 2 / deltaT) * deltaT;
             PhysicalEvent end = new PhysicalEvent();
             end.Position = fiber.Characteristics.ConvertTimeOfFlightToDistance(leadTime);
-            end.Type = Ralsanex.Otdr.EventType.End;
+            end.Type = Ralsanex.Otdr.EventType.EndOfFiber;
             end.Status = (int)(Ralsanex.Otdr.EventStatus.EndOfFiber | Ralsanex.Otdr.EventStatus.Reflective);
             if (linear[peak] >= 0.999 * saturation)
             {

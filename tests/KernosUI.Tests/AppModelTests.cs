@@ -67,7 +67,7 @@ namespace KernosUI.Tests
         {
             Assert.Equal(WindowResult.OK, new MsgBoxOptions(WindowButtons.OK, WindowIcon.None).DefaultResult);
             Assert.Equal(WindowResult.No, new MsgBoxOptions(WindowButtons.YesNo, WindowIcon.Question).DefaultResult);
-            Assert.Equal(WindowResult.No, new MsgBoxOptions(WindowButtons.OverwriteCancel, WindowIcon.Warning).DefaultResult);
+            Assert.Equal(WindowResult.No, new MsgBoxOptions(WindowButtons.OverwriteOrCancelQuestion, WindowIcon.Warning).DefaultResult);
             Assert.Equal(WindowResult.Abort, new MsgBoxOptions(WindowButtons.AbortRetryIgnore, WindowIcon.Error).DefaultResult);
             Assert.Equal(WindowResult.Cancel, new MsgBoxOptions(WindowButtons.YesNoCancel, WindowIcon.Question).DefaultResult);
             Assert.Equal(WindowResult.Yes, new MsgBoxOptions(WindowButtons.YesNo, WindowIcon.Question, WindowResult.Yes).DefaultResult);

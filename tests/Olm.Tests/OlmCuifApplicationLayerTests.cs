@@ -15,7 +15,7 @@ namespace Olm.Tests
             TrialInformation information = TrialMode.GetTrialInformation("IOLM1.0:2", false);
 
             Assert.Equal(TrialState.OptionNotLicensed, information.TrialState);
-            Assert.NotEqual(TrialState.ActiveTrial, information.TrialState);
+            Assert.NotEqual(TrialState.DaysCounting, information.TrialState);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace Olm.Tests
                     {
                         Wavelength = 1.55e-6, AcquisitionTime = TimeSpan.FromSeconds(10), MinSamplesPerPulse = 4, MaxSamplesPerPulse = 8,
                         MinTauPerPulse = 3, MinSamplesPerTau = 1, NumberOfSamplesLimit = 20000, RepetitionPeriod = 3e-3,
-                        Mode = AcquisitionSettingsQueryMode.FixedPulseWidth, Pulse = pulse
+                        Mode = AcquisitionSettingsQueryMode.SinglePulse, Pulse = pulse
                     };
                     AcquisitionSpecCollection specs = otdr.GenerateAcquisitionSpecs(query);
                     Assert.NotEmpty(specs);

@@ -47,8 +47,8 @@ namespace Olm.Tests
             Assert.Equal(MeasureState.Fail, measurements[0].Status);
         }
 
-        // The power meter tab's live readings: each best-mode acquisition reaches the plug-in's measure model (that
-        // raises the update its view's model adds to the readings shown), and the tab's refresh mode is the live one.
+        // The power meter tab's live readings: each live acquisition reaches the plug-in's measure model (that
+        // raises the update its view's model adds to the readings shown).
         [Fact]
         public void ABestModeReadingReachesTheLivePowerMeterModel()
         {
@@ -57,11 +57,10 @@ namespace Olm.Tests
             bool updated = false;
             model.PmMeasureUpdated += (sender, e) => updated = true;
 
-            model.SetPmMeasureDataObject(reading, ETraceMode.BestMode);
+            model.SetPmMeasureDataObject(reading, ETraceMode.EAcquisitionModeTrace);
 
             Assert.True(updated);
             Assert.Same(reading, model.OriginalPMMeasure);
-            Assert.Equal(ETraceMode.EAcquisitionModeTrace, ETraceMode.SimulatedTrace);
         }
     }
 }

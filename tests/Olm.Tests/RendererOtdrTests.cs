@@ -18,9 +18,9 @@ namespace Olm.Tests
             var trace = new SinglePulseTrace { Wavelength = wavelength, Pulse = pulse };
             trace.EventTable.Add(new PhysicalEvent { Position = 0, Loss = 0.3, Reflectance = -45, Type = EventType.Connector, Status = EventStatus.SpanStart });
             trace.EventTable.Add(new FiberSection { Position = 0, Length = 4000 });
-            trace.EventTable.Add(new PhysicalEvent { Position = 4000, Loss = spliceLoss, Reflectance = double.NaN, Type = EventType.NonReflective });
+            trace.EventTable.Add(new PhysicalEvent { Position = 4000, Loss = spliceLoss, Reflectance = double.NaN, Type = EventType.NegativeSplice });
             trace.EventTable.Add(new FiberSection { Position = 4000, Length = 4000 });
-            trace.EventTable.Add(new PhysicalEvent { Position = 8000, Loss = 60, Reflectance = -40, Type = EventType.Reflective, Status = EventStatus.SpanEnd });
+            trace.EventTable.Add(new PhysicalEvent { Position = 8000, Loss = 60, Reflectance = -40, Type = EventType.Reflection, Status = EventStatus.SpanEnd });
             return trace;
         }
 

@@ -98,12 +98,12 @@ namespace Protocol.Tests
 
                 handler.TestActivationCtrl.StartTest();
                 WaitFor(() => receiver.Get<ITestActivation>(handler.TestActivationID) != null && receiver.Get<ITestActivation>(handler.TestActivationID).RunningStatus.Value);
-                Assert.Equal(TestStatus.Transmitting, receiver.Get<ITestActivation>(handler.TestActivationID).TestStatus.Value);
+                Assert.Equal(TestStatus.InProgress, receiver.Get<ITestActivation>(handler.TestActivationID).TestStatus.Value);
                 WaitFor(() => receiver.Get<IDbTestChronometer>(handler.TestChronometerID) != null && receiver.Get<IDbTestChronometer>(handler.TestChronometerID).RunningTimer.Value >= 2);
 
                 handler.TestActivationCtrl.StopTest();
                 WaitFor(() => !receiver.Get<ITestActivation>(handler.TestActivationID).RunningStatus.Value);
-                Assert.Equal(TestStatus.IdleJobDone, receiver.Get<ITestActivation>(handler.TestActivationID).TestStatus.Value);
+                Assert.Equal(TestStatus.Completed, receiver.Get<ITestActivation>(handler.TestActivationID).TestStatus.Value);
                 // The instrument logs the test's start and stop; the test case handler's logger lists them (the Logger page).
                 Func<Db.ITestLogger> logger = () => receiver.Get<Db.ITestLogger>(handler.TestLoggerID);
                 WaitFor(() => logger() != null && logger().LogEvents.Count == 2);

@@ -7,7 +7,8 @@ using Xunit;
 namespace Protocol.Tests
 {
     /// <summary>
-    /// 040: the spare bits page shows the rows of the layers the mapping carries, read from the mapping's name.
+    /// 040: the spare bits page shows the rows of the layers the mapping carries, read from the mapping's name; the E1
+    /// alarm box's rows show their names whole.
     /// </summary>
     public class DsnPdhClientTests
     {
@@ -24,6 +25,21 @@ namespace Protocol.Tests
 
                 Assert.Equal(new[] { "E4", "E3" }, page.Controls.OfType<Control>()
                     .Where(c => new[] { "E4", "E3", "E2", "E1" }.Contains(c.Text) && c.Visible).Select(c => c.Text));
+            }
+        }
+
+        [Fact]
+        public void TheE1AlarmRowsShowTheirWholeNameInTheColumnTheBoxGivesThem()
+        {
+            // A name wider than its column wraps and only its first words show ("E1 Alarm" on three rows).
+            using (var control = new E1AlarmsCondensedAppControl())
+            using (var bitmap = new System.Drawing.Bitmap(1, 1))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                var list = control.Controls.OfType<Ralsanex.Kernos.Windows.Controls.XAlarmListView>().Single();
+                var items = list.Items.Cast<Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem>().ToList();
+                Assert.Equal(6, items.Count);
+                Assert.All(items, item => Assert.True(graphics.MeasureString(item.Text, list.Font).Width <= list.Columns[0].Width, item.Text));
             }
         }
     }

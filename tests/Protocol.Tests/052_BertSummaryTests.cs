@@ -72,8 +72,20 @@ namespace Protocol.Tests
             public IModelID GlobalInjectionID { get; } = new Id();
             public IDbGlobalInjectionProcessor GlobalInjectionOperation { get { return null; } }
             public IModelID BitErrorInjectionID { get; } = new Id();
-            public IDbBitErrorInjectionProcessor BitErrorInjectionOperation { get { return null; } }
+            public IDbBitErrorInjectionProcessor BitErrorInjectionOperation { get; } = new Injection();
             public DirectionConfiguration DirectionConfiguration { get { return DirectionConfiguration.BothCoupled; } }
+        }
+
+        /// <summary>Records the summary's injection commands.</summary>
+        private sealed class Injection : IDbBitErrorInjectionProcessor
+        {
+            public readonly List<string> Commands = new List<string>();
+            public GlobalInjectionMode InjectionMode { set { Commands.Add(value.ToString()); } }
+            public void StartInjection() { Commands.Add("start"); }
+            public void StopInjection() { Commands.Add("stop"); }
+            public void ConnectModels(IDbBitErrorInjectionDependenciesProvider dependencies) { }
+            public void DisconnectModels() { }
+            public bool IsConnected { get { return true; } }
         }
 
         private sealed class ClientDb : IClientDbManager, IDbPersistableModelManager, IDbBitErrorInjectionDependenciesProvider
@@ -163,6 +175,42 @@ namespace Protocol.Tests
                 Assert.Equal(XAlarmState.AlarmOn, bitError.AlarmState);
                 Assert.Equal("3", bitError.SubItems[1].Text);
                 Assert.Equal(2e-9, page.MeterBar.CurrentValue);
+            }
+        }
+
+        [Fact]
+        public void TheSummaryShowsTheModeThePatternInjectsInAndItsInjectButtonStartsIt()
+        {
+            var models = new Models();
+            var distribution = new Distribution();
+            var helper = (IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(typeof(MainUIThreadInvoker).Assembly
+                .GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            // As 018's controller gives it while the pattern injects at its maximum rate: the mode in use is Updated.
+            var injection = new DbBitErrorInjection();
+            injection.Mode.AvailableList.AddRange(new[] { GlobalInjectionMode.Manual, GlobalInjectionMode.Continuous, GlobalInjectionMode.Rate });
+            injection.Mode.Value = GlobalInjectionMode.Continuous;
+            injection.Mode.State = DataState.Updated;
+            injection.InjectionStatus.Value = true;
+            injection.InjectionStatus.State = DataState.Editable;
+            using (var page = new BertSummaryPage())
+            {
+                page.WrapControlsInViewItems(new ApplicationUIFactory());
+                Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new BertSummaryPresenter(
+                    page, models, models, distribution, new ViewItemPresenterFactory(distribution, helper));
+                presenter.ConnectView();
+                presenter.ConnectModels();
+                distribution.Deliver(models.BitErrorInjectionID, injection);
+                Assert.Equal("MaxRate", page.BitError.SelectedEntryText);
+
+                // Injection stopped: the summary's Inject (its LED button in MaxRate) starts it again.
+                injection.Mode.State = DataState.Editable;
+                injection.InjectionStatus.Value = false;
+                distribution.Deliver(models.BitErrorInjectionID, injection);
+                var led = (XLedButton)typeof(BertSummaryPage).GetField("m_ledBtnInject",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+                typeof(System.Windows.Forms.Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(led, new object[] { EventArgs.Empty });
+                Assert.Equal(new[] { "start" }, ((Injection)models.BitErrorInjectionOperation).Commands);
             }
         }
     }

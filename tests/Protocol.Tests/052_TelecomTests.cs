@@ -82,7 +82,7 @@ namespace Protocol.Tests
         [Fact]
         public void TheSonetDsnSignalStructureBarShowsTheDsnLayerOfTheSetupTheFeatureHandsOver()
         {
-            // 024's feature setups come ReadWrite while the test is stopped (Readonly while it runs).
+            // 024's feature setups come Editable while the test is stopped (Readonly while it runs).
             var view = new SignalStructureBar();
             var models = new ConnectorsTests.Recorder();
             foreach (string id in new[] { "TestActivationID", "ConnectorSetupID", "InterfaceSetupID", "SonetSdhSetupTxID", "DsnPdhSetupTxID" })
@@ -102,7 +102,7 @@ namespace Protocol.Tests
             presenter.ConnectModels();
 
             var setup = new DbDsnPdhSetup();
-            setup.State = Ralsanex.Protocol.Instrument.DatabaseTypes.ObjectState.ReadWrite;
+            setup.State = Ralsanex.Protocol.Instrument.DatabaseTypes.ObjectState.Editable;
             setup.Mapping.Value = DsnPdhMapping.Ds3;
             distribution.Deliver(ConnectorsTests.Id("DsnPdhSetupTxID"), setup);
 

@@ -6,6 +6,7 @@ using Ralsanex.Kernos.Instrument;
 using Ralsanex.Kernos.Platform.Detection;
 using Ralsanex.Product81x880.Instrument;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup;
 using Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes;
 using Ralsanex.Protocol.ModuleDetection81x880;
 using Xunit;
@@ -60,6 +61,23 @@ namespace Protocol.Tests
             Assert.Equal(SonetSdhDsnPdhBertServices.TestTemplateSonetSdhBertID, StartAndGetDefaultTemplate(""));
             // Without SONET and SDH that template is not published, and the DSn/PDH BERT is the default.
             Assert.Equal(SonetSdhDsnPdhBertServices.TestTemplateDsnPdhBertID, StartAndGetDefaultTemplate("5 0 SDH SDH\n6 0 SONET SONET\n"));
+        }
+
+        [Fact]
+        public void ModifyStructure_AppliesTheDecoupledAndTheSingleThroughTopologies()
+        {
+            // As Modify structure's OK applies a candidate whose topology was chosen: the applied template sets the
+            // topology on the instrument's test setup and builds its Tx and Rx halves (the Rx half on the second slot).
+            TFSonetSdhOnTheInstrumentTests.WithTemplate(template => template.TopologyID, (template, portal, delivered) =>
+            {
+                foreach (Topology topology in new[] { Topology.Decouple, Topology.SingleThrough })
+                {
+                    var candidate = template.GetCandidateTestTyped<ITTSonetSdhBertSetupCtrl>();
+                    candidate.TopologySelection = topology;
+                    template.ApplyCandidateTest(candidate);
+                    InstrumentFrameworkTests.WaitFor(() => ((IDbTopology)delivered()).Topology.Value == topology);
+                }
+            });
         }
     }
 }

@@ -157,7 +157,7 @@ namespace Protocol.Tests
                 GlobalInjectionOperation = ConnectorsTests.Recorder.For<IDbGlobalInjectionProcessor>(global),
                 RsInjectionOperation = ConnectorsTests.Recorder.For<IDbRsInjectionCtrl>(injection)
             });
-            var setup = new DbSonetSdhSetup { State = ObjectState.Current };
+            var setup = new DbSonetSdhSetup { State = ObjectState.Editable };
             setup.Rate.Value = RateType.Oc3;
             setup.Rate.State = DataState.Current;
             distribution.Deliver(ConnectorsTests.Id("SonetSdhSetupTx"), setup);
@@ -176,6 +176,52 @@ namespace Protocol.Tests
             Assert.Equal(new object[] { true, true }, injection.ValuesSet("AutomatedErrorGenerationStatus"));
         }
 
+        /// <summary>Creates each item presenter the view asks for, recording the calls made on them.</summary>
+        private sealed class ItemPresenters : Castle.DynamicProxy.IInterceptor
+        {
+            public readonly List<Castle.DynamicProxy.IInvocation> Created = new List<Castle.DynamicProxy.IInvocation>();
+            public readonly ConnectorsTests.Recorder Items = new ConnectorsTests.Recorder();
+
+            public void Intercept(Castle.DynamicProxy.IInvocation invocation)
+            {
+                Created.Add(invocation);
+                invocation.ReturnValue = new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(invocation.Method.ReturnType, Items);
+            }
+        }
+
+        [Fact]
+        public void TheApsTransmitHalfShowsTheInjectionInTheStateItsOfferedSettingsGiveAndSendsFromIt()
+        {
+            // The instrument gives the MS overhead injection the state of its elements (settings it offers: Editable);
+            // the transmit half shows it, and a changed request goes out with the channel it shows.
+            var models = new ConnectorsTests.Recorder();
+            var operation = new ConnectorsTests.Recorder();
+            models.Answers["get_MsOhInjectionID"] = ConnectorsTests.Id("MsOhInjection");
+            models.Answers["get_MsOhInjectionOperation"] = ConnectorsTests.Recorder.For<IDbMsOhInjectionCtrl>(operation);
+            var view = new ConnectorsTests.Recorder();
+            var items = new ItemPresenters();
+            var distribution = new ConnectorsTests.Distribution();
+            Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new ApsViewTxPresenter(
+                ConnectorsTests.Recorder.For<IApsViewTx>(view), ConnectorsTests.Recorder.For<IApsViewTxModelProvider>(models),
+                ConnectorsTests.Recorder.For<IApsViewTxLayoutParam>(new ConnectorsTests.Recorder()), distribution,
+                (IViewItemPresenterFactory)new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(typeof(IViewItemPresenterFactory), items));
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            var injection = new DbMsOhInjection();
+            injection.ApsSwitchingMode.State = injection.ApsLinearChannelId.State = injection.ApsLinearRequest.State = DataState.Editable;
+            injection.State = ObjectState.Editable;
+            injection.ApsLinearChannelId.Value = ApsLinearChannelId.NETwo;
+            distribution.Deliver(ConnectorsTests.Id("MsOhInjection"), injection);
+
+            Assert.Equal(new object[] { ApsSwitchingMode.Linear }, view.ValuesSet("Mode"));
+            Assert.Contains(items.Items.Calls, c => c.Method.Name == "SetDbData" && c.Arguments[0] == injection.ApsLinearChannelId);
+            var request = items.Created.Single(c => c.GenericArguments[0] == typeof(ApsLinearRequest)).Arguments[2];
+            ((PresenterOpHandler<ApsLinearRequest>)request)(ApsLinearRequest.ManualSwitchChannel);
+            var sent = operation.Calls.Single(c => c.Method.Name == "SetLinearAps").Arguments;
+            Assert.Equal(new object[] { ApsLinearRequest.ManualSwitchChannel, ApsLinearChannelId.NETwo }, sent.Take(2));
+        }
+
         [Fact]
         public void TheHighOrderPathAlarmRowsShowTheirWholeNameInTheColumnTheBoxGivesThem()
         {
@@ -188,6 +234,110 @@ namespace Protocol.Tests
                 var items = list.Items.Cast<Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem>().ToList();
                 Assert.Equal(11, items.Count);
                 Assert.All(items, item => Assert.True(graphics.MeasureString(item.Text, list.Font).Width <= list.Columns[0].Width, item.Text));
+            }
+        }
+
+        /// <summary>The report services a report layout organizer is handed: section builders named by their view ID, one
+        /// registered workspace (the alarms) with no section yet, and the sections added to it with their view info.</summary>
+        private sealed class ReportServices : Castle.DynamicProxy.IInterceptor
+        {
+            public readonly Ralsanex.Kernos.UI.Framework.ViewID Alarms = new Ralsanex.Kernos.UI.Framework.ViewID(typeof(object), 1);
+            public readonly List<Ralsanex.Protocol.Application.Report.IReportSectionViewInfo> Added = new List<Ralsanex.Protocol.Application.Report.IReportSectionViewInfo>();
+
+            public void Intercept(Castle.DynamicProxy.IInvocation invocation)
+            {
+                switch (invocation.Method.Name)
+                {
+                    case "get_ReportBuildingServices":
+                        invocation.ReturnValue = new ApplicationReportBuildingServices((Ralsanex.Protocol.Application.Report.IReportWorkspaceBuilderFactory)
+                            new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(typeof(Ralsanex.Protocol.Application.Report.IReportWorkspaceBuilderFactory), this));
+                        return;
+                    case "GetRegisteredWorkspaces": invocation.ReturnValue = new List<Ralsanex.Kernos.UI.Framework.ViewID> { Alarms }; return;
+                    case "GetWorkspaceRegisteredChildren": invocation.ReturnValue = new List<Ralsanex.Kernos.UI.Framework.ViewID>(); return;
+                    case "Add": Added.Add((Ralsanex.Protocol.Application.Report.IReportSectionViewInfo)invocation.Arguments[1]); return;
+                    case "CreateApplicationReportSectionBuilder":
+                        invocation.ReturnValue = new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(invocation.Method.ReturnType,
+                            new BuilderOf { ID = (Ralsanex.Kernos.UI.Framework.ViewID)invocation.Arguments[0], Services = this });
+                        return;
+                }
+                if (invocation.Method.ReturnType.IsInterface)
+                    invocation.ReturnValue = new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(invocation.Method.ReturnType, this);
+                else if (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void))
+                    invocation.ReturnValue = System.Activator.CreateInstance(invocation.Method.ReturnType);
+            }
+        }
+
+        private sealed class BuilderOf : Castle.DynamicProxy.IInterceptor
+        {
+            public Ralsanex.Kernos.UI.Framework.ViewID ID;
+            public ReportServices Services;
+
+            public void Intercept(Castle.DynamicProxy.IInvocation invocation)
+            {
+                if (invocation.Method.Name == "get_ViewID")
+                    invocation.ReturnValue = ID;
+                else
+                    Services.Intercept(invocation);
+            }
+        }
+
+        [Fact]
+        public void TheSdhReportsAlarmSectionsAreTitledWithTheirLayer()
+        {
+            // The report's alarm sections of the RS/MS and AU layers carry the caption their organiser gives them,
+            // not the title label's designer name ("m_xrlblSectionTitle").
+            var services = new ReportServices();
+            var organizer = new SonetSdhFeatureReportLayoutOrganizer(new Ralsanex.Protocol.Client.Framework.Types.OrganizationID(null, "SonetSdhBert"),
+                (IApplicationCoreReportLayoutOrganizerServicesProvider)new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(typeof(IApplicationCoreReportLayoutOrganizerServicesProvider), services));
+            organizer.SonetSdhAndLopTypeChangeAdaptiveContent = (Ralsanex.Protocol.Client.Framework.IAdaptiveContentLayoutController)
+                new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(typeof(Ralsanex.Protocol.Client.Framework.IAdaptiveContentLayoutController), services);
+            organizer.AlarmsSectionWorkspaceID = services.Alarms;
+            organizer.Initialize();
+            organizer.DirectionConfiguration = DirectionConfiguration.BothCoupled;
+            var content = new SonetSdhFeatureAdaptiveContentContainer { SonetSdhMode = SonetSdhMode.Sdh, LoType = LoType.None };
+
+            organizer.UpdateSonetSdhLopTypeLayouts(content, content);
+
+            Assert.Equal(new[] { "AU", "RS/MS" }, services.Added.Select(info =>
+            {
+                var section = new ApplicationReportTests.CoverSection();
+                section.ApplyViewInfo(info);
+                var title = section.Bands.OfType<DevExpress.XtraReports.UI.GroupHeaderBand>().Single().Controls.OfType<DevExpress.XtraReports.UI.XRLabel>().Single();
+                return title.Visible ? title.Text.Trim() : null;
+            }).OrderBy(title => title));
+        }
+
+        [Fact]
+        public void ThePointerAdjustmentPageOpens()
+        {
+            // Functions > Pointer Adjustment builds the page, whose sequence graph reads its lock picture from its
+            // resources: without them the page throws and the program closes.
+            using (var page = new PointerAdjustPage())
+            {
+                Assert.Contains((System.Windows.Forms.Control)page.TxSequence, page.Controls.Cast<System.Windows.Forms.Control>());
+            }
+        }
+
+        [Fact]
+        public void TheSdhAlarmRowsShowTheirNamesWithinTheirColumn()
+        {
+            // The Alarm Error page with an STM-1 structure: the AU path box in SDH mode and the interface box.
+            using (var hop = new HopAlarmsDetailedAppControl())
+            using (var connector = new Ralsanex.Protocol.Client.Connectors.InterfaceAlarmsCondensedAppControl())
+            {
+                hop.SonetSdhMode = SonetSdhMode.Sdh;
+                foreach (var box in new object[] { hop, connector })
+                {
+                    var list = (Ralsanex.Kernos.Windows.Controls.XAlarmListView)box.GetType().GetFields(
+                        System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .First(f => f.FieldType == typeof(Ralsanex.Kernos.Windows.Controls.XAlarmListView)).GetValue(box);
+                    foreach (Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem row in list.Items)
+                    {
+                        int width = System.Windows.Forms.TextRenderer.MeasureText(row.Text, list.Font, System.Drawing.Size.Empty,
+                            System.Windows.Forms.TextFormatFlags.NoPadding).Width;
+                        Assert.True(width <= list.Columns[0].Width, row.Text + " " + width + " > " + list.Columns[0].Width);
+                    }
+                }
             }
         }
     }

@@ -385,7 +385,7 @@ namespace Protocol.Tests
         public void EventLogger_ListsTheInstrumentsLog_ByIdOrByEvent()
         {
             var logger = new Logger();
-            logger.Settings(SortingMode.ID, TimeMode.System);
+            logger.Settings(SortingMode.ID, TimeMode.Absolute);
             logger.InstrumentLog();
 
             logger.Ctrl.Range(0, 2);
@@ -394,7 +394,7 @@ namespace Protocol.Tests
             Assert.True(logger.Statistic.IsInitialized.Value);
 
             // By event: "LOS", "Power Failure", "Test Started".
-            logger.Settings(SortingMode.Event, TimeMode.System);
+            logger.Settings(SortingMode.Event, TimeMode.Absolute);
             Assert.Equal(new uint[] { 2, 3, 1 }, logger.Shown);
             Assert.Equal(SortingMode.Event, logger.Range.SortingMode.Value);
         }
@@ -403,13 +403,13 @@ namespace Protocol.Tests
         public void EventLogger_ShowsTimesFromTheTestStart_AndEmptiesWhenTheInstrumentClearsItsLog()
         {
             var logger = new Logger();
-            logger.Settings(SortingMode.ID, TimeMode.System);
+            logger.Settings(SortingMode.ID, TimeMode.Absolute);
             logger.InstrumentLog();
             logger.Ctrl.Range(0, 2);
 
-            logger.Settings(SortingMode.ID, TimeMode.RelativeToStart);
+            logger.Settings(SortingMode.ID, TimeMode.Relative);
             Assert.Equal(new[] { 0, 30, 60 }, logger.Range.Range.Value.Select(e => e.Time).ToArray());
-            Assert.Equal(TimeMode.RelativeToStart, logger.Range.TimeMode.Value);
+            Assert.Equal(TimeMode.Relative, logger.Range.TimeMode.Value);
 
             var delta = new TestLoggerDelta();
             delta.DeltaLogRecords.Value.Add(new LogEventContainer { Identifier = 4, Time = 170, EventType = LoggerEventType.LoggerReset });

@@ -78,6 +78,13 @@ namespace Protocol.Tests
         internal static void WithReceiveSection(Func<ITARsRx, IDbObjectID> id,
             Action<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl, Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortal, ITARsRx, Func<IDbObject>> check)
         {
+            WithTemplate(template => id(template.Rx.SonetSdh.RsMs.Rs), (template, portal, delivered) => check(template, portal, template.Rx.SonetSdh.RsMs.Rs, delivered));
+        }
+
+        /// <summary>Delivers the object of the id to the check, on the started instrument's SONET/SDH BERT template.</summary>
+        internal static void WithTemplate(Func<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl, IDbObjectID> id,
+            Action<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl, Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortal, Func<IDbObject>> check)
+        {
             const string Registration = "Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert.template.xml";
             string registration = System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, Registration);
             System.IO.File.Copy(System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, "..", "..", "..", "..", "..",
@@ -92,15 +99,14 @@ namespace Protocol.Tests
                     var portal = ((Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument.IProtocolInstrument)instrument).CtrlTestPortal;
                     var template = ((Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortalSetup)portal)
                         .GetCurrentTestTemplateTyped<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl>();
-                    ITARsRx rs = template.Rx.SonetSdh.RsMs.Rs;
-                    var ids = new System.Collections.Generic.List<IDbObjectID> { id(rs) };
+                    var ids = new System.Collections.Generic.List<IDbObjectID> { id(template) };
                     var receiver = new InstrumentFrameworkTests.Receiver();
                     var account = portal.ObjectShipmentManager.OpenAccount(
                         Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery.ObjectShipmentConfiguration.InstantDelivery, receiver);
                     portal.ObjectShipmentManager.AddObjectsToShipment(account, ids);
                     Func<IDbObject> delivered = () => receiver.Get<IDbObject>(ids[0]);
                     InstrumentFrameworkTests.WaitFor(() => delivered() != null);
-                    check(template, portal, rs, delivered);
+                    check(template, portal, delivered);
                     portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, ids);
                     portal.ObjectShipmentManager.CloseAccount(account);
                 }
@@ -144,6 +150,39 @@ namespace Protocol.Tests
                 sent.SendManualError();
                 InstrumentFrameworkTests.WaitFor(() => received().Errors[SdhRsLayerErrorType.Fas].Value.Count == 2);
                 portal.TestCaseHandler.TestActivationCtrl.StopTest();
+            });
+        }
+
+        [Fact]
+        public void ThePatternErrorsSentByHandShowTheirRateAgainstTheLineRate()
+        {
+            WithTemplate(template => template.Rx.Pattern.TA.StatisticID, (template, portal, delivered) =>
+            {
+                Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IErrorContainer> errors = () =>
+                    ((Ralsanex.Protocol.Instrument.TFPatternTypes.IDbPatternStatisticRx)delivered()).Errors[Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError].Value;
+                var sent = template.Tx.Pattern.TA.InjectionOperation;
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                sent.ManualErrorType = Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError;
+                sent.AmountOfManualErrors = 2;
+                sent.SendManualError();
+                InstrumentFrameworkTests.WaitFor(() => errors().Count == 2);
+                double rate = errors().Rate;
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+
+                // The template's OC-3 line carries 155.52 Mbit/s: two errors over the few seconds the test has run.
+                Assert.InRange(rate * 155.52e6, 2.0 / 10, 2.0);
+            });
+        }
+
+        [Fact]
+        public void TheCoupledTestReceivesThePatternTheSignalTabSends()
+        {
+            WithTemplate(template => template.Rx.Pattern.TA.ConfigurationID, (template, portal, delivered) =>
+            {
+                // The Signal tab sets the transmit pattern; the test's nodes are linked in both directions.
+                template.Tx.Pattern.TA.ConfigurationOperation.Pattern = Ralsanex.Protocol.Instrument.TFPatternTypes.PatternID.Pattern2e15;
+                InstrumentFrameworkTests.WaitFor(() => ((Ralsanex.Protocol.Instrument.TFPatternTypes.IDbPatternConfigurationRx)delivered()).Pattern.Value
+                    == Ralsanex.Protocol.Instrument.TFPatternTypes.PatternID.Pattern2e15);
             });
         }
 

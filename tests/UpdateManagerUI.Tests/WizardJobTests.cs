@@ -121,7 +121,7 @@ namespace UpdateManagerUI.Tests
 
                 string summary = Confirm(new UpdateConfirmationView(), UpdateManagerUIConstants.ServiceNames.UpdateProductService, updates, "CORE");
                 Assert.Contains("Platform Core", summary);
-                Assert.Contains(m_wizard.SelectedProductList, a => a.ProductInformation.ProductVersion.GetProductVersion() == "1.0.0.1" && a.ProductAction == ProductActionStatus.NewInstallation);
+                Assert.Contains(m_wizard.SelectedProductList, a => a.ProductInformation.ProductVersion.GetProductVersion() == "1.0.0.1" && a.ProductAction == ProductActionStatus.Install);
                 Assert.True(m_next);
             }
             finally

@@ -154,7 +154,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
         private void InitializeForm()
         {
             InitLanguageComboBox();
-            if (applicationSetting.TimeFormat == TimeFormat.Local)
+            if (applicationSetting.TimeFormat == TimeFormat.LocalTime)
                 rdoLocalTime.Checked = true;
             else
                 rdoUtcTime.Checked = true;
@@ -313,7 +313,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             showNotification = chkNotification.Checked;
             showEcBrowser = chkDisplayElvoNix.Checked;
             distanceUnit = GetUnit(cmbUnits.SelectedIndex);
-            timeFormat = rdoLocalTime.Checked  ? TimeFormat.Local : TimeFormat.Utc;
+            timeFormat = rdoLocalTime.Checked  ? TimeFormat.LocalTime : TimeFormat.UniversalTime;
             // This cast assumes every list item is a CultureInfo, as added by
             // InitLanguageComboBox.
             currentCultureInfo = (System.Globalization.CultureInfo)cmbLanguageList.SelectedItem;

@@ -389,7 +389,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
             var saveStatus = SaveAs(newFile, fileFullName, out filesGeneratedFromPlug, ref isOkToAllMessage, strFilterSelected, ref isNoToAllMessage, saveOptions, ref inValidFileNameDialogResult, ref filesToSaveOrNot);
             switch (saveStatus)
             {
-                case FileSaveStatus.Success:
+                case FileSaveStatus.Successful:
                     LoadFile(newFile, fileFullName, filesGeneratedFromPlug, fileList);
                     break;
                 case FileSaveStatus.SaveSuccessfulForUnsupportedExtension:
@@ -675,7 +675,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
 
                 if (extensionSupportedUsedForImport)
                 {
-                    return FileSaveStatus.Success;
+                    return FileSaveStatus.Successful;
                 }
 
                 return FileSaveStatus.SaveSuccessfulForUnsupportedExtension;

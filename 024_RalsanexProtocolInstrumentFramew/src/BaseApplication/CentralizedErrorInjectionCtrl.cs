@@ -216,8 +216,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                                 ((ICentralizedErrorInjectionCtrl) this).CurrentInjection = obj.Key; //Injection is in progress (we need to switch)
                             }
                         }
-                        else if (((IDbObject)m_monitoredInjectionValueList[obj.Key]).State == ObjectState.DefPrettyPrint ||
-                            ((IDbObject)m_monitoredInjectionValueList[obj.Key]).State == ObjectState.DefInvalidated)
+                        else if (((IDbObject)m_monitoredInjectionValueList[obj.Key]).State == ObjectState.Unsupported ||
+                            ((IDbObject)m_monitoredInjectionValueList[obj.Key]).State == ObjectState.Unavailable)
                         {
                             ((ICentralizedErrorInjectionCtrl)this).CurrentInjection = m_defaultInjection; //invalidation occured
                         }

@@ -61,8 +61,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 								new PrimitiveTextFormatterFactory()))));
 			//BEGIN: State control management
 			m_stateControlHelper = new StateControlHelper(
-				new StateHandleObject(m_attributedTestPortal, ObjectState.ReadWrite,
-					ObjectState.Readonly, ObjectState.ReadWrite), workContext);
+				new StateHandleObject(m_attributedTestPortal, ObjectState.Editable,
+					ObjectState.Readonly, ObjectState.Editable), workContext);
 
 			m_ctrlDataTestTemplateID = new Protocol.Instrument.Database.CtrlData<string>(m_dbTestPortal.TestTemplateID);
 			// Changes to the template ID and the reset operation are gated by the portal's state;

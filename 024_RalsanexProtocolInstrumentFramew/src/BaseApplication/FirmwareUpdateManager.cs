@@ -19,7 +19,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         internal FirmwareUpdateManager()
         {
             m_firmwareUpdateListeners = new HashSet<IFirmwareUpdateListener>();
-            m_currentStatus = new FirmwareUpdateStatus( FirmwareUpdateState.FIRMWARE_UPDATE_STATE_IDLE, 0 );
+            m_currentStatus = new FirmwareUpdateStatus( FirmwareUpdateState.Inactive, 0 );
         }
 
         #region IFirmwareUpdateNotifier members.

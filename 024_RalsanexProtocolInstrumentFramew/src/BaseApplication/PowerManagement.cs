@@ -260,7 +260,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             {
                 State state = m_protocolInstrument.State;
 
-                ResumeState resumeState = state == State.Operational ? ResumeState.Success : ResumeState.Error;
+                ResumeState resumeState = state == State.Operational ? ResumeState.ResumeSuccess : ResumeState.ResumeFailure;
                 if (state == State.Operational)
                 {
                     m_workContext.Services.GetService<IPeriodicSaveService>().Resume();
@@ -283,7 +283,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 						{
                             // A failed restore is reported as a resume error but does not abort
                             // the resume.
-                            resumeState = ResumeState.Error;
+                            resumeState = ResumeState.ResumeFailure;
 							Trace.WriteLine("CSharp Instrument: PowerEvent of Resume: Exception when trying to restore test.");
 						}
                         finally
@@ -293,7 +293,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                             m_exitFromCriticalPower = false;
                         }
                     }
-                    if (resumeState == ResumeState.Success)
+                    if (resumeState == ResumeState.ResumeSuccess)
                         Trace.WriteLine("CSharp Instrument: PowerEvent of Resume: Resume Success.");
                 }
                 else if (state == State.Error)

@@ -427,7 +427,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             WorkContext.Services.GetService<IObjectProvider>().UpdateCopy(m_dbTestTimerInjectionID, dbTestTimerInjection, DbSerializationConfiguration.WithoutStates);
 
             // Restore IDLE state
-            m_testActivationObject.TestStatus.Value = TestStatus.NONE;
+            m_testActivationObject.TestStatus.Value = TestStatus.Idle;
             m_testActivationCtrl.UpdateStatesAndValues();
         }
 

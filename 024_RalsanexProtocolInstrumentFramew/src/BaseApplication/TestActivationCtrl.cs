@@ -86,8 +86,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             m_objectShipmentManagerForInstrument = m_workContext.Services.GetService<IObjectShipmentManagerForInstrument>();
             m_objectNotifier = m_workContext.Services.GetService<IObjectNotifier>();
 
-            // Every phase of the state handle uses ActivationRequested.
-            m_stateControlHelper = new StateControlHelper(new StateHandleObject(attributedTestActivation, ObjectState.ActivationRequested, ObjectState.ActivationRequested, ObjectState.ActivationRequested), workContext);
+            // Every phase of the state handle uses Editable.
+            m_stateControlHelper = new StateControlHelper(new StateHandleObject(attributedTestActivation, ObjectState.Editable, ObjectState.Editable, ObjectState.Editable), workContext);
 
             m_ctrlDataResetStatisticsOperation = new CtrlData<OperationState>(m_testActivation.ResetStatisticsOperation);
             m_ctrlDataStartTestOperation = new CtrlData<OperationState>(m_testActivation.StartTestOperation);
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             m_ctrlDataDelayedStopDurationInSeconds = new CtrlDataValidRange<uint>(m_testActivation.DelayedStopDurationInSeconds);
 
             m_testActivation.TimerState.State = DataState.Unavailable;
-            m_testActivation.TimerState.Value = DelayedTestActivationTimerState.Neutral;
+            m_testActivation.TimerState.Value = DelayedTestActivationTimerState.Stopped;
         }
 
         public void StartSyncTestOperationToCppObjects()
@@ -122,9 +122,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 new List<IDbObjectID> { m_dbTestInjectID, m_dbTestTimerInjectionID });
             ((IStartStopNotificationRegistrer)this).RegisterForNotification(m_stateControlHelper);
 
-            // Limited duration makes the timer honour the user-defined duration rather than
+            // A UserDefined duration makes the timer honour the user-defined duration rather than
             // running without limit.
-            m_dbTestTimerInjectionCtrl.Duration = TestTimerInjectionPredefinedDuration.Limited;
+            m_dbTestTimerInjectionCtrl.Duration = TestTimerInjectionPredefinedDuration.UserDefined;
         }
 
         public void StopSyncTestOperationToCppObjects()
@@ -177,10 +177,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             // timer object having been received by a shipment first.
             switch (m_dbTestTimerInjection.TimerState.Value)
             {
-                case DelayedTestActivationTimerState.DurationTimerStarted:
-                case DelayedTestActivationTimerState.StopTimerStarted:
+                case DelayedTestActivationTimerState.Started:
+                case DelayedTestActivationTimerState.WaitingToStop:
                     // Stopping with a stop timer active marks the run as aborted.
-                    // UpdateStatesAndValues turns this into IdleAborted when the stop is
+                    // UpdateStatesAndValues turns this into Aborted when the stop is
                     // confirmed.
                     m_testCaseStoppedWhileTestOperationTimerActive = true;
                     break;
@@ -314,16 +314,16 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             {
                 if (m_testActivation.RunningStatus.Value)
                 {
-                    m_testActivation.TestStatus.Value = TestStatus.Transmitting;
+                    m_testActivation.TestStatus.Value = TestStatus.InProgress;
                     m_testCaseStoppedWhileTestOperationTimerActive = false;
                 }
                 else
                 {
                     // A stop issued while a duration or stop timer was counting down reports
-                    // IdleAborted. A stop that ends the run for any other reason reports
-                    // IdleJobDone.
+                    // Aborted. A stop that ends the run for any other reason reports
+                    // Completed.
                     m_testActivation.TestStatus.Value = m_testCaseStoppedWhileTestOperationTimerActive ?
-                        TestStatus.IdleAborted : TestStatus.IdleJobDone;
+                        TestStatus.Aborted : TestStatus.Completed;
                     // The flag is cleared on every transition so an abort cannot carry over into
                     // the next run's result.
                     m_testCaseStoppedWhileTestOperationTimerActive = false;
@@ -338,7 +338,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             // Armed means the start timer is actually running with start-time mode selected. The
             // field is derived from instrument state, so writing it directly has no lasting
             // effect.
-            m_testActivation.DelayedStartTimeArmEnable.Value = m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.StartTimerStarted && m_dbTestTimerInjection.StartTimeStatus.Value;
+            m_testActivation.DelayedStartTimeArmEnable.Value = m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.WaitingToStart && m_dbTestTimerInjection.StartTimeStatus.Value;
 
             m_testActivation.DelayedStopTimeEnable.Value = m_dbTestTimerInjection.StopTimeStatus.Value;
             m_testActivation.DelayedStopTimeInUTCSeconds.Value = m_dbTestTimerInjection.StopTimeInUTCSeconds.Value;
@@ -349,12 +349,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             m_testActivation.TimerState.Value = m_dbTestTimerInjection.TimerState.Value;
 
             // The arm control is usable only while delayed start is enabled and the test is not
-            // running, and only when arming can change state: unarmed with the timer Neutral, so
+            // running, and only when arming can change state: unarmed with the timer Stopped, so
             // it can be armed, or armed with the start timer running, so it can be disarmed. Any
             // other combination greys it out.
             if (m_testActivation.DelayedStartTimeEnable.Value && !m_dbTestInject.RunningStatus.Value &&
-                ((!m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.Neutral) ||
-                 (m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.StartTimerStarted)))
+                ((!m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.Stopped) ||
+                 (m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.WaitingToStart)))
             {
                 m_testActivation.DelayedStartTimeArmEnable.State = DataState.Editable;
             }
@@ -367,7 +367,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             // delayed-stop settings are shown NotAvailable so they cannot be changed under an
             // active run or countdown.
             var btnChangesNotAvailable = m_dbTestInject.RunningStatus.Value ||
-                (m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.StartTimerStarted);
+                (m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.WaitingToStart);
 
             m_testActivation.DelayedStartTimeEnable.State = m_dbTestTimerInjection.StartTimeStatus.State;
 

@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             m_objectShipmentManagerForInstrument = m_workContext.Services.GetService<IObjectShipmentManagerForInstrument>();
             m_objectNotifier = m_workContext.Services.GetService<IObjectNotifier>();
             // The same restart mode is passed for all three object states.
-            m_stateControlHelper = new StateControlHelper(new StateHandleObject(attributedTestOperation, ObjectState.RestartMode, ObjectState.RestartMode, ObjectState.RestartMode), workContext);
+            m_stateControlHelper = new StateControlHelper(new StateHandleObject(attributedTestOperation, ObjectState.Editable, ObjectState.Editable, ObjectState.Editable), workContext);
 
             m_ctrlDataClockMode = new CtrlDataValidList<TestClockMode>(m_testOperation.ClockMode);
             m_ctrlDataSaveTestOperation = new CtrlData<OperationState>(m_testOperation.SaveTestOperation);

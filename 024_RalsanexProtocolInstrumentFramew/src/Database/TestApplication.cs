@@ -174,11 +174,16 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
         }
 
         /// <summary>
-        /// Objects registered after this call are not indexed until the next call. Calling it twice
-        /// adds every object again.
+        /// Objects registered after this call are not indexed until the next call. A second call
+        /// before RemoveObjectsFromIndexer does nothing: the indexer refuses an object already in
+        /// the test (a node created on the instrument is indexed, then its template's objects).
         /// </summary>
         void ITestApplication.AddObjectsToIndexer()
         {
+            if (m_objectsAddedToIndexer)
+            {
+                return;
+            }
             IExternalDbObjectIndexer externalIndexer = WorkContext.Services.GetService<IExternalDbObjectIndexer>();
             IInternalDbObjectIndexer internalIndexer = WorkContext.Services.GetService<IInternalDbObjectIndexer>();
             foreach (var objectAttributes in m_objectAttributesDictionary)

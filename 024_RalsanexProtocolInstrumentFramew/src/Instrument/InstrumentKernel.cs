@@ -346,7 +346,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
                         // Reads progress again rather than reusing the value just compared, so the
                         // reported number can differ from the one tested.
                         currentProgress = m_comInstrument.GetFirmwareUpdateProgress();
-                        m_firmwareUpdateManager.Notify(new FirmwareUpdateStatus(FirmwareUpdateState.Downloading, currentProgress));
+                        m_firmwareUpdateManager.Notify(new FirmwareUpdateStatus(FirmwareUpdateState.InProgress, currentProgress));
                     }
 
                     Thread.Sleep(100);

@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
 
             // The clock unsubscribe runs outside the accounts lock, after the account is already
             // gone from the table.
-            if (account.Configuration.Mode == ObjectShipmentConfigurationMode.Delayed)
+            if (account.Configuration.Mode == ObjectShipmentConfigurationMode.DelayedDelivery)
 			{
 				UnsubscribeCourrierFromClock(account.Courrier, account.Configuration.Frequency);
 			}
@@ -251,7 +251,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
 							var objectParcel = new ObjectParcel(kvObject.Value, DateTime.UtcNow);
 
 							/// The first time we push it on the immediate shipment
-							if (keyVal.Value.Configuration.Mode == ObjectShipmentConfigurationMode.Immediate)
+							if (keyVal.Value.Configuration.Mode == ObjectShipmentConfigurationMode.InstantDelivery)
 							{
 								keyVal.Value.Courrier.AddToImmediateShipment(kvObject.Key, objectParcel);
 							}
@@ -324,7 +324,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
                 m_accounts.Add(account.ID, account);
             }
 
-            if (shipmentConfiguration.Mode == ObjectShipmentConfigurationMode.Delayed)
+            if (shipmentConfiguration.Mode == ObjectShipmentConfigurationMode.DelayedDelivery)
             {
                 SubscribeCourrierToClock(courrier, shipmentConfiguration.Frequency);
             }

@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 				m_stateControlHelper =
 				   new StateControlHelper(
 					   new StateHandleObject(
-						   ObjectData, ObjectState.ReadWrite, ObjectState.Readonly, ObjectState.ReadWrite), 
+						   ObjectData, ObjectState.Editable, ObjectState.Readonly, ObjectState.Editable), 
 						   workContext);
 			}
 		}

@@ -21,8 +21,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         static readonly Dictionary<CopyDirection, EDirectionConfiguration> LocalToCopyDirectionConfig =
             new Dictionary<CopyDirection, EDirectionConfiguration>
                 {
-                    {CopyDirection.TestInstrumentToPart, EDirectionConfiguration.eDirCfgCopyFromTestInstrumentToPart},
-                    {CopyDirection.PartToTestInstrument, EDirectionConfiguration.eDirCfgCopyFromPartToTestInstrument},
+                    {CopyDirection.CopyTxToRx, EDirectionConfiguration.eDirCfgCopyFromTestInstrumentToPart},
+                    {CopyDirection.CopyRxToTx, EDirectionConfiguration.eDirCfgCopyFromPartToTestInstrument},
                 };
 
         /// <summary>
@@ -38,6 +38,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
                     {Topology.DynamicAttenuator, ETopologyConfiguration.eTpCfgDynamicAttenuator},
                     {Topology.OeInlineFatAttenuator, ETopologyConfiguration.eTpCfgOEInlineFatAttenuator},
                     {Topology.OeSkewReferenceControl, ETopologyConfiguration.eTpCfgOESkewReferenceControl},
+                    {Topology.SinglePort, ETopologyConfiguration.eTpCfgSinglePort},
+                    {Topology.Decouple, ETopologyConfiguration.eTpCfgDecouple},
+                    {Topology.SingleThrough, ETopologyConfiguration.eTpCfgSingleThrough},
+                    {Topology.DualRx, ETopologyConfiguration.eTpCfgDualRx},
                 };
 
         readonly IObjectNotifier m_objectNotifier;
@@ -54,11 +58,11 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
             m_dbTopology = (DbTopology) attributedTopology.Object;
             m_topologyObjectID = attributedTopology.Attributes.ID;
 
-            // The topology data is handled by the state helper, which uses the Running, Ready and
-            // Running states given here.
-            m_stateControlHelper = new StateControlHelper(new StateHandleObject(attributedTopology, ObjectState.Running,
-                                                                              ObjectState.Ready,
-                                                                              ObjectState.Running), workContext);
+            // The topology data is handled by the state helper, which uses the Editable, Readonly and
+            // Editable states given here.
+            m_stateControlHelper = new StateControlHelper(new StateHandleObject(attributedTopology, ObjectState.Editable,
+                                                                              ObjectState.Readonly,
+                                                                              ObjectState.Editable), workContext);
 
             m_ctrlDataTopology = new CtrlDataValidList<Topology>(m_dbTopology.Topology);
 

@@ -23,14 +23,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
       /// <summary>
       /// Stop defined
       /// </summary>
-      WaitingToStop,
-
-      /// <summary>
-      /// The same states under the names the test activation gives them.
-      /// </summary>
-      Neutral = Stopped,
-      StartTimerStarted = WaitingToStart,
-      DurationTimerStarted = Started,
-      StopTimerStarted = WaitingToStop
+      WaitingToStop
    }
 }

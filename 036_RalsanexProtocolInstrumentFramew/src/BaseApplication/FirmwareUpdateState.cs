@@ -18,17 +18,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
        /// <summary>Firmware Update could not be loaded due to missing file.</summary>
        MissingFileFailure,
        /// <summary>Firmware Update was aborted.</summary>
-       Aborted,
-
-       /// <summary>
-       /// The same states under the names the instrument and the application give them; the
-       /// instrument's own state (Ready, Downloading) converts to these by number.
-       /// </summary>
-       FIRMWARE_UPDATE_STATE_IDLE = Inactive,
-       Downloading = InProgress,
-       UpdateInProgress = InProgress,
-       UpdateCompleted = Completed,
-       ConnectionFailed = CommunicationTimeout,
-       UpdateFailed = HardwareFailure
+       Aborted
    }
 }

@@ -27,13 +27,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
       ErrorType,
 
       /// <summary>
-      /// The same conditions under the names the global status gives them.
-      /// </summary>
-      NoAlarm = None,
-      GlobalAlarm = AlarmType,
-      GlobalError = ErrorType,
-
-      /// <summary>
       /// Conditions the instrument reports in detail: the skew offset, end and preamble alarms
       /// (shown by their type name), an alarm of a layer (translated through the alarm tables),
       /// bad input data, an error raised after the start, and no alarm with details.

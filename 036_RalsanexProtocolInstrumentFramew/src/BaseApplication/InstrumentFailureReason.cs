@@ -5,8 +5,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
     /// </summary>
     public enum InstrumentFailureReason
     {
-        HighTemperature,
-
-        AutoShutoffViaHighTemperature = HighTemperature
+        HighTemperature
     }
 }

@@ -6,9 +6,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
     public enum ResumeState
     {
         ResumeSuccess,
-        ResumeFailure,
-        Success = ResumeSuccess,
-        Error = ResumeFailure,
-        TestFail = ResumeFailure
+        ResumeFailure
     }
 }

@@ -8,14 +8,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
         Idle,
         Completed,
         InProgress,
-        Aborted,
-
-        /// <summary>
-        /// The same statuses under the names the test activation gives them.
-        /// </summary>
-        NONE = Idle,
-        IdleJobDone = Completed,
-        Transmitting = InProgress,
-        IdleAborted = Aborted
+        Aborted
     }
 }

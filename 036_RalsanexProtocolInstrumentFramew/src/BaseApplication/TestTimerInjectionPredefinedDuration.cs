@@ -12,8 +12,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
         _6Hours,
         _12Hours,
         _24Hours,
-        UserDefined,
-        /// <summary>The timer honours the user-defined duration.</summary>
-        Limited = UserDefined
+        UserDefined
     }
 }

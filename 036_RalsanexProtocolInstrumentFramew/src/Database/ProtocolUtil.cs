@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
         public static bool IsPmErrorFree(this IDbEpmsStatisticRx epmsStatsRx)
         {
             //only valid if running
-            if (ObjectState.Running != epmsStatsRx.State)
+            if (ObjectState.Readonly != epmsStatsRx.State)
             {
                 // Statistics that are not running cannot show errors, so they count as error free.
                 return true;

@@ -27,13 +27,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
 		/// </summary>
 		CutThrough,
 		StoreAndForward,
-        Millisecond,
-        // The names 018's threshold editors give to the units above; its only callers (052's BER and
-        // service disruption thresholds) set Rate and Millisecond.
-        Null = Millisecond,
-        Pattern = Millisecond,
-        Time = Second,
-        Frames = Count,
-        BitsPerSecond = Rate
+        Millisecond
     }
 }

@@ -6,9 +6,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery
         /// Delivery that is instant or delayed.
         /// </summary>
         InstantDelivery,
-        DelayedDelivery,
-        Immediate = InstantDelivery,
-        Instant = InstantDelivery,
-        Delayed = DelayedDelivery
+        DelayedDelivery
     }
 }

@@ -147,7 +147,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                         cellData = new CellData();
                         // Reflectance is shown and checked only for reflective faults; other types
                         // leave this cell empty.
-                        if (currentPhysicalEvent.Type == EventType.ReflectiveFault)
+                        if (currentPhysicalEvent.Type == EventType.Reflection)
                         {
                             cellData.Text = OtdrFormatter.FormatReflectance(currentPhysicalEvent.Reflectance, ((currentPhysicalEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance));
                             // Validation rounds to the decimal digits the reflectance formatter
@@ -255,7 +255,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
 
                         cellData = new CellData();
 
-                        if (currentPhysicalEvent.Type == EventType.ReflectiveFault)
+                        if (currentPhysicalEvent.Type == EventType.Reflection)
                         {
                             cellData.Text = OtdrFormatter.FormatReflectance(currentPhysicalEvent.Reflectance, ((currentPhysicalEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance));
                             cellData.Status = threshold.ValidateReflectance(trace, currentPhysicalEvent, traceMeasurements.IncludeSpanStart, traceMeasurements.IncludeSpanEnd, OtdrFormatter.ReflectanceFormatter.NumberFormat.NumberDecimalDigits);
@@ -331,13 +331,13 @@ namespace Ralsanex.Otdr.F200.UI.Format
         {
             switch (physicalEvent.Type)
             {
-                case EventType.PositiveFault:
-                case EventType.NonReflectiveFault:
+                case EventType.PositiveSplice:
+                case EventType.NegativeSplice:
                     // Positive and non-reflective faults are checked as splices, with rounding
                     // matched to the splice loss formatter.
                     return basicThreshold.ValidateSpliceLoss(opticalMeasure, physicalEvent, includeSpanStart, includeSpanEnd, OtdrFormatter.SpliceLossFormatter.NumberFormat.NumberDecimalDigits);
 
-                case EventType.ReflectiveFault:
+                case EventType.Reflection:
                     return basicThreshold.ValidateConnectorLoss(opticalMeasure, physicalEvent, includeSpanStart, includeSpanEnd, OtdrFormatter.ConnectorLossFormatter.NumberFormat.NumberDecimalDigits);
             }
 

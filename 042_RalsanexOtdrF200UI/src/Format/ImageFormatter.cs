@@ -121,7 +121,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 {
                     switch (eventType)
                     {
-                        case EventType.ReflectiveFault:
+                        case EventType.Reflection:
                             if (physicalEvent.SubEvents.Count > 0)
                             {
                                 typeImage = Ralsanex.Otdr.F200.UI.Properties.Resources.Total;
@@ -143,11 +143,11 @@ namespace Ralsanex.Otdr.F200.UI.Format
                             }
                             break;
 
-                        case EventType.NonReflectiveFault:
+                        case EventType.NegativeSplice:
                             typeImage = Ralsanex.Otdr.F200.UI.Properties.Resources.NonReflectiveFault;
                             break;
 
-                        case EventType.PositiveFault:
+                        case EventType.PositiveSplice:
                             typeImage = Ralsanex.Otdr.F200.UI.Properties.Resources.PositiveFault;
                             break;
 
@@ -169,7 +169,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 // The star is chosen from the unmasked status, so a Changed, EVExtremity or EVLoss
                 // flag shows it even though the cache key only holds the masked status and
                 // Changed.
-                if ((physicalEvent.Status & (EventStatus.Changed | EventStatus.EVExtremity | EventStatus.EVLoss)) != 0 ||
+                if ((physicalEvent.Status & (EventStatus.Changed | EventStatus.HasLaunchLevelProblem | EventStatus.HasLaunchLevelProblem)) != 0 ||
                     physicalEvent.Changed)
                 {
                     secondStatusImage = Ralsanex.Otdr.F200.UI.Properties.Resources.StatusStar;

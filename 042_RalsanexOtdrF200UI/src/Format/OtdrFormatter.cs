@@ -310,7 +310,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
 
             // Only 62.5 µm needs a decimal place. Every other fibre code maps to a whole number,
             // so 9 prints as "9" rather than "9.0".
-            if (fiberCode == FiberCode.MultimodeD)
+            if (fiberCode == FiberCode.FiberD)
                 defaultCulture.NumberFormat.NumberDecimalDigits = 1;
             else
                 defaultCulture.NumberFormat.NumberDecimalDigits = 0;
@@ -1075,19 +1075,19 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // localized unknown text without formatting.
             double value = 0;
             switch (fiberCode) {
-                case FiberCode.SinglemodeB:
+                case FiberCode.FiberB:
                     value = 9;
                     break;
 
-                case FiberCode.SinglemodeC:
+                case FiberCode.FiberC:
                     value = 9;
                     break;
 
-                case FiberCode.MultimodeB:
+                case FiberCode.FiberA:
                     value = 50;
                     break;
 
-                case FiberCode.MultimodeD:
+                case FiberCode.FiberD:
                     value = 62.5;
                     break;
 
@@ -1143,17 +1143,17 @@ namespace Ralsanex.Otdr.F200.UI.Format
             // Only SinglemodeB, MultimodeB and MultimodeD have a mode string. Every other code,
             // SinglemodeC included, throws ArgumentException.
             switch (fiberCode) {
-                case FiberCode.SinglemodeB:
+                case FiberCode.FiberB:
                     // The filtered flag only changes the text for single-mode fibre; multimode
                     // codes ignore it.
                     if (filtered)
                         return string.Format(Resources.SinglemodeFiltered, FormatFiberCode(fiberCode, includeUnit));
                     return string.Format(Resources.Singlemode, FormatFiberCode(fiberCode, includeUnit));
 
-                case FiberCode.MultimodeB:
+                case FiberCode.FiberA:
                     return string.Format(Resources.Multimode, FormatFiberCode(fiberCode, includeUnit));
 
-                case FiberCode.MultimodeD:
+                case FiberCode.FiberD:
                     return string.Format(Resources.Multimode, FormatFiberCode(fiberCode, includeUnit));
 
                 default:

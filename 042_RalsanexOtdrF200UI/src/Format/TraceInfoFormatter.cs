@@ -91,7 +91,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
 					if (!double.IsNaN(physicalEvent.Loss)) 
 					{ 
 						totalCableLoss += physicalEvent.Loss;
-						if (physicalEvent.Type == EventType.FusionSpliceLoss || physicalEvent.Type == EventType.MechanicalSpliceLoss ) 
+						if (physicalEvent.Type == EventType.Fuse || physicalEvent.Type == EventType.MechanicalSplice ) 
 						{
 							// Only fusion and mechanical splices feed the splice sum, the maximum
 							// and the count, and the sum is averaged below. For example, losses of

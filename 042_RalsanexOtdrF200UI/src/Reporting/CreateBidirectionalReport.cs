@@ -256,10 +256,10 @@ namespace Ralsanex.Otdr.F200.UI.Reporting {
                     }
 
                     // In rowspan mode, the first column of a group is written once with rowspan 3
-                    // and covers the next two rows. It is written only for a NormalLine item with
+                    // and covers the next two rows. It is written only for a MainLine item with
                     // text. An item of another type in column 0 produces no cell but still
                     // advances k.
-                    if ((k == 0) && (item.TableCellValue != HtmlEmpty) && (item.TableCellType == DetailedSectionLineType.NormalLine)) {
+                    if ((k == 0) && (item.TableCellValue != HtmlEmpty) && (item.TableCellType == DetailedSectionLineType.MainLine)) {
                         reportHtmlContent.Append("<td width=\"" + item.TableCellWidth + "\" class=\"FullGridCell\" rowspan=\"3\"><div align=\"" + item.TableCellAlignment + "\">" + item.TableCellValue + "</div></td>" + newLine);
                     } else if (k != 0) {
                         if (item.TableCellWidth != String.Empty) {

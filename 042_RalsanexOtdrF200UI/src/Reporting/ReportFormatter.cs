@@ -826,7 +826,7 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
                 // The launch-level problem flags are cleared first so that they cannot affect the
                 // IsLaunch, IsEcho and IsPossibleEcho tests below. The full Status is still used
                 // at line 796 for the added and modified check.
-                var cleanStatus = physicalEvent.Status & ~(EventStatus.HasPossibleLaunchLevelProblem |
+                var cleanStatus = physicalEvent.Status & ~(EventStatus.HasLaunchLevelProblem |
                                                            EventStatus.HasLaunchLevelProblem);
 
                 // Is the event the launch level?
@@ -838,7 +838,7 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
                 {
                     switch (type)
                     {
-                        case EventType.ReflectiveFault:
+                        case EventType.Reflection:
                             // A reflective event with sub-events is always labelled a reflective
                             // fault, even when it also carries an echo flag.
                             if (physicalEvent.SubEvents.Count > 0)
@@ -860,11 +860,11 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
 
                             break;
 
-                        case EventType.NonReflectiveFault:
+                        case EventType.NegativeSplice:
                             buffer.Append(Resources.ToolTipNonReflectiveFault);
                             break;
 
-                        case EventType.Gain:
+                        case EventType.PositiveSplice:
                             buffer.Append(Resources.ToolTipPositiveFault);
                             break;
 

@@ -7,8 +7,7 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
     {
         MainLine,
         OtherLine,
-        EmptyLine,
-        NormalLine = MainLine
+        EmptyLine
     }
 
     /// <summary>

@@ -378,7 +378,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				return;
 			}
 			bool anySortNeeded = false;
-			BasicThreshold basicThreshold = DefaultValue.CreateThreshold(double.NaN, Kernos.Optical.FiberCode.Attenuation);
+			BasicThreshold basicThreshold = DefaultValue.CreateThreshold(double.NaN, Kernos.Optical.FiberCode.Unknown);
 			foreach(TraceFile traceFile in this.traceFiles)
 			{
 				foreach(double wavelengthObject in traceFile.Wavelengths)
@@ -1669,7 +1669,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 			physicalEventModified.Type = eventType;
 			// These four status flags are cleared and then replaced by the caller's flags. Other
 			// status bits are kept.
-			physicalEventModified.Status &= ~(EventStatus.Marker | EventStatus.FailureReflectance | EventStatus.FailureTransmission | EventStatus.Division);
+			physicalEventModified.Status &= ~(EventStatus.HasLaunchLevelProblem | EventStatus.HasLaunchLevelProblem | EventStatus.HasLaunchLevelProblem | EventStatus.HasLaunchLevelProblem);
 			physicalEventModified.Status |= eventStatus;
 
 			this.eventAnalysis.ModifyEvent(physicalEventActive, physicalEventModified, false);

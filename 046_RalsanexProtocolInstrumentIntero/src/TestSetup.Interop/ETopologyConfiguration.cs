@@ -15,5 +15,9 @@ namespace Ralsanex.Protocol.Instrument.TestSetup.Interop
         eTpCfgDynamicAttenuator,
         eTpCfgOEInlineFatAttenuator,
         eTpCfgOESkewReferenceControl,
+        eTpCfgSinglePort,
+        eTpCfgDecouple,
+        eTpCfgSingleThrough,
+        eTpCfgDualRx,
     }
 }

@@ -401,7 +401,7 @@ namespace Ralsanex.MiniToolbox.Views
             this.listModules.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             this.listModules.ItemHeight = 120;
             this.listModules.Location = new System.Drawing.Point(3, 5);
-            this.listModules.MouseWheelMode = Ralsanex.Kernos.Windows.Forms.MouseWheelMode.PixelInterval;
+            this.listModules.MouseWheelMode = Ralsanex.Kernos.Windows.Forms.MouseWheelMode.Mouse;
             this.listModules.Multiline = true;
             this.listModules.Name = "listModules";
             this.listModules.NextLineStyle = System.Drawing.FontStyle.Regular;

@@ -74,7 +74,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         /// <param name="acquisitionMode">Individual or RealtTime</param>
         public void SetPmMeasureDataObject(IMeasure pmMeasure, ETraceMode acquisitionMode)
         {
-            if (acquisitionMode == ETraceMode.Individual)//[Since the measure details are stored as a copy in the OTDR Precise Trace Object.]
+            if (acquisitionMode == ETraceMode.EAcquisitionModeTrace)//[Since the measure details are stored as a copy in the OTDR Precise Trace Object.]
             {
                 this.OriginalPMMeasure = pmMeasure;
                 this.OnPmMeasureUpdated();

@@ -614,27 +614,27 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         {
             #region StopTimer
             // The timer starts in the running state (stop flag false).
-            this.stopTimer = new VariableDataElement<bool>(false, false, EDataElementState.Enabled, false, false);
+            this.stopTimer = new VariableDataElement<bool>(false, false, EDataElementState.EDataElementStateEditable, false, false);
             #endregion
 
             #region Target Power Meter IMeasurement Data Element
             // Starts with a null measurement; the update handler is attached only after this
             // element exists.
-            this.targetPMMeasurement = new VariableDataElement<IMeasurement>(null, null, EDataElementState.Enabled, null, null);
+            this.targetPMMeasurement = new VariableDataElement<IMeasurement>(null, null, EDataElementState.EDataElementStateEditable, null, null);
             #endregion
 
             #region Identifier
-            this.identifier = new VariableDataElement<string>("Idenifier", string.Empty, string.Empty, EDataElementState.Unbound, null, null);
+            this.identifier = new VariableDataElement<string>("Idenifier", string.Empty, string.Empty, EDataElementState.EDataElementStateReadonly, null, null);
             #endregion
 
             #region DisplayQuickPowerMeterSaveButton
             // The initial visibility comes from PlugOperations when the model is built and is not
             // refreshed later.
-            this.displayQuickPowerMeterSaveButton = new VariableDataElement<bool>("Quickpowermeterdisplay", PlugOperations.DisplayPowerMeterQuickSaveButton, false, EDataElementState.Enabled, false, false);
+            this.displayQuickPowerMeterSaveButton = new VariableDataElement<bool>("Quickpowermeterdisplay", PlugOperations.DisplayPowerMeterQuickSaveButton, false, EDataElementState.EDataElementStateEditable, false, false);
             #endregion
 
             #region DisplayIdentifierInformation
-            this.displayIdentifierInformation = new VariableDataElement<bool>("Identifierdisplay", PlugOperations.DisplayIdentifierInformation, false, EDataElementState.Enabled, false, false);
+            this.displayIdentifierInformation = new VariableDataElement<bool>("Identifierdisplay", PlugOperations.DisplayIdentifierInformation, false, EDataElementState.EDataElementStateEditable, false, false);
             #endregion
 
             // supportedWavelengthsList is always null here on first construction, so the second
@@ -684,7 +684,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                                 "MimimumThresholdDataForFirstWavelength",
                                 firstMeasureMimimumPowerThresholdValue,
                                 firstMeasureMimimumPowerThresholdValue,
-                                EDataElementState.Unbound,
+                                EDataElementState.EDataElementStateReadonly,
                                 double.NaN,
                                 double.NaN);
                         }
@@ -707,7 +707,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                                 "MaximumThresholdDataForFirstWavelength",
                                 firstMeasureMaximumPowerThresholdValue,
                                 firstMeasureMaximumPowerThresholdValue,
-                                EDataElementState.Unbound,
+                                EDataElementState.EDataElementStateReadonly,
                                 double.NaN,
                                 double.NaN);
                         }
@@ -774,7 +774,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                                     "MimimumThresholdDataForSecondWavelength",
                                     secondMeasureMimimumPowerThresholdValue,
                                     secondMeasureMimimumPowerThresholdValue,
-                                    EDataElementState.Unbound,
+                                    EDataElementState.EDataElementStateReadonly,
                                     double.NaN,
                                     double.NaN);
                             }
@@ -796,7 +796,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                                     "MaximumThresholdDataForSecondWavelength",
                                     secondMeasureMaximumPowerThresholdValue,
                                     secondMeasureMaximumPowerThresholdValue,
-                                    EDataElementState.Unbound,
+                                    EDataElementState.EDataElementStateReadonly,
                                     double.NaN,
                                     double.NaN);
                             }
@@ -867,7 +867,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                     "SecondWavelengthValue",
                     thresholdObjectForSecondMeasurement.Wavelength,
                     thresholdObjectForFirstMeasurement.Wavelength,
-                    EDataElementState.Unbound,
+                    EDataElementState.EDataElementStateReadonly,
                     double.NaN,
                     double.NaN);
             }
@@ -918,7 +918,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                     wavelength = lastSelectedWavelength;
                 }
 
-                this.supportedWavelengthsList = new FixedDataElement<string>("Wavelength Supported", wavelength, string.Empty, EDataElementState.Enabled, wavelengthsCollection);
+                this.supportedWavelengthsList = new FixedDataElement<string>("Wavelength Supported", wavelength, string.Empty, EDataElementState.EDataElementStateEditable, wavelengthsCollection);
             }
             else
             {
@@ -968,7 +968,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                     "FirstWavelengthValue",
                     thresholdObjectForFirstMeasurement.OriginalWaveLength,
                     thresholdObjectForFirstMeasurement.OriginalWaveLength,
-                    EDataElementState.Unbound,
+                    EDataElementState.EDataElementStateReadonly,
                     double.NaN,
                     double.NaN);
             }
@@ -1000,7 +1000,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         private void createDefaultSecondMeasurePower()
         {
             this.secondMeasurePower = new VariableDataElement<string>(
-                "PowerValueForSecondWavelength", string.Empty, string.Empty, EDataElementState.Unbound, string.Empty, string.Empty);
+                "PowerValueForSecondWavelength", string.Empty, string.Empty, EDataElementState.EDataElementStateReadonly, string.Empty, string.Empty);
         }
 
         /// <summary>
@@ -1009,7 +1009,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         private void createDefaultSecondMaxPowerThreshold()
         {
             this.secondMeasureMaximumPowerThreshold = new VariableDataElement<double>(
-                "MaximumThresholdDataForSecondWavelength", double.NaN, double.NaN, EDataElementState.Unbound, double.NaN, double.NaN);
+                "MaximumThresholdDataForSecondWavelength", double.NaN, double.NaN, EDataElementState.EDataElementStateReadonly, double.NaN, double.NaN);
         }
 
         /// <summary>
@@ -1018,7 +1018,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         private void createDefaultSecondMinPowerThreshold()
         {
             this.secondMeasureMimimumPowerThreshold = new VariableDataElement<double>(
-                "MimimumThresholdDataForSecondWavelength", double.NaN, double.NaN, EDataElementState.Unbound, double.NaN, double.NaN);
+                "MimimumThresholdDataForSecondWavelength", double.NaN, double.NaN, EDataElementState.EDataElementStateReadonly, double.NaN, double.NaN);
         }
 
         /// <summary>
@@ -1027,7 +1027,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         private void createDefaultSecondWavelength()
         {
             this.secondMeasureWavelength = new VariableDataElement<double>(
-                "SecondWavelengthValue", double.NaN, double.NaN, EDataElementState.Unbound, double.NaN, double.NaN);
+                "SecondWavelengthValue", double.NaN, double.NaN, EDataElementState.EDataElementStateReadonly, double.NaN, double.NaN);
         }
 
         /// <summary>
@@ -1039,7 +1039,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                 "PowerValueForFirstWavelength",
                 string.Empty,
                 string.Empty,
-                EDataElementState.Unbound,
+                EDataElementState.EDataElementStateReadonly,
                 string.Empty,
                 string.Empty);
         }
@@ -1050,7 +1050,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         private void createDefaultFirstMaxPowerThreshold()
         {
             this.firstMeasureMaximumPowerThreshold = new VariableDataElement<double>(
-                "MaximumThresholdDataForFirstWavelength", double.NaN, double.NaN, EDataElementState.Unbound, double.NaN, double.NaN);
+                "MaximumThresholdDataForFirstWavelength", double.NaN, double.NaN, EDataElementState.EDataElementStateReadonly, double.NaN, double.NaN);
         }
 
         /// <summary>
@@ -1059,7 +1059,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         private void createDefaultFirstMinPowerThreshold()
         {
             this.firstMeasureMimimumPowerThreshold = new VariableDataElement<double>(
-                "MimimumThresholdDataForFirstWavelength", double.NaN, double.NaN, EDataElementState.Unbound, double.NaN, double.NaN);
+                "MimimumThresholdDataForFirstWavelength", double.NaN, double.NaN, EDataElementState.EDataElementStateReadonly, double.NaN, double.NaN);
         }
 
         /// <summary>
@@ -1068,7 +1068,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         private void createDefaultFirstWavelengthField()
         {
             this.firstMeasureWavelength = new VariableDataElement<double>(
-                "FirstWavelengthValue", double.NaN, double.NaN, EDataElementState.Unbound, double.NaN, double.NaN);
+                "FirstWavelengthValue", double.NaN, double.NaN, EDataElementState.EDataElementStateReadonly, double.NaN, double.NaN);
         }
         #region Set Ralsanex.Kernos.UI.Plugin.IMeasurement object values to data element value attribute
         /// <summary>
@@ -1265,10 +1265,10 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                 // createWaveelngthsListField.
                 if (newWavelengthsList.ContainsKey(Ralsanex.Otdr.PowerMeter.Cuif.Properties.PowerMeter.Default.LastSelectedWavelength))
                 {
-                    this.supportedWavelengthsList = new FixedDataElement<string>("Wavelength Supported", Ralsanex.Otdr.PowerMeter.Cuif.Properties.PowerMeter.Default.LastSelectedWavelength, string.Empty, EDataElementState.Enabled, newWavelengthsList);
+                    this.supportedWavelengthsList = new FixedDataElement<string>("Wavelength Supported", Ralsanex.Otdr.PowerMeter.Cuif.Properties.PowerMeter.Default.LastSelectedWavelength, string.Empty, EDataElementState.EDataElementStateEditable, newWavelengthsList);
                 }
                 else
-                    this.supportedWavelengthsList = new FixedDataElement<string>("Wavelength Supported", string.Format("{0} {1}", ServiceRepository.PowermeterInstrumentManager.CurrentWavelength, Ralsanex.Otdr.PowerMeter.Cuif.Properties.Resources.nm), string.Empty, EDataElementState.Enabled, newWavelengthsList);
+                    this.supportedWavelengthsList = new FixedDataElement<string>("Wavelength Supported", string.Format("{0} {1}", ServiceRepository.PowermeterInstrumentManager.CurrentWavelength, Ralsanex.Otdr.PowerMeter.Cuif.Properties.Resources.nm), string.Empty, EDataElementState.EDataElementStateEditable, newWavelengthsList);
 
                 // Whatever the constructor chose, the value ends up as the instrument's current
                 // wavelength with the unit, e.g. 1550 gives "1550 nm".

@@ -69,7 +69,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         {
             registeredMvpPresenters = new List<IMvpPresenter>();
             isModified = new VariableDataElement<bool>(false, false,
-                EDataElementState.Enabled, false, false);
+                EDataElementState.EDataElementStateEditable, false, false);
             // Read once here, so a value saved elsewhere after construction is not seen until the
             // instance is rebuilt.
             setShowWavelengthsElement();

@@ -261,7 +261,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
             }
             supportedWavelengthList = new FixedDataElement<string>(
                 "POWERMETER_WAVELENGTH", firstWavelength,
-                firstWavelength, EDataElementState.Enabled, powerMeterWavelength);
+                firstWavelength, EDataElementState.EDataElementStateEditable, powerMeterWavelength);
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
             // choice.
             powerMeterMinMax = new FixedDataElement<string>(
                 "POWERMETER_THRESHOLD", "Min. and Max.",
-                defaultPowerMeterMinMax, EDataElementState.Enabled, powerMeterThreshold);
+                defaultPowerMeterMinMax, EDataElementState.EDataElementStateEditable, powerMeterThreshold);
         }
 
         /// <summary>
@@ -294,11 +294,11 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
             // measure matches the first wavelength.
             powerMeterMin = new VariableDataElement<double>(
                 "POWER_METER_MIN", double.NaN, defaultMinimumPower,
-                EDataElementState.Enabled, -99.99, 30.0);
+                EDataElementState.EDataElementStateEditable, -99.99, 30.0);
 
             powerMeterMax = new VariableDataElement<double>(
                 "POWER_METER_MAX", double.NaN, defaultMaximumPower,
-                EDataElementState.Enabled, -99.99, 30.0);
+                EDataElementState.EDataElementStateEditable, -99.99, 30.0);
         }
 
         /// <summary>
@@ -503,26 +503,26 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
             if ((measure.ThresholdItems[0].IsApply == false) && (measure.ThresholdItems[1].IsApply == false))
             {
                 powerMeterMinMax.Value = "None";
-                powerMeterMin.DataState = EDataElementState.Hidden;
-                powerMeterMax.DataState = EDataElementState.Hidden;
+                powerMeterMin.DataState = EDataElementState.EDataElementStateInformation;
+                powerMeterMax.DataState = EDataElementState.EDataElementStateInformation;
             }
             else if ((measure.ThresholdItems[0].IsApply == true) && (measure.ThresholdItems[1].IsApply == true))
             {
                 powerMeterMinMax.Value = "Min. and Max.";
-                powerMeterMin.DataState = EDataElementState.Enabled;
-                powerMeterMax.DataState = EDataElementState.Enabled;
+                powerMeterMin.DataState = EDataElementState.EDataElementStateEditable;
+                powerMeterMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             else if ((measure.ThresholdItems[0].IsApply == true) && (measure.ThresholdItems[1].IsApply == false))
             {
                 powerMeterMinMax.Value = "Min. only";
-                powerMeterMin.DataState = EDataElementState.Enabled;
-                powerMeterMax.DataState = EDataElementState.Hidden;
+                powerMeterMin.DataState = EDataElementState.EDataElementStateEditable;
+                powerMeterMax.DataState = EDataElementState.EDataElementStateInformation;
             }
             else if ((measure.ThresholdItems[0].IsApply == false) && (measure.ThresholdItems[1].IsApply == true))
             {
                 powerMeterMinMax.Value = "Max. only";
-                powerMeterMin.DataState = EDataElementState.Hidden;
-                powerMeterMax.DataState = EDataElementState.Enabled;
+                powerMeterMin.DataState = EDataElementState.EDataElementStateInformation;
+                powerMeterMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             // The first wavelength's apply flags are copied onto every measure, including the
             // defaults added above, so all wavelengths share one activation setting.

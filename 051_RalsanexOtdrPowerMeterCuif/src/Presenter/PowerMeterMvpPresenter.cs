@@ -108,7 +108,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter
             }
             else
             {
-                powerMeterModel.DisplayQuickPowerMeterSaveButton.DataState = EDataElementState.Invalid;
+                powerMeterModel.DisplayQuickPowerMeterSaveButton.DataState = EDataElementState.EDataElementStateInformation;
             }
             // The second reading is shown whatever the wavelength state is, unlike its thresholds.
             powerMeterView.SetSecondResultWavelength(powerMeterModel.SecondMeasureWavelength);
@@ -313,11 +313,11 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter
                     if (data.ToString() == Properties.Resources.NoWavelength)
                     {
                         powerMeterView.InvalidataData();
-                        powerMeterModel.DisplayQuickPowerMeterSaveButton.DataState = EDataElementState.Invalid;
+                        powerMeterModel.DisplayQuickPowerMeterSaveButton.DataState = EDataElementState.EDataElementStateInformation;
                     }
                     else
                     {
-                        powerMeterModel.DisplayQuickPowerMeterSaveButton.DataState = EDataElementState.Valid;
+                        powerMeterModel.DisplayQuickPowerMeterSaveButton.DataState = EDataElementState.EDataElementStateEditable;
                     }
                     // The value is stored here by the validator itself, after the button state has
                     // been set.

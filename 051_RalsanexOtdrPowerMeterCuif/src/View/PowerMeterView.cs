@@ -168,7 +168,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
             base.ShowView(displayInfo);
             // In simulation mode readings come only from the timer, and it is not started while a
             // power meter error notification is pending.
-            if (PlugOperations.OpenTraceMode == ETraceMode.SimulatedTrace && ServiceRepository.PowerMeterErrorNotification == false)
+            if (PlugOperations.OpenTraceMode == ETraceMode.EAcquisitionModeTrace && ServiceRepository.PowerMeterErrorNotification == false)
             {
                 this.startTimerOperation();
             }
@@ -182,7 +182,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
             base.HideView();
             // Stopping the timer on hide keeps the presenter from being polled while the page is
             // not visible; outside simulation mode the timer is never started here.
-            if (PlugOperations.OpenTraceMode == ETraceMode.SimulatedTrace)
+            if (PlugOperations.OpenTraceMode == ETraceMode.EAcquisitionModeTrace)
             {
                 this.stopTimerOperation();
             }
@@ -258,7 +258,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
         {
             // The interval is set only for simulation mode, where ShowView starts the timer; 250
             // ms gives four refreshes per second.
-            if (PlugOperations.OpenTraceMode == ETraceMode.SimulatedTrace)
+            if (PlugOperations.OpenTraceMode == ETraceMode.EAcquisitionModeTrace)
             {
                 this.powerMeterTimer.Interval = 250;
             }
@@ -1148,15 +1148,15 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
                 this.btnQuickSave.Visible = true;
                 switch (quickPowerSaveButtonDisplay.DataState)
                 {
-                    case EDataElementState.Normal:
+                    case EDataElementState.EDataElementStateEditable:
                         this.btnQuickSave.Enabled = true;
                         break;
-                    // Both not-ready states keep the button visible but disabled so a quick save
-                    // cannot be started before the values are ready.
+                    // The instrument-not-ready state and EDataElementStateInformation (a value not ready) keep
+                    // the button visible but disabled so a quick save cannot be started before the values are ready.
                     case EDataElementState.InvisibleForInstrumentOrModuleNotReady:
                         this.btnQuickSave.Enabled = false;
                         break;
-                    case EDataElementState.InvisibleForValueNotReady:
+                    case EDataElementState.EDataElementStateInformation:
                         this.btnQuickSave.Enabled = false;
                         break;
                     default:

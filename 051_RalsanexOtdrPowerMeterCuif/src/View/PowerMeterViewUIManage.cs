@@ -20,10 +20,10 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
             // null result.
             switch (PlugOperations.PowerMeterViewSupportedPlatform)
             {
-                case Ralsanex.Kernos.UI.Plugin.SupportedUIPlatform.DefaultWindowsDesktop:
+                case Ralsanex.Kernos.UI.Plugin.SupportedUIPlatform.WindowsForms:
                     instance = new FTB1StandardPowerMeterView();
                     break;
-                 case Ralsanex.Kernos.UI.Plugin.SupportedUIPlatform.StealthBomberPlatform:
+                 case Ralsanex.Kernos.UI.Plugin.SupportedUIPlatform.WebForms:
                     // The name is written out in full so that it resolves to the view class in the
                     // Classes namespace and not to the resource class of the same name.
                     instance = new Ralsanex.Otdr.PowerMeter.Cuif.View.Classes.StealthBomberStandardPowerMeterView();

@@ -111,13 +111,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         private void createDataElements()
         {
             this.selectedLinkElementResultTable =
-                new VariableDataElement<DataTable>(this.elementDataTable, null, EDataElementState.Ok, null, null);
+                new VariableDataElement<DataTable>(this.elementDataTable, null, EDataElementState.EDataElementStateEditable, null, null);
 
-            this.currentSplitterRatio = new VariableDataElement<string>(String.Empty, String.Empty, EDataElementState.Ok, String.Empty, String.Empty);
-            this.currentElementType = new VariableDataElement<string>(String.Empty, String.Empty, EDataElementState.Ok, String.Empty, String.Empty);
-            this.currentElementChanged = new VariableDataElement<bool>(false, false, EDataElementState.Ok, false, false);
+            this.currentSplitterRatio = new VariableDataElement<string>(String.Empty, String.Empty, EDataElementState.EDataElementStateEditable, String.Empty, String.Empty);
+            this.currentElementType = new VariableDataElement<string>(String.Empty, String.Empty, EDataElementState.EDataElementStateEditable, String.Empty, String.Empty);
+            this.currentElementChanged = new VariableDataElement<bool>(false, false, EDataElementState.EDataElementStateEditable, false, false);
 
-            this.autoDiagnostics = new VariableDataElement<string>("Auto_Diagnostics", String.Empty, String.Empty, EDataElementState.Ok, String.Empty, String.Empty);
+            this.autoDiagnostics = new VariableDataElement<string>("Auto_Diagnostics", String.Empty, String.Empty, EDataElementState.EDataElementStateEditable, String.Empty, String.Empty);
         }
 
         /// <summary>

@@ -142,8 +142,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
         private void createLinkDefinitionDataElements()
         {
-            this.ior = new VariableDataElement<double>("IOR", olmMeasurement.OtdrParameters[MEASUREMENT_INDEX].PhysicalFiberCharacteristics[MEASUREMENT_INDEX].Ior, olmMeasurement.OtdrParameters[MEASUREMENT_INDEX].PhysicalFiberCharacteristics[MEASUREMENT_INDEX].Ior, EDataElementState.Edit, 1, 2);
-            this.backScatter = new VariableDataElement<double>("BackScatter", olmMeasurement.OtdrParameters[MEASUREMENT_INDEX].PhysicalFiberCharacteristics[MEASUREMENT_INDEX].Rbs, olmMeasurement.OtdrParameters[MEASUREMENT_INDEX].PhysicalFiberCharacteristics[MEASUREMENT_INDEX].Rbs, EDataElementState.Edit, -91.87, -71.87);
+            this.ior = new VariableDataElement<double>("IOR", olmMeasurement.OtdrParameters[MEASUREMENT_INDEX].PhysicalFiberCharacteristics[MEASUREMENT_INDEX].Ior, olmMeasurement.OtdrParameters[MEASUREMENT_INDEX].PhysicalFiberCharacteristics[MEASUREMENT_INDEX].Ior, EDataElementState.EDataElementStateEditable, 1, 2);
+            this.backScatter = new VariableDataElement<double>("BackScatter", olmMeasurement.OtdrParameters[MEASUREMENT_INDEX].PhysicalFiberCharacteristics[MEASUREMENT_INDEX].Rbs, olmMeasurement.OtdrParameters[MEASUREMENT_INDEX].PhysicalFiberCharacteristics[MEASUREMENT_INDEX].Rbs, EDataElementState.EDataElementStateEditable, -91.87, -71.87);
             Dictionary<OLMAppModel.SplitterRatio, object> splitterRatio = new Dictionary<OLMAppModel.SplitterRatio, object>();
             splitterRatio.Add(OLMAppModel.SplitterRatio.ETwo, Properties.Resources.CMB_ITEM_SR_TWO);
             splitterRatio.Add(OLMAppModel.SplitterRatio.EFour, Properties.Resources.CMB_ITEM_SR_FOUR);
@@ -155,12 +155,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             splitterRatio.Add(OLMAppModel.SplitterRatio.EUnknown, Properties.Resources.CMB_ITEM_SR_UNKNOWN);
             splitterRatio.Add(OLMAppModel.SplitterRatio.ENone, Properties.Resources.CMB_ITEM_NONE);
             OLMAppModel.SplitterRatio[] splitterRatios = setSplitterRatios(olmMeasurement.ExpectedLinkElements);
-            stage1SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>("Stage1SplitterRatio", splitterRatios[0], splitterRatios[0], EDataElementState.Edit, splitterRatio);
-            stage2SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>("Stage2SplitterRatio", splitterRatios[1], splitterRatios[1], EDataElementState.Edit, splitterRatio);
-            stage3SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>("Stage3SplitterRatio", splitterRatios[2], splitterRatios[2], EDataElementState.Edit, splitterRatio);
+            stage1SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>("Stage1SplitterRatio", splitterRatios[0], splitterRatios[0], EDataElementState.EDataElementStateEditable, splitterRatio);
+            stage2SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>("Stage2SplitterRatio", splitterRatios[1], splitterRatios[1], EDataElementState.EDataElementStateEditable, splitterRatio);
+            stage3SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>("Stage3SplitterRatio", splitterRatios[2], splitterRatios[2], EDataElementState.EDataElementStateEditable, splitterRatio);
 
             List<CustomIdentifier> customIdentifiers = setCustomIdentifiers(olmMeasurement.CustomIDConfigurationList);
-            customIdentifiersList = new VariableDataElement<List<CustomIdentifier>>(customIdentifiers, customIdentifiers, EDataElementState.Edit,null,null);
+            customIdentifiersList = new VariableDataElement<List<CustomIdentifier>>(customIdentifiers, customIdentifiers, EDataElementState.EDataElementStateEditable,null,null);
 
         }
 
@@ -583,22 +583,22 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 			// Passes olmMeasurement.Thresholds members before the null check below, so a null
 			// Thresholds throws here rather than reaching the NaN fallback.
 			string thresholdValue = getThresholdValue(olmMeasurement.Thresholds.MinimumLinkLength, olmMeasurement.Thresholds.MaximumLinkLength);
-            linkLengthThreshold = new FixedDataElement<string>("LinkLengthThreshold", thresholdValue, thresholdValue, EDataElementState.Edit, thresholdValuesCollection);
+            linkLengthThreshold = new FixedDataElement<string>("LinkLengthThreshold", thresholdValue, thresholdValue, EDataElementState.EDataElementStateEditable, thresholdValuesCollection);
             
             if(olmMeasurement.Thresholds == null || olmMeasurement.Thresholds.MinimumLinkLength == null)
             {
-                linkLengthMin = new VariableDataElement<double>("LinkLengthMin", Double.NaN, Double.NaN, EDataElementState.Edit,  Double.NaN, Double.NaN);
+                linkLengthMin = new VariableDataElement<double>("LinkLengthMin", Double.NaN, Double.NaN, EDataElementState.EDataElementStateEditable,  Double.NaN, Double.NaN);
             }
             else{
-                linkLengthMin = new VariableDataElement<double>("LinkLengthMin", olmMeasurement.Thresholds.MinimumLinkLength.Fail, olmMeasurement.Thresholds.MinimumLinkLength.Fail, EDataElementState.Edit, Double.NaN, Double.NaN);
+                linkLengthMin = new VariableDataElement<double>("LinkLengthMin", olmMeasurement.Thresholds.MinimumLinkLength.Fail, olmMeasurement.Thresholds.MinimumLinkLength.Fail, EDataElementState.EDataElementStateEditable, Double.NaN, Double.NaN);
             }
 
             if (olmMeasurement.Thresholds == null || olmMeasurement.Thresholds.MaximumLinkLength == null)
             {
-                linkLengthMax = new VariableDataElement<double>("LinkLengthMax", Double.NaN, Double.NaN, EDataElementState.Edit, Double.NaN, Double.NaN);
+                linkLengthMax = new VariableDataElement<double>("LinkLengthMax", Double.NaN, Double.NaN, EDataElementState.EDataElementStateEditable, Double.NaN, Double.NaN);
             }
             else{
-                linkLengthMax = new VariableDataElement<double>("LinkLengthMax", olmMeasurement.Thresholds.MaximumLinkLength.Fail, olmMeasurement.Thresholds.MaximumLinkLength.Fail, EDataElementState.Edit, Double.NaN, Double.NaN);
+                linkLengthMax = new VariableDataElement<double>("LinkLengthMax", olmMeasurement.Thresholds.MaximumLinkLength.Fail, olmMeasurement.Thresholds.MaximumLinkLength.Fail, EDataElementState.EDataElementStateEditable, Double.NaN, Double.NaN);
             }
 
             List<string> wavelengthList = new List<string>();
@@ -608,17 +608,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             }
 			if(wavelengthList.Count > 0)
 			{
-	            wavelengthsSupportedForLink = new FixedDataElement<string>("Wavelength Supported", wavelengthList[0], wavelengthList[0], EDataElementState.Edit, wavelengthList);
+	            wavelengthsSupportedForLink = new FixedDataElement<string>("Wavelength Supported", wavelengthList[0], wavelengthList[0], EDataElementState.EDataElementStateEditable, wavelengthList);
 			}
             // Reads wavelengthsSupportedForLink.Value, so it relies on the element created just
             // above; with no wavelengths used that element is not set here.
             if (thresholds.ContainsKey(wavelengthsSupportedForLink.Value))
             {
-                linkOrl = new VariableDataElement<double>("LinkOrl", thresholds[wavelengthsSupportedForLink.Value].SpanOrl.Fail, thresholds[wavelengthsSupportedForLink.Value].SpanOrl.Fail, EDataElementState.Edit, 15, 40);
+                linkOrl = new VariableDataElement<double>("LinkOrl", thresholds[wavelengthsSupportedForLink.Value].SpanOrl.Fail, thresholds[wavelengthsSupportedForLink.Value].SpanOrl.Fail, EDataElementState.EDataElementStateEditable, 15, 40);
             }
             else
             {
-                linkOrl = new VariableDataElement<double>("LinkOrl", Double.NaN, Double.NaN, EDataElementState.Edit, 15, 40);
+                linkOrl = new VariableDataElement<double>("LinkOrl", Double.NaN, Double.NaN, EDataElementState.EDataElementStateEditable, 15, 40);
             }
 
             Dictionary<string, object> thresholdValues = new Dictionary<string, object>();
@@ -634,17 +634,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             }
             else
                 orlValue = "None";
-            linkOrlActivated = new FixedDataElement<string>("LinkOrlActivated", orlValue, orlValue, EDataElementState.Edit, thresholdValues);
+            linkOrlActivated = new FixedDataElement<string>("LinkOrlActivated", orlValue, orlValue, EDataElementState.EDataElementStateEditable, thresholdValues);
             
             if (thresholds.ContainsKey(wavelengthsSupportedForLink.Value))
             {
-                linkLossMin = new VariableDataElement<double>("LinkLossMin", thresholds[wavelengthsSupportedForLink.Value].MinimumSpanLoss.Fail, thresholds[wavelengthsSupportedForLink.Value].MinimumSpanLoss.Fail, EDataElementState.Edit, 0, 99.999);
-                linkLossMax = new VariableDataElement<double>("LinkLossMax", thresholds[wavelengthsSupportedForLink.Value].MaximumSpanLoss.Fail, thresholds[wavelengthsSupportedForLink.Value].MaximumSpanLoss.Fail, EDataElementState.Edit, 0, 99.999);
+                linkLossMin = new VariableDataElement<double>("LinkLossMin", thresholds[wavelengthsSupportedForLink.Value].MinimumSpanLoss.Fail, thresholds[wavelengthsSupportedForLink.Value].MinimumSpanLoss.Fail, EDataElementState.EDataElementStateEditable, 0, 99.999);
+                linkLossMax = new VariableDataElement<double>("LinkLossMax", thresholds[wavelengthsSupportedForLink.Value].MaximumSpanLoss.Fail, thresholds[wavelengthsSupportedForLink.Value].MaximumSpanLoss.Fail, EDataElementState.EDataElementStateEditable, 0, 99.999);
             }
             else
             {
-                linkLossMin = new VariableDataElement<double>("LinkLossMin", Double.NaN, Double.NaN, EDataElementState.Edit, 0, 99.999);
-                linkLossMax = new VariableDataElement<double>("LinkLossMax", Double.NaN, Double.NaN, EDataElementState.Edit,0,99.999);
+                linkLossMin = new VariableDataElement<double>("LinkLossMin", Double.NaN, Double.NaN, EDataElementState.EDataElementStateEditable, 0, 99.999);
+                linkLossMax = new VariableDataElement<double>("LinkLossMax", Double.NaN, Double.NaN, EDataElementState.EDataElementStateEditable,0,99.999);
             }
 
             string thresholdValueForLoss = string.Empty;
@@ -656,7 +656,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             {
                 thresholdValueForLoss = "None";
             }
-            linkLossActivated = new FixedDataElement<string>("LinkLossActivated", thresholdValueForLoss, thresholdValueForLoss, EDataElementState.Edit, thresholdValuesCollection);
+            linkLossActivated = new FixedDataElement<string>("LinkLossActivated", thresholdValueForLoss, thresholdValueForLoss, EDataElementState.EDataElementStateEditable, thresholdValuesCollection);
 
         }
 
@@ -794,10 +794,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 connectorReflectanceValue = thresholds[wavelengthsSupportedForLink.Value].Reflectance.Fail;
                 splitterLossvalue = thresholds[wavelengthsSupportedForLink.Value].SplitterTypes[0].Loss.Fail;
             }
-            spliceLoss = new VariableDataElement<double>("Splice Loss", spliceLossValue, spliceLossValue, EDataElementState.Edit, 0.015, 5);
-            connectorLoss = new VariableDataElement<double>("Connector Loss", connectorLossValue, connectorLossValue, EDataElementState.Edit, 0.015, 5);
-            connectorReflectance = new VariableDataElement<double>("Connector Reflectance", connectorReflectanceValue, connectorReflectanceValue, EDataElementState.Edit, -80, 0);
-            splitterLoss = new VariableDataElement<double>("Splitter Loss", splitterLossvalue, splitterLossvalue, EDataElementState.Edit, 2.5, 26);
+            spliceLoss = new VariableDataElement<double>("Splice Loss", spliceLossValue, spliceLossValue, EDataElementState.EDataElementStateEditable, 0.015, 5);
+            connectorLoss = new VariableDataElement<double>("Connector Loss", connectorLossValue, connectorLossValue, EDataElementState.EDataElementStateEditable, 0.015, 5);
+            connectorReflectance = new VariableDataElement<double>("Connector Reflectance", connectorReflectanceValue, connectorReflectanceValue, EDataElementState.EDataElementStateEditable, -80, 0);
+            splitterLoss = new VariableDataElement<double>("Splitter Loss", splitterLossvalue, splitterLossvalue, EDataElementState.EDataElementStateEditable, 2.5, 26);
 
             List<string> wavelengthList = new List<string>();
             foreach (string wavelengthWithUnit in getWavelenghtUsed().Values)
@@ -806,11 +806,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             }
             // Indexes the first entry without a count check; this method runs only after the
             // constructor has seen at least one wavelength used.
-            wavelengthsSupportedForElement = new FixedDataElement<string>("Wavelength Supported", wavelengthList[0], wavelengthList[0], EDataElementState.Edit, wavelengthList);
+            wavelengthsSupportedForElement = new FixedDataElement<string>("Wavelength Supported", wavelengthList[0], wavelengthList[0], EDataElementState.EDataElementStateEditable, wavelengthList);
             // Called after wavelengthsSupportedForElement is assigned, because applyThresholds
             // reads it. Splice loss is checked on the link wavelength key and the other three on
             // the element wavelength key; both start at the same value.
-            applyElementPassFailThresholds = new VariableDataElement<bool>("Element Threshold Activated", applyThresholds(), true, EDataElementState.Edit, true, true);
+            applyElementPassFailThresholds = new VariableDataElement<bool>("Element Threshold Activated", applyThresholds(), true, EDataElementState.EDataElementStateEditable, true, true);
 
             Dictionary<OLMAppModel.SplitterRatio, object> splitterRatio = new Dictionary<OLMAppModel.SplitterRatio, object>();
             splitterRatio.Add(OLMAppModel.SplitterRatio.ETwo, Properties.Resources.CMB_ITEM_SR_TWO);
@@ -820,7 +820,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             splitterRatio.Add(OLMAppModel.SplitterRatio.EThirtyTwo, Properties.Resources.CMB_ITEM_SR_THIRTY_TWO);
             splitterRatio.Add(OLMAppModel.SplitterRatio.ESixtyFour, Properties.Resources.CMB_ITEM_SR_SIXTY_FOUR);
             splitterRatio.Add(OLMAppModel.SplitterRatio.EOneTwentyEight, Properties.Resources.CMB_ITEM_SR_ONE_TWENTY_EIGHT);
-            splitterRatios = new FixedDataElement<OLMAppModel.SplitterRatio>("Splitter Ratios", OLMAppModel.SplitterRatio.ETwo, OLMAppModel.SplitterRatio.ETwo, EDataElementState.Edit, splitterRatio);
+            splitterRatios = new FixedDataElement<OLMAppModel.SplitterRatio>("Splitter Ratios", OLMAppModel.SplitterRatio.ETwo, OLMAppModel.SplitterRatio.ETwo, EDataElementState.EDataElementStateEditable, splitterRatio);
         }
 
         #endregion
@@ -914,7 +914,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             }
             if (powerMeterValuesCollection.Count > 0)
             {
-                supportedWavelengthList = new FixedDataElement<string>("POWERMETER_WAVELENGTH", firstWavelength, firstWavelength, EDataElementState.None, powerMeterValuesCollection);
+                supportedWavelengthList = new FixedDataElement<string>("POWERMETER_WAVELENGTH", firstWavelength, firstWavelength, EDataElementState.EDataElementStateReadonly, powerMeterValuesCollection);
                 createPowerMeterThresholds();
                 createPowerValues();
             }
@@ -929,15 +929,15 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             powerMeterThresholdsCollection.Add("Min. and Max.", Properties.Resources.CMB_ITEM_MIN_MAX);
             // Opens with "Min. and Max."; setPowerMeterDataElements then replaces this with the
             // stored threshold's state when one exists for firstWavelength.
-            powerMeterMinMax = new FixedDataElement<string>("POWERMETER_THRESHOLD", "Min. and Max.", defaultPowerMeterMinMax, EDataElementState.None, powerMeterThresholdsCollection);
+            powerMeterMinMax = new FixedDataElement<string>("POWERMETER_THRESHOLD", "Min. and Max.", defaultPowerMeterMinMax, EDataElementState.EDataElementStateReadonly, powerMeterThresholdsCollection);
         }
 
         private void createPowerValues()
         {
             // Min and max power start as NaN and are filled later by setPowerValues from the first
             // wavelength's threshold.
-            powerMeterMin = new VariableDataElement<double>("POWER_METER_MIN", Double.NaN, defaultMinimumPower, EDataElementState.None, 1.0023052380779025e-13, 1);
-            powerMeterMax = new VariableDataElement<double>("POWER_METER_MAX", Double.NaN, defaultMaximumPower, EDataElementState.None, 1.0023052380779025e-13, 1);
+            powerMeterMin = new VariableDataElement<double>("POWER_METER_MIN", Double.NaN, defaultMinimumPower, EDataElementState.EDataElementStateReadonly, 1.0023052380779025e-13, 1);
+            powerMeterMax = new VariableDataElement<double>("POWER_METER_MAX", Double.NaN, defaultMaximumPower, EDataElementState.EDataElementStateReadonly, 1.0023052380779025e-13, 1);
         }
 
         /// <summary>

@@ -165,11 +165,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         {
             ior = new VariableDataElement<double>(@"IOR",selectedFileappModel.IOR,
                 selectedFileappModel.DefaultOlmData.OlmMeasures[MEASUREMENT_INDEX].OtdrParameters[0].PhysicalFiberCharacteristics[0].Ior,
-                EDataElementState.Normal, 1.0, 2.0);
+                EDataElementState.EDataElementStateEditable, 1.0, 2.0);
 
             backScatter = new VariableDataElement<double>(@"BackScatter", selectedFileappModel.BackScatter,
                 selectedFileappModel.DefaultOlmData.OlmMeasures[MEASUREMENT_INDEX].OtdrParameters[0].PhysicalFiberCharacteristics[0].Rbs,
-                EDataElementState.Normal, -91.87, -71.87);
+                EDataElementState.EDataElementStateEditable, -91.87, -71.87);
 
             // The stage ratios can also be Unknown or None. The element-threshold splitter list
             // below leaves these out.
@@ -185,19 +185,19 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ENone, Properties.Resources.CMB_ITEM_NONE);
 
             stage1SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>(@"Stage1SplitterRatio",
-                selectedFileappModel.Stage1SplitterRatio, selectedFileappModel.DefaultStage1SplitterRatio, EDataElementState.Normal,
+                selectedFileappModel.Stage1SplitterRatio, selectedFileappModel.DefaultStage1SplitterRatio, EDataElementState.EDataElementStateEditable,
                 splitterRatioCollection);
 
             stage2SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>(@"Stage2SplitterRatio", selectedFileappModel.Stage2SplitterRatio, 
-                selectedFileappModel.DefaultStage2SplitterRatio, EDataElementState.Normal, splitterRatioCollection);
+                selectedFileappModel.DefaultStage2SplitterRatio, EDataElementState.EDataElementStateEditable, splitterRatioCollection);
 
             stage3SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>(@"Stage3SplitterRatio", selectedFileappModel.Stage3SplitterRatio, 
-                selectedFileappModel.DefaultStage3SplitterRatio, EDataElementState.Normal, splitterRatioCollection);
+                selectedFileappModel.DefaultStage3SplitterRatio, EDataElementState.EDataElementStateEditable, splitterRatioCollection);
 
             // This constructor form takes no name. The default identifiers are passed for the
             // default value and for both limits.
             customIdentifiers = new VariableDataElement<List<CustomIdentifier>>(selectedFileappModel.CustomIdentifiers,
-                selectedFileappModel.DefaultCustomIdentfiers, EDataElementState.Normal, selectedFileappModel.DefaultCustomIdentfiers,
+                selectedFileappModel.DefaultCustomIdentfiers, EDataElementState.EDataElementStateEditable, selectedFileappModel.DefaultCustomIdentfiers,
                 selectedFileappModel.DefaultCustomIdentfiers);
         }
         
@@ -208,16 +208,16 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         private void createElementThresholdDataElements()
         {
             spliceLoss = new VariableDataElement<double>(@"Splice Loss", double.NaN, selectedFileappModel.DefaultThreshold[selectedFileappModel.SupportedWavelengths[0]].SpliceLoss.Fail,
-                EDataElementState.Normal, 0.015, 5.000);
+                EDataElementState.EDataElementStateEditable, 0.015, 5.000);
 
             connectorLoss = new VariableDataElement<double>(@"Connector Loss", double.NaN, selectedFileappModel.DefaultThreshold[selectedFileappModel.SupportedWavelengths[0]].ConnectorLoss.Fail,
-                EDataElementState.Normal, 0.015, 5.000);
+                EDataElementState.EDataElementStateEditable, 0.015, 5.000);
 
             connectorReflectance = new VariableDataElement<double>(@"Connector Reflectance", double.NaN, selectedFileappModel.DefaultThreshold[selectedFileappModel.SupportedWavelengths[0]].Reflectance.Fail,
-                EDataElementState.Normal, -80, 0);
+                EDataElementState.EDataElementStateEditable, -80, 0);
 
             splitterLoss = new VariableDataElement<double>(@"Splitter Loss", double.NaN, selectedFileappModel.DefaultThreshold[selectedFileappModel.SupportedWavelengths[0]].SplitterTypes[0].Loss.Fail,
-                EDataElementState.Normal, 2.500, 26);
+                EDataElementState.EDataElementStateEditable, 2.500, 26);
 
             var supportedWavelengthList = new List<string>();
             // This list is the instrument's supported wavelengths, not the setup's. If the
@@ -231,11 +231,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             if (supportedWavelengthList.Count > 1)
                 supportedWavelengthList.Add(Properties.Resources.SC_ANY_WAVELENGTH);
 
-            wavelengthsSupportedForElement = new FixedDataElement<string>(@"Wavelength Supported",supportedWavelengthList[0], supportedWavelengthList[0],EDataElementState.Normal, supportedWavelengthList);
+            wavelengthsSupportedForElement = new FixedDataElement<string>(@"Wavelength Supported",supportedWavelengthList[0], supportedWavelengthList[0],EDataElementState.EDataElementStateEditable, supportedWavelengthList);
 
             // Starts at false, and setPassFailThresholdActivation only ever turns it on. It stays
             // off unless some element threshold is applicable.
-            applyElementPassFailThresholds = new VariableDataElement<bool>(@"Element Threshold Activated", false, true, EDataElementState.Normal, true, true);
+            applyElementPassFailThresholds = new VariableDataElement<bool>(@"Element Threshold Activated", false, true, EDataElementState.EDataElementStateEditable, true, true);
 
             var splitterRatioCollection = new Dictionary<OLMAppModel.SplitterRatio, object>();
             splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ETwo, Properties.Resources.CMB_ITEM_SR_TWO);
@@ -247,7 +247,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EOneTwentyEight, Properties.Resources.CMB_ITEM_SR_ONE_TWENTY_EIGHT);
 
             // --- Default Loss value is for 1:2 splitter
-            splitterRatios = new FixedDataElement<OLMAppModel.SplitterRatio>(@"Splitter Ratios", OLMAppModel.SplitterRatio.ETwo, OLMAppModel.SplitterRatio.ETwo, EDataElementState.Normal, splitterRatioCollection);
+            splitterRatios = new FixedDataElement<OLMAppModel.SplitterRatio>(@"Splitter Ratios", OLMAppModel.SplitterRatio.ETwo, OLMAppModel.SplitterRatio.ETwo, EDataElementState.EDataElementStateEditable, splitterRatioCollection);
         }
 
         /// <summary>
@@ -272,13 +272,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
             // The starting value is "Min. only". The default value is derived from the default
             // data's applicable flags.
-            linkLengthThreshold = new FixedDataElement<string>(@"LinkLengthThreshold", @"Min. only", getThresholdValue(selectedFileappModel.DefaultLinkLengthMin, selectedFileappModel.DefaultLinkLengthMax), EDataElementState.Normal, thresholdApplicability);
+            linkLengthThreshold = new FixedDataElement<string>(@"LinkLengthThreshold", @"Min. only", getThresholdValue(selectedFileappModel.DefaultLinkLengthMin, selectedFileappModel.DefaultLinkLengthMax), EDataElementState.EDataElementStateEditable, thresholdApplicability);
 
             linkLengthMin = new VariableDataElement<double>(@"LinkLengthMin", double.NaN,
-                defaultLinkLengthMin, EDataElementState.Normal, minCompareValue, maxCompareValue);
+                defaultLinkLengthMin, EDataElementState.EDataElementStateEditable, minCompareValue, maxCompareValue);
 
             linkLengthMax = new VariableDataElement<double>(@"LinkLengthMax", double.NaN,
-                defaultLinkLengthMax, EDataElementState.Normal, minCompareValue, maxCompareValue);
+                defaultLinkLengthMax, EDataElementState.EDataElementStateEditable, minCompareValue, maxCompareValue);
             var supportedWavelengthList = new List<string>();
             foreach (string wavelength in workContext.Services.GetService<IInstrumentManager>().SupportedWavelengths.Values)
             {
@@ -290,12 +290,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 supportedWavelengthList.Add(Properties.Resources.SC_ANY_WAVELENGTH);
 
             wavelengthsSupportedForLink = new FixedDataElement<string>(@"Wavelength Supported", supportedWavelengthList[0],
-                supportedWavelengthList[0], EDataElementState.Normal, supportedWavelengthList);
+                supportedWavelengthList[0], EDataElementState.EDataElementStateEditable, supportedWavelengthList);
 
             //Link Loss Objects
             linkOrl = new VariableDataElement<double>(@"LinkOrl", double.NaN,
                 selectedFileappModel.DefaultThreshold[selectedFileappModel.SupportedWavelengths[0]].SpanOrl.Fail,
-                EDataElementState.Normal, 15.000, 40.000);
+                EDataElementState.EDataElementStateEditable, 15.000, 40.000);
 
             var linkOrlApplicability = new Dictionary<string, object>();
             linkOrlApplicability.Add(@"None", Properties.Resources.CMB_ITEM_NONE);
@@ -303,19 +303,19 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
             // ORL offers only None or Max. only, and starts as Max. only.
             linkOrlActivated = new FixedDataElement<string>(@"LinkOrlActivated", @"Max. only",
-                @"Max. only", EDataElementState.Normal,
+                @"Max. only", EDataElementState.EDataElementStateEditable,
                 linkOrlApplicability);
 
             linkLossMin = new VariableDataElement<double>(@"LinkLossMin", double.NaN,
                 selectedFileappModel.DefaultThreshold[selectedFileappModel.SupportedWavelengths[0]].MinimumSpanLoss.Fail,
-                EDataElementState.Normal, 0, 99.999);
+                EDataElementState.EDataElementStateEditable, 0, 99.999);
 
             linkLossMax = new VariableDataElement<double>(@"LinkLossMax", double.NaN,
                 selectedFileappModel.DefaultThreshold[selectedFileappModel.SupportedWavelengths[0]].MaximumSpanLoss.Fail,
-                EDataElementState.Normal, 0, 99.999);
+                EDataElementState.EDataElementStateEditable, 0, 99.999);
 
             // Link loss shares the four-way applicability list with link length.
-            linkLossActivated = new FixedDataElement<string>(@"LinkLossActivated", @"Min. and Max.", @"Min. and Max.", EDataElementState.Normal, thresholdApplicability);
+            linkLossActivated = new FixedDataElement<string>(@"LinkLossActivated", @"Min. and Max.", @"Min. and Max.", EDataElementState.EDataElementStateEditable, thresholdApplicability);
         }
         
         /// <summary>
@@ -363,12 +363,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 if (thresholds[wavelengthsSupportedForLink.Value].SpanOrl.Applicable)
                 {
                     linkOrlActivated.Value = @"Max. only";
-                    linkOrl.DataState = EDataElementState.Normal;
+                    linkOrl.DataState = EDataElementState.EDataElementStateEditable;
                 }
                 else
                 {
                     linkOrlActivated.Value = @"None";
-                    linkOrl.DataState = EDataElementState.Disable;
+                    linkOrl.DataState = EDataElementState.EDataElementStateReadonly;
                 }
             }
         }
@@ -400,20 +400,20 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 switch (thresholdApplicableString)
                 {
                     case @"None":
-                        linkLossMin.DataState = EDataElementState.InvisibleAndDisable;
-                        linkLossMax.DataState = EDataElementState.InvisibleAndDisable;
+                        linkLossMin.DataState = EDataElementState.EDataElementStateInformation;
+                        linkLossMax.DataState = EDataElementState.EDataElementStateInformation;
                         break;
                     case @"Min. and Max.":
-                        linkLossMin.DataState = EDataElementState.Normal;
-                        linkLossMax.DataState = EDataElementState.Normal;
+                        linkLossMin.DataState = EDataElementState.EDataElementStateEditable;
+                        linkLossMax.DataState = EDataElementState.EDataElementStateEditable;
                         break;
                     case @"Min. only":
-                        linkLossMin.DataState = EDataElementState.Normal;
-                        linkLossMax.DataState = EDataElementState.InvisibleAndDisable;
+                        linkLossMin.DataState = EDataElementState.EDataElementStateEditable;
+                        linkLossMax.DataState = EDataElementState.EDataElementStateInformation;
                         break;
                     case @"Max. only":
-                        linkLossMin.DataState = EDataElementState.InvisibleAndDisable;
-                        linkLossMax.DataState = EDataElementState.Normal;
+                        linkLossMin.DataState = EDataElementState.EDataElementStateInformation;
+                        linkLossMax.DataState = EDataElementState.EDataElementStateEditable;
                         break;
                 }
             }
@@ -454,20 +454,20 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             switch (thresholdApplicability)
             {
                 case @"None":
-                    linkLengthMin.DataState = EDataElementState.InvisibleAndDisable;
-                    linkLengthMax.DataState = EDataElementState.InvisibleAndDisable;
+                    linkLengthMin.DataState = EDataElementState.EDataElementStateInformation;
+                    linkLengthMax.DataState = EDataElementState.EDataElementStateInformation;
                     break;
                 case @"Min. and Max.":
-                    linkLengthMin.DataState = EDataElementState.Normal;
-                    linkLengthMax.DataState = EDataElementState.Normal;
+                    linkLengthMin.DataState = EDataElementState.EDataElementStateEditable;
+                    linkLengthMax.DataState = EDataElementState.EDataElementStateEditable;
                     break;
                 case @"Min. only":
-                    linkLengthMin.DataState = EDataElementState.Normal;
-                    linkLengthMax.DataState = EDataElementState.InvisibleAndDisable;
+                    linkLengthMin.DataState = EDataElementState.EDataElementStateEditable;
+                    linkLengthMax.DataState = EDataElementState.EDataElementStateInformation;
                     break;
                 case @"Max. only":
-                    linkLengthMin.DataState = EDataElementState.InvisibleAndDisable;
-                    linkLengthMax.DataState = EDataElementState.Normal;
+                    linkLengthMin.DataState = EDataElementState.EDataElementStateInformation;
+                    linkLengthMax.DataState = EDataElementState.EDataElementStateEditable;
                     break;
             }
         }

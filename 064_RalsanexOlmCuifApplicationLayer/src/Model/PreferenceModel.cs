@@ -287,8 +287,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             this.workContext = workContext;
             this.registeredMvpPresenters = new List<IMvpPresenter>();
             this.preferenceAppModel = workContext.Services.GetService<IAppPreferenceModel>();
-            this.isModified = new VariableDataElement<bool>(false, false, EDataElementState.Normal, false, false);
-            this.isDirty = new VariableDataElement<bool>(false, false, EDataElementState.Normal, false, false);            
+            this.isModified = new VariableDataElement<bool>(false, false, EDataElementState.EDataElementStateEditable, false, false);
+            this.isDirty = new VariableDataElement<bool>(false, false, EDataElementState.EDataElementStateEditable, false, false);            
             this.isCalledFromMeasuerInfo = workContext.Services.GetService<ApplicationInfoServices>().IsCalledFromMeasuerInfo;
             if (this.isCalledFromMeasuerInfo)
             {
@@ -315,7 +315,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         {
             this.createFileNameComponentTable();
             DataTable previousDataTable = this.getDefaultTableForFileNameComponent();
-            this.fileNameComponentTable = new VariableDataElement<DataTable>(this.fileNameComponentDataTable, previousDataTable, EDataElementState.Normal, null, null);
+            this.fileNameComponentTable = new VariableDataElement<DataTable>(this.fileNameComponentDataTable, previousDataTable, EDataElementState.EDataElementStateEditable, null, null);
         }
 
         /// <summary>
@@ -474,13 +474,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// </summary>
         private void createIdentificationDataElements()
         {
-            this.jobId = new VariableDataElement<string>(this.preferenceAppModel.JobId, string.Empty, EDataElementState.Normal, string.Empty, string.Empty);
-            this.company = new VariableDataElement<string>(this.preferenceAppModel.Company, string.Empty, EDataElementState.Normal, string.Empty, string.Empty);
-            this.customer = new VariableDataElement<string>(this.preferenceAppModel.Customer, string.Empty, EDataElementState.Normal, string.Empty, string.Empty);
-            this.operatorValue = new VariableDataElement<string>(this.preferenceAppModel.Operator, string.Empty, EDataElementState.Normal, string.Empty, string.Empty);
-            this.comments = new VariableDataElement<string>(this.preferenceAppModel.Comments, string.Empty, EDataElementState.Normal, string.Empty, string.Empty);
+            this.jobId = new VariableDataElement<string>(this.preferenceAppModel.JobId, string.Empty, EDataElementState.EDataElementStateEditable, string.Empty, string.Empty);
+            this.company = new VariableDataElement<string>(this.preferenceAppModel.Company, string.Empty, EDataElementState.EDataElementStateEditable, string.Empty, string.Empty);
+            this.customer = new VariableDataElement<string>(this.preferenceAppModel.Customer, string.Empty, EDataElementState.EDataElementStateEditable, string.Empty, string.Empty);
+            this.operatorValue = new VariableDataElement<string>(this.preferenceAppModel.Operator, string.Empty, EDataElementState.EDataElementStateEditable, string.Empty, string.Empty);
+            this.comments = new VariableDataElement<string>(this.preferenceAppModel.Comments, string.Empty, EDataElementState.EDataElementStateEditable, string.Empty, string.Empty);
             //Identifiers
-            this.preferenceIdentifiers = new VariableDataElement<List<PreferenceIdentifiers>>(this.preferenceAppModel.PreferenceIdentifiers, this.preferenceAppModel.PreferenceIdentifiers, EDataElementState.Normal, this.preferenceAppModel.PreferenceIdentifiers, this.preferenceAppModel.PreferenceIdentifiers);
+            this.preferenceIdentifiers = new VariableDataElement<List<PreferenceIdentifiers>>(this.preferenceAppModel.PreferenceIdentifiers, this.preferenceAppModel.PreferenceIdentifiers, EDataElementState.EDataElementStateEditable, this.preferenceAppModel.PreferenceIdentifiers, this.preferenceAppModel.PreferenceIdentifiers);
         }
 
         /// <summary>
@@ -638,7 +638,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// </summary>
         private void createFileFunctionality()
         {
-            this.enableFileFunctionality = new VariableDataElement<bool>("Enable File Functionality", true, true, EDataElementState.Normal, true, true);
+            this.enableFileFunctionality = new VariableDataElement<bool>("Enable File Functionality", true, true, EDataElementState.EDataElementStateEditable, true, true);
             
         }
 
@@ -647,7 +647,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// </summary>
         private void createFileSavePath()
         {
-            this.fileSavePath = new VariableDataElement<string>("File Save Path", string.Empty, this.workContext.Services.GetService<IAppModel>().GetDefaultDataPath(), EDataElementState.Normal, string.Empty, string.Empty);            
+            this.fileSavePath = new VariableDataElement<string>("File Save Path", string.Empty, this.workContext.Services.GetService<IAppModel>().GetDefaultDataPath(), EDataElementState.EDataElementStateEditable, string.Empty, string.Empty);            
         }
 
         /// <summary>
@@ -661,7 +661,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             selectableUnits.Add(Unit.ft, Resources.UNIT_FT_Description);
             selectableUnits.Add(Unit.kft, Resources.UNIT_KFT_Description);
             selectableUnits.Add(Unit.mi, Resources.UNIT_MILES_Description);
-            this.distanceUnit = new FixedDataElement<Unit>("DISTANCE_UNIT", Unit.km, Unit.km, EDataElementState.Normal, selectableUnits);
+            this.distanceUnit = new FixedDataElement<Unit>("DISTANCE_UNIT", Unit.km, Unit.km, EDataElementState.EDataElementStateEditable, selectableUnits);
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// </summary>
         private void createExportSOR()
         {
-            this.enableExportSOR = new VariableDataElement<bool>("Enable File Functionality", true, false, EDataElementState.Normal, true, true);
+            this.enableExportSOR = new VariableDataElement<bool>("Enable File Functionality", true, false, EDataElementState.EDataElementStateEditable, true, true);
         }
 
         /// <summary>
@@ -677,7 +677,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// </summary>
         private void createReportSaving()
         {
-            this.enableReportSaving = new VariableDataElement<bool>("Enable File Functionality", true, false, EDataElementState.Normal, true, true);
+            this.enableReportSaving = new VariableDataElement<bool>("Enable File Functionality", true, false, EDataElementState.EDataElementStateEditable, true, true);
         }
 
         /// <summary>
@@ -685,7 +685,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// </summary>
         private void createSoundNotifications()
         {
-            this.enableSoundNotifications = new VariableDataElement<bool>("Enable File Functionality", true, true, EDataElementState.Normal, true, true);
+            this.enableSoundNotifications = new VariableDataElement<bool>("Enable File Functionality", true, true, EDataElementState.EDataElementStateEditable, true, true);
         }
 
         /// <summary>
@@ -693,7 +693,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// </summary>
         private void createOtdrGraphic()
         {
-            this.enableOtdrGraphic = new VariableDataElement<bool>("Enable Otdr Graphic", true, false, EDataElementState.Normal, true, true);
+            this.enableOtdrGraphic = new VariableDataElement<bool>("Enable Otdr Graphic", true, false, EDataElementState.EDataElementStateEditable, true, true);
         }        
 
         /// <summary>

@@ -104,7 +104,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// </summary>
         private void createDataElements()
         {
-            testConfigurationTable = new VariableDataElement<DataTable>("TestConfigList", appConfigurationModel.TestConfigDataTable, appConfigurationModel.TestConfigDataTable, EDataElementState.Read, null, null);
+            testConfigurationTable = new VariableDataElement<DataTable>("TestConfigList", appConfigurationModel.TestConfigDataTable, appConfigurationModel.TestConfigDataTable, EDataElementState.EDataElementStateReadonly, null, null);
             selectSortAscending = false;
             manageSortAscending = false;
             selectSortColumn = string.Empty;

@@ -139,13 +139,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             {
                 if (olmWavelengthsDarkPort.Contains(olmTestParameters.OlmWavelength))
                 {
-                    olmWavelength = new FixedDataElement<string>("OLMWavelength", olmTestParameters.OlmWavelength, olmTestParameters.OlmWavelength, EDataElementState.ReadWrite, olmWavelengthsDarkPort);
+                    olmWavelength = new FixedDataElement<string>("OLMWavelength", olmTestParameters.OlmWavelength, olmTestParameters.OlmWavelength, EDataElementState.EDataElementStateEditable, olmWavelengthsDarkPort);
                 }
                 else
                 {
                     // The stored wavelength is not offered on this port, so the first option is
                     // used. An empty list throws here.
-                    olmWavelength = new FixedDataElement<string>("OLMWavelength", olmWavelengthsDarkPort[0], olmWavelengthsDarkPort[0], EDataElementState.ReadWrite, olmWavelengthsDarkPort);
+                    olmWavelength = new FixedDataElement<string>("OLMWavelength", olmWavelengthsDarkPort[0], olmWavelengthsDarkPort[0], EDataElementState.EDataElementStateEditable, olmWavelengthsDarkPort);
                 }
             }
             else if (port.Value == OLMTestParameters.EPort.EsmLive)
@@ -155,31 +155,31 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 {
                     olmWavelengthElement = olmWavelengthsLivePort[0];
                 }
-                olmWavelength = new FixedDataElement<string>("OLMWavelength", olmWavelengthElement, olmWavelengthElement, EDataElementState.ReadWrite, olmWavelengthsLivePort);
+                olmWavelength = new FixedDataElement<string>("OLMWavelength", olmWavelengthElement, olmWavelengthElement, EDataElementState.EDataElementStateEditable, olmWavelengthsLivePort);
             }
 
-            distancesUnit = new VariableDataElement<Unit>(Unit.m, Unit.m, EDataElementState.ReadWrite, Unit.m, Unit.m);
+            distancesUnit = new VariableDataElement<Unit>(Unit.m, Unit.m, EDataElementState.EDataElementStateEditable, Unit.m, Unit.m);
 
             // When a fibre is switched off, its length element is read-only but keeps the stored
             // value. Lengths are bounded to the range 0 to 5000.
             if (olmTestParameters.LaunchFiber)
             {
-                launchFiberLength = new VariableDataElement<double>("Launchfiberlength", olmTestParameters.LaunchFiberValue, olmTestParameters.DefaultLaunchFiberValue, EDataElementState.ReadWrite, 0, 5000);
+                launchFiberLength = new VariableDataElement<double>("Launchfiberlength", olmTestParameters.LaunchFiberValue, olmTestParameters.DefaultLaunchFiberValue, EDataElementState.EDataElementStateEditable, 0, 5000);
             }
             else
             {
-                launchFiberLength = new VariableDataElement<double>("Launchfiberlength", olmTestParameters.LaunchFiberValue, olmTestParameters.DefaultLaunchFiberValue, EDataElementState.Read, 0, 5000);
+                launchFiberLength = new VariableDataElement<double>("Launchfiberlength", olmTestParameters.LaunchFiberValue, olmTestParameters.DefaultLaunchFiberValue, EDataElementState.EDataElementStateReadonly, 0, 5000);
             }
             if (olmTestParameters.ReceiveFiber)
             {
-                recieveFiberLength = new VariableDataElement<double>("Recievefiberlength", olmTestParameters.ReceiveFiberValue, olmTestParameters.DefaultReceiveFiberValue, EDataElementState.ReadWrite, 0, 5000);
+                recieveFiberLength = new VariableDataElement<double>("Recievefiberlength", olmTestParameters.ReceiveFiberValue, olmTestParameters.DefaultReceiveFiberValue, EDataElementState.EDataElementStateEditable, 0, 5000);
             }
             else
             {
-                recieveFiberLength = new VariableDataElement<double>("Recievefiberlength", olmTestParameters.ReceiveFiberValue, olmTestParameters.DefaultReceiveFiberValue, EDataElementState.Read, 0, 5000);
+                recieveFiberLength = new VariableDataElement<double>("Recievefiberlength", olmTestParameters.ReceiveFiberValue, olmTestParameters.DefaultReceiveFiberValue, EDataElementState.EDataElementStateReadonly, 0, 5000);
             }
-            launchFiberLengthActivation = new VariableDataElement<bool>("LaunchfiberlengthActivatation", olmTestParameters.DefaultLaunchFiber, olmTestParameters.DefaultLaunchFiber, EDataElementState.ReadWrite, false, false);
-            recieveFiberLengthActivation = new VariableDataElement<bool>("RecievefiberlengthActivation", olmTestParameters.DefaultReceiveFiber, olmTestParameters.DefaultReceiveFiber, EDataElementState.ReadWrite, false, false);
+            launchFiberLengthActivation = new VariableDataElement<bool>("LaunchfiberlengthActivatation", olmTestParameters.DefaultLaunchFiber, olmTestParameters.DefaultLaunchFiber, EDataElementState.EDataElementStateEditable, false, false);
+            recieveFiberLengthActivation = new VariableDataElement<bool>("RecievefiberlengthActivation", olmTestParameters.DefaultReceiveFiber, olmTestParameters.DefaultReceiveFiber, EDataElementState.EDataElementStateEditable, false, false);
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             {
                 dictionaryOfPorts.Add(OLMTestParameters.EPort.EsmLive, Properties.Resources.CMB_SM_LIVE);
             }
-            port = new FixedDataElement<OLMTestParameters.EPort>("Port", olmTestParameters.Port, olmTestParameters.Port, EDataElementState.ReadWrite, dictionaryOfPorts);
+            port = new FixedDataElement<OLMTestParameters.EPort>("Port", olmTestParameters.Port, olmTestParameters.Port, EDataElementState.EDataElementStateEditable, dictionaryOfPorts);
         }
 
         /// <summary>

@@ -69,7 +69,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         /// <summary>
         /// On load this only marks the next stage as hidden. It does not clear that stage's value,
         /// unlike the update handlers. Example: with stage 1 = ENone and stage 2 holding a ratio,
-        /// stage 2 is marked EHidden but keeps its ratio.
+        /// stage 2 is marked EDataElementStateInformation but keeps its ratio.
         /// </summary>
         private void loadVisibilityData()
         {
@@ -83,7 +83,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 viewLinkDefinition.SetSplitterRatioStageVisibility("SplitterControl", false);
                 // Hides stage 2 in the model, not just in the view, so its state matches what the
                 // page shows.
-                measurementInfoSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EHidden;
+                measurementInfoSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataElementStateInformation;
             }
             else
             {
@@ -97,7 +97,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 viewLinkDefinition.SetSplitterRatioStageVisibility(measurementInfoSettingsModel.Stage2SplitterRatio.Name,
                                                                    false);
                 // Stage 3 depends on stage 2 in the same way that stage 2 depends on stage 1.
-                measurementInfoSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EHidden;
+                measurementInfoSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataElementStateInformation;
             }
             else
             {
@@ -136,7 +136,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // Clears stage 2 before hiding it, so a hidden stage never keeps a ratio.
                 // SilentValueSet is used here rather than a normal assignment.
                 measurementInfoSettingsModel.Stage2SplitterRatio.SilentValueSet(OLMAppModel.SplitterRatio.ENone);
-                measurementInfoSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EHidden;
+                measurementInfoSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataElementStateInformation;
                 viewLinkDefinition.SetSplitterRatioStageVisibility(measurementInfoSettingsModel.Stage1SplitterRatio.Name, false);
                 viewLinkDefinition.SetSplitterRatioStageVisibility("SplitterControl", false);
             }
@@ -144,7 +144,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             {
                 // A stage 1 ratio makes stage 2 available again in the model. Its stored value
                 // stays as it is, which is ENone if it was cleared earlier.
-                measurementInfoSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EEnabled;
+                measurementInfoSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataElementStateEditable;
                 viewLinkDefinition.SetSplitterRatioStageVisibility(measurementInfoSettingsModel.Stage1SplitterRatio.Name, true);
                 viewLinkDefinition.SetSplitterRatioStageVisibility("SplitterControl", true);
             } 
@@ -160,12 +160,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if (measurementInfoSettingsModel.Stage2SplitterRatio.Value == OLMAppModel.SplitterRatio.ENone)
             {
                 measurementInfoSettingsModel.Stage3SplitterRatio.SilentValueSet(OLMAppModel.SplitterRatio.ENone);
-                measurementInfoSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EHidden;
+                measurementInfoSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataElementStateInformation;
                 viewLinkDefinition.SetSplitterRatioStageVisibility(measurementInfoSettingsModel.Stage2SplitterRatio.Name, false);
             }
             else
             {
-                measurementInfoSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EEnabled;
+                measurementInfoSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataElementStateEditable;
                 viewLinkDefinition.SetSplitterRatioStageVisibility(measurementInfoSettingsModel.Stage2SplitterRatio.Name, true);
             }
         }

@@ -222,23 +222,23 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         {
             if (measurementInfoSettingsModel.LinkLengthThreshold.Value == "None")
             {
-               measurementInfoSettingsModel.LinkLengthMin.DataState = EDataElementState.Disabled;
-               measurementInfoSettingsModel.LinkLengthMax.DataState = EDataElementState.Disabled;
+               measurementInfoSettingsModel.LinkLengthMin.DataState = EDataElementState.EDataElementStateReadonly;
+               measurementInfoSettingsModel.LinkLengthMax.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else if (measurementInfoSettingsModel.LinkLengthThreshold.Value == "Min. only")
             {
-                measurementInfoSettingsModel.LinkLengthMin.DataState = EDataElementState.Normal;
-                measurementInfoSettingsModel.LinkLengthMax.DataState = EDataElementState.Disabled;
+                measurementInfoSettingsModel.LinkLengthMin.DataState = EDataElementState.EDataElementStateEditable;
+                measurementInfoSettingsModel.LinkLengthMax.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else if (measurementInfoSettingsModel.LinkLengthThreshold.Value == "Max. only")
             {
-                measurementInfoSettingsModel.LinkLengthMin.DataState = EDataElementState.Disabled;
-                measurementInfoSettingsModel.LinkLengthMax.DataState = EDataElementState.Normal;
+                measurementInfoSettingsModel.LinkLengthMin.DataState = EDataElementState.EDataElementStateReadonly;
+                measurementInfoSettingsModel.LinkLengthMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             else if (measurementInfoSettingsModel.LinkLengthThreshold.Value == "Min. and Max.")
             {
-                measurementInfoSettingsModel.LinkLengthMin.DataState = EDataElementState.Normal;
-                measurementInfoSettingsModel.LinkLengthMax.DataState = EDataElementState.Normal;
+                measurementInfoSettingsModel.LinkLengthMin.DataState = EDataElementState.EDataElementStateEditable;
+                measurementInfoSettingsModel.LinkLengthMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             updateFilterView(measurementInfoSettingsModel.LinkLengthThreshold.Name);
         }
@@ -263,23 +263,23 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             FixedDataElement<string> fixedDataElement = sender as FixedDataElement<string>;
             if (fixedDataElement.Value == "None")
             {
-                measurementInfoSettingsModel.LinkLossMin.DataState = EDataElementState.ReadOnly;
-                measurementInfoSettingsModel.LinkLossMax.DataState = EDataElementState.ReadOnly;
+                measurementInfoSettingsModel.LinkLossMin.DataState = EDataElementState.EDataElementStateReadonly;
+                measurementInfoSettingsModel.LinkLossMax.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else if (fixedDataElement.Value == "Min. only")
             {
-                measurementInfoSettingsModel.LinkLossMin.DataState = EDataElementState.Normal;
-                measurementInfoSettingsModel.LinkLossMax.DataState = EDataElementState.ReadOnly;
+                measurementInfoSettingsModel.LinkLossMin.DataState = EDataElementState.EDataElementStateEditable;
+                measurementInfoSettingsModel.LinkLossMax.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else if (fixedDataElement.Value == "Max. only")
             {
-                measurementInfoSettingsModel.LinkLossMin.DataState = EDataElementState.ReadOnly;
-                measurementInfoSettingsModel.LinkLossMax.DataState = EDataElementState.Normal;
+                measurementInfoSettingsModel.LinkLossMin.DataState = EDataElementState.EDataElementStateReadonly;
+                measurementInfoSettingsModel.LinkLossMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             else
             {
-                measurementInfoSettingsModel.LinkLossMin.DataState = EDataElementState.Normal;
-                measurementInfoSettingsModel.LinkLossMax.DataState = EDataElementState.Normal;
+                measurementInfoSettingsModel.LinkLossMin.DataState = EDataElementState.EDataElementStateEditable;
+                measurementInfoSettingsModel.LinkLossMax.DataState = EDataElementState.EDataElementStateEditable;
             } 
             viewLinkThreshold.SetMinLinkLoss(measurementInfoSettingsModel.LinkLossMin);
             viewLinkThreshold.SetMaxLinkLoss(measurementInfoSettingsModel.LinkLossMax);
@@ -299,11 +299,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             FixedDataElement<string> fixedDataElement = sender as FixedDataElement<string>;
             if (fixedDataElement.Value == "None")
             {
-                measurementInfoSettingsModel.LinkOrl.DataState = EDataElementState.ReadOnly;
+                measurementInfoSettingsModel.LinkOrl.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else
             {
-                measurementInfoSettingsModel.LinkOrl.DataState = EDataElementState.Normal; 
+                measurementInfoSettingsModel.LinkOrl.DataState = EDataElementState.EDataElementStateEditable; 
             }
 
             viewLinkThreshold.SetLinkOrl(measurementInfoSettingsModel.LinkOrl);

@@ -121,12 +121,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if (this.model.ApplyElementPassFailThresholds.Value)
             {
                 this.model.SplitterLoss.DataState =
-                    EDataElementState.ActiveModifiable;
+                    EDataElementState.EDataElementStateEditable;
             }
             else
             {
                 this.model.SplitterLoss.DataState =
-                    EDataElementState.ActiveUnmodifiable;
+                    EDataElementState.EDataElementStateReadonly;
             }
 
             for (int iter = 0; iter < totalCount - 1; iter++)
@@ -301,17 +301,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             VariableDataElement<bool> passFailThreshold = sender as VariableDataElement<bool>;
             if (passFailThreshold.Value)
             {
-                this.model.ConnectorReflectance.DataState = EDataElementState.ActiveModifiable;
-                this.model.ConnectorLoss.DataState = EDataElementState.ActiveModifiable;
-                this.model.SpliceLoss.DataState = EDataElementState.ActiveModifiable;
-                this.model.SplitterLoss.DataState = EDataElementState.ActiveModifiable;
+                this.model.ConnectorReflectance.DataState = EDataElementState.EDataElementStateEditable;
+                this.model.ConnectorLoss.DataState = EDataElementState.EDataElementStateEditable;
+                this.model.SpliceLoss.DataState = EDataElementState.EDataElementStateEditable;
+                this.model.SplitterLoss.DataState = EDataElementState.EDataElementStateEditable;
             }
             else
             {
-                this.model.ConnectorReflectance.DataState = EDataElementState.ActiveUnmodifiable;
-                this.model.ConnectorLoss.DataState = EDataElementState.ActiveUnmodifiable;
-                this.model.SpliceLoss.DataState = EDataElementState.ActiveUnmodifiable;
-                this.model.SplitterLoss.DataState = EDataElementState.ActiveUnmodifiable;
+                this.model.ConnectorReflectance.DataState = EDataElementState.EDataElementStateReadonly;
+                this.model.ConnectorLoss.DataState = EDataElementState.EDataElementStateReadonly;
+                this.model.SpliceLoss.DataState = EDataElementState.EDataElementStateReadonly;
+                this.model.SplitterLoss.DataState = EDataElementState.EDataElementStateReadonly;
             }
 
             this.viewElementThreshold.SetApplyPassFailThreshold(this.model.ApplyElementPassFailThresholds);
@@ -371,11 +371,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 int value = convertRatio(splitterRatio);
                 if (this.model.ApplyElementPassFailThresholds.Value)
                 {
-                    this.model.SplitterLoss.DataState = EDataElementState.ActiveModifiable;
+                    this.model.SplitterLoss.DataState = EDataElementState.EDataElementStateEditable;
                 }
                 else
                 {
-                    this.model.SplitterLoss.DataState = EDataElementState.ActiveUnmodifiable;
+                    this.model.SplitterLoss.DataState = EDataElementState.EDataElementStateReadonly;
                 }
                
                 // The loop does not break, so if one ratio occurs twice the last entry wins.
@@ -448,17 +448,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         {
             if (this.model.ApplyElementPassFailThresholds.Value)
             {
-                this.model.SpliceLoss.DataState = EDataElementState.ActiveModifiable;
-                this.model.ConnectorLoss.DataState = EDataElementState.ActiveModifiable;
-                this.model.ConnectorReflectance.DataState = EDataElementState.ActiveModifiable;
-                this.model.SplitterLoss.DataState = EDataElementState.ActiveModifiable;
+                this.model.SpliceLoss.DataState = EDataElementState.EDataElementStateEditable;
+                this.model.ConnectorLoss.DataState = EDataElementState.EDataElementStateEditable;
+                this.model.ConnectorReflectance.DataState = EDataElementState.EDataElementStateEditable;
+                this.model.SplitterLoss.DataState = EDataElementState.EDataElementStateEditable;
             }
             else
             {
-                this.model.SpliceLoss.DataState = EDataElementState.ActiveUnmodifiable;
-                this.model.ConnectorLoss.DataState = EDataElementState.ActiveUnmodifiable;
-                this.model.ConnectorReflectance.DataState = EDataElementState.ActiveUnmodifiable;
-                this.model.SplitterLoss.DataState = EDataElementState.ActiveUnmodifiable;
+                this.model.SpliceLoss.DataState = EDataElementState.EDataElementStateReadonly;
+                this.model.ConnectorLoss.DataState = EDataElementState.EDataElementStateReadonly;
+                this.model.ConnectorReflectance.DataState = EDataElementState.EDataElementStateReadonly;
+                this.model.SplitterLoss.DataState = EDataElementState.EDataElementStateReadonly;
             }
         }
         

@@ -97,7 +97,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 this.viewLinkDefinition.SetSplitterRatioStageVisibility("SplitterControl", false);
                 // Only the DataState of stage 2 is changed here; its value is left alone. Clearing
                 // the value happens in the update handlers.
-                this.measurementSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataContextNotActive;
+                this.measurementSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataElementStateInformation;
             }
             else
             {
@@ -110,7 +110,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if (this.measurementSettingsModel.Stage2SplitterRatio.Value == SplitterRatio.ENone)
             {
                 this.viewLinkDefinition.SetSplitterRatioStageVisibility(this.measurementSettingsModel.Stage2SplitterRatio.Name, false);
-                this.measurementSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataContextNotActive;
+                this.measurementSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataElementStateInformation;
             }
             else
             {
@@ -397,7 +397,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // stage 2. Because of this, stage 3 is not cleared by the stage 2 handler from
                 // this path.
                 this.measurementSettingsModel.Stage2SplitterRatio.SilentValueSet(SplitterRatio.ENone);
-                this.measurementSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataContextNotActive;
+                this.measurementSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataElementStateInformation;
                 this.viewLinkDefinition.SetSplitterRatioStageVisibility(this.measurementSettingsModel.Stage1SplitterRatio.Name, false);
                 this.viewLinkDefinition.SetSplitterRatioStageVisibility("SplitterControl", false);
             }
@@ -405,7 +405,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             {                
                 // Choosing a ratio for stage 1 makes stage 2 active again, but its value stays at
                 // none until the user picks one.
-                this.measurementSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataContextActive;
+                this.measurementSettingsModel.Stage2SplitterRatio.DataState = EDataElementState.EDataElementStateEditable;
                 this.viewLinkDefinition.SetSplitterRatioStageVisibility(this.measurementSettingsModel.Stage1SplitterRatio.Name, true);
                 this.viewLinkDefinition.SetSplitterRatioStageVisibility("SplitterControl", true);
             }
@@ -425,12 +425,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // Clearing stage 2 also clears stage 3 silently and makes it inactive, which keeps
                 // stage 3 from holding a ratio while its parent stage is unused.
                 this.measurementSettingsModel.Stage3SplitterRatio.SilentValueSet(SplitterRatio.ENone);
-                this.measurementSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataContextNotActive;
+                this.measurementSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataElementStateInformation;
                 this.viewLinkDefinition.SetSplitterRatioStageVisibility(this.measurementSettingsModel.Stage2SplitterRatio.Name, false);
             }
             else
             {
-                this.measurementSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataContextActive;
+                this.measurementSettingsModel.Stage3SplitterRatio.DataState = EDataElementState.EDataElementStateEditable;
                 this.viewLinkDefinition.SetSplitterRatioStageVisibility(this.measurementSettingsModel.Stage2SplitterRatio.Name, true);
             }
         }

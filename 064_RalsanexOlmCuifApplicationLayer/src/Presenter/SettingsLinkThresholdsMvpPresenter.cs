@@ -88,23 +88,23 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         {
             if (model.LinkLengthThreshold.Value == "None")
             {
-                model.LinkLengthMin.DataState = EDataElementState.NotApplicable;
-                model.LinkLengthMax.DataState = EDataElementState.NotApplicable;
+                model.LinkLengthMin.DataState = EDataElementState.EDataElementStateInformation;
+                model.LinkLengthMax.DataState = EDataElementState.EDataElementStateInformation;
             }
             else if (model.LinkLengthThreshold.Value == "Min. only")
             {
-                model.LinkLengthMin.DataState = EDataElementState.Enabled;
-                model.LinkLengthMax.DataState = EDataElementState.NotApplicable;
+                model.LinkLengthMin.DataState = EDataElementState.EDataElementStateEditable;
+                model.LinkLengthMax.DataState = EDataElementState.EDataElementStateInformation;
             }
             else if (model.LinkLengthThreshold.Value == "Max. only")
             {
-                model.LinkLengthMin.DataState = EDataElementState.NotApplicable;
-                model.LinkLengthMax.DataState = EDataElementState.Enabled;
+                model.LinkLengthMin.DataState = EDataElementState.EDataElementStateInformation;
+                model.LinkLengthMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             else if (model.LinkLengthThreshold.Value == "Min. and Max.")
             {
-                model.LinkLengthMin.DataState = EDataElementState.Enabled;
-                model.LinkLengthMax.DataState = EDataElementState.Enabled;
+                model.LinkLengthMin.DataState = EDataElementState.EDataElementStateEditable;
+                model.LinkLengthMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             updateFilterView(model.LinkLengthThreshold.Name);
         }
@@ -120,7 +120,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         }
 
         /// <summary>
-        /// Unlike length, unused loss fields are set to Disabled, not NotApplicable. Any value
+        /// Unlike length, unused loss fields are set to EDataElementStateReadonly, not EDataElementStateInformation. Any value
         /// other than the three named ones enables both min and max. The view is refreshed for all
         /// three elements because each state may have changed.
         /// </summary>
@@ -129,23 +129,23 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             FixedDataElement<string> linkLossActivated = sender as FixedDataElement<string>;
             if (linkLossActivated.Value == "None")
             {
-                model.LinkLossMin.DataState = EDataElementState.Disabled;
-                model.LinkLossMax.DataState = EDataElementState.Disabled;
+                model.LinkLossMin.DataState = EDataElementState.EDataElementStateReadonly;
+                model.LinkLossMax.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else if (linkLossActivated.Value == "Min. only")
             {
-                model.LinkLossMin.DataState = EDataElementState.Enabled;
-                model.LinkLossMax.DataState = EDataElementState.Disabled;
+                model.LinkLossMin.DataState = EDataElementState.EDataElementStateEditable;
+                model.LinkLossMax.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else if (linkLossActivated.Value == "Max. only")
             {
-                model.LinkLossMin.DataState = EDataElementState.Disabled;
-                model.LinkLossMax.DataState = EDataElementState.Enabled;
+                model.LinkLossMin.DataState = EDataElementState.EDataElementStateReadonly;
+                model.LinkLossMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             else
             {
-                model.LinkLossMin.DataState = EDataElementState.Enabled;
-                model.LinkLossMax.DataState = EDataElementState.Enabled;
+                model.LinkLossMin.DataState = EDataElementState.EDataElementStateEditable;
+                model.LinkLossMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             viewLinkThreshold.SetMinLinkLoss(model.LinkLossMin);
             viewLinkThreshold.SetMaxLinkLoss(model.LinkLossMax);
@@ -165,11 +165,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             FixedDataElement<string> linkOrlActivated = sender as FixedDataElement<string>;
             if (linkOrlActivated.Value == "None")
             {
-                model.LinkOrl.DataState = EDataElementState.Disabled;
+                model.LinkOrl.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else
             {
-                model.LinkOrl.DataState = EDataElementState.Enabled;
+                model.LinkOrl.DataState = EDataElementState.EDataElementStateEditable;
             }
             viewLinkThreshold.SetLinkOrl(model.LinkOrl);
             viewLinkThreshold.SetLinkOrlActivated(model.LinkOrlActivated);

@@ -48,11 +48,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             // activation flag is true.
             if(testParameteresModel.RecieveFiberLengthActivation.Value) 
             {
-                testParameteresModel.RecieveFiberLength.DataState = EDataElementState.Enabled;
+                testParameteresModel.RecieveFiberLength.DataState = EDataElementState.EDataElementStateEditable;
             }
             else
             {
-                testParameteresModel.RecieveFiberLength.DataState = EDataElementState.Disabled;
+                testParameteresModel.RecieveFiberLength.DataState = EDataElementState.EDataElementStateReadonly;
             }
 
             viewTestParamters.updateRecieveFiberLengthTextBoxState(testParameteresModel.RecieveFiberLength.DataState);
@@ -62,11 +62,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         {
             if (testParameteresModel.LaunchFiberLengthActivation.Value)
             {
-                testParameteresModel.LaunchFiberLength.DataState = EDataElementState.Enabled;
+                testParameteresModel.LaunchFiberLength.DataState = EDataElementState.EDataElementStateEditable;
             }
             else
             {
-                testParameteresModel.LaunchFiberLength.DataState = EDataElementState.Disabled;
+                testParameteresModel.LaunchFiberLength.DataState = EDataElementState.EDataElementStateReadonly;
             }
 
             viewTestParamters.updateLaunchFiberLengthTextBoxState(testParameteresModel.LaunchFiberLength.DataState);
@@ -84,7 +84,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         {
             // The wavelength last chosen for each port is remembered so that
             // Port_DataElementUpdated can restore it when the user switches back.
-            if (testParameteresModel.Port.Value == OLMTestParameters.EPort.EsmDark)
+            if (testParameteresModel.Port.Value == OLMTestParameters.EPort.Esm)
             {
                 viewTestParamters.setOlmWavelengthFilter(testParameteresModel.OlmWavelength, false);
                 wavelengthDark = testParameteresModel.OlmWavelength.Value;
@@ -103,7 +103,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             bool indicatorPortStatus = false;
             viewTestParamters.setPortFilter(testParameteresModel.Port);
 
-            if (testParameteresModel.Port.Value == OLMTestParameters.EPort.EsmDark)
+            if (testParameteresModel.Port.Value == OLMTestParameters.EPort.Esm)
             {
                 // SilentValueSet restores the remembered wavelength without raising
                 // OlmWavelength_DataElementUpdated, which would otherwise overwrite the other
@@ -269,7 +269,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         {
             viewTestParamters.setPortFilter(testParameteresModel.Port);
 
-            if (testParameteresModel.Port.Value == OLMTestParameters.EPort.EsmDark)
+            if (testParameteresModel.Port.Value == OLMTestParameters.EPort.Esm)
             {
                 viewTestParamters.setOlmWavelengthFilter(testParameteresModel.OlmWavelength, false);
                 wavelengthDark = testParameteresModel.OlmWavelength.Value;

@@ -234,7 +234,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // the boxes disabled by SetEditable.
             if (this.presenter.IsDataEditable)
             {
-                if (spliceLoss.DataState == EDataElementState.INACTIVE)
+                if (spliceLoss.DataState == EDataElementState.EDataElementStateInformation)
                 {
                     this.xtxtSpliceLoss.Enabled = false;
                 }
@@ -258,7 +258,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xtxtConnectorLoss.Tag = connectorLoss;
             if (this.presenter.IsDataEditable)
             {
-                if (connectorLoss.DataState == EDataElementState.INACTIVE)
+                if (connectorLoss.DataState == EDataElementState.EDataElementStateInformation)
                 {
                     this.xtxtConnectorLoss.Enabled = false;
                 }
@@ -282,7 +282,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xtxtConnectorReflectance.Tag = connectorReflectance;
             if (this.presenter.IsDataEditable)
             {
-                if (connectorReflectance.DataState == EDataElementState.INACTIVE)
+                if (connectorReflectance.DataState == EDataElementState.EDataElementStateInformation)
                 {
                     this.xtxtConnectorReflectance.Enabled = false;
                 }
@@ -305,7 +305,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xtxtSplitterLoss.Tag = splitterLoss;
             if (this.presenter.IsDataEditable)
             {
-                if (splitterLoss.DataState == EDataElementState.INACTIVE)
+                if (splitterLoss.DataState == EDataElementState.EDataElementStateInformation)
                 {
                     this.xtxtSplitterLoss.Enabled = false;
                 }

@@ -409,17 +409,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         }
         
         /// <summary>
-        /// VALID and FIXED both leave the combo enabled. Only INVALID disables it, and any other
+        /// EDataElementStateEditable and FIXED both leave the combo enabled. Only EDataElementStateReadonly disables it, and any other
         /// state leaves Enabled as it was.
         /// </summary>
         private static void refreshMinMaxElement(EDataElementState dataElementState, XComboBox elementComboBoxControl)
         {
             switch (dataElementState)
             {
-                case EDataElementState.VALID:
+                case EDataElementState.EDataElementStateEditable:
                     elementComboBoxControl.Enabled = true;
                     break;
-                case EDataElementState.INVALID:
+                case EDataElementState.EDataElementStateReadonly:
                     elementComboBoxControl.Enabled = false;
                     break;
                 case EDataElementState.FIXED:

@@ -797,9 +797,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // States outside these three leave Enabled as it was.
             switch (dataElementState)
             {
-                case EDataElementState.Editable:
+                case EDataElementState.EDataElementStateEditable:
                     elementTextBoxControl.Enabled = true; break;
-                case EDataElementState.Locked:
+                case EDataElementState.EDataElementStateReadonly:
                     elementTextBoxControl.Enabled = false; break;
                 case EDataElementState.Visible:
                     elementTextBoxControl.Enabled = true; break;
@@ -1070,7 +1070,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             {
                 // Only the Editable state enables ORL and loss boxes; Visible disables them. This
                 // differs from refreshMinMaxElement, where Visible enables the box.
-                if (linkOrl.DataState.Equals(EDataElementState.Editable))
+                if (linkOrl.DataState.Equals(EDataElementState.EDataElementStateEditable))
                 {
                     xtxtORLMax.Enabled = true;
                 }
@@ -1121,7 +1121,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
             if (presenter.IsDataEditable)
             {
-                if (minLinkLoss.DataState.Equals(EDataElementState.Editable))
+                if (minLinkLoss.DataState.Equals(EDataElementState.EDataElementStateEditable))
                 {
                     xtxtLinkLossMin.Enabled = true;
                 }
@@ -1155,7 +1155,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
             if (presenter.IsDataEditable)
             {
-                if (maxLinkLoss.DataState.Equals(EDataElementState.Editable))
+                if (maxLinkLoss.DataState.Equals(EDataElementState.EDataElementStateEditable))
                 {
                     xtxtMaxLinkLoss.Enabled = true;
                 }

@@ -180,7 +180,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             }
 
             // Any port other than the single mode dark port gets the live wording.
-            if (testParametersModel.Port.Value == OLMTestParameters.EPort.OLM_SINGLE_MODE_DARK_PORT)
+            if (testParametersModel.Port.Value == OLMTestParameters.EPort.Esm)
             {
                 xlblMessage.Text = string.Format(Properties.Resources.SC_CALIBRATION_MESSAGE, speType, Properties.Resources.CMB_SM_DARK);
             }
@@ -203,11 +203,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             
             if (xrdbLaunch.Checked) 
             {
-                measureModel.CurrentCalibrationType = CalibrationType.LCD; 
+                measureModel.CurrentCalibrationType = CalibrationType.LaunchFiber; 
             }
             else
             {
-                measureModel.CurrentCalibrationType = CalibrationType.RCD; 
+                measureModel.CurrentCalibrationType = CalibrationType.ReceiveFiber; 
             }
 
             TestParametersModel testParametersModel = TestParametersModel.GetInstance(WorkContext);
@@ -307,7 +307,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             AcquisitionCompletedEventArgs args = e as AcquisitionCompletedEventArgs;
             if (!(double.IsNaN(measureModel.CalibrationResult)) && measureModel.CalibrationResult != 0 && !args.Aborted)
             {
-                if (measureModel.CurrentCalibrationType == CalibrationType.LCD)
+                if (measureModel.CurrentCalibrationType == CalibrationType.LaunchFiber)
                 {
                     speType = Properties.Resources.MSG_LAUNCH_CALIBRATION_SUCCESS;
                 }
@@ -332,7 +332,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 // closes right after it.
                 RegisterDeregisterUIControls(false);
                 MessageBox.ShowWithKeypadNavigation(msg, Properties.Resources.APPLICATION_NAME, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Information, mainForm);
-                if (measureModel.CurrentCalibrationType == CalibrationType.LCD) 
+                if (measureModel.CurrentCalibrationType == CalibrationType.LaunchFiber) 
                 {
                     testParameters.LaunchFiberLength.Value = (measureModel.CalibrationResult);
                 }

@@ -667,7 +667,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                             column.Resizable = DataGridViewTriState.False;
                             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                             column.Width = this.controlPosition.GroupPositionWidth;
-                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1to4)
+                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1)
                             {
                                 column.HeaderText = string.Format("{0} ({1})", Properties.Resources.TC_ELEMENT_POSITION, presenter.GetDistanceUnit());
                             }
@@ -695,7 +695,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                             column.Resizable = DataGridViewTriState.False;
                             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1to4)
+                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1)
                             {
                                 column.HeaderText = Properties.Resources.ABB_WAVELENGTH;
                             }
@@ -715,7 +715,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                             column.Resizable = DataGridViewTriState.False;
                             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                             column.Width = this.controlPosition.GroupLossWidth;
-                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1to4)
+                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1)
                             {
                                 column.HeaderText = string.Format("{0} ({1})", Properties.Resources.TC_ELEMENT_LOSS, Properties.Resources.UNIT_DB);
                             }
@@ -746,7 +746,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                             column.Resizable = DataGridViewTriState.False;
                             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                             column.Width = this.controlPosition.GroupGroupLossWidth;
-                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1to4)
+                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1)
                             {
                                 column.HeaderText = string.Format("{0} ({1})", Properties.Resources.TC_GROUP_LOSS, Properties.Resources.UNIT_DB);
                             }
@@ -764,7 +764,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                             column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                             column.Resizable = DataGridViewTriState.False;
                             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1to4)
+                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1)
                             {
                                 column.HeaderText = Properties.Resources.ABB_GROUP_REFLECTANCE;
                             }
@@ -809,7 +809,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                             column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                             column.Width = this.controlPosition.NormalPositionWidth;
                             column.Visible = true;
-                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1to4)
+                            if (WorkContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedUIPlatform.FTB1)
                             {
                                 column.HeaderText = string.Format("{0} ({1})", Properties.Resources.TC_ELEMENT_POSITION, this.presenter.GetDistanceUnit());
                             }

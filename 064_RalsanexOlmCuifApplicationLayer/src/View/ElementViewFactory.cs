@@ -16,7 +16,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 		{
 			IElementControlPosition element = null;
 			SupportedUIPlatform currnetSupportedPlatform = workContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform;
-			if (currnetSupportedPlatform == SupportedUIPlatform.FTB1V1)
+			if (currnetSupportedPlatform == SupportedUIPlatform.FTB1)
 			{
 				element = new FTB1ElementViewControls();
 			}

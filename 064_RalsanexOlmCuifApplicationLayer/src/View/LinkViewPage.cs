@@ -97,7 +97,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             
             // The OLM40 platform has a wider screen, so the view is 660 pixels wide there and 495
             // elsewhere; the height is 215 on both.
-            if (this.WorkContext.Services.GetService<Ralsanex.Olm.Cuif.ApplicationLayer.ApplicationInfoServices>().CurrentSupportedPlatform == SupportedPlatform.OLM40)
+            if (this.WorkContext.Services.GetService<Ralsanex.Olm.Cuif.ApplicationLayer.ApplicationInfoServices>().CurrentSupportedPlatform == SupportedPlatform.FTB1)
             {
                 this.linkView.Size = new System.Drawing.Size(660, 215);
             }
@@ -143,10 +143,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
             switch (soundMode)
             {
-                case SoundMode.FIBER_END_NOT_REFLECTIVE:
+                case SoundMode.Diagnostic:
                     soundNotification.PlayDiagnosticMessageFound();
                     break;
-                case SoundMode.LINK_GLOBAL_FAIL:
+                case SoundMode.Fail:
                     soundNotification.PlayGlobalStatusFail();
                     break;
                 // Pass and the other global results share the end-of-link sound; only a failure
@@ -214,7 +214,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     {
                         this.linkView.LinkElementSelectedDuringAcquisition = false;
                     }
-                    this.linkView.SetElements(TargetMode.ACQUIRED, targetMeasurement.Value, instrumentManager.IsAcquisitionCompleted);
+                    this.linkView.SetElements(TargetMode.Acquisition, targetMeasurement.Value, instrumentManager.IsAcquisitionCompleted);
                     // The flag is set after SetElements so the element list is already rebuilt
                     // when the selection is restored below.
                     if (instrumentManager.IsAcquisitionStoppedByUser || instrumentManager.IsAcquisitionCompleted)
@@ -224,7 +224,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 }
                 else
                 {
-                    this.linkView.SetElements(TargetMode.ACQUIRED, targetMeasurement.Value, instrumentManager.IsAcquisitionCompleted);
+                    this.linkView.SetElements(TargetMode.Acquisition, targetMeasurement.Value, instrumentManager.IsAcquisitionCompleted);
                 }
             }
             else

@@ -246,7 +246,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // Enabled here comes from the element's own state. SetApplyPassFailThreshold and
             // SetEditable also write Enabled on this box, so whichever of them runs last decides
             // it.
-            if (spliceLoss.DataState == EDataElementState.ReadOnly)
+            if (spliceLoss.DataState == EDataElementState.EDataElementStateReadonly)
             {
                 xtxtSpliceLoss.Enabled = false;
             }
@@ -264,7 +264,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             xtxtConnectorLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(connectorLoss.Value);
             xtxtConnectorLoss.Tag = connectorLoss;
-            if (connectorLoss.DataState == EDataElementState.ReadOnly)
+            if (connectorLoss.DataState == EDataElementState.EDataElementStateReadonly)
             {
                 xtxtConnectorLoss.Enabled = false;
             }
@@ -282,7 +282,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             xtxtConnectorReflectance.Text = OtdrFormatter.CurrentFormatter.FormatReflectance(connectorReflectance.Value, false);
             xtxtConnectorReflectance.Tag = connectorReflectance;
-            if (connectorReflectance.DataState == EDataElementState.ReadOnly)
+            if (connectorReflectance.DataState == EDataElementState.EDataElementStateReadonly)
             {
                 xtxtConnectorReflectance.Enabled = false;
             }
@@ -303,7 +303,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             xtxtSplitterLoss.Text = string.Empty;
             xtxtSplitterLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(splitterLoss.Value);
             xtxtSplitterLoss.Tag = splitterLoss;
-            if (splitterLoss.DataState == EDataElementState.ReadOnly)
+            if (splitterLoss.DataState == EDataElementState.EDataElementStateReadonly)
             {
                 xtxtSplitterLoss.Enabled = false;
             }

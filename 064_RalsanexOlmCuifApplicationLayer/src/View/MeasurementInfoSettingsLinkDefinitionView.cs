@@ -79,21 +79,21 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
     }
 
     /// <summary>
-    /// Maps a data element state onto a combo's Enabled flag. Visible_NotEditable leaves the combo
-    /// enabled, the same as Enable_Editable; any state not listed leaves Enabled as it was.
+    /// Maps a data element state onto a combo's Enabled flag. EDataElementStateInformation leaves the
+    /// combo enabled, the same as EDataElementStateEditable; any state not listed leaves Enabled as it was.
     /// </summary>
     private static void refreshMinMaxElement(EDataElementState dataElementState, XComboBox elementComboBoxControl)
     {
 
       switch (dataElementState)
       {
-        case EDataElementState.Enable_Editable:
+        case EDataElementState.EDataElementStateEditable:
           elementComboBoxControl.Enabled = true;
           break;
-        case EDataElementState.Disable_NotEditable:
+        case EDataElementState.EDataElementStateReadonly:
           elementComboBoxControl.Enabled = false;
           break;
-        case EDataElementState.Visible_NotEditable:
+        case EDataElementState.EDataElementStateInformation:
           elementComboBoxControl.Enabled = true;
           break;
       }

@@ -341,13 +341,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // Only ReadOnly disables the box. Editable and any other state leave it enabled.
             switch (dataElementState)
             {
-                case EDataElementState.Editable:
+                case EDataElementState.EDataElementStateEditable:
                     {
                         elementTextBoxControl.Enabled = true;
                         break;
                     }
 
-                case EDataElementState.ReadOnly:
+                case EDataElementState.EDataElementStateReadonly:
                     {
                         elementTextBoxControl.Enabled = false;
                         break;
@@ -613,7 +613,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xtxtORLMax.Tag = linkOrl;
 
             // sets the state for this element.
-            if (linkOrl.DataState == EDataElementState.Editable)
+            if (linkOrl.DataState == EDataElementState.EDataElementStateEditable)
             {
                 // Unlike the length boxes, any state other than Editable disables this box.
                 this.xtxtORLMax.Enabled = true;
@@ -663,7 +663,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xtxtLinkLossMin.Tag = minLinkLoss;
 
             // sets the state for this element.
-            if (minLinkLoss.DataState == EDataElementState.Editable)
+            if (minLinkLoss.DataState == EDataElementState.EDataElementStateEditable)
             {
                 // Any state other than Editable disables the minimum loss box.
                 this.xtxtLinkLossMin.Enabled = true;
@@ -690,7 +690,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xtxtMaxLinkLoss.Tag = maxLinkLoss;
 
             // sets the state for this element.
-            if (maxLinkLoss.DataState == EDataElementState.Editable)
+            if (maxLinkLoss.DataState == EDataElementState.EDataElementStateEditable)
             {
                 // Any state other than Editable disables the maximum loss box.
                 this.xtxtMaxLinkLoss.Enabled = true;

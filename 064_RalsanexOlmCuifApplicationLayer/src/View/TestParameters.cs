@@ -407,13 +407,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             switch (dataElementState)
             {
-                case EDataElementState.Editable:
+                case EDataElementState.EDataElementStateEditable:
                     {
                         xTextBoxControl.Enabled = true;
                         break;
                     }
                 // Both Disabled and Filtered make the box read-only. Only Editable enables it.
-                case EDataElementState.Disabled:
+                case EDataElementState.EDataElementStateReadonly:
                     {
                         xTextBoxControl.Enabled = false;
                         break;

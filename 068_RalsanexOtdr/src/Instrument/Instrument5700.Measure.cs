@@ -312,7 +312,7 @@ namespace Ralsanex.Otdr.Instrument
             measure.AnalysisRangeLastWavelength = currentConfig.CDMeasure.AnalysisRangeLastWavelength;
             measure.FiberType = currentConfig.FiberType;
             measure.Fit.Type = currentConfig.CDMeasure.FitType;
-            measure.PhysicalFiberCharacteristic = new PhysicalFiberCharacteristics(1.55e-6, FiberCode.Standard);
+            measure.PhysicalFiberCharacteristic = new PhysicalFiberCharacteristics(1.55e-6, FiberCode.SingleModeStandardFiber);
             measure.NumberOfPhases = currentConfig.CDMeasure.NumberOfPhases;
             measure.NumberOfAddedSamplesDecimation = currentConfig.CDMeasure.NumberOfAddedSamples;
             // A manual measure takes its pulse and gain mode from the configuration; an automatic one from the

@@ -1449,7 +1449,7 @@ namespace Ralsanex.Otdr.Instrument
                         }
                         else
                         {
-                            fiberCode = FiberCode.Standard;
+                            fiberCode = FiberCode.SingleModeStandardFiber;
                         }
                         singleEndedCD.PhysicalFiberCharacteristic =
                             new PhysicalFiberCharacteristics(singleEndedCD.Wavelength, fiberCode);
@@ -1457,7 +1457,7 @@ namespace Ralsanex.Otdr.Instrument
                     else
                     {
                         singleEndedCD.PhysicalFiberCharacteristic =
-                            new PhysicalFiberCharacteristics(singleEndedCD.Wavelength, FiberCode.Standard);
+                            new PhysicalFiberCharacteristics(singleEndedCD.Wavelength, FiberCode.SingleModeStandardFiber);
                     }
                     singleEndedCD.PulseSamplingDelay = acqData.PulseSamplingDelay;
                     singleEndedCD.Pulse = acqData.NominalPulseWidth;
@@ -2471,7 +2471,7 @@ namespace Ralsanex.Otdr.Instrument
             PhysicalEventCollection physicalEventCollection = new PhysicalEventCollection();
             foreach (PhysicalEvent physicalEvent in fiberEndTrace.EventTable)
             {
-                if ((physicalEvent.Type == EventType.End) &&
+                if ((physicalEvent.Type == EventType.EndOfFiber) &&
                     ((physicalEvent.Status & EventStatus.NotFigureOfMeritWorkingRange) != EventStatus.NotFigureOfMeritWorkingRange) &&
                     (physicalEvent.Reflectance >= Instrument5700.manualReflectanceThreshold) &&
                     (physicalEvent.PeakReflectionToRbs >= Instrument5700.manualReflectanceThresholdEnd))
@@ -2553,7 +2553,7 @@ namespace Ralsanex.Otdr.Instrument
                             }
                             else
                             {
-                                fiberCode = FiberCode.Standard;
+                                fiberCode = FiberCode.SingleModeStandardFiber;
                             }
                             singleEndedPmd.PhysicalFiberCharacteristic =
                                 new PhysicalFiberCharacteristics(wavelength, fiberCode);
@@ -2561,7 +2561,7 @@ namespace Ralsanex.Otdr.Instrument
                         else
                         {
                             singleEndedPmd.PhysicalFiberCharacteristic =
-                                new PhysicalFiberCharacteristics(1.55e-6, FiberCode.Standard);
+                                new PhysicalFiberCharacteristics(1.55e-6, FiberCode.SingleModeStandardFiber);
                         }
                         singleEndedPmd.PulseSamplingDelay = acqData1.PulseSamplingDelay;
                         singleEndedPmd.Pulse = acqData1.NominalPulseWidth;

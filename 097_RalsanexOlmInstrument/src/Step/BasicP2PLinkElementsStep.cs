@@ -51,7 +51,7 @@ namespace Ralsanex.Olm.Instrument.Step
             query.MinSamplesPerTau = 2;
             query.NumberOfSamplesLimit = 150000;
             query.RepetitionPeriod = Math.Max(60e-6d, acquisitionContext.LinkOverviewEndOfSignal * 1.25d);
-            query.Mode = AcquisitionSettingsQueryMode.High;
+            query.Mode = AcquisitionSettingsQueryMode.LinkEvents;
 
             acqSpecs = Otdr.GenerateAcquisitionSpecs(query);
             maxDrAvailable = acqSpecs.MaxRmsNoiseLinkLoss;

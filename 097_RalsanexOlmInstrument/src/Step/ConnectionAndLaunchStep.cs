@@ -63,7 +63,7 @@ namespace Ralsanex.Olm.Instrument.Step
             // The first acquisition is a short, coarse probe (300 ms, at most 6000 samples). Its
             // only use is to find where the signal ends, which sizes the real acquisitions.
             acquisitionSettingsQuery.RepetitionPeriod = 0.0016;
-            acquisitionSettingsQuery.Mode = Instrument.AcquisitionSettingsQueryMode.MergeAllPulse;
+            acquisitionSettingsQuery.Mode = Instrument.AcquisitionSettingsQueryMode.LinkEvents;
 
             specs = Otdr.GenerateAcquisitionSpecs(acquisitionSettingsQuery);
             // Keeps specs whose noise floor lies between 23 and 100, so the probe has enough
@@ -93,12 +93,12 @@ namespace Ralsanex.Olm.Instrument.Step
             // return of the previous one. It is never below 60 µs. For example, an endOfSignal of
             // 200 µs gives 250 µs.
             acquisitionSettingsQuery.RepetitionPeriod = Math.Max(0.00006, endOfSignal * 1.25);
-            acquisitionSettingsQuery.Mode = Instrument.AcquisitionSettingsQueryMode.MergeAllPulse;
+            acquisitionSettingsQuery.Mode = Instrument.AcquisitionSettingsQueryMode.LinkEvents;
 
             specs = Otdr.GenerateAcquisitionSpecs(acquisitionSettingsQuery);
 
             Eeprom.Calibration eepromCalibration = acquisitionContext.EepromCalibration;
-            PhysicalEvent launchInternalEvent = eepromCalibration.GetFirstInternalEvent(CurrentOtdrParameters.Wavelength, FiberCode.LaunchFiber);
+            PhysicalEvent launchInternalEvent = eepromCalibration.GetFirstInternalEvent(CurrentOtdrParameters.Wavelength, FiberCode.G652);
 
             // Keeps specs whose dead zone can resolve the internal launch event. The time window
             // runs from minus the event position to 5 units of distance.
@@ -218,7 +218,7 @@ namespace Ralsanex.Olm.Instrument.Step
             Instrument.AcquisitionSettingsQuery gainStageQuery = (Instrument.AcquisitionSettingsQuery)query.Clone();
             gainStageQuery.RepetitionPeriod = repPeriod;
             gainStageQuery.AcquisitionTime = TimeSpan.FromMilliseconds(300);
-            gainStageQuery.Mode = Instrument.AcquisitionSettingsQueryMode.PerPulse;
+            gainStageQuery.Mode = Instrument.AcquisitionSettingsQueryMode.LinkEvents;
 
             Instrument.Eeprom.Pulsor pulsor = acquisitionContext.EepromCalibration.FindPulsor(CurrentOtdrParameters.Wavelength);
 

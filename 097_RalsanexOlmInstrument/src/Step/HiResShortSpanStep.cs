@@ -48,7 +48,7 @@ namespace Ralsanex.Olm.Instrument.Step
             query.MinSamplesPerTau          = 1;
             query.NumberOfSamplesLimit      = 15000;
             query.RepetitionPeriod          = 0.5e-3;
-            query.Mode                      = AcquisitionSettingsQueryMode.Pulse;
+            query.Mode                      = AcquisitionSettingsQueryMode.SinglePulse;
 
             AcquisitionSpecCollection specs = Otdr.GenerateAcquisitionSpecs(query);
             // Keeps only specs whose memory can hold about 1 ms of trace, matching the 0.5 ms
@@ -97,12 +97,12 @@ namespace Ralsanex.Olm.Instrument.Step
             // previous trace; 25 % margin, never below 30 µs. With a 10 µs end of signal this
             // gives 30 µs; with 40 µs it gives 50 µs.
             query.RepetitionPeriod          = Math.Max(30.0e-6, endOfSignal * 1.25);
-            query.Mode                      = AcquisitionSettingsQueryMode.ShortestPulseAtMaxGainNoAutoAdjustMent;
+            query.Mode                      = AcquisitionSettingsQueryMode.SinglePulse;
             query.Pulse                     = 10.0e-9;
             specs                           = Otdr.GenerateAcquisitionSpecs(query);
 
             Calibration calibration = acquisitionContext.EepromCalibration;
-            PhysicalEvent internalEvent = calibration.GetFirstInternalEvent(CurrentOtdrParameters.Wavelength, Kernos.Optical.FiberCode.Low);
+            PhysicalEvent internalEvent = calibration.GetFirstInternalEvent(CurrentOtdrParameters.Wavelength, Kernos.Optical.FiberCode.G652);
                         
             PhysicalEvent pe                = internalEvent;
             
@@ -145,7 +145,7 @@ namespace Ralsanex.Olm.Instrument.Step
             // third acquisition: adjust power till reflective zone saturates
             // -----------------------------------------------------------------
             
-            query.Mode                      = AcquisitionSettingsQueryMode.Pulse;
+            query.Mode                      = AcquisitionSettingsQueryMode.SinglePulse;
 
             // The result is overwritten inside DoNearEndFresnels, which builds its own specs from
             // a clone of the query.
@@ -181,7 +181,7 @@ namespace Ralsanex.Olm.Instrument.Step
             // lower the saturation reflectance while fresnels stay saturated
             AcquisitionSettingsQuery lowGainQuery = (AcquisitionSettingsQuery)query.Clone();
             lowGainQuery.AcquisitionTime            = TimeSpan.FromSeconds(10);
-            lowGainQuery.Mode                       = AcquisitionSettingsQueryMode.ShortestPulseAtMaxGainNoAutoAdjustMent;
+            lowGainQuery.Mode                       = AcquisitionSettingsQueryMode.SinglePulse;
             Pulsor pulsor = acquisitionContext.EepromCalibration.FindPulsor(CurrentOtdrParameters.Wavelength);
             // Uses the shortest pulse of this wavelength's laser, so closely spaced reflections
             // stay separate.

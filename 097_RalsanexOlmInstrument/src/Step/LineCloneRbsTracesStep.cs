@@ -66,7 +66,7 @@ namespace Ralsanex.Olm.Instrument.Step
             query.MinSamplesPerTau = 0.1;
             query.NumberOfSamplesLimit = 6000;
             query.RepetitionPeriod = 650e-6;
-            query.Mode = AcquisitionSettingsQueryMode.MergeAllPulse;
+            query.Mode = AcquisitionSettingsQueryMode.LinkEvents;
 
             specs = Otdr.GenerateAcquisitionSpecs(query);
 
@@ -113,11 +113,11 @@ namespace Ralsanex.Olm.Instrument.Step
             // The repetition period is the signal end plus 5% of it, with at least 5 µs added, and
             // never below 50 µs. For example, 400 µs gives 420 µs.
             query.RepetitionPeriod = Math.Max(50e-6, endOfSignal + Math.Max(5e-6, 0.05*endOfSignal));
-            query.Mode = AcquisitionSettingsQueryMode.MergeAllPulse;
+            query.Mode = AcquisitionSettingsQueryMode.LinkEvents;
             specs = Otdr.GenerateAcquisitionSpecs(query);
 
             Eeprom.Calibration eepromCalibration = acquisitionContext.EepromCalibration;
-            PhysicalEvent launchInternalEvent = eepromCalibration.GetFirstInternalEvent(acquisitionContextLine.DefaultRbsWavelength, FiberCode.LaunchFiber);
+            PhysicalEvent launchInternalEvent = eepromCalibration.GetFirstInternalEvent(acquisitionContextLine.DefaultRbsWavelength, FiberCode.G652);
 
             // deadzone filtering
             AcquisitionSpecCollection specsSubset = specs.FilterByDeadzone(launchInternalEvent.Reflectance,

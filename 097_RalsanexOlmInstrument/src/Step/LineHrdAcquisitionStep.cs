@@ -52,7 +52,7 @@ namespace Ralsanex.Olm.Instrument.Step
             DetermineHrdWindow(out rangeStart, out rangeEnd, out linkLossMin, out linkLossMax);
 
             Calibration calibration             = acquisitionContext.EepromCalibration;
-            PhysicalEvent internalEvent         = calibration.GetFirstInternalEvent(primaryHrdWavelength, FiberCode.Low);
+            PhysicalEvent internalEvent         = calibration.GetFirstInternalEvent(primaryHrdWavelength, FiberCode.G652);
             SinglePulseTraceCollection traces   = new SinglePulseTraceCollection();
 
             AcquisitionSpecCollection primarySpecs =  GenerateHrdAcquisitionSpecs(primaryHrdWavelength);
@@ -178,7 +178,7 @@ namespace Ralsanex.Olm.Instrument.Step
             AcquisitionSettingsQuery query      = new AcquisitionSettingsQuery();
             
             // set on shortest pulse, for good resolution
-            query.Mode                          = AcquisitionSettingsQueryMode.ShortestPulseAtMaxGainNoAutoAdjustMent;
+            query.Mode                          = AcquisitionSettingsQueryMode.SinglePulse;
             query.Wavelength                    = wavelength;
             query.Pulse                         = pulsor.Laser.Pulses.ShortestPulse.Width;
             query.AcquisitionTime               = TimeSpan.FromSeconds(10);
@@ -233,7 +233,7 @@ namespace Ralsanex.Olm.Instrument.Step
             query.MinSamplesPerTau              = 0.1;
             query.NumberOfSamplesLimit          = 10000;
             query.RepetitionPeriod              = InvariantFiber.ConvertDistanceToTimeOfFlight(65000);            
-            query.Mode                          = AcquisitionSettingsQueryMode.Pulse;
+            query.Mode                          = AcquisitionSettingsQueryMode.SinglePulse;
 
             AcquisitionSpecCollection specs     = Otdr.GenerateAcquisitionSpecs(query);
             // 10 µs is kept below the repetition period so that the range fits inside one period.

@@ -53,7 +53,7 @@ namespace Ralsanex.Olm.Instrument.Step
 		    acqSettingsQuery.MinSamplesPerTau = 0.1;
 		    acqSettingsQuery.NumberOfSamplesLimit = 6000;
 		    acqSettingsQuery.RepetitionPeriod =  PhysicalFiberCharacteristics.InvariantFiber.ConvertDistanceToTimeOfFlight(65000);
-		    acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.Direct;
+		    acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.StrongFresnels;
 
 		    AcquisitionSpecCollection acqSpecs = Otdr.GenerateAcquisitionSpecs(acqSettingsQuery);
             
@@ -112,12 +112,12 @@ namespace Ralsanex.Olm.Instrument.Step
             // Period is end of signal plus max(5 us, 5%), never below 50 us; for example 200 us
             // gives 210 us.
             acqSettingsQuery.RepetitionPeriod = Math.Max(50e-6, endOfSignal + Math.Max(5e-6, 0.05 * endOfSignal));
-		    acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.Direct;
+		    acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.StrongFresnels;
 
 		    AcquisitionSpecCollection acqSpecs = Otdr.GenerateAcquisitionSpecs(acqSettingsQuery);
 
             Calibration calibration = acquisitionContext.EepromCalibration;
-            PhysicalEvent internalEvent = calibration.GetFirstInternalEvent(acquisitionContextLine.DefaultRbsWavelength, Kernos.Optical.FiberCode.LC);
+            PhysicalEvent internalEvent = calibration.GetFirstInternalEvent(acquisitionContextLine.DefaultRbsWavelength, Kernos.Optical.FiberCode.G652);
 		    
             AcquisitionSpecCollection internalFiberSpecs = acqSpecs.FilterByDeadzone(
 														        internalEvent.Reflectance,
@@ -188,7 +188,7 @@ namespace Ralsanex.Olm.Instrument.Step
 
             AcquisitionSettingsQuery nearEndQuery =(AcquisitionSettingsQuery)query.Clone();
             nearEndQuery.AcquisitionTime = TimeSpan.FromMilliseconds(300);
-            nearEndQuery.Mode = AcquisitionSettingsQueryMode.Switched;
+            nearEndQuery.Mode = AcquisitionSettingsQueryMode.StrongFresnels;
             nearEndQuery.RepetitionPeriod = additionalRP;
 
             Pulsor pulsor = acquisitionContext.EepromCalibration.FindPulsor(injAcqData.NominalWavelength);

@@ -40,12 +40,12 @@ namespace Ralsanex.Olm.Instrument.Step
 			acqSettingsQuery.NumberOfSamplesLimit = 200000;
 
 			acqSettingsQuery.RepetitionPeriod = PhysicalFiberCharacteristics.InvariantFiber.ConvertDistanceToTimeOfFlight(6000);
-			acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.Direct;
+			acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.StrongFresnels;
 
 			AcquisitionSpecCollection acqSpecs = Otdr.GenerateAcquisitionSpecs(acqSettingsQuery);
 
 			Calibration calibration = acquisitionContext.EepromCalibration;
-			PhysicalEvent internalEvent = calibration.GetFirstInternalEvent(acquisitionContextLine.DefaultRbsWavelength, Kernos.Optical.FiberCode.LC);
+			PhysicalEvent internalEvent = calibration.GetFirstInternalEvent(acquisitionContextLine.DefaultRbsWavelength, Kernos.Optical.FiberCode.G652);
 			
 			// Only specs whose dead zone after the first internal calibration event still leaves
 			// the 5 m that follows it resolvable are kept.
@@ -129,7 +129,7 @@ namespace Ralsanex.Olm.Instrument.Step
 		    acqSettingsQuery.MinSamplesPerTau = 0.1;
 		    acqSettingsQuery.NumberOfSamplesLimit = 6000;
             acqSettingsQuery.RepetitionPeriod = 100e-6;
-            acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.Direct;
+            acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.StrongFresnels;
 
             AcquisitionSpecCollection acqSpecs = Otdr.GenerateAcquisitionSpecs(acqSettingsQuery);
 

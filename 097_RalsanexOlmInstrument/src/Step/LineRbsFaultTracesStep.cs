@@ -96,7 +96,7 @@ namespace Ralsanex.Olm.Instrument.Step
 			acqSettingsQuery.MinSamplesPerTau = 0.1;
 			acqSettingsQuery.NumberOfSamplesLimit = 6000;
 			acqSettingsQuery.RepetitionPeriod = 0.003;
-			acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.Switched;
+			acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.StrongFresnels;
 			acqSettingsQuery.Pulse = 5e-6;
 
 			AcquisitionSpecCollection acqSpecs = Otdr.GenerateAcquisitionSpecs(acqSettingsQuery);
@@ -127,7 +127,7 @@ namespace Ralsanex.Olm.Instrument.Step
 			// example an end of signal at 100 us gives 120 us.
 			acqSettingsQuery.RepetitionPeriod = Math.Max(60e-6, acquisitionContext.LinkOverviewEndOfSignal * 1.2);
 			acqSettingsQuery.AcquisitionTime = TimeSpan.FromMilliseconds(250);
-			acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.Direct;
+			acqSettingsQuery.Mode = AcquisitionSettingsQueryMode.StrongFresnels;
 
 			acqSpecs = Otdr.GenerateAcquisitionSpecs(acqSettingsQuery);
 

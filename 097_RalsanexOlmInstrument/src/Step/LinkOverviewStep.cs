@@ -77,7 +77,7 @@ namespace Ralsanex.Olm.Instrument.Step
             settingsQuery.MinSamplesPerTau = 0.1;
             settingsQuery.NumberOfSamplesLimit = 6000;
             settingsQuery.RepetitionPeriod = 0.003;
-            settingsQuery.Mode = AcquisitionSettingsQueryMode.MaximizeRmsReflectanceLinkLoss;
+            settingsQuery.Mode = AcquisitionSettingsQueryMode.LinkEvents;
             if (isExpectedLEExt)
             {
                 settingsQuery.Pulse = 1e-5;
@@ -133,7 +133,7 @@ namespace Ralsanex.Olm.Instrument.Step
                 acquisitionContext.LinkOverviewEndOfSignal * 1.2);
             settingsQuery.AcquisitionTime =
                                 TimeSpan.FromMilliseconds(250);
-            settingsQuery.Mode = AcquisitionSettingsQueryMode.MaximizeRmsNoiseFloorLinkLoss;
+            settingsQuery.Mode = AcquisitionSettingsQueryMode.LinkEvents;
 
             this.acqSpecs = Otdr.GenerateAcquisitionSpecs(settingsQuery);
             
@@ -259,12 +259,12 @@ namespace Ralsanex.Olm.Instrument.Step
             // floor; e.g. a span of 2e-4 gives 2.1e-4.
             settingsQuery.RepetitionPeriod = Math.Max(5e-5,
                 maxAttenuationSignalIntBplAcq + Math.Max(5e-6, 0.05 * maxAttenuationSignalIntBplAcq));
-            settingsQuery.Mode = AcquisitionSettingsQueryMode.MaximizeRmsNoiseFloorLinkLoss;
+            settingsQuery.Mode = AcquisitionSettingsQueryMode.LinkEvents;
 
             AcquisitionSpecCollection acqSpecs = Otdr.GenerateAcquisitionSpecs(settingsQuery);
 
             Calibration calibration = acquisitionContext.EepromCalibration;
-            var internalFiberEvent = calibration.GetFirstInternalEvent(CurrentOtdrParameters.Wavelength, Kernos.Optical.FiberCode.C);
+            var internalFiberEvent = calibration.GetFirstInternalEvent(CurrentOtdrParameters.Wavelength, Kernos.Optical.FiberCode.G652);
 
             AcquisitionSpecCollection filterAcqSpecs = acqSpecs
                 .FilterByDeadzone(internalFiberEvent.Reflectance,
@@ -291,7 +291,7 @@ namespace Ralsanex.Olm.Instrument.Step
                 // bounds the starting target of the relaxation loop.
                 AcquisitionSettingsQuery shortestPulseQuery = (AcquisitionSettingsQuery)settingsQuery.Clone();
                 shortestPulseQuery.Pulse = 3e-8;
-                shortestPulseQuery.Mode = AcquisitionSettingsQueryMode.MaximizeRmsReflectanceLinkLoss;
+                shortestPulseQuery.Mode = AcquisitionSettingsQueryMode.LinkEvents;
                 AcquisitionSpecCollection specsWithShortestPulse = Otdr.GenerateAcquisitionSpecs(shortestPulseQuery);
 
                 var maxRmsNoiseLinkLossFromDynamicRange = specsWithShortestPulse.MaxRmsNoiseLinkLoss;
@@ -423,7 +423,7 @@ namespace Ralsanex.Olm.Instrument.Step
             
 
             settingsQuery.AcquisitionTime = TimeSpan.FromMilliseconds(300);
-            settingsQuery.Mode = AcquisitionSettingsQueryMode.MaximizeRmsReflectanceLinkLoss;
+            settingsQuery.Mode = AcquisitionSettingsQueryMode.LinkEvents;
             settingsQuery.RepetitionPeriod = fiberAllowedAffectedZone;
 
             Pulsor pulsor = acquisitionContext.EepromCalibration.FindPulsor(CurrentOtdrParameters.Wavelength);

@@ -198,7 +198,7 @@ namespace Ralsanex.Olm.Instrument.Step
                 1 / (2 * Math.PI * acqData.Bandwidth) / acqData.DeltaT * 0.95;
             query.NumberOfSamplesLimit = (int)(acqData.SummedSamples.Length * 1.2);
             query.RepetitionPeriod = acqData.RepetitionPeriod;
-            query.Mode = AcquisitionSettingsQueryMode.PerPulse;
+            query.Mode = AcquisitionSettingsQueryMode.LinkEvents;
             query.Pulse = acqData.NominalPulseWidth;
             specs = Otdr.GenerateAcquisitionSpecs(query);
 

@@ -174,25 +174,25 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         }
 
         /// <summary>
-        /// Any box type not listed maps to ModuleCasing.Undefined.
+        /// Any box type not listed maps to ModuleCasing.Unknown.
         /// </summary>
         internal static ModuleCasing GetModuleCasing(BoxType boxType)
         {
             switch (boxType)
             {
                 case BoxType.IQ:
-                    return ModuleCasing.IQ;
+                    return ModuleCasing.Iq;
                 case BoxType.Iqs:
-                    return ModuleCasing.IQS;
+                    return ModuleCasing.Iqs;
                 case BoxType.Ftb:
-                    return ModuleCasing.FTB;
+                    return ModuleCasing.Ftb;
                 case BoxType.GO:
-                    return ModuleCasing.GO;
+                    return ModuleCasing.Go;
                 case BoxType.Axs200:
-                    return ModuleCasing.AXS_200;
+                    return ModuleCasing.Axs200;
             }
 
-            return ModuleCasing.Undefined;
+            return ModuleCasing.Unknown;
         }
 
         /// <summary>

@@ -202,16 +202,16 @@ namespace Ralsanex.Catalog.Olm.Models
 		{
 			get 
 			{
-                launchFiberCalibration = GetOlmTestFiberCalibration(CalibrationType.Launch);
+                launchFiberCalibration = GetOlmTestFiberCalibration(CalibrationType.LaunchFiber);
                 return launchFiberCalibration;
             }
 			set 
 			{
                 launchFiberCalibration = value;
-                if (olmTestFiberCalibrationDictionary.ContainsKey(CalibrationType.Launch))
-                { olmTestFiberCalibrationDictionary[CalibrationType.Launch] = launchFiberCalibration; }
+                if (olmTestFiberCalibrationDictionary.ContainsKey(CalibrationType.LaunchFiber))
+                { olmTestFiberCalibrationDictionary[CalibrationType.LaunchFiber] = launchFiberCalibration; }
                 else
-                { olmTestFiberCalibrationDictionary.Add(CalibrationType.Launch, launchFiberCalibration); }
+                { olmTestFiberCalibrationDictionary.Add(CalibrationType.LaunchFiber, launchFiberCalibration); }
 			}
 		}
 
@@ -300,7 +300,7 @@ namespace Ralsanex.Catalog.Olm.Models
 
             if (AvailableTestFiberTypes.FirstOrDefault(x => x.TestFiberType == TestFiberType.Launch) != null)
             {
-                olmTestFiberCalibrationDictionary.Add(CalibrationType.Launch, new OlmTestFiberCalibration(new TestFiber(), CalibrationType.Launch, FailOnDiagnostic, AvailableTestFiberTypes.First(x => x.TestFiberType == TestFiberType.Launch).FiberEnabled));
+                olmTestFiberCalibrationDictionary.Add(CalibrationType.LaunchFiber, new OlmTestFiberCalibration(new TestFiber(), CalibrationType.LaunchFiber, FailOnDiagnostic, AvailableTestFiberTypes.First(x => x.TestFiberType == TestFiberType.Launch).FiberEnabled));
             }
 
             if (AvailableTestFiberTypes.FirstOrDefault(x => x.TestFiberType == TestFiberType.Loop) != null)

@@ -162,7 +162,7 @@ namespace Ralsanex.Catalog.Olm.Models
                 // than the launch or receive name maps to MandatoryFiber.
                 if (this.TestFiber.Name == TestFiber.LaunchName)
                 {
-                    return CalibrationType.Launch;
+                    return CalibrationType.LaunchFiber;
                 }
                 else if (this.TestFiber.Name == TestFiber.ReceiveName)
                 {

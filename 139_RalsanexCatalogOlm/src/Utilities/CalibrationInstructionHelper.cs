@@ -73,7 +73,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
 			{
 				switch (currentCalibrationType)
 				{
-					case CalibrationType.Launch:
+					case CalibrationType.LaunchFiber:
 						textInstructions.Add(string.Format(Resources.MSG_CONNECT_TEST_FIBER_TO_PORT, Resources.LAUNCH_FIBER, olmCalibration.SelectedPort));
 
 						// A step that has completed but not calibrated offers "test again". Any
@@ -169,7 +169,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
 
 			switch (currentCalibrationType)
 			{
-				case CalibrationType.Launch:
+				case CalibrationType.LaunchFiber:
 					if (olmCalibration.LoopFiberCalibration != null && olmCalibration.LoopFiberCalibration.Enabled)
 					{
 						if (olmCalibration.ReceiveFiberCalibration != null && olmCalibration.ReceiveFiberCalibration.Enabled)

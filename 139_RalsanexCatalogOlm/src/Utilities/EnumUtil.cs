@@ -15,7 +15,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
             switch (testFiberType)
             {
                 case TestFiberType.Launch:
-                    return CalibrationType.Launch;
+                    return CalibrationType.LaunchFiber;
                 case TestFiberType.Loop:
                     return CalibrationType.Loop;
                 case TestFiberType.Receive:

@@ -203,7 +203,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
             List<string> filenameExtensions = new List<string>();
             string bellcoreExtension = Resources.INVARIANT_OTDR_BELLCORE_EXTENSION_WITH_POINT;
             
-            OtdrData otdrData = GetOtdrData(olmData, LocationsDirection.Forward);
+            OtdrData otdrData = GetOtdrData(olmData, LocationsDirection.AToB);
             // A single pulse trace, or no trace at all, gives one plain extension. Several traces
             // give one suffixed extension per trace.
             if ((otdrData == null || otdrData.SinglePulseTraces.Count == 1))

@@ -28,7 +28,7 @@ namespace Ralsanex.Catalog.Optical.Extensions
             }
             else
             {
-                return LocationsDirection.None;
+                return LocationsDirection.Unspecified;
             }
         }
     }

@@ -81,7 +81,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
         private void InitializeDefaultValues()
         {
             if (PhysicalFiberCharacteristics == null)
-                PhysicalFiberCharacteristics = new PhysicalFiberCharacteristics(Wavelength, FiberCode.NotSet);
+                PhysicalFiberCharacteristics = new PhysicalFiberCharacteristics(Wavelength, FiberCode.Unknown);
         }
     }
 

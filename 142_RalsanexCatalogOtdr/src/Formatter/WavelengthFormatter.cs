@@ -69,7 +69,7 @@ namespace Ralsanex.Catalog.Otdr.Formatter
 				0,
 				waveInfo.IsChannelUsed ? waveInfo.SelectedChannelWavelength : waveInfo.Wavelength,
 				waveInfo.IsTunable ? OtdrFormatter.WavelengthFormat.GHz : OtdrFormatter.WavelengthFormat.nm,
-				FiberCode.Undefined,
+				FiberCode.Unknown,
 				true);
 
 		}
@@ -83,7 +83,7 @@ namespace Ralsanex.Catalog.Otdr.Formatter
                 channel.IsFrenquencyMustBeShown ? channel.Frequency : 0,
                 channel.Wavelength,
                 channel.IsFrenquencyMustBeShown ? OtdrFormatter.WavelengthFormat.GHz : OtdrFormatter.WavelengthFormat.nm,
-                FiberCode.Undefined,
+                FiberCode.Unknown,
                 true);
         }
 
@@ -103,7 +103,7 @@ namespace Ralsanex.Catalog.Otdr.Formatter
                 0,
                 waveInfo.Wavelength,
                 OtdrFormatter.WavelengthFormat.nm,
-                FiberCode.Undefined,
+                FiberCode.Unknown,
                 true);
                 string portModeString = GetFormatedPortMode(usedPortMode);
                 // An unmapped port mode yields an empty string, so no parentheses are added.

@@ -2011,11 +2011,11 @@ namespace Ralsanex.Catalog.Otdr.Services
                 List<SettingsValidator.OutputPortInfo> outputPorts = this.GetFilteredOutputPorts();
 
                 bool isSequencerAllowed1 = outputPorts.Any(p => (p.FiberCode == FiberCode.SingleMode ||
-                                             p.FiberCode == FiberCode.Smf)
+                                             p.FiberCode == FiberCode.G652)
                                             && !p.LiveFiberTesting);
 
                 bool isSequencerAllowed2 = outputPorts.Any(p => (p.FiberCode == FiberCode.SingleMode ||
-                                                                 p.FiberCode == FiberCode.Smf)
+                                                                 p.FiberCode == FiberCode.G652)
                                                                 && p.LiveFiberTesting);
 
                 return isSequencerAllowed1 && isSequencerAllowed2;
@@ -2171,7 +2171,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
                 SettingsValidator.OutputPortInfo SingleModePortModule = new SettingsValidator.OutputPortInfo();
                 SingleModePortModule.Number = -1;
-                SingleModePortModule.FiberCode = FiberCode.Smf;
+                SingleModePortModule.FiberCode = FiberCode.G652;
                 var tmpMergedWavelengths = new CMOD.Models.Instrument.WavelengthCollection();
 
                 portSingleMode.Wavelengths.ToList().ForEach(wav =>

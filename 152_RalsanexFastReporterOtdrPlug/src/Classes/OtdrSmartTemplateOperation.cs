@@ -366,7 +366,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 // default.
                 if (eventToBeDeleted.Status != EventStatus.Manual)
                 {
-                    if (eventToBeDeleted.Type == EventType.Reflective || eventToBeDeleted.Status != default(EventStatus))
+                    if (eventToBeDeleted.Type == EventType.Reflection || eventToBeDeleted.Status != default(EventStatus))
                     {
                         // Mated is counted as Link, so the two statuses add up in one bucket.
                         if (eventToBeDeleted.Status == EventStatus.Reflective || eventToBeDeleted.Status == EventStatus.CouplerPort)

@@ -801,7 +801,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // and keeps the designer default, Position.
             if (ServiceRepository.FeatureController.Mode == (int)Ralsanex.FastReporter.ProductManagement.FeatureController.FeatureMode.FullState)
             {
-                if (otdrProperties.EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.Position)
+                if (otdrProperties.EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition)
                 {
                     rbtnMatchByPosition.Checked = true;
                 }
@@ -2048,7 +2048,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
         private void SetEventMatchingMethodValues()
         {
-            otdrProperties.EventMatchingMethod = rbtnMatchByPosition.Checked ? LinkViewData.LinkViewData.MatchingType.Position : LinkViewData.LinkViewData.MatchingType.ByNumber;
+            otdrProperties.EventMatchingMethod = rbtnMatchByPosition.Checked ? LinkViewData.LinkViewData.MatchingType.ByPosition : LinkViewData.LinkViewData.MatchingType.ByNumber;
         }
 
         private void SetFileFormatValues()

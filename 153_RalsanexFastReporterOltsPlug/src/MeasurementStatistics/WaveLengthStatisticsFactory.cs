@@ -27,7 +27,7 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                 case MeasureType.OTDR:
                     waveLengthStatistics = new FasTesTWaveLengthStatistics(aMeasure);
                     break;
-                case MeasureType.Orl:
+                case MeasureType.ORL:
                     waveLengthStatistics = new OrlWaveLengthStatistics(aMeasure);
                     break;
                 // Reference, OLTS and loss measures all share the PM builder. Its MeasurementType

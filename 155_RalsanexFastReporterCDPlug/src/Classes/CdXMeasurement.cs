@@ -34,7 +34,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
         /// <summary>
         /// Sets or gets Field of application.
         /// </summary>
-        public FieldOfApplication FieldOfApplication { get; set; } = FieldOfApplication.Generic;
+        public FieldOfApplication FieldOfApplication { get; set; } = FieldOfApplication.SingleMode;
 
         /// <summary>
         /// Sets or gets filters info.

@@ -166,7 +166,7 @@ namespace Ralsanex.FastReporter.OLMPlug.BL
             OlmData olmData = (OlmData)testFiles[0].DataReaderObject;
             AppThresholdHelperClass.CreateInstance().SetThresholdDataToOriginal(testFiles[0]);
 
-            if (OlmFileProcessing.SaveAs(olmData, fileFullName, out var errorMessage) == FileSaveStatus.Success)
+            if (OlmFileProcessing.SaveAs(olmData, fileFullName, out var errorMessage) == FileSaveStatus.Successful)
             {
                 saveFileResult = true;
                 if (loadNewFiles)

@@ -873,7 +873,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 // Only B-to-A measurements are mapped. The position is first converted from centi
                 // units into the application's distance unit, because GetElementPositionToAdd
                 // takes a display-unit value here.
-                if (olmMeas.TestMetadata.FiberInformation != null && olmMeas.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BtoA)
+                if (olmMeas.TestMetadata.FiberInformation != null && olmMeas.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                 {
                     elementPosition = AddElementDecider.GetElementPositionToAdd((IMeasure)olmMeas, Ralsanex.Kernos.Convert.ToUnit(elementPosition, Ralsanex.Kernos.Unit.cm, ServiceRepository.ApplicationSetting.DistanceUnit), TargetMeasurementUtility.TargetMeasurements);
                 }
@@ -1961,7 +1961,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             IGraph graph = OlmGraphFactory.GetInstance().GetGraph();
             if ((addElementFlag == AddSubElementBeforAfter.After && (measurementDirection == Ralsanex.Kernos.Optical.LocationsDirection.AToB || revertBaElements == false))
                 ||
-                (addElementFlag == AddSubElementBeforAfter.Before && measurementDirection == Ralsanex.Kernos.Optical.LocationsDirection.BtoA && revertBaElements == true))
+                (addElementFlag == AddSubElementBeforAfter.Before && measurementDirection == Ralsanex.Kernos.Optical.LocationsDirection.BToA && revertBaElements == true))
             {
                 //loop through all selected elements to assign the id from first element in the list
                 if (Ralsanex.FastReporter.OlmPlug.Properties.Settings.Default.FiberView)

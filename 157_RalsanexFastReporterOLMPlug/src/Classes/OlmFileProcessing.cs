@@ -574,7 +574,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             string dateFormat = string.Empty;
             switch (ServiceRepository.ReportSettings.TimeFormat)
             {
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     dateFormat = GetLocalDateFormatForOlmFile(dateTime);
                     break;
                 case TimeFormat.UniversalTime:

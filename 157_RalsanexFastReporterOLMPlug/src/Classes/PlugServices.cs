@@ -749,7 +749,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 		        return;
 	        }
 
-	        if (OlmProperties.CreateInstance().ElementMatchingMethod != LinkViewData.LinkViewData.MatchingType.Position)
+	        if (OlmProperties.CreateInstance().ElementMatchingMethod != LinkViewData.LinkViewData.MatchingType.ByPosition)
 	        {
 		        MessageBox.Show(ServiceRepository.HaViewControllerService.MainForm, Properties.Resources.Meesage_OperationNotAllowedforMatchByNumber, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		        return;
@@ -839,7 +839,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 		        return;
 	        }
 
-	        if (OlmProperties.CreateInstance().ElementMatchingMethod != LinkViewData.LinkViewData.MatchingType.Position)
+	        if (OlmProperties.CreateInstance().ElementMatchingMethod != LinkViewData.LinkViewData.MatchingType.ByPosition)
 	        {
 		        MessageBox.Show(ServiceRepository.HaViewControllerService.MainForm, Properties.Resources.Meesage_OperationNotAllowedforMatchByNumber, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		        return;

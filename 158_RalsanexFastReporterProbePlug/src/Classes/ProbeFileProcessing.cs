@@ -310,7 +310,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
         internal static bool IsPmMeasurement(PMMeasure pmMeasure)
         {
-            return pmMeasure != null && pmMeasure.MeasureType == MeasureType.Power;
+            return pmMeasure != null && pmMeasure.MeasureType == MeasureType.PM;
         }
 
         internal static bool IsLossMeasurement(PMMeasure pmMeasure)

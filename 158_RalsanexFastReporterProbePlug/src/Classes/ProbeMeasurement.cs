@@ -35,7 +35,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             MpoMeasurementIndex = mpoMeasurementIndex;
 
             MeasurementType = "FIP";
-            FieldOfApplication = FieldOfApplication.Fibers;
+            FieldOfApplication = FieldOfApplication.OpticalFiber;
 
             // Direction is resolved before the data is built, because the measurement window shows
             // it. BuildMeasurementWindow resolves it again, so the window always reflects the

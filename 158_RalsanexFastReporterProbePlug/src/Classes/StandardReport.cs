@@ -170,7 +170,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             }
 
             SessionSettings.StandardReportSetting.SupportedFileTypes = reportTypes;
-            SessionSettings.StandardReportSetting.LocationSelection = SaveLocation.Tree;
+            SessionSettings.StandardReportSetting.LocationSelection = SaveLocation.SourceLocation;
 
             return new OnlineFipReport();
         }

@@ -919,7 +919,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
             // 
             // TestParameterAnalysismode
             // 
-            this.TestParameterAnalysismode.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBoxControlOnTheRight;
+            this.TestParameterAnalysismode.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.TestParameterAnalysismode.CheckBoxControlChecked = true;
             this.TestParameterAnalysismode.CheckBoxLabelControlSize = new System.Drawing.Size(120, 23);
             this.TestParameterAnalysismode.CheckBoxLabelControlText = "Analysis mode:";
@@ -961,7 +961,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
             // 
             // TestParamCladdingDiameter
             // 
-            this.TestParamCladdingDiameter.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBoxControlOnTheRight;
+            this.TestParamCladdingDiameter.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.TestParamCladdingDiameter.CheckBoxControlChecked = true;
             this.TestParamCladdingDiameter.CheckBoxLabelControlSize = new System.Drawing.Size(120, 23);
             this.TestParamCladdingDiameter.CheckBoxLabelControlText = "Cladding diameter:";
@@ -977,7 +977,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
             this.TestParamCladdingDiameter.ComboBoxMinValue = null;
             this.TestParamCladdingDiameter.ComboBoxMultipleValueVisible = false;
             this.TestParamCladdingDiameter.ComboBoxText = "";
-            this.TestParamCladdingDiameter.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Number;
+            this.TestParamCladdingDiameter.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.TestParamCladdingDiameter.ComboTextBoxJobSize = new System.Drawing.Size(155, 23);
             this.TestParamCladdingDiameter.ComboTextBoxJobValues = null;
             this.TestParamCladdingDiameter.ComboTextBoxJobVisible = true;
@@ -1003,7 +1003,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
             // 
             // TestParamPolishingType
             // 
-            this.TestParamPolishingType.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBoxControlOnTheRight;
+            this.TestParamPolishingType.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.TestParamPolishingType.CheckBoxControlChecked = true;
             this.TestParamPolishingType.CheckBoxLabelControlSize = new System.Drawing.Size(120, 23);
             this.TestParamPolishingType.CheckBoxLabelControlText = "Polishing type:";
@@ -1045,7 +1045,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
             // 
             // TestParamConnectorType
             // 
-            this.TestParamConnectorType.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBoxControlOnTheRight;
+            this.TestParamConnectorType.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.TestParamConnectorType.CheckBoxControlChecked = true;
             this.TestParamConnectorType.CheckBoxLabelControlSize = new System.Drawing.Size(120, 23);
             this.TestParamConnectorType.CheckBoxLabelControlText = "Connector type:";
@@ -1087,7 +1087,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
             // 
             // TestParameterConfigurationName
             // 
-            this.TestParameterConfigurationName.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBoxControlOnTheRight;
+            this.TestParameterConfigurationName.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.TestParameterConfigurationName.CheckBoxControlChecked = true;
             this.TestParameterConfigurationName.CheckBoxLabelControlSize = new System.Drawing.Size(120, 23);
             this.TestParameterConfigurationName.CheckBoxLabelControlText = "Configuration name:";
@@ -1130,7 +1130,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
             // 
             // TestParamFiberType
             // 
-            this.TestParamFiberType.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBoxControlOnTheRight;
+            this.TestParamFiberType.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.TestParamFiberType.CheckBoxControlChecked = true;
             this.TestParamFiberType.CheckBoxLabelControlSize = new System.Drawing.Size(120, 23);
             this.TestParamFiberType.CheckBoxLabelControlText = "Fiber type:";
@@ -1275,7 +1275,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI
             // 
             // jvfcDirectionField
             // 
-            this.jvfcDirectionField.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBoxControlOnTheRight;
+            this.jvfcDirectionField.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.jvfcDirectionField.CheckBoxControlChecked = true;
             this.jvfcDirectionField.CheckBoxLabelControlSize = new System.Drawing.Size(120, 23);
             this.jvfcDirectionField.CheckBoxLabelControlText = "Direction:";

@@ -541,17 +541,17 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
             }
             else if (fileType == "TXT")
             {
-                this.reportGenerator.GenerateReport(item, pdfFileName, StandardReportGenerator.ReportType.TxtReport);
+                this.reportGenerator.GenerateReport(item, pdfFileName, StandardReportGenerator.ReportType.Txt);
             }
             else if (fileType == "CSV")
             {//CSV Gen
-                this.reportGenerator.GenerateReport(item, pdfFileName, StandardReportGenerator.ReportType.CsvReport);
+                this.reportGenerator.GenerateReport(item, pdfFileName, StandardReportGenerator.ReportType.Csv);
             }
             else if (fileType == "MHTML")
             {//MHTML Gen
                 // Unlike the other formats, MHTML receives the target folder rather than the
                 // composed file name.
-                this.reportGenerator.GenerateReport(item, filePath, StandardReportGenerator.ReportType.Html);
+                this.reportGenerator.GenerateReport(item, filePath, StandardReportGenerator.ReportType.Mhtml);
             }
             else
             {
@@ -582,7 +582,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
             }
             else
             {
-                this.reportGenerator.GenerateReport(item, pdfFileName, StandardReportGenerator.ReportType.Default);
+                this.reportGenerator.GenerateReport(item, pdfFileName, StandardReportGenerator.ReportType.Pdf);
             }
         }
 
@@ -606,7 +606,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
             }
             else
             {
-                this.reportGenerator.GenerateReport(item, pdfFileName, StandardReportGenerator.ReportType.XmlReport);
+                this.reportGenerator.GenerateReport(item, pdfFileName, StandardReportGenerator.ReportType.Xml);
             }
         }
 
@@ -745,21 +745,21 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
                                 }
                                 else
                                 {
-                                    this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.XmlReport);
+                                    this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.Xml);
                                 }
                             }
                             else if (fileType == "TXT")
                             {
-                                this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.TxtReport);
+                                this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.Txt);
                             }
                             else if (fileType == "CSV")
                             {//CSV Gen
-                                this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.CsvReport);
+                                this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.Csv);
                             }
                             else if (fileType == "MHTML")
                             {//MHTML Gen
                                 // Here MHTML gets the composed file name.
-                                this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.Html);
+                                this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.Mhtml);
                             }
                             else
                             {
@@ -770,7 +770,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
                                 }
                                 else
                                 {
-                                    this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.Default);
+                                    this.reportGenerator.GenerateReport(measurement, pdfFileName, StandardReportGenerator.ReportType.Pdf);
                                 }
                             }
 

@@ -6,8 +6,6 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
     public enum SaveLocation
     {
         SourceLocation, 
-        NewLocation,
-        // The FIP plug-in (158): each report beside its test file.
-        Tree = SourceLocation
+        NewLocation
     }
 }

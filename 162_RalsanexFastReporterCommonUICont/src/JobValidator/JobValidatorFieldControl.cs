@@ -42,7 +42,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
         /// <summary>
         /// TextBox shows the label instead of the checkbox.
         /// </summary>
-        public enum CheckBoxStyle { CheckBox, TextBox, /* the FIP plug-in (158) */ CheckBoxControlOnTheRight = CheckBox }
+        public enum CheckBoxStyle { CheckBox, TextBox }
 
         #region Combo Box define varibles
 
@@ -70,7 +70,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
         /// <summary>
         /// None skips the range checks in IsValidated.
         /// </summary>
-        public enum ValidationType { None, Integer, Double, DoubleWithText, /* the FIP plug-in (158) */ Number = Double, /* the iOLM plug-in (157) */ Backscatter = 4 }
+        public enum ValidationType { None, Integer, Double, DoubleWithText, /* the iOLM plug-in (157) */ Backscatter = 4 }
         #endregion
       
         #region Label Unit define varibles

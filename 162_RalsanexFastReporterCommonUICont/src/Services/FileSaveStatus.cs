@@ -22,8 +22,6 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
         DirectoryNotFoundException,
         UnauthorizedAccessException,
         Exception,
-        SaveSuccessfulForUnsupportedExtension,
-        // The name the OLTS file model (173) checks a save with.
-        Success = Successful
+        SaveSuccessfulForUnsupportedExtension
     }
 }

@@ -8,8 +8,6 @@ namespace Ralsanex.FastReporter.Contracts
         Blocks,
         Continuous,
         Marquee,
-        BlockProgressBar,
-        // The PPM/OPM plug-in's (154) activity bar: a filled (continuous) bar.
-        Area = Continuous
+        BlockProgressBar
     }
 }

@@ -12,19 +12,14 @@ namespace Ralsanex.FastReporter.OLMPlug
             NoniCert = 0x01,
             ICert = 0x02,
             ApplicationThresholds = 0x04,
-            // Names the OLM thresholds page (176), project properties, standard details and job validator (157) set: no
-            // file read yet, files that are not iCert, iCert files (or a standard's or the application's thresholds), and
-            // the application's pass/fail thresholds applied.
-            Default = 0, Normal = NoniCert, IsIcertorIsTitanFile = ICert, Icert = ICert, IcertThresholds = ICert,
-            AppDefinedPassFailThresholds = ApplicationThresholds
+            // No file read yet: the job validator's thresholds (157) start with it.
+            Default = 0
         }
 
         public enum SelectionType
         {
             Element,
-            Section,
-            // Names the OTDR/OLM element grid (176) reads.
-            FiberSelection = Element, SectionSelection = Section
+            Section
         }
 
         public enum BdrFileMessage

@@ -123,8 +123,8 @@ namespace Ralsanex.FastReporter.Ofm.Results
 
             switch (olmMeasurement.LinkLengthAccuracy)
             {
-                case ValueAccuracy.Under: return ">" + linkLengthValue;
-                case ValueAccuracy.Over: return "<" + linkLengthValue;
+                case ValueAccuracy.UnderEstimated: return ">" + linkLengthValue;
+                case ValueAccuracy.OverEstimated: return "<" + linkLengthValue;
 
                 default: return linkLengthValue;
             }

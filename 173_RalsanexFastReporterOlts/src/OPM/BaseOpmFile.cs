@@ -544,7 +544,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                 }
 
                 // Success is judged by the reported status, not by whether SaveFile ran.
-                if (fileSaveStatus == FileSaveStatus.Success)
+                if (fileSaveStatus == FileSaveStatus.Successful)
                 {
                     isSaved = true;
                 }

@@ -303,15 +303,15 @@ namespace Ralsanex.FastReporter.Olts.OPM
             int endConnections;
             switch (referenceMethod)
             {
-                case Com.Dorlerex.Models.Opm.ReferenceMethod.Method_A1:
-                case Com.Dorlerex.Models.Opm.ReferenceMethod.Method_D1:
-                case Com.Dorlerex.Models.Opm.ReferenceMethod.Method_D2:
+                case Com.Dorlerex.Models.Opm.ReferenceMethod.OneCord:
+                case Com.Dorlerex.Models.Opm.ReferenceMethod.AdapterCord:
+                case Com.Dorlerex.Models.Opm.ReferenceMethod.EquipmentCord:
                     endConnections = 2;
                     break;
-                case Com.Dorlerex.Models.Opm.ReferenceMethod.Method_A2:
+                case Com.Dorlerex.Models.Opm.ReferenceMethod.TwoCord:
                     endConnections = 1;
                     break;
-                case Com.Dorlerex.Models.Opm.ReferenceMethod.Method_A3:
+                case Com.Dorlerex.Models.Opm.ReferenceMethod.ThreeCord:
                     endConnections = 0;
                     break;
                 default:

@@ -442,15 +442,15 @@ namespace Ralsanex.FastReporter.Olts.OPM
             double? dynamicLinkLossBudget = null;
             switch (referenceMethod)
             {
-                case ReferenceMethod.Method_A1:
-                case ReferenceMethod.Method_D1:
-                case ReferenceMethod.Method_D2:
+                case ReferenceMethod.OneCord:
+                case ReferenceMethod.AdapterCord:
+                case ReferenceMethod.EquipmentCord:
                     dynamicLinkLossBudget = OpmFileProcessing.GetDynamicLinkLossBudgetForOneCord_AdapterCord_EquipmentCord(dynamicLinkThreshold, noOfConnections, noOfSplice, fiberActualLength);
                     break;
-                case ReferenceMethod.Method_A2:
+                case ReferenceMethod.TwoCord:
                     dynamicLinkLossBudget = OpmFileProcessing.GetDynamicLinkLossBudgetForTwoCord(dynamicLinkThreshold, noOfConnections, noOfSplice, fiberActualLength);
                     break;
-                case ReferenceMethod.Method_A3:
+                case ReferenceMethod.ThreeCord:
                     dynamicLinkLossBudget = OpmFileProcessing.GetDynamicLinkLossBudgetForThreeCord(dynamicLinkThreshold, noOfConnections, noOfSplice, fiberActualLength);
                     break;
             }

@@ -63,15 +63,15 @@ namespace Ralsanex.FastReporter.Olts.OPM
                     switch (opmReading.Validity)
                     {
                         //Limited High
-                        case ReadingValidity.LimitedHigh:
+                        case ReadingValidity.Overrange:
                             isOverHigh = true;
                             break;
                         //Limited Low
-                        case ReadingValidity.LimitedLow:
+                        case ReadingValidity.Underrange:
                             isUnderLow = true;
                             break;
                         //Non Existing
-                        case ReadingValidity.NonExisting:
+                        case ReadingValidity.Invalid:
                             isNotApplicable = true;
                             break;
                     }

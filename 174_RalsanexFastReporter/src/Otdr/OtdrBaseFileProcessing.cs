@@ -325,7 +325,7 @@ namespace Ralsanex.FastReporter.Otdr
                         {
                             eventType = ((PhysicalEvent)eventObj).Type;
                         }
-                        if (eventType == EventType.ReflectiveFault)
+                        if (eventType == EventType.Reflection)
                         {
                             isReflective = true;
                         }
@@ -896,7 +896,7 @@ namespace Ralsanex.FastReporter.Otdr
         {
             if ((eventStatus & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
             {
-                if (eventType == EventType.ReflectiveFault)
+                if (eventType == EventType.Reflection)
                 {
                     return EventTypeName.LaunchLevelReflective;
                 }
@@ -912,11 +912,11 @@ namespace Ralsanex.FastReporter.Otdr
             }
             switch (eventType)
             {
-                case EventType.PositiveFault:
+                case EventType.PositiveSplice:
                     return EventTypeName.PositiveFault;
-                case EventType.NonReflectiveFault:
+                case EventType.NegativeSplice:
                     return EventTypeName.NonReflectiveFault;
-                case EventType.ReflectiveFault:
+                case EventType.Reflection:
                     // Possible echo is tested before echo, so an event flagged as both reports as
                     // a possible echo.
                     if ((eventStatus & EventStatus.PossibleEcho) == EventStatus.PossibleEcho)

@@ -702,7 +702,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // events that carry several flags.
             switch (eventType)
             {
-                case EventType.Gain:
+                case EventType.PositiveSplice:
                     if (isMergedEvent)
                     {
                         return OtdrEnums.EventTypeName.MergedReflective;
@@ -711,11 +711,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         return OtdrEnums.EventTypeName.LaunchLevelReflective;
                     }
-                    if ((eventStatus & EventStatus.Connector) == EventStatus.Connector)
+                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         return OtdrEnums.EventTypeName.Coupler;
                     }
-                    if ((eventStatus & EventStatus.Splice) == EventStatus.Splice)
+                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         return OtdrEnums.EventTypeName.Splitter;
                     }
@@ -729,7 +729,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     }
                     return OtdrEnums.EventTypeName.ReflectiveFault;
 
-                case EventType.Loss:
+                case EventType.NegativeSplice:
                     if (isMergedEvent)
                     {
                         return OtdrEnums.EventTypeName.MergedNonReflective;
@@ -738,11 +738,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         return OtdrEnums.EventTypeName.LaunchLevelNonReflective;
                     }
-                    if ((eventStatus & EventStatus.Connector) == EventStatus.Connector)
+                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         return OtdrEnums.EventTypeName.Coupler;
                     }
-                    if ((eventStatus & EventStatus.Splice) == EventStatus.Splice)
+                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         return OtdrEnums.EventTypeName.Splitter;
                     }
@@ -759,11 +759,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         return OtdrEnums.EventTypeName.LaunchLevelNonReflective;
                     }
-                    if ((eventStatus & EventStatus.Connector) == EventStatus.Connector)
+                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         return OtdrEnums.EventTypeName.Coupler;
                     }
-                    if ((eventStatus & EventStatus.Splice) == EventStatus.Splice)
+                    if ((eventStatus & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         return OtdrEnums.EventTypeName.Splitter;
                     }
@@ -771,13 +771,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     // matched first.
                     switch (eventType)
                     {
-                        case EventType.PositiveFault:
+                        case EventType.PositiveSplice:
                             return OtdrEnums.EventTypeName.PositiveFault;
 
-                        case EventType.FiberEnd:
+                        case EventType.EndOfFiber:
                             return OtdrEnums.EventTypeName.EndOfAnalysis;
 
-                        case EventType.FiberSection:
+                        case EventType.ContinuousFiber:
                             return OtdrEnums.EventTypeName.ContinuousFiber;
                     }
                     break;

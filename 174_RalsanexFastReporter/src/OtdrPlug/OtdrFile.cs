@@ -376,7 +376,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     break;
                                 }
 
-                            case LocationsDirection.Undefined:
+                            case LocationsDirection.Unknown:
                                 {
                                     retVal = MeasurementDirection.AB;
                                     break;

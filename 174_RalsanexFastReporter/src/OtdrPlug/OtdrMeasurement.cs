@@ -143,11 +143,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 // LocationsDirection is neither A->B nor B->A, Direction keeps its default.
                 if (direction == MeasurementDirection.Bidir)
                 {
-                    if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.LocationAToLocationB)
+                    if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.AToB)
                     {
                         Direction = MeasurementDirection.AB;
                     }
-                    else if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.LocationBToLocationA)
+                    else if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                     {
                         Direction = MeasurementDirection.BA;
                     }
@@ -1608,11 +1608,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (TestFile.Direction == MeasurementDirection.Bidir || TestFile.Direction == MeasurementDirection.Bidir)
             {
                 var singlePulseTrace = measurementReaderObject;
-                if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.LocationAToLocationB)
+                if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.AToB)
                 {
                     Direction = MeasurementDirection.AB;
                 }
-                else if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.LocationBToLocationA)
+                else if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                 {
                     Direction = MeasurementDirection.BA;
                 }

@@ -94,7 +94,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
                 return Ralsanex.FastReporter.Common.Properties.Resources.LowPower;
             }
 
-            if (double.IsPositiveInfinity(powerValue) || power.Accuracy == ValueAccuracy.UpperLimit)
+            if (double.IsPositiveInfinity(powerValue) || power.Accuracy == ValueAccuracy.UnderEstimated)
             {
                 return Ralsanex.FastReporter.Common.Properties.Resources.HighPower;
             }

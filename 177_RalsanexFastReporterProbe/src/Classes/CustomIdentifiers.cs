@@ -701,11 +701,11 @@ namespace Ralsanex.FastReporter.Probe.Classes
                 // existing value as it is.
                 if (measurementDirection == MeasurementDirection.AB)
                 {
-                    measure.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.LocationAToLocationB;
+                    measure.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.AToB;
                 }
                 else if (measurementDirection == MeasurementDirection.BA)
                 {
-                    measure.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.LocationBToLocationA;
+                    measure.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.BToA;
                 }
             }
         }

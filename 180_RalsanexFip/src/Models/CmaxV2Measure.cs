@@ -509,9 +509,9 @@ namespace Ralsanex.Fip.Models
                 _frame = info.GetString("Frame");
                 _analysisDate = info.Get<DateTime>("AnaDt");
                 _analysisSoftwareVersion = info.GetString("AnaSwVer");
-                // The power meter setup is read only for the Unknown read type; in every other
+                // The power meter setup is read only for the Default read type; in every other
                 // mode it stays null.
-                if (_fileReadInfo.FileReadType == FileReadType.Unknown)
+                if (_fileReadInfo.FileReadType == FileReadType.Default)
                 {
                     _powerMeterSetup = info.TryGet<PowerMeterSetup>("PmSet");
                 }

@@ -53,7 +53,7 @@ namespace Ralsanex.Fip.Models
                 _imgPosition = info.Get<ImagePosition>(ImagePositionField);
                 // The image bytes load only for a full read or an all-positions image, keeping
                 // partial reads light; the context must carry a FileReadInfo or this throws.
-                if ((context.Context as FileReadInfo).FileReadType == FileReadType.ReadAll ||
+                if ((context.Context as FileReadInfo).FileReadType == FileReadType.Default ||
                     _imgPosition == ImagePosition.All)
                 {
                     _img = info.Get<Byte[]>(ImageField);

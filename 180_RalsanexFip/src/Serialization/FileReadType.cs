@@ -7,8 +7,6 @@ namespace Ralsanex.Fip.Serialization
     {
         Default,
         FilePreview,
-        ProbeAnalysis,
-        // Names the measure readers test: a full read (every image loaded) and a read type not given.
-        ReadAll = Default, Unknown = Default
+        ProbeAnalysis
     }
 }

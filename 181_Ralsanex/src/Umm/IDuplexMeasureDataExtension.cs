@@ -28,8 +28,6 @@ namespace Ralsanex.Umm
       /// Measured in both directions.
       /// </summary>
       BOTH,
-      // The names the FasTest data (255) and the Results3930 converters (254) use.
-      Forward = AtoB, A = AtoB, B = BtoA, CO = COtoPremises, PREMISE = PremisesToCO,
       // The directions the OLTS plug-in's statistics (153) tell apart: both legs of a bidirectional measure in
       // either order, the near and far ends of a FasTest (once or repeated), simplex and duplex measures.
       AToBandBToA = 6, BToAandAToB, NEAR, NEAR_REPEATED, FAR, FAR_REPEATED, Simplex, Simplex2, Duplex, Duplex2

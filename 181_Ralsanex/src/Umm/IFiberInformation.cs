@@ -11,9 +11,7 @@ namespace Ralsanex.Umm
       Manual,
       Otdr,
       SheathMarking,
-      FasTest,
-      // The names the Results3930 converters (254) use.
-      DualEnded = FasTest, OpticalReflectometer = Otdr
+      FasTest
    }
 
    /// <summary>

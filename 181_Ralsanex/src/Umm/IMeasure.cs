@@ -147,14 +147,6 @@ namespace Ralsanex.Umm
       PMV_LD,
       // Power meter (absolute power) results of the OLTS and HHDT converters (254).
       PowerMeter,
-      // The names the FasTest measure (255) and the Results3930 converters (254) use.
-      FasTestOrl = FasTest, OpticalReturnLoss = ORL, OLTS = InsertionLoss, Power = PM, IL = InsertionLoss,
-      // The OLTS model's (211) manual ORL measurement.
-      Orl = ORL,
-      // The OLTS file model's (173) attenuation (insertion loss) measure.
-      Attn = InsertionLoss,
-      // The PPM/OPM plug-in (154): a power measure taken by meter model (a power meter result).
-      PowerByModel = PowerMeter,
       // The measure types the OLTS plug-in (153) accepts beside loss and ORL, and the PM reference it builds
       // statistics for.
       Connector = 16, UpstreamLoss, DownstreamLoss, PM_REFERENCE

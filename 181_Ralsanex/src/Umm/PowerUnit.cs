@@ -25,10 +25,6 @@ namespace Ralsanex.Umm
       /// 10 = −10dB
       /// 1 = −20dB
       /// 0.01 = -40dB
-      WattRatio,
-      /// <summary>
-      /// The OLTS converter's (254) name for an offset from the emitted power, a ratio in dB.
-      /// </summary>
-      EmittedPower = dB
+      WattRatio
    }
 }

@@ -78,12 +78,9 @@ namespace Ralsanex.Kernos.Platform.Detection
         /// </summary>
         Opm = 25, Opm1 = 26, Opm2 = 27, Opm4 = 28, Opm5 = 29, Opm7 = 30, OpmV7 = 31, Axs10 = 32, DarkFiberLauncher = 33,
         Portable = 34,
-        // Casings of the OTDR module's calibration (115).
-        GO = Go, AXS_200 = Axs200, Undefined = Unknown,
         /// <summary>
-        /// Names the protocol module detection (093, 105) gives the casings: the values of Unknown, None, Iq, Iqs and
-        /// Ftb, an AXS casing, and the casing of the FTB-8xx demo module.
+        /// Casings the protocol module detection (093, 105) gives: an AXS casing, and the casing of the FTB-8xx demo module.
         /// </summary>
-        UNKNOWN = Unknown, NONE = None, IQ = Iq, IQS = Iqs, FTB = Ftb, AXS = 35, Kernos4 = 36,
+        AXS = 35, Kernos4 = 36,
     }
 }

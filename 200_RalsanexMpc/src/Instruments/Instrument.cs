@@ -245,7 +245,7 @@ namespace Ralsanex.Mpc.Instruments
         {
             get { lock (_syncRoot) { return _powerUnit; } }
             // Any unit other than dBm is stored as Watt, so only these two values can be held.
-            set { lock (_syncRoot) { _powerUnit = value == KernosUnit.dBm ? KernosUnit.dBm : KernosUnit.Watt; } }
+            set { lock (_syncRoot) { _powerUnit = value == KernosUnit.dBm ? KernosUnit.dBm : KernosUnit.W; } }
         }
 
         /// <summary>

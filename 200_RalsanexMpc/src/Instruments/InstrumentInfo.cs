@@ -38,7 +38,7 @@ namespace Ralsanex.Mpc.Instruments
             HighPowerDetector = revInfo.HighPowerDetector;
             // Only a high-power or low-power detector is derived; Unknown remains only until the
             // first revision is applied.
-            DetectorKind = HighPowerDetector ? DetectorKind.HighPower : DetectorKind.LowPower;
+            DetectorKind = HighPowerDetector ? DetectorKind.GeX : DetectorKind.InGaAs;
             ModelName = DetectorKindExtensions.GetMpc100ModelName(DetectorKind);
             PowerValueRangedBm = DetectorKindExtensions.GetMpc100PowerRangedBm(DetectorKind);
             UpdatePowerValueRangeWatts();

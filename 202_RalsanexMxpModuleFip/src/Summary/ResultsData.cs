@@ -34,7 +34,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
             if (fiberInfo == null)
                 return "A-B";
 
-            if (fiberInfo.LocationsDirection == LocationsDirection.Reverse)
+            if (fiberInfo.LocationsDirection == LocationsDirection.BToA)
                 return "B-A";
             return "A-B";
         }

@@ -218,7 +218,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             }
 
             // Any direction other than BA, including a missing fiber info, is reported as A-B.
-            return fiberInfo.LocationsDirection != LocationsDirection.BA ? "A-B" : "B-A";
+            return fiberInfo.LocationsDirection != LocationsDirection.BToA ? "A-B" : "B-A";
         }
 
         /// <summary>

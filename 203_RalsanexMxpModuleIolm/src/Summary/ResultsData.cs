@@ -28,8 +28,8 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 		{
 			switch (physicalEvent.GetBidirectionalDirection())
 			{
-                case LocationsDirection.AB: return "A-B";
-                case LocationsDirection.BA: return "B-A";
+                case LocationsDirection.AToB: return "A-B";
+                case LocationsDirection.BToA: return "B-A";
 				default: return "Bidir";
 			}
 		}
@@ -169,8 +169,8 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         {
             switch (olmPhysicalEvent.GetBidirectionalDirection())
 			{
-                case LocationsDirection.AB: return AB_DIRECTION;
-                case LocationsDirection.BA: return BA_DIRECTION;
+                case LocationsDirection.AToB: return AB_DIRECTION;
+                case LocationsDirection.BToA: return BA_DIRECTION;
 				default: return string.Empty;
 			}
         }

@@ -29,13 +29,13 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 				result += OtdrFormatter.CurrentFormatter.FormatFrequency(spt.ExactFrequency, true) + " - ";
 				// Tunable traces use ExactWavelength here, while fixed sources use the nominal
 				// Wavelength.
-				result += (fiberCode == FiberCode.NotSet)
+				result += (fiberCode == FiberCode.Unknown)
 					? OtdrFormatter.CurrentFormatter.FormatWavelengthExactOrNot(spt, true)
 					: OtdrFormatter.CurrentFormatter.FormatExactWavelengthByFiberCode(spt.ExactWavelength, fiberCode, true);
 			}
 			else
 			{
-				result = (fiberCode == FiberCode.NotSet)
+				result = (fiberCode == FiberCode.Unknown)
 					? OtdrFormatter.CurrentFormatter.FormatWavelengthExactOrNot(spt, true)
 					: OtdrFormatter.CurrentFormatter.FormatWavelengthByFiberCode(spt.Wavelength, fiberCode, true);
 			}
@@ -188,7 +188,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 			// A-B is the default; only an explicit BtoA switches the label.
 			String myDirection = "A-B";
 
-			if (fiberInfo.LocationsDirection == LocationsDirection.BtoA)
+			if (fiberInfo.LocationsDirection == LocationsDirection.BToA)
 				myDirection = "B-A";
 
 			return myDirection;

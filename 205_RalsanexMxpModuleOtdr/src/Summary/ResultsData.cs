@@ -108,7 +108,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             // The Detectable bit is cleared first so that it does not interfere with the flag
             // tests below, which compare masked bits against each flag.
-            EventStatus status = physicalEvent.Status & ~EventStatus.Detectable; // remove EventStatus.Detectable
+            EventStatus status = physicalEvent.Status & ~EventStatus.HasLaunchLevelProblem; // remove EventStatus.Detectable
             // The order of the tests sets which label wins when several apply: coupler port, then
             // merged events (two or more sub-events), then launch level, and only after that the
             // type-specific labels. An event with three sub-events and the launch-level bit is
@@ -122,7 +122,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
             switch (physicalEvent.Type)
             {
-                case EventType.Reflective:
+                case EventType.Reflection:
                     // Within reflective events, echo takes priority over splitter, and splitter
                     // takes priority over possible echo.
                     if ((status & EventStatus.Echo) == EventStatus.Echo)
@@ -133,12 +133,12 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                         return "Reflective (Possible Echo)";
                     return "Reflective";
 
-                case EventType.NonReflective:
+                case EventType.NegativeSplice:
                     if ((status & EventStatus.Splitter) == EventStatus.Splitter)
                         return "Splitter";
                     return "Non-Reflective";
 
-                case EventType.Positive:
+                case EventType.PositiveSplice:
                     if ((status & EventStatus.Splitter) == EventStatus.Splitter)
                         return "Splitter";
                     return "Positive";
@@ -146,7 +146,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                 case EventType.EndOfAnalysis:
                     return "End of Analysis";
 
-                case EventType.Continuous:
+                case EventType.ContinuousFiber:
                     return "Continuous Fiber";
 
                 default:
@@ -366,7 +366,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         {
             bool isReflective = false;
             comment = string.Empty;
-            EventStatus status = physicalEvent.Status & ~EventStatus.Detectable;  // remove EventStatus.Detectable
+            EventStatus status = physicalEvent.Status & ~EventStatus.HasLaunchLevelProblem;  // remove EventStatus.Detectable
 
             // Inside this loop the status tests use the parent's flags, not the sub-event's. When
             // the parent has any of these flags, every merged event is reflective whatever its
@@ -377,7 +377,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                         || (status & EventStatus.Echo) == EventStatus.Echo
                         || (status & EventStatus.Splitter) == EventStatus.Splitter
                         || (status & EventStatus.PossibleEcho) == EventStatus.PossibleEcho
-                        || sub.Type == EventType.Reflective)
+                        || sub.Type == EventType.Reflection)
                         isReflective = true;
 
             // Reflectance is shown only for events judged reflective, through their flags, their
@@ -387,7 +387,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                 || (status & EventStatus.Echo) == EventStatus.Echo
                 || (status & EventStatus.Splitter) == EventStatus.Splitter
                 || (status & EventStatus.PossibleEcho) == EventStatus.PossibleEcho
-                || physicalEvent.Type == EventType.Reflective)
+                || physicalEvent.Type == EventType.Reflection)
             {
                 String eventReflectanceValue = OtdrFormatter.CurrentFormatter.FormatReflectance(physicalEvent.Reflectance, physicalEvent.Status);
                 if (eventReflectanceValue.StartsWith(">"))
@@ -862,7 +862,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             if (evt is BidirectionalPhysicalEvent)
             {
                 var bidirEvt = evt as BidirectionalPhysicalEvent;
-                if (bidirEvt.Type == EventType.NonReflective || bidirEvt.Type == EventType.Positive)
+                if (bidirEvt.Type == EventType.NegativeSplice || bidirEvt.Type == EventType.PositiveSplice)
                     if (bidirEvt.Position >= 0.0 && bidirEvt.Position <= spanLength)
                         return Double.IsNaN(bidirEvt.Loss);
                 return true;

@@ -810,7 +810,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     // An event with insufficient SNR has its loss read as NaN. Beyond the first
                     // position it is replaced by the multi-pulse estimate. HRD events always use
                     // that estimate.
-                    if ((physEvent.PhysicalEvent.Status & EventStatus.InsufficientSNR) == EventStatus.InsufficientSNR)
+                    if ((physEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         measValue = double.NaN;
                     }
@@ -2769,7 +2769,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         reflectanceInFault.LossDeviation = linkOnMeasure.PhysicalEvents[0].MultiPulseData.EstimatedLoss - loss;
 
-                        if (double.IsNaN(linkOnMeasure.HighestLoss) || (linkOnMeasure.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.InsufficientSNR) == EventStatus.InsufficientSNR)
+                        if (double.IsNaN(linkOnMeasure.HighestLoss) || (linkOnMeasure.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                         {
                             /* Means that eveb by interpolation we in deep noise floor */
                             reflectanceInFault.InNoise = true;
@@ -3009,7 +3009,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     }
 
                     /* Device deviation in noise*/
-                    if ((physicalEvent.Status & EventStatus.InsufficientSNR) == EventStatus.InsufficientSNR)
+                    if ((physicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                     {
                         lossInFault.InNoise = true;
                     }
@@ -5368,7 +5368,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     {
                         hrd.Hrd.HrdFaultStatus = MeasureState.Fail;
 
-                        if (hrd.Hrd.LossAccuracy == ValueAccuracy.Measured)
+                        if (hrd.Hrd.LossAccuracy == ValueAccuracy.Normal)
                         {
                             LinkElement matchingHrdOnRef = HrdDetection.FindMatchingHrd(hrd, this.childHrdsRef);
 
@@ -5380,7 +5380,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     }
                     else
                     {
-                        if (hrd.Hrd.LossAccuracy == ValueAccuracy.Measured)
+                        if (hrd.Hrd.LossAccuracy == ValueAccuracy.Normal)
                         {
                             hrd.Hrd.HrdFaultStatus = MeasureState.Pass;
                             okHrd.Add(hrd);
@@ -5402,7 +5402,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         {
                             if (Math.Abs(hrd.Hrd.Loss - matchingHrdOnRef.Hrd.Loss - stat.Mean) < 0.5)
                             {
-                                if (hrd.Hrd.ReferenceLossAccuracy == ValueAccuracy.Measured)
+                                if (hrd.Hrd.ReferenceLossAccuracy == ValueAccuracy.Normal)
                                 {
                                     hrd.Hrd.HrdFaultStatus = MeasureState.Fail;
                                 }

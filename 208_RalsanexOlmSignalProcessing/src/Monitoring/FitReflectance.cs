@@ -471,13 +471,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 PhysicalEvent currentPhysicalEvent = trace.PhysicalEvents[i];
 
-                if (currentPhysicalEvent.Status == EventStatus.Forbidden)
+                if (currentPhysicalEvent.Status == EventStatus.HasLaunchLevelProblem)
                 {
                     i++;
                     continue;
                 }
                 
-                if (currentPhysicalEvent.Type != EventType.SignificantReflective)
+                if (currentPhysicalEvent.Type != EventType.Reflection)
                 {
                     trace.PhysicalEvents.RemoveAt(i);
                     continue;
@@ -617,7 +617,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             for (int i = 0; i < trace.PhysicalEvents.Count;)
             {
                 PhysicalEvent currentPhysicalEvent = trace.PhysicalEvents[i];
-                if (currentPhysicalEvent.Status == EventStatus.Forbidden)
+                if (currentPhysicalEvent.Status == EventStatus.HasLaunchLevelProblem)
                 {
                     i++;
                     continue;

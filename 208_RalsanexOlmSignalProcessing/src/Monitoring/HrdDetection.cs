@@ -960,10 +960,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 // type, reflective or not, becomes a splitter candidate.
                                 linkElement.Type = LinkElementType.Connector;
                                 break;
-                            case EventType.FiberEnd:
+                            case EventType.EndOfFiber:
                                 linkElement.Type = LinkElementType.Connector;
                                 break;
-                            case EventType.NonreflectiveSplice:
+                            case EventType.NegativeSplice:
                                 linkElement.Type = LinkElementType.Splitter;
                                 break;
                             default:
@@ -997,10 +997,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         case EventType.FiberStart:
                             linkElement.Type = LinkElementType.Connector;
                             break;
-                        case EventType.FiberEnd:
+                        case EventType.EndOfFiber:
                             linkElement.Type = LinkElementType.Connector;
                             break;
-                        case EventType.NonreflectiveSplice:
+                        case EventType.NegativeSplice:
                             linkElement.Type = LinkElementType.Splitter;
                             break;
                         default:
@@ -1287,7 +1287,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
         private void SetHrdLossAccuracy(LinkElement hrd)
         {
-            hrd.Hrd.LossAccuracy = ValueAccuracy.Actual;
+            hrd.Hrd.LossAccuracy = ValueAccuracy.Normal;
 
             OlmPhysicalEvent hrdFromLinkElement = hrd.PhysicalEvents.FindByWavelength(hrd.Hrd.ReflectiveWavelength);
 
@@ -1298,13 +1298,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // calculate.
                 if ((hrdFromLinkElement.PhysicalEvent.Status & EventError.NegativePeakUnderConnector) == EventError.NegativePeakUnderConnector)
                 {
-                    hrd.Hrd.LossAccuracy = ValueAccuracy.Approximate;
+                    hrd.Hrd.LossAccuracy = ValueAccuracy.Uncertain;
                 }
                 else if (hrdFromLinkElement.PhysicalEvent.PeakReflectionToRbs < UnderestimateHrdThreshold || 
                     double.IsNaN(hrdFromLinkElement.PhysicalEvent.PeakReflectionToRbs) ||
                     injectionLossAtLinkStartOnRef + OlmLineAnalysis.MaximumInjectionLossCompensation < injectionLossAtLinkStart)
                 {
-                    hrd.Hrd.LossAccuracy = ValueAccuracy.CannotCalculate;
+                    hrd.Hrd.LossAccuracy = ValueAccuracy.NotAvailable;
                 }
             }
         }

@@ -40,13 +40,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             foreach (AcquisitionData currentResult in acqDatas)
             {
                 currentResult.NormalizationExponent = normalGainAcqData.NormalizationExponent;
-                if ((GainMode)currentResult.GainMode == GainMode.Negative)
+                if ((GainMode)currentResult.GainMode == GainMode.Low)
                 {
                     NormalizeHrdAcqDataWithInternalReflectance(currentResult, referenceElement);
                     continue;
                 }
                 
-                if ((GainMode)currentResult.GainMode == GainMode.Boosted)
+                if ((GainMode)currentResult.GainMode == GainMode.High)
                 {
                     delayedGainAcqData = currentResult;
                     AdjustStitchGain(normalGainAcqData, currentResult, referenceElement);
@@ -75,13 +75,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 switch((GainMode)currentAcquisitionData.GainMode)
                 {
-                    case GainMode.Negative:
+                    case GainMode.Low:
                         normalGainAcqDatas = currentAcquisitionData;
                         break;
                     case GainMode.Normal:
                         positiveGainAcqDatas = currentAcquisitionData;
                         break;
-                    case GainMode.Boosted:
+                    case GainMode.High:
                         negativeGainAcqDatas = currentAcquisitionData;
                         break;
                 }
@@ -164,14 +164,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 switch (nextGainMode)
                 {
-                    case GainMode.Negative:
+                    case GainMode.Low:
                         // The Negative trace is kept until its samples drop below the lower exit
                         // threshold.
                         if (normalGainAcqDatas.SummedSamples[i] < stichLinearThresholdForFixedGain)
                         {
                             if (positiveGainAcqDatas.SummedSamples[i] < reflectionFoundStichLinearThresholdForFixedGain)
                             {
-                                nextGainMode = GainMode.Boosted;
+                                nextGainMode = GainMode.High;
                                 returnAcqDataSummedSamples[i] = negativeGainAcqDatas.SummedSamples[i];
                             }
                             else
@@ -192,7 +192,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         if (positiveGainAcqDatas.SummedSamples[i] > stichLinarThreshold * normalStitchNormalizationFactor)
                         {
                             returnAcqDataSummedSamples[i] = normalGainAcqDatas.SummedSamples[i] * staticNormalizationFactorIfReflectionFoundOnThreshold;
-                            nextGainMode = GainMode.Negative;
+                            nextGainMode = GainMode.Low;
                         }
                         else
                         {
@@ -202,7 +202,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             if (positiveGainAcqDatas.SummedSamples[i] < reflectionFoundStichLinearThresholdForFixedGain)
                             {
                                 returnAcqDataSummedSamples[i] = negativeGainAcqDatas.SummedSamples[i];
-                                nextGainMode = GainMode.Boosted;
+                                nextGainMode = GainMode.High;
                             }
                             else
                             {
@@ -210,7 +210,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             }
                         }
                         break;
-                    case GainMode.Boosted:
+                    case GainMode.High:
                         // The Boosted trace is left only once its sample rises above the higher
                         // entry threshold. The next trace depends on the Normal level.
                         if (negativeGainAcqDatas.SummedSamples[i] > reflectionFoundStichLinearThreshold)
@@ -218,7 +218,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             if (positiveGainAcqDatas.SummedSamples[i] > stichLinarThreshold * normalStitchNormalizationFactor)
                             {
                                 returnAcqDataSummedSamples[i] = normalGainAcqDatas.SummedSamples[i] * staticNormalizationFactorIfReflectionFoundOnThreshold;
-                                nextGainMode = GainMode.Negative;
+                                nextGainMode = GainMode.Low;
                             }
                             else
                             {
@@ -250,13 +250,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 switch((GainMode)currentAcquisitionData.GainMode)
                 {
-                    case GainMode.Negative:
+                    case GainMode.Low:
                         normalGainAcqDatas = currentAcquisitionData;
                         break;
                     case GainMode.Normal:
                         positiveGainAcqDatas = currentAcquisitionData;
                         break;
-                    case GainMode.Boosted:
+                    case GainMode.High:
                         negativeGainAcqDatas = currentAcquisitionData;
                         break;
                 }

@@ -100,7 +100,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     }
                     // END SUBCURSOR MODIFICATIONS
 
-                    if ((physicalEvent.Status & EventStatus.NotTrusted)!=EventStatus.NotTrusted)
+                    if ((physicalEvent.Status & EventStatus.HasLaunchLevelProblem)!=EventStatus.HasLaunchLevelProblem)
                     {
                         trace.PhysicalEvents.RemoveAt(physicalEventIndex);
                         physicalEventIndex--;

@@ -96,7 +96,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     // Loss accuracy is NotAvailable for fused events, for out-of-range link end
                     // elements, and for EOF events with no Hrd. This runs after the UserDefined
                     // check, so it overrides UserDefined.
-                    if ((physicalEvent.PhysicalEvent.Status & EventStatus.Fused) == EventStatus.Fused ||
+                    if ((physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem ||
                         ((physicalEvent.PhysicalEvent.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber && element.Hrd == null) ||
                         element.Type == LinkElementType.OutOfRange)
                     {
@@ -173,7 +173,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         physicalEvent.Deviation = (OlmPhysicalDeviation)physicalEvent.RawDeviation.Clone();
                         physicalEvent.Deviation.PreviousFiberSectionLoss = double.NaN;
                         physicalEvent.Deviation.PreviousFiberSectionLossError = double.NaN;
-                        physicalEvent.Deviation.PreviousSectionLossAccuracy = ValueAccuracy.None;
+                        physicalEvent.Deviation.PreviousSectionLossAccuracy = ValueAccuracy.Normal;
                         
                         // Elements before the link end get NaN reflectance. An empty linkEndId
                         // leaves indexLinkEnd at MaxValue, so NaN is applied to every element.
@@ -187,7 +187,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             {
                                 physicalEvent.Deviation.Reflectance = double.NaN;
                             }
-                            else if ((physicalEvent.PhysicalEvent.Status & EventStatus.NonReflective) == EventStatus.NonReflective)
+                            else if ((physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                             {
                                 physicalEvent.Deviation.Reflectance = double.NaN;
                             }
@@ -437,7 +437,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 measure.LinkLength = positionAtEof1 - positionAtIdLinkRef;
             }
 
-            measure.LinkLengthAccuracy = ValueAccuracy.None;
+            measure.LinkLengthAccuracy = ValueAccuracy.Normal;
             // This is the end found with out-of-range elements taken into account. If it differs
             // from the end found without them, an out-of-range element comes first and the length
             // is not applicable.
@@ -467,7 +467,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 LinkResult linkResult = measure.LinkResults.FindByWavelength(wavelength);
                 linkResult.Loss = double.NaN;
                 linkResult.LossError = 0;
-                linkResult.LossAccuracy = ValueAccuracy.None;
+                linkResult.LossAccuracy = ValueAccuracy.Normal;
                 return;
             }
 
@@ -475,7 +475,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             if (linkStartEvent != null && twoWayEvent != null)
             {
                 LinkResult linkResult = measure.LinkResults.FindByWavelength(wavelength);
-                linkResult.LossAccuracy = ValueAccuracy.None; ;
+                linkResult.LossAccuracy = ValueAccuracy.Normal; ;
 
                 // The loss reference is the curve level at the very first element, not at the link
                 // start. The injection loss is subtracted separately below.
@@ -634,7 +634,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 {
                     // The flag is overwritten on each pass, so only the last physical event of the
                     // element decides it.
-                    link_has_normal_end = (physicalEvent.PhysicalEvent.Status & EventStatus.OutOfFiberRangeLinkEnd) == EventStatus.OutOfFiberRangeLinkEnd;
+                    link_has_normal_end = (physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
                 }
 
                 // Scanning from the end, the first element that has both EOF and LinkEnd and is
@@ -650,7 +650,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         
                         foreach (OlmPhysicalEvent physicalEvent in subElem.PhysicalEvents)
                         {
-                            link_has_normal_end = (physicalEvent.PhysicalEvent.Status & EventStatus.OutOfFiberRangeLinkEnd) == EventStatus.OutOfFiberRangeLinkEnd; 
+                            link_has_normal_end = (physicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem; 
 
                             // Within the element that is kept, sub-elements whose events are
                             // marked out-of-range lose EOF and LinkEnd.
@@ -671,7 +671,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 foreach (OlmPhysicalEvent physicalEvent in element.PhysicalEvents)
                 {
                     if(physicalEvent.PhysicalEvent != null)
-                        physicalEvent.PhysicalEvent.Status = physicalEvent.PhysicalEvent.Status & ~(EventStatus.SpanEnd | EventStatus.EndOfFiber | EventStatus.OutOfFiberRangeLinkEnd);
+                        physicalEvent.PhysicalEvent.Status = physicalEvent.PhysicalEvent.Status & ~(EventStatus.SpanEnd | EventStatus.EndOfFiber | EventStatus.HasLaunchLevelProblem);
                 }
 
                 foreach (SubLinkElement subElem in element.SubLinkElements)
@@ -682,7 +682,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     foreach (OlmPhysicalEvent physicalEvent in subElem.PhysicalEvents)
                     {
                         if(physicalEvent.PhysicalEvent !=null)
-                            physicalEvent.PhysicalEvent.Status = physicalEvent.PhysicalEvent.Status & ~(EventStatus.SpanEnd | EventStatus.EndOfFiber | EventStatus.OutOfFiberRangeLinkEnd);
+                            physicalEvent.PhysicalEvent.Status = physicalEvent.PhysicalEvent.Status & ~(EventStatus.SpanEnd | EventStatus.EndOfFiber | EventStatus.HasLaunchLevelProblem);
                     }
                 }
             }

@@ -1720,8 +1720,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                         // When a limit value stood in for the start element's loss, the link loss
                         // cannot be corrected, so it is set to NaN.
-                        if ((physical.PhysicalEvent.Status & EventStatus.LimitLossValueUsed) ==
-                            EventStatus.LimitLossValueUsed)
+                        if ((physical.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) ==
+                            EventStatus.HasLaunchLevelProblem)
                         {
                             olmMeasure.LinkResults.FindByWavelength(physical.Wavelength).Loss = double.NaN;
                         }
@@ -2049,10 +2049,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     onMeasure.Hrd.Loss = item.Hrd.Loss;
                     onMeasure.Hrd.TotalLoss = item.Hrd.TotalLoss;
                     onMeasure.Hrd.LossAccuracy = item.Hrd.LossAccuracy;
-                    if (item.Hrd.LossAccuracy == Ralsanex.Otdr.Value.ValueAccuracy.Exact)
+                    if (item.Hrd.LossAccuracy == Ralsanex.Otdr.Value.ValueAccuracy.Normal)
                     {
                         onMeasure.Hrd.ReferenceLoss = item.Hrd.Loss;
-                        onMeasure.Hrd.ReferenceLossAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Exact;
+                        onMeasure.Hrd.ReferenceLossAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Normal;
                     }
 
                     // Elements matched here already hold known HRD positions; only unmatched ones
@@ -2263,7 +2263,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             // An exact loss replaces the whole HRD object; otherwise individual fields are copied
             // so the reference HRD instance and its ID stay in place.
-            if (detectedElement.Hrd.LossAccuracy == Ralsanex.Otdr.Value.ValueAccuracy.Exact)
+            if (detectedElement.Hrd.LossAccuracy == Ralsanex.Otdr.Value.ValueAccuracy.Normal)
             {
                 referenceMatch.Hrd = (Hrd)detectedElement.Hrd.Clone();
                 referenceMatch.Hrd.ID = referenceID;
@@ -2965,7 +2965,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // flag.
                 for (int j = 0; j < elem.PhysicalEvents.Count; ++j)
                 {
-                    setReflectanceToNan = (elem.PhysicalEvents[j].PhysicalEvent.Status & EventStatus.NeededForInjectionLoss) == EventStatus.NeededForInjectionLoss;
+                    setReflectanceToNan = (elem.PhysicalEvents[j].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
                 }
 
                 if (setReflectanceToNan)
@@ -3086,7 +3086,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 foreach (OlmPhysicalEvent oplEvent in returnElement.PhysicalEvents)
                 {
                     oplEvent.PhysicalEvent.Status = EventStatus.None;
-                    oplEvent.PhysicalEvent.Status |= EventStatus.ReassignedForTrace;
+                    oplEvent.PhysicalEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
                 }
 
                 return returnElement;
@@ -4101,7 +4101,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     LinkElement matchingHrdInMeasure = HrdDetection.FindMatchingHrd(linkElement.Hrd, this.Measure.LinkElements);
                     if (matchingHrdInMeasure != null && matchingHrdInMeasure.Hrd != null)
                     {
-                        if (matchingHrdInMeasure.Hrd.LossAccuracy == Ralsanex.Otdr.Value.ValueAccuracy.Exact)
+                        if (matchingHrdInMeasure.Hrd.LossAccuracy == Ralsanex.Otdr.Value.ValueAccuracy.Normal)
                         {
                             linkElement.Hrd.Loss = matchingHrdInMeasure.Hrd.Loss;
                             linkElement.Hrd.TotalLoss = matchingHrdInMeasure.Hrd.TotalLoss;
@@ -4738,12 +4738,12 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             LinkResult linkResult =
                 measurement.LinkResults.FindByWavelength(this.wavelength, true);
 
-            linkResult.TestInjectionLossAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Exact;
+            linkResult.TestInjectionLossAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Normal;
             // A limit loss on the start event marks the injection loss as a minimum, not an exact
             // value.
-            if ((elementAtInjectionLoss.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.LimitLossValueUsed) == EventStatus.LimitLossValueUsed)
+            if ((elementAtInjectionLoss.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
             {
-                linkResult.TestInjectionLossAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.Minimum;
+                linkResult.TestInjectionLossAccuracy = Ralsanex.Otdr.Value.ValueAccuracy.GreaterThan;
             }
 
             linkResult.TestInjectionLoss = maxLoss;
@@ -5610,7 +5610,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // Take care of the possible split done by the OPL
                 // Do not take this link element if the elt just after
                 // contains a physical event with loss (GPON Split)
-                if ((elementToCheck.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.Gpon) == EventStatus.Gpon)
+                if ((elementToCheck.PhysicalEvents[0].PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                 {
                     // A GPON event is accepted when it is the last element, or when no later
                     // element has a numeric loss.
@@ -5816,7 +5816,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                     if (match != null)
                     {
-                        if (match.Hrd.LossAccuracy == Ralsanex.Otdr.Value.ValueAccuracy.Exact)
+                        if (match.Hrd.LossAccuracy == Ralsanex.Otdr.Value.ValueAccuracy.Normal)
                         {
                             linkElement.Hrd.Loss = match.Hrd.Loss;
                             linkElement.Hrd.TotalLoss = match.Hrd.TotalLoss;

@@ -288,7 +288,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 						// MonitoringSourceDetectedReflectance flag.
 						for (int hrdIndex = 0; hrdIndex < linkElements[i + 1].PhysicalEvents.Count; hrdIndex++)
 						{
-							keep |= linkElements[i + 1].PhysicalEvents[hrdIndex].PhysicalEvent.Status.HasFlag(EventStatus.MonitoringSourceDetectedReflectance);
+							keep |= linkElements[i + 1].PhysicalEvents[hrdIndex].PhysicalEvent.Status.HasFlag(EventStatus.HasLaunchLevelProblem);
 						}
 						// If the next element is not a splitter, not a closing event and not
 						// flagged by keep, both elements stay and the scan moves on.

@@ -87,7 +87,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     // A reflective event keeps the element's current type. Only an element with no
                     // reflective event is turned back into a section and has its reflectances
                     // cleared.
-                    if (olmEvent.PhysicalEvent.Type == EventType.Reflective)
+                    if (olmEvent.PhysicalEvent.Type == EventType.Reflection)
                     {
                         return;
                     }
@@ -341,7 +341,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             // Find the 5*log10(Enh1) event
                             foreach (AcquisitionData data in trace.TraceLocalErrors)
                             {
-                                if (data.LocalErrorType == AcquisitionDataLocalErrorType.YDirectionSaturation)
+                                if (data.LocalErrorType == AcquisitionDataLocalErrorType.SaturationMaskThreshold)
                                 {
                                     // Check match at the peak position
                                     if (data.ConvertTraceTimeToSampleIndex(trace.FirstPhysicalFiberCharacteristics.ConvertDistanceToTimeOfFlight(measureStart)) < data.SummedSamples.Length
@@ -428,7 +428,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // Note that this event takes those links affected by the setup, which means only those with a branching element other from a fiber termination
                 OlmPhysicalEvent olmEvent = element.PhysicalEvents.FindByWavelength(wavelength);
                 if (olmEvent != null &&
-                    olmEvent.PhysicalEvent.Type == EventType.Reflective &&
+                    olmEvent.PhysicalEvent.Type == EventType.Reflection &&
                     olmEvent.MultiPulseData != null &&
                     olmEvent.MultiPulseData.PeakTrace != null)
                 {
@@ -484,9 +484,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             // is the larger of the previous and next backscatter levels. A next
                             // level within 2 dB of its noise becomes NaN, so only the previous
                             // level is used.
-                            if (olmEvent.PhysicalEvent.Type == EventType.Fresnel || olmEvent.PhysicalEvent.Loss <= -0.1)
+                            if (olmEvent.PhysicalEvent.Type == EventType.Reflection || olmEvent.PhysicalEvent.Loss <= -0.1)
                             {
-                                if ((olmEvent.PhysicalEvent.Status & EventStatus.ELEMENT_AFTER_60dB_OF_LOSS) == 0)
+                                if ((olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == 0)
                                 {
                                     Double nextRbsValue = Double.NaN;
                                     RbsAttribute nextRbsData = MultiPulseEventCharacterization.GetNextRbs(olmEvent);
@@ -714,13 +714,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         // When the baseline event is reflective with a peak trace, the monitoring
                         // event is forced to be reflective too. The element is retyped to
                         // START_OF_LINK unless it is a splitter, connector, sensor or sub-network.
-                        if (baselineOlmEvent.PhysicalEvent.Type == EventType.Reflective)
+                        if (baselineOlmEvent.PhysicalEvent.Type == EventType.Reflection)
                         {
                             if (baselineOlmEvent.MultiPulseData != null && baselineOlmEvent.MultiPulseData.PeakTrace != null)
                             {
                                 baselineHrdDetectionTrace = baselineOlmEvent.MultiPulseData.PeakTrace;
                                 // We take those links affected by the setup.
-                                olmEvent.PhysicalEvent.Type = EventType.Reflective;
+                                olmEvent.PhysicalEvent.Type = EventType.Reflection;
                                 if (linkElement.Type != LinkElementType.Splitter
                                     && linkElement.Type != LinkElementType.Connector 
                                     && linkElement.Type != LinkElementType.SENSOR 

@@ -802,7 +802,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             double injectionLoss = double.NaN;
             LinkElement lastVisitedLinkElement = null;
             bool valid = false;
-            ValueAccuracy finalAccuracy = ValueAccuracy.Unavailable;
+            ValueAccuracy finalAccuracy = ValueAccuracy.NotAvailable;
             for (int i = 0; i < measure.LinkElements.Count; i++)
             {
                 if (valid) //we already found the event we were looking for, ther's no sense in iterating for the rest
@@ -819,7 +819,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     if (double.IsNaN(loss) || (lastVisitedLinkElement.Status & LinkElementStatus.BypassBackUp) == LinkElementStatus.BypassBackUp)
                     {
                         loss = lastVisitedLinkElement.PhysicalEvents.FindByWavelength(wavelength).MultiPulseData.EstimatedLoss;
-                        finalAccuracy = ValueAccuracy.Estimated;
+                        finalAccuracy = ValueAccuracy.Uncertain;
                     }
 
                     injectionLoss = measure.LinkElements[0].PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.CurveLevel - referenceEvent.CurveLevel + loss;
@@ -837,7 +837,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         var loss = referenceEvent.Loss;
                         if (double.IsNaN(loss))
                         {
-                            finalAccuracy = ValueAccuracy.Unavailable;
+                            finalAccuracy = ValueAccuracy.NotAvailable;
                         }
                         if ((lastVisitedLinkElement.Status & LinkElementStatus.BypassBackUp) == LinkElementStatus.BypassBackUp)
                         {
@@ -846,14 +846,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                             // For a backup bypass, the larger of the measured loss (NaN counted as
                             // 0) and the estimated loss is used.
                             loss = Math.Max(loss, lastVisitedLinkElement.PhysicalEvents.FindByWavelength(wavelength).MultiPulseData.EstimatedLoss);
-                            finalAccuracy = ValueAccuracy.Estimated;
+                            finalAccuracy = ValueAccuracy.Uncertain;
                         }
 
                         injectionLoss = measure.LinkElements[0].PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.CurveLevel - referenceEvent.CurveLevel + loss;
-                        if ((referenceEvent.Status & EventStatus.ReferenceActive) == EventStatus.ReferenceActive)
+                        if ((referenceEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                         {
                             //It's an injection scaling reference, we'll need to warn the user
-                            finalAccuracy = ValueAccuracy.Estimated;
+                            finalAccuracy = ValueAccuracy.Uncertain;
                         }
                         // A reference in the first group that is neither one of its first two sub
                         // elements nor its last one gives an injection loss of 0, marked
@@ -861,7 +861,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                         if (i == 0 && j > 1 && j != lastVisitedLinkElement.SubLinkElements.Count - 1)
                         {
                             injectionLoss = 0.0;
-                            finalAccuracy = ValueAccuracy.Estimated;
+                            finalAccuracy = ValueAccuracy.Uncertain;
                         }
 
                         valid = true;

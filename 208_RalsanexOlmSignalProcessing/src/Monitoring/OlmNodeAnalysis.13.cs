@@ -28,7 +28,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			LinkResult result = measure.LinkResults.FindByWavelength(wavelength);
 
 			// ===================== Find the proper analysis region =====================
-			LinkElementPair fiberStart = measure.LinkElements.GetElementByEventStatus(EventStatus.TestEquipMarker);
+			LinkElementPair fiberStart = measure.LinkElements.GetElementByEventStatus(EventStatus.HasLaunchLevelProblem);
 
 			int linkIndex = ((System.Collections.ObjectModel.Collection<LinkElement>)measure.LinkElements).IndexOf(fiberStart.GroupElement);
 
@@ -241,7 +241,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
 					EventStatus status = phyEvent.PhysicalEvent.Status;
 
-					if ((status & EventStatus.TestEquipMarker) == EventStatus.TestEquipMarker)
+					if ((status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
 					{
 						startLinkElement = element;			// Come to the conclusion we did everything required
 					}
@@ -475,7 +475,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 						foreach (OlmPhysicalEvent phyEvent in tap.PhysicalEvents)
 						{
 							// Check if tap is detected
-							if ((phyEvent.PhysicalEvent.Status & EventStatus.ElementNotIdentified) == EventStatus.ElementNotIdentified)
+							if ((phyEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
 							{
 								isTapDetected = true;
 								break;

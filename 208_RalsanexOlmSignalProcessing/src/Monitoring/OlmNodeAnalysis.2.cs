@@ -537,7 +537,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				bool lnke = false;
 				foreach (OlmPhysicalEvent oPE in gasket.PhysicalEvents)
 				{
-					lnke = (oPE.PhysicalEvent.Status & EventStatus.LinkEndDroppedInAcquisition) == EventStatus.LinkEndDroppedInAcquisition;
+					lnke = (oPE.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem;
 				}
 					
 				if (foundSplitfeederSplitter && lnke)
@@ -545,7 +545,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 					gasket.Status &= ~(LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd);
 					foreach (OlmPhysicalEvent oPE in gasket.PhysicalEvents)
 					{
-						oPE.PhysicalEvent.Status &= ~EventStatus.EndMeasurementOptical;
+						oPE.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
 					}
 				 }
 			 }
@@ -637,7 +637,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				// Either we compute them with baseline injloss in link results or measure injloss in link results.
 				measure.LinkResults.FindByWavelength(wavelength).TestInjectionLoss = Double.NaN;
 				measure.LinkResults.FindByWavelength(wavelength).TestInjectionLossError = 0;
-				measure.LinkResults.FindByWavelength(wavelength).TestInjectionLossAccuracy = ValueAccuracy.Good;
+				measure.LinkResults.FindByWavelength(wavelength).TestInjectionLossAccuracy = ValueAccuracy.Normal;
 			}
 
 			ComputeF2ReflectancesRelativeToInjection(measure, injectionloss, wavelength);

@@ -69,10 +69,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 linkResult.Loss = Double.NaN;
                 linkResult.LossError = 0.0;
-                linkResult.LossAccuracy = ValueAccuracy.Absent;
+                linkResult.LossAccuracy = ValueAccuracy.NotAvailable;
 
                 linkResult.TestInjectionLoss = Double.NaN;
-                linkResult.TestInjectionLossAccuracy = ValueAccuracy.Absent;
+                linkResult.TestInjectionLossAccuracy = ValueAccuracy.NotAvailable;
 
 
             }
@@ -228,7 +228,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             foreach (LinkResult linkResult1 in measure.LinkResults)
             {
                 linkResult1.Deviation.Loss = Double.NaN;
-                linkResult1.Deviation.LossAccuracy = ValueAccuracy.Absent;
+                linkResult1.Deviation.LossAccuracy = ValueAccuracy.NotAvailable;
             }
 
            BaseLinkElement splitterLE = GetSplitterFromMeasure(inputNulling, true);
@@ -597,10 +597,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 linkResult.Loss = Double.NaN;
                 linkResult.LossError = 0.0;
-                linkResult.LossAccuracy = ValueAccuracy.Absent;
+                linkResult.LossAccuracy = ValueAccuracy.NotAvailable;
 
                 linkResult.TestInjectionLoss = Double.NaN;
-                linkResult.TestInjectionLossAccuracy = ValueAccuracy.Absent;
+                linkResult.TestInjectionLossAccuracy = ValueAccuracy.NotAvailable;
 
 
             }
@@ -802,10 +802,10 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // the accuracy keeps its default value.
             if (linkLossReferenceValue <= traceComparator.MeasureTrace.RmsNoise + 0.5)
             {
-                deviation.LossAccuracy = ValueAccuracy.Fine;
+                deviation.LossAccuracy = ValueAccuracy.Normal;
             }
 
-            deviation.InjectionAccuracy = ValueAccuracy.Absent;
+            deviation.InjectionAccuracy = ValueAccuracy.NotAvailable;
             measure.LinkResults.FindByWavelength(wavelength).Deviation = deviation;
 
             measureLinkResult1.Wavelength = wavelength;
@@ -814,21 +814,21 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             double precision = traceComparator.Precision;
             // Errors are combined as root-sum-square. For example, 0.3 and 0.4 give 0.5.
             measureLinkResult1.LossError = Math.Sqrt(Math.Pow(baseLinkLossError, 2) + Math.Pow(precision, 2));
-            measureLinkResult1.LossAccuracy = ValueAccuracy.Absent;
+            measureLinkResult1.LossAccuracy = ValueAccuracy.NotAvailable;
             // Any one of these conditions gives Fine: the end of F1 is the OTDR, it has a clean
             // low-reflectance appraisal, or the deviation is Fine. The sub-element test below can
             // still set Fine.
             if (endOfF1.Type == LinkElementType.TestEquipment)
             {
-                measureLinkResult1.LossAccuracy = ValueAccuracy.Fine;
+                measureLinkResult1.LossAccuracy = ValueAccuracy.Normal;
             }
             else if ((endOfF1.PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status & EofStatus.LowReflectanceCleanAppraisal) == EofStatus.LowReflectanceCleanAppraisal)
             {
-                measureLinkResult1.LossAccuracy = ValueAccuracy.Fine;
+                measureLinkResult1.LossAccuracy = ValueAccuracy.Normal;
             }
-            else if (deviation.LossAccuracy == ValueAccuracy.Fine)
+            else if (deviation.LossAccuracy == ValueAccuracy.Normal)
             {
-                measureLinkResult1.LossAccuracy = ValueAccuracy.Fine;
+                measureLinkResult1.LossAccuracy = ValueAccuracy.Normal;
             }
 
             if (endOfF1.SubLinkElements.Count > 0)
@@ -838,7 +838,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 // noise or unrecoverable splice reject, also makes the accuracy Fine.
                 if (subEndOfF1.Type != LinkElementType.Splitter && subEndOfF1.Type != LinkElementType.TestEquipment && ((subEndOfF1.Status & LinkElementStatus.None) != LinkElementStatus.None && (subEndOfF1.Status & LinkElementStatus.None) != LinkElementStatus.None))
                 {
-                    measureLinkResult1.LossAccuracy = ValueAccuracy.Fine; 
+                    measureLinkResult1.LossAccuracy = ValueAccuracy.Normal; 
                 }      
             }
 

@@ -267,7 +267,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                      bool elementHasPointingError = false;
                      foreach (OlmPhysicalEvent ope in le.PhysicalEvents)
                      {
-                         if ((ope.PhysicalEvent.Status & EventStatus.UnsuccessfulPointing) == EventStatus.UnsuccessfulPointing)
+                         if ((ope.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                          {
                              elementHasPointingError = true;
                              break;
@@ -311,7 +311,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                              {
                                  // The HRD loss accuracy is reset to Undefined because its loss
                                  // was not measured on this trace.
-                                 leWithoutMatch.Hrd.LossAccuracy = ValueAccuracy.Undefined;
+                                 leWithoutMatch.Hrd.LossAccuracy = ValueAccuracy.Unknown;
                              }
 
                              bool filterMergingAlgo = false;
@@ -326,7 +326,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
                              if (leWithoutMatch.Type == LinkElementType.Switch)
                              {
-                                 LinkElementPair brokenFiberEl = LinkElementCollectionTools.GetElementByEventStatus(referenceElements, EventStatus.UnsuccessfulPointing);
+                                 LinkElementPair brokenFiberEl = LinkElementCollectionTools.GetElementByEventStatus(referenceElements, EventStatus.HasLaunchLevelProblem);
                                  if (brokenFiberEl.LinkElement != null)
                                  {
                                      LinkElementPair brokenFiberMeasure = LinkElementCollectionTools.GetElementById(currentMeasure.LinkElements, brokenFiberEl.LinkElement.ID);
@@ -388,7 +388,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                          // Type3 events are marked InsertedType3 and lose the
                                          // pointing flag, so later steps can tell them apart from
                                          // events that were detected.
-                                         ope.PhysicalEvent.Status &= ~EventStatus.PointingMethodHasBeenUsed;
+                                         ope.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                                          ope.PhysicalEvent.Status |= EventStatus.Added;
                                      }
                                  }
@@ -416,7 +416,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                  {
                                      if (ope.PhysicalEvent.Type == EventType.Type3)
                                      {
-                                         ope.PhysicalEvent.Status &= ~EventStatus.PointingMethodHasBeenUsed;
+                                         ope.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
                                          ope.PhysicalEvent.Status |= EventStatus.Added;
                                      }
                                  }

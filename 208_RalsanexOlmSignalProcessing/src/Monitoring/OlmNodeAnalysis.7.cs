@@ -118,7 +118,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 bool hasBeenQualified = false;
                 foreach (OlmPhysicalEvent olmEvent in linkElementPair.GroupElement.PhysicalEvents)
                 {
-                    if ((olmEvent.PhysicalEvent.Status & Otdr.EventStatus.Qualified) == Otdr.EventStatus.Qualified)
+                    if ((olmEvent.PhysicalEvent.Status & Otdr.EventStatus.HasLaunchLevelProblem) == Otdr.EventStatus.HasLaunchLevelProblem)
                     {
                         hasBeenQualified = true;
                         break;

@@ -29,8 +29,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			foreach (PhysicalEvent evt in trace.PhysicalEvents)
 			{
 				
-				if ((evt.Status & EventStatus.Invalid) != EventStatus.Invalid
-          && evt.Type == EventType.Peak
+				if ((evt.Status & EventStatus.HasLaunchLevelProblem) != EventStatus.HasLaunchLevelProblem
+          && evt.Type == EventType.Reflection
 					&& evt.CursorAIndex >= start && evt.CursorAIndex <= stop && evt.Position >= 20)
 				{
 					{
@@ -453,7 +453,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
           // FindByWavelength must return an event here, because its PhysicalEvent is read before
           // the null checks below.
-          bool suppressSNRcheck = (foundOlmPhysicalEvent.PhysicalEvent.Status & EventStatus.FatalError) == EventStatus.FatalError; //profoundly saturated
+          bool suppressSNRcheck = (foundOlmPhysicalEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem; //profoundly saturated
 
           // The operator | binds tighter than &&, so a FatalError status skips only the SNR
           // threshold. The event and its MultiPulseData must still be present.
@@ -577,7 +577,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 							//This should not happen for F1 elements, if it does it will return a misleading error as "F2" is used in the code
 							throw new UnableToMeasureException("Olm physical event must contain an OTDR physical event to compute a reflectance relative to RBS");
 						}
-						if (physEvt.PhysicalEvent.Type == EventType.Peak)
+						if (physEvt.PhysicalEvent.Type == EventType.Reflection)
 						{
 							ConvertPeakLevelToReflectanceRelativeToRbs(physEvt, injectionLoss, hrdtrace);
 						}
@@ -598,7 +598,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				// A peak without its own peak trace gets a noise-based reflectance and is always
 				// marked low quality for reflectance.
 				olmPhysEvent.PhysicalEvent.Reflectance = ComputeReflectanceForPeakInNoise(olmPhysEvent, injectionLoss, peakTrace);
-				olmPhysEvent.PhysicalEvent.Status &= ~EventStatus.NoiseLimit;
+				olmPhysEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
 				olmPhysEvent.PhysicalEvent.Status |= EventStatus.LowQualityForReflectance;
 				return;
 			}
@@ -625,7 +625,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 			// and below the Fresnel saturation level. Otherwise the existing flags are kept.
 			if ((olmPhysEvent.MultiPulseData.PeakPower - peakTrace.RmsNoise) > 4 && olmPhysEvent.MultiPulseData.PeakPower < peakTrace.FresnelSaturationLevel)
 			{
-				olmPhysEvent.PhysicalEvent.Status &= ~EventStatus.NoiseLimit;
+				olmPhysEvent.PhysicalEvent.Status &= ~EventStatus.HasLaunchLevelProblem;
 				olmPhysEvent.PhysicalEvent.Status &= ~EventStatus.LowQualityForReflectance;
 			}
 		}
@@ -674,7 +674,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 				foreach (OlmPhysicalEvent physEvent in linkElement.PhysicalEvents)
 				{
 					// The status is compared for exact equality with Invalid, not as a bit test.
-					if (physEvent.PhysicalEvent.Type == EventType.Peak && physEvent.PhysicalEvent.Status != EventStatus.Invalid)
+					if (physEvent.PhysicalEvent.Type == EventType.Reflection && physEvent.PhysicalEvent.Status != EventStatus.HasLaunchLevelProblem)
 					{
 						poorQualityFound = true;
 						break;
@@ -951,14 +951,14 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 							olmPhysEvent.PhysicalEvent.Status |= EventStatus.Estimated;
 							hrd.LossAccuracy = ValueAccuracy.Unknown;
 						}
-						else if ((olmPhysEvent.PhysicalEvent.Status & EventStatus.FatalError) == EventStatus.FatalError)
+						else if ((olmPhysEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
 						{
-							hrd.LossAccuracy = ValueAccuracy.Fair;
-							olmPhysEvent.PhysicalEvent.Status |= EventStatus.Noisy;
+							hrd.LossAccuracy = ValueAccuracy.Uncertain;
+							olmPhysEvent.PhysicalEvent.Status |= EventStatus.PEAK_POWER_TOO_LOW;
 						}
 						else
 						{
-							hrd.LossAccuracy = ValueAccuracy.Good;
+							hrd.LossAccuracy = ValueAccuracy.Normal;
 						}
 					}
 				}

@@ -758,7 +758,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                 foreach (OlmPhysicalEvent olmPhysicalEvent in newHrdOrConflict.PhysicalEvents)
                 {
                     olmPhysicalEvent.PhysicalEvent.Position = newHrdOrConflict.Position;
-                    olmPhysicalEvent.PhysicalEvent.Status = EventStatus.MeasurePointConflict;
+                    olmPhysicalEvent.PhysicalEvent.Status = EventStatus.PEAK_POWER_TOO_LOW;
                 }
 
                 newHrdOrConflict.Hrd = (Hrd)hrdPrototype.Clone();
@@ -839,7 +839,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                                 // missed by detection; the RD is then relabelled as a hardware
                                 // conflict, once per neighbour found.
                                 if (olmEvent.MultiPulseData.PeakSnr > 5 ||
-                                    (olmEvent.PhysicalEvent.Status & EventStatus.Missed) == EventStatus.Missed)
+                                    (olmEvent.PhysicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem)
                                 {
                                     references.Hrd.InConflict = true;
 

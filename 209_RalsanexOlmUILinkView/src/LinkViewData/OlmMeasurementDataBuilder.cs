@@ -440,14 +440,14 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					{
 						// An acquisition that is still running, read outside real-time mode, is
 						// shown as an incomplete file with the acquisition flag set.
-						this.linkViewSpecificAdoptee.LinkInformation.FileState = TargetFileState.Incomplete;
+						this.linkViewSpecificAdoptee.LinkInformation.FileState = TargetFileState.NotDone;
 						this.linkViewSpecificAdoptee.LinkInformation.AcquisitionCompleted = true;
 					}
 					else if (olmMeasurement.CompletionStatus == CompletionStatus.HardwareError)
 					{
 						// A failed acquisition, read outside real-time mode, is marked as a
 						// complete file with the acquisition flag cleared.
-						this.linkViewSpecificAdoptee.LinkInformation.FileState = TargetFileState.Complete;
+						this.linkViewSpecificAdoptee.LinkInformation.FileState = TargetFileState.Completed;
 						this.linkViewSpecificAdoptee.LinkInformation.AcquisitionCompleted = false;
 					}
 				}

@@ -34,11 +34,11 @@ namespace Ralsanex.Oltsx.Thresholds {
                     // and a kind, the later one replaces the earlier.
                     pmThValue.Applicable = true;
                     if ((thValue.Kind == ValueKind.MinManualPower)) {
-                        pmThValue.ThresholdValueType = OltsValueType.Power;
+                        pmThValue.ThresholdValueType = OltsValueType.AbsolutePower;
                         item.MinimumPower = pmThValue;
                     }
                     else if ((thValue.Kind == ValueKind.MaxManualPower)) {
-                        pmThValue.ThresholdValueType = OltsValueType.Power;
+                        pmThValue.ThresholdValueType = OltsValueType.AbsolutePower;
                         item.MaximumPower = pmThValue;
                     }
                     else if ((thValue.Kind == ValueKind.MaxManualLoss)) {

@@ -2288,13 +2288,13 @@ namespace Ralsanex.Oltsx.Thresholds
 				reportResultsWvl.Orl = new ValueBidirResults();
 
 				double orl = (resAB != null) ? resAB.Orl : Double.NaN;
-				ValueAccuracy accuracy = (resAB != null) ? resAB.OrlAccuracy : ValueAccuracy.Ok;
+				ValueAccuracy accuracy = (resAB != null) ? resAB.OrlAccuracy : ValueAccuracy.Normal;
 				Orl newOrl = new Orl(formatter.NormalizeOrl(orl), accuracy);
 				reportResultsWvl.Orl.ABResults = new ValueResults(newOrl.Value, accuracy, orl, Unit.dB);
 				reportResultsWvl.Orl.ABResults.ValueText = newOrl.ToString("G", OltsFormatter.CurrentFormatter.Orl);
 
 				orl = (resBA != null) ? resBA.Orl : Double.NaN;
-				accuracy = (resBA != null) ? resBA.OrlAccuracy : ValueAccuracy.Ok;
+				accuracy = (resBA != null) ? resBA.OrlAccuracy : ValueAccuracy.Normal;
 				newOrl = new Orl(formatter.NormalizeOrl(orl), accuracy);
 				reportResultsWvl.Orl.BAResults = new ValueResults(newOrl.Value, accuracy, orl, Unit.dB);
 				reportResultsWvl.Orl.BAResults.ValueText = newOrl.ToString("G", OltsFormatter.CurrentFormatter.Orl);

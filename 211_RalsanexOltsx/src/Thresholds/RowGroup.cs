@@ -19,9 +19,6 @@ namespace Ralsanex.Oltsx.Thresholds
         ManualReferencePower,
         LinkORLReference,
         ManualORLSensitivity,
-        // The PPM plug-in (154) finds the power meter rows of a manual measurement under these names.
-        PowerMeter = ManualPower,
-        Pm = ManualPower,
         // The rows the OLTS controls (212) show for threshold sets, fiber information, TLA and other test types.
         ObltsRecommended = 14, ObltsCustom, ObltsDefault, UserEnforced, UserRecommended, FiberInformation,
         TLAMax, TLALess1, TLAMin, iOLTS, Reflex, OTDR, OTDRBack, OTDRLength, OTDRPairedLoss, OTDRClosureLoss,

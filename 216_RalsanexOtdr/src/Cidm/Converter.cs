@@ -437,10 +437,10 @@ namespace Ralsanex.Otdr.Cidm
 
                         switch (fiberInfo.LocationsDirection)
                         {
-                            case LocationsDirection.AB:
+                            case LocationsDirection.AToB:
                                 jsonData.FiberInformation.LocationDirection = LocationDirection.AB;
                                 break;
-                            case LocationsDirection.BA:
+                            case LocationsDirection.BToA:
                                 jsonData.FiberInformation.LocationDirection = LocationDirection.BA;
                                 break;
                             // Any direction other than BA is reported as AB.
@@ -811,10 +811,10 @@ namespace Ralsanex.Otdr.Cidm
 
                         switch (fiberInfo.LocationsDirection)
                         {
-                            case LocationsDirection.AB:
+                            case LocationsDirection.AToB:
                                 otdrMeasurement.FiberInformation.LocationDirection = LocationDirection.AB;
                                 break;
-                            case LocationsDirection.BA:
+                            case LocationsDirection.BToA:
                                 otdrMeasurement.FiberInformation.LocationDirection = LocationDirection.BA;
                                 break;
                             default:

@@ -24,7 +24,5 @@ namespace Ralsanex.Otdr.PowerValue
         Downstream = 0x00000005,
         [EnumMember]
         Bidirectional = 0x00000006,
-        // The PPM/OPM plug-in (154): no PON standard, one not evaluated yet.
-        PonStandardNone = None, NotEvaluated = Unknown,
     }
 }

@@ -580,7 +580,7 @@ namespace Ralsanex.Otdr.Threshold
         public MeasureState ValidateConnectorLoss(Measure measure, Event measuredEvent, bool includeSpanStart, bool includeSpanEnd, int decimals, out double measurement, out double threshold)
         {
             PhysicalEvent physicalEvent = measuredEvent as PhysicalEvent;
-            double loss = physicalEvent == null || physicalEvent.Type != EventType.ReflectiveFault || IsExcludedSpanEnd(measure, physicalEvent, includeSpanStart, includeSpanEnd) ? double.NaN : physicalEvent.Loss;
+            double loss = physicalEvent == null || physicalEvent.Type != EventType.Reflection || IsExcludedSpanEnd(measure, physicalEvent, includeSpanStart, includeSpanEnd) ? double.NaN : physicalEvent.Loss;
             return Validate(this.ConnectorLoss, loss, decimals, true, out measurement, out threshold);
         }
 
@@ -594,7 +594,7 @@ namespace Ralsanex.Otdr.Threshold
         public MeasureState ValidateSpliceLoss(Measure measure, Event measuredEvent, bool includeSpanStart, bool includeSpanEnd, int decimals, out double measurement, out double threshold)
         {
             PhysicalEvent physicalEvent = measuredEvent as PhysicalEvent;
-            bool splice = physicalEvent != null && (physicalEvent.Type == EventType.NonReflectiveFault || physicalEvent.Type == EventType.PositiveFault);
+            bool splice = physicalEvent != null && (physicalEvent.Type == EventType.NegativeSplice || physicalEvent.Type == EventType.PositiveSplice);
             double loss = !splice || IsExcludedSpanEnd(measure, physicalEvent, includeSpanStart, includeSpanEnd) ? double.NaN : Math.Abs(physicalEvent.Loss);
             return Validate(this.SpliceLoss, loss, decimals, true, out measurement, out threshold);
         }

@@ -98,7 +98,7 @@ namespace Ralsanex.Renderer.Olm.Layers
 					// The column count is raised before the style is added, so ColumnCount - 1 is
 					// the new column's index, 1.
 					++ColumnCount;
-					ColumnStyles.Add(ColumnCount - 1, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(absoluteSize)));
+					ColumnStyles.Add(ColumnCount - 1, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(absoluteSize)));
 					opmDetailTableLayer = new OpmDetailsTableLayer(this.OlmRenderer.TableRenderer, this.OlmRenderer.LabelRenderer, olmData.PMMeasures);
 					opmDetailTableLayer.LayoutParameters.Add(new TableLayoutParameters(0, ColumnCount - 1)
 					{

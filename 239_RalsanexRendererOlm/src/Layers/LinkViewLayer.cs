@@ -83,19 +83,19 @@ namespace Ralsanex.Renderer.Olm.Layers
             // rows hold the overview, labels, detail view, arrows and results table, in that
             // order.
             ColumnCount = 3;
-            ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(30)));
-            ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.AutoSize, 0));
-            ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(30)));
+            ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(30)));
+            ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Auto, 0));
+            ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(30)));
 
             RowCount = 8;
-            RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(57)));
-            RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.AutoSize, 0));
-            RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(17)));
-            RowStyles.Add(3, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(17)));
-            RowStyles.Add(4, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(68)));
-            RowStyles.Add(5, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(17)));
-            RowStyles.Add(6, new TableLayoutRowStyle(LayoutSizeMode.AutoSize, 0));
-            RowStyles.Add(7, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(106)));
+            RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(57)));
+            RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Auto, 0));
+            RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(17)));
+            RowStyles.Add(3, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(17)));
+            RowStyles.Add(4, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(68)));
+            RowStyles.Add(5, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(17)));
+            RowStyles.Add(6, new TableLayoutRowStyle(LayoutSizeMode.Auto, 0));
+            RowStyles.Add(7, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(106)));
         }
 
         #endregion constructor

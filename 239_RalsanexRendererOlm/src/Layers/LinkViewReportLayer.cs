@@ -60,23 +60,23 @@ namespace Ralsanex.Renderer.Olm.Layers
             if (hideLabels)
             {
                 ColumnCount = 1;
-                ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Percentage, 100));
+                ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Percent, 100));
                 if(this.displayOverview)
                 {
                     // Row 0 holds the overview and row 1 is a zero-height spacer, so the
                     // measurement sits in row 2, matching the offset of 2 chosen in UpdateLayers.
                     RowCount = 3;
-                    RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(57)));
-                    RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Absolute, 0));
-                    RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(119)));
+                    RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(57)));
+                    RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Fixed, 0));
+                    RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(119)));
                 }
                 else
                 {
                     // Without an overview, row 0 is a zero-height spacer, so the measurement sits
                     // in row 1, matching the offset of 1 chosen in UpdateLayers.
                     RowCount = 2;
-                    RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Absolute, 0));
-                    RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(119)));
+                    RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Fixed, 0));
+                    RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(119)));
                     
                 }
             }
@@ -85,32 +85,32 @@ namespace Ralsanex.Renderer.Olm.Layers
                 // Columns 0 and 2 are 30-unit gutters for the labels and units, and column 1 takes
                 // the rest of the width for the measurement.
                 ColumnCount = 3;
-                ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(30)));
-                ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Percentage, 100));
-                ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(30)));
+                ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(30)));
+                ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Percent, 100));
+                ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(30)));
                
                 if (this.displayOverview)
                 {
                     // Rows 2 to 5 line up with the four label and unit rows, offset row + 0 to row
                     // + 3 with an offset of 2.
                     RowCount = 6;
-                    RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(57)));
-                    RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Absolute, 0));
-                    RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(18)));
-                    RowStyles.Add(3, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(18)));
-                    RowStyles.Add(4, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(69)));
-                    RowStyles.Add(5, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(18)));
+                    RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(57)));
+                    RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Fixed, 0));
+                    RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(18)));
+                    RowStyles.Add(3, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(18)));
+                    RowStyles.Add(4, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(69)));
+                    RowStyles.Add(5, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(18)));
                 }
                 else
                 {
                     // Only five row styles are added, for rows 0 to 4, matching offset 1 plus the
                     // four label rows.
                     RowCount = 6;
-                    RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Absolute, 0));
-                    RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(18)));
-                    RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(18)));
-                    RowStyles.Add(3, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(69)));
-                    RowStyles.Add(4, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(18))); 
+                    RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Fixed, 0));
+                    RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(18)));
+                    RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(18)));
+                    RowStyles.Add(3, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(69)));
+                    RowStyles.Add(4, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(18))); 
                 }
             }
 

@@ -215,7 +215,7 @@ namespace Ralsanex.Renderer.Olm.Layers
                         // For Otdr3 traces the column is labelled by frequency in GHz. For other
                         // traces it is labelled by wavelength in nm, and the frequency passed is
                         // 0.
-                        string wavelength = OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, olmData.OlmMeasures[0].ChannelName, olmData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.Otdr3 ? (double)linkResult.Frequency : 0d, linkResult.Wavelength, (olmData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.Otdr3 ? OtdrFormatter.WavelengthFormat.GHz : OtdrFormatter.WavelengthFormat.nm), FiberCode.None, true);
+                        string wavelength = OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, olmData.OlmMeasures[0].ChannelName, olmData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.Otdr3 ? (double)linkResult.Frequency : 0d, linkResult.Wavelength, (olmData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.Otdr3 ? OtdrFormatter.WavelengthFormat.GHz : OtdrFormatter.WavelengthFormat.nm), FiberCode.Unknown, true);
                         Wavelengths.Add(wavelength);
                         var wavelengthLayer = new LabelLayer(olmRenderer.LabelRenderer)
                         {
@@ -377,7 +377,7 @@ namespace Ralsanex.Renderer.Olm.Layers
         private void AddSpanLengthPostIt()
         {
             ColumnCount++;
-            ColumnStyles.Add(ColumnCount - 1, new TableLayoutColumnStyle(LayoutSizeMode.Split, 0));
+            ColumnStyles.Add(ColumnCount - 1, new TableLayoutColumnStyle(LayoutSizeMode.Auto, 0));
 
             // OLM results take precedence. Otherwise the first bidirectional measure is read,
             // which assumes that one of the two kinds of result exists.

@@ -372,7 +372,7 @@ namespace Ralsanex.Renderer.Otdr.Gdi
             Image image = null;
             var state = physicalEventState.State;
             var type = physicalEvent.Type;
-            var tempStatus = physicalEvent.Status & (~(EventStatus.Manual | EventStatus.Movable));
+            var tempStatus = physicalEvent.Status & (~(EventStatus.Manual | EventStatus.HasLaunchLevelProblem));
             if (physicalEvent.SubEvents.Count > 0)
                 image = state == MeasureState.Fail ? Wh_Merged : Bk_Merged;
             else if ((tempStatus & EventStatus.Splitter) == EventStatus.Splitter)
@@ -384,7 +384,7 @@ namespace Ralsanex.Renderer.Otdr.Gdi
             else
                 switch (type)
                 {
-                    case EventType.Reflective:
+                    case EventType.Reflection:
                         if (physicalEvent.SubEvents.Count > 0)
                             image = state == MeasureState.Fail ? Wh_Merged : Bk_Merged;
                         else if ((tempStatus & EventStatus.Echo) == EventStatus.Echo)
@@ -396,13 +396,13 @@ namespace Ralsanex.Renderer.Otdr.Gdi
                         else
                             image = state == MeasureState.Fail ? Wh_Reflective : Bk_Reflective;
                         break;
-                    case EventType.NonReflective:
+                    case EventType.NegativeSplice:
                         if ((tempStatus & EventStatus.Splitter) == EventStatus.Splitter)
                             image = state == MeasureState.Fail ? Wh_Splitter : Bk_Splitter;
                         else
                             image = state == MeasureState.Fail ? Wh_NonReflective : Bk_NonReflective;
                         break;
-                    case EventType.Gainer:
+                    case EventType.PositiveSplice:
                         if ((tempStatus & EventStatus.Splitter) == EventStatus.Splitter)
                             image = state == MeasureState.Fail ? Wh_Splitter : Bk_Splitter;
                         else
@@ -411,7 +411,7 @@ namespace Ralsanex.Renderer.Otdr.Gdi
                     case EventType.EndOfFiber:
                         image = state == MeasureState.Fail ? Wh_EndOfFiber : Bk_EndOfFiber;
                         break;
-                    case EventType.Continuous:
+                    case EventType.ContinuousFiber:
                         image = state == MeasureState.Fail ? Wh_Continuous : Bk_Continuous;
                         break;
                 }
@@ -432,7 +432,7 @@ namespace Ralsanex.Renderer.Otdr.Gdi
         private void DrawEventSpanImages(Graphics destGraphics, Point position, PhysicalEventInfo physicalEventInfo)
         {
             if (destGraphics == null || physicalEventInfo.PhysicalEvent == null || physicalEventInfo.PhysicalEventState == null) return;
-            var statusMasked = physicalEventInfo.PhysicalEvent.Status & (~(EventStatus.Manual | EventStatus.Movable));
+            var statusMasked = physicalEventInfo.PhysicalEvent.Status & (~(EventStatus.Manual | EventStatus.HasLaunchLevelProblem));
             if ((statusMasked & (EventStatus.SpanStart | EventStatus.SpanEnd)) == (EventStatus.SpanStart | EventStatus.SpanEnd))
             {
                 if (physicalEventInfo.SinglePulseTrace != null)

@@ -700,7 +700,7 @@ namespace Ralsanex.Renderer.Otdr.Layers
 				// Only reflective events show their own reflectance. Non-reflective and gain
 				// events show the highest reflectance among their sub-events. Other types leave
 				// the cell empty with state None.
-				if (currentEvent.Type == EventType.Reflective)
+				if (currentEvent.Type == EventType.Reflection)
 				{
 					formattedValue1 = OtdrFormatter.CurrentFormatter.FormatReflectance(currentEvent.Reflectance,
 						(currentEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance);
@@ -708,7 +708,7 @@ namespace Ralsanex.Renderer.Otdr.Layers
 						(currentEvent.Status & EventStatus.UnderEstimatedReflectance) == EventStatus.UnderEstimatedReflectance, true);
 					state1 = eventState.Reflectance;
 				}
-				else if (currentEvent.Type == EventType.NonReflective || currentEvent.Type == EventType.Gain)
+				else if (currentEvent.Type == EventType.NegativeSplice || currentEvent.Type == EventType.PositiveSplice)
 				{
 					if (currentEvent.SubEvents.Count > 0)
 					{
@@ -942,19 +942,19 @@ namespace Ralsanex.Renderer.Otdr.Layers
 			// height.
 			ColumnCount = 3;
 			ColumnStyles.Clear();
-			ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(124)));
+			ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(124)));
 			ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Percent, 0));
-			ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(30)));
+			ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(30)));
 			RowCount = FiberSectionEnable ? 7 : 5;
 			RowStyles.Clear();
 			RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Percent, 0));
-			RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(24)));
-			RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(60)));
-			RowStyles.Add(3, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(100)));
+			RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(24)));
+			RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(60)));
+			RowStyles.Add(3, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(100)));
 			if (FiberSectionEnable)
 			{
-				RowStyles.Add(4, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(24)));
-				RowStyles.Add(5, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(60)));
+				RowStyles.Add(4, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(24)));
+				RowStyles.Add(5, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(60)));
 				RowStyles.Add(6, new TableLayoutRowStyle(LayoutSizeMode.Percent, 0));
 			}
 			else
@@ -1056,17 +1056,17 @@ namespace Ralsanex.Renderer.Otdr.Layers
 			ColumnStyles.Clear();
 			// Without fiber sections there is no tab button, so the first column grows by the
 			// button width to keep tables aligned.
-			ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Absolute,
+			ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Fixed,
 				FiberSectionEnable
 					? Renderer.ScaleX(124)
 					: Renderer.ScaleX(140 - SplitDetailsTableTabButtonLayer.SPLIT_DETAILS_TABLE_TAB_BUTTON_SIZE.Width)));
 			ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Percent, 0));
-			ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(30)));
+			ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(30)));
 			RowCount = 3;
 			RowStyles.Clear();
-			RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(80)));
-			RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(18)));
-			RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(60)));
+			RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(80)));
+			RowStyles.Add(1, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(18)));
+			RowStyles.Add(2, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(60)));
 
 			viewMode = ViewMode.Split;
 
@@ -1189,13 +1189,13 @@ namespace Ralsanex.Renderer.Otdr.Layers
 			// right arrow.
 			ColumnCount = 4;
 			ColumnStyles.Clear();
-			ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(239)));
-			ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(30)));
+			ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(239)));
+			ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(30)));
 			ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Percent, 0));
-			ColumnStyles.Add(3, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(30)));
+			ColumnStyles.Add(3, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(30)));
 			RowCount = 1;
 			RowStyles.Clear();
-			RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Absolute, Renderer.ScaleY(55)));
+			RowStyles.Add(0, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(55)));
 
 			viewMode = ViewMode.Condensed;
 

@@ -929,7 +929,7 @@ namespace Ralsanex.Renderer.Otdr.Layers
 						}
 						// An asterisk is appended to whatever label was chosen, including an empty
 						// one.
-						if((physicalEvent.Status & EventStatus.TimeBaseChanged) != 0 || physicalEvent.Changed)
+						if((physicalEvent.Status & EventStatus.HasLaunchLevelProblem) != 0 || physicalEvent.Changed)
 						{
 							text += Ralsanex.Otdr.Globalization.Properties.Resources.INVARIANT_SYMBOL_ASTERISK;
 						}

@@ -63,14 +63,14 @@ namespace Ralsanex.Umm.Factory.Results3930
 			
 			switch(iMeasureType)
 			{
-				case MeasureType.Power:
+				case MeasureType.PM:
 				// A power-monitor test uses the same measure class as a power test and differs
 				// only in MeasurementMode, set per key.
 				case MeasureType.PowerMonitor: iMeasure = new PMMeasure(){
 						Thresholds = new BasicPMThresholdGroup(){
 							Elements = new BasicPMThresholdCollection()},
 						DetectorType = DetectorType.Ge};break;
-				case MeasureType.OpticalReturnLoss: iMeasure = new ORLMeasure(){
+				case MeasureType.ORL: iMeasure = new ORLMeasure(){
 						Thresholds = new BasicPMThresholdGroup(){
 							Elements = new BasicPMThresholdCollection()},
 						DetectorType = DetectorType.Ge};break;
@@ -148,7 +148,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 						iPMeasure.Thresholds.Elements.Add(iThresholdPowerMonitor);
 					
 					break;
-				case MeasureType.Power :
+				case MeasureType.PM :
 					var iPowerResolution = Results3930Utils.ConvertToResolution(iRes.get_PowerdBmResolution(pKey));	
 					var iWattResolution = Results3930Utils.ConvertToResolution(iRes.get_PowerWattResolution(pKey));
 					
@@ -191,7 +191,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 						iPm.Thresholds.Elements.Add(iThreshold);
 					
 					break;
-				case MeasureType.OpticalReturnLoss :
+				case MeasureType.ORL :
 					var iORLMeasureData = new ORLMeasureData {
 						ORLParasiticPower = new PMMeasureValue(),
 						ORLReflectPower = new PMMeasureValue(),
@@ -235,7 +235,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 						// Length is only set when the test reports one. Otherwise FiberInformation
 						// keeps its default from NewMeasure.
 						pMeasure.FiberInformation.Length = Results3930Utils.GetFiberLength(pObj);
-						pMeasure.FiberInformation.LengthMode = LengthMeasurementMode.DualEnded;
+						pMeasure.FiberInformation.LengthMode = LengthMeasurementMode.FasTest;
 					}
 					if(pObj.IsFTTx)
 					{

@@ -37,7 +37,7 @@ namespace Ralsanex.Umm.Factory.Results3930
             switch (measureType)
             {
                 case MeasureType.PowerMeter:
-                case MeasureType.Power:
+                case MeasureType.PM:
 
                     {
                         PMMeasure meas = new PMMeasure();
@@ -133,7 +133,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                             pm.Thresholds.Elements.Add(threshold);
                         }
                     }break;
-                case MeasureType.Power:
+                case MeasureType.PM:
                     {
                         decimal resolutionDbm = Results3930Utils.ConvertToResolution(result.get_PowerdBmResolution(pKey));
                         decimal resolutionWatt = Results3930Utils.ConvertToResolution(result.get_PowerWattResolution(pKey));

@@ -89,7 +89,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                 case MeasureType.PowerMeter:
                 // Power meter and relative power share one measure class. The mode is set per
                 // reading in ProcessProperties.
-                case MeasureType.Power:
+                case MeasureType.PM:
                     {
                         PMMeasure pm = new PMMeasure();
                         pm.Thresholds = new BasicPMThresholdGroup();
@@ -107,7 +107,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 
                         measure = orl;
                     } break;
-                case MeasureType.IL:
+                case MeasureType.InsertionLoss:
                     {
                         FasTestMeasure fastest = new FasTestMeasure();
                         fastest.Thresholds = new BasicPMThresholdGroup();
@@ -186,7 +186,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                             pm.Thresholds.Elements.Add(threshold);
                         }
                     }break;
-                case MeasureType.Power:
+                case MeasureType.PM:
                     {
                         decimal resolutionDbm = Results3930Utils.ConvertToResolution(result.get_PowerdBmResolution(pKey));
                         decimal resolutionWatt = Results3930Utils.ConvertToResolution(result.get_PowerWattResolution(pKey));
@@ -257,13 +257,13 @@ namespace Ralsanex.Umm.Factory.Results3930
                             orl.Thresholds.Elements.Add(threshold);
                         }
                     } break;
-                case MeasureType.IL:
+                case MeasureType.InsertionLoss:
                     // Length and CloserToCO apply to the whole measure, so every IL key writes
                     // them again and the last key wins.
                     if (pObj.HasLength)
                     {
                         pMeasure.FiberInformation.Length = Results3930Utils.GetFiberLength(pObj);
-                        pMeasure.FiberInformation.LengthMode = LengthMeasurementMode.OpticalReflectometer;
+                        pMeasure.FiberInformation.LengthMode = LengthMeasurementMode.Otdr;
                     }
                     if (pObj.IsFTTx)
                     {
@@ -289,7 +289,7 @@ namespace Ralsanex.Umm.Factory.Results3930
                         mes.MeasurementUnit = Unit.dB;
                         mes.MeasureDirection = direction;
                         mes.Wavelength = wavelength;
-                        mes.FasTestOffset.PowerUnit = PowerUnit.EmittedPower;
+                        mes.FasTestOffset.PowerUnit = PowerUnit.dB;
                         mes.FasTestInsertionLoss.ResolutionDB = 0.01M;
                         mes.FasTestReference.ResolutionDB = 0.01M;
                         mes.Orl.ResolutionDB = 0.01M;

@@ -43,12 +43,12 @@ namespace Ralsanex.Umm.Factory.Results3930
 			// FTTx tests report direction relative to premise and CO, other tests relative to
 			// local and remote units; anything unmatched counts as BOTH.
 			if (pObj.IsFTTx) {
-				if (res.get_IsPremiseToCo(pKey)) return MeasureDirection.PREMISE;
-				if (res.get_IsCoToPremise(pKey)) return MeasureDirection.CO;
+				if (res.get_IsPremiseToCo(pKey)) return MeasureDirection.PremisesToCO;
+				if (res.get_IsCoToPremise(pKey)) return MeasureDirection.COtoPremises;
 			}
 			else {
-				if (res.get_Direction(pKey) == global::Results3930.EDirection.EDirectionLocalToRemote) return MeasureDirection.A;
-				if (res.get_Direction(pKey) == global::Results3930.EDirection.EDirectionRemoteToLocal) return MeasureDirection.B;
+				if (res.get_Direction(pKey) == global::Results3930.EDirection.EDirectionLocalToRemote) return MeasureDirection.AtoB;
+				if (res.get_Direction(pKey) == global::Results3930.EDirection.EDirectionRemoteToLocal) return MeasureDirection.BtoA;
 			}
 			return MeasureDirection.BOTH;
 		}
@@ -84,7 +84,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 			switch (pFiberTest.Type) {
 				case (int) global::Results3930.EFiberLinkTestType.EFiberTestTypeTier1:
 				case (int) global::Results3930.EFiberLinkTestType.EFiberTestTypeFiberPmv:
-					return MeasureType.OLTS;
+					return MeasureType.InsertionLoss;
 				case (int) global::Results3930.EFiberLinkTestType.EFiberTestTypeDpm:
 					return MeasureType.PMD;
 				case (int) global::Results3930.EFiberLinkTestType.EFiberTestTypeOt2:
@@ -113,7 +113,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 			var th = new BasicPMThreshold() {Wavelength = pWavelength};
 			if (!double.IsNaN(pPower)) {
 				th.MinimumPower = new ThresholdValue() {
-					ThresholdValueType = OltsValueType.Power,
+					ThresholdValueType = OltsValueType.AbsolutePower,
 					Fail = pPower,
 					Applicable = true,
 				};
@@ -127,7 +127,7 @@ namespace Ralsanex.Umm.Factory.Results3930
 			}
 			if (!double.IsNaN(pAttenuation)) {
 				th.Attenuation = new ThresholdValue() {
-					ThresholdValueType = OltsValueType.Attenuation,
+					ThresholdValueType = OltsValueType.LossPerLength,
 					Fail = pAttenuation,
 					Applicable = pAttenuationActive,
 				};

@@ -11,8 +11,6 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Enums
     {
         Power,
         Loss,
-        Relative,
-        // The PPM/OPM plug-in (154) tells a PX power file by its global (power) measurement.
-        Global = Power
+        Relative
     }
 }

@@ -13,8 +13,6 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Enums
         Live,
         Min,
         Max,
-        Hold,
-        // The names the PPM/OPM plug-in (154) uses for the PX readings.
-        Maximal = Max, Minimal = Min, Nominal = Live
+        Hold
     }
 }

@@ -13,10 +13,6 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Enums
         dBm,
         dB,
         W,
-        WperW,
-        // The PPM/OPM plug-in (154): a linear (watt) reading.
-        Linear = W,
-        // The PPM/OPM plug-in (154): a logarithmic (dBm) reading.
-        Log = dBm
+        WperW
     }
 }

@@ -14,10 +14,6 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Enums
         Valid,
         Overrange,
         Underrange,
-        Invalid,
-        // The names the OLTS file model (173) reads a PX reading by: limited high or low, non existing.
-        LimitedHigh = Overrange, LimitedLow = Underrange, NonExisting = Invalid,
-        // The PPM/OPM plug-in (154): a PX reading over or under the meter's range.
-        Overload = Overrange, Underload = Underrange
+        Invalid
     }
 }

@@ -811,23 +811,23 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter.Classes
             FixedDataElement<string> minMaxData = sender as FixedDataElement<string>;
             if(minMaxData.Value=="None")
             {
-                powermeterThresholdModel.PowerMeterMin.DataState = EDataElementState.Disabled;
-                powermeterThresholdModel.PowerMeterMax.DataState = EDataElementState.Disabled;
+                powermeterThresholdModel.PowerMeterMin.DataState = EDataElementState.EDataElementStateReadonly;
+                powermeterThresholdModel.PowerMeterMax.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else if (minMaxData.Value == "Min. only")
             {
-                powermeterThresholdModel.PowerMeterMin.DataState = EDataElementState.Normal;
-                powermeterThresholdModel.PowerMeterMax.DataState = EDataElementState.Disabled;
+                powermeterThresholdModel.PowerMeterMin.DataState = EDataElementState.EDataElementStateEditable;
+                powermeterThresholdModel.PowerMeterMax.DataState = EDataElementState.EDataElementStateReadonly;
             }
             else if (minMaxData.Value == "Max. only")
             {
-                powermeterThresholdModel.PowerMeterMin.DataState = EDataElementState.Disabled;
-                powermeterThresholdModel.PowerMeterMax.DataState = EDataElementState.Normal;
+                powermeterThresholdModel.PowerMeterMin.DataState = EDataElementState.EDataElementStateReadonly;
+                powermeterThresholdModel.PowerMeterMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             else
             {
-                powermeterThresholdModel.PowerMeterMin.DataState = EDataElementState.Normal;
-                powermeterThresholdModel.PowerMeterMax.DataState = EDataElementState.Normal;
+                powermeterThresholdModel.PowerMeterMin.DataState = EDataElementState.EDataElementStateEditable;
+                powermeterThresholdModel.PowerMeterMax.DataState = EDataElementState.EDataElementStateEditable;
             }
             powermeterThresholdView.SetMinPower(this.powermeterThresholdModel.PowerMeterMin);
             powermeterThresholdView.SetMaxPower(this.powermeterThresholdModel.PowerMeterMax);

@@ -239,7 +239,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View.UI
             // page keeps the boxes disabled whatever the state.
             if (this.isEditable)
             {
-                if (minPower.DataState == EDataElementState.AVAILABLE)
+                if (minPower.DataState == EDataElementState.EDataElementStateEditable)
                 {
                     this.xtxtMinPower.Enabled = true;
                 }
@@ -267,7 +267,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View.UI
 
             if (this.isEditable)
             {
-                if (maxPower.DataState == EDataElementState.AVAILABLE)
+                if (maxPower.DataState == EDataElementState.EDataElementStateEditable)
                 {
                     this.xtxtMaxPower.Enabled = true;
                 }

@@ -350,10 +350,10 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
                 //Init of data combobox
                 directionValue.ValueFieldObjectData = new List<object>
                 {
-                    new TraceDirectionItems(LocationsDirection.OneWay),
+                    new TraceDirectionItems(LocationsDirection.AToB),
                     new TraceDirectionItems(LocationsDirection.BToA)
                 };
-                directionValue.CustomIDConfiguration.Value = new TraceDirectionItems(LocationsDirection.OneWay).ToString();
+                directionValue.CustomIDConfiguration.Value = new TraceDirectionItems(LocationsDirection.AToB).ToString();
             }
 
             directionValue.ReadOnlyIncrement = true;

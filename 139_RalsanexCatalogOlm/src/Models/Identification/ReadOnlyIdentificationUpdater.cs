@@ -38,8 +38,8 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
             if(measurementService == null)
                 throw new ArgumentNullException("IOlmMeasurementService");
 
-            directionAB = new TraceDirectionItems(LocationsDirection.AB);
-            directionBA = new TraceDirectionItems(LocationsDirection.BA);
+            directionAB = new TraceDirectionItems(LocationsDirection.AToB);
+            directionBA = new TraceDirectionItems(LocationsDirection.BToA);
         }
 
         public void Update(AutoNamingCustomIDConfigurationList configList)
@@ -156,7 +156,7 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
             {
                 if(testParametersService.IsLoopFiberChecked)
                 {
-                    this.ApplyFixedDirection(configList, LocationsDirection.AB.AsString());
+                    this.ApplyFixedDirection(configList, LocationsDirection.AToB.AsString());
 
                 }
                 else
@@ -235,7 +235,7 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
             if(!this.IsDirectionValueEqualToABorBA(directionValue))
             {
                 //Value is set to AB by default
-                config.CustomIDConfiguration.Value = new TraceDirectionItems(LocationsDirection.AB).ToString();
+                config.CustomIDConfiguration.Value = new TraceDirectionItems(LocationsDirection.AToB).ToString();
             }
         }
 

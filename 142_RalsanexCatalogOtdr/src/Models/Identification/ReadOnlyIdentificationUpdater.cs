@@ -49,8 +49,8 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
 
             // These two items are the combo box choices for the direction field, and their
             // ToString values are the only direction texts accepted as already valid.
-            directionAB = new Ralsanex.Catalog.Optical.TraceDirectionItems(LocationsDirection.AB);
-            directionBA = new Ralsanex.Catalog.Optical.TraceDirectionItems(LocationsDirection.BA);
+            directionAB = new Ralsanex.Catalog.Optical.TraceDirectionItems(LocationsDirection.AToB);
+            directionBA = new Ralsanex.Catalog.Optical.TraceDirectionItems(LocationsDirection.BToA);
         }
         #endregion
 
@@ -317,7 +317,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
             // by AB.
             if (IsDirectionValueEqualToABorBA(txt) == false)
             {
-                config.CustomIDConfiguration.Value = new Ralsanex.Catalog.Optical.TraceDirectionItems(LocationsDirection.AB).ToString();
+                config.CustomIDConfiguration.Value = new Ralsanex.Catalog.Optical.TraceDirectionItems(LocationsDirection.AToB).ToString();
             }
         }
 

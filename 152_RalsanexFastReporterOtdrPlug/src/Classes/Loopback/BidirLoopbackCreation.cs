@@ -122,7 +122,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                     // After that, later files with the same status fail without a message.
                     FileSaveStatus saveStatus = OtdrFileProcessing.SaveAs(data, filePath, out saveErrMessage);
 
-                    if (saveStatus == FileSaveStatus.Success)
+                    if (saveStatus == FileSaveStatus.Successful)
                     {
                         ITestFile fileObj = null;
 

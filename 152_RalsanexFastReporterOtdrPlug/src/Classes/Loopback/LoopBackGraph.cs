@@ -339,7 +339,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 					if (measurment.Direction == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.BA)
 					{
 						measurment.Direction = Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB;
-						(measurment.MeasurementReaderObject as Ralsanex.Otdr.SinglePulseTrace).FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.Forward;
+						(measurment.MeasurementReaderObject as Ralsanex.Otdr.SinglePulseTrace).FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.AToB;
 					}
 				}
 			}

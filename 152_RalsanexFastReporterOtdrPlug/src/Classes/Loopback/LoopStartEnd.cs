@@ -246,7 +246,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				SetElementLoopEnd(endElement);
 			}
 			//Update view
-			UpdateView(Selection.Section);
+			UpdateView(Selection.LinkSection);
 		}
 
 		/// <summary>
@@ -893,7 +893,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			//Update linkview
 			loopBackGraph.UpdateLinkView(measurements, selectedPairIndex, selectedElementIndex);
 			//If cable section has been selected then select that section again
-			if (selectionType == Selection.Section)
+			if (selectionType == Selection.LinkSection)
 			{
 				// Only a section selection is restored explicitly. Event selection is restored
 				// through the indices passed to UpdateLinkView.

@@ -732,7 +732,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             {
                 direction = MeasurementDirection.AB;
             }
-            else if (otdrTraces[0].FiberInformation.LocationsDirection == LocationsDirection.BtoA)
+            else if (otdrTraces[0].FiberInformation.LocationsDirection == LocationsDirection.BToA)
             {
                 direction = MeasurementDirection.BA;
             }

@@ -198,7 +198,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                     var saveStatus = OlmFileProcessing.SaveAs(olmData, fileName, out fileCreationMessage);
 
                     //the file save was a success - update Filewindow
-                    if (saveStatus == FileSaveStatus.Success)
+                    if (saveStatus == FileSaveStatus.Successful)
                     {
                         ITestFile outFile = null;
                         // The saved file is reloaded through each service; the last service's

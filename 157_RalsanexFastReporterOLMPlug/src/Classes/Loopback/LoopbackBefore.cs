@@ -960,7 +960,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
 
             loopBackGraph.UpdateLinkView(measurements, selectedMeasureIndex, selectedElementIndex);
 
-            if (selectionType == LinkViewData.LinkViewData.Selection.Section)
+            if (selectionType == LinkViewData.LinkViewData.Selection.LinkSection)
             {
                 // For section edits the section is selected again after the rebuild, because a
                 // plain update selects only the element.
@@ -1011,7 +1011,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 SetElementLoopEnd(element);
             }
 
-            UpdateView(LinkViewData.LinkViewData.Selection.Section);
+            UpdateView(LinkViewData.LinkViewData.Selection.LinkSection);
         }
 
         /// <summary>

@@ -794,7 +794,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             {
                 measurementDirection = MeasurementDirection.AB;
             }
-            else if(iOlmMeasurement.FiberInformation.LocationsDirection == LocationsDirection.BtoA)
+            else if(iOlmMeasurement.FiberInformation.LocationsDirection == LocationsDirection.BToA)
             {
                 measurementDirection = MeasurementDirection.BA;
             }

@@ -41,7 +41,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 // && binds tighter than ||, so this reads (reverse direction and BA elements
                 // reverted) or all elements reverted. With all elements reverted the direction is
                 // ignored.
-                if ((olmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.Reverse) && baLinkElementReverted ||
+                if ((olmMeasurement.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA) && baLinkElementReverted ||
                     allLinkElementReverted)
                 {
                     // Mirrors the position about the link end. Example: link length 10 km, cursor
@@ -80,7 +80,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 return positionInKilometres;
             }
 
-            if (((measurementOlm.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.Reverse) && baLinkElementReverted) ||
+            if (((measurementOlm.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA) && baLinkElementReverted) ||
                 allLinkElementReverted)
             {
                 // Reversal goes through GetRevertedLinkElementPosition rather than a plain
@@ -124,7 +124,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             {
                 // Null-conditional access lets a measurement without test metadata count as not
                 // reverse; AllLinkElementReverted alone can still make the result true.
-                if (measurementOlm.TestMetadata?.FiberInformation?.LocationsDirection == LocationsDirection.Reverse &&
+                if (measurementOlm.TestMetadata?.FiberInformation?.LocationsDirection == LocationsDirection.BToA &&
                     baLinkElementReverted ||
                     allLinkElementReverted)
                 {
@@ -148,7 +148,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
             // In a reverse measurement with reverted BA elements the display order is flipped, so
             // a requested Before maps to After in measurement order.
-            if (measurementDirection == LocationsDirection.Reverse)
+            if (measurementDirection == LocationsDirection.BToA)
             {
                 if (revertBaElements)
                 {
@@ -191,7 +191,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
             // Mirror of CheckIfAddAfterIsAllowed: the two methods never both return true for the
             // same arguments.
-            if (measurementDirection == LocationsDirection.Reverse)
+            if (measurementDirection == LocationsDirection.BToA)
             {
                 if (revertBaElements)
                 {

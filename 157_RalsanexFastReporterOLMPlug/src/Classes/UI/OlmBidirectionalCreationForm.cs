@@ -826,7 +826,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 try
                 {
                     string errorMessage;
-                    if ((OlmFileProcessing.SaveAs(olmData, fileOut, out errorMessage)) == FileSaveStatus.Success)
+                    if ((OlmFileProcessing.SaveAs(olmData, fileOut, out errorMessage)) == FileSaveStatus.Successful)
                     {
                         isSaveSuccess = true;
                     }

@@ -102,7 +102,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             {
                 ApplyCustomState = CheckState.Checked,
                 ApplyFixedState = fixedApplied,
-                IsIcert = SelectedFileCertificationType.IcertThresholds,
+                IsIcert = SelectedFileCertificationType.ICert,
                 ApplyDynamicState = dynamicApplied,
                 ApplyElementsThresholdsState = elementThresholdsApplied
             };

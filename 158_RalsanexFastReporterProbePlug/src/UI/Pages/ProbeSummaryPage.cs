@@ -91,7 +91,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
 			this.grdTestParameter.ShowNotAllowedMessage = true;
 			this.grdTestParameter.Size = new System.Drawing.Size(300, 128);
 			this.grdTestParameter.TabIndex = 2;
-			this.grdTestParameter.PassColorStyle = Ralsanex.FastReporter.Common.UI.Controls.ColorStyle.Default;
+			this.grdTestParameter.PassColorStyle = Ralsanex.FastReporter.Common.UI.Controls.ColorStyle.Normal;
 			this.grdTestParameter.OutOfRangeMessage = "";
 			// 
 			// grdTestSettings
@@ -106,7 +106,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
 			this.grdTestSettings.ShowNotAllowedMessage = true;
 			this.grdTestSettings.Size = new System.Drawing.Size(230, 128);
 			this.grdTestSettings.TabIndex = 1;
-			this.grdTestSettings.PassColorStyle = Ralsanex.FastReporter.Common.UI.Controls.ColorStyle.Default;
+			this.grdTestSettings.PassColorStyle = Ralsanex.FastReporter.Common.UI.Controls.ColorStyle.Normal;
 			this.grdTestSettings.OutOfRangeMessage = "";
 			// 
 			// lblProbe

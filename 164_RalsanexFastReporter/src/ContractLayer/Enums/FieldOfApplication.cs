@@ -15,23 +15,17 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         Fttx,
         [Description("Certification")]
         Certification,
-        // The field of the CD plug-in (155): single mode fibres, named by its plug and its two measurement kinds.
+        // The field of the CD plug-in (155): single mode fibres.
         [Description("Single Mode")]
         SingleMode,
-        [Description("Single Mode")]
-        OpticalFootprint = SingleMode,
-        [Description("Single Mode")]
-        Generic = SingleMode,
         // The fields of the OFM plug-in (172): business and property (premises) networks.
         [Description("Business")]
         Business = 5,
         [Description("Property")]
         Property = 6,
-        // The field of the PMD plug-in (156), as its plug and its measurements name it.
+        // The field of the PMD plug-in (156).
         [Description("Passive")]
         Passive = 7,
-        [Description("Passive")]
-        PMD = Passive,
         // The field of the OTDR/OLM measurements (175).
         [Description("Optical Fiber")]
         OpticalFiber = 8,
@@ -42,15 +36,12 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         ConfirmationTest = 10,
         [Description("Transmission Experiment")]
         TransmissionExperiment = 11,
-        // The fields of the PPM/OPM plug-in (154): PON power (FTTx, MDU GPON, PPM, OPM on FTTx), a PX file's general
-        // field, data centre links, and network benchmarking.
-        FieldOfApplicationFttx = Fttx, OpmFTTx = Fttx, Ppm = Fttx, MPIGPONMDU = Fttx, General = None,
+        // The fields of the PPM/OPM plug-in (154): data centre links and network benchmarking.
         [Description("DataCom")]
         DataCom = 201,
         [Description("Benchmarking of network elements")]
         Benchmarkingofnetworkelements = 202,
-        // The FIP plug-in (158): inspections of fibers, WDM components and amplifiers.
-        Fibers = OpticalFiber,
+        // The FIP plug-in (158): inspections of WDM components and amplifiers.
         [Description("WDM Components")]
         Wdm_Components = 203,
         [Description("Amplifier")]

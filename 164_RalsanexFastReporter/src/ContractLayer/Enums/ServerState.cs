@@ -7,8 +7,6 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
     {
         None,
         Checkout,
-        Download,
-        // The names the PPM/OPM plug-in (154) uses: state not known yet, checked out by this user.
-        Unknown = None, CheckOutByMe = Checkout
+        Download
     }
 }

@@ -12,8 +12,6 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
 
         [Description("Universal Time (+GMT)")]
         UniversalTime,
-        // The names the PPM/OPM plug-in (154) uses.
-        Local = LocalTime, LOCAL = LocalTime, Utc = UniversalTime, UTC = UniversalTime,
         // The twelve-hour format the iOLM plug-in's (157) compliance check asks about.
         [Description("Local Time (12h)")]
         TwelveHour = 2

@@ -636,7 +636,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages.ElementsTable
             this.ChangeElementGrid.GroupNumberFieldsTogether = false;
             this.ChangeElementGrid.Name = "ChangeElementGrid";
             this.ChangeElementGrid.OutOfRangeMessage = "";
-            this.ChangeElementGrid.PassColorStyle = Ralsanex.FastReporter.Common.UI.Controls.ColorStyle.Default;
+            this.ChangeElementGrid.PassColorStyle = Ralsanex.FastReporter.Common.UI.Controls.ColorStyle.Normal;
             this.ChangeElementGrid.PrefixForValidationMessage = "";
             this.ChangeElementGrid.ShowNotAllowedMessage = true;
             // 

@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.Otdr.Classes
                         fiberSize = "9 µm";
                         break;
 
-                    case FiberCode.G651:
+                    case FiberCode.MultiMode50:
                         fiberSize = "50 µm";
                         break;
 
@@ -131,7 +131,7 @@ namespace Ralsanex.FastReporter.Otdr.Classes
                                 fiberSize = "9 µm";
                                 break;
 
-                            case FiberCode.G651:
+                            case FiberCode.MultiMode50:
                                 fiberSize = "50 µm";
                                 break;
 

@@ -9,13 +9,7 @@ namespace Ralsanex.Umm.Olts
       AbsolutePower,
       ReferencedPower,
       Loss,
-      LossPerLength,
-      // The names the Results3930 converters (254) use; attenuation is a loss per length.
-      Power = AbsolutePower, Attenuation = LossPerLength,
-      // The power meter plug-in's (051) minimum and maximum power limits, absolute powers in watts.
-      Value = AbsolutePower,
-      // The OLM application (064) gives a power meter limit no particular type.
-      NotDefined = Other
+      LossPerLength
    };
 
    /// <summary>

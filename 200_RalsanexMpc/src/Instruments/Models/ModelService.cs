@@ -52,7 +52,7 @@ namespace Ralsanex.Mpc.Instruments.Models
                 DateTime    = DateTime.UtcNow,
                 DeviceID    = -1,
                 Kind        = (int)DetectorKind.Unknown,
-                Mode        = (int)KernosPMMeasureMode.Power,
+                Mode        = (int)KernosPMMeasureMode.AbsolutePower,
                 Wvl         = 0,
                 Power       = double.NaN,
                 RefPower    = double.NaN,
@@ -70,7 +70,7 @@ namespace Ralsanex.Mpc.Instruments.Models
                 DateTime    = dateTime,
                 DeviceID    = deviceID,
                 Kind        = (int)kind,
-                Mode        = (int)KernosPMMeasureMode.Power,
+                Mode        = (int)KernosPMMeasureMode.AbsolutePower,
                 Wvl         = wvl,
                 Power       = power,
                 RefPower    = double.NaN,
@@ -92,7 +92,7 @@ namespace Ralsanex.Mpc.Instruments.Models
                 DateTime    = dateTime,
                 DeviceID    = deviceID,
                 Kind        = (int)kind,
-                Mode        = (int)KernosPMMeasureMode.Loss,
+                Mode        = (int)KernosPMMeasureMode.InsertionLoss,
                 Wvl         = wvl,
                 Power       = power,
                 RefPower    = refPower,
@@ -120,7 +120,7 @@ namespace Ralsanex.Mpc.Instruments.Models
             {
                 ID          = -1,
                 Name        = DefaultTestCfgName,
-                Mode        = (int)KernosPMMeasureMode.Unknown,
+                Mode        = (int)KernosPMMeasureMode.Undefined,
                 Wavelengths = new List<ITestCfgWvl>()
             };
         }

@@ -12,9 +12,5 @@ namespace Ralsanex.Mpc.Instruments.Optical
         Ge = 3,
         GeX = 4,
         InGaAsX = 5,
-        HighPower = GeX,
-        LowPower = InGaAs,
-        Mpc100Hp = GeX,
-        Mpc100Lp = InGaAs
     }
 }

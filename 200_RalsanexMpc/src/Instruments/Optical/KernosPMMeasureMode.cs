@@ -8,8 +8,5 @@ namespace Ralsanex.Mpc.Instruments.Optical
         Undefined = -1,
         AbsolutePower = 0,
         InsertionLoss = 2,
-        Unknown = Undefined,
-        Power = AbsolutePower,
-        Loss = InsertionLoss
     }
 }

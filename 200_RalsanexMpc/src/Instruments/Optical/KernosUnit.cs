@@ -13,7 +13,6 @@ namespace Ralsanex.Mpc.Instruments.Optical
         nW = 130009,
         pW = 130012,
         fW = 130015,
-        dBm = 221003,
-        Watt = W
+        dBm = 221003
     }
 }

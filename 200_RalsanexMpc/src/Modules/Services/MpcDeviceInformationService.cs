@@ -37,7 +37,7 @@ namespace Ralsanex.Mpc.Modules.Services
 
             // The high-power flag alone selects the detector kind, which in turn gives the model
             // name.
-            var detectorKind = revisionInfo.HighPowerDetector ? DetectorKind.Mpc100Hp : DetectorKind.Mpc100Lp;
+            var detectorKind = revisionInfo.HighPowerDetector ? DetectorKind.GeX : DetectorKind.InGaAs;
             Session.Module.Model = detectorKind.GetMpc100ModelName();
 
             // The serial is the part of the device id after the last dash.

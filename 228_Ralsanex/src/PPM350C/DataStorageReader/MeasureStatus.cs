@@ -8,11 +8,6 @@ namespace Ralsanex.PPM350C.DataStorageReader
 		Warning,
 		Fail,
 		Unused,
-		Unknown,
-		// Other names the reporting program (154) gives the verdicts.
-		Passed = Pass,
-		Failed = Fail,
-		Warned = Warning,
-		Undetermined = Unknown
+		Unknown
 	}
 }

@@ -6,9 +6,6 @@ namespace Ralsanex.PPM350C.DataStorageReader
 		Normal,
 		LowPower,
 		HighPower,
-		// The names the reporting program (154) also gives the in-range status.
-		Ok = Normal,
-		OK = Normal,
 		// B: the meter's code for a reading it could not take.
 		B
 	}

@@ -4,11 +4,6 @@ namespace Ralsanex.PPM350C.DataStorageReader
 	public enum PowerUnit
 	{
 		dBm,
-		dB,
-		// Other spellings the reporting program (154) uses.
-		DBm = dBm,
-		Dbm = dBm,
-		Db = dB,
-		Dblo = dB
+		dB
 	}
 }

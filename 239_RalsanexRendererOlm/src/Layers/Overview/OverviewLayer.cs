@@ -43,7 +43,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
             RowCount = 1;
             // Column 0 takes the width left over after column 1's fixed scaled width of 90.
             ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Percent, 0));
-            ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Absolute, Renderer.ScaleX(90)));
+            ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(90)));
 
             // Builds both child layers now, so the select and find methods that use the
             // measurement layer without a null check are only safe before Dispose.

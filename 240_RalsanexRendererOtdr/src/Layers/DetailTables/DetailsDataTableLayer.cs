@@ -105,14 +105,14 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
 
             for(Int32 columnIndex = 0; columnIndex < data.GetLength(0); ++columnIndex)
             {
-                ColumnStyles.Add(columnIndex, new TableLayoutColumnStyle(LayoutSizeMode.LayoutDependent, Renderer.ScaleX(50)));
+                ColumnStyles.Add(columnIndex, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(50)));
             }
 
             RowCount = data.GetLength(1);
 
             for(Int32 rowIndex = 0; rowIndex < RowCount; ++rowIndex)
             {
-                RowStyles.Add(rowIndex, new TableLayoutRowStyle(LayoutSizeMode.LayoutDependent, Renderer.ScaleY(20)));
+                RowStyles.Add(rowIndex, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(20)));
             }
 
             for(Int32 columnIndex = 0; columnIndex < data.GetLength(0); ++columnIndex)

@@ -172,15 +172,15 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
                 // Column 0 holds the headers and column 1 the separator. The data table goes in
                 // column 2, which is added below.
                 ColumnCount = 2; // Do not forget to add a column for the data table!
-                ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.LayoutDependent, Renderer.ScaleX(100)));
+                ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(100)));
                 // Separator
-                ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.LayoutDependent, Renderer.ScaleX(2)));
+                ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(2)));
 
                 RowCount = rowHeaders.Length;
 
                 for(Int32 i = 0; i < RowCount; ++i)
                 {
-                    RowStyles.Add(i, new TableLayoutRowStyle(LayoutSizeMode.LayoutDependent, Renderer.ScaleY(20)));
+                    RowStyles.Add(i, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(20)));
                 }
 
                 for(Int32 i = 0; i < rowHeaders.Length; ++i)
@@ -211,7 +211,7 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
                 // Setting 3 here assumes columns 0 and 1 were already styled by the header branch
                 // above. Passing data without row headers therefore leaves those columns unstyled.
                 ColumnCount = 3; // Do not forget to add a column for the row headers!
-                ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.LayoutIndependent, 0));
+                ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Auto, 0));
 
                 // Render the data table
                 dataTableLayer = new DetailsDataTableLayer(OtdrRenderer, data);

@@ -79,7 +79,7 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
             
             String title = null;
             // The cursor-sampling flag is masked out so it cannot affect any of the checks below.
-            EventStatus status = physicalEvent.Status & ~EventStatus.CursorSamplingOutsideValidTransitionInterval;
+            EventStatus status = physicalEvent.Status & ~EventStatus.HasLaunchLevelProblem;
 
             // Order matters here: coupler comes first, then merged events (any sub-events), then
             // first connector, and only then the event type. An echo flag counts only on
@@ -101,8 +101,8 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
                 switch(physicalEvent.Type)
                 {
                     case EventType.ReflectiveEvent: { if((status & EventStatus.Echo) == EventStatus.Echo) { title = Ralsanex.Otdr.Globalization.Properties.Resources.ECHO; } else if((status & EventStatus.PossibleEcho) == EventStatus.PossibleEcho) { title = Ralsanex.Otdr.Globalization.Properties.Resources.POSSIBLE_ECHO_SUBTITLE; } else { title = Ralsanex.Otdr.Globalization.Properties.Resources.REFLECTIVE_EVENT; } } break;
-                    case EventType.NonreflectiveEvent: { title = Ralsanex.Otdr.Globalization.Properties.Resources.NON_REFLECTIVE_EVENT; } break;
-                    case EventType.PositiveEvent: { title = Ralsanex.Otdr.Globalization.Properties.Resources.POSITIVE_EVENT; } break;
+                    case EventType.NegativeSplice: { title = Ralsanex.Otdr.Globalization.Properties.Resources.NON_REFLECTIVE_EVENT; } break;
+                    case EventType.PositiveSplice: { title = Ralsanex.Otdr.Globalization.Properties.Resources.POSITIVE_EVENT; } break;
                     case EventType.EndOfAnalysis: { title = Ralsanex.Otdr.Globalization.Properties.Resources.END_OF_ANALYSIS; } break;
                     case EventType.ContinuousFiber: { title = Ralsanex.Otdr.Globalization.Properties.Resources.CONTINUOUS_FIBER_SUBTITLE; } break;
                     // Types not listed give no title at all, and the event number is dropped as
@@ -196,16 +196,16 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
             // fixed at 77 and 44 scaled pixels, which fit the second caption and the third
             // caption.
             ColumnCount = 4;
-            ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.LayoutIndependent, 0));
-            ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.LayoutDependent, Renderer.ScaleX(77)));
-            ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.LayoutDependent, Renderer.ScaleX(44)));
-            ColumnStyles.Add(3, new TableLayoutColumnStyle(LayoutSizeMode.LayoutIndependent, 0));
+            ColumnStyles.Add(0, new TableLayoutColumnStyle(LayoutSizeMode.Auto, 0));
+            ColumnStyles.Add(1, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(77)));
+            ColumnStyles.Add(2, new TableLayoutColumnStyle(LayoutSizeMode.Fixed, Renderer.ScaleX(44)));
+            ColumnStyles.Add(3, new TableLayoutColumnStyle(LayoutSizeMode.Auto, 0));
 
             RowCount = 3;
 
             for(Int32 i = 0; i < RowCount; ++i)
             {
-                RowStyles.Add(i, new TableLayoutRowStyle(LayoutSizeMode.LayoutDependent, Renderer.ScaleY(18)));
+                RowStyles.Add(i, new TableLayoutRowStyle(LayoutSizeMode.Fixed, Renderer.ScaleY(18)));
             }
 
             FontStyle fontStyle = titleLabelFontStyle;

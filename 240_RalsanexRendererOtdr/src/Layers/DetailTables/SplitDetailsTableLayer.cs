@@ -48,11 +48,11 @@ namespace Ralsanex.Renderer.Otdr.Layers.DetailTables
 
             ColumnCount = 2;
             ColumnStyles.Add(0, new TableLayoutColumnStyle(Layouts.LayoutParameters.LayoutSizeMode.Fixed, Renderer.ScaleX(SplitDetailsTableTabButtonLayer.SPLIT_DETAILS_TABLE_TAB_BUTTON_SIZE.Width)));
-            ColumnStyles.Add(1, new TableLayoutColumnStyle(Layouts.LayoutParameters.LayoutSizeMode.Float, 0));
+            ColumnStyles.Add(1, new TableLayoutColumnStyle(Layouts.LayoutParameters.LayoutSizeMode.Auto, 0));
 
             RowCount = 2;
-            RowStyles.Add(0, new TableLayoutRowStyle(Layouts.LayoutParameters.LayoutSizeMode.Percentage, 50));
-            RowStyles.Add(1, new TableLayoutRowStyle(Layouts.LayoutParameters.LayoutSizeMode.Percentage, 50));
+            RowStyles.Add(0, new TableLayoutRowStyle(Layouts.LayoutParameters.LayoutSizeMode.Percent, 50));
+            RowStyles.Add(1, new TableLayoutRowStyle(Layouts.LayoutParameters.LayoutSizeMode.Percent, 50));
 
             CreateTabLayers();
 

@@ -379,7 +379,7 @@
          #endregion
          #region - Member variables -
 
-         private MeasureDirection direction = MeasureDirection.Forward;
+         private MeasureDirection direction = MeasureDirection.AtoB;
 
          private PMMeasureValue emittedPower = null;
          private PMMeasureValue receivedPower = null;

@@ -280,7 +280,7 @@ namespace Ralsanex.Kernos.Optical
         {
             // The base constructor has already set MeasureType to ORL, so this assignment must
             // come after it to take effect.
-            MeasureType = Umm.MeasureType.FasTestOrl;
+            MeasureType = Umm.MeasureType.FasTest;
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace Ralsanex.Kernos.Optical
             : base(info, context)
         {
             // Overrides the ORL type set during the base deserialization constructor.
-            MeasureType = Umm.MeasureType.FasTestOrl;
+            MeasureType = Umm.MeasureType.FasTest;
         }
     }
 }

@@ -9,9 +9,5 @@ public enum MouseWheelMode
     Scroll,
     ChangeSelection,
     /// <summary>The wheel scrolls as many items per notch as the system's mouse wheel setting.</summary>
-    Mouse,
-    /// <summary>The wheel scrolls one whole item per notch: the same mode as Scroll.</summary>
-    Discrete = Scroll,
-    /// <summary>The wheel scrolls by the system's setting per notch: the same mode as Mouse.</summary>
-    PixelInterval = Mouse
+    Mouse
 }

@@ -5,11 +5,6 @@ namespace Ralsanex.Kernos.Windows.Controls
         Up,
         Down,
         Left,
-        Right,
-        // The names 107's zones use: Tab and Forward move to the next control, Shift+Tab and Backward to the previous.
-        Forward = Down,
-        Tab = Down,
-        Backward = Up,
-        ShiftTab = Up
+        Right
     }
 }

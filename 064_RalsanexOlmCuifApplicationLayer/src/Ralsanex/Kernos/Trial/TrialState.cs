@@ -20,12 +20,6 @@ namespace Ralsanex.Kernos.Trial
         /// <summary>The trial has been started and its days are counting.</summary>
         DaysCounting = 5,
 
-        /// <summary>Same as <see cref="DaysCounting"/>.</summary>
-        Active = DaysCounting,
-
-        /// <summary>Same as <see cref="DaysCounting"/>.</summary>
-        ActiveTrial = DaysCounting,
-
         /// <summary>The trial period is over (or the system date was set back).</summary>
         Expired = 6
     }

@@ -294,7 +294,7 @@ namespace Ralsanex.FastReporter.PPMPlug
                     {
                         // Only an explicit B-to-A locations direction gives Reverse. Every other
                         // value stays Uniform.
-                        if (measure.FiberInformation.LocationsDirection == LocationsDirection.BtoA)
+                        if (measure.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                         {
                             optDirection = MeasurementDirection.BA;
                         }

@@ -806,7 +806,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
             var graph = OlmGraphFactory.GetInstance().GetGraph() as IOlmGraph;
             var elementSectionManagementModel = OtdrOlm.Element_And_Section_Table.ElementSectionManagementModel.CreateInstance();
             GetRowAndColumnCell(measurementPairs, elementSectionManagementModel, graph, true);
-            SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+            SelectNextCell(CellSelection.Right);
         }
 
         /// <summary>

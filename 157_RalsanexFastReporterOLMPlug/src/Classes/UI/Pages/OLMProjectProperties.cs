@@ -711,7 +711,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             {
                 ApplyCustomState = applyCustomThresholds ? CheckState.Checked : CheckState.Unchecked,
                 ApplyFixedState = applyFixedThresholds ? CheckState.Checked : CheckState.Unchecked,
-                IsIcert = SelectedFileCertificationType.Icert,
+                IsIcert = SelectedFileCertificationType.ICert,
                 ApplyDynamicState = applyDynamicThresholds ? CheckState.Checked : CheckState.Unchecked,
                 ApplyElementsThresholdsState = applyElementThresholds ? CheckState.Checked : CheckState.Unchecked,
                 ApplyUnidirBidirThresholdsCheckboxVisible = advanceBidirThresholdsVisibility && isAdvancedBidirVisible,

@@ -18,9 +18,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
             Mhtml,
             Xml,
             Txt,
-            Csv,
-            // The names the online report form (162) passes: the default report is the PDF, Html the MHTML one.
-            Default = Pdf, Html = Mhtml, XmlReport = Xml, TxtReport = Txt, CsvReport = Csv
+            Csv
         }
 
         public abstract Dictionary<string, byte[]> GenerateReport(ITestFile testFile);

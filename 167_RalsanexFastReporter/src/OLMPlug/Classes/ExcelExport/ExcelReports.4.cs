@@ -173,12 +173,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
           // The Invalid_Reflectance bit of the event status is passed as a flag. The flag is true
           // only when that bit is set.
           measureState = thresholdsValidator.ValidateReflectance(
-              element, tempSubLink, physicalEvent.Reflectance, (physicalEvent.Status & EventStatus.Invalid_Reflectance) == EventStatus.Invalid_Reflectance);
+              element, tempSubLink, physicalEvent.Reflectance, (physicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem);
         }
         else
         {
           measureState = thresholdsValidator.ValidateReflectance(
-          (LinkElement)subLinkElement, physicalEvent.Reflectance, (physicalEvent.Status & EventStatus.Invalid_Reflectance) == EventStatus.Invalid_Reflectance);
+          (LinkElement)subLinkElement, physicalEvent.Reflectance, (physicalEvent.Status & EventStatus.HasLaunchLevelProblem) == EventStatus.HasLaunchLevelProblem);
         }
 
         rowToUpdate[fieldToUpdate] = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(measureState);

@@ -394,7 +394,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     // A loss whose accuracy cannot be determined is marked Questionable in the
                     // formatted text. The same condition drives the verdict in GetLossStatusBdr.
                     if (kp.Key == "Wavelength") result[kp.Key] = wavl;
-                    else if (kp.Key == "LinkLoss") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((int)linkResult.LossAccuracy == (int)(BidirectionalLinkLossAccuracy.Undetermined) ? EventStatus.Questionable : EventStatus.None));
+                    else if (kp.Key == "LinkLoss") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, ((int)linkResult.LossAccuracy == (int)(BidirectionalLinkLossAccuracy.Unknown) ? EventStatus.Questionable : EventStatus.None));
                     else if (kp.Key == "LinkLossPassFailStatus") result[kp.Key] = GetLossStatusBdr(linkResult, measurement);
                     else if (kp.Key == "LinkORL") result[kp.Key] = OtdrFormatter.CurrentFormatter.FormatOrl(linkResult.Orl);
                     else if (kp.Key == "LinkORLPassFailStatus") result[kp.Key] = GetOrlStatusBdr(linkResult, measurement);
@@ -413,7 +413,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
         private object GetLossStatusBdr(BidirectionalResult linkResult, ContractLayer.IMeasurement measurement)
         {
             OlmBidirectionalMeasurement oLMMeas = measurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
-            bool lossUncertain = (int)linkResult.LossAccuracy == (int)(BidirectionalLinkLossAccuracy.Undetermined);
+            bool lossUncertain = (int)linkResult.LossAccuracy == (int)(BidirectionalLinkLossAccuracy.Unknown);
             Thresholds measureAThresholds = oLMMeas.Thresholds;
             double wavelength = linkResult.Wavelength;
             var thresholdsValidator = new ThresholdsValidator(measureAThresholds, wavelength, oLMMeas, true);

@@ -6,8 +6,6 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum ElementTooltipDataMode
     {
         ElementData,
-        Anomaly,
-        // The names the link view (209) reads.
-        Element = ElementData, AnomalyData = Anomaly
+        Anomaly
     }
 }

@@ -7,8 +7,6 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     {
         Standard,
         SignificantDigit,
-        // The name the link view (209) reads.
-        Default = Standard,
         // The formatted output and the usable (plain) formatting the link view (209) sets.
         FormatedOutput = 2, Usable = 3,
         // Values with two decimals, as the OTDR/OLM fiber view (176) shows them.

@@ -9,8 +9,6 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Right,
         Home,
         End,
-        // The names of the keys the link view (209) reads.
-        LeftKey = Left, RightKey = Right, HomeKey = Home, EndKey = End,
         // The up and down keys of the lite view.
         Up, Down
     }

@@ -7,8 +7,6 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     {
         ByPosition,
         ByNumber,
-        // Names the link view data and the link view read: matching by distance (also with the link elements) is by position.
-        Position = ByPosition, UseDistancePlusLinkElements = ByPosition, MatchedByPositiion = ByPosition, MatchedByNumber = ByNumber,
         // Matchings the OTDR/OLM element grid (176) tells apart, which the OLM settings never choose.
         AutoMatchAtoB = 2, ManualMatchSAtoSBwithWander = 3,
         // Matchings the iOLM plug-in (157) asks for: by identifier or distance difference, and a fixed matching.

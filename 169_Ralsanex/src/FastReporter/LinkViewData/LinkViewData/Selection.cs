@@ -7,8 +7,6 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     {
         LinkElement,
         LinkSection,
-        // Names the link view (209) reads: an element or a (fiber) section is selected.
-        Element = LinkElement, LinkElementSelected = LinkElement, Section = LinkSection, FiberSectionSelected = LinkSection,
         // An element section, and no selection.
         ElementSection, None
     }

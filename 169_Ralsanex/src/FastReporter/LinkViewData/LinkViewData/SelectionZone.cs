@@ -7,14 +7,10 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     {
         CableSection,
         FiberSection,
-        // Names the link view (209) reads: the reference (cable) view and the fiber representation view.
-        ReferenceView = CableSection, FiberRepresentationView = FiberSection,
         // Zones of the OFM element table (172): a selection made in its header or in its body.
         Header = 2, Body = 3,
         // A selection made in the element table (175).
         TABLE = 4,
-        // Names the OTDR/OLM element grid (176) reads: its header and body grids.
-        Header_Grids = Header, Body_Grids = Body,
         // The zones the OTDR/OLM fiber view (176) selects in: an element or a section of the link.
         Element = 5, Section = 6,
         // The zones the iOLM plug-in (157) selects in: none, the page, the graph, the first and second zones of its views, the

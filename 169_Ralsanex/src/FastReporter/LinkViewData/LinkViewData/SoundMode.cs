@@ -13,8 +13,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         None,
         // The sounds of a selection moved left or right, or removed, in the link view (209).
         Left, Right, UnSelect,
-        // The sounds the OLM application (064) plays: a diagnostic for a fiber end not reflective, a failed link, and the end of
-        // the link view for a passed link or another global result.
-        FIBER_END_NOT_REFLECTIVE = Diagnostic, LINK_GLOBAL_FAIL = Fail, LINK_GLOBAL_PASS = UnSelect + 1, LINK_GLOBAL_OHTERS
+        // The sounds the OLM application (064) plays at the end of the link view for a passed link or another global result.
+        LINK_GLOBAL_PASS = UnSelect + 1, LINK_GLOBAL_OHTERS
     }
 }

@@ -9,8 +9,6 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Completed,
         NotDone,
         None,
-        // Names the link view (209) reads: a file whose measurement is complete or not.
-        Complete = Completed, Incomplete = NotDone,
         // A file that holds a result set.
         HaveResultset = 4
     }

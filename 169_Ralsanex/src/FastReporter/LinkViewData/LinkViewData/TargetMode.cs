@@ -9,7 +9,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Acquisition,
         // The other measurement modes the link view (209) sets and tells apart.
         RealTime, ISTP_Analysis, OM, PassFail, Singlemode, Troubleshooting, AcquisitionWindow, Auto, EVENT, MultiPort,
-        // The OLM application (064) shows an acquired measurement, or the thresholds being edited with no acquisition.
-        ACQUIRED = Acquisition, THRESH_EDIT = MultiPort + 1
+        // The OLM application (064) shows the thresholds being edited with no acquisition.
+        THRESH_EDIT = MultiPort + 1
     }
 }

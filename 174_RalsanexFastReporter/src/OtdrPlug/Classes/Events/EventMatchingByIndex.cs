@@ -154,7 +154,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 // the later eventTable lookups use unreversed indices.
                 Ralsanex.Otdr.Event[] eventList = new Ralsanex.Otdr.Event[eventTable.Count];
                 eventTable.CopyTo(eventList, 0);
-                if (kernosReferenceMeasurement.FiberInformation.LocationsDirection == Ralsanex.Kernos.Optical.LocationsDirection.BA)
+                if (kernosReferenceMeasurement.FiberInformation.LocationsDirection == Ralsanex.Kernos.Optical.LocationsDirection.BToA)
                 {
                     Array.Reverse(eventList);
                 }

@@ -2297,7 +2297,7 @@ using Convert = System.Convert;
                                     // as splices. Only the event column's own object decides this,
                                     // per cell.
                                     EventType eventType = ((PhysicalEvent)eventObject).Type;
-                                    if (eventType == EventType.Reflective)
+                                    if (eventType == EventType.Reflection)
                                     {
                                         isConnector = true;
                                     }
@@ -2601,7 +2601,7 @@ using Convert = System.Convert;
                     bool isReflectiveCoupler = false;
                     if (eventType == OtdrEnums.EventTypeName.Coupler || eventType == OtdrEnums.EventTypeName.Splitter)
                     {
-                        if (eventRow["Event_Object"] is PhysicalEvent physicalEvent && physicalEvent.Type == EventType.Reflective)
+                        if (eventRow["Event_Object"] is PhysicalEvent physicalEvent && physicalEvent.Type == EventType.Reflection)
                         {
                             isReflectiveCoupler = true;
                         }
@@ -3049,7 +3049,7 @@ using Convert = System.Convert;
                         {
                             if (eventRow["Event_Object"] is PhysicalEvent physicalEvent)
                             {
-                                if (physicalEvent.Type == EventType.Reflective || (physicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective)
+                                if (physicalEvent.Type == EventType.Reflection || (physicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective)
                                 {
                                     hasReflectance = true;
                                 }
@@ -3239,7 +3239,7 @@ using Convert = System.Convert;
                 var wavelength1 = (double)detailsRow[Resource.WaveLength];
                 IMeasurement measurement1 = (IMeasurement)detailsRow["Measurement_Object"];
                 var fibercode1 = (FiberCode)detailsRow["Fiber Code"];
-                if (fibercode1 == FiberCode.A || fibercode1 == FiberCode.B)
+                if (fibercode1 == FiberCode.FiberA || fibercode1 == FiberCode.FiberB)
                 {
                     // This is true when the file has more than one measurement.
                     bool isSingleMeasurement = measurement1.TestFile.Measurements.Count > 1;
@@ -3255,7 +3255,7 @@ using Convert = System.Convert;
                                 var measurement2 = (IMeasurement)detailsRow2["Measurement_Object"];
                                 // The variable is reused for the second row's fiber code.
                                 fibercode1 = (FiberCode)detailsRow2["Fiber Code"];
-                                if (fibercode1 == FiberCode.A || fibercode1 == FiberCode.B)
+                                if (fibercode1 == FiberCode.FiberA || fibercode1 == FiberCode.FiberB)
                                 {
                                     if (measurement2.MeasurementType == "OTDR")
                                     {

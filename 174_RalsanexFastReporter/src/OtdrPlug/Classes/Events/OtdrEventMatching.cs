@@ -43,7 +43,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 if (!isAllBA)
                 {
                     SinglePulseTrace measurement = currentTrace as SinglePulseTrace;
-                    if (measurement != null && measurement.FiberInformation.LocationsDirection == LocationsDirection.BA && IsBARevertSupported(measurement))
+                    if (measurement != null && measurement.FiberInformation.LocationsDirection == LocationsDirection.BToA && IsBARevertSupported(measurement))
                     {
                         return EventAnalysis.ReverseEvent(phyEvent as PhysicalEvent, measurement);
                     }
@@ -72,7 +72,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         {
             bool isRevertSupport = true;
             SinglePulseTrace measurement1 = measurement as SinglePulseTrace;
-            if (measurement1 != null && measurement1.FiberInformation.LocationsDirection == LocationsDirection.BA)
+            if (measurement1 != null && measurement1.FiberInformation.LocationsDirection == LocationsDirection.BToA)
             {
                 if (measurement1.EventTable != null && measurement1.EventTable.Count > 0 && measurement1.EventTable.SpanStartEvent != null && measurement1.EventTable.SpanEndEvent != null)
                 {
@@ -102,7 +102,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         {
             var linkViewData = OtdrProperties.CreateInstance().EventMatchingMethod;
             IEventMatching eventMatchingMethod;
-            if (linkViewData == LinkViewData.LinkViewData.MatchingType.Position)
+            if (linkViewData == LinkViewData.LinkViewData.MatchingType.ByPosition)
             {
                 eventMatchingMethod = new EventMatchingByPosition();
             }
@@ -130,7 +130,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             // For a BA trace in a mixed selection, the list is reversed so that indices count from
             // the A end; the span end then acts as the start.
-            if ((singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.BA) && !isOnlyTraceBASelected)
+            if ((singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.BToA) && !isOnlyTraceBASelected)
             {
                 lstPhysicalEvents.Reverse();
                 spanStartEventIndex = lstPhysicalEvents.IndexOf(singlePulseTrace.EventTable.SpanEndEvent);

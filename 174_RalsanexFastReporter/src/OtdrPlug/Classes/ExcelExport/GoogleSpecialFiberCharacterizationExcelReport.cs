@@ -1550,7 +1550,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         {
             if ((eventStatus & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
             {
-                if (eventType == EventType.ReflectiveFault)
+                if (eventType == EventType.Reflection)
                 {
                     return OtdrEnums.EventTypeName.LaunchLevelReflective;
                 }
@@ -1570,13 +1570,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
             switch (eventType)
             {
-                case EventType.PositiveFault:
+                case EventType.PositiveSplice:
                     return OtdrEnums.EventTypeName.PositiveFault;
 
-                case EventType.NonReflectiveFault:
+                case EventType.NegativeSplice:
                     return OtdrEnums.EventTypeName.NonReflectiveFault;
 
-                case EventType.ReflectiveFault:
+                case EventType.Reflection:
 
                     // PossibleEcho is tested before Echo, so a reflective event carrying both
                     // flags is named a possible echo.
@@ -1594,7 +1594,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 case EventType.EndOfAnalysis:
                     return OtdrEnums.EventTypeName.EndOfAnalysis;
 
-                case EventType.FiberEnd:
+                case EventType.EndOfFiber:
                     // A fiber end is reported as a continuous fiber.
                     return OtdrEnums.EventTypeName.ContinuousFiber;
 

@@ -379,7 +379,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                         : string.Format(BDR_SOR_FILE_NAME, testIdentifierName,
                             olmData.OlmMeasures[0].FiberInformation.LocationsDirection);
                     ConvertToSorAsPerDirection(olmData, exportFilePath,
-                        olmData.OlmMeasures[0].FiberInformation?.LocationsDirection ?? LocationsDirection.InputOutput,
+                        olmData.OlmMeasures[0].FiberInformation?.LocationsDirection ?? LocationsDirection.AToB,
                         fileNameWithoutDirInfo, ref defaultSettingsExportFilePath);
                 }
                 else
@@ -390,19 +390,19 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Classes
                     var fileNameWithoutDirInfo = string.IsNullOrEmpty(testIdentifierName)
                         ? string.Format(BDR_SOR_FILE_NAME, Path.GetFileNameWithoutExtension(fileName), "AB")
                         : string.Format(BDR_SOR_FILE_NAME, testIdentifierName, "AB");
-                    ConvertToSorAsPerDirection(olmData, exportFilePath, LocationsDirection.InputOutput,
+                    ConvertToSorAsPerDirection(olmData, exportFilePath, LocationsDirection.AToB,
                         fileNameWithoutDirInfo, ref defaultSettingsExportFilePath);
 
                     fileNameWithoutDirInfo = string.IsNullOrEmpty(testIdentifierName)
                         ? string.Format(BDR_SOR_FILE_NAME, Path.GetFileNameWithoutExtension(fileName), "BA")
                         : string.Format(BDR_SOR_FILE_NAME, testIdentifierName, "BA");
-                    ConvertToSorAsPerDirection(olmData, exportFilePath, LocationsDirection.OutputInput,
+                    ConvertToSorAsPerDirection(olmData, exportFilePath, LocationsDirection.BToA,
                         fileNameWithoutDirInfo, ref defaultSettingsExportFilePath);
 
                     fileNameWithoutDirInfo = string.IsNullOrEmpty(testIdentifierName)
                         ? string.Format(BDR_SOR_FILE_NAME, Path.GetFileNameWithoutExtension(fileName), "Bdr")
                         : string.Format(BDR_SOR_FILE_NAME, testIdentifierName, "Bdr");
-                    ConvertToSorAsPerDirection(olmData, exportFilePath, LocationsDirection.None,
+                    ConvertToSorAsPerDirection(olmData, exportFilePath, LocationsDirection.Unspecified,
                         fileNameWithoutDirInfo, ref defaultSettingsExportFilePath);
                 }
             }

@@ -500,7 +500,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             // When everything is selected, the type and start/end cannot be changed, but comments
             // remain editable.
             if (ElementSectionManagementModel.SelectionDetails != null &&
-                ElementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.AllSelection)
+                ElementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.AllElements)
             {
                 linkStart.IsReadOnly = true;
                 type.IsReadOnly = true;
@@ -1212,7 +1212,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             ChangeElementGrid.GroupNumberFieldsTogether = false;
             ChangeElementGrid.Name = "ChangeElementGrid";
             ChangeElementGrid.OutOfRangeMessage = "";
-            ChangeElementGrid.PassColorStyle = ColorStyle.Default;
+            ChangeElementGrid.PassColorStyle = ColorStyle.Normal;
             ChangeElementGrid.PrefixForValidationMessage = "";
             ChangeElementGrid.ShowNotAllowedMessage = true;
             // 

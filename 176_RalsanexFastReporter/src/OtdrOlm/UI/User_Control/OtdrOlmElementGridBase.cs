@@ -429,7 +429,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     {
                         // A selection made in the body selects a single cell. A selection made in
                         // the header selects the whole column.
-                        if (otdrElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Body_Grids)
+                        if (otdrElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Body)
                         {
                             this.SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.CellRange;
                             this.Select(selRowIndex, j);
@@ -449,7 +449,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     SectionDetails selSectionDetails = this[selRowIndex, j] as SectionDetails;
                     if (selSectionDetails != null && selSectionDetails.Element.Equals(element))
                     {
-                        if (otdrElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Body_Grids)
+                        if (otdrElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Body)
                         {
                             this.SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.CellRange;
                             this.Select(selRowIndex, j);
@@ -1800,12 +1800,12 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             {
                 if (ElementSectionManagementModel.SelectionDetails.SelectedElementList != null)
                 {
-                    ElementSectionManagementModel.SelectionDetails.SelectionType = ElementTableSelectionType.SingleElementSelection;
+                    ElementSectionManagementModel.SelectionDetails.SelectionType = ElementTableSelectionType.Element;
                     ElementSectionManagementModel.SelectionDetails.SelectedSectionList = null;
                 }
                 else if (ElementSectionManagementModel.SelectionDetails.SelectedSectionList != null)
                 {
-                    ElementSectionManagementModel.SelectionDetails.SelectionType = ElementTableSelectionType.SingleSectionSelection;
+                    ElementSectionManagementModel.SelectionDetails.SelectionType = ElementTableSelectionType.Section;
                     ElementSectionManagementModel.SelectionDetails.SelectedElementList = null;
                 }
             }
@@ -1921,7 +1921,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         protected void SetElementSectionManageModelInfo()
         {
             ElementSectionManagementModel elementSectionManagementModel = ElementSectionManagementModel.CreateInstance();
-            elementSectionManagementModel.SelectionZone = IsMouseDownInHeader ? LinkViewData.LinkViewData.SelectionZone.Header_Grids : LinkViewData.LinkViewData.SelectionZone.Body_Grids;
+            elementSectionManagementModel.SelectionZone = IsMouseDownInHeader ? LinkViewData.LinkViewData.SelectionZone.Header : LinkViewData.LinkViewData.SelectionZone.Body;
             // A single-column selection is stored as a single element or section selection. A
             // multi-column selection is stored as a multi selection.
             if (this.Col == this.ColSel)
@@ -1934,7 +1934,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                         List<IElement> selectedElements = GetSelectedElements(true);
                         if (selectedElements.Count > 0)
                         {
-                            elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.SingleElementSelection, selectedElements, null);
+                            elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, selectedElements, null);
                         }
                         else
                         {
@@ -1950,7 +1950,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             List<IElement> selectedSections = GetSelectedElements(false);
                             if (selectedSections.Count > 0)
                             {
-                                elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.SingleSectionSelection, null, selectedSections);
+                                elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Section, null, selectedSections);
                             }
                             else
                             {
@@ -1974,8 +1974,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                                     if (this[Row, i] is ElementDetails)
                                     {
                                         ElementDetails elementDetails = this[Row, i] as ElementDetails;
-                                        elementSectionManagementModel.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Body_Grids;
-                                        elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.SingleElementSelection, new List<IElement>() { elementDetails.Element }, null);
+                                        elementSectionManagementModel.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Body;
+                                        elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, new List<IElement>() { elementDetails.Element }, null);
                                         return;
                                     }
                                 }
@@ -2014,7 +2014,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     this.SetElementSectionManageModelInfo();
                     // The zone is forced to body after the model update, because a click in a
                     // fixed column selects a single element.
-                    ElementSectionManagementModel.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Body_Grids;
+                    ElementSectionManagementModel.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Body;
                     if (ElementSectionManagementModel.SelectionDetails != null && ElementSectionManagementModel.SelectionDetails.SelectedElementList != null
                         && ElementSectionManagementModel.SelectionDetails.SelectedElementList.Count > 0
                         && graph != null)
@@ -2027,7 +2027,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 else if (colName.Contains("Element"))
                 {
                     List<IElement> selectedEvents = this.GetSelectedElements(true);
-                    ElementSectionManagementModel.SelectionZone = IsMouseDownInHeader ? LinkViewData.LinkViewData.SelectionZone.Header_Grids : LinkViewData.LinkViewData.SelectionZone.Body_Grids;
+                    ElementSectionManagementModel.SelectionZone = IsMouseDownInHeader ? LinkViewData.LinkViewData.SelectionZone.Header : LinkViewData.LinkViewData.SelectionZone.Body;
                     if (graph != null)
                     {
                         graph.SelectElementFromGraph(selectedEvents);
@@ -2038,7 +2038,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 else
                 {
                     List<IElement> selectedSections = this.GetSelectedElements(false);
-                    ElementSectionManagementModel.SelectionZone = IsMouseDownInHeader ? LinkViewData.LinkViewData.SelectionZone.Header_Grids : LinkViewData.LinkViewData.SelectionZone.Body_Grids;
+                    ElementSectionManagementModel.SelectionZone = IsMouseDownInHeader ? LinkViewData.LinkViewData.SelectionZone.Header : LinkViewData.LinkViewData.SelectionZone.Body;
                     if (graph != null)
                     {
                         graph.SelectSectionFromGraph(selectedSections);
@@ -2054,7 +2054,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 {
                     List<IElement> selectedEvents, selectedSections;
                     this.GetMultipleSelectedElements(out selectedEvents, out selectedSections);
-                    ElementSectionManagementModel.SelectionZone = IsMouseDownInHeader ? LinkViewData.LinkViewData.SelectionZone.Header_Grids : LinkViewData.LinkViewData.SelectionZone.Body_Grids;
+                    ElementSectionManagementModel.SelectionZone = IsMouseDownInHeader ? LinkViewData.LinkViewData.SelectionZone.Header : LinkViewData.LinkViewData.SelectionZone.Body;
                     if (selectedEvents.Count > 0 || selectedSections.Count > 0)
                     {
                         ElementSectionManagementModel.SelectionDetails =
@@ -2140,7 +2140,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                         this.ContextMenuStrip.Items.Clear();
                         // A header click on an element column first moves off group cells, so that
                         // the menu options apply to a real element.
-                        SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                        SelectNextCell(CellSelection.Right);
                         SetOptionsForSelection();
                         return;
                     }
@@ -2218,7 +2218,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                                 isGroupElement = true;
                             }
                         }
-                        else if (ElementSectionManagementModel.CreateInstance().SelectionZone == LinkViewData.LinkViewData.SelectionZone.Header_Grids)
+                        else if (ElementSectionManagementModel.CreateInstance().SelectionZone == LinkViewData.LinkViewData.SelectionZone.Header)
                         {
                             // In the header zone, an empty element cell is skipped by walking down
                             // the rows until a group cell is found or the second-to-last row is
@@ -2349,12 +2349,12 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     this.Select(selRowIndex, connectorStatistics.MinColumnNumber);
                     // After jumping to the min or max column, the selection moves off a group cell
                     // if it landed on one.
-                    this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                    this.SelectNextCell(CellSelection.Right);
                 }
                 if (this.Cols[selColIndex].Name == ElementSectionStatisticsColumns.Statistics_Connector_Maximum.ToString())
                 {
                     this.Select(selRowIndex, connectorStatistics.MaxColumnNumber);
-                    this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                    this.SelectNextCell(CellSelection.Right);
                 }
             }
             else
@@ -2376,12 +2376,12 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 if (this.Cols[selColIndex].Name == ElementSectionStatisticsColumns.Statistics_Section_Minimum.ToString())
                 {
                     this.Select(selRowIndex, sectionStatistics.MinColumnNumber);
-                    this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                    this.SelectNextCell(CellSelection.Right);
                 }
                 if (this.Cols[selColIndex].Name == ElementSectionStatisticsColumns.Statistics_Section_Maximum.ToString())
                 {
                     this.Select(selRowIndex, sectionStatistics.MaxColumnNumber);
-                    this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                    this.SelectNextCell(CellSelection.Right);
                 }
             }
             else
@@ -2414,7 +2414,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             if (this[selectedRow, selColIndex] is SectionDetails)
             {
                 this.Select(selectedRow, selColIndex);
-                this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                this.SelectNextCell(CellSelection.Right);
             }
         }
 
@@ -2438,7 +2438,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             if (this[selectedRow, selColIndex] is ElementDetails)
             {
                 this.Select(selectedRow, selColIndex);
-                this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                this.SelectNextCell(CellSelection.Right);
             }
         }
 
@@ -2454,17 +2454,17 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 int selColIndex = this.ColSel;
                 // In the header zone the anchor cell is used, because RowSel and ColSel cover the
                 // whole column.
-                if (ElementSectionManagementModel.CreateInstance().SelectionZone == LinkViewData.LinkViewData.SelectionZone.Header_Grids)
+                if (ElementSectionManagementModel.CreateInstance().SelectionZone == LinkViewData.LinkViewData.SelectionZone.Header)
                 {
                     selRowIndex = this.Row;
                     selColIndex = this.Col;
                 }
                 int increment = 0;
-                if (selectionType == CellSelection.NextCellOfTheSelectedCell || selectionType == CellSelection.MinimumRowSelection)
+                if (selectionType == CellSelection.Right || selectionType == CellSelection.Down)
                 {
                     increment = 1;
                 }
-                else if (selectionType == CellSelection.PreviousCellOfTheSelectedCell || selectionType == CellSelection.MaximumRowSelection)
+                else if (selectionType == CellSelection.Left || selectionType == CellSelection.Up)
                 {
                     increment = -1;
                 }
@@ -2477,7 +2477,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 }
                 if (isGroupElement && this.Col == this.ColSel)
                 {
-                    if (selectionType == CellSelection.NextCellOfTheSelectedCell || selectionType == CellSelection.PreviousCellOfTheSelectedCell)
+                    if (selectionType == CellSelection.Right || selectionType == CellSelection.Left)
                     {
                         int selection = selColIndex + increment;
                         GetNextCellDetails(selRowIndex, selection, out isGroupElement, out isFixedColumn, out isStatisticsCell);
@@ -2511,13 +2511,13 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                         else
                         {
                             // Walking past the right edge retries in the opposite direction.
-                            this.SelectNextCell(CellSelection.PreviousCellOfTheSelectedCell);
+                            this.SelectNextCell(CellSelection.Left);
                         }
                     }
-                    else if (selectionType == CellSelection.MinimumRowSelection || selectionType == CellSelection.MaximumRowSelection)
+                    else if (selectionType == CellSelection.Down || selectionType == CellSelection.Up)
                     {
                         int selRow = selRowIndex + increment;
-                        if ((selectionType == CellSelection.MinimumRowSelection && selRow < Rows.Count) || (selectionType == CellSelection.MaximumRowSelection && selRow >= GrdFixedRow))
+                        if ((selectionType == CellSelection.Down && selRow < Rows.Count) || (selectionType == CellSelection.Up && selRow >= GrdFixedRow))
                         {
                             GetNextCellDetails(selRow, selColIndex, out isGroupElement, out isFixedColumn, out isStatisticsCell);
                             while (isGroupElement)
@@ -2541,13 +2541,13 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                         }
                         // Walking past the last row retries upward, and walking above the first
                         // data row retries downward.
-                        if ((selectionType == CellSelection.MinimumRowSelection) && (selRow >= Rows.Count))
+                        if ((selectionType == CellSelection.Down) && (selRow >= Rows.Count))
                         {
-                            this.SelectNextCell(CellSelection.MaximumRowSelection);
+                            this.SelectNextCell(CellSelection.Up);
                         }
-                        else if ((selectionType == CellSelection.MaximumRowSelection) && (selRow < GrdFixedRow))
+                        else if ((selectionType == CellSelection.Up) && (selRow < GrdFixedRow))
                         {
-                            this.SelectNextCell(CellSelection.MinimumRowSelection);
+                            this.SelectNextCell(CellSelection.Down);
                         }
                         else
                         {
@@ -2588,7 +2588,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                         {
                             foreach (C1.Win.C1FlexGrid.Column col in this.Cols)
                             {
-                                if (col.Name.Contains("Element") && selectionType == SelectionType.FiberSelection)
+                                if (col.Name.Contains("Element") && selectionType == SelectionType.Element)
                                 {
                                     ElementDetails details = Rows[row][col.Index] as ElementDetails;
                                     if (details != null)
@@ -2602,7 +2602,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                                         }
                                     }
                                 }
-                                else if (col.Name.Contains("Section") && selectionType == SelectionType.SectionSelection)
+                                else if (col.Name.Contains("Section") && selectionType == SelectionType.Section)
                                 {
                                     SectionDetails details = Rows[row][col.Index] as SectionDetails;
                                     if (details != null)
@@ -2626,7 +2626,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             // found.
             if (selRowIndex > 0 && selColIndex > 0)
             {
-                if (ElementSectionManagementModel.CreateInstance().SelectionZone == LinkViewData.LinkViewData.SelectionZone.Header_Grids)
+                if (ElementSectionManagementModel.CreateInstance().SelectionZone == LinkViewData.LinkViewData.SelectionZone.Header)
                 {
                     this.SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.ColumnRange;
                     this.Select(selRowIndex, selColIndex);
@@ -2637,7 +2637,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     this.Select(selRowIndex, selColIndex);
                 }
                 // Moves off a group cell if the match is one.
-                this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                this.SelectNextCell(CellSelection.Right);
             }
         }
 
@@ -2708,7 +2708,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
 
                 if (this.Col == this.ColSel)
                 {
-                    elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.SingleSectionSelection, null, currentElements);
+                    elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Section, null, currentElements);
                 }
                 else
                 {
@@ -4338,7 +4338,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 // that a multi-column selection is kept for the menu.
                 if (e.Button == MouseButtons.Left || (e.Button == MouseButtons.Right && this.Col == this.ColSel))
                 {
-                    this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                    this.SelectNextCell(CellSelection.Right);
                 }
                 this.ManageContextMenuOnMouseUp(e, hti);
                 SelectOlmGraphNodeFromGrid();
@@ -4420,16 +4420,16 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             switch (e.KeyCode)
             {
                 case Keys.Right:
-                    this.SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
+                    this.SelectNextCell(CellSelection.Right);
                     break;
                 case Keys.Left:
-                    this.SelectNextCell(CellSelection.PreviousCellOfTheSelectedCell);
+                    this.SelectNextCell(CellSelection.Left);
                     break;
                 case Keys.Down:
-                    this.SelectNextCell(CellSelection.MinimumRowSelection);
+                    this.SelectNextCell(CellSelection.Down);
                     break;
                 case Keys.Up:
-                    this.SelectNextCell(CellSelection.MaximumRowSelection);
+                    this.SelectNextCell(CellSelection.Up);
                     break;
             }
             if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up || e.KeyCode == Keys.Left || e.KeyCode == Keys.Right)

@@ -284,7 +284,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 selectedElements.Add(elementToSelect);
             }
 
-            ElementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementType, selectedElements, null);
+            ElementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, selectedElements, null);
         }
 
         protected virtual void ResetContextMenu(Olm.UI.LinkView.LinkViewData.ITargtetMultiMeasurement tm, IElement elementToSelect)
@@ -384,7 +384,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     x => x as IElement).ToList();
             SelectElementFromGraph(selectedElements);
             // These writes need SelectionDetails to be already set, normally by an earlier Reset.
-            ElementSectionManagementModel.SelectionDetails.SelectionType = ElementTableSelectionType.ElementType;
+            ElementSectionManagementModel.SelectionDetails.SelectionType = ElementTableSelectionType.Element;
             ElementSectionManagementModel.SelectionDetails.SelectedElementList = selectedElements;
             ElementSectionManagementModel.SelectionDetails.SelectedSectionList = null;
         }

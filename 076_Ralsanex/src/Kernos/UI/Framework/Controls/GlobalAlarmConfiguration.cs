@@ -9,14 +9,6 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         PassFailAndAlarmStatus,
         AlarmStatusAndPassFail,
         AlarmStatusOnly,
-        PassFailOnly,
-        // The names 116's global status presenter uses.
-        AlarmOnly = AlarmStatusOnly,
-        PassFailAndAlarm = PassFailAndAlarmStatus,
-        // The two-row names 095's global status page compares with.
-        TestPassFail = PassFailAndAlarmStatus,
-        TestPassCriticalFail = AlarmStatusAndPassFail,
-        // 112's global status presenter on connecting, before either row has a state: the default rows.
-        NONE = PassFailAndAlarmStatus
+        PassFailOnly
     }
 }

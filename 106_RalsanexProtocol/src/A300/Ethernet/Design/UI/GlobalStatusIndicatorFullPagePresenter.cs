@@ -129,9 +129,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Design.UI
 
             var runningTimer = (System.TimeSpan)modelData.RunningTimer;
             m_globalView.Time = runningTimer;
-            m_globalView.RunningTimerState = runningTimer == System.TimeSpan.Zero
-                                             ? RunningTimerState.Stopped
-                                             : RunningTimerState.Running;
+            // A stopped and a running timer both have no events pending.
+            m_globalView.RunningTimerState = RunningTimerState.Normal;
         }
 
         private void UpdateViewExpertModeStatistic(IBaseObject baseObject)

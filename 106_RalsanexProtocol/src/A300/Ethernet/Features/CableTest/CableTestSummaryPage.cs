@@ -883,7 +883,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLength.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_passFailIndicatorLength.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLength.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorLength.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorLength.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorLength.ImageVisible = true;
             this.m_passFailIndicatorLength.Location = new System.Drawing.Point(347, 98);
             this.m_passFailIndicatorLength.Name = "m_passFailIndicatorLength";
@@ -906,7 +906,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorDelaySkew.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_passFailIndicatorDelaySkew.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorDelaySkew.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorDelaySkew.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorDelaySkew.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorDelaySkew.ImageVisible = true;
             this.m_passFailIndicatorDelaySkew.Location = new System.Drawing.Point(347, 73);
             this.m_passFailIndicatorDelaySkew.Name = "m_passFailIndicatorDelaySkew";
@@ -929,7 +929,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelay.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_passFailIndicatorPropDelay.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelay.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorPropDelay.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorPropDelay.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorPropDelay.ImageVisible = true;
             this.m_passFailIndicatorPropDelay.Location = new System.Drawing.Point(347, 51);
             this.m_passFailIndicatorPropDelay.Name = "m_passFailIndicatorPropDelay";
@@ -952,7 +952,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorWireMap.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_passFailIndicatorWireMap.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorWireMap.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorWireMap.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorWireMap.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorWireMap.ImageVisible = true;
             this.m_passFailIndicatorWireMap.Location = new System.Drawing.Point(347, 27);
             this.m_passFailIndicatorWireMap.Name = "m_passFailIndicatorWireMap";
@@ -1157,7 +1157,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLengthPair4.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorLengthPair4.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLengthPair4.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorLengthPair4.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorLengthPair4.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorLengthPair4.ImageVisible = true;
             this.m_passFailIndicatorLengthPair4.Location = new System.Drawing.Point(632, 114);
             this.m_passFailIndicatorLengthPair4.Name = "m_passFailIndicatorLengthPair4";
@@ -1180,7 +1180,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelayPair4.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorPropDelayPair4.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelayPair4.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorPropDelayPair4.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorPropDelayPair4.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorPropDelayPair4.ImageVisible = true;
             this.m_passFailIndicatorPropDelayPair4.Location = new System.Drawing.Point(518, 114);
             this.m_passFailIndicatorPropDelayPair4.Name = "m_passFailIndicatorPropDelayPair4";
@@ -1203,7 +1203,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLengthPair3.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorLengthPair3.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLengthPair3.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorLengthPair3.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorLengthPair3.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorLengthPair3.ImageVisible = true;
             this.m_passFailIndicatorLengthPair3.Location = new System.Drawing.Point(632, 90);
             this.m_passFailIndicatorLengthPair3.Name = "m_passFailIndicatorLengthPair3";
@@ -1226,7 +1226,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailWireMapPair4.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailWireMapPair4.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailWireMapPair4.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailWireMapPair4.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailWireMapPair4.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailWireMapPair4.ImageVisible = true;
             this.m_passFailWireMapPair4.Location = new System.Drawing.Point(276, 115);
             this.m_passFailWireMapPair4.Name = "m_passFailWireMapPair4";
@@ -1249,7 +1249,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelayPair3.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorPropDelayPair3.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelayPair3.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorPropDelayPair3.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorPropDelayPair3.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorPropDelayPair3.ImageVisible = true;
             this.m_passFailIndicatorPropDelayPair3.Location = new System.Drawing.Point(518, 90);
             this.m_passFailIndicatorPropDelayPair3.Name = "m_passFailIndicatorPropDelayPair3";
@@ -1272,7 +1272,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailWireMapPair3.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailWireMapPair3.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailWireMapPair3.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailWireMapPair3.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailWireMapPair3.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailWireMapPair3.ImageVisible = true;
             this.m_passFailWireMapPair3.Location = new System.Drawing.Point(276, 90);
             this.m_passFailWireMapPair3.Name = "m_passFailWireMapPair3";
@@ -1295,7 +1295,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLengthPair2.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorLengthPair2.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLengthPair2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorLengthPair2.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorLengthPair2.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorLengthPair2.ImageVisible = true;
             this.m_passFailIndicatorLengthPair2.Location = new System.Drawing.Point(632, 67);
             this.m_passFailIndicatorLengthPair2.Name = "m_passFailIndicatorLengthPair2";
@@ -1318,7 +1318,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelayPair2.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorPropDelayPair2.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelayPair2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorPropDelayPair2.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorPropDelayPair2.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorPropDelayPair2.ImageVisible = true;
             this.m_passFailIndicatorPropDelayPair2.Location = new System.Drawing.Point(518, 67);
             this.m_passFailIndicatorPropDelayPair2.Name = "m_passFailIndicatorPropDelayPair2";
@@ -1341,7 +1341,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailWireMapPair2.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailWireMapPair2.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailWireMapPair2.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailWireMapPair2.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailWireMapPair2.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailWireMapPair2.ImageVisible = true;
             this.m_passFailWireMapPair2.Location = new System.Drawing.Point(276, 67);
             this.m_passFailWireMapPair2.Name = "m_passFailWireMapPair2";
@@ -1378,7 +1378,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorPropDelayPair1.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorPropDelayPair1.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorPropDelayPair1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorPropDelayPair1.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorPropDelayPair1.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorPropDelayPair1.ImageVisible = true;
             this.m_passFailIndicatorPropDelayPair1.Location = new System.Drawing.Point(518, 45);
             this.m_passFailIndicatorPropDelayPair1.Name = "m_passFailIndicatorPropDelayPair1";
@@ -1401,7 +1401,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailWireMapPair1.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailWireMapPair1.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailWireMapPair1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailWireMapPair1.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailWireMapPair1.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailWireMapPair1.ImageVisible = true;
             this.m_passFailWireMapPair1.Location = new System.Drawing.Point(276, 45);
             this.m_passFailWireMapPair1.Name = "m_passFailWireMapPair1";
@@ -1424,7 +1424,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_passFailIndicatorLengthPair1.Font = new System.Drawing.Font("Tahoma", (float)9.25);
             this.m_passFailIndicatorLengthPair1.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorLengthPair1.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailIndicatorLengthPair1.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorLengthPair1.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorLengthPair1.ImageVisible = true;
             this.m_passFailIndicatorLengthPair1.Location = new System.Drawing.Point(632, 45);
             this.m_passFailIndicatorLengthPair1.Name = "m_passFailIndicatorLengthPair1";
@@ -1966,7 +1966,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.CableTest
             this.m_PassFailVerdict.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
             this.m_PassFailVerdict.ForeColor = System.Drawing.Color.Black;
             this.m_PassFailVerdict.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.m_PassFailVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_PassFailVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_PassFailVerdict.ImageVisible = true;
             this.m_PassFailVerdict.Location = new System.Drawing.Point(241, 10);
             this.m_PassFailVerdict.Name = "m_PassFailVerdict";

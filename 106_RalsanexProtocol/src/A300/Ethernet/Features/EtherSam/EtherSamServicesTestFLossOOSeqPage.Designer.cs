@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_passFailFrameLossverdictLtoR.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passFailFrameLossverdictLtoR.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailFrameLossverdictLtoR.Image")));
             this.m_passFailFrameLossverdictLtoR.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailFrameLossverdictLtoR.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailFrameLossverdictLtoR.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailFrameLossverdictLtoR.ImageVisible = true;
             this.m_passFailFrameLossverdictLtoR.Location = new System.Drawing.Point(541, 91);
             this.m_passFailFrameLossverdictLtoR.Name = "m_passFailFrameLossverdictLtoR";
@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_passFailServiceVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passFailServiceVerdict.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailServiceVerdict.Image")));
             this.m_passFailServiceVerdict.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailServiceVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailServiceVerdict.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailServiceVerdict.ImageVisible = true;
             this.m_passFailServiceVerdict.Location = new System.Drawing.Point(335, 59);
             this.m_passFailServiceVerdict.Name = "m_passFailServiceVerdict";
@@ -663,7 +663,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
             this.m_passFailFrameLossverdictRtoL.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_passFailFrameLossverdictRtoL.Image = ((System.Drawing.Image)(resources.GetObject("m_passFailFrameLossverdictRtoL.Image")));
             this.m_passFailFrameLossverdictRtoL.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailFrameLossverdictRtoL.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailFrameLossverdictRtoL.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailFrameLossverdictRtoL.ImageVisible = true;
             this.m_passFailFrameLossverdictRtoL.Location = new System.Drawing.Point(541, 91);
             this.m_passFailFrameLossverdictRtoL.Name = "m_passFailFrameLossverdictRtoL";

@@ -1237,7 +1237,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailIndicatorGlobal.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailIndicatorGlobal.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailIndicatorGlobal.ImageAlign = global::System.Drawing.ContentAlignment.TopLeft;
-            this.m_passFailIndicatorGlobal.ImageSize = global::Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailIndicatorGlobal.ImageSize = global::Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailIndicatorGlobal.ImageVisible = true;
             this.m_passFailIndicatorGlobal.Location = new global::System.Drawing.Point(272, 8);
             this.m_passFailIndicatorGlobal.Name = "m_passFailIndicatorGlobal";
@@ -1435,7 +1435,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailOOSeq.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailOOSeq.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailOOSeq.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailOOSeq.ImageSize = global::Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailOOSeq.ImageSize = global::Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailOOSeq.ImageVisible = true;
             this.m_passFailOOSeq.Location = new global::System.Drawing.Point(137, 248);
             this.m_passFailOOSeq.Name = "m_passFailOOSeq";
@@ -1458,7 +1458,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer {
             this.m_passFailFLoss.Font = new global::System.Drawing.Font("Tahoma", 9.25F);
             this.m_passFailFLoss.ForeColor = global::System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_passFailFLoss.ImageAlign = global::System.Drawing.ContentAlignment.MiddleRight;
-            this.m_passFailFLoss.ImageSize = global::Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+            this.m_passFailFLoss.ImageSize = global::Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
             this.m_passFailFLoss.ImageVisible = true;
             this.m_passFailFLoss.Location = new global::System.Drawing.Point(137, 223);
             this.m_passFailFLoss.Name = "m_passFailFLoss";

@@ -14,7 +14,5 @@ public enum CellSelection
     Right,
     Left,
     Up,
-    Down,
-    // Names the OTDR/OLM element grid (176) moves by: the arrow keys right, left, down and up.
-    NextCellOfTheSelectedCell = Right, PreviousCellOfTheSelectedCell = Left, MinimumRowSelection = Down, MaximumRowSelection = Up
+    Down
 }

@@ -63,7 +63,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             ElementNode elementNode;
 
 
-            if (EventMatchingType == MatchingType.Position)
+            if (EventMatchingType == MatchingType.ByPosition)
             {
                 match = MatchEventPosition(measurement, eventToMatch, out elementNode, linkViewSpecificAdoptee, reverseBAElements);
             }
@@ -284,7 +284,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             {
                 var ot = currentTrace as SinglePulseTrace;
                 //algorithm for matching from last node
-                if (reverseBAElements && ot.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BA)
+                if (reverseBAElements && ot.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                 {
                     thisEvent = EventAnalysis.ReverseEvent(thisEvent, ot);
 

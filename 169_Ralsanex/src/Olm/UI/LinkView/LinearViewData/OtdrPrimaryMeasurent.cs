@@ -146,12 +146,12 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
         {
             SinglePulseTrace measure = olmMeasure as SinglePulseTrace;
             MeasureDirection otdrMeasureDirection = MeasureDirection.BA;
-            LocationsDirection FIDirection = LocationsDirection.NotSpecified;
+            LocationsDirection FIDirection = LocationsDirection.Unspecified;
             if (measure.FiberInformation != null)
             {
                 FIDirection = measure.FiberInformation.LocationsDirection;
             }
-            if (FIDirection == LocationsDirection.NotSpecified || FIDirection == LocationsDirection.FromAToB)
+            if (FIDirection == LocationsDirection.Unspecified || FIDirection == LocationsDirection.AToB)
             {
                 otdrMeasureDirection = MeasureDirection.AB;
             }

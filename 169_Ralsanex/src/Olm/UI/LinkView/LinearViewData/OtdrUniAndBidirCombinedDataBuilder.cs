@@ -532,7 +532,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             {
                 // A null trace, such as a bidirectional trace passed through the "as" cast, is
                 // never reversed.
-                if (currentTrace != null && currentTrace.FiberInformation.LocationsDirection == LocationsDirection.RevertedB)
+                if (currentTrace != null && currentTrace.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                 {
                     return EventAnalysis.ReverseEvent(phyEvent as PhysicalEvent, currentTrace);
                 }
@@ -1118,7 +1118,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
             {
                 switch (linkElement.Type)
                 {
-                    case EventType.FiberSection:
+                    case EventType.ContinuousFiber:
                         olmLinkElement.Type = ElementType.OtdrContinuousFiber;
                         break;
 
@@ -1126,15 +1126,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                         olmLinkElement.Type = ElementType.OtdrEndOfAnalysis;
                         break;
 
-                    case EventType.Gainer:
+                    case EventType.PositiveSplice:
                         olmLinkElement.Type = ElementType.OtdrNegativeSplice;
                         break;
 
-                    case EventType.Loss:
+                    case EventType.NegativeSplice:
                         olmLinkElement.Type = ElementType.OtdrPositiveSplice;
                         break;
 
-                    case EventType.Reflective:
+                    case EventType.Reflection:
 
                         olmLinkElement.Type = ElementType.OtdrReflective;
 

@@ -258,7 +258,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         {
             bool match = false;
             targetNodeToPlace = null;
-            if (EventMatchingType == MatchingType.UseDistancePlusLinkElements)
+            if (EventMatchingType == MatchingType.ByPosition)
             {
                 if (elementToMatch.Position.Value >= 0 || (elementToMatch.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA)
                 {
@@ -469,14 +469,14 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 if (measure.FiberInformation.LocationsDirection == 0)
                 {
-                    measure.FiberInformation.LocationsDirection = LocationsDirection.Backward;
+                    measure.FiberInformation.LocationsDirection = LocationsDirection.BToA;
 
                 }
             }
             else
             {
                 measure.FiberInformation = new FiberInformation();
-                measure.FiberInformation.LocationsDirection = LocationsDirection.Backward;
+                measure.FiberInformation.LocationsDirection = LocationsDirection.BToA;
             }
         }
 

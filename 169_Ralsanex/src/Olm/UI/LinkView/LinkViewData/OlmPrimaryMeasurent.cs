@@ -165,7 +165,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				return LinkViewData.MeasureDirection.AB;
 			}
 			// Only an explicit BA direction gives BA. Every other value maps to AB.
-			return (oLM.FiberInformation.LocationsDirection != Kernos.Optical.LocationsDirection.BA) ? LinkViewData.MeasureDirection.AB : LinkViewData.MeasureDirection.BA;
+			return (oLM.FiberInformation.LocationsDirection != Kernos.Optical.LocationsDirection.BToA) ? LinkViewData.MeasureDirection.AB : LinkViewData.MeasureDirection.BA;
 		}
 
 		private LinkViewData.Status GetMeasurementStatus(Ralsanex.Umm.IMeasure olmMeasure)

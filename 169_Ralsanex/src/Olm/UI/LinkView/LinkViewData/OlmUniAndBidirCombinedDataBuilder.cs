@@ -1584,7 +1584,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                                                                                    BALinkElementReverted,AllLinkElementReverted);
                 if (!isElementMatched)
                 {
-                    if (MatchBy == ElementMatchingType.Position)
+                    if (MatchBy == ElementMatchingType.ByPosition)
                     {
                         //Sorting and insert Element at proper position
                         UpdateElementLinkedListByPosition(olmSubLinkElement, targetNodeToPlace);

@@ -1205,7 +1205,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
             {
                 // IsIcert is a flag set: Normal is included whenever any selected file is not
                 // iCert, even if others are.
-                if ((state.IsIcert & SelectedFileCertificationType.Normal) == SelectedFileCertificationType.Normal)
+                if ((state.IsIcert & SelectedFileCertificationType.NoniCert) == SelectedFileCertificationType.NoniCert)
                 {
                     thresholdsControl1.FiberTypeSelected = string.Empty;
                     thresholdsControl1.UpdateControl(olmThresholdsCollection, state, new List<string>(), true);
@@ -1390,20 +1390,20 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
 
             // Builds a flag set, for example a mix of iCert and normal files with app-defined
             // thresholds gives IsIcertorIsTitanFile | Normal | AppDefinedPassFailThresholds.
-            var icert = SelectedFileCertificationType.Normal;
+            var icert = SelectedFileCertificationType.NoniCert;
             if (isICert.Contains(true))
             {
-                icert = SelectedFileCertificationType.IsIcertorIsTitanFile;
+                icert = SelectedFileCertificationType.ICert;
             }
 
             if (isICert.Contains(false))
             {
-                icert = icert | SelectedFileCertificationType.Normal;
+                icert = icert | SelectedFileCertificationType.NoniCert;
             }
 
             if (!OlmProperties.CreateInstance().UseThresholdsFromFile)
             {
-                icert = icert | SelectedFileCertificationType.AppDefinedPassFailThresholds;
+                icert = icert | SelectedFileCertificationType.ApplicationThresholds;
             }
 
             var state = new ThresholdsControlState

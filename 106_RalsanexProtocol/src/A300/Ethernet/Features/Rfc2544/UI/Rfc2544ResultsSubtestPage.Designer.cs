@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcLatencyResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_rfcLatencyResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_rfcLatencyResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-			this.m_rfcLatencyResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+			this.m_rfcLatencyResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
 			this.m_rfcLatencyResultStatus.ImageVisible = true;
 			this.m_rfcLatencyResultStatus.Location = new System.Drawing.Point(1089, 95);
 			this.m_rfcLatencyResultStatus.Name = "m_rfcLatencyResultStatus";
@@ -478,7 +478,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcFrameLossResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_rfcFrameLossResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_rfcFrameLossResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-			this.m_rfcFrameLossResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+			this.m_rfcFrameLossResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
 			this.m_rfcFrameLossResultStatus.ImageVisible = true;
 			this.m_rfcFrameLossResultStatus.Location = new System.Drawing.Point(1089, 74);
 			this.m_rfcFrameLossResultStatus.Name = "m_rfcFrameLossResultStatus";
@@ -517,7 +517,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcBAckToBackResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_rfcBAckToBackResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_rfcBAckToBackResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-			this.m_rfcBAckToBackResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+			this.m_rfcBAckToBackResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
 			this.m_rfcBAckToBackResultStatus.ImageVisible = true;
 			this.m_rfcBAckToBackResultStatus.Location = new System.Drawing.Point(1089, 53);
 			this.m_rfcBAckToBackResultStatus.Name = "m_rfcBAckToBackResultStatus";
@@ -844,7 +844,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.UI
 			this.m_rfcThroughputResultStatus.Font = new System.Drawing.Font("Tahoma", 9.25F);
 			this.m_rfcThroughputResultStatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.m_rfcThroughputResultStatus.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-			this.m_rfcThroughputResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Small;
+			this.m_rfcThroughputResultStatus.ImageSize = Ralsanex.Kernos.Windows.Controls.EPassFailImageSize.Size16X16;
 			this.m_rfcThroughputResultStatus.ImageVisible = true;
 			this.m_rfcThroughputResultStatus.Location = new System.Drawing.Point(1089, 32);
 			this.m_rfcThroughputResultStatus.Name = "m_rfcThroughputResultStatus";
