@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             {
                 var dataState = expertModeStatistic.GlobalVerdict.State;
                 // A disabled data state takes precedence over whatever the verdict value holds.
-                if (dataState == DataState.Disabled)
+                if (dataState == DataState.Unavailable)
                 {
                     View.BertPassFailVerdict.SetAlarmStatusText(LanguageResources.Disabled);
                     return;

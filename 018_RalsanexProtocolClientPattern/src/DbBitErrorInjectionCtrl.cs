@@ -161,21 +161,21 @@ namespace Ralsanex.Protocol.Client.Pattern
                         patternInjection.AutomatedErrorContinuousModeStatus.State;
 
                     // The list is rebuilt from scratch on every update; Manual is always included
-                    // and the automatic modes only when their status data is Available or Updated.
+                    // and the automatic modes only when their status data is Editable or Readonly.
                     this.Model.Mode.AvailableList.Clear();
 
                     this.Model.Mode.AvailableList.Add(
                         GlobalInjectionMode.Manual);
 
                     if (continuousModeStatus == DataState.Editable ||
-                        continuousModeStatus == DataState.Updated)
+                        continuousModeStatus == DataState.Readonly)
                     {
                         this.Model.Mode.AvailableList.Add(
                             GlobalInjectionMode.Continuous);
                     }
 
                     if (patternInjectionStatus == DataState.Editable ||
-                        patternInjectionStatus == DataState.Updated)
+                        patternInjectionStatus == DataState.Readonly)
                     {
                         this.Model.Mode.AvailableList.Add(
                             GlobalInjectionMode.Rate);
@@ -193,7 +193,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                     Boolean modeChanged = false;
 
                     if ((patternInjection.AutomatedErrorContinuousModeStatus.State == DataState.Editable) ||
-                        (patternInjection.AutomatedErrorContinuousModeStatus.State == DataState.Updated))
+                        (patternInjection.AutomatedErrorContinuousModeStatus.State == DataState.Readonly))
                     {
                         if (m_continuousMode != patternInjection.AutomatedErrorContinuousModeStatus.Value)
                         {
@@ -209,7 +209,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
                     // Only takes effect if bit-error generation is supported.
                     if ((patternInjection.AutomatedErrorGenerationStatus.State == DataState.Editable) ||
-                        (patternInjection.AutomatedErrorGenerationStatus.State == DataState.Updated))
+                        (patternInjection.AutomatedErrorGenerationStatus.State == DataState.Readonly))
                     {
                         // Only an active generation status moves the mode to the automatic mode
                         // the instrument reports; when it turns off, the mode is left as it is.
@@ -228,9 +228,9 @@ namespace Ralsanex.Protocol.Client.Pattern
                             }
                         }
 
-                        // Updated marks the mode as running an injection, which is different from
+                        // Readonly marks the mode as running an injection, which is different from
                         // merely being available.
-                        this.Model.Mode.State = this.Model.InjectionStatus.Value ? DataState.Updated : DataState.Editable;
+                        this.Model.Mode.State = this.Model.InjectionStatus.Value ? DataState.Readonly : DataState.Editable;
                     }
                     else
                     {

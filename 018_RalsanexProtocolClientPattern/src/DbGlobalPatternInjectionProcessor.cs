@@ -49,9 +49,9 @@ namespace Ralsanex.Protocol.Client.Pattern
             IDbPatternInjection injection = data as IDbPatternInjection;
             if (injection != null)
             {
-                // Only Normal or Reusable states hold a meaningful value. Any other state, or data
+                // Only Readonly or Editable states hold a meaningful value. Any other state, or data
                 // that isn't a pattern injection, yields an empty string.
-                if (injection.ManualErrorType.State == DataState.Normal || injection.ManualErrorType.State == DataState.Reusable)
+                if (injection.ManualErrorType.State == DataState.Readonly || injection.ManualErrorType.State == DataState.Editable)
                 {
                     return converter.GetString(injection.ManualErrorType.Value);
                 }
@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             IDbPatternInjection injection = data as IDbPatternInjection;
             if (injection != null)
             {
-                if (injection.AutomatedErrorType.State == DataState.Normal || injection.AutomatedErrorType.State == DataState.Reusable)
+                if (injection.AutomatedErrorType.State == DataState.Readonly || injection.AutomatedErrorType.State == DataState.Editable)
                 {
                     return converter.GetString(injection.AutomatedErrorType.Value);
                 }
@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             IDbPatternInjection injection = data as IDbPatternInjection;
             if (injection != null)
             {
-                if (injection.AlarmType.State == DataState.Normal || injection.AlarmType.State == DataState.Reusable)
+                if (injection.AlarmType.State == DataState.Readonly || injection.AlarmType.State == DataState.Editable)
                 {
                     return converter.GetString(injection.AlarmType.Value);
                 }

@@ -36,9 +36,9 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             // The state is set after the lists are filled, so each selector is marked secured only
             // once its choices exist.
-            Model.BitErrorSelector.State = DataState.DataSecured;
-            Model.Mismatch0Selector.State = DataState.DataSecured;
-            Model.Mismatch1Selector.State = DataState.DataSecured;
+            Model.BitErrorSelector.State = DataState.Editable;
+            Model.Mismatch0Selector.State = DataState.Editable;
+            Model.Mismatch1Selector.State = DataState.Editable;
         }
 
         #endregion

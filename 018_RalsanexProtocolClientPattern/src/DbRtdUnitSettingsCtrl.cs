@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             // default.
             Model.DelayUnit.AvailableList.Add(RtdUnit.ms);
             Model.DelayUnit.AvailableList.Add(RtdUnit.us);
-            Model.DelayUnit.State = DataState.Normal;
+            Model.DelayUnit.State = DataState.Editable;
             Model.State = ObjectState.Editable;
         }
 

@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             if (expertModeStatistic != null)
             {
                 // Unavailable data is shown as Disabled, the same as value 0.
-                if (expertModeStatistic.GlobalVerdict.State == DataState.DataNotAvailable)
+                if (expertModeStatistic.GlobalVerdict.State == DataState.Unavailable)
                 {
                     View.BertPassFailVerdict.SetAlarmStatusText(Properties.LanguageResources.Disabled);
                 }

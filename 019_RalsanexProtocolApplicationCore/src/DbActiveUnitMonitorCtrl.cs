@@ -6,7 +6,7 @@ namespace Ralsanex.Protocol.Application.Core
 {
 	/// <summary>
 	/// Writes the active director and scenario into the monitor model. Each changed field is marked
-	/// Dirty, and a field's value is cleared whenever it is marked Pending.
+	/// Readonly, and a field's value is cleared whenever it is marked Pending.
 	/// </summary>
 	internal sealed class DbActiveUnitMonitorCtrl : DbObjectController<IDbActiveUnitMonitor, DbActiveUnitMonitor>, IDbActiveUnitMonitorProcessor
 	{
@@ -17,11 +17,11 @@ namespace Ralsanex.Protocol.Application.Core
 
 		public void SetCurrentDirector(OrganizationID directorID)
 		{
-			// Setting the same ID again leaves the Dirty state untouched.
+			// Setting the same ID again leaves the Readonly state untouched.
 			if (Model.CurrentlyActivatedDirector.Value != directorID)
 			{
 				Model.CurrentlyActivatedDirector.Value = directorID;
-                Model.CurrentlyActivatedDirector.State = DataState.Dirty;
+                Model.CurrentlyActivatedDirector.State = DataState.Readonly;
 			}
 		}
 
@@ -31,22 +31,22 @@ namespace Ralsanex.Protocol.Application.Core
             {
                 Model.CurrentlyActivatedScenario.Value = scenarioID;
                 // The scenario manager is the scenario's parent ID and is null when the scenario
-                // is null. Both fields are set and marked Dirty together.
+                // is null. Both fields are set and marked Readonly together.
                 Model.CurrentlyActivatedScenarioManager.Value = scenarioID == null ? null : scenarioID.Parent;
-                Model.CurrentlyActivatedScenario.State = DataState.Dirty;
-                Model.CurrentlyActivatedScenarioManager.State = DataState.Dirty;
+                Model.CurrentlyActivatedScenario.State = DataState.Readonly;
+                Model.CurrentlyActivatedScenarioManager.State = DataState.Readonly;
             }
         }
         /// <summary>
         /// Only the changing-state setters raise ObjectChanged. SetCurrentDirector and
-        /// SetCurrentScenario only mark fields Dirty.
+        /// SetCurrentScenario only mark fields Readonly.
         /// </summary>
         public void SetIsScenarioChangingState(bool value)
         {
             if (Model.IsScenarioChanging.Value != value)
             {
                 Model.IsScenarioChanging.Value = value;
-                Model.IsScenarioChanging.State = DataState.Dirty;
+                Model.IsScenarioChanging.State = DataState.Readonly;
 
                 // Starting a scenario change clears the scenario and its manager. Ending it does
                 // not restore them, so SetCurrentScenario has to be called afterwards.
@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Application.Core
             if (Model.IsDirectorChanging.Value != value)
             {
                 Model.IsDirectorChanging.Value = value;
-                Model.IsDirectorChanging.State = DataState.Dirty;
+                Model.IsDirectorChanging.State = DataState.Readonly;
 
                 // A director change also clears the scenario, because a scenario belongs to the
                 // director being replaced.

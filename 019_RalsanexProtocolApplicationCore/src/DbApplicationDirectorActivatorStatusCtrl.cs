@@ -95,12 +95,12 @@ namespace Ralsanex.Protocol.Application.Core
 
         protected override void InitializeModelToDefault()
         {
-            // The model starts Unavailable and its data Missing until the first director event fills them.
+            // The model starts Unavailable and its data Unavailable until the first director event fills them.
             this.Model.State = ObjectState.Unavailable;
 
-            this.Model.CurrentlyActivatedDirector.State = DataState.Missing;
+            this.Model.CurrentlyActivatedDirector.State = DataState.Unavailable;
 
-            this.Model.IsDirectorChanging.State = DataState.Missing;
+            this.Model.IsDirectorChanging.State = DataState.Unavailable;
         }
 
         #endregion

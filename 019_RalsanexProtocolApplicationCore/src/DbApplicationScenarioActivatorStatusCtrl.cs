@@ -98,9 +98,9 @@ namespace Ralsanex.Protocol.Application.Core
         protected override void InitializeModelToDefault()
         {
             Model.State = Instrument.DatabaseTypes.ObjectState.Unavailable;
-            Model.CurrentActivationType.State = Instrument.DatabaseTypes.DataState.Invalid;
-            Model.CurrentlyActivatedScenario.State = Instrument.DatabaseTypes.DataState.Invalid;
-            Model.IsScenarioChanging.State = Instrument.DatabaseTypes.DataState.Invalid;
+            Model.CurrentActivationType.State = Instrument.DatabaseTypes.DataState.Unavailable;
+            Model.CurrentlyActivatedScenario.State = Instrument.DatabaseTypes.DataState.Unavailable;
+            Model.IsScenarioChanging.State = Instrument.DatabaseTypes.DataState.Unavailable;
         }
     }
 }

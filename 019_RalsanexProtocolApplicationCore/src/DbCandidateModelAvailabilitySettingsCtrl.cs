@@ -48,12 +48,12 @@ namespace Ralsanex.Protocol.Application.Core
         #region DbObjectController protected override methods
 
         /// <summary>
-        /// The default model is marked Editable, and its availability flag Set.
+        /// The default model is marked Editable, and its availability flag Editable.
         /// </summary>
         protected override void InitializeModelToDefault()
         {
             Model.State = ObjectState.Editable;
-            Model.CandidateModelAvailability.State = DataState.Set;
+            Model.CandidateModelAvailability.State = DataState.Editable;
         }
 
         protected override void OnDbObjectControllerDispose()

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Application.Core
         protected override void InitializeModelToDefault()
         {
             Model.State = ObjectState.Readonly;
-            Model.ExclusiveDirector.State = DataState.Valid;
+            Model.ExclusiveDirector.State = DataState.Readonly;
         }
 
         /// <summary>

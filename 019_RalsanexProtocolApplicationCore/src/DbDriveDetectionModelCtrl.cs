@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             // Marks the drive list valid and rebuilds it. The catch block in
             // AcquireAvailableDrives also calls this to recover from a failure.
-            Model.AvailableDrivesDetails.State = DataState.Valid;
+            Model.AvailableDrivesDetails.State = DataState.Readonly;
             Model.State = ObjectState.Readonly;
             InitializeMediaSelector();
         }

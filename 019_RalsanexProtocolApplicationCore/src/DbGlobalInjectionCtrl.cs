@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Application.Core
 
 		/// <summary>
 		/// Per-mode availability reported by the selected layer; a mode is offered only while its
-		/// state is Available or Dirty.
+		/// state is Editable or Readonly.
 		/// </summary>
 		private DataState m_errorContinuousModeState = DataState.Editable;
 		private DataState m_errorRateState = DataState.Editable;
@@ -120,9 +120,9 @@ namespace Ralsanex.Protocol.Application.Core
 		{
 			// Raised only on a change, as the other setters do: the layers send their summary on every
 			// delivery of the global injection, and each raise saves the model's file.
-			bool changed = Model.DefectSummary.Value != newDefectSummary || Model.DefectSummary.State != DataState.Dirty;
+			bool changed = Model.DefectSummary.Value != newDefectSummary || Model.DefectSummary.State != DataState.Readonly;
 			Model.DefectSummary.Value = newDefectSummary;
-			Model.DefectSummary.State = DataState.Dirty;
+			Model.DefectSummary.State = DataState.Readonly;
 			if (changed)
 			{
 				RaiseObjectChanged();
@@ -255,8 +255,8 @@ namespace Ralsanex.Protocol.Application.Core
 			if (Model.InjectionStatus.Value != injectionStatus)
 			{
 				Model.InjectionStatus.Value = injectionStatus;
-				// While injecting, mode, type and layer are marked Dirty; when stopped they return
-				// to Available.
+				// While injecting, mode, type and layer are marked Readonly; when stopped they return
+				// to Editable.
 				UpdateMemberStates();
 				raiseChanged = true;
 			}
@@ -420,9 +420,9 @@ namespace Ralsanex.Protocol.Application.Core
 
 					UpdateValidList();
 						
-					// Switching layers while injecting leaves the layer marked Dirty, as
+					// Switching layers while injecting leaves the layer marked Readonly, as
 					// UpdateMemberStates does.
-					Model.Layer.State = (Model.InjectionStatus.Value) ? DataState.Dirty : DataState.Editable;
+					Model.Layer.State = (Model.InjectionStatus.Value) ? DataState.Readonly : DataState.Editable;
 					RaiseObjectChanged();
 				}
 				else
@@ -447,26 +447,26 @@ namespace Ralsanex.Protocol.Application.Core
                     switch (mode)
                     {
                         case GlobalInjectionMode.Manual:
-                            return (m_errorManualState == DataState.Editable || m_errorManualState == DataState.Dirty);
+                            return (m_errorManualState == DataState.Editable || m_errorManualState == DataState.Readonly);
 
                         case GlobalInjectionMode.Continuous:
-                            return (m_errorContinuousModeState == DataState.Editable || m_errorContinuousModeState == DataState.Dirty);
+                            return (m_errorContinuousModeState == DataState.Editable || m_errorContinuousModeState == DataState.Readonly);
 
                         case GlobalInjectionMode.Rate:
-                            return (m_errorRateState == DataState.Editable || m_errorRateState == DataState.Dirty);
+                            return (m_errorRateState == DataState.Editable || m_errorRateState == DataState.Readonly);
                     }
                     break;
                 case GlobalInjectionType.Alarm:
                     switch (mode)
                     {
                         case GlobalInjectionMode.Manual:
-                            return (m_alarmManualState == DataState.Editable || m_alarmManualState == DataState.Dirty);
+                            return (m_alarmManualState == DataState.Editable || m_alarmManualState == DataState.Readonly);
 
                         case GlobalInjectionMode.Continuous:
-                            return (m_alarmContinuousModeState == DataState.Editable || m_alarmContinuousModeState == DataState.Dirty);
+                            return (m_alarmContinuousModeState == DataState.Editable || m_alarmContinuousModeState == DataState.Readonly);
 
                         case GlobalInjectionMode.Rate:
-                            return (m_alarmRateState == DataState.Editable || m_alarmRateState == DataState.Dirty);
+                            return (m_alarmRateState == DataState.Editable || m_alarmRateState == DataState.Readonly);
                     }
                     break;
             }
@@ -478,9 +478,9 @@ namespace Ralsanex.Protocol.Application.Core
 		{
 			if (Model.InjectionStatus.Value)
 			{
-				Model.Mode.State = DataState.Dirty;
-				Model.Type.State = DataState.Dirty;
-				Model.Layer.State = DataState.Dirty;
+				Model.Mode.State = DataState.Readonly;
+				Model.Type.State = DataState.Readonly;
+				Model.Layer.State = DataState.Readonly;
 			}
 			else
 			{
@@ -579,8 +579,8 @@ namespace Ralsanex.Protocol.Application.Core
 			foreach (KeyValuePair<int, GlobalInjectionLayerInfo> layer in layerOrderBasedOnPriority)
 			{
 				DbData<string> translatedString = new DbData<string>(layer.Value.LayerName);
-				// Marked Dirty so the names are sent out with the next change notification.
-				translatedString.State = DataState.Dirty;
+				// Marked Readonly so the names are sent out with the next change notification.
+				translatedString.State = DataState.Readonly;
 				Model.LayerTranslatedStrings.Add(layer.Value.LayerId, translatedString);
 				Model.Layer.AvailableList.Add(layer.Value.LayerId);
 			}

@@ -38,14 +38,14 @@ namespace Ralsanex.Protocol.Application.Core
 
         protected sealed override void InitializeModelToDefault()
         {
-            // The object is marked Readonly and its data OK before the values are set. The derived class then adds its
+            // The object is marked Readonly and its data Readonly before the values are set. The derived class then adds its
             // own defaults in OnInitializeModelToDefault, which runs last and so can override
             // these values.
             Model.State = ObjectState.Readonly;
 
-            ((Instrument.DatabaseTypes.DbDataState)Model.IsAvailable).State = Instrument.DatabaseTypes.DataState.OK;
-            ((Instrument.DatabaseTypes.DbDataState)Model.OrganizationID).State = Instrument.DatabaseTypes.DataState.OK;
-            ((Instrument.DatabaseTypes.DbDataState)Model.UnitType).State = Instrument.DatabaseTypes.DataState.OK;
+            ((Instrument.DatabaseTypes.DbDataState)Model.IsAvailable).State = Instrument.DatabaseTypes.DataState.Readonly;
+            ((Instrument.DatabaseTypes.DbDataState)Model.OrganizationID).State = Instrument.DatabaseTypes.DataState.Readonly;
+            ((Instrument.DatabaseTypes.DbDataState)Model.UnitType).State = Instrument.DatabaseTypes.DataState.Readonly;
 
             Model.IsAvailable.Value = true;
             Model.UnitType.Value = UnitType.ScenarioManager;

@@ -28,15 +28,15 @@ namespace Ralsanex.Protocol.Application.Core
         }
 
         /// <summary>
-        /// Marks the object Readonly and each field Creating while resetting the values to the same idle
+        /// Marks the object Readonly and each field Readonly while resetting the values to the same idle
         /// state that the constructor sets.
         /// </summary>
         protected override void InitializeModelToDefault()
         {
             Model.State = ObjectState.Readonly;
-            Model.IsRunning.State = DataState.Creating;
-            Model.StartedUnitID.State = DataState.Creating;
-            Model.StartedUnitType.State = DataState.Creating;
+            Model.IsRunning.State = DataState.Readonly;
+            Model.StartedUnitID.State = DataState.Readonly;
+            Model.StartedUnitType.State = DataState.Readonly;
             
             Model.IsRunning.Value = false;
             Model.StartedUnitID.Value = null;

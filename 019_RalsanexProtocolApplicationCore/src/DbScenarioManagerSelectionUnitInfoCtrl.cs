@@ -30,14 +30,14 @@ namespace Ralsanex.Protocol.Application.Core
     }
 
     /// <summary>
-    /// Marks each field Initialized before assigning it, so the model reads as holding defaults
+    /// Marks each field Readonly before assigning it, so the model reads as holding defaults
     /// rather than unset data.
     /// </summary>
     protected override void OnInitializeModelToDefault()
     {
-      Model.Image.State = DataState.Initialized;
-      Model.TestApplicationCategory.State = DataState.Initialized;
-      Model.PriorityIndex.State = DataState.Initialized;
+      Model.Image.State = DataState.Readonly;
+      Model.TestApplicationCategory.State = DataState.Readonly;
+      Model.PriorityIndex.State = DataState.Readonly;
 
       Model.Image.Value = m_selectionUnitInfoCtrlParams.Image;
       Model.TestApplicationCategory.Value = m_selectionUnitInfoCtrlParams.TestApplicationCategory;

@@ -30,10 +30,10 @@ namespace Ralsanex.Protocol.Application.Core {
 		/// </summary>
 		protected sealed override void InitializeModelToDefault() {
 			Model.State = ObjectState.Readonly;
-			Model.IsAvailable.State = DataState.Updated;
-			Model.Name.State = DataState.Updated;
-			Model.OrganizationID.State = DataState.Updated;
-			Model.UnitType.State = DataState.Updated;
+			Model.IsAvailable.State = DataState.Readonly;
+			Model.Name.State = DataState.Readonly;
+			Model.OrganizationID.State = DataState.Readonly;
+			Model.UnitType.State = DataState.Readonly;
 
 			Model.IsAvailable.Value = true;
 			Model.UnitType.Value = m_selectionUnitInfoCtrlParams.UnitType;

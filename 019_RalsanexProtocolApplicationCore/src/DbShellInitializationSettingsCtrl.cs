@@ -74,9 +74,9 @@ namespace Ralsanex.Protocol.Application.Core
     protected override void InitializeModelToDefault()
     {
       Model.State = ObjectState.Editable;
-      Model.ConfirmationRequiredBeforeRestore.State = DataState.Updated;
-      Model.RestoreFactoryDefaults.State = DataState.Updated;
-      Model.DirectorToActivate.State = DataState.Updated;
+      Model.ConfirmationRequiredBeforeRestore.State = DataState.Editable;
+      Model.RestoreFactoryDefaults.State = DataState.Editable;
+      Model.DirectorToActivate.State = DataState.Editable;
       Model.DirectorToActivate.Value = m_defaultDirectorToActivate;
       // Remembers that the defaults are in use, so the first director change by the user also
       // turns on confirmation before restore.

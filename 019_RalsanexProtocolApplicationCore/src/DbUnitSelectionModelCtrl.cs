@@ -93,8 +93,8 @@ namespace Ralsanex.Protocol.Application.Core {
 		}
 
 		protected override void InitializeModelToDefault() {
-			Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Updated;
-			Model.InfoList.State = Instrument.DatabaseTypes.DataState.Updated;
+			Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Editable;
+			Model.InfoList.State = Instrument.DatabaseTypes.DataState.Editable;
 			Model.State = Instrument.DatabaseTypes.ObjectState.Editable;
 		}
 
@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Application.Core {
 					}
 
 					Model.CurrentSelection.Value = m_selectedChildID;
-					Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Updated;
+					Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Editable;
 					RaiseObjectChanged();
 				}
 				// Runs only on the first monitor delivery after BeginSelection, so listeners get
@@ -459,7 +459,7 @@ namespace Ralsanex.Protocol.Application.Core {
 			}
 
 			Model.InfoList.Value = orgIDs;
-			Model.InfoList.State = Instrument.DatabaseTypes.DataState.Updated;
+			Model.InfoList.State = Instrument.DatabaseTypes.DataState.Editable;
 		}
 
 		private void ClearInfoList() {
@@ -521,7 +521,7 @@ namespace Ralsanex.Protocol.Application.Core {
 
 			// publish new selection
 			Model.CurrentSelection.Value = m_selectedChildID;
-			Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Updated;
+			Model.CurrentSelection.State = Instrument.DatabaseTypes.DataState.Editable;
 			RaiseObjectChanged();
 			return true;
 		}

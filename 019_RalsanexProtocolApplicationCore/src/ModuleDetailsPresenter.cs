@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Application.Core
 
             switch (model.ModuleDescription.State)
             {
-                case DataState.OK:
+                case DataState.Readonly:
                     var data = model.ModuleDescription.Value;
                     View.AssemblyHardwareRevision.Enabled = true;
                     View.AssemblyHardwareRevision.Visible = true;
@@ -95,9 +95,9 @@ namespace Ralsanex.Protocol.Application.Core
                     View.CalibrationDate.ReadOnly = true;
                     View.CalibrationDate.Text = "--";
                     break;
-                // Busy greys the fields out but leaves their text and read-only flag as set by the
-                // last OK or NotSupported delivery.
-                case DataState.Busy:
+                // Unavailable greys the fields out but leaves their text and read-only flag as set by the
+                // last Readonly or Unsupported delivery.
+                case DataState.Unavailable:
                     View.AssemblyHardwareRevision.Enabled = false;
                     View.AssemblyHardwareRevision.Visible = true;
 

@@ -6,12 +6,12 @@ namespace Ralsanex.Protocol.Application.Core
     internal sealed class ViewItemPresenterReportDataStateManagementHelper : IViewItemPresenterDataStateManagementHelper
     {
         /// <summary>
-        /// Report items are enabled only when their data is up to date; pending data is shown but
+        /// Report items are enabled only when their data is settled (Readonly or Editable); pending data is shown but
         /// disabled.
         /// </summary>
         public bool GetEnableStatusForState(DataState state)
         {
-            return state == DataState.UpToDate;
+            return state == DataState.Readonly || state == DataState.Editable;
         }
 
         public bool GetVisibleStatusForState(DataState state)

@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected override void OnSetupForReadOnlyState(IDbDataState dbData)
         {
-            SetupState(DataState.Read);
+            SetupState(DataState.Readonly);
             // The cast requires the data state to be DbData<long>; any other type throws
             // InvalidCastException.
             ViewItem.DateTime = (((DbData<long>)dbData).Value).ToInstrumentDateTime();
@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         protected override void OnSetupForEditableState(IDbDataState dbData)
         {
-            SetupState(DataState.Write);
+            SetupState(DataState.Editable);
             ViewItem.DateTime = (((DbData<long>)dbData).Value).ToInstrumentDateTime();
         }
 

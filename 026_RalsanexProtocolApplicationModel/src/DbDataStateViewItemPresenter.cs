@@ -76,10 +76,6 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 case DataState.Readonly:
                     OnSetupForReadOnlyState(dbDataState);
                     break;
-                // A value in use (018's bit error mode and 019's global injection while they inject, 024's setups
-                // while the test runs) is set and compared as these controllers' editable value: shown the same.
-                case DataState.Updated:
-                case DataState.Dirty:
                 case DataState.Editable:
                     OnSetupForEditableState(dbDataState);
                     break;

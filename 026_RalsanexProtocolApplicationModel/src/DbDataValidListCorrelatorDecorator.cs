@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 // always looks pending regardless of what the inner list reports.
                 if (m_forcePending)
                 {
-                    return DataState.PendingInitialState;
+                    return DataState.Pending;
                 }
 
                 return m_validList.State; 

@@ -174,7 +174,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             // Only an implicit or explicit mapping updates the flag; any other state keeps the
             // previous value.
-            if (dsnPdhSetup.Mapping.State == DataState.Implicit || dsnPdhSetup.Mapping.State == DataState.Explicit)
+            if (dsnPdhSetup.Mapping.State == DataState.Readonly || dsnPdhSetup.Mapping.State == DataState.Editable)
             {
                 this.m_isDsn = DsnPdhUtil.IsDsn(dsnPdhSetup.Mapping.Value);
             }

@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_numberOfNoneChannel = -1;
             m_throughMode = false;
             m_needUpdate = false;
-            Model.ChannelUsage.State = DataState.Connecting;
+            Model.ChannelUsage.State = DataState.Unavailable;
         }
 
         /// <summary>
@@ -103,14 +103,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         }
 
         /// <summary>
-        /// Only a shipment in which some handler saw a changed value moves the state to Receiving
-        /// and raises a change. Until then ChannelUsage stays Unavailable or Connecting.
+        /// Only a shipment in which some handler saw a changed value moves the state to Readonly
+        /// and raises a change. Until then ChannelUsage stays Unavailable or Unavailable.
         /// </summary>
         protected override void OnEndShipmentDelivery()
         {
             if (m_needUpdate)
             {
-                Model.ChannelUsage.State = DataState.Receiving;
+                Model.ChannelUsage.State = DataState.Readonly;
                 BuildChannelUsageString();
                 RaiseObjectChanged();
             }
@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // are readable from the start and not tied to any subscription.
             Model.Ds0IdleBinaryFormat.State = DataState.Readonly;
             Model.E0IdleBinaryFormat.State = DataState.Readonly;
-            Model.ChannelUsage.State = DataState.Connecting;
+            Model.ChannelUsage.State = DataState.Unavailable;
             Model.State = ObjectState.Readonly;
         }
         #endregion

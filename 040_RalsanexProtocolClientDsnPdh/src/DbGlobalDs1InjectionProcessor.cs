@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         /// <summary>
         /// Returns an empty string unless data is a DS1 injection whose manual error type is
-        /// Sychronized or Modified.
+        /// Readonly or Editable.
         /// </summary>
         protected sealed override string GetManualErrorTypeString(IDbObject data)
         {
@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbDs1Injection)
             {
                 var obj = (IDbDs1Injection)data;
-                if (obj.ManualErrorType.State == DataState.Sychronized || obj.ManualErrorType.State == DataState.Modified)
+                if (obj.ManualErrorType.State == DataState.Readonly || obj.ManualErrorType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.ManualErrorType.Value);
                 }
@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbDs1Injection)
             {
                 var obj = (IDbDs1Injection)data;
-                if (obj.AutomatedErrorType.State == DataState.Sychronized || obj.AutomatedErrorType.State == DataState.Modified)
+                if (obj.AutomatedErrorType.State == DataState.Readonly || obj.AutomatedErrorType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.AutomatedErrorType.Value);
                 }
@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbDs1Injection)
             {
                 var obj = (IDbDs1Injection)data;
-                if (obj.AlarmType.State == DataState.Sychronized || obj.AlarmType.State == DataState.Modified)
+                if (obj.AlarmType.State == DataState.Readonly || obj.AlarmType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.AlarmType.Value);
                 }

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         /// <summary>
         /// Returns an empty string unless data is a DS3 injection whose manual error type is
-        /// Sychronized or Modified.
+        /// Readonly or Editable.
         /// </summary>
         protected sealed override string GetManualErrorTypeString(IDbObject data)
         {
@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbDs3Injection)
             {
                 var obj = (IDbDs3Injection)data;
-                if (obj.ManualErrorType.State == DataState.Sychronized || obj.ManualErrorType.State == DataState.Modified)
+                if (obj.ManualErrorType.State == DataState.Readonly || obj.ManualErrorType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.ManualErrorType.Value);
                 }
@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbDs3Injection)
             {
                 var obj = (IDbDs3Injection)data;
-                if (obj.AutomatedErrorType.State == DataState.Sychronized || obj.AutomatedErrorType.State == DataState.Modified)
+                if (obj.AutomatedErrorType.State == DataState.Readonly || obj.AutomatedErrorType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.AutomatedErrorType.Value);
                 }
@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbDs3Injection)
             {
                 var obj = (IDbDs3Injection)data;
-                if (obj.AlarmType.State == DataState.Sychronized || obj.AlarmType.State == DataState.Modified)
+                if (obj.AlarmType.State == DataState.Readonly || obj.AlarmType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.AlarmType.Value);
                 }
@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         /// <summary>
         /// Reports the manual error type's state for a DS3 injection. For any other object, or
-        /// null, it returns Sychronized.
+        /// null, it returns Unavailable.
         /// </summary>
         protected override DataState GetErrorManualInjectionState(IDbObject data)
         {
@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             }
             else
             {
-                return DataState.Sychronized;
+                return DataState.Unavailable;
             }
         }
 

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         /// <summary>
         /// Returns an empty string unless data is an E1 injection whose manual error type is
-        /// Sychronized or Modified.
+        /// Readonly or Editable.
         /// </summary>
         protected sealed override string GetManualErrorTypeString(IDbObject data)
         {
@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbE1Injection)
             {
                 var obj = (IDbE1Injection)data;
-                if (obj.ManualErrorType.State == DataState.Sychronized || obj.ManualErrorType.State == DataState.Modified)
+                if (obj.ManualErrorType.State == DataState.Readonly || obj.ManualErrorType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.ManualErrorType.Value);
                 }
@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbE1Injection)
             {
                 var obj = (IDbE1Injection)data;
-                if (obj.AutomatedErrorType.State == DataState.Sychronized || obj.AutomatedErrorType.State == DataState.Modified)
+                if (obj.AutomatedErrorType.State == DataState.Readonly || obj.AutomatedErrorType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.AutomatedErrorType.Value);
                 }
@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbE1Injection)
             {
                 var obj = (IDbE1Injection)data;
-                if (obj.AlarmType.State == DataState.Sychronized || obj.AlarmType.State == DataState.Modified)
+                if (obj.AlarmType.State == DataState.Readonly || obj.AlarmType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.AlarmType.Value);
                 }

@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         /// <summary>
         /// Returns an empty string unless data is an E2 injection whose manual error type is
-        /// Sychronized or Modified.
+        /// Readonly or Editable.
         /// </summary>
         protected sealed override string GetManualErrorTypeString(IDbObject data)
         {
@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbE2Injection)
             {
                 var obj = (IDbE2Injection)data;
-                if (obj.ManualErrorType.State == DataState.Sychronized || obj.ManualErrorType.State == DataState.Modified)
+                if (obj.ManualErrorType.State == DataState.Readonly || obj.ManualErrorType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.ManualErrorType.Value);
                 }
@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbE2Injection)
             {
                 var obj = (IDbE2Injection)data;
-                if (obj.AutomatedErrorType.State == DataState.Sychronized || obj.AutomatedErrorType.State == DataState.Modified)
+                if (obj.AutomatedErrorType.State == DataState.Readonly || obj.AutomatedErrorType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.AutomatedErrorType.Value);
                 }
@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (data is IDbE2Injection)
             {
                 var obj = (IDbE2Injection)data;
-                if (obj.AlarmType.State == DataState.Sychronized || obj.AlarmType.State == DataState.Modified)
+                if (obj.AlarmType.State == DataState.Readonly || obj.AlarmType.State == DataState.Editable)
                 {
                     return convert.GetString(obj.AlarmType.Value);
                 }

@@ -529,7 +529,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 					//Only enable the SyncRxTxDs0Timeslot for FT1 E0 if we are WAN.  Not applicable for line.
 					m_syncRxTxDs0Timeslot.SetDbData(received.SyncRxTxDs0Timeslot);
 				} else {
-					m_syncRxTxDs0Timeslot.SetDbData(new DbDataState() { State = DataState.Enable });
+					m_syncRxTxDs0Timeslot.SetDbData(new DbDataState() { State = DataState.Editable });
 				}
 
 				// The idle code is cached so a later change of display format can redraw it

@@ -59,9 +59,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
         }
 
         private void ConfigurePrm(IDbData<IPrmContainer> prmContainer, ITableRowViewItem viewItem, ITextViewItem label) {
-            // Both Valid and ValidButHasValueMissing take this branch, so a packet flagged with a
+            // Both Readonly and Editable take this branch, so a packet flagged with a
             // missing value still fills every cell from prmContainer.Value.
-            if (prmContainer.State == DataState.Valid || prmContainer.State == DataState.ValidButHasValueMissing) {
+            if (prmContainer.State == DataState.Readonly || prmContainer.State == DataState.Editable) {
                 label.Enabled = true;
                 // Cells 0 to 15 map to fixed columns; reordering these lines moves values under
                 // the wrong column headers.
@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
                 viewItem[14].Text = TranslatePrmValueToString(DsnPdhUtil.GetPrmNm(prmContainer.Value));
                 viewItem[15].Text = TranslatePrmValueToString(DsnPdhUtil.GetPrmNl(prmContainer.Value));
             }
-            else if (prmContainer.State == DataState.NoValue) {
+            else if (prmContainer.State == DataState.Unavailable) {
                 label.Enabled = true;
                 viewItem[0].Text = Dash;
                 viewItem[1].Text = Dash;

@@ -303,9 +303,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// <param name="injection">The injection.</param>
         private void SetContinuousInjectionState(IDbDs1FdlInjection injection)
         {
-            // The toggle can be used only while the periodic status is Ready; every other data
+            // The toggle can be used only while the periodic status is Editable; every other data
             // state disables it.
-            if (injection.PeriodicPrmGenerationStatus.State == Instrument.DatabaseTypes.DataState.Ready)
+            if (injection.PeriodicPrmGenerationStatus.State == Instrument.DatabaseTypes.DataState.Editable)
             {
                 View.InjectContinousViewItem.Enabled = true;
             }

@@ -22,17 +22,17 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             sbCore.Append("[");        //Pre-Pad
 
-            if (DataState.Valid == dsnPdhPositionContainer.E3TimeSlotInE4.State)
+            if (DataState.Editable == dsnPdhPositionContainer.E3TimeSlotInE4.State)
             {
                 sbCore.Append(dsnPdhPositionContainer.E3TimeSlotInE4.Value.ToString() + ",");
             }
 
-            if (DataState.Valid == dsnPdhPositionContainer.E2TimeSlotInE3.State)
+            if (DataState.Editable == dsnPdhPositionContainer.E2TimeSlotInE3.State)
             {
                 sbCore.Append(dsnPdhPositionContainer.E2TimeSlotInE3.Value.ToString() + ",");
             }
 
-            if (DataState.Valid == dsnPdhPositionContainer.E1TimeSlotInE2.State)
+            if (DataState.Editable == dsnPdhPositionContainer.E1TimeSlotInE2.State)
             {
                 sbCore.Append(dsnPdhPositionContainer.E1TimeSlotInE2.Value.ToString() + ",");
             }

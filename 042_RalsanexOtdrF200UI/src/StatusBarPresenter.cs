@@ -116,7 +116,7 @@ namespace Ralsanex.Otdr.F200.UI
                     fiberCode = bidirectionalTrace.TraceAB.PhysicalFiberCharacteristics[0].FiberCode;
                 }
 
-                // With no fiber characteristics, FiberCode.NA remains, and the wavelength is
+                // With no fiber characteristics, FiberCode.Unknown remains, and the wavelength is
                 // formatted without a fiber code.
                 if (fiberCode == FiberCode.Unknown)
                 {

@@ -70,9 +70,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbSignalAutoDetectInjection injection = dataModel as IDbSignalAutoDetectInjection;
             Guard.ThrowIfTrue(injection == null, new System.ApplicationException("DataModel should be of type IDbSignalAutoDetectInjection"));
 
-            // Any state other than BusyIdle, for example while a detection is running, disables
+            // Any state other than Editable, for example while a detection is running, disables
             // the button, which prevents a second start.
-            View.AutoDetectButtonViewItem.Enabled = (injection.StartDetectionOperation.State == DataState.BusyIdle);
+            View.AutoDetectButtonViewItem.Enabled = (injection.StartDetectionOperation.State == DataState.Editable);
         }
     }
 }

@@ -176,10 +176,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             // other models.
             if (m_isSignalAutoDetectStatisticRxChanged == true)
             {
-                // The state is pushed to the view even when it is not Valid; only the auto-close
-                // below requires a Valid state.
+                // The state is pushed to the view even when it is not Readonly; only the auto-close
+                // below requires a Readonly state.
                 View.SetSignalAutoDetectState = m_autoDetectStatisticRx.DetectionState.Value;
-                if (m_autoDetectStatisticRx.DetectionState.State == DataState.Valid)
+                if (m_autoDetectStatisticRx.DetectionState.State == DataState.Readonly)
                 {
                     if ((m_autoDetectStatisticRx.DetectionState.Value == SignalAutoDetectState.Success) || (m_autoDetectStatisticRx.DetectionState.Value == SignalAutoDetectState.Aborted))
                     { 
@@ -294,9 +294,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbPatternSignalAutoDetectStatisticRx autoDetectStatisticRx = dataModel as IDbPatternSignalAutoDetectStatisticRx;
             Guard.ThrowIfTrue(autoDetectStatisticRx == null, new ApplicationException("dataModel must be of type IDbPatternSignalAutoDetectStatisticRx "));
 
-            // The pattern text is only updated when the pattern ID is Valid; otherwise the
+            // The pattern text is only updated when the pattern ID is Readonly; otherwise the
             // previous text stays.
-            if (autoDetectStatisticRx.AutoDetectedPatternId.State == DataState.Valid)
+            if (autoDetectStatisticRx.AutoDetectedPatternId.State == DataState.Readonly)
             {
                 // The inverted status is passed in so the pattern name reflects whether the
                 // detected pattern is inverted.

@@ -849,12 +849,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbPowerUpAndRestoreStatisticsCpp powerUpAndRestoreStatistic = dataModel as IDbPowerUpAndRestoreStatisticsCpp;
             if(powerUpAndRestoreStatistic != null)
             {
-                // Zero recoveries are marked Undefined on the received data, so the label shows no
+                // Zero recoveries are marked Unavailable on the received data, so the label shows no
                 // value instead of 0.
                 DbData<uint> powerRecoveryLabel = (DbData<uint>)powerUpAndRestoreStatistic.PowerRecoveryCount;
                 if(0u == powerRecoveryLabel.Value)
                 {
-                    powerRecoveryLabel.State = DataState.Undefined;
+                    powerRecoveryLabel.State = DataState.Unavailable;
                 }
                 m_powerRecoveryCount.SetDbData(powerRecoveryLabel);
             }

@@ -37,14 +37,14 @@ namespace Ralsanex.Protocol.Client.Telecom
 	    /// </summary>
 	    protected override void InitializeModelToDefault()
 	    {
-            Model.Ds1DownCode.State = DataState.Hidden;
-            Model.Ds1LoopbackMode.State = DataState.Hidden;
-            Model.Ds1LoopbackType.State = DataState.Hidden;
-            Model.Ds1LoopcodeId.State = DataState.Hidden;
-            Model.Ds1UpCode.State = DataState.Hidden;
-            Model.LoopbackActive.State = DataState.Hidden;
-            Model.LoopbackActiveStatus.State = DataState.Hidden;
-            Model.LoopcodeReceivedStatus.State = DataState.Hidden;
+            Model.Ds1DownCode.State = DataState.Unavailable;
+            Model.Ds1LoopbackMode.State = DataState.Unavailable;
+            Model.Ds1LoopbackType.State = DataState.Unavailable;
+            Model.Ds1LoopcodeId.State = DataState.Unavailable;
+            Model.Ds1UpCode.State = DataState.Unavailable;
+            Model.LoopbackActive.State = DataState.Unavailable;
+            Model.LoopbackActiveStatus.State = DataState.Unavailable;
+            Model.LoopcodeReceivedStatus.State = DataState.Unavailable;
             Model.State = ObjectState.Unavailable;
 	    }
 
@@ -99,21 +99,21 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // shown always belong to the id just copied above, so this must run after
                 // Ds1LoopcodeId.Value is set.
                 Model.Ds1DownCode.Value = ds1LoopcodeInjectionRx.Loopcodes.Value[ds1LoopcodeInjectionRx.LoopcodeId.Value].LoopDownCodeValue.BinaryString;
-                Model.Ds1DownCode.State = DataState.Modified;
+                Model.Ds1DownCode.State = DataState.Editable;
 
                 Model.Ds1UpCode.Value = ds1LoopcodeInjectionRx.Loopcodes.Value[ds1LoopcodeInjectionRx.LoopcodeId.Value].LoopUpCodeValue.BinaryString;
-                Model.Ds1UpCode.State = DataState.Modified;
+                Model.Ds1UpCode.State = DataState.Editable;
             }
             else
             {
                 Model.Ds1LoopbackMode.Value = Ds1LoopbackMode.Manual;
                 Model.Ds1LoopbackType.AvailableList.AddRange(new[] {Ds1LoopbackType.Line, Ds1LoopbackType.Payload});
-	            // While a loopback is active in manual mode the type stays marked Modified, so an
+	            // While a loopback is active in manual mode the type stays marked Editable, so an
 	            // incoming update does not replace the state set by Activate with the instrument's
 	            // own state.
 	            if (m_isActivated)
 	            {
-                    Model.Ds1LoopbackType.State = DataState.Modified;
+                    Model.Ds1LoopbackType.State = DataState.Editable;
 	            }
 	            else
 	            {
@@ -130,10 +130,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 	            }
 
                 // In manual mode no loop code is used, so the code id and codes are shown in
-                // Normal state and keep their last values.
-                Model.Ds1LoopcodeId.State = DataState.Normal;
-                Model.Ds1UpCode.State = DataState.Normal;
-                Model.Ds1DownCode.State = DataState.Normal;
+                // Readonly state and keep their last values.
+                Model.Ds1LoopcodeId.State = DataState.Readonly;
+                Model.Ds1UpCode.State = DataState.Readonly;
+                Model.Ds1DownCode.State = DataState.Readonly;
             }
 
 			// Raised once after all fields are updated, so the screen never sees a half-built
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // injection update.
             Model.LoopbackActive.AvailableList.Add(ds1LoopcodeStatisticRx.LoopcodeReceivedStatus.Value);
             Model.LoopbackActive.Value = ds1LoopcodeStatisticRx.LoopcodeReceivedStatus.Value;
-            Model.LoopbackActive.State = DataState.Modified;
+            Model.LoopbackActive.State = DataState.Editable;
 
             RaiseObjectChanged();
         }
@@ -213,13 +213,13 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Sends the activation, then marks the type Modified and records the activation so later
+        /// Sends the activation, then marks the type Editable and records the activation so later
         /// injection updates keep that state.
         /// </summary>
         public void Activate()
         {
             ModelProvider.Ds1LoopcodeInjectionRxOperation.LoopbackActive = true;
-            Model.Ds1LoopbackType.State = DataState.Modified;
+            Model.Ds1LoopbackType.State = DataState.Editable;
             m_isActivated = true;
             RaiseObjectChanged();
         }
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         public void Release()
         {
             ModelProvider.Ds1LoopcodeInjectionRxOperation.LoopbackActive = false;
-            Model.Ds1LoopbackType.State = DataState.Disabled;
+            Model.Ds1LoopbackType.State = DataState.Unavailable;
             m_isActivated = false;
             RaiseObjectChanged();
         }

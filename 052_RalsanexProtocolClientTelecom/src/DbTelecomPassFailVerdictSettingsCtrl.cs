@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Client.Telecom
          }
 
       /// <summary>
-      /// Both verdicts start in the Dummy state until the first expert mode injection supplies the
+      /// Both verdicts start in the Unavailable state until the first expert mode injection supplies the
       /// analyzer status state. The available lists set which options the user interface offers.
       /// </summary>
       protected override void InitializeModelToDefault()
@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
          // Set BitErrorPassFailVerdict state to DUMMY.
          // It will be set with state from analyzers expert mode injection when it is received.
-         Model.BitErrorPassFailVerdict.State = DataState.Dummy;
+         Model.BitErrorPassFailVerdict.State = DataState.Unavailable;
 
          // Fill available list for use in UiController
          Model.SdtPassFailVerdict.AvailableList.Add( SdtPassFailVerdict.Enabled );
@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
          // Set SdtPassFailVerdict state to DUMMY.
          // It will be set with state from analyzers expert mode injection when it is received.
-         Model.SdtPassFailVerdict.State = DataState.Dummy;
+         Model.SdtPassFailVerdict.State = DataState.Unavailable;
 
          // As expert mode injection and pattern threshold injection is already received when loading,
          // we can set state too when there is data to read

@@ -40,15 +40,15 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Protected Methods
 
         /// <summary>
-        /// Fields are marked Modified before their values are set, so the defaults count as changed
+        /// Fields are marked Readonly before their values are set, so the defaults count as changed
         /// data.
         /// </summary>
         protected override void OnInitializeModelToDefault()
         {
-            Model.Name.State = DataState.Modified;
-            Model.Image.State = DataState.Modified;
-            Model.TestApplicationCategory.State = DataState.Modified;
-            Model.PriorityIndex.State = DataState.Modified;
+            Model.Name.State = DataState.Readonly;
+            Model.Image.State = DataState.Readonly;
+            Model.TestApplicationCategory.State = DataState.Readonly;
+            Model.PriorityIndex.State = DataState.Readonly;
 
             Model.Name.Value = LanguageResources.TestAppDsnPdhBert;
             Model.Image.Value = Resources.DsnPdh48x48Icon;

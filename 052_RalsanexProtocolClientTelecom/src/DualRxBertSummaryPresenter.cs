@@ -699,7 +699,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // errors
                 m_bitErrorAlarm.SetDbData(statistic.Errors[PatternErrorType.BitError]);
 
-                if (statistic.Errors[PatternErrorType.BitError].State == DataState.Valid)
+                if (statistic.Errors[PatternErrorType.BitError].State == DataState.Readonly)
                 {
                     IErrorContainer error = statistic.Errors[PatternErrorType.BitError].Value;
                     // choose Rate or Count Value
@@ -748,7 +748,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // errors
                 m_bitErrorAlarm2.SetDbData(statistic.Errors[PatternErrorType.BitError]);
 
-                if (statistic.Errors[PatternErrorType.BitError].State == DataState.Valid)
+                if (statistic.Errors[PatternErrorType.BitError].State == DataState.Readonly)
                 {
                     IErrorContainer error = statistic.Errors[PatternErrorType.BitError].Value;
                     // choose Rate or Count Value

@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // An invalid or unknown state is shown as no loopback, the same as a valid false
             // value.
-            if (loopStatus.LoopbackActiveStatus.State == DataState.Valid && loopStatus.LoopbackActiveStatus.Value)
+            if (loopStatus.LoopbackActiveStatus.State == DataState.Readonly && loopStatus.LoopbackActiveStatus.Value)
             {
                 m_view.IndicatorIcon = Resources.LoopbackActive16x16Icon;
             }

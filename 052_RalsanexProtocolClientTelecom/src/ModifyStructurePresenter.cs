@@ -354,8 +354,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         // connector is used. Example: [A, B] with current B keeps B, and with current C it picks
         // A.
         var                          newCurrentObject = connectors.Contains(m_connectorSetup.ConnectorSelection.Value) ? m_connectorSetup.ConnectorSelection.Value : connectors[0];
-        // A single compatible connector is shown as Fixed, because there is no choice to make.
-        var                          state = connectors.Count == 1 ? DataState.Fixed : DataState.Optional;
+        // A single compatible connector is shown as Readonly, because there is no choice to make.
+        var                          state = connectors.Count == 1 ? DataState.Readonly : DataState.Editable;
         var                          dataList2Temp = CopyConnectorSelection(connectors, state, newCurrentObject);
         TrySetConnectorListDbData(newCurrentObject, dataList2Temp, connectors);
         return                       newCurrentObject;

@@ -225,10 +225,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                 text = LanguageResources.NoLoopback;
                 m_view.LoopbackStatusIcon = Resources.NoLoopback32x32Icon;
             }
-            // The text is wrapped as DbData and given the Outdated state before it reaches the
+            // The text is wrapped as DbData and given the Readonly state before it reaches the
             // item presenter. The item receives that state along with the text.
             var dataText = new DbData<string>(text);
-            dataText.State = DataState.Outdated;
+            dataText.State = DataState.Readonly;
             m_loopbackStatusPresenter.SetDbData(dataText);
         }
 

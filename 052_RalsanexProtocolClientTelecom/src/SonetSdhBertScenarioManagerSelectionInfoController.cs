@@ -27,10 +27,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected override void OnInitializeModelToDefault()
         {
 
-            Model.Name.State = DataState.OnPropertyChangedStateEvent;
-            Model.Image.State = DataState.OnPropertyChangedStateEvent;
-            Model.TestApplicationCategory.State = DataState.OnPropertyChangedStateEvent;
-            Model.PriorityIndex.State = DataState.OnPropertyChangedStateEvent;
+            Model.Name.State = DataState.Readonly;
+            Model.Image.State = DataState.Readonly;
+            Model.TestApplicationCategory.State = DataState.Readonly;
+            Model.PriorityIndex.State = DataState.Readonly;
 
             Model.Name.Value = Properties.LanguageResources.TestAppSonetSdhBert;
             Model.Image.Value = Properties.Resources.SonetSdh48x48Icon;

@@ -158,10 +158,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 			ref string powerIndicatorText, ref PowerLevelOperationalRangeEnum powerLevelOperationRange,
 			ValueTranslatorDouble valueTranslatorDouble)
 		{
-			// Only a measured reading shows a value. Undefined and ProvidedValue clear the text
+			// Only a measured reading shows a value. Unsupported and Pending clear the text
 			// and range, and NotAvailable shows a placeholder, so neither of those states ever
 			// shows a stale number.
-			if (livePowerState == DataState.Undefined || livePowerState == DataState.ProvidedValue)
+			if (livePowerState == DataState.Unsupported || livePowerState == DataState.Pending)
 			{
 				powerIndicatorText = string.Empty;
 				powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
@@ -175,7 +175,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 				return;
 			}
 			
-			// This is reached for any state other than Undefined, ProvidedValue and NotAvailable.
+			// This is reached for any state other than Unsupported, Pending and Unavailable.
 			// The text uses the live value, and the range comes from opticalPowerStatus
 			// independently of that value.
 			powerIndicatorText = string.Format("{0} {1}", valueTranslatorDouble.ValueToString(livePowerDoubleValue), LanguageResources.OpticalPowerLevelUnit);
@@ -223,7 +223,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 				electricalPowerLevel = "--";
 				electricalAmplitude = "--";
 			}
-			else if (livePowerState == DataState.MeasuredValue)
+			else if (livePowerState == DataState.Readonly)
 			{
 				electricalPowerLevel = valueTranslatorDouble.ValueToString(livePowerLevelDoubleValue);
 				electricalAmplitude = valueTranslatorDouble.ValueToString(liveAmplitureDoubleValue);
@@ -325,11 +325,11 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// arrives.
 			if (dbPatternStatisticRx.Alarms.TryGetValue(PatternAlarmType.Lss, out patternAlarm))
 			{
-				if (patternAlarm.State == DataState.MeasuredValue && (patternAlarm.Value.Current == AlarmState.Present || patternAlarm.Value.Current == AlarmState.Blinking))
+				if (patternAlarm.State == DataState.Readonly && (patternAlarm.Value.Current == AlarmState.Present || patternAlarm.Value.Current == AlarmState.Blinking))
 				{
 					m_transportPerPortStatusView.PatternSyncIndicatorIcon = Ralsanex.Protocol.Client.Pattern.Properties.Resources.PatternSyncFail16x16;
 				}
-				else if (patternAlarm.State == DataState.MeasuredValue && patternAlarm.Value.Current == AlarmState.Inactive)
+				else if (patternAlarm.State == DataState.Readonly && patternAlarm.Value.Current == AlarmState.Inactive)
 				{
 					m_transportPerPortStatusView.PatternSyncIndicatorIcon = Ralsanex.Protocol.Client.Pattern.Properties.Resources.PatternSyncPass16x16;
 				}

@@ -368,7 +368,7 @@ namespace Ralsanex.Protocol.Application.Framework
       // fall back to the model's current value. The selected text is read before SetEntryList
       // because replacing the entry list can change what the view reports as selected.
       View.AvailableLogos.SelectedEntryText = model.AvailableLogos.AvailableList.IndexOf(availableSelectedLogo) != -1 ? availableSelectedLogo : model.AvailableLogos.Value;
-      View.AvailableLogos.Enabled = model.AvailableLogos.State == DataState.Valid;
+      View.AvailableLogos.Enabled = model.AvailableLogos.State == DataState.Editable;
     }
 
     void OnReportDetailsModelHandler(IModelID modelID, IDbObject dataModel)

@@ -66,11 +66,11 @@ namespace Ralsanex.Protocol.Application.Framework
             // If a different model type arrives here, the cast throws InvalidCastException.
             IDbModInv dbModInv = (IDbModInv)dataModel;
 
-            // Ready shows the values and NotAvailableForDispensation shows "--". NotAvailable dims
+            // Readonly shows the values and Unsupported shows "--". Unavailable dims
             // the rows but keeps their text, and NotDispensed hides them.
             switch (dbModInv.ModuleDescription.State)
             {
-                case DataState.Ready:
+                case DataState.Readonly:
                     {
                         // Only the first container is read. With an empty list the value cells
                         // keep their previous text.
@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Application.Framework
                         }
                     }
                     break;
-                case DataState.NotAvailableForDispensation:
+                case DataState.Unsupported:
                     {
                         View.AsmHardwareRevisionValue.Enabled = true;
                         View.AsmHardwareRevisionValue.Visible = true;
@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
                     break;
                 case DataState.NotDispensed:
-                    // Only Visible changes here. A later Ready or NotAvailable update makes the
+                    // Only Visible changes here. A later Readonly or Unavailable update makes the
                     // rows visible again.
                     View.AsmHardwareRevisionValue.Visible = false;
                     View.AsmHardwareRevision.Visible = false;
@@ -146,8 +146,8 @@ namespace Ralsanex.Protocol.Application.Framework
                     View.CalibrationDate.Visible = false;
 
                     break;
-                // Stale and unknown states leave the rows as the last update set them.
-                case DataState.Stale:
+                // Pending and unknown states leave the rows as the last update set them.
+                case DataState.Pending:
                 default:
                     break;
             }

@@ -23,11 +23,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			: this(dbObject.Rate.Value, dbObject.Ho.Value)
 		{
 			// The delegating constructor has already run, so the container exists and
-			// SequentialValue is Valid unless the rate holds a single position. Going through the
+			// SequentialValue is Editable unless the rate holds a single position. Going through the
 			// interface setter reapplies the step and range checks and rederives A to E, so a
 			// stored value that no longer fits this rate or container throws instead of being
 			// copied in silently.
-			if (m_sonetSdhHoPositionContainer.SequentialValue.State == DataState.Valid)
+			if (m_sonetSdhHoPositionContainer.SequentialValue.State == DataState.Editable)
 			{
 				((ITFSonetSdhHoPositionUtil)this).SequentialValue = dbObject.SequentialValue.Value;
 			}
@@ -57,21 +57,21 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 Guard.Throw(new NonFatalArgumentException("'rate' too small to support 'hoType' container"));
             }
 
-            // Each value is written while its state is Valid and then set to ReadOnly.
-            // ValidateStateAndValidRange rejects any state other than Valid, so rate, ho and both
+            // Each value is written while its state is Editable and then set to ReadOnly.
+            // ValidateStateAndValidRange rejects any state other than Editable, so rate, ho and both
             // steps cannot be edited afterwards.
-            m_sonetSdhHoPositionContainer.Rate.State = DataState.Valid;
+            m_sonetSdhHoPositionContainer.Rate.State = DataState.Editable;
 			m_sonetSdhHoPositionContainer.Rate.Value = rate;
 		    m_sonetSdhHoPositionContainer.Rate.State = DataState.Readonly;
-		    m_sonetSdhHoPositionContainer.Ho.State = DataState.Valid;
+		    m_sonetSdhHoPositionContainer.Ho.State = DataState.Editable;
 			m_sonetSdhHoPositionContainer.Ho.Value = hoType;
 		    m_sonetSdhHoPositionContainer.Ho.State = DataState.Readonly;
 
-            m_sonetSdhHoPositionContainer.SequentialValueStep.State = DataState.Valid;     
+            m_sonetSdhHoPositionContainer.SequentialValueStep.State = DataState.Editable;     
 		    m_sonetSdhHoPositionContainer.SequentialValueStep.Value = SonetSdhUtil.NbSts1Stm0Timeslots(hoType);
 		    m_sonetSdhHoPositionContainer.SequentialValueStep.State = DataState.Readonly;
 
-            m_sonetSdhHoPositionContainer.BValueStep.State = DataState.Valid;
+            m_sonetSdhHoPositionContainer.BValueStep.State = DataState.Editable;
             if (SonetSdhUtil.IsSonet(rate))
             {
                 // For SONET, B counts groups of three timeslots, so a container spanning 12
@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
             }
             m_sonetSdhHoPositionContainer.BValueStep.State = DataState.Readonly;
 
-            m_sonetSdhHoPositionContainer.SequentialValue.State = DataState.Valid;
+            m_sonetSdhHoPositionContainer.SequentialValue.State = DataState.Editable;
             m_sonetSdhHoPositionContainer.SequentialValue.Min = 1;
             // Max is the last timeslot where a whole container can start. With 48 timeslots in the
             // rate and 12 in the container, (47 / 12) * 12 + 1 = 37, which gives the starting
@@ -147,26 +147,26 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
             get 
             {
                 // Indices are listed from highest to lowest level, separated by ", ", and
-                // NotApplicable levels are left out. For example, C, B and A give "4, 1, 2".
+                // Unavailable levels are left out. For example, C, B and A give "4, 1, 2".
                 string st = "";
 
-                if (m_sonetSdhHoPositionContainer.EValue.State != DataState.NotApplicable)
+                if (m_sonetSdhHoPositionContainer.EValue.State != DataState.Unavailable)
                 {
                     st = st + m_sonetSdhHoPositionContainer.EValue.Value + ", ";
                 }
-                if (m_sonetSdhHoPositionContainer.DValue.State != DataState.NotApplicable)
+                if (m_sonetSdhHoPositionContainer.DValue.State != DataState.Unavailable)
                 {
                     st = st + m_sonetSdhHoPositionContainer.DValue.Value + ", ";
                 }
-                if (m_sonetSdhHoPositionContainer.CValue.State != DataState.NotApplicable)
+                if (m_sonetSdhHoPositionContainer.CValue.State != DataState.Unavailable)
                 {
                     st = st + m_sonetSdhHoPositionContainer.CValue.Value + ", ";
                 }
-                if (m_sonetSdhHoPositionContainer.BValue.State != DataState.NotApplicable)
+                if (m_sonetSdhHoPositionContainer.BValue.State != DataState.Unavailable)
                 {
                     st = st + m_sonetSdhHoPositionContainer.BValue.Value + ", ";
                 }
-                if (m_sonetSdhHoPositionContainer.AValue.State != DataState.NotApplicable)
+                if (m_sonetSdhHoPositionContainer.AValue.State != DataState.Unavailable)
                 {
                     st = st + m_sonetSdhHoPositionContainer.AValue.Value;
                 }
@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		{
 			// The state is checked before the range, so a locked field reports an invalid
 			// operation even when the value would be in range.
-			if (dbDataValidRange.State != DataState.Valid)
+			if (dbDataValidRange.State != DataState.Editable)
 			{
 				Guard.Throw(new NonFatalInvalidOperationException("Cannot edit this attribute"));
 			}
@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Sts3e)
                 {
                     // value A not supported by rate
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 0;
                     db.Max = 0;
                     db.Value = 0;
@@ -216,7 +216,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Sts1)
                 {
                     // value A not supported by high order size
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 1;
                     db.Max = 1;
                     db.Value = 1;
@@ -227,7 +227,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 else
                 {
                     // value A supported
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 1;
                     db.Max = 3;
                     // A is the STS-1 position inside its group of three. Sequential 5 gives A = 4
@@ -241,17 +241,17 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Sts3e)
                 {
                     // value B not supported by rate
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 0;
                     db.Max = 0;
-                    // NotApplicable removes B from the hierarchical string. The ReadOnly states
+                    // Unavailable removes B from the hierarchical string. The ReadOnly states
                     // used elsewhere keep the index printed, with a fixed value.
-                    db.State = DataState.NotApplicable;
+                    db.State = DataState.Unavailable;
                 }
                 else
                 {
                     // value B supported
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 1;
                     // B's range comes from the sequential Max. A Max of 37 gives (36 / 3) + 1 =
                     // 13.
@@ -264,9 +264,9 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 }
 
                 // value C, D et E
-                m_sonetSdhHoPositionContainer.CValue.State = DataState.Valid;
-                m_sonetSdhHoPositionContainer.DValue.State = DataState.Valid;
-                m_sonetSdhHoPositionContainer.EValue.State = DataState.Valid;
+                m_sonetSdhHoPositionContainer.CValue.State = DataState.Editable;
+                m_sonetSdhHoPositionContainer.DValue.State = DataState.Editable;
+                m_sonetSdhHoPositionContainer.EValue.State = DataState.Editable;
 
                 m_sonetSdhHoPositionContainer.CValue.Value = 0;
                 m_sonetSdhHoPositionContainer.CValue.Min = 0;
@@ -279,10 +279,10 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 m_sonetSdhHoPositionContainer.EValue.Max = 0;
 
                 // SONET uses only A and B. C, D and E are zeroed before being marked
-                // NotApplicable, so updateSequential adds nothing for them.
-                m_sonetSdhHoPositionContainer.CValue.State = DataState.NotApplicable;
-                m_sonetSdhHoPositionContainer.DValue.State = DataState.NotApplicable;
-                m_sonetSdhHoPositionContainer.EValue.State = DataState.NotApplicable;
+                // Unavailable, so updateSequential adds nothing for them.
+                m_sonetSdhHoPositionContainer.CValue.State = DataState.Unavailable;
+                m_sonetSdhHoPositionContainer.DValue.State = DataState.Unavailable;
+                m_sonetSdhHoPositionContainer.EValue.State = DataState.Unavailable;
             }
             else
             {
@@ -291,12 +291,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 // value A
                 DbDataValidRange<uint> db = m_sonetSdhHoPositionContainer.AValue;
                 // A is fixed at 0 when the rate is below Stm4 or when the container is larger than
-                // Au3. It stays ReadOnly rather than NotApplicable, so it still appears in the
+                // Au3. It stays ReadOnly rather than Unavailable, so it still appears in the
                 // printable form.
                 if (((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm4) || ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au3))
                 {
                     // value A not supported by rate or not supported by high order size
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
@@ -305,7 +305,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 else
                 {
                     // value A supported 
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 1;
                     db.Max = 3;
                     db.Value = (m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) % NUMBER_OF_STS1_IN_STS3 + 1;
@@ -316,16 +316,16 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm1e)
                 {
                     // value B is not supported by rate
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.NotApplicable;
+                    db.State = DataState.Unavailable;
                 }
                 else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au4)
                 {
                     // value B is not supported by high order size
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
@@ -334,7 +334,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 else
                 {
                     // value B supported
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 1;
                     db.Max = NUMBER_OF_AUxG_IN_AUxG;
                     // Each SDH index is a base-4 digit over AU-3 units of sizes 3, 12, 48 and 192.
@@ -349,22 +349,22 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 
                 // value C
                 db = m_sonetSdhHoPositionContainer.CValue;
-                // Each SDH level, from B to E, follows the same pattern: NotApplicable when the
+                // Each SDH level, from B to E, follows the same pattern: Unavailable when the
                 // rate lacks that grouping, ReadOnly 0 when the container spans the whole
                 // grouping, and editable from 1 to 4 otherwise.
                 if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm4)
                 {
                     // value C is not supported by rate
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.NotApplicable;
+                    db.State = DataState.Unavailable;
                 }
                 else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au44c)
                 {
                     // value C is not supported by high order size
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
@@ -373,7 +373,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 else
                 {
                     // value C supported
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 1;
                     db.Max = NUMBER_OF_AUxG_IN_AUxG;
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU4G) % NUMBER_OF_AUxG_IN_AUxG + 1;
@@ -388,16 +388,16 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm16)
                 {
                     // value D is not supported by rate
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.NotApplicable;
+                    db.State = DataState.Unavailable;
                 }
                 else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au416c)
                 {
                     // value D is not supported by high order size
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
@@ -406,7 +406,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 else
                 {
                     // value D supported
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 1;
                     db.Max = NUMBER_OF_AUxG_IN_AUxG;
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU16G) % NUMBER_OF_AUxG_IN_AUxG + 1;
@@ -421,16 +421,16 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm64)
                 {
                     // value E is not supported by rate
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
-                    db.State = DataState.NotApplicable;
+                    db.State = DataState.Unavailable;
                 }
                 else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au464c)
                 {
                     // value E is not supported by high order size
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Value = 0;
                     db.Min = 0;
                     db.Max = 0;
@@ -439,7 +439,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 else
                 {
                     // value E supported
-                    db.State = DataState.Valid;
+                    db.State = DataState.Editable;
                     db.Min = 1;
                     db.Max = NUMBER_OF_AUxG_IN_AUxG;
                     db.Value = ((m_sonetSdhHoPositionContainer.SequentialValue.Value - 1) / NUMBER_OF_AU3_IN_AU64G) % NUMBER_OF_AUxG_IN_AUxG + 1;

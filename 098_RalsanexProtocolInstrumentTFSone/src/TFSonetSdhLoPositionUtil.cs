@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 	/// SDH in an AU-4: K is the TUG-3 (1 to 3), L the TUG-2 in it (1 to 7), M the TU in the TUG-2 (TU-11: 1 to 4,
 	/// TU-12: 1 to 3, TU-2: 1); a TU-3 has K alone. SDH in an AU-3 has no TUG-3, so K does not apply. SONET in an
 	/// STS-1: L is the VT group (1 to 7) and M the VT in the group (VT1.5: 1 to 4, VT2: 1 to 3, VT6: 1).
-	/// A digit that does not apply is NotApplicable and holds 0; a digit with a single value is read-only.
+	/// A digit that does not apply is Unavailable and holds 0; a digit with a single value is read-only.
 	/// </summary>
 	public class TFSonetSdhLoPositionUtil : ITFSonetSdhLoPositionUtil
 	{
@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 				string st = "";
 				foreach (DbDataValidRange<uint> db in new[] { m_sonetSdhLoPositionContainer.KValue, m_sonetSdhLoPositionContainer.LValue, m_sonetSdhLoPositionContainer.MValue })
 				{
-					if (db.State != DataState.NotApplicable)
+					if (db.State != DataState.Unavailable)
 					{
 						st = st.Length == 0 ? db.Value.ToString() : st + "." + db.Value;
 					}
@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			db.Value = db.Min;
 			if (max == 0)
 			{
-				db.State = DataState.NotApplicable;
+				db.State = DataState.Unavailable;
 			}
 			else if (max == 1)
 			{

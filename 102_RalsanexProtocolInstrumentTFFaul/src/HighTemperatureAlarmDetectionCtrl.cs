@@ -81,8 +81,8 @@ namespace Ralsanex.Protocol.Instrument.TFFaultMonitoring
 			try
 			{
 				// Stopping is only tried when a test is running and its stop operation has reached
-				// the Uploaded state; otherwise the steps go straight to suspend and notify.
-				if (m_testActivation != null && m_testActivation.RunningStatus.Value && m_testActivation.StopTestOperation.State == DataState.Uploaded)
+				// the Editable state; otherwise the steps go straight to suspend and notify.
+				if (m_testActivation != null && m_testActivation.RunningStatus.Value && m_testActivation.StopTestOperation.State == DataState.Editable)
 				{
 					m_testCaseHandler.TestActivationCtrl.StopTest();
 					m_periodicSaveService.SaveCurrentTestNow();

@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         }
 
         /// <summary>
-        /// A level is printed only when its state is not Normal, and a dot is placed only between
+        /// A level is printed only when its state is not Unavailable, and a dot is placed only between
         /// two printed neighbours. With D, C and A shown and B not, the result is "4.2" followed
         /// directly by the A digits with no dot between them.
         /// </summary>
@@ -111,19 +111,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var AValue = auNumber.PositionContainer.AValue;
           
             var number = string.Format("{0}{1}{2}{3}{4}{5}{6}{7}{8}",
-                               (EDValue.State != DataState.Normal) ? EDValue.Value.ToString() : "",
-                               (DValue.State != DataState.Normal &&
-                                EDValue.State != DataState.Normal) ? "." : "",
-                               (DValue.State != DataState.Normal) ? DValue.Value.ToString() : "",
-                               (CValue.State != DataState.Normal &&
-                                DValue.State != DataState.Normal) ? "." : "",
-                               (CValue.State != DataState.Normal) ? CValue.Value.ToString() : "",
-                               (BValue.State != DataState.Normal &&
-                                CValue.State != DataState.Normal) ? "." : "",
-                               (BValue.State != DataState.Normal) ? BValue.Value.ToString() : "",
-                               (AValue.State != DataState.Normal &&
-                                BValue.State != DataState.Normal) ? "." : "",
-                               (AValue.State != DataState.Normal) ? AValue.Value.ToString() : ""
+                               (EDValue.State != DataState.Unavailable) ? EDValue.Value.ToString() : "",
+                               (DValue.State != DataState.Unavailable &&
+                                EDValue.State != DataState.Unavailable) ? "." : "",
+                               (DValue.State != DataState.Unavailable) ? DValue.Value.ToString() : "",
+                               (CValue.State != DataState.Unavailable &&
+                                DValue.State != DataState.Unavailable) ? "." : "",
+                               (CValue.State != DataState.Unavailable) ? CValue.Value.ToString() : "",
+                               (BValue.State != DataState.Unavailable &&
+                                CValue.State != DataState.Unavailable) ? "." : "",
+                               (BValue.State != DataState.Unavailable) ? BValue.Value.ToString() : "",
+                               (AValue.State != DataState.Unavailable &&
+                                BValue.State != DataState.Unavailable) ? "." : "",
+                               (AValue.State != DataState.Unavailable) ? AValue.Value.ToString() : ""
                              );
             MaskTree.SetString(number);
 

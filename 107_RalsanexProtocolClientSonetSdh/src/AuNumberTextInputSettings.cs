@@ -72,21 +72,21 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// <returns>AuNaming that corresponds to data states</returns>
         private AuNaming SetAuNamingBasedOnUtilStates()
         {
-            // The states are checked in the order A, B, C, D, E, and the first NotIndicated value
+            // The states are checked in the order A, B, C, D, E, and the first Unavailable value
             // stops the chain. For example, A, B and C indicated with D not indicated gives CBA
             // even if E is indicated.
             AuNaming auNaming = AuNaming.EDCBA;
             ITFSonetSdhHoPositionUtil sonetSdhHoPositionUtil = m_sonetSdhHoPositionUtil;
 
-            if ((sonetSdhHoPositionUtil.PositionContainer.AValue.State != DataState.NotIndicated))
+            if ((sonetSdhHoPositionUtil.PositionContainer.AValue.State != DataState.Unavailable))
             {
-                if (sonetSdhHoPositionUtil.PositionContainer.BValue.State != DataState.NotIndicated)
+                if (sonetSdhHoPositionUtil.PositionContainer.BValue.State != DataState.Unavailable)
                 {
-                    if (sonetSdhHoPositionUtil.PositionContainer.CValue.State != DataState.NotIndicated)
+                    if (sonetSdhHoPositionUtil.PositionContainer.CValue.State != DataState.Unavailable)
                     {
-                        if (sonetSdhHoPositionUtil.PositionContainer.DValue.State != DataState.NotIndicated)
+                        if (sonetSdhHoPositionUtil.PositionContainer.DValue.State != DataState.Unavailable)
                         {
-                            if (sonetSdhHoPositionUtil.PositionContainer.EValue.State != DataState.NotIndicated)
+                            if (sonetSdhHoPositionUtil.PositionContainer.EValue.State != DataState.Unavailable)
                             {
                                 auNaming = AuNaming.EDCBA;
                             }

@@ -71,9 +71,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var dataHopInj = data as Instrument.TFSonetSdhTypes.IDbBasePathInjection;
             if (dataHopInj != null)
             {
-                // Values in any state other than Modified or UpToDate yield an empty label rather
+                // Values in any state other than Readonly or Editable yield an empty label rather
                 // than a lookup.
-                if (dataHopInj.ManualErrorType.State == Instrument.DatabaseTypes.DataState.Modified || dataHopInj.ManualErrorType.State == Instrument.DatabaseTypes.DataState.UpToDate)
+                if (dataHopInj.ManualErrorType.State == Instrument.DatabaseTypes.DataState.Readonly || dataHopInj.ManualErrorType.State == Instrument.DatabaseTypes.DataState.Editable)
                 {
                     return errorTypes.GetString(dataHopInj.ManualErrorType.Value);
                 }
@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var dataHopInj = data as Instrument.TFSonetSdhTypes.IDbBasePathInjection;
             if (dataHopInj != null)
             {
-                if (dataHopInj.AutomatedErrorType.State == Instrument.DatabaseTypes.DataState.Modified || dataHopInj.AutomatedErrorType.State == Instrument.DatabaseTypes.DataState.UpToDate)
+                if (dataHopInj.AutomatedErrorType.State == Instrument.DatabaseTypes.DataState.Readonly || dataHopInj.AutomatedErrorType.State == Instrument.DatabaseTypes.DataState.Editable)
                 {
                     return errorTypes.GetString(dataHopInj.AutomatedErrorType.Value);
                 }
@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var dataHopInj = data as Instrument.TFSonetSdhTypes.IDbBasePathInjection;
             if (dataHopInj != null)
             {
-                if (dataHopInj.AlarmType.State == Instrument.DatabaseTypes.DataState.Modified || dataHopInj.AlarmType.State == Instrument.DatabaseTypes.DataState.UpToDate)
+                if (dataHopInj.AlarmType.State == Instrument.DatabaseTypes.DataState.Readonly || dataHopInj.AlarmType.State == Instrument.DatabaseTypes.DataState.Editable)
                 {
                     return alarmTypes.GetString(dataHopInj.AlarmType.Value);
                 }
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 if (dataSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly || dataSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
                 {
                     var rate = dataSetup.Rate;
-                    if (rate.State == Instrument.DatabaseTypes.DataState.Modified || rate.State == Instrument.DatabaseTypes.DataState.UpToDate)
+                    if (rate.State == Instrument.DatabaseTypes.DataState.Readonly || rate.State == Instrument.DatabaseTypes.DataState.Editable)
                     {
                         // A rate that is neither SONET nor SDH falls back to Other, which names
                         // the layer with the SDH resource.

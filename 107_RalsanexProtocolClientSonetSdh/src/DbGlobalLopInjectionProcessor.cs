@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 if (dataSetup.State == Instrument.DatabaseTypes.ObjectState.Readonly || dataSetup.State == Instrument.DatabaseTypes.ObjectState.Editable)
                 {
                     var rate = dataSetup.Rate;
-                    if (rate.State == Instrument.DatabaseTypes.DataState.Modified || rate.State == Instrument.DatabaseTypes.DataState.UpToDate)
+                    if (rate.State == Instrument.DatabaseTypes.DataState.Readonly || rate.State == Instrument.DatabaseTypes.DataState.Editable)
                     {
                         // Rates outside both families map to Other, which gets the TU path name.
                         var sonetSdhMode = SonetSdhMode.Other;
@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var dataLopInj = data as Instrument.TFSonetSdhTypes.IDbLpInjection;
             if (dataLopInj != null)
             {
-                if (dataLopInj.ManualErrorType.State == Instrument.DatabaseTypes.DataState.Modified || dataLopInj.ManualErrorType.State == Instrument.DatabaseTypes.DataState.UpToDate)
+                if (dataLopInj.ManualErrorType.State == Instrument.DatabaseTypes.DataState.Readonly || dataLopInj.ManualErrorType.State == Instrument.DatabaseTypes.DataState.Editable)
                 {
                     return errorTypes.GetString(dataLopInj.ManualErrorType.Value);
                 }
@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var dataLopInj = data as Instrument.TFSonetSdhTypes.IDbLpInjection;
             if (dataLopInj != null)
             {
-                if (dataLopInj.AutomatedErrorType.State == Instrument.DatabaseTypes.DataState.Modified || dataLopInj.AutomatedErrorType.State == Instrument.DatabaseTypes.DataState.UpToDate)
+                if (dataLopInj.AutomatedErrorType.State == Instrument.DatabaseTypes.DataState.Readonly || dataLopInj.AutomatedErrorType.State == Instrument.DatabaseTypes.DataState.Editable)
                 {
                     return errorTypes.GetString(dataLopInj.AutomatedErrorType.Value);
                 }
@@ -135,7 +135,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var dataLopInj = data as Instrument.TFSonetSdhTypes.IDbLpInjection;
             if (dataLopInj != null)
             {
-                if (dataLopInj.AlarmType.State == Instrument.DatabaseTypes.DataState.Modified || dataLopInj.AlarmType.State == Instrument.DatabaseTypes.DataState.UpToDate)
+                if (dataLopInj.AlarmType.State == Instrument.DatabaseTypes.DataState.Readonly || dataLopInj.AlarmType.State == Instrument.DatabaseTypes.DataState.Editable)
                 {
                     return alarmTypes.GetString(dataLopInj.AlarmType.Value);
                 }

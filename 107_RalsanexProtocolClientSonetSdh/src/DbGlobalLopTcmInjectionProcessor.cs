@@ -105,8 +105,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbTcmInjectionTx tcmInjectionTx = data as IDbTcmInjectionTx;
             if (tcmInjectionTx != null)
             {
-                if (tcmInjectionTx.ManualErrorType.State == DataState.Valid ||
-                    tcmInjectionTx.ManualErrorType.State == DataState.Updated)
+                if (tcmInjectionTx.ManualErrorType.State == DataState.Readonly ||
+                    tcmInjectionTx.ManualErrorType.State == DataState.Editable)
                 {
                     return validListReference.GetString(tcmInjectionTx.ManualErrorType.Value);
                 }
@@ -127,8 +127,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbTcmInjectionTx tcmInjectionTx = data as IDbTcmInjectionTx;
             if (tcmInjectionTx != null)
             {
-                if (tcmInjectionTx.AutomatedErrorType.State == DataState.Valid ||
-                    tcmInjectionTx.AutomatedErrorType.State == DataState.Updated)
+                if (tcmInjectionTx.AutomatedErrorType.State == DataState.Readonly ||
+                    tcmInjectionTx.AutomatedErrorType.State == DataState.Editable)
                 {
                     return validListReference.GetString(tcmInjectionTx.AutomatedErrorType.Value);
                 }
@@ -149,8 +149,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbTcmInjectionTx tcmInjectionTx = data as IDbTcmInjectionTx;
             if (tcmInjectionTx != null)
             {
-                if (tcmInjectionTx.AlarmType.State == DataState.Valid ||
-                    tcmInjectionTx.AlarmType.State == DataState.Updated)
+                if (tcmInjectionTx.AlarmType.State == DataState.Readonly ||
+                    tcmInjectionTx.AlarmType.State == DataState.Editable)
                 {
                     return validListReference.GetString(tcmInjectionTx.AlarmType.Value);
                 }
@@ -213,7 +213,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 if (sonetSdhSetup.State == ObjectState.Readonly || sonetSdhSetup.State == ObjectState.Editable)
                 {
                     IDbData<RateType> rate = sonetSdhSetup.Rate;
-                    if (rate.State == DataState.Valid || rate.State == DataState.Updated)
+                    if (rate.State == DataState.Readonly || rate.State == DataState.Editable)
                     {
                         SonetSdhMode sonetSdhMode = SonetSdhMode.Other;
 

@@ -88,9 +88,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             TFTypeNamespace.IDbBasePathInjection dataObj = data as TFTypeNamespace.IDbBasePathInjection;
             if (null != dataObj)
             {
-                // A label is returned only when the field is in the Read or Write state; in any
+                // A label is returned only when the field is in the Readonly or Editable state; in any
                 // other state the result is an empty string.
-                if (dataObj.ManualErrorType.State == DataState.Read || dataObj.ManualErrorType.State == DataState.Write)
+                if (dataObj.ManualErrorType.State == DataState.Readonly || dataObj.ManualErrorType.State == DataState.Editable)
                 {
                     return list.GetString(dataObj.ManualErrorType.Value);
                 }
@@ -115,9 +115,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             TFTypeNamespace.IDbBasePathInjection dataObj = data as TFTypeNamespace.IDbBasePathInjection;
             if (null != dataObj)
             {
-                // Only a field in the Read or Write state is turned into text; otherwise an empty
+                // Only a field in the Readonly or Editable state is turned into text; otherwise an empty
                 // string is returned.
-                if (dataObj.AutomatedErrorType.State == DataState.Read || dataObj.AutomatedErrorType.State == DataState.Write)
+                if (dataObj.AutomatedErrorType.State == DataState.Readonly || dataObj.AutomatedErrorType.State == DataState.Editable)
                 {
                     return list.GetString(dataObj.AutomatedErrorType.Value);
                 }
@@ -143,9 +143,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             TFTypeNamespace.IDbBasePathInjection dataObj = data as TFTypeNamespace.IDbBasePathInjection;
             if (null != dataObj)
             {
-                // Only a field in the Read or Write state yields a label; otherwise an empty
+                // Only a field in the Readonly or Editable state yields a label; otherwise an empty
                 // string is returned.
-                if (dataObj.AlarmType.State == DataState.Read || dataObj.AlarmType.State == DataState.Write)
+                if (dataObj.AlarmType.State == DataState.Readonly || dataObj.AlarmType.State == DataState.Editable)
                 {
                     return list.GetString(dataObj.AlarmType.Value);
                 }

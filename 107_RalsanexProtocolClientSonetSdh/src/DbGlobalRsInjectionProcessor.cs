@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 // Values in any other state give an empty string rather than a possibly stale
                 // name.
-                if (lDbData.ManualErrorType.State == DataState.Current || lDbData.ManualErrorType.State == DataState.Instructed)
+                if (lDbData.ManualErrorType.State == DataState.Readonly || lDbData.ManualErrorType.State == DataState.Editable)
                     return lErrorType.GetString(lDbData.ManualErrorType.Value);
             }
             return string.Empty;
@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbRsInjection lDbData = data as IDbRsInjection;
             if (lDbData != null)
             {
-                if (lDbData.AutomatedErrorType.State == DataState.Current || lDbData.AutomatedErrorType.State == DataState.Instructed)
+                if (lDbData.AutomatedErrorType.State == DataState.Readonly || lDbData.AutomatedErrorType.State == DataState.Editable)
                     return lErrorType.GetString(lDbData.AutomatedErrorType.Value);
             }
             return string.Empty;
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbRsInjection lDbData = data as IDbRsInjection;
             if (lDbData != null)
             {
-                if (lDbData.AlarmType.State == DataState.Current || lDbData.AlarmType.State == DataState.Instructed)
+                if (lDbData.AlarmType.State == DataState.Readonly || lDbData.AlarmType.State == DataState.Editable)
                     return lAlarmType.GetString(lDbData.AlarmType.Value);
             }
             return string.Empty;
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // and registration.
                 if (lDbData.State == ObjectState.Readonly || lDbData.State == ObjectState.Editable)
                 {
-                    if (lDbData.Rate.State == DataState.Current || lDbData.Rate.State == DataState.Instructed)
+                    if (lDbData.Rate.State == DataState.Readonly || lDbData.Rate.State == DataState.Editable)
                     {
                         SonetSdhMode lNewMode = SonetSdhMode.Other;
                         RateType lRate = lDbData.Rate.Value;

@@ -26,10 +26,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.RxTimeslot.State = DataState.ValueUnavailable;
-            Model.TxTimeslot.State = DataState.ValueUnavailable;
-            Model.SdhDirection.State = DataState.ValueUnavailable;
-            Model.ViewedByteDetailIndex.State = DataState.ValueUnavailable;
+            Model.RxTimeslot.State = DataState.Unavailable;
+            Model.TxTimeslot.State = DataState.Unavailable;
+            Model.SdhDirection.State = DataState.Unavailable;
+            Model.ViewedByteDetailIndex.State = DataState.Unavailable;
             Model.State = ObjectState.Editable;
         }
 

@@ -195,10 +195,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var sonetSdhSetup = model as IDbSonetSdhSetup;
             Guard.ThrowIfParamNull(sonetSdhSetup, nameof(sonetSdhSetup));
 
-            // Only Inconsistent or UpToDate rates are applied. In any other state the previous
+            // Only Readonly or Editable rates are applied. In any other state the previous
             // mode and the STS-1e flag are kept, so the text does not flip while the rate is
             // unsettled.
-            if (sonetSdhSetup.Rate.State == DataState.Inconsistent || sonetSdhSetup.Rate.State == DataState.UpToDate)
+            if (sonetSdhSetup.Rate.State == DataState.Readonly || sonetSdhSetup.Rate.State == DataState.Editable)
             {
                 var sonetSdhRate = sonetSdhSetup.Rate.Value;
 

@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {            
             // Only a readable value is shown as hex; Unavailable shows a dash, and any other state
             // leaves the control's text and visibility unchanged.
-            if (data.State == DataState.Editable || data.State == DataState.LocalWriteAvailable)
+            if (data.State == DataState.Editable || data.State == DataState.Readonly)
             {
                 control.ByteValue = ValueTranslator.ValueToString(data.Value);
                 control.Visible = true;
@@ -139,9 +139,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// <returns>Bit values of OH Byte</returns>
         private static string GetBitString(IDbData<byte> value, BitIdentifier bit, int numberOfBitToShow)
         {
-            // Any state other than Available or LocalWriteAvailable yields the dash resource
+            // Any state other than Editable or Readonly yields the dash resource
             // instead of bits.
-            if (value.State == DataState.Editable || value.State == DataState.LocalWriteAvailable)
+            if (value.State == DataState.Editable || value.State == DataState.Readonly)
             {
                 return BinaryValueTranslator.ValueToString(value.Value, bit, numberOfBitToShow);
             }

@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //
 
             if (data.State == DataState.Editable ||
-                data.State == DataState.LocalWriteAvailable)
+                data.State == DataState.Readonly)
             {
                 // Reads data.Value and formats it here, not through ValueString, as the comment
                 // above explains.

@@ -396,7 +396,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     // settings object received. If its index is not Ok or is out of range, nothing
                     // is selected and there is no retry.
                     m_firstSelectedByteInitialized = true;
-                    if (ohSettings.ViewedByteDetailIndex.State == DataState.OK)
+                    if (ohSettings.ViewedByteDetailIndex.State == DataState.Editable)
                     {
                         int index = ohSettings.ViewedByteDetailIndex.Value;
                         // Out-of-range stored indices are ignored rather than selecting a wrong

@@ -217,7 +217,7 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
                     ModelProvider.OhSettingsOperation.ConfigureRxTimeslot(1, (int) maxTimeslot);
                 }
 
-                if (ohSettings.ViewedByteDetailIndex.State == DataState.Valid)
+                if (ohSettings.ViewedByteDetailIndex.State == DataState.Editable)
                 {
                     int detailIndex = ohSettings.ViewedByteDetailIndex.Value;
                     // The stored index is the position given to each view item when the view was

@@ -228,7 +228,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     // out-of-range index therefore uses up the one restore attempt, and nothing is
                     // selected.
                     m_firstSelectedByteInitialized = true;
-                    if (ohSettings.ViewedByteDetailIndex.State == DataState.ValidData)
+                    if (ohSettings.ViewedByteDetailIndex.State == DataState.Editable)
                     {
                         int configSelectedHop = ohSettings.ViewedByteDetailIndex.Value;
 

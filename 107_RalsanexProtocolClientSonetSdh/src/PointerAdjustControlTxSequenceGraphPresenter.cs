@@ -286,7 +286,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // instrument has accepted the change, so a pending switch-on does not count as
                 // active.
                 View.IsPortFrequencyOffsetActive
-                    = (injectionData.PtrSequenceGenerationStatus.State == DataState.ChangeAccepted);
+                    = (injectionData.PtrSequenceGenerationStatus.State == DataState.Editable);
             }
             else
             {

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 				// Mode and rate are only taken from received values; otherwise the content keeps
 				// its current mode and rate.
-				if (rateType.State == DataState.NotApplicable || rateType.State == DataState.Editable)
+				if (rateType.State == DataState.Readonly || rateType.State == DataState.Editable)
 				{
 					// A rate that is neither SONET nor SDH leaves the mode as Other.
 					SonetSdhMode sonetSdhMode = SonetSdhMode.Other;
@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					}
 				}
 
-				if (lotype.State == DataState.NotApplicable || lotype.State == DataState.Editable)
+				if (lotype.State == DataState.Readonly || lotype.State == DataState.Editable)
 				{
 					LoType tmpLoType = lotype.Value;
 					ITFSonetSdhLoPositionContainer itfLoPositionContainer = sonetSdhSetup.LoPosition.Value;
@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					updated = true;
 				}
 
-				if (hotype.State == DataState.NotApplicable || hotype.State == DataState.Editable)
+				if (hotype.State == DataState.Readonly || hotype.State == DataState.Editable)
 				{
 					HoType tmpHoType = hotype.Value;
 					ITFSonetSdhHoPositionContainer itfHoPositionContainer = sonetSdhSetup.HoPosition.Value;

@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		private bool m_rxTcmLopCurrentEnableTim;
 
 		/// <summary>
-		/// Whether the stored expected value is Applied. Only then is it re-sent after a padding
+		/// Whether the stored expected value is Editable. Only then is it re-sent after a padding
 		/// change. The padding settings are cached so that an injection update can re-apply them.
 		/// </summary>
 		private DataState m_rxRsTraceState;
@@ -645,11 +645,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					m_rxRsT50ValueTranslator.Padding = m_rxRsPaddingSettings.PaddingFor64Bytes.Value;
 				}
 
-				// When the stored expected trace is Applied, it is sent again so that it is
+				// When the stored expected trace is Editable, it is sent again so that it is
 				// re-encoded with the new padding character. The equality check in
 				// OnRxRsExpectedTraceChanged prevents a write when the re-encoded text is
 				// unchanged, which stops a feedback loop between the model and this handler.
-				if (m_rxRsTraceState == DataState.Applied)
+				if (m_rxRsTraceState == DataState.Editable)
 				{
 					OnRxRsExpectedTraceChanged(m_rxRsCurrentTrace);
 				}
@@ -744,10 +744,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					m_rxHopT50ValueTranslator.Padding = m_rxHopPaddingSettings.PaddingFor64Bytes.Value;
 				}
 
-				// When the stored HOP expected trace is Applied, it is re-sent so that it is
+				// When the stored HOP expected trace is Editable, it is re-sent so that it is
 				// re-encoded with the new padding. The equality check avoids a write if nothing
 				// changed.
-				if (m_rxHopTraceState == DataState.Applied)
+				if (m_rxHopTraceState == DataState.Editable)
 				{
 					OnRxHopExpectedTraceChanged(m_rxHopCurrentTrace);
 				}
@@ -861,9 +861,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 					m_rxLopPaddingPresenter.SetDbData(m_rxLopPaddingSettings.PaddingFor64Bytes);
 					m_rxLopT50ValueTranslator.Padding = m_rxLopPaddingSettings.PaddingFor64Bytes.Value;
 				}
-				// When the stored LOP expected trace is Applied, it is re-sent so that it is
+				// When the stored LOP expected trace is Editable, it is re-sent so that it is
 				// re-encoded with the new padding.
-				if (m_rxLopTraceState == DataState.Applied)
+				if (m_rxLopTraceState == DataState.Editable)
 				{
 					OnRxLopExpectedTraceChanged(m_rxLopCurrentTrace);
 				}
@@ -1040,9 +1040,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				// The 16-byte slot is always used here, regardless of any trace format.
 				m_rxTcmHopSonetSdhApidValueTranslator.Padding = m_rxTcmHopPaddingSettings.PaddingFor16Bytes.Value;
 
-				// When the stored expected APID is Applied, it is re-sent so that it is rebuilt
+				// When the stored expected APID is Editable, it is re-sent so that it is rebuilt
 				// with the new padding character. Nothing is written if the encoding is unchanged.
-				if (m_rxTcmHopTraceState == DataState.Applied)
+				if (m_rxTcmHopTraceState == DataState.Editable)
 				{
 					OnRxTcmHopChanged(m_rxTcmHopCurrentApid);										// new Apid based on new padding settings							
 				}
@@ -1108,9 +1108,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				m_rxTcmLopPaddingPresenter.SetDbData(m_rxTcmLopPaddingSettings.PaddingFor16Bytes);
 				m_rxTcmLopSonetSdhApidValueTranslator.Padding = m_rxTcmLopPaddingSettings.PaddingFor16Bytes.Value;
 
-				// When the stored LOP TCM APID is Applied, it is re-sent so that it is rebuilt
+				// When the stored LOP TCM APID is Editable, it is re-sent so that it is rebuilt
 				// with the new padding.
-				if (m_rxTcmLopTraceState == DataState.Applied)
+				if (m_rxTcmLopTraceState == DataState.Editable)
 				{
 					OnRxTcmLopChanged(m_rxTcmLopCurrentApid);        // new Apid based on new padding settings
 				}
@@ -1227,8 +1227,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 				distributionEvaluated = true;
 			}
 
-			// LOP feeds are subscribed only while the setup reports an LO value in the Read or
-			// Applied state. See LopPresent.
+			// LOP feeds are subscribed only while the setup reports an LO value in the Readonly or
+			// Editable state. See LopPresent.
 			if (m_lopPresent && !m_lopModelsConnected)
 			{
 				// Enable the LOP model distributions.
@@ -1301,7 +1301,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		#endregion Helpers
 
 		/// <summary>
-		/// Treats the LO configuration as present only when its data state is Read or Applied.
+		/// Treats the LO configuration as present only when its data state is Readonly or Editable.
 		/// Every other state counts as absent. The LoType value itself is not examined, so any LO
 		/// type in a valid state enables the LOP feeds.
 		/// </summary>
@@ -1310,8 +1310,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			bool retValue = false;
 			switch (loType.State)
 			{
-				case DataState.Read:
-				case DataState.Applied:
+				case DataState.Readonly:
+				case DataState.Editable:
 					retValue = true;
 					break;
 				default:

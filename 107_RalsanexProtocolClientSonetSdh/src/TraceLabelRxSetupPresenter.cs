@@ -470,9 +470,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
 
                 // Rebuilds the expected trace with the new padding only when the stored message is
-                // Valid. Any other state is not rewritten. The write inside
+                // Editable. Any other state is not rewritten. The write inside
                 // OnRxRsExpectedTraceChanged happens only when the encoded text really changes.
-                if (m_rxRsTraceState == DataState.Valid)
+                if (m_rxRsTraceState == DataState.Editable)
                 {
                     // When we receive a new settings for Rs, we re-adjust the expected trace with it
                     OnRxRsExpectedTraceChanged(m_rxRsCurrentTrace);
@@ -582,7 +582,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_rxHopT50ValueTranslator.Padding = m_rxHopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_rxHopTraceState == DataState.Valid)
+                if (m_rxHopTraceState == DataState.Editable)
                 {
                     // When we receive a new settings for Hop, we re-adjust the expected trace with it
                     OnRxHopExpectedTraceChanged(m_rxHopCurrentTrace);
@@ -702,7 +702,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_rxLopT50ValueTranslator.Padding = m_rxLopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_rxLopTraceState == DataState.Valid)
+                if (m_rxLopTraceState == DataState.Editable)
                 {
                     // When we receive a new settings for Lop, we re-adjust the expected trace with it
                     OnRxLopExpectedTraceChanged(m_rxLopCurrentTrace);
@@ -751,7 +751,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
 
             m_rxLopCurrentTrace = currentTrace;
-            // The Valid check in the padding handler uses the state of the message for the current
+            // The Editable check in the padding handler uses the state of the message for the current
             // format only.
             m_rxLopTraceState = tracesMessageExpected.State;
 
@@ -874,7 +874,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // rebuild reads the padding character from it.
                 m_rxTcmHopSonetSdhApidValueTranslator.Padding = m_rxTcmHopPaddingSettings.PaddingFor16Bytes.Value;
 
-                if (m_rxTcmHopTraceState == DataState.Valid)
+                if (m_rxTcmHopTraceState == DataState.Editable)
                 {
                     // When we receive a new settings for Hop TCM, we re-adjust the expected APID with it
                     OnRxTcmHopChanged(m_rxTcmHopCurrentApid);
@@ -936,7 +936,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_rxTcmLopPaddingPresenter.SetDbData(m_rxTcmLopPaddingSettings.PaddingFor16Bytes);
                 m_rxTcmLopSonetSdhApidValueTranslator.Padding = m_rxTcmLopPaddingSettings.PaddingFor16Bytes.Value;
 
-                if (m_rxTcmLopTraceState == DataState.Valid)
+                if (m_rxTcmLopTraceState == DataState.Editable)
                 {
                     // When we receive a new settings for Lop TCM, we re-adjust the expected APID with it
                     OnRxTcmLopChanged(m_rxTcmLopCurrentApid);
@@ -1117,7 +1117,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_setupView.SetupLopAndTcmControls(m_lopPresent, m_hopTcmEnable, m_lopTcmEnable);
         }
         /// <summary>
-        /// Lower order counts as present only when its type data is Valid or Obsolete. Every other
+        /// Lower order counts as present only when its type data is Editable or Readonly. Every other
         /// state means absent.
         /// </summary>
         private static Boolean LopPresent(IDbData<LoType> loType)
@@ -1125,8 +1125,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             Boolean lopPresent = false;
             switch (loType.State)
             {
-                case DataState.Valid:
-                case DataState.Obsolete:
+                case DataState.Editable:
+                case DataState.Readonly:
                     lopPresent = true;
                     break;
             }

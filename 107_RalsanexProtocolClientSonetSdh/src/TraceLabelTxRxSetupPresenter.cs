@@ -632,9 +632,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
 
                 // The stored trace is pushed back through the change path only when its state is
-                // Valid. Because of the unchanged-value check there, a model write happens only if
+                // Editable. Because of the unchanged-value check there, a model write happens only if
                 // the new padding actually alters the encoded trace.
-                if (m_txRsTraceState.Equals(DataState.Valid))
+                if (m_txRsTraceState.Equals(DataState.Editable))
                 {
                     this.OnTxRsGeneratedTraceChanged(m_txRsCurrentTrace);
                 }
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_txHopT50ValueTranslator.Padding = m_txHopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_txHopTraceState.Equals(DataState.Valid))
+                if (m_txHopTraceState.Equals(DataState.Editable))
                 {
                     this.OnTxHopGeneratedTraceChanged(m_txHopCurrentTrace);
                 }
@@ -855,7 +855,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_txLopT50ValueTranslator.Padding = m_txLopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_txLopTraceState.Equals(DataState.Valid))
+                if (m_txLopTraceState.Equals(DataState.Editable))
                 {
                     this.OnTxLopGeneratedTraceChanged(m_txLopCurrentTrace);
                 }
@@ -976,7 +976,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_rxRsT50ValueTranslator.Padding = m_rxRsPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_rxRsTraceState.Equals(DataState.Valid))
+                if (m_rxRsTraceState.Equals(DataState.Editable))
                 {
                     this.OnRxRsExpectedTraceChanged(m_rxRsCurrentTrace);
                 }
@@ -1075,7 +1075,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_rxHopT50ValueTranslator.Padding = m_rxHopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_rxHopTraceState.Equals(DataState.Valid))
+                if (m_rxHopTraceState.Equals(DataState.Editable))
                 {
                     this.OnRxHopExpectedTraceChanged(m_rxHopCurrentTrace);
                 }
@@ -1205,7 +1205,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     m_rxLopT50ValueTranslator.Padding = m_rxLopPaddingSettings.PaddingFor64Bytes.Value;
                 }
 
-                if (m_rxLopTraceState.Equals(DataState.Valid))
+                if (m_rxLopTraceState.Equals(DataState.Editable))
                 {
                     this.OnRxLopExpectedTraceChanged(m_rxLopCurrentTrace);
                 }
@@ -1441,7 +1441,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_txTcmHopPaddingPresenter.SetDbData(m_txTcmHopPaddingSettings.PaddingFor16Bytes);
                 m_txTcmHopSonetSdhApidValueTranslator.Padding = m_txTcmHopPaddingSettings.PaddingFor16Bytes.Value;
 
-                if (m_txTcmHopTraceState.Equals(DataState.Valid))
+                if (m_txTcmHopTraceState.Equals(DataState.Editable))
                 {
                     this.OnTxTcmHopChanged(m_txTcmHopCurrentApid);
                 }
@@ -1501,7 +1501,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_txTcmLopPaddingPresenter.SetDbData(m_txTcmLopPaddingSettings.PaddingFor16Bytes);
                 m_txTcmLopSonetSdhApidValueTranslator.Padding = m_txTcmLopPaddingSettings.PaddingFor16Bytes.Value;
 
-                if (m_txTcmLopTraceState.Equals(DataState.Valid))
+                if (m_txTcmLopTraceState.Equals(DataState.Editable))
                 {
                     this.OnTxTcmLopChanged(m_txTcmLopCurrentApid);
                 }
@@ -1568,7 +1568,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_rxTcmHopPaddingPresenter.SetDbData(m_rxTcmHopPaddingSettings.PaddingFor16Bytes);
                 m_rxTcmHopSonetSdhApidValueTranslator.Padding = m_rxTcmHopPaddingSettings.PaddingFor16Bytes.Value;
 
-                if (m_rxTcmHopTraceState.Equals(DataState.Valid))
+                if (m_rxTcmHopTraceState.Equals(DataState.Editable))
                 {
                     this.OnRxTcmHopChanged(m_rxTcmHopCurrentApid);
                 }
@@ -1635,7 +1635,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_rxTcmLopSonetSdhApidValueTranslator.Padding = m_rxTcmLopPaddingSettings.PaddingFor16Bytes.Value;
 
 
-                if (m_rxTcmLopTraceState.Equals(DataState.Valid))
+                if (m_rxTcmLopTraceState.Equals(DataState.Editable))
                 {
                     this.OnRxTcmLopChanged(m_rxTcmLopCurrentApid);
                 }
@@ -1875,7 +1875,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         }
 
         /// <summary>
-        /// Maps the state of the Lo field to a presence flag. VALID and PENDING give true, and
+        /// Maps the state of the Lo field to a presence flag. READONLY, EDITABLE and PENDING give true, and
         /// every other state gives false. A PENDING value counts as present, so LOP controls and
         /// models are set up while a change is still being applied.
         /// </summary>
@@ -1884,7 +1884,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             bool lopPresent = false;
             switch (loType.State)
             {
-                case DataState.Valid:
+                case DataState.Readonly:
+                case DataState.Editable:
                 case DataState.Pending:
                     lopPresent = true;
                     break;

@@ -462,10 +462,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                   break;
             }
 
-            // With a Valid trace, the current trace is pushed back through the change handler so
+            // With a Editable trace, the current trace is pushed back through the change handler so
             // it is re-padded with the new padding character; the handler only writes when the
             // encoded string actually differs.
-            if ( m_txRsTraceState == DataState.Valid )
+            if ( m_txRsTraceState == DataState.Editable )
             {
                OnTxRsGeneratedTraceChanged( m_txRsCurrentTrace );
             }
@@ -559,7 +559,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                   break;
             }
 
-            if (m_txHopTraceState == DataState.Valid )
+            if (m_txHopTraceState == DataState.Editable )
             {
                OnTxHopGeneratedTraceChanged( m_txHopCurrentTrace );
             }
@@ -669,7 +669,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                   break;
             }
 
-            if ( m_txLopTraceState == DataState.Valid )
+            if ( m_txLopTraceState == DataState.Editable )
             {
                OnTxLopGeneratedTraceChanged( m_txLopCurrentTrace );
             }
@@ -841,7 +841,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_txTcmHopPaddingPresenter.SetDbData( m_txTcmHopPaddingSettings.PaddingFor16Bytes );
             m_txTcmHopSonetSdhApidValueTranslator.Padding = m_txTcmHopPaddingSettings.PaddingFor16Bytes.Value;
 
-            if ( m_txTcmHopTraceState == DataState.Valid )
+            if ( m_txTcmHopTraceState == DataState.Editable )
             {
                OnTxTcmHopChanged( m_txTcmHopCurrentApid );
             }
@@ -851,7 +851,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
       /// <summary>
       /// The APID and its state are cached before padding is re-applied, because the padding
-      /// handler re-sends the APID only when that state is Valid.
+      /// handler re-sends the APID only when that state is Editable.
       /// </summary>
       private void TxTcmHopReceivedHandler( IModelID modelID, IDbObject dataModel )
       {
@@ -906,7 +906,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_txTcmLopPaddingPresenter.SetDbData( m_txTcmLopPaddingSettings.PaddingFor16Bytes );
             m_txTcmLopSonetSdhApidValueTranslator.Padding = m_txTcmLopPaddingSettings.PaddingFor16Bytes.Value;
 
-            if ( m_txTcmLopTraceState == DataState.Valid )
+            if ( m_txTcmLopTraceState == DataState.Editable )
             {
                OnTxTcmLopChanged( m_txTcmLopCurrentApid );
             }
@@ -1115,7 +1115,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       }
 
       /// <summary>
-      /// LOP counts as present when its type is Valid or Invalid; every other data state hides the
+      /// LOP counts as present when its type is Editable or Readonly; every other data state hides the
       /// LOP section.
       /// </summary>
       private static bool LopPresent( IDbData<LoType> loType )
@@ -1124,8 +1124,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       
          switch (loType.State)
          {
-            case DataState.Valid:
-            case DataState.Invalid:
+            case DataState.Editable:
+            case DataState.Readonly:
                returnValue = true;
                break;
          }

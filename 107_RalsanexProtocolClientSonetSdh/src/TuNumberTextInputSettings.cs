@@ -76,10 +76,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ITFSonetSdhLoPositionUtil sonetSdhLoPositionUtil = m_sonetSdhLoPositionUtil;
 
             // L and M must both be indicated; K then chooses between three and two fields.
-            if ((sonetSdhLoPositionUtil.PositionContainer.MValue.State != DataState.NotIndicated)
-                && (sonetSdhLoPositionUtil.PositionContainer.LValue.State != DataState.NotIndicated))
+            if ((sonetSdhLoPositionUtil.PositionContainer.MValue.State != DataState.Unavailable)
+                && (sonetSdhLoPositionUtil.PositionContainer.LValue.State != DataState.Unavailable))
             {
-                if (sonetSdhLoPositionUtil.PositionContainer.KValue.State != DataState.NotIndicated)
+                if (sonetSdhLoPositionUtil.PositionContainer.KValue.State != DataState.Unavailable)
                 {
                     tuNaming = TuNaming.KLM;
                 }

@@ -40,19 +40,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh {
 	        string result = string.Empty;
 	        List<string> allPositionElements = new List<string>();
 
-	        if (dbData.EValue.State != DataState.Invalid)
+	        if (dbData.EValue.State != DataState.Unavailable)
 	            allPositionElements.Add(dbData.EValue.Value.ToString());
 
-            if (dbData.DValue.State != DataState.Invalid)
+            if (dbData.DValue.State != DataState.Unavailable)
                 allPositionElements.Add(dbData.DValue.Value.ToString());
 
-            if (dbData.CValue.State != DataState.Invalid)
+            if (dbData.CValue.State != DataState.Unavailable)
                 allPositionElements.Add(dbData.CValue.Value.ToString());
 
-            if (dbData.BValue.State != DataState.Invalid)
+            if (dbData.BValue.State != DataState.Unavailable)
                 allPositionElements.Add(dbData.BValue.Value.ToString());
 
-            if (dbData.AValue.State != DataState.Invalid)
+            if (dbData.AValue.State != DataState.Unavailable)
                 allPositionElements.Add(dbData.AValue.Value.ToString());
 
             // The last element gets no trailing comma.

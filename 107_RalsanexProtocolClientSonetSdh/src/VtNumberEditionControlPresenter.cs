@@ -116,16 +116,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
             // Build mask tree
             MaskTree maskTree = MaskTree;
-            // A value in the NotIndicated state contributes no text, and the '.' separator appears
+            // A value in the Unavailable state contributes no text, and the '.' separator appears
             // only when both L and M are indicated. For example, L = 3 and M = 7 give "3.7", while
             // L indicated as 3 with M not indicated gives "3".
             maskTree.SetString(string.Format("{0}{1}{2}",
-                                             (lValue.State == DataState.NotIndicated) ? "" : lValue.Value.ToString(),
-                                             ((mValue.State != DataState.NotIndicated) 
-                                                  && (lValue.State != DataState.NotIndicated))
+                                             (lValue.State == DataState.Unavailable) ? "" : lValue.Value.ToString(),
+                                             ((mValue.State != DataState.Unavailable) 
+                                                  && (lValue.State != DataState.Unavailable))
                                                       ? "."
                                                       : "",
-                                             (mValue.State == DataState.NotIndicated) ? "" : mValue.Value.ToString()));
+                                             (mValue.State == DataState.Unavailable) ? "" : mValue.Value.ToString()));
             
             // The spinner is recreated on every rebuild so its per-field bounds follow the current
             // Min and Max of L and M; index 0 holds L's bounds and index 1 holds M's.

@@ -76,17 +76,17 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
         protected override void InitializeModelToDefault()
         {
-            // The object starts Editable and the modes Archived while the range is Activated; only these two values per
+            // The object starts Editable and the modes Editable while the range is Editable; only these two values per
             // mode are listed as valid.
             Model.State = ObjectState.Editable;
 
-            Model.Range.State = DataState.Activated;
+            Model.Range.State = DataState.Editable;
 
-            Model.SortingMode.State = DataState.Archived;
+            Model.SortingMode.State = DataState.Editable;
             Model.SortingMode.AvailableList.Add(SortingMode.ID);
             Model.SortingMode.AvailableList.Add(SortingMode.Event);
 
-            Model.TimeMode.State = DataState.Archived;
+            Model.TimeMode.State = DataState.Editable;
             Model.TimeMode.AvailableList.Add(TimeMode.Relative);
             Model.TimeMode.AvailableList.Add(TimeMode.Absolute);
         }

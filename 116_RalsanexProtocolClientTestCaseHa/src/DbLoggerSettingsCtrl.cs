@@ -58,11 +58,11 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         {
             Model.State = ObjectState.Editable;
 
-            Model.SortingMode.State = DataState.Active;
+            Model.SortingMode.State = DataState.Editable;
             Model.SortingMode.AvailableList.Add(SortingMode.ID);
             Model.SortingMode.AvailableList.Add(SortingMode.Event);
 
-            Model.TimeMode.State = DataState.Active;
+            Model.TimeMode.State = DataState.Editable;
             Model.TimeMode.AvailableList.Add(TimeMode.Relative);
             Model.TimeMode.AvailableList.Add(TimeMode.Absolute);
 

@@ -25,8 +25,8 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            ((DbDataState)Model.IsInitialized).State = DataState.Invalid;
-            ((DbDataState)Model.TotalCount).State = DataState.Invalid;
+            ((DbDataState)Model.IsInitialized).State = DataState.Unavailable;
+            ((DbDataState)Model.TotalCount).State = DataState.Unavailable;
 
             Model.State = ObjectState.Unavailable;
 

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 			: base(modelDistributionManager, modelID, binaryFormatter, persistencyDescription, clientDbManager)
 		{
 			// When this is false, Disabled is never offered as a preset. A switched-off duration
-			// is then shown by setting the preset field's state to Disabled.
+			// is then shown by setting the preset field's state to Unavailable.
 			m_includeDisabledInDurationPresets = includeDisabledInDurationPresets;
 		}
 
@@ -188,9 +188,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 				{
 					// When Disabled is not a preset, the whole field is disabled and the preset is
 					// set back to its default.
-					Model.DurationPreset.State = m_includeDisabledInDurationPresets ? durationEnabled.State : Instrument.DatabaseTypes.DataState.Disabled;
+					Model.DurationPreset.State = m_includeDisabledInDurationPresets ? durationEnabled.State : Instrument.DatabaseTypes.DataState.Unavailable;
 					Model.DurationPreset.Value = m_includeDisabledInDurationPresets ? TestTimerDurationPreset.Disabled : default(TestTimerDurationPreset);
-					Model.UserDefinedDelayedStopDurationInSeconds.State = Instrument.DatabaseTypes.DataState.Disabled; //ensure to disable the disabled items
+					Model.UserDefinedDelayedStopDurationInSeconds.State = Instrument.DatabaseTypes.DataState.Unavailable; //ensure to disable the disabled items
 					Model.UserDefinedDelayedStopDurationInSeconds.Value = 0; //ensure to disable the disabled items
 				}
 				else
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 						{
 							//this is a pre-defined preset value
 							Model.DurationPreset.Value = foundPreset;
-							Model.UserDefinedDelayedStopDurationInSeconds.State = Instrument.DatabaseTypes.DataState.Disabled; //ensure to disable the disabled items
+							Model.UserDefinedDelayedStopDurationInSeconds.State = Instrument.DatabaseTypes.DataState.Unavailable; //ensure to disable the disabled items
 							Model.UserDefinedDelayedStopDurationInSeconds.Value = 0; //ensure to disable the disabled items
 						}
 						else

@@ -138,7 +138,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             {
                 // Any state other than modified, such as not loaded, resets the indicator to
                 // neutral with "--" and no history.
-                if (tmp.ConditionType.State == DataState.ModifiedLocally || tmp.ConditionType.State == DataState.ModifiedRemotely)
+                if (tmp.ConditionType.State == DataState.Readonly || tmp.ConditionType.State == DataState.Editable)
                 {
 
                     switch (tmp.ConditionType.Value)
@@ -219,7 +219,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                 DataState tmpState = tmp.GlobalVerdict.State;
 
                 // A verdict that is loaded but unmodified, or not loaded at all, hides the
-                // pass/fail part. Only modified or NotApplicable states show it.
+                // pass/fail part. Only modified or Unavailable states show it.
                 if (tmpState == DataState.ValueLoaded || tmpState == DataState.NotLoaded)
                 {
                     m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmStatusOnly;
@@ -227,7 +227,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                 else
                 {
                     m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.PassFailAndAlarmStatus;
-                    if (tmpState == DataState.NotApplicable)
+                    if (tmpState == DataState.Unavailable)
                     {
                         m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NotAvailable;
                     }

@@ -77,11 +77,11 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             if (expertModeStatistic != null)
             {
                 // The verdict state is converted through int into the client-side DataState so
-                // that it can be compared with Overflow.
+                // that it can be compared with Unavailable.
                 DataState dataState = (DataState)(int)expertModeStatistic.GlobalVerdict.State;
 
                 // An overflowing verdict is shown as Disabled and the value is not examined.
-                if (dataState == DataState.Overflow)
+                if (dataState == DataState.Unavailable)
                 {
                     View.PassFailVerdict.SetAlarmStatusText(LanguageResources.Disabled);
                     return;

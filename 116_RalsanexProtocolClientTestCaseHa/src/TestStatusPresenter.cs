@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             Random random = new Random();
             if (stat != null)
             {
-                ((Instrument.DatabaseTypes.DbData<uint>)stat.PowerRecoveryCount).State = Instrument.DatabaseTypes.DataState.Valid;
+                ((Instrument.DatabaseTypes.DbData<uint>)stat.PowerRecoveryCount).State = Instrument.DatabaseTypes.DataState.Readonly;
                 ((Instrument.DatabaseTypes.DbData<uint>)stat.PowerRecoveryCount).Value = Convert.ToUInt32(random.Next(5, 90));
                 m_powerRecoveryCount.SetDbData(stat.PowerRecoveryCount);
             }
@@ -193,7 +193,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
             if (dbChronometer != null)
             {
-                ((Instrument.DatabaseTypes.DbData<long>)dbChronometer.StartTime).State = Instrument.DatabaseTypes.DataState.Valid;
+                ((Instrument.DatabaseTypes.DbData<long>)dbChronometer.StartTime).State = Instrument.DatabaseTypes.DataState.Readonly;
                 ((Instrument.DatabaseTypes.DbData<long>)dbChronometer.StartTime).Value = Convert.ToInt64(random.Next(5,90));
                 m_startTime.SetDbData(dbChronometer.StartTime);
             }

@@ -48,19 +48,19 @@ namespace Ralsanex.Protocol.Client.Connectors {
         }
 
         /// <summary>
-        /// Every field starts as BadMissing so that views show missing data until the first
+        /// Every field starts as Unavailable so that views show missing data until the first
         /// statistic arrives.
         /// </summary>
         protected override void InitializeModelToDefault() {
 
-            Model.FrequencyNegativeOffsetRx.State = DataState.BadMissing;
-            Model.FrequencyOffsetAboveThreshold.State = DataState.BadMissing;
-            Model.FrequencyOffsetBelowThreshold.State = DataState.BadMissing;
-            Model.FrequencyOffsetRx.State = DataState.BadMissing;
-            Model.FrequencyPositiveOffsetRx.State = DataState.BadMissing;
-            Model.FrequencyRx.State = DataState.BadMissing;
-            Model.LiveFrequencyRx.State = DataState.BadMissing;
-            Model.LiveFrequencyOffsetRx.State = DataState.BadMissing;
+            Model.FrequencyNegativeOffsetRx.State = DataState.Unavailable;
+            Model.FrequencyOffsetAboveThreshold.State = DataState.Unavailable;
+            Model.FrequencyOffsetBelowThreshold.State = DataState.Unavailable;
+            Model.FrequencyOffsetRx.State = DataState.Unavailable;
+            Model.FrequencyPositiveOffsetRx.State = DataState.Unavailable;
+            Model.FrequencyRx.State = DataState.Unavailable;
+            Model.LiveFrequencyRx.State = DataState.Unavailable;
+            Model.LiveFrequencyOffsetRx.State = DataState.Unavailable;
 
             // Readonly, not Editable as in the Tx controller: this model is filled only from the
             // distributed statistic.

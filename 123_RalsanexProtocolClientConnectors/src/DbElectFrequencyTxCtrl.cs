@@ -75,9 +75,9 @@ namespace Ralsanex.Protocol.Client.Connectors {
 
         protected override void InitializeModelToDefault() {
 
-            Model.FrequencyTx.State = DataState.BadMissing;
-            Model.FrequencyOffsetTx.State = DataState.BadMissing;
-            Model.FrequencyOffsetStatus.State = DataState.BadMissing;
+            Model.FrequencyTx.State = DataState.Unavailable;
+            Model.FrequencyOffsetTx.State = DataState.Unavailable;
+            Model.FrequencyOffsetStatus.State = DataState.Unavailable;
 
             // Editable, unlike the Rx controller.
             Model.State = ObjectState.Editable;

@@ -81,9 +81,9 @@ namespace Ralsanex.Protocol.Client.Connectors
             var injData = data as IDbElecConnInjection;
             if (injData != null)
             {
-                // Text is shown only in the Default or Updating state; any other state, or data
+                // Text is shown only in the Readonly or Editable state; any other state, or data
                 // that is not IDbElecConnInjection, yields an empty string.
-                if (injData.ManualErrorType.State == DataState.Default || injData.ManualErrorType.State == DataState.Updating)
+                if (injData.ManualErrorType.State == DataState.Readonly || injData.ManualErrorType.State == DataState.Editable)
                 {
                     return refChecker.GetString(injData.ManualErrorType.Value);
                 }
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             var injData = data as IDbElecConnInjection;
             if (injData != null)
             {
-                if (injData.AutomatedErrorType.State == DataState.Default || injData.AutomatedErrorType.State == DataState.Updating)
+                if (injData.AutomatedErrorType.State == DataState.Readonly || injData.AutomatedErrorType.State == DataState.Editable)
                 {
                     return refChecker.GetString(injData.AutomatedErrorType.Value);
                 }
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             var injData = data as IDbElecConnInjection;
             if (injData != null)
             {
-                if (injData.AlarmType.State == DataState.Default || injData.AlarmType.State == DataState.Updating)
+                if (injData.AlarmType.State == DataState.Readonly || injData.AlarmType.State == DataState.Editable)
                 {
                     return refChecker.GetString(injData.AlarmType.Value);
                 }

@@ -73,9 +73,9 @@ namespace Ralsanex.Protocol.Client.Connectors
             var injData = data as IDbOpConnInjection;
             if (injData != null)
             {
-                // Text only for the Default or Updating state; otherwise, or when the data is not
+                // Text only for the Readonly or Editable state; otherwise, or when the data is not
                 // IDbOpConnInjection, an empty string.
-                if (injData.AlarmType.State == DataState.Default || injData.AlarmType.State == DataState.Updating)
+                if (injData.AlarmType.State == DataState.Readonly || injData.AlarmType.State == DataState.Editable)
                 {
                     return refChecker.GetString(injData.AlarmType.Value);
                 }

@@ -32,14 +32,14 @@ namespace Ralsanex.Protocol.Client.Connectors
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.FrequencyNegativeOffsetRx.State = DataState.ValueIsUnknown;
-            Model.FrequencyOffsetAboveThreshold.State = DataState.ValueIsUnknown;
-            Model.FrequencyOffsetBelowThreshold.State = DataState.ValueIsUnknown;
-            Model.FrequencyOffsetRx.State = DataState.ValueIsUnknown;
-            Model.FrequencyPositiveOffsetRx.State = DataState.ValueIsUnknown;
-            Model.FrequencyRx.State = DataState.ValueIsUnknown;
-            Model.LiveFrequencyRx.State = DataState.ValueIsUnknown;
-            Model.LiveFrequencyOffsetRx.State = DataState.ValueIsUnknown;
+            Model.FrequencyNegativeOffsetRx.State = DataState.Unavailable;
+            Model.FrequencyOffsetAboveThreshold.State = DataState.Unavailable;
+            Model.FrequencyOffsetBelowThreshold.State = DataState.Unavailable;
+            Model.FrequencyOffsetRx.State = DataState.Unavailable;
+            Model.FrequencyPositiveOffsetRx.State = DataState.Unavailable;
+            Model.FrequencyRx.State = DataState.Unavailable;
+            Model.LiveFrequencyRx.State = DataState.Unavailable;
+            Model.LiveFrequencyOffsetRx.State = DataState.Unavailable;
             Model.State = ObjectState.Readonly;
         }
 

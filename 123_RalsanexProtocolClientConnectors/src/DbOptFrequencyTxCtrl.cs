@@ -37,9 +37,9 @@ namespace Ralsanex.Protocol.Client.Connectors
         protected override void InitializeModelToDefault()
         {
 
-            Model.FrequencyTx.State = DataState.ValueIsUnknown;
-              Model.FrequencyOffsetTx.State = DataState.ValueIsUnknown;
-              Model.FrequencyOffsetStatus.State = DataState.ValueIsUnknown;
+            Model.FrequencyTx.State = DataState.Unavailable;
+              Model.FrequencyOffsetTx.State = DataState.Unavailable;
+              Model.FrequencyOffsetStatus.State = DataState.Unavailable;
 
             // Starts Editable rather than Readonly, unlike the receive controller.
             Model.State = ObjectState.Editable;

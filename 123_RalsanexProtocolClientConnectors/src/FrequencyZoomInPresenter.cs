@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 // Direct cast, so a model of another type throws InvalidCastException; a null
                 // model is ignored.
                 var dbEthernetPreambleSettings = (IDbIncdecSizeObject)dataModel;
-                ((DbDataState)dbEthernetPreambleSettings.IncDecSize).State = DataState.Valid;
+                ((DbDataState)dbEthernetPreambleSettings.IncDecSize).State = DataState.Editable;
                 // Forces the step size into a valid state with a range of -125 to 125 before
                 // display, whatever the model sent.
                 ((DbDataValidRange<double>)dbEthernetPreambleSettings.IncDecSize).Min = -125d;
@@ -185,20 +185,20 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         #region cauimulti
         /// <summary>
-        /// Maps a state and value to display text and a range marker: Invalid or Unknown give empty
-        /// text, Error gives "--", anything else the formatted value with the power status mapped
+        /// Maps a state and value to display text and a range marker: Unsupported or Pending give empty
+        /// text, Unavailable gives "--", anything else the formatted value with the power status mapped
         /// one-to-one and unknown statuses to None.
         /// </summary>
         private void SetOpticalConnectorStatistic(Ralsanex.Protocol.Instrument.DatabaseTypes.DataState offsetState,
             double offsetDoubleValue, OpticalPowerStatus opticalPowerStatus, ref String powerIndicatorText, 
             ref PowerLevelOperationalRangeEnum powerLevelOperationRange, ValueTranslatorDouble valueTranslatorDouble)
         {
-            if (offsetState == DataState.Invalid || offsetState == DataState.Unknown)
+            if (offsetState == DataState.Unsupported || offsetState == DataState.Pending)
             {
                 powerIndicatorText = String.Empty;
                 powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
             }
-            else if (offsetState == DataState.Error)
+            else if (offsetState == DataState.Unavailable)
             {
                 powerIndicatorText = String.Format("--");
                 powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
@@ -235,12 +235,12 @@ namespace Ralsanex.Protocol.Client.Connectors
             if (dbEthernetPreambleSettings != null)
             {
                 var temp = new DbDataValidRange<double>();
-                temp.State = DataState.Valid;
+                temp.State = DataState.Editable;
                 temp.Value = 1.1;
                 temp.Max = 2000d;
                 temp.Min = -2000d;
                 m_txOffset.SetDbData(temp);
-                ((DbDataState)dbEthernetPreambleSettings.FrequencyOffsetStatus).State = Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Valid;
+                ((DbDataState)dbEthernetPreambleSettings.FrequencyOffsetStatus).State = Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Editable;
                 ((DbData<bool>)dbEthernetPreambleSettings.FrequencyOffsetStatus).Value = true;
             }
         }
@@ -251,10 +251,10 @@ namespace Ralsanex.Protocol.Client.Connectors
             Random r = new Random();
             if (dbAuiLaneFrequencyStatisticRx != null)
             {
-                ((DbDataState)dbAuiLaneFrequencyStatisticRx.Frequency).State = Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.NotApplicable;
+                ((DbDataState)dbAuiLaneFrequencyStatisticRx.Frequency).State = Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Unavailable;
                 ((DbData<double>)dbAuiLaneFrequencyStatisticRx.Frequency).Value = r.Next(10, 80);
                 m_rxAuiLaneFrequency[modelId].SetDbData((IDbDataState)dbAuiLaneFrequencyStatisticRx.Frequency);
-                ((DbDataState)dbAuiLaneFrequencyStatisticRx.FrequencyOffset).State = DataState.NotApplicable;
+                ((DbDataState)dbAuiLaneFrequencyStatisticRx.FrequencyOffset).State = DataState.Unavailable;
                 ((DbData<double>)dbAuiLaneFrequencyStatisticRx.FrequencyOffset).Value = r.Next(10, 80);
                 m_rxAuiLaneOffset[modelId].SetDbData((IDbDataState)dbAuiLaneFrequencyStatisticRx.Frequency);
             }

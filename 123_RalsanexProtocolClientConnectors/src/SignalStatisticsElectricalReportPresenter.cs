@@ -113,7 +113,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 		}
 
         /// <summary>
-        /// Builds "value unit" strings for level and amplitude. For example, a Live level of 2.0
+        /// Builds "value unit" strings for level and amplitude. For example, a Readonly level of 2.0
         /// becomes "2.0 " followed by the unit. NotAvailable gives "-- " followed by the unit, and
         /// any other state gives empty text.
         /// </summary>
@@ -148,14 +148,14 @@ namespace Ralsanex.Protocol.Client.Connectors
                 localVoltageLevelText = "--";
                 localAmplitudeLevelText = "--";
             }
-            else if (livePowerState == DataState.Live)
+            else if (livePowerState == DataState.Readonly)
             {
                 localVoltageLevelText = valueTranslatorDouble.ValueToString(livePowerLevelDoubleValue);
                 localAmplitudeLevelText = valueTranslatorDouble.ValueToString(liveAmplitureDoubleValue);
             }
             else
             {
-                // Any state other than NotAvailable or Live falls through to this branch, and both
+                // Any state other than Unavailable or Readonly falls through to this branch, and both
                 // outputs are cleared.
                 ok = false;
             }

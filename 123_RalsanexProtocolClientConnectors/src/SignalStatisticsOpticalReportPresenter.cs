@@ -91,12 +91,12 @@ namespace Ralsanex.Protocol.Client.Connectors
 		}
 
 		/// <summary>
-		/// Always assigns the text. Invalid or Unknown gives an empty cell. NotAvailable gives "--
+		/// Always assigns the text. Unsupported or Pending gives an empty cell. Unavailable gives "--
 		/// " plus the unit. Any other state gives the translated value, a space, then the unit.
 		/// </summary>
 		protected void SetOpticalConnectorStatistic(Protocol.Instrument.DatabaseTypes.DataState livePowerState, double livePowerDoubleValue, ref string powerIndicatorText, ValueTranslatorDouble valueTranslatorDouble)
 		{
-			if (livePowerState == Protocol.Instrument.DatabaseTypes.DataState.Invalid || livePowerState == Protocol.Instrument.DatabaseTypes.DataState.Unknown)
+			if (livePowerState == Protocol.Instrument.DatabaseTypes.DataState.Unsupported || livePowerState == Protocol.Instrument.DatabaseTypes.DataState.Pending)
 				powerIndicatorText = String.Empty;
 			else if (livePowerState == Protocol.Instrument.DatabaseTypes.DataState.Unavailable)
 				powerIndicatorText = String.Format("-- {0}", Properties.LanguageResources.OpticalPowerLevelUnit);

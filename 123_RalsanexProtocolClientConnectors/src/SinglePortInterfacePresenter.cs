@@ -265,18 +265,18 @@ namespace Ralsanex.Protocol.Client.Connectors
                                          data.PowerStatus.Value, ref powerIndicatortext, ref powerLevelOperationRange, m_valueTranslatorDouble);
         }
         /// <summary>
-        /// The results come out through the ref parameters. NotSupported and Updated both clear the
-        /// text, and Unknown shows "-- ". In those cases the status argument is ignored.
+        /// The results come out through the ref parameters. Unsupported and Pending both clear the
+        /// text, and Unavailable shows "-- ". In those cases the status argument is ignored.
         /// </summary>
         private void SetOpticalConnectorStatistic(DataState livePowerState, double livePowerDoubleValue, OpticalPowerStatus opticalPowerStatus, ref string powerIndicatorText, ref PowerLevelOperationalRangeEnum powerLevelOperationRange, ValueTranslator<double> valueTranslatorDouble)
         {
-            if (livePowerState == DataState.Unsupported || livePowerState == DataState.Updated)
+            if (livePowerState == DataState.Unsupported || livePowerState == DataState.Pending)
             {
                 powerIndicatorText = string.Empty;
                 powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
                 return;
             }
-            else if (livePowerState == DataState.Unknown)
+            else if (livePowerState == DataState.Unavailable)
             {
                 powerIndicatorText = "-- ";
                 powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
@@ -333,7 +333,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             Random rand = new Random();
             if (data != null)
             {
-                ((DbDataState)data.WaveLength).State = DataState.SetByUser;
+                ((DbDataState)data.WaveLength).State = DataState.Readonly;
                 ((DbData<double>)data.WaveLength).Value = rand.Next(9, 100);
                 m_wavelengthLane[modelId].SetDbData(data.WaveLength);
             }
@@ -341,7 +341,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         }
 
         /// <summary>
-        /// Random values are written into the model itself, with the state set to SetByUser. Next's
+        /// Random values are written into the model itself, with the state set to Readonly. Next's
         /// upper bound is exclusive, so for example -10..-5 gives -10 to -6.
         /// </summary>
         private void RxPowerHandlerTest(IModelID modelId, IDbObject dataModel)
@@ -350,14 +350,14 @@ namespace Ralsanex.Protocol.Client.Connectors
             Random rand = new Random();
             if (data != null)
             {
-                ((DbDataState)data.PowerLowWarningLevel).State = DataState.SetByUser;
+                ((DbDataState)data.PowerLowWarningLevel).State = DataState.Readonly;
                 ((DbData<double>)data.PowerLowWarningLevel).Value = rand.Next(-10, -5);
                 m_powerRangeMin[modelId].SetDbData(data.PowerLowWarningLevel);
 
-                ((DbDataState)data.PowerHighWarningLevel).State = DataState.SetByUser;
+                ((DbDataState)data.PowerHighWarningLevel).State = DataState.Readonly;
                 ((DbData<double>)data.PowerHighWarningLevel).Value = rand.Next(-6, 10);
                 m_powerRangeMax[modelId].SetDbData(data.PowerHighWarningLevel);
-                ((DbDataState)data.LaserPower).State = DataState.SetByUser;
+                ((DbDataState)data.LaserPower).State = DataState.Readonly;
                 ((DbData<double>)data.LaserPower).Value = rand.Next(-5, 5);
                 // Rx power is blanked when the matching Tx lane shows "--". This reads the Tx view
                 // through the Rx index map.

@@ -284,8 +284,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             #endregion
 
             // Ho is never edited directly; its value is derived from Mapping in
-            // LocalMappingRepercussion, so it is marked not applicable.
-            SonetSdhSetup.Ho.State = DataState.NotApplicable;
+            // LocalMappingRepercussion, so it is marked read-only.
+            SonetSdhSetup.Ho.State = DataState.Readonly;
         }
 
         /// <summary>
@@ -376,10 +376,10 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             {
                 HoPosition = setupToApply.HoPosition;
 
-                // LoPosition is copied only when the source's Lo state is neither Unknown nor
-                // NotSupported. This avoids copying a position that has no low-order path behind
+                // LoPosition is copied only when the source's Lo state is neither Unavailable nor
+                // Unsupported. This avoids copying a position that has no low-order path behind
                 // it.
-                if (setupToApply.SonetSdhSetup.Lo.State != DataState.Unknown && setupToApply.SonetSdhSetup.Lo.State != DataState.Unsupported)
+                if (setupToApply.SonetSdhSetup.Lo.State != DataState.Unavailable && setupToApply.SonetSdhSetup.Lo.State != DataState.Unsupported)
                 {
                     LoPosition = setupToApply.LoPosition;
                 }

@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsnTypes
                     // An unsupported position is reset to 0 and left non-editable, so an old value
                     // from a previous mapping cannot carry over.
                     item.Value.Value = 0;
-                    item.Value.State = DataState.Normal;
+                    item.Value.State = DataState.Unavailable;
                 }
             }
         }

@@ -496,7 +496,7 @@ namespace Ralsanex.Catalog.Olm
 
             OtdrParameters otdrParameters = new OtdrParameters();
             // First() throws when no physical fiber characteristics in the configuration match the
-            // fiber code, including FiberCode.None for a port not covered by the switch above. A
+            // fiber code, including FiberCode.Unknown for a port not covered by the switch above. A
             // clone is added so the source configuration is left unchanged.
             otdrParameters.PhysicalFiberCharacteristics.Add((from o in testConfig.MeasurementConfigAB.OtdrParameters
                                                              from p in o.PhysicalFiberCharacteristics

@@ -48,9 +48,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 ModuleInformation mi = olmMeasurement.UnitA as ModuleInformation;
                 if (mi != null)
                 {
-                    // For unit A, only these two indeterminate codes count as multimode.
-                    return (mi.FiberCode == FiberCode.Multimode ||
-                        mi.FiberCode == FiberCode.Multimode);
+                    // For unit A, only the multimode code counts as multimode.
+                    return mi.FiberCode == FiberCode.Multimode;
                 }
 
                 // The last fallback is the first fiber characteristic of the first trace. It gives
@@ -94,7 +93,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         internal static LocationsDirection GetReversedDirection(LocationsDirection direction)
         {
-            // Unknown, and any other value, maps to Unknown. Only Forward and Reverse are swapped.
+            // Unknown, and any other value, maps to Unknown. Only AToB and BToA are swapped.
             if (direction == LocationsDirection.AToB)
             {
                 return LocationsDirection.BToA;

@@ -17,7 +17,7 @@ namespace Ralsanex.Otdr
         /// <returns>.NET fiber code.</returns>
         internal static FiberCode Convert(EFiberCode fiberCode)
         {
-            // Unmapped legacy values, including any future fiber codes, collapse to FiberCode.None
+            // Unmapped legacy values, including any future fiber codes, collapse to FiberCode.Unknown
             // rather than throwing.
             switch (fiberCode)
             {
@@ -60,8 +60,8 @@ namespace Ralsanex.Otdr
                 case FiberCode.FiberF:
                     return EFiberCode.FiberF;
                 default:
-                    // Unmapped values, including FiberCode.None, fall back to FiberB, so
-                    // converting None to legacy and back yields B, not None.
+                    // Unmapped values, including FiberCode.Unknown, fall back to FiberB, so
+                    // converting Unknown to legacy and back yields B, not Unknown.
                     return EFiberCode.FiberB;
             }
         }

@@ -34,7 +34,7 @@ namespace Ralsanex.Otdr
 
 		#region public static FiberCode Convert(EFiberCode fiberCode)
 		/// <summary>
-		/// Reads a stored fiber code. A value outside the enum falls through to FiberCode.None
+		/// Reads a stored fiber code. A value outside the enum falls through to FiberCode.Unknown
 		/// instead of throwing, so a corrupt or future code still loads.
 		/// </summary>
 		internal static FiberCode Convert(EFiberCode fiberCode)

@@ -185,11 +185,11 @@ namespace Protocol.Tests
             var distribution = new Distribution();
             var helper = (IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(typeof(MainUIThreadInvoker).Assembly
                 .GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
-            // As 018's controller gives it while the pattern injects at its maximum rate: the mode in use is Updated.
+            // As 018's controller gives it while the pattern injects at its maximum rate: the mode in use is Readonly.
             var injection = new DbBitErrorInjection();
             injection.Mode.AvailableList.AddRange(new[] { GlobalInjectionMode.Manual, GlobalInjectionMode.Continuous, GlobalInjectionMode.Rate });
             injection.Mode.Value = GlobalInjectionMode.Continuous;
-            injection.Mode.State = DataState.Updated;
+            injection.Mode.State = DataState.Readonly;
             injection.InjectionStatus.Value = true;
             injection.InjectionStatus.State = DataState.Editable;
             using (var page = new BertSummaryPage())

@@ -44,16 +44,16 @@ namespace Protocol.Tests
         public void ScenarioContentTakesTheSetupInTheStatesTheSetupControllerGivesIt()
         {
             // 125's setup controller leaves rate and positions in Configuration, the Ho it derives from
-            // the mapping in NotApplicable and an unused Lo in Unknown; the layout needs rate, Ho and
+            // the mapping in Readonly and an unused Lo in Unavailable; the layout needs rate, Ho and
             // position from that setup (its zoom-in title prints the Ho position).
             var setup = new DbSonetSdhSetup();
             setup.Rate.Value = RateType.Oc3;
             setup.Rate.State = DataState.Editable;
             setup.Ho.Value = HoType.Sts1;
-            setup.Ho.State = DataState.NotApplicable;
+            setup.Ho.State = DataState.Readonly;
             setup.HoPosition.Value = ((ITFSonetSdhHoPositionUtil)new TFSonetSdhHoPositionUtil(RateType.Oc3, HoType.Sts1)).PositionContainer;
             setup.HoPosition.State = DataState.Editable;
-            setup.Lo.State = DataState.Unknown;
+            setup.Lo.State = DataState.Unavailable;
             var content = new SonetSdhFeatureAdaptiveContentContainer();
 
             Assert.True(SonetSdhFeatureAdaptiveContentHelper.OnSonetSdhSetupChanged(setup, content, false));
@@ -159,7 +159,7 @@ namespace Protocol.Tests
             });
             var setup = new DbSonetSdhSetup { State = ObjectState.Editable };
             setup.Rate.Value = RateType.Oc3;
-            setup.Rate.State = DataState.Current;
+            setup.Rate.State = DataState.Editable;
             distribution.Deliver(ConnectorsTests.Id("SonetSdhSetupTx"), setup);
 
             // Alarms at a rate; errors manual (single), at a rate or continuous, as the global injection's mode list shows them.
@@ -174,6 +174,37 @@ namespace Protocol.Tests
             Assert.Equal(1, injection.Calls.Count(c => c.Method.Name == "SendManualError"));
             Assert.Equal(new object[] { false, true }, injection.ValuesSet("AutomatedErrorContinuousModeStatus"));
             Assert.Equal(new object[] { true, true }, injection.ValuesSet("AutomatedErrorGenerationStatus"));
+        }
+
+        private sealed class HopInjectionProvider : IDbGlobalHopInjectionDependenciesModelProvider
+        {
+            public IModelID GlobalInjectionID { get { return ConnectorsTests.Id("GlobalInjection"); } }
+            public IDbGlobalInjectionProcessor GlobalInjectionOperation { get; set; }
+            public IModelID HopInjectionID { get { return ConnectorsTests.Id("HopInjection"); } }
+            public IDbBasePathInjectionCtrl HopInjectionOperation { get; set; }
+            public IModelID SonetSdhSetupTxID { get { return ConnectorsTests.Id("SonetSdhSetupTx"); } }
+        }
+
+        [Fact]
+        public void TheStsPathLayerIsOfferedFromTheSetupInTheStateTheRunningTestGivesIt()
+        {
+            // While the test runs, 024's state operation gives the setup's data (125's rate among them) its started state.
+            var global = new ConnectorsTests.Recorder();
+            var distribution = new ConnectorsTests.Distribution();
+            new DbGlobalHopInjectionProcessor(distribution).ConnectModels(new HopInjectionProvider
+            {
+                GlobalInjectionOperation = ConnectorsTests.Recorder.For<IDbGlobalInjectionProcessor>(global),
+                HopInjectionOperation = ConnectorsTests.Recorder.For<IDbBasePathInjectionCtrl>(new ConnectorsTests.Recorder())
+            });
+            var setup = new DbSonetSdhSetup { State = ObjectState.Readonly };
+            setup.Rate.Value = RateType.Oc3;
+            Ralsanex.Protocol.Instrument.Framework.Database.IStateOperation running = new Ralsanex.Protocol.Instrument.Framework.Database.StateOperation(
+                new List<Ralsanex.Protocol.Instrument.Database.ICtrlDataState> { new Ralsanex.Protocol.Instrument.Database.CtrlData<RateType>(setup.Rate) },
+                new Ralsanex.Protocol.Instrument.Framework.Database.AlwaysSupportedEvaluator());
+            running.SetStartState();
+            distribution.Deliver(ConnectorsTests.Id("SonetSdhSetupTx"), setup);
+
+            Assert.Single(global.Calls, c => c.Method.Name == "RegisterInjectionLayer");
         }
 
         /// <summary>Creates each item presenter the view asks for, recording the calls made on them.</summary>

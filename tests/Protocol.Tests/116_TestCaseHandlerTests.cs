@@ -328,7 +328,7 @@ namespace Protocol.Tests
 
             distribution.Deliver(providers.TestActivationID, activationWithDuration(7200));
             Assert.Equal(TestTimerDurationPreset.TwoHours, model.DurationPreset.Value);
-            Assert.Equal(DataState.Disabled, model.UserDefinedDelayedStopDurationInSeconds.State);
+            Assert.Equal(DataState.Unavailable, model.UserDefinedDelayedStopDurationInSeconds.State);
 
             distribution.Deliver(providers.TestActivationID, activationWithDuration(5400));
             Assert.Equal(TestTimerDurationPreset.UserDefined, model.DurationPreset.Value);

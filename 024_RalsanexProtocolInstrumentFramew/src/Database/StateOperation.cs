@@ -5,7 +5,7 @@ using Ralsanex.Protocol.Instrument.DatabaseTypes;
 namespace Ralsanex.Protocol.Instrument.Framework.Database
 {
     /// <summary>
-    /// Sets a list of data states to the started or stopped value, or to Unknown when the evaluator
+    /// Sets a list of data states to the started or stopped value, or to Unavailable when the evaluator
     /// reports them unsupported.
     /// </summary>
     public class StateOperation : IStateOperation
@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
             m_startedState = startedState;
         }
 
-        public StateOperation(IList<ICtrlDataState> dataStateList, IStateEvaluator evaluator) : this(dataStateList, DataState.Updated, DataState.Editable, evaluator) { }
+        public StateOperation(IList<ICtrlDataState> dataStateList, IStateEvaluator evaluator) : this(dataStateList, DataState.Readonly, DataState.Editable, evaluator) { }
 
         /// <summary>
         /// Changing the value for the current phase updates the pending state, but nothing is
@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
 
         /// <summary>
         /// Reevaluation lets the evaluator's answer change later. Unsupported data is forced to
-        /// Unknown whatever the phase.
+        /// Unavailable whatever the phase.
         /// </summary>
         private void SetState()
         {
@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
             {
                 foreach (var dataState in m_dataStateList)
                 {
-                    dataState.State = DataState.Unknown;
+                    dataState.State = DataState.Unavailable;
                 }
             }
         }
