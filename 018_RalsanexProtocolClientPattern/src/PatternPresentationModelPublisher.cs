@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                     m_errorTypeViewItemPresenter.SetDbData(dataPattern.ManualErrorType);
 
                     // Only one defect list stays visible, depending on the global injection type.
-                    if (GlobalInjectionType == GlobalInjectionType.Error)
+                    if (GlobalInjectionType == GlobalInjectionType.Alarm)
                     {
                         View.ErrorDefectViewItem.Visible = false;
                     }

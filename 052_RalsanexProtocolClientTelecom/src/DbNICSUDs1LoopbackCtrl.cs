@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         public void Release()
         {
             ModelProvider.Ds1LoopcodeInjectionRxOperation.LoopbackActive = false;
-            Model.Ds1LoopbackType.State = DataState.Unavailable;
+            Model.Ds1LoopbackType.State = DataState.Readonly;
             m_isActivated = false;
             RaiseObjectChanged();
         }

@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var controlList = new List<GenericInterfaceConfigurationAppControl>();
             // Inward shows LBO and an editable offset; Outward shows termination and a read-only
             // offset instead.
-            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
+            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
             {
                 // LBO is left out for the single pair CoDirectional->MonitorRx; every other inward
                 // combination shows it.
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     controlList.Add(m_framingControl);
                 }
             } 
-            else if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
+            else if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
             {
                 // Outward: Add termination selection
                 controlList.Add(m_terminationControl);
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected sealed override void OnPhysicalInterfaceWrapControlsInViewItems(IApplicationUIFactory applicationUIFactory)
         {
-            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
+            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
             {
                 m_lboControl.WrapControlsInViewItems(applicationUIFactory);
                 m_lineCodingControl.WrapControlsInViewItems(applicationUIFactory);
@@ -167,7 +167,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 return;
             }
 
-            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
+            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
             {
                 m_terminationControl.WrapControlsInViewItems(applicationUIFactory);
                 m_lineCodingControl.WrapControlsInViewItems(applicationUIFactory);
@@ -183,7 +183,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected sealed override void OnPhysicalInterfaceUnwrapControlsFromViewItems()
         {
-            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
+            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
             {
                 m_lboControl.UnwrapControlsFromViewItems();
                 m_lineCodingControl.UnwrapControlsFromViewItems();
@@ -193,7 +193,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 return;
             }
 
-            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
+            if (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
             {
                 m_terminationControl.UnwrapControlsFromViewItems();
                 m_lineCodingControl.UnwrapControlsFromViewItems();

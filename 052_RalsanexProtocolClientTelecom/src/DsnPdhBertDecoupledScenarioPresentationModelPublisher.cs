@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                                                                     DsnPdhBertScenarioPresentationModelPublisher,
                                                                     IDsnPdhBertDecoupledScenarioPresentationModelPublisher,
         // The model providers of its pages, report sections and forms.
-        IDsnPdhBertDecoupledScenarioParameterSettingsModelProvider, IDsnPdhBertDecoupledSignalStructureAreaModelProvider, IDsnPdhBertDecoupledSignalStructureAreaReportModelProvider
+        IDsnPdhBertDecoupledScenarioParameterSettingsModelProvider, IDsnPdhBertDecoupledSignalStructureAreaModelProvider, IDsnPdhBertDecoupledSignalStructureAreaReportModelProvider, ITxElectricalTransportPerPortStatusModelProvider, IRxElectricalTransportPerPortStatusModelProvider, IAutoDetectModelProvider
     {
         #region Fields
         /// <summary>

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     internal sealed class SonetSdhBertDecoupledScenarioPresentationModelPublisher : SonetSdhScenarioPresentationModelPublisher,
                                                              ISonetSdhBertDecoupledScenarioPresentationModelPublisher,
         // The model providers of its pages, report sections and forms.
-        ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertDecoupledScenarioParameterSettingsModelProvider, ISonetSdhBertDecoupledSignalStructureAreaModelProvider, ISonetSdhBertDecoupledSignalStructureAreaReportModelProvider, ITxOpticalTransportPerPortStatusModelProvider
+        ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertDecoupledScenarioParameterSettingsModelProvider, ISonetSdhBertDecoupledSignalStructureAreaModelProvider, ISonetSdhBertDecoupledSignalStructureAreaReportModelProvider, ITxOpticalTransportPerPortStatusModelProvider, ITxElectricalTransportPerPortStatusModelProvider, IRxElectricalTransportPerPortStatusModelProvider, IRxOpticalTransportPerPortStatusModelProvider
     {
         public SonetSdhBertDecoupledScenarioPresentationModelPublisher(OrganizationID testScenarioId,
                                                                    ApplicationCoreUnitPresentationFamily presentationFamily,

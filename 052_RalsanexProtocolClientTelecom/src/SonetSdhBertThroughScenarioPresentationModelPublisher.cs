@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     sealed partial class SonetSdhBertThroughScenarioPresentationModelPublisher : SonetSdhScenarioPresentationModelPublisher,
             ISonetSdhBertThroughScenarioPresentationModelPublisher,
         // The model providers of its pages, report sections and forms.
-        ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertThroughScenarioParameterSettingsModelProvider, ISonetSdhBertThroughSignalStructureAreaModelProvider, ISonetSdhBertThroughSignalStructureAreaReportModelProvider
+        ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertThroughScenarioParameterSettingsModelProvider, ISonetSdhBertThroughSignalStructureAreaModelProvider, ISonetSdhBertThroughSignalStructureAreaReportModelProvider, IRxElectricalTransportPerPortStatusModelProvider, IRxThroughOpticalTransportPerPortStatusModelProvider
     {
         #region Construction
 

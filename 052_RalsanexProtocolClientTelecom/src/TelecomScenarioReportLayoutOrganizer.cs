@@ -242,7 +242,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 string.Empty, false, 1), TestSetupWorkspaceID);
 
             IReportListViewInfo testConfigSectionViewInfo =
-                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, true,
+                ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, true,
                               LanguageResources.TestConfiguration, false, TEST_CONFIGURATION_REPORT_POSITION);
             // Test configuration goes under the same test setup workspace at position 2, after
             // signal structure.

@@ -183,64 +183,64 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                         new DbEpmsStatisticRxTextFormatter(textFormattingStrategyFactory1))));
         #endregion EPMS
 
-            // Configuration and injection can be neither saved/loaded nor reported.
+            // Configuration and injection can not be saved/loaded; they are reported.
             SetObjectCategory(
                 m_configurationID,
                 new ObjectCategoryContainer(
                     DbObjectType.Config,
                     SaveAndLoadCapability.Exclude,
-                    ReportingCapability.Exclude));
+                    ReportingCapability.Include));
 
             SetObjectCategory(
                 m_injectionID,
                 new ObjectCategoryContainer(
                     DbObjectType.Inject,
                     SaveAndLoadCapability.Exclude,
-                    ReportingCapability.Exclude));
+                    ReportingCapability.Include));
 
-            // The plain statistic and the four EPMS statistics can be saved and loaded but not
-            // reported. Only the fractional statistic has reporting allowed.
+            // The plain statistic and the four EPMS statistics can be saved, loaded and reported. Only the
+            // fractional statistic is left out of the report.
             SetObjectCategory(
                 m_statisticID,
-                new ObjectCategoryContainer(
-                    DbObjectType.Stats,
-                    SaveAndLoadCapability.Include,
-                    ReportingCapability.Exclude));
-
-            SetObjectCategory(
-                m_fractionalE1StatisticID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
                     SaveAndLoadCapability.Include,
                     ReportingCapability.Include));
 
             SetObjectCategory(
-                m_epmsStatisticG826IsmNearID,
+                m_fractionalE1StatisticID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
                     SaveAndLoadCapability.Include,
                     ReportingCapability.Exclude));
+
+            SetObjectCategory(
+                m_epmsStatisticG826IsmNearID,
+                new ObjectCategoryContainer(
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Include));
 
             SetObjectCategory(
                 m_epmsStatisticM2100IsmNearID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
                     SaveAndLoadCapability.Include,
-                    ReportingCapability.Exclude));
+                    ReportingCapability.Include));
 
             SetObjectCategory(
                 m_epmsStatisticG826IsmFarID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
                     SaveAndLoadCapability.Include,
-                    ReportingCapability.Exclude));
+                    ReportingCapability.Include));
 
             SetObjectCategory(
                 m_epmsStatisticM2100IsmFarID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
                     SaveAndLoadCapability.Include,
-                    ReportingCapability.Exclude));
+                    ReportingCapability.Include));
 
             // Create the operations
             DbE1ConfigurationRxCtrl tmpCtrlConfiguration =

@@ -91,20 +91,20 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                             tmpBinaryFormattingFactory, m_injectionID),
                         new DbE1InjectionTextFormatter(tmpTextFormattingFactory))));
 
-            // Neither transmitter object can be saved/loaded or reported.
+            // Neither transmitter object can be saved/loaded; both are reported.
             SetObjectCategory(
                 m_configurationID,
                 new ObjectCategoryContainer(
                     DbObjectType.Config,
                     SaveAndLoadCapability.Exclude,
-                    ReportingCapability.Exclude));
+                    ReportingCapability.Include));
 
             SetObjectCategory(
                 m_injectionID,
                 new ObjectCategoryContainer(
                     DbObjectType.Inject,
                     SaveAndLoadCapability.Exclude,
-                    ReportingCapability.Exclude));
+                    ReportingCapability.Include));
 
             // Create the operations
             DbE1ConfigurationTxCtrl tmpCtrlConfiguration =

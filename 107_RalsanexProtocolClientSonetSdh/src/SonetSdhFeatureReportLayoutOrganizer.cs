@@ -409,8 +409,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                {
                   LoTypeRx = LoType.None;
                }
-               // Unlike the other sections, this one uses no title indentation.
-               IReportListViewInfo tracesLabelsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.Disabled, false, LanguageResources.TracesLabelsTitle, false, TracesLabelsReportPosition);
+               // Titled like the other sections (with Disabled indentation the title text is never set).
+               IReportListViewInfo tracesLabelsSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true, TitleNumberingMode.Disabled, TitleIndentationMode.ExtendFromParent, false, LanguageResources.TracesLabelsTitle, false, TracesLabelsReportPosition);
                tracesLabelsSectionViewInfoCollection.Add(m_tracesLabelsSectionBuilder.ViewID, tracesLabelsSectionViewInfo);
             }
             else

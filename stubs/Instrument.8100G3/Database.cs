@@ -6,9 +6,9 @@
 // the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and
 // the chronometer, whose start time (read-only) is the test's start and whose running time counts the seconds of the test, and the logger, which records the test's
 // start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
-// registered for notification. The DSn/PDH persistent settings' user loop codes start as the shortest code the client
-// takes ("000") and are set by the client's user loop code command (101). A setting that a command of the object's
-// formatter sets (Create<Setting>Command(value)) is offered (editable, every name of its list, a number's whole range)
+// registered for notification. The loop codes (the DSn/PDH persistent settings' user codes, the DS1 loop code
+// injections' codes) start as the shortest code the client takes ("000"); the user codes are set by the client's user loop code command (101). A setting that a command of the object's
+// formatter sets (Create<Setting>Command(value)) is offered (editable, every name of its list and a value among them, a number's whole range)
 // and takes the value whose command gives the bytes the client sends; values written without states keep the states held.
 // So do an entry of a table keyed by an enumeration (Create...Command(key, value): trace messages by format, overhead
 // bytes by id) and a group of enumeration settings one command sets (linear and ring APS). An object that no command
@@ -241,7 +241,7 @@ namespace Instrument8100G3
             {
                 if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnSettingCommand(commandName, data)
                     || OnTableEntryCommand(commandName, data) || OnSettingGroupCommand(commandName, data) || OnSendManualErrorCommand(commandName, data)
-                    || OnFeacSendCommand(commandName, data))
+                    || OnSendPointerCommand(commandName, data) || OnFeacSendCommand(commandName, data))
                 {
                     Notify(commandName);
                     Loop(commandName);
@@ -456,6 +456,15 @@ namespace Instrument8100G3
                 if (!TestCaseHandlerObjects.TryGetValue(name, out create))
                     return null;
                 m_typed[key] = typed = create(new DbObjectID(string.Empty, string.Empty, objectID));
+                Filled(typed.Object);
+                // The instrument's clock is not lost: its loss of clock is measured, clear.
+                var global = typed.Object as DbGlobalAlarmErrorStatisticCpp;
+                if (global != null)
+                    foreach (DbData<AlarmContainer> alarm in new[] { global.LossOfClock, global.LossOfClockLiveStatus })
+                    {
+                        alarm.Value.Current = alarm.Value.History = AlarmState.Absent;
+                        alarm.State = DataState.Readonly;
+                    }
             }
             if (typed.Object == m_testInject) m_testInjectId = objectID;
             if (typed.Object == m_timer) m_timerId = objectID;
@@ -491,9 +500,9 @@ namespace Instrument8100G3
             // the setups) take an object only in a settled state (Readonly or Editable).
             if (created is DbObject)
                 ((DbObject)created).State = Composite(created);
-            var settings = created as DbDsnPdhPersistentSettings;
-            if (settings != null)
-                foreach (LoopCodeContainer code in settings.Loopcodes.Value.Values)
+            // Every loop code table (the persistent settings' user codes, the loop code injections' codes) starts so.
+            foreach (System.Collections.IDictionary table in created.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0).Select(p => Value(p.GetValue(created, null))).OfType<System.Collections.IDictionary>())
+                foreach (LoopCodeContainer code in table.Values.OfType<LoopCodeContainer>())
                 {
                     SetCode(code.LoopUpCodeValue, 0, 3);
                     SetCode(code.LoopDownCodeValue, 0, 3);
@@ -654,6 +663,11 @@ namespace Instrument8100G3
                 if (list.Count == 0)
                     foreach (object name in Enum.GetValues(type.GetGenericArguments()[0]))
                         list.Add(name);
+                // The instrument holds one of the names it lists (an enumeration without a name for 0, as the DS1 loop
+                // code id, starts at its first name).
+                PropertyInfo value = type.GetProperty("Value");
+                if (list.Count > 0 && !list.Contains(value.GetValue(data, null)))
+                    value.SetValue(data, list[0], null);
             }
             type = GenericBase(data.GetType(), typeof(DbDataValidRange<>));
             Type number = type == null ? null : type.GetGenericArguments()[0];
@@ -1185,11 +1199,12 @@ namespace Instrument8100G3
         {
             var table = data as System.Collections.IDictionary;
             Type[] types = table == null ? null : DictionaryTypes(data.GetType());
-            if (types != null && name == "Errors" && ValueType(Data(source, "ManualErrorType")) == types[0])
+            if (types != null && name == "Errors" && (Pairs(ValueType(Data(source, "ManualErrorType")), types[0])
+                || Data(source, "AmountOfPtrIncrement") != null && types[0].IsEnum && AsReceived("Increment", types[0]) != null))
             {
                 Dictionary<object, SentErrors> counts;
                 var injection = source as DbBaseInjection;
-                object automated = injection != null && injection.AutomatedErrorGenerationStatus.Value ? Value(Data(source, "AutomatedErrorType")) : null;
+                object automated = injection != null && injection.AutomatedErrorGenerationStatus.Value ? AsReceived(Value(Data(source, "AutomatedErrorType")), types[0]) : null;
                 lock (m_lock)
                 {
                     m_sentErrors.TryGetValue(sourceID, out counts);
@@ -1199,7 +1214,7 @@ namespace Instrument8100G3
                         if (errors.Value == null)
                             continue;
                         SentErrors byHand;
-                        if (counts == null || !counts.TryGetValue(key, out byHand))
+                        if (counts == null || !counts.TryGetValue(counts.Keys.FirstOrDefault(sent => key.Equals(AsReceived(sent, types[0]))) ?? key, out byHand))
                             byHand = new SentErrors { Last = -1 };
                         uint seconds;
                         m_alarmSeconds.TryGetValue(sourceID + NameSeparator + "Errors" + NameSeparator + key, out seconds);
@@ -1215,9 +1230,9 @@ namespace Instrument8100G3
                 }
                 return true;
             }
-            if (types != null && name == "Alarms" && ValueType(Data(source, "AlarmType")) == types[0])
+            if (types != null && name == "Alarms" && Pairs(ValueType(Data(source, "AlarmType")), types[0]))
             {
-                object generated = ((DbData<bool>)Data(source, "AlarmGenerationStatus")).Value ? Value(Data(source, "AlarmType")) : null;
+                object generated = ((DbData<bool>)Data(source, "AlarmGenerationStatus")).Value ? AsReceived(Value(Data(source, "AlarmType")), types[0]) : null;
                 foreach (object key in table.Keys)
                 {
                     var alarm = (DbData<AlarmContainer>)table[key];
@@ -1250,6 +1265,22 @@ namespace Instrument8100G3
                 return format != null && traces.Contains(format) && Take(data, Value(traces[format]), DataState.Readonly);
             }
             return sent != null && table == null && ValueType(data) != null && ValueType(data) == ValueType(sent) && Take(data, Value(sent), DataState.Readonly);
+        }
+
+        /// <summary>
+        /// The receive table's key type pairs with the type the transmit object sends: the same type, or the receive
+        /// enumeration of a transmit one (…Tx and …Rx, as the electrical connector's alarms and errors).
+        /// </summary>
+        private static bool Pairs(Type sent, Type received)
+        {
+            return sent != null && (sent == received || sent.IsEnum && received.IsEnum && sent.Namespace == received.Namespace
+                && sent.Name.EndsWith("Tx", StringComparison.Ordinal) && received.Name == sent.Name.Substring(0, sent.Name.Length - 2) + "Rx");
+        }
+
+        /// <summary>The sent value as the receive table's key: the name of the same name; null if it has none.</summary>
+        private static object AsReceived(object sent, Type received)
+        {
+            return sent == null || sent.GetType() == received ? sent : Enum.IsDefined(received, sent.ToString()) ? Enum.Parse(received, sent.ToString()) : null;
         }
 
         /// <summary>
@@ -1331,6 +1362,41 @@ namespace Instrument8100G3
                 errors.Seconds.Add(errors.Last);
             }
             return true;
+        }
+
+        /// <summary>
+        /// The pointer injection's commands that send pointer increments or decrements by hand (its AmountOfPtrIncrement or
+        /// AmountOfPtrDecrement of them, built by its formatter): counted as errors sent by hand while the test runs, under
+        /// the name of the pointer event, which the looped receive statistic's counts take (Follow). False for any other
+        /// object or command.
+        /// </summary>
+        private bool OnSendPointerCommand(string objectID, byte[] data)
+        {
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            object injection = formatter == null ? null : Read(objectID, formatter);
+            foreach (string pointer in new[] { "Increment", "Decrement" })
+            {
+                MethodInfo create = formatter == null ? null : formatter.GetType().GetMethod("CreateSendPointer" + pointer + "Command", Type.EmptyTypes);
+                object amount = injection == null ? null : Value(Data(injection, "AmountOfPtr" + pointer));
+                if (create == null || amount == null || !((ISerializedCommand)create.Invoke(formatter, null)).Data.SequenceEqual(data))
+                    continue;
+                lock (m_lock)
+                {
+                    if (!m_testInject.RunningStatus.Value)
+                        return true;
+                    Dictionary<object, SentErrors> sent;
+                    if (!m_sentErrors.TryGetValue(objectID, out sent))
+                        m_sentErrors[objectID] = sent = new Dictionary<object, SentErrors>();
+                    SentErrors errors;
+                    if (!sent.TryGetValue(pointer, out errors))
+                        sent[pointer] = errors = new SentErrors();
+                    errors.Count += Math.Max(1UL, Convert.ToUInt64(amount));
+                    errors.Last = Now;
+                    errors.Seconds.Add(errors.Last);
+                }
+                return true;
+            }
+            return false;
         }
 
         /// <summary>

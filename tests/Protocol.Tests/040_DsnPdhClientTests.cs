@@ -8,7 +8,7 @@ namespace Protocol.Tests
 {
     /// <summary>
     /// 040: the spare bits page shows the rows of the layers the mapping carries, read from the mapping's name; the E1
-    /// alarm box's rows show their names whole.
+    /// alarm box's and the DS3 error box's rows show their names whole.
     /// </summary>
     public class DsnPdhClientTests
     {
@@ -40,6 +40,21 @@ namespace Protocol.Tests
                 var items = list.Items.Cast<Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem>().ToList();
                 Assert.Equal(6, items.Count);
                 Assert.All(items, item => Assert.True(graphics.MeasureString(item.Text, list.Font).Width <= list.Columns[0].Width, item.Text));
+            }
+        }
+
+        [Fact]
+        public void TheDs3ErrorRowsEachShowTheirOwnWholeName()
+        {
+            // Names made from the keys ("Ds3 Error Cp Bit") are cut to "Ds3 Error" on all four rows.
+            using (var control = new DS3ErrorsDetailedAppControl())
+            using (var bitmap = new System.Drawing.Bitmap(1, 1))
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                var list = control.Controls.OfType<Ralsanex.Kernos.Windows.Controls.XAlarmListView>().Single();
+                var names = list.Items.Cast<Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem>().Select(item => item.Text).ToList();
+                Assert.Equal(4, names.Distinct().Count());
+                Assert.All(names, name => Assert.True(graphics.MeasureString(name, list.Font).Width <= list.Columns[0].Width, name));
             }
         }
     }

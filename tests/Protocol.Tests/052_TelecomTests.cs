@@ -68,6 +68,17 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void ModifyStructureToDecoupledOrSingleThroughActivatesAScenarioWhosePublisherServesItsPortStatus()
+        {
+            // The Signal tab's page is laid out after the port status indicators, whose model providers the
+            // decoupled DSn/PDH BERT and the Single Through SONET/SDH BERT layout organizers ask the container for.
+            AssertServes<Ralsanex.Protocol.Client.Telecom.DsnPdhBertDecoupledScenarioPresentationModelPublisher>(
+                typeof(Ralsanex.Protocol.Client.Telecom.ITxElectricalTransportPerPortStatusModelProvider), typeof(Ralsanex.Protocol.Client.Telecom.IRxElectricalTransportPerPortStatusModelProvider));
+            AssertServes<Ralsanex.Protocol.Client.Telecom.SonetSdhBertThroughScenarioPresentationModelPublisher>(
+                typeof(Ralsanex.Protocol.Client.Telecom.IRxElectricalTransportPerPortStatusModelProvider), typeof(Ralsanex.Protocol.Client.Telecom.IRxThroughOpticalTransportPerPortStatusModelProvider));
+        }
+
+        [Fact]
         public void ThePublishersServeTheBoxesOfTheSonetDsnAlarmPage()
         {
             // As the SONET/SDH-DSn alarm/error page's boxes ask the container for their model providers: the interface

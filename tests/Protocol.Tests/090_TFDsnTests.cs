@@ -46,5 +46,24 @@ namespace Protocol.Tests
                 Assert.Contains(tx.InjectionID, reported);
             }
         }
+
+        [Fact]
+        public void TheE1ApplicationsReportTheObjectsTheE1ReportSectionsRead()
+        {
+            using (var context = new WindsorWorkContext(new WindsorWorkContextFactory()))
+            {
+                context.Services.RegisterService(new TFPatternTests.Unproxied(), typeof(IProxyFactory));
+                context.Services.RegisterService(new TFPatternTests.NoCommands(), typeof(IDbCommander));
+                var tx = new TAE1Tx(context, new DbObjectID("", "Test1", ""));
+                var rx = new TAE1Rx(context, new DbObjectID("", "Test1", ""), RxApplicationType.Main);
+
+                // An E1 structure's E0 section orders both directions' configuration and injection, its alarm, error
+                // and PM sections the receiver's statistics; the report waited for ever for objects left out of it.
+                var reported = new List<IDbObjectID>(((IReportElement)tx).GetReportDbObjectIds());
+                reported.AddRange(((IReportElement)rx).GetReportDbObjectIds());
+                foreach (var id in new[] { tx.ConfigurationID, tx.InjectionID, rx.ConfigurationID, rx.InjectionID, rx.StatisticID, rx.EpmsStatisticG826IsmNearID })
+                    Assert.Contains(id, reported);
+            }
+        }
     }
 }

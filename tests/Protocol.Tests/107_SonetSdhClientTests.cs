@@ -41,6 +41,16 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void EachS1MessageHasItsOwnText()
+        {
+            // The S1 list is chosen by its text: two codes of one text ("Reserved") select back the first.
+            foreach (var mode in new[] { SonetSdhMode.Sonet, SonetSdhMode.Sdh })
+            {
+                Assert.Equal(16, new ValidListReferenceSyncStatusMessage(mode).ReferenceList.Select(entry => entry.Value).Distinct().Count());
+            }
+        }
+
+        [Fact]
         public void ScenarioContentTakesTheSetupInTheStatesTheSetupControllerGivesIt()
         {
             // 125's setup controller leaves rate and positions in Configuration, the Ho it derives from
@@ -315,21 +325,22 @@ namespace Protocol.Tests
         [Fact]
         public void TheSdhReportsAlarmSectionsAreTitledWithTheirLayer()
         {
-            // The report's alarm sections of the RS/MS and AU layers carry the caption their organiser gives them,
-            // not the title label's designer name ("m_xrlblSectionTitle").
+            // The report's alarm sections of the RS/MS and AU layers, and the traces/labels result section, carry the
+            // caption their organiser gives them, not the title label's designer name ("m_xrlblSectionTitle").
             var services = new ReportServices();
             var organizer = new SonetSdhFeatureReportLayoutOrganizer(new Ralsanex.Protocol.Client.Framework.Types.OrganizationID(null, "SonetSdhBert"),
                 (IApplicationCoreReportLayoutOrganizerServicesProvider)new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(typeof(IApplicationCoreReportLayoutOrganizerServicesProvider), services));
             organizer.SonetSdhAndLopTypeChangeAdaptiveContent = (Ralsanex.Protocol.Client.Framework.IAdaptiveContentLayoutController)
                 new Castle.DynamicProxy.ProxyGenerator().CreateInterfaceProxyWithoutTarget(typeof(Ralsanex.Protocol.Client.Framework.IAdaptiveContentLayoutController), services);
             organizer.AlarmsSectionWorkspaceID = services.Alarms;
+            organizer.TracesLabelsSectionWorkspaceID = services.Alarms;
             organizer.Initialize();
             organizer.DirectionConfiguration = DirectionConfiguration.BothCoupled;
             var content = new SonetSdhFeatureAdaptiveContentContainer { SonetSdhMode = SonetSdhMode.Sdh, LoType = LoType.None };
 
             organizer.UpdateSonetSdhLopTypeLayouts(content, content);
 
-            Assert.Equal(new[] { "AU", "RS/MS" }, services.Added.Select(info =>
+            Assert.Equal(new[] { "AU", "RS/MS", LanguageResources.TracesLabelsTitle }, services.Added.Select(info =>
             {
                 var section = new ApplicationReportTests.CoverSection();
                 section.ApplyViewInfo(info);

@@ -154,6 +154,26 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheLoopedPathCountsThePointerAdjustmentsSent()
+        {
+            WithTemplate(template => template.Rx.SonetSdh.Ho.Fg.PtrAdjStatisticID, (template, portal, delivered) =>
+            {
+                Func<IDbPtrStatisticRx> received = () => (IDbPtrStatisticRx)delivered();
+                IDbPtrInjectionCtrl sent = template.Tx.SonetSdh.Ho.Fg.PtrAdjInjectionOperation;
+
+                // While the test runs, the Pointer Adjustment page's increments (three at a time) and a decrement are
+                // counted on the receiving side.
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                sent.AmountOfPtrIncrement = 3;
+                sent.SendPointerIncrement();
+                sent.SendPointerDecrement();
+                InstrumentFrameworkTests.WaitFor(() => received().Errors[PointerId.Increment].Value.Count == 3
+                    && received().Errors[PointerId.Decrement].Value.Count == 1);
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+            });
+        }
+
+        [Fact]
         public void ThePatternErrorsSentByHandShowTheirRateAgainstTheLineRate()
         {
             WithTemplate(template => template.Rx.Pattern.TA.StatisticID, (template, portal, delivered) =>

@@ -8,6 +8,7 @@ using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery;
 using Ralsanex.Protocol.Instrument.TFClockSyncTypes;
+using Ralsanex.Protocol.Instrument.TFConnectorTypes;
 using Ralsanex.Protocol.Instrument.TFPatternTypes;
 using Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes;
 using Ralsanex.Protocol.ModuleDetection81x880;
@@ -102,6 +103,91 @@ namespace Protocol.Tests
                     InstrumentFrameworkTests.WaitFor(() => statistic().LoopbackActiveStatus.Value);
                     ds1.LoopcodeInjectionOperation.LoopbackActive = false;
                     InstrumentFrameworkTests.WaitFor(() => !statistic().LoopbackActiveStatus.Value);
+                }
+                finally
+                {
+                    setup.SetCurrentTestTemplate("TTSonetSdhBert");
+                }
+            });
+        }
+
+        [Fact]
+        public void TheNiCsuDs1LoopbackInAutoResponseHoldsALoopCodeOfItsTable()
+        {
+            // As NI/CSU emulation's Mode (052's DbNICSUDs1LoopbackCtrl) sets auto response, then shows the up and down
+            // codes of the loop code chosen, from the injection's table.
+            OnTheInstrument((portal, template) =>
+            {
+                var setup = (ICtrlTestPortalSetup)portal;
+                setup.SetCurrentTestTemplate("TTNiCsuEmulation");
+                try
+                {
+                    var ds1 = setup.GetCurrentTestTemplateTyped<ITTNiCsuEmulationSetupCtrl>().Rx.DsnPdh.Ds1;
+                    var injection = Receive<Ralsanex.Protocol.Instrument.TFDsnTypes.IDbDs1LoopcodeInjectionRx>(portal, ds1.LoopcodeInjectionID);
+
+                    ds1.LoopcodeInjectionOperation.LoopbackAutoConfigurationEnable = true;
+                    InstrumentFrameworkTests.WaitFor(() => injection().LoopbackAutoConfigurationEnable.Value);
+                    Assert.Contains(injection().LoopcodeId.Value, injection().Loopcodes.Value.Keys);
+                }
+                finally
+                {
+                    setup.SetCurrentTestTemplate("TTSonetSdhBert");
+                }
+            });
+        }
+
+        [Fact]
+        public void TheNiCsuAutoResponseLoopCodeHoldsItsLoopUpAndDownCodes()
+        {
+            // NI/CSU emulation's Loop Up and Loop Down boxes (052's DbNICSUDs1LoopbackCtrl) show the codes of the loop
+            // code chosen, from the injection's table.
+            OnTheInstrument((portal, template) =>
+            {
+                var setup = (ICtrlTestPortalSetup)portal;
+                setup.SetCurrentTestTemplate("TTNiCsuEmulation");
+                try
+                {
+                    var ds1 = setup.GetCurrentTestTemplateTyped<ITTNiCsuEmulationSetupCtrl>().Rx.DsnPdh.Ds1;
+                    var injection = Receive<Ralsanex.Protocol.Instrument.TFDsnTypes.IDbDs1LoopcodeInjectionRx>(portal, ds1.LoopcodeInjectionID);
+                    var code = injection().Loopcodes.Value[injection().LoopcodeId.Value];
+                    Assert.NotEmpty(code.LoopUpCodeValue.BinaryString);
+                    Assert.NotEmpty(code.LoopDownCodeValue.BinaryString);
+                }
+                finally
+                {
+                    setup.SetCurrentTestTemplate("TTSonetSdhBert");
+                }
+            });
+        }
+
+        [Fact]
+        public void TheNiCsuElectricalPortReportsItsAlarmsClearAndCountsTheCodeViolationsSent()
+        {
+            // As Results' Interface box (123) shows the electrical connector's receive alarms and errors, and its
+            // injection layer sends code violations by hand.
+            OnTheInstrument((portal, template) =>
+            {
+                var setup = (ICtrlTestPortalSetup)portal;
+                setup.SetCurrentTestTemplate("TTNiCsuEmulation");
+                try
+                {
+                    var niCsu = setup.GetCurrentTestTemplateTyped<ITTNiCsuEmulationSetupCtrl>();
+                    var received = Receive<IDbElecConnStatisticRx>(portal, niCsu.Rx.Connector.Electrical.StatisticID);
+                    IDbElecConnInjectionCtrl sent = niCsu.Tx.Connector.Electrical.InjectionOperation;
+                    portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                    try
+                    {
+                        sent.ManualErrorType = ElectricalErrorTypeTx.Cv;
+                        sent.AmountOfManualErrors = 3;
+                        sent.SendManualError();
+                        InstrumentFrameworkTests.WaitFor(() => received().Errors[ElectricalErrorTypeRx.Cv].Value.Count == 3);
+                    }
+                    finally
+                    {
+                        portal.TestCaseHandler.TestActivationCtrl.StopTest();
+                    }
+                    Assert.Equal(DataState.Readonly, received().Alarms[ElectricalAlarmTypeRx.Frequency].State);
+                    Assert.Equal(Ralsanex.Protocol.Instrument.FrameworkTypes.Database.AlarmState.Absent, received().Alarms[ElectricalAlarmTypeRx.Los].Value.Current);
                 }
                 finally
                 {
