@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			m_frequencyControl.Caption = Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.FrequencyCaption;
 			m_frequencyControl.Unit    = Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.Unit_MhzCaption;
 
-			// Tx shows the offset as a plain text field, while Rx uses the checkable incremental
+			// Rx shows the offset as a plain text field, while Tx uses the checkable incremental
 			// control. Both use the same caption and ppm unit.
 			m_textOffsetControl = new FieldDisplayGenericInterfaceConfigurationAppControl();
 			m_textOffsetControl.Caption = Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.OffsetCaption;
@@ -62,15 +62,15 @@ namespace Ralsanex.Protocol.Client.Telecom
             // are shown.
             List<GenericInterfaceConfigurationAppControl> subControls = new List<GenericInterfaceConfigurationAppControl>();
 
-            // Rx omits termination and takes a switchable offset; Tx adds termination and a
+            // Tx omits termination and takes a switchable offset; Rx adds termination and a
             // read-only style offset field. The list order is the display order.
-            if (TransmissionDirection == TransmissionDirection.Rx)
+            if (TransmissionDirection == TransmissionDirection.Tx)
             {
                 subControls.Add(m_lineCodingControl);
                 subControls.Add(m_frequencyControl);
                 subControls.Add(m_checkableIncrementalOffsetControl);
             }
-            else if (TransmissionDirection == TransmissionDirection.Tx)
+            else if (TransmissionDirection == TransmissionDirection.Rx)
             {
                 subControls.Add(m_terminationControl);
                 subControls.Add(m_lineCodingControl);
@@ -88,13 +88,13 @@ namespace Ralsanex.Protocol.Client.Telecom
 		protected sealed override void OnPhysicalInterfaceWrapControlsInViewItems(
             IApplicationUIFactory applicationUIFactory)
 		{
-            if (TransmissionDirection == TransmissionDirection.Rx)
+            if (TransmissionDirection == TransmissionDirection.Tx)
             {
                 m_lineCodingControl.WrapControlsInViewItems(applicationUIFactory);
                 m_frequencyControl.WrapControlsInViewItems(applicationUIFactory);
                 m_checkableIncrementalOffsetControl.WrapControlsInViewItems(applicationUIFactory);
             }
-            else if (TransmissionDirection == TransmissionDirection.Tx)
+            else if (TransmissionDirection == TransmissionDirection.Rx)
             {
                 m_terminationControl.WrapControlsInViewItems(applicationUIFactory);
                 m_lineCodingControl.WrapControlsInViewItems(applicationUIFactory);
@@ -110,13 +110,13 @@ namespace Ralsanex.Protocol.Client.Telecom
 		/// </summary>
 		protected sealed override void OnPhysicalInterfaceUnwrapControlsFromViewItems()
 		{
-            if (TransmissionDirection == TransmissionDirection.Rx)
+            if (TransmissionDirection == TransmissionDirection.Tx)
             {
                 m_lineCodingControl.UnwrapControlsFromViewItems();
                 m_frequencyControl.UnwrapControlsFromViewItems();
                 m_checkableIncrementalOffsetControl.UnwrapControlsFromViewItems();
             }
-            else if (TransmissionDirection == TransmissionDirection.Tx)
+            else if (TransmissionDirection == TransmissionDirection.Rx)
             {
                 m_terminationControl.UnwrapControlsFromViewItems();
                 m_lineCodingControl.UnwrapControlsFromViewItems();
@@ -166,8 +166,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
         }
         /// <summary>
-        /// TextOffset is backed by the Tx-only control, while IncrementalOffset and OffsetStatus
-        /// are backed by the Rx-only control. Each is meaningful only for its own direction.
+        /// TextOffset is backed by the Rx-only control, while IncrementalOffset and OffsetStatus
+        /// are backed by the Tx-only control. Each is meaningful only for its own direction.
         /// </summary>
         public ITextViewItem TextOffset
         {

@@ -183,63 +183,63 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                         new DbEpmsStatisticRxTextFormatter(textFormattingStrategyFactory1))));
         #endregion EPMS
 
-            // Configuration and injection can not be saved/loaded; they are reported.
+            // Configuration and injection are saved/loaded and reported.
             SetObjectCategory(
                 m_configurationID,
                 new ObjectCategoryContainer(
                     DbObjectType.Config,
-                    SaveAndLoadCapability.Exclude,
+                    SaveAndLoadCapability.Include,
                     ReportingCapability.Include));
 
             SetObjectCategory(
                 m_injectionID,
                 new ObjectCategoryContainer(
                     DbObjectType.Inject,
-                    SaveAndLoadCapability.Exclude,
+                    SaveAndLoadCapability.Include,
                     ReportingCapability.Include));
 
-            // The plain statistic and the four EPMS statistics can be saved, loaded and reported. Only the
+            // The statistics are not saved or loaded; the plain statistic and the four EPMS statistics are reported. Only the
             // fractional statistic is left out of the report.
             SetObjectCategory(
                 m_statisticID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
-                    SaveAndLoadCapability.Include,
+                    SaveAndLoadCapability.Exclude,
                     ReportingCapability.Include));
 
             SetObjectCategory(
                 m_fractionalE1StatisticID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
-                    SaveAndLoadCapability.Include,
+                    SaveAndLoadCapability.Exclude,
                     ReportingCapability.Exclude));
 
             SetObjectCategory(
                 m_epmsStatisticG826IsmNearID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
-                    SaveAndLoadCapability.Include,
+                    SaveAndLoadCapability.Exclude,
                     ReportingCapability.Include));
 
             SetObjectCategory(
                 m_epmsStatisticM2100IsmNearID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
-                    SaveAndLoadCapability.Include,
+                    SaveAndLoadCapability.Exclude,
                     ReportingCapability.Include));
 
             SetObjectCategory(
                 m_epmsStatisticG826IsmFarID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
-                    SaveAndLoadCapability.Include,
+                    SaveAndLoadCapability.Exclude,
                     ReportingCapability.Include));
 
             SetObjectCategory(
                 m_epmsStatisticM2100IsmFarID,
                 new ObjectCategoryContainer(
                     DbObjectType.Stats,
-                    SaveAndLoadCapability.Include,
+                    SaveAndLoadCapability.Exclude,
                     ReportingCapability.Include));
 
             // Create the operations

@@ -91,19 +91,19 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
                             tmpBinaryFormattingFactory, m_injectionID),
                         new DbE1InjectionTextFormatter(tmpTextFormattingFactory))));
 
-            // Neither transmitter object can be saved/loaded; both are reported.
+            // Both transmitter objects are saved/loaded and reported.
             SetObjectCategory(
                 m_configurationID,
                 new ObjectCategoryContainer(
                     DbObjectType.Config,
-                    SaveAndLoadCapability.Exclude,
+                    SaveAndLoadCapability.Include,
                     ReportingCapability.Include));
 
             SetObjectCategory(
                 m_injectionID,
                 new ObjectCategoryContainer(
                     DbObjectType.Inject,
-                    SaveAndLoadCapability.Exclude,
+                    SaveAndLoadCapability.Include,
                     ReportingCapability.Include));
 
             // Create the operations

@@ -88,14 +88,14 @@ namespace Ralsanex.Protocol.Client.Connectors
 			{
 				ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID)
 					.To(OnRxElectricalConfigurationReceivedHandler)
-					.At(DeliveryRate.OneTickDelayed));
+					.At(DeliveryRate.Instant));
 				ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupTxID)
 					.To(OnTxElectricalConfigurationReceivedHandler)
-					.At(DeliveryRate.OneTickDelayed));
+					.At(DeliveryRate.Instant));
 			}
 			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID)
 					.To(OnRxFrequencyReceivedHandler)
-					.At(DeliveryRate.OneTickDelayed));
+					.At(DeliveryRate.Instant));
 		}
 
 		/// <summary>

@@ -280,16 +280,15 @@ namespace DevExpress.XtraReports.UI
             return rowY - y;
         }
 
-        /// <summary>A cell with controls in it (a picture) prints as a panel of its text and those controls.</summary>
+        /// <summary>A cell with controls in it (a picture) prints as a panel of those controls; its own text is then
+        /// not printed.</summary>
         private static BrickBase CreateCellBrick(XRTableCell cell, RectangleF rect)
         {
-            LabelBrick text = CreateTextBrick(cell, rect);
             if (!cell.Controls.Items.Any(c => c.Visible))
             {
-                return text;
+                return CreateTextBrick(cell, rect);
             }
             PanelBrick panel = new PanelBrick { Rect = rect, BrickOwner = cell, BackColor = cell.BackColor };
-            panel.Bricks.Add(text);
             List<FlowItem> inner = new List<FlowItem>();
             RenderChildren(cell, rect.X, rect.Y, rect.Height, inner);
             foreach (FlowItem item in inner.Where(i => i.Brick != null))

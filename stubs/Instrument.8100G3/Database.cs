@@ -1044,7 +1044,7 @@ namespace Instrument8100G3
         /// format; the errors of the type the transmit object injects count those sent by hand while the test runs (and
         /// their seconds; errors generated at a rate show that rate and count their seconds), the alarm it generates is
         /// present (and counts its seconds); the DS3 FEAC codewords sent are
-        /// received. The transmit object is the one of the same index whose test application is named most like the
+        /// received; the pointer increments and decrements sent by hand are counted as errors sent by hand. The transmit object is the one of the same index whose test application is named most like the
         /// receiving one.
         /// </summary>
         private const string SentTraces = "TraceMessages";

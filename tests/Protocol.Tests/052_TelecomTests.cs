@@ -70,10 +70,12 @@ namespace Protocol.Tests
         [Fact]
         public void ModifyStructureToDecoupledOrSingleThroughActivatesAScenarioWhosePublisherServesItsPortStatus()
         {
-            // The Signal tab's page is laid out after the port status indicators, whose model providers the
-            // decoupled DSn/PDH BERT and the Single Through SONET/SDH BERT layout organizers ask the container for.
+            // The Signal tab's page is laid out after the port status indicators (and, in DSn/PDH BERT, with the auto-detect
+            // control), whose model providers the decoupled DSn/PDH BERT and the Single Through SONET/SDH BERT layout
+            // organizers ask the container for.
             AssertServes<Ralsanex.Protocol.Client.Telecom.DsnPdhBertDecoupledScenarioPresentationModelPublisher>(
-                typeof(Ralsanex.Protocol.Client.Telecom.ITxElectricalTransportPerPortStatusModelProvider), typeof(Ralsanex.Protocol.Client.Telecom.IRxElectricalTransportPerPortStatusModelProvider));
+                typeof(Ralsanex.Protocol.Client.Telecom.ITxElectricalTransportPerPortStatusModelProvider), typeof(Ralsanex.Protocol.Client.Telecom.IRxElectricalTransportPerPortStatusModelProvider),
+                typeof(Ralsanex.Protocol.Client.Telecom.IAutoDetectModelProvider));
             AssertServes<Ralsanex.Protocol.Client.Telecom.SonetSdhBertThroughScenarioPresentationModelPublisher>(
                 typeof(Ralsanex.Protocol.Client.Telecom.IRxElectricalTransportPerPortStatusModelProvider), typeof(Ralsanex.Protocol.Client.Telecom.IRxThroughOpticalTransportPerPortStatusModelProvider));
         }
@@ -199,6 +201,24 @@ namespace Protocol.Tests
                 control.Termination.Visible = true;
 
                 Assert.True(combo.Parent.Width >= combo.Right);
+            }
+        }
+
+        [Fact]
+        public void TheDecoupledPdhBoxesWrapTheFieldsTheirPresentersRead()
+        {
+            var factory = new Ralsanex.Protocol.Application.UI.ApplicationUIFactory();
+            using (var rx = new Ralsanex.Protocol.Client.Telecom.DecoupledPdhPhysicalInterfaceConfigurationAppControl(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx))
+            using (var tx = new Ralsanex.Protocol.Client.Telecom.DecoupledPdhPhysicalInterfaceConfigurationAppControl(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx))
+            {
+                rx.WrapControlsInViewItems(factory);
+                tx.WrapControlsInViewItems(factory);
+
+                // The Rx presenter reads the termination and the measured offset, the Tx presenter the editable offset.
+                Assert.NotNull(rx.Termination);
+                Assert.NotNull(rx.TextOffset);
+                Assert.NotNull(tx.IncrementalOffset);
+                Assert.NotNull(tx.OffsetStatus);
             }
         }
 

@@ -65,5 +65,24 @@ namespace Protocol.Tests
                     Assert.Contains(id, reported);
             }
         }
+
+        [Fact]
+        public void TheE1ApplicationsSaveTheE1SetupAndNotItsStatistics()
+        {
+            using (var context = new WindsorWorkContext(new WindsorWorkContextFactory()))
+            {
+                context.Services.RegisterService(new TFPatternTests.Unproxied(), typeof(IProxyFactory));
+                context.Services.RegisterService(new TFPatternTests.NoCommands(), typeof(IDbCommander));
+                var tx = new TAE1Tx(context, new DbObjectID("", "Test1", ""));
+                var rx = new TAE1Rx(context, new DbObjectID("", "Test1", ""), RxApplicationType.Main);
+
+                // Save config writes, and Load config brings back, the objects each application hands the save tree.
+                var saved = new List<IDbObjectID>(((ISaveAndLoadElement)tx).GetDbObjectIdAndFormatter().Keys);
+                saved.AddRange(((ISaveAndLoadElement)rx).GetDbObjectIdAndFormatter().Keys);
+                foreach (var id in new[] { tx.ConfigurationID, tx.InjectionID, rx.ConfigurationID, rx.InjectionID })
+                    Assert.Contains(id, saved);
+                Assert.DoesNotContain(rx.StatisticID, saved);
+            }
+        }
     }
 }

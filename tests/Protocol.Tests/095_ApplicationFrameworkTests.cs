@@ -107,6 +107,17 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheReportsLogoRowPrintsNoCellText()
+        {
+            using (LogoReportSection section = new LogoReportSection { Logo = new Bitmap(4, 4) })
+            using (var stream = new System.IO.MemoryStream())
+            {
+                section.ExportToText(stream);
+                Assert.Equal("", System.Text.Encoding.UTF8.GetString(stream.ToArray()).Trim());
+            }
+        }
+
+        [Fact]
         public void ShellAsksBeforeRestoringFactoryDefaultsOnlyWhileTheSettingsRequireIt()
         {
             var models = new ShellModels { DbShellInitializationSettingsID = new Id() };
