@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Application.Core
                     View.CalibrationDate.Enabled = false;
                     View.CalibrationDate.Visible = true;
                     break;
-                case DataState.Error:
+                case DataState.Editable:
                     View.AssemblyHardwareRevision.Visible = false;
                     View.CalibrationDate.Visible = false;
                     break;

@@ -26,15 +26,6 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Unavailable = Unsupported + 1,
         Readonly = Unavailable + 1,
         Editable = Readonly + 1,
-        Pending = Editable + 1,
-
-        /// <summary>
-        /// Further states that client code tests where the meaning of the state cannot be told from the
-        /// code, numbered after the five above so that those keep their values.
-        /// </summary>
-        Error = Pending + 1,
-        NotDispensed,
-        NotLoaded,
-        ValueLoaded
+        Pending = Editable + 1
     }
 }

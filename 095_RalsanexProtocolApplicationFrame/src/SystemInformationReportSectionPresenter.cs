@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Application.Framework
             IDbModInv dbModInv = (IDbModInv)dataModel;
 
             // Readonly shows the values and Unsupported shows "--". Unavailable dims
-            // the rows but keeps their text, and NotDispensed hides them.
+            // the rows but keeps their text, and Editable hides them.
             switch (dbModInv.ModuleDescription.State)
             {
                 case DataState.Readonly:
@@ -76,8 +76,8 @@ namespace Ralsanex.Protocol.Application.Framework
                         // keep their previous text.
                         IList<IModuleDescriptionContainer> moduleDescriptionContainerList = dbModInv.ModuleDescription.Value;
 
-                        // Enabling and showing the rows again undoes a preceding NotAvailable or
-                        // NotDispensed update.
+                        // Enabling and showing the rows again undoes a preceding Unavailable or
+                        // Editable update.
                         View.AsmHardwareRevisionValue.Enabled = true;
                         View.AsmHardwareRevisionValue.Visible = true;
                         View.AsmHardwareRevisionValue.ReadOnly = true;
@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.Application.Framework
                     View.CalibrationDate.Visible = true;
 
                     break;
-                case DataState.NotDispensed:
+                case DataState.Editable:
                     // Only Visible changes here. A later Readonly or Unavailable update makes the
                     // rows visible again.
                     View.AsmHardwareRevisionValue.Visible = false;

@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             startStopButtonItemCfg.TopPosition = StartStopButtonTop;
             startStopButtonItemCfg.Margin = ItemsMargin;
             startStopButtonItemCfg.Height = StartStopButtonHeight;
-            startStopButtonItemCfg.ButtonSize = StartButtonSize.Large;
+            startStopButtonItemCfg.ButtonSize = StartButtonSize.Small;
 		    startStopButtonItemCfg.ButtonStyle = StartButtonStyle.TwoState;
             startStopButtonItemCfg.ButtonTransitionMode = StartButtonTransitionMode.AutoTransition;
             startStopButtonItemCfg.StartButtonBackColor = RalsanexColors.StartButtonBackColor;

@@ -218,9 +218,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             {
                 DataState tmpState = tmp.GlobalVerdict.State;
 
-                // A verdict that is loaded but unmodified, or not loaded at all, hides the
-                // pass/fail part. Only modified or Unavailable states show it.
-                if (tmpState == DataState.ValueLoaded || tmpState == DataState.NotLoaded)
+                // A verdict the instrument does not support, or one not yet settled, hides the
+                // pass/fail part. Only settled (Readonly, Editable) or Unavailable states show it.
+                if (tmpState == DataState.Unsupported || tmpState == DataState.Pending)
                 {
                     m_globalStatusIndicatorView.GlobalAlarmStatusConfiguration = GlobalAlarmConfiguration.AlarmStatusOnly;
                 }

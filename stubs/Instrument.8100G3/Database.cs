@@ -80,6 +80,7 @@ namespace Instrument8100G3
         public Database(TestSetup testSetup)
         {
             m_testSetup = testSetup;
+            m_testSetup.Applied += OnTestApplied;
             m_testInject = (DbTestInject)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Injection").Object;
             m_timer = (DbTestTimerInjection)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "TestTimerInjection").Object;
             m_chronometer = (DbTestChronometer)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Statistic").Object;
@@ -494,6 +495,7 @@ namespace Instrument8100G3
             foreach (SettingGroup group in Groups(formatter, created, objectID))
                 foreach (PropertyInfo setting in group.Data.Concat(group.Named.Keys))
                     Offer(setting.GetValue(created, null));
+            Coded(created);
             if (!HasCommands(formatter, created, objectID))
                 Measured(created);
             // The object's state follows its elements' states; the client's presenters (APS, the injection layers,
@@ -674,6 +676,57 @@ namespace Instrument8100G3
             if (number != null && number.IsPrimitive && number.GetField("MaxValue") != null
                 && Equals(type.GetProperty("Min").GetValue(data, null), type.GetProperty("Max").GetValue(data, null)))
                 type.GetProperty("Max").SetValue(data, number.GetField("MaxValue").GetValue(null), null);
+        }
+
+        /// <summary>
+        /// The object's line codings are offered as the port offers them at the applied test's rate (TestSetup.LineCodings,
+        /// else every coding); a line coding held off that list moves to its first. False when none changes.
+        /// </summary>
+        private bool Coded(object dbObject)
+        {
+            bool changed = false;
+            foreach (PropertyInfo property in dbObject.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0))
+            {
+                object data = property.GetValue(dbObject, null);
+                Type type = data == null ? null : GenericBase(data.GetType(), typeof(DbDataValidList<>));
+                Type coding = type == null ? null : type.GetGenericArguments()[0];
+                if (coding == null || coding.Name != "ElectricalLineCoding")
+                    continue;
+                var list = (System.Collections.IList)type.GetProperty("AvailableList").GetValue(data, null);
+                object[] offered = (m_testSetup.LineCodings ?? Enum.GetNames(coding)).Select(name => Enum.Parse(coding, name)).ToArray();
+                PropertyInfo value = type.GetProperty("Value");
+                if (list.Cast<object>().SequenceEqual(offered) && list.Contains(value.GetValue(data, null)))
+                    continue;
+                list.Clear();
+                foreach (object name in offered)
+                    list.Add(name);
+                if (!list.Contains(value.GetValue(data, null)))
+                    value.SetValue(data, list[0], null);
+                changed = true;
+            }
+            return changed;
+        }
+
+        /// <summary>A test is applied: the held objects' line codings follow its rate; those that change are notified.</summary>
+        private void OnTestApplied()
+        {
+            List<string> ids;
+            lock (m_lock)
+                ids = m_held.Keys.ToList();
+            foreach (string id in ids)
+            {
+                IDbObjectBinaryFormatter formatter = Formatter(id);
+                object dbObject = Read(id, formatter);
+                KeyValuePair<byte[], bool> held;
+                lock (m_lock)
+                    held = m_held[id];
+                if (dbObject == null || !Coded(dbObject))
+                    continue;
+                byte[] bytes = Write(new Typed { Object = (IDbObject)dbObject, Formatter = formatter }, held.Value);
+                lock (m_lock)
+                    m_held[id] = new KeyValuePair<byte[], bool>(bytes, held.Value);
+                ThreadPool.QueueUserWorkItem(state => Notify(id));
+            }
         }
 
         private static Type GenericBase(Type type, Type definition)

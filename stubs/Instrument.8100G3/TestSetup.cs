@@ -1,7 +1,9 @@
 // Stand-in for the 8100G3 instrument's test setup (part of the device stand-in, see Instrument.cs): the test
 // manager's node tree that the framework builds from the test blueprint, each node with its id, its parent,
 // its five positions and its context per direction. The topology, coupling and application settings are kept. The
-// test applied (EndTestChanges) gives the port's line rate, that of its rate node, and whether its directions are coupled.
+// test applied (EndTestChanges) gives the port's line rate and line codings, those of its rate node, and whether its
+// directions are coupled.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ralsanex.Protocol.Instrument.TestSetup.Interop;
@@ -29,8 +31,21 @@ namespace Instrument8100G3
             { 44, 34.368e6 }, { 45, 139.264e6 }, { 25, 1.544e6 }, { 26, 44.736e6 }, { 27, 8.448e6 }, { 28, 2.048e6 },
         };
 
+        /// <summary>The line codings (ElectricalLineCoding names) a port offers at its rate, by rate node id: DS1, DS3, E1, E2, E3, E4.</summary>
+        private static readonly Dictionary<int, string[]> Codings = new Dictionary<int, string[]>
+        {
+            { 25, new[] { "Ami", "B8zs" } }, { 26, new[] { "B3zs" } }, { 28, new[] { "Hdb3", "Ami" } }, { 27, new[] { "Hdb3", "Ami" } },
+            { 44, new[] { "Hdb3", "Ami" } }, { 45, new[] { "Cmi" } },
+        };
+
         /// <summary>The port's line rate in bit/s: that of the applied test's first rate node from the port on; 0 while none.</summary>
         public double LineRate { get; private set; }
+
+        /// <summary>The line codings the port offers at the applied test's rate; null at a rate without its own (every coding).</summary>
+        public string[] LineCodings { get; private set; }
+
+        /// <summary>Raised when a test is applied (EndTestChanges).</summary>
+        public event Action Applied;
 
         /// <summary>
         /// Whether the applied test couples its directions: its nodes are each linked in both directions, one setup for
@@ -48,7 +63,10 @@ namespace Instrument8100G3
             List<TmNode> nodes = m_root.Descendants();
             TmNode rate = nodes.FirstOrDefault(node => LineRates.ContainsKey(node.GetNodeId().NodeId));
             LineRate = rate == null ? 0 : LineRates[rate.GetNodeId().NodeId];
+            LineCodings = rate == null || !Codings.ContainsKey(rate.GetNodeId().NodeId) ? null : Codings[rate.GetNodeId().NodeId];
             Coupled = nodes.Count > 0 && nodes.All(node => node.IsLinkedBothWays);
+            if (Applied != null)
+                Applied();
         }
 
         public void ClearTest()

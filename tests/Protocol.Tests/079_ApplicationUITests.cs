@@ -81,7 +81,7 @@ namespace Protocol.Tests
                 item.StartPressed += delegate { starts++; };
                 configured.ApplyConfiguration(new StartStopButtonSideBarItemConfiguration
                 {
-                    ButtonSize = StartButtonSize.Large, ButtonStyle = StartButtonStyle.TwoState,
+                    ButtonSize = StartButtonSize.Small, ButtonStyle = StartButtonStyle.TwoState,
                     ButtonTransitionMode = StartButtonTransitionMode.AutoTransition, TopPosition = 81, Height = 75,
                     StopButtonBackColor = Color.FromArgb(1, 1, 1)
                 });
@@ -91,6 +91,25 @@ namespace Protocol.Tests
                 button.PerformClick();
                 Assert.Equal(1, starts);
                 Assert.Equal(Color.FromArgb(1, 1, 1).ToArgb(), button.BackColor.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void TheStartButtonLeavesTheToolBarsFirstRowUncovered()
+        {
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ZoneWorkspaceBuilder primary = new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 1), false, new FixedSizeFreeFormZoneLayout());
+            using (MainForm form = new MainForm(workContext, primary))
+            {
+                // The default layout's (095) start button; its tool bar starts at 124.
+                SideBarItemStartStop item = new SideBarItemStartStop(new SharedUILayoutServicesProvider(workContext, form, null));
+                ((ISharedUIItem<StartStopButtonSideBarItemConfiguration>)item).ApplyConfiguration(new StartStopButtonSideBarItemConfiguration
+                {
+                    ButtonSize = StartButtonSize.Small, ButtonStyle = StartButtonStyle.Thin,
+                    ButtonTransitionMode = StartButtonTransitionMode.ManualTansition, TopPosition = 81, Height = 75
+                });
+                ((ISharedUIItem)item).Initialize();
+                Assert.True(((Button)workContext.Services.GetService<IStartButtonService>()).Bottom <= 124);
             }
         }
 

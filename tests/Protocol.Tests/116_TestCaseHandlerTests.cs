@@ -417,5 +417,30 @@ namespace Protocol.Tests
             Assert.Empty(logger.Range.Range.Value);
             Assert.Equal(0, logger.Statistic.TotalCount.Value);
         }
+
+        [Fact]
+        public void GlobalStatusIndicator_HidesThePassFailPart_WhileTheInstrumentDoesNotSupportTheVerdict()
+        {
+            var shown = new ConnectorsTests.Recorder();
+            var provided = new ConnectorsTests.Recorder();
+            provided.Answers["get_ExpertModeStatisticID"] = Id("ExpertModeStatistic");
+            provided.Answers["get_GlobalAlarmErrorStatisticID"] = Id("GlobalAlarmErrorStatistic");
+            provided.Answers["get_TestChronometerID"] = Id("Statistic");
+            var distribution = new Distribution();
+            IApplicationViewPresenter presenter = new GlobalStatusIndicatorPresenter(ConnectorsTests.Recorder.For<IGlobalStatusIndicatorView>(shown),
+                ConnectorsTests.Recorder.For<IGlobalStatusAndPassFailIndicatorModelProvider>(provided), new Host(),
+                ConnectorsTests.Recorder.For<IAlarmIndicatorViewIDLayoutParam>(new ConnectorsTests.Recorder()), distribution, new ViewItemPresenterFactory(null, null));
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            // The verdict's state as the instrument gives it when the test has no pass/fail verdict.
+            var statistic = new DbExpertModeStatistic();
+            distribution.Deliver(Id("ExpertModeStatistic"), statistic);
+            Assert.Equal(Ralsanex.Kernos.UI.Framework.Controls.GlobalAlarmConfiguration.AlarmStatusOnly, shown.ValuesSet("GlobalAlarmStatusConfiguration").Last());
+
+            statistic.GlobalVerdict.State = DataState.Readonly;
+            distribution.Deliver(Id("ExpertModeStatistic"), statistic);
+            Assert.Equal(Ralsanex.Kernos.UI.Framework.Controls.GlobalAlarmConfiguration.PassFailAndAlarmStatus, shown.ValuesSet("GlobalAlarmStatusConfiguration").Last());
+        }
     }
 }

@@ -161,6 +161,31 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheDsnPdhBertAppliedAtE1OffersTheE1LineCodingsAndHoldsHdb3()
+        {
+            // As Modify structure's OK applies the DSn/PDH BERT's candidate at the rate chosen (052's ModifyStructurePresenter).
+            OnTheInstrument((portal, template) =>
+            {
+                var setup = (ICtrlTestPortalSetup)portal;
+                setup.SetCurrentTestTemplate("TTDsnPdhBert");
+                try
+                {
+                    var dsnPdh = setup.GetCurrentTestTemplateTyped<ITTDsnPdhBertSetupCtrl>();
+                    var candidate = dsnPdh.GetCandidateTestTyped<ITTDsnPdhBertSetupCtrl>();
+                    candidate.Main.Tx.Interface.Setup.InterfaceSelection = InterfaceType.E1;
+                    dsnPdh.ApplyCandidateTest(candidate);
+                    var configuration = Receive<IDbElecConnConfigurationTx>(portal, setup.GetCurrentTestTemplateTyped<ITTDsnPdhBertSetupCtrl>().Main.Tx.Connector.Electrical.ConfigurationID);
+                    InstrumentFrameworkTests.WaitFor(() => configuration().LineCoding.Value == ElectricalLineCoding.Hdb3);
+                    Assert.Equal(new[] { ElectricalLineCoding.Hdb3, ElectricalLineCoding.Ami }, configuration().LineCoding.AvailableList);
+                }
+                finally
+                {
+                    setup.SetCurrentTestTemplate("TTSonetSdhBert");
+                }
+            });
+        }
+
+        [Fact]
         public void TheNiCsuElectricalPortReportsItsAlarmsClearAndCountsTheCodeViolationsSent()
         {
             // As Results' Interface box (123) shows the electrical connector's receive alarms and errors, and its

@@ -611,7 +611,8 @@ namespace Ralsanex.Kernos.UI.Framework
             PageFolderItem item = new PageFolderItem(this, id, action);
             item.Text = text;
             item.Width = SideBarWidth - 8;
-            item.Height = 40;
+            // The title and three items (Setup, Results, Functions) fit the 150 high page folder of 095's layout.
+            item.Height = 34;
             m_pageFolderItems.Insert(index, item);
             m_pageFolder.Controls.Add(item);
             // The title stays first.
@@ -1264,6 +1265,15 @@ namespace Ralsanex.Kernos.UI.Framework
                 m_transitionMode = transitionMode;
                 Font = new Font(Font.FontFamily, size == StartButtonSize.Large ? 14f : 10f, FontStyle.Bold);
                 UpdateLook();
+            }
+
+            /// <summary>
+            /// A small button keeps its height whatever height its side bar item sets: the protocol
+            /// layouts (095, 112) give it 75 but start the tool bar 3 under a 40 high one (81 + 40 + 3 = 124).
+            /// </summary>
+            protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+            {
+                base.SetBoundsCore(x, y, width, m_size == StartButtonSize.Small ? 40 : height, specified);
             }
 
             public StartButtonSize StartButtonSize
