@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private XLabel m_lblRxFreqValue, m_lblOffsetValue, m_lblMaxNegOffsetValue, m_lblMaxPosOffsetValue,
             m_lblDisruptionCountValue, m_lblDisruptionTimeTotalValue, m_lblDisruptionTimeAverageValue,
             m_lblDisruptionTimeLastValue, m_lblDisruptionTimeShortestValue, m_lblDisruptionTimeLongestValue,
-            m_lblBitErrorRateValue, m_lblScaleStep1, m_lblScaleStep2, m_lblScaleStep3, m_lblScaleStep4, m_lblScaleStep5;
+            m_lblScaleStep1, m_lblScaleStep2, m_lblScaleStep3, m_lblScaleStep4, m_lblScaleStep5;
         private XTextBox m_tbStatus, m_tbStartTime, m_tbPowerRecoveryCount, m_tbAmount, m_tbRate, m_tbBerThreshold, m_tbSdtThreshold;
         private XPassFailIndicator m_statusPassFail, m_passFailBerMeter, m_passFailSdt;
         private XAlarmListView m_alarmLoggerFull, m_alarmsBert;
@@ -96,7 +96,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             ScaleStep3 = factory.CreateTextViewItem(m_lblScaleStep3);
             ScaleStep4 = factory.CreateTextViewItem(m_lblScaleStep4);
             ScaleStep5 = factory.CreateTextViewItem(m_lblScaleStep5);
-            BitErrorRate = factory.CreateTextViewItem(m_lblBitErrorRateValue);
+            // The presenter names the meter's unit here: Bit Error Rate or Bit Error Count.
+            BitErrorRate = factory.CreateTextViewItem(m_lblBitErrorRate);
         }
 
         public IAlarmViewItem PassFailBerMeter { get; private set; }
@@ -264,8 +265,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_tbBerThreshold = NewTextBox(m_gbBert, 118, 78, 100);
             m_passFailBerMeter = new XPassFailIndicator { Location = new Point(219, 76), Size = new Size(104, 32) };
             m_gbBert.Controls.Add(m_passFailBerMeter);
-            m_lblBitErrorRate = NewLabel(m_gbBert, 11, 120, 100);
-            m_lblBitErrorRateValue = NewLabel(m_gbBert, 118, 120, 100);
+            // The meter's caption, under the meter bar.
+            m_lblBitErrorRate = NewLabel(m_gbBert, 306, 153, 104);
+            m_lblBitErrorRate.TextAlign = ContentAlignment.MiddleCenter;
             m_meterBarControl = new MeterBar { Location = new Point(337, 22), Size = new Size(42, 121), MinimumSize = new Size(2, 12),
                 MinimumValue = 0D, MaximumValue = 1000D, StepSize = 3, Enabled = false, BackColor = Color.Transparent };
             m_gbBert.Controls.Add(m_meterBarControl);

@@ -179,6 +179,36 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheMetersCaptionNamesTheThresholdsUnit()
+        {
+            var models = new Models();
+            var distribution = new Distribution();
+            var helper = (IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(typeof(MainUIThreadInvoker).Assembly
+                .GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            // A bit error threshold set as a count: the meter counts, and its caption says so.
+            var threshold = new DbPatternThresholdInjection { State = ObjectState.Editable };
+            var container = new ThresholdContainer { ActiveUnit = ThresholdUnit.Count };
+            container.Units[ThresholdUnit.Count] = new ThresholdUnitItem { Value = 10 };
+            threshold.Thresholds[PatternThreshold.Bit] = new DbData<ThresholdContainer> { Value = container, State = DataState.Editable };
+            using (var page = new BertSummaryPage())
+            {
+                page.WrapControlsInViewItems(new ApplicationUIFactory());
+                Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new BertSummaryPresenter(
+                    page, models, models, distribution, new ViewItemPresenterFactory(distribution, helper));
+                presenter.ConnectView();
+                presenter.ConnectModels();
+                distribution.Deliver(models.PatternThresholdInjectionID, threshold);
+
+                var captions = new List<string>();
+                foreach (System.Windows.Forms.Control control in ((System.Windows.Forms.Control)typeof(BertSummaryPage).GetField("m_gbBert",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page)).Controls)
+                    if (control is XLabel && control.Text.StartsWith("Bit Error "))
+                        captions.Add(control.Text);
+                Assert.Equal(new[] { "Bit Error Count" }, captions);
+            }
+        }
+
+        [Fact]
         public void TheSummaryShowsTheModeThePatternInjectsInAndItsInjectButtonStartsIt()
         {
             var models = new Models();

@@ -129,8 +129,10 @@ namespace Ralsanex.Kernos.UI.Framework
             // information button is drawn over its bottom.
             m_sideBarContent = new Panel();
             m_sideBarContent.Name = "m_sideBarContent";
-            m_sideBarContent.Controls.Add(m_toolBar);
+            // The page folder stands above the tool bar: the layouts' tool bar height reaches into the
+            // page folder's title, below the tool bar's buttons.
             m_sideBarContent.Controls.Add(m_pageFolder);
+            m_sideBarContent.Controls.Add(m_toolBar);
             m_sideBarContent.Controls.Add(m_menuBar);
 
             m_sidePanel = new Controls.NavigableSidePanel();
