@@ -1,7 +1,8 @@
 // Stand-in for the CD/PMD (5700) module controller (see ModuleController.cs): the fiber under test on the module's
 // port. MODULE5700_FIBER gives its length in meters and its PMD in picoseconds ("25000,0.5", the default): a
 // single-mode fiber (the OTDR model's fiber B) with a cleaved end, the chromatic dispersion of a three term Sellmeier
-// fiber (zero at 1312 nm, slope 0.088 ps/(nm²·km)) and the birefringence of randomly coupled sections.
+// fiber (zero at 1312 nm, slope 0.088 ps/(nm²·km)) and the birefringence of randomly coupled sections, whose round
+// trip shows the PMD over the band the module scans.
 using System;
 using System.Globalization;
 using System.Numerics;
@@ -18,10 +19,12 @@ namespace Module5700Server
         /// <summary>Reflectance of the cleaved end (linear).</summary>
         internal const double EndReflectance = 0.035;
         private const int NumberOfSections = 40;
+        /// <summary>The band whose round trip shows the PMD: the wavelengths 096's default setup scans (1475 to 1650 nm).</summary>
+        private const double PmdBandStart = 299792458.0 / 1.65e-6, PmdBandStop = 299792458.0 / 1.475e-6;
 
         private readonly PhysicalFiberCharacteristics characteristics = new PhysicalFiberCharacteristics(1.55e-6, FiberCode.FiberB);
         private readonly Complex[][,] couplings = new Complex[NumberOfSections][,];
-        private readonly double sectionDelay;
+        private double sectionDelay;
 
         public Fiber()
         {
@@ -44,6 +47,12 @@ namespace Module5700Server
             for (int section = 0; section < NumberOfSections; ++section)
             {
                 couplings[section] = RandomUnitary(random);
+            }
+            // One drawing strays from the mean of fibers (this one's round trip shows 25 % less): the delay is scaled
+            // until its round trip shows the PMD.
+            for (int pass = 0; pass < 3 && Pmd > 0; ++pass)
+            {
+                sectionDelay *= Pmd / RoundTripPmd();
             }
         }
 
@@ -92,6 +101,16 @@ namespace Module5700Server
         /// </summary>
         public Complex[] RoundTrip(double frequency, Complex[] input)
         {
+            Complex[,] roundTrip = RoundTripMatrix(frequency);
+            return new Complex[]
+            {
+                roundTrip[0, 0] * input[0] + roundTrip[0, 1] * input[1],
+                roundTrip[1, 0] * input[0] + roundTrip[1, 1] * input[1]
+            };
+        }
+
+        private Complex[,] RoundTripMatrix(double frequency)
+        {
             double phase = 2 * Math.PI * frequency * sectionDelay / 2;
             Complex fast = Complex.FromPolarCoordinates(1, phase), slow = Complex.FromPolarCoordinates(1, -phase);
             Complex[,] forward = { { 1, 0 }, { 0, 1 } };
@@ -101,12 +120,31 @@ namespace Module5700Server
                 forward = Multiply(section, forward);
             }
             Complex[,] transpose = { { forward[0, 0], forward[1, 0] }, { forward[0, 1], forward[1, 1] } };
-            Complex[,] roundTrip = Multiply(transpose, forward);
-            return new Complex[]
+            return Multiply(transpose, forward);
+        }
+
+        /// <summary>
+        /// The PMD the round trip shows over the band: the root mean square of its DGD (the phase between the eigenvalues
+        /// of M(f + df)·M(f)⁻¹, over 2π·df) over √π. Over fibers, the round trip's DGD is twice the part of the one way
+        /// PMD vector across the axis the transpose mirrors, whose mean square is π times the square of the mean DGD.
+        /// </summary>
+        private double RoundTripPmd()
+        {
+            const int Count = 2000;
+            const double Step = 1e9;
+            double sum = 0;
+            for (int index = 0; index < Count; ++index)
             {
-                roundTrip[0, 0] * input[0] + roundTrip[0, 1] * input[1],
-                roundTrip[1, 0] * input[0] + roundTrip[1, 1] * input[1]
-            };
+                double frequency = PmdBandStart + (PmdBandStop - PmdBandStart) * index / (Count - 1);
+                Complex[,] m = RoundTripMatrix(frequency), next = RoundTripMatrix(frequency + Step);
+                // M is unitary: its inverse is its conjugate transpose.
+                Complex[,] inverse = { { Complex.Conjugate(m[0, 0]), Complex.Conjugate(m[1, 0]) }, { Complex.Conjugate(m[0, 1]), Complex.Conjugate(m[1, 1]) } };
+                Complex[,] n = Multiply(next, inverse);
+                Complex half = (n[0, 0] + n[1, 1]) / 2, root = Complex.Sqrt(half * half - (n[0, 0] * n[1, 1] - n[0, 1] * n[1, 0]));
+                double delay = ((half + root) / (half - root)).Phase / (2 * Math.PI * Step);
+                sum += delay * delay;
+            }
+            return Math.Sqrt(sum / Count / Math.PI);
         }
 
         /// <summary>A state of polarization drawn evenly over the Poincaré sphere.</summary>

@@ -54,7 +54,7 @@ namespace Module5700Server
         private const double ModuleTransmission = 0.8;
         private const double AttenuatorTransmission = 0.0316;
         private const double CDSourcePower = 5e-3;
-        private const double PmdSourcePower = 5e-3;
+        private const double PmdSourcePower = 0.2e-3;
         private const double FiberCheckPower = 20e-3;
         /// <summary>Trace levels are 5·log10 of the power over 1 pW.</summary>
         private const double TraceReferencePower = 1e-12;

@@ -66,5 +66,46 @@ namespace Seda.Tests
                 }
             }
         }
+
+        [Fact]
+        public void PmdMeasureOfAShortFiberGivesItsPmd()
+        {
+            // An 8 km fiber: its end reflection is the strongest the measure's manual settings (1 µs, normal gain) meet.
+            Environment.SetEnvironmentVariable("MODULE5700_FIBER", "8000,0.5");
+            var ready = new ManualResetEvent(false);
+            var done = new ManualResetEvent(false);
+            PmdMeasureCompletedEventArgs completed = null;
+            try
+            {
+                using (Factory factory = new Factory())
+                {
+                    Instrument5700 instrument = (Instrument5700)factory.GetInstrument("rallelix:0.0.0.0", typeof(Instrument5700));
+                    try
+                    {
+                        instrument.InitializationCompleted += (s, e) => ready.Set();
+                        instrument.PmdMeasureCompleted += (s, e) => { completed = e; done.Set(); };
+                        Assert.True(ready.WaitOne(20000) || instrument.State == State.Ready);
+                        Configuration5700 configuration = (Configuration5700)instrument.CurrentConfiguration;
+                        configuration.PmdMeasure.Mode = PmdMeasureMode.Manual;
+                        instrument.CurrentConfiguration = configuration;
+
+                        instrument.StartPmdMeasure();
+                        Assert.True(done.WaitOne(120000));
+                        Assert.True(completed.AllStepsCompleted, instrument.LastAsyncError == null ? null : instrument.LastAsyncError.ToString());
+
+                        // 200 states of polarization at pairs of frequencies: within 30 % of the fiber's 0.5 ps.
+                        Assert.InRange(instrument.PmdMeasureResults.Pmd.Value, 0.35e-12, 0.65e-12);
+                    }
+                    finally
+                    {
+                        instrument.Decrement();
+                    }
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("MODULE5700_FIBER", "30000,0.5");
+            }
+        }
     }
 }
