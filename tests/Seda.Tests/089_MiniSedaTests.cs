@@ -412,6 +412,39 @@ namespace Seda.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TheDefaultSetupsCustomThresholdIsEditedOnTheThresholdsPage()
+        {
+            Setup setup = new Setup();
+            setup.Default();
+            AppModel.StartInstrument(string.Empty);
+            AppModel.CreateDone();
+            using (SetupForm form = new SetupForm(setup))
+            {
+                try
+                {
+                    // The custom profile is the last (EditFiberForm) and the third (a refused value selects index 2).
+                    SetupThresholdsCtrl page = Field<SetupThresholdsCtrl>(form, "setupThresholds");
+                    ComboBox profiles = Field<ComboBox>(page, "comboBoxThresholds");
+                    Assert.Equal(3, profiles.Items.Count);
+                    profiles.SelectedIndex = 2;
+                    TextBox coefficient = Field<TextBox>(page, "txtPmdCoefficient");
+                    Assert.True(coefficient.Enabled);
+                    coefficient.Text = "0.1";
+
+                    // A change of profile keeps the values of the one shown.
+                    profiles.SelectedIndex = 0;
+                    Assert.False(coefficient.Enabled);
+                    SetupThreshold custom = SetupForm.setup.SetupThresholds.SetupListOfThresholds[2];
+                    Assert.Equal(0.1, AppModel.SetupInfo.ConvertToPsBySqrtKm(custom.PmdCoefficient), 6);
+                }
+                finally
+                {
+                    AppModel.DisposeInstrument();
+                }
+            }
+        }
     }
 
     /// <summary>
