@@ -1004,10 +1004,10 @@ namespace Ralsanex.Otdr.F200.UI
 					}
 
 					CultureInfo culture = OtdrFormatter.DistanceFormatter as CultureInfo;
-					// The limits are held in kilometres, while the text box holds the display
+					// The limits are held in metres, while the text box holds the display
 					// unit. Each limit is converted, then rounded to the culture's decimal digits,
 					// so it matches what the user can type.
-					double minimum = RoundValue(Ralsanex.Kernos.Convert.ToUnit(min, Unit.km, OtdrFormatter.DistanceUnit), culture.NumberFormat.NumberDecimalDigits);
+					double minimum = RoundValue(Ralsanex.Kernos.Convert.ToUnit(min, Unit.m, OtdrFormatter.DistanceUnit), culture.NumberFormat.NumberDecimalDigits);
 					// The 1e-10 margin stops a value typed exactly at the rounded limit from being
 					// rejected by floating-point noise.
 					if (minimum - 1e-10 > position)
@@ -1019,7 +1019,7 @@ namespace Ralsanex.Otdr.F200.UI
 						this.presenter.MarkerAPosition = min;
 					}
 
-					double maximum = RoundValue(Ralsanex.Kernos.Convert.ToUnit(max, Unit.km, OtdrFormatter.DistanceUnit), culture.NumberFormat.NumberDecimalDigits);
+					double maximum = RoundValue(Ralsanex.Kernos.Convert.ToUnit(max, Unit.m, OtdrFormatter.DistanceUnit), culture.NumberFormat.NumberDecimalDigits);
 					if (maximum + 1e-10 < position)
 					{
 						e.Cancel = true;
@@ -1041,9 +1041,9 @@ namespace Ralsanex.Otdr.F200.UI
 				}
 				else
 				{
-					// The accepted value is converted back from the display unit to kilometres,
+					// The accepted value is converted back from the display unit to metres,
 					// the unit used for the limits above.
-					this.presenter.MarkerAPosition = Ralsanex.Kernos.Convert.ToUnit(position, OtdrFormatter.DistanceUnit, Unit.km);
+					this.presenter.MarkerAPosition = Ralsanex.Kernos.Convert.ToUnit(position, OtdrFormatter.DistanceUnit, Unit.m);
 				}
 			}
 			catch (Exception exception)

@@ -444,8 +444,8 @@ namespace Ralsanex.Otdr.F200.UI
             }
         }
         /// <summary>
-        /// Parses the span length in the display unit, clamps it to 0..300000 cm, stores it in
-        /// centimetres and rewrites the text. Unparsable text becomes 0 and, like any out-of-range
+        /// Parses the span length in the display unit, clamps it to 0..300000 m, stores it in
+        /// metres and rewrites the text. Unparsable text becomes 0 and, like any out-of-range
         /// entry, shows a warning and cancels validation so focus stays in the box.
         /// </summary>
         private void textBoxSpanLength_Validating(object sender, CancelEventArgs e)
@@ -466,12 +466,12 @@ namespace Ralsanex.Otdr.F200.UI
                     spanLengthValue = Ralsanex.Kernos.Convert.ToUnit(0.0, Ralsanex.Kernos.Unit.cm, Ralsanex.Kernos.Unit.km);
                 }
 
-                // Limits are defined in centimetres (0 to 300000 cm) and converted to the current
+                // Limits are defined in metres (0 to 300000 m) and converted to the current
                 // display unit before the clamp, so the range holds whichever distance unit the
                 // formatter uses.
-                var minValue = Ralsanex.Kernos.Convert.ToUnit(0.0, Ralsanex.Kernos.Unit.cm, OtdrFormatter.DistanceUnit);
+                var minValue = Ralsanex.Kernos.Convert.ToUnit(0.0, Ralsanex.Kernos.Unit.m, OtdrFormatter.DistanceUnit);
                 spanLengthValue = ValidateMinValue(spanLengthValue, minValue, spanLengthNumberFormat.NumberFormat.NumberDecimalDigits, ref cancel);					
-                var maxValue     = Ralsanex.Kernos.Convert.ToUnit(300000.0, Ralsanex.Kernos.Unit.cm, OtdrFormatter.DistanceUnit);
+                var maxValue     = Ralsanex.Kernos.Convert.ToUnit(300000.0, Ralsanex.Kernos.Unit.m, OtdrFormatter.DistanceUnit);
                 spanLengthValue = ValidateMaxValue(spanLengthValue, maxValue, spanLengthNumberFormat.NumberFormat.NumberDecimalDigits, ref cancel);					
             }
             catch
@@ -480,11 +480,11 @@ namespace Ralsanex.Otdr.F200.UI
                 spanLengthValue = Ralsanex.Kernos.Convert.ToUnit(0.0, Ralsanex.Kernos.Unit.cm, Ralsanex.Kernos.Unit.km);
             }
             Ralsanex.Kernos.Threshold.ThresholdValue spanLength = basicThreshold.SpanLength;
-            // The entry is in the display distance unit, but Fail is kept in centimetres. The
-            // converted value is clamped again to 0 to 300000 cm because unit conversion can drift
+            // The entry is in the display distance unit, but Fail is kept in metres. The
+            // converted value is clamped again to 0 to 300000 m because unit conversion can drift
             // past the limits. It uses its own convertCancel flag, so this second clamp never
             // triggers the warning by itself.
-            var spanLengthConverted = Ralsanex.Kernos.Convert.ToUnit(spanLengthValue, OtdrFormatter.DistanceUnit, Ralsanex.Kernos.Unit.cm);
+            var spanLengthConverted = Ralsanex.Kernos.Convert.ToUnit(spanLengthValue, OtdrFormatter.DistanceUnit, Ralsanex.Kernos.Unit.m);
             bool convertCancel = false;
             spanLengthConverted = ValidateMinValue(spanLengthConverted, 0.0, spanLengthNumberFormat.NumberFormat.NumberDecimalDigits, ref convertCancel);					
             spanLengthConverted = ValidateMaxValue(spanLengthConverted, 300000.0, spanLengthNumberFormat.NumberFormat.NumberDecimalDigits, ref convertCancel);					

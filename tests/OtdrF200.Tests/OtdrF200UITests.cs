@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Framework.Core;
@@ -422,6 +423,64 @@ namespace OtdrF200.Tests
                     BidirectionalTrace trace = (BidirectionalTrace)file.ActiveTrace;
                     Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength((trace.TraceAB.SpansLength + trace.TraceBA.SpansLength) / 2, true), failed.SubItems[4].Text);
                     Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(0, true), failed.SubItems[5].Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheAlignmentPageCountsTheMatchedEventsAndPutsMarkerAWhereTyped()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                application.WorkContext.Services.GetService<IViewActivationService>(ApplicationServices.ViewActivationService)
+                    .LoadView(new ViewID(typeof(SpansPage), new ViewContext("spansPageViewId")));
+                SpansPage page = Find<SpansPage>(application.GetMainForm());
+                BidirectionalTrace trace = (BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace;
+                Assert.Contains(trace.NumberOfMacthedEvents + " of " + trace.BidirectionalPhysicalEvents.Count,
+                    ((Label)typeof(SpansPage).GetField("labelMatchedEvents", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text);
+
+                // The marker position is typed in the distance unit shown (km) and kept in metres.
+                manager.ApplicationView = ApplicationView.UnidirectionalA;
+                TextBox position = (TextBox)typeof(SpansPage).GetField("textBoxSpanPosition", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                position.Text = "0.3";
+                var validating = new System.ComponentModel.CancelEventArgs();
+                typeof(SpansPage).GetMethod("textBoxSpanPosition_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { position, validating });
+                Assert.False(validating.Cancel);
+                IGraphicPresenter graphic = (IGraphicPresenter)application.WorkContext.Services.GetService<Factory>("PresenterFactory").GetPresenter("Graphic");
+                Assert.Equal(300, graphic.MarkerAPosition, 6);
+            }
+        }
+
+        [Fact]
+        public void TheSpanLengthTypedOnTheThresholdPageIsTheOneTheVerdictReads()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                ViewID tabs = new ViewID(typeof(TabWorkspace), 1);
+                TabWorkspaceBuilder builder = new TabWorkspaceBuilder(tabs, true, false, TabBarPosition.Top,
+                    Ralsanex.Kernos.UI.Framework.Controls.TabBarStyle.Button, null, BorderStyle.FixedSingle, null, 1);
+                using (SetupDialog dialog = new SetupDialog(application.WorkContext, builder))
+                {
+                    // As ShowSetup opens it, on its threshold tab.
+                    builder.ZoneActivationManager = dialog.WorkspaceRoot.ZoneActivationManager;
+                    dialog.Show();
+                    dialog.WorkspaceRoot.ViewActivation.LoadView(new ViewID(typeof(ThresholdSetupPage), new ViewContext("thresholdSetupViewId")));
+                    ThresholdSetupPage page = Find<ThresholdSetupPage>(dialog);
+                    TextBox length = (TextBox)typeof(ThresholdSetupPage).GetField("textBoxSpanLength", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                    length.Text = "1";
+                    var validating = new System.ComponentModel.CancelEventArgs();
+                    typeof(ThresholdSetupPage).GetMethod("textBoxSpanLength_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { length, validating });
+
+                    // 1 km is kept as 1000 m, shown back as 1 km, and the 800 m link meets it.
+                    Assert.False(validating.Cancel);
+                    Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(1000), length.Text);
+                    BasicThreshold threshold = (BasicThreshold)typeof(ThresholdSetupPage).GetField("basicThreshold", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                    Assert.Equal(1000, threshold.SpanLength.Fail, 6);
+                    Assert.Equal(MeasureState.Pass, threshold.ValidateSpanLength(manager.ActiveTraceFile.ActiveTrace, Ralsanex.Kernos.Unit.km, 4));
                 }
             }
         }
