@@ -10,6 +10,8 @@ cd "$root"
 mono stubs/registry/bin/Debug/net48/RegistrySeed.exe stubs/registry/netblazer.reg.txt "$root"
 export MONO_IOMAP=all
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+# The unit Software Options (135, started from About) lists the platform and module options of, as 135's own command sets it.
+export RALLELIX_DEVICE="${RALLELIX_DEVICE:-$root/stubs/native/bin/rallelix-device.txt}"
 program="$root/017_NetBlazerForFTB1/bin/Debug/net48/NetBlazerForA300.exe"
 export OLE32_MANIFESTS="$(dirname "$program")/Instrument.8500G2axs.manifest${OLE32_MANIFESTS:+:$OLE32_MANIFESTS}"
 [ "$#" -gt 0 ] || set -- /demo
