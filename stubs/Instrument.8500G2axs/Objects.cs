@@ -214,16 +214,19 @@ namespace Instrument8500G2axs
                 m_values = values;
             }
 
-            /// <summary>The values of the list of integers a method gives, when the list or the method names an enumeration
+            /// <summary>The values of the list of integers (or of variants) a method gives, when the list or the method names an enumeration
             /// (ComRemoteCapabilityList or GetAvailableRemoteCapability: ERemoteCapabilityType; GetStreamIdentifierList:
-            /// ETrafficStreamIdentifier, the one enumeration ending in that name); none for another list.</summary>
+            /// ETrafficStreamIdentifier, the one enumeration ending in that name; GetAvailableWiringStandardList:
+            /// EWiringStandardsTypes, the one beginning with its plural); none for another list.</summary>
             internal static Array Offered(MethodInfo method)
             {
                 Type listType = method.ReturnType;
                 PropertyInfo item = listType.IsInterface ? new[] { listType }.Concat(listType.GetInterfaces()).Select(type => type.GetProperty("Item")).FirstOrDefault(property => property != null) : null;
-                if (item == null || item.PropertyType != typeof(int))
+                string name = listType.Name.Substring(listType.Name.StartsWith("Com", StringComparison.Ordinal) ? 3 : 1);
+                // A list of variants holds values too, but for a list of the library's objects (AlarmSummaryLayerList: IAlarmSummaryLayer).
+                if (item == null || (item.PropertyType != typeof(int) && (item.PropertyType != typeof(object) || listType.Assembly.GetType(listType.Namespace + ".I" + name.Replace("List", "")) != null)))
                     return null;
-                Type enumeration = Enumeration(listType, listType.Name.Substring(listType.Name.StartsWith("Com", StringComparison.Ordinal) ? 3 : 1))
+                Type enumeration = Enumeration(listType, name)
                     ?? Enumeration(listType, method.Name.Substring(method.Name.StartsWith("GetAvailable", StringComparison.Ordinal) ? 12 : 3));
                 if (enumeration == null)
                     return null;
@@ -246,6 +249,8 @@ namespace Instrument8500G2axs
                 if (enumeration != null && enumeration.IsEnum)
                     return enumeration;
                 Type[] endings = Enumerations.Where(type => type.Name.EndsWith(name, StringComparison.Ordinal)).ToArray();
+                if (endings.Length == 0)
+                    endings = Enumerations.Where(type => type.Name.StartsWith("E" + name + "s", StringComparison.Ordinal)).ToArray();
                 return endings.Length == 1 ? endings[0] : null;
             }
 
