@@ -6,7 +6,7 @@
 // reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
 // members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
 // follow its running status. The test's run (its timer, condition, MAC counters and stream rates) is in TestRun.cs, the
-// expert mode's verdicts in Verdicts.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs, the saved and restored configuration in Configuration.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
+// expert mode's verdicts in Verdicts.cs, the Ping tool in PingTool.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs, the saved and restored configuration in Configuration.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -364,9 +364,9 @@ namespace Instrument8500G2axs
                     key = "Get" + key.Substring(3, key.LastIndexOf('[') - 3);
                 if ((method.IsSpecialName && name.StartsWith("set_", StringComparison.Ordinal)) || key.StartsWith("Get", StringComparison.Ordinal) && name.StartsWith("Set", StringComparison.Ordinal))
                 {
+                    TestRun.Set(m_type, name, invocation.Arguments, m_values);
                     lock (m_values)
                         m_values[key] = invocation.Arguments[invocation.Arguments.Length - 1];
-                    TestRun.Set(m_type, name, invocation.Arguments, m_values);
                     List<DeviceObject> views;
                     lock (m_state.Views)
                         views = m_state.Views.Select(view => view.Target as DeviceObject).Where(view => view != null).ToList();
@@ -456,6 +456,17 @@ namespace Instrument8500G2axs
                     if (update != null)
                         update(string.Empty);
                 });
+            }
+
+            /// <summary>Raises an event of the object that takes no argument (the Ping statistic's Cleared, PingTool.cs),
+            /// from the device's thread.</summary>
+            internal void Raise(string name)
+            {
+                Delegate handler;
+                lock (m_handlers)
+                    m_handlers.TryGetValue(name, out handler);
+                if (handler != null)
+                    DeviceThread.Add(() => handler.DynamicInvoke());
             }
 
             /// <summary>A member can be set, but for the test's start and stop events: while the test runs (RunningStatus)

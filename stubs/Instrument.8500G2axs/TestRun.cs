@@ -3,7 +3,9 @@
 // status until it clears it: its running timer and start time follow the clock, its test condition reads idle, in
 // progress, then completed. Each stream sends at the rate the client sets (SetMaximumRate, in frames or bits per
 // second, a percentage of the port's speed or an interframe gap) frames of its frame size (DataLinkLayerSize; the
-// smallest Ethernet frame, 64 bytes, while none is set); the port's MAC transmit and receive counters count those frames
+// smallest Ethernet frame, 64 bytes, while none is set); a rate above the port's speed, a shorter frame and an IP
+// address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
+// only bounds its search: it is not a stream); the port's MAC transmit and receive counters count those frames
 // and their bytes over the time run, and its utilization is the streams' share of the port's speed while the test runs;
 // the streams' summary counts the same frames and gives their rates added up.
 // The bit errors the client sends by hand (SendManualError, AmountOfManualErrors at a time) while the test runs are the
@@ -11,6 +13,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Runtime.InteropServices;
 using System.Threading;
 using Castle.DynamicProxy;
 using Ralsanex.Protocol.Instrument.Interop;
@@ -51,7 +55,7 @@ namespace Instrument8500G2axs
         {
             /// <summary>The statistics the test run counts, by their node's name.</summary>
             internal static readonly HashSet<string> Measured = new HashSet<string> { "TestStatistic", "TestConditionStatistic", "MacStatisticTx", "MacStatisticRx", "PatternStatisticRx", "TrafficStreamSummaryStatistic",
-                "RFC2544ThroughputStatistic", "RFC2544BackToBackStatistic", "RFC2544ThroughputTestStatistic", "RFC2544BackToBackTestStatistic", "RFC2544FrameLossTestStatistic", "RFC2544LatencyTestStatistic" };
+                "RFC2544ThroughputStatistic", "RFC2544BackToBackStatistic", "RFC2544ThroughputTestStatistic", "RFC2544BackToBackTestStatistic", "RFC2544FrameLossTestStatistic", "RFC2544LatencyTestStatistic", "PingStatistic" };
             private const int PreambleAndGap = 20;
             private const int SmallestFrame = 64;
             private static readonly ProxyGenerator Generator = new ProxyGenerator();
@@ -88,23 +92,48 @@ namespace Instrument8500G2axs
             internal static void Set(Type type, string member, object[] arguments, Dictionary<string, object> values)
             {
                 object value = arguments[arguments.Length - 1];
+                // Refused: a frame shorter than the smallest Ethernet frame, an IP address that is not one.
+                if ((member == "set_DataLinkLayerSize" && typeof(ITrafficStreamInjection).IsAssignableFrom(type) && value is int && (int)value < SmallestFrame)
+                    || (member.StartsWith("set_", StringComparison.Ordinal) && IpAddress(member.Substring(4)) && !(value is string && ((string)value).Split('.').Length == 4 && IPAddress.TryParse((string)value, out _))))
+                    throw OutOfRange(member);
                 lock (Lock)
                 {
                     if (member == "set_RunningStatus" && typeof(ITestInjection).IsAssignableFrom(type))
+                    {
                         Run((bool)value);
+                        PingTool.Follow((bool)value, values);
+                    }
                     else if (member == "set_Speed" && value is ESpeed)
                         s_speed = (ESpeed)value;
                     else if (member == "SetMaximumRate" && arguments.Length == 2)
                     {
+                        Dictionary<string, object> rate;
+                        lock (values)
+                            rate = new Dictionary<string, object>(values) { ["MaximumRate.Unit"] = arguments[0], ["MaximumRate.Value"] = value };
+                        if (!(Rate(rate) >= 0 && Rate(rate) <= 1 + 1e-9))
+                            throw OutOfRange(member);
                         lock (values)
                         {
                             values["MaximumRate.Unit"] = arguments[0];
                             values["MaximumRate.Value"] = value;
                         }
-                        if (!Streams.Contains(values))
+                        // A stream sends at its rate; an RFC 2544 subtest's maximum rate only bounds its search.
+                        if (!Streams.Contains(values) && typeof(ITrafficStreamInjection).IsAssignableFrom(type))
                             Streams.Add(values);
                     }
                 }
+            }
+
+            /// <summary>Whether a member holds an IPv4 address (DestinationIp, IpAddress).</summary>
+            internal static bool IpAddress(string member)
+            {
+                return member.EndsWith("Ip", StringComparison.Ordinal) || member.EndsWith("IpAddress", StringComparison.Ordinal);
+            }
+
+            /// <summary>The instrument's refusal of a value out of a member's range (ERR_OUT_OF_RANGE).</summary>
+            private static COMException OutOfRange(string member)
+            {
+                return new COMException(member.Substring(member.IndexOf('_') + 1) + ": value out of range", unchecked((int)0xC0040404));
             }
 
             private static void Run(bool running)
@@ -130,7 +159,13 @@ namespace Instrument8500G2axs
             /// <summary>What the test run gives for a member the client reads, false for a member it does not count.</summary>
             internal static bool Measure(Type type, string member, object[] arguments, Dictionary<string, object> values, out object result)
             {
-                result = null;
+                if (PingTool.Measure(type, member, values, out result))
+                    return true;
+                if ((member == "GetMemberMinValue" || member == "GetMemberMaxValue") && arguments[0] is string && IpAddress((string)arguments[0]))
+                {
+                    result = member == "GetMemberMinValue" ? "0.0.0.0" : "255.255.255.255";
+                    return true;
+                }
                 lock (Lock)
                 {
                     switch (type.Name + "." + member)
@@ -186,8 +221,19 @@ namespace Instrument8500G2axs
                         case "ITrafficStreamInjection.GetMaximumRate":
                             result = Rate(values, LineRate() * Rate(values));
                             return true;
+                        case "ITrafficStreamInjection.get_DataLinkLayerSize":
+                            lock (values)
+                                if (values.ContainsKey("DataLinkLayerSize"))
+                                    return false;
+                            result = SmallestFrame;
+                            return true;
                         case "ITrafficStreamInjection.GetMemberMaxValue":
                         case "ITrafficStreamInjection.GetMemberMinValue":
+                            if ((string)arguments[0] == "DataLinkLayerSize" && member == "GetMemberMinValue")
+                            {
+                                result = SmallestFrame;
+                                return true;
+                            }
                             if ((string)arguments[0] != "MaximumRate")
                                 return false;
                             result = Rate(values, member == "GetMemberMaxValue" ? LineRate() : 0);

@@ -197,7 +197,8 @@ namespace Protocol.Tests
 
         /// <summary>
         /// Traffic Generation's summary: with its stream sending at 50 % while the test runs, 106's result summary page
-        /// model gives a total TX rate of 50 and counts the frames sent.
+        /// model gives a total TX rate of 50 and counts the frames sent; RFC 2544's throughput maximum rate, set before,
+        /// bounds a subtest's search and sends nothing.
         /// </summary>
         [Fact]
         public void TrafficGenSummary_GivesTheTotalTxRateAndCountOfTheStreamSent()
@@ -213,6 +214,7 @@ namespace Protocol.Tests
                 summary.Invokable = Part.Of<IInvokable>();
                 summary.Initialize();
                 summary.Connect(instrument);
+                Ralsanex.Protocol.Rfc.Instrument.Rfc2544ThroughputConfiguration.GetInstance(instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 60);
                 loader.TrafficStreamInjectionInstance.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 50);
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
                 System.Threading.Thread.Sleep(1100);
@@ -416,6 +418,114 @@ namespace Protocol.Tests
                 commit();
                 Assert.Equal(7, frames.Items.Count);
                 Assert.True(frames.Enabled);
+            }
+        }
+
+        /// <summary>
+        /// Values the pages leave the instrument to refuse: Traffic Generation's Tx rate above the line rate and a frame
+        /// shorter than the smallest Ethernet frame, Trace Route's destination that is not an address; each set throws
+        /// the range error the keypad reports, and the value read back is the one before.
+        /// </summary>
+        [Fact]
+        public void Setup_RefusesARateAboveTheLineRateAShortFrameAndAnAddressThatIsNotOne()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var stream = new Ralsanex.Protocol.Stream.Presentation.TrafficStreamPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Stream.Presentation.TrafficStreamPageModel), 1),
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficStreamStringLoader(globalization), null, new Ralsanex.Protocol.Stream.Presentation.TrafficStreamInterfaceLoader());
+                var traceRoute = new Ralsanex.Protocol.Ping.Presentation.TraceRoutePageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Ping.Presentation.TraceRoutePageModel), 1),
+                    new Ralsanex.Protocol.Ping.Presentation.TraceRouteStringLoader(globalization), null, new Ralsanex.Protocol.Ping.Presentation.TraceRouteInterfaceLoader());
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { stream, traceRoute })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+                var rate = (Ralsanex.Protocol.Design.Presentation.IBandwidthModelElement)stream.TransmitRate;
+                var speed = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed.Speed10Mbps;
+                var percent = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
+                rate.SetValue(percent, "40");
+
+                Assert.Throws<ArgumentOutOfRangeException>(() => rate.SetValue(percent, "150"));
+                Assert.Equal(40, double.Parse(rate.GetValue(speed, percent), System.Globalization.CultureInfo.InvariantCulture), 3);
+                Assert.Throws<ArgumentOutOfRangeException>(() => stream.FrameSize.Value = "0");
+                Assert.Equal("64", stream.FrameSize.Value);
+                Assert.Throws<ArgumentOutOfRangeException>(() => traceRoute.DestinationIpAddress.Value = "300.1.1.1");
+                Assert.Equal("0.0.0.0", traceRoute.DestinationIpAddress.Value);
+            }
+        }
+
+        /// <summary>
+        /// The lists the instrument offers: Cable Test's wiring standards and Smart Loopback's modes, each value of their
+        /// enumeration.
+        /// </summary>
+        [Fact]
+        public void CableTestAndSmartLoopback_ListTheWiringStandardsAndLoopbackModes()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var cableTest = new Ralsanex.Protocol.CableTest.Presentation.CableTestPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.CableTest.Presentation.CableTestPageModel), 1),
+                    new Ralsanex.Protocol.CableTest.Presentation.CableTestStringLoader(globalization), null, new Ralsanex.Protocol.CableTest.Presentation.CableTestInterfaceLoader());
+                var test = new Ralsanex.Protocol.TestCaseHandler.Presentation.TestConfigurationPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.TestCaseHandler.Presentation.TestConfigurationPageModel), 1),
+                    new Ralsanex.Protocol.TestCaseHandler.Presentation.TestStringLoader(globalization), null, new Ralsanex.Protocol.TestCaseHandler.Presentation.TestConfigurationInterfaceLoader());
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { cableTest, test })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+                test.Update();
+
+                Assert.Equal(Enum.GetValues(typeof(EWiringStandardsTypes)).Length, cableTest.WiringStandard.Items.Count);
+                Assert.Equal(Enum.GetValues(typeof(ELoopbackMode)).Length, test.LoopbackMode.Items.Count);
+            }
+        }
+
+        /// <summary>
+        /// Ping: started with Ping as the test's tool, the instrument pings the destination from this machine; this
+        /// machine's address answers each attempt, an address nothing answers does not.
+        /// </summary>
+        [Fact]
+        public void Ping_ListsTheRepliesOfAnAddressThatAnswers_AndNoneOfOneThatDoesNot()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var ping = new Ralsanex.Protocol.Ping.Presentation.PingPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Ping.Presentation.PingPageModel), 1),
+                    new Ralsanex.Protocol.Ping.Presentation.PingStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.Ping.Presentation.PingInterfaceLoader());
+                ping.Invokable = Part.Of<IInvokable>();
+                ping.Initialize();
+                ping.Connect(instrument);
+                var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                test.ToolSelection = EToolSelection.TestToolSelectionPing;
+                ping.AttemptCount.Value = "2";
+                ping.AttemptDelay.Value = "10";
+                ping.Timeout.Value = "500";
+                Func<string, string[]> run = destination =>
+                {
+                    ping.DestinationIpAddress.Value = destination;
+                    ping.ClearPingRecords();
+                    test.RunningStatus = true;
+                    for (int wait = 0; wait < 100 && ping.PacketsTransmitted.Value != "2"; wait++)
+                        System.Threading.Thread.Sleep(100);
+                    test.RunningStatus = false;
+                    ping.Update();
+                    return new[] { ping.PacketsTransmitted.Value, ping.PacketsReceived.Value, ping.PercentageLost.Value };
+                };
+
+                Assert.Equal(new[] { "2", "2", "0" }, run("127.0.0.1"));
+                Assert.Equal(new[] { "127.0.0.1", "127.0.0.1" }, ping.ResultsTable.Rows.Select(record => record.ReplierIp));
+                Assert.Equal(new[] { "2", "0", "100" }, run("192.0.2.1"));
             }
         }
     }
