@@ -6,7 +6,7 @@
 // reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
 // members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
 // follow its running status. The test's run (its timer, condition, MAC counters and stream rates) is in TestRun.cs, the
-// expert mode's verdicts in Verdicts.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs, the saved and restored configuration in Configuration.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
+// expert mode's verdicts in Verdicts.cs, the Ping tool in PingTool.cs, the RFC 2544 subtests' frame sizes and results in Rfc2544.cs, the remote units in Remote.cs, the saved and restored configuration in Configuration.cs; its other statistics stay at zero and its state reads as mounted, not monitoring.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -214,16 +214,19 @@ namespace Instrument8500G2axs
                 m_values = values;
             }
 
-            /// <summary>The values of the list of integers a method gives, when the list or the method names an enumeration
+            /// <summary>The values of the list of integers (or of variants) a method gives, when the list or the method names an enumeration
             /// (ComRemoteCapabilityList or GetAvailableRemoteCapability: ERemoteCapabilityType; GetStreamIdentifierList:
-            /// ETrafficStreamIdentifier, the one enumeration ending in that name); none for another list.</summary>
+            /// ETrafficStreamIdentifier, the one enumeration ending in that name; GetAvailableWiringStandardList:
+            /// EWiringStandardsTypes, the one beginning with its plural); none for another list.</summary>
             internal static Array Offered(MethodInfo method)
             {
                 Type listType = method.ReturnType;
                 PropertyInfo item = listType.IsInterface ? new[] { listType }.Concat(listType.GetInterfaces()).Select(type => type.GetProperty("Item")).FirstOrDefault(property => property != null) : null;
-                if (item == null || item.PropertyType != typeof(int))
+                string name = listType.Name.Substring(listType.Name.StartsWith("Com", StringComparison.Ordinal) ? 3 : 1);
+                // A list of variants holds values too, but for a list of the library's objects (AlarmSummaryLayerList: IAlarmSummaryLayer).
+                if (item == null || (item.PropertyType != typeof(int) && (item.PropertyType != typeof(object) || listType.Assembly.GetType(listType.Namespace + ".I" + name.Replace("List", "")) != null)))
                     return null;
-                Type enumeration = Enumeration(listType, listType.Name.Substring(listType.Name.StartsWith("Com", StringComparison.Ordinal) ? 3 : 1))
+                Type enumeration = Enumeration(listType, name)
                     ?? Enumeration(listType, method.Name.Substring(method.Name.StartsWith("GetAvailable", StringComparison.Ordinal) ? 12 : 3));
                 if (enumeration == null)
                     return null;
@@ -246,6 +249,8 @@ namespace Instrument8500G2axs
                 if (enumeration != null && enumeration.IsEnum)
                     return enumeration;
                 Type[] endings = Enumerations.Where(type => type.Name.EndsWith(name, StringComparison.Ordinal)).ToArray();
+                if (endings.Length == 0)
+                    endings = Enumerations.Where(type => type.Name.StartsWith("E" + name + "s", StringComparison.Ordinal)).ToArray();
                 return endings.Length == 1 ? endings[0] : null;
             }
 
@@ -359,9 +364,9 @@ namespace Instrument8500G2axs
                     key = "Get" + key.Substring(3, key.LastIndexOf('[') - 3);
                 if ((method.IsSpecialName && name.StartsWith("set_", StringComparison.Ordinal)) || key.StartsWith("Get", StringComparison.Ordinal) && name.StartsWith("Set", StringComparison.Ordinal))
                 {
+                    TestRun.Set(m_type, name, invocation.Arguments, m_values);
                     lock (m_values)
                         m_values[key] = invocation.Arguments[invocation.Arguments.Length - 1];
-                    TestRun.Set(m_type, name, invocation.Arguments, m_values);
                     List<DeviceObject> views;
                     lock (m_state.Views)
                         views = m_state.Views.Select(view => view.Target as DeviceObject).Where(view => view != null).ToList();
@@ -451,6 +456,17 @@ namespace Instrument8500G2axs
                     if (update != null)
                         update(string.Empty);
                 });
+            }
+
+            /// <summary>Raises an event of the object that takes no argument (the Ping statistic's Cleared, PingTool.cs),
+            /// from the device's thread.</summary>
+            internal void Raise(string name)
+            {
+                Delegate handler;
+                lock (m_handlers)
+                    m_handlers.TryGetValue(name, out handler);
+                if (handler != null)
+                    DeviceThread.Add(() => handler.DynamicInvoke());
             }
 
             /// <summary>A member can be set, but for the test's start and stop events: while the test runs (RunningStatus)
