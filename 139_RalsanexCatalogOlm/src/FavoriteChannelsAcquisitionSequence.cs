@@ -73,8 +73,9 @@ namespace Ralsanex.Catalog.Olm
                 if (!redoStep && StepsCompleted)
                 {
                     // The discard flag comes only from the last acquired test; earlier channels
-                    // are not checked.
-                    OnCompleted(new AcqCompletedEventArgs(olmMeasurementTest.CurrentOlmDataMeasurement == null ||
+                    // are not checked. With no favorite channel nothing was acquired.
+                    OnCompleted(new AcqCompletedEventArgs(olmMeasurementTest == null ||
+                                                          olmMeasurementTest.CurrentOlmDataMeasurement == null ||
                                                           olmMeasurementTest.CurrentOlmDataMeasurement.Measure == null ||
                                                           olmMeasurementTest.CurrentOlmDataMeasurement.CompletionStatus == CompletionStatus.Aborted));
                     return false;

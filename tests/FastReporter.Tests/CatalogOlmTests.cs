@@ -205,6 +205,29 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// The favorite channels sequence with no favorite channel: it has no step, so it completes at once as discarded.
+        /// </summary>
+        [Fact]
+        public void TheFavoriteChannelsSequenceWithNoChannelCompletesAsDiscarded()
+        {
+            ComponentLoader loader = RegisterOlmServices();
+            try
+            {
+                IOlmInstrumentService instrument = SelectSimulatedLinkConfiguration();
+                OlmTestParameters parameters = Context.Get<IOlmTestParametersService>().TestParameters;
+                parameters.AutomateFavoriteChannels = parameters.AllowAutomateFavoriteChannels = true;
+                AcqCompletedEventArgs completed = null;
+                instrument.AcquisitionSequenceCompleted += (sender, e) => completed = e;
+                instrument.StartAcquisition();
+                Assert.True(completed.Aborted);
+            }
+            finally
+            {
+                UnregisterOlmServices(loader);
+            }
+        }
+
+        /// <summary>
         /// TestFlow's fake (demonstration) mode, the component's settings asking for it: an opened result is saved to the
         /// current task (the iOLM file and its PDF report), which is then complete, and selecting the task loads its
         /// result back into the measurement service.
