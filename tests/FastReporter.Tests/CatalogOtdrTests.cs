@@ -43,6 +43,34 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// A one-way trace saved under a new name is written under that name (the temporary files it is first written to
+        /// are found by their name pattern and renamed), and loads back.
+        /// </summary>
+        [Fact]
+        public void AOneWayTraceSavedUnderANewNameLoadsBack()
+        {
+            ComponentLoader loader = RegisterOtdrServices();
+            string folder = Path.Combine(Path.GetTempPath(), "CatalogOtdrTestsSave");
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var traceManager = new OtdrServices.TraceManagerService();
+                Otdr.TracesFile tracesFile = traceManager.LoadTracesFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "a2b.sor"));
+
+                tracesFile.Save(Path.Combine(folder, "saved.sor"));
+
+                string saved = Directory.GetFiles(folder).Single();
+                Assert.StartsWith("saved", Path.GetFileName(saved));
+                Assert.Single(traceManager.LoadTracesFile(saved).OtdrData.SinglePulseTraces);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+                UnregisterOtdrServices(loader);
+            }
+        }
+
+        /// <summary>
         /// A bidirectional file loads with its A-to-B and B-to-A traces; once it is the active file, its two directions
         /// are exported as one-way Bellcore files, which load back as the traces of their direction.
         /// </summary>
