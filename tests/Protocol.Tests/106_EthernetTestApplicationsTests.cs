@@ -525,7 +525,8 @@ namespace Protocol.Tests
 
                 Assert.Equal(new[] { "2", "2", "0" }, run("127.0.0.1"));
                 Assert.Equal(new[] { "127.0.0.1", "127.0.0.1" }, ping.ResultsTable.Rows.Select(record => record.ReplierIp));
-                Assert.Equal(new[] { "2", "0", "100" }, run("192.0.2.1"));
+                // A documentation address (TEST-NET-3) that no host of a test machine holds.
+                Assert.Equal(new[] { "2", "0", "100" }, run("203.0.113.5"));
             }
         }
     }
