@@ -6,8 +6,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 {
     /// <summary>
     /// Stream selector of the traffic pages: a label over a row of ten push-down buttons, one per stream, numbered
-    /// 1 to 10. The page labels the first one, subscribes to the buttons' CheckedChangeCommitted through StreamPanel
-    /// and checks the button of the selected stream.
+    /// 1 to 10, one checked at a time. The page labels the first one, subscribes to the buttons' CheckedChangeCommitted
+    /// through StreamPanel and checks the button of the selected stream.
     /// </summary>
     public class StreamSelector : UserControl
     {
@@ -28,11 +28,21 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
                 m_streamButtons[i].Name = "StreamButton" + (i + 1);
                 m_streamButtons[i].Text = (i + 1).ToString();
                 m_streamButtons[i].Size = new Size(36, 30);
+                m_streamButtons[i].CheckedChanged += StreamButton_CheckedChanged;
                 m_streamPanel.Controls.Add(m_streamButtons[i]);
             }
             Controls.Add(m_streamPanel);
             Controls.Add(m_streamLabel);
             AutoSize = true;
+        }
+
+        /// <summary>One stream is selected at a time: checking a button releases the others.</summary>
+        private void StreamButton_CheckedChanged(object sender, System.EventArgs e)
+        {
+            if (((PushDownButton)sender).Checked)
+                foreach (PushDownButton button in m_streamButtons)
+                    if (button != sender)
+                        button.Checked = false;
         }
 
         public Label StreamLabel { get { return m_streamLabel; } }
