@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Design.Report
 			m_xmlNode = null;
 			IsIncludedInReport = true;
 			
-			m_state = EObjectState.ObjectStatePending;
+			m_state = EObjectState.ObjectStateUnsupported;
 			m_isStateSet = false;
 		}
 

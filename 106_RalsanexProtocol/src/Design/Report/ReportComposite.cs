@@ -121,8 +121,8 @@ namespace Ralsanex.Protocol.Design.Report
 					}
 					else
 					{
-						// There is no majority. Use unknown
-						majorItemState = EObjectState.ObjectStatePending;
+						// There is no majority. Use unknown (not pending, which leaves a table out)
+						majorItemState = EObjectState.ObjectStateUnsupported;
 					}
 				}
 				else

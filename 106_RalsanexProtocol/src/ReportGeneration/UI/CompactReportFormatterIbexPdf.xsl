@@ -1,6 +1,6 @@
 <?xml version="1.0" encoding="utf-8"?>
-<!-- The compact report (REPORT, its SECTIONs, TITLEs, LINEs of a LABEL and a VALUE, TABLEs of ROWs of ITEMs) as XSL-FO for
-     the PDF report (ReportFormatDataPdf, through xslfo's FODocument): one block a title, a line or a table row, in the
+<!-- The compact report (REPORT, its SECTIONs, TITLEs, LINEs of a LABEL and a VALUE, TABLEs of ROWs of ITEMs, IMAGEs) as XSL-FO
+     for the PDF report (ReportFormatDataPdf, through xslfo's FODocument): one block a title, a line, a table row or a graph, in the
      fonts and sizes the parameters give, under the date of the day. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform" xmlns:fo="http://www.w3.org/1999/XSL/Format">
   <xsl:output method="xml" encoding="utf-8"/>
@@ -40,6 +40,21 @@
     </fo:block>
   </xsl:template>
 
+  <!-- A section's title is added last (ReportSection): it is shown first. -->
+  <xsl:template match="SECTION">
+    <xsl:apply-templates select="TITLE"/>
+    <xsl:apply-templates select="*[not(self::TITLE)]"/>
+  </xsl:template>
+
+  <!-- A graph (an IMAGE holds its file's path), in a container as high as the picture, which the lines after follow. -->
+  <xsl:template match="IMAGE" priority="2">
+    <fo:block-container height="3.5in" space-before="6pt">
+      <fo:block>
+        <fo:external-graphic src="url('{translate(normalize-space(.), '\', '/')}')" content-width="7in" content-height="3.3in"/>
+      </fo:block>
+    </fo:block-container>
+  </xsl:template>
+
   <xsl:template match="*[LABEL or VALUE]">
     <fo:block>
       <xsl:value-of select="normalize-space(LABEL)"/>
@@ -65,7 +80,8 @@
     </xsl:if>
   </xsl:template>
 
-  <xsl:template match="LOGO" priority="2"/>
+  <!-- A table's header and column label flags are not text. -->
+  <xsl:template match="LOGO | COLUMN_HEADER | ROW_HEADER | COLUMN_LABEL" priority="2"/>
 
   <xsl:template match="*">
     <xsl:apply-templates select="*"/>

@@ -8,9 +8,11 @@
     <xsl:apply-templates select="*"/>
   </xsl:template>
 
+  <!-- A section's title is added last (ReportSection): it is shown first. -->
   <xsl:template match="SECTION">
     <xsl:value-of select="'&#13;&#10;'"/>
-    <xsl:apply-templates select="*"/>
+    <xsl:apply-templates select="TITLE"/>
+    <xsl:apply-templates select="*[not(self::TITLE)]"/>
   </xsl:template>
 
   <xsl:template match="*[LABEL or VALUE]">
@@ -37,7 +39,8 @@
     </xsl:if>
   </xsl:template>
 
-  <xsl:template match="LOGO" priority="2"/>
+  <!-- Pictures (a graph's file), and a table's header and column label flags, are not text. -->
+  <xsl:template match="LOGO | IMAGE | COLUMN_HEADER | ROW_HEADER | COLUMN_LABEL" priority="2"/>
 
   <xsl:template match="*">
     <xsl:apply-templates select="*"/>

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
     /// </summary>
     internal class RfcThroughputGraphReportSection : ReportSection
     {
-        private const string REPORT_FILENAME = "ThroughModeGraph.jpg";
+        private const string REPORT_FILENAME = "ThroughputGraph.jpg";
         private readonly Rfc2544ThroughputPageModel m_rfc2544ThroughputPageModel;
         private readonly Rfc2544OverviewPageModel m_rfc2544OverviewPageModel;
         private Rfc2544GraphBuilder m_currentlySelectedGraphBuilder;
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 
                 ReportComponentImageEx reportImage = new ReportComponentImageEx("IMAGE", reportImageFilename)
                 {
-                    State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateUnapplicable
+                    State = Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateReadOnly
                 };
 
                 AddComponent(reportImage);
