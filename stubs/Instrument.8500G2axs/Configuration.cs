@@ -20,8 +20,8 @@ namespace Instrument8500G2axs
 {
     public partial class Objects
     {
-        /// <summary>The members that are the test's run, not its configuration.</summary>
-        private static readonly HashSet<string> RunMembers = new HashSet<string> { "RunningStatus" };
+        /// <summary>The members that are not the test's configuration: its run, and the port and service an object is of.</summary>
+        private static readonly HashSet<string> RunMembers = new HashSet<string> { "RunningStatus", PortNumber, ServiceNumber };
         /// <summary>The interface and state behind each view handed out (an object held as a member is one).</summary>
         private static readonly ConditionalWeakTable<object, Tuple<Type, State>> ViewStates = new ConditionalWeakTable<object, Tuple<Type, State>>();
 
@@ -141,6 +141,7 @@ namespace Instrument8500G2axs
                     {
                         m_objects[datapath] = state = new State { Device = this };
                         Rfc2544.Place(datapath, state.Values);
+                        PlaceNumbers(datapath, state.Values);
                         states.Add(state);
                     }
                 ReadValues(element, state);

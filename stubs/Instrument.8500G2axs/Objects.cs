@@ -1,7 +1,8 @@
-// Part of the 8500G2axs instrument stand-in (see Instrument.cs): the instrument's objects. The device holds one object
-// of each interface of its interop library (Ralsanex.Protocol.Instrument.Interop), shared by its tests, ports, streams
-// and services: its datapath names the object after its interface ("ITestState" ends in "TestState[@id='0']..."), under
-// the nodes the client's filters look for, each naming every number. An object keeps the values the client sets (a member never set reads
+// Part of the 8500G2axs instrument stand-in (see Instrument.cs): the instrument's objects. The device holds an object
+// of each interface of its interop library (Ralsanex.Protocol.Instrument.Interop) for each of its ports (and a service
+// test's for each service, EtherSam.cs), shared by its tests and streams: its datapath names the object after its
+// interface ("ITestState" ends in "TestState[@id='0']..."), under the nodes the client's filters look for, each naming
+// every number but another port's (or service's). An object keeps the values the client sets (a member never set reads
 // as its type's empty value: false, 0, "", the enumeration's first value, an empty list or an object of its own),
 // reports each change to the client (ObjectChanged and NotifyUpdate, from the device's thread) and answers its
 // members as editable (a variant member reads as a zero currency), but for the test's start and stop events, which
@@ -37,7 +38,7 @@ namespace Instrument8500G2axs
         };
         private static readonly string[] ObjectIndexes = { "id", "id2", "port", "service", "flow", "framesize", "step", "PairId" };
         /// <summary>The numbers (tests, ports, streams, services, ...) the device holds: each node names them all, so
-        /// one object of each interface answers each of them.</summary>
+        /// one object of each interface answers each of them (of a port, EtherSam.cs).</summary>
         private const int Numbers = 32;
 
         private static readonly ProxyGenerator Generator = new ProxyGenerator();
@@ -100,14 +101,14 @@ namespace Instrument8500G2axs
                         string[] others = ObjectIndexes.Where(index => index != "framesize").ToArray();
                         for (int number = 0; number <= Numbers; number++)
                             datapaths.Add(datapath + "/" + name + AllIndexes(others) + "[@framesize='" + number + "']" + tests + final);
-                        return new DatapathList(datapaths);
+                        return new DatapathList(Variants(type, datapaths));
                     }
                     datapath.Append('/').Append(name).Append(AllIndexes(ObjectIndexes)).Append(tests);
                 }
                 datapath.Append(final);
                 datapaths.Add(datapath.ToString());
             }
-            return new DatapathList(datapaths);
+            return new DatapathList(Variants(type, datapaths));
         }
 
         private static string AllIndexes(string[] names)
@@ -120,7 +121,7 @@ namespace Instrument8500G2axs
         }
 
         /// <summary>The object at a datapath: its last node names its interface. Each call hands a view of its own over
-        /// the object (one for each stream, service or port the client asks for), all of them holding its values.</summary>
+        /// the object (one for each stream the client asks for), all of them holding its values.</summary>
         public object Get(string datapath)
         {
             string node = datapath.Substring(datapath.LastIndexOf('/') + 1);
@@ -136,6 +137,7 @@ namespace Instrument8500G2axs
                 {
                     m_objects[datapath] = state = new State { Device = this };
                     Rfc2544.Place(datapath, state.Values);
+                    PlaceNumbers(datapath, state.Values);
                 }
             return DeviceObject.Create(type, state);
         }
@@ -354,6 +356,12 @@ namespace Instrument8500G2axs
                     invocation.ReturnValue = remote;
                     return;
                 }
+                // The EtherSAM test's ramp steps and a service's rates (EtherSam.cs).
+                if (EtherSam.Edit(m_type, name, invocation.Arguments, m_values))
+                {
+                    Notify(new[] { m_state });
+                    return;
+                }
                 // A SetX method sets what its GetX gives (with the same leading arguments, e.g. a threshold's name).
                 if (!method.IsSpecialName && name.StartsWith("Set", StringComparison.Ordinal) && method.ReturnType == typeof(void) && invocation.Arguments.Length > 0)
                     key = "Get" + key.Substring(3, key.LastIndexOf('[') - 3);
@@ -384,6 +392,12 @@ namespace Instrument8500G2axs
                 }
                 // The RFC 2544 throughput subtest's results (Rfc2544.cs).
                 if (Rfc2544.Evaluate(m_type, name, invocation.Arguments, m_values, out measured))
+                {
+                    invocation.ReturnValue = measured;
+                    return;
+                }
+                // The EtherSAM test's results (EtherSam.cs).
+                if (EtherSam.Evaluate(m_type, name, invocation.Arguments, m_values, out measured))
                 {
                     invocation.ReturnValue = measured;
                     return;

@@ -24,12 +24,14 @@ namespace Instrument8500G2axs
             TestRun.Attach(this);
         }
 
-        /// <summary>Tells the client's handlers of each statistic the test run counts that it changed.</summary>
+        /// <summary>Tells the client's handlers of each statistic the test run counts that it changed (once the EtherSAM
+        /// test has ended the run it completed).</summary>
         private void NotifyMeasured()
         {
+            EtherSam.Tick(this);
             List<State> states;
             lock (m_lock)
-                states = m_objects.Where(entry => TestRun.Measured.Contains(Node(entry.Key))).Select(entry => entry.Value).ToList();
+                states = m_objects.Where(entry => (TestRun.Measured.Contains(Node(entry.Key)) || EtherSam.Measured.Contains(Node(entry.Key)))).Select(entry => entry.Value).ToList();
             foreach (State state in states)
             {
                 List<DeviceObject> views;

@@ -381,6 +381,64 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// EtherSAM on the looped-back stand-in: the Results summaries have a row for each service, which the report reads by
+        /// position, with results for the enabled ones (service 2, never enabled, has none: each service, and port, has its own objects),
+        /// and a service's step table a row for each step of the ramp (the report reads one a step): the pre-CIR step's share
+        /// of the CIR, the CIR, with an EIR on a service the CIR and that service's EIR, then the overshoot, each carried
+        /// whole on the 10 Mb/s port; the services test carries each service at its CIR.
+        /// </summary>
+        [Fact]
+        public void EtherSamNetworkConfigResults_GiveEachEnabledServiceARowAndEachStepOfItsRampItsRate()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).SingleServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).MultiServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatAllServicesAllPortsConfiguration.GetInstance(instrument).AddPreCirStep(0.5);
+                foreach (uint service in new uint[] { 1, 3 })
+                    Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(service), instrument).ServiceEnable = true;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(3), instrument).EirStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServicePerPortConfiguration.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(3), instrument).SetEirValue(10, EBandwidthRate.BandwidthRatePercent);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 20);
+                // The page models are internal to 106: created as the scenario's page model provider creates them.
+                Func<string, object, object, Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>> pageModel = (name, stringLoader, interfaceLoader) =>
+                {
+                    Type type = typeof(EtherSamStringLoader).Assembly.GetType("Ralsanex.Protocol.EtherSam.Presentation." + name);
+                    var model = (Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>)Activator.CreateInstance(type, Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                        new Ralsanex.Protocol.Design.Presentation.PageModelID(type, 1), stringLoader, null, interfaceLoader);
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                    return model;
+                };
+                Func<object, string, object> table = (model, name) => model.GetType().GetProperty(name).GetValue(model);
+                var summary = pageModel("EtheSamNetworkConfigTestResultSummaryPageModel", new EtheSamServicesTestResultSummaryStringLoader(globalization),
+                    new EtheSamNetworkConfigTestResultSummaryInterfaceLoader(FilterPortNumber.PortNumber1));
+                var steps = pageModel("EtherSamResultsNetworkConfigurationTestPageModel", new EtherSamStringLoader(globalization),
+                    new EtherSamResultsNetworkConfigurationTestInterfaceLoader(FilterPortNumber.PortNumber1, new FilterServiceNumber(3)));
+                var services = pageModel("EtheSamServicesTestResultSummaryPageModel", new EtheSamServicesTestResultSummaryStringLoader(globalization),
+                    new EtheSamServicesTestResultSummaryInterfaceLoader(FilterPortNumber.PortNumber1, false));
+
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+
+                Assert.False(Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(2), instrument).ServiceEnable);
+                Func<Ralsanex.Protocol.Design.Presentation.ServiceResultTableElement, bool> measured = row => row.ThroughputResult.ValueDisplayValue != Ralsanex.Protocol.Services.UI.Controls.DisplayState.Pending;
+                Assert.Equal(new[] { 1, 3 }, ((Ralsanex.Protocol.Design.Presentation.IServiceResultTableModelElement)table(summary, "NetworkConfigTestResultTable")).Rows.Where(measured).Select(row => row.ServiceID));
+                var stepRows = ((Ralsanex.Protocol.Design.Presentation.INetworkCongigurationResultTableModelElement)table(steps, "NetworkConfigTestResultTable")).Rows;
+                Assert.Equal(new[] { 1e6, 2e6, 3e6, 3e6 }, stepRows.Select(row => Math.Round(row.ThroughputResult.Value)));
+                Assert.All(stepRows, row => Assert.True(row.ServiceVerdict.Verdict));
+                var servicesRows = ((Ralsanex.Protocol.Design.Presentation.IServiceResultTableModelElement)table(services, "ServicesTestResultTable")).Rows;
+                Assert.Equal(Enumerable.Range(1, 10), servicesRows.Select(row => row.ServiceID));
+                Assert.Equal(new[] { 2e6, 2e6 }, servicesRows.Where(measured).Select(row => Math.Round(row.ThroughputResult.Value)));
+                Ralsanex.Protocol.InterfaceSetup.Instrument.EthernetPortConfiguration.GetInstance(FilterPortNumber.PortNumber2, instrument).Speed = ESpeed.Speed1Gbps;
+                Assert.Equal(ESpeed.Speed10Mbps, Ralsanex.Protocol.InterfaceSetup.Instrument.EthernetPortConfiguration.GetInstance(FilterPortNumber.PortNumber1, instrument).Speed);
+            }
+        }
+
+        /// <summary>
         /// RFC 2544 Global page: the RFC 2544 distribution locks Nb Of Frames at 7, keeping its items, so once the user-defined
         /// distribution is chosen its list can be opened (an emptied list closed the program when clicked).
         /// </summary>

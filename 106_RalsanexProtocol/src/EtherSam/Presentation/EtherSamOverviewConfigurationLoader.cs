@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         /// </summary>
         void IConfigurationLoader<EtherSamOverviewPageModel, ProtocolInstrument>.LoadConfiguration(EtherSamOverviewPageModel pageModel)
         {
-            ((ValueModelElement<int>)pageModel.TestDuration).Formatter = new Int32TimeSpanFormatter(TimeDurationStyle.MinutesSeconds);
+            ((ValueModelElement<int>)pageModel.TestDuration).Formatter = new Int32TimeSpanFormatter(TimeDurationStyle.DaysHoursMinutesSeconds);
             ((IValueModelElementConfiguration<bool>)pageModel.DirectionCoupling).Formatter = new EnabledDisabledBoolFormatter(GlobalizationServices);
         }
 
