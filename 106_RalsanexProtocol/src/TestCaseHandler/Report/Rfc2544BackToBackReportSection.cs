@@ -142,7 +142,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
             backToBackStatisticDisplayedSection.Title = string.Format("{0} ({1},{2})",
                                                                       Services.Globalization.GetString(LanguageRfc.ID, "Rfc.TestType.RFC2544TestTypeBackToBack"),
                                                                       backToBackRateUnit,
-                                                                      m_expertModeBackToBackPageModel.StringLoader.GetRFCLayerItem(rfcLayer.ToString()) + BLANK_SPACE + layer);
+                                                                      m_expertModeBackToBackPageModel.StringLoader.GetRFCLayerItem(((ERFC2544Layer)rfcLayer).ToString()) + BLANK_SPACE + layer);
             backToBackStatisticDisplayedSection.AddComponent(backToBackStatisticSection);
 
             AddComponent(backToBackStatisticDisplayedSection);
