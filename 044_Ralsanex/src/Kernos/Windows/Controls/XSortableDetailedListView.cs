@@ -1597,7 +1597,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 
                     Rectangle l_r = new Rectangle(l_item.Bounds.X, l_item.Bounds.Y, Width - 2, ItemHeight);
 
-                    if (l_intersectionRectangle.IntersectsWith(e.ClipRectangle))
+                    // The row is painted where any of it (not only its first column) is to be repainted.
+                    if (l_r.IntersectsWith(e.ClipRectangle))
                     {
                         using (SolidBrush l_backBrushItem = new SolidBrush(l_item.BackColor))
                         {
