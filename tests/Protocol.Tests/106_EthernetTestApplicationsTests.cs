@@ -439,6 +439,34 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// 106's string tables, through the globalization service the application loads them in: the service and stream
+        /// buttons' captions (the first from the EtherSAM table, as the EtherSAM pages label it, the others from the Stream
+        /// table) are the numbers the pages' click handlers read back, and Through Mode's report names both directions.
+        /// </summary>
+        [Fact]
+        public void StringTables_GiveTheServiceButtonsTheirNumbers_AndThroughModeItsDirections()
+        {
+            var translator = Ralsanex.Protocol.Design.Presentation.TranslatorManager.Instance;
+            var globalization = (Ralsanex.Protocol.Design.Presentation.IGlobalizationServices)translator;
+            try
+            {
+                globalization.GetString(Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.FrameType");
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                ((Ralsanex.Protocol.Design.Presentation.ITranslatorManager)translator).LoadAssembly(typeof(Ralsanex.Protocol.Design.Presentation.LanguageStream).Assembly, new[]
+                    {
+                        typeof(Ralsanex.Protocol.Design.Presentation.LanguageStream), typeof(Ralsanex.Protocol.Design.Presentation.LanguageEtherSam), typeof(Ralsanex.Protocol.Design.Presentation.LanguageThroughMode),
+                    }.ToDictionary(table => (string)table.GetField("ID").GetValue(null), table => ((System.Resources.ResourceManager)table.GetProperty("ResourceManager").GetValue(null)).BaseName));
+            }
+            var throughMode = new Ralsanex.Protocol.ThroughMode.Presentation.ThroughModeStringLoader(globalization);
+
+            Assert.Equal(Enumerable.Range(1, 10), Enumerable.Range(1, 10).Select(number => int.Parse(globalization.GetString(number == 1
+                ? Ralsanex.Protocol.Design.Presentation.LanguageEtherSam.ID : Ralsanex.Protocol.Design.Presentation.LanguageStream.ID, "Stream.TrafficStreams.TrafficStreamIdentifier" + number))));
+            Assert.Equal(new[] { "P1 => P2", "P2 => P1" }, new[] { throughMode.ReportP1ToP2, throughMode.ReportP2ToP1 });
+        }
+
+        /// <summary>
         /// RFC 2544 Global page: the RFC 2544 distribution locks Nb Of Frames at 7, keeping its items, so once the user-defined
         /// distribution is chosen its list can be opened (an emptied list closed the program when clicked).
         /// </summary>
