@@ -29,6 +29,7 @@ namespace ControlPanels.Tests
         {
             string root = Path.Combine(Bin, "..", "..", "..", "..", "..");
             Environment.SetEnvironmentVariable("RALLELIX_DEVICE", Path.GetFullPath(Path.Combine(root, "stubs", "native", "bin", "rallelix-device.txt")));
+            Environment.SetEnvironmentVariable("WINNT_ACCOUNTS_FILE", Path.Combine(Path.GetTempPath(), "ControlPanelsTests-accounts.txt"));
         }
 
         private static object Field(object target, string name)
@@ -188,6 +189,7 @@ namespace ControlPanels.Tests
             using (RemoteSession panel = new RemoteSession())
             {
                 panel.Show();
+                Assert.True(((Ralsanex.Selnerix.Windows.Forms.RadioButton)Field(panel, "rdoDonotAllow")).Checked);
                 ((Ralsanex.Selnerix.Windows.Forms.RadioButton)Field(panel, "rdoAllow")).Checked = true;
                 ((Button)Field(panel, "btnOk")).PerformClick();
             }
