@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using DirectShowLib;
 
@@ -117,29 +118,26 @@ namespace Ralsanex.DirectShow.Capture
         }
 
         /// <summary>
-        /// The probe's picture at the frame size, through brightness and contrast.
+        /// The probe's picture at the frame size, through brightness and contrast (each channel held to 0-255).
         /// </summary>
         private Bitmap RenderFrame()
         {
             float gain = (float)VideoProperties.Contrast.CurrentValue / VideoProperties.Contrast.DefaultValue;
-            float offset = (float)(VideoProperties.Brightness.CurrentValue - VideoProperties.Brightness.DefaultValue) / 255f
-                + 0.5f * (1f - gain);
-            ColorMatrix matrix = new ColorMatrix(new float[][]
-            {
-                new float[] { gain, 0, 0, 0, 0 },
-                new float[] { 0, gain, 0, 0, 0 },
-                new float[] { 0, 0, gain, 0, 0 },
-                new float[] { 0, 0, 0, 1, 0 },
-                new float[] { offset, offset, offset, 0, 1 }
-            });
+            float offset = (float)(VideoProperties.Brightness.CurrentValue - VideoProperties.Brightness.DefaultValue)
+                + 127.5f * (1f - gain);
             Bitmap frame = new Bitmap(FrameSize.Width, FrameSize.Height, PixelFormat.Format24bppRgb);
             using (Image picture = Image.FromFile(Probe.ImagePath))
             using (Graphics g = Graphics.FromImage(frame))
-            using (ImageAttributes attributes = new ImageAttributes())
             {
-                attributes.SetColorMatrix(matrix);
-                g.DrawImage(picture, new Rectangle(Point.Empty, FrameSize), 0, 0, picture.Width, picture.Height, GraphicsUnit.Pixel, attributes);
+                g.DrawImage(picture, new Rectangle(Point.Empty, FrameSize), 0, 0, picture.Width, picture.Height, GraphicsUnit.Pixel);
             }
+            BitmapData data = frame.LockBits(new Rectangle(Point.Empty, FrameSize), ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
+            byte[] pixels = new byte[data.Stride * data.Height];
+            Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+            for (int i = 0; i < pixels.Length; i++)
+                pixels[i] = (byte)Math.Max(0f, Math.Min(255f, gain * pixels[i] + offset + 0.5f));
+            Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+            frame.UnlockBits(data);
             return frame;
         }
 
