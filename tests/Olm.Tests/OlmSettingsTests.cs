@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Moq;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Framework.Core;
@@ -9,6 +12,7 @@ using Ralsanex.Olm.Cuif.ApplicationLayer;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
+using Ralsanex.Olm.Cuif.ApplicationLayer.View;
 using Xunit;
 
 namespace Olm.Tests
@@ -74,6 +78,39 @@ namespace Olm.Tests
 
             Assert.True(TestConfigurationListModel.GetInstance(workContext).DeleteFile("OlmSettingsManaged", out message));
             Assert.False(File.Exists(file));
+        }
+
+        /// <summary>
+        /// Tc manage > Delete on a sorted list: Mono's grid moves the selection off the removed row before the list
+        /// has been refreshed.
+        /// </summary>
+        [Fact]
+        public void DeleteInTheSortedManageListRefreshesIt()
+        {
+            IWorkContext workContext = Context();
+            SaveSetup(workContext, "0OlmSettingsDeleteA", 1.47);
+            SaveSetup(workContext, "0OlmSettingsDeleteB", 1.47);
+            TestConfigManageMvpPresenter presenter = new TestConfigManageMvpPresenter();
+            presenter.SetWorkContext(workContext);
+            using (Form form = new Form())
+            using (TestConfigManageView view = new TestConfigManageView())
+            {
+                view.MvpPresenter = presenter;
+                presenter.MvpView = view;
+                form.Controls.Add(view);
+                form.Show();
+                presenter.ViewLoaded();
+                // Descending, B is the row before the last (A).
+                view.SetSorting(false, "ColName");
+                view.SetSelection("0OlmSettingsDeleteB");
+                string message;
+
+                Assert.True(presenter.DeleteFile("0OlmSettingsDeleteB", out message));
+                presenter.DeleteFile("0OlmSettingsDeleteA", out message);
+
+                DataGridView grid = (DataGridView)view.GetType().GetField("dgridFavoriteList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), row => row.Cells[0].Value.ToString().StartsWith("0OlmSettingsDelete"));
+            }
         }
 
         [Fact]

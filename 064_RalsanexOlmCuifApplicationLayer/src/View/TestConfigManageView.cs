@@ -179,9 +179,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
         private void dgridFavoriteList_SelectionChanged(object sender, EventArgs e)
         {
+            // While a deleted configuration's row is being removed, Mono's grid moves the selection
+            // to a row whose configuration the list no longer holds (no value): the model keeps
+            // the selection it chose for after the delete.
             if (this.dgridFavoriteList.SelectedRows.Count != 0 &&
                 this.dgridFavoriteList.SelectedRows[0] != null &&
-                this.dgridFavoriteList.SelectedRows[0].Cells.Count > 0)
+                this.dgridFavoriteList.SelectedRows[0].Cells.Count > 0 &&
+                this.dgridFavoriteList.SelectedRows[0].Cells[0].Value != null)
             {
                 this.presenter.UpdateSelectedFile(this.dgridFavoriteList.SelectedRows[0].Cells[0].Value.ToString());
             }
