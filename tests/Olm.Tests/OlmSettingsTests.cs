@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using Moq;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Trial;
+using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Olm;
 using Ralsanex.Olm.Cuif.ApplicationLayer;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
@@ -24,9 +26,9 @@ namespace Olm.Tests
     /// </summary>
     public class OlmSettingsTests
     {
-        private static IWorkContext Context()
+        private static IWorkContext Context(IWorkContext workContext = null)
         {
-            IWorkContext workContext = new WorkContext<ServicesFactory>();
+            workContext = workContext ?? new WorkContext<ServicesFactory>();
             workContext.Services.RegisterService(Mock.Of<IInstrumentManager>(manager => manager.SupportedWavelengths == new SortedList<double, string>()),
                 typeof(IInstrumentManager), "InstrumentManager");
             workContext.Services.RegisterService(Mock.Of<IStatusStripMessageService>(), typeof(IStatusStripMessageService), "StatusStripMessage");
@@ -110,6 +112,49 @@ namespace Olm.Tests
 
                 DataGridView grid = (DataGridView)view.GetType().GetField("dgridFavoriteList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
                 Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), row => row.Cells[0].Value.ToString().StartsWith("0OlmSettingsDelete"));
+            }
+        }
+
+        /// <summary>
+        /// Tc select > Cancel: Mono closes the modal dialog when the button's DialogResult is set, before its Click
+        /// handler reaches the dialog through the page.
+        /// </summary>
+        [Fact]
+        public void CancelClosesTheTestConfigurationSelection()
+        {
+            using (MainApplication application = new MainApplication(new ApplicationInfo()))
+            {
+                Context(application.WorkContext);
+                Exception error = null;
+                bool shown = false;
+                Timer user = new Timer { Interval = 100 };
+                user.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open is TestConfigSelectionDialog)
+                        {
+                            user.Stop();
+                            shown = true;
+                            try
+                            {
+                                ((Button)open.Controls.Find("xbtnCancel", true)[0]).PerformClick();
+                            }
+                            catch (Exception e)
+                            {
+                                error = e;
+                                open.Close();
+                            }
+                            return;
+                        }
+                    }
+                };
+                user.Start();
+                new ShowTestConfigSelectAction(application.WorkContext).Execute();
+                user.Dispose();
+
+                Assert.True(shown);
+                Assert.Null(error);
             }
         }
 

@@ -105,9 +105,21 @@ namespace Ralsanex.Kernos.UI.Framework
             return Validate();
         }
 
+        /// <summary>
+        /// A modal form's pages are destroyed once the message that closed it is handled: Mono closes a
+        /// modal form as soon as a button's DialogResult is set, before that button's Click handlers
+        /// run, and those handlers still reach the form through their page.
+        /// </summary>
         protected override void OnClosed(EventArgs e)
         {
-            DestroyWorkspaceView();
+            if (Modal && IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(DestroyWorkspaceView));
+            }
+            else
+            {
+                DestroyWorkspaceView();
+            }
             base.OnClosed(e);
         }
 
