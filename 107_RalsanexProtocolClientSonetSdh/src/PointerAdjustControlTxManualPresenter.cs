@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         }
         private void OnCurrentPointerValueChanged(ushort args)
         {
-            this.PointerAdjustInjectionOperation.AmountOfPtrIncrement = args;
+            this.PointerAdjustInjectionOperation.NewPtrValue = args;
         }
         private void OnJumpNewDataFlagValueChanged(bool args)
         {

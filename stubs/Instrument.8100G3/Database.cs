@@ -381,6 +381,8 @@ namespace Instrument8100G3
             m_sentErrors.Clear();
             m_alarmSeconds.Clear();
             m_feacSent.Clear();
+            foreach (Pointer pointer in m_pointers.Values)
+                pointer.Offset = 0;
             m_countsReset = true;
         }
 
@@ -392,8 +394,8 @@ namespace Instrument8100G3
         /// <summary>
         /// Each second: the running test's time goes on, and the timer starts or stops the test
         /// when its start time, stop time or duration is reached; errors sent the second before are past, the rate of errors
-        /// sent by hand falls as the line carries more bits, and the alarms and the errors generated at a rate count one more
-        /// second.
+        /// sent by hand falls as the line carries more bits, the alarms and the errors generated at a rate count one more
+        /// second, and so does the error performance.
         /// </summary>
         private void OnSecond(object state)
         {
@@ -419,7 +421,7 @@ namespace Instrument8100G3
                 Notify(m_loggerDeltaId);
             }
             Notify(m_chronometerId);
-            bool sentLastSecond, alarmed = false;
+            bool sentLastSecond;
             lock (m_lock)
                 sentLastSecond = m_sentErrors.Values.SelectMany(sent => sent.Values).Any(errors => errors.Last == Now - 1);
             if (Running)
@@ -427,14 +429,11 @@ namespace Instrument8100G3
                 {
                     var injection = source.Value as DbBaseInjection;
                     if (injection != null && injection.AlarmGenerationStatus.Value)
-                        alarmed |= CountSecond(source.Key + NameSeparator + Value(Data(injection, "AlarmType")));
+                        CountSecond(source.Key + NameSeparator + Value(Data(injection, "AlarmType")));
                     if (injection != null && injection.AutomatedErrorGenerationStatus.Value)
-                        alarmed |= CountSecond(source.Key + NameSeparator + "Errors" + NameSeparator + Value(Data(injection, "AutomatedErrorType")));
+                        CountSecond(source.Key + NameSeparator + "Errors" + NameSeparator + Value(Data(injection, "AutomatedErrorType")));
                 }
-            bool rated;
-            lock (m_lock)
-                rated = m_testInject.RunningStatus.Value && m_testSetup.LineRate > 0 && m_sentErrors.Count > 0;
-            if (sentLastSecond || alarmed || rated || m_countsReset)
+            if (sentLastSecond || Running || m_countsReset)
                 Loop(null);
         }
 
@@ -1097,7 +1096,8 @@ namespace Instrument8100G3
         /// format; the errors of the type the transmit object injects count those sent by hand while the test runs (and
         /// their seconds; errors generated at a rate show that rate and count their seconds), the alarm it generates is
         /// present (and counts its seconds); the DS3 FEAC codewords sent are
-        /// received; the pointer increments and decrements sent by hand are counted as errors sent by hand. The transmit object is the one of the same index whose test application is named most like the
+        /// received; the pointer increments, decrements and new pointers sent by hand are counted as errors sent by hand, and the pointer
+        /// value and offset received are those sent. The transmit object is the one of the same index whose test application is named most like the
         /// receiving one.
         /// </summary>
         private const string SentTraces = "TraceMessages";
@@ -1111,7 +1111,7 @@ namespace Instrument8100G3
         /// </summary>
         private readonly Dictionary<string, uint> m_alarmSeconds = new Dictionary<string, uint>();
 
-        private bool CountSecond(string key)
+        private void CountSecond(string key)
         {
             uint seconds;
             lock (m_lock)
@@ -1119,7 +1119,6 @@ namespace Instrument8100G3
                 m_alarmSeconds.TryGetValue(key, out seconds);
                 m_alarmSeconds[key] = seconds + 1;
             }
-            return true;
         }
 
         /// <summary>The errors of one type a transmit object has sent by hand: how many, in which seconds, the last one.</summary>
@@ -1229,6 +1228,8 @@ namespace Instrument8100G3
         {
             if (received is DbDs3FeacStatisticRx)
                 return LoopedFeac(objectID, (DbDs3FeacStatisticRx)received, sources);
+            if (received is DbEpmsStatisticRx)
+                return LoopedEpms(objectID, (DbEpmsStatisticRx)received, sources);
             bool looped = false;
             List<KeyValuePair<string, object>> candidates = sources.Where(s => Index(s.Key) == Index(objectID))
                 .OrderByDescending(s => Likeness(s.Key, objectID)).ToList();
@@ -1245,6 +1246,52 @@ namespace Instrument8100G3
                     }
             }
             return looped;
+        }
+
+        /// <summary>
+        /// The error performance (G.821, G.826, M.2100) of the receive side, counted over the seconds the test has run
+        /// from what the injection of its index whose test application is named most like it has sent (the one that has
+        /// sent errors or alarms first): the errors sent by hand (EC, and BBE, each in one block of a 125 µs frame), the
+        /// seconds with errors sent by hand, errors generated at a rate or an alarm (ES), the alarm seconds (SES), the
+        /// seconds free of them (EFS) and the ratios to the available seconds (all: no unavailable time is counted).
+        /// False for the far end, and when no injection of its index is held.
+        /// </summary>
+        private bool LoopedEpms(string objectID, DbEpmsStatisticRx epms, Dictionary<string, object> sources)
+        {
+            const double BlocksPerSecond = 8000;
+            // The far end counts what the far end reports back, which no injection here sends.
+            if (!objectID.EndsWith(IndexSeparator + "near", StringComparison.Ordinal))
+                return false;
+            string index = Index(objectID);
+            string sourceID;
+            ulong errors;
+            uint errored, severe, running;
+            lock (m_lock)
+            {
+                sourceID = sources.Where(s => Index(s.Key) == index && s.Value is DbBaseInjection)
+                    .OrderByDescending(s => Likeness(s.Key, objectID))
+                    .ThenByDescending(s => m_sentErrors.ContainsKey(s.Key) || m_alarmSeconds.Keys.Any(key => key.StartsWith(s.Key + NameSeparator, StringComparison.Ordinal)))
+                    .Select(s => s.Key).FirstOrDefault();
+                if (sourceID == null)
+                    return false;
+                Dictionary<object, SentErrors> sent;
+                m_sentErrors.TryGetValue(sourceID, out sent);
+                errors = sent == null ? 0 : sent.Values.Aggregate(0UL, (sum, e) => sum + e.Count);
+                running = (uint)Math.Max(0, m_chronometer.RunningTimer.Value);
+                List<KeyValuePair<string, uint>> seconds = m_alarmSeconds.Where(s => s.Key.StartsWith(sourceID + NameSeparator, StringComparison.Ordinal)).ToList();
+                severe = Math.Min(running, (uint)seconds.Where(s => !s.Key.StartsWith(sourceID + NameSeparator + "Errors" + NameSeparator, StringComparison.Ordinal)).Sum(s => s.Value));
+                errored = Math.Min(running, (uint)(seconds.Sum(s => s.Value) + (sent == null ? 0 : sent.Values.SelectMany(e => e.Seconds).Distinct().Count())));
+            }
+            epms.Ec.Value = epms.Bbe.Value = errors;
+            epms.Es.Value = errored;
+            epms.Ses.Value = severe;
+            epms.As.Value = running;
+            epms.Uas.Value = 0;
+            epms.Efs.Value = running - errored;
+            epms.Esr.Value = running == 0 ? 0 : (double)errored / running;
+            epms.Sesr.Value = running == 0 ? 0 : (double)severe / running;
+            epms.Bber.Value = running == severe ? 0 : errors / ((running - severe) * BlocksPerSecond);
+            return true;
         }
 
         /// <summary>The received data follows the data the source sends under its name; false if the source sends none such.</summary>
@@ -1300,6 +1347,14 @@ namespace Instrument8100G3
                     alarm.State = DataState.Readonly;
                 }
                 return true;
+            }
+            if ((name == "PtrValue" || name == "CumulativePtrOffset") && Data(source, "NewPtrValue") != null)
+            {
+                Pointer pointer;
+                lock (m_lock)
+                    if (!m_pointers.TryGetValue(sourceID, out pointer))
+                        pointer = new Pointer();
+                return Take(data, name == "PtrValue" ? (object)pointer.Value : pointer.Offset, DataState.Readonly);
             }
             object sent = Data(source, name);
             var sentTable = sent as System.Collections.IDictionary;
@@ -1372,12 +1427,16 @@ namespace Instrument8100G3
             return value == null ? null : value.GetValue(data, null);
         }
 
-        /// <summary>The index an object of a test application carries after its name (a timeslot), empty if none.</summary>
+        /// <summary>
+        /// The index an object of a test application carries after its name (a timeslot), empty if none; an error
+        /// performance statistic carries its standard and its end after it ("EpmsStatistic¶G821¶near").
+        /// </summary>
         private static string Index(string objectID)
         {
             string name = objectID.Substring(objectID.LastIndexOf(NameSeparator) + 1);
-            int index = name.LastIndexOf(IndexSeparator);
-            return index < 0 ? string.Empty : name.Substring(index);
+            string[] parts = name.Split(IndexSeparator);
+            int count = name.EndsWith(IndexSeparator + "near", StringComparison.Ordinal) || name.EndsWith(IndexSeparator + "far", StringComparison.Ordinal) ? parts.Length - 2 : parts.Length;
+            return count < 2 ? string.Empty : IndexSeparator + parts[count - 1];
         }
 
         /// <summary>How alike the names of the two objects' test applications are: the length of their common start.</summary>
@@ -1419,37 +1478,83 @@ namespace Instrument8100G3
 
         /// <summary>
         /// The pointer injection's commands that send pointer increments or decrements by hand (its AmountOfPtrIncrement or
-        /// AmountOfPtrDecrement of them, built by its formatter): counted as errors sent by hand while the test runs, under
-        /// the name of the pointer event, which the looped receive statistic's counts take (Follow). False for any other
-        /// object or command.
+        /// AmountOfPtrDecrement of them, built by its formatter), or a new pointer (its NewPtrValue, with or without the new
+        /// data flag as its NewDataFlagStatus is set): counted as errors sent by hand while the test runs, under the name
+        /// of the pointer event, which the looped receive statistic's counts take (Follow). The pointer sent moves by the
+        /// increments and decrements and takes the new value; the offset counts the increments less the decrements. False
+        /// for any other object or command.
         /// </summary>
         private bool OnSendPointerCommand(string objectID, byte[] data)
         {
             IDbObjectBinaryFormatter formatter = Formatter(objectID);
             object injection = formatter == null ? null : Read(objectID, formatter);
-            foreach (string pointer in new[] { "Increment", "Decrement" })
+            foreach (string pointer in new[] { "Increment", "Decrement", "NewPointerValue" })
             {
-                MethodInfo create = formatter == null ? null : formatter.GetType().GetMethod("CreateSendPointer" + pointer + "Command", Type.EmptyTypes);
-                object amount = injection == null ? null : Value(Data(injection, "AmountOfPtr" + pointer));
+                bool newValue = pointer == "NewPointerValue";
+                MethodInfo create = formatter == null ? null : formatter.GetType().GetMethod("CreateSend" + (newValue ? pointer : "Pointer" + pointer) + "Command", Type.EmptyTypes);
+                object amount = injection == null ? null : Value(Data(injection, newValue ? "NewPtrValue" : "AmountOfPtr" + pointer));
                 if (create == null || amount == null || !((ISerializedCommand)create.Invoke(formatter, null)).Data.SequenceEqual(data))
                     continue;
+                int steps = newValue ? 0 : (pointer == "Increment" ? 1 : -1) * Math.Max(1, Convert.ToInt32(amount));
+                Pointer sentPointer;
+                lock (m_lock)
+                {
+                    if (!m_pointers.TryGetValue(objectID, out sentPointer))
+                        m_pointers[objectID] = sentPointer = new Pointer();
+                    sentPointer.Value = newValue ? Convert.ToUInt16(amount) : (ushort)(sentPointer.Value + steps);
+                }
+                ShowSentPointer(objectID, sentPointer.Value);
                 lock (m_lock)
                 {
                     if (!m_testInject.RunningStatus.Value)
                         return true;
+                    sentPointer.Offset += steps;
+                    string name = newValue ? (true.Equals(Value(Data(injection, "NewDataFlagStatus"))) ? "NewPtrNdf" : "NewPtrNoNdf") : pointer;
                     Dictionary<object, SentErrors> sent;
                     if (!m_sentErrors.TryGetValue(objectID, out sent))
                         m_sentErrors[objectID] = sent = new Dictionary<object, SentErrors>();
                     SentErrors errors;
-                    if (!sent.TryGetValue(pointer, out errors))
-                        sent[pointer] = errors = new SentErrors();
-                    errors.Count += Math.Max(1UL, Convert.ToUInt64(amount));
+                    if (!sent.TryGetValue(name, out errors))
+                        sent[name] = errors = new SentErrors();
+                    errors.Count += newValue ? 1UL : (ulong)Math.Abs(steps);
                     errors.Last = Now;
                     errors.Seconds.Add(errors.Last);
                 }
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// The transmit statistics of the pointer injection's test application and index (which no command sets) show the
+        /// pointer it sends; the receive objects follow them.
+        /// </summary>
+        private void ShowSentPointer(string objectID, ushort value)
+        {
+            string application = objectID.Substring(0, objectID.LastIndexOf(NameSeparator) + 1);
+            List<KeyValuePair<string, IDbObjectBinaryFormatter>> statistics;
+            lock (m_lock)
+                statistics = m_sent.Where(sent => sent.Key != objectID && sent.Key.StartsWith(application, StringComparison.Ordinal) && Index(sent.Key) == Index(objectID)).ToList();
+            foreach (KeyValuePair<string, IDbObjectBinaryFormatter> statistic in statistics)
+            {
+                object held = Read(statistic.Key, statistic.Value);
+                if (held == null || !(Value(Data(held, "PtrValue")) is ushort) || HasCommands(statistic.Value, held, statistic.Key))
+                    continue;
+                Take(Data(held, "PtrValue"), value, DataState.Readonly);
+                lock (m_lock)
+                    m_held[statistic.Key] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = (IDbObject)held, Formatter = statistic.Value }, m_held[statistic.Key].Value), m_held[statistic.Key].Value);
+                Notify(statistic.Key);
+                Loop(statistic.Key);
+            }
+        }
+
+        /// <summary>The pointer a pointer injection sends (its value, and its offset in the running test), by its id.</summary>
+        private readonly Dictionary<string, Pointer> m_pointers = new Dictionary<string, Pointer>();
+
+        private sealed class Pointer
+        {
+            public ushort Value;
+            public int Offset;
         }
 
         /// <summary>

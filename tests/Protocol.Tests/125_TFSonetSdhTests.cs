@@ -117,6 +117,23 @@ namespace Protocol.Tests
             }
         }
 
+        /// <summary>Starts the test once the test activation that the instrument sends allows it.</summary>
+        private static void StartTest(Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortal portal)
+        {
+            InstrumentFrameworkTests.WaitFor(() =>
+            {
+                try
+                {
+                    portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                    return true;
+                }
+                catch (Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.NonFatalInvalidOperationException)
+                {
+                    return false;
+                }
+            });
+        }
+
         [Fact]
         public void TheExpectedSectionTraceIsKeptByTheInstrumentForItsFormat()
         {
@@ -144,7 +161,7 @@ namespace Protocol.Tests
                 InstrumentFrameworkTests.WaitFor(() => received().TraceMessage.Value.StringEncoded == "c2l0ZUE=");
 
                 // While the test runs, the FAS errors sent by hand (two at a time) are counted on the receiving side.
-                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                StartTest(portal);
                 sent.ManualErrorType = SdhRsLayerErrorType.Fas;
                 sent.AmountOfManualErrors = 2;
                 sent.SendManualError();
@@ -162,13 +179,19 @@ namespace Protocol.Tests
                 IDbPtrInjectionCtrl sent = template.Tx.SonetSdh.Ho.Fg.PtrAdjInjectionOperation;
 
                 // While the test runs, the Pointer Adjustment page's increments (three at a time) and a decrement are
-                // counted on the receiving side.
-                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                // counted on the receiving side, and so is the new pointer its Inject sends with the new data flag,
+                // whose value is then received.
+                StartTest(portal);
                 sent.AmountOfPtrIncrement = 3;
                 sent.SendPointerIncrement();
                 sent.SendPointerDecrement();
                 InstrumentFrameworkTests.WaitFor(() => received().Errors[PointerId.Increment].Value.Count == 3
-                    && received().Errors[PointerId.Decrement].Value.Count == 1);
+                    && received().Errors[PointerId.Decrement].Value.Count == 1 && received().CumulativePtrOffset.Value == 2);
+                sent.NewPtrValue = 500;
+                sent.NewDataFlagStatus = true;
+                sent.SendNewPointerValue();
+                InstrumentFrameworkTests.WaitFor(() => received().Errors[PointerId.NewPtrNdf].Value.Count == 1 && received().PtrValue.Value == 500);
+                Assert.Equal(0ul, received().Errors[PointerId.NewPtrNoNdf].Value.Count);
                 portal.TestCaseHandler.TestActivationCtrl.StopTest();
             });
         }
@@ -181,7 +204,7 @@ namespace Protocol.Tests
                 Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IErrorContainer> errors = () =>
                     ((Ralsanex.Protocol.Instrument.TFPatternTypes.IDbPatternStatisticRx)delivered()).Errors[Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError].Value;
                 var sent = template.Tx.Pattern.TA.InjectionOperation;
-                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                StartTest(portal);
                 sent.ManualErrorType = Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError;
                 sent.AmountOfManualErrors = 2;
                 sent.SendManualError();
@@ -191,6 +214,28 @@ namespace Protocol.Tests
 
                 // The template's OC-3 line carries 155.52 Mbit/s: two errors over the few seconds the test has run.
                 Assert.InRange(rate * 155.52e6, 2.0 / 10, 2.0);
+            });
+        }
+
+        [Fact]
+        public void ThePatternsPerformanceCountsTheErrorsSentByHand()
+        {
+            WithTemplate(template => template.Rx.Pattern.TA.EpmsStatisticG821NearID, (template, portal, delivered) =>
+            {
+                Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx> counts = () =>
+                    (Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx)delivered();
+                var sent = template.Tx.Pattern.TA.InjectionOperation;
+                StartTest(portal);
+                sent.ManualErrorType = Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError;
+                sent.AmountOfManualErrors = 2;
+                sent.SendManualError();
+
+                // The G.821 table: the two errors in one errored second, the other seconds of the test free of errors.
+                InstrumentFrameworkTests.WaitFor(() => counts().Ec.Value == 2 && counts().Es.Value == 1 && counts().Efs.Value >= 1);
+                var last = counts();
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+                Assert.Equal(last.As.Value, last.Es.Value + last.Efs.Value);
+                Assert.Equal(1.0 / last.As.Value, last.Esr.Value, 6);
             });
         }
 
