@@ -32,7 +32,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         public PointerAdjustPage()
         {
             BackColor = Color.FromArgb(242, 242, 242);
-            Size = new Size(1000, 460);
+            Size = new Size(650, 429);
+            AutoScroll = true;
 
             m_btnManual.Text = LanguageResources.PtrAdjManual;
             m_btnSequence.Text = LanguageResources.PtrAdjSequence;
@@ -94,14 +95,20 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         /// <summary>
         /// Shows the panels of the directions in use: receive only, transmit only, or both side by
-        /// side (receive left). The LO panels show only when that side has a lower order path.
+        /// side (receive left). The LO panels show only when that side has a lower order path. The
+        /// sequence panel, wider than the room beside the receive panels, goes under them; the page
+        /// scrolls to what its area does not show.
         /// </summary>
         private void UpdateLayout()
         {
             var showRx = m_transmissionDirection != TransmissionDirection.Tx;
             var showTx = m_transmissionDirection != TransmissionDirection.Rx;
-            var txLeft = showRx ? 340 : 0;
+            var txLeft = showRx ? m_hoRx.Width : 0;
             var manual = m_mode == PointerAdjustManualSequencialMode.Manual;
+            var sequenceTop = showRx ? (m_isLoRxPresent ? m_hoRx.Height + 8 + m_loRx.Height : m_hoRx.Height) + 8 : 36;
+
+            // The locations below are taken from the page's top left corner, not from where it is scrolled to.
+            AutoScrollPosition = Point.Empty;
 
             m_hoRx.Visible = showRx;
             m_loRx.Visible = showRx && m_isLoRxPresent;
@@ -120,8 +127,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_loTxManual.Location = new Point(txLeft, 36 + m_hoTxManual.Height + 8);
 
             m_lblSequenceMapping.Visible = m_txSequence.Visible = showTx && !manual;
-            m_lblSequenceMapping.SetBounds(txLeft, 36, 400, 20);
-            m_txSequence.Location = new Point(txLeft, 60);
+            m_lblSequenceMapping.SetBounds(0, sequenceTop, 400, 20);
+            m_txSequence.Location = new Point(0, sequenceTop + 24);
         }
     }
 }

@@ -350,13 +350,21 @@ namespace Protocol.Tests
         }
 
         [Fact]
-        public void ThePointerAdjustmentPageOpens()
+        public void ThePointerAdjustmentPageOpensAndScrollsToTheSequencePanel()
         {
             // Functions > Pointer Adjustment builds the page, whose sequence graph reads its lock picture from its
             // resources: without them the page throws and the program closes.
             using (var page = new PointerAdjustPage())
             {
-                Assert.Contains((System.Windows.Forms.Control)page.TxSequence, page.Controls.Cast<System.Windows.Forms.Control>());
+                var sequence = (System.Windows.Forms.Control)page.TxSequence;
+                Assert.Contains(sequence, page.Controls.Cast<System.Windows.Forms.Control>());
+
+                // In the program's page area, beside the side bar, the sequence panel (its Sequence button, T4, T5,
+                // Periodic, Init-Cool) lies within what the page scrolls to.
+                page.Size = new System.Drawing.Size(650, 429);
+                page.PointerAdjustManualSequencialMode = PointerAdjustManualSequencialMode.SequencialMode;
+                page.PerformLayout();
+                Assert.True(page.DisplayRectangle.Contains(sequence.Bounds), sequence.Bounds + " outside " + page.DisplayRectangle);
             }
         }
 
