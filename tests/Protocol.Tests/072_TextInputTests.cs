@@ -49,6 +49,33 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void AClearedNumberTakesTheNextDigitInPlaceOfTheZeroItShows()
+        {
+            // A numeric keypad's Del on the whole value, or Back after its last digit: the field shows the mask's 0,
+            // which the next digit replaces (the integer entries' presenter, e.g. the new pointer value).
+            var mask = new MaskTree { MaskString = new Ralsanex.Protocol.Application.ModelServices.ValueTranslatorDecimal().MaskString };
+            var helper = new Ralsanex.Kernos.Windows.Controls.FieldEditionHelper(mask, Ralsanex.Kernos.Windows.Controls.KeypadMap.Numeric, true);
+            mask.SetString("5");
+            int start = 0, length = 1;
+            helper.Delete(ref start, ref length);
+            helper.AddNumericKey(System.Windows.Forms.Keys.D3, ref start, ref length);
+            Assert.Equal("3", helper.GetString());
+
+            start = 1;
+            length = 0;
+            helper.Backspace(ref start, ref length);
+            helper.AddNumericKey(System.Windows.Forms.Keys.D7, ref start, ref length);
+            Assert.Equal("7", helper.GetString());
+
+            // Back that leaves a digit keeps the caret after it.
+            mask.SetString("12");
+            start = 2;
+            helper.Backspace(ref start, ref length);
+            helper.AddNumericKey(System.Windows.Forms.Keys.D3, ref start, ref length);
+            Assert.Equal("13", helper.GetString());
+        }
+
+        [Fact]
         public void AKeypadBoxKeepsTheTextItsPresenterShowsOnOkAndOtherwiseTakesTheKeypadsText()
         {
             // The TU-number keypad reads back empty; its presenter re-shows the stored value while the dialog validates it.

@@ -303,24 +303,41 @@ namespace Ralsanex.Kernos.Windows.Controls
 		{
 			int retCurPos		= selectionStart;
 			int retSelEnd		= selectionStart+selectionLenght;
+			bool emptied		= m_maskTree.GetStringLength() == (selectionLenght > 0 ? selectionLenght : selectionStart < m_maskTree.GetStringLength() ? 1 : 0);
 
 			EndSameKeyRoundTripSequence();
 
 			m_maskTree.InsertKeyAt(Keys.Delete,true,ref retCurPos, ref selectionStart, ref retSelEnd);
 
 			selectionLenght		= retSelEnd - selectionStart;
+			SelectDefault(emptied, ref selectionStart, ref selectionLenght);
 		}
 
 		public void Backspace(ref int selectionStart, ref int selectionLenght)
 		{
 			int retCurPos		= selectionStart;
 			int retSelEnd		= selectionStart+selectionLenght;
+			bool emptied		= m_maskTree.GetStringLength() == (selectionLenght > 0 ? selectionLenght : selectionStart > 0 ? 1 : 0);
 
 			EndSameKeyRoundTripSequence();
 
 			m_maskTree.InsertKeyAt(Keys.Back,true,ref retCurPos, ref selectionStart, ref retSelEnd);
 
 			selectionLenght		= retSelEnd - selectionStart;
+			SelectDefault(emptied, ref selectionStart, ref selectionLenght);
+		}
+
+		/// <summary>
+		/// A key that has taken every character leaves the default that the mask puts back (the "0" of an integer)
+		/// selected, so that the next key replaces it rather than going in front of it.
+		/// </summary>
+		private void SelectDefault(bool emptied, ref int selectionStart, ref int selectionLenght)
+		{
+			if (emptied)
+			{
+				selectionStart	= 0;
+				selectionLenght	= m_maskTree.GetStringLength();
+			}
 		}
 		
 		public void AddRemoveMinusSign(ref int selectionStart,ref int selectionLength)

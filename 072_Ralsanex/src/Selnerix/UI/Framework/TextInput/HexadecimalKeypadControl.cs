@@ -367,8 +367,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btnB.Name = "m_btnB";
             this.m_btnB.RepeatKeyboardClick = true;
             this.m_btnB.RepeatMouseClick = true;
-            this.m_btnB.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_NONE;
-            this.m_btnB.SendKeyString = "B";
+            this.m_btnB.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_B;
+            this.m_btnB.SendKeyString = "";
             this.m_btnB.Size = new System.Drawing.Size(40, 40);
             this.m_btnB.TabIndex = 19;
             this.m_btnB.Text = "B";
@@ -384,8 +384,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btnA.Name = "m_btnA";
             this.m_btnA.RepeatKeyboardClick = true;
             this.m_btnA.RepeatMouseClick = true;
-            this.m_btnA.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_NONE;
-            this.m_btnA.SendKeyString = "A";
+            this.m_btnA.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_A;
+            this.m_btnA.SendKeyString = "";
             this.m_btnA.Size = new System.Drawing.Size(40, 40);
             this.m_btnA.TabIndex = 20;
             this.m_btnA.Text = "A";
@@ -401,8 +401,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btnD.Name = "m_btnD";
             this.m_btnD.RepeatKeyboardClick = true;
             this.m_btnD.RepeatMouseClick = true;
-            this.m_btnD.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_NONE;
-            this.m_btnD.SendKeyString = "D";
+            this.m_btnD.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_D;
+            this.m_btnD.SendKeyString = "";
             this.m_btnD.Size = new System.Drawing.Size(40, 40);
             this.m_btnD.TabIndex = 18;
             this.m_btnD.Text = "D";
@@ -418,8 +418,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btnC.Name = "m_btnC";
             this.m_btnC.RepeatKeyboardClick = true;
             this.m_btnC.RepeatMouseClick = true;
-            this.m_btnC.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_NONE;
-            this.m_btnC.SendKeyString = "C";
+            this.m_btnC.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_C;
+            this.m_btnC.SendKeyString = "";
             this.m_btnC.Size = new System.Drawing.Size(40, 40);
             this.m_btnC.TabIndex = 17;
             this.m_btnC.Text = "C";
@@ -435,8 +435,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btnF.Name = "m_btnF";
             this.m_btnF.RepeatKeyboardClick = true;
             this.m_btnF.RepeatMouseClick = true;
-            this.m_btnF.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_NONE;
-            this.m_btnF.SendKeyString = "F";
+            this.m_btnF.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_F;
+            this.m_btnF.SendKeyString = "";
             this.m_btnF.Size = new System.Drawing.Size(40, 40);
             this.m_btnF.TabIndex = 16;
             this.m_btnF.Text = "F";
@@ -452,8 +452,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btnE.Name = "m_btnE";
             this.m_btnE.RepeatKeyboardClick = true;
             this.m_btnE.RepeatMouseClick = true;
-            this.m_btnE.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_NONE;
-            this.m_btnE.SendKeyString = "E";
+            this.m_btnE.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_E;
+            this.m_btnE.SendKeyString = "";
             this.m_btnE.Size = new System.Drawing.Size(40, 40);
             this.m_btnE.TabIndex = 15;
             this.m_btnE.Text = "E";

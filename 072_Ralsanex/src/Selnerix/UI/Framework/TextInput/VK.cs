@@ -22,6 +22,12 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
         VK_7 = 0x37,
         VK_8 = 0x38,
         VK_9 = 0x39,
+        VK_A = 0x41,
+        VK_B = 0x42,
+        VK_C = 0x43,
+        VK_D = 0x44,
+        VK_E = 0x45,
+        VK_F = 0x46,
         VK_ADD = 0x6B,
         VK_DECIMAL = 0x6E
     }
