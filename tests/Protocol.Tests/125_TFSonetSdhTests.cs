@@ -117,23 +117,6 @@ namespace Protocol.Tests
             }
         }
 
-        /// <summary>Starts the test once the test activation that the instrument sends allows it.</summary>
-        private static void StartTest(Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortal portal)
-        {
-            InstrumentFrameworkTests.WaitFor(() =>
-            {
-                try
-                {
-                    portal.TestCaseHandler.TestActivationCtrl.StartTest();
-                    return true;
-                }
-                catch (Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.NonFatalInvalidOperationException)
-                {
-                    return false;
-                }
-            });
-        }
-
         [Fact]
         public void TheExpectedSectionTraceIsKeptByTheInstrumentForItsFormat()
         {
@@ -161,7 +144,7 @@ namespace Protocol.Tests
                 InstrumentFrameworkTests.WaitFor(() => received().TraceMessage.Value.StringEncoded == "c2l0ZUE=");
 
                 // While the test runs, the FAS errors sent by hand (two at a time) are counted on the receiving side.
-                StartTest(portal);
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
                 sent.ManualErrorType = SdhRsLayerErrorType.Fas;
                 sent.AmountOfManualErrors = 2;
                 sent.SendManualError();
@@ -181,7 +164,7 @@ namespace Protocol.Tests
                 // While the test runs, the Pointer Adjustment page's increments (three at a time) and a decrement are
                 // counted on the receiving side, and so is the new pointer its Inject sends with the new data flag,
                 // whose value is then received.
-                StartTest(portal);
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
                 sent.AmountOfPtrIncrement = 3;
                 sent.SendPointerIncrement();
                 sent.SendPointerDecrement();
@@ -204,7 +187,7 @@ namespace Protocol.Tests
                 Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IErrorContainer> errors = () =>
                     ((Ralsanex.Protocol.Instrument.TFPatternTypes.IDbPatternStatisticRx)delivered()).Errors[Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError].Value;
                 var sent = template.Tx.Pattern.TA.InjectionOperation;
-                StartTest(portal);
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
                 sent.ManualErrorType = Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError;
                 sent.AmountOfManualErrors = 2;
                 sent.SendManualError();
@@ -225,7 +208,7 @@ namespace Protocol.Tests
                 Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx> counts = () =>
                     (Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx)delivered();
                 var sent = template.Tx.Pattern.TA.InjectionOperation;
-                StartTest(portal);
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
                 sent.ManualErrorType = Ralsanex.Protocol.Instrument.TFPatternTypes.PatternErrorType.BitError;
                 sent.AmountOfManualErrors = 2;
                 sent.SendManualError();
