@@ -448,8 +448,10 @@ namespace Ralsanex.Olm.Instrument
                 AcquisitionData currentAcqData= trace.AcquisitionDatas[0];
                 // Two acquisitions overlap when the smaller end exceeds the larger start. For
                 // example, ranges 0..10 and 8..20 give min(10,20) - max(0,8) = 2, which is greater
-                // than 0, so they overlap.
-                bool inRange = Math.Min(currentAcqData.RangeEnd, acqData.RangeEnd) - Math.Max(currentAcqData.RangeStart, acqData.RangeStart) > 0;
+                // than 0, so they overlap. The new one must reach the old one's end: its averages count for the
+                // whole trace, so a shorter one is a trace of its own.
+                bool inRange = Math.Min(currentAcqData.RangeEnd, acqData.RangeEnd) - Math.Max(currentAcqData.RangeStart, acqData.RangeStart) > 0
+                    && acqData.RangeEnd >= currentAcqData.RangeEnd;
                 // A new acquisition can be summed into an existing trace only when the wavelength,
                 // pulse, phase count, decimation and both gains match. Only the gains and the
                 // overlap are in the inner test, so any mismatch leaves traces empty.

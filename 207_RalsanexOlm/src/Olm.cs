@@ -50,7 +50,7 @@ namespace Ralsanex.Olm
         // Flags the OLM analysis (208) sets and reads.
         DeviceSplitter = 0x8000, Virtual = 0x10000, SelectedForFaultValidation = 0x20000, Switch = 0x40000,
         ValidFiberSection = 0x80000, BypassBackUp = 0x100000, Fail = 0x200000, Fiber = 0x400000, Fault = 0x800000,
-        LaunchCordSpan = 0x1000000, OriginElement = 0x2000000, ReceiveCordSpan = 0x4000000, StartOfFiber = 0x8000000,
+        StartOfFiber = 0x8000000,
         GroupAveraged = 0x10000000, Modified = 0x20000000, Overflow = 0x40000000,
     };
 

@@ -178,7 +178,7 @@ namespace Ralsanex.Olm.SignalProcessing
 				// Clear status used by analysis file
 				linkElement.Status &= ~LinkElementStatus.NotOnLink;
 
-				if ((linkElement.Status & LinkElementStatus.OriginElement) == LinkElementStatus.OriginElement)
+				if ((linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
 				{
 					aboveThresholdElement = linkElement;
 
@@ -584,7 +584,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			LinkElement parentElement = null;
 			bool startFound = false;
 			// Elements carrying any of these flags are never hidden, whatever their loss.
-			LinkElementStatus statusToTest = LinkElementStatus.None | LinkElementStatus.OriginElement | LinkElementStatus.Fault | LinkElementStatus.LinkEnd | LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd;
+			LinkElementStatus statusToTest = LinkElementStatus.None | LinkElementStatus.LinkStart | LinkElementStatus.Fault | LinkElementStatus.LinkEnd | LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd;
 			foreach (BaseLinkElement element in linkElements.GetLinkElementsEnumerator())
 			{
 				if (element.IsGroup())
@@ -1067,7 +1067,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			List<double> xValues = new List<double>();
 			foreach (LinkElement linkElement in this.olmMeasurement.LinkElements)
 			{
-				bool isStartElement = ((linkElement.Status & LinkElementStatus.OriginElement) == LinkElementStatus.OriginElement);
+				bool isStartElement = ((linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart);
 				linkElementParsingFlag |= isStartElement;
 
 				if (linkElementParsingFlag)
@@ -1181,7 +1181,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 			foreach (LinkElement linkElement in olmMeasurement.LinkElements)
 			{
-				bool isStartElement = ((linkElement.Status & LinkElementStatus.OriginElement) == LinkElementStatus.OriginElement);
+				bool isStartElement = ((linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart);
 
 				linkElementParsingFlag |= isStartElement;
 
@@ -1231,7 +1231,7 @@ namespace Ralsanex.Olm.SignalProcessing
 		{
 			foreach (BaseLinkElement olmElement in olmMeasurement.LinkElements.GetLinkElementsEnumerator())
 			{
-				if ((olmElement.Status & LinkElementStatus.OriginElement) == LinkElementStatus.OriginElement)
+				if ((olmElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
 				{
 					return true;
 				}

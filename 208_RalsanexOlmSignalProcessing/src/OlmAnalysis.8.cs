@@ -140,8 +140,8 @@ namespace Ralsanex.Olm.SignalProcessing
                     // launch cord.
                     calibrationStartElement = jumperElements[0];
                     olmDiag.AddGlobalLinkReport(new Ralsanex.Olm.LinkReports.ShortJumpersDetectedTestCordCalibrationLinkReport());
-                    ClearStatus(linkElements, LinkElementStatus.LaunchCordSpan, EventStatus.InLaunchCordSpan);
-                    SetLinkElementSpanStatus(calibrationStartElement, LinkElementStatus.LaunchCordSpan);
+                    ClearStatus(linkElements, LinkElementStatus.LinkStart, EventStatus.InLaunchCordSpan);
+                    SetLinkElementSpanStatus(calibrationStartElement, LinkElementStatus.LinkStart);
                 }
             }
             else
@@ -177,7 +177,7 @@ namespace Ralsanex.Olm.SignalProcessing
             }
 
             // Clear Status for Receive cord
-            ClearStatus(linkElements, LinkElementStatus.ReceiveCordSpan, EventStatus.InReceiveCordSpan);
+            ClearStatus(linkElements, LinkElementStatus.LinkEnd, EventStatus.InReceiveCordSpan);
 
             // Compute and set Link End position
             double aDeterminerAPartirConso = Math.Max(0.0, fiberEndElement.LinkElement.Position - calibrationStartElement.LinkElement.Position);
@@ -193,7 +193,7 @@ namespace Ralsanex.Olm.SignalProcessing
             double linkEndPosition = fiberEndElement.LinkElement.Position - aDeterminerAPartirConso;
 
             // Locate and Tag Link End
-            LinkElementPair linkEndPair = LocateAndTagLinkExtremity(linkElements, linkEndPosition, 0, 0, LinkElementStatus.ReceiveCordSpan, null);
+            LinkElementPair linkEndPair = LocateAndTagLinkExtremity(linkElements, linkEndPosition, 0, 0, LinkElementStatus.LinkEnd, null);
 
             // Set test cord display
             if (OlmMeasurement.OpticalSwitches.Count > 0)
@@ -326,8 +326,8 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     calibrationStartElement = jumperElements[0];
                     olmDiag.AddGlobalLinkReport(new Ralsanex.Olm.LinkReports.ShortJumpersDetectedTestCordCalibrationLinkReport());
-                    ClearStatus(linkElements, LinkElementStatus.LaunchCordSpan, EventStatus.InLaunchCordSpan);
-                    SetLinkElementSpanStatus(calibrationStartElement, LinkElementStatus.LaunchCordSpan);
+                    ClearStatus(linkElements, LinkElementStatus.LinkStart, EventStatus.InLaunchCordSpan);
+                    SetLinkElementSpanStatus(calibrationStartElement, LinkElementStatus.LinkStart);
                 }
             }
             else
@@ -341,10 +341,10 @@ namespace Ralsanex.Olm.SignalProcessing
             OlmMeasurement.LoopLength = Math.Max(0.0, fiberEndElement.LinkElement.Position - calibrationStartElement.LinkElement.Position);
 
             // Clear Status for Receive cord
-            ClearStatus(linkElements, LinkElementStatus.ReceiveCordSpan, EventStatus.InReceiveCordSpan);
+            ClearStatus(linkElements, LinkElementStatus.LinkEnd, EventStatus.InReceiveCordSpan);
 
             // Set span status
-            SetLinkElementSpanStatus(calibrationStartElement, LinkElementStatus.ReceiveCordSpan);
+            SetLinkElementSpanStatus(calibrationStartElement, LinkElementStatus.LinkEnd);
 
             bool validLink = olmDiag.CheckCalibrationConnectivity();
 
@@ -877,12 +877,12 @@ namespace Ralsanex.Olm.SignalProcessing
                 EventStatus pendingLinkSpanStatus = EventStatus.None;
                 switch (wichSpan)
                 {
-                    case LinkElementStatus.LaunchCordSpan:
+                    case LinkElementStatus.LinkStart:
                         {
                             pendingLinkSpanStatus = EventStatus.InLaunchCordSpan;
                             break;
                         }
-                    case LinkElementStatus.ReceiveCordSpan:
+                    case LinkElementStatus.LinkEnd:
                         {
                             pendingLinkSpanStatus = EventStatus.InReceiveCordSpan;
                             break;
@@ -913,7 +913,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             // Only the launch and receive cord spans can be cleared through this method; other
             // values are ignored.
-            if ((wichOne & (LinkElementStatus.LaunchCordSpan | LinkElementStatus.ReceiveCordSpan)) == 0)
+            if ((wichOne & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == 0)
             {
                 return;
             }
@@ -1078,12 +1078,12 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if ((eventStatus & EventStatus.InLaunchCordSpan) == EventStatus.InLaunchCordSpan)
             {
-                elementStatus |= LinkElementStatus.LaunchCordSpan;
+                elementStatus |= LinkElementStatus.LinkStart;
             }
 
             if ((eventStatus & EventStatus.InReceiveCordSpan) == EventStatus.InReceiveCordSpan)
             {
-                elementStatus |= LinkElementStatus.ReceiveCordSpan;
+                elementStatus |= LinkElementStatus.LinkEnd;
             }
 
             return elementStatus;
@@ -1097,11 +1097,11 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 eventStatus |= EventStatus.InFiberSpan;
             }
-            if ((elementStatus & LinkElementStatus.LaunchCordSpan) == LinkElementStatus.LaunchCordSpan)
+            if ((elementStatus & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
             {
                 eventStatus |= EventStatus.InLaunchCordSpan;
             }
-            if ((elementStatus & LinkElementStatus.ReceiveCordSpan) == LinkElementStatus.ReceiveCordSpan)
+            if ((elementStatus & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
             {
                 eventStatus |= EventStatus.InReceiveCordSpan;
             }
