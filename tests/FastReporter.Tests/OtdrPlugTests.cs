@@ -137,6 +137,31 @@ namespace FastReporter.Tests
             Assert.Contains(rows, r => !true.Equals(r["IsStatasticRow"]));
         }
 
+        /// <summary>The event table of a bidirectional file (.bdr) has the row of its bidirectional measurement.</summary>
+        [Fact]
+        public void TheEventTableOfABidirectionalFileListsItsEvents()
+        {
+            var services = HostServices.Create();
+            services.AddService(new Mock<IFilesSelectionService>().Object);
+            services.AddService(new Mock<IMeasurementSelectionService>().Object);
+            services.AddService(new Mock<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel>().Object);
+            var host = new OtdrPlugServices { FastReporterHaServiceProvider = services };
+            host.InitPlug();
+            var ab = Open(Acquire("F2_AB.trc", FileFormat.Dorlerex), MeasurementDirection.AB);
+            var ba = Open(Acquire("F2_BA.trc", FileFormat.Dorlerex), MeasurementDirection.BA);
+            string path = Path.Combine(folder, "F2.bdr");
+            new FileConverter().Save(BidirCreationService.CreateBidirectionalObject(ab.Measurements[0], ba.Measurements[0], out _, out _), path, FileFormat.Dorlerex, true);
+            ITestFile file = null;
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, host.FileServices.LoadFile(path, MeasurementDirection.Unknown, ref file));
+            // The measurements window selects the file's bidirectional measurement.
+            var selected = new System.Collections.Generic.List<IMeasurement> { file.Measurements.Single(m => m.MeasurementReaderObject is BidirectionalTrace) };
+            BidirCreationService.SetSelectedMeasurements(selected);
+
+            var table = new Ralsanex.FastReporter.OtdrPlug.Classes.Events.EventTable(selected, false);
+
+            Assert.Contains(table.Rows.Cast<System.Data.DataRow>(), r => !true.Equals(r["IsStatasticRow"]) && r["Measurement_Object"] == selected[0]);
+        }
+
         /// <summary>
         /// The online report draws the trace in the optimum view the OTDR plug-in asks for (205); a trace
         /// that kept no zoom of its own is drawn whole, with its trace image.

@@ -237,7 +237,7 @@ using Convert = System.Convert;
                 {
                     if (measurement is OtdrMeasurement || measurement is BidirectionalMeasurement)
                     {
-                        if (measurement.Direction == MeasurementDirection.AB_BA)
+                        if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             var measurementDt = (DataTable)measurement.MeasurementResultData["Measurement Details Table"];
                             var subEventsTable = (DataTable)measurement.MeasurementResultData["Measurement Sub Events Table"];
