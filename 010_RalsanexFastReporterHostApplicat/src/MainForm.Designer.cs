@@ -651,6 +651,7 @@ namespace Ralsanex.FastReporter.HostApplication
             this.ribBtnOpenFile.Click += this.ribBtnOpenFile_Click;
             this.ribBtnOpenProject.Click += this.ribBtnOpenProject_Click;
             this.ribBtnOpenSampleFiles.Click += this.ribBtnOpenSampleFiles_Click;
+            this.btnOpenUserFile.Click += this.ribBtnOpenSampleFiles_Click;
             this.ribBtnOpen.MouseHover += this.ribBtnOpen_MouseHover;
             this.ribBtnOption.Click += this.ribBtnOption_Click;
             this.ribBtnPrintItem.Click += this.ribBtnPrintItem_Click;
@@ -667,6 +668,7 @@ namespace Ralsanex.FastReporter.HostApplication
             this.ribBtnSaveAsSaveSelectedFileAs.Click += this.ribBtnSaveAsSaveSelectedFileAs_Click;
             this.ribBtnSaveProject.Click += this.ribBtnSaveProject_Click;
             this.ribBtnSaveSelectedFiles.Click += this.ribBtnSaveSelectedFiles_Click;
+            this.btnSaveFile.Click += this.ribBtnSaveSelectedFiles_Click;
             this.ribBtnSelection.PopupShowing += this.ribBtnSelection_PopupShowing;
             this.ribBtnSetReferenceFile.Click += this.ribBtnSetReferenceFile_Click;
             this.ribBtnSupportActivateTrail.Click += this.ribBtnSupportActivateTrail_Click;
