@@ -167,8 +167,8 @@ namespace Ralsanex.FastReporter.OfmPlug
 
         private static TabPage BuildSummaryTabPage(List<IMeasurement> measurements, ITabPage page)
         {
-            // Existing tabs are reused by name; summary and threshold tabs are refreshed only when
-            // they are the requested page.
+            // Existing tabs are reused by name; summary and threshold tabs are refreshed when they
+            // are the requested page, else when they are next chosen.
             SummaryTabPage summaryTabPage = (SummaryTabPage)ServiceRepository.ResultWindowServices.GetTabPage("OFM SummaryTabPage");
 
             if (summaryTabPage == null)
@@ -178,6 +178,11 @@ namespace Ralsanex.FastReporter.OfmPlug
             if (page is SummaryTabPage)
             {
                 summaryTabPage.UpdateTabPage(measurements);
+            }
+            else
+            {
+                // Another page is shown: this one is built once chosen (the result window's IsUpdateRequired).
+                summaryTabPage.IsUpdateRequired = true;
             }
             return summaryTabPage;
         }
@@ -193,6 +198,11 @@ namespace Ralsanex.FastReporter.OfmPlug
             if (page is ThresholdsTabPage)
             {
                 thresholdsTabPage.UpdateTabPage(measurements);
+            }
+            else
+            {
+                // Another page is shown: this one is built once chosen (the result window's IsUpdateRequired).
+                thresholdsTabPage.IsUpdateRequired = true;
             }
             return thresholdsTabPage;
         }
