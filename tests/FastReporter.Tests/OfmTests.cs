@@ -1,5 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Runtime.Remoting;
+using System.Windows.Forms;
+using Ralsanex.FastReporter.Common.UI.Controls;
+using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Aspose.Cells;
 using Ralsanex.FastReporter.AsposeReports;
 using Ralsanex.FastReporter.Ofm.Reporting;
@@ -69,6 +76,37 @@ namespace FastReporter.Tests
             {
                 var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OfmPlug.PlugService(), path);
                 Assert.NotEmpty(opened.Measurements);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    
+        /// <summary>
+        /// The Thresholds page of an .olx, handed to the result window while another page is shown, is flagged to be
+        /// built once chosen; built, its grids hold the measurement's thresholds.
+        /// </summary>
+        [Fact]
+        public void TheThresholdsPageOfAnOlxFileIsBuiltOnceChosen()
+        {
+            var measurement = Ralsanex.Olm.OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+            string path = Path.ChangeExtension(template, ".olx");
+            new Ralsanex.Olm.OlxStorage().SaveOlmMeasurement(measurement, path, true);
+            try
+            {
+                var plug = new Ralsanex.FastReporter.OfmPlug.PlugService();
+                var selected = new List<IMeasurement>(CdPmdTests.Host.Open(plug, path).Measurements);
+                var window = plug.FastReporterHaServiceProvider.GetService<IMeasurementWindowServices>();
+                ((CdPmdTests.Host.Service)RemotingServices.GetRealProxy(window)).Results["SelectedMeasurements"] = selected;
+
+                var page = plug.ViewControllerServices.BuildPages(selected, null).OfType<ITabPage>().Single(p => p.TabPageId == "OFM ThresholdTabPage");
+                Assert.True(page.IsUpdateRequired);
+                page.UpdateTabPage(selected);
+
+                Func<Control, IEnumerable<Control>> all = null;
+                all = control => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+                Assert.Contains(all((Control)page).OfType<ThresholdGrid>(), grid => grid.grdThreshold.Rows.Count > grid.grdThreshold.Rows.Fixed);
             }
             finally
             {
