@@ -168,7 +168,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
             }
             switch (powerStatus)
             {
-                case MeasureState.Failure:
+                case MeasureState.Fail:
                     {
                         lblPassFailText.Text = Properties.Resources.Fail;
                         lblPassFailText.Visible = true;
@@ -185,15 +185,15 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 
                     }
                     break;
-                case MeasureState.None:
+                case MeasureState.NotTested:
                     {
-                        // None hides the label and image and skips the relayout below.
+                        // NotTested (no verdict) hides the label and image and skips the relayout below.
                         lblPassFailText.Visible = false;
                         pBoxPassFailImage.Image = null;
                         break;
                     }
             }
-            // The layout is only redone when an image is shown; a None state keeps the old
+            // The layout is only redone when an image is shown; a NotTested state keeps the old
             // positions.
             if (pBoxPassFailImage.Image != null)
             {

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Optical;
@@ -45,6 +48,22 @@ namespace Olm.Tests
             plug.SetPowerMeterThresholdGroup(saved);
             measurements = plug.GetPowerMeterQuickSaveMeasurements();
             Assert.Equal(MeasureState.Fail, measurements[0].Status);
+        }
+
+        // The status bar's verdict shows each state the builder gives a reading (a fail, no verdict) and paints after it.
+        [Fact]
+        public void ThePassFailStatusPaintsAFailAndANoVerdictReading()
+        {
+            PassFailStatus status = new PassFailStatus(MeasureState.Success);
+            PictureBox image = status.Controls.OfType<PictureBox>().Single();
+            foreach (MeasureState state in new[] { MeasureState.Fail, MeasureState.NotTested })
+            {
+                status.UpdateStatus(state);
+                using (Bitmap bitmap = new Bitmap(image.Width, image.Height))
+                {
+                    image.DrawToBitmap(bitmap, new Rectangle(0, 0, image.Width, image.Height));
+                }
+            }
         }
 
         // The power meter tab's live readings: each live acquisition reaches the plug-in's measure model (that
