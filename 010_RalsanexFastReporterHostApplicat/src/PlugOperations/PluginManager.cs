@@ -80,6 +80,8 @@ namespace Ralsanex.FastReporter.HostApplication.PlugOperations
                 // MeasurementDirection.Unknown (the "all files" filter) is added both before and after the plug-ins load, so it
                 // exists even when no plug-in adds a direction.
                 ViewController.AddMeasurementDirection(MeasurementDirection.Unknown);
+                // The job file filter, which BuildFilterString puts before the plug-ins' filters.
+                ViewController.AddMeasurementDirection(MeasurementDirection.Unknown);
                 this.filterString = string.Empty;
 
                 // On the FTB-1 v2 platform a smaller set of plug-ins is loaded, leaving out the CD

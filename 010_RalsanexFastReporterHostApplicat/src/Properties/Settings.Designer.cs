@@ -13,6 +13,19 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
             get { return defaultInstance; }
         }
 
+        // Mono writes a setting still at its default as an empty value, which a string setting then reads back as ""
+        // (JobFileExtension, the web addresses): such values are handed their default again so that it is written.
+        protected override void OnSettingsSaving(object sender, global::System.ComponentModel.CancelEventArgs e)
+        {
+            foreach (global::System.Configuration.SettingsPropertyValue value in PropertyValues)
+            {
+                // Reading the value first is what marks it as the default.
+                if (value.Property.PropertyType == typeof(string) && value.PropertyValue != null && value.UsingDefaultValue)
+                    value.PropertyValue = value.PropertyValue;
+            }
+            base.OnSettingsSaving(sender, e);
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool AllowSeparateReportGeneration
