@@ -205,8 +205,9 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
 
         private void InitUnitSetting()
         {
-            // Distance holds the combo index as text, for example "3" for CentiMeter. If the text
-            // does not parse, TryParse leaves val at 0 and Inch is selected.
+            // Distance holds the combo index as text, for example "3" for meters (the index order
+            // of the project's unit setting). If the text does not parse, TryParse leaves val at 0
+            // and kilometers are selected.
             if (generalProjectProperties.Distance != string.Empty)
             {
                 int val;
@@ -424,25 +425,25 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             switch (cmbUnits.SelectedIndex)
             {
                 case 0:
-                    applicationSetting.DistanceUnit = Unit.@in;
+                    applicationSetting.DistanceUnit = Unit.km;
                     break;
                 case 1:
-                    applicationSetting.DistanceUnit = Unit.m;
+                    applicationSetting.DistanceUnit = Unit.mi;
                     break;
                 case 2:
-                    applicationSetting.DistanceUnit = Unit.ft;
+                    applicationSetting.DistanceUnit = Unit.kft;
                     break;
                 case 3:
-                    applicationSetting.DistanceUnit = Unit.cm;
+                    applicationSetting.DistanceUnit = Unit.m;
                     break;
                 case 4:
-                    applicationSetting.DistanceUnit = Unit.mm;
+                    applicationSetting.DistanceUnit = Unit.ft;
                     break;
             }
         }
 
         /// <summary>
-        /// The index order Inch, Meter, Feet, CentiMeter, Milli must match the order of the
+        /// The index order kilometer, mile, kilofoot, meter, foot must match the order of the
         /// cmbUnits resource items. An index outside 0 to 4, such as -1 when nothing is selected,
         /// returns the default Unit value.
         /// </summary>
@@ -452,46 +453,46 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             switch (selectedIndex)
             {
                 case 0:
-                    unit = Unit.@in;
+                    unit = Unit.km;
                     break;
                 case 1:
-                    unit = Unit.m;
+                    unit = Unit.mi;
                     break;
                 case 2:
-                    unit = Unit.ft;
+                    unit = Unit.kft;
                     break;
                 case 3:
-                    unit = Unit.cm;
+                    unit = Unit.m;
                     break;
                 case 4:
-                    unit = Unit.mm;
+                    unit = Unit.ft;
                     break;
             }
             return unit;
         }
 
         /// <summary>
-        /// This is the reverse of GetUnit. For example, Unit.ft gives 2. A unit not listed gives
-        /// 0, which is the Inch entry.
+        /// This is the reverse of GetUnit. For example, Unit.kft gives 2. A unit not listed gives
+        /// 0, which is the kilometer entry.
         /// </summary>
         private static int GetUnitId(Unit selectedUnit)
         {
             var unit = 0;
             switch (selectedUnit)
             {
-                case Unit.@in:
+                case Unit.km:
                     unit = 0;
                     break;
-                case Unit.m:
+                case Unit.mi:
                     unit = 1;
                     break;
-                case Unit.ft:
+                case Unit.kft:
                     unit = 2;
                     break;
-                case Unit.cm:
+                case Unit.m:
                     unit = 3;
                     break;
-                case Unit.mm:
+                case Unit.ft:
                     unit = 4;
                     break;
             }

@@ -1019,11 +1019,11 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
             {
                 case Kernos.Unit.km: unitId = 0;
                     break;
-                case Kernos.Unit.kft: unitId = 1;
+                case Kernos.Unit.mi: unitId = 1;
                     break;
-                case Kernos.Unit.m: unitId = 2;
+                case Kernos.Unit.kft: unitId = 2;
                     break;
-                case Kernos.Unit.mi: unitId = 3;
+                case Kernos.Unit.m: unitId = 3;
                     break;
                 case Kernos.Unit.ft: unitId = 4;
                     break;
@@ -1079,15 +1079,15 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                         break;
 
                     case 1:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.kft;//Unit Value 100000
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.mi;//Unit Value 100000
                         break;
 
                     case 2:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.m;//Unit Value 95003
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.kft;//Unit Value 95003
                         break;
 
                     case 3:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.mi;//Unit Value 10000
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.m;//Unit Value 10000
                         break;
 
                     case 4:
