@@ -192,5 +192,51 @@ namespace FastReporter.Tests
                 System.IO.Directory.Delete(folder, true);
             }
         }
+
+        // The Save As / Export To Json dialog of several files takes its places from its resources: without them every
+        // field sits at its corner and Save is out of reach. Its buttons stand inside the panels that hold them.
+        [Fact]
+        public void SeveralFilesSaveAsDialogHoldsItsButtons()
+        {
+            var resources = new ComponentResourceManager(typeof(Ralsanex.FastReporter.HostApplication.FileSaveAsOperation.MultipleFilesSaveAsDialog));
+            Rectangle Bounds(string name) => new Rectangle((Point)resources.GetObject(name + ".Location"), (Size)resources.GetObject(name + ".Size"));
+
+            var options = Bounds("pnlFilenameOptions");
+            var buttons = Bounds("pnlButtons");
+            Assert.True(new Rectangle(Point.Empty, (Size)resources.GetObject("$this.ClientSize")).Contains(options));
+            Assert.True(new Rectangle(Point.Empty, options.Size).Contains(buttons));
+            foreach (var name in new[] { "btnSave", "btnCancel" }) Assert.True(new Rectangle(Point.Empty, buttons.Size).Contains(Bounds(name)), name);
+        }
+
+        // The open dialog's filter is description|pattern pairs, "All test files" first with the job files' and every
+        // plug-in filter's patterns, "All files" last; the FC project dialogs' filter is one pair too.
+        [Fact]
+        public void OpenDialogFiltersAreDescriptionAndPatternPairs()
+        {
+            Ralsanex.FastReporter.HostApplication.UIConroller.ViewController.BuildFilterString("*.trc;*.sor;*.oltsx", "OTDR (*.trc;*.sor)|*.trc;*.sor|OLTS (*.oltsx)|*.oltsx");
+
+            var filter = ((string)typeof(Ralsanex.FastReporter.HostApplication.UIConroller.ViewController).GetField("filterStrings", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Split('|');
+            Assert.Equal(0, filter.Length % 2);
+            Assert.Equal(Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.JobFileExtension + ";*.trc;*.sor;*.oltsx", filter[1]);
+            Assert.Equal(new[] { "*.json", "*.trc;*.sor", "*.oltsx", "*.*" }, new[] { filter[3], filter[5], filter[7], filter[9] });
+            Assert.Equal("*.FCprj", Ralsanex.FastReporter.HostApplication.Properties.Resources.FCProjectTemplateExtension.Split('|')[1]);
+        }
+
+        // The Options form and the project's unit setting share one index (kilometer, mile, kilofoot, meter, foot, by the
+        // unit values the project code names): each unit chosen in the form reads back at its index in both.
+        [Fact]
+        public void OptionsDistanceUnitsReadBackAtTheirIndex()
+        {
+            var getUnit = typeof(OptionsForm).GetMethod("GetUnit", BindingFlags.Static | BindingFlags.NonPublic);
+            var optionsIndex = typeof(OptionsForm).GetMethod("GetUnitId", BindingFlags.Static | BindingFlags.NonPublic);
+            var project = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(Ralsanex.FastReporter.HostApplication.Project_Control.ProjectHandler));
+            var projectIndex = project.GetType().GetMethod("GetUnitId", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            var units = Enumerable.Range(0, 5).Select(index => getUnit.Invoke(null, new object[] { index })).ToList();
+
+            Assert.Equal(new object[] { Ralsanex.Kernos.Unit.km, Ralsanex.Kernos.Unit.mi, Ralsanex.Kernos.Unit.kft, Ralsanex.Kernos.Unit.m, Ralsanex.Kernos.Unit.ft }, units);
+            Assert.Equal(Enumerable.Range(0, 5), units.Select(unit => (int)optionsIndex.Invoke(null, new[] { unit })));
+            Assert.Equal(Enumerable.Range(0, 5), units.Select(unit => (int)projectIndex.Invoke(project, new[] { unit })));
+        }
     }
 }
