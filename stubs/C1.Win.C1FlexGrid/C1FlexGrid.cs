@@ -534,7 +534,7 @@ namespace C1.Win.C1FlexGrid
             {
                 foreach (var r in Rows) r.selected = false;
                 if (view.SelectionMode == DataGridViewSelectionMode.FullRowSelect)
-                    for (int r = Math.Max(0, Math.Min(row1, row2)); r <= Math.Max(row1, row2) && r < Rows.Count; r++) Rows[r].selected = true;
+                    for (int r = Math.Max(Rows.Fixed, Math.Min(row1, row2)); r <= Math.Max(row1, row2) && r < Rows.Count; r++) Rows[r].selected = true;
                 ShowSelectionInView();
             }
             finally { syncing = false; }
@@ -584,7 +584,8 @@ namespace C1.Win.C1FlexGrid
         {
             if (syncing) return;
             foreach (var r in Rows) r.selected = false;
-            foreach (DataGridViewRow vr in view.SelectedRows) if (vr.Index < Rows.Count) Rows[vr.Index].selected = true;
+            // The view shows the fixed rows as its first rows; they head the grid and are never selected rows.
+            foreach (DataGridViewRow vr in view.SelectedRows) if (vr.Index >= Rows.Fixed && vr.Index < Rows.Count) Rows[vr.Index].selected = true;
             if (view.SelectedCells.Count > 1 && view.CurrentCell != null)
             {
                 int minR = int.MaxValue, maxR = -1, minC = int.MaxValue, maxC = -1;
