@@ -55,19 +55,15 @@ namespace Ralsanex.Protocol.Application.UI
             get { return this.m_button.Enabled; }
             set
             {
-                // The equality guard keeps the hook in step with Enabled: each change adds or
-                // removes exactly one handler, so repeated sets never subscribe twice.
-                if (m_button.Enabled != value)
-                {
-                    // Set the value
-                    m_button.Enabled = value;
+                // Set the value
+                m_button.Enabled = value;
 
-                    // Hook the click
-                    if (value)
-                        m_button.Click += new EventHandler(m_button_Click);
-                    else
-                        m_button.Click -= new EventHandler(m_button_Click);
-                }
+                // Hook the click: the handler is taken off first, so an enabled button holds it
+                // exactly once (Enabled also reads false while a parent is disabled, e.g. behind
+                // an open dialog, so what the button reads is not whether the handler is hooked).
+                m_button.Click -= new EventHandler(m_button_Click);
+                if (value)
+                    m_button.Click += new EventHandler(m_button_Click);
             }
         }
 

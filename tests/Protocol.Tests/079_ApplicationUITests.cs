@@ -213,6 +213,32 @@ namespace Protocol.Tests
             }
         }
 
+        private sealed class PressableButton : Ralsanex.Kernos.Windows.Controls.XButton
+        {
+            public void Press() { OnClick(EventArgs.Empty); }
+        }
+
+        [Fact]
+        public void AButtonMadeEditableBehindADialogRaisesOneClickAPress()
+        {
+            // The save dialog's Save button is made editable again for each name typed on the keypad, which stands over it.
+            using (Panel dialog = new Panel())
+            {
+                PressableButton button = new PressableButton();
+                dialog.Controls.Add(button);
+                Ralsanex.Protocol.Application.FrameworkTypes.IButtonViewItem item = new ApplicationUIFactory().CreateXButtonButtonViewItem(button);
+                int clicks = 0;
+                item.Click += delegate { clicks++; };
+
+                dialog.Enabled = false;
+                item.Enabled = true;
+                item.Enabled = true;
+                dialog.Enabled = true;
+                button.Press();
+                Assert.Equal(1, clicks);
+            }
+        }
+
         [Fact]
         public void AHeaderButtonsMessageFilterIgnoresTheMessagesOfAnotherThread()
         {
