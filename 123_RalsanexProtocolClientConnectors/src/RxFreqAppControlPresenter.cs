@@ -81,11 +81,14 @@ namespace Ralsanex.Protocol.Client.Connectors
 		/// </summary>
 		protected override void OnApplicationConnectModels()
 		{
+			// The frequency is a client model, and the client database delivers instantly only: a
+			// delayed order gets no warehouse, so the frequency never shows and its account never
+			// closes (the application then never ends).
 			ModelDistributionOrder.Add(
 				Distribution
 					.Of(m_modelProvider.FrequencyRxID)
 					.To(OnFrequencyRxReceivedHandler)
-					.At(DeliveryRate.OneTickDelayed));
+					.At(DeliveryRate.Instant));
 		}
 
 		#endregion

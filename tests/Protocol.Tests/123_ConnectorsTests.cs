@@ -40,6 +40,7 @@ namespace Protocol.Tests
             public void Remove(IModelID modelID) { m_orders.RemoveAll(o => o.DeliveryDescription.ModelID.Equals(modelID)); }
             public void ApplyOrderModifications() { }
             public IList<IModelID> CurrentlyOrderedModels { get { return m_orders.Select(o => o.DeliveryDescription.ModelID).ToList(); } }
+            public IList<IDistributionDescription> Orders { get { return m_orders; } }
             public void OnReceive(IModelShipment modelShipment) { }
             public void Dispose() { }
 
@@ -168,6 +169,34 @@ namespace Protocol.Tests
                 // The formatters of the feature's own Db objects are found in its assembly.
                 Assert.True(kernel.HasComponent(typeof(IDbObjectBinaryFormatter<DbFrequencyRx>)));
             }
+        }
+
+        private sealed class FrequencyRxProvider : IFrequencyRxModelProvider
+        {
+            public IModelID FrequencyRxID { get { return Id("FrequencyRx"); } }
+        }
+
+        [Fact]
+        public void TheReceiveFrequencyIsOrderedAtARateTheClientDatabaseServes()
+        {
+            // NI/CSU's interface page: the frequency is a client model, and an order that the client database refuses keeps
+            // its account open, so that the application never ends.
+            var distribution = new Distribution();
+            var view = new Recorder();
+            view.Answers["get_FrequencyRx"] = Recorder.For<Ralsanex.Protocol.Application.FrameworkTypes.ITextViewItem>(new Recorder());
+            view.Answers["get_FrequencyOffsetRx"] = Recorder.For<Ralsanex.Protocol.Application.FrameworkTypes.ITextViewItem>(new Recorder());
+            var helper = (IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(typeof(MainUIThreadInvoker).Assembly
+                .GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new RxFreqAppControlPresenter(
+                Recorder.For<IRxFrequencyView>(view), new FrequencyRxProvider(), distribution,
+                new ViewItemPresenterFactory(Recorder.For<Ralsanex.Protocol.Application.FrameworkTypes.IUserInputBlocker>(new Recorder()), helper));
+            presenter.ConnectView();
+            presenter.ConnectModels();
+
+            var clientDb = (IClientObjectShipmentManager)Activator.CreateInstance(typeof(ModelID).Assembly.GetType("Ralsanex.Protocol.Application.ModelServices.ClientDbManager"),
+                Recorder.For<Ralsanex.Kernos.Framework.Core.IActionExecutionEngine>(new Recorder()), Recorder.For<IPolymorphicFormatter>(new Recorder()));
+            clientDb.OpenAccount(WarehouseConfiguration.CreateFromDeliveryDescription(distribution.Orders.Single().DeliveryDescription).ShipmentConfiguration,
+                Recorder.For<Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery.IObjectShipmentReceiver>(new Recorder()));
         }
 
         [Fact]
