@@ -36,6 +36,10 @@ namespace Ralsanex.Protocol.Application.Core
 		/// </summary>
 		private WaitProgressMessageBoxForm m_waitForm;
 		/// <summary>
+		/// The end handler to run again once the wait form's modal loop has returned.
+		/// </summary>
+		private System.Action m_waitFormEnd;
+		/// <summary>
 		/// Posts dialog work from the worker threads back onto the UI thread, since forms may only
 		/// be touched there.
 		/// </summary>
@@ -387,17 +391,45 @@ namespace Ralsanex.Protocol.Application.Core
 			};
 
 			// Modal; this call does not return until EndCopyProcess closes the form.
+			ShowWaitForm();
+		}
+
+		/// <summary>
+		/// Shows the wait form until an end handler closes it, then releases it and runs that end
+		/// handler again, out of the form's modal loop: under Mono, a form disposed or a message box
+		/// shown inside its own modal loop keeps ShowDialog from ever returning.
+		/// </summary>
+		private void ShowWaitForm()
+		{
 			m_waitForm.ShowDialog();
+			// The field is cleared so a later operation creates a new one.
+			m_waitForm.Dispose();
+			m_waitForm = null;
+			m_waitFormEnd();
+		}
+
+		/// <summary>
+		/// Called by an end handler: while the wait form is open, closes it and keeps the handler
+		/// to run once ShowDialog has returned (true); false once the form is gone.
+		/// </summary>
+		private Boolean CloseWaitForm(System.Action end)
+		{
+			if (m_waitForm == null)
+			{
+				return false;
+			}
+			m_waitFormEnd = end;
+			m_waitForm.Close();
+			return true;
 		}
 
 		private void EndCopyProcess(Boolean copyDoneSuccessfully)
 		{
-			// close the form and release memory
-			m_waitForm.Close();
-			// The form must be closed before it is disposed, and the field is cleared so a later
-			// operation creates a new one.
-			m_waitForm.Dispose();
-			m_waitForm = null;
+			// close the form; the result is shown once its modal loop has returned
+			if (CloseWaitForm(() => EndCopyProcess(copyDoneSuccessfully)))
+			{
+				return;
+			}
 
 			if (copyDoneSuccessfully)
 			{
@@ -422,15 +454,16 @@ namespace Ralsanex.Protocol.Application.Core
 				Text        = msgWhenEngagingDeleteProcess,
 			};
 
-			m_waitForm.ShowDialog();
+			ShowWaitForm();
 		}
 		
 		private void EndDeleteProcess(Boolean deleteDoneSuccessfully, IList<String> fileNameReadOnly, IList<String> fileNameFailedToDelete)
 		{
-			// close the form and release memory
-			m_waitForm.Close();
-			m_waitForm.Dispose();
-			m_waitForm = null;
+			// close the form; the result is shown once its modal loop has returned
+			if (CloseWaitForm(() => EndDeleteProcess(deleteDoneSuccessfully, fileNameReadOnly, fileNameFailedToDelete)))
+			{
+				return;
+			}
 
 			if (deleteDoneSuccessfully)
 			{

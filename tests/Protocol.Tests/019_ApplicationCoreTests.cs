@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using Castle.Facilities.TypedFactory;
 using Castle.MicroKernel;
@@ -101,6 +103,59 @@ namespace Protocol.Tests
                     invocation.ReturnValue = result;
                 }
             }
+        }
+
+        [Fact]
+        public void DeletingFilesEndsInTheResultMessageOnceTheWaitFormHasClosed()
+        {
+            // The import and export tab's Delete, Yes: the files go, the result is shown and the windows are usable again.
+            string file = System.IO.Path.GetTempFileName();
+            var db = new ConnectorsTests.Recorder();
+            db.Answers["AddFormatter"] = new DbUserFileManagementModel();
+            var info = new ConnectorsTests.Recorder();
+            info.Answers["get_UserDocumentsPath"] = System.IO.Path.GetTempPath();
+            var boxes = new List<System.Windows.Forms.Form>();
+            // The window's thread; a wait that never ends leaves it behind.
+            var window = new System.Threading.Thread(() =>
+            {
+                var invoker = new MainUIThreadInvoker();
+                invoker.Initialize();
+                var controller = new DbUserFileManagementModelCtrl(ConnectorsTests.Recorder.For<IModelDistributionManagerFactory>(new ConnectorsTests.Recorder()),
+                    new Ralsanex.Protocol.Instrument.DatabaseTypes.DbObjectID("Shell", "Files", "UserFileManagement"),
+                    ConnectorsTests.Recorder.For<Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObjectBinaryFormatter<DbUserFileManagementModel>>(new ConnectorsTests.Recorder()),
+                    ConnectorsTests.Recorder.For<Ralsanex.Protocol.Instrument.DatabaseTypes.IDbObjectTextFormatter<DbUserFileManagementModel>>(new ConnectorsTests.Recorder()),
+                    ConnectorsTests.Recorder.For<IDbObjectPersistencyDescription>(new ConnectorsTests.Recorder()), ConnectorsTests.Recorder.For<IClientDbManager>(db),
+                    ConnectorsTests.Recorder.For<IDbPersistableModelManager>(new ConnectorsTests.Recorder()),
+                    ConnectorsTests.Recorder.For<Ralsanex.Protocol.Application.FrameworkTypes.IClientApplicationInfo>(info), invoker);
+                controller.Initialize();
+                using (var answer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    // Answers Yes to each message box.
+                    answer.Tick += delegate
+                    {
+                        foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !boxes.Contains(f)).ToList())
+                        {
+                            boxes.Add(box);
+                            box.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                            box.Close();
+                        }
+                    };
+                    answer.Start();
+                    controller.Delete(new List<string> { file }, "Deleting");
+                    while (!db.Calls.Any(c => c.Method.Name == "RaiseObjectChanged"))
+                    {
+                        System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
+                }
+                invoker.Uninitialize();
+            }) { IsBackground = true };
+            window.Start();
+
+            Assert.True(window.Join(TimeSpan.FromSeconds(20)));
+            Assert.False(System.IO.File.Exists(file));
+            // The question, then the result.
+            Assert.Equal(2, boxes.Count);
         }
 
         [Fact]
