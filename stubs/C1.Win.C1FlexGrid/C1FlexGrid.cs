@@ -664,6 +664,9 @@ namespace C1.Win.C1FlexGrid
         private void View_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             if (!CanEdit(e.RowIndex, e.ColumnIndex)) { e.Cancel = true; return; }
+            // A check box is turned over by the click (View_CellMouseClick), not by an edit of the view, which Mono's
+            // DataGridView never commits.
+            if (view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) { e.Cancel = true; return; }
             var args = new RowColEventArgs(e.RowIndex, e.ColumnIndex);
             BeforeEdit?.Invoke(this, args);
             if (!args.Cancel) StartEdit?.Invoke(this, args);
@@ -743,10 +746,12 @@ namespace C1.Win.C1FlexGrid
                 return;
             }
             var check = GetCellCheck(e.RowIndex, e.ColumnIndex);
-            if (check != CheckEnum.None && Cols[e.ColumnIndex].DataType != typeof(bool) && CanEdit(e.RowIndex, e.ColumnIndex))
+            if (check != CheckEnum.None && CanEdit(e.RowIndex, e.ColumnIndex))
             {
                 var args = new RowColEventArgs(e.RowIndex, e.ColumnIndex);
                 BeforeEdit?.Invoke(this, args);
+                // A Boolean column's check box is edited as its other cells are: StartEdit follows.
+                if (!args.Cancel && Cols[e.ColumnIndex].DataType == typeof(bool)) StartEdit?.Invoke(this, args);
                 if (args.Cancel) return;
                 bool on = check == CheckEnum.Checked || check == CheckEnum.TSChecked;
                 SetCellCheck(e.RowIndex, e.ColumnIndex, on ? CheckEnum.Unchecked : CheckEnum.Checked);

@@ -192,7 +192,10 @@ namespace FastReporter.Tests
             measurement.BuildMeasurementData();
 
             Assert.Equal("CD", measurement.MeasurementType);
-            Assert.Equal(new[] { "Summary", "Thresholds", "Results" }, plug.ViewControllerServices.BuildPages(new List<IMeasurement> { measurement }, null).Select(page => page.Text));
+            var pages = plug.ViewControllerServices.BuildPages(new List<IMeasurement> { measurement }, null);
+            Assert.Equal(new[] { "Summary", "Thresholds", "Results" }, pages.Select(page => page.Text));
+            // The summary's lambda zero table reads the thresholds of its fields, which the file's measure has none of.
+            ((Ralsanex.FastReporter.ContractLayer.Interfaces.ITabPage)pages[0]).UpdateTabPage(new List<IMeasurement> { measurement });
 
             // A .cdpmdx of the SEDA storage opens through the same plug-in (its thresholds are read once a process).
             string sedax = Path.ChangeExtension(file, ".cdpmdx");

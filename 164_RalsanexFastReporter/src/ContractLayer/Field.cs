@@ -89,7 +89,7 @@ namespace Ralsanex.FastReporter.ContractLayer
         public bool ShowVerditInMeasurementWindow { get; set; }
         public Verdict Verdict { get; set; } = Verdict.Unknown;
         public VerdictCalculation VerdictCalculation { get; set; }
-        public ThresholdItemCollection ThresholdItems { get; set; }
+        public ThresholdItemCollection ThresholdItems { get; set; } = new ThresholdItemCollection();
         public IValueConverter ValueConverter { get; set; }
 
         public virtual object Value

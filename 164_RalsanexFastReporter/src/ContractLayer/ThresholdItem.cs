@@ -32,7 +32,7 @@ namespace Ralsanex.FastReporter.ContractLayer
         }
 
         public string Name { get; set; }
-        public string DisplayName { get; set; }
+        public string DisplayName { get; set; } = string.Empty;
         public string PredefinedThresholdName { get; set; }
         public Classes.MeasurementIdentifier Identifier { get; set; }
         public string Key { get; set; }
