@@ -102,10 +102,17 @@ namespace C1.Win.C1FlexGrid
             view.KeyDown += (s, e) => OnKeyDown(e);
             view.KeyUp += (s, e) => OnKeyUp(e);
             view.KeyPress += (s, e) => OnKeyPress(e);
-            view.Enter += (s, e) => OnEnter(e);
+            // Focus that comes back from an open list to its cell's editor does not enter the grid again (Mono's list
+            // takes the focus; the grid's own list does not).
+            view.Enter += (s, e) => { if (!view.IsCurrentCellInEditMode) OnEnter(e); };
             view.Leave += (s, e) => OnLeave(e);
             view.GotFocus += (s, e) => OnGotFocus(e);
-            view.LostFocus += (s, e) => OnLostFocus(e);
+            // Focus that goes to the cell's editor stays in the grid: the grid loses it only when it ends up elsewhere.
+            view.LostFocus += (s, e) =>
+            {
+                if (view.IsCurrentCellInEditMode && IsHandleCreated) BeginInvoke((Action)(() => { if (!view.ContainsFocus) OnLostFocus(e); }));
+                else OnLostFocus(e);
+            };
             view.DragEnter += (s, e) => OnDragEnter(e);
             view.DragOver += (s, e) => OnDragOver(e);
             view.DragDrop += (s, e) => OnDragDrop(e);
@@ -551,7 +558,9 @@ namespace C1.Win.C1FlexGrid
             if (!view.IsHandleCreated) return;
             try
             {
-                if (row >= 0 && col >= 0 && row < view.RowCount && col < view.ColumnCount && view.Rows[row].Visible && view.Columns[col].Visible)
+                // The cell already current keeps its editor (Mono's DataGridView ends the edit on any move, even to it).
+                if (row >= 0 && col >= 0 && row < view.RowCount && col < view.ColumnCount && view.Rows[row].Visible && view.Columns[col].Visible
+                    && view.CurrentCell != view[col, row])
                     view.CurrentCell = view[col, row];
                 view.ClearSelection();
                 for (int r = Math.Max(0, Math.Min(row, rowSel)); r <= Math.Max(row, rowSel) && r < view.RowCount; r++)
@@ -689,7 +698,20 @@ namespace C1.Win.C1FlexGrid
             SetupEditor?.Invoke(this, new RowColEventArgs(row, col));
         }
         private void Editor_TextChanged(object sender, EventArgs e) => ChangeEdit?.Invoke(this, e);
-        private void Combo_SelectionChangeCommitted(object sender, EventArgs e) => BeginInvoke((Action)(() => FinishEditing()));
+        private void Combo_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            // The edit ends once the click is handled: Mono hands a click outside the open list on to the combo after
+            // this event, and a combo that the end of the edit disposed cannot open its list again. A list the click
+            // opened again ends the edit at its own pick.
+            var combo = (ComboBox)sender;
+            EventHandler idle = null;
+            idle = (s, a) =>
+            {
+                Application.Idle -= idle;
+                if (!combo.IsDisposed && !combo.DroppedDown && view.EditingControl == combo) FinishEditing();
+            };
+            Application.Idle += idle;
+        }
         private void Editor_KeyPress(object sender, KeyPressEventArgs e)
         {
             var args = new KeyPressEditEventArgs(row, col, e.KeyChar);
