@@ -193,9 +193,9 @@ namespace Ralsanex.Olm.SignalProcessing
 
         public double GetEndOfLinkPosition(out double positionTolerance, out ValueAccuracy lengthAccuracy)
         {
-            lengthAccuracy = ValueAccuracy.Unknown;
+            lengthAccuracy = ValueAccuracy.Normal;
             Boolean isOor;
-            // Only OutOfRange is ever set; every other case stays NotSpecified.
+            // Only OutOfRange is ever set; every other case stays Normal, the accuracy its readers search with.
             double eofSignalPosition = GetEndOfSignalPosition(out isOor, out positionTolerance);
             if (isOor)
             {
