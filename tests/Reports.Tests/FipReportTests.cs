@@ -68,10 +68,19 @@ namespace Reports.Tests
         }
 
         [Fact]
-        public void AnInspectionSummaryGivesAPdfReport()
+        public void AnAnalysedInspectionSummaryGivesAPdfReportWithItsIdentifiersAndResults()
         {
+            var setup = new AnalysisSetup { ConnectorType = ConnectorType.SingleFiber, Result = new AnalysisResult() };
+            var zone = new Zone { Name = "Cladding", InternalDiameter = 25, ExternalDiameter = 120, IsDefectsAnalysisActive = true, IsScratchesAnalysisActive = true };
+            zone.DefectsCriteria.Add(new Criterion<Defect> { MinimumSize = 0, MaximumSize = 9999, ToleranceCount = 7 });
+            setup.Zones.Add(zone);
+            var data = new OpticalData();
+            var measure = new CmaxV2Measure(new Bitmap(64, 48), false) { AnalysisSetup = setup };
+            measure.CustomIDList.Add(new CustomID("Panel", "P-42"));
+            data.Measures.Add(measure);
+
             Dictionary<string, byte[]> artifacts;
-            using (var aggregator = new ArtifactsAggregator(new FipFileBuilder(Inspection(), new Ralsanex.Mxp.Module.Fip.FipMetadata { FileName = "connector.cmax2" }.AsDictionary())))
+            using (var aggregator = new ArtifactsAggregator(new FipFileBuilder(data, new Ralsanex.Mxp.Module.Fip.FipMetadata { FileName = "connector.cmax2" }.AsDictionary())))
             {
                 artifacts = aggregator.Artifacts;
             }
@@ -84,6 +93,9 @@ namespace Reports.Tests
             string pdf = Encoding.GetEncoding(28591).GetString(files["connector.pdf"]);
             Assert.StartsWith("%PDF", pdf);
             Assert.Contains("connector.cmax2", pdf);
+            Assert.Contains("Panel:P-42", pdf);
+            Assert.Contains("Cladding", pdf);
+            Assert.Contains("/ 7", pdf);
         }
     }
 }
