@@ -28,6 +28,13 @@ public partial class SortedList : UserControl
             dgdList.RowTemplate.Height = (int)scaledHeight;
         }
 
+        // Mono's grid draws no text in a row lower than its font and the cell padding, and its stand-in for the
+        // designer's font is taller: the rows are made that high there.
+        if (Type.GetType("Mono.Runtime") != null)
+        {
+            dgdList.RowTemplate.Height = Math.Max(dgdList.RowTemplate.Height, dgdList.DefaultCellStyle.Font.Height + 6);
+        }
+
         AllowDeletingAllRows = true;
         AllowSingleModeMultiModeSelection = true;
 
