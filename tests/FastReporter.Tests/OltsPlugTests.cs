@@ -145,7 +145,11 @@ namespace FastReporter.Tests
                 ((CdPmdTests.Host.Service)System.Runtime.Remoting.RemotingServices.GetRealProxy(Ralsanex.FastReporter.OltsPlug.ServiceRepository.MeasurementWindowService)).Results["SelectedMeasurements"] = opened;
 
                 // The grids' wavelength lists come from the page's resources; a missing one left them null.
-                new Ralsanex.FastReporter.OltsPlug.UserInterface.Pages.iOltsThresholdsTabPage().UpdateTabPage(opened);
+                var page = new Ralsanex.FastReporter.OltsPlug.UserInterface.Pages.iOltsThresholdsTabPage();
+                page.UpdateTabPage(opened);
+
+                // A measurement with fixed thresholds shows Fixed ticked, which enables its link loss rows.
+                Assert.Equal(System.Windows.Forms.CheckState.Checked, ((System.Windows.Forms.CheckBox)page.Controls.Find("chkFixed", true)[0]).CheckState);
             }
             finally
             {

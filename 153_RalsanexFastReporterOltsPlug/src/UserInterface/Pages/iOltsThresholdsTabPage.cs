@@ -144,17 +144,13 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 					if (measurement.MeasurementReaderObject is OltsMeasurement oltsMeasurement)
 					{
 						// A measurement counts as dynamic only when both custom dynamic link loss
-						// and active certification are set. When either is off, fixed is forced on
-						// unless the measurement's own fixed flag is set. The sets collect one
-						// bool per distinct state, so a mixed selection ends up holding both true
-						// and false.
+						// and active certification are set. When either is off, fixed is forced on.
+						// The sets collect one bool per distinct state, so a mixed selection ends up
+						// holding both true and false.
 						certificationState.Add(oltsMeasurement.TestConfiguration.CustomDynamicLinkLoss && oltsMeasurement.TestConfiguration.ActiveCertification);
 						if ((!oltsMeasurement.TestConfiguration.CustomDynamicLinkLoss || !oltsMeasurement.TestConfiguration.ActiveCertification))
 						{
-							if (!oltsMeasurement.TestConfiguration.CustomFixedLinkLoss)
-							{
-								fixThreshold.Add(true);
-							}
+							fixThreshold.Add(true);
 						}
 						else
 						{
