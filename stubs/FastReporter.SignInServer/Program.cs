@@ -23,11 +23,18 @@ namespace FastReporter.SignInServer
                     HttpListenerContext context = listener.GetContext();
                     Console.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " -> 401");
                     byte[] body = Encoding.UTF8.GetBytes("{\"error\":\"invalid_grant\",\"error_description\":\"Sign-in refused.\"}");
-                    context.Response.StatusCode = 401;
-                    context.Response.ContentType = "application/json";
-                    context.Response.ContentLength64 = body.Length;
-                    context.Response.OutputStream.Write(body, 0, body.Length);
-                    context.Response.Close();
+                    // A client that hung up before its answer (the host's deregistration on exit) ends only its request.
+                    try
+                    {
+                        context.Response.StatusCode = 401;
+                        context.Response.ContentType = "application/json";
+                        context.Response.ContentLength64 = body.Length;
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                        context.Response.Close();
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                    }
                 }
             }
         }
