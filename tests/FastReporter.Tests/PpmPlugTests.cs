@@ -1,5 +1,13 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Runtime.Remoting;
+using System.Windows.Forms;
 using Com.Dorlerex.Models.Core;
 using Com.Dorlerex.Models.Opm;
+using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.ContractLayer.Interfaces;
+using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.Olts.OPM;
 using Xunit;
 
@@ -91,9 +99,19 @@ namespace FastReporter.Tests
             OpmFileOperations.ToJsonFile(new OpticalMeasurement { Measurement = result, Hardware = new Hardware() }, path);
             try
             {
-                var testFile = CdPmdTests.Host.Open(new Ralsanex.FastReporter.PPMPlug.PlugServices(), path);
+                var plug = new Ralsanex.FastReporter.PPMPlug.PlugServices();
+                var selected = new List<IMeasurement>(CdPmdTests.Host.Open(plug, path).Measurements);
+                Assert.NotEmpty(selected);
 
-                Assert.NotEmpty(testFile.Measurements);
+                // Its Power Table, handed to the result window while another page is shown, is built once chosen.
+                var window = (CdPmdTests.Host.Service)RemotingServices.GetRealProxy(plug.FastReporterHaServiceProvider.GetService<IMeasurementWindowServices>());
+                window.Results["SelectedMeasurements"] = selected;
+                window.Results["SelectedType"] = "Power";
+                var page = plug.ViewControllerServices.BuildPages(selected, null).OfType<ITabPage>().Single(p => p.TabPageId == "OPM Result Table Tab Page");
+                Assert.True(page.IsUpdateRequired);
+                page.UpdateTabPage(selected);
+                var grid = ((Control)page).Controls.OfType<ExtendedGrid>().Single();
+                Assert.Equal(1, ((DataTable)grid.DataSource).Rows.Count);
             }
             finally
             {

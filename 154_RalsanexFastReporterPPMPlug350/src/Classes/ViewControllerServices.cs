@@ -861,15 +861,11 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes
 
             // A new T is created only when nothing has been cached for that slot yet. Callers
             // assign the result back to their field, so each page type is built at most once per
-            // service instance.
-            if (requiredPage == null)
-            {
-                return new T();
-            }
-            else
-            {
-                return requiredPage;
-            }
+            // service instance. Another page is shown: this one is built once chosen (the result
+            // window's IsUpdateRequired).
+            TabPage tabPage = requiredPage ?? new T();
+            ((ITabPage)tabPage).IsUpdateRequired = true;
+            return tabPage;
         }
 
         /// <summary>
