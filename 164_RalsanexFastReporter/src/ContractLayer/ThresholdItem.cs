@@ -52,7 +52,7 @@ namespace Ralsanex.FastReporter.ContractLayer
         private string formattedWavelength;
 
         /// <summary>
-        /// The wavelength as shown: its number followed by its suffix ("1550 nm").
+        /// The wavelength as shown, without its suffix ("1550"): the threshold grid's wavelength list adds the suffix.
         /// </summary>
         public string FormattedWavelength
         {
@@ -61,9 +61,7 @@ namespace Ralsanex.FastReporter.ContractLayer
             {
                 if (this.formattedWavelength != null)
                     return this.formattedWavelength;
-                return WaveLength.HasValue
-                    ? string.Concat(WaveLength.Value.ToString(CultureInfo.CurrentCulture), string.IsNullOrEmpty(WaveLengthSuffix) ? string.Empty : " " + WaveLengthSuffix)
-                    : string.Empty;
+                return WaveLength.HasValue ? WaveLength.Value.ToString(CultureInfo.CurrentCulture) : string.Empty;
             }
         }
 
