@@ -107,6 +107,9 @@ namespace FastReporter.Tests
                 var window = (CdPmdTests.Host.Service)RemotingServices.GetRealProxy(plug.FastReporterHaServiceProvider.GetService<IMeasurementWindowServices>());
                 window.Results["SelectedMeasurements"] = selected;
                 window.Results["SelectedType"] = "Power";
+                // The plug-in's file helpers keep the services of the first plug-in made in this process (one host).
+                plug.GetType().Assembly.GetType("Ralsanex.FastReporter.PPMPlug350.OpmPpmFileProcessing")
+                    .GetField("fastReporterHaServices", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, plug.FastReporterHaServiceProvider);
                 var page = plug.ViewControllerServices.BuildPages(selected, null).OfType<ITabPage>().Single(p => p.TabPageId == "OPM Result Table Tab Page");
                 Assert.True(page.IsUpdateRequired);
                 page.UpdateTabPage(selected);
