@@ -69,7 +69,8 @@ namespace C1.Win.C1FlexGrid
             view.CellValidating += View_CellValidating;
             view.CellEndEdit += (s, e) =>
             {
-                LeaveEdit?.Invoke(this, new RowColEventArgs(e.RowIndex, e.ColumnIndex));
+                if (!editLeft) LeaveEdit?.Invoke(this, new RowColEventArgs(e.RowIndex, e.ColumnIndex));
+                editLeft = false;
                 AfterEdit?.Invoke(this, new RowColEventArgs(e.RowIndex, e.ColumnIndex));
             };
             view.EditingControlShowing += View_EditingControlShowing;
@@ -731,8 +732,13 @@ namespace C1.Win.C1FlexGrid
             if (!view.IsCurrentCellInEditMode) return;
             var args = new ValidateEditEventArgs(e.RowIndex, e.ColumnIndex, GetCellCheck(e.RowIndex, e.ColumnIndex));
             ValidateEdit?.Invoke(this, args);
-            if (args.Cancel) { e.Cancel = true; view.CancelEdit(); }
+            if (args.Cancel) { e.Cancel = true; view.CancelEdit(); return; }
+            // An accepted edit leaves edit mode before the editor's text is stored, so the cell keeps the typed value
+            // over whatever LeaveEdit's handlers put back; AfterEdit follows once it is stored.
+            LeaveEdit?.Invoke(this, new RowColEventArgs(e.RowIndex, e.ColumnIndex));
+            editLeft = true;
         }
+        private bool editLeft;
         private void View_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
             object value = e.Value;

@@ -43,7 +43,7 @@ namespace Ralsanex.FastReporter.ContractLayer
         public string WaveLengthSuffix { get; set; }
         public ThresholdComparator ComparisonOperator { get; set; }
         public ThresholdType ThresholdType { get; set; }
-        public UnitType UnitType { get; set; }
+        public UnitType UnitType { get; set; } = UnitType.VALUE;
         public bool IsAbsoluteComparision { get; set; }
         public bool DisplayInGrid { get; set; }
         public string ThresholdsTypeLoss { get; set; }
