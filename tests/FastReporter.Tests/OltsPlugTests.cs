@@ -150,6 +150,8 @@ namespace FastReporter.Tests
 
                 // A measurement with fixed thresholds shows Fixed ticked, which enables its link loss rows.
                 Assert.Equal(System.Windows.Forms.CheckState.Checked, ((System.Windows.Forms.CheckBox)page.Controls.Find("chkFixed", true)[0]).CheckState);
+                // Loss thresholds are plain values, which the grid parses when one is typed (a power unit it would hand to a converter they lack).
+                Assert.All(opened.SelectMany(m => m.MeasurementThresholds.Cast<Ralsanex.FastReporter.ContractLayer.ThresholdItem>()), t => Assert.Equal(Ralsanex.FastReporter.ContractLayer.Enums.UnitType.VALUE, t.UnitType));
             }
             finally
             {
