@@ -241,7 +241,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
                         this.lblPower.Visible = true;
                     }
                     break;
-                case MeasureState.Pass:
+                case MeasureState.Success:
                     {
                         this.lblPower.BackColor = PowerMeterContants.BACK_PASS_COLOR;
                         this.lblPower.Visible = true;
