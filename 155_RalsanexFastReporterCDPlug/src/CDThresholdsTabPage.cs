@@ -197,11 +197,14 @@ namespace Ralsanex.FastReporter.CDPlug
       this.Controls.Add(this.cboPredefinedThresholds);
       this.Controls.Add(this.btnDefaultSettings);
       this.Controls.Add(this.lblNote);
-      this.Controls.Add(this.lblDescription);
-      this.Controls.Add(this.lblThresholdsUpdated);
       this.Controls.Add(this.gbDispersion);
       this.Controls.Add(this.gbLambdaZero);
       this.Controls.Add(this.tabLayoutPanel);
+      // The labels that start with no text come after the fill panel: with no width Mono leaves their windows out
+      // of the stacking order, and the controls added after one stood over those added before it (the panel hid
+      // the predefined thresholds).
+      this.Controls.Add(this.lblDescription);
+      this.Controls.Add(this.lblThresholdsUpdated);
       this.Padding = new System.Windows.Forms.Padding(0, 0, 0, 0);
       this.Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
       this.Anchor = AnchorStyles.Left | AnchorStyles.Top;
