@@ -1105,8 +1105,6 @@ namespace Ralsanex.FastReporter.CDPlug
     private void UpdateCdThresholds(IMeasurement measurement, CDMeasure cdMeasure)
     {
       measurement.TestFile.IsModified = true;
-      //set up predefined thresholds
-      AssignPredefinedThresholds(measurement, cdMeasure);
 
       // lastPredefinedThreshold holds the raw marker "None" here, not the localized combo text.
       // SaveLastCdThresholdItem and the combo handler must keep writing it in that form, or None
@@ -1119,6 +1117,9 @@ namespace Ralsanex.FastReporter.CDPlug
       {
         AssignNoneThresholds(cdMeasure);
       }
+
+      //set up predefined thresholds (once the measure has them: AssignThresholds makes them for a file that held none)
+      AssignPredefinedThresholds(measurement, cdMeasure);
     }
 
     private void AssignPredefinedThresholds(IMeasurement measurement, CDMeasure cdMeasure)
