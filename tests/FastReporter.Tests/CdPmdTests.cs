@@ -197,6 +197,20 @@ namespace FastReporter.Tests
             // The summary's lambda zero table reads the thresholds of its fields, which the file's measure has none of.
             ((Ralsanex.FastReporter.ContractLayer.Interfaces.ITabPage)pages[0]).UpdateTabPage(new List<IMeasurement> { measurement });
 
+            // A predefined set picked on the Thresholds page is the name the measure keeps, though it held no thresholds.
+            var host = plug.FastReporterHaServiceProvider;
+            host.GetService<IMeasurementWindowServices>().SelectedMeasurements = new List<IMeasurement> { measurement };
+            host.GetService<IFileWindowServices>().SelectedType = "CDPMD";
+            string thr = Path.ChangeExtension(file, ".thr");
+            File.WriteAllText(thr, "<Thresholds><Identification>G.652.D</Identification><CD><Dispersion ApplyMax=\"true\" FailMax=\"2000\"/></CD></Thresholds>");
+            plug.GetType().Assembly.GetType("Ralsanex.FastReporter.CDPlug.CDProjectSettings").GetMethod("ParsePredefinedFiles", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { thr });
+            File.Delete(thr);
+            ((Ralsanex.FastReporter.ContractLayer.Interfaces.ITabPage)pages[1]).UpdateTabPage(new List<IMeasurement> { measurement });
+            var list = (System.Windows.Forms.ComboBox)pages[1].GetType().GetField("cboPredefinedThresholds", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pages[1]);
+            list.SelectedItem = "G.652.D";
+            Assert.Equal("G.652.D", ((CDMeasure)measurement.MeasurementReaderObject).Thresholds.Name);
+            Assert.Equal("G.652.D", list.Text);
+
             // A .cdpmdx of the SEDA storage opens through the same plug-in (its thresholds are read once a process).
             string sedax = Path.ChangeExtension(file, ".cdpmdx");
             var cd = new Ralsanex.Seda.SingleEndedCD
