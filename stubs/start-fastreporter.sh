@@ -13,6 +13,10 @@ export MONO_IOMAP=all
 case "${LANG:-C}" in C|C.*|POSIX) export LANG=en_US.UTF-8 ;; esac
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 program="$root/010_RalsanexFastReporterHostApplicat/bin/Debug/net48/FastReporter.exe"
+# The predefined threshold files (010's src/Thresholds) where the plug-ins read them, as the product installs them: the
+# common application data's DORLEREX/FastReporter3/Thresholds (Mono's is /usr/share).
+mkdir -p /usr/share/DORLEREX/FastReporter3/Thresholds
+cp "$root"/010_RalsanexFastReporterHostApplicat/src/Thresholds/*.thr /usr/share/DORLEREX/FastReporter3/Thresholds/
 servers=()
 trap 'kill "${servers[@]}" 2>/dev/null || true' EXIT
 if ! (exec 3<>/dev/tcp/127.0.0.1/8719) 2>/dev/null; then

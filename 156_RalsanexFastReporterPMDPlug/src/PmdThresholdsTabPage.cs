@@ -77,6 +77,12 @@ namespace Ralsanex.FastReporter.PMDPlug
             InitTabPage(measurements);
             cboPredefinedThresholds.SelectedIndexChanged += CboPredefinedThresholds_SelectedIndexChanged;
             IsUpdateRequired = false;
+            // Mono stacks the windows of the page's controls as they were made, which left the empty layout panel that
+            // fills the page over the others: each is brought to the front from the last one on, in their order.
+            foreach (var control in Controls.Cast<Control>().Reverse().ToList())
+            {
+                control.BringToFront();
+            }
 
             var dpiSettings = new DpiSettings();
 

@@ -67,8 +67,15 @@ namespace FastReporter.Tests
             template.LoadXml("<Project><Pmd><Apply>true</Apply><pmd>0.5</pmd><CoefficientApply>false</CoefficientApply><Warning/><pmdCoefficient>0.1</pmdCoefficient></Pmd></Project>");
             ((Host.Service)RemotingServices.GetRealProxy(settings)).Results["GetProjectTemplate"] = template;
             settings.DistanceUnit = Unit.km;
+            // The predefined thresholds the start installs (010's src/Thresholds, copied beside the tests).
+            ((Host.Service)RemotingServices.GetRealProxy(settings)).Results["PredefinedThresholdsPath"] = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Thresholds");
             var plug = new Ralsanex.FastReporter.PMDPlug.PlugServices { FastReporterHaServiceProvider = host };
+            // They are read under the user's culture that the start gives (the runner's invariant one takes no decimal
+            // separator; Mono's Application.CurrentCulture is the UI culture).
+            var culture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("en-US");
             plug.InitPlug();
+            System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
             foreach (var info in plug.SupportedMeasurementInfo)
                 settings.SupportedMeasurements[info] = true;
 
@@ -95,6 +102,23 @@ namespace FastReporter.Tests
                 Assert.Equal(LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(pmdb, MeasurementDirection.AB, ref testFile));
                 Assert.Equal("PMDB", testFile.FileType);
                 Assert.Equal("PMD", testFile.Measurements.Single().MeasurementType);
+
+                // The same measure in a .cdpmd: its Thresholds page lists its PMD rows, and a predefined set chosen
+                // there (read from its file) becomes the measurement's limits.
+                Assert.True(CdPmdSaveAsOperations.SaveAsFile(file, out _, data));
+                testFile = null;
+                plug.FileServices.LoadFile(file, MeasurementDirection.AB, ref testFile);
+                var selected = new List<IMeasurement>(testFile.Measurements);
+                ((Host.Service)RemotingServices.GetRealProxy(host.GetService<IMeasurementWindowServices>())).Results["SelectedMeasurements"] = selected;
+                ((Host.Service)RemotingServices.GetRealProxy(host.GetService<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>())).Results["GetTabPage"] = null;
+                var page = plug.ViewControllerServices.BuildPages(selected, null).Single(tab => tab.Text == "Thresholds");
+                ((Ralsanex.FastReporter.ContractLayer.Interfaces.ITabPage)page).UpdateTabPage(selected);
+                var grid = (Ralsanex.FastReporter.Common.UI.Controls.ThresholdGrid)page.Controls.Find("thresholdGridDispersion", true).Single();
+                Assert.Equal(2, grid.ThresholdItems.Count);
+                ((System.Windows.Forms.ComboBox)page.Controls.Find("cboPredefinedThresholds", true).Single()).SelectedItem = "G.652.D";
+                var coefficient = selected[0].MeasurementThresholds.Cast<Ralsanex.FastReporter.ContractLayer.ThresholdItem>().Last();
+                Assert.Equal(0.2, System.Convert.ToDouble(coefficient.FailValue.Value));
+                Assert.True((bool)coefficient.IsApply.Value);
             }
             finally
             {
