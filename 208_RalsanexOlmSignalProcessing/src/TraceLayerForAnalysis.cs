@@ -919,7 +919,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // Only loss and reflective types are checked for overlap; other types go straight into
             // the list at their sorted position.
-            if (eventToInsert.Type == EventType.NegativeSplice || eventToInsert.Type == EventType.ReflectiveConnector || eventToInsert.Type == EventType.ReflectiveThreshold)
+            if (eventToInsert.Type == EventType.NoReflectiveLoss || eventToInsert.Type == EventType.ReflectiveLoss || eventToInsert.Type == EventType.ReflectiveThreshold)
             {
                 if (index == 0)
                 {
@@ -1020,8 +1020,8 @@ namespace Ralsanex.Olm.SignalProcessing
             }
             else if (eventToInsert.CursorAIndex < detectedEvent.CursorAIndex && eventToInsert.CursorBIndex > detectedEvent.CursorAIndex)
             {
-                if (detectedEvent.Type == EventType.NegativeSplice ||
-                    detectedEvent.Type == EventType.ReflectiveConnector)
+                if (detectedEvent.Type == EventType.NoReflectiveLoss ||
+                    detectedEvent.Type == EventType.ReflectiveLoss)
                 {
                     detectedEvent.CursorAIndex = eventToInsert.CursorAIndex; //extend detected event
                 }

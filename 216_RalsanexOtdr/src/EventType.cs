@@ -49,5 +49,7 @@ namespace Ralsanex.Otdr
         // The event kinds the OTDR plug-in's event grid (152) tells apart in a bidirectional selection: an event of the B to A
         // trace, and one that is normal from A to B but reflective from B to A.
         BToA = 125, BToANormalToReflective = 126,
+        // The loss kinds 208's trace layer checks for overlap on insertion, which no detection of the tree sets.
+        NoReflectiveLoss = 127, ReflectiveLoss = 128,
     }
 }
