@@ -104,7 +104,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <remarks>Non obsolète</remarks>
         public static bool IsTaggedAsAnEcho(PhysicalEvent ev)
         {
-            return ((ev.Status & (EventStatus.Echo | EventStatus.Echo)) != 0);
+            return ((ev.Status & (EventStatus.Echo | EventStatus.Ghost)) != 0);
         }
         /// <summary>
         /// Methode liée à la methode <see cref="IdentifyEcho"/> pour identifier si un événement est marqué comme écho.
@@ -112,7 +112,7 @@ namespace Ralsanex.Olm.SignalProcessing
         /// <remarks>Non obsolète</remarks>
         public static bool IsTaggedAsAnEcho(SubEvent ev)
         {
-            return ((ev.Status & (EventStatus.Echo | EventStatus.Echo)) != 0);
+            return ((ev.Status & (EventStatus.Echo | EventStatus.Ghost)) != 0);
         }
 
         internal static void ClearEchoStatus(OlmPhysicalEvent olmEvent)
@@ -122,7 +122,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         static void ClearEchoStatus(PhysicalEvent physicalEvent)
         {
-            physicalEvent.Status &= ~(EventStatus.Echo | EventStatus.Echo | EventStatus.Echo);
+            physicalEvent.Status &= ~(EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion);
 
             MultiPulseEventAttribute eventAttribute = physicalEvent.Tag as MultiPulseEventAttribute;
             if (eventAttribute != null)
@@ -132,7 +132,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             foreach (SubEvent subEvent in physicalEvent.SubEvents)
             {
-                subEvent.Status &= ~(EventStatus.Echo | EventStatus.Echo | EventStatus.Echo);
+                subEvent.Status &= ~(EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion);
                 eventAttribute = subEvent.Tag as MultiPulseEventAttribute;
                 if (eventAttribute != null)
                 {
@@ -437,7 +437,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
                 // The strong-event reference is the most reflective non-echo event seen so far,
                 // starting from the first event.
-                if ((physicalEvent.Status & (EventStatus.Echo | EventStatus.Echo)) == EventStatus.None && physicalEvent.Reflectance > strongEvent.PhysicalEvent.Reflectance)
+                if ((physicalEvent.Status & (EventStatus.Echo | EventStatus.Ghost)) == EventStatus.None && physicalEvent.Reflectance > strongEvent.PhysicalEvent.Reflectance)
                     strongEvent = olmEvent;
                 if (clearExtraEchoEvents && physicalEvent.CursorA > maxExtraEchoEventsPosition)
                     clearExtraEchoEvents = false;
@@ -460,7 +460,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             maxPositionToChech = ev.CursorA;
                             break;
                         }
-                        if ((ev.Status & (EventStatus.Echo | EventStatus.Echo | EventStatus.Echo)) != EventStatus.None)
+                        if ((ev.Status & (EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion)) != EventStatus.None)
                         {
                             statusCount++;
                         }
@@ -473,8 +473,8 @@ namespace Ralsanex.Olm.SignalProcessing
                         maxExtraEchoEventsPosition = maxPositionToChech;
                     }
                 }
-                bool isEcho = ((physicalEvent.Status & EventStatus.Echo) == EventStatus.Echo);
-                bool isNextEventEcho = (nextEvent != null && (nextEvent.PhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo);
+                bool isEcho = ((physicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion);
+                bool isNextEventEcho = (nextEvent != null && (nextEvent.PhysicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion);
                 if (clearExtraEchoEvents || isEcho || (isNextEventEcho && physicalEvent.SubEvents.Count > 0))
                 {
                     // Only a weak peak (less than 2 dB above the expected level, or unknown) with
@@ -482,7 +482,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (eventAttribute.PeakPower < eventAttribute.EstimatedCurveLevel + tolerance || double.IsNaN(eventAttribute.PeakPower))
                     {
                         if (Math.Abs(physicalEvent.Loss) < 2 || double.IsNaN(physicalEvent.Loss))
-                            physicalEvent.Status |= EventStatus.Echo;
+                            physicalEvent.Status |= EventStatus.Ghost;
                     }
                 }
             }
@@ -498,7 +498,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 int index = multiPulseAnalysis.MultiPulseEventTable.IndexOf(olmEvent);
                 if (index < multiPulseAnalysis.MultiPulseEventTable.Count - 1)
                     nextPosition = multiPulseAnalysis.MultiPulseEventTable[index + 1].PhysicalEvent.CursorA;
-                EventStatus echoStatus = olmEvent.PhysicalEvent.Status & (EventStatus.Echo | EventStatus.Echo | EventStatus.Echo);
+                EventStatus echoStatus = olmEvent.PhysicalEvent.Status & (EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion);
                 if (echoStatus != EventStatus.None)
                 {
                     TagSinglePulseEchoes(singlePulseTraces, olmEvent.PhysicalEvent.CursorA, olmEvent.PositionTolerance, previousPosition, nextPosition, echoStatus);
@@ -559,7 +559,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             int subEventIndex = 0;
                             foreach (SubEvent subEvent in bestMatchingEvent.SubEvents)
                             {
-                                if ((subEvent.Status & (EventStatus.Echo | EventStatus.Echo | EventStatus.Echo)) == EventStatus.None)
+                                if ((subEvent.Status & (EventStatus.Echo | EventStatus.Ghost | EventStatus.CyclicReflexion)) == EventStatus.None)
                                     break;
                                 subEventIndex++;
                             }
@@ -669,7 +669,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // Only events that may be echoes are checked: reflective, multimode, with a marked
                 // peak, flagged as possible echoes, or with an unfitted flat RBS and a small loss.
                 // Any event qualifies when the strong event is saturated.
-                if (physicalEvent.Type == EventType.Reflection || IsMultiMode(eventAttribute) ||
+                if (physicalEvent.Type == EventType.Reflexion || IsMultiMode(eventAttribute) ||
                     eventAttribute.PeakPower - physicalEvent.CurveLevel > DspTools.Min(2.0, eventAttribute.EstimatedLoss) ||
                     eventAttribute.ConsiderAsPossibleEcho ||
                     strongEventIsSaturated ||
@@ -758,7 +758,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 MultiPulseEventAttribute eventAttribute = physicalEvent.Tag as MultiPulseEventAttribute;
                 if ((physicalEvent.Status & EventStatus.Echo) != EventStatus.Echo &&
                     olmEvent.PhysicalEvent.CursorA < 15 && // We can't confidently distinguish a strong event from a false peak when length is less than 15m.
-                    (physicalEvent.Type == EventType.Reflection || eventAttribute.PeakPower - physicalEvent.CurveLevel > 2 || eventAttribute.PeakSnr > 6))
+                    (physicalEvent.Type == EventType.Reflexion || eventAttribute.PeakPower - physicalEvent.CurveLevel > 2 || eventAttribute.PeakSnr > 6))
                     continue;
                 if (olmEvent.PhysicalEvent.CursorA - olmEvent.PositionTolerance <= (multiPulseStrongEvent.PhysicalEvent.CursorA + multiPulseStrongEvent.PositionTolerance))
                     continue;
@@ -821,9 +821,9 @@ namespace Ralsanex.Olm.SignalProcessing
                 bool ignoreRealPeak = false;
                 if (eventAttribute.PreviousRbs == null || eventAttribute.PreviousRbs.Lsa == null)
                 {
-                    if (previousLastSimulatorSignalEvent != null && (previousLastSimulatorSignalEvent.PhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
+                    if (previousLastSimulatorSignalEvent != null && (previousLastSimulatorSignalEvent.PhysicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
                     {
-                        physicalEvent.Status |= EventStatus.Echo;
+                        physicalEvent.Status |= EventStatus.CyclicReflexion;
                         eventAttribute.PreviousRbsIsEcho = true;
                     }
                 }
@@ -842,7 +842,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         (currentPeakLevel < 45 * rmsNoiseLevel && multiPulseStrongEvent.PhysicalEvent.CurveLevel - currentCurveLevel > 10 && (physicalEvent.Status & EventStatus.Echo) == EventStatus.Echo && !extendedFiberIsPresent)||
                         (currentPeakLevel < biDirectionalRbs + 10 * noise && currentPeakLevel < 75 * rmsNoiseLevel && multiPulseStrongEvent.PhysicalEvent.CurveLevel - currentCurveLevel > 15 && multiPulseStrongEvent.PhysicalEvent.Reflectance > -35 && !extendedFiberIsPresent && ((physicalEvent.Status & EventStatus.Echo) == EventStatus.Echo || olmEvent.PhysicalEvent.PeakReflectionToRbs < rbsPowerTolerancedB)))
                     {
-                        physicalEvent.Status |= EventStatus.Echo;
+                        physicalEvent.Status |= EventStatus.CyclicReflexion;
                         eventAttribute.PreviousRbsIsEcho = true;
                         int eventCursorAIndex = olmEvents.IndexOf(olmEvent);
                         if (eventCursorAIndex > 0)
@@ -859,7 +859,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 while (eventCursorAIndex > 0 && actualEvent.PhysicalEvent.CursorA > multiPulseStrongEvent.PhysicalEvent.CursorA && 
                                        (double.IsNaN(actualCurveLevel) || actualCurveLevel < currentCurveLevel + 2)) // This stands for low event and especially when CurveLevel was set by an unpredictable RBS.
                                 {                                    
-                                    actualEvent.PhysicalEvent.Status |= EventStatus.Echo;                                        
+                                    actualEvent.PhysicalEvent.Status |= EventStatus.CyclicReflexion;                                        
                                     MultiPulseEventAttribute actualEventAttribute = actualEvent.PhysicalEvent.Tag as MultiPulseEventAttribute;
                                     actualEventAttribute.PreviousRbsIsEcho = true;
                                     MultiPulseEventAttribute previousEvenetAttribute = olmEvents[eventCursorAIndex - 1].PhysicalEvent.Tag as MultiPulseEventAttribute;
@@ -874,7 +874,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                  }
                     
-                if ((physicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
+                if ((physicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
                 {
                     int eventIndexTest = olmEvents.IndexOf(olmEvent);
 
@@ -885,7 +885,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     if (eventIndexTest >= 2)
                     {
                         PhysicalEvent previousPhysicalEvent = olmEvents[eventIndexTest - 1].PhysicalEvent;
-                        if ((previousPhysicalEvent.Status & EventStatus.Echo) == EventStatus.Echo)
+                        if ((previousPhysicalEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
                         {
                             if (previousPhysicalEvent.Type == EventType.EndOfFiber || previousPhysicalEvent.Type == EventType.Event)
                                 previousPhysicalEvent.Status |= EventStatus.Echo;
@@ -893,7 +893,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     // A reflection is forced to Echo only when its peak is weak: less than 2 dB
                     // above the curve and SNR below 10.
-                    if (physicalEvent.Type == EventType.EndOfFiber || physicalEvent.Type == EventType.Event || (physicalEvent.Type == EventType.Reflection && eventAttribute.PeakPower -
+                    if (physicalEvent.Type == EventType.EndOfFiber || physicalEvent.Type == EventType.Event || (physicalEvent.Type == EventType.Reflexion && eventAttribute.PeakPower -
                         physicalEvent.CurveLevel < 2 && eventAttribute.PeakSnr < 10))
                         physicalEvent.Status |= EventStatus.Echo; 
                 }
@@ -1065,7 +1065,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             int nonEchoEventIndex = -1;
                             while (index < physicalEvents.Count - 1 && !foundNonEchoEvent)
                             {
-                                foundNonEchoEvent = (physicalEvents[index].Status & EventStatus.Echo) != EventStatus.Echo;
+                                foundNonEchoEvent = (physicalEvents[index].Status & EventStatus.CyclicReflexion) != EventStatus.CyclicReflexion;
                                 if (foundNonEchoEvent)
                                     nonEchoEventIndex = index;
                                 index++;
@@ -1075,7 +1075,7 @@ namespace Ralsanex.Olm.SignalProcessing
                             while (index >= 0)
                             {
                                 PhysicalEvent actualEvent = physicalEvents[index];
-                                if ((actualEvent.Status & EventStatus.Echo) == EventStatus.Echo)
+                                if ((actualEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
                                 {
                                     double correctedCurveLevel = 0;
                                     if (nonEchoEventIndex > 0)
@@ -1170,7 +1170,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 double noise = Math.Max(noise6, simulatedRbs * rbsRatio);
                                 if (currentLevel < simulatedRbs + noise)
                                 {
-                                    currentEvent.Status |= EventStatus.Echo;
+                                    currentEvent.Status |= EventStatus.CyclicReflexion;
                                     MultiPulseEventAttribute eventAttribute = currentEvent.Tag as MultiPulseEventAttribute;
                                     if (eventAttribute != null)
                                         eventAttribute.PreviousRbsIsEcho = true;
@@ -1185,7 +1185,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                     if (eventIndex >= 3)
                                     {
                                         PhysicalEvent olderEvent = physicalEvents[eventIndex - 2];
-                                        if ((olderEvent.Status & EventStatus.Echo) == EventStatus.Echo)
+                                        if ((olderEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion)
                                         {
                                             if (olderEvent.Type == EventType.EndOfFiber || olderEvent.Type == EventType.Event)
                                                 olderEvent.Status |= EventStatus.Echo;
@@ -1198,7 +1198,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 }
                 int lastIndex = physicalEvents.Count - 1;
                 PhysicalEvent lastEvent = physicalEvents[lastIndex];
-                if ((lastEvent.Status & EventStatus.Echo) == EventStatus.Echo && lastEvent.Type == EventType.EndOfFiber)
+                if ((lastEvent.Status & EventStatus.CyclicReflexion) == EventStatus.CyclicReflexion && lastEvent.Type == EventType.EndOfFiber)
                 {
                     // A last end-of-fiber event inside an RBS echo is an echo when its loss is
                     // unknown or its level after the loss falls within 1 dB of the noise.
@@ -1276,12 +1276,12 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int i = 0; i < physicalEvents.Count; i++)
             {
                 PhysicalEvent physicalEvent = physicalEvents[i];
-                if (physicalEvent.Type == EventType.Reflection)
+                if (physicalEvent.Type == EventType.Reflexion)
                 {
                     for (; firstReflectionOfCableEnd < i; firstReflectionOfCableEnd++)
                     {
                         PhysicalEvent previousEvent = physicalEvents[(int)firstReflectionOfCableEnd];
-                        if (previousEvent != null && previousEvent.Type == EventType.Reflection)
+                        if (previousEvent != null && previousEvent.Type == EventType.Reflexion)
                         {
                             // Compares each earlier reflection as a candidate first reflector by
                             // its reflectance halved plus the power already lost before it; the
@@ -1309,7 +1309,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         for (int j = secondReflexion + 1; j <= (int)i; j++)
                         {
                             PhysicalEvent indexSecondReflection = physicalEvents[j];
-                            if (indexSecondReflection.Type == EventType.Reflection)
+                            if (indexSecondReflection.Type == EventType.Reflexion)
                             {
                                 double firstEventPart = indexSecondReflection.Reflectance / 2 - (previousEquivalentPower - indexSecondReflection.CurveLevel);
                                 if (firstEventPart > bestSecondEventPart)
@@ -1381,12 +1381,12 @@ namespace Ralsanex.Olm.SignalProcessing
                 PhysicalEvent physicalEvent = olmEvents[eventIndex].PhysicalEvent;
                 if (physicalEvent.CursorA > strongEventMaximumDistance)
                     break;
-                if (physicalEvent.Type == EventType.Reflection)
+                if (physicalEvent.Type == EventType.Reflexion)
                 {
                     for (; firstReflectionIndex < eventIndex; firstReflectionIndex++)
                     {
                         PhysicalEvent previousEvent = olmEvents[firstReflectionIndex].PhysicalEvent;
-                        if (previousEvent != null && previousEvent.Type == EventType.Reflection)
+                        if (previousEvent != null && previousEvent.Type == EventType.Reflexion)
                         {
                             // Writes into the event table: a missing CurveLevel is replaced with
                             // the level of the last retained reflection so later sums stay finite.
@@ -1412,7 +1412,7 @@ namespace Ralsanex.Olm.SignalProcessing
                         PhysicalEvent reflectionEvent = olmEvents[j].PhysicalEvent;
                         if (!double.IsNaN(reflectionEvent.CurveLevel))
                             currentEventRealCurveLevelInRefInReflOrTrace = reflectionEvent.CurveLevel;
-                        if (reflectionEvent.Type == EventType.Reflection)
+                        if (reflectionEvent.Type == EventType.Reflexion)
                         {
                             double firstEventPart = reflectionEvent.Reflectance / 2 - (previousEquivalentPower - currentEventRealCurveLevelInRefInReflOrTrace);
                             if (firstEventPart > bestSecondEventPart)

@@ -81,6 +81,10 @@ namespace Ralsanex.Otdr
         // 208's monitoring analysis marks a reflectance peak too low (below) or too bright (above) and reads each apart.
         [EnumMember] ClippedBelow = 1L << 58,
         [EnumMember] ClippedAbove = 1L << 59,
+        // 208's multi-pulse echo finder marks an event it finds to be a cyclic reflection of the simulated link, and a weak event
+        // in such a region a ghost, and reads each apart from an echo.
+        [EnumMember] CyclicReflexion = 1L << 60,
+        [EnumMember] Ghost = 1L << 61,
         // Marks 208's OLM analysis sets and nothing reads (one bit for all, never stored).
         [EnumMember] PEAK_POWER_TOO_LOW = 1L << 56,
         // Flags the other parts read and no analysis of the tree sets: one bit for all, which no event holds, so each reads as

@@ -51,5 +51,7 @@ namespace Ralsanex.Otdr
         BToA = 125, BToANormalToReflective = 126,
         // The loss kinds 208's trace layer checks for overlap on insertion, which no detection of the tree sets.
         NoReflectiveLoss = 127, ReflectiveLoss = 128,
+        // The reflection kind 208's multi-pulse echo finder takes its strong events from, which no detection of the tree sets.
+        Reflexion = 129,
     }
 }
