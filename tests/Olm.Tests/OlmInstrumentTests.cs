@@ -61,15 +61,15 @@ namespace Olm.Tests
 
         /// <summary>
         /// Start on an opened measurement (Data/simulated-link.iolm: an 800 m link with a splice at 300 m), as the window sends
-        /// it: the simulated module measures that link and the sequence completes with its elements, the OTDR connector first
-        /// and tagged the link start, each on the link, and nothing between the splice and the end (a partial acquisition
-        /// summed into a longer trace made a step at 534 m).
+        /// it, at 1550 nm: the simulated module measures that link and the sequence completes with its elements, the OTDR
+        /// connector first and tagged the link start, each on the link, the splice and the end (which the echo finder took for
+        /// an echo), and nothing between them (a partial acquisition summed into a longer trace made a step at 534 m).
         /// </summary>
         [Fact]
         public void AMeasurementOfTheSimulatedLinkCompletesWithItsElements()
         {
             OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm")).OlmMeasures[0];
-            measurement.WavelengthsUsed = new[] { 1310e-9 };
+            measurement.WavelengthsUsed = new[] { 1550e-9 };
             using (OlmInstrument instrument = new OlmInstrument("simulator:FTB-730", null, null))
             {
                 AcquisitionCompletedEventArgs completed = null;
@@ -85,14 +85,15 @@ namespace Olm.Tests
                 Assert.InRange(elements.Count, 3, 6);
                 Assert.InRange(elements[0].Position, -1, 1);
                 Assert.Equal(LinkElementStatus.LinkStart, elements[0].Status & LinkElementStatus.LinkStart);
-                bool splice = false;
+                bool splice = false, end = false;
                 foreach (LinkElement element in elements)
                 {
                     splice |= Math.Abs(element.Position - 300) < 15;
+                    end |= Math.Abs(element.Position - 800) < 15;
                     Assert.False(element.Position > 320 && element.Position < 790, "no element at " + element.Position);
                     Assert.Equal(LinkElementStatus.None, element.Status & LinkElementStatus.NotOnLink);
                 }
-                Assert.True(splice);
+                Assert.True(splice && end);
             }
         }
 
