@@ -239,6 +239,8 @@ namespace Ralsanex.Otdr
                     physicalEvent.CursorB = this.ConvertSampleIndexToPosition(physicalEvent.CursorBIndex);
                     physicalEvent.SubCursorA = this.ConvertSampleIndexToPosition(physicalEvent.SubCursorAIndex);
                     physicalEvent.SubCursorB = this.ConvertSampleIndexToPosition(physicalEvent.SubCursorBIndex);
+                    foreach (SubEvent subEvent in physicalEvent.SubEvents)
+                        subEvent.Position = this.ConvertSampleIndexToPosition(subEvent.PositionIndex);
                     continue;
                 }
                 FiberSection fiberSection = item as FiberSection;
