@@ -70,6 +70,8 @@ namespace Olm.Tests
             Assert.InRange(events[1].Loss, 0.3, 0.7);
             Assert.InRange(events[2].Position, FiberEnd - 30, FiberEnd + 30);
             Assert.Equal(EventType.Reflection, events[2].Type);
+            // The parts of a merged event stand inside it (the detection keeps sample indexes only).
+            Assert.All(events.SelectMany(e => e.SubEvents, (e, s) => s.Position - e.CursorA), offset => Assert.InRange(offset, -30, 30));
         }
 
         [Fact]
