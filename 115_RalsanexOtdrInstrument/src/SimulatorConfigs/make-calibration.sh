@@ -1,8 +1,9 @@
 #!/bin/bash
 # Gives the simulator's calibration image (FTB-730-023B-04B-OPM2-EA-VFL.bin, read and written by 115's
 # EepromBinaryFormatter) what a module's calibration lists and the OLM sequences (097) read: each laser the pulses
-# 10 ns to 20 us (asked for by width: 10 ns, 30 ns, 1 us), made from its 100 ns pulse (kept first: the simulator's default configuration takes the first pulse), the incident APD power growing
-# with the width (the laser driven at 1 A over a 50 mA threshold, at most 1 % of the time); each pulse a low gain mode (APD gain 3) beside its normal one, the APD that gain and the first
+# 10 ns to 20 us (asked for by width: 10 ns, 30 ns, 1 us), made from its 100 ns pulse (kept first: the simulator's default configuration takes the first pulse), the incident APD power (the backscatter
+# level the simulator starts its trace at) the fiber's backscatter of the laser's peak power over the width, less the laser-to-output and output-to-APD losses, in
+# the image's steps of 1 pW (the laser driven at 1 A over a 50 mA threshold, at most 1 % of the time); each pulse a low gain mode (APD gain 3) beside its normal one, the APD that gain and the first
 # position (1, where the receiver chain finds it; its lasers point there); each laser a Fresnel
 # correction for its receiver chain (TZ 0, VAMP 0); the optics an internal fiber of 15 m (the section the
 # connection check measures), within the 80 ns the pulse takes to the output connector; an acquisition memory of 2^19 samples (4 ms at its 125 MHz ADC,
@@ -18,7 +19,8 @@ foreach (Tz tz in cal.RxSection.TzList) tz.ApdPositionUsed = 1;
 foreach (Apd apd in cal.RxSection.ApdList) { apd.Position = 1; var normal = apd.ApdGainList.FindApdGain(10); apd.ApdGainList.Clear(); var low = (ApdGain)normal.Clone(); low.Gain = 3; apd.ApdGainList.Add(low); apd.ApdGainList.Add(normal); }
 foreach (Pulsor pulsor in cal.TxSection.PulsorList) { var laser = pulsor.Laser; laser.Iop = 1; laser.Ith = 0.05; laser.MaxDutyCycle = 0.01; laser.ApdPosition = 1; pulsor.TimeToOutputConnector = 80e-9; var model = laser.Pulses.FindPulse(100e-9); var normal = model.RxGainModeList.FindRxGainMode(GainMode.Normal);
   model.RxGainModeList.Clear(); var low = (RxGainMode)normal.Clone(); low.GainMode = GainMode.Low; low.ApdGain = 3; model.RxGainModeList.Add(low); model.RxGainModeList.Add(normal); laser.Pulses.Clear();
-  foreach (var width in new[] { 100e-9, 10e-9, 30e-9, 275e-9, 1e-6, 2.5e-6, 10e-6, 20e-6 }) { var pulse = (Pulse)model.Clone(); pulse.RxGainModeList = (RxGainModeCollection)model.RxGainModeList.Clone(); pulse.Width = width; pulse.IncidentApdPower = model.IncidentApdPower * width / 100e-9; laser.Pulses.Add(pulse); }
+  foreach (var width in new[] { 100e-9, 10e-9, 30e-9, 275e-9, 1e-6, 2.5e-6, 10e-6, 20e-6 }) { var pulse = (Pulse)model.Clone(); pulse.RxGainModeList = (RxGainModeCollection)model.RxGainModeList.Clone(); pulse.Width = width; var optical = cal.FindOptical(laser.OutputPort);
+    pulse.IncidentApdPower = Math.Round(1e12 * laser.PeakPower * Math.Pow(10, (new PhysicalFiberCharacteristics(laser.ExactWavelength, Ralsanex.Kernos.Optical.FiberCode.G652).Rbs + 10 * Math.Log10(width / 1e-9) - optical.TypicalLaserToOutputLoss - optical.TypicalOutputToApdLoss) / 10)) / 1e12; laser.Pulses.Add(pulse); }
   laser.FresnelCorrectionList.Clear(); laser.FresnelCorrectionList.Add(new FresnelCorrection { TzCode = 0, VampCode = 0 }); }
 using (var o = System.IO.File.Create("$bin")) formatter.Serialize(o, cal);
 EOF
