@@ -226,7 +226,7 @@ namespace Ralsanex.Otdr
             get { return this.UseRangeStartInPosition ? this.RangeStart : Otdr.PhysicalFiberCharacteristics.InvariantFiber.ConvertDistanceToTimeOfFlight(this.AcquisitionOffset); }
         }
 
-        /// <summary>Sets the positions of the events and sections from their sample indexes.</summary>
+        /// <summary>Sets the positions of the events, their sub-events and the sections from their sample indexes.</summary>
         public void RecalculatePositions()
         {
             foreach (Event item in this.EventTable)
@@ -239,6 +239,11 @@ namespace Ralsanex.Otdr
                     physicalEvent.CursorB = this.ConvertSampleIndexToPosition(physicalEvent.CursorBIndex);
                     physicalEvent.SubCursorA = this.ConvertSampleIndexToPosition(physicalEvent.SubCursorAIndex);
                     physicalEvent.SubCursorB = this.ConvertSampleIndexToPosition(physicalEvent.SubCursorBIndex);
+                    foreach (SubEvent subEvent in physicalEvent.SubEvents)
+                    {
+                        subEvent.Position = this.ConvertSampleIndexToPosition(subEvent.PositionIndex);
+                        subEvent.PeakPosition = this.ConvertSampleIndexToPosition(subEvent.PeakPositionIndex);
+                    }
                     continue;
                 }
                 FiberSection fiberSection = item as FiberSection;
