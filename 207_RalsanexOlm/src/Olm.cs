@@ -52,6 +52,9 @@ namespace Ralsanex.Olm
         ValidFiberSection = 0x80000, BypassBackUp = 0x100000, Fail = 0x200000, Fiber = 0x400000, Fault = 0x800000,
         StartOfFiber = 0x8000000,
         GroupAveraged = 0x10000000, Modified = 0x20000000, Overflow = 0x40000000,
+        // An end element out of the measured range, which the OLM analysis (208) sets and reads apart from NotOnLink: its
+        // loss counts in the link loss, and its link end alone leaves the ORL unmeasured.
+        OutOfRange = 0x1000000,
     };
 
     /// <summary>

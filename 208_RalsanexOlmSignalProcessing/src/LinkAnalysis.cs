@@ -150,7 +150,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // An element already flagged out of range gets no hiding-end candidate, because hiding
             // would extend past the measured range.
-            if ((linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink)
+            if ((linkElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange)
             {
                 isHidingEndAllowed = false;
             }
@@ -1410,7 +1410,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     {
                         SubLinkElement subLinkElementRemaining = currentParentLinkElement.SubLinkElements[0];
                         currentParentLinkElement.Comment = subLinkElementRemaining.Comment;
-                        currentParentLinkElement.Status |= (subLinkElementRemaining.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.NotOnLink | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
+                        currentParentLinkElement.Status |= (subLinkElementRemaining.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd | LinkElementStatus.OutOfRange | LinkElementStatus.AddedByUser | LinkElementStatus.DeviceSplitter));
                         currentParentLinkElement.Type = subLinkElementRemaining.Type;
                         currentParentLinkElement.CustomElementName = subLinkElementRemaining.CustomElementName;
                         currentParentLinkElement.SplitterRatio = subLinkElementRemaining.SplitterRatio;
@@ -2660,7 +2660,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if ((linkElement.Status & LinkElementStatus.LinkStart) != 0 ||
                  (linkElement.Status & LinkElementStatus.LinkEnd) != 0 ||
-                 (linkElement.Status & LinkElementStatus.NotOnLink) != 0 ||
+                 (linkElement.Status & LinkElementStatus.OutOfRange) != 0 ||
                  (linkElement.Status & LinkElementStatus.None) != 0 ||
                  (linkElement.Status & LinkElementStatus.None) != 0)
             {
@@ -3121,7 +3121,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // Location, shunt and user-added flags all exclude an element, whatever its type.
             if (((linkToVerify.Status & LinkElementStatus.LinkEnd) != 0) ||
                 ((linkToVerify.Status & LinkElementStatus.LinkStart) != 0) ||
-                ((linkToVerify.Status & LinkElementStatus.NotOnLink) != 0) ||
+                ((linkToVerify.Status & LinkElementStatus.OutOfRange) != 0) ||
                 ((linkToVerify.Status & LinkElementStatus.None) != 0) ||
                 ((linkToVerify.Status & LinkElementStatus.AddedByUser) != 0))
             {

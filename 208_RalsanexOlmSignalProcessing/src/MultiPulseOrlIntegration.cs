@@ -83,7 +83,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 // determines if there is an end of link element for the current tested range, it will be used to set
                 // the result of the measurement in case of a fiber break in the link for which the OLM was not specified
 
-                LinkElementStatus sure = LinkElementStatus.LinkEnd | LinkElementStatus.NotOnLink;
+                LinkElementStatus sure = LinkElementStatus.LinkEnd | LinkElementStatus.OutOfRange;
 
                 if (endOfLinks == null || !endOfLinks.IsOutOfRange())
                 {

@@ -108,8 +108,8 @@ namespace Ralsanex.Olm.SignalProcessing
       {
         // Out-of-range status is cleared from the whole link and then set again only from the
         // splitter on, so only post-splitter elements keep it.
-        ClearStatus(linkElements, LinkElementStatus.NotOnLink, EventStatus.HasLaunchLevelProblem);
-        SetLinkElementSpanStatus(splitterGroup, LinkElementStatus.NotOnLink, EventStatus.PEAK_POWER_TOO_LOW);
+        ClearStatus(linkElements, LinkElementStatus.OutOfRange, EventStatus.HasLaunchLevelProblem);
+        SetLinkElementSpanStatus(splitterGroup, LinkElementStatus.OutOfRange, EventStatus.PEAK_POWER_TOO_LOW);
 
         foreach (OlmPhysicalEvent olmPhysicalEvent in splitterGroup.GroupElement.PhysicalEvents)
         {
@@ -641,7 +641,7 @@ namespace Ralsanex.Olm.SignalProcessing
           bool endLossProcessed = false;
           // An out-of-range end element adds its own loss when it is not a group-averaged split;
           // an estimated or NaN loss makes the accuracy out of specification.
-          if ((endElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink)
+          if ((endElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange)
           {
             if ((endElement.Status & LinkElementStatus.GroupAveraged) != LinkElementStatus.GroupAveraged // last is not split
               || (!IsPonLastMileMeasurement(olmMeasurement) && endElementPair.IsGroup && (endElementPair.GroupElement.Status & LinkElementStatus.GroupAveraged) != LinkElementStatus.GroupAveraged)) // or does not group average splits (versus pon)
@@ -668,7 +668,7 @@ namespace Ralsanex.Olm.SignalProcessing
               }
             }
           }
-          if (!endLossProcessed && (endElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink && (endElement.Status & LinkElementStatus.None) == LinkElementStatus.None
+          if (!endLossProcessed && (endElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange && (endElement.Status & LinkElementStatus.None) == LinkElementStatus.None
             && (endElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
           {
             // last event in sewage is under noise level => link loss cannot be computed.

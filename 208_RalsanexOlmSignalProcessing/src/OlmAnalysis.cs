@@ -555,7 +555,7 @@ namespace Ralsanex.Olm.SignalProcessing
                                 !endOfFiberQualification.IsLeftQualified)
                         {
                             linkEndElement.LinkElement.Status |=
-                                LinkElementStatus.NotOnLink;
+                                LinkElementStatus.OutOfRange;
                         }
                     }
                 }

@@ -1282,7 +1282,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			{
 				olmLinkElement.SpanInfo = SpanInfo.PositionA;
 			}
-			else if ((linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink
+			else if ((linkElement.Status & LinkElementStatus.OutOfRange) == LinkElementStatus.OutOfRange
                 || (linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink)) == (LinkElementStatus.LinkStart | LinkElementStatus.NotOnLink))
 			{
 				// An out-of-range or invalid element is drawn across the whole span only when its
