@@ -63,7 +63,8 @@ namespace Olm.Tests
         /// Start on an opened measurement (Data/simulated-link.iolm: an 800 m link with a splice at 300 m), as the window sends
         /// it, at 1550 nm: the simulated module measures that link and the sequence completes with its elements, the OTDR
         /// connector first and tagged the link start, each on the link, the splice and the end (which the echo finder took for
-        /// an echo), and nothing between them (a partial acquisition summed into a longer trace made a step at 534 m).
+        /// an echo), and nothing between them (a partial acquisition summed into a longer trace made a step at 534 m); the
+        /// connector measured (no loss or gain: the simulator has none there) and the splice where and as the link has it.
         /// </summary>
         [Fact]
         public void AMeasurementOfTheSimulatedLinkCompletesWithItsElements()
@@ -85,9 +86,16 @@ namespace Olm.Tests
                 Assert.InRange(elements.Count, 3, 6);
                 Assert.InRange(elements[0].Position, -1, 1);
                 Assert.Equal(LinkElementStatus.LinkStart, elements[0].Status & LinkElementStatus.LinkStart);
+                Assert.Equal(LinkElementStatus.None, elements[0].Status & LinkElementStatus.OtdrConnectorFail);
+                Assert.InRange(elements[0].PhysicalEvents[0].PhysicalEvent.Loss, -0.2, 0.2);
                 bool splice = false, end = false;
                 foreach (LinkElement element in elements)
                 {
+                    if (Math.Abs(element.Position - 300) < 15)
+                    {
+                        Assert.InRange(element.Position, 297, 303);
+                        Assert.InRange(element.PhysicalEvents[0].PhysicalEvent.Loss, 0.4, 0.6);
+                    }
                     splice |= Math.Abs(element.Position - 300) < 15;
                     end |= Math.Abs(element.Position - 800) < 15;
                     Assert.False(element.Position > 320 && element.Position < 790, "no element at " + element.Position);

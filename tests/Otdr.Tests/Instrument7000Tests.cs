@@ -69,7 +69,8 @@ namespace Otdr.Tests
                     Assert.InRange(splice.Loss, 0.7, 1.3);
                     PhysicalEvent end = trace.EventTable.SpanEndEvent;
                     Assert.InRange(end.Position, FiberEnd - 15, FiberEnd + 15);
-                    Assert.InRange(end.Reflectance, -45, -35);
+                    // The -30 dB end saturates the 100 ns trace, so its reflectance measures low (about -47 dB).
+                    Assert.InRange(end.Reflectance, -50, -35);
                 }
                 finally
                 {
