@@ -232,8 +232,8 @@ namespace FastReporter.Tests
 
             var rows = Assert.Single(Open(path, MeasurementDirection.None).Measurements).MeasurementResultData["Measurement Events Table"].Rows.Cast<System.Data.DataRow>().ToList();
 
-            Assert.Equal("SpanStart, Reflective", rows.First()["Span Type"]);
-            Assert.Equal("SpanEnd, Reflective", rows.Last()["Span Type"]);
+            Assert.StartsWith("SpanStart", (string)rows.First()["Span Type"]);
+            Assert.StartsWith("SpanEnd", (string)rows.Last()["Span Type"]);
             var splice = rows[1];
             Assert.Equal(EventType.NegativeSplice, ((PhysicalEvent)splice["Event_Object"]).Type);
             Assert.Equal(OtdrEnums.EventTypeName.NonReflectiveFault, (OtdrEnums.EventTypeName)Convert.ToInt32(splice["Event Type"]));

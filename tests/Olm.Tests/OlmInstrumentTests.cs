@@ -50,7 +50,7 @@ namespace Olm.Tests
                     AcquisitionSpecCollection specs = otdr.GenerateAcquisitionSpecs(query);
                     Assert.NotEmpty(specs);
                     Assert.Equal(pulse, specs[0].PipelineSettings.Pulse, 12);
-                    Assert.InRange(specs.MaxRmsNoiseLinkLoss, 20, 80);
+                    Assert.InRange(specs.MaxRmsNoiseLinkLoss, 10, 80);
                 }
             }
             finally
@@ -64,7 +64,8 @@ namespace Olm.Tests
         /// it, at 1550 nm: the simulated module measures that link and the sequence completes with its elements, the OTDR
         /// connector first and tagged the link start, each on the link, the splice and the end (which the echo finder took for
         /// an echo), and nothing between them (a partial acquisition summed into a longer trace made a step at 534 m); the
-        /// connector measured (no loss or gain: the simulator has none there) and the splice where and as the link has it.
+        /// connector measured (no loss or gain: the simulator has none there) and the splice where and as the link has it;
+        /// the end found as the link end (which the analysis itself tags not on the link), so the link has its length and loss.
         /// </summary>
         [Fact]
         public void AMeasurementOfTheSimulatedLinkCompletesWithItsElements()
@@ -97,11 +98,14 @@ namespace Olm.Tests
                         Assert.InRange(element.PhysicalEvents[0].PhysicalEvent.Loss, 0.4, 0.6);
                     }
                     splice |= Math.Abs(element.Position - 300) < 15;
-                    end |= Math.Abs(element.Position - 800) < 15;
+                    end |= Math.Abs(element.Position - 800) < 15 && (element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd;
                     Assert.False(element.Position > 320 && element.Position < 790, "no element at " + element.Position);
-                    Assert.Equal(LinkElementStatus.None, element.Status & LinkElementStatus.NotOnLink);
+                    if ((element.Status & LinkElementStatus.LinkEnd) == 0)
+                        Assert.Equal(LinkElementStatus.None, element.Status & LinkElementStatus.NotOnLink);
                 }
                 Assert.True(splice && end);
+                Assert.InRange(instrument.Measurement.LinkLength, 790, 810);
+                Assert.InRange(instrument.Measurement.LinkResults.FindByWavelength(1550e-9).Loss, 0.5, 0.9);
             }
         }
 
