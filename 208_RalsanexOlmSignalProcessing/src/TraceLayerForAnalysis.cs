@@ -919,7 +919,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             // Only loss and reflective types are checked for overlap; other types go straight into
             // the list at their sorted position.
-            if (eventToInsert.Type == EventType.NoReflectiveLoss || eventToInsert.Type == EventType.ReflectiveLoss || eventToInsert.Type == EventType.ReflectiveThreshold)
+            if (eventToInsert.Type == EventType.NoReflectiveLoss || eventToInsert.Type == EventType.Reflection || eventToInsert.Type == EventType.ReflectiveThreshold)
             {
                 if (index == 0)
                 {
@@ -1021,7 +1021,7 @@ namespace Ralsanex.Olm.SignalProcessing
             else if (eventToInsert.CursorAIndex < detectedEvent.CursorAIndex && eventToInsert.CursorBIndex > detectedEvent.CursorAIndex)
             {
                 if (detectedEvent.Type == EventType.NoReflectiveLoss ||
-                    detectedEvent.Type == EventType.ReflectiveLoss)
+                    detectedEvent.Type == EventType.Reflection)
                 {
                     detectedEvent.CursorAIndex = eventToInsert.CursorAIndex; //extend detected event
                 }

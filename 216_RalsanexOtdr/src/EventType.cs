@@ -49,8 +49,9 @@ namespace Ralsanex.Otdr
         // The event kinds the OTDR plug-in's event grid (152) tells apart in a bidirectional selection: an event of the B to A
         // trace, and one that is normal from A to B but reflective from B to A.
         BToA = 125, BToANormalToReflective = 126,
-        // The loss kinds 208's trace layer checks for overlap on insertion, which no detection of the tree sets.
-        NoReflectiveLoss = 127, ReflectiveLoss = 128,
+        // The non-reflective loss kind 208's trace layer checks for overlap on insertion (beside its reflective loss, the
+        // detection's Reflection), which no detection of the tree sets.
+        NoReflectiveLoss = 127,
         // The reflection kind 208's multi-pulse echo finder takes its strong events from, which no detection of the tree sets.
         Reflexion = 129,
     }

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Ralsanex.Olm;
 using Ralsanex.Olm.Instrument;
+using Ralsanex.Otdr;
 using Ralsanex.Otdr.Instrument;
 using Xunit;
 
@@ -106,6 +108,10 @@ namespace Olm.Tests
                 Assert.True(splice && end);
                 Assert.InRange(instrument.Measurement.LinkLength, 790, 810);
                 Assert.InRange(instrument.Measurement.LinkResults.FindByWavelength(1550e-9).Loss, 0.5, 0.9);
+                // Each reflection is detected once, though the wider second reflectance pass finds it again.
+                foreach (SinglePulseTrace trace in instrument.Measurement.SinglePulseTraces)
+                    foreach (PhysicalEvent physicalEvent in trace.PhysicalEvents)
+                        Assert.Equal(physicalEvent.SubEvents.Count, physicalEvent.SubEvents.Select(subEvent => subEvent.PositionIndex).Distinct().Count());
             }
         }
 
