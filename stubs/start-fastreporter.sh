@@ -3,8 +3,11 @@
 # build. FastReporter3.ini beside the exe holds the product features in trial mode. The TestFlow / Dorlerex Exchange
 # sign-in servers are the stand-in stubs/FastReporter.SignInServer (started here in the background when nothing listens
 # on 127.0.0.1:8719, stopped on exit), which refuses every sign-in; the EC vault and test unit stand-ins start the same
-# way (below). Arguments are handed on (files or a project to open).
+# way (below). Arguments are handed on (files or a project to open), a path that exists made absolute first, since the
+# program runs from its own folder.
 set -euo pipefail
+args=()
+for arg in "$@"; do if [ -e "$arg" ]; then args+=("$(realpath "$arg")"); else args+=("$arg"); fi; done
 root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
 export MONO_IOMAP=all
@@ -38,7 +41,7 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/49240) 2>/dev/null; then
 fi
 cd "$(dirname "$program")"
 if [ -n "${DISPLAY:-}" ]; then
-  mono "$program" "$@"
+  mono "$program" "${args[@]}"
 else
-  xvfb-run -a -s "-screen 0 1024x768x24" mono "$program" "$@"
+  xvfb-run -a -s "-screen 0 1024x768x24" mono "$program" "${args[@]}"
 fi
