@@ -631,6 +631,10 @@ namespace Ralsanex.FastReporter.HostApplication
             this.checkOut1ToolStripMenuItem.Click += this.checkOut1ToolStripMenuItem_Click;
             this.chkBoxFilesWindow.CheckedChanged += this.chkBoxFilesWindow_CheckBoxCheckChanged;
             this.chkBoxMatchedFilesWindow.CheckedChanged += this.chkBoxMatchedFilesWindow_CheckBoxCheckChanged;
+            // The Identifiers window box has no handler of its own: it shows or hides the window as the matched files
+            // window's menu item does.
+            this.chkBoxIdentifiersWindow.CheckedChanged += (sender, e) => FastReporterServices.FastReporterHaServices.CreateInstance()
+                .GetService<UIConroller.ViewController>().ShowIdentifiersViewWindow(this.chkBoxIdentifiersWindow.CheckState);
             this.chkBoxMeasurements.CheckedChanged += this.chkBoxMeasurements_CheckBoxCheckChanged;
             this.chkBoxResultWindow.CheckedChanged += this.chkBoxResultWindow_CheckBoxCheckChanged;
             this.dotNetBarManager1.BarClosing += this.dotNetBarManager1_BarClosing;
