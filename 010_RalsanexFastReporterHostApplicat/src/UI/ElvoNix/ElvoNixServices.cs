@@ -547,6 +547,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
                             }
                             DataPool.OpenedFileList[file].IsReadOnly = false;
                             DataPool.OpenedFileList[file].InstanceId = instanceId;
+                            DataPool.OpenedFileList[file].EcState = ServerState.Checkout;
                         }
                         else
                         {
@@ -574,6 +575,11 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
                             instanceId = CheckInCheckOutOperations.GetInstance().GetInstanceId(fileName);
                         }
                         item.Value.InstanceId = instanceId;
+                        // The files just checked out are marked so, for Check In and Discard Check Out to take them.
+                        if (filesToCreate.Contains(item.Key))
+                        {
+                            item.Value.EcState = ServerState.Checkout;
+                        }
                     }
                 }
                 else
