@@ -41,9 +41,14 @@ namespace Ralsanex.Catalog
 			return GetLocalApplicationDataFolderPath();
 		}
 
+		/// <summary>
+		/// The public documents; where the system gives none (Mono), the common application data, as the optical
+		/// component's common documents folder falls back to it.
+		/// </summary>
 		public static string GetPublicDocumentsFolderPath()
 		{
-			return Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+			string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+			return folder.Length > 0 ? folder : Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 		}
 
 		public static string GetMyDocumentsPath()

@@ -276,10 +276,35 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
-        /// The iOLM instrument service started on the 7000 simulator, and the test configuration of the simulated link
-        /// added and selected.
+        /// A test configuration saved as the user saves it: its file goes to the setup folder, a real folder (the public
+        /// documents, on Mono the common application data), and the configurations read again from there list it.
         /// </summary>
-        private static IOlmInstrumentService SelectSimulatedLinkConfiguration()
+        [Fact]
+        public void ASavedTestConfigurationIsListedFromTheSetupFolder()
+        {
+            ComponentLoader loader = RegisterOlmServices();
+            string file = null;
+            try
+            {
+                SelectSimulatedLinkConfiguration(true);
+                IOlmTestConfigurationService configurations = Context.Get<IOlmTestConfigurationService>();
+                string id = configurations.CurrentConfiguration.MetaData.MetadataID;
+                file = Ralsanex.Catalog.Olm.Models.TestConfiguration.OlmTestConfiguration.FormatPathFileNameExtention(id);
+                ((OlmTestConfigurationService)configurations).LoadConfigurationMetaData();
+                Assert.Contains(configurations.AvailableConfigurations, c => c.MetaData.MetadataID == id);
+            }
+            finally
+            {
+                if (file != null) File.Delete(file);
+                UnregisterOlmServices(loader);
+            }
+        }
+
+        /// <summary>
+        /// The iOLM instrument service started on the 7000 simulator, and the test configuration of the simulated link
+        /// added (saved to its file when asked) and selected.
+        /// </summary>
+        private static IOlmInstrumentService SelectSimulatedLinkConfiguration(bool save = false)
         {
             IOlmInstrumentService instrument = Context.Get<IOlmInstrumentService>();
             instrument.Initialize("simulator:FTB-730");
@@ -291,7 +316,7 @@ namespace FastReporter.Tests
             Context.Get<IOlmTestParametersService>().TestParameters.FiberTypesSM = FiberTypes.OS1;
             link.OlmMeasures[0].OtdrParameters[0].PhysicalFiberCharacteristics[0].FiberCode = FiberTypes.OS1.ToFiberCode();
             var configuration = new Ralsanex.Catalog.Olm.Models.TestConfiguration.OlmTestConfiguration(link);
-            Assert.True(configurations.AddConfiguration(configuration, null));
+            Assert.True(configurations.AddConfiguration(configuration, save ? Ralsanex.Catalog.Olm.Models.TestConfiguration.OlmTestConfiguration.FormatPathFileNameExtention(configuration.MetaData.MetadataID) : null));
             configurations.SetCurrentConfiguration(configuration.MetaData.MetadataID);
             return instrument;
         }
