@@ -1027,17 +1027,17 @@ namespace Ralsanex.Otdr.Instrument
 
 
             /// <summary>
-            /// Gets or sets the wavelengths [m] this source offers; a fixed source offers its own
-            /// wavelength until a narrower list is set.
+            /// Gets or sets the channel wavelengths [m] this source offers; null for a fixed source,
+            /// which has no channels.
             /// </summary>
             [XmlIgnore]
             public double[] Wavelengths
             {
-                get { return wavelengths ?? new[] { wavelength }; }
+                get { return wavelengths; }
                 set { wavelengths = value; }
             }
 
-            // the wavelengths set in place of the source's own, or null
+            // the channel wavelengths, or null
             [NonSerialized]
             private double[] wavelengths;
 

@@ -173,7 +173,8 @@ namespace FastReporter.Tests
         /// <summary>
         /// A measurement on the 7000 simulator through the instrument service, with the OTDR's configuration services the
         /// program registers beside the component: the test configuration of the simulated link (an 800 m link with a
-        /// splice at 300 m) is added and selected, the sequence completes and the measurement service holds its result.
+        /// splice at 300 m, at 1310 and 1550 nm: the module has no channels) is added and selected, the sequence completes
+        /// and the measurement service holds its result.
         /// </summary>
         [Fact]
         public void AMeasurementOnTheSimulatorEndsInTheMeasurementService()
@@ -310,7 +311,6 @@ namespace FastReporter.Tests
             instrument.Initialize("simulator:FTB-730");
             IOlmTestConfigurationService configurations = Context.Get<IOlmTestConfigurationService>();
             OlmData link = FileHelper.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm"));
-            link.OlmMeasures[0].WavelengthsUsed = new[] { 1550e-9 };
             // The single-mode fiber type the user picks (the module's certification option is on: its options are read
             // from the simulated module on a PC), the one of the configuration's fiber.
             Context.Get<IOlmTestParametersService>().TestParameters.FiberTypesSM = FiberTypes.OS1;
