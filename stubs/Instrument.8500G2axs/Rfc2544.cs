@@ -9,6 +9,11 @@
 // header and FCS); the longest burst is the whole burst of the duration configured (its frames, and their bytes at each
 // layer). Before that the results (a statistic's Minimum, Maximum, Average and Current) have no value and their member
 // state reads unapplicable. A subtest's state, elapsed time and current frame size follow the test's run.
+// The frame loss subtest steps down from its maximum rate (set as the throughput's) at 10 % of it a step, as RFC 2544
+// has it, until two steps in a row lose no frame: on the loop its first two, each losing 0 % of what it sends. The
+// latency subtest sends each frame size at its maximum rate (SetSetAllToRate, the line rate until one is set); the loop
+// keeps each frame until its last bit is in, so a frame's first bit comes back after its own bits' time at the line
+// rate (cut-through latency) and the first bit of the frame sent back follows its last bit at once (store-and-forward 0).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,7 +31,7 @@ namespace Instrument8500G2axs
             /// <summary>The frame sizes (bytes) RFC 2544 names for Ethernet.</summary>
             private static readonly int[] Rfc2544FrameSizes = { 64, 128, 256, 512, 1024, 1280, 1518 };
             /// <summary>The statistics that have a datapath (and an object) of their own for each frame size.</summary>
-            internal static readonly HashSet<string> PerFrameSize = new HashSet<string> { "IRFC2544ThroughputStatistic", "IRFC2544BackToBackStatistic" };
+            internal static readonly HashSet<string> PerFrameSize = new HashSet<string> { "IRFC2544ThroughputStatistic", "IRFC2544BackToBackStatistic", "IRFC2544FrameLossStatisticList", "IRFC2544LatencyStatistic" };
             /// <summary>The type of the results of each per-frame-size statistic.</summary>
             private static readonly Dictionary<Type, Type> ResultTypes = new Dictionary<Type, Type>
             {
@@ -58,10 +63,18 @@ namespace Instrument8500G2axs
                     result = Result(resultType, FrameSize(Number(values)), resultType == typeof(ComRFC2544ThroughputResult) ? MaximumRate(Configuration("RFC2544ThroughputConfiguration")) : 1);
                 else if (statistic && member == "get_FrameSize")
                     result = FrameSize(Number(values));
-                else if (typeof(IRFC2544ThroughputConfiguration).IsAssignableFrom(type) && member == "GetMaximumRate")
+                else if (RateConfiguration(type) && (member == "GetMaximumRate" || member == "GetSetAllToRate" || member == "GetAllRates"))
                     result = TestRun.Rate(values, TestRun.LineRate() * MaximumRate(values));
-                else if (typeof(IRFC2544ThroughputConfiguration).IsAssignableFrom(type) && (member == "GetMemberMaxValue" || member == "GetMemberMinValue") && (string)arguments[0] == "MaximumRate")
+                else if (RateConfiguration(type) && (member == "GetMemberMaxValue" || member == "GetMemberMinValue") && ((string)arguments[0] == "MaximumRate" || ((string)arguments[0]).StartsWith("SetAllToRate", StringComparison.Ordinal)))
                     result = TestRun.Rate(values, member == "GetMemberMaxValue" ? TestRun.LineRate() : 0);
+                else if (typeof(IRFC2544FrameLossTestStatistic).IsAssignableFrom(type) && member == "GetAvailableStepRates")
+                    result = Generator.CreateInterfaceProxyWithoutTarget(typeof(ComRFC2544FrameLossStepRatesList), new ValueList(StepRates()));
+                else if (typeof(IRFC2544FrameLossStatisticList).IsAssignableFrom(type) && member == "get_StepCount")
+                    result = StepRates().Length;
+                else if (typeof(IRFC2544FrameLossStatisticList).IsAssignableFrom(type) && member == "GetStep")
+                    result = FrameLossStep((int)arguments[0], FrameSize(Number(values)));
+                else if (typeof(IRFC2544LatencyStatistic).IsAssignableFrom(type))
+                    result = Latency(member, arguments, FrameSize(Number(values)));
                 else if (typeof(IRFC2544Configuration).IsAssignableFrom(type) && Standard(values) && member == "get_UserFrameSizeQuantity")
                     result = Rfc2544FrameSizes.Length;
                 else if (typeof(IRFC2544Configuration).IsAssignableFrom(type) && Standard(values) && member == "GetUserFrameSize")
@@ -69,6 +82,57 @@ namespace Instrument8500G2axs
                 else if (typeof(IRFC2544TestStatistic).IsAssignableFrom(type))
                     result = TestStatistic(member, arguments);
                 return result != null;
+            }
+
+            /// <summary>Whether a configuration holds a subtest's maximum rate (the latency subtest's: the rate it sets all frame sizes to).</summary>
+            private static bool RateConfiguration(Type type)
+            {
+                return typeof(IRFC2544ThroughputConfiguration).IsAssignableFrom(type) || typeof(IRFC2544FrameLossConfiguration).IsAssignableFrom(type)
+                    || typeof(IRFC2544LatencyConfiguration).IsAssignableFrom(type) || typeof(IRFC2544LatencyTestConfiguration).IsAssignableFrom(type);
+            }
+
+            /// <summary>The rates (percent of the line rate) of the frame loss subtest's steps: its maximum rate, then 10 % of it
+            /// less, where the second step in a row without loss ends it.</summary>
+            private static double[] StepRates()
+            {
+                double maximum = MaximumRate(Configuration("RFC2544FrameLossConfiguration")) * 100;
+                return new[] { maximum, maximum * 0.9 };
+            }
+
+            /// <summary>A step of a frame size's frame loss (numbered from 1): the frames lost of those its rate sends, none on the
+            /// loop, once the test has run; another number has no step.</summary>
+            private static object FrameLossStep(int step, int frameSize)
+            {
+                double[] rates = StepRates();
+                bool measured = Ran() && step >= 1 && step <= rates.Length;
+                EObjectState state = measured ? EObjectState.ObjectStateReadOnly : EObjectState.ObjectStateUnapplicable;
+                return Generator.CreateInterfaceProxyWithoutTarget(typeof(ComRFC2544FrameLossStatisticElem), new Answers(new Dictionary<string, object>
+                {
+                    { "get_State", state }, { "get_AverageState", state }, { "get_CurrentState", state }, { "get_MinimumState", state }, { "get_MaximumState", state },
+                    { "get_StepRateState", state }, { "get_FrameSizeState", state }, { "get_StepIndex", (uint)Math.Max(step, 0) },
+                    { "get_StepRate", measured ? rates[step - 1] : 0.0 }, { "get_FrameSize", (uint)frameSize },
+                }));
+            }
+
+            /// <summary>A frame size's latency statistic: the rate it is sent at and, once the test has run, its latency.</summary>
+            private static object Latency(string member, object[] arguments, int frameSize)
+            {
+                double share = MaximumRate(Configuration("RFC2544LatencyTestConfiguration"));
+                switch (member)
+                {
+                    case "GetMemberState":
+                        return Results.Contains((string)arguments[0]) ? (Ran() ? EObjectState.ObjectStateReadOnly : EObjectState.ObjectStateUnapplicable) : (object)null;
+                    case "get_FrameSize":
+                        return frameSize;
+                    case "get_Rate":
+                        return TestRun.Rate(new Dictionary<string, object> { { "DataLinkLayerSize", frameSize } }, TestRun.LineRate() * share);
+                }
+                if (!member.StartsWith("get_", StringComparison.Ordinal) || !Results.Contains(member.Substring(4)) || !Ran())
+                    return null;
+                return Generator.CreateInterfaceProxyWithoutTarget(typeof(ComRFC2544LatencyResult), new Answers(new Dictionary<string, object>
+                {
+                    { "get_CutThrough", frameSize * 8 / TestRun.LineRate() }, { "get_StoreAndForward", 0.0 },
+                }));
             }
 
             /// <summary>A subtest's state and elapsed time follow the test's run; its first frame size is measured while it
@@ -159,6 +223,26 @@ namespace Instrument8500G2axs
                     backToBack.TryGetValue("BurstDuration", out duration);
                 double frames = Math.Floor(fps * (duration is double ? (double)duration : 0));
                 return Generator.CreateInterfaceProxyWithoutTarget(resultType, new RateResult(fps, bytes, frames, share));
+            }
+
+            /// <summary>A value's members, read from the values given (a value type's empty value for another).</summary>
+            private sealed class Answers : IInterceptor
+            {
+                private readonly Dictionary<string, object> m_answers;
+
+                internal Answers(Dictionary<string, object> answers)
+                {
+                    m_answers = answers;
+                }
+
+                public void Intercept(IInvocation invocation)
+                {
+                    object answer;
+                    if (m_answers.TryGetValue(invocation.Method.Name, out answer))
+                        invocation.ReturnValue = answer;
+                    else if (invocation.Method.ReturnType.IsValueType && invocation.Method.ReturnType != typeof(void))
+                        invocation.ReturnValue = Activator.CreateInstance(invocation.Method.ReturnType);
+                }
             }
 
             private sealed class RateResult : IInterceptor

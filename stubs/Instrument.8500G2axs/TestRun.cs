@@ -107,7 +107,7 @@ namespace Instrument8500G2axs
                     }
                     else if (member == "set_Speed" && value is ESpeed)
                         s_speed = (ESpeed)value;
-                    else if (member == "SetMaximumRate" && arguments.Length == 2)
+                    else if ((member == "SetMaximumRate" || member == "SetSetAllToRate") && arguments.Length == 2)
                     {
                         Dictionary<string, object> rate;
                         lock (values)

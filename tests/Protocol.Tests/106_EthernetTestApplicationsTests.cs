@@ -364,6 +364,52 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// RFC 2544's frame loss and latency subtests on the looped-back stand-in: the maximum rate typed on Subtests is taken
+        /// within the line rate, the frame loss steps from it down by 10 % of it, and once the test has run the first step lost
+        /// 0 % of the frames sent and the 64-byte frames' cut-through latency is their bits' time on the 10 Mb/s port.
+        /// </summary>
+        [Fact]
+        public void Rfc2544FrameLossAndLatency_TakeTheMaximumRate_AndGiveTheLoopsResults()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var frameLoss = new Ralsanex.Protocol.Rfc.Presentation.Rfc2544FrameLossPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.Rfc2544FrameLossPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.Rfc2544FrameLossStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.Rfc2544FrameLossInterfaceLoader(2));
+                var latency = new Ralsanex.Protocol.Rfc.Presentation.Rfc2544LatencyPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.Rfc2544LatencyPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.Rfc2544LatencyStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.Rfc2544LatencyInterfaceLoader(2));
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { frameLoss, latency })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+                var speed = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed.Speed10Mbps;
+                var percent = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
+                var frameSize1 = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544UserFrameSize.Rfc2544UserFrameSize1;
+                foreach (var rate in new[] { frameLoss.MaximumRate, latency.MaximumRateGlobal })
+                {
+                    rate.SetValue(percent, "40");
+                    Assert.Equal(100, double.Parse(rate.GetMax(speed, percent), System.Globalization.CultureInfo.InvariantCulture), 3);
+                    Assert.Equal(40, double.Parse(rate.GetValue(speed, percent), System.Globalization.CultureInfo.InvariantCulture), 3);
+                }
+
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+
+                var loss = frameLoss.GetRFC2544FrameLossResultModelElement(frameSize1);
+                Assert.Equal(new[] { "40.000", "36.000" }, new[] { loss.GetStepRateValue(1), loss.GetStepRateValue(2) });
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.DisplayState.ReadOnly, loss.GetAverageDisplayState(1));
+                Assert.Equal("0.000", loss.GetAverageValue(1));
+                Assert.Equal(51.2, latency.GetAverageResultModelElement(frameSize1).GetValueTyped(Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544LatencyMode.Rfc2544LatencyModeCutThrough,
+                    Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.RfcLatencyResultsUnits.µs), 3);
+            }
+        }
+
+        /// <summary>
         /// EtherSAM: its activation connects the services result summary of port 2 (the service test's stream controller
         /// overview), and its Global page selects the remote capability among those the instrument offers.
         /// </summary>
