@@ -200,6 +200,7 @@ namespace Ralsanex.Otdr.Instrument {
                     traceToAcquire.HighResolution = config.HighResolution;
                     traceToAcquire.RealTime = config.AcquisitionMode == AcquisitionMode.RealTime;
                     traceToAcquire.Duration = config.AcquisitionTime;
+                    traceToAcquire.DateTime = DateTime.UtcNow;
                     traceToAcquire.UnitA = ((SinglePulseTrace)trace).UnitA;
                     var characteristics = config.FindPhysicalFiberCharacteristicsForWavelength(config.Wavelength);
                     if (characteristics.Count == 0)

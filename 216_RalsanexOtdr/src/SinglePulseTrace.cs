@@ -366,11 +366,11 @@ namespace Ralsanex.Otdr
             this.TlaCalibrationPulsed = this.TlaCalibrationPulsed == null ? null : (TlaCalibrationPulsed)this.TlaCalibrationPulsed.Clone();
         }
     
-        /// <summary>The pulse width (s), as the analyser's trace info names it.</summary>
+        /// <summary>The pulse width as a length of fiber (m), as the analyser's trace info names it.</summary>
         [XmlIgnore]
         public double PulseWitdh
         {
-            get { return this.Pulse; }
+            get { return this.PulseWidth; }
         }
 
         /// <summary>The round trip time of flight (s) of the spans length, in the first fiber's index.</summary>

@@ -48,6 +48,7 @@ namespace Otdr.Tests
 
                     ManualResetEvent completed = new ManualResetEvent(false);
                     otdr.OtdrAcquisitionCompleted += delegate { completed.Set(); };
+                    DateTime started = DateTime.UtcNow;
                     otdr.StartOtdrAcquisition();
                     Assert.True(completed.WaitOne(TimeSpan.FromSeconds(60)));
                     Assert.Equal(State.Ready, otdr.State);
@@ -55,6 +56,7 @@ namespace Otdr.Tests
                     SinglePulseTrace trace = (SinglePulseTrace)otdr.Trace;
                     Assert.Equal(configuration.Wavelength, trace.Wavelength);
                     Assert.NotEmpty(trace.Samples);
+                    Assert.InRange(trace.DateTime, started, DateTime.UtcNow);
 
                     EventAnalysis analysis = new EventAnalysis(trace);
                     analysis.SetSpans(0, FiberEnd, true);

@@ -402,6 +402,8 @@ namespace OtdrF200.Tests
                 Assert.Equal(System.Drawing.Color.Red, spanLength.SubItems[2].BackColor);
                 ListViewItem spanLoss = list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Span Loss");
                 Assert.NotEqual(System.Drawing.Color.Red, spanLoss.SubItems[2].BackColor);
+                // The traces' pulse is held in seconds; the page shows it in nanoseconds.
+                Assert.Equal("100 ns", list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Pulse").SubItems[2].Text);
             }
         }
 

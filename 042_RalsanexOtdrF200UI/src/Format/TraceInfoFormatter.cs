@@ -149,7 +149,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 }
                 else
                 {
-                    traceInfoData.Pulse.Text = OtdrFormatter.FormatPulse(singlePulseTrace.Pulse, includeUnit);
+                    traceInfoData.Pulse.Text = OtdrFormatter.FormatPulse(singlePulseTrace.Pulse * 1e9, includeUnit);
                 }
             }
             else
@@ -167,8 +167,8 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 }
                 else
                 {
-                    pulse1 = OtdrFormatter.FormatPulse(biTraceAB.Pulse, includeUnit);
-                    pulse2 = OtdrFormatter.FormatPulse(biTraceBA.Pulse, includeUnit);
+                    pulse1 = OtdrFormatter.FormatPulse(biTraceAB.Pulse * 1e9, includeUnit);
+                    pulse2 = OtdrFormatter.FormatPulse(biTraceBA.Pulse * 1e9, includeUnit);
                 }
                 if (!string.Equals(pulse1, pulse2))
                 {
