@@ -11,7 +11,6 @@ namespace Ralsanex.Otdr
         public FiberSection()
         {
             this.Loss = double.NaN;
-            this.Attenuation = double.NaN;
         }
 
         public double CursorA { get; set; }
@@ -19,8 +18,17 @@ namespace Ralsanex.Otdr
         public int CursorAIndex { get; set; }
         public int CursorBIndex { get; set; }
 
-        /// <summary>Attenuation of the section, in dB per meter.</summary>
-        public double Attenuation { get; set; }
+        private double attenuation = double.NaN;
+
+        /// <summary>
+        /// Attenuation of the section, in dB per meter: as measured, else its loss over its length (a file keeps
+        /// a section's loss and length only).
+        /// </summary>
+        public double Attenuation
+        {
+            get { return double.IsNaN(this.attenuation) && this.Length > 0 ? this.Loss / this.Length : this.attenuation; }
+            set { this.attenuation = value; }
+        }
 
         /// <summary>Whether the attenuation could not be measured (too short or too noisy a section).</summary>
         public bool InvalidAttenuation { get; set; }

@@ -306,10 +306,13 @@ namespace Ralsanex.Otdr.SignalProcessing
             return this.trace.FirstPhysicalFiberCharacteristics.Rbs + 10.0 * Math.Log10((Math.Pow(10.0, height / 5.0) - 1.0) * pulseNs);
         }
 
-        /// <summary>Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted between its cursors.</summary>
+        /// <summary>
+        /// Sets the loss (dB) and attenuation (dB/m) of a section from a line fitted between its cursors; cursor B's
+        /// sample, the next event's first, is left out of the fit (a reflection already rises there).
+        /// </summary>
         internal void MeasureSection(FiberSection fiberSection)
         {
-            Lsa lsa = this.Fit(fiberSection.CursorAIndex, fiberSection.CursorBIndex);
+            Lsa lsa = this.Fit(fiberSection.CursorAIndex, fiberSection.CursorBIndex - 1);
             if (lsa == null || fiberSection.CursorBIndex - fiberSection.CursorAIndex < 2 || fiberSection.Length <= 0)
             {
                 fiberSection.Loss = double.NaN;

@@ -69,6 +69,14 @@ namespace Otdr.Tests
                     PhysicalEvent splice = trace.PhysicalEvents[1];
                     Assert.InRange(splice.Position, SpliceAt - 15, SpliceAt + 15);
                     Assert.InRange(splice.Loss, 0.7, 1.3);
+                    // Each section loses the fiber's 0.2 dB/km, the end's reflection left out of the one before it.
+                    foreach (Event item in trace.EventTable)
+                    {
+                        if (item is FiberSection section)
+                        {
+                            Assert.InRange(section.Loss / section.Length, 0.00015, 0.00025);
+                        }
+                    }
                     PhysicalEvent end = trace.EventTable.SpanEndEvent;
                     Assert.InRange(end.Position, FiberEnd - 15, FiberEnd + 15);
                     // The -30 dB end saturates the 100 ns trace, so its reflectance measures low (about -47 dB).

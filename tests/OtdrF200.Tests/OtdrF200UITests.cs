@@ -136,6 +136,9 @@ namespace OtdrF200.Tests
             Assert.NotNull(trace);
             Assert.Equal(3, trace.BidirectionalPhysicalEvents.Count);
             Assert.InRange(trace.BidirectionalPhysicalEvents[1].Position, 290, 310);
+            // The file keeps a section's loss and length: its attenuation is the one over the other.
+            BidirectionalFiberSection section = trace.EventTable.OfType<BidirectionalFiberSection>().First();
+            Assert.Equal(section.Loss / section.Length, section.Attenuation, 12);
         }
 
         [Fact]
