@@ -48,6 +48,7 @@ namespace Otdr.Tests
 
                     ManualResetEvent completed = new ManualResetEvent(false);
                     otdr.OtdrAcquisitionCompleted += delegate { completed.Set(); };
+                    DateTime started = DateTime.UtcNow;
                     otdr.StartOtdrAcquisition();
                     Assert.True(completed.WaitOne(TimeSpan.FromSeconds(60)));
                     Assert.Equal(State.Ready, otdr.State);
@@ -55,6 +56,7 @@ namespace Otdr.Tests
                     SinglePulseTrace trace = (SinglePulseTrace)otdr.Trace;
                     Assert.Equal(configuration.Wavelength, trace.Wavelength);
                     Assert.NotEmpty(trace.Samples);
+                    Assert.InRange(trace.DateTime, started, DateTime.UtcNow);
 
                     EventAnalysis analysis = new EventAnalysis(trace);
                     analysis.SetSpans(0, FiberEnd, true);
@@ -67,6 +69,14 @@ namespace Otdr.Tests
                     PhysicalEvent splice = trace.PhysicalEvents[1];
                     Assert.InRange(splice.Position, SpliceAt - 15, SpliceAt + 15);
                     Assert.InRange(splice.Loss, 0.7, 1.3);
+                    // Each section loses the fiber's 0.2 dB/km, the end's reflection left out of the one before it.
+                    foreach (Event item in trace.EventTable)
+                    {
+                        if (item is FiberSection section)
+                        {
+                            Assert.InRange(section.Loss / section.Length, 0.00015, 0.00025);
+                        }
+                    }
                     PhysicalEvent end = trace.EventTable.SpanEndEvent;
                     Assert.InRange(end.Position, FiberEnd - 15, FiberEnd + 15);
                     // The -30 dB end saturates the 100 ns trace, so its reflectance measures low (about -47 dB).

@@ -136,6 +136,9 @@ namespace OtdrF200.Tests
             Assert.NotNull(trace);
             Assert.Equal(3, trace.BidirectionalPhysicalEvents.Count);
             Assert.InRange(trace.BidirectionalPhysicalEvents[1].Position, 290, 310);
+            // The file keeps a section's loss and length: its attenuation is the one over the other.
+            BidirectionalFiberSection section = trace.EventTable.OfType<BidirectionalFiberSection>().First();
+            Assert.Equal(section.Loss / section.Length, section.Attenuation, 12);
         }
 
         [Fact]
@@ -402,6 +405,8 @@ namespace OtdrF200.Tests
                 Assert.Equal(System.Drawing.Color.Red, spanLength.SubItems[2].BackColor);
                 ListViewItem spanLoss = list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Span Loss");
                 Assert.NotEqual(System.Drawing.Color.Red, spanLoss.SubItems[2].BackColor);
+                // The traces' pulse is held in seconds; the page shows it in nanoseconds.
+                Assert.Equal("100 ns", list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Pulse").SubItems[2].Text);
             }
         }
 
