@@ -16,6 +16,12 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// <summary>Height (dB) over the noise floor under which the trace after an event is taken for noise.</summary>
         internal const double EndOfFiberMargin = 3.0;
 
+        /// <summary>
+        /// Rate (dB/s) faster than any backscatter falls at, at which the receiver's tail after a fiber end falls to the
+        /// noise, and the shortest step (s) over which that fall is taken (else a pulse width).
+        /// </summary>
+        internal const double EndOfFiberFallRate = 1e6, EndOfFiberFallStep = 100e-9;
+
         private SinglePulseTrace trace;
         private double[] samples = new double[0];
         private readonly BidirectionalTraceMeasurements cumulative = new BidirectionalTraceMeasurements();
@@ -248,15 +254,29 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// <summary>
         /// Whether the trace somewhere in the window after the event (cursor B to sub-cursor b)
         /// falls within EndOfFiberMargin of the noise floor: the larger of the trace's rms noise
-        /// and 0 dB, where the samples stop.
+        /// and 0 dB, where the samples stop. The receiver's tail after a fiber end outlasts the window of a short
+        /// pulse or a strong reflection: from the window's highest sample on, the trace is followed step by step while
+        /// each step falls faster than EndOfFiberFallRate (and by more than ReflectiveThreshold).
         /// </summary>
         private bool IsNoiseAfter(PhysicalEvent physicalEvent)
         {
             int last = Math.Min(physicalEvent.SubCursorBIndex, this.LastIndex);
             double floor = double.IsNaN(this.trace.RmsNoise) ? 0.0 : Math.Max(0.0, this.trace.RmsNoise);
+            int step = Math.Max(1, (int)Math.Ceiling(Math.Max(this.trace.Pulse, EndOfFiberFallStep) / this.trace.SamplingPeriod));
+            double fall = Math.Max(ReflectiveThreshold, EndOfFiberFallRate * step * this.trace.SamplingPeriod);
+            int top = Math.Max(0, physicalEvent.CursorAIndex);
             for (int i = Math.Max(0, physicalEvent.CursorBIndex); i <= last; i++)
             {
                 if (this.samples[i] < floor + EndOfFiberMargin)
+                {
+                    return true;
+                }
+                top = this.samples[i] > this.samples[top] ? i : top;
+            }
+            while (top + step <= this.LastIndex && this.samples[top + step] < this.samples[top] - fall)
+            {
+                top += step;
+                if (this.samples[top] < floor + EndOfFiberMargin)
                 {
                     return true;
                 }

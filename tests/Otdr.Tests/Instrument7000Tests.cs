@@ -80,6 +80,45 @@ namespace Otdr.Tests
         }
 
         [Fact]
+        public void TheEndOfAShortPulseTraceIsAFiberEndAndASpanEndBeforeItIsNot()
+        {
+            using (Factory factory = new Factory())
+            {
+                Instrument7000 otdr = NewSimulator(factory);
+                try
+                {
+                    // A 10 ns pulse: the receiver's tail after the end outlasts the four pulse widths measured after it.
+                    Configuration7000 configuration = otdr.OtdrCurrentConfiguration;
+                    configuration.Pulse = 10e-9;
+                    configuration.PhysicalEvents.Add(new PhysicalEvent { Position = FiberEnd, Loss = 60, Reflectance = -35 });
+                    otdr.OtdrCurrentConfiguration = configuration;
+                    ManualResetEvent completed = new ManualResetEvent(false);
+                    otdr.OtdrAcquisitionCompleted += delegate { completed.Set(); };
+                    otdr.StartOtdrAcquisition();
+                    Assert.True(completed.WaitOne(TimeSpan.FromSeconds(60)));
+                    SinglePulseTrace trace = (SinglePulseTrace)otdr.Trace;
+                    Assert.Equal(10e-9, trace.Pulse, 12);
+
+                    EventAnalysis analysis = new EventAnalysis(trace);
+                    analysis.SetSpans(0, FiberEnd, true);
+                    PhysicalEvent end = trace.EventTable.SpanEndEvent;
+                    Assert.Equal(EventStatus.EndOfFiber, end.Status & EventStatus.EndOfFiber);
+                    Assert.True(double.IsNaN(end.Loss));
+
+                    // A span end set 100 m before it (042's Set as Span End) has backscatter after it.
+                    analysis.SetSpans(0, 700, true);
+                    PhysicalEvent spanEnd = trace.EventTable.SpanEndEvent;
+                    Assert.InRange(spanEnd.Position, 690, 710);
+                    Assert.Equal(EventStatus.None, spanEnd.Status & EventStatus.EndOfFiber);
+                }
+                finally
+                {
+                    ((IReferenceCountDisposable)otdr).Decrement();
+                }
+            }
+        }
+
+        [Fact]
         public void ABusySimulatorRefusesAnAcquisitionUntilItIsStopped()
         {
             using (Factory factory = new Factory())
