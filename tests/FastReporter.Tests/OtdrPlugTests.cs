@@ -5,9 +5,11 @@ using System.Threading;
 using FastReporter.BL;
 using FastReporter.BL.Classes;
 using Moq;
+using Ralsanex.FastReporter.Common.Properties;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
+using Ralsanex.FastReporter.HostApplication.DockContent;
 using Ralsanex.FastReporter.OtdrPlug;
 using Ralsanex.FastReporter.ProductManagement;
 using Ralsanex.Otdr;
@@ -114,6 +116,35 @@ namespace FastReporter.Tests
             ITestFile refused = null;
             Assert.Equal(LoadFileResult.RecognizedInvalid, plug.FileServices.LoadFile(notes, MeasurementDirection.None, ref refused));
             Assert.Null(refused);
+        }
+
+        /// <summary>
+        /// An identifier edited on the Results window's Identification tab (a custom identifier, a general field) goes to
+        /// each selected trace, marks its file modified, and is written with it.
+        /// </summary>
+        [Fact]
+        public void AnIdentificationEditGoesToEachSelectedTraceAndIsSaved()
+        {
+            var services = HostServices.Create();
+            var selection = new Mock<IMeasurementSelectionService>();
+            selection.Setup(s => s.MeasurementsToRefresh).Returns(new System.Collections.Generic.List<IMeasurement>());
+            services.AddService(selection.Object);
+            services.AddService(Resources.ResourceManager);
+            new OtdrPlugServices { FastReporterHaServiceProvider = services }.InitPlug();
+            var files = new[] { Open(Acquire("a.trc", FileFormat.Dorlerex), MeasurementDirection.None), Open(Acquire("b.trc", FileFormat.Dorlerex), MeasurementDirection.None) };
+            var measurements = files.SelectMany(file => file.Measurements).ToList();
+
+            ResultWindow.ApplyIdentificationEdit(measurements, new CustomIdentifierField("Identifiers1", "Value", "F-017"));
+            ResultWindow.ApplyIdentificationEdit(measurements, new Field("Customer", "Customer") { Value = "ACME" });
+
+            foreach (var file in files)
+            {
+                Assert.True(file.IsModified);
+                new FileConverter().Save((OtdrData)file.DataReaderObject, file.FileName, FileFormat.Dorlerex, true);
+                var identification = Open(file.FileName, MeasurementDirection.None).Measurements[0].MeasurementData[Resources.Identification];
+                Assert.Equal("F-017", identification.GroupsList[Resources.Identifiers].Fields["Identifiers1"].DisplayValue);
+                Assert.Equal("ACME", identification.GroupsList[Resources.GeneralIdentification].Fields["Customer"].DisplayValue);
+            }
         }
 
         /// <summary>The event table of an opened trace closes with its minimum, maximum and average rows, taken over the event and section columns only.</summary>

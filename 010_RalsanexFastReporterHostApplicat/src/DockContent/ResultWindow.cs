@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Ralsanex.FastReporter.Common.UI.Controls;
+using Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.HostApplication.FastReporterServices;
@@ -9,8 +12,8 @@ using Ralsanex.FastReporter.HostApplication.FastReporterServices;
 namespace Ralsanex.FastReporter.HostApplication.DockContent
 {
     /// <summary>
-    /// The Results window: the identification tab (the identifier fields of the selected measurements, with the
-    /// value they share or blank where they differ) and the result tab pages the plug-in of the selected
+    /// The Results window: the identification tab (the groups of the selected measurements' identification, in
+    /// 162's grids, the custom identifiers in theirs) and the result tab pages the plug-in of the selected
     /// measurement type builds.
     /// </summary>
     internal sealed class ResultWindow : DockForm, IResultWindowServices
@@ -19,7 +22,10 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         internal readonly TabControl resultsTabControl;
         internal readonly IdentificationTabPage tabpageIdentification;
         private readonly Label lblMeasurementType;
-        private readonly DataGridView grdIdentification;
+        private readonly FlowLayoutPanel pnlIdentification;
+        private readonly CustomIdentifierGrid grdCustomIdentifiers;
+        private readonly List<BaseGrid> identificationGrids = new List<BaseGrid>();
+        private bool identificationEditable;
 
         internal ResultWindow() : base(FastReporterHaServices.CreateInstance().GetService<MainForm>().barResult)
         {
@@ -27,19 +33,13 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             Text = Properties.Resources.Results;
             lblMeasurementType = new Label { Dock = DockStyle.Fill, AutoSize = true };
             resultsTabControl = new TabControl { Name = "resultsTabControl", Dock = DockStyle.Fill };
-            tabpageIdentification = new IdentificationTabPage { Name = "Identification", Text = Properties.Resources.Identification };
-            grdIdentification = new DataGridView
-            {
-                Dock = DockStyle.Fill,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                RowHeadersVisible = false,
-                ReadOnly = true,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
-            };
-            grdIdentification.Columns.Add("colField", Properties.Resources.Identifiers);
-            grdIdentification.Columns.Add("colValue", Properties.Resources.Value);
-            tabpageIdentification.Controls.Add(grdIdentification);
+            // The page scrolls (it keeps its place when a grid takes the focus); the grids' panel grows with them.
+            tabpageIdentification = new IdentificationTabPage { Name = "Identification", Text = Properties.Resources.Identification, AutoScroll = true };
+            pnlIdentification = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            grdCustomIdentifiers = new CustomIdentifierGrid { Size = new Size(460, 133), IsUndoSupported = true };
+            grdCustomIdentifiers.FieldEdited += IdentificationFieldEdited;
+            grdCustomIdentifiers.UndoRedoOperationEvent += IdentificationUndoRedo;
+            tabpageIdentification.Controls.Add(pnlIdentification);
             resultsTabControl.TabPages.Add(tabpageIdentification);
             // The tab control is a direct child: the view controller finds it by name to accept dropped files.
             tabLayoutPanel = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 1, RowCount = 1 };
@@ -134,30 +134,98 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         /// <summary>Empties the identification tab.</summary>
         internal void BuildIdentificationGroups()
         {
-            grdIdentification.Rows.Clear();
+            pnlIdentification.Controls.Clear();
         }
 
         /// <summary>
-        /// One row for each identifier field of the measurements: the value they all share, or blank where they
-        /// differ; the values are shown, not edited here.
+        /// One grid for each group of the measurements' identification (the values they share, or all of them where
+        /// they differ), the custom identifiers in their own grid; editable as setEditableGrid says.
         /// </summary>
         internal void FillIdentificationGroups(List<IMeasurement> measurements, bool setEditableGrid, string group)
         {
             BuildIdentificationGroups();
             tabpageIdentification.UpdateTabPage(measurements);
-            if (measurements == null || measurements.Count == 0)
+            identificationEditable = setEditableGrid;
+            List<Groups> identifications = (measurements ?? new List<IMeasurement>())
+                .Select(measurement => measurement.MeasurementData?[Common.Properties.Resources.Identification])
+                .Where(identification => identification != null).ToList();
+            if (identifications.Count == 0)
             {
                 return;
             }
-            foreach (Field field in measurements[0].MeasurementWindowInfo.MeasurementsIdFields)
+            foreach (Group firstGroup in identifications[0].GroupsList)
             {
-                var values = measurements
-                    .Select(measurement => measurement.MeasurementWindowInfo.MeasurementsIdFields.Contains(field.Name)
-                        ? measurement.MeasurementWindowInfo.MeasurementsIdFields[field.Name].DisplayValue
-                        : null)
-                    .Distinct()
-                    .ToList();
-                grdIdentification.Rows.Add(string.IsNullOrEmpty(field.Caption) ? field.Name : field.Caption, values.Count == 1 ? values[0] : string.Empty);
+                var groups = new Groups(firstGroup.Name, new GroupCollection());
+                identifications.ForEach(identification => groups.GroupsList.Add(identification.GroupsList[firstGroup.Name]));
+                if (firstGroup.Name == Common.Properties.Resources.Identifiers)
+                {
+                    grdCustomIdentifiers.SetData(groups, setEditableGrid);
+                    pnlIdentification.Controls.Add(grdCustomIdentifiers);
+                    continue;
+                }
+                int index = pnlIdentification.Controls.OfType<BaseGrid>().Count();
+                if (index == identificationGrids.Count)
+                {
+                    var grid = new BaseGrid { Size = new Size(330, 133), IsUndoSupported = true };
+                    grid.FieldEdited += IdentificationFieldEdited;
+                    grid.UndoRedoOperationEvent += IdentificationUndoRedo;
+                    identificationGrids.Add(grid);
+                }
+                identificationGrids[index].SetData(groups, 0, setEditableGrid);
+                identificationGrids[index].SetColumnWidth(0, 150);
+                identificationGrids[index].SetColumnWidth(1, 170);
+                pnlIdentification.Controls.Add(identificationGrids[index]);
+            }
+        }
+
+        private static void IdentificationFieldEdited(object sender, UpdatedFieldsEventArgs e)
+        {
+            IMeasurementWindowServices measurementWindow = FastReporterHaServices.CreateInstance().GetService<IMeasurementWindowServices>();
+            ApplyIdentificationEdit(measurementWindow.SelectedMeasurements, e.Fields[0]);
+            RefreshAfterIdentificationEdit(measurementWindow);
+        }
+
+        /// <summary>The grid's undo record (a value of each measurement, in the order they are selected) applied back.</summary>
+        private void IdentificationUndoRedo(object sender, UndoRedoOperationEventArgs e)
+        {
+            IMeasurementWindowServices measurementWindow = FastReporterHaServices.CreateInstance().GetService<IMeasurementWindowServices>();
+            List<IMeasurement> measurements = measurementWindow.SelectedMeasurements;
+            for (int index = 0; index < measurements.Count; index++)
+            {
+                FieldDetails details = e.FieldDetails[Math.Min(index, e.FieldDetails.Count - 1)];
+                object value = e.Operation == UndoRedoOperation.Undo ? details.OldValue : details.NewValue;
+                ApplyIdentificationEdit(new List<IMeasurement> { measurements[index] }, sender is CustomIdentifierGrid
+                    ? new CustomIdentifierField(details.FieldName, details.FieldCaption, value)
+                    : new Field(details.FieldName, details.FieldCaption) { Value = value });
+            }
+            RefreshAfterIdentificationEdit(measurementWindow);
+            FillIdentificationGroups(measurements, identificationEditable, string.Empty);
+        }
+
+        private static void RefreshAfterIdentificationEdit(IMeasurementWindowServices measurementWindow)
+        {
+            IFileWindowServices fileWindow = FastReporterHaServices.CreateInstance().GetService<IFileWindowServices>();
+            measurementWindow.UpdateMeasurementWindowInfo(measurementWindow.SelectedMeasurements, (List<Field>)null);
+            fileWindow.UpdateFileWindowInfo(fileWindow.SelectedFiles);
+        }
+
+        /// <summary>
+        /// As the identification copy applies its edits: a custom identifier (or the fiber id) to each measurement,
+        /// any other field to the test file of each, once a file; each file is then modified.
+        /// </summary>
+        internal static void ApplyIdentificationEdit(List<IMeasurement> measurements, Field field)
+        {
+            foreach (IGrouping<ITestFile, IMeasurement> file in measurements.GroupBy(measurement => measurement.TestFile))
+            {
+                if (field is CustomIdentifierField || field.Name == "FiberID")
+                {
+                    file.ToList().ForEach(measurement => measurement.UpdateMeasurements(field));
+                }
+                else
+                {
+                    file.Key.UpdateTestFile(new List<Field> { field });
+                }
+                file.Key.IsModified = true;
             }
         }
     }
