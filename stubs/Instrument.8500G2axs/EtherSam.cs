@@ -1,9 +1,11 @@
 // Part of the 8500G2axs instrument stand-in (see Instrument.cs): each port's and service's own objects, and the EtherSAM
 // (Y.1564) test of the demo module, whose port is looped back (what it sends it receives).
 // The device holds an object of each interface for each of its two ports, and a service test's configuration and
-// results for each of its ten services too: the datapath of a port's (a service's) object names that port's (service's)
-// number where the client's filters look for one (a port in the Optical, ElectricalRj45, ServiceDisruption and CableTest
-// nodes and in each node's port index, a service in each node's service index), that of port 1 (service 1) also each
+// results, and each stream's objects (while the test application mounted sends several streams: Traffic Generation,
+// EtherSAM), for each of its ten services (streams) too: the datapath of a port's (a service's)
+// object names that port's (service's) number where the client's filters look for one (a port in the Optical,
+// ElectricalRj45, ServiceDisruption and CableTest nodes and in each node's port index, a service in each node's service
+// index and the TrafficStream node), that of port 1 (service 1) also each
 // number no other names; so a filter by port (and service) finds one object, another filter one of each port, of which
 // the client takes the first, port 1's.
 // The test runs its subtests as its configuration sets them, from the time the test starts (TestRun.cs): the network
@@ -12,12 +14,13 @@
 // in the EIR step and nothing in the last), a step a step duration, its results read in the order of the steps, those of
 // the services in the order of the services; then the services test sends every enabled service at its CIR for its
 // duration; then, when EtherSAM is the test application mounted, the run ends. A service's CIR and frame size are its
-// port's stream's (MaximumRate, DataLinkLayerSize), its EIR and overshoot set in any unit. The port carries what it is
+// stream's on the port (MaximumRate, DataLinkLayerSize), its EIR and overshoot set in any unit. The port carries what it is
 // given up to its line rate: each step's throughput is its rate, without loss, its latency the time its frame takes on
 // the port, without jitter; with all services at once the port shares its line rate among them, and loses what is
-// beyond it. A step passes when its service received what it sent and is within each threshold its port's stream has
-// turned on (frame loss, latency, jitter); a service when its steps pass. Results the run has not reached read as
-// pending, and a stop before the end aborts it.
+// beyond it. A step passes when its service received what it sent and is within each threshold its stream has turned on
+// (frame loss, latency, jitter); a service when its steps pass. A stream's receive statistics and threshold verdicts
+// (the services test's key performance indicators) are its service's in the services test. Results the run has not
+// reached read as pending, and a stop before the end aborts it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,7 +36,8 @@ namespace Instrument8500G2axs
         private const int Services = 10;
         /// <summary>The nodes whose number is a port's.</summary>
         private static readonly string[] PortNodes = { "Optical", "ElectricalRj45", "ServiceDisruption", "CableTest" };
-        /// <summary>The interfaces of which the device holds an object for each service.</summary>
+        /// <summary>The interfaces of which the device holds an object for each service; the device holds one for each
+        /// stream (a service's, of its number) too of each stream interface but their summary.</summary>
         private static readonly HashSet<string> PerService = new HashSet<string>
         {
             "ISatPerServiceAllPortsConfiguration", "ISatPerServicePerPortConfiguration", "ISatSingleServiceTestStatistic", "ISatStepOfSatSingleServiceTestStatisticBinaryMerged",
@@ -41,21 +45,40 @@ namespace Instrument8500G2axs
         /// <summary>The port and service of an object, kept in its values.</summary>
         private const string PortNumber = "Datapath.Port", ServiceNumber = "Datapath.Service";
 
-        /// <summary>The datapaths of an interface's objects: those given for each port, and each service.</summary>
-        private static List<string> Variants(Type type, List<string> datapaths)
+        /// <summary>The datapaths of an interface's objects: those given for each service (stream) and each port, stream 1's
+        /// first. A stream's objects are stream 1's alone while the test application mounted has one stream, so that a filter
+        /// by test alone finds one of each port.</summary>
+        private List<string> Variants(Type type, List<string> datapaths)
         {
-            bool perService = type != null && PerService.Contains(type.Name);
+            bool stream = type != null && type.Name.StartsWith("ITrafficStream", StringComparison.Ordinal) && type.Name != "ITrafficStreamSummaryStatistic";
+            bool perService = stream || type != null && PerService.Contains(type.Name);
             List<string> variants = new List<string>();
-            for (int port = 1; port <= Ports; port++)
-                for (int service = 1; service <= (perService ? Services : 1); service++)
+            for (int service = 1; service <= (!perService || stream && !SeveralStreams() ? 1 : Services); service++)
+                for (int port = 1; port <= Ports; port++)
                     foreach (string datapath in datapaths)
                     {
                         string variant = datapath.Replace(AllIndexes(new[] { "port" }), Only("port", port, Ports));
                         foreach (string node in PortNodes)
                             variant = variant.Replace("/" + node + AllIndexes(new[] { "id" }), "/" + node + Only("id", port, Ports));
-                        variants.Add(perService ? variant.Replace(AllIndexes(new[] { "service" }), Only("service", service, Services)) : variant);
+                        variants.Add(perService ? variant.Replace(AllIndexes(new[] { "service" }), Only("service", service, Services))
+                            .Replace("/TrafficStream" + AllIndexes(new[] { "id" }), "/TrafficStream" + Only("id", service, Services)) : variant);
                     }
             return variants;
+        }
+
+        /// <summary>Whether the test application mounted (port 1's) sends several streams: Traffic Generation's, mounted until
+        /// another is, and EtherSAM's.</summary>
+        private bool SeveralStreams()
+        {
+            List<Dictionary<string, object>> configurations;
+            lock (m_lock)
+                configurations = m_objects.Where(entry => Node(entry.Key) == "SimplifiedTestConfiguration").Select(entry => entry.Value.Values).ToList();
+            object application = null;
+            foreach (Dictionary<string, object> values in configurations)
+                lock (values)
+                    if (Equals(values[PortNumber], 1) && values.ContainsKey("ApplicationType"))
+                        application = values["ApplicationType"];
+            return application == null || EApplicationType.ApplicationTypeFrameAnalyzer.Equals(application) || EApplicationType.ApplicationTypeSat.Equals(application);
         }
 
         /// <summary>The numbers an index names for one of a count of ports or services: its own, for the first also each
@@ -83,7 +106,8 @@ namespace Instrument8500G2axs
             internal static readonly HashSet<string> Measured = new HashSet<string>
             {
                 "SatGlobalStatisticTx", "SatGlobalStatisticRx", "SatBandwidthsStatistic", "SatSingleServiceTestStatistic", "SatOverviewOfSatSingleServiceTestStatisticBinaryMerged",
-                "SatStepOfSatSingleServiceTestStatisticBinaryMerged", "StreamControllerOverviewStatisticRx",
+                "SatStepOfSatSingleServiceTestStatisticBinaryMerged", "StreamControllerOverviewStatisticRx", "TrafficStreamThroughputStatisticRx",
+                "TrafficStreamLatencyStatisticRx", "TrafficStreamJitterStatisticRx", "TrafficStreamThresholdStatistic",
             };
             private const string PreCirSteps = "PreCirSteps";
             private const int PreambleAndGap = 20;
@@ -139,10 +163,11 @@ namespace Instrument8500G2axs
                 else if (typeof(ISatPerServicePerPortConfiguration).IsAssignableFrom(type) && (member == "GetEirValue" || member == "GetSingleServiceTestOvershoot"))
                 {
                     Setup setup = new Setup(Number(values, PortNumber));
-                    result = Rate(setup, Share(values, member.Substring(3), setup.FrameSize));
+                    int service = Number(values, ServiceNumber);
+                    result = Rate(setup, Share(values, member.Substring(3), setup.FrameSize(service)), service);
                 }
                 else if (typeof(ISatPerServicePerPortConfiguration).IsAssignableFrom(type) && (limited == "EirValue" || limited == "SingleServiceTestOvershoot"))
-                    result = Rate(new Setup(Number(values, PortNumber)), member == "GetMemberMaxValue" ? 1 : 0);
+                    result = Rate(new Setup(Number(values, PortNumber)), member == "GetMemberMaxValue" ? 1 : 0, Number(values, ServiceNumber));
                 else if (typeof(ISatBandwidthsStatistic).IsAssignableFrom(type))
                     result = Bandwidths(new Setup(Number(values, PortNumber)), member, arguments, limited);
                 else if (typeof(ISatGlobalStatisticTx).IsAssignableFrom(type))
@@ -173,6 +198,9 @@ namespace Instrument8500G2axs
                     Setup setup = new Setup(Number(values, PortNumber));
                     result = Blob(Enumerable.Range(1, Services).Select(service => Tuple.Create(-1, ServicesTestRecord(setup, service))));
                 }
+                else if (Measured.Contains(type.Name.Substring(1)) && type.Name.StartsWith("ITrafficStream", StringComparison.Ordinal)
+                    && (member.StartsWith("get_", StringComparison.Ordinal) || member == "GetMemberState"))
+                    result = Kpi(new Setup(Number(values, PortNumber)), Number(values, ServiceNumber), member == "GetMemberState" ? (string)arguments[0] : member.Substring(4), member == "GetMemberState");
                 return result != null;
             }
 
@@ -203,7 +231,7 @@ namespace Instrument8500G2axs
                     case "GetStreamEnableStatus":
                         return setup.Enabled.Contains((int)(ETrafficStreamIdentifier)arguments[0] + 1);
                     case "GetTotalEnabledBandwidth":
-                        return Rate(setup, setup.Enabled.Count * setup.Cir);
+                        return Rate(setup, setup.Enabled.Sum(service => setup.Cir(service)));
                     case "GetTotalAvailableBandwidth":
                         return Rate(setup, 1);
                 }
@@ -306,6 +334,33 @@ namespace Instrument8500G2axs
                 };
             }
 
+            /// <summary>A stream's receive statistic or threshold verdict (its state, or its value), its service's in the services
+            /// test: its throughput (in bits per second, its utilization too, which the report divides by the line rate's
+            /// hundredth), latency (seconds), no jitter; none for another member.</summary>
+            private static object Kpi(Setup setup, int service, string name, bool state)
+            {
+                Result result = setup.ServicesTestResult(service);
+                bool sending = setup.Running && result.Measured && setup.Seconds < setup.End;
+                EObjectState measured = result.Measured ? EObjectState.ObjectStateReadOnly : EObjectState.ObjectStatePending;
+                Func<bool, EObjectState> verdict = applies => !result.Measured ? EObjectState.ObjectStatePending : applies ? EObjectState.ObjectStateReadOnly : EObjectState.ObjectStateUnapplicable;
+                Dictionary<string, Tuple<EObjectState, object>> kpis = new Dictionary<string, Tuple<EObjectState, object>>
+                {
+                    { "MaximumUtilization", Tuple.Create(measured, (object)result.Throughput) }, { "MinimumUtilization", Tuple.Create(measured, (object)result.Throughput) },
+                    { "AverageUtilization", Tuple.Create(measured, (object)result.Throughput) }, { "CurrentUtilization", Tuple.Create(measured, (object)(sending ? result.Throughput : 0.0)) },
+                    { "MaximumBandwidth", Tuple.Create(measured, (object)result.Throughput) }, { "MinimumBandwidth", Tuple.Create(measured, (object)result.Throughput) },
+                    { "AverageBandwidth", Tuple.Create(measured, (object)result.Throughput) }, { "CurrentBandwidth", Tuple.Create(measured, (object)(sending ? result.Throughput : 0.0)) },
+                    { "MaximumLatency", Tuple.Create(measured, (object)result.Latency) }, { "MinimumLatency", Tuple.Create(measured, (object)result.Latency) },
+                    { "AverageLatency", Tuple.Create(measured, (object)result.Latency) }, { "CurrentLatency", Tuple.Create(measured, (object)(sending ? result.Latency : 0.0)) },
+                    { "MaximumDelay", Tuple.Create(measured, (object)0.0) }, { "EstimatedJitter", Tuple.Create(measured, (object)0.0) },
+                    { "StreamVerdict", Tuple.Create(verdict(true), (object)result.Passed) }, { "AverageThroughputVerdict", Tuple.Create(verdict(true), (object)result.ThroughputPassed) },
+                    { "FrameLossPercentageVerdict", Tuple.Create(verdict(result.FrameLossLimit != null), (object)result.FrameLossPassed) },
+                    { "MaximumJitterVerdict", Tuple.Create(verdict(result.JitterLimit != null), (object)result.JitterPassed) },
+                    { "MaximumLatencyVerdict", Tuple.Create(verdict(result.LatencyLimit != null), (object)result.LatencyPassed) },
+                };
+                Tuple<EObjectState, object> kpi;
+                return !kpis.TryGetValue(name, out kpi) ? null : state ? kpi.Item1 : kpi.Item2;
+            }
+
             /// <summary>Records as the client reads them: a version (1), their count, and each record after a number (its size,
             /// or its step's), each member its state and value after a byte the client skips.</summary>
             private static byte[] Blob(IEnumerable<Tuple<int, object[]>> records)
@@ -369,10 +424,10 @@ namespace Instrument8500G2axs
                 return TestRun.Rate(rate);
             }
 
-            /// <summary>A share of the line rate in each of its units, for the port's stream's frames.</summary>
-            private static IBandwidthRate Rate(Setup setup, double share)
+            /// <summary>A share of the line rate in each of its units, for a service's (the first's) stream's frames.</summary>
+            private static IBandwidthRate Rate(Setup setup, double share, int service = 1)
             {
-                return TestRun.Rate(setup.Stream, share * TestRun.LineRate());
+                return TestRun.Rate(setup.Stream(service), share * TestRun.LineRate());
             }
 
             /// <summary>A step's or service's results.</summary>
@@ -394,22 +449,21 @@ namespace Instrument8500G2axs
             private sealed class Setup
             {
                 internal readonly bool Mounted, Ran, Running, NetworkTest, ServicesTest;
-                internal readonly double Seconds, StepTime, NetworkEnd, End, Cir;
+                internal readonly double Seconds, StepTime, NetworkEnd, End;
                 /// <summary>The enabled services' numbers, the steps of a service's ramp, of the network configuration test.</summary>
                 internal readonly List<int> Enabled = new List<int>();
                 internal readonly int StepCount, Steps;
-                internal readonly Dictionary<string, object> Stream;
-                internal readonly int FrameSize;
                 private readonly double[] m_preCirSteps;
                 private readonly bool m_anyEir;
                 private readonly Dictionary<int, Dictionary<string, object>> m_services = new Dictionary<int, Dictionary<string, object>>();
                 private readonly Dictionary<int, Dictionary<string, object>> m_rates = new Dictionary<int, Dictionary<string, object>>();
-                private readonly Dictionary<string, object> m_thresholds;
+                private readonly Dictionary<int, Dictionary<string, object>> m_streams = new Dictionary<int, Dictionary<string, object>>();
+                private readonly Dictionary<int, Dictionary<string, object>> m_thresholds = new Dictionary<int, Dictionary<string, object>>();
 
                 internal Setup(int port)
                 {
                     Dictionary<string, object> global = null, ramp = null, servicesTest = null;
-                    Dictionary<string, object> stream = null, thresholds = null, application = null;
+                    Dictionary<string, object> application = null;
                     Objects device = TestRun.Device;
                     List<KeyValuePair<string, State>> objects = new List<KeyValuePair<string, State>>();
                     if (device != null)
@@ -427,15 +481,10 @@ namespace Instrument8500G2axs
                             case "SatMultiServiceConfiguration": servicesTest = objectPort == 1 ? values : servicesTest; break;
                             case "SatPerServiceAllPortsConfiguration": if (objectPort == 1) m_services[service] = values; break;
                             case "SatPerServicePerPortConfiguration": if (objectPort == port) m_rates[service] = values; break;
-                            case "TrafficStreamInjection": stream = objectPort == port ? values : stream; break;
-                            case "TrafficStreamThresholdInjection": thresholds = objectPort == port ? values : thresholds; break;
+                            case "TrafficStreamInjection": if (objectPort == port) m_streams[service] = values; break;
+                            case "TrafficStreamThresholdInjection": if (objectPort == port) m_thresholds[service] = values; break;
                         }
                     }
-                    Stream = stream ?? new Dictionary<string, object>();
-                    m_thresholds = thresholds ?? new Dictionary<string, object>();
-                    object frameSize = Read(Stream, "DataLinkLayerSize");
-                    FrameSize = frameSize is int && (int)frameSize >= SmallestFrame ? (int)frameSize : SmallestFrame;
-                    Cir = TestRun.Rate(Stream);
                     Mounted = EApplicationType.ApplicationTypeSat.Equals(Read(application, "ApplicationType"));
                     NetworkTest = true.Equals(Read(global, "SingleServiceTestStatus"));
                     ServicesTest = true.Equals(Read(global, "MultiServiceTestStatus"));
@@ -474,6 +523,24 @@ namespace Instrument8500G2axs
                     return m_services.TryGetValue(service, out values) ? values : null;
                 }
 
+                /// <summary>A service's stream on the port: its settings, its rate (the CIR) and its frame size.</summary>
+                internal Dictionary<string, object> Stream(int service)
+                {
+                    Dictionary<string, object> values;
+                    return m_streams.TryGetValue(service, out values) ? values : new Dictionary<string, object>();
+                }
+
+                internal double Cir(int service)
+                {
+                    return TestRun.Rate(Stream(service));
+                }
+
+                internal int FrameSize(int service)
+                {
+                    object frameSize = Read(Stream(service), "DataLinkLayerSize");
+                    return frameSize is int && (int)frameSize >= SmallestFrame ? (int)frameSize : SmallestFrame;
+                }
+
                 /// <summary>A step (from 0) of a service's ramp: its results once the run has reached it.</summary>
                 internal Result Step(int service, int step)
                 {
@@ -482,18 +549,19 @@ namespace Instrument8500G2axs
                     rates = rates ?? new Dictionary<string, object>();
                     bool eir = true.Equals(Read(Config(service), "EirStatus"));
                     int ordinal = Enabled.IndexOf(service) * StepCount + step, beyondCir = step - m_preCirSteps.Length;
-                    double share = beyondCir < 0 ? m_preCirSteps[step] * Cir : beyondCir == 0 ? Cir : Cir + (eir ? Share(rates, "EirValue", FrameSize) : 0)
-                        + (beyondCir == (eir ? 2 : 1) ? Share(rates, "SingleServiceTestOvershoot", FrameSize) : 0);
+                    double cir = Cir(service);
+                    double share = beyondCir < 0 ? m_preCirSteps[step] * cir : beyondCir == 0 ? cir : cir + (eir ? Share(rates, "EirValue", FrameSize(service)) : 0)
+                        + (beyondCir == (eir ? 2 : 1) ? Share(rates, "SingleServiceTestOvershoot", FrameSize(service)) : 0);
                     // A service without an EIR runs its overshoot in the ramp's EIR step, and not the last.
                     bool runs = beyondCir <= (eir ? 2 : 1);
-                    return Measure(runs ? share : 0, runs && Ran && NetworkTest && Enabled.Contains(service) && (StepTime <= 0 || ordinal * StepTime <= Seconds), step + 1, 1);
+                    return Measure(service, runs ? share : 0, runs && Ran && NetworkTest && Enabled.Contains(service) && (StepTime <= 0 || ordinal * StepTime <= Seconds), step + 1, 1);
                 }
 
                 /// <summary>A service's results in the network configuration test: the most any step it has run gave.</summary>
                 internal Result Service(int service)
                 {
                     List<Result> steps = Enumerable.Range(0, StepCount).Select(step => Step(service, step)).Where(step => step.Measured).ToList();
-                    Result result = steps.LastOrDefault() ?? Measure(0, false, 0, 1);
+                    Result result = steps.LastOrDefault() ?? Measure(service, 0, false, 0, 1);
                     if (steps.Count > 0)
                     {
                         result.Throughput = steps.Max(step => step.Throughput);
@@ -507,23 +575,26 @@ namespace Instrument8500G2axs
                 /// <summary>A service's results in the services test, which sends every enabled service at its CIR.</summary>
                 internal Result ServicesTestResult(int service)
                 {
-                    double load = Enabled.Count * Cir;
-                    Result result = Measure(Cir, Ran && ServicesTest && Enabled.Contains(service) && Seconds >= NetworkEnd, 0, load > 1 ? 1 / load : 1);
-                    result.FramesLost = Math.Floor(Cir * TestRun.LineRate() / ((FrameSize + PreambleAndGap) * 8.0) * Math.Max(Seconds - NetworkEnd, 0) * (1 - (load > 1 ? 1 / load : 1)));
+                    double load = Enabled.Sum(enabled => Cir(enabled));
+                    Result result = Measure(service, Cir(service), Ran && ServicesTest && Enabled.Contains(service) && Seconds >= NetworkEnd, 0, load > 1 ? 1 / load : 1);
+                    result.FramesLost = Math.Floor(Cir(service) * TestRun.LineRate() / ((FrameSize(service) + PreambleAndGap) * 8.0) * Math.Max(Seconds - NetworkEnd, 0) * (1 - (load > 1 ? 1 / load : 1)));
                     return result;
                 }
 
                 /// <summary>What a service sending a share of the line rate gets back when the port carries the part given of
                 /// what it is sent.</summary>
-                private Result Measure(double share, bool measured, int step, double carried)
+                private Result Measure(int service, double share, bool measured, int step, double carried)
                 {
+                    Dictionary<string, object> thresholds;
+                    m_thresholds.TryGetValue(service, out thresholds);
+                    thresholds = thresholds ?? new Dictionary<string, object>();
                     Func<string, double?> limit = member =>
                     {
                         object on, value;
-                        lock (m_thresholds)
+                        lock (thresholds)
                         {
-                            m_thresholds.TryGetValue(member + "Status", out on);
-                            m_thresholds.TryGetValue(member, out value);
+                            thresholds.TryGetValue(member + "Status", out on);
+                            thresholds.TryGetValue(member, out value);
                         }
                         return true.Equals(on) ? (double?)(value is double ? (double)value : 0) : null;
                     };
@@ -531,7 +602,7 @@ namespace Instrument8500G2axs
                     return new Result
                     {
                         Measured = measured, Step = step, Throughput = received * TestRun.LineRate(),
-                        FrameLoss = share > 0 ? (1 - carried) * 100 : 0, Latency = share > 0 ? (FrameSize + PreambleAndGap) * 8.0 / TestRun.LineRate() : 0,
+                        FrameLoss = share > 0 ? (1 - carried) * 100 : 0, Latency = share > 0 ? (FrameSize(service) + PreambleAndGap) * 8.0 / TestRun.LineRate() : 0,
                         ThroughputPassed = received >= share * 0.999999, FrameLossLimit = limit("AverageFrameLossPercentage"), LatencyLimit = limit("MaximumLatency"),
                         JitterLimit = limit("MaximumJitter"),
                     };

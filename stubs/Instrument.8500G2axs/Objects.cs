@@ -1,6 +1,6 @@
 // Part of the 8500G2axs instrument stand-in (see Instrument.cs): the instrument's objects. The device holds an object
 // of each interface of its interop library (Ralsanex.Protocol.Instrument.Interop) for each of its ports (and a service
-// test's for each service, EtherSam.cs), shared by its tests and streams: its datapath names the object after its
+// test's and a stream's for each service and stream, EtherSam.cs), shared by its tests: its datapath names the object after its
 // interface ("ITestState" ends in "TestState[@id='0']..."), under the nodes the client's filters look for, each naming
 // every number but another port's (or service's). An object keeps the values the client sets (a member never set reads
 // as its type's empty value: false, 0, "", the enumeration's first value, an empty list or an object of its own),

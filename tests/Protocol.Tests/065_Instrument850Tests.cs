@@ -69,7 +69,7 @@ namespace Protocol.Tests
             {
                 instrument.InitializeDemo();
                 var configuration = SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument);
-                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument);
                 configuration.ApplicationType = EApplicationType.ApplicationTypeBert;
                 stream.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 37);
                 byte[] saved = instrument.SerializeToDataModel();
@@ -96,7 +96,7 @@ namespace Protocol.Tests
             using (var instrument = new Instrument850())
             {
                 instrument.InitializeDemo();
-                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                var stream = Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument);
                 stream.SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 50);
                 var reset = new System.Threading.ManualResetEventSlim();
                 ((BaseObject)stream).BaseObjectChanged += (sender, e) => { if (stream.GetMaximumRate().Percent == 0) reset.Set(); };

@@ -30,7 +30,7 @@ namespace Protocol.Tests
             {
                 instrument.InitializeDemo();
                 var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
-                TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRateFps, 1000);
+                TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRateFps, 1000);
 
                 test.RunningStatus = true;
                 Thread.Sleep(1100);

@@ -387,7 +387,8 @@ namespace Protocol.Tests
         /// position, with results for the enabled ones (service 2, never enabled, has none: each service, and port, has its own objects),
         /// and a service's step table a row for each step of the ramp (the report reads one a step): the pre-CIR step's share
         /// of the CIR, the CIR, with an EIR on a service the CIR and that service's EIR, then the overshoot, each carried
-        /// whole on the 10 Mb/s port; the services test carries each service at its CIR.
+        /// whole on the 10 Mb/s port; the services test carries each service at its CIR, its stream's own, which its key
+        /// performance indicators (throughput, latency, verdicts) give too.
         /// </summary>
         [Fact]
         public void EtherSamNetworkConfigResults_GiveEachEnabledServiceARowAndEachStepOfItsRampItsRate()
@@ -403,7 +404,8 @@ namespace Protocol.Tests
                     Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(service), instrument).ServiceEnable = true;
                 Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(3), instrument).EirStatus = true;
                 Ralsanex.Protocol.Sat.Instrument.SatPerServicePerPortConfiguration.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(3), instrument).SetEirValue(10, EBandwidthRate.BandwidthRatePercent);
-                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 20);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber3, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 20);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 10);
                 // The page models are internal to 106: created as the scenario's page model provider creates them.
                 Func<string, object, object, Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>> pageModel = (name, stringLoader, interfaceLoader) =>
                 {
@@ -422,6 +424,7 @@ namespace Protocol.Tests
                     new EtherSamResultsNetworkConfigurationTestInterfaceLoader(FilterPortNumber.PortNumber1, new FilterServiceNumber(3)));
                 var services = pageModel("EtheSamServicesTestResultSummaryPageModel", new EtheSamServicesTestResultSummaryStringLoader(globalization),
                     new EtheSamServicesTestResultSummaryInterfaceLoader(FilterPortNumber.PortNumber1, false));
+                var kpis = pageModel("EtherSamKpisPageModel", new EtherSamStringLoader(globalization), new EtherSamKpisInterfaceLoader(FilterPortNumber.PortNumber1, new FilterServiceNumber(3)));
 
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
@@ -434,7 +437,10 @@ namespace Protocol.Tests
                 Assert.All(stepRows, row => Assert.True(row.ServiceVerdict.Verdict));
                 var servicesRows = ((Ralsanex.Protocol.Design.Presentation.IServiceResultTableModelElement)table(services, "ServicesTestResultTable")).Rows;
                 Assert.Equal(Enumerable.Range(1, 10), servicesRows.Select(row => row.ServiceID));
-                Assert.Equal(new[] { 2e6, 2e6 }, servicesRows.Where(measured).Select(row => Math.Round(row.ThroughputResult.Value)));
+                Assert.Equal(new[] { 1e6, 2e6 }, servicesRows.Where(measured).Select(row => Math.Round(row.ThroughputResult.Value)));
+                Assert.Equal(2e6, Math.Round(((Ralsanex.Protocol.Design.Presentation.ITableDoubleModelElement)table(kpis, "ResultsThroughputBandwidthTable")).Rows[0]["Average"]));
+                Assert.True(((Ralsanex.Protocol.Design.Presentation.ITableDoubleModelElement)table(kpis, "ResultsLatencyTable")).Rows[0]["Average"] > 0);
+                Assert.True(((Ralsanex.Protocol.Design.Presentation.IValueModelElement<bool>)table(kpis, "AverageThroughputVerdict")).Value);
                 Ralsanex.Protocol.InterfaceSetup.Instrument.EthernetPortConfiguration.GetInstance(FilterPortNumber.PortNumber2, instrument).Speed = ESpeed.Speed1Gbps;
                 Assert.Equal(ESpeed.Speed10Mbps, Ralsanex.Protocol.InterfaceSetup.Instrument.EthernetPortConfiguration.GetInstance(FilterPortNumber.PortNumber1, instrument).Speed);
             }
