@@ -7,7 +7,9 @@
 // address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
 // only bounds its search: it is not a stream); the port's MAC transmit and receive counters count those frames
 // and their bytes over the time run, and its utilization is the streams' share of the port's speed while the test runs;
-// the streams' summary counts the same frames and gives their rates added up.
+// the streams' summary counts the same frames and gives their rates added up. A stream belongs to the test application
+// mounted when it was given its rate, and sends only while that one is mounted. A stream's transmit statistic gives
+// its rate (AverageRate) and range as the stream's.
 // The bit errors the client sends by hand (SendManualError, AmountOfManualErrors at a time) while the test runs are the
 // pattern's bit errors, with their rate among the bits received and the seconds they fell in. While the test runs the statistics report a change each second.
 using System;
@@ -62,8 +64,10 @@ namespace Instrument8500G2axs
             private const int SmallestFrame = 64;
             private static readonly ProxyGenerator Generator = new ProxyGenerator();
             private static readonly object Lock = new object();
-            /// <summary>The streams' settings (their objects' values) that the client gave a rate.</summary>
-            private static readonly List<Dictionary<string, object>> Streams = new List<Dictionary<string, object>>();
+            /// <summary>The streams' settings (their objects' values) that the client gave a rate, and the test application
+            /// each was given it under; the test application mounted (until one is set, the first, Traffic Generation's).</summary>
+            private static readonly Dictionary<Dictionary<string, object>, object> Applications = new Dictionary<Dictionary<string, object>, object>();
+            private static object s_application;
             private static DateTime? s_started;
             private static DateTime? s_stopped;
             private static ESpeed s_speed;
@@ -83,7 +87,8 @@ namespace Instrument8500G2axs
                     s_ticker = null;
                     s_started = s_stopped = null;
                     s_speed = ESpeed.Speed10Mbps;
-                    Streams.Clear();
+                    Applications.Clear();
+                    s_application = default(EApplicationType);
                     s_bitErrors = 0;
                     ErroredSeconds.Clear();
                     Device = device;
@@ -105,6 +110,8 @@ namespace Instrument8500G2axs
                         Run((bool)value);
                         PingTool.Follow((bool)value, values);
                     }
+                    else if (member == "set_ApplicationType" && typeof(ISimplifiedTestConfiguration).IsAssignableFrom(type))
+                        s_application = value;
                     else if (member == "set_Speed" && value is ESpeed)
                         s_speed = (ESpeed)value;
                     else if (member == "SetMaximumRate" && arguments.Length == 2)
@@ -120,8 +127,8 @@ namespace Instrument8500G2axs
                             values["MaximumRate.Value"] = value;
                         }
                         // A stream sends at its rate; an RFC 2544 subtest's maximum rate only bounds its search.
-                        if (!Streams.Contains(values) && typeof(ITrafficStreamInjection).IsAssignableFrom(type))
-                            Streams.Add(values);
+                        if (typeof(ITrafficStreamInjection).IsAssignableFrom(type))
+                            Applications[values] = s_application;
                     }
                 }
             }
@@ -223,6 +230,15 @@ namespace Instrument8500G2axs
                         case "ITrafficStreamInjection.GetMaximumRate":
                             result = Rate(values, LineRate() * Rate(values));
                             return true;
+                        case "ITrafficStreamStatisticTx.get_AverageRate":
+                            result = Rate(Injection(values), LineRate() * Rate(Injection(values)));
+                            return true;
+                        case "ITrafficStreamStatisticTx.GetMemberMaxValue":
+                        case "ITrafficStreamStatisticTx.GetMemberMinValue":
+                            if ((string)arguments[0] != "AverageRate")
+                                return false;
+                            result = Rate(Injection(values), member == "GetMemberMaxValue" ? LineRate() : 0);
+                            return true;
                         case "ITrafficStreamInjection.get_DataLinkLayerSize":
                             lock (values)
                                 if (values.ContainsKey("DataLinkLayerSize"))
@@ -243,6 +259,24 @@ namespace Instrument8500G2axs
                     }
                 }
                 return false;
+            }
+
+            /// <summary>The streams of the test application mounted.</summary>
+            private static List<Dictionary<string, object>> Streams
+            {
+                get { return Applications.Where(stream => Equals(stream.Value, s_application)).Select(stream => stream.Key).ToList(); }
+            }
+
+            /// <summary>The settings of the stream (on the port) whose statistic has the values given.</summary>
+            private static Dictionary<string, object> Injection(Dictionary<string, object> values)
+            {
+                Objects device = Device;
+                if (device != null)
+                    lock (device.m_lock)
+                        foreach (KeyValuePair<string, State> entry in device.m_objects)
+                            if (Node(entry.Key) == "TrafficStreamInjection" && Equals(entry.Value.Values[PortNumber], values[PortNumber]) && Equals(entry.Value.Values[ServiceNumber], values[ServiceNumber]))
+                                return entry.Value.Values;
+                return new Dictionary<string, object>();
             }
 
             /// <summary>The share of the port's speed the streams use while the test runs.</summary>

@@ -226,6 +226,56 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Traffic Generation's streams on the stand-in: each stream is its own (stream 1's rate leaves stream 3's at 0), stream 1's
+        /// rate and its range read from what it sends (its transmit statistic); its streams send only while Traffic Generation
+        /// is mounted: Through Mode counts none of them, and once Traffic Generation is back they send again.
+        /// </summary>
+        [Fact]
+        public void TrafficGenStreams_AreEachTheirOwn_AndSendOnlyWhileTrafficGenerationIsMounted()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var strings = new Ralsanex.Protocol.Stream.Presentation.TrafficGenStringLoader(globalization);
+                var config = new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel), 1), strings, null,
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigInterfaceLoader(true), true);
+                var summary = new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel), 1), strings, null,
+                    new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryInterfaceLoader());
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { config, summary })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+                var speed = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed.Speed10Mbps;
+                var percent = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
+                Func<string, double> number = text => double.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+                Action run = () =>
+                {
+                    TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                    System.Threading.Thread.Sleep(1100);
+                    TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                };
+                config.TransmitRate.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, percent, "35");
+
+                Assert.Equal(35, number(config.TransmitRate.GetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, speed, percent)), 3);
+                Assert.Equal(100, number(config.TransmitRate.GetMax(ETrafficStreamIdentifier.TrafficStreamIdentifier1, speed, percent)), 3);
+                Assert.Equal(0, number(config.TransmitRate.GetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier3, speed, percent)), 3);
+                var application = SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                application.ApplicationType = EApplicationType.ApplicationTypeEthernetThroughmode;
+                run();
+                Assert.Equal(0, long.Parse(summary.TotalTxCount.Value));
+                application.ApplicationType = EApplicationType.ApplicationTypeFrameAnalyzer;
+                run();
+                Assert.Equal(35, number(summary.TotalTransmitRate.Value), 3);
+                Assert.True(long.Parse(summary.TotalTxCount.Value) > 0);
+            }
+        }
+
+        /// <summary>
         /// RFC 2544's graph page: once the throughput subtest has run on the looped-back stand-in, its graph builder draws one bar
         /// series for the shown flow, with the full line rate (100 %) for each of the subtest's frame sizes, from the throughput
         /// page model's results.
