@@ -226,6 +226,56 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Traffic Generation's streams on the stand-in: each stream is its own (stream 1's rate leaves stream 3's at 0), stream 1's
+        /// rate and its range read from what it sends (its transmit statistic); its streams send only while Traffic Generation
+        /// is mounted: Through Mode counts none of them, and once Traffic Generation is back they send again.
+        /// </summary>
+        [Fact]
+        public void TrafficGenStreams_AreEachTheirOwn_AndSendOnlyWhileTrafficGenerationIsMounted()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var strings = new Ralsanex.Protocol.Stream.Presentation.TrafficGenStringLoader(globalization);
+                var config = new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigPageModel), 1), strings, null,
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenMultiStreamConfigInterfaceLoader(true), true);
+                var summary = new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel), 1), strings, null,
+                    new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryInterfaceLoader());
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { config, summary })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+                var speed = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed.Speed10Mbps;
+                var percent = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
+                Func<string, double> number = text => double.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+                Action run = () =>
+                {
+                    TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                    System.Threading.Thread.Sleep(1100);
+                    TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                };
+                config.TransmitRate.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, percent, "35");
+
+                Assert.Equal(35, number(config.TransmitRate.GetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, speed, percent)), 3);
+                Assert.Equal(100, number(config.TransmitRate.GetMax(ETrafficStreamIdentifier.TrafficStreamIdentifier1, speed, percent)), 3);
+                Assert.Equal(0, number(config.TransmitRate.GetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier3, speed, percent)), 3);
+                var application = SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument);
+                application.ApplicationType = EApplicationType.ApplicationTypeEthernetThroughmode;
+                run();
+                Assert.Equal(0, long.Parse(summary.TotalTxCount.Value));
+                application.ApplicationType = EApplicationType.ApplicationTypeFrameAnalyzer;
+                run();
+                Assert.Equal(35, number(summary.TotalTransmitRate.Value), 3);
+                Assert.True(long.Parse(summary.TotalTxCount.Value) > 0);
+            }
+        }
+
+        /// <summary>
         /// RFC 2544's graph page: once the throughput subtest has run on the looped-back stand-in, its graph builder draws one bar
         /// series for the shown flow, with the full line rate (100 %) for each of the subtest's frame sizes, from the throughput
         /// page model's results.
@@ -433,7 +483,8 @@ namespace Protocol.Tests
         /// position, with results for the enabled ones (service 2, never enabled, has none: each service, and port, has its own objects),
         /// and a service's step table a row for each step of the ramp (the report reads one a step): the pre-CIR step's share
         /// of the CIR, the CIR, with an EIR on a service the CIR and that service's EIR, then the overshoot, each carried
-        /// whole on the 10 Mb/s port; the services test carries each service at its CIR.
+        /// whole on the 10 Mb/s port; the services test carries each service at its CIR, its stream's own, which its key
+        /// performance indicators (throughput, latency, verdicts) give too.
         /// </summary>
         [Fact]
         public void EtherSamNetworkConfigResults_GiveEachEnabledServiceARowAndEachStepOfItsRampItsRate()
@@ -449,7 +500,8 @@ namespace Protocol.Tests
                     Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(service), instrument).ServiceEnable = true;
                 Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(3), instrument).EirStatus = true;
                 Ralsanex.Protocol.Sat.Instrument.SatPerServicePerPortConfiguration.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(3), instrument).SetEirValue(10, EBandwidthRate.BandwidthRatePercent);
-                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 20);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber3, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 20);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 10);
                 // The page models are internal to 106: created as the scenario's page model provider creates them.
                 Func<string, object, object, Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>> pageModel = (name, stringLoader, interfaceLoader) =>
                 {
@@ -468,6 +520,7 @@ namespace Protocol.Tests
                     new EtherSamResultsNetworkConfigurationTestInterfaceLoader(FilterPortNumber.PortNumber1, new FilterServiceNumber(3)));
                 var services = pageModel("EtheSamServicesTestResultSummaryPageModel", new EtheSamServicesTestResultSummaryStringLoader(globalization),
                     new EtheSamServicesTestResultSummaryInterfaceLoader(FilterPortNumber.PortNumber1, false));
+                var kpis = pageModel("EtherSamKpisPageModel", new EtherSamStringLoader(globalization), new EtherSamKpisInterfaceLoader(FilterPortNumber.PortNumber1, new FilterServiceNumber(3)));
 
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
@@ -480,7 +533,10 @@ namespace Protocol.Tests
                 Assert.All(stepRows, row => Assert.True(row.ServiceVerdict.Verdict));
                 var servicesRows = ((Ralsanex.Protocol.Design.Presentation.IServiceResultTableModelElement)table(services, "ServicesTestResultTable")).Rows;
                 Assert.Equal(Enumerable.Range(1, 10), servicesRows.Select(row => row.ServiceID));
-                Assert.Equal(new[] { 2e6, 2e6 }, servicesRows.Where(measured).Select(row => Math.Round(row.ThroughputResult.Value)));
+                Assert.Equal(new[] { 1e6, 2e6 }, servicesRows.Where(measured).Select(row => Math.Round(row.ThroughputResult.Value)));
+                Assert.Equal(2e6, Math.Round(((Ralsanex.Protocol.Design.Presentation.ITableDoubleModelElement)table(kpis, "ResultsThroughputBandwidthTable")).Rows[0]["Average"]));
+                Assert.True(((Ralsanex.Protocol.Design.Presentation.ITableDoubleModelElement)table(kpis, "ResultsLatencyTable")).Rows[0]["Average"] > 0);
+                Assert.True(((Ralsanex.Protocol.Design.Presentation.IValueModelElement<bool>)table(kpis, "AverageThroughputVerdict")).Value);
                 Ralsanex.Protocol.InterfaceSetup.Instrument.EthernetPortConfiguration.GetInstance(FilterPortNumber.PortNumber2, instrument).Speed = ESpeed.Speed1Gbps;
                 Assert.Equal(ESpeed.Speed10Mbps, Ralsanex.Protocol.InterfaceSetup.Instrument.EthernetPortConfiguration.GetInstance(FilterPortNumber.PortNumber1, instrument).Speed);
             }
