@@ -111,11 +111,11 @@ namespace Ralsanex.Protocol.Client.Telecom
                     <SdtTriggerType>(View.MonitoredDefectViewItem,
                         new ValidListReferenceSdtTriggerType().ReferenceList);
 
-            // The no-defect time is an unsigned value shown in decimal through
-            // ValueTranslatorDecimal.
+            // The no-defect time is an unsigned value kept with the 0.001 factor of the Global
+            // page's milliseconds, shown in milliseconds as that page shows it.
             m_sdtNoDefectTimePresenter =
                 ViewItemPresenterFactory.CreateDbDataUintTextViewItemPresenter(
-                    View.SdtNoDefectTimeViewItem, new ValueTranslatorDecimal());
+                    View.SdtNoDefectTimeViewItem, new ValueTranslatorDecimal(0.001m, 3));
 
             m_sdtPassFailVerdictPresenter =
                 ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<SdtPassFailVerdict>(
