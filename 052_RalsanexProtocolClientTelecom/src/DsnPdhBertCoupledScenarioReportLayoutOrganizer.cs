@@ -359,9 +359,16 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                     return layerAndMappingGlobalizationProcessor.E4Caption;
 
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E3E2:
                 case DsnPdhMapping.E3E2E1:
 
                     return layerAndMappingGlobalizationProcessor.E3Caption;
+
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E2E1:
+
+                    return layerAndMappingGlobalizationProcessor.E2Caption;
 
                 case DsnPdhMapping.E1:
 
