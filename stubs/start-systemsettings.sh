@@ -4,7 +4,7 @@
 # identifiers the startup page's module detection loads) and puts the ApplicationRecorder stand-in in
 # place of the tools the pages launch (POWERCFG, on the PATH, for the automatic logon). Mono names no system or program
 # files folder, so the tool paths the page builds from them start at the root (/sndvol32.exe,
-# /eGalaxyTouch/xAutoCal.exe...); they are made there when the root is writable. The recorded launches
+# /eGalaxyTouch/xAutoCal.exe...), and the user accounts tool its fixed path C:\WINDOWS\system32\nusrmgr.cpl; they are made there when the root is writable. The recorded launches
 # go to $APPLICATION_RECORDER_FILE (default /tmp/systemsettings-launches.txt), the mixer's volume and
 # mute to $WINMM_MIXER_FILE (default /tmp/winmm-mixer.txt), the services installed to $SERVICES_DIR.
 set -euo pipefail
@@ -17,7 +17,8 @@ mkdir -p stubs/registry/bin/path
 printf '#!/bin/sh\nexec mono "%s" "$@"\n' "$root/$recorder" > stubs/registry/bin/path/POWERCFG
 chmod +x stubs/registry/bin/path/POWERCFG
 if [ -w / ]; then
-  for tool in sndvol32.exe mmsys.cpl eGalaxyTouch/xAutoCal.exe eGalaxyTouch/eGalaxTouch.exe "Screen Snapshot/ScreenSnapshot.exe" TightVNC/WinVNC.exe; do
+  for tool in sndvol32.exe mmsys.cpl eGalaxyTouch/xAutoCal.exe eGalaxyTouch/eGalaxTouch.exe "Screen Snapshot/ScreenSnapshot.exe" TightVNC/WinVNC.exe \
+      WINDOWS/system32/nusrmgr.cpl; do
     mkdir -p "/$(dirname "$tool")"
     cp "$recorder" "/$tool"
   done
