@@ -76,6 +76,46 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void AClearedIpFieldTakesTheNextDigitInPlaceOfTheZeroItShows()
+        {
+            // The IP address keypad (Ping's destination): Back after an octet's last digit, or Del on its only one,
+            // leaves the mask's 0 selected, which the next digit replaces; a Back that leaves a digit does not.
+            var mask = new MaskTree { MaskString = MaskStrings.IpAddressMask };
+            var control = new IpKeys();
+            new IpAddressEditionControlPresenter(mask, control, new MaskRangeTextInputSettings(MaskStrings.IpAddressMask, "0.0.0.0", "255.255.255.255", null, "IP"), Ralsanex.Kernos.Windows.Controls.KeypadMap.Ipv4Address);
+            control.Press(System.Windows.Forms.Keys.D1, System.Windows.Forms.Keys.D9, System.Windows.Forms.Keys.Back, System.Windows.Forms.Keys.Back, System.Windows.Forms.Keys.D1, System.Windows.Forms.Keys.D9);
+            Assert.Equal("19.0.0.0", mask.GetString());
+
+            control.Start = 3;
+            control.Length = 1;
+            control.Press(System.Windows.Forms.Keys.D7, System.Windows.Forms.Keys.Left, System.Windows.Forms.Keys.Delete, System.Windows.Forms.Keys.D8);
+            Assert.Equal("19.8.0.0", mask.GetString());
+
+            control.Start = 2;
+            control.Length = 0;
+            control.Press(System.Windows.Forms.Keys.Back, System.Windows.Forms.Keys.D3);
+            Assert.Equal("13.8.0.0", mask.GetString());
+        }
+
+        private sealed class IpKeys : IpAddressEditionControl
+        {
+            public int Start, Length;
+
+            public override void SetSelectionState(int selectionStart, int selectionLenght)
+            {
+                Start = selectionStart;
+                Length = selectionLenght;
+                base.SetSelectionState(selectionStart, selectionLenght);
+            }
+
+            public void Press(params System.Windows.Forms.Keys[] keys)
+            {
+                foreach (System.Windows.Forms.Keys key in keys)
+                    OnEditionControlSpecialKeyPress(key, Start, Length);
+            }
+        }
+
+        [Fact]
         public void AKeypadBoxKeepsTheTextItsPresenterShowsOnOkAndOtherwiseTakesTheKeypadsText()
         {
             // The TU-number keypad reads back empty; its presenter re-shows the stored value while the dialog validates it.

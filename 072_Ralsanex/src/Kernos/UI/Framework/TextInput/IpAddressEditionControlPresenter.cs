@@ -89,10 +89,22 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
                     }
 					break;
                 case Keys.Delete:
-                    m_fieldEditionHelper.Delete(ref selectionStart, ref selectionLenght);
-                    break;
                 case Keys.Back:
-                    m_fieldEditionHelper.Backspace(ref selectionStart, ref selectionLenght);
+                    // A key that takes every digit of a field leaves the 0 that the mask puts back selected, so
+                    // that the next digit replaces it rather than going in front of it.
+                    int field = MaskTree.GetString().Substring(0, selectionStart).Split('.').Length - 1;
+                    int fieldStart, fieldLength;
+                    m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
+                    m_fieldValueSelectionHelper.SelectField(field, out fieldStart, out fieldLength);
+                    bool emptied = selectionLenght > 0 ? selectionStart == fieldStart && selectionLenght == fieldLength
+                        : fieldLength == 1 && selectionStart == fieldStart + (key == Keys.Back ? 1 : 0);
+                    if (key == Keys.Delete)
+                        m_fieldEditionHelper.Delete(ref selectionStart, ref selectionLenght);
+                    else
+                        m_fieldEditionHelper.Backspace(ref selectionStart, ref selectionLenght);
+                    m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
+                    if (emptied)
+                        m_fieldValueSelectionHelper.SelectField(field, out selectionStart, out selectionLenght);
                     break;
                 default:
                     m_fieldEditionHelper.AddNumericKey(key, ref selectionStart, ref selectionLenght);
