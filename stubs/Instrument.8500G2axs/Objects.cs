@@ -443,9 +443,11 @@ namespace Instrument8500G2axs
                 lock (m_values)
                 {
                     object value;
-                    // An IP address (DestinationIp, IpAddress) never set is the unspecified address.
+                    // An IP address (DestinationIp, IpAddress) never set is the unspecified address, a length threshold's
+                    // unit (the cable test's LengthThreshold) the meter.
                     if (!m_values.TryGetValue(key, out value))
-                        m_values[key] = value = method.ReturnType == typeof(string) && (key.EndsWith("Ip", StringComparison.Ordinal) || key.EndsWith("IpAddress", StringComparison.Ordinal)) ? "0.0.0.0" : EmptyValue(method.ReturnType);
+                        m_values[key] = value = method.ReturnType == typeof(string) && (key.EndsWith("Ip", StringComparison.Ordinal) || key.EndsWith("IpAddress", StringComparison.Ordinal)) ? "0.0.0.0"
+                            : key.StartsWith("GetThresholdUnit[Length", StringComparison.Ordinal) ? EThresholdUnit.ThresholdUnitMeter : EmptyValue(method.ReturnType);
                     invocation.ReturnValue = value;
                 }
             }

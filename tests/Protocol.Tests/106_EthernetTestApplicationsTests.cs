@@ -547,7 +547,7 @@ namespace Protocol.Tests
 
         /// <summary>
         /// The lists the instrument offers: Cable Test's wiring standards and Smart Loopback's modes, each value of their
-        /// enumeration.
+        /// enumeration; Cable Test's length unit.
         /// </summary>
         [Fact]
         public void CableTestAndSmartLoopback_ListTheWiringStandardsAndLoopbackModes()
@@ -572,6 +572,10 @@ namespace Protocol.Tests
 
                 Assert.Equal(Enum.GetValues(typeof(EWiringStandardsTypes)).Length, cableTest.WiringStandard.Items.Count);
                 Assert.Equal(Enum.GetValues(typeof(ELoopbackMode)).Length, test.LoopbackMode.Items.Count);
+                // The length unit the report names reads meters (the length unit setting's default) until another is set.
+                Assert.Equal(Ralsanex.Protocol.CableTest.Presentation.ThresholdUnit.ThresholdUnitMeter, cableTest.LengthThresholdUnitTyped.Value);
+                cableTest.LengthThresholdUnitTyped.Value = Ralsanex.Protocol.CableTest.Presentation.ThresholdUnit.ThresholdUnitFeet;
+                Assert.Equal(Ralsanex.Protocol.CableTest.Presentation.ThresholdUnit.ThresholdUnitFeet, cableTest.LengthThresholdUnitTyped.Value);
             }
         }
 
