@@ -161,6 +161,7 @@ namespace Ralsanex.Kernos.Windows.Controls
             m_items.ItemAdded += new XListViewItemCollection.ItemCollectionUpdateDelegate(m_items_ItemAdded);
             m_items.ItemRemoved += new XListViewItemCollection.ItemCollectionUpdateDelegate(m_items_ItemRemoved);
             m_items.ItemClear += new EventHandler(m_items_ItemClear);
+            m_items.ItemClearing += new EventHandler(m_items_ItemClearing);
 
             m_updateTimer.Interval = this.m_defaultTimerInterval;
             m_updateTimer.Enabled = false;
@@ -1095,6 +1096,16 @@ namespace Ralsanex.Kernos.Windows.Controls
                 item.CheckboxControl.Size = new Size(0, 0);
                 this.Controls.Add(item.CheckboxControl);
                 this.UpdateScrollerMaxPosition();
+            }
+        }
+
+        private void m_items_ItemClearing(object sender, EventArgs e)
+        {
+            // The rows' checkboxes leave this control's children with the rows, as a removed row's do: else they
+            // stay over the next rows' own, which a click or Check all then misses.
+            foreach (XListViewItem item in m_items)
+            {
+                this.Controls.Remove(item.CheckboxControl);
             }
         }
 
