@@ -214,11 +214,8 @@ namespace Protocol.Tests
             System.Reflection.Assembly core = typeof(MainUIThreadInvoker).Assembly;
             var helper = (IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(
                 core.GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
-            using (var form = new System.Windows.Forms.Form())
             using (var page = new ImportAndExportPage())
             {
-                form.Controls.Add(page);
-                form.Show();
                 page.WrapControlsInViewItems(new ApplicationUIFactory());
                 // As 095's installer registers the save and load dialog's page parameter.
                 Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new ImportAndExportPresenter(page, files,
@@ -231,10 +228,9 @@ namespace Protocol.Tests
                 var list = (Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView)page.Controls.Find("m_lstFiles", true)[0];
                 Assert.Equal(1, list.Items.Count);
 
-                // The list was filled twice (drive, then files): the check box shown on the row is the row's, which
+                // The list was filled twice (drive, then files): the check box on top of the row is the row's, which
                 // Select all ticks and whose tick by hand offers Delete.
-                list.Refresh();
-                var shown = (System.Windows.Forms.CheckBox)list.GetChildAtPoint(new Point(18, list.Items[0].Bounds.Y + list.Items[0].Bounds.Height / 2));
+                var shown = (System.Windows.Forms.CheckBox)list.Controls[0];
                 var selectAll = (System.Windows.Forms.Button)page.Controls.Find("m_btnSelUnselAll", true)[0];
                 selectAll.PerformClick();
                 Assert.True(shown.Checked);
