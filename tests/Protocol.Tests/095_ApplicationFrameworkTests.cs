@@ -227,6 +227,16 @@ namespace Protocol.Tests
 
                 var list = (Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView)page.Controls.Find("m_lstFiles", true)[0];
                 Assert.Equal(1, list.Items.Count);
+
+                // The list was filled twice (drive, then files): the check box on top of the row is the row's, which
+                // Select all ticks and whose tick by hand offers Delete.
+                var shown = (System.Windows.Forms.CheckBox)list.Controls[0];
+                var selectAll = (System.Windows.Forms.Button)page.Controls.Find("m_btnSelUnselAll", true)[0];
+                selectAll.PerformClick();
+                Assert.True(shown.Checked);
+                selectAll.PerformClick();
+                shown.Checked = true;
+                Assert.True(page.Controls.Find("m_btnDelete", true)[0].Enabled);
             }
             System.IO.Directory.Delete(documents, true);
         }
