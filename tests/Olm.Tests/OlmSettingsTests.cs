@@ -62,6 +62,29 @@ namespace Olm.Tests
             Assert.Equal(1.4712, saved.OlmMeasures[0].OtdrParameters[0].PhysicalFiberCharacteristics[0].Ior);
         }
 
+        /// <summary>
+        /// Tc modify > link thresholds at 1310 nm: the set is saved with its exact wavelength and no nominal one, and
+        /// read back it is still the 1310 nm set with the values entered.
+        /// </summary>
+        [Fact]
+        public void ThresholdsChangedAtAWavelengthAreReadBackAtIt()
+        {
+            IWorkContext workContext = Context();
+            OLMAppModel setup = new OLMAppModel(workContext);
+            setup.OlmData = setup.DefaultOlmData;
+            new TestConfigValidations(workContext, setup);
+            Ralsanex.Otdr.Threshold.BasicThreshold threshold = new Ralsanex.Otdr.Threshold.BasicThreshold();
+            threshold.Wavelength = 1.31e-6;
+            threshold.MaximumSpanLoss = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = 0.6, Applicable = true };
+            setup.Thresholds["1310"] = threshold;
+            Assert.True(setup.SaveSetup("OlmSettingsThresholds.iolmcfg"));
+
+            string file = setup.GetSetupPath() + "\\OlmSettingsThresholds.iolmcfg";
+            OlmData saved = OlmStorage.Load(file);
+            File.Delete(file);
+            Assert.Equal(0.6, saved.OlmMeasures[0].Thresholds.Otdr.FindByWavelength(1310).MaximumSpanLoss.Fail);
+        }
+
         [Fact]
         public void ManagedTestConfigurationIsModifiableUntilReadOnlyAndDeleteRemovesIt()
         {

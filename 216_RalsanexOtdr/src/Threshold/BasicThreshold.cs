@@ -430,7 +430,8 @@ namespace Ralsanex.Otdr.Threshold
 
         /// <summary>
         /// The nominal wavelength (nm, e.g. 1550) of a threshold set kept for a band rather than an exact
-        /// wavelength; setting it sets the set's wavelength (m) to it.
+        /// wavelength; setting it to a wavelength sets the set's wavelength (m) to it, while 0 (no nominal
+        /// wavelength, as a set of an exact wavelength is read back) leaves the set's wavelength.
         /// </summary>
         public double NominalWavelength
         {
@@ -438,7 +439,10 @@ namespace Ralsanex.Otdr.Threshold
             set
             {
                 this.nominalWavelength = value;
-                this.Wavelength = value * 1e-9;
+                if (value > 0)
+                {
+                    this.Wavelength = value * 1e-9;
+                }
             }
         }
 
