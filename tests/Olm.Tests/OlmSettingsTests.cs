@@ -198,6 +198,29 @@ namespace Olm.Tests
             Assert.Equal(Unit.ft, reloaded.DistanceUnit);
         }
 
+        /// <summary>
+        /// Preferences > file name: the components are bound before the page is on the dialog, and Mono's grid makes
+        /// their columns only then; the grid shows the tick image and the name of each component, nothing else.
+        /// </summary>
+        [Fact]
+        public void FileNamePreferencesShowTheImageAndNameColumns()
+        {
+            IWorkContext workContext = Context();
+            workContext.Services.RegisterService(new ApplicationInfoServices(), typeof(ApplicationInfoServices), "ApplicationInfoService");
+            new OLMMeasureModel(workContext);
+            using (Form form = new Form())
+            using (PreferencesFileNameView view = new PreferencesFileNameView())
+            {
+                // As the page's presenter loads it.
+                view.SetFileNameComponentTable(PreferenceModel.GetInstance(workContext).FileNameComponentTable);
+                form.Controls.Add(view);
+                form.Show();
+
+                DataGridView grid = (DataGridView)view.GetType().GetField("dgridFileNameComponents", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                Assert.Equal(new[] { "ImageColumn", "Name" }, grid.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).Select(column => column.Name));
+            }
+        }
+
         [Fact]
         public void RefusedTrialIsNotOfferedAndTheStartGoesOnUntrialled()
         {

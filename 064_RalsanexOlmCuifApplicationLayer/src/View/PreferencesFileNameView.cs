@@ -31,6 +31,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             dgridFileNameComponents.GotFocus += new EventHandler(dgridFileNameComponents_GotFocus);
             dgridFileNameComponents.Leave += new EventHandler(dgridFileNameComponents_Leave);
             dgridFileNameComponents.CellEnter += new DataGridViewCellEventHandler(dgridFileNameComponents_CellEnter);
+            //  Mono's grid makes the bound columns only once it is on a form: format them when they are made
+            dgridFileNameComponents.DataBindingComplete += delegate { if (dgridFileNameComponents.DataSource != null) formatColumns(); };
             xbtnDefault.Click += new EventHandler(xbtnDefault_Click);
             xbtnUp.Click += new EventHandler(xbtnUpDown_Click);
             xbtnDown.Click += new EventHandler(xbtnUpDown_Click);
