@@ -495,6 +495,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 if (result == DialogResult.Yes)
                 {
                     this.dgridFavoriteList[FIRST_INDEX, selectedItem].Selected = true;
+                    // Mono's full-row grid selects no row for a selected cell and reports no change: the row is
+                    // highlighted as the list does it, so the model's selected file is the imported one.
+                    this.highlightRow(selectedItem);
                     // Agreeing to select the imported file also applies it at once.
                     this.xbtnApply_Click(null, null);   // Raised this event so that apply button is clicked when we import the file
                 }
