@@ -322,6 +322,10 @@ namespace Ralsanex.Kernos.UI.Framework
             m_toolBarLeftMargin = leftMargin;
             m_toolBar.SetBounds(0, top, SideBarWidth - rightMargin, height);
             m_toolBar.Visible = true;
+            foreach (ToolBarItem placed in m_toolBarItems.Values)
+            {
+                PlaceToolBarItem(placed);
+            }
         }
 
         public void EnablePageFolder(int top, int height)
@@ -726,6 +730,10 @@ namespace Ralsanex.Kernos.UI.Framework
             item.NumberOfColumns = position.NumberOfColumns;
             m_toolBarItems.Add(id, item);
             m_toolBar.Controls.Add(item);
+            foreach (ToolBarItem placed in m_toolBarItems.Values)
+            {
+                PlaceToolBarItem(placed);
+            }
             return id;
         }
 
@@ -751,8 +759,15 @@ namespace Ralsanex.Kernos.UI.Framework
         /// </summary>
         private void PlaceToolBarItem(ToolBarItem item)
         {
-            item.SetBounds(m_toolBarLeftMargin + item.Column * m_gridCellSize.Width, item.Row * m_gridCellSize.Height,
-                           item.NumberOfColumns * m_gridCellSize.Width, item.NumberOfRows * m_gridCellSize.Height);
+            // The columns share the tool bar's width: cells wider than it allows for the columns in use are narrowed.
+            int columns = 1;
+            foreach (ToolBarItem placed in m_toolBarItems.Values)
+            {
+                columns = Math.Max(columns, placed.Column + placed.NumberOfColumns);
+            }
+            int cellWidth = Math.Min(m_gridCellSize.Width, (m_toolBar.Width - m_toolBarLeftMargin) / columns);
+            item.SetBounds(m_toolBarLeftMargin + item.Column * cellWidth, item.Row * m_gridCellSize.Height,
+                           item.NumberOfColumns * cellWidth, item.NumberOfRows * m_gridCellSize.Height);
         }
 
         /// <summary>
