@@ -116,6 +116,19 @@ namespace FastReporter.Tests
             Assert.Null(refused);
         }
 
+        /// <summary>Save As in the native format (File > Save As, "OTDR -Native (*.trc)") writes 217's native file, which opens again.</summary>
+        [Fact]
+        public void ATraceSavedAsNativeTrcOpensAgain()
+        {
+            var trc = Open(Acquire("link.trc", FileFormat.Dorlerex), MeasurementDirection.None);
+            string copy = Path.Combine(folder, "copy.trc");
+            bool ok = false, no = false;
+
+            Assert.True(trc.SaveAsFile(copy, "OTDR -Native (*.trc)|*.trc", out _, ref ok, ref no));
+            var trace = (SinglePulseTrace)Assert.Single(Open(copy, MeasurementDirection.None).Measurements).MeasurementReaderObject;
+            Assert.Equal(1550e-9, trace.Wavelength, 12);
+        }
+
         /// <summary>The event table of an opened trace closes with its minimum, maximum and average rows, taken over the event and section columns only.</summary>
         [Fact]
         public void TheEventTableOfAnOpenedTraceEndsWithItsStatisticsRows()

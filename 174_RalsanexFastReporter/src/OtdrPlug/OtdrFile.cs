@@ -1955,7 +1955,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             }
             else
             {
-                fileFormat = FileFormat.Bellcore200;
+                fileFormat = FileFormat.Dorlerex;
             }
             
             OtdrData otdrData = (OtdrData)this.DataReaderObject;
