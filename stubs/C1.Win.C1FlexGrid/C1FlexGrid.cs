@@ -27,6 +27,9 @@ namespace C1.Win.C1FlexGrid
         private sealed class GridView : DataGridView
         {
             public GridView() { DoubleBuffered = true; }
+            // Ctrl+A selects nothing by itself: the windows that select all rows on it do so through the grid
+            // (the measurements and EC windows); the view's own select-all would highlight rows its owner does not hold selected.
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.KeyData == (Keys.Control | Keys.A) || base.ProcessDataGridViewKey(e);
         }
         /// <summary>A text cell that a cell's or row's own combo list edits with a drop-down list of its entries.</summary>
         private sealed class GridTextCell : DataGridViewTextBoxCell

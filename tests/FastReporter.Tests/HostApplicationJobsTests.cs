@@ -104,6 +104,32 @@ namespace FastReporter.Tests
             }
         }
 
+        // A shift-click in the measurements window keeps the rows the grid selected (Mono hands the shift key down as
+        // ShiftKey with the Shift modifier, as Windows does, whose key value is not the bare 16).
+        [Fact]
+        public void AShiftClickKeepsTheRowsTheGridSelected()
+        {
+            using (var form = new Form { Size = new Size(300, 200) })
+            using (var grid = new ExtendedGrid { Dock = DockStyle.Fill, SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.ListBox })
+            {
+                form.Controls.Add(grid);
+                grid.Cols.Count = 2;
+                grid.Rows.Count = 3;
+                form.Show();
+                MethodInfo Handler(string name) => typeof(ExtendedGrid).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                grid.Rows[1].Selected = true;
+                Handler("UpdateSelectedRows").Invoke(grid, null);
+                grid.Rows[2].Selected = true;
+                Rectangle cell = grid.GetCellRect(2, 1);
+
+                Handler("HandleKeyDown").Invoke(grid, new object[] { grid, new KeyEventArgs(Keys.ShiftKey | Keys.Shift) });
+                Handler("HandleMouseUp").Invoke(grid, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+
+                Assert.Equal(2, grid.HitTest(cell.X + 2, cell.Y + 2).Row);
+                Assert.Equal(2, grid.Rows.Selected.Count);
+            }
+        }
+
         // Export answered "already exists" with Yes to all: the templates already in the folder are copied over.
         [Fact]
         public void ExportAfterYesToAllCopiesOverTheTemplatesAlreadyThere()

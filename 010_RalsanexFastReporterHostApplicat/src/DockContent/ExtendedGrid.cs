@@ -474,11 +474,11 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             // modifier and then pressing another leaves only the second flag set.
             CtrlKeyPressed = false;
             ShiftKeyPressed = false;
-            if (e.KeyValue == 17)
+            if (e.KeyCode == Keys.ControlKey)
             {
                 CtrlKeyPressed = true;
             }
-            if (e.KeyValue == 16)
+            if (e.KeyCode == Keys.ShiftKey)
             {
                 ShiftKeyPressed = true;
             }
