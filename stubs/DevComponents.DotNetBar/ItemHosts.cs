@@ -108,8 +108,8 @@ namespace DevComponents.DotNetBar
             // Before the ribbon docks it, the bar has no height yet: the ribbon's panel height (124) stands for it.
             int rows = Math.Max(1, ((Height > title.Height ? Height : 124) - title.Height) / tallest);
             sizedToItems = true;
-            // A bar wider than 300 pixels scrolls its items, so that the bars after it stay in the window.
-            Width = Math.Min(300, Math.Max(TextRenderer.MeasureText(Text ?? "", title.Font).Width + 8, Math.Max(widest, (total + rows - 1) / rows) + 8));
+            // The bar shows all its items; the ribbon panel scrolls the bars that the window does not hold.
+            Width = Math.Max(TextRenderer.MeasureText(Text ?? "", title.Font).Width + 8, Math.Max(widest, (total + rows - 1) / rows) + 8);
         }
         private bool sizedToItems;
         // Shown for the first time, the bar measures its items again with the texts the resources gave them.
