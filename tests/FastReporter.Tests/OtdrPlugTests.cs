@@ -116,17 +116,21 @@ namespace FastReporter.Tests
             Assert.Null(refused);
         }
 
-        /// <summary>Save As in the native format (File > Save As, "OTDR -Native (*.trc)") writes 217's native file, which opens again.</summary>
+        /// <summary>Save As in the native format (File > Save As, "OTDR -Native (*.trc)") writes 217's native file, and
+        /// "OTDR -Bellcore 1.0 (*.sor)" a Bellcore 1.0 file; each opens again.</summary>
         [Fact]
-        public void ATraceSavedAsNativeTrcOpensAgain()
+        public void ATraceSavedAsNativeTrcOrBellcore100OpensAgain()
         {
             var trc = Open(Acquire("link.trc", FileFormat.Dorlerex), MeasurementDirection.None);
-            string copy = Path.Combine(folder, "copy.trc");
             bool ok = false, no = false;
+            foreach (var (name, filter) in new[] { ("copy.trc", "OTDR -Native (*.trc)|*.trc"), ("copy.sor", "OTDR -Bellcore 1.0 (*.sor)|*.sor") })
+            {
+                string copy = Path.Combine(folder, name);
 
-            Assert.True(trc.SaveAsFile(copy, "OTDR -Native (*.trc)|*.trc", out _, ref ok, ref no));
-            var trace = (SinglePulseTrace)Assert.Single(Open(copy, MeasurementDirection.None).Measurements).MeasurementReaderObject;
-            Assert.Equal(1550e-9, trace.Wavelength, 12);
+                Assert.True(trc.SaveAsFile(copy, filter, out _, ref ok, ref no));
+                var trace = (SinglePulseTrace)Assert.Single(Open(copy, MeasurementDirection.None).Measurements).MeasurementReaderObject;
+                Assert.Equal(1550e-9, trace.Wavelength, 12);
+            }
         }
 
         /// <summary>The event table of an opened trace closes with its minimum, maximum and average rows, taken over the event and section columns only.</summary>

@@ -1950,7 +1950,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (extension != null && extension.Contains(".sor"))
             {
                 fileFormat = strSelectedFilter.Equals("OTDR -Bellcore 1.0 (*.sor)|*.sor")
-                                 ? FileFormat.Competitor | FileFormat.Bellcore200
+                                 ? FileFormat.Dorlerex | FileFormat.Bellcore100
                                  : FileFormat.Dorlerex | FileFormat.Bellcore200;
             }
             else
