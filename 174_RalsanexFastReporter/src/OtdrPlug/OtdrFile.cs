@@ -1950,12 +1950,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (extension != null && extension.Contains(".sor"))
             {
                 fileFormat = strSelectedFilter.Equals("OTDR -Bellcore 1.0 (*.sor)|*.sor")
-                                 ? FileFormat.Competitor | FileFormat.Bellcore200
+                                 ? FileFormat.Dorlerex | FileFormat.Bellcore100
                                  : FileFormat.Dorlerex | FileFormat.Bellcore200;
             }
             else
             {
-                fileFormat = FileFormat.Bellcore200;
+                fileFormat = FileFormat.Dorlerex;
             }
             
             OtdrData otdrData = (OtdrData)this.DataReaderObject;
