@@ -7,8 +7,9 @@ namespace Ralsanex.Otdr.SignalProcessing
     /// Builds the event table of a bidirectional trace from its two directions: each event of the
     /// A to B trace is paired with the event of the B to A trace that stands at the same place of
     /// the fiber (its position measured back from the B to A span end) within Tolerance; a pair's
-    /// position and loss are the means of both, its reflectance the higher one. A fiber section
-    /// joins each two events, its loss the mean of both directions' losses over it.
+    /// position and loss are the means of both, its reflectance the higher one; an event with no partner is paired with
+    /// the other trace measured at its place. A fiber section joins each two events, its loss the mean of both
+    /// directions' losses over it.
     /// </summary>
     public class BidirectionalAnalysis
     {
@@ -235,11 +236,11 @@ namespace Ralsanex.Otdr.SignalProcessing
                 {
                     unpairedBA.Remove(partner);
                 }
-                pairs.Add(Pair(abEvent, partner, baLength));
+                pairs.Add(Pair(abEvent, partner ?? MeasureAt(ba, EventAnalysis.ReverseEvent(abEvent, ba)), baLength));
             }
             foreach (PhysicalEvent baEvent in unpairedBA)
             {
-                pairs.Add(Pair(null, baEvent, baLength));
+                pairs.Add(Pair(MeasureAt(ab, EventAnalysis.ReverseEvent(baEvent, ba)), baEvent, baLength));
             }
             pairs.Sort((first, second) => first.Position.CompareTo(second.Position));
 
@@ -260,6 +261,14 @@ namespace Ralsanex.Otdr.SignalProcessing
                     bidirectionalTrace.EventTable.Add(Section(pairs[i], pairs[i + 1], ab, ba, baLength));
                 }
             }
+        }
+
+        // The event of one direction where the other found one and this one none: measured on a copy of the trace at
+        // that place (its own table is left as it is), so that each pair holds both directions.
+        private static PhysicalEvent MeasureAt(SinglePulseTrace trace, PhysicalEvent probe)
+        {
+            probe.CursorA = probe.CursorB = probe.Position;
+            return new EventManager((SinglePulseTrace)trace.Clone(), null).TryInsertEvent(probe, false) ?? probe;
         }
 
         private static BidirectionalPhysicalEvent Pair(PhysicalEvent abEvent, PhysicalEvent baEvent, double baLength)
@@ -291,8 +300,11 @@ namespace Ralsanex.Otdr.SignalProcessing
             section.CursorB = end.Position;
             section.Length = section.CursorB - section.CursorA;
             double middle = (section.CursorA + section.CursorB) / 2.0;
-            FiberSection abSection = SectionAt(ab.EventTable, middle);
-            FiberSection baSection = SectionAt(ba.EventTable, baLength - middle);
+            // A direction's own section where its table holds both events, else one measured between the pair's places.
+            FiberSection abSection = (ab.EventTable.Contains(start.EventAB) && ab.EventTable.Contains(end.EventAB) ? SectionAt(ab.EventTable, middle) : null)
+                ?? MeasureSection(ab, section.CursorA, section.CursorB);
+            FiberSection baSection = (ba.EventTable.Contains(start.EventBA) && ba.EventTable.Contains(end.EventBA) ? SectionAt(ba.EventTable, baLength - middle) : null)
+                ?? MeasureSection(ba, baLength - section.CursorB, baLength - section.CursorA);
             section.EventAB = abSection;
             section.EventBA = baSection;
             double abAttenuation = abSection == null ? double.NaN : abSection.Attenuation;
@@ -300,6 +312,19 @@ namespace Ralsanex.Otdr.SignalProcessing
             section.Attenuation = Mean(abAttenuation, baAttenuation);
             section.Loss = section.Attenuation * section.Length;
             section.InvalidAttenuation = double.IsNaN(section.Attenuation);
+            return section;
+        }
+
+        // The section of a direction between two places where its table has none, measured on its trace.
+        private static FiberSection MeasureSection(SinglePulseTrace trace, double cursorA, double cursorB)
+        {
+            FiberSection section = new FiberSection();
+            section.Position = section.CursorA = cursorA;
+            section.CursorB = cursorB;
+            section.Length = cursorB - cursorA;
+            section.CursorAIndex = trace.ConvertPositionToSampleIndex(cursorA);
+            section.CursorBIndex = trace.ConvertPositionToSampleIndex(cursorB);
+            new TraceMeasurements(trace).MeasureSection(section);
             return section;
         }
 

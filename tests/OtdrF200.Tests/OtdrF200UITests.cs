@@ -411,6 +411,35 @@ namespace OtdrF200.Tests
         }
 
         [Fact]
+        public void AnEventDeletedInOneDirectionLeavesPairsOfBothThatAreReportedSavedAndOpenedAgain()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                manager.ApplicationView = ApplicationView.UnidirectionalA;
+                manager.DeleteEvent(((BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace).TraceAB.PhysicalEvents[1]);
+
+                // The B to A splice, now without a partner from A, is paired with the A to B trace measured at its place.
+                BidirectionalTrace trace = (BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace;
+                Assert.Equal(3, trace.BidirectionalPhysicalEvents.Count);
+                foreach (Event item in trace.EventTable)
+                {
+                    BidirectionalPhysicalEvent pair = item as BidirectionalPhysicalEvent;
+                    BidirectionalFiberSection section = item as BidirectionalFiberSection;
+                    Assert.NotNull(pair != null ? pair.EventAB : section.EventAB);
+                    Assert.NotNull(pair != null ? pair.EventBA : section.EventBA);
+                }
+                ReportFormatter formatter = new ReportFormatter();
+                formatter.TraceManager = manager;
+                formatter.MainConfiguration = application.WorkContext.Services.GetService<ConfigurationStorage>("ConfigurationStorageService").MainConfiguration;
+                formatter.GenerateReport();
+                manager.SaveActiveTraceFile(Path.Combine(this.folder, "edited.mbd"));
+                Assert.Equal(3, manager.LoadBidirectionalTraceFile(Path.Combine(this.folder, "edited_1550.mbd")).OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents.Count);
+            }
+        }
+
+        [Fact]
         public void TheSummaryDetailsListTheFailedChecksWithTheirValueAndThreshold()
         {
             using (MainApplication application = Host())
