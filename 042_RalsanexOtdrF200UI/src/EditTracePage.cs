@@ -46,21 +46,21 @@ namespace Ralsanex.Otdr.F200.UI
         // Storage of the event/section that will be inserted.
         private readonly EventSelection[] insertEvents =
         {
-            new EventSelection(EventType.LaunchFiberSection),
+            new EventSelection(EventType.NegativeSplice),
             new EventSelection(EventType.ContinuousFiber),
-            new EventSelection(EventType.ReflectiveEvent),
-            new EventSelection(EventType.ReflectiveEvent, EventStatus.EndOfFiber),
-            new EventSelection(EventType.ReflectiveEvent, EventStatus.ReflectiveFailure)
+            new EventSelection(EventType.Reflection),
+            new EventSelection(EventType.Reflection, EventStatus.EndOfFiber),
+            new EventSelection(EventType.Reflection, EventStatus.ReflectiveFailure)
         };
 
         // Storage of the event/section that can be modified.
         private readonly EventSelection[] modifyEvents =
         {
-            new EventSelection(EventType.LaunchFiberSection),
+            new EventSelection(EventType.NegativeSplice),
             new EventSelection(EventType.ContinuousFiber),
-            new EventSelection(EventType.ReflectiveEvent),
-            new EventSelection(EventType.ReflectiveEvent, EventStatus.EndOfFiber),
-            new EventSelection(EventType.ReflectiveEvent, EventStatus.ReflectiveFailure)
+            new EventSelection(EventType.Reflection),
+            new EventSelection(EventType.Reflection, EventStatus.EndOfFiber),
+            new EventSelection(EventType.Reflection, EventStatus.ReflectiveFailure)
         };
 
         // Callback on the selection change of the event table.
@@ -975,7 +975,7 @@ namespace Ralsanex.Otdr.F200.UI
             try
             {
                 EventSelection selectedEvent = comboBoxEventType.SelectedItem as EventSelection;
-                if ((selectedEvent != null) && (selectedEvent.EventType == EventType.ReflectiveEvent))
+                if ((selectedEvent != null) && (selectedEvent.EventType == EventType.Reflection))
                 {
                     labelReflectance.Visible = true;
                     labelReflectanceTitle.Visible = true;
@@ -1308,7 +1308,7 @@ namespace Ralsanex.Otdr.F200.UI
 
             // This reflectance visibility is set here but is overwritten by the final check at the
             // end of this method, which also takes the selected combo type into account.
-            if ((isInsertView) || ((phisicalEvent != null) && (phisicalEvent.Type == EventType.ReflectiveEvent) && (isModifyView)))
+            if ((isInsertView) || ((phisicalEvent != null) && (phisicalEvent.Type == EventType.Reflection) && (isModifyView)))
             {
                 labelReflectanceTitle.Visible = true;
                 labelReflectance.Visible = true;
@@ -1423,7 +1423,7 @@ namespace Ralsanex.Otdr.F200.UI
             // This check decides the final reflectance visibility. It shows the reflectance only
             // when an insert or a modify of a physical event targets a reflective type.
             EventSelection evenSelection = comboBoxEventType.SelectedItem as EventSelection;
-            if ((isModifyView && phisicalEvent != null && evenSelection != null && evenSelection.EventType == EventType.ReflectiveEvent) || (isInsertView && evenSelection != null && evenSelection.EventType == EventType.ReflectiveEvent))
+            if ((isModifyView && phisicalEvent != null && evenSelection != null && evenSelection.EventType == EventType.Reflection) || (isInsertView && evenSelection != null && evenSelection.EventType == EventType.Reflection))
             {
                 labelReflectance.Visible = true;
                 labelReflectanceTitle.Visible = true;

@@ -29,8 +29,6 @@ namespace Ralsanex.Otdr
         [EnumMember] ReflectiveEvent = 16,
         // The reflection at the end of the fiber (068's fiber check, 042's graph).
         [EnumMember] EndOfFiber = 17,
-        // A launch fiber section, which the OTDR bidirectional analyser (042) inserts.
-        LaunchFiberSection = 18,
         // Kinds the OLM analysis (208) alone tells apart, with codes of their own.
         Output = 100,
         NoFiber = 101, ReflectiveFailure = 102, ReflectiveThreshold = 103,

@@ -440,6 +440,27 @@ namespace OtdrF200.Tests
         }
 
         [Fact]
+        public void EditTraceNamesItsEventTypesAndPicksTheModifiedEventsOwn()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                manager.ApplicationView = ApplicationView.UnidirectionalA;
+                application.WorkContext.Services.GetService<IViewActivationService>(ApplicationServices.ViewActivationService)
+                    .LoadView(new ViewID(typeof(EditTracePage), new ViewContext("editTracePageViewId")));
+                EditTracePage page = Find<EditTracePage>(application.GetMainForm());
+                manager.ActiveEvent = ((BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace).TraceAB.PhysicalEvents[2];
+                typeof(EditTracePage).GetMethod("buttonModify_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+
+                ComboBox types = (ComboBox)typeof(EditTracePage).GetField("comboBoxEventType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                Assert.Equal(new[] { "Negative Splice", "Fiber", "Reflection", "Reflection", "Reflection" }, types.Items.Cast<object>().Select(i => i.ToString()));
+                // The fiber end: a reflection flagged as the end of the fiber.
+                Assert.Equal(3, types.SelectedIndex);
+            }
+        }
+
+        [Fact]
         public void TheSummaryDetailsListTheFailedChecksWithTheirValueAndThreshold()
         {
             using (MainApplication application = Host())
