@@ -91,9 +91,9 @@ namespace Ralsanex.Otdr.F200.UI.Format
 					if (!double.IsNaN(physicalEvent.Loss)) 
 					{ 
 						totalCableLoss += physicalEvent.Loss;
-						if (physicalEvent.Type == EventType.Fuse || physicalEvent.Type == EventType.MechanicalSplice ) 
+						if (physicalEvent.Type == EventType.NegativeSplice || physicalEvent.Type == EventType.MechanicalSplice ) 
 						{
-							// Only fusion and mechanical splices feed the splice sum, the maximum
+							// Only fusion (the analysis's non-reflective loss) and mechanical splices feed the splice sum, the maximum
 							// and the count, and the sum is averaged below. For example, losses of
 							// 0.1 and 0.3 give an average of 0.2 and a maximum of 0.3.
 							totalSpanLoss += physicalEvent.Loss;
