@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Framework.Core;
@@ -12,6 +13,7 @@ using Ralsanex.Kernos.UI.Framework.Configuration;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.F200.UI;
 using Ralsanex.Otdr.F200.UI.Action;
+using Ralsanex.Otdr.F200.UI.ListViewControl;
 using Ralsanex.Otdr.F200.UI.Reporting;
 using Ralsanex.Otdr.F200.UI.Presenter;
 using Ralsanex.Otdr.F200.UI.Service;
@@ -460,6 +462,33 @@ namespace OtdrF200.Tests
                 Assert.Equal(new[] { "Negative Splice", "Fiber", "Reflection", "Reflection", "Reflection" }, types.Items.Cast<object>().Select(i => i.ToString()));
                 // The fiber end: a reflection flagged as the end of the fiber.
                 Assert.Equal(3, types.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void TheOwnerDrawnListDrawsEachCellInTheRowOfItsItem()
+        {
+            using (Form form = new Form())
+            using (Bitmap bitmap = new Bitmap(200, 200))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                ListViewOwnerDraw list = new ListViewOwnerDraw { View = View.Details, Bounds = new Rectangle(0, 0, 200, 200) };
+                list.Columns.Add(string.Empty, 100);
+                form.Controls.Add(list);
+                form.Show();
+                ListViewItem template = new ListViewItem();
+                foreach (string text in new[] { "1310 nm", "1650 nm" })
+                {
+                    template.Text = text;
+                    list.Items.Add((ListViewItem)template.Clone());
+                }
+
+                // A cell handed in the first row, as Mono hands those of a cloned item, is drawn in its item's row.
+                ListViewItem second = list.Items[1];
+                typeof(ListViewOwnerDraw).GetMethod("OnDrawSubItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] {
+                    new DrawListViewSubItemEventArgs(graphics, new Rectangle(0, 0, 100, second.Bounds.Height), second, second.SubItems[0], 1, 0, list.Columns[0], 0) });
+                Assert.Equal(255, bitmap.GetPixel(1, second.Bounds.Y + 1).A);
+                Assert.Equal(0, bitmap.GetPixel(1, 1).A);
             }
         }
 

@@ -55,6 +55,11 @@ namespace Ralsanex.Otdr.F200.UI.ListViewControl
 				return;
 			}
 
+			// The cell stands in its item's row: Mono gives the sub-items of a cloned item the bounds of the row of the
+			// item they were cloned from.
+			e = new DrawListViewSubItemEventArgs (e.Graphics, new Rectangle (e.Bounds.X, e.Item.Bounds.Y, e.Bounds.Width, e.Item.Bounds.Height),
+				e.Item, e.SubItem, e.ItemIndex, e.ColumnIndex, e.Header, e.ItemState);
+
 			ListViewItem.ListViewSubItem subItem = e.SubItem;
 
 			ListViewSubItemOwnerDraw subItemOwnerDraw = subItem as ListViewSubItemOwnerDraw;
