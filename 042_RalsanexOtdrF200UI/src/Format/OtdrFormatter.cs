@@ -609,14 +609,14 @@ namespace Ralsanex.Otdr.F200.UI.Format
             if (duration.Hours > 0)
                 return string.Format("{0} {1} {2} {3} {4} {5}", duration.Hours, Convert.UnitToString((int)Unit.h),
                                      duration.Minutes, Convert.UnitToString((int)Unit.min),
-                                     duration.Seconds, Convert.UnitToString((int)Unit.ns));
+                                     duration.Seconds, Convert.UnitToString((int)Unit.s));
             else if (duration.Minutes > 0)
                 return string.Format("{0} {1} {2} {3}", duration.Minutes, Convert.UnitToString((int)Unit.min),
-                                     duration.Seconds, Convert.UnitToString((int)Unit.ns));
+                                     duration.Seconds, Convert.UnitToString((int)Unit.s));
 
             // Under one minute only the seconds part is printed, so a duration of zero prints "0"
             // followed by the label.
-            return string.Format("{0} {1}", duration.Seconds, Convert.UnitToString((int)Unit.ns));
+            return string.Format("{0} {1}", duration.Seconds, Convert.UnitToString((int)Unit.s));
         }
 
         /// <summary>Formats the end of fiber value (power loss) to a number-only string.</summary>
