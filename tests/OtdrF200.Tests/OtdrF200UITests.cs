@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Framework.Core;
@@ -12,6 +13,7 @@ using Ralsanex.Kernos.UI.Framework.Configuration;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.F200.UI;
 using Ralsanex.Otdr.F200.UI.Action;
+using Ralsanex.Otdr.F200.UI.ListViewControl;
 using Ralsanex.Otdr.F200.UI.Reporting;
 using Ralsanex.Otdr.F200.UI.Presenter;
 using Ralsanex.Otdr.F200.UI.Service;
@@ -407,6 +409,87 @@ namespace OtdrF200.Tests
                 Assert.NotEqual(System.Drawing.Color.Red, spanLoss.SubItems[2].BackColor);
                 // The traces' pulse is held in seconds; the page shows it in nanoseconds.
                 Assert.Equal("100 ns", list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Pulse").SubItems[2].Text);
+                // The analysis's splice is counted as one; a trace's acquisition time is shown in seconds.
+                Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatLoss(trace.BidirectionalPhysicalEvents[1].Loss, true),
+                    list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Maximum Splice Loss").SubItems[2].Text);
+                Assert.Equal("15 s", Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatDuration(((SinglePulseTrace)trace.TraceAB).Duration));
+            }
+        }
+
+        [Fact]
+        public void AnEventDeletedInOneDirectionLeavesPairsOfBothThatAreReportedSavedAndOpenedAgain()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                manager.ApplicationView = ApplicationView.UnidirectionalA;
+                manager.DeleteEvent(((BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace).TraceAB.PhysicalEvents[1]);
+
+                // The B to A splice, now without a partner from A, is paired with the A to B trace measured at its place.
+                BidirectionalTrace trace = (BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace;
+                Assert.Equal(3, trace.BidirectionalPhysicalEvents.Count);
+                foreach (Event item in trace.EventTable)
+                {
+                    BidirectionalPhysicalEvent pair = item as BidirectionalPhysicalEvent;
+                    BidirectionalFiberSection section = item as BidirectionalFiberSection;
+                    Assert.NotNull(pair != null ? pair.EventAB : section.EventAB);
+                    Assert.NotNull(pair != null ? pair.EventBA : section.EventBA);
+                }
+                ReportFormatter formatter = new ReportFormatter();
+                formatter.TraceManager = manager;
+                formatter.MainConfiguration = application.WorkContext.Services.GetService<ConfigurationStorage>("ConfigurationStorageService").MainConfiguration;
+                formatter.GenerateReport();
+                manager.SaveActiveTraceFile(Path.Combine(this.folder, "edited.mbd"));
+                Assert.Equal(3, manager.LoadBidirectionalTraceFile(Path.Combine(this.folder, "edited_1550.mbd")).OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents.Count);
+            }
+        }
+
+        [Fact]
+        public void EditTraceNamesItsEventTypesAndPicksTheModifiedEventsOwn()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                manager.ApplicationView = ApplicationView.UnidirectionalA;
+                application.WorkContext.Services.GetService<IViewActivationService>(ApplicationServices.ViewActivationService)
+                    .LoadView(new ViewID(typeof(EditTracePage), new ViewContext("editTracePageViewId")));
+                EditTracePage page = Find<EditTracePage>(application.GetMainForm());
+                manager.ActiveEvent = ((BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace).TraceAB.PhysicalEvents[2];
+                typeof(EditTracePage).GetMethod("buttonModify_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+
+                ComboBox types = (ComboBox)typeof(EditTracePage).GetField("comboBoxEventType", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                Assert.Equal(new[] { "Negative Splice", "Fiber", "Reflection", "Reflection", "Reflection" }, types.Items.Cast<object>().Select(i => i.ToString()));
+                // The fiber end: a reflection flagged as the end of the fiber.
+                Assert.Equal(3, types.SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void TheOwnerDrawnListDrawsEachCellInTheRowOfItsItem()
+        {
+            using (Form form = new Form())
+            using (Bitmap bitmap = new Bitmap(200, 200))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                ListViewOwnerDraw list = new ListViewOwnerDraw { View = View.Details, Bounds = new Rectangle(0, 0, 200, 200) };
+                list.Columns.Add(string.Empty, 100);
+                form.Controls.Add(list);
+                form.Show();
+                ListViewItem template = new ListViewItem();
+                foreach (string text in new[] { "1310 nm", "1650 nm" })
+                {
+                    template.Text = text;
+                    list.Items.Add((ListViewItem)template.Clone());
+                }
+
+                // A cell handed in the first row, as Mono hands those of a cloned item, is drawn in its item's row.
+                ListViewItem second = list.Items[1];
+                typeof(ListViewOwnerDraw).GetMethod("OnDrawSubItem", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] {
+                    new DrawListViewSubItemEventArgs(graphics, new Rectangle(0, 0, 100, second.Bounds.Height), second, second.SubItems[0], 1, 0, list.Columns[0], 0) });
+                Assert.Equal(255, bitmap.GetPixel(1, second.Bounds.Y + 1).A);
+                Assert.Equal(0, bitmap.GetPixel(1, 1).A);
             }
         }
 
