@@ -982,7 +982,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
         // Scans from the end. The first group found with the flag is taken, and a flagged sub
         // inside it refines LinkElement.
-        if ((linkElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
+        if ((linkElement.Status & LinkElementStatus.Fiber) == LinkElementStatus.Fiber)
         {
           fiberEndElement.LinkElement = linkElement;
           fiberEndElement.GroupElement = linkElement;
@@ -991,7 +991,7 @@ namespace Ralsanex.Olm.SignalProcessing
           {
             foreach (SubLinkElement subElement in linkElement.SubLinkElements)
             {
-              if ((subElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
+              if ((subElement.Status & LinkElementStatus.Fiber) == LinkElementStatus.Fiber)
               {
                 fiberEndElement.LinkElement = subElement;
                 break;

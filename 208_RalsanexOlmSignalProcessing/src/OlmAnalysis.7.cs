@@ -699,8 +699,8 @@ namespace Ralsanex.Olm.SignalProcessing
             olmMeasurement.LaunchFiberLength = olmMeasurement.LinkLength;   //So that CheckLaunchFiberForCalibration has current length
             testCordCalibratedLengthTolerance = GetEndOfFiberPositionTolerance(olmMeasurement.LinkElements);
             // Start and end markers are cleared so that span positions are rebuilt from scratch
-            // for the calibration.
-            ClearStatus(linkElements, LinkElementStatus.StartOfFiber | LinkElementStatus.EndOfFiber, EventStatus.IsFirstEvent | EventStatus.EndOfFiber);
+            // for the calibration: the link start moves from the OTDR connector to the cord's end.
+            ClearStatus(linkElements, LinkElementStatus.LinkStart | LinkElementStatus.EndOfFiber, EventStatus.IsFirstEvent | EventStatus.EndOfFiber);
 
             SetLinkSpanPositions(linkElements, false);
      

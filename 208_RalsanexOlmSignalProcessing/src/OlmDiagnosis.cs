@@ -2137,7 +2137,7 @@ namespace Ralsanex.Olm.SignalProcessing
         }
         
         /// <summary>
-        /// Tags visible, non-overflowing elements after the receive point and after the single
+        /// Tags visible elements other than the fiber end after the receive point and after the single
         /// allowed receive jumper. The receive point is taken as the reference again each time one
         /// is met.
         /// </summary>
@@ -2163,7 +2163,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 if(testCordStart != null)
                 {
                     if(testCordStartPair.LinkElement == null || test.Position > testCordStartPair.LinkElement.Position)
-                        if(((test.Status & LinkElementStatus.Overflow) != LinkElementStatus.Overflow) &&(test.Hidden  == false))
+                        if(((test.Status & LinkElementStatus.Fiber) != LinkElementStatus.Fiber) &&(test.Hidden  == false))
                         {
                             result = true;
                             AddLinkReportToElement(test, new ElementInReceiveFiberLinkReport());

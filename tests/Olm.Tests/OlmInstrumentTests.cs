@@ -116,6 +116,38 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// Tc measure... on a test configuration holding a 1000 m cord with a reflective end, as the fiber calibration dialog
+        /// starts it: the simulated module measures the cord and the calibration gives its length with no report (the Fresnel
+        /// stage measured at 20 us saw no end within its range, so the cord's end was out of range; the launch calibration kept
+        /// the link start on the OTDR connector, so the cord had no free length; the receive calibration found no fiber end).
+        /// </summary>
+        [Theory]
+        [InlineData(CalibrationType.LaunchFiber)]
+        [InlineData(CalibrationType.ReceiveFiber)]
+        public void ACalibrationOfA1000MetreCordGivesItsLength(CalibrationType calibration)
+        {
+            OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm")).OlmMeasures[0];
+            LinkElement end = new LinkElement { Position = 1000 };
+            foreach (double wavelength in measurement.WavelengthsUsed)
+                end.PhysicalEvents.Add(new OlmPhysicalEvent { Wavelength = wavelength, PhysicalEvent = new PhysicalEvent { Position = 1000, Loss = 60, Reflectance = -40 } });
+            measurement.LinkElements.Clear();
+            measurement.LinkElements.Add(end);
+            using (OlmInstrument instrument = new OlmInstrument("simulator:FTB-730", null, null))
+            {
+                Exception error = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+                instrument.AsyncError += (sender, e) => error = e.Error;
+                instrument.CalibrationCompleted += (sender, e) => done.Set();
+                instrument.StartCalibration(measurement, calibration);
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(240)));
+                Assert.Null(error);
+                OlmMeasurement result = instrument.CalibrationMeasurement;
+                Assert.Empty(result.LinkReports);
+                Assert.InRange(calibration == CalibrationType.LaunchFiber ? result.LaunchFiberLength : result.ReceiveFiberLength, 995, 1005);
+            }
+        }
+
+        /// <summary>
         /// Start with the window's default setup (no link defined): the simulated module measures its open port, the overview
         /// finds no end of link (OverviewLength NaN) and the sequence still completes with the program's own result.
         /// </summary>

@@ -218,7 +218,7 @@ namespace Ralsanex.Olm.Instrument.Step
             Instrument.AcquisitionSettingsQuery gainStageQuery = (Instrument.AcquisitionSettingsQuery)query.Clone();
             gainStageQuery.RepetitionPeriod = repPeriod;
             gainStageQuery.AcquisitionTime = TimeSpan.FromMilliseconds(300);
-            gainStageQuery.Mode = Instrument.AcquisitionSettingsQueryMode.LinkEvents;
+            gainStageQuery.Mode = Instrument.AcquisitionSettingsQueryMode.SinglePulse;
 
             Instrument.Eeprom.Pulsor pulsor = acquisitionContext.EepromCalibration.FindPulsor(CurrentOtdrParameters.Wavelength);
 
