@@ -7,8 +7,8 @@
 // another unit has looped it up, Busy while its test runs, else Idle); a unit found before that no longer answers reads
 // as not responding. Loop up asks the unit found at the address to loop back (one at a time): both then report the
 // connection (a smart loopback), the looped-up unit as being under remote control, until loop down. The module keeps
-// the unicast destinations (the addresses to loop up) the client sets; their limits are addresses, as the other IP
-// address members' are.
+// the unicast destinations (the addresses to loop up) the client sets and refuses one that is not an address; their
+// limits are addresses, as the other IP address members' are.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -286,6 +286,10 @@ namespace Instrument8500G2axs
                         }
                         return false;
                     case "IRscViewConfiguration.AddToUnicastDestinations":
+                        // Refused, as the other IP address members refuse it: a destination that is not an address.
+                        IPAddress destination;
+                        if (!(IPAddress.TryParse((string)arguments[0], out destination) && (destination.AddressFamily == AddressFamily.InterNetworkV6 || ((string)arguments[0]).Split('.').Length == 4)))
+                            throw TestRun.OutOfRange(member);
                         m_unicastDestinations.Add((string)arguments[0]);
                         changed = true;
                         break;
@@ -306,7 +310,7 @@ namespace Instrument8500G2axs
                         // The destinations' limits are addresses, as the other IP address members' are.
                         if (!((string)arguments[0]).StartsWith("UnicastDestinations", StringComparison.Ordinal))
                             return false;
-                        result = string.Empty;
+                        result = ((string)arguments[0]).EndsWith("Ipv6", StringComparison.Ordinal) ? string.Empty : member == "GetMemberMinValue" ? "0.0.0.0" : "255.255.255.255";
                         return true;
                     case "IRscViewConfiguration.get_RemoteStatus":
                         if (m_loopedUpBy == null)

@@ -140,7 +140,7 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>The instrument's refusal of a value out of a member's range (ERR_OUT_OF_RANGE).</summary>
-            private static COMException OutOfRange(string member)
+            internal static COMException OutOfRange(string member)
             {
                 return new COMException(member.Substring(member.IndexOf('_') + 1) + ": value out of range", unchecked((int)0xC0040404));
             }

@@ -53,8 +53,9 @@ namespace Protocol.Tests
                 Assert.Equal("Idle", Row(rsc)["Status"]);
                 rsc.ScanningStatusTyped.Value = false;
 
+                Assert.Throws<ArgumentOutOfRangeException>(() => rsc.UnicastDestination.Value = "300.1.1.1");
+                Assert.Equal("255.255.255.255", rsc.UnicastDestination.Max);
                 rsc.UnicastDestination.Value = "10.0.0.2";
-                Assert.Equal(string.Empty, rsc.UnicastDestination.Min);
                 rsc.LoopUpAddressAction.SendAction(rsc.UnicastDestination.Value);
                 Assert.True(Within(() => rsc.ConnectionStatusTyped.Value));
                 Assert.Equal("Looped Up", Row(rsc)["Status"]);
