@@ -6,7 +6,7 @@
 // smallest Ethernet frame, 64 bytes, while none is set); a rate above the port's speed, a shorter frame and an IP
 // address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
 // only bounds its search: it is not a stream); the port's MAC transmit and receive counters count those frames
-// and their bytes over the time run, and its utilization is the streams' share of the port's speed while the test runs;
+// and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
 // the streams' summary counts the same frames and gives their rates added up. A stream belongs to the test application
 // mounted when it was given its rate, and sends only while that one is mounted. A stream's transmit statistic gives
 // its rate (AverageRate) and range as the stream's.
@@ -62,6 +62,8 @@ namespace Instrument8500G2axs
                 "RFC2544ThroughputStatistic", "RFC2544BackToBackStatistic", "RFC2544ThroughputTestStatistic", "RFC2544BackToBackTestStatistic", "RFC2544FrameLossTestStatistic", "RFC2544LatencyTestStatistic", "PingStatistic" };
             private const int PreambleAndGap = 20;
             private const int SmallestFrame = 64;
+            /// <summary>The first size of each frame-size counter's range (under 64, 64, 65 to 127, ... 1519 and more octets), and the end of the last.</summary>
+            private static readonly int[] SizeBounds = { 0, 64, 65, 128, 256, 512, 1024, 1519, int.MaxValue };
             private static readonly ProxyGenerator Generator = new ProxyGenerator();
             private static readonly object Lock = new object();
             /// <summary>The streams' settings (their objects' values) that the client gave a rate, and the test application
@@ -365,13 +367,18 @@ namespace Instrument8500G2axs
                 return (IBandwidthRate)Generator.CreateInterfaceProxyWithoutTarget(typeof(ComBandwidthRate), new Answers(rate));
             }
 
-            /// <summary>The frames the streams sent (and the looped-back port received) in the time run, by a MAC counter.</summary>
+            /// <summary>The frames the streams sent (and the looped-back port received) in the time run, by a MAC counter (the
+            /// frame-size counters count the frames of their sizes).</summary>
             private static ICounter Counter(EMacCounter counter)
             {
                 double seconds = Elapsed().TotalSeconds;
                 double frames = 0, octets = 0, lastSecondFrames = 0, lastSecondOctets = 0;
                 foreach (Dictionary<string, object> stream in Streams)
                 {
+                    // A frame-size counter counts only the streams whose frames are of its sizes.
+                    int bucket = counter - EMacCounter.MacCounterFramesLess64Octets;
+                    if (bucket >= 0 && bucket < SizeBounds.Length - 1 && (FrameSize(stream) < SizeBounds[bucket] || FrameSize(stream) >= SizeBounds[bucket + 1]))
+                        continue;
                     double fps = LineRate() * Rate(stream) / ((FrameSize(stream) + PreambleAndGap) * 8.0);
                     frames += Math.Floor(fps * seconds);
                     octets += Math.Floor(fps * seconds) * FrameSize(stream);
@@ -382,7 +389,8 @@ namespace Instrument8500G2axs
                     }
                 }
                 bool bytes = counter == EMacCounter.MacCounterOctetsTotal || counter == EMacCounter.MacCounterOctetsTotalOk;
-                bool sent = bytes || counter == EMacCounter.MacCounterFramesTotal || counter == EMacCounter.MacCounterFramesTotalOk || counter == EMacCounter.MacCounterUnicastFrames;
+                bool sent = bytes || counter == EMacCounter.MacCounterFramesTotal || counter == EMacCounter.MacCounterFramesTotalOk || counter == EMacCounter.MacCounterUnicastFrames
+                    || (counter >= EMacCounter.MacCounterFramesLess64Octets && counter <= EMacCounter.MacCounterFrames1519ToMaxOctets);
                 Dictionary<string, object> count = new Dictionary<string, object>
                 {
                     { "get_TotalCount", Currency(sent ? (long)(bytes ? octets : frames) : 0) },

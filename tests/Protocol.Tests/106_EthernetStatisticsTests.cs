@@ -30,7 +30,9 @@ namespace Protocol.Tests
             {
                 instrument.InitializeDemo();
                 var test = TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument);
-                TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRateFps, 1000);
+                var stream = TrafficStreamInjection.GetInstance(FilterTestNumber.TestNumber1, FilterStreamNumber.StreamNumber1, instrument);
+                stream.DataLinkLayerSize = 512;
+                stream.SetMaximumRate(EBandwidthRate.BandwidthRateFps, 1000);
 
                 test.RunningStatus = true;
                 Thread.Sleep(1100);
@@ -43,7 +45,9 @@ namespace Protocol.Tests
                 var mac = MacStatisticTx.GetInstance(FilterTestNumber.TestNumber1, instrument);
                 long frames = ((Counter)mac.GetCounter(EMacCounter.MacCounterFramesTotal)).TotalCount;
                 Assert.InRange(frames, 1000, 1500);
-                Assert.Equal(frames * 64, ((Counter)mac.GetCounter(EMacCounter.MacCounterOctetsTotal)).TotalCount);
+                Assert.Equal(frames * 512, ((Counter)mac.GetCounter(EMacCounter.MacCounterOctetsTotal)).TotalCount);
+                Assert.Equal(frames, ((Counter)mac.GetCounter(EMacCounter.MacCounterFrames512To1023Octets)).TotalCount);
+                Assert.Equal(0, ((Counter)mac.GetCounter(EMacCounter.MacCounterFrames64Octets)).TotalCount);
                 Assert.Equal(TimeSpan.FromSeconds(1), TestStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningTimer);
                 Assert.Equal(ETestCondition.TestConditionCompleted, TestConditionStatistic.GetInstance(FilterTestNumber.TestNumber1, instrument).TestCondition);
                 Assert.Equal(3, ((Error)PatternStatisticRx.GetInstance(FilterPortNumber.PortNumber1, instrument).GetError(EPatternErrorType.PatternErrorTypeBitError)).Count);
