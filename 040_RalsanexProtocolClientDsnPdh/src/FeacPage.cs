@@ -9,6 +9,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		public FeacPage()
 		{
 			InitializeComponent();
+			// The page area beside the side bar is narrower than the sub-pages, whose controls grow with their font: the
+			// sub-pages grow to them, and the page scrolls to what it does not show.
+			AutoScroll = true;
+			m_feacTx.AutoSize = m_feacRx.AutoSize = true;
 			RegisterApplicationControl(m_feacTx);
 			RegisterApplicationControl(m_feacRx);
 		}
@@ -22,6 +26,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		/// </summary>
 		public void UpdateView(DsnPdhMapping dsnPdhMappingRx, DsnPdhMapping dsnPdhMappingTx)
 		{
+			// The locations below are taken from the page's top left corner, not from where it is scrolled to.
+			AutoScrollPosition = System.Drawing.Point.Empty;
 			if ((dsnPdhMappingRx == DsnPdhMapping.Ds3)
 			    || (dsnPdhMappingRx == DsnPdhMapping.Ds3Ds1)
 			    || (dsnPdhMappingRx == DsnPdhMapping.Ds3E1))
@@ -34,8 +40,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 					m_feacTx.Visible = true;
 					m_feacRx.Visible = true;
 					m_feacTx.Location = new System.Drawing.Point(0, 0);
-					// 212 places Rx below Tx, whose height is 206.
-					m_feacRx.Location = new System.Drawing.Point(0, 212);
+					// Rx below Tx.
+					m_feacRx.Location = new System.Drawing.Point(0, m_feacTx.Height + 6);
 				}
 				else
 				{

@@ -25,6 +25,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         public DsnCoupledScenarioParameterSettingsPage()
         {
             InitializeComponent();
+            // The frequency beside the interface is wider than the page area beside the side bar: the page scrolls.
+            AutoScroll = true;
 
             RegisterAdjustableControl(m_physicalInterfaceConfigurationAppControl, m_coupledFreqAppControl, DependencyLocation.Beside);
             RegisterAdjustableControl(m_physicalInterfaceConfigurationAppControl, m_coupledDsnPdhMuxedConfigurationAppControl, DependencyLocation.Below);
@@ -105,23 +107,25 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         // Interface and frequency on the first row; then the muxed configuration and the DS1 loopback when shown; then
-        // the pattern with auto-detect beside it.
+        // the pattern with auto-detect beside it. The locations are taken from the page's top left corner, wherever it
+        // is scrolled to.
         private void DsnCoupledScenarioParameterSettingsPage_Layout(object sender, LayoutEventArgs e)
         {
+            var origin = AutoScrollPosition;
             int y = (m_physicalInterfaceConfigurationAppControl.Height > m_coupledFreqAppControl.Height) ? m_physicalInterfaceConfigurationAppControl.Height : m_coupledFreqAppControl.Height;
             y += GAP;
             if (m_coupledDsnPdhMuxedConfigurationAppControl.Visible)
             {
-                m_coupledDsnPdhMuxedConfigurationAppControl.Location = new System.Drawing.Point(0, y);
+                m_coupledDsnPdhMuxedConfigurationAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + y);
                 y += m_coupledDsnPdhMuxedConfigurationAppControl.Height + GAP;
             }
             if (m_ds1LoopbackAppControl.Visible)
             {
-                m_ds1LoopbackAppControl.Location = new System.Drawing.Point(0, y);
+                m_ds1LoopbackAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + y);
                 y += m_ds1LoopbackAppControl.Height + GAP;
             }
-            m_patternAppControl.Location = new System.Drawing.Point(0, y);
-            m_autoDetectAppControl.Location = new System.Drawing.Point(m_patternAppControl.Location.X + m_patternAppControl.Width + GAP, y);
+            m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + y);
+            m_autoDetectAppControl.Location = new System.Drawing.Point(m_patternAppControl.Location.X + m_patternAppControl.Width + GAP, m_patternAppControl.Location.Y);
         }
 
         #region Generated Code

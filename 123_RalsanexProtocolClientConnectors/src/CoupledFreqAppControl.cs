@@ -48,6 +48,8 @@ namespace Ralsanex.Protocol.Client.Connectors
         {            
             // Designer controls must exist before the strings and layout below touch them.
             InitializeComponent();
+            // The frequency group, scaled with its font, stays whole: the control grows to it.
+            AutoSize = true;
             m_transmissionDirection = transmissionDirection;
             this.LoadStrings();
             // Runs after the direction is stored because it branches on it.

@@ -57,5 +57,29 @@ namespace Protocol.Tests
                 Assert.All(names, name => Assert.True(graphics.MeasureString(name, list.Font).Width <= list.Columns[0].Width, name));
             }
         }
+    
+
+        [Fact]
+        public void TheFeacPageScrollsToEveryControlOfItsSubPages()
+        {
+            // In the program's page area beside the side bar, the codeword's Inject button stood beyond the sub-page,
+            // which cut it off, and beyond the page, which did not scroll.
+            using (var form = new Form())
+            {
+                var page = new FeacPage { Size = new System.Drawing.Size(650, 429) };
+                form.Controls.Add(page);
+                form.Show();
+                page.UpdateView(DsnPdhMapping.Ds3, DsnPdhMapping.Ds3);
+                page.PerformLayout();
+
+                foreach (var subPage in new[] { (Control)page.Tx, (Control)page.Rx })
+                {
+                    Assert.True(subPage.Right <= page.ClientSize.Width || page.HorizontalScroll.Visible, subPage.Bounds + " beyond " + page.ClientSize);
+                    Assert.True(subPage.Bottom <= page.ClientSize.Height || page.VerticalScroll.Visible, subPage.Bounds + " beyond " + page.ClientSize);
+                    foreach (var control in subPage.Controls.OfType<Control>().Where(c => c.Visible))
+                        Assert.True(subPage.ClientRectangle.Contains(control.Bounds), control.Name + " " + control.Bounds + " outside " + subPage.ClientRectangle);
+                }
+            }
+        }
     }
 }
