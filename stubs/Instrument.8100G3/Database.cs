@@ -1254,13 +1254,14 @@ namespace Instrument8100G3
         /// sent errors or alarms first): the errors sent by hand (EC, and BBE, each in one block of a 125 µs frame), the
         /// seconds with errors sent by hand, errors generated at a rate or an alarm (ES), the alarm seconds (SES), the
         /// seconds free of them (EFS) and the ratios to the available seconds (all: no unavailable time is counted).
-        /// False for the far end, and when no injection of its index is held.
+        /// An RDI sent (a remote defect indication: the far end reports its defect) counts its seconds on the far end, and
+        /// on it alone. False when no injection of its index is held.
         /// </summary>
         private bool LoopedEpms(string objectID, DbEpmsStatisticRx epms, Dictionary<string, object> sources)
         {
             const double BlocksPerSecond = 8000;
-            // The far end counts what the far end reports back, which no injection here sends.
-            if (!objectID.EndsWith(IndexSeparator + "near", StringComparison.Ordinal))
+            bool far = objectID.EndsWith(IndexSeparator + "far", StringComparison.Ordinal);
+            if (!far && !objectID.EndsWith(IndexSeparator + "near", StringComparison.Ordinal))
                 return false;
             string index = Index(objectID);
             string sourceID;
@@ -1274,11 +1275,13 @@ namespace Instrument8100G3
                     .Select(s => s.Key).FirstOrDefault();
                 if (sourceID == null)
                     return false;
-                Dictionary<object, SentErrors> sent;
-                m_sentErrors.TryGetValue(sourceID, out sent);
+                Dictionary<object, SentErrors> sent = null;
+                if (!far)
+                    m_sentErrors.TryGetValue(sourceID, out sent);
                 errors = sent == null ? 0 : sent.Values.Aggregate(0UL, (sum, e) => sum + e.Count);
                 running = (uint)Math.Max(0, m_chronometer.RunningTimer.Value);
-                List<KeyValuePair<string, uint>> seconds = m_alarmSeconds.Where(s => s.Key.StartsWith(sourceID + NameSeparator, StringComparison.Ordinal)).ToList();
+                List<KeyValuePair<string, uint>> seconds = m_alarmSeconds.Where(s => s.Key.StartsWith(sourceID + NameSeparator, StringComparison.Ordinal)
+                    && s.Key.Substring(s.Key.LastIndexOf(NameSeparator) + 1).Contains("Rdi") == far).ToList();
                 severe = Math.Min(running, (uint)seconds.Where(s => !s.Key.StartsWith(sourceID + NameSeparator + "Errors" + NameSeparator, StringComparison.Ordinal)).Sum(s => s.Value));
                 errored = Math.Min(running, (uint)(seconds.Sum(s => s.Value) + (sent == null ? 0 : sent.Values.SelectMany(e => e.Seconds).Distinct().Count())));
             }

@@ -223,6 +223,25 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void AnRdiSentCountsOnTheFarEnd()
+        {
+            WithTemplate(template => template.Rx.SonetSdh.RsMs.Ms.EpmsStatisticG829IsmFarID, (template, portal, delivered) =>
+            {
+                Func<Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx> far = () =>
+                    (Ralsanex.Protocol.Instrument.FrameworkTypes.Database.IDbEpmsStatisticRx)delivered();
+                var sent = template.Tx.SonetSdh.RsMs.Ms.MsInjectionOperation;
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                sent.AlarmType = SdhMsLayerAlarmType.Rdi;
+                sent.AlarmGenerationStatus = true;
+
+                // The RDI reports the far end's defect: the far end's seconds with it are severely errored.
+                InstrumentFrameworkTests.WaitFor(() => far().Ses.Value >= 1 && far().Es.Value == far().Ses.Value);
+                sent.AlarmGenerationStatus = false;
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+            });
+        }
+
+        [Fact]
         public void TheCoupledTestReceivesThePatternTheSignalTabSends()
         {
             WithTemplate(template => template.Rx.Pattern.TA.ConfigurationID, (template, portal, delivered) =>
