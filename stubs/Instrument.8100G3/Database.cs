@@ -15,6 +15,8 @@
 // sets holds what the instrument measures: it is read-only, at values nothing has changed (no signal, no count), and
 // that of a receiving test application follows what the transmitting ones send, as through a looped port (Loopback).
 // In a test whose directions are coupled, a setting that a transmit object shares with its receive object goes to both.
+// The electrical connector sends at the test's line rate, shifted by the injection's offset (set in a unit by
+// CreateSetFrequencyOffsetCommand(unit, offset)) while its offset is on; its statistics show that frequency.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +31,7 @@ using Ralsanex.Protocol.Instrument.Framework.BaseApplication;
 using Ralsanex.Protocol.Instrument.Framework.Database;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.Database;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
+using Ralsanex.Protocol.Instrument.TFConnectorTypes;
 using Ralsanex.Protocol.Instrument.TFDsnTypes;
 
 namespace Instrument8100G3
@@ -242,10 +245,11 @@ namespace Instrument8100G3
             {
                 if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnSettingCommand(commandName, data)
                     || OnTableEntryCommand(commandName, data) || OnSettingGroupCommand(commandName, data) || OnSendManualErrorCommand(commandName, data)
-                    || OnSendPointerCommand(commandName, data) || OnFeacSendCommand(commandName, data))
+                    || OnSendPointerCommand(commandName, data) || OnFeacSendCommand(commandName, data) || OnFrequencyOffsetCommand(commandName, data))
                 {
                     Notify(commandName);
                     Loop(commandName);
+                    ShowSentFrequency(commandName);
                     FollowLoopbackActive(commandName);
                     Couple(commandName, data);
                 }
@@ -497,6 +501,7 @@ namespace Instrument8100G3
             Coded(created);
             if (!HasCommands(formatter, created, objectID))
                 Measured(created);
+            OfferFrequency(created);
             // The object's state follows its elements' states; the client's presenters (APS, the injection layers,
             // the setups) take an object only in a settled state (Readonly or Editable).
             if (created is DbObject)
@@ -706,7 +711,10 @@ namespace Instrument8100G3
             return changed;
         }
 
-        /// <summary>A test is applied: the held objects' line codings follow its rate; those that change are notified.</summary>
+        /// <summary>
+        /// A test is applied: the held objects' line codings and the frequency sent follow its rate; those that change are
+        /// notified.
+        /// </summary>
         private void OnTestApplied()
         {
             List<string> ids;
@@ -726,6 +734,8 @@ namespace Instrument8100G3
                     m_held[id] = new KeyValuePair<byte[], bool>(bytes, held.Value);
                 ThreadPool.QueueUserWorkItem(state => Notify(id));
             }
+            foreach (string id in ids)
+                ShowSentFrequency(id);
         }
 
         private static Type GenericBase(Type type, Type definition)
@@ -1245,6 +1255,8 @@ namespace Instrument8100G3
                         break;
                     }
             }
+            if (received is DbElecConnStatisticRx)
+                looped |= LoopedFrequency(objectID, (DbElecConnStatisticRx)received, sources);
             return looped;
         }
 
@@ -1658,6 +1670,140 @@ namespace Instrument8100G3
                         sent[codeword.Key] = new List<object>();
                     sent[codeword.Key].Add(codeword.Value);
                 }
+            }
+            return true;
+        }
+
+        #endregion
+
+        #region Frequency
+
+        /// <summary>The offset the electrical connector injection offers, either way from the line rate (ppm).</summary>
+        private const double OffsetRange = 50;
+
+        /// <summary>
+        /// The electrical connector's objects as the instrument starts them: the injection's frequency offset is editable
+        /// over its range, the transmit statistics show the port's line rate.
+        /// </summary>
+        private void OfferFrequency(object created)
+        {
+            var injection = created as DbElecConnInjection;
+            if (injection != null)
+            {
+                injection.FrequencyOffset.State = DataState.Editable;
+                Ranged(injection);
+            }
+            var statistic = created as DbElecConnStatisticTx;
+            if (statistic != null)
+            {
+                Take(statistic.NominalFrequency, (ulong)m_testSetup.LineRate, DataState.Readonly);
+                Take(statistic.Frequency, (ulong)m_testSetup.LineRate, DataState.Readonly);
+            }
+        }
+
+        /// <summary>The injection's offset range, and its offset in the other unit, at the port's line rate.</summary>
+        private void Ranged(DbElecConnInjection injection)
+        {
+            FrequencyOffsetContainer offset = injection.FrequencyOffset.Value;
+            SetOffset(injection.FrequencyOffset.Min, FrequencyOffsetUnit.Ppm, -OffsetRange);
+            SetOffset(injection.FrequencyOffset.Max, FrequencyOffsetUnit.Ppm, OffsetRange);
+            SetOffset(offset, offset.CurrentUnit, offset.Units[offset.CurrentUnit].Value);
+        }
+
+        /// <summary>The offset in the unit given, and in the other at the port's line rate.</summary>
+        private void SetOffset(FrequencyOffsetContainer container, FrequencyOffsetUnit unit, double offset)
+        {
+            double rate = m_testSetup.LineRate;
+            double bps = unit == FrequencyOffsetUnit.Bps ? offset : offset * rate / 1e6;
+            container.CurrentUnit = unit;
+            container.Units[FrequencyOffsetUnit.Bps] = new UnitContainerValue { Value = bps, IsValueSet = true };
+            container.Units[FrequencyOffsetUnit.Ppm] = new UnitContainerValue { Value = rate > 0 ? bps * 1e6 / rate : 0, IsValueSet = true };
+        }
+
+        /// <summary>
+        /// The electrical connector injection's command that sets its frequency offset in a unit
+        /// (CreateSetFrequencyOffsetCommand(unit, offset): the unit's byte, then the offset). False for any other object or command.
+        /// </summary>
+        private bool OnFrequencyOffsetCommand(string objectID, byte[] data)
+        {
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            MethodInfo create = formatter == null ? null : formatter.GetType().GetMethod("CreateSetFrequencyOffsetCommand");
+            var injection = create == null || data.Length != 13 ? null : Read(objectID, formatter) as DbElecConnInjection;
+            if (injection == null || !Enum.IsDefined(typeof(FrequencyOffsetUnit), (int)data[4]))
+                return false;
+            var unit = (FrequencyOffsetUnit)data[4];
+            double offset = BitConverter.ToDouble(data, 5);
+            if (!((ISerializedCommand)create.Invoke(formatter, new object[] { unit, offset })).Data.SequenceEqual(data))
+                return false;
+            SetOffset(injection.FrequencyOffset.Value, unit, offset);
+            lock (m_lock)
+                m_held[objectID] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = injection, Formatter = formatter }, m_held[objectID].Value), m_held[objectID].Value);
+            return true;
+        }
+
+        /// <summary>The frequency the port sends: its line rate, shifted by the injection's offset while its offset is on.</summary>
+        private double SentFrequency(DbElecConnInjection injection)
+        {
+            return m_testSetup.LineRate + (injection != null && injection.FrequencyOffsetStatus.Value ? injection.FrequencyOffset.Value.Units[FrequencyOffsetUnit.Bps].Value : 0);
+        }
+
+        /// <summary>
+        /// After a change of the electrical connector injection (or of the test's rate, which its range follows): the
+        /// transmit statistics of its test application and index show the frequency sent, and the receive ones follow.
+        /// </summary>
+        private void ShowSentFrequency(string objectID)
+        {
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            var injection = Read(objectID, formatter) as DbElecConnInjection;
+            if (injection == null)
+                return;
+            Ranged(injection);
+            byte[] ranged = Write(new Typed { Object = injection, Formatter = formatter }, m_held[objectID].Value);
+            bool rangeChanged;
+            lock (m_lock)
+            {
+                rangeChanged = !ranged.SequenceEqual(m_held[objectID].Key);
+                m_held[objectID] = new KeyValuePair<byte[], bool>(ranged, m_held[objectID].Value);
+            }
+            if (rangeChanged)
+            {
+                Notify(objectID);
+                Loop(objectID);
+            }
+            string application = objectID.Substring(0, objectID.LastIndexOf(NameSeparator) + 1);
+            List<KeyValuePair<string, IDbObjectBinaryFormatter>> statistics;
+            lock (m_lock)
+                statistics = m_sent.Where(sent => sent.Key.StartsWith(application, StringComparison.Ordinal) && Index(sent.Key) == Index(objectID)).ToList();
+            foreach (KeyValuePair<string, IDbObjectBinaryFormatter> statistic in statistics)
+            {
+                var held = Read(statistic.Key, statistic.Value) as DbElecConnStatisticTx;
+                if (held == null)
+                    continue;
+                Take(held.NominalFrequency, (ulong)m_testSetup.LineRate, DataState.Readonly);
+                Take(held.Frequency, (ulong)Math.Round(SentFrequency(injection)), DataState.Readonly);
+                lock (m_lock)
+                    m_held[statistic.Key] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = held, Formatter = statistic.Value }, m_held[statistic.Key].Value), m_held[statistic.Key].Value);
+                Notify(statistic.Key);
+            }
+        }
+
+        /// <summary>
+        /// The electrical connector's receive statistics: the frequency the injection of its index (the one named most
+        /// like it) sends, and its offset from the line rate.
+        /// </summary>
+        private bool LoopedFrequency(string objectID, DbElecConnStatisticRx received, Dictionary<string, object> sources)
+        {
+            var sent = sources.Where(s => s.Value is DbElecConnInjection && Index(s.Key) == Index(objectID))
+                .OrderByDescending(s => Likeness(s.Key, objectID)).Select(s => (DbElecConnInjection)s.Value).FirstOrDefault();
+            double frequency = SentFrequency(sent);
+            Take(received.Frequency, (ulong)Math.Round(frequency), DataState.Readonly);
+            Take(received.LiveFrequency, (ulong)Math.Round(frequency), DataState.Readonly);
+            Take(received.NominalFrequency, (ulong)m_testSetup.LineRate, DataState.Readonly);
+            foreach (DbData<FrequencyOffsetContainer> offset in new[] { received.FrequencyOffset, received.LiveFrequencyOffset })
+            {
+                var container = new FrequencyOffsetContainer();
+                SetOffset(container, FrequencyOffsetUnit.Bps, frequency - m_testSetup.LineRate);
+                Take(offset, container, DataState.Readonly);
             }
             return true;
         }

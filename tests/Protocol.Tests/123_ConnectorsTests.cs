@@ -219,5 +219,23 @@ namespace Protocol.Tests
             }
             Assert.False(GuiConnectorsUtil.isPdh(InterfaceType.Oc3) || GuiConnectorsUtil.isDsn(InterfaceType.Oc3) || GuiConnectorsUtil.isSonetElectric(InterfaceType.Oc3));
         }
+
+        [Fact]
+        public void TheFrequencyOffsetSentShiftsTheFrequencyReceived()
+        {
+            TFSonetSdhOnTheInstrumentTests.WithTemplate<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTDsnPdhBertSetupCtrl>(
+                Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.SonetSdhDsnPdhBertServices.TestTemplateDsnPdhBertID,
+                template => template.Main.Rx.Connector.Electrical.StatisticID, (template, portal, delivered) =>
+            {
+                Func<IDbElecConnStatisticRx> received = () => (IDbElecConnStatisticRx)delivered();
+                var sent = template.Main.Tx.Connector.Electrical.InjectionOperation;
+
+                // The Interface tab's offset (ticked, then typed): sent in bit/s, received at the line rate plus it.
+                sent.FrequencyOffsetStatus = true;
+                sent.SetFrequencyOffset(FrequencyOffsetUnit.Bps, 1000);
+                InstrumentFrameworkTests.WaitFor(() => received().NominalFrequency.Value > 0 && received().LiveFrequency.Value == received().NominalFrequency.Value + 1000);
+                Assert.Equal(1000 * 1e6 / received().NominalFrequency.Value, received().LiveFrequencyOffset.Value.Units[FrequencyOffsetUnit.Ppm].Value, 6);
+            });
+        }
     }
 }

@@ -85,6 +85,13 @@ namespace Protocol.Tests
         internal static void WithTemplate(Func<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl, IDbObjectID> id,
             Action<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl, Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortal, Func<IDbObject>> check)
         {
+            WithTemplate(null, id, check);
+        }
+
+        /// <summary>The same on the template of the given id (null: the instrument's first).</summary>
+        internal static void WithTemplate<T>(string templateID, Func<T, IDbObjectID> id,
+            Action<T, Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortal, Func<IDbObject>> check)
+        {
             const string Registration = "Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert.template.xml";
             string registration = System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, Registration);
             System.IO.File.Copy(System.IO.Path.Combine(ModuleDetection81x880Tests.DetectionDirectory, "..", "..", "..", "..", "..",
@@ -97,8 +104,10 @@ namespace Protocol.Tests
                 {
                     InstrumentFrameworkTests.WaitFor(() => instrument.State == Ralsanex.Kernos.Instrument.State.Operational);
                     var portal = ((Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument.IProtocolInstrument)instrument).CtrlTestPortal;
-                    var template = ((Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortalSetup)portal)
-                        .GetCurrentTestTemplateTyped<Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes.ITTSonetSdhBertSetupCtrl>();
+                    var setup = (Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication.ICtrlTestPortalSetup)portal;
+                    if (templateID != null)
+                        setup.SetCurrentTestTemplate(templateID);
+                    var template = setup.GetCurrentTestTemplateTyped<T>();
                     var ids = new System.Collections.Generic.List<IDbObjectID> { id(template) };
                     var receiver = new InstrumentFrameworkTests.Receiver();
                     var account = portal.ObjectShipmentManager.OpenAccount(
