@@ -128,6 +128,8 @@ namespace FastReporter.Tests
             var services = HostServices.Create();
             var selection = new Mock<IMeasurementSelectionService>();
             selection.Setup(s => s.MeasurementsToRefresh).Returns(new System.Collections.Generic.List<IMeasurement>());
+            // The host's services are one shared instance whose first registration wins: an earlier test's selection goes.
+            services.RemoveService<IMeasurementSelectionService>();
             services.AddService(selection.Object);
             services.AddService(Resources.ResourceManager);
             new OtdrPlugServices { FastReporterHaServiceProvider = services }.InitPlug();
