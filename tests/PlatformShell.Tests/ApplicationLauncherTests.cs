@@ -140,5 +140,38 @@ namespace PlatformShell.Tests
             configuration.StartupModuleApplicationCollection = new ModuleApplicationCollection();
             configuration.StartupApplicationCollection = new ModuleApplicationCollection();
         }
+
+        [Fact]
+        public void StartupListsAreSharedByTheCopyOfTheAssemblyInAnotherProgramsFolder()
+        {
+            // The build copies this assembly into each program's folder: 129 writes the list that 050 reads.
+            string bin = Path.GetDirectoryName(new Uri(typeof(FTB1ConfigurationTests).Assembly.CodeBase).LocalPath);
+            string copy = Path.Combine(Path.GetTempPath(), "ftb1-other-program-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(copy);
+            foreach (string file in Directory.GetFiles(bin))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            ModuleApplicationCollection modules = new ModuleApplicationCollection();
+            modules.Add(new ModuleApplication(new RalleLixAddress(0, 0, 0, 0), new ApplicationManifest { Name = "SEDA", FileName = @"C:\Apps\Seda.exe" }));
+            FTB1Configuration configuration = new FTB1Configuration();
+            configuration.StartupModuleApplicationCollection = modules;
+            AppDomain otherProgram = AppDomain.CreateDomain("other program", null, new AppDomainSetup { ApplicationBase = copy });
+            try
+            {
+                otherProgram.DoCallBack(ReadStartupModuleApplication);
+                Assert.Equal("SEDA", otherProgram.GetData("startup"));
+            }
+            finally
+            {
+                AppDomain.Unload(otherProgram);
+                configuration.StartupModuleApplicationCollection = new ModuleApplicationCollection();
+                Directory.Delete(copy, true);
+            }
+        }
+
+        private static void ReadStartupModuleApplication()
+        {
+            foreach (ModuleApplication module in new FTB1Configuration().StartupModuleApplicationCollection ?? new ModuleApplicationCollection())
+                AppDomain.CurrentDomain.SetData("startup", module.ApplicationManifest.Name);
+        }
     }
 }
