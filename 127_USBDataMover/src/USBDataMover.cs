@@ -615,10 +615,12 @@ namespace USBDataMover
         {
             string text = string.Empty;
             string temp = e.m_drive;
-            double availableFreeSpce = new DriveInfo(e.m_drive).AvailableFreeSpace;
+            long availableFreeBytes, totalBytes, totalFreeBytes;
+            global::USBDataMover.Move.MoveView.GetDiskFreeSpaceEx(e.m_drive, out availableFreeBytes, out totalBytes, out totalFreeBytes);
+            double availableFreeSpce = availableFreeBytes;
 
             // Same trimming as at load, "E:\" to "E:". If the drive is not found in GetDrives, as
-            // for a folder standing in for a drive, the media keeps its name and its disk's free space.
+            // for a folder standing in for a drive, the media keeps its name and the free space of its file system.
             temp = temp.Substring(0, temp.LastIndexOf('\\'));
             text = "(" + temp + ")";
             DriveInfo[] allDrives = DriveInfo.GetDrives();

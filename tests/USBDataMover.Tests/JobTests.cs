@@ -241,7 +241,8 @@ namespace USBDataMover.Tests
         [Fact]
         public void DriveFolder_ArrivesWhenMade_AndIsRemovedWithIt()
         {
-            string folder = Path.Combine(m_root, "usbkey");
+            // On a file system of its own (a tmpfs, which Mono lists among no drives), as a USB key is.
+            string folder = Path.Combine("/dev/shm", "udm-usbkey-" + Guid.NewGuid().ToString("N"));
             var rows = (DataGridView)CreateView<DataMoverPage>().Controls.Find("m_destinationMedia", true).Single();
             // Set after the view is made: it reloads the settings (Settings.Upgrade) as it loads the preferences.
             Settings.Default["RemovableDriveFolder"] = folder;
@@ -251,7 +252,9 @@ namespace USBDataMover.Tests
                 Pump(() => m_service.RemovableMediaList.Any(m => m.RemovableMediaName == folder + "\\"));
                 RemovableMedia media = m_service.RemovableMediaList.Single(m => m.RemovableMediaName == folder + "\\");
                 Assert.Equal("(" + folder + ")", media.FormatedRemovableMediaName);
-                Assert.True(media.AvailalbeFreeSpaceOnRemovableMedia > 0);
+                var df = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("df", "-B1 --output=avail " + folder) { RedirectStandardOutput = true, UseShellExecute = false });
+                double free = double.Parse(df.StandardOutput.ReadToEnd().Split('\n')[1]);
+                Assert.InRange(media.AvailalbeFreeSpaceOnRemovableMedia, free - 1e6, free + 1e6);
                 // Its row shows the name, with no empty editor over it.
                 Assert.False(rows.IsCurrentCellInEditMode);
 
@@ -261,6 +264,8 @@ namespace USBDataMover.Tests
             finally
             {
                 Settings.Default["RemovableDriveFolder"] = string.Empty;
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder);
             }
         }
     }
