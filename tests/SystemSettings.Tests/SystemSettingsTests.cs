@@ -94,6 +94,32 @@ namespace SystemSettings.Tests
         }
 
         [Fact]
+        public void StartupApplicationsListsTheShortcutsWithTheirIcons()
+        {
+            string target = Path.Combine(folder, "Notes.exe");
+            File.WriteAllText(target, "");
+            // A shortcut in the text form the ole32 stand-in's shell link reads: target, then arguments.
+            File.WriteAllText(Path.Combine(folder, "Notes.lnk"), target + "\n\n");
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(StartupApplicationsPresenter.registryKeyUtilityApps))
+                key.SetValue("Notes", Path.Combine(folder, "Notes.lnk"));
+            try
+            {
+                StartupApplicationsView view = new StartupApplicationsView();
+                StartupApplicationsPresenter presenter = new StartupApplicationsPresenter();
+                presenter.Initialize(context, view);
+                presenter.StartDetection();
+
+                var shortcuts = (Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView)view.Controls.Find("xListViewUtilityApps", true)[0];
+                Assert.Equal("Notes", shortcuts.Items[0].SubItems[1].Text);
+                Assert.NotNull(shortcuts.Items[0].SubItems[0].Icon);
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(StartupApplicationsPresenter.registryKeyUtilityApps, false);
+            }
+        }
+
+        [Fact]
         public void RemoteSessionDeniesRemoteDesktopAndInstallsTheVncService()
         {
             RemoteSessionView view = new RemoteSessionView();

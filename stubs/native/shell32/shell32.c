@@ -2,7 +2,10 @@
    shell's Programs tab (035). A special folder is a directory named by the environment variable
    CSIDL_<number in hex> (e.g. CSIDL_17 for the common Programs folder); without it the folder does
    not exist (E_FAIL). File information reports the file's attributes, a file named *.lnk being a shell
-   link (read by the ole32 stand-in's shell link object); no icon is extracted. */
+   link (read by the ole32 stand-in's shell link object). A file's icon is a plain 32x32 square, an
+   HICON as Mono's System.Drawing takes one on Unix: a libgdiplus bitmap (a Mono program's file holds
+   no Win32 icon resources to extract). */
+#include <dlfcn.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -13,6 +16,7 @@
 #define E_FAIL ((int32_t)0x80004005)
 #define MAX_PATH 260
 #define SHGFI_ICON 0x100
+#define PixelFormat32bppARGB 0x26200A
 #define SHGFI_ATTRIBUTES 0x800
 #define SFGAO_LINK 0x00010000u
 #define SFGAO_FOLDER 0x20000000u
@@ -59,6 +63,15 @@ uintptr_t SHGetFileInfoW(const WCHAR *path, uint32_t file_attributes, SHFILEINFO
     if (flags & SHGFI_ATTRIBUTES)
         info->attributes = SFGAO_FILESYSTEM | (S_ISDIR(st.st_mode) ? SFGAO_FOLDER : 0)
             | (i > 4 && strcasecmp(narrow + i - 4, ".lnk") == 0 ? SFGAO_LINK : 0);
+    if (flags & SHGFI_ICON) {
+        static uint32_t pixels[32 * 32];
+        void *gdiplus = dlopen("libgdiplus.so.0", RTLD_LAZY);
+        int (*create)(int, int, int, int, void *, void **) = gdiplus ? (int (*)(int, int, int, int, void *, void **))dlsym(gdiplus, "GdipCreateBitmapFromScan0") : NULL;
+        for (i = 0; i < 32 * 32; i++)
+            pixels[i] = i < 32 || i >= 31 * 32 || i % 32 == 0 || i % 32 == 31 ? 0xFF1F3F7Fu : 0xFFE0E8F0u;
+        if (create == NULL || create(32, 32, 32 * 4, PixelFormat32bppARGB, pixels, &info->icon) != 0)
+            return 0;
+    }
     return 1;
 }
 
