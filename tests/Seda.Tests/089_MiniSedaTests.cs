@@ -12,6 +12,7 @@ using Steema.TeeChart.Styles;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.CD;
 using Ralsanex.Otdr.MiniSeda;
+using Pmd = Ralsanex.Otdr.Pmd;
 using Ralsanex.Otdr.Seda.AppModel;
 using Xunit;
 
@@ -367,6 +368,65 @@ namespace Seda.Tests
                         Directory.Delete(folder, true);
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void IntermediateDataIsSavedWithTheFiberAndDroppedWithoutTheSetting()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "miniseda-" + Guid.NewGuid().ToString("N"));
+            string kept = Path.Combine(folder, "F001" + AppModel.GetFileAppExtension());
+            string dropped = Path.Combine(folder, "F002" + AppModel.GetFileAppExtension());
+            string dataPath = AppModel.GetDataPath();
+            try
+            {
+                // "Keep intermediate data" ticked: the measures keep what the module acquired (a PMD measure's states
+                // of polarization, one frequency each, stand for the module's).
+                CopyOfTheMeasure(kept);
+                AppModel.FileManager.OpenFile(kept, AppModel.FileManager.Fibers);
+                Fiber fiber = AppModel.FileManager.Fibers.Single(f => f.FileName == kept);
+                SingleEndedCD measured = (SingleEndedCD)fiber.AcquisitionCd;
+                var pmd = new Pmd.SingleEndedPmd { Thresholds = new PmdThresholds() };
+                Func<Pmd.SopAcquisition> sop = () => new Pmd.SopAcquisition { PmdAcquisitionDatas = { new Pmd.PmdAcquisitionData { Frequency = 193e12, Px1 = new Pmd.PolarizationData { SummedSamples = new float[] { 1, 2 } }, Px2StartTime = TimeSpan.FromSeconds(3) } } };
+                pmd.PrescanAcquisitions.Add(sop());
+                pmd.PrescanAcquisitionsPolarizationTimeVariation.Add(new Pmd.SopAcquisitionCollection { sop(), sop() });
+                for (int i = 0; i < 8; i++)
+                {
+                    pmd.ScanAcquisitions.Add(sop());
+                }
+                fiber.AcquisitionPmd = pmd;
+                AppModel.FileManager.SaveAs(fiber, kept);
+
+                Fiber reopened = Open(kept);
+                SingleEndedCD cd = (SingleEndedCD)reopened.AcquisitionCd;
+                Assert.Equal(8, cd.CDAcquisitionDatas.Count);
+                Assert.Equal(measured.CDAcquisitionDatas[7].SummedSamples, cd.CDAcquisitionDatas[7].SummedSamples);
+                Assert.Equal(measured.CDAcquisitionDatas[7].Wavelength, cd.CDAcquisitionDatas[7].Wavelength);
+                Pmd.SingleEndedPmd reopenedPmd = (Pmd.SingleEndedPmd)reopened.AcquisitionPmd;
+                Assert.Single(reopenedPmd.PrescanAcquisitions);
+                Assert.Equal(2, reopenedPmd.PrescanAcquisitionsPolarizationTimeVariation.Single().Count);
+                Assert.Equal(8, reopenedPmd.ScanAcquisitions.Count);
+                Pmd.PmdAcquisitionData frequency = reopenedPmd.ScanAcquisitions[7].PmdAcquisitionDatas.Single();
+                Assert.Equal(193e12, frequency.Frequency);
+                Assert.Equal(new float[] { 1, 2 }, frequency.Px1.SummedSamples);
+                Assert.Null(frequency.Py1);
+                Assert.Equal(TimeSpan.FromSeconds(3), frequency.Px2StartTime);
+
+                // Not ticked: MainForm drops them once the measures complete; the file is smaller and opens without them.
+                cd.RemoveUnneededData();
+                reopenedPmd.RemoveUnneededData(6);
+                AppModel.FileManager.SaveAs(reopened, dropped);
+                Assert.True(new FileInfo(dropped).Length < new FileInfo(kept).Length);
+                Fiber trimmed = Open(dropped);
+                Assert.Empty(((SingleEndedCD)trimmed.AcquisitionCd).CDAcquisitionDatas);
+                Assert.Empty(((Pmd.SingleEndedPmd)trimmed.AcquisitionPmd).PrescanAcquisitions);
+                Assert.Equal(6, ((Pmd.SingleEndedPmd)trimmed.AcquisitionPmd).ScanAcquisitions.Count);
+            }
+            finally
+            {
+                AppModel.FileManager.Fibers.RemoveAll(f => f.FileName == kept || f.FileName == dropped);
+                AppModel.SetDataPath(dataPath);
+                Directory.Delete(folder, true);
             }
         }
 

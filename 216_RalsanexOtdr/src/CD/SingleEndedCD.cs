@@ -42,7 +42,8 @@ namespace Ralsanex.Otdr.CD
         private PhysicalFiberCharacteristics physicalFiberCharacteristic = new PhysicalFiberCharacteristics();
         private CustomIDConfigurationCollection customIDConfigurationList = new CustomIDConfigurationCollection();
         // The instrument's working data: the fiber check traces and the acquisitions the dispersion was computed from.
-        // They are not stored with the measure.
+        // The acquisitions are stored with the measure unless RemoveUnneededData dropped them; the fiber check traces
+        // are not (an OTDR trace's serialization is not one the measure's file format writes).
         private CDAcquisitionDataCollection cdAcquisitionDatas = new CDAcquisitionDataCollection();
         private SinglePulseTraceCollection fiberCheckAcquisitions = new SinglePulseTraceCollection();
 
@@ -93,6 +94,7 @@ namespace Ralsanex.Otdr.CD
                 fiber.HelixFactor = info.GetDouble("helixFactor");
                 fiber.StartPosition = info.GetDouble("startPosition");
                 this.physicalFiberCharacteristic = fiber;
+                this.cdAcquisitionDatas = (CDAcquisitionDataCollection)info.GetValue("cdAcquisitionDatas", typeof(CDAcquisitionDataCollection));
             }
             catch (SerializationException)
             {
@@ -137,6 +139,7 @@ namespace Ralsanex.Otdr.CD
             info.AddValue("rbs", fiber.Rbs);
             info.AddValue("helixFactor", fiber.HelixFactor);
             info.AddValue("startPosition", fiber.StartPosition);
+            info.AddValue("cdAcquisitionDatas", this.cdAcquisitionDatas);
         }
 
         protected SingleEndedCD(SerializationInfo info, StreamingContext context)

@@ -10,7 +10,9 @@ namespace Ralsanex.Otdr.Pmd
     /// A PMD measure taken from one end of the fiber by the CD/PMD module, with the characteristics of the fiber
     /// it was taken on, the acquisition settings the module reports and the plan of the measure (states of
     /// polarization per test, number of tests). The prescan, scan and fiber check acquisitions are the
-    /// instrument's working data and are not stored with the measure.
+    /// instrument's working data; the prescan and scan acquisitions are stored with the measure unless
+    /// RemoveUnneededData dropped them, the fiber check traces are not (an OTDR trace's serialization is not one
+    /// the measure's file format writes).
     /// </summary>
     [Serializable]
     public class SingleEndedPmd : PmdMeasure, IPmdNumberOfTest
@@ -85,6 +87,12 @@ namespace Ralsanex.Otdr.Pmd
                 this.numberOfSopPerTest = info.GetInt32("numberOfSopPerTest");
                 this.numberOfTest = info.GetInt32("numberOfTest");
                 this.polarizationTimeVariationAcquisitionCheck = info.GetBoolean("polarizationTimeVariationAcquisitionCheck");
+                this.prescanAcquisitions = (SopAcquisitionCollection)info.GetValue("prescanAcquisitions", typeof(SopAcquisitionCollection));
+                foreach (SopAcquisitionCollection acquisitions in (SopAcquisitionCollection[])info.GetValue("prescanAcquisitionsPolarizationTimeVariation", typeof(SopAcquisitionCollection[])))
+                {
+                    this.prescanAcquisitionsPolarizationTimeVariation.Add(acquisitions);
+                }
+                this.scanAcquisitions = (SopAcquisitionCollection)info.GetValue("scanAcquisitions", typeof(SopAcquisitionCollection));
             }
             catch (SerializationException)
             {
@@ -124,6 +132,11 @@ namespace Ralsanex.Otdr.Pmd
             info.AddValue("numberOfSopPerTest", this.numberOfSopPerTest);
             info.AddValue("numberOfTest", this.numberOfTest);
             info.AddValue("polarizationTimeVariationAcquisitionCheck", this.polarizationTimeVariationAcquisitionCheck);
+            info.AddValue("prescanAcquisitions", this.prescanAcquisitions);
+            SopAcquisitionCollection[] timeVariation = new SopAcquisitionCollection[this.prescanAcquisitionsPolarizationTimeVariation.Count];
+            this.prescanAcquisitionsPolarizationTimeVariation.CopyTo(timeVariation, 0);
+            info.AddValue("prescanAcquisitionsPolarizationTimeVariation", timeVariation);
+            info.AddValue("scanAcquisitions", this.scanAcquisitions);
         }
 
         protected SingleEndedPmd(SerializationInfo info, StreamingContext context)
