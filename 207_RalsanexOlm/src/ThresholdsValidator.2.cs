@@ -274,6 +274,24 @@ namespace Ralsanex.Olm
 		}
 
 		/// <summary>
+		/// The OTDR thresholds validator (216) gives a value past its limit as Out, one within it as Good, and
+		/// None when no limit applies or no value was read; the link checks here read the first two as
+		/// ExceedThresholdFail and Pass.
+		/// </summary>
+		private static MeasureState LinkState(MeasureState otdrState)
+		{
+			switch (otdrState)
+			{
+				case MeasureState.Out:
+					return MeasureState.ExceedThresholdFail;
+				case MeasureState.Good:
+					return MeasureState.Pass;
+				default:
+					return otdrState;
+			}
+		}
+
+		/// <summary>
 		/// Validates the link loss.
 		/// </summary>
 		/// <param name="linkLoss">The link loss.</param>
@@ -327,7 +345,7 @@ namespace Ralsanex.Olm
 			string strLinkLoss = linkLoss.ToString(OtdrFormatter.Loss);
 
 			// max span loss
-			MeasureState localRes = this.otdrThresholdsValidator.ValidateMaximumSpanLoss(strLinkLoss);
+			MeasureState localRes = LinkState(this.otdrThresholdsValidator.ValidateMaximumSpanLoss(strLinkLoss));
 			// Records which maximum threshold was actually used, so it can be reported as the
 			// link-loss limit.
 			UsedThresholdValues.MaximumLinkLoss = this.otdrThresholdsValidator.UsedThresholdValues.MaximumSpanLoss;
@@ -355,7 +373,7 @@ namespace Ralsanex.Olm
 			}
 
 			// min span loss
-			localRes = this.otdrThresholdsValidator.ValidateMinimumSpanLoss(strLinkLoss);
+			localRes = LinkState(this.otdrThresholdsValidator.ValidateMinimumSpanLoss(strLinkLoss));
 
 			if (localRes == MeasureState.ExceedThresholdFail || localRes == MeasureState.ExceedThresholdNotApplicable)
 			{
@@ -448,7 +466,7 @@ namespace Ralsanex.Olm
 			// below discards it.
 			bool bMaximumSpanLossApplicable = tempThres != null && IsApplicable(tempThres.MaximumSpanLoss);
 			// max span loss
-			MeasureState localRes = this.otdrThresholdsValidator.ValidateMaximumSpanLoss(linkLoss);
+			MeasureState localRes = LinkState(this.otdrThresholdsValidator.ValidateMaximumSpanLoss(linkLoss));
 			UsedThresholdValues.MaximumLinkLoss = this.otdrThresholdsValidator.UsedThresholdValues.MaximumSpanLoss;
 
 			// Restores the configured maximum. It must run before any return so that the override
@@ -503,7 +521,7 @@ namespace Ralsanex.Olm
 
 
 			// min span loss
-			localRes = this.otdrThresholdsValidator.ValidateMinimumSpanLoss(linkLoss);
+			localRes = LinkState(this.otdrThresholdsValidator.ValidateMinimumSpanLoss(linkLoss));
 
 
 			if (localRes == MeasureState.ExceedThresholdFail || localRes == MeasureState.ExceedThresholdNotApplicable)
@@ -577,7 +595,7 @@ namespace Ralsanex.Olm
 
 
 			// cumulated Loss
-			MeasureState localRes = this.otdrThresholdsValidator.ValidateCumulatedLoss(strCumulatedLoss);
+			MeasureState localRes = LinkState(this.otdrThresholdsValidator.ValidateCumulatedLoss(strCumulatedLoss));
 
 			if (localRes == MeasureState.ExceedThresholdFail || localRes == MeasureState.ExceedThresholdNotApplicable)
 			{
@@ -649,7 +667,7 @@ namespace Ralsanex.Olm
 
 
 			// AverageSpliceLoss
-			MeasureState localRes = this.otdrThresholdsValidator.ValidateAverageSpliceLoss(strAverageSpliceLoss);
+			MeasureState localRes = LinkState(this.otdrThresholdsValidator.ValidateAverageSpliceLoss(strAverageSpliceLoss));
 
 			if (localRes == MeasureState.ExceedThresholdFail || localRes == MeasureState.ExceedThresholdNotApplicable)
 			{
@@ -715,7 +733,7 @@ namespace Ralsanex.Olm
 		private MeasureState ValidateLinkOrl(Orl linkOrl, ref bool globalPassNotAllowed)
 		{
 			// The ref overload lets the OTDR validator raise the global no-pass flag itself.
-			MeasureState res = this.otdrThresholdsValidator.ValidateSpanOrl(linkOrl.ToString(OtdrFormatter), ref globalPassNotAllowed);
+			MeasureState res = LinkState(this.otdrThresholdsValidator.ValidateSpanOrl(linkOrl.ToString(OtdrFormatter), ref globalPassNotAllowed));
 
 
 			if (res == MeasureState.ExceedThresholdWarning || res == MeasureState.ExceedThresholdPreWarning)
@@ -737,7 +755,7 @@ namespace Ralsanex.Olm
 		/// <returns></returns>
 		public MeasureState ValidateLinkOrl(string linkOrl)
 		{
-			MeasureState res = this.otdrThresholdsValidator.ValidateSpanOrl(linkOrl);
+			MeasureState res = LinkState(this.otdrThresholdsValidator.ValidateSpanOrl(linkOrl));
 
 			if (res == MeasureState.ExceedThresholdWarning || res == MeasureState.ExceedThresholdPreWarning)
 			{

@@ -48,7 +48,7 @@ namespace Ralsanex.Olm
                     measurement.CultureDependent.LinkLengthState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                 }
 
-                if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                 {
                     atLeastOneFailed = true;
                 }
@@ -69,7 +69,7 @@ namespace Ralsanex.Olm
                         linkResult.CultureDependent.LossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -92,7 +92,7 @@ namespace Ralsanex.Olm
                         linkResult.CultureDependent.OrlState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -122,7 +122,7 @@ namespace Ralsanex.Olm
                         linkResult.CultureDependent.AverageSpliceLossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -138,7 +138,7 @@ namespace Ralsanex.Olm
                         linkResult.CultureDependent.FrontEndLossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -548,7 +548,7 @@ namespace Ralsanex.Olm
                     measurement.CultureDependent.LinkLengthState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                 }
 
-                if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                 {
                     atLeastOneFailed = true;
                 }
@@ -571,7 +571,7 @@ namespace Ralsanex.Olm
                         bidirectionalResult.CultureDependent.LossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -592,7 +592,7 @@ namespace Ralsanex.Olm
                         bidirectionalResult.CultureDependent.OrlState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -608,7 +608,7 @@ namespace Ralsanex.Olm
                         bidirectionalResult.CultureDependent.AverageSpliceLossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -624,7 +624,7 @@ namespace Ralsanex.Olm
                         bidirectionalResult.CultureDependent.FrontEndLossState = linkLengthState & ~(MeasureState.Fail | MeasureState.Warning);
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.ExceedThresholdFail)
                     {
                         atLeastOneFailed = true;
                     }

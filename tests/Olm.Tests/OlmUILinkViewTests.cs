@@ -1,9 +1,14 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Ralsanex.FastReporter.LinkViewData.LinearViewData;
 using Ralsanex.Olm;
+using Ralsanex.Kernos.Threshold;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
+using Ralsanex.Otdr.Threshold;
 using Xunit;
+using Status = Ralsanex.FastReporter.LinkViewData.LinkViewData.Status;
 
 namespace Olm.Tests
 {
@@ -37,6 +42,41 @@ namespace Olm.Tests
 
             List<double> listed = builder.LinkViewSpecific.ElementsLinkedList.Select(group => group[0].Position.Value).ToList();
             Assert.Equal(positions, listed);
+        }
+
+        /// <summary>
+        /// A test configuration whose maximum link loss at 1310 nm is 0.6 dB, saved and read back as Tc modify and Tc
+        /// select do, judges a 0.780 dB link loss a fail (and the link with it) and a 0.500 dB one a pass; the ORL, with no
+        /// value to judge, is no fail, and the link length, within its limits, passes.
+        /// </summary>
+        [Fact]
+        public void LinkLossPastTheMaximumOfASavedTestConfigurationFailsTheLink()
+        {
+            OlmData setup = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm"));
+            var threshold = (BasicThreshold)setup.OlmMeasures[0].Thresholds.Otdr[0].Clone();
+            threshold.Wavelength = 1310e-9;
+            threshold.MaximumSpanLoss = new ThresholdValue { Fail = 0.6, Applicable = true };
+            setup.OlmMeasures[0].Thresholds.Otdr.Add(threshold);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".iolmcfg");
+            OlmStorage.Save(setup, file);
+            OlmMeasurement measurement = OlmStorage.Load(file).OlmMeasures[0];
+            File.Delete(file);
+            measurement.CompletionStatus = CompletionStatus.Completed;
+            measurement.LinkLength = 800;
+            var result = new Ralsanex.Olm.LinkResult { Wavelength = 1310e-9, Loss = 0.78, Orl = double.NaN };
+            measurement.LinkResults.Add(result);
+
+            foreach (var expected in new[] { Tuple.Create(0.78, Status.Fail), Tuple.Create(0.5, Status.Pass) })
+            {
+                result.Loss = expected.Item1;
+                var builder = new OlmMeasurementDataBuilder(new MeasurementPair(measurement));
+                builder.SetElements();
+                var information = builder.LinkViewSpecific.LinkInformation;
+                Assert.Equal(expected.Item2, information.TotalOlm[0].Loss.Status);
+                Assert.Equal(expected.Item2, information.GlobalStatusFromMeasurement);
+                Assert.NotEqual(Status.Fail, information.TotalOlm[0].Orl.Status);
+                Assert.Equal(Status.Pass, information.Length.Status);
+            }
         }
     }
 }

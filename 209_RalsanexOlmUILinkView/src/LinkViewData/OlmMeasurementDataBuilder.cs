@@ -537,15 +537,20 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		private Status GetLinkViewStatus(MeasureState measureState)
 		{
 			Status status;
-			// Pass is treated as a pass and Warning as a warning; every other
-			// state, including unknown ones, becomes Failed.
-			if (measureState == MeasureState.Pass)
+			// The validator (207) gives a link value within its limits as Pass (a link length as ExceedThresholdWarning,
+			// which it turns into Pass where a pass cannot be proved), a measurement with no problem as WellPerformed, and
+			// None where no limit applies (no verdict); Warning is a warning, and every other state becomes Failed.
+			if (measureState == MeasureState.Pass || measureState == MeasureState.ExceedThresholdWarning || measureState == MeasureState.WellPerformed)
 			{
 				status = Status.Pass;
 			}
 			else if (measureState == MeasureState.Warning)
 			{
 				status = Status.Warning;
+			}
+			else if (measureState == MeasureState.None)
+			{
+				status = Status.NotSpecified;
 			}
 			else
 			{

@@ -227,12 +227,13 @@ namespace Ralsanex.Otdr.Threshold
 
         // What the OLM model (207) asks of a threshold collection.
 
-        /// <summary>Whether any set holds an applicable threshold.</summary>
+        /// <summary>Whether any set holds an applicable threshold; while a file is read (its owner asks in its own
+        /// constructor), the sets are those the file holds, which the collection takes again in OnDeserialization.</summary>
         public bool AreThresholdsPresent
         {
             get
             {
-                foreach (BasicThreshold item in this.Items)
+                foreach (BasicThreshold item in (IEnumerable<BasicThreshold>)this.loadedItems ?? this.Items)
                 {
                     if (item == null)
                         continue;
