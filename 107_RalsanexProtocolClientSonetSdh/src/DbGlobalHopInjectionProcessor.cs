@@ -182,9 +182,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         protected override System.Collections.Generic.List<Application.Core.GlobalInjectionMode> GetValidAlarmModes()
         {
-            // Alarms allow only None, so no alarm injection mode can be chosen for this layer.
+            // Alarms allow only Continuous (on until stopped, no amount or rate), so no other alarm injection mode can be chosen for this layer.
             var modes = new System.Collections.Generic.List<Application.Core.GlobalInjectionMode>(new Application.Core.GlobalInjectionMode[] {
-                Application.Core.GlobalInjectionMode.Manual,
+                Application.Core.GlobalInjectionMode.Continuous,
             });
 
             return modes;

@@ -163,10 +163,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         protected override System.Collections.Generic.List<Ralsanex.Protocol.Application.Core.GlobalInjectionMode> GetValidAlarmModes()
         {
-            // Only None is offered for alarms, so alarm injection cannot be selected for this
-            // layer.
+            // Only Continuous (on until stopped, no amount or rate) is offered for alarms, so no
+            // other alarm injection mode can be selected for this layer.
             var modes = new System.Collections.Generic.List<Application.Core.GlobalInjectionMode>(new Application.Core.GlobalInjectionMode[] {
-                Application.Core.GlobalInjectionMode.Manual,
+                Application.Core.GlobalInjectionMode.Continuous,
             });
 
             return modes;
