@@ -3,7 +3,7 @@
 // read before it is written starts as a new object of the type the client's database registers under its id, its tables keyed by an enumeration (such
 // as thresholds and their units) holding an entry for each name. The objects of the framework's test case handler
 // that the instrument itself runs are kept as the framework's own types, written and read with its own formatters:
-// the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and
+// the test injection (start, stop, which ends the alarms generated, resets), the test timer (duration, delayed start and stop) and
 // the chronometer, whose start time (read-only) is the test's start and whose running time counts the seconds of the test, and the logger, which records the test's
 // start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
 // registered for notification. The loop codes (the DSn/PDH persistent settings' user codes, the DS1 loop code
@@ -33,6 +33,7 @@ using Ralsanex.Protocol.Instrument.FrameworkTypes.Database;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
 using Ralsanex.Protocol.Instrument.TFConnectorTypes;
 using Ralsanex.Protocol.Instrument.TFDsnTypes;
+using Ralsanex.Protocol.Instrument.TFPatternTypes;
 
 namespace Instrument8100G3
 {
@@ -255,11 +256,13 @@ namespace Instrument8100G3
                 }
                 return;
             }
+            bool running;
             lock (m_lock)
             {
                 Typed typed = TestCaseHandlerObject(commandName);
                 if (typed == null)
                     return;
+                running = m_testInject.RunningStatus.Value;
                 if (typed.Object == m_testInject)
                     OnTestInjectCommand(command, data);
                 else if (typed.Object == m_timer)
@@ -277,6 +280,11 @@ namespace Instrument8100G3
                     ((DbExpertModeInjection)typed.Object).AnalyzerStatus.Value = BitConverter.ToBoolean(data, 4);
             }
             Notify(commandName);
+            // A test the timer starts or stops is started or stopped as by the test's own command.
+            if (running != Running && commandName != m_testInjectId)
+                Notify(m_testInjectId);
+            if (running && !Running)
+                EndAlarms();
             Notify(m_loggerDeltaId);
             if (m_countsReset)
                 Loop(null);
@@ -361,6 +369,25 @@ namespace Instrument8100G3
                 m_timer.TimerState.Value = DelayedTestActivationTimerState.Stopped;
         }
 
+        /// <summary>An alarm generated ends with its test: each transmit object that generates one stops.</summary>
+        private void EndAlarms()
+        {
+            List<KeyValuePair<string, IDbObjectBinaryFormatter>> sent;
+            lock (m_lock)
+                sent = m_sent.ToList();
+            foreach (KeyValuePair<string, IDbObjectBinaryFormatter> source in sent)
+            {
+                var injection = Read(source.Key, source.Value) as DbBaseInjection;
+                if (injection == null || !injection.AlarmGenerationStatus.Value)
+                    continue;
+                injection.AlarmGenerationStatus.Value = false;
+                lock (m_lock)
+                    m_held[source.Key] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = injection, Formatter = source.Value }, m_held[source.Key].Value), m_held[source.Key].Value);
+                Notify(source.Key);
+                Loop(source.Key);
+            }
+        }
+
         /// <summary>A test that runs can be stopped, one that does not can be started.</summary>
         private void UpdateOperations()
         {
@@ -384,6 +411,8 @@ namespace Instrument8100G3
             m_chronometer.RunningTimer.Value = 0;
             m_sentErrors.Clear();
             m_alarmSeconds.Clear();
+            m_disruptions.Clear();
+            m_disrupted = false;
             m_feacSent.Clear();
             foreach (Pointer pointer in m_pointers.Values)
                 pointer.Offset = 0;
@@ -423,12 +452,16 @@ namespace Instrument8100G3
                 Notify(m_testInjectId);
                 Notify(m_timerId);
                 Notify(m_loggerDeltaId);
+                if (!Running)
+                    EndAlarms();
             }
             Notify(m_chronometerId);
             bool sentLastSecond;
             lock (m_lock)
                 sentLastSecond = m_sentErrors.Values.SelectMany(sent => sent.Values).Any(errors => errors.Last == Now - 1);
             if (Running)
+            {
+                bool alarmed = false;
                 foreach (KeyValuePair<string, object> source in Sources())
                 {
                     var injection = source.Value as DbBaseInjection;
@@ -436,7 +469,19 @@ namespace Instrument8100G3
                         CountSecond(source.Key + NameSeparator + Value(Data(injection, "AlarmType")));
                     if (injection != null && injection.AutomatedErrorGenerationStatus.Value)
                         CountSecond(source.Key + NameSeparator + "Errors" + NameSeparator + Value(Data(injection, "AutomatedErrorType")));
+                    alarmed |= injection != null && injection.AlarmGenerationStatus.Value;
                 }
+                lock (m_lock)
+                {
+                    foreach (string mismatch in m_mismatches.ToList())
+                        CountSecond(mismatch);
+                    if (alarmed && m_disrupted)
+                        m_disruptions[m_disruptions.Count - 1]++;
+                    else if (alarmed)
+                        m_disruptions.Add(1);
+                    m_disrupted = alarmed;
+                }
+            }
             if (sentLastSecond || Running || m_countsReset)
                 Loop(null);
         }
@@ -1105,7 +1150,8 @@ namespace Instrument8100G3
         /// label, APS bytes; the overhead bytes of a table by id); a received trace is the message sent in the sent
         /// format; the errors of the type the transmit object injects count those sent by hand while the test runs (and
         /// their seconds; errors generated at a rate show that rate and count their seconds), the alarm it generates is
-        /// present (and counts its seconds); the DS3 FEAC codewords sent are
+        /// present (and counts its seconds; its history is that of the test); TIM and PLM follow the expectations (see
+        /// Mismatched) and the service disruption the alarms (see LoopedSdt); the DS3 FEAC codewords sent are
         /// received; the pointer increments, decrements and new pointers sent by hand are counted as errors sent by hand, and the pointer
         /// value and offset received are those sent. The transmit object is the one of the same index whose test application is named most like the
         /// receiving one.
@@ -1201,7 +1247,7 @@ namespace Instrument8100G3
         {
             IDbObjectBinaryFormatter changed = null;
             lock (m_lock)
-                if (changedID != null && !m_sent.TryGetValue(changedID, out changed))
+                if (changedID != null && !m_sent.TryGetValue(changedID, out changed) && !Received.IsMatch(changedID))
                     return;
             object source = changed == null ? null : Read(changedID, changed);
             List<KeyValuePair<string, IDbObjectBinaryFormatter>> ids;
@@ -1240,6 +1286,8 @@ namespace Instrument8100G3
                 return LoopedFeac(objectID, (DbDs3FeacStatisticRx)received, sources);
             if (received is DbEpmsStatisticRx)
                 return LoopedEpms(objectID, (DbEpmsStatisticRx)received, sources);
+            if (received is DbSdtStatisticRx)
+                return LoopedSdt((DbSdtStatisticRx)received);
             bool looped = false;
             List<KeyValuePair<string, object>> candidates = sources.Where(s => Index(s.Key) == Index(objectID))
                 .OrderByDescending(s => Likeness(s.Key, objectID)).ToList();
@@ -1257,7 +1305,96 @@ namespace Instrument8100G3
             }
             if (received is DbElecConnStatisticRx)
                 looped |= LoopedFrequency(objectID, (DbElecConnStatisticRx)received, sources);
+            looped |= Mismatched(objectID, received, "Tim");
+            looped |= Mismatched(objectID, received, "Plm");
             return looped;
+        }
+
+        /// <summary>The receive objects' alarms present for a trace or a label other than the one expected, by their ids and the alarms' names.</summary>
+        private readonly HashSet<string> m_mismatches = new HashSet<string>();
+
+        /// <summary>
+        /// TIM (trace identifier mismatch) or PLM (payload label mismatch): the received trace of the expected format, or
+        /// the received signal label, differs from the one its receive side expects (the Injection of the Statistic) while
+        /// it monitors it. The alarm is then present (and counts its seconds) beside those generated.
+        /// </summary>
+        private bool Mismatched(string objectID, object received, string alarmName)
+        {
+            var alarms = Data(received, "Alarms") as System.Collections.IDictionary;
+            object key = alarms == null ? null : alarms.Keys.Cast<object>().FirstOrDefault(k => k.ToString() == alarmName);
+            string name = objectID.Substring(objectID.LastIndexOf(NameSeparator) + 1);
+            string expectedID = objectID.Substring(0, objectID.Length - name.Length) + name.Replace("Statistic", "Injection");
+            object expected = key == null || expectedID == objectID ? null : Read(expectedID, Formatter(expectedID));
+            if (expected == null)
+                return false;
+            bool mismatch;
+            if (alarmName == "Tim")
+            {
+                var traces = Data(expected, "ExpectedTraceMessages") as System.Collections.IDictionary;
+                object format = Value(Data(expected, "ExpectedTraceFormat"));
+                var trace = Value(Data(received, "Trace") ?? Data(received, "TraceMessage")) as StringContainerT50;
+                mismatch = Equals(Value(Data(expected, "TimMonitoringStatus") ?? Data(expected, "EnableTim")), true) && traces != null && format != null
+                    && traces.Contains(format) && trace != null && ((StringContainerT50)Value(traces[format])).StringEncoded != trace.StringEncoded;
+            }
+            else
+            {
+                object label = Value(Data(received, "PathSignalLabel"));
+                mismatch = Equals(Value(Data(expected, "PlmMonitoringStatus")), true) && label != null && !label.Equals(Value(Data(expected, "ExpectedPathSignalLabel")));
+            }
+            var alarm = (DbData<AlarmContainer>)alarms[key];
+            uint seconds;
+            lock (m_lock)
+            {
+                if (mismatch)
+                    m_mismatches.Add(objectID + NameSeparator + alarmName);
+                else
+                    m_mismatches.Remove(objectID + NameSeparator + alarmName);
+                if (!m_alarmSeconds.TryGetValue(objectID + NameSeparator + alarmName, out seconds))
+                    seconds = 0;
+            }
+            if (alarm.Value == null || !mismatch && seconds == 0)
+                return false;
+            if (mismatch)
+                alarm.Value.Current = AlarmState.Present;
+            alarm.Value.Second += seconds;
+            alarm.Value.History = AlarmState.Present;
+            alarm.State = DataState.Readonly;
+            return true;
+        }
+
+        /// <summary>The seconds of each service disruption of the running test, in order, and whether one lasts.</summary>
+        private readonly List<uint> m_disruptions = new List<uint>();
+        private bool m_disrupted;
+
+        /// <summary>
+        /// Service disruption: the seconds in which the transmit objects generate an alarm, each run of them one
+        /// disruption (its time in microseconds); the disruption alarm is present while one lasts.
+        /// </summary>
+        private bool LoopedSdt(DbSdtStatisticRx sdt)
+        {
+            const ulong Microseconds = 1000000;
+            List<uint> disruptions;
+            bool disrupted;
+            lock (m_lock)
+            {
+                disruptions = m_disruptions.ToList();
+                disrupted = m_disrupted;
+            }
+            ulong total = (ulong)disruptions.Sum(d => (long)d) * Microseconds;
+            Take(sdt.TotalDisruptionCount, (ulong)disruptions.Count, DataState.Readonly);
+            Take(sdt.TotalDisruptionTime, total, DataState.Readonly);
+            Take(sdt.AverageDisruptionTime, disruptions.Count == 0 ? 0 : total / (ulong)disruptions.Count, DataState.Readonly);
+            Take(sdt.ShortestDisruptionTime, disruptions.Count == 0 ? 0 : disruptions.Min() * Microseconds, DataState.Readonly);
+            Take(sdt.LongestDisruptionTime, disruptions.Count == 0 ? 0 : disruptions.Max() * Microseconds, DataState.Readonly);
+            Take(sdt.LastDisruptionTime, disruptions.Count == 0 ? 0 : disruptions.Last() * Microseconds, DataState.Readonly);
+            foreach (DbData<AlarmContainer> alarm in sdt.Alarms.Values.Where(a => a.Value != null))
+            {
+                alarm.Value.Current = disrupted ? AlarmState.Present : AlarmState.Absent;
+                alarm.Value.History = disruptions.Count > 0 ? AlarmState.Present : AlarmState.Absent;
+                alarm.Value.Second = (uint)disruptions.Sum(d => (long)d);
+                alarm.State = DataState.Readonly;
+            }
+            return true;
         }
 
         /// <summary>
@@ -1266,8 +1403,8 @@ namespace Instrument8100G3
         /// sent errors or alarms first): the errors sent by hand (EC, and BBE, each in one block of a 125 µs frame), the
         /// seconds with errors sent by hand, errors generated at a rate or an alarm (ES), the alarm seconds (SES), the
         /// seconds free of them (EFS) and the ratios to the available seconds (all: no unavailable time is counted).
-        /// An RDI sent (a remote defect indication: the far end reports its defect) counts its seconds on the far end, and
-        /// on it alone. False when no injection of its index is held.
+        /// An RDI or a REI sent (the far end reports its defect or its errors) counts on the far end (its errors and
+        /// seconds), and on it alone. False when no injection of its index is held.
         /// </summary>
         private bool LoopedEpms(string objectID, DbEpmsStatisticRx epms, Dictionary<string, object> sources)
         {
@@ -1287,15 +1424,15 @@ namespace Instrument8100G3
                     .Select(s => s.Key).FirstOrDefault();
                 if (sourceID == null)
                     return false;
-                Dictionary<object, SentErrors> sent = null;
-                if (!far)
-                    m_sentErrors.TryGetValue(sourceID, out sent);
-                errors = sent == null ? 0 : sent.Values.Aggregate(0UL, (sum, e) => sum + e.Count);
+                Dictionary<object, SentErrors> all;
+                m_sentErrors.TryGetValue(sourceID, out all);
+                List<SentErrors> sent = all == null ? new List<SentErrors>() : all.Where(e => FarEnd(e.Key.ToString()) == far).Select(e => e.Value).ToList();
+                errors = sent.Aggregate(0UL, (sum, e) => sum + e.Count);
                 running = (uint)Math.Max(0, m_chronometer.RunningTimer.Value);
                 List<KeyValuePair<string, uint>> seconds = m_alarmSeconds.Where(s => s.Key.StartsWith(sourceID + NameSeparator, StringComparison.Ordinal)
-                    && s.Key.Substring(s.Key.LastIndexOf(NameSeparator) + 1).Contains("Rdi") == far).ToList();
+                    && FarEnd(s.Key.Substring(s.Key.LastIndexOf(NameSeparator) + 1)) == far).ToList();
                 severe = Math.Min(running, (uint)seconds.Where(s => !s.Key.StartsWith(sourceID + NameSeparator + "Errors" + NameSeparator, StringComparison.Ordinal)).Sum(s => s.Value));
-                errored = Math.Min(running, (uint)(seconds.Sum(s => s.Value) + (sent == null ? 0 : sent.Values.SelectMany(e => e.Seconds).Distinct().Count())));
+                errored = Math.Min(running, (uint)(seconds.Sum(s => s.Value) + sent.SelectMany(e => e.Seconds).Distinct().Count()));
             }
             epms.Ec.Value = epms.Bbe.Value = errors;
             epms.Es.Value = errored;
@@ -1307,6 +1444,12 @@ namespace Instrument8100G3
             epms.Sesr.Value = running == 0 ? 0 : (double)severe / running;
             epms.Bber.Value = running == severe ? 0 : errors / ((running - severe) * BlocksPerSecond);
             return true;
+        }
+
+        /// <summary>An RDI (remote defect indication) or a REI (remote error indication) reports what the far end receives.</summary>
+        private static bool FarEnd(string type)
+        {
+            return type.Contains("Rdi") || type.Contains("Rei");
         }
 
         /// <summary>The received data follows the data the source sends under its name; false if the source sends none such.</summary>
@@ -1354,11 +1497,11 @@ namespace Instrument8100G3
                     if (alarm.Value == null)
                         continue;
                     alarm.Value.Current = key.Equals(generated) ? AlarmState.Present : AlarmState.Absent;
-                    if (alarm.Value.Current == AlarmState.Present)
-                        alarm.Value.History = AlarmState.Present;
                     uint seconds;
                     lock (m_lock)
                         alarm.Value.Second = m_alarmSeconds.TryGetValue(sourceID + NameSeparator + key, out seconds) ? seconds : 0;
+                    // The history holds the alarms of this test (its seconds are cleared when it starts).
+                    alarm.Value.History = alarm.Value.Second > 0 || alarm.Value.Current == AlarmState.Present ? AlarmState.Present : AlarmState.Absent;
                     alarm.State = DataState.Readonly;
                 }
                 return true;

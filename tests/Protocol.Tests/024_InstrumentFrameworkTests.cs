@@ -114,6 +114,33 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void DemoMode_ATestTheTimerStartsAndStopsRunsAsAnUntimedOne()
+        {
+            using (var instrument = new DemoInstrument())
+            {
+                WaitFor(() => instrument.State == State.Operational);
+                ICtrlTestPortal portal = ((IProtocolInstrument)instrument).CtrlTestPortal;
+                ITATestCaseHandler handler = portal.TestCaseHandler;
+                var receiver = new Receiver();
+                ObjectShipmentAccountID account = portal.ObjectShipmentManager.OpenAccount(ObjectShipmentConfiguration.InstantDelivery, receiver);
+                portal.ObjectShipmentManager.AddObjectsToShipment(account, new List<IDbObjectID> { handler.TestActivationID });
+                Func<ITestActivation> activation = () => receiver.Get<ITestActivation>(handler.TestActivationID);
+                WaitFor(() => activation() != null);
+
+                // Global's Test Timer (User Defined, 2 s): Start starts the instrument's timer, which runs the test
+                // and stops it when the duration ends; the test's running state follows (Start/Stop, Results, report).
+                handler.TestActivationCtrl.DelayedStopDurationInSeconds = 2;
+                handler.TestActivationCtrl.DelayedStopDurationEnable = true;
+                WaitFor(() => activation().DelayedStopDurationEnable.Value);
+                handler.TestActivationCtrl.StartTest();
+                WaitFor(() => activation().RunningStatus.Value);
+                WaitFor(() => !activation().RunningStatus.Value);
+                portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, new List<IDbObjectID> { handler.TestActivationID });
+                portal.ObjectShipmentManager.CloseAccount(account);
+            }
+        }
+
+        [Fact]
         public void DemoMode_LoadedTestActivation_GoesToTheInstrumentsTimerAndComesBack()
         {
             using (var instrument = new DemoInstrument())

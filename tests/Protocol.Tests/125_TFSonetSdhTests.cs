@@ -5,6 +5,7 @@ using Ralsanex.Protocol.Instrument.Framework.Database;
 using Ralsanex.Protocol.Instrument.TFSonetSdh;
 using Ralsanex.Protocol.Instrument.TFSonetSdhTypes;
 using Xunit;
+using AlarmState = Ralsanex.Protocol.Instrument.FrameworkTypes.Database.AlarmState;
 
 namespace Protocol.Tests
 {
@@ -232,7 +233,7 @@ namespace Protocol.Tests
         }
 
         [Fact]
-        public void AnRdiSentCountsOnTheFarEnd()
+        public void AnRdiOrAReiSentCountsOnTheFarEnd()
         {
             WithTemplate(template => template.Rx.SonetSdh.RsMs.Ms.EpmsStatisticG829IsmFarID, (template, portal, delivered) =>
             {
@@ -246,6 +247,64 @@ namespace Protocol.Tests
                 // The RDI reports the far end's defect: the far end's seconds with it are severely errored.
                 InstrumentFrameworkTests.WaitFor(() => far().Ses.Value >= 1 && far().Es.Value == far().Ses.Value);
                 sent.AlarmGenerationStatus = false;
+
+                // The REI reports the far end's errors: they are the far end's errored blocks.
+                sent.ManualErrorType = SdhMsLayerErrorType.Rei;
+                sent.AmountOfManualErrors = 3;
+                sent.SendManualError();
+                InstrumentFrameworkTests.WaitFor(() => far().Ec.Value == 3 && far().Bbe.Value == 3);
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+            });
+        }
+
+        [Fact]
+        public void AnExpectedTraceOrLabelOtherThanTheOneReceivedRaisesTimAndPlmAndTheNextTestStartsWithoutThem()
+        {
+            WithTemplate(template => template.Rx.SonetSdh.Ho.Fg.StatisticID, (template, portal, delivered) =>
+            {
+                Func<IDbBasePathStatisticRx> received = () => (IDbBasePathStatisticRx)delivered();
+                IDbBasePathInjectionRxCtrl expected = template.Rx.SonetSdh.Ho.Fg.InjectionOperation;
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                expected.ExpectedTraceFormat = TraceFormat._16Bytes;
+                expected.SetExpectedTraceMessage(TraceFormat._16Bytes, new Ralsanex.Protocol.Instrument.FrameworkTypes.Database.StringContainerT50 { StringEncoded = "V1JPTkctSjE=", Length = 8, MaxLength = 15 });
+                expected.TimMonitoringStatus = true;
+                expected.ExpectedPathSignalLabel = PathSignalLabel._0x04;
+                expected.PlmMonitoringStatus = true;
+                InstrumentFrameworkTests.WaitFor(() => received().Alarms[SdhPathAlarmType.Tim].Value.Current == AlarmState.Present
+                    && received().Alarms[SdhPathAlarmType.Plm].Value.Current == AlarmState.Present && received().Alarms[SdhPathAlarmType.Plm].Value.Second >= 1);
+
+                // Monitored no more, they end; the next test starts with no history of them.
+                expected.TimMonitoringStatus = false;
+                expected.PlmMonitoringStatus = false;
+                InstrumentFrameworkTests.WaitFor(() => received().Alarms[SdhPathAlarmType.Tim].Value.Current == AlarmState.Absent
+                    && received().Alarms[SdhPathAlarmType.Tim].Value.History == AlarmState.Present);
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                InstrumentFrameworkTests.WaitFor(() => received().Alarms[SdhPathAlarmType.Tim].Value.History == AlarmState.Absent
+                    && received().Alarms[SdhPathAlarmType.Plm].Value.History == AlarmState.Absent);
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+            });
+        }
+
+        [Fact]
+        public void AnAlarmSentDisruptsTheServiceForItsSecondsAndEndsWithItsTest()
+        {
+            WithTemplate(template => template.Rx.Pattern.Sdt.StatisticID, (template, portal, delivered) =>
+            {
+                Func<Ralsanex.Protocol.Instrument.TFPatternTypes.IDbSdtStatisticRx> sdt = () => (Ralsanex.Protocol.Instrument.TFPatternTypes.IDbSdtStatisticRx)delivered();
+                var sent = template.Tx.SonetSdh.RsMs.Ms.MsInjectionOperation;
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                sent.AlarmType = SdhMsLayerAlarmType.Ais;
+                sent.AlarmGenerationStatus = true;
+                InstrumentFrameworkTests.WaitFor(() => sdt().TotalDisruptionCount.Value == 1 && sdt().LongestDisruptionTime.Value >= 2000000);
+                Assert.Equal(sdt().TotalDisruptionTime.Value, sdt().LongestDisruptionTime.Value);
+
+                // Stopped with the alarm on: the alarm ends with the test, and the next one is not disrupted.
+                portal.TestCaseHandler.TestActivationCtrl.StopTest();
+                portal.TestCaseHandler.TestActivationCtrl.StartTest();
+                InstrumentFrameworkTests.WaitFor(() => sdt().TotalDisruptionCount.Value == 0);
+                System.Threading.Thread.Sleep(2500);
+                Assert.Equal(0ul, sdt().TotalDisruptionCount.Value);
                 portal.TestCaseHandler.TestActivationCtrl.StopTest();
             });
         }
