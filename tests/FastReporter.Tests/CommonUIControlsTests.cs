@@ -145,5 +145,24 @@ namespace FastReporter.Tests
                 Assert.Equal("Unknown", list.Text.Trim());
             }
         }
+
+        /// <summary>Two probe files opened together (158's summary page): a field that holds no value merges as
+        /// empty, the others as their values joined.</summary>
+        [Fact]
+        public void MeasurementsMergedInAGridLeaveAFieldWithNoValueEmpty()
+        {
+            var groups = new GroupCollection();
+            foreach (string connector in new[] { "SC", "LC" })
+            {
+                groups.Add(new Group("Results", new FieldCollection { new Field("AnalysisVersion", "Analysis Version"), new Field("ConnectorType", "Connector Type", connector) }));
+            }
+            using (var grid = new BaseGrid())
+            {
+                grid.SetData(new Groups("Results", groups), 0, false);
+                var flex = grid.Controls.OfType<C1.Win.C1FlexGrid.C1FlexGrid>().Single();
+
+                Assert.Equal(new[] { string.Empty, "SC; LC" }, Enumerable.Range(flex.Rows.Fixed, flex.Rows.Count - flex.Rows.Fixed).Select(r => flex.GetDataDisplay(r, "FieldValue").Trim()));
+            }
+        }
     }
 }

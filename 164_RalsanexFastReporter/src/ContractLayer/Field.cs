@@ -100,11 +100,11 @@ namespace Ralsanex.FastReporter.ContractLayer
 
         /// <summary>
         /// The value as text: numbers with the field's significant digits (NaN shows as empty),
-        /// anything else through ToString. Setting it stores the text as the value.
+        /// anything else through ToString; null for a field with no value. Setting it stores the text as the value.
         /// </summary>
         public virtual string DisplayValue
         {
-            get { return Format(Value, SignificantDigit); }
+            get { return Value == null ? null : Format(Value, SignificantDigit); }
             set { Value = value; }
         }
 
@@ -147,7 +147,7 @@ namespace Ralsanex.FastReporter.ContractLayer
 
         public override string ToString()
         {
-            return DisplayValue;
+            return DisplayValue ?? string.Empty;
         }
 
         internal static string Format(object value, int? significantDigit)
