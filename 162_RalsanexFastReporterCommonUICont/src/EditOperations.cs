@@ -9,7 +9,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
     /// clipboard; and the events that tell the main form when editing starts and ends so that it
     /// enables its Cut, Copy and Paste menu items.
     /// A cell is copied as its text, followed by ",unit" when the field has a unit; pasting takes
-    /// the text before that comma.
+    /// the text before that comma, less that unit.
     /// </summary>
     public static class EditOperations
     {
@@ -58,9 +58,13 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
                 return;
             }
 
+            // Copy put the cell's text (the value as shown, with its unit) and the unit after a comma: the value is
+            // pasted without the unit, as a value is typed.
             string text = Clipboard.GetText();
             int comma = text.LastIndexOf(',');
-            SetCellText(grid, comma < 0 ? text : text.Substring(0, comma));
+            string value = comma < 0 ? text : text.Substring(0, comma);
+            string unit = comma < 0 ? string.Empty : text.Substring(comma + 1);
+            SetCellText(grid, unit.Length > 0 && value.EndsWith(unit) ? value.Substring(0, value.Length - unit.Length).TrimEnd() : value);
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace DevComponents.DotNetBar
 
         protected override Control CreateView()
         {
-            var b = new Button { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlatStyle = FlatStyle.Flat, Margin = new Padding(1) };
+            var b = new ItemButton { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlatStyle = FlatStyle.Flat, Margin = new Padding(1) };
             b.FlatAppearance.BorderSize = 0;
             b.Click += (s, e) => RaiseClick();
             return b;
@@ -111,6 +111,13 @@ namespace DevComponents.DotNetBar
                 else if (sub is ItemContainer) AddEntries(entries, sub.SubItems);
                 else entries.Add(MenuEntry(sub));
         }
+    }
+
+    /// <summary>An item's button takes no focus, as a bar's items do not: the control being edited keeps it (the
+    /// host's Cut, Copy and Paste find their window by the focus).</summary>
+    internal sealed class ItemButton : Button
+    {
+        public ItemButton() { SetStyle(ControlStyles.Selectable, false); }
     }
 
     public enum eShortcut { None }

@@ -164,5 +164,25 @@ namespace FastReporter.Tests
                 Assert.Equal(new[] { string.Empty, "SC; LC" }, Enumerable.Range(flex.Rows.Fixed, flex.Rows.Count - flex.Rows.Fixed).Select(r => flex.GetDataDisplay(r, "FieldValue").Trim()));
             }
         }
+
+        /// <summary>A threshold cell copied ("0.50 dB" and its unit) pastes as the value alone, as it is typed.</summary>
+        [Fact]
+        public void ACopiedCellPastesItsValueWithoutItsUnit()
+        {
+            using (var form = new Form())
+            {
+                var flex = new C1.Win.C1FlexGrid.C1FlexGrid { Dock = DockStyle.Fill, Rows = { Count = 3, Fixed = 1 }, Cols = { Count = 2, Fixed = 0 } };
+                form.Controls.Add(flex);
+                form.Show();
+                flex[1, 1] = "0.50 dB";
+                flex.Select(1, 1);
+                EditOperations.Copy(flex, "dB");
+                flex.Select(2, 1);
+
+                EditOperations.Paste(flex);
+
+                Assert.Equal("0.50", flex.GetDataDisplay(2, 1));
+            }
+        }
     }
 }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid;
 using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.HostApplication.FastReporterServices;
 
@@ -16,7 +17,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
     /// 162's grids, the custom identifiers in theirs) and the result tab pages the plug-in of the selected
     /// measurement type builds.
     /// </summary>
-    internal sealed class ResultWindow : DockForm, IResultWindowServices
+    internal sealed class ResultWindow : DockForm, IResultWindowServices, IEditFeatures
     {
         internal readonly TableLayoutPanel tabLayoutPanel;
         internal readonly TabControl resultsTabControl;
@@ -201,6 +202,48 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             RefreshAfterIdentificationEdit(measurementWindow);
             FillIdentificationGroups(measurements, identificationEditable, string.Empty);
         }
+
+        /// <summary>
+        /// The edit features of the chosen page: its grid (or other editable control) that holds the focus, or was
+        /// focused last, else its first one. The ribbon's Cut, Copy and Paste reach the page through this window.
+        /// </summary>
+        private IEditFeatures CurrentEditFeatures
+        {
+            get
+            {
+                for (Control control = ActiveControl; control != null && control != this; control = control.Parent)
+                {
+                    if (control is IEditFeatures focused && resultsTabControl.SelectedTab != null && resultsTabControl.SelectedTab.Contains(control))
+                    {
+                        return focused;
+                    }
+                }
+                return FindEditFeatures(resultsTabControl.SelectedTab);
+            }
+        }
+
+        private static IEditFeatures FindEditFeatures(Control parent)
+        {
+            foreach (Control control in parent?.Controls.Cast<Control>().Where(child => child.Visible) ?? Enumerable.Empty<Control>())
+            {
+                IEditFeatures found = control as IEditFeatures ?? FindEditFeatures(control);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        public EditableFeatureType EditableType => CurrentEditFeatures?.EditableType ?? EditableFeatureType.None;
+
+        public void Copy() => CurrentEditFeatures?.Copy();
+
+        public void Cut() => CurrentEditFeatures?.Cut();
+
+        public void Paste() => CurrentEditFeatures?.Paste();
+
+        public void Delete() => CurrentEditFeatures?.Delete();
 
         private static void RefreshAfterIdentificationEdit(IMeasurementWindowServices measurementWindow)
         {
