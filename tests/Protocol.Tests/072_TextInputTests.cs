@@ -116,6 +116,28 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void AClearedDecimalTakesTheNextDigitsInPlaceOfTheZeroItShows()
+        {
+            // Back after each integer digit of 200.0 (052's No Defect Time: a three-decimal float mask, the decimal
+            // keypad), or Del on the integer digits: the field shows 0.0, and 200 typed then reads 200.0.
+            var mask = new MaskTree { MaskString = MaskStrings.FloatMask3Decimal };
+            var helper = new Ralsanex.Kernos.Windows.Controls.FieldEditionHelper(mask, Ralsanex.Kernos.Windows.Controls.KeypadMap.Floating, true);
+            mask.SetString("200.0");
+            int start = 3, length = 0;
+            for (int i = 0; i < 3; i++)
+                helper.Backspace(ref start, ref length);
+            foreach (var key in new[] { System.Windows.Forms.Keys.D2, System.Windows.Forms.Keys.D0, System.Windows.Forms.Keys.D0 })
+                helper.AddNumericKey(key, ref start, ref length);
+            Assert.Equal("200.0", helper.GetString());
+
+            start = 0;
+            length = 3;
+            helper.Delete(ref start, ref length);
+            helper.AddNumericKey(System.Windows.Forms.Keys.D5, ref start, ref length);
+            Assert.Equal("5.0", helper.GetString());
+        }
+
+        [Fact]
         public void AKeypadBoxKeepsTheTextItsPresenterShowsOnOkAndOtherwiseTakesTheKeypadsText()
         {
             // The TU-number keypad reads back empty; its presenter re-shows the stored value while the dialog validates it.

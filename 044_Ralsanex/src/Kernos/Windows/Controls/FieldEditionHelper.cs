@@ -303,7 +303,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 		{
 			int retCurPos		= selectionStart;
 			int retSelEnd		= selectionStart+selectionLenght;
-			bool emptied		= m_maskTree.GetStringLength() == (selectionLenght > 0 ? selectionLenght : selectionStart < m_maskTree.GetStringLength() ? 1 : 0);
+			bool emptied		= TakesValue(selectionStart, selectionLenght > 0 ? selectionLenght : selectionStart < m_maskTree.GetStringLength() ? 1 : 0);
 
 			EndSameKeyRoundTripSequence();
 
@@ -317,7 +317,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 		{
 			int retCurPos		= selectionStart;
 			int retSelEnd		= selectionStart+selectionLenght;
-			bool emptied		= m_maskTree.GetStringLength() == (selectionLenght > 0 ? selectionLenght : selectionStart > 0 ? 1 : 0);
+			bool emptied		= TakesValue(selectionLenght > 0 ? selectionStart : selectionStart - 1, selectionLenght > 0 ? selectionLenght : selectionStart > 0 ? 1 : 0);
 
 			EndSameKeyRoundTripSequence();
 
@@ -328,8 +328,19 @@ namespace Ralsanex.Kernos.Windows.Controls
 		}
 
 		/// <summary>
-		/// A key that has taken every character leaves the default that the mask puts back (the "0" of an integer)
-		/// selected, so that the next key replaces it rather than going in front of it.
+		/// Whether the count characters from start take the whole value: every character, or a decimal field's
+		/// integer digits (the decimals that stay are the mask's defaults).
+		/// </summary>
+		private bool TakesValue(int start, int count)
+		{
+			string text	= m_maskTree.GetString();
+			int point	= m_keypadMap is FloatingKeypadMap || m_keypadMap == KeypadMap.SignedFloating ? text.IndexOf('.') : -1;
+			return start <= 0 && count >= (point < 0 ? text.Length : point);
+		}
+
+		/// <summary>
+		/// A key that has taken the whole value leaves the default that the mask puts back (the "0" of an integer,
+		/// the "0.0" of a decimal) selected, so that the next key replaces it rather than going in front of it.
 		/// </summary>
 		private void SelectDefault(bool emptied, ref int selectionStart, ref int selectionLenght)
 		{
