@@ -35,8 +35,9 @@ namespace Ralsanex.Protocol.Instrument.TFDsn {
 			this.RegisterObjectAttributes( new DbObjectAttributes( m_injectionID, new DbObjectFormatterPair(new DbDs3InjectionBinaryFormatter( binaryPrimitiveFormatter, m_injectionID ), new DbDs3InjectionTextFormatter( textPrimitiveFormatter ) ) ));
 			this.RegisterObjectAttributes( new DbObjectAttributes( m_feacInjectionID, new DbObjectFormatterPair(new DbDs3FeacInjectionBinaryFormatter( binaryPrimitiveFormatter, m_feacInjectionID ), new DbDs3FeacInjectionTextFormatter( textPrimitiveFormatter ) ) ));
 
-			// The configuration is saved and loaded but kept out of reports.
-			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+			// The configuration is saved, loaded and reported, as the other transmitters' configurations are: the
+			// report's framing section reads it (SONET/SDH-DSn's DS3 in STS-1).
+			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
 			// Both injection objects are categorised as result data, yet still saved and loaded
 			// with the setup and kept out of reports.
 			SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));

@@ -11,7 +11,7 @@ namespace Protocol.Tests
 {
     /// <summary>
     /// 090: the DSn/PDH setup decides whether a new channel position changes the test by comparing positions of
-    /// one mapping, level by level; the DS1 transmitter hands the report what its report sections read.
+    /// one mapping, level by level; the DS1 and DS3 transmitters hand the report what its report sections read.
     /// </summary>
     public class TFDsnTests
     {
@@ -31,7 +31,7 @@ namespace Protocol.Tests
         }
 
         [Fact]
-        public void TheDs1TransmitterReportsTheObjectsItsReportSectionsRead()
+        public void TheDs1AndDs3TransmittersReportTheObjectsTheirReportSectionsRead()
         {
             using (var context = new WindsorWorkContext(new WindsorWorkContextFactory()))
             {
@@ -44,6 +44,10 @@ namespace Protocol.Tests
                 var reported = ((IReportElement)tx).GetReportDbObjectIds();
                 Assert.Contains(tx.ConfigurationID, reported);
                 Assert.Contains(tx.InjectionID, reported);
+
+                // The framing section of SONET/SDH-DSn's DS3 in STS-1 reads the DS3 transmitter's configuration.
+                var ds3 = new TADs3Tx(context, new DbObjectID("", "Test1", ""));
+                Assert.Contains(ds3.ConfigurationID, ((IReportElement)ds3).GetReportDbObjectIds());
             }
         }
 
