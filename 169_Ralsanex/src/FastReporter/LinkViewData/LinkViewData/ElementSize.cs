@@ -7,7 +7,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     {
         Default,
         Lite,
-        // The other display sizes the link view (209) sets and tells apart.
-        Event = 3, FIXED = 4, Large = 5, LargerThanCable = 6, Style2 = 7, HighResolution = 8
+        // The other names the link view (209) uses, each the size its element control factory builds for their uses: the
+        // event painters, large sections, the group bar of a cable's box and the high resolution sections go with Default's
+        // box; the fiber rows (FIXED) and the fibers view (Style2) with the Lite box of their composite views.
+        Event = Default, Large = Default, LargerThanCable = Default, HighResolution = Default, FIXED = Lite, Style2 = Lite
     }
 }
