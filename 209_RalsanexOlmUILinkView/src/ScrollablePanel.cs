@@ -85,6 +85,18 @@ namespace Ralsanex.Olm.UI.LinkView
             set { VerticalScroll.Visible = value; }
         }
 
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            KeepScrollRanges();
+            base.OnLayout(levent);
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            KeepScrollRanges();
+            base.OnSizeChanged(e);
+        }
+
         protected override void OnScroll(ScrollEventArgs se)
         {
             base.OnScroll(se);
@@ -110,6 +122,23 @@ namespace Ralsanex.Olm.UI.LinkView
             }
 
             OnVerticalPositionChanged();
+        }
+
+        /// <summary>
+        /// Mono lays out a panel lower than its horizontal bar (the fiber view's cable part, hidden at a pixel or none) with
+        /// a vertical range that ends at -1, and then sets 0 in it once the bar is hidden; a range ends at 0 at least.
+        /// </summary>
+        private void KeepScrollRanges()
+        {
+            if (VerticalScroll.Maximum < 0)
+            {
+                VerticalScroll.Maximum = 0;
+            }
+
+            if (HorizontalScroll.Maximum < 0)
+            {
+                HorizontalScroll.Maximum = 0;
+            }
         }
 
         private void OnVerticalPositionChanged()

@@ -272,21 +272,28 @@ namespace FastReporter.Tests
 
         /// <summary>
         /// The linear view of a trace (209's fiber view over the plug-in's combined data) builds each event of its fiber
-        /// row with the box of the size it is drawn at (the row's fixed size once had no box, and the program ended).
+        /// row with the box of the size it is drawn at (the row's fixed size once had no box, and the program ended), and
+        /// lays out its hidden cable part in a window without an exception (that too ended the program under Mono).
         /// </summary>
         [Fact]
         public void TheLinearViewOfATraceDrawsABoxForEachEvent()
         {
             var trace = Simulate();
             var pairs = new System.Collections.Generic.List<Ralsanex.FastReporter.LinkViewData.LinearViewData.MeasurementPair> { new Ralsanex.FastReporter.LinkViewData.LinearViewData.MeasurementPair(trace) };
-            var view = new Ralsanex.Olm.UI.LinkView.LinkFiberView { Size = new System.Drawing.Size(1000, 300) };
-            view.SetElements(new Ralsanex.Olm.UI.LinkView.LinearViewData.OtdrUniAndBidirCombinedDataBuilder(pairs) { ShowElementsAfterB = true, ShowElementsBeforeA = true }, false, false);
+            using (var form = new System.Windows.Forms.Form { Size = new System.Drawing.Size(1000, 400) })
+            {
+                var view = new Ralsanex.Olm.UI.LinkView.LinkFiberView { Dock = System.Windows.Forms.DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                view.SetElements(new Ralsanex.Olm.UI.LinkView.LinearViewData.OtdrUniAndBidirCombinedDataBuilder(pairs) { ShowElementsAfterB = true, ShowElementsBeforeA = true }, false, false);
 
-            System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control c) => c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(x => All(x).Prepend(x));
-            var elements = All(view).Where(c => c.GetType().Name == "LinkElementControl").ToList();
-            // The cable part (hidden for one trace) and the fiber row each hold an element per event.
-            Assert.Equal(2 * trace.PhysicalEvents.Count, elements.Count);
-            Assert.All(elements, e => Assert.Contains(e.Controls.Cast<System.Windows.Forms.Control>(), c => c.Name == "picBoxBase"));
+                System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control c) => c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(x => All(x).Prepend(x));
+                var elements = All(view).Where(c => c.GetType().Name == "LinkElementControl").ToList();
+                // The cable part (hidden for one trace, its panel laid out with no height) and the fiber row each hold an
+                // element per event.
+                Assert.Equal(2 * trace.PhysicalEvents.Count, elements.Count);
+                Assert.All(elements, e => Assert.Contains(e.Controls.Cast<System.Windows.Forms.Control>(), c => c.Name == "picBoxBase"));
+            }
         }
     }
 }
