@@ -51,6 +51,11 @@ namespace Ralsanex.Otdr
         {
         }
 
+        protected SinglePulseTrace(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : this(new Kernos.SerializationInfoWrapper(info), context)
+        {
+        }
+
         public AcquisitionDataCollection AcquisitionDatas
         {
             get { return this.acquisitionDatas; }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace Ralsanex.Otdr
 {
@@ -27,6 +29,27 @@ namespace Ralsanex.Otdr
                 clone.Add(item == null ? null : (SinglePulseTrace)item.Clone());
             }
             return clone;
+        }
+
+        /// <summary>
+        /// The traces as bytes (binary formatter), for a measure's stream, whose writer takes arrays but not a trace's
+        /// fields; FromBytes reads them back.
+        /// </summary>
+        internal byte[] ToBytes()
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, this);
+                return stream.ToArray();
+            }
+        }
+
+        internal static SinglePulseTraceCollection FromBytes(byte[] bytes)
+        {
+            using (MemoryStream stream = new MemoryStream(bytes))
+            {
+                return (SinglePulseTraceCollection)new BinaryFormatter().Deserialize(stream);
+            }
         }
     
         /// <summary>The trace at the wavelength (m, within 1 nm); null when none is.</summary>

@@ -39,6 +39,12 @@ namespace Ralsanex.Otdr
             }
         }
 
+        /// <summary>The trace the binary formatter wrote (Measure's GetObjectData hands it the same values).</summary>
+        protected Trace(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : this(new Kernos.SerializationInfoWrapper(info), context)
+        {
+        }
+
         [CLSCompliant(false)]
         public override void GetObjectData(Kernos.ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
         {

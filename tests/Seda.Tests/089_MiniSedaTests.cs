@@ -394,6 +394,7 @@ namespace Seda.Tests
                 {
                     pmd.ScanAcquisitions.Add(sop());
                 }
+                pmd.FiberCheckAcquisitions = (SinglePulseTraceCollection)measured.FiberCheckAcquisitions.Clone();
                 fiber.AcquisitionPmd = pmd;
                 AppModel.FileManager.SaveAs(fiber, kept);
 
@@ -411,6 +412,15 @@ namespace Seda.Tests
                 Assert.Equal(new float[] { 1, 2 }, frequency.Px1.SummedSamples);
                 Assert.Null(frequency.Py1);
                 Assert.Equal(TimeSpan.FromSeconds(3), frequency.Px2StartTime);
+                // The module's fiber check OTDR traces, with their samples, fiber and end event.
+                SinglePulseTrace check = measured.FiberCheckAcquisitions.Last();
+                foreach (SinglePulseTraceCollection traces in new[] { cd.FiberCheckAcquisitions, reopenedPmd.FiberCheckAcquisitions })
+                {
+                    Assert.Equal(measured.FiberCheckAcquisitions.Count, traces.Count);
+                    Assert.Equal(check.RawSamples, traces.Last().RawSamples);
+                    Assert.Equal(check.FirstPhysicalFiberCharacteristics.Ior, traces.Last().FirstPhysicalFiberCharacteristics.Ior);
+                    Assert.Equal(check.EventTable.FiberEndEvent.Position, traces.Last().EventTable.FiberEndEvent.Position);
+                }
 
                 // Not ticked: MainForm drops them once the measures complete; the file is smaller and opens without them.
                 cd.RemoveUnneededData();
@@ -420,6 +430,8 @@ namespace Seda.Tests
                 Fiber trimmed = Open(dropped);
                 Assert.Empty(((SingleEndedCD)trimmed.AcquisitionCd).CDAcquisitionDatas);
                 Assert.Empty(((Pmd.SingleEndedPmd)trimmed.AcquisitionPmd).PrescanAcquisitions);
+                Assert.Empty(((SingleEndedCD)trimmed.AcquisitionCd).FiberCheckAcquisitions);
+                Assert.Empty(((Pmd.SingleEndedPmd)trimmed.AcquisitionPmd).FiberCheckAcquisitions);
                 Assert.Equal(6, ((Pmd.SingleEndedPmd)trimmed.AcquisitionPmd).ScanAcquisitions.Count);
             }
             finally

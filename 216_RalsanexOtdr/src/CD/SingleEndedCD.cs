@@ -42,8 +42,7 @@ namespace Ralsanex.Otdr.CD
         private PhysicalFiberCharacteristics physicalFiberCharacteristic = new PhysicalFiberCharacteristics();
         private CustomIDConfigurationCollection customIDConfigurationList = new CustomIDConfigurationCollection();
         // The instrument's working data: the fiber check traces and the acquisitions the dispersion was computed from.
-        // The acquisitions are stored with the measure unless RemoveUnneededData dropped them; the fiber check traces
-        // are not (an OTDR trace's serialization is not one the measure's file format writes).
+        // They are stored with the measure unless RemoveUnneededData dropped them.
         private CDAcquisitionDataCollection cdAcquisitionDatas = new CDAcquisitionDataCollection();
         private SinglePulseTraceCollection fiberCheckAcquisitions = new SinglePulseTraceCollection();
 
@@ -95,6 +94,7 @@ namespace Ralsanex.Otdr.CD
                 fiber.StartPosition = info.GetDouble("startPosition");
                 this.physicalFiberCharacteristic = fiber;
                 this.cdAcquisitionDatas = (CDAcquisitionDataCollection)info.GetValue("cdAcquisitionDatas", typeof(CDAcquisitionDataCollection));
+                this.fiberCheckAcquisitions = SinglePulseTraceCollection.FromBytes((byte[])info.GetValue("fiberCheckAcquisitions", typeof(byte[])));
             }
             catch (SerializationException)
             {
@@ -140,6 +140,7 @@ namespace Ralsanex.Otdr.CD
             info.AddValue("helixFactor", fiber.HelixFactor);
             info.AddValue("startPosition", fiber.StartPosition);
             info.AddValue("cdAcquisitionDatas", this.cdAcquisitionDatas);
+            info.AddValue("fiberCheckAcquisitions", this.fiberCheckAcquisitions.ToBytes());
         }
 
         protected SingleEndedCD(SerializationInfo info, StreamingContext context)

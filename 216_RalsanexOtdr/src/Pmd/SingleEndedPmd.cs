@@ -10,9 +10,7 @@ namespace Ralsanex.Otdr.Pmd
     /// A PMD measure taken from one end of the fiber by the CD/PMD module, with the characteristics of the fiber
     /// it was taken on, the acquisition settings the module reports and the plan of the measure (states of
     /// polarization per test, number of tests). The prescan, scan and fiber check acquisitions are the
-    /// instrument's working data; the prescan and scan acquisitions are stored with the measure unless
-    /// RemoveUnneededData dropped them, the fiber check traces are not (an OTDR trace's serialization is not one
-    /// the measure's file format writes).
+    /// instrument's working data, stored with the measure unless RemoveUnneededData dropped them.
     /// </summary>
     [Serializable]
     public class SingleEndedPmd : PmdMeasure, IPmdNumberOfTest
@@ -93,6 +91,7 @@ namespace Ralsanex.Otdr.Pmd
                     this.prescanAcquisitionsPolarizationTimeVariation.Add(acquisitions);
                 }
                 this.scanAcquisitions = (SopAcquisitionCollection)info.GetValue("scanAcquisitions", typeof(SopAcquisitionCollection));
+                this.fiberCheckAcquisitions = SinglePulseTraceCollection.FromBytes((byte[])info.GetValue("fiberCheckAcquisitions", typeof(byte[])));
             }
             catch (SerializationException)
             {
@@ -137,6 +136,7 @@ namespace Ralsanex.Otdr.Pmd
             this.prescanAcquisitionsPolarizationTimeVariation.CopyTo(timeVariation, 0);
             info.AddValue("prescanAcquisitionsPolarizationTimeVariation", timeVariation);
             info.AddValue("scanAcquisitions", this.scanAcquisitions);
+            info.AddValue("fiberCheckAcquisitions", this.fiberCheckAcquisitions.ToBytes());
         }
 
         protected SingleEndedPmd(SerializationInfo info, StreamingContext context)
