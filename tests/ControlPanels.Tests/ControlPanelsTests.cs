@@ -89,6 +89,25 @@ namespace ControlPanels.Tests
             }
         }
 
+        /// <summary>
+        /// A second copy of a panel, started by its command while another process (this one) holds the panel's
+        /// named mutex, ends instead of opening a second window.
+        /// </summary>
+        [Fact]
+        public void PanelStartedAgainEndsWhileAnotherProcessHoldsItsMutex()
+        {
+            typeof(Backlight).Assembly.GetType("Ralsanex.Kernos.F200ControlPanels.Program")
+                .GetMethod("CreateMutex", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { IntPtr.Zero, 0, "Backlight" });
+            using (System.Diagnostics.Process second = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(
+                "mono", "\"" + Path.Combine(Bin, "Ralsanex.Kernos.F200ControlPanels.exe") + "\" 1") { UseShellExecute = false }))
+            {
+                bool ended = second.WaitForExit(30000);
+                if (!ended)
+                    second.Kill();
+                Assert.True(ended && second.ExitCode == 0);
+            }
+        }
+
         [Fact]
         public void StartupPanelSavesTheModulesStartupApplicationForTheShell()
         {

@@ -37,6 +37,7 @@
 #define ERROR_INVALID_HANDLE 6
 #define ERROR_INVALID_PARAMETER 87
 #define ERROR_MOD_NOT_FOUND 126
+#define ERROR_ALREADY_EXISTS 183
 #define ERROR_NOT_OWNER 288
 #define ERROR_DEVICE_NOT_CONNECTED 1167
 #define WAIT_FAILED 0xFFFFFFFFu
@@ -457,7 +458,10 @@ int DeviceIoControl(void *device, uint32_t code, void *in, uint32_t in_size, voi
 	return bus_control(code, in, in_size, out, out_size, returned ? returned : &ignored);
 }
 
-/* ---- named mutexes, shared by the threads of this process ---- */
+/*
+ * ---- named mutexes, owned by the threads of this process; their names are seen by every process:
+ * a name is held by a shared lock on a file of /dev/shm while the process lives ----
+ */
 
 struct mutex {
 	WCHAR name[128];
@@ -465,6 +469,22 @@ struct mutex {
 	unsigned count;
 	struct mutex *next;
 };
+
+/* Whether another process holds the name: it does when no exclusive lock can be had on the name's file. */
+static int held_elsewhere(const WCHAR *name)
+{
+	char path[1024] = "/dev/shm/kernel32-mutex-";
+	size_t at = strlen(path), i;
+	int fd, held;
+	for (i = 0; name[i] && i < 127; i++)
+		at += sprintf(path + at, name[i] < 128 && name[i] != '/' ? "%c" : "%%%04x", name[i]);
+	fd = open(path, O_RDWR | O_CREAT | O_CLOEXEC, 0666);
+	if (fd < 0)
+		return 0;
+	held = flock(fd, LOCK_EX | LOCK_NB) != 0;
+	flock(fd, LOCK_SH);
+	return held;
+}
 
 static struct mutex *mutexes;
 static pthread_mutex_t mutex_lock = PTHREAD_MUTEX_INITIALIZER;
@@ -493,6 +513,7 @@ static int same_name(const WCHAR *a, const WCHAR *b)
 void *CreateMutexW(void *security, int initial_owner, const WCHAR *name)
 {
 	struct mutex *m = NULL;
+	int existed = 0;
 	pthread_mutex_lock(&mutex_lock);
 	if (name != NULL)
 		for (m = mutexes; m != NULL && !same_name(m->name, name); m = m->next)
@@ -504,10 +525,13 @@ void *CreateMutexW(void *security, int initial_owner, const WCHAR *name)
 			m->name[i] = name[i];
 		m->next = mutexes;
 		mutexes = m;
-	}
+		existed = name != NULL && held_elsewhere(name);
+	} else
+		existed = 1;
 	if (initial_owner)
 		take(m);
 	pthread_mutex_unlock(&mutex_lock);
+	errno = existed ? ERROR_ALREADY_EXISTS : 0;
 	return m;
 }
 

@@ -400,14 +400,14 @@ intptr_t SendMessageTimeoutA(void *hwnd, int msg, intptr_t wParam, void *lParam,
     return SendMessageTimeoutW(hwnd, msg, wParam, lParam, flags, timeout, result);
 }
 
-/* A zero parent enumerates the X top-level windows, top of the stack first; no child window is known. */
-int EnumChildWindows(void *parent, WNDENUMPROC proc, int lParam)
+/* The X top-level windows by their handles, top of the stack first. */
+static int x_toplevels(XWindow *found)
 {
-    XWindow found[MAX_ENTRIES], *children, client;
+    XWindow *children, client;
     XWindowAttributes attributes;
     unsigned n, i;
-    int count = 0, j;
-    if (parent == NULL && x_begin()) {
+    int count = 0;
+    if (x_begin()) {
         n = x_children(root, NULL, &children);
         for (i = n; i-- > 0 && count < MAX_ENTRIES;) {
             if (x.GetWindowAttributes(display, children[i], &attributes) && attributes.map_state == IS_VIEWABLE && !attributes.override_redirect) {
@@ -419,10 +419,44 @@ int EnumChildWindows(void *parent, WNDENUMPROC proc, int lParam)
             x.Free(children);
         x_end();
     }
+    return count;
+}
+
+/* A zero parent enumerates the X top-level windows, top of the stack first; no child window is known. */
+int EnumChildWindows(void *parent, WNDENUMPROC proc, int lParam)
+{
+    XWindow found[MAX_ENTRIES];
+    int count = parent == NULL ? x_toplevels(found) : 0, j;
     for (j = 0; j < count; j++)
         if (!proc((void *)found[j], lParam))
             break;
     return 1;
+}
+
+/* 074's search for a running panel: the top-level window whose title is the caption (UTF-8, as Mono hands it
+   in); no window class is known, so only a null one is matched. */
+void *FindWindowA(const char *class_name, const char *caption)
+{
+    XWindow found[MAX_ENTRIES], match = 0;
+    uint16_t title[256], *t;
+    const unsigned char *s;
+    int count = class_name == NULL && caption != NULL ? x_toplevels(found) : 0, j;
+    for (j = 0; j < count && match == 0 && x_begin(); j++) {
+        x_title(x_toplevel(found[j]), title, 256);
+        for (s = (const unsigned char *)caption, t = title; *s != 0 && t != NULL;) {
+            unsigned c = *s++;
+            int more = c >= 0xE0 ? 2 : c >= 0xC0 ? 1 : 0;
+            if (more)
+                c &= 0x3F >> more;
+            while (more-- > 0 && (*s & 0xC0) == 0x80)
+                c = (c << 6) | (*s++ & 0x3F);
+            t = *t == c ? t + 1 : NULL;
+        }
+        x_end();
+        if (t != NULL && *t == 0)
+            match = found[j];
+    }
+    return (void *)match;
 }
 
 /* GW_OWNER (4): the window a top-level window is transient for; nothing else is known. */
