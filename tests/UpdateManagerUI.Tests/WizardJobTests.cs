@@ -293,5 +293,36 @@ namespace UpdateManagerUI.Tests
                 configurations.DeleteConfiguration("Wizard test");
             }
         }
+
+        /// <summary>
+        /// Settings, a network package folder: Test connection with all three credential fields filled. This machine is
+        /// in no Windows domain, so the logon is refused and the form says that the test failed.
+        /// </summary>
+        [Fact]
+        public void TestConnectionOfANetworkFoldersCredentialsReportsTheRefusedLogon()
+        {
+            IAppGlobalSettingService settings = m_app.WorkContext.Services.GetService<IAppGlobalSettingService>(UpdateManagerUIConstants.ServiceNames.AppGlobalSettingService);
+            settings.UserName = "alice";
+            settings.Password = "secret";
+            settings.DomainName = "FIELDLAB";
+            string shown = null;
+            Timer user = new Timer { Interval = 100 };
+            user.Tick += delegate
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Modal);
+                if (box != null)
+                {
+                    shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    box.Close();
+                }
+            };
+            user.Start();
+            using (AuthenticationForm form = new AuthenticationForm(m_app.WorkContext, new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), new ViewContext("Popup")), false, false)))
+            {
+                typeof(AuthenticationForm).GetMethod("m_btnTestConnection_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
+            user.Dispose();
+            Assert.Equal(Ralsanex.Platform.UpdateManager.Properties.Resources.Message_TestConnectionFail, shown);
+        }
     }
 }

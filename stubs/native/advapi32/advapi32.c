@@ -110,3 +110,13 @@ void CloseServiceHandle(void *handle)
     if (handle != 0 && handle != &sc_manager)
         free(handle);
 }
+
+/* The update manager's (132) check of a network package folder's credentials: this machine is in no Windows
+   domain, so every logon is refused (ERROR_NO_SUCH_DOMAIN) and no token is handed back. */
+#define ERROR_NO_SUCH_DOMAIN 1355
+
+int LogonUserW(const WCHAR *user, const WCHAR *domain, const WCHAR *password, int logon_type, int provider, void **token_handle)
+{
+    errno = ERROR_NO_SUCH_DOMAIN;
+    return 0;
+}
