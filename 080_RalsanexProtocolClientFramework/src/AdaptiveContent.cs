@@ -292,23 +292,36 @@ namespace Ralsanex.Protocol.Client.Framework
                 // m_isDirty, and the loop below picks it up.
                 LockUpdate();
 
-                //We have to use a while because "m_isDirty" might be changed outside of this method during
-                //the process!
-                while (m_isDirty)
+                // A listener that throws (a publisher reading a layer the instrument has already
+                // left, ahead of the setup change that follows) leaves the content neither locked
+                // nor valid, so the next change publishes it afresh instead of only marking it dirty.
+                try
                 {
-                    m_isDirty = false;
-
-                    // Every change is seen by listeners as an invalidation followed by a
-                    // validation, except on the first validation.
-                    if (IsContentValid)
+                    //We have to use a while because "m_isDirty" might be changed outside of this method during
+                    //the process!
+                    while (m_isDirty)
                     {
-                        InvalidateAdaptiveContent();
+                        m_isDirty = false;
+
+                        // Every change is seen by listeners as an invalidation followed by a
+                        // validation, except on the first validation.
+                        if (IsContentValid)
+                        {
+                            InvalidateAdaptiveContent();
+                        }
+
+                        ValidateAdaptiveContent();
                     }
-
-                    ValidateAdaptiveContent();
                 }
-
-                UnlockUpdate();
+                catch
+                {
+                    IsContentValid = false;
+                    throw;
+                }
+                finally
+                {
+                    UnlockUpdate();
+                }
             }
         }
 

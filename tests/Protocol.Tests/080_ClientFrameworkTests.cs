@@ -137,5 +137,42 @@ namespace Protocol.Tests
             // Releasing the runner disposes the work context's container and what it created.
             Assert.Equal(1, Greeting.Disposed);
         }
+
+        public interface IChangingContent : IAdaptiveContent { }
+
+        public sealed class ChangingContent : AdaptiveContent<IChangingContent, IModelProvider>, IChangingContent
+        {
+            protected override void OnConnectModels(IModelProvider modelProvider) { RaiseContentChanged(); }
+            public void Change() { RaiseContentChanged(); }
+        }
+
+        private sealed class Models : IModelProvider { }
+
+        /// <summary>
+        /// A publish that throws (SONET/SDH-DSn's DSn publisher reading the E1 layer while a rate
+        /// change ships ahead of the mapping) leaves the content unlocked and unpublished: the next
+        /// change publishes it again, without unpublishing first.
+        /// </summary>
+        [Fact]
+        public void ContentWhosePublishThrewIsPublishedAgainOnTheNextChange()
+        {
+            var content = new ChangingContent();
+            var log = new List<string>();
+            var fail = false;
+            var listener = new AdaptiveContentModelListener<IChangingContent>();
+            listener.PublishModelsActionList.Add(c => { if (fail) throw new NullReferenceException(); log.Add("publish"); });
+            listener.UnpublishModelsActionList.Add(() => log.Add("unpublish"));
+            ((IAdaptiveContentModelController)content).Initialize(null);
+            ((IAdaptiveContentModelController)content).Activate(new Models());
+            ((IAdaptiveContentModelNotifier)content).SetListener(listener);
+
+            fail = true;
+            Assert.Throws<NullReferenceException>(() => content.Change());
+            fail = false;
+            content.Change();
+
+            Assert.Equal(new[] { "publish", "unpublish", "publish" }, log);
+            Assert.True(content.IsContentValid);
+        }
     }
 }
