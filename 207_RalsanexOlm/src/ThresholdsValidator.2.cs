@@ -292,6 +292,28 @@ namespace Ralsanex.Olm
 		}
 
 		/// <summary>
+		/// The element checks here read 216's verdict of an element's loss or reflectance (Out past its limit, Good
+		/// within it, either joined with Marginal within the loss error of the limit) as Fail, Pass, MarginalFail and
+		/// MarginalPass.
+		/// </summary>
+		private static MeasureState ElementState(MeasureState otdrState)
+		{
+			switch (otdrState)
+			{
+				case MeasureState.Out:
+					return MeasureState.Fail;
+				case MeasureState.Out | MeasureState.Marginal:
+					return MeasureState.MarginalFail;
+				case MeasureState.Good:
+					return MeasureState.Pass;
+				case MeasureState.Good | MeasureState.Marginal:
+					return MeasureState.MarginalPass;
+				default:
+					return otdrState;
+			}
+		}
+
+		/// <summary>
 		/// Validates the link loss.
 		/// </summary>
 		/// <param name="linkLoss">The link loss.</param>

@@ -362,6 +362,7 @@ namespace Ralsanex.Olm
                 }
             }
 
+            ret = ElementState(ret);
             // While passNotAllowed is set, a fail or marginal fail is reported as NotTested, but a
             // pass is kept.
             if ((ret == MeasureState.Fail || ret == MeasureState.MarginalFail) && passNotAllowed)
@@ -535,6 +536,7 @@ namespace Ralsanex.Olm
                         return MeasureState.NotTested;
                 }
             }
+            measure = ElementState(measure);
             // A fail is hidden while passNotAllowed is set. This must run before the pass check
             // below.
             if ((measure == MeasureState.Fail || measure == MeasureState.MarginalFail) && passNotAllowed)
@@ -667,6 +669,7 @@ namespace Ralsanex.Olm
                     measure = otdrThresholdsValidator.ValidateReflectance(reflectance, linkElement.CustomElementName, ToEventStatus(linkElement.Status));
                     break;
             }
+            measure = ElementState(measure);
             if (measure == MeasureState.Fail || measure == MeasureState.MarginalFail)
             {
                 if (this.olmMeasurement != null && this.olmMeasurement.acquisitionRunning)
@@ -737,6 +740,7 @@ namespace Ralsanex.Olm
                     measure = otdrThresholdsValidator.ValidateReflectance(reflectance, subLinkElement.CustomElementName, ToEventStatus(subLinkElement.Status));
                     break;
             }
+            measure = ElementState(measure);
             // Fails are held back while an acquisition is running, the same as for loss.
             if (measure == MeasureState.Fail || measure == MeasureState.MarginalFail)
             {

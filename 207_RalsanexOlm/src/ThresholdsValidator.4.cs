@@ -217,7 +217,7 @@ namespace Ralsanex.Olm
                         }
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.Fail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -328,7 +328,7 @@ namespace Ralsanex.Olm
                             }
                         }
 
-                        if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                        if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.Fail)
                         {
                             atLeastOneFailed = true;
                         }
@@ -690,7 +690,7 @@ namespace Ralsanex.Olm
                         }
                     }
 
-                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                    if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.Fail)
                     {
                         atLeastOneFailed = true;
                     }
@@ -732,7 +732,7 @@ namespace Ralsanex.Olm
                             }
                         }
 
-                        if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed)
+                        if (linkLengthState == MeasureState.BadFailed || linkLengthState == MeasureState.VeryBadFailed || linkLengthState == MeasureState.Fail)
                         {
                             atLeastOneFailed = true;
                         }

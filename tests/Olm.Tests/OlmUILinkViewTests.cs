@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Ralsanex.FastReporter.LinkViewData.LinearViewData;
+using Ralsanex.Kernos;
 using Ralsanex.Olm;
 using Ralsanex.Kernos.Threshold;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
@@ -76,6 +77,29 @@ namespace Olm.Tests
                 Assert.Equal(expected.Item2, information.GlobalStatusFromMeasurement);
                 Assert.NotEqual(Status.Fail, information.TotalOlm[0].Orl.Status);
                 Assert.Equal(Status.Pass, information.Length.Status);
+            }
+        }
+
+        /// <summary>
+        /// link.iolm (a 1.182 dB splice at 1550 nm) with its thresholds enabled: a splice limit of 0.300 dB fails the
+        /// splice's loss (the element table's cell), the splice in the link view and the verdict; one of 1.500 dB passes them.
+        /// </summary>
+        [Fact]
+        public void ASpliceLossPastItsLimitFailsTheElementAndTheLinkAndOneWithinPasses()
+        {
+            foreach (var expected in new[] { Tuple.Create(0.3, MeasureState.Fail, Status.Fail), Tuple.Create(1.5, MeasureState.Pass, Status.Pass) })
+            {
+                OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+                measurement.Thresholds.Enabled = true;
+                ((BasicThreshold)measurement.Thresholds.Otdr[0]).SpliceLoss = new ThresholdValue { Fail = expected.Item1, Applicable = true };
+                LinkElement splice = measurement.LinkElements[1];
+
+                var validator = new Ralsanex.Olm.ThresholdsValidator(measurement.Thresholds, 1550e-9, measurement);
+                Assert.Equal(expected.Item2, validator.ValidateLoss(splice, splice.PhysicalEvents.FindByWavelength(1550e-9).PhysicalEvent.Loss));
+                var builder = new OlmMeasurementDataBuilder(new MeasurementPair(measurement));
+                builder.SetElements();
+                Assert.Equal(expected.Item3, builder.LinkViewSpecific.ElementsLinkedList.ElementAt(1)[0].Status);
+                Assert.Equal(expected.Item3, builder.LinkViewSpecific.LinkInformation.GlobalStatusFromMeasurement);
             }
         }
     }

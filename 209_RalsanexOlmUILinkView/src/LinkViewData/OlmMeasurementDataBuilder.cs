@@ -538,9 +538,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		{
 			Status status;
 			// The validator (207) gives a link value within its limits as Pass (a link length as ExceedThresholdWarning,
-			// which it turns into Pass where a pass cannot be proved), a measurement with no problem as WellPerformed, and
-			// None where no limit applies (no verdict); Warning is a warning, and every other state becomes Failed.
-			if (measureState == MeasureState.Pass || measureState == MeasureState.ExceedThresholdWarning || measureState == MeasureState.WellPerformed)
+			// which it turns into Pass where a pass cannot be proved), a measurement with no problem as WellPerformed, an
+			// element with no problem as NoResult, and None where no limit applies (no verdict); Warning is a warning, and
+			// every other state becomes Failed.
+			if (measureState == MeasureState.Pass || measureState == MeasureState.ExceedThresholdWarning || measureState == MeasureState.WellPerformed
+				|| measureState == MeasureState.NoResult)
 			{
 				status = Status.Pass;
 			}
