@@ -91,6 +91,27 @@ namespace Olm.Tests
         }
 
         [Fact]
+        public void ReportColoursALinkLossPastItsMaximumRed()
+        {
+            // link.iolm with its thresholds enabled and its 1550 nm maximum link loss at 0.6 dB (its loss there is 1.342 dB;
+            // 1310 nm has no limit).
+            OlmData data = OlmStorage.Load(LinkFile);
+            data.OlmMeasures[0].Thresholds.Enabled = true;
+            ((Ralsanex.Otdr.Threshold.BasicThreshold)data.OlmMeasures[0].Thresholds.Otdr[0]).MaximumSpanLoss = new Ralsanex.Kernos.Threshold.ThresholdValue { Fail = 0.6, Applicable = true };
+            string file = Path.Combine(Path.GetTempPath(), "OlmFilesTestsLossLimit.iolm"), report = Path.ChangeExtension(file, ".mht");
+            OlmStorage.Save(data, file);
+            IWorkContext workContext = Open(file, new Mock<IApplicationBuilder>());
+
+            Assert.True(MhtmlReportFactory.Create(report).SaveFile(workContext, OlmAcquisitionImageFormat.OTDRBellcoreGraph));
+
+            string text = File.ReadAllText(report);
+            File.Delete(report);
+            File.Delete(file);
+            Assert.Contains("OLMLinkLossStatus:\tRed", text);
+            Assert.Contains("OLMLinkLossStatus:\tGreen", text);
+        }
+
+        [Fact]
         public void ExportWritesABellcoreFileAWavelength()
         {
             IWorkContext workContext = Open(LinkFile, new Mock<IApplicationBuilder>());

@@ -1593,7 +1593,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
             {
                 linkStatus = passColor;
             }
-            else if (state == MeasureState.Fail)
+            // The validator gives a loss past its limit as ExceedThresholdFail.
+            else if (state == MeasureState.Fail || state == MeasureState.ExceedThresholdFail)
             {
                 linkStatus = failColor;
             }
