@@ -1218,7 +1218,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Ping
             // 
             this.m_gpIPV4.AvsRegistrationName = null;
             this.m_gpIPV4.ControlIDString = "IPv4Group";
-            this.m_gpIPV4.DisplayState = DisplayState.Unsupported;
+            this.m_gpIPV4.DisplayState = DisplayState.Editable;
             this.m_gpIPV4.Location = new System.Drawing.Point(4, 6);
             this.m_gpIPV4.Name = "m_gpIPV4";
             this.m_gpIPV4.Size = new System.Drawing.Size(492, 262);
