@@ -7,7 +7,7 @@
 // address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
 // only bounds its search: it is not a stream); the port's MAC transmit and receive counters count those frames
 // and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
-// the streams' summary counts the same frames and gives their rates added up. A stream belongs to the test application
+// the streams' summary counts the same frames and gives their rates added up, its current throughput the main stream's (stream 1's). A stream belongs to the test application
 // mounted when it was given its rate, and sends only while that one is mounted. A stream's transmit statistic gives
 // its rate (AverageRate) and range as the stream's.
 // The bit errors the client sends by hand (SendManualError, AmountOfManualErrors at a time) while the test runs are the
@@ -199,8 +199,10 @@ namespace Instrument8500G2axs
                             result = Sending() * 100;
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_Utilization":
-                        case "ITrafficStreamSummaryStatistic.get_CurrentThroughputValue":
                             result = Sending() * 100;
+                            return true;
+                        case "ITrafficStreamSummaryStatistic.get_CurrentThroughputValue":
+                            result = Sending(1) * 100;
                             return true;
                         case "ITrafficStreamSummaryStatistic.get_UtilizationInBps":
                         case "IMacStatisticRx.get_UtilizationInBps":
@@ -281,10 +283,11 @@ namespace Instrument8500G2axs
                 return new Dictionary<string, object>();
             }
 
-            /// <summary>The share of the port's speed the streams use while the test runs.</summary>
-            private static double Sending()
+            /// <summary>The share of the port's speed the streams (or port 1's stream of the number given) use while the test runs.</summary>
+            private static double Sending(int? number = null)
             {
-                return s_started != null && s_stopped == null ? Streams.Sum(stream => Rate(stream)) : 0;
+                return s_started != null && s_stopped == null
+                    ? Streams.Where(stream => number == null || Equals(stream[ServiceNumber], number) && Equals(stream[PortNumber], 1)).Sum(stream => Rate(stream)) : 0;
             }
 
             /// <summary>The streams' rates added up, in the unit the client last set one in (bits or frames per second, else a

@@ -226,6 +226,34 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Traffic Generation's summary while the test runs, stream 1 at 35 % and stream 3 at 20 %: the Stream1 Main gauge's
+        /// current throughput is the main stream's, 35 %, the total RX rate the port's, 55 %.
+        /// </summary>
+        [Fact]
+        public void TrafficGenSummary_GivesTheMainStreamsThroughput_AndThePortsTotalRate()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var summary = new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryPageModel), 1),
+                    new Ralsanex.Protocol.Stream.Presentation.TrafficGenStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.TrafficAnalyzer.Presentation.TrafficGenResultSummaryInterfaceLoader());
+                summary.Invokable = Part.Of<IInvokable>();
+                summary.Initialize();
+                summary.Connect(instrument);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 35);
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber3, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 20);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                System.Threading.Thread.Sleep(1100);
+
+                Assert.Equal(35, double.Parse(summary.CurrentThroughput.Value, System.Globalization.CultureInfo.InvariantCulture), 3);
+                Assert.Equal(55, double.Parse(summary.TotalRXRatePercent.Value, System.Globalization.CultureInfo.InvariantCulture), 3);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+            }
+        }
+
+        /// <summary>
         /// Traffic Generation's streams on the stand-in: each stream is its own (stream 1's rate leaves stream 3's at 0), stream 1's
         /// rate and its range read from what it sends (its transmit statistic); its streams send only while Traffic Generation
         /// is mounted: Through Mode counts none of them, and once Traffic Generation is back they send again.
