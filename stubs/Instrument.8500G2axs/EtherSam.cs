@@ -222,6 +222,14 @@ namespace Instrument8500G2axs
                 Notify(injections);
             }
 
+            /// <summary>Whether the EtherSAM test, the test application mounted, has failed a subtest (its global verdict);
+            /// none while another is mounted.</summary>
+            internal static bool? Failed()
+            {
+                Setup setup = new Setup(1);
+                return setup.Mounted ? false.Equals(Verdicts(setup, "get_GlobalVerdict", new object[0])) : (bool?)null;
+            }
+
             /// <summary>The port's bandwidths: the enabled services' CIRs added up, of all its line rate; which services
             /// are enabled.</summary>
             private static object Bandwidths(Setup setup, string member, object[] arguments, string limited)

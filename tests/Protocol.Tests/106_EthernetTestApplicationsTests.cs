@@ -196,6 +196,39 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// Expert mode with EtherSAM the test application mounted: the test's verdict is EtherSAM's, a fail once its service
+        /// (at 30 % of the 10 Mb/s port, 64-byte frames, 0.067 ms a frame) is over its latency threshold of 0.05 ms.
+        /// </summary>
+        [Fact]
+        public void ExpertMode_WithEtherSamMounted_GivesTheVerdictOfItsServices()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var expertMode = new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel), 1),
+                    new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeStringLoader(Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null)),
+                    null, new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeInterfaceLoader());
+                expertMode.Invokable = Part.Of<IInvokable>();
+                expertMode.Initialize();
+                expertMode.Connect(instrument);
+                expertMode.ExpertModeStatusTyped.Value = true;
+                SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeSat;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).MultiServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
+                Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                var thresholds = Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
+                thresholds.MaximumLatencyStatus = true;
+                thresholds.MaximumLatency = 0.05;
+
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, expertMode.ExpertModeVerdictTyped.Value);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+            }
+        }
+
+        /// <summary>
         /// Traffic Generation's summary: with its stream sending at 50 % while the test runs, 106's result summary page
         /// model gives a total TX rate of 50 and counts the frames sent; RFC 2544's throughput maximum rate, set before,
         /// bounds a subtest's search and sends nothing.
