@@ -674,6 +674,12 @@ namespace Ralsanex.FastReporter.HostApplication
             this.ribBtnSaveSelectedFiles.Click += this.ribBtnSaveSelectedFiles_Click;
             this.btnSaveFile.Click += this.ribBtnSaveSelectedFiles_Click;
             this.ribBtnSelection.PopupShowing += this.ribBtnSelection_PopupShowing;
+            this.ribBtnSelectAll.Click += (s, e) => fastReporterHaService.GetService<MeasurementsWindow>().SetAllRowsSelected();
+            this.ribBtnInvertSelected.Click += (s, e) => fastReporterHaService.GetService<MeasurementsWindow>().SetInvertSelection();
+            this.ribBtnSamePassFailStatus.Click += (s, e) => fastReporterHaService.GetService<UIConroller.ViewController>().MeasurementSelection("Same Pass/Fail Status");
+            this.ribBtnSameIdentifiers.Click += (s, e) => fastReporterHaService.GetService<UIConroller.ViewController>().MeasurementSelection("Same Fiber");
+            this.ribBtnSameType.Click += (s, e) => fastReporterHaService.GetService<UIConroller.ViewController>().MeasurementSelection("Same Type");
+            this.ribBtnSameDate.Click += (s, e) => fastReporterHaService.GetService<UIConroller.ViewController>().MeasurementSelection("Same Date");
             this.ribBtnSetReferenceFile.Click += this.ribBtnSetReferenceFile_Click;
             this.ribBtnSupportActivateTrail.Click += this.ribBtnSupportActivateTrail_Click;
             this.ribBtnSupportAnalyticsData.Click += this.ribBtnSupportAnalyticsData_Click;
