@@ -591,6 +591,8 @@ namespace C1.Win.C1FlexGrid
             int r = view.CurrentCell.RowIndex, c = view.CurrentCell.ColumnIndex;
             // A fixed cell takes no cursor: the view's own move onto one (its first cell on binding) selects nothing.
             if ((r == row && c == col) || r < Rows.Fixed || c < Cols.Fixed) return;
+            // A ctrl-click in a list box grid moves the cursor only: the view adds the row to those already selected.
+            if (SelectionMode == SelectionModeEnum.ListBox && (ModifierKeys & Keys.Control) == Keys.Control) { row = rowSel = r; col = colSel = c; return; }
             Select(r, c, r, c, false);
         }
         private void View_SelectionChanged(object sender, EventArgs e)
@@ -975,7 +977,7 @@ namespace C1.Win.C1FlexGrid
             int r = e.RowIndex, c = e.ColumnIndex;
             CellStyle style = GetCellStyleDisplay(r, c);
             bool selected = r >= Rows.Fixed && c >= Cols.Fixed && HighLight != HighLightEnum.Never && (HighLight == HighLightEnum.Always || view.Focused)
-                && (Selection.Contains(r, c) && !(r == row && c == col && Selection.IsSingleCell && SelectionMode != SelectionModeEnum.Row && SelectionMode != SelectionModeEnum.ListBox) || Rows[r].selected);
+                && (Selection.Contains(r, c) && !(r == row && c == col && Selection.IsSingleCell && SelectionMode != SelectionModeEnum.Row) && SelectionMode != SelectionModeEnum.ListBox || Rows[r].selected);
             if (selected) style = Styles.Highlight.Over(style);
             string text = view.Columns[c] is DataGridViewCheckBoxColumn && r >= Rows.Fixed ? "" : GetDataDisplay(r, c);
             Image image = GetCellImage(r, c) ?? GetData(r, c) as Image;
