@@ -1794,6 +1794,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // ribBtnOTDRGraphicView
             // 
             this.ribBtnOTDRGraphicView.AutoCheckOnClick = true;
+            this.ribBtnOTDRGraphicView.OptionGroup = "otdrView";
             this.ribBtnOTDRGraphicView.Checked = true;
             this.ribBtnOTDRGraphicView.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ButtonGraphicView_Image;
             this.ribBtnOTDRGraphicView.Name = "ribBtnOTDRGraphicView";
@@ -1808,6 +1809,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // ribBtnOTDRLinearView
             // 
             this.ribBtnOTDRLinearView.AutoCheckOnClick = true;
+            this.ribBtnOTDRLinearView.OptionGroup = "otdrView";
             this.ribBtnOTDRLinearView.Image = global::Ralsanex.FastReporter.OtdrPlug.Properties.Resources.ButtonLinearViewEnabled_Image1;
             this.ribBtnOTDRLinearView.Name = "ribBtnOTDRLinearView";
             this.ribBtnOTDRLinearView.Tag = "Linear View";

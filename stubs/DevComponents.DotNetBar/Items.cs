@@ -68,7 +68,8 @@ namespace DevComponents.DotNetBar
 
         public override void RaiseClick()
         {
-            if (AutoCheckOnClick) Checked = !Checked;
+            // A button of an option group is checked by its click, as a radio button is; another one toggles.
+            if (AutoCheckOnClick) Checked = !Checked || !string.IsNullOrEmpty(OptionGroup);
             base.RaiseClick();
             if (SubItems.Count > 0 && View.IsHandleCreated) Popup(View.PointToScreen(new Point(0, View.Height)));
         }
