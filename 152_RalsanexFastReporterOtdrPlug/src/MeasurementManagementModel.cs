@@ -2862,7 +2862,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     string errorMessagesIOlmSorFile;
 
                                     // iOLM files get the deletion and iOLM messages with the file
-                                    // name. Other files get Message_OperationNotSupport as it is.
+                                    // name, other files Message_OperationNotSupport with it.
                                     if (isiOlmUserError)
                                         // Display deletion error message and the title number
                                         errorMessagesIOlmSorFile = string.Format
@@ -2872,7 +2872,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                                 Path.GetFileName(pair.Key.TraceMeasurement.TestFile.FileName)
                                             );
                                     else
-                                        errorMessagesIOlmSorFile = Resource.Message_OperationNotSupport;
+                                        errorMessagesIOlmSorFile = string.Format(Resource.Message_OperationNotSupport, Path.GetFileName(pair.Key.TraceMeasurement.TestFile.FileName));
 
                                     // Display error message for iOLM user
                                     if (isiOlmUserError)

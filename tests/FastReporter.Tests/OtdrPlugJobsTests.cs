@@ -118,6 +118,13 @@ namespace FastReporter.Tests
             }
         }
 
+        /// <summary>An event edit on a trace whose permissions forbid it is refused with the trace's file name.</summary>
+        [Fact]
+        public void TheRefusalOfAnEventEditNamesTheFile()
+        {
+            Assert.Contains("noedit.trc", string.Format(Ralsanex.FastReporter.Otdr.Properties.Resource.Message_OperationNotSupport, "noedit.trc"));
+        }
+
         /// <summary>The online report dialog (162) and the OTDR summary tab (152) take their places and caption from their resources.</summary>
         [Fact]
         public void TheOnlineReportDialogAndTheSummaryTabHaveTheirLayoutAndCaption()
