@@ -462,6 +462,7 @@ namespace Instrument8100G3
             if (Running)
             {
                 bool alarmed = false;
+                List<SdtTriggerType> triggers = SdtTriggers();
                 foreach (KeyValuePair<string, object> source in Sources())
                 {
                     var injection = source.Value as DbBaseInjection;
@@ -469,7 +470,7 @@ namespace Instrument8100G3
                         CountSecond(source.Key + NameSeparator + Value(Data(injection, "AlarmType")));
                     if (injection != null && injection.AutomatedErrorGenerationStatus.Value)
                         CountSecond(source.Key + NameSeparator + "Errors" + NameSeparator + Value(Data(injection, "AutomatedErrorType")));
-                    alarmed |= injection != null && injection.AlarmGenerationStatus.Value;
+                    alarmed |= injection != null && triggers.Any(trigger => Disrupts(source.Key, injection, trigger));
                 }
                 lock (m_lock)
                 {
@@ -1151,7 +1152,7 @@ namespace Instrument8100G3
         /// format; the errors of the type the transmit object injects count those sent by hand while the test runs (and
         /// their seconds; errors generated at a rate show that rate and count their seconds), the alarm it generates is
         /// present (and counts its seconds; its history is that of the test); TIM and PLM follow the expectations (see
-        /// Mismatched) and the service disruption the alarms (see LoopedSdt); the DS3 FEAC codewords sent are
+        /// Mismatched) and the service disruption the defect its setup names (see LoopedSdt); the DS3 FEAC codewords sent are
         /// received; the pointer increments, decrements and new pointers sent by hand are counted as errors sent by hand, and the pointer
         /// value and offset received are those sent. The transmit object is the one of the same index whose test application is named most like the
         /// receiving one.
@@ -1366,9 +1367,34 @@ namespace Instrument8100G3
         private readonly List<uint> m_disruptions = new List<uint>();
         private bool m_disrupted;
 
+        /// <summary>The defects that the service disruption setups held (their Trigger) measure.</summary>
+        private List<SdtTriggerType> SdtTriggers()
+        {
+            List<string> ids;
+            lock (m_lock)
+                ids = m_held.Keys.Where(id => id.EndsWith(NameSeparator + "SdtConfiguration", StringComparison.Ordinal)).ToList();
+            return ids.Select(id => Read(id, Formatter(id)) as DbSdtConfigurationRx).Where(setup => setup != null)
+                .Select(setup => setup.Trigger.Value).Where(trigger => trigger != SdtTriggerType.None).ToList();
+        }
+
         /// <summary>
-        /// Service disruption: the seconds in which the transmit objects generate an alarm, each run of them one
-        /// disruption (its time in microseconds); the disruption alarm is present while one lasts.
+        /// Whether the transmit object sends the defect: a trigger is named by its layer (its high bits) and its alarm
+        /// (kind 1) or error (kind 2) of that layer; the object's test application names the layer (Hp and Lp for Hop
+        /// and Lop), and it generates that alarm, or those errors at a rate.
+        /// </summary>
+        private static bool Disrupts(string sourceID, DbBaseInjection injection, SdtTriggerType trigger)
+        {
+            string layer = ((SdtLayerType)((int)trigger >> 16)).ToString();
+            int kind = (int)trigger >> 12 & 0xF;
+            object sent = kind == 1 && injection.AlarmGenerationStatus.Value ? Value(Data(injection, "AlarmType"))
+                : kind == 2 && injection.AutomatedErrorGenerationStatus.Value ? Value(Data(injection, "AutomatedErrorType")) : null;
+            string application = sourceID.Substring(0, sourceID.LastIndexOf(NameSeparator) + 1).Replace("Hp", "Hop").Replace("Lp", "Lop");
+            return sent != null && application.Contains(layer) && layer + sent == trigger.ToString();
+        }
+
+        /// <summary>
+        /// Service disruption: the seconds in which the transmit objects send the defect that the setup names (see
+        /// Disrupts), each run of them one disruption (its time in microseconds); the disruption alarm is present while one lasts.
         /// </summary>
         private bool LoopedSdt(DbSdtStatisticRx sdt)
         {

@@ -287,13 +287,21 @@ namespace Protocol.Tests
         }
 
         [Fact]
-        public void AnAlarmSentDisruptsTheServiceForItsSecondsAndEndsWithItsTest()
+        public void TheDefectTheSetupNamesDisruptsTheServiceForItsSecondsAndEndsWithItsTest()
         {
             WithTemplate(template => template.Rx.Pattern.Sdt.StatisticID, (template, portal, delivered) =>
             {
                 Func<Ralsanex.Protocol.Instrument.TFPatternTypes.IDbSdtStatisticRx> sdt = () => (Ralsanex.Protocol.Instrument.TFPatternTypes.IDbSdtStatisticRx)delivered();
                 var sent = template.Tx.SonetSdh.RsMs.Ms.MsInjectionOperation;
+                template.Rx.Pattern.Sdt.ConfigurationOperation.Trigger = Ralsanex.Protocol.Instrument.TFPatternTypes.SdtTriggerType.MsAis;
                 portal.TestCaseHandler.TestActivationCtrl.StartTest();
+
+                // Another alarm than the one the setup names disrupts nothing.
+                sent.AlarmType = SdhMsLayerAlarmType.Rdi;
+                sent.AlarmGenerationStatus = true;
+                System.Threading.Thread.Sleep(2500);
+                Assert.Equal(0ul, sdt().TotalDisruptionCount.Value);
+                sent.AlarmGenerationStatus = false;
                 sent.AlarmType = SdhMsLayerAlarmType.Ais;
                 sent.AlarmGenerationStatus = true;
                 InstrumentFrameworkTests.WaitFor(() => sdt().TotalDisruptionCount.Value == 1 && sdt().LongestDisruptionTime.Value >= 2000000);
