@@ -141,14 +141,15 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             // A report is offered here only for a stop that the instrument reported; a user stop
             // already offered one in StopPressed, and a stop seen during suspend or resume offers
             // none.
-            if (m_testStoppedByInstrument && !m_testStoppedByUser && !m_isSuspendResume)
+            bool stoppedByInstrument = m_testStoppedByInstrument && !m_testStoppedByUser && !m_isSuspendResume;
+            // Both stop flags are cleared on every delivery, before the modal question (whose loop
+            // delivers the objects changed meanwhile), so each stop is acted on only once.
+            m_testStoppedByUser = false;
+            m_testStoppedByInstrument = false;
+            if (stoppedByInstrument)
             {
                 GenerateAReport();
             }
-            // Both stop flags are cleared after every delivery, so each stop is acted on only
-            // once.
-            m_testStoppedByUser = false;
-            m_testStoppedByInstrument = false;
         }
 
         #endregion Protected Methods
