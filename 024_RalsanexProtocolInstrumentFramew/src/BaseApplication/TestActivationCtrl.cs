@@ -328,6 +328,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                     // the next run's result.
                     m_testCaseStoppedWhileTestOperationTimerActive = false;
                 }
+                // A start or stop the instrument made itself (its timer) is saved as one asked through the proxy is.
+                m_workContext.Services.GetService<IPeriodicSaveService>().IsModified();
             }
 
             m_testActivation.ResetStatisticsOperation.State = m_dbTestInject.ResetStatisticsOperation.State;
