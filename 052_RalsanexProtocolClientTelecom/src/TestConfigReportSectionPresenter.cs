@@ -138,7 +138,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(this.View.ReiLComputationMethodViewItem,
                     new ValidListReferenceStm64ReiComputationMethod().ReferenceList);
             
-            m_otherOverwriteSts1FixedStuffColumnsPresenter = this.ViewItemPresenterFactory.CreateDbDataBoolBooleanViewItemPresenter(this.View.OverwriteSTS1FixedStuffColumnsViewItem);
+            m_otherOverwriteSts1FixedStuffColumnsPresenter = this.ViewItemPresenterFactory.CreateDbDataBoolBooleanViewItemPresenter(this.View.OverwriteSTS1FixedStuffColumnsViewItem, new ValueTranslatorEnabled());
             
             // Register controllers
             RegisterViewItemPresenter(m_bitErrorPassFailVerdictPresenter);
