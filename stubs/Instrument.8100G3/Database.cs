@@ -5,7 +5,7 @@
 // that the instrument itself runs are kept as the framework's own types, written and read with its own formatters:
 // the test injection (start, stop, which ends the alarms generated, resets), the test timer (duration, delayed start and stop) and
 // the chronometer, whose start time (read-only) is the test's start and whose running time counts the seconds of the test, and the logger, which records the test's
-// start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
+// start (its log cleared) and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
 // registered for notification. The loop codes (the DSn/PDH persistent settings' user codes, the DS1 loop code
 // injections' codes) start as the shortest code the client takes ("000"); the user codes are set by the client's user loop code command (101). A setting that a command of the object's
 // formatter sets (Create<Setting>Command(value)) is offered (editable, every name of its list and a value among them, a number's whole range)
@@ -244,7 +244,7 @@ namespace Instrument8100G3
             uint command = BitConverter.ToUInt32(data, 0);
             if (TestCaseHandlerObject(commandName) == null)
             {
-                if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnSettingCommand(commandName, data)
+                if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnS1Command(commandName, data) || OnSettingCommand(commandName, data)
                     || OnTableEntryCommand(commandName, data) || OnSettingGroupCommand(commandName, data) || OnSendManualErrorCommand(commandName, data)
                     || OnSendPointerCommand(commandName, data) || OnFeacSendCommand(commandName, data) || OnFrequencyOffsetCommand(commandName, data))
                 {
@@ -356,6 +356,9 @@ namespace Instrument8100G3
             m_testInject.RunningStatus.Value = true;
             UpdateOperations();
             ResetChronometer();
+            // A test's log starts with it: the earlier tests' records are cleared (the client clears its own at the reset).
+            Log(LoggerEventType.LoggerReset);
+            m_logger.CorrelatedRecords.Value.Clear();
             Log(LoggerEventType.TestStarted);
         }
 
@@ -838,6 +841,29 @@ namespace Instrument8100G3
                     return true;
                 }
             return false;
+        }
+
+        /// <summary>
+        /// The S1 bits or sync status message of the multiplex section overhead are set: its S1 byte sends the bits (its
+        /// high four) and the message (its low four); false when the command sets neither.
+        /// </summary>
+        private bool OnS1Command(string objectID, byte[] data)
+        {
+            if (!OnSettingCommand(objectID, data, setting => setting.Data.Name == "S1Bits" || setting.Data.Name == "SyncStatusMessage"))
+                return false;
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            object injection = Read(objectID, formatter);
+            var bytes = Data(injection, "OverheadByteValues") as System.Collections.IDictionary;
+            object key = bytes == null ? null : bytes.Keys.Cast<object>().FirstOrDefault(k => k.ToString() == "S1Z1");
+            object bits = Value(Data(injection, "S1Bits"));
+            object message = Value(Data(injection, "SyncStatusMessage"));
+            if (key == null || !(bits is byte) || message == null)
+                return true;
+            object s1 = bytes[key];
+            s1.GetType().GetProperty("Value").SetValue(s1, (byte)((byte)bits << 4 | Convert.ToInt32(message) & 0xF), null);
+            lock (m_lock)
+                m_held[objectID] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = (IDbObject)injection, Formatter = formatter }, m_held[objectID].Value), m_held[objectID].Value);
+            return true;
         }
 
         /// <summary>

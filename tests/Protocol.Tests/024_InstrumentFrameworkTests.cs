@@ -108,6 +108,14 @@ namespace Protocol.Tests
                 Func<Db.ITestLogger> logger = () => receiver.Get<Db.ITestLogger>(handler.TestLoggerID);
                 WaitFor(() => logger() != null && logger().LogEvents.Count == 2);
                 Assert.Equal(new[] { Db.LoggerEventType.TestStarted, Db.LoggerEventType.TestStopped }, logger().LogEvents.Values.Select(e => e.EventType).ToArray());
+
+                // The next test's log starts with it: the records of the one before are cleared.
+                int started = logger().LogEvents.Values.First().Time;
+                Thread.Sleep(1100);
+                handler.TestActivationCtrl.StartTest();
+                WaitFor(() => logger().LogEvents.Count == 1 && logger().LogEvents.Values.First().Time > started);
+                handler.TestActivationCtrl.StopTest();
+                WaitFor(() => logger().LogEvents.Count == 2);
                 portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, new List<IDbObjectID> { handler.TestActivationID, handler.TestChronometerID, handler.TestLoggerID });
                 portal.ObjectShipmentManager.CloseAccount(account);
             }

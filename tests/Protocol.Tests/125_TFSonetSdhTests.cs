@@ -318,6 +318,20 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheS1BitsAndSyncStatusMessageSetAreSentInTheS1Byte()
+        {
+            WithTemplate(template => template.Rx.SonetSdh.RsMs.Ms.MsOhStatisticID[0], (template, portal, delivered) =>
+            {
+                Func<IDbMsOhStatisticRx> received = () => (IDbMsOhStatisticRx)delivered();
+                IDbMsOhInjectionCtrl sent = template.Tx.SonetSdh.RsMs.Ms.MsOhInjectionOperation[0];
+                // Global's S1 TNC (message 4) under the bits 1: the looped receive side reads S1 0x14.
+                sent.S1Bits = 1;
+                sent.SyncStatusMessage = SyncStatusMessage._4;
+                InstrumentFrameworkTests.WaitFor(() => received().OverheadByteValues[MsOverheadByteId.S1Z1].Value == 0x14);
+            });
+        }
+
+        [Fact]
         public void TheCoupledTestReceivesThePatternTheSignalTabSends()
         {
             WithTemplate(template => template.Rx.Pattern.TA.ConfigurationID, (template, portal, delivered) =>
