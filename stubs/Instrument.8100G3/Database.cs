@@ -5,7 +5,7 @@
 // that the instrument itself runs are kept as the framework's own types, written and read with its own formatters:
 // the test injection (start, stop, which ends the alarms generated, resets), the test timer (duration, delayed start and stop) and
 // the chronometer, whose start time (read-only) is the test's start and whose running time counts the seconds of the test, and the logger, which records the test's
-// start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
+// start (its log cleared) and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
 // registered for notification. The loop codes (the DSn/PDH persistent settings' user codes, the DS1 loop code
 // injections' codes) start as the shortest code the client takes ("000"); the user codes are set by the client's user loop code command (101). A setting that a command of the object's
 // formatter sets (Create<Setting>Command(value)) is offered (editable, every name of its list and a value among them, a number's whole range)
@@ -244,7 +244,7 @@ namespace Instrument8100G3
             uint command = BitConverter.ToUInt32(data, 0);
             if (TestCaseHandlerObject(commandName) == null)
             {
-                if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnSettingCommand(commandName, data)
+                if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnS1Command(commandName, data) || OnSettingCommand(commandName, data)
                     || OnTableEntryCommand(commandName, data) || OnSettingGroupCommand(commandName, data) || OnSendManualErrorCommand(commandName, data)
                     || OnSendPointerCommand(commandName, data) || OnFeacSendCommand(commandName, data) || OnFrequencyOffsetCommand(commandName, data))
                 {
@@ -356,6 +356,9 @@ namespace Instrument8100G3
             m_testInject.RunningStatus.Value = true;
             UpdateOperations();
             ResetChronometer();
+            // A test's log starts with it: the earlier tests' records are cleared (the client clears its own at the reset).
+            Log(LoggerEventType.LoggerReset);
+            m_logger.CorrelatedRecords.Value.Clear();
             Log(LoggerEventType.TestStarted);
         }
 
@@ -462,6 +465,7 @@ namespace Instrument8100G3
             if (Running)
             {
                 bool alarmed = false;
+                List<SdtTriggerType> triggers = SdtTriggers();
                 foreach (KeyValuePair<string, object> source in Sources())
                 {
                     var injection = source.Value as DbBaseInjection;
@@ -469,7 +473,7 @@ namespace Instrument8100G3
                         CountSecond(source.Key + NameSeparator + Value(Data(injection, "AlarmType")));
                     if (injection != null && injection.AutomatedErrorGenerationStatus.Value)
                         CountSecond(source.Key + NameSeparator + "Errors" + NameSeparator + Value(Data(injection, "AutomatedErrorType")));
-                    alarmed |= injection != null && injection.AlarmGenerationStatus.Value;
+                    alarmed |= injection != null && triggers.Any(trigger => Disrupts(source.Key, injection, trigger));
                 }
                 lock (m_lock)
                 {
@@ -840,6 +844,29 @@ namespace Instrument8100G3
         }
 
         /// <summary>
+        /// The S1 bits or sync status message of the multiplex section overhead are set: its S1 byte sends the bits (its
+        /// high four) and the message (its low four); false when the command sets neither.
+        /// </summary>
+        private bool OnS1Command(string objectID, byte[] data)
+        {
+            if (!OnSettingCommand(objectID, data, setting => setting.Data.Name == "S1Bits" || setting.Data.Name == "SyncStatusMessage"))
+                return false;
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            object injection = Read(objectID, formatter);
+            var bytes = Data(injection, "OverheadByteValues") as System.Collections.IDictionary;
+            object key = bytes == null ? null : bytes.Keys.Cast<object>().FirstOrDefault(k => k.ToString() == "S1Z1");
+            object bits = Value(Data(injection, "S1Bits"));
+            object message = Value(Data(injection, "SyncStatusMessage"));
+            if (key == null || !(bits is byte) || message == null)
+                return true;
+            object s1 = bytes[key];
+            s1.GetType().GetProperty("Value").SetValue(s1, (byte)((byte)bits << 4 | Convert.ToInt32(message) & 0xF), null);
+            lock (m_lock)
+                m_held[objectID] = new KeyValuePair<byte[], bool>(Write(new Typed { Object = (IDbObject)injection, Formatter = formatter }, m_held[objectID].Value), m_held[objectID].Value);
+            return true;
+        }
+
+        /// <summary>
         /// The held object (with its states) with the values the client writes without states, as the instrument
         /// keeps the states it gives its settings; null when the object is not held with states.
         /// </summary>
@@ -1151,7 +1178,7 @@ namespace Instrument8100G3
         /// format; the errors of the type the transmit object injects count those sent by hand while the test runs (and
         /// their seconds; errors generated at a rate show that rate and count their seconds), the alarm it generates is
         /// present (and counts its seconds; its history is that of the test); TIM and PLM follow the expectations (see
-        /// Mismatched) and the service disruption the alarms (see LoopedSdt); the DS3 FEAC codewords sent are
+        /// Mismatched) and the service disruption the defect its setup names (see LoopedSdt); the DS3 FEAC codewords sent are
         /// received; the pointer increments, decrements and new pointers sent by hand are counted as errors sent by hand, and the pointer
         /// value and offset received are those sent. The transmit object is the one of the same index whose test application is named most like the
         /// receiving one.
@@ -1366,9 +1393,34 @@ namespace Instrument8100G3
         private readonly List<uint> m_disruptions = new List<uint>();
         private bool m_disrupted;
 
+        /// <summary>The defects that the service disruption setups held (their Trigger) measure.</summary>
+        private List<SdtTriggerType> SdtTriggers()
+        {
+            List<string> ids;
+            lock (m_lock)
+                ids = m_held.Keys.Where(id => id.EndsWith(NameSeparator + "SdtConfiguration", StringComparison.Ordinal)).ToList();
+            return ids.Select(id => Read(id, Formatter(id)) as DbSdtConfigurationRx).Where(setup => setup != null)
+                .Select(setup => setup.Trigger.Value).Where(trigger => trigger != SdtTriggerType.None).ToList();
+        }
+
         /// <summary>
-        /// Service disruption: the seconds in which the transmit objects generate an alarm, each run of them one
-        /// disruption (its time in microseconds); the disruption alarm is present while one lasts.
+        /// Whether the transmit object sends the defect: a trigger is named by its layer (its high bits) and its alarm
+        /// (kind 1) or error (kind 2) of that layer; the object's test application names the layer (Hp and Lp for Hop
+        /// and Lop), and it generates that alarm, or those errors at a rate.
+        /// </summary>
+        private static bool Disrupts(string sourceID, DbBaseInjection injection, SdtTriggerType trigger)
+        {
+            string layer = ((SdtLayerType)((int)trigger >> 16)).ToString();
+            int kind = (int)trigger >> 12 & 0xF;
+            object sent = kind == 1 && injection.AlarmGenerationStatus.Value ? Value(Data(injection, "AlarmType"))
+                : kind == 2 && injection.AutomatedErrorGenerationStatus.Value ? Value(Data(injection, "AutomatedErrorType")) : null;
+            string application = sourceID.Substring(0, sourceID.LastIndexOf(NameSeparator) + 1).Replace("Hp", "Hop").Replace("Lp", "Lop");
+            return sent != null && application.Contains(layer) && layer + sent == trigger.ToString();
+        }
+
+        /// <summary>
+        /// Service disruption: the seconds in which the transmit objects send the defect that the setup names (see
+        /// Disrupts), each run of them one disruption (its time in microseconds); the disruption alarm is present while one lasts.
         /// </summary>
         private bool LoopedSdt(DbSdtStatisticRx sdt)
         {
