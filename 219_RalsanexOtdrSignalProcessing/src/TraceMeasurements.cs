@@ -151,7 +151,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         private double ComputeReflectancePeakValue(double subMarkerA, double markerA, double markerB, out bool computed)
         {
             computed = false;
-            Lsa before = this.Fit(this.IndexOf(subMarkerA), this.IndexOf(markerA));
+            Lsa before = this.FitBefore(this.IndexOf(subMarkerA), this.IndexOf(markerA));
             if (before == null)
             {
                 return double.NaN;
@@ -190,6 +190,15 @@ namespace Ralsanex.Otdr.SignalProcessing
             return lsa;
         }
 
+        /// <summary>
+        /// The line of the backscatter before an event, from sub-cursor a up to the sample before cursor A (cursor A's own
+        /// sample may already stand on the event's edge), or cursor A's alone when it is sub-cursor a's.
+        /// </summary>
+        private Lsa FitBefore(int subCursorA, int cursorA)
+        {
+            return this.Fit(subCursorA, Math.Max(subCursorA, cursorA - 1));
+        }
+
         private static double At(Lsa lsa, int index)
         {
             return lsa.ValueFit(index - lsa.RefIndexForStartPoint);
@@ -203,7 +212,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// </summary>
         internal void MeasureEvent(PhysicalEvent physicalEvent)
         {
-            Lsa before = this.Fit(physicalEvent.SubCursorAIndex, physicalEvent.CursorAIndex);
+            Lsa before = this.FitBefore(physicalEvent.SubCursorAIndex, physicalEvent.CursorAIndex);
             Lsa after = this.Fit(physicalEvent.CursorBIndex, physicalEvent.SubCursorBIndex);
             if (before == null)
             {
@@ -348,7 +357,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// <summary>The level (dB) of the backscatter at cursor A, from the line fitted before the event; NaN when there is none.</summary>
         internal double CurveLevel(PhysicalEvent physicalEvent)
         {
-            Lsa before = this.Fit(physicalEvent.SubCursorAIndex, physicalEvent.CursorAIndex);
+            Lsa before = this.FitBefore(physicalEvent.SubCursorAIndex, physicalEvent.CursorAIndex);
             return before == null ? double.NaN : At(before, physicalEvent.CursorAIndex);
         }
 

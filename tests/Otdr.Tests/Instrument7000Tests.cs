@@ -79,8 +79,8 @@ namespace Otdr.Tests
                     }
                     PhysicalEvent end = trace.EventTable.SpanEndEvent;
                     Assert.InRange(end.Position, FiberEnd - 15, FiberEnd + 15);
-                    // The -30 dB end saturates the 100 ns trace, so its reflectance measures low (about -47 dB).
-                    Assert.InRange(end.Reflectance, -50, -35);
+                    // The end's peak stands over the backscatter fitted before its rising edge: its -30 dB.
+                    Assert.InRange(end.Reflectance, -31, -29);
                 }
                 finally
                 {

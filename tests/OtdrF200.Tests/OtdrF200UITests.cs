@@ -505,9 +505,11 @@ namespace OtdrF200.Tests
                 using (SummaryDetailsDialog dialog = new SummaryDetailsDialog(application.WorkContext, info))
                 {
                     dialog.Show();
-                    // Only the failed check is listed: the span length, over the default 0 km, with its value and threshold.
-                    ListViewItem failed = Assert.Single(Find<ListView>(dialog).Items.Cast<ListViewItem>());
-                    Assert.Equal("Span Length", failed.SubItems[3].Text);
+                    // Only the failed checks are listed: the two ends' -35 dB reflectances, over the default -40 dB, and the span
+                    // length, over the default 0 km, with its value and threshold.
+                    ListViewItem[] items = Find<ListView>(dialog).Items.Cast<ListViewItem>().ToArray();
+                    Assert.Equal(new[] { "-35.0 dB", "-35.0 dB" }, items.Where(i => i.SubItems[5].Text == "-40.0 dB").Select(i => i.SubItems[4].Text));
+                    ListViewItem failed = items.Single(i => i.SubItems[3].Text == "Span Length");
                     BidirectionalTrace trace = (BidirectionalTrace)file.ActiveTrace;
                     Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength((trace.TraceAB.SpansLength + trace.TraceBA.SpansLength) / 2, true), failed.SubItems[4].Text);
                     Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(0, true), failed.SubItems[5].Text);
