@@ -170,7 +170,9 @@ namespace Ralsanex.Otdr.SignalProcessing
             physicalEvent.SubCursorB = this.trace.ConvertSampleIndexToPosition(physicalEvent.SubCursorBIndex);
             physicalEvent.Length = physicalEvent.CursorB - physicalEvent.CursorA;
             this.measurements.MeasureEvent(physicalEvent);
-            if (physicalEvent.Type == EventType.Unknown || physicalEvent.Type == EventType.Event)
+            // A non-reflective event at the trace's first sample, with no fiber before it, joins no fiber: it stays an event.
+            if ((physicalEvent.Type == EventType.Unknown || physicalEvent.Type == EventType.Event)
+                && (physicalEvent.CursorAIndex > 0 || (physicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective))
             {
                 physicalEvent.Type = (physicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective
                     ? EventType.Reflection

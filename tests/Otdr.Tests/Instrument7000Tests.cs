@@ -66,6 +66,8 @@ namespace Otdr.Tests
                     analysis.InsertEvent(probe);
 
                     Assert.Equal(3, trace.PhysicalEvents.Count);
+                    // The non-reflective span start at the trace's first sample has no fiber before it: it is no splice.
+                    Assert.Equal(EventType.Event, trace.EventTable.SpanStartEvent.Type);
                     PhysicalEvent splice = trace.PhysicalEvents[1];
                     Assert.InRange(splice.Position, SpliceAt - 15, SpliceAt + 15);
                     Assert.InRange(splice.Loss, 0.7, 1.3);

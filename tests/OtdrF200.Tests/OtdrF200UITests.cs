@@ -409,9 +409,11 @@ namespace OtdrF200.Tests
                 Assert.NotEqual(System.Drawing.Color.Red, spanLoss.SubItems[2].BackColor);
                 // The traces' pulse is held in seconds; the page shows it in nanoseconds.
                 Assert.Equal("100 ns", list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Pulse").SubItems[2].Text);
-                // The analysis's splice is counted as one; a trace's acquisition time is shown in seconds.
-                Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatLoss(trace.BidirectionalPhysicalEvents[1].Loss, true),
-                    list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Maximum Splice Loss").SubItems[2].Text);
+                // The analysis's splice is counted as one, the span start with it (Include Span Start Loss) is none; a trace's
+                // acquisition time is shown in seconds.
+                string splice = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatLoss(trace.BidirectionalPhysicalEvents[1].Loss, true);
+                Assert.Equal(splice, list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Maximum Splice Loss").SubItems[2].Text);
+                Assert.Equal(splice, list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Average Splice Loss").SubItems[2].Text);
                 Assert.Equal("15 s", Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatDuration(((SinglePulseTrace)trace.TraceAB).Duration));
             }
         }
