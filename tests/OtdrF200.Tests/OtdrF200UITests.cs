@@ -314,11 +314,14 @@ namespace OtdrF200.Tests
                 Assert.Contains(Data("link.mbd"), html);
                 // Its verdict is under the pass/fail heading; the failed check (the span length, over the default 0 km) is
                 // detailed, and the event table lists the splice 300 m from A.
-                int heading = html.IndexOf("Pass fail analysis</h2>") + 23;
-                string verdict = html.Substring(heading, html.IndexOf("Detailed status") - heading);
+                int heading = html.IndexOf("Pass/Fail Analysis</h2>") + 23;
+                string verdict = html.Substring(heading, html.IndexOf("Detailed Status") - heading);
                 Assert.Contains("Fail", verdict);
                 Assert.DoesNotContain("Pass", verdict);
                 Assert.Contains(">Span Length<", html);
+                // The columns are titled with what they hold and its unit; the helix factor reads in turns per meter.
+                Assert.Contains(">Loss A->B (dB)<", html);
+                Assert.Contains("0.00 turns/m", html);
                 Assert.Contains(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(manager.ActiveTraceFile.OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents[1].Position, false), html);
             }
         }

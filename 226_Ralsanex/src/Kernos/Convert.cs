@@ -413,6 +413,8 @@ namespace Ralsanex.Kernos
                     return unit.ToString();
                 case Unit.cm1:
                     return "cm-1";
+                case Unit.TurnsPerMeter:
+                    return "turns/m";
                 case Unit.None:
                     return string.Empty;
             }
