@@ -141,12 +141,14 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
-        /// Measures again every event and fiber section of the table on the trace: the spans stay where they are
+        /// Measures again every event and fiber section of the table on the trace, at the positions its samples stand at
+        /// with the trace's index and helix factor: the spans stay where they are
         /// when KeepSpanStart and KeepSpanEnd are set, else they go to the first and last events. Then the span values.
         /// </summary>
         public void Analyse()
         {
             SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
+            singlePulseTrace.RecalculatePositions();
             EventManager manager = this.CreateManager();
             TraceMeasurements measurements = new TraceMeasurements(singlePulseTrace);
             foreach (PhysicalEvent physicalEvent in singlePulseTrace.PhysicalEvents)

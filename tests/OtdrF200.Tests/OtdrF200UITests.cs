@@ -223,6 +223,22 @@ namespace OtdrF200.Tests
         }
 
         [Fact]
+        public void AnAnalysisUnderANewIndexMovesTheEventsAndSections()
+        {
+            SinglePulseTrace ba = (SinglePulseTrace)BidirectionalTraceFile.Load(Data("link.mbd")).OtdrData.BidirectionalTraces[0].TraceBA;
+            double end = ba.EventTable.SpanEndEvent.Position;
+            double ior = ba.FirstPhysicalFiberCharacteristics.Ior;
+
+            // As Trace Settings' Ok with a new index and threshold: the positions of the samples follow the index.
+            ba.PhysicalFiberCharacteristics[0].Ior = 1.5;
+            new EventAnalysis(ba).Analyse();
+            Assert.Equal(end * ior / 1.5, ba.EventTable.SpanEndEvent.Position, 3);
+            Assert.Equal(ba.EventTable.SpanEndEvent.Position, ba.SpansLength, 6);
+            FiberSection last = ba.EventTable.OfType<FiberSection>().Last();
+            Assert.Equal(ba.EventTable.SpanEndEvent.CursorA - last.CursorA, last.Length, 6);
+        }
+
+        [Fact]
         public void TheSpanLossPassesUnderItsThresholdAndFailsOverIt()
         {
             BidirectionalTraceFile file = BidirectionalTraceFile.Load(Data("link.mbd"));
