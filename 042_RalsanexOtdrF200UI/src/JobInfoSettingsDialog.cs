@@ -8,6 +8,7 @@ using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Otdr.F200.UI.Presenter;
 using Ralsanex.Otdr.F200.UI.Properties;
+using Ralsanex.Otdr.F200.UI.View;
 
 using PresenterFactory = Ralsanex.Otdr.F200.UI.Service.Factory;
 using PresenterName = Ralsanex.Otdr.F200.UI.Presenter.Name;
@@ -147,9 +148,9 @@ namespace Ralsanex.Otdr.F200.UI
             
             // Register the view
             base.WorkspaceRoot.ViewRegistration.Add(
-                new NavigableZonePageBuilder<JobInfoSettingsPage>(
+                new DialogPageBuilder<JobInfoSettingsPage>(
                 workContext, jobInfoDescriptor, base.WorkspaceRoot.ZoneActivationManager,
-                1, false),
+                1, this),
                     new ViewInfo());
         }
 

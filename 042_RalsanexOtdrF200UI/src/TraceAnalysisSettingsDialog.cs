@@ -12,6 +12,7 @@ using Ralsanex.Kernos.Windows.Forms;
 using Ralsanex.Otdr.F200.UI.Format;
 using Ralsanex.Otdr.F200.UI.Presenter;
 using Ralsanex.Otdr.F200.UI.Service;
+using Ralsanex.Otdr.F200.UI.View;
 #endregion
 
 namespace Ralsanex.Otdr.F200.UI
@@ -150,7 +151,7 @@ namespace Ralsanex.Otdr.F200.UI
             ViewID analysisSettingsViewId = new ViewID(typeof(TraceAnalysisSettingsPage), new ViewContext("traceAnalysisSettingsViewId"));
 
             this.WorkspaceRoot.ViewRegistration.Add(
-                new NavigableZonePageBuilder<TraceAnalysisSettingsPage>(workContext, analysisSettingsViewId, base.WorkspaceRoot.ZoneActivationManager, 1, false),
+                new DialogPageBuilder<TraceAnalysisSettingsPage>(workContext, analysisSettingsViewId, base.WorkspaceRoot.ZoneActivationManager, 1, this),
                 new ViewInfo());
         }
 

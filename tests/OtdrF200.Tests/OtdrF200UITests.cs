@@ -393,9 +393,13 @@ namespace OtdrF200.Tests
                     dialog.Show();
                     Factory presenters = application.WorkContext.Services.GetService<Factory>("PresenterFactory");
                     IJobInfoSettingsPresenter job = (IJobInfoSettingsPresenter)presenters.GetPresenter("JobInfoSettings");
+                    // The page tells the dialog of a change: its Apply, grey until then, is enabled.
+                    Control apply = (Control)typeof(JobInfoSettingsDialog).GetField("buttonApply", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    Assert.False(apply.Enabled);
                     job.JobInformation.CustomerName = "Acme Fibre";
                     job.OperatorA = "Ann";
                     job.SetDirty();
+                    Assert.True(apply.Enabled);
                     job.ApplyConfiguration();
                 }
                 Assert.True(manager.ActiveTraceFile.IsDirty);
