@@ -66,6 +66,8 @@ namespace Otdr.Tests
                     analysis.InsertEvent(probe);
 
                     Assert.Equal(3, trace.PhysicalEvents.Count);
+                    // The non-reflective span start at the trace's first sample has no fiber before it: it is no splice.
+                    Assert.Equal(EventType.Event, trace.EventTable.SpanStartEvent.Type);
                     PhysicalEvent splice = trace.PhysicalEvents[1];
                     Assert.InRange(splice.Position, SpliceAt - 15, SpliceAt + 15);
                     Assert.InRange(splice.Loss, 0.7, 1.3);
@@ -79,8 +81,8 @@ namespace Otdr.Tests
                     }
                     PhysicalEvent end = trace.EventTable.SpanEndEvent;
                     Assert.InRange(end.Position, FiberEnd - 15, FiberEnd + 15);
-                    // The -30 dB end saturates the 100 ns trace, so its reflectance measures low (about -47 dB).
-                    Assert.InRange(end.Reflectance, -50, -35);
+                    // The end's peak stands over the backscatter fitted before its rising edge: its -30 dB.
+                    Assert.InRange(end.Reflectance, -31, -29);
                 }
                 finally
                 {

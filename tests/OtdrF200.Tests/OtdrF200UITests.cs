@@ -223,6 +223,22 @@ namespace OtdrF200.Tests
         }
 
         [Fact]
+        public void AnAnalysisUnderANewIndexMovesTheEventsAndSections()
+        {
+            SinglePulseTrace ba = (SinglePulseTrace)BidirectionalTraceFile.Load(Data("link.mbd")).OtdrData.BidirectionalTraces[0].TraceBA;
+            double end = ba.EventTable.SpanEndEvent.Position;
+            double ior = ba.FirstPhysicalFiberCharacteristics.Ior;
+
+            // As Trace Settings' Ok with a new index and threshold: the positions of the samples follow the index.
+            ba.PhysicalFiberCharacteristics[0].Ior = 1.5;
+            new EventAnalysis(ba).Analyse();
+            Assert.Equal(end * ior / 1.5, ba.EventTable.SpanEndEvent.Position, 3);
+            Assert.Equal(ba.EventTable.SpanEndEvent.Position, ba.SpansLength, 6);
+            FiberSection last = ba.EventTable.OfType<FiberSection>().Last();
+            Assert.Equal(ba.EventTable.SpanEndEvent.CursorA - last.CursorA, last.Length, 6);
+        }
+
+        [Fact]
         public void TheSpanLossPassesUnderItsThresholdAndFailsOverIt()
         {
             BidirectionalTraceFile file = BidirectionalTraceFile.Load(Data("link.mbd"));
@@ -314,11 +330,14 @@ namespace OtdrF200.Tests
                 Assert.Contains(Data("link.mbd"), html);
                 // Its verdict is under the pass/fail heading; the failed check (the span length, over the default 0 km) is
                 // detailed, and the event table lists the splice 300 m from A.
-                int heading = html.IndexOf("Pass fail analysis</h2>") + 23;
-                string verdict = html.Substring(heading, html.IndexOf("Detailed status") - heading);
+                int heading = html.IndexOf("Pass/Fail Analysis</h2>") + 23;
+                string verdict = html.Substring(heading, html.IndexOf("Detailed Status") - heading);
                 Assert.Contains("Fail", verdict);
                 Assert.DoesNotContain("Pass", verdict);
                 Assert.Contains(">Span Length<", html);
+                // The columns are titled with what they hold and its unit; the helix factor reads in turns per meter.
+                Assert.Contains(">Loss A->B (dB)<", html);
+                Assert.Contains("0.00 turns/m", html);
                 Assert.Contains(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(manager.ActiveTraceFile.OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents[1].Position, false), html);
             }
         }
@@ -374,9 +393,13 @@ namespace OtdrF200.Tests
                     dialog.Show();
                     Factory presenters = application.WorkContext.Services.GetService<Factory>("PresenterFactory");
                     IJobInfoSettingsPresenter job = (IJobInfoSettingsPresenter)presenters.GetPresenter("JobInfoSettings");
+                    // The page tells the dialog of a change: its Apply, grey until then, is enabled.
+                    Control apply = (Control)typeof(JobInfoSettingsDialog).GetField("buttonApply", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                    Assert.False(apply.Enabled);
                     job.JobInformation.CustomerName = "Acme Fibre";
                     job.OperatorA = "Ann";
                     job.SetDirty();
+                    Assert.True(apply.Enabled);
                     job.ApplyConfiguration();
                 }
                 Assert.True(manager.ActiveTraceFile.IsDirty);
@@ -409,9 +432,11 @@ namespace OtdrF200.Tests
                 Assert.NotEqual(System.Drawing.Color.Red, spanLoss.SubItems[2].BackColor);
                 // The traces' pulse is held in seconds; the page shows it in nanoseconds.
                 Assert.Equal("100 ns", list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Pulse").SubItems[2].Text);
-                // The analysis's splice is counted as one; a trace's acquisition time is shown in seconds.
-                Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatLoss(trace.BidirectionalPhysicalEvents[1].Loss, true),
-                    list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Maximum Splice Loss").SubItems[2].Text);
+                // The analysis's splice is counted as one, the span start with it (Include Span Start Loss) is none; a trace's
+                // acquisition time is shown in seconds.
+                string splice = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatLoss(trace.BidirectionalPhysicalEvents[1].Loss, true);
+                Assert.Equal(splice, list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Maximum Splice Loss").SubItems[2].Text);
+                Assert.Equal(splice, list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Average Splice Loss").SubItems[2].Text);
                 Assert.Equal("15 s", Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatDuration(((SinglePulseTrace)trace.TraceAB).Duration));
             }
         }
@@ -505,9 +530,11 @@ namespace OtdrF200.Tests
                 using (SummaryDetailsDialog dialog = new SummaryDetailsDialog(application.WorkContext, info))
                 {
                     dialog.Show();
-                    // Only the failed check is listed: the span length, over the default 0 km, with its value and threshold.
-                    ListViewItem failed = Assert.Single(Find<ListView>(dialog).Items.Cast<ListViewItem>());
-                    Assert.Equal("Span Length", failed.SubItems[3].Text);
+                    // Only the failed checks are listed: the two ends' -35 dB reflectances, over the default -40 dB, and the span
+                    // length, over the default 0 km, with its value and threshold.
+                    ListViewItem[] items = Find<ListView>(dialog).Items.Cast<ListViewItem>().ToArray();
+                    Assert.Equal(new[] { "-35.0 dB", "-35.0 dB" }, items.Where(i => i.SubItems[5].Text == "-40.0 dB").Select(i => i.SubItems[4].Text));
+                    ListViewItem failed = items.Single(i => i.SubItems[3].Text == "Span Length");
                     BidirectionalTrace trace = (BidirectionalTrace)file.ActiveTrace;
                     Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength((trace.TraceAB.SpansLength + trace.TraceBA.SpansLength) / 2, true), failed.SubItems[4].Text);
                     Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(0, true), failed.SubItems[5].Text);
