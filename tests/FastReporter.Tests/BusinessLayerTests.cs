@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
 using FastReporter.BL.Classes;
 using FastReporter.BL.Repository;
+using Moq;
 using Ralsanex.FastReporter.ContractLayer;
 using Xunit;
 
@@ -37,6 +39,33 @@ namespace FastReporter.Tests
             finally
             {
                 System.IO.File.Delete(path);
+            }
+        }
+
+        // Apply sort in the Files window has the measurements window follow the files in the order the window hands to
+        // the repository (its rows after a sort); a file the window does not show yet comes after them.
+        [Fact]
+        public void FilesComeInTheFilesWindowsOrderThenInTheOrderOpened()
+        {
+            ITestFile File(string name)
+            {
+                var file = new Mock<ITestFile>();
+                file.Setup(f => f.FileName).Returns(name);
+                file.Setup(f => f.Measurements).Returns(new List<IMeasurement>());
+                return file.Object;
+            }
+
+            var opened = new[] { File("/sort/a.sor"), File("/sort/b.sor"), File("/sort/c.sor") };
+            foreach (var file in opened) DataPool.AddFileToRepository(file.FileName, file);
+            DataPool.FilesWindowOrder.AddRange(new[] { "/sort/b.sor", "/sort/a.sor" });
+            try
+            {
+                Assert.Equal(new[] { opened[1], opened[0], opened[2] }, DataPool.GetTestFilesByFilesWindowData().Where(opened.Contains));
+            }
+            finally
+            {
+                DataPool.FilesWindowOrder.Clear();
+                foreach (var file in opened) DataPool.DeleteFileFromRepository(file);
             }
         }
 

@@ -52,6 +52,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             grdFiles.Columns.Add("colFolder", Properties.Resources.Folder);
             grdFiles.Columns[0].FillWeight = 8;
             grdFiles.SelectionChanged += grdFiles_SelectionChanged;
+            grdFiles.Sorted += (sender, e) => KeepRowOrder();
             ElvoNix.Services.ECInformation.GetInstance().EcLoggedIn += (sender, e) => UpdateEcOperations(selectedFiles);
             ElvoNix.Services.ECInformation.GetInstance().EcLoggedOut += (sender, e) => UpdateEcOperations(selectedFiles);
             // Held in the container the view controller finds by name to accept dropped files.
@@ -194,6 +195,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         Path.GetDirectoryName(testFile.FileName));
                     grdFiles.Rows[index].Tag = testFile;
                 }
+                KeepRowOrder();
                 selectedFiles = selectedFiles.Where(file => DataPool.OpenedFileList.ContainsKey(file.FileName)).ToList();
                 SelectRows(selectedFiles);
                 SourceModified = true;
@@ -265,10 +267,20 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                    && selectedFiles.Count > 0 && selectedFiles.Select(file => file.FileType).Distinct().Count() == 1;
         }
 
-        /// <summary>Orders the rows by file name.</summary>
+        /// <summary>Orders the rows as the measurements window orders the files' measurements (its Apply sort).</summary>
         public void SortData()
         {
-            grdFiles.Sort(grdFiles.Columns["colFileName"], System.ComponentModel.ListSortDirection.Ascending);
+            List<string> order = DataPool.GetTestFileAndItsMeasurementsByMeasurementWindow().Keys.Select(file => file.FileName).ToList();
+            DataPool.FilesWindowOrder.Clear();
+            DataPool.FilesWindowOrder.AddRange(order);
+            UpdateFileWindow();
+        }
+
+        /// <summary>Hands the order of the rows to DataPool, which gives the files in it.</summary>
+        private void KeepRowOrder()
+        {
+            DataPool.FilesWindowOrder.Clear();
+            DataPool.FilesWindowOrder.AddRange(grdFiles.Rows.Cast<DataGridViewRow>().Select(row => ((ITestFile)row.Tag).FileName));
         }
 
         private void SelectRows(List<ITestFile> testFiles)

@@ -58,10 +58,18 @@ namespace FastReporter.BL.Repository
             }
         }
 
-        /// <summary>The open files in the order they were opened.</summary>
+        /// <summary>The file names in the order of the Files window's rows, as the window last showed them.</summary>
+        public static List<string> FilesWindowOrder { get; } = new List<string>();
+
+        /// <summary>The open files in the order of the Files window's rows (FilesWindowOrder); those it does not show
+        /// yet follow in the order they were opened.</summary>
         public static List<ITestFile> GetTestFilesByFilesWindowData()
         {
-            return OpenedFileList.Values.ToList();
+            return OpenedFileList.Values.OrderBy(file =>
+            {
+                int index = FilesWindowOrder.IndexOf(file.FileName);
+                return index < 0 ? int.MaxValue : index;
+            }).ToList();
         }
 
         /// <summary>Adds a column (named after the field, with its caption) for each window field the table lacks.</summary>
