@@ -51,6 +51,16 @@ namespace FastReporter.Tests
             Assert.Equal(new[] { "JSON files (*.json)", "*.json" }, parts);
         }
 
+        // Technical Support hands the support page to the browser (OemId 0, 1): an address, not a name.
+        [Fact]
+        public void TechnicalSupportOpensAWebAddress()
+        {
+            foreach (var address in new[] { Ralsanex.FastReporter.HostApplication.Properties.Resources.HttpSupport, Ralsanex.FastReporter.HostApplication.Properties.Resources.NorrazoHttpSupport })
+            {
+                Assert.True(System.Uri.TryCreate(address, System.UriKind.Absolute, out System.Uri uri) && uri.Scheme.StartsWith("http"), address);
+            }
+        }
+
         // The find and replace form takes every position from its resources: without them all fields sit at 0,0.
         [Fact]
         public void FindAndReplaceFieldsAndButtonsHaveTheirOwnPlaces()
