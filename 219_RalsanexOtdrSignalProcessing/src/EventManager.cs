@@ -28,13 +28,15 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         /// <summary>
         /// Inserts a copy of the event, measured on the trace, unless the table already holds a
-        /// physical event within Tolerance of it; the new event, or null. With fixSubCursor the
+        /// physical event within Tolerance of where it goes (its cursor A); the new event, or null. With fixSubCursor the
         /// sub-cursors are taken as given, else cursor B is set at least one pulse
         /// width after cursor A and the sub-cursors around the event.
         /// </summary>
         public PhysicalEvent TryInsertEvent(PhysicalEvent eventToInsert, bool fixSubCursor)
         {
-            if (this.FindMatchingEvent(eventToInsert, this.Tolerance) != -1)
+            PhysicalEvent probe = new PhysicalEvent();
+            probe.Position = this.trace.ConvertSampleIndexToPosition(this.IndexOf(eventToInsert.CursorA));
+            if (this.FindMatchingEvent(probe, this.Tolerance) != -1)
             {
                 return null;
             }

@@ -71,6 +71,23 @@ namespace Otdr.Tests
             Assert.Equal(count, trace.EventTable.Count);
         }
 
+        // Add event with marker A hands the analysis an event with only its cursor A set: it goes in there when no
+        // event stands near it, and not a second time.
+        [Fact]
+        public void AnEventGivenOnlyItsCursorAGoesInThere()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+            int count = trace.PhysicalEvents.Count;
+            EventAnalysis analysis = new EventAnalysis(trace);
+            PhysicalEvent probe = new PhysicalEvent { CursorA = 6000, Status = EventStatus.Added };
+
+            PhysicalEvent inserted = analysis.InsertEvent(probe, true);
+
+            Assert.InRange(inserted.Position, 5995, 6005);
+            Assert.Equal(count + 1, trace.PhysicalEvents.Count);
+            Assert.Throws<OverlappingPhysicalEventsException>(() => analysis.InsertEvent(probe, true));
+        }
+
         [Fact]
         public void SpanLossCountsTheSpanEndsOnlyWhenIncluded()
         {
