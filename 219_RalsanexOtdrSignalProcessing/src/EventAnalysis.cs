@@ -157,6 +157,12 @@ namespace Ralsanex.Otdr.SignalProcessing
             PhysicalEventCollection physicalEvents = singlePulseTrace.PhysicalEvents;
             if (physicalEvents.Count > 0)
             {
+                // The trace's first event is its launch level (the launch fiber's length is read from it).
+                foreach (PhysicalEvent physicalEvent in physicalEvents)
+                {
+                    physicalEvent.Status &= ~EventStatus.LaunchLevel;
+                }
+                physicalEvents[0].Status |= EventStatus.LaunchLevel;
                 if (!this.KeepSpanStart || singlePulseTrace.EventTable.SpanStartEvent == null)
                 {
                     foreach (PhysicalEvent physicalEvent in physicalEvents)

@@ -88,6 +88,17 @@ namespace Otdr.Tests
             Assert.Throws<OverlappingPhysicalEventsException>(() => analysis.InsertEvent(probe, true));
         }
 
+        // Span by distance reads the launch fiber length from the launch level event, the first the analysis finds.
+        [Fact]
+        public void TheAnalysisMarksTheFirstEventAsTheLaunchLevel()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+
+            new EventAnalysis(trace).Analyse();
+
+            Assert.Same(trace.PhysicalEvents[0], trace.EventTable.LaunchLevelEvent);
+        }
+
         [Fact]
         public void SpanLossCountsTheSpanEndsOnlyWhenIncluded()
         {
