@@ -98,6 +98,24 @@ namespace FastReporter.Tests
             return file;
         }
 
+        // Add event with marker A and the other event edits refuse an event within the tolerance of the trace's pulse,
+        // which the factory project template gives: without it the plug-in's default (the pulse's length plus 20 m,
+        // times 1000) took every event of the trace for the new one.
+        [Fact]
+        public void TheFactoryTemplateGivesEachPulseAnEventMatchingToleranceInMeters()
+        {
+            var template = new System.Xml.XmlDocument();
+            using (var stream = typeof(Ralsanex.FastReporter.HostApplication.Properties.Resources).Assembly
+                       .GetManifestResourceStream("Ralsanex.FastReporter.HostApplication.FactoryTemplate.FactoryDefault.prjt"))
+            {
+                template.Load(stream);
+            }
+
+            OtdrProperties.CreateInstance().InitOtdrSettings(template, template, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+
+            Assert.Equal(21, ToleranceUtility.GetTolerance("10 ns", null));
+        }
+
         [Fact]
         public void NativeAndSorFilesOpenWithTheirTrace()
         {
