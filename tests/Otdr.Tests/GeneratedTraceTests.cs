@@ -71,6 +71,34 @@ namespace Otdr.Tests
             Assert.Equal(count, trace.EventTable.Count);
         }
 
+        // Add event with marker A hands the analysis an event with only its cursor A set: it goes in there when no
+        // event stands near it, and not a second time.
+        [Fact]
+        public void AnEventGivenOnlyItsCursorAGoesInThere()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+            int count = trace.PhysicalEvents.Count;
+            EventAnalysis analysis = new EventAnalysis(trace);
+            PhysicalEvent probe = new PhysicalEvent { CursorA = 6000, Status = EventStatus.Added };
+
+            PhysicalEvent inserted = analysis.InsertEvent(probe, true);
+
+            Assert.InRange(inserted.Position, 5995, 6005);
+            Assert.Equal(count + 1, trace.PhysicalEvents.Count);
+            Assert.Throws<OverlappingPhysicalEventsException>(() => analysis.InsertEvent(probe, true));
+        }
+
+        // Span by distance reads the launch fiber length from the launch level event, the first the analysis finds.
+        [Fact]
+        public void TheAnalysisMarksTheFirstEventAsTheLaunchLevel()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+
+            new EventAnalysis(trace).Analyse();
+
+            Assert.Same(trace.PhysicalEvents[0], trace.EventTable.LaunchLevelEvent);
+        }
+
         [Fact]
         public void SpanLossCountsTheSpanEndsOnlyWhenIncluded()
         {
