@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Ralsanex.FastReporter.LinkViewData.LinearViewData;
 using Ralsanex.FastReporter.LinkViewData.LinkViewData;
@@ -38,6 +40,22 @@ namespace Olm.Tests
 
             List<double> listed = builder.LinkViewSpecific.ElementsLinkedList.Select(group => group[0].Position.Value).ToList();
             Assert.Equal(positions, listed);
+        }
+
+        /// <summary>
+        /// A measurement the user stopped (Stop, then Save or Open) has no verdict in the link view, which the report takes.
+        /// </summary>
+        [Fact]
+        public void AStoppedMeasurementHasNoVerdict()
+        {
+            OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm")).OlmMeasures[0];
+            measurement.CompletionStatus = CompletionStatus.Aborted;
+            var builder = new OlmMeasurementDataBuilder(new MeasurementPair(measurement));
+
+            // As the link view sets it.
+            builder.SetElements();
+
+            Assert.Equal(Status.Unknown, builder.LinkViewSpecific.LinkInformation.Status);
         }
     }
 }

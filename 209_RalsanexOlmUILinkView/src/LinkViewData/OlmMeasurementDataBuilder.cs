@@ -266,8 +266,9 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			}
 
 			// A measurement that failed to complete always shows Failed, whatever the thresholds
-			// gave.
-			this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = olmMeasurement.CompletionStatus == CompletionStatus.HardwareError ? Status.Fail : globalStatus;
+			// gave; one the user stopped (Aborted) has no verdict, as a stopped acquisition has none.
+			this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = olmMeasurement.CompletionStatus == CompletionStatus.HardwareError ? Status.Fail
+				: olmMeasurement.CompletionStatus == CompletionStatus.Aborted ? Status.Unknown : globalStatus;
 		}
 
 		/// <summary>
@@ -488,6 +489,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 				if (olmMeasurement.CompletionStatus == CompletionStatus.HardwareError || (olmMeasurement.CompletionStatus == CompletionStatus.Completed && globalStatus != Status.Pass))
 				{
 					this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = Status.Fail;
+				}
+				else if (olmMeasurement.CompletionStatus == CompletionStatus.Aborted)
+				{
+					// A measurement the user stopped has no verdict, as a stopped acquisition has none.
+					this.linkViewSpecificAdoptee.LinkInformation.GlobalStatusFromMeasurement = Status.Unknown;
 				}
 				else
 				{
