@@ -1108,11 +1108,7 @@ namespace Ralsanex.Olm.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {0}: {1: 0.0}km
-        ///
-        ///Total loss: {2: 0.0}dB
-        ///
-        ///Local Number: {3}
+        ///   Looks up a localized string similar to Otdr Analysis Comment.
         /// </summary>
         public static string OtdrAnalysisComment {
             get {
