@@ -199,6 +199,25 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// Preferences > general, Restore default: report saving goes back to what the program starts with.
+        /// </summary>
+        [Fact]
+        public void RestoreDefaultKeepsReportSavingAsTheProgramStartsWithIt()
+        {
+            Settings.Default.Reset();
+            IWorkContext workContext = Context();
+            workContext.Services.RegisterService(new ApplicationInfoServices(), typeof(ApplicationInfoServices), "ApplicationInfoService");
+            new OLMMeasureModel(workContext);
+            bool atStart = workContext.Services.GetService<IAppPreferenceModel>().EnableReportSaving;
+            GeneralMvpPresenter presenter = new GeneralMvpPresenter();
+            presenter.SetWorkContext(workContext);
+
+            presenter.RestoreDefaults();
+
+            Assert.Equal(atStart, PreferenceModel.GetInstance(workContext).EnableReportSaving.Value);
+        }
+
+        /// <summary>
         /// Preferences > file name: the components are bound before the page is on the dialog, and Mono's grid makes
         /// their columns only then; the grid shows the tick image and the name of each component, nothing else.
         /// </summary>

@@ -1,7 +1,7 @@
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
     /// <summary>
     /// The application's user settings (its Settings.Designer.cs is not in the tree), with the members and defaults the
-    /// code reads: trial warning shown, distances in km, file functions, graph and report saving on, the default test
+    /// code reads: trial warning shown, distances in km, file functions and graph on, report saving off (as the preferences restore it), the default test
     /// configuration selected, folders empty until the user picks them, the test configuration dialogs at their own size
     /// (the dialogs restore the saved size always, and Mono's Form does not hold a smaller one to its MinimumSize).
     /// </summary>
@@ -49,7 +49,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool EnableReportSaving {
             get { return ((bool)(this["EnableReportSaving"])); }
             set { this["EnableReportSaving"] = value; }
