@@ -116,7 +116,7 @@ namespace Ralsanex.Olm
         TimeAdapter = 162, TopologyActiveMarker = 163, TotalAbsorptionMode = 164,
         UnconcludedFiber = 165,
         UndefinedCandidate = 166,
-        Virtual = 167,
+        Virtual = 167, InterConnection = 181,
         // Names the OLM link view (239) draws, with codes of their own: a measurement, a custom element, a cable, a fiber section,
         // a test cord, the launch, a fault, and the switch, branching, pitstop, attenuator and pass-through kinds it has icons for.
         Measurement = 168, Custom = 169, Cable = 170, FiberSection = 171, TestCord = 172, Launch = 173, Fault = 174, OpSwitch = 175,

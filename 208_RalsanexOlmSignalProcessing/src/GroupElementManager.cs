@@ -728,9 +728,9 @@ namespace Ralsanex.Olm.SignalProcessing
             LinkElementType type = groupElement.Type;
             foreach (SubLinkElement se in groupElement.SubLinkElements)
             {
-                if (se.Type == LinkElementType.Reflective)
+                if (se.Type == LinkElementType.Connector)
                 {
-                    type = LinkElementType.Reflective;
+                    type = LinkElementType.Connector;
                 }
             }
             groupElement.Type = type;

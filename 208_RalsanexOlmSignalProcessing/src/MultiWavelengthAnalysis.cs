@@ -1115,9 +1115,9 @@ namespace Ralsanex.Olm.SignalProcessing
 
 		internal static void UpdateLinkElementType(BaseLinkElement linkElement)
 		{
-			// Defaults to the type's default value; a pre-amp attenuated event outranks a
-			// reflective one.
-			LinkElementType linkElementType = default(LinkElementType);
+			// A non-reflective element is a splice and a reflective one a connector; a pre-amp
+			// attenuated event outranks a reflective one.
+			LinkElementType linkElementType = LinkElementType.Splice;
 			bool reflective = false;
 			bool preAmpAttenuated = false;
 			for (int i = 0; i < linkElement.PhysicalEvents.Count; i++)
@@ -1140,7 +1140,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			}
 			else if (reflective)
 			{
-				linkElementType = LinkElementType.Reflective;
+				linkElementType = LinkElementType.Connector;
 			}
 
 			linkElement.Type = linkElementType;

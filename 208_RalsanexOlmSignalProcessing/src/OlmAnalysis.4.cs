@@ -223,7 +223,7 @@ namespace Ralsanex.Olm.SignalProcessing
 						endOfFiberElement = linkElement;
 					}
 				}
-				if (linkElement.Type == LinkElementType.Connector && !linkElement.IsGroup())
+				if (linkElement.Type == LinkElementType.InterConnection && !linkElement.IsGroup())
 				{
 					// The last non-group interconnection is kept and is tagged NotOnLink after the
 					// loop.

@@ -87,10 +87,10 @@ namespace Ralsanex.Olm.SignalProcessing
                 else
                 {
                     // A group with no sub-elements is retyped by itself; a Splice at the fibre end
-                    // becomes a Link.
+                    // becomes a Connector.
                     if (groupFound.Type == LinkElementType.Splice)
                     {
-                        groupFound.Type = LinkElementType.Link;
+                        groupFound.Type = LinkElementType.Connector;
                     }
                 }
             }
@@ -100,7 +100,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 SetStatus(subFound, LinkElementStatus.Fiber, EventStatus.PEAK_POWER_TOO_LOW);
                 if (subFound.Type == LinkElementType.Splice)
                 {
-                    subFound.Type = LinkElementType.Link;
+                    subFound.Type = LinkElementType.Connector;
                 }
             }
         }
@@ -504,13 +504,13 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             // Check if an end element has already been tagged
             LinkElementPair elementPair = LinkElementCollectionTools.GetElementByStatus(linkElements, wichOne);
-            // An element already tagged for this extremity is reused, only being retyped to Link
+            // An element already tagged for this extremity is reused, only being retyped to Connector
             // unless it is Doubtful. This keeps manual or earlier choices.
             if (elementPair.LinkElement != null)
             {
                 if (elementPair.LinkElement.Type != LinkElementType.Doubtful)
                 {
-                    elementPair.LinkElement.Type = LinkElementType.Link;
+                    elementPair.LinkElement.Type = LinkElementType.Connector;
                 }
                 return elementPair;
             }
@@ -620,7 +620,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
             if (foundGroup == null)
             {
-                elementPair = InsertElementForLinkSpan(linkElements, expectedPosition, LinkElementType.Link, wichOne);
+                elementPair = InsertElementForLinkSpan(linkElements, expectedPosition, LinkElementType.Connector, wichOne);
             }
             else
             {
@@ -630,7 +630,7 @@ namespace Ralsanex.Olm.SignalProcessing
                 SetLinkElementSpanStatus(foundGroup, wichOne);
                 if (foundGroup.Type != LinkElementType.Doubtful)
                 {
-                    foundGroup.Type = LinkElementType.Link;
+                    foundGroup.Type = LinkElementType.Connector;
                 }
                 elementPair.LinkElement = foundGroup;
                 elementPair.GroupElement = foundGroup;
@@ -642,10 +642,10 @@ namespace Ralsanex.Olm.SignalProcessing
                         // Link Elements/New element already exists! - repair!
                         foreach (SubLinkElement subElement in elementPair.GroupElement.SubLinkElements)
                         {
-                            // This looks for a Link-typed sibling within positionEpsilon of the
+                            // This looks for a Connector-typed sibling within positionEpsilon of the
                             // Splice that matched, so that a duplicate at the same place isn't
                             // tagged a second time.
-                            if (Math.Abs(subElement.Position - foundElement.Position) < positionEpsilon && subElement.Type == LinkElementType.Link)
+                            if (Math.Abs(subElement.Position - foundElement.Position) < positionEpsilon && subElement.Type == LinkElementType.Connector)
                             {
                                 foundElement = subElement;
                             }
@@ -666,7 +666,7 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     if (foundElement.Type != LinkElementType.Doubtful)
                     {
-                        foundElement.Type = LinkElementType.Link;
+                        foundElement.Type = LinkElementType.Connector;
                     }
                     elementPair.LinkElement = foundElement;
                 }

@@ -2046,11 +2046,11 @@ namespace Ralsanex.Olm.SignalProcessing
                 throw new ArgumentNullException("OlmMeasurement");
             }
 
-            // Consolidation couplers are searched on acquisition or correlation traces unless
+            // Consolidation couplers are searched on CWDM or DWDM traces (trace types 1 and 2) unless
             // detection is limited to multi-couplers. With OnlyMono they are also searched on any
             // consolidation measurement.
-            bool traceType12 = this.OlmMeasurement.OtdrTraceType == OtdrTraceType.Normal ||
-                this.OlmMeasurement.OtdrTraceType == OtdrTraceType.Correlation;
+            bool traceType12 = this.OlmMeasurement.OtdrTraceType == OtdrTraceType.Cwdm ||
+                this.OlmMeasurement.OtdrTraceType == OtdrTraceType.Dwdm;
 
             bool identifyConsolidationCoupler =
                 (this.OlmMeasurement.CouplerDetection != CouplerDetectionType.OnlyMultiCoupler && traceType12) ||

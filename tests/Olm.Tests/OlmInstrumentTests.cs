@@ -67,7 +67,8 @@ namespace Olm.Tests
         /// connector first and tagged the link start, each on the link, the splice and the end (which the echo finder took for
         /// an echo), and nothing between them (a partial acquisition summed into a longer trace made a step at 534 m); the
         /// connector measured (no loss or gain: the simulator has none there) and the splice where and as the link has it;
-        /// the end found as the link end (which the analysis itself tags not on the link), so the link has its length and loss.
+        /// the end found as the link end (which the analysis itself tags not on the link), so the link has its length and loss;
+        /// the connectors typed as connectors and the splice as a splice, as the element limits and the element table take them.
         /// </summary>
         [Fact]
         public void AMeasurementOfTheSimulatedLinkCompletesWithItsElements()
@@ -91,6 +92,7 @@ namespace Olm.Tests
                 Assert.Equal(LinkElementStatus.LinkStart, elements[0].Status & LinkElementStatus.LinkStart);
                 Assert.Equal(LinkElementStatus.None, elements[0].Status & LinkElementStatus.OtdrConnectorFail);
                 Assert.InRange(elements[0].PhysicalEvents[0].PhysicalEvent.Loss, -0.2, 0.2);
+                Assert.Equal(LinkElementType.Connector, elements[0].Type);
                 bool splice = false, end = false;
                 foreach (LinkElement element in elements)
                 {
@@ -98,9 +100,10 @@ namespace Olm.Tests
                     {
                         Assert.InRange(element.Position, 297, 303);
                         Assert.InRange(element.PhysicalEvents[0].PhysicalEvent.Loss, 0.4, 0.6);
+                        Assert.Equal(LinkElementType.Splice, element.Type);
                     }
                     splice |= Math.Abs(element.Position - 300) < 15;
-                    end |= Math.Abs(element.Position - 800) < 15 && (element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd;
+                    end |= Math.Abs(element.Position - 800) < 15 && (element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd && element.Type == LinkElementType.Connector;
                     Assert.False(element.Position > 320 && element.Position < 790, "no element at " + element.Position);
                     if ((element.Status & LinkElementStatus.LinkEnd) == 0)
                         Assert.Equal(LinkElementStatus.None, element.Status & LinkElementStatus.NotOnLink);
