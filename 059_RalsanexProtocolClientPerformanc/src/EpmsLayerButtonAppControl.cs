@@ -25,6 +25,8 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
         public EpmsLayerButtonAppControl()
         {
             InitializeComponent();
+            // The button grows with its font past the size the hosting strip gives: the control grows to it.
+            AutoSize = true;
 
             // Allows a transparent BackColor on this control so that the designer's
             // Color.Transparent background is accepted.

@@ -17,6 +17,8 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
             public SinglePortEpmsAppControlPage()
             {
                 InitializeComponent();
+                // The columns grow with their font past the size the hosting page gives: the page grows to them.
+                AutoSize = true;
                 // Only the two column headers are localized here. Counter row names are written
                 // later, when Standard is set.
                 LoadStrings();   
