@@ -18,7 +18,11 @@ namespace Ralsanex.Protocol.Client.Telecom
         public PdhCoupledScenarioParameterSettingsPage()
         {
             InitializeComponent();
-
+            // The frequency beside the interface is wider than the page area beside the side bar: the page scrolls, and
+            // lays its controls out again where it is scrolled to (a scroll moves the hidden muxed configuration, and the
+            // pattern registered beside it with it).
+            AutoScroll = true;
+            Scroll += (sender, e) => PerformLayout();
 
             RegisterAdjustableControl(m_physicalInterfaceConfigurationAppControl, m_coupledFreqAppControl, DependencyLocation.Beside);
             RegisterAdjustableControl(m_physicalInterfaceConfigurationAppControl, m_coupledDsnPdhMuxedConfigurationAppControl, DependencyLocation.Below);
@@ -78,15 +82,16 @@ namespace Ralsanex.Protocol.Client.Telecom
             set
             {
                 m_coupledDsnPdhMuxedConfigurationAppControl.Visible = value;
+                var origin = AutoScrollPosition;
                 int freqAppControlHeight = (m_physicalInterfaceConfigurationAppControl.Height > m_coupledFreqAppControl.Height) ? m_physicalInterfaceConfigurationAppControl.Height : m_coupledFreqAppControl.Height;
                 if (value == true)
                 {
-                    m_coupledDsnPdhMuxedConfigurationAppControl.Location = new System.Drawing.Point(0, freqAppControlHeight + GAP);
-                    m_patternAppControl.Location = new System.Drawing.Point(0, freqAppControlHeight + m_coupledDsnPdhMuxedConfigurationAppControl.Height + GAP);
+                    m_coupledDsnPdhMuxedConfigurationAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + GAP);
+                    m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + m_coupledDsnPdhMuxedConfigurationAppControl.Height + GAP);
                 }
                 else
                 {
-                    m_patternAppControl.Location = new System.Drawing.Point(0, freqAppControlHeight + GAP);
+                    m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + GAP);
                 }
             }
         }
@@ -94,18 +99,20 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         #endregion Properties
 
+        // The locations are taken from the page's top left corner, wherever it is scrolled to.
         private void PdhCoupledScenarioParameterSettingsPage_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
         {
+            var origin = AutoScrollPosition;
             int freqAppControlHeight = (m_physicalInterfaceConfigurationAppControl.Height > m_coupledFreqAppControl.Height) ? m_physicalInterfaceConfigurationAppControl.Height : m_coupledFreqAppControl.Height;
 
             if (m_coupledDsnPdhMuxedConfigurationAppControl.Visible == true)
             {
-                m_coupledDsnPdhMuxedConfigurationAppControl.Location = new System.Drawing.Point(0, freqAppControlHeight + GAP);
-                m_patternAppControl.Location = new System.Drawing.Point(0, freqAppControlHeight + m_coupledDsnPdhMuxedConfigurationAppControl.Height + GAP);
+                m_coupledDsnPdhMuxedConfigurationAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + GAP);
+                m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + m_coupledDsnPdhMuxedConfigurationAppControl.Height + GAP);
             }
             else
             {
-                m_patternAppControl.Location = new System.Drawing.Point(0, freqAppControlHeight + GAP);
+                m_patternAppControl.Location = new System.Drawing.Point(origin.X, origin.Y + freqAppControlHeight + GAP);
             }
         }
 

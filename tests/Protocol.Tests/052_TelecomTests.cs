@@ -222,6 +222,25 @@ namespace Protocol.Tests
             }
         }
 
+        [Fact]
+        public void ThePdhInterfacePageScrollsToTheFrequencyBesideItsInterface()
+        {
+            // E3's page did not scroll, so the offset's + stood under the side bar.
+            using (var form = new System.Windows.Forms.Form { ClientSize = new System.Drawing.Size(800, 600) })
+            {
+                var page = new Ralsanex.Protocol.Client.Telecom.PdhCoupledScenarioParameterSettingsPage { Size = new System.Drawing.Size(560, 340) };
+                form.Controls.Add(page);
+                form.Show();
+                page.CoupledDsnPdhMuxedAppControlStatus = false;
+                page.PerformLayout();
+                var frequency = (System.Windows.Forms.Control)page.FrequencyControlView;
+
+                Assert.True(frequency.Right > page.ClientSize.Width);
+                Assert.True(page.HorizontalScroll.Visible, frequency.Bounds + " beyond " + page.ClientSize);
+                Assert.True(page.DisplayRectangle.Width >= frequency.Right);
+            }
+        }
+
         static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control)
         {
             foreach (System.Windows.Forms.Control child in control.Controls)
