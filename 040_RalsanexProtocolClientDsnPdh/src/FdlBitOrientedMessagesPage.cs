@@ -12,6 +12,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		public FdlBitOrientedMessagesPage()
 		{
 			InitializeComponent();
+			// The page area beside the side bar is narrower than the sub-pages, whose controls grow with their font: the
+			// sub-pages grow to them, and the page scrolls to what it does not show.
+			AutoScroll = true;
+			m_pnlTx.AutoSize = m_pnlRx.AutoSize = true;
 			RegisterApplicationControl(m_pnlRx);
 			RegisterApplicationControl(m_pnlTx);
 		}
@@ -30,7 +34,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			set
 			{
-				// Other direction values change neither visibility nor position.
+				// Other direction values change neither visibility nor position. The locations below are taken from the
+				// page's top left corner, not from where it is scrolled to.
+				AutoScrollPosition = System.Drawing.Point.Empty;
 				switch (value)
 				{
 					// TX only
@@ -50,8 +56,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 						m_pnlTx.Visible = true;
 						m_pnlRx.Visible = true;
 						m_pnlTx.Location = new System.Drawing.Point(0, 0);
-						// Rx sits below Tx: 170 is Tx height 164 plus a gap.
-						m_pnlRx.Location = new System.Drawing.Point(0, 170);
+						// Rx sits below Tx.
+						m_pnlRx.Location = new System.Drawing.Point(0, m_pnlTx.Height + 6);
 						break;
 				}
 			}

@@ -81,5 +81,28 @@ namespace Protocol.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TheFdlBitOrientedPageScrollsToEveryControlOfItsSubPages()
+        {
+            // Both Inject buttons stood beyond the transmit sub-page, which cut them off, and beyond the page, which did
+            // not scroll: a click there hit the side bar's Stop.
+            using (var form = new Form())
+            {
+                var page = new FdlBitOrientedMessagesPage { Size = new System.Drawing.Size(650, 429) };
+                form.Controls.Add(page);
+                form.Show();
+                page.Mode = Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both;
+                page.PerformLayout();
+
+                foreach (var subPage in new[] { (Control)page.Tx, (Control)page.Rx })
+                {
+                    Assert.True(subPage.Right <= page.ClientSize.Width || page.HorizontalScroll.Visible, subPage.Bounds + " beyond " + page.ClientSize);
+                    foreach (var control in subPage.Controls.OfType<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.OfType<Control>())).Where(c => c.Visible))
+                        Assert.True(subPage.ClientRectangle.Contains(subPage.RectangleToClient(control.RectangleToScreen(control.ClientRectangle))), control.Name + " outside " + subPage.ClientRectangle);
+                }
+                Assert.True(((Control)page.Rx).Top >= ((Control)page.Tx).Bottom);
+            }
+        }
     }
 }
