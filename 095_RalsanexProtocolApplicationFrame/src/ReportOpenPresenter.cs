@@ -79,9 +79,8 @@ namespace Ralsanex.Protocol.Application.Framework {
                 try {
                     DriveUtility.OpenFile(View.FileListViewItem[View.FileListViewItem.SelectedIndex][FULL_FILE_NAME_COLUMN].Text);
                 } catch (Exception ex) {
-                    // Guard.Throw runs before the message box, so if it rethrows, the user never
-                    // sees the error.
-                    Guard.Throw(ex);
+                    // The guard's actions run (it is logged), then the user is told.
+                    Guard.Warn(ex);
                     MessageBox.ShowWithKeypadNavigation(
                         string.Format(LanguageResources.OpenFileFailed,
                         View.FileListViewItem[View.FileListViewItem.SelectedIndex][FULL_FILE_NAME_COLUMN].Text),
