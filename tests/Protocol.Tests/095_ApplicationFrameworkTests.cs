@@ -241,6 +241,29 @@ namespace Protocol.Tests
             System.IO.Directory.Delete(documents, true);
         }
 
+        [Fact]
+        public void ADetailedListRowsNameStandsBesideItsCheckBoxFromItsFirstPaint()
+        {
+            // A row added since the last paint had its box at zero size, so its name was drawn from where the box then
+            // went ("CFG_A2" read "G_A2" until something painted the list again).
+            using (var form = new System.Windows.Forms.Form())
+            using (var bitmap = new Bitmap(300, 100))
+            {
+                var list = new Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView { CheckBoxes = true, Size = new Size(300, 100) };
+                form.Controls.Add(list);
+                form.Show();
+                list.Columns.Add(new Ralsanex.Selnerix.Windows.Controls.XColumnHeader { Width = 200 });
+                list.Items.Add(new Ralsanex.Kernos.Windows.Controls.XListViewItem("WWWWWWWW"));
+                list.DrawToBitmap(bitmap, new Rectangle(0, 0, 300, 100));
+
+                Rectangle box = list.Controls[0].Bounds;
+                Assert.True(box.Width > 0);
+                for (int x = box.Left; x < box.Right; x++)
+                    for (int y = box.Top; y < box.Bottom; y++)
+                        Assert.True(bitmap.GetPixel(x, y).GetBrightness() > 0.3f, "text under the box at " + x + "," + y);
+            }
+        }
+
         private sealed class ReportForm : IGenerateReportFormGetterLayoutParam
         {
             public ICloseWorkspaceForm GenerateReportForm { get { return null; } }

@@ -54,6 +54,8 @@ namespace Ralsanex.Kernos.Windows.Controls
         private int m_defaultTimerInterval = 1000;
         /// <summary>Margin to fit text horizontally inside a cell.</summary>
         private int m_itemTextHorizontalMargin = 4;
+        /// <summary>The width (and height) of a row's checkbox.</summary>
+        private const int CheckBoxWidth = 20;
         /// <summary>The height of the column header row.</summary>
         private int m_columnHeight = 30;
         /// <summary>The height of the rows.</summary>
@@ -1658,9 +1660,10 @@ namespace Ralsanex.Kernos.Windows.Controls
                                 {
                                     // When checkboxes are shown, the text and icon area moves
                                     // right by one margin plus the checkbox width, so text does
-                                    // not run under the box.
-                                    l_iconAndTextRectangle.X += this.m_itemTextHorizontalMargin + l_item.CheckboxControl.Width;
-                                    l_iconAndTextRectangle.Width -= this.m_itemTextHorizontalMargin + l_item.CheckboxControl.Width;
+                                    // not run under the box: the width the box is given below
+                                    // (a row added since the last paint has its box at zero size).
+                                    l_iconAndTextRectangle.X += this.m_itemTextHorizontalMargin + CheckBoxWidth;
+                                    l_iconAndTextRectangle.Width -= this.m_itemTextHorizontalMargin + CheckBoxWidth;
                                 }
 
                                 Rectangle l_textRectangle = l_iconAndTextRectangle;
@@ -1683,7 +1686,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 
 
                                 Rectangle l_checkBounds = l_intersectionRectangle;
-                                l_checkBounds.Size = new Size(20, 20);
+                                l_checkBounds.Size = new Size(CheckBoxWidth, CheckBoxWidth);
                                 l_checkBounds.Y += (l_intersectionRectangle.Height / 2) - (l_checkBounds.Height / 2);
                                 // The checkbox is a fixed 20x20 box, centered vertically in the
                                 // row. It is placed with an 8 px margin in the item's first cell.
