@@ -115,7 +115,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lblMode = Add(new XLabel(), "Mode", 10, 104, 90);
             m_chkAnsiT1403 = Add(new XCheckBox(), "ANSI T1.403", 100, 102, 120);
             m_btnInject = Add(new XButton(), "Inject", 440, 72, 90);
-            m_btnInjectContinous = Add(new XLedButton(), "Continuous", 540, 72, 110);
+            // A click turns its LED (the continuous generation asked for) on or off, as the other LED buttons do.
+            m_btnInjectContinous = Add(new XLedButton { LedAutoOnOff = true }, "Continuous", 540, 72, 110);
             BackColor = Color.FromArgb(242, 242, 242);
             Name = "FdlPerformanceMessageTxPage";
             Size = new Size(691, 140);

@@ -242,6 +242,9 @@ namespace Instrument8100G3
         public void SendCommand(string commandName, byte[] data, ComSerializationConfiguration serializationConfiguration)
         {
             uint command = BitConverter.ToUInt32(data, 0);
+            // The FDL's PRMs (see Fdl.cs).
+            if (OnFdlSendCommand(commandName, data))
+                return;
             if (TestCaseHandlerObject(commandName) == null)
             {
                 if ((command == SetUserLoopcode && OnUserLoopcodeCommand(commandName, data)) || OnSettingCommand(commandName, data)
@@ -547,6 +550,7 @@ namespace Instrument8100G3
             if (!HasCommands(formatter, created, objectID))
                 Measured(created);
             OfferFrequency(created);
+            OfferFdl(created);
             // The object's state follows its elements' states; the client's presenters (APS, the injection layers,
             // the setups) take an object only in a settled state (Readonly or Editable).
             if (created is DbObject)
@@ -1282,6 +1286,8 @@ namespace Instrument8100G3
         /// <summary>The receive object takes what the transmit objects send; false if none sends anything it measures.</summary>
         private bool Looped(string objectID, object received, Dictionary<string, object> sources)
         {
+            if (received is DbDs1FdlStatisticRx)
+                return LoopedFdl(objectID, (DbDs1FdlStatisticRx)received, sources);
             if (received is DbDs3FeacStatisticRx)
                 return LoopedFeac(objectID, (DbDs3FeacStatisticRx)received, sources);
             if (received is DbEpmsStatisticRx)

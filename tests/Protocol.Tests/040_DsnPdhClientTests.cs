@@ -104,5 +104,24 @@ namespace Protocol.Tests
                 Assert.True(((Control)page.Rx).Top >= ((Control)page.Tx).Bottom);
             }
         }
+
+        [Fact]
+        public void TheFdlPrmPagesContinuousButtonAsksForTheGenerationItsClickTurnsOn()
+        {
+            // Its LED did not follow the click, so each click asked to stop a generation never started.
+            using (var page = new FdlPerformanceMessageTxPage())
+            {
+                page.WrapControlsInViewItems(new Ralsanex.Protocol.Application.UI.ApplicationUIFactory());
+                var asked = new System.Collections.Generic.List<bool>();
+                page.InjectContinousViewItem.Enabled = true;
+                page.InjectContinousViewItem.StatusChanged += (sender, e) => asked.Add(page.InjectContinousViewItem.Status);
+                var button = page.Controls.OfType<Ralsanex.Kernos.Windows.Controls.XLedButton>().Single();
+
+                button.PerformClick();
+                button.PerformClick();
+
+                Assert.Equal(new[] { true, false }, asked);
+            }
+        }
     }
 }
