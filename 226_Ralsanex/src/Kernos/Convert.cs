@@ -488,6 +488,11 @@ namespace Ralsanex.Kernos
                     return Unit.cm1;
                 }
 
+                if (string.Compare(name, "turns/m", System.StringComparison.Ordinal) == 0)
+                {
+                    return Unit.TurnsPerMeter;
+                }
+
                 if (string.Compare(name, "°", System.StringComparison.Ordinal) == 0)
                 {
                     return Unit.deg;
