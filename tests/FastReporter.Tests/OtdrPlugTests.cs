@@ -230,6 +230,28 @@ namespace FastReporter.Tests
             Assert.Contains(table.Rows.Cast<System.Data.DataRow>(), r => !true.Equals(r["IsStatasticRow"]) && r["Measurement_Object"] == selected[0]);
         }
 
+        /// <summary>The event table of a bidirectional file of two wavelengths (link.mbd: measurements A to B, B to A,
+        /// bidirectional at each) has the rows of both bidirectional measurements, the second's B to A span read under its own id.</summary>
+        [Fact]
+        public void TheEventTableOfABidirectionalFileOfTwoWavelengthsListsBoth()
+        {
+            var services = HostServices.Create();
+            services.AddService(new Mock<IFilesSelectionService>().Object);
+            services.AddService(new Mock<IMeasurementSelectionService>().Object);
+            services.AddService(new Mock<Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel>().Object);
+            var host = new OtdrPlugServices { FastReporterHaServiceProvider = services };
+            host.InitPlug();
+            ITestFile file = null;
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, host.FileServices.LoadFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.mbd"), MeasurementDirection.Unknown, ref file));
+            var selected = file.Measurements.Where(m => m.MeasurementReaderObject is BidirectionalTrace).ToList();
+            Assert.Equal(2, selected.Count);
+            BidirCreationService.SetSelectedMeasurements(selected);
+
+            var table = new Ralsanex.FastReporter.OtdrPlug.Classes.Events.EventTable(selected, false);
+
+            Assert.All(selected, m => Assert.Contains(table.Rows.Cast<System.Data.DataRow>(), r => !true.Equals(r["IsStatasticRow"]) && r["Measurement_Object"] == m));
+        }
+
         /// <summary>
         /// The online report draws the trace in the optimum view the OTDR plug-in asks for (205); a trace
         /// that kept no zoom of its own is drawn whole, with its trace image.

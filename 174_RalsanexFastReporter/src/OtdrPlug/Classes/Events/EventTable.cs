@@ -491,10 +491,11 @@ using Convert = System.Convert;
             DataTable traceBtoAEventTable,
             bool isVirtualBdr)
         {
-            // Without a virtual bidirectional file, the B to A events are read under measurement
-            // id 2; with one, under 0. maxPosition is the B to A span length used to mirror B to A
-            // positions.
-            int measurementId = 2;
+            // Without a virtual bidirectional file, the B to A events are read under the
+            // bidirectional measurement's own id (a file's bidirectional traces follow their A to B
+            // and B to A ones: 2, 5, ...); with one, under 0. maxPosition is the B to A span length
+            // used to mirror B to A positions.
+            int measurementId = Convert.ToInt32(traceBtoAMeasurementTable.Rows[0]["MeasurementID"]);
             if (isVirtualBdr)
             {
                 measurementId = 0;
