@@ -307,8 +307,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             if (mainMeasurement == null) 
                 return;
 
-            // With no direction chosen yet, the A-to-B trace is treated as the main one.
-            if (direction == MeasurementDirection.None)
+            // With no direction chosen yet, or a bidirectional measurement chosen as a whole (Bidir),
+            // the A-to-B trace is treated as the main one.
+            if (direction == MeasurementDirection.None || direction == MeasurementDirection.Bidir)
             {
                 direction = MeasurementDirection.AB;
             }
