@@ -16,6 +16,8 @@ export MONO_IOMAP=all
 case "${LANG:-C}" in C|C.*|POSIX) export LANG=en_US.UTF-8 ;; esac
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 program="$root/010_RalsanexFastReporterHostApplicat/bin/Debug/net48/FastReporter.exe"
+# The product's version in the registry, as the install writes it (stubs/registry/fastreporter.reg.txt).
+mono "$root/stubs/registry/bin/Debug/net48/RegistrySeed.exe" "$root/stubs/registry/fastreporter.reg.txt" "$root"
 # The predefined threshold files (010's src/Thresholds) where the plug-ins read them, as the product installs them: the
 # common application data's DORLEREX/FastReporter3/Thresholds (Mono's is /usr/share).
 mkdir -p /usr/share/DORLEREX/FastReporter3/Thresholds
