@@ -78,11 +78,12 @@ namespace DevComponents.DotNetBar
         public void Popup(Point screenPoint)
         {
             var menu = new ContextMenuStrip();
-            AddEntries(menu.Items, SubItems);
             var open = new PopupOpenEventArgs();
             PopupShowingRaise();
             PopupOpen?.Invoke(this, open);
             if (open.Cancel) { menu.Dispose(); return; }
+            // The entries take the sub-items as the handlers above have just set them.
+            AddEntries(menu.Items, SubItems);
             menu.Closed += (s, e) => PopupClose?.Invoke(this, EventArgs.Empty);
             menu.Show(screenPoint);
         }
