@@ -1118,7 +1118,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
         /// <summary>
         /// Wired to the view, measurement and element table panels. It copies the panel's new
         /// Enabled value onto every item and, through SetEnableDisableSubItems, onto every nested
-        /// sub item. After this runs, any per-button state set earlier is replaced.
+        /// sub item, then applies the per-button rules (ShowHideOptions) again.
         /// </summary>
         private void RibbonBar_EnabledChanged(object sender, EventArgs e)
         {
@@ -1128,6 +1128,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                 item.Enabled = enabled;
                 SetEnableDisableSubItems(item, enabled);
             }
+
+            // Mono raises this whenever a modal dialog disables and re-enables the main form: the buttons' own rules apply again.
+            this.ShowHideOptions();
         }
 
         private void BtnCsvImport_Click(object sender, EventArgs e)
