@@ -154,6 +154,19 @@ namespace FastReporter.Tests
             Assert.Contains(All(view), c => c is Ralsanex.Olm.UI.LinkView.LinkFiberView);
         }
 
+        /// <summary>
+        /// Add element on a section: the position typed in the application's unit (km) is stored as the element's
+        /// position in meters (0.15 km: 150 m).
+        /// </summary>
+        [Fact]
+        public void AnElementAddedOnASectionStandsAtThePositionTyped()
+        {
+            new PlugServices { FastReporterHaServiceProvider = HostServices.Create() }.InitPlug();
+            Ralsanex.Olm.OlmMeasurement measure = TrialData().OlmMeasures[0];
+
+            Assert.Equal(150.0, Ralsanex.FastReporter.OLMPlug.Classes.UI.AddElementDecider.GetElementPositionToAdd(measure, 0.15, null), 6);
+        }
+
         [Fact]
         public void EachAcquisitionEndHasItsOwnStatusText()
         {

@@ -870,12 +870,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 LinkAnalysis linkAnalysis = null;
                 LinkElement insertElement = new LinkElement();
 
-                // Only B-to-A measurements are mapped. The position is first converted from centi
-                // units into the application's distance unit, because GetElementPositionToAdd
+                // Only B-to-A measurements are mapped. The position is first converted from meters
+                // into the application's distance unit, because GetElementPositionToAdd
                 // takes a display-unit value here.
                 if (olmMeas.TestMetadata.FiberInformation != null && olmMeas.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                 {
-                    elementPosition = AddElementDecider.GetElementPositionToAdd((IMeasure)olmMeas, Ralsanex.Kernos.Convert.ToUnit(elementPosition, Ralsanex.Kernos.Unit.cm, ServiceRepository.ApplicationSetting.DistanceUnit), TargetMeasurementUtility.TargetMeasurements);
+                    elementPosition = AddElementDecider.GetElementPositionToAdd((IMeasure)olmMeas, Ralsanex.Kernos.Convert.ToUnit(elementPosition, Ralsanex.Kernos.Unit.m, ServiceRepository.ApplicationSetting.DistanceUnit), TargetMeasurementUtility.TargetMeasurements);
                 }
 
                 insertElement.Position = elementPosition;
@@ -1106,19 +1106,19 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 if (!(double.IsNaN(prevElement.OriginalLinkElement.Position) || double.IsInfinity(prevElement.OriginalLinkElement.Position)))
                 {
                     BidirectionalLinkAnalysis.GetRevertedLinkElementPosition(prevElement.OriginalLinkElement, prevElement.MeasurementPair.PrimaryMeasureDetails.LinkLength.Value);
-                    elementPrevPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, prevElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.cm, ServiceRepository.ApplicationSetting.DistanceUnit);
+                    elementPrevPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, prevElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.m, ServiceRepository.ApplicationSetting.DistanceUnit);
                 }
                 else if (prevElement.IsSubElement)
                 {
                     // A previous sub element with no finite position falls back to the sub element
                     // just before it in its group. GetSubElementIndexInGroup must therefore return
                     // at least 1 here.
-                    elementPrevPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, prevElement.GroupElement.SubLinkElements[OlmFileProcessing.GetSubElementIndexInGroup(prevElement) - 1], TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.cm, ServiceRepository.ApplicationSetting.DistanceUnit);
+                    elementPrevPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, prevElement.GroupElement.SubLinkElements[OlmFileProcessing.GetSubElementIndexInGroup(prevElement) - 1], TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.m, ServiceRepository.ApplicationSetting.DistanceUnit);
                 }
 
                 if (!(double.IsNaN(currentElement.OriginalLinkElement.Position)))
                 {
-                    elementCurPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(currentElement.MeasurementPair.PrimaryMeasurement, currentElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.cm, ServiceRepository.ApplicationSetting.DistanceUnit);
+                    elementCurPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(currentElement.MeasurementPair.PrimaryMeasurement, currentElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.m, ServiceRepository.ApplicationSetting.DistanceUnit);
                 }
             }
 

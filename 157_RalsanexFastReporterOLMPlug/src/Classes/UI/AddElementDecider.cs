@@ -24,9 +24,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         internal static double GetElementPositionToAdd(IMeasure measurement, double actualPosition, ITargtetMultiMeasurement targetMultiMeasurement)
         {
             // The cursor value arrives in the application's display distance unit; it is converted
-            // first so the mirroring below works in kilometres, the unit LinkLength is subtracted
-            // in.
-            var positionInKilometres = Convert.ToUnit(actualPosition, ServiceRepository.ApplicationSetting.DistanceUnit, Kernos.Unit.km);
+            // first to meters, the unit of LinkLength, which the mirroring below subtracts it from,
+            // and of the element positions the result is stored in.
+            var positionInKilometres = Convert.ToUnit(actualPosition, ServiceRepository.ApplicationSetting.DistanceUnit, Kernos.Unit.m);
             bool baLinkElementReverted = false, allLinkElementReverted = false;
             // With no combined measurement both flags stay false, so no mirroring happens.
             if (targetMultiMeasurement != null)
