@@ -87,6 +87,26 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// A test configuration keeps its type when its measurement data is built again, as Csv import's splitter type does:
+        /// its summary keeps the link definition's splitter type, which the Summary tab reads.
+        /// </summary>
+        [Fact]
+        public void AConfigurationBuiltAgainKeepsItsLinkDefinition()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var config = TrialData();
+            config.OlmMeasures[0].LinkElements.Clear();
+            IMeasurement measurement = Assert.Single(Open(plug, config, ".iolmcfg").Measurements);
+            string standard = Ralsanex.FastReporter.Common.Properties.Resources.StandardSplitterType;
+
+            measurement.UpdateMeasurements(new Field("SplitterType", standard, standard));
+
+            Assert.Equal(Ralsanex.FastReporter.Common.Properties.Resources.MeasurementTypeIOLM_Config, measurement.TestFile.FileType);
+            Assert.Equal(standard, measurement.MeasurementData[IolmResources.Summary].GroupsList["Link Defintion"].Fields["SplitterType"].Value);
+        }
+
+        /// <summary>
         /// The iOLM Elements tab's table (175's element table, with the plug-in's display settings) has a column for each
         /// fiber section between two elements, with its loss at each wavelength.
         /// </summary>

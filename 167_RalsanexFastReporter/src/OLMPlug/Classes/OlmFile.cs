@@ -98,6 +98,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 CanCreateVirtualBdr = true;
             }
 
+            // A test configuration keeps the type InitMeasurements gave it: its measurement data is built again from it.
+            if (MeasurementType == Resources.MeasurementTypeIOLM_Config) FileType = MeasurementType;
+
             // Save As is offered only when the feature controller runs in mode 1. When there is no
             // controller, it is not offered.
             IsSaveAsSupported = BaseServiceRepository.FeatureController?.Mode == 1;
