@@ -87,6 +87,26 @@ namespace FastReporter.Tests
         }
 
         /// <summary>
+        /// A test configuration keeps its type when its measurement data is built again, as Csv import's splitter type does:
+        /// its summary keeps the link definition's splitter type, which the Summary tab reads.
+        /// </summary>
+        [Fact]
+        public void AConfigurationBuiltAgainKeepsItsLinkDefinition()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            var config = TrialData();
+            config.OlmMeasures[0].LinkElements.Clear();
+            IMeasurement measurement = Assert.Single(Open(plug, config, ".iolmcfg").Measurements);
+            string standard = Ralsanex.FastReporter.Common.Properties.Resources.StandardSplitterType;
+
+            measurement.UpdateMeasurements(new Field("SplitterType", standard, standard));
+
+            Assert.Equal(Ralsanex.FastReporter.Common.Properties.Resources.MeasurementTypeIOLM_Config, measurement.TestFile.FileType);
+            Assert.Equal(standard, measurement.MeasurementData[IolmResources.Summary].GroupsList["Link Defintion"].Fields["SplitterType"].Value);
+        }
+
+        /// <summary>
         /// The iOLM Elements tab's table (175's element table, with the plug-in's display settings) has a column for each
         /// fiber section between two elements, with its loss at each wavelength.
         /// </summary>
@@ -152,6 +172,19 @@ namespace FastReporter.Tests
 
             System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> All(System.Windows.Forms.Control c) => System.Linq.Enumerable.SelectMany(System.Linq.Enumerable.Cast<System.Windows.Forms.Control>(c.Controls), x => System.Linq.Enumerable.Prepend(All(x), x));
             Assert.Contains(All(view), c => c is Ralsanex.Olm.UI.LinkView.LinkFiberView);
+        }
+
+        /// <summary>
+        /// Add element on a section: the position typed in the application's unit (km) is stored as the element's
+        /// position in meters (0.15 km: 150 m).
+        /// </summary>
+        [Fact]
+        public void AnElementAddedOnASectionStandsAtThePositionTyped()
+        {
+            new PlugServices { FastReporterHaServiceProvider = HostServices.Create() }.InitPlug();
+            Ralsanex.Olm.OlmMeasurement measure = TrialData().OlmMeasures[0];
+
+            Assert.Equal(150.0, Ralsanex.FastReporter.OLMPlug.Classes.UI.AddElementDecider.GetElementPositionToAdd(measure, 0.15, null), 6);
         }
 
         [Fact]
