@@ -222,12 +222,16 @@ namespace Instrument8500G2axs
                 Notify(injections);
             }
 
-            /// <summary>Whether the EtherSAM test, the test application mounted, has failed a subtest (its global verdict);
-            /// none while another is mounted.</summary>
-            internal static bool? Failed()
+            /// <summary>The verdict of the EtherSAM test, the test application mounted: none until a subtest has one, then
+            /// fail once a subtest has failed (its global verdict), else pass; null while another is mounted.</summary>
+            internal static EVerdict? Verdict()
             {
                 Setup setup = new Setup(1);
-                return setup.Mounted ? false.Equals(Verdicts(setup, "get_GlobalVerdict", new object[0])) : (bool?)null;
+                if (!setup.Mounted)
+                    return null;
+                if (new[] { "get_SatSubTest1Verdict", "get_SatSubTest2Verdict" }.All(subtest => ESatGlobalVerdict.SatGlobalVerdictNone.Equals(Verdicts(setup, subtest, new object[0]))))
+                    return EVerdict.VerdictNone;
+                return false.Equals(Verdicts(setup, "get_GlobalVerdict", new object[0])) ? EVerdict.VerdictFail : EVerdict.VerdictPass;
             }
 
             /// <summary>The port's bandwidths: the enabled services' CIRs added up, of all its line rate; which services

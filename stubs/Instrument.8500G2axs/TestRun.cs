@@ -1,14 +1,15 @@
 // Part of the 8500G2axs instrument stand-in (see Instrument.cs): the test run of the demo module, whose port is looped
 // back (what it sends it receives, without errors). The test runs from the time the client sets the test's running
 // status until it clears it: its running timer and start time follow the clock, its test condition reads idle, in
-// progress, then completed. Each stream sends at the rate the client sets (SetMaximumRate, in frames or bits per
+// progress, then completed (idle again once another test application is mounted). Each stream sends at the rate the client sets (SetMaximumRate, in frames or bits per
 // second, a percentage of the port's speed or an interframe gap) frames of its frame size (DataLinkLayerSize; the
 // smallest Ethernet frame, 64 bytes, while none is set); a rate above the port's speed, a shorter frame and an IP
 // address that is not one are refused as out of range (an RFC 2544 subtest's maximum rate is checked the same way, but
 // only bounds its search: it is not a stream); the port's MAC transmit and receive counters count those frames
 // and their bytes over the time run (and, by their size, the frame-size counters), and its utilization is the streams' share of the port's speed while the test runs;
-// the streams' summary counts the same frames and gives their rates added up, its current throughput the main stream's (stream 1's). A stream belongs to the test application
-// mounted when it was given its rate, and sends only while that one is mounted. A stream's transmit statistic gives
+// the streams' summary counts the same frames and gives their rates added up, its current throughput the main stream's (stream 1's). Every test application
+// shows the same streams; those that send streams send them (Traffic Generation each stream but those the client disabled,
+// GenerationStatus off; BERT stream 1; EtherSAM its services'), the others none. A stream's transmit statistic gives
 // its rate (AverageRate) and range as the stream's.
 // The bit errors the client sends by hand (SendManualError, AmountOfManualErrors at a time) while the test runs are the
 // pattern's bit errors, with their rate among the bits received and the seconds they fell in. While the test runs the statistics report a change each second.
@@ -66,9 +67,9 @@ namespace Instrument8500G2axs
             private static readonly int[] SizeBounds = { 0, 64, 65, 128, 256, 512, 1024, 1519, int.MaxValue };
             private static readonly ProxyGenerator Generator = new ProxyGenerator();
             private static readonly object Lock = new object();
-            /// <summary>The streams' settings (their objects' values) that the client gave a rate, and the test application
-            /// each was given it under; the test application mounted (until one is set, the first, Traffic Generation's).</summary>
-            private static readonly Dictionary<Dictionary<string, object>, object> Applications = new Dictionary<Dictionary<string, object>, object>();
+            /// <summary>The streams' settings (their objects' values) that the client gave a rate; the test application
+            /// mounted (until one is set, the first, Traffic Generation's).</summary>
+            private static readonly HashSet<Dictionary<string, object>> Rated = new HashSet<Dictionary<string, object>>();
             private static object s_application;
             private static DateTime? s_started;
             private static DateTime? s_stopped;
@@ -89,7 +90,7 @@ namespace Instrument8500G2axs
                     s_ticker = null;
                     s_started = s_stopped = null;
                     s_speed = ESpeed.Speed10Mbps;
-                    Applications.Clear();
+                    Rated.Clear();
                     s_application = default(EApplicationType);
                     s_bitErrors = 0;
                     ErroredSeconds.Clear();
@@ -113,7 +114,12 @@ namespace Instrument8500G2axs
                         PingTool.Follow((bool)value, values);
                     }
                     else if (member == "set_ApplicationType" && typeof(ISimplifiedTestConfiguration).IsAssignableFrom(type))
+                    {
+                        // A test application mounted anew has not run.
+                        if (!Equals(value, s_application))
+                            s_started = s_stopped = null;
                         s_application = value;
+                    }
                     else if (member == "set_Speed" && value is ESpeed)
                         s_speed = (ESpeed)value;
                     else if ((member == "SetMaximumRate" || member == "SetSetAllToRate") && arguments.Length == 2)
@@ -130,7 +136,7 @@ namespace Instrument8500G2axs
                         }
                         // A stream sends at its rate; an RFC 2544 subtest's maximum rate only bounds its search.
                         if (typeof(ITrafficStreamInjection).IsAssignableFrom(type))
-                            Applications[values] = s_application;
+                            Rated.Add(values);
                     }
                 }
             }
@@ -265,10 +271,24 @@ namespace Instrument8500G2axs
                 return false;
             }
 
-            /// <summary>The streams of the test application mounted.</summary>
+            /// <summary>The streams that send, of those given a rate: every test application shows the same stream objects,
+            /// and those that send streams send them (Traffic Generation each but those the client disabled, GenerationStatus
+            /// off; BERT its one stream, stream 1; EtherSAM its services'), the others none.</summary>
             private static List<Dictionary<string, object>> Streams
             {
-                get { return Applications.Where(stream => Equals(stream.Value, s_application)).Select(stream => stream.Key).ToList(); }
+                get { return Rated.Where(Sends).ToList(); }
+            }
+
+            private static bool Sends(Dictionary<string, object> stream)
+            {
+                object generation, service;
+                lock (stream)
+                {
+                    stream.TryGetValue("GenerationStatus", out generation);
+                    stream.TryGetValue(ServiceNumber, out service);
+                }
+                return EApplicationType.ApplicationTypeFrameAnalyzer.Equals(s_application) ? !false.Equals(generation)
+                    : EApplicationType.ApplicationTypeBert.Equals(s_application) ? Equals(service, 1) : EApplicationType.ApplicationTypeSat.Equals(s_application);
             }
 
             /// <summary>The settings of the stream (on the port) whose statistic has the values given.</summary>

@@ -4,7 +4,7 @@
 // member: its looped-back port counts only the bit errors sent by hand (TestRun.cs), other counts are zero. A threshold
 // statistic reports each threshold as crossed or not (GetThresholdCrossingIndication), and the test's verdict (IExpertModeStatistic.GlobalVerdict) fails
 // when one is crossed and passes otherwise; with EtherSAM the test application mounted, it is that test's own verdict
-// (EtherSam.cs: it fails once a subtest has failed). Before that, or with the analyzer off, there is no verdict and its
+// (EtherSam.cs: none until a subtest has one, fail once a subtest has failed). Before that, or with the analyzer off, there is no verdict and its
 // member state reads unapplicable.
 using System;
 using System.Collections.Generic;
@@ -30,7 +30,7 @@ namespace Instrument8500G2axs
                 result = null;
                 bool statistic = typeof(IExpertModeStatistic).IsAssignableFrom(type);
                 if (statistic && member == "get_GlobalVerdict")
-                    result = !Evaluated() ? EVerdict.VerdictNone : (EtherSam.Failed() ?? Thresholds().Any(Crossed)) ? EVerdict.VerdictFail : EVerdict.VerdictPass;
+                    result = !Evaluated() ? EVerdict.VerdictNone : EtherSam.Verdict() ?? (Thresholds().Any(Crossed) ? EVerdict.VerdictFail : EVerdict.VerdictPass);
                 else if (statistic && member == "GetMemberState" && (string)arguments[0] == "GlobalVerdict")
                     result = Evaluated() ? EObjectState.ObjectStateReadOnly : EObjectState.ObjectStateUnapplicable;
                 else if (member == "GetThresholdCrossingIndication")

@@ -196,8 +196,9 @@ namespace Protocol.Tests
         }
 
         /// <summary>
-        /// Expert mode with EtherSAM the test application mounted: the test's verdict is EtherSAM's, a fail once its service
-        /// (at 30 % of the 10 Mb/s port, 64-byte frames, 0.067 ms a frame) is over its latency threshold of 0.05 ms.
+        /// Expert mode with EtherSAM the test application mounted: the test's verdict is EtherSAM's, none while no subtest has
+        /// one (the network configuration test's ramp, a second a step), a fail once its service (at 30 % of the 10 Mb/s port,
+        /// 64-byte frames, 0.067 ms a frame) is over its latency threshold of 0.05 ms.
         /// </summary>
         [Fact]
         public void ExpertMode_WithEtherSamMounted_GivesTheVerdictOfItsServices()
@@ -215,6 +216,8 @@ namespace Protocol.Tests
                 expertMode.ExpertModeStatusTyped.Value = true;
                 SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeSat;
                 Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).MultiServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).SingleServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatAllServicesAllPortsConfiguration.GetInstance(instrument).SingleServiceTestStepDuration = 1;
                 Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
                 Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
                 var thresholds = Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
@@ -223,6 +226,8 @@ namespace Protocol.Tests
 
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
 
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.NONE, expertMode.ExpertModeVerdictTyped.Value);
+                System.Threading.Thread.Sleep(2200);
                 Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, expertMode.ExpertModeVerdictTyped.Value);
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
             }
@@ -288,11 +293,12 @@ namespace Protocol.Tests
 
         /// <summary>
         /// Traffic Generation's streams on the stand-in: each stream is its own (stream 1's rate leaves stream 3's at 0), stream 1's
-        /// rate and its range read from what it sends (its transmit statistic); its streams send only while Traffic Generation
-        /// is mounted: Through Mode counts none of them, and once Traffic Generation is back they send again.
+        /// rate and its range read from what it sends (its transmit statistic); they send only while a test application that
+        /// sends them is mounted: Through Mode counts none of them, once Traffic Generation is back they send again, but a
+        /// stream its Frame Transmission disables; BERT sends stream 1 at the rate it shows, given on Traffic Generation.
         /// </summary>
         [Fact]
-        public void TrafficGenStreams_AreEachTheirOwn_AndSendOnlyWhileTrafficGenerationIsMounted()
+        public void TrafficGenStreams_AreEachTheirOwn_AndSendUnderTheTestApplicationsThatSendThem_UnlessDisabled()
         {
             using (var instrument = new Instrument850())
             {
@@ -333,6 +339,14 @@ namespace Protocol.Tests
                 run();
                 Assert.Equal(35, number(summary.TotalTransmitRate.Value), 3);
                 Assert.True(long.Parse(summary.TotalTxCount.Value) > 0);
+                config.FrameTransmissionTyped.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, false);
+                config.FrameTransmissionTyped.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier3, true);
+                config.TransmitRate.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier3, percent, "20");
+                run();
+                Assert.Equal(20, number(summary.TotalTransmitRate.Value), 3);
+                application.ApplicationType = EApplicationType.ApplicationTypeBert;
+                run();
+                Assert.Equal(35, number(summary.TotalTransmitRate.Value), 3);
             }
         }
 
