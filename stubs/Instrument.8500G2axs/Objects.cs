@@ -390,7 +390,7 @@ namespace Instrument8500G2axs
                     return;
                 }
                 // The expert mode's verdicts (Verdicts.cs).
-                if (Verdicts.Evaluate(m_type, name, invocation.Arguments, out measured))
+                if (Verdicts.Evaluate(m_type, name, invocation.Arguments, m_values, out measured))
                 {
                     invocation.ReturnValue = measured;
                     return;

@@ -14,6 +14,8 @@
 // latency subtest sends each frame size at its maximum rate (SetSetAllToRate, the line rate until one is set); the loop
 // keeps each frame until its last bit is in, so a frame's first bit comes back after its own bits' time at the line
 // rate (cut-through latency) and the first bit of the frame sent back follows its last bit at once (store-and-forward 0).
+// A subtest's threshold set for every flow and frame size (SetAllThresholdToValue) is each one's (GetThresholdValue), and is
+// crossed (Verdicts.cs) where the throughput or back-to-back rate found is below it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,7 +33,8 @@ namespace Instrument8500G2axs
             /// <summary>The frame sizes (bytes) RFC 2544 names for Ethernet.</summary>
             private static readonly int[] Rfc2544FrameSizes = { 64, 128, 256, 512, 1024, 1280, 1518 };
             /// <summary>The statistics that have a datapath (and an object) of their own for each frame size.</summary>
-            internal static readonly HashSet<string> PerFrameSize = new HashSet<string> { "IRFC2544ThroughputStatistic", "IRFC2544BackToBackStatistic", "IRFC2544FrameLossStatisticList", "IRFC2544LatencyStatistic" };
+            internal static readonly HashSet<string> PerFrameSize = new HashSet<string> { "IRFC2544ThroughputStatistic", "IRFC2544BackToBackStatistic", "IRFC2544FrameLossStatisticList", "IRFC2544LatencyStatistic",
+                "IRFC2544ThroughputThresholdStatistic", "IRFC2544BackToBackThresholdStatistic" };
             /// <summary>The type of the results of each per-frame-size statistic.</summary>
             private static readonly Dictionary<Type, Type> ResultTypes = new Dictionary<Type, Type>
             {
@@ -81,7 +84,52 @@ namespace Instrument8500G2axs
                     result = Rfc2544FrameSizes[(int)(ERFC2544UserFrameSize)arguments[0]];
                 else if (typeof(IRFC2544TestStatistic).IsAssignableFrom(type))
                     result = TestStatistic(member, arguments);
+                else if (type.Name.StartsWith("IRFC2544", StringComparison.Ordinal) && type.Name.EndsWith("ThresholdInjection", StringComparison.Ordinal) && member == "GetThresholdValue")
+                    result = Threshold(type.Name.Substring(1), (string)arguments[0]) ?? 0.0;
                 return result != null;
+            }
+
+            /// <summary>A subtest's threshold of a result (Average, ...) for each flow and frame size: the one its test threshold
+            /// injection set for all of them (SetAllThresholdToValue), none while it has not.</summary>
+            private static double? Threshold(string node, string result)
+            {
+                Dictionary<string, object> test = Configuration(node.Replace("TestThreshold", "Threshold").Replace("Threshold", "TestThreshold"));
+                object threshold;
+                lock (test)
+                    test.TryGetValue("GetAllThresholdToValue[RFC2544ResultType" + result + "]", out threshold);
+                return threshold as double?;
+            }
+
+            /// <summary>Whether a threshold of the throughput or back-to-back subtest (the one named, else either) is crossed at a
+            /// frame size (that of a threshold statistic's values, else any tested): once the test has run, the rate found
+            /// for it, in the unit (percent until one is set) and at the layer its test threshold injection sets, is below the threshold.</summary>
+            internal static bool Crossed(string only, Dictionary<string, object> values)
+            {
+                if (!Ran())
+                    return false;
+                foreach (string subtest in new[] { "Throughput", "BackToBack" }.Where(name => only == null || name == only))
+                {
+                    Dictionary<string, object> test = Configuration("RFC2544" + subtest + "TestThresholdInjection");
+                    object unit, layer;
+                    lock (test)
+                    {
+                        test.TryGetValue("Unit", out unit);
+                        test.TryGetValue("Layer", out layer);
+                    }
+                    double share = subtest == "Throughput" ? MaximumRate(Configuration("RFC2544ThroughputConfiguration")) : 1;
+                    foreach (double? threshold in Results.Select(result => Threshold("RFC2544" + subtest + "ThresholdInjection", result)).Where(threshold => threshold != null))
+                        foreach (int size in (values != null ? new[] { Number(values) } : Enumerable.Range(1, Numbers)).Select(FrameSize).Where(size => size > 0))
+                        {
+                            double fps = share * TestRun.LineRate() / ((size + PreambleAndGap) * 8.0);
+                            ERFC2544Layer at = layer is ERFC2544Layer ? (ERFC2544Layer)layer : ERFC2544Layer.RFC2544Layer1;
+                            double bytes = at == ERFC2544Layer.RFC2544Layer1 ? size + PreambleAndGap : at == ERFC2544Layer.RFC2544Layer2 ? size : size - MacHeaderAndFcs;
+                            // Fps, Bps or Percent; percent until one is set, as the back-to-back threshold is entered.
+                            int measuredIn = unit is Enum ? Convert.ToInt32(unit) : 2;
+                            if ((measuredIn == 0 ? fps : measuredIn == 1 ? fps * 8 * bytes : share * 100) < threshold)
+                                return true;
+                        }
+                }
+                return false;
             }
 
             /// <summary>Whether a configuration holds a subtest's maximum rate (the latency subtest's: the rate it sets all frame sizes to).</summary>

@@ -1,8 +1,10 @@
 // Part of the 8500G2axs instrument stand-in (see Instrument.cs): the expert mode's verdicts. While the client has the
 // expert mode's analyzer on (IExpertModeInjection.AnalyzerStatus) and once the test has run (TestRun.cs), the device
 // compares each threshold the client set (a threshold injection's SetThresholdValue) with what it counts for that
-// member: its looped-back port counts only the bit errors sent by hand (TestRun.cs), other counts are zero. A threshold
-// statistic reports each threshold as crossed or not (GetThresholdCrossingIndication), and the test's verdict (IExpertModeStatistic.GlobalVerdict) fails
+// member: its looped-back port counts only the bit errors sent by hand (TestRun.cs), other counts are zero; an RFC 2544
+// subtest's threshold (SetAllThresholdToValue) is crossed where the rate it found is below it (Rfc2544.cs). A threshold
+// statistic reports each threshold as crossed or not (GetThresholdCrossingIndication; RFC 2544's throughput and back-to-back
+// criteria's verdicts too, GetCriteriaVerdict), and the test's verdict (IExpertModeStatistic.GlobalVerdict) fails
 // when one is crossed and passes otherwise; with EtherSAM the test application mounted, it is that test's own verdict
 // (EtherSam.cs: none until a subtest has one, fail once a subtest has failed). Before that, or with the analyzer off, there is no verdict and its
 // member state reads unapplicable.
@@ -25,17 +27,20 @@ namespace Instrument8500G2axs
             }
 
             /// <summary>What the expert mode gives for a member the client reads, false for another member.</summary>
-            internal static bool Evaluate(Type type, string member, object[] arguments, out object result)
+            internal static bool Evaluate(Type type, string member, object[] arguments, Dictionary<string, object> values, out object result)
             {
                 result = null;
                 bool statistic = typeof(IExpertModeStatistic).IsAssignableFrom(type);
                 if (statistic && member == "get_GlobalVerdict")
-                    result = !Evaluated() ? EVerdict.VerdictNone : EtherSam.Verdict() ?? (Thresholds().Any(Crossed) ? EVerdict.VerdictFail : EVerdict.VerdictPass);
+                    result = !Evaluated() ? EVerdict.VerdictNone : EtherSam.Verdict() ?? (Thresholds().Any(Crossed) || Rfc2544.Crossed(null, null) ? EVerdict.VerdictFail : EVerdict.VerdictPass);
+                else if (statistic && member == "GetCriteriaVerdict" && ((string)arguments[0] == "Throughput" || (string)arguments[0] == "Back-to-Back"))
+                    result = !Evaluated() ? EVerdict.VerdictNone : Rfc2544.Crossed((string)arguments[0] == "Throughput" ? "Throughput" : "BackToBack", null) ? EVerdict.VerdictFail : EVerdict.VerdictPass;
                 else if (statistic && member == "GetMemberState" && (string)arguments[0] == "GlobalVerdict")
                     result = Evaluated() ? EObjectState.ObjectStateReadOnly : EObjectState.ObjectStateUnapplicable;
                 else if (member == "GetThresholdCrossingIndication")
                     result = !Evaluated() ? ECrossingIndication.CrossingIndicationNone
-                        : Thresholds().Where(threshold => threshold.Key == (string)arguments[0]).Any(Crossed) ? ECrossingIndication.CrossingIndicationCrossed : ECrossingIndication.CrossingIndicationNotCrossed;
+                        : (type.Name.StartsWith("IRFC2544", StringComparison.Ordinal) ? Rfc2544.Crossed(type.Name.Substring(8).Replace("ThresholdStatistic", ""), values) : Thresholds().Where(threshold => threshold.Key == (string)arguments[0]).Any(Crossed))
+                        ? ECrossingIndication.CrossingIndicationCrossed : ECrossingIndication.CrossingIndicationNotCrossed;
                 return result != null;
             }
 

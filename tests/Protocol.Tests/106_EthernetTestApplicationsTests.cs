@@ -392,6 +392,54 @@ namespace Protocol.Tests
         }
 
         /// <summary>
+        /// RFC 2544's verdict thresholds with the expert mode on: each, set on Subtests for every flow and frame size, reads
+        /// back; once the test has run at a maximum rate of 30 %, the throughput criterion (threshold 40 %) fails and the
+        /// back-to-back one (the line rate against 50 %) passes, and so the test.
+        /// </summary>
+        [Fact]
+        public void Rfc2544Thresholds_ReadBackAndAreJudged()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var expertMode = new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel), 1),
+                    new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeStringLoader(globalization), null, new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeInterfaceLoader());
+                var criteria = new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeRfc2544PageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeRfc2544PageModel), 1),
+                    new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeRfc2544StringLoader(globalization), null, new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeRfc2544InterfaceLoader());
+                var throughput = new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputInterfaceLoader(2));
+                var backToBack = new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544BackToBackPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544BackToBackPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544BackToBackStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544BackToBackInterfaceLoader(2));
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { expertMode, criteria, throughput, backToBack })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+                var speed = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed.Speed10Mbps;
+                var percent = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
+                expertMode.ExpertModeStatusTyped.Value = true;
+                Ralsanex.Protocol.Rfc.Instrument.Rfc2544ThroughputConfiguration.GetInstance(instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                throughput.UnitTyped.Value = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544ThroughputUnit.Rfc2544ThroughputUnitPercent;
+                throughput.GlobalThresholdAverage.SetValueTyped(percent, 40);
+                backToBack.GlobalThresholdAverage.SetValueTyped(percent, 50);
+
+                Assert.Equal(40, throughput.GlobalThresholdAverage.GetValueTyped(speed, percent), 3);
+                Assert.Equal(50, backToBack.GlobalThresholdAverage.GetValueTyped(speed, percent), 3);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, criteria.ThroughputVerdictTyped.Value);
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.PASS, criteria.BackToBackVerdictTyped.Value);
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, expertMode.ExpertModeVerdictTyped.Value);
+            }
+        }
+
+        /// <summary>
         /// The errors/alarms page's optical rows on the demo port, which is electrical: the optical page model registers no
         /// optical objects there, so its alarms do not apply, and the page's alarm row shows no value rather than reading one.
         /// </summary>
