@@ -196,8 +196,9 @@ namespace Protocol.Tests
         }
 
         /// <summary>
-        /// Expert mode with EtherSAM the test application mounted: the test's verdict is EtherSAM's, a fail once its service
-        /// (at 30 % of the 10 Mb/s port, 64-byte frames, 0.067 ms a frame) is over its latency threshold of 0.05 ms.
+        /// Expert mode with EtherSAM the test application mounted: the test's verdict is EtherSAM's, none while no subtest has
+        /// one (the network configuration test's ramp, a second a step), a fail once its service (at 30 % of the 10 Mb/s port,
+        /// 64-byte frames, 0.067 ms a frame) is over its latency threshold of 0.05 ms.
         /// </summary>
         [Fact]
         public void ExpertMode_WithEtherSamMounted_GivesTheVerdictOfItsServices()
@@ -215,6 +216,8 @@ namespace Protocol.Tests
                 expertMode.ExpertModeStatusTyped.Value = true;
                 SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, instrument).ApplicationType = EApplicationType.ApplicationTypeSat;
                 Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).MultiServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatGlobalConfiguration.GetInstance(instrument).SingleServiceTestStatus = true;
+                Ralsanex.Protocol.Sat.Instrument.SatAllServicesAllPortsConfiguration.GetInstance(instrument).SingleServiceTestStepDuration = 1;
                 Ralsanex.Protocol.Sat.Instrument.SatPerServiceAllPortsConfiguration.GetInstance(new FilterServiceNumber(1), instrument).ServiceEnable = true;
                 Ralsanex.Protocol.Stream.Instrument.TrafficStreamInjection.GetInstance(FilterPortNumber.PortNumber1, FilterStreamNumber.StreamNumber1, instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
                 var thresholds = Ralsanex.Protocol.Stream.Instrument.TrafficStreamThresholdInjection.GetInstance(FilterPortNumber.PortNumber1, new FilterServiceNumber(1), instrument);
@@ -223,6 +226,8 @@ namespace Protocol.Tests
 
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
 
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.NONE, expertMode.ExpertModeVerdictTyped.Value);
+                System.Threading.Thread.Sleep(2200);
                 Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, expertMode.ExpertModeVerdictTyped.Value);
                 TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
             }
@@ -288,11 +293,12 @@ namespace Protocol.Tests
 
         /// <summary>
         /// Traffic Generation's streams on the stand-in: each stream is its own (stream 1's rate leaves stream 3's at 0), stream 1's
-        /// rate and its range read from what it sends (its transmit statistic); its streams send only while Traffic Generation
-        /// is mounted: Through Mode counts none of them, and once Traffic Generation is back they send again.
+        /// rate and its range read from what it sends (its transmit statistic); they send only while a test application that
+        /// sends them is mounted: Through Mode counts none of them, once Traffic Generation is back they send again, but a
+        /// stream its Frame Transmission disables; BERT sends stream 1 at the rate it shows, given on Traffic Generation.
         /// </summary>
         [Fact]
-        public void TrafficGenStreams_AreEachTheirOwn_AndSendOnlyWhileTrafficGenerationIsMounted()
+        public void TrafficGenStreams_AreEachTheirOwn_AndSendUnderTheTestApplicationsThatSendThem_UnlessDisabled()
         {
             using (var instrument = new Instrument850())
             {
@@ -333,6 +339,14 @@ namespace Protocol.Tests
                 run();
                 Assert.Equal(35, number(summary.TotalTransmitRate.Value), 3);
                 Assert.True(long.Parse(summary.TotalTxCount.Value) > 0);
+                config.FrameTransmissionTyped.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier1, false);
+                config.FrameTransmissionTyped.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier3, true);
+                config.TransmitRate.SetValue(ETrafficStreamIdentifier.TrafficStreamIdentifier3, percent, "20");
+                run();
+                Assert.Equal(20, number(summary.TotalTransmitRate.Value), 3);
+                application.ApplicationType = EApplicationType.ApplicationTypeBert;
+                run();
+                Assert.Equal(35, number(summary.TotalTransmitRate.Value), 3);
             }
         }
 
@@ -374,6 +388,54 @@ namespace Protocol.Tests
                     Assert.Equal(Enumerable.Repeat(100.0, Ralsanex.Protocol.Rfc.Presentation.Rfc2544GraphBuilder.m_numberFrames), Enumerable.Range(0, graph.Series[0].Count).Select(point => graph.Series[0].YValues[point]));
                     builder.Dispose();
                 }
+            }
+        }
+
+        /// <summary>
+        /// RFC 2544's verdict thresholds with the expert mode on: each, set on Subtests for every flow and frame size, reads
+        /// back; once the test has run at a maximum rate of 30 %, the throughput criterion (threshold 40 %) fails and the
+        /// back-to-back one (the line rate against 50 %) passes, and so the test.
+        /// </summary>
+        [Fact]
+        public void Rfc2544Thresholds_ReadBackAndAreJudged()
+        {
+            using (var instrument = new Instrument850())
+            {
+                instrument.InitializeDemo();
+                var globalization = Part.Of<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>(invocation => invocation.Method.ReturnType == typeof(string) ? "text" : null);
+                var expertMode = new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.ExpertMode.Presentation.ExpertModePageModel), 1),
+                    new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeStringLoader(globalization), null, new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeInterfaceLoader());
+                var criteria = new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeRfc2544PageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeRfc2544PageModel), 1),
+                    new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeRfc2544StringLoader(globalization), null, new Ralsanex.Protocol.ExpertMode.Presentation.ExpertModeRfc2544InterfaceLoader());
+                var throughput = new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544ThroughputInterfaceLoader(2));
+                var backToBack = new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544BackToBackPageModel(Part.Of<Ralsanex.Protocol.Design.UI.IExceptionObserver>(),
+                    new Ralsanex.Protocol.Design.Presentation.PageModelID(typeof(Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544BackToBackPageModel), 1),
+                    new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544BackToBackStringLoader(globalization), null, new Ralsanex.Protocol.Rfc.Presentation.ExpertModeRfc2544BackToBackInterfaceLoader(2));
+                foreach (var model in new Ralsanex.Protocol.Design.Presentation.IPageModel<ProtocolInstrument>[] { expertMode, criteria, throughput, backToBack })
+                {
+                    model.Invokable = Part.Of<IInvokable>();
+                    model.Initialize();
+                    model.Connect(instrument);
+                }
+                var speed = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed.Speed10Mbps;
+                var percent = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
+                expertMode.ExpertModeStatusTyped.Value = true;
+                Ralsanex.Protocol.Rfc.Instrument.Rfc2544ThroughputConfiguration.GetInstance(instrument).SetMaximumRate(EBandwidthRate.BandwidthRatePercent, 30);
+                throughput.UnitTyped.Value = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.Rfc2544ThroughputUnit.Rfc2544ThroughputUnitPercent;
+                throughput.GlobalThresholdAverage.SetValueTyped(percent, 40);
+                backToBack.GlobalThresholdAverage.SetValueTyped(percent, 50);
+
+                Assert.Equal(40, throughput.GlobalThresholdAverage.GetValueTyped(speed, percent), 3);
+                Assert.Equal(50, backToBack.GlobalThresholdAverage.GetValueTyped(speed, percent), 3);
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = true;
+                TestInjection.GetInstance(FilterTestNumber.TestNumber1, instrument).RunningStatus = false;
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, criteria.ThroughputVerdictTyped.Value);
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.PASS, criteria.BackToBackVerdictTyped.Value);
+                Assert.Equal(Ralsanex.Protocol.Services.UI.Controls.ResultStatus.FAIL, expertMode.ExpertModeVerdictTyped.Value);
             }
         }
 
