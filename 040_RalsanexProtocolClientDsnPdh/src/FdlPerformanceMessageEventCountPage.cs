@@ -134,10 +134,17 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             return item;
         }
 
+        /// <summary>
+        /// The host page's Event Counts and Report Content buttons stand over this panel's top left (both directions): the
+        /// event count and circuit stand beside them, the link activity and the bits' counts below them (those under the
+        /// report content while it shows).
+        /// </summary>
+        private const int Top = 76;
+
         private void InitializeComponent()
         {
             SuspendLayout();
-            Add(new XLabel(), LanguageResources.LinkActivity, 10, 10, 100);
+            Add(new XLabel(), LanguageResources.LinkActivity, 10, Top, 100);
             m_lstItemIdle = Item(LanguageResources.Idle);
             m_lstItemPriority = Item("Priority");
             m_lstItemCR = Item("C/R");
@@ -149,22 +156,22 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstLinkActivity.Columns.AddRange(new XAlarmListViewColumn[] { column });
             m_lstLinkActivity.ItemHeight = 20;
             m_lstLinkActivity.Items.AddRange(new XAlarmListViewItem[] { m_lstItemIdle, m_lstItemPriority, m_lstItemCR, m_lstItemUnassigned, m_lstItemPrm });
-            m_lstLinkActivity.Location = new Point(10, 28);
+            m_lstLinkActivity.Location = new Point(10, Top + 18);
             m_lstLinkActivity.Size = new Size(100, 106);
             m_lstLinkActivity.TabStop = false;
             Controls.Add(m_lstLinkActivity);
 
-            m_lblEventCount = Add(new XLabel(), "Event Count", 130, 10, 90);
-            m_txtEventCount = Add(new XTextBox(), "", 220, 8, 80);
-            m_lblCircuit = Add(new XLabel(), "Circuit", 320, 10, 60);
-            m_txtCircuit = Add(new XTextBox(), "", 380, 8, 200);
+            m_lblEventCount = Add(new XLabel(), "Event Count", 280, 10, 90);
+            m_txtEventCount = Add(new XTextBox(), "", 370, 8, 80);
+            m_lblCircuit = Add(new XLabel(), "Circuit", 460, 10, 55);
+            m_txtCircuit = Add(new XTextBox(), "", 515, 8, 130);
             m_lblBits = new XLabel[s_bits.Length];
             m_txtBits = new XTextBox[s_bits.Length];
             for (int i = 0; i < s_bits.Length; i++)
             {
-                int x = 130 + (i % 6) * 90, y = 40 + (i / 6) * 50;
-                m_lblBits[i] = Add(new XLabel(), s_bits[i], x, y, 80);
-                m_txtBits[i] = Add(new XTextBox(), "", x, y + 18, 80);
+                int x = 130 + (i % 6) * 85, y = Top + (i / 6) * 45;
+                m_lblBits[i] = Add(new XLabel(), s_bits[i], x, y, 75);
+                m_txtBits[i] = Add(new XTextBox(), "", x, y + 18, 75);
             }
             BackColor = Color.FromArgb(242, 242, 242);
             Name = "FdlPerformanceMessageEventCountPage";

@@ -123,5 +123,26 @@ namespace Protocol.Tests
                 Assert.Equal(new[] { true, false }, asked);
             }
         }
+
+        [Fact]
+        public void TheFdlPrmPagesReceivedRowsAndCountsStandClearOfItsEventCountsAndReportContentButtons()
+        {
+            // The buttons covered the link activity's Idle and Priority rows and the G1 and G2 labels and counts.
+            using (var form = new Form())
+            {
+                var page = new FdlPerformanceMessagePage();
+                form.Controls.Add(page);
+                form.Show();
+                page.Mode = Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both;
+                page.SelectedRxView = FdlRxViews.EventCount;
+
+                var buttons = page.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Ralsanex.Protocol.Application.UI.PushdownButton>())
+                    .Select(b => b.RectangleToScreen(b.ClientRectangle)).ToList();
+                var counts = (Control)page.EventCountView;
+                Assert.Equal(2, buttons.Count);
+                foreach (var control in counts.Controls.OfType<Control>().Where(c => c.Visible))
+                    Assert.All(buttons, b => Assert.False(b.IntersectsWith(control.RectangleToScreen(control.ClientRectangle)), control.Text + " " + control.RectangleToScreen(control.ClientRectangle) + " under " + b));
+            }
+        }
     }
 }
