@@ -373,7 +373,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // FdlPerformanceMessageReportCountPage
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.Controls.Add(this.m_lblPerformanceInformation);
             this.Controls.Add(this.m_lblNl);

@@ -144,5 +144,29 @@ namespace Protocol.Tests
                     Assert.All(buttons, b => Assert.False(b.IntersectsWith(control.RectangleToScreen(control.ClientRectangle)), control.Text + " " + control.RectangleToScreen(control.ClientRectangle) + " under " + b));
             }
         }
+
+        [Fact]
+        public void TheFdlPrmReportContentsHeadersEachStandOverTheirBitsColumn()
+        {
+            // Mono's font scaling moved the headers apart while the columns stayed 28 px: G5's value stood under U2.
+            using (var form = new Form())
+            {
+                var page = new FdlPerformanceMessageReportCountPage();
+                form.Controls.Add(page);
+                form.Show();
+                var list = page.Controls.OfType<Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView>().Single();
+
+                // The columns in the order the presenter fills them.
+                string[] bits = { "G3", "LV", "G4", "U1", "U2", "G5", "SL", "G6", "FE", "SE", "LB", "G1", "R", "G2", "Nm", "Nl" };
+                int left = list.Left;
+                for (int i = 0; i < bits.Length; i++)
+                {
+                    Control header = page.Controls["m_lbl" + bits[i]];
+                    int center = header.Left + header.Width / 2;
+                    Assert.True(center >= left && center < left + list.Columns[i].Width, bits[i] + " at " + header.Bounds + ", its column from " + left);
+                    left += list.Columns[i].Width;
+                }
+            }
+        }
     }
 }
