@@ -4,7 +4,8 @@
 // sets (G1 to G6, SE, FE, LV, SL, LB, U1, U2, R) and the message count modulo 4 (N(m), N(l)). The messages sent while
 // the test runs are counted by the transmit FDL statistic and, as the port is looped, received: the receive FDL
 // statistic counts them and each bit's events, shows the last four seconds reported (T0 the latest), the circuit and
-// the link's PRM activity.
+// the link's PRM activity. Its bit-oriented messages (BOM) are received too: the priority codeword while it is sent
+// continuously, the command/response codeword as many times as sent by hand (current and previous, and their activity).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,6 +26,9 @@ namespace Instrument8100G3
         private long m_prmsTestStart;
 
         private Timer m_periodicPrms;
+
+        /// <summary>The bit-oriented messages each FDL injection has sent, in the order sent, by its id and their kind.</summary>
+        private readonly Dictionary<string, List<Ds1Bom>> m_bomsSent = new Dictionary<string, List<Ds1Bom>>();
 
         /// <summary>
         /// An FDL injection can send a PRM by hand and start or stop sending them each second; its transmit statistic
@@ -58,6 +62,8 @@ namespace Instrument8100G3
             Func<string, bool> sends = command => ((ISerializedCommand)formatter.GetType().GetMethod(command).Invoke(formatter, null)).Data.SequenceEqual(data);
             if (sends("CreateSendManualPrmCommand"))
                 SendPrm(objectID, injection);
+            else if (sends("CreateSendManualCommandResponseBomCommand"))
+                BomsSent(objectID, "CommandResponse", Enumerable.Repeat(injection.CommandResponseBom.Value, injection.AmountOfCommandResponseBom.Value));
             else if (sends("CreateStartPeriodicPrmCommand") || sends("CreateStopPeriodicPrmCommand"))
             {
                 injection.PeriodicPrmGenerationStatus.Value = sends("CreateStartPeriodicPrmCommand");
@@ -160,6 +166,19 @@ namespace Instrument8100G3
             }
         }
 
+        /// <summary>The bit-oriented messages of the kind the injection has sent, after those given.</summary>
+        private List<Ds1Bom> BomsSent(string objectID, string kind, IEnumerable<Ds1Bom> sending)
+        {
+            List<Ds1Bom> boms;
+            lock (m_lock)
+            {
+                if (!m_bomsSent.TryGetValue(objectID + kind, out boms))
+                    m_bomsSent[objectID + kind] = boms = new List<Ds1Bom>();
+                boms.AddRange(sending);
+                return boms.ToList();
+            }
+        }
+
         private static byte Octet(params bool[] bits)
         {
             return (byte)bits.Aggregate(0, (octet, bit) => (octet << 1) | (bit ? 1 : 0));
@@ -168,7 +187,8 @@ namespace Instrument8100G3
         /// <summary>
         /// The receive FDL statistic: the PRMs the FDL injection of its index has sent in the running test, counted with
         /// each bit's events, the last four seconds reported (those not reported yet unavailable), the circuit and the
-        /// link's activity. False when no FDL injection is held.
+        /// link's activity, and the bit-oriented messages received (the priority codeword sent continuously, a new one when
+        /// it changes, and the command/response ones sent). False when no FDL injection is held.
         /// </summary>
         private bool LoopedFdl(string objectID, DbDs1FdlStatisticRx received, Dictionary<string, object> sources)
         {
@@ -204,8 +224,16 @@ namespace Instrument8100G3
                     received.Prms[reports[i]].State = i < prms.Count ? DataState.Readonly : DataState.Unavailable;
                 }
             Take(received.PrmCircuit, sent.PrmCircuit.Value, DataState.Readonly);
+            List<Ds1Bom> priorities = BomsSent(source.Key, "Priority", new Ds1Bom[0]), responses = BomsSent(source.Key, "CommandResponse", new Ds1Bom[0]);
+            bool priority = sent.ContinuousPriorityBomGenerationStatus.Value;
+            if (priority && (priorities.Count == 0 || priorities.Last() != sent.PriorityBom.Value))
+                priorities = BomsSent(source.Key, "Priority", new[] { sent.PriorityBom.Value });
+            Receive(received.LastPriorityBom, received.PreviousPriorityBom, priorities.Cast<object>().ToList());
+            Receive(received.LastCommandResponseBom, received.PreviousCommandResponseBom, responses.Cast<object>().ToList());
+            Take(received.PriorityBomActivityStatus, priority, DataState.Readonly);
+            Take(received.CommandResponseBomActivityStatus, responses.Count > 0, DataState.Readonly);
             Take(received.PrmActivityStatus, prms.Count > 0, DataState.Readonly);
-            Take(received.IdleActivityStatus, prms.Count == 0, DataState.Readonly);
+            Take(received.IdleActivityStatus, prms.Count == 0 && !priority && responses.Count == 0, DataState.Readonly);
             return true;
         }
     }
