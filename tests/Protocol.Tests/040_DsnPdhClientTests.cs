@@ -123,5 +123,50 @@ namespace Protocol.Tests
                 Assert.Equal(new[] { true, false }, asked);
             }
         }
+
+        [Fact]
+        public void TheFdlPrmPagesReceivedRowsAndCountsStandClearOfItsEventCountsAndReportContentButtons()
+        {
+            // The buttons covered the link activity's Idle and Priority rows and the G1 and G2 labels and counts.
+            using (var form = new Form())
+            {
+                var page = new FdlPerformanceMessagePage();
+                form.Controls.Add(page);
+                form.Show();
+                page.Mode = Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both;
+                page.SelectedRxView = FdlRxViews.EventCount;
+
+                var buttons = page.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Ralsanex.Protocol.Application.UI.PushdownButton>())
+                    .Select(b => b.RectangleToScreen(b.ClientRectangle)).ToList();
+                var counts = (Control)page.EventCountView;
+                Assert.Equal(2, buttons.Count);
+                foreach (var control in counts.Controls.OfType<Control>().Where(c => c.Visible))
+                    Assert.All(buttons, b => Assert.False(b.IntersectsWith(control.RectangleToScreen(control.ClientRectangle)), control.Text + " " + control.RectangleToScreen(control.ClientRectangle) + " under " + b));
+            }
+        }
+
+        [Fact]
+        public void TheFdlPrmReportContentsHeadersEachStandOverTheirBitsColumn()
+        {
+            // Mono's font scaling moved the headers apart while the columns stayed 28 px: G5's value stood under U2.
+            using (var form = new Form())
+            {
+                var page = new FdlPerformanceMessageReportCountPage();
+                form.Controls.Add(page);
+                form.Show();
+                var list = page.Controls.OfType<Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView>().Single();
+
+                // The columns in the order the presenter fills them.
+                string[] bits = { "G3", "LV", "G4", "U1", "U2", "G5", "SL", "G6", "FE", "SE", "LB", "G1", "R", "G2", "Nm", "Nl" };
+                int left = list.Left;
+                for (int i = 0; i < bits.Length; i++)
+                {
+                    Control header = page.Controls["m_lbl" + bits[i]];
+                    int center = header.Left + header.Width / 2;
+                    Assert.True(center >= left && center < left + list.Columns[i].Width, bits[i] + " at " + header.Bounds + ", its column from " + left);
+                    left += list.Columns[i].Width;
+                }
+            }
+        }
     }
 }
