@@ -89,6 +89,7 @@ namespace DevExpress.XtraPrinting
     public class ImageBrick : VisualBrick
     {
         public Image Image { get; set; }
+        public ImageSizeMode Sizing { get; set; }
     }
 
     public class BrickCollectionBase : IEnumerable

@@ -201,7 +201,7 @@ namespace DevExpress.XtraReports.UI
             }
             else if (control is XRPictureBox)
             {
-                brick = new ImageBrick { Image = ((XRPictureBox)control).Image };
+                brick = new ImageBrick { Image = ((XRPictureBox)control).Image, Sizing = ((XRPictureBox)control).Sizing };
             }
             else if ((brick = control.PrintSelf(new PrintingSystemBase())) != null)
             {

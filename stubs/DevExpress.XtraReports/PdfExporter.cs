@@ -1,9 +1,10 @@
 // Part of the DevExpress XtraReports stand-in (not the vendor's exporter): writes a document's pages as a plain PDF
-// 1.4 file: the text of each brick in a standard Helvetica font at its place, lines, and the links of the bricks
-// that lead to another page (table of contents entries).
+// 1.4 file: the text of each brick in a standard Helvetica font at its place, lines, images (as JPEG, on white, sized
+// as their picture box sizes them), and the links of the bricks that lead to another page (table of contents entries).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -22,7 +23,8 @@ namespace DevExpress.XtraReports.UI
 
         public static void Write(PageList pages, Stream stream)
         {
-            // Objects: 1 catalog, 2 page tree, 3-6 fonts, then a page and its content for each page, then the links.
+            // Objects: 1 catalog, 2 page tree, 3-6 fonts, then a page and its content for each page, then the links and
+            // the images, as the pages name them.
             int firstPageObject = FirstFontObject + FontNames.Length;
             int nextObject = firstPageObject + 2 * pages.Count;
             List<string> objects = new List<string>();
@@ -43,9 +45,16 @@ namespace DevExpress.XtraReports.UI
                 float height = page.Height * Scale;
                 StringBuilder content = new StringBuilder();
                 List<int> annotations = new List<int>();
+                List<string> images = new List<string>();
+                Func<Image, string> place = image =>
+                {
+                    images.Add("/Im" + images.Count + " " + (nextObject + links.Count) + " 0 R");
+                    links.Add(ImageObject(image));
+                    return "/Im" + (images.Count - 1);
+                };
                 foreach (BrickBase brick in page.Bricks)
                 {
-                    Draw(brick, height, content);
+                    Draw(brick, height, content, place);
                 }
                 foreach (LabelBrick link in Flatten(page.Bricks).OfType<LabelBrick>().Where(b => b.NavigationPair != null))
                 {
@@ -60,9 +69,10 @@ namespace DevExpress.XtraReports.UI
                         PdfRect(link.Rect, height), firstPageObject + 2 * target, height - link.NavigationPair.Brick.Rect.Y * Scale));
                 }
                 objects.Add(string.Format(CultureInfo.InvariantCulture,
-                    "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 {0:0.##} {1:0.##}] /Resources << /Font << {2} >> >> /Contents {3} 0 R{4} >>",
+                    "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 {0:0.##} {1:0.##}] /Resources << /Font << {2} >>{5} >> /Contents {3} 0 R{4} >>",
                     page.Width * Scale, height, fonts, firstPageObject + 2 * index + 1,
-                    annotations.Count == 0 ? "" : " /Annots [" + string.Join(" ", annotations.Select(a => a + " 0 R").ToArray()) + "]"));
+                    annotations.Count == 0 ? "" : " /Annots [" + string.Join(" ", annotations.Select(a => a + " 0 R").ToArray()) + "]",
+                    images.Count == 0 ? "" : " /XObject << " + string.Join(" ", images.ToArray()) + " >>"));
                 objects.Add(string.Format("<< /Length {0} >>\nstream\n{1}endstream", content.Length, content));
             }
             objects.AddRange(links);
@@ -101,10 +111,11 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
-        private static void Draw(BrickBase brick, float pageHeight, StringBuilder content)
+        private static void Draw(BrickBase brick, float pageHeight, StringBuilder content, Func<Image, string> place)
         {
             TextBrick text = brick as TextBrick;
             LineBrick line = brick as LineBrick;
+            ImageBrick image = brick as ImageBrick;
             if (text != null && !string.IsNullOrEmpty(text.Text))
             {
                 DrawText(text, pageHeight, content);
@@ -115,9 +126,55 @@ namespace DevExpress.XtraReports.UI
                 content.AppendFormat(CultureInfo.InvariantCulture, "{0} w {1} RG {2:0.##} {3:0.##} m {4:0.##} {3:0.##} l S\n",
                     Math.Max(1, line.LineWidth) * Scale, Color(line.ForeColor), line.Rect.X * Scale, y, line.Rect.Right * Scale);
             }
+            else if (image != null && image.Image != null)
+            {
+                DrawImage(image, pageHeight, content, place(image.Image));
+            }
             foreach (BrickBase inner in brick.Children)
             {
-                Draw(inner, pageHeight, content);
+                Draw(inner, pageHeight, content, place);
+            }
+        }
+
+        /// <summary>The image within its brick: at its size (a pixel a 96th of an inch, as the HTML shows it), stretched
+        /// to the brick, or zoomed to fit it; centred when zoomed or centred; cut at the brick's edges.</summary>
+        private static void DrawImage(ImageBrick brick, float pageHeight, StringBuilder content, string name)
+        {
+            RectangleF rect = brick.Rect;
+            float width = brick.Image.Width * 100F / 96F, height = brick.Image.Height * 100F / 96F;
+            if (brick.Sizing == ImageSizeMode.StretchImage)
+            {
+                width = rect.Width;
+                height = rect.Height;
+            }
+            else if (brick.Sizing == ImageSizeMode.ZoomImage)
+            {
+                float zoom = Math.Min(rect.Width / width, rect.Height / height);
+                width *= zoom;
+                height *= zoom;
+            }
+            bool centred = brick.Sizing == ImageSizeMode.ZoomImage || brick.Sizing == ImageSizeMode.CenterImage;
+            float x = rect.X + (centred ? (rect.Width - width) / 2F : 0), y = rect.Y + (centred ? (rect.Height - height) / 2F : 0);
+            content.AppendFormat(CultureInfo.InvariantCulture, "q {0:0.##} {1:0.##} {2:0.##} {3:0.##} re W n {4:0.##} 0 0 {5:0.##} {6:0.##} {7:0.##} cm {8} Do Q\n",
+                rect.X * Scale, pageHeight - rect.Bottom * Scale, rect.Width * Scale, rect.Height * Scale,
+                width * Scale, height * Scale, x * Scale, pageHeight - (y + height) * Scale, name);
+        }
+
+        /// <summary>An image object: the image on white (JPEG holds no transparency), as JPEG.</summary>
+        private static string ImageObject(Image image)
+        {
+            using (Bitmap flat = new Bitmap(image.Width, image.Height))
+            using (MemoryStream jpeg = new MemoryStream())
+            {
+                using (Graphics graphics = Graphics.FromImage(flat))
+                {
+                    graphics.Clear(System.Drawing.Color.White);
+                    graphics.DrawImage(image, 0, 0, image.Width, image.Height);
+                }
+                flat.Save(jpeg, ImageFormat.Jpeg);
+                byte[] bytes = jpeg.ToArray();
+                return string.Format("<< /Type /XObject /Subtype /Image /Width {0} /Height {1} /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode /Length {2} >>\nstream\n{3}\nendstream",
+                    image.Width, image.Height, bytes.Length, new string(bytes.Select(b => (char)b).ToArray()));
             }
         }
 

@@ -20,7 +20,15 @@ namespace DevExpress.XtraReports.UI
 
     public class XRPictureBox : XRControl
     {
-        public Image Image { get; set; }
+        private Image m_image;
+
+        /// <summary>A copy of the image set, which its caller may dispose once set (095's LogoReportPresenter).</summary>
+        public Image Image
+        {
+            get { return m_image; }
+            set { m_image = value == null ? null : new Bitmap(value); }
+        }
+
         public ImageSizeMode Sizing { get; set; }
     }
 

@@ -118,6 +118,24 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void TheReportsPdfShowsItsLogo()
+        {
+            // The PDF held text and lines alone: the same report was as long with its logo as without. The logo of a
+            // file is disposed once set, as the presenter sets it.
+            using (LogoReportSection section = new LogoReportSection())
+            using (var stream = new System.IO.MemoryStream())
+            {
+                using (var logo = new Bitmap(40, 20))
+                    section.Logo = logo;
+                section.ExportToPdf(stream);
+                string pdf = System.Text.Encoding.GetEncoding(28591).GetString(stream.ToArray());
+                Assert.Contains("/XObject << /Im0 ", pdf);
+                Assert.Contains("/Subtype /Image /Width 40 /Height 20", pdf);
+                Assert.Contains("/Im0 Do", pdf);
+            }
+        }
+
+        [Fact]
         public void ShellAsksBeforeRestoringFactoryDefaultsOnlyWhileTheSettingsRequireIt()
         {
             var models = new ShellModels { DbShellInitializationSettingsID = new Id() };
