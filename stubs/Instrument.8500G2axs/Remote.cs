@@ -6,7 +6,7 @@
 // configuration's IP address), its identifier (the network identifier its client set) and its status (Looped_Up while
 // another unit has looped it up, Busy while its test runs, else Idle); a unit found before that no longer answers reads
 // as not responding. Loop up asks the unit found at the address to loop back (one at a time): both then report the
-// connection (a smart loopback), the looped-up unit as being under remote control, until loop down. The module keeps
+// connection (a smart loopback), the looped-up unit as being under remote control (it mounts Smart Loopback), until loop down. The module keeps
 // the unicast destinations (the addresses to loop up) the client sets and refuses one that is not an address; their
 // limits are addresses, as the other IP address members' are.
 using System;
@@ -117,9 +117,31 @@ namespace Instrument8500G2axs
                 lock (m_remoteLock)
                     loopedUpBy = m_loopedUpBy ?? string.Empty;
                 writer.WriteLine(string.Join("\t", Value("NetworkConfiguration", "IpAddress", "0.0.0.0"), Value("RscViewConfiguration", "NetworkIdentifier", string.Empty), Status(), loopedUpBy));
+                // Looped up, it mounts Smart Loopback before it reports the connection.
+                if (changed && loopedUpBy.Length > 0)
+                    MountSmartLoopback();
                 if (changed)
                     NotifyRemote();
             }
+        }
+
+        /// <summary>Mounts Smart Loopback on the port, as a unit looped up does (the client follows the test application
+        /// mounted).</summary>
+        private void MountSmartLoopback()
+        {
+            List<State> states;
+            lock (m_lock)
+                states = m_objects.Where(entry => Node(entry.Key) == "SimplifiedTestConfiguration" && Equals(entry.Value.Values[PortNumber], 1)).Select(entry => entry.Value).ToList();
+            foreach (State state in states)
+            {
+                lock (state.Values)
+                {
+                    state.Values["ApplicationType"] = EApplicationType.ApplicationTypeSmartLoopback;
+                    state.Values["ToolSelection"] = EToolSelection.TestToolSelectionNone;
+                }
+                TestRun.Set(typeof(ISimplifiedTestConfiguration), "set_ApplicationType", new object[] { EApplicationType.ApplicationTypeSmartLoopback }, state.Values);
+            }
+            Notify(states);
         }
 
         /// <summary>What the unit reports of itself.</summary>

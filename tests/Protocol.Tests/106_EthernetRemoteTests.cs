@@ -56,12 +56,14 @@ namespace Protocol.Tests
                 Assert.Throws<ArgumentOutOfRangeException>(() => rsc.UnicastDestination.Value = "300.1.1.1");
                 Assert.Equal("255.255.255.255", rsc.UnicastDestination.Max);
                 rsc.UnicastDestination.Value = "10.0.0.2";
+                var remoteApplication = Ralsanex.Protocol.TestManager.Instrument.Ethernet.SimplifiedTestConfiguration.GetInstance(FilterTestNumber.TestNumber1, remote);
                 rsc.LoopUpAddressAction.SendAction(rsc.UnicastDestination.Value);
                 Assert.True(Within(() => rsc.ConnectionStatusTyped.Value));
                 Assert.Equal("Looped Up", Row(rsc)["Status"]);
                 Assert.True(remoteRsc.RscViewStatisticInstance.ConnectionStatus);
                 Assert.Equal(ERemoteConnectionType.ERemoteConnectionTypeSmartLoopBack, remoteRsc.RscViewStatisticInstance.RemoteConnectionType);
                 Assert.True(remoteRsc.RscViewConfigurationInstance.RemoteStatus);
+                Assert.Equal(EApplicationType.ApplicationTypeSmartLoopback, remoteApplication.ApplicationType);
 
                 rsc.LoopDown.SendAction();
                 Assert.True(Within(() => !remoteRsc.RscViewStatisticInstance.ConnectionStatus && !rsc.ConnectionStatusTyped.Value));
